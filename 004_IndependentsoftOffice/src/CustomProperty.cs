@@ -1,0 +1,1 @@
+using System;namespace Independentsoft.Office{public abstract class CustomProperty{internal string name; internal int pid;public string Name{get{return name;}set{name = value;}}protected CustomProperty(){}}}

@@ -1,0 +1,28 @@
+namespace Independentsoft.Office.Drawing
+{
+    /// <summary>
+    /// The a:grpFill fill; it has no state, so clones are identical empty elements.
+    /// </summary>
+    public class GroupFill : IFill
+    {
+        public GroupFill()
+        {
+        }
+
+        public GroupFill Clone()
+        {
+            GroupFill groupFill = new GroupFill();
+            return groupFill;
+        }
+
+        IFill IFill.Clone()
+        {
+            return Clone();
+        }
+
+        public override string ToString()
+        {            
+            return "<a:grpFill/>";
+        }
+    }
+}

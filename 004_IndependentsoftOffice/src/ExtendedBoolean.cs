@@ -1,0 +1,7 @@
+namespace Independentsoft.Office
+{
+    /// <summary>
+    /// Represent a extended boolean.
+    /// </summary>
+    public enum ExtendedBoolean { True, False, Off}
+}

@@ -1,0 +1,1 @@
+using System;namespace Independentsoft.Office{public class FileFormatException : Exception{public FileFormatException() : base(){}public FileFormatException(string message): base(message){}public FileFormatException(string message, Exception innerException): base(message, innerException){}}}

@@ -1,0 +1,52 @@
+using System.Xml.Serialization;
+
+namespace Independentsoft.Office.Spreadsheet.Tables
+{
+	/// <summary>
+	/// Only the array flag reaches the markup; the Formula text is copied by Clone but not written
+	/// by ToString.
+	/// </summary>
+	public class TotalsRowFormula
+	{
+		private bool isArray;
+		private string formula;
+
+		public bool IsArray
+		{
+			get { return isArray; }
+			set { isArray = value; }
+		}
+
+		public string Formula
+		{
+			get { return formula; }
+			set { formula = value; }
+		}
+
+		public TotalsRowFormula()
+		{
+		}
+
+		public TotalsRowFormula Clone()
+		{
+			TotalsRowFormula clone = new TotalsRowFormula();
+			clone.isArray = isArray;
+			clone.formula = formula;
+			return clone;
+		}
+
+		public override string ToString()
+		{
+			string extraAttributes = "";
+
+			if (isArray)
+			{
+				extraAttributes += " array=\"1\"";
+			}
+
+			string xml = "<totalsRowFormula" + extraAttributes + "/>";
+
+			return xml;
+		}
+	}
+}

@@ -1,0 +1,14 @@
+namespace Independentsoft.Office.Vml
+{
+	/// <summary>
+	/// Carries no state, so a copy is simply a new empty instance.
+	/// </summary>
+	public class ArcSegment
+	{
+		public ArcSegment Clone()
+		{
+			ArcSegment copy = new ArcSegment();
+			return copy;
+		}
+	}
+}

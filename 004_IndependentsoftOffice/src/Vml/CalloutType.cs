@@ -1,0 +1,10 @@
+namespace Independentsoft.Office.Vml
+{
+	/// <summary>
+	/// Outline shape of a callout.
+	/// </summary>
+	public enum CalloutType
+	{
+		Rectangle, RoundedRectangle, Oval, Cloud, None
+	}
+}

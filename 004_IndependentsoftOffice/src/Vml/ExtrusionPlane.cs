@@ -1,0 +1,10 @@
+namespace Independentsoft.Office.Vml
+{
+	/// <summary>
+	/// Plane an extrusion is drawn against.
+	/// </summary>
+	public enum ExtrusionPlane
+	{
+		XY,  YZ, ZX, None
+	}
+}

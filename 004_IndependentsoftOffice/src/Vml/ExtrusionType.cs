@@ -1,0 +1,10 @@
+namespace Independentsoft.Office.Vml
+{
+	/// <summary>
+	/// Projection used for an extrusion.
+	/// </summary>
+	public enum ExtrusionType
+	{
+		 Parallel, Perspective, None
+	}
+}

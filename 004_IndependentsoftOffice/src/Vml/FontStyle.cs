@@ -1,0 +1,10 @@
+namespace Independentsoft.Office.Vml
+{
+	/// <summary>
+	/// Font style of shape text.
+	/// </summary>
+	public enum FontStyle
+	{
+		Normal, Italic, Oblique, None
+	}
+}

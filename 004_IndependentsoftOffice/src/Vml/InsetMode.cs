@@ -1,0 +1,10 @@
+namespace Independentsoft.Office.Vml
+{
+	/// <summary>
+	/// Whether text insets are automatic or custom.
+	/// </summary>
+	public enum InsetMode
+	{
+		Auto, Custom, None 
+	}
+}

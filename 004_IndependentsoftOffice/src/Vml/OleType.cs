@@ -1,0 +1,10 @@
+namespace Independentsoft.Office.Vml
+{
+	/// <summary>
+	/// Whether an OLE object is embedded or linked.
+	/// </summary>
+	public enum OleType
+	{
+		EmbeddedObject, LinkedObject, None
+	}
+}

@@ -1,0 +1,10 @@
+namespace Independentsoft.Office.Vml
+{
+	/// <summary>
+	/// Width of an arrowhead on a line end.
+	/// </summary>
+	public enum StrokeArrowWidth
+	{
+		 Medium, Narrow, Wide, None
+	}
+}

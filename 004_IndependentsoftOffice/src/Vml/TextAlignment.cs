@@ -1,0 +1,10 @@
+namespace Independentsoft.Office.Vml
+{
+	/// <summary>
+	/// Text alignment with extra justify variants.
+	/// </summary>
+	public enum TextAlignment
+	{
+		Left, Right, Center, Justify, LetterJustify, StretchJustify, None
+	}
+}

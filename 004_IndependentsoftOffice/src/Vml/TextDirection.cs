@@ -1,0 +1,10 @@
+namespace Independentsoft.Office.Vml
+{
+	/// <summary>
+	/// Reading direction of text.
+	/// </summary>
+	public enum TextDirection
+	{
+		LeftToRight, RightToLeft, None
+	}
+}

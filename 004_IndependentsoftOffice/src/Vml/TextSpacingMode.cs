@@ -1,0 +1,10 @@
+namespace Independentsoft.Office.Vml
+{
+	/// <summary>
+	/// How character spacing is adjusted.
+	/// </summary>
+	public enum TextSpacingMode
+	{
+		Tightening, Tracking, None
+	}
+}

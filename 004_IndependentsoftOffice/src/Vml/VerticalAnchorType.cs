@@ -1,0 +1,10 @@
+namespace Independentsoft.Office.Vml
+{
+	/// <summary>
+	/// Object a vertical position is measured from.
+	/// </summary>
+	public enum VerticalAnchorType
+	{
+		Line, Margin, Page, Text, None
+	}
+}

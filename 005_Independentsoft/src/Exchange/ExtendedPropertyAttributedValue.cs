@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using System.Xml;
+
+namespace Independentsoft.Exchange
+{
+	/// <summary>
+	/// Represents an array of extended properties that is separable by the attribution by which it is defined, such as who modified the properties or extended properties in an item. 
+	/// </summary>
+	public class ExtendedPropertyAttributedValue
+	{
+		private ExtendedProperty value;
+		private IList<string> attributions = new List<string>();
+
+		/// <summary>
+		/// Creates a new ExtendedPropertyAttributedValue object.
+		/// </summary>
+		public ExtendedPropertyAttributedValue()
+		{
+
+		}
+
+        /// <summary>
+        /// Reads one ExtendedPropertyAttributedValue element, leaving the reader on its end tag or
+        /// on the element itself when empty.
+        /// </summary>
+        internal ExtendedPropertyAttributedValue(XmlTextReader reader)
+        {
+            Parse(reader);
+        }
+
+        private void Parse(XmlTextReader reader)
+        {
+            while (true)
+            {
+                // Only Attribution children are read here; Value is never assigned, so it stays
+                // null after parsing.
+                if (reader.IsStartElement() && reader.LocalName == "Attribution" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                {
+                    // Collects each string child in order until the Attribution end tag; an empty
+                    // Attribution adds nothing.
+                    while (true)
+                    {
+                        if (reader.IsStartElement() && reader.LocalName == "string" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                        {
+                            string attribution = reader.ReadString();
+                            attributions.Add(attribution);
+                        }
+
+                        if (reader.LocalName == "Attribution" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                        {
+                            break;
+                        }
+
+                        reader.Read();
+                    }
+                }
+
+                // Stops on the end tag or a self-closing element so parsing never runs past this
+                // element.
+                if (reader.LocalName == "ExtendedPropertyAttributedValue" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types" && reader.NodeType == XmlNodeType.EndElement)
+                {
+                    break;
+                }
+                else if (reader.LocalName == "ExtendedPropertyAttributedValue" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types" && reader.IsEmptyElement)
+                {
+                    break;
+                }
+
+                reader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Gets the extended property. 
+        /// </summary>
+        public ExtendedProperty Value
+		{
+			get{return value;}
+		}
+
+		/// <summary>
+		/// Gets the attributions.
+		/// </summary>
+		public IList<string> Attributions
+		{
+			get{return attributions;}
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace Independentsoft.IO.StructuredStorage
+{
+    /// <summary>
+    /// Implicit values are Red 0 and Black 1; reordering changes them.
+    /// </summary>
+    enum Color
+    {
+        Red,
+        Black
+    }
+}

@@ -1,0 +1,7 @@
+namespace Independentsoft.Office.Odf
+{
+    public abstract class NamedElement
+    {
+        public abstract NamedElement CloneNamedElement();
+    }
+}

@@ -1,0 +1,2 @@
+using Independentsoft.Office.Odf;
+using Independentsoft.Office.Odf.Access;

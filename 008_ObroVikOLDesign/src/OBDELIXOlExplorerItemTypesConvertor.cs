@@ -1,0 +1,112 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+
+namespace ObroVik.OL.Design
+{
+    /// <summary>
+    /// Shows item-type flags as a semicolon-separated list of names and parses such a list back.
+    /// </summary>
+    public class OBDELIXOlExplorerItemTypesConvertor : TypeConverter
+    {
+        public override bool CanConvertTo(System.ComponentModel.ITypeDescriptorContext context, Type sourceType)
+        {
+            return true;
+        }
+        public override object ConvertTo(System.ComponentModel.ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+        {
+            if (destinationType == typeof(string))
+            {
+                // The string is built from the property's current value on the instance, not from
+                // the value argument; this needs a non-null context and an int-backed property.
+                int oItemTypes = (int)context.PropertyDescriptor.GetValue(context.Instance);
+                // Bits 1..128 map to names in this order, e.g. 5 gives "Mail;Contact;" before
+                // trimming.
+                string tmp = ((oItemTypes & 1) == 1 ? "Mail;" : "") +
+                    ((oItemTypes & 2) == 2 ? "Appointment;" : "") +
+                    ((oItemTypes & 4) == 4 ? "Contact;" : "") +
+                    ((oItemTypes & 8) == 8 ? "Task;" : "") +
+                    ((oItemTypes & 16) == 16 ? "Journal;" : "") +
+                    ((oItemTypes & 32) == 32 ? "Note;" : "") +
+                    ((oItemTypes & 64) == 64 ? "Post;" : "") +
+                    ((oItemTypes & 128) == 128 ? "DistributionList;" : "");
+                // The trailing semicolon is removed; with no known bits set the text is "Unknown".
+                if (tmp.Length > 0)
+                {
+                    if (tmp[tmp.Length - 1] == ';')
+                    {
+                        tmp = tmp.Remove(tmp.Length - 1, 1);
+                    }
+                }
+                else
+                {
+                    tmp = "Unknown";
+                }
+                return tmp;
+            }
+            else
+            {
+                return base.ConvertTo(context, culture, value, destinationType);
+            }
+        }
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return true;
+        }
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        {
+            if (value is string)
+            {
+                OBDELIXOlExplorerItemTypes oItemTypes = (OBDELIXOlExplorerItemTypes)0;
+                // Upper-cased first so the names match regardless of case; empty parts and unknown
+                // names are skipped.
+                string[] strArr = ((string)value).ToUpper().Split(new char[] { ';' });
+                if (strArr.Length > 0)
+                {
+                    for (int i = 0; i < strArr.Length; i++)
+                    {
+                        if (strArr[i].Trim() == "MAIL")
+                        {
+                            oItemTypes |= OBDELIXOlExplorerItemTypes.olMailItem;
+                        }
+                        else if (strArr[i].Trim() == "APPOINTMENT")
+                        {
+                            oItemTypes |= OBDELIXOlExplorerItemTypes.olAppointmentItem;
+                        }
+                        else if (strArr[i].Trim() == "CONTACT")
+                        {
+                            oItemTypes |= OBDELIXOlExplorerItemTypes.olContactItem;
+                        }
+                        else if (strArr[i].Trim() == "TASK")
+                        {
+                            oItemTypes |= OBDELIXOlExplorerItemTypes.olTaskItem;
+                        }
+                        else if (strArr[i].Trim() == "JOURNAL")
+                        {
+                            oItemTypes |= OBDELIXOlExplorerItemTypes.olJournalItem;
+                        }
+                        else if (strArr[i].Trim() == "NOTE")
+                        {
+                            oItemTypes |= OBDELIXOlExplorerItemTypes.olNoteItem;
+                        }
+                        else if (strArr[i].Trim() == "POST")
+                        {
+                            oItemTypes |= OBDELIXOlExplorerItemTypes.olPostItem;
+                        }
+                        else if (strArr[i].Trim() == "DISTRIBUTIONLIST")
+                        {
+                            oItemTypes |= OBDELIXOlExplorerItemTypes.olDistributionListItem;
+                        }
+                    }
+                }
+                // "Unknown" or an empty string parses to 0, so converting to text and back keeps
+                // 0.
+                return oItemTypes;
+            }
+            else
+            {
+                return base.ConvertFrom(context, culture, value);
+            }
+        }
+    }
+}

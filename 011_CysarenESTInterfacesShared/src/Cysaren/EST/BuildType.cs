@@ -1,0 +1,11 @@
+namespace Cysaren.EST {
+    /// <summary>
+    /// Unknown is the default value 0 when no build type is set.
+    /// </summary>
+    public enum BuildType {
+        Unknown = 0,
+        Debug = 1,
+        Release = 2,
+        Internal = 3,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Independentsoft.Office.Odf.Styles
+{
+    public enum RunThrough
+    {
+        /// <summary>
+        /// Foreground is value zero, the default.
+        /// </summary>
+        Foreground,
+        Background,
+        None
+    }
+}

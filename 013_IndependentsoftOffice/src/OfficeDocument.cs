@@ -1,0 +1,953 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace Independentsoft.Office
+{
+
+	/// <summary>
+	/// Represents the base class for all office documents.
+	/// </summary>
+    public abstract class OfficeDocument
+    {
+        internal aa writer;
+        private g checksum = new g();
+        internal UTF8Encoding enc = new UTF8Encoding();
+        internal ContentTypeTable contentTypeTable;
+        internal HashSet<string> writtenContentTypeSet = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        internal Relationships documentRelationships;
+        internal Relationships customRelationships;
+        internal Independentsoft.Office.Themes.Theme theme;
+        internal byte[] vba;
+        internal ac coreProperties = new ac();
+        internal ab extendedProperties = new ab();
+        internal ad customProperties = new ad();
+        internal FileTable inputFileTable = new FileTable();
+        internal FileTable customFileTable = new FileTable();
+        internal string extraValue1 = "";
+        internal string extraValue2 = "";
+
+        protected OfficeDocument()
+        {
+        }
+
+        /// <summary>
+        /// Opens a document from a file.
+        /// </summary>
+        /// <param name="file">File name with full path</param>
+        public abstract void Open(string file);
+
+        /// <summary>
+        /// Opens a document from a stream.
+        /// </summary>
+        /// <param name="stream">Document stream</param> 
+        public abstract void Open(Stream stream);
+
+        /// <summary>
+        /// Saves document to a file.
+        /// </summary>
+        /// <param name="file">File name with full path</param>
+        public abstract void Save(string file);
+
+        /// <summary>
+        /// Saves document to a file.
+        /// </summary>
+        /// <param name="file">File name with full path</param>
+        /// <param name="overwrite">The Boolean value specifies whether an existing file with the same name should be overwritten</param>
+        public abstract void Save(string file, bool overwrite);
+
+        /// <summary>
+        /// Saves document to a stream.
+        /// </summary>
+        /// <param name="stream">Document stream</param> 
+        public abstract void Save(Stream stream);
+
+        /// <summary>
+        /// Gets the document in a byte array.
+        /// </summary>
+        /// <returns>Document in a byte array</returns>
+        public abstract byte[] GetBytes();
+
+        /// <summary>
+        /// Gets the document in a stream.
+        /// </summary>
+        /// <returns>Document in a stream</returns>
+        public abstract Stream GetStream();
+
+        /// <summary>
+        /// Loads every package part into inputFileTable, then reads the content type table, the
+        /// root relationships and the core, extended and custom properties. This order matters
+        /// because each later step looks parts up in the table filled first.
+        /// </summary>
+        internal void ReadParts(Stream stream)
+        {
+            w openXmlPackageReader = new w(stream);
+
+            t part;
+
+            while ((part = openXmlPackageReader.ys()) != null)
+            {
+                const int BUFFER_SIZE = 16384;
+                byte[] buffer = new byte[BUFFER_SIZE];
+
+                using (MemoryStream stream1 = new MemoryStream())
+                {
+                    while (true)
+                    {
+                        // Each part is copied in 16 KB chunks until Read returns zero, which marks
+                        // the end of the current part.
+                        int bytesRead = openXmlPackageReader.Read(buffer, 0, buffer.Length);
+
+                        if (bytesRead <= 0)
+                        {
+                            // The collected bytes are stored under the part name. Empty parts are
+                            // dropped by FileTable.Add, and a repeated part name throws.
+                            byte[] bytes = new byte[stream1.Length];
+
+                            stream1.Seek(0, SeekOrigin.Begin);
+
+                            stream1.Read(bytes, 0, bytes.Length);
+
+                            inputFileTable.Add(part.vyn, bytes);
+                            break;
+                        }
+
+                        stream1.Write(buffer, 0, bytesRead);
+                    }
+                }
+            }
+
+            byte[] bytes1 = inputFileTable[jv.vtr(25124)];
+
+            contentTypeTable = new ContentTypeTable(bytes1);
+
+
+            // The name of the root relationships part is built from the extension registered for
+            // the relationships content type. If no such extension is registered,
+            // documentRelationships stays null.
+            string relationshipsExtension = contentTypeTable.GetExtension(jv.vtr(25096));
+
+            if(relationshipsExtension != null)
+            {
+                byte[] relationshipPart = inputFileTable[jv.vtr(25591) + relationshipsExtension + jv.vtr(25589) + relationshipsExtension];
+
+                documentRelationships = new Relationships(relationshipPart);
+            }
+
+            string coreFilePropPartName = contentTypeTable.GetPartName(jv.vtr(25546));
+
+            // If no part is registered under the core properties content type, the part is found
+            // through a root relationship instead.
+            if(coreFilePropPartName == null)
+            {
+                coreFilePropPartName = GetPartName(jv.vtr(25527));
+            }
+
+            // When no part is found, the default empty property object created at field
+            // initialization is kept.
+            if(coreFilePropPartName != null)
+            {
+                byte[] coreFilePropPart = inputFileTable[coreFilePropPartName];
+
+                coreProperties = new ac(coreFilePropPart);
+            }
+
+            string extendedPropPartName = contentTypeTable.GetPartName(jv.vtr(25433));
+
+            // Falls back to a root relationship, in the same way as for the core properties.
+            if(extendedPropPartName == null)
+            {
+                extendedPropPartName = GetPartName(jv.vtr(25363));
+            }
+
+            if(extendedPropPartName != null)
+            {
+                byte[] extendedPropPart = inputFileTable[extendedPropPartName];
+
+                extendedProperties = new ab(extendedPropPart);
+            }
+
+            // Custom properties are looked up only by content type, with no relationship fallback.
+            string customPropPartName = contentTypeTable.GetPartName(jv.vtr(24763));
+
+            if(customPropPartName != null)
+            {
+                byte[] customPropPart = inputFileTable[customPropPartName];
+
+                customProperties = new ad(customPropPart);
+            }
+        }
+
+        /// <summary>
+        /// Returns a part name only if a root relationship of the given type exists and its
+        /// resolved target is present in inputFileTable. In every other case it returns null.
+        /// </summary>
+        private string GetPartName(string relationshipType)
+        {
+            if (documentRelationships == null)
+            {
+                return null;
+            }
+
+            ah relationship = documentRelationships.Items.ahj(relationshipType);
+
+            if (relationship == null || relationship.way == null)
+            {
+                return null;
+            }
+
+            string partName = al.akx("", relationship.way);
+
+            if (partName != null && inputFileTable[partName] != null)
+            {
+                return partName;
+            }
+
+            return null;
+        }
+
+        internal void WritePart(string fileName, string content)
+        {
+            byte[] buffer = enc.GetBytes(content);
+            WritePart(fileName, buffer);
+        }
+
+        /// <summary>
+        /// Each part name is written at most once per document. Later calls with the same name,
+        /// compared case-insensitively, are ignored, so the first content written wins.
+        /// </summary>
+        internal void WritePart(string fileName, byte[] content)
+        {
+            bool isWritten = writtenContentTypeSet.Add(fileName);
+
+            if(!isWritten)
+            {
+                return;
+            }
+
+            t part = new t(fileName);
+
+            // Every part is stamped with the current local time as its creation time.
+            DateTime created = DateTime.Now;
+            part.vym = created;
+
+            long contentLength = content.Length;
+            part.vyo = contentLength;
+
+            // The checksum state is reset before each part, so the stored value covers only this
+            // part's content.
+            checksum.nw();
+            checksum.nx(content);
+            part.vyq = checksum.vxr;
+
+            // The part header must be written before its data.
+            writer.zq(part);
+            writer.Write(content, 0, content.Length);
+        }
+
+        /// <summary>
+        /// Gets or sets the document theme.
+        /// </summary>
+        public Independentsoft.Office.Themes.Theme Theme
+        {
+            get
+            {
+                return theme;
+            }
+            set
+            {
+                theme = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets the table that stores the custom content type for every part.
+        /// </summary>
+        public ContentTypeTable ContentTypeTable
+        {
+            get
+            {
+                return contentTypeTable;
+            }
+        }
+
+        /// <summary>
+        /// Gets the table that contains documents parts.
+        /// </summary>
+        public FileTable InputFileTable
+        {
+            get
+            {
+                return inputFileTable;
+            }
+        }
+
+        /// <summary>
+        /// Gets the table that contains custom parts to be appended to the document.
+        /// </summary>
+        public FileTable CustomFileTable
+        {
+            get
+            {
+                return customFileTable;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the document category.
+        /// </summary>
+        public string Category
+        {
+            get
+            {
+                return coreProperties.wac;
+            }
+            set
+            {
+                coreProperties.wac = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the document status.
+        /// </summary>
+        public string ContentStatus
+        {
+            get
+            {
+                return coreProperties.wad;
+            }
+            set
+            {
+                coreProperties.wad = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the document type.
+        /// </summary>
+        public string ContentType
+        {
+            get
+            {
+                return coreProperties.wae;
+            }
+            set
+            {
+                coreProperties.wae = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the document creation date.
+        /// </summary>
+        public DateTime Created
+        {
+            get
+            {
+                return coreProperties.waf;
+            }
+            set
+            {
+                coreProperties.waf = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the who created the document.
+        /// </summary>
+        public string Creator
+        {
+            get
+            {
+                return coreProperties.wag;
+            }
+            set
+            {
+                coreProperties.wag = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the document description.
+        /// </summary>
+        public string Description
+        {
+            get
+            {
+                return coreProperties.wah;
+            }
+            set
+            {
+                coreProperties.wah = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the document identifier.
+        /// </summary>
+        public string Identifier
+        {
+            get
+            {
+                return coreProperties.wai;
+            }
+            set
+            {
+                coreProperties.wai = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the document keywords.
+        /// </summary>
+        public string Keywords
+        {
+            get
+            {
+                return coreProperties.waj;
+            }
+            set
+            {
+                coreProperties.waj = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the document language.
+        /// </summary>
+        public string Language
+        {
+            get
+            {
+                return coreProperties.wak;
+            }
+            set
+            {
+                coreProperties.wak = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets who last modified the document.
+        /// </summary>
+        public string LastModifiedBy
+        {
+            get
+            {
+                return coreProperties.wal;
+            }
+            set
+            {
+                coreProperties.wal = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the date when the document was last printed.
+        /// </summary>
+        public DateTime LastPrinted
+        {
+            get
+            {
+                return coreProperties.wam;
+            }
+            set
+            {
+                coreProperties.wam = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the date when the document was last modified.
+        /// </summary>
+        public DateTime Modified
+        {
+            get
+            {
+                return coreProperties.wan;
+            }
+            set
+            {
+                coreProperties.wan = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the document revision.
+        /// </summary>
+        public string Revision
+        {
+            get
+            {
+                return coreProperties.wao;
+            }
+            set
+            {
+                coreProperties.wao = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the subject of the document.
+        /// </summary>
+        public string Subject
+        {
+            get
+            {
+                return coreProperties.wap;
+            }
+            set
+            {
+                coreProperties.wap = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the document title.
+        /// </summary>
+        public string Title
+        {
+            get
+            {
+                return coreProperties.waq;
+            }
+            set
+            {
+                coreProperties.waq = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the document version.
+        /// </summary>
+        public string Version
+        {
+            get
+            {
+                return coreProperties.war;
+            }
+            set
+            {
+                coreProperties.war = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the name of the application used to create the document.
+        /// </summary>
+        public string ApplicationName
+        {
+            get
+            {
+                return extendedProperties.vzc;
+            }
+            set
+            {
+                extendedProperties.vzc = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the version number of the application used to create the document.
+        /// </summary>
+        public string ApplicationVersion
+        {
+            get
+            {
+                return extendedProperties.vzd;
+            }
+            set
+            {
+                extendedProperties.vzd = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the number of characters in the document.
+        /// </summary>
+        public int CharacterCount
+        {
+            get
+            {
+                return extendedProperties.vze;
+            }
+            set
+            {
+                extendedProperties.vze = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the number of characters in the document after the last revision.
+        /// </summary>
+        public int LastCharacterCount
+        {
+            get
+            {
+                return extendedProperties.vzf;
+            }
+            set
+            {
+                extendedProperties.vzf = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the company associated with the document.
+        /// </summary>
+        public string Company
+        {
+            get
+            {
+                return extendedProperties.vzg;
+            }
+            set
+            {
+                extendedProperties.vzg = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the digital signature for the document.
+        /// </summary>
+        public string DigitalSignature
+        {
+            get
+            {
+                return extendedProperties.vzh;
+            }
+            set
+            {
+                extendedProperties.vzh = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the document security.
+        /// </summary>
+        public int DocumentSecurity
+        {
+            get
+            {
+                return extendedProperties.vzi;
+            }
+            set
+            {
+                extendedProperties.vzi = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets an array of named pair values containing document parts.
+        /// </summary>
+        public string HeadingPairs
+        {
+            get
+            {
+                return extendedProperties.vzj;
+            }
+            set
+            {
+                extendedProperties.vzj = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the number of slides marked as hidden in the presentation.
+        /// </summary>
+        public string HiddenSlideCount
+        {
+            get
+            {
+                return extendedProperties.vzk;
+            }
+            set
+            {
+                extendedProperties.vzk = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the list of URLs contained within the document.
+        /// </summary>
+        public string HyperlinkList
+        {
+            get
+            {
+                return extendedProperties.vzl;
+            }
+            set
+            {
+                extendedProperties.vzl = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the base URI for all relative hyperlinks within the document.
+        /// </summary>
+        public string RelativeHyperlinkBase
+        {
+            get
+            {
+                return extendedProperties.vzm;
+            }
+            set
+            {
+                extendedProperties.vzm = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the flag that specifies whether the external URL links within a part have been changed.
+        /// </summary>
+        public bool HyperlinksChanged
+        {
+            get
+            {
+                return extendedProperties.vzn;
+            }
+            set
+            {
+                extendedProperties.vzn = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the number of lines in the document.
+        /// </summary>
+        public int LineCount
+        {
+            get
+            {
+                return extendedProperties.vzo;
+            }
+            set
+            {
+                extendedProperties.vzo = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the value that indicates whether all hyperlinks in the document are up to date.
+        /// </summary>
+        public bool LinksUpToDate
+        {
+            get
+            {
+                return extendedProperties.vzp;
+            }
+            set
+            {
+                extendedProperties.vzp = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the document's manager.
+        /// </summary>
+        public string Manager
+        {
+            get
+            {
+                return extendedProperties.vzq;
+            }
+            set
+            {
+                extendedProperties.vzq = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the number of multimedia clips in the document.
+        /// </summary>
+        public int MultimediaClipCount
+        {
+            get
+            {
+                return extendedProperties.vzr;
+            }
+            set
+            {
+                extendedProperties.vzr = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the number of notes in the document.
+        /// </summary>
+        public int NoteCount
+        {
+            get
+            {
+                return extendedProperties.vzs;
+            }
+            set
+            {
+                extendedProperties.vzs = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the number of pages in the document.
+        /// </summary>
+        public int PageCount
+        {
+            get
+            {
+                return extendedProperties.vzt;
+            }
+            set
+            {
+                extendedProperties.vzt = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the number of paragraphs in the document.
+        /// </summary>
+        public int ParagraphCount
+        {
+            get
+            {
+                return extendedProperties.vzu;
+            }
+            set
+            {
+                extendedProperties.vzu = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the presentation format.
+        /// </summary>
+        public string PresentationFormat
+        {
+            get
+            {
+                return extendedProperties.vzv;
+            }
+            set
+            {
+                extendedProperties.vzv = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the value of a Boolean that indicates the display mode of the document thumbnail.
+        /// </summary>
+        public bool EnableScaling
+        {
+            get
+            {
+                return extendedProperties.vzw;
+            }
+            set
+            {
+                extendedProperties.vzw = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the flag indicating whether the document is shared.
+        /// </summary>
+        public bool IsSharedDocument
+        {
+            get
+            {
+                return extendedProperties.vzx;
+            }
+            set
+            {
+                extendedProperties.vzx = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the name of the template, if any, attached to the document.
+        /// </summary>
+        public string TemplateName
+        {
+            get
+            {
+                return extendedProperties.vzy;
+            }
+            set
+            {
+                extendedProperties.vzy = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the titles of the document parts.
+        /// </summary>
+        public string PartTitles
+        {
+            get
+            {
+                return extendedProperties.vzz;
+            }
+            set
+            {
+                extendedProperties.vzz = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the total amount of editing time (in minutes) for this document.
+        /// </summary>
+        public long TotalTime
+        {
+            get
+            {
+                return extendedProperties.waa;
+            }
+            set
+            {
+                extendedProperties.waa = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the number of words in the document.
+        /// </summary>
+        public int WordCount
+        {
+            get
+            {
+                return extendedProperties.wab;
+            }
+            set
+            {
+                extendedProperties.wab = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets the list of custom document properties.
+        /// </summary>
+        public IList<CustomProperty> CustomProperties
+        {
+            get
+            {
+                return customProperties.was;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets a macro of the document.
+        /// </summary>
+        public byte[] Macro
+        {
+            get
+            {
+                return vba;
+            }
+            set
+            {
+                vba = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System.Xml;
+
+namespace Independentsoft.Office.Presentation
+{
+    /// <summary>
+    /// Represents all slides of the slide show.
+    /// </summary>
+    public class AllSlides : SlideList
+    {
+        public AllSlides()
+        {
+        }
+
+        internal AllSlides(OpenXmlReader reader)
+        {
+            ParseAllSlides(reader);
+        }
+
+        /// <summary>
+        /// Consumes the reader up to this element; it has no attributes or children to keep.
+        /// </summary>
+        private void ParseAllSlides(OpenXmlReader reader)
+        {
+            string qName = "a:allSl";
+
+            while (true)
+            {
+                if (reader.XmlReader.LocalName == qName && reader.XmlReader.NamespaceURI == Util.drawingMain)
+                {
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || (reader.XmlReader.NodeType != XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement))
+                    {
+                        break;
+                    }
+                }
+
+                reader.XmlReader.Read();
+            }
+        }
+
+        /// <summary>
+        /// The type holds no state, so a new empty instance is a full copy.
+        /// </summary>
+        public AllSlides Clone()
+        {
+            AllSlides allSlides = new AllSlides();
+            return allSlides;
+        }
+
+        /// <summary>
+        /// Lets a SlideList reference be cloned without the caller knowing the concrete type.
+        /// </summary>
+        internal override SlideList CloneSlideList()
+        {
+            return Clone();
+        }
+
+        public override string ToString()
+        {
+            // Always written as an empty element under the "a" prefix; the enclosing XML has to
+            // bind that prefix.
+            return "<a:allSl/>";
+        }
+    }
+}

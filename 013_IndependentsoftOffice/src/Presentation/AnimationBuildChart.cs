@@ -1,0 +1,103 @@
+using System;
+using System.Xml;
+
+namespace Independentsoft.Office.Presentation
+{
+    public class AnimationBuildChart : AnimationBuildObject
+    {
+        private AnimationChartBuildType type = AnimationChartBuildType.None;
+        private bool animateBackground;
+  
+        public AnimationBuildChart()
+        {
+        }
+
+        internal AnimationBuildChart(XmlReader reader)
+        {
+            Parse(reader);
+        }
+
+        /// <summary>
+        /// Only attributes are taken. The loop just skips ahead to the end of bldChart, and any
+        /// child content is ignored.
+        /// </summary>
+        private void Parse(XmlReader reader)
+        {
+            string typeString = reader.GetAttribute("type");
+            string animateBackgroundString = reader.GetAttribute("animBg");
+
+            if (typeString != null && typeString.Length > 0)
+            {
+                type = typeString.ParseAnimationChartBuildType();
+            }
+
+            // A missing or empty animBg leaves the flag false.
+            if (animateBackgroundString != null && animateBackgroundString.Length > 0)
+            {
+                animateBackground = animateBackgroundString.ParseBool();
+            }
+
+            while (true)
+            {   
+                // For a self-closing bldChart this matches at once, so Read is never called. The
+                // reader stays on the element.
+                if (reader.LocalName == "bldChart" && reader.NamespaceURI == Namespace.A && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                {
+                    break;
+                }
+
+                reader.Read();         
+            }
+        }
+
+        public AnimationBuildChart Clone()
+        {
+            // All state is value-typed, so a memberwise copy is already a full copy.
+            return new AnimationBuildChart() { type = type, animateBackground = animateBackground };
+        }
+
+        internal override AnimationBuildObject InternalClone()
+        {
+            return Clone();
+        }
+
+        /// <summary>
+        /// Type is written only when it is not None. animBg is written only when the flag is set,
+        /// and false always produces no attribute.
+        /// </summary>
+        public override string ToString()
+        {
+            string str = "";
+
+            string typeString = "";
+            
+            if (type != AnimationChartBuildType.None)
+            {
+                typeString = @" type=""" + type.ToAnimationChartBuildTypeString() + @"""";
+            }
+
+            string animateBackgroundString = "";
+
+            if (animateBackground)
+            {
+                animateBackgroundString = @" animBg=""0""";
+            }
+
+            str = "<a:bldChart" + typeString + animateBackgroundString + "/>";
+
+            return str;
+        }
+
+        public AnimationChartBuildType Type
+        {
+            get { return type; }
+            set { type = value; }
+        }
+
+        public bool AnimateBackground
+        {
+            get { return animateBackground; }
+            set { animateBackground = value; }
+        }
+    }
+}

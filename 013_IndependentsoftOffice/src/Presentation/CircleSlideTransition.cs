@@ -1,0 +1,63 @@
+using System;
+
+namespace Independentsoft.Office.Presentation
+{
+    /// <summary>
+    /// Specifies to visually transition each slide from the current slide to the next by simulating a camera iris opening or closing.
+    /// </summary>
+	public class CircleSlideTransition : Transition
+	{
+        /// <summary>
+        /// Initializes a new instance of the CircleSlideTransition class.
+        /// </summary>
+        public CircleSlideTransition()
+        {
+        }
+
+		internal CircleSlideTransition(XmlPartReader reader)
+		{
+			ParseElement(reader);
+		}
+
+        /// <summary>
+        /// No attributes are kept, so parsing only advances to the a:circle end tag or self-closing
+        /// tag. &amp;&amp; binds tighter than ||.
+        /// </summary>
+        private void ParseElement(XmlPartReader reader)
+        {
+            string startElement = "circle";
+
+            while (reader.Reader.LocalName != startElement || reader.Reader.NamespaceURI != SchemaNames.A || reader.Reader.NodeType != System.Xml.XmlNodeType.EndElement && reader.Reader.IsEmptyElement == false)
+            {
+                reader.Reader.Read();
+            }
+        }
+
+        /// <summary>
+		/// Creates a new copy.
+		/// </summary>
+		/// <returns>Copy of current object</returns>
+		public CircleSlideTransition Clone()
+		{
+			// There is no state to copy, so a fresh instance is already an equal copy.
+			CircleSlideTransition copy=new CircleSlideTransition();
+
+			return copy;
+		}
+
+		internal override Transition CloneTransition()
+		{					
+			return Clone();
+		}
+
+        /// <summary>
+        /// Converts the value of this object to its equivalent string representation.
+        /// </summary>
+        /// <returns>String that represents current object</returns>
+        public override string ToString()
+		{
+			// The output is fixed because the type holds no state.
+			return "<p:circle/>";
+		}		
+	}
+}

@@ -1,0 +1,164 @@
+using System.Xml;
+using System.Xml.XPath;
+using System.Xml.Serialization;
+using System.Net.Http;
+
+namespace Independentsoft.Office.Presentation
+{
+    /// <summary>
+    /// Holds the p:cSld content of a slide, layout or master: optional name, background, shape tree
+    /// and the raw inner markup of its extension list.
+    /// </summary>
+    public class CommonSlideData
+    {
+        private string name;
+        private Independentsoft.Office.Presentation.Drawing.GroupShape shapeTree;
+        private SlideBackground slideBackground;
+        private string externalRelationshipId;
+
+        public CommonSlideData()
+        {
+        }
+
+        internal CommonSlideData(PackagePartReader reader)
+        {
+            Parse(reader);
+        }
+
+        private void Parse(PackagePartReader reader)
+        {
+            name = reader.reader.GetAttribute("name");
+
+            // Reads forward until the closing or self-closing cSld tag, so the reader ends
+            // positioned on that tag for the caller.
+            while (true)
+            {
+                if (reader.reader.LocalName == "bg" && reader.reader.NamespaceURI == Namespace.p && reader.reader.IsStartElement())
+                {
+                    slideBackground = new SlideBackground(reader);
+                }
+                else if (reader.reader.LocalName == "spTree" && reader.reader.NamespaceURI == Namespace.p && reader.reader.IsStartElement())
+                {
+                    shapeTree = new Independentsoft.Office.Presentation.Drawing.GroupShape(reader, "spTree");
+                }
+                else if (reader.reader.LocalName == "extLst" && reader.reader.NamespaceURI == Namespace.p && reader.reader.IsStartElement())
+                {
+                    if (reader.reader.IsEmptyElement)
+                    {
+                        reader.reader.Skip();
+                        // Skip already moved past the empty extLst, so the trailing Read must not
+                        // run or the next sibling would be missed.
+                        continue;
+                    }
+                    // The extension list is kept verbatim as a string and written back unchanged;
+                    // ReadInnerXml advances the reader, hence the continue.
+                    externalRelationshipId = reader.reader.ReadInnerXml();
+                    continue;
+                }
+                if (reader.reader.LocalName == "cSld" && reader.reader.NamespaceURI == Namespace.p)
+                {
+                    if (reader.reader.NodeType == XmlNodeType.EndElement || reader.reader.IsEmptyElement)
+                    {
+                        break;
+                    }
+                }
+                reader.reader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Background and shape tree are cloned, while name and the extension markup are strings
+        /// and are copied as references.
+        /// </summary>
+        internal CommonSlideData Clone()
+        {
+            CommonSlideData copy = new CommonSlideData();
+
+            if (slideBackground != null)
+            {
+                copy.slideBackground = slideBackground.Clone();
+            }
+
+            if (shapeTree != null)
+            {
+                copy.shapeTree = shapeTree.Clone();
+            }
+
+            copy.name = name;
+            copy.externalRelationshipId = externalRelationshipId;
+            return copy;
+        }
+
+        public override string ToString()
+        {
+            string str = "";
+
+            if (name != null)
+            {
+                str = " name=\"" + Util.EncodeToXml(name) + "\"";
+            }
+
+            // The element is always written with an explicit end tag, even when it has no
+            // children.
+            string xml = "<p:cSld" + str + ">";
+
+            if (slideBackground != null)
+            {
+                xml += slideBackground.ToString();
+            }
+
+            if (shapeTree != null)
+            {
+                // The shape tree writes itself under the spTree tag name, matching the name it was
+                // parsed with.
+                xml += shapeTree.GetXml("spTree");
+            }
+
+            if (externalRelationshipId != null)
+            {
+                // The stored markup is inserted without encoding, since it is already XML.
+                xml += "<p:extLst>" + externalRelationshipId + "</p:extLst>";
+            }
+
+            xml += "</p:cSld>";
+
+            return xml;
+        }
+
+        public SlideBackground SlideBackground
+        {
+            get
+            {
+                return slideBackground;
+            }
+            set
+            {
+                slideBackground = value;
+            }
+        }
+
+        public Independentsoft.Office.Presentation.Drawing.GroupShape ShapeTree
+        {
+            get
+            {
+                return shapeTree;
+            }
+            set
+            {
+                shapeTree = value;
+            }
+        }
+
+        public string Name
+        {
+            get
+            {
+                return name;
+            }
+            set
+            {
+                name = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using System;
+using System.Xml;
+
+namespace Independentsoft.Office.Presentation
+{
+    /// <summary>
+    /// Transition that always writes a p14:prism element, with an optional left or right direction.
+    /// </summary>
+    public class ConveyorTransition : Transition
+    {
+        public ConveyorTransition()
+            : base()
+        {
+        }
+
+        internal ConveyorTransition(XmlParser parser)
+            : base()
+        {
+            Parse(parser);
+        }
+
+        /// <summary>
+        /// The dir attribute is read from the current node, so the reader must start on the
+        /// element's start tag.
+        /// </summary>
+        private void Parse(XmlParser parser)
+        {
+            string elementName = "p14:prism";
+
+            string value = parser.Reader.GetAttribute("dir");
+
+            // A missing or empty dir leaves direction as None, which ToString then leaves out.
+            if (value != null && value.Length > 0)
+            {
+                this.direction = Utils.ParseTransitionLeftRightDirection(value);
+            }
+
+            while (!(parser.Reader.LocalName == elementName && parser.Reader.NamespaceURI == Namespace.P14 && (parser.Reader.NodeType == XmlNodeType.EndElement || parser.Reader.IsEmptyElement)))
+            {
+                parser.Reader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Only the direction is copied; any settings held by the Transition base are not carried
+        /// over.
+        /// </summary>
+        public new ConveyorTransition Clone()
+        {
+            ConveyorTransition conveyorTransition = new ConveyorTransition();
+
+            conveyorTransition.direction = direction;
+
+            return conveyorTransition;
+        }
+
+        internal override Transition InternalClone()
+        {
+            return Clone();
+        }
+
+        public override String ToString()
+        {
+            string xml = "";
+
+            // None means "not set" and produces a bare self-closing element.
+            if (direction != TransitionLeftRightDirection.None)
+            {
+                xml += " dir=\"" + Utils.GetTransitionLeftRightDirectionValue(direction) + "\"";
+            }
+
+            return "<p14:prism" + xml + "/>";
+        }
+
+        public TransitionLeftRightDirection Direction
+        {
+            get { return direction; }
+            set { direction = value; }
+        }
+
+        private TransitionLeftRightDirection direction = TransitionLeftRightDirection.None;
+    }
+}

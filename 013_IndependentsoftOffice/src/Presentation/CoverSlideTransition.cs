@@ -1,0 +1,83 @@
+using System;
+using System.Xml;
+
+namespace Independentsoft.Office.Presentation
+{
+    /// <summary>
+    /// Cover transition written as an unprefixed coverDn element, with an optional eight-way
+    /// direction.
+    /// </summary>
+    public class CoverSlideTransition : Transition
+    {
+        public CoverSlideTransition()
+            : base()
+        {
+        }
+
+        internal CoverSlideTransition(XmlParser parser)
+            : base()
+        {
+            Parse(parser);
+        }
+
+        /// <summary>
+        /// The dir attribute is read from the current node, so the reader must start on the coverDn
+        /// start tag.
+        /// </summary>
+        private void Parse(XmlParser parser)
+        {
+            string elementName = "coverDn";
+
+            string value = parser.Reader.GetAttribute("dir");
+
+            // A missing or empty dir leaves direction as None.
+            if (value != null && value.Length > 0)
+            {
+                this.direction = Utils.ParseTransitionEightDirection(value);
+            }
+
+            while (!(parser.Reader.LocalName == elementName && parser.Reader.NamespaceURI == Namespace.P && (parser.Reader.NodeType == XmlNodeType.EndElement || parser.Reader.IsEmptyElement)))
+            {
+                parser.Reader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Only the direction is copied; settings held by the Transition base are not carried over.
+        /// </summary>
+        public new CoverSlideTransition Clone()
+        {
+            CoverSlideTransition coverSlideTransition = new CoverSlideTransition();
+
+            coverSlideTransition.direction = direction;
+
+            return coverSlideTransition;
+        }
+
+        internal override Transition InternalClone()
+        {
+            return Clone();
+        }
+
+        public override String ToString()
+        {
+            string xml = "";
+
+            // None leaves the attribute out, giving "<coverDn/>".
+            if (direction != TransitionEightDirection.None)
+            {
+                xml += " dir=\"" + Utils.GetTransitionEightDirectionValue(direction) + "\"";
+            }
+
+            return "<coverDn" + xml + "/>";
+        }
+
+        public TransitionEightDirection Direction
+        {
+            get { return direction; }
+            set { direction = value; }
+        }
+
+        private TransitionEightDirection direction = TransitionEightDirection.None;
+    }
+}

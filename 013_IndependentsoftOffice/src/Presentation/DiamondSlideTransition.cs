@@ -1,0 +1,35 @@
+using System;
+
+namespace Independentsoft.Office.Presentation
+{
+    /// <summary>
+    /// Diamond transition with no settings of its own, always written as "&lt;diamond/&gt;".
+    /// </summary>
+    public class DiamondSlideTransition : Transition
+    {
+        public DiamondSlideTransition()
+            : base()
+        {
+        }
+
+        /// <summary>
+        /// Returns a new empty instance; settings held by the Transition base are not carried over.
+        /// </summary>
+        public new DiamondSlideTransition Clone()
+        {
+            DiamondSlideTransition diamondSlideTransition = new DiamondSlideTransition();
+
+            return diamondSlideTransition;
+        }
+
+        internal override Transition InternalClone()
+        {
+            return Clone();
+        }
+
+        public override String ToString()
+        {
+            return "<diamond/>";
+        }
+    }
+}

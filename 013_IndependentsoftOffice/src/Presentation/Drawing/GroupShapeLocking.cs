@@ -1,0 +1,90 @@
+namespace Independentsoft.Office.Presentation.Drawing
+{
+	internal class GroupShapeLocking
+	{
+        Independentsoft.Office.Drawing.GroupShapeLocking groupShapeLocking;
+
+        public GroupShapeLocking()
+        {           
+        }
+        
+        internal GroupShapeLocking(InternalParameters parameters)
+        {
+            ParseElement(parameters);
+		}		
+
+        /// <summary>
+        /// Unlike the group parser, there is no depth check here. It stops at the first end tag or
+        /// empty tag with the locking name in this namespace.
+        /// </summary>
+        private void ParseElement(InternalParameters parameters)
+        {
+            while (true)
+            {
+                if (parameters.Reader.LocalName == Name.GroupShapeLocks && parameters.Reader.NamespaceURI == Namespace.OfficeDrawingOpenXmlFormats && parameters.Reader.IsStartElement())
+                {
+                    groupShapeLocking = new Independentsoft.Office.Drawing.GroupShapeLocking(parameters);
+                }
+                else if (parameters.Reader.LocalName == Name.ExtensionList && parameters.Reader.NamespaceURI == Namespace.OfficeDrawingOpenXmlFormats && parameters.Reader.IsStartElement())
+                {
+                    // Consumes the extension list's whole subtree so that its content is never
+                    // matched by the branches above.
+                    parameters.Reader.ReadInnerXml();
+                }
+
+                if (parameters.Reader.LocalName == Name.GroupShapeLocking && parameters.Reader.NamespaceURI == Namespace.PresentationDrawingOpenXmlFormats && (parameters.Reader.NodeType == System.Xml.XmlNodeType.EndElement || parameters.Reader.IsEmptyElement))
+                {
+                    break;
+                }
+
+                parameters.Reader.Read();
+            }
+        }
+
+        internal GroupShapeLocking Clone()
+        {
+            GroupShapeLocking clone = new GroupShapeLocking();
+
+            // The inner locking stays null when the markup had none, so the clone keeps it null as
+            // well.
+            if (groupShapeLocking != null)
+            {
+				clone.groupShapeLocking = groupShapeLocking.Clone();
+            }
+
+            return clone;
+        }
+
+        public override string ToString()
+        {
+            string retVal = "<p:cNvGrpSpPr>";
+
+            // With no locking, only the empty wrapper tags are written.
+            if(groupShapeLocking != null)
+            {
+				retVal = retVal + groupShapeLocking.ToString();
+			}
+            
+            retVal = retVal + "</p:cNvGrpSpPr>";
+            
+            return retVal;
+        }
+        
+        internal static bool IsNull(string source)
+        {
+            return source == Name.NonVisualGroupDrawingShapeProperties;
+        }
+
+		internal Independentsoft.Office.Drawing.GroupShapeLocking Locking
+        {
+            get
+            {
+				return groupShapeLocking;
+            }
+            set
+            {
+				groupShapeLocking = value;
+            }
+        }
+	}
+}

@@ -1,0 +1,124 @@
+using System.Xml;
+ using Independentsoft.Office.Drawing;
+
+ namespace Independentsoft.Office.Presentation.Drawing
+{
+		/// <summary>
+		/// Container for p:nvSpPr with three parts, all created up front so Shape's forwarding
+		/// properties never see null.
+		/// </summary>
+		internal class ShapeNonVisual
+		{		 	
+
+			private ShapeNonVisualProperties properties = new ShapeNonVisualProperties();
+			private ShapeNonVisualData data = new ShapeNonVisualData();
+			private ShapeNonVisualProperty nonVisualProperties = new ShapeNonVisualProperty();		 	
+						
+			internal ShapeNonVisual()
+			{
+	
+			}
+						
+            internal ShapeNonVisual(XmlReaderWrapper reader)
+            {
+                 Parse(reader);
+            }	
+
+            internal ShapeNonVisualProperties Properties
+            {
+                get
+                {
+                     return properties;
+                }
+            }
+
+            internal ShapeNonVisualData Data
+            {
+                get
+                {
+                     return data;
+                }
+            }
+
+            internal ShapeNonVisualProperty NonVisualProperties
+            {
+                get
+                {
+                     return nonVisualProperties;
+                }
+            }
+
+            /// <summary>
+            /// Child parsers finish on their own end tags. Break is only on the nvSpPr end or a
+            /// self-closing nvSpPr; anything else is stepped over.
+            /// </summary>
+            private void Parse(XmlReaderWrapper reader)
+            {
+                while(true)
+                {
+                    if(reader.Reader.LocalName == "cNvSpPr" && reader.Reader.NamespaceURI == Namespace.p && reader.Reader.IsStartElement())
+                    {
+                        properties = new ShapeNonVisualProperties(reader);
+                    }
+                    else if(reader.Reader.LocalName == "cNvPr" && reader.Reader.NamespaceURI == Namespace.p && reader.Reader.IsStartElement())
+                    {
+                         data = new ShapeNonVisualData(reader);
+                    }
+                    else if(reader.Reader.LocalName == "nvPr" && reader.Reader.NamespaceURI == Namespace.p && reader.Reader.IsStartElement())
+                    {
+                        nonVisualProperties = new ShapeNonVisualProperty(reader);
+                    }
+
+                    if(reader.Reader.LocalName == "nvSpPr" && reader.Reader.NamespaceURI == Namespace.p && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                    {
+                        break;
+                    }
+
+                    reader.Reader.Read();
+                }
+            }
+            			
+			internal ShapeNonVisual Clone()
+			{
+			    ShapeNonVisual nonVisual = new ShapeNonVisual();
+			
+			    nonVisual.properties = properties.Clone();
+				nonVisual.data = data.Clone();
+				nonVisual.nonVisualProperties = nonVisualProperties.Clone();
+				
+				return nonVisual;
+			}
+
+			/// <summary>
+			/// Order is cNvPr, cNvSpPr, nvPr. cNvPr is dropped when its data part reports itself
+			/// empty.
+			/// </summary>
+			public override string ToString()
+			{
+                string xml = "<p:nvSpPr>";
+				
+                string dataXml = data.ToString();
+
+                if(!ShapeNonVisualData.IsEmpty(dataXml))
+                {
+                     xml = xml + dataXml;
+                }
+
+                xml = xml + properties.ToString();
+                xml = xml + nonVisualProperties.ToString();
+                xml = xml + "</p:nvSpPr>";
+				
+                return xml;
+             }
+
+            /// <summary>
+            /// Compared as an exact string, so it only matches if the child ToString methods
+            /// produce exactly these tags. Any change to their output format means this literal
+            /// must change too.
+            /// </summary>
+            internal static bool IsEmpty(string xml)
+            {
+                return xml == "<p:nvSpPr><p:cNvSpPr></p:cNvSpPr><p:nvPr></p:nvPr></p:nvSpPr>";
+            }
+		}
+}

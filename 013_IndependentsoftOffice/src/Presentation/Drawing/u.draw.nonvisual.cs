@@ -1,0 +1,122 @@
+namespace Independentsoft.Office.Presentation.Drawing
+{
+/// <summary>
+/// This part writes p:nvPicPr, made of cNvPr, cNvPicPr and nvPr. All three start as default objects
+/// and are never null here.
+/// </summary>
+internal class PictureNonVisualElement
+    {
+        private PictureNonVisualDrawingElement nonVisualPictureProperties = new PictureNonVisualDrawingElement();
+        private gq commonNonVisualProperties = new gq();
+        private gr applicationNonVisualDrawingProperties = new gr();
+
+        public PictureNonVisualElement() { }
+
+        internal PictureNonVisualElement(af reader)
+        {
+            Load(reader);
+        }
+
+        /// <summary>
+        /// The children may come in any order. A missing child keeps its default object, and a
+        /// repeated child replaces the earlier one.
+        /// </summary>
+        private void Load(af reader)
+        {
+            while (true)
+            {
+                if (reader.wat.LocalName == "cNvPicPr" && reader.wat.NamespaceURI == al.akg && reader.wat.IsStartElement())
+                {
+                    nonVisualPictureProperties = new PictureNonVisualDrawingElement(reader);
+                }
+                else if (reader.wat.LocalName == "cNvPr" && reader.wat.NamespaceURI == al.akg && reader.wat.IsStartElement())
+                {
+                    commonNonVisualProperties = new gq(reader);
+                }
+                else if (reader.wat.LocalName == "nvPr" && reader.wat.NamespaceURI == al.akg && reader.wat.IsStartElement())
+                {
+                    applicationNonVisualDrawingProperties = new gr(reader);
+                }
+
+                // The loop ends on the closing nvPicPr or on an empty <p:nvPicPr/>.
+                if (reader.wat.LocalName == "nvPicPr" && reader.wat.NamespaceURI == al.akg)
+                {
+                    if (reader.wat.NodeType == System.Xml.XmlNodeType.EndElement || reader.wat.IsEmptyElement)
+                    {
+                        break;
+                    }
+                }
+
+                reader.wat.Read();
+            }
+        }
+
+        /// <summary>
+        /// All three children are cloned, so the copy shares no mutable object with the original.
+        /// </summary>
+        internal PictureNonVisualElement Clone()
+        {
+            return new PictureNonVisualElement()
+            {
+                nonVisualPictureProperties = this.nonVisualPictureProperties.Clone(),
+                commonNonVisualProperties = this.commonNonVisualProperties.kny(),
+                applicationNonVisualDrawingProperties = this.applicationNonVisualDrawingProperties.kor()
+            };
+        }
+
+        public override string ToString()
+        {
+            // Output order is cNvPr, cNvPicPr, nvPr. Only cNvPr is dropped when gq.knz reports it
+            // as empty. The other two are always written, even with default values.
+            string value = "<p:nvPicPr>";
+
+            string commonProperties = commonNonVisualProperties.ToString();
+            if (!gq.knz(commonProperties))
+            {
+                value += commonProperties;
+            }
+
+            value += nonVisualPictureProperties.ToString();
+            value += applicationNonVisualDrawingProperties.ToString();
+            value += "</p:nvPicPr>";
+
+            return value;
+        }
+
+        /// <summary>
+        /// This is an exact string match against an nvPicPr element with no children.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            if (xml == "<p:nvPicPr></p:nvPicPr>")
+            {
+                return true;
+            }
+            return false;
+        }
+
+        internal PictureNonVisualDrawingElement NonVisualPictureProperties
+        {
+            get
+            {
+                return nonVisualPictureProperties;
+            }
+        }
+
+        internal gq CommonNonVisualProperties
+        {
+            get
+            {
+                return commonNonVisualProperties;
+            }
+        }
+
+        internal gr ApplicationNonVisualDrawingProperties
+        {
+            get
+            {
+                return applicationNonVisualDrawingProperties;
+            }
+        }
+    }
+}

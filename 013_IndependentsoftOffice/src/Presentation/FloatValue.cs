@@ -1,0 +1,103 @@
+using System;
+
+namespace Independentsoft.Office.Presentation
+{
+	/// <summary>
+	/// Specifies a floating point value that can be animated.
+	/// </summary>
+	public class FloatValue : ITimeAnimationValue
+	{
+		/// <summary>
+		/// Double.MinValue marks "not set"; ToString writes the val attribute only when the value
+		/// is above it, so storing exactly Double.MinValue drops the attribute.
+		/// </summary>
+		private double val = Double.MinValue;
+
+		/// <summary>
+		/// Creates a new FloatValue instance.
+		/// </summary>
+		public FloatValue()
+		{
+		}
+
+		internal FloatValue(PowerReader reader)
+		{
+			Load(reader);
+		}
+
+		private void Load(PowerReader reader)
+		{
+			string valAttribute = reader.XmlReader.GetAttribute("val");
+			if(valAttribute != null && valAttribute.Length > 0)
+			{
+				// Parsed with the current culture, so a decimal separator other than '.' in the
+				// thread culture can misread or reject the stored text.
+				val = Double.Parse(valAttribute);
+			}
+
+			// Advances the reader until it sits on an empty or closing p:val element, leaving the
+			// caller positioned after this element's content.
+			while (!(reader.XmlReader.LocalName == "val" &&
+					(reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
+					reader.XmlReader.NamespaceURI == Namespace.p))
+			{
+				reader.XmlReader.Read();
+			}
+		}
+
+		/// <summary>
+		/// Creates a copy of the FloatValue instance.
+		/// </summary>
+		/// <returns>A new FloatValue instance.</returns>
+		public FloatValue Clone()
+		{
+			FloatValue newFloatValue = new FloatValue();
+			newFloatValue.val = val;
+		
+			return newFloatValue;	
+		}
+
+		/// <summary>
+		/// Creates a copy of the FloatValue instance.
+		/// </summary>
+		/// <returns>A new ITimeAnimationValue instance.</returns>
+		public ITimeAnimationValue CloneITimeAnimationValue()
+		{
+			return this.Clone();
+		}
+
+		/// <summary>
+		/// Converts the value of this instance to its equivalent string representation.
+		/// </summary>
+		/// <returns>A string that contains FloatValue data in XML format.</returns>
+		public override string  ToString()
+		{
+			string result = "";
+
+			if(val > Double.MinValue)
+			{
+				result += " val=\"" + val + "\"";
+			}	
+			
+			// Emits only an opening tag with no matching close; the caller is expected to supply
+			// or manage the rest of the element.
+			return "<a:tav" + result + ">";
+		}
+
+		/// <summary>
+		/// Gets or sets the floating point value.
+		/// </summary>       
+		public double Value
+		{
+			get
+			{
+				return val;
+			}
+
+			set
+			{
+				val = value;
+			}
+		}		
+	}
+}

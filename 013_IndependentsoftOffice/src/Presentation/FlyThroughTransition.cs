@@ -1,0 +1,129 @@
+namespace Independentsoft.Office.Presentation
+{
+	/// <summary>
+	/// This transition introduces the slide by flying it into position.
+	/// </summary>
+	public class FlyThroughTransition : Transition
+	{
+		/// <summary>
+		/// Defaults of false and None mean "not set"; ToString omits each attribute while it holds
+		/// its default.
+		/// </summary>
+		private bool isHasBounce = false;		
+		private TransitionInOutDirection direction = TransitionInOutDirection.None;
+
+		/// <summary>
+		/// Creates a new FlyThroughTransition instance.
+		/// </summary>
+		public FlyThroughTransition() : base()
+		{
+		}
+
+		internal FlyThroughTransition(PowerReader reader)
+		{
+			Load(reader);
+		}
+
+		private void Load(PowerReader reader)
+		{
+			string dirAttribute = (string)reader.XmlReader.GetAttribute("dir");
+			// The casts are redundant since GetAttribute already returns string; both attributes
+			// are read before the reader moves on.
+			string hasBounceAttribute = (string)reader.XmlReader.GetAttribute("hasBounce");
+
+			if(dirAttribute != null && dirAttribute.Length > 0)
+			{
+				direction = Enums.ParseTransitionInOutDirection(dirAttribute);
+			}
+
+			if(hasBounceAttribute != null && hasBounceAttribute.Length > 0)
+			{
+				isHasBounce = Enums.ParseBoolean(hasBounceAttribute);
+			}
+
+			// Skips any child content until the reader reaches the end of the p14:fly element, so
+			// the caller resumes after this transition.
+			while(!(reader.XmlReader.LocalName == "fly" &&
+				(reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
+				reader.XmlReader.NamespaceURI == Namespace.p14))
+			{			
+				reader.XmlReader.Read();
+			}
+		}
+
+		/// <summary>
+		/// Creates a copy of the FlyThroughTransition instance.
+		/// </summary>
+		/// <returns>A new FlyThroughTransition instance.</returns>
+		public FlyThroughTransition Clone()
+		{
+			FlyThroughTransition newFlyThroughTransition = new FlyThroughTransition();
+			newFlyThroughTransition.direction = direction;
+			newFlyThroughTransition.isHasBounce = isHasBounce;
+
+			return newFlyThroughTransition;	
+		}
+
+		internal override Transition CloneTransition()
+		{
+			return Clone();
+		}
+
+		/// <summary>
+		/// Converts the value of this instance to its equivalent string representation.
+		/// </summary>
+		/// <returns>A string that contains FlyThroughTransition data in XML format.</returns>
+		public override string  ToString()
+		{
+			string result = "";
+
+			if(direction != TransitionInOutDirection.None)
+			{
+				result += " dir=\"" + Enums.ConvertTransitionInOutDirectionToString(direction) + "\"";
+			}	
+
+			// Only a true bounce is written, as "1"; false is left implicit by omitting the
+			// attribute.
+			if(isHasBounce)
+			{
+				result += " hasBounce=\"1\"";
+			}
+			
+			// Written as an explicit open and close pair even when no attributes are set, giving
+			// "<p14:fly></p14:fly>".
+			return "<p14:fly" + result + "></p14:fly>";
+		}
+
+		/// <summary>
+		/// Specifies the direction of the transition (TransitionInOutDirection).
+		/// </summary>     
+		public TransitionInOutDirection Direction
+		{
+			get
+			{
+				return direction;
+			}
+
+			set
+			{
+				direction = value;
+			}
+		}
+
+		/// <summary>
+		/// Specifies if the transition has a bounce (xsd:boolean).
+		/// </summary>
+		public bool HasBounce
+		{
+			get
+			{
+				return isHasBounce;
+			}
+
+			set
+			{
+				isHasBounce = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,111 @@
+namespace Independentsoft.Office.Presentation
+{
+	/// <summary>
+	/// Specifies the source color of the timing element color animation.
+	/// </summary>
+	public class FromColor : Drawing.Color
+	{
+		/// <summary>
+		/// Creates a new FromColor instance.
+		/// </summary>
+		public FromColor() : base()
+		{
+		}
+
+		internal FromColor(PowerReader reader)
+		{
+			Load(reader);
+		}
+
+		private void Load(PowerReader reader)
+		{
+			// Walks every node up to the end of p:from; each recognised color start element
+			// replaces the previous one, so only the last color found is kept.
+			while (!(reader.XmlReader.LocalName == "from" &&
+					(reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
+					reader.XmlReader.NamespaceURI == Namespace.p))
+			{
+				// Each branch checks IsStartElement so closing tags with the same name do not
+				// create a second color object.
+				if (reader.XmlReader.LocalName == "hslClr" &&
+					reader.XmlReader.NamespaceURI == Namespace.a &&
+					reader.XmlReader.IsStartElement())
+				{
+					color = new Drawing.HslColor(reader);
+				}
+				else if (reader.XmlReader.LocalName == "prstClr" &&
+					reader.XmlReader.NamespaceURI == Namespace.a &&
+					reader.XmlReader.IsStartElement())
+				{
+					color = new Drawing.PresetColor(reader);
+				}
+				else if (reader.XmlReader.LocalName == "schemeClr" &&
+					reader.XmlReader.NamespaceURI == Namespace.a &&
+					reader.XmlReader.IsStartElement())
+				{
+					color = new Drawing.SchemeColor(reader);
+				}
+				else if (reader.XmlReader.LocalName == "scrgbClr" &&
+					reader.XmlReader.NamespaceURI == Namespace.a &&
+					reader.XmlReader.IsStartElement())
+				{
+					color = new Drawing.RgbColor(reader);
+				}
+				else if (reader.XmlReader.LocalName == "srgbClr" &&
+					reader.XmlReader.NamespaceURI == Namespace.a &&
+					reader.XmlReader.IsStartElement())
+				{
+					color = new Drawing.RgbHexColor(reader);
+				}
+				else if (reader.XmlReader.LocalName == "sysClr" &&
+					reader.XmlReader.NamespaceURI == Namespace.a &&
+					reader.XmlReader.IsStartElement())
+				{
+					color = new Drawing.SystemColor(reader);
+				}
+
+				// Advances after each node, including after a color constructor has consumed its
+				// own element.
+				reader.XmlReader.Read();
+			}
+		}
+
+		/// <summary>
+		/// Creates a copy of the FromColor instance.
+		/// </summary>
+		/// <returns>A new FromColor instance.</returns>
+		public FromColor Clone()
+		{
+			FromColor newFromColor = new FromColor();
+
+			// A FromColor without a color clones to one with color left null.
+			if (color != null)
+			{
+				newFromColor.color = color.Clone();
+			}
+
+			return newFromColor;
+		}
+
+		/// <summary>
+		/// Converts the value of this instance to its equivalent string representation.
+		/// </summary>
+		/// <returns>A string that contains FromColor data in XML format.</returns>
+		public override string ToString()
+		{
+			// Loads from p:from but writes a:from; an absent color still produces an empty a:from
+			// element.
+			string result = "<a:from>";
+			
+			if (color != null)
+			{
+				result += color.ToString();
+			}
+
+			result += "</a:from>";	
+			
+			
+			return result;
+		}
+	}
+}

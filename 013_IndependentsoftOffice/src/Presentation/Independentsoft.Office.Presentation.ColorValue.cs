@@ -1,0 +1,126 @@
+namespace Independentsoft.Office.Presentation
+{
+    /// <summary>
+    /// Base for colour transforms used in animations. Derived types supply CloneTransform so they
+    /// can be copied without knowing the concrete type.
+    /// </summary>
+    public abstract class AnimationColorTransform
+    {
+        internal abstract AnimationColorTransform CloneTransform();
+
+        protected AnimationColorTransform()
+        {
+        }
+    }
+
+    /// <summary>
+    /// An animation value that holds a single colour, using the color field inherited from
+    /// Drawing.Color.
+    /// </summary>
+    public class ColorValue : Drawing.Color, ITimeAnimationValue
+    {
+        public ColorValue()
+        {
+        }
+
+        internal ColorValue(XmlPartReader xmlReader)
+        {
+            Parse(xmlReader);
+        }
+
+        /// <summary>
+        /// Each recognised colour child replaces the current color, so if several are present the
+        /// last one wins. Unrecognised children are skipped. If none is present, color stays null.
+        /// </summary>
+        private void Parse(XmlPartReader xmlReader)
+        {
+            string elementName = "clr";
+
+            while(!(xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == SchemaNames.Default && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
+            {
+                if(xmlReader.XmlReader.LocalName == "hslClr" && xmlReader.XmlReader.NamespaceURI == SchemaNames.A)
+                {
+                    if(xmlReader.XmlReader.IsStartElement())
+                    {
+                        color = new Drawing.HslColor(xmlReader);
+                    }
+                }
+                else  if(xmlReader.XmlReader.LocalName == "prstClr" && xmlReader.XmlReader.NamespaceURI == SchemaNames.A)
+                {
+                    if(xmlReader.XmlReader.IsStartElement())
+                    {
+                         color = new Drawing.PresetColor(xmlReader);
+                    }
+                }
+                else if(xmlReader.XmlReader.LocalName == "schemeClr" && xmlReader.XmlReader.NamespaceURI == SchemaNames.A)
+                {
+                    if(xmlReader.XmlReader.IsStartElement())
+                    {
+                        color = new Drawing.SchemeColor(xmlReader);
+                    }
+                }
+                else if(xmlReader.XmlReader.LocalName == "scrgbClr"  && xmlReader.XmlReader.NamespaceURI == SchemaNames.A)
+                {
+                    if(xmlReader.XmlReader.IsStartElement())
+                    {
+                        color = new Drawing.RgbColor(xmlReader);
+                    }
+                }
+                else if(xmlReader.XmlReader.LocalName == "srgbClr" && xmlReader.XmlReader.NamespaceURI == SchemaNames.A)
+                {
+                    if(xmlReader.XmlReader.IsStartElement())
+                    {
+                        color = new Drawing.RgbHexColor(xmlReader);
+                    }
+                }
+                else if(xmlReader.XmlReader.LocalName == "sysClr" && xmlReader.XmlReader.NamespaceURI == SchemaNames.A)
+                {
+                    if(xmlReader.XmlReader.IsStartElement())
+                    {
+                        color = new Drawing.SystemColor(xmlReader);
+                    }
+                }
+
+                xmlReader.XmlReader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Hides the base Clone so the result is typed as ColorValue. The colour is deep-copied,
+        /// and null stays null.
+        /// </summary>
+        public new ColorValue Clone()
+        {
+            ColorValue colorValue = new ColorValue();
+
+            if(color != null)
+            {
+                colorValue.color = color.Clone();
+            }
+
+            return colorValue;
+        }
+
+        public ITimeAnimationValue CloneITimeAnimationValue()
+        {
+            return Clone();
+        }
+
+        /// <summary>
+        /// A null colour still produces an empty p:val pair.
+        /// </summary>
+        public override string ToString()
+        {
+            string outString = "<p:val>";
+            
+            if(color != null)
+            {
+                outString += color.ToString();
+            }
+
+            outString += "</p:val>";
+            
+            return outString; 
+        }    
+    }
+}

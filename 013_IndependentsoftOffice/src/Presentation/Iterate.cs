@@ -1,0 +1,137 @@
+using System;
+using Independentsoft.Office.Xml.Common;
+using System.Xml;
+
+namespace Independentsoft.Office.Presentation
+{
+	/// <summary>
+	/// This element specifies the presence of iterate timing for an animation.
+	/// </summary>
+	public class Iterate
+	{
+		private IterateTimeInterval timeInterval = null;
+		private bool backwards = false;
+		private IterateType type = IterateType.None;
+
+		/// <summary>
+		/// Initializes a new instance of the Iterate class.
+		/// </summary>
+		public Iterate()
+		{
+			
+		}
+
+		internal Iterate(XmlReader reader)
+		{
+			Parse(reader);			
+		}
+
+		private void Parse(XmlReader reader)
+		{ 	
+			// Attributes are read before the loop because reader.Read moves off the element and
+			// GetAttribute would then return null.
+			string backwards = reader.GetAttribute("backwards");
+
+			if(backwards != null && backwards.Length > 0)
+			{	
+				this.backwards = StringHelper.ToBoolean(backwards);
+			}
+
+			string tmplLst = reader.GetAttribute("tmplLst");
+
+			if (tmplLst != null && tmplLst.Length > 0)
+			{
+				this.type = StringHelper.ParseIterateType(tmplLst);
+			}
+
+			// Stops on the closing iterate or a self-closing iterate; child elements other than
+			// tmAbs and tmPct are passed over.
+			while((!(reader.LocalName == "iterate" && reader.NamespaceURI == Namespace.P && reader.NodeType == XmlNodeType.EndElement)) && (!(reader.LocalName == "iterate" && reader.NamespaceURI == Namespace.P && reader.IsEmptyElement)))
+			{					
+				if(reader.LocalName == "tmAbs" && reader.NamespaceURI == Namespace.P && reader.IsStartElement())
+				{
+					// If both tmAbs and tmPct appear, the later one wins because each assignment
+					// replaces the earlier.
+					timeInterval = new TimeAbsolute(reader);
+				}
+				else if(reader.LocalName == "tmPct" && reader.NamespaceURI == Namespace.P && reader.IsStartElement())
+				{
+					timeInterval = new TimePercentage(reader);
+				}
+
+				reader.Read();
+			}
+		}
+
+        public Iterate Clone()
+		{
+            Iterate iterate = new Iterate();
+
+			if (this.timeInterval != null)
+			{
+				// The interval is cloned rather than shared, so edits to the copy do not reach
+				// this instance.
+				iterate.timeInterval = this.timeInterval.Clone();
+			}
+			iterate.backwards = this.backwards;				
+			iterate.type = this.type;
+
+			return iterate;
+		}
+
+		public override string ToString()
+		{
+			string stringValue = "";
+
+			if (type != IterateType.None)
+			{
+				stringValue += " tmplLst=\"" + StringHelper.ToString(type) + "\"";
+			}
+            // Only true is written; false is left out, which the parser reads back as the field
+            // default false.
+            if (backwards == true)
+			{
+				stringValue += " backwards=\"" + StringHelper.BooleanToString(backwards) + "\"";
+            }
+
+			// Always written with an open and close tag, even when no interval is set.
+			stringValue = "<p:iterate" + stringValue + ">";
+
+			if (timeInterval != null)
+			{
+				stringValue += timeInterval.ToString();
+			}
+
+			stringValue += "</p:iterate>";
+
+		    return stringValue;
+	    }
+
+		/// <summary>
+		/// Gets or sets the Time Interval. This element specifies a concrete description by which content iterates.
+		/// </summary>
+        public IterateTimeInterval TimeInterval
+		{
+            get { return timeInterval; }
+            set { this.timeInterval = value; }
+        }
+
+		/// <summary>
+		/// Gets or sets whether or not the iterated content animates backwards (from the end toward the beginning).
+		/// </summary>
+        public bool Backwards
+		{
+            get { return backwards; }
+            set { this.backwards = value; }
+        }     
+
+		/// <summary>
+		/// Gets or sets the iteration type that specifies how the elements on the slide shall be animated using the animation of a previous animation.
+		/// </summary>
+        public IterateType Type
+		{
+            get { return type; }
+            set { this.type = value; }
+        }      
+	}
+}

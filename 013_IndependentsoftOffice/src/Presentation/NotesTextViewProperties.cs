@@ -1,0 +1,113 @@
+using System.Xml;
+
+namespace Independentsoft.Office.Presentation
+{
+    /// <summary>
+    /// View settings for the notes text view; holds only the common view properties, which always
+    /// start non-null.
+    /// </summary>
+    public class NotesTextViewProperties
+    {
+        private CommonViewProperties commonViewProperties = new CommonViewProperties();
+
+        public NotesTextViewProperties()
+        {
+        }
+
+        internal NotesTextViewProperties(af reader)
+        {
+            Parse(reader);
+        }
+
+        /// <summary>
+        /// Reads the common view properties child if present, then stops at this element's end tag
+        /// or at once if it is self-closing.
+        /// </summary>
+        private void Parse(af reader)
+        {
+            string elementName = jv.vtr(104934);
+            
+            while (reader.wat != null)
+            {
+                // Only a start element is parsed, so the matching end tag is passed over.
+                if (reader.wat.LocalName == jv.vtr(99974) && reader.wat.NamespaceURI == al.akg && reader.wat.IsStartElement())
+                {
+                    commonViewProperties = new CommonViewProperties(reader);
+                }
+
+                // The end tag is matched in a namespace given as a literal string here, not
+                // through al.akg as the child check above is.
+                if (reader.wat.LocalName == elementName && reader.wat.NamespaceURI == jv.vtr(32737))
+                {
+                    if (reader.wat.NodeType == XmlNodeType.EndElement)
+                    {
+                        break;
+                    }
+                    else if (reader.wat.IsEmptyElement)
+                    {
+                        break;
+                    }
+                }
+
+                reader.wat.Read();
+            }
+        }
+        
+        /// <summary>
+        /// Creates a new deep copy of this notes text view properties object.
+        /// </summary>
+        /// <returns>A new deep copy of this notes text view properties object.</returns>
+        public NotesTextViewProperties Clone()
+        {
+            NotesTextViewProperties properties = new NotesTextViewProperties();
+
+            // Clone is called without a null check, so the field must stay non-null; it is only
+            // assigned in the initializer and in Parse.
+            properties.commonViewProperties = commonViewProperties.Clone();
+
+            return properties;
+        }
+
+        /// <summary>
+        /// Returns a string that represents the current object.
+        /// </summary>
+        /// <returns>A string that represents the current object.</returns>
+        public override string ToString()
+        {
+            string str = jv.vtr(104950);
+
+            string cVPrString = commonViewProperties.ToString();
+
+            // The common view properties text is added only when jmm accepts it.
+            if (CommonViewProperties.jmm(cVPrString))
+            {
+                str += cVPrString;
+            }
+
+            str += jv.vtr(104922);
+
+            return str;
+        }
+
+        /// <summary>
+        /// True only when the name equals one fixed element name; a null name gives false.
+        /// </summary>
+        internal static bool jsr(string name)
+        {
+            if (name != null && name == jv.vtr(104877))
+            {
+                return true;
+            }
+
+            return false;
+        }
+
+        public CommonViewProperties CommonViewProperties
+        {
+            get
+            {
+                return commonViewProperties;
+            }
+        }
+    }
+}

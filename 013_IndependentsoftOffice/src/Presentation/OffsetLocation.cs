@@ -1,0 +1,100 @@
+using System.Xml;
+
+namespace Independentsoft.Office.Presentation
+{
+    /// <summary>
+    /// A point whose coordinates are stored as the XML integers divided by 1000.
+    /// </summary>
+    public class OffsetLocation : Point
+    {
+        public OffsetLocation()
+        {
+        }
+
+        internal OffsetLocation(af reader)
+        {
+            Parse(reader);
+        }
+
+        /// <summary>
+        /// Reads the x and y attributes while the reader is still on the start element, then
+        /// advances to the element's end.
+        /// </summary>
+        private void Parse(af reader)
+        {
+            string elementName = jv.vtr(111029);
+
+            string xValue = reader.wat.GetAttribute(jv.vtr(22589));
+            string yValue = reader.wat.GetAttribute(jv.vtr(22580));
+
+            if (xValue != null && xValue.Length > 0)
+            {
+                // int.Parse throws on a value that is not an integer or does not fit in an int.
+                int x = int.Parse(xValue);
+                // The XML value is scaled down by 1000, so 25000 is stored as 25.0.
+                jud = x / 1000d;
+            }
+
+            if (yValue != null && yValue.Length > 0)
+            {
+                int y = int.Parse(yValue);
+                jue = y / 1000d;
+            }
+
+            while (reader.wat != null)
+            {
+                if (reader.wat.LocalName == elementName && reader.wat.NamespaceURI == al.akg)
+                {
+                    if (reader.wat.NodeType == XmlNodeType.EndElement)
+                    {
+                        break;
+                    }
+                    else if (reader.wat.IsEmptyElement)
+                    {
+                        break;
+                    }
+                }
+
+                reader.wat.Read();
+            }
+        }
+        
+        /// <summary>
+        /// Creates a new deep copy of this offset location object.
+        /// </summary>
+        /// <returns>A new deep copy of this offset location object.</returns>
+        public OffsetLocation Clone()
+        {
+            return new OffsetLocation() { jud = jud, jue = jue };
+        }
+
+        /// <summary>
+        /// Returns a string that represents the current object.
+        /// </summary>
+        /// <returns>A string that represents the current object.</returns>
+        public override string ToString()
+        {
+            string str = "";
+
+            // A coordinate is written only when it is above -1; at -1 or below its attribute is
+            // left out.
+            if (jud > -1)
+            {
+                // Scaled back by 1000 and truncated toward zero, so 25.0 gives 25000 and a
+                // fractional 1.2345 gives 1234.
+                int x = (int)(jud * 1000);
+
+                str = str + jv.vtr(82041) + x.ToString() + jv.vtr(24950);
+            }
+
+            if (jue > -1)
+            {
+                int y = (int)(jue * 1000);
+
+                str = str + jv.vtr(82044) + y.ToString() + jv.vtr(24950);
+            }
+
+            return jv.vtr(104784) + str + jv.vtr(24870);
+        }
+    }
+}

@@ -1,0 +1,95 @@
+namespace Independentsoft.Office.Presentation
+{
+	/// <summary>
+	/// Specifies the last known settings of the outline view for the presentation.
+	/// </summary>
+	public class OutlineViewProperties
+	{
+		private CommonViewProperties commonViewProperties = new CommonViewProperties();
+
+		/// <summary>
+		/// Represents an OutlineViewProperties object.
+		/// </summary>
+		public OutlineViewProperties()
+		{
+
+		}
+		internal OutlineViewProperties(InnerXmlDocument doc)
+		{
+			Load(doc);
+		}
+
+		/// <summary>
+		/// Contains common slide view properties for the view.
+		/// </summary>
+		public CommonViewProperties CommonViewProperties
+		{
+			get{return commonViewProperties;}
+		}
+
+		private void Load(InnerXmlDocument doc)
+		{
+			string localName = "outlineViewPr";
+
+			// The loop ends on the outlineViewPr end tag in the PresentationDrawing namespace,
+			// while the cViewPr child is matched in the Presentation namespace.
+			while(doc.reader.LocalName != localName || doc.reader.NamespaceURI != Namespace.PresentationDrawing || doc.reader.NodeType != System.Xml.XmlNodeType.EndElement)
+			{
+				if(doc.reader.LocalName == "cViewPr" && doc.reader.NamespaceURI == Namespace.Presentation && doc.reader.IsStartElement() == true)
+				{
+					commonViewProperties = new CommonViewProperties(doc);
+				}
+
+				// Checking for a self-closing tag as well as an end tag stops the loop at an empty
+				// element.
+				if(doc.reader.LocalName == localName && doc.reader.NamespaceURI == Namespace.PresentationDrawing && (doc.reader.NodeType == System.Xml.XmlNodeType.EndElement || doc.reader.IsEmptyElement))
+				{
+					break;
+				}
+
+				doc.reader.Read();
+			}
+		}
+
+		/// <summary>
+		/// Returns a copy of current object as an OutlineViewProperties object.
+		/// </summary>
+		/// <returns>An OutlineViewProperties object.</returns>
+		public OutlineViewProperties Clone()
+		{
+			OutlineViewProperties copy = new OutlineViewProperties();
+			copy.commonViewProperties = commonViewProperties.Clone();
+			return copy;
+		}
+
+		public override string ToString()
+		{
+			string attributes = "<p:outlineViewPr>";
+
+			string s = commonViewProperties.ToString();
+
+			// The child markup is added only when HasValue returns false for it.
+			if(!CommonViewProperties.HasValue(s))
+			{
+				attributes = attributes + s;
+			}
+
+			attributes = attributes + "</p:outlineViewPr>";
+			return attributes;
+		}
+
+		/// <summary>
+		/// True only for an exact match with the bare opening tag that carries the three namespace
+		/// declarations; any other string, including an empty one, gives false.
+		/// </summary>
+		internal static bool HasValue(string value)
+		{
+			if(value == "<p:outlineViewPr xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\" xmlns:p=\"http://schemas.openxmlformats.org/presentationml/2006/main\">")
+			{
+				return true;
+			}
+
+			return false;
+		}
+	}
+}

@@ -1,0 +1,89 @@
+namespace Independentsoft.Office.Presentation
+{
+	/// <summary>
+	/// Represents slide transition from the first slide into the second by panning in the specified direction.
+	/// </summary>
+	public class PanTransition : Transition
+	{
+		/// <summary>
+		/// None means the dir attribute was absent, and ToString then writes no dir attribute.
+		/// </summary>
+		private TransitionSideDirection direction = TransitionSideDirection.None;
+
+		/// <summary>
+		/// Represents a PanTransition object.
+		/// </summary>
+		public PanTransition()
+		{
+		}
+
+		internal PanTransition(InnerXmlDocument doc)
+		{
+			Load(doc);
+		}
+
+		/// <summary>
+		/// Transition direction.
+		/// </summary>
+		public TransitionSideDirection Direction
+		{
+			get{return direction;}
+			set{direction=value;}
+		}
+
+		private void Load(InnerXmlDocument doc)
+		{
+			string localName = "pan";
+
+			string attribute = doc.reader.GetAttribute("dir");
+
+			if(attribute != null && attribute.Length > 0)
+			{
+				direction = Conversion.StringToTransitionSideDirection(attribute);
+			}
+
+			// Skips to the closing pan element in the PresentationDrawing namespace. A
+			// self-closing pan breaks out at once because it has no end tag.
+			while(doc.reader.LocalName != localName || doc.reader.NamespaceURI != Namespace.PresentationDrawing || doc.reader.NodeType != System.Xml.XmlNodeType.EndElement)
+			{
+				if(doc.reader.LocalName == localName && doc.reader.NamespaceURI == Namespace.PresentationDrawing && doc.reader.IsEmptyElement)
+				{
+					break;
+				}
+
+				doc.reader.Read();
+			}
+		}
+
+		/// <summary>
+		/// Returns a copy of current object as a PanTransition object.
+		/// </summary>
+		/// <returns>A PanTransition object.</returns>
+		public PanTransition Clone()
+		{
+			PanTransition copy = new PanTransition();
+			copy.direction = direction;
+			return copy;
+		}
+
+		/// <summary>
+		/// Lets code that holds only the Transition base type get a PanTransition copy.
+		/// </summary>
+		internal override Transition Copy()
+		{
+			return Clone();
+		}
+
+		public override string ToString()
+		{
+			string attributes = "";
+
+			if(direction != TransitionSideDirection.None)
+			{
+				attributes = attributes + " dir=\""+Conversion.TransitionSideDirectionToString(direction)+"\"";
+			}
+
+			return "<a:pan"+attributes+"/>";
+		}
+	}
+}

@@ -1,0 +1,97 @@
+namespace Independentsoft.Office.Presentation
+{
+/// <summary>
+/// Colour used as the slide show pen, stored as one colour choice inside a penClr element.
+/// </summary>
+public class PenColor : Drawing.Color
+{
+	public PenColor() : base()
+	{
+	}	
+	
+	internal PenColor(XmlParser parser) : base()
+	{
+		 Parse(parser);
+    }   
+	
+	private void Parse(XmlParser parser)
+	{
+		// Reads forward until the closing penClr tag. If several colour elements appear, the last
+		// one read replaces the earlier ones.
+		while (true)
+		{
+			if (parser.Reader.LocalName == "hslClr" && parser.Reader.NamespaceURI == Namespace.a && parser.Reader.IsStartElement())
+			{
+				colorChoice = new Drawing.HslColor(parser);			
+			}   
+			else if (parser.Reader.LocalName == "prstClr" && parser.Reader.NamespaceURI == Namespace.a && parser.Reader.IsStartElement())
+			{
+				colorChoice = new Drawing.PresetColor(parser);			
+			}  
+			else if (parser.Reader.LocalName == "schemeClr" && parser.Reader.NamespaceURI == Namespace.a && parser.Reader.IsStartElement())
+			{
+				colorChoice = new Drawing.SchemeColor(parser);
+			}
+			else if (parser.Reader.LocalName == "srgbClr" && parser.Reader.NamespaceURI == Namespace.a && parser.Reader.IsStartElement())
+			{
+				colorChoice = new Drawing.RgbColor(parser);
+			}
+			else if (parser.Reader.LocalName == "srgbClr" && parser.Reader.NamespaceURI == Namespace.a && parser.Reader.IsStartElement())
+			{
+				colorChoice = new Drawing.RgbHexColor(parser);			
+			}
+			else if (parser.Reader.LocalName == "sysClr" && parser.Reader.NamespaceURI == Namespace.a && parser.Reader.IsStartElement())
+			{
+				colorChoice = new Drawing.SystemColor(parser);
+			}
+
+			// This runs after the colour checks, so a colour element that is the current node is
+			// handled before the closing test.
+			if (parser.Reader.LocalName == "penClr" && parser.Reader.NamespaceURI == Namespace.a &&
+				parser.Reader.NodeType == System.Xml.XmlNodeType.EndElement && !parser.Reader.IsEmptyElement)
+			{
+				break;
+			}
+
+			// Advance one node. Colour constructors consume their own elements before this read.
+			parser.Reader.Read();
+		}
+	}    
+	
+    /// <summary>
+    /// Creates a new PenColor object that is a copy of the current instance.
+    /// </summary>
+    /// <returns>A new PenColor object that is a copy of this instance.</returns>
+    public PenColor Clone()
+	{
+		PenColor @new = new PenColor();
+
+		// With no colour chosen, the copy also has none instead of a shared reference.
+		if(colorChoice != null)
+		{
+			@new.colorChoice = colorChoice.Clone();
+		}
+		
+		return @new;
+    }   
+    
+    /// <summary>
+    /// Converts the value of the current PenColor object to its string equivalent.
+    /// </summary>
+    /// <returns>The string representation of the value of this instance.</returns>
+    public override string ToString()
+	{
+ 		string @string = "<a:penClr>";
+
+		// With no colour, this writes an empty penClr element.
+		if(colorChoice != null)
+		{
+			@string += colorChoice.ToString();
+		}	
+		
+		@string += "</a:penClr>";
+ 
+		return @string;
+    }  
+}
+}

@@ -1,0 +1,78 @@
+using System.Xml;
+
+namespace Independentsoft.Office.Presentation
+{
+	/// <summary>
+	/// Pull transition with an eight-way direction; None means no dir attribute.
+	/// </summary>
+	public class PullSlideTransition : Transition
+	{
+		private TransitionEightDirection directionField = TransitionEightDirection.None;
+
+		public PullSlideTransition()
+		{
+
+		}
+
+		internal PullSlideTransition(Lib b)
+		{
+			Parse(b);
+		}
+
+		/// <summary>
+		/// Attributes are read before the loop moves the reader away from the start element.
+		/// </summary>
+		private void Parse(Lib reader)
+		{
+			string value = reader.XmlReader.GetAttribute("dir");
+			if ((value != null) && (value.Length > 0))
+			{
+				this.directionField = EnumConverter.ParseTransitionEightDirection(value);
+			}
+			// The loop stops only at an sndAc element with an empty namespace URI, not at a pull
+			// end tag.
+			while(!(reader.XmlReader.LocalName == "sndAc" && reader.XmlReader.NamespaceURI == "" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+			{
+				reader.XmlReader.Read();
+			}
+		}
+
+		public PullSlideTransition Clone()
+		{
+			return new PullSlideTransition
+			{
+				directionField = this.directionField
+			};
+		}
+
+		/// <summary>
+		/// Lets code holding a base Transition get a typed copy.
+		/// </summary>
+		internal override Transition GetClone()
+		{
+			return this.Clone();
+		}
+
+		public override string ToString()
+		{
+			string str = "";
+			if (this.directionField != TransitionEightDirection.None)
+			{
+				str = str + " dir=\"" + EnumConverter.ToString(this.directionField) + "\"";
+			}
+			return ("<PullSlideTransition" + str + " />");
+		}
+
+		public TransitionEightDirection Direction
+		{
+			get
+			{
+				return this.directionField;
+			}
+			set
+			{
+				this.directionField = value;
+			}
+		}
+	}
+}

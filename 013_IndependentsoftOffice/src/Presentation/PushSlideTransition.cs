@@ -1,0 +1,77 @@
+using System.Xml;
+
+namespace Independentsoft.Office.Presentation
+{
+	/// <summary>
+	/// Push transition with a side direction; None means no dir attribute.
+	/// </summary>
+	public class PushSlideTransition : Transition
+	{
+		private TransitionSideDirection directionField = TransitionSideDirection.None;
+
+		public PushSlideTransition()
+		{
+
+		}
+
+		internal PushSlideTransition(Lib b)
+		{
+			Parse(b);
+		}
+
+		/// <summary>
+		/// Attributes are read before the loop moves the reader away from the start element.
+		/// </summary>
+		private void Parse(Lib reader)
+		{
+			string value = reader.XmlReader.GetAttribute("dir");
+			if ((value != null) && (value.Length > 0))
+			{
+				this.directionField = EnumConverter.ParseTransitionSideDirection(value);
+			}
+			// The loop stops only at an sndAc element with an empty namespace URI.
+			while(!(reader.XmlReader.LocalName == "sndAc" && reader.XmlReader.NamespaceURI == "" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+			{
+				reader.XmlReader.Read();
+			}
+		}
+
+		public PushSlideTransition Clone()
+		{
+			return new PushSlideTransition
+			{
+				directionField = this.directionField
+			};
+		}
+
+		/// <summary>
+		/// Lets code holding a base Transition get a typed copy.
+		/// </summary>
+		internal override Transition GetClone()
+		{
+			return this.Clone();
+		}
+
+		public override string ToString()
+		{
+			string str = "";
+			if (this.directionField != TransitionSideDirection.None)
+			{
+				str = str + " dir=\"" + EnumConverter.ToString(this.directionField) + "\"";
+			}
+			return ("<PushSlideTransition" + str + " />");
+		}
+
+		public TransitionSideDirection Direction
+		{
+			get
+			{
+				return this.directionField;
+			}
+			set
+			{
+				this.directionField = value;
+			}
+		}
+	}
+}

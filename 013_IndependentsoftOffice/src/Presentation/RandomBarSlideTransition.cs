@@ -1,0 +1,77 @@
+using System.Xml;
+
+namespace Independentsoft.Office.Presentation
+{
+	/// <summary>
+	/// Random bar transition with a Direction value; None means no dir attribute.
+	/// </summary>
+	public class RandomBarSlideTransition : Transition
+	{
+		private Direction directionField = Direction.None;
+
+		public RandomBarSlideTransition()
+		{
+
+		}
+
+		internal RandomBarSlideTransition(Lib b)
+		{
+			Parse(b);
+		}
+
+		/// <summary>
+		/// Attributes are read before the loop moves the reader away from the start element.
+		/// </summary>
+		private void Parse(Lib reader)
+		{
+			string value = reader.XmlReader.GetAttribute("dir");
+			if ((value != null) && (value.Length > 0))
+			{
+				this.directionField = EnumConverter.ParseDirection(value);
+			}
+			// The loop stops only at an sndAc element with an empty namespace URI.
+			while(!(reader.XmlReader.LocalName == "sndAc" && reader.XmlReader.NamespaceURI == "" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+			{
+				reader.XmlReader.Read();
+			}
+		}
+
+		public RandomBarSlideTransition Clone()
+		{
+			return new RandomBarSlideTransition
+			{
+				directionField = this.directionField
+			};
+		}
+
+		/// <summary>
+		/// Lets code holding a base Transition get a typed copy.
+		/// </summary>
+		internal override Transition GetClone()
+		{
+			return this.Clone();
+		}
+
+		public override string ToString()
+		{
+			string str = "";
+			if (this.directionField != Direction.None)
+			{
+				str = str + " dir=\"" + EnumConverter.ToString(this.directionField) + "\"";
+			}
+			return ("<RandomBarSlideTransition" + str + " />");
+		}
+
+		public Direction Direction
+		{
+			get
+			{
+				return this.directionField;
+			}
+			set
+			{
+				this.directionField = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,28 @@
+namespace Independentsoft.Office.Presentation
+{
+	/// <summary>
+	/// Has no state, so a clone is simply a new instance.
+	/// </summary>
+	public class RandomSlideTransition : Transition
+	{
+		public RandomSlideTransition()
+		{
+
+		}
+
+		public RandomSlideTransition Clone()
+		{
+			return new RandomSlideTransition();
+		}
+
+		internal override Transition GetClone()
+		{
+			return this.Clone();
+		}
+
+		public override string ToString()
+		{
+			return "<RandomSlideTransition />";
+		}
+	}
+}

@@ -1,0 +1,104 @@
+using System.Xml;
+
+namespace Independentsoft.Office.Presentation
+{
+	/// <summary>
+	/// Reveal transition with a left or right direction and a through-black flag.
+	/// </summary>
+	public class RevealTransition : Transition
+	{
+		private TransitionLeftRightDirection directionField = TransitionLeftRightDirection.None;
+		private bool isThroughBlackField;
+
+		public RevealTransition()
+		{
+
+		}
+
+		internal RevealTransition(Lib b)
+		{
+			Parse(b);
+		}
+
+		/// <summary>
+		/// Both attributes are optional; absent or empty ones keep the None and false defaults.
+		/// </summary>
+		private void Parse(Lib reader)
+		{
+			string value = reader.XmlReader.GetAttribute("dir");
+			string str2 = reader.XmlReader.GetAttribute("thruBlk");
+			if ((value != null) && (value.Length > 0))
+			{
+				this.directionField = EnumConverter.ParseTransitionLeftRightDirection(value);
+			}
+			if ((str2 != null) && (str2.Length > 0))
+			{
+				this.isThroughBlackField = EnumConverter.ParseBoolean(str2);
+			}
+			// The loop stops only at sndAc in the presentation namespace, end tag or self-closing,
+			// not at this element's own end.
+			while(!(reader.XmlReader.LocalName == "sndAc" && reader.XmlReader.NamespaceURI == Namespace.Presentation && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+			{
+				reader.XmlReader.Read();
+			}
+		}
+
+		public RevealTransition Clone()
+		{
+			return new RevealTransition
+			{
+				directionField = this.directionField,
+				isThroughBlackField = this.isThroughBlackField
+			};
+		}
+
+		/// <summary>
+		/// Lets code holding a base Transition get a typed copy.
+		/// </summary>
+		internal override Transition GetClone()
+		{
+			return this.Clone();
+		}
+
+		/// <summary>
+		/// Direction is written only when not None, and thruBlk only when true.
+		/// </summary>
+		public override string ToString()
+		{
+			string str = "";
+			if (this.directionField != TransitionLeftRightDirection.None)
+			{
+				str = str + " dir=\"" + EnumConverter.ToString(this.directionField) + "\"";
+			}
+			if (this.isThroughBlackField)
+			{
+				str = str + " thruBlk=\"1\"";
+			}
+			return ("<RevealTransition" + str + " />");
+		}
+
+		public TransitionLeftRightDirection Direction
+		{
+			get
+			{
+				return this.directionField;
+			}
+			set
+			{
+				this.directionField = value;
+			}
+		}
+
+		public bool IsThroughBlack
+		{
+			get
+			{
+				return this.isThroughBlackField;
+			}
+			set
+			{
+				this.isThroughBlackField = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,67 @@
+using System.Xml;
+
+namespace Independentsoft.Office.Presentation
+{
+	public class RippleTransition : Transition
+	{
+		private TransitionCornerCenterDirection directionField = TransitionCornerCenterDirection.None;
+
+		public RippleTransition()
+		{
+
+		}
+
+		internal RippleTransition(Lib b)
+		{
+			Parse(b);
+		}
+
+		private void Parse(Lib reader)
+		{
+			string value = reader.XmlReader.GetAttribute("dir");
+			if ((value != null) && (value.Length > 0))
+			{
+				this.directionField = EnumConverter.ParseTransitionCornerCenterDirection(value);
+			}
+			while(!(reader.XmlReader.LocalName == "ripple" && reader.XmlReader.NamespaceURI == Namespace.Presentation && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+			{
+				reader.XmlReader.Read();
+			}
+		}
+
+		public RippleTransition Clone()
+		{
+			return new RippleTransition
+			{
+				directionField = this.directionField
+			};
+		}
+
+		internal override Transition GetClone()
+		{
+			return this.Clone();
+		}
+
+		public override string ToString()
+		{
+			string str = "";
+			if (this.directionField != TransitionCornerCenterDirection.None)
+			{
+				str = str + " dir=\"" + EnumConverter.ToString(this.directionField) + "\"";
+			}
+			return ("<RippleTransition" + str + " />");
+		}
+
+		public TransitionCornerCenterDirection Direction
+		{
+			get
+			{
+				return this.directionField;
+			}
+			set
+			{
+				this.directionField = value;
+			}
+		}
+	}
+}

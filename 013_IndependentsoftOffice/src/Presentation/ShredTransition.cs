@@ -1,0 +1,124 @@
+using Independentsoft.Office.Xml.Parser;
+
+namespace Independentsoft.Office.Presentation
+{
+	/// <summary>
+	/// Slide shreds to expose new slide.
+	/// </summary>
+	public class ShredTransition : Transition
+	{
+		private TransitionInOutDirection direction = TransitionInOutDirection.None;
+		private TransitionShredPattern pattern = TransitionShredPattern.None;
+
+		public ShredTransition()
+		{
+			
+		}
+
+		internal ShredTransition(XmlDocumentReader reader)
+		{
+			Parse(reader);
+		}
+
+		/// <summary>
+		/// Reads dir and pattern, then advances until the end or self-closing shred element in the
+		/// p14 namespace, leaving the reader on that node.
+		/// </summary>
+		private void Parse(XmlDocumentReader reader)
+		{
+			string aDirection = "";
+			string aPattern = "";
+
+			if(reader.HasAttributes)
+			{
+				aDirection = reader.GetAttribute("dir");
+				aPattern = reader.GetAttribute("pattern");
+			}
+
+			// A missing or empty attribute keeps the value at None.
+			if(aDirection != null && aDirection.Length > 0)
+			{
+				direction = Util.ParseTransitionInOutDirection(aDirection);
+			}
+
+			if(aPattern != null && aPattern.Length > 0)
+			{
+				pattern = Util.ParseTransitionShredPattern(aPattern);
+			}
+
+			while (true) 
+			{
+				if(reader.LocalName == "shred" && reader.NamespaceURI == Namespace.p14)
+				{
+					if ((reader.NodeType == System.Xml.XmlNodeType.EndElement) || reader.IsEmptyElement)
+					{
+						break;
+					}
+				}
+
+				reader.Read();
+			}
+		}
+
+		/// <summary>
+		/// Creates a new copy of ShredTransition.
+		/// </summary>
+		/// <returns>A copy of the current value.</returns>
+		public new ShredTransition Clone()
+		{
+			ShredTransition shredTransition = new ShredTransition();
+			
+			shredTransition.direction = direction;
+			shredTransition.pattern = pattern;
+			
+			return shredTransition;
+		}
+
+
+		/// <summary>
+		/// Lets code that only holds the base Transition type get a typed copy through Clone.
+		/// </summary>
+		internal override Transition Copy()
+		{
+			return Clone();
+		}
+
+		public override string ToString()
+		{
+			string attributes = "";
+
+			// None acts as "not set", so it is never written and the attribute is left out.
+			if(direction != TransitionInOutDirection.None)
+			{
+				attributes += " " + "dir" + "=" + "\"" + Util.ToXmlString(direction) + "\"";
+			}
+
+			if(pattern != TransitionShredPattern.None)
+			{
+				attributes += " " + "pattern" + "=" + "\"" + Util.ToXmlString(pattern) + "\"";
+			}
+
+			// Always written as a self-closing element, since this transition carries no child
+			// content.
+			return " <p14:shred" + attributes + "/>";
+		}
+
+		/// <summary>
+		/// Gets or sets a value that represents whether the slide shreds in or out.
+		/// </summary>
+		public TransitionInOutDirection Direction
+		{
+			get{ return direction;}
+			set{ direction = value;}
+		}
+
+		/// <summary>
+		/// Gets or sets a value that represents whether the pattern used.
+		/// </summary>
+		public TransitionShredPattern Pattern
+		{
+			get{ return pattern;}
+			set{ pattern = value;}
+		}
+	}
+}

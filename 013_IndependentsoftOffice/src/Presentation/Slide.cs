@@ -1,0 +1,411 @@
+using System.Collections.Generic;
+using System.IO;
+using Independentsoft.Office.Vml;
+using Independentsoft.Office.Xml.Parser;
+
+namespace Independentsoft.Office.Presentation
+{
+	/// <summary>
+	/// Represents the individual slides, which appear in a presentation.
+	/// </summary>
+	public class Slide
+	{
+		private ColorMappingOverride colorMappingOverride;
+		private CommonSlideData commonSlideData;
+
+		internal bool show = false;
+		internal bool showMasterPlaceholderAnimations = false;
+		internal bool showMasterShapes = false;
+
+		private SlideTransition transition;
+		private SlideTiming timing;
+		private SlideLayout layout;
+		private NotesSlide notesSlide;
+
+		/// <summary>
+		/// Starts as an empty VmlPart so that VmlObjects and Clone always have an instance, even
+		/// for slides with no drawing.
+		/// </summary>
+		internal VmlPart vmlPart = new VmlPart();
+
+		internal string vmlPartRelationshipId;
+		internal string uri;
+
+		internal OpenXmlPart part = new OpenXmlPart();
+
+		private AlternateContent alternateContent;
+
+		private string mcAlternateContent;
+
+		/// <summary>
+		/// Default constructor.
+		/// </summary>
+		public Slide()
+		{
+		
+		}
+
+		internal Slide(byte[] data, OpenXmlPart part)
+		{
+			Parse(data, part);
+		}
+
+		/// <summary>
+		/// The data is a complete slide part; the root attributes are read before the first Read
+		/// call, while the reader is still on the root element.
+		/// </summary>
+		private void Parse(byte[] data, OpenXmlPart part)
+		{
+			MemoryStream stream = new MemoryStream(data);
+			
+			try
+			{
+				XmlDocumentReader reader = new XmlDocumentReader(stream, part);
+
+				string aShow = reader.GetAttribute("show");
+				string aShowMasterPlaceholderAnimations = reader.GetAttribute("showMasterPlaceholderAnimations");
+				string aShowMasterShapes = reader.GetAttribute("showMasterSp");
+
+				if(aShow != null && aShow.Length > 0)
+				{
+					show = Util.IsTrue(aShow);
+				}
+
+				if(aShowMasterPlaceholderAnimations != null && aShowMasterPlaceholderAnimations.Length > 0)
+				{
+					showMasterPlaceholderAnimations = Util.IsTrue(aShowMasterPlaceholderAnimations);
+				}
+
+				if(aShowMasterShapes != null && aShowMasterShapes.Length > 0)
+				{
+					showMasterShapes = Util.IsTrue(aShowMasterShapes);
+				}
+
+				// Each VML drawing part replaces vmlPart, so with several such parts only the last
+				// one is kept.
+				foreach (ExtendedPart item in part.parts)
+				{
+					if (item.ContentType == OfficeContentType.vmlDrawingPart)
+					{
+						string uri = item.Uri;
+					   
+						// Strips leading dots and slashes from the relative target, then joins it
+						// onto the package part URI to build the key used for the lookup.
+						uri = uri.Trim('.');
+						uri = uri.Trim('/');
+
+						Package package = Package.GetCurrent();
+
+						uri = package.PackagePart.Uri + "/" + uri;
+
+						byte[] vmlData = package.PackagePart.PackageParts[uri];
+
+						string rels = Namespace.GetRelationshipUri(uri);
+						byte[] relsData = package.PackagePart.PackageParts[rels];
+
+						OpenXmlPart vmlPackage = null;
+
+						// A drawing part may have no relationships part; vmlPackage then stays
+						// null.
+						if (relsData != null)
+						{
+							vmlPackage = new OpenXmlPart(relsData);
+						}
+
+						this.vmlPart = new VmlPart(vmlData, vmlPackage);
+					}
+				}
+
+				// Unlike the other readers, this loop runs to the end of the document instead of
+				// stopping at a closing tag.
+				while (reader.Read()) 
+				{
+					if(reader.LocalName == "clrMapOvr" && reader.NamespaceURI == Namespace.p)
+					{
+						if(reader.IsStartElement())
+						{
+							colorMappingOverride = new ColorMappingOverride(reader);
+						}
+					}
+					else if(reader.LocalName == "cSld" && reader.NamespaceURI == Namespace.p)
+					{	 
+						if(reader.IsStartElement())
+						{
+							commonSlideData = new CommonSlideData(reader);
+						}
+					}
+					else if(reader.LocalName == "transition" && reader.NamespaceURI == Namespace.p)
+					{	 
+						if(reader.IsStartElement())
+						{
+							transition = new SlideTransition(reader);
+						}
+					}
+					else if(reader.LocalName == "timing" && reader.NamespaceURI == Namespace.p)
+					{	 
+						if(reader.IsStartElement())
+						{
+							timing = new SlideTiming(reader);
+						}
+					}
+					else if (reader.LocalName == "AlternateContent" && reader.NamespaceURI == Namespace.mc)
+					{
+						if (reader.IsStartElement())
+						{
+							alternateContent = new AlternateContent(reader);
+						}
+					}
+					else if(reader.LocalName == "extLst" && reader.NamespaceURI == Namespace.p && reader.IsStartElement())
+					{
+						// A self-closing extLst has no inner content, so mcAlternateContent stays
+						// null and no extLst is written on output.
+						if (reader.IsEmptyElement == false)
+						{
+							mcAlternateContent = reader.ReadInnerXml();
+						}
+					}
+				}
+			}
+			finally
+			{
+				if (stream != null)
+				{
+					stream.Dispose();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Creates a new copy of Slide.
+		/// </summary>
+		/// <returns>A copy of the current value.</returns>
+		public Slide Clone()
+		{
+			Slide slide = new Slide();
+
+			if(colorMappingOverride != null)
+			{
+				slide.colorMappingOverride = colorMappingOverride.Copy();
+			}
+			
+			if(commonSlideData != null)
+			{
+				slide.commonSlideData = commonSlideData.Copy();
+			}
+
+			slide.show = show;
+			slide.showMasterPlaceholderAnimations = showMasterPlaceholderAnimations;
+			slide.showMasterShapes = showMasterShapes;
+
+			if(transition != null)
+			{
+				slide.transition = transition.Copy();
+			}
+
+			if(timing != null)
+			{
+				slide.timing = timing.Clone();
+			}
+
+			if(layout != null)
+			{
+				slide.layout = layout.Clone();
+			}
+
+			if(notesSlide != null)
+			{
+				slide.notesSlide = notesSlide.Clone();
+			}
+
+			if (alternateContent != null)
+			{
+				slide.alternateContent = alternateContent.Clone();
+			}
+
+			// vmlPart is never null here because it starts with an instance and parsing only ever
+			// replaces it.
+			slide.vmlPart = vmlPart.Clone();
+			slide.mcAlternateContent = mcAlternateContent;
+			
+			return slide;
+		}
+
+		/// <summary>
+		/// Builds the full slide part, including the XML declaration and namespace declarations,
+		/// not just a fragment.
+		/// </summary>
+		public override string ToString()
+		{
+			// part is replaced with a new, empty OpenXmlPart on every call, so anything held in it
+			// before is dropped.
+			part = new OpenXmlPart();
+
+			string str = "";
+			string attributes = "";
+
+			// Flags are written only when true, so a false value is left out of the output.
+			if(showMasterShapes)
+			{
+				attributes += " showMasterSp=\"1\"";
+			}
+
+			if(showMasterPlaceholderAnimations)
+			{
+				attributes += " showMasterPlaceholderAnimations=\"1\"";
+			}
+
+			if(show)
+			{
+				attributes += " show=\"1\"";
+			}
+
+
+			str += Package.XmlDeclaration;
+
+			str += " " + "<p:sld" + " " + "xmlns:a" + "=" + "\"" + Namespace.a + "\"";
+			str += " " + "xmlns:r" + "=" + "\"" + Namespace.r + "\"";
+			str += " " + "xmlns:p" + "=" + "\"" + Namespace.p + "\"";
+			str += " " + "xmlns:mc" + "=" + "\"" + Namespace.mc + "\"";
+			str += attributes;
+			str += ">";
+
+			// Child elements are written in the order cSld, clrMapOvr, transition, timing,
+			// AlternateContent, then extLst.
+			if(commonSlideData != null)
+			{
+				str += commonSlideData.ToString();
+			}
+
+			if(colorMappingOverride != null)
+			{
+				str += colorMappingOverride.ToString();
+			}
+
+			if(transition != null)
+			{
+				str += transition.ToString();
+			}
+
+			if(timing != null)
+			{
+				str += timing.ToString();
+			}
+
+
+			if (alternateContent != null)
+			{
+				str += alternateContent.ToString();
+			}
+
+			// An empty string still produces an empty extLst element; only null leaves it out.
+			if (mcAlternateContent != null)
+			{
+				str += "<p:extLst>" + mcAlternateContent + "</p:extLst>";
+			}
+			
+			str += "</p:sld>";
+
+			return str;
+		}
+
+		/// <summary>
+		/// Gets or sets the color schema that is used when rendering slides.
+		/// </summary>
+		public ColorMappingOverride ColorMappingOverride
+		{
+			get{ return colorMappingOverride;}
+			set{ colorMappingOverride = value;}
+		}
+
+
+		/// <summary>
+		/// Represents shared slide content across presentation layers.
+		/// </summary>
+		public CommonSlideData CommonSlideData
+		{
+			get{ return commonSlideData;}
+			set{ commonSlideData = value;}
+		}
+
+		/// <summary>
+		/// Gets or sets a value indicating whether or not this slide should be shown in the show. 
+		/// </summary>
+		public bool Show
+		{
+			get{ return show;}
+			set{ show = value;}
+		}
+
+		/// <summary>
+		/// Gets or sets a value indicating whether or not animations on placeholders from the master slide are shown on this slide.
+		/// </summary>
+		public bool ShowMasterPlaceholderAnimations
+		{
+			get{ return showMasterPlaceholderAnimations;}
+			set{ showMasterPlaceholderAnimations = value;}
+		}
+
+		/// <summary>
+		/// Gets or sets a value indicating whether or not drawing contained on the master slide is shown when displaying this slide.
+		/// </summary>
+		public bool ShowMasterShapes
+		{
+			get{ return showMasterShapes;}
+			set{ showMasterShapes = value;}
+		}
+
+		/// <summary>
+		/// Gets or sets a element that represents a transition defined for any single slide within a presentation.
+		/// </summary>
+		public SlideTransition Transition
+		{
+			get{ return transition;}
+			set{ transition = value;}
+		}
+
+
+		/// <summary>
+		/// Gets or sets a element that represents the entire set of timing and animation information for a particular slide.
+		/// </summary>
+		public SlideTiming Timing
+		{
+			get{ return timing;}
+			set{ timing = value;}
+		}
+
+		/// <summary>
+		/// Gets or sets a reference to the slide layout that is associated with this slide.
+		/// </summary>
+		public SlideLayout Layout
+		{
+			get{ return layout;}
+			set{ layout = value;}
+		}
+
+		/// <summary>
+		/// Gets or sets a reference to the notes slide that is associated with this slide.
+		/// </summary>
+		public NotesSlide NotesSlide
+		{
+			get{ return notesSlide;}
+			set{ notesSlide = value;}
+		}
+
+		/// <summary>
+		/// Gets or sets the alternate content of this slide.
+		/// </summary>
+		public AlternateContent AlternateContent
+		{
+			get{ return alternateContent;}
+			set{ alternateContent = value;}
+		}
+
+		/// <summary>
+		/// Represents VML drawing object available on slide.
+		/// </summary>
+		public IList<Vml.IVmlElement> VmlObjects
+		{
+			get{ return vmlPart.vmlObjects;}
+		}
+	}
+}

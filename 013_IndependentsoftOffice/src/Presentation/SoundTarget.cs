@@ -1,0 +1,48 @@
+namespace Independentsoft.Office.Presentation
+{
+    /// <summary>
+    /// Target form of a sound reference; it carries no state, so every instance writes the same
+    /// empty element.
+    /// </summary>
+    public class SoundTarget : Target
+    {
+        public SoundTarget()
+        { 
+            
+        
+        }
+        internal SoundTarget(FragmentReader reader)
+        {
+            ParseSnd(reader);
+        }
+
+        /// <summary>
+        /// Only advances the reader past the snd element; no attributes or children are kept.
+        /// </summary>
+        private void ParseSnd(FragmentReader reader)
+        {
+            string[] names = { "snd" };
+            while (!(reader.reader.LocalName == names[0] && reader.reader.NamespaceURI == Namespace.Presentation && (reader.reader.IsEmptyElement || reader.reader.NodeType == System.Xml.XmlNodeType.EndElement)))
+            {
+                reader.reader.Read();
+            }
+        }
+
+        public SoundTarget Clone()
+        {
+            return new SoundTarget();
+        }
+
+        internal override Target CloneTarget()
+        {
+            return Clone();
+        }
+
+        public override string ToString()
+        {
+            // Written with a capital S, while the parser matches lowercase "snd", so the output is
+            // not read back by ParseSnd.
+            return "<p:Snd />";
+        }             
+    }
+}

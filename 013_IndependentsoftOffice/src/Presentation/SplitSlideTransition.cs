@@ -1,0 +1,97 @@
+namespace Independentsoft.Office.Presentation
+{
+    /// <summary>
+    /// Split transition with an in/out direction and an orientation, both optional.
+    /// </summary>
+    public class SplitSlideTransition : Transition
+    {
+        /// <summary>
+        /// None means the attribute was absent and is left out of the output.
+        /// </summary>
+        private   TransitionInOutDirection dirValue = TransitionInOutDirection.None;
+        private   Direction orient                  = Independentsoft.Office.Presentation.Direction.None;
+
+        public SplitSlideTransition()
+        { 
+            
+        }
+
+        internal SplitSlideTransition(FragmentReader reader)
+        {
+            ParseSplitSlideTransition(reader);
+        }
+
+        /// <summary>
+        /// Reads attributes first, because the skip loop below moves the reader off the start
+        /// element and GetAttribute would then see nothing.
+        /// </summary>
+        private void ParseSplitSlideTransition(FragmentReader reader)
+        {
+            string[] names = { "split" };
+
+            string dirString    = reader.reader.GetAttribute("dir");
+            string orientString = reader.reader.GetAttribute("orient");
+
+            // Empty or missing attributes keep the None default instead of reaching the parser.
+            if (dirString != null && dirString.Length > 0)
+            {
+                dirValue = Util.ParseTransitionInOutDirection(dirString);
+            }
+            
+            if (orientString != null && orientString.Length > 0)
+            {
+                orient = Util.ParseDirection(orientString);
+            }
+
+            // Stops at the closing split tag or at a self-closing split element, leaving the
+            // reader on it for the caller.
+            while (!(reader.reader.LocalName == names[0] && reader.reader.NamespaceURI == Namespace.Presentation && (reader.reader.IsEmptyElement || reader.reader.NodeType == System.Xml.XmlNodeType.EndElement)))
+            {
+                reader.reader.Read();
+            }
+        }
+
+        public SplitSlideTransition Clone()
+        {
+            return new SplitSlideTransition() {dirValue = dirValue, orient = orient };
+        }
+
+        internal override Transition CloneTransition()
+        {
+            return Clone();
+        }
+
+        public override string ToString()
+        {
+            // Orient is written before dir; each is omitted when None, so a default instance gives
+            // "<p:split/>".
+            string orientString       = "";
+
+            if (orient != Independentsoft.Office.Presentation.Direction.None)
+            {
+                orientString = " orient=\"" + Util.ToString(orient) + "\"";
+            }
+
+            string dirString          = "";
+
+            if (dirValue != TransitionInOutDirection.None)
+            {
+                dirString = " dir=\"" + Util.ToString(dirValue) + "\"";
+            }
+
+            return "<p:split" + orientString + dirString + "/>";
+        }
+
+        public  TransitionInOutDirection Direction
+        {
+            get { return dirValue; }
+            set { dirValue = value; }
+        }
+
+        public  Direction Orientation
+        {
+            get { return orient; }
+            set { orient = value; }
+        }
+    }
+}

@@ -1,0 +1,62 @@
+namespace Independentsoft.Office.Presentation
+{
+    /// <summary>
+    /// Animation value holding a single string, written as a strVal element.
+    /// </summary>
+    public  class StringValue : ITimeAnimationValue
+    {
+        private string val;
+
+        public StringValue()
+        { 
+            
+        }
+
+        internal StringValue(FragmentReader reader)
+        {
+            ParseStrVal(reader);
+        }
+
+        private void ParseStrVal(FragmentReader reader)
+        {
+            string[] names = { "val" };
+
+            // Null when the attribute is missing; ToString then omits val entirely, keeping absent
+            // distinct from empty.
+            this.val = reader.reader.GetAttribute("val");
+
+            while (!(reader.reader.LocalName == names[0] && reader.reader.NamespaceURI == Namespace.Presentation && (reader.reader.IsEmptyElement || reader.reader.NodeType == System.Xml.XmlNodeType.EndElement)))
+            {
+                reader.reader.Read();
+            }
+        }
+
+        public StringValue Clone()
+        {
+            return new StringValue() { val = val };
+        }
+
+        public ITimeAnimationValue CloneITimeAnimationValue()
+        {
+            return Clone();
+        }
+
+        public override string ToString()
+        {
+            string valString = "";
+
+            if (val != null)
+            {
+                // Escaped because the value is raw text placed inside a quoted attribute.
+                valString =  " val=\"" + Util.ParseEscapeString(val) + "\"";
+            }
+            return "<a:strVal" + valString + "/>";
+        }
+
+        public string  Value
+        {
+            get { return val; }
+            set { val = value; }
+        }
+    }
+}

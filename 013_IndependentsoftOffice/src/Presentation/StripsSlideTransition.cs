@@ -1,0 +1,69 @@
+namespace Independentsoft.Office.Presentation
+{
+    /// <summary>
+    /// Strips transition with an optional corner direction.
+    /// </summary>
+    public class StripsSlideTransition : Transition
+    {
+        private   TransitionCornerDirection dir = TransitionCornerDirection.None;
+
+        public StripsSlideTransition()
+        { 
+            
+        }
+
+        internal StripsSlideTransition(FragmentReader reader)
+        {
+            ParseStrips(reader);
+        }
+
+        /// <summary>
+        /// The attribute is read before the skip loop, which moves the reader off the start tag.
+        /// </summary>
+        private void ParseStrips(FragmentReader reader)
+        {
+            string[] names = { "strips" };
+
+            string dirString = reader.reader.GetAttribute("dir");
+
+            // Missing or empty dir leaves None, which ToString treats as "do not write".
+            if (dirString != null && dirString.Length > 0)
+            {
+                dir = Util.ParseTransitionCornerDirection(dirString);
+            }
+
+            // Consumes the element up to its end tag, or stops at once if it is self-closing.
+            while (!(reader.reader.LocalName == names[0] && reader.reader.NamespaceURI == Namespace.Presentation && (reader.reader.IsEmptyElement || reader.reader.NodeType == System.Xml.XmlNodeType.EndElement)))
+            {
+                reader.reader.Read();
+            }
+        }
+
+        public StripsSlideTransition Clone()
+        {
+            return new StripsSlideTransition() { dir = dir };
+        }
+
+        internal override Transition CloneTransition()
+        {
+            return Clone();
+        }
+
+        public override string ToString()
+        {
+            string dirString = "";
+
+            if (dir != TransitionCornerDirection.None)
+            {
+                dirString = " dir=\"" + Util.ToString(dir) + "\"";
+            }
+            return "<p:strips" + dirString + "/>";
+        }
+
+        public TransitionCornerDirection Direction
+        {
+            get { return dir; }
+            set { dir = value; }
+        }
+    }
+}

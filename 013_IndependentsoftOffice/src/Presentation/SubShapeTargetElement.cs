@@ -1,0 +1,63 @@
+namespace Independentsoft.Office.Presentation
+{
+    /// <summary>
+    /// Sub-shape target identified only by a shape id string.
+    /// </summary>
+    public class SubShapeTargetElement : ShapeTargetElement
+    {
+
+        private string spid;
+
+        public SubShapeTargetElement()
+        { 
+            
+        }
+
+        internal SubShapeTargetElement(FragmentReader reader)
+        {
+            ParseSubSpTgt(reader);
+        }
+
+        private void ParseSubSpTgt(FragmentReader reader)
+        {
+            string[] names = { "subSpTgt" };
+
+            // Kept as raw text, and null when absent, so a missing spid round-trips as no
+            // attribute.
+            this.spid = reader.reader.GetAttribute("spid");
+
+            while (!(reader.reader.LocalName == names[0] && reader.reader.NamespaceURI == Namespace.Presentation && (reader.reader.IsEmptyElement || reader.reader.NodeType == System.Xml.XmlNodeType.EndElement)))
+            {
+                reader.reader.Read();
+            }
+        }
+
+        internal SubShapeTargetElement CloneSubElement()
+        {
+            return new SubShapeTargetElement() { spid = this.spid };
+        }
+
+        internal override ShapeTargetElement CloneShapeTargetElement()
+        {
+            return CloneSubElement();
+        }
+
+        public override string ToString()
+        {
+            string spidString = "";
+
+            if (spid != null)
+            {
+                // Escaped because the id is written inside a quoted attribute.
+                spidString = " spid=\"" + Util.ParseEscapeString(spid) + "\"";
+            }
+            return "<a:subSpTgt" + spidString + "/>";
+        }
+
+        public string  ShapeID
+        {
+            get { return spid; }
+            set { spid = value; }
+        }
+    }
+}

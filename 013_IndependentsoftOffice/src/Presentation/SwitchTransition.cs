@@ -1,0 +1,68 @@
+namespace Independentsoft.Office.Presentation
+{
+    /// <summary>
+    /// Switch transition with an optional left/right direction.
+    /// </summary>
+    public class SwitchTransition : Transition
+    {
+        private  TransitionLeftRightDirection dir = TransitionLeftRightDirection.None;
+
+        public SwitchTransition()
+        { 
+            
+        }
+
+        internal SwitchTransition(FragmentReader reader)
+        {
+            ParseSwitch(reader);
+        }
+
+        private void ParseSwitch(FragmentReader reader)
+        {
+            string[] names = { "switch" };
+
+            // Read before the skip loop moves past the start element.
+            string dirString = reader.reader.GetAttribute("dir");
+
+            if (dirString != null && dirString.Length > 0)
+            {
+                dir = Util.ParseTransitionLeftRightDirection(dirString);
+            }
+
+            // The end tag is matched in the Animation namespace, not Presentation as elsewhere, so
+            // it stops only on a switch element from that namespace.
+            while (!(reader.reader.LocalName == names[0] && reader.reader.NamespaceURI == Namespace.Animation && (reader.reader.IsEmptyElement || reader.reader.NodeType == System.Xml.XmlNodeType.EndElement)))
+            {
+                reader.reader.Read();
+            }
+        }
+
+        public SwitchTransition Clone()
+        {
+            return new SwitchTransition() { dir = dir };
+        }
+
+        internal override Transition CloneTransition()
+        {
+            return Clone();
+        }
+
+        public override string ToString()
+        {
+            string dirString = "";
+
+            if (dir != TransitionLeftRightDirection.None)
+            {
+                dirString = " dir=\"" + Util.ToString(dir) + "\"";
+            }
+
+            return "<p:switch" + dirString + "/>";
+        }
+
+        public   TransitionLeftRightDirection Direction
+        {
+            get { return dir; }
+            set { dir = value; }
+        }
+    }
+}

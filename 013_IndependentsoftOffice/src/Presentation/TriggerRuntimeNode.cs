@@ -1,0 +1,13 @@
+namespace Independentsoft.Office.Presentation
+{
+    public enum TriggerRuntimeNode
+    {
+        /// <summary>
+        /// All is value zero; None is last.
+        /// </summary>
+        All,
+        First,
+        Last,
+        None
+    }
+}

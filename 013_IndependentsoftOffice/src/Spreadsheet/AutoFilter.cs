@@ -1,0 +1,134 @@
+using System.Collections.Generic;
+using System.Xml;
+
+namespace Independentsoft.Office.Spreadsheet
+{
+	/// <summary>
+	/// Filter range of a sheet, with an optional sort state and one entry per filtered column.
+	/// </summary>
+	public class AutoFilter
+	{
+		private string reference;
+
+		private SortState sortState;
+
+		private IList<FilterColumn> filterColumnList = new List<FilterColumn>();
+
+		public string Reference
+		{
+			get
+			{
+				return reference;
+			}
+			set
+			{
+				reference = value;
+			}
+		}
+
+		public SortState SortState
+		{
+			get
+			{
+				return sortState;
+			}
+			set
+			{
+				sortState = value;
+			}
+		}
+
+		public IList<FilterColumn> FilterColumns => filterColumnList;
+
+		public AutoFilter()
+		{
+		}
+
+		public AutoFilter(string reference)
+		{
+			this.reference = reference;
+		}
+
+		/// <summary>
+		/// Expects the reader to be on the autoFilter start tag. It consumes children up to the
+		/// matching end tag, or stops at once if the element is self-closing.
+		/// </summary>
+		internal AutoFilter(af er)
+		{
+			string localName = "autoFilter";
+			string attribute = er.reader.GetAttribute("ref");
+			// An empty ref attribute is treated the same as a missing one, so Reference stays
+			// null.
+			if (attribute != null && attribute.Length > 0)
+			{
+				reference = attribute;
+			}
+			while (true)
+			{
+				if (er.reader.IsStartElement() && er.reader.LocalName == "filterColumn" && er.reader.NamespaceURI == "http://schemas.openxmlformats.org/spreadsheetml/2006/main")
+				{
+					FilterColumn item = new FilterColumn(er);
+					filterColumnList.Add(item);
+				}
+				else if (er.reader.IsStartElement() && er.reader.LocalName == "sortState" && er.reader.NamespaceURI == "http://schemas.openxmlformats.org/spreadsheetml/2006/main")
+				{
+					sortState = new SortState(er);
+				}
+				// The checks for the end tag and the self-closing tag run after the child checks,
+				// so a child that leaves the reader on an autoFilter node still ends the loop.
+				if (er.reader.LocalName == localName && er.reader.NamespaceURI == "http://schemas.openxmlformats.org/spreadsheetml/2006/main")
+				{
+					if (er.reader.NodeType == XmlNodeType.EndElement)
+					{
+						break;
+					}
+					if (er.reader.IsEmptyElement)
+					{
+						break;
+					}
+				}
+				er.reader.Read();
+			}
+		}
+
+		public AutoFilter Clone()
+		{
+			AutoFilter autoFilter = new AutoFilter();
+			if (reference != null)
+			{
+				autoFilter.reference = reference;
+			}
+			if (sortState != null)
+			{
+				autoFilter.sortState = sortState.Clone();
+			}
+			foreach (FilterColumn filterColumn in filterColumnList)
+			{
+				autoFilter.filterColumnList.Add(filterColumn.Clone());
+			}
+			return autoFilter;
+		}
+
+		public override string ToString()
+		{
+			string text = "";
+			if (reference != null)
+			{
+				text = text + " ref=\"" + Util.GetXmlEncoded(reference) + "\"";
+			}
+			// The sort state is written before the filter columns, whatever order they had when
+			// read.
+			string text2 = "<autoFilter" + text + ">";
+			if (sortState != null)
+			{
+				text2 += sortState.ToString();
+			}
+			for (int i = 0; i < filterColumnList.Count; i++)
+			{
+				text2 += filterColumnList[i].ToString();
+			}
+			text2 += "</autoFilter>";
+			return text2;
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace Independentsoft.Office.Spreadsheet;
+
+/// <summary>
+/// Four pane positions round-trip through fb; None covers unknown or absent text.
+/// </summary>
+public enum PaneType
+{
+    BottomLeft = 0,
+    BottomRight,
+    TopLeft,
+    TopRight,
+    None
+}

@@ -1,0 +1,48 @@
+namespace Independentsoft.Office.Spreadsheet.Tables
+{
+   /// <summary>
+   /// The totalsRowFormula element of a column. Only IsArray, written as ca="1", appears in the XML
+   /// produced by ToString.
+   /// </summary>
+   public class TotalsRowFormula
+   {
+	  private bool isArray;
+	  private string formula;
+
+	  public TotalsRowFormula()
+	  {
+	  }
+
+	  public TotalsRowFormula Clone()
+	  {
+		 TotalsRowFormula TotalsRowFormula = new TotalsRowFormula();
+		 TotalsRowFormula.isArray = isArray;
+		 TotalsRowFormula.formula = formula;
+		 return TotalsRowFormula;
+	  }
+
+	  public override string ToString()
+	  {
+		 string xml = "";
+		
+		 if(isArray)
+		 {
+			xml +=" ca=\"1\"";
+		 }
+
+		 return "<totalsRowFormula" +xml+"/>";
+	  }
+
+	   public bool IsArray
+	   {
+		  get{return isArray;}
+		  set{isArray = value;}
+	   }
+
+	   public string Formula
+	   {
+		  get{return formula;}
+		  set{formula=value;}
+	   }
+   }
+}

@@ -1,0 +1,263 @@
+using System;
+using System.Collections.Generic;
+
+namespace Independentsoft.Office.Word
+{
+	/// <summary>
+	/// Embeds external content, such as HTML, as a separate package part that is referenced by
+	/// relationship id. It holds no child content elements.
+	/// </summary>
+	public class AltChunk : IBlockElement,IContentElement
+	{
+        private byte[] content;
+        private string fileName;
+        private string contentType;
+        private AltChunkProperties properties;
+        
+		public AltChunk()
+		{
+		}
+
+        internal AltChunk(OpenPackageXmlReader xmlReader)
+        {
+            Parse(xmlReader);
+        }
+
+        /// <summary>
+        /// Resolves the r:id relationship to a part, loads its bytes, and takes the content type
+        /// from the package's content-type table.
+        /// </summary>
+        private void Parse(OpenPackageXmlReader xmlReader)
+        {
+            string relationshipIdValue = xmlReader.XmlReader.GetAttribute("id", OpenPackage.officeRelationshipUri);
+            string partId = relationshipIdValue;
+
+            if (relationshipIdValue != null && xmlReader.OpenPackage != null)
+            {
+                if (xmlReader.OpenPackage.Relationships.Contains(relationshipIdValue))
+                {
+                    Relationship relationship = xmlReader.OpenPackage.Relationships[relationshipIdValue];
+
+                    if (relationship != null)
+                    {
+                        string uriString = relationship.Uri;
+                        // Strips leading and trailing '.' and '/' characters so the target can be
+                        // turned into a relative Uri. For example, "../afchunk.htm" becomes
+                        // "afchunk.htm".
+                        uriString = uriString.Trim(new char[]{'.'});
+                        uriString = uriString.Trim(new char[]{'/'});
+
+                        Uri uri = new Uri(uriString, UriKind.Relative);
+
+                        partId = OpenPackageUtil.GetFullUri(OpenPackage.OpenPackageFolderName + "/" + uri.OriginalString);
+                        content = OpenPackage.ParseBinaryPart(uri);
+
+                        // If nothing is found under the package folder, this tries the trimmed
+                        // target as a path from the package root.
+                        if (content == null)
+                        {
+                            partId = uriString;
+                            content = OpenPackage.ParseBinaryPart(new Uri(uriString, UriKind.Relative));
+                        }
+
+                        int index = relationship.Uri.LastIndexOf('/');
+
+                        fileName = relationship.Uri.Substring(index + 1);
+
+                        // An override entry for the exact part name wins. Otherwise the
+                        // lower-cased file extension is looked up among the defaults. If neither
+                        // matches, contentType stays null.
+                        if (OpenPackage.ContentTypeTable != null)
+                        {
+                            if (OpenPackage.ContentTypeTable.OverrideContentTypes.ContainsKey("/" + partId))
+                            {
+                                contentType = OpenPackage.ContentTypeTable.OverrideContentTypes["/" + partId];
+                            }
+                            else
+                            {
+                                int index2 = fileName.LastIndexOf('.');
+
+                                if (index2 > -1)
+                                {
+                                    string extension = fileName.Substring(index2 + 1).ToLower();
+
+                                    if (OpenPackage.ContentTypeTable.DefaultContentTypes.ContainsKey(extension))
+                                    {
+                                        contentType = OpenPackage.ContentTypeTable.DefaultContentTypes[extension];
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+
+            // The loop hands any altChunkPr child to its own parser, which moves the reader on, so
+            // it continues without calling Read. It stops at the end of altChunk or at the
+            // self-closing element.
+            while (true)
+            {
+                if (xmlReader.XmlReader.IsStartElement())
+                {
+                    if (xmlReader.XmlReader.LocalName == "altChunkPr" && xmlReader.XmlReader.NamespaceURI == OpenPackage.wordNamespaceStrictUri)
+                    {
+                        properties = new AltChunkProperties(xmlReader);
+                        continue;
+                    }
+                }
+
+                if (xmlReader.XmlReader.LocalName == "altChunk" && xmlReader.XmlReader.NamespaceURI == OpenPackage.wordNamespaceStrictUri && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
+                {
+                    break;
+                }
+
+                xmlReader.XmlReader.Read();
+            }
+        }
+
+        /// <summary>
+        /// The content array is shared with the copy, not duplicated. Only the properties are
+        /// deep-cloned.
+        /// </summary>
+        public AltChunk Clone()
+        {
+            AltChunk copy = new AltChunk();            
+            
+            if (content != null)
+            {
+                copy.content = content;
+            }
+
+            if (fileName != null)
+            {
+                copy.fileName = fileName;
+            }
+
+            copy.contentType = contentType;
+
+            if (properties != null)
+            {
+                copy.properties = properties.Clone();
+            }
+
+            return copy;
+        }
+
+        IBlockElement IBlockElement.Clone()
+        {
+            return Clone();
+        }
+
+        /// <summary>
+        /// Always returns an empty list, because embedded content is not exposed as elements.
+        /// </summary>
+        public IList<IContentElement> GetContentElements()
+        {
+            IList<IContentElement> contentList = new List<IContentElement>();
+            return contentList;
+        }
+
+        /// <summary>
+        /// Each call registers a binary part as a side effect and then returns markup that
+        /// references it. Without content it returns "", and if registration fails it also returns
+        /// "".
+        /// </summary>
+        public override string ToString()
+        {
+            string value = "";
+
+            if (content != null)
+            {
+                string partName = "";
+
+                if (fileName == null)
+                {                      
+                    // With no file name, the part is named from the array's hash code. Equal bytes
+                    // in different arrays therefore get different names.
+                    partName =  "altChunk" + content.GetHashCode().ToString() + ".html";
+                }
+                else
+                {
+                    partName = fileName;
+                }
+
+                string target = OpenPackageUtil.GetFullUri("word/" + partName);
+
+                Relationship relationship = new Relationship("file", target);
+                // The relationship id comes from the same hash code, so this id stays the same
+                // across repeated calls on the same array.
+                relationship.Id = "htmlfile" + content.GetHashCode().ToString();                                                            
+
+                string newRelationshipId = OpenPackage.AddBinaryPart(relationship, content, contentType);
+
+                if (newRelationshipId == null)
+                {
+                    return value;
+                }
+
+                value += " r:id=\"" + newRelationshipId + "\"";
+
+                string propertiesValue = ((properties != null) ? properties.ToString() : "");
+
+                if (propertiesValue.Length > 0)
+                {
+                    return "<w:altChunk" + value + ">" + propertiesValue + "</w:altChunk>";
+                }
+                else
+                {
+                    return "<w:altChunk" + value + " />";
+                }
+            }
+
+            return value;
+        }
+
+        public AltChunkProperties Properties
+        {
+            get
+            {
+                return properties;
+            }
+            set
+            {
+                properties = value;
+            }
+        }
+
+        public byte[] Content
+        {
+            get
+            {
+                return content;
+            }
+            set
+            {
+                content = value;
+            }
+        }
+
+        public string FileName
+        {
+            get
+            {
+                return fileName;
+            }
+            set
+            {
+                fileName = value;
+            }
+        }
+
+        public string ContentType
+        {
+            get
+            {
+                return contentType;
+            }
+            set
+            {
+                contentType = value;
+            }
+        }
+	}
+}

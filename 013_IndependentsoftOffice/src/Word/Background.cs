@@ -1,0 +1,394 @@
+using System;
+using System.Xml;
+using System.Collections.Generic;
+using System.Collections;
+using Independentsoft.Office.Vml;
+
+namespace Independentsoft.Office.Word
+{
+    /// <summary>
+    /// Page background of a word-processing document. It holds a color, theme color, shade and
+    /// tint, plus the drawing elements nested inside it. Instances read from markup, deep-copy with
+    /// Clone, and write back out through ToString.
+    /// </summary>
+    public class Background
+    {
+        private string color;
+        /// <summary>
+        /// ThemeColor.None means no theme color. ToString writes the w:themeColor attribute only
+        /// when the value differs from None.
+        /// </summary>
+        private ThemeColor themeColor = ThemeColor.None;
+        /// <summary>
+        /// -1 means the shade is absent. Only 0 through 255 is written back, so any value outside
+        /// that range is also treated as absent.
+        /// </summary>
+        private int themeShade = -1;
+        /// <summary>
+        /// -1 means the tint is absent. The same 0 through 255 output rule applies as for the
+        /// shade.
+        /// </summary>
+        private int themeTint = -1;
+        /// <summary>
+        /// Drawing children in document order. ToString writes them in this same order.
+        /// </summary>
+        private IList<IVmlElement> content = new List<IVmlElement>();
+
+        public Background()
+        {
+
+        }
+        /// <summary>
+        /// The reader must be positioned on the w:background start element. Attributes are read
+        /// first because ParseElements advances the reader past this element.
+        /// </summary>
+        internal Background(InternalXmlReader reader)
+        {
+            ParseAttributes(reader);
+            ParseElements(reader);
+        }
+        private void ParseAttributes(InternalXmlReader reader)
+        {
+            string colorValue = reader.Reader.GetAttribute("color", Util.WordNamespace);
+            string themeColorValue = reader.Reader.GetAttribute("themeColor", Util.WordNamespace);
+            string themeShadeValue = reader.Reader.GetAttribute("themeShade", Util.WordNamespace);
+            string themeTintValue = reader.Reader.GetAttribute("themeTint", Util.WordNamespace);
+
+            // A color is kept only if it has more than five characters, such as the six hex digits
+            // "FF0000". Shorter values leave color null, so no w:color attribute is written later.
+            if (colorValue != null && colorValue.Length > 5)
+            {
+                color = colorValue;
+            }
+
+            if (themeColorValue != null && themeColorValue.Length > 0)
+            {
+                // Any non-empty theme color name is handed to ConvertHelper. An empty string keeps
+                // the default None.
+                themeColor = ConvertHelper.ToThemeColor(themeColorValue);
+            }
+
+            // The shade must be exactly two hex digits. For example, "BF" parses to 191. Any other
+            // length leaves -1, which means absent.
+            if (themeShadeValue != null && themeShadeValue.Length == 2)
+            {
+                // Convert.ToInt32 with base 16 throws on characters that are not hex digits, so
+                // the failure reaches the caller.
+                themeShade = Convert.ToInt32(themeShadeValue, 16);
+            }
+
+            // The tint follows the same two-hex-digit rule as the shade. For example, "80" parses
+            // to 128.
+            if (themeTintValue != null && themeTintValue.Length == 2)
+            {
+                themeTint = Convert.ToInt32(themeTintValue, 16);
+            }
+        }
+        /// <summary>
+        /// Walks the reader through the children of w:background. Each recognized start element is
+        /// turned into a drawing object and added to content. Unrecognized nodes are passed over by
+        /// the Read at the bottom of the loop.
+        /// </summary>
+        private void ParseElements(InternalXmlReader reader)
+        {
+            while (true)
+            {
+                // Each branch matches on both local name and namespace, so "fill" in the VML
+                // namespace and "fill" in the O namespace become different types. The branches are
+                // checked in order, and the first match wins.
+                if (reader.Reader.LocalName == "background" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    // Each element constructor reads from the shared reader and leaves it wherever
+                    // that constructor stops. The end check below then looks at that new position.
+                    Independentsoft.Office.Vml.Background background = new Independentsoft.Office.Vml.Background(reader);
+                    content.Add(background);
+                }
+                else if (reader.Reader.LocalName == "arc" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.Arc arc = new Independentsoft.Office.Vml.Arc(reader);
+                    content.Add(arc);
+                }
+                else if (reader.Reader.LocalName == "curve" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.Curve curve = new Independentsoft.Office.Vml.Curve(reader);
+                    content.Add(curve);
+                }
+                else if (reader.Reader.LocalName == "fill" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.Fill fill = new Independentsoft.Office.Vml.Fill(reader);
+                    content.Add(fill);
+                }
+                else if (reader.Reader.LocalName == "f" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.FormulaSet formulaSet = new Independentsoft.Office.Vml.FormulaSet(reader);
+                    content.Add(formulaSet);
+                }
+                else if (reader.Reader.LocalName == "formulas" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.HandleSet handleSet = new Independentsoft.Office.Vml.HandleSet(reader);
+                    content.Add(handleSet);
+                }
+                else if (reader.Reader.LocalName == "path" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.ShapePath shapePath = new Independentsoft.Office.Vml.ShapePath(reader);
+                    content.Add(shapePath);
+                }
+                else if (reader.Reader.LocalName == "imagedata" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.ImageFile imageFile = new Independentsoft.Office.Vml.ImageFile(reader);
+                    content.Add(imageFile);
+                }
+                else if (reader.Reader.LocalName == "line" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.Line line = new Independentsoft.Office.Vml.Line(reader);
+                    content.Add(line);
+                }
+                else if (reader.Reader.LocalName == "polyline" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.PolyLine polyLine = new Independentsoft.Office.Vml.PolyLine(reader);
+                    content.Add(polyLine);
+                }
+                else if (reader.Reader.LocalName == "oval" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.Oval oval = new Independentsoft.Office.Vml.Oval(reader);
+                    content.Add(oval);
+                }
+                else if (reader.Reader.LocalName == "rect" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.Rectangle rectangle = new Independentsoft.Office.Vml.Rectangle(reader);
+                    content.Add(rectangle);
+                }
+                else if (reader.Reader.LocalName == "roundrect" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.RoundedRectangle roundedRectangle = new Independentsoft.Office.Vml.RoundedRectangle(reader);
+                    content.Add(roundedRectangle);
+                }
+                else if (reader.Reader.LocalName == "shadow" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.Shadow shadow = new Independentsoft.Office.Vml.Shadow(reader);
+                    content.Add(shadow);
+                }
+                else if (reader.Reader.LocalName == "shape" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.Shape shape = new Independentsoft.Office.Vml.Shape(reader);
+                    content.Add(shape);
+                }
+                else if (reader.Reader.LocalName == "shapetemplate" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.ShapeTemplate shapeTemplate = new Independentsoft.Office.Vml.ShapeTemplate(reader);
+                    content.Add(shapeTemplate);
+                }
+                else if (reader.Reader.LocalName == "stroke" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.Stroke stroke = new Independentsoft.Office.Vml.Stroke(reader);
+                    content.Add(stroke);
+                }
+                else if (reader.Reader.LocalName == "textbox" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.TextBox textBox = new Independentsoft.Office.Vml.TextBox(reader);
+                    content.Add(textBox);
+                }
+                else if (reader.Reader.LocalName == "path" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.Shape path = new Independentsoft.Office.Vml.Shape(reader);
+                    content.Add(path);
+                }
+                else if (reader.Reader.LocalName == "shape" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.Image image = new Independentsoft.Office.Vml.Image(reader);
+                    content.Add(image);
+                }
+                else if (reader.Reader.LocalName == "bottom" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.TextBoxBottomStroke textboxBottomStroke = new Independentsoft.Office.Vml.TextBoxBottomStroke(reader);
+                    content.Add(textboxBottomStroke);
+                }
+                else if (reader.Reader.LocalName == "callout" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.Callout callout = new Independentsoft.Office.Vml.Callout(reader);
+                    content.Add(callout);
+                }
+                else if (reader.Reader.LocalName == "ClientData" && reader.Reader.NamespaceURI == Namespace.X && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.ClientData clientData = new Independentsoft.Office.Vml.ClientData(reader);
+                    content.Add(clientData);
+                }
+                else if (reader.Reader.LocalName == "lock" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.Lock vmlLock = new Independentsoft.Office.Vml.Lock(reader);
+                    content.Add(vmlLock);
+                }
+                else if (reader.Reader.LocalName == "right" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.TextBoxInteriorStroke textboxInteriorStroke = new Independentsoft.Office.Vml.TextBoxInteriorStroke(reader);
+                    content.Add(textboxInteriorStroke);
+                }
+                else if (reader.Reader.LocalName == "extrusion" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.Extrusion extrusion = new Independentsoft.Office.Vml.Extrusion(reader);
+                    content.Add(extrusion);
+                }
+                else if (reader.Reader.LocalName == "fill" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.FillExtendedProperties fillExtendedProperties = new Independentsoft.Office.Vml.FillExtendedProperties(reader);
+                    content.Add(fillExtendedProperties);
+                }
+                else if (reader.Reader.LocalName == "left" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.TextBoxLeftStroke textboxLeftStroke = new Independentsoft.Office.Vml.TextBoxLeftStroke(reader);
+                    content.Add(textboxLeftStroke);
+                }
+                else if (reader.Reader.LocalName == "right" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.TextBoxRightStroke textboxRightStroke = new Independentsoft.Office.Vml.TextBoxRightStroke(reader);
+                    content.Add(textboxRightStroke);
+                }
+                else if (reader.Reader.LocalName == "skew" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.Skew skew = new Independentsoft.Office.Vml.Skew(reader);
+                    content.Add(skew);
+                }
+                else if (reader.Reader.LocalName == "top" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.TextBoxTopStroke textboxTopStroke = new Independentsoft.Office.Vml.TextBoxTopStroke(reader);
+                    content.Add(textboxTopStroke);
+                }
+                else if (reader.Reader.LocalName == "OLEObject" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.EmbeddedOleObject embeddedOleObject = new Independentsoft.Office.Vml.EmbeddedOleObject(reader);
+                    content.Add(embeddedOleObject);
+                }
+                else if (reader.Reader.LocalName == "group" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                {
+                    Independentsoft.Office.Vml.Group group = new Independentsoft.Office.Vml.Group(reader);
+                    content.Add(group);
+                }
+
+                // The loop stops on the w:background end tag, or on w:background itself when it is
+                // self-closing. In the self-closing case the loop ends on the first pass and
+                // content stays empty. The namespace check keeps a VML "background" child from
+                // ending the loop early.
+                if (reader.Reader.LocalName == "background" && reader.Reader.NamespaceURI == Util.WordNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                {
+                    break;
+                }
+
+                // The reader advances one node per pass until the end condition above is met.
+                reader.Reader.Read();
+            }
+        }
+        /// <summary>
+        /// Content elements are deep-copied through their own Clone, so editing the copy's drawing
+        /// children leaves this instance unchanged. The color string is shared, which is harmless
+        /// because strings are immutable.
+        /// </summary>
+        public Background Clone()
+        {
+            Background copy = new Background();
+            copy.color = color;
+
+            foreach (IVmlElement element in content)
+            {
+                copy.content.Add(element.Clone());
+            }
+
+            copy.themeColor = themeColor;
+            copy.themeShade = themeShade;
+            copy.themeTint = themeTint;
+
+            return copy;
+        }
+
+        /// <summary>
+        /// Builds the w:background markup by hand. Attributes appear only when they hold a value,
+        /// and children follow in content order. The element is always written with a separate end
+        /// tag, even when content is empty.
+        /// </summary>
+        public override string ToString()
+        {
+            string value = "<w:background";
+
+            if(color != null)
+            {
+                // The color goes through Util.EncodeXml so that quotes or ampersands in a
+                // caller-supplied value cannot break the attribute.
+                value += " w:color=\"" + Util.EncodeXml(color) + "\"";
+            }
+
+            string themeString = "";
+
+            if (themeColor != ThemeColor.None)
+            {
+                themeString += " w:themeColor=\"" + ConvertHelper.ToString(themeColor) + "\"";
+            }
+            // Values are written as lowercase hex with no zero padding. For example, 191 becomes
+            // "bf" and 10 becomes "a".
+            if (themeShade > -1 && themeShade < 256)
+            {
+                themeString += " w:themeShade=\"" + Convert.ToString(themeShade, 16) + "\"";
+            }
+            if (themeTint > -1 && themeTint < 256)
+            {
+                themeString += " w:themeTint=\"" + Convert.ToString(themeTint, 16) + "\"";
+            }
+
+            value += themeString + ">";
+
+            for (int i = 0; i < content.Count; i++)
+            {
+                // Null entries, which callers can add through Content, are skipped instead of
+                // being written.
+                if (content[i] != null)
+                {
+                    value += content[i].ToString();
+                }
+            }
+
+            value += "</w:background>";
+
+            return value;
+        }
+
+        /// <summary>
+        /// Returns the live list rather than a copy. Adding or removing items here changes what
+        /// ToString and Clone produce.
+        /// </summary>
+        public IList<IVmlElement> Content
+        {
+            get { return content; }
+        }
+
+        /// <summary>
+        /// The setter does not check the value. Unlike parsing, it accepts strings of any length,
+        /// and every non-null value is written back out.
+        /// </summary>
+        public string Color
+        {
+            get{ return color;}
+            set{color = value;}
+        }
+        public ThemeColor ThemeColor
+        {
+            get { return themeColor; }
+            set { themeColor = value; }
+        }
+        /// <summary>
+        /// The setter does not check the value. Anything outside 0 through 255, including the
+        /// default -1, is left out of the output.
+        /// </summary>
+        public int ThemeShade
+        {
+            get { return themeShade; }
+            set { themeShade = value; }
+        }
+        /// <summary>
+        /// The setter does not check the value. Anything outside 0 through 255 is left out of the
+        /// output.
+        /// </summary>
+        public int ThemeTint
+        {
+            get { return themeTint; }
+            set { themeTint = value; }
+        }
+    }
+}

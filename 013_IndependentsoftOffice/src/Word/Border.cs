@@ -1,0 +1,371 @@
+using System;
+using System.Text;
+using System.Xml;
+using Independentsoft;
+
+namespace Independentsoft.Office.Word
+{
+    /// <summary>
+    /// Base border type for the per-edge border elements. Minus one and None mark unset values,
+    /// which ToString leaves out. Fields are internal so subclasses can parse and copy them
+    /// directly.
+    /// </summary>
+    public class Border
+    {
+        internal string color;
+        /// <summary>
+        /// False means not specified, while Off means explicitly false in the source; ToString
+        /// writes "false" only for Off.
+        /// </summary>
+        internal ExtendedBoolean frame = ExtendedBoolean.False;
+        internal ExtendedBoolean shadow = ExtendedBoolean.False;
+        internal int space = -1;
+        internal int width = -1;
+        internal ThemeColor themeColor = ThemeColor.None;
+        internal int themeShade = -1;
+        internal int themeTint = -1;
+        internal StandardBorderStyle style = StandardBorderStyle.None;
+        
+        /// <summary>
+        /// Initializes a new instance of the Border class.
+        /// </summary>
+        public Border()
+        {
+            
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the Border class using the specified style.
+        /// </summary>
+        /// <param name="style">The specified style.</param>
+        public Border(StandardBorderStyle style)
+        {
+            this.style = style;
+        }
+
+        internal Border(InternalXmlReader reader)
+        {
+            Parse(reader);
+        }
+
+        private void Parse(InternalXmlReader reader)
+        {
+            // Parse is bound to the w:top element name, so a plain Border read from any other
+            // element scans on to a later w:top closing tag, or to the end of the stream.
+            string endName = "w:top";
+
+            string attributeValue = reader.Reader.GetAttribute("w:val", XmlUtil.WordNamespace);
+
+            // Unlike the other attributes, an empty w:val still reaches GetStandardBorderStyle.
+            if (attributeValue != null )
+            {
+                style = Util.GetStandardBorderStyle(attributeValue);
+            }
+
+            attributeValue = reader.Reader.GetAttribute("w:sz", XmlUtil.WordNamespace);
+
+            if (attributeValue != null && attributeValue.Length > 0)
+            {
+                width = XmlUtil.ToInt(attributeValue);
+            }
+
+            attributeValue = reader.Reader.GetAttribute("w:space", XmlUtil.WordNamespace);
+
+            if (attributeValue != null && attributeValue.Length > 0)
+            {
+                space = XmlUtil.ToInt(attributeValue);
+            }
+
+            attributeValue = reader.Reader.GetAttribute("w:color", XmlUtil.WordNamespace);
+
+            if (attributeValue != null && attributeValue.Length > 0)
+            {
+                color = attributeValue;
+            }
+
+            attributeValue = reader.Reader.GetAttribute("w:themeColor", XmlUtil.WordNamespace);
+
+            if (attributeValue != null && attributeValue.Length > 0)
+            {
+                themeColor = Util.GetThemeColor(attributeValue);
+            }
+
+            attributeValue = reader.Reader.GetAttribute("w:themeShade", XmlUtil.WordNamespace);
+
+            // The theme shade must be exactly two hex digits; any other length is ignored. For
+            // example "BF" gives 191. Non-hex text of length two makes Convert throw.
+            if (attributeValue != null && attributeValue.Length == 2)
+            {
+                themeShade = Convert.ToInt32(attributeValue, 16); 
+            }
+
+            attributeValue = reader.Reader.GetAttribute("w:themeTint", XmlUtil.WordNamespace);
+
+            // Same rule as the shade: "1A" gives 26, and other lengths are skipped.
+            if (attributeValue != null && attributeValue.Length == 2)
+            {
+                themeTint = Convert.ToInt32(attributeValue, 16); 
+            }
+
+            attributeValue = reader.Reader.GetAttribute("w:frame", XmlUtil.WordNamespace);
+
+            // Any present value, even an empty one, sets True or Off, which keeps an explicit
+            // false distinct from an absent attribute.
+            if (attributeValue != null)
+            {
+                if (BooleanUtil.ToBoolean(attributeValue))
+                {
+                    frame = ExtendedBoolean.True;
+                }
+                else
+                {
+                    frame = ExtendedBoolean.Off;
+                }
+            }
+
+            attributeValue = reader.Reader.GetAttribute("w:shadow", XmlUtil.WordNamespace);
+
+            if (attributeValue != null)
+            {
+                if (BooleanUtil.ToBoolean(attributeValue))
+                {
+                    shadow = ExtendedBoolean.True;
+                }
+                else
+                {
+                    shadow = ExtendedBoolean.Off;
+                }
+            }
+
+            while (true)
+            {
+                if (reader.Reader.LocalName == endName && reader.Reader.NamespaceURI == XmlUtil.WordNamespace)
+                {
+                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                        break;
+                }
+
+                reader.Reader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Creates a new Border object that is a copy of the current instance.
+        /// </summary>
+        /// <returns>A new Border object that is a copy of this instance.</returns>
+        public Border Clone()
+        {
+            // A member-wise copy; the color string is shared, which is harmless because strings
+            // are immutable.
+            return new Border { color = color, frame = frame, shadow = shadow, space = space, style = style, themeColor = themeColor, themeShade = themeShade, themeTint = themeTint, width = width };
+        }
+
+        /// <summary>
+        /// Returns a string that represents the current Border object.
+        /// </summary>
+        /// <returns>A string that represents the current Border object.</returns>
+        public override string ToString()
+        {
+            // The style is always written, even when it is None.
+            string innerXml = "<w:val w:val=\"" + Util.GetString(style) + "\"/>";
+
+            if (width > -1)
+            {
+                innerXml += "<w:sz w:val=\"" + width.ToString() + "\"/>";
+            }
+
+            if (space > -1)
+            {
+                innerXml += "<w:space w:val=\"" + space.ToString() + "\"/>";
+            }
+
+            if (color != null)
+            {
+                innerXml += "<w:color w:val=\"" + XmlUtil.EncodeToXmlString(color) + "\"/>";
+            }
+
+            if (themeColor != ThemeColor.None)
+            {
+                innerXml += "<w:themeColor w:val=\"" + Util.GetString(themeColor) + "\"/>";
+            }
+
+            // Only values from 0 to 255 are written, which keeps the output to at most two hex
+            // digits. Lowercase is used and there is no zero padding, so 10 is written as "a", not
+            // "0A", and the two-digit rule in Parse would then skip it.
+            if (themeShade > -1 && themeShade < 256)
+            {
+                innerXml += "<w:themeShade w:val=\"" + System.Convert.ToString(themeShade, 16) + "\"/>";
+            }
+
+            if (themeTint > -1 && themeTint < 256)
+            {
+                innerXml += "<w:themeTint w:val=\"" + System.Convert.ToString(themeTint, 16) + "\"/>";
+            }
+
+            // Anything other than False (unset) is written; every value except True, including
+            // Off, is written as "false".
+            if (frame != ExtendedBoolean.False)
+            {
+                if (frame == ExtendedBoolean.True)
+                {
+                    innerXml += "<w:frame w:val=\"true\"/>";
+                }
+                else
+                {
+                    innerXml += "<w:frame w:val=\"false\"/>";
+                }
+            }
+
+            if (shadow != ExtendedBoolean.False)
+            {
+                if (shadow == ExtendedBoolean.True)
+                {
+                    innerXml += "<w:shadow w:val=\"true\"/>";
+                }
+                else
+                {
+                    innerXml += "<w:shadow w:val=\"false\"/>";
+                }
+            }
+
+            // A plain Border is written as w:border, even though Parse reads the w:top element
+            // name.
+            return "<w:border " + innerXml + "/>"; 
+        }
+
+        /// <summary>
+        /// Gets or sets type of border to display.
+        /// </summary>
+        public StandardBorderStyle Style
+        {
+            get
+            {
+                return style;
+            }
+            set
+            {
+                style = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the color of the border.
+        /// </summary>
+        public string Color
+        {
+            get
+            {
+                return color;
+            }
+            set
+            {
+                color = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets value that specifies that a border shall be formatted using the advanced border painting algorithms within Microsoft Word to adjust the border around frames.
+        /// </summary>
+        public ExtendedBoolean FrameEffect
+        {
+            get
+            {
+                return frame;
+            }
+            set
+            {
+                frame = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets value that specifies that a border shall have a shadow added to it for presentation.
+        /// </summary>
+        public ExtendedBoolean Shadow
+        {
+            get
+            {
+                return shadow;
+            }
+            set
+            {
+                shadow = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets distance between border and context.
+        /// </summary>
+        public int Space
+        {
+            get
+            {
+                return space;
+            }
+            set
+            {
+                space = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the width of the border.
+        /// </summary>
+        public int Width
+        {
+            get
+            {
+                return width;
+            }
+            set
+            {
+                width = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the theme color to apply to the parent border.
+        /// </summary>
+        public ThemeColor ThemeColor
+        {
+            get
+            {
+                return themeColor;
+            }
+            set
+            {
+                themeColor = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets shade that shall be applied to a specific theme color.
+        /// </summary>
+        public int ThemeShade
+        {
+            get
+            {
+                return themeShade;
+            }
+            set
+            {
+                themeShade = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets tint that shall be applied to a specific theme color.
+        /// </summary>
+        public int ThemeTint
+        {
+            get
+            {
+                return themeTint;
+            }
+            set
+            {
+                themeTint = value;
+            }
+        }
+    }
+}

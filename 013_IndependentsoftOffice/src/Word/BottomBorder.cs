@@ -1,0 +1,225 @@
+using System;
+using System.Text;
+using System.Xml;
+using Independentsoft;
+
+namespace Independentsoft.Office.Word
+{
+    /// <summary>
+    /// Specifies the display of the borders on the bottom edge of a cell 
+    /// </summary>
+    /// <remarks>
+    /// <para xml:lang="en-us">
+    /// To view more complete descriptions, examples, open the Word Programmer's Reference installed with Visual Studio, and search for "Table Cell Borders, Bottom (bottom)".
+    /// </para>
+    /// </remarks>
+    /// <seealso cref="Independentsoft.Office.Word.ParagraphBorders"/>
+    public class BottomBorder : Border
+    {
+        /// <summary>
+        /// Initializes a new instance of the BottomBorder class.
+        /// </summary>
+        public BottomBorder()
+        {
+
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the BottomBorder class using the specified type.
+        /// </summary>
+        /// <param name="style">The specified type.</param>
+        public BottomBorder(StandardBorderStyle style)
+        {
+            this.style = style;
+        }
+
+        /// <summary>
+        /// Reads a w:bottom element with the same attribute rules as Border; Parse hides the base
+        /// class's private method and targets w:bottom.
+        /// </summary>
+        internal BottomBorder(InternalXmlReader reader)
+        {
+            Parse(reader);
+        }
+
+        private void Parse(InternalXmlReader reader)
+        {
+            // The loop below stops only at a w:bottom closing or empty tag in the Word namespace.
+            string endName = "w:bottom";
+
+            string attributeValue = reader.Reader.GetAttribute("w:val", XmlUtil.WordNamespace);
+
+            // An empty w:val is still passed to GetStandardBorderStyle; only an absent attribute
+            // keeps the None default.
+            if (attributeValue != null)
+            {
+                style = Util.GetStandardBorderStyle(attributeValue);
+            }
+
+            attributeValue = reader.Reader.GetAttribute("w:sz", XmlUtil.WordNamespace);
+
+            if (attributeValue != null && attributeValue.Length > 0)
+            {
+                width = XmlUtil.ToInt(attributeValue);
+            }
+
+            attributeValue = reader.Reader.GetAttribute("w:space", XmlUtil.WordNamespace);
+
+            if (attributeValue != null && attributeValue.Length > 0)
+            {
+                space = XmlUtil.ToInt(attributeValue);
+            }
+
+            attributeValue = reader.Reader.GetAttribute("w:color", XmlUtil.WordNamespace);
+
+            if (attributeValue != null && attributeValue.Length > 0)
+            {
+                color = attributeValue;
+            }
+
+            attributeValue = reader.Reader.GetAttribute("w:themeColor", XmlUtil.WordNamespace);
+
+            if (attributeValue != null && attributeValue.Length > 0)
+            {
+                themeColor = Util.GetThemeColor(attributeValue);
+            }
+
+            attributeValue = reader.Reader.GetAttribute("w:themeShade", XmlUtil.WordNamespace);
+
+            // The shade must be exactly two hex digits, so "80" gives 128; any other length leaves
+            // minus one.
+            if (attributeValue != null && attributeValue.Length == 2)
+            {
+                themeShade = Convert.ToInt32(attributeValue, 16);
+            }
+
+            attributeValue = reader.Reader.GetAttribute("w:themeTint", XmlUtil.WordNamespace);
+
+            if (attributeValue != null && attributeValue.Length == 2)
+            {
+                themeTint = Convert.ToInt32(attributeValue, 16);
+            }
+
+            attributeValue = reader.Reader.GetAttribute("w:frame", XmlUtil.WordNamespace);
+
+            // Present but false becomes Off, not False, so ToString writes it back explicitly.
+            if (attributeValue != null)
+            {
+                if (BooleanUtil.ToBoolean(attributeValue))
+                {
+                    frame = ExtendedBoolean.True;
+                }
+                else
+                {
+                    frame = ExtendedBoolean.Off;
+                }
+            }
+
+            attributeValue = reader.Reader.GetAttribute("w:shadow", XmlUtil.WordNamespace);
+
+            if (attributeValue != null)
+            {
+                if (BooleanUtil.ToBoolean(attributeValue))
+                {
+                    shadow = ExtendedBoolean.True;
+                }
+                else
+                {
+                    shadow = ExtendedBoolean.Off;
+                }
+            }
+
+            while (true)
+            {
+                if (reader.Reader.LocalName == endName && reader.Reader.NamespaceURI == XmlUtil.WordNamespace)
+                {
+                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                        break;
+                }
+
+                reader.Reader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Creates a new BottomBorder object that is a copy of the current instance.
+        /// </summary>
+        /// <returns>A new BottomBorder object that is a copy of this instance.</returns>
+        public new BottomBorder Clone()
+        {
+            // Declared with new, so a BottomBorder held as a Border variable runs Border.Clone and
+            // gets back a plain Border.
+            return new BottomBorder { color = color, shadow = shadow, space = space, style = style, themeColor = themeColor, themeShade = themeShade, themeTint = themeTint, width = width, frame = frame };
+        }
+
+        /// <summary>
+        /// Returns a string that represents the current BottomBorder object.
+        /// </summary>
+        /// <returns>A string that represents the current BottomBorder object.</returns>
+        public override string ToString()
+        {
+
+            string innerXml = "<w:val w:val=\"" + Util.GetString(style) + "\"/>";
+
+            if (width > -1)
+            {
+                innerXml += "<w:sz w:val=\"" + width.ToString() + "\"/>";
+            }
+
+            if (space > -1)
+            {
+                innerXml += "<w:space w:val=\"" + space.ToString() + "\"/>";
+            }
+
+            if (color != null)
+            {
+                innerXml += "<w:color w:val=\"" + XmlUtil.EncodeToXmlString(color) + "\"/>";
+            }
+
+            if (themeColor != ThemeColor.None)
+            {
+                innerXml += "<w:themeColor w:val=\"" + Util.GetString(themeColor) + "\"/>";
+            }
+
+            // A value in range is written as unpadded lowercase hex: 5 becomes "5", which Parse
+            // would then skip because it needs two characters.
+            if (themeShade > -1 && themeShade < 256)
+            {
+                innerXml += "<w:themeShade w:val=\"" + System.Convert.ToString(themeShade, 16) + "\"/>";
+            }
+
+            if (themeTint > -1 && themeTint < 256)
+            {
+                innerXml += "<w:themeTint w:val=\"" + System.Convert.ToString(themeTint, 16) + "\"/>";
+            }
+
+            if (frame != ExtendedBoolean.False)
+            {
+                if (frame == ExtendedBoolean.True)
+                {
+                    innerXml += "<w:frame w:val=\"true\"/>";
+                }
+                else
+                {
+                    innerXml += "<w:frame w:val=\"false\"/>";
+                }
+            }
+
+            if (shadow != ExtendedBoolean.False)
+            {
+                if (shadow == ExtendedBoolean.True)
+                {
+                    innerXml += "<w:shadow w:val=\"true\"/>";
+                }
+                else
+                {
+                    innerXml += "<w:shadow w:val=\"false\"/>";
+                }
+            }
+
+            // Same child layout as Border, but the element name is w:bottom, which matches what
+            // Parse reads.
+            return "<w:bottom " + innerXml + "/>";
+        }
+    }
+}

@@ -1,0 +1,371 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+
+namespace Independentsoft.Office.Word
+{
+    /// <summary>
+    /// Represents a comment.
+    /// </summary>
+    public class Comment : TrackChange
+    {
+        private string initials;
+        private IList<IBlockElement> contentElements = new List<IBlockElement>();
+
+        /// <summary>
+        /// Initializes a new instance of the Comment.
+        /// </summary>
+        public Comment()
+        {
+        }
+        /// <summary>
+        /// Initializes a new instance of the Comment.
+        /// </summary>
+        /// <param name="id">Revision identifier.</param>
+        public Comment(long id)
+        {
+            ID = id;
+        }
+
+        /// <summary>
+        /// Expects the reader to be positioned on a w:comment start element. The attributes are
+        /// read from that element before any child is consumed.
+        /// </summary>
+        internal Comment(XmlReader reader)
+        {
+            Parse(reader);
+        }
+
+        public void Add(Paragraph paragraph)
+        {
+            AddParagraph(paragraph);
+        }
+
+        public void Add(Independentsoft.Office.Word.Tables.Table table)
+        {
+            AddParagraph(table);
+        }
+
+        public void Add(Independentsoft.Office.Word.CustomMarkup.CustomXml customXml)
+        {
+            AddParagraph(customXml);
+        }
+        
+        public void Add(Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTag structuredDocumentTag)
+        {
+            AddParagraph(structuredDocumentTag);
+        }
+          
+        /// <summary>
+        /// Accepts any block element, including ones that the other Add overloads do not name. No
+        /// check is made for null or for duplicates, and a null is kept in the list.
+        /// </summary>
+        public void Add(IBlockElement contentElement)
+        {
+            AddParagraph(contentElement);
+        }
+
+        /// <summary>
+        /// Every Add overload ends here. The element is appended to the list itself, not a copy of
+        /// it.
+        /// </summary>
+        private void AddParagraph(IBlockElement paragraph)
+        {
+            contentElements.Add(paragraph);
+        }
+
+        private void Parse(XmlReader reader)
+        {
+            string author = reader.GetAttribute("author", Namespace.Wordprocessing);
+
+            Author = author;
+
+            // Stays null when the attribute is absent. ToString then leaves w:initials out, so a
+            // comment without initials is written back without them.
+            initials = reader.GetAttribute("initials", Namespace.Wordprocessing);
+
+            string dateText = reader.GetAttribute("date", Namespace.Wordprocessing);
+
+            // An absent or empty date leaves Date unset. A date that is present but cannot be
+            // parsed throws FormatException.
+            if (dateText != null && dateText.Length > 0)
+            {
+                // Parsing uses the invariant culture, so the result does not depend on the
+                // machine's regional settings.
+                Date = DateTime.Parse(dateText, System.Globalization.CultureInfo.InvariantCulture);
+            }
+
+            string idText = reader.GetAttribute("id", Namespace.Wordprocessing);
+
+            // An absent or empty id leaves ID at whatever the base class holds. Int64.Parse runs
+            // under the current culture and throws on text that is not a number or is out of
+            // range.
+            if (idText != null && idText.Length > 0)
+            {
+                ID = Int64.Parse(idText);
+            }
+
+            // Scans forward until the closing w:comment tag, or until the start tag itself if it
+            // is self-closing. The reader is left on that tag, so the caller's next Read moves
+            // past the comment.
+            while (true)
+            {
+                // Only start elements in the listed namespaces are kept. Any other element, text
+                // or whitespace is passed over one node at a time by the Read below.
+                if (reader.IsStartElement() && reader.LocalName == "p" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    // Each child constructor reads the reader forward through its own element, so
+                    // the loop resumes after that subtree rather than re-entering it.
+                    Paragraph paragraph = new Paragraph(reader);
+                    contentElements.Add(paragraph);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "tbl" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    Independentsoft.Office.Word.Tables.Table table = new Independentsoft.Office.Word.Tables.Table(reader);
+                    contentElements.Add(table);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "customXml" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    Independentsoft.Office.Word.CustomMarkup.CustomXml customXml = new Independentsoft.Office.Word.CustomMarkup.CustomXml(reader);
+                    contentElements.Add(customXml);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "structuredDocumentTag" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTag structuredDocumentTag = new Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTag(reader);
+                    contentElements.Add(structuredDocumentTag);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "proofErr" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    ProofingError proofingError = new ProofingError(reader);
+                    contentElements.Add(proofingError);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "permEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(reader);
+                    contentElements.Add(rangePermissionEnd);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "permStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    RangePermissionStart rangePermissionStart = new RangePermissionStart(reader);
+                    contentElements.Add(rangePermissionStart);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "del" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    DeletedRunContent content = new DeletedRunContent(reader);
+                    contentElements.Add(content);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "ins" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    InsertedRunContent content = new InsertedRunContent(reader);
+                    contentElements.Add(content);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "moveFrom" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    MoveFromRunContent content = new MoveFromRunContent(reader);
+                    contentElements.Add(content);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "moveTo" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    MoveToRunContent content = new MoveToRunContent(reader);
+                    contentElements.Add(content);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "oMath" && reader.NamespaceURI == Namespace.Math)
+                {
+                    Independentsoft.Office.Word.Math.OfficeMath officeMath = new Independentsoft.Office.Word.Math.OfficeMath(reader);
+                    contentElements.Add(officeMath);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "oMathPara" && reader.NamespaceURI == Namespace.Math)
+                {
+                    Independentsoft.Office.Word.Math.MathParagraph mathParagraph = new Independentsoft.Office.Word.Math.MathParagraph(reader);
+                    contentElements.Add(mathParagraph);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "bookmarkEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
+                    contentElements.Add(bookmarkEnd);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "bookmarkStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    BookmarkStart bookmarkStart = new BookmarkStart(reader);
+                    contentElements.Add(bookmarkStart);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "moveFromRangeEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    MoveFromRangeEnd end = new MoveFromRangeEnd(reader);
+                    contentElements.Add(end);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "moveFromRangeStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    MoveFromRangeStart start = new MoveFromRangeStart(reader);
+                    contentElements.Add(start);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "moveToRangeEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    MoveToRangeEnd end = new MoveToRangeEnd(reader);
+                    contentElements.Add(end);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "moveToRangeStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    MoveToRangeStart start = new MoveToRangeStart(reader);
+                    contentElements.Add(start);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "customXmlDelRangeEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd end = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd(reader);
+                    contentElements.Add(end);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "customXmlDelRangeStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart start = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart(reader);
+                    contentElements.Add(start);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "customXmlInsRangeEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd end = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd(reader);
+                    contentElements.Add(end);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "customXmlInsRangeStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart start = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart(reader);
+                    contentElements.Add(start);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "customXmlMoveFromRangeEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd end = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd(reader);
+                    contentElements.Add(end);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "customXmlMoveFromRangeStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart start = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart(reader);
+                    contentElements.Add(start);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "customXmlMoveToRangeEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd end = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd(reader);
+                    contentElements.Add(end);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "customXmlMoveToRangeStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart start = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart(reader);
+                    contentElements.Add(start);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "commentRangeStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
+                    contentElements.Add(commentRangeStart);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "commentRangeEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                {
+                    CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
+                    contentElements.Add(commentRangeEnd);
+                }
+
+                // This runs after the child checks on every pass, so a self-closing w:comment ends
+                // the loop on the first pass with no content. A nested element named "comment" in
+                // the same namespace would also end the loop early.
+                if (reader.LocalName == "comment" && reader.NamespaceURI == Namespace.Wordprocessing &&
+                    (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+                {
+                    break;
+                }
+
+                // If the input ends before the closing comment tag, Read returns false, but the
+                // loop only leaves through the break above.
+                reader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Each content element is cloned, so editing the copy's Content does not change this
+        /// comment's list. Author, Date, ID and initials are copied as values.
+        /// </summary>
+        public Comment Clone()
+        {
+            Comment returnValue = new Comment();
+            returnValue.Author = this.Author;
+
+            foreach (IBlockElement contentElement in this.contentElements)
+            {
+                // A null entry in the content list would throw here. ToString skips null entries
+                // instead.
+                returnValue.contentElements.Add(contentElement.Clone());
+            }
+
+            returnValue.Date = this.Date;
+            returnValue.ID = this.ID;
+            returnValue.initials = this.initials;
+
+            return returnValue;
+        }
+
+        /// <summary>
+        /// Builds the comment as WordprocessingML markup with the w: prefix. The prefix must be
+        /// declared by the enclosing markup.
+        /// </summary>
+        public override string ToString()
+        {
+            string returnValue = "<w:comment";
+
+            if (Author != null)
+            {
+                // Author and initials pass through Escape.Xml before going into the quoted
+                // attribute values. Content elements are written by their own ToString.
+                returnValue += " w:author=\"" + Escape.Xml(Author) + "\"";
+            }
+
+            // A Date of DateTime.MinValue is treated as unset and is not written.
+            if (Date.CompareTo(DateTime.MinValue) > 0)
+            {
+                // Written to whole seconds with no offset or zone marker, so fractional seconds
+                // and the Kind are lost on a round trip. For example, 14:05:30.750 is written as
+                // 14:05:30.
+                returnValue += " w:date=\"" + Date.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "\"";
+            }
+
+            // A negative ID is treated as unset and w:id is left out. Zero and any larger value
+            // are written.
+            if (ID > -1)
+            {
+                returnValue += " w:id=\"" + ID + "\"";
+            }
+
+            if (initials != null)
+            {
+                returnValue += " w:initials=\"" + Escape.Xml(initials) + "\"";
+            }
+
+            returnValue += ">";
+
+            // Elements are written in list order, so the order in Content is the order in the
+            // output.
+            for(int i = 0; i < contentElements.Count; i++ )
+            {
+                if (contentElements[i] != null)
+                {
+                    returnValue += contentElements[i].ToString();
+                }
+            }
+
+            returnValue += "</w:comment>";
+
+            return returnValue;
+        }
+
+        /// <summary>
+        /// Gets the contents of the comment.
+        /// </summary>
+        public IList<IBlockElement> Content
+        {
+            get { return contentElements; }
+        }
+
+        /// <summary>
+        /// Gets or sets the initials of comment author.
+        /// </summary>
+        public string Initials
+        {
+            get { return initials; }
+            set { initials = value; }
+        }
+    }
+}

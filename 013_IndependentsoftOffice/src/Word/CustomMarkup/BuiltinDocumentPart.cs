@@ -1,0 +1,164 @@
+using System.Xml;
+
+namespace Independentsoft.Office.Word.CustomMarkup
+{
+	/// <summary>
+	/// Holds a document part's category, gallery and built-in flag, read from and written to
+	/// word-processing XML.
+	/// </summary>
+	public class BuiltinDocumentPart
+	{
+		private string category;
+		private string gallery;
+		private ExtendedBoolean builtin;
+
+		public BuiltinDocumentPart()
+		{			
+		}
+
+		/// <summary>
+		/// Reads child elements until this element's end tag, or stops at once when the element is
+		/// empty.
+		/// </summary>
+		internal BuiltinDocumentPart(XmlReaderWrapper reader)
+		{
+            string builtinValue = StringTable.Get(82233);
+            string categoryValue = StringTable.Get(82230);
+            string galleryValue = StringTable.Get(82182);
+            string valValue = StringTable.Get(82199);
+			
+
+			while(!reader.Reader.EOF)
+			{
+                if (reader.Reader.IsStartElement() && reader.Reader.LocalName == categoryValue && reader.Reader.NamespaceURI == Utils.WordNamespace)
+				{
+					category = reader.Reader.GetAttribute(StringTable.Get(31360), Utils.WordNamespace);
+				}
+                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == galleryValue && reader.Reader.NamespaceURI == Utils.WordNamespace)
+				{
+					gallery = reader.Reader.GetAttribute(StringTable.Get(31360), Utils.WordNamespace);
+				}
+                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == valValue && reader.Reader.NamespaceURI == Utils.WordNamespace)
+				{
+					// A flag element without a value counts as on; only a value that parses as off
+					// gives Off.
+					string val = reader.Reader.GetAttribute(StringTable.Get(31360), Utils.WordNamespace);
+					
+					if (val != null)
+					{
+						if(Utils.ParseOnOff(val) == false)
+						{
+							builtin = ExtendedBoolean.Off;
+						}
+						else
+						{
+							builtin = ExtendedBoolean.True;
+						}
+					}
+					else
+					{
+						builtin = ExtendedBoolean.True;
+					}
+				}
+
+                // This check runs after the child checks, so the loop stops only on this element's
+                // own end or empty tag.
+                if (reader.Reader.LocalName == builtinValue && reader.Reader.NamespaceURI == Utils.WordNamespace)
+				{
+					if(reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+					{
+						break;
+					}
+				}
+				
+				reader.Reader.Read();
+			}
+		}
+
+		/// <summary>
+		/// Strings and the flag are copied by value, which is enough since neither can be changed
+		/// in place.
+		/// </summary>
+		public BuiltinDocumentPart Clone()
+		{
+			BuiltinDocumentPart builtinDocumentPart = new BuiltinDocumentPart();
+
+			builtinDocumentPart.builtin = builtin;
+			builtinDocumentPart.category = category;
+			builtinDocumentPart.gallery = gallery;
+
+			return builtinDocumentPart;
+		}
+		
+		/// <summary>
+		/// Category and gallery text is encoded before writing so markup characters in it stay
+		/// valid XML.
+		/// </summary>
+		public override string ToString()
+		{
+            string value = StringTable.Get(89825);
+
+			if(category != null)
+			{
+                value = value + StringTable.Get(89842) + Utils.EncodeToXmlValue(category) + StringTable.Get(26786);
+			}			
+			if (gallery != null)
+			{
+                value = value + StringTable.Get(89823) + Utils.EncodeToXmlValue(gallery) + StringTable.Get(26786);
+			}			
+			// False means the flag was never set, so nothing is written; Off and True each write
+			// their own element.
+			if (builtin != ExtendedBoolean.False)
+			{
+				if(builtin == ExtendedBoolean.Off)
+				{
+                    value = value + StringTable.Get(89765);
+				}
+				else
+				{
+                    value = value + StringTable.Get(89738);
+				}
+			}
+
+            value = value + StringTable.Get(89749);
+			
+			return value;
+		}
+		
+		public string Category
+		{
+			get
+			{
+				return category;	
+			}
+			set
+			{
+				category = value;	
+			}
+		}
+
+		public string Gallery
+		{
+			get
+			{
+				return gallery;	
+			}
+			set
+			{
+				gallery = value;	
+			}
+		}
+		
+		public ExtendedBoolean Builtin
+		{
+			get
+			{
+				return builtin;	
+			}
+			set
+			{
+				builtin = value;	
+			}
+		}
+	}
+}

@@ -1,0 +1,129 @@
+using System.Collections.Generic;
+using System.Xml;
+
+namespace Independentsoft.Office.Word.CustomMarkup
+{
+	/// <summary>
+	/// Specifies the combo box content control. This is used to specify that the parent content control should be displayed as a combo box.
+	/// </summary>
+	public class ComboBox
+    {
+        private string lastValue;
+        private IList<ComboBoxListItem> items = new List<ComboBoxListItem>();
+
+        public ComboBox() 
+		{     
+        }
+
+        /// <summary>
+        /// Expects the reader to be positioned on the comboBox start element; parsing stops on its
+        /// end tag or on the element itself if it is empty.
+        /// </summary>
+        internal ComboBox(ParsingContext c)
+        {
+            Parse(c);
+        }
+
+        private void Parse(ParsingContext c)
+        {
+            string elementName = "comboBox";
+
+            lastValue = c.reader.GetAttribute("lastValue", Namespace.w);
+
+            // Each listItem is parsed by its own constructor, which leaves the reader on that
+            // item's end tag or empty element, so the next Read moves past it.
+            while (true)
+            {
+                if(c.reader.IsStartElement())
+                {
+                    if(c.reader.LocalName == "listItem" && c.reader.NamespaceURI == Namespace.w)
+                    {
+                        ComboBoxListItem item = new ComboBoxListItem(c);
+                        items.Add(item);
+                    }
+                }
+
+                // The IsEmptyElement check matters because a self-closing comboBox has no end tag,
+                // and without it the loop would read past the control.
+                if(c.reader.LocalName == elementName && c.reader.NamespaceURI == Namespace.w)
+                {
+                    if(c.reader.NodeType == XmlNodeType.EndElement)
+                    {
+                        break;
+                    }
+                    else if(c.reader.IsEmptyElement)
+                    {
+                        break;
+                    }
+                }
+
+                c.reader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Deep clone of the object
+        /// </summary>
+        public ComboBox Clone()
+        {
+            ComboBox copy = new ComboBox();
+
+            // Items are cloned one by one, so editing the copy's entries leaves the original's
+            // entries unchanged.
+            foreach (ComboBoxListItem item in items)
+            {
+                copy.items.Add(item.Clone());
+            }
+
+            copy.lastValue = lastValue;
+
+            return copy;
+        }
+
+        public override string ToString()
+        {
+            string value = "";
+            value = "<w:comboBox";
+
+            // A null lastValue writes no attribute, while an empty string still writes an empty
+            // lastValue attribute.
+            if(lastValue != null)
+            {
+                value += " w:lastValue=\"" + Util.GetEncodedXml(lastValue) + "\"";
+            }
+
+            // The element is always written with an explicit end tag, even when there are no
+            // items.
+            value += ">";
+
+            for(int i = 0; i < items.Count; i++)
+            {
+                value += items[i].ToString();
+            }
+
+            value += "</w:comboBox>";
+
+            return value;
+        }
+
+        /// <summary>
+        /// Specifies the content of the list of elements for the parent combo box content control.
+        /// </summary>
+        public IList<ComboBoxListItem> Items
+        {
+            get
+            {
+                return items;
+            }
+        }
+
+        /// <summary>
+        /// Specifies the value of the parent combo box content control that has been selected in the combo box.
+        /// </summary>
+        public string LastValue
+        {
+            get { return lastValue; }
+            set { lastValue = value; }
+        }
+    }
+}

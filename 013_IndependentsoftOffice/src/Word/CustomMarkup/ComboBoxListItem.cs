@@ -1,0 +1,120 @@
+using System.Xml;
+
+namespace Independentsoft.Office.Word.CustomMarkup
+{
+	/// <summary>
+	/// Specifies a single element of content that is to be listed in a combo box content control.
+	/// </summary>
+	public class ComboBoxListItem
+    {
+        private string displayText;
+        private string val;
+
+        public ComboBoxListItem() 
+		{  
+        }
+
+        /// <summary>
+        /// Expects the reader on a listItem start element and leaves it on the end tag, or on the
+        /// same element when it is self-closing.
+        /// </summary>
+        internal ComboBoxListItem(ParsingContext c)
+        {
+            Parse(c);
+        }
+
+        private void Parse(ParsingContext c)
+        {
+            string elementName = "listItem";
+
+            // Either attribute may be absent, which leaves the field null and drops that attribute
+            // again on output.
+            displayText = c.reader.GetAttribute("displayText", Namespace.w);
+            val = c.reader.GetAttribute("value", Namespace.w);
+
+            while (true)
+            {
+                // Any child content inside listItem is skipped unread until the matching end tag.
+                if (c.reader.LocalName == elementName && c.reader.NamespaceURI == Namespace.w)
+                {
+                    if (c.reader.NodeType == XmlNodeType.EndElement)
+                    {
+                        break;
+                    }
+                    else if (c.reader.IsEmptyElement)
+                    {
+                        break;
+                    }
+                }
+
+                c.reader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Deep clone of the object
+        /// </summary>
+        public ComboBoxListItem Clone()
+        {
+            // Both fields are strings, so copying the references gives a full copy.
+            return new ComboBoxListItem()
+            {
+                displayText = this.displayText,
+                val = this.val
+            };
+        }
+
+        public override string ToString()
+        {
+            string value = "";
+            value = "<w:listItem";
+
+            if(displayText != null)
+            {
+                value += " w:displayText=\"" + Util.GetEncodedXml(displayText) + "\"";
+            }
+
+            if(val != null)
+            {
+                value += " w:value=\"" + Util.GetEncodedXml(val) + "\"";
+            }
+
+            // Always written as a self-closing element, since an item holds only attributes.
+            value += "/>";
+
+            return value;
+        }
+
+        /// <summary>
+        /// Specifies the string which should be displayed for this individual list element.
+        /// </summary>
+        public string DisplayText
+        {
+            get
+            {
+                return displayText;
+            }
+
+            set
+            {
+                displayText = value;
+            }
+        }
+
+        /// <summary>
+        /// Specifies the underlying value associated with this particular list item.
+        /// </summary>
+        public string Value
+        {
+            get
+            {
+                return val;
+            }
+
+            set
+            {
+                val = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,409 @@
+using System.Xml;
+using System.Collections.Generic;
+using Independentsoft.Office.Word.Tables;
+using Independentsoft.Office.Word.Math;
+
+namespace Independentsoft.Office.Word.CustomMarkup
+{
+	/// <summary>
+	/// Specifies custom XML.
+	/// </summary>
+	public class CustomXml : IBlockContent, IBlockElement, IContentElement
+	{
+		private string name;
+		private string nameSpace;
+		private IList<IBlockElement> content = new List<IBlockElement>();
+		private CustomXmlProperties properties = new CustomXmlProperties();
+
+		/// <summary>
+		/// Initalizes a new instance of the CustomXml class.
+		/// </summary>
+		public CustomXml()
+		{
+		}
+
+		/// <summary>
+		/// Expects the reader to be positioned on a w:customXml start tag. When this returns, the
+		/// reader is left on the matching end tag, or on the same tag if it was empty.
+		/// </summary>
+		internal CustomXml(InternalXmlReader doc)
+		{
+			Parse(doc);
+		}
+
+		/// <summary>
+		///  Adds a new paragraph to the container.
+		/// </summary>
+		/// <param name="paragraph">Paragraph</param>
+		public void Add(Paragraph paragraph)
+		{
+			AddBlockElement(paragraph);
+		}
+
+		/// <summary>
+		/// Adds a table to the container.
+		/// </summary>
+		/// <param name="table">Table</param>
+		public void Add(Table table)
+		{
+			AddBlockElement(table);
+		}
+
+		/// <summary>
+		///  Adds a new custom XML to the container.
+		/// </summary>
+		/// <param name="customXml">Custom XML</param>
+		public void Add(CustomXml customXml)
+		{
+			AddBlockElement(customXml);
+		}
+		
+		/// <summary>
+		///  Adds a new structured document tag to the container.
+		/// </summary>
+		/// <param name="structuredDocumentTag">Structured document tag</param>
+		public void Add(StructuredDocumentTag structuredDocumentTag)
+		{
+			AddBlockElement(structuredDocumentTag);
+		}
+
+		/// <summary>
+		/// Adds a block element to the container.
+		/// </summary>
+		/// <param name="contentElement">Block element</param>
+		public void Add(IBlockElement contentElement)
+		{
+			AddBlockElement(contentElement);
+		}
+
+		/// <summary>
+		/// Stores the element as given. Null is accepted here, and ToString skips null entries when
+		/// writing.
+		/// </summary>
+		private void AddBlockElement(IBlockElement contentElement)
+		{
+			this.content.Add(contentElement);
+		}
+
+		private void Parse(InternalXmlReader docXml)
+		{
+			// Local name of the element this parser stops on. It must match the tag the reader is
+			// positioned on when the constructor is called.
+			string last = "customXml";
+			// Depth of the opening customXml tag, recorded before reading any further. Both the
+			// child test and the stop test compare against it.
+			int depth = docXml.Reader.Depth;
+
+			// The uri attribute is stored in Name and the element attribute in Namespace. ToString
+			// writes them back the same way, so a document round-trips unchanged. A missing
+			// attribute leaves the value null.
+			Name = docXml.Reader.GetAttribute("uri", Document.wordNamespace);
+			Namespace = docXml.Reader.GetAttribute("element", Document.wordNamespace);
+
+			while (true)
+			{
+				// Only nodes deeper than the opening tag are children. The opening tag itself sits
+				// at the starting depth and is skipped, so a nested customXml child is matched
+				// here and not mistaken for this element.
+				if (docXml.Reader.Depth > depth)
+				{
+					// Each child reader consumes its whole element. The Read at the bottom of the
+					// loop then moves past that child's end tag. Unknown children are stepped over
+					// node by node without being recorded.
+					if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "p" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						Paragraph paragraph = new Paragraph(docXml);
+						content.Add(paragraph);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "tbl" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						Table table = new Table(docXml);
+						content.Add(table);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXml" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						CustomXml customXml = new CustomXml(docXml);
+						content.Add(customXml);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "sdt" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						StructuredDocumentTag structuredDocumentTag = new StructuredDocumentTag(docXml);
+						content.Add(structuredDocumentTag);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "proofErr" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						ProofingError proofingError = new ProofingError(docXml);
+						content.Add(proofingError);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "permEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(docXml);
+						content.Add(rangePermissionEnd);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "permStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						RangePermissionStart rangePermissionStart = new RangePermissionStart(docXml);
+						content.Add(rangePermissionStart);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "del" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						DeletedRunContent deletedRunContent = new DeletedRunContent(docXml);
+						content.Add(deletedRunContent);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "ins" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						InsertedRunContent insertedRunContent = new InsertedRunContent(docXml);
+						content.Add(insertedRunContent);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "moveFrom" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						MoveFromRunContent moveFromRunContent = new MoveFromRunContent(docXml);
+						content.Add(moveFromRunContent);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "moveTo" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						MoveToRunContent moveToRunContent = new MoveToRunContent(docXml);
+						content.Add(moveToRunContent);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "oMath" && docXml.Reader.NamespaceURI == Document.mathNamespace)
+					{
+						OfficeMath officeMath = new OfficeMath(docXml);
+						content.Add(officeMath);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "oMathPara" && docXml.Reader.NamespaceURI == Document.mathNamespace)
+					{
+						MathParagraph mathParagraph = new MathParagraph(docXml);
+						content.Add(mathParagraph);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "bookmarkEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						BookmarkEnd bookmarkEnd = new BookmarkEnd(docXml);
+						content.Add(bookmarkEnd);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "bookmarkStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						BookmarkStart bookmarkStart = new BookmarkStart(docXml);
+						content.Add(bookmarkStart);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "moveFromRangeEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(docXml);
+						content.Add(moveFromRangeEnd);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "moveFromRangeStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(docXml);
+						content.Add(moveFromRangeStart);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "moveToRangeEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(docXml);
+						content.Add(moveToRangeEnd);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "moveToRangeStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						MoveToRangeStart moveToRangeStart = new MoveToRangeStart(docXml);
+						content.Add(moveToRangeStart);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlDelRangeEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(docXml);
+						content.Add(customXmlDeletionEnd);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlDelRangeStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(docXml);
+						content.Add(customXmlDeletionStart);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlInsRangeEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(docXml);
+						content.Add(customXmlInsertionEnd);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlInsRangeStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(docXml);
+						content.Add(customXmlInsertionStart);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlMoveFromRangeEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(docXml);
+						content.Add(customXmlMoveFromEnd);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlMoveFromRangeStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(docXml);
+						content.Add(customXmlMoveFromStart);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlMoveToRangeEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(docXml);
+						content.Add(customXmlMoveToEnd);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlMoveToRangeStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(docXml);
+						content.Add(customXmlMoveToStart);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "commentRangeStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						CommentRangeStart commentRangeStart = new CommentRangeStart(docXml);
+						content.Add(commentRangeStart);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "commentRangeEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						CommentRangeEnd commentRangeEnd = new CommentRangeEnd(docXml);
+						content.Add(commentRangeEnd);
+					}
+					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlPr" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					{
+						properties = new CustomXmlProperties(docXml);
+					}
+				}
+
+				// Stops only on this element's own closing tag at the starting depth, or at once
+				// if the tag was written as an empty element. Child readers must leave the reader
+				// on their own end tag, so a nested customXml at a deeper depth never ends this
+				// loop early.
+				if (docXml.Reader.Depth == depth && docXml.Reader.LocalName == last && docXml.Reader.NamespaceURI == Document.wordNamespace && (docXml.Reader.NodeType == XmlNodeType.EndElement || docXml.Reader.IsEmptyElement))
+				{
+					break;
+				}
+
+				docXml.Reader.Read();
+			}
+		}
+
+		/// <summary>
+		/// Gets a list of content elements embedded in this element.
+		/// </summary>
+		/// <returns>A list of content elements.</returns>
+		public IList<IContentElement> GetContentElements()
+		{
+			// Flattened depth-first list: each direct child is followed by everything that child
+			// reports, so nested elements come right after their parent.
+			IList<IContentElement> retVal = new List<IContentElement>();
+			
+			// A null entry in content would throw here, because the element itself is
+			// dereferenced.
+			foreach (IBlockElement element in content)
+			{
+				retVal.Add(element);
+
+				foreach (IContentElement contentElement in element.GetContentElements())
+				{
+					retVal.Add(contentElement);
+				}
+			}
+
+			return retVal;
+		}
+
+		/// <summary>
+		/// Creates a new CustomXml instance that is the copy of the current instance.
+		/// </summary>
+		/// <returns>A new CustomXml object that is a copy of this instance.</returns>
+		public CustomXml Clone()
+		{
+			// Deep copy: each child and the properties are cloned, so changes to the copy do not
+			// affect this instance. Name and namespace are strings and are shared as references.
+			CustomXml retVal = new CustomXml();
+
+			foreach (IBlockElement element in content)
+			{
+				retVal.content.Add(element.Clone());
+			}
+
+			retVal.name = name;
+			retVal.nameSpace = nameSpace; 
+			retVal.properties = properties.Clone();
+
+			return retVal;
+		}
+
+		/// <summary>
+		/// Explicit interface implementation, so that code holding an IBlockElement gets a full
+		/// CustomXml copy through the typed Clone.
+		/// </summary>
+		IBlockElement IBlockElement.Clone()
+		{
+			return Clone();
+		}
+
+		/// <summary>
+		/// Serializes to a w:customXml element. The attributes are written as element then uri, and
+		/// each value is XML-attribute encoded. Null values are omitted.
+		/// </summary>
+		public override string ToString()
+		{
+			string prop = "";
+
+			if (nameSpace != null)
+				prop = prop + " w:element=\"" + Util.EncodeToXmlAttribute(nameSpace) + "\""; 
+
+			if (name != null)
+				prop = prop + " w:uri=\"" + Util.EncodeToXmlAttribute(name) + "\"";
+
+			string retVal = "<w:customXml" + prop + ">";
+
+			string propertiesXml = properties.ToString();
+
+			// The properties are written only when they produce non-empty markup, so a default
+			// instance adds no customXmlPr tag.
+			if (!CustomXmlProperties.IsEmpty(propertiesXml))
+				retVal += propertiesXml;
+
+			// Children are written in list order, which preserves the order in which they were
+			// parsed or added.
+			for (int i = 0; i < content.Count; i++)
+			{
+				if (content[i] != null)
+					retVal += content[i].ToString();
+			}
+
+			// Always writes an explicit close tag, even with no content. An empty source tag comes
+			// back as an open and close pair.
+			retVal += "</w:customXml>";
+
+			return retVal;
+		}
+
+		/// <summary>
+		/// Gets or sets name of custom XML.
+		/// </summary>
+		public string Name
+		{
+			get { return name; }
+			set { name = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the namespace of custom XML.
+		/// </summary>
+		public string Namespace
+		{
+			get { return nameSpace; }
+			set { nameSpace = value; }
+		}
+
+		/// <summary>
+		/// Gets the content of custom XML.
+		/// </summary>
+		public IList<IBlockElement> Content
+		{
+			// Returns the live list, not a copy. Callers can add or remove items directly,
+			// including nulls.
+			get { return content; }
+		}
+
+		/// <summary>
+		/// Gets the properties of custom XML.
+		/// </summary>
+		public CustomXmlProperties Properties
+		{
+			// Read-only reference. Callers change the properties in place, since there is no
+			// setter.
+			get { return properties; }
+		}
+	}
+}

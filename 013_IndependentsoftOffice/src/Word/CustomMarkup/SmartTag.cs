@@ -1,0 +1,447 @@
+using System;
+using System.Xml;
+using System.Collections.Generic;
+
+namespace Independentsoft.Office.Word.CustomMarkup
+{
+    public class SmartTag : IContentRunContent, IParagraphContent, IContentElement, IRunTrackChangeContent
+    {
+        private string name;
+        private string nameSpace;
+        private IList<IParagraphContent> content = new List<IParagraphContent>();
+        private IList<SmartTagProperty> properties = new List<SmartTagProperty>();
+
+        public SmartTag()
+        {
+        }
+
+        /// <summary>
+        /// The reader must be positioned on the smartTag start element; parsing leaves it on that
+        /// element's end tag, or on the element itself when it is empty.
+        /// </summary>
+        internal SmartTag(WordprocessingDocument document)
+        {
+            Parse(document);
+        }
+
+        /// <summary>
+        /// The typed Add overloads limit callers to the kinds of inline content a smart tag is
+        /// built with; all of them append to the same ordered content list.
+        /// </summary>
+        public void Add(Run run)
+        {
+            Add(run as IParagraphContent);
+        }
+
+        public void Add(Hyperlink hyperlink)
+        {
+            Add(hyperlink as IParagraphContent);
+        }
+
+        public void Add(Independentsoft.Office.Word.Fields.SimpleField simpleField)
+        {
+            Add(simpleField as IParagraphContent);
+        }
+
+        public void Add(SmartTag smartTag)
+        {
+            Add(smartTag as IParagraphContent);
+        }
+
+        public void Add(CustomXmlRun customXmlRun)
+        {
+            Add(customXmlRun as IParagraphContent);
+        }
+
+        public void Add(StructuredDocumentTagRun structuredDocumentTagRun)
+        {
+            Add(structuredDocumentTagRun as IParagraphContent);
+        }
+
+        /// <summary>
+        /// Appends without checking for null or duplicates; the same instance added twice is
+        /// written twice.
+        /// </summary>
+        public void Add(IParagraphContent contentElement)
+        {
+            content.Add(contentElement);
+        }
+
+        /// <summary>
+        /// Reads the smart tag the reader is positioned on: its element and uri attributes, then
+        /// its properties and inline children in document order. Child elements not listed here are
+        /// skipped without being kept, so they are lost on write.
+        /// </summary>
+        private void Parse(WordprocessingDocument document)
+        {
+            string elementName = "smartTag";
+            int startDepth = document.reader.Depth;
+
+            name = document.reader.GetAttribute("element", Utils.SchemaMain);
+            nameSpace = document.reader.GetAttribute("uri", Utils.SchemaMain);
+
+            while (true)
+            {
+                // Only nodes below the smart tag's own depth are matched, so the opening smartTag
+                // element itself is never taken as nested content; a nested smartTag is parsed
+                // recursively by its own constructor.
+                if (document.reader.Depth > startDepth)
+                {
+                    if (document.reader.IsStartElement() && document.reader.LocalName == "smartTagPr" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        while (true)
+                        {
+                            // Each attr element becomes one property, read from its name, uri and
+                            // val attributes in the main namespace; a missing attribute leaves
+                            // that member null, and duplicates are all kept in document order.
+                            if (document.reader.IsStartElement() && document.reader.LocalName == "attr" && document.reader.NamespaceURI == Utils.SchemaMain)
+                            {
+                                SmartTagProperty property = new SmartTagProperty();
+                                property.Name = document.reader.GetAttribute("name", Utils.SchemaMain);
+                                property.Namespace = document.reader.GetAttribute("uri", Utils.SchemaMain);
+                                property.Value = document.reader.GetAttribute("val", Utils.SchemaMain);
+                                properties.Add(property);
+                            }
+
+                            // The inner loop ends on the closing smartTagPr tag or on an empty
+                            // smartTagPr element; without the empty-element check an empty
+                            // smartTagPr would leave the loop reading on into the smart tag's
+                            // content and past it.
+                            if (document.reader.LocalName == "smartTagPr" && document.reader.NamespaceURI == Utils.SchemaMain && (document.reader.NodeType == XmlNodeType.EndElement || document.reader.IsEmptyElement == true))
+                            {
+                                break;
+                            }
+
+                            document.reader.Read();
+                        }
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "r" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        Run run = new Run(document);
+                        content.Add(run);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "smartTag" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        SmartTag smartTag = new SmartTag(document);
+                        content.Add(smartTag);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXml" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        CustomXmlRun customXml = new CustomXmlRun(document);
+                        content.Add(customXml);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "sdt" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        StructuredDocumentTagRun structuredDocumentTag = new StructuredDocumentTagRun(document);
+                        content.Add(structuredDocumentTag);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "fldSimple" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        Independentsoft.Office.Word.Fields.SimpleField simpleField = new Independentsoft.Office.Word.Fields.SimpleField(document);
+                        content.Add(simpleField);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "hyperlink" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        Hyperlink hyperlink = new Hyperlink(document);
+                        content.Add(hyperlink);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "proofErr" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        ProofingError proofingError = new ProofingError(document);
+                        content.Add(proofingError);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "permEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        RangePermissionEnd permissionEnd = new RangePermissionEnd(document);
+                        content.Add(permissionEnd);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "permStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        RangePermissionStart permissionStart = new RangePermissionStart(document);
+                        content.Add(permissionStart);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "del" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        DeletedRunContent deletedRunContent = new DeletedRunContent(document);
+                        content.Add(deletedRunContent);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "ins" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        InsertedRunContent insertedRunContent = new InsertedRunContent(document);
+                        content.Add(insertedRunContent);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "moveFrom" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        MoveFromRunContent moveFromRunContent = new MoveFromRunContent(document);
+                        content.Add(moveFromRunContent);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "moveTo" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        MoveToRunContent moveToRunContent = new MoveToRunContent(document);
+                        content.Add(moveToRunContent);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "oMath" && document.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
+                    {
+                        Independentsoft.Office.Word.Math.OfficeMath officeMath = new Independentsoft.Office.Word.Math.OfficeMath(document);
+                        content.Add(officeMath);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "oMathPara" && document.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
+                    {
+                        Independentsoft.Office.Word.Math.MathParagraph mathParagraph = new Independentsoft.Office.Word.Math.MathParagraph(document);
+                        content.Add(mathParagraph);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "bookmarkEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        BookmarkEnd bookmarkEnd = new BookmarkEnd(document);
+                        content.Add(bookmarkEnd);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "bookmarkStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        BookmarkStart bookmarkStart = new BookmarkStart(document);
+                        content.Add(bookmarkStart);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "moveFromRangeEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(document);
+                        content.Add(moveFromRangeEnd);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "moveFromRangeStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(document);
+                        content.Add(moveFromRangeStart);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "moveToRangeEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(document);
+                        content.Add(moveToRangeEnd);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "moveToRangeStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        MoveToRangeStart moveToRangeStart = new MoveToRangeStart(document);
+                        content.Add(moveToRangeStart);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXmlDelRangeEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(document);
+                        content.Add(customXmlDeletionEnd);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXmlDelRangeStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(document);
+                        content.Add(customXmlDeletionStart);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXmlInsRangeEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(document);
+                        content.Add(customXmlInsertionEnd);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXmlInsRangeStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(document);
+                        content.Add(customXmlInsertionStart);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXmlMoveFromRangeEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(document);
+                        content.Add(customXmlMoveFromEnd);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXmlMoveFromRangeStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(document);
+                        content.Add(customXmlMoveFromStart);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXmlMoveToRangeEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(document);
+                        content.Add(customXmlMoveToEnd);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXmlMoveToRangeStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(document);
+                        content.Add(customXmlMoveToStart);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "commentRangeStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        CommentRangeStart commentRangeStart = new CommentRangeStart(document);
+                        content.Add(commentRangeStart);
+                    }
+                    else if (document.reader.IsStartElement() && document.reader.LocalName == "commentRangeEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    {
+                        CommentRangeEnd commentRangeEnd = new CommentRangeEnd(document);
+                        content.Add(commentRangeEnd);
+                    }
+                }
+
+                // Parsing stops at the end tag at the starting depth; matching on depth as well as
+                // name keeps a nested smartTag's end tag from ending this one early.
+                if (document.reader.Depth == startDepth && document.reader.LocalName == elementName && document.reader.NamespaceURI == Utils.SchemaMain && document.reader.NodeType == XmlNodeType.EndElement)
+                {
+                    break;
+                }
+                else if (document.reader.Depth == startDepth && document.reader.LocalName == elementName && document.reader.NamespaceURI == Utils.SchemaMain && document.reader.IsEmptyElement == true)
+                {
+                    break;
+                }
+
+                // Every loop pass advances the reader by one node, including after a child
+                // constructor has consumed its own element, so each child parser must leave the
+                // reader on its own last node for this step to be correct.
+                document.reader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Returns a flat, depth-first list: each direct child comes before the elements it
+        /// contains, so a run inside a nested smart tag appears after that smart tag.
+        /// </summary>
+        public IList<IContentElement> GetContentElements()
+        {
+            IList<IContentElement> contentElements = new List<IContentElement>();
+
+            foreach (IParagraphContent contentElement in content)
+            {
+                contentElements.Add(contentElement);
+
+                foreach (IContentElement element in contentElement.GetContentElements())
+                {
+                    contentElements.Add(element);
+                }
+            }
+
+            return contentElements;
+        }
+
+        /// <summary>
+        /// Deep copy: children and properties are cloned one by one so the copy shares no list or
+        /// item with this instance; name and namespace are strings and are assigned directly.
+        /// </summary>
+        public SmartTag Clone()
+        {
+            SmartTag smartTag = new SmartTag();
+
+            foreach (IParagraphContent contentElement in content)
+            {
+                smartTag.content.Add(contentElement.Clone());
+            }
+
+            smartTag.name = this.name;
+            smartTag.nameSpace = this.nameSpace;
+
+            foreach (SmartTagProperty property in properties)
+            {
+                smartTag.properties.Add(property.Clone());
+            }
+
+            return smartTag;
+        }
+
+        /// <summary>
+        /// Both interface clone methods return the same deep copy, so a smart tag reached through
+        /// either interface is copied the same way.
+        /// </summary>
+        IRunTrackChangeContent IRunTrackChangeContent.Clone()
+        {
+            return Clone();
+        }
+
+        IParagraphContent IParagraphContent.Clone()
+        {
+            return Clone();
+        }
+        
+        /// <summary>
+        /// Writes the element back as WordprocessingML. Null name or namespace omits that
+        /// attribute, and the uri attribute is written before element.
+        /// </summary>
+        public override string ToString()
+        {
+            string value = "";
+
+            if (nameSpace != null)
+            {
+                value = value + " w:uri=\"" + Utils.EncodeXmlStringAttribute(nameSpace) + "\"";
+            }
+
+            if (name != null)
+            {
+                value = value + " w:element=\"" + Utils.EncodeXmlStringAttribute(name) + "\"";
+            }
+
+            string stringValue = "<w:smartTag" + value + ">";
+
+            // The smartTagPr wrapper is written only when there is at least one property, so a tag
+            // without properties produces no empty smartTagPr element.
+            if (properties.Count > 0)
+            {
+                stringValue += "<w:smartTagPr>";
+
+                for (int i = 0; i < properties.Count; ++i)
+                {
+                    stringValue += properties[i].ToString();
+                }
+
+                stringValue += "</w:smartTagPr>";
+            }
+
+            // Null entries, which the public Add overloads or the Content list can admit, are
+            // skipped rather than written.
+            for (int i = 0; i < content.Count; ++i)
+            {
+                if (content[i] != null)
+                {
+                    stringValue += content[i].ToString();
+                }
+            }
+
+            stringValue += "</w:smartTag>";
+
+            return stringValue;
+        }
+
+        public string Name
+        {
+            get
+            {
+                return name;
+            }
+            set
+            {
+                name = value;
+            }
+        }
+
+        public string Namespace
+        {
+            get
+            {
+                return nameSpace;
+            }
+            set
+            {
+                nameSpace = value;
+            }
+        }
+
+        /// <summary>
+        /// Returns the live list, so changes through it affect this smart tag directly.
+        /// </summary>
+        public IList<IParagraphContent> Content
+        {
+            get
+            {
+                return content;
+            }
+        }
+
+        /// <summary>
+        /// Returns the live list; properties are written in the order they appear here.
+        /// </summary>
+        public IList<SmartTagProperty> Properties
+        {
+            get
+            {
+                return properties;
+            }
+        }
+    }
+}

@@ -1,0 +1,517 @@
+using Independentsoft.Office.Word.CustomMarkup;
+using Independentsoft.Office.Word.Math;
+using System;
+using System.Collections.Generic;
+using System.Xml;
+
+namespace Independentsoft.Office.Word
+{
+    /// <summary>
+    /// Represents deleted Word document run content.
+    /// </summary>
+	public class DeletedRunContent : RunTrackChange
+    {
+        /// <summary>
+        /// Default constructor.
+        /// </summary>
+		public DeletedRunContent()
+        {
+        }
+
+		/// <summary>
+		/// Parses the deletion element at the reader's current position. When this constructor
+		/// returns, the reader is positioned on the closing tag of that element, or on its start
+		/// tag if the element is empty.
+		/// </summary>
+		internal DeletedRunContent(XmlReaderWrapper reader)
+		{
+			Parse(reader);
+		}
+
+        /// <summary>
+        /// Adds new element to the container.
+        /// </summary>
+        /// <param name="contentElement">Content element to add as the last element.</param>
+        public void Add(IRunTrackChangeContent contentElement)
+		{
+			// The element is appended in order, and the list order is the order in which ToString
+			// writes the children.
+			Content.Add(contentElement);
+		}
+
+		private void Parse(XmlReaderWrapper reader)
+		{
+			// The depth of the start tag is captured before any reading, because it is the only
+			// way to recognise this element's own end tag once nested content of the same name has
+			// been read.
+			int parentDepth = reader.Reader.Depth;
+
+			// A missing author attribute leaves Author as null, and ToString then omits the
+			// attribute.
+			Author = reader.Reader.GetAttribute("author", OpenXmlNamespace.WordprocessingNamespace);
+
+			string id = reader.Reader.GetAttribute("id", OpenXmlNamespace.WordprocessingNamespace);
+			string date = reader.Reader.GetAttribute("date", OpenXmlNamespace.WordprocessingNamespace);
+
+			// The id attribute is parsed only when it is present and non-empty. A value that is
+			// not a valid long makes long.Parse throw, and the whole parse fails.
+			if (id != null && id.Length > 0)
+			{
+				Id = long.Parse(id);
+			}
+
+			// The date is parsed with the invariant culture so the result does not depend on the
+			// machine's locale settings. An unparsable value throws, and the parse stops there.
+			if (date != null && date.Length > 0)
+			{
+				Date = DateTime.Parse(date, System.Globalization.CultureInfo.InvariantCulture);
+			}
+
+			while (true)
+			{
+				// Only nodes below this element's depth are considered as children. The start tag
+				// itself is at parentDepth, so the first pass through the loop falls straight to
+				// the end check and then advances the reader.
+				if (reader.Reader.Depth > parentDepth)
+				{
+					// A "r" element counts as a text run only in the wordprocessing namespace. The
+					// same local name in the math namespace is handled further down as a math run.
+					if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "r" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						Run run = new Run(reader);
+						Content.Add(run);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "smartTag" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						Independentsoft.Office.Word.CustomMarkup.SmartTag smartTag = new Independentsoft.Office.Word.CustomMarkup.SmartTag(reader);
+						Content.Add(smartTag);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXml" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						Independentsoft.Office.Word.CustomMarkup.CustomXmlRun customXmlRun = new Independentsoft.Office.Word.CustomMarkup.CustomXmlRun(reader);
+						Content.Add(customXmlRun);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "sdtContent" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTagRun sdtRun = new Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTagRun(reader);
+						Content.Add(sdtRun);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "proofErr" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						ProofingError proofingError = new ProofingError(reader);
+						Content.Add(proofingError);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "permEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						RangePermissionEnd permissionEnd = new RangePermissionEnd(reader);
+						Content.Add(permissionEnd);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "permStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						RangePermissionStart permissionStart = new RangePermissionStart(reader);
+						Content.Add(permissionStart);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "del" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						// A deletion can contain further deletions. Each one is parsed recursively
+						// with its own depth, so nesting can go as deep as the markup does.
+						DeletedRunContent delRunContent = new DeletedRunContent(reader);
+						Content.Add(delRunContent);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "ins" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						InsertedRunContent insRunContent = new InsertedRunContent(reader);
+						Content.Add(insRunContent);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFrom" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						MoveFromRunContent moveFrom = new MoveFromRunContent(reader);
+						Content.Add(moveFrom);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveTo" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						MoveToRunContent moveTo = new MoveToRunContent(reader);
+						Content.Add(moveTo);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "oMath" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						Independentsoft.Office.Word.Math.OfficeMath officeMath = new Independentsoft.Office.Word.Math.OfficeMath(reader);
+						Content.Add(officeMath);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "oMathPara" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						Independentsoft.Office.Word.Math.MathParagraph mathParagraph = new Independentsoft.Office.Word.Math.MathParagraph(reader);
+						Content.Add(mathParagraph);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "bookmarkEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
+						Content.Add(bookmarkEnd);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "bookmarkStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						BookmarkStart bookmarkStart = new BookmarkStart(reader);
+						Content.Add(bookmarkStart);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFromRangeEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						MoveFromRangeEnd fromRangeEnd = new MoveFromRangeEnd(reader);
+						Content.Add(fromRangeEnd);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFromRangeStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);
+						Content.Add(moveFromRangeStart);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveToRangeEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);
+						Content.Add(moveToRangeEnd);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveToRangeStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
+						Content.Add(moveToRangeStart);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlDelRangeEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd customXmlDelRangeEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd(reader);
+						Content.Add(customXmlDelRangeEnd);
+
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlDelRangeStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart customXmlDelRangeStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart(reader);
+						Content.Add(customXmlDelRangeStart);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlInsRangeEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd customXmlInsRangeEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd(reader);
+						Content.Add(customXmlInsRangeEnd);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlInsRangeStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart customXmlInsRangeStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart(reader);
+						Content.Add(customXmlInsRangeStart);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveFromRangeEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd customXmlMoveFromRangeEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd(reader);
+						Content.Add(customXmlMoveFromRangeEnd);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveFromRangeStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart customXmlMoveFromRangeStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart(reader);
+						Content.Add(customXmlMoveFromRangeStart);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveToRangeEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd customXmlMoveToRangeEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd(reader);
+						Content.Add(customXmlMoveToRangeEnd);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveToRangeStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart customXmlMoveToRangeStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart(reader);
+						Content.Add(customXmlMoveToRangeStart);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "commentRangeStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
+						Content.Add(commentRangeStart);
+					}
+					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "commentRangeEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					{
+						CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
+						Content.Add(commentRangeEnd);
+					}
+					else if (reader.Reader.LocalName == "acc" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.Accent accent = new Independentsoft.Office.Word.Math.Accent(reader);
+							Content.Add(accent);
+						}
+					}
+					else if (reader.Reader.LocalName == "bar" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.Bar bar = new Independentsoft.Office.Word.Math.Bar(reader);
+							Content.Add(bar);
+						}
+					}
+					else if (reader.Reader.LocalName == "borderBox" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.BorderBox borderBox = new Independentsoft.Office.Word.Math.BorderBox(reader);
+							Content.Add(borderBox);
+						}
+					}
+					else if (reader.Reader.LocalName == "box" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.Box box = new Independentsoft.Office.Word.Math.Box(reader);
+							Content.Add(box);
+						}
+					}
+					else if (reader.Reader.LocalName == "d" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.Delimiter delimiter = new Independentsoft.Office.Word.Math.Delimiter(reader);
+							Content.Add(delimiter);
+						}
+					}
+					else if (reader.Reader.LocalName == "eqArr" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.EquationArray equationArray = new Independentsoft.Office.Word.Math.EquationArray(reader);
+							Content.Add(equationArray);
+						}
+					}
+					else if (reader.Reader.LocalName == "f" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.Fraction fraction = new Independentsoft.Office.Word.Math.Fraction(reader);
+							Content.Add(fraction);
+						}
+					}
+					else if (reader.Reader.LocalName == "func" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.Function function = new Independentsoft.Office.Word.Math.Function(reader);
+							Content.Add(function);
+						}
+					}
+					else if (reader.Reader.LocalName == "groupChr" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.GroupCharacter groupCharacter = new Independentsoft.Office.Word.Math.GroupCharacter(reader);
+							Content.Add(groupCharacter);
+						}
+					}
+					else if (reader.Reader.LocalName == "limLow" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.LowerLimit lowerLimit = new Independentsoft.Office.Word.Math.LowerLimit(reader);
+							Content.Add(lowerLimit);
+						}
+					}
+					else if (reader.Reader.LocalName == "limUpp" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.UpperLimit upperLimit = new Independentsoft.Office.Word.Math.UpperLimit(reader);
+							Content.Add(upperLimit);
+						}
+					}
+					else if (reader.Reader.LocalName == "m" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.Matrix matrix = new Independentsoft.Office.Word.Math.Matrix(reader);
+							Content.Add(matrix);
+						}
+					}
+					else if (reader.Reader.LocalName == "nary" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.Nary nary = new Independentsoft.Office.Word.Math.Nary(reader);
+							Content.Add(nary);
+						}
+					}
+					else if (reader.Reader.LocalName == "phant" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.Phantom phantom = new Independentsoft.Office.Word.Math.Phantom(reader);
+							Content.Add(phantom);
+						}
+					}
+					else if (reader.Reader.LocalName == "r" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.MathRun run = new Independentsoft.Office.Word.Math.MathRun(reader);
+							Content.Add(run);
+						}
+					}
+					else if (reader.Reader.LocalName == "rad" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.Radical radical = new Independentsoft.Office.Word.Math.Radical(reader);
+							Content.Add(radical);
+						}
+					}
+					else if (reader.Reader.LocalName == "sPre" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.PreSubSuperscript preSubSuperscript = new Independentsoft.Office.Word.Math.PreSubSuperscript(reader);
+							Content.Add(preSubSuperscript);
+						}
+					}
+					else if (reader.Reader.LocalName == "sSub" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.Subscript subscript = new Independentsoft.Office.Word.Math.Subscript(reader);
+							Content.Add(subscript);
+						}
+					}
+					else if (reader.Reader.LocalName == "sSubSup" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.SubSuperscript subSuperscript = new Independentsoft.Office.Word.Math.SubSuperscript(reader);
+							Content.Add(subSuperscript);
+						}
+					}
+					else if (reader.Reader.LocalName == "sSup" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					{
+						if (reader.Reader.IsStartElement())
+						{
+							Independentsoft.Office.Word.Math.Superscript superscript = new Independentsoft.Office.Word.Math.Superscript(reader);
+							Content.Add(superscript);
+						}
+					}
+				}
+
+				// The loop stops only on this element's own closing tag, or on the start tag
+				// itself when it is written as an empty element, so an empty deletion yields an
+				// empty Content list. The depth test keeps a nested deletion's closing tag, which
+				// sits deeper, from ending the outer parse early.
+				if (reader.Reader.Depth == parentDepth && reader.Reader.LocalName == "del" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+				{
+					if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+					{
+						break;
+					}
+				}
+
+				// Each child constructor receives the same reader and moves it through that
+				// child's markup. After a child is read, this call moves past wherever the child
+				// left the reader. Elements matched by no branch, along with their text and end
+				// tags, are passed over one node at a time and are not kept.
+				reader.Reader.Read();
+			}
+		}
+
+        /// <summary>
+        /// Returns all content elements contained in the object.
+        /// </summary>
+        /// <returns>List of content elements.</returns>
+        public override IList<IContentElement> GetContentElements()
+		{
+			// A new list is built on every call, so changes to the returned list do not affect
+			// Content.
+			IList<IContentElement> contentElements = new List<IContentElement>();
+
+			foreach (IRunTrackChangeContent child in Content)
+			{
+				contentElements.Add(child);
+
+				foreach (IContentElement element in child.GetContentElements())
+				{
+					contentElements.Add(element);
+				}
+
+			}
+			return contentElements;
+		}
+
+		/// <summary>
+		/// Returns a copy of the object.
+		/// </summary>
+		/// <returns>Copy of the object.</returns>
+		public DeletedRunContent Clone()
+        {
+            DeletedRunContent clone = new DeletedRunContent();
+
+            foreach (IRunTrackChangeContent child in Content)
+            {
+                clone.Content.Add(child.Clone());
+            }
+
+            // Author is a string, so the copy and the original share the same immutable instance.
+            // Date and Id are value types and are copied.
+            clone.Author = Author;
+            clone.Date = Date;
+            clone.Id = Id;
+
+            return clone;
+		}
+
+		/// <summary>
+		/// This allows code that only holds the base type to copy a deletion and still get the full
+		/// derived object, including its content.
+		/// </summary>
+		internal override RunTrackChange CloneRunTrackChange()
+		{
+			return Clone();
+		}
+
+        /// <summary>
+        /// Returns string representation of the object.
+        /// </summary>
+        /// <returns>String representation of the object.</returns>
+        public override String ToString()
+		{
+			String xml = "";
+			String startTag = "";
+
+			startTag += "<w:del";
+
+			if (Author != null)
+			{
+				// The author text is escaped before it is placed inside the quoted attribute, so
+				// quotes and angle brackets in a name cannot break the markup.
+				startTag += " w:author=\"" + OpenXmlNamespace.EncodeEscapeCharacters(Author) + "\"";
+			}
+
+			// The id attribute is written only when Id is zero or greater, so any negative value
+			// leaves it out of the markup.
+			if (Id > -1)
+			{
+				startTag += " w:id=\"" + Id.ToString() + "\"";
+			}
+
+			// DateTime.MinValue means no date was set, and in that case the date attribute is not
+			// written.
+			if (Date.CompareTo(DateTime.MinValue) != 0)
+			{
+				// The "s" format writes a sortable date and time with no time zone, for example
+				// 2001-02-03T04:05:06. It is the same form that DateTime.Parse reads back in
+				// Parse.
+				startTag += " w:date=\"" + Date.ToString("s", System.Globalization.CultureInfo.InvariantCulture) + "\"";
+			}
+
+			// The start tag is always closed with a separate end tag, even when Content is empty.
+			// An empty deletion is therefore written as an open tag followed directly by a close
+			// tag.
+			startTag += ">";
+
+			xml += startTag;
+
+			// Each child writes its own markup through ToString, in the order it appears in
+			// Content.
+			for (int i = 0; i < Content.Count; i++)
+			{
+				xml += Content[i].ToString();
+			}
+
+			xml += "</w:del>";
+
+			return xml;
+		}
+	}
+}

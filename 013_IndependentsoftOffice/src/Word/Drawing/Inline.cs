@@ -1,0 +1,782 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+
+namespace Independentsoft.Office.Word.Drawing
+{
+	public class Inline:IContentElement
+	{
+		public Inline()
+		{
+
+		}
+
+		public Inline(Independentsoft.Office.Drawing.GraphicObject graphicObject)
+		{
+			this.graphicObject = graphicObject;
+		}
+
+		internal Inline(  Document d  )
+		{
+			string sAnchorIdName     = "anchorId";
+			string sEditIdName       = "editId";
+			string sDistBottomName    = "distB";
+			string sDistLeftName     = "distL";
+			string sDistRightName     = "distR";
+			string sDistTopName     = "distT";
+
+			// An attribute that is absent or empty leaves its distance null, so ToString leaves
+			// that attribute out.
+			string distB     = d.xmlReader.GetAttribute( sDistBottomName );
+			string distL     = d.xmlReader.GetAttribute( sDistLeftName );
+			string distR     = d.xmlReader.GetAttribute( sDistRightName );
+			string distT     = d.xmlReader.GetAttribute( sDistTopName );
+
+			// anchorId and editId are read only in the Word2010 namespace. ToString writes them
+			// back with the wp14 prefix.
+			anchorId    = d.xmlReader.GetAttribute(sAnchorIdName, Namespace.Word2010);
+			editId      = d.xmlReader.GetAttribute(sEditIdName, Namespace.Word2010);
+
+			if(distB != null && distB.Length > 0)
+			{
+				this.distanceBetweenTextAndBottomEdge = new Unit(distB);
+			}
+
+			if(distL != null && distL.Length > 0)
+			{
+				this.distanceBetweenTextAndLeftEdge = new Unit(distL);
+			}
+
+			if(distR != null && distR.Length > 0)
+			{
+				this.distanceBetweenTextAndRightEdge = new Unit(distR);
+			}
+
+			if(distT != null && distT.Length > 0)
+			{
+				this.distanceBetweenTextAndTopEdge = new Unit(distT);
+			}
+
+			// Reads child nodes until the closing wp:inline tag. Each child reader is handed the
+			// same XmlReader and advances it, so the shared Read at the bottom moves past whatever
+			// node it stopped on.
+			while(!(d.xmlReader.LocalName == "inline" && d.xmlReader.NamespaceURI == Namespace.Word2006Drawing && d.xmlReader.NodeType == XmlNodeType.EndElement))
+			{
+				if(d.xmlReader.LocalName == "extent" && d.xmlReader.NamespaceURI == Namespace.Word2006Drawing && d.xmlReader.IsStartElement())
+				{
+					 this.size = new DrawingObjectSize(d); 
+				}
+				else if(d.xmlReader.LocalName == "effectExtent" && d.xmlReader.NamespaceURI == Namespace.Word2006Drawing && d.xmlReader.IsStartElement())
+				{
+					 this.effectExtent = new EffectExtent(d); 
+				}
+				else if(d.xmlReader.LocalName == "docPr" && d.xmlReader.NamespaceURI == Namespace.Word2006Drawing && d.xmlReader.IsStartElement())
+				{
+					this.properties = new Properties(d);
+				}
+                else if (d.xmlReader.LocalName == "cNvGraphicFramePr" && d.xmlReader.NamespaceURI == Namespace.Word2006Drawing && d.xmlReader.IsStartElement())
+                {
+                    this.graphicFrameProperties = new GraphicFrameProperties(d);
+                }
+				else if(d.xmlReader.LocalName == "extLst" && d.xmlReader.NamespaceURI == Namespace.Word2006Drawing && d.xmlReader.IsStartElement())
+				{
+					if(d.xmlReader.IsEmptyElement)
+					{
+						d.xmlReader.Skip();
+					}
+					else
+					{
+						// ReadInnerXml and Skip both leave the reader on the node after extLst.
+						// The continue bypasses the Read at the bottom, which would otherwise skip
+						// a sibling. Only the inner content is kept, and ToString wraps it in a
+						// new a:extLst element.
+						extensionListXml = d.xmlReader.ReadInnerXml();
+					}
+
+					continue;
+				}
+				else if(d.xmlReader.IsStartElement() && (d.xmlReader.NamespaceURI == Namespace.Word2010 || d.xmlReader.NamespaceURI == Namespace.Drawing2010))
+				{
+					// ReadOuterXml takes the whole element, children included, and moves past it.
+					// Several such elements are appended in document order. ToString writes them
+					// back together, after the graphic and before extLst. The continue has the
+					// same reason as for extLst.
+					extendedChildrenXml += d.xmlReader.ReadOuterXml();
+					continue;
+				}
+				else if(d.xmlReader.LocalName == "graphic" && d.xmlReader.NamespaceURI == Namespace.Word2006Main && d.xmlReader.IsStartElement())
+				{	
+					while(true)
+					{
+						if(d.xmlReader.LocalName == "graphicData" && d.xmlReader.NamespaceURI == Namespace.Word2006Main && d.xmlReader.IsStartElement())
+						{
+							while(!(d.xmlReader.LocalName == "graphicData" && d.xmlReader.NamespaceURI == Namespace.Word2006Main && d.xmlReader.NodeType == XmlNodeType.EndElement))
+							{
+								if(d.xmlReader.LocalName == "pic" && d.xmlReader.NamespaceURI == Namespace.Word2006Picture && d.xmlReader.IsStartElement())
+								{
+									 this.graphicObject = new Independentsoft.Office.Drawing.Picture(d); 
+								}
+								else if(d.xmlReader.LocalName == "chart" && d.xmlReader.NamespaceURI == Namespace.Word2006Chart && d.xmlReader.IsStartElement())
+								{
+									string relId = d.xmlReader.GetAttribute("id", Namespace.Word2006Relationships);
+
+									// A chart with no r:id, or a document with no relationships,
+									// leaves graphicObject as it was, and the chart is dropped.
+									if(relId != null && d.relationships != null)
+									{
+										Relationship relationship = d.relationships[relId];
+
+										if(relationship != null)
+										{
+											OpenXmlPackage package = OpenXmlPackage.GetInstance();
+
+											string xmlFilePath = relationship.Target;
+
+											// The relationship target is made relative to the
+											// package root. For example, "../charts/chart1.xml"
+											// loses its leading dots to give "/charts/chart1.xml",
+											// then its slash to give "charts/chart1.xml", and
+											// becomes baseUri + "/charts/chart1.xml". Trim also
+											// removes trailing dots and slashes.
+											xmlFilePath = xmlFilePath.Trim('.');
+											xmlFilePath = xmlFilePath.Trim('/');
+											xmlFilePath = package.cache.baseUri + "/" + xmlFilePath;
+
+											byte[] bytes = package.cache.packageParts[xmlFilePath];
+
+											string relationshipFilePath = Util.GetRelationshipPartName(xmlFilePath);
+
+											byte[] relsbytes = package.cache.packageParts[relationshipFilePath];
+
+											Relationships chartRelationships = null;
+
+											// A chart part without its own .rels part is loaded
+											// with null relationships.
+											if(relsbytes != null)
+											{
+												chartRelationships = new Relationships(relsbytes);
+											}
+
+											this.graphicObject = new Independentsoft.Office.Charts.ChartSpace(bytes, chartRelationships); 
+										}
+									}
+								}
+								else if(d.xmlReader.LocalName == "relIds" && d.xmlReader.NamespaceURI == Namespace.Word2006Diagram && d.xmlReader.IsStartElement())
+								{
+									string dataRelationId = d.xmlReader.GetAttribute("dm", Namespace.Word2006Relationships);
+									string layoutRelationId = d.xmlReader.GetAttribute("lo", Namespace.Word2006Relationships);
+									string styleRelationId = d.xmlReader.GetAttribute("qs", Namespace.Word2006Relationships);
+									string colorTransformRelationId = d.xmlReader.GetAttribute("cs", Namespace.Word2006Relationships);
+
+									// All four diagram parts are looked up through the document
+									// relationships by the dm, lo, qs and cs ids. A diagram is
+									// built only when the document has relationships.
+									if(d.relationships != null)
+									{
+										OpenXmlPackage package = OpenXmlPackage.GetInstance();
+									
+										Relationship dataRelationship = d.relationships[dataRelationId];
+										Relationship layoutRelationship = d.relationships[layoutRelationId];
+										Relationship styleRelationship = d.relationships[styleRelationId];
+										Relationship colorTransformRelationship = d.relationships[colorTransformRelationId];
+
+										string dataFilePath = dataRelationship.Target;
+										string layoutFilePath = layoutRelationship.Target;
+										string styleFilePath = styleRelationship.Target;
+										string colorTransformFilePath = colorTransformRelationship.Target;
+
+										dataFilePath = dataFilePath.Trim('.');
+										dataFilePath = dataFilePath.Trim('/');
+										dataFilePath = package.cache.baseUri + "/" + dataFilePath;
+
+										layoutFilePath = layoutFilePath.Trim('.');
+										layoutFilePath = layoutFilePath.Trim('/');
+										layoutFilePath = package.cache.baseUri + "/" + layoutFilePath;
+
+										styleFilePath = styleFilePath.Trim('.');
+										styleFilePath = styleFilePath.Trim('/');
+										styleFilePath = package.cache.baseUri + "/" + styleFilePath;
+
+										colorTransformFilePath = colorTransformFilePath.Trim('.');
+										colorTransformFilePath = colorTransformFilePath.Trim('/');
+										colorTransformFilePath = package.cache.baseUri + "/" + colorTransformFilePath;
+									
+										byte[] dataBytes = package.cache.packageParts[dataFilePath];
+										byte[] layoutBytes = package.cache.packageParts[layoutFilePath];
+										byte[] styleBytes = package.cache.packageParts[styleFilePath];
+										byte[] colorTransformBytes = package.cache.packageParts[colorTransformFilePath];
+
+										string dataRelationshipFilePath = Util.GetRelationshipPartName(dataFilePath);
+										string layoutRelationshipFilePath = Util.GetRelationshipPartName(layoutFilePath);
+										string styleRelationshipFilePath = Util.GetRelationshipPartName(styleFilePath);
+										string colorTransformRelationshipFilePath = Util.GetRelationshipPartName(colorTransformFilePath);
+
+										byte[] dataRelationshipBytes = package.cache.packageParts[dataRelationshipFilePath];
+										byte[] layoutRelationshipBytes = package.cache.packageParts[layoutRelationshipFilePath];
+										byte[] styleRelationshipBytes = package.cache.packageParts[styleRelationshipFilePath];
+										byte[] colorTransformRelationshipBytes = package.cache.packageParts[colorTransformRelationshipFilePath];
+
+										Relationships dataRelationships = null;
+										Relationships layoutRelationships = null;
+										Relationships styleRelationships = null;
+										Relationships colorTransformRelationships = null;
+
+										// Each diagram part whose .rels part is absent gets null
+										// relationships.
+										if(dataRelationshipBytes != null)
+										{
+											dataRelationships = new Relationships(dataRelationshipBytes);
+										}
+
+										if(layoutRelationshipBytes != null)
+										{
+											layoutRelationships = new Relationships(layoutRelationshipBytes);
+										}
+
+										if(styleRelationshipBytes != null)
+										{
+											styleRelationships = new Relationships(styleRelationshipBytes);
+										}
+
+										if(colorTransformRelationshipBytes != null)
+										{
+											colorTransformRelationships = new Relationships(colorTransformRelationshipBytes);
+										}
+
+										this.graphicObject = new Independentsoft.Office.Diagrams.Diagram(dataBytes, layoutBytes, styleBytes, colorTransformBytes, dataRelationships, layoutRelationships, styleRelationships, colorTransformRelationships); 
+									}
+								}
+								else if(d.xmlReader.LocalName == "wgc" && d.xmlReader.NamespaceURI == Namespace.Word2006Group && d.xmlReader.IsStartElement())
+								{
+									this.graphicObject = new Independentsoft.Office.Drawing.LockedCanvas(d);
+								}
+
+								// graphicData ends either at its end tag or when it is
+								// self-closing. Checking IsEmptyElement stops the loop from
+								// reading past an empty graphicData, which has no end tag.
+								if(d.xmlReader.LocalName == "graphicData" && d.xmlReader.NamespaceURI == Namespace.Word2006Main)
+								{
+									if(d.xmlReader.NodeType == XmlNodeType.EndElement)
+									{	
+										break; 
+									}
+
+									if(d.xmlReader.IsEmptyElement)
+									{	
+										break; 
+									}
+								}
+	
+								d.xmlReader.Read();
+							}
+						}
+
+						// The same end test is applied to a:graphic, for the same reason.
+						if(d.xmlReader.LocalName == "graphic" && d.xmlReader.NamespaceURI == Namespace.Word2006Main)
+						{
+							if(d.xmlReader.NodeType == XmlNodeType.EndElement)
+							{	
+								break; 
+							}
+
+							if(d.xmlReader.IsEmptyElement)
+							{	
+								break; 
+							}
+						}
+
+						d.xmlReader.Read();
+					}
+				}
+				
+				// The same test is applied to wp:inline. An empty inline ends the constructor
+				// without reading further.
+				if(d.xmlReader.LocalName == "inline" && d.xmlReader.NamespaceURI == Namespace.Word2006Drawing)
+				{
+					if(d.xmlReader.NodeType == XmlNodeType.EndElement)
+					{	
+						break; 
+					}
+
+					if(d.xmlReader.IsEmptyElement)
+					{	
+						break; 
+					}
+				}	
+
+				d.xmlReader.Read();
+			}
+		}	
+
+		/// <summary>
+		/// Returns a flat list with the graphic object first, followed by every element it reports.
+		/// The list is empty when there is no graphic object.
+		/// </summary>
+		public System.Collections.Generic.IList<IContentElement> GetContentElements()
+		{
+			IList<IContentElement> contentElements = new List<IContentElement>();
+
+			if(this.graphicObject != null)
+			{
+				contentElements.Add(this.graphicObject);
+
+				IList<IContentElement> list;
+
+				if(this.graphicObject != null)
+				{
+					list = this.graphicObject.GetContentElements();
+
+					foreach(IContentElement contentElement in list)
+					{
+						contentElements.Add(contentElement);
+					}
+				}
+			}
+			
+			return contentElements;
+		}
+
+		/// <summary>
+		/// Unit values, the frame properties, the doc properties, the effect extent, the graphic
+		/// object and the size are cloned. The strings are immutable, so they are shared.
+		/// </summary>
+		public Inline Clone()
+		{
+			Inline inline = new Inline();
+
+			if(this.distanceBetweenTextAndBottomEdge != null)
+			{
+				inline.distanceBetweenTextAndBottomEdge = distanceBetweenTextAndBottomEdge.Clone();
+			}
+			
+			if(this.distanceBetweenTextAndLeftEdge != null)
+			{
+				inline.distanceBetweenTextAndLeftEdge = distanceBetweenTextAndLeftEdge.Clone();
+			}
+			
+			if(this.distanceBetweenTextAndRightEdge != null)
+			{
+				inline.distanceBetweenTextAndRightEdge = distanceBetweenTextAndRightEdge.Clone();
+			}
+			
+			if(this.distanceBetweenTextAndTopEdge != null)
+			{
+				inline.distanceBetweenTextAndTopEdge = distanceBetweenTextAndTopEdge.Clone();
+			}
+
+			inline.anchorId = this.anchorId;
+			inline.editId   = this.editId;
+			inline.extensionListXml = this.extensionListXml; 
+			inline.extendedChildrenXml = this.extendedChildrenXml;
+
+			// graphicFrameProperties and properties start with new instances, and the parsing
+			// constructor also assigns new instances, so these two are not null here.
+			inline.graphicFrameProperties = this.graphicFrameProperties.Clone();
+
+			if(this.effectExtent != null)
+			{
+				inline.effectExtent = this.effectExtent.Clone();
+			}
+
+			inline.properties = this.properties.Clone();
+
+			if(this.graphicObject != null)
+			{
+				inline.graphicObject = this.graphicObject.Clone();
+			}
+
+			if(this.size != null)
+			{
+				inline.size = this.size.Clone();
+			}
+			
+			return inline;
+		}
+
+		/// <summary>
+		/// Builds the w:drawing XML by concatenation. Attribute order is distB, distL, distR,
+		/// distT, then wp14:anchorId and wp14:editId.
+		/// </summary>
+		public override string ToString()
+		{
+			string xml = "";
+
+			string anchorIdAttribute = "";
+			string editIdAttribute = "";
+			string distanceBetweenTextAndBottomEdgeAttribute = "";
+			string distanceBetweenTextAndLeftEdgeAttribute = "";
+			string distanceBetweenTextAndRightEdgeAttribute = "";
+			string distanceBetweenTextAndTopEdgeAttribute = "";     
+			
+			if(this.distanceBetweenTextAndBottomEdge != null)
+			{
+				// Distances are written in English Metric Units, whatever unit the Unit was
+				// created with.
+				distanceBetweenTextAndBottomEdgeAttribute = " distB=\"" + this.distanceBetweenTextAndBottomEdge.ToEnglishMetricUnit() + "\"";
+			}
+
+			if(this.distanceBetweenTextAndLeftEdge != null)
+			{
+				distanceBetweenTextAndLeftEdgeAttribute = " distL=\"" + this.distanceBetweenTextAndLeftEdge.ToEnglishMetricUnit() + "\"";
+			}
+
+			if(this.distanceBetweenTextAndRightEdge != null)
+			{
+				distanceBetweenTextAndRightEdgeAttribute = " distR=\"" + this.distanceBetweenTextAndRightEdge.ToEnglishMetricUnit() + "\"";
+			}
+
+			if(this.distanceBetweenTextAndTopEdge != null)
+			{
+				distanceBetweenTextAndTopEdgeAttribute = " distT=\"" + this.distanceBetweenTextAndTopEdge.ToEnglishMetricUnit() + "\"";
+			} 
+
+			if(this.anchorId != null)
+			{
+				// Only the id strings are escaped. The distance values come from
+				// ToEnglishMetricUnit.
+				anchorIdAttribute = " wp14:anchorId=\"" + Util.EscapeAttributeValue(this.anchorId) + "\"";
+			} 
+
+			if(this.editId != null)
+			{
+				editIdAttribute = " wp14:editId=\"" + Util.EscapeAttributeValue(this.editId )+ "\"";
+			} 
+
+			xml = "<w:drawing>" + "<wp:inline" + distanceBetweenTextAndBottomEdgeAttribute + distanceBetweenTextAndLeftEdgeAttribute +
+				distanceBetweenTextAndRightEdgeAttribute + distanceBetweenTextAndTopEdgeAttribute + anchorIdAttribute + editIdAttribute + ">";
+
+			if(this.size != null)
+			{
+				xml += this.size.ToString();
+			}
+
+			if(this.effectExtent != null)
+			{
+				xml += this.effectExtent.ToString();
+			}
+
+			string properties = this.properties.ToString();
+
+			// Doc properties that serialize to empty are left out.
+			if(!Properties.IsEmpty(properties))
+			{
+				xml += properties;
+			}
+
+			string graphicFrameProperties = this.graphicFrameProperties.ToString(); 
+
+			if(!GraphicFrameProperties.IsEmpty(graphicFrameProperties))
+			{
+				xml += graphicFrameProperties;
+			}
+			else
+			{
+				xml += "<wp:docPr id=\"1\" name=\"rId1\" />"; 
+			}
+
+			if(this.graphicObject != null)
+			{
+				// Any graphic object that is not a chart, a diagram or a locked canvas is written
+				// with the pic type. The type text becomes the uri attribute of graphicData.
+				string graphicType = "pic"; 
+
+				if((object)this.graphicObject is Independentsoft.Office.Charts.ChartSpace)
+				{
+					graphicType = "chart"; 
+				}
+				else if((object)this.graphicObject is Independentsoft.Office.Diagrams.Diagram)
+				{
+					graphicType = "relIds"; 
+				}
+				else if((object)this.graphicObject is Independentsoft.Office.Drawing.LockedCanvas)
+				{
+					graphicType = "wgc"; 
+				}
+
+				xml += "<a:graphic xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\">";
+				xml = xml + "<a:graphicData uri=\"" +  graphicType + "\">"; 
+			
+				if((object)this.graphicObject is Independentsoft.Office.Charts.ChartSpace)
+				{
+					Independentsoft.Office.Tools tools = Independentsoft.Office.Tools.GetInstance();
+					// The chart part name and the provisional id both come from the object's hash
+					// code, for example "relId12345". The id is then replaced by the path that
+					// GeneratePath returns, and that value is what r:id refers to.
+					Relationship relationship = new Relationship(RelationshipType.Chart, PartName.ChartPrefix + this.graphicObject.GetHashCode().ToString() + PartName.Extension);
+					relationship.Id = "relId" + this.graphicObject.GetHashCode().ToString();
+					relationship.Id = tools.GeneratePath(relationship, graphicObject);
+
+					xml = xml + "<c:chart xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\" r:id=\"" + relationship.Id + "\" />";
+				}
+				else if((object)this.graphicObject is Independentsoft.Office.Diagrams.Diagram)
+				{
+					Independentsoft.Office.Tools tools = Independentsoft.Office.Tools.GetInstance();
+
+					Independentsoft.Office.Diagrams.Diagram diagram = (Independentsoft.Office.Diagrams.Diagram)(object)this.graphicObject;
+
+					Relationship relationship = new Relationship(RelationshipType.Diagram, PartName.DiagramPrefix + this.graphicObject.GetHashCode().ToString() + PartName.Extension);
+					relationship.Id = "relId" + this.graphicObject.GetHashCode().ToString();
+					// GenerateDiagram receives the diagram relationship before the relIds element
+					// is written.
+					tools.GenerateDiagram(relationship, diagram);
+
+					// Each part id is "relId" followed by the hash code of that part of the
+					// diagram. A data model hashing to 42 gives r:dm="relId42".
+					string dataRelationId = "relId" + diagram.DataModel.GetHashCode().ToString();
+					string layoutRelationId = "relId" + diagram.Layout.GetHashCode().ToString();
+					string styleRelationId = "relId" + diagram.Style.GetHashCode().ToString();
+					string colorTransformRelationId = "relId" + diagram.ColorTransform.GetHashCode().ToString();
+
+					xml += "<dgm:relIds r:dm=\"" + dataRelationId + "\" xmlns:dgm=\"http://schemas.openxmlformats.org/drawingml/2006/diagram\"";
+					xml += " r:lo=\"" + layoutRelationId + "\"";
+					xml += " r:qs=\"" + styleRelationId + "\"";
+					xml += " r:cs=\"" + colorTransformRelationId + "\" />";
+
+				}
+				else
+				{
+					// Pictures, locked canvases and other graphic objects serialize themselves.
+					xml += this.graphicObject.ToString();
+				}
+
+				xml += "</a:graphicData>";
+				xml += "</a:graphic>";
+			}	
+
+			// Extended children are written after the graphic and before extLst.
+			if(this.extendedChildrenXml != null)
+			{
+				xml += this.extendedChildrenXml;
+			}
+
+			if(this.extensionListXml  != null)
+			{
+				xml = xml + "<a:extLst xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\">" + this.extensionListXml + "</a:extLst>";
+			}
+
+			xml += "</wp:inline>";
+			xml += "</w:drawing>";    
+
+			return xml;
+		}
+
+		public string AnchorId
+		{
+			get
+			{
+				return this.anchorId;
+			}
+			set
+			{
+				this.anchorId = value;
+			}
+		}
+
+		public string EditId
+		{
+			get
+			{
+				return this.editId;
+			}
+			set
+			{
+				this.editId = value;
+			}
+		}
+
+		public string ExtensionListXml
+		{
+			get
+			{
+				return this.extensionListXml;
+			}
+			set
+			{
+				this.extensionListXml = value;
+			}
+		}
+
+		public string ExtendedChildrenXml
+		{
+			get
+			{
+				return this.extendedChildrenXml;
+			}
+			set
+			{
+				this.extendedChildrenXml = value;
+			}
+		}
+
+		public Unit DistanceBetweenTextAndBottomEdge
+		{
+			get
+			{
+				return this.distanceBetweenTextAndBottomEdge;
+			}
+			set
+			{
+				this.distanceBetweenTextAndBottomEdge = value;
+			}
+		}
+
+		public Unit DistanceBetweenTextAndLeftEdge
+		{
+			get
+			{
+				return this.distanceBetweenTextAndLeftEdge;
+			}
+			set
+			{
+				this.distanceBetweenTextAndLeftEdge = value;
+			}
+		}
+
+		public Unit DistanceBetweenTextAndRightEdge
+		{
+			get
+			{
+				return this.distanceBetweenTextAndRightEdge;
+			}
+			set
+			{
+				this.distanceBetweenTextAndRightEdge= value;
+			}
+		}
+
+		public Unit DistanceBetweenTextAndTopEdge
+		{
+			get
+			{
+				return this.distanceBetweenTextAndTopEdge;
+			}
+			set
+			{
+				this.distanceBetweenTextAndTopEdge = value;
+			}
+		}
+
+		public DrawingObjectSize Size
+		{
+			get
+			{
+				return size;
+			}
+			set
+			{
+				this.size = value;
+			}
+		}
+
+		public EffectExtent EffectExtent
+		{
+			get
+			{
+				return effectExtent;
+			}
+			set
+			{
+				this.effectExtent = value;
+			}
+		}
+
+		public Independentsoft.Office.Drawing.GraphicObject GraphicObject
+		{
+			get
+			{
+				return graphicObject;
+			}
+			set
+			{
+				this.graphicObject = value;
+			}
+		}
+
+		/// <summary>
+		/// Locking reads and writes the frame properties directly, so it is kept by Clone and
+		/// written by ToString only through those properties.
+		/// </summary>
+		public Independentsoft.Office.Drawing.GraphicFrameLocking Locking
+		{
+			get
+			{
+				return graphicFrameProperties.Locking;
+			}
+			set
+			{
+				graphicFrameProperties.Locking = value;
+			}
+		}
+
+		/// <summary>
+		/// ID, Name, Description and IsHidden are stored in the doc properties. ToString writes
+		/// them only when those properties do not serialize to empty.
+		/// </summary>
+		public string ID
+		{
+			get
+			{
+				return properties.ID;
+			}
+			set
+			{
+				this.properties.ID = value;
+			}
+		}
+
+		public string Name
+		{
+			get
+			{
+				return properties.Name;
+			}
+			set
+			{
+				this.properties.Name = value;
+			}
+		}
+
+		public string Description
+		{
+			get
+			{
+				return properties.Description;
+			}
+			set
+			{
+				this.properties.Description = value;
+			}
+		}
+
+		public bool IsHidden
+		{
+			get
+			{
+				return properties.IsHidden;
+			}
+			set
+			{
+				this.properties.IsHidden = value;
+			}
+		}
+
+
+		private DrawingObjectSize size;
+		private EffectExtent effectExtent;
+		private Independentsoft.Office.Drawing.GraphicObject graphicObject;
+		/// <summary>
+		/// These two fields are always initialized, so the members that forward to them can use
+		/// them without null checks.
+		/// </summary>
+		private GraphicFrameProperties graphicFrameProperties = new GraphicFrameProperties();
+		private Properties properties = new Properties();
+		private Unit distanceBetweenTextAndBottomEdge;
+		private Unit distanceBetweenTextAndLeftEdge;
+		private Unit distanceBetweenTextAndRightEdge;
+		private Unit distanceBetweenTextAndTopEdge;
+		private string anchorId;
+		private string editId;
+		private string extensionListXml;
+		private string extendedChildrenXml;
+	}
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Xml;
+using Independentsoft.Office;
+
+namespace Independentsoft.Office.Word.Fields
+{
+    /// <summary>
+    /// Help text of a form field, read from and written to a helpText element.
+    /// </summary>
+    public class HelpText
+    {
+        string text;
+        InfoTextType type = InfoTextType.None;
+
+        public HelpText()
+        {
+        }
+
+        /// <summary>
+        /// The reader must be positioned on the helpText element; the attributes are read first,
+        /// then the reader moves to its end tag.
+        /// </summary>
+        internal HelpText(WordprocessingMLBaseReader reader)
+        {
+            Parse(reader);
+        }
+
+        private void Parse(WordprocessingMLBaseReader reader)
+        {
+            text = reader.XmlReader.GetAttribute("val", Namespace.Word);
+
+            string attributeValue = reader.XmlReader.GetAttribute("type", Namespace.Word);
+
+            // A missing or empty type attribute leaves the type at None, and ToString then writes
+            // no Type attribute.
+            if (attributeValue != null && attributeValue.Length > 0)
+            {
+                type = StringHelper.GetInfoTextType(attributeValue);
+            }
+
+            // Child content is skipped; the loop ends on the helpText end tag, or on the tag
+            // itself if it is empty.
+            while (true)
+            {
+                if (reader.XmlReader.LocalName == "helpText" && reader.XmlReader.NamespaceURI == Namespace.Word && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                {
+                    break;
+                }
+
+                reader.XmlReader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Creates a new cloned copy of the object.
+        /// </summary>
+        public HelpText Clone()
+        {
+            HelpText copy = new HelpText();
+
+            copy.type = type;
+            copy.text = text;
+
+            return copy;
+        }
+
+        public override string ToString()
+        {
+            string temp = "";
+
+            if (type != InfoTextType.None)
+            {
+                temp = temp + " Type=\"" + StringHelper.GetString(type) + "\"";
+            }
+
+            if (text != null)
+            {
+                temp = temp + " Text=\"" + Encoder.Encode(text) + "\"";
+            }
+
+            return "<helpText" + temp + "/>";
+        }
+
+        public InfoTextType Type
+        {
+            get { return type; }
+            set { type = value; }
+        }
+
+        public string Value
+        {
+            get { return text; }
+            set { text = value; }
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Xml;
+
+namespace Independentsoft.Office.Word.Fields
+{
+	public class StatusText
+	{
+		private string value;
+		private InfoTextType type = InfoTextType.None;
+
+		public StatusText ()
+		{
+		}
+
+		internal StatusText (XmlLoadHelper helper)
+		{
+			Parse (helper);
+		}
+
+		/// <summary>
+		/// Reads the val and type attributes, then advances the reader until it is on the closing
+		/// or empty FORMTEXT element, so the caller resumes after this block.
+		/// </summary>
+		private void Parse (XmlLoadHelper helper)
+		{
+			value = helper.Reader.GetAttribute ("val", SchemaTransitional.WordProcessingMLUri);
+
+			string id = helper.Reader.GetAttribute ("type", SchemaTransitional.WordProcessingMLUri);
+
+			// An absent or empty type attribute leaves the type as None.
+			if (id != null && id.Length > 0)
+				type = Types.ToInfoTextType (id);
+
+			// The loop stops only on a FORMTEXT element in the WordprocessingML namespace that is
+			// an end tag or self-closing; a start tag with children is read past.
+			while ( !(helper.Reader.LocalName == "FORMTEXT"  &&  helper.Reader.NamespaceURI == SchemaTransitional.WordProcessingMLUri  &&  (helper.Reader.NodeType == XmlNodeType.EndElement || helper.Reader.IsEmptyElement)))
+			{
+				helper.Reader.Read ();
+			}
+		}
+
+		public StatusText Clone ()
+		{
+			StatusText statusTextToReturn = new StatusText ();
+			statusTextToReturn.type = type;
+			statusTextToReturn.value = value;
+
+			return statusTextToReturn;
+		}
+		
+		public override string ToString ()
+		{
+			string returnValue = "";
+
+			// A None type and a null value are left out, so an empty instance writes just
+			// <w:statusText/>.
+			if (type != InfoTextType.None)
+				returnValue = returnValue + " type=\"" + Types.ToString (type) + "\"";
+
+			if (value != null)
+				returnValue = returnValue + " format=\"" + Util.EncodeToXmlString (value) + "\"";
+
+			return "<w:statusText" + returnValue + "/>";
+		}
+
+		public InfoTextType Type
+		{
+			get 
+			{ 
+				return type; 
+			}
+			set 
+			{ 
+				type = value; 
+			}
+		}
+
+		public string Value
+		{
+			get 
+			{ 
+				return value; 
+			}
+			set 
+			{ 
+				this.value = value; 
+			}
+		}
+	}
+}

@@ -1,0 +1,205 @@
+using System;
+using System.Xml;
+
+namespace Independentsoft.Office.Word.Fields
+{
+	public class TextBoxFormFieldProperties
+	{
+		private string defaultValue;
+		private string format;
+		private bool present=false;
+		/// <summary>
+		/// -1 means no maximum, and the attribute is then not written.
+		/// </summary>
+		private int maxLength=-1;
+		
+		private TextBoxFormFieldType type=TextBoxFormFieldType.None;
+
+		public TextBoxFormFieldProperties()
+		{
+		}
+		
+		internal TextBoxFormFieldProperties(XmlLoadHelper helper)
+		{
+			Parse(helper);
+		}
+		/// <summary>
+		/// Reads textInput, format, maxLength and type children until the closing or empty ffData
+		/// element, so the reader ends there.
+		/// </summary>
+		private void Parse(XmlLoadHelper helper)
+		{
+			// Being parsed from XML always marks the properties as present, even if no child
+			// elements are found.
+			present = true;
+
+			while (true)
+			{
+				if (helper.Reader.IsStartElement() && helper.Reader.LocalName == "textInput" && helper.Reader.NamespaceURI == SchemaTransitional.WordProcessingMLUri)
+				{
+					defaultValue = helper.Reader.GetAttribute("val", SchemaTransitional.WordProcessingMLUri);
+				}
+				else if (helper.Reader.IsStartElement() && helper.Reader.LocalName == "format" && helper.Reader.NamespaceURI == SchemaTransitional.WordProcessingMLUri)
+				{
+					format = helper.Reader.GetAttribute("val", SchemaTransitional.WordProcessingMLUri);
+				}
+				else if (helper.Reader.IsStartElement() && helper.Reader.LocalName == "maxLength" && helper.Reader.NamespaceURI == SchemaTransitional.WordProcessingMLUri)
+				{
+					string text = helper.Reader.GetAttribute("val", SchemaTransitional.WordProcessingMLUri);
+					if (text != null && text.Length > 0)
+					{
+						// Convert.ToInt32 throws on non-numeric text; an absent or empty attribute
+						// keeps -1.
+						maxLength = Convert.ToInt32(text);
+					}
+				}
+				else if (helper.Reader.IsStartElement() && helper.Reader.LocalName == "type" && helper.Reader.NamespaceURI == SchemaTransitional.WordProcessingMLUri)
+				{
+					string text2 = helper.Reader.GetAttribute("val", SchemaTransitional.WordProcessingMLUri);
+					if (text2 != null && text2.Length > 0)
+					{
+						type = Types.ToTextBoxFormFieldType(text2);
+					}
+				}
+
+				// The end check runs after the element checks, so a child on the current node is
+				// read before the loop can stop.
+				if (helper.Reader.LocalName == "ffData" && helper.Reader.NamespaceURI == SchemaTransitional.WordProcessingMLUri && (helper.Reader.NodeType == XmlNodeType.EndElement || helper.Reader.IsEmptyElement))
+				{
+					break;
+				}
+
+				helper.Reader.Read();
+			}
+		}
+		
+		public TextBoxFormFieldProperties Clone()
+		{
+			TextBoxFormFieldProperties textBoxFormFieldPropertiesToReturn = new TextBoxFormFieldProperties();
+			textBoxFormFieldPropertiesToReturn.defaultValue = defaultValue;
+			textBoxFormFieldPropertiesToReturn.format = format;
+			textBoxFormFieldPropertiesToReturn.maxLength = maxLength;
+			textBoxFormFieldPropertiesToReturn.present = present;
+			textBoxFormFieldPropertiesToReturn.type = type;
+
+			return textBoxFormFieldPropertiesToReturn;
+		}
+		
+		public override string ToString()
+		{
+			string returnValue = "";
+
+			if (type != TextBoxFormFieldType.None)
+			{
+				returnValue = returnValue + " type=\"" + Types.ToString(type) + "\"";
+			}
+
+			if (defaultValue != null)
+			{
+				returnValue = returnValue + " default=\"" + Util.EncodeToXmlString(defaultValue) + "\"";
+			}
+
+			if (maxLength > -1)
+			{
+				returnValue = returnValue + " maxLength=\"" + maxLength.ToString() + "\"";
+			}
+
+			if (format != null)
+			{
+				returnValue = returnValue + " format=\"" + Util.EncodeToXmlString(format) + "\"";
+			}
+
+			// With no attributes, present gives an open <w:ffData> tag and not present gives a
+			// self-closing <w:ffData/>.
+			if (returnValue.Length == 0)
+			{
+				if (present == true)
+				{
+					returnValue = returnValue + "";
+				}
+				else
+				{
+					returnValue = returnValue + "/";
+				}
+			}
+
+			return "<w:ffData" + returnValue + ">";
+		}
+
+		/// <summary>
+		/// Only the exact self-closing text counts, so added spaces or attributes do not match.
+		/// </summary>
+		internal static bool IsFieldClosing(string line)
+		{
+			if (line == "<w:ffData/>")
+			{
+				return true;
+			}
+			else
+			{
+				return false;
+			}
+		}
+
+		public bool Present
+		{
+			get
+			{
+				return present;
+			}
+			set
+			{
+				this.present = value;
+			}
+		}
+
+		public string Default
+		{
+			get
+			{
+				return defaultValue;
+			}
+			set
+			{
+				this.defaultValue = value;
+			}
+		}
+		
+		public string Format
+		{
+			get
+			{
+				return format;
+			}
+			set
+			{
+				this.format = value;
+			}
+		}
+
+		public int MaxLength
+		{
+			get
+			{
+				return maxLength;
+			}
+			set
+			{
+				this.maxLength = value;
+			}
+		}
+		
+		public TextBoxFormFieldType Type
+		{
+			get
+			{
+				return type;
+			}
+			set
+			{
+				this.type = value;
+			}
+		}
+		        
+	}
+}

@@ -1,0 +1,289 @@
+using System;
+using System.IO;
+using System.Xml;
+
+namespace Independentsoft.Office.Word.Fonts
+{
+    /// <summary>
+    /// Represents a bold font file that is embedded in a main document part.
+    /// </summary>
+    public class EmbeddedFontBold : EmbeddedFont
+    {
+        /// <summary>
+        /// Default constructor.
+        /// </summary>
+        public EmbeddedFontBold()
+        {
+        }
+
+       internal EmbeddedFontBold(Lib.XmlReader reader)
+        {
+            // Reads the attributes and the relationship-linked font data of the element under the
+            // reader, then leaves the reader at that element's end.
+            Parse(reader);
+        }
+
+        /// <summary>
+        /// Constructor of a new instance.
+        /// </summary>
+        /// <param name="filePath">Full path of the font file.</param>
+        public EmbeddedFontBold(String filePath)
+        {
+            Load(filePath);
+        }
+
+        /// <summary>
+        /// Constructor of a new instance.
+        /// </summary>
+        /// <param name="fileName">File name of the font file.</param>
+        /// <param name="stream">A stream containing the font data.</param>
+        public EmbeddedFontBold(String fileName, Stream stream)
+        {
+            Load(fileName, stream);
+        }
+
+        /// <summary>
+        /// Constructor of a new instance.
+        /// </summary>
+        /// <param name="fileName">File name of the font file.</param>
+        /// <param name="buffer">A byte array containing the font data.</param>
+        public EmbeddedFontBold(String fileName, byte[] buffer)
+        {
+            Load(fileName, buffer);
+        }
+
+        /// <summary>
+        /// Loads a font file.
+        /// </summary>
+        /// <param name="filePath">Full path of the font file.</param>
+        public void Load(String filePath)
+        {
+            FileInfo info = new FileInfo(filePath);
+            
+            // FileInfo.Name keeps only the file name without its directory, and that name is
+            // stored with the data. The file stream is disposed once its bytes are copied.
+            using (FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
+            {
+                Load(info.Name, fileStream);
+            }
+        }
+
+        /// <summary>
+        /// Loads a font file.
+        /// </summary>
+        /// <param name="fileName">File name of the font.</param>
+        /// <param name="stream">A stream object containing the font data.</param>
+        public void Load(String fileName, Stream stream)
+        {
+            this.fileName = fileName;
+            // The buffer is sized from stream.Length, so the stream must support Length. Bytes are
+            // read from the stream's current position.
+            buffer = new byte[stream.Length];
+            stream.Read(buffer, 0, buffer.Length);
+        }
+
+        /// <summary>
+        /// Loads a font file.
+        /// </summary>
+        /// <param name="fileName">File name of the font file.</param>
+        /// <param name="buffer">A byte array containing the font data.</param>
+        public void Load(String fileName, byte[] buffer)
+        {
+            this.fileName = fileName;
+            // Stores the caller's array reference without copying it, so later changes to that
+            // array show up in this font.
+            this.buffer = buffer;
+        }
+
+        /// <summary>
+        /// Saves the font file to file system (If the file already exist an exception is thrown).
+        /// </summary>
+        /// <param name="filePath">File path and name.</param>
+        public void Save(String filePath)
+        {
+            Save(filePath, false);
+        }
+
+        /// <summary>
+        /// Saves font file to file system.
+        /// </summary>
+        /// <param name="filePath">File path and name.</param>
+        /// <param name="overwrite">Value indicating whether the destination file should be overwritten.</param>
+        public void Save(String filePath, bool overwrite)
+        {
+            // With no data, nothing is written and no file is created, even when overwrite is
+            // true.
+            if (buffer != null && buffer.Length > 0)
+            {
+                // CreateNew throws if the file already exists. Create truncates an existing file
+                // instead.
+                FileMode mode = FileMode.CreateNew;
+
+                if (overwrite)
+                {
+                    mode = FileMode.Create;
+                }
+
+                using (FileStream fileStream = new FileStream(filePath, mode, FileAccess.Write))
+                {
+                    fileStream.Write(buffer, 0, buffer.Length);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Saves the font file data to a stream.
+        /// </summary>
+        /// <param name="stream">A destination stream.</param>
+        public void Save(Stream stream)
+        {
+            if (buffer != null && buffer.Length > 0)
+            {
+                stream.Write(buffer, 0, buffer.Length);
+            }
+        }
+
+        /// <summary>
+        /// Gets a stream object that contains the font data.
+        /// </summary>
+        /// <returns>A stream object that contains the font data.</returns>
+        public Stream GetStream()
+        {
+            if (buffer != null)
+            {
+                // The stream wraps the same array, so writes through it change this font's data.
+                // An empty buffer gives an empty stream.
+                return new MemoryStream(buffer);
+            }
+
+            // Null rather than an empty stream tells the caller that no data was loaded.
+            return null;
+        }
+
+        void Parse(Lib.XmlReader reader)
+        {
+            string elementName = "boldId";
+            XmlReader xmlReader = reader.reader;
+
+            name = xmlReader.GetAttribute("name", Lib.Util.WordNamespace);
+            id = xmlReader.GetAttribute("id", Lib.StringTable.Get(24139));
+
+            // When the attribute is missing, subsetted keeps its current value. An explicit false
+            // maps to Off, not False, so ToString writes it back instead of dropping it.
+            string subsettedValue = xmlReader.GetAttribute(Lib.StringTable.Get(95640), Lib.Util.WordNamespace);
+
+            if (subsettedValue != null)
+            {
+                if (Lib.Converter.ToBoolean(subsettedValue))
+                {
+                    subsetted = ExtendedBoolean.True;
+                }
+                else
+                {
+                    subsetted = ExtendedBoolean.Off;
+                }
+            }
+
+            if (id != null && reader.relationships != null)
+            {
+                Lib.Relationship relationship = reader.relationships.items[id];
+
+                if (relationship != null)
+                {
+                    string target = relationship.target;
+                    // Trims dots first, then slashes, from both ends. For example
+                    // "../fonts/font1.odttf" becomes "/fonts/font1.odttf" and then
+                    // "fonts/font1.odttf", which is a key relative to the package root.
+                    target = target.Trim(new char[] { '.' });
+                    target = target.Trim(new char[] { '/' });
+
+                    Lib.Package package = Lib.Package.GetInstance();
+                    buffer = package.content.parts[package.content.rootPath + Lib.StringTable.Get(27454) + target];
+
+                    // Uses the untrimmed target. If the separator is absent, index is -1 and the
+                    // whole target becomes the file name.
+                    int index = relationship.target.LastIndexOf(Lib.StringTable.Get(27454));
+                    fileName = relationship.target.Substring(index + 1);
+                }
+            }
+
+            // Skips any child content until this element's end tag, or until the element is
+            // self-closing, so the caller resumes after it.
+            while (!(xmlReader.LocalName == elementName && xmlReader.NamespaceURI == Lib.Util.WordNamespace && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement)))
+            {
+                xmlReader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Gets a copy of this instance.
+        /// </summary>
+        /// <returns>A copy of this instance.</returns>
+        public EmbeddedFontBold Clone()
+        {
+            EmbeddedFontBold embeddedFontBold = new EmbeddedFontBold();
+            embeddedFontBold.name = name;
+            embeddedFontBold.id = id;
+            embeddedFontBold.subsetted = subsetted;
+
+            if (buffer != null)
+            {
+                // Copies the bytes so the clone and the original never share one array.
+                embeddedFontBold.buffer = new byte[buffer.Length];
+                Array.Copy(buffer, 0, embeddedFontBold.buffer, 0, buffer.Length);
+            }
+
+            embeddedFontBold.fileName = fileName;
+            
+            return embeddedFontBold;
+        }
+
+        /// <summary>
+        /// Returns a String that represents the current object.
+        /// </summary>
+        /// <returns>A String that represents the current object.</returns>
+        public override String ToString()
+        {
+            // Each call registers the data with the shared relationship writer and replaces id
+            // with the one the writer returns. Without data, any id read earlier is written as is.
+            if (buffer != null && buffer.Length > 0)
+            {
+                String target = Lib.StringTable.Get(95638) + fileName;
+                Lib.RelationshipWriter writer = Lib.RelationshipWriter.GetInstance();
+                Lib.Relationship relationship = new Lib.Relationship(Lib.StringTable.Get(95599), target);
+                // The proposed id comes from the array's hash code. The writer's return value is
+                // what ends up in the markup.
+                relationship.id = "rId" + buffer.GetHashCode();
+                id = writer.Add(relationship, buffer);
+            }
+
+            String temp = "";
+
+            if (name != null)
+            {
+                temp += "name=\"" + Lib.Util.EncodeToXmlAttribute(name) + "\" ";
+            }
+
+            if (id != null)
+            {
+                temp += "id=\"" + Lib.Util.EncodeToXmlAttribute(id) + "\" ";
+            }
+
+            // False writes nothing. True and any other value, such as Off from parsing, each emit
+            // their own fragment.
+            if (subsetted != ExtendedBoolean.False)
+            {
+                if (subsetted == ExtendedBoolean.True)
+                {
+                    temp += Lib.StringTable.Get(95537);
+                }
+                else
+                {
+                    temp += Lib.StringTable.Get(95495);
+                }
+            }
+
+            return "<font boldId=\"" + temp + "\"/>";
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using System;
+namespace Independentsoft.Office.Word.HeaderFooter
+{
+	public class FooterReference
+	{
+		private string relationshipID;
+
+		private HeaderFooterType type = HeaderFooterType.Default;
+
+		public FooterReference()
+		{
+		}
+
+		public FooterReference(string relationshipID, HeaderFooterType type)
+		{
+			this.relationshipID = relationshipID;
+			this.type = type;
+		}
+
+		/// <summary>
+		/// The copy shares the same id string.
+		/// </summary>
+		public FooterReference Clone()
+		{
+			return new FooterReference
+			{
+				relationshipID = relationshipID,
+				type = type
+			};
+		}
+
+		public override string ToString()
+		{
+			string text = "<w:footerReference";
+			text = text + " w:type=\"" + EnumUtils.ConvertEnumToString(type) + "\"";
+			// w:type is always written, even when type was never set, in which case it carries
+			// Default.
+			if (relationshipID != null)
+			{
+				text = text + " r:id=\"" + Utils.GetXmlEncodedString(relationshipID) + "\"";
+			}
+			text += "/>";
+			return text;
+		}
+
+		public string RelationshipID
+		{
+			get
+			{
+				return relationshipID;
+			}
+			set
+			{
+				relationshipID = value;
+			}
+		}
+
+		public HeaderFooterType Type
+		{
+			get
+			{
+				return type;
+			}
+			set
+			{
+				type = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,123 @@
+using Independentsoft.Office.Word.Tables;
+using System;
+
+namespace Independentsoft.Office.Word.Math
+{
+    /// <summary>
+    /// Contains the properties for a fraction.
+    /// </summary>
+    public class FractionProperties
+    {
+        /// <summary>
+        /// None means no type element, so nothing is written; the documented Bar default applies
+        /// only when the element is absent.
+        /// </summary>
+        private FractionType fractionType = FractionType.None;
+        private ControlProperties controlProperties = new ControlProperties();
+
+        public FractionProperties()
+        {
+        }
+
+        internal FractionProperties(IXmlReader reader)
+        {
+            Parse(reader);
+        }
+
+        private void Parse(IXmlReader reader)
+        {
+            // Stops at the closing fPr tag, or at once for a self-closing fPr.
+            while (!((reader.LocalName == "fPr" && reader.NamespaceURI == Namespace.Math) && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement)))
+            {
+                if (reader.LocalName == "type" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                {
+                    string typeString = reader.GetAttribute("val", Namespace.Math);
+
+                    // A missing or empty val keeps the current type instead of passing an empty
+                    // string to the parser.
+                    if (typeString != null && typeString.Length > 0)
+                    {
+                        fractionType = Enums.ParseFraction(typeString);
+                    }
+                }
+                else if (reader.LocalName == "ctrlPr" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                {
+                    controlProperties = new ControlProperties(reader);
+                }
+
+                reader.Read();
+            }
+        }
+
+        /// <summary>
+        /// The type is copied by value; controlProperties is cloned so the copy does not share it.
+        /// </summary>
+        public FractionProperties Clone()
+        {
+            FractionProperties clone = new FractionProperties();
+
+            clone.controlProperties = controlProperties.Clone();
+            clone.fractionType = fractionType;
+
+            return clone;
+        }
+
+        public override string ToString()
+        {
+            string outerXml = "<m:fPr>";
+
+            if (fractionType != FractionType.None)
+            {
+                outerXml += "<m:type m:val=\"" + Enums.ToString(fractionType) + "\"/>";
+            }
+
+            string controlPropertiesXml = controlProperties.ToString();
+
+            if (!ControlProperties.IsBlank(controlPropertiesXml))
+            {
+                outerXml += controlPropertiesXml;
+            }
+
+            outerXml += "</m:fPr>";
+
+            return outerXml;
+        }
+
+        /// <summary>
+        /// Exact string match on the empty form from ToString; the two must stay in step.
+        /// </summary>
+        internal static bool IsBlank(string outerXml)
+        {
+            if (outerXml == "<m:fPr></m:fPr>")
+            {
+                return true;
+            }
+
+            return false;
+        }
+        /// <summary>
+        /// Gets or sets the type of the fraction. If no element exists, the default value is <c>FractionType.Bar</c>.
+        /// </summary>
+        public FractionType Type
+        {
+            get
+            {
+                return fractionType;
+            }
+            set
+            {
+                fractionType = value;
+            }
+        }
+        /// <summary>
+        /// Gets the control paragraph properties for the mark that ends the fraction.
+        /// </summary>
+        public ControlProperties ControlProperties
+        {
+            get
+            {
+                return controlProperties;
+            }
+        }
+    }
+}

@@ -1,0 +1,89 @@
+using System;
+using System.Xml;
+
+namespace Independentsoft.Office.Word.Math
+{
+	/// <summary>
+	/// Tracked insertion mark on a math control character, written as a self-closing m:ins element.
+	/// </summary>
+	public class InsertedMathControlCharacter : RunPropertiesChange
+	{
+		public InsertedMathControlCharacter()
+		{
+		}
+
+		internal InsertedMathControlCharacter(InnerReader reader)
+		{
+			ParseElement(reader);
+		}
+
+		private void ParseElement(InnerReader reader)
+		{
+			// Attributes are read before the loop because the reader is still on the ins start
+			// element here.
+			string id = reader.wat.GetAttribute("id", MathSchema.math);
+			string author = reader.wat.GetAttribute("author", MathSchema.math);
+			string date = reader.wat.GetAttribute("date", MathSchema.math);
+
+			if (date != null && date.Length > 0)
+			{
+				Date = DateTime.Parse(date, System.Globalization.CultureInfo.InvariantCulture);
+			}
+
+			if (id != null && id.Length > 0)
+			{
+				// Int32.Parse uses the current culture and throws on non-numeric text.
+				ID = Int32.Parse(id);
+			}
+
+			Author = author;
+
+			// Any child content of ins is skipped; the loop only advances to the matching end, or
+			// stops at once for an empty element.
+			while (true)
+			{
+				if (reader.wat.LocalName == "ins" && reader.wat.NamespaceURI == MathSchema.math && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement == true))
+				{
+					break;
+				}
+
+				reader.wat.Read();
+			}
+		}
+
+		public InsertedMathControlCharacter Clone()
+		{
+			return new InsertedMathControlCharacter()
+			{
+				Author = this.Author,
+				Date = this.Date,
+				ID = this.ID
+			};
+		}
+
+		public override string ToString()
+		{
+			string tmp = "";
+
+			if (Author != null)
+			{
+				tmp += " m:author=\"" + System.Security.SecurityElement.Escape(Author) + "\"";
+			}
+
+			// A negative ID is treated as unset and left out.
+			if (ID > -1)
+			{
+				tmp += " m:id=\"" + ID + "\"";
+			}
+
+			// DateTime.MinValue means no date; "s" gives the sortable form, e.g.
+			// 2020-01-02T03:04:05, with no time zone.
+			if (Date.CompareTo(System.DateTime.MinValue) != 0)
+			{
+				tmp += " m:date=\"" + Date.ToString("s", System.Globalization.CultureInfo.InvariantCulture) + "\"";
+			}
+
+			return "<m:ins" + tmp + "/>";
+		}
+	}
+}

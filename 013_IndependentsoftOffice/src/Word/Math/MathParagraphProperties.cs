@@ -1,0 +1,102 @@
+using System.Xml;
+
+namespace Independentsoft.Office.Word.Math
+{
+    /// <summary>
+    /// Paragraph-level math settings, read from and written as m:oMathParaPr. Only justification is
+    /// held.
+    /// </summary>
+    public class MathParagraphProperties
+    {
+        /// <summary>
+        /// Justification.None means unset. In that case ToString writes no jc element.
+        /// </summary>
+        private Justification justification = Justification.None;
+
+        public MathParagraphProperties()
+        {
+        }
+
+        internal MathParagraphProperties(TokenStream tokenStream)
+        {
+            Parse(tokenStream);
+        }
+
+        /// <summary>
+        /// Expects the reader on the oMathParaPr start tag. A self-closing one ends the loop
+        /// straight away.
+        /// </summary>
+        private void Parse(TokenStream tokenStream)
+        {
+            while (true)
+            {
+                if (tokenStream.Reader.LocalName == "jc" && tokenStream.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.Reader.IsStartElement())
+                {
+                    // The val attribute is read in the math namespace, not as a plain attribute.
+                    string valueString = tokenStream.Reader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
+
+                    // A missing or empty val leaves the current value unchanged, so the result
+                    // stays None unless something was parsed.
+                    if (valueString != null && valueString.Length > 0)
+                    {
+                        justification = StringEnum.GetJustification(valueString);
+                    }
+                }
+
+                if (tokenStream.Reader.LocalName == "oMathParaPr" && tokenStream.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.Reader.NodeType == XmlNodeType.EndElement)
+                {
+                    break;
+                }
+                else if (tokenStream.Reader.IsEmptyElement)
+                {
+                    break;
+                }
+
+                tokenStream.Reader.Read();
+            }
+        }
+
+        public MathParagraphProperties Clone()
+        {
+            MathParagraphProperties properties = new MathParagraphProperties();
+            properties.justification = justification;
+            return properties;
+        }
+
+        public override string ToString()
+        {
+            string outputXML = "<m:oMathParaPr>";
+
+            // Uses the property getter, which returns the same field. An unset value adds nothing
+            // between the tags.
+            if (Justification != Justification.None)
+            {
+                outputXML += "<m:jc m:val=\"" + StringEnum.GetString(justification) + "\"/>";
+            }
+
+            outputXML += "</m:oMathParaPr>";
+
+            return outputXML;
+        }
+
+        /// <summary>
+        /// Exact text match against the self-closing form only. Any other text, an empty open/close
+        /// pair included, is not treated as default.
+        /// </summary>
+        internal static bool IsDefault(string s)
+        {
+            if (s == "<m:oMathParaPr />")
+            {
+                return true;
+            }
+
+            return false;
+        }
+
+        public Justification Justification
+        {
+            get { return justification; }
+            set { justification = value; }
+        }
+    }
+}

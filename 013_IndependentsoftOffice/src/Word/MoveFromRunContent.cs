@@ -1,0 +1,839 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+using System.Xml;
+using Independentsoft.Office.Word.CustomMarkup;
+using Independentsoft.Office.Word.Math;
+
+namespace Independentsoft.Office.Word
+{
+    /// <summary>
+    /// Tracked-change wrapper for content moved away from its original place; it holds the author,
+    /// the revision id, the date and an ordered list of nested content.
+    /// </summary>
+    public class MoveFromRunContent : RunTrackChange
+    {
+        /// <summary>
+        /// Creates a new MoveFromRunContent instance
+        /// </summary>
+        public MoveFromRunContent() : base()
+        {
+        }
+
+        internal MoveFromRunContent(XmlReader reader)
+        {
+            Parse(reader);
+        }
+
+        /// <summary>
+        /// Adds any content element to content element list
+        /// <para>Can be either <see cref="Run" />, <see cref="Independentsoft.Office.Word.CustomMarkup.SmartTag" />, <see cref="CustomXmlRun" />, 
+        /// <see cref="StructuredDocumentTagRun" />, <see cref="ProofingError" />, <see cref="BookmarkEnd" />, 
+        /// <see cref="RangePermissionEnd" />, <see cref="RangePermissionStart" />, <see cref="DeletedRunContent" />, <see cref="InsertedRunContent" />, 
+        /// <see cref="BookmarkStart" />, <see cref="MoveFromRangeEnd" />, <see cref="MoveFromRangeStart" />, <see cref="MoveToRangeEnd" />,
+        /// <see cref="MoveToRangeStart" />, <see cref="Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd" />, <see cref="Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart" />,
+        /// <see cref="Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd" />, <see cref="Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart" />, 
+        /// <see cref="Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd" />, <see cref="Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart" />, 
+        /// <see cref="Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd" />, <see cref="Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart" />,
+        /// <see cref="CommentRangeStart" />, <see cref="CommentRangeEnd" />,
+        /// <see cref="Independentsoft.Office.Word.Math.Accent" />, <see cref="Independentsoft.Office.Word.Math.Bar" />, <see cref="Independentsoft.Office.Word.Math.BorderBox" />, <see cref="Independentsoft.Office.Word.Math.Box" />, 
+        /// <see cref="Independentsoft.Office.Word.Math.Delimiter" />, <see cref="Independentsoft.Office.Word.Math.Fraction" />, <see cref="Independentsoft.Office.Word.Math.Function" />, <see cref="Independentsoft.Office.Word.Math.GroupCharacter" />, 
+        /// <see cref="Independentsoft.Office.Word.Math.LowerLimit" />, <see cref="Independentsoft.Office.Word.Math.UpperLimit" />, <see cref="Independentsoft.Office.Word.Math.Matrix" />, <see cref="Independentsoft.Office.Word.Math.Nary" />, <see cref="Independentsoft.Office.Word.Math.Phantom" />, 
+        /// <see cref="Independentsoft.Office.Word.Math.MathRun" />, <see cref="Independentsoft.Office.Word.Math.Radical" />, <see cref="Independentsoft.Office.Word.Math.PreSubSuperscript" />, <see cref="Independentsoft.Office.Word.Math.Subscript" />, <see cref="Independentsoft.Office.Word.Math.SubSuperscript" />, 
+        /// <see cref="Independentsoft.Office.Word.Math.Superscript" />, <see cref="Independentsoft.Office.Word.Math.EquationArray" />, <see cref="Independentsoft.Office.Word.Math.MathParagraph" /> or <see cref="Independentsoft.Office.Word.Math.OfficeMath" /></para>
+        /// </summary>
+        /// <param name="contentElement">A contentElement to add</param>
+        public void Add(IRunTrackChangeContent contentElement)
+        {
+            // The element is appended at the end, so the order of calls is the order in which
+            // ToString writes the children. Duplicates are kept.
+            Content.Add(contentElement);
+        }
+
+        /// <summary>
+        /// Reads the attributes and then the children of a moveFrom element. It expects the reader
+        /// to be on the moveFrom start tag and leaves it on the matching end tag, or on the start
+        /// tag itself when the element is empty.
+        /// </summary>
+        private void Parse(XmlReader reader)
+        {
+            // Compared against LocalName below to find the closing tag of this element.
+            string elementName = "moveFrom";
+            string ns = Util.WordNamespace;
+
+            // Null when the attribute is absent; ToString then leaves the author out.
+            author = reader.GetAttribute("author", ns);
+
+            string idValue = reader.GetAttribute("id", ns);
+
+            // A missing or empty id leaves the field unchanged. A non-numeric or out-of-range
+            // value makes long.Parse throw and stops the whole parse.
+            if (idValue != null && idValue.Length > 0)
+            {
+                id = long.Parse(idValue);
+            }
+
+            string dateValue = reader.GetAttribute("date", ns);
+
+            if (dateValue != null && dateValue.Length > 0)
+            {
+                // Parsed with the invariant culture, so the result does not depend on the
+                // machine's locale. A malformed value throws, and a missing or empty one leaves
+                // the date unchanged.
+                date = DateTime.Parse(dateValue, CultureInfo.InvariantCulture);
+            }
+
+            // A do/while loop is used so the first pass runs on the moveFrom start tag itself.
+            // That tag matches none of the child names below, so it falls through to the end test,
+            // which stops at once for an empty element.
+            do
+            {
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        // "r" is matched twice, once here in the word namespace for a text run and
+                        // once further down in the math namespace for a MathRun. The namespace
+                        // check is what keeps the two apart.
+                        if (reader.LocalName == "r" && reader.NamespaceURI == ns)
+                        {
+                            Run run = new Run(reader);
+                            Content.Add(run);
+                            // Each continue jumps to reader.Read() in the loop condition. The
+                            // child constructor has already consumed its own subtree, so Read
+                            // moves past that child to the next sibling.
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "smartTag" && reader.NamespaceURI == ns)
+                        {
+                            Word.CustomMarkup.SmartTag smartTag = new Word.CustomMarkup.SmartTag(reader);
+                            Content.Add(smartTag);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "customXml" && reader.NamespaceURI == ns)
+                        {
+                            CustomXmlRun customXml = new CustomXmlRun(reader);
+                            Content.Add(customXml);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "sdt" && reader.NamespaceURI == ns)
+                        {
+                            StructuredDocumentTagRun structuredDocumentTag = new StructuredDocumentTagRun(reader);
+                            Content.Add(structuredDocumentTag);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "proofErr" && reader.NamespaceURI == ns)
+                        {
+                            ProofingError proofingError = new ProofingError(reader);
+                            Content.Add(proofingError);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "permEnd" && reader.NamespaceURI == ns)
+                        {
+                            RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(reader);
+                            Content.Add(rangePermissionEnd);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "permStart" && reader.NamespaceURI == ns)
+                        {
+                            RangePermissionStart rangePermissionStart = new RangePermissionStart(reader);
+                            Content.Add(rangePermissionStart);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "del" && reader.NamespaceURI == ns)
+                        {
+                            DeletedRunContent del = new DeletedRunContent(reader);
+                            Content.Add(del);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "ins" && reader.NamespaceURI == ns)
+                        {
+                            InsertedRunContent ins = new InsertedRunContent(reader);
+                            Content.Add(ins);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "moveTo" && reader.NamespaceURI == ns)
+                        {
+                            MoveToRunContent moveTo = new MoveToRunContent(reader);
+                            Content.Add(moveTo);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        // Math elements are matched against Namespace.Math, not the word namespace
+                        // held in ns.
+                        if (reader.LocalName == "oMath" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.OfficeMath officeMath = new Word.Math.OfficeMath(reader);
+                            Content.Add(officeMath);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "oMathPara" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.MathParagraph mathParagraph = new Word.Math.MathParagraph(reader);
+                            Content.Add(mathParagraph);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "bookmarkEnd" && reader.NamespaceURI == ns)
+                        {
+                            BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
+                            Content.Add(bookmarkEnd);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "bookmarkStart" && reader.NamespaceURI == ns)
+                        {
+                            BookmarkStart bookmarkStart = new BookmarkStart(reader);
+                            Content.Add(bookmarkStart);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "moveFromRangeEnd" && reader.NamespaceURI == ns)
+                        {
+                            MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(reader);
+                            Content.Add(moveFromRangeEnd);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "moveFromRangeStart" && reader.NamespaceURI == ns)
+                        {
+                            MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);
+                            Content.Add(moveFromRangeStart);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "moveToRangeEnd" && reader.NamespaceURI == ns)
+                        {
+                            MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);
+                            Content.Add(moveToRangeEnd);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "moveToRangeStart" && reader.NamespaceURI == ns)
+                        {
+                            MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
+                            Content.Add(moveToRangeStart);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "customXmlDelRangeEnd" && reader.NamespaceURI == ns)
+                        {
+                            CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(reader);
+                            Content.Add(customXmlDeletionEnd);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "customXmlDelRangeStart" && reader.NamespaceURI == ns)
+                        {
+                            CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(reader);
+                            Content.Add(customXmlDeletionStart);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "customXmlInsRangeEnd" && reader.NamespaceURI == ns)
+                        {
+                            CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(reader);
+                            Content.Add(customXmlInsertionEnd);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "customXmlInsRangeStart" && reader.NamespaceURI == ns)
+                        {
+                            CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(reader);
+                            Content.Add(customXmlInsertionStart);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "customXmlMoveFromRangeEnd" && reader.NamespaceURI == ns)
+                        {
+                            CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(reader);
+                            Content.Add(customXmlMoveFromEnd);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "customXmlMoveFromRangeStart" && reader.NamespaceURI == ns)
+                        {
+                            CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(reader);
+                            Content.Add(customXmlMoveFromStart);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "customXmlMoveToRangeEnd" && reader.NamespaceURI == ns)
+                        {
+                            CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(reader);
+                            Content.Add(customXmlMoveToEnd);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "customXmlMoveToRangeStart" && reader.NamespaceURI == ns)
+                        {
+                            CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(reader);
+                            Content.Add(customXmlMoveToStart);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "commentRangeStart" && reader.NamespaceURI == ns)
+                        {
+                            CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
+                            Content.Add(commentRangeStart);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "commentRangeEnd" && reader.NamespaceURI == ns)
+                        {
+                            CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
+                            Content.Add(commentRangeEnd);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "acc" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.Accent accent = new Word.Math.Accent(reader);
+                            Content.Add(accent);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "bar" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.Bar bar = new Word.Math.Bar(reader);
+                            Content.Add(bar);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "borderBox" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.BorderBox borderBox = new Word.Math.BorderBox(reader);
+                            Content.Add(borderBox);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "box" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.Box box = new Word.Math.Box(reader);
+                            Content.Add(box);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "d" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.Delimiter delimiter = new Word.Math.Delimiter(reader);
+                            Content.Add(delimiter);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "eqArr" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.EquationArray equationalArray = new Word.Math.EquationArray(reader);
+                            Content.Add(equationalArray);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "f" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.Fraction fraction = new Word.Math.Fraction(reader);
+                            Content.Add(fraction);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "func" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.Function function = new Word.Math.Function(reader);
+                            Content.Add(function);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "groupChr" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.GroupCharacter groupCharacter = new Word.Math.GroupCharacter(reader);
+                            Content.Add(groupCharacter);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "limLow" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.LowerLimit lowerLimit = new Word.Math.LowerLimit(reader);
+                            Content.Add(lowerLimit);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "limUpp" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.UpperLimit upperLimit = new Word.Math.UpperLimit(reader);
+                            Content.Add(upperLimit);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "m" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.Matrix matrix = new Word.Math.Matrix(reader);
+                            Content.Add(matrix);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "nary" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.Nary nary = new Word.Math.Nary(reader);
+                            Content.Add(nary);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "phant" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.Phantom phant = new Word.Math.Phantom(reader);
+                            Content.Add(phant);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        // Same local name as the word run above; only the math namespace sends it
+                        // here.
+                        if (reader.LocalName == "r" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.MathRun run = new Word.Math.MathRun(reader);
+                            Content.Add(run);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "rad" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.Radical radical = new Word.Math.Radical(reader);
+                            Content.Add(radical);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "sPre" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.PreSubSuperscript preSubSuperscript = new Word.Math.PreSubSuperscript(reader);
+                            Content.Add(preSubSuperscript);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "sSub" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.Subscript subscript = new Word.Math.Subscript(reader);
+                            Content.Add(subscript);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "sSubSup" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.SubSuperscript subSuperscript = new Word.Math.SubSuperscript(reader);
+                            Content.Add(subSuperscript);
+                            continue;
+                        }
+                    }
+                }
+
+                if (reader.LocalName != null && reader.NamespaceURI != null)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        if (reader.LocalName == "sSup" && reader.NamespaceURI == Namespace.Math)
+                        {
+                            Word.Math.Superscript superscript = new Word.Math.Superscript(reader);
+                            Content.Add(superscript);
+                        }
+                    }
+                }
+
+                // Stops only on the closing moveFrom tag in the word namespace, or on an empty
+                // moveFrom tag. Nested elements with other names, or a moveFrom in another
+                // namespace, never end the loop. If the reader runs out first, the loop ends when
+                // Read returns false.
+                if (reader.LocalName == elementName && reader.NamespaceURI == ns && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                {
+                    break;
+                }
+            } while (reader.Read());
+        }
+
+        /// <summary>
+        /// Returns all content elements
+        /// </summary>
+        /// <returns>All content elements</returns>
+        public override IList<IContentElement> GetContentElements()
+        {
+            // Produces a flat list in depth-first order: each direct child comes first, followed
+            // by all of its own descendants. For children A (with a nested X) and B, the result is
+            // A, X, B.
+            IList<IContentElement> contentElements = new List<IContentElement>();
+
+            foreach (IRunTrackChangeContent contentElement in Content)
+            {
+                contentElements.Add(contentElement);
+
+                // Relies on each child's GetContentElements to return its whole subtree, so
+                // nesting at any depth ends up in this one list.
+                foreach (IContentElement element in contentElement.GetContentElements())
+                {
+                    contentElements.Add(element);
+                }
+            }
+
+            return contentElements;
+        }
+
+        /// <summary>
+        /// Returns a copy of MoveFromRunContent instance
+        /// </summary>
+        /// <returns>A copy of MoveFromRunContent instance</returns>
+        public MoveFromRunContent Clone()
+        {
+            // The new instance starts from the public constructor, and each field is then copied
+            // over from this one.
+            MoveFromRunContent clone = new MoveFromRunContent();
+            clone.author = author;
+
+            foreach (IRunTrackChangeContent item in Content)
+            {
+                // Each child is cloned through its own Clone method, so changes to the copy's
+                // children do not reach the original list.
+                clone.Content.Add(item.Clone());
+            }
+
+            clone.date = date;
+
+            clone.id = id;
+
+            return clone;
+        }
+
+        /// <summary>
+        /// Lets code that holds a RunTrackChange copy it without knowing the concrete type.
+        /// </summary>
+        internal override RunTrackChange CloneRunTrackChange()
+        {
+            return Clone();
+        }
+
+        /// <summary>
+        /// Returns the string representation of the current instance
+        /// </summary>
+        /// <returns>The string representation of the current instance</returns>
+        public override string ToString()
+        {
+            StringBuilder stringBuilder = new StringBuilder();
+            // The namespace is declared on this element, so the string stands on its own as a
+            // fragment. Children written below can use the w prefix without any outer declaration.
+            stringBuilder.Append("<w:moveFrom xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"");
+
+            if (author != null)
+            {
+                // The author is escaped because it is free text inside a double-quoted attribute.
+                stringBuilder.Append(" w:author=\"" + Util.ConvertToXmlEscape(author) + "\"");
+            }
+
+            // Only non-negative ids are written; a negative id leaves the attribute out.
+            if (id > -1)
+            {
+                stringBuilder.Append(" w:id=\"" + id.ToString() + "\"");
+            }
+
+            // DateTime.MinValue counts as no date, so the attribute is left out for it.
+            if (date != DateTime.MinValue)
+            {
+                // The "s" pattern writes a sortable date and time with a T separator and no time
+                // zone or fraction of a second. Because it uses the invariant culture, Parse can
+                // read it back on any machine.
+                stringBuilder.Append(" w:date=\"" + date.ToString("s", CultureInfo.InvariantCulture) + "\"");
+            }
+
+            stringBuilder.Append(">");
+
+            // Children are written in list order, which is the order they were parsed or added in.
+            for (int i = 0; i < this.Content.Count; i++)
+            {
+                stringBuilder.Append(Content[i].ToString());
+            }
+
+            stringBuilder.Append("</w:moveFrom>");
+            return stringBuilder.ToString();
+        }
+    }
+}

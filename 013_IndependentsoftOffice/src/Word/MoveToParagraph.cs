@@ -1,0 +1,103 @@
+using System;
+using System.Xml;
+using System.Globalization;
+
+namespace Independentsoft.Office.Word
+{
+    /// <summary>
+    /// Represents paragraph mark run properties move to tracking and metadata. The properties operation that has taken place will be a "move to" operation (TrackChangeType.MoveTo).
+    /// </summary>
+	public class MoveToParagraph : TrackChange, IParagraphMarkRunPropertiesTrackChange
+	{
+        /// <summary>
+        /// Default constructor.
+        /// </summary>
+		public MoveToParagraph() 
+		{
+		}
+
+        /// <summary>
+        /// Builds the object from the reader positioned on a moveTo start tag; on return the reader
+        /// sits on that element's end tag or on the empty element itself.
+        /// </summary>
+        internal MoveToParagraph(XmlReaderWrapper reader)
+        {
+            Parse(reader);
+        }
+
+        private void Parse(XmlReaderWrapper reader)
+        {
+            string mainTagLocalName = "moveTo";
+
+            Author = reader.Reader.GetAttribute("author", OoxmlHelper.WordprocessingMLNamespace);
+
+            string attributeValue = reader.Reader.GetAttribute("date", OoxmlHelper.WordprocessingMLNamespace);
+
+            string idValue = reader.Reader.GetAttribute("id", OoxmlHelper.WordprocessingMLNamespace);
+
+            // A missing or empty date leaves Date at its default, which ToString treats as no date
+            // and omits.
+            if (attributeValue != null && attributeValue.Length > 0)
+            {
+                Date = DateTime.Parse(attributeValue, CultureInfo.InvariantCulture);
+            }
+
+            if (idValue != null && idValue.Length > 0)
+            {
+                ID = OoxmlHelper.ParseNonNegativeInt(idValue);
+            }
+
+            // Skips any child content until the matching moveTo end tag in the WordprocessingML
+            // namespace, or stops at once if the element is self-closing.
+            while (!(reader.Reader.LocalName == mainTagLocalName && reader.Reader.NamespaceURI == OoxmlHelper.WordprocessingMLNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)))
+            {
+                reader.Reader.Read();
+            }
+        }
+
+		/// <summary>
+		/// Return a copy of this object.
+		/// </summary>
+        public MoveToParagraph Clone()
+        {
+            MoveToParagraph moveToParagraph = new MoveToParagraph();
+
+            moveToParagraph.Author = Author;
+            moveToParagraph.Date = Date;
+            moveToParagraph.ID = ID;
+
+            return moveToParagraph;
+        }
+
+        /// <summary>
+        /// Returns the XML representation of this ParagraphMarkRunPropertiesTrackChange object.
+        /// </summary>
+        /// <returns>The XML representation of this ParagraphMarkRunPropertiesTrackChange object.</returns>
+        public override string ToString()
+        {
+            string xml = "";
+
+            if (Author != null)
+            {
+                xml = xml + " w:author=\"" + OoxmlHelper.ConvertXmlNodeCharacters(Author) + "\"";
+            }
+
+            if (ID > -1)
+            {
+                xml = xml + " w:id=\"" + ID.ToString() + "\"";
+            }
+
+            // DateTime.MinValue marks an unset date, so only a later date is written.
+            if (Date.CompareTo(DateTime.MinValue) > 0)
+            {
+                // The value is written with a literal Z suffix whether or not Date is UTC; for
+                // example 2020-01-02 03:04:05 becomes "2020-01-02T03:04:05Z".
+                xml = xml + " w:date=\"" + Date.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture) + "\"";
+            }
+
+            // The tag is left open with no closing tag, so the caller has to write the matching
+            // end tag.
+            return "<w:moveTo" + xml + ">\n";
+        }
+	}
+}

@@ -1,0 +1,278 @@
+namespace Independentsoft.Office.Word.Numbering
+{
+    using Independentsoft.Office;
+    using Independentsoft.Office.Word;
+    using System;
+    using System.Collections.Generic;
+    using System.Xml;
+    
+    /// <summary>
+    /// Abstract list definition: the levels plus style links, referenced by number from list
+    /// instances through ID.
+    /// </summary>
+    [Serializable]
+    public class AbstractNumbering
+    {
+        private int id = -1;
+        private IList<NumberingLevel> levelList = new List<NumberingLevel>();
+        private MultiLevelType multiLevelType = MultiLevelType.None;
+        private string name;
+        private string parentID;
+        private string styleName;
+        private string styleReference;
+        private string templateCode;
+
+        public AbstractNumbering()
+        {
+        }
+
+        internal AbstractNumbering(InputFileStream stream)
+        {
+            Parse(stream);
+        }
+
+        /// <summary>
+        /// The reader must start on the opening tag, since the id attribute is read before any Read
+        /// call.
+        /// </summary>
+        private void Parse(InputFileStream stream)
+        {
+            string elementName = StringTable.Get(35544);
+
+            string idValue = stream.Reader.GetAttribute(StringTable.Get(35540), Util.WordNamespace);
+
+            if (idValue != null && idValue.Length > 0)
+            {
+                id = Util.ParseInt(idValue);
+            }
+
+            while (true)
+            {
+                // The level constructor consumes its own subtree, so the reader comes back
+                // positioned inside this element.
+                if (stream.Reader.IsStartElement() && stream.Reader.LocalName == StringTable.Get(35494) && stream.Reader.NamespaceURI == Util.WordNamespace)
+                {
+                    NumberingLevel level = new NumberingLevel(stream);
+                    levelList.Add(level);
+                }
+                else if (stream.Reader.IsStartElement() && stream.Reader.LocalName == StringTable.Get(35514) && stream.Reader.NamespaceURI == Util.WordNamespace)
+                {
+                    // Each of these child elements stores its value in the same attribute; a
+                    // repeated child overwrites the earlier value.
+                    styleName = stream.Reader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                }
+                else if (stream.Reader.IsStartElement() && stream.Reader.LocalName == StringTable.Get(35504) && stream.Reader.NamespaceURI == Util.WordNamespace)
+                {
+                    parentID = stream.Reader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                }
+                else if (stream.Reader.IsStartElement() && stream.Reader.LocalName == StringTable.Get(28655) && stream.Reader.NamespaceURI == Util.WordNamespace)
+                {
+                    name = stream.Reader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                }
+                else if (stream.Reader.IsStartElement() && stream.Reader.LocalName == StringTable.Get(35467) && stream.Reader.NamespaceURI == Util.WordNamespace)
+                {
+                    styleReference = stream.Reader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                }
+                else if (stream.Reader.IsStartElement() && stream.Reader.LocalName == StringTable.Get(35462) && stream.Reader.NamespaceURI == Util.WordNamespace)
+                {
+                    templateCode = stream.Reader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                }
+                else if (stream.Reader.IsStartElement() && stream.Reader.LocalName == StringTable.Get(35481) && stream.Reader.NamespaceURI == Util.WordNamespace)
+                {
+                    string value = stream.Reader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+
+                    // An empty value keeps MultiLevelType.None, which ToString then omits.
+                    if (value != null && value.Length > 0)
+                    {
+                        multiLevelType = EnumUtil.ParseMultiLevelType(value);
+                    }
+                }
+
+                // The end check runs after child handling so a self-closing outer element stops on
+                // the first pass.
+                if (stream.Reader.LocalName == elementName && stream.Reader.NamespaceURI == Util.WordNamespace)
+                {
+                    if (stream.Reader.NodeType == XmlNodeType.EndElement || stream.Reader.IsEmptyElement)
+                    {
+                        break;
+                    }
+                }
+
+                stream.Reader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Levels are cloned one by one, so editing the copy's levels does not touch the original
+        /// list.
+        /// </summary>
+        public AbstractNumbering Clone()
+        {
+            AbstractNumbering numbering = new AbstractNumbering();
+            numbering.id = id;
+
+            foreach (NumberingLevel level in levelList)
+            {
+                numbering.levelList.Add(level.Clone());
+            }
+
+            numbering.multiLevelType = multiLevelType;
+            numbering.name = name;
+            numbering.parentID = parentID;
+            numbering.styleName = styleName;
+            numbering.styleReference = styleReference;
+            numbering.templateCode = templateCode;
+
+            return numbering;
+        }
+
+        public override string ToString()
+        {
+            string attributes = "";
+
+            if (id > -1)
+            {
+                attributes += StringTable.Get(35434) + id.ToString() + StringTable.Get(24950);
+            }
+
+            // Children are written in a fixed order, with levels last, whatever order they were
+            // read in.
+            string result = StringTable.Get(35455) + attributes + StringTable.Get(32431);
+
+            if (parentID != null)
+            {
+                result += StringTable.Get(35400) + Util.Encode(parentID) + StringTable.Get(26786);
+            }
+
+            // None is the default and means "not set", so it is never written.
+            if (multiLevelType != MultiLevelType.None)
+            {
+                result += StringTable.Get(35416) + EnumUtil.GetMultiLevelTypeValue(multiLevelType) + StringTable.Get(26786);
+            }
+
+            if (templateCode != null)
+            {
+                result += StringTable.Get(35366) + Util.Encode(templateCode) + StringTable.Get(26786);
+            }
+
+            if (name != null)
+            {
+                result += StringTable.Get(17389) + Util.Encode(name) + StringTable.Get(26786);
+            }
+
+            if (styleName != null)
+            {
+                result += StringTable.Get(35382) + Util.Encode(styleName) + StringTable.Get(26786);
+            }
+
+            if (styleReference != null)
+            {
+                result += StringTable.Get(35353) + Util.Encode(styleReference) + StringTable.Get(26786);
+            }
+
+            for (int i = 0; i < levelList.Count; i++)
+            {
+                result += levelList[i].ToString();
+            }
+
+            result += StringTable.Get(35809);
+
+            return result;
+        }
+
+        public int ID
+        {
+            get
+            {
+                return id;
+            }
+            set
+            {
+                id = value;
+            }
+        }
+
+        /// <summary>
+        /// Getter only; callers edit the live list, and its order is the output order.
+        /// </summary>
+        public IList<NumberingLevel> Levels
+        {
+            get
+            {
+                return levelList;
+            }
+        }
+
+        public string Name
+        {
+            get
+            {
+                return name;
+            }
+            set
+            {
+                name = value;
+            }
+        }
+
+        public string ParentID
+        {
+            get
+            {
+                return parentID;
+            }
+            set
+            {
+                parentID = value;
+            }
+        }
+
+        public string StyleName
+        {
+            get
+            {
+                return styleName;
+            }
+            set
+            {
+                styleName = value;
+            }
+        }
+
+        public string StyleReference
+        {
+            get
+            {
+                return styleReference;
+            }
+            set
+            {
+                styleReference = value;
+            }
+        }
+
+        public string TemplateCode
+        {
+            get
+            {
+                return templateCode;
+            }
+            set
+            {
+                templateCode = value;
+            }
+        }
+
+        public MultiLevelType MultiLevelType
+        {
+            get
+            {
+                return multiLevelType;
+            }
+            set
+            {
+                multiLevelType = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,1980 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+
+namespace Independentsoft.Office.Word
+{
+	/// <summary>
+	/// Holds the paragraph properties of one paragraph, the pPr element. It can be parsed from
+	/// markup, changed through its properties, deep-copied, and written back as markup through
+	/// ToString.
+	/// </summary>
+	public class ParagraphProperties
+	{
+		private BarBorder barBorder;
+		private BetweenBorder betweenBorder;
+		private TopBorder topBorder;
+		private LeftBorder leftBorder;
+		private BottomBorder bottomBorder;
+		private RightBorder rightBorder;
+		/// <summary>
+		/// False means the element was absent, and Off means it was present with a false value. The
+		/// distinction is kept so that explicit settings survive a round trip.
+		/// </summary>
+		private ExtendedBoolean rightToLeft = ExtendedBoolean.False;
+		private ExtendedBoolean adjustRightIndent = ExtendedBoolean.False;
+		private ExtendedBoolean keepLines = ExtendedBoolean.False;
+		private ExtendedBoolean keepNext = ExtendedBoolean.False;
+		private ExtendedBoolean kinsoku = ExtendedBoolean.False;
+		private ExtendedBoolean pageBreakBefore = ExtendedBoolean.False;
+		private ExtendedBoolean ignoreSpace = ExtendedBoolean.False;
+		private ExtendedBoolean snapToGrid = ExtendedBoolean.False;
+		private ExtendedBoolean suppressAutoHyphens = ExtendedBoolean.False;
+		private ExtendedBoolean suppressLineNumbers = ExtendedBoolean.False;
+		private ExtendedBoolean suppressOverlap = ExtendedBoolean.False;
+		private ExtendedBoolean wordWrap = ExtendedBoolean.False;
+		private ExtendedBoolean topLinePunctuation = ExtendedBoolean.False;
+		private ExtendedBoolean widowControl = ExtendedBoolean.False;
+		private ExtendedBoolean adjustSpaceLatinAndEastAsian = ExtendedBoolean.False;
+		private ExtendedBoolean adjustSpaceEastAsianAndNumbers = ExtendedBoolean.False;
+		/// <summary>
+		/// This field has no False initializer, unlike the other toggles.
+		/// allowPunctuationContainsValue records whether the value was ever specified.
+		/// </summary>
+		private ExtendedBoolean allowPunctuation;
+		private ExtendedBoolean mirrorIndents = ExtendedBoolean.False;
+		private long divID = -1;
+		private HorizontalAlignmentType horizontalTextAlignment = HorizontalAlignmentType.None;
+		private int outlineLevel = -1;
+		private bool allowPunctuationContainsValue = false;
+		private bool ValueContainerForIndentation = false;
+		private string styleName;
+		private Indentation indentation;
+		private Independentsoft.Office.Word.Sections.Section section;
+		private TextFrame frame;
+		private Shading shading;
+		private Spacing spacing;
+		private Independentsoft.Office.Word.Numbering.NumberingReference numberingReference;
+		/// <summary>
+		/// This is created up front, so the paragraph mark run properties are available even when
+		/// the markup has no rPr.
+		/// </summary>
+		private RunProperties paragraphMarkRunProperties = new RunProperties();
+		private ConditionalFormatting conditionalFormatting;
+		private TextDirection textDirection = Independentsoft.Office.Word.TextDirection.None;
+		private TextboxTightWrap textboxTightWrap = Independentsoft.Office.Word.TextboxTightWrap.None;
+		private VerticalTextAlignment verticalTextAlignment = Independentsoft.Office.Word.VerticalTextAlignment.None;
+		/// <summary>
+		/// The list is created up front and exposed only through the Tabs getter, so it is never
+		/// null.
+		/// </summary>
+		private IList<Tab> tabs = new List<Tab>();
+		private ParagraphPropertiesRevision revision;
+
+		public ParagraphProperties()
+		{
+		}
+
+        /// <summary>
+        /// Reads one pPr element, starting with the reader on its start tag, and returns with the
+        /// reader on the matching end tag, or on the same tag when it is empty. Child elements
+        /// outside the Word namespace, or with unknown names, are skipped without error.
+        /// </summary>
+        internal ParagraphProperties(XmlPowerToolReader reader)
+        {
+            // This marks the instance as built from markup. ToString uses the flag to decide
+            // whether an instance with nothing set may return an empty string instead of a bare
+            // element.
+            ValueContainerForIndentation = true;
+
+            // Each pass handles the node under the reader and then advances by one node. Child
+            // parsers such as Tab, RunProperties and Shading are expected to leave the reader on
+            // their own end node, so that the next Read moves past them.
+            while(true)
+            {
+                if (reader.xmlReader.IsStartElement())
+                {
+                    if(reader.xmlReader.NamespaceURI == Namespace.Word)
+                    {
+                        if(reader.xmlReader.LocalName == "pStyle")
+                        {
+                            // If val is missing, styleName stays null and no pStyle is written
+                            // back out.
+                            styleName = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                        }
+                        else if(reader.xmlReader.LocalName == "tabs")
+                        {
+                            // This inner loop reads tab children until it reaches the closing tabs
+                            // tag. A self-closing tabs element stops the loop at once, so the tab
+                            // list stays empty.
+                            while(true)
+                            {
+                                if(reader.xmlReader.IsStartElement())
+                                {
+                                    if(reader.xmlReader.LocalName == "tab")
+                                    {
+                                        // A tab element from another namespace is passed over, not
+                                        // added to the list.
+                                        if(reader.xmlReader.NamespaceURI == Namespace.Word)
+                                        {
+                                            Tab tab = new Tab(reader);
+                                            tabs.Add(tab);
+                                        }
+                                    }
+                                }
+
+                                if(reader.xmlReader.LocalName == "tabs")
+                                {
+                                    if(reader.xmlReader.NamespaceURI == Namespace.Word)
+                                    {
+                                        // Without the IsEmptyElement test, an empty tabs element
+                                        // would never match an end node. The loop would then keep
+                                        // reading into the sibling elements.
+                                        if(reader.xmlReader.NodeType == XmlNodeType.EndElement || reader.xmlReader.IsEmptyElement)
+                                        {
+                                            break;
+                                        }
+                                    }
+                                }
+
+                                reader.xmlReader.Read();
+                            }
+                        }
+                        else if(reader.xmlReader.LocalName == "rPr")
+                        {
+                            // This replaces the empty RunProperties created by the field
+                            // initializer. When pPr has no rPr child, the initializer's instance
+                            // remains, so ParagraphMarkRunProperties is never null.
+                            paragraphMarkRunProperties = new RunProperties(reader);
+                        }
+                        else if(reader.xmlReader.LocalName == "ind")
+                        {
+                            string firstLine = reader.xmlReader.GetAttribute("firstLine", Namespace.Word);
+                            string firstLineChars = reader.xmlReader.GetAttribute("firstLineChars", Namespace.Word);
+                            string hanging = reader.xmlReader.GetAttribute("hanging", Namespace.Word);
+                            string hangingChars = reader.xmlReader.GetAttribute("hangingChars", Namespace.Word);
+                            string left = reader.xmlReader.GetAttribute("left", Namespace.Word);
+                            string leftChars = reader.xmlReader.GetAttribute("leftChars", Namespace.Word);
+
+                            string right = reader.xmlReader.GetAttribute("right", Namespace.Word);
+                            string rightChars = reader.xmlReader.GetAttribute("rightChars", Namespace.Word);
+                            string start = reader.xmlReader.GetAttribute("start", Namespace.Word);
+                            string startChars = reader.xmlReader.GetAttribute("startChars", Namespace.Word);
+                            string end = reader.xmlReader.GetAttribute("end", Namespace.Word);
+                            string endChars = reader.xmlReader.GetAttribute("endChars", Namespace.Word);
+
+                            // The start and end attributes are the direction-neutral forms of left
+                            // and right. Each one fills in its counterpart only when the left or
+                            // right form is absent. For example, start="720" with no left gives
+                            // Left = 720, while left="360" start="720" keeps Left = 360.
+                            if((start != null) || (startChars != null) || (end != null) || (endChars != null))
+                            {
+                                if(left == null)
+                                {
+                                    left = start;
+                                }
+
+                                if(leftChars == null)
+                                {
+                                    leftChars = startChars;
+                                }
+
+                                if(right == null)
+                                {
+                                    right = end;
+                                }
+
+                                if(rightChars == null)
+                                {
+                                    rightChars = endChars;
+                                }
+                            }
+
+                            indentation = new Indentation();
+                            // UsesStartEnd records that the markup used the start/end form.
+                            // Indentation can then write the same attribute names back out.
+                            if((start != null) || (startChars != null) || (end != null) || (endChars != null))
+                            {
+                                indentation.UsesStartEnd = true;
+                            }
+
+                            // An attribute that is present but empty is treated as absent, so the
+                            // matching Indentation value keeps its default.
+                            if (firstLine != null && firstLine.Length > 0)
+                            {
+                                indentation.FirstLine = StringHelper.ToInt(firstLine);
+                            }
+
+                            if (firstLineChars != null && firstLineChars.Length > 0)
+                            {
+                                indentation.FirstLineChars = StringHelper.ToInt(firstLineChars);
+                            }
+
+                            if (hanging != null && hanging.Length > 0)
+                            {
+                                indentation.Hanging = StringHelper.ToInt(hanging);
+                            }
+
+                            if (hangingChars != null && hangingChars.Length > 0)
+                            {
+                                indentation.HangingChars = StringHelper.ToInt(hangingChars);
+                            }
+
+                            if (left != null && left.Length > 0)
+                            {
+                                indentation.Left = StringHelper.ToInt(left);
+                            }
+
+                            if (leftChars != null && leftChars.Length > 0)
+                            {
+                                indentation.LeftChars = StringHelper.ToInt(leftChars);
+                            }
+
+                            if (right != null && right.Length > 0)
+                            {
+                                indentation.Right = StringHelper.ToInt(right);
+                            }
+
+                            if (rightChars != null && rightChars.Length > 0)
+                            {
+                                indentation.RightChars = StringHelper.ToInt(rightChars);
+                            }
+                        }
+                        else if(reader.xmlReader.LocalName == "jc")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            // An empty or missing val leaves the alignment at None, and ToString
+                            // then omits jc.
+                            if (val != null && val.Length > 0)
+                            {
+                                horizontalTextAlignment = EnumConverter.ParseHorizontalAlignmentType(val);
+                            }
+                        }
+                        else if(reader.xmlReader.LocalName == "rtl")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            // All toggle elements follow one rule. A bare element, such as
+                            // <w:rtl/>, means True. An explicit val is parsed as a boolean, and a
+                            // false value becomes Off, not False. False is reserved for "element
+                            // not present", so an explicit off setting survives a round trip as
+                            // val="false".
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    rightToLeft = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    rightToLeft = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                rightToLeft = ExtendedBoolean.True;
+                            }
+                        }
+                        else if(reader.xmlReader.LocalName == "adjustRightInd")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    adjustRightIndent = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    adjustRightIndent = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                adjustRightIndent = ExtendedBoolean.True;
+                            }
+                        }
+                        else if(reader.xmlReader.LocalName == "spacing")
+                        {
+                            string after = reader.xmlReader.GetAttribute("after", Namespace.Word);
+                            string afterAutospacing = reader.xmlReader.GetAttribute("afterAutospacing", Namespace.Word);
+                            string afterLines = reader.xmlReader.GetAttribute("afterLines", Namespace.Word);
+                            string before = reader.xmlReader.GetAttribute("before", Namespace.Word);
+                            string beforeAutospacing = reader.xmlReader.GetAttribute("beforeAutospacing", Namespace.Word);
+                            string beforeLines = reader.xmlReader.GetAttribute("beforeLines", Namespace.Word);
+                            string line = reader.xmlReader.GetAttribute("line", Namespace.Word);
+                            string lineRule = reader.xmlReader.GetAttribute("lineRule", Namespace.Word);
+
+                            // Each spacing attribute is set only when present. Values that are
+                            // missing, or numeric values that are empty, keep the Spacing
+                            // defaults, so Spacing.ToString can tell unset values from zero.
+                            spacing = new Spacing();
+
+                            if (after != null && after.Length > 0)
+                            {
+                                spacing.After = StringHelper.ToInt(after);
+                            }
+
+                            // Autospacing follows the same three-state rule: a missing attribute
+                            // keeps the default, and an explicit false becomes Off.
+                            if (afterAutospacing != null)
+                            {
+                                if (StringHelper.ToBoolean(afterAutospacing))
+                                {
+                                    spacing.AfterAutospacing = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    spacing.AfterAutospacing = ExtendedBoolean.Off;
+                                }
+                            }
+
+                            if (afterLines != null && afterLines.Length > 0)
+                            {
+                                spacing.AfterLines = StringHelper.ToInt(afterLines);
+                            }
+
+                            if (before != null && before.Length > 0)
+                            {
+                                spacing.Before = StringHelper.ToInt(before);
+                            }
+
+                            if (beforeAutospacing != null)
+                            {
+                                if (StringHelper.ToBoolean(beforeAutospacing))
+                                {
+                                    spacing.BeforeAutospacing = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    spacing.BeforeAutospacing = ExtendedBoolean.Off;
+                                }
+                            }
+
+                            if (beforeLines != null && beforeLines.Length > 0)
+                            {
+                                spacing.BeforeLines = StringHelper.ToInt(beforeLines);
+                            }
+
+                            if (line != null && line.Length > 0)
+                            {
+                                spacing.Line = StringHelper.ToInt(line);
+                            }
+
+                            if (lineRule != null && lineRule.Length > 0)
+                            {
+                                spacing.LineRule = EnumConverter.ParseLineSpacingRuleType(lineRule);
+                            }
+                        }
+                        else if(reader.xmlReader.LocalName == "framePr")
+                        {
+                            // The frame attribute names are the short markup names. h and w map to
+                            // Height and Width, hRule maps to HeightRule, and x/y and
+                            // xAlign/yAlign map to the absolute and relative positions.
+                            string anchorLock = reader.xmlReader.GetAttribute("anchorLock", Namespace.Word);
+                            string dropCap = reader.xmlReader.GetAttribute("dropCap", Namespace.Word);
+                            string height = reader.xmlReader.GetAttribute("h", Namespace.Word);
+                            string hAnchor = reader.xmlReader.GetAttribute("hAnchor", Namespace.Word);
+                            string vAnchor = reader.xmlReader.GetAttribute("vAnchor", Namespace.Word);
+                            string heightRule = reader.xmlReader.GetAttribute("hRule", Namespace.Word);
+                            string horizontalSpace = reader.xmlReader.GetAttribute("hSpace", Namespace.Word);
+                            string verticalSpace = reader.xmlReader.GetAttribute("vSpace", Namespace.Word);
+                            string lines = reader.xmlReader.GetAttribute("lines", Namespace.Word);
+                            string width = reader.xmlReader.GetAttribute("w", Namespace.Word);
+                            string wrap = reader.xmlReader.GetAttribute("wrap", Namespace.Word);
+                            string dropX = reader.xmlReader.GetAttribute("x", Namespace.Word);
+                            string dropY = reader.xmlReader.GetAttribute("y", Namespace.Word);
+                            string dropXAlign = reader.xmlReader.GetAttribute("xAlign", Namespace.Word);
+                            string dropYAlign = reader.xmlReader.GetAttribute("yAlign", Namespace.Word);
+
+                            // A framePr element always creates a TextFrame, even one with no
+                            // attributes. ToString then writes the frame back out.
+                            frame = new TextFrame();
+
+                            if (anchorLock != null)
+                            {
+                                if (StringHelper.ToBoolean(anchorLock))
+                                {
+                                    frame.AnchorLock = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    frame.AnchorLock = ExtendedBoolean.Off;
+                                }
+                            }
+                            
+                            if (dropCap != null && dropCap.Length > 0)
+                            {
+                                frame.DropCap = EnumConverter.ParseDropCapLocationType(dropCap);
+                            }
+
+                            if (height != null && height.Length > 0)
+                            {
+                                frame.Height = StringHelper.ToInt(height);
+                            }
+
+                            if (hAnchor != null && hAnchor.Length > 0)
+                            {
+                                frame.HorizontalAnchor = EnumConverter.ParseHorizontalAnchorType(hAnchor);
+                            }
+
+                            if (vAnchor != null && vAnchor.Length > 0)
+                            {
+                                frame.VerticalAnchor = EnumConverter.ParseHorizontalAnchorType(vAnchor);
+                            }
+
+                            if (heightRule != null && heightRule.Length > 0)
+                            {
+                                frame.HeightRule = EnumConverter.ParseHeightRuleType(heightRule);
+                            }
+
+                            if (horizontalSpace != null && horizontalSpace.Length > 0)
+                            {
+                                frame.HorizontalSpace = StringHelper.ToInt(horizontalSpace);
+                            }
+
+                            if (verticalSpace != null && verticalSpace.Length > 0)
+                            {
+                                frame.VerticalSpace = StringHelper.ToInt(verticalSpace);
+                            }
+
+                            if (lines != null && lines.Length > 0)
+                            {
+                                frame.Lines = StringHelper.ToInt(lines);
+                            }
+
+                            if (width != null && width.Length > 0)
+                            {
+                                frame.Width = StringHelper.ToInt(width);
+                            }
+
+                            if (wrap != null && wrap.Length > 0)
+                            {
+                                frame.Wrap = EnumConverter.ParseTextFrameWrapType(wrap);
+                            }
+
+                            if (dropX != null && dropX.Length > 0)
+                            {
+                                frame.AbsoluteHorizontalPosition = StringHelper.ToInt(dropX);
+                            }
+
+                            if (dropY != null && dropY.Length > 0)
+                            {
+                                frame.AbsoluteVerticalPosition = StringHelper.ToInt(dropY);
+                            }
+
+                            if (dropXAlign != null && dropXAlign.Length > 0)
+                            {
+                                frame.RelativeHorizontalPosition = EnumConverter.ParseDropHorizontalAlignmentType(dropXAlign);
+                            }
+
+                            if (dropYAlign != null && dropYAlign.Length > 0)
+                            {
+                                frame.RelativeVerticalPosition = EnumConverter.ParseDropVerticalAlignmentType(dropYAlign);
+                            }
+                        }
+                        else if(reader.xmlReader.LocalName == "textAlignment")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null && val.Length > 0)
+                            {
+                                verticalTextAlignment = EnumConverter.ParseVerticalTextAlignment(val);
+                            }
+                        }
+                        else if(reader.xmlReader.LocalName == "keepLines")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    keepLines = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    keepLines = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                keepLines = ExtendedBoolean.True;
+                            }
+                        }
+                        else if(reader.xmlReader.LocalName == "keepNext")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    keepNext = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    keepNext = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                keepNext = ExtendedBoolean.True;
+                            }
+                        }
+                        else if(reader.xmlReader.LocalName == "kinsoku")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    kinsoku = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    kinsoku = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                kinsoku = ExtendedBoolean.True;
+                            }
+                        }
+
+                        else if(reader.xmlReader.LocalName == "pageBreakBefore")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    pageBreakBefore = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    pageBreakBefore = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                pageBreakBefore = ExtendedBoolean.True;
+                            }
+                        }
+                        else if(reader.xmlReader.LocalName == "suppressLineNumbers")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    suppressLineNumbers = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    suppressLineNumbers = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                suppressLineNumbers = ExtendedBoolean.True;
+                            }
+                        }
+                        else if(reader.xmlReader.LocalName == "suppressAutoHyphens")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    suppressAutoHyphens = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    suppressAutoHyphens = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                suppressAutoHyphens = ExtendedBoolean.True;
+                            }
+                        }
+                        else if(reader.xmlReader.LocalName == "suppressOverlap")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    suppressOverlap = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    suppressOverlap = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                suppressOverlap = ExtendedBoolean.True;
+                            }
+                        }
+                        else if(reader.xmlReader.LocalName == "wordWrap")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    wordWrap = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    wordWrap = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                wordWrap = ExtendedBoolean.True;
+                            }
+                        }
+                        else if(reader.xmlReader.LocalName == "topLinePunct")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    topLinePunctuation = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    topLinePunctuation = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                topLinePunctuation = ExtendedBoolean.True;
+                            }
+                        }
+                        else if(reader.xmlReader.LocalName == "snapToGrid")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    snapToGrid = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    snapToGrid = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                snapToGrid = ExtendedBoolean.True;
+                            }
+                        }
+
+                        else if(reader.xmlReader.LocalName == "widowControl")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    widowControl = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    widowControl = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                widowControl = ExtendedBoolean.True;
+                            }
+                        }
+
+                        else if(reader.xmlReader.LocalName == "contextualSpacing")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    ignoreSpace = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    ignoreSpace = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                ignoreSpace = ExtendedBoolean.True;
+                            }
+                        }
+
+                        else if(reader.xmlReader.LocalName == "mirrorIndents")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    mirrorIndents = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    mirrorIndents = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                mirrorIndents = ExtendedBoolean.True;
+                            }
+                        }
+                        else if (reader.xmlReader.LocalName == "overflowPunct")
+                        {
+                            // This is set before val is read, so any overflowPunct element, even a
+                            // bare one, is marked as present. The flag separates "present and
+                            // true" from "never specified" when writing.
+                            allowPunctuationContainsValue = true;
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    allowPunctuation = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    allowPunctuation = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                allowPunctuation = ExtendedBoolean.True;
+                            }
+                        }
+                        else if (reader.xmlReader.LocalName == "autoSpaceDE")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    adjustSpaceLatinAndEastAsian = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    adjustSpaceLatinAndEastAsian = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                adjustSpaceLatinAndEastAsian = ExtendedBoolean.True;
+                            }
+                        }
+                        else if (reader.xmlReader.LocalName == "autoSpaceDN")
+                        {
+                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (val != null)
+                            {
+                                if (StringHelper.ToBoolean(val))
+                                {
+                                    adjustSpaceEastAsianAndNumbers = ExtendedBoolean.True;
+                                }
+                                else
+                                {
+                                    adjustSpaceEastAsianAndNumbers = ExtendedBoolean.Off;
+                                }
+                            }
+                            else
+                            {
+                                adjustSpaceEastAsianAndNumbers = ExtendedBoolean.True;
+                            }
+                        }
+                        else if (reader.xmlReader.LocalName == "divId")
+                        {
+                            string value = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (value != null && value.Length > 0)
+                            {
+                                // long.Parse throws on text that is not an integer. Unlike the
+                                // StringHelper conversions used elsewhere, this does not go
+                                // through a helper. When the element is absent, divID stays at its
+                                // -1 default, which ToString treats as unset.
+                                divID = long.Parse(value);
+                            }
+                        }
+                        else if (reader.xmlReader.LocalName == "outlineLvl")
+                        {
+                            string value = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (value != null && value.Length > 0)
+                            {
+                                // An outline level of -1 means unset. Any value read from markup
+                                // of 0 or above is written back by ToString.
+                                outlineLevel = StringHelper.ToInt(value);
+                            }
+                        }
+                        else if (reader.xmlReader.LocalName == "cnfStyle")
+                        {
+                            string value = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (value != null && value.Length > 0)
+                            {
+                                // ConditionalFormatting is built from the raw val string. An empty
+                                // val leaves the field null, and no cnfStyle is written.
+                                conditionalFormatting = new ConditionalFormatting(value);
+                            }
+                        }
+                        else if (reader.xmlReader.LocalName == "textboxTightWrap")
+                        {
+                            string value = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (value != null && value.Length > 0)
+                            {
+                                textboxTightWrap = EnumConverter.ParseTextboxTightWrap(value);
+                            }
+                        }
+                        else if (reader.xmlReader.LocalName == "textDirection")
+                        {
+                            string value = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            if (value != null && value.Length > 0)
+                            {
+                                textDirection = EnumConverter.ParseTextDirection(value);
+                            }
+                        }
+
+                        else if(reader.xmlReader.LocalName == "pPrChange")
+                        {
+                            // This is the tracked change for the paragraph properties. Its parser
+                            // reads the nested pPr itself. The outer loop only tests for its own
+                            // end tag after this returns, so an inner pPr end tag consumed by the
+                            // revision parser does not end this loop early.
+                            revision = new ParagraphPropertiesRevision(reader);
+                        }
+                        else if(reader.xmlReader.LocalName == "shd")
+                        {
+                            shading = new Shading(reader);
+                        }
+                        else if (reader.xmlReader.LocalName == "numPr")
+                        {
+                            numberingReference = new Independentsoft.Office.Word.Numbering.NumberingReference(reader);
+                        }
+                        else if (reader.xmlReader.LocalName == "sectPr")
+                        {
+                            // A sectPr inside pPr marks this paragraph as the last one of a
+                            // section. The section is kept whole and written back near the end of
+                            // ToString.
+                            section = new Independentsoft.Office.Word.Sections.Section(reader);
+                        }
+                        else if (reader.xmlReader.LocalName == "pBdr")
+                        {
+                            // This reads the border children until it reaches the closing pBdr
+                            // tag. A repeated side replaces the earlier one, and an empty pBdr
+                            // leaves all six borders null.
+                            while (true)
+                            {
+                                if (reader.xmlReader.IsStartElement() && reader.xmlReader.NamespaceURI == Namespace.Word)
+                                {
+                                    if (reader.xmlReader.LocalName == "bar")
+                                    {
+                                        barBorder = new BarBorder(reader);
+                                    }
+                                    else if (reader.xmlReader.LocalName == "between")
+                                    {
+                                        betweenBorder = new BetweenBorder(reader);
+                                    }
+                                    else if (reader.xmlReader.LocalName == "top")
+                                    {
+                                        topBorder = new TopBorder(reader);
+                                    }
+                                    else if (reader.xmlReader.LocalName == "left")
+                                    {
+                                        leftBorder = new LeftBorder(reader);
+                                    }
+                                    else if (reader.xmlReader.LocalName == "bottom")
+                                    {
+                                        bottomBorder = new BottomBorder(reader);
+                                    }
+                                    else if (reader.xmlReader.LocalName == "right")
+                                    {
+                                        rightBorder = new RightBorder(reader);
+                                    }
+                                }
+
+                                // The same end test as for tabs applies. Without the
+                                // IsEmptyElement check, a self-closing pBdr would run the reader
+                                // past its parent.
+                                if (reader.xmlReader.LocalName == "pBdr")
+                                {
+                                    if (reader.xmlReader.NamespaceURI == Namespace.Word)
+                                    {
+                                        if (reader.xmlReader.NodeType == XmlNodeType.EndElement || reader.xmlReader.IsEmptyElement)
+                                        {
+                                            break;
+                                        }
+                                    }
+                                }
+
+                                reader.xmlReader.Read();
+                            }
+                        }
+                    }
+                }
+
+                // This tests the node just handled. The loop leaves only on this element's own end
+                // tag, or when the pPr itself is empty, so the caller resumes right after pPr.
+                if (reader.xmlReader.LocalName == "pPr")
+                {
+                    if (reader.xmlReader.NamespaceURI == Namespace.Word)
+                    {
+                        if (reader.xmlReader.NodeType == XmlNodeType.EndElement || reader.xmlReader.IsEmptyElement)
+                        {
+                            break;
+                        }
+                    }
+                }
+
+                reader.xmlReader.Read();
+            }
+        }
+
+		/// <summary>
+		/// Returns a deep copy. Every nested object is cloned through its own Clone, and tabs are
+		/// copied one by one, so changing the copy never changes this instance. Null members stay
+		/// null in the copy.
+		/// </summary>
+		public ParagraphProperties Clone()
+		{
+			ParagraphProperties entry = new ParagraphProperties();
+			entry.adjustRightIndent = adjustRightIndent;
+			entry.adjustSpaceEastAsianAndNumbers = adjustSpaceEastAsianAndNumbers;
+			entry.adjustSpaceLatinAndEastAsian = adjustSpaceLatinAndEastAsian;
+			entry.allowPunctuation = allowPunctuation;
+			// The presence flags are copied along with the values. Without them, a clone would
+			// write overflowPunct and the empty-output check differently from the original.
+			entry.allowPunctuationContainsValue = allowPunctuationContainsValue;
+			entry.ValueContainerForIndentation = ValueContainerForIndentation;
+
+			if (barBorder != null)
+			{
+				entry.barBorder = barBorder.Clone();
+			}
+
+			if (betweenBorder != null)
+			{
+				entry.betweenBorder = betweenBorder.Clone();
+			}
+
+			if (bottomBorder != null)
+			{
+				entry.bottomBorder = bottomBorder.Clone();
+			}
+
+			if (conditionalFormatting != null)
+			{
+				entry.conditionalFormatting = conditionalFormatting.Clone();
+			}
+			entry.divID = divID;
+
+			if (frame != null)
+			{
+				entry.frame = frame.Clone();
+			}
+
+			entry.horizontalTextAlignment = horizontalTextAlignment;
+			entry.ignoreSpace = ignoreSpace;
+
+			if (indentation != null)
+			{
+				entry.indentation = indentation.Clone();
+			}
+			entry.keepLines = keepLines;
+			entry.keepNext = keepNext;
+			entry.kinsoku = kinsoku;
+
+			if (leftBorder != null)
+			{
+				entry.leftBorder = leftBorder.Clone();
+			}
+			entry.mirrorIndents = mirrorIndents;
+
+			if (numberingReference != null)
+			{
+				entry.numberingReference = numberingReference.Clone();
+			}
+			entry.outlineLevel = outlineLevel;
+			entry.pageBreakBefore = pageBreakBefore;
+
+			// ParagraphMarkRunProperties has no setter, so the field is only replaced by parsing
+			// or here. The null check guards the copy anyway.
+			if (paragraphMarkRunProperties != null)
+			{
+				entry.paragraphMarkRunProperties = paragraphMarkRunProperties.Clone();
+			}
+
+			if (revision != null)
+			{
+				entry.revision = revision.Clone();
+			}
+
+			if (rightBorder != null)
+			{
+				entry.rightBorder = rightBorder.Clone();
+			}
+			entry.rightToLeft = rightToLeft;
+
+			if (section != null)
+			{
+				entry.section = section.Clone();
+			}
+
+			if (shading != null)
+			{
+				entry.shading = shading.Clone();
+			}
+			entry.snapToGrid = snapToGrid;
+
+			if (spacing != null)
+			{
+				entry.spacing = spacing.Clone();
+			}
+			entry.styleName = styleName;
+			entry.suppressAutoHyphens = suppressAutoHyphens;
+			entry.suppressLineNumbers = suppressLineNumbers;
+			entry.suppressOverlap = suppressOverlap;
+
+			// The copy starts with an empty list from the field initializer, and each tab is added
+			// as a clone.
+			foreach (Tab tab in tabs)
+			{
+				entry.tabs.Add(tab.Clone());
+			}
+			entry.textboxTightWrap = textboxTightWrap;
+			entry.textDirection = textDirection;
+
+			if (topBorder != null)
+			{
+				entry.topBorder = topBorder.Clone();
+			}
+			entry.topLinePunctuation = topLinePunctuation;
+			entry.verticalTextAlignment = verticalTextAlignment;
+			entry.widowControl = widowControl;
+			entry.wordWrap = wordWrap;
+
+			return entry;
+		}
+
+        /// <summary>
+        /// Builds the inner markup of pPr followed by its closing tag. Child elements are written
+        /// in the fixed sequence the paragraph properties schema defines, so reordering these
+        /// blocks can produce markup that consumers reject. Toggle fields set to False are omitted,
+        /// True is written bare, and Off is written with val="false".
+        /// </summary>
+        public override string ToString()
+        {
+            string xml = "";
+
+            // The style name is XML-encoded because it is free text placed inside an attribute.
+            if (styleName != null)
+            {
+                xml += "<w:pStyle w:val=\"" + StringHelper.EncodeToXml(styleName) + "\"/>";
+            }
+
+            if (keepNext != ExtendedBoolean.False)
+            {
+                if (keepNext == ExtendedBoolean.True)
+                {
+                    xml += "<w:keepNext/>";
+                }
+                else
+                {
+                    xml += "<w:keepNext w:val=\"false\"/>";
+                }
+            }
+
+            if (keepLines != ExtendedBoolean.False)
+            {
+                if (keepLines == ExtendedBoolean.True)
+                {
+                    xml += "<w:keepLines/>";
+                }
+                else
+                {
+                    xml += "<w:keepLines w:val=\"false\"/>";
+                }
+            }
+
+            if (pageBreakBefore != ExtendedBoolean.False)
+            {
+                if (pageBreakBefore == ExtendedBoolean.True)
+                {
+                    xml += "<w:pageBreakBefore/>";
+                }
+                else
+                {
+                    xml += "<w:pageBreakBefore w:val=\"false\"/>";
+                }
+            }
+
+            if (frame != null)
+            {
+                xml += frame.ToString();
+            }
+
+            if (widowControl != ExtendedBoolean.False)
+            {
+                if (widowControl == ExtendedBoolean.True)
+                {
+                    xml += "<w:widowControl/>";
+                }
+                else
+                {
+                    xml += "<w:widowControl w:val=\"false\"/>";
+                }
+            }
+
+            if (numberingReference != null)
+            {
+                xml += numberingReference.ToString();
+            }
+
+            if (suppressLineNumbers != ExtendedBoolean.False)
+            {
+                if (suppressLineNumbers == ExtendedBoolean.True)
+                {
+                    xml += "<w:suppressLineNumbers/>";
+                }
+                else
+                {
+                    xml += "<w:suppressLineNumbers w:val=\"false\"/>";
+                }
+            }
+
+            // The border wrapper is written only when at least one side exists, so an empty pBdr
+            // never appears. The sides are written in the order top, left, bottom, right, between,
+            // bar, whatever order they were read in.
+            if (barBorder != null || betweenBorder != null || topBorder != null || leftBorder != null || bottomBorder != null || rightBorder != null)
+            {
+                xml += "<w:pBdr>";
+                if (topBorder != null)
+                {
+                    xml += topBorder.ToString();
+                }
+
+                if (leftBorder != null)
+                {
+                    xml += leftBorder.ToString();
+                }
+
+                if (bottomBorder != null)
+                {
+                    xml += bottomBorder.ToString();
+                }
+
+                if (rightBorder != null)
+                {
+                    xml += rightBorder.ToString();
+                }
+
+                if (betweenBorder != null)
+                {
+                    xml += betweenBorder.ToString();
+                }
+
+                if (barBorder != null)
+                {
+                    xml += barBorder.ToString();
+                }
+
+                xml += "</w:pBdr>";
+            }
+
+            if (shading != null)
+            {
+                xml += shading.ToString();
+            }
+
+            // An empty tab list writes nothing instead of an empty tabs element.
+            if (tabs != null && tabs.Count > 0)
+            {
+                xml += "<w:tabs>";
+                for (int i = 0; i < tabs.Count; i++)
+                {
+                    xml += tabs[i].ToString();
+                }
+                xml += "</w:tabs>";
+            }
+
+            if (suppressAutoHyphens != ExtendedBoolean.False)
+            {
+                if (suppressAutoHyphens == ExtendedBoolean.True)
+                {
+                    xml += "<w:suppressAutoHyphens/>";
+                }
+                else
+                {
+                    xml += "<w:suppressAutoHyphens w:val=\"false\"/>";
+                }
+            }
+
+            if (kinsoku != ExtendedBoolean.False)
+            {
+                if (kinsoku == ExtendedBoolean.True)
+                {
+                    xml += "<w:kinsoku/>";
+                }
+                else
+                {
+                    xml += "<w:kinsoku w:val=\"false\"/>";
+                }
+            }
+
+            if (wordWrap != ExtendedBoolean.False)
+            {
+                if (wordWrap == ExtendedBoolean.True)
+                {
+                    xml += "<w:wordWrap/>";
+                }
+                else
+                {
+                    xml += "<w:wordWrap w:val=\"false\"/>";
+                }
+            }
+
+            // overflowPunct is handled differently from the other toggles. Its field has no False
+            // initializer, and the value is written when it is anything other than True. A True
+            // value is written only if the element was read from markup or set through the
+            // property.
+            if (allowPunctuation != ExtendedBoolean.True)
+            {
+                if (allowPunctuation == ExtendedBoolean.False)
+                {
+                    xml += "<w:overflowPunct w:val=\"false\"/>";
+                }
+                else
+                {
+                    xml += "<w:overflowPunct w:val=\"false\"/>";
+                }
+            }
+            else if (allowPunctuationContainsValue)
+            {
+                xml += "<w:overflowPunct/>";
+            }
+
+            if (topLinePunctuation != ExtendedBoolean.False)
+            {
+                if (topLinePunctuation == ExtendedBoolean.True)
+                {
+                    xml += "<w:topLinePunct/>";
+                }
+                else
+                {
+                    xml += "<w:topLinePunct w:val=\"false\"/>";
+                }
+            }
+
+            if (adjustSpaceLatinAndEastAsian != ExtendedBoolean.False)
+            {
+                if (adjustSpaceLatinAndEastAsian == ExtendedBoolean.True)
+                {
+                    xml += "<w:autoSpaceDE/>";
+                }
+                else
+                {
+                    xml += "<w:autoSpaceDE w:val=\"false\"/>";
+                }
+            }
+
+            if (adjustSpaceEastAsianAndNumbers != ExtendedBoolean.False)
+            {
+                if (adjustSpaceEastAsianAndNumbers == ExtendedBoolean.True)
+                {
+                    xml += "<w:autoSpaceDN/>";
+                }
+                else
+                {
+                    xml += "<w:autoSpaceDN w:val=\"false\"/>";
+                }
+            }
+
+            if (rightToLeft != ExtendedBoolean.False)
+            {
+                if (rightToLeft == ExtendedBoolean.True)
+                {
+                    xml += "<w:rtl/>";
+                }
+                else
+                {
+                    xml += "<w:rtl w:val=\"false\"/>";
+                }
+            }
+
+            if (adjustRightIndent != ExtendedBoolean.False)
+            {
+                if (adjustRightIndent == ExtendedBoolean.True)
+                {
+                    xml += "<w:adjustRightInd/>";
+                }
+                else
+                {
+                    xml += "<w:adjustRightInd w:val=\"false\"/>";
+                }
+            }
+
+            if (snapToGrid != ExtendedBoolean.False)
+            {
+                if (snapToGrid == ExtendedBoolean.True)
+                {
+                    xml += "<w:snapToGrid/>";
+                }
+                else
+                {
+                    xml += "<w:snapToGrid w:val=\"false\"/>";
+                }
+            }
+
+            if (spacing != null)
+            {
+                xml += spacing.ToString();
+            }
+
+            if (indentation != null)
+            {
+                xml += indentation.ToString();
+            }
+
+            if (ignoreSpace != ExtendedBoolean.False)
+            {
+                if (ignoreSpace == ExtendedBoolean.True)
+                {
+                    xml += "<w:contextualSpacing/>";
+                }
+                else
+                {
+                    xml += "<w:contextualSpacing w:val=\"false\"/>";
+                }
+            }
+
+            if (mirrorIndents != ExtendedBoolean.False)
+            {
+                if (mirrorIndents == ExtendedBoolean.True)
+                {
+                    xml += "<w:mirrorIndents/>";
+                }
+                else
+                {
+                    xml += "<w:mirrorIndents w:val=\"false\"/>";
+                }
+            }
+
+            if (suppressOverlap != ExtendedBoolean.False)
+            {
+                if (suppressOverlap == ExtendedBoolean.True)
+                {
+                    xml += "<w:suppressOverlap/>";
+                }
+                else
+                {
+                    xml += "<w:suppressOverlap w:val=\"false\"/>";
+                }
+            }
+
+            // None is the unset value for every enumeration field, and an unset field writes no
+            // element.
+            if (horizontalTextAlignment != HorizontalAlignmentType.None)
+            {
+                xml += "<w:jc w:val=\"" + EnumConverter.ToString(horizontalTextAlignment) + "\"/>";
+            }
+
+            if (textDirection != Independentsoft.Office.Word.TextDirection.None)
+            {
+                xml += "<w:textDirection w:val=\"" + EnumConverter.ToString(textDirection) + "\"/>";
+            }
+
+            if (verticalTextAlignment != Independentsoft.Office.Word.VerticalTextAlignment.None)
+            {
+                xml += "<w:textAlignment w:val=\"" + EnumConverter.ToString(verticalTextAlignment) + "\"/>";
+            }
+
+            if (textboxTightWrap != Independentsoft.Office.Word.TextboxTightWrap.None)
+            {
+                xml += "<w:textboxTightWrap w:val=\"" + EnumConverter.ToString(textboxTightWrap) + "\"/>";
+            }
+
+            // A negative outline level and a negative div id both mean unset. 0 is a real value
+            // and is written out.
+            if (outlineLevel > -1)
+            {
+                xml += "<w:outlineLvl w:val=\"" + outlineLevel.ToString() + "\"/>";
+            }
+
+            if (divID > -1)
+            {
+                xml += "<w:divId w:val=\"" + divID.ToString() + "\"/>";
+            }
+
+            if (conditionalFormatting != null)
+            {
+                xml += conditionalFormatting.ToXml();
+            }
+
+            // The paragraph mark run properties are always serialized, because the field is never
+            // null. The result is appended only when RunProperties reports it as non-empty, so a
+            // default RunProperties adds nothing.
+            string paramRunPropertiesString = paragraphMarkRunProperties.ToString();
+            if ((!RunProperties.IsNullOrEmpty(paramRunPropertiesString)))
+            {
+                xml += paramRunPropertiesString;
+            }
+
+            // sectPr and pPrChange come last, as the schema sequence requires.
+            if (section != null)
+            {
+                xml += section.ToString();
+            }
+
+            if (revision != null)
+            {
+                xml += revision.ToString();
+            }
+
+            xml += "</w:pPr>";
+
+            // An instance parsed from markup that ends up with no content returns an empty string
+            // instead of an empty element. Instances built with the public constructor keep the
+            // element, because the flag is false.
+            if (ValueContainerForIndentation && xml == "<w:pPr></w:pPr>")
+            {
+                return "";
+            }
+
+            return xml;
+        }
+
+		/// <summary>
+		/// Treats only the exact empty-element string as empty. Any other text, including an empty
+		/// string, counts as content.
+		/// </summary>
+		internal static Boolean IsNullOrEmpty(String value)
+		{
+			if (value == "<w:pPr></w:pPr>") 
+			{
+				return true;
+			}
+			else 
+			{
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// The toggle properties all share one rule. False leaves the element out of the output,
+		/// True writes it bare, and Off writes it with val="false".
+		/// </summary>
+		public ExtendedBoolean RightToLeft
+		{
+			get
+			{
+				return rightToLeft;
+			}
+			set
+			{
+				rightToLeft = value;
+			}
+		}
+
+		public ExtendedBoolean AdjustRightIndent
+		{
+			get
+			{
+				return adjustRightIndent;
+			}
+			set
+			{
+				adjustRightIndent = value;
+			}
+		}
+
+		public ExtendedBoolean KeepLines
+		{
+			get
+			{
+				return keepLines;
+			}
+			set
+			{
+				keepLines = value;
+			}
+		}
+
+		public ExtendedBoolean KeepNext
+		{
+			get
+			{
+				return keepNext;
+			}
+			set
+			{
+				keepNext = value;
+			}
+		}
+
+		public ExtendedBoolean Kinsoku
+		{
+			get
+			{
+				return kinsoku;
+			}
+			set
+			{
+				kinsoku = value;
+			}
+		}
+
+		public ExtendedBoolean PageBreakBefore
+		{
+			get
+			{
+				return pageBreakBefore;
+			}
+			set
+			{
+				pageBreakBefore = value;
+			}
+		}
+
+		public ExtendedBoolean IgnoreSpace
+		{
+			get
+			{
+				return ignoreSpace;
+			}
+			set
+			{
+				ignoreSpace = value;
+			}
+		}
+
+		public ExtendedBoolean SnapToGrid
+		{
+			get
+			{
+				return snapToGrid;
+			}
+			set
+			{
+				snapToGrid = value;
+			}
+		}
+
+		public ExtendedBoolean SuppressAutoHyphens
+		{
+			get
+			{
+				return suppressAutoHyphens;
+			}
+			set
+			{
+				suppressAutoHyphens = value;
+			}
+		}
+
+		public ExtendedBoolean SuppressLineNumbers
+		{
+			get
+			{
+				return suppressLineNumbers;
+			}
+			set
+			{
+				suppressLineNumbers = value;
+			}
+		}
+
+		public ExtendedBoolean SuppressOverlap
+		{
+			get
+			{
+				return suppressOverlap;
+			}
+			set
+			{
+				suppressOverlap = value;
+			}
+		}
+
+		public ExtendedBoolean WordWrap
+		{
+			get
+			{
+				return wordWrap;
+			}
+			set
+			{
+				wordWrap = value;
+			}
+		}
+
+		public ExtendedBoolean TopLinePunctuation
+		{
+			get
+			{
+				return topLinePunctuation;
+			}
+			set
+			{
+				topLinePunctuation = value;
+			}
+		}
+
+		public ExtendedBoolean WidowControl
+		{
+			get
+			{
+				return widowControl;
+			}
+			set
+			{
+				widowControl = value;
+			}
+		}
+
+		public ExtendedBoolean MirrorIndents
+		{
+			get
+			{
+				return mirrorIndents;
+			}
+			set
+			{
+				mirrorIndents = value;
+			}
+		}
+
+		/// <summary>
+		/// Setting the value through this property also marks overflowPunct as specified, so
+		/// ToString writes it even when the value is True.
+		/// </summary>
+		public ExtendedBoolean AllowPunctuation
+		{
+			get
+			{
+				return allowPunctuation;
+			}
+			set
+			{
+				allowPunctuation = value;
+				allowPunctuationContainsValue = true;
+			}
+		}
+
+		public ExtendedBoolean AdjustSpaceLatinAndEastAsian
+		{
+			get
+			{
+				return adjustSpaceLatinAndEastAsian;
+			}
+			set
+			{
+				adjustSpaceLatinAndEastAsian = value;
+			}
+		}
+
+		public ExtendedBoolean AdjustSpaceEastAsianAndNumbers
+		{
+			get
+			{
+				return adjustSpaceEastAsianAndNumbers;
+			}
+			set
+			{
+				adjustSpaceEastAsianAndNumbers = value;
+			}
+		}
+
+		public BarBorder BarBorder
+		{
+			get
+			{
+				return barBorder;
+			}
+			set
+			{
+				barBorder = value;
+			}
+		}
+
+		public BetweenBorder BetweenBorder
+		{
+			get
+			{
+				return betweenBorder;
+			}
+			set
+			{
+				betweenBorder = value;
+			}
+		}
+
+		public TopBorder TopBorder
+		{
+			get
+			{
+				return topBorder;
+			}
+			set
+			{
+				topBorder = value;
+			}
+		}
+
+		public LeftBorder LeftBorder
+		{
+			get
+			{
+				return leftBorder;
+			}
+			set
+			{
+				leftBorder = value;
+			}
+		}
+
+		public BottomBorder BottomBorder
+		{
+			get
+			{
+				return bottomBorder;
+			}
+			set
+			{
+				bottomBorder = value;
+			}
+		}
+
+		public RightBorder RightBorder
+		{
+			get
+			{
+				return rightBorder;
+			}
+			set
+			{
+				rightBorder = value;
+			}
+		}
+
+		/// <summary>
+		/// A value of -1, the default, means no divId. Any value of 0 or more is written out.
+		/// </summary>
+		public long DivID
+		{
+			get
+			{
+				return divID;
+			}
+			set
+			{
+				divID = value;
+			}
+		}
+
+		/// <summary>
+		/// A value of -1, the default, means no outline level. Any value of 0 or more is written
+		/// out.
+		/// </summary>
+		public int OutlineLevel
+		{
+			get
+			{
+				return outlineLevel;
+			}
+			set
+			{
+				outlineLevel = value;
+			}
+		}
+
+		public string StyleName
+		{
+			get
+			{
+				return styleName;
+			}
+			set
+			{
+				styleName = value;
+			}
+		}
+
+		public Independentsoft.Office.Word.Sections.Section Section
+		{
+			get
+			{
+				return section;
+			}
+			set
+			{
+				section = value;
+			}
+		}
+
+		public TextFrame Frame
+		{
+			get
+			{
+				return frame;
+			}
+			set
+			{
+				frame = value;
+			}
+		}
+
+		public Shading Shading
+		{
+			get
+			{
+				return shading;
+			}
+			set
+			{
+				shading = value;
+			}
+		}
+
+		public Spacing Spacing
+		{
+			get
+			{
+				return spacing;
+			}
+			set
+			{
+				spacing = value;
+			}
+		}
+
+		public Independentsoft.Office.Word.Numbering.NumberingReference NumberingReference
+		{
+			get
+			{
+				return numberingReference;
+			}
+			set
+			{
+				numberingReference = value;
+			}
+		}
+
+		/// <summary>
+		/// There is no setter. The run properties of the paragraph mark are changed in place on the
+		/// returned object, which is never null.
+		/// </summary>
+		public RunProperties ParagraphMarkRunProperties
+		{
+			get
+			{
+			    return paragraphMarkRunProperties;
+			}
+		}
+
+		public ConditionalFormatting ConditionalFormatting
+		{
+			get
+			{
+				return conditionalFormatting;
+			}
+			set
+			{
+				conditionalFormatting = value;
+			}
+		}
+
+		public Indentation Indentation
+		{
+			get
+			{
+				return indentation;
+			}
+			set
+			{
+				indentation = value;
+			}
+		}
+
+		public HorizontalAlignmentType HorizontalTextAlignment
+		{
+			get
+			{
+				return horizontalTextAlignment;
+			}
+			set
+			{
+				horizontalTextAlignment = value;
+			}
+		}
+
+		public TextDirection TextDirection
+		{
+			get
+			{
+				return textDirection;
+			}
+			set
+			{
+				textDirection = value;
+			}
+		}
+
+		public TextboxTightWrap TextboxTightWrap
+		{
+			get
+			{
+				return textboxTightWrap;
+			}
+			set
+			{
+				textboxTightWrap = value;
+			}
+		}
+
+		public VerticalTextAlignment VerticalTextAlignment
+		{
+			get
+			{
+				return verticalTextAlignment;
+			}
+			set
+			{
+				verticalTextAlignment = value;
+			}
+		}
+
+		/// <summary>
+		/// There is no setter. Tabs are added to or removed from the returned list, and ToString
+		/// writes them in list order.
+		/// </summary>
+		public IList<Tab> Tabs
+		{
+			get
+			{
+			    return tabs;
+			}
+		}
+
+		/// <summary>
+		/// This holds the tracked change to the paragraph properties. Null means there is no
+		/// pPrChange, and none is written.
+		/// </summary>
+		public ParagraphPropertiesRevision Revision
+		{
+			get
+			{
+				return revision;
+			}
+			set
+			{
+				revision = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,143 @@
+using System;
+using System.Xml;
+using System.Runtime;
+using System.Globalization;
+using Independentsoft.Office.Word.Tables;
+using Independentsoft.Office.Word.Math;
+
+namespace Independentsoft.Office.Word
+{  
+    /// <summary>
+    /// Loads and saves a tracked change whose previous properties are read from and written to a
+    /// w:rPrChange element with a w:rPr child, not w:pPrChange and w:pPr.
+    /// </summary>
+    public class ParagraphPropertiesRevision : TrackChange
+    {
+        ParagraphProperties paragraphProperties = new ParagraphProperties();
+
+        public ParagraphPropertiesRevision()
+        {
+            
+        }
+
+        internal ParagraphPropertiesRevision(OpenXmlReader reader)
+        {
+            Parse(reader);
+        }
+
+        private void Parse(OpenXmlReader reader)
+        {
+            // The loop below stops only at this element's end tag or when it is self-closing, so
+            // this name must match the element the reader is positioned on.
+            string elementName = "rPrChange";
+
+            string author = reader.Reader.GetAttribute("author", OpenXmlUtil.WordprocessingNamespace);
+            string date = reader.Reader.GetAttribute("date", OpenXmlUtil.WordprocessingNamespace);
+            string idString = reader.Reader.GetAttribute("id", OpenXmlUtil.WordprocessingNamespace);
+
+            Author = author;
+
+            if (date != null && date.Length > 0)
+            {
+                // Parsed with the invariant culture so the result does not depend on the machine's
+                // regional settings.
+                Date = DateTime.Parse(date, System.Globalization.CultureInfo.InvariantCulture);
+            }
+
+            if (idString != null && idString.Length > 0)
+            {  
+                ID = OpenXmlUtil.ParseInt(idString);
+            }
+
+            // Advances the reader until the closing w:rPrChange is reached; an element that never
+            // closes leaves this loop reading until the reader fails.
+            while (true)
+            {
+                if (reader.Reader.IsStartElement())
+                {
+                    if (reader.Reader.LocalName == "rPr" && reader.Reader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                    {
+                        // Assumes the ParagraphProperties constructor consumes the whole w:rPr
+                        // subtree, so none of its children are seen as direct children here.
+                        paragraphProperties = new ParagraphProperties(reader);                        
+                    }                                                                          
+                }
+
+                if (reader.Reader.LocalName == elementName && reader.Reader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                {
+                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    {
+                        break;
+                    }
+                }
+ 
+                reader.Reader.Read();              
+            }  
+        }
+
+        /// <summary>
+        /// Returns a copy of the specific paragraph properties revision.
+        /// </summary>
+        /// <returns>ParagraphPropertiesRevision</returns>
+        public ParagraphPropertiesRevision Clone()
+        {
+            ParagraphPropertiesRevision revision = new ParagraphPropertiesRevision();
+
+            // Deep copy, so editing the clone's properties does not change this instance.
+            revision.paragraphProperties = paragraphProperties.Clone(); 
+            
+            revision.Author = Author;
+            revision.Date = Date;
+            revision.ID = ID;
+
+            return revision;
+        }  
+
+        public override string ToString()
+        {
+            string elementString = "";
+
+            if (Author != null)
+            {
+                elementString += " w:author=\"" + OpenXmlUtil.Encode(Author) + "\"";
+            }
+
+            // An ID of -1 or lower is treated as unset and the attribute is left out.
+            if (ID > -1)
+            {
+                elementString += " w:id=\"" + ID.ToString() + "\"";
+            }
+
+            // DateTime.MinValue means no date was set, so w:date is omitted.
+            if (Date.CompareTo(DateTime.MinValue) != 0)
+            {
+                // The Z suffix is written literally, without converting Date to UTC first.
+                elementString += " w:date=\"" + Date.ToString("yyyy'-'MM'-'dd'T'HH':'mm':'ss'Z'", System.Globalization.CultureInfo.InvariantCulture) + "\"";
+            }           
+
+            string returnValue = "<w:rPrChange" + elementString + ">";
+            string innerString = paragraphProperties.ToString();
+
+            // Empty properties are skipped so the element is written with no inner content.
+            if (!ParagraphProperties.IsEmpty(innerString))
+            {
+                returnValue += innerString;                
+            }
+            
+            returnValue += "</w:rPrChange>";
+
+            return returnValue;
+        }
+
+        /// <summary>
+        /// Gets the paragraph properties of the revision. 
+        /// </summary>           
+        public ParagraphProperties PreviousParagraphProperties
+        {
+            get
+            {
+                return this.paragraphProperties;
+            }
+        }
+    }
+}

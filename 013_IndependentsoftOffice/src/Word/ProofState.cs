@@ -1,0 +1,125 @@
+using System.Xml;
+using System.Runtime;
+
+namespace Independentsoft.Office.Word
+{
+    /// <summary>
+    /// Represents the current state of any language checking of the document contents after the last modification.
+    /// </summary>
+    public class ProofState
+    {
+        /// <summary>
+        /// None for either state means the matching attribute is absent on load and omitted on
+        /// save.
+        /// </summary>
+        private ProofStateType grammaticalCheckingState = ProofStateType.None;
+        private ProofStateType spellCheckingState = ProofStateType.None;
+
+        /// <summary>
+        /// Creates a new ProofState object.
+        /// </summary>
+        public ProofState()
+        {
+
+        }
+
+        internal ProofState(OpenXmlReader reader)
+        {
+            Parse(reader);
+        }
+
+        private void Parse(OpenXmlReader reader)
+        {
+            string elementName = "proofState";
+
+            string grammaticalAttributeValue = reader.Reader.GetAttribute("grammar", OpenXmlUtil.WordprocessingNamespace);
+            string spellingAttributeValue = reader.Reader.GetAttribute("spelling", OpenXmlUtil.WordprocessingNamespace);
+
+            if (grammaticalAttributeValue != null && grammaticalAttributeValue.Length > 0)
+            {
+                grammaticalCheckingState = OodUtil.ParseProofStateType(grammaticalAttributeValue);
+            }
+
+            if (spellingAttributeValue != null && spellingAttributeValue.Length > 0)
+            {
+                spellCheckingState = OodUtil.ParseProofStateType(spellingAttributeValue);
+            }                                                            
+
+            // Skips forward to the end of w:proofState; any child elements are ignored.
+            while (true)
+            {
+                if (reader.Reader.LocalName == elementName && reader.Reader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                {
+                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    {
+                        break;
+                    }
+                }
+
+                reader.Reader.Read();
+            }  
+        }
+
+        /// <summary>
+        /// Creates a new ProofState object as a copy of the current instance.
+        /// </summary>
+        /// <returns>ProofState</returns>
+        public ProofState Clone()
+        {
+            ProofState state = new ProofState();
+            state.grammaticalCheckingState = grammaticalCheckingState;
+            state.spellCheckingState = spellCheckingState;            
+
+            return state;
+        }  
+
+        public override string ToString()
+        {
+            string elementString = "";
+
+            // Written as spelling first, then grammar; attribute order does not affect XML
+            // meaning.
+            if (spellCheckingState != ProofStateType.None)
+            {
+                elementString += " w:spelling=\"" + OodUtil.ToProofStateValue(spellCheckingState) + "\"";
+            }
+
+            if (grammaticalCheckingState != ProofStateType.None)
+            {
+                elementString += " w:grammar=\"" + OodUtil.ToProofStateValue(grammaticalCheckingState) + "\"";
+            }
+
+            return "<w:proofState" + elementString + "/>";
+        }
+
+        /// <summary>
+        /// Gets or sets the grammar checking state of the current document contents.
+        /// </summary>
+        public ProofStateType GrammaticalCheckingState
+        {
+            get
+            {
+                return this.grammaticalCheckingState;
+            }
+            set
+            {
+                this.grammaticalCheckingState = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the spell checking state of the current document contents.
+        /// </summary>
+        public ProofStateType SpellCheckingState
+        {
+            get
+            {
+                return this.spellCheckingState;
+            }
+            set
+            {
+                this.spellCheckingState = value;
+            }
+        }        
+    }
+}

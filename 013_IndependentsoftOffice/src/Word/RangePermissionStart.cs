@@ -1,0 +1,276 @@
+using System.Collections.Generic;
+using System.Xml;
+using System.Runtime;
+using Independentsoft.Office.Word.Tables;
+using Independentsoft.Office.Word.Math;
+
+namespace Independentsoft.Office.Word
+{   
+    /// <summary>
+    /// Represents the start of a range of content where editing of a protected document is still permitted to the current user.
+    /// </summary>
+    public class RangePermissionStart : IRunLevelElement, IBlockContent, IBlockElement, IContentElement, IContentRunContent, IParagraphContent, IRunTrackChangeContent, IMathElement, IRowContent, ICellContent
+    {
+        /// <summary>
+        /// The ID pairs this start with the RangePermissionEnd that carries the same value.
+        /// </summary>
+        string id;
+        string user;
+        DisplacedByCustomXml displacedByCustomXml = DisplacedByCustomXml.None;
+        /// <summary>
+        /// -1 marks an unset column; the attributes are written only for values of 0 or more.
+        /// </summary>
+        int firstColumn = -1;
+        int lastColumn = -1;
+        RangePermisionEditingGroup editingGroup = RangePermisionEditingGroup.None;
+
+        /// <summary>
+        /// Creates a new RangePermisionStart object.
+        /// </summary>
+        public RangePermissionStart()
+        {
+    
+        }
+
+        internal RangePermissionStart(OpenXmlReader reader)
+        {
+            Parse(reader);
+        }
+ 
+        private void Parse(OpenXmlReader reader)
+        {
+            string elementName = "permStart";
+
+            id = reader.Reader.GetAttribute("id", OpenXmlUtil.WordprocessingNamespace);
+            // The user name is stored from the w:ed attribute.
+            user = reader.Reader.GetAttribute("ed", OpenXmlUtil.WordprocessingNamespace);
+            string displacedByCustomXmlAttributeValue = reader.Reader.GetAttribute("displacedByCustomXml", OpenXmlUtil.WordprocessingNamespace);
+            string firstColumnValue = reader.Reader.GetAttribute("colFirst", OpenXmlUtil.WordprocessingNamespace);
+            string lastColumnValue = reader.Reader.GetAttribute("colLast", OpenXmlUtil.WordprocessingNamespace);
+            string editingGroupValue = reader.Reader.GetAttribute("edGrp", OpenXmlUtil.WordprocessingNamespace);
+
+            if (displacedByCustomXmlAttributeValue != null && displacedByCustomXmlAttributeValue.Length > 0)
+            {
+                displacedByCustomXml = OodUtil.ParseDisplacedByCustomXml(displacedByCustomXmlAttributeValue);
+            }
+
+            // ParseInt is called on any non-empty string; empty attributes keep the -1 default.
+            if (firstColumnValue != null && firstColumnValue.Length > 0)
+            {
+                firstColumn = OpenXmlUtil.ParseInt(firstColumnValue);                        
+            }
+
+            if (lastColumnValue != null && lastColumnValue.Length > 0)
+            {
+                lastColumn = OpenXmlUtil.ParseInt(lastColumnValue);                        
+            }
+
+            if (editingGroupValue != null && editingGroupValue.Length > 0)
+            {
+                editingGroup = OodUtil.ParseRangePermisionEditingGroup(editingGroupValue);
+            }                     
+
+            // Skips to the end of w:permStart; child nodes, if any, are not loaded.
+            while (true)
+            {
+                if (reader.Reader.LocalName == elementName && reader.Reader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                {
+                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    {
+                        break;
+                    }
+                }
+
+                reader.Reader.Read();
+            }  
+        }
+
+        /// <summary>
+        /// Always a new empty list, since the range start marker holds no content.
+        /// </summary>
+        public IList<IContentElement> GetContentElements()
+        {
+            return new List<IContentElement>();
+        }
+        
+        /// <summary>
+        /// Creates a new RangePermissionStart object as a copy of the current instance.
+        /// </summary>
+        /// <returns>RangePermissionStart</returns>
+        public RangePermissionStart Clone()
+        {
+            // Copies every field, including both column bounds and the editing group.
+            RangePermissionStart start = new RangePermissionStart();
+            start.displacedByCustomXml = displacedByCustomXml;
+            start.editingGroup = editingGroup;
+            start.firstColumn = firstColumn;
+            start.id = id;
+            start.lastColumn = lastColumn;
+            start.user = user;
+   
+            return start;
+        }
+    
+        IRowContent IRowContent.Clone()
+        {
+            return this.Clone();
+        }
+
+        IParagraphContent IParagraphContent.Clone()
+        {
+            return this.Clone();
+        }
+
+        IMathElement IMathElement.Clone()
+        {
+            return this.Clone();
+        }
+        
+        ICellContent ICellContent.Clone()
+        {
+            return this.Clone();
+        }
+        
+        IRunTrackChangeContent IRunTrackChangeContent.Clone()
+        {
+            return this.Clone();
+        }  
+    
+        IBlockElement IBlockElement.Clone()
+        {
+            return this.Clone();
+        }
+
+        public override string ToString()
+        {
+            string elementString = "";
+
+            // Attributes are written in this fixed order: edGrp, ed, colFirst, colLast, id,
+            // displacedByCustomXml.
+            if (editingGroup != RangePermisionEditingGroup.None)
+            {                
+                elementString += " w:edGrp=\"" + OodUtil.ToRangePermisionEditingGroupValue(editingGroup) + "\"";
+            }      
+
+            if (user != null)
+            {
+                elementString += " w:ed=\"" + OpenXmlUtil.Encode(user) + "\"";
+            }
+
+            // A parsed colFirst of -1 or lower is treated as unset and dropped on save.
+            if (firstColumn > -1)
+            {
+                elementString += " w:colFirst=\"" + firstColumn.ToString() + "\"";
+            }
+
+            if (lastColumn > -1)
+            {
+                elementString += " w:colLast=\"" + lastColumn.ToString() + "\"";
+            }
+
+            if (id != null)
+            {
+                elementString += " w:id=\"" + OpenXmlUtil.Encode(id) + "\"";
+            }
+
+            if (displacedByCustomXml != DisplacedByCustomXml.None)
+            {                
+                elementString += " w:displacedByCustomXml=\"" + OodUtil.ToDisplacedByCustomXmlValue(displacedByCustomXml) + "\"";
+            }
+
+            string returnValue = "<w:permStart" + elementString + "/>";
+
+            return returnValue;
+        }
+
+        /// <summary>
+        /// Gets or sets the relationship to some custom XML element between document content.
+        /// </summary>           
+        public DisplacedByCustomXml DisplacedByCustomXml
+        {
+            get
+            {
+                return this.displacedByCustomXml;
+            }
+            set
+            {
+                this.displacedByCustomXml = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the value from identifying the editing range. The ID has to be unique between all RangePermissionStart and deletions.
+        /// </summary>           
+        public string ID
+        {
+            get
+            {
+                return this.id;
+            }
+            set
+            {
+                this.id = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the name of the user that is permitted to edit the range.
+        /// </summary>           
+        public string User
+        {
+            get
+            {
+                return this.user;
+            }
+            set
+            {
+                this.user = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the value defining an arbitrary, nonlinear set of users, any of whom is allowed to edit a range of a protected document.
+        /// </summary>           
+        public RangePermisionEditingGroup EditingGroup
+        {
+            get
+            {
+                return this.editingGroup;
+            }
+            set
+            {
+                this.editingGroup = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the number of the first column in a range of cells that the permission applies to.
+        /// </summary>           
+        public int FirstColumn
+        {
+            get
+            {
+                return this.firstColumn;
+            }
+            set
+            {
+                this.firstColumn = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the number of the last column in a range of cells that the permission applies to.
+        /// </summary>           
+        public int LastColumn
+        {
+            get
+            {
+                return this.lastColumn;
+            }
+            set
+            {
+                this.lastColumn = value;
+            }
+        }
+    }
+}

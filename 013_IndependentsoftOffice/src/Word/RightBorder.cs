@@ -1,0 +1,215 @@
+using System;
+using System.Xml;
+using System.Runtime;
+
+namespace Independentsoft.Office.Word
+{    
+    /// <summary>
+    /// Represents a object-independent table style border on the right edge of a row of table cells. 
+    /// </summary>
+    public class RightBorder : Border
+    {
+        /// <summary>
+        /// Creates a new right table border object.
+        /// </summary>
+        public RightBorder()
+        {
+
+        }
+
+        /// <summary>
+        /// Creates a new right table border object with specified border style.
+        /// </summary>
+        /// <param name="style">Border style</param>
+        public RightBorder(StandardBorderStyle style)
+        {
+            // borderStyle is inherited from Border.
+            this.borderStyle = style;            
+        }   
+
+        internal RightBorder(OpenXmlReader reader)
+        {
+            Parse(reader);
+        }
+ 
+        private void Parse(OpenXmlReader reader)
+        {
+            string elementName = "right";
+
+            string attributeValue = reader.Reader.GetAttribute("val", OpenXmlUtil.WordprocessingNamespace);
+            string space = reader.Reader.GetAttribute("space", OpenXmlUtil.WordprocessingNamespace);
+            string sizeString = reader.Reader.GetAttribute("sz", OpenXmlUtil.WordprocessingNamespace);
+            string colorString = reader.Reader.GetAttribute("color", OpenXmlUtil.WordprocessingNamespace);
+            string themeColorString = reader.Reader.GetAttribute("themeColor", OpenXmlUtil.WordprocessingNamespace);
+            string themeShadeString = reader.Reader.GetAttribute("themeShade", OpenXmlUtil.WordprocessingNamespace);
+            string themeTintString = reader.Reader.GetAttribute("themeTint", OpenXmlUtil.WordprocessingNamespace);
+            string shadowString = reader.Reader.GetAttribute("shadow", OpenXmlUtil.WordprocessingNamespace);
+            string frameString = reader.Reader.GetAttribute("frame", OpenXmlUtil.WordprocessingNamespace);
+
+            // Unlike the other attributes, an empty w:val is still passed to ParseBorderStyle.
+            if (attributeValue != null)
+            {                        
+                borderStyle = OodUtil.ParseBorderStyle(attributeValue);
+            }
+
+            if (space != null && space.Length > 0)
+            {
+                padding = OpenXmlUtil.ParseInt(space);                        
+            }
+
+            if (sizeString != null && sizeString.Length > 0)
+            {
+                size = OpenXmlUtil.ParseInt(sizeString);                        
+            }
+
+            if (colorString != null && colorString.Length > 0)
+            {
+                color = colorString;
+            }
+
+            if (themeColorString != null && themeColorString.Length > 0)
+            {
+                themeColor = OodUtil.ParseThemeColor(themeColorString);                    
+            }
+
+            // Only two-character hex values are parsed; for example "BF" becomes 191, and other
+            // lengths leave the default.
+            if (themeShadeString != null && themeShadeString.Length == 2)
+            {
+                themeShade = Convert.ToInt32(themeShadeString, 16); 
+            }   
+
+            if (themeTintString != null && themeTintString.Length == 2)
+            {
+                themeTint = Convert.ToInt32(themeTintString, 16); 
+            }   
+
+            // Any present value sets True or Off, so loaded borders never keep False.
+            if (shadowString != null)
+            {                        
+                if (Util.GetBooleanValue(shadowString))
+                {
+                    shadow = ExtendedBoolean.True;
+                }
+                else                        
+                {
+                    shadow = ExtendedBoolean.Off;
+                }
+            }
+
+            if (frameString != null)
+            {                        
+                if (Util.GetBooleanValue(frameString))
+                {
+                    frame = ExtendedBoolean.True;
+                }
+                else                        
+                {
+                    frame = ExtendedBoolean.Off;
+                }
+            }                    
+ 
+            // Advances the reader to the end of w:right before returning.
+            while (true)
+            {
+                if (reader.Reader.LocalName == elementName && reader.Reader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                {
+                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    {
+                        break;
+                    }
+                }
+
+                reader.Reader.Read();
+            }
+
+        }
+        
+        /// <summary>
+        /// Creates a new right table border object as a copy of the current instance.
+        /// </summary>
+        /// <returns>RightBorder</returns>
+        public RightBorder Clone()
+        {
+            RightBorder border = new RightBorder();
+            border.borderStyle = borderStyle;
+            border.frame = frame;
+            border.padding = padding;
+     
+            border.size = size;
+            border.color = color;
+            border.themeColor = themeColor;
+            border.themeShade = themeShade;
+            border.themeTint = themeTint;            
+            border.shadow = shadow;
+			
+            return border;
+        }
+
+        public override string ToString()
+        {
+            // w:val is always written, even when no style was set.
+            string returnValue = "<w:right w:val=\"" + OodUtil.ToBorderStyleValue(borderStyle) + "\"";
+
+            if (padding > -1)
+            {
+                returnValue += " w:space=\"" + padding.ToString() + "\"";
+            }
+
+            if (size > -1)
+            {
+                returnValue += " w:sz=\"" + size.ToString() + "\"";
+            }
+
+            if (color != null)
+            {
+                returnValue += " w:color=\"" + OpenXmlUtil.Encode(color) + "\"";
+            }            
+
+            if (themeColor != ThemeColor.None)
+            {
+                returnValue += " w:themeColor=\"" + OodUtil.ToThemeColorValue(themeColor) + "\"";
+            }
+
+            // Written as lowercase hex without padding; for example 10 becomes "a" and 191 becomes
+            // "bf".
+            if (themeShade > -1 && themeShade < 256)
+            {
+                returnValue += " w:themeShade=\"" + System.Convert.ToString(themeShade, 16) + "\"";
+            }
+
+            if (themeTint > -1 && themeTint < 256)
+            {
+                returnValue += " w:themeTint=\"" + System.Convert.ToString(themeTint, 16) + "\"";
+            }            
+            // False means unset and is omitted; Off and any other non-True value are written as
+            // "false".
+            if (shadow != ExtendedBoolean.False)
+            {
+                if(shadow == ExtendedBoolean.True)
+                {
+                    returnValue += " w:shadow=\"true\"";
+                }
+                else
+                {
+                    returnValue += " w:shadow=\"false\"";
+                }
+            }
+
+            if (frame != ExtendedBoolean.False)
+            {
+                if (frame == ExtendedBoolean.True)
+                {
+                    returnValue += " w:frame=\"true\"";
+                }
+                else
+                {
+                    returnValue += " w:frame=\"false\"";
+                }
+            }
+
+            returnValue += "/>";
+            return returnValue; 
+        }
+    }
+}

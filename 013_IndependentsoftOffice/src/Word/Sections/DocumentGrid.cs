@@ -1,0 +1,150 @@
+using System;
+using System.Xml;
+
+namespace Independentsoft.Office.Word.Sections
+{
+	/// <summary>
+	/// Section document grid. Pitches use -1 and the type uses None to mean absent.
+	/// </summary>
+	public class DocumentGrid
+	{
+		private long characterPitch = -1;
+		private long linePitch = -1;
+		private DocumentGridType type = DocumentGridType.None;
+
+		public DocumentGrid() 
+		{			
+		}
+
+		public DocumentGrid(int linePitch)
+		{
+			this.linePitch = linePitch;
+		}
+
+		public DocumentGrid(int linePitch, int characterPitch) 
+		{			
+			this.linePitch = linePitch;
+			this.characterPitch = characterPitch;
+		}
+
+		internal DocumentGrid(XmlReaderWrapper r)
+		{
+			Load(r);
+		}
+
+		private void Load(XmlReaderWrapper r)
+		{
+			string elementName = "docGrid";
+
+			string charSpaceValue = r.Reader.GetAttribute("charSpace", XmlUtil.WordNamespace);
+			string linePitchValue = r.Reader.GetAttribute("linePitch", XmlUtil.WordNamespace);
+			string typeValue = r.Reader.GetAttribute("type", XmlUtil.WordNamespace);
+
+			if (charSpaceValue != null && charSpaceValue.Length > 0) 
+			{
+				// long.Parse uses the current culture and throws on text that is not an integer.
+				characterPitch = long.Parse(charSpaceValue);
+			}			
+
+			if (linePitchValue != null && linePitchValue.Length > 0) 
+			{
+				linePitch = long.Parse(linePitchValue);
+			}
+
+			if (typeValue != null && typeValue.Length > 0) 
+			{
+				type = Util.ToDocumentGridType(typeValue);
+			}
+
+			// Skips any content until the matching end tag, or stops at once on a self-closing
+			// docGrid, leaving the reader on the element.
+			for( ; ; r.Reader.Read() ) 
+			{
+				if (r.Reader.LocalName == elementName && r.Reader.NamespaceURI == XmlUtil.WordNamespace)
+				{
+					if (r.Reader.NodeType == XmlNodeType.EndElement)
+					{
+						break;
+					}
+
+					if (r.Reader.IsEmptyElement == true)
+					{
+						break;
+					}
+				}
+			}
+
+		}
+
+		public DocumentGrid Clone()
+		{
+			DocumentGrid documentGrid = new DocumentGrid();
+			documentGrid.characterPitch = characterPitch;
+			documentGrid.linePitch = linePitch;
+			documentGrid.type = type;
+
+			return documentGrid;
+		}
+
+		public override string ToString()
+		{
+			string value = "";		
+
+			// Zero is a valid written value; only negatives are left out.
+			if (characterPitch > -1)
+			{
+				value = value + " w:charSpace=\"" + characterPitch.ToString() + "\"";
+			}
+
+			if (linePitch > -1)
+			{
+				value = value + " w:linePitch=\"" + linePitch.ToString() + "\"";
+			}
+
+			if (type != DocumentGridType.None)
+			{
+				value = value + " w:type=\"" + Util.ToString(type) + "\"";
+			}
+
+			// Always written as a self-closing element.
+			return "<w:docGrid" + value + "/>";
+		}
+
+		public long CharacterPitch
+		{
+			get
+			{
+				return characterPitch;
+			}
+			set
+			{
+				characterPitch = value;
+			}
+		}
+
+
+		public long LinePitch
+		{
+			get 
+			{
+				return linePitch;
+			}
+			set 
+			{
+				linePitch = value;
+			}
+		}
+
+		public DocumentGridType Type
+		{
+			get
+			{
+				return type;
+			}
+			set
+			{
+				type = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,176 @@
+using System.Xml;
+
+namespace Independentsoft.Office.Word.Sections
+{
+	/// <summary>
+	/// Section line numbering. Integer fields use -1 and the restart uses None to mean absent;
+	/// absent values are omitted when writing.
+	/// </summary>
+	public class LineNumberingSettings
+	{
+		private int countBy = -1;
+		private int distance = -1;
+		private LineNumberRestart restart = LineNumberRestart.None;
+		private int start = -1;
+
+		public LineNumberingSettings() 
+		{			
+		}
+
+		internal LineNumberingSettings(XmlReaderWrapper r)
+		{
+			Load(r);
+		}
+
+		private void Load(XmlReaderWrapper r)
+		{
+			string elementName = "lnNumType";
+
+			string countByValue = r.Reader.GetAttribute("countBy", XmlUtil.WordNamespace);
+			string distanceValue = r.Reader.GetAttribute("distance", XmlUtil.WordNamespace);
+			string restartValue = r.Reader.GetAttribute("restart", XmlUtil.WordNamespace);
+			string startValue = r.Reader.GetAttribute("start", XmlUtil.WordNamespace);
+
+			if (countByValue != null && countByValue.Length > 0) 
+			{
+				// Empty attributes are ignored, so they keep the -1 default.
+				countBy = XmlUtil.ToInt32(countByValue);
+			}
+
+			if (distanceValue != null && distanceValue.Length > 0) 
+			{
+				distance = XmlUtil.ToInt32(distanceValue);
+			}
+
+			if (restartValue != null && restartValue.Length > 0) 
+			{
+				restart = Util.ToLineNumberRestart(restartValue);
+			}
+
+			if (startValue != null && startValue.Length > 0) 
+			{
+				start = XmlUtil.ToInt32(startValue);
+			}
+
+			// Advances only until the closing lnNumType tag, or stops at once when the element is
+			// self-closing.
+			for( ; ; r.Reader.Read() ) 
+			{
+				if (r.Reader.LocalName == elementName && r.Reader.NamespaceURI == XmlUtil.WordNamespace)
+				{
+					if (r.Reader.NodeType == XmlNodeType.EndElement)
+					{
+						break;
+					}
+
+					if (r.Reader.IsEmptyElement == true)
+					{
+						break;
+					}
+				}
+			}
+
+		}
+
+		public LineNumberingSettings Clone()
+		{
+			LineNumberingSettings lineNumberingSettings = new LineNumberingSettings();
+			lineNumberingSettings.countBy = countBy;
+			lineNumberingSettings.distance = distance;
+			lineNumberingSettings.restart = restart;
+			lineNumberingSettings.start = start;
+
+			return lineNumberingSettings;
+		}
+									   
+		public override string ToString()
+		{
+			string value = "";		
+
+			// A count of 0 is written out; only negative values count as unset.
+			if (countBy > -1)
+			{
+				value = value + " w:countBy=\"" + countBy.ToString() + "\"";
+			}
+
+			if (distance > -1)
+			{
+				value = value + " w:distance=\"" + distance.ToString() + "\"";
+			}
+
+			if (restart != LineNumberRestart.None)
+			{
+				value = value + " w:restart=\"" + Util.ToString(restart) + "\"";
+			}
+
+			if (start > -1)
+			{
+				value = value + " w:start=\"" + start.ToString() + "\"";
+			}
+
+			return "<w:lnNumType" + value + "/>";
+		}
+
+		/// <summary>
+		/// Only the exact lower-case text "on" gives true; any other value, including null, gives
+		/// false.
+		/// </summary>
+		internal static bool ToOnOffBoolean(string value)
+		{
+			if (value == "on") 
+			{
+				return true;
+			}
+
+			return false;
+		}
+
+		public int CountBy
+		{
+			get
+			{
+				return countBy;
+			}
+			set
+			{
+				countBy = value;
+			}
+		}
+
+		public int Distance
+		{
+			get
+			{
+				return distance;
+			}
+			set
+			{
+				distance = value;
+			}
+		}
+
+		public LineNumberRestart Restart
+		{
+			get
+			{
+				return restart;
+			}
+			set
+			{
+				restart = value;
+			}
+		}
+
+		public int Start
+		{
+			get
+			{
+				return start;
+			}
+			set
+			{
+				start = value;
+			}
+		}
+	}
+}

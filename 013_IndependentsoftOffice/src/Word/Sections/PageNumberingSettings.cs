@@ -1,0 +1,164 @@
+using System;
+using System.Globalization;
+using System.Xml;
+
+namespace Independentsoft.Office.Word.Sections
+{
+    /// <summary>
+    /// Represents page numbering settings.
+    /// </summary>
+    public class PageNumberingSettings
+    {
+        /// <summary>
+        /// None and -1 are the "not set" markers. ToString omits any attribute still holding its
+        /// marker.
+        /// </summary>
+        ChapterSeparatorType chapterSeparator = ChapterSeparatorType.None;
+        int chapterHeadingStyle = -1;
+        NumberingFormat format = NumberingFormat.None;
+        int firstPageNumber = -1;
+
+        /// <summary>
+        /// Default constructor.
+        /// </summary>
+        public PageNumberingSettings()
+        {
+
+        }
+
+        /// <summary>
+        /// Reads the attributes of the current pgNumType element, then moves the reader to the end
+        /// of it. Missing or empty attributes keep their "not set" values, and malformed integers
+        /// throw from Int32.Parse.
+        /// </summary>
+        internal PageNumberingSettings(XmlReader reader)
+        {
+            string chapterSeparatorString = reader.GetAttribute("chapSep", Namespace.WordProcessingML);
+            string chapterHeadingString     = reader.GetAttribute("chapStyle", Namespace.WordProcessingML);
+            string numberingFormatString = reader.GetAttribute("fmt", Namespace.WordProcessingML);
+            string firstPageNumberString = reader.GetAttribute("start", Namespace.WordProcessingML);
+
+            if(chapterSeparatorString != null && chapterSeparatorString.Length > 0)
+            {
+                // Conversion of the attribute text is left to ChapterSeparatorType_.Parse.
+                chapterSeparator = ChapterSeparatorType_.Parse(chapterSeparatorString);
+            }
+
+            if(chapterHeadingString != null && chapterHeadingString.Length > 0)
+            {
+                chapterHeadingStyle = Int32.Parse(chapterHeadingString, CultureInfo.InvariantCulture);
+            }
+
+            if(numberingFormatString != null && numberingFormatString.Length > 0)
+            {
+                format = NumberingFormat_.Parse(numberingFormatString);
+            }
+
+            if(firstPageNumberString != null && firstPageNumberString.Length > 0)
+            {
+                firstPageNumber = Int32.Parse(firstPageNumberString, CultureInfo.InvariantCulture);
+            }
+
+            // Leaves the reader on the pgNumType end tag, or on the element itself when it is
+            // self-closing.
+            while(true)
+            {
+                if(reader.LocalName == "pgNumType" && reader.NamespaceURI == Namespace.WordProcessingML
+                    && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                {
+                    break;
+                }
+
+                reader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Creates and returns a copy of this object.
+        /// </summary>
+        /// <returns>A clone of this object instance.</returns> 
+        public PageNumberingSettings Clone()
+        {
+            // All fields are enums or ints, so copying them yields an independent object.
+            PageNumberingSettings pageNumbering = new PageNumberingSettings();
+
+            pageNumbering.chapterHeadingStyle = chapterHeadingStyle;            
+            pageNumbering.chapterSeparator = chapterSeparator;
+            pageNumbering.firstPageNumber = firstPageNumber;
+            pageNumbering.format = format;
+
+            return pageNumbering;
+        }
+
+        /// <summary>
+        /// Returns a string that represents the current object.
+        /// </summary>
+        /// <returns>A string that represents the current object.</returns> 
+        public override string ToString()
+        {
+            // Attributes appear in the order chapSep, chapStyle, fmt, start. With nothing set the
+            // result is "<w:pgNumType/>".
+            string attributes = "";
+
+            if(chapterSeparator != ChapterSeparatorType.None)
+            {
+                attributes = attributes + " w:chapSep=\"" + ChapterSeparatorType_.ToString(chapterSeparator) + "\"";
+            }
+
+            if(chapterHeadingStyle > -1)
+            {
+                attributes = attributes + " w:chapStyle=\"" + chapterHeadingStyle.ToString() + "\"";
+            }
+
+            if(format != NumberingFormat.None)
+            {
+                attributes = attributes + " w:fmt=\"" + NumberingFormat_.ToString(format) + "\"";
+            }
+
+            // A start value of 0 is written. Negative values are treated as unset and omitted.
+            if(firstPageNumber > -1)
+            {
+                attributes = attributes + " w:start=\"" + firstPageNumber.ToString() + "\"";
+            }
+
+            return "<w:pgNumType" + attributes + "/>";
+        }   
+
+        /// <summary>
+        /// Gets or sets the page number setting's chapter heading separator.
+        /// </summary>
+        public ChapterSeparatorType ChapterSeparator
+        {
+            get{return chapterSeparator;}
+            set{chapterSeparator = value;}
+        }
+
+        /// <summary>
+        /// Gets or sets the page number setting's chapter heading style. 
+        /// </summary>
+        public int ChapterHeadingStyle
+        {
+            get{return chapterHeadingStyle;}
+            set{chapterHeadingStyle = value;}
+        }
+
+        /// <summary>
+        /// Gets or sets the page numbering format.
+        /// </summary>
+        public NumberingFormat PageNumberingFormat
+        {
+            get{return format;}
+            set{format = value;}
+        }        
+
+        /// <summary>
+        /// Gets or sets the first page number in this section.
+        /// </summary>
+        public int FirstPageNumber
+        {
+            get{return firstPageNumber;}
+            // A negative value set here removes the start attribute from the output.
+            set{firstPageNumber = value;}
+        }
+    }                       
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Globalization;
+
+namespace Independentsoft.Office.Word.Tables
+{
+    /// <summary>
+    /// Represents information about a change to the properties of a table cell for a given revision.
+    /// </summary>
+    public class CellPropertiesRevision : TrackChange
+    {
+        /// <summary>
+        /// Initializes a new instance of the CellPropertiesRevision class.
+        /// </summary>
+        public CellPropertiesRevision()
+        {
+        }
+
+        internal CellPropertiesRevision(OpenXmlReader reader)
+        {
+            Parse(reader);
+        }
+
+        private void Parse(OpenXmlReader reader)
+        {
+            // Parsing stops only at the end of this element, so the element name here must match
+            // the one ToString writes.
+            string cellPropertiesElementString = "cellPrChange";
+
+            Author = reader.Reader.GetAttribute("author", Namespace.Word);
+
+            string dateString = reader.Reader.GetAttribute("date", Namespace.Word);
+            string idString = reader.Reader.GetAttribute("id", Namespace.Word);
+
+            if (dateString != null && dateString.Length > 0)
+            {
+                // The invariant culture keeps parsing independent of the machine's regional
+                // settings. A malformed date throws.
+                Date = DateTime.Parse(dateString, CultureInfo.InvariantCulture);
+            }
+
+            if (idString != null && idString.Length > 0)
+            {
+                ID = OpenXmlDeserializeHelper.ParseInt64(idString);
+            }
+
+            // Skips to the closing tag, or stays on a self-closing tag, so the caller resumes
+            // after this element. Any child content is read past and discarded.
+            while (!(reader.Reader.LocalName == cellPropertiesElementString && reader.Reader.NamespaceURI == Namespace.Word && (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.Reader.IsEmptyElement)))
+            {
+                reader.Reader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Copy this instance of CellPropertiesRevision class.
+        /// </summary>
+        public CellPropertiesRevision Clone()
+        {
+            return new CellPropertiesRevision()
+            {
+                Author = this.Author,
+                Date = this.Date,
+                ID = this.ID,
+            };
+        }
+
+        /// <summary>
+        /// Returns a formatted string representation of this instance.
+        /// </summary>
+        public override string ToString()
+        {
+            string value = "";
+
+            if (Author != null)
+            {
+                value += " author = \"" + OpenXmlSerializeHelper.GetXmlEncodedString(Author) + "\"";
+            }
+
+            // A negative ID means none was set, so the id attribute is left out.
+            if (ID > -1)
+            {
+                value += " id = \"" + ID + "\"";
+            }
+
+            // DateTime.MinValue means no date, so the date attribute is left out.
+            if (Date.CompareTo(DateTime.MinValue) != 0)
+            {
+                // The time is written with a literal 'Z' and is not converted to UTC first.
+                value += " date = \"" + Date.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture) + "\"";
+            }
+
+            // The element is written empty even if the source element had content.
+            return "<w:cellPrChange " + value + "></w:cellPrChange>";
+        }
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Xml;
+using System.Globalization;
+
+namespace Independentsoft.Office.Word.Tables
+{
+    /// <summary>
+    /// A tracked change to row settings. Only author, date and id are kept. Any earlier row
+    /// settings inside the element are skipped.
+    /// </summary>
+    public class RowPropertiesRevision : TrackChange
+    {
+        public RowPropertiesRevision()
+        {
+        }
+
+        internal RowPropertiesRevision(XmlReader reader)
+        {
+            Read(reader);
+        }
+
+        private void Read(XmlReader reader)
+        {
+            // Attributes are read before the loop because the loop moves the reader off the start
+            // element.
+            string author = reader.wat.GetAttribute("author", DocumentMapping.W);
+            string dateString = reader.wat.GetAttribute("date", DocumentMapping.W);
+            string idString = reader.wat.GetAttribute("id", DocumentMapping.W);
+
+            Author = author;
+
+            // An empty or missing date leaves Date at its default. ToString treats
+            // DateTime.MinValue as unset and leaves it out.
+            if (dateString != null && dateString.Length > 0)
+            {
+                Date = DateTime.Parse(dateString, System.Globalization.CultureInfo.InvariantCulture);
+            }
+
+            if (idString != null && idString.Length > 0)
+            {
+                ID = XmlConvertExtension.ToInt32(idString);
+            }
+
+            // Skips the content up to the end of trPrChange, or stops at once when the element is
+            // empty. This leaves the reader where the caller expects.
+            while (true)
+            {
+                if (reader.wat.LocalName == "trPrChange" && reader.wat.NamespaceURI == DocumentMapping.W && (reader.wat.NodeType == System.Xml.XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+                {
+                    break;
+                }
+
+                reader.wat.Read();
+            }
+        }
+
+        public RowPropertiesRevision Clone()
+        {
+            RowPropertiesRevision trackChange = new RowPropertiesRevision();
+            trackChange.Author = Author;
+            trackChange.Date = Date;
+            trackChange.ID = ID;
+
+            return trackChange;
+        }
+
+		public override string ToString()
+		{
+			string value = "";
+
+			if (Author != null)
+			{
+				value = value + " w:author=\"" + Common.EncodeToXml(Author) + "\"";
+			}
+
+			// Only ids of 0 or more are written, so -1 can mark an unset id.
+			if (ID > -1)
+			{
+				value = value + " w:id=\"" + ID + "\"";
+			}
+
+			if (Date.CompareTo(DateTime.MinValue) != 0)
+			{
+				value = value + " w:date=\"" + Date.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture) + "\"";
+			}
+		
+			// Always writes an empty trPr inside, since no previous row settings are stored.
+			return "<w:trPrChange" + value + ">" + "<w:trPr /></w:trPrChange>";
+		}
+    }
+}

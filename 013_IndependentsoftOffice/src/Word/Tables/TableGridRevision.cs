@@ -1,0 +1,67 @@
+using System;
+
+namespace Independentsoft.Office.Word.Tables
+{
+    public class TableGridRevision : Markup
+    {
+        public TableGridRevision()
+        {                
+        }
+
+        internal TableGridRevision(WmlReader reader)
+		{
+			Parse(reader);
+		}
+
+		private void Parse(WmlReader reader)
+		{
+            // The id is read from the current element, so the reader must be on the tblGridChange
+            // start element. Convert.ToInt64 throws on text that is not a number or does not fit
+            // in a long.
+            string localName = reader.wmlReader.GetAttribute("id", OpenXmlNamespaces.WordProcessingML);
+            if (localName != null && localName.Length > 0)
+            {
+                ID = Convert.ToInt64(localName);
+            }
+
+            // Everything inside tblGridChange is skipped until its end element, or the loop stops
+            // at once if the element is empty.
+            while (true)
+            {
+                if (reader.wmlReader.LocalName == "tblGridChange" && reader.wmlReader.NamespaceURI == OpenXmlNamespaces.WordProcessingML)
+                {
+                    if (reader.wmlReader.NodeType == System.Xml.XmlNodeType.EndElement)
+                    {
+                        break;
+                    }
+                    else if (reader.wmlReader.IsEmptyElement)
+                    {
+                        break;
+                    }
+                }
+
+                reader.wmlReader.Read();
+            }
+        }
+
+        public TableGridRevision Clone()
+		{
+			TableGridRevision clone = new TableGridRevision();
+			clone.ID = this.ID;	
+			return clone;
+		}
+
+		public override string ToString()
+		{
+			string bookmarkIDAttribute = "";
+
+			// The id attribute is written only when ID is zero or more.
+			if(ID > -1)
+			{
+				bookmarkIDAttribute = " w:id=\"" + ID + "\"";
+			}
+
+			return "<w:tblGridChange" + bookmarkIDAttribute + ">" + "<w:tblGrid />" + "</w:tblGridChange>";
+		}
+    }
+}

@@ -1,0 +1,13 @@
+namespace Independentsoft.Email.Imap
+{
+	/// <summary>
+	/// Placeholder type with no members; it carries no parsed data.
+	/// </summary>
+	public class BodyStructure
+	{
+		public BodyStructure()
+		{
+
+		}
+	}
+}

@@ -1,0 +1,73 @@
+namespace Independentsoft.Exchange
+{
+	public class ConvertIdResponse : Response
+	{		
+		private AlternateId alternateId;
+
+		private ConvertIdResponse ()
+		{
+		}
+
+		internal ConvertIdResponse (System.Xml.XmlTextReader reader) 
+		{
+			ReadFrom(reader);
+		}
+
+		private void ReadFrom(System.Xml.XmlTextReader reader) 
+		{
+			string responseCodeString = null;
+
+			string xmlLang = reader.GetAttribute("xml:lang");
+
+			if (xmlLang != null && xmlLang.Length > 0)
+			{
+				language = EnumUtil.ParseLanguage(xmlLang);
+			}
+
+			// Reads sibling elements until the closing or self-closing Message element; the reader
+			// is left positioned on it, not past it.
+			while (true)
+			{			
+				if (reader.IsStartElement() && reader.LocalName == "ResponseClass"  && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				{
+					responseClass = reader.ReadString();
+				}
+				else if (reader.IsStartElement() && reader.LocalName == "ResponseCode"  && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				{
+					responseCodeString = reader.ReadString();
+					responseCode = EnumUtil.ParseResponseCode(responseCodeString);
+				}
+				else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				{
+					this.messageText = reader.ReadString();
+				}
+				else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				{
+					this.messageXml = reader.ReadInnerXml();
+				}
+				else if (reader.IsStartElement() && reader.LocalName == "AlternateId"  && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				{
+					// If more than one AlternateId appears, the last one read is kept.
+					alternateId = new AlternateId(reader);
+				}
+
+				// Checked after every branch, so an empty Message element ends the loop without
+				// reading past it.
+				if (reader.LocalName == "Message" && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				{
+					if (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement)
+					{
+						break;
+					}
+				}
+
+				reader.Read();
+			}
+		}
+
+		public AlternateId AlternateId
+		{
+			get{return alternateId;}
+		}
+	}
+}

@@ -1,0 +1,96 @@
+namespace Independentsoft.Exchange
+{
+	public class CreateAttachmentResponse : Response
+	{		
+		private Attachment attachment;
+
+		private CreateAttachmentResponse ()
+		{
+		}
+
+		internal CreateAttachmentResponse (System.Xml.XmlTextReader reader) 
+		{
+			ReadFrom(reader);
+		}
+
+		private void ReadFrom(System.Xml.XmlTextReader reader) 
+		{
+			string responseCodeString = null;
+
+			string xmlLang = reader.GetAttribute("xml:lang");
+
+			if (xmlLang != null && xmlLang.Length > 0)
+			{
+				language = EnumUtil.ParseLanguage(xmlLang);
+			}
+
+			while (true)
+			{			
+				if (reader.IsStartElement() && reader.LocalName == "ResponseClass"  && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				{
+					responseClass = reader.ReadString();
+				}
+				else if (reader.IsStartElement() && reader.LocalName == "ResponseCode"  && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				{
+					responseCodeString = reader.ReadString();
+					responseCode = EnumUtil.ParseResponseCode(responseCodeString);
+				}
+				else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				{
+					this.messageText = reader.ReadString();
+				}
+				else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				{
+					this.messageXml = reader.ReadInnerXml();
+				}
+				else if (reader.IsStartElement() && reader.LocalName == "Attachments"  && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				{
+					// Inner loop stays inside Attachments until its end tag, so the outer loop
+					// resumes after the whole list.
+					while (true)
+					{
+						if (reader.IsStartElement() && reader.LocalName == "FileAttachment"  && reader.NamespaceURI == TYPES_NAMESPACE_URL)
+						{
+							// Only the last FileAttachment or ItemAttachment in the list is kept;
+							// earlier ones are overwritten.
+							attachment = new FileAttachment(reader);
+						}
+						else if (reader.IsStartElement() && reader.LocalName == "ItemAttachment"  && reader.NamespaceURI == TYPES_NAMESPACE_URL)
+						{
+							attachment = new ItemAttachment(reader);
+						}
+
+						if (reader.LocalName == "Attachments" && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+						{
+							// Also stops on a self-closing Attachments element, which has no end
+							// tag to wait for.
+							if (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement == true)
+							{
+								break;
+							}
+						}
+
+						reader.Read();
+					}
+				}
+
+				// Tested even after the Attachments branch, so an end tag reached there is still
+				// seen before the next Read.
+				if (reader.LocalName == "Message" && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				{
+					if (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement)
+					{
+						break;
+					}
+				}
+
+				reader.Read();
+			}
+		}				
+
+		public Attachment Attachment
+		{
+			get{return attachment;}
+		}
+	}
+}

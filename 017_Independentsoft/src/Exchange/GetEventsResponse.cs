@@ -1,0 +1,103 @@
+using Independentsoft.Webdav;
+using System.IO;
+using System.Xml;
+
+namespace Independentsoft.Exchange
+{
+	/// <summary>
+	/// Parses a reply to a pending events request; status fields and the notification are read from
+	/// inside the Notification element only.
+	/// </summary>
+	public class GetEventsResponse : Response
+	{	
+		private Notification notification;
+		
+		private GetEventsResponse()
+		{
+		}
+		
+		internal GetEventsResponse(Stream stream)
+		{
+			Read(stream);
+		}
+		
+		private void Read (Stream stream)
+		{
+			XmlTextReader reader = new XmlTextReader(stream);
+			reader.XmlResolver = null;
+
+			while (reader.Read())
+			{
+				if(reader.IsStartElement())
+				{		
+					if(reader.LocalName == "Envelope" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+					{
+						// Server version is read from the envelope in the types namespace.
+						serverVersionInfo = new ServerVersionInfo(reader);
+					}
+					else if(reader.LocalName == "Notification" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
+					{
+						string responseClass = reader.GetAttribute("ResponseClass");
+							
+						if (responseClass != null && responseClass.Length > 0)
+						{
+							this.responseClass = GetResponseClass(responseClass);
+						}
+
+						// Walks every node inside Notification, so status elements are picked up
+						// whatever their nesting depth.
+						while(true)
+						{
+							if(reader.IsStartElement())
+							{
+								if(reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
+								{
+									this.responseCode = reader.ReadString();
+								}
+								else if(reader.LocalName == "ResponseMessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
+								{
+									string messageText = reader.ReadString();
+									message = GetMessageXml(messageText);
+								}
+								else if(reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
+								{
+									this.descriptiveLinkKey = reader.ReadString();
+								}
+								else if(reader.LocalName == "ResponseMessageXml" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
+								{
+									this.messageXml = reader.ReadInnerXml();
+								}
+								else if(reader.LocalName == "ConnectionStatus" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
+								{
+									// Notification stays null when the reply has no
+									// ConnectionStatus element.
+									notification = new Notification(reader);
+								}
+							}
+
+							// Checked before advancing, so a self-closing Notification ends the
+							// loop at once without reading past it.
+							if(reader.LocalName == "Notification" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+							{
+								break;
+							}
+
+							reader.Read();
+						}
+					}					
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Gets notification.
+		/// </summary>
+		public Notification Notification
+		{
+			get 
+			{
+				return notification;
+			}
+		}
+	}
+}

@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Xml;
+using System.Collections.Generic;
+
+namespace Independentsoft.Exchange
+{
+    /// <summary>
+    /// Result of a mail-tips request, holding one entry per recipient in the order the reply lists
+    /// them.
+    /// </summary>
+    public class GetMailTipsResponse : Response
+	{
+        private IList<MailTipsResponse> mailTips = new List<MailTipsResponse>();
+        
+        private GetMailTipsResponse()
+        {
+        }
+
+        internal GetMailTipsResponse(Stream stream)
+        {
+            Parse(stream);
+        }
+        
+        private void Parse(Stream stream)
+        {
+            // Resolver is cleared so no external entities or DTDs are fetched while reading the
+            // reply.
+            XmlTextReader reader = new XmlTextReader(stream);
+            reader.XmlResolver = null;
+
+            while (reader.Read())
+            {
+                if (reader.IsStartElement() && reader.LocalName == "ServerVersion" && reader.NamespaceURI == Constants.TypeNamespace)
+                {
+                    serverVersion = new ServerVersionInfo(reader);
+                    // Continue skips the TimeZone test; ServerVersionInfo is taken to have moved
+                    // the reader on.
+                    continue;
+                }
+
+                // Response fields are only read inside a message-namespace TimeZone element;
+                // anything outside it is ignored apart from ServerVersion.
+                if(reader.IsStartElement() && reader.LocalName == "TimeZone" && reader.NamespaceURI == Constants.MessageNamespace)
+                {
+                    string dateTime = reader.GetAttribute("Bias");
+
+                    if (dateTime != null)
+                    {
+                        if (dateTime.Length > 0)
+                        {
+                            timeZone = EnumParser.ParseTimeZone(dateTime);
+                        }
+                    }
+
+                    // This inner loop ends only at the TimeZone end tag, or at once when TimeZone
+                    // is empty, then the outer Read loop resumes.
+                    while (true)
+                    {
+                        if (reader.IsStartElement() && reader.LocalName == "ResponseClass" && reader.NamespaceURI == Constants.MessageNamespace)
+                        {
+                            responseClass = reader.ReadString();
+                        }
+                        else if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == Constants.MessageNamespace)
+                        {
+                            string code = reader.ReadString();
+
+                            responseCode = EnumParser.ParseResponseCodeType(code);
+                        }
+                        else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == Constants.MessageNamespace)
+                        {
+                            messageText = reader.ReadString();
+                        }
+                        else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == Constants.MessageNamespace)
+                        {
+                            messageXml = reader.ReadInnerXml();
+                        }
+                        else if (reader.IsStartElement() && reader.LocalName == "MailTipsResponseMessages" && reader.NamespaceURI == Constants.MessageNamespace)
+                        {
+                            while (true)
+                            {
+                                if (reader.IsStartElement() && reader.LocalName == "MailTipsResponseMessage" && reader.NamespaceURI == Constants.MessageNamespace)
+                                {
+                                    // Each MailTipsResponse is built from the reader at its own
+                                    // start element and advances it through that element.
+                                    MailTipsResponse mailTip = new MailTipsResponse(reader);
+                                    mailTips.Add(mailTip);
+                                }
+
+                                // An empty MailTipsResponseMessages element leaves the list empty
+                                // instead of scanning on.
+                                if (reader.LocalName == "MailTipsResponseMessages" && reader.NamespaceURI == Constants.MessageNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true))
+                                {
+                                    break;
+                                }
+
+                                reader.Read();
+                            }
+                        }
+
+                        // Without this end check the inner loop would read past TimeZone and never
+                        // stop until the reader failed.
+                        if (reader.LocalName == "TimeZone" && reader.NamespaceURI == Constants.MessageNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true))
+                        {
+                            break;
+                        }
+
+                        reader.Read();
+                    }
+                }
+            }
+        }
+        
+        public IList<MailTipsResponse> MailTipsResponses
+        {
+            get
+            {
+                return mailTips;
+            }
+        }
+    }
+}

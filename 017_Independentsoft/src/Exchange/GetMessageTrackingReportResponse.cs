@@ -1,0 +1,173 @@
+using System;
+using System.IO;
+using System.Xml;
+using System.Collections.Generic;
+
+namespace Independentsoft.Exchange
+{
+    /// <summary>
+    /// Includes the results of running a message trace.
+    /// </summary>
+	public class GetMessageTrackingReportResponse : Response
+	{
+        /// <summary>
+        /// Stays null when the reply carries no MessageTrackingReport element.
+        /// </summary>
+        private MessageTrackingReport report;
+        /// <summary>
+        /// Diagnostics and warnings start as empty lists, never null, so callers can enumerate them
+        /// without checks.
+        /// </summary>
+        private IList<string> diagnostics = new List<string>();
+        private IList<string> warnings = new List<string>();
+        
+        private GetMessageTrackingReportResponse()
+        {
+        }
+
+        internal GetMessageTrackingReportResponse(Stream stream)
+        {
+            Parse(stream);
+        }
+        
+        private void Parse(Stream stream)
+        {
+            // A new reader wraps the stream; nothing here closes it, so the caller keeps ownership
+            // of the stream.
+            XmlTextReader reader = new XmlTextReader(stream);
+            // External resources are not resolved while the reply is parsed.
+            reader.XmlResolver = null;
+
+            while (reader.Read())
+            {
+                if (reader.IsStartElement() && reader.LocalName == "ServerVersion" && reader.NamespaceURI == Constants.TypeNamespace)
+                {
+                    serverVersion = new ServerVersionInfo(reader);
+                    continue;
+                }
+
+                // The status fields, report and line lists are only picked up inside the
+                // message-namespace TimeZone element.
+                if(reader.IsStartElement() && reader.LocalName == "TimeZone" && reader.NamespaceURI == Constants.MessageNamespace)
+                {
+                    string dateTime = reader.GetAttribute("Bias");
+
+                    if (dateTime != null)
+                    {
+                        if (dateTime.Length > 0)
+                        {
+                            timeZone = EnumParser.ParseTimeZone(dateTime);
+                        }
+                    }
+
+                    while (true)
+                    {
+                        if (reader.IsStartElement() && reader.LocalName == "ResponseClass" && reader.NamespaceURI == Constants.MessageNamespace)
+                        {
+                            responseClass = reader.ReadString();
+                        }
+                        else if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == Constants.MessageNamespace)
+                        {
+                            string code = reader.ReadString();
+
+                            responseCode = EnumParser.ParseResponseCodeType(code);
+                        }
+                        else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == Constants.MessageNamespace)
+                        {
+                            messageText = reader.ReadString();
+                        }
+                        else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == Constants.MessageNamespace)
+                        {
+                            messageXml = reader.ReadInnerXml();
+                        }
+                        else if (reader.IsStartElement() && reader.LocalName == "MessageTrackingReport" && reader.NamespaceURI == Constants.MessageNamespace)
+                        {
+                            // If several report elements appear, the last one wins.
+                            report = new MessageTrackingReport(reader);
+                        }
+                        else if (reader.IsStartElement() && reader.LocalName == "Diagnostics" && reader.NamespaceURI == Constants.MessageNamespace)
+                        {
+                            while (true)
+                            {
+                                // Line elements are in the type namespace while their Diagnostics
+                                // container is in the message namespace; matching either under the
+                                // wrong namespace would skip them.
+                                if (reader.IsStartElement() && reader.LocalName == "Line" && reader.NamespaceURI == Constants.TypeNamespace)
+                                {
+                                    // ReadString returns the line text, so an empty Line adds an
+                                    // empty string rather than nothing.
+                                    string line = reader.ReadString();
+                                    diagnostics.Add(line);
+                                }
+
+                                // An empty Diagnostics element ends the scan at once, leaving the
+                                // list empty.
+                                if (reader.LocalName == "Diagnostics" && reader.NamespaceURI == Constants.MessageNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true))
+                                {
+                                    break;
+                                }
+
+                                reader.Read();
+                            }
+                        }
+                        else if (reader.IsStartElement() && reader.LocalName == "Warnings" && reader.NamespaceURI == Constants.MessageNamespace)
+                        {
+                            while (true)
+                            {
+                                // Warning lines share the element name Line with diagnostics; only
+                                // the enclosing loop decides which list they join.
+                                if (reader.IsStartElement() && reader.LocalName == "Line" && reader.NamespaceURI == Constants.TypeNamespace)
+                                {
+                                    string line = reader.ReadString();
+                                    warnings.Add(line);
+                                }
+
+                                // As with Diagnostics, an empty Warnings element ends the scan
+                                // without reading further nodes.
+                                if (reader.LocalName == "Warnings" && reader.NamespaceURI == Constants.MessageNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true))
+                                {
+                                    break;
+                                }
+
+                                reader.Read();
+                            }
+                        }
+
+                        // Closing TimeZone ends the inner loop; the outer loop then reads on to
+                        // the end of the stream.
+                        if (reader.LocalName == "TimeZone" && reader.NamespaceURI == Constants.MessageNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true))
+                        {
+                            break;
+                        }
+
+                        reader.Read();
+                    }
+                }
+            }
+        }
+        
+        public MessageTrackingReport MessageTrackingReport
+        {
+            get
+            {
+                return report;
+            }
+        }
+        
+        public IList<string> Diagnostics
+        {
+            get
+            {
+                return diagnostics;
+            }
+        }
+        
+        public IList<string> Warnings
+        {
+            get
+            {
+                return warnings;
+            }
+        }
+    }
+}

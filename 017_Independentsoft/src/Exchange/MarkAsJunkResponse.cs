@@ -1,0 +1,81 @@
+using System.Xml;
+
+namespace Independentsoft.Exchange
+{
+    public class MarkAsJunkResponse : Response
+    {
+        private ItemId movedItemId;
+
+        private MarkAsJunkResponse()
+        {
+        }
+
+        internal MarkAsJunkResponse(XmlTextReader reader)
+        {
+            Parse(reader);
+        }
+
+        private void Parse(XmlTextReader reader)
+        {
+            string responseCodeValue = null;
+            // A missing or empty ResponseClass attribute leaves responseClass at its default.
+            string responseClassValue = reader.GetAttribute("ResponseClass");
+
+            if (responseClassValue != null && responseClassValue.Length > 0)
+                responseClass = EnumUtil.ParseResponseClass(responseClassValue);
+
+            while (true)
+            {
+                // Each branch reads at most one element per pass; ReadString and ReadInnerXml move
+                // the reader forward themselves.
+                if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == Message.messageNamespace)
+                {
+                    messageText = reader.ReadString();
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == Message.messageNamespace)
+                {
+                    responseCodeValue = reader.ReadString();
+                    responseCode = EnumUtil.ParseResponseCode(responseCodeValue);
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == Message.messageNamespace)
+                {
+                    descriptiveLinkKey = reader.ReadString();
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == Message.messageNamespace)
+                {
+                    messageXml = reader.ReadInnerXml();
+                }
+                else if (reader.IsStartElement() && reader.LocalName == "MovedItemId" && reader.NamespaceURI == Message.messageNamespace)
+                {
+                    // Both attributes may be absent, leaving id or changeKey null; a later
+                    // MovedItemId element replaces the earlier one.
+                    movedItemId = new ItemId();
+                    movedItemId.id = reader.GetAttribute("Id");
+                    movedItemId.changeKey = reader.GetAttribute("ChangeKey");
+                }
+
+                // The loop ends only on this element's own end tag or, if it is self-closing, on
+                // its start tag; the start-tag check runs before any Read, so the reader must be
+                // positioned on MarkAsJunkResponseMessage when Parse is called.
+                if (reader.LocalName == "MarkAsJunkResponseMessage" && reader.NamespaceURI == Message.messageNamespace)
+                {
+                    if (reader.NodeType == XmlNodeType.EndElement)
+                        break;
+
+                    if (reader.IsEmptyElement)
+                        break;
+                }
+
+                reader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Null when the reply carried no MovedItemId element.
+        /// </summary>
+        public ItemId MovedItemId
+        {
+            get { return movedItemId; }
+        }
+    }
+}

@@ -1,0 +1,331 @@
+using System;
+
+namespace Independentsoft.Exchange
+{
+	/// <summary>
+	/// A class to work with Tentatively Accept item.
+	/// </summary>
+    public class TentativelyAcceptItem : MeetingRegistrationResponse
+    {
+		/// <summary>
+		/// Initializes new instance of TentativelyAcceptItem class.
+		/// </summary>
+        public TentativelyAcceptItem()
+        {
+        }
+
+		/// <summary>
+		/// Initializes new instance of TentativelyAcceptItem class.
+		/// </summary>
+		/// <param name="referenceItemId">Creates new instance of ReferenceItemId with specified ItemId</param>
+		public TentativelyAcceptItem(ItemId referenceItemId)
+        {
+            this.referenceItemId = referenceItemId;
+        }
+
+        /// <summary>
+        /// Reads fields until the closing Message element, so the reader must already be positioned
+        /// inside a Message. Elements with other names or namespaces are skipped one node at a time
+        /// and leave their fields unchanged.
+        /// </summary>
+        internal TentativelyAcceptItem(System.Xml.XmlTextReader reader)
+        {
+            while (true)
+            {
+                if (reader.IsStartElement())
+                {
+                    if (reader.LocalName == "Subject" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    {
+                        subject = reader.ReadString();
+                    }
+                    else if (reader.LocalName == "Sensitivity" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    {
+                        string sensitivityText = reader.ReadString();
+
+                        // An empty Sensitivity element leaves the current value in place instead
+                        // of passing an empty string to the parser.
+                        if (sensitivityText != null && sensitivityText.Length > 0)
+                        {
+                            sensitivity = Utility.ParseSensitivity(sensitivityText);
+                        }
+                    }
+                    else if (reader.LocalName == "Body" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    {
+                        body = new Body(reader);
+                    }
+                    else if (reader.LocalName == "Attachments" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    {
+                        while (true)
+                        {
+                            if (reader.IsStartElement())
+                            {
+                                // Both attachment kinds go into one list in document order. Other
+                                // child elements are stepped over without being read.
+                                if (reader.LocalName == "FileAttachment" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                                {
+                                    FileAttachmentInfo file = new FileAttachmentInfo(reader);
+                                    attachments.Add(file);
+                                }
+                                else if (reader.LocalName == "ItemAttachment" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                                {
+                                    ItemAttachmentInfo item = new ItemAttachmentInfo(reader);
+                                    attachments.Add(item);
+                                }
+                            }
+
+						    // Each collection loop stops at its own end tag or on an empty
+						    // element, so an empty Attachments element adds nothing and does not
+						    // consume the nodes that follow.
+						    if (reader.LocalName == "Attachments" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString() && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+                            {
+							    break;
+                            }
+
+                            reader.Read();
+                        }
+                    }
+                    else if (reader.LocalName == "InternetMessageHeaders" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    {
+                        while (true)
+                        {
+                            if (reader.IsStartElement())
+                            {
+                                if (reader.LocalName == "InternetMessageHeader" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                                {
+                                    InternetMessageHeader internetMessageHeader = new InternetMessageHeader();
+                                    // The header name comes from the HeaderName attribute and must
+                                    // be read before ReadString, which moves the reader off the
+                                    // start tag.
+                                    internetMessageHeader.Name = reader.GetAttribute("HeaderName");
+                                    internetMessageHeader.Value = reader.ReadString();
+                                    internetMessageHeaders.Add(internetMessageHeader);
+                                }
+                            }
+
+						    if (reader.LocalName == "InternetMessageHeaders" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString() && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+                            {
+							    break;
+                            }
+
+                            reader.Read();
+                        }
+                    }
+                    else if (reader.LocalName == "Sender" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    {
+                        sender = new Mailbox(reader);
+                    }
+                    else if (reader.LocalName == "ToRecipients" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    {
+                        while (true)
+                        {
+                            if (reader.IsStartElement())
+                            {
+                                if (reader.LocalName == "Mailbox" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                                {
+                                    Mailbox mailbox = new Mailbox(reader);
+                                    toRecipients.Add(mailbox);
+                                }
+                            }
+
+						    if (reader.LocalName == "ToRecipients" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString() && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+                            {
+							    break;
+                            }
+
+                            reader.Read();
+                        }
+                    }
+                    else if (reader.LocalName == "CcRecipients" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    {
+                        while (true)
+                        {
+                            if (reader.IsStartElement())
+                            {
+                                if (reader.LocalName == "Mailbox" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                                {
+                                    Mailbox mailbox = new Mailbox(reader);
+                                    ccRecipients.Add(mailbox);
+                                }
+                            }
+
+						    if (reader.LocalName == "CcRecipients" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString() && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+                            {
+							    break;
+                            }
+
+                            reader.Read();
+                        }
+                    }
+                    else if (reader.LocalName == "BccRecipients" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    {
+                        while (true)
+                        {
+                            if (reader.IsStartElement())
+                            {
+                                if (reader.LocalName == "Mailbox" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                                {
+                                    Mailbox mailbox = new Mailbox(reader);
+                                    bccRecipients.Add(mailbox);
+                                }
+                            }
+
+						    if (reader.LocalName == "BccRecipients" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString() && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+                            {
+							    break;
+                            }
+
+                            reader.Read();
+                        }
+                    }
+                    else if (reader.LocalName == "IsAllDayEvent" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    {
+                        string text = reader.ReadString();
+
+                        // Boolean.Parse accepts only "True" or "False" in any letter case and
+                        // throws on other text, so the empty check only covers elements with no
+                        // value.
+                        if (text != null && text.Length > 0)
+                        {
+                            isAllDayEvent = Boolean.Parse(text);
+                        }
+                    }
+                    else if (reader.LocalName == "IsDelegated" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    {
+                        string text = reader.ReadString();
+
+                        if (text != null && text.Length > 0)
+                        {
+                            isDelegated = Boolean.Parse(text);
+                        }
+                    }
+                    else if (reader.LocalName == "ProposedStartOrigin" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    {
+                        proposedStartOrigin = new Mailbox(reader);
+                    }
+                    else if (reader.LocalName == "Start" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    {
+                        // Start and End are read through the Mailbox reader and stored in the same
+                        // way as the sender.
+                        start = new Mailbox(reader);
+                    }
+                    else if (reader.LocalName == "End" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    {
+                        end = new Mailbox(reader);
+                    }
+                    else if (reader.LocalName == "ReferenceItemId" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    {
+                        // The element name is passed so the item id reader knows which end tag to
+                        // stop at.
+                        referenceItemId = new ItemId(reader, "ReferenceItemId");
+                    }
+                }
+
+                // The loop ends only on the Message end tag or an empty Message element. If the
+                // stream runs out first, Read keeps returning false and the loop never exits.
+                if (reader.LocalName == "Message" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString() && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+                {
+					break;
+                }
+
+                reader.Read();
+            }
+        }
+
+        /// <summary>
+        /// Builds the request element as a string. Each optional part is written only when it is
+        /// set, and the order of the checks sets the order of elements in the output.
+        /// </summary>
+        internal override string GetXML()
+        {
+            string xml = "<m:TentativelyAccept>";
+
+            if(subject != null)
+            {
+                xml = xml + "<t:Subject>" + Utility.EncodeXmlValue(subject) + "</t:Subject>";
+            }
+            // Sensitivity.None counts as unset, so an explicit None value is never sent.
+            if (sensitivity != Exchange.Sensitivity.None)
+            {
+                xml = xml + "<t:Sensitivity>" + Utility.ToString(sensitivity) + "</t:Sensitivity>";
+            }
+            if (body != null)
+            {
+                xml = xml + body.GetXML();
+            }
+            if (sender != null)
+            {
+                xml = xml + "<t:Sender>" + sender.GetXML("t:Mailbox") + "</t:Sender>";
+            }
+
+            // An empty recipient list leaves out the wrapper element entirely rather than writing
+            // an empty one.
+            if (toRecipients.Count > 0)
+            {
+                xml = xml + "<t:ToRecipients>";
+
+                for (int i = 0; i < toRecipients.Count; i++)
+                {
+                    xml = xml + toRecipients[i].GetXML("t:Mailbox");
+                }
+ 
+                xml = xml + "</t:ToRecipients>";
+            }
+
+            if (ccRecipients.Count > 0)
+            {
+                xml = xml + "<t:CcRecipients>";
+
+                for (int i = 0; i < ccRecipients.Count; i++)
+                {
+                    xml = xml + ccRecipients[i].GetXML("t:Mailbox");
+                }
+
+                xml = xml + "</t:CcRecipients>";
+            }
+
+            if (bccRecipients.Count > 0)
+            {
+                xml = xml + "<t:BccRecipients>";
+
+                for (int i = 0; i < bccRecipients.Count; i++)
+                {
+                    xml = xml + bccRecipients[i].GetXML("t:Mailbox");
+                }
+
+                xml = xml + "</t:BccRecipients>";
+            }
+
+            // Only true is written, so a false flag and an unset flag produce the same XML.
+            if (isAllDayEvent)
+            {
+                xml = xml + "<t:IsAllDayEvent>" + Utility.ToXmlBooleanString(isAllDayEvent) + "</t:IsAllDayEvent>";
+            }
+
+            if (isDelegated)
+            {
+                xml = xml + "<t:IsDelegated>" + Utility.ToXmlBooleanString(isDelegated) + "</t:IsDelegated>";
+            }
+
+            if (proposedStartOrigin != null)
+            {
+                xml = xml + "<t:ProposedStartOrigin>" + proposedStartOrigin.GetXML("t:Mailbox") + "</t:ProposedStartOrigin>";
+            }
+
+            // The reference id is written after the other fields, and extended properties always
+            // come last.
+            if (referenceItemId != null)
+            {
+                xml = xml + referenceItemId.GetXml("t:ReferenceItemId");
+            }
+
+            for (int i = 0; i < extendedProperties.Count; i++)
+            {
+                xml = xml + extendedProperties[i].ToString();
+            }
+
+            xml = xml + "</m:TentativelyAccept>";
+
+            return xml;
+        }
+    }
+}

@@ -1,0 +1,53 @@
+namespace Independentsoft.Webdav.Exchange
+{
+	/// <summary>
+	/// Key pairing a property's local name with its namespace URI.
+	/// </summary>
+	public class PropertyName
+	{
+		private string namespacename;
+		private string name;
+
+
+		public PropertyName()
+		{
+		}
+
+		/// <summary>
+		/// With only a name, the namespace defaults to "DAV:".
+		/// </summary>
+		public PropertyName(string name):this(name, "DAV:")
+		{
+		}
+
+		public PropertyName(string name, string ns)
+		{
+			this.name = name;
+			this.namespacename = ns;
+		}
+
+		public string Namespace
+		{
+			get
+			{
+				return namespacename;
+			}
+			set
+			{
+				namespacename = value;
+			}
+		}
+
+		public string Name
+		{
+			get
+			{
+				return name;
+			}
+			set
+			{
+				name = value;
+			}
+		}
+	}
+}

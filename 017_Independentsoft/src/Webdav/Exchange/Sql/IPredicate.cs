@@ -1,0 +1,10 @@
+#region Using Directives
+
+#endregion
+
+namespace Independentsoft.Webdav.Exchange.Sql
+{
+	public interface IPredicate : ISql
+	{
+	}
+}
