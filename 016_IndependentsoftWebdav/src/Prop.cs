@@ -23,5 +23,8 @@ namespace Independentsoft.Webdav
         }
 		
 		private Property[] property;
+
+		internal static readonly string LocalName = "prop";
+		internal static readonly string NamespaceURI = WebdavNameSpace.DAV;
 	}
 }

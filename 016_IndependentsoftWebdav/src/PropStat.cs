@@ -52,5 +52,8 @@ namespace Independentsoft.Webdav
 		private Prop prop;
 		private string status;
         private string description;
+
+        internal static readonly string LocalName = "propstat";
+        internal static readonly string NamespaceURI = WebdavNameSpace.DAV;
     }
 }

@@ -101,14 +101,14 @@ namespace Independentsoft.Webdav
         {
             get
             {
-                return Utilities.UrlDecode(value);
+                return UrlUtil.UrlDecode(value);
             }
         }
         /// <summary>
         /// Keeps the original XML string only when the XML constructor was used. Otherwise it stays
         /// null.
         /// </summary>
-        internal String Xml
+        internal String XmlValue
         {
             get
             {
@@ -124,5 +124,7 @@ namespace Independentsoft.Webdav
 		private String ns;
 		private String value;
         private String xml;
+
+        public static readonly string DefaultNamespace = WebdavNameSpace.DAV;
 	}
 }

@@ -13,7 +13,7 @@ namespace Independentsoft.Webdav
 		/// This helper requests one property with Depth 0 and returns null when no DAV prop element
 		/// is found in the response.
 		/// </summary>
-		private Property GetProperty(string uri, PropertyName propertyName)
+		private Property GetPropertyRequest(string uri, PropertyName propertyName)
 		{
 			if (uri == null)
 			{
@@ -34,35 +34,35 @@ namespace Independentsoft.Webdav
 			
 			try
 			{
-				// The request and the response are kept in the fields dl and dm, so each call
+				// The request and the response are kept in the fields httpWebRequest and httpWebResponse, so each call
 				// overwrites what the previous call left there.
-				dl = CreateRequest(PropFindMethod.MethodName, uri);			
+				httpWebRequest = PrepareRequest(PropFindMethod.MethodName, uri);			
 
 				propFindMethod = new PropFindMethod();
 				requestBody = propFindMethod.GenerateRequestBody(propertyNames);
 
-				dl.ContentType = WebdavMethod.ContentType;
+				httpWebRequest.ContentType = WebdavMethod.ContentType;
 
-				// ContentLength is set only when ds is true. It comes from dr.GetByteCount, so it
-				// holds only if the StreamWriter below produces the same bytes as dr for this
+				// ContentLength is set only when setContentLength is true. It comes from utf8Encoding.GetByteCount, so it
+				// holds only if the StreamWriter below produces the same bytes as utf8Encoding for this
 				// body.
-				if (ds)
+				if (setContentLength)
 				{
-					dl.ContentLength = dr.GetByteCount(requestBody);
+					httpWebRequest.ContentLength = utf8Encoding.GetByteCount(requestBody);
 				}
 
 				// A single named property is always requested with Depth 0, which covers the
 				// resource itself and none of its members.
-				dl.Headers.Add(PropFindMethod.DepthStr, Depth.Zero);
+				httpWebRequest.Headers.Add(PropFindMethod.DepthStr, Depth.Zero);
 
-				using (StreamWriter streamWriter = new StreamWriter(dl.GetRequestStream()))
+				using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
 				{
 					streamWriter.Write(requestBody);
 				}
 
-				dm = (HttpWebResponse)dl.GetResponse();
+				httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-				using (Stream stream = dm.GetResponseStream())
+				using (Stream stream = httpWebResponse.GetResponseStream())
 				{
 					XmlTextReader reader = new XmlTextReader(stream);
 					// Setting the resolver to null stops the reader from fetching external DTDs or
@@ -74,10 +74,9 @@ namespace Independentsoft.Webdav
 					{
 						if (reader.LocalName == "prop")
 						{
-							// The namespace is compared as the literal "DAV::". A response whose
-							// prop element uses any other namespace string is never matched, and
-							// the method then returns null.
-							if (reader.NamespaceURI == "DAV::")
+							// Only a prop element in the DAV: namespace is matched; otherwise the
+							// method returns null.
+							if (reader.NamespaceURI == "DAV:")
 							{
 								// This moves onto the first child of prop, which is the property
 								// that was requested. Only the first matching prop is read,
@@ -109,7 +108,7 @@ namespace Independentsoft.Webdav
 						// response carries the ExceptionMessage header. Any other WebException is
 						// rethrown unchanged. If SetWebdavException returns without throwing,
 						// execution reaches the return with the local result still unset.
-						SetWebdavException(webException.Response);
+						HandleWebdavError(webException.Response);
 					}
 					else
 					{
@@ -136,7 +135,7 @@ namespace Independentsoft.Webdav
 		/// <returns>The list of responses.</returns>
 		public MultiStatus GetProperties(PropertyName[] propertyName, string depth)
 		{
-			return GetProperties(dj, propertyName, depth);
+			return GetProperties(url, propertyName, depth);
 		}
 
 		/// <summary>
@@ -181,32 +180,32 @@ namespace Independentsoft.Webdav
 
 			try
 			{
-				dl = CreateRequest(PropFindMethod.MethodName, uri);				
+				httpWebRequest = PrepareRequest(PropFindMethod.MethodName, uri);				
 
 				propFindMethod = new PropFindMethod();
 				requestBody = propFindMethod.GenerateRequestBody(propertyNames);
 
-				dl.ContentType = WebdavMethod.ContentType;
+				httpWebRequest.ContentType = WebdavMethod.ContentType;
 
-				if (ds)
+				if (setContentLength)
 				{
-					dl.ContentLength = dr.GetByteCount(requestBody);
+					httpWebRequest.ContentLength = utf8Encoding.GetByteCount(requestBody);
 				}
 
 				// The depth that passed the check is sent exactly as the caller gave it, without
 				// lowercasing.
-				dl.Headers.Add(PropFindMethod.DepthStr, depth);
+				httpWebRequest.Headers.Add(PropFindMethod.DepthStr, depth);
 
-				using (StreamWriter streamWriter = new StreamWriter(dl.GetRequestStream()))
+				using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
 				{
 					streamWriter.Write(requestBody);
 				}
 
-				dm = (HttpWebResponse)dl.GetResponse();
+				httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-				using (Stream stream = dm.GetResponseStream())
+				using (Stream stream = httpWebResponse.GetResponseStream())
 				{
-					multiStatus = GetMultistatus(stream);
+					multiStatus = ParseMultiStatus(stream);
 				}
 			}
 			catch (WebException webException)
@@ -215,7 +214,7 @@ namespace Independentsoft.Webdav
 				{
 					if (webException.Response.Headers[ExceptionMessage.HeaderName] != null)
 					{
-						SetWebdavException(webException.Response);
+						HandleWebdavError(webException.Response);
 					}
 					else
 					{
@@ -240,7 +239,7 @@ namespace Independentsoft.Webdav
 		/// <returns>Properties with their values as XML string.</returns>
 		public string[] GetPropertiesAsXml()
 		{
-			return GetPropertiesAsXml(dj);
+			return GetPropertiesAsXml(url);
 		}
 
         /// <summary>
@@ -273,30 +272,30 @@ namespace Independentsoft.Webdav
 
             try
             {
-                dl = CreateRequest(PropFindMethod.MethodName, uri);
+                httpWebRequest = PrepareRequest(PropFindMethod.MethodName, uri);
 
                 propFindMethod = new PropFindMethod();
                 // GenerateRequestBodyAll builds a body that asks for all properties. Depth 0 below
                 // limits the request to the resource itself.
                 requestBody = propFindMethod.GenerateRequestBodyAll();
 
-                dl.ContentType = WebdavMethod.ContentType;
+                httpWebRequest.ContentType = WebdavMethod.ContentType;
 
-                if (ds)
+                if (setContentLength)
                 {
-                    dl.ContentLength = dr.GetByteCount(requestBody);
+                    httpWebRequest.ContentLength = utf8Encoding.GetByteCount(requestBody);
                 }
 
-                dl.Headers.Add(PropFindMethod.DepthStr, Depth.Zero);
+                httpWebRequest.Headers.Add(PropFindMethod.DepthStr, Depth.Zero);
 
-                using (StreamWriter streamWriter = new StreamWriter(dl.GetRequestStream()))
+                using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
                     streamWriter.Write(requestBody);
                 }
 
-                dm = (HttpWebResponse)dl.GetResponse();
+                httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-                Stream stream = dm.GetResponseStream();
+                Stream stream = httpWebResponse.GetResponseStream();
 
                 using (stream)
                 {
@@ -310,7 +309,7 @@ namespace Independentsoft.Webdav
                     {
                         if (reader.LocalName == "response")
                         {
-                            if (reader.NamespaceURI == "DAV::")
+                            if (reader.NamespaceURI == "DAV:")
                             {
                                 if (reader.IsStartElement())
                                 {
@@ -336,7 +335,7 @@ namespace Independentsoft.Webdav
                                     {
                                         if (reader.LocalName == "propstat")
                                         {
-                                            if (reader.NamespaceURI == "DAV::")
+                                            if (reader.NamespaceURI == "DAV:")
                                             {
                                                 if (reader.IsStartElement())
                                                 {
@@ -353,7 +352,7 @@ namespace Independentsoft.Webdav
                                                     {
                                                         if (reader.LocalName == "prop")
                                                         {
-                                                            if (reader.NamespaceURI == "DAV::")
+                                                            if (reader.NamespaceURI == "DAV:")
                                                             {
                                                                 if (reader.IsStartElement())
                                                                 {
@@ -381,7 +380,7 @@ namespace Independentsoft.Webdav
 
                                                         if (reader.LocalName == "status")
                                                         {
-                                                            if (reader.NamespaceURI == "DAV::")
+                                                            if (reader.NamespaceURI == "DAV:")
                                                             {
                                                                 propStat.Status = reader.ReadString();
                                                                 // ReadString stops on the end tag of status, and
@@ -393,7 +392,7 @@ namespace Independentsoft.Webdav
 
                                                         if (reader.LocalName == "responsedescription")
                                                         {
-                                                            if (reader.NamespaceURI == "DAV::")
+                                                            if (reader.NamespaceURI == "DAV:")
                                                             {
                                                                 propStat.ResponseDescription = reader.ReadString();
                                                                 reader.Skip();
@@ -416,7 +415,7 @@ namespace Independentsoft.Webdav
 
                                         if (reader.LocalName == "href")
                                         {
-                                            if (reader.NamespaceURI == "DAV::")
+                                            if (reader.NamespaceURI == "DAV:")
                                             {
                                                 response.HRef = reader.ReadString();
                                                 reader.Skip();
@@ -426,7 +425,7 @@ namespace Independentsoft.Webdav
 
                                         if (reader.LocalName == "status")
                                         {
-                                            if (reader.NamespaceURI == "DAV::")
+                                            if (reader.NamespaceURI == "DAV:")
                                             {
                                                 response.Status = reader.ReadString();
                                                 reader.Skip();
@@ -436,7 +435,7 @@ namespace Independentsoft.Webdav
 
                                         if (reader.LocalName == "description")
                                         {
-                                            if (reader.NamespaceURI == "DAV::")
+                                            if (reader.NamespaceURI == "DAV:")
                                             {
                                                 response.Description = reader.ReadString();
                                                 reader.Skip();
@@ -452,7 +451,7 @@ namespace Independentsoft.Webdav
 
                         if (reader.LocalName == "responsedescription")
                         {
-                            if (reader.NamespaceURI == "DAV::")
+                            if (reader.NamespaceURI == "DAV:")
                             {
                                 // The top-level response description is read into multiStatus, but
                                 // only the properties array is returned.
@@ -478,7 +477,7 @@ namespace Independentsoft.Webdav
                 {
                     if (webException.Response.Headers[ExceptionMessage.HeaderName] != null)
                     {
-                        SetWebdavException(webException.Response);
+                        HandleWebdavError(webException.Response);
                     }
                     else
                     {
@@ -503,7 +502,7 @@ namespace Independentsoft.Webdav
 		/// <returns>Properties with their values.</returns>
 		public Property[] GetProperties()
 		{
-			return GetProperties(dj);
+			return GetProperties(url);
 		}
 
         /// <summary>
@@ -533,31 +532,31 @@ namespace Independentsoft.Webdav
 
             try
             {
-                dl = CreateRequest(PropFindMethod.MethodName, uri);
+                httpWebRequest = PrepareRequest(PropFindMethod.MethodName, uri);
 
                 // In this method the content type is set before the body is generated, while
                 // GetPropertiesAsXmlExec sets it after. Both orders come before the stream is
                 // opened, which is where it is required.
-                dl.ContentType = WebdavMethod.ContentType;
+                httpWebRequest.ContentType = WebdavMethod.ContentType;
 
                 propFindMethod = new PropFindMethod();
                 requestBody = propFindMethod.GenerateRequestBodyAll();
 
-                if (ds)
+                if (setContentLength)
                 {
-                    dl.ContentLength = dr.GetByteCount(requestBody);
+                    httpWebRequest.ContentLength = utf8Encoding.GetByteCount(requestBody);
                 }
 
-                dl.Headers.Add(PropFindMethod.DepthStr, Depth.Zero);
+                httpWebRequest.Headers.Add(PropFindMethod.DepthStr, Depth.Zero);
 
-                using (StreamWriter streamWriter = new StreamWriter(dl.GetRequestStream()))
+                using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
                     streamWriter.Write(requestBody);
                 }
 
-                dm = (HttpWebResponse)dl.GetResponse();
+                httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-                using (Stream stream = dm.GetResponseStream())
+                using (Stream stream = httpWebResponse.GetResponseStream())
                 {
                     XmlTextReader reader = new XmlTextReader(stream);
                     reader.XmlResolver = null;
@@ -567,7 +566,7 @@ namespace Independentsoft.Webdav
                     {
                         if (reader.LocalName == "prop")
                         {
-                            if (reader.NamespaceURI == "DAV::")
+                            if (reader.NamespaceURI == "DAV:")
                             {
                                 // pHrefDepth is the level of the property elements inside prop,
                                 // and the loop reads each of them in turn.
@@ -607,7 +606,7 @@ namespace Independentsoft.Webdav
                 {
                     if (webException.Response.Headers[ExceptionMessage.HeaderName] != null)
                     {
-                        SetWebdavException(webException.Response);
+                        HandleWebdavError(webException.Response);
                     }
                     else
                     {
@@ -669,30 +668,30 @@ namespace Independentsoft.Webdav
 
 			try
 			{
-				dl = CreateRequest(PropFindMethod.MethodName, uri);				
+				httpWebRequest = PrepareRequest(PropFindMethod.MethodName, uri);				
 
-				dl.ContentType = WebdavMethod.ContentType;
+				httpWebRequest.ContentType = WebdavMethod.ContentType;
 
 				propFindMethod = new PropFindMethod();
 				requestBody = propFindMethod.GenerateRequestBodyAll();				
 
-				if (ds)
+				if (setContentLength)
 				{
-					dl.ContentLength = dr.GetByteCount(requestBody);
+					httpWebRequest.ContentLength = utf8Encoding.GetByteCount(requestBody);
 				}
 
-				dl.Headers.Add(PropFindMethod.DepthStr, depth);
+				httpWebRequest.Headers.Add(PropFindMethod.DepthStr, depth);
 
-				using (StreamWriter streamWriter = new StreamWriter(dl.GetRequestStream()))
+				using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
 				{
 					streamWriter.Write(requestBody);
 				}
 
-				dm = (HttpWebResponse)dl.GetResponse();
+				httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 			
-				using (Stream stream = dm.GetResponseStream())
+				using (Stream stream = httpWebResponse.GetResponseStream())
 				{
-					multiStatus = GetMultistatus(stream);
+					multiStatus = ParseMultiStatus(stream);
 				}
 			}
 			catch (WebException webException)
@@ -701,7 +700,7 @@ namespace Independentsoft.Webdav
 				{
 					if (webException.Response.Headers[ExceptionMessage.HeaderName] != null)
 					{
-						SetWebdavException(webException.Response);
+						HandleWebdavError(webException.Response);
 					}
 					else
 					{
@@ -726,7 +725,7 @@ namespace Independentsoft.Webdav
         /// <returns>The list of property names.</returns>
         public PropertyName[] GetPropertyNames()
         {
-            return GetPropertyNames(dj);
+            return GetPropertyNames(url);
         }
 
         /// <summary>
@@ -736,7 +735,7 @@ namespace Independentsoft.Webdav
         /// <returns>The list of property names.</returns>
         public PropertyName[] GetPropertyNames(string address)
         {
-            return GetPropertyNamesExec(address);
+            return DoGetPropertyNames(address);
         }
 	}
 }

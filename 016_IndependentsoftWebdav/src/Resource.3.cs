@@ -26,33 +26,33 @@ namespace Independentsoft.Webdav
 
             try
             {
-                dl = DoCreateRequest(PropFindMethod.MethodName, address);
+                httpWebRequest = PrepareRequest(PropFindMethod.MethodName, address);
 
                 method = new PropFindMethod();
                 requestBody = method.GenerateRequestBodyAllNames();
 
-                dl.ContentType = WebdavMethod.ContentType;
+                httpWebRequest.ContentType = WebdavMethod.ContentType;
 
-                if (ds)
+                if (setContentLength)
                 {
-                    // The length is dr's byte count of the body. It has to match the bytes the
+                    // The length is utf8Encoding's byte count of the body. It has to match the bytes the
                     // StreamWriter actually writes, or the request is cut short or left waiting.
-                    dl.ContentLength = dr.GetByteCount(requestBody);
+                    httpWebRequest.ContentLength = utf8Encoding.GetByteCount(requestBody);
                 }
 
                 // Depth 0 asks only about the item at the address itself, not its members.
-                dl.Headers.Add("Depth", Depth.Zero);
+                httpWebRequest.Headers.Add("Depth", Depth.Zero);
 
                 // The using block closes the request stream, and the body is written, before
                 // GetResponse is called.
-                using (StreamWriter writer = new StreamWriter(dl.GetRequestStream()))
+                using (StreamWriter writer = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
                     writer.Write(requestBody);
                 }
 
-                dm = (HttpWebResponse)dl.GetResponse();
+                httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-                using (Stream responseStream = dm.GetResponseStream())
+                using (Stream responseStream = httpWebResponse.GetResponseStream())
                 {
                     XmlTextReader reader = new XmlTextReader(responseStream);
                     // Entities and DTDs in the server reply are not fetched from outside while
@@ -65,9 +65,9 @@ namespace Independentsoft.Webdav
 
                     while (reader.Read())
                     {
-                        if (reader.LocalName == "propstat" && reader.NamespaceURI == "DAV:")
+                        if (reader.LocalName == "prop" && reader.NamespaceURI == "DAV:")
                         {
-                            // This is the depth of the propstat's direct children; the loop
+                            // This is the depth of the prop's direct children; the loop
                             // collects consecutive nodes at exactly this depth and stops at the
                             // first node deeper or shallower.
                             int depth = reader.Depth + 1;
@@ -82,8 +82,8 @@ namespace Independentsoft.Webdav
                                     reader.Read();
                                 }
 
-                                // Only the first DAV:propstat in the reply is read; any later
-                                // propstat blocks are ignored.
+                                // Only the first DAV:prop in the reply is read; any later
+                                // prop blocks are ignored.
                                 break;
                             }
                         }
@@ -98,7 +98,7 @@ namespace Independentsoft.Webdav
                 // what was gathered so far.
                 if (e.Response != null && e.Response.Headers["MS-Author-Via"] != null)
                 {
-                    DoThrowMicrosoftSharePointError(e.Response);
+                    HandleWebdavError(e.Response);
                 }
                 else
                 {
@@ -153,39 +153,39 @@ namespace Independentsoft.Webdav
 
             try
             {
-                dl = DoCreateRequest(PropFindMethod.MethodName, address);
+                httpWebRequest = PrepareRequest(PropFindMethod.MethodName, address);
 
                 method = new PropFindMethod();
                 requestBody = method.GenerateRequestBodyAllNames();
 
-                dl.ContentType = WebdavMethod.ContentType;
+                httpWebRequest.ContentType = WebdavMethod.ContentType;
 
-                if (ds)
+                if (setContentLength)
                 {
-                    dl.ContentLength = dr.GetByteCount(requestBody);
+                    httpWebRequest.ContentLength = utf8Encoding.GetByteCount(requestBody);
                 }
 
                 // The caller's depth string is sent as given, so an Infinity written in mixed case
                 // reaches the server unchanged.
-                dl.Headers.Add("Depth", depth);
+                httpWebRequest.Headers.Add("Depth", depth);
 
-                using (StreamWriter writer = new StreamWriter(dl.GetRequestStream()))
+                using (StreamWriter writer = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
                     writer.Write(requestBody);
                 }
 
-                dm = (HttpWebResponse)dl.GetResponse();
+                httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-                using (Stream inStream = dm.GetResponseStream())
+                using (Stream inStream = httpWebResponse.GetResponseStream())
                 {
-                    response = DoCreateMultiStatus(inStream);
+                    response = ParseMultiStatus(inStream);
                 }
             }
             catch (WebException e)
             {
                 if (e.Response != null && e.Response.Headers["MS-Author-Via"] != null)
                 {
-                    DoThrowMicrosoftSharePointError(e.Response);
+                    HandleWebdavError(e.Response);
                 }
                 else
                 {
@@ -202,9 +202,9 @@ namespace Independentsoft.Webdav
 
         public MultiStatus ChangeProperty(Property[] addProperty, PropertyName[] removeProperty)
         {
-            // dj is passed as the address. If it is null, DoChangeProperty throws
+            // url is passed as the address. If it is null, DoChangeProperty throws
             // ArgumentNullException.
-            return ChangeProperty(dj, addProperty, removeProperty);
+            return ChangeProperty(url, addProperty, removeProperty);
         }
 
         public MultiStatus ChangeProperty(string address, Property[] addProperty, PropertyName[] removeProperty)
@@ -225,7 +225,7 @@ namespace Independentsoft.Webdav
 
         public MultiStatus ChangeProperty(Property[] addProperty, Property[] removeProperty)
         {
-            return ChangeProperty(dj, addProperty, removeProperty);
+            return ChangeProperty(url, addProperty, removeProperty);
         }
 
         public MultiStatus ChangeProperty(string address, Property[] addProperty, Property[] removeProperty)
@@ -260,7 +260,7 @@ namespace Independentsoft.Webdav
 
             try
             {
-                dl = DoCreateRequest(PropPatchMethod.MethodName, address);
+                httpWebRequest = PrepareRequest(PropPatchMethod.MethodName, address);
 
                 method = new PropPatchMethod();
 
@@ -278,30 +278,30 @@ namespace Independentsoft.Webdav
 
                 string requestBody = method.GenerateRequestBody();
 
-                dl.ContentType = WebdavMethod.ContentType;
+                httpWebRequest.ContentType = WebdavMethod.ContentType;
 
-                if (ds)
+                if (setContentLength)
                 {
-                    dl.ContentLength = dr.GetByteCount(requestBody);
+                    httpWebRequest.ContentLength = utf8Encoding.GetByteCount(requestBody);
                 }
 
-                using (StreamWriter writer = new StreamWriter(dl.GetRequestStream()))
+                using (StreamWriter writer = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
                     writer.Write(requestBody);
                 }
 
-                dm = (HttpWebResponse)dl.GetResponse();
+                httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-                using (Stream inStream = dm.GetResponseStream())
+                using (Stream inStream = httpWebResponse.GetResponseStream())
                 {
-                    response = DoCreateMultiStatus(inStream);
+                    response = ParseMultiStatus(inStream);
                 }
             }
             catch (WebException e)
             {
                 if (e.Response != null && e.Response.Headers["MS-Author-Via"] != null)
                 {
-                    DoThrowMicrosoftSharePointError(e.Response);
+                    HandleWebdavError(e.Response);
                 }
                 else
                 {
@@ -318,12 +318,12 @@ namespace Independentsoft.Webdav
 
         public MultiStatus SetProperty(Property[] property)
         {
-            return SetProperty(dj, property);
+            return SetProperty(url, property);
         }
 
         public MultiStatus SetProperty(Property property)
         {
-            return SetProperty(dj, property);
+            return SetProperty(url, property);
         }
 
         public MultiStatus SetProperty(string address, Property[] property)
@@ -363,7 +363,7 @@ namespace Independentsoft.Webdav
 
             try
             {
-                dl = DoCreateRequest(PropPatchMethod.MethodName, address);
+                httpWebRequest = PrepareRequest(PropPatchMethod.MethodName, address);
 
                 method = new PropPatchMethod();
 
@@ -374,30 +374,30 @@ namespace Independentsoft.Webdav
 
                 string requestBody = method.GenerateRequestBody();
 
-                dl.ContentType = WebdavMethod.ContentType;
+                httpWebRequest.ContentType = WebdavMethod.ContentType;
 
-                if (ds)
+                if (setContentLength)
                 {
-                    dl.ContentLength = dr.GetByteCount(requestBody);
+                    httpWebRequest.ContentLength = utf8Encoding.GetByteCount(requestBody);
                 }
 
-                using (StreamWriter writer = new StreamWriter(dl.GetRequestStream()))
+                using (StreamWriter writer = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
                     writer.Write(requestBody);
                 }
 
-                dm = (HttpWebResponse)dl.GetResponse();
+                httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-                using (Stream inStream = dm.GetResponseStream())
+                using (Stream inStream = httpWebResponse.GetResponseStream())
                 {
-                    response = DoCreateMultiStatus(inStream);
+                    response = ParseMultiStatus(inStream);
                 }
             }
             catch (WebException e)
             {
                 if (e.Response != null && e.Response.Headers["MS-Author-Via"] != null)
                 {
-                    DoThrowMicrosoftSharePointError(e.Response);
+                    HandleWebdavError(e.Response);
                 }
                 else
                 {
@@ -414,7 +414,7 @@ namespace Independentsoft.Webdav
 
         public MultiStatus SetProperty(Property[] addProperty, PropertyName[] removeProperty)
         {
-            return SetProperty(dj, addProperty, removeProperty);
+            return SetProperty(url, addProperty, removeProperty);
         }
 
         public MultiStatus SetProperty(string address, Property[] addProperty, PropertyName[] removeProperty)
@@ -433,7 +433,7 @@ namespace Independentsoft.Webdav
 
         public MultiStatus SetProperty(Property[] addProperty, Property[] removeProperty)
         {
-            return SetProperty(dj, addProperty, removeProperty);
+            return SetProperty(url, addProperty, removeProperty);
         }
 
         public MultiStatus SetProperty(string address, Property[] addProperty, Property[] removeProperty)
@@ -468,7 +468,7 @@ namespace Independentsoft.Webdav
 
             try
             {
-                dl = DoCreateRequest(PropPatchMethod.MethodName, address);
+                httpWebRequest = PrepareRequest(PropPatchMethod.MethodName, address);
 
                 method = new PropPatchMethod();
 
@@ -484,30 +484,30 @@ namespace Independentsoft.Webdav
 
                 string requestBody = method.GenerateRequestBody();
 
-                dl.ContentType = WebdavMethod.ContentType;
+                httpWebRequest.ContentType = WebdavMethod.ContentType;
 
-                if (ds)
+                if (setContentLength)
                 {
-                    dl.ContentLength = dr.GetByteCount(requestBody);
+                    httpWebRequest.ContentLength = utf8Encoding.GetByteCount(requestBody);
                 }
 
-                using (StreamWriter writer = new StreamWriter(dl.GetRequestStream()))
+                using (StreamWriter writer = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
                     writer.Write(requestBody);
                 }
 
-                dm = (HttpWebResponse)dl.GetResponse();
+                httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-                using (Stream inStream = dm.GetResponseStream())
+                using (Stream inStream = httpWebResponse.GetResponseStream())
                 {
-                    response = DoCreateMultiStatus(inStream);
+                    response = ParseMultiStatus(inStream);
                 }
             }
             catch (WebException e)
             {
                 if (e.Response != null && e.Response.Headers["MS-Author-Via"] != null)
                 {
-                    DoThrowMicrosoftSharePointError(e.Response);
+                    HandleWebdavError(e.Response);
                 }
                 else
                 {

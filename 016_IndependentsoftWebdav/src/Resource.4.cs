@@ -189,7 +189,7 @@ namespace Independentsoft.Webdav
             {
                 if(ex.Response != null && ex.Response.Headers[HttpResponseHeader.WwwAuthenticate] != null)
                 {
-                    ParseAuthentication(ex.Response);
+                    HandleWebdavError(ex.Response);
                 }
 				else
 				{
@@ -214,7 +214,7 @@ namespace Independentsoft.Webdav
         {
             // Targets the address this Resource was built for, with the default property
             // namespace.
-            return SetProperty(dj, propertyName, propertyValue);
+            return SetProperty(url, propertyName, propertyValue);
         }
 
 
@@ -253,7 +253,7 @@ namespace Independentsoft.Webdav
         /// <returns>MultiStatus object.</returns>
         public MultiStatus RemoveProperty(string propertyName)
         {
-            return RemoveProperty(dj, propertyName);
+            return RemoveProperty(url, propertyName);
         }
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace Independentsoft.Webdav
         /// <returns>MultiStatus object.</returns>
         public MultiStatus RemoveProperty(PropertyName propertyName)
         {
-            return RemoveProperty(dj, propertyName);
+            return RemoveProperty(url, propertyName);
         }
 
         /// <summary>
@@ -300,7 +300,7 @@ namespace Independentsoft.Webdav
         /// <returns>MultiStatus object.</returns>
         public MultiStatus RemoveProperty(PropertyName[] propertyName)
         {
-            return RemoveProperty(dj, propertyName);
+            return RemoveProperty(url, propertyName);
         }
 
         /// <summary>
@@ -354,7 +354,7 @@ namespace Independentsoft.Webdav
         /// <returns>MultiStatus object.</returns>
         public MultiStatus RemoveProperty(Property[] property)
         {
-            return InternalRemoveProperty(dj, property);
+            return InternalRemoveProperty(url, property);
         }
 
         /// <summary>
@@ -388,7 +388,7 @@ namespace Independentsoft.Webdav
 
             // The request is stored on the instance, so concurrent calls on one Resource overwrite
             // each other's request and response.
-            dl = CreateWebdavRequest(PropPatchMethod.MethodName, address);
+            httpWebRequest = PrepareRequest(PropPatchMethod.MethodName, address);
 
             PropPatchMethod propPatch = new PropPatchMethod();
 
@@ -398,14 +398,14 @@ namespace Independentsoft.Webdav
             }
 
             string body = propPatch.GenerateRequestBody();
-            dl.ContentType = WebdavMethod.ContentType;
+            httpWebRequest.ContentType = WebdavMethod.ContentType;
 
 
             // ContentLength is the encoded byte count, not the character count, so a body with
             // multi-byte characters is still sent at full length.
-            if (ds)
+            if (setContentLength)
             {
-                dl.ContentLength = (long)dr.GetByteCount(body);
+                httpWebRequest.ContentLength = (long)utf8Encoding.GetByteCount(body);
             }
 
             MultiStatus multiStatus = null;
@@ -414,14 +414,14 @@ namespace Independentsoft.Webdav
             {
                 // Disposing the writer flushes the body and closes the request stream. GetResponse
                 // must come after this.
-                using (StreamWriter writer = new StreamWriter(dl.GetRequestStream()))
+                using (StreamWriter writer = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
                     writer.Write(body);
                 }
 
-                dm = (HttpWebResponse)dl.GetResponse();
+                httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-                using (Stream stream = dm.GetResponseStream())
+                using (Stream stream = httpWebResponse.GetResponseStream())
                 {
                     multiStatus = ParseMultiStatus(stream);
                 }
@@ -430,7 +430,7 @@ namespace Independentsoft.Webdav
             {
                 if (ex.Response != null && ex.Response.Headers[HttpResponseHeader.WwwAuthenticate] != null)
                 {
-                    ParseAuthentication(ex.Response);
+                    HandleWebdavError(ex.Response);
                 }
                 else
                 {
@@ -484,8 +484,7 @@ namespace Independentsoft.Webdav
 
         /// <summary>
         /// Returns true only for 200, 201 or 204. GetResponse throws for error statuses, so those
-        /// reach the catch. An authentication challenge there yields false rather than an
-        /// exception.
+        /// reach the catch, where an authentication challenge goes through HandleWebdavError.
         /// </summary>
         private bool InternalCopy(string source, string destination, bool overwrite, bool recursive)
         {
@@ -507,46 +506,46 @@ namespace Independentsoft.Webdav
             {
                 // The method is sent to the source URL. The target travels only in the Destination
                 // header.
-                dl = CreateWebdavRequest(CopyMethod.MethodName, source);
+                httpWebRequest = PrepareRequest(CopyMethod.MethodName, source);
 
-                dl.Headers.Add("Destination", destination);
+                httpWebRequest.Headers.Add("Destination", destination);
 
                 // Raises the timeout to one hour (3,600,000 ms), since a deep copy may run long. A
                 // larger configured timeout is kept, never lowered.
-                if (dl.Timeout < 3600000)
+                if (httpWebRequest.Timeout < 3600000)
                 {
-                    dl.Timeout = 3600000;
+                    httpWebRequest.Timeout = 3600000;
                 }
 
                 // Overwrite is always sent explicitly as "T" or "F", so the server default never
                 // applies.
                 if (overwrite)
                 {
-                    dl.Headers.Add("Overwrite", "T");
+                    httpWebRequest.Headers.Add("Overwrite", "T");
                 }
                 else
                 {
-                    dl.Headers.Add("Overwrite", "F");
+                    httpWebRequest.Headers.Add("Overwrite", "F");
                 }
 
                 // Recursive maps to Depth infinity. Otherwise only the resource itself is copied,
                 // with Depth zero.
                 if (recursive)
                 {
-                    dl.Headers.Add("Depth", Depth.Infinity);
+                    httpWebRequest.Headers.Add("Depth", Depth.Infinity);
                 }
                 else
                 {
-                    dl.Headers.Add("Depth", Depth.Zero);
+                    httpWebRequest.Headers.Add("Depth", Depth.Zero);
                 }
 
-                dm = (HttpWebResponse)dl.GetResponse();
+                httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
                 // The body is opened only so it is disposed, which releases the connection. Its
                 // content is ignored.
-                using (Stream stream = dm.GetResponseStream())
+                using (Stream stream = httpWebResponse.GetResponseStream())
                 {
-                    if (dm.StatusCode.Equals(HttpStatusCode.NoContent) || dm.StatusCode.Equals(HttpStatusCode.OK) || dm.StatusCode.Equals(HttpStatusCode.Created))
+                    if (httpWebResponse.StatusCode.Equals(HttpStatusCode.NoContent) || httpWebResponse.StatusCode.Equals(HttpStatusCode.OK) || httpWebResponse.StatusCode.Equals(HttpStatusCode.Created))
                     {
                         success = true;
                     }
@@ -556,7 +555,7 @@ namespace Independentsoft.Webdav
             {
                 if (ex.Response != null && ex.Response.Headers[HttpResponseHeader.WwwAuthenticate] != null)
                 {
-                    ParseAuthentication(ex.Response);
+                    HandleWebdavError(ex.Response);
                 }
                 else
                 {
@@ -596,8 +595,7 @@ namespace Independentsoft.Webdav
         }
 
         /// <summary>
-        /// Same success rule as copy: 200, 201 or 204 give true. An authentication challenge gives
-        /// false.
+        /// Same success rule as copy: 200, 201 or 204 give true.
         /// </summary>
         private bool InternalMove(string source, string destination, bool overwrite)
         {
@@ -617,30 +615,30 @@ namespace Independentsoft.Webdav
 
             try
             {
-                dl = CreateWebdavRequest(MoveMethod.MethodName, source);
+                httpWebRequest = PrepareRequest(MoveMethod.MethodName, source);
 
-                dl.Headers.Add("Destination", destination);
+                httpWebRequest.Headers.Add("Destination", destination);
 
                 // Same one-hour minimum as copy: 3,600,000 ms.
-                if (dl.Timeout < 3600000)
+                if (httpWebRequest.Timeout < 3600000)
                 {
-                    dl.Timeout = 3600000;
+                    httpWebRequest.Timeout = 3600000;
                 }
 
                 if (overwrite)
                 {
-                    dl.Headers.Add("Overwrite", "T");
+                    httpWebRequest.Headers.Add("Overwrite", "T");
                 }
                 else
                 {
-                    dl.Headers.Add("Overwrite", "F");
+                    httpWebRequest.Headers.Add("Overwrite", "F");
                 }
 
-                dm = (HttpWebResponse)dl.GetResponse();
+                httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-                using (Stream stream = dm.GetResponseStream())
+                using (Stream stream = httpWebResponse.GetResponseStream())
                 {
-                    if (dm.StatusCode.Equals(HttpStatusCode.NoContent) || dm.StatusCode.Equals(HttpStatusCode.OK) || dm.StatusCode.Equals(HttpStatusCode.Created))
+                    if (httpWebResponse.StatusCode.Equals(HttpStatusCode.NoContent) || httpWebResponse.StatusCode.Equals(HttpStatusCode.OK) || httpWebResponse.StatusCode.Equals(HttpStatusCode.Created))
                     {
                         success = true;
                     }
@@ -650,7 +648,7 @@ namespace Independentsoft.Webdav
             {
                 if (ex.Response != null && ex.Response.Headers[HttpResponseHeader.WwwAuthenticate] != null)
                 {
-                    ParseAuthentication(ex.Response);
+                    HandleWebdavError(ex.Response);
                 }
                 else
                 {
@@ -673,7 +671,7 @@ namespace Independentsoft.Webdav
         {
             // Without an explicit depth, a lock covers only the resource itself.
             ActiveLock al = new ActiveLock(Depth.Zero);
-            return Lock(dj, al);
+            return Lock(url, al);
         }
 
         /// <summary>
@@ -707,7 +705,7 @@ namespace Independentsoft.Webdav
         public ActiveLock Lock(int timeout)
         {
             ActiveLock al = new ActiveLock(timeout);
-            return Lock(dj, al);
+            return Lock(url, al);
         }
 
         /// <summary>
@@ -719,7 +717,7 @@ namespace Independentsoft.Webdav
         public ActiveLock Lock(string depth, int timeout)
         {
             ActiveLock al = new ActiveLock(depth, timeout);
-            return Lock(dj, al);
+            return Lock(url, al);
         }
 
         /// <summary>
@@ -755,7 +753,7 @@ namespace Independentsoft.Webdav
         /// <returns>ActiveLock object.</returns>
         public ActiveLock Lock(ActiveLock activeLock)
         {
-            return Lock(dj, activeLock);
+            return Lock(url, activeLock);
         }
 
         /// <summary>
@@ -771,8 +769,7 @@ namespace Independentsoft.Webdav
         }
 
         /// <summary>
-        /// Returns the lock the server granted, parsed from the reply. After an authentication
-        /// challenge it returns null.
+        /// Returns the lock the server granted, parsed from the reply.
         /// </summary>
         private ActiveLock InternalLock(string address, LockScope scope, string depth, string timeout, string owner, string type)
         {
@@ -793,21 +790,21 @@ namespace Independentsoft.Webdav
 
             // The request is created only after validation, so a rejected depth leaves the stored
             // request untouched.
-            dl = CreateWebdavRequest(LockMethod.MethodName, address);
+            httpWebRequest = PrepareRequest(LockMethod.MethodName, address);
             LockMethod method = new LockMethod(scope, depth, timeout, owner, type);
 
 			string body = method.GenerateRequestBody();
-			dl.ContentType = WebdavMethod.ContentType;
+			httpWebRequest.ContentType = WebdavMethod.ContentType;
 
 			// Byte count of the body, as for property removal.
-			if (ds)
+			if (setContentLength)
 			{
-				dl.ContentLength = (long)dr.GetByteCount(body);
+				httpWebRequest.ContentLength = (long)utf8Encoding.GetByteCount(body);
 			}
 
-            dl.Headers.Add("Translate", timeout);
+            httpWebRequest.Headers.Add("Timeout", timeout);
             // The depth is sent as given by the caller, not in its lowercased form.
-            dl.Headers.Add("Depth", depth);
+            httpWebRequest.Headers.Add("Depth", depth);
 
             ActiveLock activeLock = null;
 
@@ -815,23 +812,23 @@ namespace Independentsoft.Webdav
             {
                 // The body must be fully written and the stream closed before GetResponse is
                 // called.
-                using (StreamWriter writer = new StreamWriter(dl.GetRequestStream()))
+                using (StreamWriter writer = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
                     writer.Write(body);
                 }
 
-                dm = (HttpWebResponse)dl.GetResponse();
+                httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-                using (Stream stream = dm.GetResponseStream())
+                using (Stream stream = httpWebResponse.GetResponseStream())
                 {
-                    activeLock = ParseActiveLock(stream);
+                    activeLock = GetActiveLock(stream);
                 }
             }
             catch (WebException ex)
             {
                 if (ex.Response != null && ex.Response.Headers[HttpResponseHeader.WwwAuthenticate] != null)
                 {
-                    ParseAuthentication(ex.Response);
+                    HandleWebdavError(ex.Response);
                 }
                 else
                 {

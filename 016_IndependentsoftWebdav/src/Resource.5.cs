@@ -116,7 +116,7 @@ namespace Independentsoft.Webdav
 				{
 					if(webException.Response.Headers["MS-Author-Via"] != null)
 					{
-						SetUnsupportedMethodException(webException.Response);
+						HandleWebdavError(webException.Response);
 					}
 					else
 					{
@@ -138,7 +138,7 @@ namespace Independentsoft.Webdav
 
 		public ActiveLock RefreshLock(int timeout, string lockToken)
 		{
-			return RefreshLock(dj, timeout, lockToken);
+			return RefreshLock(url, timeout, lockToken);
 		}
 
 		public ActiveLock RefreshLock(string address, int timeout, string lockToken)
@@ -156,13 +156,13 @@ namespace Independentsoft.Webdav
 
 		public ActiveLock RefreshLock(ActiveLock activeLock)
 		{
-			// WebdavMethod.ContentType is passed here as the timeout header value.
-			return RefreshLock(dj, WebdavMethod.ContentType, activeLock);
+			// The lock is refreshed for its own timeout.
+			return RefreshLock(url, activeLock.Timeout, activeLock);
 		}
 
 		public ActiveLock RefreshLock(int timeout, ActiveLock activeLock)
 		{
-			return RefreshLock(dj, "Second-" + timeout, activeLock);
+			return RefreshLock(url, "Second-" + timeout, activeLock);
 		}
 
 		public ActiveLock RefreshLock(string address, int timeout, ActiveLock activeLock)
@@ -211,13 +211,13 @@ namespace Independentsoft.Webdav
 
 			try
 			{
-				dl = CreateHttpWebRequest(LockMethod.MethodName, address);		
-				dl.Headers.Add("Timeout", timeout);
-				dl.Headers.Add("If", "(<" + lockToken + ">)");
-				dm = (HttpWebResponse)dl.GetResponse();
+				httpWebRequest = PrepareRequest(LockMethod.MethodName, address);		
+				httpWebRequest.Headers.Add("Timeout", timeout);
+				httpWebRequest.Headers.Add("If", "(<" + lockToken + ">)");
+				httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 				LockMethod lockMethod = new LockMethod();
 
-				Stream stream = dm.GetResponseStream();
+				Stream stream = httpWebResponse.GetResponseStream();
 
 				using(Stream responseStream = stream)
 				{
@@ -231,7 +231,7 @@ namespace Independentsoft.Webdav
 				{
 					if(webException.Response.Headers["MS-Author-Via"] != null)
 					{
-						SetUnsupportedMethodException(webException.Response);
+						HandleWebdavError(webException.Response);
 					}
 					else
 					{
@@ -253,7 +253,7 @@ namespace Independentsoft.Webdav
 
 		public bool Unlock()
 		{
-			return Unlock(dj);
+			return Unlock(url);
 		}
 
 		/// <summary>
@@ -261,7 +261,7 @@ namespace Independentsoft.Webdav
 		/// </summary>
 		public bool Unlock(string address)
 		{
-			ActiveLock[] activeLock = GetActiveLock(address);
+			ActiveLock[] activeLock = GetActiveLocks(address);
 
 			return Unlock(address, activeLock);
 		}
@@ -273,7 +273,7 @@ namespace Independentsoft.Webdav
 
 		public bool Unlock(ActiveLock activeLock)
 		{
-			return Unlock(dj, activeLock);
+			return Unlock(url, activeLock);
 		}
 
 		public bool Unlock(string address, ActiveLock activeLock)
@@ -290,7 +290,7 @@ namespace Independentsoft.Webdav
 
 		public bool Unlock(ActiveLock[] activeLock)
 		{
-			return InternalUnlock(dj, activeLock);
+			return InternalUnlock(url, activeLock);
 		}
 
 		/// <summary>
@@ -343,15 +343,15 @@ namespace Independentsoft.Webdav
 
 			try
 			{
-				dl = CreateHttpWebRequest(UnlockMethod.MethodName, address);			
-				dl.Headers.Add("Lock-Token", "<" + lockToken + ">");
-				dm = (HttpWebResponse)dl.GetResponse();
+				httpWebRequest = PrepareRequest(UnlockMethod.MethodName, address);			
+				httpWebRequest.Headers.Add("Lock-Token", "<" + lockToken + ">");
+				httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-				Stream stream = dm.GetResponseStream();
+				Stream stream = httpWebResponse.GetResponseStream();
 
 				using(Stream responseStream = stream)
 				{
-					if(dm.StatusCode.Equals(HttpStatusCode.NoContent))
+					if(httpWebResponse.StatusCode.Equals(HttpStatusCode.NoContent))
 					{
 						status = true;
 					}
@@ -363,7 +363,7 @@ namespace Independentsoft.Webdav
 				{
 					if(webException.Response.Headers["MS-Author-Via"] != null)
 					{
-						SetUnsupportedMethodException(webException.Response);
+						HandleWebdavError(webException.Response);
 					}
 					else
 					{
@@ -406,15 +406,15 @@ namespace Independentsoft.Webdav
 				throw new ArgumentOutOfRangeException("bufferSize");
 			}
 		
-			dl = CreateHttpWebRequest(address);
+			httpWebRequest = PrepareRequest("GET", address);
 			fileDownload = new FileDownload(bufferSize);
 
 			// Translate: F asks for the stored file rather than a server-rendered result; the same
 			// header is set on every download, upload and read stream here.
-			dl.Headers.Add("Translate", "F");	
+			httpWebRequest.Headers.Add("Translate", "F");	
 			// The transfer runs inside FileDownload, and the returned object is how the caller
 			// follows its progress.
-			fileDownload.Start(dl, fileName, ec);
+			fileDownload.GetFile(httpWebRequest, fileName, downloadProgress);
 			return fileDownload;
 		}
 
@@ -436,11 +436,11 @@ namespace Independentsoft.Webdav
 				throw new ArgumentOutOfRangeException("bufferSize");
 			}
 
-			dl = CreateHttpWebRequest(address);
+			httpWebRequest = PrepareRequest("GET", address);
 			fileDownload = new FileDownload(bufferSize);
 
-			dl.Headers.Add("Translate", "F");
-			fileDownload.Start(dl, output, ec);
+			httpWebRequest.Headers.Add("Translate", "F");
+			fileDownload.GetFile(httpWebRequest, output, downloadProgress);
 			return fileDownload;
 		}		
 
@@ -486,12 +486,12 @@ namespace Independentsoft.Webdav
 				// The result is discarded, so the address is used unchanged.
 				address.Substring(0, nOffset);
 
-				dl = CreateHttpWebRequest("PUT", address);
-				dl.Headers.Add("Translate", "F");
+				httpWebRequest = PrepareRequest("PUT", address);
+				httpWebRequest.Headers.Add("Translate", "F");
 	
 				fileUpload = new FileUpload(bufferSize);
 
-				fileUpload.Start(dl, fileName, ed, ds, contentRange);
+				fileUpload.Upload(httpWebRequest, fileName, uploadProgress, !setContentLength, contentRange);
 				return fileUpload;
 			}
 			catch(Exception)
@@ -505,7 +505,7 @@ namespace Independentsoft.Webdav
 		/// </summary>
 		public Stream GetInputStream()
 		{
-			return GetInputStream(dj);
+			return GetInputStream(url);
 		}
 
 		public Stream GetInputStream(string address)
@@ -515,16 +515,16 @@ namespace Independentsoft.Webdav
 				throw new ArgumentNullException("address", "Value cannot be null.");
 			}
 
-			dl = CreateHttpWebRequest("GET", address);
-			dl.Headers.Add("Translate", "F");
-			dm = (HttpWebResponse)dl.GetResponse();
+			httpWebRequest = PrepareRequest("GET", address);
+			httpWebRequest.Headers.Add("Translate", "F");
+			httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-			if(dm == null)
+			if(httpWebResponse == null)
 			{
 				throw new NullReferenceException("Web Response is null.");
 			}
 
-			return dm.GetResponseStream();
+			return httpWebResponse.GetResponseStream();
 		}
 
 		public void Download(string address, string fileName)
@@ -557,10 +557,10 @@ namespace Independentsoft.Webdav
 				throw new ArgumentNullException("address", "Value cannot be null.");
 			}
 
-			dl	= CreateHttpWebRequest("GET", address);
-			dl.Headers.Add("Translate", "F");
-			dm	= (HttpWebResponse)dl.GetResponse();
-			Stream readStream = dm.GetResponseStream();
+			httpWebRequest	= PrepareRequest("GET", address);
+			httpWebRequest.Headers.Add("Translate", "F");
+			httpWebResponse	= (HttpWebResponse)httpWebRequest.GetResponse();
+			Stream readStream = httpWebResponse.GetResponseStream();
 
 			using(Stream webStream = readStream)
 			{
@@ -580,7 +580,7 @@ namespace Independentsoft.Webdav
 
 		public Stream GetOutputStream()
 		{
-			return GetOutputStream(dj);
+			return GetOutputStream(url);
 		}
 	}
 }

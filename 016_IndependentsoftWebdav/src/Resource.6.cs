@@ -23,14 +23,14 @@ namespace Independentsoft.Webdav
 				throw new ArgumentNullException("address", "Value cannot be null");
 			}
 
-            this.dl = CreateCustomRequest(WebdavMethod.PutMethodName, address);
+            this.httpWebRequest = PrepareRequest(WebdavMethod.PutMethodName, address);
 			// The "Translate: f" header asks the server to store the raw content rather than
 			// process it.
-			this.dl.Headers.Add("Translate", "f");
+			this.httpWebRequest.Headers.Add("Translate", "f");
 
 			// The caller writes to the returned stream and must close it. The response is not read
 			// here.
-			return this.dl.GetRequestStream();
+			return this.httpWebRequest.GetRequestStream();
 		}
 
 		/// <summary>
@@ -137,19 +137,19 @@ namespace Independentsoft.Webdav
 				throw new ArgumentNullException("address", "Value cannot be null");
 			}
 
-            this.dl = CreateCustomRequest(WebdavMethod.PutMethodName, address);
-			this.dl.Headers.Add("Translate", "f");
+            this.httpWebRequest = PrepareRequest(WebdavMethod.PutMethodName, address);
+			this.httpWebRequest.Headers.Add("Translate", "f");
 
 			if(contentRange == null)
 			{
-				// Content length is declared only when ds is set. This requires a stream whose
+				// Content length is declared only when setContentLength is set. This requires a stream whose
 				// Length is known.
-				if(ds)
+				if(setContentLength)
 				{
-					dl.ContentLength = stream.Length;
+					httpWebRequest.ContentLength = stream.Length;
 				}
 
-				using(Stream requestStream = dl.GetRequestStream())
+				using(Stream requestStream = httpWebRequest.GetRequestStream())
 				{
 					byte[] buffer = new byte[bufferSize];
 					int count = 0;
@@ -164,11 +164,11 @@ namespace Independentsoft.Webdav
 
 					// The response is requested inside the using block, so the request stream is
 					// still open at that point.
-					this.dm = (HttpWebResponse)dl.GetResponse();
+					this.httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
 					// The response stream is opened and closed without being read, which releases
 					// it after the upload.
-					using(Stream responseStream = this.dm.GetResponseStream())
+					using(Stream responseStream = this.httpWebResponse.GetResponseStream())
 					{
 					} 
 				}
@@ -176,16 +176,16 @@ namespace Independentsoft.Webdav
 			else
 			{
 				// A partial upload. The header states which bytes of the target the body covers.
-				this.dl.Headers.Add("Content-Range", contentRange.ToString());
+				this.httpWebRequest.Headers.Add("Content-Range", contentRange.ToString());
 
-				if(ds)
+				if(setContentLength)
 				{
 					// The declared body length must match the number of bytes written below, or
 					// the request fails.
-					this.dl.ContentLength = contentRange.End-contentRange.Start;
+					this.httpWebRequest.ContentLength = contentRange.End-contentRange.Start;
 				}
 
-				using (Stream requestStream = dl.GetRequestStream())
+				using (Stream requestStream = httpWebRequest.GetRequestStream())
 				{
 					// The stream is positioned only when the range does not begin at zero. The
 					// stream must support seeking for a non-zero start.
@@ -202,9 +202,9 @@ namespace Independentsoft.Webdav
 					requestStream.Write(buffer, 0, buffer.Length);
 					requestStream.Flush();
 
-					this.dm = (HttpWebResponse)dl.GetResponse();
+					this.httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-					using(Stream responseStream = this.dm.GetResponseStream())
+					using(Stream responseStream = this.httpWebResponse.GetResponseStream())
 					{
 					} 
 				}
@@ -217,7 +217,7 @@ namespace Independentsoft.Webdav
 		/// <returns>An <seealso cref="System.String"/> array of the full paths of the files and folders in current directory</returns>
 		public string[] List()
 		{
-			return this.List(this.dj);
+			return this.List(this.url);
 		}
 		
 		/// <summary>
@@ -237,7 +237,7 @@ namespace Independentsoft.Webdav
 		/// <returns>An <seealso cref="System.String"/> array of the full paths of the files and folders in current directory</returns>
 		public string[] List(bool recursive)
 		{
-			return this.List(this.dj, recursive);
+			return this.List(this.url, recursive);
 		}
 		
 		/// <summary>
@@ -265,7 +265,7 @@ namespace Independentsoft.Webdav
 				address = address +"/";
 			}
 
-			address = Utility.EncodeUrl(address);
+			address = UrlUtil.EscapePath(address);
 
 			PropertyName[] propertyName = new PropertyName[1];
 			propertyName[0] = new PropertyName("resourcetype", "DAV:");
@@ -274,40 +274,40 @@ namespace Independentsoft.Webdav
 			
 			try
 			{
-                this.dl = CreateCustomRequest(PropFindMethod.MethodName, address);
-				this.dl.ContentType = WebdavMethod.ContentType;
+                this.httpWebRequest = PrepareRequest(PropFindMethod.MethodName, address);
+				this.httpWebRequest.ContentType = WebdavMethod.ContentType;
 
 				PropFindMethod propFindMethod = new PropFindMethod();
 				string requestBody = propFindMethod.GenerateRequestBody(propertyName);
 				
-				// The length is given in bytes using the encoding held in dr, not in characters,
+				// The length is given in bytes using the encoding held in utf8Encoding, not in characters,
 				// because the two can differ for non-ASCII text.
-				if(ds)
+				if(setContentLength)
 				{
-					this.dl.ContentLength = dr.GetByteCount(requestBody);
+					this.httpWebRequest.ContentLength = utf8Encoding.GetByteCount(requestBody);
 				}
 						
 				if(recursive)
 				{
 					// Depth infinity asks the server for the whole subtree in one response, and
 					// depth one asks only for the folder and its direct children.
-					this.dl.Headers.Add(Constants.Depth, Depth.Infinity);
+					this.httpWebRequest.Headers.Add(Constants.Depth, Depth.Infinity);
 				}
 				else
 				{
-					this.dl.Headers.Add(Constants.Depth, Depth.One);
+					this.httpWebRequest.Headers.Add(Constants.Depth, Depth.One);
 				}
 
-				using (StreamWriter writer = new StreamWriter(this.dl.GetRequestStream()))
+				using (StreamWriter writer = new StreamWriter(this.httpWebRequest.GetRequestStream()))
 				{
 					writer.Write(requestBody);
 				}
 
 				ArrayList list = new ArrayList();
 			
-				this.dm = (HttpWebResponse)this.dl.GetResponse();
+				this.httpWebResponse = (HttpWebResponse)this.httpWebRequest.GetResponse();
 			
-				using(Stream responseStream = this.dm.GetResponseStream())
+				using(Stream responseStream = this.httpWebResponse.GetResponseStream())
 				{
 					XmlTextReader reader = new XmlTextReader(responseStream);
 					// Whitespace nodes are skipped so only element and text nodes reach the checks
@@ -322,7 +322,7 @@ namespace Independentsoft.Webdav
 						// Any DAV: href in the response is collected, whatever its depth.
 						if(reader.LocalName == "href" && reader.NamespaceURI == "DAV:")
 						{
-							string value = Utility.EncodeUrl(reader.ReadString());
+							string value = UrlUtil.EscapePath(reader.ReadString());
 							list.Add(value);
 						}
 					}
@@ -343,7 +343,7 @@ namespace Independentsoft.Webdav
 				for(int i = 0; i < list.Count; i++)
 				{
 					string address1 = (string)list[i];
-					address1 = Utility.EncodeUrl(address1);
+					address1 = UrlUtil.EscapePath(address1);
 					string lowerAddress2 = address1.ToLower();
 				
 					if(!lowerAddress2.StartsWith("http://") && !lowerAddress2.StartsWith("https://"))
@@ -363,7 +363,7 @@ namespace Independentsoft.Webdav
 				for(int i = list.Count-1; i > -1; i--)
 				{
 					string address1 = (string)list[i];
-					address1 = Utility.EncodeUrl(address1);
+					address1 = UrlUtil.EscapePath(address1);
 					string lowerAddress2 = address1.ToLower();
 				
 					if(lowerAddress2.Equals(address.ToLower()))
@@ -430,41 +430,41 @@ namespace Independentsoft.Webdav
 				address = address +"/";
 			}
 
-			address = Utility.EncodeUrl(address);
+			address = UrlUtil.EscapePath(address);
 
 			ResourceInfo[] filteredList = null;
 			ArrayList list = new ArrayList();
 
 			try
 			{
-                this.dl = CreateCustomRequest(PropFindMethod.MethodName, address);
-				this.dl.ContentType = WebdavMethod.ContentType;
+                this.httpWebRequest = PrepareRequest(PropFindMethod.MethodName, address);
+				this.httpWebRequest.ContentType = WebdavMethod.ContentType;
 				PropFindMethod propFindMethod = new PropFindMethod();
 
 				string requestBody = propFindMethod.GenerateRequestBody(propertyName);
 				
-				if(ds)
+				if(setContentLength)
 				{
-					this.dl.ContentLength = dr.GetByteCount(requestBody);
+					this.httpWebRequest.ContentLength = utf8Encoding.GetByteCount(requestBody);
 				}
 				
 				if(recursive)
 				{
-					this.dl.Headers.Add(Constants.Depth, Depth.Infinity);
+					this.httpWebRequest.Headers.Add(Constants.Depth, Depth.Infinity);
 				}
 				else
 				{
-					this.dl.Headers.Add(Constants.Depth, Depth.One);
+					this.httpWebRequest.Headers.Add(Constants.Depth, Depth.One);
 				}
 
-				using (StreamWriter writer = new StreamWriter(this.dl.GetRequestStream()))
+				using (StreamWriter writer = new StreamWriter(this.httpWebRequest.GetRequestStream()))
 				{
 					writer.Write(requestBody);
 				}
 
-				this.dm = (HttpWebResponse)this.dl.GetResponse();
+				this.httpWebResponse = (HttpWebResponse)this.httpWebRequest.GetResponse();
 			
-				using(Stream responseStream = this.dm.GetResponseStream())
+				using(Stream responseStream = this.httpWebResponse.GetResponseStream())
 				{
 					XmlTextReader reader = new XmlTextReader(responseStream);
 					reader.WhitespaceHandling = WhitespaceHandling.None;
@@ -496,7 +496,7 @@ namespace Independentsoft.Webdav
 						if (reader.IsStartElement("href", "DAV:") && (reader.Depth == 2))
 						{
 							string value = reader.ReadString();
-							value = Utility.EncodeUrl(value);
+							value = UrlUtil.EscapePath(value);
 	
 							string lowerValue = value.ToLower();
 									
@@ -586,7 +586,7 @@ namespace Independentsoft.Webdav
 				// WebException is rethrown.
 				if(e.Response != null && e.Response.Headers[Constants.Status] != null)
 				{
-					ProcessException(e.Response);
+					HandleWebdavError(e.Response);
 				}
 				else
 				{
@@ -617,7 +617,7 @@ namespace Independentsoft.Webdav
 		[Obsolete("Will be removed in next version. Use method List.")]
 		public string[,] ListWithProperties(PropertyName[] propertyName)
 		{
-			return ListWithProperties(this.dj, propertyName, false);
+			return ListWithProperties(this.url, propertyName, false);
 		}
 
 		/// <summary>
@@ -641,7 +641,7 @@ namespace Independentsoft.Webdav
 		[Obsolete("Will be removed in next version. Use method List.")]
 		public string[,] ListWithProperties(PropertyName[] propertyName, bool recursive)
 		{
-			return ListWithProperties(this.dj, propertyName, recursive);
+			return ListWithProperties(this.url, propertyName, recursive);
 		}
 
 		/// <summary>
@@ -676,7 +676,7 @@ namespace Independentsoft.Webdav
 				address = address +"/";
 			}
 
-			address = Utility.EncodeUrl(address);
+			address = UrlUtil.EscapePath(address);
 
 			// Each row holds the address followed by one column per requested property.
 			int count = propertyName.Length+1;
@@ -686,39 +686,39 @@ namespace Independentsoft.Webdav
 			
 			try
 			{
-                this.dl = CreateCustomRequest(PropFindMethod.MethodName, address);
-				this.dl.ContentType = WebdavMethod.ContentType;
+                this.httpWebRequest = PrepareRequest(PropFindMethod.MethodName, address);
+				this.httpWebRequest.ContentType = WebdavMethod.ContentType;
 				PropFindMethod propFindMethod = new PropFindMethod();
 
 				string requestBody = propFindMethod.GenerateRequestBody(propertyName);
 				
-				if(ds)
+				if(setContentLength)
 				{
-					this.dl.ContentLength = dr.GetByteCount(requestBody);
+					this.httpWebRequest.ContentLength = utf8Encoding.GetByteCount(requestBody);
 				}
 				
 				if(recursive)
 				{
-					this.dl.Headers.Add(Constants.Depth, Depth.Infinity);
+					this.httpWebRequest.Headers.Add(Constants.Depth, Depth.Infinity);
 				}
 				else
 				{
-					this.dl.Headers.Add(Constants.Depth, Depth.One);
+					this.httpWebRequest.Headers.Add(Constants.Depth, Depth.One);
 				}
 
-				using (StreamWriter writer = new StreamWriter(this.dl.GetRequestStream()))
+				using (StreamWriter writer = new StreamWriter(this.httpWebRequest.GetRequestStream()))
 				{
 					writer.Write(requestBody);
 				}
 
-				this.dm = (HttpWebResponse)this.dl.GetResponse();
+				this.httpWebResponse = (HttpWebResponse)this.httpWebRequest.GetResponse();
 			
-				using(Stream responseStream = this.dm.GetResponseStream())
+				using(Stream responseStream = this.httpWebResponse.GetResponseStream())
 				{
-					list = ParseMultistatus(responseStream, propertyName);
+					list = ParseProps(responseStream, propertyName);
 				} 
 				
-				filteredList = GetArray(list, address, count);
+				filteredList = FilterProperties(list, address, count);
 				
 			}
 			catch(WebException e)
@@ -728,7 +728,7 @@ namespace Independentsoft.Webdav
 				// returned. Any other WebException is rethrown.
 				if(e.Response != null && e.Response.Headers[Constants.Status] != null)
 				{
-					ProcessException(e.Response);
+					HandleWebdavError(e.Response);
 				}
 				else
 				{

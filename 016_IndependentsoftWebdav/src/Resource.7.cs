@@ -35,9 +35,9 @@ namespace Independentsoft.Webdav
 
 				while(reader.Read())
 				{
-					if (reader.IsStartElement("prop", "DAV:") && reader.Depth == 2)
+					if (reader.IsStartElement("href", "DAV:") && reader.Depth == 2)
 					{
-						valueArray[0] = Util.UrlDecode(reader.ReadString());
+						valueArray[0] = UrlUtil.UrlDecode(reader.ReadString());
 						reader.Skip();
 						continue;
 					}
@@ -114,7 +114,7 @@ namespace Independentsoft.Webdav
 				{
                     if (e.Response.Headers[HttpResponseHeader.ContentType] != null)
 					{
-						CreateException(e.Response);
+						HandleWebdavError(e.Response);
 					}
 					else
 					{
@@ -331,7 +331,7 @@ namespace Independentsoft.Webdav
 		/// <returns>Resource size.</returns>
 		public long GetSize()
 		{
-            return GetSize(dj);
+            return GetSize(url);
 		}
 
 		/// <summary>Retrieves resource size.</summary>
@@ -356,7 +356,7 @@ namespace Independentsoft.Webdav
 		/// <returns>True if the resource exists; otherwise false.</returns>
 		public bool Exists()
 		{
-            return Exists(dj);
+            return Exists(url);
 		}
 
 		/// <summary>Retrieves value indicating whether the resource exists.</summary>
@@ -384,7 +384,7 @@ namespace Independentsoft.Webdav
 
 			try
 			{
-				dl = CreateRequest(Independentsoft.Webdav.Methods.PropFindMethod.MethodName, address);
+				httpWebRequest = PrepareRequest(Independentsoft.Webdav.Methods.PropFindMethod.MethodName, address);
 
 				names[0] = new PropertyName("displayname", "DAV:");
 
@@ -393,11 +393,11 @@ namespace Independentsoft.Webdav
 
 				// ContentLength is set from the encoded byte count before the request stream is
 				// opened, as HttpWebRequest requires.
-				dl.ContentLength = dr.GetByteCount(body);
-				dl.ContentType = Independentsoft.Webdav.Methods.WebdavMethod.ContentType;
-                dl.Headers.Add("Depth", "0");
+				httpWebRequest.ContentLength = utf8Encoding.GetByteCount(body);
+				httpWebRequest.ContentType = Independentsoft.Webdav.Methods.WebdavMethod.ContentType;
+                httpWebRequest.Headers.Add("Depth", "0");
 
-				StreamWriter requestWriter = new StreamWriter(dl.GetRequestStream());
+				StreamWriter requestWriter = new StreamWriter(httpWebRequest.GetRequestStream());
 
 				try
 				{
@@ -411,9 +411,9 @@ namespace Independentsoft.Webdav
 					}
 				}
 
-				dm = (HttpWebResponse)dl.GetResponse();
+				httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-				Stream stream = dm.GetResponseStream();
+				Stream stream = httpWebResponse.GetResponseStream();
 
 				try
 				{
@@ -430,14 +430,14 @@ namespace Independentsoft.Webdav
 			{ 
 				if(e.Response != null)
 				{
-                    if (e.Response.Headers[HttpResponseHeader.ContentType] != null)
+                    if (e.Response.Headers[HttpResponseHeader.ContentType] != null && !((HttpWebResponse)e.Response).StatusCode.Equals(HttpStatusCode.NotFound))
 					{
-						CreateException(e.Response);
+						HandleWebdavError(e.Response);
 					}
 					else
 					{
-						// Only a 404 without a content type turns into false; every other error is
-						// rethrown or reported through CreateException.
+						// Only a 404 turns into false; every other error is rethrown or reported
+						// through HandleWebdavError.
 						if(e.Response != null)
 						{
 							if(((HttpWebResponse)e.Response).StatusCode.Equals(HttpStatusCode.NotFound))
@@ -471,7 +471,7 @@ namespace Independentsoft.Webdav
 		/// <returns>True if the resource is a collection; otherwise false.</returns>
 		public bool IsCollection()
 		{
-            return IsCollection(dj);
+            return IsCollection(url);
 		}
 
 		/// <summary>Retrieves value indicating whether the resource is a collection.</summary>
@@ -500,21 +500,21 @@ namespace Independentsoft.Webdav
 
 			try
 			{
-                dl = CreateRequest(Independentsoft.Webdav.Methods.PropFindMethod.MethodName, address);
+                httpWebRequest = PrepareRequest(Independentsoft.Webdav.Methods.PropFindMethod.MethodName, address);
 				
                 Independentsoft.Webdav.Methods.PropFindMethod method = new Independentsoft.Webdav.Methods.PropFindMethod();
 				string body = method.GenerateRequestBody(names);
 
-				dl.ContentType = Independentsoft.Webdav.Methods.WebdavMethod.ContentType;
-				// ContentLength is set only when ds is true; otherwise the request body is sent
+				httpWebRequest.ContentType = Independentsoft.Webdav.Methods.WebdavMethod.ContentType;
+				// ContentLength is set only when setContentLength is true; otherwise the request body is sent
 				// without a declared length.
-				if(ds)
+				if(setContentLength)
 				{
-					dl.ContentLength = dr.GetByteCount(body);
+					httpWebRequest.ContentLength = utf8Encoding.GetByteCount(body);
 				}
-				dl.Headers.Add("Depth", Depth.Zero);
+				httpWebRequest.Headers.Add("Depth", Depth.Zero);
 
-				StreamWriter requestWriter = new StreamWriter(dl.GetRequestStream());
+				StreamWriter requestWriter = new StreamWriter(httpWebRequest.GetRequestStream());
 
 				try
 				{
@@ -528,9 +528,9 @@ namespace Independentsoft.Webdav
 					}
 				}
 
-				dm = (HttpWebResponse)dl.GetResponse();
+				httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-				Stream stream = dm.GetResponseStream();
+				Stream stream = httpWebResponse.GetResponseStream();
 
 				try
 				{
@@ -563,7 +563,7 @@ namespace Independentsoft.Webdav
 				{
                     if (e.Response.Headers[HttpResponseHeader.ContentType] != null)
 					{
-						CreateException(e.Response);
+						HandleWebdavError(e.Response);
 					}
 					else
 					{
@@ -587,7 +587,7 @@ namespace Independentsoft.Webdav
 		/// <returns>An array of locks.</returns>
 		public ActiveLock[] GetLock()
 		{
-            return GetLock(dj);
+            return GetLock(url);
 		}
 
 		/// <summary>Retrieves locks on a resource identified with the address parameter.</summary>
@@ -595,7 +595,7 @@ namespace Independentsoft.Webdav
 		/// <returns>An array of locks.</returns>
 		public ActiveLock[] GetLock(string address)
 		{
-            return GetLockHandler(address);
+            return GetActiveLocks(address);
 		}
 	}
 }

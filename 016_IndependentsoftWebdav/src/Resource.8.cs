@@ -13,8 +13,8 @@ namespace Independentsoft.Webdav
 	public partial class Resource
 	{
 		/// <summary>
-		/// Sends a PROPFIND for lockdiscovery and builds one ActiveLock per DAV propstat element in
-		/// the reply, so a reply with no propstat gives an empty array.
+		/// Sends a PROPFIND for lockdiscovery and builds one ActiveLock per DAV activelock element in
+		/// the reply, so a reply with no activelock gives an empty array.
 		/// </summary>
 		private ActiveLock[] GetActiveLocks(string address)
 		{
@@ -34,28 +34,28 @@ namespace Independentsoft.Webdav
 			{
 				// The request and response are kept in the fields that the HttpWebRequest and
 				// HttpWebResponse properties return, so those show the last call made.
-				dl = ef(PropFindMethod.MethodName, address);
+				httpWebRequest = PrepareRequest(PropFindMethod.MethodName, address);
 				PropFindMethod method = new PropFindMethod();
 
 				string body = method.GenerateRequestBody(properties);
 
-				// ContentLength is set only while SetContentLength is false.
-				if(!ds)
+				// ContentLength is set only while SetContentLength is true.
+				if(setContentLength)
 				{
-					dl.ContentLength = dr.GetByteCount(body);
+					httpWebRequest.ContentLength = utf8Encoding.GetByteCount(body);
 				}
-				dl.ContentType = WebdavMethod.ContentType;
+				httpWebRequest.ContentType = WebdavMethod.ContentType;
 				// Depth 0 limits the query to the addressed item itself, not its members.
-				dl.Headers.Add("Depth", Depth.Zero);
+				httpWebRequest.Headers.Add("Depth", Depth.Zero);
 
-				using(StreamWriter writer = new StreamWriter(dl.GetRequestStream()))
+				using(StreamWriter writer = new StreamWriter(httpWebRequest.GetRequestStream()))
 				{
 					writer.Write(body);
 				}
 
-				dm = (HttpWebResponse)dl.GetResponse();
+				httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
-				Stream stream = dm.GetResponseStream();
+				Stream stream = httpWebResponse.GetResponseStream();
 
 				using(Stream r = stream)
 				{
@@ -64,9 +64,9 @@ namespace Independentsoft.Webdav
 
 					while(xmlTextReader.Read())
 					{
-						if(xmlTextReader.LocalName == WebdavTag.PropStat && xmlTextReader.NamespaceURI == WebdavTag.Namespace && xmlTextReader.IsStartElement())
+						if(xmlTextReader.LocalName == WebdavTag.ActiveLock && xmlTextReader.NamespaceURI == WebdavTag.Namespace && xmlTextReader.IsStartElement())
 						{
-							// Child elements of this propstat sit exactly one level deeper; the
+							// Child elements of this activelock sit exactly one level deeper; the
 							// loop below ends as soon as the reader leaves that level.
 							int lockDepth = xmlTextReader.Depth;
 							ActiveLock activeLock = new ActiveLock();
@@ -209,11 +209,11 @@ namespace Independentsoft.Webdav
 		/// </summary>
 		public bool IsLocked()
 		{
-			return IsLocked(dj);
+			return IsLocked(url);
 		}
 
 		/// <summary>
-		/// Returns true as soon as any DAV propstat element appears in the reply; the lock contents
+		/// Returns true as soon as any DAV activelock element appears in the reply; the lock contents
 		/// are not inspected.
 		/// </summary>
 		public bool IsLocked(string address)
@@ -232,26 +232,26 @@ namespace Independentsoft.Webdav
 
 			try
 			{
-				dl = ef(PropFindMethod.MethodName, address);
+				httpWebRequest = PrepareRequest(PropFindMethod.MethodName, address);
 				PropFindMethod method = new PropFindMethod();
 
 				string body = method.GenerateRequestBody(properties);
 
-				if(!ds)
+				if(setContentLength)
 				{
-					dl.ContentLength = dr.GetByteCount(body);
+					httpWebRequest.ContentLength = utf8Encoding.GetByteCount(body);
 				}
-				dl.ContentType = WebdavMethod.ContentType;
-				dl.Headers.Add("Depth", Depth.Zero);
+				httpWebRequest.ContentType = WebdavMethod.ContentType;
+				httpWebRequest.Headers.Add("Depth", Depth.Zero);
 
-				using(StreamWriter writer = new StreamWriter(dl.GetRequestStream()))
+				using(StreamWriter writer = new StreamWriter(httpWebRequest.GetRequestStream()))
 				{
 					writer.Write(body);
 				}
 				
-				dm = (HttpWebResponse)dl.GetResponse();
+				httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 					
-				Stream stream = dm.GetResponseStream();
+				Stream stream = httpWebResponse.GetResponseStream();
 					
 				using(Stream r = stream)
 				{
@@ -260,7 +260,7 @@ namespace Independentsoft.Webdav
 
 					while(xmlTextReader.Read())
 					{
-						if(xmlTextReader.LocalName == WebdavTag.PropStat)
+						if(xmlTextReader.LocalName == WebdavTag.ActiveLock)
 						{
 							if(xmlTextReader.NamespaceURI == WebdavTag.Namespace)
 							{
@@ -301,7 +301,7 @@ namespace Independentsoft.Webdav
 		/// </summary>
 		public LockEntry[] GetSupportedLock()
 		{
-			return GetSupportedLock(dj);
+			return GetSupportedLock(url);
 		}
 
 		/// <summary>
@@ -324,26 +324,26 @@ namespace Independentsoft.Webdav
 
 			try
 			{
-				dl = ef(PropFindMethod.MethodName, address);
+				httpWebRequest = PrepareRequest(PropFindMethod.MethodName, address);
 				PropFindMethod method = new PropFindMethod();
 								
 				string body = method.GenerateRequestBody(properties);
 
-				if(!ds)
+				if(setContentLength)
 				{
-					dl.ContentLength = dr.GetByteCount(body);
+					httpWebRequest.ContentLength = utf8Encoding.GetByteCount(body);
 				}
-				dl.ContentType = WebdavMethod.ContentType;
-				dl.Headers.Add("Depth", Depth.Zero);
+				httpWebRequest.ContentType = WebdavMethod.ContentType;
+				httpWebRequest.Headers.Add("Depth", Depth.Zero);
 
-				using(StreamWriter writer = new StreamWriter(dl.GetRequestStream()))
+				using(StreamWriter writer = new StreamWriter(httpWebRequest.GetRequestStream()))
 				{
 					writer.Write(body);
 				}
 				
-				dm = (HttpWebResponse)dl.GetResponse();
+				httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 					
-				Stream stream = dm.GetResponseStream();
+				Stream stream = httpWebResponse.GetResponseStream();
 					
 				using(Stream r = stream)
 				{
@@ -475,8 +475,8 @@ namespace Independentsoft.Webdav
 				{
 					// Each call replaces the Cookies container with a new one, so cookies held
 					// before are dropped.
-					dy = new CookieContainer();
-					dy.SetCookies(response.ResponseUri, cookie);
+					cookieContainer = new CookieContainer();
+					cookieContainer.SetCookies(response.ResponseUri, cookie);
 				}
 			}						
 		}
@@ -493,11 +493,11 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return dk;
+				return session;
 			}
 			set
 			{
-				dk = value;
+				session = value;
 			}
 		}
 
@@ -508,11 +508,11 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return dj;
+				return url;
 			}
 			set
 			{
-				dj = value;
+				url = value;
 			}
 		}
 
@@ -520,11 +520,11 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return dp;
+				return allowWriteStreamBuffering;
 			}
 			set
 			{
-				dp = value;
+				allowWriteStreamBuffering = value;
 			}
 		}
 
@@ -532,11 +532,11 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return dq;
+				return sendChunked;
 			}
 			set
 			{
-				dq = value;
+				sendChunked = value;
 			}
 		}
 
@@ -544,11 +544,11 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return ds;
+				return setContentLength;
 			}
 			set
 			{
-				ds = value;
+				setContentLength = value;
 			}
 		}
 
@@ -556,11 +556,11 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return dt;
+				return preAuthenticate;
 			}
 			set
 			{
-				dt = value;
+				preAuthenticate = value;
 			}
 		}
 
@@ -568,11 +568,11 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return du;
+				return keepAlive;
 			}
 			set
 			{
-				du = value;
+				keepAlive = value;
 			}
 		}
 
@@ -580,11 +580,11 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return dv;
+				return allowAutoRedirect;
 			}
 			set
 			{
-				dv = value;
+				allowAutoRedirect = value;
 			}
 		}
 
@@ -592,11 +592,11 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return dx;
+				return clientCertificate;
 			}
 			set
 			{
-				dx = value;
+				clientCertificate = value;
 			}
 		}
 
@@ -604,11 +604,11 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return dy;
+				return cookieContainer;
 			}
 			set
 			{
-				dy = value;
+				cookieContainer = value;
 			}
 		}
 
@@ -616,11 +616,11 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return dw;
+				return timeout;
 			}
 			set
 			{
-				dw = value;
+				timeout = value;
 			}
 		}
 
@@ -628,11 +628,11 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return dn;
+				return defaultHeaders;
 			}
 			set
 			{
-				dn = value;
+				defaultHeaders = value;
 			}
 		}
 
@@ -640,11 +640,11 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return dz;
+				return unsafeAuthenticatedConnectionSharing;
 			}
 			set
 			{
-				dz = value;
+				unsafeAuthenticatedConnectionSharing = value;
 			}
 		}
 
@@ -652,7 +652,7 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return dl;
+				return httpWebRequest;
 			}
 		}
 
@@ -660,7 +660,7 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return dm;
+				return httpWebResponse;
 			}
 		}
 
@@ -668,11 +668,11 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return ea;
+				return userAgent;
 			}
 			set
 			{
-				ea = value;
+				userAgent = value;
 			}
 		}
 
@@ -680,11 +680,11 @@ namespace Independentsoft.Webdav
 		{
 			get
 			{
-				return eb;
+				return contentType;
 			}
 			set
 			{
-				eb = value;
+				contentType = value;
 			}
 		}
 	}  

@@ -336,9 +336,8 @@ namespace Independentsoft.Webdav
 
 			try
 			{
-                // Allowed methods are read from the Allow header of a HEAD response, not from an
-                // OPTIONS request.
-                httpWebRequest = PrepareRequest("HEAD", url);
+                // Allowed methods are read from the Allow header of an OPTIONS response.
+                httpWebRequest = PrepareRequest(OptionsMethod.MethodName, url);
                 httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 
                 using (Stream responseStream = httpWebResponse.GetResponseStream())
@@ -395,9 +394,8 @@ namespace Independentsoft.Webdav
 
 			try
 			{
-                // DAV compliance classes are read from a HEAD response; servers that send the DAV
-                // header only for OPTIONS give null here.
-                httpWebRequest = PrepareRequest("HEAD", url);
+                // DAV compliance classes are read from the DAV header of an OPTIONS response.
+                httpWebRequest = PrepareRequest(OptionsMethod.MethodName, url);
 
                 httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 

@@ -12,6 +12,9 @@ namespace Independentsoft.Webdav
 		private	PropStat[]				propstat;		
 		private string					status;		
 		private string					description;
+
+		internal static readonly string LocalName = "response";
+		internal static readonly string NamespaceURI = WebdavNameSpace.DAV;
 		
 		public Response()
 		{

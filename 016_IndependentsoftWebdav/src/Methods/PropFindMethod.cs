@@ -50,9 +50,9 @@ namespace Independentsoft.Webdav.Methods
 			string value = "";
 
 			System.Collections.Hashtable hashtable = new System.Collections.Hashtable();
-			// Properties in the DAV namespace use the prefix "a". Other namespaces get a0, a1 and
+			// Properties in the DAV namespace use the declared prefix "D". Other namespaces get a0, a1 and
 			// so on, in the order they first appear.
-			hashtable.Add(Independentsoft.Webdav.Properties.WebdavProperty.Namespace, "a");        
+			hashtable.Add(Independentsoft.Webdav.Properties.WebdavProperty.Namespace, "D");        
 
 			int prefixIndex = 0;
 
@@ -63,7 +63,7 @@ namespace Independentsoft.Webdav.Methods
 				if (!hashtable.ContainsKey(propertyName[i].Namespace)) 
 				{
 					hashtable.Add(propertyName[i].Namespace, "a" + prefixIndex);        
-					value += "xmlns:a" + prefixIndex + "=\"" + propertyName[i].Namespace + "\"";
+					value += "xmlns:a" + prefixIndex + "=\"" + propertyName[i].Namespace + "\" ";
 					prefixIndex++;
 				}
 			}
@@ -84,5 +84,6 @@ namespace Independentsoft.Webdav.Methods
 		}
 
 		public static readonly string MethodName = "PROPFIND";
+		public static readonly string DepthStr = "Depth";
 	}
 }

@@ -53,9 +53,9 @@ namespace Independentsoft.Webdav.Methods
 			string value = "";
 
 			System.Collections.Hashtable hashtable = new System.Collections.Hashtable();
-			// Properties in the DAV namespace use the prefix "a". Each new namespace gets the next
+			// Properties in the DAV namespace use the declared prefix "D". Each new namespace gets the next
 			// a-number.
-			hashtable.Add(Independentsoft.Webdav.Properties.WebdavProperty.Namespace, "a");        
+			hashtable.Add(Independentsoft.Webdav.Properties.WebdavProperty.Namespace, "D");        
 
 			int prefixIndex = 0;
 
@@ -66,7 +66,7 @@ namespace Independentsoft.Webdav.Methods
 				if (!hashtable.ContainsKey(currentProperty.Namespace)) 
 				{
 					hashtable.Add(currentProperty.Namespace, "a" + prefixIndex);        
-					value += "xmlns:a" + prefixIndex + "=\"" + currentProperty.Namespace + "\"";
+					value += "xmlns:a" + prefixIndex + "=\"" + currentProperty.Namespace + "\" ";
 					prefixIndex++;
 				}
 			}
@@ -79,7 +79,7 @@ namespace Independentsoft.Webdav.Methods
 				if (!hashtable.ContainsKey(ns)) 
 				{
 					hashtable.Add(ns, "a" + prefixIndex);        
-					value += "xmlns:a" + prefixIndex + "=\"" + ns + "\"";
+					value += "xmlns:a" + prefixIndex + "=\"" + ns + "\" ";
 					prefixIndex++;
 				}
 			}

@@ -35,5 +35,6 @@ namespace Independentsoft.Webdav.Methods
 		}
 
 		public static readonly string ContentType = "application/xml";
+		public static readonly string PutMethodName = PutMethod.MethodName;
 	}
 }
