@@ -307,7 +307,7 @@ public partial class SipClient
                     // destinationEndpoint.
                     if (!this.tcpConnectSocket.Connected)
                     {
-                        this.tcpConnectSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                        this.tcpConnectSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
                         this.tcpConnectSocket.Connect(destinationEndpoint);
                     }
 
@@ -334,7 +334,7 @@ public partial class SipClient
                                 int bytesReceived = this.tcpConnectSocket.Receive(this.receiveBuffer);
                                 string message2 = UTF8Encoding.UTF8.GetString(this.receiveBuffer, 0, bytesReceived);
 
-                                if (message2 != null && message2.IndexOf("SIP/2.0") > 0)
+                                if (message2 != null && message2.IndexOf("SIP/2.0") > -1)
                                 {
                                     this.LogMessage(message2);
 
@@ -344,7 +344,7 @@ public partial class SipClient
 
                                         if (this.receiveResponseHandler != null)
                                         {
-                                            this.responseEventArgs.SipResponse =  response;
+                                            this.responseEventArgs.ResponseValue =  response;
                                             this.receiveResponseHandler(this, this.responseEventArgs);
                                         }
 
@@ -496,11 +496,11 @@ public partial class SipClient
 
                     if (authenticationHeader != null)
                     {
-                        request.Header[StandardHeader.Authorization] = authorization;
+                        request.Header[StandardHeader.ProxyAuthorization] = authorization;
                     }
                     else
                     {
-                        request.Header[StandardHeader.ProxyAuthorization] = authorization;
+                        request.Header[StandardHeader.Authorization] = authorization;
                     }
 
                     if (tcpSelected)
@@ -519,7 +519,7 @@ public partial class SipClient
                         {
                             if (!this.tcpConnectSocket.Connected)
                             {
-                                this.tcpConnectSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                                this.tcpConnectSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
                                 this.tcpConnectSocket.Connect(destinationEndpoint);
                             }
 
@@ -544,7 +544,7 @@ public partial class SipClient
                                         int bytesReceived = this.tcpConnectSocket.Receive(this.receiveBuffer);
                                         string message2 = UTF8Encoding.UTF8.GetString(this.receiveBuffer, 0, bytesReceived);
 
-                                        if (message2 != null && message2.IndexOf("SIP/2.0") > 0)
+                                        if (message2 != null && message2.IndexOf("SIP/2.0") > -1)
                                         {
                                             this.LogMessage(message2);
 
@@ -554,7 +554,7 @@ public partial class SipClient
 
                                                 if (this.receiveResponseHandler != null)
                                                 {
-                                                    this.responseEventArgs.SipResponse = response;
+                                                    this.responseEventArgs.ResponseValue = response;
                                                     this.receiveResponseHandler(this, this.responseEventArgs);
                                                 }
 

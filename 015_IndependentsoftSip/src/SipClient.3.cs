@@ -71,7 +71,7 @@ namespace Independentsoft.Sip
 
                                 if(receiveRequestHandler != null)
                                 {
-                                    requestEventArgs.Request = request;
+                                    requestEventArgs.RequestValue = request;
                                     receiveRequestHandler(this, requestEventArgs);
                                 }
                             }
@@ -163,7 +163,7 @@ namespace Independentsoft.Sip
 
                             if(receiveResponseHandler != null)
                             {
-                                responseEventArgs.Response = response;
+                                responseEventArgs.ResponseValue = response;
                                 receiveResponseHandler(this, responseEventArgs);
                             }
 
@@ -199,7 +199,7 @@ namespace Independentsoft.Sip
                                                                
                             if(receiveRequestHandler != null)
                             {
-                                requestEventArgs.Request = request;
+                                requestEventArgs.RequestValue = request;
                                 receiveRequestHandler(this, requestEventArgs);
                             }
                         }

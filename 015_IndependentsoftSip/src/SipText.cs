@@ -91,15 +91,14 @@ internal class SipText
 	{
 		byte[] byteArray = System.Text.Encoding.ASCII.GetBytes(value);
 		ByteEncoder convertor = new EncodingState();
-		byte[] encoded = convertor.ii(byteArray);
+		byte[] encoded = convertor.ComputeHash(byteArray);
 		string result = "";
 
 		for (int i = 0; i < encoded.Length; i++)
 		{
 			byte b = encoded[i];
-			// Each byte is written in decimal without separators, so 7 and 10 give "710" and the
-			// result cannot be split back.
-			result += string.Format("{0}", b);
+			// Each byte is written as two lower-case hex digits, as digest authentication needs.
+			result += string.Format("{0:x2}", b);
 		}
 
 		return result;

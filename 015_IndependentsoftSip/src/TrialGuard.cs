@@ -3,7 +3,7 @@ using System.IO;
 
 internal class TrialGuard
 {
-    private static bool DebugLog = true;
+    private static bool DebugLog = false;
     private static bool skipTrialFile = false;
     private static DateTime dieDate = new DateTime(2020, 9, 9);
 

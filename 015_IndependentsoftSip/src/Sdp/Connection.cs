@@ -106,7 +106,7 @@ namespace Independentsoft.Sip.Sdp
 				address = address + "/" + numberOfAddresses;
 			}
 
-			return "c=" + SipEnumConverter.FormatAddressType(addressType) + " " + address;
+			return "c=IN " + SipEnumConverter.FormatAddressType(addressType) + " " + address;
 		}
 
 
