@@ -143,7 +143,7 @@ namespace Cysaren.EST.Exchange.Agent
                 // The front end transport service only exists from general version 15 on, so it is
                 // stopped only there.
                 ExchangeService.StopMsExchangeTransportService();
-                if (ExchangeServer.DefaultInstance.DetermineGeneralVersion(false) >= ExchangeGeneralVersion.V15)
+                if (ExchangeServer.DefaultInstance.DetermineGeneralVersion(false) >= ExchangeVersion.Exchange2013)
                 {
                     ExchangeService.StopMsExchangeFrontEndTransportService();
                 }
@@ -153,7 +153,7 @@ namespace Cysaren.EST.Exchange.Agent
                 // This start runs on every exit from the try, including the early returns,
                 // whenever the version is 15 or later, even if pStopAndStartExchange is false. The
                 // transport service is started only when a restart was requested.
-                if (ExchangeServer.DefaultInstance.DetermineGeneralVersion(false) >= ExchangeGeneralVersion.V15)
+                if (ExchangeServer.DefaultInstance.DetermineGeneralVersion(false) >= ExchangeVersion.Exchange2013)
                 {
                     ExchangeService.StartMsExchangeFrontEndTransportService();
                 }

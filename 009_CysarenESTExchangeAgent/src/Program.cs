@@ -8,7 +8,6 @@ using Cysaren.EST.Exchange.Agent.Shared.CysarenUtilsReplacement.Utils;
 using Cysaren.EST.Interfaces.Shared;
 using Cysaren.EST.Interfaces.Shared.Exchange;
 using Cysaren.EST.Interfaces.Shared.Logging;
-using Cysaren.EST.Interfaces.Shared.ServiceContracts;
 
 namespace Cysaren.EST.Exchange.Agent
 {
@@ -32,7 +31,7 @@ namespace Cysaren.EST.Exchange.Agent
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
-                SetupRoutineFileLogger.DefaultInstance.LogRoutineError(SetupRoutine.AgentInstallation, ex.Message);
+                SetupRoutineFileLogger.DefaultInstance.LogRoutineError(SetupRoutine.InstallAgents, ex.Message);
             }
         }
 
@@ -66,11 +65,11 @@ namespace Cysaren.EST.Exchange.Agent
                     // install can return empty even when the agent was not registered.
                     if (string.IsNullOrEmpty(lMessage) && ExchangePowerShellCommands.AreEstAgentsInstalled())
                     {
-                        SetupRoutineFileLogger.DefaultInstance.LogRoutineComplete(SetupRoutine.AgentInstallation);
+                        SetupRoutineFileLogger.DefaultInstance.LogRoutineComplete(SetupRoutine.InstallAgents);
                         return;
                     }
 
-                    SetupRoutineFileLogger.DefaultInstance.LogRoutineError(SetupRoutine.AgentInstallation, lMessage);
+                    SetupRoutineFileLogger.DefaultInstance.LogRoutineError(SetupRoutine.InstallAgents, lMessage);
                     return;
                 }
 

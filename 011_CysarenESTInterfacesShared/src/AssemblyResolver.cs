@@ -66,7 +66,7 @@ namespace Cysaren.EST.Interfaces.Shared
                 // Search in exchange runtime assemblies - but only if the server is specified
                 if (
                     ExchangeServer.DefaultInstance.DetermineGeneralVersion(false) ==
-                    ExchangeGeneralVersion.Unknown) return null;
+                    ExchangeVersion.Unknown) return null;
 
                 if (!ExchangeUtils.ExchangeParserLibrariesExists()) return null;
 

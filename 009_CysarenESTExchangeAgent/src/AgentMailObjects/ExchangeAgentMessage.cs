@@ -11,7 +11,6 @@ using Cysaren.EST.Interfaces.Shared.CysarenUtilsReplacement.Diagnostics;
 using Cysaren.EST.Interfaces.Shared.Processing;
 using Cysaren.EST.Interfaces.Shared.WCF.Contracts.WcfMessages.WcfServerMessages;
 using Cysaren.RedisClients.Clients.SpecificImplementations.Exceptions;
-using Microsoft.Exchange.Data.Common;
 
 namespace Cysaren.EST.Exchange.Agent.AgentMailObjects {
   /// <summary>
@@ -349,7 +348,7 @@ namespace Cysaren.EST.Exchange.Agent.AgentMailObjects {
         SenderSmtp = ExchangeMailItem.FromAddress.ToString(),
         IsSenderAuthenticated = IsSenderAuthenticated,
         ExchangeOriginatingDomain = ExchangeMailItem.OriginatingDomain,
-        Source = MessageProcessingSource.ExchangeTransport,
+        Source = MessageProcessingSource.Exchange,
         ReceivedDate = ExchangeMailItem.DateTimeReceived.ToLocalTime(),
         SerializedAntivirusScanResult = RetrievePropertyStringValue(cSerializedAntivirusScanResultMailItemPropertyName),
         SerializedSpamScanResult = RetrievePropertyStringValue(cSerializedSpamScanResultMailItemPropertyName)

@@ -37,7 +37,7 @@ namespace Cysaren.EST.Exchange.Agent.AgentMessageProcessing
         /// <summary>
         /// The processing mode for this agent.
         /// </summary>
-        protected override MailProcessingModes DefaultMailProcessingModes => MailProcessingModes.SendMessageAndRecipientsToClient;
+        protected override MailProcessingModes DefaultMailProcessingModes => MailProcessingModes.MainRules;
         #endregion
 
         #region Fields
@@ -73,7 +73,7 @@ namespace Cysaren.EST.Exchange.Agent.AgentMessageProcessing
         {
             try
             {
-                if (this.ExchangeAgentMessage.ExchangeMessageClass == ExchangeMessageClass.IpmNote)
+                if (this.ExchangeAgentMessage.ExchangeMessageClass == ExchangeMessageClass.IPM_Note)
                 {
                     SimpleWindowsEventLog.Write("IsMailProcessingNeeded result is false because the message is of type IPM Note.", EventLogEntryType.Information, true);
                     return false;
@@ -157,7 +157,7 @@ namespace Cysaren.EST.Exchange.Agent.AgentMessageProcessing
                                     EventLogEntryType.Error);
 
                             break;
-                        case MailProcessingResult.Succeeded:
+                        case MailProcessingResult.Success:
                             // The rewritten content comes from the mail cache under EstMailID, not
                             // from the callback itself.
                             var data = MailCache.Retrieve(this.ExchangeAgentMessage.EstMailID);

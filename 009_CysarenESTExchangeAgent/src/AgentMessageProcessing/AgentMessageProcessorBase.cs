@@ -148,7 +148,7 @@ internal abstract class AgentMessageProcessorBase : IDisposable
         {
             // A communication failure does not call FinishProcessing here, so completion is left
             // to the fault/abort handlers or the watchdog.
-            var isReceiveAgent = DefaultMailProcessingModes.HasFlag(MailProcessingModes.RejectMessageProcessing);
+            var isReceiveAgent = DefaultMailProcessingModes.HasFlag(MailProcessingModes.ReceiveRules);
             SimpleWindowsEventLog.Write(
                 string.Format(CultureInfo.CurrentCulture, "Unexpected error occurred in Exchange agent for processing. ReceiveAgent {0}. Exchange Server Toolbox message processing is skipped for message {1}: {2}",
                     isReceiveAgent,
@@ -177,7 +177,7 @@ internal abstract class AgentMessageProcessorBase : IDisposable
     [SuppressMessage("Design", "CA1031:Do not catch general exception types", Justification = "Fault was handled in agents")]
     protected virtual void EnqueueMessageForProcessingAtWcfService(IWcfExchangeServerMessage pWcfExchangeServerMessage, DateTime pDeadline)
     {
-        m_MessageProcessorClient = new WcfMailProcessorControllerClient<IWcfExchangeServerMessage, IWcfExchangeResultMessage>(m_WcfTimeout);
+        m_MessageProcessorClient = new WcfMailProcessorControllerClient<IWcfExchangeServerMessage, IWcfExchangeResultMessage>(m_WcfTimeout, AgentSettings.Instance.MailProcessorControllerBindingType, AgentSettings.Instance.MailProcessorControllerPort, AgentSettings.Instance.MailProcessorControllerTcpSecurityMode);
         m_MessageProcessorClient.OnMessageProcessingCompleted += WcfMessageProcessingCompletedHandler;
         m_MessageProcessorClient.OnMessageProcessingAborted += WcfMessageProcessingAbortedHandler;
         m_MessageProcessorClient.OnChannelFaulted += MessageProcessorManagerChannelFaultedHandler;
@@ -280,7 +280,7 @@ internal abstract class AgentMessageProcessorBase : IDisposable
 
         // Clearing all recipients leaves nothing to deliver for this pass, which is how a delay is
         // applied.
-        if (pMessageFlowStatus == MessageFlowStatus.Delay)
+        if (pMessageFlowStatus == MessageFlowStatus.AbortDelivery)
         {
             ExchangeAgentMessage.ExchangeMailItem.ClearRecipients();
         }

@@ -34,7 +34,7 @@ internal class AgentMessageRejectProcessor : AgentMessageProcessorBase
 
     private readonly ReceiveMessageEventSource m_ReceiveMessageEventSource;
 
-    protected override MailProcessingModes DefaultMailProcessingModes => MailProcessingModes.RejectMessageProcessing;
+    protected override MailProcessingModes DefaultMailProcessingModes => MailProcessingModes.ReceiveRules;
 
     public AgentMessageRejectProcessor(IExchangeMailItem pExchangeMailItemToProcess, bool pIsSenderAuthenticated, IPEndPoint pRemoteIpEndPoint,
         ReceiveMessageEventSource pReceiveMessageEventSource)
@@ -142,7 +142,7 @@ internal class AgentMessageRejectProcessor : AgentMessageProcessorBase
         }
 
         // Read by HandleMessageFlowStatus, which FinishProcessing calls right after this method.
-        ExchangeAgentMessage.MessageFlowStatus = MessageFlowStatus.RejectMessageBusy;
+        ExchangeAgentMessage.MessageFlowStatus = MessageFlowStatus.RejectBusy;
         SimpleWindowsEventLog.Write(
             string.Format(CultureInfo.CurrentCulture, Resources.AgentMessageProcessor_MailProcessingTimeoutError_RejectMail,
                 AsyncStarvingTimeout.TotalMinutes, messageID, subject),
@@ -160,22 +160,22 @@ internal class AgentMessageRejectProcessor : AgentMessageProcessorBase
         string enhancedStatusCode;
         switch (pMessageFlowStatus)
         {
-            case MessageFlowStatus.RejectMessageSpam:
+            case MessageFlowStatus.RejectSpam:
                 statusCode = cRejectStatusCode;
                 enhancedStatusCode = cSpamRejectEnhancedStatusCode;
                 break;
-            case MessageFlowStatus.RejectMessage:
+            case MessageFlowStatus.Reject:
                 statusCode = cRejectStatusCode;
                 enhancedStatusCode = cRejectEnhancedStatusCode;
                 break;
-            case MessageFlowStatus.RejectMessageBusy:
+            case MessageFlowStatus.RejectBusy:
                 statusCode = cBusyStatusCode;
                 enhancedStatusCode = cBusyEnhancedStatusCode;
                 break;
-            case MessageFlowStatus.Delay:
+            case MessageFlowStatus.AbortDelivery:
                 ExchangeAgentMessage.ExchangeMailItem.ClearRecipients();
                 return;
-            case MessageFlowStatus.Normal:
+            case MessageFlowStatus.Deliver:
                 return;
             default:
                 // Thrown into FinishProcessing, which logs it and lets the message be delivered.

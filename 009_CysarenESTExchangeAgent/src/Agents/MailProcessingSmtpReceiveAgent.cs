@@ -2,13 +2,11 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using Cysaren.EST.Interfaces.Shared.CysarenUtilsReplacement.Diagnostics;
-using Cysaren.EST.Interfaces.Shared.CysarenUtilsReplacement.Runtime.DisposeWrapper;
 using Cysaren.EST.Exchange.Agent.AgentMailObjects;
 using Cysaren.EST.Exchange.Agent.AgentMessageProcessing;
 using Cysaren.EST.Exchange.Agent.Shared.CysarenUtilsReplacement.Collections;
 using Microsoft.Exchange.Data.Transport;
 using Microsoft.Exchange.Data.Transport.Smtp;
-using Cysaren.EST.Exchange.Agent.Shared.CysarenUtilsReplacement.Runtime.DisposeWrapper;
 
 namespace Cysaren.EST.Exchange.Agent.Agents
 {

@@ -6,6 +6,9 @@ namespace Cysaren.EST.Interfaces.Shared.Processing {
         Undefined,
         Failed,
         Success,
-        Skipped
+        Skipped,
+        Blocked,
+        Reprocess,
+        ActionRequired
     }
 }

@@ -54,10 +54,10 @@ namespace Cysaren.EST.Exchange.Agent.Shared.CysarenUtilsReplacement.Utils
                 {
                     if (m_CMDStringDictionary == null)
                     {
-                        // Parsed once and cached for the process life; ParseCommandLine strips
-                        // leading '/' or '-' and splits on '='.
+                        // Parsed once and cached for the process life; the leading '/' or '-' is
+                        // stripped here, as Mono's ParseCommandLine keeps it, and that splits on '='.
                         m_CMDStringDictionary = System.Configuration.Install.InstallContext.ParseCommandLine(
-                        System.Environment.GetCommandLineArgs());
+                        Array.ConvertAll(System.Environment.GetCommandLineArgs(), pArg => pArg.TrimStart(new char[] { '/', '-' })));
 
                     }
                     return m_CMDStringDictionary;

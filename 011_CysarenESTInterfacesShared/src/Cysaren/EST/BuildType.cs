@@ -7,5 +7,9 @@ namespace Cysaren.EST {
         Debug = 1,
         Release = 2,
         Internal = 3,
+        OpenSource = 4,
+        OpenTest = 5,
+        Commercial = 6,
+        OpenTestShowAll = 7,
     }
 }

@@ -10,8 +10,8 @@ namespace Cysaren.EST
 
         static ESTAssembly()
         {
-            BuildType = BuildType.Release;
-            IsAddIn = true;
+            BuildType = BuildType.Commercial;
+            IsAddIn = false;
         }
     }
 }

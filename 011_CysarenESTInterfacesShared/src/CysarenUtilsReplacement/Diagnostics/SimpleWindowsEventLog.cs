@@ -205,16 +205,16 @@ namespace Cysaren.EST.Interfaces.Shared.CysarenUtilsReplacement.Diagnostics
             }
         }
 
-        public static void Write(string pMessage, EventLogEntryType pType, bool pIsDebugInfo)
+        public static void Write(string pMessage, EventLogEntryType pType, bool pPr_ShowLogMessagesOnDebug)
         {
             // Debug entries are dropped unless DebugMode is set. Kept ones get a thread id prefix,
             // so thread 7 becomes "07-[DEBUG] ...".
-            if (pIsDebugInfo && !DebugMode)
+            if (pPr_ShowLogMessagesOnDebug && !DebugMode)
             {
                 return;
             }
 
-            if (pIsDebugInfo)
+            if (pPr_ShowLogMessagesOnDebug)
             {
                 Write(Thread.CurrentThread.ManagedThreadId.ToString("D2", CultureInfo.CurrentCulture) + "-[DEBUG] " + pMessage, pType);
                 return;

@@ -31,8 +31,13 @@ namespace Cysaren.EST.Interfaces.Shared.WCF.WcfMailProcessingManager.Client
 
         public EventHandler OnChannelFaulted { get; set; }
 
-        public WcfMailProcessorControllerClient(TimeSpan pWcfTimeout)
+        public WcfMailProcessorControllerClient(TimeSpan pWcfTimeout, WcfBindingType pWcfBindingType = WcfBindingType.NamedPipe, int pPort = 0,
+            System.ServiceModel.SecurityMode? pTcpSecurityMode = null)
         {
+            var lBinding = EstDefaultWcfBindingFactory.CreateDefaultBinding(pWcfBindingType, pWcfTimeout, TimeSpan.Zero);
+            if (pTcpSecurityMode.HasValue && lBinding is System.ServiceModel.NetTcpBinding lTcpBinding)
+                lTcpBinding.Security.Mode = pTcpSecurityMode.Value;
+
             // Because the processing is triggered by the attached MTA and should be fast, we have to set up
             // reasonable timeouts.
             // EST is usually run as a service so its important that the client
@@ -44,10 +49,9 @@ namespace Cysaren.EST.Interfaces.Shared.WCF.WcfMailProcessingManager.Client
                     SharedCommunicationConstants.MailProcessorControllerConnectionId,
                     hostName: "localhost",
                     binding:
-                    EstDefaultWcfBindingFactory.CreateDefaultBinding(WcfBindingType.NamedPipe,
-                        pWcfTimeout, TimeSpan.Zero),
+                    lBinding,
                     callbackObjectInstance:
-                    new WcfMailProcessorControllerCallback<TResultMessage>());
+                    new WcfMailProcessorControllerCallback<TResultMessage>(), port: pPort);
 
             // Attach event handlers that use other event handlers that wait for a condition produced by an event
             WcfDuplexServiceClientChannelFactory.CallbackObjectInstance.OnMessageProcessingCompleted +=
