@@ -1,0 +1,8 @@
+using System.Collections.Specialized;
+
+namespace Cysaren.Utils
+{
+    public class StringCollectionEx : StringCollection
+    {
+    }
+}
