@@ -4,7 +4,7 @@ using System.IO;
 using System.Text;
 using Independentsoft.Msg;
 
-internal class MimeCodec
+internal class ae
 {
     /// <summary>
     /// Converts a count of minutes since 1601-01-01. Zero, negative or out-of-range values give
@@ -31,7 +31,7 @@ internal class MimeCodec
     /// Appends the two 64-bit halves of a 16-byte GUID as "id;low;high". Any other GUID length
     /// leaves just the id.
     /// </summary>
-    internal static string FormatEntryId(uint id, byte[] guid)
+    internal static string eqc(uint id, byte[] guid)
     {
         if (guid == null || guid.Length != 0x10)
         {
@@ -43,7 +43,7 @@ internal class MimeCodec
         return string.Concat(strArray);
     }
 
-    internal static string FormatEntryIdFromString(string id, byte[] guid)
+    internal static string eqd(string id, byte[] guid)
     {
         if (guid == null || guid.Length != 0x10)
         {
@@ -60,7 +60,7 @@ internal class MimeCodec
     /// whose data is byte-for-byte equal. If either data array is null, the entry never matches.
     /// Returns -1 when nothing matches.
     /// </summary>
-    internal static int IndexOfMatchingEntry(IList<PropertyValue> list, PropertyValue value)
+    internal static int eqe(IList<aa> list, aa value)
     {
         if (list.Count == 0)
         {
@@ -68,13 +68,13 @@ internal class MimeCodec
         }
         for (int i = 0; i < list.Count; i++)
         {
-            PropertyValue item = list[i];
+            aa item = list[i];
             bool found = false;
-            if (value.Name != null && item.Name == value.Name)
+            if (value.hls != null && item.hls == value.hls)
             {
                 found = true;
             }
-            else if (item.Id == value.Id && value.Type == 0)
+            else if (item.hlr == value.hlr && value.hlu == 0)
             {
                 found = true;
             }
@@ -83,12 +83,12 @@ internal class MimeCodec
                 continue;
             }
             bool flag = false;
-            if (item.Data != null && value.Data != null && item.Data.Length == value.Data.Length)
+            if (item.hlt != null && value.hlt != null && item.hlt.Length == value.hlt.Length)
             {
                 flag = true;
-                for (int index = 0; index < item.Data.Length; index++)
+                for (int index = 0; index < item.hlt.Length; index++)
                 {
-                    if (item.Data[index] != value.Data[index])
+                    if (item.hlt[index] != value.hlt[index])
                     {
                         flag = false;
                     }
@@ -141,7 +141,7 @@ internal class MimeCodec
     /// String sizes include one encoded terminator: 2 bytes for UTF-16 and 1 for single-byte
     /// encodings. A null string still counts as size 1, while other null values count as 0.
     /// </summary>
-    internal static uint GetPropertyValueSize(byte[] value, PropertyType type, Encoding encoding)
+    internal static uint eqg(byte[] value, PropertyType type, Encoding encoding)
     {
         if (value == null)
         {
@@ -162,7 +162,7 @@ internal class MimeCodec
     /// Maps a property type to its numeric type code. Multi-valued types are the single type with
     /// 0x1000 added. Any unlisted type falls back to 30, the same code as String8.
     /// </summary>
-    internal static uint GetPropertyTypeCode(PropertyType type)
+    internal static uint eqh(PropertyType type)
     {
         if (type == PropertyType.Integer16)
         {
@@ -276,7 +276,7 @@ internal class MimeCodec
     /// header, the UTF-16 text "name&lt;name" with a terminator, and 2 zero bytes that the length
     /// does not count. An 8-byte prefix then holds the record count and the byte total.
     /// </summary>
-    internal static byte[] BuildPropertyStream(string names)
+    internal static byte[] eqi(string names)
     {
         byte[] destinationArray;
         using (MemoryStream stream = new MemoryStream())
@@ -471,7 +471,7 @@ internal class MimeCodec
     /// group. Every pass rewrites the whole string, so later passes depend on what earlier ones
     /// left behind.
     /// </summary>
-    internal static Codes DecodeMimeBody(byte[] data)
+    internal static RTFConverter DecodeMimeBody(byte[] data)
     {
         string str = Encoding.UTF8.GetString(data, 0, data.Length);
         Encoding current = GetDocumentEncoding(str);
@@ -776,7 +776,7 @@ internal class MimeCodec
             }
         }
 
-        return new Codes(text, current);
+        return new RTFConverter(text, current);
     }
 
     /// <summary>
@@ -785,7 +785,7 @@ internal class MimeCodec
     /// marker that matches neither known value, throws ArgumentException. A size mismatch or an
     /// out-of-range back-reference returns an empty array instead.
     /// </summary>
-    internal static byte[] DecompressCompressedRtf(byte[] src)
+    internal static byte[] eqn(byte[] src)
     {
         byte[] destinationArray = Encoding.ASCII.GetBytes("LZFu");
         int i = 0;

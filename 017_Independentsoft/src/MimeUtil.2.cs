@@ -6,7 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Independentsoft.Email.Mime;
 
-internal class MimeUtil
+internal partial class MimeUtil
 {
     private static Random random;
 
@@ -286,7 +286,7 @@ internal class MimeUtil
                 string word = words[i];
                 if (HasNonAscii(word))
                 {
-                    word = ch.hgy(19042) + charset + ch.hgy(19048) + b.kd(headerEncoding) + ch.hgy(19048) + EncodeQuotedPrintableWord(word, encoding) + ch.hgy(19053);
+                    word = ch.hgy(19042) + charset + ch.hgy(19048) + GetHeaderEncodingString(headerEncoding) + ch.hgy(19048) + EncodeQuotedPrintableWord(word, encoding) + ch.hgy(19053);
                 }
 
                 // A separator is inserted only when the text so far doesn't already end in
@@ -312,7 +312,7 @@ internal class MimeUtil
                 {
                     byte[] bytes = encoding.GetBytes(word);
                     string base64 = Convert.ToBase64String(bytes, 0, bytes.Length);
-                    word = ch.hgy(19042) + charset + ch.hgy(19048) + b.kd(headerEncoding) + ch.hgy(19048) + base64 + ch.hgy(19053);
+                    word = ch.hgy(19042) + charset + ch.hgy(19048) + GetHeaderEncodingString(headerEncoding) + ch.hgy(19048) + base64 + ch.hgy(19053);
                 }
 
                 if (text.EndsWith(ch.hgy(18524)) || text.EndsWith(ch.hgy(19695)))

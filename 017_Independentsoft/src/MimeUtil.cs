@@ -5,7 +5,7 @@ using System;
 /// Maps between header names, encodings and dispositions as text and their typed values. Each
 /// parser falls back to a default value instead of failing on null or unknown input.
 /// </summary>
-internal class MimeUtil
+internal partial class MimeUtil
 {
     /// <summary>
     /// Null or any unrecognised value yields Binary, so only one spelling maps to QuotedPrintable.

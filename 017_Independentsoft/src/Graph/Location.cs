@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
-using Independentsoft.Json.Converter;
 using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 
-using Independentsoft.Json.Converter;
 
 namespace Independentsoft.Graph
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Independentsoft.Json.Converter;
 using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph

@@ -67,7 +67,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=873267203;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ebh(egt));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.StoreSupportMasksToFlags(egt));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -551,7 +551,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=235339779;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ebj(egs));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.MessageFlagsToBits(egs));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -680,7 +680,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=3538947;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ecf(efn));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.SensitivityToCode(efn));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -690,7 +690,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=276889603;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ebd(egr));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.LastVerbExecutedToCode(egr));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -700,7 +700,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=1507331;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ech(efo));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.ImportanceToCode(efo));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -710,7 +710,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=2490371;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ecd(efp));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.PriorityToCode(efp));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -720,7 +720,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=278200323;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ebr(efq));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.FlagIconToCode(efq));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -730,7 +730,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=277872643;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ebv(efr));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.FlagStatusToCode(efr));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -740,7 +740,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=268304387;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ebf(efs));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.ObjectTypeToCode(efs));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -1648,7 +1648,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=tag;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ecn(ehr));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.BusyStatusToCode(ehr));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -1670,7 +1670,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=tag;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ect(ehs));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.MeetingStatusToCode(ehs));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -1692,7 +1692,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=tag;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ecr(eht));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.ResponseStatusToCode(eht));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -1714,7 +1714,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=tag;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ecp(ehu));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.RecurrenceTypeToCode(ehu));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -2168,7 +2168,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=tag;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ecv(eim));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.TaskStatusToCode(eim));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -2190,7 +2190,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=tag;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ecj(ein));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.TaskOwnershipToCode(ein));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -2212,7 +2212,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=tag;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ecl(eio));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.TaskDelegationStateToCode(eio));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -2322,7 +2322,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=tag;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ebz(eit));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.NoteColorToCode(eit));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -3411,7 +3411,7 @@ namespace Independentsoft.Msg {
 				// A 16-bit integer, so x.ebb must return a 2-byte-sized value for the entry to
 				// line up.
 				property.hlw=PropertyType.Integer16;
-				property.hmb=System.BitConverter.GetBytes(x.ebb(elk));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.GenderToCode(elk));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -3433,7 +3433,7 @@ namespace Independentsoft.Msg {
 				ac property=new ac();
 				property.hlv=tag;
 				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(x.ebt(ell));
+				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.SelectedMailingAddressToCode(ell));
 				property.hly=true;
 				property.hlz=true;
 				properties.Write(property.eob(), 0, 16);
@@ -4158,7 +4158,7 @@ namespace Independentsoft.Msg {
 					ac property=new ac();
 					property.hlv=956301315;
 					property.hlw=PropertyType.Integer32;
-					property.hmb=System.BitConverter.GetBytes(x.ebx(recipient.DisplayType));
+					property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.DisplayTypeToCode(recipient.DisplayType));
 					property.hly=true;
 					property.hlz=true;
 					recipientProperties.Write(property.eob(), 0, 16);
@@ -4168,7 +4168,7 @@ namespace Independentsoft.Msg {
 					ac property=new ac();
 					property.hlv=268304387;
 					property.hlw=PropertyType.Integer32;
-					property.hmb=System.BitConverter.GetBytes(x.ebf(recipient.ObjectType));
+					property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.ObjectTypeToCode(recipient.ObjectType));
 					property.hly=true;
 					property.hlz=true;
 					recipientProperties.Write(property.eob(), 0, 16);
@@ -4178,7 +4178,7 @@ namespace Independentsoft.Msg {
 					ac property=new ac();
 					property.hlv=202702851;
 					property.hlw=PropertyType.Integer32;
-					property.hmb=System.BitConverter.GetBytes(x.ecb(recipient.RecipientType));
+					property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.RecipientTypeToCode(recipient.RecipientType));
 					property.hly=true;
 					property.hlz=true;
 					recipientProperties.Write(property.eob(), 0, 16);
@@ -4581,7 +4581,7 @@ namespace Independentsoft.Msg {
 					ac property=new ac();
 					property.hlv=924057603;
 					property.hlw=PropertyType.Integer32;
-					property.hmb=System.BitConverter.GetBytes(x.ecz(attachment.Flags));
+					property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.AttachmentFlagsToCode(attachment.Flags));
 					property.hly=true;
 					property.hlz=true;
 					attachmentProperties.Write(property.eob(), 0, 16);
@@ -4619,7 +4619,7 @@ namespace Independentsoft.Msg {
 					ac property=new ac();
 					property.hlv=923074563;
 					property.hlw=PropertyType.Integer32;
-					property.hmb=System.BitConverter.GetBytes(x.ecx(attachment.Method));
+					property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.AttachmentMethodToCode(attachment.Method));
 					property.hly=true;
 					property.hlz=true;
 					attachmentProperties.Write(property.eob(), 0, 16);
@@ -4766,7 +4766,7 @@ namespace Independentsoft.Msg {
 					ac property=new ac();
 					property.hlv=268304387;
 					property.hlw=PropertyType.Integer32;
-					property.hmb=System.BitConverter.GetBytes(x.ebf(attachment.ObjectType));
+					property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.ObjectTypeToCode(attachment.ObjectType));
 					property.hly=true;
 					property.hlz=true;
 					attachmentProperties.Write(property.eob(), 0, 16);

@@ -486,7 +486,7 @@ namespace Independentsoft.Msg
             if (message != null)
             {
                 egp = "";
-                emz(message);
+                FixMimeMessageHeaders(message);
 
                 foreach (Independentsoft.Email.Mime.Header header in message.Headers)
                 {
@@ -677,12 +677,12 @@ namespace Independentsoft.Msg
                 {
                     if (message.ContentType.CharSet != null)
                     {
-                        Encoding contentEncoding = c.lq(message.ContentType.CharSet);
+                        Encoding contentEncoding = MimeUtil.GetEncoding(message.ContentType.CharSet);
                         InternetCodePage = contentEncoding.CodePage;
 
                         if (message.Body != null)
                         {
-                            BodyHtml = c.lq(message.ContentType.CharSet).GetBytes(message.Body);
+                            BodyHtml = MimeUtil.GetEncoding(message.ContentType.CharSet).GetBytes(message.Body);
                         }
                     }
                     else
@@ -708,7 +708,7 @@ namespace Independentsoft.Msg
                             {
                                 if (part.ContentType.CharSet != null)
                                 {
-                                    Encoding contentEncoding = c.lq(part.ContentType.CharSet);
+                                    Encoding contentEncoding = MimeUtil.GetEncoding(part.ContentType.CharSet);
                                     InternetCodePage = contentEncoding.CodePage;
                                     Body = part.Body;
                                 }
@@ -724,12 +724,12 @@ namespace Independentsoft.Msg
 
                             if (part.ContentType.CharSet != null)
                             {
-                                Encoding contentEncoding = c.lq(part.ContentType.CharSet);
+                                Encoding contentEncoding = MimeUtil.GetEncoding(part.ContentType.CharSet);
                                 InternetCodePage = contentEncoding.CodePage;
 
                                 if (part.Body != null)
                                 {
-                                    BodyHtml = c.lq(part.ContentType.CharSet).GetBytes(part.Body);
+                                    BodyHtml = MimeUtil.GetEncoding(part.ContentType.CharSet).GetBytes(part.Body);
                                 }
                             }
                             else

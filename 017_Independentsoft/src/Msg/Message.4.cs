@@ -31,7 +31,7 @@ namespace Independentsoft.Msg
 				// gives null.
 				if(BodyRtf != null && BodyRtf.Length > 0)
 				{
-					RTFConverter rtfConvertor = RtfParser.Parse(BodyRtf);
+					RTFConverter rtfConvertor = ae.DecodeMimeBody(BodyRtf);
 					if(rtfConvertor != null && rtfConvertor.HtmlBody != null)
 					{
 						// Converted HTML is always encoded as UTF-8, whatever code page is stored
@@ -85,7 +85,7 @@ namespace Independentsoft.Msg
 
 						return body;
 					}
-					else if(TextEncodingDetector.IsUtf8(efm, efm.Length))
+					else if(ad.epz(efm, efm.Length))
 					{
 						// This runs only when there is no usable code page and the bytes pass the
 						// UTF-8 check.
@@ -134,7 +134,7 @@ namespace Independentsoft.Msg
 				{
 					if(BodyRtf.Length > 0)
 					{
-						RTFConverter rtfConvertor = RtfParser.Parse(BodyRtf);
+						RTFConverter rtfConvertor = ae.DecodeMimeBody(BodyRtf);
 
 						if(rtfConvertor != null && rtfConvertor.HtmlBody != null)
 						{
@@ -1876,7 +1876,7 @@ namespace Independentsoft.Msg
 		/// <summary>
 		/// This exposes the raw property entries of the message, for use only inside the assembly.
 		/// </summary>
-		internal IList<Property> Properties
+		internal IList<aa> Properties
 		{
 			get{return eml;}
 		}

@@ -13,238 +13,238 @@ namespace Independentsoft.Msg
     /// </summary>
 	public partial class Message
 	{
-		private IDictionary<string, ac> propertyMap;
-		private string text1 = "";
-		private string text2;
-		private string text3;
-		private string text4;
-		private string text5;
-		private string text6;
-		private string text7;
-		private string text8;
-		private string text9;
-		private string text10;
-		private string text11;
-		private byte[] binary1;
-		private byte[] binary2;
-		private byte[] binary3;
-		private byte[] binary4;
-		private byte[] binary5;
-		private byte[] binary6;
-		private DateTime date1;
-		private DateTime date2;
-		private DateTime date3;
-		private DateTime date4;
-		private DateTime date5;
-		private DateTime date6;
-		private DateTime date7;
-		private string text12;
-		private string text13;
-		private string text14;
-		private string text15;
-		private string text16;
-		private string text17;
-		private uint number1;
-		private uint number2;
-		private uint number3;
-		private uint number4;
-		private byte[] binary7;
-		private bool state1;
-		private bool state2;
-		private bool state3;
-		private bool state4;
-		private bool state5;
-		private bool state6;
-		private bool state7;
-		private bool state8;
-		private byte[] binary8;
-		private FlagIcon flagIcon;
-		private string text18;
-		private string text19;
-		private byte[] binary9;
-		private string text20;
-		private byte[] binary10;
-		private string text21;
-		private string text22;
-		private byte[] binary11;
-		private string text23;
-		private byte[] binary12;
-		private string text24;
-		private string text25;
-		private string text26;
-		private byte[] binary13;
-		private string text27;
-		private byte[] binary14;
-		private string text28;
-		private string text29;
-		private string text30;
-		private byte[] binary15;
-		private string text31;
-		private byte[] binary16;
-		private string text32;
-		private DateTime date8;
-        private LastVerbExecuted lastVerbExecuted;
-		private string text33;
-		private uint number5;
-		private DateTime date9;
-		private DateTime date10;
-		private DateTime date11;
-		private bool state9;
-		private DateTime date12;
-		private uint number6;
-		private string text34;
-		private string text35;
-		private string text36;
-		private bool state10;
-		private bool state11;
-		private bool state12;
-		private bool state13;
-		private string text37;
-		private DateTime date13;
-		private DateTime date14;
-		private bool state14;
-		private string text38;
-		private string text39;
-		private string text40;
-		private string text41;
-		internal RecurrencePattern recurrencePattern;
-		private byte[] binary17;
-		private uint number7;
-		private DateTime date15;
-		private DateTime date16;
-		private string text42;
-		private string text43;
-		private double doubleValue;
-		private uint number8;
-		private uint number9;
-		private bool state15;
-		private bool state16;
-		private DateTime date17;
-		private uint number10;
-		private uint number11;
-		private uint number12;
-		private uint number13;
-		private DateTime date18;
-		private DateTime date19;
-		private string text44;
-		private string text45;
-		private uint number14;
-		private DateTime date20;
-		private string text46;
-		private string text47;
-		private string text48;
-		private string text49;
-		private string text50;
-		private string text51;
-		private string text52;
-		private string text53;
-		private string text54;
-		private string text55;
-		private string text56;
-		private string text57;
-		private string text58;
-		private string text59;
-		private string text60;
-		private string text61;
-		private string text62;
-		private string text63;
-		private string text64;
-		private string text65;
-		private string text66;
-		private string text67;
-		private string text68;
-		private string text69;
-		private string text70;
-		private string text71;
-		private string text72;
-		private string text73;
-		private string text74;
-		private string text75;
-		private string text76;
-		private string text77;
-		private string text78;
-		private string text79;
-		private string text80;
-		private string text81;
-		private string text82;
-		private string text83;
-		private string text84;
-		private string text85;
-		private string text86;
-		private string text87;
-		private string text88;
-		private string text89;
-		private string text90;
-		private string text91;
-		private string text92;
-		private string text93;
-		private string text94;
-		private string text95;
-		private string text96;
-		private string text97;
-		private string text98;
-		private string text99;
-		private string text100;
-		private string text101;
-		private string text102;
-		private string text103;
-		private string text104;
-		private string text105;
-		private DateTime date21;
-		private bool state17;
-		private string text106;
-		private string text107;
-		private string text108;
-		private string text109;
-		private string text110;
-		private string text111;
-		private string text112;
-		private string text113;
-		private string text114;
-		private string text115;
-		private string text116;
-		private string text117;
-		private string text118;
-		private string text119;
-		private string text120;
-		private string text121;
-		private string text122;
-		private string text123;
-		private byte[] binary18;
-		private byte[] binary19;
-		private byte[] binary20;
-		private bool isAttachment;
-		private Sensitivity sensitivity = Sensitivity.None;
-		private Importance importance = Importance.None;
-		private Priority priority = Priority.None;
-		private FlagStatus flagStatus = FlagStatus.None;
-		private ObjectType objectType = ObjectType.None;
-		private IList<MessageFlag> messageFlags = new List<MessageFlag>();
-		private IList<StoreSupportMask> storeSupportMasks = new List<StoreSupportMask>();
-		private IList<string> stringList1 = new List<string>();
-		private IList<string> stringList2 = new List<string>();
-		private IList<string> stringList3 = new List<string>();
-		private BusyStatus busyStatus = BusyStatus.None;
-		private MeetingStatus meetingStatus = MeetingStatus.None;
-		private ResponseStatus responseStatus = ResponseStatus.None;
-		private RecurrenceType recurrenceType = RecurrenceType.None;
-		private int intValue = -1;
-		private TaskStatus taskStatus = TaskStatus.None;
-		private TaskOwnership taskOwnership = TaskOwnership.None;
-		private TaskDelegationState taskDelegationState = TaskDelegationState.None;
-		private NoteColor noteColor = NoteColor.None;
-		private IList<string> stringList4 = new List<string>();
-		private Gender gender = Gender.None;
-		private SelectedMailingAddress selectedMailingAddress = SelectedMailingAddress.None;
-		private IList<Recipient> recipients = new List<Recipient>();
-		private IList<Attachment> attachments = new List<Attachment>();
-		private ExtendedPropertyList extendedProperties = new ExtendedPropertyList();
-		private IList<aa> namedPropertyEntries = new List<aa>();
-		private string nameIdStorageName = "__nameid_version1.0";
-		private uint nameIdValue = 0x1e;
-		private string propertiesStreamName = "__properties_version1.0";
-		private uint propertiesValue = 0x101E;
-		private Encoding encoding = Encoding.UTF8;
+		private IDictionary<string, ac> edu;
+		private string edv = StringTable.aap(34013);
+		private string edw;
+		private string edx;
+		private string edy;
+		private string edz;
+		private string eea;
+		private string eeb;
+		private string eec;
+		private string eed;
+		private string eee;
+		private string eef;
+		private byte[] eeg;
+		private byte[] eeh;
+		private byte[] eei;
+		private byte[] eej;
+		private byte[] eek;
+		private byte[] eel;
+		private DateTime eem;
+		private DateTime een;
+		private DateTime eeo;
+		private DateTime eep;
+		private DateTime eeq;
+		private DateTime eer;
+		private DateTime ees;
+		private string eet;
+		private string eeu;
+		private string eev;
+		private string eew;
+		private string eex;
+		private string eey;
+		private uint eez;
+		private uint efa;
+		private uint efb;
+		private uint efc;
+		private byte[] efd;
+		private bool efe;
+		private bool eff;
+		private bool efg;
+		private bool efh;
+		private bool efi;
+		private bool efj;
+		private bool efk;
+		private bool efl;
+		private byte[] efm;
+		private Sensitivity efn = Sensitivity.None;
+		private Importance efo = Importance.None;
+		private Priority efp = Priority.None;
+		private FlagIcon efq;
+		private FlagStatus efr = FlagStatus.None;
+		private ObjectType efs = ObjectType.None;
+		private string eft;
+		private string efu;
+		private byte[] efv;
+		private string efw;
+		private byte[] efx;
+		private string efy;
+		private string efz;
+		private byte[] ega;
+		private string egb;
+		private byte[] egc;
+		private string egd;
+		private string ege;
+		private string egf;
+		private byte[] egg;
+		private string egh;
+		private byte[] egi;
+		private string egj;
+		private string egk;
+		private string egl;
+		private byte[] egm;
+		private string egn;
+		private byte[] ego;
+		private string egp;
+		private DateTime egq;
+		private LastVerbExecuted egr;
+		private IList<MessageFlag> egs = new List<MessageFlag>();
+		private IList<StoreSupportMask> egt = new List<StoreSupportMask>();
+		private string egu;
+		private uint egv;
+		private DateTime egw;
+		private DateTime egx;
+		private DateTime egy;
+		private bool egz;
+		private DateTime eha;
+		private uint ehb;
+		private IList<string> ehc = new List<string>();
+		private IList<string> ehd = new List<string>();
+		private IList<string> ehe = new List<string>();
+		private string ehf;
+		private string ehg;
+		private string ehh;
+		private bool ehi;
+		private bool ehj;
+		private bool ehk;
+		private bool ehl;
+		private string ehm;
+		private DateTime ehn;
+		private DateTime eho;
+		private bool ehp;
+		private string ehq;
+		private BusyStatus ehr = BusyStatus.None;
+		private MeetingStatus ehs = MeetingStatus.None;
+		private ResponseStatus eht = ResponseStatus.None;
+		private RecurrenceType ehu = RecurrenceType.None;
+		private string ehv;
+		private string ehw;
+		private string ehx;
+		internal RecurrencePattern ehy;
+		private byte[] ehz;
+		private int eia = -1;
+		private uint eib;
+		private DateTime eic;
+		private DateTime eid;
+		private string eie;
+		private string eif;
+		private double eig;
+		private uint eih;
+		private uint eii;
+		private bool eij;
+		private bool eik;
+		private DateTime eil;
+		private TaskStatus eim = TaskStatus.None;
+		private TaskOwnership ein = TaskOwnership.None;
+		private TaskDelegationState eio = TaskDelegationState.None;
+		private uint eip;
+		private uint eiq;
+		private uint eir;
+		private uint eis;
+		private NoteColor eit = NoteColor.None;
+		private DateTime eiu;
+		private DateTime eiv;
+		private string eiw;
+		private string eix;
+		private uint eiy;
+		private DateTime eiz;
+		private IList<string> eja = new List<string>();
+		private string ejb;
+		private string ejc;
+		private string ejd;
+		private string eje;
+		private string ejf;
+		private string ejg;
+		private string ejh;
+		private string eji;
+		private string ejj;
+		private string ejk;
+		private string ejl;
+		private string ejm;
+		private string ejn;
+		private string ejo;
+		private string ejp;
+		private string ejq;
+		private string ejr;
+		private string ejs;
+		private string ejt;
+		private string eju;
+		private string ejv;
+		private string ejw;
+		private string ejx;
+		private string ejy;
+		private string ejz;
+		private string eka;
+		private string ekb;
+		private string ekc;
+		private string ekd;
+		private string eke;
+		private string ekf;
+		private string ekg;
+		private string ekh;
+		private string eki;
+		private string ekj;
+		private string ekk;
+		private string ekl;
+		private string ekm;
+		private string ekn;
+		private string eko;
+		private string ekp;
+		private string ekq;
+		private string ekr;
+		private string eks;
+		private string ekt;
+		private string eku;
+		private string ekv;
+		private string ekw;
+		private string ekx;
+		private string eky;
+		private string ekz;
+		private string ela;
+		private string elb;
+		private string elc;
+		private string eld;
+		private string ele;
+		private string elf;
+		private string elg;
+		private string elh;
+		private string eli;
+		private DateTime elj;
+		private Gender elk = Gender.None;
+		private SelectedMailingAddress ell = SelectedMailingAddress.None;
+		private bool elm;
+		private string eln;
+		private string elo;
+		private string elp;
+		private string elq;
+		private string elr;
+		private string els;
+		private string elt;
+		private string elu;
+		private string elv;
+		private string elw;
+		private string elx;
+		private string ely;
+		private string elz;
+		private string ema;
+		private string emb;
+		private string emc;
+		private string emd;
+		private string eme;
+		private byte[] emf;
+		private byte[] emg;
+		private byte[] emh;
+		private IList<Recipient> emi = new List<Recipient>();
+		private IList<Attachment> emj = new List<Attachment>();
+		private ExtendedPropertyList emk = new ExtendedPropertyList();
+		private IList<aa> eml = new List<aa>();
+		private string emm = StringTable.aap(34006);
+		private uint emn = 30u;
+		private string emo = StringTable.aap(33963);
+		private uint emp = 4126u;
+		private Encoding emq = Encoding.UTF8;
+		private bool emr;
 
 		/// <summary>
 		/// Initializes a new instance of the Message class.
@@ -252,27 +252,27 @@ namespace Independentsoft.Msg
 		public Message()
 		{
             // msg init
-            storeSupportMasks.Add(StoreSupportMask.Attachments);
+            egt.Add(StoreSupportMask.Attachments);
             // These are the default capabilities every new message reports. The instance that
             // reads an attachment's storage skips them.
-            storeSupportMasks.Add(StoreSupportMask.Categorize);
-            storeSupportMasks.Add(StoreSupportMask.Create);
-            storeSupportMasks.Add(StoreSupportMask.EntryIdUnique);
-            storeSupportMasks.Add(StoreSupportMask.Html);
-            storeSupportMasks.Add(StoreSupportMask.ItemProc);
-            storeSupportMasks.Add(StoreSupportMask.Modify);
-            storeSupportMasks.Add(StoreSupportMask.MultiValueProperties);
-            storeSupportMasks.Add(StoreSupportMask.Notify);
-            storeSupportMasks.Add(StoreSupportMask.Ole);
-            storeSupportMasks.Add(StoreSupportMask.Pusher);
-            storeSupportMasks.Add(StoreSupportMask.ReadOnly);
-            storeSupportMasks.Add(StoreSupportMask.Restrictions);
-            storeSupportMasks.Add(StoreSupportMask.Rtf);
-            storeSupportMasks.Add(StoreSupportMask.Search);
-            storeSupportMasks.Add(StoreSupportMask.Sort);
-            storeSupportMasks.Add(StoreSupportMask.Submit);
-            storeSupportMasks.Add(StoreSupportMask.UncompressedRtf);
-            storeSupportMasks.Add(StoreSupportMask.Unicode);
+            egt.Add(StoreSupportMask.Categorize);
+            egt.Add(StoreSupportMask.Create);
+            egt.Add(StoreSupportMask.EntryIdUnique);
+            egt.Add(StoreSupportMask.Html);
+            egt.Add(StoreSupportMask.ItemProc);
+            egt.Add(StoreSupportMask.Modify);
+            egt.Add(StoreSupportMask.MultiValueProperties);
+            egt.Add(StoreSupportMask.Notify);
+            egt.Add(StoreSupportMask.Ole);
+            egt.Add(StoreSupportMask.Pusher);
+            egt.Add(StoreSupportMask.ReadOnly);
+            egt.Add(StoreSupportMask.Restrictions);
+            egt.Add(StoreSupportMask.Rtf);
+            egt.Add(StoreSupportMask.Search);
+            egt.Add(StoreSupportMask.Sort);
+            egt.Add(StoreSupportMask.Submit);
+            egt.Add(StoreSupportMask.UncompressedRtf);
+            egt.Add(StoreSupportMask.Unicode);
         }
 
 		/// <summary>
@@ -305,7 +305,7 @@ namespace Independentsoft.Msg
             : this()
         {
             // The message is built from the internet mail object, not from a compound file.
-            this.ena(mimeMessage);
+            this.Convert(mimeMessage);
         }
 
         /// <summary>
@@ -353,7 +353,7 @@ namespace Independentsoft.Msg
             uint standardPropertyStreamSize = 0;
             string standardPropertyStringValue = "";
 
-            z.edt();
+            License.Check();
             CompoundFile compoundFile = new CompoundFile(stream);
 
             // The named-property storage and its streams are looked up by their fixed entry names
@@ -367,7 +367,7 @@ namespace Independentsoft.Msg
             // A fresh map and list are created on every read. Opening a second document replaces
             // the earlier named entries instead of adding to them.
             userPropertiesReferenceMap = new Dictionary<string, string>();
-            namedPropertyEntries = new List<aa>();
+            eml = new List<aa>();
 
             if (nameIdMapEntryStream != null)
             {
@@ -494,7 +494,7 @@ namespace Independentsoft.Msg
 
                     // Every entry is kept, even one that produced no map key. This keeps the list
                     // in the same order as the entry stream.
-                    namedPropertyEntries.Add(info);
+                    eml.Add(info);
 
                 }
             }
@@ -502,20 +502,20 @@ namespace Independentsoft.Msg
 
             // Named entries are checked before numeric ones. An entry with a string name becomes a
             // name-based property, even if hlr was set.
-            for (int i = 0; i < namedPropertyEntries.Count; i++)
+            for (int i = 0; i < eml.Count; i++)
             {
-                aa mapInfo = namedPropertyEntries[i];
+                aa mapInfo = eml[i];
                 if (mapInfo.hls != null)
                 {
                     ExtendedPropertyName name = new ExtendedPropertyName(mapInfo.hls, mapInfo.hlt);
                     ExtendedProperty extendedProperty = new ExtendedProperty(name);
-                    extendedProperties.Add(extendedProperty);
+                    emk.Add(extendedProperty);
                 }
                 else if (mapInfo.hlr > 0)
                 {
                     ExtendedPropertyId id = new ExtendedPropertyId((int)mapInfo.hlr, mapInfo.hlt);
                     ExtendedProperty extendedProperty = new ExtendedProperty(id);
-                    extendedProperties.Add(extendedProperty);
+                    emk.Add(extendedProperty);
                 }
             }
 
@@ -530,7 +530,7 @@ namespace Independentsoft.Msg
         /// </summary>
         private Message(DirectoryEntryList parentDictionaryEntry, bool isAttachment)
         {
-            this.isAttachment = isAttachment;
+            this.emr = isAttachment;
             ReadDirectoryEntries(parentDictionaryEntry);     
         }
         

@@ -207,7 +207,7 @@ namespace Independentsoft.Email.Mime
         {
             if (name == null)
             {
-                return "Attachment_" + Util.GetUniqueID();
+                return "Attachment_" + MimeUtil.CreateUniqueId();
             }
 
             string encodedName = name;

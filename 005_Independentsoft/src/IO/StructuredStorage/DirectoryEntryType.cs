@@ -9,7 +9,7 @@ namespace Independentsoft.IO.StructuredStorage
         Storage,
         Stream,
         LockBytes,
-        Property,
-        Root
+        PropertyStorage,
+        RootDirectoryEntry
     }
 }

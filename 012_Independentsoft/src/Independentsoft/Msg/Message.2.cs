@@ -14,13 +14,13 @@ namespace Independentsoft.Msg
 		/// text encoding is settled first, and every string read after that point decodes with it.
 		/// Tags with no value are left at their current field values.
 		/// </summary>
-		private void LoadMessageProperties(DirectoryEntryList entryList, IDictionary<string, string> names)
+		private void emu(DirectoryEntryList entryList, IDictionary<string, string> names)
 		{
 			// Named-property records start after a 24-byte header in an embedded message. A
 			// top-level message has 8 more bytes, so its records start at offset 32.
 			int index = 24;
 
-			namedProperties = new Dictionary<string, NamedProperty>();
+			edu = new Dictionary<string, ac>();
 			// The header gives the recipient and attachment counts that drive the loops at the end
 			// of this method. If the stream is missing, both counts stay 0 and no recipients or
 			// attachments are read.
@@ -41,7 +41,7 @@ namespace Independentsoft.Msg
 
 			// Only a top-level message carries the two extra header words, so the record table of
 			// an embedded message begins right at offset 24.
-			if (!isEmbedded)
+			if (!emr)
 			{
 				if (messageStream != null)
 				{
@@ -62,14 +62,14 @@ namespace Independentsoft.Msg
 					byte[] data = new byte[16];
 					Array.Copy(messageStream.Buffer, offset, data, 0, 16);
 
-					NamedProperty property = new NamedProperty(data);
+					ac property = new ac(data);
 
 					// A nonzero length means the value lives in a separate substream named from
 					// the property id. Otherwise the record carries no value bytes here, and Value
 					// stays as NamedProperty set it.
-					if (property.ValueLength > 0)
+					if (property.hma > 0)
 					{
-						string name = StringTable.Get(34642) + String.Format(StringTable.Get(34607), property.Id);
+						string name = StringTable.Get(34642) + String.Format(StringTable.Get(34607), property.hlv);
 						Stream propertyStream = (Stream)entryList[name];
 
 						if (propertyStream != null)
@@ -78,19 +78,19 @@ namespace Independentsoft.Msg
 							// below treats that as "property absent".
 							if (propertyStream.Buffer != null && propertyStream.Buffer.Length > 0)
 							{
-								property.Value = new byte[propertyStream.Buffer.Length];
-								Array.Copy(propertyStream.Buffer, 0, property.Value, 0, property.Value.Length);
+								property.hmb = new byte[propertyStream.Buffer.Length];
+								Array.Copy(propertyStream.Buffer, 0, property.hmb, 0, property.hmb.Length);
 							}
 						}
 					}
 
-					string key = String.Format(StringTable.Get(34607), property.Id);
+					string key = String.Format(StringTable.Get(34607), property.hlv);
 
 					// When an id repeats, the first record kept wins and later duplicates are
 					// dropped silently.
 					try
 					{
-						namedProperties.Add(key, property);
+						edu.Add(key, property);
 					}
 					catch (ArgumentException)
 					{
@@ -98,81 +98,81 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			NamedProperty propertyAccessLevel = namedProperties.ContainsKey(StringTable.Get(34598)) ? namedProperties[StringTable.Get(34598)] : null;
+			ac propertyAccessLevel = edu.ContainsKey(StringTable.Get(34598)) ? edu[StringTable.Get(34598)] : null;
 
-			if (propertyAccessLevel != null && propertyAccessLevel.Value != null)
+			if (propertyAccessLevel != null && propertyAccessLevel.hmb != null)
 			{
-				accessLevel = BitConverter.ToUInt32(propertyAccessLevel.Value, 0);
+				efc = BitConverter.ToUInt32(propertyAccessLevel.hmb, 0);
 			}
 
-			NamedProperty propertyFlagsValue = namedProperties.ContainsKey(StringTable.Get(34623)) ? namedProperties[StringTable.Get(34623)] : null;
+			ac propertyFlagsValue = edu.ContainsKey(StringTable.Get(34623)) ? edu[StringTable.Get(34623)] : null;
 
-			if (propertyFlagsValue != null && propertyFlagsValue.Value != null)
+			if (propertyFlagsValue != null && propertyFlagsValue.hmb != null)
 			{
-				flagsValue = BitConverter.ToUInt32(propertyFlagsValue.Value, 0);
+				eez = BitConverter.ToUInt32(propertyFlagsValue.hmb, 0);
 			}
 
 			// The value from the second lookup takes priority over the first as the code page
 			// source. The first is used only when the second is zero or missing.
-			if (flagsValue > 0)
+			if (eez > 0)
 			{
 				// Code page 1200 is remapped to 65000 before the encoding lookup.
-				flagsValue = flagsValue == 1200 ? 65000u : flagsValue;
+				eez = eez == 1200 ? 65000u : eez;
 
 				// An unknown or unsupported code page leaves defaultEncoding unchanged instead of
 				// failing the load.
 				try
 				{
-					defaultEncoding = System.Text.Encoding.GetEncoding((int)flagsValue);
+					emq = System.Text.Encoding.GetEncoding((int)eez);
 				}
 				catch
 				{
 				}
 			}
-			else if (accessLevel > 0)
+			else if (efc > 0)
 			{
-				accessLevel = accessLevel == 1200 ? 65000u : accessLevel;
+				efc = efc == 1200 ? 65000u : efc;
 
 				try
 				{
-					defaultEncoding = System.Text.Encoding.GetEncoding((int)accessLevel);
+					emq = System.Text.Encoding.GetEncoding((int)efc);
 				}
 				catch
 				{
 				}
 			}
 
-			NamedProperty propertyStoreSupportMask = namedProperties.ContainsKey(StringTable.Get(34568)) ? namedProperties[StringTable.Get(34568)] : null;
+			ac propertyStoreSupportMask = edu.ContainsKey(StringTable.Get(34568)) ? edu[StringTable.Get(34568)] : null;
 
-			if (propertyStoreSupportMask != null && propertyStoreSupportMask.Value != null)
+			if (propertyStoreSupportMask != null && propertyStoreSupportMask.hmb != null)
 			{
-				uint storeSupportMask = BitConverter.ToUInt32(propertyStoreSupportMask.Value, 0);
-				storeSupportMasks = MsgEnumMapper.ToStoreSupportMasks(storeSupportMask);
+				uint storeSupportMask = BitConverter.ToUInt32(propertyStoreSupportMask.hmb, 0);
+				egt = MsgEnumMapper.ToStoreSupportMasks(storeSupportMask);
 
 				// When bit 0x40000 of the mask is set, it overrides any code page chosen above.
 				// Strings then decode as UTF-16, and the type suffixes used to build stream names
 				// switch to match.
 				if ((storeSupportMask & 0x40000) == 0x40000)
 				{
-					defaultEncoding = System.Text.Encoding.Unicode;
-					defaultCharsetText = StringTable.Get(34561);
-					defaultFlagsValue = 31;
-					defaultCodepageText = StringTable.Get(34566);
-					defaultCodepage = 4127;
+					emq = System.Text.Encoding.Unicode;
+					emm = StringTable.Get(34561);
+					emn = 31;
+					emo = StringTable.Get(34566);
+					emp = 4127;
 				}
 			}
 
 			// This is the byte length of the terminator in the final encoding, for example 2 for
 			// UTF-16. It must be computed after the encoding is settled, because the multi-valued
 			// string readers below strip exactly this many bytes from each value.
-			int terminationLength = defaultEncoding.GetBytes(StringTable.Get(34587)).Length;
+			int terminationLength = emq.GetBytes(StringTable.Get(34587)).Length;
 
-			NamedProperty propertyCreationTime = namedProperties.ContainsKey(StringTable.Get(34589)) ? namedProperties[StringTable.Get(34589)] : null;
+			ac propertyCreationTime = edu.ContainsKey(StringTable.Get(34589)) ? edu[StringTable.Get(34589)] : null;
 
-			if (propertyCreationTime != null && propertyCreationTime.Value != null)
+			if (propertyCreationTime != null && propertyCreationTime.hmb != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyCreationTime.Value, 0);
-				uint high = BitConverter.ToUInt32(propertyCreationTime.Value, 4);
+				uint low = BitConverter.ToUInt32(propertyCreationTime.hmb, 0);
+				uint high = BitConverter.ToUInt32(propertyCreationTime.hmb, 4);
 
 				// A zero high word is treated as "no date", so the field keeps its previous value.
 				if (high > 0)
@@ -191,7 +191,7 @@ namespace Independentsoft.Msg
 						// The base date has an unspecified Kind, and ToLocalTime treats that as
 						// UTC. The stored time is therefore taken as UTC and converted to the
 						// machine's local zone.
-						creationTime = postFiletime.AddTicks(fileTime).ToLocalTime();
+						eem = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -199,12 +199,12 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			NamedProperty propertyLastModificationTime = namedProperties.ContainsKey(StringTable.Get(34582)) ? namedProperties[StringTable.Get(34582)] : null;
+			ac propertyLastModificationTime = edu.ContainsKey(StringTable.Get(34582)) ? edu[StringTable.Get(34582)] : null;
 
-			if (propertyLastModificationTime != null && propertyLastModificationTime.Value != null)
+			if (propertyLastModificationTime != null && propertyLastModificationTime.hmb != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyLastModificationTime.Value, 0);
-				uint high = BitConverter.ToUInt32(propertyLastModificationTime.Value, 4);
+				uint low = BitConverter.ToUInt32(propertyLastModificationTime.hmb, 0);
+				uint high = BitConverter.ToUInt32(propertyLastModificationTime.hmb, 4);
 
 				if (high > 0)
 				{
@@ -213,7 +213,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						lastModificationTime = postFiletime.AddTicks(fileTime).ToLocalTime();
+						een = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -221,12 +221,12 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			NamedProperty propertyClientSubmitTime = namedProperties.ContainsKey(StringTable.Get(34799)) ? namedProperties[StringTable.Get(34799)] : null;
+			ac propertyClientSubmitTime = edu.ContainsKey(StringTable.Get(34799)) ? edu[StringTable.Get(34799)] : null;
 
-			if (propertyClientSubmitTime != null && propertyClientSubmitTime.Value != null)
+			if (propertyClientSubmitTime != null && propertyClientSubmitTime.hmb != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyClientSubmitTime.Value, 0);
-				uint high = BitConverter.ToUInt32(propertyClientSubmitTime.Value, 4);
+				uint low = BitConverter.ToUInt32(propertyClientSubmitTime.hmb, 0);
+				uint high = BitConverter.ToUInt32(propertyClientSubmitTime.hmb, 4);
 
 				if (high > 0)
 				{
@@ -235,7 +235,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						clientSubmitTime = postFiletime.AddTicks(fileTime).ToLocalTime();
+						eeo = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -243,12 +243,12 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			NamedProperty propertyClientSubmitTimeValue = namedProperties.ContainsKey(StringTable.Get(34808)) ? namedProperties[StringTable.Get(34808)] : null;
+			ac propertyClientSubmitTimeValue = edu.ContainsKey(StringTable.Get(34808)) ? edu[StringTable.Get(34808)] : null;
 
-			if (propertyClientSubmitTimeValue != null && propertyClientSubmitTimeValue.Value != null)
+			if (propertyClientSubmitTimeValue != null && propertyClientSubmitTimeValue.hmb != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyClientSubmitTimeValue.Value, 0);
-				uint high = BitConverter.ToUInt32(propertyClientSubmitTimeValue.Value, 4);
+				uint low = BitConverter.ToUInt32(propertyClientSubmitTimeValue.hmb, 0);
+				uint high = BitConverter.ToUInt32(propertyClientSubmitTimeValue.hmb, 4);
 
 				if (high > 0)
 				{
@@ -257,7 +257,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						clientSubmitTimeValue = postFiletime.AddTicks(fileTime).ToLocalTime();
+						eep = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -265,12 +265,12 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			NamedProperty propertyDeferredDeliveryTime = namedProperties.ContainsKey(StringTable.Get(34801)) ? namedProperties[StringTable.Get(34801)] : null;
+			ac propertyDeferredDeliveryTime = edu.ContainsKey(StringTable.Get(34801)) ? edu[StringTable.Get(34801)] : null;
 
-			if (propertyDeferredDeliveryTime != null && propertyDeferredDeliveryTime.Value != null)
+			if (propertyDeferredDeliveryTime != null && propertyDeferredDeliveryTime.hmb != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyDeferredDeliveryTime.Value, 0);
-				uint high = BitConverter.ToUInt32(propertyDeferredDeliveryTime.Value, 4);
+				uint low = BitConverter.ToUInt32(propertyDeferredDeliveryTime.hmb, 0);
+				uint high = BitConverter.ToUInt32(propertyDeferredDeliveryTime.hmb, 4);
 
 				if (high > 0)
 				{
@@ -279,7 +279,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						deferredDeliveryTimeValue = postFiletime.AddTicks(fileTime).ToLocalTime();
+						eeq = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -287,12 +287,12 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			NamedProperty propertyProviderSubmitTime = namedProperties.ContainsKey(StringTable.Get(34762)) ? namedProperties[StringTable.Get(34762)] : null;
+			ac propertyProviderSubmitTime = edu.ContainsKey(StringTable.Get(34762)) ? edu[StringTable.Get(34762)] : null;
 
-			if (propertyProviderSubmitTime != null && propertyProviderSubmitTime.Value != null)
+			if (propertyProviderSubmitTime != null && propertyProviderSubmitTime.hmb != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyProviderSubmitTime.Value, 0);
-				uint high = BitConverter.ToUInt32(propertyProviderSubmitTime.Value, 4);
+				uint low = BitConverter.ToUInt32(propertyProviderSubmitTime.hmb, 0);
+				uint high = BitConverter.ToUInt32(propertyProviderSubmitTime.hmb, 4);
 
 				if (high > 0)
 				{
@@ -301,7 +301,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						providerSubmitTimeValue = postFiletime.AddTicks(fileTime).ToLocalTime();
+						eer = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -309,12 +309,12 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			NamedProperty propertyReportTime = namedProperties.ContainsKey(StringTable.Get(34755)) ? namedProperties[StringTable.Get(34755)] : null;
+			ac propertyReportTime = edu.ContainsKey(StringTable.Get(34755)) ? edu[StringTable.Get(34755)] : null;
 
-			if (propertyReportTime != null && propertyReportTime.Value != null)
+			if (propertyReportTime != null && propertyReportTime.hmb != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyReportTime.Value, 0);
-				uint high = BitConverter.ToUInt32(propertyReportTime.Value, 4);
+				uint low = BitConverter.ToUInt32(propertyReportTime.hmb, 0);
+				uint high = BitConverter.ToUInt32(propertyReportTime.hmb, 4);
 
 				if (high > 0)
 				{
@@ -323,7 +323,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						reportTimeValue = postFiletime.AddTicks(fileTime).ToLocalTime();
+						ees = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -331,12 +331,12 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			NamedProperty propertyLastVerbExecutionTime = namedProperties.ContainsKey(StringTable.Get(34780)) ? namedProperties[StringTable.Get(34780)] : null;
+			ac propertyLastVerbExecutionTime = edu.ContainsKey(StringTable.Get(34780)) ? edu[StringTable.Get(34780)] : null;
 
-			if (propertyLastVerbExecutionTime != null && propertyLastVerbExecutionTime.Value != null)
+			if (propertyLastVerbExecutionTime != null && propertyLastVerbExecutionTime.hmb != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyLastVerbExecutionTime.Value, 0);
-				uint high = BitConverter.ToUInt32(propertyLastVerbExecutionTime.Value, 4);
+				uint low = BitConverter.ToUInt32(propertyLastVerbExecutionTime.hmb, 0);
+				uint high = BitConverter.ToUInt32(propertyLastVerbExecutionTime.hmb, 4);
 
 				if (high > 0)
 				{
@@ -345,7 +345,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						lastVerbExecutionTimeValue = postFiletime.AddTicks(fileTime).ToLocalTime();
+						egq = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -353,224 +353,224 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			NamedProperty propertyIconIndex = namedProperties.ContainsKey(StringTable.Get(34773)) ? namedProperties[StringTable.Get(34773)] : null;
+			ac propertyIconIndex = edu.ContainsKey(StringTable.Get(34773)) ? edu[StringTable.Get(34773)] : null;
 
-			if (propertyIconIndex != null && propertyIconIndex.Value != null)
+			if (propertyIconIndex != null && propertyIconIndex.hmb != null)
 			{
-				iconIndex = BitConverter.ToUInt32(propertyIconIndex.Value, 0);
+				efa = BitConverter.ToUInt32(propertyIconIndex.hmb, 0);
 			}
 
-			NamedProperty propertyResponseFlags = namedProperties.ContainsKey(StringTable.Get(34734)) ? namedProperties[StringTable.Get(34734)] : null;
+			ac propertyResponseFlags = edu.ContainsKey(StringTable.Get(34734)) ? edu[StringTable.Get(34734)] : null;
 
-			if (propertyResponseFlags != null && propertyResponseFlags.Value != null)
+			if (propertyResponseFlags != null && propertyResponseFlags.hmb != null)
 			{
-				responseFlagsValue = BitConverter.ToUInt32(propertyResponseFlags.Value, 0);
+				efb = BitConverter.ToUInt32(propertyResponseFlags.hmb, 0);
 			}
 
-			NamedProperty propertyMessageFlags = namedProperties.ContainsKey(StringTable.Get(34727)) ? namedProperties[StringTable.Get(34727)] : null;
+			ac propertyMessageFlags = edu.ContainsKey(StringTable.Get(34727)) ? edu[StringTable.Get(34727)] : null;
 
-			if (propertyMessageFlags != null && propertyMessageFlags.Value != null)
+			if (propertyMessageFlags != null && propertyMessageFlags.hmb != null)
 			{
-				uint value = BitConverter.ToUInt32(propertyMessageFlags.Value, 0);
-				messageFlags = MsgEnumMapper.ToMessageFlags(value);
+				uint value = BitConverter.ToUInt32(propertyMessageFlags.hmb, 0);
+				egs = MsgEnumMapper.ToMessageFlags(value);
 			}
 
-			NamedProperty propertyIsHidden = namedProperties.ContainsKey(StringTable.Get(34736)) ? namedProperties[StringTable.Get(34736)] : null;
+			ac propertyIsHidden = edu.ContainsKey(StringTable.Get(34736)) ? edu[StringTable.Get(34736)] : null;
 
-			if (propertyIsHidden != null && propertyIsHidden.Value != null)
+			if (propertyIsHidden != null && propertyIsHidden.hmb != null)
 			{
-				ushort value = BitConverter.ToUInt16(propertyIsHidden.Value, 0);
+				ushort value = BitConverter.ToUInt16(propertyIsHidden.hmb, 0);
 
 				if (value > 0)
 				{
-					isHidden = true;
+					efe = true;
 				}
 			}
 
-			NamedProperty propertyHasAttachmentsFlag = namedProperties.ContainsKey(StringTable.Get(34697)) ? namedProperties[StringTable.Get(34697)] : null;
+			ac propertyHasAttachmentsFlag = edu.ContainsKey(StringTable.Get(34697)) ? edu[StringTable.Get(34697)] : null;
 
-			if (propertyHasAttachmentsFlag != null && propertyHasAttachmentsFlag.Value != null)
+			if (propertyHasAttachmentsFlag != null && propertyHasAttachmentsFlag.hmb != null)
 			{
-				ushort value = BitConverter.ToUInt16(propertyHasAttachmentsFlag.Value, 0);
+				ushort value = BitConverter.ToUInt16(propertyHasAttachmentsFlag.hmb, 0);
 
 				if (value > 0)
 				{
-					hasAttachmentsFlag = true;
+					eff = true;
 				}
 			}
 
-			NamedProperty propertyIsDraft = namedProperties.ContainsKey(StringTable.Get(34690)) ? namedProperties[StringTable.Get(34690)] : null;
+			ac propertyIsDraft = edu.ContainsKey(StringTable.Get(34690)) ? edu[StringTable.Get(34690)] : null;
 
-			if (propertyIsDraft != null && propertyIsDraft.Value != null)
+			if (propertyIsDraft != null && propertyIsDraft.hmb != null)
 			{
-				ushort value = BitConverter.ToUInt16(propertyIsDraft.Value, 0);
+				ushort value = BitConverter.ToUInt16(propertyIsDraft.hmb, 0);
 
 				if (value > 0)
 				{
-					isDraft = true;
+					efg = true;
 				}
 			}
 
-			NamedProperty propertyDisableFullFidelity = namedProperties.ContainsKey(StringTable.Get(34715)) ? namedProperties[StringTable.Get(34715)] : null;
+			ac propertyDisableFullFidelity = edu.ContainsKey(StringTable.Get(34715)) ? edu[StringTable.Get(34715)] : null;
 
-			if (propertyDisableFullFidelity != null && propertyDisableFullFidelity.Value != null)
+			if (propertyDisableFullFidelity != null && propertyDisableFullFidelity.hmb != null)
 			{
-				ushort value = BitConverter.ToUInt16(propertyDisableFullFidelity.Value, 0);
+				ushort value = BitConverter.ToUInt16(propertyDisableFullFidelity.hmb, 0);
 
 				if (value > 0)
 				{
-					disableFullFidelity = true;
+					efh = true;
 				}
 			}
 
-			NamedProperty propertyHasAttachment = namedProperties.ContainsKey(StringTable.Get(34708)) ? namedProperties[StringTable.Get(34708)] : null;
+			ac propertyHasAttachment = edu.ContainsKey(StringTable.Get(34708)) ? edu[StringTable.Get(34708)] : null;
 
-			if (propertyHasAttachment != null && propertyHasAttachment.Value != null)
+			if (propertyHasAttachment != null && propertyHasAttachment.hmb != null)
 			{
-				ushort value = BitConverter.ToUInt16(propertyHasAttachment.Value, 0);
+				ushort value = BitConverter.ToUInt16(propertyHasAttachment.hmb, 0);
 
 				if (value > 0)
 				{
-					hasAttachment = true;
+					efi = true;
 				}
 			}
 
-			NamedProperty propertyDeliveryReceiptRequested = namedProperties.ContainsKey(StringTable.Get(34413)) ? namedProperties[StringTable.Get(34413)] : null;
+			ac propertyDeliveryReceiptRequested = edu.ContainsKey(StringTable.Get(34413)) ? edu[StringTable.Get(34413)] : null;
 
-			if (propertyDeliveryReceiptRequested != null && propertyDeliveryReceiptRequested.Value != null)
+			if (propertyDeliveryReceiptRequested != null && propertyDeliveryReceiptRequested.hmb != null)
 			{
-				ushort value = BitConverter.ToUInt16(propertyDeliveryReceiptRequested.Value, 0);
+				ushort value = BitConverter.ToUInt16(propertyDeliveryReceiptRequested.hmb, 0);
 
 				if (value > 0)
 				{
-					isDeliveryReceiptRequested = true;
+					efj = true;
 				}
 			}
 
-			NamedProperty propertyReadReceiptRequested = namedProperties.ContainsKey(StringTable.Get(34406)) ? namedProperties[StringTable.Get(34406)] : null;
+			ac propertyReadReceiptRequested = edu.ContainsKey(StringTable.Get(34406)) ? edu[StringTable.Get(34406)] : null;
 
-			if (propertyReadReceiptRequested != null && propertyReadReceiptRequested.Value != null)
+			if (propertyReadReceiptRequested != null && propertyReadReceiptRequested.hmb != null)
 			{
-				ushort value = BitConverter.ToUInt16(propertyReadReceiptRequested.Value, 0);
+				ushort value = BitConverter.ToUInt16(propertyReadReceiptRequested.hmb, 0);
 
 				if (value > 0)
 				{
-					isReadReceiptRequested = true;
+					efk = true;
 				}
 			}
 
-			NamedProperty propertyDeliveryReportRequested = namedProperties.ContainsKey(StringTable.Get(34431)) ? namedProperties[StringTable.Get(34431)] : null;
+			ac propertyDeliveryReportRequested = edu.ContainsKey(StringTable.Get(34431)) ? edu[StringTable.Get(34431)] : null;
 
-			if (propertyDeliveryReportRequested != null && propertyDeliveryReportRequested.Value != null)
+			if (propertyDeliveryReportRequested != null && propertyDeliveryReportRequested.hmb != null)
 			{
-				ushort value = BitConverter.ToUInt16(propertyDeliveryReportRequested.Value, 0);
+				ushort value = BitConverter.ToUInt16(propertyDeliveryReportRequested.hmb, 0);
 
 				if (value > 0)
 				{
-					deliveryReportRequested = true;
+					efl = true;
 				}
 			}
 
-			NamedProperty propertySensitivity = namedProperties.ContainsKey(StringTable.Get(34376)) ? namedProperties[StringTable.Get(34376)] : null;
+			ac propertySensitivity = edu.ContainsKey(StringTable.Get(34376)) ? edu[StringTable.Get(34376)] : null;
 
-			if (propertySensitivity != null && propertySensitivity.Value != null)
+			if (propertySensitivity != null && propertySensitivity.hmb != null)
 			{
-				uint value = BitConverter.ToUInt32(propertySensitivity.Value, 0);
-				sensitivity = MsgEnumMapper.ToSensitivity(value);
+				uint value = BitConverter.ToUInt32(propertySensitivity.hmb, 0);
+				efn = MsgEnumMapper.ToSensitivity(value);
 			}
 
-			NamedProperty propertyLastVerbExecuted = namedProperties.ContainsKey(StringTable.Get(34369)) ? namedProperties[StringTable.Get(34369)] : null;
+			ac propertyLastVerbExecuted = edu.ContainsKey(StringTable.Get(34369)) ? edu[StringTable.Get(34369)] : null;
 
-			if (propertyLastVerbExecuted != null && propertyLastVerbExecuted.Value != null)
+			if (propertyLastVerbExecuted != null && propertyLastVerbExecuted.hmb != null)
 			{
-				uint value = BitConverter.ToUInt32(propertyLastVerbExecuted.Value, 0);
-				lastVerbExecuted = MsgEnumMapper.ToLastVerbExecuted(value);
+				uint value = BitConverter.ToUInt32(propertyLastVerbExecuted.hmb, 0);
+				egr = MsgEnumMapper.ToLastVerbExecuted(value);
 			}
 
-			NamedProperty propertyImportance = namedProperties.ContainsKey(StringTable.Get(34394)) ? namedProperties[StringTable.Get(34394)] : null;
+			ac propertyImportance = edu.ContainsKey(StringTable.Get(34394)) ? edu[StringTable.Get(34394)] : null;
 
-			if (propertyImportance != null && propertyImportance.Value != null)
+			if (propertyImportance != null && propertyImportance.hmb != null)
 			{
-				uint value = BitConverter.ToUInt32(propertyImportance.Value, 0);
-				importance = MsgEnumMapper.ToImportance(value);
+				uint value = BitConverter.ToUInt32(propertyImportance.hmb, 0);
+				efo = MsgEnumMapper.ToImportance(value);
 			}
 
-			NamedProperty propertyPriority = namedProperties.ContainsKey(StringTable.Get(34387)) ? namedProperties[StringTable.Get(34387)] : null;
+			ac propertyPriority = edu.ContainsKey(StringTable.Get(34387)) ? edu[StringTable.Get(34387)] : null;
 
-			if (propertyPriority != null && propertyPriority.Value != null)
+			if (propertyPriority != null && propertyPriority.hmb != null)
 			{
-				uint value = BitConverter.ToUInt32(propertyPriority.Value, 0);
-				priority = MsgEnumMapper.ToPriority(value);
+				uint value = BitConverter.ToUInt32(propertyPriority.hmb, 0);
+				efp = MsgEnumMapper.ToPriority(value);
 			}
 
-			NamedProperty propertyFlagIcon = namedProperties.ContainsKey(StringTable.Get(34348)) ? namedProperties[StringTable.Get(34348)] : null;
+			ac propertyFlagIcon = edu.ContainsKey(StringTable.Get(34348)) ? edu[StringTable.Get(34348)] : null;
 
-			if (propertyFlagIcon != null && propertyFlagIcon.Value != null)
+			if (propertyFlagIcon != null && propertyFlagIcon.hmb != null)
 			{
-				uint value = BitConverter.ToUInt32(propertyFlagIcon.Value, 0);
-				flagIcon = MsgEnumMapper.ToFlagIcon(value);
+				uint value = BitConverter.ToUInt32(propertyFlagIcon.hmb, 0);
+				efq = MsgEnumMapper.ToFlagIcon(value);
 			}
 
-			NamedProperty propertyFlagStatus = namedProperties.ContainsKey(StringTable.Get(34341)) ? namedProperties[StringTable.Get(34341)] : null;
+			ac propertyFlagStatus = edu.ContainsKey(StringTable.Get(34341)) ? edu[StringTable.Get(34341)] : null;
 
-			if (propertyFlagStatus != null && propertyFlagStatus.Value != null)
+			if (propertyFlagStatus != null && propertyFlagStatus.hmb != null)
 			{
-				uint value = BitConverter.ToUInt32(propertyFlagStatus.Value, 0);
-				flagStatus = MsgEnumMapper.ToFlagStatus(value);
+				uint value = BitConverter.ToUInt32(propertyFlagStatus.hmb, 0);
+				efr = MsgEnumMapper.ToFlagStatus(value);
 			}
 
-			NamedProperty propertyObjectType = namedProperties.ContainsKey(StringTable.Get(34366)) ? namedProperties[StringTable.Get(34366)] : null;
+			ac propertyObjectType = edu.ContainsKey(StringTable.Get(34366)) ? edu[StringTable.Get(34366)] : null;
 
-			if (propertyObjectType != null && propertyObjectType.Value != null)
+			if (propertyObjectType != null && propertyObjectType.hmb != null)
 			{
-				uint value = BitConverter.ToUInt32(propertyObjectType.Value, 0);
-				objectType = MsgEnumMapper.ToObjectType(value);
+				uint value = BitConverter.ToUInt32(propertyObjectType.hmb, 0);
+				efs = MsgEnumMapper.ToObjectType(value);
 			}
 
 			// Named properties are found in two steps. First, names maps the set and id to a
 			// mapped tag prefix. Then that prefix plus a type suffix is the key into
 			// namedProperties. If either step misses, the field is left untouched.
-			string lastVerbTextEntryId = MimeCodec.FormatEntryId(34132, StandardPropertySet.Common);
+			string lastVerbTextEntryId = ae.eqc(34132, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(lastVerbTextEntryId) && names[lastVerbTextEntryId] != null)
 			{
 				// The suffix depends on the string encoding chosen above. A file whose strings
 				// were written in the other width will therefore not match here.
-				string key = names[lastVerbTextEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[lastVerbTextEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
 					// The whole buffer is decoded, so any terminator stored in a single-valued
 					// string is kept in the result.
-					lastVerbText = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					egu = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string lastVerbValueEntryId = MimeCodec.FormatEntryId(34130, StandardPropertySet.Common);
+			string lastVerbValueEntryId = ae.eqc(34130, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(lastVerbValueEntryId) && names[lastVerbValueEntryId] != null)
 			{
 				string key = names[lastVerbValueEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					lastVerbValue = BitConverter.ToUInt32(property.Value, 0);
+					egv = BitConverter.ToUInt32(property.hmb, 0);
 				}
 			}
 
-			string commonStartEntryId = MimeCodec.FormatEntryId(34070, StandardPropertySet.Common);
+			string commonStartEntryId = ae.eqc(34070, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(commonStartEntryId) && names[commonStartEntryId] != null)
 			{
 				string key = names[commonStartEntryId] + StringTable.Get(34316);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint low = BitConverter.ToUInt32(property.Value, 0);
-					uint high = BitConverter.ToUInt32(property.Value, 4);
+					uint low = BitConverter.ToUInt32(property.hmb, 0);
+					uint high = BitConverter.ToUInt32(property.hmb, 4);
 
 					if (high > 0)
 					{
@@ -579,7 +579,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							commonStartTime = postFiletime.AddTicks(fileTime).ToLocalTime();
+							egw = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -588,17 +588,17 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string commonEndEntryId = MimeCodec.FormatEntryId(34071, StandardPropertySet.Common);
+			string commonEndEntryId = ae.eqc(34071, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(commonEndEntryId) && names[commonEndEntryId] != null)
 			{
 				string key = names[commonEndEntryId] + StringTable.Get(34316);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint low = BitConverter.ToUInt32(property.Value, 0);
-					uint high = BitConverter.ToUInt32(property.Value, 4);
+					uint low = BitConverter.ToUInt32(property.hmb, 0);
+					uint high = BitConverter.ToUInt32(property.hmb, 4);
 
 					if (high > 0)
 					{
@@ -607,7 +607,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							commonEndTime = postFiletime.AddTicks(fileTime).ToLocalTime();
+							egx = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -616,17 +616,17 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string dueTimeEntryId = MimeCodec.FormatEntryId(34144, StandardPropertySet.Common);
+			string dueTimeEntryId = ae.eqc(34144, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(dueTimeEntryId) && names[dueTimeEntryId] != null)
 			{
 				string key = names[dueTimeEntryId] + StringTable.Get(34316);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint low = BitConverter.ToUInt32(property.Value, 0);
-					uint high = BitConverter.ToUInt32(property.Value, 4);
+					uint low = BitConverter.ToUInt32(property.hmb, 0);
+					uint high = BitConverter.ToUInt32(property.hmb, 4);
 
 					if (high > 0)
 					{
@@ -635,7 +635,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							dueTime = postFiletime.AddTicks(fileTime).ToLocalTime();
+							egy = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -644,20 +644,20 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string categoryListEntryId = MimeCodec.FormatEntryId(34105, StandardPropertySet.Common);
+			string categoryListEntryId = ae.eqc(34105, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(categoryListEntryId) && names[categoryListEntryId] != null)
 			{
-				string key = names[categoryListEntryId] + defaultCodepageText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[categoryListEntryId] + emo;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
 				// In a multi-valued string property, the header value holds 4 bytes per element,
 				// so the element count is ValueLength / 4. For example, ValueLength 12 gives 3
 				// elements, read from substreams indexed 0, 1 and 2.
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint count = property.ValueLength / 4;
-					categoryList = new List<string>();
+					uint count = property.hma / 4;
+					ehc = new List<string>();
 
 					for (int i = 0; i < count; i++)
 					{
@@ -671,23 +671,23 @@ namespace Independentsoft.Msg
 						{
 							// The trailing terminator is cut off. With UTF-16, a 10-byte stream
 							// yields 4 characters.
-							categoryList.Add(defaultEncoding.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
+							ehc.Add(emq.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
 						}
 					}
 				}
 			}
 
-			string contactNamesEntryId = MimeCodec.FormatEntryId(34106, StandardPropertySet.Common);
+			string contactNamesEntryId = ae.eqc(34106, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(contactNamesEntryId) && names[contactNamesEntryId] != null)
 			{
-				string key = names[contactNamesEntryId] + defaultCodepageText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[contactNamesEntryId] + emo;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint count = property.ValueLength / 4;
-					contactNames = new List<string>();
+					uint count = property.hma / 4;
+					ehd = new List<string>();
 
 					for (int i = 0; i < count; i++)
 					{
@@ -696,23 +696,23 @@ namespace Independentsoft.Msg
 
 						if (valueStream != null && valueStream.Buffer != null && valueStream.Buffer.Length >= terminationLength)
 						{
-							contactNames.Add(defaultEncoding.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
+							ehd.Add(emq.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
 						}
 					}
 				}
 			}
 
-			string ignoredListEntryId = MimeCodec.FormatEntryIdFromString(StringTable.Get(36651), StandardPropertySet.PublicStrings);
+			string ignoredListEntryId = ae.eqd(StringTable.Get(36651), StandardPropertySet.PublicStrings);
 
 			if (names != null && names.ContainsKey(ignoredListEntryId) && names[ignoredListEntryId] != null)
 			{
-				string key = names[ignoredListEntryId] + defaultCodepageText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[ignoredListEntryId] + emo;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint count = property.ValueLength / 4;
-					ignoredList = new List<string>();
+					uint count = property.hma / 4;
+					ehe = new List<string>();
 
 					for (int i = 0; i < count; i++)
 					{
@@ -724,129 +724,129 @@ namespace Independentsoft.Msg
 
 						if (valueStream != null && valueStream.Buffer != null && valueStream.Buffer.Length >= valueTerminationLength)
 						{
-							ignoredList.Add(defaultEncoding.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - valueTerminationLength));
+							ehe.Add(emq.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - valueTerminationLength));
 						}
 					}
 				}
 			}
 
-			string billingInformationEntryId = MimeCodec.FormatEntryId(34101, StandardPropertySet.Common);
+			string billingInformationEntryId = ae.eqc(34101, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(billingInformationEntryId) && names[billingInformationEntryId] != null)
 			{
-				string key = names[billingInformationEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[billingInformationEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					billingInformation = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					ehf = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string mileageEntryId = MimeCodec.FormatEntryId(34100, StandardPropertySet.Common);
+			string mileageEntryId = ae.eqc(34100, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(mileageEntryId) && names[mileageEntryId] != null)
 			{
-				string key = names[mileageEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[mileageEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					mileage = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					ehg = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string internetAccountNameEntryId = MimeCodec.FormatEntryId(34176, StandardPropertySet.Common);
+			string internetAccountNameEntryId = ae.eqc(34176, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(internetAccountNameEntryId) && names[internetAccountNameEntryId] != null)
 			{
-				string key = names[internetAccountNameEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[internetAccountNameEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					internetAccountName = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					ehm = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string locationNamesEntryId = MimeCodec.FormatEntryId(34079, StandardPropertySet.Common);
+			string locationNamesEntryId = ae.eqc(34079, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(locationNamesEntryId) && names[locationNamesEntryId] != null)
 			{
-				string key = names[locationNamesEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[locationNamesEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					locationNames = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					ehh = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string isPrivateEntryId = MimeCodec.FormatEntryId(34054, StandardPropertySet.Common);
+			string isPrivateEntryId = ae.eqc(34054, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(isPrivateEntryId) && names[isPrivateEntryId] != null)
 			{
 				string key = names[isPrivateEntryId] + StringTable.Get(34305);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.Value, 0);
+					ushort value = BitConverter.ToUInt16(property.hmb, 0);
 
 					if (value > 0)
 					{
-						isPrivate = true;
+						ehi = true;
 					}
 				}
 			}
 
-			string isResponseRequestedEntryId = MimeCodec.FormatEntryId(34076, StandardPropertySet.Common);
+			string isResponseRequestedEntryId = ae.eqc(34076, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(isResponseRequestedEntryId) && names[isResponseRequestedEntryId] != null)
 			{
 				string key = names[isResponseRequestedEntryId] + StringTable.Get(34305);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.Value, 0);
+					ushort value = BitConverter.ToUInt16(property.hmb, 0);
 
 					if (value > 0)
 					{
-						isResponseRequested = true;
+						ehk = true;
 					}
 				}
 			}
 
-			string isPrivate2EntryId = MimeCodec.FormatEntryId(34078, StandardPropertySet.Common);
+			string isPrivate2EntryId = ae.eqc(34078, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(isPrivate2EntryId) && names[isPrivate2EntryId] != null)
 			{
 				string key = names[isPrivate2EntryId] + StringTable.Get(34305);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.Value, 0);
+					ushort value = BitConverter.ToUInt16(property.hmb, 0);
 
 					if (value > 0)
 					{
-						isPrivate2 = true;
+						ehl = true;
 					}
 				}
 			}
 
-			string appointmentStartEntryId = MimeCodec.FormatEntryId(33293, StandardPropertySet.Appointment);
+			string appointmentStartEntryId = ae.eqc(33293, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(appointmentStartEntryId) && names[appointmentStartEntryId] != null)
 			{
 				string key = names[appointmentStartEntryId] + StringTable.Get(34316);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint low = BitConverter.ToUInt32(property.Value, 0);
-					uint high = BitConverter.ToUInt32(property.Value, 4);
+					uint low = BitConverter.ToUInt32(property.hmb, 0);
+					uint high = BitConverter.ToUInt32(property.hmb, 4);
 
 					if (high > 0)
 					{
@@ -855,7 +855,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							appointmentStartTime = postFiletime.AddTicks(fileTime).ToLocalTime();
+							ehn = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -864,17 +864,17 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string appointmentEndEntryId = MimeCodec.FormatEntryId(33294, StandardPropertySet.Appointment);
+			string appointmentEndEntryId = ae.eqc(33294, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(appointmentEndEntryId) && names[appointmentEndEntryId] != null)
 			{
 				string key = names[appointmentEndEntryId] + StringTable.Get(34316);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint low = BitConverter.ToUInt32(property.Value, 0);
-					uint high = BitConverter.ToUInt32(property.Value, 4);
+					uint low = BitConverter.ToUInt32(property.hmb, 0);
+					uint high = BitConverter.ToUInt32(property.hmb, 4);
 
 					if (high > 0)
 					{
@@ -883,7 +883,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							appointmentEndTime = postFiletime.AddTicks(fileTime).ToLocalTime();
+							eho = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -892,354 +892,354 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string contactNameEntryId = MimeCodec.FormatEntryId(33288, StandardPropertySet.Appointment);
+			string contactNameEntryId = ae.eqc(33288, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(contactNameEntryId) && names[contactNameEntryId] != null)
 			{
-				string key = names[contactNameEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[contactNameEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					contactName = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					ehq = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
 			// This is the same property set as the one read by the guid lookup further down,
 			// identified by its raw 16-byte value instead of a named set.
-			string appointmentMessageClassEntryId = MimeCodec.FormatEntryId(36, new byte[] { 144, 218, 216, 110, 11, 69, 27, 16, 152, 218, 0, 170, 0, 63, 19, 5 });
+			string appointmentMessageClassEntryId = ae.eqc(36, new byte[] { 144, 218, 216, 110, 11, 69, 27, 16, 152, 218, 0, 170, 0, 63, 19, 5 });
 
 			if (names != null && names.ContainsKey(appointmentMessageClassEntryId) && names[appointmentMessageClassEntryId] != null)
 			{
-				string key = names[appointmentMessageClassEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[appointmentMessageClassEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					appointmentMessageClass = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					ehv = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string contactPhoneEntryId = MimeCodec.FormatEntryId(33332, StandardPropertySet.Appointment);
+			string contactPhoneEntryId = ae.eqc(33332, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(contactPhoneEntryId) && names[contactPhoneEntryId] != null)
 			{
-				string key = names[contactPhoneEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[contactPhoneEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					contactPhone = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					ehw = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string contactUrlEntryId = MimeCodec.FormatEntryId(33330, StandardPropertySet.Appointment);
+			string contactUrlEntryId = ae.eqc(33330, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(contactUrlEntryId) && names[contactUrlEntryId] != null)
 			{
-				string key = names[contactUrlEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[contactUrlEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					contactUrl = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					ehx = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string appointmentRecurrenceEntryId = MimeCodec.FormatEntryId(33302, StandardPropertySet.Appointment);
+			string appointmentRecurrenceEntryId = ae.eqc(33302, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(appointmentRecurrenceEntryId) && names[appointmentRecurrenceEntryId] != null)
 			{
 				string key = names[appointmentRecurrenceEntryId] + StringTable.Get(34310);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
 					// The recurrence blob is parsed by RecurrencePattern, which receives the raw
 					// bytes unchanged.
-					recurrencePattern = new RecurrencePattern(property.Value);
+					ehy = new RecurrencePattern(property.hmb);
 				}
 			}
 
 			// This read comes after the appointment recurrence. When both are present, the task
 			// pattern replaces the appointment one.
-			string taskRecurrenceEntryId = MimeCodec.FormatEntryId(33046, StandardPropertySet.Task);
+			string taskRecurrenceEntryId = ae.eqc(33046, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(taskRecurrenceEntryId) && names[taskRecurrenceEntryId] != null)
 			{
 				string key = names[taskRecurrenceEntryId] + StringTable.Get(34310);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					recurrencePattern = new RecurrencePattern(property.Value);
+					ehy = new RecurrencePattern(property.hmb);
 				}
 			}
 
-			string busyStatusEntryId = MimeCodec.FormatEntryId(33285, StandardPropertySet.Appointment);
+			string busyStatusEntryId = ae.eqc(33285, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(busyStatusEntryId) && names[busyStatusEntryId] != null)
 			{
 				string key = names[busyStatusEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint value = BitConverter.ToUInt32(property.Value, 0);
-					busyStatus = MsgEnumMapper.ToBusyStatus(value);
+					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					ehr = MsgEnumMapper.ToBusyStatus(value);
 				}
 			}
 
-			string meetingStatusEntryId = MimeCodec.FormatEntryId(33303, StandardPropertySet.Appointment);
+			string meetingStatusEntryId = ae.eqc(33303, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(meetingStatusEntryId) && names[meetingStatusEntryId] != null)
 			{
 				string key = names[meetingStatusEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint value = BitConverter.ToUInt32(property.Value, 0);
-					meetingStatus = MsgEnumMapper.ToMeetingStatus(value);
+					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					ehs = MsgEnumMapper.ToMeetingStatus(value);
 				}
 			}
 
-			string responseStatusEntryId = MimeCodec.FormatEntryId(33304, StandardPropertySet.Appointment);
+			string responseStatusEntryId = ae.eqc(33304, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(responseStatusEntryId) && names[responseStatusEntryId] != null)
 			{
 				string key = names[responseStatusEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint value = BitConverter.ToUInt32(property.Value, 0);
-					responseStatus = MsgEnumMapper.ToResponseStatus(value);
+					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					eht = MsgEnumMapper.ToResponseStatus(value);
 				}
 			}
 
-			string recurrenceTypeEntryId = MimeCodec.FormatEntryId(33329, StandardPropertySet.Appointment);
+			string recurrenceTypeEntryId = ae.eqc(33329, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(recurrenceTypeEntryId) && names[recurrenceTypeEntryId] != null)
 			{
 				string key = names[recurrenceTypeEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint value = BitConverter.ToUInt32(property.Value, 0);
-					recurrenceType = MsgEnumMapper.ToRecurrenceType(value);
+					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					ehu = MsgEnumMapper.ToRecurrenceType(value);
 				}
 			}
 
-			string guidEntryId = MimeCodec.FormatEntryId(3, new byte[] { 144, 218, 216, 110, 11, 69, 27, 16, 152, 218, 0, 170, 0, 63, 19, 5 });
+			string guidEntryId = ae.eqc(3, new byte[] { 144, 218, 216, 110, 11, 69, 27, 16, 152, 218, 0, 170, 0, 63, 19, 5 });
 
 			if (names != null && names.ContainsKey(guidEntryId) && names[guidEntryId] != null)
 			{
 				string key = names[guidEntryId] + StringTable.Get(34310);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					guid = property.Value;
+					ehz = property.hmb;
 				}
 			}
 
-			string labelEntryId = MimeCodec.FormatEntryId(33300, StandardPropertySet.Appointment);
+			string labelEntryId = ae.eqc(33300, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(labelEntryId) && names[labelEntryId] != null)
 			{
 				string key = names[labelEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					label = BitConverter.ToInt32(property.Value, 0);
+					eia = BitConverter.ToInt32(property.hmb, 0);
 				}
 			}
 
-			string durationEntryId = MimeCodec.FormatEntryId(33299, StandardPropertySet.Appointment);
+			string durationEntryId = ae.eqc(33299, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(durationEntryId) && names[durationEntryId] != null)
 			{
 				string key = names[durationEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					duration = BitConverter.ToUInt32(property.Value, 0);
+					eib = BitConverter.ToUInt32(property.hmb, 0);
 				}
 			}
 
-			string ownerEntryId = MimeCodec.FormatEntryId(33055, StandardPropertySet.Task);
+			string ownerEntryId = ae.eqc(33055, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(ownerEntryId) && names[ownerEntryId] != null)
 			{
-				string key = names[ownerEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[ownerEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					owner = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					eie = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string delegatorEntryId = MimeCodec.FormatEntryId(33057, StandardPropertySet.Task);
+			string delegatorEntryId = ae.eqc(33057, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(delegatorEntryId) && names[delegatorEntryId] != null)
 			{
-				string key = names[delegatorEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[delegatorEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					delegator = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					eif = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string percentComplete2EntryId = MimeCodec.FormatEntryId(33026, StandardPropertySet.Task);
+			string percentComplete2EntryId = ae.eqc(33026, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(percentComplete2EntryId) && names[percentComplete2EntryId] != null)
 			{
 				string key = names[percentComplete2EntryId] + StringTable.Get(34331);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
 					// The stored value is a fraction and is scaled to a percentage here. For
 					// example, 0.25 becomes 25.
-					percentComplete2 = BitConverter.ToDouble(property.Value, 0);
-					percentComplete2 *= 100d;
+					eig = BitConverter.ToDouble(property.hmb, 0);
+					eig *= 100d;
 				}
 			}
 
-			string actualWorkEntryId = MimeCodec.FormatEntryId(33040, StandardPropertySet.Task);
+			string actualWorkEntryId = ae.eqc(33040, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(actualWorkEntryId) && names[actualWorkEntryId] != null)
 			{
 				string key = names[actualWorkEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					actualWork = BitConverter.ToUInt32(property.Value, 0);
+					eih = BitConverter.ToUInt32(property.hmb, 0);
 				}
 			}
 
-			string taskSizeEntryId = MimeCodec.FormatEntryId(33041, StandardPropertySet.Task);
+			string taskSizeEntryId = ae.eqc(33041, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(taskSizeEntryId) && names[taskSizeEntryId] != null)
 			{
 				string key = names[taskSizeEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					taskSize = BitConverter.ToUInt32(property.Value, 0);
+					eii = BitConverter.ToUInt32(property.hmb, 0);
 				}
 			}
 
-			string isTaskCompleteEntryId = MimeCodec.FormatEntryId(33027, StandardPropertySet.Task);
+			string isTaskCompleteEntryId = ae.eqc(33027, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(isTaskCompleteEntryId) && names[isTaskCompleteEntryId] != null)
 			{
 				string key = names[isTaskCompleteEntryId] + StringTable.Get(34305);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.Value, 0);
+					ushort value = BitConverter.ToUInt16(property.hmb, 0);
 
 					if (value > 0)
 					{
-						isTaskComplete = true;
+						eij = true;
 					}
 				}
 			}
 
-			string isCompleteEntryId = MimeCodec.FormatEntryId(33052, StandardPropertySet.Task);
+			string isCompleteEntryId = ae.eqc(33052, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(isCompleteEntryId) && names[isCompleteEntryId] != null)
 			{
 				string key = names[isCompleteEntryId] + StringTable.Get(34305);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.Value, 0);
+					ushort value = BitConverter.ToUInt16(property.hmb, 0);
 
 					if (value > 0)
 					{
-						isComplete = true;
+						eik = true;
 					}
 				}
 			}
 
-			string isAllDayEventEntryId = MimeCodec.FormatEntryId(33315, StandardPropertySet.Appointment);
+			string isAllDayEventEntryId = ae.eqc(33315, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(isAllDayEventEntryId) && names[isAllDayEventEntryId] != null)
 			{
 				string key = names[isAllDayEventEntryId] + StringTable.Get(34305);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.Value, 0);
+					ushort value = BitConverter.ToUInt16(property.hmb, 0);
 
 					if (value > 0)
 					{
-						isAllDayEvent = true;
+						egz = true;
 					}
 				}
 			}
 
-			string isAllDayEvent2EntryId = MimeCodec.FormatEntryId(33301, StandardPropertySet.Appointment);
+			string isAllDayEvent2EntryId = ae.eqc(33301, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(isAllDayEvent2EntryId) && names[isAllDayEvent2EntryId] != null)
 			{
 				string key = names[isAllDayEvent2EntryId] + StringTable.Get(34305);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.Value, 0);
+					ushort value = BitConverter.ToUInt16(property.hmb, 0);
 
 					if (value > 0)
 					{
-						isAllDayEvent2 = true;
+						ehp = true;
 					}
 				}
 			}
 
-			string isMeetingEntryId = MimeCodec.FormatEntryId(34051, StandardPropertySet.Common);
+			string isMeetingEntryId = ae.eqc(34051, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(isMeetingEntryId) && names[isMeetingEntryId] != null)
 			{
 				string key = names[isMeetingEntryId] + StringTable.Get(34305);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.Value, 0);
+					ushort value = BitConverter.ToUInt16(property.hmb, 0);
 
 					if (value > 0)
 					{
-						isMeeting = true;
+						ehj = true;
 					}
 				}
 			}
 
-			string dateCompletedTimeEntryId = MimeCodec.FormatEntryId(34050, StandardPropertySet.Common);
+			string dateCompletedTimeEntryId = ae.eqc(34050, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(dateCompletedTimeEntryId) && names[dateCompletedTimeEntryId] != null)
 			{
 				string key = names[dateCompletedTimeEntryId] + StringTable.Get(34316);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint low = BitConverter.ToUInt32(property.Value, 0);
-					uint high = BitConverter.ToUInt32(property.Value, 4);
+					uint low = BitConverter.ToUInt32(property.hmb, 0);
+					uint high = BitConverter.ToUInt32(property.hmb, 4);
 
 					if (high > 0)
 					{
@@ -1248,7 +1248,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							dateCompletedTime = postFiletime.AddTicks(fileTime).ToLocalTime();
+							eha = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -1257,30 +1257,30 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string percentCompleteEntryId = MimeCodec.FormatEntryId(34049, StandardPropertySet.Common);
+			string percentCompleteEntryId = ae.eqc(34049, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(percentCompleteEntryId) && names[percentCompleteEntryId] != null)
 			{
 				string key = names[percentCompleteEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					percentComplete = BitConverter.ToUInt32(property.Value, 0);
+					ehb = BitConverter.ToUInt32(property.hmb, 0);
 				}
 			}
 
-			string occurrenceStartEntryId = MimeCodec.FormatEntryId(33028, StandardPropertySet.Task);
+			string occurrenceStartEntryId = ae.eqc(33028, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(occurrenceStartEntryId) && names[occurrenceStartEntryId] != null)
 			{
 				string key = names[occurrenceStartEntryId] + StringTable.Get(34316);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint low = BitConverter.ToUInt32(property.Value, 0);
-					uint high = BitConverter.ToUInt32(property.Value, 4);
+					uint low = BitConverter.ToUInt32(property.hmb, 0);
+					uint high = BitConverter.ToUInt32(property.hmb, 4);
 
 					if (high > 0)
 					{
@@ -1289,7 +1289,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							occurrenceStartTime = postFiletime.AddTicks(fileTime).ToLocalTime();
+							eic = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -1298,17 +1298,17 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string occurrenceEndEntryId = MimeCodec.FormatEntryId(33029, StandardPropertySet.Task);
+			string occurrenceEndEntryId = ae.eqc(33029, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(occurrenceEndEntryId) && names[occurrenceEndEntryId] != null)
 			{
 				string key = names[occurrenceEndEntryId] + StringTable.Get(34316);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint low = BitConverter.ToUInt32(property.Value, 0);
-					uint high = BitConverter.ToUInt32(property.Value, 4);
+					uint low = BitConverter.ToUInt32(property.hmb, 0);
+					uint high = BitConverter.ToUInt32(property.hmb, 4);
 
 					if (high > 0)
 					{
@@ -1317,7 +1317,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							occurrenceEndTime = postFiletime.AddTicks(fileTime).ToLocalTime();
+							eid = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -1326,17 +1326,17 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string dateCompletedEntryId = MimeCodec.FormatEntryId(33039, StandardPropertySet.Task);
+			string dateCompletedEntryId = ae.eqc(33039, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(dateCompletedEntryId) && names[dateCompletedEntryId] != null)
 			{
 				string key = names[dateCompletedEntryId] + StringTable.Get(34316);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint low = BitConverter.ToUInt32(property.Value, 0);
-					uint high = BitConverter.ToUInt32(property.Value, 4);
+					uint low = BitConverter.ToUInt32(property.hmb, 0);
+					uint high = BitConverter.ToUInt32(property.hmb, 4);
 
 					if (high > 0)
 					{
@@ -1345,7 +1345,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							dateCompleted = postFiletime.AddTicks(fileTime).ToLocalTime();
+							eil = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -1354,125 +1354,125 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string taskStatusEntryId = MimeCodec.FormatEntryId(33025, StandardPropertySet.Task);
+			string taskStatusEntryId = ae.eqc(33025, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(taskStatusEntryId) && names[taskStatusEntryId] != null)
 			{
 				string key = names[taskStatusEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint value = BitConverter.ToUInt32(property.Value, 0);
-					taskStatus = MsgEnumMapper.ToTaskStatus(value);
+					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					eim = MsgEnumMapper.ToTaskStatus(value);
 				}
 			}
 
-			string taskOwnershipEntryId = MimeCodec.FormatEntryId(33065, StandardPropertySet.Task);
+			string taskOwnershipEntryId = ae.eqc(33065, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(taskOwnershipEntryId) && names[taskOwnershipEntryId] != null)
 			{
 				string key = names[taskOwnershipEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint value = BitConverter.ToUInt32(property.Value, 0);
-					taskOwnership = MsgEnumMapper.ToTaskOwnership(value);
+					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					ein = MsgEnumMapper.ToTaskOwnership(value);
 				}
 			}
 
-			string taskDelegationStateEntryId = MimeCodec.FormatEntryId(33066, StandardPropertySet.Task);
+			string taskDelegationStateEntryId = ae.eqc(33066, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(taskDelegationStateEntryId) && names[taskDelegationStateEntryId] != null)
 			{
 				string key = names[taskDelegationStateEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint value = BitConverter.ToUInt32(property.Value, 0);
-					taskDelegationState = MsgEnumMapper.ToTaskDelegationState(value);
+					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					eio = MsgEnumMapper.ToTaskDelegationState(value);
 				}
 			}
 
-			string noteTopEntryId = MimeCodec.FormatEntryId(35589, StandardPropertySet.Note);
+			string noteTopEntryId = ae.eqc(35589, StandardPropertySet.Note);
 
 			if (names != null && names.ContainsKey(noteTopEntryId) && names[noteTopEntryId] != null)
 			{
 				string key = names[noteTopEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					noteTop = BitConverter.ToUInt32(property.Value, 0);
+					eis = BitConverter.ToUInt32(property.hmb, 0);
 				}
 			}
 
-			string noteLeftEntryId = MimeCodec.FormatEntryId(35588, StandardPropertySet.Note);
+			string noteLeftEntryId = ae.eqc(35588, StandardPropertySet.Note);
 
 			if (names != null && names.ContainsKey(noteLeftEntryId) && names[noteLeftEntryId] != null)
 			{
 				string key = names[noteLeftEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					noteLeft = BitConverter.ToUInt32(property.Value, 0);
+					eir = BitConverter.ToUInt32(property.hmb, 0);
 				}
 			}
 
-			string noteHeightEntryId = MimeCodec.FormatEntryId(35587, StandardPropertySet.Note);
+			string noteHeightEntryId = ae.eqc(35587, StandardPropertySet.Note);
 
 			if (names != null && names.ContainsKey(noteHeightEntryId) && names[noteHeightEntryId] != null)
 			{
 				string key = names[noteHeightEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					noteHeight = BitConverter.ToUInt32(property.Value, 0);
+					eiq = BitConverter.ToUInt32(property.hmb, 0);
 				}
 			}
 
-			string noteWidthEntryId = MimeCodec.FormatEntryId(35586, StandardPropertySet.Note);
+			string noteWidthEntryId = ae.eqc(35586, StandardPropertySet.Note);
 
 			if (names != null && names.ContainsKey(noteWidthEntryId) && names[noteWidthEntryId] != null)
 			{
 				string key = names[noteWidthEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					noteWidth = BitConverter.ToUInt32(property.Value, 0);
+					eip = BitConverter.ToUInt32(property.hmb, 0);
 				}
 			}
 
-			string noteColorEntryId = MimeCodec.FormatEntryId(35584, StandardPropertySet.Note);
+			string noteColorEntryId = ae.eqc(35584, StandardPropertySet.Note);
 
 			if (names != null && names.ContainsKey(noteColorEntryId) && names[noteColorEntryId] != null)
 			{
 				string key = names[noteColorEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint value = BitConverter.ToUInt32(property.Value, 0);
-					noteColor = MsgEnumMapper.ToNoteColor(value);
+					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					eit = MsgEnumMapper.ToNoteColor(value);
 				}
 			}
 
-			string journalStartEntryId = MimeCodec.FormatEntryId(34566, StandardPropertySet.Journal);
+			string journalStartEntryId = ae.eqc(34566, StandardPropertySet.Journal);
 
 			if (names != null && names.ContainsKey(journalStartEntryId) && names[journalStartEntryId] != null)
 			{
 				string key = names[journalStartEntryId] + StringTable.Get(34316);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint low = BitConverter.ToUInt32(property.Value, 0);
-					uint high = BitConverter.ToUInt32(property.Value, 4);
+					uint low = BitConverter.ToUInt32(property.hmb, 0);
+					uint high = BitConverter.ToUInt32(property.hmb, 4);
 
 					if (high > 0)
 					{
@@ -1481,7 +1481,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							journalStartTime = postFiletime.AddTicks(fileTime).ToLocalTime();
+							eiu = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -1490,17 +1490,17 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string journalEndEntryId = MimeCodec.FormatEntryId(34568, StandardPropertySet.Journal);
+			string journalEndEntryId = ae.eqc(34568, StandardPropertySet.Journal);
 
 			if (names != null && names.ContainsKey(journalEndEntryId) && names[journalEndEntryId] != null)
 			{
 				string key = names[journalEndEntryId] + StringTable.Get(34316);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint low = BitConverter.ToUInt32(property.Value, 0);
-					uint high = BitConverter.ToUInt32(property.Value, 4);
+					uint low = BitConverter.ToUInt32(property.hmb, 0);
+					uint high = BitConverter.ToUInt32(property.hmb, 4);
 
 					if (high > 0)
 					{
@@ -1509,7 +1509,7 @@ namespace Independentsoft.Msg
 
 						try
 						{
-							journalEndTime = postFiletime.AddTicks(fileTime).ToLocalTime();
+							eiv = postFiletime.AddTicks(fileTime).ToLocalTime();
 						}
 						catch (Exception)
 						{
@@ -1518,51 +1518,51 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string journalTypeEntryId = MimeCodec.FormatEntryId(34560, StandardPropertySet.Journal);
+			string journalTypeEntryId = ae.eqc(34560, StandardPropertySet.Journal);
 
 			if (names != null && names.ContainsKey(journalTypeEntryId) && names[journalTypeEntryId] != null)
 			{
-				string key = names[journalTypeEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[journalTypeEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					journalType = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					eiw = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string journalTypeDescriptionEntryId = MimeCodec.FormatEntryId(34578, StandardPropertySet.Journal);
+			string journalTypeDescriptionEntryId = ae.eqc(34578, StandardPropertySet.Journal);
 
 			if (names != null && names.ContainsKey(journalTypeDescriptionEntryId) && names[journalTypeDescriptionEntryId] != null)
 			{
-				string key = names[journalTypeDescriptionEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[journalTypeDescriptionEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					journalTypeDescription = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					eix = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string journalDurationEntryId = MimeCodec.FormatEntryId(34567, StandardPropertySet.Journal);
+			string journalDurationEntryId = ae.eqc(34567, StandardPropertySet.Journal);
 
 			if (names != null && names.ContainsKey(journalDurationEntryId) && names[journalDurationEntryId] != null)
 			{
 				string key = names[journalDurationEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					journalDuration = BitConverter.ToUInt32(property.Value, 0);
+					eiy = BitConverter.ToUInt32(property.hmb, 0);
 				}
 			}
 
-			NamedProperty propertyBirthday = namedProperties.ContainsKey(StringTable.Get(34320)) ? namedProperties[StringTable.Get(34320)] : null;
+			ac propertyBirthday = edu.ContainsKey(StringTable.Get(34320)) ? edu[StringTable.Get(34320)] : null;
 
-			if (propertyBirthday != null && propertyBirthday.Value != null)
+			if (propertyBirthday != null && propertyBirthday.hmb != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyBirthday.Value, 0);
-				uint high = BitConverter.ToUInt32(propertyBirthday.Value, 4);
+				uint low = BitConverter.ToUInt32(propertyBirthday.hmb, 0);
+				uint high = BitConverter.ToUInt32(propertyBirthday.hmb, 4);
 
 				if (high > 0)
 				{
@@ -1571,7 +1571,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						birthday = postFiletime.AddTicks(fileTime).ToLocalTime();
+						eiz = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -1582,31 +1582,31 @@ namespace Independentsoft.Msg
 			// The key and the element stream names below are built from two different table
 			// entries. The count comes from the first, and the element values are read from
 			// streams named after the second.
-			NamedProperty propertyChildrenNames = namedProperties.ContainsKey(StringTable.Get(34537) + defaultCodepageText) ? namedProperties[StringTable.Get(34537) + defaultCodepageText] : null;
+			ac propertyChildrenNames = edu.ContainsKey(StringTable.Get(34537) + emo) ? edu[StringTable.Get(34537) + emo] : null;
 
-			if (propertyChildrenNames != null && propertyChildrenNames.Value != null)
+			if (propertyChildrenNames != null && propertyChildrenNames.hmb != null)
 			{
-				uint count = propertyChildrenNames.ValueLength / 4;
-				childrenNames = new List<string>();
+				uint count = propertyChildrenNames.hma / 4;
+				eja = new List<string>();
 
 				for (int i = 0; i < count; i++)
 				{
-					string streamName = StringTable.Get(34542) + defaultCodepageText + StringTable.Get(35193) + String.Format(StringTable.Get(34607), i);
+					string streamName = StringTable.Get(34542) + emo + StringTable.Get(35193) + String.Format(StringTable.Get(34607), i);
 					Stream valueStream = (Stream)entryList[streamName];
 
 					if (valueStream != null && valueStream.Buffer != null && valueStream.Buffer.Length >= terminationLength)
 					{
-						childrenNames.Add(defaultEncoding.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
+						eja.Add(emq.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
 					}
 				}
 			}
 
-			NamedProperty propertyLastModifiedDate = namedProperties.ContainsKey(StringTable.Get(34559)) ? namedProperties[StringTable.Get(34559)] : null;
+			ac propertyLastModifiedDate = edu.ContainsKey(StringTable.Get(34559)) ? edu[StringTable.Get(34559)] : null;
 
-			if (propertyLastModifiedDate != null && propertyLastModifiedDate.Value != null)
+			if (propertyLastModifiedDate != null && propertyLastModifiedDate.hmb != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyLastModifiedDate.Value, 0);
-				uint high = BitConverter.ToUInt32(propertyLastModifiedDate.Value, 4);
+				uint low = BitConverter.ToUInt32(propertyLastModifiedDate.hmb, 0);
+				uint high = BitConverter.ToUInt32(propertyLastModifiedDate.hmb, 4);
 
 				if (high > 0)
 				{
@@ -1615,7 +1615,7 @@ namespace Independentsoft.Msg
 
 					try
 					{
-						lastModifiedDate = postFiletime.AddTicks(fileTime).ToLocalTime();
+						elj = postFiletime.AddTicks(fileTime).ToLocalTime();
 					}
 					catch (Exception)
 					{
@@ -1623,401 +1623,401 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			NamedProperty propertyGender = namedProperties.ContainsKey(StringTable.Get(34504)) ? namedProperties[StringTable.Get(34504)] : null;
+			ac propertyGender = edu.ContainsKey(StringTable.Get(34504)) ? edu[StringTable.Get(34504)] : null;
 
-			if (propertyGender != null && propertyGender.Value != null)
+			if (propertyGender != null && propertyGender.hmb != null)
 			{
 				// This value is read as a signed 16-bit number, unlike the other small flags,
 				// which are read as unsigned.
-				short value = BitConverter.ToInt16(propertyGender.Value, 0);
-				gender = MsgEnumMapper.ToGender(value);
+				short value = BitConverter.ToInt16(propertyGender.hmb, 0);
+				elk = MsgEnumMapper.ToGender(value);
 			}
 
-			string selectedMailingAddressEntryId = MimeCodec.FormatEntryId(32802, StandardPropertySet.Address);
+			string selectedMailingAddressEntryId = ae.eqc(32802, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(selectedMailingAddressEntryId) && names[selectedMailingAddressEntryId] != null)
 			{
 				string key = names[selectedMailingAddressEntryId] + StringTable.Get(34359);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					uint value = BitConverter.ToUInt32(property.Value, 0);
-					selectedMailingAddress = MsgEnumMapper.ToSelectedMailingAddress(value);
+					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					ell = MsgEnumMapper.ToSelectedMailingAddress(value);
 				}
 			}
 
-			string contactHasPictureEntryId = MimeCodec.FormatEntryId(32789, StandardPropertySet.Address);
+			string contactHasPictureEntryId = ae.eqc(32789, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(contactHasPictureEntryId) && names[contactHasPictureEntryId] != null)
 			{
 				string key = names[contactHasPictureEntryId] + StringTable.Get(34305);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.Value, 0);
+					ushort value = BitConverter.ToUInt16(property.hmb, 0);
 
 					if (value > 0)
 					{
-						contactHasPicture = true;
+						elm = true;
 					}
 				}
 			}
 
-			string bccNamesEntryId = MimeCodec.FormatEntryId(32773, StandardPropertySet.Address);
+			string bccNamesEntryId = ae.eqc(32773, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(bccNamesEntryId) && names[bccNamesEntryId] != null)
 			{
-				string key = names[bccNamesEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[bccNamesEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					bccNames = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					eln = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string ccNamesEntryId = MimeCodec.FormatEntryId(32866, StandardPropertySet.Address);
+			string ccNamesEntryId = ae.eqc(32866, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(ccNamesEntryId) && names[ccNamesEntryId] != null)
 			{
-				string key = names[ccNamesEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[ccNamesEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					ccNames = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					elo = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string internetFreeBusyAddressEntryId = MimeCodec.FormatEntryId(32984, StandardPropertySet.Address);
+			string internetFreeBusyAddressEntryId = ae.eqc(32984, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(internetFreeBusyAddressEntryId) && names[internetFreeBusyAddressEntryId] != null)
 			{
-				string key = names[internetFreeBusyAddressEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[internetFreeBusyAddressEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					internetFreeBusyAddress = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					elp = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string businessAddressEntryId = MimeCodec.FormatEntryId(32795, StandardPropertySet.Address);
+			string businessAddressEntryId = ae.eqc(32795, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(businessAddressEntryId) && names[businessAddressEntryId] != null)
 			{
-				string key = names[businessAddressEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[businessAddressEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					businessAddress = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					elq = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string businessAddressStreetEntryId = MimeCodec.FormatEntryId(32837, StandardPropertySet.Address);
+			string businessAddressStreetEntryId = ae.eqc(32837, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(businessAddressStreetEntryId) && names[businessAddressStreetEntryId] != null)
 			{
-				string key = names[businessAddressStreetEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[businessAddressStreetEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					businessAddressStreet = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					ekz = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string businessAddressCityEntryId = MimeCodec.FormatEntryId(32838, StandardPropertySet.Address);
+			string businessAddressCityEntryId = ae.eqc(32838, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(businessAddressCityEntryId) && names[businessAddressCityEntryId] != null)
 			{
-				string key = names[businessAddressCityEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[businessAddressCityEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					businessAddressCity = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					ekv = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string businessAddressStateEntryId = MimeCodec.FormatEntryId(32839, StandardPropertySet.Address);
+			string businessAddressStateEntryId = ae.eqc(32839, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(businessAddressStateEntryId) && names[businessAddressStateEntryId] != null)
 			{
-				string key = names[businessAddressStateEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[businessAddressStateEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					businessAddressState = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					eky = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string businessAddressPostalCodeEntryId = MimeCodec.FormatEntryId(32840, StandardPropertySet.Address);
+			string businessAddressPostalCodeEntryId = ae.eqc(32840, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(businessAddressPostalCodeEntryId) && names[businessAddressPostalCodeEntryId] != null)
 			{
-				string key = names[businessAddressPostalCodeEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[businessAddressPostalCodeEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					businessAddressPostalCode = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					ekw = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string businessAddressCountryEntryId = MimeCodec.FormatEntryId(32841, StandardPropertySet.Address);
+			string businessAddressCountryEntryId = ae.eqc(32841, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(businessAddressCountryEntryId) && names[businessAddressCountryEntryId] != null)
 			{
-				string key = names[businessAddressCountryEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[businessAddressCountryEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					businessAddressCountry = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					eku = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string homeAddressEntryId = MimeCodec.FormatEntryId(32794, StandardPropertySet.Address);
+			string homeAddressEntryId = ae.eqc(32794, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(homeAddressEntryId) && names[homeAddressEntryId] != null)
 			{
-				string key = names[homeAddressEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[homeAddressEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					homeAddress = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					elr = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string otherAddressEntryId = MimeCodec.FormatEntryId(32796, StandardPropertySet.Address);
+			string otherAddressEntryId = ae.eqc(32796, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(otherAddressEntryId) && names[otherAddressEntryId] != null)
 			{
-				string key = names[otherAddressEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[otherAddressEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					otherAddress = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					els = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string email1AddressEntryId = MimeCodec.FormatEntryId(32899, StandardPropertySet.Address);
+			string email1AddressEntryId = ae.eqc(32899, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email1AddressEntryId) && names[email1AddressEntryId] != null)
 			{
-				string key = names[email1AddressEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[email1AddressEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					email1Address = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					elt = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string email2AddressEntryId = MimeCodec.FormatEntryId(32915, StandardPropertySet.Address);
+			string email2AddressEntryId = ae.eqc(32915, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email2AddressEntryId) && names[email2AddressEntryId] != null)
 			{
-				string key = names[email2AddressEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[email2AddressEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					email2Address = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					elu = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string email3AddressEntryId = MimeCodec.FormatEntryId(32931, StandardPropertySet.Address);
+			string email3AddressEntryId = ae.eqc(32931, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email3AddressEntryId) && names[email3AddressEntryId] != null)
 			{
-				string key = names[email3AddressEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[email3AddressEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					email3Address = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					elv = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string email1DisplayNameEntryId = MimeCodec.FormatEntryId(32900, StandardPropertySet.Address);
+			string email1DisplayNameEntryId = ae.eqc(32900, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email1DisplayNameEntryId) && names[email1DisplayNameEntryId] != null)
 			{
-				string key = names[email1DisplayNameEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[email1DisplayNameEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					email1DisplayName = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					elw = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string email2DisplayNameEntryId = MimeCodec.FormatEntryId(32916, StandardPropertySet.Address);
+			string email2DisplayNameEntryId = ae.eqc(32916, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email2DisplayNameEntryId) && names[email2DisplayNameEntryId] != null)
 			{
-				string key = names[email2DisplayNameEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[email2DisplayNameEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					email2DisplayName = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					elx = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string email3DisplayNameEntryId = MimeCodec.FormatEntryId(32932, StandardPropertySet.Address);
+			string email3DisplayNameEntryId = ae.eqc(32932, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email3DisplayNameEntryId) && names[email3DisplayNameEntryId] != null)
 			{
-				string key = names[email3DisplayNameEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[email3DisplayNameEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					email3DisplayName = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					ely = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string email1DisplayAsEntryId = MimeCodec.FormatEntryId(32896, StandardPropertySet.Address);
+			string email1DisplayAsEntryId = ae.eqc(32896, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email1DisplayAsEntryId) && names[email1DisplayAsEntryId] != null)
 			{
-				string key = names[email1DisplayAsEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[email1DisplayAsEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					email1DisplayAs = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					elz = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string email2DisplayAsEntryId = MimeCodec.FormatEntryId(32912, StandardPropertySet.Address);
+			string email2DisplayAsEntryId = ae.eqc(32912, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email2DisplayAsEntryId) && names[email2DisplayAsEntryId] != null)
 			{
-				string key = names[email2DisplayAsEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[email2DisplayAsEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					email2DisplayAs = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					ema = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string email3DisplayAsEntryId = MimeCodec.FormatEntryId(32928, StandardPropertySet.Address);
+			string email3DisplayAsEntryId = ae.eqc(32928, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email3DisplayAsEntryId) && names[email3DisplayAsEntryId] != null)
 			{
-				string key = names[email3DisplayAsEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[email3DisplayAsEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					email3DisplayAs = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					emb = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string deferredDeliveryTextEntryId = MimeCodec.FormatEntryId(32898, StandardPropertySet.Address);
+			string deferredDeliveryTextEntryId = ae.eqc(32898, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(deferredDeliveryTextEntryId) && names[deferredDeliveryTextEntryId] != null)
 			{
-				string key = names[deferredDeliveryTextEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[deferredDeliveryTextEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					deferredDeliveryText = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					emc = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string email2TypeEntryId = MimeCodec.FormatEntryId(32914, StandardPropertySet.Address);
+			string email2TypeEntryId = ae.eqc(32914, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email2TypeEntryId) && names[email2TypeEntryId] != null)
 			{
-				string key = names[email2TypeEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[email2TypeEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					email2Type = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					emd = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string email3TypeEntryId = MimeCodec.FormatEntryId(32930, StandardPropertySet.Address);
+			string email3TypeEntryId = ae.eqc(32930, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email3TypeEntryId) && names[email3TypeEntryId] != null)
 			{
-				string key = names[email3TypeEntryId] + defaultCharsetText;
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				string key = names[email3TypeEntryId] + emm;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					email3Type = defaultEncoding.GetString(property.Value, 0, property.Value.Length);
+					eme = emq.GetString(property.hmb, 0, property.hmb.Length);
 				}
 			}
 
-			string email1EntryIdPropertyId = MimeCodec.FormatEntryId(32901, StandardPropertySet.Address);
+			string email1EntryIdPropertyId = ae.eqc(32901, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email1EntryIdPropertyId) && names[email1EntryIdPropertyId] != null)
 			{
 				string key = names[email1EntryIdPropertyId] + StringTable.Get(34310);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					email1EntryId = property.Value;
+					emf = property.hmb;
 				}
 			}
 
-			string email2EntryIdPropertyId = MimeCodec.FormatEntryId(32917, StandardPropertySet.Address);
+			string email2EntryIdPropertyId = ae.eqc(32917, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email2EntryIdPropertyId) && names[email2EntryIdPropertyId] != null)
 			{
 				string key = names[email2EntryIdPropertyId] + StringTable.Get(34310);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					email2EntryId = property.Value;
+					emg = property.hmb;
 				}
 			}
 
-			string email3EntryIdPropertyId = MimeCodec.FormatEntryId(32933, StandardPropertySet.Address);
+			string email3EntryIdPropertyId = ae.eqc(32933, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email3EntryIdPropertyId) && names[email3EntryIdPropertyId] != null)
 			{
 				string key = names[email3EntryIdPropertyId] + StringTable.Get(34310);
-				NamedProperty property = namedProperties.ContainsKey(key) ? namedProperties[key] : null;
+				ac property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.Value != null)
+				if (property != null && property.hmb != null)
 				{
-					email3EntryId = property.Value;
+					emh = property.hmb;
 				}
 			}
 
 			// Each custom property is matched by id or by name within its property set. A tag that
 			// is not an ExtendedPropertyId is cast to ExtendedPropertyName.
-			for (int i = 0; i < extendedProperties.Count; i++)
+			for (int i = 0; i < emk.Count; i++)
 			{
 				string extendedEntryId = null;
 
-				if (extendedProperties[i].Tag is ExtendedPropertyId)
+				if (emk[i].Tag is ExtendedPropertyId)
 				{
-					ExtendedPropertyId tagId = (ExtendedPropertyId)extendedProperties[i].Tag;
-					extendedEntryId = MimeCodec.FormatEntryId((uint)tagId.Id, tagId.Guid);
+					ExtendedPropertyId tagId = (ExtendedPropertyId)emk[i].Tag;
+					extendedEntryId = ae.eqc((uint)tagId.Id, tagId.Guid);
 				}
 				else
 				{
-					ExtendedPropertyName tagName = (ExtendedPropertyName)extendedProperties[i].Tag;
-					extendedEntryId = MimeCodec.FormatEntryIdFromString(tagName.Name, tagName.Guid);
+					ExtendedPropertyName tagName = (ExtendedPropertyName)emk[i].Tag;
+					extendedEntryId = ae.eqd(tagName.Name, tagName.Guid);
 				}
 
 				if (names != null && names.ContainsKey(extendedEntryId) && names[extendedEntryId] != null)
@@ -2026,25 +2026,25 @@ namespace Independentsoft.Msg
 
 					// Every stored key that starts with the mapped prefix is applied in turn, so
 					// the last match in dictionary order decides the final Type and Value.
-					foreach (string propertyKey in namedProperties.Keys)
+					foreach (string propertyKey in edu.Keys)
 					{
 						if (propertyKey.StartsWith(prefix))
 						{
-							NamedProperty property = namedProperties[propertyKey];
-							extendedProperties[i].Tag.Type = property.Type;
+							ac property = edu[propertyKey];
+							emk[i].Tag.Type = property.hlw;
 
-							if (extendedProperties[i].Tag.Type == PropertyType.MultipleBinary)
+							if (emk[i].Tag.Type == PropertyType.MultipleBinary)
 							{
 								// The suffix is appended to prefix inside the loop, so it also
 								// changes the string that later keys are tested against.
 								prefix += StringTable.Get(34497);
 
-								if (property != null && property.Value != null)
+								if (property != null && property.hmb != null)
 								{
 									// For multi-valued binary, the header value holds 8 bytes per
 									// element. For example, ValueLength 16 means 2 element
 									// streams.
-									uint valueCount = property.ValueLength / 8;
+									uint valueCount = property.hma / 8;
 									List<byte[]> values = new List<byte[]>();
 
 									for (int j = 0; j < valueCount; j++)
@@ -2088,7 +2088,7 @@ namespace Independentsoft.Msg
 											memoryStream.Write(values[j], 0, values[j].Length);
 										}
 
-										extendedProperties[i].Value = memoryStream.ToArray();
+										emk[i].Value = memoryStream.ToArray();
 									}
 								}
 							}
@@ -2096,88 +2096,88 @@ namespace Independentsoft.Msg
 							{
 								// Other types take the stored bytes as they are. If the property
 								// had no substream, this can be null.
-								extendedProperties[i].Value = property.Value;
+								emk[i].Value = property.hmb;
 							}
 						}
 					}
 				}
 			}
 
-			Stream messageClassStream = (Stream)entryList[StringTable.Get(34502) + defaultCharsetText];
+			Stream messageClassStream = (Stream)entryList[StringTable.Get(34502) + emm];
 
 			if (messageClassStream != null && messageClassStream.Buffer != null)
 			{
-				messageClassText = defaultEncoding.GetString(messageClassStream.Buffer, 0, messageClassStream.Buffer.Length);
+				edv = emq.GetString(messageClassStream.Buffer, 0, messageClassStream.Buffer.Length);
 			}
 
-			Stream subjectStream = (Stream)entryList[StringTable.Get(33763) + defaultCharsetText];
+			Stream subjectStream = (Stream)entryList[StringTable.Get(33763) + emm];
 
 			if (subjectStream != null && subjectStream.Buffer != null)
 			{
-				subject = defaultEncoding.GetString(subjectStream.Buffer, 0, subjectStream.Buffer.Length);
+				edw = emq.GetString(subjectStream.Buffer, 0, subjectStream.Buffer.Length);
 			}
 
-			Stream bodyStream = (Stream)entryList[StringTable.Get(33780) + defaultCharsetText];
+			Stream bodyStream = (Stream)entryList[StringTable.Get(33780) + emm];
 
 			if (bodyStream != null && bodyStream.Buffer != null)
 			{
-				body = defaultEncoding.GetString(bodyStream.Buffer, 0, bodyStream.Buffer.Length);
+				edx = emq.GetString(bodyStream.Buffer, 0, bodyStream.Buffer.Length);
 			}
 
-			Stream bodyHtmlStream = (Stream)entryList[StringTable.Get(33733) + defaultCharsetText];
+			Stream bodyHtmlStream = (Stream)entryList[StringTable.Get(33733) + emm];
 
 			if (bodyHtmlStream != null && bodyHtmlStream.Buffer != null)
 			{
-				bodyHtml = defaultEncoding.GetString(bodyHtmlStream.Buffer, 0, bodyHtmlStream.Buffer.Length);
+				edy = emq.GetString(bodyHtmlStream.Buffer, 0, bodyHtmlStream.Buffer.Length);
 			}
 
-			Stream categoriesStream = (Stream)entryList[StringTable.Get(33750) + defaultCharsetText];
+			Stream categoriesStream = (Stream)entryList[StringTable.Get(33750) + emm];
 
 			if (categoriesStream != null && categoriesStream.Buffer != null)
 			{
-				categories = defaultEncoding.GetString(categoriesStream.Buffer, 0, categoriesStream.Buffer.Length);
+				edz = emq.GetString(categoriesStream.Buffer, 0, categoriesStream.Buffer.Length);
 			}
 
-			Stream conversationTopicStream = (Stream)entryList[StringTable.Get(33703) + defaultCharsetText];
+			Stream conversationTopicStream = (Stream)entryList[StringTable.Get(33703) + emm];
 
 			if (conversationTopicStream != null && conversationTopicStream.Buffer != null)
 			{
-				conversationTopic = defaultEncoding.GetString(conversationTopicStream.Buffer, 0, conversationTopicStream.Buffer.Length);
+				eea = emq.GetString(conversationTopicStream.Buffer, 0, conversationTopicStream.Buffer.Length);
 			}
 
-			Stream conversationIndexStream = (Stream)entryList[StringTable.Get(33004) + defaultCharsetText];
+			Stream conversationIndexStream = (Stream)entryList[StringTable.Get(33004) + emm];
 
 			if (conversationIndexStream != null && conversationIndexStream.Buffer != null)
 			{
-				conversationIndex = defaultEncoding.GetString(conversationIndexStream.Buffer, 0, conversationIndexStream.Buffer.Length);
+				eeb = emq.GetString(conversationIndexStream.Buffer, 0, conversationIndexStream.Buffer.Length);
 			}
 
-			Stream internetMessageIdStream = (Stream)entryList[StringTable.Get(33021) + defaultCharsetText];
+			Stream internetMessageIdStream = (Stream)entryList[StringTable.Get(33021) + emm];
 
 			if (internetMessageIdStream != null && internetMessageIdStream.Buffer != null)
 			{
-				internetMessageId = defaultEncoding.GetString(internetMessageIdStream.Buffer, 0, internetMessageIdStream.Buffer.Length);
+				eec = emq.GetString(internetMessageIdStream.Buffer, 0, internetMessageIdStream.Buffer.Length);
 			}
 
-			Stream inReplyToStream = (Stream)entryList[StringTable.Get(32974) + defaultCharsetText];
+			Stream inReplyToStream = (Stream)entryList[StringTable.Get(32974) + emm];
 
 			if (inReplyToStream != null && inReplyToStream.Buffer != null)
 			{
-				inReplyTo = defaultEncoding.GetString(inReplyToStream.Buffer, 0, inReplyToStream.Buffer.Length);
+				eed = emq.GetString(inReplyToStream.Buffer, 0, inReplyToStream.Buffer.Length);
 			}
 
-			Stream normalizedSubjectStream = (Stream)entryList[StringTable.Get(32991) + defaultCharsetText];
+			Stream normalizedSubjectStream = (Stream)entryList[StringTable.Get(32991) + emm];
 
 			if (normalizedSubjectStream != null && normalizedSubjectStream.Buffer != null)
 			{
-				normalizedSubject = defaultEncoding.GetString(normalizedSubjectStream.Buffer, 0, normalizedSubjectStream.Buffer.Length);
+				eee = emq.GetString(normalizedSubjectStream.Buffer, 0, normalizedSubjectStream.Buffer.Length);
 			}
 
-			Stream bodyTextStream = (Stream)entryList[StringTable.Get(32928) + defaultCharsetText];
+			Stream bodyTextStream = (Stream)entryList[StringTable.Get(32928) + emm];
 
 			if (bodyTextStream != null && bodyTextStream.Buffer != null)
 			{
-				bodyText = defaultEncoding.GetString(bodyTextStream.Buffer, 0, bodyTextStream.Buffer.Length);
+				eef = emq.GetString(bodyTextStream.Buffer, 0, bodyTextStream.Buffer.Length);
 			}
 
 			// The binary streams here are stored as the buffer references themselves, with no copy
@@ -2186,101 +2186,101 @@ namespace Independentsoft.Msg
 
 			if (rtfCompressedStream != null && rtfCompressedStream.Buffer != null)
 			{
-				rtfCompressed = rtfCompressedStream.Buffer;
+				eeg = rtfCompressedStream.Buffer;
 			}
 
 			Stream bodyBinaryStream = (Stream)entryList[StringTable.Get(32856)];
 
 			if (bodyBinaryStream != null && bodyBinaryStream.Buffer != null)
 			{
-				bodyBinary = bodyBinaryStream.Buffer;
+				eeh = bodyBinaryStream.Buffer;
 			}
 
 			Stream changeKeyStream = (Stream)entryList[StringTable.Get(32813)];
 
 			if (changeKeyStream != null && changeKeyStream.Buffer != null)
 			{
-				changeKeyData = changeKeyStream.Buffer;
+				eei = changeKeyStream.Buffer;
 			}
 
 			Stream entryIdStream = (Stream)entryList[StringTable.Get(32818)];
 
 			if (entryIdStream != null && entryIdStream.Buffer != null)
 			{
-				entryIdData = entryIdStream.Buffer;
+				eej = entryIdStream.Buffer;
 			}
 
 			Stream iconStream = (Stream)entryList[StringTable.Get(32775)];
 
 			if (iconStream != null && iconStream.Buffer != null)
 			{
-				iconData = iconStream.Buffer;
+				eek = iconStream.Buffer;
 			}
 
 			Stream readReceiptSearchKeyStream = (Stream)entryList[StringTable.Get(34519)];
 
 			if (readReceiptSearchKeyStream != null && readReceiptSearchKeyStream.Buffer != null)
 			{
-				readReceiptSearchKeyData = readReceiptSearchKeyStream.Buffer;
+				eel = readReceiptSearchKeyStream.Buffer;
 			}
 
-			Stream reportTextStream = (Stream)entryList[StringTable.Get(34492) + defaultCharsetText];
+			Stream reportTextStream = (Stream)entryList[StringTable.Get(34492) + emm];
 
 			if (reportTextStream != null && reportTextStream.Buffer != null)
 			{
-				reportTextValue = defaultEncoding.GetString(reportTextStream.Buffer, 0, reportTextStream.Buffer.Length);
+				eet = emq.GetString(reportTextStream.Buffer, 0, reportTextStream.Buffer.Length);
 			}
 
-			Stream creatorNameStream = (Stream)entryList[StringTable.Get(34445) + defaultCharsetText];
+			Stream creatorNameStream = (Stream)entryList[StringTable.Get(34445) + emm];
 
 			if (creatorNameStream != null && creatorNameStream.Buffer != null)
 			{
-				creatorNameValue = defaultEncoding.GetString(creatorNameStream.Buffer, 0, creatorNameStream.Buffer.Length);
+				eeu = emq.GetString(creatorNameStream.Buffer, 0, creatorNameStream.Buffer.Length);
 			}
 
-			Stream displayToStream = (Stream)entryList[StringTable.Get(34462) + defaultCharsetText];
+			Stream displayToStream = (Stream)entryList[StringTable.Get(34462) + emm];
 
 			if (displayToStream != null && displayToStream.Buffer != null)
 			{
-				displayTo = defaultEncoding.GetString(displayToStream.Buffer, 0, displayToStream.Buffer.Length);
+				eev = emq.GetString(displayToStream.Buffer, 0, displayToStream.Buffer.Length);
 			}
 
-			Stream displayCcStream = (Stream)entryList[StringTable.Get(33135) + defaultCharsetText];
+			Stream displayCcStream = (Stream)entryList[StringTable.Get(33135) + emm];
 
 			if (displayCcStream != null && displayCcStream.Buffer != null)
 			{
-				displayCc = defaultEncoding.GetString(displayCcStream.Buffer, 0, displayCcStream.Buffer.Length);
+				eew = emq.GetString(displayCcStream.Buffer, 0, displayCcStream.Buffer.Length);
 			}
 
-			Stream displayBccStream = (Stream)entryList[StringTable.Get(33606) + defaultCharsetText];
+			Stream displayBccStream = (Stream)entryList[StringTable.Get(33606) + emm];
 
 			if (displayBccStream != null && displayBccStream.Buffer != null)
 			{
-				displayBcc = defaultEncoding.GetString(displayBccStream.Buffer, 0, displayBccStream.Buffer.Length);
+				eex = emq.GetString(displayBccStream.Buffer, 0, displayBccStream.Buffer.Length);
 			}
 
-			Stream internetReferencesStream = (Stream)entryList[StringTable.Get(33623) + defaultCharsetText];
+			Stream internetReferencesStream = (Stream)entryList[StringTable.Get(33623) + emm];
 
 			if (internetReferencesStream != null && internetReferencesStream.Buffer != null)
 			{
-				internetReferencesValue = defaultEncoding.GetString(internetReferencesStream.Buffer, 0, internetReferencesStream.Buffer.Length);
+				eey = emq.GetString(internetReferencesStream.Buffer, 0, internetReferencesStream.Buffer.Length);
 			}
 
 			Stream conversationIndex2Stream = (Stream)entryList[StringTable.Get(33592)];
 
 			if (conversationIndex2Stream != null && conversationIndex2Stream.Buffer != null)
 			{
-				conversationIndex2 = conversationIndex2Stream.Buffer;
+				efd = conversationIndex2Stream.Buffer;
 			}
 
 			Stream bodyHtmlBinaryStream = (Stream)entryList[StringTable.Get(33549)];
-			Stream bodyHtmlTextStream = (Stream)entryList[StringTable.Get(33554) + defaultCharsetText];
+			Stream bodyHtmlTextStream = (Stream)entryList[StringTable.Get(33554) + emm];
 
 			// When the binary HTML body exists, it is preferred. The text stream is converted only
 			// when the binary stream is missing.
 			if (bodyHtmlBinaryStream != null && bodyHtmlBinaryStream.Buffer != null)
 			{
-				bodyHtml2 = bodyHtmlBinaryStream.Buffer;
+				efm = bodyHtmlBinaryStream.Buffer;
 			}
 			else if (bodyHtmlTextStream != null && bodyHtmlTextStream.Buffer != null)
 			{
@@ -2291,28 +2291,28 @@ namespace Independentsoft.Msg
 					// This always tries the first code page read above, even when it is zero. The
 					// result is used only when that code page is nonzero and resolved to an
 					// encoding.
-					htmlEncoding = System.Text.Encoding.GetEncoding((int)accessLevel);
+					htmlEncoding = System.Text.Encoding.GetEncoding((int)efc);
 				}
 				catch
 				{
 				}
 
-				if (accessLevel > 0 && htmlEncoding != null)
+				if (efc > 0 && htmlEncoding != null)
 				{
 					string htmlText = htmlEncoding.GetString(bodyHtmlTextStream.Buffer, 0, bodyHtmlTextStream.Buffer.Length);
 					// The text is decoded and re-encoded with the same encoding, so bodyHtml2
 					// always holds bytes in that encoding.
-					bodyHtml2 = htmlEncoding.GetBytes(htmlText);
+					efm = htmlEncoding.GetBytes(htmlText);
 				}
-				else if (Utf8Validator.ValidateBytes(bodyHtmlTextStream.Buffer, bodyHtmlTextStream.Buffer.Length))
+				else if (ad.epz(bodyHtmlTextStream.Buffer, bodyHtmlTextStream.Buffer.Length))
 				{
 					System.Text.Encoding utf8Encoding = System.Text.Encoding.UTF8;
 					string utf8Text = utf8Encoding.GetString(bodyHtmlTextStream.Buffer, 0, bodyHtmlTextStream.Buffer.Length);
-					bodyHtml2 = utf8Encoding.GetBytes(utf8Text);
+					efm = utf8Encoding.GetBytes(utf8Text);
 				}
 				else
 				{
-					string text = defaultEncoding.GetString(bodyHtmlTextStream.Buffer, 0, bodyHtmlTextStream.Buffer.Length);
+					string text = emq.GetString(bodyHtmlTextStream.Buffer, 0, bodyHtmlTextStream.Buffer.Length);
 					// The last resort is UTF-7, unless a charset name can be found inside the text
 					// itself.
 					System.Text.Encoding charsetEncoding = System.Text.Encoding.UTF7;
@@ -2336,599 +2336,599 @@ namespace Independentsoft.Msg
 					// The original bytes are decoded again with the chosen encoding, not with the
 					// default-encoding text used for the search.
 					text = charsetEncoding.GetString(bodyHtmlTextStream.Buffer, 0, bodyHtmlTextStream.Buffer.Length);
-					bodyHtml2 = charsetEncoding.GetBytes(text);
+					efm = charsetEncoding.GetBytes(text);
 				}
 			}
 
-			Stream flagRequestStream = (Stream)entryList[StringTable.Get(40184) + defaultCharsetText];
+			Stream flagRequestStream = (Stream)entryList[StringTable.Get(40184) + emm];
 
 			if (flagRequestStream != null && flagRequestStream.Buffer != null)
 			{
-				flagRequest = defaultEncoding.GetString(flagRequestStream.Buffer, 0, flagRequestStream.Buffer.Length);
+				eft = emq.GetString(flagRequestStream.Buffer, 0, flagRequestStream.Buffer.Length);
 			}
 
-			Stream receivedRepresentingEmailStream = (Stream)entryList[StringTable.Get(40137) + defaultCharsetText];
+			Stream receivedRepresentingEmailStream = (Stream)entryList[StringTable.Get(40137) + emm];
 
 			if (receivedRepresentingEmailStream != null && receivedRepresentingEmailStream.Buffer != null)
 			{
-				receivedRepresentingEmailAddress = defaultEncoding.GetString(receivedRepresentingEmailStream.Buffer, 0, receivedRepresentingEmailStream.Buffer.Length);
+				efu = emq.GetString(receivedRepresentingEmailStream.Buffer, 0, receivedRepresentingEmailStream.Buffer.Length);
 			}
 
 			Stream attachmentTableStream = (Stream)entryList[StringTable.Get(40154)];
 
 			if (attachmentTableStream != null && attachmentTableStream.Buffer != null)
 			{
-				attachmentTableData = attachmentTableStream.Buffer;
+				efv = attachmentTableStream.Buffer;
 			}
 
-			Stream displayNameTextStream = (Stream)entryList[StringTable.Get(40111) + defaultCharsetText];
+			Stream displayNameTextStream = (Stream)entryList[StringTable.Get(40111) + emm];
 
 			if (displayNameTextStream != null && displayNameTextStream.Buffer != null)
 			{
-				displayNameText = defaultEncoding.GetString(displayNameTextStream.Buffer, 0, displayNameTextStream.Buffer.Length);
+				efw = emq.GetString(displayNameTextStream.Buffer, 0, displayNameTextStream.Buffer.Length);
 			}
 
 			Stream receivedRepresentingSearchKeyStream = (Stream)entryList[StringTable.Get(40112)];
 
 			if (receivedRepresentingSearchKeyStream != null && receivedRepresentingSearchKeyStream.Buffer != null)
 			{
-				receivedRepresentingSearchKey = receivedRepresentingSearchKeyStream.Buffer;
+				efx = receivedRepresentingSearchKeyStream.Buffer;
 			}
 
-			Stream ownerNameStream = (Stream)entryList[StringTable.Get(40746) + defaultCharsetText];
+			Stream ownerNameStream = (Stream)entryList[StringTable.Get(40746) + emm];
 
 			if (ownerNameStream != null && ownerNameStream.Buffer != null)
 			{
-				ownerName = defaultEncoding.GetString(ownerNameStream.Buffer, 0, ownerNameStream.Buffer.Length);
+				efy = emq.GetString(ownerNameStream.Buffer, 0, ownerNameStream.Buffer.Length);
 			}
 
-			Stream ownerEmailStream = (Stream)entryList[StringTable.Get(40763) + defaultCharsetText];
+			Stream ownerEmailStream = (Stream)entryList[StringTable.Get(40763) + emm];
 
 			if (ownerEmailStream != null && ownerEmailStream.Buffer != null)
 			{
-				ownerEmail = defaultEncoding.GetString(ownerEmailStream.Buffer, 0, ownerEmailStream.Buffer.Length);
+				efz = emq.GetString(ownerEmailStream.Buffer, 0, ownerEmailStream.Buffer.Length);
 			}
 
 			Stream ownerDataStream = (Stream)entryList[StringTable.Get(40716)];
 
 			if (ownerDataStream != null && ownerDataStream.Buffer != null)
 			{
-				ownerData = ownerDataStream.Buffer;
+				ega = ownerDataStream.Buffer;
 			}
 
-			Stream phoneticTextStream = (Stream)entryList[StringTable.Get(40721) + defaultCharsetText];
+			Stream phoneticTextStream = (Stream)entryList[StringTable.Get(40721) + emm];
 
 			if (phoneticTextStream != null && phoneticTextStream.Buffer != null)
 			{
-				phoneticText = defaultEncoding.GetString(phoneticTextStream.Buffer, 0, phoneticTextStream.Buffer.Length);
+				egb = emq.GetString(phoneticTextStream.Buffer, 0, phoneticTextStream.Buffer.Length);
 			}
 
 			Stream phoneticDataStream = (Stream)entryList[StringTable.Get(40930)];
 
 			if (phoneticDataStream != null && phoneticDataStream.Buffer != null)
 			{
-				phoneticData = phoneticDataStream.Buffer;
+				egc = phoneticDataStream.Buffer;
 			}
 
-			Stream nicknameStream = (Stream)entryList[StringTable.Get(40951) + defaultCharsetText];
+			Stream nicknameStream = (Stream)entryList[StringTable.Get(40951) + emm];
 
 			if (nicknameStream != null && nicknameStream.Buffer != null)
 			{
-				nickname = defaultEncoding.GetString(nicknameStream.Buffer, 0, nicknameStream.Buffer.Length);
+				egd = emq.GetString(nicknameStream.Buffer, 0, nicknameStream.Buffer.Length);
 			}
 
-			Stream givenNameStream = (Stream)entryList[StringTable.Get(40920) + defaultCharsetText];
+			Stream givenNameStream = (Stream)entryList[StringTable.Get(40920) + emm];
 
 			if (givenNameStream != null && givenNameStream.Buffer != null)
 			{
-				givenNameText = defaultEncoding.GetString(givenNameStream.Buffer, 0, givenNameStream.Buffer.Length);
+				ege = emq.GetString(givenNameStream.Buffer, 0, givenNameStream.Buffer.Length);
 			}
 
-			Stream senderSmtpAddressStream = (Stream)entryList[StringTable.Get(40873) + defaultCharsetText];
+			Stream senderSmtpAddressStream = (Stream)entryList[StringTable.Get(40873) + emm];
 
 			if (senderSmtpAddressStream != null && senderSmtpAddressStream.Buffer != null)
 			{
-				senderSmtpAddress = defaultEncoding.GetString(senderSmtpAddressStream.Buffer, 0, senderSmtpAddressStream.Buffer.Length);
+				egf = emq.GetString(senderSmtpAddressStream.Buffer, 0, senderSmtpAddressStream.Buffer.Length);
 			}
 
 			Stream initialsStream = (Stream)entryList[StringTable.Get(40890)];
 
 			if (initialsStream != null && initialsStream.Buffer != null)
 			{
-				initialsData = initialsStream.Buffer;
+				egg = initialsStream.Buffer;
 			}
 
-			Stream middleNameTextStream = (Stream)entryList[StringTable.Get(40847) + defaultCharsetText];
+			Stream middleNameTextStream = (Stream)entryList[StringTable.Get(40847) + emm];
 
 			if (middleNameTextStream != null && middleNameTextStream.Buffer != null)
 			{
-				middleNameText = defaultEncoding.GetString(middleNameTextStream.Buffer, 0, middleNameTextStream.Buffer.Length);
+				egh = emq.GetString(middleNameTextStream.Buffer, 0, middleNameTextStream.Buffer.Length);
 			}
 
 			Stream middleNameDataStream = (Stream)entryList[StringTable.Get(33672)];
 
 			if (middleNameDataStream != null && middleNameDataStream.Buffer != null)
 			{
-				middleNameData = middleNameDataStream.Buffer;
+				egi = middleNameDataStream.Buffer;
 			}
 
-			Stream senderFromAddressTypeStream = (Stream)entryList[StringTable.Get(33693) + defaultCharsetText];
+			Stream senderFromAddressTypeStream = (Stream)entryList[StringTable.Get(33693) + emm];
 
 			if (senderFromAddressTypeStream != null && senderFromAddressTypeStream.Buffer != null)
 			{
-				senderFromAddressType = defaultEncoding.GetString(senderFromAddressTypeStream.Buffer, 0, senderFromAddressTypeStream.Buffer.Length);
+				egj = emq.GetString(senderFromAddressTypeStream.Buffer, 0, senderFromAddressTypeStream.Buffer.Length);
 			}
 
-			Stream departmentStream = (Stream)entryList[StringTable.Get(33390) + defaultCharsetText];
+			Stream departmentStream = (Stream)entryList[StringTable.Get(33390) + emm];
 
 			if (departmentStream != null && departmentStream.Buffer != null)
 			{
-				departmentText = defaultEncoding.GetString(departmentStream.Buffer, 0, departmentStream.Buffer.Length);
+				egk = emq.GetString(departmentStream.Buffer, 0, departmentStream.Buffer.Length);
 			}
 
-			Stream companyTextStream = (Stream)entryList[StringTable.Get(33407) + defaultCharsetText];
+			Stream companyTextStream = (Stream)entryList[StringTable.Get(33407) + emm];
 
 			if (companyTextStream != null && companyTextStream.Buffer != null)
 			{
-				companyText = defaultEncoding.GetString(companyTextStream.Buffer, 0, companyTextStream.Buffer.Length);
+				egl = emq.GetString(companyTextStream.Buffer, 0, companyTextStream.Buffer.Length);
 			}
 
 			Stream logoStream = (Stream)entryList[StringTable.Get(33344)];
 
 			if (logoStream != null && logoStream.Buffer != null)
 			{
-				logoData = logoStream.Buffer;
+				egm = logoStream.Buffer;
 			}
 
-			Stream locationTextStream = (Stream)entryList[StringTable.Get(33029) + defaultCharsetText];
+			Stream locationTextStream = (Stream)entryList[StringTable.Get(33029) + emm];
 
 			if (locationTextStream != null && locationTextStream.Buffer != null)
 			{
-				locationText = defaultEncoding.GetString(locationTextStream.Buffer, 0, locationTextStream.Buffer.Length);
+				egn = emq.GetString(locationTextStream.Buffer, 0, locationTextStream.Buffer.Length);
 			}
 
 			Stream photoStream = (Stream)entryList[StringTable.Get(33046)];
 
 			if (photoStream != null && photoStream.Buffer != null)
 			{
-				photoData = photoStream.Buffer;
+				ego = photoStream.Buffer;
 			}
 
-			Stream homePhoneTextStream = (Stream)entryList[StringTable.Get(33275) + defaultCharsetText];
+			Stream homePhoneTextStream = (Stream)entryList[StringTable.Get(33275) + emm];
 
 			if (homePhoneTextStream != null && homePhoneTextStream.Buffer != null)
 			{
-				homePhoneText = defaultEncoding.GetString(homePhoneTextStream.Buffer, 0, homePhoneTextStream.Buffer.Length);
+				egp = emq.GetString(homePhoneTextStream.Buffer, 0, homePhoneTextStream.Buffer.Length);
 			}
 
-			Stream assistentNameStream = (Stream)entryList[StringTable.Get(33228) + defaultCharsetText];
+			Stream assistentNameStream = (Stream)entryList[StringTable.Get(33228) + emm];
 
 			if (assistentNameStream != null && assistentNameStream.Buffer != null)
 			{
-				assistentName = defaultEncoding.GetString(assistentNameStream.Buffer, 0, assistentNameStream.Buffer.Length);
+				ejb = emq.GetString(assistentNameStream.Buffer, 0, assistentNameStream.Buffer.Length);
 			}
 
-			Stream assistentPhoneStream = (Stream)entryList[StringTable.Get(33245) + defaultCharsetText];
+			Stream assistentPhoneStream = (Stream)entryList[StringTable.Get(33245) + emm];
 
 			if (assistentPhoneStream != null && assistentPhoneStream.Buffer != null)
 			{
-				assistentPhone = defaultEncoding.GetString(assistentPhoneStream.Buffer, 0, assistentPhoneStream.Buffer.Length);
+				ejc = emq.GetString(assistentPhoneStream.Buffer, 0, assistentPhoneStream.Buffer.Length);
 			}
 
-			Stream businessPhone2Stream = (Stream)entryList[StringTable.Get(40441) + defaultCharsetText];
+			Stream businessPhone2Stream = (Stream)entryList[StringTable.Get(40441) + emm];
 
 			if (businessPhone2Stream != null && businessPhone2Stream.Buffer != null)
 			{
-				businessPhone2 = defaultEncoding.GetString(businessPhone2Stream.Buffer, 0, businessPhone2Stream.Buffer.Length);
+				eje = emq.GetString(businessPhone2Stream.Buffer, 0, businessPhone2Stream.Buffer.Length);
 			}
 
-			Stream businessFaxStream = (Stream)entryList[StringTable.Get(40394) + defaultCharsetText];
+			Stream businessFaxStream = (Stream)entryList[StringTable.Get(40394) + emm];
 
 			if (businessFaxStream != null && businessFaxStream.Buffer != null)
 			{
-				businessFax = defaultEncoding.GetString(businessFaxStream.Buffer, 0, businessFaxStream.Buffer.Length);
+				ejf = emq.GetString(businessFaxStream.Buffer, 0, businessFaxStream.Buffer.Length);
 			}
 
-			Stream businessHomePageStream = (Stream)entryList[StringTable.Get(40411) + defaultCharsetText];
+			Stream businessHomePageStream = (Stream)entryList[StringTable.Get(40411) + emm];
 
 			if (businessHomePageStream != null && businessHomePageStream.Buffer != null)
 			{
-				businessHomePage = defaultEncoding.GetString(businessHomePageStream.Buffer, 0, businessHomePageStream.Buffer.Length);
+				ejg = emq.GetString(businessHomePageStream.Buffer, 0, businessHomePageStream.Buffer.Length);
 			}
 
-			Stream callbackPhoneStream = (Stream)entryList[StringTable.Get(40364) + defaultCharsetText];
+			Stream callbackPhoneStream = (Stream)entryList[StringTable.Get(40364) + emm];
 
 			if (callbackPhoneStream != null && callbackPhoneStream.Buffer != null)
 			{
-				callbackPhone = defaultEncoding.GetString(callbackPhoneStream.Buffer, 0, callbackPhoneStream.Buffer.Length);
+				ejh = emq.GetString(callbackPhoneStream.Buffer, 0, callbackPhoneStream.Buffer.Length);
 			}
 
-			Stream carPhoneStream = (Stream)entryList[StringTable.Get(40381) + defaultCharsetText];
+			Stream carPhoneStream = (Stream)entryList[StringTable.Get(40381) + emm];
 
 			if (carPhoneStream != null && carPhoneStream.Buffer != null)
 			{
-				carPhone = defaultEncoding.GetString(carPhoneStream.Buffer, 0, carPhoneStream.Buffer.Length);
+				eji = emq.GetString(carPhoneStream.Buffer, 0, carPhoneStream.Buffer.Length);
 			}
 
-			Stream cellularPhoneStream = (Stream)entryList[StringTable.Get(32945) + defaultCharsetText];
+			Stream cellularPhoneStream = (Stream)entryList[StringTable.Get(32945) + emm];
 
 			if (cellularPhoneStream != null && cellularPhoneStream.Buffer != null)
 			{
-				cellularPhone = defaultEncoding.GetString(cellularPhoneStream.Buffer, 0, cellularPhoneStream.Buffer.Length);
+				ejj = emq.GetString(cellularPhoneStream.Buffer, 0, cellularPhoneStream.Buffer.Length);
 			}
 
-			Stream companyMainPhoneStream = (Stream)entryList[StringTable.Get(32898) + defaultCharsetText];
+			Stream companyMainPhoneStream = (Stream)entryList[StringTable.Get(32898) + emm];
 
 			if (companyMainPhoneStream != null && companyMainPhoneStream.Buffer != null)
 			{
-				companyMainPhone = defaultEncoding.GetString(companyMainPhoneStream.Buffer, 0, companyMainPhoneStream.Buffer.Length);
+				ejk = emq.GetString(companyMainPhoneStream.Buffer, 0, companyMainPhoneStream.Buffer.Length);
 			}
 
-			Stream companyNameStream = (Stream)entryList[StringTable.Get(32915) + defaultCharsetText];
+			Stream companyNameStream = (Stream)entryList[StringTable.Get(32915) + emm];
 
 			if (companyNameStream != null && companyNameStream.Buffer != null)
 			{
-				companyName = defaultEncoding.GetString(companyNameStream.Buffer, 0, companyNameStream.Buffer.Length);
+				ejl = emq.GetString(companyNameStream.Buffer, 0, companyNameStream.Buffer.Length);
 			}
 
-			Stream computerNetworkNameStream = (Stream)entryList[StringTable.Get(33636) + defaultCharsetText];
+			Stream computerNetworkNameStream = (Stream)entryList[StringTable.Get(33636) + emm];
 
 			if (computerNetworkNameStream != null && computerNetworkNameStream.Buffer != null)
 			{
-				computerNetworkName = defaultEncoding.GetString(computerNetworkNameStream.Buffer, 0, computerNetworkNameStream.Buffer.Length);
+				ejm = emq.GetString(computerNetworkNameStream.Buffer, 0, computerNetworkNameStream.Buffer.Length);
 			}
 
 			// This direct stream comes after the named-property read of the same field, so when
 			// both exist it overwrites that value. The same applies to the other address fields
 			// read here.
-			Stream businessAddressCountryStream = (Stream)entryList[StringTable.Get(33513) + defaultCharsetText];
+			Stream businessAddressCountryStream = (Stream)entryList[StringTable.Get(33513) + emm];
 
 			if (businessAddressCountryStream != null && businessAddressCountryStream.Buffer != null)
 			{
-				businessAddressCountry = defaultEncoding.GetString(businessAddressCountryStream.Buffer, 0, businessAddressCountryStream.Buffer.Length);
+				eku = emq.GetString(businessAddressCountryStream.Buffer, 0, businessAddressCountryStream.Buffer.Length);
 			}
 
-			Stream assistantNameStream = (Stream)entryList[StringTable.Get(33653) + defaultCharsetText];
+			Stream assistantNameStream = (Stream)entryList[StringTable.Get(33653) + emm];
 
 			if (assistantNameStream != null && assistantNameStream.Buffer != null)
 			{
-				assistantName = defaultEncoding.GetString(assistantNameStream.Buffer, 0, assistantNameStream.Buffer.Length);
+				ejn = emq.GetString(assistantNameStream.Buffer, 0, assistantNameStream.Buffer.Length);
 			}
 
-			Stream assistantPhoneStream = (Stream)entryList[StringTable.Get(40334) + defaultCharsetText];
+			Stream assistantPhoneStream = (Stream)entryList[StringTable.Get(40334) + emm];
 
 			if (assistantPhoneStream != null && assistantPhoneStream.Buffer != null)
 			{
-				assistantPhone = defaultEncoding.GetString(assistantPhoneStream.Buffer, 0, assistantPhoneStream.Buffer.Length);
+				ejo = emq.GetString(assistantPhoneStream.Buffer, 0, assistantPhoneStream.Buffer.Length);
 			}
 
-			Stream displayNameStream = (Stream)entryList[StringTable.Get(40351) + defaultCharsetText];
+			Stream displayNameStream = (Stream)entryList[StringTable.Get(40351) + emm];
 
 			if (displayNameStream != null && displayNameStream.Buffer != null)
 			{
-				displayName = defaultEncoding.GetString(displayNameStream.Buffer, 0, displayNameStream.Buffer.Length);
+				ejp = emq.GetString(displayNameStream.Buffer, 0, displayNameStream.Buffer.Length);
 			}
 
-			Stream displayNamePrefixStream = (Stream)entryList[StringTable.Get(40032) + defaultCharsetText];
+			Stream displayNamePrefixStream = (Stream)entryList[StringTable.Get(40032) + emm];
 
 			if (displayNamePrefixStream != null && displayNamePrefixStream.Buffer != null)
 			{
-				displayNamePrefix = defaultEncoding.GetString(displayNamePrefixStream.Buffer, 0, displayNamePrefixStream.Buffer.Length);
+				ejq = emq.GetString(displayNamePrefixStream.Buffer, 0, displayNamePrefixStream.Buffer.Length);
 			}
 
-			Stream childrenNames2Stream = (Stream)entryList[StringTable.Get(40049) + defaultCharsetText];
+			Stream childrenNames2Stream = (Stream)entryList[StringTable.Get(40049) + emm];
 
 			if (childrenNames2Stream != null && childrenNames2Stream.Buffer != null)
 			{
-				childrenNames2 = defaultEncoding.GetString(childrenNames2Stream.Buffer, 0, childrenNames2Stream.Buffer.Length);
+				ejr = emq.GetString(childrenNames2Stream.Buffer, 0, childrenNames2Stream.Buffer.Length);
 			}
 
-			Stream generationStream = (Stream)entryList[StringTable.Get(40002) + defaultCharsetText];
+			Stream generationStream = (Stream)entryList[StringTable.Get(40002) + emm];
 
 			if (generationStream != null && generationStream.Buffer != null)
 			{
-				generation = defaultEncoding.GetString(generationStream.Buffer, 0, generationStream.Buffer.Length);
+				ejs = emq.GetString(generationStream.Buffer, 0, generationStream.Buffer.Length);
 			}
 
-			Stream anniversaryStream = (Stream)entryList[StringTable.Get(40069) + defaultCharsetText];
+			Stream anniversaryStream = (Stream)entryList[StringTable.Get(40069) + emm];
 
 			if (anniversaryStream != null && anniversaryStream.Buffer != null)
 			{
-				anniversaryText = defaultEncoding.GetString(anniversaryStream.Buffer, 0, anniversaryStream.Buffer.Length);
+				ejt = emq.GetString(anniversaryStream.Buffer, 0, anniversaryStream.Buffer.Length);
 			}
 
-			Stream birthdayTextStream = (Stream)entryList[StringTable.Get(40086) + defaultCharsetText];
+			Stream birthdayTextStream = (Stream)entryList[StringTable.Get(40086) + emm];
 
 			if (birthdayTextStream != null && birthdayTextStream.Buffer != null)
 			{
-				birthdayText = defaultEncoding.GetString(birthdayTextStream.Buffer, 0, birthdayTextStream.Buffer.Length);
+				eju = emq.GetString(birthdayTextStream.Buffer, 0, birthdayTextStream.Buffer.Length);
 			}
 
-			Stream hobbiesStream = (Stream)entryList[StringTable.Get(40807) + defaultCharsetText];
+			Stream hobbiesStream = (Stream)entryList[StringTable.Get(40807) + emm];
 
 			if (hobbiesStream != null && hobbiesStream.Buffer != null)
 			{
-				hobbies = defaultEncoding.GetString(hobbiesStream.Buffer, 0, hobbiesStream.Buffer.Length);
+				ejv = emq.GetString(hobbiesStream.Buffer, 0, hobbiesStream.Buffer.Length);
 			}
 
-			Stream homePhone2Stream = (Stream)entryList[StringTable.Get(40776) + defaultCharsetText];
+			Stream homePhone2Stream = (Stream)entryList[StringTable.Get(40776) + emm];
 
 			if (homePhone2Stream != null && homePhone2Stream.Buffer != null)
 			{
-				homePhone2 = defaultEncoding.GetString(homePhone2Stream.Buffer, 0, homePhone2Stream.Buffer.Length);
+				ejw = emq.GetString(homePhone2Stream.Buffer, 0, homePhone2Stream.Buffer.Length);
 			}
 
-			Stream homeAddressCityStream = (Stream)entryList[StringTable.Get(40793) + defaultCharsetText];
+			Stream homeAddressCityStream = (Stream)entryList[StringTable.Get(40793) + emm];
 
 			if (homeAddressCityStream != null && homeAddressCityStream.Buffer != null)
 			{
-				homeAddressCity = defaultEncoding.GetString(homeAddressCityStream.Buffer, 0, homeAddressCityStream.Buffer.Length);
+				ejx = emq.GetString(homeAddressCityStream.Buffer, 0, homeAddressCityStream.Buffer.Length);
 			}
 
-			Stream accountNameStream = (Stream)entryList[StringTable.Get(40276) + defaultCharsetText];
+			Stream accountNameStream = (Stream)entryList[StringTable.Get(40276) + emm];
 
 			if (accountNameStream != null && accountNameStream.Buffer != null)
 			{
-				accountName = defaultEncoding.GetString(accountNameStream.Buffer, 0, accountNameStream.Buffer.Length);
+				ejy = emq.GetString(accountNameStream.Buffer, 0, accountNameStream.Buffer.Length);
 			}
 
-			Stream customerIdStream = (Stream)entryList[StringTable.Get(40229) + defaultCharsetText];
+			Stream customerIdStream = (Stream)entryList[StringTable.Get(40229) + emm];
 
 			if (customerIdStream != null && customerIdStream.Buffer != null)
 			{
-				customerId = defaultEncoding.GetString(customerIdStream.Buffer, 0, customerIdStream.Buffer.Length);
+				ejz = emq.GetString(customerIdStream.Buffer, 0, customerIdStream.Buffer.Length);
 			}
 
-			Stream governmentIdStream = (Stream)entryList[StringTable.Get(40246) + defaultCharsetText];
+			Stream governmentIdStream = (Stream)entryList[StringTable.Get(40246) + emm];
 
 			if (governmentIdStream != null && governmentIdStream.Buffer != null)
 			{
-				governmentId = defaultEncoding.GetString(governmentIdStream.Buffer, 0, governmentIdStream.Buffer.Length);
+				eka = emq.GetString(governmentIdStream.Buffer, 0, governmentIdStream.Buffer.Length);
 			}
 
-			Stream homeAddressStateStream = (Stream)entryList[StringTable.Get(40199) + defaultCharsetText];
+			Stream homeAddressStateStream = (Stream)entryList[StringTable.Get(40199) + emm];
 
 			if (homeAddressStateStream != null && homeAddressStateStream.Buffer != null)
 			{
-				homeAddressState = defaultEncoding.GetString(homeAddressStateStream.Buffer, 0, homeAddressStateStream.Buffer.Length);
+				ekb = emq.GetString(homeAddressStateStream.Buffer, 0, homeAddressStateStream.Buffer.Length);
 			}
 
-			Stream homeAddressStreetStream = (Stream)entryList[StringTable.Get(40424) + defaultCharsetText];
+			Stream homeAddressStreetStream = (Stream)entryList[StringTable.Get(40424) + emm];
 
 			if (homeAddressStreetStream != null && homeAddressStreetStream.Buffer != null)
 			{
-				homeAddressStreet = defaultEncoding.GetString(homeAddressStreetStream.Buffer, 0, homeAddressStreetStream.Buffer.Length);
+				ekc = emq.GetString(homeAddressStreetStream.Buffer, 0, homeAddressStreetStream.Buffer.Length);
 			}
 
-			Stream callbackNumberStream = (Stream)entryList[StringTable.Get(33198) + defaultCharsetText];
+			Stream callbackNumberStream = (Stream)entryList[StringTable.Get(33198) + emm];
 
 			if (callbackNumberStream != null && callbackNumberStream.Buffer != null)
 			{
-				callbackNumber = defaultEncoding.GetString(callbackNumberStream.Buffer, 0, callbackNumberStream.Buffer.Length);
+				ekd = emq.GetString(callbackNumberStream.Buffer, 0, callbackNumberStream.Buffer.Length);
 			}
 
-			Stream homePhoneStream = (Stream)entryList[StringTable.Get(33215) + defaultCharsetText];
+			Stream homePhoneStream = (Stream)entryList[StringTable.Get(33215) + emm];
 
 			if (homePhoneStream != null && homePhoneStream.Buffer != null)
 			{
-				homePhone = defaultEncoding.GetString(homePhoneStream.Buffer, 0, homePhoneStream.Buffer.Length);
+				eke = emq.GetString(homePhoneStream.Buffer, 0, homePhoneStream.Buffer.Length);
 			}
 
-			Stream carPhoneNumberStream = (Stream)entryList[StringTable.Get(33152) + defaultCharsetText];
+			Stream carPhoneNumberStream = (Stream)entryList[StringTable.Get(33152) + emm];
 
 			if (carPhoneNumberStream != null && carPhoneNumberStream.Buffer != null)
 			{
-				carPhoneNumber = defaultEncoding.GetString(carPhoneNumberStream.Buffer, 0, carPhoneNumberStream.Buffer.Length);
+				ekf = emq.GetString(carPhoneNumberStream.Buffer, 0, carPhoneNumberStream.Buffer.Length);
 			}
 
-			Stream isdnStream = (Stream)entryList[StringTable.Get(33169) + defaultCharsetText];
+			Stream isdnStream = (Stream)entryList[StringTable.Get(33169) + emm];
 
 			if (isdnStream != null && isdnStream.Buffer != null)
 			{
-				isdn = defaultEncoding.GetString(isdnStream.Buffer, 0, isdnStream.Buffer.Length);
+				ekg = emq.GetString(isdnStream.Buffer, 0, isdnStream.Buffer.Length);
 			}
 
-			Stream businessAddressCityStream = (Stream)entryList[StringTable.Get(33304) + defaultCharsetText];
+			Stream businessAddressCityStream = (Stream)entryList[StringTable.Get(33304) + emm];
 
 			if (businessAddressCityStream != null && businessAddressCityStream.Buffer != null)
 			{
-				businessAddressCity = defaultEncoding.GetString(businessAddressCityStream.Buffer, 0, businessAddressCityStream.Buffer.Length);
+				ekv = emq.GetString(businessAddressCityStream.Buffer, 0, businessAddressCityStream.Buffer.Length);
 			}
 
-			Stream managerNameStream = (Stream)entryList[StringTable.Get(32866) + defaultCharsetText];
+			Stream managerNameStream = (Stream)entryList[StringTable.Get(32866) + emm];
 
 			if (managerNameStream != null && managerNameStream.Buffer != null)
 			{
-				managerName = defaultEncoding.GetString(managerNameStream.Buffer, 0, managerNameStream.Buffer.Length);
+				ekh = emq.GetString(managerNameStream.Buffer, 0, managerNameStream.Buffer.Length);
 			}
 
-			Stream businessPhoneNumberStream = (Stream)entryList[StringTable.Get(33423) + defaultCharsetText];
+			Stream businessPhoneNumberStream = (Stream)entryList[StringTable.Get(33423) + emm];
 
 			if (businessPhoneNumberStream != null && businessPhoneNumberStream.Buffer != null)
 			{
-				businessPhoneNumber = defaultEncoding.GetString(businessPhoneNumberStream.Buffer, 0, businessPhoneNumberStream.Buffer.Length);
+				eki = emq.GetString(businessPhoneNumberStream.Buffer, 0, businessPhoneNumberStream.Buffer.Length);
 			}
 
-			Stream business2PhoneNumberStream = (Stream)entryList[StringTable.Get(33424) + defaultCharsetText];
+			Stream business2PhoneNumberStream = (Stream)entryList[StringTable.Get(33424) + emm];
 
 			if (business2PhoneNumberStream != null && business2PhoneNumberStream.Buffer != null)
 			{
-				business2PhoneNumber = defaultEncoding.GetString(business2PhoneNumberStream.Buffer, 0, business2PhoneNumberStream.Buffer.Length);
+				ekj = emq.GetString(business2PhoneNumberStream.Buffer, 0, business2PhoneNumberStream.Buffer.Length);
 			}
 
-			Stream businessFaxNumberStream = (Stream)entryList[StringTable.Get(40289) + defaultCharsetText];
+			Stream businessFaxNumberStream = (Stream)entryList[StringTable.Get(40289) + emm];
 
 			if (businessFaxNumberStream != null && businessFaxNumberStream.Buffer != null)
 			{
-				businessFaxNumber = defaultEncoding.GetString(businessFaxNumberStream.Buffer, 0, businessFaxNumberStream.Buffer.Length);
+				ekk = emq.GetString(businessFaxNumberStream.Buffer, 0, businessFaxNumberStream.Buffer.Length);
 			}
 
-			Stream businessPhoneStream = (Stream)entryList[StringTable.Get(40306) + defaultCharsetText];
+			Stream businessPhoneStream = (Stream)entryList[StringTable.Get(40306) + emm];
 
 			if (businessPhoneStream != null && businessPhoneStream.Buffer != null)
 			{
-				businessPhone = defaultEncoding.GetString(businessPhoneStream.Buffer, 0, businessPhoneStream.Buffer.Length);
+				ejd = emq.GetString(businessPhoneStream.Buffer, 0, businessPhoneStream.Buffer.Length);
 			}
 
-			Stream homePhone2NumberStream = (Stream)entryList[StringTable.Get(40259) + defaultCharsetText];
+			Stream homePhone2NumberStream = (Stream)entryList[StringTable.Get(40259) + emm];
 
 			if (homePhone2NumberStream != null && homePhone2NumberStream.Buffer != null)
 			{
-				homePhone2Number = defaultEncoding.GetString(homePhone2NumberStream.Buffer, 0, homePhone2NumberStream.Buffer.Length);
+				ekl = emq.GetString(homePhone2NumberStream.Buffer, 0, homePhone2NumberStream.Buffer.Length);
 			}
 
-			Stream homeFaxNumberStream = (Stream)entryList[StringTable.Get(33136) + defaultCharsetText];
+			Stream homeFaxNumberStream = (Stream)entryList[StringTable.Get(33136) + emm];
 
 			if (homeFaxNumberStream != null && homeFaxNumberStream.Buffer != null)
 			{
-				homeFaxNumber = defaultEncoding.GetString(homeFaxNumberStream.Buffer, 0, homeFaxNumberStream.Buffer.Length);
+				ekm = emq.GetString(homeFaxNumberStream.Buffer, 0, homeFaxNumberStream.Buffer.Length);
 			}
 
-			Stream otherAddressPostalCodeStream = (Stream)entryList[StringTable.Get(33089) + defaultCharsetText];
+			Stream otherAddressPostalCodeStream = (Stream)entryList[StringTable.Get(33089) + emm];
 
 			if (otherAddressPostalCodeStream != null && otherAddressPostalCodeStream.Buffer != null)
 			{
-				otherAddressPostalCode = defaultEncoding.GetString(otherAddressPostalCodeStream.Buffer, 0, otherAddressPostalCodeStream.Buffer.Length);
+				ekn = emq.GetString(otherAddressPostalCodeStream.Buffer, 0, otherAddressPostalCodeStream.Buffer.Length);
 			}
 
-			Stream companyMainPhone2Stream = (Stream)entryList[StringTable.Get(33106) + defaultCharsetText];
+			Stream companyMainPhone2Stream = (Stream)entryList[StringTable.Get(33106) + emm];
 
 			if (companyMainPhone2Stream != null && companyMainPhone2Stream.Buffer != null)
 			{
-				companyMainPhone2 = defaultEncoding.GetString(companyMainPhone2Stream.Buffer, 0, companyMainPhone2Stream.Buffer.Length);
+				eko = emq.GetString(companyMainPhone2Stream.Buffer, 0, companyMainPhone2Stream.Buffer.Length);
 			}
 
-			Stream otherAddressStreetStream = (Stream)entryList[StringTable.Get(33059) + defaultCharsetText];
+			Stream otherAddressStreetStream = (Stream)entryList[StringTable.Get(33059) + emm];
 
 			if (otherAddressStreetStream != null && otherAddressStreetStream.Buffer != null)
 			{
-				otherAddressStreet = defaultEncoding.GetString(otherAddressStreetStream.Buffer, 0, otherAddressStreetStream.Buffer.Length);
+				ekp = emq.GetString(otherAddressStreetStream.Buffer, 0, otherAddressStreetStream.Buffer.Length);
 			}
 
-			Stream assistantPhoneNumberStream = (Stream)entryList[StringTable.Get(33076) + defaultCharsetText];
+			Stream assistantPhoneNumberStream = (Stream)entryList[StringTable.Get(33076) + emm];
 
 			if (assistantPhoneNumberStream != null && assistantPhoneNumberStream.Buffer != null)
 			{
-				assistantPhoneNumber = defaultEncoding.GetString(assistantPhoneNumberStream.Buffer, 0, assistantPhoneNumberStream.Buffer.Length);
+				ekq = emq.GetString(assistantPhoneNumberStream.Buffer, 0, assistantPhoneNumberStream.Buffer.Length);
 			}
 
-			Stream pagerStream = (Stream)entryList[StringTable.Get(33365) + defaultCharsetText];
+			Stream pagerStream = (Stream)entryList[StringTable.Get(33365) + emm];
 
 			if (pagerStream != null && pagerStream.Buffer != null)
 			{
-				pager = defaultEncoding.GetString(pagerStream.Buffer, 0, pagerStream.Buffer.Length);
+				ekr = emq.GetString(pagerStream.Buffer, 0, pagerStream.Buffer.Length);
 			}
 
-			Stream personalHomePageStream = (Stream)entryList[StringTable.Get(33318) + defaultCharsetText];
+			Stream personalHomePageStream = (Stream)entryList[StringTable.Get(33318) + emm];
 
 			if (personalHomePageStream != null && personalHomePageStream.Buffer != null)
 			{
-				personalHomePage = defaultEncoding.GetString(personalHomePageStream.Buffer, 0, personalHomePageStream.Buffer.Length);
+				eks = emq.GetString(personalHomePageStream.Buffer, 0, personalHomePageStream.Buffer.Length);
 			}
 
-			Stream postalAddressStream = (Stream)entryList[StringTable.Get(33335) + defaultCharsetText];
+			Stream postalAddressStream = (Stream)entryList[StringTable.Get(33335) + emm];
 
 			if (postalAddressStream != null && postalAddressStream.Buffer != null)
 			{
-				postalAddress = defaultEncoding.GetString(postalAddressStream.Buffer, 0, postalAddressStream.Buffer.Length);
+				ekt = emq.GetString(postalAddressStream.Buffer, 0, postalAddressStream.Buffer.Length);
 			}
 
-			Stream businessAddressPostalCodeStream = (Stream)entryList[StringTable.Get(33530) + defaultCharsetText];
+			Stream businessAddressPostalCodeStream = (Stream)entryList[StringTable.Get(33530) + emm];
 
 			if (businessAddressPostalCodeStream != null && businessAddressPostalCodeStream.Buffer != null)
 			{
-				businessAddressPostalCode = defaultEncoding.GetString(businessAddressPostalCodeStream.Buffer, 0, businessAddressPostalCodeStream.Buffer.Length);
+				ekw = emq.GetString(businessAddressPostalCodeStream.Buffer, 0, businessAddressPostalCodeStream.Buffer.Length);
 			}
 
-			Stream businessAddressPostOfficeBoxStream = (Stream)entryList[StringTable.Get(33483) + defaultCharsetText];
+			Stream businessAddressPostOfficeBoxStream = (Stream)entryList[StringTable.Get(33483) + emm];
 
 			if (businessAddressPostOfficeBoxStream != null && businessAddressPostOfficeBoxStream.Buffer != null)
 			{
-				businessAddressPostOfficeBox = defaultEncoding.GetString(businessAddressPostOfficeBoxStream.Buffer, 0, businessAddressPostOfficeBoxStream.Buffer.Length);
+				ekx = emq.GetString(businessAddressPostOfficeBoxStream.Buffer, 0, businessAddressPostOfficeBoxStream.Buffer.Length);
 			}
 
-			Stream businessAddressStateStream = (Stream)entryList[StringTable.Get(33500) + defaultCharsetText];
+			Stream businessAddressStateStream = (Stream)entryList[StringTable.Get(33500) + emm];
 
 			if (businessAddressStateStream != null && businessAddressStateStream.Buffer != null)
 			{
-				businessAddressState = defaultEncoding.GetString(businessAddressStateStream.Buffer, 0, businessAddressStateStream.Buffer.Length);
+				eky = emq.GetString(businessAddressStateStream.Buffer, 0, businessAddressStateStream.Buffer.Length);
 			}
 
-			Stream businessAddressStreetStream = (Stream)entryList[StringTable.Get(33453) + defaultCharsetText];
+			Stream businessAddressStreetStream = (Stream)entryList[StringTable.Get(33453) + emm];
 
 			if (businessAddressStreetStream != null && businessAddressStreetStream.Buffer != null)
 			{
-				businessAddressStreet = defaultEncoding.GetString(businessAddressStreetStream.Buffer, 0, businessAddressStreetStream.Buffer.Length);
+				ekz = emq.GetString(businessAddressStreetStream.Buffer, 0, businessAddressStreetStream.Buffer.Length);
 			}
 
-			Stream homeCountryStream = (Stream)entryList[StringTable.Get(33470) + defaultCharsetText];
+			Stream homeCountryStream = (Stream)entryList[StringTable.Get(33470) + emm];
 
 			if (homeCountryStream != null && homeCountryStream.Buffer != null)
 			{
-				homeCountry = defaultEncoding.GetString(homeCountryStream.Buffer, 0, homeCountryStream.Buffer.Length);
+				ela = emq.GetString(homeCountryStream.Buffer, 0, homeCountryStream.Buffer.Length);
 			}
 
-			Stream otherStreetStream = (Stream)entryList[StringTable.Get(40019) + defaultCharsetText];
+			Stream otherStreetStream = (Stream)entryList[StringTable.Get(40019) + emm];
 
 			if (otherStreetStream != null && otherStreetStream.Buffer != null)
 			{
-				otherStreet = defaultEncoding.GetString(otherStreetStream.Buffer, 0, otherStreetStream.Buffer.Length);
+				elb = emq.GetString(otherStreetStream.Buffer, 0, otherStreetStream.Buffer.Length);
 			}
 
-			Stream otherCityStream = (Stream)entryList[StringTable.Get(39972) + defaultCharsetText];
+			Stream otherCityStream = (Stream)entryList[StringTable.Get(39972) + emm];
 
 			if (otherCityStream != null && otherCityStream.Buffer != null)
 			{
-				otherCity = defaultEncoding.GetString(otherCityStream.Buffer, 0, otherCityStream.Buffer.Length);
+				elc = emq.GetString(otherCityStream.Buffer, 0, otherCityStream.Buffer.Length);
 			}
 
-			Stream otherStateStream = (Stream)entryList[StringTable.Get(39989) + defaultCharsetText];
+			Stream otherStateStream = (Stream)entryList[StringTable.Get(39989) + emm];
 
 			if (otherStateStream != null && otherStateStream.Buffer != null)
 			{
-				otherState = defaultEncoding.GetString(otherStateStream.Buffer, 0, otherStateStream.Buffer.Length);
+				eld = emq.GetString(otherStateStream.Buffer, 0, otherStateStream.Buffer.Length);
 			}
 
-			Stream otherPostalCodeStream = (Stream)entryList[StringTable.Get(39942) + defaultCharsetText];
+			Stream otherPostalCodeStream = (Stream)entryList[StringTable.Get(39942) + emm];
 
 			if (otherPostalCodeStream != null && otherPostalCodeStream.Buffer != null)
 			{
-				otherPostalCode = defaultEncoding.GetString(otherPostalCodeStream.Buffer, 0, otherPostalCodeStream.Buffer.Length);
+				ele = emq.GetString(otherPostalCodeStream.Buffer, 0, otherPostalCodeStream.Buffer.Length);
 			}
 
-			Stream otherCountryStream = (Stream)entryList[StringTable.Get(39959) + defaultCharsetText];
+			Stream otherCountryStream = (Stream)entryList[StringTable.Get(39959) + emm];
 
 			if (otherCountryStream != null && otherCountryStream.Buffer != null)
 			{
-				otherCountry = defaultEncoding.GetString(otherCountryStream.Buffer, 0, otherCountryStream.Buffer.Length);
+				elf = emq.GetString(otherCountryStream.Buffer, 0, otherCountryStream.Buffer.Length);
 			}
 
-			Stream jobTitleStream = (Stream)entryList[StringTable.Get(40848) + defaultCharsetText];
+			Stream jobTitleStream = (Stream)entryList[StringTable.Get(40848) + emm];
 
 			if (jobTitleStream != null && jobTitleStream.Buffer != null)
 			{
-				jobTitle = defaultEncoding.GetString(jobTitleStream.Buffer, 0, jobTitleStream.Buffer.Length);
+				elg = emq.GetString(jobTitleStream.Buffer, 0, jobTitleStream.Buffer.Length);
 			}
 
-			Stream companyNameTextStream = (Stream)entryList[StringTable.Get(40545) + defaultCharsetText];
+			Stream companyNameTextStream = (Stream)entryList[StringTable.Get(40545) + emm];
 
 			if (companyNameTextStream != null && companyNameTextStream.Buffer != null)
 			{
-				companyNameText = defaultEncoding.GetString(companyNameTextStream.Buffer, 0, companyNameTextStream.Buffer.Length);
+				elh = emq.GetString(companyNameTextStream.Buffer, 0, companyNameTextStream.Buffer.Length);
 			}
 
-			Stream officeLocationStream = (Stream)entryList[StringTable.Get(40562) + defaultCharsetText];
+			Stream officeLocationStream = (Stream)entryList[StringTable.Get(40562) + emm];
 
 			if (officeLocationStream != null && officeLocationStream.Buffer != null)
 			{
-				officeLocation = defaultEncoding.GetString(officeLocationStream.Buffer, 0, officeLocationStream.Buffer.Length);
+				eli = emq.GetString(officeLocationStream.Buffer, 0, officeLocationStream.Buffer.Length);
 			}
 
 			// Recipient storages are looked up by index from 0 to recipientCount - 1. A missing
 			// index is skipped, with no adjustment to the count.
 			for (int recipientIndex = 0; recipientIndex < recipientCount; recipientIndex++)
 			{
-				Dictionary<string, NamedProperty> recipientProperties = new Dictionary<string, NamedProperty>();
+				Dictionary<string, ac> recipientProperties = new Dictionary<string, ac>();
 				string recipientStorageName = String.Format(StringTable.Get(40540), recipientIndex);
 				Storage recipientStorage = (Storage)entryList[recipientStorageName];
 
@@ -2944,21 +2944,21 @@ namespace Independentsoft.Msg
 							byte[] data = new byte[16];
 							Array.Copy(recipientPropertiesStream.Buffer, offset, data, 0, 16);
 
-							NamedProperty property = new NamedProperty(data);
+							ac property = new ac(data);
 
-							if (property.ValueLength > 0)
+							if (property.hma > 0)
 							{
-								string name = StringTable.Get(34642) + String.Format(StringTable.Get(34607), property.Id);
+								string name = StringTable.Get(34642) + String.Format(StringTable.Get(34607), property.hlv);
 								Stream propertyStream = (Stream)recipientStorage.DirectoryEntries[name];
 
 								if (propertyStream != null && propertyStream.Buffer != null && propertyStream.Buffer.Length > 0)
 								{
-									property.Value = new byte[propertyStream.Buffer.Length];
-									Array.Copy(propertyStream.Buffer, 0, property.Value, 0, property.Value.Length);
+									property.hmb = new byte[propertyStream.Buffer.Length];
+									Array.Copy(propertyStream.Buffer, 0, property.hmb, 0, property.hmb.Length);
 								}
 							}
 
-							string key = String.Format(StringTable.Get(34607), property.Id);
+							string key = String.Format(StringTable.Get(34607), property.hlv);
 
 							// The first record for an id wins, the same rule as the message-level
 							// table.
@@ -2971,32 +2971,32 @@ namespace Independentsoft.Msg
 
 					Recipient recipient = new Recipient();
 
-					NamedProperty displayTypeProperty = recipientProperties.ContainsKey(StringTable.Get(40487)) ? recipientProperties[StringTable.Get(40487)] : null;
+					ac displayTypeProperty = recipientProperties.ContainsKey(StringTable.Get(40487)) ? recipientProperties[StringTable.Get(40487)] : null;
 
-					if (displayTypeProperty != null && displayTypeProperty.Value != null)
+					if (displayTypeProperty != null && displayTypeProperty.hmb != null)
 					{
-						recipient.DisplayType = MsgEnumMapper.ToDisplayType(BitConverter.ToUInt32(displayTypeProperty.Value, 0));
+						recipient.DisplayType = MsgEnumMapper.ToDisplayType(BitConverter.ToUInt32(displayTypeProperty.hmb, 0));
 					}
 
-					NamedProperty objectTypeProperty = recipientProperties.ContainsKey(StringTable.Get(34366)) ? recipientProperties[StringTable.Get(34366)] : null;
+					ac objectTypeProperty = recipientProperties.ContainsKey(StringTable.Get(34366)) ? recipientProperties[StringTable.Get(34366)] : null;
 
-					if (objectTypeProperty != null && objectTypeProperty.Value != null)
+					if (objectTypeProperty != null && objectTypeProperty.hmb != null)
 					{
-						recipient.ObjectType = MsgEnumMapper.ToObjectType(BitConverter.ToUInt32(objectTypeProperty.Value, 0));
+						recipient.ObjectType = MsgEnumMapper.ToObjectType(BitConverter.ToUInt32(objectTypeProperty.hmb, 0));
 					}
 
-					NamedProperty recipientTypeProperty = recipientProperties.ContainsKey(StringTable.Get(40496)) ? recipientProperties[StringTable.Get(40496)] : null;
+					ac recipientTypeProperty = recipientProperties.ContainsKey(StringTable.Get(40496)) ? recipientProperties[StringTable.Get(40496)] : null;
 
-					if (recipientTypeProperty != null && recipientTypeProperty.Value != null)
+					if (recipientTypeProperty != null && recipientTypeProperty.hmb != null)
 					{
-						recipient.RecipientType = MsgEnumMapper.ToRecipientType(BitConverter.ToUInt32(recipientTypeProperty.Value, 0));
+						recipient.RecipientType = MsgEnumMapper.ToRecipientType(BitConverter.ToUInt32(recipientTypeProperty.hmb, 0));
 					}
 
-					NamedProperty responsibilityProperty = recipientProperties.ContainsKey(StringTable.Get(40457)) ? recipientProperties[StringTable.Get(40457)] : null;
+					ac responsibilityProperty = recipientProperties.ContainsKey(StringTable.Get(40457)) ? recipientProperties[StringTable.Get(40457)] : null;
 
-					if (responsibilityProperty != null && responsibilityProperty.Value != null)
+					if (responsibilityProperty != null && responsibilityProperty.hmb != null)
 					{
-						ushort value = BitConverter.ToUInt16(responsibilityProperty.Value, 0);
+						ushort value = BitConverter.ToUInt16(responsibilityProperty.hmb, 0);
 
 						if (value > 0)
 						{
@@ -3004,11 +3004,11 @@ namespace Independentsoft.Msg
 						}
 					}
 
-					NamedProperty sendRichInfoProperty = recipientProperties.ContainsKey(StringTable.Get(40450)) ? recipientProperties[StringTable.Get(40450)] : null;
+					ac sendRichInfoProperty = recipientProperties.ContainsKey(StringTable.Get(40450)) ? recipientProperties[StringTable.Get(40450)] : null;
 
-					if (sendRichInfoProperty != null && sendRichInfoProperty.Value != null)
+					if (sendRichInfoProperty != null && sendRichInfoProperty.hmb != null)
 					{
-						ushort value = BitConverter.ToUInt16(sendRichInfoProperty.Value, 0);
+						ushort value = BitConverter.ToUInt16(sendRichInfoProperty.hmb, 0);
 
 						if (value > 0)
 						{
@@ -3016,65 +3016,65 @@ namespace Independentsoft.Msg
 						}
 					}
 
-					NamedProperty sendInternetEncodingProperty = recipientProperties.ContainsKey(StringTable.Get(40475)) ? recipientProperties[StringTable.Get(40475)] : null;
+					ac sendInternetEncodingProperty = recipientProperties.ContainsKey(StringTable.Get(40475)) ? recipientProperties[StringTable.Get(40475)] : null;
 
-					if (sendInternetEncodingProperty != null && sendInternetEncodingProperty.Value != null)
+					if (sendInternetEncodingProperty != null && sendInternetEncodingProperty.hmb != null)
 					{
-						recipient.SendInternetEncoding = BitConverter.ToInt32(sendInternetEncodingProperty.Value, 0);
+						recipient.SendInternetEncoding = BitConverter.ToInt32(sendInternetEncodingProperty.hmb, 0);
 					}
 
 					// Recipient strings use the message's encoding. A recipient storage has no
 					// code page of its own here.
-					Stream recipientDisplayNameStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40351) + defaultCharsetText];
-					Stream recipientAddressTypeStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40607) + defaultCharsetText];
-					Stream recipientEmailAddressStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40590) + defaultCharsetText];
-					Stream recipientSmtpAddressStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40694) + defaultCharsetText];
-					Stream recipientDisplayName7BitStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40637) + defaultCharsetText];
-					Stream recipientTransmitableDisplayNameStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40468) + defaultCharsetText];
-					Stream recipientOriginatingAddressTypeStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40677) + defaultCharsetText];
-					Stream recipientOriginatingEmailAddressStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40620) + defaultCharsetText];
+					Stream recipientDisplayNameStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40351) + emm];
+					Stream recipientAddressTypeStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40607) + emm];
+					Stream recipientEmailAddressStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40590) + emm];
+					Stream recipientSmtpAddressStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40694) + emm];
+					Stream recipientDisplayName7BitStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40637) + emm];
+					Stream recipientTransmitableDisplayNameStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40468) + emm];
+					Stream recipientOriginatingAddressTypeStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40677) + emm];
+					Stream recipientOriginatingEmailAddressStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40620) + emm];
 					Stream recipientEntryIdStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(32818)];
 					Stream recipientSearchKeyStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(32856)];
 					Stream recipientInstanceKeyStream = (Stream)recipientStorage.DirectoryEntries[StringTable.Get(40647)];
 
 					if (recipientDisplayNameStream != null && recipientDisplayNameStream.Buffer != null)
 					{
-						recipient.DisplayName = defaultEncoding.GetString(recipientDisplayNameStream.Buffer, 0, recipientDisplayNameStream.Buffer.Length);
+						recipient.DisplayName = emq.GetString(recipientDisplayNameStream.Buffer, 0, recipientDisplayNameStream.Buffer.Length);
 					}
 
 					if (recipientAddressTypeStream != null && recipientAddressTypeStream.Buffer != null)
 					{
-						recipient.AddressType = defaultEncoding.GetString(recipientAddressTypeStream.Buffer, 0, recipientAddressTypeStream.Buffer.Length);
+						recipient.AddressType = emq.GetString(recipientAddressTypeStream.Buffer, 0, recipientAddressTypeStream.Buffer.Length);
 					}
 
 					if (recipientEmailAddressStream != null && recipientEmailAddressStream.Buffer != null)
 					{
-						recipient.EmailAddress = defaultEncoding.GetString(recipientEmailAddressStream.Buffer, 0, recipientEmailAddressStream.Buffer.Length);
+						recipient.EmailAddress = emq.GetString(recipientEmailAddressStream.Buffer, 0, recipientEmailAddressStream.Buffer.Length);
 					}
 
 					if (recipientSmtpAddressStream != null && recipientSmtpAddressStream.Buffer != null)
 					{
-						recipient.SmtpAddress = defaultEncoding.GetString(recipientSmtpAddressStream.Buffer, 0, recipientSmtpAddressStream.Buffer.Length);
+						recipient.SmtpAddress = emq.GetString(recipientSmtpAddressStream.Buffer, 0, recipientSmtpAddressStream.Buffer.Length);
 					}
 
 					if (recipientDisplayName7BitStream != null && recipientDisplayName7BitStream.Buffer != null)
 					{
-						recipient.DisplayName7Bit = defaultEncoding.GetString(recipientDisplayName7BitStream.Buffer, 0, recipientDisplayName7BitStream.Buffer.Length);
+						recipient.DisplayName7Bit = emq.GetString(recipientDisplayName7BitStream.Buffer, 0, recipientDisplayName7BitStream.Buffer.Length);
 					}
 
 					if (recipientTransmitableDisplayNameStream != null && recipientTransmitableDisplayNameStream.Buffer != null)
 					{
-						recipient.TransmitableDisplayName = defaultEncoding.GetString(recipientTransmitableDisplayNameStream.Buffer, 0, recipientTransmitableDisplayNameStream.Buffer.Length);
+						recipient.TransmitableDisplayName = emq.GetString(recipientTransmitableDisplayNameStream.Buffer, 0, recipientTransmitableDisplayNameStream.Buffer.Length);
 					}
 
 					if (recipientOriginatingAddressTypeStream != null && recipientOriginatingAddressTypeStream.Buffer != null)
 					{
-						recipient.OriginatingAddressType = defaultEncoding.GetString(recipientOriginatingAddressTypeStream.Buffer, 0, recipientOriginatingAddressTypeStream.Buffer.Length);
+						recipient.OriginatingAddressType = emq.GetString(recipientOriginatingAddressTypeStream.Buffer, 0, recipientOriginatingAddressTypeStream.Buffer.Length);
 					}
 
 					if (recipientOriginatingEmailAddressStream != null && recipientOriginatingEmailAddressStream.Buffer != null)
 					{
-						recipient.OriginatingEmailAddress = defaultEncoding.GetString(recipientOriginatingEmailAddressStream.Buffer, 0, recipientOriginatingEmailAddressStream.Buffer.Length);
+						recipient.OriginatingEmailAddress = emq.GetString(recipientOriginatingEmailAddressStream.Buffer, 0, recipientOriginatingEmailAddressStream.Buffer.Length);
 					}
 
 					if (recipientEntryIdStream != null && recipientEntryIdStream.Buffer != null)
@@ -3092,7 +3092,7 @@ namespace Independentsoft.Msg
 						recipient.InstanceKey = recipientInstanceKeyStream.Buffer;
 					}
 
-					recipients.Add(recipient);
+					emi.Add(recipient);
 				}
 			}
 
@@ -3110,7 +3110,7 @@ namespace Independentsoft.Msg
 
 			for (int attachmentIndex = 0; attachmentIndex < attachmentCount; attachmentIndex++)
 			{
-				Dictionary<string, NamedProperty> attachmentProperties = new Dictionary<string, NamedProperty>();
+				Dictionary<string, ac> attachmentProperties = new Dictionary<string, ac>();
 				string attachmentStorageName = String.Format(StringTable.Get(39264), attachmentIndex);
 				Storage attachmentStorage = (Storage)entryList[attachmentStorageName];
 
@@ -3142,11 +3142,11 @@ namespace Independentsoft.Msg
 						byte[] data = new byte[16];
 						Array.Copy(attachmentPropertiesStream.Buffer, offset, data, 0, 16);
 
-						NamedProperty property = new NamedProperty(data);
+						ac property = new ac(data);
 
-						if (property.ValueLength > 0)
+						if (property.hma > 0)
 						{
-							string name = StringTable.Get(34642) + String.Format(StringTable.Get(34607), property.Id);
+							string name = StringTable.Get(34642) + String.Format(StringTable.Get(34607), property.hlv);
 
 							// A value entry can be a plain stream or a nested storage. A storage
 							// with its own property stream is loaded as a message with isEmbedded
@@ -3157,8 +3157,8 @@ namespace Independentsoft.Msg
 
 								if (propertyStream != null && propertyStream.Buffer != null && propertyStream.Buffer.Length > 0)
 								{
-									property.Value = new byte[propertyStream.Buffer.Length];
-									Array.Copy(propertyStream.Buffer, 0, property.Value, 0, property.Value.Length);
+									property.hmb = new byte[propertyStream.Buffer.Length];
+									Array.Copy(propertyStream.Buffer, 0, property.hmb, 0, property.hmb.Length);
 								}
 							}
 							else if (attachmentStorage.DirectoryEntries[name] is Storage)
@@ -3175,7 +3175,7 @@ namespace Independentsoft.Msg
 							}
 						}
 
-						string key = String.Format(StringTable.Get(34607), property.Id);
+						string key = String.Format(StringTable.Get(34607), property.hlv);
 
 						if (!attachmentProperties.ContainsKey(key))
 						{
@@ -3184,53 +3184,53 @@ namespace Independentsoft.Msg
 					}
 				}
 
-				NamedProperty flagsProperty = attachmentProperties.ContainsKey(StringTable.Get(39244)) ? attachmentProperties[StringTable.Get(39244)] : null;
+				ac flagsProperty = attachmentProperties.ContainsKey(StringTable.Get(39244)) ? attachmentProperties[StringTable.Get(39244)] : null;
 
-				if (flagsProperty != null && flagsProperty.Value != null)
+				if (flagsProperty != null && flagsProperty.hmb != null)
 				{
-					attachment.Flags = MsgEnumMapper.ToAttachmentFlags(BitConverter.ToUInt32(flagsProperty.Value, 0));
+					attachment.Flags = MsgEnumMapper.ToAttachmentFlags(BitConverter.ToUInt32(flagsProperty.hmb, 0));
 				}
 
-				NamedProperty methodProperty = attachmentProperties.ContainsKey(StringTable.Get(39237)) ? attachmentProperties[StringTable.Get(39237)] : null;
+				ac methodProperty = attachmentProperties.ContainsKey(StringTable.Get(39237)) ? attachmentProperties[StringTable.Get(39237)] : null;
 
-				if (methodProperty != null && methodProperty.Value != null)
+				if (methodProperty != null && methodProperty.hmb != null)
 				{
-					attachment.Method = MsgEnumMapper.ToAttachmentMethod(BitConverter.ToUInt32(methodProperty.Value, 0));
+					attachment.Method = MsgEnumMapper.ToAttachmentMethod(BitConverter.ToUInt32(methodProperty.hmb, 0));
 				}
 
-				NamedProperty mimeSequenceProperty = attachmentProperties.ContainsKey(StringTable.Get(39262)) ? attachmentProperties[StringTable.Get(39262)] : null;
+				ac mimeSequenceProperty = attachmentProperties.ContainsKey(StringTable.Get(39262)) ? attachmentProperties[StringTable.Get(39262)] : null;
 
-				if (mimeSequenceProperty != null && mimeSequenceProperty.Value != null)
+				if (mimeSequenceProperty != null && mimeSequenceProperty.hmb != null)
 				{
-					attachment.MimeSequence = BitConverter.ToUInt32(mimeSequenceProperty.Value, 0);
+					attachment.MimeSequence = BitConverter.ToUInt32(mimeSequenceProperty.hmb, 0);
 				}
 
-				NamedProperty renderingPositionProperty = attachmentProperties.ContainsKey(StringTable.Get(39255)) ? attachmentProperties[StringTable.Get(39255)] : null;
+				ac renderingPositionProperty = attachmentProperties.ContainsKey(StringTable.Get(39255)) ? attachmentProperties[StringTable.Get(39255)] : null;
 
-				if (renderingPositionProperty != null && renderingPositionProperty.Value != null)
+				if (renderingPositionProperty != null && renderingPositionProperty.hmb != null)
 				{
-					attachment.RenderingPosition = BitConverter.ToUInt32(renderingPositionProperty.Value, 0);
+					attachment.RenderingPosition = BitConverter.ToUInt32(renderingPositionProperty.hmb, 0);
 				}
 
-				NamedProperty sizeProperty = attachmentProperties.ContainsKey(StringTable.Get(39200)) ? attachmentProperties[StringTable.Get(39200)] : null;
+				ac sizeProperty = attachmentProperties.ContainsKey(StringTable.Get(39200)) ? attachmentProperties[StringTable.Get(39200)] : null;
 
-				if (sizeProperty != null && sizeProperty.Value != null)
+				if (sizeProperty != null && sizeProperty.hmb != null)
 				{
-					attachment.Size = BitConverter.ToUInt32(sizeProperty.Value, 0);
+					attachment.Size = BitConverter.ToUInt32(sizeProperty.hmb, 0);
 				}
 
-				NamedProperty attachmentObjectTypeProperty = attachmentProperties.ContainsKey(StringTable.Get(34366)) ? attachmentProperties[StringTable.Get(34366)] : null;
+				ac attachmentObjectTypeProperty = attachmentProperties.ContainsKey(StringTable.Get(34366)) ? attachmentProperties[StringTable.Get(34366)] : null;
 
-				if (attachmentObjectTypeProperty != null && attachmentObjectTypeProperty.Value != null)
+				if (attachmentObjectTypeProperty != null && attachmentObjectTypeProperty.hmb != null)
 				{
-					attachment.ObjectType = MsgEnumMapper.ToObjectType(BitConverter.ToUInt32(attachmentObjectTypeProperty.Value, 0));
+					attachment.ObjectType = MsgEnumMapper.ToObjectType(BitConverter.ToUInt32(attachmentObjectTypeProperty.hmb, 0));
 				}
 
-				NamedProperty isHiddenProperty = attachmentProperties.ContainsKey(StringTable.Get(39225)) ? attachmentProperties[StringTable.Get(39225)] : null;
+				ac isHiddenProperty = attachmentProperties.ContainsKey(StringTable.Get(39225)) ? attachmentProperties[StringTable.Get(39225)] : null;
 
-				if (isHiddenProperty != null && isHiddenProperty.Value != null)
+				if (isHiddenProperty != null && isHiddenProperty.hmb != null)
 				{
-					ushort value = BitConverter.ToUInt16(isHiddenProperty.Value, 0);
+					ushort value = BitConverter.ToUInt16(isHiddenProperty.hmb, 0);
 
 					if (value > 0)
 					{
@@ -3238,11 +3238,11 @@ namespace Independentsoft.Msg
 					}
 				}
 
-				NamedProperty isContactPhotoProperty = attachmentProperties.ContainsKey(StringTable.Get(39218)) ? attachmentProperties[StringTable.Get(39218)] : null;
+				ac isContactPhotoProperty = attachmentProperties.ContainsKey(StringTable.Get(39218)) ? attachmentProperties[StringTable.Get(39218)] : null;
 
-				if (isContactPhotoProperty != null && isContactPhotoProperty.Value != null)
+				if (isContactPhotoProperty != null && isContactPhotoProperty.hmb != null)
 				{
-					ushort value = BitConverter.ToUInt16(isContactPhotoProperty.Value, 0);
+					ushort value = BitConverter.ToUInt16(isContactPhotoProperty.hmb, 0);
 
 					if (value > 0)
 					{
@@ -3250,12 +3250,12 @@ namespace Independentsoft.Msg
 					}
 				}
 
-				NamedProperty attachmentCreationTimeProperty = attachmentProperties.ContainsKey(StringTable.Get(34589)) ? attachmentProperties[StringTable.Get(34589)] : null;
+				ac attachmentCreationTimeProperty = attachmentProperties.ContainsKey(StringTable.Get(34589)) ? attachmentProperties[StringTable.Get(34589)] : null;
 
-				if (attachmentCreationTimeProperty != null && attachmentCreationTimeProperty.Value != null)
+				if (attachmentCreationTimeProperty != null && attachmentCreationTimeProperty.hmb != null)
 				{
-					uint low = BitConverter.ToUInt32(attachmentCreationTimeProperty.Value, 0);
-					uint high = BitConverter.ToUInt32(attachmentCreationTimeProperty.Value, 4);
+					uint low = BitConverter.ToUInt32(attachmentCreationTimeProperty.hmb, 0);
+					uint high = BitConverter.ToUInt32(attachmentCreationTimeProperty.hmb, 4);
 
 					if (high > 0)
 					{
@@ -3272,12 +3272,12 @@ namespace Independentsoft.Msg
 					}
 				}
 
-				NamedProperty attachmentModificationTimeProperty = attachmentProperties.ContainsKey(StringTable.Get(34582)) ? attachmentProperties[StringTable.Get(34582)] : null;
+				ac attachmentModificationTimeProperty = attachmentProperties.ContainsKey(StringTable.Get(34582)) ? attachmentProperties[StringTable.Get(34582)] : null;
 
-				if (attachmentModificationTimeProperty != null && attachmentModificationTimeProperty.Value != null)
+				if (attachmentModificationTimeProperty != null && attachmentModificationTimeProperty.hmb != null)
 				{
-					uint low = BitConverter.ToUInt32(attachmentModificationTimeProperty.Value, 0);
-					uint high = BitConverter.ToUInt32(attachmentModificationTimeProperty.Value, 4);
+					uint low = BitConverter.ToUInt32(attachmentModificationTimeProperty.hmb, 0);
+					uint high = BitConverter.ToUInt32(attachmentModificationTimeProperty.hmb, 4);
 
 					if (high > 0)
 					{
@@ -3295,22 +3295,22 @@ namespace Independentsoft.Msg
 				}
 
 				Stream additionalInfoStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39179)];
-				Stream contentBaseStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39345) + defaultCharsetText];
-				Stream contentIdStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(38999) + defaultCharsetText];
-				Stream contentLocationStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39298) + defaultCharsetText];
-				Stream contentDispositionStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(38982) + defaultCharsetText];
+				Stream contentBaseStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39345) + emm];
+				Stream contentIdStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(38999) + emm];
+				Stream contentLocationStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39298) + emm];
+				Stream contentDispositionStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(38982) + emm];
 				Stream dataStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39414)];
 				Stream encodingStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39184)];
-				Stream extensionStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39029) + defaultCharsetText];
-				Stream fileNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39139) + defaultCharsetText];
-				Stream longFileNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(38930) + defaultCharsetText];
-				Stream longPathNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39012) + defaultCharsetText];
-				Stream mimeTagStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39397) + defaultCharsetText];
-				Stream pathNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39315) + defaultCharsetText];
+				Stream extensionStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39029) + emm];
+				Stream fileNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39139) + emm];
+				Stream longFileNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(38930) + emm];
+				Stream longPathNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39012) + emm];
+				Stream mimeTagStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39397) + emm];
+				Stream pathNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39315) + emm];
 				Stream renderingStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39387)];
 				Stream tagStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(38925)];
-				Stream transportNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39328) + defaultCharsetText];
-				Stream attachmentDisplayNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(40351) + defaultCharsetText];
+				Stream transportNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(39328) + emm];
+				Stream attachmentDisplayNameStream = (Stream)attachmentStorage.DirectoryEntries[StringTable.Get(40351) + emm];
 
 				// When the data entry is a storage rather than a stream, that storage and this
 				// attachment's property stream are both kept on the attachment. Only the raw Data
@@ -3332,22 +3332,22 @@ namespace Independentsoft.Msg
 
 				if (contentBaseStream != null && contentBaseStream.Buffer != null)
 				{
-					attachment.ContentBase = defaultEncoding.GetString(contentBaseStream.Buffer, 0, contentBaseStream.Buffer.Length);
+					attachment.ContentBase = emq.GetString(contentBaseStream.Buffer, 0, contentBaseStream.Buffer.Length);
 				}
 
 				if (contentIdStream != null && contentIdStream.Buffer != null)
 				{
-					attachment.ContentId = defaultEncoding.GetString(contentIdStream.Buffer, 0, contentIdStream.Buffer.Length);
+					attachment.ContentId = emq.GetString(contentIdStream.Buffer, 0, contentIdStream.Buffer.Length);
 				}
 
 				if (contentLocationStream != null && contentLocationStream.Buffer != null)
 				{
-					attachment.ContentLocation = defaultEncoding.GetString(contentLocationStream.Buffer, 0, contentLocationStream.Buffer.Length);
+					attachment.ContentLocation = emq.GetString(contentLocationStream.Buffer, 0, contentLocationStream.Buffer.Length);
 				}
 
 				if (contentDispositionStream != null && contentDispositionStream.Buffer != null)
 				{
-					attachment.ContentDisposition = defaultEncoding.GetString(contentDispositionStream.Buffer, 0, contentDispositionStream.Buffer.Length);
+					attachment.ContentDisposition = emq.GetString(contentDispositionStream.Buffer, 0, contentDispositionStream.Buffer.Length);
 				}
 
 				if (dataStream != null && dataStream.Buffer != null)
@@ -3362,32 +3362,32 @@ namespace Independentsoft.Msg
 
 				if (extensionStream != null && extensionStream.Buffer != null)
 				{
-					attachment.Extension = defaultEncoding.GetString(extensionStream.Buffer, 0, extensionStream.Buffer.Length);
+					attachment.Extension = emq.GetString(extensionStream.Buffer, 0, extensionStream.Buffer.Length);
 				}
 
 				if (fileNameStream != null && fileNameStream.Buffer != null)
 				{
-					attachment.FileName = defaultEncoding.GetString(fileNameStream.Buffer, 0, fileNameStream.Buffer.Length);
+					attachment.FileName = emq.GetString(fileNameStream.Buffer, 0, fileNameStream.Buffer.Length);
 				}
 
 				if (longFileNameStream != null && longFileNameStream.Buffer != null)
 				{
-					attachment.LongFileName = defaultEncoding.GetString(longFileNameStream.Buffer, 0, longFileNameStream.Buffer.Length);
+					attachment.LongFileName = emq.GetString(longFileNameStream.Buffer, 0, longFileNameStream.Buffer.Length);
 				}
 
 				if (longPathNameStream != null && longPathNameStream.Buffer != null)
 				{
-					attachment.LongPathName = defaultEncoding.GetString(longPathNameStream.Buffer, 0, longPathNameStream.Buffer.Length);
+					attachment.LongPathName = emq.GetString(longPathNameStream.Buffer, 0, longPathNameStream.Buffer.Length);
 				}
 
 				if (mimeTagStream != null && mimeTagStream.Buffer != null)
 				{
-					attachment.MimeTag = defaultEncoding.GetString(mimeTagStream.Buffer, 0, mimeTagStream.Buffer.Length);
+					attachment.MimeTag = emq.GetString(mimeTagStream.Buffer, 0, mimeTagStream.Buffer.Length);
 				}
 
 				if (pathNameStream != null && pathNameStream.Buffer != null)
 				{
-					attachment.PathName = defaultEncoding.GetString(pathNameStream.Buffer, 0, pathNameStream.Buffer.Length);
+					attachment.PathName = emq.GetString(pathNameStream.Buffer, 0, pathNameStream.Buffer.Length);
 				}
 
 				if (renderingStream != null && renderingStream.Buffer != null)
@@ -3402,17 +3402,17 @@ namespace Independentsoft.Msg
 
 				if (transportNameStream != null && transportNameStream.Buffer != null)
 				{
-					attachment.TransportName = defaultEncoding.GetString(transportNameStream.Buffer, 0, transportNameStream.Buffer.Length);
+					attachment.TransportName = emq.GetString(transportNameStream.Buffer, 0, transportNameStream.Buffer.Length);
 				}
 
 				if (attachmentDisplayNameStream != null && attachmentDisplayNameStream.Buffer != null)
 				{
-					attachment.DisplayName = defaultEncoding.GetString(attachmentDisplayNameStream.Buffer, 0, attachmentDisplayNameStream.Buffer.Length);
+					attachment.DisplayName = emq.GetString(attachmentDisplayNameStream.Buffer, 0, attachmentDisplayNameStream.Buffer.Length);
 				}
 
 				// Attachments are added in index order, and indexes whose storage is missing are
 				// skipped.
-				attachments.Add(attachment);
+				emj.Add(attachment);
 			}
 		}
 	}

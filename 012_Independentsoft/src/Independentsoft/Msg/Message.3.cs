@@ -89,30 +89,30 @@ namespace Independentsoft.Msg
 
             // The list is reset on every build so that repeated saves do not carry over entries
             // from an earlier build.
-            properties = new List<PropertyValue>();
-            DirectoryEntryList messageEntries = BuildMessageStorage(ref properties);
+            eml = new List<aa>();
+            DirectoryEntryList messageEntries = emw(ref eml);
 
             int stringDataSize = 0;
             int index;
 
-            for (int i = 0; i < properties.Count; i++)
+            for (int i = 0; i < eml.Count; i++)
             {
-                index = FindMatchingBlockIndex(properties[i].Data, streamProperties);
+                index = Pos(eml[i].hlt, streamProperties);
 
                 // A null Data value leaves index at -1. index << 1 then becomes -2, which the
                 // ushort cast wraps.
-                if (index == -1 && properties[i].Data != null)
+                if (index == -1 && eml[i].hlt != null)
                 {
-                    streamProperties.Add(properties[i].Data);
+                    streamProperties.Add(eml[i].hlt);
                     index = streamProperties.Count - 1;
                 }
 
                 uint first;
                 ushort signature = 0x0;
 
-                if (properties[i].Name != null)
+                if (eml[i].hls != null)
                 {
-                    strings.Add(properties[i].Name);
+                    strings.Add(eml[i].hls);
                     signature = 1;
                     // A named entry stores the byte offset of its name in the string stream
                     // instead of an id. This offset must advance exactly as the string stream is
@@ -121,7 +121,7 @@ namespace Independentsoft.Msg
                 }
                 else
                 {
-                    first = properties[i].Id;
+                    first = eml[i].hlr;
                 }
 
                 ushort second = (ushort)i;
@@ -156,7 +156,7 @@ namespace Independentsoft.Msg
                     // giving a 16-bit value from 0x1000 to 0x101E. With id 0x8001 and index 3,
                     // 0x8001 XOR 6 = 0x8007 = 32775, and 32775 mod 31 = 8, so the result is
                     // 0x1008.
-                    uint prop = (uint)(4096L + ((long)properties[i].Id ^ (index << 1)) % 31L);
+                    uint prop = (uint)(4096L + ((long)eml[i].hlr ^ (index << 1)) % 31L);
                     prop = (prop << 16) | 0x0102u;
                     string name = String.Format(StringTable.GetString(34607), prop);
                     name = StringTable.GetString(34642) + name;
@@ -177,9 +177,9 @@ namespace Independentsoft.Msg
                 }
                 else
                 {
-                    Constants crc = new Constants();
-                    crc.Update(defaultEncoding.GetBytes(properties[i].Name));
-                    uint nameCrc = crc.Value;
+                    w crc = new w();
+                    crc.eaz(emq.GetBytes(eml[i].hls), 0, emq.GetByteCount(eml[i].hls));
+                    uint nameCrc = crc.hln;
 
                     // Named entries are bucketed by the CRC of the name. The low bit set in the
                     // XOR operand matches the kind flag that was added to i1.
@@ -201,9 +201,9 @@ namespace Independentsoft.Msg
                     }
                 }
 
-                if (properties[i].Name != null)
+                if (eml[i].hls != null)
                 {
-                    byte[] bytes = System.Text.Encoding.Unicode.GetBytes(properties[i].Name);
+                    byte[] bytes = System.Text.Encoding.Unicode.GetBytes(eml[i].hls);
                     int paddingBytes = bytes.Length % 4;
                     // Keep this size formula in step with the string-stream writer below: a 4-byte
                     // length, the UTF-16 bytes, then bytes.Length % 4 zero bytes. A 6-byte name

@@ -77,7 +77,7 @@ namespace Independentsoft.Email.Mime
             {
                 // The first piece is always the disposition type, even when the value holds no
                 // semicolon.
-                type = MimeHelper.GetContentDispositionType(paramArray[0]);
+                type = MimeUtil.ParseContentDispositionType(paramArray[0]);
             }
 
             for (int i = 1; i < paramArray.Length; i++)
@@ -109,7 +109,7 @@ namespace Independentsoft.Email.Mime
 		/// <returns>String representation of the content disposition.</returns>
 		public override string ToString()
 		{            
-            String contentDispositionLine = MimeHelper.GetContentDisposition(this.type);
+            String contentDispositionLine = MimeUtil.GetContentDispositionTypeString(this.type);
 
            if (parameterList != null)
             {

@@ -1,4 +1,3 @@
-using Independentsoft.Graph.Extended;
 using Independentsoft.Graph.Mails;
 using Independentsoft.Json.Parser;
 using System;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Independentsoft.Json.Parser;
 using Independentsoft.Graph;
-using Independentsoft.Http;
 
 namespace Independentsoft.Graph.Files
 {
@@ -87,23 +86,23 @@ namespace Independentsoft.Graph.Files
         {
             string json = "{";
 
-            json = json + Json.GetNameValueString("type", Type.ToSharingLinkTypeString());
+            json = json + JsonUtil.CreateProperty("type", Type.ToSharingLinkTypeString());
 
             if (Password != null)
             {
-                json = json + Json.GetNameValueString("password", Password);
+                json = json + JsonUtil.CreateProperty("password", Password);
             }
 
             // Only a time later than DateTime.MinValue is sent, so a default-constructed link
             // omits the expiration.
             if (ExpirationTime.CompareTo(DateTime.MinValue) > 0)
             {
-                json = json + Json.GetNameValueString("expirationDateTime", ExpirationTime);
+                json = json + JsonUtil.CreateProperty("expirationDateTime", ExpirationTime);
             }
 
             if (Scope != SharingLinkScope.None)
             {
-                json = json + Json.GetNameValueString("scope", Scope.ToSharingLinkScopeString());
+                json = json + JsonUtil.CreateProperty("scope", Scope.ToSharingLinkScopeString());
             }
 
             // Each name/value piece is joined to the next with a comma, so the last one is trimmed
@@ -137,22 +136,22 @@ namespace Independentsoft.Graph.Files
             // Type has no unset value here, so with no names given it is always included.
             if ((propertyNames.Contains("type")) || (propertyNames.Count == 0))
             {
-                json = json + Json.GetUpdateNameValueString("type", Type.ToSharingLinkTypeString());
+                json = json + JsonUtil.UpdateProperty("type", Type.ToSharingLinkTypeString());
             }
 
             if ((propertyNames.Contains("password")) || ((propertyNames.Count == 0) && (Password != null)))
             {
-                json = json + Json.GetUpdateNameValueString("password", Password);
+                json = json + JsonUtil.UpdateProperty("password", Password);
             }
 
             if ((propertyNames.Contains("expirationDateTime")) || ((propertyNames.Count == 0) && (ExpirationTime.CompareTo(DateTime.MinValue) > 0)))
             {
-                json = json + Json.GetUpdateNameValueString("expirationDateTime", ExpirationTime);
+                json = json + JsonUtil.UpdateProperty("expirationDateTime", ExpirationTime);
             }
 
             if ((propertyNames.Contains("scope")) || ((propertyNames.Count == 0) && (Scope != SharingLinkScope.None)))
             {
-                json = json + Json.GetUpdateNameValueString("scope", Scope.ToSharingLinkScopeString());
+                json = json + JsonUtil.UpdateProperty("scope", Scope.ToSharingLinkScopeString());
             }
 
             // Same trailing-comma trim as the create body; with no matching names the result is

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Independentsoft.Http;
 using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph.Files

@@ -1,4 +1,3 @@
-using Independentsoft.Json.Builder;
 using Independentsoft.Json.Parser;
 using System;
 using System.Collections.Generic;

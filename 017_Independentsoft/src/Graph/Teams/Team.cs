@@ -1,5 +1,4 @@
 using Independentsoft.Json.Parser;
-using Independentsoft.Odata;
 using System;
 
 namespace Independentsoft.Graph.Teams

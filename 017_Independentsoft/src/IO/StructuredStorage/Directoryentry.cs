@@ -24,7 +24,7 @@ namespace Independentsoft.IO.StructuredStorage
 		internal uint startSector;
 		internal uint size;
 		internal ushort reserved;
-		internal DirectoryEntryList list = new DirectoryEntryList();
+		internal DirectoryEntryList children = new DirectoryEntryList();
 		internal DirectoryEntry parent;
 
 		protected DirectoryEntry()

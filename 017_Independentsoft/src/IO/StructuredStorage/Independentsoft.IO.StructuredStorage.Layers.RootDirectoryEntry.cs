@@ -12,7 +12,7 @@ namespace Independentsoft.IO.StructuredStorage
 		internal RootDirectoryEntry()
 		{
 			name = Reference.GetXmlName(120,35);
-			type = DirectoryEntryType.RootStorage;
+			type = DirectoryEntryType.RootDirectoryEntry;
 		}
 		
 		/// <summary>

@@ -1,0 +1,19 @@
+// Graph enum named by 017's Graph files and missing from the repo; members are the ones the files name plus the service's values.
+namespace Independentsoft.Graph.Calendars
+{
+	public enum CalendarColor
+	{
+		None,
+		Auto,
+		LightBlue,
+		LightGreen,
+		LightOrange,
+		LightGray,
+		LightYellow,
+		LightTeal,
+		LightPink,
+		LightBrown,
+		LightRed,
+		MaxColor
+	}
+}

@@ -1,0 +1,15 @@
+// Graph enum named by 017's Graph files and missing from the repo; members are the ones the files name plus the service's values.
+namespace Independentsoft.Graph.Workbooks
+{
+	public enum ChartType
+	{
+		Invalid,
+		ColumnClustered,
+		ColumnStacked,
+		Line,
+		Pie,
+		Bar,
+		Area,
+		XYScatter
+	}
+}

@@ -1,0 +1,19 @@
+// Graph enum named by 017's Graph files and missing from the repo; members are the ones the files name plus the service's values.
+namespace Independentsoft.Graph.Mails
+{
+	public enum MessageActionFlag
+	{
+		None,
+		Any,
+		Call,
+		DoNotForward,
+		FollowUp,
+		ForYourInformation,
+		Forward,
+		NoResponseNecessary,
+		Read,
+		Reply,
+		ReplyToAll,
+		Review
+	}
+}

@@ -1,0 +1,10 @@
+// Graph enum named by 017's Graph files and missing from the repo; members are the ones the files name plus the service's values.
+namespace Independentsoft.Graph.Sites
+{
+	public enum PersonOrGroupDisplayAs
+	{
+		NameWithPresence,
+		Name,
+		Account
+	}
+}

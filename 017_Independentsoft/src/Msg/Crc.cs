@@ -1,0 +1,38 @@
+/// <summary>
+/// The CRC-32 used by compressed RTF and by the named-property stream ids: the usual
+/// reflected polynomial 0xEDB88320, starting from 0 and with no final inversion. eaz adds bytes
+/// and hln holds the value so far.
+/// </summary>
+internal class w
+{
+    private static readonly uint[] table = CreateTable();
+
+    internal uint hln;
+
+    private static uint[] CreateTable()
+    {
+        uint[] result = new uint[256];
+
+        for (uint i = 0; i < 256; i++)
+        {
+            uint value = i;
+
+            for (int bit = 0; bit < 8; bit++)
+            {
+                value = (value & 1) != 0 ? (value >> 1) ^ 0xEDB88320 : value >> 1;
+            }
+
+            result[i] = value;
+        }
+
+        return result;
+    }
+
+    internal void eaz(byte[] data, int offset, int count)
+    {
+        for (int i = offset; i < offset + count; i++)
+        {
+            hln = table[(hln ^ data[i]) & 0xFF] ^ (hln >> 8);
+        }
+    }
+}

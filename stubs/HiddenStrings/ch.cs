@@ -1,0 +1,9 @@
+// Stand-in for the missing hidden-string decoder class `ch`; the string table is not part of the project.
+// Each method returns a placeholder made from the id only ("s" + id), never the real text.
+internal static class ch
+{
+	internal static string hgy(int id)
+	{
+		return "s" + id;
+	}
+}
