@@ -102,7 +102,7 @@ namespace Independentsoft.Office.Odf
                 attributes += " text:ref-name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
 			}
 
-			if(format != ReferenceFormat.NONE)
+			if(format != ReferenceFormat.NotSet)
 			{
                 attributes += " text:reference-format=\"" + EnumUtil.ParseReferenceFormat(format) + "\"";
 			}

@@ -30,7 +30,7 @@ namespace Independentsoft.Office.Odf
         internal String timeValue = null;
         internal String booleanValue = null;
         internal String stringValue = null;
-        internal CellValueType type = CellValueType.Undefined;
+        internal CellValueType type = CellValueType.NotSet;
         internal String formula = null;        
         internal Int32 matrixColumnsSpannedCount = 0;
         internal Int32 matrixRowsSpannedCount = 0;
@@ -483,7 +483,7 @@ namespace Independentsoft.Office.Odf
                 attributeString += " table:number-matrix-rows-spanned=\"" + matrixRowsSpannedCount.ToString() + "\"";
             }
 
-            if (type != CellValueType.Undefined)
+            if (type != CellValueType.NotSet)
             {
                 attributeString += " office:value-type=\"" + EnumUtil.ParseCellValueType(type) + "\"";
             }

@@ -124,7 +124,7 @@ namespace Independentsoft.Office.Odf
 			}
 
 			// Unknown means not set, and the attribute is left out.
-			if (displayListType != DisplayListType.Unknown)
+			if (displayListType != DisplayListType.NotSet)
 			{
 				nameString += " table:display-list=\"" + EnumUtil.ParseDisplayListType(displayListType) + "\"";
 			}

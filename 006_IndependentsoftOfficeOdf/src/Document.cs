@@ -40,6 +40,7 @@ namespace Independentsoft.Office.Odf
         internal Settings settings = new Settings();
 
         internal bool isTemplate;
+        internal string Version;
 
         internal Manifest manifest;
         internal byte[] customRdf;

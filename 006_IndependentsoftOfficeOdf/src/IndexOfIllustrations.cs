@@ -481,12 +481,12 @@ namespace Independentsoft.Office.Odf
 
 			// Unknown is the default value of the enum when the attribute is absent, so no
 			// attribute is written for it.
-			if (captionSequenceFormat != CaptionSequenceFormat.Unknown)
+			if (captionSequenceFormat != CaptionSequenceFormat.NotSet)
 			{
 				sourceAttribute += " text:caption-sequence-format=\"" + EnumUtil.ParseCaptionSequenceFormat(captionSequenceFormat) + "\"";
 			}
 
-			if (indexScope != IndexScope.Unknown)
+			if (indexScope != IndexScope.NotSet)
 			{
 				sourceAttribute += " text:index-scope=\"" + EnumUtil.ParseIndexScope(indexScope) + "\"";
 			}

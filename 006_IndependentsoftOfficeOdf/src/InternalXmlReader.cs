@@ -55,6 +55,16 @@ namespace Independentsoft.Office.Odf
             get { return xmlReader; }
         }
 
+        // The same reader under the names that the files from 013's copy call.
+        internal XmlReader Reader => xmlReader;
+        internal string LocalName => xmlReader.LocalName;
+        internal string NamespaceURI => xmlReader.NamespaceURI;
+        internal XmlNodeType NodeType => xmlReader.NodeType;
+        internal bool IsEmptyElement => xmlReader.IsEmptyElement;
+        internal bool IsStartElement() => xmlReader.IsStartElement();
+        internal string GetAttribute(string localName, string namespaceURI) => xmlReader.GetAttribute(localName, namespaceURI);
+        internal bool Read() => xmlReader.Read();
+
         internal Document MainDocument
         {
             get { return mainDocument; }

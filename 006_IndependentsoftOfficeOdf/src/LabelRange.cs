@@ -90,7 +90,7 @@ namespace Independentsoft.Office.Odf
 
             // Undefined orientation produces no attribute, so a range read without one round-trips
             // unchanged.
-            if (orientation != LabelRangeOrientation.Undefined)
+            if (orientation != LabelRangeOrientation.NotSet)
             {
                 attributes += " table:orientation=\"" + EnumUtil.ParseLabelRangeOrientation(orientation) + "\"";
             }

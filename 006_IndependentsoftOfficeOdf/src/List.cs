@@ -10,7 +10,7 @@ namespace Independentsoft.Office.Odf
 	/// <summary>
 	/// Represents sorted or unsorted list.
 	/// </summary>
-	public class List : ITextContent
+	public class List : ITextContent, Independentsoft.Office.Odf.Styles.IHeaderFooterContent, Independentsoft.Office.Odf.Drawing.IDrawText
     {
         private ListHeader header;
         /// <summary>

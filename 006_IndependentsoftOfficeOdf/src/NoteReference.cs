@@ -116,12 +116,12 @@ namespace Independentsoft.Office.Odf
                 attributes += " text:ref-name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
             }
 
-            if (format != ReferenceFormat.Undefined)
+            if (format != ReferenceFormat.NotSet)
             {
                 attributes += " text:reference-format=\"" + EnumUtil.ParseReferenceFormat(format) + "\"";
             }
 
-            if (noteClass != NoteClass.Undefined)
+            if (noteClass != NoteClass.NotSet)
             {
                 attributes += " text:note-class=\"" + EnumUtil.ParseNoteClass(noteClass) + "\"";
             }

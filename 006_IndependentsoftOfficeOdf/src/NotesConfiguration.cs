@@ -123,7 +123,7 @@ namespace Independentsoft.Office.Odf
         {
             string attributes = "";
 
-            if (noteClass != NoteClass.Undefined)
+            if (noteClass != NoteClass.NotSet)
             {
                 attributes += " text:note-class=\"" + EnumUtil.ParseNoteClass(noteClass) + "\"";
             }
@@ -159,12 +159,12 @@ namespace Independentsoft.Office.Odf
                 attributes += " style:num-format=\"" + Util.EncodeEscapeCharacters(numberFormat) + "\"";
             }
 
-            if (numberingScheme != NumberingScheme.Undefined)
+            if (numberingScheme != NumberingScheme.NotSet)
             {
                 attributes += " text:start-numbering-at=\"" + EnumUtil.ParseNumberingScheme(numberingScheme) + "\"";
             }
 
-            if (footnotesPosition != FootnotesPosition.Undefined)
+            if (footnotesPosition != FootnotesPosition.NotSet)
             {
                 attributes += " text:footnotes-position=\"" + EnumUtil.ParseFootnotesPosition(footnotesPosition) + "\"";
             }

@@ -180,7 +180,7 @@ namespace Independentsoft.Office.Odf
                 attributes += " text:use-other-objects=\"" + (useOtherObjects ? "true" : "false") + "\"";
             }
             
-            if (indexScope != IndexScope.Undefined)
+            if (indexScope != IndexScope.NotSet)
             {
                 attributes += " text:index-scope=\"" + EnumUtil.ParseIndexScope(indexScope) + "\"";
             }

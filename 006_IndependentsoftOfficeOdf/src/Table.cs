@@ -301,7 +301,7 @@ public class Table : ITextContent, IIndexContent, IContentElement, ICellContent,
                 {
                     if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "frame" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0")
                     {
-                        Frame frame = new Frame(reader);
+                        Drawing.Frame frame = new Drawing.Frame(reader);
                         shapes.Add(frame);
                     }
                     else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "rect" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0")

@@ -16,4 +16,9 @@ internal static class StringTable
 	{
 		return "s" + id;
 	}
+
+	internal static string aap(int id)
+	{
+		return "s" + id;
+	}
 }

@@ -609,7 +609,7 @@ namespace Independentsoft.Office.Odf.Drawing
                 attributes = attributes + " svg:r=\"" + radius + "\"";
             }
 
-            if (kind != Kind.Undefined)
+            if (kind != Kind.NotSet)
             {
                 attributes = attributes + " draw:kind=\"" + EnumUtil.ParseKind(kind) + "\"";
             }
@@ -624,7 +624,7 @@ namespace Independentsoft.Office.Odf.Drawing
                 attributes = attributes + " draw:end-angle=\"" + endAngle.ToString(CultureInfo.InvariantCulture) + "\"";
             }
 
-            if (anchorType != AnchorType.Undefined)
+            if (anchorType != AnchorType.NotSet)
             {
                 attributes = attributes + " text:anchor-type=\"" + EnumUtil.ParseAnchorType(anchorType) + "\"";
             }

@@ -531,7 +531,7 @@ namespace Independentsoft.Office.Odf.Drawing
                 attributes = attributes + " draw:transform=\"" + Util.EncodeEscapeCharacters(transform) + "\"";
             }
 
-            if (type != ConnectorType.Undefined)
+            if (type != ConnectorType.NotSet)
             {
                 attributes = attributes + " draw:type=\"" + EnumUtil.ParseConnectorType(type) + "\"";
             }
@@ -586,7 +586,7 @@ namespace Independentsoft.Office.Odf.Drawing
             // 21600 by 21600 box is emitted on every connector.
             attributes = attributes + " svg:viewBox=\"0 0 21600 21600\"";
 
-            if (anchorType != AnchorType.Undefined)
+            if (anchorType != AnchorType.NotSet)
             {
                 attributes = attributes + " text:anchor-type=\"" + EnumUtil.ParseAnchorType(anchorType) + "\"";
             }

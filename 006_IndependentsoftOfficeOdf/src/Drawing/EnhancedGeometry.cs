@@ -574,7 +574,7 @@ namespace Independentsoft.Office.Odf.Drawing
 
             // An enum member Unknown here means "attribute absent". Assigning Unknown through the
             // property removes the attribute from the output.
-            if (shadeMode != ShadeMode.Unknown)
+            if (shadeMode != ShadeMode.NotSet)
             {
                 outerXml += " dr3d:shade-mode=\"" + EnumUtil.ParseShadeMode(shadeMode) + "\"";
             }
@@ -604,7 +604,7 @@ namespace Independentsoft.Office.Odf.Drawing
                 outerXml += " draw:extrusion-specularity=\"" + Util.EncodeEscapeCharacters(extrusionSpecularity) + "\"";
             }
 
-            if (projection != Projection.Unknown)
+            if (projection != Projection.NotSet)
             {
                 outerXml += " dr3d:projection=\"" + EnumUtil.ParseProjection(projection) + "\"";
             }
@@ -666,12 +666,12 @@ namespace Independentsoft.Office.Odf.Drawing
                 outerXml += " draw:text-path=\"" + (hasTextPath ? "true" : "false") + "\"";
             }
 
-            if (textPathMode != TextPathMode.Unknown)
+            if (textPathMode != TextPathMode.NotSet)
             {
                 outerXml += " draw:text-path-mode=\"" + EnumUtil.ParseTextPathMode(textPathMode) + "\"";
             }
 
-            if (textPathScale != TextPathScale.Unknown)
+            if (textPathScale != TextPathScale.NotSet)
             {
                 outerXml += " draw:text-path-scale=\"" + EnumUtil.ParseTextPathScale(textPathScale) + "\"";
             }

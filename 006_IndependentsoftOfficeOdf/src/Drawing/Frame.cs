@@ -395,7 +395,7 @@ namespace Independentsoft.Office.Odf.Drawing
                 attributes += " draw:transform=\"" + Util.EncodeEscapeCharacters(transform) + "\"";
             }
 
-            if (anchorType != AnchorType.NONE)
+            if (anchorType != AnchorType.NotSet)
             {
                 attributes += " text:anchor-type=\"" + EnumUtil.ParseAnchorType(anchorType) + "\"";
             }

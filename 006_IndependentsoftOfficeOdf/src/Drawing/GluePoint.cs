@@ -93,12 +93,12 @@ namespace Independentsoft.Office.Odf.Drawing
             attributes += " svg:y=\"" + ((y != null) ? Util.EncodeEscapeCharacters(y) : "0cm") + "\"";
 
             // NONE means unset; the attribute is then left out.
-            if (alignment != Alignment.NONE)
+            if (alignment != Alignment.NotSet)
             {
                 attributes += " draw:align=\"" + EnumUtil.ParseAlignment(alignment) + "\"";
             }
 
-            if (escapeDirection != EscapeDirection.NONE)
+            if (escapeDirection != EscapeDirection.NotSet)
             {
                 attributes += " draw:escape-direction=\"" + EnumUtil.ParseEscapeDirection(escapeDirection) + "\"";
             }

@@ -360,7 +360,7 @@ namespace Independentsoft.Office.Odf.Drawing
                 attributesAndValues = attributesAndValues + " draw:page-number=\"" + pageNumber.ToString() + "\"";
             }
 
-            if (anchorType != AnchorType.Undefined)
+            if (anchorType != AnchorType.NotSet)
             {
                 attributesAndValues = attributesAndValues + " text:anchor-type=\"" + EnumUtil.ParseAnchorType(anchorType) + "\"";
             }

@@ -357,7 +357,7 @@ namespace Independentsoft.Office.Odf.Drawing
 
             // Attributes holding sentinel values are omitted: AnchorType.Default, a page number of
             // 0 or less, and a z-index below 0.
-            if (anchorType != AnchorType.Default)
+            if (anchorType != AnchorType.NotSet)
             {
                 xml += " text:anchor-type=\"" + EnumUtil.ParseAnchorType(anchorType) + "\"";
             }

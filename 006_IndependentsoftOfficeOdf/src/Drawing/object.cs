@@ -477,10 +477,10 @@ namespace Independentsoft.Office.Odf.Drawing
                         ? sourceFolderName : sharedObjects.GetNextEmbeddedObjectName();
                 href = "./" + objectName;
 
-                if (spreadsheetDocument.content != null)
+                if (spreadsheetDocument.spreadsheetElement != null)
                 {
                     String contentPath = objectName + "/content.xml";
-                    String contentXml = spreadsheetDocument.content.ToString();
+                    String contentXml = spreadsheetDocument.spreadsheetElement.ToString();
                     FileEntry entry = new FileEntry(contentPath, "text/xml");
 
                     sharedObjects.Manifest.fileEntryTable.Add(contentPath, entry);

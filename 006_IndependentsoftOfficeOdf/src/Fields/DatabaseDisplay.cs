@@ -95,7 +95,7 @@ namespace Independentsoft.Office.Odf.Fields
 			areaProperies = areaProperies + " text:table-name=\"" + (tableName == null ? "" :Util.EncodeEscapeCharacters(tableName)) + "\"";
 
 			// Unknown means "not set", so it suppresses the attribute.
-			if (tableType != TableType.Unknown)
+			if (tableType != TableType.NotSet)
 			{
 				areaProperies = areaProperies + " text:table-type=\"" + EnumUtil.ParseTableType(tableType) + "\"";
 			}

@@ -88,7 +88,7 @@ namespace Independentsoft.Office.Odf.Fields
 			areaProperies = areaProperies + " text:table-name=\"" + (tableName == null ? "" : Util.EncodeEscapeCharacters(tableName)) + "\"";
 
 			// Unknown stands for "not set" and omits the attribute.
-			if (tableType!=TableType.Unknown)
+			if (tableType!=TableType.NotSet)
 			{
 				areaProperies = areaProperies + " text:table-type=\"" + EnumUtil.ParseTableType(tableType) + "\"";
 			}

@@ -102,7 +102,7 @@ namespace Independentsoft.Office.Odf.Fields
 			// table-name is always written, as empty when null.
 			areaProperies = areaProperies + " text:table-name=\"" + (tableName == null ? "" : Util.EncodeEscapeCharacters(tableName)) + "\"";
 
-			if (tableType != TableType.Unknown)
+			if (tableType != TableType.NotSet)
 			{
 				areaProperies = areaProperies + " text:table-type=\"" + EnumUtil.ParseTableType(tableType) + "\"";
 			}

@@ -299,7 +299,7 @@ namespace Independentsoft.Office.Odf.Forms
                 attributes += " form:title=\"" + Util.EncodeEscapeCharacters(title) + "\"";
             }
 
-            if (type != ButtonType.Unknown)
+            if (type != ButtonType.NotSet)
             {
                 attributes += " form:button-type=\"" + EnumUtil.ParseButtonType(type) + "\"";
             }
@@ -339,12 +339,12 @@ namespace Independentsoft.Office.Odf.Forms
                 attributes += " xlink:href=\"" + Util.EncodeEscapeCharacters(targetLocation) + "\"";
             }
 
-            if (imagePosition != ImagePosition.Unknown)
+            if (imagePosition != ImagePosition.NotSet)
             {
                 attributes += " form:image-position=\"" + EnumUtil.ParseImagePosition(imagePosition) + "\"";
             }
 
-            if (imageAlignment != ImageAlignment.Unknown)
+            if (imageAlignment != ImageAlignment.NotSet)
             {
                 attributes += " form:image-align=\"" + EnumUtil.ParseImageAlignment(imageAlignment) + "\"";
             }

@@ -335,12 +335,12 @@ namespace Independentsoft.Office.Odf.Forms
 
             // States equal to UNCHECKED are not written, so unchecked is what the attribute's
             // absence stands for in the output.
-            if (currentState != CheckBoxState.UNCHECKED)
+            if (currentState != CheckBoxState.Unchecked)
             {
                 stringBuilder += " form:current-state=\"" + EnumUtil.ParseCheckBoxState(currentState) + "\"";
             }
 
-            if (defaultState != CheckBoxState.UNCHECKED)
+            if (defaultState != CheckBoxState.Unchecked)
             {
                 stringBuilder += " form:state=\"" + EnumUtil.ParseCheckBoxState(defaultState) + "\"";
             }
@@ -356,17 +356,17 @@ namespace Independentsoft.Office.Odf.Forms
             }
 
             // The values FLAT, START and CENTER below are treated as defaults and are not written.
-            if (visualEffect!= VisualEffect.FLAT)
+            if (visualEffect!= VisualEffect.Flat)
             {
                 stringBuilder += " form:visual-effect=\"" + EnumUtil.ParseVisualEffect(visualEffect) + "\"";
             }
 
-            if (imagePosition != ImagePosition.START)
+            if (imagePosition != ImagePosition.Start)
             {
                 stringBuilder += " form:image-position=\"" + EnumUtil.ParseImagePosition(imagePosition) + "\"";
             }
 
-            if (imageAlignment != ImageAlignment.CENTER)
+            if (imageAlignment != ImageAlignment.Center)
             {
                 stringBuilder += " form:image-align=\"" + EnumUtil.ParseImageAlignment(imageAlignment) + "\"";
             }

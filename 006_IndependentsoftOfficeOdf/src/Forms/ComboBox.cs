@@ -413,7 +413,7 @@ namespace Independentsoft.Office.Odf.Forms
             }
 
             // VALUE_LIST is treated as the default and is not written.
-            if (sourceType != ListSourceType.VALUE_LIST)
+            if (sourceType != ListSourceType.ValueList)
             {
                 stringBuilder += " form:list-source-type=\"" + EnumUtil.ParseListSourceType(sourceType) + "\"";
             }            

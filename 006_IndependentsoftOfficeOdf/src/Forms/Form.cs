@@ -803,7 +803,7 @@ namespace Independentsoft.Office.Odf.Forms
 
             // Unknown counts as unset and is not written; the same holds for navigation mode and
             // tab cycle below.
-            if (commandType != CommandType.Unknown)
+            if (commandType != CommandType.NotSet)
             {
                 attributes += " form:command-type=\"" + EnumUtil.ParseCommandType(commandType) + "\"";
             }
@@ -843,7 +843,7 @@ namespace Independentsoft.Office.Odf.Forms
                 attributes += " form:ignore-result=\"true\"";
             }
 
-            if (navigationMode != NavigationMode.Unknown)
+            if (navigationMode != NavigationMode.NotSet)
             {
                 attributes += " form:navigation-mode=\"" + EnumUtil.ParseNavigationMode(navigationMode) + "\"";
             }
@@ -853,7 +853,7 @@ namespace Independentsoft.Office.Odf.Forms
                 attributes += " form:order=\"" + Util.EncodeEscapeCharacters(order) + "\"";
             }
 
-            if (tabCycle != TabCycle.Unknown)
+            if (tabCycle != TabCycle.NotSet)
             {
                 attributes += " form:tab-cycle=\"" + EnumUtil.ParseTabCycle(tabCycle) + "\"";
             }            

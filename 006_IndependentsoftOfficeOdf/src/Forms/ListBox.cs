@@ -29,7 +29,7 @@ namespace Independentsoft.Office.Odf.Forms
         private string boundColumn;
         private string dataField;
         private string source;
-        private ListSourceType sourceType = ListSourceType.NONE;
+        private ListSourceType sourceType = ListSourceType.NotSet;
 
         public ListBox()
 		{           
@@ -345,7 +345,7 @@ namespace Independentsoft.Office.Odf.Forms
                 attributes += " form:list-source=\"" + Util.EncodeEscapeCharacters(source) + "\"";
             }
 
-            if (sourceType != ListSourceType.NONE)
+            if (sourceType != ListSourceType.NotSet)
             {
                 attributes += " form:list-source-type=\"" + EnumUtil.ParseListSourceType(sourceType) + "\"";
             }

@@ -338,7 +338,7 @@ namespace Independentsoft.Office.Odf.Forms
                 attributes += " form:image-position=\"" + EnumUtil.ParseImagePosition(imagePosition) + "\"";
             }
 
-            if (imageAlignment != ImageAlignment.Stretch)
+            if (imageAlignment != ImageAlignment.Center)
             {
                 attributes += " form:image-align=\"" + EnumUtil.ParseImageAlignment(imageAlignment) + "\"";
             }

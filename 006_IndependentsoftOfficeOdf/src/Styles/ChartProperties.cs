@@ -437,7 +437,7 @@ namespace Independentsoft.Office.Odf.Styles
                 chartProperties += " " + "text:line-break" + "=" + "\"" + "true" + "\"";
             }
             
-            if (LabelArrangement != LabelArrangement.Unknown)
+            if (LabelArrangement != LabelArrangement.NotSet)
             {
                 chartProperties = chartProperties + " " + "chart:label-arrangement" + "=" + "\"" + EnumUtil.ParseLabelArrangement(LabelArrangement) + "\"";
             }
@@ -477,7 +477,7 @@ namespace Independentsoft.Office.Odf.Styles
                 chartProperties = chartProperties + " " + "chart:auto-size" + "=" + "\"" + "true" + "\"";
             }
 
-            if (AxisLabelPosition != AxisLabelPosition.Unknown)
+            if (AxisLabelPosition != AxisLabelPosition.NotSet)
             {
                 chartProperties = chartProperties + " " + "chart:axis-label-position" + "=" + "\"" + EnumUtil.ParseAxisLabelPosition(AxisLabelPosition) + "\"";
             }
@@ -487,7 +487,7 @@ namespace Independentsoft.Office.Odf.Styles
                 chartProperties += " " + "chart:connect-bars" + "=" + "\"" + "true" + "\"";
             }
 
-            if (DataLabelNumber != DataLabelNumber.Unknown)
+            if (DataLabelNumber != DataLabelNumber.NotSet)
             {
                 chartProperties = chartProperties + " " + "chart:data-label-number" + "=" + "\"" + EnumUtil.ParseDataLabelNumber(DataLabelNumber) + "\"";
             }
@@ -522,12 +522,12 @@ namespace Independentsoft.Office.Odf.Styles
                 chartProperties += " " + "chart:percentage" + "=" + "\"" + "true" + "\"";
             }
 
-            if (LabelPosition != LabelPosition.Unknown)
+            if (LabelPosition != LabelPosition.NotSet)
             {
                 chartProperties = chartProperties + " " + "chart:label-position" + "=" + "\"" + EnumUtil.ParseLabelPosition(LabelPosition) + "\"";
             }
 
-            if (LabelPositionNegative != LabelPosition.Unknown)
+            if (LabelPositionNegative != LabelPosition.NotSet)
             {
                 chartProperties = chartProperties + " " + "chart:label-position-negative" + "=" + "\"" + EnumUtil.ParseLabelPosition(LabelPositionNegative) + "\"";
             }

@@ -130,12 +130,12 @@ namespace Independentsoft.Office.Odf.Styles
 				tmp = tmp + " style:use-optimal-column-width=\"" + (useOptimalWidth ? "true" : "false") + "\"";
 			}
 
-			if (breakBefore != Break.Unknown)
+			if (breakBefore != Break.NotSet)
 			{
 				tmp = tmp + " fo:break-before=\"" + EnumUtil.ParseBreak(breakBefore) + "\"";
 			}
 
-			if (breakAfter != Break.Unknown)
+			if (breakAfter != Break.NotSet)
 			{
 				tmp = tmp + " fo:break-after=\"" + EnumUtil.ParseBreak(breakAfter) + "\"";
 			}

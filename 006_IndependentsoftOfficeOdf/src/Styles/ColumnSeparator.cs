@@ -98,7 +98,7 @@ namespace Independentsoft.Office.Odf.Styles
 		{
 			string tmp = "";
 
-			if(style != ColumnSeparatorLineStyle.Unknown)
+			if(style != ColumnSeparatorLineStyle.NotSet)
 			{
 				tmp = tmp + " style:style=\"" + EnumUtil.ParseColumnSeparatorLineStyle(style) + "\"";
 			}
@@ -112,7 +112,7 @@ namespace Independentsoft.Office.Odf.Styles
 				tmp = tmp + " style:height=\"" + height.ToString() + "\""; 
 			}
 
-			if (verticalAlignment != VerticalLineAlignment.Unknown)
+			if (verticalAlignment != VerticalLineAlignment.NotSet)
 			{
 				tmp = tmp + " style:vertical-align=\"" + EnumUtil.ParseVerticalLineAlignment(verticalAlignment) + "\"";
 			}

@@ -175,7 +175,7 @@ namespace Independentsoft.Office.Odf.Styles
 
             // A style attribute is always written; None or Unknown falls back to linear so the
             // output always names a style.
-            GradientStyle styleTemp = style != GradientStyle.None && style != GradientStyle.Unknown ? style : GradientStyle.Linear;
+            GradientStyle styleTemp = style != GradientStyle.None && style != GradientStyle.NotSet ? style : GradientStyle.Linear;
 
             value += " draw:style=\"" + EnumUtil.ParseGradientStyle(styleTemp) + "\"";
 

@@ -1504,27 +1504,27 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " style:print-content=\"" + (printContent.Value ? "true" : "false") + "\"";
             }
 
-            if (horizontalPosition != HorizontalPosition.Undefined)
+            if (horizontalPosition != HorizontalPosition.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " style:horizontal-pos=\"" + EnumUtil.ParseHorizontalPosition(horizontalPosition) + "\"";
             }
 
-            if (verticalPosition != VerticalPosition.Undefined)
+            if (verticalPosition != VerticalPosition.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " style:vertical-pos=\"" + EnumUtil.ParseVerticalPosition(verticalPosition) + "\"";
             }
 
-            if (horizontalRelation != HorizontalRelation.Undefined)
+            if (horizontalRelation != HorizontalRelation.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " style:horizontal-rel=\"" + EnumUtil.ParseHorizontalRelation(horizontalRelation) + "\"";
             }
 
-            if (verticalRelation != VerticalRelation.Undefined)
+            if (verticalRelation != VerticalRelation.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " style:vertical-rel=\"" + EnumUtil.ParseVerticalRelation(verticalRelation) + "\"";
             }
 
-            if (anchorType != AnchorType.Undefined)
+            if (anchorType != AnchorType.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " text:anchor-type=\"" + EnumUtil.ParseAnchorType(anchorType) + "\"";
             }
@@ -1546,7 +1546,7 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " style:wrap=\"" + EnumUtil.ParseWrapType(wrap) + "\"";
             }
 
-            if (strokeStyle != StrokeStyle.Undefined)
+            if (strokeStyle != StrokeStyle.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:stroke=\"" + EnumUtil.ParseStrokeStyle(strokeStyle) + "\"";
             }
@@ -1606,7 +1606,7 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " svg:stroke-opacity=\"" + Util.EncodeEscapeCharacters(strokeOpacity) + "\"";
             }
 
-            if (strokeLineJoin != StrokeLineJoin.Undefined)
+            if (strokeLineJoin != StrokeLineJoin.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:stroke-linejoin=\"" + EnumUtil.ParseStrokeLineJoin(strokeLineJoin) + "\"";
             }
@@ -1616,7 +1616,7 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " svg:stroke-linecap=\"" + Util.EncodeEscapeCharacters(strokeLineCap) + "\"";
             }
 
-            if (fillStyle != FillStyle.Undefined)
+            if (fillStyle != FillStyle.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:fill=\"" + EnumUtil.ParseFillStyle(fillStyle) + "\"";
             }
@@ -1691,7 +1691,7 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:fill-image-name=\"" + Util.EncodeEscapeCharacters(fillImage) + "\"";
             }
 
-            if (fillImageRenderingStyle != FillImageRenderingStyle.Undefined)
+            if (fillImageRenderingStyle != FillImageRenderingStyle.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " style:repeat=\"" + EnumUtil.ParseFillImageRenderingStyle(fillImageRenderingStyle) + "\"";
             }
@@ -1716,7 +1716,7 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:fill-image-ref-point-y=\"" + Util.EncodeEscapeCharacters(fillImageReferencePositionY) + "\"";
             }
 
-            if (fillImageReferencePosition != FillImageReferencePosition.Undefined)
+            if (fillImageReferencePosition != FillImageReferencePosition.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:fill-image-ref-point=\"" + EnumUtil.ParseFillImageReferencePosition(fillImageReferencePosition) + "\"";
             }
@@ -1736,7 +1736,7 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:opacity-name=\"" + Util.EncodeEscapeCharacters(fillGradientOpacity) + "\"";
             }
 
-            if (fillRule != FillRule.Undefined)
+            if (fillRule != FillRule.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " svg:fill-rule=\"" + EnumUtil.ParseFillRule(fillRule) + "\"";
             }
@@ -1746,12 +1746,12 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:symbol-color=\"" + Util.EncodeEscapeCharacters(symbolColor) + "\"";
             }
 
-            if (animationType != Independentsoft.Office.Odf.Styles.AnimationType.Undefined)
+            if (animationType != Independentsoft.Office.Odf.Styles.AnimationType.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " text:animation=\"" + EnumUtil.ParseAnimationType(animationType) + "\"";
             }
 
-            if (animationDirection != AnimationDirection.Undefined)
+            if (animationDirection != AnimationDirection.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " text:animation-direction=\"" + EnumUtil.ParseAnimationDirection(animationDirection) + "\"";
             }
@@ -1806,22 +1806,22 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " style:wrap-contour=\"" + (wrapContour ? "true" : "false") + "\"";
             }
 
-            if (textAreaHorizontalAlignment != TextAreaHorizontalAlignment.Undefined)
+            if (textAreaHorizontalAlignment != TextAreaHorizontalAlignment.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:textarea-horizontal-align=\"" + EnumUtil.ParseTextAreaHorizontalAlignment(textAreaHorizontalAlignment) + "\"";
             }
 
-            if (textAreaVerticalAlignment != TextAreaVerticalAlignment.Undefined)
+            if (textAreaVerticalAlignment != TextAreaVerticalAlignment.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:textarea-vertical-align=\"" + EnumUtil.ParseTextAreaVerticalAlignment(textAreaVerticalAlignment) + "\"";
             }
 
-            if (wordWrapType != WordWrapType.Undefined)
+            if (wordWrapType != WordWrapType.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " fo:wrap-option=\"" + EnumUtil.ParseWordWrapType(wordWrapType) + "\"";
             }
 
-            if (colorMode != ColorMode.Undefined)
+            if (colorMode != ColorMode.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:color-mode=\"" + EnumUtil.ParseColorMode(colorMode) + "\"";
             }
@@ -1868,7 +1868,7 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:image-opacity=\"" + adjustImageOpacity.ToString() + "%\"";
             }
 
-            if (shadowVisibility != ShadowVisibility.Undefined)
+            if (shadowVisibility != ShadowVisibility.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:shadow=\"" + EnumUtil.ParseShadowVisibility(shadowVisibility) + "\"";
             }
@@ -1938,7 +1938,7 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:end-guide=\"" + Util.EncodeEscapeCharacters(endGuide) + "\"";
             }
 
-            if (placing != Placing.Undefined)
+            if (placing != Placing.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:placing=\"" + EnumUtil.ParsePlacing(placing) + "\"";
             }
@@ -1948,17 +1948,17 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes += " draw:parallel=\"true\"";
             }
 
-            if (measureHorizontalAlignment != MeasureHorizontalAlignment.Undefined)
+            if (measureHorizontalAlignment != MeasureHorizontalAlignment.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:measure-align=\"" + EnumUtil.ParseMeasureHorizontalAlignment(measureHorizontalAlignment) + "\"";
             }
 
-            if (measureVerticalAlignment != MeasureVerticalAlignment.Undefined)
+            if (measureVerticalAlignment != MeasureVerticalAlignment.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:measure-vertical-align=\"" + EnumUtil.ParseMeasureVerticalAlignment(measureVerticalAlignment) + "\"";
             }
 
-            if (measureUnit != MeasureUnit.Undefined)
+            if (measureUnit != MeasureUnit.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:unit=\"" + EnumUtil.ParseMeasureUnit(measureUnit) + "\"";
             }
@@ -1973,12 +1973,12 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:decimal-places=\"" + decimalPlaces.ToString() + "\"";
             }
 
-            if (captionType != CaptionType.Undefined)
+            if (captionType != CaptionType.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:caption-type=\"" + EnumUtil.ParseCaptionType(captionType) + "\"";
             }
 
-            if (captionAngleType != CaptionAngleType.Undefined)
+            if (captionAngleType != CaptionAngleType.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:caption-angle-type=\"" + EnumUtil.ParseCaptionAngleType(captionAngleType) + "\"";
             }
@@ -1993,7 +1993,7 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:caption-gap=\"" + Util.EncodeEscapeCharacters(captionGap) + "\"";
             }
 
-            if (captionEscapeDirection != CaptionEscapeDirection.Undefined)
+            if (captionEscapeDirection != CaptionEscapeDirection.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:caption-escape-direction=\"" + EnumUtil.ParseCaptionEscapeDirection(captionEscapeDirection) + "\"";
             }
@@ -2013,7 +2013,7 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes += " draw:caption-fit-line-length=\"true\"";
             }
 
-            if (runThrough != RunThrough.Undefined)
+            if (runThrough != RunThrough.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " style:run-through=\"" + EnumUtil.ParseRunThrough(runThrough) + "\"";
             }
@@ -2033,12 +2033,12 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " fo:clip=\"" + Util.EncodeEscapeCharacters(clipping) + "\"";
             }
 
-            if (protect != ProtectType.Undefined)
+            if (protect != ProtectType.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " style:protect=\"" + EnumUtil.ParseProtectType(protect) + "\"";
             }
 
-            if (wrapInfluenceOnPosition != WrapInfluence.Undefined)
+            if (wrapInfluenceOnPosition != WrapInfluence.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " draw:wrap-influence-on-position=\"" + EnumUtil.ParseWrapInfluence(wrapInfluenceOnPosition) + "\"";
             }
@@ -2048,7 +2048,7 @@ namespace Independentsoft.Office.Odf.Styles
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " style:background-transparency=\"" + backgroundTransparency.ToString() + "%\"";
             }
 
-            if (writingMode != WritingMode.Undefined)
+            if (writingMode != WritingMode.NotSet)
             {
                 graphicPropertiesAttributes = graphicPropertiesAttributes + " style:writing-mode=\"" + EnumUtil.ParseWritingMode(writingMode) + "\"";
             }

@@ -143,7 +143,7 @@ namespace Independentsoft.Office.Odf.Styles
             // the output.
             HatchStyle aStyle = HatchStyle.Single;
 
-            if (style != HatchStyle.None && style != HatchStyle.Unknown)
+            if (style != HatchStyle.None && style != HatchStyle.NotSet)
             {
                 aStyle = style;
             }

@@ -155,7 +155,7 @@ namespace Independentsoft.Office.Odf.Styles
             string attributesPart = "";
 
             // Nothing marks an alignment that is not set, so no attribute is written for it.
-            if (labelAlignment != TextAlignment.Nothing)
+            if (labelAlignment != TextAlignment.NotSet)
             {
                 attributesPart = attributesPart + " fo:text-align=\"" + EnumUtil.ParseTextAlignment(labelAlignment) + "\"";
             }
@@ -165,7 +165,7 @@ namespace Independentsoft.Office.Odf.Styles
                 attributesPart = attributesPart + " style:font-name=\"" + Util.EncodeEscapeCharacters(fontName) + "\"";
             }
 
-            if (listLevelPositionAndSpaceMode != ListLevelPositionAndSpaceMode.Nothing)
+            if (listLevelPositionAndSpaceMode != ListLevelPositionAndSpaceMode.NotSet)
             {
                 attributesPart = attributesPart + " text:list-level-position-and-space-mode=\"" + EnumUtil.ParseListLevelPositionAndSpaceMode(listLevelPositionAndSpaceMode) + "\"";
             }

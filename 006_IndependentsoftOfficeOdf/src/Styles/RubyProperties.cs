@@ -66,12 +66,12 @@ namespace Independentsoft.Office.Odf.Styles
         {
             string childrenValue = "";
 
-            if (position != RubyPosition.NONE)
+            if (position != RubyPosition.NotSet)
             {
                 childrenValue += " style:ruby-position=\"" + EnumUtil.ParseRubyPosition(position) + "\"";
             }
 
-            if (alignment != RubyAlignment.NONE)
+            if (alignment != RubyAlignment.NotSet)
             {
                 childrenValue += " style:ruby-align=\"" + EnumUtil.ParseRubyAlignment(alignment) + "\"";
             }

@@ -43,7 +43,7 @@ namespace Independentsoft.Office.Odf.Styles
             string value = "";
 
             // NONE leaves out number:style, so the consumer's default style applies.
-            if (format != DisplayFormat.NONE)
+            if (format != DisplayFormat.NotSet)
             {
                 value += " number:style=\"" + EnumUtil.ParseDisplayFormat(format) + "\"";
             }

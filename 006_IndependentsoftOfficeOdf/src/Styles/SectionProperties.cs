@@ -246,7 +246,7 @@ namespace Independentsoft.Office.Odf.Styles
                 value += " text:dont-balance-text-columns=\"" + (dontBalanceTextColumns.Value==true ? "true" : "false") + "\"";
             }
 
-            if (writingMode != WritingMode.NONE)
+            if (writingMode != WritingMode.NotSet)
             {
                 value += " style:writing-mode=\"" + EnumUtil.ParseWritingMode(writingMode) + "\"";
             }

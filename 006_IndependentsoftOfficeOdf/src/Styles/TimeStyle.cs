@@ -339,7 +339,7 @@ namespace Independentsoft.Office.Odf.Styles
                 attributes += " style:volatile=\"true\"";
             }
 
-            if (formatSource != FormatSource.Unknown)
+            if (formatSource != FormatSource.NotSet)
             {
                 attributes += " number:format-source=\"" + EnumUtil.ParseFormatSource(formatSource) + "\"";
             }
@@ -359,7 +359,7 @@ namespace Independentsoft.Office.Odf.Styles
                 attributes += " number:transliteration-country=\"" + Util.EncodeEscapeCharacters(transliterationCountry) + "\"";
             }
 
-            if (transliterationStyle != TransliterationStyle.Unknown)
+            if (transliterationStyle != TransliterationStyle.NotSet)
             {
                 attributes += " number:transliteration-style=\"" + EnumUtil.ParseTransliterationStyle(transliterationStyle) + "\"";
             }

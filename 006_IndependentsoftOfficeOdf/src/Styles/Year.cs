@@ -40,7 +40,7 @@ namespace Independentsoft.Office.Odf.Styles
 
             // Unknown means "not specified", so the attribute is left out rather than written as
             // an invalid value.
-            if (format != DisplayFormat.Unknown)
+            if (format != DisplayFormat.NotSet)
             {
                 attributes += " number:style=\"" + EnumUtil.ParseDisplayFormat(format) + "\"";
             }

@@ -15,12 +15,12 @@ namespace Independentsoft.Office.Odf
 		{
 		}
 
-		internal ChangeEnd(XmlInteractor reader)
+		internal ChangeEnd(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(XmlInteractor reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			id = reader.Reader.GetAttribute("change-id", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
 
@@ -102,7 +102,7 @@ namespace Independentsoft.Office.Odf
             
             if(id!=null)
             {
-                text += " text:change-id=\""+Util.GetQuotedXmlAttribute(id)+"\"";  
+                text += " text:change-id=\""+Util.EncodeEscapeCharacters(id)+"\"";  
             }          
 
             return "<text:change-end"+text+"/>";   

@@ -25,7 +25,7 @@ namespace Independentsoft.Office.Odf
 		{
 		}
 
-		internal HyperlinkEndIndexEntry(DocumentReader reader)
+		internal HyperlinkEndIndexEntry(InternalXmlReader reader)
 			: base()
 		{
 			Parse(reader);
@@ -35,7 +35,7 @@ namespace Independentsoft.Office.Odf
 		/// Has no children to keep. It only moves the reader to this element's end tag, or stays
 		/// put when the element is self-closing, so the caller resumes after it.
 		/// </summary>
-		private void Parse(DocumentReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string elementName = StringTable.Get(165924);
 			string elementNamespace = StringTable.Get(174000);

@@ -11,12 +11,12 @@ namespace Independentsoft.Office.Odf
         {
         }
 
-        internal IndexSourceStyle(XmlTextReaderExtension reader)
+        internal IndexSourceStyle(InternalXmlReader reader)
         {
             ParseElement(reader);
         }
 
-        private void ParseElement(XmlTextReaderExtension reader)
+        private void ParseElement(InternalXmlReader reader)
         {
             name = reader.XmlReader.GetAttribute("style-name", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
 
@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Odf
             {
                 // The attribute is written only when a name is set, so a null name yields a bare
                 // empty element.
-                elementString += " text:style-name=\"" + Utils.EncodeValue(name) + "\"";
+                elementString += " text:style-name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
             }
 
             return "<text:index-source-style" + elementString + "/>";

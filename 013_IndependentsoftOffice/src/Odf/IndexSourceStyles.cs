@@ -18,12 +18,12 @@ namespace Independentsoft.Office.Odf
         {
         }
 
-        internal IndexSourceStyles(XmlTextReaderExtension reader)
+        internal IndexSourceStyles(InternalXmlReader reader)
         {
             ParseElement(reader);
         }
 
-        private void ParseElement(XmlTextReaderExtension reader)
+        private void ParseElement(InternalXmlReader reader)
         {
             // The level is read from text:level but written back as text:outline-level, so a load
             // then save renames the attribute.
@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Odf
             // An absent or empty attribute leaves the level at -1.
             if (levelString != null && levelString.Length > 0)
             {
-                outlineLevel = Utils.ParseInt(levelString);
+                outlineLevel = Util.ParseInteger(levelString);
             }
 
             while (true)

@@ -19,12 +19,12 @@ namespace Independentsoft.Office.Odf
         {
         }
 
-        internal IndexTitle(XmlTextReaderExtension reader)
+        internal IndexTitle(InternalXmlReader reader)
         {
             ParseElement(reader);
         }
 
-        private void ParseElement(XmlTextReaderExtension reader)
+        private void ParseElement(InternalXmlReader reader)
         {
             // The starting depth tells this element's own end tag apart from a nested alphabetical
             // index with the same name.
@@ -39,7 +39,7 @@ namespace Independentsoft.Office.Odf
             // An absent or empty protected attribute leaves isProtected false.
             if (protectedString != null && protectedString.Length > 0)
             {
-                isProtected = Utils.ParseBoolean(protectedString);
+                isProtected = Util.ParseBoolean(protectedString);
             }
 
             while (true)
@@ -165,11 +165,11 @@ namespace Independentsoft.Office.Odf
             string elementString = "";
             if (name != null)
             {
-                elementString += " text:name=\"" + Utils.EncodeValue(name) + "\"";
+                elementString += " text:name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
             }
             if (style != null)
             {
-                elementString += " text:style-name=\"" + Utils.EncodeValue(style) + "\"";
+                elementString += " text:style-name=\"" + Util.EncodeEscapeCharacters(style) + "\"";
             }
             // Only true is written; false is left out and so reads back as false.
             if (isProtected == true)
@@ -178,7 +178,7 @@ namespace Independentsoft.Office.Odf
             }
             if (protectionKey != null)
             {
-                elementString += " text:protection-key=\"" + Utils.EncodeValue(protectionKey) + "\"";
+                elementString += " text:protection-key=\"" + Util.EncodeEscapeCharacters(protectionKey) + "\"";
             }
 
             string value = "<text:alphabetical-index" + elementString + ">";

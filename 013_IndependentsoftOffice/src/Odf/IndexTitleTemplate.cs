@@ -10,7 +10,7 @@ namespace Independentsoft.Office.Odf
         {
         }
 
-        internal IndexTitleTemplate(XmlTextReaderExtension reader)
+        internal IndexTitleTemplate(InternalXmlReader reader)
         {
             ParseElement(reader);
         }
@@ -19,7 +19,7 @@ namespace Independentsoft.Office.Odf
         /// Keeps both the raw inner XML and the leading plain text, so markup inside the template
         /// survives a round trip.
         /// </summary>
-        private void ParseElement(XmlTextReaderExtension reader)
+        private void ParseElement(InternalXmlReader reader)
         {
             style = reader.XmlReader.GetAttribute("style-name", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
 
@@ -39,7 +39,7 @@ namespace Independentsoft.Office.Odf
                     // "Index<text:span/>" gives "Index".
                     int index = innerText.IndexOf('<');
                     string temp = index >= 0 ? innerText.Substring(0, index) : innerText;
-                    value = Utils.DecodeValue(temp);
+                    value = Util.DecodeEscapeCharacters(temp);
                 }
             }
         }
@@ -60,7 +60,7 @@ namespace Independentsoft.Office.Odf
             string elementString = "";
             if (style != null)
             {
-                elementString += " text:style-name=\"" + Utils.EncodeValue(style) + "\"";
+                elementString += " text:style-name=\"" + Util.EncodeEscapeCharacters(style) + "\"";
             }
 
             string valueString = "<text:index-title-template" + elementString + ">";
@@ -73,7 +73,7 @@ namespace Independentsoft.Office.Odf
             }
             else if (value != null)
             {
-                valueString += Utils.EncodeValue(value);
+                valueString += Util.EncodeEscapeCharacters(value);
             }
 
             valueString += "</text:index-title-template>";

@@ -35,8 +35,8 @@ namespace Independentsoft.Office.Odf
             MemoryStream memoryStream = new MemoryStream(data);
             try
             {
-                OdfReader reader = new OdfReader(memoryStream);
-                reader.Document = document;
+                InternalXmlReader reader = new InternalXmlReader(memoryStream);
+                reader.MainDocument = document;
 
                 // This is read before the first Read call, so it sees attributes only if the
                 // reader is already on the root element when it is created.

@@ -48,18 +48,18 @@ namespace Independentsoft.Office.Odf
 
 			if (name != null)
 			{
-				text += " table:name='" + Utilities.EncodeToXml(name) + "'";
+				text += " table:name='" + Util.EncodeEscapeCharacters(name) + "'";
 			}
 
 			if (expression != null)
 			{
 				// The expression text is escaped only for XML; it is not checked as a formula.
-				text += " table:expression='" + Utilities.EncodeToXml(expression) + "'";
+				text += " table:expression='" + Util.EncodeEscapeCharacters(expression) + "'";
 			}
 
 			if (baseCellAddress != null)
 			{
-				text += " table:base-cell-address='" + Utilities.EncodeToXml(baseCellAddress) + "'";
+				text += " table:base-cell-address='" + Util.EncodeEscapeCharacters(baseCellAddress) + "'";
 			}
 
 			return "<table:named-expression" + text + "/>";

@@ -18,12 +18,12 @@ namespace Independentsoft.Office.Odf
         /// <summary>
         /// Expects the reader on the text:ruby-text start tag.
         /// </summary>
-        internal RubyText(OdfDocumentReader reader)
+        internal RubyText(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(OdfDocumentReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             style = reader.XmlReader.GetAttribute("style-name", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
 
@@ -58,14 +58,14 @@ namespace Independentsoft.Office.Odf
 
             if (style != null)
             {
-                str += " text:style-name=\"" + Ops.EncodeXml(style) + "\"";
+                str += " text:style-name=\"" + Util.EncodeEscapeCharacters(style) + "\"";
             }
 
             str += ">";
 
             if (text != null)
             {
-                str += Ops.EncodeXml(text);
+                str += Util.EncodeEscapeCharacters(text);
             }
 
             str += "</text:ruby-text>";

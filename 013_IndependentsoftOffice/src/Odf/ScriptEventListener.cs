@@ -18,12 +18,12 @@ namespace Independentsoft.Office.Odf
         /// <summary>
         /// Builds a listener from the reader positioned on a script:event-listener start tag.
         /// </summary>
-        internal ScriptEventListener(XmlReaderManager reader)
+        internal ScriptEventListener(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(XmlReaderManager reader)
+        private void Parse(InternalXmlReader reader)
         {
             name = reader.GetAttribute("event-name", OdfNamespace.SCRIPT);
             language = reader.GetAttribute("language", OdfNamespace.SCRIPT);
@@ -81,25 +81,25 @@ namespace Independentsoft.Office.Odf
             if (name != null)
             {
 
-                xml = xml + " script:event-name=\"" + OdfUtility.ParseString(name) + "\"";
+                xml = xml + " script:event-name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
             }
 
             if (language != null)
             {
 
-                xml = xml + " script:language=\"" + OdfUtility.ParseString(language) + "\"";
+                xml = xml + " script:language=\"" + Util.EncodeEscapeCharacters(language) + "\"";
             }
 
             if (macroName != null)
             {
 
-                xml = xml + " script:macro-name=\"" + OdfUtility.ParseString(macroName) + "\"";
+                xml = xml + " script:macro-name=\"" + Util.EncodeEscapeCharacters(macroName) + "\"";
             }
 
             if (macroLocation != null)
             {
 
-                xml = xml + " xlink:href=\"" + OdfUtility.ParseString(macroLocation) + "\"";
+                xml = xml + " xlink:href=\"" + Util.EncodeEscapeCharacters(macroLocation) + "\"";
             }
 
             return "<script:event-listener" + xml + "/>";

@@ -26,12 +26,12 @@ namespace Independentsoft.Office.Odf
         {
         }
 
-        internal SpanIndexEntry(ResponseParser parser)
+        internal SpanIndexEntry(InternalXmlReader parser)
         {
             Parse(parser);
         }
 
-        private void Parse(ResponseParser parser)
+        private void Parse(InternalXmlReader parser)
         {
             string localName = "span";
             string uri = Namespace.TEXT;
@@ -78,7 +78,7 @@ namespace Independentsoft.Office.Odf
 
             if (style != null)
             {
-                result += " text:style-name=\"" + StringUtility.Encode(style) + "\"";
+                result += " text:style-name=\"" + Util.EncodeEscapeCharacters(style) + "\"";
             }            
            
             // Always self-closing: any text inside the span is dropped when the entry is written

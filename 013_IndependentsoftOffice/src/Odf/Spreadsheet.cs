@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Independentsoft.IO.Packaging;
 
 namespace Independentsoft.Office.Odf
 {
@@ -13,16 +14,21 @@ namespace Independentsoft.Office.Odf
         /// Defaults to an empty body, so a newly created spreadsheet has content to serialize
         /// before anything is opened.
         /// </summary>
-        internal BodyElement spreadsheetElement = new BodyElement();
+        internal SpreadsheetContent spreadsheetElement = new SpreadsheetContent();
+
+        /// <summary>
+        /// True for a flat XML spreadsheet; the mime type written on save follows it.
+        /// </summary>
+        internal bool isFlatXml;
 
         /// <summary>
         /// Creates a new Spreadsheet instance.
         /// </summary>
 		public Spreadsheet()
 		{
-            // Every public constructor passes through here, so the library is initialized before
+            // Every public constructor passes through here, so the licence is checked before
             // any parsing or writing.
-            LibraryInitializer.Initialize();
+            License.CheckLicense();
 		}
 
         /// <summary>
@@ -47,7 +53,7 @@ namespace Independentsoft.Office.Odf
         /// <summary>
         /// Used for a spreadsheet embedded in another package. It reads from the container's file
         /// table instead of a stream. Unlike the public constructors, it does not call this(), so
-        /// LibraryInitializer.Initialize is not run on this path.
+        /// License.CheckLicense is not run on this path.
         /// </summary>
         internal Spreadsheet(string path, FileTable table)
         {
@@ -79,7 +85,7 @@ namespace Independentsoft.Office.Odf
             // readable package.
             try
             {
-                ReadFileEntriesFromStream(stream);
+                OpenImplementation(stream);
             }
             catch (ZipException)
             {
@@ -96,7 +102,7 @@ namespace Independentsoft.Office.Odf
                 this.isFlatXml = true;
             }
 
-            byte[] manifestBytes = fileTable["META-INF/manifest.xml"];
+            byte[] manifestBytes = inputFileTable["META-INF/manifest.xml"];
 
             if (manifestBytes != null)
             {
@@ -106,32 +112,32 @@ namespace Independentsoft.Office.Odf
             // Content.xml is the only required part: without it the open fails. Manifest, meta,
             // styles and settings are optional, and the matching field keeps its previous value
             // when the part is absent.
-            byte[] contentBytes = fileTable["content.xml"];
+            byte[] contentBytes = inputFileTable["content.xml"];
 
             if (contentBytes != null)
             {
-                spreadsheetElement = new BodyElement(contentBytes, this);
+                spreadsheetElement = new SpreadsheetContent(contentBytes, this);
             }
             else
             {
                 throw new FileFormatException("Unsupported file.");
             }
 
-            byte[] metaBytes = fileTable["meta.xml"];
+            byte[] metaBytes = inputFileTable["meta.xml"];
 
             if (metaBytes != null)
             {
                 metaData = new MetaData(metaBytes);
             }
 
-            byte[] stylesBytes = fileTable["styles.xml"];
+            byte[] stylesBytes = inputFileTable["styles.xml"];
 
             if (stylesBytes != null)
             {
                 commonStyles = new Styles.CommonStyles(stylesBytes, this);
             }
 
-            byte[] settingsBytes = fileTable["settings.xml"];
+            byte[] settingsBytes = inputFileTable["settings.xml"];
 
             if (settingsBytes != null)
             {
@@ -167,7 +173,7 @@ namespace Independentsoft.Office.Odf
 
             if (contentBytes != null)
             {
-                spreadsheetElement = new BodyElement(contentBytes, this);
+                spreadsheetElement = new SpreadsheetContent(contentBytes, this);
             }
 
             byte[] manifestBytes = table[pathCopy + "META-INF/manifest.xml"];
@@ -389,6 +395,71 @@ namespace Independentsoft.Office.Odf
             return spreadsheetElement.Body.GetContentElements();
 		}        
 
+        public override void SaveAsHtml(string file)
+        {
+            SaveAsHtml(file, false);
+        }
+
+        public override void SaveAsHtml(string file, bool overwrite)
+        {
+            using (FileStream stream = new FileStream(file, overwrite ? FileMode.Create : FileMode.CreateNew, FileAccess.Write))
+            {
+                SaveAsHtml(stream);
+            }
+        }
+
+        public override void SaveAsHtml(System.IO.Stream stream)
+        {
+            byte[] data = new System.Text.UTF8Encoding().GetBytes(GetHtml());
+            stream.Write(data, 0, data.Length);
+        }
+
+        /// <summary>
+        /// Writes every table as an HTML table, one row per row and the text of each cell.
+        /// </summary>
+        public override string GetHtml()
+        {
+            System.Text.StringBuilder html = new System.Text.StringBuilder();
+            html.Append("<!DOCTYPE html><html><head><meta charset=\"UTF-8\"><title>Spreadsheet</title></head><body>");
+
+            foreach (Table table in Tables)
+            {
+                html.Append("<table border=\"1\">");
+
+                if (table.Name != null)
+                {
+                    html.Append("<caption>" + OdfHtmlUtil.HtmlEncode(table.Name) + "</caption>");
+                }
+
+                foreach (Row row in table.GetAllRows())
+                {
+                    html.Append("<tr>");
+
+                    foreach (Cell cell in row.Cells)
+                    {
+                        System.Text.StringBuilder text = new System.Text.StringBuilder();
+
+                        foreach (IContentElement element in cell.GetContentElements())
+                        {
+                            if (element is Text)
+                            {
+                                text.Append(((Text)element).Value);
+                            }
+                        }
+
+                        html.Append("<td>" + OdfHtmlUtil.HtmlEncode(text.Length > 0 ? text.ToString() : cell.Value ?? "") + "</td>");
+                    }
+
+                    html.Append("</tr>");
+                }
+
+                html.Append("</table>");
+            }
+
+            html.Append("</body></html>");
+            return html.ToString();
+        }
+
         /// <summary>
         /// Creates a copy of this instance.
         /// </summary>
@@ -398,8 +469,8 @@ namespace Independentsoft.Office.Odf
 			Spreadsheet copySpreadsheet	= new Spreadsheet();
 
 			copySpreadsheet.spreadsheetElement	= spreadsheetElement.Clone();			
-			copySpreadsheet.fileTable			= fileTable.Clone();
-			copySpreadsheet.fileTableFromPkg     = fileTableFromPkg.Clone();
+			copySpreadsheet.inputFileTable			= inputFileTable.Clone();
+			copySpreadsheet.customFileTable     = customFileTable.Clone();
             copySpreadsheet.isFlatXml            = isFlatXml;
 
             // The manifest can be null when the source package had none, so it is cloned only when
@@ -411,7 +482,7 @@ namespace Independentsoft.Office.Odf
 
 			copySpreadsheet.metaData = metaData.Clone();          
             copySpreadsheet.mimeType = mimeType;            
-            copySpreadsheet.zipArchive = zipArchive;
+            copySpreadsheet.outputStream = outputStream;
             copySpreadsheet.settings = settings.Clone();            
             copySpreadsheet.commonStyles = commonStyles.Clone();
 
@@ -498,8 +569,8 @@ namespace Independentsoft.Office.Odf
         /// </summary>
         private ZipOutputStream WriteDoc(System.IO.Stream stream)
         {
-            zipArchive = new ZipOutputStream(stream);
-            zipArchive.SetLevel(5);
+            outputStream = new ZipOutputStream(stream);
+            outputStream.SetLevel(5);
 
             // Keeps the manifest that was loaded so CopyFile can carry over entries for files that
             // were not regenerated. The field is replaced by a fresh manifest that is rebuilt from
@@ -520,33 +591,33 @@ namespace Independentsoft.Office.Odf
             FileEntry manifestEntry = new FileEntry("/", mimeType);
             manifest.fileEntryTable.Add("/", manifestEntry);
             // The mimetype entry is written before any other entry.
-            WriteFile("mimetype", mimeType.ToString());
+            AddFile("mimetype", mimeType.ToString());
 
             // The context is shared with the serializers called below; registering the new
             // manifest here lets them add entries to it while their parts are written. It is
             // removed again once the archive is finished.
-            ApplicationContext context = ApplicationContext.GetOrCreateContext();
-            context.OdfPackage = manifest;
+            SharedObjects context = SharedObjects.Create();
+            context.Manifest = manifest;
 
             if (spreadsheetElement != null)
             {
                 FileEntry contentEntry = new FileEntry("content.xml", "text/xml");
                 manifest.fileEntryTable.Add("content.xml", contentEntry);
-                WriteFile("content.xml", spreadsheetElement.ToString());
+                AddFile("content.xml", spreadsheetElement.ToString());
             }
 
             if (metaData != null)
             {
                 FileEntry metaEntry = new FileEntry("meta.xml", "text/xml");
                 manifest.fileEntryTable.Add("meta.xml", metaEntry);
-                WriteFile("meta.xml", metaData.ToString());
+                AddFile("meta.xml", metaData.ToString());
             }
 
             if (commonStyles != null)
             {
                 FileEntry stylesEntry = new FileEntry("styles.xml", "text/xml");
                 manifest.fileEntryTable.Add("styles.xml", stylesEntry);
-                WriteFile("styles.xml", commonStyles.ToString());
+                AddFile("styles.xml", commonStyles.ToString());
             }
 
             // Settings.xml is written and listed in the manifest only when its content differs
@@ -555,65 +626,65 @@ namespace Independentsoft.Office.Odf
             // not guarantee.
             string settingsContent = settings.ToString();
 
-            if (!Settings.IsDefault(settingsContent))
+            if (!Settings.IsEmpty(settingsContent))
             {
                 FileEntry settingsEntry = new FileEntry("settings.xml", "text/xml");
                 manifest.fileEntryTable.Add("settings.xml", settingsEntry);
-                WriteFile("settings.xml", settingsContent);
+                AddFile("settings.xml", settingsContent);
             }
 
             // These three loops only register manifest entries for the extra files. Their bytes
             // are written after the manifest, in the same key order.
-            foreach (string file in context.FileTableRelEnt.Keys)
+            foreach (string file in context.Images.Keys)
             {                       
-                CopyFile(manifest, previousManifest, file);
+                AddManifestEntry(manifest, previousManifest, file);
             }
 
-            foreach (string file in context.FileTableRdfEnt.Keys)
+            foreach (string file in context.OleObjects.Keys)
             {                        
-                CopyFile(manifest, previousManifest, file);
+                AddManifestEntry(manifest, previousManifest, file);
             }
 
-            foreach (string file in context.FileTableOth.Keys)
+            foreach (string file in context.EmbeddedDocuments.Keys)
             {                        
-                CopyFile(manifest, previousManifest, file);
+                AddManifestEntry(manifest, previousManifest, file);
             }
 
             // Manifest was reassigned above and is never null at this point, so the manifest part
             // is always written.
             if (manifest != null)
             {
-                WriteFile("META-INF/manifest.xml", manifest.ToString());
+                AddFile("META-INF/manifest.xml", manifest.ToString());
             }
 
-            foreach (string file in context.FileTableRelEnt.Keys)
+            foreach (string file in context.Images.Keys)
             {
-                WriteFileBytes(file, context.FileTableRelEnt[file]);
+                AddFile(file, context.Images[file]);
             }
 
-            foreach (string file in context.FileTableRdfEnt.Keys)
+            foreach (string file in context.OleObjects.Keys)
             {
-                WriteFileBytes(file, context.FileTableRdfEnt[file]);
+                AddFile(file, context.OleObjects[file]);
             }
 
-            foreach (string file in context.FileTableOth.Keys)
+            foreach (string file in context.EmbeddedDocuments.Keys)
             {
-                WriteFile(file, context.FileTableOth[file]);
+                AddFile(file, context.EmbeddedDocuments[file]);
             }
 
             // Files kept from the source package are written last, as raw bytes. They are not
             // added to the new manifest here.
-            foreach (string file in fileTableFromPkg.Keys)
+            foreach (string file in customFileTable.Keys)
             {
-                WriteFileBytes(file, fileTableFromPkg[file]);
+                AddFile(file, customFileTable[file]);
             }
 
-            zipArchive.Finish();
+            outputStream.Finish();
 
             // Removes the per-save context, so a later save starts with a fresh one.
-            ApplicationContext.RemoveContext();
+            SharedObjects.Dispose();
 
-            return zipArchive;
+            return outputStream;
         }
 
 		// Spreadsheet content
@@ -624,7 +695,7 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.Tables;
+                return spreadsheetElement.Body.tables;
             }
         }
 
@@ -635,7 +706,7 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.NamedElements;
+                return spreadsheetElement.Body.namedElements;
             }
         }
 
@@ -646,11 +717,11 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.IsProtected;
+                return spreadsheetElement.Body.isProtected;
             }
             set
             {
-                spreadsheetElement.Body.IsProtected = value;
+                spreadsheetElement.Body.isProtected = value;
             }
         }
 
@@ -661,11 +732,11 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.ProtectionKey;
+                return spreadsheetElement.Body.protectionKey;
             }
             set
             {
-                spreadsheetElement.Body.ProtectionKey = value;
+                spreadsheetElement.Body.protectionKey = value;
             }
         }
 
@@ -676,11 +747,11 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.CalculationSettings.isCaseSensitive;
+                return spreadsheetElement.Body.calculationSettings.isCaseSensitive ?? true;
             }
             set
             {
-                spreadsheetElement.Body.CalculationSettings.isCaseSensitive = value;
+                spreadsheetElement.Body.calculationSettings.isCaseSensitive = value;
             }
         }
 
@@ -691,11 +762,11 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.CalculationSettings.usePrecisionAsShown;
+                return spreadsheetElement.Body.calculationSettings.usePrecisionAsShown;
             }
             set
             {
-                spreadsheetElement.Body.CalculationSettings.usePrecisionAsShown = value;
+                spreadsheetElement.Body.calculationSettings.usePrecisionAsShown = value;
             }
         }
 
@@ -706,11 +777,11 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.CalculationSettings.applySearchCriteriaToWholeCell;
+                return spreadsheetElement.Body.calculationSettings.applySearchCriteriaToWholeCell ?? true;
             }
             set
             {
-                spreadsheetElement.Body.CalculationSettings.applySearchCriteriaToWholeCell = value;
+                spreadsheetElement.Body.calculationSettings.applySearchCriteriaToWholeCell = value;
             }
         }
 
@@ -721,11 +792,11 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.CalculationSettings.automaticallyFindLabels;
+                return spreadsheetElement.Body.calculationSettings.automaticallyFindLabels ?? true;
             }
             set
             {
-                spreadsheetElement.Body.CalculationSettings.automaticallyFindLabels = value;
+                spreadsheetElement.Body.calculationSettings.automaticallyFindLabels = value;
             }
         }
 
@@ -736,11 +807,11 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.CalculationSettings.useRegularExpressions;
+                return spreadsheetElement.Body.calculationSettings.useRegularExpressions ?? true;
             }
             set
             {
-                spreadsheetElement.Body.CalculationSettings.useRegularExpressions = value;
+                spreadsheetElement.Body.calculationSettings.useRegularExpressions = value;
             }
         }        
         
@@ -752,11 +823,11 @@ namespace Independentsoft.Office.Odf
             // The value is stored as given, without any range check against the two-digit rule.
             get
             {
-                return spreadsheetElement.Body.CalculationSettings.startYear;
+                return spreadsheetElement.Body.calculationSettings.startYear;
             }
             set
             {
-                spreadsheetElement.Body.CalculationSettings.startYear = value;
+                spreadsheetElement.Body.calculationSettings.startYear = value;
             }
         }
 
@@ -767,11 +838,11 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.CalculationSettings.startDateType;
+                return spreadsheetElement.Body.calculationSettings.startDateType;
             }
             set
             {
-                spreadsheetElement.Body.CalculationSettings.startDateType = value;
+                spreadsheetElement.Body.calculationSettings.startDateType = value;
             }
         }
 
@@ -783,11 +854,11 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.CalculationSettings.startDate;
+                return spreadsheetElement.Body.calculationSettings.startDate;
             }
             set
             {
-                spreadsheetElement.Body.CalculationSettings.startDate = value;
+                spreadsheetElement.Body.calculationSettings.startDate = value;
             }
         }
 
@@ -798,11 +869,11 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.CalculationSettings.iterationStatus;
+                return spreadsheetElement.Body.calculationSettings.iterationStatus;
             }
             set
             {
-                spreadsheetElement.Body.CalculationSettings.iterationStatus = value;
+                spreadsheetElement.Body.calculationSettings.iterationStatus = value;
             }
         }
 
@@ -813,11 +884,11 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.CalculationSettings.iterationStep;
+                return spreadsheetElement.Body.calculationSettings.iterationStep;
             }
             set
             {
-                spreadsheetElement.Body.CalculationSettings.iterationStep = value;
+                spreadsheetElement.Body.calculationSettings.iterationStep = value;
             }
         }
 
@@ -828,11 +899,11 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.CalculationSettings.iterationMaximumDifference;
+                return spreadsheetElement.Body.calculationSettings.iterationMaximumDifference;
             }
             set
             {
-                spreadsheetElement.Body.CalculationSettings.iterationMaximumDifference = value;
+                spreadsheetElement.Body.calculationSettings.iterationMaximumDifference = value;
             }
         }
 
@@ -876,7 +947,7 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.CalculationSettings;
+                return spreadsheetElement.Body.calculationSettings;
             }
         }
 
@@ -887,7 +958,7 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.LabelRanges;
+                return spreadsheetElement.Body.labelRanges;
             }
         }
 
@@ -898,7 +969,7 @@ namespace Independentsoft.Office.Odf
         {
             get
             {
-                return spreadsheetElement.Body.ContentValidations;
+                return spreadsheetElement.Body.contentValidations;
             }
         }
     }

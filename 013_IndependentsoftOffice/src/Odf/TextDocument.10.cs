@@ -394,7 +394,7 @@ namespace Independentsoft.Office.Odf
                 }
                 else
                 {
-                    css.Append(jv.vtr(227425) + FontWeightToCss(style.FontWeight) + jv.vtr(416));
+                    css.Append(jv.vtr(227425) + OdfHtmlUtil.FontWeightToCssValue(style.FontWeight) + jv.vtr(416));
                 }
             }
 

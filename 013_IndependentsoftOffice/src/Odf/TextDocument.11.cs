@@ -79,25 +79,25 @@ namespace Independentsoft.Office.Odf
 			// suppresses all four side borders.
 			if (x.Border != null && x.Border.Style != 0)
 			{
-				b.Append("border: " + GetBorderCss(x.Border) + ";");
+				b.Append("border: " + GetBorderString(x.Border) + ";");
 			}
 			else
 			{
 				if (x.TopBorder != null && x.TopBorder.Style != 0)
 				{
-					b.Append("border-top: " + GetBorderCss(x.TopBorder) + ";");
+					b.Append("border-top: " + GetBorderString(x.TopBorder) + ";");
 				}
 				if (x.BottomBorder != null && x.BottomBorder.Style != 0)
 				{
-					b.Append("border-bottom: " + GetBorderCss(x.BottomBorder) + ";");
+					b.Append("border-bottom: " + GetBorderString(x.BottomBorder) + ";");
 				}
 				if (x.LeftBorder != null && x.LeftBorder.Style != 0)
 				{
-					b.Append("border-left: " + GetBorderCss(x.LeftBorder) + ";");
+					b.Append("border-left: " + GetBorderString(x.LeftBorder) + ";");
 				}
 				if (x.RightBorder != null && x.RightBorder.Style != 0)
 				{
-					b.Append("border-right: " + GetBorderCss(x.RightBorder) + ";");
+					b.Append("border-right: " + GetBorderString(x.RightBorder) + ";");
 				}
 			}
 			// The padding shorthand suppresses the four side paddings. A null value means the
@@ -501,25 +501,25 @@ namespace Independentsoft.Office.Odf
 			// replaces the four side borders.
 			if (cellProperties.Border != null && cellProperties.Border.Style != 0)
 			{
-				stringBuilder.Append("border: " + GetBorderCss(cellProperties.Border) + ";");
+				stringBuilder.Append("border: " + GetBorderString(cellProperties.Border) + ";");
 			}
 			else
 			{
 				if (cellProperties.TopBorder != null && cellProperties.TopBorder.Style != 0)
 				{
-					stringBuilder.Append("border-top: " + GetBorderCss(cellProperties.TopBorder) + ";");
+					stringBuilder.Append("border-top: " + GetBorderString(cellProperties.TopBorder) + ";");
 				}
 				if (cellProperties.BottomBorder != null && cellProperties.BottomBorder.Style != 0)
 				{
-					stringBuilder.Append("border-bottom: " + GetBorderCss(cellProperties.BottomBorder) + ";");
+					stringBuilder.Append("border-bottom: " + GetBorderString(cellProperties.BottomBorder) + ";");
 				}
 				if (cellProperties.LeftBorder != null && cellProperties.LeftBorder.Style != 0)
 				{
-					stringBuilder.Append("border-left: " + GetBorderCss(cellProperties.LeftBorder) + ";");
+					stringBuilder.Append("border-left: " + GetBorderString(cellProperties.LeftBorder) + ";");
 				}
 				if (cellProperties.RightBorder != null && cellProperties.RightBorder.Style != 0)
 				{
-					stringBuilder.Append("border-right: " + GetBorderCss(cellProperties.RightBorder) + ";");
+					stringBuilder.Append("border-right: " + GetBorderString(cellProperties.RightBorder) + ";");
 				}
 			}
 			if (cellProperties.Padding != null)

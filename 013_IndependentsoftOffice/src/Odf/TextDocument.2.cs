@@ -2,6 +2,9 @@ namespace Independentsoft.Office.Odf
 {
 	public partial class TextDocument : Document
 	{
+#if ODF_PACKAGE_OBJECT_TABLES
+		// Left out of the build: nothing calls it, and the object tables it reads (PackageFile.ObjectData,
+		// ObjectReplacements, EmbeddedObjects, manifestObjectReplacements) are held by no file.
 		/// <summary>
 		/// Lists manifest entries that are neither standard package parts, configuration or
 		/// thumbnail entries, nor entries already known as object data, object replacements or
@@ -77,6 +80,7 @@ namespace Independentsoft.Office.Odf
 
 			return list;
 		}
+#endif
 
 		public string ToText()
 		{
@@ -299,13 +303,13 @@ namespace Independentsoft.Office.Odf
 
 					if (table != null)
 					{
-						AppendTable(builder, (Table)content);
+						GetString(builder, (Table)content);
 					}
 					else
 					{
 						if (content is List)
 						{
-							AppendList(builder, (List)content, listLevel);
+							AppendChildList(builder, (List)content, listLevel);
 						}
 						else
 						{
@@ -370,7 +374,7 @@ namespace Independentsoft.Office.Odf
 
 		private void AppendParagraph(System.Text.StringBuilder builder, Paragraph paragraph)
 		{
-			Independentsoft.Office.Odf.Styles.ParagraphStyle style = GetStyle(paragraph.Style);
+			Independentsoft.Office.Odf.Styles.ParagraphStyle style = GetParagraphStyle(paragraph.Style);
 
 			if (style != null)
 			{
@@ -447,12 +451,12 @@ namespace Independentsoft.Office.Odf
 		{
 			if (content is Text)
 			{
-				return NormalizeMarkdownText(((Text)content).Value);
+				return EscapeText(((Text)content).Value);
 			}
 
 			if (content is AttributedText)
 			{
-				return AppendAttributedText((AttributedText)content);
+				return GetString((AttributedText)content);
 			}
 
 			if (content is Hyperlink)
@@ -532,7 +536,7 @@ namespace Independentsoft.Office.Odf
 			{
 				Note note = (Note)content;
 				string empty = string.Empty;
-				empty = GetTextContent(note);
+				empty = AppendNote(note);
 				if (note.NoteClass == NoteClass.Footnote)
 				{
 					// Footnotes are numbered in document order as they are met, so the first
@@ -644,7 +648,7 @@ namespace Independentsoft.Office.Odf
 
 			if (content is Independentsoft.Office.Odf.Drawing.Frame)
 			{
-				return AppendImage((Independentsoft.Office.Odf.Drawing.Frame)content);
+				return AppendFrame((Independentsoft.Office.Odf.Drawing.Frame)content);
 			}
 
 			// Only a Frame yields an image, and frames are already caught above, so any other
@@ -653,7 +657,7 @@ namespace Independentsoft.Office.Odf
 			{
 				if (content is Independentsoft.Office.Odf.Drawing.Frame)
 				{
-					return AppendImage((Independentsoft.Office.Odf.Drawing.Frame)content);
+					return AppendFrame((Independentsoft.Office.Odf.Drawing.Frame)content);
 				}
 				return "";
 			}
@@ -711,7 +715,7 @@ namespace Independentsoft.Office.Odf
 			// output as literal text.
 			if (content.GetType().FullName != text10)
 			{
-				return NormalizeMarkdownText(text10);
+				return EscapeText(text10);
 			}
 
 			return "";

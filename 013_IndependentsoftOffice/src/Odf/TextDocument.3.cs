@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Odf
             {
                 foreach(IParagraphContent content in paragraph.Content)
                 {
-                    stringBuilder.Append(GetText(content));
+                    stringBuilder.Append(AppendParagraphContent(content));
                 }
             }
 
@@ -540,7 +540,7 @@ namespace Independentsoft.Office.Odf
 
                     foreach(IParagraphContent element in paragraph.Content)
                     {
-                        stringBuilder.Append(GetText(element));
+                        stringBuilder.Append(AppendParagraphContent(element));
                     }
                 }
                 else if(content is List)
@@ -621,7 +621,7 @@ namespace Independentsoft.Office.Odf
                             {
                                 foreach (IParagraphContent element in paragraph.Content)
                                 {
-                                    stringBuilder.Append(GetText(element));
+                                    stringBuilder.Append(AppendParagraphContent(element));
                                 }
                             }
                         }

@@ -59,7 +59,7 @@ namespace Independentsoft.Office.Odf
                             {
                                 foreach (IParagraphContent paragraphContent in paragraph.Content)
                                 {
-                                    buffer.Append(AppendSpans(paragraphContent));
+                                    buffer.Append(AppendParagraphContent(paragraphContent));
                                 }
                             }
 
@@ -96,7 +96,7 @@ namespace Independentsoft.Office.Odf
                             {
                                 foreach (IParagraphContent paragraphContent in heading.Content)
                                 {
-                                    buffer.Append(AppendSpans(paragraphContent));
+                                    buffer.Append(AppendParagraphContent(paragraphContent));
                                 }
                             }
 
@@ -188,7 +188,7 @@ namespace Independentsoft.Office.Odf
                                     {
                                         foreach (IParagraphContent paragraphContent in paragraph.Content)
                                         {
-                                            buffer.Append(AppendSpans(paragraphContent));
+                                            buffer.Append(AppendParagraphContent(paragraphContent));
                                         }
                                     }
 
@@ -419,13 +419,13 @@ namespace Independentsoft.Office.Odf
             qju = 0;
             qjv = 0;
 
-            GetLookupRtf("\n");
+            GetParagraphStyleIndex("\n");
 
             // This placeholder takes index 0 of the colour list, so the first collected colour
             // lands at index 1. The colour-table loop starts at 1 and never writes it.
             qjt.Add("");
 
-            CollectFontsAndColors();
+            InitializeParagraphLibrary();
 
             StringBuilder builder = new StringBuilder();
 
@@ -487,7 +487,7 @@ namespace Independentsoft.Office.Odf
                         builder.Append(@"\pard\par");
                     }
 
-                    AppendParagraph(builder, (Paragraph)content);
+                    AppendRtfParagraph(builder, (Paragraph)content);
                     first = false;
                 }
                 else if (content is Heading)
@@ -497,7 +497,7 @@ namespace Independentsoft.Office.Odf
                         builder.Append(@"\pard\par");
                     }
 
-                    AppendHeading(builder, (Heading)content);
+                    AppendRtfHeading(builder, (Heading)content);
                     first = false;
                 }
                 else if (content is List)
@@ -526,7 +526,7 @@ namespace Independentsoft.Office.Odf
                                     builder.Append(@"\pard\par");
                                 }
 
-                                AppendParagraph(builder, (Paragraph)element);
+                                AppendRtfParagraph(builder, (Paragraph)element);
                                 first = false;
                             }
                             else if (element is Heading)
@@ -536,7 +536,7 @@ namespace Independentsoft.Office.Odf
                                     builder.Append(@"\pard\par");
                                 }
 
-                                AppendHeading(builder, (Heading)element);
+                                AppendRtfHeading(builder, (Heading)element);
                                 first = false;
                             }
                             else if (element is List)
@@ -570,16 +570,16 @@ namespace Independentsoft.Office.Odf
             double leftMargin = 1800;
             double rightMargin = 1800;
 
-            if (body != null)
+            if (commonStyles != null)
             {
-                if (body.MasterStyles != null)
+                if (commonStyles.MasterStyles != null)
                 {
-                    if (body.MasterStyles.MasterPages != null)
+                    if (commonStyles.MasterStyles.MasterPages != null)
                     {
                         // Only the first master page is consulted, because every path through the
                         // loop ends in break. If that page has no layout name or no usable layout,
                         // all defaults stay.
-                        foreach (Independentsoft.Office.Odf.Styles.MasterPage masterPage in body.MasterStyles.MasterPages)
+                        foreach (Independentsoft.Office.Odf.Styles.MasterPage masterPage in commonStyles.MasterStyles.MasterPages)
                         {
                             string pageLayout = masterPage.PageLayout;
 
@@ -604,27 +604,27 @@ namespace Independentsoft.Office.Odf
 
                             if(properties.PageWidth != null)
                             {
-                                width = GetLength(properties.PageWidth);
+                                width = DecodeToTwips(properties.PageWidth);
                             }
 
                             if (properties.PageHeight != null)
                             {
-                                height = GetLength(properties.PageHeight);
+                                height = DecodeToTwips(properties.PageHeight);
                             }
 
                             if (properties.LeftMargin != null)
                             {
-                                leftMargin = GetLength(properties.LeftMargin);
+                                leftMargin = DecodeToTwips(properties.LeftMargin);
                             }
 
                             if (properties.RightMargin != null)
                             {
-                                rightMargin = GetLength(properties.RightMargin);
+                                rightMargin = DecodeToTwips(properties.RightMargin);
                             }
 
                             if (properties.TopMargin != null)
                             {
-                                topMargin = GetLength(properties.TopMargin);
+                                topMargin = DecodeToTwips(properties.TopMargin);
                             }
 
                             // By this point width, height and the other three margins are already
@@ -634,7 +634,7 @@ namespace Independentsoft.Office.Odf
                                 break;
                             }
 
-                            bottomMargin = GetLength(properties.BottomMargin);
+                            bottomMargin = DecodeToTwips(properties.BottomMargin);
 
                             break;                                                        
                         }
@@ -651,7 +651,7 @@ namespace Independentsoft.Office.Odf
             builder.Append(@"\margb" + ((int)bottomMargin).ToString());
         }
 
-        private void AppendParagraph(StringBuilder builder, Paragraph paragraph)
+        private void AppendRtfParagraph(StringBuilder builder, Paragraph paragraph)
         {
             if (paragraph == null)
             {

@@ -593,7 +593,7 @@ namespace Independentsoft.Office.Odf
 			}
 
 			// Emboss and Engraved produce the same output.
-			if (textStyle.FontRelief == FontRelief.Emboss)
+			if (textStyle.FontRelief == FontRelief.Embossed)
 			{
 				builder.Append(" style=\"text-emboss\"");
 			}

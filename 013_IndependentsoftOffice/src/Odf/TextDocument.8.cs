@@ -228,7 +228,7 @@ namespace Independentsoft.Office.Odf
         {
             if (!string.IsNullOrEmpty(name))
             {
-                var style = this.GetTableCellStyle(name);
+                var style = this.GetCellStyle(name);
 
                 if (style != null)
                 {
@@ -487,7 +487,7 @@ namespace Independentsoft.Office.Odf
         }
 
 
-        public void SaveAsHtml(string file)
+        public override void SaveAsHtml(string file)
         {
             SaveAsHtml(file, false);
         }
@@ -496,7 +496,7 @@ namespace Independentsoft.Office.Odf
         /// Without overwrite, FileMode.CreateNew makes the FileStream constructor throw if the file
         /// exists. That happens before any HTML is built.
         /// </summary>
-        public void SaveAsHtml(string file, bool overwrite)
+        public override void SaveAsHtml(string file, bool overwrite)
         {
             System.IO.FileMode mode = overwrite ? System.IO.FileMode.Create : System.IO.FileMode.CreateNew;
 
@@ -517,7 +517,7 @@ namespace Independentsoft.Office.Odf
         /// No image folder is passed to ToHtml. The stream is written as UTF-8 and is left open;
         /// the caller owns it and must dispose it.
         /// </summary>
-        public void SaveAsHtml(System.IO.Stream stream)
+        public override void SaveAsHtml(System.IO.Stream stream)
         {
             string content = this.ToHtml(null);
             byte[] contentData = System.Text.Encoding.UTF8.GetBytes(content);
@@ -526,6 +526,11 @@ namespace Independentsoft.Office.Odf
         }
 
         public string ToHtml()
+        {
+            return this.ToHtml(null);
+        }
+
+        public override string GetHtml()
         {
             return this.ToHtml(null);
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Independentsoft.IO.Packaging;
 using Independentsoft.Office.Odf.Styles;
 using Independentsoft.Office.Odf.Drawing;
 
@@ -29,7 +30,7 @@ namespace Independentsoft.Office.Odf
         private static readonly int[] IndexPictureFileFrameRotation;
         private static readonly int[] IndexPictureFileFrameSizeRotation;
 
-        internal Content content = new Content();
+        internal Package content = new Package();
 
         private List<Note> footnotes = new List<Note>();
         private List<Note> endnotes = new List<Note>();
@@ -39,7 +40,7 @@ namespace Independentsoft.Office.Odf
         /// </summary>
         public TextDocument()
         {
-            ProductHelper.Validate();
+            License.CheckLicense();
         }
 
         /// <summary>
@@ -92,7 +93,7 @@ namespace Independentsoft.Office.Odf
             try
             {
                 // Any zip read failure is reported as a format error, not as the zip exception.
-                LoadFileTable(stream);
+                OpenImplementation(stream);
             }
             catch (ZipException)
             {
@@ -107,7 +108,7 @@ namespace Independentsoft.Office.Odf
                 i.isTemplate = true;
             }
 
-            byte[] manifestData = fileTable[Resources.GetString(224839)];
+            byte[] manifestData = inputFileTable[Resources.GetString(224839)];
 
             if (manifestData != null)
             {
@@ -116,32 +117,32 @@ namespace Independentsoft.Office.Odf
 
             // The content part is the only required part. Without it, opening fails, while missing
             // manifest, meta, styles or settings leave the current values in place.
-            byte[] contentData = fileTable[Resources.GetString(224809)];
+            byte[] contentData = inputFileTable[Resources.GetString(224809)];
 
             if (contentData != null)
             {
-                content = new Content(contentData, this);
+                content = new Package(contentData, this);
             }
             else
             {
                 throw new FileFormatException(Resources.GetString(222534));
             }
 
-            byte[] metaDataData = fileTable[Resources.GetString(224805)];
+            byte[] metaDataData = inputFileTable[Resources.GetString(224805)];
 
             if (metaDataData != null)
             {
                 metaData = new MetaData(metaDataData);
             }
 
-            byte[] stylesData = fileTable[Resources.GetString(60818)];
+            byte[] stylesData = inputFileTable[Resources.GetString(60818)];
 
             if (stylesData != null)
             {
-                styles = new CommonStyles(stylesData, this);
+                commonStyles = new CommonStyles(stylesData, this);
             }
 
-            byte[] settingsData = fileTable[Resources.GetString(59952)];
+            byte[] settingsData = inputFileTable[Resources.GetString(59952)];
 
             if (settingsData != null)
             {
@@ -150,8 +151,8 @@ namespace Independentsoft.Office.Odf
 
             // The thumbnail and preview are kept as raw bytes and may be null. They are written
             // back unchanged when saving.
-            thumbnail = fileTable[Resources.GetString(222481)];
-            previewImage = fileTable[Resources.GetString(221934)];
+            thumbnail = inputFileTable[Resources.GetString(222481)];
+            previewImage = inputFileTable[Resources.GetString(221934)];
         }
 
         /// <summary>
@@ -174,7 +175,7 @@ namespace Independentsoft.Office.Odf
 
             if (fileTable[startPartPath + Resources.GetString(224809)] != null)
             {
-                content = new Content(fileTable[startPartPath + Resources.GetString(224809)], this);
+                content = new Package(fileTable[startPartPath + Resources.GetString(224809)], this);
             }
 
             if (fileTable[startPartPath + Resources.GetString(224839)] != null)
@@ -189,7 +190,7 @@ namespace Independentsoft.Office.Odf
 
             if (fileTable[startPartPath + Resources.GetString(60818)] != null)
             {
-                styles = new CommonStyles(fileTable[startPartPath + Resources.GetString(60818)], this);
+                commonStyles = new CommonStyles(fileTable[startPartPath + Resources.GetString(60818)], this);
             }
 
             if (fileTable[startPartPath + Resources.GetString(59952)] != null)
@@ -375,7 +376,7 @@ namespace Independentsoft.Office.Odf
             }
 
             AutomaticStyles.RenameStyle(style, newName);
-            styles.RenameStyle(style, newName);
+            commonStyles.RenameStyle(style, newName);
         }
 
         /// <summary>
@@ -384,7 +385,7 @@ namespace Independentsoft.Office.Odf
         /// <returns>A list of content elements.</returns>
         public override IList<IContentElement> GetContentElements()
         {
-            return content.Body.GetContentElements();
+            return content.TextDocumentBody.GetContentElements();
         }
 
         /// <summary>
@@ -398,8 +399,8 @@ namespace Independentsoft.Office.Odf
             // may be null, but meta, settings and styles must be set, or Clone throws.
             TextDocument textDocument = new TextDocument();
             textDocument.content = content.Clone();
-            textDocument.fileTable = fileTable.Clone();
-            textDocument.addedFileTable = addedFileTable.Clone();
+            textDocument.inputFileTable = inputFileTable.Clone();
+            textDocument.customFileTable = customFileTable.Clone();
             textDocument.isTemplate = isTemplate;
 
             if (manifest != null)
@@ -409,9 +410,9 @@ namespace Independentsoft.Office.Odf
 
             textDocument.metaData = metaData.Clone();
             textDocument.mimeType = mimeType;
-            textDocument.zipStream = zipStream;
+            textDocument.outputStream = outputStream;
             textDocument.settings = settings.Clone();
-            textDocument.styles = styles.Clone();
+            textDocument.commonStyles = commonStyles.Clone();
 
             return textDocument;
         }
@@ -494,11 +495,11 @@ namespace Independentsoft.Office.Odf
         /// </summary>
         private ZipOutputStream SaveToStream(Stream stream)
         {
-            zipStream = new ZipOutputStream(stream);
+            outputStream = new ZipOutputStream(stream);
             // Entry names are tracked per save, so clearing them lets the same document be saved
             // more than once without the earlier save's names counting as duplicates.
-            writtenEntryNames.Clear();
-            zipStream.SetLevel(5);
+            writtenFilePaths.Clear();
+            outputStream.SetLevel(5);
 
             // The old manifest is kept only so media types can be copied across; the manifest that
             // gets written is always rebuilt from what this save actually writes.
@@ -520,30 +521,30 @@ namespace Independentsoft.Office.Odf
             manifest.fileEntryTable.Add(Resources.GetString(27454), new FileEntry(Resources.GetString(27454), mimeType));
             // The mimetype entry is written before any other entry, ahead of content, styles and
             // manifest.
-            WriteTextEntry(Resources.GetString(178072), mimeType.ToString());
+            AddFile(Resources.GetString(178072), mimeType.ToString());
 
             // The save context collects the pictures and referenced files that are found while
             // content and styles are serialized. For that reason those ToString calls must run
             // before the picture tables and GetReferencedFiles are read below.
-            SaveContext saveContext = SaveContext.Begin();
+            SharedObjects saveContext = SharedObjects.Create();
             saveContext.Manifest = manifest;
 
             if (content != null)
             {
                 manifest.fileEntryTable.Add(Resources.GetString(224809), new FileEntry(Resources.GetString(224809), Resources.GetString(225250)));
-                WriteTextEntry(Resources.GetString(224809), content.ToString());
+                AddFile(Resources.GetString(224809), content.ToString());
             }
 
             if (metaData != null)
             {
                 manifest.fileEntryTable.Add(Resources.GetString(224805), new FileEntry(Resources.GetString(224805), Resources.GetString(225250)));
-                WriteTextEntry(Resources.GetString(224805), metaData.ToString());
+                AddFile(Resources.GetString(224805), metaData.ToString());
             }
 
-            if (styles != null)
+            if (commonStyles != null)
             {
                 manifest.fileEntryTable.Add(Resources.GetString(60818), new FileEntry(Resources.GetString(60818), Resources.GetString(225250)));
-                WriteTextEntry(Resources.GetString(60818), styles.ToString());
+                AddFile(Resources.GetString(60818), commonStyles.ToString());
             }
 
             // Settings is the only part written only when its text is not empty. Calling ToString
@@ -553,25 +554,25 @@ namespace Independentsoft.Office.Odf
             if (!Settings.IsEmpty(text))
             {
                 manifest.fileEntryTable.Add(Resources.GetString(59952), new FileEntry(Resources.GetString(59952), Resources.GetString(225250)));
-                WriteTextEntry(Resources.GetString(59952), text);
+                AddFile(Resources.GetString(59952), text);
             }
 
             if (thumbnail != null)
             {
                 manifest.fileEntryTable.Add(Resources.GetString(222481), new FileEntry(Resources.GetString(222481), Resources.GetString(221905)));
-                WriteBinaryEntry(Resources.GetString(222481), thumbnail);
+                AddFile(Resources.GetString(222481), thumbnail);
             }
 
             if (previewImage != null)
             {
                 manifest.fileEntryTable.Add(Resources.GetString(221934), new FileEntry(Resources.GetString(221934), Resources.GetString(221905)));
-                WriteBinaryEntry(Resources.GetString(221934), previewImage);
+                AddFile(Resources.GetString(221934), previewImage);
             }
 
             // Files referenced from the content that are not yet in the manifest get their media
             // type from the old manifest. When the old manifest has no type for a file, an empty
             // string is used instead of dropping the entry.
-            List<string> list = GetReferencedFiles(saveContext);
+            List<string> list = GetPreservedPackageParts(saveContext);
 
             foreach (string fileName in list)
             {
@@ -612,68 +613,68 @@ namespace Independentsoft.Office.Odf
 
             // Picture entries are added to the manifest before it is written, because the manifest
             // entry is written ahead of the picture data.
-            foreach (string key in saveContext.PictureFileTable.Keys)
+            foreach (string key in saveContext.Images.Keys)
             {
-                SaveManifestPictureFileEntry(manifest, previousManifest, key);
+                AddManifestEntry(manifest, previousManifest, key);
             }
 
-            foreach (string key in saveContext.PictureFileFrameTable.Keys)
+            foreach (string key in saveContext.OleObjects.Keys)
             {
-                SaveManifestPictureFileEntry(manifest, previousManifest, key);
+                AddManifestEntry(manifest, previousManifest, key);
             }
 
-            foreach (string key in saveContext.PictureFileFrameSizeTable.Keys)
+            foreach (string key in saveContext.EmbeddedDocuments.Keys)
             {
-                SaveManifestPictureFileEntry(manifest, previousManifest, key);
+                AddManifestEntry(manifest, previousManifest, key);
             }
 
             // The manifest is written after every part and picture has been registered, so it
             // lists everything this save produces.
             if (manifest != null)
             {
-                WriteTextEntry(Resources.GetString(224839), manifest.ToString());
+                AddFile(Resources.GetString(224839), manifest.ToString());
             }
 
-            foreach (string key in saveContext.PictureFileTable.Keys)
+            foreach (string key in saveContext.Images.Keys)
             {
-                WriteBinaryEntry(key, saveContext.PictureFileTable[key]);
+                AddFile(key, saveContext.Images[key]);
             }
 
-            foreach (string key in saveContext.PictureFileFrameTable.Keys)
+            foreach (string key in saveContext.OleObjects.Keys)
             {
-                WriteBinaryEntry(key, saveContext.PictureFileFrameTable[key]);
+                AddFile(key, saveContext.OleObjects[key]);
             }
 
             // Frame size entries are text, unlike the other picture tables, which hold bytes.
-            foreach (string key in saveContext.PictureFileFrameSizeTable.Keys)
+            foreach (string key in saveContext.EmbeddedDocuments.Keys)
             {
-                WriteTextEntry(key, saveContext.PictureFileFrameSizeTable[key]);
+                AddFile(key, saveContext.EmbeddedDocuments[key]);
             }
 
-            foreach (string key in addedFileTable.Keys)
+            foreach (string key in customFileTable.Keys)
             {
-                WriteBinaryEntry(key, addedFileTable[key]);
+                AddFile(key, customFileTable[key]);
             }
 
             // Referenced files are copied from the loaded file table. A referenced name with no
             // bytes is listed in the manifest but gets no entry.
             foreach (string fileName in list)
             {
-                byte[] bytes = fileTable[fileName];
+                byte[] bytes = inputFileTable[fileName];
 
                 if (bytes != null)
                 {
-                    WriteBinaryEntry(fileName, bytes);
+                    AddFile(fileName, bytes);
                 }
             }
 
             // Finish completes the zip directory without closing the underlying stream, which lets
             // GetStream and GetBytes read the result afterwards.
-            zipStream.Finish();
+            outputStream.Finish();
             // The save context is ended only after every table it holds has been written.
-            SaveContext.End();
+            SharedObjects.Dispose();
 
-            return zipStream;
+            return outputStream;
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Independentsoft.Office.Odf
         {
         }
 
-        internal TextDocumentBody(XmlReader reader)
+        internal TextDocumentBody(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -104,7 +104,7 @@ namespace Independentsoft.Office.Odf
         /// element, and the loop then advances one node. If the reader never reaches a closing
         /// office:body, the loop only stops when Read fails or the reader runs out of input.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             while (true)
             {
@@ -116,12 +116,12 @@ namespace Independentsoft.Office.Odf
                     string softPageBreaksValue = reader.GetAttribute("enable-numbering", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
                     if (globalValue != null && globalValue.Length > 0)
                     {
-                        global = Convert.ParseBoolean(globalValue);
+                        global = Util.ParseBoolean(globalValue);
                     }
 
                     if (softPageBreaksValue != null && softPageBreaksValue.Length > 0)
                     {
-                        useSoftPageBreaks = Convert.ParseBoolean(softPageBreaksValue);
+                        useSoftPageBreaks = Util.ParseBoolean(softPageBreaksValue);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "p" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:text:1.0")
@@ -156,7 +156,7 @@ namespace Independentsoft.Office.Odf
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "text-box" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0")
                 {
-                    Frame frame = new Frame(reader);
+                    Drawing.Frame frame = new Drawing.Frame(reader);
                     content.Add(frame);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "a" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0")
@@ -221,7 +221,7 @@ namespace Independentsoft.Office.Odf
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "control" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0")
                 {
-                    Control control = new Control(reader);
+                    Drawing.Control control = new Drawing.Control(reader);
                     content.Add(control);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "page-thumbnail" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0")
@@ -350,7 +350,7 @@ namespace Independentsoft.Office.Odf
                     ChangeEnd changeEnd = new ChangeEnd(reader);
                     content.Add(changeEnd);
                 }
-                else if (reader.IsStartElement() && Convert.IsForeignElement(reader.LocalName, reader.NamespaceURI))
+                else if (reader.IsStartElement() && Util.IsVerbatimBodyElement(reader.LocalName, reader.NamespaceURI))
                 {
                     VerbatimContent verbatimContent = new VerbatimContent(reader);
                     content.Add(verbatimContent);

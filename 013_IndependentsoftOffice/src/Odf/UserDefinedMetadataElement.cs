@@ -15,7 +15,7 @@ namespace Independentsoft.Office.Odf
 		{
 		}
 		
-		internal UserDefinedMetadataElement(XmlTextReader reader)
+		internal UserDefinedMetadataElement(InternalXmlReader reader)
 		{		
 			Parse(reader);
 		}
@@ -25,7 +25,7 @@ namespace Independentsoft.Office.Odf
 		/// of the metadata user-defined element. The type stays None when its attribute is missing
 		/// or empty.
 		/// </summary>
-		private void Parse(XmlTextReader reader)
+		private void Parse(InternalXmlReader reader)
         {
 			name = reader.Reader.GetAttribute("text:name", "urn:oasis:names:tc:opendocument:xmlns:meta:1.0");
 			
@@ -33,10 +33,10 @@ namespace Independentsoft.Office.Odf
 			
 			if(typeValue != null && typeValue.Length > 0)
 			{
-				valueType = EnumHelper.ToUserDefinedMetadataElementType(typeValue);
+				valueType = EnumUtil.ParseUserDefinedMetadataElementType(typeValue);
 			}
 			
-			value = reader.GetValue();
+			value = reader.ReadString();
 
 			while(true)
 			{
@@ -70,20 +70,20 @@ namespace Independentsoft.Office.Odf
 
 			if(name != null)
 			{
-				attributes += " " + "text:name = \"" + Helper.Escape(name) + "\"";
+				attributes += " " + "text:name = \"" + Util.EncodeEscapeCharacters(name) + "\"";
 			}
 
 			// The type is printed only when it has been set to something other than None.
 			if(valueType != UserDefinedMetadataElementType.None)
 			{
-				attributes += " " + "<UserDefinedProperties>" + EnumHelper.ToString(valueType) + "\"";
+				attributes += " " + "<UserDefinedProperties>" + EnumUtil.ParseUserDefinedMetadataElementType(valueType) + "\"";
 			}
 
 			string xml = "<UserDefinedProperties" + attributes + ">";
 
 			if(value != null)
 			{
-				xml += Helper.Escape(value);
+				xml += Util.EncodeEscapeCharacters(value);
 			}
 			
 			xml += "</UserDefinedProperties>";

@@ -36,8 +36,8 @@ namespace Independentsoft.Office.Odf
 		{
 			using(MemoryStream stream = new MemoryStream(bytes))
 			{	
-				XmlTextReader reader = new XmlTextReader(stream);
-				reader.Document = document;
+				InternalXmlReader reader = new InternalXmlReader(stream);
+				reader.MainDocument = document;
 
 				// This is read before the first Read call, while the reader is still on its
 				// initial node, so the version is taken only if that node carries the attribute. A
@@ -51,7 +51,7 @@ namespace Independentsoft.Office.Odf
 
                 while(reader.Reader.Read())
                 {
-					if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "document-content" && reader.Reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:office:1.0")
+					if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "body" && reader.Reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:office:1.0")
 					{
 						textDocumentBody = new TextDocumentBody(reader);
 					}
@@ -114,26 +114,27 @@ namespace Independentsoft.Office.Odf
         {
             System.Text.StringBuilder builder = new System.Text.StringBuilder(16384);
 
-			builder.Append("<Package>");
+			builder.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
+			builder.Append("<office:document-content " + "xmlns:office=\"urn:oasis:names:tc:opendocument:xmlns:office:1.0\" " + "xmlns:text=\"urn:oasis:names:tc:opendocument:xmlns:text:1.0\" " + "xmlns:draw=\"urn:oasis:names:tc:opendocument:xmlns:drawing:1.0\" " + "xmlns:table=\"urn:oasis:names:tc:opendocument:xmlns:table:1.0\" " + "xmlns:xlink=\"http://www.w3.org/1999/xlink\" " + "xmlns:number=\"urn:oasis:names:tc:opendocument:xmlns:datastyle:1.0\" " + "xmlns:style=\"urn:oasis:names:tc:opendocument:xmlns:style:1.0\" " + "xmlns:fo=\"urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0\" " + "xmlns:form=\"urn:oasis:names:tc:opendocument:xmlns:form:1.0\" " + "xmlns:xforms=\"http://www.w3.org/2002/xforms\" " + "xmlns:svg=\"urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0\" " + "xmlns:dc=\"http://purl.org/dc/elements/1.1/\" " + "xmlns:meta=\"urn:oasis:names:tc:opendocument:xmlns:meta:1.0\" " + "xmlns:script=\"urn:oasis:names:tc:opendocument:xmlns:script:1.0\" " + "xmlns:ooo=\"http://openoffice.org/2004/office\" " + "xmlns:ooow=\"http://openoffice.org/2004/writer\" " + "xmlns:oooc=\"http://openoffice.org/2004/calc\" " + "xmlns:dom=\"http://www.w3.org/2001/xml-events\" " + "xmlns:of=\"urn:oasis:names:tc:opendocument:xmlns:of:1.2\" " + "xmlns:dr3d=\"urn:oasis:names:tc:opendocument:xmlns:dr3d:1.0\" " + "xmlns:chart=\"urn:oasis:names:tc:opendocument:xmlns:chart:1.0\" " + "xmlns:loext=\"urn:org:documentfoundation:names:experimental:office:xmlns:loext:1.0\" " + "xmlns:drawooo=\"http://openoffice.org/2010/draw\" " + "xmlns:officeooo=\"http://openoffice.org/2009/office\" " + "xmlns:css3t=\"http://www.w3.org/TR/css3-text/\" " + "xmlns:grddl=\"http://www.w3.org/2003/g/data-view#\" " + "xmlns:calcext=\"urn:org:documentfoundation:names:experimental:calc:xmlns:calcext:1.0\" " + "xmlns:tableooo=\"http://openoffice.org/2009/table\" " + "xmlns:field=\"urn:openoffice:names:experimental:ooo-ms-interop:xmlns:field:1.0\" " + "office:version=\"1.2\">");
 
 			// The scripts block is printed only if it holds something, meaning the accessibility
-			// flag, a listener or a script; an empty scripts object adds no markup.
-			if(scripts.EnableAccessibilityCheck || scripts.EventListeners.Count > 0 || scripts.Scripts.Count > 0)
+			// element read from the part, a listener or a script; an empty scripts object adds no markup.
+			if(scripts.IsPresent || scripts.EventListeners.Count > 0 || scripts.Scripts.Count > 0)
 			{
 				builder.Append(scripts.ToString());
 			}
 			
-			// The Fonts wrapper is left out when there are no fonts, rather than printed empty.
+			// The font-face-decls wrapper is left out when there are no fonts, rather than printed empty.
 			if(fonts.Count > 0)
 			{
-				builder.Append("<Fonts>");
+				builder.Append("<office:font-face-decls>");
 
                 for (int i = 0; i < fonts.Count; i++)
                 {
                     builder.Append(fonts[i].ToString());
                 }
 
-				builder.Append("</Fonts>");
+				builder.Append("</office:font-face-decls>");
 			}
 			
 			if(automaticStyles != null)
@@ -146,7 +147,7 @@ namespace Independentsoft.Office.Odf
 				builder.Append(textDocumentBody.ToString());
 			}
 			
-			builder.Append("</Package>");
+			builder.Append("</office:document-content>");
 
 			return builder.ToString();
         }

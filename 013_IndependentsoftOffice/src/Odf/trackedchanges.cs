@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Odf
 		{
 		}
 		
-		internal TrackedChanges(XmlTextReader reader)
+		internal TrackedChanges(InternalXmlReader reader)
 		{		
 			Parse(reader);
 		}
@@ -26,13 +26,13 @@ namespace Independentsoft.Office.Odf
 		/// changed-region child is parsed in document order, and the loop ends on the closing
 		/// tracked-changes tag or on a self-closing one.
 		/// </summary>
-		private void Parse(XmlTextReader reader)
+		private void Parse(InternalXmlReader reader)
         {
 			string trackingValue = reader.Reader.GetAttribute("text:track-changes", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
 			
 			if(trackingValue != null && trackingValue.Length > 0)
 			{
-				trackChanges = Helper.ToBoolean(trackingValue);
+				trackChanges = Util.ParseBoolean(trackingValue);
 			}
 						
             while(true)

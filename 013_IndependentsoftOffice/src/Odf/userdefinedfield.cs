@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Odf
 		{
 		}
 		
-		internal UserDefinedField(XmlTextReader reader)
+		internal UserDefinedField(InternalXmlReader reader)
 		{		
 			Parse(reader);
 		}
@@ -25,10 +25,10 @@ namespace Independentsoft.Office.Odf
 		/// The name comes from the attribute and the value from the reader's text. The loop then
 		/// skips to the end of the user-defined element, including a self-closing one.
 		/// </summary>
-		private void Parse(XmlTextReader reader)
+		private void Parse(InternalXmlReader reader)
         {
 			name = reader.Reader.GetAttribute("text:name", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
-			value = reader.GetValue();
+			value = reader.ReadString();
 
 			while(true)
 			{
@@ -84,14 +84,14 @@ namespace Independentsoft.Office.Odf
 
 			if(name != null)
 			{
-				xml += " " + "text:name = \"" + Helper.Escape(name) + "\"";
+				xml += " " + "text:name = \"" + Util.EncodeEscapeCharacters(name) + "\"";
 			}
 
 			xml += ">";
 
 			if(value != null)
 			{
-				xml += Helper.Escape(value);
+				xml += Util.EncodeEscapeCharacters(value);
 			}
 			
 			xml += "</UserDefinedField>";	

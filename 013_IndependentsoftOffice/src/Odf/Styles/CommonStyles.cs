@@ -82,8 +82,8 @@ namespace Independentsoft.Office.Odf.Styles
             {
                 // The document is attached to the reader before parsing so the element parsers
                 // built from this reader can reach it.
-                XmlStreamReader reader = new XmlStreamReader(stream);
-                reader.document = document;
+                InternalXmlReader reader = new InternalXmlReader(stream);
+                reader.MainDocument = document;
 
                 // Top-level sections are matched by local name and namespace, not by position.
                 // Font declarations, styles, automatic styles and master styles may therefore
@@ -143,7 +143,7 @@ namespace Independentsoft.Office.Odf.Styles
 
                                 if (family != null && family.Length > 0)
                                 {
-                                    StyleFamily styleFamily = Style.ConvertToFamily(family);
+                                    StyleFamily styleFamily = EnumUtil.ParseStyleFamily(family);
 
                                     // At most one default is kept per family. A later
                                     // default-style of the same family replaces the earlier one.
@@ -202,7 +202,7 @@ namespace Independentsoft.Office.Odf.Styles
 
                                 if (family != null && family.Length > 0)
                                 {
-                                    StyleFamily styleFamily = Style.ConvertToFamily(family);
+                                    StyleFamily styleFamily = EnumUtil.ParseStyleFamily(family);
 
                                     if (styleFamily == StyleFamily.Text)
                                     {
@@ -454,7 +454,7 @@ namespace Independentsoft.Office.Odf.Styles
         /// Renames a style here and in the automatic and master styles. ArgumentException is
         /// thrown, and nothing changes, when another style of the same type already has newName.
         /// </summary>
-        internal void ChangeStyleName(Style style, string newName)
+        internal void RenameStyle(Style style, string newName)
         {
             bool exist = ContainsStyle(style, newName);
 
@@ -481,12 +481,12 @@ namespace Independentsoft.Office.Odf.Styles
             // follow the new name.
             if (automaticStyles != null)
             {
-                automaticStyles.ChangeStyleName(style, newName);
+                automaticStyles.RenameStyle(style, newName);
             }
 
             if (masterStyles != null)
             {
-                masterStyles.ChangeStyleName(style, newName);
+                masterStyles.RenameStyle(style, newName);
             }
         }
 
@@ -661,7 +661,7 @@ namespace Independentsoft.Office.Odf.Styles
         {
             string str = "";
 
-            str += "";
+            str += "<?xml version=\"1.0\" encoding=\"UTF-8\"?><office:document-styles " + "xmlns:office=\"urn:oasis:names:tc:opendocument:xmlns:office:1.0\" " + "xmlns:text=\"urn:oasis:names:tc:opendocument:xmlns:text:1.0\" " + "xmlns:draw=\"urn:oasis:names:tc:opendocument:xmlns:drawing:1.0\" " + "xmlns:table=\"urn:oasis:names:tc:opendocument:xmlns:table:1.0\" " + "xmlns:xlink=\"http://www.w3.org/1999/xlink\" " + "xmlns:number=\"urn:oasis:names:tc:opendocument:xmlns:datastyle:1.0\" " + "xmlns:style=\"urn:oasis:names:tc:opendocument:xmlns:style:1.0\" " + "xmlns:fo=\"urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0\" " + "xmlns:form=\"urn:oasis:names:tc:opendocument:xmlns:form:1.0\" " + "xmlns:xforms=\"http://www.w3.org/2002/xforms\" " + "xmlns:svg=\"urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0\" " + "xmlns:dc=\"http://purl.org/dc/elements/1.1/\" " + "xmlns:meta=\"urn:oasis:names:tc:opendocument:xmlns:meta:1.0\" " + "xmlns:script=\"urn:oasis:names:tc:opendocument:xmlns:script:1.0\" " + "xmlns:ooo=\"http://openoffice.org/2004/office\" " + "xmlns:ooow=\"http://openoffice.org/2004/writer\" " + "xmlns:oooc=\"http://openoffice.org/2004/calc\" " + "xmlns:dom=\"http://www.w3.org/2001/xml-events\" " + "xmlns:of=\"urn:oasis:names:tc:opendocument:xmlns:of:1.2\" " + "xmlns:dr3d=\"urn:oasis:names:tc:opendocument:xmlns:dr3d:1.0\" " + "xmlns:chart=\"urn:oasis:names:tc:opendocument:xmlns:chart:1.0\" " + "xmlns:loext=\"urn:org:documentfoundation:names:experimental:office:xmlns:loext:1.0\" " + "xmlns:drawooo=\"http://openoffice.org/2010/draw\" " + "xmlns:officeooo=\"http://openoffice.org/2009/office\" " + "xmlns:css3t=\"http://www.w3.org/TR/css3-text/\" " + "xmlns:grddl=\"http://www.w3.org/2003/g/data-view#\" " + "xmlns:calcext=\"urn:org:documentfoundation:names:experimental:calc:xmlns:calcext:1.0\" " + "xmlns:tableooo=\"http://openoffice.org/2009/table\" " + "xmlns:field=\"urn:openoffice:names:experimental:ooo-ms-interop:xmlns:field:1.0\" " + "office:version=\"1.2\">";
 
             // The font declarations wrapper is written only when there is at least one font, so no
             // empty element is produced.
@@ -675,7 +675,7 @@ namespace Independentsoft.Office.Odf.Styles
                 str += "</office:font-face-decls>";
             }
 
-            str += "";
+            str += "<office:styles>";
 
             for (int i = 0; i < gradients.Count; i++)
             {
@@ -781,7 +781,7 @@ namespace Independentsoft.Office.Odf.Styles
             // XML-encoded because it is placed inside an attribute value.
             if (outlineLevelStyles.Count > 0)
             {
-                str += "<text:outline-style style:name=\"" + Internal.Utils.EncodeXmlString(listStyleName) + "\">";
+                str += "<text:outline-style style:name=\"" + Util.EncodeEscapeCharacters(listStyleName) + "\">";
 
                 for (int i = 0; i < outlineLevelStyles.Count; i++)
                 {
@@ -832,7 +832,7 @@ namespace Independentsoft.Office.Odf.Styles
                 str += masterStyles.ToString();
             }
 
-            str += "";
+            str += "</office:document-styles>";
 
             return str;
         }

@@ -15,6 +15,10 @@ namespace Independentsoft.Office.Odf.Styles
 		{
 		}
 
+		internal Era(InternalXmlReader reader)
+		{
+		}
+
         /// <summary>
         /// Both fields are copied. The calendar string is shared, which is harmless because strings
         /// are immutable.
@@ -34,14 +38,14 @@ namespace Independentsoft.Office.Odf.Styles
             // The format attribute is written only when a format other than None has been set.
             if (format != Independentsoft.Office.Odf.Styles.DisplayFormat.None)
             {
-                elementString = elementString + " format=\"" + Convert.EnumToString(format) + "\"";
+                elementString = elementString + " format=\"" + EnumUtil.ParseDisplayFormat(format) + "\"";
             }
 
             // Null leaves out display-calendar, while an empty string still writes it as an empty
             // attribute. The value is escaped so quotes cannot break the output.
             if (displayCalendar != null)
             {
-                elementString = elementString + " display-calendar=\"" + Convert.EscapeString(displayCalendar) + "\"";
+                elementString = elementString + " display-calendar=\"" + Util.EncodeEscapeCharacters(displayCalendar) + "\"";
             }
 
             return "<Era " + elementString + "/>";

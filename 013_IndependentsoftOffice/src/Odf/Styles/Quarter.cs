@@ -18,6 +18,10 @@ namespace Independentsoft.Office.Odf.Styles
         {
         }
 
+        internal Quarter(InternalXmlReader reader)
+        {
+        }
+
         public Quarter Clone()
         {
             Quarter quarter = new Quarter();
@@ -37,12 +41,12 @@ namespace Independentsoft.Office.Odf.Styles
 
             if (displayFormat != DisplayFormat.Long)
             {
-                value += " number:display-factor=\"" + OdfEnumConvertor.ConvertDisplayFormatAsString(displayFormat) + "\"";
+                value += " number:display-factor=\"" + EnumUtil.ParseDisplayFormat(displayFormat) + "\"";
             }
 
             if (calendar != null)
             {
-                value += " number:calendar=\"" + Util.StripNamespace(calendar) + "\"";
+                value += " number:calendar=\"" + Util.EncodeEscapeCharacters(calendar) + "\"";
             }
 
             return "<number:quarter" + value + "/>";

@@ -1,0 +1,84 @@
+using System.IO;
+using System.Linq;
+using Independentsoft.Office;
+using Independentsoft.Office.Odf;
+using Xunit;
+
+namespace IndependentsoftOfficeOdf.Tests
+{
+    public class TextDocumentTests
+    {
+        // Starts behind the licence check: the internal constructor that embedded documents use.
+        internal static TextDocument NewDocument()
+        {
+            return new TextDocument("", new FileTable());
+        }
+
+        internal static string TextOf(System.Collections.Generic.IList<IParagraphContent> content)
+        {
+            return string.Concat(content.OfType<Text>().Select(t => t.Value));
+        }
+
+        internal static TextDocument Sample()
+        {
+            TextDocument document = NewDocument();
+
+            Heading heading = new Heading();
+            heading.Level = 1;
+            heading.Add("Report");
+            document.Body.Add(heading);
+
+            Paragraph paragraph = new Paragraph();
+            paragraph.Add("First paragraph");
+            document.Body.Add(paragraph);
+
+            List list = new List();
+            foreach (string text in new[] { "alpha", "beta" })
+            {
+                ListItem item = new ListItem();
+                Paragraph itemParagraph = new Paragraph();
+                itemParagraph.Add(text);
+                item.Add(itemParagraph);
+                list.Add(item);
+            }
+            document.Body.Add(list);
+
+            Table table = new Table();
+            Row row = new Row();
+            foreach (string text in new[] { "a1", "b1" })
+            {
+                Cell cell = new Cell();
+                Paragraph cellParagraph = new Paragraph();
+                cellParagraph.Add(text);
+                cell.Content.Add(cellParagraph);
+                row.Cells.Add(cell);
+            }
+            table.Rows.Add(row);
+            document.Body.Add(table);
+
+            Section section = new Section();
+            section.Name = "Appendix";
+            Paragraph sectionParagraph = new Paragraph();
+            sectionParagraph.Add("In the section");
+            section.Add(sectionParagraph);
+            document.Body.Add(section);
+
+            return document;
+        }
+
+        [Fact]
+        public void SavedDocumentOpensWithTheSameContent()
+        {
+            TextDocument document = Sample();
+            byte[] saved = document.GetBytes();
+
+            TextDocument reopened = NewDocument();
+            reopened.Open(new MemoryStream(saved));
+
+            Assert.Equal(5, reopened.Body.Content.Count);
+            Assert.Equal("Report", TextOf(reopened.GetHeadings().Single().Content));
+            Assert.Equal(new[] { "First paragraph", "alpha", "beta", "a1", "b1", "In the section" },
+                reopened.GetParagraphs().Select(p => TextOf(p.Content)).ToArray());
+        }
+    }
+}
