@@ -2,7 +2,7 @@
 /// Holds the translation from rule field values to their request identifiers. It has only static
 /// members and is never instantiated here.
 /// </summary>
-internal class ResponseCodeMessages {
+internal partial class ResponseCodeMessages {
     /// <summary>
     /// Maps one rule field to the identifier text sent to the server. Each field has exactly one
     /// case, and each case returns the lookup for its own fixed key. The method keeps no state, so

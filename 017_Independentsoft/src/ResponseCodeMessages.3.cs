@@ -5,7 +5,7 @@ using Independentsoft.Exchange;
 /// Holds only the static parser below and no state, so it can be called from anywhere without
 /// creating an instance.
 /// </summary>
-internal class ResponseCodeMessages
+internal partial class ResponseCodeMessages
 {
 	/// <summary>
 	/// Maps a rule field name, including its literal "m:" prefix, to the matching RuleFieldUri

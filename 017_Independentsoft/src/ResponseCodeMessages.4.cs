@@ -6,7 +6,7 @@ using Independentsoft.Exchange;
 /// Every branch returns a literal, so the mapping keeps no state and gives the same answer for the
 /// same input on any thread.
 /// </summary>
-internal class ResponseCodeMessages
+internal partial class ResponseCodeMessages
 {
 	/// <summary>
 	/// Returns text spelled exactly like the member's identifier for every value that has a case

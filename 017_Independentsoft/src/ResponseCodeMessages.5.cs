@@ -4,7 +4,7 @@ using Independentsoft.Exchange;
     /// Holds no fields. Its one method is a pure lookup from a server status string to a
     /// ResponseCode member, so calls share no state and can run in any order.
     /// </summary>
-    internal class ResponseCodeMessages
+    internal partial class ResponseCodeMessages
     {
 	    /// <summary>
 	    /// Returns the ResponseCode member whose name the status string matches exactly. The

@@ -4,7 +4,7 @@ using Independentsoft.Exchange.Autodiscover;
 /// Static lookup from the setting-name strings in an autodiscover response to UserSettingName
 /// values. It holds no state, so concurrent calls need no locking.
 /// </summary>
-internal class ResponseCodeMessages
+internal partial class ResponseCodeMessages
 {
     /// <summary>
     /// Matching is exact, ordinal and case-sensitive, and input is never trimmed. "MailboxDN" maps

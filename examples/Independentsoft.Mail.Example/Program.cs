@@ -4,6 +4,7 @@ using System.Text;
 using Independentsoft.IO.StructuredStorage;
 using Independentsoft.Json.Parser;
 using Mime = Independentsoft.Email.Mime;
+using Msg = Independentsoft.Msg;
 
 // Runs the mail library's local-file jobs on input it makes, in a folder given as the first
 // argument (a new temporary folder when none is given), and prints what it reads back.
@@ -16,6 +17,7 @@ class Program
 
         CompoundFileJob(Path.Combine(folder, "sample.cfb"));
         MimeJob(Path.Combine(folder, "sample.eml"));
+        MsgJob(Path.Combine(folder, "sample.msg"));
         JsonJob();
 
         return 0;
@@ -75,6 +77,45 @@ class Program
         foreach (Mime.Attachment attachment in parsed.GetAttachments(true))
         {
             Console.WriteLine("  attachment " + attachment.Name + ": " + attachment.GetBytes().Length + " bytes");
+        }
+    }
+
+    static void MsgJob(string path)
+    {
+        Msg.Message message = new Msg.Message();
+        message.Subject = "Quarterly report";
+        message.Body = "The report is attached.";
+        message.SenderName = "Sender";
+        message.SenderEmailAddress = "sender@example.com";
+        message.ClientSubmitTime = new DateTime(2026, 3, 1, 9, 30, 0);
+        Msg.Recipient recipient = new Msg.Recipient();
+        recipient.RecipientType = Msg.RecipientType.To;
+        recipient.DisplayName = "Recipient";
+        recipient.EmailAddress = "to@example.com";
+        message.Recipients.Add(recipient);
+        message.Attachments.Add(new Msg.Attachment("report.csv", Encoding.UTF8.GetBytes("col1,col2\n1,2\n")));
+
+        File.Delete(path);
+        message.Save(path);
+        Console.WriteLine("msg " + path + ": " + new FileInfo(path).Length + " bytes");
+
+        using (FileStream input = File.OpenRead(path))
+        {
+            CompoundFile file = new CompoundFile(input);
+            Console.WriteLine("  storages and streams: " + file.Root.DirectoryEntries.Count);
+        }
+
+        Mime.Message mime = message.ConvertToMimeMessage();
+        Console.WriteLine("  as MIME: " + mime.BodyParts.Count + " parts, " + mime.To.Count + " To, " + mime.GetAttachments(true).Length + " attachment");
+
+        try
+        {
+            Msg.Message opened = new Msg.Message(path);
+            Console.WriteLine("  opened: " + opened.Recipients.Count + " recipients, " + opened.Attachments.Count + " attachments, subject " + opened.Subject);
+        }
+        catch (ApplicationException e)
+        {
+            Console.WriteLine("  open refused by the licence check: " + e.Message);
         }
     }
 

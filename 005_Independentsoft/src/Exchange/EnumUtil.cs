@@ -8,7 +8,7 @@ namespace Independentsoft.Exchange
 	/// an unknown, null or empty name gets a fixed default value. A typo or an unexpected name from
 	/// the server therefore turns silently into the default instead of failing.
 	/// </summary>
-	public class EnumUtil
+	public partial class EnumUtil
 	{
 		internal static string GetString(MapiPropertyType value)
 		{

@@ -59,7 +59,7 @@ namespace Independentsoft.Msg
 
         private byte[] GetMsg()
         {
-            License.Check();
+            License.Validate();
 
             MemoryStream dirStream = new MemoryStream();
             MemoryStream strStream = new MemoryStream();

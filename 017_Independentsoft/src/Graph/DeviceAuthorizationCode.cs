@@ -33,6 +33,11 @@ namespace Independentsoft.Graph
         {
         }
 
+        internal static DeviceAuthorizationCode Parse(string json)
+        {
+            return new DeviceAuthorizationCode((JsonObject)new JsonParser(new System.IO.StringReader(json)).Parse());
+        }
+
         internal DeviceAuthorizationCode(JsonObject jsonObject)
         {
             _deviceCode = jsonObject.GetStringValue("device_code");

@@ -2,7 +2,6 @@ using System;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Independentsoft.Graph.Calendars;
-using Independentsoft.Graph.Messages;
 using Independentsoft.Graph.Users;
 
 namespace Independentsoft.Graph

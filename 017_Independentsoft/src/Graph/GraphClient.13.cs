@@ -1,6 +1,5 @@
 using System;
 using System.Net.Http;
-using System.Text.Json;
 using System.Threading.Tasks;
 using System.Security.Cryptography.X509Certificates;
 using System.Runtime.CompilerServices;
@@ -8,10 +7,7 @@ using Independentsoft.Graph.Files;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Contacts;
 using Independentsoft.Graph.Groups;
-using Independentsoft.Graph.Mail;
-using Independentsoft.Graph.Notes;
 using Independentsoft.Graph.Sites;
-using Independentsoft.Graph.Tasks;
 using Independentsoft.Graph.Users;
 using Independentsoft.Graph.Workbooks;
 

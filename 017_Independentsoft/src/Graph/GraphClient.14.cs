@@ -1,15 +1,10 @@
 using System;
 using BCL = System;
 using System.IO;
-using Independentsoft.Office.Odata;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Xml.Serialization;
 #pragma warning disable CS1591
-using Independentsoft.Office.Odata.Csdl;
-using Independentsoft.Graph.Security;
-using Independentsoft.Office.Odata.Annotation;
-using Independentsoft.Office.Odata.Core;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Files;
 namespace  Independentsoft.Graph

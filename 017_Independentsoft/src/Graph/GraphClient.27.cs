@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography.X509Certificates;
 
 using Independentsoft.Graph.Users;
-using Independentsoft.Graph.Authentication;
 using Independentsoft.Graph.Workbooks;
 using Independentsoft.Json.Parser;
 

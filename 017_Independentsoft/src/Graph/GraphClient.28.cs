@@ -1,5 +1,3 @@
-using Independentsoft.Common;
-using Independentsoft.Graph.Auth;
 using Independentsoft.Graph.Users;
 using Independentsoft.Json.Parser;
 using System;

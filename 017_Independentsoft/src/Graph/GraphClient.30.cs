@@ -4,13 +4,7 @@ using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Contacts;
-using Independentsoft.Graph.Drives;
-using Independentsoft.Graph.Mail;
-using Independentsoft.Graph.MailFolders;
-using Independentsoft.Graph.Messages;
-using Independentsoft.Graph.Planner;
 using Independentsoft.Graph.Sites;
-using Independentsoft.Graph.Todos;
 using Independentsoft.Graph.Users;
 using Newtonsoft.Json.Linq;
 

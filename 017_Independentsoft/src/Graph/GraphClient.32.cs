@@ -3,17 +3,9 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
 
-using Independentsoft.Graph.Applications;
-using Independentsoft.Graph.Authentication;
 using Independentsoft.Graph.Calendars;
-using Independentsoft.Graph.CalendarGroups;
-using Independentsoft.Graph.Categories;
 using Independentsoft.Graph.Files;
 using Independentsoft.Graph.Groups;
-using Independentsoft.Graph.Items;
-using Independentsoft.Graph.Messages;
-using Independentsoft.Graph.Messages.SingleValueExtendedProperties;
-using Independentsoft.Graph.Query;
 using Independentsoft.Graph.Users;
 
 

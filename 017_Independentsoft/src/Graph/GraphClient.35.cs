@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Independentsoft.Keywords;
-using Independentsoft.Graph.Entities;
 using Independentsoft.Graph.Users;
 using Independentsoft.Json;
 using Independentsoft.Json.Parser;

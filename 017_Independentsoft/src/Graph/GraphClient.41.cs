@@ -1,10 +1,6 @@
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Contacts;
-using Independentsoft.Graph.Drives;
 using Independentsoft.Graph.Groups;
-using Independentsoft.Graph.Lists;
-using Independentsoft.Graph.Mail;
-using Independentsoft.Graph.Planner;
 using Independentsoft.Graph.QueryOptions;
 using Independentsoft.Graph.Sites;
 using Independentsoft.Graph.Teams;

@@ -3,32 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Independentsoft.Graph.SearchResults;
 using Independentsoft.Graph.Users;
-using Independentsoft.Http.Authentication;
-using Independentsoft.Http.Proxy;
-using Independentsoft.Json.Result;
 using Independentsoft.Graph.QueryOptions;
 using Independentsoft.Json.Parser;
-using Independentsoft.Json.Serialization;
-using Independentsoft.Graph.Messages;
 using Independentsoft.Graph.Contacts;
 using Independentsoft.Graph.Calendars;
-using Independentsoft.Graph.Calendars.CalendarView;
-using Independentsoft.Graph.CalendarGroups;
-using Independentsoft.Graph.MailFolders;
-using Independentsoft.Graph.Mail;
-using Independentsoft.Graph.Attachments;
-using Independentsoft.Uploads;
-using Independentsoft.Graph.Todos;
 using Independentsoft.Graph.Groups;
-using Independentsoft.Graph.Events;
-using Independentsoft.Graph.Teams.ChannelMessages;
 using Independentsoft.Graph.Teams;
-using Independentsoft.Graph.Channels;
-using Independentsoft.Graph.OnlineMeetings;
-using Independentsoft.Graph.Teams.Chats;
-using Independentsoft.Graph.Options;
 
 namespace Independentsoft.Graph
 {

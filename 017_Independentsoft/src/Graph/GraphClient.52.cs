@@ -5,15 +5,11 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Independentsoft.Graph;
 using Independentsoft.Graph.Calendars;
-using Independentsoft.Graph.Communications;
 using Independentsoft.Graph.Contacts;
 using Independentsoft.Graph.Files;
 using Independentsoft.Graph.Mails;
-using Independentsoft.Graph.PersonAPI;
-using Independentsoft.Graph.Reporting;
 using Independentsoft.Graph.Sites;
 using Independentsoft.Json.Parser;
-using Independentsoft.Json.Utils;
 
 namespace Independentsoft.Graph
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Independentsoft.Graph.QueryOptions;
 using ContactFolder = Independentsoft.Graph.Contacts.ContactFolder;
-using Folder = Independentsoft.Graph.MailFolders.Folder;
 using Task = System.Threading.Tasks.Task;
 
 namespace Independentsoft.Graph

@@ -128,6 +128,7 @@ namespace Independentsoft.Graph
             return driveItems;
         }
 
+#if REPEAT  // repeat of the copy in GraphClient.2.cs, which is built
         /// <summary>
         /// Delegates to the overload taking a nullable argument, meaning no filter is applied.
         /// </summary>
@@ -135,6 +136,7 @@ namespace Independentsoft.Graph
         {
             return await GetGroups(null).ConfigureAwait(false);
         }
+#endif
 
         public async Task<Group> GetGroup(string id)
         {

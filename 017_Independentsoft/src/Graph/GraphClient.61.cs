@@ -1,9 +1,5 @@
-using Independentsoft.Graph.Authorization;
-using Independentsoft.Graph.Chats;
-using Independentsoft.Graph.Drives;
 using Independentsoft.Graph.Internal;
 using Independentsoft.Graph.Mails;
-using Independentsoft.Graph.Search;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -28,6 +24,7 @@ namespace Independentsoft.Graph
             return await GetMessage(messageId, user, null).ConfigureAwait(false);
         }
 
+#if REPEAT  // repeat of the copy in GraphClient.62.cs, which is built
         /// <summary>
         /// Gets a message
         /// </summary>
@@ -39,6 +36,7 @@ namespace Independentsoft.Graph
         {
             return await GetMessageInternal(messageId, user, queryOptions).ConfigureAwait(false);
         }
+#endif
 
         /// <summary>
         /// Gets a message
@@ -52,6 +50,7 @@ namespace Independentsoft.Graph
             return await GetMessage(messageId, new Users.UserId(user), queryOptions).ConfigureAwait(false);
         }
 
+#if MSG  // the .msg file members need Independentsoft.Msg from the mail assembly, which does not hold it yet
         /// <summary>
         /// Builds the message file: fetches the message and its attachments, fixes inline image
         /// references, wraps text bodies as HTML and picks the extended properties to carry over.
@@ -204,5 +203,6 @@ namespace Independentsoft.Graph
         {
             return await GetMessageFile(messageId, new Users.UserId(user), extendedPropertyId).ConfigureAwait(false);
         }
+#endif
     }
 }

@@ -1,4 +1,3 @@
-using Independentsoft.Graph.Batch;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

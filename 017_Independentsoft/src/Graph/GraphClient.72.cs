@@ -4,15 +4,9 @@ using System.IO;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using Independentsoft.Graph.Calendar;
 using Independentsoft.Graph.Contacts;
 using Independentsoft.Graph.Files;
-using Independentsoft.Graph.Mail;
-using Independentsoft.Graph.Mail.Attachments;
-using Independentsoft.Graph.MeetingTimes;
 using Independentsoft.Graph.Sites;
-using Independentsoft.Graph.Users.RemoteItems;
-using Independentsoft.Http;
 using Independentsoft.Json;
 using Independentsoft.Json.Parser;
 

@@ -1,5 +1,4 @@
 using Independentsoft.Graph.Calendars;
-using Independentsoft.Graph.Drives;
 using Independentsoft.Graph.Files;
 using Independentsoft.Graph.QueryOptions;
 using Independentsoft.Graph.Sites;

@@ -4,15 +4,11 @@ using System.IO;
 using System.Threading.Tasks;
 using Independentsoft.Json.Parser;
 using System.Net.Http;
-using Independentsoft.Exchange;
-using Independentsoft.Integration;
-using Independentsoft.Utilities;
 using Independentsoft.Graph.Mails;
 using Independentsoft.Graph.Contacts;
 using Independentsoft.Graph.Calendars;
 using System.Net.Http.Headers;
 using Independentsoft.Graph.Users;
-using Independentsoft.Graph.Selections;
 using Independentsoft.Graph.Workbooks;
 
 namespace Independentsoft.Graph
@@ -87,20 +83,26 @@ namespace Independentsoft.Graph
             return await RequestOAuthToken(ClientId, Tenant, OAuthToken.RefreshToken, Scope, ClientSecret).ConfigureAwait(false);
         }
 
+#if REPEAT  // repeat of the copy in GraphClient.cs, which is built
         public async Task<OAuthToken> RefreshOAuthToken(string clientId, string tenant, string refreshToken)
         {
             return await RefreshOAuthToken(clientId, tenant, refreshToken, null).ConfigureAwait(false);
         }
+#endif
 
+#if REPEAT  // repeat of the copy in GraphClient.cs, which is built
         public async Task<OAuthToken> RefreshOAuthToken(string clientId, string tenant, string refreshToken, IList<string> scope)
         {
             return await RefreshOAuthToken(clientId, tenant, refreshToken, scope, null).ConfigureAwait(false);
         }
+#endif
 
+#if REPEAT  // repeat of the copy in GraphClient.cs, which is built
         public async Task<OAuthToken> RefreshOAuthToken(string clientId, string tenant, string refreshToken, IList<string> scope, string clientSecret)
         {
             return await RequestOAuthToken(clientId, tenant, refreshToken, scope, clientSecret).ConfigureAwait(false);
         }
+#endif
 
         private async Task<OAuthToken> RequestOAuthToken(string clientId, string tenant, string refreshToken, IList<string> scope, string clientSecret)
         {

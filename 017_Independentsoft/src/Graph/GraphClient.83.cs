@@ -1,10 +1,8 @@
-using Independentsoft.Graph.Security;
 using System;
 using System.Threading.Tasks;
 using System.Net.Http;
 using Independentsoft.Graph.Teams;
 using Independentsoft.Graph.Users;
-using Independentsoft.Graph.Extensions;
 
 namespace Independentsoft.Graph
 {

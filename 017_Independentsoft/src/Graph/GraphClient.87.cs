@@ -6,13 +6,10 @@ using System.Threading.Tasks;
 using System.Web;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Contacts;
-using Independentsoft.Graph.Drives;
 using Independentsoft.Graph.Groups;
-using Independentsoft.Graph.Messages;
 using Independentsoft.Graph.Teams;
 using Independentsoft.Graph.Users;
 using Independentsoft.Json.Parser;
-using Independentsoft.Json.Writer;
 
 namespace Independentsoft.Graph
 {
@@ -123,7 +120,7 @@ namespace Independentsoft.Graph
 						{
 							// The parser reads the whole response body; a null result leaves the
 							// returned contact null, so callers must allow null even on success.
-							JsonObject responseObject = new JsonParser(new StreamReader(stream)).Parse();
+							JsonObject responseObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
 
 							if (responseObject != null)
 							{
@@ -216,7 +213,7 @@ namespace Independentsoft.Graph
 							{
 								// As with contacts, an empty or unparsable body gives a null event
 								// rather than an exception here.
-								JsonObject responseObject = new JsonParser(new StreamReader(stream)).Parse();
+								JsonObject responseObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
 
 								if (responseObject != null)
 								{

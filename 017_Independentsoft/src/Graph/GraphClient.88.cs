@@ -12,8 +12,6 @@ using Independentsoft.Graph.Mails;
 using Independentsoft.Graph.Users;
 using Independentsoft.Json;
 using Independentsoft.Json.Parser;
-using Independentsoft.Json.Serialization;
-using Independentsoft.Webdav;
 
 namespace Independentsoft.Graph
 {

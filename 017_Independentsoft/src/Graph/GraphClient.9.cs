@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Users;
 using Independentsoft.Graph.QueryOptions;
-using Independentsoft.Graph.Drives;
 using System.Net.Http;
 using Independentsoft.Graph.Sites;
 

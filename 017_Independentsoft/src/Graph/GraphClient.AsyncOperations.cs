@@ -6,7 +6,6 @@ using Independentsoft.Json.Parser;
 using Independentsoft.Graph.Files;
 using Independentsoft.Graph.Mails;
 using Independentsoft.Graph.Users;
-using Independentsoft.Webdav;
 
 namespace Independentsoft.Graph
 {
@@ -54,7 +53,7 @@ namespace Independentsoft.Graph
         public async Task<DriveItem> MoveDriveItem(string driveId, string driveItemId, ItemReference destination, ResourceId destinationId)
         {
             // All MoveDriveItem overloads funnel into this single request path.
-            return await SendMoveDriveItemRequestAsync(driveId, driveItemId, destination, destinationId).ConfigureAwait(false);
+            return await SendMoveDriveItemRequestAsync(driveId != null ? new DriveId(driveId) : null, driveItemId, destination, destinationId != null ? destinationId.Id : null).ConfigureAwait(false);
         }
 
         private async Task<DriveItem> SendMoveDriveItemRequestAsync(ResourceId driveId, string driveItemId, ItemReference destination, string destinationId)

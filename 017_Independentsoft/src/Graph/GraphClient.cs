@@ -521,6 +521,7 @@ namespace Independentsoft.Graph
 
         #region Mailbox
 
+#if REPEAT  // repeat of the copy in GraphClient.60.cs, which is built
         public async Task<Users.MailboxSettings> GetMailboxSettings()
         {
             // Awaits a zero delay and returns null.
@@ -528,6 +529,7 @@ namespace Independentsoft.Graph
 
             return null;
         }
+#endif
 
         #endregion
 

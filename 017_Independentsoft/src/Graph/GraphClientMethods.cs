@@ -1,20 +1,13 @@
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Contacts;
 using Independentsoft.Graph.Files;
-using Independentsoft.Graph.Items.Calendars;
-using Independentsoft.Graph.Items.Presence;
-using Independentsoft.Graph.Items.Users;
-using Independentsoft.Graph.Me.Calendars;
-using Independentsoft.Graph.MeetingTimes;
 using Independentsoft.Graph.Users;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Threading.Tasks;
-using Independentsoft.Graph.Filters;
 using Independentsoft.Json.Parser;
-using Independentsoft.Webdav;
 
 namespace Independentsoft.Graph
 {

@@ -2,9 +2,6 @@ using System;
 using System.Threading.Tasks;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using Independentsoft.Graph.Sharing;
-using Independentsoft.Graph.Serialization;
-using Independentsoft.Graph.Drives;
 
 namespace Independentsoft.Graph
 {

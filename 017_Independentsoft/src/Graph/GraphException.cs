@@ -139,6 +139,11 @@ public class GraphException : Exception
 		}
 	}
 
+	internal static System.Threading.Tasks.Task CreateFromResponseAsync(System.Net.Http.HttpResponseMessage response, string? requestUri)
+	{
+		return GraphClient.ThrowOnError(response, requestUri, null);
+	}
+
 	/// <summary>
 	/// Returns a string that represents the current object.
 	/// </summary>

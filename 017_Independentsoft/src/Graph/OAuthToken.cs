@@ -45,6 +45,21 @@ namespace Independentsoft.Graph
 
         public string RefreshToken { set; get; }
 
+        public string SessionState { set; get; }
+
+        public string Token
+        {
+            get
+            {
+                return AccessToken;
+            }
+        }
+
+        internal static OAuthToken Parse(string json)
+        {
+            return new OAuthToken((JsonObject)new JsonParser(new System.IO.StringReader(json)).Parse());
+        }
+
         public OAuthToken(string accessToken)
         {
             AccessToken = accessToken;

@@ -39,7 +39,8 @@ namespace Independentsoft.Msg
         /// <summary>
         /// The attached file is an OLE object.
         /// </summary>
-        Ole
+        Ole,
+        AttachByWebReference
     }
 
     /// <summary>

@@ -686,7 +686,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.eob(), 0, 16);
 			}
 
-			if (egr!=Independentsoft.Msg.MessageClass.None){
+			if (egr!=Independentsoft.Msg.LastVerbExecuted.None){
 				ac property=new ac();
 				property.hlv=276889603;
 				property.hlw=PropertyType.Integer32;
@@ -716,7 +716,7 @@ namespace Independentsoft.Msg {
 				properties.Write(property.eob(), 0, 16);
 			}
 
-			if (efq!=Independentsoft.Msg.MessageFlags.None){
+			if (efq!=Independentsoft.Msg.FlagIcon.None){
 				ac property=new ac();
 				property.hlv=278200323;
 				property.hlw=PropertyType.Integer32;
@@ -4504,7 +4504,7 @@ namespace Independentsoft.Msg {
 
 						System.IO.MemoryStream dataStream=new System.IO.MemoryStream(attachment.Data);
 						Independentsoft.IO.StructuredStorage.CompoundFile compoundFile=new Independentsoft.IO.StructuredStorage.CompoundFile(dataStream);
-						objectStorage.dug=compoundFile.Root.ClassId;
+						objectStorage.ClassId=compoundFile.Root.ClassId;
 
 						for(int j=0; j<compoundFile.Root.DirectoryEntries.Count; j++){
 							objectStorage.DirectoryEntries.Add(compoundFile.Root.DirectoryEntries[j]);

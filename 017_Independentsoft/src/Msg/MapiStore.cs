@@ -13,6 +13,7 @@ namespace Independentsoft.Msg
         Attachments,
         Categorize,
         Create,
+        EntryIdUnique,
         Html,
         ItemProc,
         LocalStore,

@@ -362,7 +362,7 @@ namespace Independentsoft.Msg
             Independentsoft.IO.StructuredStorage.Stream guidStream = (Independentsoft.IO.StructuredStorage.Stream)nameIdParentDictionaryEntry.DirectoryEntries["__substg1.0_00020102"];
 
             nameIdMapEntryStream = (Independentsoft.IO.StructuredStorage.Stream)nameIdParentDictionaryEntry.DirectoryEntries["__substg1.0_00030102"];
-            nameIdStream = (Independentsoft.IO.StructuredStorage.Stream)nameIdParentDictionaryEntry.DirectoryEntries["__substg1.0_00020102"];
+            nameIdStream = (Independentsoft.IO.StructuredStorage.Stream)nameIdParentDictionaryEntry.DirectoryEntries["__substg1.0_00040102"];
 
             // A fresh map and list are created on every read. Opening a second document replaces
             // the earlier named entries instead of adding to them.

@@ -3321,7 +3321,7 @@ namespace Independentsoft.Msg
 					{
 						Storage dataObjectStorage = (Storage)attachmentStorage.DirectoryEntries[StringTable.Get(38968)];
 						attachment.DataObjectStorage = dataObjectStorage;
-						attachment.propertiesStream = attachmentPropertiesStream;
+						attachment.hlm = attachmentPropertiesStream;
 					}
 				}
 

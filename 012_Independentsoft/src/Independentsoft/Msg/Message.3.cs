@@ -212,9 +212,9 @@ namespace Independentsoft.Msg
                 }
             }
 
-            Independentsoft.IO.StructuredStorage.Storage substorage = new Independentsoft.IO.StructuredStorage.Storage("__recip_version1.0_#00000000");
+            Independentsoft.IO.StructuredStorage.Storage substorage = new Independentsoft.IO.StructuredStorage.Storage("__nameid_version1.0");
 
-            Independentsoft.IO.StructuredStorage.Stream substream = new Independentsoft.IO.StructuredStorage.Stream("__substg1.0_00040102", entryPropertyStream.ToArray());
+            Independentsoft.IO.StructuredStorage.Stream substream = new Independentsoft.IO.StructuredStorage.Stream("__substg1.0_00030102", entryPropertyStream.ToArray());
 
             // Start at 3 because the first three set blocks are implied and not stored.
             for (int i = 3; i < streamProperties.Count; i++)
@@ -223,7 +223,7 @@ namespace Independentsoft.Msg
                 streamPropertyStream.Write(bytes, 0, bytes.Length);
             }
 
-            Independentsoft.IO.StructuredStorage.Stream streamPropertyStreamStream = new Independentsoft.IO.StructuredStorage.Stream("__properties_version1.0", streamPropertyStream.ToArray());
+            Independentsoft.IO.StructuredStorage.Stream streamPropertyStreamStream = new Independentsoft.IO.StructuredStorage.Stream("__substg1.0_00020102", streamPropertyStream.ToArray());
 
             for (int i = 0; i < strings.Count; i++)
             {
@@ -241,7 +241,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            Independentsoft.IO.StructuredStorage.Stream stringStream = new Independentsoft.IO.StructuredStorage.Stream("__substg1.0_007F0102", stringPropertyStream.ToArray());
+            Independentsoft.IO.StructuredStorage.Stream stringStream = new Independentsoft.IO.StructuredStorage.Stream("__substg1.0_00040102", stringPropertyStream.ToArray());
 
             // These three streams are added before the bucket streams. Iteration order of the
             // Dictionary decides the order of the bucket streams.

@@ -131,6 +131,27 @@ namespace Independentsoft.Email.Mime
             return list.ToArray();
         }
 
+        /// <summary>
+        /// A file name for the message: its subject with path and wildcard characters replaced by
+        /// underscores, or "Message" when it has none, and the .eml extension.
+        /// </summary>
+        public string GetFileName()
+        {
+            string name = Subject;
+
+            if (name == null || name.Trim().Length == 0)
+            {
+                name = "Message";
+            }
+
+            foreach (char c in new char[] { '\\', '/', ':', '|', '<', '>', '"', '*', '?', '\r', '\n', '\t' })
+            {
+                name = name.Replace(c, '_');
+            }
+
+            return name.Trim() + ".eml";
+        }
+
         private Mailbox GetMailbox(StandardHeader name)
         {
             string value = GetHeaderValue(name);

@@ -17,12 +17,12 @@ namespace Independentsoft.Webdav.Exchange
 		{
 			// When no mailbox is configured, there is nothing to check against, so the overload
 			// without a mailbox throws.
-			if (gzc.UserMailbox == null)
+			if (session.UserMailbox == null)
 			{
 				throw new ArgumentException("No user mailbox nor attendee mailbox.");
 			}
 
-			return IsAttendeeFree(gzc.UserMailbox, startDate, endDate);
+			return IsAttendeeFree(session.UserMailbox, startDate, endDate);
 		}
 
 		[Obsolete("Don't use this method; use GetFreeBusy method instead")]
@@ -242,7 +242,7 @@ namespace Independentsoft.Webdav.Exchange
 						{
 							using (Stream responseStream = response.GetResponseStream())
 							{
-								gzq = response.Headers;
+								responseHeaders = response.Headers;
 							}
 
 						}
@@ -428,7 +428,7 @@ namespace Independentsoft.Webdav.Exchange
 			}
 
             FileDownload fd = new FileDownload(bufferSize);
-            fd.Process(request, fileName, gzt);
+            fd.Process(request, fileName, downloadProgress);
             return fd;
 		}
 
@@ -470,7 +470,7 @@ namespace Independentsoft.Webdav.Exchange
 
 			FileDownload fileDownload = new FileDownload(bufferSize);
 
-			fileDownload.Process(request, output, gzt);
+			fileDownload.Process(request, output, downloadProgress);
 
             return fileDownload;
 		}
@@ -627,7 +627,7 @@ namespace Independentsoft.Webdav.Exchange
 				}
 
 				FileUpload uploadFile = new FileUpload(bufferSize);
-				uploadFile.Process(request, fileName, gzu, gzo);
+				uploadFile.Process(request, fileName, uploadProgress, setContentLength);
                 return uploadFile;
 			}
 			catch (Exception)
@@ -641,7 +641,7 @@ namespace Independentsoft.Webdav.Exchange
 		/// </summary>
 		public Stream GetInputStream()
 		{
-			return GetInputStream(gzb);
+			return GetInputStream(resourceAddress);
 		}
 
 		/// <summary>
@@ -703,7 +703,7 @@ namespace Independentsoft.Webdav.Exchange
 
 			// The response headers are kept after each request so the most recent headers can be
 			// read later.
-			gzq = response.Headers;
+			responseHeaders = response.Headers;
 
 			return response.GetResponseStream();
 		}

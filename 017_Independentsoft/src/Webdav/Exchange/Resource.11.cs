@@ -38,8 +38,8 @@ namespace Independentsoft.Webdav.Exchange
 
             using (responseStream)
             {
-				// The response headers are kept in gzq so they can be looked at after the call.
-				gzq = httpWebResponse.Headers;
+				// The response headers are kept in responseHeaders so they can be looked at after the call.
+				responseHeaders = httpWebResponse.Headers;
 
 				// bufferSize must be positive; with zero, Read returns 0 and nothing would be
 				// copied.
@@ -63,7 +63,7 @@ namespace Independentsoft.Webdav.Exchange
 		 */
 		public Stream GetOutputStream()
 		{
-			return GetOutputStream(gzb);
+			return GetOutputStream(resourceAddress);
 		}
 
 		/**
@@ -151,7 +151,7 @@ namespace Independentsoft.Webdav.Exchange
 			}
 			
 			// Nothing is sent until the caller writes to and closes the returned stream, and no
-			// response is read here, so gzq is left unchanged.
+			// response is read here, so responseHeaders is left unchanged.
 			return request.GetRequestStream();
 		}
 
@@ -214,9 +214,9 @@ namespace Independentsoft.Webdav.Exchange
             
 			httpWebRequest.Headers.Add("Translate", "f");
 			
-			if (gzo)
+			if (setContentLength)
 			{
-				// When gzo is set, the input stream must support Length, and exactly that many
+				// When setContentLength is set, the input stream must support Length, and exactly that many
 				// bytes must then be written to the request.
 				httpWebRequest.ContentLength = stream.Length;
 			}
@@ -239,7 +239,7 @@ namespace Independentsoft.Webdav.Exchange
 
 			using(responseStream)
 			{
-				gzq = httpWebResponse.Headers;
+				responseHeaders = httpWebResponse.Headers;
 			}
 		}
 
@@ -296,11 +296,11 @@ namespace Independentsoft.Webdav.Exchange
 				
 				httpWebRequest.ContentType = WebdavMethod.ContentType;
 				
-				// When gzo is set, the content length is the byte count of the body under the gzl
+				// When setContentLength is set, the content length is the byte count of the body under the encoding
 				// encoding, which must agree with how the StreamWriter writes it.
-				if (gzo)
+				if (setContentLength)
 				{
-					httpWebRequest.ContentLength = (long)gzl.GetByteCount(requestBody);
+					httpWebRequest.ContentLength = (long)encoding.GetByteCount(requestBody);
 				}
 				
 				if(recursive)
@@ -324,7 +324,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 using(responseStream)
                 {
-					gzq = httpWebResponse.Headers;
+					responseHeaders = httpWebResponse.Headers;
 					XmlTextReader reader = new XmlTextReader(responseStream);
 					// With no XmlResolver set, the reader never fetches external resources named
 					// in the response.
@@ -458,9 +458,9 @@ namespace Independentsoft.Webdav.Exchange
 						
 				httpWebRequest.ContentType = WebdavMethod.ContentType;
 				
-				if (gzo)
+				if (setContentLength)
 				{
-					httpWebRequest.ContentLength = (long)gzl.GetByteCount(requestBody);
+					httpWebRequest.ContentLength = (long)encoding.GetByteCount(requestBody);
 				}
 				
 				if(recursive)
@@ -482,7 +482,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 using(responseStream)
                 {
-					gzq = httpWebResponse.Headers;
+					responseHeaders = httpWebResponse.Headers;
 
 					string tempAddress = address.Substring(0, address.Length - 1);
 					int count = address.IndexOf("/", 8);
@@ -599,7 +599,7 @@ namespace Independentsoft.Webdav.Exchange
 		[Obsolete("Will be removed in next version. Use method List.")]
 		public string[,] ListWithProperties(PropertyName[] propertyName)
 		{
-			return ListWithProperties(gzb, propertyName, false);
+			return ListWithProperties(resourceAddress, propertyName, false);
 		}
 
 		/**
@@ -617,7 +617,7 @@ namespace Independentsoft.Webdav.Exchange
 		[Obsolete("Will be removed in next version. Use method List.")]
 		public string[,] ListWithProperties(PropertyName[] propertyName, bool recursive)
 		{
-			return ListWithProperties(gzb, propertyName, recursive);
+			return ListWithProperties(resourceAddress, propertyName, recursive);
 		}
 
 		/**

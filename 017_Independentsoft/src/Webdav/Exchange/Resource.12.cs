@@ -35,12 +35,12 @@ namespace Independentsoft.Webdav.Exchange
 				PropFindMethod method = new PropFindMethod();
 				string body = method.GenerateRequestBody(properties);
 				request.ContentType = WebdavMethod.ContentType;
-				// ContentLength is set only when gzo is true and is measured with gzl, the same
+				// ContentLength is set only when setContentLength is true and is measured with encoding, the same
 				// encoding measure each time; otherwise the request body is sent without a preset
 				// length.
-				if (gzo)
+				if (setContentLength)
 				{
-					request.ContentLength = gzl.GetByteCount(body);
+					request.ContentLength = encoding.GetByteCount(body);
 				}
 				// Depth infinity lists the whole subtree, while Depth 1 lists only direct children
 				// plus the folder itself.
@@ -69,7 +69,7 @@ namespace Independentsoft.Webdav.Exchange
 				Stream stream = responseStream;
 				try
 				{
-					gzq = httpWebResponse.Headers;
+					responseHeaders = httpWebResponse.Headers;
 					Stream content = hab(responseStream);
 					for (int i = 0; i < properties.Length; i++)
 					{
@@ -305,7 +305,7 @@ namespace Independentsoft.Webdav.Exchange
 
 		public long GetSize()
 		{
-			return GetSize(gzb);
+			return GetSize(resourceAddress);
 		}
 
 		public long GetSize(string address)
@@ -318,7 +318,7 @@ namespace Independentsoft.Webdav.Exchange
 
 		public bool Exists()
 		{
-			return Exists(gzb);
+			return Exists(resourceAddress);
 		}
 
 		public bool Exists(string address)
@@ -346,9 +346,9 @@ namespace Independentsoft.Webdav.Exchange
 				// Depth 0 asks only about the resource itself, and the response body is never
 				// read. A successful status alone means the resource exists.
 				httpWebRequest.Headers.Add(ch.hgy(155900), bt.gup(Depth.Zero));
-				if (gzo)
+				if (setContentLength)
 				{
-					httpWebRequest.ContentLength = gzl.GetByteCount(body);
+					httpWebRequest.ContentLength = encoding.GetByteCount(body);
 				}
 				StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream());
 				try
@@ -367,7 +367,7 @@ namespace Independentsoft.Webdav.Exchange
 				Stream stream = responseStream;
 				try
 				{
-					gzq = httpWebResponse.Headers;
+					responseHeaders = httpWebResponse.Headers;
 				}
 				finally
 				{
@@ -401,7 +401,7 @@ namespace Independentsoft.Webdav.Exchange
 
 		public bool IsCollection()
 		{
-			return IsCollection(gzb);
+			return IsCollection(resourceAddress);
 		}
 
 		public bool IsCollection(string address)
@@ -426,9 +426,9 @@ namespace Independentsoft.Webdav.Exchange
 				string s = propFindMethod.GenerateRequestBody(array);
 				httpWebRequest.ContentType = WebdavMethod.ContentType;
 				httpWebRequest.Headers.Add(ch.hgy(155900), bt.gup(Depth.Zero));
-				if (gzo)
+				if (setContentLength)
 				{
-					httpWebRequest.ContentLength = gzl.GetByteCount(s);
+					httpWebRequest.ContentLength = encoding.GetByteCount(s);
 				}
 				StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream());
 				try
@@ -479,12 +479,12 @@ namespace Independentsoft.Webdav.Exchange
 
 		private void gzo_headers(HttpWebResponse response)
 		{
-			gzq = response.Headers;
+			responseHeaders = response.Headers;
 		}
 
 		public ActiveLock[] GetLock()
 		{
-			return GetLock(gzb);
+			return GetLock(resourceAddress);
 		}
 
 		public ActiveLock[] GetLock(string address)

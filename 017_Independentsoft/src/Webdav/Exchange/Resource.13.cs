@@ -43,11 +43,11 @@ namespace Independentsoft.Webdav.Exchange
 
 				httpWebRequest.ContentType = WebdavMethod.ContentType;
 
-				// When gzo is set, ContentLength is the byte count of the body under the gzl
+				// When setContentLength is set, ContentLength is the byte count of the body under the encoding
 				// encoding. It has to be set before GetRequestStream is called.
-				if(gzo)
+				if(setContentLength)
 				{
-					httpWebRequest.ContentLength = gzl.GetByteCount(requestBody);
+					httpWebRequest.ContentLength = encoding.GetByteCount(requestBody);
 				}
 
 				StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream());
@@ -70,9 +70,9 @@ namespace Independentsoft.Webdav.Exchange
 
 				try
 				{
-					// The last response headers are kept in gzq, so they stay readable after the
+					// The last response headers are kept in responseHeaders, so they stay readable after the
 					// call. Each of these methods overwrites them.
-					gzq = httpWebResponse.Headers;
+					responseHeaders = httpWebResponse.Headers;
 
 					XmlTextReader reader = new XmlTextReader(stream);
 					reader.WhitespaceHandling = WhitespaceHandling.None;
@@ -264,7 +264,7 @@ namespace Independentsoft.Webdav.Exchange
 
         public bool IsLocked()
         {
-            return IsLocked(gzb);
+            return IsLocked(resourceAddress);
         }
 
         public bool IsLocked(string address)
@@ -302,9 +302,9 @@ namespace Independentsoft.Webdav.Exchange
 
                 httpWebRequest.ContentType = WebdavMethod.ContentType;
 
-                if (gzo)
+                if (setContentLength)
                 {
-                    httpWebRequest.ContentLength = gzl.GetByteCount(requestBody);
+                    httpWebRequest.ContentLength = encoding.GetByteCount(requestBody);
                 }
 
                 StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream());
@@ -327,7 +327,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 try
                 {
-                    gzq = httpWebResponse.Headers;
+                    responseHeaders = httpWebResponse.Headers;
 
                     XmlTextReader reader = new XmlTextReader(stream);
                     reader.WhitespaceHandling = WhitespaceHandling.None;
@@ -368,7 +368,7 @@ namespace Independentsoft.Webdav.Exchange
 
 		public LockEntry[] GetSupportedLock()
 		{
-            return GetSupportedLock(gzb);
+            return GetSupportedLock(resourceAddress);
         }
         
         public LockEntry[] GetSupportedLock(string address)
@@ -406,9 +406,9 @@ namespace Independentsoft.Webdav.Exchange
 
 				httpWebRequest.ContentType = WebdavMethod.ContentType;
 
-				if(gzo)
+				if(setContentLength)
 				{
-					httpWebRequest.ContentLength = gzl.GetByteCount(requestBody);
+					httpWebRequest.ContentLength = encoding.GetByteCount(requestBody);
 				}
 
 				StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream());
@@ -431,7 +431,7 @@ namespace Independentsoft.Webdav.Exchange
 
 				try
 				{
-					gzq = httpWebResponse.Headers;
+					responseHeaders = httpWebResponse.Headers;
 
 					XmlTextReader reader = new XmlTextReader(stream);
 					reader.WhitespaceHandling = WhitespaceHandling.None;

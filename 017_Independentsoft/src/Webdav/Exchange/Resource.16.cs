@@ -24,8 +24,8 @@ namespace Independentsoft.Webdav.Exchange
         /// </returns>
         public Attachment[] GetAttachment()
         {
-            // Uses the resource's own address, held in gzb.
-            return GetAttachment(gzb);
+            // Uses the resource's own address, held in resourceAddress.
+            return GetAttachment(resourceAddress);
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace Independentsoft.Webdav.Exchange
                 {
                     // The response headers are stored before the body is parsed, so they are
                     // available even if parsing throws.
-                    gzq = response.Headers;
+                    responseHeaders = response.Headers;
 
                     attachments = ReadAttachment(responseStream);
                 }                
@@ -215,11 +215,11 @@ namespace Independentsoft.Webdav.Exchange
                 webRequest.ContentType = "text/xml";
                 webRequest.Headers.Add("Accept", "text/xml");
 
-                // When gzo is set, the body length is set up front from gzl's byte count.
+                // When setContentLength is set, the body length is set up front from encoding's byte count.
                 // Otherwise the body is sent without a preset length.
-                if (gzo)
+                if (setContentLength)
                 {
-                    webRequest.ContentLength = gzl.GetByteCount(searchXml);
+                    webRequest.ContentLength = encoding.GetByteCount(searchXml);
                 }
 
                 using (StreamWriter writer = new StreamWriter(webRequest.GetRequestStream()))
@@ -233,7 +233,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 using (Stream stream = responseStream)
                 {
-                    gzq = response.Headers;
+                    responseHeaders = response.Headers;
 
                     size = ParseMailboxSize(responseStream);
                 }                

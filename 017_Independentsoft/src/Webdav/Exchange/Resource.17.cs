@@ -27,13 +27,13 @@ namespace Independentsoft.Webdav.Exchange
 		/// <summary>Gets or sets the session used to access the webdav service.</summary>
         public WebdavSession Session
 		{
-			get{return gzc;}
+			get{return session;}
 			// Replacing the session drops the cached mailbox, so the next Mailbox read resolves it
 			// again for the new session's user.
 			set
             {
-                gzc = value;
-                gzd = null;
+                session = value;
+                mailbox = null;
             }
 
 		}	
@@ -41,110 +41,46 @@ namespace Independentsoft.Webdav.Exchange
 		/// <summary>Gets or sets the address of the webdav resource.</summary>
 		public string Address
 		{
-			get{return gzb;}	
-			set{gzb = value;}
+			get{return resourceAddress;}	
+			set{resourceAddress = value;}
 		}
 
 		/// <summary>Gets or sets the request header names.</summary>
 		public string[] RequestHeader
 		{
-			get{return gze;}	
-			set{gze = value;}
+			get{return headers;}	
+			set{headers = value;}
 		}
 
 		/// <summary>Gets or sets a value that indicates whether to buffer the data transferred to a Webdav service.</summary>
 		/// <returns>True if data should be buffered; otherwise false.</returns>	
 		public bool AllowBuffering
 		{
-			get{return gzf;}	
-			set{gzf = value;}
-		}
-
-		/// <summary>Gets or sets the value that indicates whether to send data in segments to a Webdav service.</summary>
-		/// <returns>True if request should be sent chunked; otherwise false.</returns>	
-		public bool SendChunked
-		{
-			get{return gzg;}	
-			set{gzg = value;}
-		}
-
-		/// <summary>Gets or sets a value that indicates whether to preauthenticate a request to a Webdav service.</summary>
-		/// <returns>True to preauthenticate; otherwise, false.</returns>
-		public bool PreAuthenticate
-		{
-			get{return gzh;}	
-			set{gzh = value;}
-		}
-
-		/// <summary>Gets or sets a value indicating whether to make a persistent connection to the Exchange server.</summary>
-		/// <returns>True if the request to Exchange service should contain a Keep-alive header; otherwise, false.</returns>
-		public bool KeepAlive
-		{
-			get{return gzi;}	
-			set{gzi = value;}
-		}
-
-		/// <summary>Gets or sets a value that indicates whether the request should follow redirection responses.</summary>
-		/// <returns>True if the request should automatically follow redirection responses from the Webdav service; otherwise, false.</returns>
-		public bool AllowAutoRedirect
-		{
-			get{return gzj;}	
-			set{gzj = value;}
-		}
-
-		/// <summary>Gets or sets a time-out in milliseconds when writing to or reading from a stream.</summary>
-		/// <returns>The number of milliseconds before the writing or reading times out.</returns>
-		public int Timeout
-		{
-			get{return gzk;}	
-			set{gzk = value;}
-		}			
-
-		/// <summary>Gets or sets the cookies associated with the request.</summary>
-		/// <returns>A <see cref="CookieContainer"/> containing the cookies associated with this request.</returns>
-		public System.Net.CookieContainer Cookies
-		{
-			get{return gzm;}	
-			set{gzm = value;}
+			get{return allowWriteStreamBuffering;}	
+			set{allowWriteStreamBuffering = value;}
 		}
 
 		/// <summary>Gets or sets the client certificate to send the Webdav service.</summary>
 		/// <returns>An <see cref="System.Security.Cryptography.X509Certificates.X509Certificate"/> that contains the certificate.</returns>
 		public System.Security.Cryptography.X509Certificates.X509Certificate ClientCertificate
 		{
-			get{return gzp;}        
-			set{gzp = value;}
-		}
-
-		/// <summary>Gets or sets a value that indicates whether to share authenticated connections with Webdav service.</summary>
-		/// <returns>True if the connection should be shared; otherwise, false, if the connection should not be shared.</returns>
-		public bool UnsafeAuthenticatedConnectionSharing
-		{
-			get{return gzr;}	
-			set{gzr = value;}
+			get{return certificate;}        
+			set{certificate = value;}
 		}
 
 		/// <summary>Gets the headers associated with this response from the Webdav service.</summary>
 		/// <returns>A <see cref="WebHeaderCollection"/> containing the headers sent with the response.</returns>
 		public System.Net.WebHeaderCollection ResponseHeader
 		{
-			get{return gzq;}	
-		}
-
-		/// <summary>Gets or sets the name of the connection group for the request.</summary>
-		/// <returns>The name of the connection group for the request.</returns>
-		public string ConnectionGroupName
-		{
-			get{return gzs;}	
-			set{gzs = value;}
+			get{return responseHeaders;}	
 		}
 
 		/// <summary>Gets or sets a value that indicates whether request contain a content-length header.</summary>
 		/// <returns>True to set request contain a content-length header; otherwise, false.</returns>
 		public bool SetContentLength
 		{
-			get{return gzo;}	
-			set{gzo = value;}
+			get{return setContentLength;}	
+			set{setContentLength = value;}
 		}
 
 		/// <summary>
@@ -157,17 +93,17 @@ namespace Independentsoft.Webdav.Exchange
             {
                 // A null session here throws NullReferenceException rather than the
                 // ArgumentException below.
-                if (gzd == null)
+                if (mailbox == null)
 			    {
-			        if (gzc.UserMailbox == null)
+			        if (session.UserMailbox == null)
 			        {
 			            throw new ArgumentException("Mailbox is required");
 			        }
 
-			        gzd = GetMailbox(gzc.UserMailbox);
+			        mailbox = GetMailbox(session.UserMailbox);
 			    }
 
-			    return gzd; 
+			    return mailbox; 
 			}
 		}
 

@@ -52,12 +52,12 @@ namespace Independentsoft.Webdav.Exchange
 
                 httpWebRequest.ContentType = ch.hgy(26880);
 
-                if (gzo)
+                if (setContentLength)
                 {
-                    // ContentLength is set only when gzo is true, and it is counted with gzl. The
-                    // StreamWriter below uses its own default encoding. When gzo is false, the
+                    // ContentLength is set only when setContentLength is true, and it is counted with encoding. The
+                    // StreamWriter below uses its own default encoding. When setContentLength is false, the
                     // length is left to the request stream.
-                    httpWebRequest.ContentLength = gzl.GetByteCount(request);
+                    httpWebRequest.ContentLength = encoding.GetByteCount(request);
                 }
 
                 using (var writer = new StreamWriter(httpWebRequest.GetRequestStream()))
@@ -71,7 +71,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 using (stream)
                 {
-                    gzq = httpWebResponse.Headers;
+                    responseHeaders = httpWebResponse.Headers;
 
                     using (Stream responseStream = GetResponseStream(stream))
                     {
@@ -265,9 +265,9 @@ namespace Independentsoft.Webdav.Exchange
 
                     httpWebRequest.ContentType = ch.hgy(26880);
 
-                    if (gzo)
+                    if (setContentLength)
                     {
-                        httpWebRequest.ContentLength = gzl.GetByteCount(request);
+                        httpWebRequest.ContentLength = encoding.GetByteCount(request);
                     }
 
                     using (var writer = new StreamWriter(httpWebRequest.GetRequestStream()))
@@ -281,7 +281,7 @@ namespace Independentsoft.Webdav.Exchange
 
                     using (stream)
                     {
-                        gzq = httpWebResponse.Headers;
+                        responseHeaders = httpWebResponse.Headers;
 
                         using (Stream responseStream = GetResponseStream(stream))
                         {
@@ -335,15 +335,15 @@ namespace Independentsoft.Webdav.Exchange
 
                     Array.Copy(memoryStream.GetBuffer(), 0, data, 0, data.Length);
 
-                    response = gzl.GetString(data, 0, data.Length);
+                    response = encoding.GetString(data, 0, data.Length);
 
                     // The whole response is decoded and rewritten as text before parsing, and then
-                    // encoded back with gzl. The parser therefore sees the replaced form.
+                    // encoded back with encoding. The parser therefore sees the replaced form.
                     response = response.Replace(ch.hgy(158920), ch.hgy(158900));
                 }
             }
 
-            MemoryStream outputStream = new MemoryStream(gzl.GetBytes(response));
+            MemoryStream outputStream = new MemoryStream(encoding.GetBytes(response));
 
             return outputStream;
         }

@@ -7,7 +7,6 @@ using System.Collections;
 using System.Xml;
 using System.Xml.Serialization;
 using Independentsoft.Webdav.Exchange.Methods;
-using Independentsoft.Exchange;
  
 namespace Independentsoft.Webdav.Exchange
 {
@@ -279,9 +278,9 @@ namespace Independentsoft.Webdav.Exchange
 
                 using (Stream output = response.GetResponseStream())
                 {
-                    // The headers of the latest reply are stored in gzq before parsing, so they
+                    // The headers of the latest reply are stored in responseHeaders before parsing, so they
                     // are kept even if parsing then throws.
-                    gzq = response.Headers;
+                    responseHeaders = response.Headers;
                     
                     // The enum name of the status code is compared, so only a multistatus reply
                     // carries a body to parse; any other status is read from headers alone.
@@ -395,7 +394,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 using (Stream output = response.GetResponseStream())
                 {
-                    gzq = response.Headers;
+                    responseHeaders = response.Headers;
                     
                     if (response.StatusCode.ToString() == Constants.MultiStatus)
                     {
@@ -417,7 +416,7 @@ namespace Independentsoft.Webdav.Exchange
         
         public MultiStatus BatchDelete(string[] fileNames)
         {
-            return BatchDelete(gzb, fileNames);
+            return BatchDelete(resourceAddress, fileNames);
         }
 
         public MultiStatus BatchDelete(string address, string[] fileNames)
@@ -457,12 +456,12 @@ namespace Independentsoft.Webdav.Exchange
                 request.ContentType = WebdavMethod.ContentType;
                 string requestBody = method.GenerateRequestBody(fileNames);
 
-                // The length is set only when gzo is set, and it is counted with the gzl encoding.
+                // The length is set only when setContentLength is set, and it is counted with the encoding encoding.
                 // The StreamWriter below uses its own default encoding, so the two must agree on
                 // the byte count of requestBody.
-                if (gzo)
+                if (setContentLength)
                 {
-                    request.ContentLength = gzl.GetByteCount(requestBody);
+                    request.ContentLength = encoding.GetByteCount(requestBody);
                 }
 
                 // Disposing the writer flushes and closes the request stream, which must happen
@@ -476,7 +475,7 @@ namespace Independentsoft.Webdav.Exchange
                 using (Stream responeStream = output.GetResponseStream())
                 using (Stream stream = RemoveBOM(responeStream))
                 {
-                    gzq = output.Headers;
+                    responseHeaders = output.Headers;
                     response = ParseBatchDelete(stream);
                 }
 
@@ -494,7 +493,7 @@ namespace Independentsoft.Webdav.Exchange
         
         public Property GetProperty(string propertyName)
         {
-            return GetProperty(gzb, propertyName);
+            return GetProperty(resourceAddress, propertyName);
         }
 
         /// <summary>
@@ -510,7 +509,7 @@ namespace Independentsoft.Webdav.Exchange
 
         public Property GetProperty(PropertyName propertyName)
         {
-            return GetProperty(gzb, propertyName);
+            return GetProperty(resourceAddress, propertyName);
         }
 
         public Property GetProperty(string address, PropertyName propertyName)

@@ -33,11 +33,11 @@ namespace Independentsoft.Webdav.Exchange
                 // belongs to the requested address.
                 request.Headers.Add(ch.hgy(155900), bt.gup(Depth.Zero));
                 // The byte count must be taken with the same encoding the body is later measured
-                // by; if gzl and the writer's encoding disagree, the declared length and the bytes
+                // by; if encoding and the writer's encoding disagree, the declared length and the bytes
                 // sent will not match.
-                if (this.gzo == true)
+                if (this.setContentLength == true)
                 {
-                    request.ContentLength = gzl.GetByteCount(body);
+                    request.ContentLength = encoding.GetByteCount(body);
                 }
                 // Disposing the writer closes the request stream, which must happen before
                 // GetResponse is called or the request is never completed.
@@ -50,7 +50,7 @@ namespace Independentsoft.Webdav.Exchange
                 {
                     // Reply headers are stored on the instance before parsing, so they remain
                     // available even if the body fails to parse.
-                    this.gzq = response.Headers;
+                    this.responseHeaders = response.Headers;
                     // The raw response stream is passed through hab before parsing; the XML reader
                     // only ever sees the stream hab returns.
                     using (System.IO.Stream stream = hab(responseStream))
@@ -108,7 +108,7 @@ namespace Independentsoft.Webdav.Exchange
         /// </summary>
         public Independentsoft.Webdav.Exchange.MultiStatus GetProperties(Independentsoft.Webdav.Exchange.PropertyName[] propertyName, Independentsoft.Webdav.Exchange.Depth depth)
         {
-            return GetProperties(gzb, propertyName, depth);
+            return GetProperties(resourceAddress, propertyName, depth);
         }
         public Independentsoft.Webdav.Exchange.MultiStatus GetProperties(string address, Independentsoft.Webdav.Exchange.PropertyName[] propertyName, Independentsoft.Webdav.Exchange.Depth depth)
         {
@@ -137,9 +137,9 @@ namespace Independentsoft.Webdav.Exchange
                 request.ContentType = Independentsoft.Webdav.Exchange.Methods.WebdavMethod.ContentType;
                 string body = new Independentsoft.Webdav.Exchange.Methods.PropFindMethod().GenerateRequestBody(propertyNames);
                 request.Headers.Add(ch.hgy(155900), bt.gup(depth));
-                if (this.gzo == true)
+                if (this.setContentLength == true)
                 {
-                    request.ContentLength = gzl.GetByteCount(body);
+                    request.ContentLength = encoding.GetByteCount(body);
                 }
                 using (System.IO.StreamWriter writer = new System.IO.StreamWriter(request.GetRequestStream()))
                 {
@@ -148,7 +148,7 @@ namespace Independentsoft.Webdav.Exchange
                 System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse();
                 using (System.IO.Stream responseStream = response.GetResponseStream())
                 {
-                    this.gzq = response.Headers;
+                    this.responseHeaders = response.Headers;
                     using (System.IO.Stream stream = hab(responseStream))
                     {
                         // hbg builds the multi-status object while the decoded stream is still
@@ -168,7 +168,7 @@ namespace Independentsoft.Webdav.Exchange
         }
         public string[] GetPropertiesAsXml()
         {
-            return GetPropertiesAsXml(gzb);
+            return GetPropertiesAsXml(resourceAddress);
         }
         public string[] GetPropertiesAsXml(string address)
         {
@@ -197,9 +197,9 @@ namespace Independentsoft.Webdav.Exchange
                 method = new Independentsoft.Webdav.Exchange.Methods.PropFindMethod();
                 body = method.GenerateRequestBodyAll();
                 request.Headers.Add(ch.hgy(155900), bt.gup(Depth.Zero));
-                if (this.gzo == true)
+                if (this.setContentLength == true)
                 {
-                    request.ContentLength = gzl.GetByteCount(body);
+                    request.ContentLength = encoding.GetByteCount(body);
                 }
                 using (System.IO.StreamWriter writer = new System.IO.StreamWriter(request.GetRequestStream()))
                 {
@@ -208,7 +208,7 @@ namespace Independentsoft.Webdav.Exchange
                 System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse();
                 using (System.IO.Stream responseStream = response.GetResponseStream())
                 {
-                    this.gzq = response.Headers;
+                    this.responseHeaders = response.Headers;
                     using (System.IO.Stream stream = hab(responseStream))
                     {
                         System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(stream);
@@ -366,7 +366,7 @@ namespace Independentsoft.Webdav.Exchange
         }
         public Independentsoft.Webdav.Exchange.Property[] GetProperties()
         {
-            return GetProperties(gzb);
+            return GetProperties(resourceAddress);
         }
         public Independentsoft.Webdav.Exchange.Property[] GetProperties(string address)
         {
@@ -394,9 +394,9 @@ namespace Independentsoft.Webdav.Exchange
                 method = new Independentsoft.Webdav.Exchange.Methods.PropFindMethod();
                 body = method.GenerateRequestBodyAll();
                 request.Headers.Add(ch.hgy(155900), bt.gup(Depth.Zero));
-                if (this.gzo == true)
+                if (this.setContentLength == true)
                 {
-                    request.ContentLength = gzl.GetByteCount(body);
+                    request.ContentLength = encoding.GetByteCount(body);
                 }
                 using (System.IO.StreamWriter writer = new System.IO.StreamWriter(request.GetRequestStream()))
                 {
@@ -405,7 +405,7 @@ namespace Independentsoft.Webdav.Exchange
                 System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse();
                 using (System.IO.Stream responseStream = response.GetResponseStream())
                 {
-                    this.gzq = response.Headers;
+                    this.responseHeaders = response.Headers;
                     using (System.IO.Stream stream = hab(responseStream))
                     {
                         System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(stream);

@@ -39,11 +39,11 @@ namespace Independentsoft.Webdav.Exchange
 
 				webRequest.Headers.Add("Depth", DepthConverter.ToString(Depth.Zero));
 
-				// The length is set from the encoder's byte count only when gzo is set; otherwise
+				// The length is set from the encoder's byte count only when setContentLength is set; otherwise
 				// the request is sent without a precomputed length.
-				if (gzo)
+				if (setContentLength)
 				{
-					webRequest.ContentLength = gzl.GetByteCount(requestBody);
+					webRequest.ContentLength = encoding.GetByteCount(requestBody);
 				}
 		
 		    	using(StreamWriter streamWriter = new StreamWriter(webRequest.GetRequestStream()))
@@ -56,7 +56,7 @@ namespace Independentsoft.Webdav.Exchange
 			    {
 					// The response headers are kept on the instance, so each call overwrites those
 					// of the previous request.
-					gzq = webResponse.Headers;
+					responseHeaders = webResponse.Headers;
 					
 					using (Stream stream = ReadAndCloseResponseStream(responseStream))
 	                {
@@ -177,9 +177,9 @@ namespace Independentsoft.Webdav.Exchange
 
                 webRequest.Headers.Add("Depth", DepthConverter.ToString(depth));
 
-                if (gzo)
+                if (setContentLength)
                 {
-                    webRequest.ContentLength = gzl.GetByteCount(requestBody);
+                    webRequest.ContentLength = encoding.GetByteCount(requestBody);
                 }
 
                 using (StreamWriter streamWriter = new StreamWriter(webRequest.GetRequestStream()))
@@ -190,7 +190,7 @@ namespace Independentsoft.Webdav.Exchange
                 HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
                 using (Stream responseStream = webResponse.GetResponseStream())
                 {
-                    gzq = webResponse.Headers;
+                    responseHeaders = webResponse.Headers;
 
                     using (Stream stream = ReadAndCloseResponseStream(responseStream))
                     {
@@ -329,9 +329,9 @@ namespace Independentsoft.Webdav.Exchange
 				// body, not by depth.
 				webRequest.Headers.Add("Depth", DepthConverter.ToString(Depth.Zero));
 
-				if (gzo)
+				if (setContentLength)
 				{
-					webRequest.ContentLength = gzl.GetByteCount(requestBody);
+					webRequest.ContentLength = encoding.GetByteCount(requestBody);
 				}
 				
 				// brief selects a minimal reply; otherwise the full representation is requested.
@@ -352,7 +352,7 @@ namespace Independentsoft.Webdav.Exchange
 				HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
 				using (Stream responseStream = webResponse.GetResponseStream())
 				{
-					gzq = webResponse.Headers;
+					responseHeaders = webResponse.Headers;
 					
 					using (Stream stream = ReadAndCloseResponseStream(responseStream))
 					{
@@ -504,9 +504,9 @@ namespace Independentsoft.Webdav.Exchange
 				webRequest.ContentType = WebdavMethod.ContentType;
 
 				// Unlike the read methods, no Depth header is sent for the batch patch.
-				if (gzo)
+				if (setContentLength)
 				{
-					webRequest.ContentLength = gzl.GetByteCount(requestBody);
+					webRequest.ContentLength = encoding.GetByteCount(requestBody);
 				}
 
 				if (brief)
@@ -526,7 +526,7 @@ namespace Independentsoft.Webdav.Exchange
                 HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
 				using (Stream responseStream = webResponse.GetResponseStream())
 				{
-					gzq = webResponse.Headers;
+					responseHeaders = webResponse.Headers;
 					
 					using (Stream stream = ReadAndCloseResponseStream(responseStream))
 					{
@@ -551,8 +551,8 @@ namespace Independentsoft.Webdav.Exchange
 		/// <returns>Returns all properties names defined for resource</returns>
         public PropertyName[] GetPropertyNames()
         {
-			// Uses the address held in gzb on this instance.
-			return GetPropertyNames(gzb);
+			// Uses the address held in resourceAddress on this instance.
+			return GetPropertyNames(resourceAddress);
 		}
 		
 		/// <summary>
@@ -591,9 +591,9 @@ namespace Independentsoft.Webdav.Exchange
 
 				webRequest.Headers.Add("Depth", DepthConverter.ToString(Depth.Zero));
 
-				if (gzo)
+				if (setContentLength)
 				{
-					webRequest.ContentLength = gzl.GetByteCount(requestBody);
+					webRequest.ContentLength = encoding.GetByteCount(requestBody);
 				}
 
 				using (StreamWriter streamWriter = new StreamWriter(webRequest.GetRequestStream()))
@@ -604,7 +604,7 @@ namespace Independentsoft.Webdav.Exchange
 				HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
 				using (Stream responseStream = webResponse.GetResponseStream())
 		        {
-					gzq = webResponse.Headers;
+					responseHeaders = webResponse.Headers;
 					
 					using (Stream stream = ReadAndCloseResponseStream(responseStream))
                     {

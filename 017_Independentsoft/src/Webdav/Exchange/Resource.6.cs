@@ -507,7 +507,7 @@ namespace Independentsoft.Webdav.Exchange
 		/// <returns>Multistatus object.</returns>
 		public MultiStatus SetProperty(string propertyName, string propertyValue)
 		{
-			return SetProperty(gzb, propertyName, propertyValue);
+			return SetProperty(resourceAddress, propertyName, propertyValue);
 		}
 
 		/// <summary>
@@ -547,7 +547,7 @@ namespace Independentsoft.Webdav.Exchange
 		/// <returns>The multistatus object.</returns>
 		public MultiStatus RemoveProperty(string propertyName)
 		{
-			return RemoveProperty(gzb, propertyName);
+			return RemoveProperty(resourceAddress, propertyName);
 		}
 
 		/// <summary>
@@ -585,7 +585,7 @@ namespace Independentsoft.Webdav.Exchange
 		/// <returns>The multistatus object.</returns>
 		public MultiStatus RemoveProperty(PropertyName propertyName)
 		{
-			return RemoveProperty(gzb, propertyName);
+			return RemoveProperty(resourceAddress, propertyName);
 		}
 
 		/// <summary>
@@ -595,7 +595,7 @@ namespace Independentsoft.Webdav.Exchange
 		/// <returns>The multistatus object.</returns>
 		public MultiStatus RemoveProperty(PropertyName[] propertyName)
 		{
-			return RemoveProperty(gzb, propertyName);
+			return RemoveProperty(resourceAddress, propertyName);
 		}
 
 		/// <summary>
@@ -649,7 +649,7 @@ namespace Independentsoft.Webdav.Exchange
 		/// <returns>The multistatus object.</returns>
 		public MultiStatus RemoveProperty(Property[] property)
 		{
-			return RemovePropertyPrivate(gzb, property);
+			return RemovePropertyPrivate(resourceAddress, property);
 		}
 
 		/// <summary>

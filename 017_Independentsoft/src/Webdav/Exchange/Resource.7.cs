@@ -63,9 +63,9 @@ namespace Independentsoft.Webdav.Exchange
                 var response = (System.Net.HttpWebResponse)request.GetResponse();
                 using (System.IO.Stream stream = response.GetResponseStream())
                 {
-                    // The reply headers are kept in gzq before the status is tested, so they are
+                    // The reply headers are kept in responseHeaders before the status is tested, so they are
                     // stored even when the call returns false.
-                    gzq = response.Headers;
+                    responseHeaders = response.Headers;
                     // Only 200, 201 and 204 count as success. Any other status that GetResponse
                     // does not throw for leaves the result false rather than raising an error.
                     if (response.StatusCode.Equals(System.Net.HttpStatusCode.NoContent) || response.StatusCode.Equals(System.Net.HttpStatusCode.OK) || response.StatusCode.Equals(System.Net.HttpStatusCode.Created))
@@ -199,12 +199,12 @@ namespace Independentsoft.Webdav.Exchange
                     request.Headers.Add(ch.hgy(156530), ch.hgy(16601));
                 }
                 request.ContentType = Independentsoft.Webdav.Exchange.Methods.WebdavMethod.ContentType;
-                // The body length is set up front only when gzo is set; otherwise the request goes
-                // out without an explicit length. The count comes from gzl, so it matches the
+                // The body length is set up front only when setContentLength is set; otherwise the request goes
+                // out without an explicit length. The count comes from encoding, so it matches the
                 // bytes the writer emits only if that writer encodes the same way.
-                if (gzo)
+                if (setContentLength)
                 {
-                    request.ContentLength = gzl.GetByteCount(body);
+                    request.ContentLength = encoding.GetByteCount(body);
                 }
                 // The writer is disposed before GetResponse is called, which closes the request
                 // stream so the whole body is sent before the reply is read.
@@ -215,7 +215,7 @@ namespace Independentsoft.Webdav.Exchange
                 var response = (System.Net.HttpWebResponse)request.GetResponse();
                 using (System.IO.Stream stream = response.GetResponseStream())
                 {
-                    gzq = response.Headers;
+                    responseHeaders = response.Headers;
                     // The reply stream goes through hab before hbg parses it, so hbg always reads
                     // the stream that hab returns rather than the raw one.
                     using (System.IO.Stream responseStream = hab(stream))
@@ -328,9 +328,9 @@ namespace Independentsoft.Webdav.Exchange
                     request.Headers.Add(ch.hgy(156530), ch.hgy(119223));
                 }
                 request.ContentType = Independentsoft.Webdav.Exchange.Methods.WebdavMethod.ContentType;
-                if (gzo)
+                if (setContentLength)
                 {
-                    request.ContentLength = gzl.GetByteCount(body);
+                    request.ContentLength = encoding.GetByteCount(body);
                 }
                 using (System.IO.StreamWriter writer = new System.IO.StreamWriter(request.GetRequestStream()))
                 {
@@ -339,7 +339,7 @@ namespace Independentsoft.Webdav.Exchange
                 var response = (System.Net.HttpWebResponse)request.GetResponse();
                 using (System.IO.Stream stream = response.GetResponseStream())
                 {
-                    gzq = response.Headers;
+                    responseHeaders = response.Headers;
                     using (System.IO.Stream responseStream = hab(stream))
                     {
                         multiStatus = hbg(responseStream);
@@ -413,7 +413,7 @@ namespace Independentsoft.Webdav.Exchange
                 var response = (System.Net.HttpWebResponse)request.GetResponse();
                 using (System.IO.Stream stream = response.GetResponseStream())
                 {
-                    gzq = response.Headers;
+                    responseHeaders = response.Headers;
                     if (response.StatusCode.Equals(System.Net.HttpStatusCode.NoContent) || response.StatusCode.Equals(System.Net.HttpStatusCode.OK) || response.StatusCode.Equals(System.Net.HttpStatusCode.Created))
                     {
                         result = true;
@@ -454,9 +454,9 @@ namespace Independentsoft.Webdav.Exchange
                 }
                 string body = propPatchMethod.GenerateRequestBody();
                 request.ContentType = Independentsoft.Webdav.Exchange.Methods.WebdavMethod.ContentType;
-                if (gzo)
+                if (setContentLength)
                 {
-                    request.ContentLength = gzl.GetByteCount(body);
+                    request.ContentLength = encoding.GetByteCount(body);
                 }
                 using (System.IO.StreamWriter writer = new System.IO.StreamWriter(request.GetRequestStream()))
                 {
@@ -465,7 +465,7 @@ namespace Independentsoft.Webdav.Exchange
                 var response = (System.Net.HttpWebResponse)request.GetResponse();
                 using (System.IO.Stream stream = response.GetResponseStream())
                 {
-                    gzq = response.Headers;
+                    responseHeaders = response.Headers;
                     using (System.IO.Stream responseStream = hab(stream))
                     {
                         multiStatus = hbg(responseStream);
@@ -480,13 +480,13 @@ namespace Independentsoft.Webdav.Exchange
             return multiStatus;
         }
         /// <summary>
-        /// The lock overloads that take no address lock gzb. Unless a depth is given, the lock uses
+        /// The lock overloads that take no address lock resourceAddress. Unless a depth is given, the lock uses
         /// Depth.Zero.
         /// </summary>
         public ActiveLock Lock()
         {
             var activeLock = new ActiveLock(Depth.Zero);
-            return Lock(gzb, activeLock);
+            return Lock(resourceAddress, activeLock);
         }
         public ActiveLock Lock(string address)
         {
@@ -501,12 +501,12 @@ namespace Independentsoft.Webdav.Exchange
         public ActiveLock Lock(int timeout)
         {
             var activeLock = new ActiveLock(timeout);
-            return Lock(gzb, activeLock);
+            return Lock(resourceAddress, activeLock);
         }
         public ActiveLock Lock(Depth depth, int timeout)
         {
             var activeLock = new ActiveLock(depth, timeout);
-            return Lock(gzb, activeLock);
+            return Lock(resourceAddress, activeLock);
         }
         public ActiveLock Lock(string address, Depth depth, string timeout)
         {
@@ -520,7 +520,7 @@ namespace Independentsoft.Webdav.Exchange
         }
         public ActiveLock Lock(ActiveLock activeLock)
         {
-            return Lock(gzb, activeLock);
+            return Lock(resourceAddress, activeLock);
         }
         /// <summary>
         /// The scope, depth, timeout, owner and type are read from activeLock; a null activeLock

@@ -39,11 +39,11 @@ namespace Independentsoft.Webdav.Exchange
 				httpWebRequest.ContentType = WebdavMethod.ContentType;
 				
 
-				// ContentLength is set only when gzo is true. Otherwise the length is left to
+				// ContentLength is set only when setContentLength is true. Otherwise the length is left to
 				// HttpWebRequest while the body is written.
-				if(gzo)
+				if(setContentLength)
 				{
-					httpWebRequest.ContentLength = gzl.GetByteCount(requestBody);
+					httpWebRequest.ContentLength = encoding.GetByteCount(requestBody);
 				}
 						
 				// The timeout string is sent as given, so callers must already use the header
@@ -63,7 +63,7 @@ namespace Independentsoft.Webdav.Exchange
 
 				using(responseStream = httpWebResponse.GetResponseStream())
 				{
-					gzq = httpWebResponse.Headers;
+					responseHeaders = httpWebResponse.Headers;
 
 					lock_ = ParseActiveLock(responseStream);
 				}
@@ -133,9 +133,9 @@ namespace Independentsoft.Webdav.Exchange
             string requestBody = lockMethod.GenerateTransactionRequestBody();
     		httpWebRequest.ContentType = WebdavMethod.ContentType;
 
-		    if(gzo)
+		    if(setContentLength)
 		    {
-		    	httpWebRequest.ContentLength = gzl.GetByteCount(requestBody);
+		    	httpWebRequest.ContentLength = encoding.GetByteCount(requestBody);
 		    }
 
             ActiveLock lock_ = null;
@@ -152,7 +152,7 @@ namespace Independentsoft.Webdav.Exchange
 
 				// The headers are stored before the body is read, so they are kept even if parsing
 				// later throws.
-				gzq = httpWebResponse.Headers;
+				responseHeaders = httpWebResponse.Headers;
 
 				using(responseStream = httpWebResponse.GetResponseStream())
 				{
@@ -288,7 +288,7 @@ namespace Independentsoft.Webdav.Exchange
 
 		public ActiveLock RefreshLock(int timeout, string lockToken)
 		{
-			return RefreshLock(gzb, timeout, lockToken);
+			return RefreshLock(resourceAddress, timeout, lockToken);
 		}
 
 	    public ActiveLock RefreshLock(string address, int timeout, string lockToken)	
@@ -305,12 +305,12 @@ namespace Independentsoft.Webdav.Exchange
 
 	    public ActiveLock RefreshLock(ActiveLock activeLock)
 	    {
-		    return RefreshLock(gzb, WebdavMethod.ContentType, activeLock);
+		    return RefreshLock(resourceAddress, WebdavMethod.ContentType, activeLock);
 	    }
 
 	    public ActiveLock RefreshLock(int timeout, ActiveLock activeLock)
 	    {
-		    return RefreshLock(gzb, "Second-" + timeout, activeLock);
+		    return RefreshLock(resourceAddress, "Second-" + timeout, activeLock);
 	    }
 
 	    public ActiveLock RefreshLock(string address, int timeout, ActiveLock activeLock)
@@ -376,7 +376,7 @@ namespace Independentsoft.Webdav.Exchange
 				using(stream)
 				{
 					LockMethod lockMethod = new LockMethod();
-					gzq = httpWebResponse.Headers;
+					responseHeaders = httpWebResponse.Headers;
 					lock_ = ParseActiveLock(stream);
 				}
 		    }
@@ -390,7 +390,7 @@ namespace Independentsoft.Webdav.Exchange
 
 	    public bool Unlock()
 	    {
-		    return Unlock(gzb);
+		    return Unlock(resourceAddress);
 	    }
 
 	    /// <summary>
@@ -406,7 +406,7 @@ namespace Independentsoft.Webdav.Exchange
 		
         public bool Unlock(ActiveLock activeLock)
         {
-            return Unlock(gzb, activeLock);
+            return Unlock(resourceAddress, activeLock);
         }
 	
 	    public bool Unlock(string address, ActiveLock activeLock)
@@ -454,7 +454,7 @@ namespace Independentsoft.Webdav.Exchange
 	
 	    public bool Unlock(ActiveLock[] activeLock)
 	    {
-		    return Unlock(gzb, activeLock);
+		    return Unlock(resourceAddress, activeLock);
 	    }
 
 	    public bool Unlock(string address, string lockToken)
@@ -482,7 +482,7 @@ namespace Independentsoft.Webdav.Exchange
 
 					using(stream)
 					{
-						gzq = httpWebResponse.Headers;
+						responseHeaders = httpWebResponse.Headers;
 					    
 						// Only 204 No Content is tested here. Other error statuses surface as
 						// WebException from GetResponse before this point.

@@ -38,16 +38,16 @@ namespace Independentsoft.Webdav.Exchange
 				HttpWebRequest httpWebRequest = CreateHttpRequest(UnlockMethod.MethodName, href);
 				requestBody = method.GenerateRequestBody(commit);
 
-				if (!gzo)
+				if (!setContentLength)
 				{
 					httpWebRequest.ContentType = WebdavMethod.ContentType;
 				}
 				else
 				{
 					httpWebRequest.ContentType = WebdavMethod.ContentType;
-					// When gzo is set the content length is given in advance from gzl's byte count
+					// When setContentLength is set the content length is given in advance from encoding's byte count
 					// of the body.
-					httpWebRequest.ContentLength = gzl.GetByteCount(requestBody);
+					httpWebRequest.ContentLength = encoding.GetByteCount(requestBody);
 				}
 
 				// The lock token is sent inside angle brackets, the form the Lock-Token header
@@ -65,8 +65,8 @@ namespace Independentsoft.Webdav.Exchange
 				{
 					using (Stream responseStream = httpWebResponse.GetResponseStream())
 					{
-						// Response headers are kept in gzq for later use by the caller.
-						gzq = httpWebResponse.Headers;
+						// Response headers are kept in responseHeaders for later use by the caller.
+						responseHeaders = httpWebResponse.Headers;
 
 						if (httpWebResponse.StatusCode.Equals(HttpStatusCode.NoContent))
 						{

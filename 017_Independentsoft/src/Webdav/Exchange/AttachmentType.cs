@@ -1,0 +1,14 @@
+namespace Independentsoft.Webdav.Exchange
+{
+	/// <summary>Added for the WebDAV client: the members its parsers and callers use.</summary>
+	public enum AttachmentType
+	{
+		NoAttachment,
+		AttachByValue,
+		AttachByReference,
+		AttachByReferenceResolve,
+		AttachByReferenceOnly,
+		AttachEmbeddedItem,
+		AttachOLE
+	}
+}

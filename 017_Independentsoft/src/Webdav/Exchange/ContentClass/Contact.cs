@@ -1,0 +1,6 @@
+namespace Independentsoft.Webdav.Exchange.ContentClass
+{
+    public class Contact : Item
+    {
+    }
+}

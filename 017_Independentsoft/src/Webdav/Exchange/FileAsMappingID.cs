@@ -1,0 +1,13 @@
+namespace Independentsoft.Webdav.Exchange
+{
+	/// <summary>Added for the WebDAV client: the members its parsers and callers use.</summary>
+	public enum FileAsMappingID
+	{
+		MapToNone,
+		MapToLastFirst,
+		MapToFirstLast,
+		MapToOrg,
+		MapToLastFirstOrg,
+		MapToOrgLastFirst
+	}
+}

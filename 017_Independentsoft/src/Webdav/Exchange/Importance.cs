@@ -1,0 +1,10 @@
+namespace Independentsoft.Webdav.Exchange
+{
+	/// <summary>Added for the WebDAV client: the members its parsers and callers use.</summary>
+	public enum Importance
+	{
+		Low,
+		Normal,
+		High
+	}
+}

@@ -1,0 +1,11 @@
+namespace Independentsoft.Webdav.Exchange
+{
+	/// <summary>Added for the WebDAV client: the members its parsers and callers use.</summary>
+	public enum MailingAddressID
+	{
+		NoAddress,
+		HomeAddress,
+		BusinessAddress,
+		OtherAddress
+	}
+}

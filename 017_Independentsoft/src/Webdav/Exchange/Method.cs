@@ -1,0 +1,15 @@
+namespace Independentsoft.Webdav.Exchange
+{
+	/// <summary>Added for the WebDAV client: the members its parsers and callers use.</summary>
+	public enum Method
+	{
+		Request,
+		Add,
+		Cancel,
+		Counter,
+		DeclineCounter,
+		Publish,
+		Refresh,
+		Reply
+	}
+}

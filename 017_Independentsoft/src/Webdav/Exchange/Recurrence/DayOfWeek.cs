@@ -1,0 +1,14 @@
+namespace Independentsoft.Webdav.Exchange.Recurrence
+{
+	/// <summary>Added for the WebDAV client: the members its parsers and callers use.</summary>
+	public enum DayOfWeek
+	{
+		Sunday,
+		Monday,
+		Tuesday,
+		Wednesday,
+		Thursday,
+		Friday,
+		Saturday
+	}
+}

@@ -1,0 +1,12 @@
+namespace Independentsoft.Webdav.Exchange
+{
+	/// <summary>Added for the WebDAV client: the members its parsers and callers use.</summary>
+	public enum TaskStatus
+	{
+		Open,
+		InProgress,
+		Completed,
+		Waiting,
+		Deferred
+	}
+}

@@ -1,0 +1,6 @@
+namespace Independentsoft.Webdav.Exchange
+{
+    public class UserDefinedField
+    {
+    }
+}

@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Independentsoft.IO.StructuredStorage;
+using Xunit;
+using CfStream = Independentsoft.IO.StructuredStorage.Stream;
+using Mime = Independentsoft.Email.Mime;
+using Msg = Independentsoft.Msg;
+
+public class MsgTests
+{
+    static readonly byte[] Data = Encoding.UTF8.GetBytes("col1,col2\n1,2\n");
+
+    static Msg.Message Sample()
+    {
+        Msg.Message message = new Msg.Message();
+        message.Subject = "Quarterly report";
+        message.Body = "The report is attached.";
+        message.SenderName = "Sender";
+        message.SenderEmailAddress = "sender@example.com";
+        foreach (Msg.RecipientType type in new[] { Msg.RecipientType.To, Msg.RecipientType.Cc })
+        {
+            Msg.Recipient recipient = new Msg.Recipient();
+            recipient.RecipientType = type;
+            recipient.DisplayName = type.ToString();
+            recipient.EmailAddress = type + "@example.com";
+            message.Recipients.Add(recipient);
+        }
+        message.Attachments.Add(new Msg.Attachment("report.csv", Data));
+        return message;
+    }
+
+    static IEnumerable<DirectoryEntry> All(DirectoryEntryList entries)
+    {
+        foreach (DirectoryEntry entry in entries)
+        {
+            yield return entry;
+            if (entry is Storage)
+                foreach (DirectoryEntry child in All(((Storage)entry).DirectoryEntries)) yield return child;
+        }
+    }
+
+    [Fact]
+    public void SavedMessageIsACompoundFileWithRecipientAndAttachmentStorages()
+    {
+        MemoryStream output = new MemoryStream();
+        Sample().Save(output);
+
+        CompoundFile file = new CompoundFile(new MemoryStream(output.ToArray()));
+
+        // Two recipient storages, one attachment storage and the named-property storage.
+        Assert.Equal(4, file.Root.DirectoryEntries.OfType<Storage>().Count());
+        Assert.Contains(All(file.Root.DirectoryEntries).OfType<CfStream>(), s => s.Buffer != null && s.Buffer.SequenceEqual(Data));
+        Assert.Contains(All(file.Root.DirectoryEntries).OfType<CfStream>(), s => s.Buffer != null && Encoding.UTF8.GetString(s.Buffer) == "Quarterly report");
+    }
+
+    [Fact]
+    public void NamedPropertiesAreWrittenWhereTheReaderLooksForThem()
+    {
+        Msg.Message message = Sample();
+        Msg.ExtendedProperty property = new Msg.ExtendedProperty(new Msg.ExtendedPropertyName("X-Custom", Msg.StandardPropertySet.PublicStrings));
+        property.Tag.Type = Msg.PropertyType.Integer32;
+        property.Value = BitConverter.GetBytes(7);
+        message.ExtendedProperties.Add(property);
+
+        CompoundFile file = new CompoundFile(new MemoryStream(message.GetBytes()));
+
+        Storage names = (Storage)file.Root.DirectoryEntries["__nameid_version1.0"];
+        byte[] entries = ((CfStream)names.DirectoryEntries["__substg1.0_00030102"]).Buffer;
+        byte[] strings = ((CfStream)names.DirectoryEntries["__substg1.0_00040102"]).Buffer;
+        Assert.Equal(8, entries.Length);
+        // Kind bit 1 (a name) with the PublicStrings set (index 2): low word 2 << 1 | 1.
+        Assert.Equal(5, BitConverter.ToUInt16(entries, 4));
+        Assert.Equal("X-Custom", Encoding.Unicode.GetString(strings, 4, BitConverter.ToInt32(strings, 0)));
+    }
+
+    [Fact]
+    public void MessageConvertsToMime()
+    {
+        Mime.Message mime = Sample().ConvertToMimeMessage();
+
+        Assert.Single(mime.To);
+        Assert.Single(mime.Cc);
+        Assert.Equal("To@example.com", mime.To[0].EmailAddress);
+        Mime.Attachment[] attachments = mime.GetAttachments(true);
+        Assert.Single(attachments);
+        Assert.Equal(Data, attachments[0].GetBytes());
+        Assert.Equal("The report is attached.", mime.BodyParts[0].BodyParts[0].BodyParts[0].Body);
+    }
+
+    [Fact]
+    public void MimeConvertsToMessage()
+    {
+        Mime.Message mime = new Mime.Message();
+        mime.Subject = "From MIME";
+        mime.From = new Mime.Mailbox("from@example.com", "From");
+        mime.To.Add(new Mime.Mailbox("to@example.com", "To"));
+        mime.ContentType = new Mime.ContentType("multipart", "mixed");
+        Mime.BodyPart text = new Mime.BodyPart();
+        text.ContentType = new Mime.ContentType("text", "plain");
+        text.Body = "Body text";
+        mime.BodyParts.Add(text);
+        mime.BodyParts.Add(new Mime.Attachment(Data, "data.csv"));
+
+        Msg.Message message = new Msg.Message(mime);
+
+        Assert.Equal("From MIME", message.Subject);
+        Assert.Equal("Body text", message.Body);
+        Assert.Single(message.Recipients);
+        Assert.Equal("to@example.com", message.Recipients[0].EmailAddress);
+        Assert.Single(message.Attachments);
+        Assert.Equal(Data, message.Attachments[0].Data);
+    }
+
+    [Fact]
+    public void RtfBodyIsStoredCompressedWithItsSizesAndReadBack()
+    {
+        Msg.Message message = new Msg.Message();
+        byte[] rtf = Encoding.ASCII.GetBytes("{\\rtf1 hello}");
+
+        message.BodyRtf = rtf;
+
+        byte[] stored = message.RtfCompressed;
+        Assert.Equal(stored.Length - 4, BitConverter.ToInt32(stored, 0));
+        Assert.Equal(rtf.Length, BitConverter.ToInt32(stored, 4));
+        Assert.Equal(rtf, message.BodyRtf);
+    }
+}
