@@ -25,23 +25,13 @@ namespace Cysaren.ServiceModel.Clients
 
         public ICommunicationObject CommunicationObject => (ICommunicationObject)ContractInstance;
 
-        /// <summary>Closes the channel, or aborts it when it can't be closed (e.g. it faulted).</summary>
+        /// <summary>
+        /// Aborts the channel: the calls are one-way and their answers came through the callback,
+        /// so nothing is left to flush (and a graceful close of a duplex tcp session blocks under
+        /// Mono).
+        /// </summary>
         public void Dispose()
         {
-            try
-            {
-                if (CommunicationObject.State == CommunicationState.Opened)
-                {
-                    CommunicationObject.Close();
-                    return;
-                }
-            }
-            catch (CommunicationException)
-            {
-            }
-            catch (TimeoutException)
-            {
-            }
             CommunicationObject.Abort();
         }
     }

@@ -23,6 +23,7 @@ namespace Cysaren.ServiceModel.Clients
             EndpointAddress = new EndpointAddress(string.Format(CultureInfo.InvariantCulture, "{0}://{1}{2}/{3}",
                 binding.Scheme, hostName, port > 0 ? ":" + port.ToString(CultureInfo.InvariantCulture) : string.Empty, pConnectionId));
             m_ChannelFactory = new DuplexChannelFactory<TContract>(new InstanceContext(callbackObjectInstance), binding, EndpointAddress);
+            KnownTypesSerializerOperationBehavior.ApplyTo(m_ChannelFactory.Endpoint);
         }
 
         public TCallback CallbackObjectInstance { get; }
@@ -55,14 +56,7 @@ namespace Cysaren.ServiceModel.Clients
         public void Dispose()
         {
             m_DefaultChannel?.Dispose();
-            try
-            {
-                m_ChannelFactory.Close();
-            }
-            catch (Exception ex) when (ex is CommunicationException || ex is TimeoutException)
-            {
-                m_ChannelFactory.Abort();
-            }
+            m_ChannelFactory.Abort();
         }
     }
 }
