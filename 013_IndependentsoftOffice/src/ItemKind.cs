@@ -1,12 +1,13 @@
 /// <summary>
-/// Alpha is 0, so a default ItemKind is Alpha.
+/// The type of a compound file directory entry, in the order of the type byte stored in the file
+/// (0 to 5), so a default ItemKind is Empty.
 /// </summary>
 enum ItemKind
 {
-    Alpha,
-    Beta,
-    Gamma,
-    Delta,
-    Epsilon,
-    Zeta
+    Empty,
+    Storage,
+    Stream,
+    LockBytes,
+    Property,
+    RootStorage
 }

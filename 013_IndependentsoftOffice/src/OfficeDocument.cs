@@ -16,16 +16,16 @@ namespace Independentsoft.Office
         internal UTF8Encoding enc = new UTF8Encoding();
         internal ContentTypeTable contentTypeTable;
         internal HashSet<string> writtenContentTypeSet = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-        internal Relationships documentRelationships;
-        internal Relationships customRelationships;
+        internal Relationship documentRelationships;
+        internal Relationship customRelationships;
         internal Independentsoft.Office.Themes.Theme theme;
         internal byte[] vba;
-        internal ac coreProperties = new ac();
-        internal ab extendedProperties = new ab();
-        internal ad customProperties = new ad();
+        internal CoreProperty coreProperties = new CoreProperty();
+        internal ApplicationProperty extendedProperties = new ApplicationProperty();
+        internal CustomProperties customProperties = new CustomProperties();
         internal FileTable inputFileTable = new FileTable();
         internal FileTable customFileTable = new FileTable();
-        internal string extraValue1 = "";
+        internal string mainDocumentFolderName = "";
         internal string extraValue2 = "";
 
         protected OfficeDocument()
@@ -132,7 +132,7 @@ namespace Independentsoft.Office
             {
                 byte[] relationshipPart = inputFileTable[jv.vtr(25591) + relationshipsExtension + jv.vtr(25589) + relationshipsExtension];
 
-                documentRelationships = new Relationships(relationshipPart);
+                documentRelationships = new Relationship(relationshipPart);
             }
 
             string coreFilePropPartName = contentTypeTable.GetPartName(jv.vtr(25546));
@@ -150,7 +150,7 @@ namespace Independentsoft.Office
             {
                 byte[] coreFilePropPart = inputFileTable[coreFilePropPartName];
 
-                coreProperties = new ac(coreFilePropPart);
+                coreProperties = new CoreProperty(coreFilePropPart);
             }
 
             string extendedPropPartName = contentTypeTable.GetPartName(jv.vtr(25433));
@@ -165,7 +165,7 @@ namespace Independentsoft.Office
             {
                 byte[] extendedPropPart = inputFileTable[extendedPropPartName];
 
-                extendedProperties = new ab(extendedPropPart);
+                extendedProperties = new ApplicationProperty(extendedPropPart);
             }
 
             // Custom properties are looked up only by content type, with no relationship fallback.
@@ -175,7 +175,7 @@ namespace Independentsoft.Office
             {
                 byte[] customPropPart = inputFileTable[customPropPartName];
 
-                customProperties = new ad(customPropPart);
+                customProperties = new CustomProperties(customPropPart);
             }
         }
 
@@ -190,14 +190,14 @@ namespace Independentsoft.Office
                 return null;
             }
 
-            ah relationship = documentRelationships.Items.ahj(relationshipType);
+            RelationshipItem relationship = documentRelationships.Items.GetByType(relationshipType);
 
-            if (relationship == null || relationship.way == null)
+            if (relationship == null || relationship.Target == null)
             {
                 return null;
             }
 
-            string partName = al.akx("", relationship.way);
+            string partName = Util.ResolvePartPath("", relationship.Target);
 
             if (partName != null && inputFileTable[partName] != null)
             {
@@ -301,11 +301,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return coreProperties.wac;
+                return coreProperties.Category;
             }
             set
             {
-                coreProperties.wac = value;
+                coreProperties.Category = value;
             }
         }
 
@@ -316,11 +316,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return coreProperties.wad;
+                return coreProperties.ContentStatus;
             }
             set
             {
-                coreProperties.wad = value;
+                coreProperties.ContentStatus = value;
             }
         }
 
@@ -331,11 +331,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return coreProperties.wae;
+                return coreProperties.ContentType;
             }
             set
             {
-                coreProperties.wae = value;
+                coreProperties.ContentType = value;
             }
         }
 
@@ -346,11 +346,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return coreProperties.waf;
+                return coreProperties.Created;
             }
             set
             {
-                coreProperties.waf = value;
+                coreProperties.Created = value;
             }
         }
 
@@ -361,11 +361,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return coreProperties.wag;
+                return coreProperties.Creator;
             }
             set
             {
-                coreProperties.wag = value;
+                coreProperties.Creator = value;
             }
         }
 
@@ -376,11 +376,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return coreProperties.wah;
+                return coreProperties.Description;
             }
             set
             {
-                coreProperties.wah = value;
+                coreProperties.Description = value;
             }
         }
 
@@ -391,11 +391,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return coreProperties.wai;
+                return coreProperties.Identifier;
             }
             set
             {
-                coreProperties.wai = value;
+                coreProperties.Identifier = value;
             }
         }
 
@@ -406,11 +406,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return coreProperties.waj;
+                return coreProperties.Keywords;
             }
             set
             {
-                coreProperties.waj = value;
+                coreProperties.Keywords = value;
             }
         }
 
@@ -421,11 +421,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return coreProperties.wak;
+                return coreProperties.Language;
             }
             set
             {
-                coreProperties.wak = value;
+                coreProperties.Language = value;
             }
         }
 
@@ -436,11 +436,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return coreProperties.wal;
+                return coreProperties.LastModifiedBy;
             }
             set
             {
-                coreProperties.wal = value;
+                coreProperties.LastModifiedBy = value;
             }
         }
 
@@ -451,11 +451,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return coreProperties.wam;
+                return coreProperties.LastPrinted;
             }
             set
             {
-                coreProperties.wam = value;
+                coreProperties.LastPrinted = value;
             }
         }
 
@@ -466,11 +466,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return coreProperties.wan;
+                return coreProperties.Modified;
             }
             set
             {
-                coreProperties.wan = value;
+                coreProperties.Modified = value;
             }
         }
 
@@ -481,11 +481,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return coreProperties.wao;
+                return coreProperties.Revision;
             }
             set
             {
-                coreProperties.wao = value;
+                coreProperties.Revision = value;
             }
         }
 
@@ -496,11 +496,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return coreProperties.wap;
+                return coreProperties.Subject;
             }
             set
             {
-                coreProperties.wap = value;
+                coreProperties.Subject = value;
             }
         }
 
@@ -511,11 +511,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return coreProperties.waq;
+                return coreProperties.Title;
             }
             set
             {
-                coreProperties.waq = value;
+                coreProperties.Title = value;
             }
         }
 
@@ -526,11 +526,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return coreProperties.war;
+                return coreProperties.Version;
             }
             set
             {
-                coreProperties.war = value;
+                coreProperties.Version = value;
             }
         }
 
@@ -541,11 +541,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzc;
+                return extendedProperties.ApplicationName;
             }
             set
             {
-                extendedProperties.vzc = value;
+                extendedProperties.ApplicationName = value;
             }
         }
 
@@ -556,11 +556,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzd;
+                return extendedProperties.ApplicationVersion;
             }
             set
             {
-                extendedProperties.vzd = value;
+                extendedProperties.ApplicationVersion = value;
             }
         }
 
@@ -571,11 +571,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vze;
+                return extendedProperties.CharacterCount;
             }
             set
             {
-                extendedProperties.vze = value;
+                extendedProperties.CharacterCount = value;
             }
         }
 
@@ -586,11 +586,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzf;
+                return extendedProperties.LastCharacterCount;
             }
             set
             {
-                extendedProperties.vzf = value;
+                extendedProperties.LastCharacterCount = value;
             }
         }
 
@@ -601,11 +601,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzg;
+                return extendedProperties.Company;
             }
             set
             {
-                extendedProperties.vzg = value;
+                extendedProperties.Company = value;
             }
         }
 
@@ -616,11 +616,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzh;
+                return extendedProperties.DigitalSignature;
             }
             set
             {
-                extendedProperties.vzh = value;
+                extendedProperties.DigitalSignature = value;
             }
         }
 
@@ -631,11 +631,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzi;
+                return extendedProperties.DocumentSecurity;
             }
             set
             {
-                extendedProperties.vzi = value;
+                extendedProperties.DocumentSecurity = value;
             }
         }
 
@@ -646,11 +646,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzj;
+                return extendedProperties.HeadingPairs;
             }
             set
             {
-                extendedProperties.vzj = value;
+                extendedProperties.HeadingPairs = value;
             }
         }
 
@@ -661,11 +661,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzk;
+                return extendedProperties.HiddenSlideCount;
             }
             set
             {
-                extendedProperties.vzk = value;
+                extendedProperties.HiddenSlideCount = value;
             }
         }
 
@@ -676,11 +676,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzl;
+                return extendedProperties.HyperlinkList;
             }
             set
             {
-                extendedProperties.vzl = value;
+                extendedProperties.HyperlinkList = value;
             }
         }
 
@@ -691,11 +691,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzm;
+                return extendedProperties.RelativeHyperlinkBase;
             }
             set
             {
-                extendedProperties.vzm = value;
+                extendedProperties.RelativeHyperlinkBase = value;
             }
         }
 
@@ -706,11 +706,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzn;
+                return extendedProperties.HyperlinksChanged;
             }
             set
             {
-                extendedProperties.vzn = value;
+                extendedProperties.HyperlinksChanged = value;
             }
         }
 
@@ -721,11 +721,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzo;
+                return extendedProperties.LineCount;
             }
             set
             {
-                extendedProperties.vzo = value;
+                extendedProperties.LineCount = value;
             }
         }
 
@@ -736,11 +736,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzp;
+                return extendedProperties.LinksUpToDate;
             }
             set
             {
-                extendedProperties.vzp = value;
+                extendedProperties.LinksUpToDate = value;
             }
         }
 
@@ -751,11 +751,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzq;
+                return extendedProperties.Manager;
             }
             set
             {
-                extendedProperties.vzq = value;
+                extendedProperties.Manager = value;
             }
         }
 
@@ -766,11 +766,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzr;
+                return extendedProperties.MultimediaClipCount;
             }
             set
             {
-                extendedProperties.vzr = value;
+                extendedProperties.MultimediaClipCount = value;
             }
         }
 
@@ -781,11 +781,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzs;
+                return extendedProperties.NoteCount;
             }
             set
             {
-                extendedProperties.vzs = value;
+                extendedProperties.NoteCount = value;
             }
         }
 
@@ -796,11 +796,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzt;
+                return extendedProperties.PageCount;
             }
             set
             {
-                extendedProperties.vzt = value;
+                extendedProperties.PageCount = value;
             }
         }
 
@@ -811,11 +811,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzu;
+                return extendedProperties.ParagraphCount;
             }
             set
             {
-                extendedProperties.vzu = value;
+                extendedProperties.ParagraphCount = value;
             }
         }
 
@@ -826,11 +826,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzv;
+                return extendedProperties.PresentationFormat;
             }
             set
             {
-                extendedProperties.vzv = value;
+                extendedProperties.PresentationFormat = value;
             }
         }
 
@@ -841,11 +841,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzw;
+                return extendedProperties.EnableScaling;
             }
             set
             {
-                extendedProperties.vzw = value;
+                extendedProperties.EnableScaling = value;
             }
         }
 
@@ -856,11 +856,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzx;
+                return extendedProperties.IsSharedDocument;
             }
             set
             {
-                extendedProperties.vzx = value;
+                extendedProperties.IsSharedDocument = value;
             }
         }
 
@@ -871,11 +871,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzy;
+                return extendedProperties.TemplateName;
             }
             set
             {
-                extendedProperties.vzy = value;
+                extendedProperties.TemplateName = value;
             }
         }
 
@@ -886,11 +886,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.vzz;
+                return extendedProperties.PartTitles;
             }
             set
             {
-                extendedProperties.vzz = value;
+                extendedProperties.PartTitles = value;
             }
         }
 
@@ -901,11 +901,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.waa;
+                return extendedProperties.TotalTime;
             }
             set
             {
-                extendedProperties.waa = value;
+                extendedProperties.TotalTime = value;
             }
         }
 
@@ -916,11 +916,11 @@ namespace Independentsoft.Office
         {
             get
             {
-                return extendedProperties.wab;
+                return extendedProperties.WordCount;
             }
             set
             {
-                extendedProperties.wab = value;
+                extendedProperties.WordCount = value;
             }
         }
 
@@ -931,7 +931,7 @@ namespace Independentsoft.Office
         {
             get
             {
-                return customProperties.was;
+                return customProperties.CustomPropertyCollection;
             }
         }
 

@@ -1,18 +1,18 @@
 /// <summary>
-/// Step0 to Step11 take the values 0 to 11 in order.
+/// The subkind of a formula token, as the formula parser sets it; None when the kind needs none.
 /// </summary>
 enum Stage
 {
-    Step0,
-    Step1,
-    Step2,
-    Step3,
-    Step4,
-    Step5,
-    Step6,
-    Step7,
-    Step8,
-    Step9,
-    Step10,
-    Step11
+    None,
+    Start,
+    Stop,
+    Text,
+    Number,
+    Logical,
+    Error,
+    Range,
+    Math,
+    Concatenation,
+    Intersection,
+    Union
 }

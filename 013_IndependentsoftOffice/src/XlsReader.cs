@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Independentsoft.IO.StructuredStorage;
+using Independentsoft.Office;
+using Independentsoft.Office.Spreadsheet.Xls;
+using System.Linq;
 using Spreadsheet = Independentsoft.Office.Spreadsheet;
 
 sealed class XlsReader
@@ -9,7 +12,7 @@ sealed class XlsReader
     readonly byte[] data;
     readonly Spreadsheet.Workbook workbook;
     bool date1904;
-    readonly List<fc> records = new List<fc>();
+    readonly List<BiffRecord> records = new List<BiffRecord>();
     readonly Dictionary<int, int> recordIndexes = new Dictionary<int, int>();
     readonly List<SheetEntry> sheets = new List<SheetEntry>();
     IList<string> sharedStrings = new List<string>();
@@ -66,14 +69,14 @@ sealed class XlsReader
         int offset = 0;
         while (true)
         {
-            fc record = fe.hdo(stream, ref offset);
+            BiffRecord record = BiffReader.Read(stream, ref offset);
             if (record == null)
             {
                 break;
             }
             // Records are indexed by their stream offset so a sheet entry's stream position can be
             // mapped to the record where its substream begins.
-            recordIndexes[record.hci] = records.Count;
+            recordIndexes[record.Offset] = records.Count;
             records.Add(record);
         }
     }
@@ -82,60 +85,60 @@ sealed class XlsReader
     {
         for (int i = 0; i < records.Count; i++)
         {
-            fc record = records[i];
+            BiffRecord record = records[i];
             // The first end record closes the global substream; sheet records that follow are read
             // later through each sheet's stream position.
-            if (record.hcg == 10)
+            if (record.Sid == 10)
             {
                 break;
             }
-            if (record.hcg == 47)
+            if (record.Sid == 47)
             {
                 throw new NotSupportedException(jv.vtr(129628));
             }
-            if (record.hcg == 133)
+            if (record.Sid == 133)
             {
                 ReadBoundSheet(record);
                 continue;
             }
-            if (record.hcg == 34)
+            if (record.Sid == 34)
             {
-                if (record.hch.Length >= 2 && fe.hdj(record.hch, 0) != 0)
+                if (record.Data.Length >= 2 && BiffReader.GetUInt16(record.Data, 0) != 0)
                 {
                     date1904 = true;
                 }
                 continue;
             }
-            if (record.hcg == 1054)
+            if (record.Sid == 1054)
             {
-                if (record.hch.Length >= 5)
+                if (record.Data.Length >= 5)
                 {
-                    int id = fe.hdj(record.hch, 0);
-                    numberFormats[id] = ReadString(record.hch, 2);
+                    int id = BiffReader.GetUInt16(record.Data, 0);
+                    numberFormats[id] = ReadString(record.Data, 2);
                 }
                 continue;
             }
-            if (record.hcg == 224)
+            if (record.Sid == 224)
             {
                 // Each XF record appends in order, so its list position is the XF index that cell
                 // records refer to; a short record still takes a slot with format id 0 to keep
                 // later indexes aligned.
-                formatIds.Add(record.hch.Length >= 4 ? fe.hdj(record.hch, 2) : 0);
+                formatIds.Add(record.Data.Length >= 4 ? BiffReader.GetUInt16(record.Data, 2) : 0);
                 continue;
             }
-            if (record.hcg != 252)
+            if (record.Sid != 252)
             {
                 continue;
             }
             // The shared string table may be split across continuation records, so all following
             // continuation parts are gathered before parsing.
-            List<byte[]> parts = new List<byte[]>() { record.hch };
-            while (i + 1 < records.Count && records[i + 1].hcg == 60)
+            List<byte[]> parts = new List<byte[]>() { record.Data };
+            while (i + 1 < records.Count && records[i + 1].Sid == 60)
             {
                 i++;
-                parts.Add(records[i].hch);
+                parts.Add(records[i].Data);
             }
-            sharedStrings = new fh(parts).hee();
+            sharedStrings = new SstReader(parts).Read().Select(entry => entry.Text).ToList();
             for (int j = 0; j < sharedStrings.Count; j++)
             {
                 sharedStrings[j] = RemoveInvalidXmlChars(sharedStrings[j]);
@@ -143,14 +146,14 @@ sealed class XlsReader
         }
     }
 
-    void ReadBoundSheet(fc record)
+    void ReadBoundSheet(BiffRecord record)
     {
-        byte[] body = record.hch;
+        byte[] body = record.Data;
         if (body.Length < 8)
         {
             return;
         }
-        int position = fe.hdm(body, 0);
+        int position = BiffReader.GetInt32(body, 0);
         int type = body[5];
         int length = body[6];
         bool unicode = (body[7] & 1) != 0;
@@ -178,13 +181,13 @@ sealed class XlsReader
         // scan.
         for (int i = start; i < records.Count; i++)
         {
-            fc record = records[i];
-            if (record.hcg == 2057)
+            BiffRecord record = records[i];
+            if (record.Sid == 2057)
             {
                 depth++;
                 continue;
             }
-            if (record.hcg == 10)
+            if (record.Sid == 10)
             {
                 depth--;
                 if (depth <= 0)
@@ -199,8 +202,8 @@ sealed class XlsReader
             {
                 continue;
             }
-            byte[] body = record.hch;
-            int type = record.hcg;
+            byte[] body = record.Data;
+            int type = record.Sid;
             switch (type)
             {
                 case 253:
@@ -208,11 +211,11 @@ sealed class XlsReader
                     {
                         continue;
                     }
-                    int stringIndex = fe.hdm(body, 6);
+                    int stringIndex = BiffReader.GetInt32(body, 6);
                     // An out-of-range shared string index yields an empty cell rather than
                     // failing.
                     string sharedText = (stringIndex >= 0 && stringIndex < sharedStrings.Count) ? sharedStrings[stringIndex] : "";
-                    SetCell(rows, fe.hdj(body, 0), fe.hdj(body, 2), CreateStringCell(sharedText));
+                    SetCell(rows, BiffReader.GetUInt16(body, 0), BiffReader.GetUInt16(body, 2), CreateStringCell(sharedText));
                     break;
                 case 214:
                 case 516:
@@ -221,23 +224,23 @@ sealed class XlsReader
                         continue;
                     }
                     string labelText = ReadString(body, 6);
-                    SetCell(rows, fe.hdj(body, 0), fe.hdj(body, 2), CreateStringCell(labelText));
+                    SetCell(rows, BiffReader.GetUInt16(body, 0), BiffReader.GetUInt16(body, 2), CreateStringCell(labelText));
                     break;
                 case 515:
                     if (body.Length < 14)
                     {
                         continue;
                     }
-                    double number = fe.hdn(body, 6);
-                    SetCell(rows, fe.hdj(body, 0), fe.hdj(body, 2), CreateNumberCell(number, fe.hdj(body, 4)));
+                    double number = BiffReader.GetDouble(body, 6);
+                    SetCell(rows, BiffReader.GetUInt16(body, 0), BiffReader.GetUInt16(body, 2), CreateNumberCell(number, BiffReader.GetUInt16(body, 4)));
                     break;
                 case 638:
                     if (body.Length < 10)
                     {
                         continue;
                     }
-                    double rkNumber = DecodeRk(fe.hdm(body, 6));
-                    SetCell(rows, fe.hdj(body, 0), fe.hdj(body, 2), CreateNumberCell(rkNumber, fe.hdj(body, 4)));
+                    double rkNumber = DecodeRk(BiffReader.GetInt32(body, 6));
+                    SetCell(rows, BiffReader.GetUInt16(body, 0), BiffReader.GetUInt16(body, 2), CreateNumberCell(rkNumber, BiffReader.GetUInt16(body, 4)));
                     break;
                 case 189:
                     ReadMulRk(rows, body);
@@ -247,15 +250,15 @@ sealed class XlsReader
                     {
                         continue;
                     }
-                    SetCell(rows, fe.hdj(body, 0), fe.hdj(body, 2), CreateBoolErrCell(body[6], body[7] != 0));
+                    SetCell(rows, BiffReader.GetUInt16(body, 0), BiffReader.GetUInt16(body, 2), CreateBoolErrCell(body[6], body[7] != 0));
                     break;
                 case 6:
                     if (body.Length < 14)
                     {
                         continue;
                     }
-                    int cellRow = fe.hdj(body, 0);
-                    int cellColumn = fe.hdj(body, 2);
+                    int cellRow = BiffReader.GetUInt16(body, 0);
+                    int cellColumn = BiffReader.GetUInt16(body, 2);
                     bool isString;
                     Spreadsheet.Cell cell = ReadFormulaResult(body, out isString);
                     if (cell.Type == Spreadsheet.CellType.Number)
@@ -263,7 +266,7 @@ sealed class XlsReader
                         // A formula's cached number result takes its number format from the XF
                         // index at offset 4, like a plain number cell; string, boolean and error
                         // results keep no format.
-                        Spreadsheet.Styles.CellFormat format = GetCellFormat(fe.hdj(body, 4));
+                        Spreadsheet.Styles.CellFormat format = GetCellFormat(BiffReader.GetUInt16(body, 4));
                         if (format != null)
                         {
                             cell.Format = format;
@@ -271,8 +274,8 @@ sealed class XlsReader
                     }
                     if (body.Length >= 22)
                     {
-                        int formulaLength = fe.hdj(body, 20);
-                        string formula = ff.hdp(body, 22, formulaLength);
+                        int formulaLength = BiffReader.GetUInt16(body, 20);
+                        string formula = Independentsoft.Office.Doc.Internal.FormulaBiff8Formatter.Format(body, 22, formulaLength);
                         if (formula != null)
                         {
                             cell.Formula = new Spreadsheet.Formula(formula);
@@ -297,13 +300,13 @@ sealed class XlsReader
                         {
                             continue;
                         }
-                        int rowIndex = fe.hdj(body, 0);
-                        uint flags = fe.hdl(body, 12);
+                        int rowIndex = BiffReader.GetUInt16(body, 0);
+                        uint flags = BiffReader.GetUInt32(body, 12);
                         if ((flags & 0x40) != 0)
                         {
                             // Height is stored in twentieths of a point with bit 15 reserved, so
                             // 0x012C (300) gives 15 points.
-                            rowHeights[rowIndex] = (fe.hdj(body, 6) & 0x7fff) / (double)20;
+                            rowHeights[rowIndex] = (BiffReader.GetUInt16(body, 6) & 0x7fff) / (double)20;
                         }
                         if ((flags & 0x20) != 0)
                         {
@@ -391,10 +394,10 @@ sealed class XlsReader
         {
             return;
         }
-        int firstColumn = fe.hdj(body, 0);
-        int lastColumn = fe.hdj(body, 2);
-        int width = fe.hdj(body, 4);
-        ushort options = fe.hdj(body, 8);
+        int firstColumn = BiffReader.GetUInt16(body, 0);
+        int lastColumn = BiffReader.GetUInt16(body, 2);
+        int width = BiffReader.GetUInt16(body, 4);
+        ushort options = BiffReader.GetUInt16(body, 8);
         // Columns in the record are zero-based while the model is one-based.
         Spreadsheet.Column column = new Spreadsheet.Column(firstColumn + 1, lastColumn + 1);
         // Width is in 1/256 of a character, so 2560 gives 10.
@@ -413,11 +416,11 @@ sealed class XlsReader
         {
             return;
         }
-        int firstRow = fe.hdj(body, 0);
-        int lastRow = fe.hdj(body, 2);
-        int firstColumn = fe.hdj(body, 4);
-        int lastColumn = fe.hdj(body, 6);
-        uint flags = fe.hdl(body, 28);
+        int firstRow = BiffReader.GetUInt16(body, 0);
+        int lastRow = BiffReader.GetUInt16(body, 2);
+        int firstColumn = BiffReader.GetUInt16(body, 4);
+        int lastColumn = BiffReader.GetUInt16(body, 6);
+        uint flags = BiffReader.GetUInt32(body, 28);
         int position = 32;
         string display = null;
         string url = null;
@@ -458,10 +461,10 @@ sealed class XlsReader
         {
             location = ReadCountedString(body, ref position);
         }
-        string reference = al.akr(firstColumn + 1) + (firstRow + 1).ToString();
+        string reference = Util.ConvertColumnIndex(firstColumn + 1) + (firstRow + 1).ToString();
         if (lastRow != firstRow || lastColumn != firstColumn)
         {
-            reference = reference + jv.vtr(32408) + al.akr(lastColumn + 1) + (lastRow + 1).ToString();
+            reference = reference + jv.vtr(32408) + Util.ConvertColumnIndex(lastColumn + 1) + (lastRow + 1).ToString();
         }
         Spreadsheet.Hyperlink hyperlink = new Spreadsheet.Hyperlink();
         hyperlink.Reference = reference;
@@ -491,7 +494,7 @@ sealed class XlsReader
     {
         if (position + 4 <= body.Length)
         {
-            int length = fe.hdm(body, position);
+            int length = BiffReader.GetInt32(body, position);
             position = position + 4;
             return ReadUnicodeChars(body, ref position, length);
         }
@@ -503,7 +506,7 @@ sealed class XlsReader
     {
         if (position + 4 <= body.Length)
         {
-            int length = fe.hdm(body, position);
+            int length = BiffReader.GetInt32(body, position);
             position = position + 4;
             // The URL moniker length is in bytes, so it is halved to get UTF-16 characters.
             return ReadUnicodeChars(body, ref position, length / 2);
@@ -518,7 +521,7 @@ sealed class XlsReader
         {
             // The two bytes before the length are skipped unread.
             position = position + 2;
-            int length = fe.hdm(body, position);
+            int length = BiffReader.GetInt32(body, position);
             position = position + 4;
             StringBuilder builder = new StringBuilder(length);
             for (int i = 0; i < length; i++)
@@ -577,7 +580,7 @@ sealed class XlsReader
         {
             return;
         }
-        int count = fe.hdj(body, 0);
+        int count = BiffReader.GetUInt16(body, 0);
         int position = 2;
         for (int i = 0; i < count; i++)
         {
@@ -585,12 +588,12 @@ sealed class XlsReader
             {
                 break;
             }
-            int firstRow = fe.hdj(body, position);
-            int lastRow = fe.hdj(body, position + 2);
-            int firstColumn = fe.hdj(body, position + 4);
-            int lastColumn = fe.hdj(body, position + 6);
+            int firstRow = BiffReader.GetUInt16(body, position);
+            int lastRow = BiffReader.GetUInt16(body, position + 2);
+            int firstColumn = BiffReader.GetUInt16(body, position + 4);
+            int lastColumn = BiffReader.GetUInt16(body, position + 6);
             position += 8;
-            string reference = al.akr(firstColumn + 1) + (firstRow + 1).ToString() + jv.vtr(32408) + al.akr(lastColumn + 1) + (lastRow + 1).ToString();
+            string reference = Util.ConvertColumnIndex(firstColumn + 1) + (firstRow + 1).ToString() + jv.vtr(32408) + Util.ConvertColumnIndex(lastColumn + 1) + (lastRow + 1).ToString();
             worksheet.MergedCells.Add(new Spreadsheet.MergedCell(reference));
         }
     }
@@ -601,15 +604,15 @@ sealed class XlsReader
         {
             return;
         }
-        int row = fe.hdj(body, 0);
-        int firstColumn = fe.hdj(body, 2);
+        int row = BiffReader.GetUInt16(body, 0);
+        int firstColumn = BiffReader.GetUInt16(body, 2);
         // Each entry is a 2-byte XF index plus a 4-byte rk; the six bytes left over are the row,
         // first column and trailing last-column field. A 30-byte body holds 4 entries.
         int count = (body.Length - 6) / 6;
         for (int i = 0; i < count; i++)
         {
-            int formatIndex = fe.hdj(body, 4 + i * 6);
-            int rk = fe.hdm(body, 4 + i * 6 + 2);
+            int formatIndex = BiffReader.GetUInt16(body, 4 + i * 6);
+            int rk = BiffReader.GetInt32(body, 4 + i * 6 + 2);
             SetCell(rows, row, firstColumn + i, CreateNumberCell(DecodeRk(rk), formatIndex));
         }
     }
@@ -641,7 +644,7 @@ sealed class XlsReader
             // waiting for a string record.
             return CreateStringCell("");
         }
-        return new Spreadsheet.Cell(fe.hdn(body, 6));
+        return new Spreadsheet.Cell(BiffReader.GetDouble(body, 6));
     }
 
     Spreadsheet.Cell CreateNumberCell(double value, int formatIndex)
@@ -725,7 +728,7 @@ sealed class XlsReader
     {
         if (offset + 3 <= body.Length)
         {
-            int length = fe.hdj(body, offset);
+            int length = BiffReader.GetUInt16(body, offset);
             bool unicode = (body[offset + 2] & 0x1) != 0;
             return ReadChars(body, offset + 3, length, unicode);
         }
@@ -838,7 +841,7 @@ sealed class XlsReader
         {
             Spreadsheet.Row row = new Spreadsheet.Row();
             // Stored row numbers are one-based.
-            row.giz = index + 1;
+            row.index = index + 1;
             List<Spreadsheet.Cell> cells;
             if (rows.TryGetValue(index, out cells))
             {

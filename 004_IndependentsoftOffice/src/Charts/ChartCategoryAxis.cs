@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Charts
 		/// checks. Their getters have no setters; callers edit the objects in place.
 		/// </summary>
 		private ChartShapeProperties shapeProperties = new ChartShapeProperties();
-		private TickLabelPosition tickLabelPosition = TickLabelPosition.NotSet;
+		private TickLabelPosition tickLabelPosition = TickLabelPosition.None;
 		private int tickLabelSkip = -1;
 		private int tickMarkSkip = -1;
 		private TextProperties textProperties = new TextProperties();
@@ -338,7 +338,7 @@ namespace Independentsoft.Office.Charts
 			xml += "<c:majorTickMark val=\"" + ChartsEnumUtil.ParseTickMark(majorTickMark) + "\" />";
 			xml += "<c:minorTickMark val=\"" + ChartsEnumUtil.ParseTickMark(minorTickMark) + "\" />";
 
-			if (tickLabelPosition != TickLabelPosition.NotSet)
+			if (tickLabelPosition != TickLabelPosition.None)
 			{
 				xml += "<c:tickLblPos val=\"" + ChartsEnumUtil.ParseTickLabelPosition(tickLabelPosition) + "\" />";
 			}

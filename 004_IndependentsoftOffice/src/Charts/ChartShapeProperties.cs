@@ -7,19 +7,19 @@ namespace Independentsoft.Office.Charts
     /// </summary>
     public class ChartShapeProperties
     {
-        private Drawing.BlackWhiteMode blackWhiteMode = Drawing.BlackWhiteMode.None;
-        private Drawing.ExtensionList extensionList;
+        private Independentsoft.Office.Drawing.BlackWhiteMode blackWhiteMode = Independentsoft.Office.Drawing.BlackWhiteMode.None;
+        private Independentsoft.Office.Drawing.ExtensionList extensionList;
         private Drawing.PictureFill pictureFill;
-        private Drawing.EffectList effectList;
-        private Drawing.GradientFill gradientFill;
-        private Drawing.GroupFill groupFill;
-        private Drawing.Outline outline;
-        private Drawing.NoFill noFill;
-        private Drawing.PatternFill patternFill;
-        private Drawing.PresetGeometry presetGeometry;
-        private Drawing.Scene3D scene3D;
-        private Drawing.SolidFill solidFill;
-        private Drawing.Shape3D shape3D;
+        private Independentsoft.Office.Drawing.EffectList effectList;
+        private Independentsoft.Office.Drawing.GradientFill gradientFill;
+        private Independentsoft.Office.Drawing.GroupFill groupFill;
+        private Independentsoft.Office.Drawing.Outline outline;
+        private Independentsoft.Office.Drawing.NoFill noFill;
+        private Independentsoft.Office.Drawing.PatternFill patternFill;
+        private Independentsoft.Office.Drawing.PresetGeometry presetGeometry;
+        private Independentsoft.Office.Drawing.Scene3D scene3D;
+        private Independentsoft.Office.Drawing.SolidFill solidFill;
+        private Independentsoft.Office.Drawing.Shape3D shape3D;
         private Drawing.Transform2D transform2D;
 
 
@@ -42,7 +42,7 @@ namespace Independentsoft.Office.Charts
 
             if(blackWhiteModeString != null && blackWhiteModeString.Length > 0)
             {
-                blackWhiteMode = Drawing.DrawingEnumUtil.ParseBlackWhiteMode(blackWhiteModeString);
+                blackWhiteMode = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseBlackWhiteMode(blackWhiteModeString);
             }
 
             while (true)
@@ -53,43 +53,43 @@ namespace Independentsoft.Office.Charts
                 }
                 else if (reader.XmlReader.LocalName == "effectLst" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
-                    effectList = new Drawing.EffectList(reader);
+                    effectList = new Independentsoft.Office.Drawing.EffectList(reader);
                 }
                 else if (reader.XmlReader.LocalName == "gradFill" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
-                    gradientFill = new Drawing.GradientFill(reader);
+                    gradientFill = new Independentsoft.Office.Drawing.GradientFill(reader);
                 }
                 else if (reader.XmlReader.LocalName == "grpFill" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
-                    groupFill = new Drawing.GroupFill();
+                    groupFill = new Independentsoft.Office.Drawing.GroupFill();
                 }
                 else if (reader.XmlReader.LocalName == "ln" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
-                    outline = new Drawing.Outline(reader);
+                    outline = new Independentsoft.Office.Drawing.Outline(reader);
                 }
                 else if (reader.XmlReader.LocalName == "noFill" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
-                    noFill = new Drawing.NoFill();
+                    noFill = new Independentsoft.Office.Drawing.NoFill();
                 }
                 else if (reader.XmlReader.LocalName == "pattFill" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
-                    patternFill = new Drawing.PatternFill(reader);
+                    patternFill = new Independentsoft.Office.Drawing.PatternFill(reader);
                 }
                 else if (reader.XmlReader.LocalName == "prstGeom" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
-                    presetGeometry = new Drawing.PresetGeometry(reader);
+                    presetGeometry = new Independentsoft.Office.Drawing.PresetGeometry(reader);
                 }
                 else if (reader.XmlReader.LocalName == "scene3d" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
-                    scene3D = new Drawing.Scene3D(reader);
+                    scene3D = new Independentsoft.Office.Drawing.Scene3D(reader);
                 }
                 else if (reader.XmlReader.LocalName == "solidFill" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
-                    solidFill = new Drawing.SolidFill(reader);
+                    solidFill = new Independentsoft.Office.Drawing.SolidFill(reader);
                 }
                 else if (reader.XmlReader.LocalName == "sp3d" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
-                    shape3D = new Drawing.Shape3D(reader);
+                    shape3D = new Independentsoft.Office.Drawing.Shape3D(reader);
                 }
                 else if (reader.XmlReader.LocalName == "xfrm" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
@@ -97,7 +97,7 @@ namespace Independentsoft.Office.Charts
                 }
                 else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
-                    extensionList = new Drawing.ExtensionList(reader);
+                    extensionList = new Independentsoft.Office.Drawing.ExtensionList(reader);
                 }
 
                 if (reader.XmlReader.LocalName == enter && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
@@ -182,9 +182,9 @@ namespace Independentsoft.Office.Charts
         {
             string attribute = "";
 
-            if (blackWhiteMode != Drawing.BlackWhiteMode.None)
+            if (blackWhiteMode != Independentsoft.Office.Drawing.BlackWhiteMode.None)
             {
-                attribute = attribute + " bwMode=\"" + Drawing.DrawingEnumUtil.ParseBlackWhiteMode(blackWhiteMode) + "\"";
+                attribute = attribute + " bwMode=\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseBlackWhiteMode(blackWhiteMode) + "\"";
             }
 
             string xml = "<c:spPr" + attribute + ">";
@@ -260,7 +260,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets or sets extension list.
         /// </summary>
-        public Drawing.ExtensionList ExtensionList
+        public Independentsoft.Office.Drawing.ExtensionList ExtensionList
         {
             get { return extensionList; }
             set { extensionList = value; }
@@ -269,7 +269,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets or sets black and white mode.
         /// </summary>
-        public Drawing.BlackWhiteMode BlackWhiteMode
+        public Independentsoft.Office.Drawing.BlackWhiteMode BlackWhiteMode
         {
             get { return blackWhiteMode; }
             set { blackWhiteMode = value; }
@@ -287,7 +287,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets or sets list of effects.
         /// </summary>
-        public Drawing.EffectList EffectList
+        public Independentsoft.Office.Drawing.EffectList EffectList
         {
             get { return effectList; }
             set { effectList = value; }
@@ -296,7 +296,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets or sets gradient fill.
         /// </summary>
-        public Drawing.GradientFill GradientFill
+        public Independentsoft.Office.Drawing.GradientFill GradientFill
         {
             get { return gradientFill; }
             set { gradientFill = value; }
@@ -305,7 +305,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets or sets group fill.
         /// </summary>
-        public Drawing.GroupFill GroupFill
+        public Independentsoft.Office.Drawing.GroupFill GroupFill
         {
             get { return groupFill; }
             set { groupFill = value; }
@@ -314,7 +314,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets or sets outline.
         /// </summary>
-        public Drawing.Outline Outline
+        public Independentsoft.Office.Drawing.Outline Outline
         {
             get { return outline; }
             set { outline = value; }
@@ -323,7 +323,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets or sets no fill.
         /// </summary>
-        public Drawing.NoFill NoFill
+        public Independentsoft.Office.Drawing.NoFill NoFill
         {
             get { return noFill; }
             set { noFill = value; }
@@ -332,7 +332,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets or sets the pattern fill.
         /// </summary>
-        public Drawing.PatternFill PatternFill
+        public Independentsoft.Office.Drawing.PatternFill PatternFill
         {
             get { return patternFill; }
             set { patternFill = value; }
@@ -341,7 +341,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets or sets preset geometry.
         /// </summary>
-        public Drawing.PresetGeometry PresetGeometry
+        public Independentsoft.Office.Drawing.PresetGeometry PresetGeometry
         {
             get { return presetGeometry; }
             set { presetGeometry = value; }
@@ -350,7 +350,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets or sets 3D scene properties.
         /// </summary>
-        public Drawing.Scene3D Scene3D
+        public Independentsoft.Office.Drawing.Scene3D Scene3D
         {
             get { return scene3D; }
             set { scene3D = value; }
@@ -359,7 +359,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets or sets solid fill.
         /// </summary>
-        public Drawing.SolidFill SolidFill
+        public Independentsoft.Office.Drawing.SolidFill SolidFill
         {
             get { return solidFill; }
             set { solidFill = value; }
@@ -368,7 +368,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets or sets 3D properties of shape.
         /// </summary>
-        public Drawing.Shape3D Shape3D
+        public Independentsoft.Office.Drawing.Shape3D Shape3D
         {
             get { return shape3D; }
             set { shape3D = value; }

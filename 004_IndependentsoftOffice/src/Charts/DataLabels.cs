@@ -212,7 +212,7 @@ namespace Independentsoft.Office.Charts
                 }
                 else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.DrawingMLChart && reader.XmlReader.IsStartElement())
                 {
-                    extensionList = new Drawing.ExtensionList(reader);
+                    extensionList = new Independentsoft.Office.Drawing.ExtensionList(reader);
                 }
 
                 // The end check also accepts an empty dLbls element. Without it an empty element
@@ -385,7 +385,7 @@ namespace Independentsoft.Office.Charts
             return xml;
         }
 
-        public Drawing.ExtensionList ExtensionList
+        public Independentsoft.Office.Drawing.ExtensionList ExtensionList
         {
             get
             {

@@ -102,7 +102,7 @@ namespace Independentsoft.Office.Charts
                 }
                 else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.DrawingMLChart && reader.XmlReader.IsStartElement())
                 {
-                    extensionList = new Drawing.ExtensionList(reader);
+                    extensionList = new Independentsoft.Office.Drawing.ExtensionList(reader);
                 }
 
                 if ((reader.XmlReader.LocalName == name) && (reader.XmlReader.NamespaceURI == Namespace.DrawingMLChart) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
@@ -204,7 +204,7 @@ namespace Independentsoft.Office.Charts
             return xml;
         }
 
-        public Drawing.ExtensionList ExtensionList
+        public Independentsoft.Office.Drawing.ExtensionList ExtensionList
         {
             get
             {

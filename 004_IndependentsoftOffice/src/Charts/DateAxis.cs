@@ -53,7 +53,7 @@ namespace Independentsoft.Office.Charts
         /// properties without a null check. ToString skips them while they produce empty markup.
         /// </summary>
         private ChartShapeProperties shapeProperties = new ChartShapeProperties();
-        private TickLabelPosition tickLabelPosition = TickLabelPosition.NotSet;
+        private TickLabelPosition tickLabelPosition = TickLabelPosition.None;
         private Title title;
         private TextProperties textProperties = new TextProperties();
 
@@ -414,7 +414,7 @@ namespace Independentsoft.Office.Charts
             // settings around them.
             value = value + "<c:majorTickMark val=\"" + ChartsEnumUtil.ParseTickMark(majorTickMark) + "\" />";
             value = value + "<c:minorTickMark val=\"" + ChartsEnumUtil.ParseTickMark(minorTickMark) + "\" />";
-            if (tickLabelPosition != TickLabelPosition.NotSet)
+            if (tickLabelPosition != TickLabelPosition.None)
             {
                 value = value + "<c:tickLblPos val=\"" + ChartsEnumUtil.ParseTickLabelPosition(tickLabelPosition) + "\" />";
             }

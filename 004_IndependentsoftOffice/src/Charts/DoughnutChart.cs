@@ -69,9 +69,9 @@ namespace Independentsoft.Office.Charts
         {
             string elementName = "doughnutChart";
             
-            while(!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == XmlNamespace.C && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+            while(!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.C && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {                
-                if (reader.XmlReader.LocalName == "barDir" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "barDir" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {   
                     string attributeValue = reader.XmlReader.GetAttribute("val");
                     
@@ -80,7 +80,7 @@ namespace Independentsoft.Office.Charts
                         barDirection = ChartsEnumUtil.ParseBarDirection(attributeValue);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "grouping" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "grouping" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     string attributeValue = reader.XmlReader.GetAttribute("val");
                    
@@ -89,16 +89,16 @@ namespace Independentsoft.Office.Charts
                         barGrouping = ChartsEnumUtil.ParseBarGrouping(attributeValue);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "ser" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "ser" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {   
                     BarChartSerie barSerie = new BarChartSerie(reader);
                     series.Add(barSerie);
                 }
-                else if (reader.XmlReader.LocalName == "dLbls" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "dLbls" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {                    
                     dataLabels = new DataLabels(reader);
                 }
-                else if (reader.XmlReader.LocalName == "axId" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "axId" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     string attributeValue = reader.XmlReader.GetAttribute("val");
 
@@ -120,14 +120,14 @@ namespace Independentsoft.Office.Charts
                         }
                     }                    
                 }
-                else if (reader.XmlReader.LocalName == "varyColors" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "varyColors" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     string attributeValue = reader.XmlReader.GetAttribute("val");
 
                     // A varyColors element that has no val counts as true, not as absent.
                     varyColors = (attributeValue != null && attributeValue.Length > 0) ? ChartsEnumUtil.ParseBoolean(attributeValue) : true;
                 }
-                else if (reader.XmlReader.LocalName == "firstSliceAng" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "firstSliceAng" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     string attributeValue = reader.XmlReader.GetAttribute("val");
                     
@@ -138,7 +138,7 @@ namespace Independentsoft.Office.Charts
                         firstSliceAngle = int.Parse(attributeValue);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "holeSize" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "holeSize" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     string attributeValue = reader.XmlReader.GetAttribute("val");
                     
@@ -147,7 +147,7 @@ namespace Independentsoft.Office.Charts
                         holeSize = int.Parse(attributeValue);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     extensionList = new ExtensionList(reader);
                 }

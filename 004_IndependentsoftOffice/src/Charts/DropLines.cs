@@ -33,10 +33,10 @@ namespace Independentsoft.Office.Charts
         {
             string elementName = "dropLines";
 
-            while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == XmlNamespace.C && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.C && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {              
                 //<spPr>(Shape Properties)<CT_ShapeProperties>
-                if (reader.XmlReader.LocalName == "spPr" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "spPr" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     shapeProperties = new ChartShapeProperties(reader);
                 }

@@ -49,9 +49,9 @@ namespace Independentsoft.Office.Charts
         {
             string elementName = "errBars";
 
-            while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == XmlNamespace.C && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.C && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {                
-                if (reader.XmlReader.LocalName == "errBarType" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "errBarType" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {   
                     string attributeValue = reader.XmlReader.GetAttribute("val");
                     
@@ -60,7 +60,7 @@ namespace Independentsoft.Office.Charts
                         type = ChartsEnumUtil.ParseErrorBarType(attributeValue);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "errDir" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "errDir" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     string attributeValue = reader.XmlReader.GetAttribute("val");
                     
@@ -69,7 +69,7 @@ namespace Independentsoft.Office.Charts
                         direction = ChartsEnumUtil.ParseErrorBarDirection(attributeValue);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "errValType" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "errValType" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 { 
                     string attributeValue = reader.XmlReader.GetAttribute("val");
 
@@ -78,26 +78,26 @@ namespace Independentsoft.Office.Charts
                         valueType = ChartsEnumUtil.ParseErrorValueType(attributeValue);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "minus" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "minus" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {   
                     minus = new Minus(reader);
                 }
-                else if (reader.XmlReader.LocalName == "noEndCap" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "noEndCap" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     string attributeValue = reader.XmlReader.GetAttribute("val");
                   
                     // A noEndCap element that has no val counts as true.
                     noEndCap = (attributeValue != null && attributeValue.Length > 0) ? ChartsEnumUtil.ParseBoolean(attributeValue) : true;
                 }
-                else if (reader.XmlReader.LocalName == "plus" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "plus" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {   
                     plus = new Plus(reader);
                 }
-                else if (reader.XmlReader.LocalName == "spPr" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "spPr" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {   
                     shapeProperties = new ChartShapeProperties(reader);
                 }
-                else if (reader.XmlReader.LocalName == "val" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "val" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     string attributeValue = reader.XmlReader.GetAttribute("val");
                     
@@ -108,7 +108,7 @@ namespace Independentsoft.Office.Charts
                         val = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     extensionList = new Independentsoft.Office.Drawing.ExtensionList(reader);
                 }

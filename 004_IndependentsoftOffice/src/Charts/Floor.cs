@@ -35,9 +35,9 @@ namespace Independentsoft.Office.Charts
         {
             string elementName = "floor";
 
-            while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == XmlNamespace.C && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.C && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {                  
-                if (reader.XmlReader.LocalName == "thickness" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "thickness" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     string attributeValue = reader.XmlReader.GetAttribute("val");
                     
@@ -46,15 +46,15 @@ namespace Independentsoft.Office.Charts
                         thickness = int.Parse(attributeValue);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "pictureOptions" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "pictureOptions" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {  
                     pictureOptions = new PictureOptions(reader);
                 }
-                else if (reader.XmlReader.LocalName == "spPr" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "spPr" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     shapeProperties = new ChartShapeProperties(reader);
                 }
-                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     extensionList = new Independentsoft.Office.Drawing.ExtensionList(reader);
                 }

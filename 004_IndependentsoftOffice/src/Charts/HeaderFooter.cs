@@ -65,32 +65,32 @@ namespace Independentsoft.Office.Charts
             
             // The loop runs until the headerFooter end tag, or stops at once when the element is
             // empty.
-            while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == XmlNamespace.C && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.C && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {                                
-                if (reader.XmlReader.LocalName == "evenFooter" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "evenFooter" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     // ReadString is assumed to return the element's text content. The string
                     // fields are copied by reference in Clone, which is harmless because strings
                     // are immutable.
                     evenFooter = reader.ReadString();
                 }
-                else if (reader.XmlReader.LocalName == "evenHeader" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "evenHeader" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     evenHeader = reader.ReadString();
                 }
-                else if (reader.XmlReader.LocalName == "firstFooter" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "firstFooter" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     firstFooter = reader.ReadString();
                 }
-                else if (reader.XmlReader.LocalName == "firstHeader" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "firstHeader" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     firstHeader = reader.ReadString();
                 }
-                else if (reader.XmlReader.LocalName == "oddFooter" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "oddFooter" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     oddFooter = reader.ReadString();
                 }
-                else if (reader.XmlReader.LocalName == "oddHeader" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "oddHeader" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     oddHeader = reader.ReadString();
                 }

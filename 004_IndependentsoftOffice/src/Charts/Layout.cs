@@ -34,13 +34,13 @@ namespace Independentsoft.Office.Charts
         {
             string elementName = "layout";
 
-            while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == XmlNamespace.C && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.C && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {                
-                if (reader.XmlReader.LocalName == "manualLayout" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "manualLayout" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {      
                     manualLayout = new ManualLayout(reader);
                 }
-                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == XmlNamespace.C && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.C && reader.XmlReader.IsStartElement())
                 {
                     extensionList = new ExtensionList(reader);
                 }

@@ -11,7 +11,7 @@ namespace Independentsoft.Office.Charts
     {
         private DataTable dataTable;
         private Layout layout;
-        private Drawing.ExtensionList extensionList;
+        private Independentsoft.Office.Drawing.ExtensionList extensionList;
 		/// <summary>
 		/// Chart groups keep the order they were read in, and ToString writes them back in that
 		/// order, so a plot area holding a bar chart and a line chart round-trips with both.
@@ -166,7 +166,7 @@ namespace Independentsoft.Office.Charts
                 }
                 else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && reader.XmlReader.IsStartElement())
                 {
-                    extensionList = new Drawing.ExtensionList(reader);
+                    extensionList = new Independentsoft.Office.Drawing.ExtensionList(reader);
                 }
 
                 // The exit test runs after the element checks, so a self-closing plotArea with no
@@ -272,7 +272,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets or sets the extension list within the parent element. Extension lists are covered on data model section.
         /// </summary>
-        public Drawing.ExtensionList ExtensionList
+        public Independentsoft.Office.Drawing.ExtensionList ExtensionList
         {
             get
             {

@@ -19,7 +19,7 @@ namespace Independentsoft.Office.Charts
 		private RadarStyle style = RadarStyle.None;
 		private bool? varyColors = null;
 		private IList<RadarChartSerie> series = new List<RadarChartSerie>();
-        private Drawing.ExtensionList extensionList;
+        private Independentsoft.Office.Drawing.ExtensionList extensionList;
         
         public RadarChart()
         {
@@ -90,7 +90,7 @@ namespace Independentsoft.Office.Charts
                 }
                 else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && reader.XmlReader.IsStartElement())
                 {
-                    extensionList = new Drawing.ExtensionList(reader);
+                    extensionList = new Independentsoft.Office.Drawing.ExtensionList(reader);
                 }
 
                 if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
@@ -197,7 +197,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets or sets the extension list within the parent element. Extension lists are covered on data model section.
         /// </summary>
-        public Drawing.ExtensionList ExtensionList
+        public Independentsoft.Office.Drawing.ExtensionList ExtensionList
         {
             get
             {

@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Charts
 		private ChartShapeProperties shapeProperties = new ChartShapeProperties();
 		private SeriesText seriesText;
 		private Values values;
-        private Drawing.ExtensionList extensionList;
+        private Independentsoft.Office.Drawing.ExtensionList extensionList;
         
         public RadarChartSerie()
         {
@@ -100,7 +100,7 @@ namespace Independentsoft.Office.Charts
                 // the result is the same.
                 if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && reader.XmlReader.IsStartElement())
                 {
-                    extensionList = new Drawing.ExtensionList(reader);
+                    extensionList = new Independentsoft.Office.Drawing.ExtensionList(reader);
                 }
 
                 if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
@@ -231,7 +231,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets or sets the extension list within the parent element. Extension lists are covered on data model section.
         /// </summary>
-        public Drawing.ExtensionList ExtensionList
+        public Independentsoft.Office.Drawing.ExtensionList ExtensionList
         {
             get
             {

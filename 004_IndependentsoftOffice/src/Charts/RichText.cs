@@ -42,15 +42,15 @@ namespace Independentsoft.Office.Charts
                 // time as new elements.
                 if (reader.XmlReader.LocalName == "bodyPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
 				{
-                    textBodyProperties = new Drawing.TextBodyProperties(reader);
+                    textBodyProperties = new Independentsoft.Office.Drawing.TextBodyProperties(reader);
 				}
 				else if (reader.XmlReader.LocalName == "lstStyle" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
 				{
-                    textListStyle = new Drawing.TextListStyle(reader);
+                    textListStyle = new Independentsoft.Office.Drawing.TextListStyle(reader);
 				}
 				else if (reader.XmlReader.LocalName == "p" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
 				{
-                    Drawing.TextParagraph textParagraph = new Drawing.TextParagraph(reader);
+                    Independentsoft.Office.Drawing.TextParagraph textParagraph = new Independentsoft.Office.Drawing.TextParagraph(reader);
                     paragraphs.Add(textParagraph);
 				}
 
@@ -159,7 +159,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets the list of text paragraphs.
         /// </summary>
-        public IList<Drawing.TextParagraph> Paragraphs
+        public IList<Independentsoft.Office.Drawing.TextParagraph> Paragraphs
         {
             get
             {

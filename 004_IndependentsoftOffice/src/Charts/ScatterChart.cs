@@ -23,7 +23,7 @@ namespace Independentsoft.Office.Charts
         /// not written back.
         /// </summary>
         private Nullable<bool> varyColors;    
-        private Drawing.ExtensionList extensionList;
+        private Independentsoft.Office.Drawing.ExtensionList extensionList;
 
 		public ScatterChart()
 		{		
@@ -89,7 +89,7 @@ namespace Independentsoft.Office.Charts
 				}
 				else if(reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && reader.XmlReader.IsStartElement())
 				{
-					extensionList = new Drawing.ExtensionList(reader);
+					extensionList = new Independentsoft.Office.Drawing.ExtensionList(reader);
 				}
 			
 				// The loop ends at the closing scatterChart tag, or at once if the element is
@@ -199,7 +199,7 @@ namespace Independentsoft.Office.Charts
 		/// Gets or sets an extension list with future extensions.
 		/// </summary>
 		
-		public Drawing.ExtensionList ExtensionList
+		public Independentsoft.Office.Drawing.ExtensionList ExtensionList
 		{
 			get
 			{

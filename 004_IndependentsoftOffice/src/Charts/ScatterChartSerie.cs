@@ -27,7 +27,7 @@ namespace Independentsoft.Office.Charts
         private SeriesText seriesText;
         private XValues xValues;
         private YValues yValues;
-        private Drawing.ExtensionList extensionList;
+        private Independentsoft.Office.Drawing.ExtensionList extensionList;
 
 		public ScatterChartSerie()
 		{		
@@ -123,7 +123,7 @@ namespace Independentsoft.Office.Charts
 				// because no other branch matches extLst.
 				if(reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && reader.XmlReader.IsStartElement())
 				{
-					extensionList = new Drawing.ExtensionList(reader);
+					extensionList = new Independentsoft.Office.Drawing.ExtensionList(reader);
 				}
                 
 				// Only the closing ser tag in the chart namespace ends the loop, so nested
@@ -299,7 +299,7 @@ namespace Independentsoft.Office.Charts
 		/// Gets or sets an extension list with future extensions.
 		/// </summary>
 		
-		public Drawing.ExtensionList ExtensionList
+		public Independentsoft.Office.Drawing.ExtensionList ExtensionList
 		{
 			get
 			{

@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Charts
         private NumberFormat numberFormat;
         private Scaling scaling;
         private ChartShapeProperties shapeProperties = new ChartShapeProperties();
-        private TickLabelPosition tickLabelPosition = TickLabelPosition.NotSet;
+        private TickLabelPosition tickLabelPosition = TickLabelPosition.None;
         private int tickLabelSkip = -1;
         private int tickMarkSkip = -1;
         private Title title;
@@ -352,7 +352,7 @@ namespace Independentsoft.Office.Charts
             xml += "<c:majorTickMark val=\"" + ChartsEnumUtil.ParseTickMark(majorTickMark) + "\" />";
             xml += "<c:minorTickMark val=\"" + ChartsEnumUtil.ParseTickMark(minorTickMark) + "\" />";
 
-            if (this.tickLabelPosition != TickLabelPosition.NotSet)
+            if (this.tickLabelPosition != TickLabelPosition.None)
             {
                 xml += "<c:tickLblPos val=\"" + ChartsEnumUtil.ParseTickLabelPosition(tickLabelPosition) + "\" />";
             }

@@ -52,14 +52,14 @@ namespace Independentsoft.Office.Charts
         /// null check; ToString skips it while it serializes as empty.
         /// </summary>
         private ChartShapeProperties shapeProperties = new ChartShapeProperties();
-        private TickLabelPosition tickLabelPosition = TickLabelPosition.NotSet;
+        private TickLabelPosition tickLabelPosition = TickLabelPosition.None;
         private Title title = null;
         /// <summary>
         /// Always non-null for the same reason as shapeProperties; empty text properties are not
         /// written.
         /// </summary>
         private TextProperties textProperties = new TextProperties();
-        private Drawing.ExtensionList extensionList = null;
+        private Independentsoft.Office.Drawing.ExtensionList extensionList = null;
 
         public ValueAxis()
         {
@@ -382,7 +382,7 @@ namespace Independentsoft.Office.Charts
             chartXml = chartXml + "<c:majorTickMark val=\"" + ChartsEnumUtil.ParseTickMark(majorTickMark) + "\" />";
             chartXml = chartXml + "<c:minorTickMark val=\"" + ChartsEnumUtil.ParseTickMark(minorTickMark) + "\" />";
 
-            if (tickLabelPosition != TickLabelPosition.NotSet)
+            if (tickLabelPosition != TickLabelPosition.None)
             {
                 chartXml = chartXml + "<c:tickLblPos val=\"" + ChartsEnumUtil.ParseTickLabelPosition(tickLabelPosition) + "\" />";
             }
@@ -456,7 +456,7 @@ namespace Independentsoft.Office.Charts
         /// <summary>
         /// Gets or sets extension list.
         /// </summary>
-        public Drawing.ExtensionList ExtensionList
+        public Independentsoft.Office.Drawing.ExtensionList ExtensionList
         {
             get
             {
@@ -727,7 +727,7 @@ namespace Independentsoft.Office.Charts
         }
 
         /// <summary>
-        /// Gets or sets specifies the position of tick-label relative to the tick marks. Default value is TickLabelPosition.NotSet.
+        /// Gets or sets specifies the position of tick-label relative to the tick marks. Default value is TickLabelPosition.None.
         /// </summary>
         public TickLabelPosition TickLabelPosition
         {

@@ -8,7 +8,7 @@ namespace Independentsoft.Office.Drawing
 	/// </summary>
 	internal class ConnectionShapeNonVisualProperties
 	{
-        private ConnectionShapeNonVisualDrawingProperties nonVisualDrawingProperties = new ConnectionShapeNonVisualDrawingProperties();
+        private ConnectorShapeNonVisual nonVisualDrawingProperties = new ConnectorShapeNonVisual();
         private NonVisualDrawingProperties nonVisualProperties = new NonVisualDrawingProperties();
 
         public ConnectionShapeNonVisualProperties()
@@ -35,7 +35,7 @@ namespace Independentsoft.Office.Drawing
                 // reader's current node against the end tag before it reads again.
                 if (reader.XmlReader.LocalName == "cNvCxnSpPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
-                    nonVisualDrawingProperties = new ConnectionShapeNonVisualDrawingProperties(reader);
+                    nonVisualDrawingProperties = new ConnectorShapeNonVisual(reader);
                 }
                 else if (reader.XmlReader.LocalName == "cNvPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
 				{
@@ -94,7 +94,7 @@ namespace Independentsoft.Office.Drawing
             return false;
         }
 
-        internal ConnectionShapeNonVisualDrawingProperties NonVisualDrawingProperties
+        internal ConnectorShapeNonVisual NonVisualDrawingProperties
 		{
 			get
 			{

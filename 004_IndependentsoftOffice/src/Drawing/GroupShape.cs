@@ -66,7 +66,7 @@ namespace Independentsoft.Office.Drawing
                     }
                     else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "pic" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
                     {
-                        GvmlPicture picture = new GvmlPicture(reader);
+                        Picture picture = new Picture(reader);
 		            	elements.Add(picture);
                     }
                     else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sp" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")

@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Drawing
             {
                 if (reader.XmlReader.LocalName == "grpSpLocks" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
-                    locking = new GroupShapeLocking(reader);
+                    locking = new GroupShapeLocking(reader.XmlReader);
                 }
 		        else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {

@@ -1,7 +1,6 @@
 using System.Xml;
 using Independentsoft.Office;
 using Independentsoft.Office.Drawing;
-using Independentsoft.Office.Drawing.Chart;
 
 namespace Independentsoft.Office.Drawing
 {

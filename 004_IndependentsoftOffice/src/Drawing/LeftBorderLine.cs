@@ -64,7 +64,7 @@ namespace Independentsoft.Office.Drawing
         private void Parse(InternalXmlReader reader)
         {
             string localName = "lnL";
-            string namespaceUri = Constants.DrawingNamespace;
+            string namespaceUri = Namespace.DrawingNamespace;
 
             string attrAlgn = reader.XmlReader.GetAttribute("algn");
             string attrCap = reader.XmlReader.GetAttribute("cap");
@@ -95,23 +95,23 @@ namespace Independentsoft.Office.Drawing
 
             while (true)
             {
-                if (reader.XmlReader.LocalName == "bevel" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "bevel" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     bevelLineJoin = true;
                 }
-                else if (reader.XmlReader.LocalName == "custDash" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "custDash" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     // Inner loop gathers every ds stop until the custDash end tag. It stops at
                     // once on an empty custDash, leaving the list unchanged.
                     while (true)
                     {
-                        if (reader.XmlReader.LocalName == "ds" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == "ds" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                         {
                             DashStop item = new DashStop(reader);
                             dashStops.Add(item);
                         }
 
-                        if (reader.XmlReader.LocalName == "custDash" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                        if (reader.XmlReader.LocalName == "custDash" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                         {
                             break;
                         }
@@ -119,15 +119,15 @@ namespace Independentsoft.Office.Drawing
                         reader.XmlReader.Read();
                     }
                 }
-                else if (reader.XmlReader.LocalName == "gradFill" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "gradFill" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     gradientFill = new GradientFill(reader);
                 }
-                else if (reader.XmlReader.LocalName == "headEnd" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "headEnd" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     headEnd = new HeadEnd(reader);
                 }
-                else if (reader.XmlReader.LocalName == "miter" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "miter" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     // The presence flag is kept apart from the limit so a miter without lim still
                     // round-trips as a bare miter element.
@@ -142,15 +142,15 @@ namespace Independentsoft.Office.Drawing
                         miterJoinLimit = int.Parse(attrLim);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "noFill" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "noFill" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     noFill = new NoFill();
                 }
-                else if (reader.XmlReader.LocalName == "pattFill" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "pattFill" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     patternFill = new PatternFill(reader);
                 }
-                else if (reader.XmlReader.LocalName == "prstDash" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "prstDash" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     string attrVal = reader.XmlReader.GetAttribute("val");
 
@@ -159,19 +159,19 @@ namespace Independentsoft.Office.Drawing
                         presetLineDash = DrawingEnumUtil.ParsePresetLineDash(attrVal);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "round" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "round" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     roundLineJoin = true;
                 }
-                else if (reader.XmlReader.LocalName == "solidFill" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "solidFill" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     solidFill = new SolidFill(reader);
                 }
-                else if (reader.XmlReader.LocalName == "tailEnd" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "tailEnd" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     tailEnd = new TailEnd(reader);
                 }
-                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     extensionList = new ExtensionList(reader);
                 }

@@ -28,33 +28,33 @@ namespace Independentsoft.Office.Drawing
 
             while (true)
             {
-                if (reader.XmlReader.LocalName == "hslClr" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "hslClr" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new HslColor(reader);
                 }
-                else if (reader.XmlReader.LocalName == "prstClr" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "prstClr" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new PresetColor(reader);
                 }
-                else if (reader.XmlReader.LocalName == "schemeClr" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "schemeClr" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new SchemeColor(reader);
                 }
-                else if (reader.XmlReader.LocalName == "scrgbClr" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "scrgbClr" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new RgbColor(reader);
                 }
-                else if (reader.XmlReader.LocalName == "srgbClr" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "srgbClr" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new RgbHexColor(reader);
                 }
-                else if (reader.XmlReader.LocalName == "sysClr" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sysClr" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new SystemColor(reader);
                 }
 
                 // Stops at the lt1 end tag, or on an empty lt1, which leaves colorChoice null.
-                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }

@@ -52,12 +52,12 @@ namespace Independentsoft.Office.Drawing
             // Only rot is taken up; any other child is skipped until the lightRig end tag.
             while (true)
             {
-                if (reader.XmlReader.LocalName == "rot" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "rot" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     rotation = new Rotation(reader);
                 }
 
-                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }

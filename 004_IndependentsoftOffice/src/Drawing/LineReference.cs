@@ -40,32 +40,32 @@ namespace Independentsoft.Office.Drawing
             // If several colour children appear, the last one wins.
             while (true)
             {
-                if (reader.XmlReader.LocalName == "hslClr" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "hslClr" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new HslColor(reader);
                 }
-                else if (reader.XmlReader.LocalName == "prstClr" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "prstClr" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new PresetColor(reader);
                 }
-                else if (reader.XmlReader.LocalName == "schemeClr" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "schemeClr" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new SchemeColor(reader);
                 }
-                else if (reader.XmlReader.LocalName == "scrgbClr" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "scrgbClr" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new RgbColor(reader);
                 }
-                else if (reader.XmlReader.LocalName == "srgbClr" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "srgbClr" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new RgbHexColor(reader);
                 }
-                else if (reader.XmlReader.LocalName == "sysClr" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sysClr" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new SystemColor(reader);
                 }
 
-                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }

@@ -51,7 +51,7 @@ namespace Independentsoft.Office.Drawing
             // lin has no children that are read; the loop only moves to the end of the element.
             while (true)
             {
-                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }

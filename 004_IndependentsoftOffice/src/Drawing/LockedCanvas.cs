@@ -40,45 +40,45 @@ namespace Independentsoft.Office.Drawing
 
             while (true)
             {
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "nvGrpSpPr" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "nvGrpSpPr" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace)
                 {
                     nonVisualProperties = new GroupShapeNonVisualProperties(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "grpSpPr" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "grpSpPr" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace)
                 {
                     shapeProperties = new GroupShapeProperties(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cxnSp" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cxnSp" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace)
                 {
                     ConnectionShape item = new ConnectionShape(reader);
                     elements.Add(item);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "graphicFrame" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "graphicFrame" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace)
                 {
                     GraphicFrame item = new GraphicFrame(reader);
                     elements.Add(item);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "grpSp" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "grpSp" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace)
                 {
                     GroupShape item = new GroupShape(reader);
                     elements.Add(item);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "pic" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "pic" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace)
                 {
                     Picture item = new Picture(reader);
                     elements.Add(item);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sp" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sp" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace)
                 {
                     Shape item = new Shape(reader);
                     elements.Add(item);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "txSp" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "txSp" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace)
                 {
                     TextShape item = new TextShape(reader);
                     elements.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Constants.DrawingNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.DrawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     extensionList = new ExtensionList(reader);
                 }
@@ -153,7 +153,7 @@ namespace Independentsoft.Office.Drawing
             if (extensionList != null)
             {
                 // The a prefix is declared on extLst because the root declares only lc.
-                retval += extensionList.ToXml("a:extLst", " xmlns:a=\"" + Constants.DrawingNamespace + "\"");
+                retval += extensionList.ToXml("a:extLst", " xmlns:a=\"" + Namespace.DrawingNamespace + "\"");
             }
 
             retval += "</lc:lockedCanvas>";

@@ -108,34 +108,34 @@ namespace Independentsoft.Office.Drawing
 			{
                 // If several colour children appear, the last one read wins. There is only one
                 // colorChoice slot.
-                if (reader.XmlReader.LocalName == "hslClr" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "hslClr" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new HslColor(reader);
                 }
-                else if (reader.XmlReader.LocalName == "prstClr" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "prstClr" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new PresetColor(reader);
                 }
-                else if (reader.XmlReader.LocalName == "schemeClr" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "schemeClr" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new SchemeColor(reader);
                 }
-                else if (reader.XmlReader.LocalName == "scrgbClr" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "scrgbClr" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new RgbColor(reader);
                 }
-                else if (reader.XmlReader.LocalName == "srgbClr" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "srgbClr" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new RgbHexColor(reader);
                 }
-                else if (reader.XmlReader.LocalName == "sysClr" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sysClr" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
                 {
                     colorChoice = new SystemColor(reader);
                 }
 
 				// The name and namespace must both match, because a nested element with the same
 				// local name in another namespace would otherwise end the loop early.
-				if(reader.XmlReader.LocalName == tagName && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+				if(reader.XmlReader.LocalName == tagName && reader.XmlReader.NamespaceURI == Namespace.Drawing && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}

@@ -52,7 +52,7 @@ namespace Independentsoft.Office.Drawing
         private void Parse(InternalXmlReader reader)
         {
             string tagName = "ln";
-            string ns = XmlNamespace.Drawing;
+            string ns = Namespace.Drawing;
 
             string algn = reader.XmlReader.GetAttribute("algn");
             string capString = reader.XmlReader.GetAttribute("cap");
@@ -83,17 +83,17 @@ namespace Independentsoft.Office.Drawing
 			{
 				// Round, bevel and miter are only flags here, so more than one can be set at once,
 				// and ToString writes each one that is set.
-				if(reader.XmlReader.LocalName == "bevel" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+				if(reader.XmlReader.LocalName == "bevel" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
 				{
 					bevelLineJoin = true;
 				}
-                else if (reader.XmlReader.LocalName == "custDash" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "custDash" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
 				{
                     // Inner loop that collects every "ds" stop until custDash closes. Stops are
                     // appended, so their order in the document is kept.
                     while (true)
                     {
-                        if (reader.XmlReader.LocalName == "ds" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == "ds" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
                         {
                             DashStop dashStop = new DashStop(reader);
                             dashStops.Add(dashStop);
@@ -107,15 +107,15 @@ namespace Independentsoft.Office.Drawing
                         reader.XmlReader.Read();
                     }
                 }
-                else if (reader.XmlReader.LocalName == "gradFill" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "gradFill" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
 				{
                     gradientFill = new GradientFill(reader);
 				}
-                else if (reader.XmlReader.LocalName == "headEnd" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "headEnd" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
 				{
                     headEnd = new HeadEnd(reader);
 				}
-                else if (reader.XmlReader.LocalName == "miter" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "miter" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
 				{
                     miterPresent = true;
                     string lim = reader.XmlReader.GetAttribute("lim");
@@ -126,15 +126,15 @@ namespace Independentsoft.Office.Drawing
                         miterJoinLimit = Int32.Parse(lim);
                     }
 				}
-                else if (reader.XmlReader.LocalName == "noFill" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "noFill" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
 				{
 					noFill = new NoFill();
 				}
-                else if (reader.XmlReader.LocalName == "pattFill" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "pattFill" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
 				{
                     patternFill = new PatternFill(reader);
 				}
-                else if (reader.XmlReader.LocalName == "prstDash" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "prstDash" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
                 {
                     hasPresetLineDash = true;
                     string val = reader.XmlReader.GetAttribute("val");
@@ -144,19 +144,19 @@ namespace Independentsoft.Office.Drawing
                         presetLineDash = DrawingEnumUtil.ParsePresetLineDash(val);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "round" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "round" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
 				{
 					roundLineJoin = true;
 				}
-                else if (reader.XmlReader.LocalName == "solidFill" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "solidFill" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
 				{
                     solidFill = new SolidFill(reader);
 				}
-                else if (reader.XmlReader.LocalName == "tailEnd" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "tailEnd" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
 				{
                     tailEnd = new TailEnd(reader);
 				}
-                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
 				{
                     extensionList = new ExtensionList(reader);
 				}

@@ -33,12 +33,12 @@ namespace Independentsoft.Office.Drawing
 
             while(true)
 			{
-                if (reader.XmlReader.LocalName == "fillToRect" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "fillToRect" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
                 {
                     fillToRectangle = new FillToRectangle(reader);
                 }
 
-                if (reader.XmlReader.LocalName == tagName && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == tagName && reader.XmlReader.NamespaceURI == Namespace.Drawing && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
 					break;
 				}

@@ -34,16 +34,16 @@ namespace Independentsoft.Office.Drawing
 
             while(true)
 			{
-				if(reader.XmlReader.LocalName == "bgClr" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+				if(reader.XmlReader.LocalName == "bgClr" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
 				{
                     backgroundColor = new BackgroundColor(reader);
 				}
-				else if(reader.XmlReader.LocalName == "fgClr" && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && reader.XmlReader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "fgClr" && reader.XmlReader.NamespaceURI == Namespace.Drawing && reader.XmlReader.IsStartElement())
 				{
                     foregroundColor = new ForegroundColor(reader);
 				}
                 
-				if(reader.XmlReader.LocalName == tagName && reader.XmlReader.NamespaceURI == XmlNamespace.Drawing && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+				if(reader.XmlReader.LocalName == tagName && reader.XmlReader.NamespaceURI == Namespace.Drawing && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}

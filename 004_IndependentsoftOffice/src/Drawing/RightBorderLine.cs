@@ -1,4 +1,3 @@
-using Independentsoft.Office.Structures;
 using System.Collections.Generic;
 using System.Xml;
 

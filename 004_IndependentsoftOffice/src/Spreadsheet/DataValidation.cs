@@ -250,7 +250,7 @@ namespace Independentsoft.Office.Spreadsheet
                 dataValidationAttributes += " sqref=\"" + Util.EncodeEscapeCharacters(referenceSequence) + "\"";
             }
 
-            if (type != DataValidationType.NotSet)
+            if (type != DataValidationType.None)
             {
                 dataValidationAttributes += " type=\"" + SpreadsheetEnumUtil.ParseDataValidationType(type) + "\"";
             }
@@ -291,7 +291,7 @@ namespace Independentsoft.Office.Spreadsheet
         private bool               showErrorMessage;
         private bool               showInputMessage;
         private string             referenceSequence;
-        private DataValidationType type = DataValidationType.NotSet;
+        private DataValidationType type = DataValidationType.None;
         private string extraAttributes = "";
 
         public string Formula1

@@ -25,15 +25,15 @@ namespace Independentsoft.Office.Spreadsheet
                 CellPosition masterPosition = new CellPosition(reference);
                 cellReference = new CellReference(rangeOfCells);
 
-                Independentsoft.Office.Spreadsheet.ForumulaParsing.FormulaParser parser =
-                    new Independentsoft.Office.Spreadsheet.ForumulaParsing.FormulaParser(formula);
+                FormulaParser parser =
+                    new FormulaParser(formula);
 
                 for (int i = 0; i < parser.Tokens.Count; i++)
                 {
-                    if (parser.Tokens[i].Type == Independentsoft.Office.Spreadsheet.ForumulaParsing.FormulaTokenType.Operand &&
-                        parser.Tokens[i].Subtype == Independentsoft.Office.Spreadsheet.ForumulaParsing.FormulaTokenSubtype.Range)
+                    if (parser.Tokens[i].TokenType == Band.Operand &&
+                        parser.Tokens[i].SubType == Stage.Range)
                     {
-                        CellReference operandReference = new CellReference(parser.Tokens[i].Value);
+                        CellReference operandReference = new CellReference(parser.Tokens[i].Text);
 
                         // A range token whose first position lacks a positive column or row, such
                         // as a whole-column reference, is not recorded, so it is never relocated.

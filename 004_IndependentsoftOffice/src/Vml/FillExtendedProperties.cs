@@ -8,7 +8,7 @@ namespace Independentsoft.Office.Vml
 	/// <summary>
 	/// Office-namespace fill element carrying only the extension handling behavior and fill type.
 	/// </summary>
-	public class FillExtendedProperties : IVmlElement, Vml.IContentElement
+	public class FillExtendedProperties : IVmlElement, IContentElement
 	{
         private ExtensionHandlingBehavior extensionHandlingBehavior = Vml.ExtensionHandlingBehavior.None;
         private FillType type = FillType.None;

@@ -6,7 +6,7 @@ namespace Independentsoft.Office.Vml
 	///<summary>
 	///Specifies a set of adjustment values within a shape
 	///</summary>
-	public class FormulaSet : IShapeElement, IGroupElement, Vml.IContentElement, IVmlElement
+	public class FormulaSet : IShapeElement, IGroupElement, IContentElement, IVmlElement
 	{
         private IList<Formula> formulas = new List<Formula>();
 

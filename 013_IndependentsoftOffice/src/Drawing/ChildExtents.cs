@@ -40,7 +40,7 @@ namespace Independentsoft.Office.Drawing
             this.height = new Unit(height, UnitType.EnglishMetricUnit);
         }
 
-        internal ChildExtents(OpenXmlReader reader)
+        internal ChildExtents(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -49,7 +49,7 @@ namespace Independentsoft.Office.Drawing
         /// Attributes are read while the reader still sits on chExt. A missing or empty cx or cy
         /// leaves that dimension null rather than zero.
         /// </summary>
-        private void Parse(OpenXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string value = reader.XmlReader.GetAttribute("cx");
 

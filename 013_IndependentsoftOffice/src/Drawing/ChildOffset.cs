@@ -38,7 +38,7 @@ namespace Independentsoft.Office.Drawing
             this.y = new Unit(y, UnitType.EnglishMetricUnit);
         }
 
-        internal ChildOffset(OpenXmlReader reader)
+        internal ChildOffset(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -47,7 +47,7 @@ namespace Independentsoft.Office.Drawing
         /// Attributes are read before the loop advances the reader. A missing or empty x or y stays
         /// null, and is then left out when writing.
         /// </summary>
-        private void Parse(OpenXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string value = reader.XmlReader.GetAttribute("x");
 

@@ -24,7 +24,7 @@ namespace Independentsoft.Office.Drawing
         {
         }
 
-        internal ClickHyperlink(OpenXmlReader reader)
+        internal ClickHyperlink(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Drawing
         /// All attributes are read while the reader is on hlinkClick itself, since the loop below
         /// moves it off. An absent boolean attribute leaves its flag false.
         /// </summary>
-        private void Parse(OpenXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             ClickHyperlink clickHyperlink = this;
 
@@ -43,21 +43,21 @@ namespace Independentsoft.Office.Drawing
 
             if (value != null && value.Length > 0)
             {
-                endSounds = XmlHelper.ParseBoolean(value);
+                endSounds = Util.ParseBoolean(value);
             }
 
             value = reader.XmlReader.GetAttribute("highlightClick");
 
             if (value != null && value.Length > 0)
             {
-                highlightClick = XmlHelper.ParseBoolean(value);
+                highlightClick = Util.ParseBoolean(value);
             }
 
             value = reader.XmlReader.GetAttribute("history");
 
             if (value != null && value.Length > 0)
             {
-                history = XmlHelper.ParseBoolean(value);
+                history = Util.ParseBoolean(value);
             }
 
             targetFrame = reader.XmlReader.GetAttribute("tgtFrame");
@@ -136,22 +136,22 @@ namespace Independentsoft.Office.Drawing
 
             if (invalidUrl != null)
             {
-                str += " invalidUrl=\"" + XmlHelper.EncodeXml(invalidUrl) + "\"";
+                str += " invalidUrl=\"" + Util.EncodeXml(invalidUrl) + "\"";
             }
 
             if (action != null)
             {
-                str += " action=\"" + XmlHelper.EncodeXml(action) + "\"";
+                str += " action=\"" + Util.EncodeXml(action) + "\"";
             }
 
             if (targetFrame != null)
             {
-                str += " tgtFrame=\"" + XmlHelper.EncodeXml(targetFrame) + "\"";
+                str += " tgtFrame=\"" + Util.EncodeXml(targetFrame) + "\"";
             }
 
             if (tooltip != null)
             {
-                str += " tooltip=\"" + XmlHelper.EncodeXml(tooltip) + "\"";
+                str += " tooltip=\"" + Util.EncodeXml(tooltip) + "\"";
             }
 
             if (history)

@@ -20,7 +20,7 @@ namespace Independentsoft.Office.Drawing
         {
         }
 
-        internal ColorChangeEffect(OpenXmlReader reader)
+        internal ColorChangeEffect(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -29,13 +29,13 @@ namespace Independentsoft.Office.Drawing
         /// useA is read before the loop repositions the reader. A missing useA leaves alpha
         /// consideration false.
         /// </summary>
-        private void Parse(OpenXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string value = reader.XmlReader.GetAttribute("useA");
 
             if (value != null && value.Length > 0)
             {
-                considerAlphaValues = XmlHelper.ParseBoolean(value);
+                considerAlphaValues = Util.ParseBoolean(value);
             }
 
             // Hands clrFrom and clrTo to their own parsers on their start tags. A later occurrence

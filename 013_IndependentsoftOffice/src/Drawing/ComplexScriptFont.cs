@@ -20,7 +20,7 @@ namespace Independentsoft.Office.Drawing
 
         }
 
-        internal ComplexScriptFont(XmlReaderContext context)
+        internal ComplexScriptFont(InternalXmlReader context)
         {
             Parse(context);
         }
@@ -29,9 +29,9 @@ namespace Independentsoft.Office.Drawing
         /// panose and typeface are kept as read, so an empty attribute stays an empty string and is
         /// written back.
         /// </summary>
-        private void Parse(XmlReaderContext context)
+        private void Parse(InternalXmlReader context)
         {
-            XmlReader reader = context.Reader;
+            XmlReader reader = context.XmlReader;
 
             panose = reader.GetAttribute("panose");
 
@@ -70,12 +70,12 @@ namespace Independentsoft.Office.Drawing
 
             if (typeface != null)
             {
-                xml += " typeface=\"" + XmlHelper.EncodeXml(typeface) + "\"";
+                xml += " typeface=\"" + Util.EncodeXml(typeface) + "\"";
             }
 
             if (panose != null)
             {
-                xml += " panose=\"" + XmlHelper.EncodeXml(panose) + "\"";
+                xml += " panose=\"" + Util.EncodeXml(panose) + "\"";
             }
 
             // Any value above int.MinValue is written, so negative numbers other than the marker

@@ -16,14 +16,14 @@ namespace Independentsoft.Office.Drawing
 
         }
 
-        internal ConnectionEnd(XmlReaderContext context)
+        internal ConnectionEnd(InternalXmlReader context)
         {
             Parse(context);
         }
 
-        private void Parse(XmlReaderContext context)
+        private void Parse(InternalXmlReader context)
         {
-            XmlReader reader = context.Reader;
+            XmlReader reader = context.XmlReader;
 
             string attributeValue = reader.GetAttribute("id");
             string attributeValue2 = reader.GetAttribute("idx");

@@ -11,14 +11,14 @@ namespace Independentsoft.Office.Drawing
         private string extensionListXml;
         private ShapeStyle style;
         private ShapeProperties properties = new ShapeProperties();
-        private NonVisualConnectionShapeProperties propertiesForVisualShape = new NonVisualConnectionShapeProperties();
+        private ConnectionShapeNonVisualProperties propertiesForVisualShape = new ConnectionShapeNonVisualProperties();
 
         public ConnectionShape()
         {
 
         }
 
-        internal ConnectionShape(XmlReaderContext context)
+        internal ConnectionShape(InternalXmlReader context)
         {
             Parse(context);
         }
@@ -27,9 +27,9 @@ namespace Independentsoft.Office.Drawing
         /// Reads until the closing cxnSp tag, or stops at once if the start tag itself is empty;
         /// child elements not matched below are stepped over one node at a time.
         /// </summary>
-        private void Parse(XmlReaderContext context)
+        private void Parse(InternalXmlReader context)
         {
-            XmlReader reader = context.Reader;
+            XmlReader reader = context.XmlReader;
 
             // Both the end tag and an empty start tag end the loop, so a self-closing element does
             // not make the reader run past it.
@@ -47,7 +47,7 @@ namespace Independentsoft.Office.Drawing
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "nvCxnSpPr" && reader.NamespaceURI == Namespace.A)
                 {
-                    propertiesForVisualShape = new NonVisualConnectionShapeProperties(context);
+                    propertiesForVisualShape = new ConnectionShapeNonVisualProperties(context);
                 }
                 else if (reader.LocalName == "extLst" && reader.NamespaceURI == Namespace.A && reader.IsStartElement() && reader.IsEmptyElement)
                 {
@@ -104,14 +104,14 @@ namespace Independentsoft.Office.Drawing
 
             // The non-visual and visual property blocks are left out when they render as empty
             // elements.
-            if (!NonVisualConnectionShapeProperties.IsNullOrEmpty(temp))
+            if (!ConnectionShapeNonVisualProperties.IsEmpty(temp))
             {
                 xml += temp;
             }
 
             temp = properties.ToString();
 
-            if (!ShapeProperties.IsNullOrEmpty(temp))
+            if (!ShapeProperties.IsEmpty(temp))
             {
                 xml += temp;
             }
@@ -142,11 +142,11 @@ namespace Independentsoft.Office.Drawing
             {
                 // Locking, Start and End reach into the nested non-visual properties; they are
                 // null until parsed or assigned.
-                return this.propertiesForVisualShape.NonVisualConnectorProperties.Locking;
+                return this.propertiesForVisualShape.NonVisualDrawingProperties.ConnectionShapeLocking;
             }
             set
             {
-                this.propertiesForVisualShape.NonVisualConnectorProperties.Locking = value;
+                this.propertiesForVisualShape.NonVisualDrawingProperties.ConnectionShapeLocking = value;
             }
         }
 
@@ -157,11 +157,11 @@ namespace Independentsoft.Office.Drawing
         {
             get
             {
-                return this.propertiesForVisualShape.NonVisualConnectorProperties.Start;
+                return this.propertiesForVisualShape.NonVisualDrawingProperties.ConnectionStart;
             }
             set
             {
-                this.propertiesForVisualShape.NonVisualConnectorProperties.Start = value;
+                this.propertiesForVisualShape.NonVisualDrawingProperties.ConnectionStart = value;
             }
         }
 
@@ -172,11 +172,11 @@ namespace Independentsoft.Office.Drawing
         {
             get
             {
-                return this.propertiesForVisualShape.NonVisualConnectorProperties.End;
+                return this.propertiesForVisualShape.NonVisualDrawingProperties.ConnectionEnd;
             }
             set
             {
-                this.propertiesForVisualShape.NonVisualConnectorProperties.End = value;
+                this.propertiesForVisualShape.NonVisualDrawingProperties.ConnectionEnd = value;
             }
         }
 
@@ -229,11 +229,11 @@ namespace Independentsoft.Office.Drawing
         {
             get
             {
-                return this.propertiesForVisualShape.NonVisualDrawingProperties.ID;
+                return this.propertiesForVisualShape.NonVisualProperties.ID;
             }
             set
             {
-                this.propertiesForVisualShape.NonVisualDrawingProperties.ID = value;
+                this.propertiesForVisualShape.NonVisualProperties.ID = value;
             }
         }
 
@@ -244,11 +244,11 @@ namespace Independentsoft.Office.Drawing
         {
             get
             {
-                return this.propertiesForVisualShape.NonVisualDrawingProperties.Name;
+                return this.propertiesForVisualShape.NonVisualProperties.Name;
             }
             set
             {
-                this.propertiesForVisualShape.NonVisualDrawingProperties.Name = value;
+                this.propertiesForVisualShape.NonVisualProperties.Name = value;
             }
         }
 
@@ -259,11 +259,11 @@ namespace Independentsoft.Office.Drawing
         {
             get
             {
-                return this.propertiesForVisualShape.NonVisualDrawingProperties.Description;
+                return this.propertiesForVisualShape.NonVisualProperties.Description;
             }
             set
             {
-                this.propertiesForVisualShape.NonVisualDrawingProperties.Description = value;
+                this.propertiesForVisualShape.NonVisualProperties.Description = value;
             }
         }
 
@@ -274,11 +274,11 @@ namespace Independentsoft.Office.Drawing
         {
             get
             {
-                return this.propertiesForVisualShape.NonVisualDrawingProperties.IsHidden;
+                return this.propertiesForVisualShape.NonVisualProperties.IsHidden;
             }
             set
             {
-                this.propertiesForVisualShape.NonVisualDrawingProperties.IsHidden = value;
+                this.propertiesForVisualShape.NonVisualProperties.IsHidden = value;
             }
         }
     }

@@ -24,7 +24,7 @@ namespace Independentsoft.Office.Drawing
         {
         }
 
-        internal ConnectionShapeLocking(XmlReaderContext context)
+        internal ConnectionShapeLocking(InternalXmlReader context)
         {
             Parse(context);
         }
@@ -33,9 +33,9 @@ namespace Independentsoft.Office.Drawing
         /// Each attribute is read only when present and non-empty; a missing or empty one leaves
         /// the flag false.
         /// </summary>
-        private void Parse(XmlReaderContext context)
+        private void Parse(InternalXmlReader context)
         {
-            XmlReader reader = context.Reader;
+            XmlReader reader = context.XmlReader;
 
             string attributeValue = reader.GetAttribute("noAdjustHandles");
             string attributeValue2 = reader.GetAttribute("noChangeArrowheads");

@@ -12,7 +12,7 @@ namespace Independentsoft.Office.Drawing
 		{
 		}
 
-		internal ConnectorShapeNonVisual(XmlReaderManager reader)
+		internal ConnectorShapeNonVisual(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -22,7 +22,7 @@ namespace Independentsoft.Office.Drawing
 		/// caller resumes right after it. Child elements may come in any order; a repeated child
 		/// replaces the earlier one.
 		/// </summary>
-		private void Parse(XmlReaderManager reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			while (true)
 			{

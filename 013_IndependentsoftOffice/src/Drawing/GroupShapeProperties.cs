@@ -36,99 +36,99 @@ namespace Independentsoft.Office.Drawing
         /// Expects the reader to be positioned on the groupShapeProperties element; reading stops
         /// at its end tag, leaving the reader there.
         /// </summary>
-        internal GroupShapeProperties(XmlPart part)
+        internal GroupShapeProperties(InternalXmlReader part)
         {
             Load(part);
         }
 
-        private void Load(XmlPart part)
+        private void Load(InternalXmlReader part)
         {
             // An empty attribute value is treated like a missing one so parsing is never attempted
             // on it.
-            string bwMode = part.reader.GetAttribute("bwMode");
+            string bwMode = part.XmlReader.GetAttribute("bwMode");
             if (bwMode != null && bwMode.Length > 0)
             {
-                this.blackWhiteMode = DrawingEnumConverter.ParseBlackWhiteMode(bwMode);
+                this.blackWhiteMode = DrawingEnumUtil.ParseBlackWhiteMode(bwMode);
             }
 
             // Scans forward node by node, picking up known children by local name and DrawingML
             // namespace; unknown elements are stepped over by the Read at the bottom.
             while (true)
             {
-                if (part.reader.LocalName == "blipFill" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.reader.IsStartElement())
+                if (part.XmlReader.LocalName == "blipFill" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.IsStartElement())
                 {
                     pictureFill = new PictureFill(part);
                 }
-                else if (part.reader.LocalName == "effectDag" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.reader.IsStartElement())
+                else if (part.XmlReader.LocalName == "effectDag" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.IsStartElement())
                 {
                     effectDag = new EffectDag(part);
                 }
-                else if (part.reader.LocalName == "effectLst" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.reader.IsStartElement())
+                else if (part.XmlReader.LocalName == "effectLst" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.IsStartElement())
                 {
                     effectList = new EffectList(part);
                 }
-                else if (part.reader.LocalName == "gradFill" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.reader.IsStartElement())
+                else if (part.XmlReader.LocalName == "gradFill" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.IsStartElement())
                 {
                     gradientFill = new GradientFill(part);
                 }
-                else if (part.reader.LocalName == "grpFill" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.reader.IsStartElement())
+                else if (part.XmlReader.LocalName == "grpFill" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.IsStartElement())
                 {
                     // Group fill carries no content, so the reader is not handed over and the loop
                     // just moves past the element.
                     groupFill = new GroupFill();
                 }
-                else if (part.reader.LocalName == "noFill" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.reader.IsStartElement())
+                else if (part.XmlReader.LocalName == "noFill" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.IsStartElement())
                 {
                     // No fill carries no content either; only its presence is recorded.
                     noFill = new NoFill();
                 }
-                else if (part.reader.LocalName == "pattFill" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.reader.IsStartElement())
+                else if (part.XmlReader.LocalName == "pattFill" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.IsStartElement())
                 {
                     patternFill = new PatternFill(part);
                 }
-                else if (part.reader.LocalName == "scene3d" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.reader.IsStartElement())
+                else if (part.XmlReader.LocalName == "scene3d" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.IsStartElement())
                 {
                     scene3D = new Scene3D(part);
                 }
-                else if (part.reader.LocalName == "solidFill" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.reader.IsStartElement())
+                else if (part.XmlReader.LocalName == "solidFill" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.IsStartElement())
                 {
                     solidFill = new SolidFill(part);
                 }
-                else if (part.reader.LocalName == "xfrm" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.reader.IsStartElement())
+                else if (part.XmlReader.LocalName == "xfrm" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.IsStartElement())
                 {
                     transformGroup2D = new TransformGroup2D(part);
                 }
-                else if (part.reader.LocalName == "extLst" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.reader.IsStartElement())
+                else if (part.XmlReader.LocalName == "extLst" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.IsStartElement())
                 {
                     // ReadInnerXml on a self-closing extLst would yield an empty string rather
                     // than null, so Skip is used to keep the field null and avoid writing an empty
                     // extLst.
-                    if (part.reader.IsEmptyElement)
+                    if (part.XmlReader.IsEmptyElement)
                     {
-                        part.reader.Skip();
+                        part.XmlReader.Skip();
                         continue;
                     }
 
                     // ReadInnerXml already advances past the end tag, so the loop continues
                     // without another Read, which would skip a sibling node.
-                    extensionList = part.reader.ReadInnerXml();
+                    extensionList = part.XmlReader.ReadInnerXml();
                     continue;
                 }
 
                 // Both exit checks run after the child checks so that a start element of any child
                 // is handled before the end test.
-                if (part.reader.LocalName == "groupShapeProperties" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.reader.NodeType == XmlNodeType.EndElement)
+                if (part.XmlReader.LocalName == "groupShapeProperties" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (part.reader.LocalName == "groupShapeProperties" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.reader.IsEmptyElement)
+                else if (part.XmlReader.LocalName == "groupShapeProperties" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
 
                 // Also advances past child elements whose constructors leave the reader on their
                 // end tag.
-                part.reader.Read();
+                part.XmlReader.Read();
             }
         }
 
@@ -212,7 +212,7 @@ namespace Independentsoft.Office.Drawing
             // missing.
             if (blackWhiteMode != BlackWhiteMode.None)
             {
-                bwMode = bwMode + " bwMode=\"" + DrawingEnumConverter.GetBlackWhiteModeString(blackWhiteMode) + "\"";
+                bwMode = bwMode + " bwMode=\"" + DrawingEnumUtil.ParseBlackWhiteMode(blackWhiteMode) + "\"";
             }
 
             string xml = "<a:groupShapeProperties" + bwMode + ">";

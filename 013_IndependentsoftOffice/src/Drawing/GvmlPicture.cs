@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Drawing
         /// Expects the reader on the pic element; members not found in the markup keep their
         /// default empty objects.
         /// </summary>
-        internal GvmlPicture(XmlPart part)
+        internal GvmlPicture(InternalXmlReader part)
         {
             Load(part);
         }
@@ -99,48 +99,48 @@ namespace Independentsoft.Office.Drawing
         /// Scans node by node until the end of pic, picking up known children by local name and
         /// DrawingML namespace and stepping over the rest.
         /// </summary>
-        private void Load(XmlPart part)
+        private void Load(InternalXmlReader part)
         {
             while (true)
             {
-                if ((part.reader.LocalName == "blipFill" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main") && part.reader.IsStartElement())
+                if ((part.XmlReader.LocalName == "blipFill" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main") && part.XmlReader.IsStartElement())
                 {
                     pictureFill = new PictureFill(part);
                 }
-                else if ((part.reader.LocalName == "nvPicPr" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main") && part.reader.IsStartElement())
+                else if ((part.XmlReader.LocalName == "nvPicPr" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main") && part.XmlReader.IsStartElement())
                 {
                     nonVisualProperties = new PictureNonVisualProperties(part);
                 }
-                else if ((part.reader.LocalName == "spPr" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main") && part.reader.IsStartElement())
+                else if ((part.XmlReader.LocalName == "spPr" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main") && part.XmlReader.IsStartElement())
                 {
                     shapeProperties = new ShapeProperties(part);
                 }
-                else if (part.reader.LocalName == "extLst" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.reader.IsStartElement())
+                else if (part.XmlReader.LocalName == "extLst" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.IsStartElement())
                 {
                     // A self-closing extLst is skipped so the field stays null instead of becoming
                     // an empty string.
-                    if (part.reader.IsEmptyElement)
+                    if (part.XmlReader.IsEmptyElement)
                     {
-                        part.reader.Skip();
+                        part.XmlReader.Skip();
                         continue;
                     }
 
                     // ReadInnerXml moves the reader past the end tag, so the loop continues
                     // without calling Read again.
-                    extensionList = part.reader.ReadInnerXml();
+                    extensionList = part.XmlReader.ReadInnerXml();
                     continue;
                 }
 
-                if (part.reader.LocalName == "pic" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.reader.NodeType == XmlNodeType.EndElement)
+                if (part.XmlReader.LocalName == "pic" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (part.reader.LocalName == "pic" && part.reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.reader.IsEmptyElement)
+                else if (part.XmlReader.LocalName == "pic" && part.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && part.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
 
-                part.reader.Read();
+                part.XmlReader.Read();
             }
         }
 
@@ -179,7 +179,7 @@ namespace Independentsoft.Office.Drawing
         /// Both overrides return the same deep copy so callers through either base type get a full
         /// clone.
         /// </summary>
-        internal override GraphicObject Clone2()
+        internal override GraphicObject CloneGraphicObject()
         {
             return Clone();
         }

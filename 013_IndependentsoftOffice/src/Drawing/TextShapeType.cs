@@ -47,6 +47,7 @@ namespace Independentsoft.Office.Drawing
 		UpwardCan,
 		UpwardCascade,
 		UpwardCurve,
-		UpwardFade
+		UpwardFade,
+		None
 	}
 }

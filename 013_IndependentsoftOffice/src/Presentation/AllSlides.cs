@@ -11,7 +11,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal AllSlides(OpenXmlReader reader)
+        internal AllSlides(InternalXmlReader reader)
         {
             ParseAllSlides(reader);
         }
@@ -19,13 +19,13 @@ namespace Independentsoft.Office.Presentation
         /// <summary>
         /// Consumes the reader up to this element; it has no attributes or children to keep.
         /// </summary>
-        private void ParseAllSlides(OpenXmlReader reader)
+        private void ParseAllSlides(InternalXmlReader reader)
         {
             string qName = "a:allSl";
 
             while (true)
             {
-                if (reader.XmlReader.LocalName == qName && reader.XmlReader.NamespaceURI == Util.drawingMain)
+                if (reader.XmlReader.LocalName == qName && reader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || (reader.XmlReader.NodeType != XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement))
                     {
@@ -49,7 +49,7 @@ namespace Independentsoft.Office.Presentation
         /// <summary>
         /// Lets a SlideList reference be cloned without the caller knowing the concrete type.
         /// </summary>
-        internal override SlideList CloneSlideList()
+        internal override SlideList Copy()
         {
             return Clone();
         }

@@ -26,19 +26,19 @@ namespace Independentsoft.Office.Presentation
         {
             while (true)
             {
-                if(reader.LocalName == "Choice" && reader.NamespaceURI == Namespace.Mce && reader.IsStartElement())
+                if(reader.LocalName == "Choice" && reader.NamespaceURI == Namespace.MC && reader.IsStartElement())
                 {
                     Choice item = new Choice(reader);
                     choices.Add(item);
                 }
-                else if(reader.LocalName == "Fallback" && reader.NamespaceURI == Namespace.Mce && reader.IsStartElement())
+                else if(reader.LocalName == "Fallback" && reader.NamespaceURI == Namespace.MC && reader.IsStartElement())
                 {
                     fallback = new Fallback(reader);
                 }
                 
 				// This test runs after the child handling so that a self-closing element stops the
 				// loop before Read moves past it.
-				if (reader.LocalName == "AlternateContent" && reader.NamespaceURI == Namespace.Mce && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+				if (reader.LocalName == "AlternateContent" && reader.NamespaceURI == Namespace.MC && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                 {
                     break;
                 }

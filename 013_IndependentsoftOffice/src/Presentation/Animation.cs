@@ -51,7 +51,7 @@ namespace Independentsoft.Office.Presentation
 
             while (true)
             {
-                if(reader.LocalName == "cBhvr" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                if(reader.LocalName == "cBhvr" && reader.NamespaceURI == Namespace.P && reader.IsStartElement())
                 {
                     commonBehavior = new CommonBehavior(reader);
                 }

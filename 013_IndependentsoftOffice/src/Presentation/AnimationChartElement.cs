@@ -65,7 +65,7 @@ namespace Independentsoft.Office.Presentation
             return new AnimationChartElement() { buildStep = buildStep, categoryIndex = categoryIndex, seriesIndex=seriesIndex };
         }
 
-        internal override AnimationElement InternalClone()
+        internal override AnimationElement CloneAnimationElement()
         {
             return Clone();
         }

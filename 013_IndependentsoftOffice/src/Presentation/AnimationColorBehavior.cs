@@ -27,17 +27,17 @@ namespace Independentsoft.Office.Presentation
 		{		
 		}
 
-        internal AnimationColorBehavior(XmlReaderWrapper reader)
+        internal AnimationColorBehavior(InternalXmlReader reader)
         {
             Read(reader);
         }
 
-		private void Read(XmlReaderWrapper reader)
+		private void Read(InternalXmlReader reader)
 		{
             // Attributes are read first, while the reader still sits on the animClr start tag;
             // once the loop below advances, GetAttribute would look at a child element instead.
-            string spaceStr = reader.Reader.GetAttribute("colorSpace");
-            string directionStr = reader.Reader.GetAttribute("dir");
+            string spaceStr = reader.XmlReader.GetAttribute("colorSpace");
+            string directionStr = reader.XmlReader.GetAttribute("dir");
 
             // An empty attribute is treated like a missing one and leaves the field at None rather
             // than being passed to the parser.
@@ -56,50 +56,50 @@ namespace Independentsoft.Office.Presentation
 				// The loop stops only at the animClr end tag, or on animClr itself when it is
 				// self-closing, so every child is consumed and the reader is left on that closing
 				// node for the caller.
-				if(reader.Reader.LocalName == "cBhvr" && reader.Reader.NamespaceURI == Namespace.ppt && reader.Reader.IsStartElement())
+				if(reader.XmlReader.LocalName == "cBhvr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					commonBehavior = new CommonBehavior(reader);
 				}
-				else if(reader.Reader.LocalName == "by" && reader.Reader.NamespaceURI == Namespace.ppt && reader.Reader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "by" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					// Inner loop over the by element: the last hsl or rgb child seen wins, and it
 					// exits on the by end tag or an empty by.
 					while(true)
 					{
-						if(reader.Reader.LocalName == "hsl" && reader.Reader.NamespaceURI == Namespace.ppt && reader.Reader.IsStartElement())
+						if(reader.XmlReader.LocalName == "hsl" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
 						{
 							by = new HslColorTransform(reader);
 						}
-						else if(reader.Reader.LocalName == "rgb" && reader.Reader.NamespaceURI == Namespace.ppt && reader.Reader.IsStartElement())
+						else if(reader.XmlReader.LocalName == "rgb" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
 							by = new RgbColorTransform(reader);
 						}
 
-						if (reader.Reader.LocalName == "by" && reader.Reader.NamespaceURI == Namespace.ppt && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+						if (reader.XmlReader.LocalName == "by" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
 
-						reader.Reader.Read();
+						reader.XmlReader.Read();
 					}
 				}
-				else if(reader.Reader.LocalName == "from" && reader.Reader.NamespaceURI == Namespace.ppt && reader.Reader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "from" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					from = new FromColor(reader);
 				}
-				else if(reader.Reader.LocalName == "to" && reader.Reader.NamespaceURI == Namespace.ppt && reader.Reader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "to" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					to = new ToColor(reader);
 				}
 
                 // This test runs after the child checks so that an empty animClr, whose start tag
                 // is also its end, stops here without reading past it.
-                if (reader.Reader.LocalName == "animClr" && reader.Reader.NamespaceURI == Namespace.ppt && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "animClr" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

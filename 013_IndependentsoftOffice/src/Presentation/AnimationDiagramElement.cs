@@ -18,17 +18,17 @@ namespace Independentsoft.Office.Presentation
 		{		
 		}
 
-        internal AnimationDiagramElement(XmlReaderWrapper reader)
+        internal AnimationDiagramElement(InternalXmlReader reader)
         {
             Read(reader);
         }
 
-		private void Read(XmlReaderWrapper reader)
+		private void Read(InternalXmlReader reader)
 		{
             // A missing grpId leaves id null, and ToString then omits the attribute; an empty
             // grpId is kept and written as an empty value.
-            id = reader.Reader.GetAttribute("grpId");
-            string bldStr = reader.Reader.GetAttribute("bldStr");
+            id = reader.XmlReader.GetAttribute("grpId");
+            string bldStr = reader.XmlReader.GetAttribute("bldStr");
 
             if (bldStr != null && bldStr.Length > 0)
             {
@@ -37,9 +37,9 @@ namespace Independentsoft.Office.Presentation
 
             // Child content is not kept: the reader is advanced to the bldDgm end tag, or stays on
             // a self-closing bldDgm, so the caller resumes after this element.
-            while (!(reader.Reader.LocalName == "bldDgm" && reader.Reader.NamespaceURI == Namespace.ppt && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == "bldDgm" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
 		}
 

@@ -25,18 +25,18 @@ namespace Independentsoft.Office.Presentation
 		{		
 		}
 
-        internal AnimationEffect(XmlReaderWrapper reader)
+        internal AnimationEffect(InternalXmlReader reader)
         {
             Read(reader);
         }
 
-		private void Read(XmlReaderWrapper reader)
+		private void Read(InternalXmlReader reader)
 		{
             // filter and prLst keep the raw attribute text, null when absent; unlike transition,
             // an empty value is kept and written back as an empty attribute.
-            filter = reader.Reader.GetAttribute("filter");
-            propertyList = reader.Reader.GetAttribute("prLst");
-            string optStr = reader.Reader.GetAttribute("transition");
+            filter = reader.XmlReader.GetAttribute("filter");
+            propertyList = reader.XmlReader.GetAttribute("prLst");
+            string optStr = reader.XmlReader.GetAttribute("transition");
 
             if (optStr != null && optStr.Length > 0)
             {
@@ -47,54 +47,54 @@ namespace Independentsoft.Office.Presentation
             // animEffect, leaving the reader on that node for the caller.
             while (true)
             {
-                if (reader.Reader.LocalName == "cBhvr" && reader.Reader.NamespaceURI == Namespace.ppt && reader.Reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "cBhvr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     commonBehavior = new CommonBehavior(reader);
                 }
-                else if (reader.Reader.LocalName == "progress" && reader.Reader.NamespaceURI == Namespace.ppt && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "progress" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     // Inner loop over progress: whichever typed value element comes last replaces
                     // any earlier one, and it ends on the progress end tag or an empty progress.
                     while (true)
                     {
-                        if (reader.Reader.LocalName == "boolVal" && reader.Reader.NamespaceURI == Namespace.ppt && reader.Reader.IsStartElement())
+                        if (reader.XmlReader.LocalName == "boolVal" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                         {
                             animationValue = new BooleanValue(reader);
                         }
-                        else if (reader.Reader.LocalName == "clrVal" && reader.Reader.NamespaceURI == Namespace.ppt && reader.Reader.IsStartElement())
+                        else if (reader.XmlReader.LocalName == "clrVal" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                         {
                             animationValue = new ColorValue(reader);
                         }
-                        else if (reader.Reader.LocalName == "fltVal" && reader.Reader.NamespaceURI == Namespace.ppt && reader.Reader.IsStartElement())
+                        else if (reader.XmlReader.LocalName == "fltVal" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                         {
                             animationValue = new FloatValue(reader);
                         }
-                        else if (reader.Reader.LocalName == "intVal" && reader.Reader.NamespaceURI == Namespace.ppt && reader.Reader.IsStartElement())
+                        else if (reader.XmlReader.LocalName == "intVal" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                         {
                             animationValue = new IntegerValue(reader);
                         }
-                        else if (reader.Reader.LocalName == "strVal" && reader.Reader.NamespaceURI == Namespace.ppt && reader.Reader.IsStartElement())
+                        else if (reader.XmlReader.LocalName == "strVal" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                         {
                             animationValue = new StringValue(reader);
                         }
 
-                        if (reader.Reader.LocalName == "progress" && reader.Reader.NamespaceURI == Namespace.ppt && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                        if (reader.XmlReader.LocalName == "progress" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                         {
                             break;
                         }
 
-                        reader.Reader.Read();
+                        reader.XmlReader.Read();
                     }
                 }
 
                 // Checked after the child tests so a self-closing animEffect, which is start and
                 // end at once, ends the loop without reading past it.
-                if (reader.Reader.LocalName == "animEffect" && reader.Reader.NamespaceURI == Namespace.ppt && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "animEffect" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
 		}
 

@@ -28,12 +28,12 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal AnimationMotion(Reader reader)
+		internal AnimationMotion(InternalXmlReader reader)
 		{
 			Read(reader);
 		}
 
-		private void Read(Reader reader)
+		private void Read(InternalXmlReader reader)
 		{
 			// The loop stops only on an end or empty element with this name, and this name differs
 			// from the p:animMotion tag that ToString writes.
@@ -71,27 +71,27 @@ namespace Independentsoft.Office.Presentation
 			// occurrence of a child wins.
 			while (true)
 			{
-				if(reader.XmlReader.LocalName == "cBhvr" && reader.XmlReader.NamespaceURI == Namespace.p && reader.XmlReader.IsStartElement())
+				if(reader.XmlReader.LocalName == "cBhvr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					commonBehavior = new CommonBehavior(reader);
 				}
-				else if(reader.XmlReader.LocalName == "by" && reader.XmlReader.NamespaceURI == Namespace.p && reader.XmlReader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "by" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					by = new OffsetLocation(reader);
 				}
-				else if(reader.XmlReader.LocalName == "from" && reader.XmlReader.NamespaceURI == Namespace.p && reader.XmlReader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "from" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					from = new FromLocation(reader);
 				}
-				else if(reader.XmlReader.LocalName == "to" && reader.XmlReader.NamespaceURI == Namespace.p && reader.XmlReader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "to" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					to = new TargetLocation(reader);
 				}
-				else if(reader.XmlReader.LocalName == "rCtr" && reader.XmlReader.NamespaceURI == Namespace.p && reader.XmlReader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "rCtr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					rotationCenter = new RotationCenter(reader);
 				}
-				else if(reader.XmlReader.LocalName == endElementTargetLocation && reader.XmlReader.NamespaceURI == Namespace.p && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+				else if(reader.XmlReader.LocalName == endElementTargetLocation && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}

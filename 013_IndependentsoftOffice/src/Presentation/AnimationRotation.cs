@@ -22,12 +22,12 @@ namespace Independentsoft.Office.Presentation
 
 		}
 
-		internal AnimationRotation(Reader reader)
+		internal AnimationRotation(InternalXmlReader reader)
 		{
 			Read(reader);
 		}
 
-		private void Read(Reader reader)
+		private void Read(InternalXmlReader reader)
 		{
 			String endElementTargetLocation = "p:anim";			
 
@@ -61,11 +61,11 @@ namespace Independentsoft.Office.Presentation
 			// or empty element.
 			while (true)
 			{
-				if(reader.XmlReader.LocalName == "cBhvr" && reader.XmlReader.NamespaceURI == Namespace.p && reader.XmlReader.IsStartElement())
+				if(reader.XmlReader.LocalName == "cBhvr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					commonBehavior = new CommonBehavior(reader);
 				}
-				else if(reader.XmlReader.LocalName == endElementTargetLocation && reader.XmlReader.NamespaceURI == Namespace.p && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+				else if(reader.XmlReader.LocalName == endElementTargetLocation && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}

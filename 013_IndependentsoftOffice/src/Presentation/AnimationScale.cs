@@ -24,12 +24,12 @@ namespace Independentsoft.Office.Presentation
 
 		}
 
-		internal AnimationScale(Reader reader)
+		internal AnimationScale(InternalXmlReader reader)
 		{
 			Read(reader);
 		}
 
-		private void Read(Reader reader)
+		private void Read(InternalXmlReader reader)
 		{
 			// The same p:anim end-element name as the rotation node stops this loop; nested
 			// children are parsed by their own readers before the loop checks again.
@@ -45,23 +45,23 @@ namespace Independentsoft.Office.Presentation
 			// Children can come in any order, and the last one of each kind wins.
 			while (true)
 			{
-				if(reader.XmlReader.LocalName == "cBhvr" && reader.XmlReader.NamespaceURI == Namespace.p && reader.XmlReader.IsStartElement())
+				if(reader.XmlReader.LocalName == "cBhvr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					commonBehavior = new CommonBehavior(reader);
 				}
-				else if(reader.XmlReader.LocalName == "by" && reader.XmlReader.NamespaceURI == Namespace.p && reader.XmlReader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "by" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					by = new OffsetLocation(reader);
 				}
-				else if(reader.XmlReader.LocalName == "from" && reader.XmlReader.NamespaceURI == Namespace.p && reader.XmlReader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "from" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					from = new FromLocation(reader);
 				}
-				else if(reader.XmlReader.LocalName == "to" && reader.XmlReader.NamespaceURI == Namespace.p && reader.XmlReader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "to" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					to = new TargetLocation(reader);
 				}
-				else if(reader.XmlReader.LocalName == endElementTargetLocation && reader.XmlReader.NamespaceURI == Namespace.p && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+				else if(reader.XmlReader.LocalName == endElementTargetLocation && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}

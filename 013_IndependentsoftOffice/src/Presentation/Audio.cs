@@ -20,12 +20,12 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal Audio(Reader reader)
+		internal Audio(InternalXmlReader reader)
 		{
 			Read(reader);
 		}
 
-		private void Read(Reader reader)
+		private void Read(InternalXmlReader reader)
 		{
 			String endElementAudio = "p:audio";			
 
@@ -38,11 +38,11 @@ namespace Independentsoft.Office.Presentation
 
 			while (true)
 			{
-				if (reader.XmlReader.LocalName == "cMediaNode" && reader.XmlReader.NamespaceURI == Namespace.p && reader.XmlReader.IsStartElement())
+				if (reader.XmlReader.LocalName == "cMediaNode" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					commonMediaNodeProperties = new CommonMediaNodeProperties(reader);
 				}
-				else if(reader.XmlReader.LocalName == endElementAudio && reader.XmlReader.NamespaceURI == Namespace.p && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+				else if(reader.XmlReader.LocalName == endElementAudio && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					// The loop ends on a p:audio end element or on an empty element, the
 					// self-closing form with no children.

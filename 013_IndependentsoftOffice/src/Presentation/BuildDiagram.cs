@@ -24,7 +24,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal BuildDiagram(XmlReaderManager reader)
+        internal BuildDiagram(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -34,7 +34,7 @@ namespace Independentsoft.Office.Presentation
         /// attributes. Empty or missing attributes keep the field defaults. A non-numeric grpId
         /// makes long.Parse throw.
         /// </summary>
-        private void Parse(XmlReaderManager reader)
+        private void Parse(InternalXmlReader reader)
         {
             string localName = "bldDgm";
 
@@ -63,7 +63,7 @@ namespace Independentsoft.Office.Presentation
             // Skips any child content until the reader sits on this element's end tag, or on the
             // start tag itself when the element is empty. This leaves the caller's reader at the
             // element's end either way, so the caller's next Read moves past it.
-            while(!((reader.XmlReader.LocalName == localName) && (reader.XmlReader.NamespaceURI == XmlHelper.Namespace) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+            while(!((reader.XmlReader.LocalName == localName) && (reader.XmlReader.NamespaceURI == Namespace.P) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
                 reader.XmlReader.Read();
             }

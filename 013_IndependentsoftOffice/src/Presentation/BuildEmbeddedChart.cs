@@ -25,7 +25,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal BuildEmbeddedChart(XmlReaderManager reader)
+        internal BuildEmbeddedChart(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -34,7 +34,7 @@ namespace Independentsoft.Office.Presentation
         /// Expects the reader positioned on the bldOleChart start tag. Empty or missing attributes
         /// keep the field defaults, and a non-numeric grpId makes long.Parse throw.
         /// </summary>
-        private void Parse(XmlReaderManager reader)
+        private void Parse(InternalXmlReader reader)
         {
             string localName = "bldOleChart";
 
@@ -68,7 +68,7 @@ namespace Independentsoft.Office.Presentation
 
             // Advances to this element's end tag, or stays on the start tag when the element is
             // empty, skipping any children.
-            while(!((reader.XmlReader.LocalName == localName) && (reader.XmlReader.NamespaceURI == XmlHelper.Namespace) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+            while(!((reader.XmlReader.LocalName == localName) && (reader.XmlReader.NamespaceURI == Namespace.P) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
                 reader.XmlReader.Read();
             }

@@ -24,7 +24,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal BuildGraphic(XmlReaderManager reader)
+        internal BuildGraphic(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Presentation
         /// Reads the attributes from the start tag, then walks forward until this element's end. A
         /// missing or empty attribute keeps its default.
         /// </summary>
-        private void Parse(XmlReaderManager reader)
+        private void Parse(InternalXmlReader reader)
         {
             string localName = "bldGraphic";
 
@@ -56,7 +56,7 @@ namespace Independentsoft.Office.Presentation
             while(true)
             {
                 // If several bldSub children occur, the last one read replaces the earlier ones.
-                if(reader.XmlReader.LocalName == "bldSub" && reader.XmlReader.NamespaceURI == XmlHelper.Namespace)
+                if(reader.XmlReader.LocalName == "bldSub" && reader.XmlReader.NamespaceURI == Namespace.P)
                 {
                     if(reader.XmlReader.IsStartElement())
                     {
@@ -66,7 +66,7 @@ namespace Independentsoft.Office.Presentation
 
                 // This test runs after the bldSub check, so a bldGraphic written as an empty
                 // element still stops on its start tag without reading past it.
-                if((reader.XmlReader.LocalName == localName) && (reader.XmlReader.NamespaceURI == XmlHelper.Namespace) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if((reader.XmlReader.LocalName == localName) && (reader.XmlReader.NamespaceURI == Namespace.P) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }

@@ -35,7 +35,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal BuildParagraph(XmlReaderManager reader)
+        internal BuildParagraph(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -45,7 +45,7 @@ namespace Independentsoft.Office.Presentation
         /// GetAttribute only sees the current node. A non-numeric advAuto, bldLvl or grpId makes
         /// long.Parse throw.
         /// </summary>
-        private void Parse(XmlReaderManager reader)
+        private void Parse(InternalXmlReader reader)
         {
             string localName = "bldP";
 
@@ -115,13 +115,13 @@ namespace Independentsoft.Office.Presentation
                 // Every tmpl inside tmplLst is added. The inner loop ends on tmplLst's end tag, or
                 // on its start tag when the list is empty, and then the outer loop goes on looking
                 // for bldP's end.
-                if(reader.XmlReader.LocalName == "tmplLst" && reader.XmlReader.NamespaceURI == XmlHelper.Namespace)
+                if(reader.XmlReader.LocalName == "tmplLst" && reader.XmlReader.NamespaceURI == Namespace.P)
                 {
                     if(reader.XmlReader.IsStartElement())
                     {
                         while(true)
                         {
-                            if(reader.XmlReader.LocalName == "tmpl" && reader.XmlReader.NamespaceURI == XmlHelper.Namespace)
+                            if(reader.XmlReader.LocalName == "tmpl" && reader.XmlReader.NamespaceURI == Namespace.P)
                             {
                                 if(reader.XmlReader.IsStartElement())
                                 {
@@ -132,7 +132,7 @@ namespace Independentsoft.Office.Presentation
                                 }
                             }
 
-                            if(reader.XmlReader.LocalName == "tmplLst" && reader.XmlReader.NamespaceURI == XmlHelper.Namespace)
+                            if(reader.XmlReader.LocalName == "tmplLst" && reader.XmlReader.NamespaceURI == Namespace.P)
                             {
                                 if(reader.XmlReader.NodeType == XmlNodeType.EndElement)
                                 {
@@ -150,7 +150,7 @@ namespace Independentsoft.Office.Presentation
                 }
 
                 // Runs after the tmplLst check, so an empty bldP element stops on its start tag.
-                if((reader.XmlReader.LocalName == localName) && (reader.XmlReader.NamespaceURI == XmlHelper.Namespace) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if((reader.XmlReader.LocalName == localName) && (reader.XmlReader.NamespaceURI == Namespace.P) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }

@@ -14,7 +14,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal BuildSubElements(XmlReaderManager reader)
+        internal BuildSubElements(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -24,17 +24,17 @@ namespace Independentsoft.Office.Presentation
         /// child is skipped, and the loop ends on bldSub's end tag, or on its start tag when the
         /// element is empty.
         /// </summary>
-        private void Parse(XmlReaderManager reader)
+        private void Parse(InternalXmlReader reader)
         {
             string localName = "bldSub";
 
             while(true)
             {
-                if(reader.XmlReader.LocalName == "bldChart" && reader.XmlReader.NamespaceURI == XmlHelper.Namespace && reader.XmlReader.IsStartElement())
+                if(reader.XmlReader.LocalName == "bldChart" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     buildObject = new AnimationBuildChart(reader);
                 }
-                else if(reader.XmlReader.LocalName == "bldDgm" && reader.XmlReader.NamespaceURI == XmlHelper.Namespace)
+                else if(reader.XmlReader.LocalName == "bldDgm" && reader.XmlReader.NamespaceURI == Namespace.P)
                 {
                     if(reader.XmlReader.IsStartElement())
                     {
@@ -42,7 +42,7 @@ namespace Independentsoft.Office.Presentation
                     }
                 }
 
-                if(reader.XmlReader.LocalName ==  localName && reader.XmlReader.NamespaceURI == XmlHelper.Namespace)
+                if(reader.XmlReader.LocalName ==  localName && reader.XmlReader.NamespaceURI == Namespace.P)
                 {
                     if(reader.XmlReader.NodeType == XmlNodeType.EndElement)
                     {

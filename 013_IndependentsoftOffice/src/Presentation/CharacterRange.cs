@@ -28,7 +28,7 @@ namespace Independentsoft.Office.Presentation
             this.end   = end;
         }
 
-        internal CharacterRange(XmlReaderManager reader)
+        internal CharacterRange(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -36,7 +36,7 @@ namespace Independentsoft.Office.Presentation
         /// <summary>
         /// A missing or empty attribute keeps -1. A non-numeric value makes long.Parse throw.
         /// </summary>
-        private void Parse(XmlReaderManager reader)
+        private void Parse(InternalXmlReader reader)
         {
             string localName = "charRg";
 
@@ -55,7 +55,7 @@ namespace Independentsoft.Office.Presentation
 
             // Stops on this element's end tag, or on its start tag when the element is empty, so
             // the caller's reader is left at the element's end.
-            while(!((reader.XmlReader.LocalName == localName) && (reader.XmlReader.NamespaceURI == XmlHelper.Namespace) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+            while(!((reader.XmlReader.LocalName == localName) && (reader.XmlReader.NamespaceURI == Namespace.P) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
                 reader.XmlReader.Read();
             }

@@ -20,18 +20,18 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-		internal CheckerSlideTransition(XmlPartReader reader)
+		internal CheckerSlideTransition(InternalXmlReader reader)
 		{
 			ParseElement(reader);
 		}
 
-		private void ParseElement(XmlPartReader reader)
+		private void ParseElement(InternalXmlReader reader)
 		{
 			string startElement="checker";
 
             // Attributes are read first, while the reader still sits on the start tag. Once the
             // loop below moves on, GetAttribute would answer for a different node.
-            string directionAttribute = reader.Reader.GetAttribute("dir");
+            string directionAttribute = reader.XmlReader.GetAttribute("dir");
 
             // A missing or empty dir keeps Direction.None instead of passing an empty string to
             // the converter.
@@ -42,9 +42,9 @@ namespace Independentsoft.Office.Presentation
 
             // && binds tighter than ||, so this runs until the reader is on a:checker as an end
             // tag or a self-closing tag. Any child nodes are skipped unread.
-            while (reader.Reader.LocalName != startElement || reader.Reader.NamespaceURI != SchemaNames.A || reader.Reader.NodeType != System.Xml.XmlNodeType.EndElement && reader.Reader.IsEmptyElement == false)
+            while (reader.XmlReader.LocalName != startElement || reader.XmlReader.NamespaceURI != Namespace.A || reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement == false)
 			{
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
 		}		
 		

@@ -17,37 +17,37 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-		internal Choice(XmlPartReader reader)
+		internal Choice(InternalXmlReader reader)
 		{
 			ParseElement(reader);
 		}
 
-		private void ParseElement(XmlPartReader reader)
+		private void ParseElement(InternalXmlReader reader)
 		{
 			string startElement="Choice";
 
 			// Read while still on the start tag. A missing attribute stores null, which makes
 			// ToString leave Requires out.
-			string requiresAttribute=reader.Reader.GetAttribute("Requires");
+			string requiresAttribute=reader.XmlReader.GetAttribute("Requires");
 			requires=requiresAttribute;
 
-			while(reader.Reader.LocalName!=startElement || reader.Reader.NamespaceURI != SchemaNames.MC || reader.Reader.NodeType != System.Xml.XmlNodeType.EndElement && reader.Reader.IsEmptyElement == false)
+			while(reader.XmlReader.LocalName!=startElement || reader.XmlReader.NamespaceURI != Namespace.MC || reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement == false)
 			{
-				string localName=reader.Reader.LocalName;
+				string localName=reader.XmlReader.LocalName;
 
 				// Only a start tag of p:transition is parsed, and a later one replaces an earlier
 				// one. All other children are skipped.
 				if(localName=="transition")
 				{
-					if(reader.Reader.NamespaceURI==SchemaNames.P)
+					if(reader.XmlReader.NamespaceURI==Namespace.P)
 					{
-						if(reader.Reader.IsStartElement())
+						if(reader.XmlReader.IsStartElement())
 						{
 							transition=new SlideTransition(reader);
 						}
 					}
 				}
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}		
 		

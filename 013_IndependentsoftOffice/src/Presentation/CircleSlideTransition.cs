@@ -14,7 +14,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-		internal CircleSlideTransition(XmlPartReader reader)
+		internal CircleSlideTransition(InternalXmlReader reader)
 		{
 			ParseElement(reader);
 		}
@@ -23,13 +23,13 @@ namespace Independentsoft.Office.Presentation
         /// No attributes are kept, so parsing only advances to the a:circle end tag or self-closing
         /// tag. &amp;&amp; binds tighter than ||.
         /// </summary>
-        private void ParseElement(XmlPartReader reader)
+        private void ParseElement(InternalXmlReader reader)
         {
             string startElement = "circle";
 
-            while (reader.Reader.LocalName != startElement || reader.Reader.NamespaceURI != SchemaNames.A || reader.Reader.NodeType != System.Xml.XmlNodeType.EndElement && reader.Reader.IsEmptyElement == false)
+            while (reader.XmlReader.LocalName != startElement || reader.XmlReader.NamespaceURI != Namespace.A || reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement == false)
             {
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

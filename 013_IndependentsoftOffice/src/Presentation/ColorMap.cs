@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal ColorMap(XmlPartReader reader)
+        internal ColorMap(InternalXmlReader reader)
         {
             ParseElement(reader);
         }
@@ -40,24 +40,24 @@ namespace Independentsoft.Office.Presentation
         /// Reads the twelve slot attributes of p:clrMap, then advances the reader to the end of
         /// that element.
         /// </summary>
-        private void ParseElement(XmlPartReader reader)
+        private void ParseElement(InternalXmlReader reader)
         {
             string startElement = "clrMap";            
 
             // All attributes are read before the loop below moves the reader, since GetAttribute
             // answers only for the current node.
-            string accent1Attribute = reader.Reader.GetAttribute("accent1");
-            string accent2Attribute = reader.Reader.GetAttribute("accent2");
-            string accent3Attribute = reader.Reader.GetAttribute("accent3");
-            string accent4Attribute = reader.Reader.GetAttribute("accent4");
-            string accent5Attribute = reader.Reader.GetAttribute("accent5");
-            string accent6Attribute = reader.Reader.GetAttribute("accent6");
-            string bg1Attribute = reader.Reader.GetAttribute("bg1");
-            string bg2Attribute = reader.Reader.GetAttribute("bg2");
-            string tx1Attribute = reader.Reader.GetAttribute("tx1");
-            string tx2Attribute = reader.Reader.GetAttribute("tx2");
-            string hyperlinkAttribute = reader.Reader.GetAttribute("hlink");
-            string followedHyperlinkAttribute = reader.Reader.GetAttribute("folHlink");
+            string accent1Attribute = reader.XmlReader.GetAttribute("accent1");
+            string accent2Attribute = reader.XmlReader.GetAttribute("accent2");
+            string accent3Attribute = reader.XmlReader.GetAttribute("accent3");
+            string accent4Attribute = reader.XmlReader.GetAttribute("accent4");
+            string accent5Attribute = reader.XmlReader.GetAttribute("accent5");
+            string accent6Attribute = reader.XmlReader.GetAttribute("accent6");
+            string bg1Attribute = reader.XmlReader.GetAttribute("bg1");
+            string bg2Attribute = reader.XmlReader.GetAttribute("bg2");
+            string tx1Attribute = reader.XmlReader.GetAttribute("tx1");
+            string tx2Attribute = reader.XmlReader.GetAttribute("tx2");
+            string hyperlinkAttribute = reader.XmlReader.GetAttribute("hlink");
+            string followedHyperlinkAttribute = reader.XmlReader.GetAttribute("folHlink");
 
             // Missing and empty attributes alike keep None, and only non-empty text reaches
             // ThemeColorConverter.Parse. Every slot below follows the same rule.
@@ -126,23 +126,23 @@ namespace Independentsoft.Office.Presentation
                 // A start element with this name in the DrawingML namespace has its content
                 // consumed by ReadInnerXml. That call already moves the reader beyond the element,
                 // and the Read at the end of the loop then moves one node further.
-                if (reader.Reader.LocalName == StringTable.GetString(84042) && reader.Reader.NamespaceURI == SchemaNames.A)
+                if (reader.XmlReader.LocalName == StringTable.GetString(84042) && reader.XmlReader.NamespaceURI == Namespace.A)
                 {
-                    if (reader.Reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        reader.Reader.ReadInnerXml();
+                        reader.XmlReader.ReadInnerXml();
                     }
                 }
 
                 // Stops on the p:clrMap end tag or on a self-closing p:clrMap. A self-closing
                 // element yields no end tag, so without the IsEmptyElement test the loop would run
                 // on into following nodes.
-                if (reader.Reader.LocalName == startElement && reader.Reader.NamespaceURI == SchemaNames.P && (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == startElement && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }           
         }
 

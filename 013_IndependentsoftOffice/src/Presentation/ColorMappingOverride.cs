@@ -20,12 +20,12 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal ColorMappingOverride(XmlPartReader reader)
+        internal ColorMappingOverride(InternalXmlReader reader)
         {
             ParseElement(reader);
         }
 
-        private void ParseElement(XmlPartReader reader)
+        private void ParseElement(InternalXmlReader reader)
         {
             string startElement = "clrMapOvr";
 
@@ -36,28 +36,28 @@ namespace Independentsoft.Office.Presentation
                 // The children are matched in the DrawingML namespace, while the container is
                 // matched in the presentation namespace. A repeated child replaces the earlier
                 // one.
-                if (reader.Reader.LocalName == "masterClrMapping" && reader.Reader.NamespaceURI == SchemaNames.A)
+                if (reader.XmlReader.LocalName == "masterClrMapping" && reader.XmlReader.NamespaceURI == Namespace.A)
                 {
-                    if (reader.Reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         masterColorMapping = new MasterColorMapping(reader);
                     }
                 }
-                else if (reader.Reader.LocalName == "overrideClrMapping" && reader.Reader.NamespaceURI == SchemaNames.A)
+                else if (reader.XmlReader.LocalName == "overrideClrMapping" && reader.XmlReader.NamespaceURI == Namespace.A)
                 {
-                    if (reader.Reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         overrideColorMapping = new OverrideColorMapping(reader);
                     }
                 }
 
                 // Both tests are needed because a self-closing element produces no end tag.
-                if (reader.Reader.LocalName == startElement && reader.Reader.NamespaceURI == SchemaNames.P && (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == startElement && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -38,15 +38,15 @@ namespace Independentsoft.Office.Presentation
 
 		private void Parse(InternalXmlReader reader)
 		{
-			by = reader.Reader.GetAttribute("by");
-			from = reader.Reader.GetAttribute("from");
-			runtimeContext = reader.Reader.GetAttribute("rctx");
-			to = reader.Reader.GetAttribute("to");
+			by = reader.XmlReader.GetAttribute("by");
+			from = reader.XmlReader.GetAttribute("from");
+			runtimeContext = reader.XmlReader.GetAttribute("rctx");
+			to = reader.XmlReader.GetAttribute("to");
 
-			string accumulateAttribute = reader.Reader.GetAttribute("accumulate");
-			string additiveAttribute = reader.Reader.GetAttribute("additive");
-			string overrideAttribute = reader.Reader.GetAttribute("override");
-			string transformAttribute = reader.Reader.GetAttribute("transform");
+			string accumulateAttribute = reader.XmlReader.GetAttribute("accumulate");
+			string additiveAttribute = reader.XmlReader.GetAttribute("additive");
+			string overrideAttribute = reader.XmlReader.GetAttribute("override");
+			string transformAttribute = reader.XmlReader.GetAttribute("transform");
 
 			// An absent or empty attribute leaves the field at None, which ToString also treats as
 			// "do not write".
@@ -75,7 +75,7 @@ namespace Independentsoft.Office.Presentation
 			// namespace.
 			while (true)
 			{
-				if (reader.Reader.LocalName == "attrNameLst" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && reader.Reader.IsStartElement())
+				if (reader.XmlReader.LocalName == "attrNameLst" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					IList<Attribute> attributeList = new List<Attribute>();
 
@@ -83,9 +83,9 @@ namespace Independentsoft.Office.Presentation
 					// dropped rather than stored.
 					while (true)
 					{
-						if (reader.Reader.LocalName == "attrName" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && reader.Reader.IsStartElement())
+						if (reader.XmlReader.LocalName == "attrName" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
-							string content = reader.ReadElementValue();
+							string content = reader.ReadString();
 
 							if (content != null && content.Length > 0)
 							{
@@ -93,12 +93,12 @@ namespace Independentsoft.Office.Presentation
 							}
 						}
 
-						if (reader.Reader.LocalName == "attrNameLst" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+						if (reader.XmlReader.LocalName == "attrNameLst" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
 
-						reader.Reader.Read();
+						reader.XmlReader.Read();
 					}
 
 					// Replaces any earlier list, so only the last attrNameLst in the element is
@@ -110,49 +110,49 @@ namespace Independentsoft.Office.Presentation
 						attributes[i] = attributeList[i];
 					}
 				}
-				else if (reader.Reader.LocalName == "cTn" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "cTn" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					// The child constructor consumes the cTn subtree, so the outer loop resumes
 					// after it.
 					commonTimeNodeProperties = new CommonTimeNodeProperties(reader);
 				}
-				else if (reader.Reader.LocalName == "tgtEl" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "tgtEl" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					// If tgtEl holds several target kinds, the last one read wins.
 					while (true)
 					{
-						if (reader.Reader.LocalName == "inkTgt" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && reader.Reader.IsStartElement())
+						if (reader.XmlReader.LocalName == "inkTgt" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
 						{
 							target = new InkTarget(reader);
 						}
-						else if (reader.Reader.LocalName == "spTgt" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && reader.Reader.IsStartElement())
+						else if (reader.XmlReader.LocalName == "spTgt" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
 							target = new ShapeTarget(reader);
 						}
-						else if (reader.Reader.LocalName == "sldTgt" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && reader.Reader.IsStartElement())
+						else if (reader.XmlReader.LocalName == "sldTgt" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
 						{
 							target = new SlideTarget(reader);
 						}
-						else if (reader.Reader.LocalName == "sndTgt" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && reader.Reader.IsStartElement())
+						else if (reader.XmlReader.LocalName == "sndTgt" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
 							target = new SoundTarget(reader);
 						}
 
-						if (reader.Reader.LocalName == "tgtEl" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+						if (reader.XmlReader.LocalName == "tgtEl" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
 
-						reader.Reader.Read();
+						reader.XmlReader.Read();
 					}
 				}
 
-				if (reader.Reader.LocalName == "cBhvr" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+				if (reader.XmlReader.LocalName == "cBhvr" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

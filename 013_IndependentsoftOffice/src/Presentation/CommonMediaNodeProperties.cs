@@ -36,10 +36,10 @@ namespace Independentsoft.Office.Presentation
 
 		private void Parse(InternalXmlReader reader)
 		{
-			string muteAttribute = reader.Reader.GetAttribute("mute");
-			string numSlidesAttribute = reader.Reader.GetAttribute("numSld");
-			string showWhenStoppedAttribute = reader.Reader.GetAttribute("showWhenStopped");
-			string volumeAttribute = reader.Reader.GetAttribute("vol");
+			string muteAttribute = reader.XmlReader.GetAttribute("mute");
+			string numSlidesAttribute = reader.XmlReader.GetAttribute("numSld");
+			string showWhenStoppedAttribute = reader.XmlReader.GetAttribute("showWhenStopped");
+			string volumeAttribute = reader.XmlReader.GetAttribute("vol");
 
 			if (muteAttribute != null && muteAttribute.Length > 0)
 			{
@@ -70,46 +70,46 @@ namespace Independentsoft.Office.Presentation
 			// later cTn or target replaces an earlier one.
 			while (true)
 			{
-				if (reader.Reader.LocalName == "cTn" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && reader.Reader.IsStartElement())
+				if (reader.XmlReader.LocalName == "cTn" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					commonTimeNodeProperties = new CommonTimeNodeProperties(reader);
 				}
-				else if (reader.Reader.LocalName == "tgtEl" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "tgtEl" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					while (true)
 					{
-						if (reader.Reader.LocalName == "inkTgt" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && reader.Reader.IsStartElement())
+						if (reader.XmlReader.LocalName == "inkTgt" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
 						{
 							target = new InkTarget(reader);
 						}
-						else if (reader.Reader.LocalName == "spTgt" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && reader.Reader.IsStartElement())
+						else if (reader.XmlReader.LocalName == "spTgt" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
 							target = new ShapeTarget(reader);
 						}
-						else if (reader.Reader.LocalName == "sldTgt" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && reader.Reader.IsStartElement())
+						else if (reader.XmlReader.LocalName == "sldTgt" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
 						{
 							target = new SlideTarget(reader);
 						}
-						else if (reader.Reader.LocalName == "sndTgt" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && reader.Reader.IsStartElement())
+						else if (reader.XmlReader.LocalName == "sndTgt" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
 							target = new SoundTarget(reader);
 						}
 
-						if (reader.Reader.LocalName == "tgtEl" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+						if (reader.XmlReader.LocalName == "tgtEl" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
 
-						reader.Reader.Read();
+						reader.XmlReader.Read();
 					}
 				}
 
-				if (reader.Reader.LocalName == "cMediaNode" && reader.Reader.NamespaceURI == OpenXml.PresentationNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+				if (reader.XmlReader.LocalName == "cMediaNode" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

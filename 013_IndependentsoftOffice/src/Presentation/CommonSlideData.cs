@@ -20,49 +20,49 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal CommonSlideData(PackagePartReader reader)
+        internal CommonSlideData(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(PackagePartReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            name = reader.reader.GetAttribute("name");
+            name = reader.XmlReader.GetAttribute("name");
 
             // Reads forward until the closing or self-closing cSld tag, so the reader ends
             // positioned on that tag for the caller.
             while (true)
             {
-                if (reader.reader.LocalName == "bg" && reader.reader.NamespaceURI == Namespace.p && reader.reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "bg" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     slideBackground = new SlideBackground(reader);
                 }
-                else if (reader.reader.LocalName == "spTree" && reader.reader.NamespaceURI == Namespace.p && reader.reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "spTree" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     shapeTree = new Independentsoft.Office.Presentation.Drawing.GroupShape(reader, "spTree");
                 }
-                else if (reader.reader.LocalName == "extLst" && reader.reader.NamespaceURI == Namespace.p && reader.reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
-                    if (reader.reader.IsEmptyElement)
+                    if (reader.XmlReader.IsEmptyElement)
                     {
-                        reader.reader.Skip();
+                        reader.XmlReader.Skip();
                         // Skip already moved past the empty extLst, so the trailing Read must not
                         // run or the next sibling would be missed.
                         continue;
                     }
                     // The extension list is kept verbatim as a string and written back unchanged;
                     // ReadInnerXml advances the reader, hence the continue.
-                    externalRelationshipId = reader.reader.ReadInnerXml();
+                    externalRelationshipId = reader.XmlReader.ReadInnerXml();
                     continue;
                 }
-                if (reader.reader.LocalName == "cSld" && reader.reader.NamespaceURI == Namespace.p)
+                if (reader.XmlReader.LocalName == "cSld" && reader.XmlReader.NamespaceURI == Namespace.P)
                 {
-                    if (reader.reader.NodeType == XmlNodeType.EndElement || reader.reader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
-                reader.reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

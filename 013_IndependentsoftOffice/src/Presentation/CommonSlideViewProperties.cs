@@ -23,16 +23,16 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal CommonSlideViewProperties(PackagePartReader reader)
+		internal CommonSlideViewProperties(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(PackagePartReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
-			string showGuidesAttribute = reader.reader.GetAttribute("showGuides");
-			string snapToGridAttribute = reader.reader.GetAttribute("snapObjToGrid");
-			string snapToObjectsAttribute = reader.reader.GetAttribute("snapToObjects");
+			string showGuidesAttribute = reader.XmlReader.GetAttribute("showGuides");
+			string snapToGridAttribute = reader.XmlReader.GetAttribute("snapObjToGrid");
+			string snapToObjectsAttribute = reader.XmlReader.GetAttribute("snapToObjects");
 
 			// A missing or empty attribute leaves the flag at its default of false.
 			if (showGuidesAttribute != null && showGuidesAttribute.Length > 0)
@@ -54,44 +54,44 @@ namespace Independentsoft.Office.Presentation
 			{
 				// No continue follows these branches, so the end check below runs on whatever node
 				// each child parser left the reader on.
-				if (reader.reader.LocalName == "cViewPr" && reader.reader.NamespaceURI == Namespace.p && reader.reader.IsStartElement())
+				if (reader.XmlReader.LocalName == "cViewPr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					commonViewProperties = new CommonViewProperties(reader);
 				}
-				else if (reader.reader.LocalName == "guideLst" && reader.reader.NamespaceURI == Namespace.p && reader.reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "guideLst" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					// Collects every p:guide until the closing or self-closing guideLst tag;
 					// guides are appended to the existing list, so parsing twice would duplicate
 					// them.
 					while (true)
 					{
-						if (reader.reader.LocalName == "guide" && reader.reader.NamespaceURI == Namespace.p && reader.reader.IsStartElement())
+						if (reader.XmlReader.LocalName == "guide" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
 							Guide guide = new Guide(reader);
 							guides.Add(guide);
 						}
 
-						if (reader.reader.LocalName == "guideLst" && reader.reader.NamespaceURI == Namespace.p)
+						if (reader.XmlReader.LocalName == "guideLst" && reader.XmlReader.NamespaceURI == Namespace.P)
 						{
-							if (reader.reader.NodeType == XmlNodeType.EndElement || reader.reader.IsEmptyElement)
+							if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 							{
 								break;
 							}
 						}
 
-						reader.reader.Read();
+						reader.XmlReader.Read();
 					}
 				}
 
-				if (reader.reader.LocalName == "cSldViewPr" && reader.reader.NamespaceURI == Namespace.p)
+				if (reader.XmlReader.LocalName == "cSldViewPr" && reader.XmlReader.NamespaceURI == Namespace.P)
 				{
-					if (reader.reader.NodeType == XmlNodeType.EndElement || reader.reader.IsEmptyElement)
+					if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
 				}
 
-				reader.reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

@@ -49,7 +49,7 @@ namespace Independentsoft.Office.Presentation
 		/// The reader must be positioned on the cTn start element when this is called. It is left
 		/// on that element's end tag, or on the element itself if it was empty.
 		/// </summary>
-		internal CommonTimeNodeProperties(XmlParserContext context)
+		internal CommonTimeNodeProperties(InternalXmlReader context)
 		{
 			Parse(context);
 		}
@@ -58,34 +58,34 @@ namespace Independentsoft.Office.Presentation
 		/// Each attribute is applied only when present and non-empty. An empty value therefore
 		/// leaves the field at its sentinel default rather than failing.
 		/// </summary>
-		private void Parse(XmlParserContext context)
+		private void Parse(InternalXmlReader context)
 		{
-			string nameSpace = Util.PresentationNamespace;
+			string nameSpace = Namespace.P;
 
-			eventFilter = context.reader.GetAttribute("evtFilter");
-			timeFilter = context.reader.GetAttribute("tmFilter");
+			eventFilter = context.XmlReader.GetAttribute("evtFilter");
+			timeFilter = context.XmlReader.GetAttribute("tmFilter");
 
-			string accelerationAttribute = context.reader.GetAttribute("accel");
-			string afterEffectAttribute = context.reader.GetAttribute("afterEffect");
-			string autoReverseAttribute = context.reader.GetAttribute("autoRev");
-			string buildLevelAttribute = context.reader.GetAttribute("buildLvl");
-			string decelerationAttribute = context.reader.GetAttribute("decel");
-			string displayAttribute = context.reader.GetAttribute("display");
-			string durationAttribute = context.reader.GetAttribute("dur");
-			string fillAttribute = context.reader.GetAttribute("fill");
-			string groupIdAttribute = context.reader.GetAttribute("grpId");
-			string idAttribute = context.reader.GetAttribute("id");
-			string masterRelationAttribute = context.reader.GetAttribute("masterRel");
-			string nodePlaceholderAttribute = context.reader.GetAttribute("nodePh");
-			string typeAttribute = context.reader.GetAttribute("nodeType");
-			string presetClassAttribute = context.reader.GetAttribute("presetClass");
-			string presetIdAttribute = context.reader.GetAttribute("presetID");
-			string presetSubtypeAttribute = context.reader.GetAttribute("presetSubtype");
-			string repeatCountAttribute = context.reader.GetAttribute("repeatCount");
-			string repeatDurationAttribute = context.reader.GetAttribute("repeatDur");
-			string restartAttribute = context.reader.GetAttribute("restart");
-			string speedAttribute = context.reader.GetAttribute("spd");
-			string syncBehaviorAttribute = context.reader.GetAttribute("syncBehavior");
+			string accelerationAttribute = context.XmlReader.GetAttribute("accel");
+			string afterEffectAttribute = context.XmlReader.GetAttribute("afterEffect");
+			string autoReverseAttribute = context.XmlReader.GetAttribute("autoRev");
+			string buildLevelAttribute = context.XmlReader.GetAttribute("buildLvl");
+			string decelerationAttribute = context.XmlReader.GetAttribute("decel");
+			string displayAttribute = context.XmlReader.GetAttribute("display");
+			string durationAttribute = context.XmlReader.GetAttribute("dur");
+			string fillAttribute = context.XmlReader.GetAttribute("fill");
+			string groupIdAttribute = context.XmlReader.GetAttribute("grpId");
+			string idAttribute = context.XmlReader.GetAttribute("id");
+			string masterRelationAttribute = context.XmlReader.GetAttribute("masterRel");
+			string nodePlaceholderAttribute = context.XmlReader.GetAttribute("nodePh");
+			string typeAttribute = context.XmlReader.GetAttribute("nodeType");
+			string presetClassAttribute = context.XmlReader.GetAttribute("presetClass");
+			string presetIdAttribute = context.XmlReader.GetAttribute("presetID");
+			string presetSubtypeAttribute = context.XmlReader.GetAttribute("presetSubtype");
+			string repeatCountAttribute = context.XmlReader.GetAttribute("repeatCount");
+			string repeatDurationAttribute = context.XmlReader.GetAttribute("repeatDur");
+			string restartAttribute = context.XmlReader.GetAttribute("restart");
+			string speedAttribute = context.XmlReader.GetAttribute("spd");
+			string syncBehaviorAttribute = context.XmlReader.GetAttribute("syncBehavior");
 
 			if (accelerationAttribute != null && accelerationAttribute.Length > 0)
 			{
@@ -208,11 +208,11 @@ namespace Independentsoft.Office.Presentation
 			// Unknown elements are passed over by the Read at the bottom.
 			while (true)
 			{
-				if (context.reader.LocalName == ElementName.stCondLst && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+				if (context.XmlReader.LocalName == ElementName.stCondLst && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 				{
 					while (true)
 					{
-						if (context.reader.LocalName == ElementName.cond && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						if (context.XmlReader.LocalName == ElementName.cond && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							TimeCondition timeCondition = new TimeCondition(context);
 							startConditions.Add(timeCondition);
@@ -221,114 +221,114 @@ namespace Independentsoft.Office.Presentation
 						// The inner list loop stops on the list's end tag or on an empty list
 						// element. Without the IsEmptyElement test, an empty stCondLst would never
 						// produce an end tag to stop on.
-						if (context.reader.LocalName == ElementName.stCondLst && context.reader.NamespaceURI == nameSpace && (context.reader.NodeType == System.Xml.XmlNodeType.EndElement || context.reader.IsEmptyElement))
+						if (context.XmlReader.LocalName == ElementName.stCondLst && context.XmlReader.NamespaceURI == nameSpace && (context.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || context.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
 						else
 						{
-							context.reader.Read();
+							context.XmlReader.Read();
 						}
 					}
 				}
-				else if (context.reader.LocalName == ElementName.endCondLst && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+				else if (context.XmlReader.LocalName == ElementName.endCondLst && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 				{
 					while (true)
 					{
-						if (context.reader.LocalName == ElementName.cond && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						if (context.XmlReader.LocalName == ElementName.cond && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							TimeCondition timeCondition = new TimeCondition(context);
 							endConditions.Add(timeCondition);
 						}
 
-						if (context.reader.LocalName == ElementName.endCondLst && context.reader.NamespaceURI == nameSpace && (context.reader.NodeType == System.Xml.XmlNodeType.EndElement || context.reader.IsEmptyElement))
+						if (context.XmlReader.LocalName == ElementName.endCondLst && context.XmlReader.NamespaceURI == nameSpace && (context.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || context.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
 						else
 						{
-							context.reader.Read();
+							context.XmlReader.Read();
 						}
 					}
 				}
-				else if (context.reader.LocalName == ElementName.endSync && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+				else if (context.XmlReader.LocalName == ElementName.endSync && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 				{
 					// endSync and iterate hold a single object each. If the element appears twice,
 					// the later one replaces the earlier.
 					endSync = new EndSync(context);
 				}
-				else if (context.reader.LocalName == ElementName.iterate && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+				else if (context.XmlReader.LocalName == ElementName.iterate && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 				{
 					iterate = new Iterate(context);
 				}
-				else if (context.reader.LocalName == ElementName.childTnLst && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+				else if (context.XmlReader.LocalName == ElementName.childTnLst && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 				{
 					while (true)
 					{
 						// Only the element kinds listed here become child nodes. Any other element
 						// inside the list is skipped without error, so it is lost on a later
 						// write.
-						if (context.reader.LocalName == ElementName.anim && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						if (context.XmlReader.LocalName == ElementName.anim && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Animation animation = new Animation(context);
 							childTimeNodes.Add(animation);
 						}
-						else if (context.reader.LocalName == ElementName.animClr && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.animClr && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationColorBehavior animationColorBehavior = new AnimationColorBehavior(context);
 							childTimeNodes.Add(animationColorBehavior);
 						}
-						else if (context.reader.LocalName == ElementName.animEffect && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.animEffect && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationEffect animationEffect = new AnimationEffect(context);
 							childTimeNodes.Add(animationEffect);
 						}
-						else if (context.reader.LocalName == ElementName.animMotion && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.animMotion && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationMotion animationMotion = new AnimationMotion(context);
 							childTimeNodes.Add(animationMotion);
 						}
-						else if (context.reader.LocalName == ElementName.animRot && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.animRot && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationRotation animationRotation = new AnimationRotation(context);
 							childTimeNodes.Add(animationRotation);
 						}
-						else if (context.reader.LocalName == ElementName.animScale && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.animScale && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationScale animationScale = new AnimationScale(context);
 							childTimeNodes.Add(animationScale);
 						}
-						else if (context.reader.LocalName == ElementName.audio && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.audio && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Audio audio = new Audio(context);
 							childTimeNodes.Add(audio);
 						}
-						else if (context.reader.LocalName == ElementName.cmd && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.cmd && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Command command = new Command(context);
 							childTimeNodes.Add(command);
 						}
-						else if (context.reader.LocalName == ElementName.excl && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.excl && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Exclusive exclusive = new Exclusive(context);
 							childTimeNodes.Add(exclusive);
 						}
-						else if (context.reader.LocalName == ElementName.par && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.par && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							ParallelTimeNode parallelTimeNode = new ParallelTimeNode(context);
 							childTimeNodes.Add(parallelTimeNode);
 						}
-						else if (context.reader.LocalName == ElementName.seq && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.seq && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							SequenceTimeNode sequenceTimeNode = new SequenceTimeNode(context);
 							childTimeNodes.Add(sequenceTimeNode);
 						}
-						else if (context.reader.LocalName == ElementName.set && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.set && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							SetTimeNodeBehavior setTimeNodeBehavior = new SetTimeNodeBehavior(context);
 							childTimeNodes.Add(setTimeNodeBehavior);
 						}
-						else if (context.reader.LocalName == ElementName.video && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.video && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Video video = new Video(context);
 							childTimeNodes.Add(video);
@@ -337,93 +337,93 @@ namespace Independentsoft.Office.Presentation
 						// The same stop rule as the condition lists applies here. A nested par or
 						// seq parses its own subtree, so a childTnLst inside it is consumed there
 						// and cannot end this loop early.
-						if (context.reader.LocalName == ElementName.childTnLst && context.reader.NamespaceURI == nameSpace && (context.reader.NodeType == System.Xml.XmlNodeType.EndElement || context.reader.IsEmptyElement))
+						if (context.XmlReader.LocalName == ElementName.childTnLst && context.XmlReader.NamespaceURI == nameSpace && (context.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || context.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
 						else
 						{
-							context.reader.Read();
+							context.XmlReader.Read();
 						}
 					}
 				}
-				else if (context.reader.LocalName == ElementName.subTnLst && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+				else if (context.XmlReader.LocalName == ElementName.subTnLst && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 				{
 					while (true)
 					{
-						if (context.reader.LocalName == ElementName.anim && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						if (context.XmlReader.LocalName == ElementName.anim && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Animation animation = new Animation(context);
 							subTimeNodes.Add(animation);
 						}
-						else if (context.reader.LocalName == ElementName.animClr && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.animClr && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationColorBehavior animationColorBehavior = new AnimationColorBehavior(context);
 							subTimeNodes.Add(animationColorBehavior);
 						}
-						else if (context.reader.LocalName == ElementName.animEffect && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.animEffect && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationEffect animationEffect = new AnimationEffect(context);
 							subTimeNodes.Add(animationEffect);
 						}
-						else if (context.reader.LocalName == ElementName.animMotion && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.animMotion && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationMotion animationMotion = new AnimationMotion(context);
 							subTimeNodes.Add(animationMotion);
 						}
-						else if (context.reader.LocalName == ElementName.animRot && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.animRot && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationRotation animationRotation = new AnimationRotation(context);
 							subTimeNodes.Add(animationRotation);
 						}
-						else if (context.reader.LocalName == ElementName.animScale && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.animScale && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationScale animationScale = new AnimationScale(context);
 							subTimeNodes.Add(animationScale);
 						}
-						else if (context.reader.LocalName == ElementName.audio && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.audio && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Audio audio = new Audio(context);
 							subTimeNodes.Add(audio);
 						}
-						else if (context.reader.LocalName == ElementName.cmd && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.cmd && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Command command = new Command(context);
 							subTimeNodes.Add(command);
 						}
-						else if (context.reader.LocalName == ElementName.excl && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.excl && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Exclusive exclusive = new Exclusive(context);
 							subTimeNodes.Add(exclusive);
 						}
-						else if (context.reader.LocalName == ElementName.par && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.par && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							ParallelTimeNode parallelTimeNode = new ParallelTimeNode(context);
 							subTimeNodes.Add(parallelTimeNode);
 						}
-						else if (context.reader.LocalName == ElementName.seq && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.seq && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							SequenceTimeNode sequenceTimeNode = new SequenceTimeNode(context);
 							subTimeNodes.Add(sequenceTimeNode);
 						}
-						else if (context.reader.LocalName == ElementName.set && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.set && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							SetTimeNodeBehavior setTimeNodeBehavior = new SetTimeNodeBehavior(context);
 							subTimeNodes.Add(setTimeNodeBehavior);
 						}
-						else if (context.reader.LocalName == ElementName.video && context.reader.NamespaceURI == nameSpace && context.reader.IsStartElement())
+						else if (context.XmlReader.LocalName == ElementName.video && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Video video = new Video(context);
 							subTimeNodes.Add(video);
 						}
 
-						if (context.reader.LocalName == ElementName.subTnLst && context.reader.NamespaceURI == nameSpace && (context.reader.NodeType == System.Xml.XmlNodeType.EndElement || context.reader.IsEmptyElement))
+						if (context.XmlReader.LocalName == ElementName.subTnLst && context.XmlReader.NamespaceURI == nameSpace && (context.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || context.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
 						else
 						{
-							context.reader.Read();
+							context.XmlReader.Read();
 						}
 					}
 				}
@@ -432,14 +432,14 @@ namespace Independentsoft.Office.Presentation
 				// tag of the cTn element, or on the element itself when it is empty. A child
 				// parser that stops on its own end tag leaves the reader there, and the Read below
 				// then moves past it.
-				string end = context.reader.LocalName;
+				string end = context.XmlReader.LocalName;
 
-				if (end == ElementName.cTn && context.reader.NamespaceURI == nameSpace && (context.reader.NodeType == System.Xml.XmlNodeType.EndElement || (context.reader.IsEmptyElement)))
+				if (end == ElementName.cTn && context.XmlReader.NamespaceURI == nameSpace && (context.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || (context.XmlReader.IsEmptyElement)))
 				{
 					break;
 				}
 
-				context.reader.Read();
+				context.XmlReader.Read();
 			}
 		}
 

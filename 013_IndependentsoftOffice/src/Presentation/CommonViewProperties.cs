@@ -14,7 +14,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal CommonViewProperties(XmlParser parser)
+        internal CommonViewProperties(InternalXmlReader parser)
         {
             Parse(parser);
         }
@@ -23,11 +23,11 @@ namespace Independentsoft.Office.Presentation
         /// Expects the reader to be on the p:cViewPr start tag, because varScale is read from the
         /// current node before the loop moves on.
         /// </summary>
-        private void Parse(XmlParser parser)
+        private void Parse(InternalXmlReader parser)
         {
             string elementName = "p:cViewPr";
 
-            string value = parser.Reader.GetAttribute("varScale");
+            string value = parser.XmlReader.GetAttribute("varScale");
 
             // A missing or empty varScale leaves variableScale at its default of false.
             if (value != null && value.Length > 0)
@@ -39,21 +39,21 @@ namespace Independentsoft.Office.Presentation
             {
                 // Scale and Origin get the same parser and read their own child elements, so later
                 // tags are found only where those constructors leave the reader.
-                if (parser.Reader.LocalName == "scale" && parser.Reader.NamespaceURI == Namespace.P && parser.Reader.IsStartElement())
+                if (parser.XmlReader.LocalName == "scale" && parser.XmlReader.NamespaceURI == Namespace.P && parser.XmlReader.IsStartElement())
                 {
                     this.scale = new Scale(parser);
                 }
-                else if (parser.Reader.LocalName == "origin" && parser.Reader.NamespaceURI == Namespace.P && parser.Reader.IsStartElement())
+                else if (parser.XmlReader.LocalName == "origin" && parser.XmlReader.NamespaceURI == Namespace.P && parser.XmlReader.IsStartElement())
                 {
                     this.origin = new Origin(parser);
                 }
 
-                if (parser.Reader.LocalName == elementName && parser.Reader.NamespaceURI == Namespace.P && (parser.Reader.NodeType == XmlNodeType.EndElement || parser.Reader.IsEmptyElement))
+                if (parser.XmlReader.LocalName == elementName && parser.XmlReader.NamespaceURI == Namespace.P && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                parser.Reader.Read();
+                parser.XmlReader.Read();
             }
         }
 

@@ -13,7 +13,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal ConveyorTransition(XmlParser parser)
+        internal ConveyorTransition(InternalXmlReader parser)
             : base()
         {
             Parse(parser);
@@ -23,11 +23,11 @@ namespace Independentsoft.Office.Presentation
         /// The dir attribute is read from the current node, so the reader must start on the
         /// element's start tag.
         /// </summary>
-        private void Parse(XmlParser parser)
+        private void Parse(InternalXmlReader parser)
         {
             string elementName = "p14:prism";
 
-            string value = parser.Reader.GetAttribute("dir");
+            string value = parser.XmlReader.GetAttribute("dir");
 
             // A missing or empty dir leaves direction as None, which ToString then leaves out.
             if (value != null && value.Length > 0)
@@ -35,9 +35,9 @@ namespace Independentsoft.Office.Presentation
                 this.direction = Utils.ParseTransitionLeftRightDirection(value);
             }
 
-            while (!(parser.Reader.LocalName == elementName && parser.Reader.NamespaceURI == Namespace.P14 && (parser.Reader.NodeType == XmlNodeType.EndElement || parser.Reader.IsEmptyElement)))
+            while (!(parser.XmlReader.LocalName == elementName && parser.XmlReader.NamespaceURI == Namespace.P14 && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement)))
             {
-                parser.Reader.Read();
+                parser.XmlReader.Read();
             }
         }
 
@@ -54,7 +54,7 @@ namespace Independentsoft.Office.Presentation
             return conveyorTransition;
         }
 
-        internal override Transition InternalClone()
+        internal override Transition CloneTransition()
         {
             return Clone();
         }

@@ -14,7 +14,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal CoverSlideTransition(XmlParser parser)
+        internal CoverSlideTransition(InternalXmlReader parser)
             : base()
         {
             Parse(parser);
@@ -24,11 +24,11 @@ namespace Independentsoft.Office.Presentation
         /// The dir attribute is read from the current node, so the reader must start on the coverDn
         /// start tag.
         /// </summary>
-        private void Parse(XmlParser parser)
+        private void Parse(InternalXmlReader parser)
         {
             string elementName = "coverDn";
 
-            string value = parser.Reader.GetAttribute("dir");
+            string value = parser.XmlReader.GetAttribute("dir");
 
             // A missing or empty dir leaves direction as None.
             if (value != null && value.Length > 0)
@@ -36,9 +36,9 @@ namespace Independentsoft.Office.Presentation
                 this.direction = Utils.ParseTransitionEightDirection(value);
             }
 
-            while (!(parser.Reader.LocalName == elementName && parser.Reader.NamespaceURI == Namespace.P && (parser.Reader.NodeType == XmlNodeType.EndElement || parser.Reader.IsEmptyElement)))
+            while (!(parser.XmlReader.LocalName == elementName && parser.XmlReader.NamespaceURI == Namespace.P && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement)))
             {
-                parser.Reader.Read();
+                parser.XmlReader.Read();
             }
         }
 
@@ -54,7 +54,7 @@ namespace Independentsoft.Office.Presentation
             return coverSlideTransition;
         }
 
-        internal override Transition InternalClone()
+        internal override Transition CloneTransition()
         {
             return Clone();
         }

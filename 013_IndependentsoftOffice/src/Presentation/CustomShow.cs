@@ -13,17 +13,17 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal CustomShow(XmlParser parser)
+        internal CustomShow(InternalXmlReader parser)
             : base()
         {
             Parse(parser);
         }
 
-        private void Parse(XmlParser parser)
+        private void Parse(InternalXmlReader parser)
         {
             string elementName = "p:custShow";
 
-            string value = parser.Reader.GetAttribute("id");
+            string value = parser.XmlReader.GetAttribute("id");
 
             // Int32.Parse throws FormatException or OverflowException for a non-numeric or
             // out-of-range id; an empty id keeps -1.
@@ -32,9 +32,9 @@ namespace Independentsoft.Office.Presentation
                 id = Int32.Parse(value);
             }
 
-            while (!(parser.Reader.LocalName == elementName && parser.Reader.NamespaceURI == Namespace.P && (parser.Reader.NodeType == XmlNodeType.EndElement || parser.Reader.IsEmptyElement)))
+            while (!(parser.XmlReader.LocalName == elementName && parser.XmlReader.NamespaceURI == Namespace.P && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement)))
             {
-                parser.Reader.Read();
+                parser.XmlReader.Read();
             }
         }
 
@@ -50,7 +50,7 @@ namespace Independentsoft.Office.Presentation
             return customShow;
         }
 
-        internal override SlideList InternalClone()
+        internal override SlideList Copy()
         {
             return Clone();
         }

@@ -13,27 +13,27 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal CutSlideTransition(XmlParser parser)
+        internal CutSlideTransition(InternalXmlReader parser)
             : base()
         {
             Parse(parser);
         }
 
-        private void Parse(XmlParser parser)
+        private void Parse(InternalXmlReader parser)
         {
             string elementName = "cut";
 
             // A missing or empty thruBlk leaves the flag false.
-            string value = parser.Reader.GetAttribute("thruBlk");
+            string value = parser.XmlReader.GetAttribute("thruBlk");
 
             if (value != null && value.Length > 0)
             {
                 this.transitionThroughBlack = Utils.ParseBool(value);
             }
 
-            while (!(parser.Reader.LocalName == elementName && parser.Reader.NamespaceURI == Namespace.P && (parser.Reader.NodeType == XmlNodeType.EndElement || parser.Reader.IsEmptyElement)))
+            while (!(parser.XmlReader.LocalName == elementName && parser.XmlReader.NamespaceURI == Namespace.P && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement)))
             {
-                parser.Reader.Read();
+                parser.XmlReader.Read();
             }
         }
 
@@ -49,7 +49,7 @@ namespace Independentsoft.Office.Presentation
             return cutSlideTransition;
         }
 
-        internal override Transition InternalClone()
+        internal override Transition CloneTransition()
         {
             return Clone();
         }

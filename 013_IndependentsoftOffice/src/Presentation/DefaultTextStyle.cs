@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Presentation
         /// Chains to the default constructor first, so any level missing from the markup keeps an
         /// empty instance instead of null.
         /// </summary>
-        internal DefaultTextStyle(XmlParser parser)
+        internal DefaultTextStyle(InternalXmlReader parser)
             : this()
         {
             Parse(parser);
@@ -41,7 +41,7 @@ namespace Independentsoft.Office.Presentation
         /// Reads the a:defPPr and a:lvl1pPr to a:lvl9pPr children of p:defaultTextStyle in any
         /// order; a repeated level replaces the earlier one.
         /// </summary>
-        private void Parse(XmlParser parser)
+        private void Parse(InternalXmlReader parser)
         {
             string elementName = "p:defaultTextStyle";
 
@@ -49,59 +49,59 @@ namespace Independentsoft.Office.Presentation
             {
                 // Each level constructor is given its own element name so it knows which end tag
                 // closes it.
-                if (parser.Reader.IsStartElement() && (parser.Reader.LocalName == "defPPr" && parser.Reader.NamespaceURI == Drawing.Namespace.A))
+                if (parser.XmlReader.IsStartElement() && (parser.XmlReader.LocalName == "defPPr" && parser.XmlReader.NamespaceURI == Namespace.A))
                 {
                     defaultParagraphStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(parser, "defPPr");
                 }
-                else if (parser.Reader.IsStartElement() && (parser.Reader.LocalName == "lvl1pPr" && parser.Reader.NamespaceURI == Drawing.Namespace.A))
+                else if (parser.XmlReader.IsStartElement() && (parser.XmlReader.LocalName == "lvl1pPr" && parser.XmlReader.NamespaceURI == Namespace.A))
                 {
                     listLevel1TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(parser, "lvl1pPr");
                 }
-                else if (parser.Reader.IsStartElement() && (parser.Reader.LocalName == "lvl2pPr" && parser.Reader.NamespaceURI == Drawing.Namespace.A))
+                else if (parser.XmlReader.IsStartElement() && (parser.XmlReader.LocalName == "lvl2pPr" && parser.XmlReader.NamespaceURI == Namespace.A))
                 {
                     listLevel2TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(parser, "lvl2pPr");
                 }
-                else if (parser.Reader.IsStartElement() && (parser.Reader.LocalName == "lvl3pPr" && parser.Reader.NamespaceURI == Drawing.Namespace.A))
+                else if (parser.XmlReader.IsStartElement() && (parser.XmlReader.LocalName == "lvl3pPr" && parser.XmlReader.NamespaceURI == Namespace.A))
                 {
                     listLevel3TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(parser, "lvl3pPr");
                 }
-                else if (parser.Reader.IsStartElement() && (parser.Reader.LocalName == "lvl4pPr" && parser.Reader.NamespaceURI == Drawing.Namespace.A))
+                else if (parser.XmlReader.IsStartElement() && (parser.XmlReader.LocalName == "lvl4pPr" && parser.XmlReader.NamespaceURI == Namespace.A))
                 {
                     listLevel4TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(parser, "lvl4pPr");
                 }
-                else if (parser.Reader.IsStartElement() && (parser.Reader.LocalName == "lvl5pPr" && parser.Reader.NamespaceURI == Drawing.Namespace.A))
+                else if (parser.XmlReader.IsStartElement() && (parser.XmlReader.LocalName == "lvl5pPr" && parser.XmlReader.NamespaceURI == Namespace.A))
                 {
                     listLevel5TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(parser, "lvl5pPr");
                 }
-                else if (parser.Reader.IsStartElement() && (parser.Reader.LocalName == "lvl6pPr" && parser.Reader.NamespaceURI == Drawing.Namespace.A))
+                else if (parser.XmlReader.IsStartElement() && (parser.XmlReader.LocalName == "lvl6pPr" && parser.XmlReader.NamespaceURI == Namespace.A))
                 {
                     listLevel6TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(parser, "lvl6pPr");
                 }
-                else if (parser.Reader.IsStartElement() && (parser.Reader.LocalName == "lvl7pPr" && parser.Reader.NamespaceURI == Drawing.Namespace.A))
+                else if (parser.XmlReader.IsStartElement() && (parser.XmlReader.LocalName == "lvl7pPr" && parser.XmlReader.NamespaceURI == Namespace.A))
                 {
                     listLevel7TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(parser, "lvl7pPr");
                 }
-                else if (parser.Reader.IsStartElement() && (parser.Reader.LocalName == "lvl8pPr" && parser.Reader.NamespaceURI == Drawing.Namespace.A))
+                else if (parser.XmlReader.IsStartElement() && (parser.XmlReader.LocalName == "lvl8pPr" && parser.XmlReader.NamespaceURI == Namespace.A))
                 {
                     listLevel8TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(parser, "lvl8pPr");
                 }
-                else if (parser.Reader.IsStartElement() && (parser.Reader.LocalName == "lvl9pPr" && parser.Reader.NamespaceURI == Drawing.Namespace.A))
+                else if (parser.XmlReader.IsStartElement() && (parser.XmlReader.LocalName == "lvl9pPr" && parser.XmlReader.NamespaceURI == Namespace.A))
                 {
                     listLevel9TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(parser, "lvl9pPr");
                 }
-                else if (parser.Reader.LocalName == "extLst" && parser.Reader.NamespaceURI == Drawing.Namespace.A && parser.Reader.IsStartElement())
+                else if (parser.XmlReader.LocalName == "extLst" && parser.XmlReader.NamespaceURI == Namespace.A && parser.XmlReader.IsStartElement())
                 {
                     // ReadInnerXml leaves the reader on the node after extLst, which the Read at
                     // the end of the loop then steps over.
-                    parser.Reader.ReadInnerXml();
+                    parser.XmlReader.ReadInnerXml();
                 }
 
-                if (parser.Reader.LocalName == elementName && parser.Reader.NamespaceURI == Namespace.P && (parser.Reader.NodeType == XmlNodeType.EndElement || parser.Reader.IsEmptyElement))
+                if (parser.XmlReader.LocalName == elementName && parser.XmlReader.NamespaceURI == Namespace.P && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                parser.Reader.Read();
+                parser.XmlReader.Read();
             }
         }
 

@@ -22,7 +22,7 @@ namespace Independentsoft.Office.Presentation
             return diamondSlideTransition;
         }
 
-        internal override Transition InternalClone()
+        internal override Transition CloneTransition()
         {
             return Clone();
         }

@@ -19,7 +19,7 @@ namespace Independentsoft.Office.Presentation
         /// <summary>
         /// Polymorphic copy hook on Transition; returns an independent instance.
         /// </summary>
-        internal override Transition Time()
+        internal override Transition CloneTransition()
         {
             return Clone();
         }

@@ -36,11 +36,11 @@ namespace Independentsoft.Office.Presentation
             // mismatched namespace runs the reader to EOF.
             while (!reader.EOF)
             {
-                if (reader.LocalName == "doors" && reader.NamespaceURI == Namespace.A14 && reader.NodeType != XmlNodeType.EndElement && reader.IsEmptyElement)
+                if (reader.LocalName == "doors" && reader.NamespaceURI == Namespace.P14 && reader.NodeType != XmlNodeType.EndElement && reader.IsEmptyElement)
                 {
                     break;
                 }
-                else if (reader.LocalName == "doors" && reader.NamespaceURI == Namespace.A14 && reader.NodeType == XmlNodeType.EndElement)
+                else if (reader.LocalName == "doors" && reader.NamespaceURI == Namespace.P14 && reader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
@@ -58,7 +58,7 @@ namespace Independentsoft.Office.Presentation
 			return entry;
 		}
 
-        internal override Transition Time()
+        internal override Transition CloneTransition()
         {
             return Clone();
         }

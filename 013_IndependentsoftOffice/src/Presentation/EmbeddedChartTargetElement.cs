@@ -59,7 +59,7 @@ namespace Independentsoft.Office.Presentation
 			return entry;
 		}
 
-		internal override ShapeTargetElement CloneTargetElement()
+		internal override ShapeTargetElement CloneShapeTargetElement()
 		{
 			return Clone();
 		}

@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Presentation
                     // reads past it.
                     while (!reader.EOF)
                     {
-                        if (reader.LocalName == "inkTgt" && reader.NamespaceURI == Namespace.P && reader.IsStartElement())
+                        if (reader.LocalName == "inkTgt" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
                         {
                             target = new InkTarget(reader);
                         }
@@ -79,7 +79,7 @@ namespace Independentsoft.Office.Presentation
                         {
                             target = new ShapeTarget(reader);
                         }
-                        else if (reader.LocalName == "sldTgt" && reader.NamespaceURI == Namespace.P && reader.IsStartElement())
+                        else if (reader.LocalName == "sldTgt" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
                         {
                             target = new SlideTarget(reader);
                         }

@@ -54,7 +54,7 @@ namespace Independentsoft.Office.Presentation
 			return entry;
 		}
 
-        internal override Transition Time()
+        internal override Transition CloneTransition()
         {
             return Clone();
         }

@@ -37,11 +37,11 @@ namespace Independentsoft.Office.Presentation
                     }
                 }
 
-                if (reader.LocalName == "AlternateContent" && reader.NamespaceURI == Namespace.MARKUP_COMPATIBILITY && reader.NodeType != XmlNodeType.EndElement && reader.IsEmptyElement)
+                if (reader.LocalName == "AlternateContent" && reader.NamespaceURI == Namespace.MC && reader.NodeType != XmlNodeType.EndElement && reader.IsEmptyElement)
                 {
                     break;
                 }
-                else if (reader.LocalName == "AlternateContent" && reader.NamespaceURI == Namespace.MARKUP_COMPATIBILITY && reader.NodeType == XmlNodeType.EndElement)
+                else if (reader.LocalName == "AlternateContent" && reader.NamespaceURI == Namespace.MC && reader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }

@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Presentation
 			return new FlashTransition();
 		}
 
-        internal override Transition Time()
+        internal override Transition CloneTransition()
         {
             return Clone();
         }

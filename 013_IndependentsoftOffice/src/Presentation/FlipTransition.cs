@@ -29,11 +29,11 @@ namespace Independentsoft.Office.Presentation
             // element is empty.
             while (!reader.EOF)
             {
-                if (reader.LocalName == "flip" && reader.NamespaceURI == Namespace.A14 && reader.NodeType != XmlNodeType.EndElement && reader.IsEmptyElement)
+                if (reader.LocalName == "flip" && reader.NamespaceURI == Namespace.P14 && reader.NodeType != XmlNodeType.EndElement && reader.IsEmptyElement)
                 {
                     break;
                 }
-                else if (reader.LocalName == "flip" && reader.NamespaceURI == Namespace.A14 && reader.NodeType == XmlNodeType.EndElement)
+                else if (reader.LocalName == "flip" && reader.NamespaceURI == Namespace.P14 && reader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
@@ -51,7 +51,7 @@ namespace Independentsoft.Office.Presentation
 			return entry;
 		}
 
-        internal override Transition Time()
+        internal override Transition CloneTransition()
         {
             return Clone();
         }

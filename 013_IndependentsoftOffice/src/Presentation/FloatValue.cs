@@ -20,12 +20,12 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal FloatValue(PowerReader reader)
+		internal FloatValue(InternalXmlReader reader)
 		{
 			Load(reader);
 		}
 
-		private void Load(PowerReader reader)
+		private void Load(InternalXmlReader reader)
 		{
 			string valAttribute = reader.XmlReader.GetAttribute("val");
 			if(valAttribute != null && valAttribute.Length > 0)
@@ -39,7 +39,7 @@ namespace Independentsoft.Office.Presentation
 			// caller positioned after this element's content.
 			while (!(reader.XmlReader.LocalName == "val" &&
 					(reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
-					reader.XmlReader.NamespaceURI == Namespace.p))
+					reader.XmlReader.NamespaceURI == Namespace.P))
 			{
 				reader.XmlReader.Read();
 			}

@@ -19,12 +19,12 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal FlyThroughTransition(PowerReader reader)
+		internal FlyThroughTransition(InternalXmlReader reader)
 		{
 			Load(reader);
 		}
 
-		private void Load(PowerReader reader)
+		private void Load(InternalXmlReader reader)
 		{
 			string dirAttribute = (string)reader.XmlReader.GetAttribute("dir");
 			// The casts are redundant since GetAttribute already returns string; both attributes
@@ -45,7 +45,7 @@ namespace Independentsoft.Office.Presentation
 			// the caller resumes after this transition.
 			while(!(reader.XmlReader.LocalName == "fly" &&
 				(reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
-				reader.XmlReader.NamespaceURI == Namespace.p14))
+				reader.XmlReader.NamespaceURI == Namespace.P14))
 			{			
 				reader.XmlReader.Read();
 			}

@@ -3,7 +3,7 @@ namespace Independentsoft.Office.Presentation
 	/// <summary>
 	/// Specifies the source color of the timing element color animation.
 	/// </summary>
-	public class FromColor : Drawing.Color
+	public class FromColor : Office.Drawing.Color
 	{
 		/// <summary>
 		/// Creates a new FromColor instance.
@@ -12,53 +12,53 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal FromColor(PowerReader reader)
+		internal FromColor(InternalXmlReader reader)
 		{
 			Load(reader);
 		}
 
-		private void Load(PowerReader reader)
+		private void Load(InternalXmlReader reader)
 		{
 			// Walks every node up to the end of p:from; each recognised color start element
 			// replaces the previous one, so only the last color found is kept.
 			while (!(reader.XmlReader.LocalName == "from" &&
 					(reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
-					reader.XmlReader.NamespaceURI == Namespace.p))
+					reader.XmlReader.NamespaceURI == Namespace.P))
 			{
 				// Each branch checks IsStartElement so closing tags with the same name do not
 				// create a second color object.
 				if (reader.XmlReader.LocalName == "hslClr" &&
-					reader.XmlReader.NamespaceURI == Namespace.a &&
+					reader.XmlReader.NamespaceURI == Namespace.A &&
 					reader.XmlReader.IsStartElement())
 				{
 					color = new Drawing.HslColor(reader);
 				}
 				else if (reader.XmlReader.LocalName == "prstClr" &&
-					reader.XmlReader.NamespaceURI == Namespace.a &&
+					reader.XmlReader.NamespaceURI == Namespace.A &&
 					reader.XmlReader.IsStartElement())
 				{
 					color = new Drawing.PresetColor(reader);
 				}
 				else if (reader.XmlReader.LocalName == "schemeClr" &&
-					reader.XmlReader.NamespaceURI == Namespace.a &&
+					reader.XmlReader.NamespaceURI == Namespace.A &&
 					reader.XmlReader.IsStartElement())
 				{
 					color = new Drawing.SchemeColor(reader);
 				}
 				else if (reader.XmlReader.LocalName == "scrgbClr" &&
-					reader.XmlReader.NamespaceURI == Namespace.a &&
+					reader.XmlReader.NamespaceURI == Namespace.A &&
 					reader.XmlReader.IsStartElement())
 				{
 					color = new Drawing.RgbColor(reader);
 				}
 				else if (reader.XmlReader.LocalName == "srgbClr" &&
-					reader.XmlReader.NamespaceURI == Namespace.a &&
+					reader.XmlReader.NamespaceURI == Namespace.A &&
 					reader.XmlReader.IsStartElement())
 				{
 					color = new Drawing.RgbHexColor(reader);
 				}
 				else if (reader.XmlReader.LocalName == "sysClr" &&
-					reader.XmlReader.NamespaceURI == Namespace.a &&
+					reader.XmlReader.NamespaceURI == Namespace.A &&
 					reader.XmlReader.IsStartElement())
 				{
 					color = new Drawing.SystemColor(reader);

@@ -12,12 +12,12 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal FromLocation(PowerReader reader)
+		internal FromLocation(InternalXmlReader reader)
 		{
 			Load(reader);
 		}
 
-		private void Load(PowerReader reader)
+		private void Load(InternalXmlReader reader)
 		{
 			string xString = reader.XmlReader.GetAttribute("x");
 			string yString = reader.XmlReader.GetAttribute("y");
@@ -37,7 +37,7 @@ namespace Independentsoft.Office.Presentation
 
 			while (!(reader.XmlReader.LocalName == "from" &&
 					(reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
-					reader.XmlReader.NamespaceURI == Namespace.p))
+					reader.XmlReader.NamespaceURI == Namespace.P))
 			{
 				reader.XmlReader.Read();
 			}

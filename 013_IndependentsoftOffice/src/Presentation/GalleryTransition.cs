@@ -17,12 +17,12 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal GalleryTransition(PowerReader reader)
+		internal GalleryTransition(InternalXmlReader reader)
 		{
 			Load(reader);
 		}
 
-		private void Load(PowerReader reader)
+		private void Load(InternalXmlReader reader)
 		{
 			// An absent or empty dir keeps the None default instead of reaching the enum parser.
 			string dirAttribute = (string)reader.XmlReader.GetAttribute("dir");
@@ -35,7 +35,7 @@ namespace Independentsoft.Office.Presentation
 			// the reader there for the caller.
 			while(!(reader.XmlReader.LocalName == "gallery" &&
 				(reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
-				reader.XmlReader.NamespaceURI == Namespace.p14))
+				reader.XmlReader.NamespaceURI == Namespace.P14))
 			{			
 				reader.XmlReader.Read();
 			}

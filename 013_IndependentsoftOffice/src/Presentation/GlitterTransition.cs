@@ -19,12 +19,12 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal GlitterTransition(PowerReader reader)
+		internal GlitterTransition(InternalXmlReader reader)
 		{
 			Load(reader);
 		}
 
-		private void Load(PowerReader reader)
+		private void Load(InternalXmlReader reader)
 		{
 			string dirAttribute = (string)reader.XmlReader.GetAttribute("dir");
 			// Both attributes are read before the loop below moves the reader off this element.
@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Presentation
 			// Skips any content until the reader sits on the empty or closing p14:glitter element.
 			while(!(reader.XmlReader.LocalName == "glitter" &&
 				(reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
-				reader.XmlReader.NamespaceURI == Namespace.p14))
+				reader.XmlReader.NamespaceURI == Namespace.P14))
 			{			
 				reader.XmlReader.Read();
 			}

@@ -14,29 +14,29 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal GraphicTargetElement(PowerReader reader)
+		internal GraphicTargetElement(InternalXmlReader reader)
 		{
 			Load(reader);
 		}
 
-		private void Load(PowerReader reader)
+		private void Load(InternalXmlReader reader)
 		{
 			// Reads up to the end of p:graphicEl; a later chart or dgm start element replaces an
 			// earlier one, so only the last is kept.
 			while (!(reader.XmlReader.LocalName == "graphicEl" &&
 					(reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
-					reader.XmlReader.NamespaceURI == Namespace.p))
+					reader.XmlReader.NamespaceURI == Namespace.P))
 			{
 				// Checking IsStartElement stops closing tags from creating a second animation
 				// element.
 				if (reader.XmlReader.LocalName == "chart" &&
-					reader.XmlReader.NamespaceURI == Namespace.p &&
+					reader.XmlReader.NamespaceURI == Namespace.P &&
 					reader.XmlReader.IsStartElement())
 				{
 					animationElement = new AnimationChartElement(reader);
 				}
 				else if (reader.XmlReader.LocalName == "dgm" &&
-					reader.XmlReader.NamespaceURI == Namespace.p &&
+					reader.XmlReader.NamespaceURI == Namespace.P &&
 					reader.XmlReader.IsStartElement())
 				{
 					animationElement = new AnimationDiagramElement(reader);

@@ -42,12 +42,12 @@ namespace Independentsoft.Office.Presentation
 			this.width = new Unit(width, UnitType.EnglishMetricUnit);
 		}
 
-		internal GridSpacing(PowerReader reader)
+		internal GridSpacing(InternalXmlReader reader)
 		{
 			Load(reader);
 		}
 				
-		private void Load(PowerReader reader)
+		private void Load(InternalXmlReader reader)
 		{ 
 			string cyAttribute = reader.XmlReader.GetAttribute("cy");
 			string cxAttribute = reader.XmlReader.GetAttribute("cx");
@@ -68,7 +68,7 @@ namespace Independentsoft.Office.Presentation
 			// the input and output element names differ.
 			while(!(reader.XmlReader.LocalName == "sldSz" &&
 				(reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
-				reader.XmlReader.NamespaceURI == Namespace.p))
+				reader.XmlReader.NamespaceURI == Namespace.P))
 			{			
 				reader.XmlReader.Read();		
 			}

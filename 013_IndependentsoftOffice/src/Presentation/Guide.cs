@@ -68,7 +68,7 @@ namespace Independentsoft.Office.Presentation
             this.position = new Unit(position, UnitType.EnglishMetricUnit);
         }
 
-        internal Guide(PackagePart packagePart)
+        internal Guide(InternalXmlReader packagePart)
         {
             Parse(packagePart);
         }
@@ -95,7 +95,7 @@ namespace Independentsoft.Office.Presentation
         /// The reader must be on the guide's start element: both attributes are read before the
         /// reader moves, because GetAttribute only sees the current element.
         /// </summary>
-        private void Parse(PackagePart packagePart)
+        private void Parse(InternalXmlReader packagePart)
         {
             string localName = "guide";
             string orient = packagePart.XmlReader.GetAttribute("orient");
@@ -115,7 +115,7 @@ namespace Independentsoft.Office.Presentation
 
             // Consume the element, stopping on its end tag or, if it is self-closing, on the
             // element itself, so the caller's next Read moves past it.
-            while (!(packagePart.XmlReader.LocalName == localName && packagePart.XmlReader.NamespaceURI == URI.DRAWING_ML_PRESENTATION &&
+            while (!(packagePart.XmlReader.LocalName == localName && packagePart.XmlReader.NamespaceURI == Namespace.P &&
                 (packagePart.XmlReader.NodeType == XmlNodeType.EndElement || packagePart.XmlReader.IsEmptyElement)))
             {
                 packagePart.XmlReader.Read();

@@ -15,7 +15,7 @@ namespace Independentsoft.Office.Presentation
 		private CommonSlideData commonSlideData;
 		private HeaderFooter headerFooter;
 		private Independentsoft.Office.Themes.Theme theme;
-		internal RelationshipCollection notSupportedNodes = new RelationshipCollection();
+		internal Relationship notSupportedNodes = new Relationship();
 
 		/// <summary>
 		/// Initializes a new instance of the HandoutMaster class.
@@ -24,7 +24,7 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal HandoutMaster(byte[] data, RelationshipCollection relationships)
+		internal HandoutMaster(byte[] data, Relationship relationships)
 		{
 			Parse(data, relationships);
 		}
@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Presentation
 		/// The whole part is scanned once; if an element appears more than once, the last one read
 		/// replaces the earlier one.
 		/// </summary>
-		private void Parse(byte[] data, RelationshipCollection relationships)
+		private void Parse(byte[] data, Relationship relationships)
 		{
 			MemoryStream memory = new MemoryStream(data);
 			
@@ -45,15 +45,15 @@ namespace Independentsoft.Office.Presentation
 
                 while (packagePart.XmlReader.Read())
                 {
-                    if (packagePart.XmlReader.LocalName == "clrMap" && packagePart.XmlReader.NamespaceURI == URI.DRAWING_ML_PRESENTATION && packagePart.XmlReader.IsStartElement())
+                    if (packagePart.XmlReader.LocalName == "clrMap" && packagePart.XmlReader.NamespaceURI == Namespace.P && packagePart.XmlReader.IsStartElement())
                     {
                         colorMap = new ColorMap(packagePart);
                     }
-                    else if (packagePart.XmlReader.LocalName == "cSld" && packagePart.XmlReader.NamespaceURI == URI.DRAWING_ML_PRESENTATION && packagePart.XmlReader.IsStartElement())
+                    else if (packagePart.XmlReader.LocalName == "cSld" && packagePart.XmlReader.NamespaceURI == Namespace.P && packagePart.XmlReader.IsStartElement())
                     {
                         commonSlideData = new CommonSlideData(packagePart);
                     }                            
-                    else if (packagePart.XmlReader.LocalName == "hf" && packagePart.XmlReader.NamespaceURI == URI.DRAWING_ML_PRESENTATION && packagePart.XmlReader.IsStartElement())
+                    else if (packagePart.XmlReader.LocalName == "hf" && packagePart.XmlReader.NamespaceURI == Namespace.P && packagePart.XmlReader.IsStartElement())
                     {
                         headerFooter = new HeaderFooter(packagePart);
                     }
@@ -105,7 +105,7 @@ namespace Independentsoft.Office.Presentation
         {
             // A fresh collection is made on every write, so entries from an earlier call do not
             // carry over.
-            notSupportedNodes = new RelationshipCollection();
+            notSupportedNodes = new Relationship();
             string value = "<p:notesMaster xmlns:p=\"http://schemas.openxmlformats.org/presentationml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\" xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\">";
 
             // Children are written in the order cSld, clrMap, hf, which need not match the order

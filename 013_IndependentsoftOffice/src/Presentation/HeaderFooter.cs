@@ -23,7 +23,7 @@ namespace Independentsoft.Office.Presentation
         {
 		}
 
-        internal HeaderFooter(PackagePart packagePart)
+        internal HeaderFooter(InternalXmlReader packagePart)
         {
             Parse(packagePart);
         }
@@ -68,7 +68,7 @@ namespace Independentsoft.Office.Presentation
         /// The reader must be on the hf start element; attributes are read before the reader is
         /// advanced.
         /// </summary>
-        private void Parse(PackagePart packagePart)
+        private void Parse(InternalXmlReader packagePart)
 		{
 			string localName = "hf";
 			string dtValue = packagePart.XmlReader.GetAttribute("dt");
@@ -98,7 +98,7 @@ namespace Independentsoft.Office.Presentation
             }
 			
 			// Advance to the end of hf, or stay on it if it is self-closing.
-			while (!(packagePart.XmlReader.LocalName == localName && packagePart.XmlReader.NamespaceURI == URI.DRAWING_ML_PRESENTATION && (packagePart.XmlReader.NodeType == XmlNodeType.EndElement || packagePart.XmlReader.IsEmptyElement)))
+			while (!(packagePart.XmlReader.LocalName == localName && packagePart.XmlReader.NamespaceURI == Namespace.P && (packagePart.XmlReader.NodeType == XmlNodeType.EndElement || packagePart.XmlReader.IsEmptyElement)))
 			{
 				packagePart.XmlReader.Read();
             }

@@ -25,7 +25,7 @@ namespace Independentsoft.Office.Presentation
         /// <summary>
         /// Lets code that holds only the base Transition copy this one without knowing its type.
         /// </summary>
-        internal override Transition Clone_()
+        internal override Transition CloneTransition()
         {
             return Clone();
         }

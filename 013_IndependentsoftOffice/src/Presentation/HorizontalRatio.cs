@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Presentation
             this.numerator = numerator;
         }
 
-        internal HorizontalRatio(PackagePart packagePart)
+        internal HorizontalRatio(InternalXmlReader packagePart)
         {
             Parse(packagePart);
         }
@@ -56,7 +56,7 @@ namespace Independentsoft.Office.Presentation
             set { numerator = value; }
         }
 
-        private void Parse(PackagePart packagePart)
+        private void Parse(InternalXmlReader packagePart)
         {
             string localName = "horzRatio";
             string hdAttValue = packagePart.XmlReader.GetAttribute("hd");
@@ -74,7 +74,7 @@ namespace Independentsoft.Office.Presentation
             }
 
             // Advance to the end of horzRatio, or stay on it if it is self-closing.
-            while (!(packagePart.XmlReader.LocalName == localName && packagePart.XmlReader.NamespaceURI == URI.PRESENTATION &&
+            while (!(packagePart.XmlReader.LocalName == localName && packagePart.XmlReader.NamespaceURI == Namespace.P &&
                 (packagePart.XmlReader.NodeType == XmlNodeType.EndElement || packagePart.XmlReader.IsEmptyElement)))
             {
                 packagePart.XmlReader.Read();

@@ -24,7 +24,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal HslColorTransform(PackagePart packagePart)
+        internal HslColorTransform(InternalXmlReader packagePart)
         {
             Parse(packagePart);
         }
@@ -56,7 +56,7 @@ namespace Independentsoft.Office.Presentation
             set { saturation = value; }
         }
 
-        private void Parse(PackagePart packagePart)
+        private void Parse(InternalXmlReader packagePart)
         {
             string localName = "hsl";
             string hAttValue = packagePart.XmlReader.GetAttribute("h");
@@ -84,7 +84,7 @@ namespace Independentsoft.Office.Presentation
                 saturation = value / 1000d;
             }
 
-            while (!(packagePart.XmlReader.LocalName == localName && packagePart.XmlReader.NamespaceURI == URI.DRAWING_ML_PRESENTATION &&
+            while (!(packagePart.XmlReader.LocalName == localName && packagePart.XmlReader.NamespaceURI == Namespace.P &&
                 (packagePart.XmlReader.NodeType == XmlNodeType.EndElement || packagePart.XmlReader.IsEmptyElement)))
             {
                 packagePart.XmlReader.Read();
@@ -104,7 +104,7 @@ namespace Independentsoft.Office.Presentation
             return copy;
         }
 
-        internal override AnimationColorTransform CloneAnimationColorTransform()
+        internal override AnimationColorTransform CloneTransform()
         {
             return Clone();
         }

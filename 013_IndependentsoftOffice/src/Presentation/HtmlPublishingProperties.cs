@@ -22,7 +22,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal HtmlPublishingProperties(PackagePart packagePart)
+        internal HtmlPublishingProperties(InternalXmlReader packagePart)
         {
             Parse(packagePart);
         }
@@ -63,7 +63,7 @@ namespace Independentsoft.Office.Presentation
             set { slideList = value; }
         }
 
-        private void Parse(PackagePart packagePart)
+        private void Parse(InternalXmlReader packagePart)
         {
             string localName = "present";
             // Title is null when the attribute is absent, and ToString then omits it.
@@ -85,21 +85,21 @@ namespace Independentsoft.Office.Presentation
 
             // The element is not checked until after the first Read, so the start element itself
             // is never taken as a child.
-            while (!(packagePart.XmlReader.LocalName == localName && packagePart.XmlReader.NamespaceURI == URI.DRAWING_ML_PRESENTATION && (packagePart.XmlReader.NodeType == XmlNodeType.EndElement || packagePart.XmlReader.IsEmptyElement)))
+            while (!(packagePart.XmlReader.LocalName == localName && packagePart.XmlReader.NamespaceURI == Namespace.P && (packagePart.XmlReader.NodeType == XmlNodeType.EndElement || packagePart.XmlReader.IsEmptyElement)))
             {
                 packagePart.XmlReader.Read();
 
                 // Only one slide list is kept; if several of sldAll, sldRg or custShow appear, the
                 // last one wins.
-                if (packagePart.XmlReader.IsStartElement() && packagePart.XmlReader.LocalName == "sldAll" && packagePart.XmlReader.NamespaceURI == URI.DRAWING_ML_PRESENTATION)
+                if (packagePart.XmlReader.IsStartElement() && packagePart.XmlReader.LocalName == "sldAll" && packagePart.XmlReader.NamespaceURI == Namespace.P)
                 {
                     slideList = new AllSlides(packagePart);
                 }
-                else if (packagePart.XmlReader.IsStartElement() && packagePart.XmlReader.LocalName == "sldRg" && packagePart.XmlReader.NamespaceURI == URI.DRAWING_ML_PRESENTATION)
+                else if (packagePart.XmlReader.IsStartElement() && packagePart.XmlReader.LocalName == "sldRg" && packagePart.XmlReader.NamespaceURI == Namespace.P)
                 {
                     slideList = new SlideRange(packagePart);
                 }
-                else if (packagePart.XmlReader.IsStartElement() && packagePart.XmlReader.LocalName == "custShow" && packagePart.XmlReader.NamespaceURI == URI.DRAWING_ML_PRESENTATION)
+                else if (packagePart.XmlReader.IsStartElement() && packagePart.XmlReader.LocalName == "custShow" && packagePart.XmlReader.NamespaceURI == Namespace.P)
                 {
                     slideList = new CustomShow(packagePart);
                 }
@@ -168,7 +168,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         internal static bool ShouldSerializeHtmlPublishingProperties(string namespaceURI)
         {
-            if (namespaceURI == URI.DRAWING_ML_COMPATIBILITY)
+            if (namespaceURI == Namespace.MC)
             {
                 return true;
             }

@@ -6,24 +6,24 @@ namespace Independentsoft.Office.Presentation
     /// </summary>
     public class ColorSchemeMap 
     {
-        private Drawing.ThemeColorReference accent1 = Drawing.ThemeColorReference.None;
-        private Drawing.ThemeColorReference accent2 = Drawing.ThemeColorReference.None;
-        private Drawing.ThemeColorReference accent3 = Drawing.ThemeColorReference.None;
-        private Drawing.ThemeColorReference accent4 = Drawing.ThemeColorReference.None;
-        private Drawing.ThemeColorReference accent5 = Drawing.ThemeColorReference.None;
-        private Drawing.ThemeColorReference accent6 = Drawing.ThemeColorReference.None;
-        private Drawing.ThemeColorReference background1 = Drawing.ThemeColorReference.None;
-        private Drawing.ThemeColorReference background2 = Drawing.ThemeColorReference.None;
-        private Drawing.ThemeColorReference followedHyperlink = Drawing.ThemeColorReference.None;
-        private Drawing.ThemeColorReference hyperlink = Drawing.ThemeColorReference.None;
-        private Drawing.ThemeColorReference text1 = Drawing.ThemeColorReference.None;
-        private Drawing.ThemeColorReference text2 = Drawing.ThemeColorReference.None;
+        private Office.Drawing.ThemeColorReference accent1 = Office.Drawing.ThemeColorReference.None;
+        private Office.Drawing.ThemeColorReference accent2 = Office.Drawing.ThemeColorReference.None;
+        private Office.Drawing.ThemeColorReference accent3 = Office.Drawing.ThemeColorReference.None;
+        private Office.Drawing.ThemeColorReference accent4 = Office.Drawing.ThemeColorReference.None;
+        private Office.Drawing.ThemeColorReference accent5 = Office.Drawing.ThemeColorReference.None;
+        private Office.Drawing.ThemeColorReference accent6 = Office.Drawing.ThemeColorReference.None;
+        private Office.Drawing.ThemeColorReference background1 = Office.Drawing.ThemeColorReference.None;
+        private Office.Drawing.ThemeColorReference background2 = Office.Drawing.ThemeColorReference.None;
+        private Office.Drawing.ThemeColorReference followedHyperlink = Office.Drawing.ThemeColorReference.None;
+        private Office.Drawing.ThemeColorReference hyperlink = Office.Drawing.ThemeColorReference.None;
+        private Office.Drawing.ThemeColorReference text1 = Office.Drawing.ThemeColorReference.None;
+        private Office.Drawing.ThemeColorReference text2 = Office.Drawing.ThemeColorReference.None;
 
         public ColorSchemeMap()
         {
         }
 
-        internal ColorSchemeMap(XmlPartReader reader)
+        internal ColorSchemeMap(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Presentation
         /// Expects the reader to be on the clrMap start element. Returns with the reader on that
         /// element's end tag, or still on the element itself if it is self-closing.
         /// </summary>
-        private void Parse(XmlPartReader xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             string elementName = "clrMap";
 
@@ -119,7 +119,7 @@ namespace Independentsoft.Office.Presentation
             {
                 // Extension list content is read past and discarded. It is not kept and will not
                 // appear in ToString output.
-                if(xmlReader.XmlReader.LocalName == "extLst" && xmlReader.XmlReader.NamespaceURI == SchemaNames.A)
+                if(xmlReader.XmlReader.LocalName == "extLst" && xmlReader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if(xmlReader.XmlReader.IsStartElement())
                     {   
@@ -129,7 +129,7 @@ namespace Independentsoft.Office.Presentation
 
                 // A self-closing clrMap has no end tag, so IsEmptyElement is what stops the loop
                 // in that case.
-                if(xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == SchemaNames.Default && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
+                if(xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == Namespace.P && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -157,62 +157,62 @@ namespace Independentsoft.Office.Presentation
         {
             string outString = "";
 
-            if(background1 != Drawing.ThemeColorReference.None)
+            if(background1 != Office.Drawing.ThemeColorReference.None)
             {
                 outString = outString + " bg1=" + "\"" + ThemeColorConverter.ToEnumString(background1) + "\"";
             }
 
-            if(text1 != Drawing.ThemeColorReference.None)
+            if(text1 != Office.Drawing.ThemeColorReference.None)
             {
                 outString = outString + " tx1=" + "\"" + ThemeColorConverter.ToEnumString(text1) + "\"";
             }
 
-            if(background2 != Drawing.ThemeColorReference.None)
+            if(background2 != Office.Drawing.ThemeColorReference.None)
             {
                 outString = outString + " bg2=" + "\"" + ThemeColorConverter.ToEnumString(background2) + "\"";
             }
 
-            if(text2 != Drawing.ThemeColorReference.None)
+            if(text2 != Office.Drawing.ThemeColorReference.None)
             {
                 outString = outString + " tx2=" + "\"" + ThemeColorConverter.ToEnumString(text2) + "\"";
             }
 
-            if(accent1 != Drawing.ThemeColorReference.None)
+            if(accent1 != Office.Drawing.ThemeColorReference.None)
             {
                 outString = outString + " accent1=" + "\"" + ThemeColorConverter.ToEnumString(accent1) + "\"";
             }
 
-            if(accent2 != Drawing.ThemeColorReference.None)
+            if(accent2 != Office.Drawing.ThemeColorReference.None)
             {
                 outString = outString + " accent2=" + "\"" + ThemeColorConverter.ToEnumString(accent2) + "\"";
             }
 
-            if(accent3 != Drawing.ThemeColorReference.None)
+            if(accent3 != Office.Drawing.ThemeColorReference.None)
             {
                 outString = outString + " accent3=" + "\"" + ThemeColorConverter.ToEnumString(accent3) + "\"";
             }
 
-            if(accent4 != Drawing.ThemeColorReference.None)
+            if(accent4 != Office.Drawing.ThemeColorReference.None)
             {
                 outString = outString + " accent4=" + "\"" + ThemeColorConverter.ToEnumString(accent4) + "\"";
             }
 
-            if(accent5 != Drawing.ThemeColorReference.None)
+            if(accent5 != Office.Drawing.ThemeColorReference.None)
             {
                 outString = outString + " accent5=" + "\"" + ThemeColorConverter.ToEnumString(accent5) + "\"";
             }
 
-            if(accent6 != Drawing.ThemeColorReference.None)
+            if(accent6 != Office.Drawing.ThemeColorReference.None)
             {
                 outString = outString + " accent6=" + "\"" + ThemeColorConverter.ToEnumString(accent6) + "\"";
             }
 
-            if(hyperlink != Drawing.ThemeColorReference.None)
+            if(hyperlink != Office.Drawing.ThemeColorReference.None)
             {
                 outString = outString + " hlink=" + "\"" + ThemeColorConverter.ToEnumString(hyperlink) + "\"";
             }
 
-            if(followedHyperlink != Drawing.ThemeColorReference.None)
+            if(followedHyperlink != Office.Drawing.ThemeColorReference.None)
             {
                 outString = outString + " folHlink=" + "\"" + ThemeColorConverter.ToEnumString(followedHyperlink) + "\"";
             }
@@ -220,72 +220,72 @@ namespace Independentsoft.Office.Presentation
             return "<a:clrMap" + outString + "></a:clrMap>";
         }
 
-        public Drawing.ThemeColorReference Accent1
+        public Office.Drawing.ThemeColorReference Accent1
         {
             get {return accent1;}
             set{accent1 = value;}
         }
 
-        public Drawing.ThemeColorReference Accent2
+        public Office.Drawing.ThemeColorReference Accent2
         {
             get {return accent2;}
             set{accent2 = value;}
         }
 
-        public Drawing.ThemeColorReference Accent3
+        public Office.Drawing.ThemeColorReference Accent3
         {
             get {return accent3;}
             set{accent3 = value;}
         }
         
-        public Drawing.ThemeColorReference Accent4
+        public Office.Drawing.ThemeColorReference Accent4
         {
             get {return accent4;}
             set{accent4 = value;}
         }
 
-        public Drawing.ThemeColorReference Accent5
+        public Office.Drawing.ThemeColorReference Accent5
         {
             get {return accent5;}
             set{accent5 = value;}
         }
 
-        public Drawing.ThemeColorReference Accent6
+        public Office.Drawing.ThemeColorReference Accent6
         {
             get {return accent6;}
             set{accent6 = value;}
         }
 
-        public Drawing.ThemeColorReference Background1
+        public Office.Drawing.ThemeColorReference Background1
         {
             get {return background1;}
             set{background1 = value;}
         }
 
-        public Drawing.ThemeColorReference Background2
+        public Office.Drawing.ThemeColorReference Background2
         {
             get {return background2;}
             set{background2 = value;}
         }
-        public Drawing.ThemeColorReference FollowedHyperlink
+        public Office.Drawing.ThemeColorReference FollowedHyperlink
         {
             get {return followedHyperlink;}
             set{followedHyperlink = value;}
         }
 
-        public Drawing.ThemeColorReference Hyperlink
+        public Office.Drawing.ThemeColorReference Hyperlink
         {
             get {return hyperlink;}
             set{hyperlink = value;}
         }
 
-        public Drawing.ThemeColorReference Text1
+        public Office.Drawing.ThemeColorReference Text1
         {
             get {return text1;}
             set{text1 = value;}
         }
 
-        public Drawing.ThemeColorReference Text2
+        public Office.Drawing.ThemeColorReference Text2
         {
             get {return text2;}
             set{text2 = value;}

@@ -15,15 +15,15 @@ namespace Independentsoft.Office.Presentation
 
     /// <summary>
     /// An animation value that holds a single colour, using the color field inherited from
-    /// Drawing.Color.
+    /// Office.Drawing.Color.
     /// </summary>
-    public class ColorValue : Drawing.Color, ITimeAnimationValue
+    public class ColorValue : Office.Drawing.Color, ITimeAnimationValue
     {
         public ColorValue()
         {
         }
 
-        internal ColorValue(XmlPartReader xmlReader)
+        internal ColorValue(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
@@ -32,48 +32,48 @@ namespace Independentsoft.Office.Presentation
         /// Each recognised colour child replaces the current color, so if several are present the
         /// last one wins. Unrecognised children are skipped. If none is present, color stays null.
         /// </summary>
-        private void Parse(XmlPartReader xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             string elementName = "clr";
 
-            while(!(xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == SchemaNames.Default && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
+            while(!(xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == Namespace.P && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
             {
-                if(xmlReader.XmlReader.LocalName == "hslClr" && xmlReader.XmlReader.NamespaceURI == SchemaNames.A)
+                if(xmlReader.XmlReader.LocalName == "hslClr" && xmlReader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if(xmlReader.XmlReader.IsStartElement())
                     {
                         color = new Drawing.HslColor(xmlReader);
                     }
                 }
-                else  if(xmlReader.XmlReader.LocalName == "prstClr" && xmlReader.XmlReader.NamespaceURI == SchemaNames.A)
+                else  if(xmlReader.XmlReader.LocalName == "prstClr" && xmlReader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if(xmlReader.XmlReader.IsStartElement())
                     {
                          color = new Drawing.PresetColor(xmlReader);
                     }
                 }
-                else if(xmlReader.XmlReader.LocalName == "schemeClr" && xmlReader.XmlReader.NamespaceURI == SchemaNames.A)
+                else if(xmlReader.XmlReader.LocalName == "schemeClr" && xmlReader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if(xmlReader.XmlReader.IsStartElement())
                     {
                         color = new Drawing.SchemeColor(xmlReader);
                     }
                 }
-                else if(xmlReader.XmlReader.LocalName == "scrgbClr"  && xmlReader.XmlReader.NamespaceURI == SchemaNames.A)
+                else if(xmlReader.XmlReader.LocalName == "scrgbClr"  && xmlReader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if(xmlReader.XmlReader.IsStartElement())
                     {
                         color = new Drawing.RgbColor(xmlReader);
                     }
                 }
-                else if(xmlReader.XmlReader.LocalName == "srgbClr" && xmlReader.XmlReader.NamespaceURI == SchemaNames.A)
+                else if(xmlReader.XmlReader.LocalName == "srgbClr" && xmlReader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if(xmlReader.XmlReader.IsStartElement())
                     {
                         color = new Drawing.RgbHexColor(xmlReader);
                     }
                 }
-                else if(xmlReader.XmlReader.LocalName == "sysClr" && xmlReader.XmlReader.NamespaceURI == SchemaNames.A)
+                else if(xmlReader.XmlReader.LocalName == "sysClr" && xmlReader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if(xmlReader.XmlReader.IsStartElement())
                     {

@@ -11,12 +11,12 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal CombSlideTransition(XmlPartReader xmlReader)
+        internal CombSlideTransition(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
 
-        private void Parse(XmlPartReader xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             string elementName = "comb";
 
@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Presentation
                     
             // Child content is not kept. The loop only advances to the end of comb, or stops at
             // once if the element is self-closing.
-            while(!(xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == SchemaNames.Default && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
+            while(!(xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == Namespace.P && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
             {
                 xmlReader.XmlReader.Read();
             }

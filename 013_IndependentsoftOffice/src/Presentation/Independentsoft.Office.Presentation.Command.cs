@@ -16,12 +16,12 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal Command(XmlPartReader xmlReader)
+        internal Command(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
 
-        private void Parse(XmlPartReader xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             string elementName = "cmd";
 
@@ -38,11 +38,11 @@ namespace Independentsoft.Office.Presentation
                 this.commandType = EnumConverter2.ParseCommandType(commandType);
             }
                
-            while(!(xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == SchemaNames.Default && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
+            while(!(xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == Namespace.P && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
             {
                 // Only cBhvr is parsed. Any other child is skipped, and a later cBhvr replaces an
                 // earlier one.
-                if(xmlReader.XmlReader.LocalName == "cBhvr" && xmlReader.XmlReader.NamespaceURI == SchemaNames.Default)
+                if(xmlReader.XmlReader.LocalName == "cBhvr" && xmlReader.XmlReader.NamespaceURI == Namespace.P)
                 {
                     if(xmlReader.XmlReader.IsStartElement())
                     {                    

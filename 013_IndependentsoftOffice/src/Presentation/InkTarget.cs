@@ -19,7 +19,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal InkTarget(PackagePart packagePart)
+        internal InkTarget(InternalXmlReader packagePart)
         {
             Parse(packagePart);
         }
@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Presentation
             set { shapeID = value; }
         }
 
-        private void Parse(PackagePart packagePart)
+        private void Parse(InternalXmlReader packagePart)
         {
             string localName = "inkTgt";
             // Null when the attribute is absent; an empty value is kept as an empty string and is
@@ -41,7 +41,7 @@ namespace Independentsoft.Office.Presentation
             shapeID = packagePart.XmlReader.GetAttribute("spid");
 
             // Advance to the end of inkTgt, or stay on it if it is self-closing.
-            while (!(packagePart.XmlReader.LocalName == localName && packagePart.XmlReader.NamespaceURI == URI.DRAWING_ML_PRESENTATION &&
+            while (!(packagePart.XmlReader.LocalName == localName && packagePart.XmlReader.NamespaceURI == Namespace.P &&
                             (packagePart.XmlReader.NodeType == XmlNodeType.EndElement || packagePart.XmlReader.IsEmptyElement)))
             {
                 packagePart.XmlReader.Read();

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using Independentsoft.Office.Xml.Common;
 
 namespace Independentsoft.Office.Presentation
 {

@@ -1,5 +1,4 @@
 using System;
-using Independentsoft.Office.Xml.Common;
 using System.Xml;
 
 namespace Independentsoft.Office.Presentation
@@ -71,7 +70,7 @@ namespace Independentsoft.Office.Presentation
 			{
 				// The interval is cloned rather than shared, so edits to the copy do not reach
 				// this instance.
-				iterate.timeInterval = this.timeInterval.Clone();
+				iterate.timeInterval = this.timeInterval.CloneIterateTimeInterval();
 			}
 			iterate.backwards = this.backwards;				
 			iterate.type = this.type;

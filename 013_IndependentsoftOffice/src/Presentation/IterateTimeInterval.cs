@@ -9,6 +9,6 @@ namespace Independentsoft.Office.Presentation
 		/// Each concrete interval returns its own copy so Iterate.Clone can copy the interval it
 		/// holds.
 		/// </summary>
-		internal abstract IterateTimeInterval Clone();
+		internal abstract IterateTimeInterval CloneIterateTimeInterval();
 	}
 }

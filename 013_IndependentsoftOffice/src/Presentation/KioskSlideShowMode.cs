@@ -1,4 +1,3 @@
-using Independentsoft.Office.Xml.Common;
 using System.Xml;
 
 namespace Independentsoft.Office.Presentation

@@ -1,5 +1,4 @@
 using System.Xml;
-using Independentsoft.Office.Xml.Common;
 using Independentsoft.Office.Drawing;
 
 namespace Independentsoft.Office.Presentation

@@ -2,7 +2,6 @@ using System.Xml;
 using System.Collections.Generic;
 
 using Independentsoft.Office.Drawing;
-using Independentsoft.Office.Xml.Common;
 
 namespace Independentsoft.Office.Presentation
 {

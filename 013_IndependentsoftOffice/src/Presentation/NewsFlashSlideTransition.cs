@@ -1,4 +1,3 @@
-using Independentsoft.Office.Xml.Common;
 
 namespace Independentsoft.Office.Presentation
 {

@@ -34,7 +34,7 @@ namespace Independentsoft.Office.Presentation
         /// The reader must be on the normalViewPr start element. Attributes are read from the
         /// current node before the loop moves the reader.
         /// </summary>
-        internal NormalViewProperties(PresentationReader reader)
+        internal NormalViewProperties(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -43,7 +43,7 @@ namespace Independentsoft.Office.Presentation
         /// On return the reader is on the normalViewPr end element, or on the element itself if it
         /// is empty. The caller's next Read then continues after it.
         /// </summary>
-        private void Parse(PresentationReader reader)
+        private void Parse(InternalXmlReader reader)
         {            
             // The order of this list does not matter because each name sets its own field. An
             // attribute that is absent or empty keeps the field's default.
@@ -102,18 +102,18 @@ namespace Independentsoft.Office.Presentation
 
             // Stops at the closing normalViewPr tag. It also stops on a self-closing normalViewPr,
             // which has no end element and no children to read.
-            while (!(reader.XmlReader.LocalName == "normalViewPr" && reader.XmlReader.NamespaceURI == Namespace.Presentation && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
-                    (!(reader.XmlReader.IsEmptyElement == true && reader.XmlReader.LocalName == "normalViewPr" && reader.XmlReader.NamespaceURI == Namespace.Presentation)))
+            while (!(reader.XmlReader.LocalName == "normalViewPr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
+                    (!(reader.XmlReader.IsEmptyElement == true && reader.XmlReader.LocalName == "normalViewPr" && reader.XmlReader.NamespaceURI == Namespace.P)))
             {
                 // Child parsers consume their own subtree. They leave the reader on their own end
                 // tag, and the Read below steps past it.
-                if (reader.XmlReader.LocalName == "restoredLeft" && reader.XmlReader.NamespaceURI == Namespace.Presentation && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "restoredLeft" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     // A repeated restoredLeft replaces the earlier one, so the last one in the
                     // file wins.
                     restoredLeft = new NormalViewRestoredLeftProperties(reader);
                 }
-                else if (reader.XmlReader.LocalName == "restoredTop" && reader.XmlReader.NamespaceURI == Namespace.Presentation && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "restoredTop" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     restoredTop = new NormalViewRestoredTopProperties(reader);
                 }

@@ -37,7 +37,7 @@ namespace Independentsoft.Office.Presentation
             this.size = size;
         }
 
-        internal NormalViewRestoredLeftProperties(PresentationReader reader)
+        internal NormalViewRestoredLeftProperties(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -46,7 +46,7 @@ namespace Independentsoft.Office.Presentation
         /// The reader must be on the restoredLeft start element. On return it sits on the matching
         /// end element, or on the element itself if it is self-closing.
         /// </summary>
-        private void Parse(PresentationReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string[] attributes = new string[] { "sz", "autoAdjust" };
 
@@ -80,8 +80,8 @@ namespace Independentsoft.Office.Presentation
 
             // Skips any content up to the end of restoredLeft, so the parent's loop resumes after
             // this element.
-            while (!(reader.XmlReader.LocalName == "restoredLeft" && reader.XmlReader.NamespaceURI == Namespace.Presentation && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
-                    (!(reader.XmlReader.IsEmptyElement == true && reader.XmlReader.LocalName == "restoredLeft" && reader.XmlReader.NamespaceURI == Namespace.Presentation)))
+            while (!(reader.XmlReader.LocalName == "restoredLeft" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
+                    (!(reader.XmlReader.IsEmptyElement == true && reader.XmlReader.LocalName == "restoredLeft" && reader.XmlReader.NamespaceURI == Namespace.P)))
             {
                 reader.XmlReader.Read();
             }

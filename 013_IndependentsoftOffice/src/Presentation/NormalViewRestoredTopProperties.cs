@@ -36,7 +36,7 @@ namespace Independentsoft.Office.Presentation
             this.size = size;
         }
 
-        internal NormalViewRestoredTopProperties(PresentationReader reader)
+        internal NormalViewRestoredTopProperties(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -45,7 +45,7 @@ namespace Independentsoft.Office.Presentation
         /// The reader must be on the restoredTop start element. On return it sits on its end
         /// element, or on the element itself if it is self-closing.
         /// </summary>
-        private void Parse(PresentationReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string[] attributes = new string[] { "sz", "autoAdjust" };
 
@@ -77,8 +77,8 @@ namespace Independentsoft.Office.Presentation
             }
 
             // Consumes the rest of the element so the parent's loop continues after restoredTop.
-            while (!(reader.XmlReader.LocalName == "restoredTop" && reader.XmlReader.NamespaceURI == Namespace.Presentation && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
-                    (!(reader.XmlReader.IsEmptyElement == true && reader.XmlReader.LocalName == "restoredTop" && reader.XmlReader.NamespaceURI == Namespace.Presentation)))
+            while (!(reader.XmlReader.LocalName == "restoredTop" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
+                    (!(reader.XmlReader.IsEmptyElement == true && reader.XmlReader.LocalName == "restoredTop" && reader.XmlReader.NamespaceURI == Namespace.P)))
             {
                 reader.XmlReader.Read();
             }

@@ -23,7 +23,7 @@ namespace Independentsoft.Office.Presentation
         /// ToString replaces this collection, so its contents only reflect the most recent
         /// serialisation.
         /// </summary>
-        internal PresentationRelationshipCollection PresentationRelationships = new PresentationRelationshipCollection();
+        internal Relationship PresentationRelationships = new Relationship();
 
         /// <summary>
         /// Creates a new NotesMaster.
@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal NotesMaster(byte[] content, PresentationRelationshipCollection relationships)
+        internal NotesMaster(byte[] content, Relationship relationships)
         {
             Parse(content, relationships);
         }
@@ -41,31 +41,31 @@ namespace Independentsoft.Office.Presentation
         /// Scans every node in the document. If an element appears more than once, the last
         /// occurrence wins. Unknown elements are stepped over.
         /// </summary>
-        private void Parse(byte[] content, PresentationRelationshipCollection relationships)
+        private void Parse(byte[] content, Relationship relationships)
         {
             MemoryStream stream = new MemoryStream(content);
 
             try
             {
-                PresentationReader reader = new PresentationReader(stream, relationships);
+                InternalXmlReader reader = new InternalXmlReader(stream, relationships);
 
                 // A do-while is used so the node the reader is already on is checked before the
                 // first Read.
                 do
                 {
-                    if (reader.XmlReader.LocalName == "clrMap" && reader.XmlReader.NamespaceURI == Namespace.Presentation && reader.XmlReader.IsStartElement())
+                    if (reader.XmlReader.LocalName == "clrMap" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                     {
                         colorMap = new ColorMap(reader);
                     }
-                    else if (reader.XmlReader.LocalName == "cSld" && reader.XmlReader.NamespaceURI == Namespace.Presentation && reader.XmlReader.IsStartElement())
+                    else if (reader.XmlReader.LocalName == "cSld" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                     {
                         commonSlideData = new CommonSlideData(reader);
                     }
-                    else if (reader.XmlReader.LocalName == "hf" && reader.XmlReader.NamespaceURI == Namespace.Presentation && reader.XmlReader.IsStartElement())
+                    else if (reader.XmlReader.LocalName == "hf" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                     {
                         headerFooter = new HeaderFooter(reader);
                     }
-                    else if (reader.XmlReader.LocalName == "notesStyle" && reader.XmlReader.NamespaceURI == Namespace.Presentation && reader.XmlReader.IsStartElement())
+                    else if (reader.XmlReader.LocalName == "notesStyle" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                     {
                         textStyle = new NotesTextStyle(reader);
                     }
@@ -127,11 +127,11 @@ namespace Independentsoft.Office.Presentation
         {
             // The collection is reset on every call, so relationships from an earlier ToString do
             // not carry over.
-            PresentationRelationships = new PresentationRelationshipCollection();
+            PresentationRelationships = new Relationship();
             
             // The a, r and p prefixes are declared on the root so every child's output can use
             // them without its own declarations.
-            string xml = "<p:notesMaster xmlns:a=\"" + Namespace.Drawing + "\" xmlns:r=\"" + Namespace.Package.Relationships + "\" xmlns:p=\"" + Namespace.Presentation + "\">";    
+            string xml = "<p:notesMaster xmlns:a=\"" + Namespace.Drawing + "\" xmlns:r=\"" + Namespace.R + "\" xmlns:p=\"" + Namespace.P + "\">";    
             
             // Parts are written in a fixed order: cSld, clrMap, hf, then notesStyle. This order
             // does not depend on the order in which they were parsed.

@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Presentation
         /// <summary>
         /// Replaced on each ToString, so it only reflects the most recent serialisation.
         /// </summary>
-        internal PresentationRelationshipCollection PresentationRelationships = new PresentationRelationshipCollection();
+        internal Relationship PresentationRelationships = new Relationship();
 
         /// <summary>
         /// Creates a new NotesSlide.
@@ -30,7 +30,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal NotesSlide(byte[] content, PresentationRelationshipCollection relationships)
+        internal NotesSlide(byte[] content, Relationship relationships)
         {
             Parse(content, relationships);
         }
@@ -39,13 +39,13 @@ namespace Independentsoft.Office.Presentation
         /// The attributes are read from the node the reader is on immediately after construction,
         /// before any Read. The flags are only picked up if that node carries them.
         /// </summary>
-        private void Parse(byte[] content, PresentationRelationshipCollection relationships)
+        private void Parse(byte[] content, Relationship relationships)
         {
             MemoryStream stream = new MemoryStream(content);
 
             try
             {
-                PresentationReader reader = new PresentationReader(stream, relationships);
+                InternalXmlReader reader = new InternalXmlReader(stream, relationships);
 
                 // The order of this list does not matter. An attribute that is absent or empty
                 // leaves its flag false.
@@ -80,11 +80,11 @@ namespace Independentsoft.Office.Presentation
                 // replaces the earlier one.
                 do
                 {
-                    if (reader.XmlReader.LocalName == "clrMapOvr" && reader.XmlReader.NamespaceURI == Namespace.Presentation && reader.XmlReader.IsStartElement())
+                    if (reader.XmlReader.LocalName == "clrMapOvr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                     {
                         colorMappingOverride = new ColorMappingOverride(reader);
                     }
-                    else if (reader.XmlReader.LocalName == "cSld" && reader.XmlReader.NamespaceURI == Namespace.Presentation && reader.XmlReader.IsStartElement())
+                    else if (reader.XmlReader.LocalName == "cSld" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                     {
                         commonSlideData = new CommonSlideData(reader);
                     }
@@ -133,7 +133,7 @@ namespace Independentsoft.Office.Presentation
 		public override string ToString()
         {
             // Reset per call so relationships from an earlier ToString do not accumulate.
-            PresentationRelationships = new PresentationRelationshipCollection();
+            PresentationRelationships = new Relationship();
             
             string xml = "";
 
@@ -151,7 +151,7 @@ namespace Independentsoft.Office.Presentation
             
             // The namespace declarations follow the optional flag attributes on the root start
             // tag.
-            xml = "<p:notes" + xml + " xmlns:a=\"" + Namespace.Drawing + "\" xmlns:r=\"" + Namespace.Package.Relationships + "\" xmlns:p=\"" + Namespace.Presentation + "\">";    
+            xml = "<p:notes" + xml + " xmlns:a=\"" + Namespace.Drawing + "\" xmlns:r=\"" + Namespace.R + "\" xmlns:p=\"" + Namespace.P + "\">";    
             
             // cSld is always written before clrMapOvr, whatever order they had in the source.
             if(commonSlideData != null)

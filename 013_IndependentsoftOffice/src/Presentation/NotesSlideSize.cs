@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Presentation
             this.height = new Unit((double)height, UnitType.EnglishMetricUnit);
         }
 
-        internal NotesSlideSize(af reader)
+        internal NotesSlideSize(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -40,12 +40,12 @@ namespace Independentsoft.Office.Presentation
         /// Reads the width and height attributes first, while the reader still sits on the start
         /// element, then advances to the end of the element.
         /// </summary>
-        private void Parse(af reader)
+        private void Parse(InternalXmlReader reader)
         {
             string elementName = jv.vtr(104496);
 
-            string widthValue = reader.wat.GetAttribute(jv.vtr(82487));
-            string heightValue = reader.wat.GetAttribute(jv.vtr(82484));
+            string widthValue = reader.XmlReader.GetAttribute(jv.vtr(82487));
+            string heightValue = reader.XmlReader.GetAttribute(jv.vtr(82484));
 
             // A missing or empty attribute leaves the dimension null, and ToString then omits it.
             if (widthValue != null && widthValue.Length > 0)
@@ -60,21 +60,21 @@ namespace Independentsoft.Office.Presentation
 
             // The loop stops on the element's end tag, or at once when the element is
             // self-closing, so the reader is left on the last node of this element for the caller.
-            while (reader.wat != null)
+            while (reader.XmlReader != null)
             {
-                if (reader.wat.LocalName == elementName && reader.wat.NamespaceURI == al.akg)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.P)
                 {
-                    if (reader.wat.NodeType == XmlNodeType.EndElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if (reader.wat.IsEmptyElement)
+                    else if (reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
         }
 

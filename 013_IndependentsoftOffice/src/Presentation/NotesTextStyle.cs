@@ -24,7 +24,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal NotesTextStyle(af reader)
+        internal NotesTextStyle(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -33,76 +33,76 @@ namespace Independentsoft.Office.Presentation
         /// Walks the children until this element ends, replacing each level's style when its child
         /// element is found; levels with no child keep their empty default.
         /// </summary>
-        private void Parse(af reader)
+        private void Parse(InternalXmlReader reader)
         {
             string elementName = jv.vtr(105030);
             
-            while (reader.wat != null)
+            while (reader.XmlReader != null)
             {
                 // Each child is matched by local name and namespace and only on a start element,
                 // so end tags with the same name are not parsed again.
-                if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(98960) && reader.wat.NamespaceURI == jv.vtr(83999))
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(98960) && reader.XmlReader.NamespaceURI == jv.vtr(83999))
                 {
                     // The element name is passed so the nested parser knows which end tag finishes
                     // its own content.
                     defaultParagraphStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, jv.vtr(98960));
                 }
-                else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(98921) && reader.wat.NamespaceURI == jv.vtr(83999))
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(98921) && reader.XmlReader.NamespaceURI == jv.vtr(83999))
                 {
                     level1TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, jv.vtr(98921));
                 }
-                else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(98913) && reader.wat.NamespaceURI == jv.vtr(83999))
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(98913) && reader.XmlReader.NamespaceURI == jv.vtr(83999))
                 {
                     level2TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, jv.vtr(98913));
                 }
-                else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(98937) && reader.wat.NamespaceURI == jv.vtr(83999))
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(98937) && reader.XmlReader.NamespaceURI == jv.vtr(83999))
                 {
                     level3TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, jv.vtr(98937));
                 }
-                else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(98929) && reader.wat.NamespaceURI == jv.vtr(83999))
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(98929) && reader.XmlReader.NamespaceURI == jv.vtr(83999))
                 {
                     level4TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, jv.vtr(98929));
                 }
-                else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(98889) && reader.wat.NamespaceURI == jv.vtr(83999))
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(98889) && reader.XmlReader.NamespaceURI == jv.vtr(83999))
                 {
                     level5TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, jv.vtr(98889));
                 }
-                else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(98881) && reader.wat.NamespaceURI == jv.vtr(83999))
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(98881) && reader.XmlReader.NamespaceURI == jv.vtr(83999))
                 {
                     level6TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, jv.vtr(98881));
                 }
-                else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(98905) && reader.wat.NamespaceURI == jv.vtr(83999))
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(98905) && reader.XmlReader.NamespaceURI == jv.vtr(83999))
                 {
                     level7TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, jv.vtr(98905));
                 }
-                else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(98897) && reader.wat.NamespaceURI == jv.vtr(83999))
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(98897) && reader.XmlReader.NamespaceURI == jv.vtr(83999))
                 {
                     level8TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, jv.vtr(98897));
                 }
-                else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(98857) && reader.wat.NamespaceURI == jv.vtr(83999))
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(98857) && reader.XmlReader.NamespaceURI == jv.vtr(83999))
                 {
                     level9TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, jv.vtr(98857));
                 }
-                else if (reader.wat.LocalName == jv.vtr(84042) && reader.wat.NamespaceURI == jv.vtr(83999) && reader.wat.IsStartElement())
+                else if (reader.XmlReader.LocalName == jv.vtr(84042) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
                 {
-                    reader.wat.ReadInnerXml();
+                    reader.XmlReader.ReadInnerXml();
                 }
 
                 // The end check runs after the child checks, so a self-closing outer element ends
                 // the loop on its first pass.
-                if (reader.wat.LocalName == elementName && reader.wat.NamespaceURI == al.akg)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.P)
                 {
-                    if (reader.wat.NodeType == XmlNodeType.EndElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if (reader.wat.IsEmptyElement)
+                    else if (reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
         }
         

@@ -14,7 +14,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal NotesTextViewProperties(af reader)
+        internal NotesTextViewProperties(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -23,33 +23,33 @@ namespace Independentsoft.Office.Presentation
         /// Reads the common view properties child if present, then stops at this element's end tag
         /// or at once if it is self-closing.
         /// </summary>
-        private void Parse(af reader)
+        private void Parse(InternalXmlReader reader)
         {
             string elementName = jv.vtr(104934);
             
-            while (reader.wat != null)
+            while (reader.XmlReader != null)
             {
                 // Only a start element is parsed, so the matching end tag is passed over.
-                if (reader.wat.LocalName == jv.vtr(99974) && reader.wat.NamespaceURI == al.akg && reader.wat.IsStartElement())
+                if (reader.XmlReader.LocalName == jv.vtr(99974) && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     commonViewProperties = new CommonViewProperties(reader);
                 }
 
                 // The end tag is matched in a namespace given as a literal string here, not
-                // through al.akg as the child check above is.
-                if (reader.wat.LocalName == elementName && reader.wat.NamespaceURI == jv.vtr(32737))
+                // through Namespace.P as the child check above is.
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == jv.vtr(32737))
                 {
-                    if (reader.wat.NodeType == XmlNodeType.EndElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if (reader.wat.IsEmptyElement)
+                    else if (reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
         }
         

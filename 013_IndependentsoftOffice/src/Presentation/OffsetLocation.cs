@@ -11,7 +11,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal OffsetLocation(af reader)
+        internal OffsetLocation(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -20,12 +20,12 @@ namespace Independentsoft.Office.Presentation
         /// Reads the x and y attributes while the reader is still on the start element, then
         /// advances to the element's end.
         /// </summary>
-        private void Parse(af reader)
+        private void Parse(InternalXmlReader reader)
         {
             string elementName = jv.vtr(111029);
 
-            string xValue = reader.wat.GetAttribute(jv.vtr(22589));
-            string yValue = reader.wat.GetAttribute(jv.vtr(22580));
+            string xValue = reader.XmlReader.GetAttribute(jv.vtr(22589));
+            string yValue = reader.XmlReader.GetAttribute(jv.vtr(22580));
 
             if (xValue != null && xValue.Length > 0)
             {
@@ -41,21 +41,21 @@ namespace Independentsoft.Office.Presentation
                 jue = y / 1000d;
             }
 
-            while (reader.wat != null)
+            while (reader.XmlReader != null)
             {
-                if (reader.wat.LocalName == elementName && reader.wat.NamespaceURI == al.akg)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.P)
                 {
-                    if (reader.wat.NodeType == XmlNodeType.EndElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if (reader.wat.IsEmptyElement)
+                    else if (reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
         }
         

@@ -40,7 +40,7 @@ namespace Independentsoft.Office.Presentation
 			this.y = y;
 		}
 
-		internal Origin(InnerXmlDocument doc)
+		internal Origin(InternalXmlReader doc)
 		{
 			Load(doc);
 		}
@@ -67,11 +67,11 @@ namespace Independentsoft.Office.Presentation
 		/// Reads x and y from the current start tag, then advances the reader until it reaches the
 		/// closing origin tag in the PresentationDrawing namespace.
 		/// </summary>
-		private void Load(InnerXmlDocument doc)
+		private void Load(InternalXmlReader doc)
 		{
 			string localName = "origin";
 
-			string id = doc.reader.GetAttribute("x");
+			string id = doc.XmlReader.GetAttribute("x");
 
 			// A missing or empty attribute leaves the field null, so ToString omits it.
 			if(id != null && id.Length > 0)
@@ -79,23 +79,23 @@ namespace Independentsoft.Office.Presentation
 				x = new Unit(id);
 			}
 
-			id = doc.reader.GetAttribute("y");
+			id = doc.XmlReader.GetAttribute("y");
 
 			if(id != null && id.Length > 0)
 			{
 				y = new Unit(id);
 			}
 
-			while(doc.reader.LocalName != localName || doc.reader.NamespaceURI != Namespace.PresentationDrawing || doc.reader.NodeType != System.Xml.XmlNodeType.EndElement)
+			while(doc.XmlReader.LocalName != localName || doc.XmlReader.NamespaceURI != Namespace.P || doc.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement)
 			{
 				// A self-closing origin element has no end tag, so the loop stops here or it would
 				// read past the element.
-				if(doc.reader.LocalName == localName && doc.reader.NamespaceURI == Namespace.PresentationDrawing && doc.reader.IsEmptyElement)
+				if(doc.XmlReader.LocalName == localName && doc.XmlReader.NamespaceURI == Namespace.P && doc.XmlReader.IsEmptyElement)
 				{
 					break;
 				}
 
-				doc.reader.Read();
+				doc.XmlReader.Read();
 			}
 		}
 

@@ -14,7 +14,7 @@ namespace Independentsoft.Office.Presentation
 		{
 
 		}
-		internal OutlineViewProperties(InnerXmlDocument doc)
+		internal OutlineViewProperties(InternalXmlReader doc)
 		{
 			Load(doc);
 		}
@@ -27,27 +27,27 @@ namespace Independentsoft.Office.Presentation
 			get{return commonViewProperties;}
 		}
 
-		private void Load(InnerXmlDocument doc)
+		private void Load(InternalXmlReader doc)
 		{
 			string localName = "outlineViewPr";
 
 			// The loop ends on the outlineViewPr end tag in the PresentationDrawing namespace,
 			// while the cViewPr child is matched in the Presentation namespace.
-			while(doc.reader.LocalName != localName || doc.reader.NamespaceURI != Namespace.PresentationDrawing || doc.reader.NodeType != System.Xml.XmlNodeType.EndElement)
+			while(doc.XmlReader.LocalName != localName || doc.XmlReader.NamespaceURI != Namespace.P || doc.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement)
 			{
-				if(doc.reader.LocalName == "cViewPr" && doc.reader.NamespaceURI == Namespace.Presentation && doc.reader.IsStartElement() == true)
+				if(doc.XmlReader.LocalName == "cViewPr" && doc.XmlReader.NamespaceURI == Namespace.P && doc.XmlReader.IsStartElement() == true)
 				{
 					commonViewProperties = new CommonViewProperties(doc);
 				}
 
 				// Checking for a self-closing tag as well as an end tag stops the loop at an empty
 				// element.
-				if(doc.reader.LocalName == localName && doc.reader.NamespaceURI == Namespace.PresentationDrawing && (doc.reader.NodeType == System.Xml.XmlNodeType.EndElement || doc.reader.IsEmptyElement))
+				if(doc.XmlReader.LocalName == localName && doc.XmlReader.NamespaceURI == Namespace.P && (doc.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || doc.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				doc.reader.Read();
+				doc.XmlReader.Read();
 			}
 		}
 

@@ -28,7 +28,7 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal OverrideColorMapping(InnerXmlDocument doc)
+		internal OverrideColorMapping(InternalXmlReader doc)
 		{
 			Load(doc);
 		}
@@ -145,46 +145,46 @@ namespace Independentsoft.Office.Presentation
 		/// Each attribute present on the start tag replaces the None default; missing or empty ones
 		/// leave it as None.
 		/// </summary>
-		private void Load(InnerXmlDocument doc)
+		private void Load(InternalXmlReader doc)
 		{
 			string localName = "overrideClrMapping";
 
-			string attribute = doc.reader.GetAttribute("accent1");
+			string attribute = doc.XmlReader.GetAttribute("accent1");
 
 			if(attribute != null && attribute.Length > 0)
 			{
 				accent1 = Presentation.StringToThemeColorReference(attribute);
 			}
 
-			attribute = doc.reader.GetAttribute("accent2");
+			attribute = doc.XmlReader.GetAttribute("accent2");
 
 			if(attribute != null && attribute.Length > 0)
 			{
 				accent2 = Presentation.StringToThemeColorReference(attribute);
 			}
 
-			attribute = doc.reader.GetAttribute("accent3");
+			attribute = doc.XmlReader.GetAttribute("accent3");
 
 			if(attribute != null && attribute.Length > 0)
 			{
 				accent3 = Presentation.StringToThemeColorReference(attribute);
 			}
 
-			attribute = doc.reader.GetAttribute("accent4");
+			attribute = doc.XmlReader.GetAttribute("accent4");
 
 			if(attribute != null && attribute.Length > 0)
 			{
 				accent4 = Presentation.StringToThemeColorReference(attribute);
 			}
 
-			attribute = doc.reader.GetAttribute("accent5");
+			attribute = doc.XmlReader.GetAttribute("accent5");
 
 			if(attribute != null && attribute.Length > 0)
 			{
 				accent5 = Presentation.StringToThemeColorReference(attribute);
 			}
 
-			attribute = doc.reader.GetAttribute("accent6");
+			attribute = doc.XmlReader.GetAttribute("accent6");
 
 			if(attribute != null && attribute.Length > 0)
 			{
@@ -193,42 +193,42 @@ namespace Independentsoft.Office.Presentation
 
 			// The XML names bg1, bg2, folHlink, hlink, tx1 and tx2 map to the background,
 			// hyperlink and text properties.
-			attribute = doc.reader.GetAttribute("bg1");
+			attribute = doc.XmlReader.GetAttribute("bg1");
 
 			if(attribute != null && attribute.Length > 0)
 			{
 				background1 = Presentation.StringToThemeColorReference(attribute);
 			}
 
-			attribute = doc.reader.GetAttribute("bg2");
+			attribute = doc.XmlReader.GetAttribute("bg2");
 
 			if(attribute != null && attribute.Length > 0)
 			{
 				background2 = Presentation.StringToThemeColorReference(attribute);
 			}
 
-			attribute = doc.reader.GetAttribute("folHlink");
+			attribute = doc.XmlReader.GetAttribute("folHlink");
 
 			if(attribute != null && attribute.Length > 0)
 			{
 				followedHyperlink = Presentation.StringToThemeColorReference(attribute);
 			}
 
-			attribute = doc.reader.GetAttribute("hlink");
+			attribute = doc.XmlReader.GetAttribute("hlink");
 
 			if(attribute != null && attribute.Length > 0)
 			{
 				hyperlink = Presentation.StringToThemeColorReference(attribute);
 			}
 
-			attribute = doc.reader.GetAttribute("tx1");
+			attribute = doc.XmlReader.GetAttribute("tx1");
 
 			if(attribute != null && attribute.Length > 0)
 			{
 				text1 = Presentation.StringToThemeColorReference(attribute);
 			}
 
-			attribute = doc.reader.GetAttribute("tx2");
+			attribute = doc.XmlReader.GetAttribute("tx2");
 
 			if(attribute != null && attribute.Length > 0)
 			{
@@ -237,20 +237,20 @@ namespace Independentsoft.Office.Presentation
 
 			// Walks to the overrideClrMapping end tag in the Presentation namespace and stops
 			// early on a self-closing element.
-			while(doc.reader.LocalName != localName || doc.reader.NamespaceURI != Namespace.Presentation || doc.reader.NodeType != System.Xml.XmlNodeType.EndElement)
+			while(doc.XmlReader.LocalName != localName || doc.XmlReader.NamespaceURI != Namespace.P || doc.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement)
 			{
 				// ReadInnerXml consumes the extLst subtree, and its content is not kept.
-				if(doc.reader.LocalName == "extLst" && doc.reader.NamespaceURI == Namespace.Presentation && doc.reader.IsStartElement() == true)
+				if(doc.XmlReader.LocalName == "extLst" && doc.XmlReader.NamespaceURI == Namespace.P && doc.XmlReader.IsStartElement() == true)
 				{
-					doc.reader.ReadInnerXml();
+					doc.XmlReader.ReadInnerXml();
 				}
 
-				if(doc.reader.LocalName == localName && doc.reader.NamespaceURI == Namespace.Presentation && (doc.reader.NodeType == System.Xml.XmlNodeType.EndElement || doc.reader.IsEmptyElement))
+				if(doc.XmlReader.LocalName == localName && doc.XmlReader.NamespaceURI == Namespace.P && (doc.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || doc.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				doc.reader.Read();
+				doc.XmlReader.Read();
 			}
 		}
 

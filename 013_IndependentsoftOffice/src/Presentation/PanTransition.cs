@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal PanTransition(InnerXmlDocument doc)
+		internal PanTransition(InternalXmlReader doc)
 		{
 			Load(doc);
 		}
@@ -31,11 +31,11 @@ namespace Independentsoft.Office.Presentation
 			set{direction=value;}
 		}
 
-		private void Load(InnerXmlDocument doc)
+		private void Load(InternalXmlReader doc)
 		{
 			string localName = "pan";
 
-			string attribute = doc.reader.GetAttribute("dir");
+			string attribute = doc.XmlReader.GetAttribute("dir");
 
 			if(attribute != null && attribute.Length > 0)
 			{
@@ -44,14 +44,14 @@ namespace Independentsoft.Office.Presentation
 
 			// Skips to the closing pan element in the PresentationDrawing namespace. A
 			// self-closing pan breaks out at once because it has no end tag.
-			while(doc.reader.LocalName != localName || doc.reader.NamespaceURI != Namespace.PresentationDrawing || doc.reader.NodeType != System.Xml.XmlNodeType.EndElement)
+			while(doc.XmlReader.LocalName != localName || doc.XmlReader.NamespaceURI != Namespace.P || doc.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement)
 			{
-				if(doc.reader.LocalName == localName && doc.reader.NamespaceURI == Namespace.PresentationDrawing && doc.reader.IsEmptyElement)
+				if(doc.XmlReader.LocalName == localName && doc.XmlReader.NamespaceURI == Namespace.P && doc.XmlReader.IsEmptyElement)
 				{
 					break;
 				}
 
-				doc.reader.Read();
+				doc.XmlReader.Read();
 			}
 		}
 
@@ -69,7 +69,7 @@ namespace Independentsoft.Office.Presentation
 		/// <summary>
 		/// Lets code that holds only the Transition base type get a PanTransition copy.
 		/// </summary>
-		internal override Transition Copy()
+		internal override Transition CloneTransition()
 		{
 			return Clone();
 		}

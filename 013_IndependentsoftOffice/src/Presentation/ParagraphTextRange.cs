@@ -30,7 +30,7 @@ namespace Independentsoft.Office.Presentation
 			this.end = end;
 		}
 
-		internal ParagraphTextRange(InnerXmlDocument doc)
+		internal ParagraphTextRange(InternalXmlReader doc)
 		{
 			Load(doc);
 		}
@@ -57,11 +57,11 @@ namespace Independentsoft.Office.Presentation
 		/// The loop looks for an element named xfrm in the Presentation namespace, while ToString
 		/// writes a:txRg.
 		/// </summary>
-		private void Load(InnerXmlDocument doc)
+		private void Load(InternalXmlReader doc)
 		{
 			string localName = "xfrm";
 
-			string attribute = doc.reader.GetAttribute("st");
+			string attribute = doc.XmlReader.GetAttribute("st");
 
 			if(attribute != null && attribute.Length > 0)
 			{
@@ -69,21 +69,21 @@ namespace Independentsoft.Office.Presentation
 				start = long.Parse(attribute);
 			}
 
-			attribute = doc.reader.GetAttribute("end");
+			attribute = doc.XmlReader.GetAttribute("end");
 
 			if(attribute != null && attribute.Length > 0)
 			{
 				end = long.Parse(attribute);
 			}
 
-			while(doc.reader.LocalName != localName || doc.reader.NamespaceURI != Namespace.Presentation || doc.reader.NodeType != System.Xml.XmlNodeType.EndElement)
+			while(doc.XmlReader.LocalName != localName || doc.XmlReader.NamespaceURI != Namespace.P || doc.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement)
 			{
-				if(doc.reader.LocalName == localName && doc.reader.NamespaceURI == Namespace.Presentation && doc.reader.IsEmptyElement)
+				if(doc.XmlReader.LocalName == localName && doc.XmlReader.NamespaceURI == Namespace.P && doc.XmlReader.IsEmptyElement)
 				{
 					break;
 				}
 
-				doc.reader.Read();
+				doc.XmlReader.Read();
 			}
 		}
 

@@ -14,7 +14,7 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal ParallelTimeNode(InnerXmlDocument doc)
+		internal ParallelTimeNode(InternalXmlReader doc)
 		{
 			Load(doc);
 		}
@@ -31,23 +31,23 @@ namespace Independentsoft.Office.Presentation
 		/// The loop stops at the first cTn end tag in the Presentation namespace, or at a
 		/// self-closing cTn, and the inner cTn is parsed by CommonTimeNodeProperties.
 		/// </summary>
-		private void Load(InnerXmlDocument doc)
+		private void Load(InternalXmlReader doc)
 		{
 			string localName = "cTn";
 
-			while(doc.reader.LocalName != localName || doc.reader.NamespaceURI != Namespace.Presentation || doc.reader.NodeType != System.Xml.XmlNodeType.EndElement)
+			while(doc.XmlReader.LocalName != localName || doc.XmlReader.NamespaceURI != Namespace.P || doc.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement)
 			{
-				if(doc.reader.LocalName == "cTn" && doc.reader.NamespaceURI == Namespace.Presentation && doc.reader.IsStartElement())
+				if(doc.XmlReader.LocalName == "cTn" && doc.XmlReader.NamespaceURI == Namespace.P && doc.XmlReader.IsStartElement())
 				{
 					commonTimeNodeProperties = new CommonTimeNodeProperties(doc);
 				}
 
-				if(doc.reader.LocalName == localName && doc.reader.NamespaceURI == Namespace.Presentation && (doc.reader.NodeType == System.Xml.XmlNodeType.EndElement || doc.reader.IsEmptyElement))
+				if(doc.XmlReader.LocalName == localName && doc.XmlReader.NamespaceURI == Namespace.P && (doc.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || doc.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				doc.reader.Read();
+				doc.XmlReader.Read();
 			}
 		}
 

@@ -3,58 +3,58 @@ namespace Independentsoft.Office.Presentation
 /// <summary>
 /// Colour used as the slide show pen, stored as one colour choice inside a penClr element.
 /// </summary>
-public class PenColor : Drawing.Color
+public class PenColor : Office.Drawing.Color
 {
 	public PenColor() : base()
 	{
 	}	
 	
-	internal PenColor(XmlParser parser) : base()
+	internal PenColor(InternalXmlReader parser) : base()
 	{
 		 Parse(parser);
     }   
 	
-	private void Parse(XmlParser parser)
+	private void Parse(InternalXmlReader parser)
 	{
 		// Reads forward until the closing penClr tag. If several colour elements appear, the last
 		// one read replaces the earlier ones.
 		while (true)
 		{
-			if (parser.Reader.LocalName == "hslClr" && parser.Reader.NamespaceURI == Namespace.a && parser.Reader.IsStartElement())
+			if (parser.XmlReader.LocalName == "hslClr" && parser.XmlReader.NamespaceURI == Namespace.A && parser.XmlReader.IsStartElement())
 			{
 				colorChoice = new Drawing.HslColor(parser);			
 			}   
-			else if (parser.Reader.LocalName == "prstClr" && parser.Reader.NamespaceURI == Namespace.a && parser.Reader.IsStartElement())
+			else if (parser.XmlReader.LocalName == "prstClr" && parser.XmlReader.NamespaceURI == Namespace.A && parser.XmlReader.IsStartElement())
 			{
 				colorChoice = new Drawing.PresetColor(parser);			
 			}  
-			else if (parser.Reader.LocalName == "schemeClr" && parser.Reader.NamespaceURI == Namespace.a && parser.Reader.IsStartElement())
+			else if (parser.XmlReader.LocalName == "schemeClr" && parser.XmlReader.NamespaceURI == Namespace.A && parser.XmlReader.IsStartElement())
 			{
 				colorChoice = new Drawing.SchemeColor(parser);
 			}
-			else if (parser.Reader.LocalName == "srgbClr" && parser.Reader.NamespaceURI == Namespace.a && parser.Reader.IsStartElement())
+			else if (parser.XmlReader.LocalName == "srgbClr" && parser.XmlReader.NamespaceURI == Namespace.A && parser.XmlReader.IsStartElement())
 			{
 				colorChoice = new Drawing.RgbColor(parser);
 			}
-			else if (parser.Reader.LocalName == "srgbClr" && parser.Reader.NamespaceURI == Namespace.a && parser.Reader.IsStartElement())
+			else if (parser.XmlReader.LocalName == "srgbClr" && parser.XmlReader.NamespaceURI == Namespace.A && parser.XmlReader.IsStartElement())
 			{
 				colorChoice = new Drawing.RgbHexColor(parser);			
 			}
-			else if (parser.Reader.LocalName == "sysClr" && parser.Reader.NamespaceURI == Namespace.a && parser.Reader.IsStartElement())
+			else if (parser.XmlReader.LocalName == "sysClr" && parser.XmlReader.NamespaceURI == Namespace.A && parser.XmlReader.IsStartElement())
 			{
 				colorChoice = new Drawing.SystemColor(parser);
 			}
 
 			// This runs after the colour checks, so a colour element that is the current node is
 			// handled before the closing test.
-			if (parser.Reader.LocalName == "penClr" && parser.Reader.NamespaceURI == Namespace.a &&
-				parser.Reader.NodeType == System.Xml.XmlNodeType.EndElement && !parser.Reader.IsEmptyElement)
+			if (parser.XmlReader.LocalName == "penClr" && parser.XmlReader.NamespaceURI == Namespace.A &&
+				parser.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement && !parser.XmlReader.IsEmptyElement)
 			{
 				break;
 			}
 
 			// Advance one node. Colour constructors consume their own elements before this read.
-			parser.Reader.Read();
+			parser.XmlReader.Read();
 		}
 	}    
 	

@@ -17,19 +17,19 @@ public class PhotoAlbum
 	{
     }  
     
-	internal PhotoAlbum(XmlParser parser) : base()
+	internal PhotoAlbum(InternalXmlReader parser) : base()
 	{
 		Parse(parser);
     }  
     
-    private void Parse(XmlParser parser)
+    private void Parse(InternalXmlReader parser)
 	{
 		// Attributes must be read before the reader moves on, while it still sits on the start
 		// element.
-		string attr_blackAndWhite = parser.Reader.GetAttribute("bw");
-		string attr_frame = parser.Reader.GetAttribute("frame");
-		string attr_layout = parser.Reader.GetAttribute("layout");
-		string attr_showCaptions = parser.Reader.GetAttribute("showCaptions");
+		string attr_blackAndWhite = parser.XmlReader.GetAttribute("bw");
+		string attr_frame = parser.XmlReader.GetAttribute("frame");
+		string attr_layout = parser.XmlReader.GetAttribute("layout");
+		string attr_showCaptions = parser.XmlReader.GetAttribute("showCaptions");
 
 		// A missing or empty attribute keeps the field default: false, or None for the enums.
 		if(attr_blackAndWhite != null && attr_blackAndWhite.Length > 0)
@@ -54,10 +54,10 @@ public class PhotoAlbum
 
 		// Skips any content up to the closing photoAlbum tag so the caller resumes after this
 		// element.
-		while ((parser.Reader.LocalName != "photoAlbum" || parser.Reader.NamespaceURI != Namespace.a) && 
-			  (parser.Reader.NodeType != System.Xml.XmlNodeType.EndElement || parser.Reader.IsEmptyElement))
+		while ((parser.XmlReader.LocalName != "photoAlbum" || parser.XmlReader.NamespaceURI != Namespace.A) && 
+			  (parser.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
 		{			
-			parser.Reader.Read();
+			parser.XmlReader.Read();
 		}
 	}  
 

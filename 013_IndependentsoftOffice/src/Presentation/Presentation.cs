@@ -19,7 +19,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         public Presentation()
         {
-            LicenseValidation.Validate();     
+            LicenseManager.Validate();     
         }
         public Presentation(String file)
             : this()
@@ -132,14 +132,14 @@ namespace Independentsoft.Office.Presentation
             }
 
             Byte[] xmlRelationship = this.contentByName[mainReleationshipsPartName];
-            this.documentRelationships = new Relationships(xmlRelationship);
+            this.documentRelationships = new Relationship(xmlRelationship);
 
             Byte[] xmlMainDocument = this.contentByName[mainDocumentContentType];
 
             ReadMainDocument(xmlMainDocument);
 
             //Presentation properties
-            String presentationPropertiesPartName = this.documentRelationships.GetStringValue(StringTable.Get(104212));
+            String presentationPropertiesPartName = this.documentRelationships.GetPartName(StringTable.Get(104212));
 
             if (presentationPropertiesPartName != null)
             {
@@ -148,7 +148,7 @@ namespace Independentsoft.Office.Presentation
             }
 
             //View properties
-            String viewPropertiesPartName = this.documentRelationships.GetStringValue(StringTable.Get(103590));
+            String viewPropertiesPartName = this.documentRelationships.GetPartName(StringTable.Get(103590));
 
             if (viewPropertiesPartName != null)
             {
@@ -156,14 +156,14 @@ namespace Independentsoft.Office.Presentation
                 viewProperties = new ViewProperties(xmlViewProperties);
             }
 
-            String firstExtraPartName = this.documentRelationships.GetStringValue(StringTable.Get(103536));
+            String firstExtraPartName = this.documentRelationships.GetPartName(StringTable.Get(103536));
 
             if (firstExtraPartName != null)
             {
                 firstExtraPart = this.contentByName[this.mainDirectoryPath + "/" + firstExtraPartName];
             }
 
-            String secondExtraPartName = this.documentRelationships.GetStringValue(StringTable.Get(103424));
+            String secondExtraPartName = this.documentRelationships.GetPartName(StringTable.Get(103424));
 
             if (secondExtraPartName != null)
             {
@@ -191,7 +191,7 @@ namespace Independentsoft.Office.Presentation
             //Thumbnail
             if (this.relationships != null)
             {
-                String thumbnailPartName = this.relationships.GetStringValue(StringTable.Get(103893));
+                String thumbnailPartName = this.relationships.GetPartName(StringTable.Get(103893));
 
                 if (thumbnailPartName != null)
                 {
@@ -215,11 +215,11 @@ namespace Independentsoft.Office.Presentation
                 {
                     String layoutRelationshipsPartName = AuxiliaryMethods.GetRelationshipsPartName(layoutPartNames[layoutIndex]);
                     Byte[] xmlLayoutRelationship = this.contentByName[layoutRelationshipsPartName];
-                    Relationships layoutRelationships = null;
+                    Relationship layoutRelationships = null;
 
                     if (xmlLayoutRelationship != null)
                     {
-                        layoutRelationships = new Relationships(xmlLayoutRelationship);
+                        layoutRelationships = new Relationship(xmlLayoutRelationship);
                     }
 
                     SlideLayout layout = new SlideLayout(this.contentByName[layoutPartNames[layoutIndex]], layoutRelationships);
@@ -237,11 +237,11 @@ namespace Independentsoft.Office.Presentation
                 {
                     String notesRelationshipsPartName = AuxiliaryMethods.GetRelationshipsPartName(notesSlidePartNames[notesIndex]);
                     Byte[] xmlNotesRelationship = this.contentByName[notesRelationshipsPartName];
-                    Relationships notesRelationships = null;
+                    Relationship notesRelationships = null;
 
                     if (xmlNotesRelationship != null)
                     {
-                        notesRelationships = new Relationships(xmlNotesRelationship);
+                        notesRelationships = new Relationship(xmlNotesRelationship);
                     }
 
                     NotesSlide notesSlide = new NotesSlide(this.contentByName[notesSlidePartNames[notesIndex]], notesRelationships);
@@ -259,11 +259,11 @@ namespace Independentsoft.Office.Presentation
 
                 String slideRelationshipsPartName = AuxiliaryMethods.GetRelationshipsPartName(slidePartName);
                 Byte[] xmlSlideRelationship = this.contentByName[slideRelationshipsPartName];
-                Relationships slideRelationships = null;
+                Relationship slideRelationships = null;
 
                 if (xmlSlideRelationship != null)
                 {
-                    slideRelationships = new Relationships(xmlSlideRelationship);
+                    slideRelationships = new Relationship(xmlSlideRelationship);
                 }
 
                 Slide slide = new Slide(this.contentByName[slidePartName], slideRelationships);
@@ -280,7 +280,7 @@ namespace Independentsoft.Office.Presentation
 
                 if (slideRelationships != null)
                 {
-                    String layoutPartName = slideRelationships.GetStringValue(StringTable.Get(103116));
+                    String layoutPartName = slideRelationships.GetPartName(StringTable.Get(103116));
 
                     if (layoutPartName != null)
                     {
@@ -304,7 +304,7 @@ namespace Independentsoft.Office.Presentation
 
                 if (slideRelationships != null)
                 {
-                    String notesSlidePartName = slideRelationships.GetStringValue(StringTable.Get(103068));
+                    String notesSlidePartName = slideRelationships.GetPartName(StringTable.Get(103068));
 
                     if (notesSlidePartName != null)
                     {
@@ -333,11 +333,11 @@ namespace Independentsoft.Office.Presentation
                 {
                     String masterRelationshipsPartName = AuxiliaryMethods.GetRelationshipsPartName(masterPartNames[masterIndex]);
                     Byte[] xmlMasterRelationship = this.contentByName[masterRelationshipsPartName];
-                    Relationships masterRelationships = null;
+                    Relationship masterRelationships = null;
 
                     if (xmlMasterRelationship != null)
                     {
-                        masterRelationships = new Relationships(xmlMasterRelationship);
+                        masterRelationships = new Relationship(xmlMasterRelationship);
                     }
 
                     SlideMaster master = new SlideMaster(this.contentByName[masterPartNames[masterIndex]], masterRelationships);
@@ -348,7 +348,7 @@ namespace Independentsoft.Office.Presentation
                         for (int layoutIndex = 0; layoutIndex < master.LayoutRelationshipIds.Count; layoutIndex++)
                         {
                             String layoutRelationshipId = master.LayoutRelationshipIds[layoutIndex];
-                            Relationship layoutRelationship = masterRelationships.Items[layoutRelationshipId];
+                            RelationshipItem layoutRelationship = masterRelationships.Items[layoutRelationshipId];
 
                             if (layoutRelationship != null)
                             {
@@ -369,7 +369,7 @@ namespace Independentsoft.Office.Presentation
                             }
                         }
 
-                        String masterThemePartName = masterRelationships.GetStringValue(StringTable.Get(1978));
+                        String masterThemePartName = masterRelationships.GetPartName(StringTable.Get(1978));
 
                         if (masterThemePartName != null)
                         {
@@ -381,11 +381,11 @@ namespace Independentsoft.Office.Presentation
                             Byte[] xmlThemeType = this.contentByName[masterThemePartName];
                             String masterThemeRelationshipsPartName = AuxiliaryMethods.GetRelationshipsPartName(masterThemePartName);
                             Byte[] xmlThemeRelationship = this.contentByName[masterThemeRelationshipsPartName];
-                            Relationships masterThemeRelationship = null;
+                            Relationship masterThemeRelationship = null;
 
                             if (xmlThemeRelationship != null)
                             {
-                                masterThemeRelationship = new Relationships(xmlThemeRelationship);
+                                masterThemeRelationship = new Relationship(xmlThemeRelationship);
                             }
 
                             master.Theme = new Theme(xmlThemeType, masterThemeRelationship);
@@ -401,11 +401,11 @@ namespace Independentsoft.Office.Presentation
             {
                 String handoutMasterRelationshipsPartName = AuxiliaryMethods.GetRelationshipsPartName(handoutMasterPartName);
                 Byte[] xmlRelationshipHandoutMaster = this.contentByName[handoutMasterRelationshipsPartName];
-                Relationships handoutMasterRelationship = null;
+                Relationship handoutMasterRelationship = null;
 
                 if (xmlRelationshipHandoutMaster != null)
                 {
-                    handoutMasterRelationship = new Relationships(xmlRelationshipHandoutMaster);
+                    handoutMasterRelationship = new Relationship(xmlRelationshipHandoutMaster);
                 }
 
                 Byte[] xmlHandoutMaster = this.contentByName[handoutMasterPartName];
@@ -413,7 +413,7 @@ namespace Independentsoft.Office.Presentation
 
                 if (handoutMasterRelationship != null)
                 {
-                    String handoutMasterThemeRelationshipsPartName = handoutMasterRelationship.GetStringValue(StringTable.Get(1978));
+                    String handoutMasterThemeRelationshipsPartName = handoutMasterRelationship.GetPartName(StringTable.Get(1978));
 
                     if (handoutMasterThemeRelationshipsPartName != null)
                     {
@@ -424,10 +424,10 @@ namespace Independentsoft.Office.Presentation
                         Byte[] xmlThemeType = this.contentByName[handoutMasterThemeRelationshipsPartName];
                         String handoutMasterThemeTypePartName = AuxiliaryMethods.GetRelationshipsPartName(handoutMasterThemeRelationshipsPartName);
                         Byte[] xmlThemeRelationship = this.contentByName[handoutMasterThemeTypePartName];
-                        Relationships handoutMasterThemeRelationship = null;
+                        Relationship handoutMasterThemeRelationship = null;
                         if (xmlThemeRelationship != null)
                         {
-                            handoutMasterThemeRelationship = new Relationships(xmlThemeRelationship);
+                            handoutMasterThemeRelationship = new Relationship(xmlThemeRelationship);
                         }
                      
                         handoutMaster.Theme = new Theme(xmlThemeType, handoutMasterThemeRelationship);
@@ -442,11 +442,11 @@ namespace Independentsoft.Office.Presentation
             {
                 String notesMasterRelationshipsPartName = AuxiliaryMethods.GetRelationshipsPartName(notesMasterPartName);
                 Byte[] xmlRelationshipNotesMaster = this.contentByName[notesMasterRelationshipsPartName];
-                Relationships notesMasterRelationship = null;
+                Relationship notesMasterRelationship = null;
 
                 if (xmlRelationshipNotesMaster != null)
                 {
-                    notesMasterRelationship = new Relationships(xmlRelationshipNotesMaster);
+                    notesMasterRelationship = new Relationship(xmlRelationshipNotesMaster);
                 }
 
                 Byte[] xmlNotesMaster = this.contentByName[notesMasterPartName];
@@ -456,7 +456,7 @@ namespace Independentsoft.Office.Presentation
                 // has an object to work on.
                 if (xmlRelationshipNotesMaster != null)
                 {
-                    String notesMasterThemeRelationshipsPartName = notesMasterRelationship.GetStringValue(StringTable.Get(1978));
+                    String notesMasterThemeRelationshipsPartName = notesMasterRelationship.GetPartName(StringTable.Get(1978));
 
                     if (notesMasterThemeRelationshipsPartName != null)
                     {
@@ -467,11 +467,11 @@ namespace Independentsoft.Office.Presentation
                         Byte[] xmltype = this.contentByName[notesMasterThemeRelationshipsPartName];
                         String notesMasterThemeTypePartName = AuxiliaryMethods.GetRelationshipsPartName(notesMasterThemeRelationshipsPartName);
                         Byte[] xmlThemeRelationship = this.contentByName[notesMasterThemeTypePartName];
-                        Relationships notesMasterThemeRelationship = null;
+                        Relationship notesMasterThemeRelationship = null;
 
                         if (xmlThemeRelationship != null)
                         {
-                            notesMasterThemeRelationship = new Relationships(xmlThemeRelationship);
+                            notesMasterThemeRelationship = new Relationship(xmlThemeRelationship);
                         }
 
                         notesMaster.Theme = new Theme(xmltype, notesMasterThemeRelationship);
@@ -481,17 +481,17 @@ namespace Independentsoft.Office.Presentation
 
             //Main theme
 
-            String mainThemeRelationshipsPartName = this.documentRelationships.GetStringValue(StringTable.Get(1978));
+            String mainThemeRelationshipsPartName = this.documentRelationships.GetPartName(StringTable.Get(1978));
             if (mainThemeRelationshipsPartName != null)
             {
                 // The main theme target is relative to the main directory and is not trimmed, so
                 // it is joined with "/".
                 String mainThemeTypePartName = AuxiliaryMethods.GetRelationshipsPartName(this.mainDirectoryPath + "/" + mainThemeRelationshipsPartName);
                 Byte[] xmlMainThemeRelationship = this.contentByName[mainThemeTypePartName];
-                Relationships mainThemeRelationship = null;
+                Relationship mainThemeRelationship = null;
                 if (xmlMainThemeRelationship != null)
                 {
-                    mainThemeRelationship = new Relationships(xmlMainThemeRelationship);
+                    mainThemeRelationship = new Relationship(xmlMainThemeRelationship);
                 }
                 Byte[] xmlMainThemeType = this.contentByName[this.mainDirectoryPath + "/" + mainThemeRelationshipsPartName];
                 theme = new Theme(xmlMainThemeType, mainThemeRelationship);
@@ -576,7 +576,7 @@ namespace Independentsoft.Office.Presentation
                 zipPackage.SetCompressionLevel(5);
 
                 contentTypes = new ContentTypeTable();
-                relationships = new Relationships();
+                relationships = new Relationship();
 
                 contentTypes.DefaultContentTypes.Add(StringTable.Get(7031), StringTable.Get(57715));
                 contentTypes.DefaultContentTypes.Add(StringTable.Get(6977), StringTable.Get(57701));
@@ -589,9 +589,9 @@ namespace Independentsoft.Office.Presentation
                 contentTypes.DefaultContentTypes.Add(StringTable.Get(60529), StringTable.Get(60533));
                 contentTypes.DefaultContentTypes.Add(StringTable.Get(60476), StringTable.Get(60464));
 
-                documentRelationships = new Relationships();
-                Relationship presentationRelationship = new Relationship(StringTable.Get(60920), StringTable.Get(103254));
-                relationships.Items.Append(presentationRelationship);
+                documentRelationships = new Relationship();
+                RelationshipItem presentationRelationship = new RelationshipItem(StringTable.Get(60920), StringTable.Get(103254));
+                relationships.Items.Add(presentationRelationship);
 
                 AttachedFileStream attachedFileStream = AttachedFileStream.GetInstance();
                 // The main part is written before any other part. Its references to masters and
@@ -640,12 +640,12 @@ namespace Independentsoft.Office.Presentation
                     WritePart(masterDirectory, slideMasters[masterIndex].ToString());
                     contentTypes.OverrideContentTypes.Add("/" + masterDirectory, StringTable.Get(102957));
 
-                    Relationship masterRelationship = new Relationship(StringTable.Get(102637), StringTable.Get(102589) + masterName);
+                    RelationshipItem masterRelationship = new RelationshipItem(StringTable.Get(102637), StringTable.Get(102589) + masterName);
                     // The id is derived from the master's hash code, the same way ToString derives
                     // it, so the master list in the main part resolves to this relationship.
                     masterRelationship.Id = StringTable.Get(24891) + slideMasters[masterIndex].GetHashCode().ToString();
 
-                    documentRelationships.Items.Append(masterRelationship);
+                    documentRelationships.Items.Add(masterRelationship);
 
                     //layouts
                     for (int layoutsIndex = 0; layoutsIndex < slideMasters[masterIndex].Layouts.Count; layoutsIndex++)
@@ -664,16 +664,16 @@ namespace Independentsoft.Office.Presentation
                         WritePart(layoutDirectory, layout.ToString());
                         contentTypes.OverrideContentTypes.Add("/" + layoutDirectory, StringTable.Get(103781));
 
-                        Relationship layoutMasterRelationship = new Relationship(StringTable.Get(102637), StringTable.Get(102505) + masterName);
+                        RelationshipItem layoutMasterRelationship = new RelationshipItem(StringTable.Get(102637), StringTable.Get(102505) + masterName);
                         // Each save appends to the layout's own relationship collection.
-                        layout.Relationships.Items.Append(layoutMasterRelationship);
+                        layout.Relationships.Items.Add(layoutMasterRelationship);
 
                         //images
                         foreach (Relationship item in attachedFileStream.Images.Keys)
                         {
-                            Relationship relationship = item.Clone();
+                            RelationshipItem relationship = item.Clone();
                             relationship.Target = StringTable.Get(58903) + item.Target;
-                            layout.Relationships.Items.Append(relationship);
+                            layout.Relationships.Items.Add(relationship);
                         }
 
                         if (layout.Relationships.Items.Count > 0)
@@ -681,9 +681,9 @@ namespace Independentsoft.Office.Presentation
                             WritePart(StringTable.Get(102520) + layoutName + ".rels", layout.Relationships.ToString());
                         }
 
-                        Relationship layoutRelationship = new Relationship(StringTable.Get(103116), StringTable.Get(102464) + layoutName);
+                        RelationshipItem layoutRelationship = new RelationshipItem(StringTable.Get(103116), StringTable.Get(102464) + layoutName);
                         layoutRelationship.Id = StringTable.Get(24891) + layout.GetHashCode().ToString();
-                        slideMasters[masterIndex].Relationships.Items.Append(layoutRelationship);
+                        slideMasters[masterIndex].Relationships.Items.Add(layoutRelationship);
 
                     }//end layouts
 
@@ -694,17 +694,17 @@ namespace Independentsoft.Office.Presentation
                         String themeName = StringTable.Get(76050) + (themeIndex++) + ".xml";
                         String themeDirectory = StringTable.Get(102487) + themeName;
 
-                        Relationship themeRelationship = new Relationship(StringTable.Get(1978), StringTable.Get(58388) + themeName);
-                        slideMasters[masterIndex].Relationships.Items.Append(themeRelationship);
+                        RelationshipItem themeRelationship = new RelationshipItem(StringTable.Get(1978), StringTable.Get(58388) + themeName);
+                        slideMasters[masterIndex].Relationships.Items.Add(themeRelationship);
                         WritePart(themeDirectory, slideMasters[masterIndex].Theme.ToString());
                         contentTypes.OverrideContentTypes.Add("/" + themeDirectory, StringTable.Get(58927));
 
-                        Relationships themeRelationships = new Relationships();   
+                        Relationship themeRelationships = new Relationship();   
                         foreach (Relationship item in attachedFileStream.Images.Keys)
                         {
-                            Relationship relationship = item.Clone();
+                            RelationshipItem relationship = item.Clone();
                             relationship.Target = StringTable.Get(58903) + item.Target;
-                            themeRelationships.Items.Append(relationship);
+                            themeRelationships.Items.Add(relationship);
                         }
 
                         if (themeRelationships.Items.Count > 0)
@@ -719,8 +719,8 @@ namespace Independentsoft.Office.Presentation
                         String themeName = StringTable.Get(76050) + (themeIndex++) + ".xml";
                         String themeDirectory = StringTable.Get(102487) + themeName;
 
-                        Relationship themeRelationship = new Relationship(StringTable.Get(1978), StringTable.Get(58388) + themeName);
-                        slideMasters[masterIndex].Relationships.Items.Append(themeRelationship);
+                        RelationshipItem themeRelationship = new RelationshipItem(StringTable.Get(1978), StringTable.Get(58388) + themeName);
+                        slideMasters[masterIndex].Relationships.Items.Add(themeRelationship);
                         WritePart(themeDirectory, GetDefaultTheme());
                         contentTypes.OverrideContentTypes.Add("/" + themeDirectory, StringTable.Get(58927));
                     } //end theme
@@ -728,9 +728,9 @@ namespace Independentsoft.Office.Presentation
                     //images
                     foreach (Relationship item in attachedFileStream.Images.Keys)
                     {
-                        Relationship relationship = item.Clone();
+                        RelationshipItem relationship = item.Clone();
                         relationship.Target = StringTable.Get(58903) + item.Target;
-                        slideMasters[masterIndex].Relationships.Items.Append(relationship);
+                        slideMasters[masterIndex].Relationships.Items.Add(relationship);
                     }
 
                     if (slideMasters[masterIndex].Relationships.Items.Count > 0)
@@ -755,13 +755,13 @@ namespace Independentsoft.Office.Presentation
                         WritePart(slideDirectory, slides[slideIndex].ToString());
                         contentTypes.OverrideContentTypes.Add("/" + slideDirectory, StringTable.Get(102889));
 
-                        Relationship slideRelationship = new Relationship(StringTable.Get(102818), StringTable.Get(102776) + slideName);
+                        RelationshipItem slideRelationship = new RelationshipItem(StringTable.Get(102818), StringTable.Get(102776) + slideName);
                         // This must match the relationship id ToString builds for the same slide
                         // from its hash code. Changing either side breaks the link from the slide
                         // list to the slide part.
                         slideRelationship.Id = StringTable.Get(24891) + slides[slideIndex].GetHashCode().ToString();
 
-                        documentRelationships.Items.Append(slideRelationship);
+                        documentRelationships.Items.Add(slideRelationship);
 
                         for (int masterIndex = 0; masterIndex < slideMasters.Count; masterIndex++)
                         {
@@ -772,8 +772,8 @@ namespace Independentsoft.Office.Presentation
                                 if (slides[slideIndex].Layout != null && (Object)slides[slideIndex].Layout == (Object)slideMasters[masterIndex].Layouts[layoutsIndex])
                                 {
                                     String layoutName = slideLayoutNames[slideMasters[masterIndex].Layouts[layoutsIndex]];
-                                    Relationship slideLayoutRelationship = new Relationship(StringTable.Get(103116), StringTable.Get(102464) + layoutName);
-                                    slides[slideIndex].Relationships.Items.Append(slideLayoutRelationship);
+                                    RelationshipItem slideLayoutRelationship = new RelationshipItem(StringTable.Get(103116), StringTable.Get(102464) + layoutName);
+                                    slides[slideIndex].Relationships.Items.Add(slideLayoutRelationship);
                                 }
                             }
                         }
@@ -796,8 +796,8 @@ namespace Independentsoft.Office.Presentation
 
                             String notesSlideName = StringTable.Get(102768) + (notesSlideIndex + 1) + ".xml";
 
-                            Relationship notesSlideRelationship = new Relationship(StringTable.Get(103068), StringTable.Get(102733) + notesSlideName);
-                            slides[slideIndex].Relationships.Items.Append(notesSlideRelationship);
+                            RelationshipItem notesSlideRelationship = new RelationshipItem(StringTable.Get(103068), StringTable.Get(102733) + notesSlideName);
+                            slides[slideIndex].Relationships.Items.Add(notesSlideRelationship);
                         }
 
                         //tags
@@ -806,18 +806,18 @@ namespace Independentsoft.Office.Presentation
                             // The tag part name uses the hash code of the tag collection, so it
                             // stays unique among slides within one run.
                             String tag = StringTable.Get(69978) + slides[slideIndex].Tags.GetHashCode().ToString() + StringTable.Get(69975);
-                            Relationship tagRelationship = new Relationship(StringTable.Get(69930), StringTable.Get(58706) + tag);
-                            slides[slideIndex].Relationships.Items.Append(tagRelationship);
+                            RelationshipItem tagRelationship = new RelationshipItem(StringTable.Get(69930), StringTable.Get(58706) + tag);
+                            slides[slideIndex].Relationships.Items.Add(tagRelationship);
 
                             WritePart(StringTable.Get(102749) + tag, slides[slideIndex].Tags.ToString());
 
-                            Relationships tagRelationships = new Relationships();
+                            Relationship tagRelationships = new Relationship();
 
                             foreach (Relationship item in attachedFileStream.Images.Keys)
                             {
-                                Relationship relationship = item.Clone();
+                                RelationshipItem relationship = item.Clone();
                                 relationship.Target = StringTable.Get(58903) + item.Target;
-                                tagRelationships.Items.Append(relationship);
+                                tagRelationships.Items.Add(relationship);
                             }
 
                             if (tagRelationships.Items.Count > 0)
@@ -829,9 +829,9 @@ namespace Independentsoft.Office.Presentation
                         //images
                         foreach (Relationship item in attachedFileStream.Images.Keys)
                         {
-                            Relationship relationship = item.Clone();
+                            RelationshipItem relationship = item.Clone();
                             relationship.Target = StringTable.Get(58903) + item.Target;
-                            slides[slideIndex].Relationships.Items.Append(relationship);
+                            slides[slideIndex].Relationships.Items.Add(relationship);
                         }
 
                         //diagram
@@ -854,19 +854,19 @@ namespace Independentsoft.Office.Presentation
 
                             Diagram diagram = (Diagram)attachedFileStream.Diagrams[diagramKey];
 
-                            Relationship diagramRelationship = new Relationship(StringTable.Get(58018), StringTable.Get(58903) + diagramPart);
+                            RelationshipItem diagramRelationship = new RelationshipItem(StringTable.Get(58018), StringTable.Get(58903) + diagramPart);
                             diagramRelationship.Id = StringTable.Get(24891) + diagram.DataModel.GetHashCode().ToString();
-                            Relationship layoutRelationship = new Relationship(StringTable.Get(57970), StringTable.Get(58903) + layoutPart);
+                            RelationshipItem layoutRelationship = new RelationshipItem(StringTable.Get(57970), StringTable.Get(58903) + layoutPart);
                             layoutRelationship.Id = StringTable.Get(24891) + diagram.Layout.GetHashCode().ToString();
-                            Relationship styleRelationship = new Relationship(StringTable.Get(57856), StringTable.Get(58903) + stylePart);
+                            RelationshipItem styleRelationship = new RelationshipItem(StringTable.Get(57856), StringTable.Get(58903) + stylePart);
                             styleRelationship.Id = StringTable.Get(24891) + diagram.Style.GetHashCode().ToString();
-                            Relationship colorsRelationship = new Relationship(StringTable.Get(58282), StringTable.Get(58903) + colorsPart);
+                            RelationshipItem colorsRelationship = new RelationshipItem(StringTable.Get(58282), StringTable.Get(58903) + colorsPart);
                             colorsRelationship.Id = StringTable.Get(24891) + diagram.ColorTransform.GetHashCode().ToString();
 
-                            slides[slideIndex].Relationships.Items.Append(diagramRelationship);
-                            slides[slideIndex].Relationships.Items.Append(layoutRelationship);
-                            slides[slideIndex].Relationships.Items.Append(styleRelationship);
-                            slides[slideIndex].Relationships.Items.Append(colorsRelationship);
+                            slides[slideIndex].Relationships.Items.Add(diagramRelationship);
+                            slides[slideIndex].Relationships.Items.Add(layoutRelationship);
+                            slides[slideIndex].Relationships.Items.Add(styleRelationship);
+                            slides[slideIndex].Relationships.Items.Add(colorsRelationship);
 
                             // While IsDiagram is true, images go to DiagramImages instead of
                             // Images. Clearing before each of the four parts keeps each .rels
@@ -874,14 +874,14 @@ namespace Independentsoft.Office.Presentation
                             attachedFileStream.IsDiagram = true;
                             attachedFileStream.DiagramImages.Clear();
 
-                            Relationships diagramRelationships = new Relationships();
+                            Relationship diagramRelationships = new Relationship();
                             WritePart(StringTable.Get(102707) + diagramPart, diagram.DataModel.ToXml());
 
                             foreach (Relationship item in attachedFileStream.DiagramImages.Keys)
                             {
-                                Relationship relationship = item.Clone();
+                                RelationshipItem relationship = item.Clone();
                                 relationship.Target = StringTable.Get(58903) + item.Target;
-                                diagramRelationships.Items.Append(relationship);
+                                diagramRelationships.Items.Add(relationship);
                             }
 
                             if (diagramRelationships.Items.Count > 0)
@@ -891,14 +891,14 @@ namespace Independentsoft.Office.Presentation
 
                             attachedFileStream.DiagramImages.Clear();
 
-                            Relationships layoutRelationships = new Relationships();
+                            Relationship layoutRelationships = new Relationship();
                             WritePart(StringTable.Get(102707) + layoutPart, diagram.Layout.ToString());
 
                             foreach (Relationship item in attachedFileStream.DiagramImages.Keys)
                             {
-                                Relationship relationship = item.Clone();
+                                RelationshipItem relationship = item.Clone();
                                 relationship.Target = StringTable.Get(58903) + item.Target;
-                                layoutRelationships.Items.Append(relationship);
+                                layoutRelationships.Items.Add(relationship);
                             }
 
                             if (layoutRelationships.Items.Count > 0)
@@ -908,14 +908,14 @@ namespace Independentsoft.Office.Presentation
 
                             attachedFileStream.DiagramImages.Clear();
 
-                            Relationships styleRelationships = new Relationships();
+                            Relationship styleRelationships = new Relationship();
                             WritePart(StringTable.Get(102707) + stylePart, diagram.Style.ToString());
 
                             foreach (Relationship item in attachedFileStream.DiagramImages.Keys)
                             {
-                                Relationship relationship = item.Clone();
+                                RelationshipItem relationship = item.Clone();
                                 relationship.Target = StringTable.Get(58903) + item.Target;
-                                styleRelationships.Items.Append(relationship);
+                                styleRelationships.Items.Add(relationship);
                             }
 
                             if (styleRelationships.Items.Count > 0)
@@ -925,14 +925,14 @@ namespace Independentsoft.Office.Presentation
 
                             attachedFileStream.DiagramImages.Clear();
 
-                            Relationships colorsRelationships = new Relationships();
+                            Relationship colorsRelationships = new Relationship();
                             WritePart(StringTable.Get(102707) + colorsPart, diagram.ColorTransform.ToString());
 
                             foreach (Relationship item in attachedFileStream.DiagramImages.Keys)
                             {
-                                Relationship relationship = item.Clone();
+                                RelationshipItem relationship = item.Clone();
                                 relationship.Target = StringTable.Get(58903) + item.Target;
-                                colorsRelationships.Items.Append(relationship);
+                                colorsRelationships.Items.Add(relationship);
                             }
 
                             if (colorsRelationships.Items.Count > 0)
@@ -965,7 +965,7 @@ namespace Independentsoft.Office.Presentation
                             // The original relationship object is retargeted and reused, not
                             // cloned.
                             chartRelationship.Target = StringTable.Get(70036) + chartName;
-                            slides[slideIndex].Relationships.Items.Append(chartRelationship);
+                            slides[slideIndex].Relationships.Items.Add(chartRelationship);
 
                             // Cleared before the chart's ToString so that the collection
                             // afterwards holds only this chart's embeddings.
@@ -974,11 +974,11 @@ namespace Independentsoft.Office.Presentation
                             WritePart(chartDirectoy, attachedFileStream.Charts[chartRelationship].ToString());
                             contentTypes.OverrideContentTypes.Add("/" + chartDirectoy, StringTable.Get(58554));
 
-                            Relationships chartRelationships = new Relationships();
+                            Relationship chartRelationships = new Relationship();
 
                             foreach (Relationship item in attachedFileStream.ChartEmbeddings.Keys)
                             {
-                                chartRelationships.Items.Append(item);
+                                chartRelationships.Items.Add(item);
                                 String embeddingPath = item.Target;
                                 embeddingPath = embeddingPath.TrimStart(new char[] { '.' });
                                 embeddingPath = StringTable.Get(61245) + embeddingPath;
@@ -993,9 +993,9 @@ namespace Independentsoft.Office.Presentation
                                 String chartUserShapesDirectoy = StringTable.Get(102749) + chartUserShapesName;
                                 WritePart(chartUserShapesDirectoy, chart.UserShapes.ToString());
 
-                                Relationship chartUserShapesRelationship = new Relationship(StringTable.Get(58766), StringTable.Get(58706) + chartUserShapesName);
+                                RelationshipItem chartUserShapesRelationship = new RelationshipItem(StringTable.Get(58766), StringTable.Get(58706) + chartUserShapesName);
                                 chartUserShapesRelationship.Id = StringTable.Get(24891) + chart.UserShapes.GetHashCode().ToString();
-                                chartRelationships.Items.Append(chartUserShapesRelationship);
+                                chartRelationships.Items.Add(chartUserShapesRelationship);
 
                                 contentTypes.OverrideContentTypes.Add("/" + chartUserShapesDirectoy, StringTable.Get(58669));
                             }
@@ -1006,9 +1006,9 @@ namespace Independentsoft.Office.Presentation
                                 String chartStyleDirectoy = StringTable.Get(102684) + chartStyleName;
                                 WriteBinaryPart(chartStyleDirectoy, chart.ChartStyle);
 
-                                Relationship chartStyleRelationship = new Relationship(StringTable.Get(71514), chartStyleName);
+                                RelationshipItem chartStyleRelationship = new RelationshipItem(StringTable.Get(71514), chartStyleName);
                                 chartStyleRelationship.Id = StringTable.Get(159464) + chartIndex.ToString();
-                                chartRelationships.Items.Append(chartStyleRelationship);
+                                chartRelationships.Items.Add(chartStyleRelationship);
 
                                 contentTypes.OverrideContentTypes.Add("/" + chartStyleDirectoy, StringTable.Get(71523));
                             }
@@ -1019,9 +1019,9 @@ namespace Independentsoft.Office.Presentation
                                 String chartColorMappingDirectoy = StringTable.Get(102684) + chartColorMappingName;
                                 WriteBinaryPart(chartColorMappingDirectoy, chart.ColorMappingStream);
 
-                                Relationship chartColorMappingRelationship = new Relationship(StringTable.Get(70858), chartColorMappingName);
+                                RelationshipItem chartColorMappingRelationship = new RelationshipItem(StringTable.Get(70858), chartColorMappingName);
                                 chartColorMappingRelationship.Id = StringTable.Get(159482) + chartIndex.ToString();
-                                chartRelationships.Items.Append(chartColorMappingRelationship);
+                                chartRelationships.Items.Add(chartColorMappingRelationship);
 
                                 contentTypes.OverrideContentTypes.Add("/" + chartColorMappingDirectoy, StringTable.Get(71448));
                             }
@@ -1032,9 +1032,9 @@ namespace Independentsoft.Office.Presentation
                                 String themeOverrideDirectoy = StringTable.Get(102487) + themeOverrideName;
                                 WriteBinaryPart(themeOverrideDirectoy, chart.ThemeOverride);
 
-                                Relationship themeOverrideRelationship = new Relationship(StringTable.Get(58438), StringTable.Get(58388) + themeOverrideName);
+                                RelationshipItem themeOverrideRelationship = new RelationshipItem(StringTable.Get(58438), StringTable.Get(58388) + themeOverrideName);
                                 themeOverrideRelationship.Id = StringTable.Get(159435) + chartIndex.ToString();
-                                chartRelationships.Items.Append(themeOverrideRelationship);
+                                chartRelationships.Items.Add(themeOverrideRelationship);
 
                                 contentTypes.OverrideContentTypes.Add("/" + themeOverrideDirectoy, StringTable.Get(58850));
                             }
@@ -1052,9 +1052,9 @@ namespace Independentsoft.Office.Presentation
                         //embedded objects
                         foreach (Relationship item in attachedFileStream.Objects.Keys)
                         {
-                            Relationship relationship = item.Clone();
+                            RelationshipItem relationship = item.Clone();
                             relationship.Target = StringTable.Get(58903) + item.Target;
-                            slides[slideIndex].Relationships.Items.Append(relationship);
+                            slides[slideIndex].Relationships.Items.Add(relationship);
 
                             // An object with no bytes still gets its relationship, but no part is
                             // written for it.
@@ -1080,11 +1080,11 @@ namespace Independentsoft.Office.Presentation
                 {
                     String handoutMasterName = StringTable.Get(159409);
                     String handoutMasterDirectory = StringTable.Get(159366) + handoutMasterName;
-                    Relationship handoutMasterRelationship = new Relationship(StringTable.Get(159338), StringTable.Get(159288) + handoutMasterName);
+                    RelationshipItem handoutMasterRelationship = new RelationshipItem(StringTable.Get(159338), StringTable.Get(159288) + handoutMasterName);
                     // This id has to agree with the handout master id written by ToString, which
                     // uses the same prefix and hash code.
                     handoutMasterRelationship.Id = StringTable.Get(24891) + handoutMaster.GetHashCode().ToString();
-                    documentRelationships.Items.Append(handoutMasterRelationship);
+                    documentRelationships.Items.Add(handoutMasterRelationship);
                     WritePart(handoutMasterDirectory, handoutMaster.ToString());
                     contentTypes.OverrideContentTypes.Add("/" + handoutMasterDirectory, StringTable.Get(103416));
 
@@ -1093,17 +1093,17 @@ namespace Independentsoft.Office.Presentation
                     {
                         String themeName = StringTable.Get(76050) + (themeIndex++) + ".xml";
                         String themeDirectory = StringTable.Get(102487) + themeName;
-                        Relationship themeRelationship = new Relationship(StringTable.Get(1978), StringTable.Get(58388) + themeName);
-                        handoutMaster.Relationships.Items.Append(themeRelationship);
+                        RelationshipItem themeRelationship = new RelationshipItem(StringTable.Get(1978), StringTable.Get(58388) + themeName);
+                        handoutMaster.Relationships.Items.Add(themeRelationship);
                         WritePart(themeDirectory, handoutMaster.Theme.ToString());
                         contentTypes.OverrideContentTypes.Add("/" + themeDirectory, StringTable.Get(58927));
 
-                        Relationships themeRelationships = new Relationships();
+                        Relationship themeRelationships = new Relationship();
                         foreach (Relationship item in attachedFileStream.Images.Keys)
                         {
-                            Relationship relationship = item.Clone();
+                            RelationshipItem relationship = item.Clone();
                             relationship.Target = StringTable.Get(58903) + item.Target;
-                            themeRelationships.Items.Append(relationship);
+                            themeRelationships.Items.Add(relationship);
                         }
 
                         if (themeRelationships.Items.Count > 0)
@@ -1123,11 +1123,11 @@ namespace Independentsoft.Office.Presentation
                 {
                     String notesMasterName = StringTable.Get(159254);
                     String notesMasterDirectory = StringTable.Get(159717) + notesMasterName;
-                    Relationship notesMasterRelationship = new Relationship(StringTable.Get(159691), StringTable.Get(159643) + notesMasterName);
+                    RelationshipItem notesMasterRelationship = new RelationshipItem(StringTable.Get(159691), StringTable.Get(159643) + notesMasterName);
                     // This id has to agree with the notes master id written by ToString, which
                     // uses the same prefix and hash code.
                     notesMasterRelationship.Id = StringTable.Get(24891) + notesMaster.GetHashCode().ToString();
-                    documentRelationships.Items.Append(notesMasterRelationship);
+                    documentRelationships.Items.Add(notesMasterRelationship);
                     WritePart(notesMasterDirectory, notesMaster.ToString());
                     contentTypes.OverrideContentTypes.Add("/" + notesMasterDirectory, StringTable.Get(103305));
 
@@ -1136,17 +1136,17 @@ namespace Independentsoft.Office.Presentation
                     {
                         String themeName = StringTable.Get(76050) + (themeIndex++) + ".xml";
                         String themeDirectory = StringTable.Get(102487) + themeName;
-                        Relationship themeRelationship = new Relationship(StringTable.Get(1978), StringTable.Get(58388) + themeName);
-                        notesMaster.Relationships.Items.Append(themeRelationship);
+                        RelationshipItem themeRelationship = new RelationshipItem(StringTable.Get(1978), StringTable.Get(58388) + themeName);
+                        notesMaster.Relationships.Items.Add(themeRelationship);
                         WritePart(themeDirectory, notesMaster.Theme.ToString());
                         contentTypes.OverrideContentTypes.Add("/" + themeDirectory, StringTable.Get(58927));
 
-                        Relationships themeRelationships = new Relationships();
+                        Relationship themeRelationships = new Relationship();
                         foreach (Relationship item in attachedFileStream.Images.Keys)
                         {
-                            Relationship relationship = item.Clone();
+                            RelationshipItem relationship = item.Clone();
                             relationship.Target = StringTable.Get(58903) + item.Target;
-                            themeRelationships.Items.Append(relationship);
+                            themeRelationships.Items.Add(relationship);
                         }
 
                         if (themeRelationships.Items.Count > 0)
@@ -1176,8 +1176,8 @@ namespace Independentsoft.Office.Presentation
 
                         if (notesMaster != null)
                         {
-                            Relationship notesMasterRelationship = new Relationship(StringTable.Get(159691), StringTable.Get(159564));
-                            allNotesSlides[index].Relationships.Items.Append(notesMasterRelationship);
+                            RelationshipItem notesMasterRelationship = new RelationshipItem(StringTable.Get(159691), StringTable.Get(159564));
+                            allNotesSlides[index].Relationships.Items.Add(notesMasterRelationship);
                         }
 
                         if (allNotesSlides[index].Relationships.Items.Count > 0)
@@ -1191,8 +1191,8 @@ namespace Independentsoft.Office.Presentation
                 {
                     String presentationPropertiesName = StringTable.Get(159540);
                     String presentationPropertiesDirectory = StringTable.Get(102707) + presentationPropertiesName;
-                    Relationship presentationPropertiesRelationship = new Relationship(StringTable.Get(104212), presentationPropertiesName);
-                    documentRelationships.Items.Append(presentationPropertiesRelationship);
+                    RelationshipItem presentationPropertiesRelationship = new RelationshipItem(StringTable.Get(104212), presentationPropertiesName);
+                    documentRelationships.Items.Add(presentationPropertiesRelationship);
                     WritePart(presentationPropertiesDirectory, presentationProperties.ToString());
                     contentTypes.OverrideContentTypes.Add("/" + presentationPropertiesDirectory, StringTable.Get(159494));
                 }
@@ -1201,8 +1201,8 @@ namespace Independentsoft.Office.Presentation
                 {
                     String viewPropertiesName = StringTable.Get(158931);
                     String viewPropertiesDirectory = StringTable.Get(102707) + viewPropertiesName;
-                    Relationship viewPropertiesRelationship = new Relationship(StringTable.Get(103590), viewPropertiesName);
-                    documentRelationships.Items.Append(viewPropertiesRelationship);
+                    RelationshipItem viewPropertiesRelationship = new RelationshipItem(StringTable.Get(103590), viewPropertiesName);
+                    documentRelationships.Items.Add(viewPropertiesRelationship);
                     WritePart(viewPropertiesDirectory, viewProperties.ToString());
                     contentTypes.OverrideContentTypes.Add("/" + viewPropertiesDirectory, StringTable.Get(158893));
                 }
@@ -1211,8 +1211,8 @@ namespace Independentsoft.Office.Presentation
                 {
                     String firstExtraPartName = StringTable.Get(158842);
                     String firstExtraPartDirectory = StringTable.Get(102707) + firstExtraPartName;
-                    Relationship firstExtraPartRelationship = new Relationship(StringTable.Get(103536), firstExtraPartName);
-                    documentRelationships.Items.Append(firstExtraPartRelationship);
+                    RelationshipItem firstExtraPartRelationship = new RelationshipItem(StringTable.Get(103536), firstExtraPartName);
+                    documentRelationships.Items.Add(firstExtraPartRelationship);
                     WriteBinaryPart(firstExtraPartDirectory, firstExtraPart);
                     contentTypes.OverrideContentTypes.Add("/" + firstExtraPartDirectory, StringTable.Get(158794));
                 }
@@ -1221,8 +1221,8 @@ namespace Independentsoft.Office.Presentation
                 {
                     String secondExtraPartName = StringTable.Get(158725);
                     String secondExtraPartDirectory = StringTable.Get(102707) + secondExtraPartName;
-                    Relationship secondExtraPartRelationship = new Relationship(StringTable.Get(103424), secondExtraPartName);
-                    documentRelationships.Items.Append(secondExtraPartRelationship);
+                    RelationshipItem secondExtraPartRelationship = new RelationshipItem(StringTable.Get(103424), secondExtraPartName);
+                    documentRelationships.Items.Add(secondExtraPartRelationship);
                     WriteBinaryPart(secondExtraPartDirectory, secondExtraPart);
                     contentTypes.OverrideContentTypes.Add("/" + secondExtraPartDirectory, StringTable.Get(159210));
                 }
@@ -1244,15 +1244,15 @@ namespace Independentsoft.Office.Presentation
                     // The kept relationships are re-added only when extra content exists.
                     foreach (Relationship item in extraRelationships)
                     {
-                        documentRelationships.Items.Append(item);
+                        documentRelationships.Items.Add(item);
                     }
                 }
 
                 if (thumbnail != null && thumbnailPath != null)
                 {
                     WriteBinaryPart(thumbnailPath, thumbnail);
-                    Relationship thumbnailRelationship = new Relationship(StringTable.Get(103893), thumbnailPath);
-                    relationships.Items.Append(thumbnailRelationship);
+                    RelationshipItem thumbnailRelationship = new RelationshipItem(StringTable.Get(103893), thumbnailPath);
+                    relationships.Items.Add(thumbnailRelationship);
 
                     // The extension is the text after the last separator, lowercased. For example
                     // "JPEG" becomes "jpeg". A default entry is added only if none exists yet.
@@ -1272,16 +1272,16 @@ namespace Independentsoft.Office.Presentation
                 {
                     WritePart(StringTable.Get(59680), coreProperties.ToString());
                     contentTypes.OverrideContentTypes.Add(StringTable.Get(59702), StringTable.Get(25546));
-                    Relationship corePropertiesRelationship = new Relationship(StringTable.Get(25527), StringTable.Get(59680));
-                    relationships.Items.Append(corePropertiesRelationship);
+                    RelationshipItem corePropertiesRelationship = new RelationshipItem(StringTable.Get(25527), StringTable.Get(59680));
+                    relationships.Items.Add(corePropertiesRelationship);
                 }
 
                 if (extendedProperties != null)
                 {
                     WritePart(StringTable.Get(59675), extendedProperties.ToString());
                     contentTypes.OverrideContentTypes.Add(StringTable.Get(59114), StringTable.Get(25433));
-                    Relationship extendedPropertiesRelationship = new Relationship(StringTable.Get(25363), StringTable.Get(59675));
-                    relationships.Items.Append(extendedPropertiesRelationship);
+                    RelationshipItem extendedPropertiesRelationship = new RelationshipItem(StringTable.Get(25363), StringTable.Get(59675));
+                    relationships.Items.Add(extendedPropertiesRelationship);
                 }
 
                 // Custom properties are written only when at least one property exists.
@@ -1289,8 +1289,8 @@ namespace Independentsoft.Office.Presentation
                 {
                     WritePart(StringTable.Get(59128), customProperties.ToString());
                     contentTypes.OverrideContentTypes.Add(StringTable.Get(59084), StringTable.Get(24763));
-                    Relationship customPropertiesRelationship = new Relationship(StringTable.Get(59095), StringTable.Get(59128));
-                    relationships.Items.Append(customPropertiesRelationship);
+                    RelationshipItem customPropertiesRelationship = new RelationshipItem(StringTable.Get(59095), StringTable.Get(59128));
+                    relationships.Items.Add(customPropertiesRelationship);
                 }
 
                 //Main theme
@@ -1298,8 +1298,8 @@ namespace Independentsoft.Office.Presentation
                 {
                     String themeName = StringTable.Get(76050) + (themeIndex++) + ".xml";
                     String themeDirectory = StringTable.Get(102487) + themeName;
-                    Relationship themeRelationship = new Relationship(StringTable.Get(1978), StringTable.Get(159162) + themeName);
-                    documentRelationships.Items.Append(themeRelationship);
+                    RelationshipItem themeRelationship = new RelationshipItem(StringTable.Get(1978), StringTable.Get(159162) + themeName);
+                    documentRelationships.Items.Add(themeRelationship);
 
                     // IsDiagram is switched on while the main theme renders, so its images are
                     // collected in DiagramImages and listed in the theme's .rels.
@@ -1307,20 +1307,20 @@ namespace Independentsoft.Office.Presentation
                     WritePart(themeDirectory, theme.ToString());
                     contentTypes.OverrideContentTypes.Add("/" + themeDirectory, StringTable.Get(58927));
 
-                    Relationships themeRelationships = new Relationships();
+                    Relationship themeRelationships = new Relationship();
 
                     foreach (Relationship item in attachedFileStream.DiagramImages.Keys)
                     {
-                        Relationship relationship = item.Clone();
+                        RelationshipItem relationship = item.Clone();
                         relationship.Target = StringTable.Get(58903) + item.Target;
-                        themeRelationships.Items.Append(relationship);
+                        themeRelationships.Items.Add(relationship);
                     }
 
                     foreach (Relationship item in attachedFileStream.Images.Keys)
                     {
-                        Relationship relationship = item.Clone();
+                        RelationshipItem relationship = item.Clone();
                         relationship.Target = StringTable.Get(58903) + item.Target;
-                        themeRelationships.Items.Append(relationship);
+                        themeRelationships.Items.Add(relationship);
                     }
 
                     if (themeRelationships.Items.Count > 0)
@@ -1379,7 +1379,7 @@ namespace Independentsoft.Office.Presentation
 
             try
             {
-                OfficeXmlReader reader = new OfficeXmlReader(input, this.documentRelationships);
+                InternalXmlReader reader = new InternalXmlReader(input, this.documentRelationships);
 
                 String autoCompressPictures = reader.XmlReader.GetAttribute(StringTable.Get(123875));
                 String bookmarkIdSeed = reader.XmlReader.GetAttribute("bookmarkIdSeed");
@@ -1457,7 +1457,7 @@ namespace Independentsoft.Office.Presentation
 
                     if (reader.XmlReader.LocalName == "sldIdLst")
                     {
-                        if (reader.XmlReader.NamespaceURI == AuxiliaryMethods.PresentationNamespace)
+                        if (reader.XmlReader.NamespaceURI == Namespace.P)
                         {
                             if (reader.XmlReader.IsStartElement())
                             {
@@ -1465,7 +1465,7 @@ namespace Independentsoft.Office.Presentation
                                 {
                                     if (reader.XmlReader.LocalName == "sldId")
                                     {
-                                        if (reader.XmlReader.NamespaceURI == AuxiliaryMethods.PresentationNamespace)
+                                        if (reader.XmlReader.NamespaceURI == Namespace.P)
                                         {
                                             if (reader.XmlReader.IsStartElement())
                                             {
@@ -1495,7 +1495,7 @@ namespace Independentsoft.Office.Presentation
 
                                     if (reader.XmlReader.LocalName == "sldIdLst")
                                     {
-                                        if (reader.XmlReader.NamespaceURI == AuxiliaryMethods.PresentationNamespace)
+                                        if (reader.XmlReader.NamespaceURI == Namespace.P)
                                         {
                                             // The list ends at its end tag, or at once for an
                                             // empty sldIdLst.
@@ -1521,7 +1521,7 @@ namespace Independentsoft.Office.Presentation
 
                     if (reader.XmlReader.LocalName == "defaultTextStyle")
                     {
-                        if (reader.XmlReader.NamespaceURI == AuxiliaryMethods.PresentationNamespace)
+                        if (reader.XmlReader.NamespaceURI == Namespace.P)
                         {
                             if (reader.XmlReader.IsStartElement())
                             {
@@ -1538,7 +1538,7 @@ namespace Independentsoft.Office.Presentation
 
                     if (reader.XmlReader.LocalName == "notesSldSz")
                     {
-                        if (reader.XmlReader.NamespaceURI == AuxiliaryMethods.PresentationNamespace)
+                        if (reader.XmlReader.NamespaceURI == Namespace.P)
                         {
                             if (reader.XmlReader.IsStartElement())
                             {
@@ -1555,7 +1555,7 @@ namespace Independentsoft.Office.Presentation
 
                     if (reader.XmlReader.LocalName == "sldSz")
                     {
-                        if (reader.XmlReader.NamespaceURI == AuxiliaryMethods.PresentationNamespace)
+                        if (reader.XmlReader.NamespaceURI == Namespace.P)
                         {
                             if (reader.XmlReader.IsStartElement())
                             {
@@ -1572,7 +1572,7 @@ namespace Independentsoft.Office.Presentation
 
                     if (reader.XmlReader.LocalName == "photoAlbum")
                     {
-                        if (reader.XmlReader.NamespaceURI == AuxiliaryMethods.PresentationNamespace)
+                        if (reader.XmlReader.NamespaceURI == Namespace.P)
                         {
                             if (reader.XmlReader.IsStartElement())
                             {
@@ -1589,7 +1589,7 @@ namespace Independentsoft.Office.Presentation
 
                     if (reader.XmlReader.LocalName == "custShowLst")
                     {
-                        if (reader.XmlReader.NamespaceURI == AuxiliaryMethods.PresentationNamespace)
+                        if (reader.XmlReader.NamespaceURI == Namespace.P)
                         {
                             if (reader.XmlReader.IsStartElement())
                             {
@@ -1917,7 +1917,7 @@ namespace Independentsoft.Office.Presentation
         /// These collections are filled by ReadParts and written back unchanged by Write.
         /// </summary>
         private IDictionary<String, Byte[]> extraContent = new Dictionary<String, Byte[]>();
-        private IList<Relationship> extraRelationships = new List<Relationship>();
+        private IList<RelationshipItem> extraRelationships = new List<RelationshipItem>();
         private PhotoAlbum photoAlbum;
         private IList<Slide> slides = new List<Slide>();
         private IList<SlideMaster> slideMasters = new List<SlideMaster>();

@@ -24,34 +24,34 @@ namespace Independentsoft.Office.Presentation
 
 		/// <summary>
 		/// Scans the whole document and replaces a default child whenever its element appears in
-		/// the al.akg namespace. If an element is repeated, the last one read wins. Absent elements
+		/// the Namespace.P namespace. If an element is repeated, the last one read wins. Absent elements
 		/// keep their defaults.
 		/// </summary>
 		private void Parse( byte[] data )
 		{
 			using ( System.IO.MemoryStream stream = new System.IO.MemoryStream( data ) )
 			{
-				af xmlTextReader = new af( stream );
+				InternalXmlReader xmlTextReader = new InternalXmlReader( stream );
 
-				while ( xmlTextReader.wat.Read() )
+				while ( xmlTextReader.XmlReader.Read() )
 				{
-					if ( xmlTextReader.wat.IsStartElement() && xmlTextReader.wat.LocalName == jv.vtr( 106123 ) && xmlTextReader.wat.NamespaceURI == al.akg )
+					if ( xmlTextReader.XmlReader.IsStartElement() && xmlTextReader.XmlReader.LocalName == jv.vtr( 106123 ) && xmlTextReader.XmlReader.NamespaceURI == Namespace.P )
 					{
 						htmlPublishingProperties = new HtmlPublishingProperties( xmlTextReader );
 					}
-					else if ( xmlTextReader.wat.IsStartElement() && xmlTextReader.wat.LocalName == jv.vtr( 112205 ) && xmlTextReader.wat.NamespaceURI == al.akg )
+					else if ( xmlTextReader.XmlReader.IsStartElement() && xmlTextReader.XmlReader.LocalName == jv.vtr( 112205 ) && xmlTextReader.XmlReader.NamespaceURI == Namespace.P )
 					{
 						webProperties = new WebProperties( xmlTextReader );
 					}
-					else if ( xmlTextReader.wat.IsStartElement() && xmlTextReader.wat.LocalName == jv.vtr( 155187 ) && xmlTextReader.wat.NamespaceURI == al.akg )
+					else if ( xmlTextReader.XmlReader.IsStartElement() && xmlTextReader.XmlReader.LocalName == jv.vtr( 155187 ) && xmlTextReader.XmlReader.NamespaceURI == Namespace.P )
 					{
 						printingProperties = new PrintingProperties( xmlTextReader );
 					}
-					else if ( xmlTextReader.wat.IsStartElement() && xmlTextReader.wat.LocalName == jv.vtr( 155189 ) && xmlTextReader.wat.NamespaceURI == al.akg )
+					else if ( xmlTextReader.XmlReader.IsStartElement() && xmlTextReader.XmlReader.LocalName == jv.vtr( 155189 ) && xmlTextReader.XmlReader.NamespaceURI == Namespace.P )
 					{
 						showProperties = new ShowProperties( xmlTextReader );
 					}
-					else if ( xmlTextReader.wat.IsStartElement() && xmlTextReader.wat.LocalName == jv.vtr( 105967 ) && xmlTextReader.wat.NamespaceURI == al.akg )
+					else if ( xmlTextReader.XmlReader.IsStartElement() && xmlTextReader.XmlReader.LocalName == jv.vtr( 105967 ) && xmlTextReader.XmlReader.NamespaceURI == Namespace.P )
 					{
 						mostRecentUsedColors = new MostRecentUsedColors( xmlTextReader );
 					}

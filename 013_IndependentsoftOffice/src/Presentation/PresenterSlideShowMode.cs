@@ -9,21 +9,21 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal PresenterSlideShowMode(af reader)
+		internal PresenterSlideShowMode(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
 		/// <summary>
-		/// Advances past everything up to the closing element in the al.akg namespace, or stops at
+		/// Advances past everything up to the closing element in the Namespace.P namespace, or stops at
 		/// once when the element is self-closing. Nothing inside is kept. If the document ends
 		/// first, Read stops moving and the loop never exits.
 		/// </summary>
-		private void Parse(af reader)
+		private void Parse(InternalXmlReader reader)
 		{
-			while ( reader.wat.LocalName != jv.vtr(154861) || reader.wat.NamespaceURI != al.akg || (reader.wat.NodeType != System.Xml.XmlNodeType.EndElement && !reader.wat.IsEmptyElement) )
+			while ( reader.XmlReader.LocalName != jv.vtr(154861) || reader.XmlReader.NamespaceURI != Namespace.P || (reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement) )
 			{
-				reader.wat.Read();
+				reader.XmlReader.Read();
 			}
 		}
 
@@ -35,7 +35,7 @@ namespace Independentsoft.Office.Presentation
 			return new PresenterSlideShowMode();
 		}
 
-		internal override ShowMode jgw()
+		internal override ShowMode CloneShowMode()
 		{
 			return Clone();
 		}

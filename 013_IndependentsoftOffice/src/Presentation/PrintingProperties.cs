@@ -19,7 +19,7 @@ namespace Independentsoft.Office.Presentation
 
 		}
 
-		internal PrintingProperties(Lib b)
+		internal PrintingProperties(InternalXmlReader b)
 		{
 			Parse(b);
 		}
@@ -28,7 +28,7 @@ namespace Independentsoft.Office.Presentation
 		/// Expects the reader positioned on the prnPr start element, since attributes are read
 		/// before advancing.
 		/// </summary>
-		private void Parse(Lib reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string value = reader.XmlReader.GetAttribute("prnWhat");
 			string str2 = reader.XmlReader.GetAttribute("clrMode");

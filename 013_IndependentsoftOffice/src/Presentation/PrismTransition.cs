@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Presentation
 
 		}
 
-		internal PrismTransition(Lib b)
+		internal PrismTransition(InternalXmlReader b)
 		{
 			Parse(b);
 		}
@@ -24,7 +24,7 @@ namespace Independentsoft.Office.Presentation
 		/// <summary>
 		/// Reads attributes first, while the reader still sits on the start element.
 		/// </summary>
-		private void Parse(Lib reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string value = reader.XmlReader.GetAttribute("dir");
 			string str3 = reader.XmlReader.GetAttribute("isContent");
@@ -43,7 +43,7 @@ namespace Independentsoft.Office.Presentation
 			}
 			// Consumes nodes up to the prism end tag in the presentation namespace, or stops on a
 			// self-closing prism element.
-			while(!(reader.XmlReader.LocalName == "prism" && reader.XmlReader.NamespaceURI == Namespace.Presentation && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+			while(!(reader.XmlReader.LocalName == "prism" && reader.XmlReader.NamespaceURI == Namespace.P14 && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
 				reader.XmlReader.Read();
 			}
@@ -62,7 +62,7 @@ namespace Independentsoft.Office.Presentation
 		/// <summary>
 		/// Lets code holding a base Transition get a typed copy.
 		/// </summary>
-		internal override Transition GetClone()
+		internal override Transition CloneTransition()
 		{
 			return this.Clone();
 		}

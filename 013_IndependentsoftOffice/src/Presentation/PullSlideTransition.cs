@@ -14,7 +14,7 @@ namespace Independentsoft.Office.Presentation
 
 		}
 
-		internal PullSlideTransition(Lib b)
+		internal PullSlideTransition(InternalXmlReader b)
 		{
 			Parse(b);
 		}
@@ -22,7 +22,7 @@ namespace Independentsoft.Office.Presentation
 		/// <summary>
 		/// Attributes are read before the loop moves the reader away from the start element.
 		/// </summary>
-		private void Parse(Lib reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string value = reader.XmlReader.GetAttribute("dir");
 			if ((value != null) && (value.Length > 0))
@@ -48,7 +48,7 @@ namespace Independentsoft.Office.Presentation
 		/// <summary>
 		/// Lets code holding a base Transition get a typed copy.
 		/// </summary>
-		internal override Transition GetClone()
+		internal override Transition CloneTransition()
 		{
 			return this.Clone();
 		}

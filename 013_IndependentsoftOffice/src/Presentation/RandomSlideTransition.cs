@@ -15,7 +15,7 @@ namespace Independentsoft.Office.Presentation
 			return new RandomSlideTransition();
 		}
 
-		internal override Transition GetClone()
+		internal override Transition CloneTransition()
 		{
 			return this.Clone();
 		}

@@ -15,7 +15,7 @@ namespace Independentsoft.Office.Presentation
 
 		}
 
-		internal RevealTransition(Lib b)
+		internal RevealTransition(InternalXmlReader b)
 		{
 			Parse(b);
 		}
@@ -23,7 +23,7 @@ namespace Independentsoft.Office.Presentation
 		/// <summary>
 		/// Both attributes are optional; absent or empty ones keep the None and false defaults.
 		/// </summary>
-		private void Parse(Lib reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string value = reader.XmlReader.GetAttribute("dir");
 			string str2 = reader.XmlReader.GetAttribute("thruBlk");
@@ -37,7 +37,7 @@ namespace Independentsoft.Office.Presentation
 			}
 			// The loop stops only at sndAc in the presentation namespace, end tag or self-closing,
 			// not at this element's own end.
-			while(!(reader.XmlReader.LocalName == "sndAc" && reader.XmlReader.NamespaceURI == Namespace.Presentation && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+			while(!(reader.XmlReader.LocalName == "sndAc" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
 				reader.XmlReader.Read();
 			}
@@ -55,7 +55,7 @@ namespace Independentsoft.Office.Presentation
 		/// <summary>
 		/// Lets code holding a base Transition get a typed copy.
 		/// </summary>
-		internal override Transition GetClone()
+		internal override Transition CloneTransition()
 		{
 			return this.Clone();
 		}

@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Presentation
 
 		}
 
-		internal RgbColorTransform(Lib b)
+		internal RgbColorTransform(InternalXmlReader b)
 		{
 			Parse(b);
 		}
@@ -25,7 +25,7 @@ namespace Independentsoft.Office.Presentation
 		/// <summary>
 		/// int.Parse throws on non-integer text, such as a decimal value.
 		/// </summary>
-		private void Parse(Lib reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string str3 = reader.XmlReader.GetAttribute("b");
 			string str2 = reader.XmlReader.GetAttribute("g");
@@ -64,7 +64,7 @@ namespace Independentsoft.Office.Presentation
 			};
 		}
 
-		internal override AnimationColorTransform GetClone()
+		internal override AnimationColorTransform CloneTransform()
 		{
 			return this.Clone();
 		}

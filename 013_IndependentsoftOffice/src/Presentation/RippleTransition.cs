@@ -11,19 +11,19 @@ namespace Independentsoft.Office.Presentation
 
 		}
 
-		internal RippleTransition(Lib b)
+		internal RippleTransition(InternalXmlReader b)
 		{
 			Parse(b);
 		}
 
-		private void Parse(Lib reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string value = reader.XmlReader.GetAttribute("dir");
 			if ((value != null) && (value.Length > 0))
 			{
 				this.directionField = EnumConverter.ParseTransitionCornerCenterDirection(value);
 			}
-			while(!(reader.XmlReader.LocalName == "ripple" && reader.XmlReader.NamespaceURI == Namespace.Presentation && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+			while(!(reader.XmlReader.LocalName == "ripple" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
 				reader.XmlReader.Read();
 			}
@@ -37,7 +37,7 @@ namespace Independentsoft.Office.Presentation
 			};
 		}
 
-		internal override Transition GetClone()
+		internal override Transition CloneTransition()
 		{
 			return this.Clone();
 		}

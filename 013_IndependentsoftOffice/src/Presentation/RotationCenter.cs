@@ -13,7 +13,7 @@ namespace Independentsoft.Office.Presentation
 
 		}
 
-		internal RotationCenter(Lib b)
+		internal RotationCenter(InternalXmlReader b)
 		{
 			Parse(b);
 		}
@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Presentation
 		/// <summary>
 		/// int.Parse throws on non-integer text; x="2500" becomes 2.5.
 		/// </summary>
-		private void Parse(Lib reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string str3 = reader.XmlReader.GetAttribute("x");
 			string str2 = reader.XmlReader.GetAttribute("y");

@@ -15,7 +15,7 @@ namespace Independentsoft.Office.Presentation
 
 		}
 
-		internal RuntimeNodeTriggerChoice(Lib b)
+		internal RuntimeNodeTriggerChoice(InternalXmlReader b)
 		{
 			Parse(b);
 		}
@@ -23,7 +23,7 @@ namespace Independentsoft.Office.Presentation
 		/// <summary>
 		/// Reads val before advancing, while the reader is still on the start element.
 		/// </summary>
-		private void Parse(Lib reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string value = reader.XmlReader.GetAttribute("val");
 			if ((value != null) && (value.Length > 0))
@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Presentation
 			}
 			// Consumes nodes up to the rtn end tag in the drawing namespace, or stops on a
 			// self-closing rtn.
-			while(!(reader.XmlReader.LocalName == "rtn" && reader.XmlReader.NamespaceURI == Namespace.Drawing && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+			while(!(reader.XmlReader.LocalName == "rtn" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
 				reader.XmlReader.Read();
 			}

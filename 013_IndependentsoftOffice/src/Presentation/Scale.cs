@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Presentation
 			this.verticalRatio = verticalRatio;
 		}
 
-		internal Scale(OpenXmlReader reader)
+		internal Scale(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -40,15 +40,15 @@ namespace Independentsoft.Office.Presentation
 		/// Reads until the end of the scale element, or stops at once if scale is an empty element;
 		/// a child element that appears twice overwrites the one read earlier.
 		/// </summary>
-		private void Parse(OpenXmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			while (true)
 			{
-				if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "byx" && reader.Reader.NamespaceURI == Namespace.a)
+				if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "byx" && reader.XmlReader.NamespaceURI == Namespace.A)
 				{
 					horizontalRatio = new HorizontalRatio(reader);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "bxv" && reader.Reader.NamespaceURI == Namespace.a)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bxv" && reader.XmlReader.NamespaceURI == Namespace.A)
 				{
 					verticalRatio = new VerticalRatio(reader);
 				}
@@ -56,13 +56,13 @@ namespace Independentsoft.Office.Presentation
 				// This test runs after the child checks, so that the reader has already moved past
 				// any child element consumed by a constructor before the end of scale is looked
 				// for.
-				if (reader.Reader.LocalName == "scale" && reader.Reader.NamespaceURI == Util.Namespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+				if (reader.XmlReader.LocalName == "scale" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
 				// Advances one node per pass; every exit goes through the break above.
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

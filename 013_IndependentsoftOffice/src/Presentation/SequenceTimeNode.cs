@@ -1,4 +1,3 @@
-using Independentsoft.Office.Odf;
 using System;
 using System.Collections.Generic;
 using System.Xml;
@@ -25,7 +24,7 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal SequenceTimeNode(OpenXmlReader reader)
+		internal SequenceTimeNode(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -34,11 +33,11 @@ namespace Independentsoft.Office.Presentation
 		/// Attributes are read first, while the reader is still on the seq start element; once the
 		/// loop calls Read they are no longer reachable from here.
 		/// </summary>
-		private void Parse(OpenXmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
-			string concurrent = reader.Reader.GetAttribute("concurrent");
-			string nextActionAttribute = reader.Reader.GetAttribute("nextAction");
-			string previousAction = reader.Reader.GetAttribute("prevAction");
+			string concurrent = reader.XmlReader.GetAttribute("concurrent");
+			string nextActionAttribute = reader.XmlReader.GetAttribute("nextAction");
+			string previousAction = reader.XmlReader.GetAttribute("prevAction");
 
 			// A missing or empty attribute keeps the default: false, or None for both actions.
 			if (concurrent != null && concurrent.Length > 0)
@@ -59,55 +58,55 @@ namespace Independentsoft.Office.Presentation
 			// Walks the children until the end of seq, or stops at once on an empty seq.
 			while (true)
 			{
-				if (reader.Reader.LocalName == OdfName.CommonTimeNodeProperties && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+				if (reader.XmlReader.LocalName == OdfName.CommonTimeNodeProperties && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					commonTimeNodeProperties = new CommonTimeNodeProperties(reader);
 				}
-				else if (reader.Reader.LocalName == "prevCondLst" && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "prevCondLst" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					// Gathers every cond until the list element closes; an empty list element ends
 					// this loop at once.
 					while (true)
 					{
-						if (reader.Reader.LocalName == "cond" && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+						if (reader.XmlReader.LocalName == "cond" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
 							TimeCondition timeCondition = new TimeCondition(reader);
 							nextConditions.Add(timeCondition);
 						}
-						else if (reader.Reader.LocalName == "prevCondLst" && reader.Reader.NamespaceURI == Util.Namespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+						else if (reader.XmlReader.LocalName == "prevCondLst" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
 
-						reader.Reader.Read();
+						reader.XmlReader.Read();
 					}
 				}
-				else if (reader.Reader.LocalName == "nextCondLst" && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "nextCondLst" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					while (true)
 					{
-						if (reader.Reader.LocalName == "cond" && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+						if (reader.XmlReader.LocalName == "cond" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
 							TimeCondition timeCondition = new TimeCondition(reader);
 							previousConditions.Add(timeCondition);
 						}
-						else if (reader.Reader.LocalName == "nextCondLst" && reader.Reader.NamespaceURI == Util.Namespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+						else if (reader.XmlReader.LocalName == "nextCondLst" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
 
-						reader.Reader.Read();
+						reader.XmlReader.Read();
 					}
 				}
 
 				// Checked on every pass, including right after a condition list, so the outer loop
 				// ends on the first end-of-seq node it meets.
-				if (reader.Reader.LocalName == "seq" && reader.Reader.NamespaceURI == Util.Namespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+				if (reader.XmlReader.LocalName == "seq" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

@@ -1,4 +1,3 @@
-using Independentsoft.Office.Odf;
 using System;
 using System.Xml;
 
@@ -19,7 +18,7 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal SetTimeNodeBehavior(OpenXmlReader reader)
+		internal SetTimeNodeBehavior(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -27,57 +26,57 @@ namespace Independentsoft.Office.Presentation
 		/// <summary>
 		/// Reads until the end of set, or stops at once if set is an empty element.
 		/// </summary>
-		private void Parse(OpenXmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			while (true)
 			{
-				if (reader.Reader.LocalName == PresentationName.CommonBehavior && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+				if (reader.XmlReader.LocalName == PresentationName.CommonBehavior && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					commonBehavior = new CommonBehavior(reader);
 				}
-				else if (reader.Reader.LocalName == "to" && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "to" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					// Reads the value inside to; each value element replaces the one before, so
 					// when several are present the last one is kept.
 					while (true)
 					{
-						if (reader.Reader.LocalName == "boolVal" && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+						if (reader.XmlReader.LocalName == "boolVal" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
 							value = new BooleanValue(reader);
 						}
-						else if (reader.Reader.LocalName == "clrVal" && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+						else if (reader.XmlReader.LocalName == "clrVal" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
 							value = new ColorValue(reader);
 						}
-						else if (reader.Reader.LocalName == "fltVal" && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+						else if (reader.XmlReader.LocalName == "fltVal" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
 							value = new FloatValue(reader);
 						}
-						else if (reader.Reader.LocalName == "intVal" && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+						else if (reader.XmlReader.LocalName == "intVal" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
 							value = new IntegerValue(reader);
 						}
-						else if (reader.Reader.LocalName == "strVal" && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+						else if (reader.XmlReader.LocalName == "strVal" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
 						{
 							value = new StringValue(reader);
 						}
-						else if (reader.Reader.LocalName == "to" && reader.Reader.NamespaceURI == Util.Namespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+						else if (reader.XmlReader.LocalName == "to" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
 
-						reader.Reader.Read();
+						reader.XmlReader.Read();
 					}
 				}
 
 				// Checked after the to block has run, so the loop stops at the end of set and not
 				// at the end of to.
-				if (reader.Reader.LocalName == "set" && reader.Reader.NamespaceURI == Util.Namespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+				if (reader.XmlReader.LocalName == "set" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

@@ -1,4 +1,3 @@
-using Independentsoft.Office.Xml.Parser;
 
 namespace Independentsoft.Office.Presentation
 {
@@ -20,7 +19,7 @@ namespace Independentsoft.Office.Presentation
 			
 		}
 
-		internal ShowProperties(XmlDocumentReader reader)
+		internal ShowProperties(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -29,19 +28,19 @@ namespace Independentsoft.Office.Presentation
 		/// Reads attributes from the reader's current node, then walks forward until the closing or
 		/// self-closing showPr element, so the reader must be positioned on showPr when called.
 		/// </summary>
-		private void Parse(XmlDocumentReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string aLoop = "";
 			string aShowAnimation = "";
 			string aShowNarration = "";
 			string aUseTimings = "";
 
-			if(reader.HasAttributes)
+			if(reader.XmlReader.HasAttributes)
 			{
-				aLoop = reader.GetAttribute("loop");
-				aShowAnimation = reader.GetAttribute("showAnimation");
-				aShowNarration = reader.GetAttribute("showNarration");
-				aUseTimings = reader.GetAttribute("useTimings");
+				aLoop = reader.XmlReader.GetAttribute("loop");
+				aShowAnimation = reader.XmlReader.GetAttribute("showAnimation");
+				aShowNarration = reader.XmlReader.GetAttribute("showNarration");
+				aUseTimings = reader.XmlReader.GetAttribute("useTimings");
 			}
 			
 			// An attribute that is absent or empty leaves the field at its default of false.
@@ -69,33 +68,33 @@ namespace Independentsoft.Office.Presentation
 			{
 				// Each of sldAll, sldRg and custShow replaces slideList, so when several appear
 				// only the last one read is kept.
-				if(reader.IsStartElement() && reader.LocalName == "sldAll" && reader.NamespaceURI == Namespace.p)
+				if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sldAll" && reader.XmlReader.NamespaceURI == Namespace.P)
 				{
 					slideList = new AllSlides(reader);
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "sldRg" && reader.NamespaceURI == Namespace.p)
+				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sldRg" && reader.XmlReader.NamespaceURI == Namespace.P)
 				{
 					slideList = new SlideRange(reader);
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "custShow" && reader.NamespaceURI == Namespace.p)
+				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "custShow" && reader.XmlReader.NamespaceURI == Namespace.P)
 				{
 					slideList = new CustomShow(reader);
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "presentation" && reader.NamespaceURI == Namespace.p)
+				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "presentation" && reader.XmlReader.NamespaceURI == Namespace.P)
 				{
 					showMode = new PresenterSlideShowMode(reader);
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "browse" && reader.NamespaceURI == Namespace.p)
+				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "browse" && reader.XmlReader.NamespaceURI == Namespace.P)
 				{
 					showMode = new BrowseSlideShowMode(reader);
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "kiosk" && reader.NamespaceURI == Namespace.p)
+				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "kiosk" && reader.XmlReader.NamespaceURI == Namespace.P)
 				{
 					showMode = new KioskSlideShowMode(reader);
 				}
-				else if(reader.LocalName == "penClr" && reader.NamespaceURI == Namespace.p)
+				else if(reader.XmlReader.LocalName == "penClr" && reader.XmlReader.NamespaceURI == Namespace.A)
 				{
-					if(reader.IsStartElement())
+					if(reader.XmlReader.IsStartElement())
 					{
 						penColor = new PenColor(reader);
 					}
@@ -103,15 +102,15 @@ namespace Independentsoft.Office.Presentation
 
 				// This test runs after the child checks on every pass, so a self-closing showPr
 				// ends the loop without reading past it.
-				if(reader.LocalName == "showPr" && reader.NamespaceURI == Namespace.p)
+				if(reader.XmlReader.LocalName == "showPr" && reader.XmlReader.NamespaceURI == Namespace.P)
 				{
-					if ((reader.NodeType == System.Xml.XmlNodeType.EndElement) || reader.IsEmptyElement)
+					if ((reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) || reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
 				}
 
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

@@ -1,4 +1,3 @@
-using Independentsoft.Office.Xml.Parser;
 
 namespace Independentsoft.Office.Presentation
 {
@@ -15,7 +14,7 @@ namespace Independentsoft.Office.Presentation
 			
 		}
 
-		internal ShredTransition(XmlDocumentReader reader)
+		internal ShredTransition(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -24,15 +23,15 @@ namespace Independentsoft.Office.Presentation
 		/// Reads dir and pattern, then advances until the end or self-closing shred element in the
 		/// p14 namespace, leaving the reader on that node.
 		/// </summary>
-		private void Parse(XmlDocumentReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string aDirection = "";
 			string aPattern = "";
 
-			if(reader.HasAttributes)
+			if(reader.XmlReader.HasAttributes)
 			{
-				aDirection = reader.GetAttribute("dir");
-				aPattern = reader.GetAttribute("pattern");
+				aDirection = reader.XmlReader.GetAttribute("dir");
+				aPattern = reader.XmlReader.GetAttribute("pattern");
 			}
 
 			// A missing or empty attribute keeps the value at None.
@@ -48,15 +47,15 @@ namespace Independentsoft.Office.Presentation
 
 			while (true) 
 			{
-				if(reader.LocalName == "shred" && reader.NamespaceURI == Namespace.p14)
+				if(reader.XmlReader.LocalName == "shred" && reader.XmlReader.NamespaceURI == Namespace.P14)
 				{
-					if ((reader.NodeType == System.Xml.XmlNodeType.EndElement) || reader.IsEmptyElement)
+					if ((reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) || reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
 				}
 
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 
@@ -78,7 +77,7 @@ namespace Independentsoft.Office.Presentation
 		/// <summary>
 		/// Lets code that only holds the base Transition type get a typed copy through Clone.
 		/// </summary>
-		internal override Transition Copy()
+		internal override Transition CloneTransition()
 		{
 			return Clone();
 		}

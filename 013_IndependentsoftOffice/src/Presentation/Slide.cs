@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using Independentsoft.Office.Vml;
-using Independentsoft.Office.Xml.Parser;
 
 namespace Independentsoft.Office.Presentation
 {
@@ -60,11 +59,11 @@ namespace Independentsoft.Office.Presentation
 			
 			try
 			{
-				XmlDocumentReader reader = new XmlDocumentReader(stream, part);
+				InternalXmlReader reader = new InternalXmlReader(stream, part);
 
-				string aShow = reader.GetAttribute("show");
-				string aShowMasterPlaceholderAnimations = reader.GetAttribute("showMasterPlaceholderAnimations");
-				string aShowMasterShapes = reader.GetAttribute("showMasterSp");
+				string aShow = reader.XmlReader.GetAttribute("show");
+				string aShowMasterPlaceholderAnimations = reader.XmlReader.GetAttribute("showMasterPlaceholderAnimations");
+				string aShowMasterShapes = reader.XmlReader.GetAttribute("showMasterSp");
 
 				if(aShow != null && aShow.Length > 0)
 				{
@@ -118,50 +117,50 @@ namespace Independentsoft.Office.Presentation
 
 				// Unlike the other readers, this loop runs to the end of the document instead of
 				// stopping at a closing tag.
-				while (reader.Read()) 
+				while (reader.XmlReader.Read()) 
 				{
-					if(reader.LocalName == "clrMapOvr" && reader.NamespaceURI == Namespace.p)
+					if(reader.XmlReader.LocalName == "clrMapOvr" && reader.XmlReader.NamespaceURI == Namespace.P)
 					{
-						if(reader.IsStartElement())
+						if(reader.XmlReader.IsStartElement())
 						{
 							colorMappingOverride = new ColorMappingOverride(reader);
 						}
 					}
-					else if(reader.LocalName == "cSld" && reader.NamespaceURI == Namespace.p)
+					else if(reader.XmlReader.LocalName == "cSld" && reader.XmlReader.NamespaceURI == Namespace.P)
 					{	 
-						if(reader.IsStartElement())
+						if(reader.XmlReader.IsStartElement())
 						{
 							commonSlideData = new CommonSlideData(reader);
 						}
 					}
-					else if(reader.LocalName == "transition" && reader.NamespaceURI == Namespace.p)
+					else if(reader.XmlReader.LocalName == "transition" && reader.XmlReader.NamespaceURI == Namespace.P)
 					{	 
-						if(reader.IsStartElement())
+						if(reader.XmlReader.IsStartElement())
 						{
 							transition = new SlideTransition(reader);
 						}
 					}
-					else if(reader.LocalName == "timing" && reader.NamespaceURI == Namespace.p)
+					else if(reader.XmlReader.LocalName == "timing" && reader.XmlReader.NamespaceURI == Namespace.P)
 					{	 
-						if(reader.IsStartElement())
+						if(reader.XmlReader.IsStartElement())
 						{
 							timing = new SlideTiming(reader);
 						}
 					}
-					else if (reader.LocalName == "AlternateContent" && reader.NamespaceURI == Namespace.mc)
+					else if (reader.XmlReader.LocalName == "AlternateContent" && reader.XmlReader.NamespaceURI == Namespace.MC)
 					{
-						if (reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							alternateContent = new AlternateContent(reader);
 						}
 					}
-					else if(reader.LocalName == "extLst" && reader.NamespaceURI == Namespace.p && reader.IsStartElement())
+					else if(reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 					{
 						// A self-closing extLst has no inner content, so mcAlternateContent stays
 						// null and no extLst is written on output.
-						if (reader.IsEmptyElement == false)
+						if (reader.XmlReader.IsEmptyElement == false)
 						{
-							mcAlternateContent = reader.ReadInnerXml();
+							mcAlternateContent = reader.XmlReader.ReadInnerXml();
 						}
 					}
 				}
@@ -262,10 +261,10 @@ namespace Independentsoft.Office.Presentation
 
 			str += Package.XmlDeclaration;
 
-			str += " " + "<p:sld" + " " + "xmlns:a" + "=" + "\"" + Namespace.a + "\"";
-			str += " " + "xmlns:r" + "=" + "\"" + Namespace.r + "\"";
-			str += " " + "xmlns:p" + "=" + "\"" + Namespace.p + "\"";
-			str += " " + "xmlns:mc" + "=" + "\"" + Namespace.mc + "\"";
+			str += " " + "<p:sld" + " " + "xmlns:a" + "=" + "\"" + Namespace.A + "\"";
+			str += " " + "xmlns:r" + "=" + "\"" + Namespace.R + "\"";
+			str += " " + "xmlns:p" + "=" + "\"" + Namespace.P + "\"";
+			str += " " + "xmlns:mc" + "=" + "\"" + Namespace.MC + "\"";
 			str += attributes;
 			str += ">";
 

@@ -17,12 +17,12 @@ namespace Independentsoft.Office.Presentation
 		{  
 		}
 
-		internal SlideBackground(PresentationReader reader)
+		internal SlideBackground(InternalXmlReader reader)
 		{
 			Parse(reader);	
 		}
 
-		private void Parse(PresentationReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			// If bwMode is absent or empty, the mode stays None.
 			string blackWhiteModeString = reader.XmlReader.GetAttribute("bwMode");
@@ -36,19 +36,19 @@ namespace Independentsoft.Office.Presentation
 			// parsers are handed the reader at their own start element.
 			while (true)
 			{
-				if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bgPr" && reader.XmlReader.NamespaceURI == Schema.drawingmlMain)
+				if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bgPr" && reader.XmlReader.NamespaceURI == Namespace.P)
 				{
 					fill = new BackgroundProperties(reader);
 				}
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bgRef" && reader.XmlReader.NamespaceURI == Schema.drawingmlMain)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bgRef" && reader.XmlReader.NamespaceURI == Namespace.P)
 				{
 					styleReference = new BackgroundStyleReference(reader);
 				}
 
 				// The empty-element test lets a self-closing bg end the loop, because such an
 				// element has no separate end tag to wait for.
-				if ((reader.XmlReader.LocalName == "bg" && reader.XmlReader.NamespaceURI == Schema.drawingmlMain && reader.XmlReader.NodeType == XmlNodeType.EndElement) ||
-					(reader.XmlReader.IsEmptyElement && reader.XmlReader.LocalName == "bg" && reader.XmlReader.NamespaceURI == Schema.drawingmlMain))
+				if ((reader.XmlReader.LocalName == "bg" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType == XmlNodeType.EndElement) ||
+					(reader.XmlReader.IsEmptyElement && reader.XmlReader.LocalName == "bg" && reader.XmlReader.NamespaceURI == Namespace.P))
 				{
 					break;
 				}

@@ -47,7 +47,7 @@ namespace Independentsoft.Office.Presentation
 
 			try
 			{
-				PresentationReader reader = new PresentationReader(memoryStream, manager);
+				InternalXmlReader reader = new InternalXmlReader(memoryStream, manager);
 
 				string matchingNameString = reader.XmlReader.GetAttribute("matchingName");
 				string preserveString = reader.XmlReader.GetAttribute("preserve");
@@ -89,31 +89,31 @@ namespace Independentsoft.Office.Presentation
 				// replaces the earlier value.
 				while (reader.XmlReader.Read())
 				{
-					if (reader.XmlReader.LocalName == "clrMapOvr" && reader.XmlReader.NamespaceURI == Schema.drawingmlMain && reader.XmlReader.IsStartElement())
+					if (reader.XmlReader.LocalName == "clrMapOvr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 					{
 						colorMappingOverride = new ColorMappingOverride(reader);
 					}
-					else if (reader.XmlReader.LocalName == "cSld" && reader.XmlReader.NamespaceURI == Schema.drawingmlMain && reader.XmlReader.IsStartElement())
+					else if (reader.XmlReader.LocalName == "cSld" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 					{
 						commonSlideData = new CommonSlideData(reader);
 					}
-					else if (reader.XmlReader.LocalName == "transition" && reader.XmlReader.NamespaceURI == Schema.drawingmlMain && reader.XmlReader.IsStartElement())
+					else if (reader.XmlReader.LocalName == "transition" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 					{
 						transition = new SlideTransition(reader);
 					}
-					else if (reader.XmlReader.LocalName == "timing" && reader.XmlReader.NamespaceURI == Schema.drawingmlMain && reader.XmlReader.IsStartElement())
+					else if (reader.XmlReader.LocalName == "timing" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 					{
 						timing = new SlideTiming(reader);
 					}
-					else if (reader.XmlReader.LocalName == "hf" && reader.XmlReader.NamespaceURI == Schema.drawingmlMain && reader.XmlReader.IsStartElement())
+					else if (reader.XmlReader.LocalName == "hf" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 					{
 						headerFooter = new HeaderFooter(reader);
 					}
-					else if (reader.XmlReader.LocalName == "AlternateContent" && reader.XmlReader.NamespaceURI == Schema.markupCompatibility && reader.XmlReader.IsStartElement())
+					else if (reader.XmlReader.LocalName == "AlternateContent" && reader.XmlReader.NamespaceURI == Namespace.MC && reader.XmlReader.IsStartElement())
 					{
 						alternateContent = new AlternateContent(reader);
 					}
-					else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Schema.drawingmlMain && reader.XmlReader.IsStartElement() && !reader.XmlReader.IsEmptyElement)
+					else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() && !reader.XmlReader.IsEmptyElement)
 					{
 						extensionList = reader.XmlReader.ReadInnerXml();
 					}

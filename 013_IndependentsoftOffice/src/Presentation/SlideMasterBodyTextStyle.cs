@@ -30,7 +30,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal SlideMasterBodyTextStyle(PresentationReader reader)
+        internal SlideMasterBodyTextStyle(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -41,52 +41,52 @@ namespace Independentsoft.Office.Presentation
         /// namespace, so a same-named element in another namespace is passed over. Any unknown
         /// child is skipped one node at a time by the Read at the bottom of the loop.
         /// </summary>
-        private void Parse(PresentationReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             while (true)
             {
-                if (reader.XmlReader.LocalName == "defPPr" && reader.XmlReader.NamespaceURI == PresentationSchema.a && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "defPPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     // If the same element appears twice, the later one replaces the earlier one.
                     defaultParagraphStyle = new TextParagraphProperties(reader, "defPPr");
                 }
-                else if (reader.XmlReader.LocalName == "lvl1pPr" && reader.XmlReader.NamespaceURI == PresentationSchema.a && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl1pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel1TextStyle = new TextParagraphProperties(reader, "lvl1pPr");
                 }
-                else if (reader.XmlReader.LocalName == "lvl2pPr" && reader.XmlReader.NamespaceURI == PresentationSchema.a && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl2pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel2TextStyle = new TextParagraphProperties(reader, "lvl2pPr");
                 }
-                else if (reader.XmlReader.LocalName == "lvl3pPr" && reader.XmlReader.NamespaceURI == PresentationSchema.a && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl3pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel3TextStyle = new TextParagraphProperties(reader, "lvl3pPr");
                 }
-                else if (reader.XmlReader.LocalName == "lvl4pPr" && reader.XmlReader.NamespaceURI == PresentationSchema.a && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl4pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel4TextStyle = new TextParagraphProperties(reader, "lvl4pPr");
                 }
-                else if (reader.XmlReader.LocalName == "lvl5pPr" && reader.XmlReader.NamespaceURI == PresentationSchema.a && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl5pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel5TextStyle = new TextParagraphProperties(reader, "lvl5pPr");
                 }
-                else if (reader.XmlReader.LocalName == "lvl6pPr" && reader.XmlReader.NamespaceURI == PresentationSchema.a && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl6pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel6TextStyle = new TextParagraphProperties(reader, "lvl6pPr");
                 }
-                else if (reader.XmlReader.LocalName == "lvl7pPr" && reader.XmlReader.NamespaceURI == PresentationSchema.a && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl7pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel7TextStyle = new TextParagraphProperties(reader, "lvl7pPr");
                 }
-                else if (reader.XmlReader.LocalName == "lvl8pPr" && reader.XmlReader.NamespaceURI == PresentationSchema.a && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl8pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel8TextStyle = new TextParagraphProperties(reader, "lvl8pPr");
                 }
-                else if (reader.XmlReader.LocalName == "lvl9pPr" && reader.XmlReader.NamespaceURI == PresentationSchema.a && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl9pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel9TextStyle = new TextParagraphProperties(reader, "lvl9pPr");
                 }
-                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == PresentationSchema.a && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {                   
                     // ReadInnerXml consumes the whole extension list and leaves the reader past
                     // its end tag, so nothing inside it can be taken for a style element. The
@@ -97,7 +97,7 @@ namespace Independentsoft.Office.Presentation
                 // This check runs after the branch above in the same pass, so it sees the node the
                 // reader is on after a child was consumed. An empty bodyStyle element has no end
                 // tag, which is why IsEmptyElement also ends the loop.
-                if (reader.XmlReader.LocalName == "bodyStyle" && reader.XmlReader.NamespaceURI == PresentationSchema.p && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "bodyStyle" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }

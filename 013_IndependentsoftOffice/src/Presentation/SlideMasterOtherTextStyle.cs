@@ -37,7 +37,7 @@ namespace Independentsoft.Office.Presentation
         /// reader rests on the otherStyle end element, or on the element itself when it is empty,
         /// so the caller's loop can test for its own end tag next.
         /// </summary>
-        internal SlideMasterOtherTextStyle(XmlReaderManager reader)
+        internal SlideMasterOtherTextStyle(InternalXmlReader reader)
 		{
             Parse(reader);
         }   
@@ -47,64 +47,64 @@ namespace Independentsoft.Office.Presentation
         /// default instance rather than becoming null. A repeated level element overwrites the
         /// earlier one, so the last occurrence wins.
         /// </summary>
-        private void Parse(XmlReaderManager reader)
+        private void Parse(InternalXmlReader reader)
         {
             while (true)
             {
                 // Each branch hands the reader to TextParagraphProperties, which consumes that
                 // element. The end-of-otherStyle check that follows is still made on whatever node
                 // the reader stops at.
-                if (reader.Reader.LocalName == "defPPr" && reader.Reader.NamespaceURI == Namespace.a && reader.Reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "defPPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     defaultParagraphStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, "defPPr"); 
                 }
-                else if (reader.Reader.LocalName == "lvl1pPr" && reader.Reader.NamespaceURI == Namespace.a && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl1pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel1TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, "lvl1pPr");                     
                 }
-                else if (reader.Reader.LocalName == "lvl2pPr" && reader.Reader.NamespaceURI == Namespace.a && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl2pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel2TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, "lvl2pPr");                    
                 }
-                else if (reader.Reader.LocalName == "lvl3pPr" && reader.Reader.NamespaceURI == Namespace.a && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl3pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel3TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, "lvl3pPr");
                 }
-                else if (reader.Reader.LocalName == "lvl4pPr" && reader.Reader.NamespaceURI == Namespace.a && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl4pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel4TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, "lvl4pPr");
                 }
-                else if (reader.Reader.LocalName == "lvl5pPr" && reader.Reader.NamespaceURI == Namespace.a && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl5pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel5TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, "lvl5pPr");                   
                 }
-                else if (reader.Reader.LocalName == "lvl6pPr" && reader.Reader.NamespaceURI == Namespace.a && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl6pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel6TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, "lvl6pPr");                    
                 }
-                else if (reader.Reader.LocalName == "lvl7pPr" && reader.Reader.NamespaceURI == Namespace.a && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl7pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel7TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, "lvl7pPr");                  
                 }
-                else if (reader.Reader.LocalName == "lvl8pPr" && reader.Reader.NamespaceURI == Namespace.a && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl8pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel8TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, "lvl8pPr");                    
                 }
-                else if (reader.Reader.LocalName == "lvl9pPr" && reader.Reader.NamespaceURI == Namespace.a && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lvl9pPr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     listLevel9TextStyle = new Independentsoft.Office.Drawing.TextParagraphProperties(reader, "lvl9pPr");                   
                 }
-                else if (reader.Reader.LocalName == "extLst" && reader.Reader.NamespaceURI == Namespace.a && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
 					// ReadInnerXml skips the extension list, so its content is not kept and will
 					// not be written back by ToString.
-					reader.Reader.ReadInnerXml();
+					reader.XmlReader.ReadInnerXml();
 				}
                 
                 // The end test runs after the dispatch so that an empty otherStyle element ends
                 // the loop without reading past it. The namespace is p, not a, because otherStyle
                 // belongs to the presentation markup while its children are drawing markup.
-                if (reader.Reader.LocalName == "otherStyle" && reader.Reader.NamespaceURI == Namespace.p && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "otherStyle" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -112,7 +112,7 @@ namespace Independentsoft.Office.Presentation
                 // Read is the only advance for nodes that match no branch. If the stream ends
                 // before the closing tag, LocalName never matches otherStyle and the loop does not
                 // stop on its own.
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

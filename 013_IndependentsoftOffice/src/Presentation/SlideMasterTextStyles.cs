@@ -27,38 +27,38 @@ namespace Independentsoft.Office.Presentation
         /// The reader is positioned on the txStyles start element. Each child constructor leaves
         /// the reader at its own end tag, which this loop then steps past.
         /// </summary>
-        internal SlideMasterTextStyles(XmlReaderManager reader)
+        internal SlideMasterTextStyles(InternalXmlReader reader)
 		{
             Parse(reader);    
         }   
 
-        private void Parse(XmlReaderManager reader)
+        private void Parse(InternalXmlReader reader)
         {
             while (true)
             {
                 // The three children are matched in any order. A repeated child replaces the one
                 // read earlier.
-                if (reader.Reader.LocalName == "bodyStyle" && reader.Reader.NamespaceURI == Namespace.p && reader.Reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "bodyStyle" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     bodyStyle = new SlideMasterBodyTextStyle(reader);                    
                 }
-                else if (reader.Reader.LocalName == "otherStyle" && reader.Reader.NamespaceURI == Namespace.p && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "otherStyle" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     otherStyle = new SlideMasterOtherTextStyle(reader);                    
                 }
-                else if (reader.Reader.LocalName == "titleStyle" && reader.Reader.NamespaceURI == Namespace.p && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "titleStyle" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     titleStyle = new SlideMasterTitleTextStyle(reader);
                 }
 
                 // Stops on the txStyles end tag, or on an empty txStyles element. Elements that
                 // match no branch are passed over one node at a time with Read.
-                if (reader.Reader.LocalName == "txStyles" && reader.Reader.NamespaceURI == Namespace.p && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "txStyles" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -87,7 +87,7 @@ namespace Independentsoft.Office.Presentation
             return instance;
         }
 
-        internal override SlideList GetClone()
+        internal override SlideList Copy()
         {
             return Clone();
         }

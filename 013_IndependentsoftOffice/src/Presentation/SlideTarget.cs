@@ -43,7 +43,7 @@ namespace Independentsoft.Office.Presentation
             return new SlideTarget();
         }
 
-        internal override Target GetClone()
+        internal override Target CloneTarget()
         {
             return Clone();
         }

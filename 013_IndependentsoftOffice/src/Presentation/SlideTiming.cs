@@ -36,7 +36,7 @@ namespace Independentsoft.Office.Presentation
 		/// Used when reading a file. The public constructor gives empty lists for building timing
 		/// in code.
 		/// </summary>
-		internal SlideTiming(PowerpointReader reader)
+		internal SlideTiming(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -45,34 +45,34 @@ namespace Independentsoft.Office.Presentation
 		/// Walks the timing element's children. Build entries and time nodes are appended in
 		/// document order, and elements with other names are passed over by the Read calls.
 		/// </summary>
-		private void Parse(PowerpointReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			while (true)
 			{
-				if (reader.xmlReader.LocalName == "bldLst" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+				if (reader.XmlReader.LocalName == "bldLst" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 				{
 					// The loop stops on either the end tag or a self-closed list, so an empty
 					// "bldLst" adds nothing and does not read past itself.
-					while (!(reader.xmlReader.LocalName == "bldLst" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && (reader.xmlReader.NodeType == XmlNodeType.EndElement || reader.xmlReader.IsEmptyElement == true)))
+					while (!(reader.XmlReader.LocalName == "bldLst" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true)))
 					{
-						if (reader.xmlReader.LocalName == "bldDgm" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						if (reader.XmlReader.LocalName == "bldDgm" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							// The child constructor reads from the element it starts on. The end
 							// check below then runs on whatever node the reader is left at.
 							BuildDiagram buildDiagram = new BuildDiagram(reader);
 							buildElementList.Add(buildDiagram);
 						}
-						else if(reader.xmlReader.LocalName == "bldGraphic" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						else if(reader.XmlReader.LocalName == "bldGraphic" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							BuildGraphic buildGraphic = new BuildGraphic(reader);
 							buildElementList.Add(buildGraphic);
 						}
-						else if (reader.xmlReader.LocalName == "bldOleChart" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						else if (reader.XmlReader.LocalName == "bldOleChart" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							BuildEmbeddedChart buildEmbeddedChart = new BuildEmbeddedChart(reader);
 							buildElementList.Add(buildEmbeddedChart);
 						}
-						else if (reader.xmlReader.LocalName == "bldP" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						else if (reader.XmlReader.LocalName == "bldP" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							BuildParagraph buildParagraph = new BuildParagraph(reader);
 							buildElementList.Add(buildParagraph);
@@ -81,84 +81,84 @@ namespace Independentsoft.Office.Presentation
 						// This check comes before Read so the list's closing node is left current
 						// for the outer loop, which then reaches the timing end test instead of
 						// skipping it.
-						if (reader.xmlReader.LocalName == "bldLst" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && (reader.xmlReader.NodeType == XmlNodeType.EndElement || reader.xmlReader.IsEmptyElement == true))
+						if (reader.XmlReader.LocalName == "bldLst" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true))
 						{
 							break;
 						}
 						else
 						{
-							reader.xmlReader.Read();
+							reader.XmlReader.Read();
 						}
 					}
 				}
-				else if (reader.xmlReader.LocalName == "tnLst" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+				else if (reader.XmlReader.LocalName == "tnLst" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 				{
                     // Unlike the build list loop, this one tests for the list end only after
                     // trying the child names, and it tests the end tag and the self-closed form as
                     // separate cases.
                     while (true)
                     {
-						if (reader.xmlReader.LocalName == "anim" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						if (reader.XmlReader.LocalName == "anim" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							Animation animation = new Animation(reader);
 							timeNodeList.Add(animation);
 						}
-						else if (reader.xmlReader.LocalName == "animClr" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						else if (reader.XmlReader.LocalName == "animClr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							AnimationColorBehavior animationColorBehavior = new AnimationColorBehavior(reader);
 							timeNodeList.Add(animationColorBehavior);
 						}
-						else if (reader.xmlReader.LocalName == "animEffect" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						else if (reader.XmlReader.LocalName == "animEffect" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							AnimationEffect animationEffect = new AnimationEffect(reader);
 							timeNodeList.Add(animationEffect);
 						}
-						else if (reader.xmlReader.LocalName == "animMotion" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						else if (reader.XmlReader.LocalName == "animMotion" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							AnimationMotion animationMotion = new AnimationMotion(reader);
 							timeNodeList.Add(animationMotion);
 						}
-						else if (reader.xmlReader.LocalName == "animRot" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						else if (reader.XmlReader.LocalName == "animRot" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							AnimationRotation animationRotation = new AnimationRotation(reader);
 							timeNodeList.Add(animationRotation);
 						}
-						else if (reader.xmlReader.LocalName == "animScale" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						else if (reader.XmlReader.LocalName == "animScale" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							AnimationScale animationScale = new AnimationScale(reader);
 							timeNodeList.Add(animationScale);
 						}
-						else if (reader.xmlReader.LocalName == "audio" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						else if (reader.XmlReader.LocalName == "audio" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							Audio audio = new Audio(reader);
 							timeNodeList.Add(audio);
 						}
-						else if (reader.xmlReader.LocalName == "cmd" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						else if (reader.XmlReader.LocalName == "cmd" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							Command command = new Command(reader);
 							timeNodeList.Add(command);
 						}
-						else if (reader.xmlReader.LocalName == "excl" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						else if (reader.XmlReader.LocalName == "excl" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							Exclusive exclusive = new Exclusive(reader);
 							timeNodeList.Add(exclusive);
 						}
-						else if (reader.xmlReader.LocalName == "par" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						else if (reader.XmlReader.LocalName == "par" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							ParallelTimeNode parallelTimeNode = new ParallelTimeNode(reader);
 							timeNodeList.Add(parallelTimeNode);
 						}
-						else if (reader.xmlReader.LocalName == "seq" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						else if (reader.XmlReader.LocalName == "seq" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							SequenceTimeNode sequenceTimeNode = new SequenceTimeNode(reader);
 							timeNodeList.Add(sequenceTimeNode);
 						}
-						else if (reader.xmlReader.LocalName == "set" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						else if (reader.XmlReader.LocalName == "set" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							SetTimeNodeBehavior setTimeNodeBehavior = new SetTimeNodeBehavior(reader);
 							timeNodeList.Add(setTimeNodeBehavior);
 						}
-						else if (reader.xmlReader.LocalName == "video" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsStartElement() == true)
+						else if (reader.XmlReader.LocalName == "video" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement() == true)
 						{
 							Video video = new Video(reader);
 							timeNodeList.Add(video);
@@ -166,17 +166,17 @@ namespace Independentsoft.Office.Presentation
 
 						// Breaking here leaves the reader on the list end, so the outer loop can
 						// still find the timing end that follows.
-						if (reader.xmlReader.LocalName == "tnLst" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.NodeType == XmlNodeType.EndElement)
+						if (reader.XmlReader.LocalName == "tnLst" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType == XmlNodeType.EndElement)
 						{
 							break;
 						}
-						else if (reader.xmlReader.LocalName == "tnLst" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && (reader.xmlReader.IsEmptyElement == true))
+						else if (reader.XmlReader.LocalName == "tnLst" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.IsEmptyElement == true))
 						{
 							break;
 						}
 						else
 						{
-							reader.xmlReader.Read();
+							reader.XmlReader.Read();
 						}
 					}
 				}
@@ -184,7 +184,7 @@ namespace Independentsoft.Office.Presentation
 				// Parsing ends only at the closing or self-closed "timing" element in the main
 				// drawing namespace, so the reader must start inside that element; a document
 				// missing it keeps reading until the reader stops advancing.
-				if ((reader.xmlReader.LocalName == "timing" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.NodeType == XmlNodeType.EndElement) || (reader.xmlReader.LocalName == "timing" && reader.xmlReader.NamespaceURI == DrawingNamespaces.Main && reader.xmlReader.IsEmptyElement))
+				if ((reader.XmlReader.LocalName == "timing" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType == XmlNodeType.EndElement) || (reader.XmlReader.LocalName == "timing" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
@@ -193,7 +193,7 @@ namespace Independentsoft.Office.Presentation
 					// Read is called only when the current node is not the timing end. Each outer
 					// pass therefore moves forward, or leaves the reader where the inner loops
 					// stopped.
-					reader.xmlReader.Read();
+					reader.XmlReader.Read();
 				}
 			}
 		}

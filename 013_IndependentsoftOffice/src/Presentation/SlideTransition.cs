@@ -30,18 +30,18 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal SlideTransition(XmlPart xmlReader)
+        internal SlideTransition(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
 
-        private void Parse(XmlPart xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             // The attributes must be read before the loop below calls Read, because after that the
             // reader no longer sits on the transition element.
-            string advOnClickAttribute = xmlReader.Reader.GetAttribute("advClick");
-            string advanceAfterTimeAttribute = xmlReader.Reader.GetAttribute("advTm");
-            string speedAttribute = xmlReader.Reader.GetAttribute("spd");
+            string advOnClickAttribute = xmlReader.XmlReader.GetAttribute("advClick");
+            string advanceAfterTimeAttribute = xmlReader.XmlReader.GetAttribute("advTm");
+            string speedAttribute = xmlReader.XmlReader.GetAttribute("spd");
 
             // An attribute that is missing or empty leaves the field default in place: no click
             // advance, no timed advance (-1) and no speed.
@@ -70,165 +70,165 @@ namespace Independentsoft.Office.Presentation
                 // Only the Presentation namespace is matched for the classic effects. An element
                 // with the same local name in another namespace is skipped, and so is any unknown
                 // element.
-                if (xmlReader.Reader.LocalName == "blinds" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                if (xmlReader.XmlReader.LocalName == "blinds" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new BlindsSlideTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "checker" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "checker" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new CheckerSlideTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "circle" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "circle" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new CircleSlideTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "comb" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "comb" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new CombSlideTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "cover" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "cover" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new CoverSlideTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "cut" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "cut" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new CutSlideTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "diamond" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "diamond" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     // These effects take no reader, so no attributes or children of their elements
                     // are read; only the kind of effect is kept.
                     transition = new DiamondSlideTransition();
                 }
-                else if (xmlReader.Reader.LocalName == "dissolve" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "dissolve" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new DissolveSlideTransition();
                 }
-                else if (xmlReader.Reader.LocalName == "fade" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "fade" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new FadeSlideTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "newsflash" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "newsflash" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new NewsFlashSlideTransition();
                 }
-                else if (xmlReader.Reader.LocalName == "plus" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "plus" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new PlusSlideTransition();
                 }
-                else if (xmlReader.Reader.LocalName == "pull" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "pull" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new PullSlideTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "push" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "push" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new PushSlideTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "random" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "random" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new RandomSlideTransition();
                 }
-                else if (xmlReader.Reader.LocalName == "randomBar" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "randomBar" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new RandomBarSlideTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "split" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "split" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new SplitSlideTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "strips" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "strips" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new StripsSlideTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "wedge" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "wedge" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new WedgeSlideTransition();
                 }
-                else if (xmlReader.Reader.LocalName == "wheel" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "wheel" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new WheelSlideTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "wipe" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "wipe" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new WipeSlideTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "zoom" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "zoom" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new ZoomSlideTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "conveyor" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "conveyor" && xmlReader.XmlReader.NamespaceURI == Namespace.P14 && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new ConveyorTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "doors" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "doors" && xmlReader.XmlReader.NamespaceURI == Namespace.P14 && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new DoorsTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "ferris" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "ferris" && xmlReader.XmlReader.NamespaceURI == Namespace.P14 && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new FerrisTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "flash" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "flash" && xmlReader.XmlReader.NamespaceURI == Namespace.P14 && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new FlashTransition();
                 }
-                else if (xmlReader.Reader.LocalName == "flip" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "flip" && xmlReader.XmlReader.NamespaceURI == Namespace.P14 && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new FlipTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "flythrough" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "flythrough" && xmlReader.XmlReader.NamespaceURI == Namespace.P14 && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new FlyThroughTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "gallery" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "gallery" && xmlReader.XmlReader.NamespaceURI == Namespace.P14 && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new GalleryTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "glitter" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "glitter" && xmlReader.XmlReader.NamespaceURI == Namespace.P14 && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new GlitterTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "honeycomb" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "honeycomb" && xmlReader.XmlReader.NamespaceURI == Namespace.P14 && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new HoneycombTransition();
                 }
-                else if (xmlReader.Reader.LocalName == "pan" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "pan" && xmlReader.XmlReader.NamespaceURI == Namespace.A && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new PanTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "prism" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "prism" && xmlReader.XmlReader.NamespaceURI == Namespace.P14 && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new PrismTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "reveal" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "reveal" && xmlReader.XmlReader.NamespaceURI == Namespace.P14 && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new RevealTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "ripple" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "ripple" && xmlReader.XmlReader.NamespaceURI == Namespace.P14 && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new RippleTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "shred" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "shred" && xmlReader.XmlReader.NamespaceURI == Namespace.P14 && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new ShredTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "switch" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "switch" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new SwitchTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "vortex" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "vortex" && xmlReader.XmlReader.NamespaceURI == Namespace.P14 && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new VortexTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "warp" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "warp" && xmlReader.XmlReader.NamespaceURI == Namespace.P14 && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new WarpTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "wheelReverse" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "wheelReverse" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new WheelReverseTransition(xmlReader);
                 }
-                else if (xmlReader.Reader.LocalName == "window" && xmlReader.Reader.NamespaceURI == Namespace.Office2010 && xmlReader.Reader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "window" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     transition = new WindowTransition(xmlReader);
                 }
@@ -236,14 +236,14 @@ namespace Independentsoft.Office.Presentation
                 // The exit test runs after the child checks on every pass. That way a self-closing
                 // transition element, which has no end tag, still ends the loop on the first pass
                 // instead of reading past it.
-                if (xmlReader.Reader.LocalName == "transition" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && (xmlReader.Reader.NodeType == XmlNodeType.EndElement || xmlReader.Reader.IsEmptyElement))
+                if (xmlReader.XmlReader.LocalName == "transition" && xmlReader.XmlReader.NamespaceURI == Namespace.P && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
                 // Each effect constructor that takes the reader may move it while parsing its own
                 // element. The loop then keeps reading from wherever that constructor left it.
-                xmlReader.Reader.Read();
+                xmlReader.XmlReader.Read();
             }
         }
 

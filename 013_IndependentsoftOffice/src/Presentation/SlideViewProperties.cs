@@ -21,28 +21,28 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal SlideViewProperties(XmlPart xmlReader)
+        internal SlideViewProperties(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
 
-        private void Parse(XmlPart xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             // Reads until the closing slideViewPr, or until the element itself if it is
             // self-closing. A cSldViewPr child replaces the default common properties.
             while (true)
             {
-                if (xmlReader.Reader.LocalName == "cSldViewPr" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && xmlReader.Reader.IsStartElement())
+                if (xmlReader.XmlReader.LocalName == "cSldViewPr" && xmlReader.XmlReader.NamespaceURI == Namespace.P && xmlReader.XmlReader.IsStartElement())
                 {
                     commonSlideViewProperties = new CommonSlideViewProperties(xmlReader);
                 }
 
-                if (xmlReader.Reader.LocalName == "slideViewPr" && xmlReader.Reader.NamespaceURI == Namespace.Presentation && (xmlReader.Reader.NodeType == XmlNodeType.EndElement || xmlReader.Reader.IsEmptyElement))
+                if (xmlReader.XmlReader.LocalName == "slideViewPr" && xmlReader.XmlReader.NamespaceURI == Namespace.P && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                xmlReader.Reader.Read();
+                xmlReader.XmlReader.Read();
             }
         }
 

@@ -11,7 +11,7 @@ namespace Independentsoft.Office.Presentation
             
         
         }
-        internal SoundTarget(FragmentReader reader)
+        internal SoundTarget(InternalXmlReader reader)
         {
             ParseSnd(reader);
         }
@@ -19,12 +19,12 @@ namespace Independentsoft.Office.Presentation
         /// <summary>
         /// Only advances the reader past the snd element; no attributes or children are kept.
         /// </summary>
-        private void ParseSnd(FragmentReader reader)
+        private void ParseSnd(InternalXmlReader reader)
         {
             string[] names = { "snd" };
-            while (!(reader.reader.LocalName == names[0] && reader.reader.NamespaceURI == Namespace.Presentation && (reader.reader.IsEmptyElement || reader.reader.NodeType == System.Xml.XmlNodeType.EndElement)))
+            while (!(reader.XmlReader.LocalName == names[0] && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)))
             {
-                reader.reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Presentation
             
         }
 
-        internal SplitSlideTransition(FragmentReader reader)
+        internal SplitSlideTransition(InternalXmlReader reader)
         {
             ParseSplitSlideTransition(reader);
         }
@@ -25,12 +25,12 @@ namespace Independentsoft.Office.Presentation
         /// Reads attributes first, because the skip loop below moves the reader off the start
         /// element and GetAttribute would then see nothing.
         /// </summary>
-        private void ParseSplitSlideTransition(FragmentReader reader)
+        private void ParseSplitSlideTransition(InternalXmlReader reader)
         {
             string[] names = { "split" };
 
-            string dirString    = reader.reader.GetAttribute("dir");
-            string orientString = reader.reader.GetAttribute("orient");
+            string dirString    = reader.XmlReader.GetAttribute("dir");
+            string orientString = reader.XmlReader.GetAttribute("orient");
 
             // Empty or missing attributes keep the None default instead of reaching the parser.
             if (dirString != null && dirString.Length > 0)
@@ -45,9 +45,9 @@ namespace Independentsoft.Office.Presentation
 
             // Stops at the closing split tag or at a self-closing split element, leaving the
             // reader on it for the caller.
-            while (!(reader.reader.LocalName == names[0] && reader.reader.NamespaceURI == Namespace.Presentation && (reader.reader.IsEmptyElement || reader.reader.NodeType == System.Xml.XmlNodeType.EndElement)))
+            while (!(reader.XmlReader.LocalName == names[0] && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)))
             {
-                reader.reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -12,22 +12,22 @@ namespace Independentsoft.Office.Presentation
             
         }
 
-        internal StringValue(FragmentReader reader)
+        internal StringValue(InternalXmlReader reader)
         {
             ParseStrVal(reader);
         }
 
-        private void ParseStrVal(FragmentReader reader)
+        private void ParseStrVal(InternalXmlReader reader)
         {
             string[] names = { "val" };
 
             // Null when the attribute is missing; ToString then omits val entirely, keeping absent
             // distinct from empty.
-            this.val = reader.reader.GetAttribute("val");
+            this.val = reader.XmlReader.GetAttribute("val");
 
-            while (!(reader.reader.LocalName == names[0] && reader.reader.NamespaceURI == Namespace.Presentation && (reader.reader.IsEmptyElement || reader.reader.NodeType == System.Xml.XmlNodeType.EndElement)))
+            while (!(reader.XmlReader.LocalName == names[0] && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)))
             {
-                reader.reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -12,7 +12,7 @@ namespace Independentsoft.Office.Presentation
             
         }
 
-        internal StripsSlideTransition(FragmentReader reader)
+        internal StripsSlideTransition(InternalXmlReader reader)
         {
             ParseStrips(reader);
         }
@@ -20,11 +20,11 @@ namespace Independentsoft.Office.Presentation
         /// <summary>
         /// The attribute is read before the skip loop, which moves the reader off the start tag.
         /// </summary>
-        private void ParseStrips(FragmentReader reader)
+        private void ParseStrips(InternalXmlReader reader)
         {
             string[] names = { "strips" };
 
-            string dirString = reader.reader.GetAttribute("dir");
+            string dirString = reader.XmlReader.GetAttribute("dir");
 
             // Missing or empty dir leaves None, which ToString treats as "do not write".
             if (dirString != null && dirString.Length > 0)
@@ -33,9 +33,9 @@ namespace Independentsoft.Office.Presentation
             }
 
             // Consumes the element up to its end tag, or stops at once if it is self-closing.
-            while (!(reader.reader.LocalName == names[0] && reader.reader.NamespaceURI == Namespace.Presentation && (reader.reader.IsEmptyElement || reader.reader.NodeType == System.Xml.XmlNodeType.EndElement)))
+            while (!(reader.XmlReader.LocalName == names[0] && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)))
             {
-                reader.reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

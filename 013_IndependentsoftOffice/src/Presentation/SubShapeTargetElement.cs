@@ -13,22 +13,22 @@ namespace Independentsoft.Office.Presentation
             
         }
 
-        internal SubShapeTargetElement(FragmentReader reader)
+        internal SubShapeTargetElement(InternalXmlReader reader)
         {
             ParseSubSpTgt(reader);
         }
 
-        private void ParseSubSpTgt(FragmentReader reader)
+        private void ParseSubSpTgt(InternalXmlReader reader)
         {
             string[] names = { "subSpTgt" };
 
             // Kept as raw text, and null when absent, so a missing spid round-trips as no
             // attribute.
-            this.spid = reader.reader.GetAttribute("spid");
+            this.spid = reader.XmlReader.GetAttribute("spid");
 
-            while (!(reader.reader.LocalName == names[0] && reader.reader.NamespaceURI == Namespace.Presentation && (reader.reader.IsEmptyElement || reader.reader.NodeType == System.Xml.XmlNodeType.EndElement)))
+            while (!(reader.XmlReader.LocalName == names[0] && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)))
             {
-                reader.reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

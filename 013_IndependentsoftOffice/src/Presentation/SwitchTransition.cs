@@ -12,17 +12,17 @@ namespace Independentsoft.Office.Presentation
             
         }
 
-        internal SwitchTransition(FragmentReader reader)
+        internal SwitchTransition(InternalXmlReader reader)
         {
             ParseSwitch(reader);
         }
 
-        private void ParseSwitch(FragmentReader reader)
+        private void ParseSwitch(InternalXmlReader reader)
         {
             string[] names = { "switch" };
 
             // Read before the skip loop moves past the start element.
-            string dirString = reader.reader.GetAttribute("dir");
+            string dirString = reader.XmlReader.GetAttribute("dir");
 
             if (dirString != null && dirString.Length > 0)
             {
@@ -31,9 +31,9 @@ namespace Independentsoft.Office.Presentation
 
             // The end tag is matched in the Animation namespace, not Presentation as elsewhere, so
             // it stops only on a switch element from that namespace.
-            while (!(reader.reader.LocalName == names[0] && reader.reader.NamespaceURI == Namespace.Animation && (reader.reader.IsEmptyElement || reader.reader.NodeType == System.Xml.XmlNodeType.EndElement)))
+            while (!(reader.XmlReader.LocalName == names[0] && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)))
             {
-                reader.reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

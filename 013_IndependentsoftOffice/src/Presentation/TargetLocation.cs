@@ -10,17 +10,17 @@ namespace Independentsoft.Office.Presentation
             
         }
 
-        internal TargetLocation(FragmentReader reader)
+        internal TargetLocation(InternalXmlReader reader)
         {
             ParsePnt(reader);
         }
 
-        private void ParsePnt(FragmentReader reader)
+        private void ParsePnt(InternalXmlReader reader)
         {
             string[] names = { "pt" };
 
-            string xString = reader.reader.GetAttribute("x");
-            string yString = reader.reader.GetAttribute("y");
+            string xString = reader.XmlReader.GetAttribute("x");
+            string yString = reader.XmlReader.GetAttribute("y");
 
             // Example: x="25000" becomes 25.0; a non-integer value throws from int.Parse.
             if (xString != null && xString.Length > 0)
@@ -35,9 +35,9 @@ namespace Independentsoft.Office.Presentation
                 this.y = y / 1000d;
             }
 
-            while (!(reader.reader.LocalName == names[0] && reader.reader.NamespaceURI == Namespace.Presentation && (reader.reader.IsEmptyElement || reader.reader.NodeType == System.Xml.XmlNodeType.EndElement)))
+            while (!(reader.XmlReader.LocalName == names[0] && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)))
             {
-                reader.reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -18,7 +18,7 @@ namespace Independentsoft.Office.Presentation
             
         }
 
-        internal TemplateEffects(FragmentReader reader)
+        internal TemplateEffects(InternalXmlReader reader)
         {
             ParseTmpl(reader);
         }
@@ -27,11 +27,11 @@ namespace Independentsoft.Office.Presentation
         /// The level is read first, because the loop below moves the reader away from the tmpl
         /// start tag.
         /// </summary>
-        private void ParseTmpl(FragmentReader reader)
+        private void ParseTmpl(InternalXmlReader reader)
         {
             string[] names = { "tmpl" };
 
-            string lvlString = reader.reader.GetAttribute("lvl");
+            string lvlString = reader.XmlReader.GetAttribute("lvl");
 
             if (lvlString != null && lvlString.Length > 0)
             {
@@ -40,80 +40,80 @@ namespace Independentsoft.Office.Presentation
             }
 
             // Runs until the closing tmpl tag or a self-closing tmpl element is reached.
-            while (!(reader.reader.LocalName == names[0] && reader.reader.NamespaceURI == Namespace.Presentation && (reader.reader.IsEmptyElement || reader.reader.NodeType == System.Xml.XmlNodeType.EndElement)))
+            while (!(reader.XmlReader.LocalName == names[0] && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)))
             {
                 // Only a childTnLst start tag starts the inner scan; other children are stepped
                 // over by the outer Read.
-                if (reader.reader.LocalName == "childTnLst" && reader.reader.NamespaceURI == Namespace.Presentation && reader.reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "childTnLst" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     while (true)
                     {
                         // Each recognised child parser is expected to leave the reader on that
                         // child's end, so the Read below moves to the next sibling. Unknown
                         // elements are passed over without being stored.
-                        if (reader.reader.IsStartElement())
+                        if (reader.XmlReader.IsStartElement())
                         {
-                            if ((reader.reader.LocalName == "anim" && reader.reader.NamespaceURI == Namespace.Presentation))
+                            if ((reader.XmlReader.LocalName == "anim" && reader.XmlReader.NamespaceURI == Namespace.P))
                             {
                                 Animation animation = new Animation(reader);
                                 timeNodes.Add(animation);                                               
                             }
-                            else if ((reader.reader.LocalName == "animClr" && reader.reader.NamespaceURI == Namespace.Presentation))
+                            else if ((reader.XmlReader.LocalName == "animClr" && reader.XmlReader.NamespaceURI == Namespace.P))
                             {
                                 AnimationColorBehavior animationColorBehavior = new AnimationColorBehavior(reader);
                                 timeNodes.Add(animationColorBehavior);
                             }
-                            else if ((reader.reader.LocalName == "animEffect" && reader.reader.NamespaceURI == Namespace.Presentation))
+                            else if ((reader.XmlReader.LocalName == "animEffect" && reader.XmlReader.NamespaceURI == Namespace.P))
                             {
                                 AnimationEffect animationEffect = new AnimationEffect(reader);
                                 timeNodes.Add(animationEffect);
                             }
-                            else if ((reader.reader.LocalName == "animMotion" && reader.reader.NamespaceURI == Namespace.Presentation))
+                            else if ((reader.XmlReader.LocalName == "animMotion" && reader.XmlReader.NamespaceURI == Namespace.P))
                             {
                                 AnimationMotion animationMotion = new AnimationMotion(reader);
                                 timeNodes.Add(animationMotion);
                             }
-                            else if ((reader.reader.LocalName == "animRot" && reader.reader.NamespaceURI == Namespace.Presentation))
+                            else if ((reader.XmlReader.LocalName == "animRot" && reader.XmlReader.NamespaceURI == Namespace.P))
                             {
                                 AnimationRotation animationRotation = new AnimationRotation(reader);
                                 timeNodes.Add(animationRotation);
                             }
-                            else if ((reader.reader.LocalName == "animScale" && reader.reader.NamespaceURI == Namespace.Presentation))
+                            else if ((reader.XmlReader.LocalName == "animScale" && reader.XmlReader.NamespaceURI == Namespace.P))
                             {
                                 AnimationScale animationScale = new AnimationScale(reader);
                                 timeNodes.Add(animationScale);
                             }
-                            else if ((reader.reader.LocalName == "audio" && reader.reader.NamespaceURI == Namespace.Presentation))
+                            else if ((reader.XmlReader.LocalName == "audio" && reader.XmlReader.NamespaceURI == Namespace.P))
                             {
                                 Audio audio = new Audio(reader);
                                 timeNodes.Add(audio);
                             }
-                            else if ((reader.reader.LocalName == "cmd" && reader.reader.NamespaceURI == Namespace.Presentation))
+                            else if ((reader.XmlReader.LocalName == "cmd" && reader.XmlReader.NamespaceURI == Namespace.P))
                             {
                                 Command command = new Command(reader);
                                 timeNodes.Add(command);
                             }
-                            else if ((reader.reader.LocalName == "excl" && reader.reader.NamespaceURI == Namespace.Presentation))
+                            else if ((reader.XmlReader.LocalName == "excl" && reader.XmlReader.NamespaceURI == Namespace.P))
                             {
                                 Exclusive exclusive = new Exclusive(reader);
                                 timeNodes.Add(exclusive);
                             }
-                            else if ((reader.reader.LocalName == "par" && reader.reader.NamespaceURI == Namespace.Presentation))
+                            else if ((reader.XmlReader.LocalName == "par" && reader.XmlReader.NamespaceURI == Namespace.P))
                             {
                                 ParallelTimeNode parallelTimeNode = new ParallelTimeNode(reader);
                                 timeNodes.Add(parallelTimeNode);
                             }
-                            else if ((reader.reader.LocalName == "seq" && reader.reader.NamespaceURI == Namespace.Presentation))
+                            else if ((reader.XmlReader.LocalName == "seq" && reader.XmlReader.NamespaceURI == Namespace.P))
                             {
                                 SequenceTimeNode sequenceTimeNode = new SequenceTimeNode(reader);
                                 timeNodes.Add(sequenceTimeNode);
                             }
-                            else if ((reader.reader.LocalName == "set" && reader.reader.NamespaceURI == Namespace.Presentation))
+                            else if ((reader.XmlReader.LocalName == "set" && reader.XmlReader.NamespaceURI == Namespace.P))
                             {
                                 SetTimeNodeBehavior setTimeNodeBehavior = new SetTimeNodeBehavior(reader);
                                 timeNodes.Add(setTimeNodeBehavior);
                             }
-                            else if ((reader.reader.LocalName == "video" && reader.reader.NamespaceURI == Namespace.Presentation))
+                            else if ((reader.XmlReader.LocalName == "video" && reader.XmlReader.NamespaceURI == Namespace.P))
                             {
                                 Video video = new Video(reader);
                                 timeNodes.Add(video);
@@ -122,24 +122,24 @@ namespace Independentsoft.Office.Presentation
 
                         // Leaves the inner loop at the end of the list, or at once for an empty
                         // list, so the outer Read continues past it.
-                        if (reader.reader.LocalName == "childTnLst" && reader.reader.NamespaceURI == Namespace.Presentation )
+                        if (reader.XmlReader.LocalName == "childTnLst" && reader.XmlReader.NamespaceURI == Namespace.P )
                         {
-                            if (reader.reader.NodeType == System.Xml.XmlNodeType.EndElement)
+                            if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)
                             {
                                 break;
                             }
 
-                            if (reader.reader.IsEmptyElement)
+                            if (reader.XmlReader.IsEmptyElement)
                             {
                                 break;
                             }
                         }
 
-                        reader.reader.Read(); 
+                        reader.XmlReader.Read(); 
                     }
                 }
 
-                reader.reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

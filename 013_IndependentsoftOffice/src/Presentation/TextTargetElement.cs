@@ -16,27 +16,27 @@ namespace Independentsoft.Office.Presentation
 
         }
 
-        internal TextTargetElement(Read b)
+        internal TextTargetElement(InternalXmlReader b)
         {
             Parse(b);
         }
 
-        private void Parse(Read b)
+        private void Parse(InternalXmlReader b)
         {
             // Loops until the closing txTgtEl, or the element itself when it is empty, so the
             // reader stops on this element's own end and the caller's next Read moves past it.
-            while (!((b.xmlReader.LocalName == "txTgtEl") && (b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace) && (b.xmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.xmlReader.IsEmptyElement == true)))
+            while (!((b.XmlReader.LocalName == "txTgtEl") && (b.XmlReader.NamespaceURI == Namespace.P) && (b.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.XmlReader.IsEmptyElement == true)))
             {
-                if (b.xmlReader.LocalName == "charRg" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && b.xmlReader.IsStartElement() == true)
+                if (b.XmlReader.LocalName == "charRg" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                 {
                     characterRange = new CharacterRange(b);
                 }
-                else if (b.xmlReader.LocalName == "pRg" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && b.xmlReader.IsStartElement() == true)
+                else if (b.XmlReader.LocalName == "pRg" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                 {
                     paragraphTextRange = new ParagraphTextRange(b);
                 }
 
-                b.xmlReader.Read();
+                b.XmlReader.Read();
             }
         }
 

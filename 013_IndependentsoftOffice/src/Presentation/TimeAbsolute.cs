@@ -19,14 +19,14 @@ namespace Independentsoft.Office.Presentation
             time = value;
         }
 
-        internal TimeAbsolute(Read b)
+        internal TimeAbsolute(InternalXmlReader b)
         {
             Parse(b);
         }
 
-        private void Parse(Read b)
+        private void Parse(InternalXmlReader b)
         {
-            String timeValue = b.xmlReader.GetAttribute("val");
+            String timeValue = b.XmlReader.GetAttribute("val");
 
             if (timeValue != null && timeValue.Length > 0)
             {
@@ -42,9 +42,9 @@ namespace Independentsoft.Office.Presentation
             }
 
             // Advances to the end of tAbs; child content is skipped.
-            while (!(b.xmlReader.LocalName == "tAbs" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && (b.xmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.xmlReader.IsEmptyElement == true)))
+            while (!(b.XmlReader.LocalName == "tAbs" && b.XmlReader.NamespaceURI == Namespace.P && (b.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.XmlReader.IsEmptyElement == true)))
             {
-                b.xmlReader.Read();
+                b.XmlReader.Read();
             }
         }
 

@@ -17,18 +17,18 @@ namespace Independentsoft.Office.Presentation
 
         }
 
-        internal TimeAnimationValue(Read b)
+        internal TimeAnimationValue(InternalXmlReader b)
         {
             Parse(b);
         }
 
-        private void Parse(Read b)
+        private void Parse(InternalXmlReader b)
         {
-            String formulaValue = b.xmlReader.GetAttribute("fmla");
+            String formulaValue = b.XmlReader.GetAttribute("fmla");
 
             formula = formulaValue;
 
-            String timeValue = b.xmlReader.GetAttribute("tm");
+            String timeValue = b.XmlReader.GetAttribute("tm");
 
             if (timeValue != null && timeValue.Length > 0)
             {
@@ -44,40 +44,40 @@ namespace Independentsoft.Office.Presentation
                 }
             }
 
-            while (!(b.xmlReader.LocalName == "tav" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && (b.xmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.xmlReader.IsEmptyElement == true)))
+            while (!(b.XmlReader.LocalName == "tav" && b.XmlReader.NamespaceURI == Namespace.P && (b.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.XmlReader.IsEmptyElement == true)))
             {
-                if (b.xmlReader.LocalName == "val" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && b.xmlReader.IsStartElement() == true)
+                if (b.XmlReader.LocalName == "val" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                 {
                     // Inner loop stays inside <p:val>; if several typed values appear, the last
                     // one read wins.
-                    while (!(b.xmlReader.LocalName == "val" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && (b.xmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.xmlReader.IsEmptyElement == true)))
+                    while (!(b.XmlReader.LocalName == "val" && b.XmlReader.NamespaceURI == Namespace.P && (b.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.XmlReader.IsEmptyElement == true)))
                     {
-                        if (b.xmlReader.LocalName == "boolVal" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && b.xmlReader.IsStartElement() == true)
+                        if (b.XmlReader.LocalName == "boolVal" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                         {
                             interfaceValue = new BooleanValue(b);
                         }
-                        else if (b.xmlReader.LocalName == "clrVal" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && b.xmlReader.IsStartElement() == true)
+                        else if (b.XmlReader.LocalName == "clrVal" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                         {
                             interfaceValue = new ColorValue(b);
                         }
-                        else if (b.xmlReader.LocalName == "fltVal" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && b.xmlReader.IsStartElement() == true)
+                        else if (b.XmlReader.LocalName == "fltVal" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                         {
                             interfaceValue = new FloatValue(b);
                         }
-                        else if (b.xmlReader.LocalName == "intVal" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && b.xmlReader.IsStartElement() == true)
+                        else if (b.XmlReader.LocalName == "intVal" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                         {
                             interfaceValue = new IntegerValue(b);
                         }
-                        else if (b.xmlReader.LocalName == "strVal" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && b.xmlReader.IsStartElement() == true)
+                        else if (b.XmlReader.LocalName == "strVal" && b.XmlReader.NamespaceURI == Namespace.A && b.XmlReader.IsStartElement() == true)
                         {
                             interfaceValue = new StringValue(b);
                         }
 
-                        b.xmlReader.Read();
+                        b.XmlReader.Read();
                     }
                 }
 
-                b.xmlReader.Read();
+                b.XmlReader.Read();
             }
 
         }

@@ -21,15 +21,15 @@ namespace Independentsoft.Office.Presentation
 
         }
 
-        internal TimeCondition(Read b)
+        internal TimeCondition(InternalXmlReader b)
         {
             Parse(b);
         }
 
-        private void Parse(Read b)
+        private void Parse(InternalXmlReader b)
         {
-            String timeValue = b.xmlReader.GetAttribute("time");
-            String eventValue = b.xmlReader.GetAttribute("evt");
+            String timeValue = b.XmlReader.GetAttribute("time");
+            String eventValue = b.XmlReader.GetAttribute("evt");
 
             if (timeValue != null && timeValue.Length > 0)
             {
@@ -48,46 +48,46 @@ namespace Independentsoft.Office.Presentation
                 triggerEvent = PresentationEnumConverter.ConvertToTriggerEvent(eventValue);
             }
 
-            while (!(b.xmlReader.LocalName == "cond" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && (b.xmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.xmlReader.IsEmptyElement == true)))
+            while (!(b.XmlReader.LocalName == "cond" && b.XmlReader.NamespaceURI == Namespace.P && (b.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.XmlReader.IsEmptyElement == true)))
             {
-                if (b.xmlReader.LocalName == "rtn" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && b.xmlReader.IsStartElement() == true)
+                if (b.XmlReader.LocalName == "rtn" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                 {
-                    String trigger = b.xmlReader.GetAttribute("val");
+                    String trigger = b.XmlReader.GetAttribute("val");
 
                     if (trigger != null && trigger.Length > 0)
                     {
                         runtimeNode = PresentationEnumConverter.ConvertToTriggerRuntimeNode(trigger);
                     }
                 }
-                else if (b.xmlReader.LocalName == "tgtEl" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && b.xmlReader.IsStartElement() == true)
+                else if (b.XmlReader.LocalName == "tgtEl" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                 {
                     // Only one target is kept; a later inkTgt, sldTgt, spTgt or sndTgt replaces an
                     // earlier one.
-                    while (!(b.xmlReader.LocalName == "tgtEl" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && (b.xmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.xmlReader.IsEmptyElement == true)))
+                    while (!(b.XmlReader.LocalName == "tgtEl" && b.XmlReader.NamespaceURI == Namespace.P && (b.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.XmlReader.IsEmptyElement == true)))
                     {
-                        if (b.xmlReader.LocalName == "inkTgt" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && b.xmlReader.IsStartElement() == true)
+                        if (b.XmlReader.LocalName == "inkTgt" && b.XmlReader.NamespaceURI == Namespace.A && b.XmlReader.IsStartElement() == true)
                         {
                             target = new InkTarget(b);
                         }
-                        else if (b.xmlReader.LocalName == "sldTgt" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && b.xmlReader.IsStartElement() == true)
+                        else if (b.XmlReader.LocalName == "sldTgt" && b.XmlReader.NamespaceURI == Namespace.A && b.XmlReader.IsStartElement() == true)
                         {
                             target = new SlideTarget(b);
                         }
-                        else if (b.xmlReader.LocalName == "spTgt" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && b.xmlReader.IsStartElement() == true)
+                        else if (b.XmlReader.LocalName == "spTgt" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                         {
                             target = new ShapeTarget(b);
                         }
-                        else if (b.xmlReader.LocalName == "sndTgt" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && b.xmlReader.IsStartElement() == true)
+                        else if (b.XmlReader.LocalName == "sndTgt" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                         {
                             target = new SoundTarget(b);
                         }
 
-                        b.xmlReader.Read();
+                        b.XmlReader.Read();
                     }
                 }
-                else if (b.xmlReader.LocalName == "delay" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && b.xmlReader.IsStartElement() == true)
+                else if (b.XmlReader.LocalName == "delay" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                 {
-                    String value = b.xmlReader.GetAttribute("val");
+                    String value = b.XmlReader.GetAttribute("val");
 
                     if (value != null && value.Length > 0)
                     {
@@ -96,7 +96,7 @@ namespace Independentsoft.Office.Presentation
                     }
                 }
 
-                b.xmlReader.Read();
+                b.XmlReader.Read();
             }
 
         }

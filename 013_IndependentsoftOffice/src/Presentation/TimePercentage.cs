@@ -20,14 +20,14 @@ namespace Independentsoft.Office.Presentation
             time = value;
         }
 
-        internal TimePercentage(Read b)
+        internal TimePercentage(InternalXmlReader b)
         {
             Parse(b);
         }
 
-        private void Parse(Read b)
+        private void Parse(InternalXmlReader b)
         {
-            String timeValue = b.xmlReader.GetAttribute("val");
+            String timeValue = b.XmlReader.GetAttribute("val");
 
             if (timeValue != null && timeValue.Length > 0)
             {
@@ -35,9 +35,9 @@ namespace Independentsoft.Office.Presentation
                 time = double.Parse(timeValue, System.Globalization.CultureInfo.InvariantCulture) / 1000;
             }
 
-            while (!(b.xmlReader.LocalName == "tPct" && b.xmlReader.NamespaceURI == PresentationAttribute.presentationNamespace && (b.xmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.xmlReader.IsEmptyElement == true)))
+            while (!(b.XmlReader.LocalName == "tPct" && b.XmlReader.NamespaceURI == Namespace.P && (b.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.XmlReader.IsEmptyElement == true)))
             {
-                b.xmlReader.Read();
+                b.XmlReader.Read();
             }
         }
 

@@ -1,4 +1,3 @@
-using Independentsoft.Office.Odf;
 using System;
 using System.Xml;
 using System.Security;
@@ -21,7 +20,7 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal ShapeTarget(OpenXmlReader reader)
+		internal ShapeTarget(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -30,43 +29,43 @@ namespace Independentsoft.Office.Presentation
 		/// The spid attribute is read while the reader is still on the tgtEl start element; when it
 		/// is absent, shapeID stays null.
 		/// </summary>
-		private void Parse(OpenXmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
-			string spid = reader.Reader.GetAttribute("spid");
+			string spid = reader.XmlReader.GetAttribute("spid");
 
 			shapeID = spid;
 
 			// Only one target element is kept: a later recognised child replaces an earlier one.
 			while (true)
 			{
-				if (reader.Reader.LocalName == PresentationName.BackgroundTargetElement && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+				if (reader.XmlReader.LocalName == PresentationName.BackgroundTargetElement && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					element = new BackgroundTargetElement(reader);
 				}
-				else if (reader.Reader.LocalName == "graphicEl" && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "graphicEl" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					element = new GraphicTargetElement(reader);
 				}
-				else if (reader.Reader.LocalName == PresentationName.EbeddedChartTargetElement && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == PresentationName.EbeddedChartTargetElement && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					element = new EmbeddedChartTargetElement(reader);
 				}
-				else if (reader.Reader.LocalName == "subSp" && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "subSp" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					element = new SubShapeTargetElement(reader);
 				}
-				else if (reader.Reader.LocalName == "txEl" && reader.Reader.NamespaceURI == Util.Namespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "txEl" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					element = new TextTargetElement(reader);
 				}
 
 				// Stops at the end of tgtEl, or at once if tgtEl is an empty element.
-				if (reader.Reader.LocalName == "tgtEl" && reader.Reader.NamespaceURI == Util.Namespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+				if (reader.XmlReader.LocalName == "tgtEl" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

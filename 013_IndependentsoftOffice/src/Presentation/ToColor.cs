@@ -19,7 +19,7 @@ namespace Independentsoft.Office.Presentation
         /// Reads a p14:to element from the parser's current position and leaves the reader on its
         /// end tag, or on the element itself when it is empty.
         /// </summary>
-        internal ToColor(XmlParser2 b)
+        internal ToColor(InternalXmlReader b)
         {
             string x = "p14:to";
 
@@ -27,44 +27,44 @@ namespace Independentsoft.Office.Presentation
             {
                 // Only start tags set the colour; when several colour children appear, the last
                 // one read wins.
-                if (b.Reader.LocalName == "hsl" && b.Reader.NamespaceURI == Namespace.A)
+                if (b.XmlReader.LocalName == "hsl" && b.XmlReader.NamespaceURI == Namespace.A)
                 {
-                    if (b.Reader.IsStartElement())
+                    if (b.XmlReader.IsStartElement())
                     {
                         colorChoice = new HslColor(b);
                     }
                 }
-                else if (b.Reader.LocalName == "prstClr" && b.Reader.NamespaceURI == Namespace.A)
+                else if (b.XmlReader.LocalName == "prstClr" && b.XmlReader.NamespaceURI == Namespace.A)
                 {
-                    if (b.Reader.IsStartElement())
+                    if (b.XmlReader.IsStartElement())
                     {
                         colorChoice = new PresetColor(b);
                     }
                 }
-                else if (b.Reader.LocalName == "schemeClr" && b.Reader.NamespaceURI == Namespace.A)
+                else if (b.XmlReader.LocalName == "schemeClr" && b.XmlReader.NamespaceURI == Namespace.A)
                 {
-                    if (b.Reader.IsStartElement())
+                    if (b.XmlReader.IsStartElement())
                     {
                         colorChoice = new SchemeColor(b);
                     }                   
                 }
-                else if (b.Reader.LocalName == "srgbClr" && b.Reader.NamespaceURI == Namespace.A)
+                else if (b.XmlReader.LocalName == "srgbClr" && b.XmlReader.NamespaceURI == Namespace.A)
                 {
-                    if (b.Reader.IsStartElement())
+                    if (b.XmlReader.IsStartElement())
                     {
                         colorChoice = new RgbColor(b);
                     }
                 }
-                else if (b.Reader.LocalName == "scrgbClr" && b.Reader.NamespaceURI == Namespace.A)
+                else if (b.XmlReader.LocalName == "scrgbClr" && b.XmlReader.NamespaceURI == Namespace.A)
                 {
-                    if (b.Reader.IsStartElement())
+                    if (b.XmlReader.IsStartElement())
                     {
                         colorChoice = new RgbHexColor(b);
                     }
                 }
-                else if (b.Reader.LocalName == "sysClr" && b.Reader.NamespaceURI == Namespace.A)
+                else if (b.XmlReader.LocalName == "sysClr" && b.XmlReader.NamespaceURI == Namespace.A)
                 {
-                    if (b.Reader.IsStartElement())
+                    if (b.XmlReader.IsStartElement())
                     {
                         colorChoice = new SystemColor(b);
                     }
@@ -72,7 +72,7 @@ namespace Independentsoft.Office.Presentation
 
                 // The end is matched on name and namespace only, so a nested element with the same
                 // qualified name would stop the loop early.
-                if (b.Reader.LocalName == x && b.Reader.NamespaceURI == Namespace.P && (b.Reader.NodeType == XmlNodeType.EndElement || b.Reader.IsEmptyElement))
+                if (b.XmlReader.LocalName == x && b.XmlReader.NamespaceURI == Namespace.P && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -80,7 +80,7 @@ namespace Independentsoft.Office.Presentation
                 {
                     // No end-of-stream check is made here, so a truncated document keeps this loop
                     // reading.
-                    b.Reader.Read();
+                    b.XmlReader.Read();
                 }
             }
         }

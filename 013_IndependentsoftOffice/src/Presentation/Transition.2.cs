@@ -86,7 +86,7 @@ namespace Independentsoft.Office.Presentation
 			// Moves forward until the webPr end tag, or stops at once on a self-closing element.
 			// The caller then continues after this element, and any child content is skipped
 			// without being read.
-			while (!(reader.LocalName == "webPr" && reader.NamespaceURI == Namespace.presentationml && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+			while (!(reader.LocalName == "webPr" && reader.NamespaceURI == Namespace.P && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
 			{
 				reader.Read();
 			}
@@ -344,7 +344,7 @@ namespace Independentsoft.Office.Presentation
 
 			// Waits for the matching end tag or a self-closing element in the 2010 namespace. An
 			// element with the same name in another namespace does not end the loop.
-			while (!(reader.LocalName == "wheelReverse" && reader.NamespaceURI == Namespace.presentationml2010 && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+			while (!(reader.LocalName == "wheelReverse" && reader.NamespaceURI == Namespace.P && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
 			{
 				reader.Read();
 			}		
@@ -412,7 +412,7 @@ namespace Independentsoft.Office.Presentation
 
 			// This loop stops on the presentationml namespace, while the reverse wheel uses
 			// presentationml2010.
-			while (!(reader.LocalName == "wheel" && reader.NamespaceURI == Namespace.presentationml && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+			while (!(reader.LocalName == "wheel" && reader.NamespaceURI == Namespace.P && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
 			{
 				reader.Read();
 			}			
@@ -480,7 +480,7 @@ namespace Independentsoft.Office.Presentation
 			}
 
 			// The window element is matched in the presentationml2010 namespace.
-			while (!(reader.LocalName == "window" && reader.NamespaceURI == Namespace.presentationml2010 && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+			while (!(reader.LocalName == "window" && reader.NamespaceURI == Namespace.P && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
 			{
 				reader.Read();
 			}			
@@ -544,7 +544,7 @@ namespace Independentsoft.Office.Presentation
 				orientation = ValueConverter.ParseTransitionSideDirection(directionAttribute);
 			}
 
-			while (!(reader.LocalName == "wipe" && reader.NamespaceURI == Namespace.presentationml && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+			while (!(reader.LocalName == "wipe" && reader.NamespaceURI == Namespace.P && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
 			{
 				reader.Read();
 			}			
@@ -608,7 +608,7 @@ namespace Independentsoft.Office.Presentation
 				orientation = ValueConverter.ParseTransitionInOutDirection(directionAttribute);
 			}
 
-			while (!(reader.LocalName == "zoom" && reader.NamespaceURI == Namespace.presentationml && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+			while (!(reader.LocalName == "zoom" && reader.NamespaceURI == Namespace.P && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
 			{
 				reader.Read();
 			}			

@@ -38,13 +38,13 @@ namespace Independentsoft.Office.Presentation
         /// Attributes are read on every node until the closing p14:ratio tag, so a nested element
         /// carrying "d" or "n" would overwrite these values.
         /// </summary>
-        internal VerticalRatio(XmlParser2 b)
+        internal VerticalRatio(InternalXmlReader b)
         {
             string x = "p14:ratio";
 
             while (true)
             {
-                string y = b.Reader.GetAttribute("d");
+                string y = b.XmlReader.GetAttribute("d");
 
                 if (y != null && y.Length > 0)
                 {
@@ -53,20 +53,20 @@ namespace Independentsoft.Office.Presentation
                     denominator = Int64.Parse(y);
                 }
 
-                string z = b.Reader.GetAttribute("n");
+                string z = b.XmlReader.GetAttribute("n");
 
                 if (z != null && z.Length > 0)
                 {
                     numerator = Int64.Parse(z);
                 }
 
-                if (b.Reader.LocalName == x && b.Reader.NamespaceURI == Namespace.P14 && (b.Reader.NodeType == XmlNodeType.EndElement || b.Reader.IsEmptyElement))
+                if (b.XmlReader.LocalName == x && b.XmlReader.NamespaceURI == Namespace.P14 && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
                 else
                 {
-                    b.Reader.Read();
+                    b.XmlReader.Read();
                 }
             }
         }

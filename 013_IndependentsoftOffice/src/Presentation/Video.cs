@@ -21,13 +21,13 @@ namespace Independentsoft.Office.Presentation
         /// Attributes are read on every node up to the closing p:video tag, so a fullScrn found on
         /// a descendant would also set this flag.
         /// </summary>
-        internal Video(XmlParser2 b)
+        internal Video(InternalXmlReader b)
         {
             string x = "p:video";
 
             while (true)
             {
-                string y = b.Reader.GetAttribute("fullScrn");
+                string y = b.XmlReader.GetAttribute("fullScrn");
 
                 if (y != null && y.Length > 0)
                 {
@@ -35,9 +35,9 @@ namespace Independentsoft.Office.Presentation
                     fullScreen = EnumValueParser.ToBoolean(y);
                 }
 
-                if (b.Reader.LocalName == "cMediaNode" && b.Reader.NamespaceURI == Namespace.P)
+                if (b.XmlReader.LocalName == "cMediaNode" && b.XmlReader.NamespaceURI == Namespace.P)
                 {
-                    if (b.Reader.IsStartElement())
+                    if (b.XmlReader.IsStartElement())
                     {
                         commonMediaNodeProperties = new CommonMediaNodeProperties(b);
                     }
@@ -45,13 +45,13 @@ namespace Independentsoft.Office.Presentation
 
                 // This stops on the p:video end tag, or on p:video itself when it is empty, so the
                 // parent parser resumes right after it.
-                if (b.Reader.LocalName == x && b.Reader.NamespaceURI == Namespace.P && (b.Reader.NodeType == XmlNodeType.EndElement || b.Reader.IsEmptyElement))
+                if (b.XmlReader.LocalName == x && b.XmlReader.NamespaceURI == Namespace.P && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
                 else
                 {
-                    b.Reader.Read();
+                    b.XmlReader.Read();
                 }
             }
         }

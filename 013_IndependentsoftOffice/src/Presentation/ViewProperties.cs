@@ -37,14 +37,14 @@ namespace Independentsoft.Office.Presentation
             {
                 XmlParser2 b = new XmlParser2(stream);
 
-                string lastView = b.Reader.GetAttribute("lastView");
+                string lastView = b.XmlReader.GetAttribute("lastView");
 
                 if (lastView != null && lastView.Length > 0)
                 {
                     this.lastView = EnumValueParser.ToViewType(lastView);
                 }
 
-                string showComments = b.Reader.GetAttribute("showComments");
+                string showComments = b.XmlReader.GetAttribute("showComments");
 
                 if (showComments != null && showComments.Length > 0)
                 {
@@ -53,49 +53,49 @@ namespace Independentsoft.Office.Presentation
 
                 // Each child reader is created while the reader sits on its start tag. The inner
                 // IsStartElement checks repeat the outer one and do not change which branch runs.
-                while (b.Reader.Read())
+                while (b.XmlReader.Read())
                 {
-                    if (b.Reader.IsStartElement()) 
+                    if (b.XmlReader.IsStartElement()) 
                     { 
-                        if (b.Reader.LocalName == "cViewPr" && b.Reader.NamespaceURI == Namespace.P)
+                        if (b.XmlReader.LocalName == "cViewPr" && b.XmlReader.NamespaceURI == Namespace.P)
                         {
                             // Grid spacing stays null unless a cViewPr element is present, unlike
                             // the other view settings, which always get a default object.
                             gridSpacing = new GridSpacing(b);
                         }
-                        else if (b.Reader.IsStartElement())
+                        else if (b.XmlReader.IsStartElement())
                         {
-                            if (b.Reader.LocalName == "normalViewPr" && b.Reader.NamespaceURI == Namespace.P)
+                            if (b.XmlReader.LocalName == "normalViewPr" && b.XmlReader.NamespaceURI == Namespace.P)
                             {
                                 normalViewProperties = new NormalViewProperties(b);
                             }
-                            else if (b.Reader.IsStartElement())
+                            else if (b.XmlReader.IsStartElement())
                             {
-                                if (b.Reader.LocalName == "notesTextViewPr" && b.Reader.NamespaceURI == Namespace.P)
+                                if (b.XmlReader.LocalName == "notesTextViewPr" && b.XmlReader.NamespaceURI == Namespace.P)
                                 {
                                     notesTextViewProperties = new NotesTextViewProperties(b);
                                 }
-                                else if (b.Reader.IsStartElement())
+                                else if (b.XmlReader.IsStartElement())
                                 {
-                                    if (b.Reader.LocalName == "notesViewPr" && b.Reader.NamespaceURI == Namespace.P)
+                                    if (b.XmlReader.LocalName == "notesViewPr" && b.XmlReader.NamespaceURI == Namespace.P)
                                     {
                                         notesViewProperties = new NotesViewProperties(b);
                                     }
-                                    else if (b.Reader.IsStartElement())
+                                    else if (b.XmlReader.IsStartElement())
                                     {
-                                        if (b.Reader.LocalName == "outlineViewPr" && b.Reader.NamespaceURI == Namespace.P)
+                                        if (b.XmlReader.LocalName == "outlineViewPr" && b.XmlReader.NamespaceURI == Namespace.P)
                                         {
                                             outlineViewProperties = new OutlineViewProperties(b);
                                         }
-                                        else if (b.Reader.IsStartElement())
+                                        else if (b.XmlReader.IsStartElement())
                                         {
-                                            if (b.Reader.LocalName == "slideViewPr" && b.Reader.NamespaceURI == Namespace.P)
+                                            if (b.XmlReader.LocalName == "slideViewPr" && b.XmlReader.NamespaceURI == Namespace.P)
                                             {
                                                 slideViewProperties = new SlideViewProperties(b);
                                             }
-                                            else if (b.Reader.IsStartElement())
+                                            else if (b.XmlReader.IsStartElement())
                                             {
-                                                if (b.Reader.LocalName == "sldSorterViewPr" && b.Reader.NamespaceURI == Namespace.P)
+                                                if (b.XmlReader.LocalName == "sldSorterViewPr" && b.XmlReader.NamespaceURI == Namespace.P)
                                                 {
                                                     slideSorterViewProperties = new SlideSorterViewProperties(b);
                                                 }

@@ -20,7 +20,7 @@ namespace Independentsoft.Office.Presentation
         /// Reads the direction from p14:vortex and stops on the element's end tag, or on the
         /// element itself when it is empty.
         /// </summary>
-        internal VortexTransition(XmlParser2 b)
+        internal VortexTransition(InternalXmlReader b)
         {
             string x = "p14:vortex";
 
@@ -28,20 +28,20 @@ namespace Independentsoft.Office.Presentation
             {
                 // A dir attribute on any node read before the closing tag is applied, and the last
                 // one seen wins.
-                string z = b.Reader.GetAttribute("dir");
+                string z = b.XmlReader.GetAttribute("dir");
                 
                 if (z != null && z.Length > 0)
                 {
                     direction = EnumValueParser.ToTransitionSideDirection(z);
                 }
 
-                if (b.Reader.LocalName == x && b.Reader.NamespaceURI == Namespace.P14 && (b.Reader.NodeType == XmlNodeType.EndElement || b.Reader.IsEmptyElement))
+                if (b.XmlReader.LocalName == x && b.XmlReader.NamespaceURI == Namespace.P14 && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
                 else
                 {
-                    b.Reader.Read();
+                    b.XmlReader.Read();
                 }
             }
         }

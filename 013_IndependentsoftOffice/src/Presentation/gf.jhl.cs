@@ -21,16 +21,16 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-        internal BackgroundStyleReference(af reader)
+        internal BackgroundStyleReference(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(af reader)
+        private void Parse(InternalXmlReader reader)
         {
             String elementName = jv.vtr(101868);
 
-            String value = reader.wat.GetAttribute(jv.vtr(101862));
+            String value = reader.XmlReader.GetAttribute(jv.vtr(101862));
 
             if (value != null && value.Length > 0)
             {
@@ -42,39 +42,39 @@ namespace Independentsoft.Office.Presentation
             // Only the last recognised colour child is kept, since each match overwrites lep.
             while (true)
             {
-                if (reader.wat.LocalName == jv.vtr(101882) && reader.wat.NamespaceURI == jv.vtr(83999) && reader.wat.IsStartElement())
+                if (reader.XmlReader.LocalName == jv.vtr(101882) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
                 {
                     lep = new HslColor(reader);
                 }
-                else if (reader.wat.LocalName == jv.vtr(101875) && reader.wat.NamespaceURI == jv.vtr(83999) && reader.wat.IsStartElement())
+                else if (reader.XmlReader.LocalName == jv.vtr(101875) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
                 {
                     lep = new PresetColor(reader);
                 }
-                else if (reader.wat.LocalName == jv.vtr(101835) && reader.wat.NamespaceURI == jv.vtr(83999) && reader.wat.IsStartElement())
+                else if (reader.XmlReader.LocalName == jv.vtr(101835) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
                 {
                     lep = new SchemeColor(reader);
                 }
-                else if (reader.wat.LocalName == jv.vtr(101825) && reader.wat.NamespaceURI == jv.vtr(83999) && reader.wat.IsStartElement())
+                else if (reader.XmlReader.LocalName == jv.vtr(101825) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
                 {
                     lep = new RgbColor(reader);
                 }
-                else if (reader.wat.LocalName == jv.vtr(101848) && reader.wat.NamespaceURI == jv.vtr(83999) && reader.wat.IsStartElement())
+                else if (reader.XmlReader.LocalName == jv.vtr(101848) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
                 {
                     lep = new RgbHexColor(reader);
                 }
-                else if (reader.wat.LocalName == jv.vtr(101840) && reader.wat.NamespaceURI == jv.vtr(83999) && reader.wat.IsStartElement())
+                else if (reader.XmlReader.LocalName == jv.vtr(101840) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
                 {
                     lep = new SystemColor(reader);
                 }
 
                 // Placed after the child tests so a self-closing element ends the loop without
                 // another Read.
-                if (reader.wat.LocalName == elementName && reader.wat.NamespaceURI == al.akg && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
         }
 

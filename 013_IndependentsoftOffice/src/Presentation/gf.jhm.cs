@@ -15,19 +15,19 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-        internal BackgroundTargetElement(af reader)
+        internal BackgroundTargetElement(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(af reader)
+        private void Parse(InternalXmlReader reader)
         {
             String elementName = jv.vtr(101814);
 
             // Skips any content up to this element's end tag so the caller resumes after it.
-            while (!(reader.wat.LocalName == elementName && reader.wat.NamespaceURI == al.akg && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -41,7 +41,7 @@ namespace Independentsoft.Office.Presentation
         /// <summary>
         /// Lets callers holding a ShapeTargetElement copy it without knowing the concrete type.
         /// </summary>
-        internal override ShapeTargetElement jgo()
+        internal override ShapeTargetElement CloneShapeTargetElement()
         {
             return Clone();
         }

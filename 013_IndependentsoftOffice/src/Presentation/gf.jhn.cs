@@ -19,27 +19,27 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-        internal BlindsSlideTransition(af reader)
+        internal BlindsSlideTransition(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(af reader)
+        private void Parse(InternalXmlReader reader)
         {
             String elementName = jv.vtr(101763);
 
-            String value = reader.wat.GetAttribute(jv.vtr(101986));
+            String value = reader.XmlReader.GetAttribute(jv.vtr(101986));
 
             if (value != null && value.Length > 0)
             {
                 direction = gh.jwt(value);
             }
 
-            // The end tag is looked up in a namespace given here directly, not al.akg as in the
+            // The end tag is looked up in a namespace given here directly, not Namespace.P as in the
             // other classes.
-            while (!(reader.wat.LocalName == elementName && reader.wat.NamespaceURI == jv.vtr(32737) && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == jv.vtr(32737) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -48,7 +48,7 @@ namespace Independentsoft.Office.Presentation
             return new BlindsSlideTransition() { direction = direction };
         }
 
-        internal override Transition jgr()
+        internal override Transition CloneTransition()
         {
             return Clone();
         }

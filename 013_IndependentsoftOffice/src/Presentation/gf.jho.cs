@@ -17,17 +17,17 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-        internal BooleanValue(af reader)
+        internal BooleanValue(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(af reader)
+        private void Parse(InternalXmlReader reader)
         {
             String elementName = jv.vtr(102384);
 
             // Missing or empty text leaves the value false.
-            String attributeValue = reader.wat.GetAttribute(jv.vtr(31360));
+            String attributeValue = reader.XmlReader.GetAttribute(jv.vtr(31360));
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
@@ -35,9 +35,9 @@ namespace Independentsoft.Office.Presentation
             }
 
             // Consumes through the element's end tag, which also works when it is self-closing.
-            while (!(reader.wat.LocalName == elementName && reader.wat.NamespaceURI == al.akg && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -16,26 +16,26 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 		 
-        internal BrowseSlideShowMode(af reader)
+        internal BrowseSlideShowMode(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(af reader)
+        private void Parse(InternalXmlReader reader)
         {
             String elementName = jv.vtr(101757);
 
             // A missing or empty attribute keeps showScrollbar false.
-            String value = reader.wat.GetAttribute(jv.vtr(101750));
+            String value = reader.XmlReader.GetAttribute(jv.vtr(101750));
 
             if (value != null && value.Length > 0)
             {
                 showScrollbar = gh.jvq(value);
             }
 
-            while (!(reader.wat.LocalName == elementName && reader.wat.NamespaceURI == al.akg && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -47,7 +47,7 @@ namespace Independentsoft.Office.Presentation
         /// <summary>
         /// Gives a copy typed as the base ShowMode for polymorphic cloning.
         /// </summary>
-        internal override ShowMode jgw()
+        internal override ShowMode CloneShowMode()
         {
             return Clone();
         }

@@ -53,10 +53,10 @@ namespace Independentsoft.Office.Spreadsheet
 		/// Expects the reader to be on the autoFilter start tag. It consumes children up to the
 		/// matching end tag, or stops at once if the element is self-closing.
 		/// </summary>
-		internal AutoFilter(af er)
+		internal AutoFilter(InternalXmlReader er)
 		{
 			string localName = "autoFilter";
-			string attribute = er.reader.GetAttribute("ref");
+			string attribute = er.XmlReader.GetAttribute("ref");
 			// An empty ref attribute is treated the same as a missing one, so Reference stays
 			// null.
 			if (attribute != null && attribute.Length > 0)
@@ -65,29 +65,29 @@ namespace Independentsoft.Office.Spreadsheet
 			}
 			while (true)
 			{
-				if (er.reader.IsStartElement() && er.reader.LocalName == "filterColumn" && er.reader.NamespaceURI == "http://schemas.openxmlformats.org/spreadsheetml/2006/main")
+				if (er.XmlReader.IsStartElement() && er.XmlReader.LocalName == "filterColumn" && er.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/spreadsheetml/2006/main")
 				{
 					FilterColumn item = new FilterColumn(er);
 					filterColumnList.Add(item);
 				}
-				else if (er.reader.IsStartElement() && er.reader.LocalName == "sortState" && er.reader.NamespaceURI == "http://schemas.openxmlformats.org/spreadsheetml/2006/main")
+				else if (er.XmlReader.IsStartElement() && er.XmlReader.LocalName == "sortState" && er.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/spreadsheetml/2006/main")
 				{
 					sortState = new SortState(er);
 				}
 				// The checks for the end tag and the self-closing tag run after the child checks,
 				// so a child that leaves the reader on an autoFilter node still ends the loop.
-				if (er.reader.LocalName == localName && er.reader.NamespaceURI == "http://schemas.openxmlformats.org/spreadsheetml/2006/main")
+				if (er.XmlReader.LocalName == localName && er.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/spreadsheetml/2006/main")
 				{
-					if (er.reader.NodeType == XmlNodeType.EndElement)
+					if (er.XmlReader.NodeType == XmlNodeType.EndElement)
 					{
 						break;
 					}
-					if (er.reader.IsEmptyElement)
+					if (er.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
 				}
-				er.reader.Read();
+				er.XmlReader.Read();
 			}
 		}
 

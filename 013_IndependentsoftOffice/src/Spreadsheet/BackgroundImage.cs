@@ -46,7 +46,7 @@ namespace Independentsoft.Office.Spreadsheet
 			Load(fileName, buffer);
 		}
 
-		internal BackgroundImage(af er)
+		internal BackgroundImage(InternalXmlReader er)
 		{
 			Read(er);
 		}
@@ -114,43 +114,43 @@ namespace Independentsoft.Office.Spreadsheet
 			return null;
 		}
 
-		private void Read(af er)
+		private void Read(InternalXmlReader er)
 		{
 			string localName = "bgPicture";
 			// The picture is found through the relationship id. Without a relationship reader or a
 			// matching entry, Buffer and FileName stay null.
-			string attribute = er.reader.GetAttribute("id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
-			if (attribute != null && er.relationshipReader != null)
+			string attribute = er.XmlReader.GetAttribute("id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+			if (attribute != null && er.Relationship != null)
 			{
-				OpenXmlPackageRelationship openXmlPackageRelationship = er.relationshipReader[attribute];
+				RelationshipItem openXmlPackageRelationship = er.Relationship.Items[attribute];
 				if (openXmlPackageRelationship != null)
 				{
-					string partPath = openXmlPackageRelationship.SourcePath;
+					string partPath = openXmlPackageRelationship.Target;
 					// Leading and trailing dots are removed so that a relative path such as
 					// "../media/x" matches the zip entry key after the prefix.
 					partPath = partPath.Trim('.');
-					OpenXmlHandler openXmlHandler = OpenXmlHandler.GetInstance();
-					buffer = openXmlHandler.OpenXmlZipEntryPartList[openXmlHandler.OpenXmlZipEntryPartPrefix + partPath];
-					int num = openXmlPackageRelationship.SourcePath.LastIndexOf("/", StringComparison.Ordinal);
+					SharedSpreadsheet openXmlHandler = SharedSpreadsheet.GetInstance();
+					buffer = openXmlHandler.Workbook.inputFileTable[openXmlHandler.Workbook.mainDocumentFolderName + partPath];
+					int num = openXmlPackageRelationship.Target.LastIndexOf("/", StringComparison.Ordinal);
 					// FileName is the part after the last "/"; with no slash, LastIndexOf gives -1
 					// and the whole path is kept.
-					fileName = openXmlPackageRelationship.SourcePath.Substring(num + 1);
+					fileName = openXmlPackageRelationship.Target.Substring(num + 1);
 				}
 			}
 			while (true)
 			{
-				if (er.reader.LocalName == localName && er.reader.NamespaceURI == "http://schemas.openxmlformats.org/spreadsheetml/2006/main")
+				if (er.XmlReader.LocalName == localName && er.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/spreadsheetml/2006/main")
 				{
-					if (er.reader.NodeType == XmlNodeType.EndElement)
+					if (er.XmlReader.NodeType == XmlNodeType.EndElement)
 					{
 						break;
 					}
-					if (er.reader.IsEmptyElement)
+					if (er.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
 				}
-				er.reader.Read();
+				er.XmlReader.Read();
 			}
 		}
 

@@ -84,14 +84,14 @@ namespace Independentsoft.Office.Spreadsheet
 		{
 		}
 
-		internal Break(af er)
+		internal Break(InternalXmlReader er)
 		{
 			string localName = "brk";
-			string attribute = er.reader.GetAttribute("id");
-			string attribute2 = er.reader.GetAttribute("man");
-			string attribute3 = er.reader.GetAttribute("min");
-			string attribute4 = er.reader.GetAttribute("max");
-			string attribute5 = er.reader.GetAttribute("pt");
+			string attribute = er.XmlReader.GetAttribute("id");
+			string attribute2 = er.XmlReader.GetAttribute("man");
+			string attribute3 = er.XmlReader.GetAttribute("min");
+			string attribute4 = er.XmlReader.GetAttribute("max");
+			string attribute5 = er.XmlReader.GetAttribute("pt");
 			if (attribute != null && attribute.Length > 0)
 			{
 				// int.Parse throws on a non-numeric value.
@@ -118,18 +118,18 @@ namespace Independentsoft.Office.Spreadsheet
 			{
 				// Advances past the brk element so the caller resumes after it; a self-closing
 				// element ends the loop at once.
-				if (er.reader.LocalName == localName && er.reader.NamespaceURI == "http://schemas.openxmlformats.org/spreadsheetml/2006/main")
+				if (er.XmlReader.LocalName == localName && er.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/spreadsheetml/2006/main")
 				{
-					if (er.reader.NodeType == XmlNodeType.EndElement)
+					if (er.XmlReader.NodeType == XmlNodeType.EndElement)
 					{
 						break;
 					}
-					if (er.reader.IsEmptyElement)
+					if (er.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
 				}
-				er.reader.Read();
+				er.XmlReader.Read();
 			}
 		}
 

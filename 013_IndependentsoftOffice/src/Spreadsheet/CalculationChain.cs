@@ -23,17 +23,17 @@ namespace Independentsoft.Office.Spreadsheet
 		internal CalculationChain(byte[] buffer)
 		{
 			using MemoryStream input = new MemoryStream(buffer);
-			af er = new af(input);
-			while (er.reader.Read())
+			InternalXmlReader er = new InternalXmlReader(input);
+			while (er.XmlReader.Read())
 			{
-				if (er.reader.IsStartElement() && er.reader.LocalName == "c" && er.reader.NamespaceURI == "http://schemas.openxmlformats.org/spreadsheetml/2006/main")
+				if (er.XmlReader.IsStartElement() && er.XmlReader.LocalName == "c" && er.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/spreadsheetml/2006/main")
 				{
-					string attribute = er.reader.GetAttribute("t");
-					string attribute2 = er.reader.GetAttribute("i");
-					string attribute3 = er.reader.GetAttribute("l");
-					string attribute4 = er.reader.GetAttribute("r");
-					string attribute5 = er.reader.GetAttribute("s");
-					string attribute6 = er.reader.GetAttribute("a");
+					string attribute = er.XmlReader.GetAttribute("t");
+					string attribute2 = er.XmlReader.GetAttribute("i");
+					string attribute3 = er.XmlReader.GetAttribute("l");
+					string attribute4 = er.XmlReader.GetAttribute("r");
+					string attribute5 = er.XmlReader.GetAttribute("s");
+					string attribute6 = er.XmlReader.GetAttribute("a");
 					CalculationChainCell calculationChainCell = new CalculationChainCell();
 					if (attribute != null && attribute.Length > 0)
 					{

@@ -192,17 +192,17 @@ namespace Independentsoft.Office.Spreadsheet
             return DateTime.MinValue;
         }
 
-		internal Cell(XmlStreamReader xmlReader)
+		internal Cell(InternalXmlReader xmlReader)
 		{
 			Parse(xmlReader);
 		}
 
-		private void Parse(XmlStreamReader xmlReader)
+		private void Parse(InternalXmlReader xmlReader)
 		{
 			// Parsing resolves the style index and the shared-string index against the workbook
 			// held in the shared Settings instance, so that workbook's styles and shared strings
 			// must already be loaded.
-			Settings settings = Settings.GetInstance();
+			SharedSpreadsheet settings = SharedSpreadsheet.GetInstance();
 
             string value2 = xmlReader.XmlReader.GetAttribute("r");
             string value3 = xmlReader.XmlReader.GetAttribute("cm");
@@ -223,7 +223,7 @@ namespace Independentsoft.Office.Spreadsheet
 
 			if (value7 != null && value7.Length > 0)
 			{
-				showPhonetic = EnumValidator.GetBoolean(value7);
+				showPhonetic = Util.ParseBoolean(value7);
 			}
 
 			if (value4 != null && value4.Length > 0)
@@ -240,7 +240,7 @@ namespace Independentsoft.Office.Spreadsheet
 
 			if (value5 != null && value5.Length > 0)
 			{
-				type = EnumValidator.GetCellType(value5);
+				type = SpreadsheetEnumUtil.ParseCellType(value5);
 			}
 
 			if (value6 != null && value6.Length > 0)
@@ -375,7 +375,7 @@ namespace Independentsoft.Office.Spreadsheet
 		/// </summary>
 		public override string ToString()
 		{
-			Settings settings = Settings.GetInstance();
+			SharedSpreadsheet settings = SharedSpreadsheet.GetInstance();
 
 			string text = "";
 			string innerText = "";
@@ -428,7 +428,7 @@ namespace Independentsoft.Office.Spreadsheet
 				{
                     if (settings.Workbook.UseSharedStrings && type == CellType.String)
                     {
-                        int index = settings.Workbook.SharedStrings.GetIndex(value);
+                        int index = settings.Workbook.SharedStrings.AddString(value);
 						innerText += "<v>" + index.ToString() + "</v>";
                         type = CellType.SharedString;                        
 					}
@@ -469,7 +469,7 @@ namespace Independentsoft.Office.Spreadsheet
                            stringItem.Runs.Add(run);
                        }
 
-                        int index = settings.Workbook.SharedStrings.Add(stringItem);
+                        int index = settings.Workbook.SharedStrings.AddStringItem(stringItem);
                         innerText += "<v>" + index.ToString() + "</v>";
                         type = CellType.SharedString; 
 					}
@@ -494,7 +494,7 @@ namespace Independentsoft.Office.Spreadsheet
 
             if (type != CellType.None)
             {
-                text += " t=\"" + type.GetString() + "\"";                                    
+                text += " t=\"" + SpreadsheetEnumUtil.ParseCellType(type) + "\"";                                    
             }			
            
 			if (valueMataDataIndex > -1)

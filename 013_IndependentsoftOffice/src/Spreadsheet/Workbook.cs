@@ -48,20 +48,20 @@ namespace Independentsoft.Office.Spreadsheet
 		private SmartTagProperties smartTagProperties = new SmartTagProperties();
 		private List<SmartTagType> smartTagTypes = new List<SmartTagType>();
 		private List<PivotCache> pivotCaches = new List<PivotCache>();
-		private ge connections = new ge();
+		private ConnectionsRoot connections = new ConnectionsRoot();
 		private List<ExternalLinks.ExternalLink> externalLinks = new List<ExternalLinks.ExternalLink>();
 		private List<QueryTable> queryTables = new List<QueryTable>();
 		private string extensionListXml;
 		private MapInfo mapInfo;
 		private RevisionHeaderSet revisionHeaderSet;
-		private fk userNames = new fk();
+		private Users userNames = new Users();
 		private string alternateContentXml;
 		private string customElementXml;
 		/// <summary>
 		/// Relationships from the workbook part that point at the parts in customXmlParts. They are
 		/// re-added on save so those parts stay linked.
 		/// </summary>
-		private List<ah> customXmlRelationships = new List<ah>();
+		private List<RelationshipItem> customXmlRelationships = new List<RelationshipItem>();
 		public Workbook()
 		{
 		}
@@ -102,18 +102,18 @@ namespace Independentsoft.Office.Spreadsheet
 		/// </summary>
 		public override void Open(Stream stream)
 		{
-			ez documentScope = ez.gkz();
-			ak workbookScope = ak.ajx();
-			documentScope.gkx = this;
-			workbookScope.ajw = this;
+			SharedOfficeDocument documentScope = SharedOfficeDocument.GetInstance();
+			SharedSpreadsheet workbookScope = SharedSpreadsheet.GetInstance();
+			documentScope.OfficeDocument = this;
+			workbookScope.Workbook = this;
 			object lockObject = this;
 			bool lockTaken = false;
 			try
 			{
 				Monitor.Enter(lockObject, ref lockTaken);
 				this.ReadPackage(stream);
-				documentScope.gkx = null;
-				workbookScope.ajw = null;
+				documentScope.OfficeDocument = null;
+				workbookScope.Workbook = null;
 			}
 			finally
 			{
@@ -135,16 +135,16 @@ namespace Independentsoft.Office.Spreadsheet
 			// error instead.
 			try
 			{
-				this.agj(stream);
+				this.ReadParts(stream);
 			}
-			catch (s)
+			catch (InvalidDataException)
 			{
 				throw new FileFormatException(jv.vtr(2631));
 			}
-			string workbookPartName = this.afx.GetPartName(jv.vtr(72636));
-			string templatePartName = this.afx.GetPartName(jv.vtr(72521));
-			string macroEnabledPartName = this.afx.GetPartName(jv.vtr(72475));
-			string macroEnabledTemplatePartName = this.afx.GetPartName(jv.vtr(71886));
+			string workbookPartName = this.contentTypeTable.GetPartName(jv.vtr(72636));
+			string templatePartName = this.contentTypeTable.GetPartName(jv.vtr(72521));
+			string macroEnabledPartName = this.contentTypeTable.GetPartName(jv.vtr(72475));
+			string macroEnabledTemplatePartName = this.contentTypeTable.GetPartName(jv.vtr(71886));
 			// The main part is chosen by content type in a fixed order: plain, template,
 			// macro-enabled, then macro-enabled template. The first match sets isTemplate and
 			// isMacroEnabled, and Save uses those flags to pick the same content type again.
@@ -179,7 +179,7 @@ namespace Independentsoft.Office.Spreadsheet
 						{
 							// No content type matched, so a fixed part name is tried before the
 							// package is rejected.
-							if (this.age[jv.vtr(71862)] != null)
+							if (this.inputFileTable[jv.vtr(71862)] != null)
 							{
 								mainPartName = jv.vtr(71862);
 							}
@@ -197,159 +197,159 @@ namespace Independentsoft.Office.Spreadsheet
 			int slashIndex = mainPartName.IndexOf(jv.vtr(27454));
 			if (slashIndex > -1)
 			{
-				this.agh = mainPartName.Substring(0, slashIndex);
+				this.mainDocumentFolderName = mainPartName.Substring(0, slashIndex);
 			}
-			this.agi = mainPartName.Substring(slashIndex + 1);
-			string relationshipsPartName = this.agh + jv.vtr(32402) + this.agi + jv.vtr(32362);
+			this.extraValue2 = mainPartName.Substring(slashIndex + 1);
+			string relationshipsPartName = this.mainDocumentFolderName + jv.vtr(32402) + this.extraValue2 + jv.vtr(32362);
 			// A main part at the package root has no folder prefix, so its relationships path is
 			// built without one.
-			if (this.agh.Length == 0)
+			if (this.mainDocumentFolderName.Length == 0)
 			{
-				relationshipsPartName = jv.vtr(32364) + this.agi + jv.vtr(32362);
+				relationshipsPartName = jv.vtr(32364) + this.extraValue2 + jv.vtr(32362);
 			}
 			// Indexing age with a missing name is expected to give null. A main part without
-			// relationships then still builds an ag from a null buffer.
-			byte[] relationshipsBuffer = this.age[relationshipsPartName];
-			this.afz = new ag(relationshipsBuffer);
+			// relationships then still builds an Relationship from a null buffer.
+			byte[] relationshipsBuffer = this.inputFileTable[relationshipsPartName];
+			this.customRelationships = new Relationship(relationshipsBuffer);
 			// Every part whose name starts with the custom XML prefix is kept whole. They are
 			// re-emitted on save without being parsed.
-			foreach (string key in this.age.Keys)
+			foreach (string key in this.inputFileTable.Keys)
 			{
 				if (key.StartsWith(jv.vtr(71814)))
 				{
-					this.customXmlParts[key] = this.age[key];
+					this.customXmlParts[key] = this.inputFileTable[key];
 				}
 			}
-			if (this.afz != null)
+			if (this.customRelationships != null)
 			{
 				// Only relationships of the custom XML type are remembered, so the same links can
 				// be added again when the package is rebuilt.
-				foreach (ah relationship in this.afz.wav)
+				foreach (RelationshipItem relationship in this.customRelationships.Items)
 				{
-					if (relationship.wax == jv.vtr(71827))
+					if (relationship.Type == jv.vtr(71827))
 					{
 						this.customXmlRelationships.Add(relationship);
 					}
 				}
 			}
-			string stylesPartName = this.afx.GetPartName(jv.vtr(71725));
+			string stylesPartName = this.contentTypeTable.GetPartName(jv.vtr(71725));
 			if (stylesPartName != null)
 			{
-				byte[] stylesBuffer = this.age[stylesPartName];
+				byte[] stylesBuffer = this.inputFileTable[stylesPartName];
 				this.styleSheet = new StyleSheet(stylesBuffer);
 			}
-			string sharedStringsPartName = this.afx.GetPartName(jv.vtr(72166));
+			string sharedStringsPartName = this.contentTypeTable.GetPartName(jv.vtr(72166));
 			if (sharedStringsPartName != null)
 			{
-				byte[] sharedStringsBuffer = this.age[sharedStringsPartName];
+				byte[] sharedStringsBuffer = this.inputFileTable[sharedStringsPartName];
 				this.sharedStringTable = new SharedStringTable(sharedStringsBuffer);
 				this.useSharedStrings = true;
 				this.optimizeSharedStrings = true;
 			}
 			// Query tables are loaded before the workbook part, and each one keeps its part name
 			// in hxn. Tables read later can then be matched to them by instance.
-			string[] queryTablePartNames = this.afx.GetPartNames(jv.vtr(72112));
+			string[] queryTablePartNames = this.contentTypeTable.GetPartNames(jv.vtr(72112));
 			if (queryTablePartNames != null && queryTablePartNames.Length != 0)
 			{
 				for (int i = 0; i < queryTablePartNames.Length; i++)
 				{
-					QueryTable queryTable = new QueryTable(this.age[queryTablePartNames[i]]);
-					queryTable.hxn = queryTablePartNames[i];
+					QueryTable queryTable = new QueryTable(this.inputFileTable[queryTablePartNames[i]]);
+					queryTable.internalPath = queryTablePartNames[i];
 					this.queryTables.Add(queryTable);
 				}
 			}
 			// Parsing the workbook part fills sheets, views, names and pivot caches. It resolves
 			// sheet and pivot cache targets through afz, so afz must already be loaded.
-			byte[] workbookBuffer = this.age[mainPartName];
+			byte[] workbookBuffer = this.inputFileTable[mainPartName];
 			this.ParseWorkbookPart(workbookBuffer);
-			string calculationChainPartName = this.afx.GetPartName(jv.vtr(72013));
+			string calculationChainPartName = this.contentTypeTable.GetPartName(jv.vtr(72013));
 			if (calculationChainPartName != null)
 			{
-				byte[] calculationChainBuffer = this.age[calculationChainPartName];
+				byte[] calculationChainBuffer = this.inputFileTable[calculationChainPartName];
 				this.calculationChain = new CalculationChain(calculationChainBuffer);
 			}
-			string connectionsPartName = this.afx.GetPartName(jv.vtr(71963));
+			string connectionsPartName = this.contentTypeTable.GetPartName(jv.vtr(71963));
 			if (connectionsPartName != null)
 			{
-				byte[] connectionsBuffer = this.age[connectionsPartName];
-				this.connections = new ge(connectionsBuffer);
+				byte[] connectionsBuffer = this.inputFileTable[connectionsPartName];
+				this.connections = new ConnectionsRoot(connectionsBuffer);
 			}
-			string[] externalLinkPartNames = this.afx.GetPartNames(jv.vtr(71383));
+			string[] externalLinkPartNames = this.contentTypeTable.GetPartNames(jv.vtr(71383));
 			if (externalLinkPartNames != null && externalLinkPartNames.Length != 0)
 			{
 				// Each external link gets its own relationships part if one exists. A link without
 				// one is built with null relationships.
 				for (int i = 0; i < externalLinkPartNames.Length; i++)
 				{
-					string linkRelationshipsPartName = al.akw(externalLinkPartNames[i]);
-					byte[] linkRelationshipsBuffer = this.age[linkRelationshipsPartName];
-					ag linkRelationships = null;
+					string linkRelationshipsPartName = Util.GetRelationshipFilePath(externalLinkPartNames[i]);
+					byte[] linkRelationshipsBuffer = this.inputFileTable[linkRelationshipsPartName];
+					Relationship linkRelationships = null;
 					if (linkRelationshipsBuffer != null)
 					{
-						linkRelationships = new ag(linkRelationshipsBuffer);
+						linkRelationships = new Relationship(linkRelationshipsBuffer);
 					}
-					ExternalLinks.ExternalLink externalLink = new ExternalLinks.ExternalLink(this.age[externalLinkPartNames[i]], linkRelationships);
+					ExternalLinks.ExternalLink externalLink = new ExternalLinks.ExternalLink(this.inputFileTable[externalLinkPartNames[i]], linkRelationships);
 					this.externalLinks.Add(externalLink);
 				}
 			}
 			// The map and project parts are found through the workbook relationships, not by
 			// content type. Their targets are resolved relative to the main part folder.
-			if (this.afz != null)
+			if (this.customRelationships != null)
 			{
-				ah mapRelationship = this.afz.wav.ahj(jv.vtr(71266));
+				RelationshipItem mapRelationship = this.customRelationships.Items.GetByType(jv.vtr(71266));
 				if (mapRelationship != null)
 				{
-					string mapTarget = mapRelationship.way;
-					string mapPartName = al.akx(this.agh, mapTarget);
-					byte[] mapBuffer = this.age[mapPartName];
+					string mapTarget = mapRelationship.Target;
+					string mapPartName = Util.ResolvePartPath(this.mainDocumentFolderName, mapTarget);
+					byte[] mapBuffer = this.inputFileTable[mapPartName];
 					this.mapInfo = new MapInfo(mapBuffer);
 				}
-				ah projectRelationship = this.afz.wav.ahj(jv.vtr(2053));
+				RelationshipItem projectRelationship = this.customRelationships.Items.GetByType(jv.vtr(2053));
 				if (projectRelationship != null)
 				{
-					string projectTarget = projectRelationship.way;
-					string projectPartName = al.akx(this.agh, projectTarget);
+					string projectTarget = projectRelationship.Target;
+					string projectPartName = Util.ResolvePartPath(this.mainDocumentFolderName, projectTarget);
 					// The project part is kept only as raw bytes in agg and is written back
 					// verbatim on save.
-					this.agg = this.age[projectPartName];
+					this.vba = this.inputFileTable[projectPartName];
 				}
 			}
-			string revisionsPartName = this.afx.GetPartName(jv.vtr(71230));
+			string revisionsPartName = this.contentTypeTable.GetPartName(jv.vtr(71230));
 			if (revisionsPartName != null)
 			{
 				// The revisions folder is everything before the last separator. RevisionHeaderSet
 				// resolves its own log parts against it.
 				string revisionsFolder = revisionsPartName.Substring(0, revisionsPartName.LastIndexOf(jv.vtr(27454)));
-				string revisionsRelationshipsPartName = al.akw(revisionsPartName);
-				byte[] revisionsRelationshipsBuffer = this.age[revisionsRelationshipsPartName];
-				ag revisionsRelationships = null;
+				string revisionsRelationshipsPartName = Util.GetRelationshipFilePath(revisionsPartName);
+				byte[] revisionsRelationshipsBuffer = this.inputFileTable[revisionsRelationshipsPartName];
+				Relationship revisionsRelationships = null;
 				if (revisionsRelationshipsBuffer != null)
 				{
-					revisionsRelationships = new ag(revisionsRelationshipsBuffer);
+					revisionsRelationships = new Relationship(revisionsRelationshipsBuffer);
 				}
-				byte[] revisionsBuffer = this.age[revisionsPartName];
+				byte[] revisionsBuffer = this.inputFileTable[revisionsPartName];
 				this.revisionHeaderSet = new RevisionHeaderSet(revisionsBuffer, revisionsRelationships, revisionsFolder);
 			}
-			string userNamesPartName = this.afx.GetPartName(jv.vtr(71630));
+			string userNamesPartName = this.contentTypeTable.GetPartName(jv.vtr(71630));
 			if (userNamesPartName != null)
 			{
-				byte[] userNamesBuffer = this.age[userNamesPartName];
-				this.userNames = new fk(userNamesBuffer);
+				byte[] userNamesBuffer = this.inputFileTable[userNamesPartName];
+				this.userNames = new Users(userNamesBuffer);
 			}
-			string themePartName = this.afx.GetPartName(jv.vtr(58927));
+			string themePartName = this.contentTypeTable.GetPartName(jv.vtr(58927));
 			if (themePartName != null)
 			{
-				string themeRelationshipsPartName = al.akw(themePartName);
-				byte[] themeRelationshipsBuffer = this.age[themeRelationshipsPartName];
-				ag themeRelationships = null;
+				string themeRelationshipsPartName = Util.GetRelationshipFilePath(themePartName);
+				byte[] themeRelationshipsBuffer = this.inputFileTable[themeRelationshipsPartName];
+				Relationship themeRelationships = null;
 				if (themeRelationshipsBuffer != null)
 				{
-					themeRelationships = new ag(themeRelationshipsBuffer);
+					themeRelationships = new Relationship(themeRelationshipsBuffer);
 				}
-				byte[] themeBuffer = this.age[themePartName];
+				byte[] themeBuffer = this.inputFileTable[themePartName];
 				// The theme is parsed with its own relationships, which may be null, so images
 				// referenced by the theme can be resolved.
-				this.agd = new Independentsoft.Office.Themes.Theme(themeBuffer, themeRelationships);
+				this.theme = new Independentsoft.Office.Themes.Theme(themeBuffer, themeRelationships);
 			}
 		}
 		public override void Save(string file)
@@ -458,7 +458,7 @@ namespace Independentsoft.Office.Spreadsheet
 		/// prefix plus "3" plus the extension. Each relationship is added to the chart's
 		/// relationship set passed in by the caller.
 		/// </summary>
-		private void WriteChartParts(ChartSpace chartSpace, int chartIndex, ag chartRelationships)
+		private void WriteChartParts(ChartSpace chartSpace, int chartIndex, Relationship chartRelationships)
 		{
 			if (chartSpace == null)
 			{
@@ -466,38 +466,38 @@ namespace Independentsoft.Office.Spreadsheet
 			}
 			// Relationship ids are a fixed prefix plus the object's hash code. Any other part that
 			// refers to this object must use the same formula to get the same id.
-			if (chartSpace.wlk != null)
+			if (chartSpace.ChartStyleBuffer != null)
 			{
 				string partFileName = jv.vtr(17316) + chartIndex.ToString() + jv.vtr(59634);
-				this.agm(jv.vtr(71578) + partFileName, chartSpace.wlk);
-				this.afx.OverrideContentTypes.Add(jv.vtr(71575) + partFileName, jv.vtr(71523));
-				ah relationship = new ah(jv.vtr(71514), partFileName)
+				this.WritePart(jv.vtr(71578) + partFileName, chartSpace.ChartStyleBuffer);
+				this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(71575) + partFileName, jv.vtr(71523));
+				RelationshipItem relationship = new RelationshipItem(jv.vtr(71514), partFileName)
 				{
-					waw = jv.vtr(24891) + chartSpace.wlk.GetHashCode().ToString()
+					ID = jv.vtr(24891) + chartSpace.ChartStyleBuffer.GetHashCode().ToString()
 				};
-				chartRelationships.wav.ahh(relationship);
+				chartRelationships.Items.Add(relationship);
 			}
-			if (chartSpace.wll != null)
+			if (chartSpace.ChartColorStyleBuffer != null)
 			{
 				string partFileName = jv.vtr(58067) + chartIndex.ToString() + jv.vtr(59634);
-				this.agm(jv.vtr(71578) + partFileName, chartSpace.wll);
-				this.afx.OverrideContentTypes.Add(jv.vtr(71575) + partFileName, jv.vtr(71448));
-				ah relationship = new ah(jv.vtr(70858), partFileName)
+				this.WritePart(jv.vtr(71578) + partFileName, chartSpace.ChartColorStyleBuffer);
+				this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(71575) + partFileName, jv.vtr(71448));
+				RelationshipItem relationship = new RelationshipItem(jv.vtr(70858), partFileName)
 				{
-					waw = jv.vtr(24891) + chartSpace.wll.GetHashCode().ToString()
+					ID = jv.vtr(24891) + chartSpace.ChartColorStyleBuffer.GetHashCode().ToString()
 				};
-				chartRelationships.wav.ahh(relationship);
+				chartRelationships.Items.Add(relationship);
 			}
-			if (chartSpace.wlj != null)
+			if (chartSpace.ThemeOverrideBuffer != null)
 			{
 				string partFileName = jv.vtr(58488) + chartIndex.ToString() + jv.vtr(59634);
-				this.agm(jv.vtr(70787) + partFileName, chartSpace.wlj);
-				this.afx.OverrideContentTypes.Add(jv.vtr(70809) + partFileName, jv.vtr(58850));
-				ah relationship = new ah(jv.vtr(58438), jv.vtr(58388) + partFileName)
+				this.WritePart(jv.vtr(70787) + partFileName, chartSpace.ThemeOverrideBuffer);
+				this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(70809) + partFileName, jv.vtr(58850));
+				RelationshipItem relationship = new RelationshipItem(jv.vtr(58438), jv.vtr(58388) + partFileName)
 				{
-					waw = jv.vtr(24891) + chartSpace.wlj.GetHashCode().ToString()
+					ID = jv.vtr(24891) + chartSpace.ThemeOverrideBuffer.GetHashCode().ToString()
 				};
-				chartRelationships.wav.ahh(relationship);
+				chartRelationships.Items.Add(relationship);
 			}
 		}
 		/// <summary>
@@ -507,32 +507,32 @@ namespace Independentsoft.Office.Spreadsheet
 		/// </summary>
 		private aa WritePackage(Stream stream)
 		{
-			ez documentScope = ez.gkz();
-			ak workbookScope = ak.ajx();
-			documentScope.gkx = this;
-			workbookScope.ajw = this;
+			SharedOfficeDocument documentScope = SharedOfficeDocument.GetInstance();
+			SharedSpreadsheet workbookScope = SharedSpreadsheet.GetInstance();
+			documentScope.OfficeDocument = this;
+			workbookScope.Workbook = this;
 			object lockObject = this;
 			bool lockTaken = false;
 			try
 			{
 				Monitor.Enter(lockObject, ref lockTaken);
-				this.afv = new aa(stream);
-				this.afx = new ContentTypeTable();
-				this.afz = new ag();
-				this.afy = new ag();
+				this.writer = new aa(stream);
+				this.contentTypeTable = new ContentTypeTable();
+				this.customRelationships = new Relationship();
+				this.documentRelationships = new Relationship();
 				// Default content types by extension. The entries set here can be overwritten or
 				// extended further down, for example by printer settings and media.
-				this.afx.DefaultContentTypes.Add(jv.vtr(61356), jv.vtr(61344));
-				this.afx.DefaultContentTypes.Add(jv.vtr(61360), jv.vtr(61364));
-				this.afx.DefaultContentTypes.Add(jv.vtr(61337), jv.vtr(61341));
-				this.afx.DefaultContentTypes.Add(jv.vtr(61284), jv.vtr(61311));
-				this.afx.DefaultContentTypes.Add(jv.vtr(61245), jv.vtr(61233));
-				this.afx.DefaultContentTypes.Add(jv.vtr(61203), jv.vtr(25096));
-				this.afx.DefaultContentTypes.Add(jv.vtr(61206), jv.vtr(60648));
-				this.afx.DefaultContentTypes.Add(jv.vtr(60529), jv.vtr(60533));
-				this.afx.DefaultContentTypes.Add(jv.vtr(60476), jv.vtr(60464));
+				this.contentTypeTable.DefaultContentTypes.Add(jv.vtr(61356), jv.vtr(61344));
+				this.contentTypeTable.DefaultContentTypes.Add(jv.vtr(61360), jv.vtr(61364));
+				this.contentTypeTable.DefaultContentTypes.Add(jv.vtr(61337), jv.vtr(61341));
+				this.contentTypeTable.DefaultContentTypes.Add(jv.vtr(61284), jv.vtr(61311));
+				this.contentTypeTable.DefaultContentTypes.Add(jv.vtr(61245), jv.vtr(61233));
+				this.contentTypeTable.DefaultContentTypes.Add(jv.vtr(61203), jv.vtr(25096));
+				this.contentTypeTable.DefaultContentTypes.Add(jv.vtr(61206), jv.vtr(60648));
+				this.contentTypeTable.DefaultContentTypes.Add(jv.vtr(60529), jv.vtr(60533));
+				this.contentTypeTable.DefaultContentTypes.Add(jv.vtr(60476), jv.vtr(60464));
 				// Argument to the package writer. Its meaning is defined by aa.
-				this.afv.zm(5);
+				this.writer.zm(5);
 				// The main part's content type comes from the two flags, so a workbook opened as a
 				// template, or with macros, saves as the same kind unless the flags are changed.
 				string contentType = jv.vtr(72636);
@@ -555,9 +555,9 @@ namespace Independentsoft.Office.Spreadsheet
 					}
 				}
 				// Shared part context for this save. It gathers the charts, embedded binaries,
-				// images and theme images found while parts are turned into text, and aj.ail()
+				// images and theme images found while parts are turned into text, and SharedObjects.Dispose()
 				// ends it after the package is closed.
-				aj partContext = aj.aik();
+				SharedObjects partContext = SharedObjects.Create();
 				// A fresh shared string table is built for each save, keeping only the optimize
 				// setting. It is written after all sheets, so it holds whatever entries the sheets
 				// add while they are written.
@@ -591,42 +591,42 @@ namespace Independentsoft.Office.Spreadsheet
 							// The sheet's bytes are written before its relationships are filled in
 							// below. Those relationships go into the separate rels part at the end
 							// of this block.
-							this.agm(jv.vtr(70806) + sheetFileName, worksheet.GetBytes());
-							this.afx.OverrideContentTypes.Add(jv.vtr(70759) + sheetFileName, jv.vtr(70775));
+							this.WritePart(jv.vtr(70806) + sheetFileName, worksheet.GetBytes());
+							this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(70759) + sheetFileName, jv.vtr(70775));
 							// Each table needs an override, a sheet relationship whose id is based
 							// on the table's hash, and its own part.
 							for (int j = 0; j < worksheet.Tables.Count; j++)
 							{
 								string tableFileName = jv.vtr(4571) + tableIndex++.ToString() + jv.vtr(59634);
-								this.afx.OverrideContentTypes.Add(jv.vtr(70669) + tableFileName, jv.vtr(70681));
-								ah tableRelationship = new ah(jv.vtr(71123), jv.vtr(71017) + tableFileName)
+								this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(70669) + tableFileName, jv.vtr(70681));
+								RelationshipItem tableRelationship = new RelationshipItem(jv.vtr(71123), jv.vtr(71017) + tableFileName)
 								{
-									waw = jv.vtr(24891) + worksheet.Tables[j].GetHashCode().ToString()
+									ID = jv.vtr(24891) + worksheet.Tables[j].GetHashCode().ToString()
 								};
-								worksheet.gli.wav.ahh(tableRelationship);
-								this.agl(jv.vtr(71014) + tableFileName, worksheet.Tables[j].ToString());
+								worksheet.relationship.Items.Add(tableRelationship);
+								this.WritePart(jv.vtr(71014) + tableFileName, worksheet.Tables[j].ToString());
 								// A table's query table is found by reference in queryTables. Its
 								// number is its list index plus one, matching the query table part
 								// names written later. If there is no match, an empty
 								// relationships part is still written.
 								if (worksheet.Tables[j].QueryTable != null)
 								{
-									ag tableRelationships = new ag();
+									Relationship tableRelationships = new Relationship();
 									for (int k = 0; k < this.queryTables.Count; k++)
 									{
 										if (this.queryTables[k] == worksheet.Tables[j].QueryTable)
 										{
 											int queryTableNumber = k + 1;
 											string queryTableFileName = jv.vtr(67058) + queryTableNumber.ToString() + jv.vtr(59634);
-											ah queryTableRelationship = new ah(jv.vtr(71027), jv.vtr(70924) + queryTableFileName)
+											RelationshipItem queryTableRelationship = new RelationshipItem(jv.vtr(71027), jv.vtr(70924) + queryTableFileName)
 											{
-												waw = jv.vtr(24891) + worksheet.Tables[j].QueryTable.GetHashCode().ToString()
+												ID = jv.vtr(24891) + worksheet.Tables[j].QueryTable.GetHashCode().ToString()
 											};
-											tableRelationships.wav.ahh(queryTableRelationship);
+											tableRelationships.Items.Add(queryTableRelationship);
 											break;
 										}
 									}
-									this.agl(jv.vtr(70940) + tableFileName + jv.vtr(32362), tableRelationships.ToString());
+									this.WritePart(jv.vtr(70940) + tableFileName + jv.vtr(32362), tableRelationships.ToString());
 								}
 							}
 							for (int j = 0; j < worksheet.EmbeddedObjects.Count; j++)
@@ -637,20 +637,20 @@ namespace Independentsoft.Office.Spreadsheet
 								string embeddedFileName = worksheet.EmbeddedObjects[j].FileName;
 								if (embeddedFileName != null)
 								{
-									embeddedFileName = al.akq(embeddedFileName);
-									if (!this.afx.OverrideContentTypes.ContainsKey(jv.vtr(70371) + embeddedFileName))
+									embeddedFileName = Util.ReplaceFileNameEscapeCharacters(embeddedFileName);
+									if (!this.contentTypeTable.OverrideContentTypes.ContainsKey(jv.vtr(70371) + embeddedFileName))
 									{
-										this.afx.OverrideContentTypes.Add(jv.vtr(70371) + embeddedFileName, jv.vtr(60464));
-										ah embeddedRelationship = new ah(jv.vtr(70387), jv.vtr(70285) + embeddedFileName)
+										this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(70371) + embeddedFileName, jv.vtr(60464));
+										RelationshipItem embeddedRelationship = new RelationshipItem(jv.vtr(70387), jv.vtr(70285) + embeddedFileName)
 										{
-											waw = jv.vtr(24891) + worksheet.EmbeddedObjects[j].GetHashCode().ToString()
+											ID = jv.vtr(24891) + worksheet.EmbeddedObjects[j].GetHashCode().ToString()
 										};
-										worksheet.gli.wav.ahh(embeddedRelationship);
+										worksheet.relationship.Items.Add(embeddedRelationship);
 										// A null buffer still gets a relationship and a content
 										// type, but no part is written.
 										if (worksheet.EmbeddedObjects[j].Buffer != null)
 										{
-											this.agm(jv.vtr(70302) + embeddedFileName, worksheet.EmbeddedObjects[j].Buffer);
+											this.WritePart(jv.vtr(70302) + embeddedFileName, worksheet.EmbeddedObjects[j].Buffer);
 										}
 									}
 								}
@@ -659,23 +659,23 @@ namespace Independentsoft.Office.Spreadsheet
 							{
 								// Controls are handled like embedded objects: one part per
 								// normalized name, and no part when the data is null.
-								if (worksheet.Controls[j] != null && worksheet.Controls[j].wep != null)
+								if (worksheet.Controls[j] != null && worksheet.Controls[j].ActiveX != null)
 								{
-									string controlFileName = worksheet.Controls[j].wep.wen;
+									string controlFileName = worksheet.Controls[j].ActiveX.FileName;
 									if (controlFileName != null)
 									{
-										controlFileName = al.akq(controlFileName);
-										if (!this.afx.OverrideContentTypes.ContainsKey(jv.vtr(70255) + controlFileName))
+										controlFileName = Util.ReplaceFileNameEscapeCharacters(controlFileName);
+										if (!this.contentTypeTable.OverrideContentTypes.ContainsKey(jv.vtr(70255) + controlFileName))
 										{
-											this.afx.OverrideContentTypes.Add(jv.vtr(70255) + controlFileName, jv.vtr(70266));
-											ah controlRelationship = new ah(jv.vtr(70236), jv.vtr(70632) + controlFileName)
+											this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(70255) + controlFileName, jv.vtr(70266));
+											RelationshipItem controlRelationship = new RelationshipItem(jv.vtr(70236), jv.vtr(70632) + controlFileName)
 											{
-												waw = jv.vtr(24891) + worksheet.Controls[j].wep.GetHashCode().ToString()
+												ID = jv.vtr(24891) + worksheet.Controls[j].ActiveX.GetHashCode().ToString()
 											};
-											worksheet.gli.wav.ahh(controlRelationship);
-											if (worksheet.Controls[j].wep.weo != null)
+											worksheet.relationship.Items.Add(controlRelationship);
+											if (worksheet.Controls[j].ActiveX.Buffer != null)
 											{
-												this.agm(jv.vtr(70628) + controlFileName, worksheet.Controls[j].wep.weo);
+												this.WritePart(jv.vtr(70628) + controlFileName, worksheet.Controls[j].ActiveX.Buffer);
 											}
 										}
 									}
@@ -686,15 +686,15 @@ namespace Independentsoft.Office.Spreadsheet
 								// The background image file name is normalized and used both as
 								// the part name and as the relationship target.
 								string imageFileName = worksheet.BackgroundImage.FileName;
-								imageFileName = al.akq(imageFileName);
-								ah imageRelationship = new ah(jv.vtr(54290), jv.vtr(70640) + imageFileName)
+								imageFileName = Util.ReplaceFileNameEscapeCharacters(imageFileName);
+								RelationshipItem imageRelationship = new RelationshipItem(jv.vtr(54290), jv.vtr(70640) + imageFileName)
 								{
-									waw = jv.vtr(24891) + worksheet.BackgroundImage.GetHashCode().ToString()
+									ID = jv.vtr(24891) + worksheet.BackgroundImage.GetHashCode().ToString()
 								};
-								worksheet.gli.wav.ahh(imageRelationship);
+								worksheet.relationship.Items.Add(imageRelationship);
 								if (worksheet.BackgroundImage.Buffer != null)
 								{
-									this.agm(jv.vtr(70606) + imageFileName, worksheet.BackgroundImage.Buffer);
+									this.WritePart(jv.vtr(70606) + imageFileName, worksheet.BackgroundImage.Buffer);
 								}
 								if (worksheet.BackgroundImage.FileName != null)
 								{
@@ -707,9 +707,9 @@ namespace Independentsoft.Office.Spreadsheet
 									{
 										string extension = worksheet.BackgroundImage.FileName.Substring(dotIndex + 1);
 										extension = extension.ToLower();
-										if (!this.afx.DefaultContentTypes.ContainsKey(extension))
+										if (!this.contentTypeTable.DefaultContentTypes.ContainsKey(extension))
 										{
-											this.afx.DefaultContentTypes.Add(extension, jv.vtr(57407) + extension);
+											this.contentTypeTable.DefaultContentTypes.Add(extension, jv.vtr(57407) + extension);
 										}
 									}
 								}
@@ -719,25 +719,25 @@ namespace Independentsoft.Office.Spreadsheet
 							if (worksheet.CommentSet != null)
 							{
 								string commentsFileName = jv.vtr(28915) + commentIndex++.ToString() + jv.vtr(59634);
-								this.afx.OverrideContentTypes.Add(jv.vtr(70596) + commentsFileName, jv.vtr(70623));
-								ah commentsRelationship = new ah(jv.vtr(2031), jv.vtr(58903) + commentsFileName)
+								this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(70596) + commentsFileName, jv.vtr(70623));
+								RelationshipItem commentsRelationship = new RelationshipItem(jv.vtr(2031), jv.vtr(58903) + commentsFileName)
 								{
-									waw = jv.vtr(24891) + worksheet.CommentSet.GetHashCode().ToString()
+									ID = jv.vtr(24891) + worksheet.CommentSet.GetHashCode().ToString()
 								};
-								worksheet.gli.wav.ahh(commentsRelationship);
-								this.agl(jv.vtr(70550) + commentsFileName, worksheet.CommentSet.ToString());
+								worksheet.relationship.Items.Add(commentsRelationship);
+								this.WritePart(jv.vtr(70550) + commentsFileName, worksheet.CommentSet.ToString());
 							}
 							// Pivot table relationships have no explicit id, unlike most here.
 							for (int j = 0; j < worksheet.PivotTables.Count; j++)
 							{
 								string pivotTableFileName = jv.vtr(66824) + pivotTableIndex++.ToString() + jv.vtr(59634);
-								ah pivotTableRelationship = new ah(jv.vtr(70506), jv.vtr(70459) + pivotTableFileName);
-								worksheet.gli.wav.ahh(pivotTableRelationship);
-								this.agl(jv.vtr(70411) + pivotTableFileName, worksheet.PivotTables[j].ToString());
-								this.afx.OverrideContentTypes.Add(jv.vtr(70427) + pivotTableFileName, jv.vtr(69866));
+								RelationshipItem pivotTableRelationship = new RelationshipItem(jv.vtr(70506), jv.vtr(70459) + pivotTableFileName);
+								worksheet.relationship.Items.Add(pivotTableRelationship);
+								this.WritePart(jv.vtr(70411) + pivotTableFileName, worksheet.PivotTables[j].ToString());
+								this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(70427) + pivotTableFileName, jv.vtr(69866));
 								if (worksheet.PivotTables[j].PivotCache != null)
 								{
-									ag pivotTableRelationships = new ag();
+									Relationship pivotTableRelationships = new Relationship();
 									// Reuses a cache's position if another pivot table already
 									// added it, otherwise appends it. The number is position plus
 									// one. For example, two tables sharing the first cache both
@@ -753,134 +753,134 @@ namespace Independentsoft.Office.Spreadsheet
 										pivotCacheNumber = this.pivotCaches.Count - 1;
 									}
 									pivotCacheNumber++;
-									ah pivotCacheRelationship = new ah(jv.vtr(69799), jv.vtr(69710) + pivotCacheNumber.ToString() + jv.vtr(59634))
+									RelationshipItem pivotCacheRelationship = new RelationshipItem(jv.vtr(69799), jv.vtr(69710) + pivotCacheNumber.ToString() + jv.vtr(59634))
 									{
-										waw = jv.vtr(24891) + worksheet.PivotTables[j].PivotCache.GetHashCode().ToString()
+										ID = jv.vtr(24891) + worksheet.PivotTables[j].PivotCache.GetHashCode().ToString()
 									};
-									pivotTableRelationships.wav.ahh(pivotCacheRelationship);
-									this.agl(jv.vtr(69667) + pivotTableFileName + jv.vtr(32362), pivotTableRelationships.ToString());
+									pivotTableRelationships.Items.Add(pivotCacheRelationship);
+									this.WritePart(jv.vtr(69667) + pivotTableFileName + jv.vtr(32362), pivotTableRelationships.ToString());
 								}
 							}
-							// The drawing's ToString fills partContext.wbe with its charts, so wbe
+							// The drawing's ToString fills partContext.Charts with its charts, so wbe
 							// is cleared first and holds only this drawing's charts.
-							if (worksheet.glq != null)
+							if (worksheet.drawingObjects != null)
 							{
-								partContext.wbe.Clear();
+								partContext.Charts.Clear();
 								string drawingFileName = jv.vtr(19269) + drawingIndex++.ToString() + jv.vtr(59634);
-								this.afx.OverrideContentTypes.Add(jv.vtr(69685) + drawingFileName, jv.vtr(69639));
-								ah drawingRelationship = new ah(jv.vtr(70093), jv.vtr(58706) + drawingFileName)
+								this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(69685) + drawingFileName, jv.vtr(69639));
+								RelationshipItem drawingRelationship = new RelationshipItem(jv.vtr(70093), jv.vtr(58706) + drawingFileName)
 								{
-									waw = jv.vtr(24891) + worksheet.glq.GetHashCode().ToString()
+									ID = jv.vtr(24891) + worksheet.drawingObjects.GetHashCode().ToString()
 								};
-								worksheet.gli.wav.ahh(drawingRelationship);
-								this.agl(jv.vtr(70041) + drawingFileName, worksheet.glq.ToString());
-								ag drawingRelationships = new ag();
-								// Images gathered so far in partContext.wbh are copied into this
+								worksheet.relationship.Items.Add(drawingRelationship);
+								this.WritePart(jv.vtr(70041) + drawingFileName, worksheet.drawingObjects.ToString());
+								Relationship drawingRelationships = new Relationship();
+								// Images gathered so far in partContext.Images are copied into this
 								// drawing's relationships with their target prefixed. wbh is not
 								// cleared between sheets, so later drawings also list earlier
 								// images.
-								if (partContext.wbh.Count > 0)
+								if (partContext.Images.Count > 0)
 								{
-									foreach (ah imageRelationship in partContext.wbh.Keys)
+									foreach (RelationshipItem imageRelationship in partContext.Images.Keys)
 									{
-										ah copy = imageRelationship.agy();
-										copy.way = jv.vtr(58903) + imageRelationship.way;
-										drawingRelationships.wav.ahh(copy);
+										RelationshipItem copy = imageRelationship.Clone();
+										copy.Target = jv.vtr(58903) + imageRelationship.Target;
+										drawingRelationships.Items.Add(copy);
 									}
 								}
 								// Each chart in this drawing gets the next global chartIndex. Its
 								// user shapes and sub-parts use that same number.
-								foreach (ah chartRelationship in partContext.wbe.Keys)
+								foreach (RelationshipItem chartRelationship in partContext.Charts.Keys)
 								{
 									string chartFileName = jv.vtr(58589) + chartIndex.ToString() + jv.vtr(59634);
 									string chartPartName = jv.vtr(71578) + chartFileName;
-									ah chartRelationshipCopy = chartRelationship.agy();
-									chartRelationshipCopy.way = jv.vtr(70036) + chartFileName;
-									drawingRelationships.wav.ahh(chartRelationshipCopy);
+									RelationshipItem chartRelationshipCopy = chartRelationship.Clone();
+									chartRelationshipCopy.Target = jv.vtr(70036) + chartFileName;
+									drawingRelationships.Items.Add(chartRelationshipCopy);
 									// wbc is cleared so that, after the chart's ToString, it holds
 									// only that chart's embedded binaries.
-									partContext.wbc.Clear();
-									this.agl(chartPartName, partContext.wbe[chartRelationship].ToString());
-									this.afx.OverrideContentTypes.Add(jv.vtr(27454) + chartPartName, jv.vtr(58554));
-									ag chartRelationships = new ag();
-									foreach (ah embeddedRelationship in partContext.wbc.Keys)
+									partContext.EmbeddedChartObjects.Clear();
+									this.WritePart(chartPartName, partContext.Charts[chartRelationship].ToString());
+									this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(27454) + chartPartName, jv.vtr(58554));
+									Relationship chartRelationships = new Relationship();
+									foreach (RelationshipItem embeddedRelationship in partContext.EmbeddedChartObjects.Keys)
 									{
-										chartRelationships.wav.ahh(embeddedRelationship);
-										string embeddedPartName = embeddedRelationship.way;
+										chartRelationships.Items.Add(embeddedRelationship);
+										string embeddedPartName = embeddedRelationship.Target;
 										// Leading dots are stripped from the relative target
 										// before the parts folder is prefixed. A target like
 										// "../embeddings/x.bin" therefore becomes that prefix plus
 										// "/embeddings/x.bin".
 										embeddedPartName = embeddedPartName.TrimStart(new char[] { '.' });
 										embeddedPartName = jv.vtr(69985) + embeddedPartName;
-										this.agm(embeddedPartName, partContext.wbc[embeddedRelationship]);
+										this.WritePart(embeddedPartName, partContext.EmbeddedChartObjects[embeddedRelationship]);
 									}
-									ChartSpace chartSpace = (ChartSpace)partContext.wbe[chartRelationship];
+									ChartSpace chartSpace = (ChartSpace)partContext.Charts[chartRelationship];
 									if (chartSpace.UserShapes != null)
 									{
 										string userShapesFileName = jv.vtr(58786) + chartIndex.ToString() + jv.vtr(59634);
 										string userShapesPartName = jv.vtr(70041) + userShapesFileName;
-										this.agl(userShapesPartName, chartSpace.UserShapes.ToString());
-										ah userShapesRelationship = new ah(jv.vtr(58766), jv.vtr(58706) + userShapesFileName)
+										this.WritePart(userShapesPartName, chartSpace.UserShapes.ToString());
+										RelationshipItem userShapesRelationship = new RelationshipItem(jv.vtr(58766), jv.vtr(58706) + userShapesFileName)
 										{
-											waw = jv.vtr(24891) + chartSpace.UserShapes.GetHashCode().ToString()
+											ID = jv.vtr(24891) + chartSpace.UserShapes.GetHashCode().ToString()
 										};
-										chartRelationships.wav.ahh(userShapesRelationship);
-										this.afx.OverrideContentTypes.Add(jv.vtr(27454) + userShapesPartName, jv.vtr(58669));
+										chartRelationships.Items.Add(userShapesRelationship);
+										this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(27454) + userShapesPartName, jv.vtr(58669));
 									}
 									this.WriteChartParts(chartSpace, chartIndex, chartRelationships);
 									// A chart with no relationships gets no rels part.
-									if (chartRelationships.wav.Count > 0)
+									if (chartRelationships.Items.Count > 0)
 									{
-										this.agl(jv.vtr(69990) + chartFileName + jv.vtr(32362), chartRelationships.ToString());
+										this.WritePart(jv.vtr(69990) + chartFileName + jv.vtr(32362), chartRelationships.ToString());
 									}
 									chartIndex++;
 								}
-								this.agl(jv.vtr(70005) + drawingFileName + jv.vtr(32362), drawingRelationships.ToString());
+								this.WritePart(jv.vtr(70005) + drawingFileName + jv.vtr(32362), drawingRelationships.ToString());
 							}
 							// The two VML collections each become a separate VML drawing. Both
 							// take numbers from the shared vmlDrawingIndex and are skipped when
 							// empty.
-							if (worksheet.glo.wni.Count > 0)
+							if (worksheet.vmlDrawing.Content.Count > 0)
 							{
 								string vmlDrawingFileName = jv.vtr(69978) + vmlDrawingIndex++.ToString() + jv.vtr(69975);
-								ah vmlDrawingRelationship = new ah(jv.vtr(69930), jv.vtr(58706) + vmlDrawingFileName)
+								RelationshipItem vmlDrawingRelationship = new RelationshipItem(jv.vtr(69930), jv.vtr(58706) + vmlDrawingFileName)
 								{
-									waw = jv.vtr(24891) + worksheet.glo.GetHashCode().ToString()
+									ID = jv.vtr(24891) + worksheet.vmlDrawing.GetHashCode().ToString()
 								};
-								worksheet.gli.wav.ahh(vmlDrawingRelationship);
-								this.agl(jv.vtr(70041) + vmlDrawingFileName, worksheet.glo.ToString());
-								if (partContext.wbh.Count > 0)
+								worksheet.relationship.Items.Add(vmlDrawingRelationship);
+								this.WritePart(jv.vtr(70041) + vmlDrawingFileName, worksheet.vmlDrawing.ToString());
+								if (partContext.Images.Count > 0)
 								{
-									ag vmlDrawingRelationships = new ag();
-									foreach (ah imageRelationship in partContext.wbh.Keys)
+									Relationship vmlDrawingRelationships = new Relationship();
+									foreach (RelationshipItem imageRelationship in partContext.Images.Keys)
 									{
-										ah copy = imageRelationship.agy();
-										copy.way = jv.vtr(58903) + imageRelationship.way;
-										vmlDrawingRelationships.wav.ahh(copy);
+										RelationshipItem copy = imageRelationship.Clone();
+										copy.Target = jv.vtr(58903) + imageRelationship.Target;
+										vmlDrawingRelationships.Items.Add(copy);
 									}
-									this.agl(jv.vtr(70005) + vmlDrawingFileName + jv.vtr(32362), vmlDrawingRelationships.ToString());
+									this.WritePart(jv.vtr(70005) + vmlDrawingFileName + jv.vtr(32362), vmlDrawingRelationships.ToString());
 								}
 							}
-							if (worksheet.glp.wni.Count > 0)
+							if (worksheet.vmlDrawingHeaderFooter.Content.Count > 0)
 							{
 								string vmlDrawingFileName = jv.vtr(69978) + vmlDrawingIndex++.ToString() + jv.vtr(69975);
-								ah vmlDrawingRelationship = new ah(jv.vtr(69930), jv.vtr(58706) + vmlDrawingFileName)
+								RelationshipItem vmlDrawingRelationship = new RelationshipItem(jv.vtr(69930), jv.vtr(58706) + vmlDrawingFileName)
 								{
-									waw = jv.vtr(24891) + worksheet.glp.GetHashCode().ToString()
+									ID = jv.vtr(24891) + worksheet.vmlDrawingHeaderFooter.GetHashCode().ToString()
 								};
-								worksheet.gli.wav.ahh(vmlDrawingRelationship);
-								this.agl(jv.vtr(70041) + vmlDrawingFileName, worksheet.glp.ToString());
-								if (partContext.wbh.Count > 0)
+								worksheet.relationship.Items.Add(vmlDrawingRelationship);
+								this.WritePart(jv.vtr(70041) + vmlDrawingFileName, worksheet.vmlDrawingHeaderFooter.ToString());
+								if (partContext.Images.Count > 0)
 								{
-									ag vmlDrawingRelationships = new ag();
-									foreach (ah imageRelationship in partContext.wbh.Keys)
+									Relationship vmlDrawingRelationships = new Relationship();
+									foreach (RelationshipItem imageRelationship in partContext.Images.Keys)
 									{
-										ah copy = imageRelationship.agy();
-										copy.way = jv.vtr(58903) + imageRelationship.way;
-										vmlDrawingRelationships.wav.ahh(copy);
+										RelationshipItem copy = imageRelationship.Clone();
+										copy.Target = jv.vtr(58903) + imageRelationship.Target;
+										vmlDrawingRelationships.Items.Add(copy);
 									}
-									this.agl(jv.vtr(70005) + vmlDrawingFileName + jv.vtr(32362), vmlDrawingRelationships.ToString());
+									this.WritePart(jv.vtr(70005) + vmlDrawingFileName + jv.vtr(32362), vmlDrawingRelationships.ToString());
 								}
 							}
 							if (worksheet.PageSetupSettings != null)
@@ -892,20 +892,20 @@ namespace Independentsoft.Office.Spreadsheet
 									// Registering it also replaces the default content type for
 									// that extension for the whole package.
 									string printerSettingsFileName = jv.vtr(35923) + printerSettingsIndex++.ToString() + jv.vtr(36192);
-									this.agm(jv.vtr(126715) + printerSettingsFileName, printerSettings);
-									this.afx.DefaultContentTypes[jv.vtr(60476)] = jv.vtr(126671);
-									ah printerSettingsRelationship = new ah(jv.vtr(36219), jv.vtr(126619) + printerSettingsFileName)
+									this.WritePart(jv.vtr(126715) + printerSettingsFileName, printerSettings);
+									this.contentTypeTable.DefaultContentTypes[jv.vtr(60476)] = jv.vtr(126671);
+									RelationshipItem printerSettingsRelationship = new RelationshipItem(jv.vtr(36219), jv.vtr(126619) + printerSettingsFileName)
 									{
-										waw = jv.vtr(24891) + printerSettings.GetHashCode().ToString()
+										ID = jv.vtr(24891) + printerSettings.GetHashCode().ToString()
 									};
-									worksheet.gli.wav.ahh(printerSettingsRelationship);
+									worksheet.relationship.Items.Add(printerSettingsRelationship);
 								}
 							}
 							// The sheet's rels part is written only if some relationship was added
 							// above.
-							if (worksheet.gli.wav.Count > 0)
+							if (worksheet.relationship.Items.Count > 0)
 							{
-								this.agl(jv.vtr(126575) + sheetFileName + jv.vtr(32362), worksheet.gli.ToString());
+								this.WritePart(jv.vtr(126575) + sheetFileName + jv.vtr(32362), worksheet.relationship.ToString());
 							}
 							worksheetIndex++;
 						}
@@ -918,120 +918,120 @@ namespace Independentsoft.Office.Spreadsheet
 							{
 								DialogSheet dialogSheet = (DialogSheet)this.sheets[i];
 								string dialogSheetFileName = jv.vtr(75690) + dialogSheetIndex.ToString() + jv.vtr(59634);
-								this.agl(jv.vtr(126578) + dialogSheetFileName, this.sheets[i].ToString());
-								this.afx.OverrideContentTypes.Add(jv.vtr(126529) + dialogSheetFileName, jv.vtr(126551));
-								if (dialogSheet.glq != null)
+								this.WritePart(jv.vtr(126578) + dialogSheetFileName, this.sheets[i].ToString());
+								this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(126529) + dialogSheetFileName, jv.vtr(126551));
+								if (dialogSheet.drawingObjects != null)
 								{
-									partContext.wbe.Clear();
+									partContext.Charts.Clear();
 									string drawingFileName = jv.vtr(19269) + drawingIndex++.ToString() + jv.vtr(59634);
-									this.afx.OverrideContentTypes.Add(jv.vtr(69685) + drawingFileName, jv.vtr(69639));
-									ah drawingRelationship = new ah(jv.vtr(70093), jv.vtr(58706) + drawingFileName)
+									this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(69685) + drawingFileName, jv.vtr(69639));
+									RelationshipItem drawingRelationship = new RelationshipItem(jv.vtr(70093), jv.vtr(58706) + drawingFileName)
 									{
-										waw = jv.vtr(24891) + dialogSheet.glq.GetHashCode().ToString()
+										ID = jv.vtr(24891) + dialogSheet.drawingObjects.GetHashCode().ToString()
 									};
-									dialogSheet.gli.wav.ahh(drawingRelationship);
-									this.agl(jv.vtr(70041) + drawingFileName, dialogSheet.glq.ToString());
-									ag drawingRelationships = new ag();
-									if (partContext.wbh.Count > 0)
+									dialogSheet.relationship.Items.Add(drawingRelationship);
+									this.WritePart(jv.vtr(70041) + drawingFileName, dialogSheet.drawingObjects.ToString());
+									Relationship drawingRelationships = new Relationship();
+									if (partContext.Images.Count > 0)
 									{
-										foreach (ah imageRelationship in partContext.wbh.Keys)
+										foreach (RelationshipItem imageRelationship in partContext.Images.Keys)
 										{
-											ah copy = imageRelationship.agy();
-											copy.way = jv.vtr(58903) + imageRelationship.way;
-											drawingRelationships.wav.ahh(copy);
+											RelationshipItem copy = imageRelationship.Clone();
+											copy.Target = jv.vtr(58903) + imageRelationship.Target;
+											drawingRelationships.Items.Add(copy);
 										}
 									}
-									foreach (ah chartRelationship in partContext.wbe.Keys)
+									foreach (RelationshipItem chartRelationship in partContext.Charts.Keys)
 									{
 										string chartFileName = jv.vtr(58589) + chartIndex.ToString() + jv.vtr(59634);
 										string chartPartName = jv.vtr(71578) + chartFileName;
 										// This changes the target of the relationship object held
-										// as a key in partContext.wbe before it is copied for the
+										// as a key in partContext.Charts before it is copied for the
 										// drawing.
-										chartRelationship.way = jv.vtr(58530) + chartFileName;
-										this.afz.wav.ahh(chartRelationship);
-										ah chartRelationshipCopy = chartRelationship.agy();
-										chartRelationshipCopy.way = jv.vtr(70036) + chartFileName;
-										drawingRelationships.wav.ahh(chartRelationshipCopy);
-										partContext.wbc.Clear();
-										this.agl(chartPartName, partContext.wbe[chartRelationship].ToString());
-										this.afx.OverrideContentTypes.Add(jv.vtr(27454) + chartPartName, jv.vtr(58554));
-										ag chartRelationships = new ag();
-										foreach (ah embeddedRelationship in partContext.wbc.Keys)
+										chartRelationship.Target = jv.vtr(58530) + chartFileName;
+										this.customRelationships.Items.Add(chartRelationship);
+										RelationshipItem chartRelationshipCopy = chartRelationship.Clone();
+										chartRelationshipCopy.Target = jv.vtr(70036) + chartFileName;
+										drawingRelationships.Items.Add(chartRelationshipCopy);
+										partContext.EmbeddedChartObjects.Clear();
+										this.WritePart(chartPartName, partContext.Charts[chartRelationship].ToString());
+										this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(27454) + chartPartName, jv.vtr(58554));
+										Relationship chartRelationships = new Relationship();
+										foreach (RelationshipItem embeddedRelationship in partContext.EmbeddedChartObjects.Keys)
 										{
-											chartRelationships.wav.ahh(embeddedRelationship);
-											string embeddedPartName = embeddedRelationship.way;
+											chartRelationships.Items.Add(embeddedRelationship);
+											string embeddedPartName = embeddedRelationship.Target;
 											embeddedPartName = embeddedPartName.TrimStart(new char[] { '.' });
 											embeddedPartName = jv.vtr(69985) + embeddedPartName;
-											this.agm(embeddedPartName, partContext.wbc[embeddedRelationship]);
+											this.WritePart(embeddedPartName, partContext.EmbeddedChartObjects[embeddedRelationship]);
 										}
-										ChartSpace chartSpace = (ChartSpace)partContext.wbe[chartRelationship];
+										ChartSpace chartSpace = (ChartSpace)partContext.Charts[chartRelationship];
 										if (chartSpace.UserShapes != null)
 										{
 											string userShapesFileName = jv.vtr(58786) + chartIndex.ToString() + jv.vtr(59634);
 											string userShapesPartName = jv.vtr(70041) + userShapesFileName;
-											this.agl(userShapesPartName, chartSpace.UserShapes.ToString());
-											ah userShapesRelationship = new ah(jv.vtr(58766), jv.vtr(58706) + userShapesFileName)
+											this.WritePart(userShapesPartName, chartSpace.UserShapes.ToString());
+											RelationshipItem userShapesRelationship = new RelationshipItem(jv.vtr(58766), jv.vtr(58706) + userShapesFileName)
 											{
-												waw = jv.vtr(24891) + chartSpace.UserShapes.GetHashCode().ToString()
+												ID = jv.vtr(24891) + chartSpace.UserShapes.GetHashCode().ToString()
 											};
-											chartRelationships.wav.ahh(userShapesRelationship);
-											this.afx.OverrideContentTypes.Add(jv.vtr(27454) + userShapesPartName, jv.vtr(58669));
+											chartRelationships.Items.Add(userShapesRelationship);
+											this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(27454) + userShapesPartName, jv.vtr(58669));
 										}
 										this.WriteChartParts(chartSpace, chartIndex, chartRelationships);
-										if (chartRelationships.wav.Count > 0)
+										if (chartRelationships.Items.Count > 0)
 										{
-											this.agl(jv.vtr(69990) + chartFileName + jv.vtr(32362), chartRelationships.ToString());
+											this.WritePart(jv.vtr(69990) + chartFileName + jv.vtr(32362), chartRelationships.ToString());
 										}
 										chartIndex++;
 									}
-									this.agl(jv.vtr(70005) + drawingFileName + jv.vtr(32362), drawingRelationships.ToString());
+									this.WritePart(jv.vtr(70005) + drawingFileName + jv.vtr(32362), drawingRelationships.ToString());
 								}
-								if (dialogSheet.glo.wni.Count > 0)
+								if (dialogSheet.vmlDrawing.Content.Count > 0)
 								{
 									string vmlDrawingFileName = jv.vtr(69978) + vmlDrawingIndex++.ToString() + jv.vtr(69975);
-									ah vmlDrawingRelationship = new ah(jv.vtr(69930), jv.vtr(58706) + vmlDrawingFileName)
+									RelationshipItem vmlDrawingRelationship = new RelationshipItem(jv.vtr(69930), jv.vtr(58706) + vmlDrawingFileName)
 									{
-										waw = jv.vtr(24891) + dialogSheet.glo.GetHashCode().ToString()
+										ID = jv.vtr(24891) + dialogSheet.vmlDrawing.GetHashCode().ToString()
 									};
-									dialogSheet.gli.wav.ahh(vmlDrawingRelationship);
-									this.agl(jv.vtr(70041) + vmlDrawingFileName, dialogSheet.glo.ToString());
-									if (partContext.wbh.Count > 0)
+									dialogSheet.relationship.Items.Add(vmlDrawingRelationship);
+									this.WritePart(jv.vtr(70041) + vmlDrawingFileName, dialogSheet.vmlDrawing.ToString());
+									if (partContext.Images.Count > 0)
 									{
-										ag vmlDrawingRelationships = new ag();
-										foreach (ah imageRelationship in partContext.wbh.Keys)
+										Relationship vmlDrawingRelationships = new Relationship();
+										foreach (RelationshipItem imageRelationship in partContext.Images.Keys)
 										{
-											ah copy = imageRelationship.agy();
-											copy.way = jv.vtr(58903) + imageRelationship.way;
-											vmlDrawingRelationships.wav.ahh(copy);
+											RelationshipItem copy = imageRelationship.Clone();
+											copy.Target = jv.vtr(58903) + imageRelationship.Target;
+											vmlDrawingRelationships.Items.Add(copy);
 										}
-										this.agl(jv.vtr(70005) + vmlDrawingFileName + jv.vtr(32362), vmlDrawingRelationships.ToString());
+										this.WritePart(jv.vtr(70005) + vmlDrawingFileName + jv.vtr(32362), vmlDrawingRelationships.ToString());
 									}
 								}
-								if (dialogSheet.glp.wni.Count > 0)
+								if (dialogSheet.vmlDrawingHeaderFooter.Content.Count > 0)
 								{
 									string vmlDrawingFileName = jv.vtr(69978) + vmlDrawingIndex++.ToString() + jv.vtr(69975);
-									ah vmlDrawingRelationship = new ah(jv.vtr(69930), jv.vtr(58706) + vmlDrawingFileName)
+									RelationshipItem vmlDrawingRelationship = new RelationshipItem(jv.vtr(69930), jv.vtr(58706) + vmlDrawingFileName)
 									{
-										waw = jv.vtr(24891) + dialogSheet.glp.GetHashCode().ToString()
+										ID = jv.vtr(24891) + dialogSheet.vmlDrawingHeaderFooter.GetHashCode().ToString()
 									};
-									dialogSheet.gli.wav.ahh(vmlDrawingRelationship);
-									this.agl(jv.vtr(70041) + vmlDrawingFileName, dialogSheet.glp.ToString());
-									if (partContext.wbh.Count > 0)
+									dialogSheet.relationship.Items.Add(vmlDrawingRelationship);
+									this.WritePart(jv.vtr(70041) + vmlDrawingFileName, dialogSheet.vmlDrawingHeaderFooter.ToString());
+									if (partContext.Images.Count > 0)
 									{
-										ag vmlDrawingRelationships = new ag();
-										foreach (ah imageRelationship in partContext.wbh.Keys)
+										Relationship vmlDrawingRelationships = new Relationship();
+										foreach (RelationshipItem imageRelationship in partContext.Images.Keys)
 										{
-											ah copy = imageRelationship.agy();
-											copy.way = jv.vtr(58903) + imageRelationship.way;
-											vmlDrawingRelationships.wav.ahh(copy);
+											RelationshipItem copy = imageRelationship.Clone();
+											copy.Target = jv.vtr(58903) + imageRelationship.Target;
+											vmlDrawingRelationships.Items.Add(copy);
 										}
-										this.agl(jv.vtr(70005) + vmlDrawingFileName + jv.vtr(32362), vmlDrawingRelationships.ToString());
+										this.WritePart(jv.vtr(70005) + vmlDrawingFileName + jv.vtr(32362), vmlDrawingRelationships.ToString());
 									}
 								}
-								if (dialogSheet.gli.wav.Count > 0)
+								if (dialogSheet.relationship.Items.Count > 0)
 								{
-									this.agl(jv.vtr(126947) + dialogSheetFileName + jv.vtr(32362), dialogSheet.gli.ToString());
+									this.WritePart(jv.vtr(126947) + dialogSheetFileName + jv.vtr(32362), dialogSheet.relationship.ToString());
 								}
 								dialogSheetIndex++;
 							}
@@ -1041,117 +1041,117 @@ namespace Independentsoft.Office.Spreadsheet
 								{
 									ChartSheet chartSheet = (ChartSheet)this.sheets[i];
 									string chartSheetFileName = jv.vtr(75690) + chartSheetIndex.ToString() + jv.vtr(59634);
-									this.agl(jv.vtr(126964) + chartSheetFileName, this.sheets[i].ToString());
-									this.afx.OverrideContentTypes.Add(jv.vtr(126916) + chartSheetFileName, jv.vtr(126891));
-									if (chartSheet.glq != null)
+									this.WritePart(jv.vtr(126964) + chartSheetFileName, this.sheets[i].ToString());
+									this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(126916) + chartSheetFileName, jv.vtr(126891));
+									if (chartSheet.drawingObjects != null)
 									{
-										partContext.wbe.Clear();
+										partContext.Charts.Clear();
 										string drawingFileName = jv.vtr(19269) + drawingIndex++.ToString() + jv.vtr(59634);
-										this.afx.OverrideContentTypes.Add(jv.vtr(69685) + drawingFileName, jv.vtr(69639));
-										ah drawingRelationship = new ah(jv.vtr(70093), jv.vtr(58706) + drawingFileName)
+										this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(69685) + drawingFileName, jv.vtr(69639));
+										RelationshipItem drawingRelationship = new RelationshipItem(jv.vtr(70093), jv.vtr(58706) + drawingFileName)
 										{
-											waw = jv.vtr(24891) + chartSheet.glq.GetHashCode().ToString()
+											ID = jv.vtr(24891) + chartSheet.drawingObjects.GetHashCode().ToString()
 										};
-										chartSheet.gli.wav.ahh(drawingRelationship);
-										this.agl(jv.vtr(70041) + drawingFileName, chartSheet.glq.ToString());
-										ag drawingRelationships = new ag();
-										if (partContext.wbh.Count > 0)
+										chartSheet.relationship.Items.Add(drawingRelationship);
+										this.WritePart(jv.vtr(70041) + drawingFileName, chartSheet.drawingObjects.ToString());
+										Relationship drawingRelationships = new Relationship();
+										if (partContext.Images.Count > 0)
 										{
-											foreach (ah imageRelationship in partContext.wbh.Keys)
+											foreach (RelationshipItem imageRelationship in partContext.Images.Keys)
 											{
-												ah copy = imageRelationship.agy();
-												copy.way = jv.vtr(58903) + imageRelationship.way;
-												drawingRelationships.wav.ahh(copy);
+												RelationshipItem copy = imageRelationship.Clone();
+												copy.Target = jv.vtr(58903) + imageRelationship.Target;
+												drawingRelationships.Items.Add(copy);
 											}
 										}
-										foreach (ah chartRelationship in partContext.wbe.Keys)
+										foreach (RelationshipItem chartRelationship in partContext.Charts.Keys)
 										{
 											string chartFileName = jv.vtr(58589) + chartIndex.ToString() + jv.vtr(59634);
 											string chartPartName = jv.vtr(71578) + chartFileName;
-											chartRelationship.way = jv.vtr(58530) + chartFileName;
-											this.afz.wav.ahh(chartRelationship);
-											ah chartRelationshipCopy = chartRelationship.agy();
-											chartRelationshipCopy.way = jv.vtr(70036) + chartFileName;
-											drawingRelationships.wav.ahh(chartRelationshipCopy);
-											partContext.wbc.Clear();
-											this.agl(chartPartName, partContext.wbe[chartRelationship].ToString());
-											this.afx.OverrideContentTypes.Add(jv.vtr(27454) + chartPartName, jv.vtr(58554));
-											ag chartRelationships = new ag();
-											foreach (ah embeddedRelationship in partContext.wbc.Keys)
+											chartRelationship.Target = jv.vtr(58530) + chartFileName;
+											this.customRelationships.Items.Add(chartRelationship);
+											RelationshipItem chartRelationshipCopy = chartRelationship.Clone();
+											chartRelationshipCopy.Target = jv.vtr(70036) + chartFileName;
+											drawingRelationships.Items.Add(chartRelationshipCopy);
+											partContext.EmbeddedChartObjects.Clear();
+											this.WritePart(chartPartName, partContext.Charts[chartRelationship].ToString());
+											this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(27454) + chartPartName, jv.vtr(58554));
+											Relationship chartRelationships = new Relationship();
+											foreach (RelationshipItem embeddedRelationship in partContext.EmbeddedChartObjects.Keys)
 											{
-												chartRelationships.wav.ahh(embeddedRelationship);
-												string embeddedPartName = embeddedRelationship.way;
+												chartRelationships.Items.Add(embeddedRelationship);
+												string embeddedPartName = embeddedRelationship.Target;
 												embeddedPartName = embeddedPartName.TrimStart(new char[] { '.' });
 												embeddedPartName = jv.vtr(69985) + embeddedPartName;
-												this.agm(embeddedPartName, partContext.wbc[embeddedRelationship]);
+												this.WritePart(embeddedPartName, partContext.EmbeddedChartObjects[embeddedRelationship]);
 											}
-											ChartSpace chartSpace = (ChartSpace)partContext.wbe[chartRelationship];
+											ChartSpace chartSpace = (ChartSpace)partContext.Charts[chartRelationship];
 											if (chartSpace.UserShapes != null)
 											{
 												string userShapesFileName = jv.vtr(58786) + chartIndex.ToString() + jv.vtr(59634);
 												string userShapesPartName = jv.vtr(70041) + userShapesFileName;
-												this.agl(userShapesPartName, chartSpace.UserShapes.ToString());
-												ah userShapesRelationship = new ah(jv.vtr(58766), jv.vtr(58706) + userShapesFileName)
+												this.WritePart(userShapesPartName, chartSpace.UserShapes.ToString());
+												RelationshipItem userShapesRelationship = new RelationshipItem(jv.vtr(58766), jv.vtr(58706) + userShapesFileName)
 												{
-													waw = jv.vtr(24891) + chartSpace.UserShapes.GetHashCode().ToString()
+													ID = jv.vtr(24891) + chartSpace.UserShapes.GetHashCode().ToString()
 												};
-												chartRelationships.wav.ahh(userShapesRelationship);
-												this.afx.OverrideContentTypes.Add(jv.vtr(27454) + userShapesPartName, jv.vtr(58669));
+												chartRelationships.Items.Add(userShapesRelationship);
+												this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(27454) + userShapesPartName, jv.vtr(58669));
 											}
 											this.WriteChartParts(chartSpace, chartIndex, chartRelationships);
-											if (chartRelationships.wav.Count > 0)
+											if (chartRelationships.Items.Count > 0)
 											{
-												this.agl(jv.vtr(69990) + chartFileName + jv.vtr(32362), chartRelationships.ToString());
+												this.WritePart(jv.vtr(69990) + chartFileName + jv.vtr(32362), chartRelationships.ToString());
 											}
 											chartIndex++;
 										}
-										this.agl(jv.vtr(70005) + drawingFileName + jv.vtr(32362), drawingRelationships.ToString());
+										this.WritePart(jv.vtr(70005) + drawingFileName + jv.vtr(32362), drawingRelationships.ToString());
 									}
-									if (chartSheet.glo.wni.Count > 0)
+									if (chartSheet.vmlDrawing.Content.Count > 0)
 									{
 										string vmlDrawingFileName = jv.vtr(69978) + vmlDrawingIndex++.ToString() + jv.vtr(69975);
-										ah vmlDrawingRelationship = new ah(jv.vtr(69930), jv.vtr(58706) + vmlDrawingFileName)
+										RelationshipItem vmlDrawingRelationship = new RelationshipItem(jv.vtr(69930), jv.vtr(58706) + vmlDrawingFileName)
 										{
-											waw = jv.vtr(24891) + chartSheet.glo.GetHashCode().ToString()
+											ID = jv.vtr(24891) + chartSheet.vmlDrawing.GetHashCode().ToString()
 										};
-										chartSheet.gli.wav.ahh(vmlDrawingRelationship);
-										this.agl(jv.vtr(70041) + vmlDrawingFileName, chartSheet.glo.ToString());
-										if (partContext.wbh.Count > 0)
+										chartSheet.relationship.Items.Add(vmlDrawingRelationship);
+										this.WritePart(jv.vtr(70041) + vmlDrawingFileName, chartSheet.vmlDrawing.ToString());
+										if (partContext.Images.Count > 0)
 										{
-											ag vmlDrawingRelationships = new ag();
-											foreach (ah imageRelationship in partContext.wbh.Keys)
+											Relationship vmlDrawingRelationships = new Relationship();
+											foreach (RelationshipItem imageRelationship in partContext.Images.Keys)
 											{
-												ah copy = imageRelationship.agy();
-												copy.way = jv.vtr(58903) + imageRelationship.way;
-												vmlDrawingRelationships.wav.ahh(copy);
+												RelationshipItem copy = imageRelationship.Clone();
+												copy.Target = jv.vtr(58903) + imageRelationship.Target;
+												vmlDrawingRelationships.Items.Add(copy);
 											}
-											this.agl(jv.vtr(70005) + vmlDrawingFileName + jv.vtr(32362), vmlDrawingRelationships.ToString());
+											this.WritePart(jv.vtr(70005) + vmlDrawingFileName + jv.vtr(32362), vmlDrawingRelationships.ToString());
 										}
 									}
-									if (chartSheet.glp.wni.Count > 0)
+									if (chartSheet.vmlDrawingHeaderFooter.Content.Count > 0)
 									{
 										string vmlDrawingFileName = jv.vtr(69978) + vmlDrawingIndex++.ToString() + jv.vtr(69975);
-										ah vmlDrawingRelationship = new ah(jv.vtr(69930), jv.vtr(58706) + vmlDrawingFileName)
+										RelationshipItem vmlDrawingRelationship = new RelationshipItem(jv.vtr(69930), jv.vtr(58706) + vmlDrawingFileName)
 										{
-											waw = jv.vtr(24891) + chartSheet.glp.GetHashCode().ToString()
+											ID = jv.vtr(24891) + chartSheet.vmlDrawingHeaderFooter.GetHashCode().ToString()
 										};
-										chartSheet.gli.wav.ahh(vmlDrawingRelationship);
-										this.agl(jv.vtr(70041) + vmlDrawingFileName, chartSheet.glp.ToString());
-										if (partContext.wbh.Count > 0)
+										chartSheet.relationship.Items.Add(vmlDrawingRelationship);
+										this.WritePart(jv.vtr(70041) + vmlDrawingFileName, chartSheet.vmlDrawingHeaderFooter.ToString());
+										if (partContext.Images.Count > 0)
 										{
-											ag vmlDrawingRelationships = new ag();
-											foreach (ah imageRelationship in partContext.wbh.Keys)
+											Relationship vmlDrawingRelationships = new Relationship();
+											foreach (RelationshipItem imageRelationship in partContext.Images.Keys)
 											{
-												ah copy = imageRelationship.agy();
-												copy.way = jv.vtr(58903) + imageRelationship.way;
-												vmlDrawingRelationships.wav.ahh(copy);
+												RelationshipItem copy = imageRelationship.Clone();
+												copy.Target = jv.vtr(58903) + imageRelationship.Target;
+												vmlDrawingRelationships.Items.Add(copy);
 											}
-											this.agl(jv.vtr(70005) + vmlDrawingFileName + jv.vtr(32362), vmlDrawingRelationships.ToString());
+											this.WritePart(jv.vtr(70005) + vmlDrawingFileName + jv.vtr(32362), vmlDrawingRelationships.ToString());
 										}
 									}
-									if (chartSheet.gli.wav.Count > 0)
+									if (chartSheet.relationship.Items.Count > 0)
 									{
-										this.agl(jv.vtr(126816) + chartSheetFileName + jv.vtr(32362), chartSheet.gli.ToString());
+										this.WritePart(jv.vtr(126816) + chartSheetFileName + jv.vtr(32362), chartSheet.relationship.ToString());
 									}
 									chartSheetIndex++;
 								}
@@ -1166,75 +1166,75 @@ namespace Independentsoft.Office.Spreadsheet
 					int pivotCacheNumber = i + 1;
 					string pivotCacheFileName = jv.vtr(126794) + pivotCacheNumber.ToString() + jv.vtr(59634);
 					string pivotCachePartName = jv.vtr(126813) + pivotCacheFileName;
-					this.agl(pivotCachePartName, this.pivotCaches[i].ToString());
-					this.afx.OverrideContentTypes.Add(jv.vtr(126766) + pivotCacheFileName, jv.vtr(126782));
+					this.WritePart(pivotCachePartName, this.pivotCaches[i].ToString());
+					this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(126766) + pivotCacheFileName, jv.vtr(126782));
 					// The id uses the cache's hash, the same formula ToString uses in the workbook
 					// pivot cache list, so the two references agree.
-					ah pivotCacheRelationship = new ah(jv.vtr(69799), jv.vtr(126145) + pivotCacheFileName)
+					RelationshipItem pivotCacheRelationship = new RelationshipItem(jv.vtr(69799), jv.vtr(126145) + pivotCacheFileName)
 					{
-						waw = jv.vtr(24891) + this.pivotCaches[i].GetHashCode().ToString()
+						ID = jv.vtr(24891) + this.pivotCaches[i].GetHashCode().ToString()
 					};
-					this.afz.wav.ahh(pivotCacheRelationship);
-					ag pivotCacheRelationships = new ag();
-					fl records = this.pivotCaches[i].idp;
+					this.customRelationships.Items.Add(pivotCacheRelationship);
+					Relationship pivotCacheRelationships = new Relationship();
+					PivotCacheRecords records = this.pivotCaches[i].pivotCacheRecords;
 					// A records part is written only when the cache has records. Otherwise the
 					// cache gets no rels part.
-					if (records.wew.Count > 0)
+					if (records.Records.Count > 0)
 					{
 						string recordsFileName = jv.vtr(126173) + pivotCacheNumber.ToString() + jv.vtr(59634);
 						string recordsPartName = jv.vtr(126813) + recordsFileName;
-						this.agl(recordsPartName, records.ToString());
-						this.afx.OverrideContentTypes.Add(jv.vtr(126766) + recordsFileName, jv.vtr(126115));
-						ah recordsRelationship = new ah(jv.vtr(126065), recordsFileName)
+						this.WritePart(recordsPartName, records.ToString());
+						this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(126766) + recordsFileName, jv.vtr(126115));
+						RelationshipItem recordsRelationship = new RelationshipItem(jv.vtr(126065), recordsFileName)
 						{
-							waw = jv.vtr(24891) + records.GetHashCode().ToString()
+							ID = jv.vtr(24891) + records.GetHashCode().ToString()
 						};
-						pivotCacheRelationships.wav.ahh(recordsRelationship);
+						pivotCacheRelationships.Items.Add(recordsRelationship);
 					}
-					if (pivotCacheRelationships.wav.Count > 0)
+					if (pivotCacheRelationships.Items.Count > 0)
 					{
-						this.agl(jv.vtr(125979) + pivotCacheFileName + jv.vtr(32362), pivotCacheRelationships.ToString());
+						this.WritePart(jv.vtr(125979) + pivotCacheFileName + jv.vtr(32362), pivotCacheRelationships.ToString());
 					}
 				}
 				// Core, extended and custom properties belong to the package-level relationships
 				// (afy), not to the workbook part.
-				if (this.aga != null)
+				if (this.coreProperties != null)
 				{
-					this.agl(jv.vtr(59680), this.aga.ToString());
-					this.afx.OverrideContentTypes.Add(jv.vtr(59702), jv.vtr(25546));
-					ah coreRelationship = new ah(jv.vtr(25527), jv.vtr(59680));
-					this.afy.wav.ahh(coreRelationship);
+					this.WritePart(jv.vtr(59680), this.coreProperties.ToString());
+					this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(59702), jv.vtr(25546));
+					RelationshipItem coreRelationship = new RelationshipItem(jv.vtr(25527), jv.vtr(59680));
+					this.documentRelationships.Items.Add(coreRelationship);
 				}
-				if (this.agb != null)
+				if (this.extendedProperties != null)
 				{
-					this.agl(jv.vtr(59675), this.agb.ToString());
-					this.afx.OverrideContentTypes.Add(jv.vtr(59114), jv.vtr(25433));
-					ah extendedRelationship = new ah(jv.vtr(25363), jv.vtr(59675));
-					this.afy.wav.ahh(extendedRelationship);
+					this.WritePart(jv.vtr(59675), this.extendedProperties.ToString());
+					this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(59114), jv.vtr(25433));
+					RelationshipItem extendedRelationship = new RelationshipItem(jv.vtr(25363), jv.vtr(59675));
+					this.documentRelationships.Items.Add(extendedRelationship);
 				}
 				// Custom properties are written only when at least one exists.
-				if (this.agc != null && this.agc.was.Count > 0)
+				if (this.customProperties != null && this.customProperties.CustomPropertyCollection.Count > 0)
 				{
-					this.agl(jv.vtr(59128), this.agc.ToString());
-					this.afx.OverrideContentTypes.Add(jv.vtr(59084), jv.vtr(24763));
-					ah customRelationship = new ah(jv.vtr(59095), jv.vtr(59128));
-					this.afy.wav.ahh(customRelationship);
+					this.WritePart(jv.vtr(59128), this.customProperties.ToString());
+					this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(59084), jv.vtr(24763));
+					RelationshipItem customRelationship = new RelationshipItem(jv.vtr(59095), jv.vtr(59128));
+					this.documentRelationships.Items.Add(customRelationship);
 				}
 				// Written only if the sheets put at least one item into the table during this
 				// save.
 				if (this.sharedStringTable != null && this.sharedStringTable.Items.Count > 0)
 				{
-					this.agl(jv.vtr(126446), this.sharedStringTable.ToString());
-					this.afx.OverrideContentTypes.Add(jv.vtr(126449), jv.vtr(72166));
-					ah sharedStringsRelationship = new ah(jv.vtr(126427), jv.vtr(126313));
-					this.afz.wav.ahh(sharedStringsRelationship);
+					this.WritePart(jv.vtr(126446), this.sharedStringTable.ToString());
+					this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(126449), jv.vtr(72166));
+					RelationshipItem sharedStringsRelationship = new RelationshipItem(jv.vtr(126427), jv.vtr(126313));
+					this.customRelationships.Items.Add(sharedStringsRelationship);
 				}
-				if (this.connections != null && this.connections.izs.Count > 0)
+				if (this.connections != null && this.connections.connections.Count > 0)
 				{
-					this.agl(jv.vtr(126335), this.connections.ToString());
-					this.afx.OverrideContentTypes.Add(jv.vtr(126284), jv.vtr(71963));
-					ah connectionsRelationship = new ah(jv.vtr(126288), jv.vtr(125664));
-					this.afz.wav.ahh(connectionsRelationship);
+					this.WritePart(jv.vtr(126335), this.connections.ToString());
+					this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(126284), jv.vtr(71963));
+					RelationshipItem connectionsRelationship = new RelationshipItem(jv.vtr(126288), jv.vtr(125664));
+					this.customRelationships.Items.Add(connectionsRelationship);
 				}
 				// External link parts are numbered by list position plus one. Each link's workbook
 				// or OLE target becomes a relationship carrying an extra argument, with its id
@@ -1244,32 +1244,32 @@ namespace Independentsoft.Office.Spreadsheet
 					int externalLinkNumber = i + 1;
 					string externalLinkFileName = jv.vtr(125680) + externalLinkNumber.ToString() + jv.vtr(59634);
 					string externalLinkPartName = jv.vtr(125635) + externalLinkFileName;
-					this.agl(externalLinkPartName, this.externalLinks[i].ToString());
-					this.afx.OverrideContentTypes.Add(jv.vtr(125649) + externalLinkFileName, jv.vtr(71383));
-					ah externalLinkRelationship = new ah(jv.vtr(125606), jv.vtr(125557) + externalLinkFileName);
-					this.afz.wav.ahh(externalLinkRelationship);
-					ag linkRelationships = new ag();
+					this.WritePart(externalLinkPartName, this.externalLinks[i].ToString());
+					this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(125649) + externalLinkFileName, jv.vtr(71383));
+					RelationshipItem externalLinkRelationship = new RelationshipItem(jv.vtr(125606), jv.vtr(125557) + externalLinkFileName);
+					this.customRelationships.Items.Add(externalLinkRelationship);
+					Relationship linkRelationships = new Relationship();
 					// Both links share the same relationship type. An external link with neither
 					// gets no rels part.
 					if (this.externalLinks[i].ExternalWorkbook != null && this.externalLinks[i].ExternalWorkbook.Link != null)
 					{
-						ah workbookLinkRelationship = new ah(jv.vtr(125510), this.externalLinks[i].ExternalWorkbook.Link, jv.vtr(24535))
+						RelationshipItem workbookLinkRelationship = new RelationshipItem(jv.vtr(125510), this.externalLinks[i].ExternalWorkbook.Link, jv.vtr(24535))
 						{
-							waw = jv.vtr(24891) + this.externalLinks[i].ExternalWorkbook.Link.GetHashCode().ToString()
+							ID = jv.vtr(24891) + this.externalLinks[i].ExternalWorkbook.Link.GetHashCode().ToString()
 						};
-						linkRelationships.wav.ahh(workbookLinkRelationship);
+						linkRelationships.Items.Add(workbookLinkRelationship);
 					}
 					if (this.externalLinks[i].OleLink != null && this.externalLinks[i].OleLink.Link != null)
 					{
-						ah oleLinkRelationship = new ah(jv.vtr(125510), this.externalLinks[i].OleLink.Link, jv.vtr(24535))
+						RelationshipItem oleLinkRelationship = new RelationshipItem(jv.vtr(125510), this.externalLinks[i].OleLink.Link, jv.vtr(24535))
 						{
-							waw = jv.vtr(24891) + this.externalLinks[i].OleLink.Link.GetHashCode().ToString()
+							ID = jv.vtr(24891) + this.externalLinks[i].OleLink.Link.GetHashCode().ToString()
 						};
-						linkRelationships.wav.ahh(oleLinkRelationship);
+						linkRelationships.Items.Add(oleLinkRelationship);
 					}
-					if (linkRelationships.wav.Count > 0)
+					if (linkRelationships.Items.Count > 0)
 					{
-						this.agl(jv.vtr(125929) + externalLinkFileName + jv.vtr(32362), linkRelationships.ToString());
+						this.WritePart(jv.vtr(125929) + externalLinkFileName + jv.vtr(32362), linkRelationships.ToString());
 					}
 				}
 				// Query tables are numbered by list position plus one, the same numbering that
@@ -1279,14 +1279,14 @@ namespace Independentsoft.Office.Spreadsheet
 					int queryTableNumber = i + 1;
 					string queryTableFileName = jv.vtr(67058) + queryTableNumber.ToString() + jv.vtr(59634);
 					string queryTablePartName = jv.vtr(125937) + queryTableFileName;
-					this.agl(queryTablePartName, this.queryTables[i].ToString());
-					this.afx.OverrideContentTypes.Add(jv.vtr(125889) + queryTableFileName, jv.vtr(72112));
+					this.WritePart(queryTablePartName, this.queryTables[i].ToString());
+					this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(125889) + queryTableFileName, jv.vtr(72112));
 				}
 				if (this.mapInfo != null)
 				{
-					this.agl(jv.vtr(125904), this.mapInfo.ToString());
-					ah mapRelationship = new ah(jv.vtr(71266), jv.vtr(125857));
-					this.afz.wav.ahh(mapRelationship);
+					this.WritePart(jv.vtr(125904), this.mapInfo.ToString());
+					RelationshipItem mapRelationship = new RelationshipItem(jv.vtr(71266), jv.vtr(125857));
+					this.customRelationships.Items.Add(mapRelationship);
 				}
 				// Custom XML parts are written back as raw bytes. Only names containing the marker
 				// and ending with the XML extension get an override. Their stored relationships
@@ -1295,32 +1295,32 @@ namespace Independentsoft.Office.Spreadsheet
 				{
 					foreach (KeyValuePair<string, byte[]> customXmlPart in this.customXmlParts)
 					{
-						this.agm(customXmlPart.Key, customXmlPart.Value);
+						this.WritePart(customXmlPart.Key, customXmlPart.Value);
 						if (customXmlPart.Key.Contains(jv.vtr(125885)) && customXmlPart.Key.EndsWith(jv.vtr(59634)))
 						{
-							this.afx.OverrideContentTypes.Add(jv.vtr(27454) + customXmlPart.Key, jv.vtr(125835));
+							this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(27454) + customXmlPart.Key, jv.vtr(125835));
 						}
 					}
-					foreach (ah customXmlRelationship in this.customXmlRelationships)
+					foreach (RelationshipItem customXmlRelationship in this.customXmlRelationships)
 					{
-						this.afz.wav.ahh(customXmlRelationship);
+						this.customRelationships.Items.Add(customXmlRelationship);
 					}
 				}
 				// The raw project bytes from Open are written to a fixed part name.
-				if (this.agg != null)
+				if (this.vba != null)
 				{
-					this.agm(jv.vtr(125773), this.agg);
-					ah projectRelationship = new ah(jv.vtr(2053), jv.vtr(60735));
-					this.afz.wav.ahh(projectRelationship);
-					this.afx.OverrideContentTypes.Add(jv.vtr(125779), jv.vtr(125728));
+					this.WritePart(jv.vtr(125773), this.vba);
+					RelationshipItem projectRelationship = new RelationshipItem(jv.vtr(2053), jv.vtr(60735));
+					this.customRelationships.Items.Add(projectRelationship);
+					this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(125779), jv.vtr(125728));
 				}
 				if (this.revisionHeaderSet != null)
 				{
-					this.agl(jv.vtr(125723), this.revisionHeaderSet.ToString());
-					this.afx.OverrideContentTypes.Add(jv.vtr(125178), jv.vtr(71230));
-					ah revisionHeadersRelationship = new ah(jv.vtr(125144), jv.vtr(125036));
-					this.afz.wav.ahh(revisionHeadersRelationship);
-					ag revisionRelationships = new ag();
+					this.WritePart(jv.vtr(125723), this.revisionHeaderSet.ToString());
+					this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(125178), jv.vtr(71230));
+					RelationshipItem revisionHeadersRelationship = new RelationshipItem(jv.vtr(125144), jv.vtr(125036));
+					this.customRelationships.Items.Add(revisionHeadersRelationship);
+					Relationship revisionRelationships = new Relationship();
 					int revisionLogIndex = 1;
 					// Only headers with a revision set get a log part. The numbering skips headers
 					// without one, so the second header with a set is log 2 even if it is third in
@@ -1331,108 +1331,108 @@ namespace Independentsoft.Office.Spreadsheet
 						{
 							string revisionLogFileName = jv.vtr(125006) + revisionLogIndex++.ToString() + jv.vtr(59634);
 							string revisionLogPartName = jv.vtr(125018) + revisionLogFileName;
-							this.agl(revisionLogPartName, revisionHeader.RevisionSet.ToString());
-							this.afx.OverrideContentTypes.Add(jv.vtr(125012) + revisionLogFileName, jv.vtr(124965));
-							ah revisionLogRelationship = new ah(jv.vtr(125425), revisionLogFileName)
+							this.WritePart(revisionLogPartName, revisionHeader.RevisionSet.ToString());
+							this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(125012) + revisionLogFileName, jv.vtr(124965));
+							RelationshipItem revisionLogRelationship = new RelationshipItem(jv.vtr(125425), revisionLogFileName)
 							{
-								waw = jv.vtr(24891) + revisionHeader.RevisionSet.GetHashCode().ToString()
+								ID = jv.vtr(24891) + revisionHeader.RevisionSet.GetHashCode().ToString()
 							};
-							revisionRelationships.wav.ahh(revisionLogRelationship);
+							revisionRelationships.Items.Add(revisionLogRelationship);
 						}
 					}
-					if (revisionRelationships.wav.Count > 0)
+					if (revisionRelationships.Items.Count > 0)
 					{
-						this.agl(jv.vtr(125313), revisionRelationships.ToString());
+						this.WritePart(jv.vtr(125313), revisionRelationships.ToString());
 					}
 					// The user names part is written whenever revisions exist, even if it has no
 					// users.
-					this.agl(jv.vtr(125309), this.userNames.ToString());
-					this.afx.OverrideContentTypes.Add(jv.vtr(125274), jv.vtr(71630));
-					ah userNamesRelationship = new ah(jv.vtr(125222), jv.vtr(124656));
-					this.afz.wav.ahh(userNamesRelationship);
+					this.WritePart(jv.vtr(125309), this.userNames.ToString());
+					this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(125274), jv.vtr(71630));
+					RelationshipItem userNamesRelationship = new RelationshipItem(jv.vtr(125222), jv.vtr(124656));
+					this.customRelationships.Items.Add(userNamesRelationship);
 				}
-				if (this.agd != null)
+				if (this.theme != null)
 				{
 					string themeFileName = jv.vtr(59001);
 					string themePartName = jv.vtr(124632);
-					ah themeRelationship = new ah(jv.vtr(1978), jv.vtr(58968));
-					this.afz.wav.ahh(themeRelationship);
+					RelationshipItem themeRelationship = new RelationshipItem(jv.vtr(1978), jv.vtr(58968));
+					this.customRelationships.Items.Add(themeRelationship);
 					// wbs is on only while the theme is turned into text, so images it references
 					// go to wbm instead of the workbook-wide image map. wbm is cleared after use.
-					partContext.wbs = true;
-					this.agl(themePartName, this.agd.ToString());
-					this.afx.OverrideContentTypes.Add(jv.vtr(27454) + themePartName, jv.vtr(58927));
-					ag themeRelationships = new ag();
-					foreach (ah themeImageRelationship in partContext.wbm.Keys)
+					partContext.IsHeaderFooterImage = true;
+					this.WritePart(themePartName, this.theme.ToString());
+					this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(27454) + themePartName, jv.vtr(58927));
+					Relationship themeRelationships = new Relationship();
+					foreach (RelationshipItem themeImageRelationship in partContext.HeaderFooterImages.Keys)
 					{
-						ah copy = themeImageRelationship.agy();
-						copy.way = jv.vtr(58903) + themeImageRelationship.way;
-						themeRelationships.wav.ahh(copy);
+						RelationshipItem copy = themeImageRelationship.Clone();
+						copy.Target = jv.vtr(58903) + themeImageRelationship.Target;
+						themeRelationships.Items.Add(copy);
 					}
-					if (themeRelationships.wav.Count > 0)
+					if (themeRelationships.Items.Count > 0)
 					{
-						this.agl(jv.vtr(124588) + themeFileName + jv.vtr(32362), themeRelationships.ToString());
+						this.WritePart(jv.vtr(124588) + themeFileName + jv.vtr(32362), themeRelationships.ToString());
 					}
-					partContext.wbs = false;
-					partContext.wbm.Clear();
+					partContext.IsHeaderFooterImage = false;
+					partContext.HeaderFooterImages.Clear();
 				}
 				if (this.styleSheet != null)
 				{
-					this.agl(jv.vtr(124604), this.styleSheet.ToString());
-					this.afx.OverrideContentTypes.Add(jv.vtr(124558), jv.vtr(71725));
-					ah stylesRelationship = new ah(jv.vtr(2120), jv.vtr(60818));
-					this.afz.wav.ahh(stylesRelationship);
+					this.WritePart(jv.vtr(124604), this.styleSheet.ToString());
+					this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(124558), jv.vtr(71725));
+					RelationshipItem stylesRelationship = new RelationshipItem(jv.vtr(2120), jv.vtr(60818));
+					this.customRelationships.Items.Add(stylesRelationship);
 				}
 				// Media collected from all drawings is written once here, as workbook
 				// relationships plus parts. Each new extension gets a default content type.
-				foreach (ah mediaRelationship in partContext.wbh.Keys)
+				foreach (RelationshipItem mediaRelationship in partContext.Images.Keys)
 				{
-					this.afz.wav.ahh(mediaRelationship);
-					string mediaPartName = jv.vtr(70550) + mediaRelationship.way;
-					this.agm(mediaPartName, partContext.wbh[mediaRelationship]);
+					this.customRelationships.Items.Add(mediaRelationship);
+					string mediaPartName = jv.vtr(70550) + mediaRelationship.Target;
+					this.WritePart(mediaPartName, partContext.Images[mediaRelationship]);
 					int dotIndex = mediaPartName.LastIndexOf(jv.vtr(32357));
 					if (dotIndex > -1)
 					{
 						string extension = mediaPartName.Substring(dotIndex + 1);
 						extension = extension.ToLower();
-						if (!this.afx.DefaultContentTypes.ContainsKey(extension))
+						if (!this.contentTypeTable.DefaultContentTypes.ContainsKey(extension))
 						{
-							this.afx.DefaultContentTypes.Add(extension, jv.vtr(57407) + extension);
+							this.contentTypeTable.DefaultContentTypes.Add(extension, jv.vtr(57407) + extension);
 						}
 					}
 				}
 				// Extra raw parts stored in agf are copied through unchanged. Their extensions get
 				// a default content type built with a different prefix.
-				foreach (string extraPartName in this.agf.Keys)
+				foreach (string extraPartName in this.customFileTable.Keys)
 				{
-					this.agm(extraPartName, this.agf[extraPartName]);
+					this.WritePart(extraPartName, this.customFileTable[extraPartName]);
 					int dotIndex = extraPartName.LastIndexOf(jv.vtr(32357));
 					if (dotIndex > -1)
 					{
 						string extension = extraPartName.Substring(dotIndex + 1);
 						extension = extension.ToLower();
-						if (!this.afx.DefaultContentTypes.ContainsKey(extension))
+						if (!this.contentTypeTable.DefaultContentTypes.ContainsKey(extension))
 						{
-							this.afx.DefaultContentTypes.Add(extension, jv.vtr(57842) + extension);
+							this.contentTypeTable.DefaultContentTypes.Add(extension, jv.vtr(57842) + extension);
 						}
 					}
 				}
 				// The workbook part must be written after all other parts. Its ToString adds the
 				// sheet relationships to afz, and afz is written only after that.
-				this.agl(jv.vtr(71862), this.ToString());
-				this.afx.OverrideContentTypes.Add(jv.vtr(124575), contentType);
-				ah officeDocumentRelationship = new ah(jv.vtr(60920), jv.vtr(71862));
-				this.afy.wav.ahh(officeDocumentRelationship);
-				this.agl(jv.vtr(124526), this.afz.ToString());
-				this.agl(jv.vtr(57768), this.afy.ToString());
+				this.WritePart(jv.vtr(71862), this.ToString());
+				this.contentTypeTable.OverrideContentTypes.Add(jv.vtr(124575), contentType);
+				RelationshipItem officeDocumentRelationship = new RelationshipItem(jv.vtr(60920), jv.vtr(71862));
+				this.documentRelationships.Items.Add(officeDocumentRelationship);
+				this.WritePart(jv.vtr(124526), this.customRelationships.ToString());
+				this.WritePart(jv.vtr(57768), this.documentRelationships.ToString());
 				// The content type table goes last, once every override and default has been
 				// added.
-				this.agl(jv.vtr(25124), this.afx.ToString());
+				this.WritePart(jv.vtr(25124), this.contentTypeTable.ToString());
 				// Both scopes are cleared before the writer is finished, matching Open.
-				documentScope.gkx = null;
-				workbookScope.ajw = null;
-				this.afv.sh();
-				aj.ail();
+				documentScope.OfficeDocument = null;
+				workbookScope.Workbook = null;
+				this.writer.sh();
+				SharedObjects.Dispose();
 			}
 			finally
 			{
@@ -1441,7 +1441,7 @@ namespace Independentsoft.Office.Spreadsheet
 					Monitor.Exit(lockObject);
 				}
 			}
-			return this.afv;
+			return this.writer;
 		}
 		/// <summary>
 		/// Streams through the workbook part. Sheet entries are only collected during the read, and
@@ -1450,57 +1450,57 @@ namespace Independentsoft.Office.Spreadsheet
 		/// </summary>
 		private void ParseWorkbookPart(byte[] data)
 		{
-			List<fa> sheetEntries = new List<fa>();
+			List<SheetInfo> sheetEntries = new List<SheetInfo>();
 			using (MemoryStream input = new MemoryStream(data))
 			{
-				af reader = new af(input);
-				while (reader.wat.Read())
+				InternalXmlReader reader = new InternalXmlReader(input);
+				while (reader.XmlReader.Read())
 				{
-					if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(124491) && reader.wat.NamespaceURI == al.ake)
+					if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(124491) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						// The root attributes are kept as text, except the listed one, and written
 						// back as they are in ToString.
-						this.rootAttributes = al.akl(reader.wat, new string[] { jv.vtr(32593) });
+						this.rootAttributes = Util.GetRootExtraNamespacesAndIgnorable(reader.XmlReader, new string[] { jv.vtr(32593) });
 					}
-					if (reader.wat.LocalName == jv.vtr(124482) && reader.wat.NamespaceURI == al.ake && reader.wat.IsStartElement())
+					if (reader.XmlReader.LocalName == jv.vtr(124482) && reader.XmlReader.NamespaceURI == Util.S && reader.XmlReader.IsStartElement())
 					{
 						// Each collection loop reads until the matching end tag, or until it
 						// reaches the opening tag itself when that tag is self-closing. An empty
 						// collection therefore ends at once.
 						while (true)
 						{
-							if (reader.wat.LocalName == jv.vtr(75690) && reader.wat.NamespaceURI == al.ake && reader.wat.IsStartElement())
+							if (reader.XmlReader.LocalName == jv.vtr(75690) && reader.XmlReader.NamespaceURI == Util.S && reader.XmlReader.IsStartElement())
 							{
-								fa sheetEntry = new fa(reader);
+								SheetInfo sheetEntry = new SheetInfo(reader);
 								sheetEntries.Add(sheetEntry);
 							}
-							if (reader.wat.LocalName == jv.vtr(124482) && reader.wat.NamespaceURI == al.ake && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+							if (reader.XmlReader.LocalName == jv.vtr(124482) && reader.XmlReader.NamespaceURI == Util.S && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 							{
 								break;
 							}
-							reader.wat.Read();
+							reader.XmlReader.Read();
 						}
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(124507) && reader.wat.NamespaceURI == al.ake)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(124507) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						while (true)
 						{
-							if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(124503) && reader.wat.NamespaceURI == al.ake)
+							if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(124503) && reader.XmlReader.NamespaceURI == Util.S)
 							{
 								// Pivot caches are resolved through the workbook relationships by
 								// id. Unknown ids and missing parts are skipped.
-								string relationshipId = reader.wat.GetAttribute(jv.vtr(31210), jv.vtr(24139));
-								ah relationship = this.afz.wav[relationshipId];
+								string relationshipId = reader.XmlReader.GetAttribute(jv.vtr(31210), jv.vtr(24139));
+								RelationshipItem relationship = this.customRelationships.Items[relationshipId];
 								if (relationship != null)
 								{
-									string pivotCachePartName = al.akx(this.agh, relationship.way);
-									string pivotCacheRelationshipsPartName = al.akw(pivotCachePartName);
-									byte[] relationshipsBuffer = this.age[pivotCacheRelationshipsPartName];
-									byte[] pivotCacheBuffer = this.age[pivotCachePartName];
-									ag pivotCacheRelationships = null;
+									string pivotCachePartName = Util.ResolvePartPath(this.mainDocumentFolderName, relationship.Target);
+									string pivotCacheRelationshipsPartName = Util.GetRelationshipFilePath(pivotCachePartName);
+									byte[] relationshipsBuffer = this.inputFileTable[pivotCacheRelationshipsPartName];
+									byte[] pivotCacheBuffer = this.inputFileTable[pivotCachePartName];
+									Relationship pivotCacheRelationships = null;
 									if (relationshipsBuffer != null)
 									{
-										pivotCacheRelationships = new ag(relationshipsBuffer);
+										pivotCacheRelationships = new Relationship(relationshipsBuffer);
 									}
 									if (pivotCacheBuffer != null)
 									{
@@ -1509,221 +1509,221 @@ namespace Independentsoft.Office.Spreadsheet
 									}
 								}
 							}
-							if (reader.wat.LocalName == jv.vtr(124507) && reader.wat.NamespaceURI == al.ake && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+							if (reader.XmlReader.LocalName == jv.vtr(124507) && reader.XmlReader.NamespaceURI == Util.S && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 							{
 								break;
 							}
-							reader.wat.Read();
+							reader.XmlReader.Read();
 						}
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(124460) && reader.wat.NamespaceURI == al.ake)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(124460) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						while (true)
 						{
-							if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(124474) && reader.wat.NamespaceURI == al.ake)
+							if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(124474) && reader.XmlReader.NamespaceURI == Util.S)
 							{
 								WorkbookView view = new WorkbookView(reader);
 								this.views.Add(view);
 							}
-							if (reader.wat.LocalName == jv.vtr(124460) && reader.wat.NamespaceURI == al.ake && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+							if (reader.XmlReader.LocalName == jv.vtr(124460) && reader.XmlReader.NamespaceURI == Util.S && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 							{
 								break;
 							}
-							reader.wat.Read();
+							reader.XmlReader.Read();
 						}
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(87761) && reader.wat.NamespaceURI == al.ake)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(87761) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						this.calculationProperties = new CalculationProperties(reader);
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(124469) && reader.wat.NamespaceURI == al.ake)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(124469) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						this.workbookProperties = new WorkbookProperties(reader);
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(124418) && reader.wat.NamespaceURI == al.ake)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(124418) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						this.workbookProtection = new WorkbookProtection(reader);
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(72298) && reader.wat.NamespaceURI == al.ake)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(72298) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						this.webPublishingProperties = new WebPublishingProperties(reader);
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(89508) && reader.wat.NamespaceURI == al.ake)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(89508) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						this.smartTagProperties = new SmartTagProperties(reader);
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(124439) && reader.wat.NamespaceURI == al.ake)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(124439) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						while (true)
 						{
-							if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(9850) && reader.wat.NamespaceURI == al.ake)
+							if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(9850) && reader.XmlReader.NamespaceURI == Util.S)
 							{
 								SmartTagType smartTagType = new SmartTagType(reader);
 								this.smartTagTypes.Add(smartTagType);
 							}
-							if (reader.wat.LocalName == jv.vtr(124439) && reader.wat.NamespaceURI == al.ake && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+							if (reader.XmlReader.LocalName == jv.vtr(124439) && reader.XmlReader.NamespaceURI == Util.S && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 							{
 								break;
 							}
-							reader.wat.Read();
+							reader.XmlReader.Read();
 						}
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(81651) && reader.wat.NamespaceURI == al.ake)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(81651) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						this.fileVersion = new FileVersion(reader);
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(73783) && reader.wat.NamespaceURI == al.ake)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(73783) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						this.fileRecoveryProperties = new FileRecoveryProperties(reader);
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(74088) && reader.wat.NamespaceURI == al.ake)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(74088) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						this.fileSharing = new FileSharing(reader);
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(124897) && reader.wat.NamespaceURI == al.ake)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(124897) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						while (true)
 						{
-							if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(76322) && reader.wat.NamespaceURI == al.ake)
+							if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(76322) && reader.XmlReader.NamespaceURI == Util.S)
 							{
 								CustomWorkbookView customWorkbookView = new CustomWorkbookView(reader);
 								this.customWorkbookViews.Add(customWorkbookView);
 							}
-							if (reader.wat.LocalName == jv.vtr(124897) && reader.wat.NamespaceURI == al.ake && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+							if (reader.XmlReader.LocalName == jv.vtr(124897) && reader.XmlReader.NamespaceURI == Util.S && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 							{
 								break;
 							}
-							reader.wat.Read();
+							reader.XmlReader.Read();
 						}
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(124917) && reader.wat.NamespaceURI == al.ake)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(124917) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						while (true)
 						{
-							if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(74481) && reader.wat.NamespaceURI == al.ake)
+							if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(74481) && reader.XmlReader.NamespaceURI == Util.S)
 							{
 								DefinedName definedName = new DefinedName(reader);
 								this.definedNames.Add(definedName);
 							}
-							if (reader.wat.LocalName == jv.vtr(124917) && reader.wat.NamespaceURI == al.ake && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+							if (reader.XmlReader.LocalName == jv.vtr(124917) && reader.XmlReader.NamespaceURI == Util.S && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 							{
 								break;
 							}
-							reader.wat.Read();
+							reader.XmlReader.Read();
 						}
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(124864) && reader.wat.NamespaceURI == al.ake)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(124864) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						while (true)
 						{
-							if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(72373) && reader.wat.NamespaceURI == al.ake)
+							if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(72373) && reader.XmlReader.NamespaceURI == Util.S)
 							{
 								WebPublishingObject webPublishingObject = new WebPublishingObject(reader);
 								this.webPublishingObjects.Add(webPublishingObject);
 							}
-							if (reader.wat.LocalName == jv.vtr(124864) && reader.wat.NamespaceURI == al.ake && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+							if (reader.XmlReader.LocalName == jv.vtr(124864) && reader.XmlReader.NamespaceURI == Util.S && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 							{
 								break;
 							}
-							reader.wat.Read();
+							reader.XmlReader.Read();
 						}
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(124886) && reader.wat.NamespaceURI == al.ake)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(124886) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						while (true)
 						{
-							if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(124839) && reader.wat.NamespaceURI == al.ake)
+							if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(124839) && reader.XmlReader.NamespaceURI == Util.S)
 							{
 								FunctionGroup functionGroup = new FunctionGroup();
-								functionGroup.Name = reader.wat.GetAttribute(jv.vtr(28655));
+								functionGroup.Name = reader.XmlReader.GetAttribute(jv.vtr(28655));
 								this.functionGroups.Add(functionGroup);
 							}
-							if (reader.wat.LocalName == jv.vtr(124886) && reader.wat.NamespaceURI == al.ake && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+							if (reader.XmlReader.LocalName == jv.vtr(124886) && reader.XmlReader.NamespaceURI == Util.S && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 							{
 								break;
 							}
-							reader.wat.Read();
+							reader.XmlReader.Read();
 						}
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(84042) && reader.wat.NamespaceURI == al.ake)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(84042) && reader.XmlReader.NamespaceURI == Util.S)
 					{
 						// ReadOuterXml moves the reader past the element, and the enclosing Read
 						// then moves once more.
-						this.extensionListXml = reader.wat.ReadOuterXml();
+						this.extensionListXml = reader.XmlReader.ReadOuterXml();
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(31256) && reader.wat.NamespaceURI == jv.vtr(32661))
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(31256) && reader.XmlReader.NamespaceURI == jv.vtr(32661))
 					{
 						// Several alternate content blocks are joined together, and ToString
 						// writes them back in one place.
-						this.alternateContentXml += reader.wat.ReadOuterXml();
+						this.alternateContentXml += reader.XmlReader.ReadOuterXml();
 					}
-					else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(124849) && reader.wat.NamespaceURI == jv.vtr(124813))
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(124849) && reader.XmlReader.NamespaceURI == jv.vtr(124813))
 					{
-						this.customElementXml += reader.wat.ReadOuterXml();
+						this.customElementXml += reader.XmlReader.ReadOuterXml();
 					}
 				}
 			}
 			// The relationship type decides the sheet class. An entry with an unknown id or an
 			// unknown type is dropped.
-			foreach (fa sheetEntry in sheetEntries)
+			foreach (SheetInfo sheetEntry in sheetEntries)
 			{
-				ah relationship = this.afz.wav[sheetEntry.wer];
+				RelationshipItem relationship = this.customRelationships.Items[sheetEntry.RelationshipID];
 				if (relationship != null)
 				{
-					string sheetPartName = al.akx(this.agh, relationship.way);
-					byte[] sheetBuffer = this.age[sheetPartName];
-					if (relationship.wax == jv.vtr(124749))
+					string sheetPartName = Util.ResolvePartPath(this.mainDocumentFolderName, relationship.Target);
+					byte[] sheetBuffer = this.inputFileTable[sheetPartName];
+					if (relationship.Type == jv.vtr(124749))
 					{
-						string relationshipsPartName = al.akw(sheetPartName);
-						byte[] relationshipsBuffer = this.age[relationshipsPartName];
-						ag sheetRelationships = null;
+						string relationshipsPartName = Util.GetRelationshipFilePath(sheetPartName);
+						byte[] relationshipsBuffer = this.inputFileTable[relationshipsPartName];
+						Relationship sheetRelationships = null;
 						if (relationshipsBuffer != null)
 						{
-							sheetRelationships = new ag(relationshipsBuffer);
+							sheetRelationships = new Relationship(relationshipsBuffer);
 						}
 						Worksheet worksheet = new Worksheet(sheetBuffer, sheetRelationships)
 						{
-							Name = sheetEntry.wes,
-							ID = sheetEntry.wet,
-							VisibilityState = sheetEntry.weu
+							Name = sheetEntry.Name,
+							ID = sheetEntry.ID,
+							VisibilityState = sheetEntry.VisibilityState
 						};
 						this.sheets.Add(worksheet);
 					}
 					else
 					{
-						if (relationship.wax == jv.vtr(124703))
+						if (relationship.Type == jv.vtr(124703))
 						{
-							string relationshipsPartName = al.akw(sheetPartName);
-							byte[] relationshipsBuffer = this.age[relationshipsPartName];
-							ag sheetRelationships = null;
+							string relationshipsPartName = Util.GetRelationshipFilePath(sheetPartName);
+							byte[] relationshipsBuffer = this.inputFileTable[relationshipsPartName];
+							Relationship sheetRelationships = null;
 							if (relationshipsBuffer != null)
 							{
-								sheetRelationships = new ag(relationshipsBuffer);
+								sheetRelationships = new Relationship(relationshipsBuffer);
 							}
 							ChartSheet chartSheet = new ChartSheet(sheetBuffer, sheetRelationships)
 							{
-								Name = sheetEntry.wes,
-								ID = sheetEntry.wet,
-								VisibilityState = sheetEntry.weu
+								Name = sheetEntry.Name,
+								ID = sheetEntry.ID,
+								VisibilityState = sheetEntry.VisibilityState
 							};
 							this.sheets.Add(chartSheet);
 						}
 						else
 						{
-							if (relationship.wax == jv.vtr(124072))
+							if (relationship.Type == jv.vtr(124072))
 							{
-								string relationshipsPartName = al.akw(sheetPartName);
-								byte[] relationshipsBuffer = this.age[relationshipsPartName];
-								ag sheetRelationships = null;
+								string relationshipsPartName = Util.GetRelationshipFilePath(sheetPartName);
+								byte[] relationshipsBuffer = this.inputFileTable[relationshipsPartName];
+								Relationship sheetRelationships = null;
 								if (relationshipsBuffer != null)
 								{
-									sheetRelationships = new ag(relationshipsBuffer);
+									sheetRelationships = new Relationship(relationshipsBuffer);
 								}
 								DialogSheet dialogSheet = new DialogSheet(sheetBuffer, sheetRelationships)
 								{
-									Name = sheetEntry.wes,
-									ID = sheetEntry.wet,
-									VisibilityState = sheetEntry.weu
+									Name = sheetEntry.Name,
+									ID = sheetEntry.ID,
+									VisibilityState = sheetEntry.VisibilityState
 								};
 								this.sheets.Add(dialogSheet);
 							}
@@ -1739,34 +1739,34 @@ namespace Independentsoft.Office.Spreadsheet
 		public Workbook Clone()
 		{
 			Workbook workbook = new Workbook();
-			if (this.afx != null)
+			if (this.contentTypeTable != null)
 			{
-				workbook.afx = this.afx.Clone();
+				workbook.contentTypeTable = this.contentTypeTable.Clone();
 			}
-			if (this.afy != null)
+			if (this.documentRelationships != null)
 			{
-				workbook.afy = this.afy.agr();
+				workbook.documentRelationships = this.documentRelationships.Clone();
 			}
-			if (this.afz != null)
+			if (this.customRelationships != null)
 			{
-				workbook.afz = this.afz.agr();
+				workbook.customRelationships = this.customRelationships.Clone();
 			}
-			if (this.agb != null)
+			if (this.extendedProperties != null)
 			{
-				workbook.agb = this.agb.aax();
+				workbook.extendedProperties = this.extendedProperties.Clone();
 			}
-			if (this.aga != null)
+			if (this.coreProperties != null)
 			{
-				workbook.aga = this.aga.adt();
+				workbook.coreProperties = this.coreProperties.Clone();
 			}
-			if (this.agd != null)
+			if (this.theme != null)
 			{
-				workbook.agd = this.agd.Clone();
+				workbook.theme = this.theme.Clone();
 			}
-			workbook.age = this.age.Clone();
-			workbook.agf = this.agf.Clone();
-			workbook.agi = this.agi;
-			workbook.agh = this.agh;
+			workbook.inputFileTable = this.inputFileTable.Clone();
+			workbook.customFileTable = this.customFileTable.Clone();
+			workbook.extraValue2 = this.extraValue2;
+			workbook.mainDocumentFolderName = this.mainDocumentFolderName;
 			workbook.isTemplate = this.isTemplate;
 			workbook.isMacroEnabled = this.isMacroEnabled;
 			workbook.useSharedStrings = this.useSharedStrings;
@@ -1777,7 +1777,7 @@ namespace Independentsoft.Office.Spreadsheet
 			workbook.calculationChain = this.calculationChain.Clone();
 			foreach (Sheet sheet in this.sheets)
 			{
-				workbook.sheets.Add(sheet.frw());
+				workbook.sheets.Add(sheet.CloneSheet());
 			}
 			foreach (WorkbookView workbookView in this.views)
 			{
@@ -1815,7 +1815,7 @@ namespace Independentsoft.Office.Spreadsheet
 			{
 				workbook.pivotCaches.Add(pivotCache.Clone());
 			}
-			workbook.connections = this.connections.izu();
+			workbook.connections = this.connections.Clone();
 			foreach (ExternalLinks.ExternalLink externalLink in this.externalLinks)
 			{
 				workbook.externalLinks.Add(externalLink.Clone());
@@ -1832,7 +1832,7 @@ namespace Independentsoft.Office.Spreadsheet
 			{
 				workbook.revisionHeaderSet = this.revisionHeaderSet.Clone();
 			}
-			workbook.userNames = this.userNames.hwo();
+			workbook.userNames = this.userNames.Clone();
 			workbook.extensionListXml = this.extensionListXml;
 			workbook.alternateContentXml = this.alternateContentXml;
 			workbook.customElementXml = this.customElementXml;
@@ -1840,7 +1840,7 @@ namespace Independentsoft.Office.Spreadsheet
 			{
 				workbook.customXmlParts[keyValuePair.Key] = keyValuePair.Value;
 			}
-			foreach (ah item in this.customXmlRelationships)
+			foreach (RelationshipItem item in this.customXmlRelationships)
 			{
 				workbook.customXmlRelationships.Add(item);
 			}
@@ -1855,22 +1855,22 @@ namespace Independentsoft.Office.Spreadsheet
 			string xml = jv.vtr(24629);
 			xml = xml + jv.vtr(124024) + this.rootAttributes + jv.vtr(32431);
 			string fileVersionXml = this.fileVersion.ToString();
-			if (!FileVersion.gby(fileVersionXml))
+			if (!FileVersion.IsEmpty(fileVersionXml))
 			{
 				xml += fileVersionXml;
 			}
 			string fileSharingXml = this.fileSharing.ToString();
-			if (!FileSharing.gbr(fileSharingXml))
+			if (!FileSharing.IsEmpty(fileSharingXml))
 			{
 				xml += fileSharingXml;
 			}
 			string workbookPropertiesXml = this.workbookProperties.ToString();
-			if (!WorkbookProperties.gzy(workbookPropertiesXml))
+			if (!WorkbookProperties.IsEmpty(workbookPropertiesXml))
 			{
 				xml += workbookPropertiesXml;
 			}
 			string workbookProtectionXml = this.workbookProtection.ToString();
-			if (!WorkbookProtection.haf(workbookProtectionXml))
+			if (!WorkbookProtection.IsEmpty(workbookProtectionXml))
 			{
 				xml += workbookProtectionXml;
 			}
@@ -1942,17 +1942,17 @@ namespace Independentsoft.Office.Spreadsheet
 						sheetName = baseName + jv.vtr(25591) + suffix++.ToString();
 					}
 					usedNames.Add(sheetName, sheetName);
-					ah relationship = new ah(relationshipType, target);
-					string id = this.afz.wav.ahh(relationship);
+					RelationshipItem relationship = new RelationshipItem(relationshipType, target);
+					string id = this.customRelationships.Items.Add(relationship);
 					string attributes = "";
-					attributes = attributes + jv.vtr(82107) + al.akp(sheetName) + jv.vtr(24950);
+					attributes = attributes + jv.vtr(82107) + Util.EncodeEscapeCharacters(sheetName) + jv.vtr(24950);
 					attributes = attributes + jv.vtr(69239) + sheetId.ToString() + jv.vtr(24950);
 					// The visibility attribute is left out when the state is None.
 					if (this.sheets[i].VisibilityState != SheetVisibilityType.None)
 					{
-						attributes = attributes + jv.vtr(77628) + fb.guj(this.sheets[i].VisibilityState) + jv.vtr(24950);
+						attributes = attributes + jv.vtr(77628) + SpreadsheetEnumUtil.ParseSheetVisibilityType(this.sheets[i].VisibilityState) + jv.vtr(24950);
 					}
-					attributes = attributes + jv.vtr(24432) + al.akp(id) + jv.vtr(24950);
+					attributes = attributes + jv.vtr(24432) + Util.EncodeEscapeCharacters(id) + jv.vtr(24950);
 					xml = xml + jv.vtr(69196) + attributes + jv.vtr(24870);
 				}
 				xml += jv.vtr(124263);
@@ -1966,14 +1966,14 @@ namespace Independentsoft.Office.Spreadsheet
 				}
 				xml += jv.vtr(124241);
 			}
-			if (this.afz != null)
+			if (this.customRelationships != null)
 			{
 				List<string> externalReferenceIds = new List<string>();
 				// Only the first external link relationship found is listed here.
-				ah externalLinkRelationship = this.afz.wav.ahj(jv.vtr(125606));
+				RelationshipItem externalLinkRelationship = this.customRelationships.Items.GetByType(jv.vtr(125606));
 				if (externalLinkRelationship != null)
 				{
-					externalReferenceIds.Add(externalLinkRelationship.waw);
+					externalReferenceIds.Add(externalLinkRelationship.ID);
 					if (externalReferenceIds.Count > 0)
 					{
 						xml += jv.vtr(124199);
@@ -1995,7 +1995,7 @@ namespace Independentsoft.Office.Spreadsheet
 				xml += jv.vtr(123595);
 			}
 			string calculationPropertiesXml = this.calculationProperties.ToString();
-			if (!CalculationProperties.fql(calculationPropertiesXml))
+			if (!CalculationProperties.IsEmpty(calculationPropertiesXml))
 			{
 				xml += calculationPropertiesXml;
 			}
@@ -2016,12 +2016,12 @@ namespace Independentsoft.Office.Spreadsheet
 					// Must match the id formula WritePackage uses for the pivot cache
 					// relationships.
 					string relationshipId = jv.vtr(24891) + this.pivotCaches[i].GetHashCode().ToString();
-					xml = xml + jv.vtr(123520) + this.pivotCaches[i].idq.ToString() + jv.vtr(123498) + relationshipId + jv.vtr(26786);
+					xml = xml + jv.vtr(123520) + this.pivotCaches[i].cacheID.ToString() + jv.vtr(123498) + relationshipId + jv.vtr(26786);
 				}
 				xml += jv.vtr(123489);
 			}
 			string smartTagPropertiesXml = this.smartTagProperties.ToString();
-			if (!SmartTagProperties.gpl(smartTagPropertiesXml))
+			if (!SmartTagProperties.IsEmpty(smartTagPropertiesXml))
 			{
 				xml += smartTagPropertiesXml;
 			}
@@ -2035,12 +2035,12 @@ namespace Independentsoft.Office.Spreadsheet
 				xml += jv.vtr(123458);
 			}
 			string webPublishingPropertiesXml = this.webPublishingProperties.ToString();
-			if (!WebPublishingProperties.gxp(webPublishingPropertiesXml))
+			if (!WebPublishingProperties.IsEmpty(webPublishingPropertiesXml))
 			{
 				xml += webPublishingPropertiesXml;
 			}
 			string fileRecoveryPropertiesXml = this.fileRecoveryProperties.ToString();
-			if (!FileRecoveryProperties.gbm(fileRecoveryPropertiesXml))
+			if (!FileRecoveryProperties.IsEmpty(fileRecoveryPropertiesXml))
 			{
 				xml += fileRecoveryPropertiesXml;
 			}
@@ -2130,7 +2130,7 @@ namespace Independentsoft.Office.Spreadsheet
 		{
 			get
 			{
-				return this.userNames.wev;
+				return this.userNames.SharedUsers;
 			}
 		}
 		public StyleSheet Styles
@@ -2186,7 +2186,7 @@ namespace Independentsoft.Office.Spreadsheet
 		{
 			get
 			{
-				return this.connections.izs;
+				return this.connections.connections;
 			}
 		}
 		public IList<CustomWorkbookView> CustomWorkbookViews
@@ -2396,7 +2396,7 @@ namespace Independentsoft.Office.Spreadsheet
 				this.workbookProperties.ShowInkAnnotations = value;
 			}
 		}
-		public bool ShowObjects
+		public ObjectDisplayType ShowObjects
 		{
 			get
 			{
@@ -2870,6 +2870,20 @@ namespace Independentsoft.Office.Spreadsheet
 			}
 		}
 		/// <summary>
+		/// Finds text in the cells, formulas, comments, shapes, headers and footers that the options' scope names.
+		/// </summary>
+		public IList<FindResult> Find(string text, FindOptions options)
+		{
+			return FindReplaceEngine.Find(this, text, options);
+		}
+		/// <summary>
+		/// Replaces each match of oldText with newText and returns the number of replacements.
+		/// </summary>
+		public int Replace(string oldText, string newText, FindOptions options)
+		{
+			return FindReplaceEngine.Replace(this, new string[] { oldText }, new string[] { newText }, options);
+		}
+		/// <summary>
 		/// Imports a legacy binary file into this workbook through fi.
 		/// </summary>
 		public void LoadFromXls(string file)
@@ -2882,8 +2896,8 @@ namespace Independentsoft.Office.Spreadsheet
 		}
 		private void ImportXls(byte[] data)
 		{
-			fi importer = new fi(data, this);
-			importer.hex();
+			XlsReader importer = new XlsReader(data, this);
+			importer.Read();
 		}
 		/// <summary>
 		/// For a MemoryStream, ToArray returns the whole contents whatever the current position.

@@ -34,7 +34,7 @@ namespace Independentsoft.Office.Vml
             this.bottomOffset = bottomOffset;
         }
         
-        internal Anchor(VmlXmlReader reader)
+        internal Anchor(InternalXmlReader reader)
         {
             Load(reader);
         }
@@ -44,9 +44,9 @@ namespace Independentsoft.Office.Vml
         /// every field stays 0; with a non-integer item Int32.Parse throws. For example,
         /// "1,15,0,10,3,15,4,4" sets leftColumn 1, leftOffset 15, topRow 0 and bottomOffset 4.
         /// </summary>
-        private void Load(VmlXmlReader reader)
+        private void Load(InternalXmlReader reader)
         {
-            string[] items = reader.ReadElementContentAsString().Split(new char[]{','});
+            string[] items = reader.XmlReader.ReadElementContentAsString().Split(new char[]{','});
 
             if (items.Length == 8)
             {

@@ -18,7 +18,7 @@ namespace Independentsoft.Office.Word
 		{
 		}
 
-        internal AltChunk(OpenPackageXmlReader xmlReader)
+        internal AltChunk(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
@@ -27,7 +27,7 @@ namespace Independentsoft.Office.Word
         /// Resolves the r:id relationship to a part, loads its bytes, and takes the content type
         /// from the package's content-type table.
         /// </summary>
-        private void Parse(OpenPackageXmlReader xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             string relationshipIdValue = xmlReader.XmlReader.GetAttribute("id", OpenPackage.officeRelationshipUri);
             string partId = relationshipIdValue;

@@ -12,7 +12,7 @@ namespace Independentsoft.Office.Word
 		{
 		}
 
-        internal AltChunkProperties(OpenPackageXmlReader xmlReader)
+        internal AltChunkProperties(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Word
         /// Both paths leave the reader past this element, which lets AltChunk's loop continue
         /// without calling Read.
         /// </summary>
-        private void Parse(OpenPackageXmlReader xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             if (xmlReader.XmlReader.IsEmptyElement)
             {

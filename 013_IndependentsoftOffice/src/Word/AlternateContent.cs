@@ -23,11 +23,11 @@ namespace Independentsoft.Office.Word
         {
 
         }
-        internal AlternateContent(af reader)
+        internal AlternateContent(InternalXmlReader reader)
         {
             Parse(reader);
         }
-        void Parse(af reader)
+        void Parse(InternalXmlReader reader)
         {
             string elementName = "AlternateContent";
 
@@ -36,14 +36,14 @@ namespace Independentsoft.Office.Word
                 // Each Choice or Fallback constructor consumes its whole element through
                 // ReadInnerXml or Skip, so the loop continues without calling Read; an extra Read
                 // here would skip the next sibling.
-                if (reader.wat.IsStartElement() && reader.wat.LocalName == "Choice" && reader.wat.NamespaceURI == MarkupCompatibilityNamespace)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "Choice" && reader.XmlReader.NamespaceURI == MarkupCompatibilityNamespace)
                 {
                     AlternateContentChoice choice = new AlternateContentChoice(reader);
                     choices.Add(choice);
                     continue;
                 }
 
-                if (reader.wat.IsStartElement() && reader.wat.LocalName == "Fallback" && reader.wat.NamespaceURI == MarkupCompatibilityNamespace)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "Fallback" && reader.XmlReader.NamespaceURI == MarkupCompatibilityNamespace)
                 {
                     fallback = new AlternateContentFallback(reader);
                     continue;
@@ -51,15 +51,15 @@ namespace Independentsoft.Office.Word
 
                 // The loop ends only at the closing AlternateContent tag, or at once if the
                 // element is empty; every other node is stepped over by the Read below.
-                if (reader.wat.LocalName == elementName && reader.wat.NamespaceURI == MarkupCompatibilityNamespace)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == MarkupCompatibilityNamespace)
                 {
-                    if (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
         }
         /// <summary>
@@ -152,7 +152,7 @@ namespace Independentsoft.Office.Word
             }
         }
 
-        internal static List<ImageData> ExtractImages(string xml, af reader)
+        internal static List<ImageData> ExtractImages(string xml, InternalXmlReader reader)
         {
             List<ImageData> images = new List<ImageData>();
 
@@ -325,25 +325,25 @@ namespace Independentsoft.Office.Word
 
         }
 
-        internal AlternateContentChoice(af reader)
+        internal AlternateContentChoice(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        void Parse(af reader)
+        void Parse(InternalXmlReader reader)
         {
             // Requires is null if the attribute is absent.
-            requires = reader.wat.GetAttribute("Requires");
+            requires = reader.XmlReader.GetAttribute("Requires");
 
             // Skip moves past the empty element so the parent loop does not see it again.
-            if (reader.wat.IsEmptyElement)
+            if (reader.XmlReader.IsEmptyElement)
             {
                 innerXml = "";
-                reader.wat.Skip();
+                reader.XmlReader.Skip();
             }
             else
             {
-                innerXml = reader.wat.ReadInnerXml();
+                innerXml = reader.XmlReader.ReadInnerXml();
             }
 
             // Images are read right after the markup, while the reader's relationships still apply
@@ -406,21 +406,21 @@ namespace Independentsoft.Office.Word
 
         }
 
-        internal AlternateContentFallback(af reader)
+        internal AlternateContentFallback(InternalXmlReader reader)
         {
             Parse(reader);
         }
-        void Parse(af reader)
+        void Parse(InternalXmlReader reader)
         {
             // Skip moves past the empty element so the parent loop does not see it again.
-            if (reader.wat.IsEmptyElement)
+            if (reader.XmlReader.IsEmptyElement)
             {
                 innerXml = "";
-                reader.wat.Skip();
+                reader.XmlReader.Skip();
             }
             else
             {
-                innerXml = reader.wat.ReadInnerXml();
+                innerXml = reader.XmlReader.ReadInnerXml();
             }
 
             // Images are read right after the markup, while the reader's relationships still apply

@@ -49,10 +49,10 @@ namespace Independentsoft.Office.Word
         }
         private void ParseAttributes(InternalXmlReader reader)
         {
-            string colorValue = reader.Reader.GetAttribute("color", Util.WordNamespace);
-            string themeColorValue = reader.Reader.GetAttribute("themeColor", Util.WordNamespace);
-            string themeShadeValue = reader.Reader.GetAttribute("themeShade", Util.WordNamespace);
-            string themeTintValue = reader.Reader.GetAttribute("themeTint", Util.WordNamespace);
+            string colorValue = reader.XmlReader.GetAttribute("color", Util.WordNamespace);
+            string themeColorValue = reader.XmlReader.GetAttribute("themeColor", Util.WordNamespace);
+            string themeShadeValue = reader.XmlReader.GetAttribute("themeShade", Util.WordNamespace);
+            string themeTintValue = reader.XmlReader.GetAttribute("themeTint", Util.WordNamespace);
 
             // A color is kept only if it has more than five characters, such as the six hex digits
             // "FF0000". Shorter values leave color null, so no w:color attribute is written later.
@@ -96,169 +96,169 @@ namespace Independentsoft.Office.Word
                 // Each branch matches on both local name and namespace, so "fill" in the VML
                 // namespace and "fill" in the O namespace become different types. The branches are
                 // checked in order, and the first match wins.
-                if (reader.Reader.LocalName == "background" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "background" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     // Each element constructor reads from the shared reader and leaves it wherever
                     // that constructor stops. The end check below then looks at that new position.
                     Independentsoft.Office.Vml.Background background = new Independentsoft.Office.Vml.Background(reader);
                     content.Add(background);
                 }
-                else if (reader.Reader.LocalName == "arc" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "arc" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Arc arc = new Independentsoft.Office.Vml.Arc(reader);
                     content.Add(arc);
                 }
-                else if (reader.Reader.LocalName == "curve" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "curve" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Curve curve = new Independentsoft.Office.Vml.Curve(reader);
                     content.Add(curve);
                 }
-                else if (reader.Reader.LocalName == "fill" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "fill" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Fill fill = new Independentsoft.Office.Vml.Fill(reader);
                     content.Add(fill);
                 }
-                else if (reader.Reader.LocalName == "f" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.FormulaSet formulaSet = new Independentsoft.Office.Vml.FormulaSet(reader);
                     content.Add(formulaSet);
                 }
-                else if (reader.Reader.LocalName == "formulas" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "formulas" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.HandleSet handleSet = new Independentsoft.Office.Vml.HandleSet(reader);
                     content.Add(handleSet);
                 }
-                else if (reader.Reader.LocalName == "path" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "path" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.ShapePath shapePath = new Independentsoft.Office.Vml.ShapePath(reader);
                     content.Add(shapePath);
                 }
-                else if (reader.Reader.LocalName == "imagedata" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "imagedata" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.ImageFile imageFile = new Independentsoft.Office.Vml.ImageFile(reader);
                     content.Add(imageFile);
                 }
-                else if (reader.Reader.LocalName == "line" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "line" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Line line = new Independentsoft.Office.Vml.Line(reader);
                     content.Add(line);
                 }
-                else if (reader.Reader.LocalName == "polyline" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "polyline" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.PolyLine polyLine = new Independentsoft.Office.Vml.PolyLine(reader);
                     content.Add(polyLine);
                 }
-                else if (reader.Reader.LocalName == "oval" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "oval" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Oval oval = new Independentsoft.Office.Vml.Oval(reader);
                     content.Add(oval);
                 }
-                else if (reader.Reader.LocalName == "rect" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "rect" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Rectangle rectangle = new Independentsoft.Office.Vml.Rectangle(reader);
                     content.Add(rectangle);
                 }
-                else if (reader.Reader.LocalName == "roundrect" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "roundrect" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.RoundedRectangle roundedRectangle = new Independentsoft.Office.Vml.RoundedRectangle(reader);
                     content.Add(roundedRectangle);
                 }
-                else if (reader.Reader.LocalName == "shadow" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "shadow" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Shadow shadow = new Independentsoft.Office.Vml.Shadow(reader);
                     content.Add(shadow);
                 }
-                else if (reader.Reader.LocalName == "shape" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "shape" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Shape shape = new Independentsoft.Office.Vml.Shape(reader);
                     content.Add(shape);
                 }
-                else if (reader.Reader.LocalName == "shapetemplate" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "shapetemplate" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.ShapeTemplate shapeTemplate = new Independentsoft.Office.Vml.ShapeTemplate(reader);
                     content.Add(shapeTemplate);
                 }
-                else if (reader.Reader.LocalName == "stroke" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "stroke" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Stroke stroke = new Independentsoft.Office.Vml.Stroke(reader);
                     content.Add(stroke);
                 }
-                else if (reader.Reader.LocalName == "textbox" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "textbox" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.TextBox textBox = new Independentsoft.Office.Vml.TextBox(reader);
                     content.Add(textBox);
                 }
-                else if (reader.Reader.LocalName == "path" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "path" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Shape path = new Independentsoft.Office.Vml.Shape(reader);
                     content.Add(path);
                 }
-                else if (reader.Reader.LocalName == "shape" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "shape" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Image image = new Independentsoft.Office.Vml.Image(reader);
                     content.Add(image);
                 }
-                else if (reader.Reader.LocalName == "bottom" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "bottom" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.TextBoxBottomStroke textboxBottomStroke = new Independentsoft.Office.Vml.TextBoxBottomStroke(reader);
                     content.Add(textboxBottomStroke);
                 }
-                else if (reader.Reader.LocalName == "callout" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "callout" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Callout callout = new Independentsoft.Office.Vml.Callout(reader);
                     content.Add(callout);
                 }
-                else if (reader.Reader.LocalName == "ClientData" && reader.Reader.NamespaceURI == Namespace.X && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "ClientData" && reader.XmlReader.NamespaceURI == Namespace.X && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.ClientData clientData = new Independentsoft.Office.Vml.ClientData(reader);
                     content.Add(clientData);
                 }
-                else if (reader.Reader.LocalName == "lock" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lock" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Lock vmlLock = new Independentsoft.Office.Vml.Lock(reader);
                     content.Add(vmlLock);
                 }
-                else if (reader.Reader.LocalName == "right" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "right" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.TextBoxInteriorStroke textboxInteriorStroke = new Independentsoft.Office.Vml.TextBoxInteriorStroke(reader);
                     content.Add(textboxInteriorStroke);
                 }
-                else if (reader.Reader.LocalName == "extrusion" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extrusion" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Extrusion extrusion = new Independentsoft.Office.Vml.Extrusion(reader);
                     content.Add(extrusion);
                 }
-                else if (reader.Reader.LocalName == "fill" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "fill" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.FillExtendedProperties fillExtendedProperties = new Independentsoft.Office.Vml.FillExtendedProperties(reader);
                     content.Add(fillExtendedProperties);
                 }
-                else if (reader.Reader.LocalName == "left" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "left" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.TextBoxLeftStroke textboxLeftStroke = new Independentsoft.Office.Vml.TextBoxLeftStroke(reader);
                     content.Add(textboxLeftStroke);
                 }
-                else if (reader.Reader.LocalName == "right" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "right" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.TextBoxRightStroke textboxRightStroke = new Independentsoft.Office.Vml.TextBoxRightStroke(reader);
                     content.Add(textboxRightStroke);
                 }
-                else if (reader.Reader.LocalName == "skew" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "skew" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Skew skew = new Independentsoft.Office.Vml.Skew(reader);
                     content.Add(skew);
                 }
-                else if (reader.Reader.LocalName == "top" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "top" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.TextBoxTopStroke textboxTopStroke = new Independentsoft.Office.Vml.TextBoxTopStroke(reader);
                     content.Add(textboxTopStroke);
                 }
-                else if (reader.Reader.LocalName == "OLEObject" && reader.Reader.NamespaceURI == Namespace.O && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "OLEObject" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.EmbeddedOleObject embeddedOleObject = new Independentsoft.Office.Vml.EmbeddedOleObject(reader);
                     content.Add(embeddedOleObject);
                 }
-                else if (reader.Reader.LocalName == "group" && reader.Reader.NamespaceURI == Namespace.VML && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "group" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Group group = new Independentsoft.Office.Vml.Group(reader);
                     content.Add(group);
@@ -268,13 +268,13 @@ namespace Independentsoft.Office.Word
                 // self-closing. In the self-closing case the loop ends on the first pass and
                 // content stays empty. The namespace check keeps a VML "background" child from
                 // ending the loop early.
-                if (reader.Reader.LocalName == "background" && reader.Reader.NamespaceURI == Util.WordNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "background" && reader.XmlReader.NamespaceURI == Util.WordNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
                 // The reader advances one node per pass until the end condition above is met.
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
         /// <summary>

@@ -17,14 +17,14 @@ namespace Independentsoft.Office.Word
 	/// <para>Body examples</para>
 	/// <para>Add new paragraph after paragraphs in Body</para>
 	/// <code>
-	/// WordprocessingDocument document = WordprocessingDocument.Open( "c:\\mydoc.docx" );
+	/// InternalXmlReader document = WordprocessingDocument.Open( "c:\\mydoc.docx" );
 	/// Body body = document.GetBody();
 	/// body.Add( new Paragraph( "Hello World" ) );
 	/// document.Save();
 	/// </code>
 	/// <para>Add new paragraph before the first paragraph in Body and delete all other content elements</para>
 	/// <code>
-	/// WordprocessingDocument document = WordprocessingDocument.Open( "c:\\mydoc.docx" );
+	/// InternalXmlReader document = WordprocessingDocument.Open( "c:\\mydoc.docx" );
 	/// Body body = document.GetBody();
 	///
 	/// IList&lt;IBlockElement&gt; content = body.Content;
@@ -52,7 +52,7 @@ namespace Independentsoft.Office.Word
 		{
 		}
 
-		internal Body(XmlDeserializer reader)
+		internal Body(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -111,7 +111,7 @@ namespace Independentsoft.Office.Word
 			content.Add(element);
 		}
 
-		private void Parse(XmlDeserializer reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string endName = "w:body";
 

@@ -38,14 +38,14 @@ namespace Independentsoft.Office.Word
 
             // GetAttribute returns null for a missing attribute, so both the null and empty checks
             // below leave the default value in place instead of failing.
-            string attributeValue = reader.Reader.GetAttribute("w:displacedByCustomXml", XmlUtil.WordNamespace);
+            string attributeValue = reader.XmlReader.GetAttribute("w:displacedByCustomXml", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 DisplacedByCustomXml = Util.GetDisplacedByCustomXml(attributeValue);
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:id", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:id", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
@@ -59,13 +59,13 @@ namespace Independentsoft.Office.Word
             // never exits.
             while (true)
             {
-                if (reader.Reader.LocalName == endName && reader.Reader.NamespaceURI == XmlUtil.WordNamespace)
+                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
                 {
-                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                         break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

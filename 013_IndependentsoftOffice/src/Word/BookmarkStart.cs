@@ -37,16 +37,16 @@ namespace Independentsoft.Office.Word
 
             // The name is taken as is, including null when the attribute is absent and the empty
             // string when it is blank.
-            Name = reader.Reader.GetAttribute("w:name", XmlUtil.WordNamespace);
+            Name = reader.XmlReader.GetAttribute("w:name", XmlUtil.WordNamespace);
 
-            string attributeValue = reader.Reader.GetAttribute("w:displacedByCustomXml", XmlUtil.WordNamespace);
+            string attributeValue = reader.XmlReader.GetAttribute("w:displacedByCustomXml", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 DisplacedByCustomXml = Util.GetDisplacedByCustomXml(attributeValue);
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:id", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:id", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
@@ -55,7 +55,7 @@ namespace Independentsoft.Office.Word
                 ID = long.Parse(attributeValue);
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:colFirst", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:colFirst", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
@@ -64,7 +64,7 @@ namespace Independentsoft.Office.Word
                 FirstColumn = XmlUtil.ToInt(attributeValue);
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:colLast", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:colLast", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
@@ -75,13 +75,13 @@ namespace Independentsoft.Office.Word
             // self-closing start tag stops at once.
             while (true)
             {
-                if (reader.Reader.LocalName == endName && reader.Reader.NamespaceURI == XmlUtil.WordNamespace)
+                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
                 {
-                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                         break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

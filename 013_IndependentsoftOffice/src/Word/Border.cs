@@ -54,7 +54,7 @@ namespace Independentsoft.Office.Word
             // element scans on to a later w:top closing tag, or to the end of the stream.
             string endName = "w:top";
 
-            string attributeValue = reader.Reader.GetAttribute("w:val", XmlUtil.WordNamespace);
+            string attributeValue = reader.XmlReader.GetAttribute("w:val", XmlUtil.WordNamespace);
 
             // Unlike the other attributes, an empty w:val still reaches GetStandardBorderStyle.
             if (attributeValue != null )
@@ -62,35 +62,35 @@ namespace Independentsoft.Office.Word
                 style = Util.GetStandardBorderStyle(attributeValue);
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:sz", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:sz", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 width = XmlUtil.ToInt(attributeValue);
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:space", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:space", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 space = XmlUtil.ToInt(attributeValue);
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:color", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:color", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 color = attributeValue;
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:themeColor", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:themeColor", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 themeColor = Util.GetThemeColor(attributeValue);
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:themeShade", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:themeShade", XmlUtil.WordNamespace);
 
             // The theme shade must be exactly two hex digits; any other length is ignored. For
             // example "BF" gives 191. Non-hex text of length two makes Convert throw.
@@ -99,7 +99,7 @@ namespace Independentsoft.Office.Word
                 themeShade = Convert.ToInt32(attributeValue, 16); 
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:themeTint", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:themeTint", XmlUtil.WordNamespace);
 
             // Same rule as the shade: "1A" gives 26, and other lengths are skipped.
             if (attributeValue != null && attributeValue.Length == 2)
@@ -107,7 +107,7 @@ namespace Independentsoft.Office.Word
                 themeTint = Convert.ToInt32(attributeValue, 16); 
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:frame", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:frame", XmlUtil.WordNamespace);
 
             // Any present value, even an empty one, sets True or Off, which keeps an explicit
             // false distinct from an absent attribute.
@@ -123,7 +123,7 @@ namespace Independentsoft.Office.Word
                 }
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:shadow", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:shadow", XmlUtil.WordNamespace);
 
             if (attributeValue != null)
             {
@@ -139,13 +139,13 @@ namespace Independentsoft.Office.Word
 
             while (true)
             {
-                if (reader.Reader.LocalName == endName && reader.Reader.NamespaceURI == XmlUtil.WordNamespace)
+                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
                 {
-                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                         break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

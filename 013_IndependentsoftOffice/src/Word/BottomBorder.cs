@@ -47,7 +47,7 @@ namespace Independentsoft.Office.Word
             // The loop below stops only at a w:bottom closing or empty tag in the Word namespace.
             string endName = "w:bottom";
 
-            string attributeValue = reader.Reader.GetAttribute("w:val", XmlUtil.WordNamespace);
+            string attributeValue = reader.XmlReader.GetAttribute("w:val", XmlUtil.WordNamespace);
 
             // An empty w:val is still passed to GetStandardBorderStyle; only an absent attribute
             // keeps the None default.
@@ -56,35 +56,35 @@ namespace Independentsoft.Office.Word
                 style = Util.GetStandardBorderStyle(attributeValue);
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:sz", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:sz", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 width = XmlUtil.ToInt(attributeValue);
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:space", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:space", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 space = XmlUtil.ToInt(attributeValue);
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:color", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:color", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 color = attributeValue;
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:themeColor", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:themeColor", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 themeColor = Util.GetThemeColor(attributeValue);
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:themeShade", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:themeShade", XmlUtil.WordNamespace);
 
             // The shade must be exactly two hex digits, so "80" gives 128; any other length leaves
             // minus one.
@@ -93,14 +93,14 @@ namespace Independentsoft.Office.Word
                 themeShade = Convert.ToInt32(attributeValue, 16);
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:themeTint", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:themeTint", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length == 2)
             {
                 themeTint = Convert.ToInt32(attributeValue, 16);
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:frame", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:frame", XmlUtil.WordNamespace);
 
             // Present but false becomes Off, not False, so ToString writes it back explicitly.
             if (attributeValue != null)
@@ -115,7 +115,7 @@ namespace Independentsoft.Office.Word
                 }
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:shadow", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:shadow", XmlUtil.WordNamespace);
 
             if (attributeValue != null)
             {
@@ -131,13 +131,13 @@ namespace Independentsoft.Office.Word
 
             while (true)
             {
-                if (reader.Reader.LocalName == endName && reader.Reader.NamespaceURI == XmlUtil.WordNamespace)
+                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
                 {
-                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                         break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -36,11 +36,11 @@ namespace Independentsoft.Office.Word
             string endName = "w:caption";
 
             // The name stays null when the attribute is missing, and ToString then omits it.
-            name = reader.Reader.GetAttribute("w:name", XmlUtil.WordNamespace);
+            name = reader.XmlReader.GetAttribute("w:name", XmlUtil.WordNamespace);
 
             // Here w:val feeds includeChapterNumber, while the numeric w:chapNum attribute feeds
             // chapterHeadingStyleID, so the two sources differ.
-            string attributeValue = reader.Reader.GetAttribute("w:val", XmlUtil.WordNamespace);
+            string attributeValue = reader.XmlReader.GetAttribute("w:val", XmlUtil.WordNamespace);
             
             if (attributeValue != null)
             {
@@ -54,7 +54,7 @@ namespace Independentsoft.Office.Word
                 }
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:chapNum", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:chapNum", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
@@ -63,7 +63,7 @@ namespace Independentsoft.Office.Word
                 chapterHeadingStyleID = XmlUtil.ToInt(attributeValue);
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:dontOmit", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:dontOmit", XmlUtil.WordNamespace);
             
             // A present but empty dontOmit still sets True or Off, according to BooleanUtil.
             if (attributeValue != null)
@@ -78,21 +78,21 @@ namespace Independentsoft.Office.Word
                 }
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:numFmt", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:numFmt", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 numberingFormat = Util.GetNumberingFormat(attributeValue);
             }
 
-            attributeValue = reader.Reader.GetAttribute("w:pos", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:pos", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 position = Util.GetCaptionPosition(attributeValue);
             }
             
-            attributeValue = reader.Reader.GetAttribute("w:sep", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:sep", XmlUtil.WordNamespace);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
@@ -103,13 +103,13 @@ namespace Independentsoft.Office.Word
             // the reader on that node for the caller.
             while (true)
             {
-                if (reader.Reader.LocalName == endName && reader.Reader.NamespaceURI == XmlUtil.WordNamespace)
+                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
                 {
-                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                         break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

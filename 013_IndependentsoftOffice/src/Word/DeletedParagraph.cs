@@ -41,9 +41,9 @@ namespace Independentsoft.Office.Word
 		{
             string startTag = "deletedParagraph";
 
-            string authorString = reader.Reader.GetAttribute("author", Util.WordprocessingmlNamespace);
-            string dateString = reader.Reader.GetAttribute("date", Util.WordprocessingmlNamespace);
-            string idString = reader.Reader.GetAttribute("id", Util.WordprocessingmlNamespace);
+            string authorString = reader.XmlReader.GetAttribute("author", Util.WordprocessingmlNamespace);
+            string dateString = reader.XmlReader.GetAttribute("date", Util.WordprocessingmlNamespace);
+            string idString = reader.XmlReader.GetAttribute("id", Util.WordprocessingmlNamespace);
 
             Author = authorString;
 
@@ -63,16 +63,16 @@ namespace Independentsoft.Office.Word
             // element itself when it is empty, and the caller resumes after it.
             while (true)
             {
-                if (reader.Reader.LocalName == startTag && reader.Reader.NamespaceURI == Util.WordprocessingmlNamespace)
+                if (reader.XmlReader.LocalName == startTag && reader.XmlReader.NamespaceURI == Util.WordprocessingmlNamespace)
                 {
-                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
                 // Stop at the end of input instead of looping forever on truncated markup.
-                if (!reader.Reader.Read())
+                if (!reader.XmlReader.Read())
                 {
                     break;
                 }

@@ -23,7 +23,7 @@ namespace Independentsoft.Office.Word
 		/// returns, the reader is positioned on the closing tag of that element, or on its start
 		/// tag if the element is empty.
 		/// </summary>
-		internal DeletedRunContent(XmlReaderWrapper reader)
+		internal DeletedRunContent(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -39,19 +39,19 @@ namespace Independentsoft.Office.Word
 			Content.Add(contentElement);
 		}
 
-		private void Parse(XmlReaderWrapper reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			// The depth of the start tag is captured before any reading, because it is the only
 			// way to recognise this element's own end tag once nested content of the same name has
 			// been read.
-			int parentDepth = reader.Reader.Depth;
+			int parentDepth = reader.XmlReader.Depth;
 
 			// A missing author attribute leaves Author as null, and ToString then omits the
 			// attribute.
-			Author = reader.Reader.GetAttribute("author", OpenXmlNamespace.WordprocessingNamespace);
+			Author = reader.XmlReader.GetAttribute("author", OpenXmlNamespace.WordprocessingNamespace);
 
-			string id = reader.Reader.GetAttribute("id", OpenXmlNamespace.WordprocessingNamespace);
-			string date = reader.Reader.GetAttribute("date", OpenXmlNamespace.WordprocessingNamespace);
+			string id = reader.XmlReader.GetAttribute("id", OpenXmlNamespace.WordprocessingNamespace);
+			string date = reader.XmlReader.GetAttribute("date", OpenXmlNamespace.WordprocessingNamespace);
 
 			// The id attribute is parsed only when it is present and non-empty. A value that is
 			// not a valid long makes long.Parse throw, and the whole parse fails.
@@ -72,313 +72,313 @@ namespace Independentsoft.Office.Word
 				// Only nodes below this element's depth are considered as children. The start tag
 				// itself is at parentDepth, so the first pass through the loop falls straight to
 				// the end check and then advances the reader.
-				if (reader.Reader.Depth > parentDepth)
+				if (reader.XmlReader.Depth > parentDepth)
 				{
 					// A "r" element counts as a text run only in the wordprocessing namespace. The
 					// same local name in the math namespace is handled further down as a math run.
-					if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "r" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						Run run = new Run(reader);
 						Content.Add(run);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "smartTag" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "smartTag" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						Independentsoft.Office.Word.CustomMarkup.SmartTag smartTag = new Independentsoft.Office.Word.CustomMarkup.SmartTag(reader);
 						Content.Add(smartTag);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXml" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlRun customXmlRun = new Independentsoft.Office.Word.CustomMarkup.CustomXmlRun(reader);
 						Content.Add(customXmlRun);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "sdtContent" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTagRun sdtRun = new Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTagRun(reader);
 						Content.Add(sdtRun);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "proofErr" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						ProofingError proofingError = new ProofingError(reader);
 						Content.Add(proofingError);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "permEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						RangePermissionEnd permissionEnd = new RangePermissionEnd(reader);
 						Content.Add(permissionEnd);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "permStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						RangePermissionStart permissionStart = new RangePermissionStart(reader);
 						Content.Add(permissionStart);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "del" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						// A deletion can contain further deletions. Each one is parsed recursively
 						// with its own depth, so nesting can go as deep as the markup does.
 						DeletedRunContent delRunContent = new DeletedRunContent(reader);
 						Content.Add(delRunContent);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "ins" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						InsertedRunContent insRunContent = new InsertedRunContent(reader);
 						Content.Add(insRunContent);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFrom" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						MoveFromRunContent moveFrom = new MoveFromRunContent(reader);
 						Content.Add(moveFrom);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveTo" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						MoveToRunContent moveTo = new MoveToRunContent(reader);
 						Content.Add(moveTo);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "oMath" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
 						Independentsoft.Office.Word.Math.OfficeMath officeMath = new Independentsoft.Office.Word.Math.OfficeMath(reader);
 						Content.Add(officeMath);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "oMathPara" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
 						Independentsoft.Office.Word.Math.MathParagraph mathParagraph = new Independentsoft.Office.Word.Math.MathParagraph(reader);
 						Content.Add(mathParagraph);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "bookmarkEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
 						Content.Add(bookmarkEnd);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "bookmarkStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						BookmarkStart bookmarkStart = new BookmarkStart(reader);
 						Content.Add(bookmarkStart);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFromRangeEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						MoveFromRangeEnd fromRangeEnd = new MoveFromRangeEnd(reader);
 						Content.Add(fromRangeEnd);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFromRangeStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);
 						Content.Add(moveFromRangeStart);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveToRangeEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);
 						Content.Add(moveToRangeEnd);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveToRangeStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
 						Content.Add(moveToRangeStart);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlDelRangeEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd customXmlDelRangeEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd(reader);
 						Content.Add(customXmlDelRangeEnd);
 
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlDelRangeStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart customXmlDelRangeStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart(reader);
 						Content.Add(customXmlDelRangeStart);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlInsRangeEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd customXmlInsRangeEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd(reader);
 						Content.Add(customXmlInsRangeEnd);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlInsRangeStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart customXmlInsRangeStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart(reader);
 						Content.Add(customXmlInsRangeStart);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveFromRangeEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd customXmlMoveFromRangeEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd(reader);
 						Content.Add(customXmlMoveFromRangeEnd);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveFromRangeStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart customXmlMoveFromRangeStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart(reader);
 						Content.Add(customXmlMoveFromRangeStart);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveToRangeEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd customXmlMoveToRangeEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd(reader);
 						Content.Add(customXmlMoveToRangeEnd);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveToRangeStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart customXmlMoveToRangeStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart(reader);
 						Content.Add(customXmlMoveToRangeStart);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "commentRangeStart" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
 						Content.Add(commentRangeStart);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "commentRangeEnd" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 					{
 						CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
 						Content.Add(commentRangeEnd);
 					}
-					else if (reader.Reader.LocalName == "acc" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "acc" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.Accent accent = new Independentsoft.Office.Word.Math.Accent(reader);
 							Content.Add(accent);
 						}
 					}
-					else if (reader.Reader.LocalName == "bar" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.Bar bar = new Independentsoft.Office.Word.Math.Bar(reader);
 							Content.Add(bar);
 						}
 					}
-					else if (reader.Reader.LocalName == "borderBox" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "borderBox" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.BorderBox borderBox = new Independentsoft.Office.Word.Math.BorderBox(reader);
 							Content.Add(borderBox);
 						}
 					}
-					else if (reader.Reader.LocalName == "box" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "box" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.Box box = new Independentsoft.Office.Word.Math.Box(reader);
 							Content.Add(box);
 						}
 					}
-					else if (reader.Reader.LocalName == "d" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "d" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.Delimiter delimiter = new Independentsoft.Office.Word.Math.Delimiter(reader);
 							Content.Add(delimiter);
 						}
 					}
-					else if (reader.Reader.LocalName == "eqArr" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "eqArr" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.EquationArray equationArray = new Independentsoft.Office.Word.Math.EquationArray(reader);
 							Content.Add(equationArray);
 						}
 					}
-					else if (reader.Reader.LocalName == "f" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.Fraction fraction = new Independentsoft.Office.Word.Math.Fraction(reader);
 							Content.Add(fraction);
 						}
 					}
-					else if (reader.Reader.LocalName == "func" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "func" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.Function function = new Independentsoft.Office.Word.Math.Function(reader);
 							Content.Add(function);
 						}
 					}
-					else if (reader.Reader.LocalName == "groupChr" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "groupChr" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.GroupCharacter groupCharacter = new Independentsoft.Office.Word.Math.GroupCharacter(reader);
 							Content.Add(groupCharacter);
 						}
 					}
-					else if (reader.Reader.LocalName == "limLow" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "limLow" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.LowerLimit lowerLimit = new Independentsoft.Office.Word.Math.LowerLimit(reader);
 							Content.Add(lowerLimit);
 						}
 					}
-					else if (reader.Reader.LocalName == "limUpp" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "limUpp" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.UpperLimit upperLimit = new Independentsoft.Office.Word.Math.UpperLimit(reader);
 							Content.Add(upperLimit);
 						}
 					}
-					else if (reader.Reader.LocalName == "m" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.Matrix matrix = new Independentsoft.Office.Word.Math.Matrix(reader);
 							Content.Add(matrix);
 						}
 					}
-					else if (reader.Reader.LocalName == "nary" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "nary" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.Nary nary = new Independentsoft.Office.Word.Math.Nary(reader);
 							Content.Add(nary);
 						}
 					}
-					else if (reader.Reader.LocalName == "phant" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "phant" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.Phantom phantom = new Independentsoft.Office.Word.Math.Phantom(reader);
 							Content.Add(phantom);
 						}
 					}
-					else if (reader.Reader.LocalName == "r" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.MathRun run = new Independentsoft.Office.Word.Math.MathRun(reader);
 							Content.Add(run);
 						}
 					}
-					else if (reader.Reader.LocalName == "rad" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "rad" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.Radical radical = new Independentsoft.Office.Word.Math.Radical(reader);
 							Content.Add(radical);
 						}
 					}
-					else if (reader.Reader.LocalName == "sPre" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "sPre" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.PreSubSuperscript preSubSuperscript = new Independentsoft.Office.Word.Math.PreSubSuperscript(reader);
 							Content.Add(preSubSuperscript);
 						}
 					}
-					else if (reader.Reader.LocalName == "sSub" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "sSub" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.Subscript subscript = new Independentsoft.Office.Word.Math.Subscript(reader);
 							Content.Add(subscript);
 						}
 					}
-					else if (reader.Reader.LocalName == "sSubSup" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "sSubSup" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.SubSuperscript subSuperscript = new Independentsoft.Office.Word.Math.SubSuperscript(reader);
 							Content.Add(subSuperscript);
 						}
 					}
-					else if (reader.Reader.LocalName == "sSup" && reader.Reader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "sSup" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
 					{
-						if (reader.Reader.IsStartElement())
+						if (reader.XmlReader.IsStartElement())
 						{
 							Independentsoft.Office.Word.Math.Superscript superscript = new Independentsoft.Office.Word.Math.Superscript(reader);
 							Content.Add(superscript);
@@ -390,9 +390,9 @@ namespace Independentsoft.Office.Word
 				// itself when it is written as an empty element, so an empty deletion yields an
 				// empty Content list. The depth test keeps a nested deletion's closing tag, which
 				// sits deeper, from ending the outer parse early.
-				if (reader.Reader.Depth == parentDepth && reader.Reader.LocalName == "del" && reader.Reader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+				if (reader.XmlReader.Depth == parentDepth && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
 				{
-					if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+					if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
@@ -402,7 +402,7 @@ namespace Independentsoft.Office.Word
 				// child's markup. After a child is read, this call moves past wherever the child
 				// left the reader. Elements matched by no branch, along with their text and end
 				// tags, are passed over one node at a time and are not kept.
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Word
         {
         }
 
-        internal Div(Reader reader)
+        internal Div(InternalXmlReader reader)
         {
             Parse( reader);
         }
@@ -40,7 +40,7 @@ namespace Independentsoft.Office.Word
         /// The reader must sit on the w:div start element. It is read up to the matching end tag or
         /// the empty element, and the reader is left there.
         /// </summary>
-        private void Parse(Reader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string closeTagName = "div";
 

@@ -27,7 +27,7 @@ namespace Independentsoft.Office.Word
 
             try
             {
-                Reader reader=new Reader(stream, packageReader);
+                InternalXmlReader reader=new InternalXmlReader(stream, packageReader);
 
                 // Ignorable is taken only from the root element, before the loop moves past it.
                 if(reader.IsStartElement() && "comments"==reader.LocalName && XmlSchema.w==reader.NamespaceURI)

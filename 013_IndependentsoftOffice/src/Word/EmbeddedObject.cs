@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Word
         /// Used while reading a document. Parsing starts from the reader's current position, so the
         /// reader must be on the object start tag.
         /// </summary>
-        internal EmbeddedObject(WordprocessingReader reader)
+        internal EmbeddedObject(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -37,7 +37,7 @@ namespace Independentsoft.Office.Word
         /// until that element's end tag. The loop relies on the reader being positioned on the
         /// object start tag when it is called.
         /// </summary>
-        private void Parse(WordprocessingReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string name = reader.XmlReader.GetAttribute(Constants.Width25, Constants.Namespace);
             string name2 = reader.XmlReader.GetAttribute(Constants.Height25, Constants.Namespace);

@@ -44,27 +44,27 @@ namespace Independentsoft.Office.Word
         {
             using (MemoryStream m = new MemoryStream(b))
             {
-                PackageReader reader = new PackageReader(m, p);
+                InternalXmlReader reader = new PackageReader(m, p);
 
                 // Only the root element is checked for the Ignorable attribute; without a matching
                 // root it stays null and no mc namespace is written back.
-                if (reader.reader.IsStartElement() && string.Equals(reader.reader.LocalName, "glossaryDocument", StringComparison.Ordinal) && string.Equals(reader.reader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
+                if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "glossaryDocument", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
                 {
-                    ignorable = reader.reader.GetAttribute("Ignorable", OpenXmlNamespaces.MarkupCompatibility);                        
+                    ignorable = reader.XmlReader.GetAttribute("Ignorable", OpenXmlNamespaces.MarkupCompatibility);                        
                 }
 
                 // Walks the whole part; only docPartPooling and background are read here, other
                 // elements are skipped.
-                while (reader.reader.Read())
+                while (reader.XmlReader.Read())
                 {
-                    if (reader.reader.IsStartElement() && string.Equals(reader.reader.LocalName, "docPartPooling", StringComparison.Ordinal) && string.Equals(reader.reader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
+                    if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "docPartPooling", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
                     {
                         // Scans until the closing or empty docPartPooling, handing each
                         // docPartEntry to its own reader, which leaves the cursor on that entry's
                         // end.
                         while (true)
                         {
-                            if (reader.reader.IsStartElement() && string.Equals(reader.reader.LocalName, "docPartEntry", StringComparison.Ordinal) && string.Equals(reader.reader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
+                            if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "docPartEntry", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
                             {
                                 GlossaryDocumentEntry item = new GlossaryDocumentEntry(reader);
                                 Entries.Add(item);
@@ -72,15 +72,15 @@ namespace Independentsoft.Office.Word
 
                             // The empty-element test stops the scan when the pool has no children,
                             // since no end tag would follow.
-                            if (string.Equals(reader.reader.LocalName, "docPartPooling", StringComparison.Ordinal) && string.Equals(reader.reader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal) && (reader.reader.NodeType == XmlNodeType.EndElement || reader.reader.IsEmptyElement))
+                            if (string.Equals(reader.XmlReader.LocalName, "docPartPooling", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                             {
                                 break;
                             }
 
-                            reader.reader.Read();
+                            reader.XmlReader.Read();
                         }
                     }
-                    else if (reader.reader.IsStartElement() && string.Equals(reader.reader.LocalName, "background", StringComparison.Ordinal) && string.Equals(reader.reader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
+                    else if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "background", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
                     {
                         // A later background element replaces an earlier one; only the last is
                         // kept.

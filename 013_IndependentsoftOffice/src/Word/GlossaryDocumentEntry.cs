@@ -18,35 +18,35 @@ namespace Independentsoft.Office.Word
             
         }
 
-        internal GlossaryDocumentEntry(PackageReader reader)
+        internal GlossaryDocumentEntry(InternalXmlReader reader)
         {
             Load(reader);
         }
 
-        private void Load(PackageReader reader)
+        private void Load(InternalXmlReader reader)
         {
             // Reads until the closing or empty docPartEntry; the caller's loop depends on the
             // reader being left on that element.
             while (true)
             {
-                if (reader.reader.IsStartElement() && string.Equals(reader.reader.LocalName, "docPart", StringComparison.Ordinal) && string.Equals(reader.reader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
+                if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "docPart", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
                 {
                     // A repeated docPart or docPartPr replaces the earlier one, so only the last
                     // is kept.
                     body = new GlossaryDocumentEntryBody(reader);
                 }
-                else if (reader.reader.IsStartElement() && string.Equals(reader.reader.LocalName, "docPartPr", StringComparison.Ordinal) && string.Equals(reader.reader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
+                else if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "docPartPr", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
                 {
                     properties = new GlossaryDocumentEntryProperties(reader);
                 }
 
                 // The empty-element test ends an entry with no children, which has no end tag.
-                if (string.Equals(reader.reader.LocalName, "docPartEntry", StringComparison.Ordinal) && string.Equals(reader.reader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal) && (reader.reader.NodeType == XmlNodeType.EndElement || reader.reader.IsEmptyElement))
+                if (string.Equals(reader.XmlReader.LocalName, "docPartEntry", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Independentsoft.Office.Odf;
 using Independentsoft.Office.Word.Tables;
 using Independentsoft.Office.Word.Math;
-using Independentsoft.Office.Word.Bibliography;
-using Independentsoft.Office.Word.Comparing;
 using Independentsoft.Office.Word.CustomMarkup;
 using Independentsoft.Office.Word.Sections;
 using Independentsoft.Office.Word.HeaderFooter;
@@ -33,7 +30,7 @@ namespace Independentsoft.Office.Word
         {
         }
 
-        internal GlossaryDocumentEntryBody(OpenXmlReader reader)
+        internal GlossaryDocumentEntryBody(InternalXmlReader reader)
         {
             // Content and section are filled from the reader, starting at its current position.
             ParseXml(reader);
@@ -91,162 +88,162 @@ namespace Independentsoft.Office.Word
             content.Add(element);
         }
 
-        private void ParseXml(OpenXmlReader reader)
+        private void ParseXml(InternalXmlReader reader)
         {
             while (true)
             {
                 // Each branch matches both the local name and the namespace. Elements with other
                 // names or namespaces are passed over and not kept, so ToString does not write
                 // them back.
-                if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "p" && reader.Reader.NamespaceURI == Namespace.W)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "p" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Paragraph paragraph = new Paragraph(reader);
                     content.Add(paragraph);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "sectPr" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sectPr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // Only one section is held. A later sectPr replaces any earlier one, and the
                     // section is not added to the content list.
                     section = new Section(reader);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "tbl" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tbl" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Table table = new Table(reader);
                     content.Add(table);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXml" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXml customXml = new CustomXml(reader);
                     content.Add(customXml);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "sdt" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     StructuredDocumentTag structuredDocumentTag = new StructuredDocumentTag(reader);
                     content.Add(structuredDocumentTag);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "proofErr" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     ProofingError proofingError = new ProofingError(reader);
                     content.Add(proofingError);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "permEnd" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(reader);
                     content.Add(rangePermissionEnd);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "permStart" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     RangePermissionStart rangePermissionStart = new RangePermissionStart(reader);
                     content.Add(rangePermissionStart);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "del" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     DeletedRunContent deletedRunContent = new DeletedRunContent(reader);
                     content.Add(deletedRunContent);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "ins" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     InsertedRunContent insertedRunContent = new InsertedRunContent(reader);
                     content.Add(insertedRunContent);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFrom" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRunContent moveFromRunContent = new MoveFromRunContent(reader);
                     content.Add(moveFromRunContent);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveTo" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRunContent moveToRunContent = new MoveToRunContent(reader);
                     content.Add(moveToRunContent);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "oMathPara" && reader.Reader.NamespaceURI == Namespace.Math)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.Math)
                 {
                     // Both math elements are matched in the Math namespace rather than the W
                     // namespace.
                     Independentsoft.Office.Word.Math.OfficeMath officeMath = new Independentsoft.Office.Word.Math.OfficeMath(reader);
                     content.Add(officeMath);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "oMath" && reader.Reader.NamespaceURI == Namespace.Math)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.Math)
                 {
                     Independentsoft.Office.Word.Math.MathParagraph mathParagraph = new Independentsoft.Office.Word.Math.MathParagraph(reader);
                     content.Add(mathParagraph);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "bookmarkEnd" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
                     content.Add(bookmarkEnd);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "bookmarkStart" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     BookmarkStart bookmarkStart = new BookmarkStart(reader);
                     content.Add(bookmarkStart);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFromRangeEnd" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(reader);
                     content.Add(moveFromRangeEnd);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFromRangeStart" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);
                     content.Add(moveFromRangeStart);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveToRangeEnd" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);
                     content.Add(moveToRangeEnd);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveToRangeStart" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
                     content.Add(moveToRangeStart);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlDelRangeEnd" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(reader);
                     content.Add(customXmlDeletionEnd);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlDelRangeStart" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(reader);
                     content.Add(customXmlDeletionStart);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlInsRangeEnd" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(reader);
                     content.Add(customXmlInsertionEnd);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlInsRangeStart" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(reader);
                     content.Add(customXmlInsertionStart);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveFromRangeEnd" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(reader);
                     content.Add(customXmlMoveFromEnd);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveFromRangeStart" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(reader);
                     content.Add(customXmlMoveFromStart);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveToRangeEnd" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(reader);
                     content.Add(customXmlMoveToEnd);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveToRangeStart" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(reader);
                     content.Add(customXmlMoveToStart);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "commentRangeStart" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
                     content.Add(commentRangeStart);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "commentRangeEnd" && reader.Reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
                     content.Add(commentRangeEnd);
@@ -256,7 +253,7 @@ namespace Independentsoft.Office.Word
                 // self-closing w:body breaks at once with nothing read. Otherwise the loop ends
                 // only when the reader reaches the w:body end tag. The reader must therefore be
                 // positioned at or inside w:body when parsing starts.
-                if (reader.Reader.LocalName == "body" && reader.Reader.NamespaceURI == Namespace.W && (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "body" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -265,7 +262,7 @@ namespace Independentsoft.Office.Word
                     // Each child constructor above takes the shared reader and leaves it wherever
                     // it stopped. This single Read moves on from that position. When nothing
                     // matched, it simply steps to the next node.
-                    reader.Reader.Read();
+                    reader.XmlReader.Read();
                 }
             }
         }

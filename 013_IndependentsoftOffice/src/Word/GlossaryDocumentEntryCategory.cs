@@ -18,12 +18,12 @@ namespace Independentsoft.Office.Word
 		{
 		}
 
-		internal GlossaryDocumentEntryCategory(AttributeReader reader)
+		internal GlossaryDocumentEntryCategory(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(AttributeReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string endElement = "category";
 

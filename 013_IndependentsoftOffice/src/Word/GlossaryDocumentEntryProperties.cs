@@ -24,12 +24,12 @@ namespace Independentsoft.Office.Word
 		{
 		}
 
-		internal GlossaryDocumentEntryProperties(AttributeReader reader)
+		internal GlossaryDocumentEntryProperties(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(AttributeReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string endElement = "docPartPr";
 

@@ -19,12 +19,12 @@ namespace Independentsoft.Office.Word
         {
         }
 
-        internal GlossaryDocumentEntryTypes(AttributeReader reader)
+        internal GlossaryDocumentEntryTypes(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(AttributeReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string endElement = "types";
 

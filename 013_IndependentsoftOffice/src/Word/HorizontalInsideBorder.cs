@@ -25,12 +25,12 @@ namespace Independentsoft.Office.Word
             this.style = style;
 		}
 
-		internal HorizontalInsideBorder(AttributeReader reader)
+		internal HorizontalInsideBorder(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(AttributeReader reader)
+		private void Parse(InternalXmlReader reader)
 		{	
 			string endElement = "insideH";
 

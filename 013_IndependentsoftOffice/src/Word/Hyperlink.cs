@@ -37,7 +37,7 @@ namespace Independentsoft.Office.Word
         {
         }
 
-        internal Hyperlink(ReadContext context)
+        internal Hyperlink(InternalXmlReader context)
         {
             ParseStartElement(context);
         }
@@ -83,7 +83,7 @@ namespace Independentsoft.Office.Word
         /// then walks the children until the matching end tag. The reader is expected to sit on a
         /// w:hyperlink start element when this is called.
         /// </summary>
-        private void ParseStartElement(ReadContext context)
+        private void ParseStartElement(InternalXmlReader context)
         {
             string elementName = "hyperlink";
             // The start depth is what tells this element's own end tag apart from the end tag of a

@@ -15,22 +15,22 @@ namespace Independentsoft.Office.Word
         {
         }
 
-        internal InsertedParagraph(XmlPointer xmlPtr)
+        internal InsertedParagraph(InternalXmlReader xmlPtr)
         {
             Parse(xmlPtr);
         }
 
-        private void Parse(XmlPointer xmlPtr)
+        private void Parse(InternalXmlReader xmlPtr)
         {
             string elementName = "ins";
 
             // The reader must be positioned on the opening ins element, because its attributes are
             // read before the loop moves the reader.
-            string author = xmlPtr.Reader.GetAttribute("author", Conversion.WordNamespace);
+            string author = xmlPtr.XmlReader.GetAttribute("author", Conversion.WordNamespace);
             Author = author;
 
-            string dateString = xmlPtr.Reader.GetAttribute("date", Conversion.WordNamespace);
-            string changeIdString = xmlPtr.Reader.GetAttribute("id", Conversion.WordNamespace);
+            string dateString = xmlPtr.XmlReader.GetAttribute("date", Conversion.WordNamespace);
+            string changeIdString = xmlPtr.XmlReader.GetAttribute("id", Conversion.WordNamespace);
 
             if (dateString != null && dateString.Length > 0)
             {
@@ -52,16 +52,16 @@ namespace Independentsoft.Office.Word
                 // The loop consumes everything up to the matching end tag, or stops at once on a
                 // self-closing element, so the reader is left on the ins element's last node. A
                 // nested ins in the same namespace would stop it early.
-                if (xmlPtr.Reader.LocalName == elementName &&
-                    xmlPtr.Reader.NamespaceURI == Conversion.WordNamespace &&
-                    (xmlPtr.Reader.NodeType == XmlNodeType.EndElement || xmlPtr.Reader.IsEmptyElement))
+                if (xmlPtr.XmlReader.LocalName == elementName &&
+                    xmlPtr.XmlReader.NamespaceURI == Conversion.WordNamespace &&
+                    (xmlPtr.XmlReader.NodeType == XmlNodeType.EndElement || xmlPtr.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
                 // This loop never checks for end of input, so it relies on the matching end tag
                 // being present.
-                xmlPtr.Reader.Read();
+                xmlPtr.XmlReader.Read();
             }
         }
 

@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Word
         {
         }
 
-        internal InsertedRunContent(OpenXmlReader parser)
+        internal InsertedRunContent(InternalXmlReader parser)
         {
             Parse(parser);
         }
@@ -46,281 +46,281 @@ namespace Independentsoft.Office.Word
             }
         }
 
-        private void Parse(OpenXmlReader parser)
+        private void Parse(InternalXmlReader parser)
         {
             int depth;
             string localName;
-            localName = parser.reader.LocalName;
-            depth = parser.reader.Depth;
+            localName = parser.XmlReader.LocalName;
+            depth = parser.XmlReader.Depth;
 
             // Attributes must be read before the loop, while the reader is still on the w:ins
             // start tag. After the first Read it has moved on to a child.
-            ParseAttributes(parser.reader);
+            ParseAttributes(parser.XmlReader);
 
             // The reader starts on the w:ins start tag itself. Children are recognised only while
             // the reader is deeper than that tag, and the loop ends when it comes back to the same
             // depth on an element with the same local name in the word namespace.
             while (true)
             {
-                if (parser.reader.Depth > depth)
+                if (parser.XmlReader.Depth > depth)
                 {
                     // Each branch hands the reader, still on the child's start tag, to that
                     // child's own constructor. The child reads its own subtree, and the loop
                     // carries on from wherever the reader is left.
-                    if (parser.reader.IsStartElement() && parser.reader.LocalName == "r" && parser.reader.NamespaceURI == Namespace.word)
+                    if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "r" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         Run run = new Run(parser);
                         content.Add(run);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "smartTag" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "smartTag" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         SmartTag smartTag = new SmartTag(parser);
                         content.Add(smartTag);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "customXml" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXml" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         CustomXmlRun customXmlRun = new CustomXmlRun(parser);
                         content.Add(customXmlRun);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "sdt" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "sdt" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         StructuredDocumentTagRun structuredDocumentTagRun = new StructuredDocumentTagRun(parser);
                         content.Add(structuredDocumentTagRun);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "proofErr" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "proofErr" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         ProofingError proofingError = new ProofingError(parser);
                         content.Add(proofingError);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "permStart" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "permStart" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         RangePermissionStart permission = new RangePermissionStart(parser);
                         content.Add(permission);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "permEnd" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "permEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         RangePermissionEnd permission = new RangePermissionEnd(parser);
                         content.Add(permission);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "del" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "del" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         DeletedRunContent deletedRunContent = new DeletedRunContent(parser);
                         content.Add(deletedRunContent);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "ins" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "ins" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         InsertedRunContent insertedRunContent = new InsertedRunContent(parser);
                         content.Add(insertedRunContent);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "moveFrom" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFrom" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         MoveFromRunContent moveFromRunContent = new MoveFromRunContent(parser);
                         content.Add(moveFromRunContent);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "moveTo" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveTo" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         MoveToRunContent moveToRunContent = new MoveToRunContent(parser);
                         content.Add(moveToRunContent);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "oMath" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "oMath" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
                     {
                         OfficeMath officeMath = new OfficeMath(parser);
                         content.Add(officeMath);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "oMathPara" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "oMathPara" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
                     {
                         MathParagraph mathParagraph = new MathParagraph(parser);
                         content.Add(mathParagraph);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "bookmarkEnd" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "bookmarkEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         BookmarkEnd bookmarkEnd = new BookmarkEnd(parser);
                         content.Add(bookmarkEnd);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "bookmarkStart" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "bookmarkStart" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         BookmarkStart bookmark = new BookmarkStart(parser);
                         content.Add(bookmark);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "moveFromRangeEnd" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFromRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         MoveFromRangeEnd moveFromRange = new MoveFromRangeEnd(parser);
                         content.Add(moveFromRange);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "moveFromRangeStart" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFromRangeStart" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         MoveFromRangeStart moveFromRange = new MoveFromRangeStart(parser);
                         content.Add(moveFromRange);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "moveToRangeEnd" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveToRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         MoveToRangeEnd moveToRange = new MoveToRangeEnd(parser);
                         content.Add(moveToRange);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "moveToRangeStart" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveToRangeStart" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         MoveToRangeStart moveToRange = new MoveToRangeStart(parser);
                         content.Add(moveToRange);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "customXmlDelRangeEnd" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlDelRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         CustomXmlDeletionEnd customXml = new CustomXmlDeletionEnd(parser);
                         content.Add(customXml);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "customXmlDelRangeStart" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlDelRangeStart" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         CustomXmlDeletionStart customXml = new CustomXmlDeletionStart(parser);
                         content.Add(customXml);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "customXmlInsRangeEnd" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlInsRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         CustomXmlInsertionEnd customXml = new CustomXmlInsertionEnd(parser);
                         content.Add(customXml);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "customXmlInsRangeStart" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlInsRangeStart" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         CustomXmlInsertionStart customXml = new CustomXmlInsertionStart(parser);
                         content.Add(customXml);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "customXmlMoveFromRangeEnd" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         CustomXmlMoveFromEnd customXml = new CustomXmlMoveFromEnd(parser);
                         content.Add(customXml);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "customXmlMoveFromRangeStart" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveFromRangeStart" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         CustomXmlMoveFromStart customXml = new CustomXmlMoveFromStart(parser);
                         content.Add(customXml);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "customXmlMoveToRangeEnd" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveToRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         CustomXmlMoveToEnd customXml = new CustomXmlMoveToEnd(parser);
                         content.Add(customXml);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "customXmlMoveToRangeStart" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveToRangeStart" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         CustomXmlMoveToStart customXml = new CustomXmlMoveToStart(parser);
                         content.Add(customXml);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "commentRangeStart" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "commentRangeStart" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         CommentRangeStart comment = new CommentRangeStart(parser);
                         content.Add(comment);
                     }
-                    else if (parser.reader.IsStartElement() && parser.reader.LocalName == "commentRangeEnd" && parser.reader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "commentRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
                     {
                         CommentRangeEnd comment = new CommentRangeEnd(parser);
                         content.Add(comment);
                     }
-                    else if (parser.reader.LocalName == "acc" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "acc" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.Accent accent = new Independentsoft.Office.Word.Math.Accent(parser);
                         content.Add(accent);
                     }
-                    else if (parser.reader.LocalName == "bar" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "bar" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.Bar bar = new Independentsoft.Office.Word.Math.Bar(parser);
                         content.Add(bar);
                     }
-                    else if (parser.reader.LocalName == "borderBox" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "borderBox" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.BorderBox borderBox = new Independentsoft.Office.Word.Math.BorderBox(parser);
                         content.Add(borderBox);
                     }
-                    else if (parser.reader.LocalName == "box" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "box" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.Box box = new Independentsoft.Office.Word.Math.Box(parser);
                         content.Add(box);
                     }
-                    else if (parser.reader.LocalName == "d" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "d" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.Delimiter delimiter = new Independentsoft.Office.Word.Math.Delimiter(parser);
                         content.Add(delimiter);
                     }
-                    else if (parser.reader.LocalName == "eqArr" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "eqArr" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.EquationArray equationArray = new Independentsoft.Office.Word.Math.EquationArray(parser);
                         content.Add(equationArray);
                     }
-                    else if (parser.reader.LocalName == "f" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "f" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.Fraction fraction = new Independentsoft.Office.Word.Math.Fraction(parser);
                         content.Add(fraction);
                     }
-                    else if (parser.reader.LocalName == "func" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "func" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.Function function = new Independentsoft.Office.Word.Math.Function(parser);
                         content.Add(function);
                     }
-                    else if (parser.reader.LocalName == "groupChr" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "groupChr" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.GroupCharacter groupCharacter = new Independentsoft.Office.Word.Math.GroupCharacter(parser);
                         content.Add(groupCharacter);
                     }
-                    else if (parser.reader.LocalName == "limLow" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "limLow" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.LowerLimit lowerLimit = new Independentsoft.Office.Word.Math.LowerLimit(parser);
                         content.Add(lowerLimit);
                     }
-                    else if (parser.reader.LocalName == "limUpp" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "limUpp" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.UpperLimit upperLimit = new Independentsoft.Office.Word.Math.UpperLimit(parser);
                         content.Add(upperLimit);
                     }
-                    else if (parser.reader.LocalName == "m" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "m" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.Matrix matrix = new Independentsoft.Office.Word.Math.Matrix(parser);
                         content.Add(matrix);
                     }
-                    else if (parser.reader.LocalName == "nary" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "nary" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.Nary nary = new Independentsoft.Office.Word.Math.Nary(parser);
                         content.Add(nary);
                     }
-                    else if (parser.reader.LocalName == "phant" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "phant" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.Phantom phantom = new Independentsoft.Office.Word.Math.Phantom(parser);
                         content.Add(phantom);
                     }
-                    else if (parser.reader.LocalName == "r" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "r" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.MathRun mathRun = new Independentsoft.Office.Word.Math.MathRun(parser);
                         content.Add(mathRun);
                     }
-                    else if (parser.reader.LocalName == "rad" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "rad" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.Radical radical = new Independentsoft.Office.Word.Math.Radical(parser);
                         content.Add(radical);
                     }
-                    else if (parser.reader.LocalName == "sPre" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "sPre" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.PreSubSuperscript preSubSuperscript = new Independentsoft.Office.Word.Math.PreSubSuperscript(parser);
                         content.Add(preSubSuperscript);
                     }
-                    else if (parser.reader.LocalName == "sSub" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "sSub" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.Subscript subscript = new Independentsoft.Office.Word.Math.Subscript(parser);
                         content.Add(subscript);
                     }
-                    else if (parser.reader.LocalName == "sSubSup" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "sSubSup" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.SubSuperscript subSuperscript = new Independentsoft.Office.Word.Math.SubSuperscript(parser);
                         content.Add(subSuperscript);
                     }
-                    else if (parser.reader.LocalName == "sSup" && parser.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.reader.IsStartElement())
+                    else if (parser.XmlReader.LocalName == "sSup" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && parser.XmlReader.IsStartElement())
                     {
                         Independentsoft.Office.Word.Math.Superscript superscript = new Independentsoft.Office.Word.Math.Superscript(parser);
                         content.Add(superscript);
                     }
                 }
 
-                if (parser.reader.Depth == depth && parser.reader.LocalName == localName && parser.reader.NamespaceURI == Namespace.word)
+                if (parser.XmlReader.Depth == depth && parser.XmlReader.LocalName == localName && parser.XmlReader.NamespaceURI == Namespace.word)
                 {
                     // A self-closing w:ins has no end tag, so IsEmptyElement ends the loop on the
                     // first pass with no content read. Otherwise only the matching end tag ends
                     // it, so a nested element with the same name at a deeper level cannot stop the
                     // loop early.
-                    if (parser.reader.NodeType == XmlNodeType.EndElement || parser.reader.IsEmptyElement)
+                    if (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
@@ -328,7 +328,7 @@ namespace Independentsoft.Office.Word
 
                 // Children matched by no branch, plus whitespace, text and end tags, are passed
                 // over one node at a time here. Unrecognised markup is dropped, not kept.
-                parser.reader.Read();
+                parser.XmlReader.Read();
             }
         }
 

@@ -20,20 +20,20 @@ namespace Independentsoft.Office.Word
         /// Builds the object from the reader positioned on a moveTo start tag; on return the reader
         /// sits on that element's end tag or on the empty element itself.
         /// </summary>
-        internal MoveToParagraph(XmlReaderWrapper reader)
+        internal MoveToParagraph(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(XmlReaderWrapper reader)
+        private void Parse(InternalXmlReader reader)
         {
             string mainTagLocalName = "moveTo";
 
-            Author = reader.Reader.GetAttribute("author", OoxmlHelper.WordprocessingMLNamespace);
+            Author = reader.XmlReader.GetAttribute("author", OoxmlHelper.WordprocessingMLNamespace);
 
-            string attributeValue = reader.Reader.GetAttribute("date", OoxmlHelper.WordprocessingMLNamespace);
+            string attributeValue = reader.XmlReader.GetAttribute("date", OoxmlHelper.WordprocessingMLNamespace);
 
-            string idValue = reader.Reader.GetAttribute("id", OoxmlHelper.WordprocessingMLNamespace);
+            string idValue = reader.XmlReader.GetAttribute("id", OoxmlHelper.WordprocessingMLNamespace);
 
             // A missing or empty date leaves Date at its default, which ToString treats as no date
             // and omits.
@@ -49,9 +49,9 @@ namespace Independentsoft.Office.Word
 
             // Skips any child content until the matching moveTo end tag in the WordprocessingML
             // namespace, or stops at once if the element is self-closing.
-            while (!(reader.Reader.LocalName == mainTagLocalName && reader.Reader.NamespaceURI == OoxmlHelper.WordprocessingMLNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == mainTagLocalName && reader.XmlReader.NamespaceURI == OoxmlHelper.WordprocessingMLNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -20,20 +20,20 @@ namespace Independentsoft.Office.Word
         /// Reads the attributes of a moveToRangeEnd element; any attribute that is absent or empty
         /// leaves its property at the default.
         /// </summary>
-        internal MoveToRangeEnd(XmlReaderWrapper reader)
+        internal MoveToRangeEnd(InternalXmlReader reader)
         {
             string mainTagLocalName = "moveToRangeEnd";
 
-            if (reader.Reader.HasAttributes)
+            if (reader.XmlReader.HasAttributes)
             {
-                string attributeValue = reader.Reader.GetAttribute("displacedByCustomXml", OoxmlHelper.WordprocessingMLNamespace);
+                string attributeValue = reader.XmlReader.GetAttribute("displacedByCustomXml", OoxmlHelper.WordprocessingMLNamespace);
 
                 if (attributeValue != null && attributeValue.Length > 0)
                 {
                     DisplacedByCustomXml = WordEnumHelper.ParseDisplacedByCustomXml(attributeValue);
                 }
 
-                attributeValue = reader.Reader.GetAttribute("id", OoxmlHelper.WordprocessingMLNamespace);
+                attributeValue = reader.XmlReader.GetAttribute("id", OoxmlHelper.WordprocessingMLNamespace);
 
                 if (attributeValue != null && attributeValue.Length > 0)
                 {
@@ -45,9 +45,9 @@ namespace Independentsoft.Office.Word
 
             // Advances the reader to the element's own end tag or stops on a self-closing element,
             // so the caller resumes after this range end.
-            while (!(reader.Reader.LocalName == mainTagLocalName && reader.Reader.NamespaceURI == OoxmlHelper.WordprocessingMLNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == mainTagLocalName && reader.XmlReader.NamespaceURI == OoxmlHelper.WordprocessingMLNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

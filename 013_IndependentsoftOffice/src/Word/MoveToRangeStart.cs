@@ -21,20 +21,20 @@ namespace Independentsoft.Office.Word
         /// Reads every attribute of a moveToRangeStart element in turn; a value that is absent or
         /// empty keeps the default of its property.
         /// </summary>
-        internal MoveToRangeStart(XmlReaderWrapper reader)
+        internal MoveToRangeStart(InternalXmlReader reader)
         {
             string mainTagLocalName = "moveToRangeStart";
 
-            if (reader.Reader.HasAttributes)
+            if (reader.XmlReader.HasAttributes)
             {
-                string attributeValue = reader.Reader.GetAttribute("displacedByCustomXml", OoxmlHelper.WordprocessingMLNamespace);
+                string attributeValue = reader.XmlReader.GetAttribute("displacedByCustomXml", OoxmlHelper.WordprocessingMLNamespace);
 
                 if (attributeValue != null && attributeValue.Length > 0)
                 {
                     DisplacedByCustomXml = WordEnumHelper.ParseDisplacedByCustomXml(attributeValue);
                 }
 
-                attributeValue = reader.Reader.GetAttribute("id", OoxmlHelper.WordprocessingMLNamespace);
+                attributeValue = reader.XmlReader.GetAttribute("id", OoxmlHelper.WordprocessingMLNamespace);
 
                 if (attributeValue != null && attributeValue.Length > 0)
                 {
@@ -43,31 +43,31 @@ namespace Independentsoft.Office.Word
                     ID = Int64.Parse(attributeValue);
                 }
 
-                attributeValue = reader.Reader.GetAttribute("colFirst", OoxmlHelper.WordprocessingMLNamespace);
+                attributeValue = reader.XmlReader.GetAttribute("colFirst", OoxmlHelper.WordprocessingMLNamespace);
                 
                 if (attributeValue != null && attributeValue.Length > 0)
                 {
                     FirstColumn = OoxmlHelper.ParseNonNegativeInt(attributeValue);
                 }
 
-                attributeValue = reader.Reader.GetAttribute("colLast", OoxmlHelper.WordprocessingMLNamespace);
+                attributeValue = reader.XmlReader.GetAttribute("colLast", OoxmlHelper.WordprocessingMLNamespace);
 
                 if (attributeValue != null && attributeValue.Length > 0)
                 {
                     LastColumn = OoxmlHelper.ParseNonNegativeInt(attributeValue);
                 }
 
-                attributeValue = reader.Reader.GetAttribute("name", OoxmlHelper.WordprocessingMLNamespace);
+                attributeValue = reader.XmlReader.GetAttribute("name", OoxmlHelper.WordprocessingMLNamespace);
 
                 // Name and Author are copied as they are, so a missing attribute becomes null, and
                 // ToString then leaves it out.
                 Name = attributeValue;
 
-                attributeValue = reader.Reader.GetAttribute("author", OoxmlHelper.WordprocessingMLNamespace);
+                attributeValue = reader.XmlReader.GetAttribute("author", OoxmlHelper.WordprocessingMLNamespace);
 
                 Author = attributeValue;
 
-                attributeValue = reader.Reader.GetAttribute("date", OoxmlHelper.WordprocessingMLNamespace);
+                attributeValue = reader.XmlReader.GetAttribute("date", OoxmlHelper.WordprocessingMLNamespace);
 
                 if (attributeValue != null && attributeValue.Length > 0)
                 {
@@ -77,9 +77,9 @@ namespace Independentsoft.Office.Word
 
             // Skips ahead to the element's own end tag, or stops on a self-closing element,
             // leaving the reader on this element.
-            while (!(reader.Reader.LocalName == mainTagLocalName && reader.Reader.NamespaceURI == OoxmlHelper.WordprocessingMLNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == mainTagLocalName && reader.XmlReader.NamespaceURI == OoxmlHelper.WordprocessingMLNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -37,9 +37,9 @@ namespace Independentsoft.Office.Word
 		/// </summary>
 		private void Parse(InternalXmlReader reader)
 		{
-			author	= reader.Reader.GetAttribute("author", Util.WordNamespace);
+			author	= reader.XmlReader.GetAttribute("author", Util.WordNamespace);
 
-			string moveDate	= reader.Reader.GetAttribute("date", Util.WordNamespace);
+			string moveDate	= reader.XmlReader.GetAttribute("date", Util.WordNamespace);
 
 			// An empty or absent date attribute leaves date unchanged, and ToString then leaves
 			// w:date out. A value that is present but cannot be parsed makes DateTime.Parse throw
@@ -51,7 +51,7 @@ namespace Independentsoft.Office.Word
 				date = DateTime.Parse(moveDate, CultureInfo.InvariantCulture);
 			}
 			
-			string	revisionIdAttribute	= reader.Reader.GetAttribute("id", Util.WordNamespace);
+			string	revisionIdAttribute	= reader.XmlReader.GetAttribute("id", Util.WordNamespace);
 			
 			if (revisionIdAttribute != null && revisionIdAttribute.Length > 0)
 			{
@@ -65,245 +65,245 @@ namespace Independentsoft.Office.Word
 				// Each branch matches on both local name and namespace. The Word "r" becomes a Run
 				// while the math "r" further down becomes a MathRun, so dropping the namespace
 				// test would send math runs to the wrong type.
-				if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "r" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					// The child constructor receives the same reader, and the loop goes on from
 					// wherever that constructor leaves it.
 					Run run = new Run(reader);
 					Content.Add(run);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "smartTag" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "smartTag" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					CustomMarkup.SmartTag smartTag = new CustomMarkup.SmartTag(reader);
 					Content.Add(smartTag);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXml" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
                     CustomMarkup.CustomXmlRun customXml = new CustomMarkup.CustomXmlRun(reader);
 					Content.Add(customXml);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "sdt" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					StructuredDocumentTagRun sdt = new StructuredDocumentTagRun(reader);
 					Content.Add(sdt);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "proofErr" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					ProofingError proofingError = new ProofingError(reader);
 					Content.Add(proofingError);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "permEnd" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					RangePermissionEnd end = new RangePermissionEnd(reader);
 					Content.Add(end);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "permStart" 
-							&& reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" 
+							&& reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					RangePermissionStart start = new RangePermissionStart(reader);
 					Content.Add(start);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "del" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					DeletedRunContent deleted = new DeletedRunContent(reader);
 					Content.Add(deleted);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "ins" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					InsertedRunContent inserted = new InsertedRunContent(reader);
 					Content.Add(inserted);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFrom" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					MoveFromRunContent moveFrom = new MoveFromRunContent(reader);
 					Content.Add(moveFrom);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "oMath" && reader.Reader.NamespaceURI == Document.mathNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Document.mathNamespace)
 				{
 					Math.OfficeMath officeMath = new Math.OfficeMath(reader);
 					Content.Add(officeMath);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "oMathPara" && reader.Reader.NamespaceURI == Document.mathNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Document.mathNamespace)
 				{
 					Math.MathParagraph officeMath = new Math.MathParagraph(reader);
 					Content.Add(officeMath);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "bookmarkEnd" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					BookmarkEnd end = new BookmarkEnd(reader);
 					Content.Add(end);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "bookmarkStart" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					BookmarkStart start = new BookmarkStart(reader);
 					Content.Add(start);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFromRangeEnd" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					MoveFromRangeEnd end = new MoveFromRangeEnd(reader);
 					Content.Add(end);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFromRangeStart" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					MoveFromRangeStart start = new MoveFromRangeStart(reader);
 					Content.Add(start);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveToRangeEnd" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					MoveToRangeEnd start = new MoveToRangeEnd(reader);
 					Content.Add(start);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveToRangeStart" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					MoveToRangeStart start = new MoveToRangeStart(reader);
 					Content.Add(start);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlDelRangeEnd" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					CustomMarkup.CustomXmlDeletionEnd end = new CustomMarkup.CustomXmlDeletionEnd(reader);
 					Content.Add(end);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlDelRangeStart" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					CustomMarkup.CustomXmlDeletionStart start = new CustomMarkup.CustomXmlDeletionStart(reader);
 					Content.Add(start);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlInsRangeEnd" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					CustomMarkup.CustomXmlInsertionEnd end = new CustomMarkup.CustomXmlInsertionEnd(reader);
 					Content.Add(end);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlInsRangeStart" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					CustomMarkup.CustomXmlInsertionStart start = new CustomMarkup.CustomXmlInsertionStart(reader);
 					Content.Add(start);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveFromRangeEnd" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					CustomMarkup.CustomXmlMoveFromEnd end = new CustomMarkup.CustomXmlMoveFromEnd(reader);
 					Content.Add(end);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveFromRangeStart" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					CustomMarkup.CustomXmlMoveFromStart start = new CustomMarkup.CustomXmlMoveFromStart(reader);
 					Content.Add(start);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveToRangeEnd" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					CustomMarkup.CustomXmlMoveToEnd end = new CustomMarkup.CustomXmlMoveToEnd(reader);
 					Content.Add(end);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveToRangeStart" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					CustomMarkup.CustomXmlMoveToStart start = new CustomMarkup.CustomXmlMoveToStart(reader);
 					Content.Add(start);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "commentRangeStart" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					CommentRangeStart start = new CommentRangeStart(reader);
 					Content.Add(start);
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "commentRangeEnd" && reader.Reader.NamespaceURI == Util.WordNamespace)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Util.WordNamespace)
 				{
 					CommentRangeEnd end = new CommentRangeEnd(reader);
 					Content.Add(end);
 				}
-				else if (reader.Reader.LocalName == "acc" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "acc" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.Accent accent = new Math.Accent(reader);
 					Content.Add(accent);
 				}
-				else if (reader.Reader.LocalName == "bar" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.Bar bar = new Math.Bar(reader);
 					Content.Add(bar);
 				}
-				else if (reader.Reader.LocalName == "borderBox" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "borderBox" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.BorderBox borderBox = new Math.BorderBox(reader);
 					Content.Add(borderBox);
 				}
-				else if (reader.Reader.LocalName == "box" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "box" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.Box box = new Math.Box(reader);
 					Content.Add(box);
 				}
-				else if (reader.Reader.LocalName == "d" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "d" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.Delimiter delimiter = new Math.Delimiter(reader);
 					Content.Add(delimiter);
 				}
-				else if (reader.Reader.LocalName == "eqArr" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "eqArr" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.EquationArray equationArray = new Math.EquationArray(reader);
 					Content.Add(equationArray);
 				}
-				else if (reader.Reader.LocalName == "f" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.Fraction fraction = new Math.Fraction(reader);
 					Content.Add(fraction);
 				}
-				else if (reader.Reader.LocalName == "func" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "func" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.Function function = new Math.Function(reader);
 					Content.Add(function);
 				}
-				else if (reader.Reader.LocalName == "groupChr" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "groupChr" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.GroupCharacter groupCharacter = new Math.GroupCharacter(reader);
 					Content.Add(groupCharacter);
 				}
-				else if (reader.Reader.LocalName == "limLow" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "limLow" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.LowerLimit lowerLimit = new Math.LowerLimit(reader);
 					Content.Add(lowerLimit);
 				}
-				else if (reader.Reader.LocalName == "limUpp" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "limUpp" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.UpperLimit upperLimit = new Math.UpperLimit(reader);
 					Content.Add(upperLimit);
 				}
-				else if (reader.Reader.LocalName == "m" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.Matrix matrix = new Math.Matrix(reader);
 					Content.Add(matrix);
 				}
-				else if (reader.Reader.LocalName == "nary" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "nary" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.Nary nary = new Math.Nary(reader);
 					Content.Add(nary);
 				}
-				else if (reader.Reader.LocalName == "phant" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "phant" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.Phantom phantom = new Math.Phantom(reader);
 					Content.Add(phantom);
 				}
-				else if (reader.Reader.LocalName == "r" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.MathRun run = new Math.MathRun(reader);
 					Content.Add(run);
 				}
-				else if (reader.Reader.LocalName == "rad" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "rad" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.Radical radical = new Math.Radical(reader);
 					Content.Add(radical);
 				}
-				else if (reader.Reader.LocalName == "sPre" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "sPre" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.PreSubSuperscript preSubSuperscript = new Math.PreSubSuperscript(reader);
 					Content.Add(preSubSuperscript);
 				}
-				else if (reader.Reader.LocalName == "sSub" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "sSub" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.Subscript subscript = new Math.Subscript(reader);
 					Content.Add(subscript);
 				}
-				else if (reader.Reader.LocalName == "sSubSup" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "sSubSup" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.SubSuperscript subSuperscript = new Math.SubSuperscript(reader);
 					Content.Add(subSuperscript);
 				}
-				else if (reader.Reader.LocalName == "sSup" && reader.Reader.NamespaceURI == Document.mathNamespace && reader.Reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "sSup" && reader.XmlReader.NamespaceURI == Document.mathNamespace && reader.XmlReader.IsStartElement())
 				{
 					Math.Superscript superscript = new Math.Superscript(reader);
 					Content.Add(superscript);
@@ -312,15 +312,15 @@ namespace Independentsoft.Office.Word
 				// The end check runs after the dispatch on every pass, so a self-closing moveTo
 				// stops the loop on the first pass and reads no children. An element with children
 				// stops only when the reader sits on the matching end tag.
-				if (reader.Reader.LocalName == "moveTo" && reader.Reader.NamespaceURI == Util.WordNamespace
-					&& (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+				if (reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Util.WordNamespace
+					&& (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
 				// Nodes that match no branch, such as whitespace, text or unknown elements, are
 				// stepped over here and left out of Content.
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

@@ -46,7 +46,7 @@ namespace Independentsoft.Office.Word
         /// Used by the document parser. The paragraph is filled entirely from the reader's current
         /// position.
         /// </summary>
-        internal Paragraph(WordprocessingMLParserEventArgs args)
+        internal Paragraph(InternalXmlReader args)
         {
             ParseElement(args);
         }
@@ -122,7 +122,7 @@ namespace Independentsoft.Office.Word
         /// is called, because the attributes are read before the reader moves. The loop then walks
         /// forward until it reaches that paragraph's end tag.
         /// </summary>
-        private void ParseElement(WordprocessingMLParserEventArgs b)
+        private void ParseElement(InternalXmlReader b)
         {
             // The name that marks the end of this element. Only an end or empty tag with this
             // name, in the Word2006 namespace, stops the loop.
@@ -130,16 +130,16 @@ namespace Independentsoft.Office.Word
 
             // Every attribute is read while the reader still sits on the start tag. Once the loop
             // calls Read, GetAttribute no longer refers to this element.
-            deletionRevisionID = b.Reader.GetAttribute(Constants.DeletionRevisionId, Namespace.Word2006);
-            propertiesRevisionID = b.Reader.GetAttribute(Constants.PropertiesRevisionId, Namespace.Word2006);
-            revisionID = b.Reader.GetAttribute(Constants.RevisionId, Namespace.Word2006);
-            runRevisionID = b.Reader.GetAttribute(Constants.RunRevisionId, Namespace.Word2006);
-            glyphFormattingRevisionID = b.Reader.GetAttribute(Constants.GlyphFormattingRevisionId, Namespace.Word2006);
+            deletionRevisionID = b.XmlReader.GetAttribute(Constants.DeletionRevisionId, Namespace.Word2006);
+            propertiesRevisionID = b.XmlReader.GetAttribute(Constants.PropertiesRevisionId, Namespace.Word2006);
+            revisionID = b.XmlReader.GetAttribute(Constants.RevisionId, Namespace.Word2006);
+            runRevisionID = b.XmlReader.GetAttribute(Constants.RunRevisionId, Namespace.Word2006);
+            glyphFormattingRevisionID = b.XmlReader.GetAttribute(Constants.GlyphFormattingRevisionId, Namespace.Word2006);
             // The paragraph and text IDs live in the Word2012 namespace, unlike the revision IDs
             // above, which are read from Word2006. A missing attribute leaves the field null, and
             // ToString then omits that attribute.
-            paragraphId = b.Reader.GetAttribute(Constants.ParagraphId, Namespace.Word2012);
-            textId = b.Reader.GetAttribute(Constants.TextId, Namespace.Word2012);
+            paragraphId = b.XmlReader.GetAttribute(Constants.ParagraphId, Namespace.Word2012);
+            textId = b.XmlReader.GetAttribute(Constants.TextId, Namespace.Word2012);
 
             while (true)
             {
@@ -147,163 +147,163 @@ namespace Independentsoft.Office.Word
                 // The end-of-paragraph test below then runs on wherever that constructor left the
                 // reader. Elements that match no branch are not stored; the Read at the bottom
                 // simply passes over them.
-                if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.ParagraphProperties && b.Reader.NamespaceURI == Namespace.Word2006)
+                if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.ParagraphProperties && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     // A later properties element replaces an earlier one rather than merging with
                     // it, so only the last one read is kept.
                     properties = new ParagraphProperties(b);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.Run && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.Run && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     Run run = new Run(b);
                     content.Add(run);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.SmartTag && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.SmartTag && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     SmartTag smartTag = new SmartTag(b);
                     content.Add(smartTag);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.CustomXmlRun && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlRun && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     CustomXmlRun customXmlRun = new CustomXmlRun(b);
                     content.Add(customXmlRun);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.StructuredDocumentTagRun && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.StructuredDocumentTagRun && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     StructuredDocumentTagRun sdtr = new StructuredDocumentTagRun(b);
                     content.Add(sdtr);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.SimpleField && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.SimpleField && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     SimpleField field = new SimpleField(b);
                     content.Add(field);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.Hyperlink && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.Hyperlink && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     Hyperlink hyperlink = new Hyperlink(b);
                     content.Add(hyperlink);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.ProofingError && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.ProofingError && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     ProofingError err = new ProofingError(b);
                     content.Add(err);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.PermissionEnd && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.PermissionEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     RangePermissionEnd permissionEnd = new RangePermissionEnd(b);
                     content.Add(permissionEnd);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.PermissionStart && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.PermissionStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     RangePermissionStart permissionStart = new RangePermissionStart(b);
                     content.Add(permissionStart);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.Deleted && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.Deleted && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     DeletedRunContent deleted = new DeletedRunContent(b);
                     content.Add(deleted);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.Inserted && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.Inserted && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     InsertedRunContent inserted = new InsertedRunContent(b);
                     content.Add(inserted);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.MoveFrom && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.MoveFrom && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     MoveFromRunContent moveFrom = new MoveFromRunContent(b);
                     content.Add(moveFrom);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.MoveTo && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.MoveTo && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     MoveToRunContent moveTo = new MoveToRunContent(b);
                     content.Add(moveTo);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.Math2013 && b.Reader.NamespaceURI == Namespace.Math2013)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.Math2013 && b.XmlReader.NamespaceURI == Namespace.Math2013)
                 {
                     Math.OfficeMath officeMath = new Math.OfficeMath(b);
                     content.Add(officeMath);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.MathParagraph2013 && b.Reader.NamespaceURI == Namespace.Math2013)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.MathParagraph2013 && b.XmlReader.NamespaceURI == Namespace.Math2013)
                 {
                     Math.MathParagraph officeMath = new Math.MathParagraph(b);
                     content.Add(officeMath);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.BookmarkEnd && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.BookmarkEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     BookmarkEnd bookmarkEnd = new BookmarkEnd(b);
                     content.Add(bookmarkEnd);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.BookmarkStart && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.BookmarkStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     BookmarkStart bookmarkStart = new BookmarkStart(b);
                     content.Add(bookmarkStart);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.MoveFromRangeEnd && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.MoveFromRangeEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(b);
                     content.Add(moveFromRangeEnd);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.MoveFromRangeStart && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.MoveFromRangeStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(b);
                     content.Add(moveFromRangeStart);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.MoveToRangeEnd && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.MoveToRangeEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(b);
                     content.Add(moveToRangeEnd);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.MoveToRangeStart && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.MoveToRangeStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     MoveToRangeStart moveToRangeStart = new MoveToRangeStart(b);
                     content.Add(moveToRangeStart);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.CustomXmlDeletionEnd && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlDeletionEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(b);
                     content.Add(customXmlDeletionEnd);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.CustomXmlDeletionStart && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlDeletionStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(b);
                     content.Add(customXmlDeletionStart);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.CustomXmlInsertionEnd && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlInsertionEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(b);
                     content.Add(customXmlInsertionEnd);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.CustomXmlInsertionStart && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlInsertionStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(b);
                     content.Add(customXmlInsertionStart);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.CustomXmlMoveFromEnd && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlMoveFromEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(b);
                     content.Add(customXmlMoveFromEnd);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.CustomXmlMoveFromStart && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlMoveFromStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(b);
                     content.Add(customXmlMoveFromStart);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.CustomXmlMoveToEnd && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlMoveToEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(b);
                     content.Add(customXmlMoveToEnd);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.CustomXmlMoveToStart && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlMoveToStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(b);
                     content.Add(customXmlMoveToStart);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.CommentRangeStart && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CommentRangeStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     CommentRangeStart commentRangeStart = new CommentRangeStart(b);
                     content.Add(commentRangeStart);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == Constants.CommentRangeEnd && b.Reader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CommentRangeEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
                 {
                     CommentRangeEnd commentRangeEnd = new CommentRangeEnd(b);
                     content.Add(commentRangeEnd);
@@ -314,14 +314,14 @@ namespace Independentsoft.Office.Word
                 // here with no children. Only the local name and namespace are compared, never the
                 // depth. The match is against the fixed paragraph name, so any element that ends
                 // with that same name and namespace also ends the loop.
-                if (b.Reader.LocalName == startElementLocalName && b.Reader.NamespaceURI == Namespace.Word2006 && (b.Reader.NodeType == XmlNodeType.EndElement || b.Reader.IsEmptyElement))
+                if (b.XmlReader.LocalName == startElementLocalName && b.XmlReader.NamespaceURI == Namespace.Word2006 && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
                 // Moves past the current node. A child constructor may already have left the
                 // reader on its own end tag; this step moves beyond it.
-                b.Reader.Read();
+                b.XmlReader.Read();
             }
         }
 

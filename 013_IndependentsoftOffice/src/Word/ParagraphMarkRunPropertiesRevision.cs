@@ -20,9 +20,9 @@ namespace Independentsoft.Office.Word
         {
             string localName = "rPr";
 
-            string author = reader.Reader.GetAttribute("author", CUtil.WordNamespace);
-            string date = reader.Reader.GetAttribute("date", CUtil.WordNamespace);
-            string id = reader.Reader.GetAttribute("id", CUtil.WordNamespace);
+            string author = reader.XmlReader.GetAttribute("author", CUtil.WordNamespace);
+            string date = reader.XmlReader.GetAttribute("date", CUtil.WordNamespace);
+            string id = reader.XmlReader.GetAttribute("id", CUtil.WordNamespace);
 
             Author = author;
 
@@ -43,20 +43,20 @@ namespace Independentsoft.Office.Word
             // so the caller resumes after this element; nested children are skipped unread.
             while (true)
             {
-                if (reader.Reader.LocalName == localName && reader.Reader.NamespaceURI == CUtil.WordNamespace)
+                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == CUtil.WordNamespace)
                 {
-                    if (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement)
+                    if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)
                     {
                         break;
                     }
 
-                    if (reader.Reader.IsEmptyElement)
+                    if (reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

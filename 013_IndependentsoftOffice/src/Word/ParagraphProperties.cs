@@ -80,7 +80,7 @@ namespace Independentsoft.Office.Word
         /// reader on the matching end tag, or on the same tag when it is empty. Child elements
         /// outside the Word namespace, or with unknown names, are skipped without error.
         /// </summary>
-        internal ParagraphProperties(XmlPowerToolReader reader)
+        internal ParagraphProperties(InternalXmlReader reader)
         {
             // This marks the instance as built from markup. ToString uses the flag to decide
             // whether an instance with nothing set may return an empty string instead of a bare
@@ -92,30 +92,30 @@ namespace Independentsoft.Office.Word
             // their own end node, so that the next Read moves past them.
             while(true)
             {
-                if (reader.xmlReader.IsStartElement())
+                if (reader.XmlReader.IsStartElement())
                 {
-                    if(reader.xmlReader.NamespaceURI == Namespace.Word)
+                    if(reader.XmlReader.NamespaceURI == Namespace.Word)
                     {
-                        if(reader.xmlReader.LocalName == "pStyle")
+                        if(reader.XmlReader.LocalName == "pStyle")
                         {
                             // If val is missing, styleName stays null and no pStyle is written
                             // back out.
-                            styleName = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            styleName = reader.XmlReader.GetAttribute("val", Namespace.Word);
                         }
-                        else if(reader.xmlReader.LocalName == "tabs")
+                        else if(reader.XmlReader.LocalName == "tabs")
                         {
                             // This inner loop reads tab children until it reaches the closing tabs
                             // tag. A self-closing tabs element stops the loop at once, so the tab
                             // list stays empty.
                             while(true)
                             {
-                                if(reader.xmlReader.IsStartElement())
+                                if(reader.XmlReader.IsStartElement())
                                 {
-                                    if(reader.xmlReader.LocalName == "tab")
+                                    if(reader.XmlReader.LocalName == "tab")
                                     {
                                         // A tab element from another namespace is passed over, not
                                         // added to the list.
-                                        if(reader.xmlReader.NamespaceURI == Namespace.Word)
+                                        if(reader.XmlReader.NamespaceURI == Namespace.Word)
                                         {
                                             Tab tab = new Tab(reader);
                                             tabs.Add(tab);
@@ -123,45 +123,45 @@ namespace Independentsoft.Office.Word
                                     }
                                 }
 
-                                if(reader.xmlReader.LocalName == "tabs")
+                                if(reader.XmlReader.LocalName == "tabs")
                                 {
-                                    if(reader.xmlReader.NamespaceURI == Namespace.Word)
+                                    if(reader.XmlReader.NamespaceURI == Namespace.Word)
                                     {
                                         // Without the IsEmptyElement test, an empty tabs element
                                         // would never match an end node. The loop would then keep
                                         // reading into the sibling elements.
-                                        if(reader.xmlReader.NodeType == XmlNodeType.EndElement || reader.xmlReader.IsEmptyElement)
+                                        if(reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                                         {
                                             break;
                                         }
                                     }
                                 }
 
-                                reader.xmlReader.Read();
+                                reader.XmlReader.Read();
                             }
                         }
-                        else if(reader.xmlReader.LocalName == "rPr")
+                        else if(reader.XmlReader.LocalName == "rPr")
                         {
                             // This replaces the empty RunProperties created by the field
                             // initializer. When pPr has no rPr child, the initializer's instance
                             // remains, so ParagraphMarkRunProperties is never null.
                             paragraphMarkRunProperties = new RunProperties(reader);
                         }
-                        else if(reader.xmlReader.LocalName == "ind")
+                        else if(reader.XmlReader.LocalName == "ind")
                         {
-                            string firstLine = reader.xmlReader.GetAttribute("firstLine", Namespace.Word);
-                            string firstLineChars = reader.xmlReader.GetAttribute("firstLineChars", Namespace.Word);
-                            string hanging = reader.xmlReader.GetAttribute("hanging", Namespace.Word);
-                            string hangingChars = reader.xmlReader.GetAttribute("hangingChars", Namespace.Word);
-                            string left = reader.xmlReader.GetAttribute("left", Namespace.Word);
-                            string leftChars = reader.xmlReader.GetAttribute("leftChars", Namespace.Word);
+                            string firstLine = reader.XmlReader.GetAttribute("firstLine", Namespace.Word);
+                            string firstLineChars = reader.XmlReader.GetAttribute("firstLineChars", Namespace.Word);
+                            string hanging = reader.XmlReader.GetAttribute("hanging", Namespace.Word);
+                            string hangingChars = reader.XmlReader.GetAttribute("hangingChars", Namespace.Word);
+                            string left = reader.XmlReader.GetAttribute("left", Namespace.Word);
+                            string leftChars = reader.XmlReader.GetAttribute("leftChars", Namespace.Word);
 
-                            string right = reader.xmlReader.GetAttribute("right", Namespace.Word);
-                            string rightChars = reader.xmlReader.GetAttribute("rightChars", Namespace.Word);
-                            string start = reader.xmlReader.GetAttribute("start", Namespace.Word);
-                            string startChars = reader.xmlReader.GetAttribute("startChars", Namespace.Word);
-                            string end = reader.xmlReader.GetAttribute("end", Namespace.Word);
-                            string endChars = reader.xmlReader.GetAttribute("endChars", Namespace.Word);
+                            string right = reader.XmlReader.GetAttribute("right", Namespace.Word);
+                            string rightChars = reader.XmlReader.GetAttribute("rightChars", Namespace.Word);
+                            string start = reader.XmlReader.GetAttribute("start", Namespace.Word);
+                            string startChars = reader.XmlReader.GetAttribute("startChars", Namespace.Word);
+                            string end = reader.XmlReader.GetAttribute("end", Namespace.Word);
+                            string endChars = reader.XmlReader.GetAttribute("endChars", Namespace.Word);
 
                             // The start and end attributes are the direction-neutral forms of left
                             // and right. Each one fills in its counterpart only when the left or
@@ -240,9 +240,9 @@ namespace Independentsoft.Office.Word
                                 indentation.RightChars = StringHelper.ToInt(rightChars);
                             }
                         }
-                        else if(reader.xmlReader.LocalName == "jc")
+                        else if(reader.XmlReader.LocalName == "jc")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             // An empty or missing val leaves the alignment at None, and ToString
                             // then omits jc.
                             if (val != null && val.Length > 0)
@@ -250,9 +250,9 @@ namespace Independentsoft.Office.Word
                                 horizontalTextAlignment = EnumConverter.ParseHorizontalAlignmentType(val);
                             }
                         }
-                        else if(reader.xmlReader.LocalName == "rtl")
+                        else if(reader.XmlReader.LocalName == "rtl")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             // All toggle elements follow one rule. A bare element, such as
                             // <w:rtl/>, means True. An explicit val is parsed as a boolean, and a
                             // false value becomes Off, not False. False is reserved for "element
@@ -274,9 +274,9 @@ namespace Independentsoft.Office.Word
                                 rightToLeft = ExtendedBoolean.True;
                             }
                         }
-                        else if(reader.xmlReader.LocalName == "adjustRightInd")
+                        else if(reader.XmlReader.LocalName == "adjustRightInd")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -293,16 +293,16 @@ namespace Independentsoft.Office.Word
                                 adjustRightIndent = ExtendedBoolean.True;
                             }
                         }
-                        else if(reader.xmlReader.LocalName == "spacing")
+                        else if(reader.XmlReader.LocalName == "spacing")
                         {
-                            string after = reader.xmlReader.GetAttribute("after", Namespace.Word);
-                            string afterAutospacing = reader.xmlReader.GetAttribute("afterAutospacing", Namespace.Word);
-                            string afterLines = reader.xmlReader.GetAttribute("afterLines", Namespace.Word);
-                            string before = reader.xmlReader.GetAttribute("before", Namespace.Word);
-                            string beforeAutospacing = reader.xmlReader.GetAttribute("beforeAutospacing", Namespace.Word);
-                            string beforeLines = reader.xmlReader.GetAttribute("beforeLines", Namespace.Word);
-                            string line = reader.xmlReader.GetAttribute("line", Namespace.Word);
-                            string lineRule = reader.xmlReader.GetAttribute("lineRule", Namespace.Word);
+                            string after = reader.XmlReader.GetAttribute("after", Namespace.Word);
+                            string afterAutospacing = reader.XmlReader.GetAttribute("afterAutospacing", Namespace.Word);
+                            string afterLines = reader.XmlReader.GetAttribute("afterLines", Namespace.Word);
+                            string before = reader.XmlReader.GetAttribute("before", Namespace.Word);
+                            string beforeAutospacing = reader.XmlReader.GetAttribute("beforeAutospacing", Namespace.Word);
+                            string beforeLines = reader.XmlReader.GetAttribute("beforeLines", Namespace.Word);
+                            string line = reader.XmlReader.GetAttribute("line", Namespace.Word);
+                            string lineRule = reader.XmlReader.GetAttribute("lineRule", Namespace.Word);
 
                             // Each spacing attribute is set only when present. Values that are
                             // missing, or numeric values that are empty, keep the Spacing
@@ -365,26 +365,26 @@ namespace Independentsoft.Office.Word
                                 spacing.LineRule = EnumConverter.ParseLineSpacingRuleType(lineRule);
                             }
                         }
-                        else if(reader.xmlReader.LocalName == "framePr")
+                        else if(reader.XmlReader.LocalName == "framePr")
                         {
                             // The frame attribute names are the short markup names. h and w map to
                             // Height and Width, hRule maps to HeightRule, and x/y and
                             // xAlign/yAlign map to the absolute and relative positions.
-                            string anchorLock = reader.xmlReader.GetAttribute("anchorLock", Namespace.Word);
-                            string dropCap = reader.xmlReader.GetAttribute("dropCap", Namespace.Word);
-                            string height = reader.xmlReader.GetAttribute("h", Namespace.Word);
-                            string hAnchor = reader.xmlReader.GetAttribute("hAnchor", Namespace.Word);
-                            string vAnchor = reader.xmlReader.GetAttribute("vAnchor", Namespace.Word);
-                            string heightRule = reader.xmlReader.GetAttribute("hRule", Namespace.Word);
-                            string horizontalSpace = reader.xmlReader.GetAttribute("hSpace", Namespace.Word);
-                            string verticalSpace = reader.xmlReader.GetAttribute("vSpace", Namespace.Word);
-                            string lines = reader.xmlReader.GetAttribute("lines", Namespace.Word);
-                            string width = reader.xmlReader.GetAttribute("w", Namespace.Word);
-                            string wrap = reader.xmlReader.GetAttribute("wrap", Namespace.Word);
-                            string dropX = reader.xmlReader.GetAttribute("x", Namespace.Word);
-                            string dropY = reader.xmlReader.GetAttribute("y", Namespace.Word);
-                            string dropXAlign = reader.xmlReader.GetAttribute("xAlign", Namespace.Word);
-                            string dropYAlign = reader.xmlReader.GetAttribute("yAlign", Namespace.Word);
+                            string anchorLock = reader.XmlReader.GetAttribute("anchorLock", Namespace.Word);
+                            string dropCap = reader.XmlReader.GetAttribute("dropCap", Namespace.Word);
+                            string height = reader.XmlReader.GetAttribute("h", Namespace.Word);
+                            string hAnchor = reader.XmlReader.GetAttribute("hAnchor", Namespace.Word);
+                            string vAnchor = reader.XmlReader.GetAttribute("vAnchor", Namespace.Word);
+                            string heightRule = reader.XmlReader.GetAttribute("hRule", Namespace.Word);
+                            string horizontalSpace = reader.XmlReader.GetAttribute("hSpace", Namespace.Word);
+                            string verticalSpace = reader.XmlReader.GetAttribute("vSpace", Namespace.Word);
+                            string lines = reader.XmlReader.GetAttribute("lines", Namespace.Word);
+                            string width = reader.XmlReader.GetAttribute("w", Namespace.Word);
+                            string wrap = reader.XmlReader.GetAttribute("wrap", Namespace.Word);
+                            string dropX = reader.XmlReader.GetAttribute("x", Namespace.Word);
+                            string dropY = reader.XmlReader.GetAttribute("y", Namespace.Word);
+                            string dropXAlign = reader.XmlReader.GetAttribute("xAlign", Namespace.Word);
+                            string dropYAlign = reader.XmlReader.GetAttribute("yAlign", Namespace.Word);
 
                             // A framePr element always creates a TextFrame, even one with no
                             // attributes. ToString then writes the frame back out.
@@ -472,17 +472,17 @@ namespace Independentsoft.Office.Word
                                 frame.RelativeVerticalPosition = EnumConverter.ParseDropVerticalAlignmentType(dropYAlign);
                             }
                         }
-                        else if(reader.xmlReader.LocalName == "textAlignment")
+                        else if(reader.XmlReader.LocalName == "textAlignment")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null && val.Length > 0)
                             {
                                 verticalTextAlignment = EnumConverter.ParseVerticalTextAlignment(val);
                             }
                         }
-                        else if(reader.xmlReader.LocalName == "keepLines")
+                        else if(reader.XmlReader.LocalName == "keepLines")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -499,9 +499,9 @@ namespace Independentsoft.Office.Word
                                 keepLines = ExtendedBoolean.True;
                             }
                         }
-                        else if(reader.xmlReader.LocalName == "keepNext")
+                        else if(reader.XmlReader.LocalName == "keepNext")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -518,9 +518,9 @@ namespace Independentsoft.Office.Word
                                 keepNext = ExtendedBoolean.True;
                             }
                         }
-                        else if(reader.xmlReader.LocalName == "kinsoku")
+                        else if(reader.XmlReader.LocalName == "kinsoku")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -538,9 +538,9 @@ namespace Independentsoft.Office.Word
                             }
                         }
 
-                        else if(reader.xmlReader.LocalName == "pageBreakBefore")
+                        else if(reader.XmlReader.LocalName == "pageBreakBefore")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -557,9 +557,9 @@ namespace Independentsoft.Office.Word
                                 pageBreakBefore = ExtendedBoolean.True;
                             }
                         }
-                        else if(reader.xmlReader.LocalName == "suppressLineNumbers")
+                        else if(reader.XmlReader.LocalName == "suppressLineNumbers")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -576,9 +576,9 @@ namespace Independentsoft.Office.Word
                                 suppressLineNumbers = ExtendedBoolean.True;
                             }
                         }
-                        else if(reader.xmlReader.LocalName == "suppressAutoHyphens")
+                        else if(reader.XmlReader.LocalName == "suppressAutoHyphens")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -595,9 +595,9 @@ namespace Independentsoft.Office.Word
                                 suppressAutoHyphens = ExtendedBoolean.True;
                             }
                         }
-                        else if(reader.xmlReader.LocalName == "suppressOverlap")
+                        else if(reader.XmlReader.LocalName == "suppressOverlap")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -614,9 +614,9 @@ namespace Independentsoft.Office.Word
                                 suppressOverlap = ExtendedBoolean.True;
                             }
                         }
-                        else if(reader.xmlReader.LocalName == "wordWrap")
+                        else if(reader.XmlReader.LocalName == "wordWrap")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -633,9 +633,9 @@ namespace Independentsoft.Office.Word
                                 wordWrap = ExtendedBoolean.True;
                             }
                         }
-                        else if(reader.xmlReader.LocalName == "topLinePunct")
+                        else if(reader.XmlReader.LocalName == "topLinePunct")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -652,9 +652,9 @@ namespace Independentsoft.Office.Word
                                 topLinePunctuation = ExtendedBoolean.True;
                             }
                         }
-                        else if(reader.xmlReader.LocalName == "snapToGrid")
+                        else if(reader.XmlReader.LocalName == "snapToGrid")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -672,9 +672,9 @@ namespace Independentsoft.Office.Word
                             }
                         }
 
-                        else if(reader.xmlReader.LocalName == "widowControl")
+                        else if(reader.XmlReader.LocalName == "widowControl")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -692,9 +692,9 @@ namespace Independentsoft.Office.Word
                             }
                         }
 
-                        else if(reader.xmlReader.LocalName == "contextualSpacing")
+                        else if(reader.XmlReader.LocalName == "contextualSpacing")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -712,9 +712,9 @@ namespace Independentsoft.Office.Word
                             }
                         }
 
-                        else if(reader.xmlReader.LocalName == "mirrorIndents")
+                        else if(reader.XmlReader.LocalName == "mirrorIndents")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -731,13 +731,13 @@ namespace Independentsoft.Office.Word
                                 mirrorIndents = ExtendedBoolean.True;
                             }
                         }
-                        else if (reader.xmlReader.LocalName == "overflowPunct")
+                        else if (reader.XmlReader.LocalName == "overflowPunct")
                         {
                             // This is set before val is read, so any overflowPunct element, even a
                             // bare one, is marked as present. The flag separates "present and
                             // true" from "never specified" when writing.
                             allowPunctuationContainsValue = true;
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -754,9 +754,9 @@ namespace Independentsoft.Office.Word
                                 allowPunctuation = ExtendedBoolean.True;
                             }
                         }
-                        else if (reader.xmlReader.LocalName == "autoSpaceDE")
+                        else if (reader.XmlReader.LocalName == "autoSpaceDE")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -773,9 +773,9 @@ namespace Independentsoft.Office.Word
                                 adjustSpaceLatinAndEastAsian = ExtendedBoolean.True;
                             }
                         }
-                        else if (reader.xmlReader.LocalName == "autoSpaceDN")
+                        else if (reader.XmlReader.LocalName == "autoSpaceDN")
                         {
-                            string val = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (val != null)
                             {
                                 if (StringHelper.ToBoolean(val))
@@ -792,9 +792,9 @@ namespace Independentsoft.Office.Word
                                 adjustSpaceEastAsianAndNumbers = ExtendedBoolean.True;
                             }
                         }
-                        else if (reader.xmlReader.LocalName == "divId")
+                        else if (reader.XmlReader.LocalName == "divId")
                         {
-                            string value = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string value = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (value != null && value.Length > 0)
                             {
                                 // long.Parse throws on text that is not an integer. Unlike the
@@ -804,9 +804,9 @@ namespace Independentsoft.Office.Word
                                 divID = long.Parse(value);
                             }
                         }
-                        else if (reader.xmlReader.LocalName == "outlineLvl")
+                        else if (reader.XmlReader.LocalName == "outlineLvl")
                         {
-                            string value = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string value = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (value != null && value.Length > 0)
                             {
                                 // An outline level of -1 means unset. Any value read from markup
@@ -814,9 +814,9 @@ namespace Independentsoft.Office.Word
                                 outlineLevel = StringHelper.ToInt(value);
                             }
                         }
-                        else if (reader.xmlReader.LocalName == "cnfStyle")
+                        else if (reader.XmlReader.LocalName == "cnfStyle")
                         {
-                            string value = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string value = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (value != null && value.Length > 0)
                             {
                                 // ConditionalFormatting is built from the raw val string. An empty
@@ -824,24 +824,24 @@ namespace Independentsoft.Office.Word
                                 conditionalFormatting = new ConditionalFormatting(value);
                             }
                         }
-                        else if (reader.xmlReader.LocalName == "textboxTightWrap")
+                        else if (reader.XmlReader.LocalName == "textboxTightWrap")
                         {
-                            string value = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string value = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (value != null && value.Length > 0)
                             {
                                 textboxTightWrap = EnumConverter.ParseTextboxTightWrap(value);
                             }
                         }
-                        else if (reader.xmlReader.LocalName == "textDirection")
+                        else if (reader.XmlReader.LocalName == "textDirection")
                         {
-                            string value = reader.xmlReader.GetAttribute("val", Namespace.Word);
+                            string value = reader.XmlReader.GetAttribute("val", Namespace.Word);
                             if (value != null && value.Length > 0)
                             {
                                 textDirection = EnumConverter.ParseTextDirection(value);
                             }
                         }
 
-                        else if(reader.xmlReader.LocalName == "pPrChange")
+                        else if(reader.XmlReader.LocalName == "pPrChange")
                         {
                             // This is the tracked change for the paragraph properties. Its parser
                             // reads the nested pPr itself. The outer loop only tests for its own
@@ -849,51 +849,51 @@ namespace Independentsoft.Office.Word
                             // revision parser does not end this loop early.
                             revision = new ParagraphPropertiesRevision(reader);
                         }
-                        else if(reader.xmlReader.LocalName == "shd")
+                        else if(reader.XmlReader.LocalName == "shd")
                         {
                             shading = new Shading(reader);
                         }
-                        else if (reader.xmlReader.LocalName == "numPr")
+                        else if (reader.XmlReader.LocalName == "numPr")
                         {
                             numberingReference = new Independentsoft.Office.Word.Numbering.NumberingReference(reader);
                         }
-                        else if (reader.xmlReader.LocalName == "sectPr")
+                        else if (reader.XmlReader.LocalName == "sectPr")
                         {
                             // A sectPr inside pPr marks this paragraph as the last one of a
                             // section. The section is kept whole and written back near the end of
                             // ToString.
                             section = new Independentsoft.Office.Word.Sections.Section(reader);
                         }
-                        else if (reader.xmlReader.LocalName == "pBdr")
+                        else if (reader.XmlReader.LocalName == "pBdr")
                         {
                             // This reads the border children until it reaches the closing pBdr
                             // tag. A repeated side replaces the earlier one, and an empty pBdr
                             // leaves all six borders null.
                             while (true)
                             {
-                                if (reader.xmlReader.IsStartElement() && reader.xmlReader.NamespaceURI == Namespace.Word)
+                                if (reader.XmlReader.IsStartElement() && reader.XmlReader.NamespaceURI == Namespace.Word)
                                 {
-                                    if (reader.xmlReader.LocalName == "bar")
+                                    if (reader.XmlReader.LocalName == "bar")
                                     {
                                         barBorder = new BarBorder(reader);
                                     }
-                                    else if (reader.xmlReader.LocalName == "between")
+                                    else if (reader.XmlReader.LocalName == "between")
                                     {
                                         betweenBorder = new BetweenBorder(reader);
                                     }
-                                    else if (reader.xmlReader.LocalName == "top")
+                                    else if (reader.XmlReader.LocalName == "top")
                                     {
                                         topBorder = new TopBorder(reader);
                                     }
-                                    else if (reader.xmlReader.LocalName == "left")
+                                    else if (reader.XmlReader.LocalName == "left")
                                     {
                                         leftBorder = new LeftBorder(reader);
                                     }
-                                    else if (reader.xmlReader.LocalName == "bottom")
+                                    else if (reader.XmlReader.LocalName == "bottom")
                                     {
                                         bottomBorder = new BottomBorder(reader);
                                     }
-                                    else if (reader.xmlReader.LocalName == "right")
+                                    else if (reader.XmlReader.LocalName == "right")
                                     {
                                         rightBorder = new RightBorder(reader);
                                     }
@@ -902,18 +902,18 @@ namespace Independentsoft.Office.Word
                                 // The same end test as for tabs applies. Without the
                                 // IsEmptyElement check, a self-closing pBdr would run the reader
                                 // past its parent.
-                                if (reader.xmlReader.LocalName == "pBdr")
+                                if (reader.XmlReader.LocalName == "pBdr")
                                 {
-                                    if (reader.xmlReader.NamespaceURI == Namespace.Word)
+                                    if (reader.XmlReader.NamespaceURI == Namespace.Word)
                                     {
-                                        if (reader.xmlReader.NodeType == XmlNodeType.EndElement || reader.xmlReader.IsEmptyElement)
+                                        if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                                         {
                                             break;
                                         }
                                     }
                                 }
 
-                                reader.xmlReader.Read();
+                                reader.XmlReader.Read();
                             }
                         }
                     }
@@ -921,18 +921,18 @@ namespace Independentsoft.Office.Word
 
                 // This tests the node just handled. The loop leaves only on this element's own end
                 // tag, or when the pPr itself is empty, so the caller resumes right after pPr.
-                if (reader.xmlReader.LocalName == "pPr")
+                if (reader.XmlReader.LocalName == "pPr")
                 {
-                    if (reader.xmlReader.NamespaceURI == Namespace.Word)
+                    if (reader.XmlReader.NamespaceURI == Namespace.Word)
                     {
-                        if (reader.xmlReader.NodeType == XmlNodeType.EndElement || reader.xmlReader.IsEmptyElement)
+                        if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                         {
                             break;
                         }
                     }
                 }
 
-                reader.xmlReader.Read();
+                reader.XmlReader.Read();
             }
         }
 

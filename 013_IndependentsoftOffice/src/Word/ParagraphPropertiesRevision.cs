@@ -20,20 +20,20 @@ namespace Independentsoft.Office.Word
             
         }
 
-        internal ParagraphPropertiesRevision(OpenXmlReader reader)
+        internal ParagraphPropertiesRevision(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(OpenXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // The loop below stops only at this element's end tag or when it is self-closing, so
             // this name must match the element the reader is positioned on.
             string elementName = "rPrChange";
 
-            string author = reader.Reader.GetAttribute("author", OpenXmlUtil.WordprocessingNamespace);
-            string date = reader.Reader.GetAttribute("date", OpenXmlUtil.WordprocessingNamespace);
-            string idString = reader.Reader.GetAttribute("id", OpenXmlUtil.WordprocessingNamespace);
+            string author = reader.XmlReader.GetAttribute("author", OpenXmlUtil.WordprocessingNamespace);
+            string date = reader.XmlReader.GetAttribute("date", OpenXmlUtil.WordprocessingNamespace);
+            string idString = reader.XmlReader.GetAttribute("id", OpenXmlUtil.WordprocessingNamespace);
 
             Author = author;
 
@@ -53,9 +53,9 @@ namespace Independentsoft.Office.Word
             // closes leaves this loop reading until the reader fails.
             while (true)
             {
-                if (reader.Reader.IsStartElement())
+                if (reader.XmlReader.IsStartElement())
                 {
-                    if (reader.Reader.LocalName == "rPr" && reader.Reader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                    if (reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
                     {
                         // Assumes the ParagraphProperties constructor consumes the whole w:rPr
                         // subtree, so none of its children are seen as direct children here.
@@ -63,15 +63,15 @@ namespace Independentsoft.Office.Word
                     }                                                                          
                 }
 
-                if (reader.Reader.LocalName == elementName && reader.Reader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
                 {
-                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
  
-                reader.Reader.Read();              
+                reader.XmlReader.Read();              
             }  
         }
 

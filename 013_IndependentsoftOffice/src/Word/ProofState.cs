@@ -23,17 +23,17 @@ namespace Independentsoft.Office.Word
 
         }
 
-        internal ProofState(OpenXmlReader reader)
+        internal ProofState(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(OpenXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string elementName = "proofState";
 
-            string grammaticalAttributeValue = reader.Reader.GetAttribute("grammar", OpenXmlUtil.WordprocessingNamespace);
-            string spellingAttributeValue = reader.Reader.GetAttribute("spelling", OpenXmlUtil.WordprocessingNamespace);
+            string grammaticalAttributeValue = reader.XmlReader.GetAttribute("grammar", OpenXmlUtil.WordprocessingNamespace);
+            string spellingAttributeValue = reader.XmlReader.GetAttribute("spelling", OpenXmlUtil.WordprocessingNamespace);
 
             if (grammaticalAttributeValue != null && grammaticalAttributeValue.Length > 0)
             {
@@ -48,15 +48,15 @@ namespace Independentsoft.Office.Word
             // Skips forward to the end of w:proofState; any child elements are ignored.
             while (true)
             {
-                if (reader.Reader.LocalName == elementName && reader.Reader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
                 {
-                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }  
         }
 

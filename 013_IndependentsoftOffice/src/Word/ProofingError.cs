@@ -25,15 +25,15 @@ namespace Independentsoft.Office.Word
 
         }
 
-        internal ProofingError(OpenXmlReader reader)
+        internal ProofingError(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(OpenXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string elementName = "proofErr";
-            string typeString = reader.Reader.GetAttribute("type", OpenXmlUtil.WordprocessingNamespace);
+            string typeString = reader.XmlReader.GetAttribute("type", OpenXmlUtil.WordprocessingNamespace);
 
             if (typeString != null && typeString.Length > 0)
             {
@@ -43,15 +43,15 @@ namespace Independentsoft.Office.Word
             // Only skips to the end of w:proofErr; it holds no child content.
             while (true)
             {
-                if (reader.Reader.LocalName == elementName && reader.Reader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
                 {
-                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }  
         }
    

@@ -26,18 +26,18 @@ namespace Independentsoft.Office.Word
             
         }
 
-        internal RangePermissionEnd(OpenXmlReader reader)
+        internal RangePermissionEnd(InternalXmlReader reader)
         {
             Parse(reader);
         }       
  
-        private void Parse(OpenXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string elementName = "permEnd";
 
             // A missing id attribute leaves id null, and ToString then omits w:id.
-            id = reader.Reader.GetAttribute("id", OpenXmlUtil.WordprocessingNamespace);
-            string displacedByCustomXmlAttributeValue = reader.Reader.GetAttribute("displacedByCustomXml", OpenXmlUtil.WordprocessingNamespace);
+            id = reader.XmlReader.GetAttribute("id", OpenXmlUtil.WordprocessingNamespace);
+            string displacedByCustomXmlAttributeValue = reader.XmlReader.GetAttribute("displacedByCustomXml", OpenXmlUtil.WordprocessingNamespace);
 
             if (displacedByCustomXmlAttributeValue != null && displacedByCustomXmlAttributeValue.Length > 0)
             {
@@ -48,15 +48,15 @@ namespace Independentsoft.Office.Word
             // element.
             while (true)
             {
-                if (reader.Reader.LocalName == elementName && reader.Reader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
                 {
-                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
 
         }

@@ -32,22 +32,22 @@ namespace Independentsoft.Office.Word
     
         }
 
-        internal RangePermissionStart(OpenXmlReader reader)
+        internal RangePermissionStart(InternalXmlReader reader)
         {
             Parse(reader);
         }
  
-        private void Parse(OpenXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string elementName = "permStart";
 
-            id = reader.Reader.GetAttribute("id", OpenXmlUtil.WordprocessingNamespace);
+            id = reader.XmlReader.GetAttribute("id", OpenXmlUtil.WordprocessingNamespace);
             // The user name is stored from the w:ed attribute.
-            user = reader.Reader.GetAttribute("ed", OpenXmlUtil.WordprocessingNamespace);
-            string displacedByCustomXmlAttributeValue = reader.Reader.GetAttribute("displacedByCustomXml", OpenXmlUtil.WordprocessingNamespace);
-            string firstColumnValue = reader.Reader.GetAttribute("colFirst", OpenXmlUtil.WordprocessingNamespace);
-            string lastColumnValue = reader.Reader.GetAttribute("colLast", OpenXmlUtil.WordprocessingNamespace);
-            string editingGroupValue = reader.Reader.GetAttribute("edGrp", OpenXmlUtil.WordprocessingNamespace);
+            user = reader.XmlReader.GetAttribute("ed", OpenXmlUtil.WordprocessingNamespace);
+            string displacedByCustomXmlAttributeValue = reader.XmlReader.GetAttribute("displacedByCustomXml", OpenXmlUtil.WordprocessingNamespace);
+            string firstColumnValue = reader.XmlReader.GetAttribute("colFirst", OpenXmlUtil.WordprocessingNamespace);
+            string lastColumnValue = reader.XmlReader.GetAttribute("colLast", OpenXmlUtil.WordprocessingNamespace);
+            string editingGroupValue = reader.XmlReader.GetAttribute("edGrp", OpenXmlUtil.WordprocessingNamespace);
 
             if (displacedByCustomXmlAttributeValue != null && displacedByCustomXmlAttributeValue.Length > 0)
             {
@@ -73,15 +73,15 @@ namespace Independentsoft.Office.Word
             // Skips to the end of w:permStart; child nodes, if any, are not loaded.
             while (true)
             {
-                if (reader.Reader.LocalName == elementName && reader.Reader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
                 {
-                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }  
         }
 

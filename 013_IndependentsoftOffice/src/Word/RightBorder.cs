@@ -27,24 +27,24 @@ namespace Independentsoft.Office.Word
             this.borderStyle = style;            
         }   
 
-        internal RightBorder(OpenXmlReader reader)
+        internal RightBorder(InternalXmlReader reader)
         {
             Parse(reader);
         }
  
-        private void Parse(OpenXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string elementName = "right";
 
-            string attributeValue = reader.Reader.GetAttribute("val", OpenXmlUtil.WordprocessingNamespace);
-            string space = reader.Reader.GetAttribute("space", OpenXmlUtil.WordprocessingNamespace);
-            string sizeString = reader.Reader.GetAttribute("sz", OpenXmlUtil.WordprocessingNamespace);
-            string colorString = reader.Reader.GetAttribute("color", OpenXmlUtil.WordprocessingNamespace);
-            string themeColorString = reader.Reader.GetAttribute("themeColor", OpenXmlUtil.WordprocessingNamespace);
-            string themeShadeString = reader.Reader.GetAttribute("themeShade", OpenXmlUtil.WordprocessingNamespace);
-            string themeTintString = reader.Reader.GetAttribute("themeTint", OpenXmlUtil.WordprocessingNamespace);
-            string shadowString = reader.Reader.GetAttribute("shadow", OpenXmlUtil.WordprocessingNamespace);
-            string frameString = reader.Reader.GetAttribute("frame", OpenXmlUtil.WordprocessingNamespace);
+            string attributeValue = reader.XmlReader.GetAttribute("val", OpenXmlUtil.WordprocessingNamespace);
+            string space = reader.XmlReader.GetAttribute("space", OpenXmlUtil.WordprocessingNamespace);
+            string sizeString = reader.XmlReader.GetAttribute("sz", OpenXmlUtil.WordprocessingNamespace);
+            string colorString = reader.XmlReader.GetAttribute("color", OpenXmlUtil.WordprocessingNamespace);
+            string themeColorString = reader.XmlReader.GetAttribute("themeColor", OpenXmlUtil.WordprocessingNamespace);
+            string themeShadeString = reader.XmlReader.GetAttribute("themeShade", OpenXmlUtil.WordprocessingNamespace);
+            string themeTintString = reader.XmlReader.GetAttribute("themeTint", OpenXmlUtil.WordprocessingNamespace);
+            string shadowString = reader.XmlReader.GetAttribute("shadow", OpenXmlUtil.WordprocessingNamespace);
+            string frameString = reader.XmlReader.GetAttribute("frame", OpenXmlUtil.WordprocessingNamespace);
 
             // Unlike the other attributes, an empty w:val is still passed to ParseBorderStyle.
             if (attributeValue != null)
@@ -112,15 +112,15 @@ namespace Independentsoft.Office.Word
             // Advances the reader to the end of w:right before returning.
             while (true)
             {
-                if (reader.Reader.LocalName == elementName && reader.Reader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
                 {
-                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
 
         }

@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Word
             AddText(text);
         }
 
-        internal Run(ParseEventHandler handler)
+        internal Run(InternalXmlReader handler)
         {
             Parse(handler);
         }
@@ -337,7 +337,7 @@ namespace Independentsoft.Office.Word
         /// leaves the reader on that element's end tag, or on the start tag itself when the element
         /// is self-closing.
         /// </summary>
-        private void Parse(ParseEventHandler handler)
+        private void Parse(InternalXmlReader handler)
         {
 			string name = "r";
 

@@ -81,18 +81,18 @@ namespace Independentsoft.Office.Word
         /// The reader in props must be positioned on a w:color start element. Parsing consumes the
         /// reader up to the end of that element.
         /// </summary>
-        internal RunContentColor(InternalProperties props)
+        internal RunContentColor(InternalXmlReader props)
         {
             Parser(props);
         }
 
-        void Parser(InternalProperties props)
+        void Parser(InternalXmlReader props)
         {
             string elementName = "color";
-            string elementValue = props.reader.GetAttribute("val", Namespace.w);
-            string elementView = props.reader.GetAttribute("themeColor", Namespace.w);
-            string elementUI = props.reader.GetAttribute("themeShade", Namespace.w);
-            string elementMsg = props.reader.GetAttribute("themeTint", Namespace.w);
+            string elementValue = props.XmlReader.GetAttribute("val", Namespace.w);
+            string elementView = props.XmlReader.GetAttribute("themeColor", Namespace.w);
+            string elementUI = props.XmlReader.GetAttribute("themeShade", Namespace.w);
+            string elementMsg = props.XmlReader.GetAttribute("themeTint", Namespace.w);
 
             // An attribute that is missing or empty keeps the field's default instead of
             // overwriting it with an empty value.
@@ -125,9 +125,9 @@ namespace Independentsoft.Office.Word
             // element itself when it is self-closing, so the caller resumes after it. The
             // attributes must be read first, because GetAttribute only sees them while the reader
             // is on the start element.
-            while (!(props.reader.LocalName == elementName && props.reader.NamespaceURI == Namespace.w && (props.reader.NodeType == System.Xml.XmlNodeType.EndElement || props.reader.IsEmptyElement)))
+            while (!(props.XmlReader.LocalName == elementName && props.XmlReader.NamespaceURI == Namespace.w && (props.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || props.XmlReader.IsEmptyElement)))
             {
-                props.reader.Read();
+                props.XmlReader.Read();
             }
         }
 

@@ -89,7 +89,7 @@ namespace Independentsoft.Office.Word
         /// The reader is expected to be positioned on the w:rPr element. When this returns, it is
         /// left on the closing rPr tag, or on the self-closing element.
         /// </summary>
-        internal RunProperties(OpenXmlReader reader)
+        internal RunProperties(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -100,25 +100,25 @@ namespace Independentsoft.Office.Word
         /// math/reference XML and the foreign-namespace XML, which accumulate. Any other
         /// unrecognised w element is ignored and does not survive a round trip.
         /// </summary>
-        private void Parse(OpenXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {   
             while (true)
             {
                 // Only start elements in the w namespace are dispatched by local name. Text,
                 // whitespace and end tags fall through to the exit check and the Read at the
                 // bottom.
-                if(reader.xmlReader.IsStartElement() && reader.xmlReader.NamespaceURI == Namespace.w)
+                if(reader.XmlReader.IsStartElement() && reader.XmlReader.NamespaceURI == Namespace.w)
                 {                    
                     // On/off elements map three ways. A missing val means True. A val that
                     // Util.ParseBoolean accepts as true also means True. Any other val means Off.
                     // False is never produced by parsing, and False is what makes ToString omit
                     // the element. A parsed <w:b w:val="0"/> is therefore written back as an
                     // explicit off, not dropped.
-                    if (reader.xmlReader.LocalName == "b")
+                    if (reader.XmlReader.LocalName == "b")
                     {
                         // The attribute is looked up in the w namespace, so an unprefixed val
                         // attribute is not found and counts as missing.
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -136,9 +136,9 @@ namespace Independentsoft.Office.Word
                             this.bold = ExtendedBoolean.True;
                         }
                     }
-					else if (reader.xmlReader.LocalName == "sz")
+					else if (reader.XmlReader.LocalName == "sz")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         // An empty or missing val leaves the default of -1, which ToString treats
                         // as "not set". The value goes through Util.ToInt32 without a range check.
@@ -149,37 +149,37 @@ namespace Independentsoft.Office.Word
 						    fontSize= Util.ToInt32(wmlAttributeValue);
                         }
                     }
-					else if (reader.xmlReader.LocalName == "szCs")
+					else if (reader.XmlReader.LocalName == "szCs")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
                         if(wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
 						    complexScriptFontSize= Util.ToInt32(wmlAttributeValue);				
                         }
                     }
-                    else if (reader.xmlReader.LocalName == "color")
+                    else if (reader.XmlReader.LocalName == "color")
                     {
                         // These child types take the reader themselves. Each one is trusted to
                         // leave it somewhere within or at the end of its own element.
                         color = new Word.RunContentColor(reader); 
                     }
-                    else if (reader.xmlReader.LocalName == "u")
+                    else if (reader.XmlReader.LocalName == "u")
                     {
                         underline = new Word.Underline(reader);
                     }
-                    else if (reader.xmlReader.LocalName == "lang")
+                    else if (reader.XmlReader.LocalName == "lang")
                     {
                         language = new Word.Language(reader);
                     }
-                    else if (reader.xmlReader.LocalName == "rFonts")
+                    else if (reader.XmlReader.LocalName == "rFonts")
                     {
                         // This replaces the default RunFonts created at field initialisation with
                         // one built from the element.
                         fonts = new Word.Fonts.RunFonts(reader);
                     }
-					else if (reader.xmlReader.LocalName == "rStyle")
+					else if (reader.XmlReader.LocalName == "rStyle")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
                         // An empty val leaves styleName null, so ToString writes no rStyle
                         // element.
                         if (wmlAttributeValue != null && wmlAttributeValue.Length > 0)
@@ -187,9 +187,9 @@ namespace Independentsoft.Office.Word
 						    styleName = wmlAttributeValue;
                         }
                     }
-					else if (reader.xmlReader.LocalName == "i")
+					else if (reader.XmlReader.LocalName == "i")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -207,9 +207,9 @@ namespace Independentsoft.Office.Word
                             this.italic = ExtendedBoolean.True;
                         }
                     }
-					else if (reader.xmlReader.LocalName == "iCs")
+					else if (reader.XmlReader.LocalName == "iCs")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -227,9 +227,9 @@ namespace Independentsoft.Office.Word
                             this.complexScriptItalic = ExtendedBoolean.True;
                         }
                     }
-					else if (reader.xmlReader.LocalName == "noProof")
+					else if (reader.XmlReader.LocalName == "noProof")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -247,21 +247,21 @@ namespace Independentsoft.Office.Word
                             this.noProof = ExtendedBoolean.True;
                         }
                     }
-					else if (reader.xmlReader.LocalName == "spacing")
+					else if (reader.XmlReader.LocalName == "spacing")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
                         if(wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
 						    spacing= Util.ToInt32(wmlAttributeValue);
                         }
                     }
-                    else if (reader.xmlReader.LocalName == "shd")
+                    else if (reader.XmlReader.LocalName == "shd")
                     {
                         shading = new Shading(reader);
                     }
-					else if (reader.xmlReader.LocalName == "caps")
+					else if (reader.XmlReader.LocalName == "caps")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -279,9 +279,9 @@ namespace Independentsoft.Office.Word
                             this.capitalLetters = ExtendedBoolean.True;
                         }
                     }
-					else if (reader.xmlReader.LocalName == "smallCaps")
+					else if (reader.XmlReader.LocalName == "smallCaps")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -299,9 +299,9 @@ namespace Independentsoft.Office.Word
                             this.smallCaps = ExtendedBoolean.True;
                         }
                     }
-					else if (reader.xmlReader.LocalName == "snapToGrid")
+					else if (reader.XmlReader.LocalName == "snapToGrid")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -319,33 +319,33 @@ namespace Independentsoft.Office.Word
                             this.snapToGrid = ExtendedBoolean.True;
                         }
                     }
-					else if (reader.xmlReader.LocalName == "position")
+					else if (reader.XmlReader.LocalName == "position")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
                         if(wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
 						    position= Util.ToInt32(wmlAttributeValue);
                         }
                     }
-					else if (reader.xmlReader.LocalName == "kern")
+					else if (reader.XmlReader.LocalName == "kern")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
                         if(wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
 						    fontKern= Util.ToInt32(wmlAttributeValue);
                         }
                     }
-					else if (reader.xmlReader.LocalName == "w")
+					else if (reader.XmlReader.LocalName == "w")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
                         if(wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
 						    textScale= Util.ToInt32(wmlAttributeValue);
                         }
                     }
-					else if (reader.xmlReader.LocalName == "effect")
+					else if (reader.XmlReader.LocalName == "effect")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
                         if(wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
 						    // The text is turned into the enum by Util. The enum's None value
@@ -353,17 +353,17 @@ namespace Independentsoft.Office.Word
 						    textEffect= Util.ParseTextEffect(wmlAttributeValue);
                         }
                     }
-					else if (reader.xmlReader.LocalName == "em")
+					else if (reader.XmlReader.LocalName == "em")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
                         if(wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
 						    emphasisMark= Util.ParseEmphasisMarkType(wmlAttributeValue);
                         }
                     }
-					else if (reader.xmlReader.LocalName == "vanish")
+					else if (reader.XmlReader.LocalName == "vanish")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -381,9 +381,9 @@ namespace Independentsoft.Office.Word
                             this.hiddenText = ExtendedBoolean.True;
                         }
                     }
-					else if (reader.xmlReader.LocalName == "webHidden")
+					else if (reader.XmlReader.LocalName == "webHidden")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -401,17 +401,17 @@ namespace Independentsoft.Office.Word
                             this.webHiddenText = ExtendedBoolean.True;
                         }
                     }
-					else if (reader.xmlReader.LocalName == "vertAlign")
+					else if (reader.XmlReader.LocalName == "vertAlign")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
                         if (wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
 						    verticalAlignment= Util.ParseVerticalAlignment(wmlAttributeValue);
                         }
                     }
-					else if (reader.xmlReader.LocalName == "strike")
+					else if (reader.XmlReader.LocalName == "strike")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -429,9 +429,9 @@ namespace Independentsoft.Office.Word
                             this.singleStrikethrough = ExtendedBoolean.True;
                         }
                     }
-					else if (reader.xmlReader.LocalName == "dstrike")
+					else if (reader.XmlReader.LocalName == "dstrike")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -449,31 +449,31 @@ namespace Independentsoft.Office.Word
                             this.doubleStrikethrough = ExtendedBoolean.True;
                         }
                     }
-					else if (reader.xmlReader.LocalName == "highlight")
+					else if (reader.XmlReader.LocalName == "highlight")
                     {
                         // The flag is set before the value is checked, so a highlight element with
                         // no usable val still counts as present. ToString then writes highlight
                         // "none" for it instead of omitting it.
                         highlightColorSetted = true;
 
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if (wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
                             highlightColor = Util.ParseHighlightColor(wmlAttributeValue);
                         }
                     }
-                    else if (reader.xmlReader.LocalName == "bdr")
+                    else if (reader.XmlReader.LocalName == "bdr")
                     {
                         border = new Border(reader);                       
                     }
-                    else if (reader.xmlReader.LocalName == "eastAsianLayout")
+                    else if (reader.XmlReader.LocalName == "eastAsianLayout")
                     {
                         eastAsianLayout = new EastAsianLayout(reader);                       
                     }
-                    else if (reader.xmlReader.LocalName == "shadow")
+                    else if (reader.XmlReader.LocalName == "shadow")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -491,9 +491,9 @@ namespace Independentsoft.Office.Word
                             this.shadow = ExtendedBoolean.True;
                         }
                     }
-                    else if (reader.xmlReader.LocalName == "emboss")
+                    else if (reader.XmlReader.LocalName == "emboss")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -511,9 +511,9 @@ namespace Independentsoft.Office.Word
                             this.emboss = ExtendedBoolean.True;
                         }
                     }
-                    else if (reader.xmlReader.LocalName == "imprint")
+                    else if (reader.XmlReader.LocalName == "imprint")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -531,9 +531,9 @@ namespace Independentsoft.Office.Word
                             this.imprint = ExtendedBoolean.True;
                         }
                     }                   
-                    else if (reader.xmlReader.LocalName == "outline")
+                    else if (reader.XmlReader.LocalName == "outline")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -551,9 +551,9 @@ namespace Independentsoft.Office.Word
                             this.outline = ExtendedBoolean.True;
                         }
                     }  
-                    else if (reader.xmlReader.LocalName == "rtl")
+                    else if (reader.XmlReader.LocalName == "rtl")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -571,9 +571,9 @@ namespace Independentsoft.Office.Word
                             this.rightToLeft = ExtendedBoolean.True;
                         }
                     }
-                    else if (reader.xmlReader.LocalName == "cs")
+                    else if (reader.XmlReader.LocalName == "cs")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -591,9 +591,9 @@ namespace Independentsoft.Office.Word
                             this.useComplexScriptFormating = ExtendedBoolean.True;
                         }
                     }
-                    else if (reader.xmlReader.LocalName == "bCs")
+                    else if (reader.XmlReader.LocalName == "bCs")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -611,9 +611,9 @@ namespace Independentsoft.Office.Word
                             this.complexScriptBold = ExtendedBoolean.True;
                         }
                     }                                      
-                    else if (reader.xmlReader.LocalName == "specVanish")
+                    else if (reader.XmlReader.LocalName == "specVanish")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -631,9 +631,9 @@ namespace Independentsoft.Office.Word
                             this.hiddenParagraphMark = ExtendedBoolean.True;
                         }
                     }
-                    else if (reader.xmlReader.LocalName == "w14")
+                    else if (reader.XmlReader.LocalName == "w14")
                     {
-                        string wmlAttributeValue = reader.xmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
 
                         if(wmlAttributeValue != null)
                         {
@@ -651,11 +651,11 @@ namespace Independentsoft.Office.Word
                             this.math = ExtendedBoolean.True;
                         }
                     }
-                    else if (reader.xmlReader.LocalName == "fitText")
+                    else if (reader.XmlReader.LocalName == "fitText")
                     {
                         manualWidth = new ManualRunWidth(reader);
                     }
-                    else if (reader.xmlReader.LocalName == "rPrChange")
+                    else if (reader.XmlReader.LocalName == "rPrChange")
                     {
                         // The nested property-change element is parsed by RunPropertiesRevision,
                         // which may read its own inner rPr from the same reader.
@@ -668,29 +668,29 @@ namespace Independentsoft.Office.Word
 						// and ToString writes it back first, ahead of rStyle. Several such
 						// elements are concatenated in document order. Appending to a null string
 						// starts from an empty string, so the first match needs no initialisation.
-						if(reader.xmlReader.LocalName == "oMathPara" || reader.xmlReader.LocalName == "oMath" || reader.xmlReader.LocalName == "footnoteRef" || reader.xmlReader.LocalName == "endnoteRef" )
+						if(reader.XmlReader.LocalName == "oMathPara" || reader.XmlReader.LocalName == "oMath" || reader.XmlReader.LocalName == "footnoteRef" || reader.XmlReader.LocalName == "endnoteRef" )
 						{
 							// ReadOuterXml already leaves the reader on the node after this
 							// element. The continue skips the Read at the bottom of the loop,
 							// which would otherwise step past a sibling element without examining
 							// it.
-							markRevisionXml +=  reader.xmlReader.ReadOuterXml();
+							markRevisionXml +=  reader.XmlReader.ReadOuterXml();
                             continue;
 						}                       
                     }                    
                 }
-                else if (reader.xmlReader.IsStartElement())
+                else if (reader.XmlReader.IsStartElement())
                 {
 					// Elements outside the w namespace that match this test are stored as raw
 					// outer XML in extendedPropertiesXml. ToString re-emits that text near the
 					// end, after the ligature element and before the revision. Any other foreign
 					// element is stepped over without being kept.
-					if(reader.xmlReader.NamespaceURI == Namespace.mc || reader.xmlReader.NamespaceURI == "AlternateContent")
+					if(reader.XmlReader.NamespaceURI == Namespace.mc || reader.XmlReader.NamespaceURI == "AlternateContent")
 					{
                         // As with the math branch, ReadOuterXml has already advanced the reader.
                         // The continue stops the loop from advancing a second time and skipping
                         // the next element.
-                        extendedPropertiesXml += reader.xmlReader.ReadOuterXml();
+                        extendedPropertiesXml += reader.XmlReader.ReadOuterXml();
                         continue;
 					}                    
                 }
@@ -702,13 +702,13 @@ namespace Independentsoft.Office.Word
                 // nothing there, and then ends the loop. The reader must already be positioned on
                 // or inside an rPr element, or the loop runs until this element happens to be
                 // found.
-                if( reader.xmlReader.LocalName == "rPr" && reader.xmlReader.NamespaceURI == Namespace.w)
+                if( reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
-                    if(reader.xmlReader.NodeType == XmlNodeType.EndElement)
+                    if(reader.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if (reader.xmlReader.IsEmptyElement)
+                    else if (reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
@@ -717,7 +717,7 @@ namespace Independentsoft.Office.Word
                 // Child parsers such as RunContentColor, Underline or Border are handed the same
                 // reader. Whatever node they leave it on, this Read moves one step forward before
                 // the next element is examined.
-                reader.xmlReader.Read();
+                reader.XmlReader.Read();
             }
 
             // This marks the instance as having come from XML. ToString depends on it to choose

@@ -10,7 +10,7 @@ namespace Independentsoft.Office.Word
         {            
         }
 
-        internal RunPropertiesRevision(FileReader reader)
+        internal RunPropertiesRevision(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -19,7 +19,7 @@ namespace Independentsoft.Office.Word
         /// Reads author, date and id from the current element, then advances the reader until it
         /// reaches the end of rPr or an empty rPr, so the caller resumes after it.
         /// </summary>
-        private void Parse(FileReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string localName = "rPr";
 

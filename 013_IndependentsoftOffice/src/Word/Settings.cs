@@ -236,17 +236,17 @@ namespace Independentsoft.Office.Word
                     // The stream is disposed in the finally block even if reading throws. Child
                     // objects that take the reader share the same position, so they must not read
                     // past their own element.
-                    af reader = new af((System.IO.Stream)stream, context);
+                    InternalXmlReader reader = new af((System.IO.Stream)stream, context);
 
                     // The root attributes are read once, before the loop, while the reader may
                     // still be on the root start element. After the first Read the reader has
                     // moved past the root and the attribute can no longer be reached.
-                    if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(11389) && reader.wat.NamespaceURI == al.akf)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(11389) && reader.XmlReader.NamespaceURI == al.akf)
                     {
-                        ignorable = reader.wat.GetAttribute(jv.vtr(32498), jv.vtr(32661));
+                        ignorable = reader.XmlReader.GetAttribute(jv.vtr(32498), jv.vtr(32661));
                     }
 
-                    while (reader.wat.Read())
+                    while (reader.XmlReader.Read())
                     {
                         // Three-way flag pattern, repeated for every ExtendedBoolean below. If the
                         // element has no value attribute, the flag becomes True. If the value is
@@ -254,12 +254,12 @@ namespace Independentsoft.Office.Word
                         // gives Off. If the element is missing, the flag stays False. ToString
                         // writes False as nothing and Off as its own explicit form, so an explicit
                         // off setting survives a round trip.
-                        if (reader.wat.LocalName == jv.vtr(11380) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11380) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
                             // The attribute is looked up in the same namespace as the element. A
                             // value attribute without that namespace reads as null and is
                             // therefore treated as True.
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -278,9 +278,9 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(11359) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11359) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -298,9 +298,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(11301) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11301) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -320,17 +320,17 @@ namespace Independentsoft.Office.Word
                         }
                         // Adds one entry per element, in document order. The value may be null if
                         // the attribute is missing; the entry is still added.
-                        if (reader.wat.LocalName == jv.vtr(11267) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11267) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
                             AttachedCustomXmlSchema schema = new AttachedCustomXmlSchema();
-                            schema.Value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            schema.Value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             attachedCustomXmlSchemas.Add(schema);
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(11292) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11292) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -348,9 +348,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(11745) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11745) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -368,9 +368,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(11761) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11761) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -392,9 +392,9 @@ namespace Independentsoft.Office.Word
                         // the field at -1, so ToString does not write it. A non-empty value goes
                         // through al.akm; a value it cannot convert fails there, and no range
                         // check is made here.
-                        if (reader.wat.LocalName == jv.vtr(11712) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11712) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null && value.Length > 0)
                             {
                                 bookFoldPrintingSheets = al.akm(value);
@@ -402,9 +402,9 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(11689) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11689) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -423,9 +423,9 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(11709) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11709) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -444,9 +444,9 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(11674) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11674) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
 
                             if (value != null)
                             {
@@ -467,9 +467,9 @@ namespace Independentsoft.Office.Word
                         }
                         // Enum pattern. An empty or missing value leaves the field at None, which
                         // ToString skips.
-                        if (reader.wat.LocalName == jv.vtr(11623) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11623) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null && value.Length > 0)
                             {
                                 characterSpacing = bv.civ(value);
@@ -480,18 +480,18 @@ namespace Independentsoft.Office.Word
                         // String pattern. A missing attribute stores null, which ToString leaves
                         // out. An empty attribute stores an empty string, which ToString still
                         // writes.
-                        if (reader.wat.LocalName == jv.vtr(11599) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11599) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            clickAndTypeStyle = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            clickAndTypeStyle = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             continue;
                         }
 
                         // The attribute holds a relationship id, not a path. It is resolved
                         // through the reader's relationship map, and the field stores the resolved
                         // target. An empty or missing id leaves attachedTemplate null.
-                        if (reader.wat.LocalName == jv.vtr(11613) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11613) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string relationshipId = reader.wat.GetAttribute(jv.vtr(31210), jv.vtr(24139));
+                            string relationshipId = reader.XmlReader.GetAttribute(jv.vtr(31210), jv.vtr(24139));
                             if (relationshipId != null && relationshipId.Length > 0)
                             {
                               // The lookup happens only for a non-empty id. What an id missing
@@ -500,9 +500,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(11564) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11564) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null && value.Length > 0)
                             {
                                 maxConsecutivelyHyphenatedLines = al.akm(value);
@@ -510,21 +510,21 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(11573) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11573) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            decimalSymbol = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            decimalSymbol = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(11527) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11527) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            defaultTableStyle = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            defaultTableStyle = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(11541) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11541) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null && value.Length > 0)
                             {
                                 defaultTab = al.akm(value);
@@ -532,9 +532,9 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(10982) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10982) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
 
                             if (value != null)
                             {
@@ -554,18 +554,18 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(10959) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10959) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null && value.Length > 0)
                             {
                                 distanceBetweenHorizontalGridlines = al.akm(value);
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10925) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10925) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null && value.Length > 0)
                             {
                                 distanceBetweenVerticalGridlines = al.akm(value);
@@ -573,9 +573,9 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(10893) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10893) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null && value.Length > 0)
                             {
                                 documentType = bv.cep(value);
@@ -583,9 +583,9 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(10904) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10904) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -604,9 +604,9 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(10854) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10854) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -624,9 +624,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10829) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10829) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -644,9 +644,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10794) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10794) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -665,9 +665,9 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(10814) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10814) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -685,9 +685,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10755) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10755) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -705,9 +705,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(11240) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11240) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -725,9 +725,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(11261) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11261) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -746,9 +746,9 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(11200) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11200) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -766,9 +766,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(11216) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11216) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -786,9 +786,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(11188) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11188) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -806,45 +806,45 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(11153) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11153) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null && value.Length > 0)
                             {
                                 drawingGridHorizontalOrigin = al.akm(value);
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(11133) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11133) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null && value.Length > 0)
                             {
                                 drawingGridHorizontalSpacing = al.akm(value);
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(11096) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11096) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null && value.Length > 0)
                             {
                                 drawingGridVerticalOrigin = al.akm(value);
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(11046) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11046) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null && value.Length > 0)
                             {
                                 drawingGridVerticalSpacing = al.akm(value);
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(11011) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11011) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -862,9 +862,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(11039) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11039) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -882,9 +882,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10465) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10465) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -902,27 +902,27 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10486) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10486) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null && value.Length > 0)
                             {
                                 hyphenationZone = al.akm(value);
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10438) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10438) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null && value.Length > 0)
                             {
                                 summaryLength = al.akm(value);
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10448) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10448) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -940,9 +940,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10405) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10405) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -960,27 +960,27 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10418) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10418) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            listSeparator = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            listSeparator = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(10380) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10380) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            stylePaneSortMethod = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            stylePaneSortMethod = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(10384) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10384) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            stylePaneFormatFilter = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            stylePaneFormatFilter = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(10362) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10362) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -998,9 +998,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10356) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10356) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1018,9 +1018,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10335) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10335) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1038,9 +1038,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10280) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10280) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1058,9 +1058,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10250) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10250) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1078,9 +1078,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10258) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10258) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1098,9 +1098,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10732) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10732) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1118,9 +1118,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10738) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10738) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1138,9 +1138,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10712) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10712) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1158,9 +1158,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10666) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10666) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1178,9 +1178,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10683) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10683) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1198,9 +1198,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10632) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10632) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1219,9 +1219,9 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(10648) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10648) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1239,9 +1239,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10603) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10603) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1259,9 +1259,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10599) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10599) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1279,9 +1279,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10575) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10575) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1299,9 +1299,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10584) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10584) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1319,9 +1319,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10537) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10537) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1339,9 +1339,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10554) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10554) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1359,9 +1359,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10549) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10549) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1379,9 +1379,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(10500) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10500) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1399,18 +1399,18 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(9962) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9962) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null && value.Length > 0)
                             {
                                 view = bv.cfc(value);
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(9965) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9965) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1429,9 +1429,9 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(9970) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9970) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1450,9 +1450,9 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(9921) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9921) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1471,9 +1471,9 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(9949) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9949) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1491,9 +1491,9 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(9891) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9891) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.wat.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
                             if (value != null)
                             {
                                 if (ae.afl(value))
@@ -1514,7 +1514,7 @@ namespace Independentsoft.Office.Word
 
                         // This is the only element matched in a different namespace from the rest.
                         // A math element in the main namespace would not match.
-                        if (reader.wat.LocalName == jv.vtr(9907) && reader.wat.NamespaceURI == jv.vtr(31679) && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9907) && reader.XmlReader.NamespaceURI == jv.vtr(31679) && reader.XmlReader.IsStartElement())
                         {
                             // These child constructors take the shared reader and consume their
                             // own element. Each replaces the default object built by the
@@ -1523,84 +1523,84 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(19339) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(19339) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
                             documentRevisions = new DocumentRevisions(reader);
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(9908) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9908) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
                             mailMergeSettings = new Word.MailMerge.MailMergeSettings(reader);
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(9858) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9858) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
                             footnoteProperties = new Word.FootnoteEndnote.FootnoteProperties(reader);
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(9887) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9887) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
                             endnoteProperties = new Word.FootnoteEndnote.EndnoteProperties(reader);
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(9877) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9877) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
                             WritingStyle style = new WritingStyle(reader);
                             writingStyles.Add(style);
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(9850) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9850) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
                             SmartTagType smartTagType = new SmartTagType(reader);
                             smartTagTypes.Add(smartTagType);
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(9845) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9845) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
                             themeFontLanguage = new ThemeFontLanguage(reader);
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(9799) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9799) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
                             zoom = new Zoom(reader);
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(9818) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9818) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
                             writeProtection = new WriteProtection(reader);
                             continue;
                         }
 
-                        if (reader.wat.LocalName == jv.vtr(30356) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(30356) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
                             captionSettings = new CaptionSettings(reader);
                             continue;
                         }
                         // Records that the element was present, so ToString writes it back even
                         // when its content is empty.
-                        if (reader.wat.LocalName == jv.vtr(30508) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(30508) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
                             compatibilitySettings = new CompatibilitySettings(reader);
                             hasCompatibilitySettings = true;
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(9770) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9770) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
                             themeColorMapping = new ThemeColorMapping(reader);
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(19964) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(19964) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
                             documentProtection = new DocumentProtection(reader);
                             continue;
                         }
-                        if (reader.wat.LocalName == jv.vtr(21097) && reader.wat.NamespaceURI == al.akf && reader.wat.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(21097) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
                         {
                             proofState = new ProofState(reader);
                             continue;
@@ -1609,11 +1609,11 @@ namespace Independentsoft.Office.Word
                         // Document variables are wrapped in a container element. The inner loop
                         // walks the container until its end tag and collects each variable in
                         // order.
-                        if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(9785) && reader.wat.NamespaceURI == al.akf)
+                        if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(9785) && reader.XmlReader.NamespaceURI == al.akf)
                         {
                             while (true)
                             {
-                                if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(19318) && reader.wat.NamespaceURI == al.akf)
+                                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(19318) && reader.XmlReader.NamespaceURI == al.akf)
                                 {
                                     DocumentVariable variable = new DocumentVariable(reader);
                                     documentVariables.Add(variable);
@@ -1622,7 +1622,7 @@ namespace Independentsoft.Office.Word
                                 // Checking for a self-closing container here stops the loop on an
                                 // empty container. An empty element has no end tag, so without
                                 // this check the loop would read on past the container.
-                                if (reader.wat.LocalName == jv.vtr(9785) && reader.wat.NamespaceURI == al.akf && (reader.wat.NodeType == System.Xml.XmlNodeType.EndElement || (reader.wat.IsEmptyElement && reader.wat.NodeType == System.Xml.XmlNodeType.Element)))
+                                if (reader.XmlReader.LocalName == jv.vtr(9785) && reader.XmlReader.NamespaceURI == al.akf && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || (reader.XmlReader.IsEmptyElement && reader.XmlReader.NodeType == System.Xml.XmlNodeType.Element)))
                                 {
                                     break;
                                 }
@@ -1630,7 +1630,7 @@ namespace Independentsoft.Office.Word
                                 // Read advances one node at a time. The variable constructor has
                                 // already moved the reader, and this step continues from wherever
                                 // it stopped.
-                                reader.wat.Read();
+                                reader.XmlReader.Read();
                             }
                         }
                     }

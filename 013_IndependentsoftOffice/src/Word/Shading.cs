@@ -37,12 +37,12 @@ namespace Independentsoft.Office.Word
             this.pattern = pattern;
         }
 
-        internal Shading(Reader reader)
+        internal Shading(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(Reader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string elementName = OfficeConstants.ELEMENT_SHADING;
 

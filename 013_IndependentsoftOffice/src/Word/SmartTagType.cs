@@ -18,12 +18,12 @@ namespace Independentsoft.Office.Word
         {
         }
 
-        internal SmartTagType(Reader reader)
+        internal SmartTagType(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(Reader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string elementName = OfficeConstants.ELEMENT_SMART_TAG_TYPE;
 

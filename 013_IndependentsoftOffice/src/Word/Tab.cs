@@ -56,12 +56,12 @@ namespace Independentsoft.Office.Word
             this.leader = leader;
         }
 
-        internal Tab(Reader reader)
+        internal Tab(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(Reader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string elementName = OfficeConstants.ELEMENT_TAB;
 

@@ -28,7 +28,7 @@ namespace Independentsoft.Office.Word
         /// Expects the reader to be positioned on the txbxContent start element; parsing fills the
         /// content list in document order.
         /// </summary>
-        internal TextBoxContent(DocumentReader reader)
+        internal TextBoxContent(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -78,7 +78,7 @@ namespace Independentsoft.Office.Word
             content.Add(contentElement);
         }
 
-        private void Parse(DocumentReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Runs until the closing txbxContent tag is reached. Each child constructor is handed
             // the shared reader and advances it through its own element, so the loop resumes after
@@ -89,147 +89,147 @@ namespace Independentsoft.Office.Word
                 // Matching uses both the local name and the namespace URI, so a "p" or "tbl" in
                 // another namespace is skipped. Only the two math elements are taken from the math
                 // namespace; all others come from the main word-processing namespace.
-                if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "p" && reader.xmlReader.NamespaceURI == Namespace.w)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "p" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     Paragraph paragraph = new Paragraph(reader);
                     content.Add(paragraph);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "tbl" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tbl" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     Tables.Table table = new Tables.Table(reader);
                     content.Add(table);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "customXml" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     CustomXml customXml = new CustomXml(reader);
                     content.Add(customXml);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "sdt" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     StructuredDocumentTag structuredDocumentTag = new StructuredDocumentTag(reader);
                     content.Add(structuredDocumentTag);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "proofErr" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     ProofingError proofingError = new ProofingError(reader);
                     content.Add(proofingError);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "permEnd" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(reader);
                     content.Add(rangePermissionEnd);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "permStart" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     RangePermissionStart rangePermissionStart = new RangePermissionStart(reader);
                     content.Add(rangePermissionStart);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "del" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     DeletedRunContent deletedRunContent = new DeletedRunContent(reader);
                     content.Add(deletedRunContent);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "ins" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     InsertedRunContent insertedRunContent = new InsertedRunContent(reader);
                     content.Add(insertedRunContent);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "moveFrom" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     MoveFromRunContent moveFromRunContent = new MoveFromRunContent(reader);
                     content.Add(moveFromRunContent);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "moveTo" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     MoveToRunContent moveToRunContent = new MoveToRunContent(reader);
                     content.Add(moveToRunContent);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "oMath" && reader.xmlReader.NamespaceURI == Namespace.m)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.m)
                 {
                     Math.OfficeMath officeMath = new Math.OfficeMath(reader);
                     content.Add(officeMath);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "oMathPara" && reader.xmlReader.NamespaceURI == Namespace.m)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.m)
                 {
                     Math.MathParagraph mathParagraph = new Math.MathParagraph(reader);
                     content.Add(mathParagraph);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "bookmarkEnd" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
                     content.Add(bookmarkEnd);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "bookmarkStart" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     BookmarkStart bookmarkStart = new BookmarkStart(reader);
                     content.Add(bookmarkStart);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "moveFromRangeEnd" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(reader);
                     content.Add(moveFromRangeEnd);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "moveFromRangeStart" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);
                     content.Add(moveFromRangeStart);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "moveToRangeEnd" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);
                     content.Add(moveToRangeEnd);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "moveToRangeStart" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
                     content.Add(moveToRangeStart);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "customXmlDelRangeEnd" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd customXmlDeletionEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd(reader);
                     content.Add(customXmlDeletionEnd);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "customXmlDelRangeStart" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart customXmlDeletionStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart(reader);
                     content.Add(customXmlDeletionStart);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "customXmlInsRangeEnd" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd customXmlInsertionEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd(reader);
                     content.Add(customXmlInsertionEnd);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "customXmlInsRangeStart" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart customXmlInsertionStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart(reader);
                     content.Add(customXmlInsertionStart);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd customXmlMoveFromEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd(reader);
                     content.Add(customXmlMoveFromEnd);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart customXmlMoveFromStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart(reader);
                     content.Add(customXmlMoveFromStart);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd customXmlMoveToEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd(reader);
                     content.Add(customXmlMoveToEnd);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "customXmlMoveToRangeStart" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart customXmlMoveToStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart(reader);
                     content.Add(customXmlMoveToStart);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "commentRangeStart" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
                     content.Add(commentRangeStart);
                 }
-                else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "commentRangeEnd" && reader.xmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
                     content.Add(commentRangeEnd);
@@ -239,9 +239,9 @@ namespace Independentsoft.Office.Word
                 // element, which has no end tag; without the empty check an empty text box would
                 // read on into the following markup. The check is not limited to start elements,
                 // so it must run after the dispatch above and before the next Read.
-                if (reader.xmlReader.LocalName == "txbxContent" && reader.xmlReader.NamespaceURI == Namespace.w)
+                if (reader.XmlReader.LocalName == "txbxContent" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
-                    if (reader.xmlReader.NodeType == XmlNodeType.EndElement || reader.xmlReader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
@@ -249,7 +249,7 @@ namespace Independentsoft.Office.Word
 
                 // Advances one node per pass. On a stream that ends before the closing txbxContent
                 // tag, Read returns false and the loop would not stop on its own.
-                reader.xmlReader.Read();
+                reader.XmlReader.Read();
             }
         }
 

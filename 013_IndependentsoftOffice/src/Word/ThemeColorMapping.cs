@@ -32,27 +32,27 @@ namespace Independentsoft.Office.Word
 		/// Expects the reader on the w:clrSchemeMapping start element. On return it rests on that
 		/// element's end tag, or on the element itself if it is empty.
 		/// </summary>
-		internal ThemeColorMapping(XmlPartReader reader)
+		internal ThemeColorMapping(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-        private void Parse(XmlPartReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // GetAttribute returns null for an absent attribute. Absent and empty attributes both
             // leave the matching field unchanged.
-            string accent1Value = reader.Reader.GetAttribute("accent1", SchemaNames.WordNamespace);
-            string accent2Value = reader.Reader.GetAttribute("accent2", SchemaNames.WordNamespace);
-            string accent3Value = reader.Reader.GetAttribute("accent3", SchemaNames.WordNamespace);
-            string accent4Value = reader.Reader.GetAttribute("accent4", SchemaNames.WordNamespace);
-            string accent5Value = reader.Reader.GetAttribute("accent5", SchemaNames.WordNamespace);
-            string accent6Value = reader.Reader.GetAttribute("accent6", SchemaNames.WordNamespace);
-            string background1Value = reader.Reader.GetAttribute("background1", SchemaNames.WordNamespace);
-            string background2Value = reader.Reader.GetAttribute("background2", SchemaNames.WordNamespace);
-            string followedHyperlinkValue = reader.Reader.GetAttribute("followedHyperlink", SchemaNames.WordNamespace);
-            string hyperlinkValue = reader.Reader.GetAttribute("hyperlink", SchemaNames.WordNamespace);
-            string text1Value = reader.Reader.GetAttribute("text1", SchemaNames.WordNamespace);
-            string text2Value = reader.Reader.GetAttribute("text2", SchemaNames.WordNamespace);
+            string accent1Value = reader.XmlReader.GetAttribute("accent1", SchemaNames.WordNamespace);
+            string accent2Value = reader.XmlReader.GetAttribute("accent2", SchemaNames.WordNamespace);
+            string accent3Value = reader.XmlReader.GetAttribute("accent3", SchemaNames.WordNamespace);
+            string accent4Value = reader.XmlReader.GetAttribute("accent4", SchemaNames.WordNamespace);
+            string accent5Value = reader.XmlReader.GetAttribute("accent5", SchemaNames.WordNamespace);
+            string accent6Value = reader.XmlReader.GetAttribute("accent6", SchemaNames.WordNamespace);
+            string background1Value = reader.XmlReader.GetAttribute("background1", SchemaNames.WordNamespace);
+            string background2Value = reader.XmlReader.GetAttribute("background2", SchemaNames.WordNamespace);
+            string followedHyperlinkValue = reader.XmlReader.GetAttribute("followedHyperlink", SchemaNames.WordNamespace);
+            string hyperlinkValue = reader.XmlReader.GetAttribute("hyperlink", SchemaNames.WordNamespace);
+            string text1Value = reader.XmlReader.GetAttribute("text1", SchemaNames.WordNamespace);
+            string text2Value = reader.XmlReader.GetAttribute("text2", SchemaNames.WordNamespace);
 
             if (accent1Value != null && accent1Value.Length > 0)
             {
@@ -120,12 +120,12 @@ namespace Independentsoft.Office.Word
             {
                 // Both the local name and the namespace must match, so an element with the same
                 // local name in another namespace does not end the loop.
-                if (reader.Reader.LocalName == "clrSchemeMapping" && reader.Reader.NamespaceURI == SchemaNames.WordNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "clrSchemeMapping" && reader.XmlReader.NamespaceURI == SchemaNames.WordNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

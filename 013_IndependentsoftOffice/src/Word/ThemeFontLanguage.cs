@@ -15,7 +15,7 @@ namespace Independentsoft.Office.Word
 		{
 		}
 
-		internal ThemeFontLanguage(XmlPartReader reader)
+		internal ThemeFontLanguage(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -24,21 +24,21 @@ namespace Independentsoft.Office.Word
         /// The attribute names differ from the property names: w:bidi fills ComplexScriptLanguage
         /// and w:val fills LatinLanguage. An absent attribute leaves its field null.
         /// </summary>
-        private void Parse(XmlPartReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            complexScriptLanguage = reader.Reader.GetAttribute("bidi", SchemaNames.WordNamespace);
-            eastAsianLanguage = reader.Reader.GetAttribute("eastAsia", SchemaNames.WordNamespace);
-            latinLanguage = reader.Reader.GetAttribute("val", SchemaNames.WordNamespace);
+            complexScriptLanguage = reader.XmlReader.GetAttribute("bidi", SchemaNames.WordNamespace);
+            eastAsianLanguage = reader.XmlReader.GetAttribute("eastAsia", SchemaNames.WordNamespace);
+            latinLanguage = reader.XmlReader.GetAttribute("val", SchemaNames.WordNamespace);
 
             // Advances to the end of w:themeFontLang, and stops at once when the element is empty.
             while (true)
             {
-                if (reader.Reader.LocalName == "themeFontLang" && reader.Reader.NamespaceURI == SchemaNames.WordNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "themeFontLang" && reader.XmlReader.NamespaceURI == SchemaNames.WordNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 		

@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Word
             this.style			= style;
 		}		
 			
-		internal TopBorder(XmlPartReader reader)
+		internal TopBorder(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -30,17 +30,17 @@ namespace Independentsoft.Office.Word
         /// Expects the reader on the w:top element. An absent attribute leaves the inherited Border
         /// field as it was.
         /// </summary>
-        private void Parse(XmlPartReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            string styleValue = reader.Reader.GetAttribute("val", SchemaNames.WordNamespace);
-            string sizeValue = reader.Reader.GetAttribute("sz", SchemaNames.WordNamespace);
-            string spaceValue = reader.Reader.GetAttribute("space", SchemaNames.WordNamespace);
-            string colorValue = reader.Reader.GetAttribute("color", SchemaNames.WordNamespace);
-            string themeColorValue = reader.Reader.GetAttribute("themeColor", SchemaNames.WordNamespace);
-            string themeTintValue = reader.Reader.GetAttribute("themeTint", SchemaNames.WordNamespace);
-            string themeShadeValue = reader.Reader.GetAttribute("themeShade", SchemaNames.WordNamespace);
-            string shadowValue = reader.Reader.GetAttribute("shadow", SchemaNames.WordNamespace);
-            string frameValue = reader.Reader.GetAttribute("frame", SchemaNames.WordNamespace);
+            string styleValue = reader.XmlReader.GetAttribute("val", SchemaNames.WordNamespace);
+            string sizeValue = reader.XmlReader.GetAttribute("sz", SchemaNames.WordNamespace);
+            string spaceValue = reader.XmlReader.GetAttribute("space", SchemaNames.WordNamespace);
+            string colorValue = reader.XmlReader.GetAttribute("color", SchemaNames.WordNamespace);
+            string themeColorValue = reader.XmlReader.GetAttribute("themeColor", SchemaNames.WordNamespace);
+            string themeTintValue = reader.XmlReader.GetAttribute("themeTint", SchemaNames.WordNamespace);
+            string themeShadeValue = reader.XmlReader.GetAttribute("themeShade", SchemaNames.WordNamespace);
+            string shadowValue = reader.XmlReader.GetAttribute("shadow", SchemaNames.WordNamespace);
+            string frameValue = reader.XmlReader.GetAttribute("frame", SchemaNames.WordNamespace);
 
             // An empty val is still passed to ParseBorderStyle, whereas the other attributes need
             // a non-empty value before they are read.
@@ -111,12 +111,12 @@ namespace Independentsoft.Office.Word
             // Stops on the end tag of w:top, or at once when the element is empty.
             while (true)
             {
-                if (reader.Reader.LocalName == "top" && reader.Reader.NamespaceURI == SchemaNames.WordNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "top" && reader.XmlReader.NamespaceURI == SchemaNames.WordNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Word
             this.style = style;
 		}		
 			
-		internal TopLeftBottomRightDiagonalBorder(XmlPartReader reader)
+		internal TopLeftBottomRightDiagonalBorder(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -35,17 +35,17 @@ namespace Independentsoft.Office.Word
         /// Expects the reader on the w:tl2br element. Any absent attribute leaves its inherited
         /// Border field untouched.
         /// </summary>
-        private void Parse(XmlPartReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            string styleValue = reader.Reader.GetAttribute("val", SchemaNames.WordNamespace);
-            string sizeValue = reader.Reader.GetAttribute("sz", SchemaNames.WordNamespace);
-            string spaceValue = reader.Reader.GetAttribute("space", SchemaNames.WordNamespace);
-            string colorValue = reader.Reader.GetAttribute("color", SchemaNames.WordNamespace);
-            string themeColorValue = reader.Reader.GetAttribute("themeColor", SchemaNames.WordNamespace);
-            string themeTintValue = reader.Reader.GetAttribute("themeTint", SchemaNames.WordNamespace);
-            string themeShadeValue = reader.Reader.GetAttribute("themeShade", SchemaNames.WordNamespace);
-            string shadowValue = reader.Reader.GetAttribute("shadow", SchemaNames.WordNamespace);
-            string frameValue = reader.Reader.GetAttribute("frame", SchemaNames.WordNamespace);
+            string styleValue = reader.XmlReader.GetAttribute("val", SchemaNames.WordNamespace);
+            string sizeValue = reader.XmlReader.GetAttribute("sz", SchemaNames.WordNamespace);
+            string spaceValue = reader.XmlReader.GetAttribute("space", SchemaNames.WordNamespace);
+            string colorValue = reader.XmlReader.GetAttribute("color", SchemaNames.WordNamespace);
+            string themeColorValue = reader.XmlReader.GetAttribute("themeColor", SchemaNames.WordNamespace);
+            string themeTintValue = reader.XmlReader.GetAttribute("themeTint", SchemaNames.WordNamespace);
+            string themeShadeValue = reader.XmlReader.GetAttribute("themeShade", SchemaNames.WordNamespace);
+            string shadowValue = reader.XmlReader.GetAttribute("shadow", SchemaNames.WordNamespace);
+            string frameValue = reader.XmlReader.GetAttribute("frame", SchemaNames.WordNamespace);
 
             // An empty val still reaches ParseBorderStyle, while the other attributes are read
             // only when they are non-empty.
@@ -117,12 +117,12 @@ namespace Independentsoft.Office.Word
             // reader is never moved past an empty element.
             while (true)
             {
-                if (reader.Reader.LocalName == "tl2br" && reader.Reader.NamespaceURI == SchemaNames.WordNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "tl2br" && reader.XmlReader.NamespaceURI == SchemaNames.WordNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -23,7 +23,7 @@ namespace Independentsoft.Office.Word
 			this.border = style;
 		}
 
-		internal TopRightBottomLeftDiagonalBorder( XmlReaderWrapper reader )
+		internal TopRightBottomLeftDiagonalBorder( InternalXmlReader reader )
 		{
 			Parse( reader );
 		}
@@ -32,19 +32,19 @@ namespace Independentsoft.Office.Word
 		/// Reads attributes from the reader's current start tag, so it must run while the reader is
 		/// still positioned on that element.
 		/// </summary>
-		private void Parse( XmlReaderWrapper reader )
+		private void Parse( InternalXmlReader reader )
 		{
 			string thisElement = XmlTag.TOP_RIGHT_BOTTOMLEFT_DIAGONAL_BORDER;
 
-			string val = reader.Reader.GetAttribute( XmlTag.W_VAL, XmlNamespace.W );
-			string sz = reader.Reader.GetAttribute( XmlTag.W_SZ, XmlNamespace.W );
-			string space = reader.Reader.GetAttribute( XmlTag.W_SPACE, XmlNamespace.W );
-			string colorValue = reader.Reader.GetAttribute( XmlTag.W_COLOR, XmlNamespace.W );
-			string themeColorValue = reader.Reader.GetAttribute( XmlTag.W_THEMECOLOR, XmlNamespace.W );
-			string themeShadeValue = reader.Reader.GetAttribute( XmlTag.W_THEMESHADE, XmlNamespace.W );
-			string themeTintValue = reader.Reader.GetAttribute( XmlTag.W_THEMETINT, XmlNamespace.W );
-			string shadowValue = reader.Reader.GetAttribute( XmlTag.W14_SHADOW, XmlNamespace.W );
-			string frameValue = reader.Reader.GetAttribute( XmlTag.W14_FRAME, XmlNamespace.W );
+			string val = reader.XmlReader.GetAttribute( XmlTag.W_VAL, XmlNamespace.W );
+			string sz = reader.XmlReader.GetAttribute( XmlTag.W_SZ, XmlNamespace.W );
+			string space = reader.XmlReader.GetAttribute( XmlTag.W_SPACE, XmlNamespace.W );
+			string colorValue = reader.XmlReader.GetAttribute( XmlTag.W_COLOR, XmlNamespace.W );
+			string themeColorValue = reader.XmlReader.GetAttribute( XmlTag.W_THEMECOLOR, XmlNamespace.W );
+			string themeShadeValue = reader.XmlReader.GetAttribute( XmlTag.W_THEMESHADE, XmlNamespace.W );
+			string themeTintValue = reader.XmlReader.GetAttribute( XmlTag.W_THEMETINT, XmlNamespace.W );
+			string shadowValue = reader.XmlReader.GetAttribute( XmlTag.W14_SHADOW, XmlNamespace.W );
+			string frameValue = reader.XmlReader.GetAttribute( XmlTag.W14_FRAME, XmlNamespace.W );
 
 			// An empty val is still passed to ParseBorder, unlike the other attributes, which are
 			// skipped when empty.
@@ -115,12 +115,12 @@ namespace Independentsoft.Office.Word
 			// itself when it is empty, so the caller resumes after the element.
 			while ( true )
 			{
-				if ( reader.Reader.LocalName == thisElement && reader.Reader.NamespaceURI == XmlNamespace.W && ( reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.Reader.IsEmptyElement ) )
+				if ( reader.XmlReader.LocalName == thisElement && reader.XmlReader.NamespaceURI == XmlNamespace.W && ( reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement ) )
 				{
 					break;
 				}
 
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Word
 			this.pattern = pattern;
 		}
 
-		internal Underline( XmlReaderWrapper reader )
+		internal Underline( InternalXmlReader reader )
 		{
 			Parse( reader );
 		}
@@ -41,15 +41,15 @@ namespace Independentsoft.Office.Word
 		/// Reads attributes from the current start tag of the underline element, then consumes up
 		/// to its end.
 		/// </summary>
-		private void Parse( XmlReaderWrapper reader )
+		private void Parse( InternalXmlReader reader )
 		{
 			string thisElement = XmlTag.U;
 
-			string val = reader.Reader.GetAttribute( XmlTag.W_VAL, XmlNamespace.W );
-			string color = reader.Reader.GetAttribute( XmlTag.W_COLOR, XmlNamespace.W );
-			string themeColorValue = reader.Reader.GetAttribute( XmlTag.W_THEMECOLOR, XmlNamespace.W );
-			string themeShadeValue = reader.Reader.GetAttribute( XmlTag.W_THEMESHADE, XmlNamespace.W );
-			string themeTintValue = reader.Reader.GetAttribute( XmlTag.W_THEMETINT, XmlNamespace.W );
+			string val = reader.XmlReader.GetAttribute( XmlTag.W_VAL, XmlNamespace.W );
+			string color = reader.XmlReader.GetAttribute( XmlTag.W_COLOR, XmlNamespace.W );
+			string themeColorValue = reader.XmlReader.GetAttribute( XmlTag.W_THEMECOLOR, XmlNamespace.W );
+			string themeShadeValue = reader.XmlReader.GetAttribute( XmlTag.W_THEMESHADE, XmlNamespace.W );
+			string themeTintValue = reader.XmlReader.GetAttribute( XmlTag.W_THEMETINT, XmlNamespace.W );
 
 			if ( val != null && val.Length > 0 )
 			{
@@ -82,12 +82,12 @@ namespace Independentsoft.Office.Word
 			// caller continues past it.
 			while ( true )
 			{
-				if ( reader.Reader.LocalName == thisElement && reader.Reader.NamespaceURI == XmlNamespace.W && ( reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.Reader.IsEmptyElement ) )
+				if ( reader.XmlReader.LocalName == thisElement && reader.XmlReader.NamespaceURI == XmlNamespace.W && ( reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement ) )
 				{
 					break;
 				}
 
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

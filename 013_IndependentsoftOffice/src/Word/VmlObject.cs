@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Word
 		/// <summary>
 		/// Used while loading a document; the reader must be positioned as Parse expects.
 		/// </summary>
-		internal VmlObject(XmlReaderWrapper reader)
+		internal VmlObject(InternalXmlReader reader)
 		{
             Parse(reader);
 		}
@@ -68,188 +68,188 @@ namespace Independentsoft.Office.Word
 		/// is handed to its element's constructor, which reads it from the reader. The loop stops
 		/// only at that pict's end tag, or at once if pict is an empty element.
 		/// </summary>
-		private void Parse(XmlReaderWrapper reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string endElementName="pict";
 
 			while(true)
 			{
-                if(reader.Reader.LocalName == "background" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                if(reader.XmlReader.LocalName == "background" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					Background background = new Background(reader);
 					content.Add(background);
 				}
-                else if(reader.Reader.LocalName == "arc" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "arc" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					Arc arc = new Arc(reader);
 					content.Add(arc);
 				}
-                else if(reader.Reader.LocalName == "curve" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "curve" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					Curve curve = new Curve(reader);
 					content.Add(curve);
 				}
-                else if(reader.Reader.LocalName == "fill" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "fill" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					Fill fill = new Fill(reader);
 					content.Add(fill);
 				}
-                else if(reader.Reader.LocalName == "formulas" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "formulas" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					FormulaSet formulaSet = new FormulaSet(reader);
 					content.Add(formulaSet);
 				}
-                else if(reader.Reader.LocalName == "handles" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "handles" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					HandleSet handleSet = new HandleSet(reader);
 					content.Add(handleSet);
 				}
-                else if(reader.Reader.LocalName == "path" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "path" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					ShapePath shapePath = new ShapePath(reader);
 					content.Add(shapePath);
 				}
-                else if(reader.Reader.LocalName == "imagedata" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "imagedata" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					ImageFile imageFile = new ImageFile(reader);
 					content.Add(imageFile);
 				}
-                else if(reader.Reader.LocalName == "line" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "line" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					Line line = new Line(reader);
 					content.Add(line);
 				}
-                else if(reader.Reader.LocalName == "polyline" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "polyline" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					PolyLine polyLine = new PolyLine(reader);
 					content.Add(polyLine);
 				}
-                else if(reader.Reader.LocalName == "oval" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "oval" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					Oval oval = new Oval(reader);
 					content.Add(oval);
 				}
-                else if(reader.Reader.LocalName == "rect" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "rect" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					Rectangle rectangle = new Rectangle(reader);
 					content.Add(rectangle);
 				}
-                else if(reader.Reader.LocalName == "roundrect" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "roundrect" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					RoundedRectangle roundedRectangle = new RoundedRectangle(reader);
 					content.Add(roundedRectangle);
 				}
-                else if(reader.Reader.LocalName == "shadow" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "shadow" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					Shadow shadow = new Shadow(reader);
 					content.Add(shadow);
 				}
-                else if(reader.Reader.LocalName == "shape" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "shape" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					Shape shape = new Shape(reader);
 					content.Add(shape);
 				}
-                else if(reader.Reader.LocalName == "shapetype" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "shapetype" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					ShapeTemplate shapeTemplate = new ShapeTemplate(reader);
 					content.Add(shapeTemplate);
 				}
-                else if(reader.Reader.LocalName == "stroke" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "stroke" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					Stroke stroke = new Stroke(reader);
 					content.Add(stroke);
 				}
-                else if(reader.Reader.LocalName == "textbox" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "textbox" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					TextBox textBox = new TextBox(reader);
 					content.Add(textBox);
 				}
-                else if(reader.Reader.LocalName == "shape" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "shape" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					Shape shape = new Shape(reader);
 					content.Add(shape);
 				}
-                else if(reader.Reader.LocalName == "wrap" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "wrap" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					Image image = new Image(reader);
 					content.Add(image);
 				}
-                else if(reader.Reader.LocalName == "bottom" && reader.Reader.NamespaceURI == Namespace.UrnOfficeWord && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "bottom" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
 				{
 					TextBoxBottomStroke stroke = new TextBoxBottomStroke(reader);
 					content.Add(stroke);
 				}
-                else if(reader.Reader.LocalName == "left" && reader.Reader.NamespaceURI == Namespace.UrnOfficeWord && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "left" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
 				{
 					Callout callout = new Callout(reader);
 					content.Add(callout);
 				}
-                else if(reader.Reader.LocalName == "extrusion" && reader.Reader.NamespaceURI == Namespace.UrnOfficeExcel && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "extrusion" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeExcel && reader.XmlReader.IsStartElement())
 				{
 					ClientData clientData = new ClientData(reader);
 					content.Add(clientData);
 				}
-                else if(reader.Reader.LocalName == "LockedField" && reader.Reader.NamespaceURI == Namespace.UrnOfficeWord && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "LockedField" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
 				{
 					Lock aLock = new Lock(reader);
 					content.Add(aLock);
 				}
-                else if(reader.Reader.LocalName == "borderleft" && reader.Reader.NamespaceURI == Namespace.UrnOfficeWord && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "borderleft" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
 				{
 					TextBoxInteriorStroke stroke = new TextBoxInteriorStroke(reader);
 					content.Add(stroke);
 				}
-                else if(reader.Reader.LocalName == "borderright" && reader.Reader.NamespaceURI == Namespace.UrnOfficeWord && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "borderright" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
 				{
 					TextBoxInteriorStroke stroke = new TextBoxInteriorStroke(reader);
 					content.Add(stroke);
 				}
-                else if(reader.Reader.LocalName == "equationxml" && reader.Reader.NamespaceURI == Namespace.UrnOfficeWord && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "equationxml" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
 				{
 					Extrusion extrusion = new Extrusion(reader);
 					content.Add(extrusion);
 				}
-                else if(reader.Reader.LocalName == "fill" && reader.Reader.NamespaceURI == Namespace.UrnOfficeWord && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "fill" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
 				{
 					FillExtendedProperties extendedProperties = new FillExtendedProperties(reader);
 					content.Add(extendedProperties);
 				}
-                else if(reader.Reader.LocalName == "locked" && reader.Reader.NamespaceURI == Namespace.UrnOfficeWord && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "locked" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
 				{
 					TextBoxLeftStroke stroke = new TextBoxLeftStroke(reader);
 					content.Add(stroke);
 				}
-                else if(reader.Reader.LocalName == "lock" && reader.Reader.NamespaceURI == Namespace.UrnOfficeWord && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "lock" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
 				{
 					TextBoxRightStroke stroke = new TextBoxRightStroke(reader);
 					content.Add(stroke);
 				}
-                else if(reader.Reader.LocalName == "skew" && reader.Reader.NamespaceURI == Namespace.UrnOfficeWord && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "skew" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
 				{
 					Skew skew = new Skew(reader);
 					content.Add(skew);
 				}
-                else if(reader.Reader.LocalName == "top" && reader.Reader.NamespaceURI == Namespace.UrnOfficeWord && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "top" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
 				{
 					TextBoxTopStroke stroke = new TextBoxTopStroke(reader);
 					content.Add(stroke);
 				}
-                else if(reader.Reader.LocalName == "embedHColon" && reader.Reader.NamespaceURI == Namespace.UrnOfficeWord && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "embedHColon" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
 				{
 					EmbeddedOleObject oleObject = new EmbeddedOleObject(reader);
 					content.Add(oleObject);
 				}
-                else if(reader.Reader.LocalName == "group" && reader.Reader.NamespaceURI == Namespace.V && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "group" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
 					Group group = new Group(reader);
 					content.Add(group);
 				}
-                else if(reader.Reader.LocalName == "objectClass" && reader.Reader.NamespaceURI == Namespace.W && reader.Reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "objectClass" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
 				{
 					// Appends rather than assigns, so several objectClass elements are kept as one
 					// concatenated string. The first append turns the null field into that
 					// element's markup.
-					controlXml += reader.Reader.ReadOuterXml();
+					controlXml += reader.XmlReader.ReadOuterXml();
 					// ReadOuterXml has already moved the reader past the element. Falling through
 					// to Read() would skip the node after it.
 					continue;
@@ -257,7 +257,7 @@ namespace Independentsoft.Office.Word
 
                 // An empty pict has no end tag, so IsEmptyElement is the only stop signal in that
                 // case. On the closing tag the reader is left on it and not advanced.
-                if(reader.Reader.LocalName == endElementName && reader.Reader.NamespaceURI == Namespace.W && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if(reader.XmlReader.LocalName == endElementName && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -266,7 +266,7 @@ namespace Independentsoft.Office.Word
                     // Unrecognised nodes are stepped over one node at a time, not skipped as a
                     // subtree. A matching element nested inside an unknown wrapper is therefore
                     // still picked up as top-level content.
-                    reader.Reader.Read();
+                    reader.XmlReader.Read();
                 }
 			}
 		}

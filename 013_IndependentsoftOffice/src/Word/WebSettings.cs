@@ -54,24 +54,24 @@ namespace Independentsoft.Office.Word
 		{
 			using(MemoryStream stream = new MemoryStream(b))
 			{
-				XmlPullParser xmlParser = new XmlPullParser(stream);
+				InternalXmlReader xmlParser = new InternalXmlReader(stream);
 				
 				// Only the root element carries mc:Ignorable, so it is read before the loop moves
 				// the reader past the root.
-				if(xmlParser.xmlReader.IsStartElement() && xmlParser.xmlReader.LocalName == "webSettings" && xmlParser.xmlReader.NamespaceURI == Namespace.w)
+				if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "webSettings" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
 				{		
-					ignorable = xmlParser.xmlReader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");	
+					ignorable = xmlParser.XmlReader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");	
 				}
 
-				while(xmlParser.xmlReader.Read())
+				while(xmlParser.XmlReader.Read())
 				{
 					// A toggle element with no val means on and is stored as True. A val that
 					// converts to false is stored as Off rather than False, so an explicit off
 					// written in the file still survives a round trip through ToString. False
 					// means absent. The same three-way mapping is used for every toggle below.
-					if(xmlParser.xmlReader.IsStartElement() && xmlParser.xmlReader.LocalName == "allowPNG" && xmlParser.xmlReader.NamespaceURI == Namespace.w)
+					if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "allowPNG" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
 					{
-						string val = xmlParser.xmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
 
 						if(val != null)
 						{
@@ -89,9 +89,9 @@ namespace Independentsoft.Office.Word
 							allowPng = ExtendedBoolean.True;
 						}
 					}
-					else if(xmlParser.xmlReader.IsStartElement() && xmlParser.xmlReader.LocalName == "doNotOrganizeInFolder" && xmlParser.xmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "doNotOrganizeInFolder" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
 					{
-						string val = xmlParser.xmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
 
 						if(val != null)
 						{
@@ -109,9 +109,9 @@ namespace Independentsoft.Office.Word
 							doNotOrganizeInFolder = ExtendedBoolean.True;
 						}
 					}
-					else if(xmlParser.xmlReader.IsStartElement() && xmlParser.xmlReader.LocalName == "doNotRelyOnCSS" && xmlParser.xmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "doNotRelyOnCSS" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
 					{
-						string val = xmlParser.xmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
 
 						if(val != null)
 						{
@@ -129,9 +129,9 @@ namespace Independentsoft.Office.Word
 							doNotRelyOnCss = ExtendedBoolean.True;
 						}
 					}
-					else if(xmlParser.xmlReader.IsStartElement() && xmlParser.xmlReader.LocalName == "doNotSaveAsSingleFile" && xmlParser.xmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "doNotSaveAsSingleFile" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
 					{
-						string val = xmlParser.xmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
 
 						if(val != null)
 						{
@@ -149,9 +149,9 @@ namespace Independentsoft.Office.Word
 							doNotSaveAsSingleFile = ExtendedBoolean.True;
 						}
 					}
-					else if(xmlParser.xmlReader.IsStartElement() && xmlParser.xmlReader.LocalName == "doNotUseLongFileNames" && xmlParser.xmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "doNotUseLongFileNames" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
 					{
-						string val = xmlParser.xmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
 
 						if(val != null)
 						{
@@ -169,15 +169,15 @@ namespace Independentsoft.Office.Word
 							doNotUseLongFileNames = ExtendedBoolean.True;
 						}
 					}
-					else if(xmlParser.xmlReader.IsStartElement() && xmlParser.xmlReader.LocalName == "encoding" && xmlParser.xmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "encoding" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
 					{
 						// Stored as given; when the attribute is missing this yields null and
 						// ToString omits the element.
-						encoding = xmlParser.xmlReader.GetAttribute("val", Namespace.w);
+						encoding = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
 					}
-					else if(xmlParser.xmlReader.IsStartElement() && xmlParser.xmlReader.LocalName == "optimizeForBrowser" && xmlParser.xmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "optimizeForBrowser" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
 					{
-						string val = xmlParser.xmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
 
 						if(val != null)
 						{
@@ -195,11 +195,11 @@ namespace Independentsoft.Office.Word
 							optimizeForBrowser = ExtendedBoolean.True;
 						}
 					}
-					else if(xmlParser.xmlReader.IsStartElement() && xmlParser.xmlReader.LocalName == "pixelsPerInch" && xmlParser.xmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "pixelsPerInch" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
 					{
 						// A missing or empty val leaves pixelsPerInch at -1, which ToString treats
 						// as not set.
-						string val = xmlParser.xmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
 
 						if(val != null && val.Length > 0)
 						{
@@ -208,9 +208,9 @@ namespace Independentsoft.Office.Word
 							pixelsPerInch = Util.ConvertValueToShort(val);
 						}
 					}
-					else if(xmlParser.xmlReader.IsStartElement() && xmlParser.xmlReader.LocalName == "relyOnVML" && xmlParser.xmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "relyOnVML" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
 					{
-						string val = xmlParser.xmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
 
 						if(val != null)
 						{
@@ -228,9 +228,9 @@ namespace Independentsoft.Office.Word
 							relyOnVml = ExtendedBoolean.True;
 						}
 					}
-					else if(xmlParser.xmlReader.IsStartElement() && xmlParser.xmlReader.LocalName == "saveSmartTagsAsXml" && xmlParser.xmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "saveSmartTagsAsXml" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
 					{
-						string val = xmlParser.xmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
 
 						if(val != null)
 						{
@@ -248,9 +248,9 @@ namespace Independentsoft.Office.Word
 							saveSmartTagsAsXml = ExtendedBoolean.True;
 						}
 					}
-					else if(xmlParser.xmlReader.IsStartElement() && xmlParser.xmlReader.LocalName == "targetScreenSz" && xmlParser.xmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "targetScreenSz" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
 					{
-						string val = xmlParser.xmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
 
 						// An empty val leaves None, which ToString treats as not set.
 						if(val != null && val.Length > 0)
@@ -258,7 +258,7 @@ namespace Independentsoft.Office.Word
 							targetScreenSize = Util.ConvertStringToScreenSize(val);
 						}
 					}
-					else if(xmlParser.xmlReader.IsStartElement() && xmlParser.xmlReader.LocalName == "divs" && xmlParser.xmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "divs" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
 					{
 						// The inner loop advances the same reader that the outer loop uses, so it
 						// must stop exactly on the divs end tag or on the empty divs element.
@@ -266,7 +266,7 @@ namespace Independentsoft.Office.Word
 						// end.
 						while(true)
 						{
-							if(xmlParser.xmlReader.IsStartElement() && xmlParser.xmlReader.LocalName == "div" && xmlParser.xmlReader.NamespaceURI == Namespace.w)
+							if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "div" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
 							{
 								// The Div constructor is handed the shared parser and reads its
 								// own subtree; the loop then goes on from wherever that left the
@@ -276,12 +276,12 @@ namespace Independentsoft.Office.Word
 							}
 
 							// Also covers an empty divs element, which has no end tag to wait for.
-							if(xmlParser.xmlReader.LocalName == "divs" && xmlParser.xmlReader.NamespaceURI == Namespace.w && (xmlParser.xmlReader.NodeType == XmlNodeType.EndElement || xmlParser.xmlReader.IsEmptyElement))
+							if(xmlParser.XmlReader.LocalName == "divs" && xmlParser.XmlReader.NamespaceURI == Namespace.w && (xmlParser.XmlReader.NodeType == XmlNodeType.EndElement || xmlParser.XmlReader.IsEmptyElement))
 							{
 								break;
 							}
 
-							xmlParser.xmlReader.Read();
+							xmlParser.XmlReader.Read();
 						}
 					}
 				}				

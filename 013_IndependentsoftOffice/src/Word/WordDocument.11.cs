@@ -235,19 +235,19 @@ namespace Independentsoft.Office.Word
 
 				// Only the root element is checked here, so the Ignorable attribute is read from
 				// w:document alone.
-				if (reader.wrapped.IsStartElement() && reader.wrapped.LocalName == ("document") && reader.wrapped.NamespaceURI == Namespace.W)
+				if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == ("document") && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					bhv = reader.wrapped.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
+					bhv = reader.XmlReader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
 				}
 
 				// Scans the whole part; a later w:body or w:background replaces an earlier one.
-				while (reader.wrapped.Read())
+				while (reader.XmlReader.Read())
 				{
-					if (reader.wrapped.IsStartElement() && reader.wrapped.LocalName == ("body") && reader.wrapped.NamespaceURI == Namespace.W)
+					if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == ("body") && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						bhx = new Body(reader);
 					}
-					else if (reader.wrapped.IsStartElement() && reader.wrapped.LocalName == ("background") && reader.wrapped.NamespaceURI == Namespace.W)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == ("background") && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						bhw = new Background(reader);
 					}

@@ -51,12 +51,12 @@ namespace Independentsoft.Office.Word
         /// Reads the attributes of the current element and then moves the reader to the end of it.
         /// The reader must be positioned on the writeProtection start element.
         /// </summary>
-        internal WriteProtection(OpenPackageXmlReader xmlReader)
+        internal WriteProtection(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
 
-        private void Parse(OpenPackageXmlReader xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             // The string attributes are stored exactly as read. An absent attribute stays null, so
             // it is not written back out.

@@ -19,7 +19,7 @@ namespace Independentsoft.Office.Word
 		{
 		}
 
-        internal WritingStyle(OpenPackageXmlReader xmlReader)
+        internal WritingStyle(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
@@ -28,7 +28,7 @@ namespace Independentsoft.Office.Word
         /// The reader must be positioned on the writingStyle start element. When this returns, the
         /// reader is on the element's end, or on the element itself if it is self-closing.
         /// </summary>
-        private void Parse(OpenPackageXmlReader xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             applicationName = xmlReader.XmlReader.GetAttribute("appName", OpenPackage.wordNamespaceStrictUri);
             language = xmlReader.XmlReader.GetAttribute("lang", OpenPackage.wordNamespaceStrictUri);

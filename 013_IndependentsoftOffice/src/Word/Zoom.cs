@@ -14,7 +14,7 @@ namespace Independentsoft.Office.Word
 		{
 		}
 
-        internal Zoom(OpenPackageXmlReader xmlReader)
+        internal Zoom(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
@@ -22,7 +22,7 @@ namespace Independentsoft.Office.Word
         /// <summary>
         /// An empty or missing percent keeps -1. A non-numeric percent throws from Int32.Parse.
         /// </summary>
-        private void Parse(OpenPackageXmlReader xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             string percentageValue = xmlReader.XmlReader.GetAttribute("percent", OpenPackage.wordNamespaceStrictUri);
             string typeValue = xmlReader.XmlReader.GetAttribute("val", OpenPackage.wordNamespaceStrictUri);

@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Charts.Drawing
             {
 				if (reader.XmlReader.LocalName == "grpSpLocks" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
 				{
-					locking = new Independentsoft.Office.Drawing.GroupShapeLocking(reader);
+					locking = new Independentsoft.Office.Drawing.GroupShapeLocking(reader.XmlReader);
 				}
 				else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
 				{

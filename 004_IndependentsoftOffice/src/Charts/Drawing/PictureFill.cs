@@ -4,7 +4,7 @@ namespace Independentsoft.Office.Charts.Drawing
     /// The blipFill of a chart picture: the image reference plus how it is cropped, stretched or
     /// tiled. A blip exists from construction; the other parts are optional.
     /// </summary>
-    internal class PictureFill
+    public class PictureFill
     {      
         private Independentsoft.Office.Drawing.Blip blip = new Independentsoft.Office.Drawing.Blip();
         private Independentsoft.Office.Drawing.SourceRectangle sourceRectangle;

@@ -39,16 +39,16 @@ namespace Independentsoft.Office.Charts.Drawing
             {
                 // Children are matched in the DrawingML main namespace and the closing tag in the
                 // chart-drawing namespace, through the ChartsNamespaces constants.
-                if (reader.XmlReader.LocalName == "spLocks" && reader.XmlReader.NamespaceURI == ChartsNamespaces.DrawingMain && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "spLocks" && reader.XmlReader.NamespaceURI == Namespace.DrawingMain && reader.XmlReader.IsStartElement())
                 {
                     locking = new Independentsoft.Office.Drawing.ShapeLocking(reader);
                 }
-                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == ChartsNamespaces.DrawingMain && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.DrawingMain && reader.XmlReader.IsStartElement())
                 {
                     extensionList = new Independentsoft.Office.Drawing.ExtensionList(reader);
                 }
                 
-                if (reader.XmlReader.LocalName == endElementName && reader.XmlReader.NamespaceURI == ChartsNamespaces.ChartDrawing && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == endElementName && reader.XmlReader.NamespaceURI == Namespace.ChartDrawing && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }

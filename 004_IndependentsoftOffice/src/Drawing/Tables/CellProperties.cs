@@ -120,63 +120,63 @@ namespace Independentsoft.Office.Drawing.Tables
 			// The loop stops on the matching tcPr end tag, or at once if tcPr is self-closing,
 			// because IsEmptyElement is true on the start tag itself. Nested elements named tcPr
 			// in another namespace do not end the loop because the namespace is checked too.
-			while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML 
+			while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.DrawingML 
 					&& (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
                 // Each child constructor is given the shared reader and is assumed to leave it on
                 // that child's closing node, so the Read at the bottom of the loop moves on to the
                 // next sibling.
-                if (reader.XmlReader.LocalName == "blipFill" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "blipFill" && reader.XmlReader.NamespaceURI == Namespace.DrawingML && reader.XmlReader.IsStartElement())
 				{
                     pictureFill =new PictureFill(reader);
 				}
-                else if (reader.XmlReader.LocalName == "gradFill" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "gradFill" && reader.XmlReader.NamespaceURI == Namespace.DrawingML && reader.XmlReader.IsStartElement())
 				{
                     gradientFill =new GradientFill(reader);
 				}
-                else if (reader.XmlReader.LocalName == "grpFill" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "grpFill" && reader.XmlReader.NamespaceURI == Namespace.DrawingML && reader.XmlReader.IsStartElement())
                 {
                     // grpFill carries nothing that is kept, so it is not handed the reader; the
                     // loop steps over its contents.
                     groupFill=new GroupFill();
 				}
-                else if (reader.XmlReader.LocalName == "noFill" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "noFill" && reader.XmlReader.NamespaceURI == Namespace.DrawingML && reader.XmlReader.IsStartElement())
                 {
                     noFill = new NoFill();
 				}
-                else if (reader.XmlReader.LocalName == "pattFill" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "pattFill" && reader.XmlReader.NamespaceURI == Namespace.DrawingML && reader.XmlReader.IsStartElement())
 				{
                     patternFill =new PatternFill(reader);
 				}
-                else if (reader.XmlReader.LocalName == "solidFill" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "solidFill" && reader.XmlReader.NamespaceURI == Namespace.DrawingML && reader.XmlReader.IsStartElement())
 				{
                     solidFill =new SolidFill(reader);
 				}
-                else if (reader.XmlReader.LocalName == "lnB" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lnB" && reader.XmlReader.NamespaceURI == Namespace.DrawingML && reader.XmlReader.IsStartElement())
 				{
                     bottomBorderLine =new BottomBorderLine(reader);
 				}
-                else if (reader.XmlReader.LocalName == "lnBlToTr" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lnBlToTr" && reader.XmlReader.NamespaceURI == Namespace.DrawingML && reader.XmlReader.IsStartElement())
 				{
                     bottomLeftToTopRightBorderLine =new BottomLeftToTopRightBorderLine(reader);
 				}
-                else if (reader.XmlReader.LocalName == "lnL" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lnL" && reader.XmlReader.NamespaceURI == Namespace.DrawingML && reader.XmlReader.IsStartElement())
 				{
                     leftBorderLine =new LeftBorderLine(reader);
 				}
-                else if (reader.XmlReader.LocalName == "lnR" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lnR" && reader.XmlReader.NamespaceURI == Namespace.DrawingML && reader.XmlReader.IsStartElement())
 				{
                     rightBorderLine =new RightBorderLine(reader);
 				}
-                else if (reader.XmlReader.LocalName == "lnT" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lnT" && reader.XmlReader.NamespaceURI == Namespace.DrawingML && reader.XmlReader.IsStartElement())
 				{
                     topBorderLine =new TopBorderLine(reader);
 				}
-                else if (reader.XmlReader.LocalName == "lnTlToBr" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lnTlToBr" && reader.XmlReader.NamespaceURI == Namespace.DrawingML && reader.XmlReader.IsStartElement())
 				{
                     topLeftToBottomRightBorderLine =new TopLeftToBottomRightBorderLine(reader);
 				}
-                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.DrawingML && reader.XmlReader.IsStartElement())
 				{
                     extensionList =new ExtensionList(reader);
 				}

@@ -42,17 +42,17 @@ namespace Independentsoft.Office.Drawing.Tables
 				height = new Unit(stringHeight);
 			}
 
-            while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML
+            while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.DrawingML
 					&& (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tc" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tc" && reader.XmlReader.NamespaceURI == Namespace.DrawingML)
 				{
                     // The Cell constructor takes over the reader at this tc element, and the loop
                     // continues from wherever it leaves the reader.
                     Cell cell = new Cell(reader);
 					cells.Add(cell);
 				}
-                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.DrawingML && reader.XmlReader.IsStartElement())
 				{
                     extensionList =new ExtensionList(reader);
 				}

@@ -34,18 +34,18 @@ namespace Independentsoft.Office.Drawing.Tables
 		{
 			string elementName = "tbl";
 			
-			while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML 
+			while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.DrawingML 
 					&& (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tblPr" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tblPr" && reader.XmlReader.NamespaceURI == Namespace.DrawingML)
 				{
                     tableProperties = new TableProperties(reader);
 				}
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tblGrid" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tblGrid" && reader.XmlReader.NamespaceURI == Namespace.DrawingML)
 				{
                     grid = new TableGrid(reader);
 				}
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tr" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tr" && reader.XmlReader.NamespaceURI == Namespace.DrawingML)
 				{
                     Row row = new Row(reader);
 					rows.Add(row);

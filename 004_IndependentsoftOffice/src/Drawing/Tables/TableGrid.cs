@@ -31,10 +31,10 @@ namespace Independentsoft.Office.Drawing.Tables
 		{
 			string elementName = "tblGrid";
 			
-			while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML 
+			while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.DrawingML 
 					&& (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "gridCol" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "gridCol" && reader.XmlReader.NamespaceURI == Namespace.DrawingML)
 				{
 					TableGridColumn tableGridColumn=new TableGridColumn();
 				
@@ -49,10 +49,10 @@ namespace Independentsoft.Office.Drawing.Tables
 					// a non-empty element; otherwise it would search on into the next sibling.
 					if(!reader.XmlReader.IsEmptyElement)
 					{
-						while(!(reader.XmlReader.LocalName=="gridCol" && reader.XmlReader.NamespaceURI==OpenXmlNamespaces.DrawingML
+						while(!(reader.XmlReader.LocalName=="gridCol" && reader.XmlReader.NamespaceURI==Namespace.DrawingML
 							&& (reader.XmlReader.NodeType==XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 						{
-                            if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.DrawingML)
+                            if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.DrawingML)
 							{
                                 tableGridColumn.ExtensionList = new ExtensionList(reader);
 							}

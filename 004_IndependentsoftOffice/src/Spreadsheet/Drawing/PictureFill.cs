@@ -7,7 +7,7 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
     /// Holds the blipFill element: the image blip plus how it is cropped, stretched or tiled inside
     /// the shape.
     /// </summary>
-    internal class PictureFill
+    public class PictureFill
     {
         /// <summary>
         /// Starts with an empty blip so image loading works on a fresh fill; the empty blip is left

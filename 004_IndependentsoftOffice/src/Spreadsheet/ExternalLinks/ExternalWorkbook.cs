@@ -100,7 +100,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 					{
 						if(reader.XmlReader.IsStartElement("definedName", Util.S))
 						{
-							ExternalDefinedName item = new ExternalDefinedName(reader);
+							ExternalDefinedName item = new ExternalDefinedName(reader.XmlReader);
 							definedNames.Add(item);
 						}
 

@@ -97,7 +97,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 			{
 				if(reader.XmlReader.IsStartElement("values", Util.S))
 				{
-					values = new DdeValues(reader);
+					values = new DdeValues(reader.XmlReader);
 				}
 
 				if(reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Util.S && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))

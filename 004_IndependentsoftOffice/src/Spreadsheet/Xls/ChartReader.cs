@@ -159,7 +159,7 @@ namespace Independentsoft.Office.Spreadsheet.Xls
 						// Only the formula form (grbit == 2) is decoded.
 						if (grbit == 2 && cch > 0 && data.Length >= 8 + cch)
 						{
-							f = FormulaDecoder.Decode(data, 8, cch, context, 0, 0);
+							f = Independentsoft.Office.Doc.Internal.FormulaBiff8Formatter.Format(data, 8, cch);
 						}
 
 						if (f != null)
@@ -497,13 +497,13 @@ namespace Independentsoft.Office.Spreadsheet.Xls
 				catAxis.ID = 111111111;
 				catAxis.CrossingAxisID = 222222222;
 				catAxis.Position = AxisPosition.Bottom;
-				catAxis.Scaling = new Scaling { Orientation = Orientation.MinimumToMaximum };
+				catAxis.Scaling = new Scaling { Orientation = Independentsoft.Office.Charts.Orientation.MinimumToMaximum };
 
 				ValueAxis valAxis = new ValueAxis();
 				valAxis.ID = 222222222;
 				valAxis.CrossingAxisID = 111111111;
 				valAxis.Position = AxisPosition.Left;
-				valAxis.Scaling = new Scaling { Orientation = Orientation.MinimumToMaximum };
+				valAxis.Scaling = new Scaling { Orientation = Independentsoft.Office.Charts.Orientation.MinimumToMaximum };
 
 				pa.Axes.Add(catAxis);
 				pa.Axes.Add(valAxis);
@@ -860,7 +860,7 @@ namespace Independentsoft.Office.Spreadsheet.Xls
 					p += 1;
 				}
 			}
-			return XlsReader.Sanitize(sb.ToString());
+			return XlsReader.RemoveInvalidXmlChars(sb.ToString());
 		}
 	}
 }

@@ -15,12 +15,12 @@ namespace Independentsoft.Office.Charts.Drawing
 		{
 		}
 
-		internal GroupShapeLocking(OpenXmlReader reader)
+		internal GroupShapeLocking(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(OpenXmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			// The loop ends on the cNvGrpSpPr end tag in the Cdr namespace or on a self-closing
 			// element.
@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Charts.Drawing
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
-						groupShapeLocking = new Independentsoft.Office.Drawing.GroupShapeLocking(reader);
+						groupShapeLocking = new Independentsoft.Office.Drawing.GroupShapeLocking(reader.XmlReader);
 					}
 				}
 				else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.A)

@@ -237,7 +237,7 @@ namespace Independentsoft.Office.Doc.Internal
 			bool cRel = (col & 0x4000) != 0;
 			bool rRel = (col & 0x8000) != 0;
 			// Stored column and row are zero-based, so column 0 row 0 prints as A1.
-			string c = (cRel ? "" : "$") + CellRef.ToColumnReference(a + 1);
+			string c = (cRel ? "" : "$") + Util.ConvertColumnIndex(a + 1);
 			string r = (rRel ? "" : "$") + (rw + 1).ToString();
 			return c + r;
 		}

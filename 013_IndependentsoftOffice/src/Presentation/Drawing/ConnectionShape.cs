@@ -43,7 +43,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 
 			// Reads one node at a time until the cxnSp end tag. On a self-closing element the loop
 			// never runs, and the defaults set in the field initializers are kept.
-			while (!(reader.LocalName == "cxnSp" && reader.NamespaceURI == Namespace.presentationml && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+			while (!(reader.LocalName == "cxnSp" && reader.NamespaceURI == Namespace.P && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
 			{
 				reader.Read();
 
@@ -52,21 +52,21 @@ namespace Independentsoft.Office.Presentation.Drawing
 					// Child constructors are given the reader on their own start tag. The loop
 					// condition depends on each of them stopping inside the child, short of the
 					// cxnSp end tag.
-					if (reader.LocalName == "nvCxnSpPr" && reader.NamespaceURI == Namespace.presentationml)
+					if (reader.LocalName == "nvCxnSpPr" && reader.NamespaceURI == Namespace.P)
 					{
 						nonVisualProperties = new NonVisualProperties(reader);
 					}
 					else if (reader.IsStartElement())
 					{
-						if (reader.LocalName == "spPr" && reader.NamespaceURI == Namespace.presentationml)
+						if (reader.LocalName == "spPr" && reader.NamespaceURI == Namespace.P)
 						{
 							properties = new ShapeProperties(reader);
 						}
-						else if (reader.LocalName == "style" && reader.NamespaceURI == Namespace.presentationml)
+						else if (reader.LocalName == "style" && reader.NamespaceURI == Namespace.A)
 						{
 							style = new ShapeStyle(reader);
 						}
-						else if (reader.LocalName == "extLst" && reader.NamespaceURI == Namespace.drawingml)
+						else if (reader.LocalName == "extLst" && reader.NamespaceURI == Namespace.A)
 						{
 							if (reader.IsStartElement())
 							{

@@ -37,7 +37,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// Reads one graphicFrame element; the reader must be positioned on its start tag, and the
         /// loop stops on the matching end tag or on the start tag itself when it is empty.
         /// </summary>
-        internal GraphicFrame(PackageReader packageReader)
+        internal GraphicFrame(InternalXmlReader packageReader)
         {
             string elementName = "graphicFrame";
 
@@ -55,7 +55,7 @@ namespace Independentsoft.Office.Presentation.Drawing
             // expected to leave the reader on their own end tag so the checks below see it.
             while (true)
             {
-                if (packageReader.XmlReader.LocalName == "graphic" && packageReader.XmlReader.NamespaceURI == Namespace.Drawing)
+                if (packageReader.XmlReader.LocalName == "graphic" && packageReader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if (packageReader.XmlReader.IsStartElement())
                     {
@@ -63,7 +63,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                         // other children are stepped over node by node.
                         while (true)
                         {
-                            if (packageReader.XmlReader.LocalName == "graphicData" && packageReader.XmlReader.NamespaceURI == Namespace.Drawing)
+                            if (packageReader.XmlReader.LocalName == "graphicData" && packageReader.XmlReader.NamespaceURI == Namespace.A)
                             {
                                 if (packageReader.XmlReader.IsStartElement())
                                 {
@@ -71,14 +71,14 @@ namespace Independentsoft.Office.Presentation.Drawing
                                     // several appear the last one read wins.
                                     while (true)
                                     {
-                                        if (packageReader.XmlReader.LocalName == "pic" && packageReader.XmlReader.NamespaceURI == Namespace.Picture)
+                                        if (packageReader.XmlReader.LocalName == "pic" && packageReader.XmlReader.NamespaceURI == Namespace.P)
                                         {
                                             if (packageReader.XmlReader.IsStartElement())
                                             {
                                                 graphicObject = new Office.Drawing.Picture(packageReader);
                                             }
                                         }
-                                        else if (packageReader.XmlReader.LocalName == "chart" && packageReader.XmlReader.NamespaceURI == Namespace.DrawingChart)
+                                        else if (packageReader.XmlReader.LocalName == "chart" && packageReader.XmlReader.NamespaceURI == Namespace.C)
                                         {
                                             if (packageReader.XmlReader.IsStartElement())
                                             {
@@ -86,11 +86,11 @@ namespace Independentsoft.Office.Presentation.Drawing
                                                 // attribute names a relationship of the current
                                                 // part, and a missing id, part or relationship
                                                 // leaves graphicObject unset.
-                                                string id = packageReader.XmlReader.GetAttribute("id", Namespace.Relationship);
+                                                string id = packageReader.XmlReader.GetAttribute("id", Namespace.R);
 
                                                 if (id != null && packageReader.PackagePart != null)
                                                 {
-                                                    Relationship relationship = packageReader.PackagePart.Relationships[id];
+                                                    RelationshipItem relationship = packageReader.PackagePart.Relationships[id];
 
                                                     if (relationship != null)
                                                     {
@@ -129,10 +129,10 @@ namespace Independentsoft.Office.Presentation.Drawing
                                         {
                                             if (packageReader.XmlReader.IsStartElement())
                                             {
-                                                string dataRelationshipId = packageReader.XmlReader.GetAttribute("dm", Namespace.Relationship);
-                                                string layoutRelationshipId = packageReader.XmlReader.GetAttribute("lo", Namespace.Relationship);
-                                                string styleRelationshipId = packageReader.XmlReader.GetAttribute("qs", Namespace.Relationship);
-                                                string colorTransformRelationshipId = packageReader.XmlReader.GetAttribute("cs", Namespace.Relationship);
+                                                string dataRelationshipId = packageReader.XmlReader.GetAttribute("dm", Namespace.R);
+                                                string layoutRelationshipId = packageReader.XmlReader.GetAttribute("lo", Namespace.R);
+                                                string styleRelationshipId = packageReader.XmlReader.GetAttribute("qs", Namespace.R);
+                                                string colorTransformRelationshipId = packageReader.XmlReader.GetAttribute("cs", Namespace.R);
 
                                                 // Unlike the chart branch, none of the four
                                                 // relationship ids or lookups is checked for null
@@ -141,10 +141,10 @@ namespace Independentsoft.Office.Presentation.Drawing
                                                 {
                                                     Office.FileManager fileManager = Office.FileManager.GetInstance();
 
-                                                    Relationship dataModelRelationship = packageReader.PackagePart.Relationships[dataRelationshipId];
-                                                    Relationship layoutRelationship = packageReader.PackagePart.Relationships[layoutRelationshipId];
-                                                    Relationship styleRelationship = packageReader.PackagePart.Relationships[styleRelationshipId];
-                                                    Relationship colorTransformRelationship = packageReader.PackagePart.Relationships[colorTransformRelationshipId];
+                                                    RelationshipItem dataModelRelationship = packageReader.PackagePart.Relationships[dataRelationshipId];
+                                                    RelationshipItem layoutRelationship = packageReader.PackagePart.Relationships[layoutRelationshipId];
+                                                    RelationshipItem styleRelationship = packageReader.PackagePart.Relationships[styleRelationshipId];
+                                                    RelationshipItem colorTransformRelationship = packageReader.PackagePart.Relationships[colorTransformRelationshipId];
 
                                                     string dataModelPath = dataModelRelationship.Path;
                                                     string layoutPath = layoutRelationship.Path;
@@ -230,7 +230,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                                                 graphicObject = new Office.Drawing.Tables.Table(packageReader);
                                             }
                                         }
-                                        else if (packageReader.XmlReader.LocalName == "oleObj" && packageReader.XmlReader.NamespaceURI == Namespace.PresentationDrawing)
+                                        else if (packageReader.XmlReader.LocalName == "oleObj" && packageReader.XmlReader.NamespaceURI == Namespace.P)
                                         {
                                             if (packageReader.XmlReader.IsStartElement())
                                             {
@@ -240,7 +240,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 
                                         // Leaves the graphicData loop on its end tag, or at once
                                         // when the element is empty.
-                                        if (packageReader.XmlReader.LocalName == "graphicData" && packageReader.XmlReader.NamespaceURI == Namespace.Drawing)
+                                        if (packageReader.XmlReader.LocalName == "graphicData" && packageReader.XmlReader.NamespaceURI == Namespace.A)
                                         {
                                             if (packageReader.XmlReader.NodeType == XmlNodeType.EndElement || packageReader.XmlReader.IsEmptyElement)
                                             {
@@ -254,7 +254,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                             }
 
                             // Leaves the graphic loop on its end tag or when graphic is empty.
-                            if (packageReader.XmlReader.LocalName == "graphic" && packageReader.XmlReader.NamespaceURI == Namespace.Drawing)
+                            if (packageReader.XmlReader.LocalName == "graphic" && packageReader.XmlReader.NamespaceURI == Namespace.A)
                             {
                                 if (packageReader.XmlReader.NodeType == XmlNodeType.EndElement || packageReader.XmlReader.IsEmptyElement)
                                 {
@@ -266,14 +266,14 @@ namespace Independentsoft.Office.Presentation.Drawing
                         }
                     }
                 }
-                else if (packageReader.XmlReader.LocalName == "xfrm" && packageReader.XmlReader.NamespaceURI == Namespace.PresentationDrawing)
+                else if (packageReader.XmlReader.LocalName == "xfrm" && packageReader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if (packageReader.XmlReader.IsStartElement())
                     {
                         transform2D = new Transform2D(packageReader);
                     }
                 }
-                else if (packageReader.XmlReader.LocalName == "nvGraphicFramePr" && packageReader.XmlReader.NamespaceURI == Namespace.PresentationDrawing)
+                else if (packageReader.XmlReader.LocalName == "nvGraphicFramePr" && packageReader.XmlReader.NamespaceURI == Namespace.P)
                 {
                     if (packageReader.XmlReader.IsStartElement())
                     {
@@ -292,7 +292,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 
                 // Ends on the graphicFrame end tag, or on the start tag when it was written as an
                 // empty element.
-                if (packageReader.XmlReader.LocalName == elementName && packageReader.XmlReader.NamespaceURI == Namespace.PresentationDrawing)
+                if (packageReader.XmlReader.LocalName == elementName && packageReader.XmlReader.NamespaceURI == Namespace.P)
                 {
                     if (packageReader.XmlReader.NodeType == XmlNodeType.EndElement || packageReader.XmlReader.IsEmptyElement)
                     {
@@ -403,7 +403,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                 if (graphicObject is Office.Charts.ChartSpace)
                 {
                     AttributeManager attributeManager = AttributeManager.GetInstance();
-                    Relationship relationship = new Relationship("r:id", "AttributeManager:/" + graphicObject.GetHashCode() + ".xml");
+                    RelationshipItem relationship = new RelationshipItem("r:id", "AttributeManager:/" + graphicObject.GetHashCode() + ".xml");
 
                     // The id is first derived from the object's hash code, e.g. "rId" + 12345
                     // gives "rId12345"; the value returned by Add then replaces it.
@@ -420,7 +420,7 @@ namespace Independentsoft.Office.Presentation.Drawing
               
                     Office.Diagrams.Diagram diagram = (Office.Diagrams.Diagram)graphicObject;
 
-                    Relationship relationship = new Relationship("r:id", "AttributeManager:/" + graphicObject.GetHashCode() + ".xml");
+                    RelationshipItem relationship = new RelationshipItem("r:id", "AttributeManager:/" + graphicObject.GetHashCode() + ".xml");
                     relationship.ID = "rId" + diagram.GetHashCode();
                     // Here the return value of Add is not used, so the diagram keeps the
                     // hash-based id.

@@ -18,7 +18,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// Reads a cNvGraphicFramePr element until its end tag, or stops at once if the element is
         /// empty.
         /// </summary>
-        internal GraphicFrameLocking(PackageReader packageReader)
+        internal GraphicFrameLocking(InternalXmlReader packageReader)
         {
             string elementName = "cNvGraphicFramePr";
             while (true)
@@ -39,7 +39,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                     }
                 }
 
-                if (packageReader.XmlReader.LocalName == elementName && packageReader.XmlReader.NamespaceURI == Namespace.PresentationDrawing)
+                if (packageReader.XmlReader.LocalName == elementName && packageReader.XmlReader.NamespaceURI == Namespace.P)
                 {
                     if (packageReader.XmlReader.NodeType == XmlNodeType.EndElement || packageReader.XmlReader.IsEmptyElement)
                     {

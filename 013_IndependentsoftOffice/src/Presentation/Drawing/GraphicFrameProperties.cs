@@ -19,26 +19,26 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// <summary>
         /// Reads an nvGraphicFramePr element; a child that is absent keeps its default instance.
         /// </summary>
-        internal GraphicFrameProperties(PackageReader packageReader)
+        internal GraphicFrameProperties(InternalXmlReader packageReader)
         {
             string elementName = "nvGraphicFramePr";
             while (true)
             {
-                if (packageReader.XmlReader.LocalName == "cNvGraphicFramePr" && packageReader.XmlReader.NamespaceURI == Namespace.PresentationDrawing)
+                if (packageReader.XmlReader.LocalName == "cNvGraphicFramePr" && packageReader.XmlReader.NamespaceURI == Namespace.P)
                 {
                     if (packageReader.XmlReader.IsStartElement())
                     {
                         locking = new GraphicFrameLocking(packageReader);
                     }
                 }
-                else if (packageReader.XmlReader.LocalName == "cNvPr" && packageReader.XmlReader.NamespaceURI == Namespace.PresentationDrawing)
+                else if (packageReader.XmlReader.LocalName == "cNvPr" && packageReader.XmlReader.NamespaceURI == Namespace.P)
                 {
                     if (packageReader.XmlReader.IsStartElement())
                     {
                         properties = new NonVisualDrawingProperties(packageReader);
                     }
                 }
-                else if (packageReader.XmlReader.LocalName == "nvPr" && packageReader.XmlReader.NamespaceURI == Namespace.PresentationDrawing)
+                else if (packageReader.XmlReader.LocalName == "nvPr" && packageReader.XmlReader.NamespaceURI == Namespace.P)
                 {
                     if (packageReader.XmlReader.IsStartElement())
                     {
@@ -46,7 +46,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                     }
                 }
 
-                if (packageReader.XmlReader.LocalName == elementName && packageReader.XmlReader.NamespaceURI == Namespace.PresentationDrawing)
+                if (packageReader.XmlReader.LocalName == elementName && packageReader.XmlReader.NamespaceURI == Namespace.P)
                 {
                     if (packageReader.XmlReader.NodeType == XmlNodeType.EndElement || packageReader.XmlReader.IsEmptyElement)
                     {

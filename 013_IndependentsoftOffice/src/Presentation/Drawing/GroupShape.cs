@@ -20,7 +20,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 		/// Parses from the reader's current position. The reader is shared, so on return it sits on
 		/// the end tag named by endElement, or on the element itself if it was empty.
 		/// </summary>
-		internal GroupShape(InternalParameters parameters, string endElement)
+		internal GroupShape(InternalXmlReader parameters, string endElement)
 		{
 			ParseElement(parameters, endElement);
 		}
@@ -29,53 +29,53 @@ namespace Independentsoft.Office.Presentation.Drawing
 		/// Takes the depth of the opening tag so only direct or deeper content is matched. A nested
 		/// group's closing tag has a greater depth, so it cannot end this loop early.
 		/// </summary>
-		void ParseElement(InternalParameters parameters, string endElement)
+		void ParseElement(InternalXmlReader parameters, string endElement)
 		{
 			// The loop stops only at a tag of this depth named endElement. If that tag never
 			// comes, the reader is read until it stops moving, so a truncated document is never
 			// detected here.
-			int depth = parameters.Reader.Depth;
+			int depth = parameters.XmlReader.Depth;
 
 			while (true)
 			{
 				// Each child constructor consumes its own subtree through the shared reader.
 				// Children are added in document order, which is also the order they are written
 				// back.
-				if (parameters.Reader.Depth > depth)
+				if (parameters.XmlReader.Depth > depth)
 				{
 					// Parts that are absent from the markup keep the defaults set in the field
 					// initializers, so information and properties are never null after parsing.
-					if (parameters.Reader.IsStartElement() && parameters.Reader.LocalName == Independentsoft.Office.Name.NonVisualGroupShapeProperties && parameters.Reader.NamespaceURI == Namespace.PresentationDrawingOpenXmlFormats)
+					if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == Independentsoft.Office.Name.NonVisualGroupShapeProperties && parameters.XmlReader.NamespaceURI == Namespace.P)
 					{
 						groupShapeInformation = new GroupShapeInformation(parameters);
 					}
-					else if (parameters.Reader.IsStartElement() && parameters.Reader.LocalName == Independentsoft.Office.Name.GroupShapeProperties && parameters.Reader.NamespaceURI == Namespace.PresentationDrawingOpenXmlFormats)
+					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == Independentsoft.Office.Name.GroupShapeProperties && parameters.XmlReader.NamespaceURI == Namespace.P)
 					{
 						shapeProperties = new GroupShapeProperties(parameters);
 					}
-					else if (parameters.Reader.IsStartElement() && parameters.Reader.LocalName == Independentsoft.Office.Name.ConnectionShape && parameters.Reader.NamespaceURI == Namespace.PresentationDrawingOpenXmlFormats)
+					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == Independentsoft.Office.Name.ConnectionShape && parameters.XmlReader.NamespaceURI == Namespace.P)
 					{
 						ConnectionShape connectionShape = new ConnectionShape(parameters);
 						elements.Add(connectionShape);
 					}
-					else if (parameters.Reader.IsStartElement() && parameters.Reader.LocalName == Independentsoft.Office.Name.GraphicFrame && parameters.Reader.NamespaceURI == Namespace.PresentationDrawingOpenXmlFormats)
+					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == Independentsoft.Office.Name.GraphicFrame && parameters.XmlReader.NamespaceURI == Namespace.P)
 					{
 						GraphicFrame graphicFrame = new GraphicFrame(parameters);
 						elements.Add(graphicFrame);
 					}
-					else if (parameters.Reader.IsStartElement() && parameters.Reader.LocalName == Independentsoft.Office.Name.GroupShape && parameters.Reader.NamespaceURI == Namespace.PresentationDrawingOpenXmlFormats)
+					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == Independentsoft.Office.Name.GroupShape && parameters.XmlReader.NamespaceURI == Namespace.P)
 					{
 						// Nested groups recurse with the group element name as their terminator,
 						// so groups can nest to any depth.
 						GroupShape groupShape = new GroupShape(parameters, Independentsoft.Office.Name.GroupShape);
 						elements.Add(groupShape);
 					}
-					else if (parameters.Reader.IsStartElement() && parameters.Reader.LocalName == Independentsoft.Office.Name.Picture && parameters.Reader.NamespaceURI == Namespace.PresentationDrawingOpenXmlFormats)
+					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == Independentsoft.Office.Name.Picture && parameters.XmlReader.NamespaceURI == Namespace.P)
 					{
 						Picture picture = new Picture(parameters);
 						elements.Add(picture);
 					}
-					else if (parameters.Reader.IsStartElement() && parameters.Reader.LocalName == Independentsoft.Office.Name.Shape && parameters.Reader.NamespaceURI == Namespace.PresentationDrawingOpenXmlFormats)
+					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == Independentsoft.Office.Name.Shape && parameters.XmlReader.NamespaceURI == Namespace.P)
 					{
 						Shape shape = new Shape(parameters);
 						elements.Add(shape);
@@ -85,14 +85,14 @@ namespace Independentsoft.Office.Presentation.Drawing
 				// Matching the name without the depth check would also stop on a nested group's
 				// end tag of the same name. An empty element has no end tag, so IsEmptyElement is
 				// needed to stop the loop.
-				if (parameters.Reader.Depth == depth && parameters.Reader.LocalName == endElement && parameters.Reader.NamespaceURI == Namespace.PresentationDrawingOpenXmlFormats && (parameters.Reader.NodeType == System.Xml.XmlNodeType.EndElement || parameters.Reader.IsEmptyElement))
+				if (parameters.XmlReader.Depth == depth && parameters.XmlReader.LocalName == endElement && parameters.XmlReader.NamespaceURI == Namespace.P && (parameters.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || parameters.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
 				// Elements that match no branch are skipped one node at a time and are not kept,
 				// so they are dropped on output.
-				parameters.Reader.Read();
+				parameters.XmlReader.Read();
 			}
 		}
 

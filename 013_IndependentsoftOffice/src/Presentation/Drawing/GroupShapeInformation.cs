@@ -10,7 +10,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         {           
         }
         
-        internal GroupShapeInformation(InternalParameters parameters)
+        internal GroupShapeInformation(InternalXmlReader parameters)
         {
             ParseElement(parameters);
 		}		
@@ -19,31 +19,31 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// Each child that is present replaces the default created in the field initializer.
         /// Children that are absent keep those defaults.
         /// </summary>
-        private void ParseElement(InternalParameters parameters)
+        private void ParseElement(InternalXmlReader parameters)
         {
             while (true)
             {
-                if (parameters.Reader.LocalName == Name.GroupShapeLocking && parameters.Reader.NamespaceURI == Namespace.PresentationDrawingOpenXmlFormats && parameters.Reader.IsStartElement())
+                if (parameters.XmlReader.LocalName == Name.GroupShapeLocking && parameters.XmlReader.NamespaceURI == Namespace.P && parameters.XmlReader.IsStartElement())
                 {
                     locking = new GroupShapeLocking(parameters);
                 }
-                else if (parameters.Reader.LocalName == Name.NonVisualDrawingProperties && parameters.Reader.NamespaceURI == Namespace.PresentationDrawingOpenXmlFormats && parameters.Reader.IsStartElement())
+                else if (parameters.XmlReader.LocalName == Name.NonVisualDrawingProperties && parameters.XmlReader.NamespaceURI == Namespace.P && parameters.XmlReader.IsStartElement())
                 {
                     nonVisualDrawingProperties = new NonVisualDrawingProperties(parameters);
                 }
-                else if (parameters.Reader.LocalName == Name.NonVisualGroupDrawingShapeProperties && parameters.Reader.NamespaceURI == Namespace.PresentationDrawingOpenXmlFormats && parameters.Reader.IsStartElement())
+                else if (parameters.XmlReader.LocalName == Name.NonVisualGroupDrawingShapeProperties && parameters.XmlReader.NamespaceURI == Namespace.P && parameters.XmlReader.IsStartElement())
                 {
                     nonVisualDrawingShapeProperties = new NonVisualGroupDrawingShapeProperties(parameters);
                 }
 
                 // An empty group information tag ends the loop immediately, and all three parts
                 // keep their defaults.
-                if (parameters.Reader.LocalName == Name.NonVisualGroupShapeProperties && parameters.Reader.NamespaceURI == Namespace.PresentationDrawingOpenXmlFormats && (parameters.Reader.NodeType == System.Xml.XmlNodeType.EndElement || parameters.Reader.IsEmptyElement))
+                if (parameters.XmlReader.LocalName == Name.NonVisualGroupShapeProperties && parameters.XmlReader.NamespaceURI == Namespace.P && (parameters.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || parameters.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                parameters.Reader.Read();
+                parameters.XmlReader.Read();
             }
         }
 

@@ -8,7 +8,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         {           
         }
         
-        internal GroupShapeLocking(InternalParameters parameters)
+        internal GroupShapeLocking(InternalXmlReader parameters)
         {
             ParseElement(parameters);
 		}		
@@ -17,27 +17,27 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// Unlike the group parser, there is no depth check here. It stops at the first end tag or
         /// empty tag with the locking name in this namespace.
         /// </summary>
-        private void ParseElement(InternalParameters parameters)
+        private void ParseElement(InternalXmlReader parameters)
         {
             while (true)
             {
-                if (parameters.Reader.LocalName == Name.GroupShapeLocks && parameters.Reader.NamespaceURI == Namespace.OfficeDrawingOpenXmlFormats && parameters.Reader.IsStartElement())
+                if (parameters.XmlReader.LocalName == Name.GroupShapeLocks && parameters.XmlReader.NamespaceURI == Namespace.A && parameters.XmlReader.IsStartElement())
                 {
                     groupShapeLocking = new Independentsoft.Office.Drawing.GroupShapeLocking(parameters);
                 }
-                else if (parameters.Reader.LocalName == Name.ExtensionList && parameters.Reader.NamespaceURI == Namespace.OfficeDrawingOpenXmlFormats && parameters.Reader.IsStartElement())
+                else if (parameters.XmlReader.LocalName == Name.ExtensionList && parameters.XmlReader.NamespaceURI == Namespace.A && parameters.XmlReader.IsStartElement())
                 {
                     // Consumes the extension list's whole subtree so that its content is never
                     // matched by the branches above.
-                    parameters.Reader.ReadInnerXml();
+                    parameters.XmlReader.ReadInnerXml();
                 }
 
-                if (parameters.Reader.LocalName == Name.GroupShapeLocking && parameters.Reader.NamespaceURI == Namespace.PresentationDrawingOpenXmlFormats && (parameters.Reader.NodeType == System.Xml.XmlNodeType.EndElement || parameters.Reader.IsEmptyElement))
+                if (parameters.XmlReader.LocalName == Name.GroupShapeLocking && parameters.XmlReader.NamespaceURI == Namespace.P && (parameters.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || parameters.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                parameters.Reader.Read();
+                parameters.XmlReader.Read();
             }
         }
 

@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// The reader must be positioned on the grpSpPr start element, because the bwMode attribute
         /// is read from the current node before any child is visited.
         /// </summary>
-        internal GroupShapeProperties(CustomXmlReader reader)
+        internal GroupShapeProperties(InternalXmlReader reader)
         {
             ParseElement(reader);
         }
@@ -40,7 +40,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// Walks the children of grpSpPr in whatever order they appear, until grpSpPr closes. If a
         /// child element repeats, the later one replaces the earlier one.
         /// </summary>
-        private void ParseElement(CustomXmlReader reader)
+        private void ParseElement(InternalXmlReader reader)
         {
             // A missing or empty bwMode leaves the default None. None is also the value that
             // ToString leaves out, so reading and writing back adds no attribute that was not
@@ -55,49 +55,49 @@ namespace Independentsoft.Office.Presentation.Drawing
             // grpSpPr element therefore ends the loop at once, without calling Read past it.
             while (true)
             {
-                if (reader.XmlReader.LocalName == "blipFill" && reader.XmlReader.NamespaceURI == Namespace.Drawingml && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "blipFill" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     pictureFill = new PictureFill(reader);
                 }
-                else if (reader.XmlReader.LocalName == "effectDag" && reader.XmlReader.NamespaceURI == Namespace.Drawingml && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "effectDag" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     effectDag = new EffectDag(reader);
                 }
-                else if (reader.XmlReader.LocalName == "effectLst" && reader.XmlReader.NamespaceURI == Namespace.Drawingml && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "effectLst" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     effectList = new EffectList(reader);
                 }
-                else if (reader.XmlReader.LocalName == "gradFill" && reader.XmlReader.NamespaceURI == Namespace.Drawingml && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "gradFill" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     gradientFill = new GradientFill(reader);
                 }
-                else if (reader.XmlReader.LocalName == "grpFill" && reader.XmlReader.NamespaceURI == Namespace.Drawingml && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "grpFill" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     // grpFill and noFill carry no content to parse, so no reader is passed in.
                     // Their mere presence is what gets recorded.
                     groupFill = new GroupFill();
                 }
-                else if (reader.XmlReader.LocalName == "noFill" && reader.XmlReader.NamespaceURI == Namespace.Drawingml && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "noFill" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     noFill = new NoFill();
                 }
-                else if (reader.XmlReader.LocalName == "pattFill" && reader.XmlReader.NamespaceURI == Namespace.Drawingml && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "pattFill" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     patternFill = new PatternFill(reader);
                 }
-                else if (reader.XmlReader.LocalName == "scene3d" && reader.XmlReader.NamespaceURI == Namespace.Drawingml && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "scene3d" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     scene3D = new Scene3D(reader);
                 }
-                else if (reader.XmlReader.LocalName == "solidFill" && reader.XmlReader.NamespaceURI == Namespace.Drawingml && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "solidFill" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     solidFill = new SolidFill(reader);
                 }
-                else if (reader.XmlReader.LocalName == "xfrm" && reader.XmlReader.NamespaceURI == Namespace.Drawingml && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "xfrm" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     transformGroup2D = new TransformGroup2D(reader);
                 }
-                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.Drawingml && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     // Reads past the extension list so that its descendants are not matched as
                     // fill or effect children. The content itself is not kept.
@@ -106,7 +106,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 
                 // The end test requires the presentation namespace. A drawing-namespace element
                 // with the same local name inside a child does not stop the loop.
-                if (reader.XmlReader.LocalName == "grpSpPr" && reader.XmlReader.NamespaceURI == Namespace.Presentationml && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "grpSpPr" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }

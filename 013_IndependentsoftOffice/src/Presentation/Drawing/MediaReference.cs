@@ -23,7 +23,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// The reader must be on the media start element, because the attributes are taken from it
         /// before the loop moves on.
         /// </summary>
-        internal MediaReference(CustomXmlReader reader)
+        internal MediaReference(InternalXmlReader reader)
         {
             ParseStartElement(reader);
 
@@ -31,16 +31,16 @@ namespace Independentsoft.Office.Presentation.Drawing
             // loop without any further Read.
             while (true)
             {
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ph" && reader.XmlReader.NamespaceURI == Namespace.Presentationml)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ph" && reader.XmlReader.NamespaceURI == Namespace.P)
                 {
                     placeholder = new Placeholder(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "wavAudioFile" && reader.XmlReader.NamespaceURI == Namespace.Drawingml)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "wavAudioFile" && reader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     wavAudioFile = new WavAudioFile(reader);
                 }
 
-                if (reader.XmlReader.LocalName == "media" && reader.XmlReader.NamespaceURI == Namespace.Presentationml && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "media" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -70,7 +70,7 @@ namespace Independentsoft.Office.Presentation.Drawing
             return result;
         }
 
-        private void ParseStartElement(CustomXmlReader reader)
+        private void ParseStartElement(InternalXmlReader reader)
         {
             string attributeValue = reader.XmlReader.GetAttribute("download");
 

@@ -25,12 +25,12 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
         }
 
-        internal NonVisualElementProperties(CustomXmlReader reader)
+        internal NonVisualElementProperties(InternalXmlReader reader)
         {
             ParseElement(reader);
         }
 
-        private void ParseElement(CustomXmlReader reader)
+        private void ParseElement(InternalXmlReader reader)
         {
             id = reader.XmlReader.GetAttribute("");
             name = reader.XmlReader.GetAttribute("");
@@ -46,11 +46,11 @@ namespace Independentsoft.Office.Presentation.Drawing
 
             while (true)
             {
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "" && reader.XmlReader.NamespaceURI == Namespace.Drawingml)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "" && reader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     clickHyperlink = new ClickHyperlink(reader);
                 }
-                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.Drawingml && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     // An empty extLst has no inner markup to keep, so it is skipped and
                     // extensionList stays null.
@@ -68,7 +68,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                     continue;
                 }
 
-                if (reader.XmlReader.LocalName == "" && reader.XmlReader.NamespaceURI == Namespace.Presentationml && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using System.IO;
 using Independentsoft.Office.Drawing;
-using Independentsoft.Office.Dml;
 
 namespace Independentsoft.Office.Presentation.Drawing
 {
@@ -22,7 +21,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         private string shapeId;
         private byte[] buffer;
         private string fileName;
-        private Relationship packageRelationship;
+        private RelationshipItem packageRelationship;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="OleObject"/> class.
@@ -31,7 +30,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 		{	
 		}
 
-        internal OleObject(PptReader reader)
+        internal OleObject(InternalXmlReader reader)
         {   
             Read(reader);
         }
@@ -143,7 +142,7 @@ namespace Independentsoft.Office.Presentation.Drawing
             return null;
         }
 
-        private void Read(PptReader reader)
+        private void Read(InternalXmlReader reader)
         {
             // The local name of the element this reader is parsing; it is compared when the loop
             // looks for the end of the element.
@@ -171,12 +170,12 @@ namespace Independentsoft.Office.Presentation.Drawing
                 showAsIcon = Util.ConvertToBoolean(showIcon); 
             }
 
-            if (id != null && reader.Relationships != null)
+            if (id != null && reader.Relationship != null)
             {
                 // The relationship id comes from the r:id attribute in the officeDocument
                 // relationships namespace. The payload is taken from the package only when that id
                 // resolves to a relationship.
-                packageRelationship = reader.Relationships.Items[id];
+                packageRelationship = reader.Relationship.Items[id];
 
                 if (packageRelationship != null)
                 {
@@ -201,18 +200,18 @@ namespace Independentsoft.Office.Presentation.Drawing
             {	
                 // The reader has not been advanced yet, so the first pass still sits on the oleObj
                 // element itself and only later passes reach its children.
-                if (reader.XmlReader.LocalName == "embed" && reader.XmlReader.NamespaceURI == PptSchema.p && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "embed" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     embedded = new OleObjectEmbedded(reader);
                 }
-                else if (reader.XmlReader.LocalName == "link" && reader.XmlReader.NamespaceURI == PptSchema.p && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "link" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     linked = new OleObjectLinked(reader);
                 }
 
                 // Stops on the closing oleObj tag, or on an empty oleObj start tag, which has no
                 // end tag to wait for. Child elements other than embed and link are skipped.
-                if (reader.XmlReader.LocalName == name && reader.XmlReader.NamespaceURI == PptSchema.p && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == name && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -280,7 +279,7 @@ namespace Independentsoft.Office.Presentation.Drawing
             return clone;
         }
 
-        internal override GraphicObject CloneInternal()
+        internal override GraphicObject CloneGraphicObject()
         {
             return Clone();
         }
@@ -307,7 +306,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                 PackageManager fileManager = PackageManager.GetInstance();
                 // "rId100" is replaced with the hash-based id before the relationship is
                 // registered.
-                Relationship relationship = new Relationship("rId100", target);
+                RelationshipItem relationship = new RelationshipItem("rId100", target);
 
                 if (fileName != null)
                 {
@@ -315,7 +314,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                     // is written as oleObject<hash>.bin.
                     if (fileName.EndsWith(".jpeg"))
                     {
-                        relationship = new Relationship("rId100", "../media/" + fileName);
+                        relationship = new RelationshipItem("rId100", "../media/" + fileName);
                     }
                 }
 
@@ -333,7 +332,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                     id = packageRelationship.Id;
 
                     PackageManager fileManager = PackageManager.GetInstance();
-                    Relationship relationship = new Relationship("rId100", packageRelationship.Target, "External");
+                    RelationshipItem relationship = new RelationshipItem("rId100", packageRelationship.Target, "External");
                     relationship.Id = id;
                     fileManager.Relationships.Add(relationship, null);
                 }

@@ -1,6 +1,5 @@
 using System.Xml;
 using Independentsoft.Office.Drawing;
-using Independentsoft.Office.Dml;
 
 namespace Independentsoft.Office.Presentation.Drawing
 {
@@ -18,12 +17,12 @@ namespace Independentsoft.Office.Presentation.Drawing
 		{	
 		}
 
-        internal OleObjectEmbedded(PptReader reader)
+        internal OleObjectEmbedded(InternalXmlReader reader)
         {
             Read(reader);
         }
 
-        private void Read(PptReader reader)
+        private void Read(InternalXmlReader reader)
         {
 	        // The local name of the element this reader is parsing; the loop ends when it sees the
 	        // end of that element.
@@ -41,7 +40,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 	        {	
 		        // An empty embed element ends the loop at once. Any child content is skipped
 		        // without being parsed.
-		        if (reader.XmlReader.LocalName == name && reader.XmlReader.NamespaceURI == PptSchema.p && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+		        if (reader.XmlReader.LocalName == name && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 		        {
 			        break;
 		        }

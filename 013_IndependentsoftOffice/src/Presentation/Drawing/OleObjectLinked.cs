@@ -1,6 +1,5 @@
 using System.Xml;
 using Independentsoft.Office.Drawing;
-using Independentsoft.Office.Dml;
 
 namespace Independentsoft.Office.Presentation.Drawing
 {
@@ -18,12 +17,12 @@ namespace Independentsoft.Office.Presentation.Drawing
         {   
         }
 
-        internal OleObjectLinked(PptReader reader)
+        internal OleObjectLinked(InternalXmlReader reader)
         {   
             Read(reader);
         }
 
-        private void Read(PptReader reader)
+        private void Read(InternalXmlReader reader)
         {
             string name = @"link";
 
@@ -38,7 +37,7 @@ namespace Independentsoft.Office.Presentation.Drawing
             {   
                 // Stops on the closing link tag, or at once on an empty link element. Children are
                 // skipped.
-                if (reader.XmlReader.LocalName == name && reader.XmlReader.NamespaceURI == PptSchema.p && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == name && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }

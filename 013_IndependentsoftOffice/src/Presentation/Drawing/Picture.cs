@@ -40,7 +40,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// The reader must be positioned on the p:pic element. When this returns, it is on the
         /// closing p:pic, or on p:pic itself if that element is empty.
         /// </summary>
-        internal Picture(af reader)
+        internal Picture(InternalXmlReader reader)
         {
             // The fields already hold empty parts. Children that are missing from the markup keep
             // those defaults, so the getters below never see a null part.
@@ -156,44 +156,44 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// element, and this loop then moves one node on. Unknown elements are stepped through node
         /// by node and dropped.
         /// </summary>
-        private void Load(af reader)
+        private void Load(InternalXmlReader reader)
         {
             while (true)
             {
                 // Each IsStartElement check makes sure a child is parsed only from its opening
                 // tag, never from its closing tag.
-                if (reader.wat.LocalName == "spPr" && reader.wat.NamespaceURI == al.akg && reader.wat.IsStartElement())
+                if (reader.XmlReader.LocalName == "spPr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     shape = new PictureShapeElement(reader);
                 }
-                else if (reader.wat.LocalName == "nvPicPr" && reader.wat.NamespaceURI == al.akg && reader.wat.IsStartElement())
+                else if (reader.XmlReader.LocalName == "nvPicPr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     nonvisual = new PictureNonVisualElement(reader);
                 }
-                else if (reader.wat.LocalName == "txBody" && reader.wat.NamespaceURI == al.akg && reader.wat.IsStartElement())
+                else if (reader.XmlReader.LocalName == "txBody" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     // The txBody element is stored in shapeProperties. ToString writes it back in
                     // the same place, after spPr.
                     shapeProperties = new ShapeProperties(reader);
                 }
-                else if (reader.wat.LocalName == "style" && reader.wat.NamespaceURI == al.akg && reader.wat.IsStartElement())
+                else if (reader.XmlReader.LocalName == "style" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     style = new ShapeStyle(reader);
                 }
-                else if (reader.wat.LocalName == "extLst" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.wat.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
                     // ReadInnerXml moves past the whole extension list, so its content is
                     // discarded. It is not kept on round trip and does not reach the branches
                     // above.
-                    reader.wat.ReadInnerXml();
+                    reader.XmlReader.ReadInnerXml();
                 }
 
                 // The loop ends only on the closing p:pic, or on an empty <p:pic/>, which has no
                 // closing tag. A nested element with the same local name and namespace would also
                 // end it.
-                if (reader.wat.LocalName == "pic" && reader.wat.NamespaceURI == al.akg)
+                if (reader.XmlReader.LocalName == "pic" && reader.XmlReader.NamespaceURI == Namespace.P)
                 {
-                    if (reader.wat.NodeType == System.Xml.XmlNodeType.EndElement || reader.wat.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
@@ -201,7 +201,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 
                 // Each pass moves one node. Without this the loop would test the same node
                 // forever.
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -90,7 +90,7 @@ using System.Xml;
                  this.type = type;
             }
             
-            internal Placeholder(XmlReaderWrapper reader)
+            internal Placeholder(InternalXmlReader reader)
             {
                  Parse(reader);
             }
@@ -100,13 +100,13 @@ using System.Xml;
             /// element GetAttribute no longer sees them. Missing or empty attributes leave the
             /// defaults in place.
             /// </summary>
-            private void Parse(XmlReaderWrapper reader)
+            private void Parse(InternalXmlReader reader)
             {
-                 string customPromptString = reader.Reader.GetAttribute("hasCustomPrompt");
-                 string indexString = reader.Reader.GetAttribute("idx");
-                 string orientationString = reader.Reader.GetAttribute("orient");
-                 string sizeString = reader.Reader.GetAttribute("sz");
-                 string typeString = reader.Reader.GetAttribute("type");
+                 string customPromptString = reader.XmlReader.GetAttribute("hasCustomPrompt");
+                 string indexString = reader.XmlReader.GetAttribute("idx");
+                 string orientationString = reader.XmlReader.GetAttribute("orient");
+                 string sizeString = reader.XmlReader.GetAttribute("sz");
+                 string typeString = reader.XmlReader.GetAttribute("type");
 
                  if(customPromptString != null && customPromptString.Length > 0)
                  {
@@ -137,9 +137,9 @@ using System.Xml;
 
                  // Advances until the closing p:ph, or stays put when the element is self-closing,
                  // so the caller resumes right after this element.
-                 while(!(reader.Reader.LocalName == "ph" && reader.Reader.NamespaceURI == Namespace.p && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)))
+                 while(!(reader.XmlReader.LocalName == "ph" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
                  {
-                     reader.Reader.Read();
+                     reader.XmlReader.Read();
                  }
             }
             

@@ -28,15 +28,15 @@ using System.Xml;
                  this.Y = new Unit(y, UnitType.EnglishMetricUnit);
             }
             
-            internal Position(XmlReaderWrapper reader)
+            internal Position(InternalXmlReader reader)
             {
                  Parse(reader);
             }
             
-            private void Parse(XmlReaderWrapper reader)
+            private void Parse(InternalXmlReader reader)
             {
-                 string xString = reader.Reader.GetAttribute("x");
-                 string yString = reader.Reader.GetAttribute("y");
+                 string xString = reader.XmlReader.GetAttribute("x");
+                 string yString = reader.XmlReader.GetAttribute("y");
 
                  if(xString != null && xString.Length > 0)
                  {
@@ -50,9 +50,9 @@ using System.Xml;
 
                  // Stops on an "off" element in the p namespace, whether it is the end tag or a
                  // self-closing element.
-                 while(!(reader.Reader.LocalName == "off" && reader.Reader.NamespaceURI == Namespace.p && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)))
+                 while(!(reader.XmlReader.LocalName == "off" && reader.XmlReader.NamespaceURI == Namespace.A && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
                  {
-                     reader.Reader.Read();
+                     reader.XmlReader.Read();
                  }
             }
             
@@ -77,7 +77,7 @@ using System.Xml;
 			/// Lets base-class code copy a Point2D without knowing the concrete type; returns a
 			/// Position.
 			/// </summary>
-			internal override Office.Drawing.Point2D Copy()
+			internal override Office.Drawing.Point2D ClonePoint2D()
 			{
 			     return Clone();
 			}

@@ -283,7 +283,7 @@ using System.Xml;
 	
 			}
 			
-            internal Shape(XmlReaderWrapper reader)
+            internal Shape(InternalXmlReader reader)
             {
                  Parse(reader);
             }	
@@ -291,15 +291,15 @@ using System.Xml;
             /// <summary>
             /// Attributes are read first, while the reader is still on the p:sp start element.
             /// </summary>
-            private void Parse(XmlReaderWrapper reader)
+            private void Parse(InternalXmlReader reader)
             {
                 // Null when the attribute is absent; ToString then omits it, so absence survives a
                 // round trip.
-                this.macro = reader.Reader.GetAttribute("macro");
-                this.textLink = reader.Reader.GetAttribute("fLink");
+                this.macro = reader.XmlReader.GetAttribute("macro");
+                this.textLink = reader.XmlReader.GetAttribute("fLink");
 
-                string lockTextString = reader.Reader.GetAttribute("txBox");
-                string publishString = reader.Reader.GetAttribute("pubId");
+                string lockTextString = reader.XmlReader.GetAttribute("txBox");
+                string publishString = reader.XmlReader.GetAttribute("pubId");
 
                 if(lockTextString != null && lockTextString.Length > 0)
                 {
@@ -316,31 +316,31 @@ using System.Xml;
                 // through node by node.
                 while(true)
                 {
-                    if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "nvSpPr" && reader.Reader.NamespaceURI == Namespace.p)
+                    if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "nvSpPr" && reader.XmlReader.NamespaceURI == Namespace.P)
                     {
                         nonVisual = new ShapeNonVisual(reader);
                     }
-                    else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "spPr" && reader.Reader.NamespaceURI == Namespace.p)
+                    else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "spPr" && reader.XmlReader.NamespaceURI == Namespace.P)
                     {
                         properties = new ShapeProperties(reader);
                     }
-                    else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "txBody" && reader.Reader.NamespaceURI == Namespace.p)
+                    else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "txBody" && reader.XmlReader.NamespaceURI == Namespace.P)
                     {
                         textBody = new ShapeTextBody(reader);
                     }
-                    else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "style" && reader.Reader.NamespaceURI == Namespace.p)
+                    else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "style" && reader.XmlReader.NamespaceURI == Namespace.A)
                     {
                         style = new ShapeStyle(reader);                       
                     }
 
                     // This check also runs on the first pass, so a self-closing p:sp ends the loop
                     // before any Read.
-                    if(reader.Reader.LocalName == "sp" && reader.Reader.NamespaceURI == Namespace.p && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                    if(reader.XmlReader.LocalName == "sp" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                     {
                         break;
                     }
 
-                    reader.Reader.Read();
+                    reader.XmlReader.Read();
                 }
             }
             			

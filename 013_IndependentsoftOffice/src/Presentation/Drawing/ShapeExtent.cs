@@ -56,15 +56,15 @@ using System.Xml;
                  this.height = new Unit(height, UnitType.EnglishMetricUnit);
             }
             
-            internal ShapeExtent(XmlReaderWrapper reader)
+            internal ShapeExtent(InternalXmlReader reader)
             {
                  Parse(reader);
             }
             
-            private void Parse(XmlReaderWrapper reader)
+            private void Parse(InternalXmlReader reader)
             {
-                 string widthString = reader.Reader.GetAttribute("cx");
-                 string heightString = reader.Reader.GetAttribute("cy");
+                 string widthString = reader.XmlReader.GetAttribute("cx");
+                 string heightString = reader.XmlReader.GetAttribute("cy");
 
                  if(widthString != null && widthString.Length > 0)
                  {
@@ -78,9 +78,9 @@ using System.Xml;
 
                  // Matches a p-namespace "ext" element, either its end tag or the self-closing
                  // form, leaving the reader positioned on it.
-                 while(!(reader.Reader.LocalName == "ext" && reader.Reader.NamespaceURI == Namespace.p && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)))
+                 while(!(reader.XmlReader.LocalName == "ext" && reader.XmlReader.NamespaceURI == Namespace.A && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
                  {
-                     reader.Reader.Read();
+                     reader.XmlReader.Read();
                  }
             }
             

@@ -19,7 +19,7 @@ using System.Xml;
 	
 			}
 						
-            internal ShapeNonVisual(XmlReaderWrapper reader)
+            internal ShapeNonVisual(InternalXmlReader reader)
             {
                  Parse(reader);
             }	
@@ -52,29 +52,29 @@ using System.Xml;
             /// Child parsers finish on their own end tags. Break is only on the nvSpPr end or a
             /// self-closing nvSpPr; anything else is stepped over.
             /// </summary>
-            private void Parse(XmlReaderWrapper reader)
+            private void Parse(InternalXmlReader reader)
             {
                 while(true)
                 {
-                    if(reader.Reader.LocalName == "cNvSpPr" && reader.Reader.NamespaceURI == Namespace.p && reader.Reader.IsStartElement())
+                    if(reader.XmlReader.LocalName == "cNvSpPr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                     {
                         properties = new ShapeNonVisualProperties(reader);
                     }
-                    else if(reader.Reader.LocalName == "cNvPr" && reader.Reader.NamespaceURI == Namespace.p && reader.Reader.IsStartElement())
+                    else if(reader.XmlReader.LocalName == "cNvPr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                     {
                          data = new ShapeNonVisualData(reader);
                     }
-                    else if(reader.Reader.LocalName == "nvPr" && reader.Reader.NamespaceURI == Namespace.p && reader.Reader.IsStartElement())
+                    else if(reader.XmlReader.LocalName == "nvPr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                     {
                         nonVisualProperties = new ShapeNonVisualProperty(reader);
                     }
 
-                    if(reader.Reader.LocalName == "nvSpPr" && reader.Reader.NamespaceURI == Namespace.p && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                    if(reader.XmlReader.LocalName == "nvSpPr" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                     {
                         break;
                     }
 
-                    reader.Reader.Read();
+                    reader.XmlReader.Read();
                 }
             }
             			

@@ -46,14 +46,14 @@ using System.Xml;
 	
 			}
 
-            internal ShapeNonVisualProperties(XmlReaderWrapper reader)
+            internal ShapeNonVisualProperties(InternalXmlReader reader)
             {
                  Parse(reader);
             }
 
-            private void Parse(XmlReaderWrapper reader)
+            private void Parse(InternalXmlReader reader)
             {
-                string textBoxString = reader.Reader.GetAttribute("txBox");
+                string textBoxString = reader.XmlReader.GetAttribute("txBox");
 
                 if(textBoxString != null && textBoxString.Length > 0)
                 {
@@ -63,25 +63,25 @@ using System.Xml;
 
                 while(true)
                 {
-                    if(reader.Reader.LocalName == "spLocks" && reader.Reader.NamespaceURI == Namespace.a && reader.Reader.IsStartElement())
+                    if(reader.XmlReader.LocalName == "spLocks" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                     {
                         this.locking = new ShapeLocking(reader);
                     }
-                    else if(reader.Reader.LocalName == "extLst" && reader.Reader.NamespaceURI == Namespace.a && reader.Reader.IsStartElement())
+                    else if(reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                     {
                         // ReadInnerXml consumes the extension list and discards it, so it is not
                         // written back out. The reader ends past the extLst end, and the loop's
                         // Read then moves one further.
-                        reader.Reader.ReadInnerXml();
+                        reader.XmlReader.ReadInnerXml();
                     }
 
                     // Exit condition for both the paired and the self-closing forms of cNvSpPr.
-                    if(reader.Reader.LocalName == "cNvSpPr" && reader.Reader.NamespaceURI == Namespace.p && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                    if(reader.XmlReader.LocalName == "cNvSpPr" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                     {
                         break;
                     }
 
-                    reader.Reader.Read();
+                    reader.XmlReader.Read();
                 }
             }
 

@@ -62,39 +62,39 @@ namespace Independentsoft.Office.Presentation.Drawing
             while (true)
             {
                 // If a child kind appears twice, the later one replaces the earlier.
-                if (reader.LocalName == "blipFill" && reader.NamespaceURI == Constant.AProgramNamespace && reader.IsStartElement())
+                if (reader.LocalName == "blipFill" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
                 {
                     pictureFill = new PictureFill(reader);
                 }
-                else if (reader.LocalName == "effectLst" && reader.NamespaceURI == Constant.AProgramNamespace && reader.IsStartElement())
+                else if (reader.LocalName == "effectLst" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
                 {
                     effectList = new EffectList(reader);
                 }
-                else if (reader.LocalName == "gradFill" && reader.NamespaceURI == Constant.AProgramNamespace && reader.IsStartElement())
+                else if (reader.LocalName == "gradFill" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
                 {
                     gradientFill = new GradientFill(reader);
                 }
-                else if (reader.LocalName == "grpFill" && reader.NamespaceURI == Constant.AProgramNamespace && reader.IsStartElement())
+                else if (reader.LocalName == "grpFill" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
                 {
                     groupFill = new GroupFill();
                 }
-                else if (reader.LocalName == "ln" && reader.NamespaceURI == Constant.AProgramNamespace && reader.IsStartElement())
+                else if (reader.LocalName == "ln" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
                 {
                     outline = new Outline(reader);
                 }
-                else if (reader.LocalName == "noFill" && reader.NamespaceURI == Constant.AProgramNamespace && reader.IsStartElement())
+                else if (reader.LocalName == "noFill" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
                 {
                     noFill = new NoFill();
                 }
-                else if (reader.LocalName == "pattFill" && reader.NamespaceURI == Constant.AProgramNamespace && reader.IsStartElement())
+                else if (reader.LocalName == "pattFill" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
                 {
                     patternFill = new PatternFill(reader);
                 }
-                else if (reader.LocalName == "prstGeom" && reader.NamespaceURI == Constant.AProgramNamespace && reader.IsStartElement())
+                else if (reader.LocalName == "prstGeom" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
                 {
                     presetGeometry = new PresetGeometry(reader);
                 }
-                else if (reader.LocalName == "custGeom" && reader.NamespaceURI == Constant.AProgramNamespace && reader.IsStartElement())
+                else if (reader.LocalName == "custGeom" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
                 {
                     // An empty custGeom is skipped and not stored, so it disappears on output.
                     if (reader.IsEmptyElement)
@@ -108,23 +108,23 @@ namespace Independentsoft.Office.Presentation.Drawing
                     customGeometryXml = reader.ReadOuterXml();
                     continue;
                 }
-                else if (reader.LocalName == "scene3d" && reader.NamespaceURI == Constant.AProgramNamespace && reader.IsStartElement())
+                else if (reader.LocalName == "scene3d" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
                 {
                     scene3d = new Scene3D(reader);
                 }
-                else if (reader.LocalName == "solidFill" && reader.NamespaceURI == Constant.AProgramNamespace && reader.IsStartElement())
+                else if (reader.LocalName == "solidFill" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
                 {
                     solidFill = new SolidFill(reader);
                 }
-                else if (reader.LocalName == "sp3d" && reader.NamespaceURI == Constant.AProgramNamespace && reader.IsStartElement())
+                else if (reader.LocalName == "sp3d" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
                 {
                     shape3d = new Shape3D(reader);
                 }
-                else if (reader.LocalName == "xfrm" && reader.NamespaceURI == Constant.AProgramNamespace && reader.IsStartElement())
+                else if (reader.LocalName == "xfrm" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
                 {
                     transform2d = new Transform2D(reader);
                 }
-                else if (reader.LocalName == "extLst" && reader.NamespaceURI == Constant.AProgramNamespace && reader.IsStartElement())
+                else if (reader.LocalName == "extLst" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
                 {
                     // An empty extLst is dropped the same way as an empty custGeom.
                     if (reader.IsEmptyElement)
@@ -141,7 +141,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 
                 // Stops only on spPr in the a: namespace, so a same-named element from another
                 // namespace does not end the parse early.
-                if (reader.LocalName == endElement && reader.NamespaceURI == Constant.AProgramNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.LocalName == endElement && reader.NamespaceURI == Namespace.A && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                 {
                     break;
                 }

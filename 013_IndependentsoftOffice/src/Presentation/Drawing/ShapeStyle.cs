@@ -35,26 +35,26 @@ namespace Independentsoft.Office.Presentation.Drawing
             // repeated kind replaces the earlier one.
             while (true)
             {
-                if (reader.IsStartElement() && reader.LocalName == "effectRef" && reader.NamespaceURI == Constant.AProgramNamespace)
+                if (reader.IsStartElement() && reader.LocalName == "effectRef" && reader.NamespaceURI == Namespace.A)
                 {
                     effectReference = new EffectReference(reader);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "fillRef" && reader.NamespaceURI == Constant.AProgramNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == "fillRef" && reader.NamespaceURI == Namespace.A)
                 {
                     fillReference = new FillReference(reader);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "fontRef" && reader.NamespaceURI == Constant.AProgramNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == "fontRef" && reader.NamespaceURI == Namespace.A)
                 {
                     fontReference = new FontReference(reader);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "lnRef" && reader.NamespaceURI == Constant.AProgramNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == "lnRef" && reader.NamespaceURI == Namespace.A)
                 {
                     lineReference = new LineReference(reader);
                 }
 
                 // A matching end tag or an empty style element ends the loop, but the reader is
                 // not moved past it, so the caller has to advance it.
-                if (reader.LocalName == endElement && reader.NamespaceURI == Constant.AProgramNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.LocalName == endElement && reader.NamespaceURI == Namespace.A && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                 {
                     break;
                 }

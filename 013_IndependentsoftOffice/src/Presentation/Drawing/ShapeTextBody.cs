@@ -14,7 +14,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
         }
 
-        internal ShapeTextBody(XmlPartReader xmlReader)
+        internal ShapeTextBody(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
@@ -24,31 +24,31 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// first pass and leaves the defaults in place. Elements with other names or namespaces are
         /// passed over.
         /// </summary>
-        private void Parse(XmlPartReader xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             while (true)
             {
-                if (xmlReader.wat.LocalName == "bodyPr" && xmlReader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && xmlReader.wat.IsStartElement())
+                if (xmlReader.XmlReader.LocalName == "bodyPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     textBodyProperties = new TextBodyProperties(xmlReader);
                 }
-                else if (xmlReader.wat.LocalName == "lstStyle" && xmlReader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && xmlReader.wat.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "lstStyle" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     textListStyle = new TextListStyle(xmlReader);
                 }
-                else if (xmlReader.wat.LocalName == "p" && xmlReader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && xmlReader.wat.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "p" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     TextParagraph text = new TextParagraph(xmlReader);
                     // Paragraphs keep document order, and repeated ones are all kept.
                     paragraphs.Add(text);
                 }
 
-                if (xmlReader.wat.LocalName == "txBody" && xmlReader.wat.NamespaceURI == SchemaNames.akg && (xmlReader.wat.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.wat.IsEmptyElement))
+                if (xmlReader.XmlReader.LocalName == "txBody" && xmlReader.XmlReader.NamespaceURI == Namespace.P && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                xmlReader.wat.Read();
+                xmlReader.XmlReader.Read();
             }
         }
 

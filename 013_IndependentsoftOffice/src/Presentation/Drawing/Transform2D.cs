@@ -28,18 +28,18 @@ namespace Independentsoft.Office.Presentation.Drawing
             this.extents = extents;
         }
 
-        internal Transform2D(XmlPartReader xmlReader)
+        internal Transform2D(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
 
-        private void Parse(XmlPartReader xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             // Attributes are read first, while the reader still sits on the xfrm start tag. Once
             // the loop below moves the reader on, they can no longer be read.
-            string horizontalFlipValue = xmlReader.wat.GetAttribute(StringTable.vtr(113047));
-            string verticalFlipValue = xmlReader.wat.GetAttribute(StringTable.vtr(113001));
-            string rotationValue = xmlReader.wat.GetAttribute(StringTable.vtr(112995));
+            string horizontalFlipValue = xmlReader.XmlReader.GetAttribute(StringTable.vtr(113047));
+            string verticalFlipValue = xmlReader.XmlReader.GetAttribute(StringTable.vtr(113001));
+            string rotationValue = xmlReader.XmlReader.GetAttribute(StringTable.vtr(112995));
 
             if (horizontalFlipValue != null && horizontalFlipValue.Length > 0)
             {
@@ -61,21 +61,21 @@ namespace Independentsoft.Office.Presentation.Drawing
             // ext appears more than once, the last one wins.
             while (true)
             {
-                if (xmlReader.wat.LocalName == "ext" && xmlReader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && xmlReader.wat.IsStartElement())
+                if (xmlReader.XmlReader.LocalName == "ext" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     this.extents = new Extents(xmlReader);
                 }
-                else if (xmlReader.wat.LocalName == "off" && xmlReader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && xmlReader.wat.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "off" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     offset = new Offset(xmlReader);
                 }
 
-                if (xmlReader.wat.LocalName == "xfrm" && xmlReader.wat.NamespaceURI == SchemaNames.akg && (xmlReader.wat.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.wat.IsEmptyElement))
+                if (xmlReader.XmlReader.LocalName == "xfrm" && xmlReader.XmlReader.NamespaceURI == Namespace.A && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                xmlReader.wat.Read();
+                xmlReader.XmlReader.Read();
             }
         }
 

@@ -26,17 +26,17 @@ internal class PictureShapeElement
 
         public PictureShapeElement() { }
 
-        internal PictureShapeElement(af reader)
+        internal PictureShapeElement(InternalXmlReader reader)
         {
             Load(reader);
         }
 
-        private void Load(af reader)
+        private void Load(InternalXmlReader reader)
         {
             // The attributes are read before the loop, while the reader is still on the opening
             // spPr element.
-            string rotationValue = reader.wat.GetAttribute("rot");
-            string blackWhiteMode = reader.wat.GetAttribute("bwMode");
+            string rotationValue = reader.XmlReader.GetAttribute("rot");
+            string blackWhiteMode = reader.XmlReader.GetAttribute("bwMode");
 
             if (rotationValue != null && rotationValue.Length > 0)
             {
@@ -53,34 +53,34 @@ internal class PictureShapeElement
             // on the closing spPr or on an empty <p:spPr/>.
             while (true)
             {
-                if (reader.wat.LocalName == "blipFill" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.wat.IsStartElement())
+                if (reader.XmlReader.LocalName == "blipFill" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
                     // Each blipFill that is found replaces the current image. With more than one,
                     // the last one wins.
                     image = new gx(reader);
                 }
-                else if (reader.wat.LocalName == "srcRect" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.wat.IsStartElement())
+                else if (reader.XmlReader.LocalName == "srcRect" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
                     sourceRectangle = new Independentsoft.Office.Drawing.SourceRectangle(reader);
                 }
-                else if (reader.wat.LocalName == "stretch" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.wat.IsStartElement())
+                else if (reader.XmlReader.LocalName == "stretch" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
                     stretch = new Independentsoft.Office.Drawing.Stretch(reader);
                 }
-                else if (reader.wat.LocalName == "tile" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.wat.IsStartElement())
+                else if (reader.XmlReader.LocalName == "tile" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
                     tile = new Independentsoft.Office.Drawing.Tile(reader);
                 }
 
-                if (reader.wat.LocalName == "spPr" && reader.wat.NamespaceURI == al.akg)
+                if (reader.XmlReader.LocalName == "spPr" && reader.XmlReader.NamespaceURI == Namespace.P)
                 {
-                    if (reader.wat.NodeType == System.Xml.XmlNodeType.EndElement || reader.wat.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -14,16 +14,16 @@ internal class PictureNonVisualDrawingElement
 
         internal PictureNonVisualDrawingElement() { }
 
-        internal PictureNonVisualDrawingElement(af reader)
+        internal PictureNonVisualDrawingElement(InternalXmlReader reader)
         {
             Load(reader);
         }
 
-        private void Load(af reader)
+        private void Load(InternalXmlReader reader)
         {
             // The attribute is read before the loop, while the reader is still on the opening
             // cNvPicPr element. An empty value leaves the default false.
-            string s = reader.wat.GetAttribute("preferRelativeResize");
+            string s = reader.XmlReader.GetAttribute("preferRelativeResize");
 
             if (s != null && s.Length > 0)
             {
@@ -32,27 +32,27 @@ internal class PictureNonVisualDrawingElement
 
             while (true)
             {
-                if (reader.wat.LocalName == "picLocks" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.wat.IsStartElement())
+                if (reader.XmlReader.LocalName == "picLocks" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
                     pictureLocking = new Independentsoft.Office.Drawing.PictureLocking(reader);
                 }
-                else if (reader.wat.LocalName == "extLst" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.wat.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
                     // The extension list is skipped, so its content is not kept.
-                    reader.wat.ReadInnerXml();
+                    reader.XmlReader.ReadInnerXml();
                 }
 
                 // The loop ends on the closing cNvPicPr or on an empty <p:cNvPicPr/>. Without the
                 // empty check, a self-closing element would run the loop past it.
-                if (reader.wat.LocalName == "cNvPicPr" && reader.wat.NamespaceURI == al.akg)
+                if (reader.XmlReader.LocalName == "cNvPicPr" && reader.XmlReader.NamespaceURI == Namespace.P)
                 {
-                    if (reader.wat.NodeType == System.Xml.XmlNodeType.EndElement || reader.wat.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -12,7 +12,7 @@ internal class PictureNonVisualElement
 
         public PictureNonVisualElement() { }
 
-        internal PictureNonVisualElement(af reader)
+        internal PictureNonVisualElement(InternalXmlReader reader)
         {
             Load(reader);
         }
@@ -21,33 +21,33 @@ internal class PictureNonVisualElement
         /// The children may come in any order. A missing child keeps its default object, and a
         /// repeated child replaces the earlier one.
         /// </summary>
-        private void Load(af reader)
+        private void Load(InternalXmlReader reader)
         {
             while (true)
             {
-                if (reader.wat.LocalName == "cNvPicPr" && reader.wat.NamespaceURI == al.akg && reader.wat.IsStartElement())
+                if (reader.XmlReader.LocalName == "cNvPicPr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     nonVisualPictureProperties = new PictureNonVisualDrawingElement(reader);
                 }
-                else if (reader.wat.LocalName == "cNvPr" && reader.wat.NamespaceURI == al.akg && reader.wat.IsStartElement())
+                else if (reader.XmlReader.LocalName == "cNvPr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     commonNonVisualProperties = new gq(reader);
                 }
-                else if (reader.wat.LocalName == "nvPr" && reader.wat.NamespaceURI == al.akg && reader.wat.IsStartElement())
+                else if (reader.XmlReader.LocalName == "nvPr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     applicationNonVisualDrawingProperties = new gr(reader);
                 }
 
                 // The loop ends on the closing nvPicPr or on an empty <p:nvPicPr/>.
-                if (reader.wat.LocalName == "nvPicPr" && reader.wat.NamespaceURI == al.akg)
+                if (reader.XmlReader.LocalName == "nvPicPr" && reader.XmlReader.NamespaceURI == Namespace.P)
                 {
-                    if (reader.wat.NodeType == System.Xml.XmlNodeType.EndElement || reader.wat.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
         }
 

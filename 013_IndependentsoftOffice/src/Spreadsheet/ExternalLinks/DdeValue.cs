@@ -38,7 +38,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                type = Util.ParseDdeValueType(attributeValue);
+                type = fb.ParseDdeValueType(attributeValue);
             }
             
 			while (true)
@@ -77,7 +77,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 			
 			if (type != DdeValueType.None)
 			{
-				attributes += " t=\"" + Util.ToString(type) + "\"";
+				attributes += " t=\"" + fb.DdeValueTypeToString(type) + "\"";
 			}
 			
 			string xml = "<a:value" + attributes + ">";					

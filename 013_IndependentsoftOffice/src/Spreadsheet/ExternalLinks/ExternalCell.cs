@@ -55,7 +55,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                type = Util.ParseCellType(attributeValue);
+                type = SpreadsheetEnumUtil.ParseCellType(attributeValue);
             }
 
             // vm parses with int.Parse, so non-numeric text throws. A missing or empty vm keeps
@@ -111,7 +111,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 
 			if(type != CellType.None)
 			{
-				attributes += " t=\"" + Util.ToString(type) + "\"";
+				attributes += " t=\"" + SpreadsheetEnumUtil.ParseCellType(type) + "\"";
 			}
 
 			// Index 0 is valid and written. Only negative indices are treated as absent.

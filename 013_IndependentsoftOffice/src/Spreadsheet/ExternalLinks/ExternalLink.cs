@@ -14,7 +14,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 		{
 		}
 
-		internal ExternalLink(byte[] buffer, ag context)
+		internal ExternalLink(byte[] buffer, Relationship context)
 		{
 			Parse(buffer, context);
 		}
@@ -23,33 +23,33 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 		/// Walks the whole part, so a later element of the same kind replaces an earlier one
 		/// instead of adding to it.
 		/// </summary>
-		private void Parse(byte[] buffer, ag context)
+		private void Parse(byte[] buffer, Relationship context)
 		{
 			using(System.IO.MemoryStream stream = new System.IO.MemoryStream(buffer))
 			{
-				af reader	= new af(stream, context);
+				InternalXmlReader reader	= new InternalXmlReader(stream, context);
 
 				do
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						// Elements are matched by local name and namespace together, so a
 						// same-named element from another namespace is skipped.
-						if (reader.wat.LocalName == jv.vtr(107914) && reader.wat.NamespaceURI == al.ake)
+						if (reader.XmlReader.LocalName == jv.vtr(107914) && reader.XmlReader.NamespaceURI == Util.S)
 						{
-							ddeLink = new DdeLink(reader);
+							ddeLink = new DdeLink(reader.XmlReader);
 						}
-						else if (reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(107225) && reader.wat.NamespaceURI == al.ake)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(107225) && reader.XmlReader.NamespaceURI == Util.S)
 						{
 							externalWorkbook = new ExternalWorkbook(reader);
 						}
-						else if(reader.wat.IsStartElement() && reader.wat.LocalName == jv.vtr(107220) && reader.wat.NamespaceURI == al.ake)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(107220) && reader.XmlReader.NamespaceURI == Util.S)
 						{
 							oleLink = new OleLink(reader);
 						}
 					}
 				}
-				while (reader.wat.Read());
+				while (reader.XmlReader.Read());
 			}
 		}
 

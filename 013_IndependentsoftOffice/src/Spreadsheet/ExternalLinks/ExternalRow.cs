@@ -13,7 +13,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 		{
 		}
 
-		internal ExternalRow(af reader)
+		internal ExternalRow(InternalXmlReader reader)
 		{			
             Parse(reader);
 		}
@@ -22,13 +22,13 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
         /// Reads from the row's start element up to its end tag, or stops at once when the row
         /// element is empty, leaving the reader on that node for the caller.
         /// </summary>
-        private void Parse(af reader)
+        private void Parse(InternalXmlReader reader)
         {
             string elementName = jv.vtr(54646);
 
             // A missing or empty index attribute leaves the index at -1; a value that is not an
             // integer makes int.Parse throw.
-            string value = reader.wat.GetAttribute(jv.vtr(32593));
+            string value = reader.XmlReader.GetAttribute(jv.vtr(32593));
 
             if (value != null && value.Length > 0)
             {
@@ -37,24 +37,24 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 
             do
             {
-                if (reader.wat.IsStartElement())
+                if (reader.XmlReader.IsStartElement())
                 {
-                    if (reader.wat.LocalName == jv.vtr(53950) && reader.wat.NamespaceURI == al.ake)
+                    if (reader.XmlReader.LocalName == jv.vtr(53950) && reader.XmlReader.NamespaceURI == Util.S)
                     {
-                        ExternalCell cell = new ExternalCell(reader);
+                        ExternalCell cell = new ExternalCell(reader.XmlReader);
                         cells.Add(cell);
                     }
                 }
 
-                if (reader.wat.LocalName == elementName && reader.wat.NamespaceURI == al.ake)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Util.S)
                 {
-                    if (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
             while (true);
         }

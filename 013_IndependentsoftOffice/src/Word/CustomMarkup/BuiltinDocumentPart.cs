@@ -20,7 +20,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 		/// Reads child elements until this element's end tag, or stops at once when the element is
 		/// empty.
 		/// </summary>
-		internal BuiltinDocumentPart(XmlReaderWrapper reader)
+		internal BuiltinDocumentPart(InternalXmlReader reader)
 		{
             string builtinValue = StringTable.Get(82233);
             string categoryValue = StringTable.Get(82230);
@@ -28,21 +28,21 @@ namespace Independentsoft.Office.Word.CustomMarkup
             string valValue = StringTable.Get(82199);
 			
 
-			while(!reader.Reader.EOF)
+			while(!reader.XmlReader.EOF)
 			{
-                if (reader.Reader.IsStartElement() && reader.Reader.LocalName == categoryValue && reader.Reader.NamespaceURI == Utils.WordNamespace)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == categoryValue && reader.XmlReader.NamespaceURI == Utils.WordNamespace)
 				{
-					category = reader.Reader.GetAttribute(StringTable.Get(31360), Utils.WordNamespace);
+					category = reader.XmlReader.GetAttribute(StringTable.Get(31360), Utils.WordNamespace);
 				}
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == galleryValue && reader.Reader.NamespaceURI == Utils.WordNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == galleryValue && reader.XmlReader.NamespaceURI == Utils.WordNamespace)
 				{
-					gallery = reader.Reader.GetAttribute(StringTable.Get(31360), Utils.WordNamespace);
+					gallery = reader.XmlReader.GetAttribute(StringTable.Get(31360), Utils.WordNamespace);
 				}
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == valValue && reader.Reader.NamespaceURI == Utils.WordNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == valValue && reader.XmlReader.NamespaceURI == Utils.WordNamespace)
 				{
 					// A flag element without a value counts as on; only a value that parses as off
 					// gives Off.
-					string val = reader.Reader.GetAttribute(StringTable.Get(31360), Utils.WordNamespace);
+					string val = reader.XmlReader.GetAttribute(StringTable.Get(31360), Utils.WordNamespace);
 					
 					if (val != null)
 					{
@@ -63,15 +63,15 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
                 // This check runs after the child checks, so the loop stops only on this element's
                 // own end or empty tag.
-                if (reader.Reader.LocalName == builtinValue && reader.Reader.NamespaceURI == Utils.WordNamespace)
+                if (reader.XmlReader.LocalName == builtinValue && reader.XmlReader.NamespaceURI == Utils.WordNamespace)
 				{
-					if(reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+					if(reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
 				}
 				
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

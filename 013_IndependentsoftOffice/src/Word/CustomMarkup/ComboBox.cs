@@ -19,24 +19,24 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// Expects the reader to be positioned on the comboBox start element; parsing stops on its
         /// end tag or on the element itself if it is empty.
         /// </summary>
-        internal ComboBox(ParsingContext c)
+        internal ComboBox(InternalXmlReader c)
         {
             Parse(c);
         }
 
-        private void Parse(ParsingContext c)
+        private void Parse(InternalXmlReader c)
         {
             string elementName = "comboBox";
 
-            lastValue = c.reader.GetAttribute("lastValue", Namespace.w);
+            lastValue = c.XmlReader.GetAttribute("lastValue", Namespace.w);
 
             // Each listItem is parsed by its own constructor, which leaves the reader on that
             // item's end tag or empty element, so the next Read moves past it.
             while (true)
             {
-                if(c.reader.IsStartElement())
+                if(c.XmlReader.IsStartElement())
                 {
-                    if(c.reader.LocalName == "listItem" && c.reader.NamespaceURI == Namespace.w)
+                    if(c.XmlReader.LocalName == "listItem" && c.XmlReader.NamespaceURI == Namespace.w)
                     {
                         ComboBoxListItem item = new ComboBoxListItem(c);
                         items.Add(item);
@@ -45,19 +45,19 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
                 // The IsEmptyElement check matters because a self-closing comboBox has no end tag,
                 // and without it the loop would read past the control.
-                if(c.reader.LocalName == elementName && c.reader.NamespaceURI == Namespace.w)
+                if(c.XmlReader.LocalName == elementName && c.XmlReader.NamespaceURI == Namespace.w)
                 {
-                    if(c.reader.NodeType == XmlNodeType.EndElement)
+                    if(c.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if(c.reader.IsEmptyElement)
+                    else if(c.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                c.reader.Read();
+                c.XmlReader.Read();
             }
         }
 

@@ -18,36 +18,36 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// Expects the reader on a listItem start element and leaves it on the end tag, or on the
         /// same element when it is self-closing.
         /// </summary>
-        internal ComboBoxListItem(ParsingContext c)
+        internal ComboBoxListItem(InternalXmlReader c)
         {
             Parse(c);
         }
 
-        private void Parse(ParsingContext c)
+        private void Parse(InternalXmlReader c)
         {
             string elementName = "listItem";
 
             // Either attribute may be absent, which leaves the field null and drops that attribute
             // again on output.
-            displayText = c.reader.GetAttribute("displayText", Namespace.w);
-            val = c.reader.GetAttribute("value", Namespace.w);
+            displayText = c.XmlReader.GetAttribute("displayText", Namespace.w);
+            val = c.XmlReader.GetAttribute("value", Namespace.w);
 
             while (true)
             {
                 // Any child content inside listItem is skipped unread until the matching end tag.
-                if (c.reader.LocalName == elementName && c.reader.NamespaceURI == Namespace.w)
+                if (c.XmlReader.LocalName == elementName && c.XmlReader.NamespaceURI == Namespace.w)
                 {
-                    if (c.reader.NodeType == XmlNodeType.EndElement)
+                    if (c.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if (c.reader.IsEmptyElement)
+                    else if (c.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                c.reader.Read();
+                c.XmlReader.Read();
             }
         }
 

@@ -92,170 +92,170 @@ namespace Independentsoft.Office.Word.CustomMarkup
 			string last = "customXml";
 			// Depth of the opening customXml tag, recorded before reading any further. Both the
 			// child test and the stop test compare against it.
-			int depth = docXml.Reader.Depth;
+			int depth = docXml.XmlReader.Depth;
 
 			// The uri attribute is stored in Name and the element attribute in Namespace. ToString
 			// writes them back the same way, so a document round-trips unchanged. A missing
 			// attribute leaves the value null.
-			Name = docXml.Reader.GetAttribute("uri", Document.wordNamespace);
-			Namespace = docXml.Reader.GetAttribute("element", Document.wordNamespace);
+			Name = docXml.XmlReader.GetAttribute("uri", Document.wordNamespace);
+			Namespace = docXml.XmlReader.GetAttribute("element", Document.wordNamespace);
 
 			while (true)
 			{
 				// Only nodes deeper than the opening tag are children. The opening tag itself sits
 				// at the starting depth and is skipped, so a nested customXml child is matched
 				// here and not mistaken for this element.
-				if (docXml.Reader.Depth > depth)
+				if (docXml.XmlReader.Depth > depth)
 				{
 					// Each child reader consumes its whole element. The Read at the bottom of the
 					// loop then moves past that child's end tag. Unknown children are stepped over
 					// node by node without being recorded.
-					if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "p" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "p" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						Paragraph paragraph = new Paragraph(docXml);
 						content.Add(paragraph);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "tbl" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "tbl" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						Table table = new Table(docXml);
 						content.Add(table);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXml" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXml" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						CustomXml customXml = new CustomXml(docXml);
 						content.Add(customXml);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "sdt" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "sdt" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						StructuredDocumentTag structuredDocumentTag = new StructuredDocumentTag(docXml);
 						content.Add(structuredDocumentTag);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "proofErr" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "proofErr" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						ProofingError proofingError = new ProofingError(docXml);
 						content.Add(proofingError);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "permEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "permEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(docXml);
 						content.Add(rangePermissionEnd);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "permStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "permStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						RangePermissionStart rangePermissionStart = new RangePermissionStart(docXml);
 						content.Add(rangePermissionStart);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "del" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "del" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						DeletedRunContent deletedRunContent = new DeletedRunContent(docXml);
 						content.Add(deletedRunContent);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "ins" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "ins" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						InsertedRunContent insertedRunContent = new InsertedRunContent(docXml);
 						content.Add(insertedRunContent);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "moveFrom" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveFrom" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						MoveFromRunContent moveFromRunContent = new MoveFromRunContent(docXml);
 						content.Add(moveFromRunContent);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "moveTo" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveTo" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						MoveToRunContent moveToRunContent = new MoveToRunContent(docXml);
 						content.Add(moveToRunContent);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "oMath" && docXml.Reader.NamespaceURI == Document.mathNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "oMath" && docXml.XmlReader.NamespaceURI == Document.mathNamespace)
 					{
 						OfficeMath officeMath = new OfficeMath(docXml);
 						content.Add(officeMath);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "oMathPara" && docXml.Reader.NamespaceURI == Document.mathNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "oMathPara" && docXml.XmlReader.NamespaceURI == Document.mathNamespace)
 					{
 						MathParagraph mathParagraph = new MathParagraph(docXml);
 						content.Add(mathParagraph);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "bookmarkEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "bookmarkEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						BookmarkEnd bookmarkEnd = new BookmarkEnd(docXml);
 						content.Add(bookmarkEnd);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "bookmarkStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "bookmarkStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						BookmarkStart bookmarkStart = new BookmarkStart(docXml);
 						content.Add(bookmarkStart);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "moveFromRangeEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveFromRangeEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(docXml);
 						content.Add(moveFromRangeEnd);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "moveFromRangeStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveFromRangeStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(docXml);
 						content.Add(moveFromRangeStart);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "moveToRangeEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveToRangeEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(docXml);
 						content.Add(moveToRangeEnd);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "moveToRangeStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveToRangeStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						MoveToRangeStart moveToRangeStart = new MoveToRangeStart(docXml);
 						content.Add(moveToRangeStart);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlDelRangeEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlDelRangeEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(docXml);
 						content.Add(customXmlDeletionEnd);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlDelRangeStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlDelRangeStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(docXml);
 						content.Add(customXmlDeletionStart);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlInsRangeEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlInsRangeEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(docXml);
 						content.Add(customXmlInsertionEnd);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlInsRangeStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlInsRangeStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(docXml);
 						content.Add(customXmlInsertionStart);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlMoveFromRangeEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(docXml);
 						content.Add(customXmlMoveFromEnd);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlMoveFromRangeStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlMoveFromRangeStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(docXml);
 						content.Add(customXmlMoveFromStart);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlMoveToRangeEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlMoveToRangeEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(docXml);
 						content.Add(customXmlMoveToEnd);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlMoveToRangeStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlMoveToRangeStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(docXml);
 						content.Add(customXmlMoveToStart);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "commentRangeStart" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "commentRangeStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						CommentRangeStart commentRangeStart = new CommentRangeStart(docXml);
 						content.Add(commentRangeStart);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "commentRangeEnd" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "commentRangeEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						CommentRangeEnd commentRangeEnd = new CommentRangeEnd(docXml);
 						content.Add(commentRangeEnd);
 					}
-					else if (docXml.Reader.IsStartElement() && docXml.Reader.LocalName == "customXmlPr" && docXml.Reader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlPr" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
 					{
 						properties = new CustomXmlProperties(docXml);
 					}
@@ -265,12 +265,12 @@ namespace Independentsoft.Office.Word.CustomMarkup
 				// if the tag was written as an empty element. Child readers must leave the reader
 				// on their own end tag, so a nested customXml at a deeper depth never ends this
 				// loop early.
-				if (docXml.Reader.Depth == depth && docXml.Reader.LocalName == last && docXml.Reader.NamespaceURI == Document.wordNamespace && (docXml.Reader.NodeType == XmlNodeType.EndElement || docXml.Reader.IsEmptyElement))
+				if (docXml.XmlReader.Depth == depth && docXml.XmlReader.LocalName == last && docXml.XmlReader.NamespaceURI == Document.wordNamespace && (docXml.XmlReader.NodeType == XmlNodeType.EndElement || docXml.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				docXml.Reader.Read();
+				docXml.XmlReader.Read();
 			}
 		}
 

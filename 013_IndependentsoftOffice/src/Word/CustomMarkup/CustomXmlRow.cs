@@ -27,7 +27,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 		/// Expects the reader positioned on the customXml start tag; on return it is left on that
 		/// element's end tag, or on the tag itself when empty.
 		/// </summary>
-		internal CustomXmlRow(XmlParserTable parser)
+		internal CustomXmlRow(InternalXmlReader parser)
 		{
 			ParseProperties(parser);
 		}
@@ -56,34 +56,34 @@ namespace Independentsoft.Office.Word.CustomMarkup
 			content.Add(rowContent);
 		}
 		
-		private void ParseProperties(XmlParserTable parser)
+		private void ParseProperties(InternalXmlReader parser)
 		{
 			// Depth of the customXml start tag; children are only handled while the reader is
 			// deeper than this, and the loop stops back at this depth.
-			int currentDepth = parser.Reader.Depth;
+			int currentDepth = parser.XmlReader.Depth;
 			
 			// Attributes must be read while the reader still sits on the start tag; after the loop
 			// moves on they are no longer available. A missing attribute leaves the field null.
-			name = parser.Reader.GetAttribute("name", WordEncoder.WordProcessingML);
-			nameSpace = parser.Reader.GetAttribute("namespaceuri", WordEncoder.WordProcessingML);
+			name = parser.XmlReader.GetAttribute("name", WordEncoder.WordProcessingML);
+			nameSpace = parser.XmlReader.GetAttribute("namespaceuri", WordEncoder.WordProcessingML);
 			
    			while(true)
 			{
-				if(parser.Reader.Depth > currentDepth)
+				if(parser.XmlReader.Depth > currentDepth)
 				{
 					// Each child parser receives the reader at its start tag and advances it
 					// itself; elements not listed here are skipped by the Read call below without
 					// being kept.
-					if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "customXmlPr" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlPr" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						customXmlProperties = new CustomXmlProperties(parser);
 					}	
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "tr" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "tr" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						Row row = new Row(parser);
 					  	content.Add(row);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "customXml" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXml" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						// Nested customXml inside a row container is parsed recursively as another
 						// CustomXmlRow, so the depth check of the inner call stops at its own end
@@ -91,132 +91,132 @@ namespace Independentsoft.Office.Word.CustomMarkup
 						CustomXmlRow customXmlRow = new CustomXmlRow(parser);
 						content.Add(customXmlRow);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "sdt" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "sdt" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						StructuredDocumentTagRow structuredDocumentTagRow = new StructuredDocumentTagRow(parser);
 					  	content.Add(structuredDocumentTagRow);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "proofErr" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "proofErr" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 					  	ProofingError proofingError = new ProofingError(parser);
 						content.Add(proofingError);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "permEnd" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "permEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(parser);
 						content.Add(rangePermissionEnd);
 					}	
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "permStart" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "permStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						RangePermissionStart rangePermissionStart = new RangePermissionStart(parser);
 						content.Add(rangePermissionStart);
 					}		
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "del" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "del" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						DeletedRunContent deletedTextContent = new DeletedRunContent(parser);
 						content.Add(deletedTextContent);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "ins" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "ins" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						InsertedRunContent insertedTextContent = new InsertedRunContent(parser);
 						content.Add(insertedTextContent);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "moveFrom" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFrom" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						MoveFromRunContent moveFromRun = new MoveFromRunContent(parser);
 						content.Add(moveFromRun);
 					}	
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "moveTo" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveTo" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						MoveToRunContent moveToRun = new MoveToRunContent(parser);
 						content.Add(moveToRun);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "oMath" && parser.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "oMath" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
 					{
 						OfficeMath officeMath = new OfficeMath(parser);
 						content.Add(officeMath);
 					}	
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "oMathPara" && parser.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "oMathPara" && parser.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
 					{
 						MathParagraph mathParagraph = new MathParagraph(parser);
 						content.Add(mathParagraph);
 					}			
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "bookmarkEnd" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "bookmarkEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						BookmarkEnd bookmarkEnd = new BookmarkEnd(parser);
 						content.Add(bookmarkEnd);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "bookmarkStart" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "bookmarkStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						BookmarkStart bookmarkStart = new BookmarkStart(parser);
 						content.Add(bookmarkStart);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "moveFromRangeEnd" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFromRangeEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(parser);
 						content.Add(moveFromRangeEnd);
 					}	
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "moveFromRangeStart" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFromRangeStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 					   	MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(parser);
 						content.Add(moveFromRangeStart);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "moveToRangeEnd" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveToRangeEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(parser);
 						content.Add(moveToRangeEnd);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "moveToRangeStart" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveToRangeStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 					   MoveToRangeStart moveToRangeStart = new MoveToRangeStart(parser);
 						content.Add(moveToRangeStart);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "customXmlDelRangeEnd" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlDelRangeEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						CustomXmlDeletionEnd customXmlDeleteRangeEnd = new CustomXmlDeletionEnd(parser);
 						content.Add(customXmlDeleteRangeEnd);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "customXmlDelRangeStart" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlDelRangeStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						CustomXmlDeletionStart customXmlDeleteRangeStart = new CustomXmlDeletionStart(parser);
 						content.Add(customXmlDeleteRangeStart);	 
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "customXmlInsRangeEnd" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlInsRangeEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						CustomXmlInsertionEnd customXmlExtensionRangeEnd = new CustomXmlInsertionEnd(parser);
 						content.Add(customXmlExtensionRangeEnd);	 
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "customXmlInsRangeStart" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlInsRangeStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						CustomXmlInsertionStart customXmlExtensionRangeStart = new CustomXmlInsertionStart(parser);
 						content.Add(customXmlExtensionRangeStart);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "customXmlMoveFromRangeEnd" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						CustomXmlMoveFromEnd customXmlMoveFromRangeEnd = new CustomXmlMoveFromEnd(parser);
 						content.Add(customXmlMoveFromRangeEnd);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "customXmlMoveFromRangeStart" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveFromRangeStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						CustomXmlMoveFromStart customXmlMoveFromRangeStart = new CustomXmlMoveFromStart(parser);
 						content.Add(customXmlMoveFromRangeStart);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "customXmlMoveToRangeEnd" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveToRangeEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						CustomXmlMoveToEnd customXmlMoveToRangeEnd = new CustomXmlMoveToEnd(parser);
 						content.Add(customXmlMoveToRangeEnd);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "customXmlMoveToRangeStart" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveToRangeStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						CustomXmlMoveToStart customXmlMoveToRangeStart = new CustomXmlMoveToStart(parser);
 						content.Add(customXmlMoveToRangeStart);
 					}		       
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "commentRangeStart" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "commentRangeStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 					 	CommentRangeStart commentRangeStart = new CommentRangeStart(parser);
 						content.Add(commentRangeStart);
 					}
-					else if(parser.Reader.IsStartElement() && parser.Reader.LocalName == "commentRangeEnd" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "commentRangeEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
 					{
 						CommentRangeEnd commentRangeEnd = new CommentRangeEnd(parser);
 						content.Add(commentRangeEnd);	 
@@ -227,14 +227,14 @@ namespace Independentsoft.Office.Word.CustomMarkup
 				// end the loop. An empty <w:customXml/> element matches here on the first pass,
 				// leaving name and namespace read but no content. Without this check the Read call
 				// would move past the element into the parent's nodes.
-				if(parser.Reader.Depth == currentDepth && parser.Reader.LocalName == "customXml" && parser.Reader.NamespaceURI == WordEncoder.WordProcessingML && (parser.Reader.NodeType == XmlNodeType.EndElement || parser.Reader.IsEmptyElement))
+				if(parser.XmlReader.Depth == currentDepth && parser.XmlReader.LocalName == "customXml" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
 				{
 					return;
 				}
 				
 				// Advances one node per pass; child constructors also consume reader nodes, so a
 				// pass may skip over a whole subtree.
-				parser.Reader.Read();
+				parser.XmlReader.Read();
 			}			
 		}
 		

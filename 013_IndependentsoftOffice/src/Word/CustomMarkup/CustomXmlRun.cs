@@ -22,7 +22,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
 		}
 
-		internal CustomXmlRun(XmlReaderWrapper reader)
+		internal CustomXmlRun(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -47,181 +47,181 @@ namespace Independentsoft.Office.Word.CustomMarkup
 		/// this element's end tag, or on the tag itself when the element is empty, so the caller's
 		/// own Read moves past it.
 		/// </summary>
-		private void Parse(XmlReaderWrapper reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string elementName = "customXml";
 			// The depth of the opening tag marks where this element ends. Descendants always sit
 			// deeper, so a nested customXml cannot end this loop early.
-			int readerDepth = reader.Reader.Depth;
+			int readerDepth = reader.XmlReader.Depth;
 
 			// Attributes are read before the loop because once the reader moves off the start tag
 			// they can no longer be reached. An absent attribute leaves the field null.
-			name = reader.Reader.GetAttribute("element", Namespaces.Main);
-			ns = reader.Reader.GetAttribute("namespace", Namespaces.Main);
+			name = reader.XmlReader.GetAttribute("element", Namespaces.Main);
+			ns = reader.XmlReader.GetAttribute("namespace", Namespaces.Main);
 			
 			while (true)
 			{
 				// Only nodes below the opening depth are examined. Each child constructor consumes
 				// its whole element, so grandchildren are not seen here. Child elements with any
 				// other name or namespace fall through, are skipped, and are not written back.
-				if (reader.Reader.Depth > readerDepth)
+				if (reader.XmlReader.Depth > readerDepth)
 				{
 					// A later customXmlPr replaces any earlier one, so only the last one is kept.
-					if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlPr" && reader.Reader.NamespaceURI == Namespaces.Main)
+					if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlPr" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{
 						properties = new CustomXmlProperties(reader);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "r" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						Run run = new Run(reader);
 						content.Add(run);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "smartTag" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "smartTag" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						SmartTag smartTag = new SmartTag(reader);
 						content.Add(smartTag);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXml" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						CustomXmlRun customXmlRun = new CustomXmlRun(reader);
 						content.Add(customXmlRun);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "sdt" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						StructuredDocumentTagRun structuredDocumentTag = new StructuredDocumentTagRun(reader);
 						content.Add(structuredDocumentTag);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "fldSimple" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "fldSimple" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						SimpleField simpleField = new SimpleField(reader);
 						content.Add(simpleField);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "hyperlink" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "hyperlink" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						Hyperlink hyperlink = new Hyperlink(reader);
 						content.Add(hyperlink);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "proofErr" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						ProofingError proofingError = new ProofingError(reader);
 						content.Add(proofingError);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "permEnd" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(reader);
 						content.Add(rangePermissionEnd);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "permStart" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						RangePermissionStart rangePermissionStart = new RangePermissionStart(reader);
 						content.Add(rangePermissionStart);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "del" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						DeletedRunContent deleted = new DeletedRunContent(reader);
 						content.Add(deleted);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "ins" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						InsertedRunContent inserted = new InsertedRunContent(reader);
 						content.Add(inserted);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFrom" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						MoveFromRunContent moveFrom = new MoveFromRunContent(reader);
 						content.Add(moveFrom);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveTo" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						MoveToRunContent moveTo = new MoveToRunContent(reader);
 						content.Add(moveTo);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "oMath" && reader.Reader.NamespaceURI == Namespaces.Math)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespaces.Math)
 					{  
 						OfficeMath officeMath = new OfficeMath(reader);
 						content.Add(officeMath);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "oMathPara" && reader.Reader.NamespaceURI == Namespaces.Math)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespaces.Math)
 					{
 						MathParagraph mathParagraph = new MathParagraph(reader);
 						content.Add(mathParagraph);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "bookmarkEnd" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
 						content.Add(bookmarkEnd);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "bookmarkStart" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						BookmarkStart bookmarkStart = new BookmarkStart(reader);
 						content.Add(bookmarkStart);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFromRangeEnd" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(reader);
 						content.Add(moveFromRangeEnd);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFromRangeStart" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);
 						content.Add(moveFromRangeStart);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveToRangeEnd" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);
 						content.Add(moveToRangeEnd);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveToRangeStart" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
 						content.Add(moveToRangeStart);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlDelRangeEnd" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{
 						CustomXmlDeletionEnd rangeEnd = new CustomXmlDeletionEnd(reader);
 						content.Add(rangeEnd);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlDelRangeStart" && reader.Reader.NamespaceURI == Namespaces.Main) 
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Main) 
 					{
 						CustomXmlDeletionStart rangeStart = new CustomXmlDeletionStart(reader);
 						content.Add(rangeStart);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlInsRangeEnd" && reader.Reader.NamespaceURI == Namespaces.Main) 
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main) 
 					{
 						CustomXmlInsertionEnd rangeEnd = new CustomXmlInsertionEnd(reader);
 						content.Add(rangeEnd);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlInsRangeStart" && reader.Reader.NamespaceURI == Namespaces.Main) 
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Main) 
 					{
 						CustomXmlInsertionStart rangeStart = new CustomXmlInsertionStart(reader);
 						content.Add(rangeStart);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveFromRangeEnd" && reader.Reader.NamespaceURI == Namespaces.Main) 
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main) 
 					{
 						CustomXmlMoveFromEnd rangeEnd = new CustomXmlMoveFromEnd(reader);
 						content.Add(rangeEnd);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveFromRangeStart" && reader.Reader.NamespaceURI == Namespaces.Main) 
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Main) 
 					{
 						CustomXmlMoveFromStart rangeStart = new CustomXmlMoveFromStart(reader);
 						content.Add(rangeStart);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveToRangeEnd" && reader.Reader.NamespaceURI == Namespaces.Main) 
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main) 
 					{
 						CustomXmlMoveToEnd rangeEnd = new CustomXmlMoveToEnd(reader);
 						content.Add(rangeEnd);
 					}
-					else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveToRangeStart" && reader.Reader.NamespaceURI == Namespaces.Main) 
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Main) 
 					{
 						CustomXmlMoveToStart rangeStart = new CustomXmlMoveToStart(reader);
 						content.Add(rangeStart);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "commentRangeStart" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
 						content.Add(commentRangeStart);
 					}
-					else if(reader.Reader.IsStartElement() && reader.Reader.LocalName == "commentRangeEnd" && reader.Reader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main)
 					{  
 						CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
 						content.Add(commentRangeEnd);
@@ -231,9 +231,9 @@ namespace Independentsoft.Office.Word.CustomMarkup
 				// Back at the starting depth there are two exit cases. One is the matching end
 				// tag. The other is a self-closing opening tag, which has no end tag, so without
 				// the IsEmptyElement check the loop would read past it.
-				if (reader.Reader.Depth == readerDepth && reader.Reader.LocalName == elementName && reader.Reader.NamespaceURI == Namespaces.Main)
+				if (reader.XmlReader.Depth == readerDepth && reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespaces.Main)
 				{
-					if(reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+					if(reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
@@ -241,7 +241,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 				
 				// This advances past whatever was just handled, such as a child's end tag or a
 				// skipped node, before the next check.
-				reader.Reader.Read();	
+				reader.XmlReader.Read();	
 			}
 		}
 

@@ -19,7 +19,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// The reader must be positioned on the smartTag start element; parsing leaves it on that
         /// element's end tag, or on the element itself when it is empty.
         /// </summary>
-        internal SmartTag(WordprocessingDocument document)
+        internal SmartTag(InternalXmlReader document)
         {
             Parse(document);
         }
@@ -72,34 +72,34 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// its properties and inline children in document order. Child elements not listed here are
         /// skipped without being kept, so they are lost on write.
         /// </summary>
-        private void Parse(WordprocessingDocument document)
+        private void Parse(InternalXmlReader document)
         {
             string elementName = "smartTag";
-            int startDepth = document.reader.Depth;
+            int startDepth = document.XmlReader.Depth;
 
-            name = document.reader.GetAttribute("element", Utils.SchemaMain);
-            nameSpace = document.reader.GetAttribute("uri", Utils.SchemaMain);
+            name = document.XmlReader.GetAttribute("element", Utils.SchemaMain);
+            nameSpace = document.XmlReader.GetAttribute("uri", Utils.SchemaMain);
 
             while (true)
             {
                 // Only nodes below the smart tag's own depth are matched, so the opening smartTag
                 // element itself is never taken as nested content; a nested smartTag is parsed
                 // recursively by its own constructor.
-                if (document.reader.Depth > startDepth)
+                if (document.XmlReader.Depth > startDepth)
                 {
-                    if (document.reader.IsStartElement() && document.reader.LocalName == "smartTagPr" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "smartTagPr" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         while (true)
                         {
                             // Each attr element becomes one property, read from its name, uri and
                             // val attributes in the main namespace; a missing attribute leaves
                             // that member null, and duplicates are all kept in document order.
-                            if (document.reader.IsStartElement() && document.reader.LocalName == "attr" && document.reader.NamespaceURI == Utils.SchemaMain)
+                            if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "attr" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                             {
                                 SmartTagProperty property = new SmartTagProperty();
-                                property.Name = document.reader.GetAttribute("name", Utils.SchemaMain);
-                                property.Namespace = document.reader.GetAttribute("uri", Utils.SchemaMain);
-                                property.Value = document.reader.GetAttribute("val", Utils.SchemaMain);
+                                property.Name = document.XmlReader.GetAttribute("name", Utils.SchemaMain);
+                                property.Namespace = document.XmlReader.GetAttribute("uri", Utils.SchemaMain);
+                                property.Value = document.XmlReader.GetAttribute("val", Utils.SchemaMain);
                                 properties.Add(property);
                             }
 
@@ -107,165 +107,165 @@ namespace Independentsoft.Office.Word.CustomMarkup
                             // smartTagPr element; without the empty-element check an empty
                             // smartTagPr would leave the loop reading on into the smart tag's
                             // content and past it.
-                            if (document.reader.LocalName == "smartTagPr" && document.reader.NamespaceURI == Utils.SchemaMain && (document.reader.NodeType == XmlNodeType.EndElement || document.reader.IsEmptyElement == true))
+                            if (document.XmlReader.LocalName == "smartTagPr" && document.XmlReader.NamespaceURI == Utils.SchemaMain && (document.XmlReader.NodeType == XmlNodeType.EndElement || document.XmlReader.IsEmptyElement == true))
                             {
                                 break;
                             }
 
-                            document.reader.Read();
+                            document.XmlReader.Read();
                         }
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "r" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "r" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         Run run = new Run(document);
                         content.Add(run);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "smartTag" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "smartTag" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         SmartTag smartTag = new SmartTag(document);
                         content.Add(smartTag);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXml" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXml" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         CustomXmlRun customXml = new CustomXmlRun(document);
                         content.Add(customXml);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "sdt" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "sdt" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         StructuredDocumentTagRun structuredDocumentTag = new StructuredDocumentTagRun(document);
                         content.Add(structuredDocumentTag);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "fldSimple" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "fldSimple" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         Independentsoft.Office.Word.Fields.SimpleField simpleField = new Independentsoft.Office.Word.Fields.SimpleField(document);
                         content.Add(simpleField);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "hyperlink" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "hyperlink" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         Hyperlink hyperlink = new Hyperlink(document);
                         content.Add(hyperlink);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "proofErr" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "proofErr" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         ProofingError proofingError = new ProofingError(document);
                         content.Add(proofingError);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "permEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "permEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         RangePermissionEnd permissionEnd = new RangePermissionEnd(document);
                         content.Add(permissionEnd);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "permStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "permStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         RangePermissionStart permissionStart = new RangePermissionStart(document);
                         content.Add(permissionStart);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "del" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "del" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         DeletedRunContent deletedRunContent = new DeletedRunContent(document);
                         content.Add(deletedRunContent);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "ins" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "ins" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         InsertedRunContent insertedRunContent = new InsertedRunContent(document);
                         content.Add(insertedRunContent);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "moveFrom" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveFrom" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         MoveFromRunContent moveFromRunContent = new MoveFromRunContent(document);
                         content.Add(moveFromRunContent);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "moveTo" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveTo" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         MoveToRunContent moveToRunContent = new MoveToRunContent(document);
                         content.Add(moveToRunContent);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "oMath" && document.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "oMath" && document.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
                     {
                         Independentsoft.Office.Word.Math.OfficeMath officeMath = new Independentsoft.Office.Word.Math.OfficeMath(document);
                         content.Add(officeMath);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "oMathPara" && document.reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "oMathPara" && document.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
                     {
                         Independentsoft.Office.Word.Math.MathParagraph mathParagraph = new Independentsoft.Office.Word.Math.MathParagraph(document);
                         content.Add(mathParagraph);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "bookmarkEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "bookmarkEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         BookmarkEnd bookmarkEnd = new BookmarkEnd(document);
                         content.Add(bookmarkEnd);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "bookmarkStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "bookmarkStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         BookmarkStart bookmarkStart = new BookmarkStart(document);
                         content.Add(bookmarkStart);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "moveFromRangeEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveFromRangeEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(document);
                         content.Add(moveFromRangeEnd);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "moveFromRangeStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveFromRangeStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(document);
                         content.Add(moveFromRangeStart);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "moveToRangeEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveToRangeEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(document);
                         content.Add(moveToRangeEnd);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "moveToRangeStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveToRangeStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         MoveToRangeStart moveToRangeStart = new MoveToRangeStart(document);
                         content.Add(moveToRangeStart);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXmlDelRangeEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlDelRangeEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(document);
                         content.Add(customXmlDeletionEnd);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXmlDelRangeStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlDelRangeStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(document);
                         content.Add(customXmlDeletionStart);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXmlInsRangeEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlInsRangeEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(document);
                         content.Add(customXmlInsertionEnd);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXmlInsRangeStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlInsRangeStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(document);
                         content.Add(customXmlInsertionStart);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXmlMoveFromRangeEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(document);
                         content.Add(customXmlMoveFromEnd);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXmlMoveFromRangeStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlMoveFromRangeStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(document);
                         content.Add(customXmlMoveFromStart);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXmlMoveToRangeEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlMoveToRangeEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(document);
                         content.Add(customXmlMoveToEnd);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "customXmlMoveToRangeStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlMoveToRangeStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(document);
                         content.Add(customXmlMoveToStart);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "commentRangeStart" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "commentRangeStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         CommentRangeStart commentRangeStart = new CommentRangeStart(document);
                         content.Add(commentRangeStart);
                     }
-                    else if (document.reader.IsStartElement() && document.reader.LocalName == "commentRangeEnd" && document.reader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "commentRangeEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
                     {
                         CommentRangeEnd commentRangeEnd = new CommentRangeEnd(document);
                         content.Add(commentRangeEnd);
@@ -274,11 +274,11 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
                 // Parsing stops at the end tag at the starting depth; matching on depth as well as
                 // name keeps a nested smartTag's end tag from ending this one early.
-                if (document.reader.Depth == startDepth && document.reader.LocalName == elementName && document.reader.NamespaceURI == Utils.SchemaMain && document.reader.NodeType == XmlNodeType.EndElement)
+                if (document.XmlReader.Depth == startDepth && document.XmlReader.LocalName == elementName && document.XmlReader.NamespaceURI == Utils.SchemaMain && document.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (document.reader.Depth == startDepth && document.reader.LocalName == elementName && document.reader.NamespaceURI == Utils.SchemaMain && document.reader.IsEmptyElement == true)
+                else if (document.XmlReader.Depth == startDepth && document.XmlReader.LocalName == elementName && document.XmlReader.NamespaceURI == Utils.SchemaMain && document.XmlReader.IsEmptyElement == true)
                 {
                     break;
                 }
@@ -286,7 +286,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
                 // Every loop pass advances the reader by one node, including after a child
                 // constructor has consumed its own element, so each child parser must leave the
                 // reader on its own last node for this step to be correct.
-                document.reader.Read();
+                document.XmlReader.Read();
             }
         }
 

@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 		private IList<IBlockElement> blockContents = new List<IBlockElement>();
 		private bool hasEndCharacterProperties;
 
-		internal StructuredDocumentTag(Reader reader)
+		internal StructuredDocumentTag(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -34,7 +34,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 		/// Expects the reader to be on the sdt start tag and leaves it on the matching end tag, or
 		/// on the start tag itself when sdt is self-closing.
 		/// </summary>
-		private void Parse(Reader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			while(true)
 			{

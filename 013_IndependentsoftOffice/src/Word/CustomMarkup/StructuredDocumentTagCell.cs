@@ -20,7 +20,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
         {
         }    
  
-        internal StructuredDocumentTagCell(X12Reader reader)
+        internal StructuredDocumentTagCell(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -39,7 +39,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// elements that are not recognised are skipped one node at a time without being stored, so
         /// they are lost when the object is written back.
         /// </summary>
-        private void Parse(X12Reader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string endName = "sdt";
 
@@ -47,13 +47,13 @@ namespace Independentsoft.Office.Word.CustomMarkup
             // caller left the reader on. The loop ends on end-element or empty-element state, so a
             // nested w:sdt, handled by its own recursive call, is consumed before this loop checks
             // again.
-            while (!(reader.Reader.LocalName == endName && reader.Reader.NamespaceURI == Namespace.W && (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || (reader.Reader.IsEmptyElement))))
+            while (!(reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || (reader.XmlReader.IsEmptyElement))))
             {
-                if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "sdtPr" && reader.Reader.NamespaceURI == Namespace.W))
+                if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "sdtPr" && reader.XmlReader.NamespaceURI == Namespace.W))
                 {
                     properties = new StructuredDocumentTagProperties(reader);
                 }
-                else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "sdtEndPr" && reader.Reader.NamespaceURI == Namespace.W))
+                else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "sdtEndPr" && reader.XmlReader.NamespaceURI == Namespace.W))
                 {
                     // Recorded even when w:sdtEndPr has no w:rPr, so ToString can still write an
                     // empty w:sdtEndPr.
@@ -62,161 +62,161 @@ namespace Independentsoft.Office.Word.CustomMarkup
                     // Reads only the w:rPr inside w:sdtEndPr; any other children are skipped. An
                     // empty w:sdtEndPr ends this loop at once and leaves the run properties at
                     // their defaults.
-                    while (!(reader.Reader.LocalName == "sdtEndPr" && reader.Reader.NamespaceURI == Namespace.W && (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || (reader.Reader.IsEmptyElement))))
+                    while (!(reader.XmlReader.LocalName == "sdtEndPr" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || (reader.XmlReader.IsEmptyElement))))
                     {
-                        if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "rPr" && reader.Reader.NamespaceURI == Namespace.W))
+                        if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             endCharacterRunProperties = new RunProperties(reader);
                         }
 
-                        reader.Reader.Read();
+                        reader.XmlReader.Read();
                     }
                 }
-                else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "sdtContent" && reader.Reader.NamespaceURI == Namespace.W))
+                else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == Namespace.W))
                 {
                     // Stays on the w:sdtContent node for the first pass, so the break below also
                     // handles an empty w:sdtContent element. Children are added in document order,
                     // and that order is kept when the XML is written out.
                     while (true)
                     {
-                        if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "tc" && reader.Reader.NamespaceURI == Namespace.W))
+                        if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "tc" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             Tables.Cell item = new Tables.Cell(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "customXml" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             CustomXmlCell item = new CustomXmlCell(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "sdt" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             // A nested control is parsed recursively. It consumes input up to its
                             // own closing w:sdt, so the outer loop never sees that closing tag.
                             StructuredDocumentTagCell item = new StructuredDocumentTagCell(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "proofErr" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             ProofingError item = new ProofingError(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "permEnd" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             RangePermissionEnd item = new RangePermissionEnd(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "permStart" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             RangePermissionStart item = new RangePermissionStart(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "del" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             DeletedRunContent item = new DeletedRunContent(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "ins" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             InsertedRunContent item = new InsertedRunContent(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "moveFrom" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             MoveFromRunContent item = new MoveFromRunContent(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "moveTo" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             MoveToRunContent item = new MoveToRunContent(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "oMath" && reader.Reader.NamespaceURI == Namespace.M))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.M))
                         {
                             Math.OfficeMath item = new Math.OfficeMath(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "oMathPara" && reader.Reader.NamespaceURI == Namespace.M))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.M))
                         {
                             Math.MathParagraph item = new Math.MathParagraph(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "bookmarkEnd" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             BookmarkEnd item = new BookmarkEnd(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "bookmarkStart" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             BookmarkStart item = new BookmarkStart(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "moveFromRangeEnd" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             MoveFromRangeEnd item = new MoveFromRangeEnd(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "moveFromRangeStart" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             MoveFromRangeStart item = new MoveFromRangeStart(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "moveToRangeEnd" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             MoveToRangeEnd item = new MoveToRangeEnd(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "moveToRangeStart" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             MoveToRangeStart item = new MoveToRangeStart(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "customXmlDelRangeEnd" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             CustomXmlDeletionEnd item = new CustomXmlDeletionEnd(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "customXmlDelRangeStart" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             CustomXmlDeletionStart item = new CustomXmlDeletionStart(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "customXmlInsRangeEnd" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             CustomXmlInsertionEnd item = new CustomXmlInsertionEnd(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "customXmlInsRangeStart" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             CustomXmlInsertionStart item = new CustomXmlInsertionStart(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "customXmlMoveFromRangeEnd" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             CustomXmlMoveFromEnd item = new CustomXmlMoveFromEnd(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "customXmlMoveFromRangeStart" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             CustomXmlMoveFromStart item = new CustomXmlMoveFromStart(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "customXmlMoveToRangeEnd" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             CustomXmlMoveToEnd item = new CustomXmlMoveToEnd(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "customXmlMoveToRangeStart" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             CustomXmlMoveToStart item = new CustomXmlMoveToStart(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "commentRangeStart" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             CommentRangeStart item = new CommentRangeStart(reader);
                             content.Add(item);
                         }
-                        else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "commentRangeEnd" && reader.Reader.NamespaceURI == Namespace.W))
+                        else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W))
                         {
                             CommentRangeEnd item = new CommentRangeEnd(reader);
                             content.Add(item);
@@ -226,7 +226,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
                         // empty w:sdtContent or the closing w:sdtContent ends the loop. Without it
                         // the loop would run past the end of the content and into the rest of the
                         // document.
-                        if (reader.Reader.LocalName == "sdtContent" && reader.Reader.NamespaceURI == Namespace.W && (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || (reader.Reader.IsEmptyElement)))
+                        if (reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || (reader.XmlReader.IsEmptyElement)))
                         {
                             break;
                         }
@@ -234,13 +234,13 @@ namespace Independentsoft.Office.Word.CustomMarkup
                         // Each child constructor leaves the reader on that child's own end or
                         // empty element, and this Read then moves past it. If a constructor left
                         // the reader anywhere else, the next sibling could be skipped.
-                        reader.Reader.Read();
+                        reader.XmlReader.Read();
                     }
                 }
 
                 // Moves past the node just handled: either a w:sdtPr or w:sdtEndPr that was fully
                 // read, or the closing w:sdtContent.
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
         

@@ -30,7 +30,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 			
 		}
 
-		internal StructuredDocumentTagRow(InternalXMLReader reader)
+		internal StructuredDocumentTagRow(InternalXmlReader reader)
 		{
             Parse(reader);
 		}
@@ -74,7 +74,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// Expects the reader to be on the opening w:sdt element. Returns with the reader on the
         /// matching end node, or on the element itself when it is self-closing.
         /// </summary>
-        private void Parse(InternalXMLReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Only the Wordprocessing sdt name ends parsing. Any sdt end tag seen at this level
             // belongs to this element, because nested ones are read by their own instances.
@@ -82,11 +82,11 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             while (true)
             {
-                if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "sdtPr" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtPr" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                 {
                     properties = new StructuredDocumentTagProperties(reader);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "sdtEndPr" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtEndPr" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                 {
                     // The flag is set even when sdtEndPr holds no rPr, so ToString can still write
                     // an empty <w:sdtEndPr /> and the element survives a round trip.
@@ -94,7 +94,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
                     while (true)
                     {
-                        if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "rPr" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             endCharacterRunProperties = new RunProperties(reader);
                         }
@@ -102,157 +102,157 @@ namespace Independentsoft.Office.Word.CustomMarkup
                         // Stops on the closing tag or on a self-closing <w:sdtEndPr/>. An empty
                         // element has no end tag, so without the IsEmptyElement check the loop
                         // would run on into the following siblings.
-                        if (reader.Reader.LocalName == "sdtEndPr" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing && (reader.Reader.NodeType == XmlNodeType.EndElement || (reader.Reader.IsEmptyElement)))
+                        if (reader.XmlReader.LocalName == "sdtEndPr" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing && (reader.XmlReader.NodeType == XmlNodeType.EndElement || (reader.XmlReader.IsEmptyElement)))
                         {
                             break;
                         }
 
-                        reader.Reader.Read();
+                        reader.XmlReader.Read();
                     }
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "sdtContent" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                 {
                     while (true)
                     {
                         // Each child type is matched by local name and namespace together.
                         // Elements that match no branch are skipped by the Read below and do not
                         // end up in content, so unknown row-level markup is lost on a round trip.
-                        if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "tr" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tr" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             Row row = new Row(reader);
                             content.Add(row);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXml" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             CustomXmlRow customXmlRow = new CustomXmlRow(reader);
                             content.Add(customXmlRow);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "sdt" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             StructuredDocumentTagRow structuredDocumentTagRow = new StructuredDocumentTagRow(reader);
                             content.Add(structuredDocumentTagRow);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "proofErr" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             ProofingError proofingError = new ProofingError(reader);
                             content.Add(proofingError);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "permEnd" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             RangePermissionEnd permissionEnd = new RangePermissionEnd(reader);
                             content.Add(permissionEnd);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "permStart" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             RangePermissionStart permissionStart = new RangePermissionStart(reader);
                             content.Add(permissionStart);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "del" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             DeletedRunContent deletedContent = new DeletedRunContent(reader);
                             content.Add(deletedContent);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "ins" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             InsertedRunContent insertedContent = new InsertedRunContent(reader);
                             content.Add(insertedContent);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFrom" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             MoveFromRunContent moveFromContent = new MoveFromRunContent(reader);
                             content.Add(moveFromContent);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveTo" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             MoveToRunContent moveToContent = new MoveToRunContent(reader);
                             content.Add(moveToContent);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "oMath" && reader.Reader.NamespaceURI == Namespaces.Math)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespaces.Math)
                         {
                             OfficeMath officeMath = new OfficeMath(reader);
                             content.Add(officeMath);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "oMathPara" && reader.Reader.NamespaceURI == Namespaces.Math)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespaces.Math)
                         {
                             MathParagraph mathParagraph = new MathParagraph(reader);
                             content.Add(mathParagraph);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "bookmarkEnd" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             BookmarkEnd end = new BookmarkEnd(reader);
                             content.Add(end);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "bookmarkStart" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             BookmarkStart start = new BookmarkStart(reader);
                             content.Add(start);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFromRangeEnd" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             MoveFromRangeEnd end = new MoveFromRangeEnd(reader);
                             content.Add(end);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFromRangeStart" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             MoveFromRangeStart start = new MoveFromRangeStart(reader);
                             content.Add(start);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveToRangeEnd" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             MoveToRangeEnd end = new MoveToRangeEnd(reader);
                             content.Add(end);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveToRangeStart" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             MoveToRangeStart start = new MoveToRangeStart(reader);
                             content.Add(start);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlDelRangeEnd" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(reader);
                             content.Add(customXmlDeletionEnd);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlDelRangeStart" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(reader);
                             content.Add(customXmlDeletionStart);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlInsRangeEnd" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(reader);
                             content.Add(customXmlInsertionEnd);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlInsRangeStart" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(reader);
                             content.Add(customXmlInsertionStart);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveFromRangeEnd" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(reader);
                             content.Add(customXmlMoveFromEnd);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveFromRangeStart" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(reader);
                             content.Add(customXmlMoveFromStart);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveToRangeEnd" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(reader);
                             content.Add(customXmlMoveToEnd);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveToRangeStart" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(reader);
                             content.Add(customXmlMoveToStart);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "commentRangeStart" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             CommentRangeStart start = new CommentRangeStart(reader);
                             content.Add(start);
                         }
-                        else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "commentRangeEnd" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
                         {
                             CommentRangeEnd end = new CommentRangeEnd(reader);
                             content.Add(end);
@@ -261,24 +261,24 @@ namespace Independentsoft.Office.Word.CustomMarkup
                         // Ends the content scan on </w:sdtContent> or on a self-closing
                         // <w:sdtContent/>. Child constructors are expected to leave the reader on
                         // their own end node, so the shared Read below steps past it.
-                        if (reader.Reader.LocalName == "sdtContent" && reader.Reader.NamespaceURI == Namespaces.Wordprocessing && (reader.Reader.NodeType == XmlNodeType.EndElement || (reader.Reader.IsEmptyElement)))
+                        if (reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing && (reader.XmlReader.NodeType == XmlNodeType.EndElement || (reader.XmlReader.IsEmptyElement)))
                         {
                             break;
                         }
 
-                        reader.Reader.Read();
+                        reader.XmlReader.Read();
                     }
                 }
 
                 // The outer loop ends only on the sdt end tag or an empty sdt element. Nested sdt
                 // elements are consumed by their own recursive constructor, so this test does not
                 // stop early at an inner sdt.
-                if (reader.Reader.LocalName == elementName && reader.Reader.NamespaceURI == Namespaces.Wordprocessing && (reader.Reader.NodeType == XmlNodeType.EndElement || (reader.Reader.IsEmptyElement)))
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing && (reader.XmlReader.NodeType == XmlNodeType.EndElement || (reader.XmlReader.IsEmptyElement)))
                 {
                     break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Word.Drawing
 			this.graphicObject = graphicObject;
 		}
 
-		internal Inline(  Document d  )
+		internal Inline(  InternalXmlReader d  )
 		{
 			string sAnchorIdName     = "anchorId";
 			string sEditIdName       = "editId";
@@ -27,15 +27,15 @@ namespace Independentsoft.Office.Word.Drawing
 
 			// An attribute that is absent or empty leaves its distance null, so ToString leaves
 			// that attribute out.
-			string distB     = d.xmlReader.GetAttribute( sDistBottomName );
-			string distL     = d.xmlReader.GetAttribute( sDistLeftName );
-			string distR     = d.xmlReader.GetAttribute( sDistRightName );
-			string distT     = d.xmlReader.GetAttribute( sDistTopName );
+			string distB     = d.XmlReader.GetAttribute( sDistBottomName );
+			string distL     = d.XmlReader.GetAttribute( sDistLeftName );
+			string distR     = d.XmlReader.GetAttribute( sDistRightName );
+			string distT     = d.XmlReader.GetAttribute( sDistTopName );
 
 			// anchorId and editId are read only in the Word2010 namespace. ToString writes them
 			// back with the wp14 prefix.
-			anchorId    = d.xmlReader.GetAttribute(sAnchorIdName, Namespace.Word2010);
-			editId      = d.xmlReader.GetAttribute(sEditIdName, Namespace.Word2010);
+			anchorId    = d.XmlReader.GetAttribute(sAnchorIdName, Namespace.Word2010);
+			editId      = d.XmlReader.GetAttribute(sEditIdName, Namespace.Word2010);
 
 			if(distB != null && distB.Length > 0)
 			{
@@ -60,29 +60,29 @@ namespace Independentsoft.Office.Word.Drawing
 			// Reads child nodes until the closing wp:inline tag. Each child reader is handed the
 			// same XmlReader and advances it, so the shared Read at the bottom moves past whatever
 			// node it stopped on.
-			while(!(d.xmlReader.LocalName == "inline" && d.xmlReader.NamespaceURI == Namespace.Word2006Drawing && d.xmlReader.NodeType == XmlNodeType.EndElement))
+			while(!(d.XmlReader.LocalName == "inline" && d.XmlReader.NamespaceURI == Namespace.Word2006Drawing && d.XmlReader.NodeType == XmlNodeType.EndElement))
 			{
-				if(d.xmlReader.LocalName == "extent" && d.xmlReader.NamespaceURI == Namespace.Word2006Drawing && d.xmlReader.IsStartElement())
+				if(d.XmlReader.LocalName == "extent" && d.XmlReader.NamespaceURI == Namespace.Word2006Drawing && d.XmlReader.IsStartElement())
 				{
 					 this.size = new DrawingObjectSize(d); 
 				}
-				else if(d.xmlReader.LocalName == "effectExtent" && d.xmlReader.NamespaceURI == Namespace.Word2006Drawing && d.xmlReader.IsStartElement())
+				else if(d.XmlReader.LocalName == "effectExtent" && d.XmlReader.NamespaceURI == Namespace.Word2006Drawing && d.XmlReader.IsStartElement())
 				{
 					 this.effectExtent = new EffectExtent(d); 
 				}
-				else if(d.xmlReader.LocalName == "docPr" && d.xmlReader.NamespaceURI == Namespace.Word2006Drawing && d.xmlReader.IsStartElement())
+				else if(d.XmlReader.LocalName == "docPr" && d.XmlReader.NamespaceURI == Namespace.Word2006Drawing && d.XmlReader.IsStartElement())
 				{
 					this.properties = new Properties(d);
 				}
-                else if (d.xmlReader.LocalName == "cNvGraphicFramePr" && d.xmlReader.NamespaceURI == Namespace.Word2006Drawing && d.xmlReader.IsStartElement())
+                else if (d.XmlReader.LocalName == "cNvGraphicFramePr" && d.XmlReader.NamespaceURI == Namespace.Word2006Drawing && d.XmlReader.IsStartElement())
                 {
                     this.graphicFrameProperties = new GraphicFrameProperties(d);
                 }
-				else if(d.xmlReader.LocalName == "extLst" && d.xmlReader.NamespaceURI == Namespace.Word2006Drawing && d.xmlReader.IsStartElement())
+				else if(d.XmlReader.LocalName == "extLst" && d.XmlReader.NamespaceURI == Namespace.Word2006Drawing && d.XmlReader.IsStartElement())
 				{
-					if(d.xmlReader.IsEmptyElement)
+					if(d.XmlReader.IsEmptyElement)
 					{
-						d.xmlReader.Skip();
+						d.XmlReader.Skip();
 					}
 					else
 					{
@@ -90,35 +90,35 @@ namespace Independentsoft.Office.Word.Drawing
 						// The continue bypasses the Read at the bottom, which would otherwise skip
 						// a sibling. Only the inner content is kept, and ToString wraps it in a
 						// new a:extLst element.
-						extensionListXml = d.xmlReader.ReadInnerXml();
+						extensionListXml = d.XmlReader.ReadInnerXml();
 					}
 
 					continue;
 				}
-				else if(d.xmlReader.IsStartElement() && (d.xmlReader.NamespaceURI == Namespace.Word2010 || d.xmlReader.NamespaceURI == Namespace.Drawing2010))
+				else if(d.XmlReader.IsStartElement() && (d.XmlReader.NamespaceURI == Namespace.Word2010 || d.XmlReader.NamespaceURI == Namespace.Drawing2010))
 				{
 					// ReadOuterXml takes the whole element, children included, and moves past it.
 					// Several such elements are appended in document order. ToString writes them
 					// back together, after the graphic and before extLst. The continue has the
 					// same reason as for extLst.
-					extendedChildrenXml += d.xmlReader.ReadOuterXml();
+					extendedChildrenXml += d.XmlReader.ReadOuterXml();
 					continue;
 				}
-				else if(d.xmlReader.LocalName == "graphic" && d.xmlReader.NamespaceURI == Namespace.Word2006Main && d.xmlReader.IsStartElement())
+				else if(d.XmlReader.LocalName == "graphic" && d.XmlReader.NamespaceURI == Namespace.Word2006Main && d.XmlReader.IsStartElement())
 				{	
 					while(true)
 					{
-						if(d.xmlReader.LocalName == "graphicData" && d.xmlReader.NamespaceURI == Namespace.Word2006Main && d.xmlReader.IsStartElement())
+						if(d.XmlReader.LocalName == "graphicData" && d.XmlReader.NamespaceURI == Namespace.Word2006Main && d.XmlReader.IsStartElement())
 						{
-							while(!(d.xmlReader.LocalName == "graphicData" && d.xmlReader.NamespaceURI == Namespace.Word2006Main && d.xmlReader.NodeType == XmlNodeType.EndElement))
+							while(!(d.XmlReader.LocalName == "graphicData" && d.XmlReader.NamespaceURI == Namespace.Word2006Main && d.XmlReader.NodeType == XmlNodeType.EndElement))
 							{
-								if(d.xmlReader.LocalName == "pic" && d.xmlReader.NamespaceURI == Namespace.Word2006Picture && d.xmlReader.IsStartElement())
+								if(d.XmlReader.LocalName == "pic" && d.XmlReader.NamespaceURI == Namespace.Word2006Picture && d.XmlReader.IsStartElement())
 								{
 									 this.graphicObject = new Independentsoft.Office.Drawing.Picture(d); 
 								}
-								else if(d.xmlReader.LocalName == "chart" && d.xmlReader.NamespaceURI == Namespace.Word2006Chart && d.xmlReader.IsStartElement())
+								else if(d.XmlReader.LocalName == "chart" && d.XmlReader.NamespaceURI == Namespace.Word2006Chart && d.XmlReader.IsStartElement())
 								{
-									string relId = d.xmlReader.GetAttribute("id", Namespace.Word2006Relationships);
+									string relId = d.XmlReader.GetAttribute("id", Namespace.Word2006Relationships);
 
 									// A chart with no r:id, or a document with no relationships,
 									// leaves graphicObject as it was, and the chart is dropped.
@@ -161,12 +161,12 @@ namespace Independentsoft.Office.Word.Drawing
 										}
 									}
 								}
-								else if(d.xmlReader.LocalName == "relIds" && d.xmlReader.NamespaceURI == Namespace.Word2006Diagram && d.xmlReader.IsStartElement())
+								else if(d.XmlReader.LocalName == "relIds" && d.XmlReader.NamespaceURI == Namespace.Word2006Diagram && d.XmlReader.IsStartElement())
 								{
-									string dataRelationId = d.xmlReader.GetAttribute("dm", Namespace.Word2006Relationships);
-									string layoutRelationId = d.xmlReader.GetAttribute("lo", Namespace.Word2006Relationships);
-									string styleRelationId = d.xmlReader.GetAttribute("qs", Namespace.Word2006Relationships);
-									string colorTransformRelationId = d.xmlReader.GetAttribute("cs", Namespace.Word2006Relationships);
+									string dataRelationId = d.XmlReader.GetAttribute("dm", Namespace.Word2006Relationships);
+									string layoutRelationId = d.XmlReader.GetAttribute("lo", Namespace.Word2006Relationships);
+									string styleRelationId = d.XmlReader.GetAttribute("qs", Namespace.Word2006Relationships);
+									string colorTransformRelationId = d.XmlReader.GetAttribute("cs", Namespace.Word2006Relationships);
 
 									// All four diagram parts are looked up through the document
 									// relationships by the dm, lo, qs and cs ids. A diagram is
@@ -246,7 +246,7 @@ namespace Independentsoft.Office.Word.Drawing
 										this.graphicObject = new Independentsoft.Office.Diagrams.Diagram(dataBytes, layoutBytes, styleBytes, colorTransformBytes, dataRelationships, layoutRelationships, styleRelationships, colorTransformRelationships); 
 									}
 								}
-								else if(d.xmlReader.LocalName == "wgc" && d.xmlReader.NamespaceURI == Namespace.Word2006Group && d.xmlReader.IsStartElement())
+								else if(d.XmlReader.LocalName == "wgc" && d.XmlReader.NamespaceURI == Namespace.Word2006Group && d.XmlReader.IsStartElement())
 								{
 									this.graphicObject = new Independentsoft.Office.Drawing.LockedCanvas(d);
 								}
@@ -254,57 +254,57 @@ namespace Independentsoft.Office.Word.Drawing
 								// graphicData ends either at its end tag or when it is
 								// self-closing. Checking IsEmptyElement stops the loop from
 								// reading past an empty graphicData, which has no end tag.
-								if(d.xmlReader.LocalName == "graphicData" && d.xmlReader.NamespaceURI == Namespace.Word2006Main)
+								if(d.XmlReader.LocalName == "graphicData" && d.XmlReader.NamespaceURI == Namespace.Word2006Main)
 								{
-									if(d.xmlReader.NodeType == XmlNodeType.EndElement)
+									if(d.XmlReader.NodeType == XmlNodeType.EndElement)
 									{	
 										break; 
 									}
 
-									if(d.xmlReader.IsEmptyElement)
+									if(d.XmlReader.IsEmptyElement)
 									{	
 										break; 
 									}
 								}
 	
-								d.xmlReader.Read();
+								d.XmlReader.Read();
 							}
 						}
 
 						// The same end test is applied to a:graphic, for the same reason.
-						if(d.xmlReader.LocalName == "graphic" && d.xmlReader.NamespaceURI == Namespace.Word2006Main)
+						if(d.XmlReader.LocalName == "graphic" && d.XmlReader.NamespaceURI == Namespace.Word2006Main)
 						{
-							if(d.xmlReader.NodeType == XmlNodeType.EndElement)
+							if(d.XmlReader.NodeType == XmlNodeType.EndElement)
 							{	
 								break; 
 							}
 
-							if(d.xmlReader.IsEmptyElement)
+							if(d.XmlReader.IsEmptyElement)
 							{	
 								break; 
 							}
 						}
 
-						d.xmlReader.Read();
+						d.XmlReader.Read();
 					}
 				}
 				
 				// The same test is applied to wp:inline. An empty inline ends the constructor
 				// without reading further.
-				if(d.xmlReader.LocalName == "inline" && d.xmlReader.NamespaceURI == Namespace.Word2006Drawing)
+				if(d.XmlReader.LocalName == "inline" && d.XmlReader.NamespaceURI == Namespace.Word2006Drawing)
 				{
-					if(d.xmlReader.NodeType == XmlNodeType.EndElement)
+					if(d.XmlReader.NodeType == XmlNodeType.EndElement)
 					{	
 						break; 
 					}
 
-					if(d.xmlReader.IsEmptyElement)
+					if(d.XmlReader.IsEmptyElement)
 					{	
 						break; 
 					}
 				}	
 
-				d.xmlReader.Read();
+				d.XmlReader.Read();
 			}
 		}	
 

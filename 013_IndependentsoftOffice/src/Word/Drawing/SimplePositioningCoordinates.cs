@@ -24,15 +24,15 @@ namespace Independentsoft.Office.Word.Drawing
 			this.X = new Unit((double)x, UnitType.EnglishMetricUnit);
 			this.Y = new Unit((double)y, UnitType.EnglishMetricUnit);
 		}
-		internal SimplePositioningCoordinates(af reader)
+		internal SimplePositioningCoordinates(InternalXmlReader reader)
 		{
 			this.Parse(reader);
 		}
-		private void Parse(af reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string xmlName = jv.vtr(84215);
-			string attribute = reader.wat.GetAttribute(jv.vtr(22589));
-			string attribute2 = reader.wat.GetAttribute(jv.vtr(22580));
+			string attribute = reader.XmlReader.GetAttribute(jv.vtr(22589));
+			string attribute2 = reader.XmlReader.GetAttribute(jv.vtr(22580));
 			// Absent or empty attributes leave the coordinate null, and ToString then omits it.
 			if (attribute != null && attribute.Length > 0)
 			{
@@ -44,9 +44,9 @@ namespace Independentsoft.Office.Word.Drawing
 			}
 			// Skips any content up to this element's end tag, or stops immediately when it is
 			// self-closing.
-			while (!(reader.wat.LocalName == xmlName && reader.wat.NamespaceURI == jv.vtr(19286) && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement)))
+			while (!(reader.XmlReader.LocalName == xmlName && reader.XmlReader.NamespaceURI == jv.vtr(19286) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
-				reader.wat.Read();
+				reader.XmlReader.Read();
 			}
 		}
 		/// <summary>

@@ -34,14 +34,14 @@ namespace Independentsoft.Office.Word.Drawing
 			this.vertRelativePositioning = relativePositioning;
 			this.vertAbsolutePositionOffset = new Unit((double)absolutePositionOffset, UnitType.EnglishMetricUnit);
 		}
-		internal VerticalPositioning(af reader)
+		internal VerticalPositioning(InternalXmlReader reader)
 		{
 			this.Parse(reader);
 		}
-		private void Parse(af reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string xmlName = jv.vtr(84187);
-			string text = reader.wat.GetAttribute(jv.vtr(82752));
+			string text = reader.XmlReader.GetAttribute(jv.vtr(82752));
 			// An absent or empty attribute keeps the default of None.
 			if (text != null && text.Length > 0)
 			{
@@ -51,7 +51,7 @@ namespace Independentsoft.Office.Word.Drawing
 			{
 				// The alignment and offset children are read as text content; afq is called while
 				// the reader is on the child's start element.
-				if (reader.wat.LocalName == jv.vtr(82771) && reader.wat.NamespaceURI == jv.vtr(19286) && reader.wat.IsStartElement())
+				if (reader.XmlReader.LocalName == jv.vtr(82771) && reader.XmlReader.NamespaceURI == jv.vtr(19286) && reader.XmlReader.IsStartElement())
 				{
 					string text2 = reader.afq();
 					if (text2 != null && text2.Length > 0)
@@ -59,7 +59,7 @@ namespace Independentsoft.Office.Word.Drawing
 						this.vertRelativeVerticalAlignment = bv.cds(text2);
 					}
 				}
-				else if (reader.wat.LocalName == jv.vtr(82773) && reader.wat.NamespaceURI == jv.vtr(19286) && reader.wat.IsStartElement())
+				else if (reader.XmlReader.LocalName == jv.vtr(82773) && reader.XmlReader.NamespaceURI == jv.vtr(19286) && reader.XmlReader.IsStartElement())
 				{
 					string text3 = reader.afq();
 					if (text3 != null && text3.Length > 0)
@@ -69,11 +69,11 @@ namespace Independentsoft.Office.Word.Drawing
 				}
 				// Checked after the child handling, so the loop ends on this element's end tag or
 				// at once when it is self-closing.
-				if (reader.wat.LocalName == xmlName && reader.wat.NamespaceURI == jv.vtr(19286) && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+				if (reader.XmlReader.LocalName == xmlName && reader.XmlReader.NamespaceURI == jv.vtr(19286) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
-				reader.wat.Read();
+				reader.XmlReader.Read();
 			}
 		}
 		public VerticalPositioning Clone()

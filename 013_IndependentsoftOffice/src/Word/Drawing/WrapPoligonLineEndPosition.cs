@@ -23,15 +23,15 @@ namespace Independentsoft.Office.Word.Drawing
 			this.X = new Unit((double)x, UnitType.EnglishMetricUnit);
 			this.Y = new Unit((double)y, UnitType.EnglishMetricUnit);
 		}
-		internal WrapPoligonLineEndPosition(af reader)
+		internal WrapPoligonLineEndPosition(InternalXmlReader reader)
 		{
 			this.Parse(reader);
 		}
-		private void Parse(af reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string xmlName = jv.vtr(81968);
-			string attribute = reader.wat.GetAttribute(jv.vtr(22589));
-			string attribute2 = reader.wat.GetAttribute(jv.vtr(22580));
+			string attribute = reader.XmlReader.GetAttribute(jv.vtr(22589));
+			string attribute2 = reader.XmlReader.GetAttribute(jv.vtr(22580));
 			// Absent or empty attributes leave that coordinate null and it is omitted on output.
 			if (attribute != null && attribute.Length > 0)
 			{
@@ -42,9 +42,9 @@ namespace Independentsoft.Office.Word.Drawing
 				this.Y = new Unit(attribute2);
 			}
 			// Reads until this element's end tag, or stops at once if it is self-closing.
-			while (!(reader.wat.LocalName == xmlName && reader.wat.NamespaceURI == jv.vtr(19286) && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement)))
+			while (!(reader.XmlReader.LocalName == xmlName && reader.XmlReader.NamespaceURI == jv.vtr(19286) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
-				reader.wat.Read();
+				reader.XmlReader.Read();
 			}
 		}
 		/// <summary>

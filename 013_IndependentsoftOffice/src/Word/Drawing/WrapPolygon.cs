@@ -15,14 +15,14 @@ namespace Independentsoft.Office.Word.Drawing
 		public WrapPolygon()
 		{
 		}
-		internal WrapPolygon(af reader)
+		internal WrapPolygon(InternalXmlReader reader)
 		{
 			this.Parse(reader);
 		}
-		private void Parse(af reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string xmlName = jv.vtr(81955);
-			string text = reader.wat.GetAttribute(jv.vtr(81983));
+			string text = reader.XmlReader.GetAttribute(jv.vtr(81983));
 			if (text != null && text.Length > 0)
 			{
 				// An absent or empty attribute leaves the polygon marked as not edited.
@@ -32,22 +32,22 @@ namespace Independentsoft.Office.Word.Drawing
 			{
 				// A later start element replaces an earlier one; line end points are appended in
 				// document order.
-				if (reader.wat.LocalName == jv.vtr(23314) && reader.wat.NamespaceURI == jv.vtr(19286) && reader.wat.IsStartElement())
+				if (reader.XmlReader.LocalName == jv.vtr(23314) && reader.XmlReader.NamespaceURI == jv.vtr(19286) && reader.XmlReader.IsStartElement())
 				{
 					this.wrapPoligonStart = new WrapPoligonStart(reader);
 				}
-				else if (reader.wat.LocalName == jv.vtr(81968) && reader.wat.NamespaceURI == jv.vtr(19286) && reader.wat.IsStartElement())
+				else if (reader.XmlReader.LocalName == jv.vtr(81968) && reader.XmlReader.NamespaceURI == jv.vtr(19286) && reader.XmlReader.IsStartElement())
 				{
 					WrapPoligonLineEndPosition item = new WrapPoligonLineEndPosition(reader);
 					this.wrapPoligonLines.Add(item);
 				}
 				// Checked after the child handling, so a child's parse ends on that child and the
 				// loop moves on with Read.
-				if (reader.wat.LocalName == xmlName && reader.wat.NamespaceURI == jv.vtr(19286) && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+				if (reader.XmlReader.LocalName == xmlName && reader.XmlReader.NamespaceURI == jv.vtr(19286) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
-				reader.wat.Read();
+				reader.XmlReader.Read();
 			}
 		}
 		public WrapPolygon Clone()

@@ -117,7 +117,7 @@ namespace Independentsoft.Office.Word.Drawing
 		/// Expects the reader to be positioned on the start tag; attributes are read first because
 		/// moving the reader loses access to them.
 		/// </summary>
-		internal WrapSquare(XmlReaderWrapper reader)
+		internal WrapSquare(InternalXmlReader reader)
 		{
             string wrapSquareValue = StringTable.Get(84156);
             string distanceBetweenTextAndBottomEdgeValue = StringTable.Get(84863);
@@ -126,11 +126,11 @@ namespace Independentsoft.Office.Word.Drawing
             string distanceBetweenTextAndTopEdgeValue = StringTable.Get(84813);
             string wrapTextValue = StringTable.Get(82394);
 
-			string distanceBetweenTextAndBottomEdgeAttribute = reader.Reader.GetAttribute(distanceBetweenTextAndBottomEdgeValue);
-			string distanceBetweenTextAndLeftEdgeAttribute = reader.Reader.GetAttribute(distanceBetweenTextAndLeftEdgeValue);
-			string distanceBetweenTextAndRightEdgeAttribute = reader.Reader.GetAttribute(distanceBetweenTextAndRightEdgeValue);
-			string distanceBetweenTextAndTopEdgeAttribute = reader.Reader.GetAttribute(distanceBetweenTextAndTopEdgeValue);
-			string wrapTextAttribute = reader.Reader.GetAttribute(wrapTextValue);
+			string distanceBetweenTextAndBottomEdgeAttribute = reader.XmlReader.GetAttribute(distanceBetweenTextAndBottomEdgeValue);
+			string distanceBetweenTextAndLeftEdgeAttribute = reader.XmlReader.GetAttribute(distanceBetweenTextAndLeftEdgeValue);
+			string distanceBetweenTextAndRightEdgeAttribute = reader.XmlReader.GetAttribute(distanceBetweenTextAndRightEdgeValue);
+			string distanceBetweenTextAndTopEdgeAttribute = reader.XmlReader.GetAttribute(distanceBetweenTextAndTopEdgeValue);
+			string wrapTextAttribute = reader.XmlReader.GetAttribute(wrapTextValue);
 
 			// A missing or empty attribute leaves the field null, so ToString omits it rather than
 			// writing a zero distance.
@@ -157,13 +157,13 @@ namespace Independentsoft.Office.Word.Drawing
 
 			// Scans forward until this element's end tag; an empty element stops at once, so its
 			// children are never searched.
-			while(!reader.Reader.EOF)
+			while(!reader.XmlReader.EOF)
 			{
                 // The extent is matched only on a start tag, so its end tag passing through the
                 // loop does not rebuild it.
-                if(reader.Reader.LocalName == StringTable.Get(84138) && reader.Reader.NamespaceURI == StringTable.Get(19286))
+                if(reader.XmlReader.LocalName == StringTable.Get(84138) && reader.XmlReader.NamespaceURI == StringTable.Get(19286))
 				{
-					if(reader.Reader.IsStartElement())
+					if(reader.XmlReader.IsStartElement())
 					{
 						effectExtent = new EffectExtent(reader);
 					}
@@ -171,15 +171,15 @@ namespace Independentsoft.Office.Word.Drawing
 
                 // Matching on both name and namespace keeps a like-named element from another
                 // namespace from ending the loop early.
-                if (reader.Reader.LocalName == wrapSquareValue && reader.Reader.NamespaceURI == StringTable.Get(19286))
+                if (reader.XmlReader.LocalName == wrapSquareValue && reader.XmlReader.NamespaceURI == StringTable.Get(19286))
 				{
-					if(reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+					if(reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
 				}
 				
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

@@ -83,16 +83,16 @@ namespace Independentsoft.Office.Word.Drawing
 		/// <summary>
 		/// Expects the reader on the start tag; attributes are taken before the reader moves on.
 		/// </summary>
-		internal WrapThrough(XmlReaderWrapper reader)
+		internal WrapThrough(InternalXmlReader reader)
 		{
             string wrapThroughValue = StringTable.Get(84105);
             string distanceBetweenTextAndLeftEdgeValue = StringTable.Get(84849);
             string distanceBetweenTextAndRightEdgeValue = StringTable.Get(84811);
             string wrapTextValue = StringTable.Get(82394);
 
-			string distanceBetweenTextAndLeftEdgeAttribute = reader.Reader.GetAttribute(distanceBetweenTextAndLeftEdgeValue);
-			string distanceBetweenTextAndRightEdgeAttribute = reader.Reader.GetAttribute(distanceBetweenTextAndRightEdgeValue);
-			string wrapTextAttribute = reader.Reader.GetAttribute(wrapTextValue);
+			string distanceBetweenTextAndLeftEdgeAttribute = reader.XmlReader.GetAttribute(distanceBetweenTextAndLeftEdgeValue);
+			string distanceBetweenTextAndRightEdgeAttribute = reader.XmlReader.GetAttribute(distanceBetweenTextAndRightEdgeValue);
+			string wrapTextAttribute = reader.XmlReader.GetAttribute(wrapTextValue);
 
 			// Empty or missing attributes leave the distance null so it is not written back.
 			if(distanceBetweenTextAndLeftEdgeAttribute != null && distanceBetweenTextAndLeftEdgeAttribute.Length > 0)
@@ -110,26 +110,26 @@ namespace Independentsoft.Office.Word.Drawing
 
 			// Reads children until this element ends; an empty element ends the loop without
 			// looking for a polygon.
-			while(!reader.Reader.EOF)
+			while(!reader.XmlReader.EOF)
 			{
                 // Only a start tag builds the polygon, so its end tag is skipped on later passes.
-                if (reader.Reader.LocalName == StringTable.Get(81955) && reader.Reader.NamespaceURI == StringTable.Get(19286))
+                if (reader.XmlReader.LocalName == StringTable.Get(81955) && reader.XmlReader.NamespaceURI == StringTable.Get(19286))
 				{
-					if(reader.Reader.IsStartElement())
+					if(reader.XmlReader.IsStartElement())
 					{
 						wrapPolygon = new WrapPolygon(reader);
 					}
 				}
 
-                if (reader.Reader.LocalName == wrapThroughValue && reader.Reader.NamespaceURI == StringTable.Get(19286))
+                if (reader.XmlReader.LocalName == wrapThroughValue && reader.XmlReader.NamespaceURI == StringTable.Get(19286))
 				{
-					if(reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+					if(reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
 				}
 				
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

@@ -81,16 +81,16 @@ namespace Independentsoft.Office.Word.Drawing
 		/// <summary>
 		/// Expects the reader on the start tag; attributes are read before the reader advances.
 		/// </summary>
-		internal WrapTight(XmlReaderWrapper reader)
+		internal WrapTight(InternalXmlReader reader)
 		{
             string wrapTightValue = StringTable.Get(84101);
             string distanceBetweenTextAndLeftEdgeValue = StringTable.Get(84849);
             string distanceBetweenTextAndRightEdgeValue = StringTable.Get(84811);
             string wrapTextValue = StringTable.Get(82394);
 
-			string distanceBetweenTextAndLeftEdgeAttribute = reader.Reader.GetAttribute(distanceBetweenTextAndLeftEdgeValue);
-			string distanceBetweenTextAndRightEdgeAttribute = reader.Reader.GetAttribute(distanceBetweenTextAndRightEdgeValue);
-			string wrapTextAttribute = reader.Reader.GetAttribute(wrapTextValue);
+			string distanceBetweenTextAndLeftEdgeAttribute = reader.XmlReader.GetAttribute(distanceBetweenTextAndLeftEdgeValue);
+			string distanceBetweenTextAndRightEdgeAttribute = reader.XmlReader.GetAttribute(distanceBetweenTextAndRightEdgeValue);
+			string wrapTextAttribute = reader.XmlReader.GetAttribute(wrapTextValue);
 
 			// A missing or empty attribute keeps the distance null, and it is then left out of the
 			// output.
@@ -108,27 +108,27 @@ namespace Independentsoft.Office.Word.Drawing
 			}
 
 			// Reads children until this element's end tag, or stops at once on an empty element.
-			while(!reader.Reader.EOF)
+			while(!reader.XmlReader.EOF)
 			{
                 // The polygon is built only on its start tag so its end tag does not trigger a
                 // second parse.
-                if (reader.Reader.LocalName == StringTable.Get(81955) && reader.Reader.NamespaceURI == StringTable.Get(19286))
+                if (reader.XmlReader.LocalName == StringTable.Get(81955) && reader.XmlReader.NamespaceURI == StringTable.Get(19286))
 				{
-					if(reader.Reader.IsStartElement())
+					if(reader.XmlReader.IsStartElement())
 					{
 						wrapPolygon = new WrapPolygon(reader);
 					}
 				}
 
-                if (reader.Reader.LocalName == wrapTightValue && reader.Reader.NamespaceURI == StringTable.Get(19286))
+                if (reader.XmlReader.LocalName == wrapTightValue && reader.XmlReader.NamespaceURI == StringTable.Get(19286))
 				{
-					if(reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+					if(reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
 				}
 				
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

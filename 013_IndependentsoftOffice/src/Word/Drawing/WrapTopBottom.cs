@@ -62,14 +62,14 @@ namespace Independentsoft.Office.Word.Drawing
 		/// <summary>
 		/// Expects the reader on the start tag; attributes are read before moving on.
 		/// </summary>
-		internal WrapTopBottom(XmlReaderWrapper reader)
+		internal WrapTopBottom(InternalXmlReader reader)
 		{
             string wrapTopBottomValue = StringTable.Get(84115);
             string distanceBetweenTextAndBottomEdgeValue = StringTable.Get(84863);
             string distanceBetweenTextAndTopEdgeValue = StringTable.Get(84813);
 
-			string distanceBetweenTextAndBottomEdgeAttribute = reader.Reader.GetAttribute(distanceBetweenTextAndBottomEdgeValue);
-			string distanceBetweenTextAndTopEdgeAttribute = reader.Reader.GetAttribute(distanceBetweenTextAndTopEdgeValue);
+			string distanceBetweenTextAndBottomEdgeAttribute = reader.XmlReader.GetAttribute(distanceBetweenTextAndBottomEdgeValue);
+			string distanceBetweenTextAndTopEdgeAttribute = reader.XmlReader.GetAttribute(distanceBetweenTextAndTopEdgeValue);
 
 			// Empty or missing values leave the distance null, so it is left out on writing.
 			if(distanceBetweenTextAndBottomEdgeAttribute != null && distanceBetweenTextAndBottomEdgeAttribute.Length > 0)
@@ -82,25 +82,25 @@ namespace Independentsoft.Office.Word.Drawing
 			}
 
 			// Reads children until this element ends; an empty element stops at once.
-			while(!reader.Reader.EOF)
+			while(!reader.XmlReader.EOF)
 			{
-                if (reader.Reader.LocalName == StringTable.Get(84138) && reader.Reader.NamespaceURI == StringTable.Get(19286))
+                if (reader.XmlReader.LocalName == StringTable.Get(84138) && reader.XmlReader.NamespaceURI == StringTable.Get(19286))
 				{
-					if(reader.Reader.IsStartElement())
+					if(reader.XmlReader.IsStartElement())
 					{
 						effectExtent = new EffectExtent(reader);
 					}
 				}
 
-                if (reader.Reader.LocalName == wrapTopBottomValue && reader.Reader.NamespaceURI == StringTable.Get(19286))
+                if (reader.XmlReader.LocalName == wrapTopBottomValue && reader.XmlReader.NamespaceURI == StringTable.Get(19286))
 				{
-					if(reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+					if(reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
 				}
 				
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

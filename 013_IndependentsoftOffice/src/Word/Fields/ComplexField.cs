@@ -35,12 +35,12 @@ namespace Independentsoft.Office.Word.Fields
         /// Reads a fldChar element; the reader must be positioned on it, and on return it is left
         /// on that element's end tag, or on the element itself when it is empty.
         /// </summary>
-        internal ComplexField(XmlReaderWrapper xmlReader)
+        internal ComplexField(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
 
-        private void Parse(XmlReaderWrapper xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             string elementName = "fldChar";
             string elementNameFormData = "ffData";
@@ -49,9 +49,9 @@ namespace Independentsoft.Office.Word.Fields
 
             // Attributes are read first, while the reader still sits on the fldChar start tag,
             // before the loop moves it on.
-            string lockValue = xmlReader.Reader.GetAttribute("lock", Office.Util.WordNamespace);
-            string dirtyValue = xmlReader.Reader.GetAttribute("dirty", Office.Util.WordNamespace);
-            string fieldCharType = xmlReader.Reader.GetAttribute("fldCharType", Office.Util.WordNamespace);
+            string lockValue = xmlReader.XmlReader.GetAttribute("lock", Office.Util.WordNamespace);
+            string dirtyValue = xmlReader.XmlReader.GetAttribute("dirty", Office.Util.WordNamespace);
+            string fieldCharType = xmlReader.XmlReader.GetAttribute("fldCharType", Office.Util.WordNamespace);
 
             // A missing attribute keeps False, which means "not written"; an explicit false value
             // becomes Off, so writing it back repeats the same attribute.
@@ -88,15 +88,15 @@ namespace Independentsoft.Office.Word.Fields
             // numberingChange take over the reader while they run.
             while (true)
             {
-                if (xmlReader.Reader.IsStartElement() && xmlReader.Reader.LocalName == elementNameFormData && xmlReader.Reader.NamespaceURI == Office.Util.WordNamespace)
+                if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == elementNameFormData && xmlReader.XmlReader.NamespaceURI == Office.Util.WordNamespace)
                 {
                     formFieldProperties = new FormFieldProperties(xmlReader);
                 }
-                else if (xmlReader.Reader.IsStartElement() && xmlReader.Reader.LocalName == elementNameNumberingChange && xmlReader.Reader.NamespaceURI == Office.Util.WordNamespace)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == elementNameNumberingChange && xmlReader.XmlReader.NamespaceURI == Office.Util.WordNamespace)
                 {
                     previousNumberingFieldProperties = new Numbering.PreviousNumberingFieldProperties(xmlReader);
                 }
-                else if (xmlReader.Reader.IsStartElement() && xmlReader.Reader.LocalName == elementNameCustomFieldData && xmlReader.Reader.NamespaceURI == Office.Util.WordNamespace)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == elementNameCustomFieldData && xmlReader.XmlReader.NamespaceURI == Office.Util.WordNamespace)
                 {
                     string textValue = xmlReader.ReadText();
 
@@ -106,7 +106,7 @@ namespace Independentsoft.Office.Word.Fields
 
                         // The xml:space setting in scope on the fldData element is kept, so the
                         // data is written back with the same whitespace handling.
-                        if (xmlReader.Reader.XmlSpace == XmlSpace.Preserve)
+                        if (xmlReader.XmlReader.XmlSpace == XmlSpace.Preserve)
                         {
                             preserveSpace = true;
                         }
@@ -117,12 +117,12 @@ namespace Independentsoft.Office.Word.Fields
 
                 // Checked after the child handlers, so an empty fldChar or the end tag reached
                 // after the children stops the loop without reading past it.
-                if (xmlReader.Reader.LocalName == elementName && xmlReader.Reader.NamespaceURI == Office.Util.WordNamespace && (xmlReader.Reader.NodeType == XmlNodeType.EndElement || xmlReader.Reader.IsEmptyElement))
+                if (xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == Office.Util.WordNamespace && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                xmlReader.Reader.Read();
+                xmlReader.XmlReader.Read();
             }
         }
 

@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Word.Fields
         {
         }
 
-        internal DropDownListFormFieldProperties(XmlOpenReader reader)
+        internal DropDownListFormFieldProperties(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Word.Fields
         /// Reads from the current node until the matching ddList end tag, or until the start tag
         /// itself if it is self-closing; the reader is left on that node.
         /// </summary>
-        private void Parse(XmlOpenReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string endName = "ddList";
 
@@ -34,9 +34,9 @@ namespace Independentsoft.Office.Word.Fields
             {
                 // A listEntry without a w:val attribute is skipped, so entry positions follow only
                 // the entries that carry a value.
-                if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "listEntry" && reader.Reader.NamespaceURI == OpenSettings.WordProcessingMlNamespace)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "listEntry" && reader.XmlReader.NamespaceURI == OpenSettings.WordProcessingMlNamespace)
                 {
-                    string attribute = reader.Reader.GetAttribute("val", OpenSettings.WordProcessingMlNamespace);
+                    string attribute = reader.XmlReader.GetAttribute("val", OpenSettings.WordProcessingMlNamespace);
 
                     if (attribute != null)
                     {
@@ -44,9 +44,9 @@ namespace Independentsoft.Office.Word.Fields
                         listEntries.Add(entry);
                     }
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "result" && reader.Reader.NamespaceURI == OpenSettings.WordProcessingMlNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "result" && reader.XmlReader.NamespaceURI == OpenSettings.WordProcessingMlNamespace)
                 {
-                    string attribute = reader.Reader.GetAttribute("val", OpenSettings.WordProcessingMlNamespace);
+                    string attribute = reader.XmlReader.GetAttribute("val", OpenSettings.WordProcessingMlNamespace);
                     if (attribute != null && attribute.Length > 0)
                     {
                         // Parsed as int although the field is long, so a value past the int range
@@ -54,9 +54,9 @@ namespace Independentsoft.Office.Word.Fields
                         dropDownResult = int.Parse(attribute);
                     }
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "default" && reader.Reader.NamespaceURI == OpenSettings.WordProcessingMlNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "default" && reader.XmlReader.NamespaceURI == OpenSettings.WordProcessingMlNamespace)
                 {
-                    string attribute = reader.Reader.GetAttribute("val", OpenSettings.WordProcessingMlNamespace);
+                    string attribute = reader.XmlReader.GetAttribute("val", OpenSettings.WordProcessingMlNamespace);
                     if (attribute != null && attribute.Length > 0)
                     {
                         selection = int.Parse(attribute);
@@ -65,12 +65,12 @@ namespace Independentsoft.Office.Word.Fields
 
                 // The end check runs after the element checks so that an empty ddList start tag is
                 // tested once and then ends the loop.
-                if (reader.Reader.LocalName == endName && reader.Reader.NamespaceURI == OpenSettings.WordProcessingMlNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == OpenSettings.WordProcessingMlNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -35,7 +35,7 @@ namespace Independentsoft.Office.Word.Fields
         /// The reader must be positioned on the ffData start element; parsing stops on its end tag,
         /// or on the tag itself if it is empty.
         /// </summary>
-        internal FormFieldProperties(WordprocessingMLBaseReader reader)
+        internal FormFieldProperties(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Word.Fields
         /// Child elements are matched by local name and the word namespace; unknown children are
         /// stepped over by the final Read, and a repeated child overwrites the earlier value.
         /// </summary>
-        private void Parse(WordprocessingMLBaseReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             while (true)
             {

@@ -20,12 +20,12 @@ namespace Independentsoft.Office.Word.Fields
         /// The reader must be positioned on the helpText element; the attributes are read first,
         /// then the reader moves to its end tag.
         /// </summary>
-        internal HelpText(WordprocessingMLBaseReader reader)
+        internal HelpText(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(WordprocessingMLBaseReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             text = reader.XmlReader.GetAttribute("val", Namespace.Word);
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Independentsoft.Office.Word.CustomMarkup;
 using Independentsoft.Office.Word.Math;
-using Independentsoft.Office.Word.Serialization;
 
 namespace Independentsoft.Office.Word.Fields
 {
@@ -57,7 +56,7 @@ namespace Independentsoft.Office.Word.Fields
         /// returns, the reader is on that element's end, or on the element itself if it is
         /// self-closing.
         /// </summary>
-        internal SimpleField(XmlReaderWrapper reader)
+        internal SimpleField(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -162,7 +161,7 @@ namespace Independentsoft.Office.Word.Fields
             content.Add(contentElement);
         }
 
-        private void Parse(XmlReaderWrapper reader)
+        private void Parse(InternalXmlReader reader)
         {
             string localName = reader.LocalName;
 

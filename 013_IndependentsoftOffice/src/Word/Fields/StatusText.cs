@@ -12,7 +12,7 @@ namespace Independentsoft.Office.Word.Fields
 		{
 		}
 
-		internal StatusText (XmlLoadHelper helper)
+		internal StatusText (InternalXmlReader helper)
 		{
 			Parse (helper);
 		}
@@ -21,11 +21,11 @@ namespace Independentsoft.Office.Word.Fields
 		/// Reads the val and type attributes, then advances the reader until it is on the closing
 		/// or empty FORMTEXT element, so the caller resumes after this block.
 		/// </summary>
-		private void Parse (XmlLoadHelper helper)
+		private void Parse (InternalXmlReader helper)
 		{
-			value = helper.Reader.GetAttribute ("val", SchemaTransitional.WordProcessingMLUri);
+			value = helper.XmlReader.GetAttribute ("val", SchemaTransitional.WordProcessingMLUri);
 
-			string id = helper.Reader.GetAttribute ("type", SchemaTransitional.WordProcessingMLUri);
+			string id = helper.XmlReader.GetAttribute ("type", SchemaTransitional.WordProcessingMLUri);
 
 			// An absent or empty type attribute leaves the type as None.
 			if (id != null && id.Length > 0)
@@ -33,9 +33,9 @@ namespace Independentsoft.Office.Word.Fields
 
 			// The loop stops only on a FORMTEXT element in the WordprocessingML namespace that is
 			// an end tag or self-closing; a start tag with children is read past.
-			while ( !(helper.Reader.LocalName == "FORMTEXT"  &&  helper.Reader.NamespaceURI == SchemaTransitional.WordProcessingMLUri  &&  (helper.Reader.NodeType == XmlNodeType.EndElement || helper.Reader.IsEmptyElement)))
+			while ( !(helper.XmlReader.LocalName == "FORMTEXT"  &&  helper.XmlReader.NamespaceURI == SchemaTransitional.WordProcessingMLUri  &&  (helper.XmlReader.NodeType == XmlNodeType.EndElement || helper.XmlReader.IsEmptyElement)))
 			{
-				helper.Reader.Read ();
+				helper.XmlReader.Read ();
 			}
 		}
 

@@ -19,7 +19,7 @@ namespace Independentsoft.Office.Word.Fields
 		{
 		}
 		
-		internal TextBoxFormFieldProperties(XmlLoadHelper helper)
+		internal TextBoxFormFieldProperties(InternalXmlReader helper)
 		{
 			Parse(helper);
 		}
@@ -27,7 +27,7 @@ namespace Independentsoft.Office.Word.Fields
 		/// Reads textInput, format, maxLength and type children until the closing or empty ffData
 		/// element, so the reader ends there.
 		/// </summary>
-		private void Parse(XmlLoadHelper helper)
+		private void Parse(InternalXmlReader helper)
 		{
 			// Being parsed from XML always marks the properties as present, even if no child
 			// elements are found.
@@ -35,17 +35,17 @@ namespace Independentsoft.Office.Word.Fields
 
 			while (true)
 			{
-				if (helper.Reader.IsStartElement() && helper.Reader.LocalName == "textInput" && helper.Reader.NamespaceURI == SchemaTransitional.WordProcessingMLUri)
+				if (helper.XmlReader.IsStartElement() && helper.XmlReader.LocalName == "textInput" && helper.XmlReader.NamespaceURI == SchemaTransitional.WordProcessingMLUri)
 				{
-					defaultValue = helper.Reader.GetAttribute("val", SchemaTransitional.WordProcessingMLUri);
+					defaultValue = helper.XmlReader.GetAttribute("val", SchemaTransitional.WordProcessingMLUri);
 				}
-				else if (helper.Reader.IsStartElement() && helper.Reader.LocalName == "format" && helper.Reader.NamespaceURI == SchemaTransitional.WordProcessingMLUri)
+				else if (helper.XmlReader.IsStartElement() && helper.XmlReader.LocalName == "format" && helper.XmlReader.NamespaceURI == SchemaTransitional.WordProcessingMLUri)
 				{
-					format = helper.Reader.GetAttribute("val", SchemaTransitional.WordProcessingMLUri);
+					format = helper.XmlReader.GetAttribute("val", SchemaTransitional.WordProcessingMLUri);
 				}
-				else if (helper.Reader.IsStartElement() && helper.Reader.LocalName == "maxLength" && helper.Reader.NamespaceURI == SchemaTransitional.WordProcessingMLUri)
+				else if (helper.XmlReader.IsStartElement() && helper.XmlReader.LocalName == "maxLength" && helper.XmlReader.NamespaceURI == SchemaTransitional.WordProcessingMLUri)
 				{
-					string text = helper.Reader.GetAttribute("val", SchemaTransitional.WordProcessingMLUri);
+					string text = helper.XmlReader.GetAttribute("val", SchemaTransitional.WordProcessingMLUri);
 					if (text != null && text.Length > 0)
 					{
 						// Convert.ToInt32 throws on non-numeric text; an absent or empty attribute
@@ -53,9 +53,9 @@ namespace Independentsoft.Office.Word.Fields
 						maxLength = Convert.ToInt32(text);
 					}
 				}
-				else if (helper.Reader.IsStartElement() && helper.Reader.LocalName == "type" && helper.Reader.NamespaceURI == SchemaTransitional.WordProcessingMLUri)
+				else if (helper.XmlReader.IsStartElement() && helper.XmlReader.LocalName == "type" && helper.XmlReader.NamespaceURI == SchemaTransitional.WordProcessingMLUri)
 				{
-					string text2 = helper.Reader.GetAttribute("val", SchemaTransitional.WordProcessingMLUri);
+					string text2 = helper.XmlReader.GetAttribute("val", SchemaTransitional.WordProcessingMLUri);
 					if (text2 != null && text2.Length > 0)
 					{
 						type = Types.ToTextBoxFormFieldType(text2);
@@ -64,12 +64,12 @@ namespace Independentsoft.Office.Word.Fields
 
 				// The end check runs after the element checks, so a child on the current node is
 				// read before the loop can stop.
-				if (helper.Reader.LocalName == "ffData" && helper.Reader.NamespaceURI == SchemaTransitional.WordProcessingMLUri && (helper.Reader.NodeType == XmlNodeType.EndElement || helper.Reader.IsEmptyElement))
+				if (helper.XmlReader.LocalName == "ffData" && helper.XmlReader.NamespaceURI == SchemaTransitional.WordProcessingMLUri && (helper.XmlReader.NodeType == XmlNodeType.EndElement || helper.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				helper.Reader.Read();
+				helper.XmlReader.Read();
 			}
 		}
 		

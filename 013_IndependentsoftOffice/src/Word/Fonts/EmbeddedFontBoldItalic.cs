@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Word.Fonts
         {
         }
 
-       internal EmbeddedFontBoldItalic(Lib.XmlReader reader)
+       internal EmbeddedFontBoldItalic(InternalXmlReader reader)
         {
             // Reads the attributes and the relationship-linked font data of the element under the
             // reader, then leaves the reader at that element's end.
@@ -158,10 +158,10 @@ namespace Independentsoft.Office.Word.Fonts
             return null;
         }
 
-        void Parse(Lib.XmlReader reader)
+        void Parse(InternalXmlReader reader)
         {
             string elementName = "boldItalicId";
-            XmlReader xmlReader = reader.reader;
+            XmlReader xmlReader = reader.XmlReader;
 
             name = xmlReader.GetAttribute("name", Lib.Util.WordNamespace);
             id = xmlReader.GetAttribute("id", Lib.StringTable.Get(24139));

@@ -164,12 +164,12 @@ namespace Independentsoft.Office.Word.Fonts
 
         private void Parse(InternalXmlReader reader)
         {       
-            fontKey = reader.Reader.GetAttribute("fontKey", Util.XmlHelper.WordNamespace);
+            fontKey = reader.XmlReader.GetAttribute("fontKey", Util.XmlHelper.WordNamespace);
             // The relationship id is read from a namespace other than the Word namespace, matching
             // the r:id attribute written by ToString.
-            fontRef = reader.Reader.GetAttribute("id", Util.StringTable.Get(24139));
+            fontRef = reader.XmlReader.GetAttribute("id", Util.StringTable.Get(24139));
 
-            string subsettedValue = reader.Reader.GetAttribute(Util.StringTable.Get(95640), Util.XmlHelper.WordNamespace);
+            string subsettedValue = reader.XmlReader.GetAttribute(Util.StringTable.Get(95640), Util.XmlHelper.WordNamespace);
 
             // An absent attribute leaves subsetted unchanged; an explicit false becomes Off rather
             // than False, so it is written back out.
@@ -214,12 +214,12 @@ namespace Independentsoft.Office.Word.Fonts
             // leaving the reader on it for the caller.
             while (true)
             {
-                if (reader.Reader.LocalName == "embedRegular" && reader.Reader.NamespaceURI == Util.XmlHelper.WordNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "embedRegular" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -44,15 +44,15 @@ namespace Independentsoft.Office.Word.Fonts
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {  
-            name = reader.Reader.GetAttribute("name", Util.XmlHelper.WordNamespace);
+            name = reader.XmlReader.GetAttribute("name", Util.XmlHelper.WordNamespace);
 
             while (true)
             {
-                if (reader.Reader.IsStartElement())
+                if (reader.XmlReader.IsStartElement())
                 {
-                    if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "altName" && reader.Reader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "altName" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
                     {
-                        string val = reader.Reader.GetAttribute("val", Util.XmlHelper.WordNamespace);
+                        string val = reader.XmlReader.GetAttribute("val", Util.XmlHelper.WordNamespace);
                         // Empty values are ignored, so an empty attribute does not replace a value
                         // already set.
                         if (val != null && val.Length > 0)
@@ -60,10 +60,10 @@ namespace Independentsoft.Office.Word.Fonts
                             this.alternateName = val;
                         }
                     }
-                    else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "charset" && reader.Reader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "charset" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
                     {
-                        string val = reader.Reader.GetAttribute("val", Util.XmlHelper.WordNamespace);
-                        string name = reader.Reader.GetAttribute("name", Util.XmlHelper.WordNamespace);
+                        string val = reader.XmlReader.GetAttribute("val", Util.XmlHelper.WordNamespace);
+                        string name = reader.XmlReader.GetAttribute("name", Util.XmlHelper.WordNamespace);
 
                         if (val != null && val.Length > 0)
                         {
@@ -75,27 +75,27 @@ namespace Independentsoft.Office.Word.Fonts
                             this.characterSetName = name;
                         }
                     }
-                    else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "panose1" && reader.Reader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "panose1" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
                     {
-                        string val = reader.Reader.GetAttribute("val", Util.XmlHelper.WordNamespace);
+                        string val = reader.XmlReader.GetAttribute("val", Util.XmlHelper.WordNamespace);
 
                         if (val != null && val.Length > 0)
                         {
                             this.panose = val;
                         }
                     }
-                    else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "family" && reader.Reader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "family" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
                     {
-                        string val = reader.Reader.GetAttribute("val", Util.XmlHelper.WordNamespace);
+                        string val = reader.XmlReader.GetAttribute("val", Util.XmlHelper.WordNamespace);
 
                         if (val != null && val.Length > 0)
                         {
                             this.fontFamily = Util.EnumConverter.ToFontFamily(val);
                         }
                     }                   
-                    else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "notTrueType" && reader.Reader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "notTrueType" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
                     {
-                        string val = reader.Reader.GetAttribute("val", Util.XmlHelper.WordNamespace);
+                        string val = reader.XmlReader.GetAttribute("val", Util.XmlHelper.WordNamespace);
 
                         // A notTrueType element with no val attribute counts as true; an explicit
                         // false is kept as Off so it serializes as val="off".
@@ -115,34 +115,34 @@ namespace Independentsoft.Office.Word.Fonts
                             notTrueType = ExtendedBoolean.True;
                         }
                     }                    
-                    else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "pitch" && reader.Reader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "pitch" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
                     {
-                        string val = reader.Reader.GetAttribute("val", Util.XmlHelper.WordNamespace);
+                        string val = reader.XmlReader.GetAttribute("val", Util.XmlHelper.WordNamespace);
 
                         if (val != null && val.Length > 0)
                         {
                             pitch = Util.EnumConverter.ToPitch(val);
                         }
                     } 
-                    else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "sig" && reader.Reader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sig" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
                     {
                         // The embedded-font and sig constructors advance the reader to their own
                         // end, so the loop continues from there.
                         glyph = new Glyph(reader);
                     }
-                    else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "embedBold" && reader.Reader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "embedBold" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
                     {
                         embeddedFontBold = new EmbeddedFontBold(reader);
                     }
-                    else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "embedBoldItalic" && reader.Reader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "embedBoldItalic" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
                     {
                         embeddedFontBoldItalic = new EmbeddedFontBoldItalic(reader);
                     }
-                    else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "embedItalic" && reader.Reader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "embedItalic" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
                     {
                         embeddedFontItalic = new EmbeddedFontItalic(reader);
                     }
-                    else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "embedRegular" && reader.Reader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "embedRegular" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
                     {
                         embeddedFontRegular = new EmbeddedFontRegular(reader);
                     }                 
@@ -150,12 +150,12 @@ namespace Independentsoft.Office.Word.Fonts
 
                 // The loop ends only at this font's end tag or when the font element is
                 // self-closing; no check guards against running past the end of the input.
-                if (reader.Reader.LocalName == "font" && reader.Reader.NamespaceURI == Util.XmlHelper.WordNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "font" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

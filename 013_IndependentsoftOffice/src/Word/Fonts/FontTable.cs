@@ -37,16 +37,16 @@ namespace Independentsoft.Office.Word.Fonts
 
                 // Reads the markup-compatibility Ignorable list from the root so it can be written
                 // back on save.
-                if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "fonts" && reader.Reader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "fonts" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
                 {
-                    ignorable = reader.Reader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
+                    ignorable = reader.XmlReader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 }
 
                 // Only w:font elements are collected; each Font consumes its own subtree before
                 // the loop reads on.
-                while (reader.Reader.Read())
+                while (reader.XmlReader.Read())
                 {
-                    if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "font" && reader.Reader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "font" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
                     {
                         Font font = new Font(reader);
                         fonts.Add(font);

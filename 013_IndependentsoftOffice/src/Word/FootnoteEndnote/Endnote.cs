@@ -29,7 +29,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
             this.id = id;
             this.type = type;
         }
-        internal Endnote(af reader) {
+        internal Endnote(InternalXmlReader reader) {
             Parse(reader);
         }
         public void Add(Paragraph paragraph) {
@@ -44,18 +44,18 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
         private void AddElement(IBlockElement element) {
             content.Add(element);
         }
-        private static bool IsStartElement(af reader, string localName, string namespaceUri) {
-            return reader.wat.IsStartElement() && reader.wat.LocalName == localName && reader.wat.NamespaceURI == namespaceUri;
+        private static bool IsStartElement(InternalXmlReader reader, string localName, string namespaceUri) {
+            return reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == namespaceUri;
         }
         /// <summary>
         /// Expects the reader positioned on the endnote start element; reads its attributes first,
         /// then walks forward one node per loop until it reaches the matching end of the endnote or
         /// finds the element empty.
         /// </summary>
-        private void Parse(af reader) {
+        private void Parse(InternalXmlReader reader) {
             string elementName = jv.vtr(90387);
-            string idAttribute = reader.wat.GetAttribute(jv.vtr(31210), al.akf);
-            string typeAttribute = reader.wat.GetAttribute(jv.vtr(16618), al.akf);
+            string idAttribute = reader.XmlReader.GetAttribute(jv.vtr(31210), al.akf);
+            string typeAttribute = reader.XmlReader.GetAttribute(jv.vtr(16618), al.akf);
 
             // A missing or empty id attribute keeps the sentinel; a non-numeric value makes
             // long.Parse throw, aborting the whole load.
@@ -134,15 +134,15 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
                 // Checked after the dispatch so that a child constructor that leaves the reader on
                 // the endnote's end tag still ends the loop; an empty endnote element stops here
                 // immediately with no content.
-                if (reader.wat.LocalName == elementName && reader.wat.NamespaceURI == al.akf) {
-                    if (reader.wat.NodeType == System.Xml.XmlNodeType.EndElement || reader.wat.IsEmptyElement) {
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == al.akf) {
+                    if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement) {
                         break;
                     }
                 }
 
                 // Advances past the current node; if the markup ends without a closing endnote
                 // tag, Read keeps returning at end of input and this loop has no other exit.
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
         }
         /// <summary>

@@ -25,12 +25,12 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
         /// Expects the reader positioned on the w:endnotePr start element and leaves it on that
         /// element's end tag, or on the element itself when it is empty.
         /// </summary>
-        internal EndnoteProperties(PowerToolsStreamReader reader)
+        internal EndnoteProperties(InternalXmlReader reader)
         {
             ReadXml(reader);
         }
 
-        private void ReadXml(PowerToolsStreamReader reader)
+        private void ReadXml(InternalXmlReader reader)
         {
             // Loops until the closing w:endnotePr is reached; an empty <w:endnotePr/> ends the
             // loop at once, so no child is read.

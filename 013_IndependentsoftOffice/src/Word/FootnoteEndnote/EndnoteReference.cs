@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
             this.id = id;
         }
 
-        internal EndnoteReference(PowerToolsStreamReader reader)
+        internal EndnoteReference(InternalXmlReader reader)
         {
             ReadXml(reader);
         }
@@ -30,7 +30,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
         /// Reads the attributes before the loop, while the reader is still on the start element,
         /// because the loop moves the reader away from it.
         /// </summary>
-        private void ReadXml(PowerToolsStreamReader reader)
+        private void ReadXml(InternalXmlReader reader)
         {
             string id = reader.XmlReader.GetAttribute("id", DocumentPart.wNamespace);
             string suppressReferenceMark = reader.XmlReader.GetAttribute("customMarkFollows", DocumentPart.wNamespace);

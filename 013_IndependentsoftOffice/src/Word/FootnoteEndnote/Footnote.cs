@@ -49,7 +49,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 		/// The reader must be positioned on the w:footnote start tag, because the attributes are
 		/// read from the current node.
 		/// </summary>
-		internal Footnote(XmlReaderWrapper reader)
+		internal Footnote(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -77,11 +77,11 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 		/// Each recognised child is built by its own constructor, which reads that child from the
 		/// current position. Nodes that are not recognised are passed over by Read and are lost.
 		/// </summary>
-		private void Parse(XmlReaderWrapper reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			string startTagName = "footnote";
-			string idAttributeValue = reader.Reader.GetAttribute("id", Namespace.w);
-			string typeAttributeValue = reader.Reader.GetAttribute("type", Namespace.w);
+			string idAttributeValue = reader.XmlReader.GetAttribute("id", Namespace.w);
+			string typeAttributeValue = reader.XmlReader.GetAttribute("type", Namespace.w);
 
 			// A missing or empty id keeps the int.MinValue marker. A value that is not numeric
 			// makes long.Parse throw a FormatException.
@@ -100,147 +100,147 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 			// element, so the first pass goes straight to the end check below.
 			while(true)
 			{
-				if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "p" && reader.Reader.NamespaceURI == Namespace.w)
+				if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "p" && reader.XmlReader.NamespaceURI == Namespace.w)
 				{
 					Paragraph paragraph = new Paragraph(reader);
 					content.Add(paragraph);						
 				}
-				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "tbl" && reader.Reader.NamespaceURI == Namespace.w)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tbl" && reader.XmlReader.NamespaceURI == Namespace.w)
 				{
 					Table table = new Table(reader);
 					content.Add(table);
 				}
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXml" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     CustomXml customXml = new CustomXml(reader);
                     content.Add(customXml);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "sdt" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     StructuredDocumentTag structuredDocumentTag = new StructuredDocumentTag(reader);
                     content.Add(structuredDocumentTag);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "proofErr" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     ProofingError proofingError = new ProofingError(reader);
                     content.Add(proofingError);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "permEnd" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(reader);
                     content.Add(rangePermissionEnd);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "permStart" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     RangePermissionStart rangePermissionStart = new RangePermissionStart(reader);
                     content.Add(rangePermissionStart);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "del" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     DeletedRunContent deletedRunContents = new DeletedRunContent(reader);
                     content.Add(deletedRunContents);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "ins" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     InsertedRunContent insertedRunContents = new InsertedRunContent(reader);
                     content.Add(insertedRunContents);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFrom" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     MoveFromRunContent moveFromRunContents = new MoveFromRunContent(reader);
                     content.Add(moveFromRunContents);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveTo" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     MoveToRunContent moveToRunContents = new MoveToRunContent(reader);
                     content.Add(moveToRunContents);
                 }                    
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "oMath" && reader.Reader.NamespaceURI == Namespace.m)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.m)
                 {
                     OfficeMath officeMath = new OfficeMath(reader);
                     content.Add(officeMath);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "oMathPara" && reader.Reader.NamespaceURI == Namespace.m)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.m)
                 {
                     MathParagraph mathParagraph = new MathParagraph(reader);
                     content.Add(mathParagraph);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "bookmarkEnd" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
                     content.Add(bookmarkEnd);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "bookmarkStart" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     BookmarkStart bookmarkStart = new BookmarkStart(reader);
                     content.Add(bookmarkStart);
                 }  
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFromRangeEnd" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(reader);
                     content.Add(moveFromRangeEnd);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveFromRangeStart" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);
                     content.Add(moveFromRangeStart);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveToRangeEnd" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);
                     content.Add(moveToRangeEnd);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "moveToRangeStart" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
                     content.Add(moveToRangeStart);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "cellDel" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cellDel" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(reader);
                     content.Add(customXmlDeletionEnd);
                 } 
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "cellMerge" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cellMerge" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(reader);
                     content.Add(customXmlDeletionStart);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "cellIns" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cellIns" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(reader);
                     content.Add(customXmlInsertionEnd);
                 }                    				
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlInsRangeStart" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
 				{
                     CustomXmlInsertionStart customXmlRangeInsertionStart = new CustomXmlInsertionStart(reader);
 					content.Add(customXmlRangeInsertionStart);
 				}
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveFromRangeEnd" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     CustomXmlMoveFromEnd customXmlMoveFromRangeEnd = new CustomXmlMoveFromEnd(reader);
                     content.Add(customXmlMoveFromRangeEnd);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveFromRangeStart" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     CustomXmlMoveFromStart customXmlMoveFromRangeStart = new CustomXmlMoveFromStart(reader);
                     content.Add(customXmlMoveFromRangeStart);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveToRangeEnd" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     CustomXmlMoveToEnd customXmlMoveToRangeEnd = new CustomXmlMoveToEnd(reader);
                     content.Add(customXmlMoveToRangeEnd);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "customXmlMoveToRangeStart" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     CustomXmlMoveToStart customXmlMoveToRangeStart = new CustomXmlMoveToStart(reader);
                     content.Add(customXmlMoveToRangeStart);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "commentRangeStart" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
                     content.Add(commentRangeStart);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "commentRangeEnd" && reader.Reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
                 {
                     CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
                     content.Add(commentRangeEnd);
@@ -250,13 +250,13 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 				// on. It ends the loop at </w:footnote>, or at once when the start tag was
 				// self-closing (<w:footnote/>). Without the IsEmptyElement test, an empty footnote
 				// would read past its own end into the elements that follow it.
-				if (reader.Reader.LocalName == startTagName && reader.Reader.NamespaceURI == Namespace.w)
+				if (reader.XmlReader.LocalName == startTagName && reader.XmlReader.NamespaceURI == Namespace.w)
 				{
-					if (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement)
+					if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)
 					{
 						break;
 					}
-					else if (reader.Reader.IsEmptyElement)
+					else if (reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
@@ -265,7 +265,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 				// This advances one node. Nested elements with the same local name but another
 				// namespace do not stop the loop, because the end check also compares
 				// NamespaceURI.
-				reader.Reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

@@ -30,24 +30,24 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
         /// The reader must be positioned on the footnotePr element; parsing leaves it on that
         /// element's end tag, or on the element itself when it is empty.
         /// </summary>
-        internal FootnoteProperties(FileContext context)
+        internal FootnoteProperties(InternalXmlReader context)
         {
             Parse(context);
         }
 
-        private void Parse(FileContext context)
+        private void Parse(InternalXmlReader context)
         {
             string root = "footnotePr";
 
             // The loop stops on the closing footnotePr tag, or at once on an empty footnotePr, so
             // an empty element leaves every field at its unset value.
-            while (!(context.reader.LocalName == root && context.reader.NamespaceURI == Namespace.w && (context.reader.NodeType == XmlNodeType.EndElement || context.reader.IsEmptyElement)))
+            while (!(context.XmlReader.LocalName == root && context.XmlReader.NamespaceURI == Namespace.w && (context.XmlReader.NodeType == XmlNodeType.EndElement || context.XmlReader.IsEmptyElement)))
             {
                 // Child elements are matched by local name and namespace; unknown children are
                 // read past and ignored.
-                if (context.reader.LocalName == "numFmt" && context.reader.NamespaceURI == Namespace.w && context.reader.IsStartElement())
+                if (context.XmlReader.LocalName == "numFmt" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
                 {
-                    string val = context.reader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
 
                     // A missing or empty val attribute keeps the current value instead of failing.
                     if (val != null && val.Length > 0)
@@ -55,27 +55,27 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
                         numberingFormat = WordEnumParser.ParseAsNumberingFormat(val);
                     }
                 }
-                else if (context.reader.LocalName == "pos" && context.reader.NamespaceURI == Namespace.w && context.reader.IsStartElement())
+                else if (context.XmlReader.LocalName == "pos" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
                 {
-                    string val = context.reader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
 
                     if (val != null && val.Length > 0)
                     {
                         placement = WordEnumParser.ParseAsFootnotePositioningLocation(val);
                     }
                 }
-                else if (context.reader.LocalName == "numRestart" && context.reader.NamespaceURI == Namespace.w && context.reader.IsStartElement())
+                else if (context.XmlReader.LocalName == "numRestart" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
                 {
-                    string val = context.reader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
 
                     if (val != null && val.Length > 0)
                     {
                         restartNumber = WordEnumParser.ParseAsRestartNumber(val);
                     }
                 }
-                else if (context.reader.LocalName == "numStart" && context.reader.NamespaceURI == Namespace.w && context.reader.IsStartElement())
+                else if (context.XmlReader.LocalName == "numStart" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
                 {
-                    string val = context.reader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
 
                     if (val != null && val.Length > 0)
                     {
@@ -87,7 +87,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
                 // Advancing on every pass is what moves the reader toward the closing tag; without
                 // it the loop would never end.
-                context.reader.Read();
+                context.XmlReader.Read();
             }
         }
 

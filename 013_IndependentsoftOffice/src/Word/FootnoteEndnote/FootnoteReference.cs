@@ -31,18 +31,18 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 			this.id = id;
 		}
 
-		internal FootnoteReference(FileContext context)
+		internal FootnoteReference(InternalXmlReader context)
 		{
 			Parse(context);
 		}
 
-		private void Parse(FileContext context)
+		private void Parse(InternalXmlReader context)
 		{
 			string root = "footnoteReference";
 
 			// The attributes are read before the loop because the reader must still be on the
 			// start element for GetAttribute to see them.
-			string val = context.reader.GetAttribute("id", Namespace.w);
+			string val = context.XmlReader.GetAttribute("id", Namespace.w);
 
 			if (val != null && val.Length > 0)
 			{
@@ -50,7 +50,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
                 id = long.Parse(val);
 			}
 
-            val = context.reader.GetAttribute("customMarkFollows", Namespace.w);
+            val = context.XmlReader.GetAttribute("customMarkFollows", Namespace.w);
 
 			// A present customMarkFollows maps to True or Off according to its on/off value.
 			if (val != null)
@@ -73,9 +73,9 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
 			// The remaining content of the element is skipped until the reader rests on its end
 			// tag, or stays on it when it is empty.
-			while (!(context.reader.LocalName == root && context.reader.NamespaceURI == Namespace.w && (context.reader.NodeType == XmlNodeType.EndElement || context.reader.IsEmptyElement)))
+			while (!(context.XmlReader.LocalName == root && context.XmlReader.NamespaceURI == Namespace.w && (context.XmlReader.NodeType == XmlNodeType.EndElement || context.XmlReader.IsEmptyElement)))
 			{
-				context.reader.Read();
+				context.XmlReader.Read();
 			}
 		}
 

@@ -29,24 +29,24 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
         /// The reader must be positioned on the endnotePr element; parsing stops on its end tag, or
         /// on the element itself when it is empty.
         /// </summary>
-        internal SectionEndnoteProperties(FileContext context)
+        internal SectionEndnoteProperties(InternalXmlReader context)
         {
             Parse(context);
         }
 
-        private void Parse(FileContext context)
+        private void Parse(InternalXmlReader context)
         {
             string root = "endnotePr";
 
             // The loop ends on the closing endnotePr tag, or at once on an empty endnotePr, which
             // leaves all fields unset.
-            while (!(context.reader.LocalName == root && context.reader.NamespaceURI == Namespace.w && (context.reader.NodeType == XmlNodeType.EndElement || context.reader.IsEmptyElement)))
+            while (!(context.XmlReader.LocalName == root && context.XmlReader.NamespaceURI == Namespace.w && (context.XmlReader.NodeType == XmlNodeType.EndElement || context.XmlReader.IsEmptyElement)))
             {
                 // Children are matched by local name and namespace; anything else is read past
                 // without effect.
-                if (context.reader.LocalName == "numFmt" && context.reader.NamespaceURI == Namespace.w && context.reader.IsStartElement())
+                if (context.XmlReader.LocalName == "numFmt" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
                 {
-                    string val = context.reader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
 
                     // A missing or empty val attribute leaves the field unchanged.
                     if (val != null && val.Length > 0)
@@ -54,9 +54,9 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
                         numberingFormat = WordEnumParser.ParseAsNumberingFormat(val);
                     }
                 }
-                else if (context.reader.LocalName == "pos" && context.reader.NamespaceURI == Namespace.w && context.reader.IsStartElement())
+                else if (context.XmlReader.LocalName == "pos" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
                 {
-                    string val = context.reader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
 
                     if (val != null && val.Length > 0)
                     {
@@ -65,18 +65,18 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
                         placement = WordEnumParser.ParseAsEndnotePositioningLocation(val);
                     }
                 }
-                else if (context.reader.LocalName == "numRestart" && context.reader.NamespaceURI == Namespace.w && context.reader.IsStartElement())
+                else if (context.XmlReader.LocalName == "numRestart" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
                 {
-                    string val = context.reader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
 
                     if (val != null && val.Length > 0)
                     {
                         restartNumber = WordEnumParser.ParseAsRestartNumber(val);
                     }
                 }
-                else if (context.reader.LocalName == "numStart" && context.reader.NamespaceURI == Namespace.w && context.reader.IsStartElement())
+                else if (context.XmlReader.LocalName == "numStart" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
                 {
-                    string val = context.reader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
 
                     if (val != null && val.Length > 0)
                     {
@@ -88,7 +88,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
                 // This read is the only advance in the loop; without it parsing would never reach
                 // the end tag.
-                context.reader.Read();
+                context.XmlReader.Read();
             }
         }
 

@@ -29,24 +29,24 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
         /// The reader must sit on the footnotePr element; after parsing it rests on the end tag, or
         /// on the element itself when it is empty.
         /// </summary>
-        internal SectionFootnoteProperties(FileContext context)
+        internal SectionFootnoteProperties(InternalXmlReader context)
         {
             Parse(context);
         }
 
-        private void Parse(FileContext context)
+        private void Parse(InternalXmlReader context)
         {
             string root = "footnotePr";
 
             // The loop ends at the closing footnotePr tag, or at once for an empty element,
             // leaving every field unset.
-            while (!(context.reader.LocalName == root && context.reader.NamespaceURI == Namespace.w && (context.reader.NodeType == XmlNodeType.EndElement || context.reader.IsEmptyElement)))
+            while (!(context.XmlReader.LocalName == root && context.XmlReader.NamespaceURI == Namespace.w && (context.XmlReader.NodeType == XmlNodeType.EndElement || context.XmlReader.IsEmptyElement)))
             {
                 // Children are matched by local name and namespace; unrecognized elements are
                 // skipped.
-                if (context.reader.LocalName == "numFmt" && context.reader.NamespaceURI == Namespace.w && context.reader.IsStartElement())
+                if (context.XmlReader.LocalName == "numFmt" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
                 {
-                    string val = context.reader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
 
                     // A missing or empty val attribute keeps the current value.
                     if (val != null && val.Length > 0)
@@ -54,27 +54,27 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
                         numberingFormat = WordEnumParser.ParseAsNumberingFormat(val);
                     }
                 }
-                else if (context.reader.LocalName == "pos" && context.reader.NamespaceURI == Namespace.w && context.reader.IsStartElement())
+                else if (context.XmlReader.LocalName == "pos" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
                 {
-                    string val = context.reader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
 
                     if (val != null && val.Length > 0)
                     {
                         placement = WordEnumParser.ParseAsFootnotePositioningLocation(val);
                     }
                 }
-                else if (context.reader.LocalName == "numRestart" && context.reader.NamespaceURI == Namespace.w && context.reader.IsStartElement())
+                else if (context.XmlReader.LocalName == "numRestart" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
                 {
-                    string val = context.reader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
 
                     if (val != null && val.Length > 0)
                     {
                         restartNumber = WordEnumParser.ParseAsRestartNumber(val);
                     }
                 }
-                else if (context.reader.LocalName == "numStart" && context.reader.NamespaceURI == Namespace.w && context.reader.IsStartElement())
+                else if (context.XmlReader.LocalName == "numStart" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
                 {
-                    string val = context.reader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
 
                     if (val != null && val.Length > 0)
                     {
@@ -85,7 +85,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
                 }
 
                 // This read advances the reader on every pass; without it the loop would not end.
-                context.reader.Read();
+                context.XmlReader.Read();
             }
         }
 

@@ -61,164 +61,164 @@ namespace Independentsoft.Office.Word.HeaderFooter
             {
                 XmlReader reader = new XmlReader(stream, saveOptions);
 
-                if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "ftr" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ftr" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                 {
                     // Only the root ftr element's attribute is read. The value stays null when the
                     // attribute is absent or the root is not a ftr start element in the
                     // wordprocessing namespace, and ToString then omits it.
-                    ignorable = reader.XmlTextReader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
+                    ignorable = reader.XmlReader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 }
 
                 // Every element of the part is visited in document order, not only direct children
                 // of ftr. A nested p or tbl is normally consumed by its parent's constructor; if a
                 // constructor leaves the reader positioned before its own end tag, inner elements
                 // would also be added here as top-level content.
-                while (reader.XmlTextReader.Read())
+                while (reader.XmlReader.Read())
                 {
                     // Each branch needs local name and namespace to match, so an element with the
                     // same local name in another namespace is skipped. Unknown elements are
                     // dropped and are not written back by ToString.
-                    if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "p" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "p" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         Paragraph paragraph = new Paragraph(reader);
                         content.Add(paragraph);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "tbl" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tbl" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         Table table = new Table(reader);
                         content.Add(table);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "customXml" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         CustomXml element = new CustomXml(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "sdt" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         StructuredDocumentTag element = new StructuredDocumentTag(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "proofErr" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         ProofingError element = new ProofingError(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "permEnd" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         RangePermissionEnd element = new RangePermissionEnd(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "permStart" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         RangePermissionStart element = new RangePermissionStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "del" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         DeletedRunContent element = new DeletedRunContent(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "ins" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         InsertedRunContent element = new InsertedRunContent(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "moveFrom" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         MoveFromRunContent element = new MoveFromRunContent(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "moveTo" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         MoveToRunContent element = new MoveToRunContent(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "oMath" && reader.XmlTextReader.NamespaceURI == SaveOptions.MathNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == SaveOptions.MathNamespace)
                     {
                         OfficeMath element = new OfficeMath(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "oMathPara" && reader.XmlTextReader.NamespaceURI == SaveOptions.MathNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == SaveOptions.MathNamespace)
                     {
                         MathParagraph element = new MathParagraph(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "bookmarkEnd" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         BookmarkEnd element = new BookmarkEnd(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "bookmarkStart" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         BookmarkStart element = new BookmarkStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "moveFromRangeEnd" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         MoveFromRangeEnd element = new MoveFromRangeEnd(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "moveFromRangeStart" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         MoveFromRangeStart element = new MoveFromRangeStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "moveToRangeEnd" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         MoveToRangeEnd element = new MoveToRangeEnd(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "moveToRangeStart" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         MoveToRangeStart element = new MoveToRangeStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "customXmlDelRangeEnd" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         CustomXmlDeletionEnd element = new CustomXmlDeletionEnd(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "customXmlDelRangeStart" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         CustomXmlDeletionStart element = new CustomXmlDeletionStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "customXmlInsRangeEnd" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         CustomXmlInsertionEnd element = new CustomXmlInsertionEnd(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "customXmlInsRangeStart" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         CustomXmlInsertionStart element = new CustomXmlInsertionStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         CustomXmlMoveFromEnd element = new CustomXmlMoveFromEnd(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         CustomXmlMoveFromStart element = new CustomXmlMoveFromStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         CustomXmlMoveToEnd element = new CustomXmlMoveToEnd(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         CustomXmlMoveToStart element = new CustomXmlMoveToStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "commentRangeStart" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         CommentRangeStart element = new CommentRangeStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlTextReader.IsStartElement() && reader.XmlTextReader.LocalName == "commentRangeEnd" && reader.XmlTextReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
                     {
                         CommentRangeEnd element = new CommentRangeEnd(reader);
                         content.Add(element);

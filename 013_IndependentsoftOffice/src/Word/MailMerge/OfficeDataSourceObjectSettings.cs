@@ -30,12 +30,12 @@ namespace Independentsoft.Office.Word.MailMerge
 
         }
 
-        internal OfficeDataSourceObjectSettings(XmlConfigReader xmlConfigReader)
+        internal OfficeDataSourceObjectSettings(InternalXmlReader xmlConfigReader)
         {
             Parse(xmlConfigReader);
         }
 
-        private void Parse(XmlConfigReader xmlConfigReader)
+        private void Parse(InternalXmlReader xmlConfigReader)
         {
             // Reads until the closing odso element. The reader must already be positioned on the
             // odso start element, and all child elements are handled in one flat pass instead of

@@ -23,12 +23,12 @@ namespace Independentsoft.Office.Word.MailMerge
         
         }
 
-        internal RecipientData(XmlConfigReader xmlConfigReader)
+        internal RecipientData(InternalXmlReader xmlConfigReader)
         {
             Parse(xmlConfigReader);
         }
 
-        private void Parse(XmlConfigReader xmlConfigReader)
+        private void Parse(InternalXmlReader xmlConfigReader)
         {
             // The reader must be on a recipientData start element. Reading stops at the matching
             // end element, or right away if the element is empty.

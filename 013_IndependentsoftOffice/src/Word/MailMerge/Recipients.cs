@@ -57,7 +57,7 @@ namespace Independentsoft.Office.Word.MailMerge
             // namespace is treated as a record.
             using (MemoryStream stream = new MemoryStream(bytes))
             {
-                XmlConfigReader xmlConfigReader = new XmlConfigReader(stream);
+                InternalXmlReader xmlConfigReader = new InternalXmlReader(stream);
 
                 do
                 {

@@ -19,7 +19,7 @@ namespace Independentsoft.Office.Word.Math
         {       
         }
 
-        internal Accent(XmlReaderWrapper reader)
+        internal Accent(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -28,37 +28,37 @@ namespace Independentsoft.Office.Word.Math
         /// Elements are matched in the Office math namespace, not in the Word namespace that the
         /// numbering classes use.
         /// </summary>
-        private void Parse(XmlReaderWrapper reader)
+        private void Parse(InternalXmlReader reader)
         {
             string endTag = "acc";
             while (true)
             {
                 // The IsStartElement check stops the closing m:e tag from creating another Base.
-                if (reader.Reader.LocalName == "e" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
+                if (reader.XmlReader.LocalName == "e" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
                 {
-                    if (reader.Reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         this.mathBase = new Base(reader);
                     }
                 }
-                else if (reader.Reader.LocalName == "accPr" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
+                else if (reader.XmlReader.LocalName == "accPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
                 {
-                    if (reader.Reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         this.properties = new AccentProperties(reader);
                     }
                 }
                 // The loop stops at the acc end tag, or right away if acc is self-closing. In that
                 // case the defaults stay in place.
-                if (reader.Reader.LocalName == endTag && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement)
+                if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (reader.Reader.LocalName == endTag && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsEmptyElement == true)
+                else if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsEmptyElement == true)
                 {
                     break;
                 }
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

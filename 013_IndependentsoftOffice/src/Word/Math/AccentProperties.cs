@@ -18,12 +18,12 @@ namespace Independentsoft.Office.Word.Math
 
 		}
 
-		internal AccentProperties(OpenXmlStreamReader reader)
+		internal AccentProperties(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(OpenXmlStreamReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			// Reads until the matching accPr end tag, or stops at once on a self-closing accPr, so
 			// the reader is left on the accPr node for the caller.

@@ -19,12 +19,12 @@ namespace Independentsoft.Office.Word.Math
 
 		}
 
-		internal Bar(OpenXmlStreamReader reader)
+		internal Bar(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(OpenXmlStreamReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			// Loops until the matching bar end tag; a self-closing bar ends the loop at once and
 			// leaves the defaults.

@@ -18,12 +18,12 @@ namespace Independentsoft.Office.Word.Math
 
 		}
 
-		internal BarProperties(OpenXmlStreamReader reader)
+		internal BarProperties(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(OpenXmlStreamReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			// Reads until the matching barPr end tag; a self-closing barPr leaves the defaults as
 			// they are.

@@ -1,5 +1,4 @@
 using System;
-using Independentsoft.Office.Odf;
 using System.Xml;
 
 namespace Independentsoft.Office.Word.Math

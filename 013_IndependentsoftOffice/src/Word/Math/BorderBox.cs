@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Independentsoft.Office.Odf;
 using System.Xml;
 
 namespace Independentsoft.Office.Word.Math

@@ -23,7 +23,7 @@ public class BorderBoxProperties
     {
     }
 
-    internal BorderBoxProperties(XmlCustomReader reader)
+    internal BorderBoxProperties(InternalXmlReader reader)
     { 
         Parse(reader); 
     }
@@ -33,7 +33,7 @@ public class BorderBoxProperties
     /// positioned on the m:borderBoxPr start tag. A child that appears twice keeps the last value
     /// read, and children that are not recognised are skipped.
     /// </summary>
-    private void Parse(XmlCustomReader reader)
+    private void Parse(InternalXmlReader reader)
     {
         while (true)
         {

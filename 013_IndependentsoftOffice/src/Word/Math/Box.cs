@@ -17,7 +17,7 @@ public class Box : IMathMathElement, IMathElement, IContentElement, IRunTrackCha
 
     }
 
-    internal Box(XmlCustomReader reader)
+    internal Box(InternalXmlReader reader)
     {
         Parse(reader);
     }
@@ -26,7 +26,7 @@ public class Box : IMathMathElement, IMathElement, IContentElement, IRunTrackCha
     /// Reads m:e and m:boxPr children until the closing or empty m:box tag. A self-closing m:box
     /// leaves the base as null.
     /// </summary>
-    private void Parse(XmlCustomReader reader)
+    private void Parse(InternalXmlReader reader)
     {
         while (true)
         {

@@ -21,12 +21,12 @@ public class BoxProperties
 
     }
 
-    internal BoxProperties(XmlCustomReader reader)
+    internal BoxProperties(InternalXmlReader reader)
     {
         Parse(reader);
     }
 
-    private void Parse(XmlCustomReader reader)
+    private void Parse(InternalXmlReader reader)
     {
         while (true)
         {

@@ -650,12 +650,12 @@ namespace Independentsoft.Office.Word.Math
 		{
 		}
 
-		internal ControlProperties(af b)
+		internal ControlProperties(InternalXmlReader b)
 		{
 			Parse(b);
 		}
 
-		private void Parse(af b)
+		private void Parse(InternalXmlReader b)
 		{
 			// Present is set even when the element has no children, so an empty element read from
 			// a document is written back out instead of being dropped.
@@ -665,28 +665,28 @@ namespace Independentsoft.Office.Word.Math
 				// Child elements are matched by local name and namespace, and only on start tags,
 				// so the closing tags of nested children are skipped by the Read at the bottom of
 				// the loop.
-				if (b.wat.LocalName == jv.vtr(23365) && b.wat.NamespaceURI == al.akf && b.wat.IsStartElement())
+				if (b.XmlReader.LocalName == jv.vtr(23365) && b.XmlReader.NamespaceURI == al.akf && b.XmlReader.IsStartElement())
 				{
 					// A repeated child element replaces the earlier one, so only the last
 					// occurrence of each kind is kept.
 					runProperties = new RunProperties(b);
 				}
-				else if (b.wat.LocalName == jv.vtr(31697) && b.wat.NamespaceURI == al.akf && b.wat.IsStartElement())
+				else if (b.XmlReader.LocalName == jv.vtr(31697) && b.XmlReader.NamespaceURI == al.akf && b.XmlReader.IsStartElement())
 				{
 					insertedMathControlCharacter = new InsertedMathControlCharacter(b);
 				}
-				else if (b.wat.LocalName == jv.vtr(31709) && b.wat.NamespaceURI == al.akf && b.wat.IsStartElement())
+				else if (b.XmlReader.LocalName == jv.vtr(31709) && b.XmlReader.NamespaceURI == al.akf && b.XmlReader.IsStartElement())
 				{
 					deletedMathControlCharacter = new DeletedMathControlCharacter(b);
 				}
 				// The end test runs after the child tests and before Read. A self-closing element
 				// of this type therefore ends parsing at once, and a child constructor that leaves
-				// b.wat on this element's end tag also ends the loop without an extra Read.
-				if (b.wat.LocalName == jv.vtr(33639) && b.wat.NamespaceURI == jv.vtr(31679) && (b.wat.NodeType == XmlNodeType.EndElement || b.wat.IsEmptyElement))
+				// b.XmlReader on this element's end tag also ends the loop without an extra Read.
+				if (b.XmlReader.LocalName == jv.vtr(33639) && b.XmlReader.NamespaceURI == jv.vtr(31679) && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
-				b.wat.Read();
+				b.XmlReader.Read();
 			}
 		}
 

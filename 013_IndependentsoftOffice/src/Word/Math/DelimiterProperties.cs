@@ -28,7 +28,7 @@ namespace Independentsoft.Office.Word.Math
         /// The reader must be positioned on the dPr start element. Parsing consumes nodes up to and
         /// including its end tag, or only the element itself when it is empty.
         /// </summary>
-        internal DelimiterProperties(OfficeAttributeReader reader)
+        internal DelimiterProperties(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -38,7 +38,7 @@ namespace Independentsoft.Office.Word.Math
         /// passed over by the Read at the bottom of the loop, and a child that appears twice
         /// overwrites the earlier value.
         /// </summary>
-        private void Parse(OfficeAttributeReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             while (!reader.EOF)
             {

@@ -14,7 +14,7 @@ namespace Independentsoft.Office.Word.Math
         /// The reader must be positioned on the den start element. Parsing consumes nodes up to the
         /// den end tag, or only the element itself when it is empty.
         /// </summary>
-        internal Denominator(OfficeAttributeReader reader)
+        internal Denominator(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -24,7 +24,7 @@ namespace Independentsoft.Office.Word.Math
         /// Items are appended to mathItems in the order they appear, so writing them back keeps
         /// their order. Elements that are not recognised are skipped.
         /// </summary>
-        private void Parse(OfficeAttributeReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             while (!reader.EOF)
             {

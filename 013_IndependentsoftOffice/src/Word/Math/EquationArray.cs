@@ -15,12 +15,12 @@ namespace Independentsoft.Office.Word.Math
         {
         }
 
-        internal EquationArray(IXmlReader reader)
+        internal EquationArray(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(IXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Reads until the closing eqArr tag, or stops at once if eqArr is self-closing. Each
             // child parser advances the shared reader past its own element, so this loop only sees

@@ -30,12 +30,12 @@ namespace Independentsoft.Office.Word.Math
         {
         }
 
-        internal EquationArrayProperties(IXmlReader reader)
+        internal EquationArrayProperties(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(IXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Runs until the closing eqArrPr tag, or stops on the first pass for a self-closing
             // eqArrPr, which leaves every default in place.

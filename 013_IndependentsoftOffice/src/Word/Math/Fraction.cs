@@ -22,12 +22,12 @@ namespace Independentsoft.Office.Word.Math
             this.denominator = denominator;
         }
  
-        internal Fraction(IXmlReader reader)
+        internal Fraction(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(IXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Reads until the closing f tag, or stops straight away on a self-closing f, leaving
             // the numerator and denominator null.

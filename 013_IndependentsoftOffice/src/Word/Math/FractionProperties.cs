@@ -19,12 +19,12 @@ namespace Independentsoft.Office.Word.Math
         {
         }
 
-        internal FractionProperties(IXmlReader reader)
+        internal FractionProperties(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(IXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Stops at the closing fPr tag, or at once for a self-closing fPr.
             while (!((reader.LocalName == "fPr" && reader.NamespaceURI == Namespace.Math) && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement)))

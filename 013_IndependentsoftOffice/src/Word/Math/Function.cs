@@ -16,12 +16,12 @@ namespace Independentsoft.Office.Word.Math
         {
         }
    
-        internal Function(IXmlReader reader)
+        internal Function(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(IXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Reads until the closing func tag, or stops on the first pass if func is
             // self-closing.

@@ -16,12 +16,12 @@ namespace Independentsoft.Office.Word.Math
 		{
 		}
 
-		internal FunctionName(XmlPullParser reader)
+		internal FunctionName(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(XmlPullParser reader)
+		private void Parse(InternalXmlReader reader)
         {
             // Reads until the matching functionName end tag, or stops at once when functionName is
             // self-closing, so the reader is left on that element for the caller's next Read.

@@ -17,12 +17,12 @@ namespace Independentsoft.Office.Word.Math
 		{
 		}
 
-		internal FunctionProperties(XmlPullParser reader)
+		internal FunctionProperties(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 		
-		private void Parse(XmlPullParser reader)
+		private void Parse(InternalXmlReader reader)
         {
 			// Stops on the funcPr end tag or at once on a self-closing funcPr, leaving the reader
 			// on that element.

@@ -19,12 +19,12 @@ namespace Independentsoft.Office.Word.Math
 		{
 		}
 
-		internal GroupCharacter(XmlPullParser reader)
+		internal GroupCharacter(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 		
-		private void Parse(XmlPullParser reader)
+		private void Parse(InternalXmlReader reader)
         {
             // Reads up to the groupChr end tag, or stops at once if groupChr is self-closing,
             // which leaves math null.

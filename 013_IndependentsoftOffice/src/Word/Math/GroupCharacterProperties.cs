@@ -45,32 +45,32 @@ namespace Independentsoft.Office.Word.Math
 		/// The reader must be positioned on the gChrPr start element; parsing consumes up to its
 		/// end or returns at once if the element is empty.
 		/// </summary>
-		internal GroupCharacterProperties(InnerReader reader)
+		internal GroupCharacterProperties(InternalXmlReader reader)
 		{
 			ParseElement(reader);
 		}
 
-		private void ParseElement(InnerReader reader)
+		private void ParseElement(InternalXmlReader reader)
 		{
 			while (true)
 			{
 				// Children may come in any order; a repeated child overwrites the earlier value.
-				if (reader.wat.LocalName == "pos" && reader.wat.NamespaceURI == MathSchema.math)
+				if (reader.XmlReader.LocalName == "pos" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string stringValue = reader.wat.GetAttribute("val", MathSchema.math);
+						string stringValue = reader.XmlReader.GetAttribute("val", MathSchema.math);
 						if (stringValue != null && stringValue.Length > 0)
 						{
 							position = Independentsoft.Office.Word.Math.EnumConverter.ParseTopBottomAlignment(stringValue);
 						}
 					}
 				}
-				else if (reader.wat.LocalName == "chr" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "chr" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string stringValue = reader.wat.GetAttribute("val", MathSchema.math);
+						string stringValue = reader.XmlReader.GetAttribute("val", MathSchema.math);
 						if (stringValue != null)
 						{
 							// Convert.ToChar needs exactly one character, so an empty or longer
@@ -80,20 +80,20 @@ namespace Independentsoft.Office.Word.Math
 						}
 					}
 				}
-				else if (reader.wat.LocalName == "vertJc" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "vertJc" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string stringValue = reader.wat.GetAttribute("val", MathSchema.math);
+						string stringValue = reader.XmlReader.GetAttribute("val", MathSchema.math);
 						if (stringValue != null && stringValue.Length > 0)
 						{
 							verticalJustification = Independentsoft.Office.Word.Math.EnumConverter.ParseTopBottomAlignment(stringValue);
 						}
 					}
 				}
-				else if (reader.wat.LocalName == "ctrlPr" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						controlProperties = new ControlProperties(reader);
 					}
@@ -101,12 +101,12 @@ namespace Independentsoft.Office.Word.Math
 
 				// The exit check follows the child checks so that an empty gChrPr still reaches
 				// its end test before any further Read.
-				if (reader.wat.LocalName == "gChrPr" && reader.wat.NamespaceURI == MathSchema.math && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement == true))
+				if (reader.XmlReader.LocalName == "gChrPr" && reader.XmlReader.NamespaceURI == MathSchema.math && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true))
 				{
 					break;
 				}
 
-				reader.wat.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

@@ -12,18 +12,18 @@ namespace Independentsoft.Office.Word.Math
 		{
 		}
 
-		internal InsertedMathControlCharacter(InnerReader reader)
+		internal InsertedMathControlCharacter(InternalXmlReader reader)
 		{
 			ParseElement(reader);
 		}
 
-		private void ParseElement(InnerReader reader)
+		private void ParseElement(InternalXmlReader reader)
 		{
 			// Attributes are read before the loop because the reader is still on the ins start
 			// element here.
-			string id = reader.wat.GetAttribute("id", MathSchema.math);
-			string author = reader.wat.GetAttribute("author", MathSchema.math);
-			string date = reader.wat.GetAttribute("date", MathSchema.math);
+			string id = reader.XmlReader.GetAttribute("id", MathSchema.math);
+			string author = reader.XmlReader.GetAttribute("author", MathSchema.math);
+			string date = reader.XmlReader.GetAttribute("date", MathSchema.math);
 
 			if (date != null && date.Length > 0)
 			{
@@ -42,12 +42,12 @@ namespace Independentsoft.Office.Word.Math
 			// stops at once for an empty element.
 			while (true)
 			{
-				if (reader.wat.LocalName == "ins" && reader.wat.NamespaceURI == MathSchema.math && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement == true))
+				if (reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == MathSchema.math && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true))
 				{
 					break;
 				}
 
-				reader.wat.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

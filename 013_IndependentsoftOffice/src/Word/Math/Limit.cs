@@ -17,28 +17,28 @@ namespace Independentsoft.Office.Word.Math
 		/// The reader must be on the lim start element; each recognised child is parsed by its own
 		/// constructor, which advances the reader to that child's end.
 		/// </summary>
-		internal Limit(InnerReader reader)
+		internal Limit(InternalXmlReader reader)
 		{
 			ParseElement(reader);
 		}
 
-		private void ParseElement(InnerReader reader)
+		private void ParseElement(InternalXmlReader reader)
 		{
 			while (true)
 			{
-				if (reader.wat.LocalName == "limPr" && reader.wat.NamespaceURI == MathSchema.math)
+				if (reader.XmlReader.LocalName == "limPr" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						// The inner loop reads limPr through to its end so that its limLoc child
 						// is not mistaken for part of the argument content.
 						while (true)
 						{
-							if (reader.wat.LocalName == "limLoc" && reader.wat.NamespaceURI == MathSchema.math)
+							if (reader.XmlReader.LocalName == "limLoc" && reader.XmlReader.NamespaceURI == MathSchema.math)
 							{
-								if (reader.wat.IsStartElement())
+								if (reader.XmlReader.IsStartElement())
 								{
-									string stringValue = reader.wat.GetAttribute("val", MathSchema.math);
+									string stringValue = reader.XmlReader.GetAttribute("val", MathSchema.math);
 
 									if (stringValue != null && stringValue.Length > 0)
 									{
@@ -49,26 +49,26 @@ namespace Independentsoft.Office.Word.Math
 								}
 							}
 
-							if (reader.wat.LocalName == "limPr" && reader.wat.NamespaceURI == MathSchema.math && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+							if (reader.XmlReader.LocalName == "limPr" && reader.XmlReader.NamespaceURI == MathSchema.math && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 							{
 								break;
 							}
 
-							reader.wat.Read();
+							reader.XmlReader.Read();
 						}
 					}
 				}
-				else if (reader.wat.LocalName == "ctrlPr" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						// A later ctrlPr replaces an earlier one instead of merging with it.
 						controlProperties = new ControlProperties(reader);
 					}
 				}
-				else if (reader.wat.LocalName == "acc" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "acc" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						Accent accent = new Accent(reader);
 						// Items are appended in document order, and ToString writes them back in
@@ -76,153 +76,153 @@ namespace Independentsoft.Office.Word.Math
 						items.Add(accent);
 					}
 				}
-				else if (reader.wat.LocalName == "bar" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						Bar tmp = new Bar(reader);
 						items.Add(tmp);
 					}
 				}
-				else if (reader.wat.LocalName == "borderBox" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "borderBox" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						BorderBox borderBox = new BorderBox(reader);
 						items.Add(borderBox);
 					}
 				}
-				else if (reader.wat.LocalName == "box" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "box" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						Box tmp = new Box(reader);
 						items.Add(tmp);
 					}
 				}
-				else if (reader.wat.LocalName == "d" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "d" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						Delimiter delimiter = new Delimiter(reader);
 						items.Add(delimiter);
 					}
 				}
-				else if (reader.wat.LocalName == "eqArr" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "eqArr" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						EquationArray tmp = new EquationArray(reader);
 						items.Add(tmp);
 					}
 				}
-				else if (reader.wat.LocalName == "f" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						Fraction fraction = new Fraction(reader);
 						items.Add(fraction);
 					}
 				}
-				else if (reader.wat.LocalName == "func" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "func" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						Function tmp = new Function(reader);
 						items.Add(tmp);
 					}
 				}
-				else if (reader.wat.LocalName == "groupChr" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "groupChr" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						GroupCharacter tmp = new GroupCharacter(reader);
 						items.Add(tmp);
 					}
 				}
-				else if (reader.wat.LocalName == "limLow" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "limLow" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						LowerLimit lowerLimit = new LowerLimit(reader);
 						items.Add(lowerLimit);
 					}
 				}
-				else if (reader.wat.LocalName == "limUpp" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "limUpp" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						UpperLimit upperLimit = new UpperLimit(reader);
 						items.Add(upperLimit);
 					}
 				}
-				else if (reader.wat.LocalName == "m" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						Matrix matrix = new Matrix(reader);
 						items.Add(matrix);
 					}
 				}
-				else if (reader.wat.LocalName == "nary" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "nary" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						Nary nary = new Nary(reader);
 						items.Add(nary);
 					}
 				}
-				else if (reader.wat.LocalName == "phant" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "phant" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						Phantom tmp = new Phantom(reader);
 						items.Add(tmp);
 					}
 				}
-				else if (reader.wat.LocalName == "r" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						MathRun mathRun = new MathRun(reader);
 						items.Add(mathRun);
 					}
 				}
-				else if (reader.wat.LocalName == "rad" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "rad" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						Radical tmp = new Radical(reader);
 						items.Add(tmp);
 					}
 				}
-				else if (reader.wat.LocalName == "sPre" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "sPre" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						PreSubSuperscript preSubSuperscript = new PreSubSuperscript(reader);
 						items.Add(preSubSuperscript);
 					}
 				}
-				else if (reader.wat.LocalName == "sSub" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "sSub" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						Subscript subscript = new Subscript(reader);
 						items.Add(subscript);
 					}
 				}
-				else if (reader.wat.LocalName == "sSubSup" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "sSubSup" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						SubSuperscript tmp = new SubSuperscript(reader);
 						items.Add(tmp);
 					}
 				}
-				else if (reader.wat.LocalName == "sSup" && reader.wat.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "sSup" && reader.XmlReader.NamespaceURI == MathSchema.math)
 				{
-					if (reader.wat.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						Superscript superscript = new Superscript(reader);
 						items.Add(superscript);
@@ -231,12 +231,12 @@ namespace Independentsoft.Office.Word.Math
 
 				// Only a lim end, or an empty lim, ends the loop; nested elements consume their
 				// own end tags first, so their inner lim tags do not stop it early.
-				if (reader.wat.LocalName == "lim" && reader.wat.NamespaceURI == MathSchema.math && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement == true))
+				if (reader.XmlReader.LocalName == "lim" && reader.XmlReader.NamespaceURI == MathSchema.math && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true))
 				{
 					break;
 				}
 
-				reader.wat.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

@@ -22,7 +22,7 @@ namespace Independentsoft.Office.Word.Math
         {
         }
 
-        internal LowerLimit(TokenStream tokenStream)
+        internal LowerLimit(InternalXmlReader tokenStream)
         {
             Parse(tokenStream);
         }
@@ -31,19 +31,19 @@ namespace Independentsoft.Office.Word.Math
         /// Expects the reader on the limLow start tag. Each child recognised in the math namespace
         /// replaces whatever was read before, so a repeated child keeps only the last copy.
         /// </summary>
-        private void Parse(TokenStream tokenStream)
+        private void Parse(InternalXmlReader tokenStream)
         {
             while (true)
             {
-                if (tokenStream.Reader.LocalName == "e" && tokenStream.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.Reader.IsStartElement())
+                if (tokenStream.XmlReader.LocalName == "e" && tokenStream.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.XmlReader.IsStartElement())
                 {
                     baseProperty = new Base(tokenStream);
                 }
-                else if (tokenStream.Reader.LocalName == "lim" && tokenStream.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.Reader.IsStartElement())
+                else if (tokenStream.XmlReader.LocalName == "lim" && tokenStream.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.XmlReader.IsStartElement())
                 {
                     limit = new Limit(tokenStream);
                 }
-                else if (tokenStream.Reader.LocalName == "limLowPr" && tokenStream.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.Reader.IsStartElement())
+                else if (tokenStream.XmlReader.LocalName == "limLowPr" && tokenStream.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.XmlReader.IsStartElement())
                 {
                     lowerLimitProperties = new LowerLimitProperties(tokenStream);
                 }
@@ -51,16 +51,16 @@ namespace Independentsoft.Office.Word.Math
                 // The loop stops at the closing limLow tag or at the first empty element it
                 // reaches, whichever comes first. Otherwise it reads one more node and tests
                 // again.
-                if (tokenStream.Reader.LocalName == "limLow" && tokenStream.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.Reader.NodeType == XmlNodeType.EndElement)
+                if (tokenStream.XmlReader.LocalName == "limLow" && tokenStream.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (tokenStream.Reader.IsEmptyElement)
+                else if (tokenStream.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
 
-                tokenStream.Reader.Read();
+                tokenStream.XmlReader.Read();
             }
         }
 

@@ -18,31 +18,31 @@ namespace Independentsoft.Office.Word.Math
         /// Expects the reader on the limLowPr start tag. A self-closing limLowPr ends the loop on
         /// its first pass, leaving the defaults.
         /// </summary>
-        internal LowerLimitProperties(TokenStream tokenStream)
+        internal LowerLimitProperties(InternalXmlReader tokenStream)
         {
             Parse(tokenStream);
         }
 
-        private void Parse(TokenStream tokenStream)
+        private void Parse(InternalXmlReader tokenStream)
         {
             while (true)
             {
                 // A later ctrlPr replaces an earlier one.
-                if (tokenStream.Reader.LocalName == "ctrlPr" && tokenStream.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.Reader.IsStartElement())
+                if (tokenStream.XmlReader.LocalName == "ctrlPr" && tokenStream.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.XmlReader.IsStartElement())
                 {
                     controlProperties = new ControlProperties(tokenStream);
                 }
 
-                if (tokenStream.Reader.LocalName == "limLowPr" && tokenStream.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.Reader.NodeType == XmlNodeType.EndElement)
+                if (tokenStream.XmlReader.LocalName == "limLowPr" && tokenStream.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (tokenStream.Reader.IsEmptyElement)
+                else if (tokenStream.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
 
-                tokenStream.Reader.Read();
+                tokenStream.XmlReader.Read();
             }
         }
 

@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Word.Math
         {
         }
 
-        internal MathParagraph(TokenStream tokenStream)
+        internal MathParagraph(InternalXmlReader tokenStream)
         {
             Parse(tokenStream);
         }
@@ -26,32 +26,32 @@ namespace Independentsoft.Office.Word.Math
         /// Expects the reader on the oMathPara start tag. oMath blocks are kept in document order,
         /// and a repeated oMathParaPr keeps only the last copy.
         /// </summary>
-        private void Parse(TokenStream tokenStream)
+        private void Parse(InternalXmlReader tokenStream)
         {
             while (true)
             {
-                if (tokenStream.Reader.LocalName == "oMath" && tokenStream.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.Reader.IsStartElement())
+                if (tokenStream.XmlReader.LocalName == "oMath" && tokenStream.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.XmlReader.IsStartElement())
                 {
                     OfficeMath officeMath = new OfficeMath(tokenStream);
                     officeMaths.Add(officeMath);
                 }
-                else if (tokenStream.Reader.LocalName == "oMathParaPr" && tokenStream.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.Reader.IsStartElement())
+                else if (tokenStream.XmlReader.LocalName == "oMathParaPr" && tokenStream.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.XmlReader.IsStartElement())
                 {
                     properties = new MathParagraphProperties(tokenStream);
                 }
 
                 // The loop ends at the closing oMathPara tag or at the first empty element
                 // reached.
-                if (tokenStream.Reader.LocalName == "oMathPara" && tokenStream.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.Reader.NodeType == XmlNodeType.EndElement)
+                if (tokenStream.XmlReader.LocalName == "oMathPara" && tokenStream.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (tokenStream.Reader.IsEmptyElement)
+                else if (tokenStream.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
 
-                tokenStream.Reader.Read();
+                tokenStream.XmlReader.Read();
             }
         }
 

@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Word.Math
         {
         }
 
-        internal MathParagraphProperties(TokenStream tokenStream)
+        internal MathParagraphProperties(InternalXmlReader tokenStream)
         {
             Parse(tokenStream);
         }
@@ -26,14 +26,14 @@ namespace Independentsoft.Office.Word.Math
         /// Expects the reader on the oMathParaPr start tag. A self-closing one ends the loop
         /// straight away.
         /// </summary>
-        private void Parse(TokenStream tokenStream)
+        private void Parse(InternalXmlReader tokenStream)
         {
             while (true)
             {
-                if (tokenStream.Reader.LocalName == "jc" && tokenStream.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.Reader.IsStartElement())
+                if (tokenStream.XmlReader.LocalName == "jc" && tokenStream.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.XmlReader.IsStartElement())
                 {
                     // The val attribute is read in the math namespace, not as a plain attribute.
-                    string valueString = tokenStream.Reader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
+                    string valueString = tokenStream.XmlReader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
 
                     // A missing or empty val leaves the current value unchanged, so the result
                     // stays None unless something was parsed.
@@ -43,16 +43,16 @@ namespace Independentsoft.Office.Word.Math
                     }
                 }
 
-                if (tokenStream.Reader.LocalName == "oMathParaPr" && tokenStream.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.Reader.NodeType == XmlNodeType.EndElement)
+                if (tokenStream.XmlReader.LocalName == "oMathParaPr" && tokenStream.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && tokenStream.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (tokenStream.Reader.IsEmptyElement)
+                else if (tokenStream.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
 
-                tokenStream.Reader.Read();
+                tokenStream.XmlReader.Read();
             }
         }
 

@@ -2,10 +2,7 @@ using System;
 using System.Xml;
 using System.Xml.XPath;
 using System.Collections.Generic;
-using Independentsoft.Office.Word.Tracking;
 using Independentsoft.Office.Word.Fields;
-using Independentsoft.Office.Common;
-using Independentsoft.Office.Math;
 
 namespace Independentsoft.Office.Word.Math
 {

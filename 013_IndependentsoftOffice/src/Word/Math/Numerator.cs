@@ -1,4 +1,3 @@
-using Independentsoft.Xml.Serialization;
 using System;
 using System.Xml;
 

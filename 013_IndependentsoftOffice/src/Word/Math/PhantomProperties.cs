@@ -1,5 +1,4 @@
 using System;
-using Independentsoft.Office.Odf;
 using Independentsoft.Office.Word;
 using System.Xml;
 
@@ -32,7 +31,7 @@ namespace Independentsoft.Office.Word.Math
 		/// The reader must be positioned inside the phantom markup. Parsing consumes elements up to
 		/// the closing phant tag.
 		/// </summary>
-		internal PhantomProperties(XmlPullParser reader)
+		internal PhantomProperties(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -43,19 +42,19 @@ namespace Independentsoft.Office.Word.Math
 		/// that reads as true gives True, any other val gives Off, and no val gives True. A flag
 		/// that is repeated keeps its last value.
 		/// </summary>
-		private void Parse(XmlPullParser xmlReader)
+		private void Parse(InternalXmlReader xmlReader)
 		{
 			while (true)
 			{
 				// Matching uses both the local name and the math namespace. An element with the
 				// same name in another namespace is skipped.
-				if (xmlReader.Reader.LocalName == "show" && xmlReader.Reader.NamespaceURI == Namespace.M)
+				if (xmlReader.XmlReader.LocalName == "show" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
 				{
-					if (xmlReader.Reader.IsStartElement())
+					if (xmlReader.XmlReader.IsStartElement())
 					{
 						// The attribute is looked up in the math namespace. An unprefixed val is
 						// not found and is treated as absent.
-						string av = xmlReader.Reader.GetAttribute("val", Namespace.M);
+						string av = xmlReader.XmlReader.GetAttribute("val", Namespace.M);
 
 						if(av != null)
 						{
@@ -77,11 +76,11 @@ namespace Independentsoft.Office.Word.Math
 					
 					}
 				}
-				else if (xmlReader.Reader.LocalName == "transp" && xmlReader.Reader.NamespaceURI == Namespace.M)
+				else if (xmlReader.XmlReader.LocalName == "transp" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
 				{
-					if (xmlReader.Reader.IsStartElement())
+					if (xmlReader.XmlReader.IsStartElement())
 					{
-						string av = xmlReader.Reader.GetAttribute("val", Namespace.M);
+						string av = xmlReader.XmlReader.GetAttribute("val", Namespace.M);
 
 						if(av != null)
 						{
@@ -102,11 +101,11 @@ namespace Independentsoft.Office.Word.Math
 					
 					}
 				}
-				else if (xmlReader.Reader.LocalName == "zeroAsc" && xmlReader.Reader.NamespaceURI == Namespace.M)
+				else if (xmlReader.XmlReader.LocalName == "zeroAsc" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
 				{
-					if (xmlReader.Reader.IsStartElement())
+					if (xmlReader.XmlReader.IsStartElement())
 					{
-						string av = xmlReader.Reader.GetAttribute("val", Namespace.M);
+						string av = xmlReader.XmlReader.GetAttribute("val", Namespace.M);
 
 						if(av != null)
 						{
@@ -126,11 +125,11 @@ namespace Independentsoft.Office.Word.Math
 					
 					}
 				}
-				else if (xmlReader.Reader.LocalName == "zeroDesc" && xmlReader.Reader.NamespaceURI == Namespace.M)
+				else if (xmlReader.XmlReader.LocalName == "zeroDesc" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
 				{
-					if (xmlReader.Reader.IsStartElement())
+					if (xmlReader.XmlReader.IsStartElement())
 					{
-						string av = xmlReader.Reader.GetAttribute("val", Namespace.M);
+						string av = xmlReader.XmlReader.GetAttribute("val", Namespace.M);
 
 						if(av != null)
 						{
@@ -150,11 +149,11 @@ namespace Independentsoft.Office.Word.Math
 					
 					}
 				}
-				else if (xmlReader.Reader.LocalName == "zeroWid" && xmlReader.Reader.NamespaceURI == Namespace.M)
+				else if (xmlReader.XmlReader.LocalName == "zeroWid" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
 				{
-					if (xmlReader.Reader.IsStartElement())
+					if (xmlReader.XmlReader.IsStartElement())
 					{
-						string av = xmlReader.Reader.GetAttribute("val", Namespace.M);
+						string av = xmlReader.XmlReader.GetAttribute("val", Namespace.M);
 
 						if(av != null)
 						{
@@ -175,11 +174,11 @@ namespace Independentsoft.Office.Word.Math
 					}
 				}
 
-				else if (xmlReader.Reader.LocalName == "ctrlPr" && xmlReader.Reader.NamespaceURI == Namespace.M)
+				else if (xmlReader.XmlReader.LocalName == "ctrlPr" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					// Only start tags are handled. The ControlProperties constructor advances the
 					// reader through its own subtree.
-					if (xmlReader.Reader.IsStartElement())
+					if (xmlReader.XmlReader.IsStartElement())
 					{
 						controlProperties = new ControlProperties(xmlReader);
 					}
@@ -188,14 +187,14 @@ namespace Independentsoft.Office.Word.Math
 				// that just matched. An empty phant element ends the loop at once. If the closing
 				// tag never arrives, reading continues until the reader's own end-of-input
 				// behaviour applies.
-				if (xmlReader.Reader.LocalName == "phant" && xmlReader.Reader.NamespaceURI == Namespace.M && (xmlReader.Reader.NodeType == XmlNodeType.EndElement || xmlReader.Reader.IsEmptyElement))
+				if (xmlReader.XmlReader.LocalName == "phant" && xmlReader.XmlReader.NamespaceURI == Namespace.M && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
 				// Read is called only at the end of each pass, so the node that stopped the loop
 				// is left as the current node for the caller.
-				xmlReader.Reader.Read();
+				xmlReader.XmlReader.Read();
 			}
 		}
 

@@ -1,5 +1,4 @@
 using System;
-using Independentsoft.Office.Odf;
 using Independentsoft.Office.Word;
 using System.Xml;
 using System.Collections.Generic;
@@ -31,7 +30,7 @@ namespace Independentsoft.Office.Word.Math
 		{
 		}
 		
-		internal PreSubSuperscript(XmlPullParser reader)
+		internal PreSubSuperscript(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -41,44 +40,44 @@ namespace Independentsoft.Office.Word.Math
 		/// their own parsers, and a repeated child replaces the earlier one. Other nodes are
 		/// skipped until the closing sPre tag or an empty sPre element is reached.
 		/// </summary>
-		private void Parse(XmlPullParser xmlReader)
+		private void Parse(InternalXmlReader xmlReader)
 		{
 			while (true)
 			{
-				if (xmlReader.Reader.LocalName == "e" && xmlReader.Reader.NamespaceURI == Namespace.M)
+				if (xmlReader.XmlReader.LocalName == "e" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
 				{
-					if (xmlReader.Reader.IsStartElement())
+					if (xmlReader.XmlReader.IsStartElement())
 					{
 						baseElement = new Base(xmlReader);
 					}
 				}
-				else if (xmlReader.Reader.LocalName == "sub" && xmlReader.Reader.NamespaceURI == Namespace.M)
+				else if (xmlReader.XmlReader.LocalName == "sub" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
 				{
-					if (xmlReader.Reader.IsStartElement())
+					if (xmlReader.XmlReader.IsStartElement())
 					{
 						subscript = new SubPreSubSuperscript(xmlReader);
 					}
 				}
-				else if (xmlReader.Reader.LocalName == "sup" && xmlReader.Reader.NamespaceURI == Namespace.M)
+				else if (xmlReader.XmlReader.LocalName == "sup" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
 				{
-					if (xmlReader.Reader.IsStartElement())
+					if (xmlReader.XmlReader.IsStartElement())
 					{
 						superscript = new SupSuperscript(xmlReader);
 					}
 				}
-				else if (xmlReader.Reader.LocalName == "sPrePr" && xmlReader.Reader.NamespaceURI == Namespace.M)
+				else if (xmlReader.XmlReader.LocalName == "sPrePr" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
 				{
-					if (xmlReader.Reader.IsStartElement())
+					if (xmlReader.XmlReader.IsStartElement())
 					{
 						properties = new PreSubSuperscriptProperties(xmlReader);
 					}
 				}
-				if (xmlReader.Reader.LocalName == "sPre" && xmlReader.Reader.NamespaceURI == Namespace.M && (xmlReader.Reader.NodeType == XmlNodeType.EndElement || xmlReader.Reader.IsEmptyElement))
+				if (xmlReader.XmlReader.LocalName == "sPre" && xmlReader.XmlReader.NamespaceURI == Namespace.M && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				xmlReader.Reader.Read();
+				xmlReader.XmlReader.Read();
 			}
 		}
 

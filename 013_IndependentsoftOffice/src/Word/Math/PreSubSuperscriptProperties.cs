@@ -1,5 +1,4 @@
 using System;
-using Independentsoft.Office.Odf;
 using Independentsoft.Office.Word;
 using System.Xml;
 
@@ -23,7 +22,7 @@ namespace Independentsoft.Office.Word.Math
 		{
 		}
 
-		internal PreSubSuperscriptProperties(XmlPullParser reader)
+		internal PreSubSuperscriptProperties(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -33,23 +32,23 @@ namespace Independentsoft.Office.Word.Math
 		/// Only ctrlPr is recognised; every other node inside sPrePr is skipped. The loop stops on
 		/// the closing sPrePr tag or on an empty sPrePr element.
 		/// </summary>
-		private void Parse(XmlPullParser xmlReader)
+		private void Parse(InternalXmlReader xmlReader)
 		{
 			while (true)
 			{
-				if (xmlReader.Reader.LocalName == "ctrlPr" && xmlReader.Reader.NamespaceURI == Namespace.M)
+				if (xmlReader.XmlReader.LocalName == "ctrlPr" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
 				{
-					if (xmlReader.Reader.IsStartElement())
+					if (xmlReader.XmlReader.IsStartElement())
 					{
 						controlProperties = new ControlProperties(xmlReader);
 					}
 				}
-				if (xmlReader.Reader.LocalName == "sPrePr" && xmlReader.Reader.NamespaceURI == Namespace.M && (xmlReader.Reader.NodeType == XmlNodeType.EndElement || xmlReader.Reader.IsEmptyElement))
+				if (xmlReader.XmlReader.LocalName == "sPrePr" && xmlReader.XmlReader.NamespaceURI == Namespace.M && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				xmlReader.Reader.Read();
+				xmlReader.XmlReader.Read();
 			}
 		}
 

@@ -1,5 +1,4 @@
 using System;
-using Independentsoft.Office.Odf;
 using Independentsoft.Office.Word;
 using System.Xml;
 using System.Collections.Generic;
@@ -28,7 +27,7 @@ namespace Independentsoft.Office.Word.Math
 		{
 		}
 		
-		internal Radical(XmlPullParser reader)
+		internal Radical(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -37,38 +36,38 @@ namespace Independentsoft.Office.Word.Math
 		/// The e, deg and radPr children go to their own parsers, and a later duplicate replaces an
 		/// earlier one. The loop ends on the closing rad tag or on an empty rad element.
 		/// </summary>
-		private void Parse(XmlPullParser xmlReader)
+		private void Parse(InternalXmlReader xmlReader)
 		{
 			while (true)
 			{
-				if (xmlReader.Reader.LocalName == "e" && xmlReader.Reader.NamespaceURI == Namespace.M)
+				if (xmlReader.XmlReader.LocalName == "e" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
 				{
-					if (xmlReader.Reader.IsStartElement())
+					if (xmlReader.XmlReader.IsStartElement())
 					{
 						baseElement = new Base(xmlReader);
 					}
 				}
-				else if (xmlReader.Reader.LocalName == "deg" && xmlReader.Reader.NamespaceURI == Namespace.M)
+				else if (xmlReader.XmlReader.LocalName == "deg" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
 				{
-					if (xmlReader.Reader.IsStartElement())
+					if (xmlReader.XmlReader.IsStartElement())
 					{
 						degree = new Degree(xmlReader);
 					}
 				}
 
-				else if (xmlReader.Reader.LocalName == "radPr" && xmlReader.Reader.NamespaceURI == Namespace.M)
+				else if (xmlReader.XmlReader.LocalName == "radPr" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
 				{
-					if (xmlReader.Reader.IsStartElement())
+					if (xmlReader.XmlReader.IsStartElement())
 					{
 						properties = new RadicalProperties(xmlReader);
 					}
 				}
-				if (xmlReader.Reader.LocalName == "rad" && xmlReader.Reader.NamespaceURI == Namespace.M && (xmlReader.Reader.NodeType == XmlNodeType.EndElement || xmlReader.Reader.IsEmptyElement))
+				if (xmlReader.XmlReader.LocalName == "rad" && xmlReader.XmlReader.NamespaceURI == Namespace.M && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				xmlReader.Reader.Read();
+				xmlReader.XmlReader.Read();
 			}
 		}
 

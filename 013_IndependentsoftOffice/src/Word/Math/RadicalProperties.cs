@@ -1,5 +1,4 @@
 using System;
-using Independentsoft.Office.Odf;
 using Independentsoft.Office.Word;
 using System.Xml;
 
@@ -24,7 +23,7 @@ namespace Independentsoft.Office.Word.Math
 		{
 		}
 
-		internal RadicalProperties(XmlPullParser reader)
+		internal RadicalProperties(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -34,15 +33,15 @@ namespace Independentsoft.Office.Word.Math
 		/// degHide follows the same tri-state rule as the other flags: a true val gives True, any
 		/// other val gives Off, and a missing val gives True.
 		/// </summary>
-		private void Parse(XmlPullParser xmlReader)
+		private void Parse(InternalXmlReader xmlReader)
 		{
 			while (true)
 			{
-				if (xmlReader.Reader.LocalName == "degHide" && xmlReader.Reader.NamespaceURI == Namespace.M)
+				if (xmlReader.XmlReader.LocalName == "degHide" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
 				{
-					if (xmlReader.Reader.IsStartElement())
+					if (xmlReader.XmlReader.IsStartElement())
 					{
-						string av = xmlReader.Reader.GetAttribute("val", Namespace.M);
+						string av = xmlReader.XmlReader.GetAttribute("val", Namespace.M);
 
 						if(av != null)
 						{
@@ -61,19 +60,19 @@ namespace Independentsoft.Office.Word.Math
 						}
 					}
 				}
-				else if (xmlReader.Reader.LocalName == "ctrlPr" && xmlReader.Reader.NamespaceURI == Namespace.M)
+				else if (xmlReader.XmlReader.LocalName == "ctrlPr" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
 				{
-					if (xmlReader.Reader.IsStartElement())
+					if (xmlReader.XmlReader.IsStartElement())
 					{
 						controlProperties = new ControlProperties(xmlReader);
 					}
 				}
-				if (xmlReader.Reader.LocalName == "radPr" && xmlReader.Reader.NamespaceURI == Namespace.M && (xmlReader.Reader.NodeType == XmlNodeType.EndElement || xmlReader.Reader.IsEmptyElement))
+				if (xmlReader.XmlReader.LocalName == "radPr" && xmlReader.XmlReader.NamespaceURI == Namespace.M && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				xmlReader.Reader.Read();
+				xmlReader.XmlReader.Read();
 			}
 		}
 

@@ -34,30 +34,30 @@ namespace Independentsoft.Office.Word.Math
         /// Expects the reader to sit on the sSubSup start tag; on return it sits on the matching
         /// end tag, or on the tag itself when it is empty.
         /// </summary>
-        internal SubSuperscript(XmlPullParser parser)
+        internal SubSuperscript(InternalXmlReader parser)
         {
             Parse(parser);
         }
 
-        private void Parse(XmlPullParser parser)
+        private void Parse(InternalXmlReader parser)
         {
             // Each recognised child is handed to its own parser, which reads to that child's end,
             // so the loop resumes after it and never sees the child's inner tags.
             while (true)
             {
-                if (parser.Reader.LocalName == "e" && parser.Reader.NamespaceURI == MathTag.NamespaceUri && parser.Reader.IsStartElement())
+                if (parser.XmlReader.LocalName == "e" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement())
                 {
                     _base = new Base(parser);
                 }
-                else if (parser.Reader.LocalName == "sub" && parser.Reader.NamespaceURI == MathTag.NamespaceUri && parser.Reader.IsStartElement())
+                else if (parser.XmlReader.LocalName == "sub" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement())
                 {
                     subSuperscript = new SubPreSubSuperscript(parser);
                 }
-                else if (parser.Reader.LocalName == "sup" && parser.Reader.NamespaceURI == MathTag.NamespaceUri && parser.Reader.IsStartElement())
+                else if (parser.XmlReader.LocalName == "sup" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement())
                 {
                     supSuperscript = new SupSuperscript(parser);
                 }
-                else if (parser.Reader.LocalName == "sSubSupPr" && parser.Reader.NamespaceURI == MathTag.NamespaceUri && parser.Reader.IsStartElement())
+                else if (parser.XmlReader.LocalName == "sSubSupPr" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement())
                 {
                     properties = new SubSuperscriptProperties(parser);
                 }
@@ -65,14 +65,14 @@ namespace Independentsoft.Office.Word.Math
                 // The end test runs after the child checks so an empty sSubSup start tag also ends
                 // the loop. A nested sSubSup would be consumed by its own parser first, so this
                 // matches only the closing tag of this object.
-                if (parser.Reader.LocalName == "sSubSup" && parser.Reader.NamespaceURI == MathTag.NamespaceUri && (parser.Reader.NodeType == XmlNodeType.EndElement || parser.Reader.IsEmptyElement))
+                if (parser.XmlReader.LocalName == "sSubSup" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
                 // Unrecognised elements are stepped over node by node and dropped, so they are
                 // lost on a round trip.
-                parser.Reader.Read();
+                parser.XmlReader.Read();
             }
         }
 

@@ -24,20 +24,20 @@ namespace Independentsoft.Office.Word.Math
         {
         }
 
-        internal SubSuperscriptProperties(XmlPullParser parser)
+        internal SubSuperscriptProperties(InternalXmlReader parser)
         {
             Parse(parser);
         }
 
-        private void Parse(XmlPullParser parser)
+        private void Parse(InternalXmlReader parser)
         {
             while (true)
             {
-                if (parser.Reader.LocalName == "alnScr" && parser.Reader.NamespaceURI == MathTag.NamespaceUri && parser.Reader.IsStartElement())
+                if (parser.XmlReader.LocalName == "alnScr" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement())
                 {
                     // The val attribute is looked up in the math namespace; a val without that
                     // namespace is ignored and counts as missing.
-                    string val = parser.Reader.GetAttribute("val", MathTag.NamespaceUri);
+                    string val = parser.XmlReader.GetAttribute("val", MathTag.NamespaceUri);
                     if (val != null)
                     {
                         if (StringHelper.ToBoolean(val))
@@ -55,19 +55,19 @@ namespace Independentsoft.Office.Word.Math
                         alignScripts = ExtendedBoolean.True;
                     }
                 }
-                else if ((parser.Reader.LocalName == "ctrlPr" && parser.Reader.NamespaceURI == MathTag.NamespaceUri && parser.Reader.IsStartElement()))
+                else if ((parser.XmlReader.LocalName == "ctrlPr" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement()))
                 {
                     properties = new ControlProperties(parser);
                 }
 
                 // Stops on the closing sSubSupPr tag, or on the start tag when the element is
                 // empty so the loop does not read past it.
-                if (parser.Reader.LocalName == "sSubSupPr" && parser.Reader.NamespaceURI == MathTag.NamespaceUri && (parser.Reader.NodeType == XmlNodeType.EndElement || parser.Reader.IsEmptyElement))
+                if (parser.XmlReader.LocalName == "sSubSupPr" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                parser.Reader.Read();
+                parser.XmlReader.Read();
             }
         }
 

@@ -16,23 +16,23 @@ namespace Independentsoft.Office.Word.Math
         /// constructor consumes its own subtree, and unknown child elements are stepped over
         /// without being kept.
         /// </summary>
-        internal SupSuperscript(XMLStreamReader reader)
+        internal SupSuperscript(InternalXmlReader reader)
         {
             // Reads until the closing m:sup tag, or stops at once when m:sup is self-closing, so
             // the reader is left on the sup element's own end and the caller's next Read moves
             // past it.
-            while ((!(reader.Reader.LocalName == "sup" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement) && !(reader.Reader.LocalName == "sup" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsEmptyElement)))
+            while ((!(reader.XmlReader.LocalName == "sup" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) && !(reader.XmlReader.LocalName == "sup" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsEmptyElement)))
             {
-                if (reader.Reader.LocalName == "argPr" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "argPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     while (true)
                     {
-                        if (reader.Reader.LocalName == "argSz" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                        if (reader.XmlReader.LocalName == "argSz" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                         {
                             // An absent or empty m:val leaves twipsOffset at whatever value it
                             // already had, and ToString writes argPr back only when that value is
                             // above int.MinValue.
-                            string value = reader.Reader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
+                            string value = reader.XmlReader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
 
                             if (value != null && value.Length > 0)
                             {
@@ -42,115 +42,115 @@ namespace Independentsoft.Office.Word.Math
 
                         // The inner loop ends on the end of argPr or on a self-closing argPr;
                         // without this it would read on through the rest of the document.
-                        if (reader.Reader.LocalName == "argPr" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                        if (reader.XmlReader.LocalName == "argPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                         {
                             break;
                         }
 
-                        reader.Reader.Read();
+                        reader.XmlReader.Read();
                     }
                 }
-                else if (reader.Reader.LocalName == "ctrlPr" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     // A later ctrlPr replaces an earlier one instead of merging with it.
                     properties = new ControlProperties(reader);
                 }
-                else if (reader.Reader.LocalName == "acc" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "acc" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Accent accent = new Accent(reader);
                     items.Add(accent);
                 }
-                else if (reader.Reader.LocalName == "bar" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Bar bar = new Bar(reader);
                     items.Add(bar);
                 }
-                else if (reader.Reader.LocalName == "borderBox" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "borderBox" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     BorderBox borderBox = new BorderBox(reader);
                     items.Add(borderBox);
                 }
-                else if (reader.Reader.LocalName == "box" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "box" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Box box = new Box(reader);
                     items.Add(box);
                 }
-                else if (reader.Reader.LocalName == "d" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "d" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Delimiter delimiter = new Delimiter(reader);
                     items.Add(delimiter);
                 }
-                else if (reader.Reader.LocalName == "eqArr" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "eqArr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     EquationArray equationArray = new EquationArray(reader);
                     items.Add(equationArray);
                 }
-                else if (reader.Reader.LocalName == "f" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Fraction fraction = new Fraction(reader);
                     items.Add(fraction);
                 }
-                else if (reader.Reader.LocalName == "func" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "func" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Function function = new Function(reader);
                     items.Add(function);
                 }
-                else if (reader.Reader.LocalName == "groupChr" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "groupChr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     GroupCharacter groupCharacter = new GroupCharacter(reader);
                     items.Add(groupCharacter);
                 }
-                else if (reader.Reader.LocalName == "limLow" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "limLow" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     LowerLimit lowerLimit = new LowerLimit(reader);
                     items.Add(lowerLimit);
                 }
-                else if (reader.Reader.LocalName == "limUpp" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "limUpp" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     UpperLimit upperLimit = new UpperLimit(reader);
                     items.Add(upperLimit);
                 }
-                else if (reader.Reader.LocalName == "m" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Matrix matrix = new Matrix(reader);
                     items.Add(matrix);
                 }
-                else if (reader.Reader.LocalName == "nary" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "nary" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Nary nary = new Nary(reader);
                     items.Add(nary);
                 }
-                else if (reader.Reader.LocalName == "phant" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "phant" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Phantom phantom = new Phantom(reader);
                     items.Add(phantom);
                 }
-                else if (reader.Reader.LocalName == "r" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     MathRun mathRun = new MathRun(reader);
                     items.Add(mathRun);
                 }
-                else if (reader.Reader.LocalName == "rad" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "rad" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Radical radical = new Radical(reader);
                     items.Add(radical);
                 }
-                else if (reader.Reader.LocalName == "sPre" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sPre" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     PreSubSuperscript preSubSuperscript = new PreSubSuperscript(reader);
                     items.Add(preSubSuperscript);
                 }
-                else if (reader.Reader.LocalName == "sSub" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sSub" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Subscript subscript = new Subscript(reader);
                     items.Add(subscript);
                 }
-                else if (reader.Reader.LocalName == "sSubSup" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sSubSup" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     SubSuperscript subSuperscript = new SubSuperscript(reader);
                     items.Add(subSuperscript);
                 }
-                else if (reader.Reader.LocalName == "sSup" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sSup" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Superscript superscript = new Superscript(reader);
                     items.Add(superscript);
@@ -158,14 +158,14 @@ namespace Independentsoft.Office.Word.Math
 
                 // This check runs after every branch, so a self-closing m:sup seen on entry ends
                 // the loop before any Read.
-                if (reader.Reader.LocalName == "sup" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "sup" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
                 // Advances one node per pass; children that match no branch, including text and
                 // whitespace, are passed over here.
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Word.Math
         /// Expects the reader on the sSup start tag and leaves it on the matching end tag, or on
         /// the tag itself when it is empty.
         /// </summary>
-        internal Superscript(XmlPullParser parser)
+        internal Superscript(InternalXmlReader parser)
         {
             Parse(parser);
         }
@@ -42,30 +42,30 @@ namespace Independentsoft.Office.Word.Math
         /// Sub-parsers read to the end of their own child, so the loop only sees direct children;
         /// anything unrecognised, including a sub element, is skipped and dropped.
         /// </summary>
-        private void Parse(XmlPullParser parser)
+        private void Parse(InternalXmlReader parser)
         {
             while (true)
             {
-                if (parser.Reader.LocalName == "e" && parser.Reader.NamespaceURI == MathTag.NamespaceUri && parser.Reader.IsStartElement())
+                if (parser.XmlReader.LocalName == "e" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement())
                 {
                     _base = new Base(parser);
                 }
-                else if (parser.Reader.LocalName == "sup" && parser.Reader.NamespaceURI == MathTag.NamespaceUri && parser.Reader.IsStartElement())
+                else if (parser.XmlReader.LocalName == "sup" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement())
                 {
                     supSuperscript = new SupSuperscript(parser);
                 }
-                else if (parser.Reader.LocalName == "sSupPr" && parser.Reader.NamespaceURI == MathTag.NamespaceUri && parser.Reader.IsStartElement())
+                else if (parser.XmlReader.LocalName == "sSupPr" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement())
                 {
                     properties = new SuperscriptProperties(parser);
                 }
 
                 // Checked after the child tests so an empty sSup start tag ends parsing at once.
-                if (parser.Reader.LocalName == "sSup" && parser.Reader.NamespaceURI == MathTag.NamespaceUri && (parser.Reader.NodeType == XmlNodeType.EndElement || parser.Reader.IsEmptyElement))
+                if (parser.XmlReader.LocalName == "sSup" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                parser.Reader.Read();
+                parser.XmlReader.Read();
             }
         }
 

@@ -22,29 +22,29 @@ namespace Independentsoft.Office.Word.Math
         {
         }
 
-        internal SuperscriptProperties(XmlPullParser parser)
+        internal SuperscriptProperties(InternalXmlReader parser)
         {
             Parse(parser);
         }
 
-        private void Parse(XmlPullParser parser)
+        private void Parse(InternalXmlReader parser)
         {
             while (true)
             {
                 // Only ctrlPr is kept; any other child of sSupPr is passed over and lost on
                 // output.
-                if ((parser.Reader.LocalName == "ctrlPr" && parser.Reader.NamespaceURI == MathTag.NamespaceUri && parser.Reader.IsStartElement()))
+                if ((parser.XmlReader.LocalName == "ctrlPr" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement()))
                 {
                     properties = new ControlProperties(parser);
                 }
 
                 // Also stops on an empty sSupPr start tag, which has no end tag to wait for.
-                if (parser.Reader.LocalName == "sSupPr" && parser.Reader.NamespaceURI == MathTag.NamespaceUri && (parser.Reader.NodeType == XmlNodeType.EndElement || parser.Reader.IsEmptyElement))
+                if (parser.XmlReader.LocalName == "sSupPr" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                parser.Reader.Read();
+                parser.XmlReader.Read();
             }
         }
 

@@ -339,7 +339,7 @@ namespace Independentsoft.Office.Word.Math
 		/// math namespace, or the end of the stream. On return, the reader sits on that closing
 		/// tag, or on the start tag if the element is empty.
 		/// </summary>
-		internal UpperLimit(MyXmlTextReader reader)
+		internal UpperLimit(InternalXmlReader reader)
 		{
 			// The EOF test stops truncated XML from looping forever. In that case the fields keep
 			// whatever was read so far, possibly null.

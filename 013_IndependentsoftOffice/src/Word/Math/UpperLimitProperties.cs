@@ -319,7 +319,7 @@ namespace Independentsoft.Office.Word.Math
 		/// that closing tag, or on the start tag if the element is self-closing, so the caller's
 		/// loop sees the same node next.
 		/// </summary>
-		internal UpperLimitProperties(MyXmlTextReader reader)
+		internal UpperLimitProperties(InternalXmlReader reader)
 		{	
 			while(!(reader.LocalName == "upperLimitPr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.NodeType == XmlNodeType.EndElement) && !reader.EOF)
 			{		

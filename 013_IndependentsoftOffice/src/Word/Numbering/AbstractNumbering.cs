@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Word.Numbering
         {
         }
 
-        internal AbstractNumbering(InputFileStream stream)
+        internal AbstractNumbering(InternalXmlReader stream)
         {
             Parse(stream);
         }
@@ -35,11 +35,11 @@ namespace Independentsoft.Office.Word.Numbering
         /// The reader must start on the opening tag, since the id attribute is read before any Read
         /// call.
         /// </summary>
-        private void Parse(InputFileStream stream)
+        private void Parse(InternalXmlReader stream)
         {
             string elementName = StringTable.Get(35544);
 
-            string idValue = stream.Reader.GetAttribute(StringTable.Get(35540), Util.WordNamespace);
+            string idValue = stream.XmlReader.GetAttribute(StringTable.Get(35540), Util.WordNamespace);
 
             if (idValue != null && idValue.Length > 0)
             {
@@ -50,36 +50,36 @@ namespace Independentsoft.Office.Word.Numbering
             {
                 // The level constructor consumes its own subtree, so the reader comes back
                 // positioned inside this element.
-                if (stream.Reader.IsStartElement() && stream.Reader.LocalName == StringTable.Get(35494) && stream.Reader.NamespaceURI == Util.WordNamespace)
+                if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35494) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
                     NumberingLevel level = new NumberingLevel(stream);
                     levelList.Add(level);
                 }
-                else if (stream.Reader.IsStartElement() && stream.Reader.LocalName == StringTable.Get(35514) && stream.Reader.NamespaceURI == Util.WordNamespace)
+                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35514) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
                     // Each of these child elements stores its value in the same attribute; a
                     // repeated child overwrites the earlier value.
-                    styleName = stream.Reader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                    styleName = stream.XmlReader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
                 }
-                else if (stream.Reader.IsStartElement() && stream.Reader.LocalName == StringTable.Get(35504) && stream.Reader.NamespaceURI == Util.WordNamespace)
+                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35504) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    parentID = stream.Reader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                    parentID = stream.XmlReader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
                 }
-                else if (stream.Reader.IsStartElement() && stream.Reader.LocalName == StringTable.Get(28655) && stream.Reader.NamespaceURI == Util.WordNamespace)
+                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(28655) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    name = stream.Reader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                    name = stream.XmlReader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
                 }
-                else if (stream.Reader.IsStartElement() && stream.Reader.LocalName == StringTable.Get(35467) && stream.Reader.NamespaceURI == Util.WordNamespace)
+                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35467) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    styleReference = stream.Reader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                    styleReference = stream.XmlReader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
                 }
-                else if (stream.Reader.IsStartElement() && stream.Reader.LocalName == StringTable.Get(35462) && stream.Reader.NamespaceURI == Util.WordNamespace)
+                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35462) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    templateCode = stream.Reader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                    templateCode = stream.XmlReader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
                 }
-                else if (stream.Reader.IsStartElement() && stream.Reader.LocalName == StringTable.Get(35481) && stream.Reader.NamespaceURI == Util.WordNamespace)
+                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35481) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    string value = stream.Reader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                    string value = stream.XmlReader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
 
                     // An empty value keeps MultiLevelType.None, which ToString then omits.
                     if (value != null && value.Length > 0)
@@ -90,15 +90,15 @@ namespace Independentsoft.Office.Word.Numbering
 
                 // The end check runs after child handling so a self-closing outer element stops on
                 // the first pass.
-                if (stream.Reader.LocalName == elementName && stream.Reader.NamespaceURI == Util.WordNamespace)
+                if (stream.XmlReader.LocalName == elementName && stream.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    if (stream.Reader.NodeType == XmlNodeType.EndElement || stream.Reader.IsEmptyElement)
+                    if (stream.XmlReader.NodeType == XmlNodeType.EndElement || stream.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                stream.Reader.Read();
+                stream.XmlReader.Read();
             }
         }
 

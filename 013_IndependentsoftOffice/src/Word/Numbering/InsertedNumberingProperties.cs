@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Word.Numbering
         {
         }
 
-        internal InsertedNumberingProperties(InputFileStream stream)
+        internal InsertedNumberingProperties(InternalXmlReader stream)
         {
             Parse(stream);
         }
@@ -25,13 +25,13 @@ namespace Independentsoft.Office.Word.Numbering
         /// Reads the attributes from the start tag, then skips to its end tag or stops at once on a
         /// self-closing tag; any content in between is ignored.
         /// </summary>
-        private void Parse(InputFileStream stream)
+        private void Parse(InternalXmlReader stream)
         {
             string elementName = StringTable.Get(31697);
 
-            Author = stream.Reader.GetAttribute(StringTable.Get(30230), Util.WordNamespace);
-            string date = stream.Reader.GetAttribute(StringTable.Get(30694), Util.WordNamespace);
-            string id = stream.Reader.GetAttribute(StringTable.Get(31210), Util.WordNamespace);
+            Author = stream.XmlReader.GetAttribute(StringTable.Get(30230), Util.WordNamespace);
+            string date = stream.XmlReader.GetAttribute(StringTable.Get(30694), Util.WordNamespace);
+            string id = stream.XmlReader.GetAttribute(StringTable.Get(31210), Util.WordNamespace);
 
             // An empty date leaves the default, which ToString reads as "no date".
             if (date != null && date.Length > 0)
@@ -46,15 +46,15 @@ namespace Independentsoft.Office.Word.Numbering
 
             while (true)
             {
-                if (stream.Reader.LocalName == elementName && stream.Reader.NamespaceURI == Util.WordNamespace)
+                if (stream.XmlReader.LocalName == elementName && stream.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    if (stream.Reader.NodeType == XmlNodeType.EndElement || stream.Reader.IsEmptyElement)
+                    if (stream.XmlReader.NodeType == XmlNodeType.EndElement || stream.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                stream.Reader.Read();
+                stream.XmlReader.Read();
             }
         }
 

@@ -20,7 +20,7 @@ namespace Independentsoft.Office.Word.Numbering
         {
         }
 
-        internal NumberingDefinitionInstance(InputFileStream stream)
+        internal NumberingDefinitionInstance(InternalXmlReader stream)
         {
             Parse(stream);
         }
@@ -29,11 +29,11 @@ namespace Independentsoft.Office.Word.Numbering
         /// The reader must start on the opening tag; the id comes from its attribute before
         /// advancing.
         /// </summary>
-        private void Parse(InputFileStream stream)
+        private void Parse(InternalXmlReader stream)
         {
             string elementName = StringTable.Get(51496);
 
-            string idValue = stream.Reader.GetAttribute(StringTable.Get(35740), Util.WordNamespace);
+            string idValue = stream.XmlReader.GetAttribute(StringTable.Get(35740), Util.WordNamespace);
 
             if (idValue != null && idValue.Length > 0)
             {
@@ -44,31 +44,31 @@ namespace Independentsoft.Office.Word.Numbering
             {
                 // The abstract definition reference is a child element here, not an attribute; a
                 // repeated child overwrites it, and an empty value keeps -1.
-                if (stream.Reader.IsStartElement() && stream.Reader.LocalName == StringTable.Get(35540) && stream.Reader.NamespaceURI == Util.WordNamespace)
+                if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35540) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    string value = stream.Reader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                    string value = stream.XmlReader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
 
                     if (value != null && value.Length > 0)
                     {
                         abstractNumberingID = Util.ParseInt(value);
                     }
                 }
-                else if (stream.Reader.IsStartElement() && stream.Reader.LocalName == StringTable.Get(35734) && stream.Reader.NamespaceURI == Util.WordNamespace)
+                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35734) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
                     // The override constructor reads its own subtree before this loop continues.
                     NumberingLevelOverride levelOverride = new NumberingLevelOverride(stream);
                     numberingLevelOverrideList.Add(levelOverride);
                 }
 
-                if (stream.Reader.LocalName == elementName && stream.Reader.NamespaceURI == Util.WordNamespace)
+                if (stream.XmlReader.LocalName == elementName && stream.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    if (stream.Reader.NodeType == XmlNodeType.EndElement || stream.Reader.IsEmptyElement)
+                    if (stream.XmlReader.NodeType == XmlNodeType.EndElement || stream.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                stream.Reader.Read();
+                stream.XmlReader.Read();
             }
         }
 

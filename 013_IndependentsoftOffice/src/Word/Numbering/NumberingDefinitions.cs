@@ -44,41 +44,41 @@ namespace Independentsoft.Office.Word.Numbering
         {
             using (MemoryStream stream = new MemoryStream(buffer))
             {
-                OpenXmlReader reader = new OpenXmlReader(stream, package);
+                InternalXmlReader reader = new InternalXmlReader(stream, package);
 
                 // The root check runs once before the loop because Read() below advances past the
                 // current node.
-                if (reader.reader.IsStartElement() && reader.reader.LocalName == "numbering" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numbering" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                 {
-                    ignorable = reader.reader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
+                    ignorable = reader.XmlReader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 }
 
-                while (reader.reader.Read())
+                while (reader.XmlReader.Read())
                 {
-                    if (reader.reader.IsStartElement() && reader.reader.LocalName == "num" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "num" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                     {
                         NumberingDefinitionInstance item = new NumberingDefinitionInstance(reader);
                         numberings.Add(item);
                         continue;
                     }
 
-                    if (reader.reader.IsStartElement() && reader.reader.LocalName == "abstractNum" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "abstractNum" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                     {
                         AbstractNumbering item = new AbstractNumbering(reader);
                         abstractNumberings.Add(item);
                         continue;
                     }
 
-                    if (reader.reader.IsStartElement() && reader.reader.LocalName == "numPicBullet" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numPicBullet" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                     {
                         NumberingPictureSymbol item = new NumberingPictureSymbol(reader);
                         pictures.Add(item);
                         continue;
                     }
 
-                    if (reader.reader.IsStartElement() && reader.reader.LocalName == "numIdMacAtCleanup" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numIdMacAtCleanup" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                     {
-                        string valueString = reader.reader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
 
                         if (valueString != null)
                         {

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using Independentsoft.Office.Odf;
 using Independentsoft.Office.Word;
 
 namespace Independentsoft.Office.Word.Numbering
@@ -45,12 +44,12 @@ namespace Independentsoft.Office.Word.Numbering
         {
         }
 
-        internal NumberingLevel(OpenXmlReader reader)
+        internal NumberingLevel(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(OpenXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // The loop ends on the closing lvl element, or on the lvl start tag itself when it is
             // empty.
@@ -58,10 +57,10 @@ namespace Independentsoft.Office.Word.Numbering
 
             // Attributes are read before the loop because the reader is still positioned on the
             // lvl start tag.
-            templateCode = reader.reader.GetAttribute("tplc", Namespace.wordprocessingml);
+            templateCode = reader.XmlReader.GetAttribute("tplc", Namespace.wordprocessingml);
 
-            string ilvlString = reader.reader.GetAttribute("ilvl", Namespace.wordprocessingml);
-            string tentativeString = reader.reader.GetAttribute("tentative", Namespace.wordprocessingml);
+            string ilvlString = reader.XmlReader.GetAttribute("ilvl", Namespace.wordprocessingml);
+            string tentativeString = reader.XmlReader.GetAttribute("tentative", Namespace.wordprocessingml);
 
             if (ilvlString != null)
             {
@@ -90,11 +89,11 @@ namespace Independentsoft.Office.Word.Numbering
             // past it.
             while (true)
             {
-                if(reader.reader.IsStartElement())
+                if(reader.XmlReader.IsStartElement())
                 {
-                    if (reader.reader.LocalName == "isLgl" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                    if (reader.XmlReader.LocalName == "isLgl" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                     {
-                        string valueString = reader.reader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
 
                         if (valueString != null)
                         {
@@ -113,11 +112,11 @@ namespace Independentsoft.Office.Word.Numbering
                             useArabic = ExtendedBoolean.True;
                         }
                     }
-                    else if (reader.reader.LocalName == "legacy" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "legacy" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                     {
-                        string legacyString = reader.reader.GetAttribute("legacy", Namespace.wordprocessingml);
-                        string legacyIndentString = reader.reader.GetAttribute("legacyIndent", Namespace.wordprocessingml);
-                        string legacySpaceString = reader.reader.GetAttribute("legacySpace", Namespace.wordprocessingml);
+                        string legacyString = reader.XmlReader.GetAttribute("legacy", Namespace.wordprocessingml);
+                        string legacyIndentString = reader.XmlReader.GetAttribute("legacyIndent", Namespace.wordprocessingml);
+                        string legacySpaceString = reader.XmlReader.GetAttribute("legacySpace", Namespace.wordprocessingml);
 
                         legacyLevel = new LegacyNumberingLevel();
 
@@ -155,9 +154,9 @@ namespace Independentsoft.Office.Word.Numbering
                             }
                         }
                     }
-                    else if (reader.reader.LocalName == "jc" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "jc" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                     {
-                        string valueString = reader.reader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
 
                         if (valueString != null)
                         {
@@ -169,9 +168,9 @@ namespace Independentsoft.Office.Word.Numbering
                             }
                         }
                     }
-                    else if (reader.reader.LocalName == "lvlPicBulletId" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "lvlPicBulletId" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                     {
-                        string valueString = reader.reader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
 
                         if (valueString != null)
                         {
@@ -181,9 +180,9 @@ namespace Independentsoft.Office.Word.Numbering
                             }
                         }
                     }
-                    else if (reader.reader.LocalName == "lvlRestart" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "lvlRestart" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                     {
-                        string valueString = reader.reader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
 
                         if (valueString != null)
                         {
@@ -193,9 +192,9 @@ namespace Independentsoft.Office.Word.Numbering
                             }
                         }
                     }
-                    else if (reader.reader.LocalName == "start" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "start" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                     {
-                        string valueString = reader.reader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
 
                         if (valueString != null)
                         {
@@ -205,10 +204,10 @@ namespace Independentsoft.Office.Word.Numbering
                             }
                         }
                     }
-                    else if (reader.reader.LocalName == "lvlText" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "lvlText" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                     {
-                        string nullString = reader.reader.GetAttribute("null", Namespace.wordprocessingml);
-                        string valueString = reader.reader.GetAttribute("val", Namespace.wordprocessingml);
+                        string nullString = reader.XmlReader.GetAttribute("null", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
 
                         text = new NumberingLevelText();
 
@@ -234,9 +233,9 @@ namespace Independentsoft.Office.Word.Numbering
                             text.Text = valueString;
                         }
                     }
-                    else if (reader.reader.LocalName == "numFmt" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "numFmt" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                     {
-                        string valueString = reader.reader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
                         // Sets the flag before val is checked, so an empty numFmt still marks the
                         // level.
                         isLegalNumberingStyle = true;
@@ -249,9 +248,9 @@ namespace Independentsoft.Office.Word.Numbering
                             }
                         }
                     }
-                    else if (reader.reader.LocalName == "suff" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "suff" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                     {
-                        string valueString = reader.reader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
 
                         if (valueString != null)
                         {
@@ -261,9 +260,9 @@ namespace Independentsoft.Office.Word.Numbering
                             }
                         }
                     }
-                    else if (reader.reader.LocalName == "pStyle" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "pStyle" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                     {
-                        string valueString = reader.reader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
 
                         if (valueString != null)
                         {
@@ -273,13 +272,13 @@ namespace Independentsoft.Office.Word.Numbering
                             }
                         }
                     }
-                    else if (reader.reader.LocalName == "pPr" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "pPr" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                     {
                         // Child readers for pPr and rPr advance the reader themselves. The end
                         // check below then sees whatever node they stop on.
                         paragraphProperties = new ParagraphProperties(reader);
                     }
-                    else if (reader.reader.LocalName == "rPr" && reader.reader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
                     {
                         runProperties = new RunProperties(reader);
                     }
@@ -287,14 +286,14 @@ namespace Independentsoft.Office.Word.Numbering
 
                 // This check also runs when the node is a start element. An empty lvl start tag
                 // stops the loop at once, and a nested lvl tag would stop it too.
-                if (reader.reader.LocalName == elementName && reader.reader.NamespaceURI == Namespace.wordprocessingml && (reader.reader.NodeType == XmlNodeType.EndElement || reader.reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
                 // The return value is ignored. A truncated stream would repeat the same node
                 // without ending.
-                reader.reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

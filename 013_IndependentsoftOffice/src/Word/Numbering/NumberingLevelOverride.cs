@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Word.Numbering
         {       
         }
 
-        internal NumberingLevelOverride(XmlReaderWrapper reader)
+        internal NumberingLevelOverride(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -26,11 +26,11 @@ namespace Independentsoft.Office.Word.Numbering
         /// The reader is expected to be on the lvlOverride start tag. The attribute is read before
         /// the loop because Read moves the reader off that element.
         /// </summary>
-        private void Parse(XmlReaderWrapper reader)
+        private void Parse(InternalXmlReader reader)
         {
             string endTag = "lvlOverride";
 
-            string val = reader.Reader.GetAttribute("ilvl", Namespace.Word);
+            string val = reader.XmlReader.GetAttribute("ilvl", Namespace.Word);
 
             if (val != null && val.Length > 0)
             {
@@ -42,13 +42,13 @@ namespace Independentsoft.Office.Word.Numbering
             // never exits.
             while (true)
             {
-                if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "lvl") && (reader.Reader.NamespaceURI == Namespace.Word))
+                if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "lvl") && (reader.XmlReader.NamespaceURI == Namespace.Word))
                 {
                     this.level = new NumberingLevel(reader);
                 }                
-                else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "startOverride") && (reader.Reader.NamespaceURI == Namespace.Word))
+                else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "startOverride") && (reader.XmlReader.NamespaceURI == Namespace.Word))
                 {
-                    string startString = reader.Reader.GetAttribute("val", Namespace.Word);
+                    string startString = reader.XmlReader.GetAttribute("val", Namespace.Word);
 
                     if (startString != null && startString.Length > 0)
                     {
@@ -58,16 +58,16 @@ namespace Independentsoft.Office.Word.Numbering
 
                 // The empty-element check is needed because a self-closing lvlOverride produces no
                 // EndElement node.
-                if (reader.Reader.LocalName == endTag && reader.Reader.NamespaceURI == Namespace.Word && reader.Reader.NodeType == XmlNodeType.EndElement)
+                if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.Word && reader.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (reader.Reader.LocalName == endTag && reader.Reader.NamespaceURI == Namespace.Word && reader.Reader.IsEmptyElement == true)
+                else if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.Word && reader.XmlReader.IsEmptyElement == true)
                 {
                     break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -16,18 +16,18 @@ namespace Independentsoft.Office.Word.Numbering
         {       
         }
 
-        internal NumberingPictureSymbol(XmlReaderWrapper reader)
+        internal NumberingPictureSymbol(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(XmlReaderWrapper reader)
+        private void Parse(InternalXmlReader reader)
         {
             string endTag = "lvlPicBulletId";
 
             // The val attribute is read before the loop because Read moves the reader off the
             // start tag.
-            string val = reader.Reader.GetAttribute("val", Namespace.Word);
+            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
 
             if (val != null && val.Length > 0)
             {
@@ -38,9 +38,9 @@ namespace Independentsoft.Office.Word.Numbering
             {
                 // The IsStartElement check skips the closing pict tag, so that tag does not create
                 // a second VmlObject.
-                if (reader.Reader.LocalName == "pict" && reader.Reader.NamespaceURI == Namespace.Word)
+                if (reader.XmlReader.LocalName == "pict" && reader.XmlReader.NamespaceURI == Namespace.Word)
                 {
-                    if (reader.Reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         picture = new VmlObject(reader);
                     }
@@ -48,17 +48,17 @@ namespace Independentsoft.Office.Word.Numbering
 
                 // This loop stops at the lvlPicBulletId end tag, or right away if that tag is
                 // self-closing.
-                if (reader.Reader.LocalName == endTag && reader.Reader.NamespaceURI == Namespace.Word && reader.Reader.NodeType == XmlNodeType.EndElement)
+                if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.Word && reader.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (reader.Reader.LocalName == endTag && reader.Reader.NamespaceURI == Namespace.Word && reader.Reader.IsEmptyElement == true)
+                else if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.Word && reader.XmlReader.IsEmptyElement == true)
                 {
                     break;
                 }
 
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -30,7 +30,7 @@ namespace Independentsoft.Office.Word.Numbering
             this.numberingLevelID = numberingLevelID; 
         }
 
-        internal NumberingReference(XmlReaderWrapper reader)
+        internal NumberingReference(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -39,15 +39,15 @@ namespace Independentsoft.Office.Word.Numbering
         /// Child elements may come in any order. A repeated ilvl or numId overwrites the earlier
         /// value, so the last one wins.
         /// </summary>
-        private void Parse(XmlReaderWrapper reader)
+        private void Parse(InternalXmlReader reader)
         {
             string endTag = "numPr";
 
             while (true)
             {
-                if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "ilvl") && (reader.Reader.NamespaceURI == Namespace.Word))
+                if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "ilvl") && (reader.XmlReader.NamespaceURI == Namespace.Word))
                 {
-                    string val = reader.Reader.GetAttribute("val", Namespace.Word);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
 
                     // An empty or missing val leaves the field at -1, so that element is dropped
                     // on output.
@@ -56,37 +56,37 @@ namespace Independentsoft.Office.Word.Numbering
                         this.numberingLevelID = OpenXmlConvert.ToInt32(val);
                     }
                 }
-                else if (reader.Reader.IsStartElement() && (reader.Reader.LocalName == "numId") && (reader.Reader.NamespaceURI == Namespace.Word))
+                else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "numId") && (reader.XmlReader.NamespaceURI == Namespace.Word))
                 {
-                    string val = reader.Reader.GetAttribute("val", Namespace.Word);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
 
                     if (val != null && val.Length > 0)
                     {
                         this.numberingID = OpenXmlConvert.ToInt32(val);
                     }
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "ins" && reader.Reader.NamespaceURI == Namespace.Word)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.Word)
                 {
                     insertedNumberingProperties = new InsertedNumberingProperties(reader);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "numberingChange" && reader.Reader.NamespaceURI == Namespace.Word)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numberingChange" && reader.XmlReader.NamespaceURI == Namespace.Word)
                 {
                     previousParagraphNumberingProperties = new PreviousParagraphNumberingProperties(reader);
                 }
 
                 // The loop ends at the numPr end tag. It also ends at once when numPr is
                 // self-closing, in which case the fields keep their defaults.
-                if (reader.Reader.LocalName == endTag && reader.Reader.NamespaceURI == Namespace.Word && reader.Reader.NodeType == XmlNodeType.EndElement)
+                if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.Word && reader.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (reader.Reader.LocalName == endTag && reader.Reader.NamespaceURI == Namespace.Word && reader.Reader.IsEmptyElement == true)
+                else if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.Word && reader.XmlReader.IsEmptyElement == true)
                 {
                     break;
                 }
 
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -15,21 +15,21 @@ namespace Independentsoft.Office.Word.Numbering
         {       
         }
 
-        internal PreviousParagraphNumberingProperties(XmlReaderWrapper reader)
+        internal PreviousParagraphNumberingProperties(InternalXmlReader reader)
         {         
             Parse(reader);
         }
 
-        private void Parse(XmlReaderWrapper reader)
+        private void Parse(InternalXmlReader reader)
         {
             string endTag = "numberingChange";
 
             // The attributes are read before the loop, while the reader is still on the start
             // element.
-            string author = reader.Reader.GetAttribute("author", Namespace.Word);
-            string original = reader.Reader.GetAttribute("original", Namespace.Word);
-            string date = reader.Reader.GetAttribute("date", Namespace.Word);
-            string idString = reader.Reader.GetAttribute("id", Namespace.Word);
+            string author = reader.XmlReader.GetAttribute("author", Namespace.Word);
+            string original = reader.XmlReader.GetAttribute("original", Namespace.Word);
+            string date = reader.XmlReader.GetAttribute("date", Namespace.Word);
+            string idString = reader.XmlReader.GetAttribute("id", Namespace.Word);
 
             this.Author = author;
             this.Original = original;
@@ -48,16 +48,16 @@ namespace Independentsoft.Office.Word.Numbering
 
             while (true)
             {
-                if ((reader.Reader.LocalName == endTag) && (reader.Reader.NamespaceURI == Namespace.Word) && (reader.Reader.NodeType == XmlNodeType.EndElement))
+                if ((reader.XmlReader.LocalName == endTag) && (reader.XmlReader.NamespaceURI == Namespace.Word) && (reader.XmlReader.NodeType == XmlNodeType.EndElement))
                 {
                     break;
                 }
-                else if ((reader.Reader.LocalName == endTag) && (reader.Reader.NamespaceURI == Namespace.Word) && (reader.Reader.IsEmptyElement == true))
+                else if ((reader.XmlReader.LocalName == endTag) && (reader.XmlReader.NamespaceURI == Namespace.Word) && (reader.XmlReader.IsEmptyElement == true))
                 {
                     break;
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

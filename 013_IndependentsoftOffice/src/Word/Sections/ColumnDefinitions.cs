@@ -19,17 +19,17 @@ namespace Independentsoft.Office.Word.Sections
 		{			
 		}
 
-		internal ColumnDefinitions(XmlReaderWrapper r)
+		internal ColumnDefinitions(InternalXmlReader r)
 		{
 			Load(r);
 		}
 
-		private void Load(XmlReaderWrapper r)
+		private void Load(InternalXmlReader r)
 		{
 			string elementName = "cols";
 			// An attribute present with a false value is stored as Off rather than False, so it is
 			// written back as "0" instead of being dropped.
-			string value = r.Reader.GetAttribute("equalWidth", XmlUtil.WordNamespace);
+			string value = r.XmlReader.GetAttribute("equalWidth", XmlUtil.WordNamespace);
 
 			if (value != null) 
 			{
@@ -43,7 +43,7 @@ namespace Independentsoft.Office.Word.Sections
 				}
 			}
 
-			string numberValue = r.Reader.GetAttribute("num", XmlUtil.WordNamespace);
+			string numberValue = r.XmlReader.GetAttribute("num", XmlUtil.WordNamespace);
 
 			if (numberValue != null && numberValue.Length > 0) 
 			{
@@ -51,7 +51,7 @@ namespace Independentsoft.Office.Word.Sections
 				columnCount = XmlUtil.ToInt32(numberValue);	
 			}
 
-			string separatorValue = r.Reader.GetAttribute("sep", XmlUtil.WordNamespace);
+			string separatorValue = r.XmlReader.GetAttribute("sep", XmlUtil.WordNamespace);
 
 			if (separatorValue != null) 
 			{
@@ -65,7 +65,7 @@ namespace Independentsoft.Office.Word.Sections
 				}
 			}
 
-			string spaceValue = r.Reader.GetAttribute("space", XmlUtil.WordNamespace);
+			string spaceValue = r.XmlReader.GetAttribute("space", XmlUtil.WordNamespace);
 
 			if (spaceValue != null && spaceValue.Length > 0) 
 			{
@@ -74,14 +74,14 @@ namespace Independentsoft.Office.Word.Sections
 
 			// The reader stays on the cols element for the first pass, so the loop runs before any
 			// Read. It stops at the matching end tag, or at once when cols is self-closing.
-			for( ; ; r.Reader.Read() ) 
+			for( ; ; r.XmlReader.Read() ) 
 			{
-				if (r.Reader.IsStartElement() && r.Reader.LocalName == "col" && r.Reader.NamespaceURI == XmlUtil.WordNamespace) 
+				if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "col" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
 				{
-					string width = r.Reader.GetAttribute("w", XmlUtil.WordNamespace);
+					string width = r.XmlReader.GetAttribute("w", XmlUtil.WordNamespace);
 					// This local shadows the space field; it is the gap after a single column, not
 					// the section-wide spacing.
-					string space = r.Reader.GetAttribute("space", XmlUtil.WordNamespace);
+					string space = r.XmlReader.GetAttribute("space", XmlUtil.WordNamespace);
 
 					SingleColumn column = new SingleColumn();
 
@@ -98,14 +98,14 @@ namespace Independentsoft.Office.Word.Sections
 					columns.Add(column);
 				}
 
-				if (r.Reader.LocalName == elementName && r.Reader.NamespaceURI == XmlUtil.WordNamespace)
+				if (r.XmlReader.LocalName == elementName && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
 				{
-					if (r.Reader.NodeType == XmlNodeType.EndElement)
+					if (r.XmlReader.NodeType == XmlNodeType.EndElement)
 					{
 						break;
 					}
 
-					if (r.Reader.IsEmptyElement == true)
+					if (r.XmlReader.IsEmptyElement == true)
 					{
 						break;
 					}

@@ -27,18 +27,18 @@ namespace Independentsoft.Office.Word.Sections
 			this.characterPitch = characterPitch;
 		}
 
-		internal DocumentGrid(XmlReaderWrapper r)
+		internal DocumentGrid(InternalXmlReader r)
 		{
 			Load(r);
 		}
 
-		private void Load(XmlReaderWrapper r)
+		private void Load(InternalXmlReader r)
 		{
 			string elementName = "docGrid";
 
-			string charSpaceValue = r.Reader.GetAttribute("charSpace", XmlUtil.WordNamespace);
-			string linePitchValue = r.Reader.GetAttribute("linePitch", XmlUtil.WordNamespace);
-			string typeValue = r.Reader.GetAttribute("type", XmlUtil.WordNamespace);
+			string charSpaceValue = r.XmlReader.GetAttribute("charSpace", XmlUtil.WordNamespace);
+			string linePitchValue = r.XmlReader.GetAttribute("linePitch", XmlUtil.WordNamespace);
+			string typeValue = r.XmlReader.GetAttribute("type", XmlUtil.WordNamespace);
 
 			if (charSpaceValue != null && charSpaceValue.Length > 0) 
 			{
@@ -58,16 +58,16 @@ namespace Independentsoft.Office.Word.Sections
 
 			// Skips any content until the matching end tag, or stops at once on a self-closing
 			// docGrid, leaving the reader on the element.
-			for( ; ; r.Reader.Read() ) 
+			for( ; ; r.XmlReader.Read() ) 
 			{
-				if (r.Reader.LocalName == elementName && r.Reader.NamespaceURI == XmlUtil.WordNamespace)
+				if (r.XmlReader.LocalName == elementName && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
 				{
-					if (r.Reader.NodeType == XmlNodeType.EndElement)
+					if (r.XmlReader.NodeType == XmlNodeType.EndElement)
 					{
 						break;
 					}
 
-					if (r.Reader.IsEmptyElement == true)
+					if (r.XmlReader.IsEmptyElement == true)
 					{
 						break;
 					}

@@ -17,19 +17,19 @@ namespace Independentsoft.Office.Word.Sections
 		{			
 		}
 
-		internal LineNumberingSettings(XmlReaderWrapper r)
+		internal LineNumberingSettings(InternalXmlReader r)
 		{
 			Load(r);
 		}
 
-		private void Load(XmlReaderWrapper r)
+		private void Load(InternalXmlReader r)
 		{
 			string elementName = "lnNumType";
 
-			string countByValue = r.Reader.GetAttribute("countBy", XmlUtil.WordNamespace);
-			string distanceValue = r.Reader.GetAttribute("distance", XmlUtil.WordNamespace);
-			string restartValue = r.Reader.GetAttribute("restart", XmlUtil.WordNamespace);
-			string startValue = r.Reader.GetAttribute("start", XmlUtil.WordNamespace);
+			string countByValue = r.XmlReader.GetAttribute("countBy", XmlUtil.WordNamespace);
+			string distanceValue = r.XmlReader.GetAttribute("distance", XmlUtil.WordNamespace);
+			string restartValue = r.XmlReader.GetAttribute("restart", XmlUtil.WordNamespace);
+			string startValue = r.XmlReader.GetAttribute("start", XmlUtil.WordNamespace);
 
 			if (countByValue != null && countByValue.Length > 0) 
 			{
@@ -54,16 +54,16 @@ namespace Independentsoft.Office.Word.Sections
 
 			// Advances only until the closing lnNumType tag, or stops at once when the element is
 			// self-closing.
-			for( ; ; r.Reader.Read() ) 
+			for( ; ; r.XmlReader.Read() ) 
 			{
-				if (r.Reader.LocalName == elementName && r.Reader.NamespaceURI == XmlUtil.WordNamespace)
+				if (r.XmlReader.LocalName == elementName && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
 				{
-					if (r.Reader.NodeType == XmlNodeType.EndElement)
+					if (r.XmlReader.NodeType == XmlNodeType.EndElement)
 					{
 						break;
 					}
 
-					if (r.Reader.IsEmptyElement == true)
+					if (r.XmlReader.IsEmptyElement == true)
 					{
 						break;
 					}

@@ -21,18 +21,18 @@ namespace Independentsoft.Office.Word.Sections
 		{			
 		}
 
-		internal PageBorders(XmlReaderWrapper r)
+		internal PageBorders(InternalXmlReader r)
 		{
 			Load(r);
 		}
 
-		private void Load(XmlReaderWrapper r)
+		private void Load(InternalXmlReader r)
 		{
 			string elementName = "pgBorders";
 
-			string displayTypeValue = r.Reader.GetAttribute("display", XmlUtil.WordNamespace);
-			string offsetValue = r.Reader.GetAttribute("offsetFrom", XmlUtil.WordNamespace);
-			string zOrderValue = r.Reader.GetAttribute("zOrder", XmlUtil.WordNamespace);
+			string displayTypeValue = r.XmlReader.GetAttribute("display", XmlUtil.WordNamespace);
+			string offsetValue = r.XmlReader.GetAttribute("offsetFrom", XmlUtil.WordNamespace);
+			string zOrderValue = r.XmlReader.GetAttribute("zOrder", XmlUtil.WordNamespace);
 
 			if (displayTypeValue != null && displayTypeValue.Length > 0) 
 			{
@@ -51,36 +51,36 @@ namespace Independentsoft.Office.Word.Sections
 
 			// The first pass looks at pgBorders itself, which matches none of the edge names,
 			// before any Read.
-			for( ; ; r.Reader.Read() ) 
+			for( ; ; r.XmlReader.Read() ) 
 			{
-				if (r.Reader.IsStartElement() == true && r.Reader.LocalName == "top" && r.Reader.NamespaceURI == XmlUtil.WordNamespace) 
+				if (r.XmlReader.IsStartElement() == true && r.XmlReader.LocalName == "top" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
 				{
 					// A repeated edge element replaces the earlier one, so the last one read wins.
 					topBorder = new TopBorder(r);
 				}
-				else if (r.Reader.IsStartElement() == true && r.Reader.LocalName == "left" && r.Reader.NamespaceURI == XmlUtil.WordNamespace) 
+				else if (r.XmlReader.IsStartElement() == true && r.XmlReader.LocalName == "left" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
 				{
 					leftBorder = new LeftBorder(r);
 				}
-				else if (r.Reader.IsStartElement() == true && r.Reader.LocalName == "bottom" && r.Reader.NamespaceURI == XmlUtil.WordNamespace) 
+				else if (r.XmlReader.IsStartElement() == true && r.XmlReader.LocalName == "bottom" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
 				{
 					bottomBorder = new BottomBorder(r);
 				}
-				else if (r.Reader.IsStartElement() == true && r.Reader.LocalName == "right" && r.Reader.NamespaceURI == XmlUtil.WordNamespace) 
+				else if (r.XmlReader.IsStartElement() == true && r.XmlReader.LocalName == "right" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
 				{
 					rightBorder = new RightBorder(r);
 				}
 
 				// Ends on the matching end tag, or at once on a self-closing pgBorders with no
 				// edges.
-				if (r.Reader.LocalName == elementName && r.Reader.NamespaceURI == XmlUtil.WordNamespace)
+				if (r.XmlReader.LocalName == elementName && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
 				{
-					if (r.Reader.NodeType == XmlNodeType.EndElement)
+					if (r.XmlReader.NodeType == XmlNodeType.EndElement)
 					{
 						break;
 					}
 
-					if (r.Reader.IsEmptyElement == true)
+					if (r.XmlReader.IsEmptyElement == true)
 					{
 						break;
 					}

@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.Text;
-using Independentsoft.Office.Word.Serialization;
 using Independentsoft.Office.Word.FootnoteEndnote;
 using Independentsoft.Office.Word.HeaderFooter;
 
@@ -62,7 +61,7 @@ namespace Independentsoft.Office.Word.Sections
         }
 
 
-        internal Section(Reader reader)
+        internal Section(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -72,7 +71,7 @@ namespace Independentsoft.Office.Word.Sections
         /// end tag, leaving the reader on that end tag (or on the start tag when it is empty).
         /// Child elements may arrive in any order; an unrecognised child is stepped over.
         /// </summary>
-        private void Parse(Reader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string localName = Section.LocalName;
 

@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Word.Sections
         {
         }
 
-        internal SectionPropertiesRevision(InputFileStream stream)
+        internal SectionPropertiesRevision(InternalXmlReader stream)
         {
             Parse(stream);
         }
@@ -25,13 +25,13 @@ namespace Independentsoft.Office.Word.Sections
         /// Expects the reader on the start tag so the attributes can be read first, then advances
         /// until the matching end tag or a self-closing start tag, leaving the reader on it.
         /// </summary>
-        private void Parse(InputFileStream stream)
+        private void Parse(InternalXmlReader stream)
         {
             string elementName = StringTable.Get(35904);
 
-            Author = stream.Reader.GetAttribute(StringTable.Get(30230), Util.WordNamespace);
-            string date = stream.Reader.GetAttribute(StringTable.Get(30694), Util.WordNamespace);
-            string id = stream.Reader.GetAttribute(StringTable.Get(31210), Util.WordNamespace);
+            Author = stream.XmlReader.GetAttribute(StringTable.Get(30230), Util.WordNamespace);
+            string date = stream.XmlReader.GetAttribute(StringTable.Get(30694), Util.WordNamespace);
+            string id = stream.XmlReader.GetAttribute(StringTable.Get(31210), Util.WordNamespace);
 
             // A missing or empty date leaves Date at its default, which ToString treats as absent.
             if (date != null && date.Length > 0)
@@ -48,17 +48,17 @@ namespace Independentsoft.Office.Word.Sections
             // until the reader throws.
             while (true)
             {
-                if (stream.Reader.LocalName == elementName && stream.Reader.NamespaceURI == Util.WordNamespace)
+                if (stream.XmlReader.LocalName == elementName && stream.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
                     // A nested element with the same local name would also end the loop at its own
                     // end tag.
-                    if (stream.Reader.NodeType == XmlNodeType.EndElement || stream.Reader.IsEmptyElement)
+                    if (stream.XmlReader.NodeType == XmlNodeType.EndElement || stream.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                stream.Reader.Read();
+                stream.XmlReader.Read();
             }
         }
 

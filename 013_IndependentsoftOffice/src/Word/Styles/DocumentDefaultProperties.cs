@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Word.Styles
         {
         }
 
-        internal DocumentDefaultProperties(Reader reader)
+        internal DocumentDefaultProperties(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Word.Styles
         /// rPr and pPr may appear at any depth before docDefaults closes, including inside
         /// rPrDefault and pPrDefault.
         /// </summary>
-        private void Parse(Reader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string endName = "docDefaults";
 

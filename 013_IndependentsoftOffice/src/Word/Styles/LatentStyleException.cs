@@ -1,4 +1,3 @@
-using Independentsoft.Office.Word.Enums;
 
 namespace Independentsoft.Office.Word.Styles
 {

@@ -73,7 +73,7 @@ namespace Independentsoft.Office.Word.Styles
         /// The reader must already be positioned on the start of the style element. The constructor
         /// leaves the reader on the end of that element, or on the element itself when it is empty.
         /// </summary>
-        internal Style(XmlReaderWrapper reader)
+        internal Style(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -82,12 +82,12 @@ namespace Independentsoft.Office.Word.Styles
         /// Attributes are read before the loop moves the reader. After the first Read the reader is
         /// no longer on the style element, and its attributes cannot be reached.
         /// </summary>
-        private void Parse(XmlReaderWrapper reader)
+        private void Parse(InternalXmlReader reader)
         {
-            string wAttributeDefault = reader.Reader.GetAttribute("default", Util.WordNamespace);
-            string wAttributeCustomStyle = reader.Reader.GetAttribute("customStyle", Util.WordNamespace);
-            string styleId = reader.Reader.GetAttribute("styleId", Util.WordNamespace);
-            string type = reader.Reader.GetAttribute("type", Util.WordNamespace);
+            string wAttributeDefault = reader.XmlReader.GetAttribute("default", Util.WordNamespace);
+            string wAttributeCustomStyle = reader.XmlReader.GetAttribute("customStyle", Util.WordNamespace);
+            string styleId = reader.XmlReader.GetAttribute("styleId", Util.WordNamespace);
+            string type = reader.XmlReader.GetAttribute("type", Util.WordNamespace);
 
             // An attribute that is present but not on is stored as Off, not False. This keeps the
             // difference between "explicitly not default" and "not stated".
@@ -134,18 +134,18 @@ namespace Independentsoft.Office.Word.Styles
             {
                 // Every branch requires IsStartElement, so end tags with the same local names
                 // never trigger a second assignment.
-                if (reader.Reader.LocalName == "aliases" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "aliases" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (val != null && val.Length > 0)
                     {
                         aliases = val;
                     }
                 }
-                else if (reader.Reader.LocalName == "autoRedefine" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "autoRedefine" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     // An on/off element without a val attribute means on. Only an explicit value
                     // that is not on gives Off.
@@ -162,9 +162,9 @@ namespace Independentsoft.Office.Word.Styles
                         autoRedefine = ExtendedBoolean.Off;
                     }
                 }
-                else if (reader.Reader.LocalName == "hidden" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "hidden" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     // This follows the same on/off rule as autoRedefine: a missing val means True.
                     if (val != null)
@@ -183,9 +183,9 @@ namespace Independentsoft.Office.Word.Styles
                         hidden = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.Reader.LocalName == "locked" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "locked" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (val != null)
                     {
@@ -203,9 +203,9 @@ namespace Independentsoft.Office.Word.Styles
                         locked = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.Reader.LocalName == "personal" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "personal" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (val != null)
                     {
@@ -223,9 +223,9 @@ namespace Independentsoft.Office.Word.Styles
                         personal = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.Reader.LocalName == "personalCompose" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "personalCompose" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (val != null)
                     {
@@ -243,9 +243,9 @@ namespace Independentsoft.Office.Word.Styles
                         personalCompose = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.Reader.LocalName == "personalReply" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "personalReply" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (val != null)
                     {
@@ -263,9 +263,9 @@ namespace Independentsoft.Office.Word.Styles
                         personalReply = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.Reader.LocalName == "uiPriority" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "uiPriority" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     // An empty or missing val leaves the priority at -1, so nothing is written for
                     // it later.
@@ -274,9 +274,9 @@ namespace Independentsoft.Office.Word.Styles
                         userInterfacePriority = Util.WNumberToInt(val);
                     }
                 }
-                else if (reader.Reader.LocalName == "unhideWhenUsed" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "unhideWhenUsed" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (val != null)
                     {
@@ -294,9 +294,9 @@ namespace Independentsoft.Office.Word.Styles
                         unhideWhenUsed = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.Reader.LocalName == "qFormat" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "qFormat" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (val != null)
                     {
@@ -314,9 +314,9 @@ namespace Independentsoft.Office.Word.Styles
                         primary = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.Reader.LocalName == "semiHidden" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "semiHidden" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (val != null)
                     {
@@ -334,9 +334,9 @@ namespace Independentsoft.Office.Word.Styles
                         semiHidden = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.Reader.LocalName == "basedOn" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "basedOn" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     // As with the attributes, an empty val is ignored rather than stored as an
                     // empty string.
@@ -345,36 +345,36 @@ namespace Independentsoft.Office.Word.Styles
                         parentStyleId = val;
                     }
                 }
-                else if (reader.Reader.LocalName == "link" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "link" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (val != null && val.Length > 0)
                     {
                         linkedStyleId = val;
                     }
                 }
-                else if (reader.Reader.LocalName == "name" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "name" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (val != null && val.Length > 0)
                     {
                         name = val;
                     }
                 }
-                else if (reader.Reader.LocalName == "next" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "next" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (val != null && val.Length > 0)
                     {
                         next = val;
                     }
                 }
-                else if (reader.Reader.LocalName == "id" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "id" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     // An empty or missing val keeps uniqueId at -1, so it is left out when the
                     // style is written back.
@@ -383,42 +383,42 @@ namespace Independentsoft.Office.Word.Styles
                         uniqueId = Util.WNumberToInt(val);
                     }
                 }
-                else if (reader.Reader.LocalName == "rsid" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "rsid" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.Reader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (val != null && val.Length > 0)
                     {
                         revisionId = val;
                     }
                 }
-                else if (reader.Reader.LocalName == "pPr" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "pPr" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
                     // The property constructors consume the reader up to their own element. The
                     // loop then continues from wherever they stop. A repeated pPr element replaces
                     // the earlier one instead of merging with it.
                     paragraphProperties = new ParagraphProperties(reader);
                 }
-                else if (reader.Reader.LocalName == "rPr" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
                     runProperties = new RunProperties(reader);
                 }
-                else if (reader.Reader.LocalName == "tblPr" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "tblPr" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
                     // The flag is set only here. A style built in code with empty table properties
                     // does not write a tblPr element.
                     tableProperties = new Independentsoft.Office.Word.Tables.TableProperties(reader);
                     hasTableProperties = true;
                 }
-                else if (reader.Reader.LocalName == "trPr" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "trPr" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
                     rowProperties = new Independentsoft.Office.Word.Tables.RowProperties(reader);
                 }
-                else if (reader.Reader.LocalName == "tcPr" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "tcPr" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
                     cellProperties = new Independentsoft.Office.Word.Tables.CellProperties(reader);
                 }
-                else if (reader.Reader.LocalName == "tblStylePr" && reader.Reader.NamespaceURI == Util.WordNamespace && reader.Reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "tblStylePr" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
                 {
                     // Unlike the single property blocks, each tblStylePr is appended to the list.
                     // Repeated elements are all kept, in document order.
@@ -430,14 +430,14 @@ namespace Independentsoft.Office.Word.Styles
                 // self-closing style element, which covers a style with no children when the check
                 // runs on the element itself. It must run before Read so that the reader is left
                 // on the end of this style and not on the next sibling.
-                if (reader.Reader.LocalName == "style" && reader.Reader.NamespaceURI == Util.WordNamespace && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "style" && reader.XmlReader.NamespaceURI == Util.WordNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
                 // Moves forward one node. If the reader hits the end of the stream before reaching
                 // a closing style tag, the loop has no other exit.
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

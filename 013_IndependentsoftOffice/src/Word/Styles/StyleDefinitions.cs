@@ -30,32 +30,32 @@ namespace Independentsoft.Office.Word.Styles
 		{
 			using (Stream stream = new MemoryStream(b))
 			{
-				XmlReaderWrapper r = new XmlReaderWrapper(stream);
+				InternalXmlReader r = new InternalXmlReader(stream);
 
 				// Ignorable is taken only when the reader already stands on a w:styles start
 				// element, before the first Read moves past the root attributes.
-				if (r.Reader.IsStartElement() && r.Reader.LocalName == "styles" && r.Reader.NamespaceURI == XmlUtil.WordNamespace) 
+				if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "styles" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
 				{
-					ignorable = r.Reader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
+					ignorable = r.XmlReader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
 				}
 
 				// Every later start element anywhere in the part is matched by name only, so a
 				// nested element with the same local name would also be picked up; styles keep
 				// document order.
-				while (r.Reader.Read()) 
+				while (r.XmlReader.Read()) 
 				{
-					if (r.Reader.IsStartElement() && r.Reader.LocalName == "docDefaults" && r.Reader.NamespaceURI == XmlUtil.WordNamespace) 
+					if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "docDefaults" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
 					{
 						// A docDefaults element replaces the default properties set by the field
 						// initializer; if absent, the empty default object stays and is still
 						// written out.
 						ddp = new DocumentDefaultProperties(r);
 					}
-					else if (r.Reader.IsStartElement() && r.Reader.LocalName == "latentStyles" && r.Reader.NamespaceURI == XmlUtil.WordNamespace) 
+					else if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "latentStyles" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
 					{
 						ls = new LatentStyles(r);
 					}
-					else if (r.Reader.IsStartElement() && r.Reader.LocalName == "style" && r.Reader.NamespaceURI == XmlUtil.WordNamespace) 
+					else if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "style" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
 					{
 						Style s = new Style(r);
 						styles.Add(s);

@@ -18,7 +18,7 @@ namespace Independentsoft.Office.Word.Tables
         /// elements nested inside an unrecognised wrapper are therefore still picked up and added
         /// to this cell's content at the top level.
         /// </summary>
-        private void Read(XmlParser xmlParser)
+        private void Read(InternalXmlReader xmlParser)
         {
             // The loop ends only through the "tc" checks below. Input that never closes the cell
             // keeps reading until the reader itself fails.
@@ -27,155 +27,155 @@ namespace Independentsoft.Office.Word.Tables
                 // A repeated "tcPr" replaces the earlier one, so the last one wins. If no "tcPr"
                 // appears, the default properties from the field initializer stay in place, so the
                 // forwarding properties below never see null from reading.
-                if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "tcPr" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "tcPr" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     this.cellProperties = new CellProperties(xmlParser);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "p" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "p" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     // Content keeps document order because every branch appends in the order the
                     // elements are met.
                     Paragraph paragraph = new Paragraph(xmlParser);
                     this.content.Add(paragraph);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "tbl" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "tbl" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     Table nestedTable = new Table(xmlParser);
                     this.content.Add(nestedTable);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "customXml" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXml" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXml customXml = new Independentsoft.Office.Word.CustomMarkup.CustomXml(xmlParser);
                     this.content.Add(customXml);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "sdt" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "sdt" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTag structuredDocumentTag = new Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTag(xmlParser);
                     this.content.Add(structuredDocumentTag);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "proofErr" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "proofErr" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     ProofingError proofError = new ProofingError(xmlParser);
                     this.content.Add(proofError);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "permEnd" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "permEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     RangePermissionEnd permissionEnd = new RangePermissionEnd(xmlParser);
                     this.content.Add(permissionEnd);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "permStart" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "permStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     RangePermissionStart permissionStart = new RangePermissionStart(xmlParser);
                     this.content.Add(permissionStart);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "del" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "del" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     DeletedRunContent deletedText = new DeletedRunContent(xmlParser);
                     this.content.Add(deletedText);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "ins" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "ins" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     InsertedRunContent insText = new InsertedRunContent(xmlParser);
                     this.content.Add(insText);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "moveFrom" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveFrom" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     MoveFromRunContent moveFromText = new MoveFromRunContent(xmlParser);
                     this.content.Add(moveFromText);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "moveTo" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveTo" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     MoveToRunContent moveToText = new MoveToRunContent(xmlParser);
                     this.content.Add(moveToText);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "oMath" && xmlParser.Reader.NamespaceURI == Namespace.MathNamespaceURI)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "oMath" && xmlParser.XmlReader.NamespaceURI == Namespace.MathNamespaceURI)
                 {
                     // Math elements are matched in the math namespace, not Namespace.Main. A
                     // "oMath" in the main namespace would fall through and be stepped over.
                     OfficeMath officeMath = new OfficeMath(xmlParser);
                     this.content.Add(officeMath);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "oMathPara" && xmlParser.Reader.NamespaceURI == Namespace.MathNamespaceURI)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "oMathPara" && xmlParser.XmlReader.NamespaceURI == Namespace.MathNamespaceURI)
                 {
                     MathParagraph mathParagraph = new MathParagraph(xmlParser);
                     this.content.Add(mathParagraph);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "bookmarkEnd" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "bookmarkEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     BookmarkEnd bookmarkEnd = new BookmarkEnd(xmlParser);
                     this.content.Add(bookmarkEnd);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "bookmarkStart" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "bookmarkStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     BookmarkStart bookmarkStart = new BookmarkStart(xmlParser);
                     this.content.Add(bookmarkStart);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "moveFromRangeEnd" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveFromRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(xmlParser);
                     this.content.Add(moveFromRangeEnd);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "moveFromRangeStart" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveFromRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(xmlParser);
                     this.content.Add(moveFromRangeStart);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "moveToRangeEnd" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveToRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(xmlParser);
                     this.content.Add(moveToRangeEnd);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "moveToRangeStart" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveToRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     MoveToRangeStart moveToRangeStart = new MoveToRangeStart(xmlParser);
                     this.content.Add(moveToRangeStart);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "customXmlDelRangeEnd" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlDelRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd customXmlDeletionEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd(xmlParser);
                     this.content.Add(customXmlDeletionEnd);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "customXmlDelRangeStart" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlDelRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart customXmlDeletionStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart(xmlParser);
                     this.content.Add(customXmlDeletionStart);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "customXmlInsRangeEnd" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlInsRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd customXmlInsertionEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd(xmlParser);
                     this.content.Add(customXmlInsertionEnd);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "customXmlInsRangeStart" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlInsRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart customXmlInsertionStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart(xmlParser);
                     this.content.Add(customXmlInsertionStart);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "customXmlMoveFromRangeEnd" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd customXmlMoveFromEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd(xmlParser);
                     this.content.Add(customXmlMoveFromEnd);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "customXmlMoveFromRangeStart" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlMoveFromRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart customXmlMoveFromStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart(xmlParser);
                     this.content.Add(customXmlMoveFromStart);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "customXmlMoveToRangeEnd" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlMoveToRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd customXmlMoveToEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd(xmlParser);
                     this.content.Add(customXmlMoveToEnd);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "customXmlMoveToRangeStart" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlMoveToRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart customXmlMoveToStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart(xmlParser);
                     this.content.Add(customXmlMoveToStart);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "commentRangeStart" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "commentRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     CommentRangeStart commentRangeStart = new CommentRangeStart(xmlParser);
                     this.content.Add(commentRangeStart);
                 }
-                else if (xmlParser.Reader.IsStartElement() && xmlParser.Reader.LocalName == "commentRangeEnd" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "commentRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     CommentRangeEnd commentRangeEnd = new CommentRangeEnd(xmlParser);
                     this.content.Add(commentRangeEnd);
@@ -184,13 +184,13 @@ namespace Independentsoft.Office.Word.Tables
                 // This check runs after any branch, on whatever node the reader is on now. It sees
                 // the closing tag of this cell, or the opening "tc" itself when it has no
                 // children.
-                if (xmlParser.Reader.LocalName == "tc" && xmlParser.Reader.NamespaceURI == Namespace.Main)
+                if (xmlParser.XmlReader.LocalName == "tc" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
                 {
                     // The start tag of a non-empty "tc" passes both checks, so reading goes on
                     // into its children. Only the matching end tag stops the loop. Nested tables
                     // hold their own "tc" elements, but those are consumed inside the Table
                     // constructor before control returns here.
-                    if (xmlParser.Reader.NodeType == XmlNodeType.EndElement)
+                    if (xmlParser.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
                         break;
                     }
@@ -198,7 +198,7 @@ namespace Independentsoft.Office.Word.Tables
                     // A self-closing "tc" has no end element to wait for. Without this break the
                     // loop would read past the cell into its siblings. Content stays empty in that
                     // case, and ToString then writes a single empty paragraph.
-                    if (xmlParser.Reader.IsEmptyElement)
+                    if (xmlParser.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
@@ -206,7 +206,7 @@ namespace Independentsoft.Office.Word.Tables
 
                 // Advances one node. The read happens after the dispatch so that the node a child
                 // constructor stopped on is examined first.
-                xmlParser.Reader.Read();
+                xmlParser.XmlReader.Read();
             }
         }
 
@@ -636,7 +636,7 @@ namespace Independentsoft.Office.Word.Tables
         /// Expects the reader to be on the "tc" start element. Everything is read in the
         /// constructor, so a parse failure leaves no partly built cell to the caller.
         /// </summary>
-        internal Cell(XmlParser xmlParser)
+        internal Cell(InternalXmlReader xmlParser)
         {
             this.Read(xmlParser);
         }

@@ -16,17 +16,17 @@ namespace Independentsoft.Office.Word.Tables
         /// Expects the reader to be positioned on the w:cellDel start element, since attributes are
         /// read from the current node.
         /// </summary>
-        internal CellDeletion(OpenXmlReader reader)
+        internal CellDeletion(InternalXmlReader reader)
         {
             Read(reader);
         }
         
 
-        private void Read(OpenXmlReader reader)
+        private void Read(InternalXmlReader reader)
         {
-			this.Author = reader.Reader.GetAttribute("w:author", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-			string date = reader.Reader.GetAttribute("w:date", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-			string id = reader.Reader.GetAttribute("w:id", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			this.Author = reader.XmlReader.GetAttribute("w:author", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			string date = reader.XmlReader.GetAttribute("w:date", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			string id = reader.XmlReader.GetAttribute("w:id", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
 
 			// An absent or empty date leaves Date at its default, which ToString then omits.
 			if (date != null && date.Length > 0)
@@ -42,17 +42,17 @@ namespace Independentsoft.Office.Word.Tables
 
             // Advances until the closing w:cellDel or the self-closing element, so the caller
             // resumes after this marker.
-            while(!reader.Reader.EOF)
+            while(!reader.XmlReader.EOF)
             {
-                if ("w:cellDel" == reader.Reader.LocalName && "http://schemas.openxmlformats.org/wordprocessingml/2006/main" == reader.Reader.NamespaceURI)
+                if ("w:cellDel" == reader.XmlReader.LocalName && "http://schemas.openxmlformats.org/wordprocessingml/2006/main" == reader.XmlReader.NamespaceURI)
                 {
-					if (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+					if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
                 }
 
-				reader.Reader.Read();
+				reader.XmlReader.Read();
             }
         }
 

@@ -16,17 +16,17 @@ namespace Independentsoft.Office.Word.Tables
         /// Expects the reader to be positioned on the w:cellIns start element, since attributes are
         /// read from the current node.
         /// </summary>
-        internal CellInsertion(OpenXmlReader reader)
+        internal CellInsertion(InternalXmlReader reader)
         {
             Read(reader);
         }
         
 
-        private void Read(OpenXmlReader reader)
+        private void Read(InternalXmlReader reader)
         {
-			this.Author = reader.Reader.GetAttribute("w:author", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-			string date = reader.Reader.GetAttribute("w:date", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-			string id = reader.Reader.GetAttribute("w:id", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			this.Author = reader.XmlReader.GetAttribute("w:author", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			string date = reader.XmlReader.GetAttribute("w:date", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			string id = reader.XmlReader.GetAttribute("w:id", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
 
 			// Empty or missing date keeps the default value, which serialization skips.
 			if (date != null && date.Length > 0)
@@ -42,17 +42,17 @@ namespace Independentsoft.Office.Word.Tables
 
             // Consumes nodes up to the end of w:cellIns, or stops at once when the element is
             // self-closing.
-            while(!reader.Reader.EOF)
+            while(!reader.XmlReader.EOF)
             {
-                if ("w:cellIns" == reader.Reader.LocalName && "http://schemas.openxmlformats.org/wordprocessingml/2006/main" == reader.Reader.NamespaceURI)
+                if ("w:cellIns" == reader.XmlReader.LocalName && "http://schemas.openxmlformats.org/wordprocessingml/2006/main" == reader.XmlReader.NamespaceURI)
                 {
-					if (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+					if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
                 }
 
-				reader.Reader.Read();
+				reader.XmlReader.Read();
             }
         }
 

@@ -22,21 +22,21 @@ namespace Independentsoft.Office.Word.Tables
         /// Expects the reader to be on the w:cellMerge start element; all five attributes come from
         /// that node.
         /// </summary>
-        internal CellMerge(OpenXmlReader reader)
+        internal CellMerge(InternalXmlReader reader)
         {
             Read(reader);
         }
         
 
-        private void Read(OpenXmlReader reader)
+        private void Read(InternalXmlReader reader)
         {
-			this.Author = reader.Reader.GetAttribute("w:author", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-			string date = reader.Reader.GetAttribute("w:date", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-			string id = reader.Reader.GetAttribute("w:id", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			this.Author = reader.XmlReader.GetAttribute("w:author", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			string date = reader.XmlReader.GetAttribute("w:date", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			string id = reader.XmlReader.GetAttribute("w:id", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
 			// The w:vMerge attribute feeds the removed setting and w:vMergeOrig the revised one;
 			// ToString writes them back under the same names, so a round trip keeps the pairing.
-			string verticalRemovedMerge = reader.Reader.GetAttribute("w:vMerge", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-			string verticalRevisedMerge = reader.Reader.GetAttribute("w:vMergeOrig", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			string verticalRemovedMerge = reader.XmlReader.GetAttribute("w:vMerge", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+			string verticalRevisedMerge = reader.XmlReader.GetAttribute("w:vMergeOrig", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
 
 			if (date != null && date.Length > 0)
 			{
@@ -61,17 +61,17 @@ namespace Independentsoft.Office.Word.Tables
 
             // Skips to the end of w:cellMerge, or stops immediately when it is self-closing,
             // leaving the reader on this element's last node.
-            while(!reader.Reader.EOF)
+            while(!reader.XmlReader.EOF)
             {
-                if ("w:cellMerge" == reader.Reader.LocalName && "http://schemas.openxmlformats.org/wordprocessingml/2006/main" == reader.Reader.NamespaceURI)
+                if ("w:cellMerge" == reader.XmlReader.LocalName && "http://schemas.openxmlformats.org/wordprocessingml/2006/main" == reader.XmlReader.NamespaceURI)
                 {
-					if (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+					if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
                 }
 
-				reader.Reader.Read();
+				reader.XmlReader.Read();
             }
         }
 

@@ -72,7 +72,7 @@ namespace Independentsoft.Office.Word.Tables
         /// Read at the bottom of the loop. When an element appears twice, the later one replaces
         /// the earlier.
         /// </summary>
-        internal CellProperties(XmlReaderWrapper reader)
+        internal CellProperties(InternalXmlReader reader)
         {
             while (true)
             {

@@ -15,21 +15,21 @@ namespace Independentsoft.Office.Word.Tables
 		{
 		}
 
-        internal DeletedRow(OpenXmlReader reader)
+        internal DeletedRow(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(OpenXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Parsing stops only at the end of this element, so the element name here must match
             // the one ToString writes.
             string tableRowElementString = "del";
 
-            Author = reader.Reader.GetAttribute("author", Namespace.Word);
+            Author = reader.XmlReader.GetAttribute("author", Namespace.Word);
 
-            string dateString = reader.Reader.GetAttribute("date", Namespace.Word);
-            string idString = reader.Reader.GetAttribute("id", Namespace.Word);
+            string dateString = reader.XmlReader.GetAttribute("date", Namespace.Word);
+            string idString = reader.XmlReader.GetAttribute("id", Namespace.Word);
 
             if (dateString != null && dateString.Length > 0)
             {
@@ -45,9 +45,9 @@ namespace Independentsoft.Office.Word.Tables
 
             // Skips to the closing tag, or stays on a self-closing tag, so the caller resumes
             // after this element. Any child content is read past and discarded.
-            while (!(reader.Reader.LocalName == tableRowElementString && reader.Reader.NamespaceURI == Namespace.Word && (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.Reader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == tableRowElementString && reader.XmlReader.NamespaceURI == Namespace.Word && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -19,16 +19,16 @@ namespace Independentsoft.Office.Word.Tables
         {
         }
 
-        internal HorizontallyMergedCell(OpenXmlReader reader)
+        internal HorizontallyMergedCell(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(OpenXmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string horizontallyMergedCellElementString = "hMerge";
 
-            string valueString = reader.Reader.GetAttribute("val", Namespace.Word);
+            string valueString = reader.XmlReader.GetAttribute("val", Namespace.Word);
 
             // A missing or empty val attribute leaves the type as None.
             if (valueString != null && valueString.Length > 0)
@@ -38,9 +38,9 @@ namespace Independentsoft.Office.Word.Tables
 
             // Skips to the closing tag, or stays on a self-closing tag, so the caller resumes
             // after this element.
-            while (!(reader.Reader.LocalName == horizontallyMergedCellElementString && reader.Reader.NamespaceURI == Namespace.Word && (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.Reader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == horizontallyMergedCellElementString && reader.XmlReader.NamespaceURI == Namespace.Word && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -49,7 +49,7 @@ namespace Independentsoft.Office.Word.Tables
 		/// Expects the reader to be on the start tag of the row element. When it returns, the
 		/// reader is on the matching end tag, or on the tag itself if the row element is empty.
 		/// </summary>
-		internal Row(ReadContext context)
+		internal Row(InternalXmlReader context)
 		{
 			Read(context);
 		}
@@ -96,7 +96,7 @@ namespace Independentsoft.Office.Word.Tables
 		/// Reads the row attributes first, while the reader is still on the row start tag. The loop
 		/// then moves the reader past them.
 		/// </summary>
-		private void Read(ReadContext context)
+		private void Read(InternalXmlReader context)
 		{
 			deletionRevisionID = context.XmlReader.GetAttribute("id", Schema.word2006main);
 			revisionID = context.XmlReader.GetAttribute("rsidR", Schema.word2006main);

@@ -46,9 +46,9 @@ namespace Independentsoft.Office.Word.Tables
 			// empty. Each child is matched on the element it currently sits on.
 			while (true)
 			{
-				if (reader.wat.IsStartElement() && reader.wat.LocalName == "gridAfter" && reader.wat.NamespaceURI == DocumentMapping.W)
+				if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "gridAfter" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
 				{
-					string gridColumnsAfterLastCellString = reader.wat.GetAttribute("val", DocumentMapping.W);
+					string gridColumnsAfterLastCellString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
 
 					// An empty or missing val leaves the field at -1 instead of failing to parse.
 					if (gridColumnsAfterLastCellString != null && gridColumnsAfterLastCellString.Length > 0)
@@ -56,31 +56,31 @@ namespace Independentsoft.Office.Word.Tables
 						gridColumnsAfterLastCell = XmlConvertExtension.ToInt32(gridColumnsAfterLastCellString);
 					}
 				}
-				else if (reader.wat.IsStartElement() && reader.wat.LocalName == "gridBefore" && reader.wat.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "gridBefore" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
 				{
-					string gridBeforeCellsString = reader.wat.GetAttribute("val", DocumentMapping.W);
+					string gridBeforeCellsString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
 
 					if (gridBeforeCellsString != null && gridBeforeCellsString.Length > 0)
 					{
 						gridColumnsBeforeFirstCell = XmlConvertExtension.ToInt32(gridBeforeCellsString);
 					}
 				}
-				else if (reader.wat.IsStartElement() && reader.wat.LocalName == "cnfStyle" && reader.wat.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cnfStyle" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
 				{
-					string conditionalFormattingString = reader.wat.GetAttribute("val", DocumentMapping.W);
+					string conditionalFormattingString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
 
 					if (conditionalFormattingString != null && conditionalFormattingString.Length > 0)
 					{
 						conditionalFormatting = new ConditionalFormatting(conditionalFormattingString);
 					}
 				}
-				else if (reader.wat.IsStartElement() && reader.wat.LocalName == "tblCellSpacing" && reader.wat.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tblCellSpacing" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
 				{
 					spacing = new Width(reader, "tblCellSpacing");
 				}
-				else if (reader.wat.IsStartElement() && reader.wat.LocalName == "divId" && reader.wat.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "divId" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
 				{
-					string divIdString = reader.wat.GetAttribute("val", DocumentMapping.W);
+					string divIdString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
 
 					if (divIdString != null && divIdString.Length > 0)
 					{
@@ -89,9 +89,9 @@ namespace Independentsoft.Office.Word.Tables
 						divId = long.Parse(divIdString);
 					}
 				}
-				else if (reader.wat.IsStartElement() && reader.wat.LocalName == "hidden" && reader.wat.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "hidden" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
 				{
-					string hiddenString = reader.wat.GetAttribute("val", DocumentMapping.W);
+					string hiddenString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
 
 					// A missing val counts as on, so a bare <w:hidden/> gives True. An explicit
 					// false gives Off, never False.
@@ -111,9 +111,9 @@ namespace Independentsoft.Office.Word.Tables
 						hidden = ExtendedBoolean.True;
 					}
 				}
-				else if (reader.wat.IsStartElement() && reader.wat.LocalName == "header" && reader.wat.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "header" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
 				{
-					string headerString = reader.wat.GetAttribute("val", DocumentMapping.W);
+					string headerString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
 
 					if (headerString != null)
 					{
@@ -131,27 +131,27 @@ namespace Independentsoft.Office.Word.Tables
 						header = ExtendedBoolean.True;
 					}
 				}
-				else if (reader.wat.IsStartElement() && reader.wat.LocalName == "jc" && reader.wat.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "jc" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
 				{
-					string horizontalAlignmentTypeString = reader.wat.GetAttribute("val", DocumentMapping.W);
+					string horizontalAlignmentTypeString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
 
 					if (horizontalAlignmentTypeString != null && horizontalAlignmentTypeString.Length > 0)
 					{
 						horizontalAlignmentType = Enums.ToHorizontalAlignmentType(horizontalAlignmentTypeString);
 					}
 				}
-				else if (reader.wat.IsStartElement() && reader.wat.LocalName == "wAfter" && reader.wat.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "wAfter" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
 				{
 					widthAfter = new Width(reader, "wAfter");
 				}
-				else if (reader.wat.IsStartElement() && reader.wat.LocalName == "wBefore" && reader.wat.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "wBefore" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
 				{
 					widthBefore = new Width(reader, "wBefore");
 				}
-				else if (reader.wat.IsStartElement() && reader.wat.LocalName == "trHeight" && reader.wat.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "trHeight" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
 				{
-					string valueString = reader.wat.GetAttribute("val", DocumentMapping.W);
-					string heightRuleString = reader.wat.GetAttribute("hRule", DocumentMapping.W);
+					string valueString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
+					string heightRuleString = reader.XmlReader.GetAttribute("hRule", DocumentMapping.W);
 					// A trHeight element always creates a RowHeight, even with no attributes.
 					// ToString then writes it back as an empty trHeight element.
 					height = new RowHeight();
@@ -166,9 +166,9 @@ namespace Independentsoft.Office.Word.Tables
 						height.HeightRule = Enums.ToHeightRule(heightRuleString);
 					}
 				}
-				else if (reader.wat.IsStartElement() && reader.wat.LocalName == "cantSplit" && reader.wat.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cantSplit" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
 				{
-					string cantSplitString = reader.wat.GetAttribute("val", DocumentMapping.W);
+					string cantSplitString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
 
 					if (cantSplitString != null)
 					{
@@ -186,23 +186,23 @@ namespace Independentsoft.Office.Word.Tables
 						cantSplit = ExtendedBoolean.True;
 					}
 				}
-				else if (reader.wat.IsStartElement() && reader.wat.LocalName == "del" && reader.wat.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
 				{
 					deleted = new DeletedRow(reader);
 				}
-				else if (reader.wat.IsStartElement() && reader.wat.LocalName == "ins" && reader.wat.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
 				{
 					inserted = new InsertedRow(reader);
 				}
 
 				// The end check runs after the child checks and before Read. This stops the loop
 				// on an empty <w:trPr/> and never reads past this element.
-				if (reader.wat.LocalName == "trPr" && reader.wat.NamespaceURI == DocumentMapping.W && (reader.wat.NodeType == System.Xml.XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+				if (reader.XmlReader.LocalName == "trPr" && reader.XmlReader.NamespaceURI == DocumentMapping.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				reader.wat.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

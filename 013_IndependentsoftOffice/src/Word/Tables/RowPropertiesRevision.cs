@@ -23,9 +23,9 @@ namespace Independentsoft.Office.Word.Tables
         {
             // Attributes are read before the loop because the loop moves the reader off the start
             // element.
-            string author = reader.wat.GetAttribute("author", DocumentMapping.W);
-            string dateString = reader.wat.GetAttribute("date", DocumentMapping.W);
-            string idString = reader.wat.GetAttribute("id", DocumentMapping.W);
+            string author = reader.XmlReader.GetAttribute("author", DocumentMapping.W);
+            string dateString = reader.XmlReader.GetAttribute("date", DocumentMapping.W);
+            string idString = reader.XmlReader.GetAttribute("id", DocumentMapping.W);
 
             Author = author;
 
@@ -45,12 +45,12 @@ namespace Independentsoft.Office.Word.Tables
             // empty. This leaves the reader where the caller expects.
             while (true)
             {
-                if (reader.wat.LocalName == "trPrChange" && reader.wat.NamespaceURI == DocumentMapping.W && (reader.wat.NodeType == System.Xml.XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "trPrChange" && reader.XmlReader.NamespaceURI == DocumentMapping.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.wat.Read();
+                reader.XmlReader.Read();
             }
         }
 

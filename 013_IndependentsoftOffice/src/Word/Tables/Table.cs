@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using Independentsoft.Office.Word.Drawing;
-using Independentsoft.Office.Word.Tracking;
 using Independentsoft.Office.Word.Settings;
 using Independentsoft.Office.Word.Math;
 using Independentsoft.Office.Word.CustomMarkup;

@@ -11,7 +11,7 @@ namespace Independentsoft.Office.Word.Tables
         {            
         }
 
-		internal TableGrid(WmlReader reader)
+		internal TableGrid(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -20,22 +20,22 @@ namespace Independentsoft.Office.Word.Tables
 		/// Expects the reader on the tblGrid start element. It reads forward until the matching end
 		/// element, or stops at once if tblGrid is empty, so the reader is left on tblGrid.
 		/// </summary>
-		private void Parse(WmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			while(true)
 			{
-				if(reader.wmlReader.IsStartElement())
+				if(reader.XmlReader.IsStartElement())
 				{
-					switch(reader.wmlReader.LocalName)
+					switch(reader.XmlReader.LocalName)
 					{
 						case "gridCol":
                             // gridCol elements in any other namespace are skipped and add no
                             // column.
-                            if(reader.wmlReader.NamespaceURI == OpenXmlNamespaces.WordProcessingML)
+                            if(reader.XmlReader.NamespaceURI == OpenXmlNamespaces.WordProcessingML)
                             {
                                 TableGridColumn column = new TableGridColumn();
 
-                                string val = reader.wmlReader.GetAttribute("w", OpenXmlNamespaces.WordProcessingML);
+                                string val = reader.XmlReader.GetAttribute("w", OpenXmlNamespaces.WordProcessingML);
                                 // A missing or empty w attribute still adds a column, but its
                                 // Width stays null.
                                 if(val != null && val.Length > 0)
@@ -52,19 +52,19 @@ namespace Independentsoft.Office.Word.Tables
 
                 // This check runs after the switch, so an empty tblGrid still ends the loop before
                 // Read moves past it.
-                if (reader.wmlReader.LocalName == "tblGrid" && reader.wmlReader.NamespaceURI == OpenXmlNamespaces.WordProcessingML)
+                if (reader.XmlReader.LocalName == "tblGrid" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.WordProcessingML)
                 {
-                    if(reader.wmlReader.NodeType == XmlNodeType.EndElement)
+                    if(reader.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if (reader.wmlReader.IsEmptyElement)
+                    else if (reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.wmlReader.Read();
+                reader.XmlReader.Read();
 			}
 		}
 

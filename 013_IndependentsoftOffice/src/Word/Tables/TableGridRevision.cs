@@ -8,17 +8,17 @@ namespace Independentsoft.Office.Word.Tables
         {                
         }
 
-        internal TableGridRevision(WmlReader reader)
+        internal TableGridRevision(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(WmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
             // The id is read from the current element, so the reader must be on the tblGridChange
             // start element. Convert.ToInt64 throws on text that is not a number or does not fit
             // in a long.
-            string localName = reader.wmlReader.GetAttribute("id", OpenXmlNamespaces.WordProcessingML);
+            string localName = reader.XmlReader.GetAttribute("id", OpenXmlNamespaces.WordProcessingML);
             if (localName != null && localName.Length > 0)
             {
                 ID = Convert.ToInt64(localName);
@@ -28,19 +28,19 @@ namespace Independentsoft.Office.Word.Tables
             // at once if the element is empty.
             while (true)
             {
-                if (reader.wmlReader.LocalName == "tblGridChange" && reader.wmlReader.NamespaceURI == OpenXmlNamespaces.WordProcessingML)
+                if (reader.XmlReader.LocalName == "tblGridChange" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.WordProcessingML)
                 {
-                    if (reader.wmlReader.NodeType == System.Xml.XmlNodeType.EndElement)
+                    if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if (reader.wmlReader.IsEmptyElement)
+                    else if (reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.wmlReader.Read();
+                reader.XmlReader.Read();
             }
         }
 

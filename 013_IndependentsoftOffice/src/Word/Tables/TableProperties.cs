@@ -60,7 +60,7 @@ namespace Independentsoft.Office.Word.Tables
         /// Expects the reader to be positioned on the w:tblPr start element. Returns with the
         /// reader on the matching end element, or on the same element if it is empty.
         /// </summary>
-        internal TableProperties(ReadingWordArguments b)
+        internal TableProperties(InternalXmlReader b)
         {
             Read(b);
         }
@@ -70,7 +70,7 @@ namespace Independentsoft.Office.Word.Tables
         /// its field, so if an element repeats, the last one wins. Unrecognised children are passed
         /// over by the Read call at the bottom of the loop.
         /// </summary>
-        private void Read(ReadingWordArguments b)
+        private void Read(InternalXmlReader b)
         {
             // The exit test runs after the dispatch chain. An empty <w:tblPr/> therefore matches
             // no branch and ends the loop on its first pass.
@@ -78,9 +78,9 @@ namespace Independentsoft.Office.Word.Tables
             {
                 // All names are matched on both local name and the Word namespace. An element with
                 // the same local name from another namespace is ignored.
-                if (b.Reader.IsStartElement() && b.Reader.LocalName == "bidiVisual" && b.Reader.NamespaceURI == Util.WordNamespace)
+                if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "bidiVisual" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    string attributeValue = b.Reader.GetAttribute("val", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     // A missing val attribute means "on", following the usual rule for toggle
                     // elements. Any value that StringHelper.IsTrue rejects becomes Off, not False.
@@ -102,9 +102,9 @@ namespace Independentsoft.Office.Word.Tables
                         rightToLeft = ExtendedBoolean.True;
                     }
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "cantSplit" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "cantSplit" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    string attributeValue = b.Reader.GetAttribute("val", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (attributeValue != null)
                     {
@@ -122,9 +122,9 @@ namespace Independentsoft.Office.Word.Tables
                         cantSplit = ExtendedBoolean.True;
                     }
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "divId" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "divId" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    string attributeValue = b.Reader.GetAttribute("val", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     // An empty or missing val leaves divId at -1. The element is then read as if
                     // it had no value and is not written back.
@@ -133,27 +133,27 @@ namespace Independentsoft.Office.Word.Tables
                         divId = Util.GetInt32(attributeValue);
                     }
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "tblStyleColBandSize" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblStyleColBandSize" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    string attributeValue = b.Reader.GetAttribute("val", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (attributeValue != null && attributeValue.Length > 0)
                     {
                         columnBandColumnCount = Util.GetInt32(attributeValue);
                     }
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "tblStyleRowBandSize" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblStyleRowBandSize" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    string attributeValue = b.Reader.GetAttribute("val", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (attributeValue != null && attributeValue.Length > 0)
                     {
                         rowBandRowCount = Util.GetInt32(attributeValue);
                     }
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "jc" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "jc" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    string attributeValue = b.Reader.GetAttribute("val", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (attributeValue != null && attributeValue.Length > 0)
                     {
@@ -161,31 +161,31 @@ namespace Independentsoft.Office.Word.Tables
                         alignment = TablePropertiesMapping.GetHorizontalAlignmentType(attributeValue);
                     }
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "tblW" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblW" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
                     // The element name is passed so that Width can find its own end element. The
                     // same constructor is reused for several differently named elements.
                     width = new Width(b, "tblW");
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "tblCellSpacing" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblCellSpacing" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
                     cellSpacing = new Width(b, "tblCellSpacing");
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "tblInd" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblInd" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
                     indent = new Width(b, "tblInd");
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "tblLook" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblLook" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
                     // A w:tblLook can carry a single val, or separate per-flag attributes, or
                     // both.
-                    string attributeValue = b.Reader.GetAttribute("val", Util.WordNamespace);
-                    string attributeValue1 = b.Reader.GetAttribute("firstRow", Util.WordNamespace);
-                    string attributeValue2 = b.Reader.GetAttribute("lastRow", Util.WordNamespace);
-                    string attributeValue3 = b.Reader.GetAttribute("firstColumn", Util.WordNamespace);
-                    string attributeValue4 = b.Reader.GetAttribute("lastColumn", Util.WordNamespace);
-                    string attributeValue5 = b.Reader.GetAttribute("noHBand", Util.WordNamespace);
-                    string attributeValue6 = b.Reader.GetAttribute("noVBand", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string attributeValue1 = b.XmlReader.GetAttribute("firstRow", Util.WordNamespace);
+                    string attributeValue2 = b.XmlReader.GetAttribute("lastRow", Util.WordNamespace);
+                    string attributeValue3 = b.XmlReader.GetAttribute("firstColumn", Util.WordNamespace);
+                    string attributeValue4 = b.XmlReader.GetAttribute("lastColumn", Util.WordNamespace);
+                    string attributeValue5 = b.XmlReader.GetAttribute("noHBand", Util.WordNamespace);
+                    string attributeValue6 = b.XmlReader.GetAttribute("noVBand", Util.WordNamespace);
 
                     // When val is present and non-empty it seeds the object. Any separate
                     // attributes are then applied on top of it. For example, a val together with
@@ -238,51 +238,51 @@ namespace Independentsoft.Office.Word.Tables
                         }
                     }
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "tblLayout" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblLayout" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    string attributeValue = b.Reader.GetAttribute("type", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("type", Util.WordNamespace);
 
                     if (attributeValue != null && attributeValue.Length > 0)
                     {
                         layout = TablePropertiesMapping.GetTableLayout(attributeValue);
                     }
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "tblOverlap" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblOverlap" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    string attributeValue = b.Reader.GetAttribute("val", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("val", Util.WordNamespace);
 
                     if (attributeValue != null && attributeValue.Length > 0)
                     {
                         overlap = TablePropertiesMapping.GetTableOverlap(attributeValue);
                     }
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "tblStyle" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblStyle" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
                     // GetAttribute returns null when val is missing. The style, caption or
                     // description then stays null and is not written. An empty string, however, is
                     // kept and written back.
-                    styleName = b.Reader.GetAttribute("val", Util.WordNamespace);
+                    styleName = b.XmlReader.GetAttribute("val", Util.WordNamespace);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "tblCaption" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblCaption" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    title = b.Reader.GetAttribute("val", Util.WordNamespace);
+                    title = b.XmlReader.GetAttribute("val", Util.WordNamespace);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "tblDescription" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblDescription" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    description = b.Reader.GetAttribute("val", Util.WordNamespace);
+                    description = b.XmlReader.GetAttribute("val", Util.WordNamespace);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "tblpPr" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblpPr" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
-                    string attributeValue = b.Reader.GetAttribute("bottomFromText", Util.WordNamespace);
-                    string attributeValue1 = b.Reader.GetAttribute("horzAnchor", Util.WordNamespace);
-                    string attributeValue2 = b.Reader.GetAttribute("leftFromText", Util.WordNamespace);
-                    string attributeValue3 = b.Reader.GetAttribute("rightFromText", Util.WordNamespace);
-                    string attributeValue4 = b.Reader.GetAttribute("tblpX", Util.WordNamespace);
-                    string attributeValue5 = b.Reader.GetAttribute("tblpXSpec", Util.WordNamespace);
-                    string attributeValue6 = b.Reader.GetAttribute("tblpY", Util.WordNamespace);
-                    string attributeValue7 = b.Reader.GetAttribute("tblpYSpec", Util.WordNamespace);
-                    string attributeValue8 = b.Reader.GetAttribute("topFromText", Util.WordNamespace);
-                    string attributeValue9 = b.Reader.GetAttribute("vertAnchor", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("bottomFromText", Util.WordNamespace);
+                    string attributeValue1 = b.XmlReader.GetAttribute("horzAnchor", Util.WordNamespace);
+                    string attributeValue2 = b.XmlReader.GetAttribute("leftFromText", Util.WordNamespace);
+                    string attributeValue3 = b.XmlReader.GetAttribute("rightFromText", Util.WordNamespace);
+                    string attributeValue4 = b.XmlReader.GetAttribute("tblpX", Util.WordNamespace);
+                    string attributeValue5 = b.XmlReader.GetAttribute("tblpXSpec", Util.WordNamespace);
+                    string attributeValue6 = b.XmlReader.GetAttribute("tblpY", Util.WordNamespace);
+                    string attributeValue7 = b.XmlReader.GetAttribute("tblpYSpec", Util.WordNamespace);
+                    string attributeValue8 = b.XmlReader.GetAttribute("topFromText", Util.WordNamespace);
+                    string attributeValue9 = b.XmlReader.GetAttribute("vertAnchor", Util.WordNamespace);
 
                     // Created whenever w:tblpPr appears, even with no attributes. The element
                     // therefore survives a round trip. Attributes that are missing or empty keep
@@ -341,37 +341,37 @@ namespace Independentsoft.Office.Word.Tables
                         floatingTablePositioning.VerticalAnchor = TablePropertiesMapping.GetFloatingTableAnchor(attributeValue9);
                     }
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "shd" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "shd" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
                     shading = new Shading(b);
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "tblBorders" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblBorders" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
                     // Inner loop over w:tblBorders. It exits on that element's end tag, or on the
                     // element itself when it is written empty. The outer Read then steps past it.
                     while (true)
                     {
-                        if (b.Reader.IsStartElement() && b.Reader.LocalName == "top" && b.Reader.NamespaceURI == Util.WordNamespace)
+                        if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "top" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                         {
                             topBorder = new TopBorder(b);
                         }
-                        else if (b.Reader.IsStartElement() && b.Reader.LocalName == "bottom" && b.Reader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "bottom" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                         {
                             bottomBorder = new BottomBorder(b);
                         }
-                        else if (b.Reader.IsStartElement() && b.Reader.LocalName == "right" && b.Reader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "right" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                         {
                             rightBorder = new RightBorder(b);
                         }
-                        else if (b.Reader.IsStartElement() && b.Reader.LocalName == "left" && b.Reader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "left" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                         {
                             leftBorder = new LeftBorder(b);
                         }
-                        else if (b.Reader.IsStartElement() && b.Reader.LocalName == "insideH" && b.Reader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "insideH" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                         {
                             horizontalInsideBorder = new HorizontalInsideBorder(b);
                         }
-                        else if (b.Reader.IsStartElement() && b.Reader.LocalName == "insideV" && b.Reader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "insideV" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                         {
                             verticalInsideBorder = new VerticalInsideBorder(b);
                         }
@@ -379,38 +379,38 @@ namespace Independentsoft.Office.Word.Tables
                         // The end test is checked on the current node before advancing. An empty
                         // <w:tblBorders/> is therefore recognised without reading into the next
                         // sibling.
-                        if (b.Reader.LocalName == "tblBorders" && b.Reader.NamespaceURI == Util.WordNamespace
-                            && (b.Reader.NodeType == XmlNodeType.EndElement || b.Reader.IsEmptyElement))
+                        if (b.XmlReader.LocalName == "tblBorders" && b.XmlReader.NamespaceURI == Util.WordNamespace
+                            && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
                         {
                             break;
                         }
 
-                        b.Reader.Read();
+                        b.XmlReader.Read();
                     }
                 }
-                else if (b.Reader.IsStartElement() && b.Reader.LocalName == "tblCellMar" && b.Reader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblCellMar" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                 {
                     // Same pattern as the border loop. Cell margins exist in two naming schemes,
                     // left/right and start/end, which share fields here.
                     while (true)
                     {
-                        if (b.Reader.IsStartElement() && b.Reader.LocalName == "top" && b.Reader.NamespaceURI == Util.WordNamespace)
+                        if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "top" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                         {
                             cellTopMargin = new Width(b, "top");
                         }
-                        else if (b.Reader.IsStartElement() && b.Reader.LocalName == "bottom" && b.Reader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "bottom" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                         {
                             cellBottomMargin = new Width(b, "bottom");
                         }
-                        else if (b.Reader.IsStartElement() && b.Reader.LocalName == "right" && b.Reader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "right" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                         {
                             cellRightMargin = new Width(b, "right");
                         }
-                        else if (b.Reader.IsStartElement() && b.Reader.LocalName == "left" && b.Reader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "left" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                         {
                             cellLeftMargin = new Width(b, "left");
                         }
-                        else if (b.Reader.IsStartElement() && b.Reader.LocalName == "start" && b.Reader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "start" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                         {
                             // The start value is stored in the left field, and the end value below
                             // is stored in the right field. If both left and start appear,
@@ -420,26 +420,26 @@ namespace Independentsoft.Office.Word.Tables
                             // the start/end names.
                             cellMarginUsesStartEnd = true;
                         }
-                        else if (b.Reader.IsStartElement() && b.Reader.LocalName == "end" && b.Reader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "end" && b.XmlReader.NamespaceURI == Util.WordNamespace)
                         {
                             cellRightMargin = new Width(b, "end");
                             cellMarginUsesStartEnd = true;
                         }
 
-                        if (b.Reader.LocalName == "tblCellMar" && b.Reader.NamespaceURI == Util.WordNamespace
-                            && (b.Reader.NodeType == XmlNodeType.EndElement || b.Reader.IsEmptyElement))
+                        if (b.XmlReader.LocalName == "tblCellMar" && b.XmlReader.NamespaceURI == Util.WordNamespace
+                            && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
                         {
                             break;
                         }
 
-                        b.Reader.Read();
+                        b.XmlReader.Read();
                     }
                 }
 
                 // Ends the outer loop on </w:tblPr> or an empty w:tblPr. The reader is left on
                 // that node for the caller.
-                if (b.Reader.LocalName == "tblPr" && b.Reader.NamespaceURI == Util.WordNamespace
-                    && (b.Reader.NodeType == XmlNodeType.EndElement || b.Reader.IsEmptyElement))
+                if (b.XmlReader.LocalName == "tblPr" && b.XmlReader.NamespaceURI == Util.WordNamespace
+                    && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -447,7 +447,7 @@ namespace Independentsoft.Office.Word.Tables
                 // Advances one node. Child elements that no branch handles, and their subtrees,
                 // are stepped through node by node. Nested names that match a branch name above
                 // are still tested against it.
-                b.Reader.Read();
+                b.XmlReader.Read();
             }
         }
 

@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Word.Tables
 
 		}
 
-		internal TablePropertiesRevision(XmlReaderWrapper reader)
+		internal TablePropertiesRevision(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -27,13 +27,13 @@ namespace Independentsoft.Office.Word.Tables
         /// the closing curTrPr tag, or stops at once if the element is self-closing, so the caller
         /// resumes after it.
         /// </summary>
-        private void Parse(XmlReaderWrapper reader)
+        private void Parse(InternalXmlReader reader)
         {	
             String localName = "curTrPr";
 
-            String author = reader.Reader.GetAttribute("author", OoxmlNamespace.w);
-            String date = reader.Reader.GetAttribute("date", OoxmlNamespace.w);
-            String id = reader.Reader.GetAttribute("id", OoxmlNamespace.w);
+            String author = reader.XmlReader.GetAttribute("author", OoxmlNamespace.w);
+            String date = reader.XmlReader.GetAttribute("date", OoxmlNamespace.w);
+            String id = reader.XmlReader.GetAttribute("id", OoxmlNamespace.w);
 
             this.Author = author;
 
@@ -52,15 +52,15 @@ namespace Independentsoft.Office.Word.Tables
 
             while (true)
             {
-                if (reader.Reader.LocalName == localName && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
                 {
-                    if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.Reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

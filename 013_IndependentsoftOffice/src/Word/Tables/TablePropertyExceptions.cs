@@ -40,7 +40,7 @@ namespace Independentsoft.Office.Word.Tables
 
 		}
 
-		internal TablePropertyExceptions(XmlReaderWrapper reader)
+		internal TablePropertyExceptions(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -50,15 +50,15 @@ namespace Independentsoft.Office.Word.Tables
 		/// children are stepped over. A child that repeats overwrites the earlier value. The loop
 		/// ends on the closing tblPrEx tag, or at once when tblPrEx is self-closing.
 		/// </summary>
-		private void Parse(XmlReaderWrapper reader)
+		private void Parse(InternalXmlReader reader)
 		{	
 			string localName = "tblPrEx";
 
 			while(true)
 			{
-				if(reader.Reader.IsStartElement() && reader.LocalName == "jc" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+				if(reader.XmlReader.IsStartElement() && reader.LocalName == "jc" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 				{
-					String val				= reader.Reader.GetAttribute("val", OoxmlNamespace.w);
+					String val				= reader.XmlReader.GetAttribute("val", OoxmlNamespace.w);
 					
 					if(val != null && val.Length > 0)
 					{					
@@ -67,23 +67,23 @@ namespace Independentsoft.Office.Word.Tables
 						alignment = OoxmlUtil.ParseHorizontalAlignmentValue(val);
 					}
 				}
-				else if(reader.Reader.IsStartElement() && reader.LocalName == "cellSpacing" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+				else if(reader.XmlReader.IsStartElement() && reader.LocalName == "cellSpacing" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 				{
 					cellSpacing = new Width(reader, "cellSpacing");
 				}
-				else if(reader.Reader.IsStartElement() && reader.LocalName == "tblInd" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+				else if(reader.XmlReader.IsStartElement() && reader.LocalName == "tblInd" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 				{
 					indent = new Width(reader, "tblInd");
 				}
-				else if(reader.Reader.IsStartElement() && reader.LocalName == "tblLook" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+				else if(reader.XmlReader.IsStartElement() && reader.LocalName == "tblLook" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 				{
-					string firstRow			= reader.Reader.GetAttribute("firstRow", OoxmlNamespace.w);
-					string lastRow			= reader.Reader.GetAttribute("lastRow", OoxmlNamespace.w);
-					string firstColumn		= reader.Reader.GetAttribute("firstColumn", OoxmlNamespace.w);
-					string lastColumn		= reader.Reader.GetAttribute("lastColumn", OoxmlNamespace.w);
-					string noHBand			= reader.Reader.GetAttribute("noHBand", OoxmlNamespace.w);
-					string noVBand			= reader.Reader.GetAttribute("noVBand", OoxmlNamespace.w);
-					string val				= reader.Reader.GetAttribute("val", OoxmlNamespace.w);
+					string firstRow			= reader.XmlReader.GetAttribute("firstRow", OoxmlNamespace.w);
+					string lastRow			= reader.XmlReader.GetAttribute("lastRow", OoxmlNamespace.w);
+					string firstColumn		= reader.XmlReader.GetAttribute("firstColumn", OoxmlNamespace.w);
+					string lastColumn		= reader.XmlReader.GetAttribute("lastColumn", OoxmlNamespace.w);
+					string noHBand			= reader.XmlReader.GetAttribute("noHBand", OoxmlNamespace.w);
+					string noVBand			= reader.XmlReader.GetAttribute("noVBand", OoxmlNamespace.w);
+					string val				= reader.XmlReader.GetAttribute("val", OoxmlNamespace.w);
 				
 					// A non-empty val seeds the flags. Any individual attribute present is then
 					// applied on top of them.
@@ -131,9 +131,9 @@ namespace Independentsoft.Office.Word.Tables
 						}
 					}
 				}
-				else if(reader.Reader.IsStartElement() && reader.LocalName == "tblLayout" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+				else if(reader.XmlReader.IsStartElement() && reader.LocalName == "tblLayout" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 				{
-					string layoutString = reader.Reader.GetAttribute("type", OoxmlNamespace.w);
+					string layoutString = reader.XmlReader.GetAttribute("type", OoxmlNamespace.w);
 				
 					// An empty or missing type leaves layout at None, which ToString omits.
 					if(layoutString != null && layoutString.Length > 0 )
@@ -141,39 +141,39 @@ namespace Independentsoft.Office.Word.Tables
 						this.layout = OoxmlUtil.ParseTableLayout(layoutString);
 					}
 				}
-				else if(reader.Reader.IsStartElement() && reader.LocalName == "tblW" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+				else if(reader.XmlReader.IsStartElement() && reader.LocalName == "tblW" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 				{					
 					width = new Width(reader, "tblW");
 				}
-				else if(reader.Reader.IsStartElement() && reader.LocalName == "tblCellMar" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+				else if(reader.XmlReader.IsStartElement() && reader.LocalName == "tblCellMar" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 				{					
 					// This inner loop consumes the whole tblCellMar element. It leaves the reader
 					// on its end tag, so the outer end check sees tblCellMar rather than tblPrEx
 					// and reading continues.
 					while(true)
                     {
-						if(reader.Reader.IsStartElement() && reader.LocalName == "top" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+						if(reader.XmlReader.IsStartElement() && reader.LocalName == "top" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 						{
 							cellTopMargin = new Width(reader, "top");
 						}
-						else if(reader.Reader.IsStartElement() && reader.LocalName == "bottom" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+						else if(reader.XmlReader.IsStartElement() && reader.LocalName == "bottom" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 						{
 							cellBottomMargin = new Width(reader, "bottom");
 						}
-						else if(reader.Reader.IsStartElement() && reader.LocalName == "start" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+						else if(reader.XmlReader.IsStartElement() && reader.LocalName == "start" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 						{
 							cellRightMargin = new Width(reader, "start");
 						}
-						else if(reader.Reader.IsStartElement() && reader.LocalName == "end" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+						else if(reader.XmlReader.IsStartElement() && reader.LocalName == "end" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 						{
 							cellLeftMargin = new Width(reader, "end");
 						}
 
 						// The check runs after the child tests, so a self-closing tblCellMar ends
 						// the inner loop on its first pass.
-						if(reader.LocalName == "tblCellMar" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+						if(reader.LocalName == "tblCellMar" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 						{					
-							if(reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+							if(reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 							{
 								break;
 							}
@@ -182,46 +182,46 @@ namespace Independentsoft.Office.Word.Tables
 						reader.Read();
 					}
 				}
-				else if(reader.Reader.IsStartElement() && reader.LocalName == "shd" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+				else if(reader.XmlReader.IsStartElement() && reader.LocalName == "shd" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 				{					
 					shading = new Shading(reader);
 				}
-				else if(reader.Reader.IsStartElement() && reader.LocalName == "tblBorders" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+				else if(reader.XmlReader.IsStartElement() && reader.LocalName == "tblBorders" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 				{					
 					// This inner loop consumes the whole tblBorders element in the same way as the
 					// margin loop, ending on its end tag or on a self-closing tblBorders.
 					while(true)
 					{
-						if(reader.Reader.IsStartElement() && reader.LocalName == "top" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+						if(reader.XmlReader.IsStartElement() && reader.LocalName == "top" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 						{					
 							topBorder = new TopBorder(reader);
 						}
-						else if(reader.Reader.IsStartElement() && reader.LocalName == "bottom" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+						else if(reader.XmlReader.IsStartElement() && reader.LocalName == "bottom" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 						{					
 							bottomBorder = new BottomBorder(reader);
 						}
-						else if(reader.Reader.IsStartElement() && reader.LocalName == "start" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+						else if(reader.XmlReader.IsStartElement() && reader.LocalName == "start" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 						{					
 							rightBorder = new RightBorder(reader);
 						}
-						else if(reader.Reader.IsStartElement() && reader.LocalName == "end" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+						else if(reader.XmlReader.IsStartElement() && reader.LocalName == "end" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 						{					
 							leftBorder = new LeftBorder(reader);
 						}
-						else if(reader.Reader.IsStartElement() && reader.LocalName == "insideH" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+						else if(reader.XmlReader.IsStartElement() && reader.LocalName == "insideH" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 						{					
 							horizontalInsideBorder = new HorizontalInsideBorder(reader);
 						}
-						else if(reader.Reader.IsStartElement() && reader.LocalName == "insideV" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+						else if(reader.XmlReader.IsStartElement() && reader.LocalName == "insideV" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 						{					
 							verticalInsideBorder = new VerticalInsideBorder(reader);
 						}
 						
 						// The check runs after the child tests, so a self-closing tblBorders is
 						// left without reading further.
-						if(reader.LocalName == "tblBorders" && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+						if(reader.LocalName == "tblBorders" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 						{                            
-                            if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+                            if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 							{
 								break;
 							}
@@ -234,9 +234,9 @@ namespace Independentsoft.Office.Word.Tables
 				// The end check comes after child handling, so a self-closing tblPrEx stops on the
 				// first pass. A nested element that uses the same local name only ends the loop
 				// when it is in the w namespace.
-				if(reader.LocalName == localName && reader.Reader.NamespaceURI == OoxmlNamespace.w)
+				if(reader.LocalName == localName && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
 				{                    
-					if(reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
+					if(reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}

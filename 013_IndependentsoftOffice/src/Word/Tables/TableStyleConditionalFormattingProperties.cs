@@ -1,4 +1,3 @@
-using Independentsoft.Office.Word.Enums;
 using System;
 using System.Xml;
 
@@ -28,13 +27,13 @@ namespace Independentsoft.Office.Word.Tables
         {
         }
 
-        internal TableStyleConditionalFormattingProperties(Reader reader)
+        internal TableStyleConditionalFormattingProperties(InternalXmlReader reader)
         {
 
             Parse(reader);
         }
 
-        private void Parse(Reader reader)
+        private void Parse(InternalXmlReader reader)
         {
 
             // The loop stops only at the end of this element, or at the element itself when it is

@@ -1,4 +1,3 @@
-using Independentsoft.Office.Word.Enums;
 using System;
 using System.Xml;
 
@@ -30,12 +29,12 @@ namespace Independentsoft.Office.Word.Tables
         /// <summary>
         /// The reader is expected to be positioned on the vMerge element.
         /// </summary>
-        internal VerticallyMergedCell(Reader reader)
+        internal VerticallyMergedCell(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(Reader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string endName = "vMerge";
 

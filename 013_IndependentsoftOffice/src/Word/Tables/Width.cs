@@ -1,4 +1,3 @@
-using Independentsoft.Office.Word.Enums;
 using System;
 
 namespace Independentsoft.Office.Word.Tables
@@ -36,12 +35,12 @@ namespace Independentsoft.Office.Word.Tables
         /// localName names the element being read, such as a table or cell width, and is used to
         /// find its end.
         /// </summary>
-        internal Width(Reader reader, string localName)
+        internal Width(InternalXmlReader reader, string localName)
         {
             Parse(reader, localName);
         }
 
-        private void Parse(Reader reader, string localName)
+        private void Parse(InternalXmlReader reader, string localName)
         {
             string val = reader.XmlReader.GetAttribute("type", Namespace.w);
 

@@ -1,0 +1,16 @@
+namespace Independentsoft.Office.Drawing
+{
+    /// <summary>
+    /// Values of the TextFontAlignmentType setting. Each value is mapped to and from its markup token by the
+    /// enum helpers of this namespace.
+    /// </summary>
+    public enum TextFontAlignmentType
+    {
+        None,
+        Auto,
+        Bottom,
+        Baseline,
+        Center,
+        Top
+    }
+}

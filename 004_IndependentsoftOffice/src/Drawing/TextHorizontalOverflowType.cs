@@ -1,0 +1,13 @@
+namespace Independentsoft.Office.Drawing
+{
+    /// <summary>
+    /// Values of the TextHorizontalOverflowType setting. Each value is mapped to and from its markup token by the
+    /// enum helpers of this namespace.
+    /// </summary>
+    public enum TextHorizontalOverflowType
+    {
+        None,
+        Clip,
+        Overflow
+    }
+}

@@ -1,0 +1,12 @@
+namespace Independentsoft.Office.Drawing
+{
+    /// <summary>
+    /// Values of the TextWrappingType setting. Each value is mapped to and from its markup token by the
+    /// enum helpers of this namespace.
+    /// </summary>
+    public enum TextWrappingType
+    {
+        None,
+        Square
+    }
+}

@@ -1,0 +1,23 @@
+namespace Independentsoft.Office.Drawing
+{
+    /// <summary>
+    /// Values of the ThemeColorReference setting. Each value is mapped to and from its markup token by the
+    /// enum helpers of this namespace.
+    /// </summary>
+    public enum ThemeColorReference
+    {
+        None,
+        Accent1,
+        Accent2,
+        Accent3,
+        Accent4,
+        Accent5,
+        Accent6,
+        Dark1,
+        Dark2,
+        FollowedHyperlink,
+        Hyperlink,
+        Light1,
+        Light2
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+/// <summary>
+/// One part of a zip package: its name, time, size and CRC-32, as the package reader gives it
+/// and the package writer takes it.
+/// </summary>
+internal class t
+{
+    internal string vyn;
+    internal DateTime vym = DateTime.Now;
+    internal long vyo;
+    internal long vyq;
+
+    internal t(string name)
+    {
+        vyn = name;
+    }
+}

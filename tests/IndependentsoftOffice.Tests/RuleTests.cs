@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Linq;
+using Independentsoft.IO.StructuredStorage;
+using Independentsoft.Office.Spreadsheet;
+using Independentsoft.Office.Spreadsheet.Xls;
+using IndependentsoftOffice.Example;
+using Xunit;
+
+namespace IndependentsoftOffice.Tests
+{
+    /// <summary>
+    /// The rules the spreadsheet jobs rest on: cell references, find options, BIFF record
+    /// reading, the compound file reader and the RC4 decryptor's refusals.
+    /// </summary>
+    public class RuleTests
+    {
+        [Fact]
+        public void CellReferencesExpandRangesAndMapColumnLetters()
+        {
+            CellPosition position = new CellPosition("AB12");
+            Assert.Equal(28, position.Column);
+            Assert.Equal(12, position.Row);
+
+            CellPosition[] range = new CellReference("$C$3:B2").Positions;
+            Assert.Equal(4, range.Length);
+            Assert.Equal(new[] { "2/2", "2/3", "3/2", "3/3" }, range.Select(p => p.Column + "/" + p.Row));
+
+            Assert.Empty(new CellReference("A0").Positions);
+            Assert.Throws<ArgumentNullException>(() => new CellReference(null));
+        }
+
+        [Fact]
+        public void FindOptionsControlCaseWholeWordWildcardsAndLimit()
+        {
+            Workbook workbook = SpreadsheetJobTests.NewWorkbook();
+
+            Assert.Single(workbook.Find("apple", new FindOptions()));
+            Assert.Equal(2, workbook.Find("APPLE", new FindOptions(SearchScope.Cells) { MatchCase = false, WholeWord = true }).Count);
+            Assert.Empty(workbook.Find("appl", new FindOptions() { MatchCase = false, WholeWord = true }));
+            Assert.Equal(2, workbook.Find("?pple", new FindOptions() { MatchCase = false, UseWildcards = true }).Count);
+            Assert.Single(workbook.Find("apple", new FindOptions() { MatchCase = false, MaxResults = 1 }));
+            Assert.Single(workbook.Find("SUM", new FindOptions(SearchScope.Formulas)));
+            Assert.Empty(workbook.Find("SUM", new FindOptions(SearchScope.Comments)));
+        }
+
+        [Fact]
+        public void BiffRecordsAreReadInOrderAndCutAtTheEnd()
+        {
+            byte[] data = { 0x09, 0x08, 0x02, 0x00, 0xAA, 0xBB, 0x0A, 0x00, 0x05, 0x00, 0x01, 0x02, 0xFF };
+            int position = 0;
+
+            BiffRecord first = BiffReader.Read(data, ref position);
+            Assert.Equal(0x0809, first.Sid);
+            Assert.Equal(new byte[] { 0xAA, 0xBB }, first.Data);
+            Assert.Equal(6, position);
+
+            BiffRecord truncated = BiffReader.Read(data, ref position);
+            Assert.Equal(10, truncated.Sid);
+            Assert.Equal(6, truncated.Offset);
+            Assert.Equal(new byte[] { 0x01, 0x02, 0xFF }, truncated.Data);
+
+            Assert.Null(BiffReader.Read(data, ref position));
+            Assert.Equal(-2, BiffReader.GetInt16(new byte[] { 0xFE, 0xFF }, 0));
+        }
+
+        [Fact]
+        public void CompoundFileReaderFindsStreamsAndRejectsOtherFiles()
+        {
+            byte[] file = XlsWriter.Write("Book", "S", "x", 1);
+            CompoundFile compoundFile = new CompoundFile(new MemoryStream(file));
+            Independentsoft.IO.StructuredStorage.Stream stream = (Independentsoft.IO.StructuredStorage.Stream)compoundFile.Root.DirectoryEntries["Book"];
+            Assert.Equal(4096, stream.Buffer.Length);
+            Assert.Equal(0x0809, BitConverter.ToUInt16(stream.Buffer, 0));
+
+            Assert.Throws<InvalidFileFormatException>(() => new CompoundFile(new MemoryStream(new byte[600])));
+            Workbook workbook = new Workbook();
+            Assert.Throws<InvalidFileFormatException>(() => workbook.LoadFromXls(new MemoryStream(new byte[100])));
+        }
+
+        [Fact]
+        public void Rc4DecryptorRefusesPlainUnsupportedAndWrongPasswordStreams()
+        {
+            byte[] bof = { 0x09, 0x08, 0x00, 0x00 };
+            Assert.Null(XlsDecryptor.TryDecrypt(bof));
+
+            byte[] xor = { 0x2F, 0x00, 0x06, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+            Assert.Null(XlsDecryptor.TryDecrypt(xor));
+
+            byte[] rc4 = new byte[4 + 54];
+            rc4[0] = 0x2F;
+            rc4[2] = 54;
+            rc4[4] = 1;
+            rc4[6] = 1;
+            rc4[8] = 1;
+            Assert.Null(XlsDecryptor.TryDecrypt(rc4));
+
+            byte[] shortRecord = { 0x2F, 0x00, 0x06, 0x00, 0x01, 0x00, 0x01, 0x00, 0x01, 0x00 };
+            Assert.Null(XlsDecryptor.TryDecrypt(shortRecord));
+        }
+    }
+}

@@ -1,0 +1,129 @@
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Xml.Linq;
+using Independentsoft.Office.Spreadsheet;
+using IndependentsoftOffice.Example;
+using Xunit;
+
+namespace IndependentsoftOffice.Tests
+{
+    /// <summary>
+    /// One test per spreadsheet job. The package's own part names, content types and the workbook
+    /// part come from hidden strings (placeholders here), so the checks look at structure and at
+    /// the worksheet part, whose markup the library writes in plain text.
+    /// </summary>
+    public class SpreadsheetJobTests
+    {
+        private static readonly XNamespace Main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
+
+        internal static Workbook NewWorkbook()
+        {
+            Workbook workbook = new Workbook();
+            Worksheet sheet = new Worksheet("Fruit");
+            Independentsoft.Office.Spreadsheet.Styles.CellFormat header = new Independentsoft.Office.Spreadsheet.Styles.CellFormat();
+            header.Font = new Font() { Bold = true };
+            sheet["A1"] = new Cell("Item") { Format = header };
+            sheet["A2"] = new Cell("Apple");
+            sheet["B2"] = new Cell(3);
+            sheet["A3"] = new Cell("Green apple pie");
+            sheet["B3"] = new Cell(4.5);
+            sheet["B4"] = new Cell() { Formula = new Formula("SUM(B2:B3)") };
+            workbook.Sheets.Add(sheet);
+            return workbook;
+        }
+
+        private static byte[] SheetPart(Workbook workbook)
+        {
+            MemoryStream output = new MemoryStream();
+            workbook.Save(output);
+
+            using (ZipArchive archive = new ZipArchive(new MemoryStream(output.ToArray()), ZipArchiveMode.Read))
+            {
+                foreach (ZipArchiveEntry entry in archive.Entries)
+                {
+                    MemoryStream part = new MemoryStream();
+                    using (Stream stream = entry.Open())
+                    {
+                        stream.CopyTo(part);
+                    }
+
+                    if (System.Text.Encoding.UTF8.GetString(part.ToArray()).Contains("<worksheet"))
+                    {
+                        return part.ToArray();
+                    }
+                }
+            }
+
+            return null;
+        }
+
+        [Fact]
+        public void SaveWritesCellsFormulaAndStyleIntoThePackage()
+        {
+            byte[] part = SheetPart(NewWorkbook());
+            Assert.NotNull(part);
+
+            XDocument sheet = XDocument.Load(new MemoryStream(part));
+            XElement[] cells = sheet.Descendants(Main + "c").ToArray();
+            Assert.Equal(new[] { "A1", "A2", "B2", "A3", "B3", "B4" }, cells.Select(c => (string)c.Attribute("r")));
+            Assert.Equal("1", (string)cells[0].Attribute("s"));
+            Assert.Equal("Item", (string)cells[0].Element(Main + "v"));
+            Assert.Equal("4.5", (string)cells[4].Element(Main + "v"));
+            Assert.Equal("SUM(B2:B3)", (string)cells[5].Element(Main + "f"));
+        }
+
+        [Fact]
+        public void SavedWorksheetPartReadsBackThroughTheWorksheetParser()
+        {
+            Workbook workbook = NewWorkbook();
+            byte[] part = SheetPart(workbook);
+
+            SharedSpreadsheet.GetInstance().Workbook = workbook;
+            Worksheet sheet = new Worksheet(part, null);
+
+            Assert.Equal("Item", sheet["A1"].Value);
+            Assert.True(sheet["A1"].Format.Font.Bold);
+            Assert.Equal("3", sheet["B2"].Value);
+            Assert.Equal(CellType.Number, sheet["B3"].Type);
+            Assert.Equal("SUM(B2:B3)", sheet["B4"].Formula.Body);
+        }
+
+        [Fact]
+        public void CloneCopiesSheetsAndCellsIndependently()
+        {
+            Workbook workbook = NewWorkbook();
+            Workbook copy = workbook.Clone();
+            ((Worksheet)copy.Sheets[0])["A2"] = new Cell("Plum");
+
+            Assert.Single(copy.Sheets);
+            Assert.Equal("Apple", ((Worksheet)workbook.Sheets[0])["A2"].Value);
+            Assert.Equal("Plum", ((Worksheet)copy.Sheets[0])["A2"].Value);
+            Assert.Equal("4.5", ((Worksheet)copy.Sheets[0])["B3"].Value);
+        }
+
+        [Fact]
+        public void FindAndReplaceChangeMatchingCells()
+        {
+            Workbook workbook = NewWorkbook();
+
+            Assert.Equal(2, workbook.Find("apple", new FindOptions() { MatchCase = false }).Count);
+            Assert.Equal(2, workbook.Replace("apple", "pear", new FindOptions() { MatchCase = false }));
+            Assert.Equal("pear", ((Worksheet)workbook.Sheets[0])["A2"].Value);
+            Assert.Equal("Green pear pie", ((Worksheet)workbook.Sheets[0])["A3"].Value);
+            Assert.Empty(workbook.Find("apple", new FindOptions() { MatchCase = false }));
+        }
+
+        [Fact]
+        public void LoadFromXlsImportsSheetSharedStringAndNumber()
+        {
+            Workbook workbook = new Workbook();
+            workbook.LoadFromXls(new MemoryStream(XlsWriter.Write(jv.vtr(129671), "Imported", "hello", 12.5)));
+
+            Worksheet sheet = (Worksheet)workbook.Sheets[0];
+            Assert.Equal("Imported", sheet.Name);
+            Assert.Equal("hello", sheet["A1"].Value);
+            Assert.Equal("12.5", sheet["B1"].Value);
+        }
+    }
+}
