@@ -348,9 +348,9 @@ namespace de
             return entryId;
         }
 
-        internal static bv hew(string addresses, string names)
+        internal static Independentsoft.Webdav.Exchange.RecipientMailboxCollection hew(string addresses, string names)
         {
-            bv recipients = new bv();
+            Independentsoft.Webdav.Exchange.RecipientMailboxCollection recipients = new Independentsoft.Webdav.Exchange.RecipientMailboxCollection();
 
             int separator = addresses.IndexOf(ch.hgy(19502));
             int alternativeSeparator = addresses.IndexOf(ch.hgy(18565));
@@ -381,7 +381,7 @@ namespace de
                     addresses = addresses.Substring(index + 1);
 
                     Independentsoft.Webdav.Exchange.RecipientMailbox mailbox = new Independentsoft.Webdav.Exchange.RecipientMailbox(address);
-                    recipients.gyh(mailbox);
+                    recipients.Add(mailbox);
 
                     separator = addresses.IndexOf(ch.hgy(19502));
                     alternativeSeparator = addresses.IndexOf(ch.hgy(18565));
@@ -398,7 +398,7 @@ namespace de
             // The remaining text after the last separator is always added as one more recipient,
             // even when it is empty.
             Independentsoft.Webdav.Exchange.RecipientMailbox lastMailbox = new Independentsoft.Webdav.Exchange.RecipientMailbox(addresses);
-            recipients.gyh(lastMailbox);
+            recipients.Add(lastMailbox);
 
             if (names == null || names.Length <= 0)
             {
@@ -418,7 +418,7 @@ namespace de
 
             for (int i = 0; i < recipients.Count; i++)
             {
-                recipients[i].hqx = nameList[i].Trim();
+                recipients[i].Name = nameList[i].Trim();
             }
 
             return recipients;

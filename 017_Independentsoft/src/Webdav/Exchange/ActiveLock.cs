@@ -167,9 +167,9 @@ namespace Independentsoft.Webdav.Exchange
                 ret += ("<lockscope><shared />");
             }
 
-            ret += ("<locktype>" + Utility.GetLockTypeAsString(type) + "</locktype>");
+            ret += ("<locktype>" + EnumParser.ToLockType(type) + "</locktype>");
 
-            ret += ("<lockdepth>" + Utility.GetDepthAsString(Depth));
+            ret += ("<lockdepth>" + EnumParser.ToDepth(Depth));
 
             if (owner != null)
             {

@@ -1,4 +1,5 @@
 using System;
+using de;
 
 namespace Independentsoft.Webdav.Exchange
 {
@@ -56,7 +57,7 @@ namespace Independentsoft.Webdav.Exchange
                     // The sync state and each resource tag pass through the attribute encoder
                     // because they are written into element text and may hold characters that XML
                     // reserves.
-                    body = body + "<D:incrementalresults>" + WebdavUtil.EncodeXmlAttribute(contentState) + "</D:incrementalresults>";
+                    body = body + "<D:incrementalresults>" + bx.hem(contentState) + "</D:incrementalresults>";
 
                     // A null or empty tag array leaves out the whole fetchproperty element, not
                     // just its children. Tags are read only inside the contentState branch, so
@@ -67,7 +68,7 @@ namespace Independentsoft.Webdav.Exchange
                         
                         for (int i = 0; i < resourceTag.Length; i++)
                         {
-                            body = body + "<D:prop><D:resourcetag>" + WebdavUtil.EncodeXmlAttribute(resourceTag[i]) + "</D:resourcetag></D:prop>";
+                            body = body + "<D:prop><D:resourcetag>" + bx.hem(resourceTag[i]) + "</D:resourcetag></D:prop>";
                         }
                         
                         body = body + "</D:fetchproperty>";
@@ -129,7 +130,7 @@ namespace Independentsoft.Webdav.Exchange
                 // The D prefix must be declared on this outer element, because the inner
                 // transactionstatus element uses it.
                 body = body + "<D:transactioninfo xmlns:D=\"DAV:\">";
-                body = body + "<D:transactionstatus>" + WebdavUtil.ToStringTransactionStatus(transactionStatus) + "</D:transactionstatus>";
+                body = body + "<D:transactionstatus>" + EnumParser.ToTransactionStatus(transactionStatus) + "</D:transactionstatus>";
                 body = body + "</D:transactioninfo>";
                 return body;
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Globalization;
+using de;
 
 namespace Independentsoft.Webdav.Exchange
 {

@@ -1,6 +1,7 @@
 using System.Xml;
 using System;
 using System.IO;
+using de;
 
 namespace Independentsoft.Webdav.Exchange
 {
@@ -13,6 +14,11 @@ namespace Independentsoft.Webdav.Exchange
 		private string ns;
 		private string value;
 		private string outerXml;
+
+		// Added for the WebDAV client: the name prefix that parsed names are rewritten from, and the
+		// one they are rewritten to (the same pair HandleMultiStatus uses).
+		internal static readonly string Val = ch.hgy(158898);
+		internal static readonly string ValueName = ch.hgy(158911);
 
 		public Property()
 		{
@@ -209,7 +215,7 @@ namespace Independentsoft.Webdav.Exchange
 		{
 			get 
 			{ 
-				return Util.HtmlDecode(this.value);
+				return bx.hen(this.value);
 			}
 		}
 

@@ -8,6 +8,9 @@ namespace Independentsoft.Webdav.Exchange
 		private string namespacename;
 		private string name;
 
+		// Added for the WebDAV client: the element whose children the property parsers read as properties.
+		internal const string PropStatName = "prop";
+
 
 		public PropertyName()
 		{

@@ -214,7 +214,7 @@ namespace Independentsoft.Webdav.Exchange
 
 
 						string newURL = url + fileName;
-						HttpWebRequest request = PrepareWebRequest("PUT", newURL);
+						HttpWebRequest request = CreateWebRequest("PUT", newURL);
 
 						using (Stream inputStream = request.GetRequestStream())
 						{
@@ -404,7 +404,7 @@ namespace Independentsoft.Webdav.Exchange
 				throw new ArgumentOutOfRangeException("bufferSize out of range");
 			}
 
-			HttpWebRequest request = PrepareWebRequest(GetMethod.MethodName, address);
+			HttpWebRequest request = CreateWebRequest(GetMethod.MethodName, address);
 			string tag = null;
 
 			if (resourceTag != null)
@@ -428,7 +428,7 @@ namespace Independentsoft.Webdav.Exchange
 			}
 
             FileDownload fd = new FileDownload(bufferSize);
-            fd.Process(request, fileName, downloadProgress);
+            fd.DownloadAsync(request, fileName, downloadProgress);
             return fd;
 		}
 
@@ -462,7 +462,7 @@ namespace Independentsoft.Webdav.Exchange
 				throw new ArgumentOutOfRangeException("bufferSize out of range");
 			}
 
-			HttpWebRequest request = PrepareWebRequest(address);
+			HttpWebRequest request = CreateWebRequest("GET", address);
 
 			// The Brief header is set to "t" here, while the file-based download path does not set
 			// it.
@@ -470,7 +470,7 @@ namespace Independentsoft.Webdav.Exchange
 
 			FileDownload fileDownload = new FileDownload(bufferSize);
 
-			fileDownload.Process(request, output, downloadProgress);
+			fileDownload.DownloadAsync(request, output, downloadProgress);
 
             return fileDownload;
 		}
@@ -600,7 +600,7 @@ namespace Independentsoft.Webdav.Exchange
 					throw new ArgumentOutOfRangeException("bufferSize out of range"); 
 				}
 
-				request = PrepareWebRequest(PutMethod.MethodName, address);
+				request = CreateWebRequest(PutMethod.MethodName, address);
 
 				tag = null;
 
@@ -627,7 +627,7 @@ namespace Independentsoft.Webdav.Exchange
 				}
 
 				FileUpload uploadFile = new FileUpload(bufferSize);
-				uploadFile.Process(request, fileName, uploadProgress, setContentLength);
+				uploadFile.UploadAsync(request, fileName, uploadProgress, setContentLength);
                 return uploadFile;
 			}
 			catch (Exception)
@@ -676,7 +676,7 @@ namespace Independentsoft.Webdav.Exchange
 				throw new ArgumentNullException("address"); 
 			}
 
-			HttpWebRequest request = PrepareWebRequest("GET", address);
+			HttpWebRequest request = CreateWebRequest("GET", address);
 
 			string tag = null;
 

@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Xml;
 using Independentsoft.Webdav.Exchange.Methods;
+using de;
 
 namespace Independentsoft.Webdav.Exchange
 {
@@ -28,7 +29,7 @@ namespace Independentsoft.Webdav.Exchange
 			
 			HttpWebRequest httpWebRequest;
             
-			httpWebRequest = gzw("POST", address);
+			httpWebRequest = CreateWebRequest("GET", address);
 
 			// "Translate: f" asks the server for the raw item content instead of a rendered page.
 			httpWebRequest.Headers.Add("Translate", "f");
@@ -120,7 +121,7 @@ namespace Independentsoft.Webdav.Exchange
 			
 			HttpWebRequest request;
 
-			request = gzw("PUT", address);
+			request = CreateWebRequest("PUT", address);
 
 			request.Headers.Add("Translate", "f");
 
@@ -210,7 +211,7 @@ namespace Independentsoft.Webdav.Exchange
 
 			HttpWebRequest httpWebRequest;
 
-			httpWebRequest = gzw("PUT", address);
+			httpWebRequest = CreateWebRequest("PUT", address);
             
 			httpWebRequest.Headers.Add("Translate", "f");
 			
@@ -277,7 +278,7 @@ namespace Independentsoft.Webdav.Exchange
 			
 			PropertyName[] propertyNames = new PropertyName[1];
             
-			PropertyName propertyName = new PropertyName("href", Constants.DAV);
+			PropertyName propertyName = new PropertyName("href", Constants.DavNamespace);
 			propertyNames[0] = propertyName;
 
 			string[] result = new string[0];
@@ -287,7 +288,7 @@ namespace Independentsoft.Webdav.Exchange
 			
 				HttpWebRequest httpWebRequest;
 
-				httpWebRequest = gzw(PropFindMethod.MethodName, address);
+				httpWebRequest = CreateWebRequest(PropFindMethod.MethodName, address);
 
 				string requestBody = null;
 
@@ -305,11 +306,11 @@ namespace Independentsoft.Webdav.Exchange
 				
 				if(recursive)
 				{
-					httpWebRequest.Headers.Add("Depth", bt.gup(Depth.Infinity));
+					httpWebRequest.Headers.Add("Depth", EnumParser.ToDepth(Depth.Infinity));
 				}
 				else
 				{
-					httpWebRequest.Headers.Add("Depth", bt.gup(Depth.One));
+					httpWebRequest.Headers.Add("Depth", EnumParser.ToDepth(Depth.One));
 				}
 				
 				using(StreamWriter sw = new StreamWriter(httpWebRequest.GetRequestStream()))
@@ -333,7 +334,7 @@ namespace Independentsoft.Webdav.Exchange
 				
 					while (reader.Read())
 					{
-						if(reader.LocalName == "href" && reader.NamespaceURI == Constants.DAV)
+						if(reader.LocalName == "href" && reader.NamespaceURI == Constants.DavNamespace)
 						{
 							// Every DAV href at any depth is collected here, and each is passed
 							// through bx.heq before use.
@@ -449,7 +450,7 @@ namespace Independentsoft.Webdav.Exchange
 				
 				HttpWebRequest httpWebRequest;
 				
-				httpWebRequest = gzw(PropFindMethod.MethodName, address);
+				httpWebRequest = CreateWebRequest(PropFindMethod.MethodName, address);
 
 				string requestBody = null;
 
@@ -465,11 +466,11 @@ namespace Independentsoft.Webdav.Exchange
 				
 				if(recursive)
 				{
-					httpWebRequest.Headers.Add("Depth", bt.gup(Depth.Infinity));
+					httpWebRequest.Headers.Add("Depth", EnumParser.ToDepth(Depth.Infinity));
 				}
 				else
 				{
-					httpWebRequest.Headers.Add("Depth", bt.gup(Depth.One));
+					httpWebRequest.Headers.Add("Depth", EnumParser.ToDepth(Depth.One));
 				}
 				
 				using(StreamWriter sw = new StreamWriter(httpWebRequest.GetRequestStream()))
@@ -504,7 +505,7 @@ namespace Independentsoft.Webdav.Exchange
 						// Only href elements at depth 2, those directly under a response element,
 						// give the item address; hrefs nested deeper in the property values are
 						// left to the depth 4 branch.
-						if(reader.IsStartElement("href", Constants.DAV) && reader.Depth == 2)
+						if(reader.IsStartElement("href", Constants.DavNamespace) && reader.Depth == 2)
 						{
 							string location = reader.ReadString();
 							location = bx.heq(location);
@@ -552,7 +553,7 @@ namespace Independentsoft.Webdav.Exchange
 								resourceInfo.Properties.Add(property);
 							}
 						}
-						else if(reader.LocalName == "response" && reader.NamespaceURI == Constants.DAV)
+						else if(reader.LocalName == "response" && reader.NamespaceURI == Constants.DavNamespace)
 						{
 							// A response end tag at depth 1 closes one item; the collected
 							// ResourceInfo is kept unless its address equals the listed folder
@@ -626,7 +627,7 @@ namespace Independentsoft.Webdav.Exchange
 		[Obsolete("Will be removed in next version. Use method List.")]
 		public string[,] ListWithProperties(string address, PropertyName[] propertyName, bool recursive)
 		{
-			return hcn(address, propertyName, recursive);
+			return GetPropertyTable(address, propertyName, recursive);
 		}
 	}
 }

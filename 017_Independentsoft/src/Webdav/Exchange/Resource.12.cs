@@ -5,6 +5,7 @@ using System.Collections;
 using System.IO;
 using System.Net;
 using System.Xml;
+using de;
 
 namespace Independentsoft.Webdav.Exchange
 {
@@ -31,7 +32,7 @@ namespace Independentsoft.Webdav.Exchange
 			string[,] table = new string[0, 0];
 			try
 			{
-				HttpWebRequest request = gzw(PropFindMethod.MethodName, e);
+				HttpWebRequest request = CreateWebRequest(PropFindMethod.MethodName, e);
 				PropFindMethod method = new PropFindMethod();
 				string body = method.GenerateRequestBody(properties);
 				request.ContentType = WebdavMethod.ContentType;
@@ -46,11 +47,11 @@ namespace Independentsoft.Webdav.Exchange
 				// plus the folder itself.
 				if (deep)
 				{
-					request.Headers.Add(ch.hgy(155900), bt.gup(Depth.Infinity));
+					request.Headers.Add(ch.hgy(155900), EnumParser.ToDepth(Depth.Infinity));
 				}
 				else
 				{
-					request.Headers.Add(ch.hgy(155900), bt.gup(Depth.One));
+					request.Headers.Add(ch.hgy(155900), EnumParser.ToDepth(Depth.One));
 				}
 				StreamWriter streamWriter = new StreamWriter(request.GetRequestStream());
 				try
@@ -70,7 +71,7 @@ namespace Independentsoft.Webdav.Exchange
 				try
 				{
 					responseHeaders = httpWebResponse.Headers;
-					Stream content = hab(responseStream);
+					Stream content = GetResponseStream(responseStream);
 					for (int i = 0; i < properties.Length; i++)
 					{
 						// Renames requested properties in place before parsing so that they match
@@ -339,13 +340,13 @@ namespace Independentsoft.Webdav.Exchange
 			};
 			try
 			{
-				HttpWebRequest httpWebRequest = gzw(PropFindMethod.MethodName, e);
+				HttpWebRequest httpWebRequest = CreateWebRequest(PropFindMethod.MethodName, e);
 				PropFindMethod method = new PropFindMethod();
 				string body = method.GenerateRequestBody(array);
 				httpWebRequest.ContentType = WebdavMethod.ContentType;
 				// Depth 0 asks only about the resource itself, and the response body is never
 				// read. A successful status alone means the resource exists.
-				httpWebRequest.Headers.Add(ch.hgy(155900), bt.gup(Depth.Zero));
+				httpWebRequest.Headers.Add(ch.hgy(155900), EnumParser.ToDepth(Depth.Zero));
 				if (setContentLength)
 				{
 					httpWebRequest.ContentLength = encoding.GetByteCount(body);
@@ -421,11 +422,11 @@ namespace Independentsoft.Webdav.Exchange
 			array[0] = propertyName;
 			try
 			{
-				HttpWebRequest httpWebRequest = gzw(PropFindMethod.MethodName, e);
+				HttpWebRequest httpWebRequest = CreateWebRequest(PropFindMethod.MethodName, e);
 				PropFindMethod propFindMethod = new PropFindMethod();
 				string s = propFindMethod.GenerateRequestBody(array);
 				httpWebRequest.ContentType = WebdavMethod.ContentType;
-				httpWebRequest.Headers.Add(ch.hgy(155900), bt.gup(Depth.Zero));
+				httpWebRequest.Headers.Add(ch.hgy(155900), EnumParser.ToDepth(Depth.Zero));
 				if (setContentLength)
 				{
 					httpWebRequest.ContentLength = encoding.GetByteCount(s);
@@ -489,7 +490,7 @@ namespace Independentsoft.Webdav.Exchange
 
 		public ActiveLock[] GetLock(string address)
 		{
-			return hcs(address);
+			return RetrieveActiveLock(address);
 		}
 	}
 }

@@ -33,13 +33,13 @@ namespace Independentsoft.Webdav.Exchange
 
 			try
 			{
-				httpWebRequest = CreateHttpWebRequest(PropFindMethod.MethodName, address);
+				httpWebRequest = CreateWebRequest(PropFindMethod.MethodName, address);
 
 				PropFindMethod propFindMethod = new PropFindMethod();
 
 				string requestBody = propFindMethod.GenerateRequestBody(propertyNameCollection);
 
-				httpWebRequest.Headers.Add("Depth", EnumUtil.GetDepthString(Depth.Zero));
+				httpWebRequest.Headers.Add("Depth", EnumParser.ToDepth(Depth.Zero));
 
 				httpWebRequest.ContentType = WebdavMethod.ContentType;
 
@@ -153,7 +153,7 @@ namespace Independentsoft.Webdav.Exchange
 												// ReadString leaves the reader on the end tag of
 												// depth, and the Skip after it moves past that end
 												// tag.
-												lockTemp.Depth = EnumUtil.ParseDepth(reader.ReadString());
+												lockTemp.Depth = EnumParser.ToDepth(reader.ReadString());
 												reader.Skip();
 												continue;
 											}
@@ -292,13 +292,13 @@ namespace Independentsoft.Webdav.Exchange
 
             try
             {
-                httpWebRequest = CreateHttpWebRequest(PropFindMethod.MethodName, address);
+                httpWebRequest = CreateWebRequest(PropFindMethod.MethodName, address);
 
                 PropFindMethod propFindMethod = new PropFindMethod();
 
                 string requestBody = propFindMethod.GenerateRequestBody(propertyNameCollection);
 
-                httpWebRequest.Headers.Add("Depth", EnumUtil.GetDepthString(Depth.Zero));
+                httpWebRequest.Headers.Add("Depth", EnumParser.ToDepth(Depth.Zero));
 
                 httpWebRequest.ContentType = WebdavMethod.ContentType;
 
@@ -396,13 +396,13 @@ namespace Independentsoft.Webdav.Exchange
 
 			try
 			{
-				httpWebRequest = CreateHttpWebRequest(PropFindMethod.MethodName, address);
+				httpWebRequest = CreateWebRequest(PropFindMethod.MethodName, address);
 
 				PropFindMethod propFindMethod = new PropFindMethod();
 
 				string requestBody = propFindMethod.GenerateRequestBody(propertyNameCollection);
 
-				httpWebRequest.Headers.Add("Depth", EnumUtil.GetDepthString(Depth.Zero));
+				httpWebRequest.Headers.Add("Depth", EnumParser.ToDepth(Depth.Zero));
 
 				httpWebRequest.ContentType = WebdavMethod.ContentType;
 
@@ -563,26 +563,26 @@ namespace Independentsoft.Webdav.Exchange
 
             try
             {
-                PropertyName[] propertyNameCollection = new PropertyName[mailbox.ItemCollection.Length];
+                PropertyName[] propertyNameCollection = new PropertyName[mailbox.AllProperties.Length];
 
-                for (int i = 0; i < mailbox.ItemCollection.Length; i++)
+                for (int i = 0; i < mailbox.AllProperties.Length; i++)
                 {
-                    propertyNameCollection[i] = new PropertyName(mailbox.ItemCollection[i].Name, mailbox.ItemCollection[i].Namespace);
+                    propertyNameCollection[i] = new PropertyName(mailbox.AllProperties[i].Name, mailbox.AllProperties[i].Namespace);
                 }
 
                 Property[] properties = GetProperties(userMailboxAddress, propertyNameCollection);
 
-                for (int i = 0; i < mailbox.ItemCollection.Length; i++)
+                for (int i = 0; i < mailbox.AllProperties.Length; i++)
                 {
                     for (int j = 0; j < properties.Length; j++)
                     {
                         // A value is copied only when both the name and the namespace match,
                         // because the same local name can appear under different namespaces.
-                        if (mailbox.ItemCollection[i].Name == properties[j].Name)
+                        if (mailbox.AllProperties[i].Name == properties[j].Name)
                         {
-                            if (mailbox.ItemCollection[i].Namespace == properties[j].Namespace)
+                            if (mailbox.AllProperties[i].Namespace == properties[j].Namespace)
                             {
-                                mailbox.ItemCollection[i].Value = Utility.RemoveInnerXmlIndent(properties[j].Value);
+                                mailbox.AllProperties[i].Value = Utility.RemoveInnerXmlIndent(properties[j].Value);
                             }
                         }
                     }
@@ -600,12 +600,14 @@ namespace Independentsoft.Webdav.Exchange
             return mailbox;
 		}
 
+#if WEBDAV_MSG // needs Resource.14/15 (item to .msg), out of the build until their Strings class exists
 		public Msg.Message GetMessageFile(string itemUrl)
 		{
 			// Fetches the item with no extra properties. An empty array is passed rather than
 			// null.
 			return GetMessageFile(itemUrl, new PropertyName[0]);
 		}
+#endif
 		#endregion
 	}
 }

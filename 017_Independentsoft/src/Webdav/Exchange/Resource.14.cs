@@ -21,7 +21,7 @@ namespace Independentsoft.Webdav.Exchange
 			// Passes both arguments through unchanged, so a null customPropertyNames reaches
 			// LoadMessageFile as null; this public method adds no checks of its own on the URL or
 			// the property list.
-			return LoadMessageFile(itemUrl, customPropertyNames);
+			return ToMessage(itemUrl, customPropertyNames);
 		}
 		#endregion
 

@@ -7,6 +7,7 @@ using Independentsoft.Webdav.Exchange.ContentClass;
 using Independentsoft.Webdav.Exchange.Methods;
 using Independentsoft.Webdav.Exchange.Properties;
 using Independentsoft.Webdav.Exchange.Sql;
+using de;
 
 namespace Independentsoft.Webdav.Exchange
 {
@@ -48,7 +49,7 @@ namespace Independentsoft.Webdav.Exchange
 
             try
             {
-                HttpWebRequest webRequest = CreateRequest(XMSEnumattsMethod.MethodName, address);
+                HttpWebRequest webRequest = CreateWebRequest(XMSEnumattsMethod.MethodName, address);
 
                 HttpWebResponse response = (HttpWebResponse)webRequest.GetResponse();
 
@@ -123,7 +124,7 @@ namespace Independentsoft.Webdav.Exchange
                     }
                     else if(reader.IsStartElement("attach_method", "urn:schemas:mailheader:") && reader.Depth == 4)
                     {
-                        attachment.Type = Language.ParseAttachmentType(reader.ReadString());
+                        attachment.Type = EnumParser.ToAttachType(reader.ReadString());
                     }
                     else if(reader.IsStartElement("content-disposition", "urn:schemas:mailheader:") && reader.Depth == 4)
                     {
@@ -204,7 +205,7 @@ namespace Independentsoft.Webdav.Exchange
 
             try
             {
-                HttpWebRequest webRequest = CreateRequest(SearchMethod.MethodName, address);
+                HttpWebRequest webRequest = CreateWebRequest(SearchMethod.MethodName, address);
 
                 // The query asks for the content length of each item directly in the folder, using
                 // a shallow traversal. Items in subfolders are not counted.
@@ -408,7 +409,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 for (int i = 0; i < members.Count; i++)
                 {
-                    string value = Util.EncodeXml(members[i].ToString());
+                    string value = bx.hem(members[i].ToString());
                     membersXml = membersXml + "" + value + "";
                 }
 
@@ -443,7 +444,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 for (int i = 0; i < oneOffMembers.Count; i++)
                 {
-                    string value = Util.EncodeXml(oneOffMembers[i].ToString());
+                    string value = bx.hem(oneOffMembers[i].ToString());
                     oneOffXml = oneOffXml + "" + value + "";
                 }
 
@@ -469,8 +470,8 @@ namespace Independentsoft.Webdav.Exchange
             Property members = GetProperty(url, DistributionListProperty.Members);
             Property oneOffMembers = GetProperty(url, DistributionListProperty.OneOffMembers);
 
-            string[] memberValues = Util.ParseMultiValue(members.Value);
-            string[] oneOffValues = Util.ParseMultiValue(oneOffMembers.Value);
+            string[] memberValues = Utility.ParseMultiValue(members.Value);
+            string[] oneOffValues = Utility.ParseMultiValue(oneOffMembers.Value);
 
             ArrayList remainingMembers = new ArrayList();
             ArrayList remainingOneOffMembers = new ArrayList();
@@ -513,7 +514,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 for (int i = 0; i < remainingMembers.Count; i++)
                 {
-                    string value = Util.EncodeXml(remainingMembers[i].ToString());
+                    string value = bx.hem(remainingMembers[i].ToString());
                     membersXml = membersXml + "" + value + "";
                 }
 
@@ -523,7 +524,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 for (int i = 0; i < remainingOneOffMembers.Count; i++)
                 {
-                    string value = Util.EncodeXml(remainingOneOffMembers[i].ToString());
+                    string value = bx.hem(remainingOneOffMembers[i].ToString());
                     oneOffXml = oneOffXml + "" + value + "";
                 }
 

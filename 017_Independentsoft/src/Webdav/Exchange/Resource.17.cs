@@ -284,7 +284,7 @@ namespace Independentsoft.Webdav.Exchange
 
                             // Throws FormatException if FormatType returns text that is not an
                             // integer.
-                            int typeValue = int.Parse(UserDefinedField.FormatType(fieldType));
+                            int typeValue = int.Parse(EnumParser.ToUserDefinedFieldType(fieldType));
 
                             byte[] s = Encoding.ASCII.GetBytes(fieldName);
 
@@ -330,7 +330,7 @@ namespace Independentsoft.Webdav.Exchange
                             string fieldName = fields[i].Name;
                             UserDefinedFieldType fieldType = fields[i].Type;
 
-                            int typeValue = int.Parse(UserDefinedField.FormatType(fieldType));
+                            int typeValue = int.Parse(EnumParser.ToUserDefinedFieldType(fieldType));
 
                             byte[] length = Encoding.ASCII.GetBytes(fieldName);
                             byte[] s = Encoding.Unicode.GetBytes(fieldName);
@@ -474,7 +474,7 @@ namespace Independentsoft.Webdav.Exchange
 
                                 string name = Encoding.ASCII.GetString(nameBuffer, 0, nameBuffer.Length);
 
-                                UserDefinedFieldType type = UserDefinedField.ParseType(fieldType.ToString());
+                                UserDefinedFieldType type = EnumParser.ToUserDefinedFieldType(fieldType.ToString());
 
                                 array[i] = new UserDefinedField(name, type);
 
@@ -501,7 +501,7 @@ namespace Independentsoft.Webdav.Exchange
 
                                     string name = Encoding.Unicode.GetString(nameBuffer, 0, nameBuffer.Length);
 
-                                    UserDefinedFieldType type = UserDefinedField.ParseType(fieldType.ToString());
+                                    UserDefinedFieldType type = EnumParser.ToUserDefinedFieldType(fieldType.ToString());
 
                                     array[i] = new UserDefinedField(name, type);
 

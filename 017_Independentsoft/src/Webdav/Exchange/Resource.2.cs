@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Text;
+using de;
 
 namespace Independentsoft.Webdav.Exchange
 {
@@ -25,7 +26,7 @@ namespace Independentsoft.Webdav.Exchange
 
             try
             {
-                HttpWebRequest httpWebRequest = CreateHttpRequest(Independentsoft.Webdav.Exchange.Methods.MkcolMethod.MethodName, address);
+                HttpWebRequest httpWebRequest = CreateWebRequest(Independentsoft.Webdav.Exchange.Methods.MkcolMethod.MethodName, address);
 
                 string request = ch.hgy(159052);
 
@@ -75,7 +76,7 @@ namespace Independentsoft.Webdav.Exchange
 
                     using (Stream responseStream = GetResponseStream(stream))
                     {
-                        multiStatus = ParseMultiStatus(responseStream);
+                        multiStatus = GetMultiStatus(responseStream);
                     }
                 }
 
@@ -165,7 +166,7 @@ namespace Independentsoft.Webdav.Exchange
 
             // Read-only properties are stripped before the properties are collected, so they are
             // never sent back to the server.
-            item = RemoveReadOnlyProperties(item);
+            item = PrepareDistributionList(item);
 
             Property[] itemProperty = item.GetAllProperties();
 
@@ -193,7 +194,7 @@ namespace Independentsoft.Webdav.Exchange
                 throw new System.ArgumentNullException(ch.hgy(159265), ch.hgy(159248));
             }
 
-            item = RemoveReadOnlyProperties(item);
+            item = PrepareDistributionList(item);
 
             Property[] itemProperty = item.GetAllProperties();
 
@@ -251,7 +252,7 @@ namespace Independentsoft.Webdav.Exchange
 
             try
             {
-                HttpWebRequest httpWebRequest = CreateHttpRequest(Independentsoft.Webdav.Exchange.Methods.PropPatchMethod.MethodName, address);
+                HttpWebRequest httpWebRequest = CreateWebRequest(Independentsoft.Webdav.Exchange.Methods.PropPatchMethod.MethodName, address);
 
                 {
                     Independentsoft.Webdav.Exchange.Methods.PropPatchMethod method = new Independentsoft.Webdav.Exchange.Methods.PropPatchMethod();
@@ -285,7 +286,7 @@ namespace Independentsoft.Webdav.Exchange
 
                         using (Stream responseStream = GetResponseStream(stream))
                         {
-                            multiStatus = ParseMultiStatus(responseStream); 
+                            multiStatus = GetMultiStatus(responseStream); 
                         }
                     }
 
@@ -297,7 +298,7 @@ namespace Independentsoft.Webdav.Exchange
                     if (item.Attachment.Length > 0)
                     {
                         // The check reads item.Attachment, but the upload passes item.attachment.
-                        UploadAttachment(address, item.attachment); 
+                        InnerSaveAttachment(address, item.attachment); 
                     }
                 }
 

@@ -157,14 +157,14 @@ namespace Independentsoft.Webdav.Exchange
 
             if (headerArray != null)
             {
-                subscriptions[0].NotificationType = NotificationTypeConverter.Convert(headerArray[0]);
+                subscriptions[0].NotificationType = EnumParser.ToNotificationType(headerArray[0]);
             }
 
             headerArray = headers.GetValues(Constants.Depth);
 
             if (headerArray != null)
             {
-                subscriptions[0].Depth = DepthConverter.Convert(headerArray[0]);
+                subscriptions[0].Depth = EnumParser.ToDepth(headerArray[0]);
             }
 
             headerArray = headers.GetValues(Constants.NotificationDelay);
@@ -263,7 +263,7 @@ namespace Independentsoft.Webdav.Exchange
                     idString += subscriptionID[i].ToString();
                 }
 
-                HttpWebRequest request = GetWebRequest(UnsubscribeMethod.MethodName, address);
+                HttpWebRequest request = CreateWebRequest(UnsubscribeMethod.MethodName, address);
 
                 request.Headers.Add(Constants.subscriptionIDCamel, idString);
 
@@ -378,7 +378,7 @@ namespace Independentsoft.Webdav.Exchange
                     idString += subscriptionID[i].ToString();
                 }
 
-                HttpWebRequest request = GetWebRequest(PollMethod.MethodName, address);
+                HttpWebRequest request = CreateWebRequest(PollMethod.MethodName, address);
                 
                 if (idString != null)
                 {
@@ -452,7 +452,7 @@ namespace Independentsoft.Webdav.Exchange
             try
             {
                 BDeleteMethod method = new BDeleteMethod();
-                HttpWebRequest request = GetWebRequest(BDeleteMethod.MethodName, address);
+                HttpWebRequest request = CreateWebRequest(BDeleteMethod.MethodName, address);
                 request.ContentType = WebdavMethod.ContentType;
                 string requestBody = method.GenerateRequestBody(fileNames);
 
@@ -473,15 +473,15 @@ namespace Independentsoft.Webdav.Exchange
 
                 using (HttpWebResponse output = (HttpWebResponse)request.GetResponse())
                 using (Stream responeStream = output.GetResponseStream())
-                using (Stream stream = RemoveBOM(responeStream))
+                using (Stream stream = GetResponseStream(responeStream))
                 {
                     responseHeaders = output.Headers;
-                    response = ParseBatchDelete(stream);
+                    response = GetMultiStatus(stream);
                 }
 
                 // The status is adjusted after the response streams are closed; it works only on
                 // the parsed object, so it does not need them.
-                FixBatchDeleteStatus(ref response);
+                HandleMultiStatus(ref response);
             }
             catch (Exception)
             {
@@ -514,7 +514,7 @@ namespace Independentsoft.Webdav.Exchange
 
         public Property GetProperty(string address, PropertyName propertyName)
         {
-            return GetPropertyResource(address, propertyName);
+            return FindProperty(address, propertyName);
         }
     }
 }

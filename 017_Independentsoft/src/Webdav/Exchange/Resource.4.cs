@@ -1,3 +1,4 @@
+using de;
 namespace Independentsoft.Webdav.Exchange
 {
     public partial class Resource
@@ -26,12 +27,12 @@ namespace Independentsoft.Webdav.Exchange
             Property property = null;
             try
             {
-                System.Net.HttpWebRequest request = gzw(Independentsoft.Webdav.Exchange.Methods.PropFindMethod.MethodName, address);
+                System.Net.HttpWebRequest request = CreateWebRequest(Independentsoft.Webdav.Exchange.Methods.PropFindMethod.MethodName, address);
                 request.ContentType = Independentsoft.Webdav.Exchange.Methods.WebdavMethod.ContentType;
                 string body = new Independentsoft.Webdav.Exchange.Methods.PropFindMethod().GenerateRequestBody(propertyNames);
                 // Depth zero limits the reply to the resource itself, so the first prop element
                 // belongs to the requested address.
-                request.Headers.Add(ch.hgy(155900), bt.gup(Depth.Zero));
+                request.Headers.Add(ch.hgy(155900), EnumParser.ToDepth(Depth.Zero));
                 // The byte count must be taken with the same encoding the body is later measured
                 // by; if encoding and the writer's encoding disagree, the declared length and the bytes
                 // sent will not match.
@@ -51,9 +52,9 @@ namespace Independentsoft.Webdav.Exchange
                     // Reply headers are stored on the instance before parsing, so they remain
                     // available even if the body fails to parse.
                     this.responseHeaders = response.Headers;
-                    // The raw response stream is passed through hab before parsing; the XML reader
-                    // only ever sees the stream hab returns.
-                    using (System.IO.Stream stream = hab(responseStream))
+                    // The raw response stream is passed through GetResponseStream before parsing; the XML reader
+                    // only ever sees the stream GetResponseStream returns.
+                    using (System.IO.Stream stream = GetResponseStream(responseStream))
                     {
                         System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(stream);
                         // With no resolver, external entities and DTD references in the reply are
@@ -133,10 +134,10 @@ namespace Independentsoft.Webdav.Exchange
             Independentsoft.Webdav.Exchange.MultiStatus multiStatus = null;
             try
             {
-                System.Net.HttpWebRequest request = gzw(Independentsoft.Webdav.Exchange.Methods.PropFindMethod.MethodName, address);
+                System.Net.HttpWebRequest request = CreateWebRequest(Independentsoft.Webdav.Exchange.Methods.PropFindMethod.MethodName, address);
                 request.ContentType = Independentsoft.Webdav.Exchange.Methods.WebdavMethod.ContentType;
                 string body = new Independentsoft.Webdav.Exchange.Methods.PropFindMethod().GenerateRequestBody(propertyNames);
-                request.Headers.Add(ch.hgy(155900), bt.gup(depth));
+                request.Headers.Add(ch.hgy(155900), EnumParser.ToDepth(depth));
                 if (this.setContentLength == true)
                 {
                     request.ContentLength = encoding.GetByteCount(body);
@@ -149,16 +150,16 @@ namespace Independentsoft.Webdav.Exchange
                 using (System.IO.Stream responseStream = response.GetResponseStream())
                 {
                     this.responseHeaders = response.Headers;
-                    using (System.IO.Stream stream = hab(responseStream))
+                    using (System.IO.Stream stream = GetResponseStream(responseStream))
                     {
-                        // hbg builds the multi-status object while the decoded stream is still
+                        // GetMultiStatus builds the multi-status object while the decoded stream is still
                         // open; it must not be moved outside the using blocks.
-                        multiStatus = hbg(stream);
+                        multiStatus = GetMultiStatus(stream);
                     }
                 }
-                // hac post-processes the result after all streams are closed and may replace the
+                // HandleMultiStatus post-processes the result after all streams are closed and may replace the
                 // object, which is why it is passed by reference.
-                hac(ref multiStatus);
+                HandleMultiStatus(ref multiStatus);
             }
             catch (System.Exception)
             {
@@ -192,11 +193,11 @@ namespace Independentsoft.Webdav.Exchange
             string body = default(string);
             try
             {
-                System.Net.HttpWebRequest request = gzw(Independentsoft.Webdav.Exchange.Methods.PropFindMethod.MethodName, address);
+                System.Net.HttpWebRequest request = CreateWebRequest(Independentsoft.Webdav.Exchange.Methods.PropFindMethod.MethodName, address);
                 request.ContentType = Independentsoft.Webdav.Exchange.Methods.WebdavMethod.ContentType;
                 method = new Independentsoft.Webdav.Exchange.Methods.PropFindMethod();
                 body = method.GenerateRequestBodyAll();
-                request.Headers.Add(ch.hgy(155900), bt.gup(Depth.Zero));
+                request.Headers.Add(ch.hgy(155900), EnumParser.ToDepth(Depth.Zero));
                 if (this.setContentLength == true)
                 {
                     request.ContentLength = encoding.GetByteCount(body);
@@ -209,7 +210,7 @@ namespace Independentsoft.Webdav.Exchange
                 using (System.IO.Stream responseStream = response.GetResponseStream())
                 {
                     this.responseHeaders = response.Headers;
-                    using (System.IO.Stream stream = hab(responseStream))
+                    using (System.IO.Stream stream = GetResponseStream(responseStream))
                     {
                         System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(stream);
                         reader.XmlResolver = null;
@@ -389,11 +390,11 @@ namespace Independentsoft.Webdav.Exchange
             string body = default(string);
             try
             {
-                System.Net.HttpWebRequest request = gzw(Independentsoft.Webdav.Exchange.Methods.PropFindMethod.MethodName, address);
+                System.Net.HttpWebRequest request = CreateWebRequest(Independentsoft.Webdav.Exchange.Methods.PropFindMethod.MethodName, address);
                 request.ContentType = Independentsoft.Webdav.Exchange.Methods.WebdavMethod.ContentType;
                 method = new Independentsoft.Webdav.Exchange.Methods.PropFindMethod();
                 body = method.GenerateRequestBodyAll();
-                request.Headers.Add(ch.hgy(155900), bt.gup(Depth.Zero));
+                request.Headers.Add(ch.hgy(155900), EnumParser.ToDepth(Depth.Zero));
                 if (this.setContentLength == true)
                 {
                     request.ContentLength = encoding.GetByteCount(body);
@@ -406,7 +407,7 @@ namespace Independentsoft.Webdav.Exchange
                 using (System.IO.Stream responseStream = response.GetResponseStream())
                 {
                     this.responseHeaders = response.Headers;
-                    using (System.IO.Stream stream = hab(responseStream))
+                    using (System.IO.Stream stream = GetResponseStream(responseStream))
                     {
                         System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(stream);
                         reader.XmlResolver = null;
@@ -465,12 +466,12 @@ namespace Independentsoft.Webdav.Exchange
             return result;
         }
         /// <summary>
-        /// Delegates to haw, which takes the same address and names as FindMultiStatus but returns
+        /// Delegates to GetPropertiesResponse, which takes the same address and names as FindMultiStatus but returns
         /// a flat array of properties.
         /// </summary>
         public Independentsoft.Webdav.Exchange.Property[] GetProperties(string address, Independentsoft.Webdav.Exchange.PropertyName[] propertyName)
         {
-            return haw(address, propertyName);
+            return GetPropertiesResponse(address, propertyName);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Net;
 using System.IO;
 using System.Xml;
 using Independentsoft.Webdav.Exchange.Methods;
+using de;
 
 namespace Independentsoft.Webdav.Exchange
 {
@@ -37,7 +38,7 @@ namespace Independentsoft.Webdav.Exchange
 		
 				webRequest.ContentType = WebdavMethod.ContentType;
 
-				webRequest.Headers.Add("Depth", DepthConverter.ToString(Depth.Zero));
+				webRequest.Headers.Add("Depth", EnumParser.ToDepth(Depth.Zero));
 
 				// The length is set from the encoder's byte count only when setContentLength is set; otherwise
 				// the request is sent without a precomputed length.
@@ -58,7 +59,7 @@ namespace Independentsoft.Webdav.Exchange
 					// of the previous request.
 					responseHeaders = webResponse.Headers;
 					
-					using (Stream stream = ReadAndCloseResponseStream(responseStream))
+					using (Stream stream = GetResponseStream(responseStream))
 	                {
 			        	using (XmlTextReader reader = new XmlTextReader(stream))
 	                    {
@@ -74,7 +75,7 @@ namespace Independentsoft.Webdav.Exchange
 			        			// treated as the propstat block.
 			        			if (reader.LocalName == PropertyName.PropStatName)
 			        			{
-			        				if (reader.NamespaceURI == WebdavNamespace.NamespaceName)
+			        				if (reader.NamespaceURI == Constants.DavNamespace)
 			        				{	
 			        					// The children of propstat sit one level below it, so the
 			        					// loop reads only elements at exactly this depth and stops
@@ -99,7 +100,7 @@ namespace Independentsoft.Webdav.Exchange
 					        	                {
 					        	                	// The raw inner XML can still hold escaped text, so
 					        	                	// it is decoded before the caller sees it.
-					        	                	property.Value = ExchangeHelper.DecodeXmlValue(property.Value);
+					        	                	property.Value = bx.hen(property.Value);
 					        	                }
 					        	
 	        	                				properties.Add(property);
@@ -175,7 +176,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 webRequest.ContentType = WebdavMethod.ContentType;
 
-                webRequest.Headers.Add("Depth", DepthConverter.ToString(depth));
+                webRequest.Headers.Add("Depth", EnumParser.ToDepth(depth));
 
                 if (setContentLength)
                 {
@@ -192,15 +193,15 @@ namespace Independentsoft.Webdav.Exchange
                 {
                     responseHeaders = webResponse.Headers;
 
-                    using (Stream stream = ReadAndCloseResponseStream(responseStream))
+                    using (Stream stream = GetResponseStream(responseStream))
                     {
-                        multiStatus = ParseMultiStatusResponse(stream);
+                        multiStatus = GetMultiStatus(stream);
                     }
                 }
 
                 // Data types are applied after the stream is closed, so this works on the parsed
                 // model only.
-                UpdateDataTypes(ref multiStatus);
+                HandleMultiStatus(ref multiStatus);
             }
             catch (Exception)
             {
@@ -312,9 +313,9 @@ namespace Independentsoft.Webdav.Exchange
                 throw new ArgumentNullException("address");
             }
 
-            if (!address.EndsWith(ExchangeHelper.ForwardSlashString))
+            if (!address.EndsWith(Constants.ForwardSlashString))
             {
-                address += ExchangeHelper.ForwardSlashString;
+                address += Constants.ForwardSlashString;
             }
           
 			MultiStatus multiStatus = null;
@@ -327,7 +328,7 @@ namespace Independentsoft.Webdav.Exchange
 
 				// Depth is fixed at zero here; the resources are selected by the file names in the
 				// body, not by depth.
-				webRequest.Headers.Add("Depth", DepthConverter.ToString(Depth.Zero));
+				webRequest.Headers.Add("Depth", EnumParser.ToDepth(Depth.Zero));
 
 				if (setContentLength)
 				{
@@ -354,13 +355,13 @@ namespace Independentsoft.Webdav.Exchange
 				{
 					responseHeaders = webResponse.Headers;
 					
-					using (Stream stream = ReadAndCloseResponseStream(responseStream))
+					using (Stream stream = GetResponseStream(responseStream))
 					{
-						multiStatus = ParseMultiStatusResponse(stream);
+						multiStatus = GetMultiStatus(stream);
 					}
 				}
 
-				UpdateDataTypes(ref multiStatus);
+				HandleMultiStatus(ref multiStatus);
             }
             catch(Exception)
             {
@@ -476,9 +477,9 @@ namespace Independentsoft.Webdav.Exchange
                 throw new ArgumentNullException("address");
             }
 
-            if (!address.EndsWith(ExchangeHelper.ForwardSlashString))
+            if (!address.EndsWith(Constants.ForwardSlashString))
             {
-                address += ExchangeHelper.ForwardSlashString;
+                address += Constants.ForwardSlashString;
             }
             
             MultiStatus multiStatus = null;
@@ -528,13 +529,13 @@ namespace Independentsoft.Webdav.Exchange
 				{
 					responseHeaders = webResponse.Headers;
 					
-					using (Stream stream = ReadAndCloseResponseStream(responseStream))
+					using (Stream stream = GetResponseStream(responseStream))
 					{
-						multiStatus = ParseMultiStatusResponse(stream);
+						multiStatus = GetMultiStatus(stream);
 					}
 				}
 
-                UpdateDataTypes(ref multiStatus);
+                HandleMultiStatus(ref multiStatus);
             }
             catch(Exception)
             {
@@ -589,7 +590,7 @@ namespace Independentsoft.Webdav.Exchange
 		
 				webRequest.ContentType = WebdavMethod.ContentType;
 
-				webRequest.Headers.Add("Depth", DepthConverter.ToString(Depth.Zero));
+				webRequest.Headers.Add("Depth", EnumParser.ToDepth(Depth.Zero));
 
 				if (setContentLength)
 				{
@@ -606,7 +607,7 @@ namespace Independentsoft.Webdav.Exchange
 		        {
 					responseHeaders = webResponse.Headers;
 					
-					using (Stream stream = ReadAndCloseResponseStream(responseStream))
+					using (Stream stream = GetResponseStream(responseStream))
                     {
 				        using (XmlTextReader reader = new XmlTextReader(stream))
                         {
@@ -617,7 +618,7 @@ namespace Independentsoft.Webdav.Exchange
                             {    								
 					        	if (reader.LocalName == PropertyName.PropStatName)
 					        	{
-					        		if (reader.NamespaceURI == WebdavNamespace.NamespaceName)
+					        		if (reader.NamespaceURI == Constants.DavNamespace)
 					        		{	
 					        			int depth = reader.Depth + 1;
 								        	

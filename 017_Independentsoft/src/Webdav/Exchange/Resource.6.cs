@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.Xml;
 using Independentsoft.Webdav.Exchange.Properties;
+using de;
 
 namespace Independentsoft.Webdav.Exchange
 {
@@ -96,21 +97,25 @@ namespace Independentsoft.Webdav.Exchange
 									{
 										response.HRef = reader.ReadString();
 										reader.Skip();
+										continue;
 									}
 									else if (reader.LocalName == "status" && reader.NamespaceURI == "DAV:")
 									{
 										response.Status = reader.ReadString();
 										reader.Skip();
+										continue;
 									}
 									else if (reader.LocalName == "description" && reader.NamespaceURI == "DAV:")
 									{
 										response.Description = reader.ReadString();
 										reader.Skip();
+										continue;
 									}
 									else if (reader.LocalName == "changetype" && reader.NamespaceURI == "urn:schemas-microsoft-com:datatypes")
 									{
-										response.ChangeType = ChangeType.Parse(reader.ReadString());
+										response.ChangeType = EnumParser.ToChangeType(reader.ReadString());
 										reader.Skip();
+										continue;
 									}
 									else if (reader.LocalName == "propstat" && reader.NamespaceURI == "DAV:" && reader.IsStartElement())
 									{
@@ -158,9 +163,9 @@ namespace Independentsoft.Webdav.Exchange
 
 															if (p.Value != null)
 															{
-																// Only non-null values are decoded. Util.Decode is
+																// Only non-null values are decoded. bx.hen is
 																// applied once per value.
-																p.Value = Util.Decode(p.Value);
+																p.Value = bx.hen(p.Value);
 															}
 
 															propArray.Add(p);
@@ -639,7 +644,7 @@ namespace Independentsoft.Webdav.Exchange
 		/// <returns>The multistatus object.</returns>
 		public MultiStatus RemoveProperty(string address, Property[] property)
 		{
-			return RemovePropertyPrivate(address, property);
+			return InternalPropPatch(address, property);
 		}
 
 		/// <summary>
@@ -649,7 +654,7 @@ namespace Independentsoft.Webdav.Exchange
 		/// <returns>The multistatus object.</returns>
 		public MultiStatus RemoveProperty(Property[] property)
 		{
-			return RemovePropertyPrivate(resourceAddress, property);
+			return InternalPropPatch(resourceAddress, property);
 		}
 
 		/// <summary>
@@ -665,7 +670,7 @@ namespace Independentsoft.Webdav.Exchange
 			Property[] propertyArray = new Property[1];
 			propertyArray[0] = property;
 
-			return RemovePropertyPrivate(address, propertyArray);
+			return InternalPropPatch(address, propertyArray);
 		}
 	}
 }

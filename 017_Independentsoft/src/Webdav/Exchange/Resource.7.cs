@@ -28,7 +28,7 @@ namespace Independentsoft.Webdav.Exchange
             bool result = false;
             try
             {
-                System.Net.HttpWebRequest request = gzw(Independentsoft.Webdav.Exchange.Methods.CopyMethod.MethodName, source);
+                System.Net.HttpWebRequest request = CreateWebRequest(Independentsoft.Webdav.Exchange.Methods.CopyMethod.MethodName, source);
                 request.Headers.Add(ch.hgy(100505), destination);
                 // Exactly one value of this header is always sent, so the server never has to fall
                 // back to its own default.
@@ -52,11 +52,11 @@ namespace Independentsoft.Webdav.Exchange
                 // which copies only the item itself.
                 if (recursive)
                 {
-                    request.Headers.Add(ch.hgy(155900), bt.gup(Depth.Infinity));
+                    request.Headers.Add(ch.hgy(155900), EnumParser.ToDepth(Depth.Infinity));
                 }
                 else
                 {
-                    request.Headers.Add(ch.hgy(155900), bt.gup(Depth.Zero));
+                    request.Headers.Add(ch.hgy(155900), EnumParser.ToDepth(Depth.Zero));
                 }
                 // GetResponse throws for error statuses. The catch below only rethrows, so those
                 // exceptions reach the caller unchanged.
@@ -178,10 +178,10 @@ namespace Independentsoft.Webdav.Exchange
             MultiStatus multiStatus = null;
             try
             {
-                System.Net.HttpWebRequest request = gzw(Independentsoft.Webdav.Exchange.Methods.BCopyMethod.MethodName, source);
+                System.Net.HttpWebRequest request = CreateWebRequest(Independentsoft.Webdav.Exchange.Methods.BCopyMethod.MethodName, source);
                 request.Headers.Add(ch.hgy(100505), destination);
                 // Unlike the single-item copy, the depth is sent exactly as the caller passes it.
-                request.Headers.Add(ch.hgy(155900), bt.gup(depth));
+                request.Headers.Add(ch.hgy(155900), EnumParser.ToDepth(depth));
                 if (overwrite)
                 {
                     request.Headers.Add(ch.hgy(156552), ch.hgy(16561));
@@ -216,17 +216,17 @@ namespace Independentsoft.Webdav.Exchange
                 using (System.IO.Stream stream = response.GetResponseStream())
                 {
                     responseHeaders = response.Headers;
-                    // The reply stream goes through hab before hbg parses it, so hbg always reads
-                    // the stream that hab returns rather than the raw one.
-                    using (System.IO.Stream responseStream = hab(stream))
+                    // The reply stream goes through GetResponseStream before GetMultiStatus parses it, so GetMultiStatus always reads
+                    // the stream that GetResponseStream returns rather than the raw one.
+                    using (System.IO.Stream responseStream = GetResponseStream(stream))
                     {
-                        multiStatus = hbg(responseStream);
+                        multiStatus = GetMultiStatus(responseStream);
                     }
                 }
-                // The parsed multi-status is checked by hac after the response stream is closed.
-                // It is passed by reference, so hac may replace or clear what the caller gets
+                // The parsed multi-status is checked by HandleMultiStatus after the response stream is closed.
+                // It is passed by reference, so HandleMultiStatus may replace or clear what the caller gets
                 // back.
-                hac(ref multiStatus);
+                HandleMultiStatus(ref multiStatus);
             }
             catch (System.Exception)
             {
@@ -308,9 +308,9 @@ namespace Independentsoft.Webdav.Exchange
             MultiStatus multiStatus = null;
             try
             {
-                System.Net.HttpWebRequest request = gzw(Independentsoft.Webdav.Exchange.Methods.BMoveMethod.MethodName, source);
+                System.Net.HttpWebRequest request = CreateWebRequest(Independentsoft.Webdav.Exchange.Methods.BMoveMethod.MethodName, source);
                 request.Headers.Add(ch.hgy(100505), destination);
-                request.Headers.Add(ch.hgy(155900), bt.gup(depth));
+                request.Headers.Add(ch.hgy(155900), EnumParser.ToDepth(depth));
                 if (overwrite)
                 {
                     request.Headers.Add(ch.hgy(156552), ch.hgy(16561));
@@ -340,12 +340,12 @@ namespace Independentsoft.Webdav.Exchange
                 using (System.IO.Stream stream = response.GetResponseStream())
                 {
                     responseHeaders = response.Headers;
-                    using (System.IO.Stream responseStream = hab(stream))
+                    using (System.IO.Stream responseStream = GetResponseStream(stream))
                     {
-                        multiStatus = hbg(responseStream);
+                        multiStatus = GetMultiStatus(responseStream);
                     }
                 }
-                hac(ref multiStatus);
+                HandleMultiStatus(ref multiStatus);
             }
             catch (System.Exception)
             {
@@ -391,9 +391,9 @@ namespace Independentsoft.Webdav.Exchange
             bool result = false;
             try
             {
-                System.Net.HttpWebRequest request = gzw(Independentsoft.Webdav.Exchange.Methods.MoveMethod.MethodName, source);
+                System.Net.HttpWebRequest request = CreateWebRequest(Independentsoft.Webdav.Exchange.Methods.MoveMethod.MethodName, source);
                 request.Headers.Add(ch.hgy(100505), destination);
-                request.Headers.Add(ch.hgy(155900), bt.gup(depth));
+                request.Headers.Add(ch.hgy(155900), EnumParser.ToDepth(depth));
                 if (overwrite)
                 {
                     request.Headers.Add(ch.hgy(156552), ch.hgy(16561));
@@ -429,7 +429,7 @@ namespace Independentsoft.Webdav.Exchange
         /// <summary>
         /// Builds a request that removes every listed property; an empty array still sends a
         /// request with no removals. The request is created before the try block, so a failure in
-        /// gzw is thrown directly.
+        /// CreateWebRequest is thrown directly.
         /// </summary>
         private MultiStatus InternalPropPatch(string source, Property[] properties)
         {
@@ -441,7 +441,7 @@ namespace Independentsoft.Webdav.Exchange
             {
                 throw new System.ArgumentNullException(ch.hgy(156016), ch.hgy(156649));
             }
-            System.Net.HttpWebRequest request = gzw(Independentsoft.Webdav.Exchange.Methods.PropPatchMethod.MethodName, source);
+            System.Net.HttpWebRequest request = CreateWebRequest(Independentsoft.Webdav.Exchange.Methods.PropPatchMethod.MethodName, source);
             MultiStatus multiStatus = null;
             try
             {
@@ -466,12 +466,12 @@ namespace Independentsoft.Webdav.Exchange
                 using (System.IO.Stream stream = response.GetResponseStream())
                 {
                     responseHeaders = response.Headers;
-                    using (System.IO.Stream responseStream = hab(stream))
+                    using (System.IO.Stream responseStream = GetResponseStream(stream))
                     {
-                        multiStatus = hbg(responseStream);
+                        multiStatus = GetMultiStatus(responseStream);
                     }
                 }
-                hac(ref multiStatus);
+                HandleMultiStatus(ref multiStatus);
             }
             catch (System.Exception)
             {
@@ -528,7 +528,7 @@ namespace Independentsoft.Webdav.Exchange
         /// </summary>
         public ActiveLock Lock(string address, ActiveLock activeLock)
         {
-            return hbo(address, activeLock.Scope, activeLock.Depth, activeLock.Timeout, activeLock.Owner, activeLock.Type);
+            return Lock(address, activeLock.Scope, activeLock.Depth, activeLock.Timeout, activeLock.Owner, activeLock.Type);
         }
     }
 }

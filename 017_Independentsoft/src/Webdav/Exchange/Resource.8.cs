@@ -35,7 +35,7 @@ namespace Independentsoft.Webdav.Exchange
 				LockMethod lockMethod = new LockMethod(scope, depth, timeout, id, type);
 
 				string requestBody = lockMethod.GenerateRequestBody();
-				HttpWebRequest httpWebRequest = CreateHttpWebRequest(LockMethod.MethodName, address);
+				HttpWebRequest httpWebRequest = CreateWebRequest(LockMethod.MethodName, address);
 				httpWebRequest.ContentType = WebdavMethod.ContentType;
 				
 
@@ -49,7 +49,7 @@ namespace Independentsoft.Webdav.Exchange
 				// The timeout string is sent as given, so callers must already use the header
 				// form, such as "Second-600".
 				httpWebRequest.Headers.Add("Timeout", timeout);
-				httpWebRequest.Headers.Add("Depth", Common.GetDepthString(depth));
+				httpWebRequest.Headers.Add("Depth", EnumParser.ToDepth(depth));
 
 				// The body must be fully written and the writer disposed before GetResponse, or
 				// the request is never completed.
@@ -116,7 +116,7 @@ namespace Independentsoft.Webdav.Exchange
 		    }
 		    
             LockMethod lockMethod = new LockMethod();
-            HttpWebRequest httpWebRequest = CreateHttpWebRequest(LockMethod.MethodName, address);
+            HttpWebRequest httpWebRequest = CreateWebRequest(LockMethod.MethodName, address);
 	
 		    if (owner == null)
 		    {			
@@ -128,7 +128,7 @@ namespace Independentsoft.Webdav.Exchange
 			    httpWebRequest.Headers.Add("Timeout", timeout);
 		    }
 
-		    httpWebRequest.Headers.Add("Depth", Common.GetDepthString(Depth.Zero));
+		    httpWebRequest.Headers.Add("Depth", EnumParser.ToDepth(Depth.Zero));
             lockMethod.Owner = owner;
             string requestBody = lockMethod.GenerateTransactionRequestBody();
     		httpWebRequest.ContentType = WebdavMethod.ContentType;
@@ -187,11 +187,11 @@ namespace Independentsoft.Webdav.Exchange
 
                 while(reader.Read())
                 {
-				    if(reader.IsStartElement("activelock", Common.DAVNamespace) && reader.Depth == 2)
+				    if(reader.IsStartElement("activelock", Constants.DavNamespace) && reader.Depth == 2)
 				    {
 					    lock_ = new ActiveLock();
 				    }
-				    else if(reader.IsStartElement("locktype", Common.DAVNamespace) && reader.Depth == 3)
+				    else if(reader.IsStartElement("locktype", Constants.DavNamespace) && reader.Depth == 3)
 				    {
 					    // Read moves to the first child. Only that child decides the type, and
 					    // other names leave Type unchanged.
@@ -199,7 +199,7 @@ namespace Independentsoft.Webdav.Exchange
 					    {
 						    if(reader.LocalName == "transaction")
 						    {
-							    if(reader.NamespaceURI == Common.DAVNamespace)
+							    if(reader.NamespaceURI == Constants.DavNamespace)
 							    {
 								    lock_.Type = LockType.Transaction;
 								    reader.Skip();
@@ -207,7 +207,7 @@ namespace Independentsoft.Webdav.Exchange
 						    }
 						    else if(reader.LocalName == "write")
 						    {
-							    if(reader.NamespaceURI == Common.DAVNamespace)
+							    if(reader.NamespaceURI == Constants.DavNamespace)
 							    {
 								    lock_.Type = LockType.Write;
 								    reader.Skip();
@@ -215,42 +215,42 @@ namespace Independentsoft.Webdav.Exchange
 						    }
 					    }
 				    }
-				    else if(reader.IsStartElement("lockscope",  Common.DAVNamespace) && reader.Depth == 3)
+				    else if(reader.IsStartElement("lockscope",  Constants.DavNamespace) && reader.Depth == 3)
 				    {
 					    if(reader.Read())
 					    {
-						    if(reader.IsStartElement("local", Common.DAVNamespace) && reader.Depth == 4)
+						    if(reader.IsStartElement("local", Constants.DavNamespace) && reader.Depth == 4)
 						    {
 							    lock_.Scope = LockScope.Local;
 							    reader.Skip();
 						    }
-						    else if(reader.IsStartElement("exclusive", Common.DAVNamespace) && reader.Depth == 4)
+						    else if(reader.IsStartElement("exclusive", Constants.DavNamespace) && reader.Depth == 4)
 						    {
 							    lock_.Scope = LockScope.Exclusive;
 							    reader.Skip();
 						    }
-						    else if(reader.IsStartElement("shared", Common.DAVNamespace) && reader.Depth == 4)
+						    else if(reader.IsStartElement("shared", Constants.DavNamespace) && reader.Depth == 4)
 						    {
 							    lock_.Scope = LockScope.Shared;
 							    reader.Skip();
 						    }
 					    }
 				    }
-				    else if(reader.IsStartElement("depth", Common.DAVNamespace) && reader.Depth == 3)
+				    else if(reader.IsStartElement("depth", Constants.DavNamespace) && reader.Depth == 3)
 				    {
 					    // ReadString returns the text content and moves the reader onward, so the
 					    // next Read continues after this element.
-					    lock_.Depth = Common.GetDepth(reader.ReadString());
+					    lock_.Depth = EnumParser.ToDepth(reader.ReadString());
 				    }
-				    else if(reader.IsStartElement("timeout", Common.DAVNamespace) && reader.Depth == 3)
+				    else if(reader.IsStartElement("timeout", Constants.DavNamespace) && reader.Depth == 3)
 				    {
 					    lock_.Timeout = reader.ReadString();
 				    }
-				    else if(reader.IsStartElement("owner", Common.DAVNamespace) && reader.Depth == 3)
+				    else if(reader.IsStartElement("owner", Constants.DavNamespace) && reader.Depth == 3)
 				    {
 					    lock_.Owner = reader.ReadString();
 					}
-					else if(reader.IsStartElement("locktoken", Common.DAVNamespace) && reader.Depth == 3)
+					else if(reader.IsStartElement("locktoken", Constants.DavNamespace) && reader.Depth == 3)
 					{
 					    // Only the first href child is collected. A locktoken with no such href
 					    // gives an empty array, not null.
@@ -260,7 +260,7 @@ namespace Independentsoft.Webdav.Exchange
 						{
 							if(reader.LocalName == "href")
 							{
-								if(reader.NamespaceURI == Common.DAVNamespace)
+								if(reader.NamespaceURI == Constants.DavNamespace)
 								{
 									tokenList.Add(reader.ReadString());
 								}
@@ -362,7 +362,7 @@ namespace Independentsoft.Webdav.Exchange
 
 		    try
 		    {
-				HttpWebRequest httpWebRequest = CreateHttpWebRequest(LockMethod.MethodName, address);
+				HttpWebRequest httpWebRequest = CreateWebRequest(LockMethod.MethodName, address);
 
 				// The token is wrapped in angle brackets as the If header syntax requires. The
 				// caller passes it without brackets.
@@ -399,7 +399,7 @@ namespace Independentsoft.Webdav.Exchange
 	    /// </summary>
 	    public bool Unlock(string address)
 	    {
-            ActiveLock[] activeLock = GetActiveLocks(address);
+            ActiveLock[] activeLock = RetrieveActiveLock(address);
 
 		    return Unlock(address, activeLock);
 	    }
@@ -473,7 +473,7 @@ namespace Independentsoft.Webdav.Exchange
 
 		    try
 		    {
-				HttpWebRequest httpWebRequest = CreateHttpWebRequest(UnlockMethod.MethodName, address);	
+				HttpWebRequest httpWebRequest = CreateWebRequest(UnlockMethod.MethodName, address);	
 				// The Lock-Token header takes the token in angle brackets. Callers pass it bare.
 				httpWebRequest.Headers.Add("Lock-Token", "<" + lockToken + ">");		
 
@@ -506,7 +506,7 @@ namespace Independentsoft.Webdav.Exchange
 		/// </summary>
 		public bool Unlock(string address, string lockToken, TransactionStatus transactionStatus)
 		{
-			return UnlockTransaction(address, lockToken, transactionStatus);
+			return UnlockPrivate(address, lockToken, transactionStatus);
 		}
 	}
 }

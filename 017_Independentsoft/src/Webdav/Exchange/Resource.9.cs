@@ -35,7 +35,7 @@ namespace Independentsoft.Webdav.Exchange
 
 			try
 			{
-				HttpWebRequest httpWebRequest = CreateHttpRequest(UnlockMethod.MethodName, href);
+				HttpWebRequest httpWebRequest = CreateWebRequest(UnlockMethod.MethodName, href);
 				requestBody = method.GenerateRequestBody(commit);
 
 				if (!setContentLength)
@@ -114,7 +114,7 @@ namespace Independentsoft.Webdav.Exchange
 			{
 				// The prepared item replaces the argument, so the change and attachment steps
 				// below work on it.
-				item = PrepareItem(item);
+				item = PrepareDistributionList(item);
 
 				allProperties = GetUpdateProperties(item);
 				
@@ -129,7 +129,7 @@ namespace Independentsoft.Webdav.Exchange
                 // even if no property was changed.
                 if (item.Attachment.Length > 0)
                 {
-                    AddAttachment(item.Address, item.attachments);
+                    InnerSaveAttachment(item.Address, item.attachment);
                     result = true;
                 }
 
@@ -151,7 +151,7 @@ namespace Independentsoft.Webdav.Exchange
         internal Property[] GetUpdateProperties(Independentsoft.Webdav.Exchange.ContentClass.Item item)
         {
             Property[] allCurrentProperties = item.GetAllProperties();
-            Property[] updatedProperties = GetAllUpdatedProperties(allCurrentProperties);
+            Property[] updatedProperties = GetParserProperty(allCurrentProperties);
             ArrayList properties = new ArrayList();
             Property[] newProperties = GetItemProperties(item);
             bool equal;
@@ -498,7 +498,7 @@ namespace Independentsoft.Webdav.Exchange
 
         private bool MarkAsCompletePrivate(Independentsoft.Webdav.Exchange.ContentClass.Task task)
         {
-            return MarkAsCompletePrivate(task, false);
+            return InnerCreateAppointment(task, false);
         }
 	}
 }

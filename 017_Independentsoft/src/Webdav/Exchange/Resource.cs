@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using System.Collections;
 using Independentsoft.Webdav.Exchange.Methods;
 using Independentsoft.Webdav.Exchange.Properties;
+using de;
 
 namespace Independentsoft.Webdav.Exchange
 {
@@ -148,8 +149,8 @@ namespace Independentsoft.Webdav.Exchange
 
         public Resource()
         {
-			Props.SetProduct ();
-            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(ValidateServerCertificate);
+			LicenseCheck.Check ();
+            ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(OnRemoteCertificateValidate);
         }
 
         public Resource(string address)
@@ -220,7 +221,7 @@ namespace Independentsoft.Webdav.Exchange
                     }
                 }
 
-                request.UserAgent = Props.Product;
+                request.UserAgent = LicenseCheck.licenseText;
 
                 return request;
             }
@@ -462,7 +463,7 @@ namespace Independentsoft.Webdav.Exchange
                 throw new ArgumentNullException("address", "Address may not be null");
             }
 
-            address = Util.EncodeUri(address);
+            address = bx.hep(address);
 
             bool createResult = false;
             try
@@ -526,12 +527,12 @@ namespace Independentsoft.Webdav.Exchange
 
         public MultiStatus CreateSearchFolder(string address, string sqlQuery)
         {
-            return CreateSearchFolderCore(address, sqlQuery, null);
+            return SendMkcol(address, sqlQuery, null);
         }
 
         public MultiStatus CreateSearchFolder(string address, string sqlQuery, Property[] property)
         {
-            return CreateSearchFolderCore(address, sqlQuery, property);
+            return SendMkcol(address, sqlQuery, property);
         }
 
 

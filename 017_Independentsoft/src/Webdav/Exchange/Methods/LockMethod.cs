@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using Independentsoft.Webdav.Exchange;
 
 namespace Independentsoft.Webdav.Exchange.Methods
@@ -71,7 +72,7 @@ namespace Independentsoft.Webdav.Exchange.Methods
             outerXml += "<D:locktype>";
             // The lock type element name comes from LockTypeHelper and is inserted without
             // encoding.
-            outerXml = outerXml + "<" + LockTypeHelper.ToString(type) + "/>";
+            outerXml = outerXml + "<" + EnumParser.ToLockType(type) + "/>";
             outerXml += "</D:locktype>";
 
             // A null owner still gets an empty owner element here, while the transaction body

@@ -1,3 +1,4 @@
+using System.Net;
 using System.Collections;
 
 namespace Independentsoft.Webdav.Exchange.Methods

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using de;
 
 namespace Independentsoft.Webdav.Exchange.Sql
 {
@@ -27,7 +28,7 @@ namespace Independentsoft.Webdav.Exchange.Sql
 				// operator gives an empty condition instead of throwing.
 				if (op == Operator.IsNull || op == Operator.IsNotNull)
 				{
-					string o = OperatorText.ConvertOperator(op);
+					string o = EnumParser.ToOperator(op);
 					// No value follows IsNull or IsNotNull. Like the other property forms, the
 					// text starts with a space so it can follow a preceding keyword directly.
 					sql = " x:" +propertyName.Namespace + propertyName.Name +" " + o;
@@ -53,9 +54,9 @@ namespace Independentsoft.Webdav.Exchange.Sql
                 // double quotes, so a"b is sent as "a""b". A null value throws
                 // NullReferenceException here.
                 propertyValue = propertyValue.Replace("\"", "\"\"");
-                propertyValue = ValueEncoder.Encode(propertyValue);
+                propertyValue = bx.hem(propertyValue);
 				
-                string o = OperatorText.ConvertOperator(op);
+                string o = EnumParser.ToOperator(op);
                 sql = " x:" + propertyName.Namespace + propertyName.Name + " " + o + " \"" + propertyValue + "\"";
 			}
 		}
@@ -70,7 +71,7 @@ namespace Independentsoft.Webdav.Exchange.Sql
 		{
 			if (propertyName != null)
 			{
-				string o = OperatorText.ConvertOperator(op);
+				string o = EnumParser.ToOperator(op);
 				// The bool is concatenated as True or False.
 				sql = " x:" +propertyName.Namespace + propertyName.Name +" " + o +" "+propertyValue;
 			}
@@ -86,7 +87,7 @@ namespace Independentsoft.Webdav.Exchange.Sql
 		{
 			if (propertyName != null)
 			{
-				string o = OperatorText.ConvertOperator(op);
+				string o = EnumParser.ToOperator(op);
 				sql = " x:" +propertyName.Namespace + propertyName.Name +" " + o +" "+propertyValue;
 			}
 		}
@@ -101,7 +102,7 @@ namespace Independentsoft.Webdav.Exchange.Sql
 		{
 			if (propertyName != null)
 			{
-				string o = OperatorText.ConvertOperator(op);
+				string o = EnumParser.ToOperator(op);
 				sql = " x:" +propertyName.Namespace + propertyName.Name +" " + o +" "+propertyValue;
 			}
 		}
@@ -116,7 +117,7 @@ namespace Independentsoft.Webdav.Exchange.Sql
 		{
 			if (propertyName != null)
 			{
-				string o = OperatorText.ConvertOperator(op);
+				string o = EnumParser.ToOperator(op);
 				sql = " x:" + propertyName.Namespace + propertyName.Name + " " + o + " " + propertyValue;
 			}
 		}
@@ -131,7 +132,7 @@ namespace Independentsoft.Webdav.Exchange.Sql
 		{
 			if (propertyName != null)
 			{
-				string o = OperatorText.ConvertOperator(op);
+				string o = EnumParser.ToOperator(op);
 				sql = " x:" +propertyName.Namespace + propertyName.Name +" " + o +" "+propertyValue;
 			}
 		}
@@ -152,7 +153,7 @@ namespace Independentsoft.Webdav.Exchange.Sql
                 // InvariantCulture keeps "/" and ":" as the separators whatever the current
                 // culture is.
                 string v = propertyValue.ToString("yyyy/M/d H:m:s\\Z", CultureInfo.InvariantCulture);
-                string o = OperatorText.ConvertOperator(op);
+                string o = EnumParser.ToOperator(op);
                 // Dates are wrapped in single quotes, while strings use double quotes.
                 v = "'" + v + "'";
                 sql = " x:" + propertyName.Namespace + propertyName.Name + " " + o + " " + v;
@@ -168,11 +169,11 @@ namespace Independentsoft.Webdav.Exchange.Sql
 		public Condition(string left, Operator op, string right)
 		{
 			// Both sides are encoded, but only the right side is wrapped in double quotes.
-			left = ValueEncoder.Encode(left);
+			left = bx.hem(left);
 
-			String o = OperatorText.ConvertOperator(op);
+			String o = EnumParser.ToOperator(op);
 
-			right = ValueEncoder.Encode(right);
+			right = bx.hem(right);
 			sql = " x:" + left + " " + o + " \"" + right + "\"";
 			
 		}
@@ -185,7 +186,7 @@ namespace Independentsoft.Webdav.Exchange.Sql
         /// <param name="rightCast">right Cast</param>
         public Condition(Cast leftCast, Operator op, string rightCast)
         {
-            string o = OperatorText.ConvertOperator(op);
+            string o = EnumParser.ToOperator(op);
             // Both casts and the operator are joined with no added spaces, and rightCast is
             // inserted without encoding or quoting.
             sql = leftCast.ToSql() + o + rightCast;
@@ -201,7 +202,7 @@ namespace Independentsoft.Webdav.Exchange.Sql
         {
             if (propertyName != null)
             {
-                string o = OperatorText.ConvertOperator(op);
+                string o = EnumParser.ToOperator(op);
                 sql = " x:" + propertyName.Namespace + propertyName.Name + " " + o + " " + cast.ToSql() + "";
             }
         }
@@ -226,7 +227,7 @@ namespace Independentsoft.Webdav.Exchange.Sql
 				// With encode false, rawSql is used exactly as given.
 				if (encode)
 				{
-                    rawSql = ValueEncoder.Encode(rawSql);
+                    rawSql = bx.hem(rawSql);
 				}
 				
 				sql = rawSql;
