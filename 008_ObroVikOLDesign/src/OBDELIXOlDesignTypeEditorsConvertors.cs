@@ -167,7 +167,8 @@ namespace ObroVik.OL.Design
     {
         private System.ComponentModel.Design.CollectionEditor.CollectionForm collectionForm;
         private readonly Type collectionType;
-        private Type[] types;
+        // Set here too: Mono's CollectionEditor asks CreateNewItemTypes from its own constructor.
+        private Type[] types = new Type[] { typeof(OBDELIXOlFormsCollectionItem) };
 
         public OBDELIXOlFormsCollectionEditor(Type type) : base(type)
         {
@@ -202,7 +203,7 @@ namespace ObroVik.OL.Design
 
         protected override CollectionForm CreateCollectionForm()
         {
-            var form = base.CreateCollectionForm();
+            var form = collectionForm = base.CreateCollectionForm();
             var cfrm = ((Form)form);
             // Dialog title comes from the collection type name, giving "OBDELIXOlFormsCollection
             // Editor".
