@@ -60,6 +60,56 @@ namespace Independentsoft.Webdav.Exchange
 			set{allowWriteStreamBuffering = value;}
 		}
 
+#if RESOURCE_REPEATS // repeats of members that Resource.cs holds and builds; kept out of the build
+		/// <summary>Gets or sets the value that indicates whether to send data in segments to a Webdav service.</summary>
+		/// <returns>True if request should be sent chunked; otherwise false.</returns>	
+		public bool SendChunked
+		{
+			get{return gzg;}	
+			set{gzg = value;}
+		}
+
+		/// <summary>Gets or sets a value that indicates whether to preauthenticate a request to a Webdav service.</summary>
+		/// <returns>True to preauthenticate; otherwise, false.</returns>
+		public bool PreAuthenticate
+		{
+			get{return gzh;}	
+			set{gzh = value;}
+		}
+
+		/// <summary>Gets or sets a value indicating whether to make a persistent connection to the Exchange server.</summary>
+		/// <returns>True if the request to Exchange service should contain a Keep-alive header; otherwise, false.</returns>
+		public bool KeepAlive
+		{
+			get{return gzi;}	
+			set{gzi = value;}
+		}
+
+		/// <summary>Gets or sets a value that indicates whether the request should follow redirection responses.</summary>
+		/// <returns>True if the request should automatically follow redirection responses from the Webdav service; otherwise, false.</returns>
+		public bool AllowAutoRedirect
+		{
+			get{return gzj;}	
+			set{gzj = value;}
+		}
+
+		/// <summary>Gets or sets a time-out in milliseconds when writing to or reading from a stream.</summary>
+		/// <returns>The number of milliseconds before the writing or reading times out.</returns>
+		public int Timeout
+		{
+			get{return gzk;}	
+			set{gzk = value;}
+		}			
+
+		/// <summary>Gets or sets the cookies associated with the request.</summary>
+		/// <returns>A <see cref="CookieContainer"/> containing the cookies associated with this request.</returns>
+		public System.Net.CookieContainer Cookies
+		{
+			get{return gzm;}	
+			set{gzm = value;}
+		}
+#endif
+
 		/// <summary>Gets or sets the client certificate to send the Webdav service.</summary>
 		/// <returns>An <see cref="System.Security.Cryptography.X509Certificates.X509Certificate"/> that contains the certificate.</returns>
 		public System.Security.Cryptography.X509Certificates.X509Certificate ClientCertificate
@@ -68,12 +118,32 @@ namespace Independentsoft.Webdav.Exchange
 			set{certificate = value;}
 		}
 
+#if RESOURCE_REPEATS // repeats of members that Resource.cs holds and builds; kept out of the build
+		/// <summary>Gets or sets a value that indicates whether to share authenticated connections with Webdav service.</summary>
+		/// <returns>True if the connection should be shared; otherwise, false, if the connection should not be shared.</returns>
+		public bool UnsafeAuthenticatedConnectionSharing
+		{
+			get{return gzr;}	
+			set{gzr = value;}
+		}
+#endif
+
 		/// <summary>Gets the headers associated with this response from the Webdav service.</summary>
 		/// <returns>A <see cref="WebHeaderCollection"/> containing the headers sent with the response.</returns>
 		public System.Net.WebHeaderCollection ResponseHeader
 		{
 			get{return responseHeaders;}	
 		}
+
+#if RESOURCE_REPEATS // repeats of members that Resource.cs holds and builds; kept out of the build
+		/// <summary>Gets or sets the name of the connection group for the request.</summary>
+		/// <returns>The name of the connection group for the request.</returns>
+		public string ConnectionGroupName
+		{
+			get{return gzs;}	
+			set{gzs = value;}
+		}
+#endif
 
 		/// <summary>Gets or sets a value that indicates whether request contain a content-length header.</summary>
 		/// <returns>True to set request contain a content-length header; otherwise, false.</returns>
