@@ -29,7 +29,7 @@ namespace Independentsoft.Graph
 		internal static Files.JobStatus StringToJobStatus(string value) { return EnumText.Parse<Files.JobStatus>(value); }
 		internal static Groups.LicenseProcessingState StringToLicenseProcessingState(string value) { return EnumText.Parse<Groups.LicenseProcessingState>(value); }
 		internal static Groups.MembershipRuleProcessingState StringToMembershipRuleProcessingState(string value) { return EnumText.Parse<Groups.MembershipRuleProcessingState>(value); }
-		internal static new string ToString(System.Enum value) { return EnumText.Format(value); }
+		internal static string ToString(System.Enum value) { return EnumText.Format(value); }
 	}
 
 	internal static class DayOfWeekHelper
@@ -37,7 +37,7 @@ namespace Independentsoft.Graph
 		internal static DayOfWeek GetDayOfWeek(string value) { return EnumText.Parse<DayOfWeek>(value); }
 		internal static string GetDayOfWeekString(DayOfWeek value) { return EnumText.Format(value); }
 		internal static DayOfWeek Parse(string value) { return EnumText.Parse<DayOfWeek>(value); }
-		internal static new string ToString(DayOfWeek value) { return EnumText.Format(value); }
+		internal static string ToString(DayOfWeek value) { return EnumText.Format(value); }
 	}
 
 	internal static class EnumConverter
@@ -64,7 +64,7 @@ namespace Independentsoft.Graph
 		internal static Sites.DateTimeDisplayAs ParseDateTimeDisplayAs(string value) { return EnumText.Parse<Sites.DateTimeDisplayAs>(value); }
 		internal static Sites.DateTimeFormat ParseDateTimeFormat(string value) { return EnumText.Parse<Sites.DateTimeFormat>(value); }
 		internal static Sites.ListTemplateType ParseListTemplateType(string value) { return EnumText.Parse<Sites.ListTemplateType>(value); }
-		internal static new string ToString(System.Enum value) { return Independentsoft.Json.Parser.JsonString.Quote(EnumText.Format(value)); }
+		internal static string ToString(System.Enum value) { return Independentsoft.Json.Parser.JsonString.Quote(EnumText.Format(value)); }
 	}
 
 	internal static class EnumStringConverter
@@ -75,7 +75,7 @@ namespace Independentsoft.Graph
 
 	internal static class EnumUtil
 	{
-		internal static string ExtendedPropertyTypeToString(ExtendedPropertyType value) { return EnumText.Format(value); }
+		internal static string ExtendedPropertyTypeToString(ExtendedPropertyType value) { return value.ToString(); }
 		internal static string FormatNumberDecimalPlaces(Sites.NumberDecimalPlaces value) { return EnumText.Format(value); }
 		internal static string FormatNumberDisplayAs(Sites.NumberDisplayAs value) { return EnumText.Format(value); }
 		internal static string FormatPersonOrGroupChooseFromType(Sites.PersonOrGroupChooseFromType value) { return EnumText.Format(value); }
@@ -91,7 +91,7 @@ namespace Independentsoft.Graph
 		internal static Sites.PersonOrGroupDisplayAs ParsePersonOrGroupDisplayAs(string value) { return EnumText.Parse<Sites.PersonOrGroupDisplayAs>(value); }
 		internal static PhoneType ParsePhoneType(string value) { return EnumText.Parse<PhoneType>(value); }
 		internal static string PhoneTypeToString(PhoneType value) { return EnumText.Format(value); }
-		internal static StandardDriveFolder ParseStandardDriveFolder(string value) { return EnumText.Parse<StandardDriveFolder>(value); }
+		internal static string ParseStandardDriveFolder(StandardDriveFolder value) { return EnumText.Format(value); }
 	}
 
 	internal static class Enumerations
@@ -99,17 +99,20 @@ namespace Independentsoft.Graph
 		internal static Importance ToImportance(string value) { return EnumText.Parse<Importance>(value); }
 		internal static Mails.MessageActionFlag ToMessageActionFlag(string value) { return EnumText.Parse<Mails.MessageActionFlag>(value); }
 		internal static Sensitivity ToSensitivity(string value) { return EnumText.Parse<Sensitivity>(value); }
-		internal static new string ToString(System.Enum value) { return EnumText.Format(value); }
+		internal static string ToString(System.Enum value) { return EnumText.Format(value); }
 	}
 
 	internal static class GraphConverter
 	{
 		internal static FlagStatus ToFlagStatus(string value) { return EnumText.Parse<FlagStatus>(value); }
-		internal static new string ToString(ExtendedPropertyType value) { return EnumText.Format(value); }
+		internal static string ToString(ExtendedPropertyType value) { return value.ToString(); }
+		internal static string ToString(System.Enum value) { return EnumText.Format(value); }
+		internal static string ToDate(DateTime value) { return JsonText.Date(value); }
 	}
 
 	internal static class StringHelper
 	{
+		internal static string MailboxFolderToString(StandardMailboxFolder value) { return EnumText.Format(value); }
 		internal static Files.DriveType GetDriveType(string value) { return EnumText.Parse<Files.DriveType>(value); }
 		internal static Files.PermissionType GetPermissionType(string value) { return EnumText.Parse<Files.PermissionType>(value); }
 		internal static Files.PublicationLevel GetPublicationLevel(string value) { return EnumText.Parse<Files.PublicationLevel>(value); }
@@ -123,7 +126,7 @@ namespace Independentsoft.Graph
 		internal static Sites.ChoiceColor ToChoiceColor(string value) { return EnumText.Parse<Sites.ChoiceColor>(value); }
 		internal static Sites.ChoicesDisplayAs ToChoicesDisplayAs(string value) { return EnumText.Parse<Sites.ChoicesDisplayAs>(value); }
 		internal static Sites.DateTimeFormat ToDateTimeFormat(string value) { return EnumText.Parse<Sites.DateTimeFormat>(value); }
-		internal static new string ToString(System.Enum value) { return EnumText.Format(value); }
+		internal static string ToString(System.Enum value) { return EnumText.Format(value); }
 		internal static Teams.TeamsAppDistributionMethod ToTeamsAppDistributionMethod(string value) { return EnumText.Parse<Teams.TeamsAppDistributionMethod>(value); }
 	}
 
@@ -137,16 +140,16 @@ namespace Independentsoft.Graph
 		internal static Teams.GiphyContentRating GetGiphyContentRating(string value) { return EnumText.Parse<Teams.GiphyContentRating>(value); }
 		internal static Teams.TeamSpecialization GetTeamSpecialization(string value) { return EnumText.Parse<Teams.TeamSpecialization>(value); }
 		internal static Teams.TeamVisibilityType GetTeamVisibilityType(string value) { return EnumText.Parse<Teams.TeamVisibilityType>(value); }
-		internal static new string ToString(System.Enum value) { return EnumText.Format(value); }
+		internal static string ToString(System.Enum value) { return EnumText.Format(value); }
 	}
 
 	internal static class WebsiteTypeHelper
 	{
 		internal static WebsiteType Parse(string value) { return EnumText.Parse<WebsiteType>(value); }
-		internal static new string ToString(WebsiteType value) { return EnumText.Format(value); }
+		internal static string ToString(WebsiteType value) { return EnumText.Format(value); }
 	}
 
-	internal static class EnumExtensions
+	internal static partial class EnumExtensions
 	{
 		internal static string ToStringValue(this System.Enum value) { return EnumText.Format(value); }
 		internal static string ToCreateString(this System.Enum value) { return EnumText.Format(value); }
@@ -178,6 +181,9 @@ namespace Independentsoft.Graph
 		internal static Month ToMonth(this int value) { return value >= 1 && value <= 12 ? (Month)value : Month.None; }
 		internal static string ToStringForJson(this DateTime value) { return JsonText.Date(value); }
 		internal static string Escape(this string value) { return Uri.EscapeDataString(value); }
+		// GraphClient.15.cs asks the parent reference for its JSON under this name; ItemReference holds it as ToJson.
+		internal static string oje(this Files.ItemReference reference) { return reference.ToJson(); }
+		internal static string Encode(this string value) { return Uri.EscapeDataString(value); }
 		internal static string GetSource(this Mails.Message message) { return message.ToCreateJson(); }
 	}
 }

@@ -78,14 +78,19 @@ namespace Independentsoft.Graph
 			return JsonString.Quote(name) + ":" + Value(value, update) + ",";
 		}
 
-		internal static string WrappedArray(string name, string itemName, IEnumerable values, bool includeNull)
+		// Each item is wrapped in an object under itemName, as recipients are ({"emailAddress":{...}}).
+		internal static string WrappedArray(string name, string itemName, object values, bool includeNull)
 		{
 			if (values == null)
 			{
 				return includeNull ? JsonString.Quote(name) + ":null," : "";
 			}
+			if (!(values is IEnumerable))
+			{
+				return JsonString.Quote(name) + ":{" + JsonString.Quote(itemName) + ":" + Value(values, false) + "},";
+			}
 			List<string> items = new List<string>();
-			foreach (object item in values)
+			foreach (object item in (IEnumerable)values)
 			{
 				items.Add("{" + JsonString.Quote(itemName) + ":" + Value(item, false) + "}");
 			}
@@ -138,13 +143,34 @@ namespace Independentsoft.Graph
 		internal static string ToNullableJsonString(string name, object value) { return JsonText.Pair(name, value, true); }
 		internal static string ToJsonPair(string name, object value) { return JsonText.Pair(name, value, false); }
 		internal static string ToJsonPairIncludeNull(string name, object value) { return JsonText.Pair(name, value, true); }
-		internal static string ToJsonObjectString(string name, string itemName, IEnumerable values) { return JsonText.WrappedArray(name, itemName, values, false); }
-		internal static string ToNullableJsonObjectString(string name, string itemName, IEnumerable values) { return JsonText.WrappedArray(name, itemName, values, true); }
+		internal static string ToJsonPair(string name, string itemName, object values) { return JsonText.WrappedArray(name, itemName, values, false); }
+		internal static string ToJsonPairIncludeNull(string name, string itemName, object values) { return JsonText.WrappedArray(name, itemName, values, true); }
+		internal static string ToJsonObjectString(string name, object value) { return JsonText.Pair(name, value, false); }
+		internal static string ToJsonObjectString(string name, string itemName, object values) { return JsonText.WrappedArray(name, itemName, values, false); }
+		internal static string ToNullableJsonObjectString(string name, string itemName, object values) { return JsonText.WrappedArray(name, itemName, values, true); }
 		internal static string ToArray(IEnumerable values) { return JsonText.Value(values, false); }
+		// GraphClient.80.cs wraps this one pair in braces itself, so it has no trailing comma.
+		internal static string CreateProperty(string name, object value) { return JsonString.Quote(name) + ":" + JsonText.Value(value, false); }
+		internal static string FormatProperty(string name, object value) { return JsonText.Pair(name, value, false); }
+		internal static string PropertyToJson(string name, object value) { return JsonText.Pair(name, value, false); }
+		// The caller gives the opening text (name and bracket) and the closing bracket.
+		internal static string EmailAddressArrayToJson(string start, string end, IEnumerable addresses)
+		{
+			List<string> items = new List<string>();
+			foreach (object address in addresses)
+			{
+				items.Add("{\"emailAddress\":" + JsonText.Value(address, false) + "}");
+			}
+			return start + string.Join(",", items) + end + ",";
+		}
 	}
 
-	internal static class JsonUtil
+	internal class JsonUtil
 	{
+		protected JsonUtil()
+		{
+		}
+
 		internal static string ToCreateString(string name, object value) { return JsonText.Pair(name, value, false); }
 		internal static string ToUpdateString(string name, object value) { return JsonText.Pair(name, value, true); }
 		internal static string ToCreateBoolean(string name, object value) { return JsonText.Pair(name, value, false); }
@@ -170,6 +196,11 @@ namespace Independentsoft.Graph
 		internal static string CreateStringArrayProperty(string name, IEnumerable value) { return JsonText.Pair(name, value, false); }
 		internal static string UpdateStringArrayProperty(string name, IEnumerable value) { return JsonText.Pair(name, value, true); }
 		internal static string ToJsonNameValue(string name, object value) { return JsonText.Pair(name, value, false); }
+		internal static string StringProperty(string name, object value) { return JsonText.Pair(name, value, false); }
+		internal static string BooleanProperty(string name, object value) { return JsonText.Pair(name, value, false); }
+		internal static string ObjectProperty(string name, object value) { return JsonText.Pair(name, value, false); }
+		// GraphClient.83.cs wraps this one pair in braces itself, so it has no trailing comma.
+		internal static string Serialize(string name, object value) { return JsonString.Quote(name) + ":" + JsonText.Value(value, false); }
 	}
 
 	internal static class Util
@@ -177,6 +208,7 @@ namespace Independentsoft.Graph
 		internal static string ToJson(string name, object value) { return JsonText.Pair(name, value, false); }
 		internal static string ToUpdateJson(string name, object value) { return JsonText.Pair(name, value, true); }
 		internal static string UrlEncode(string value) { return Uri.EscapeDataString(value); }
+		internal static string GetStandardMailboxFolderName(StandardMailboxFolder folder) { return EnumText.Format(folder); }
 	}
 
 	internal static class ResourceHelper
@@ -188,6 +220,7 @@ namespace Independentsoft.Graph
 	internal static class JavaScriptObjectNotation
 	{
 		internal static string ToNameValue(string name, object value) { return JsonText.Pair(name, value, false); }
+		internal static string ToNameValue(string name, DateTime value, bool utc) { return JsonString.Quote(name) + ":" + IndependentsoftJson.SerializeDateTime(value, utc) + ","; }
 		internal static string ToNameObjectValue(string name, object value) { return JsonText.Pair(name, value, false); }
 		internal static string ToNameValues(string name, object value) { return JsonText.Pair(name, value, false); }
 	}
@@ -197,6 +230,8 @@ namespace Independentsoft.Graph
 		internal static string ConvertToString(object value) { return JsonText.Value(value, false); }
 		internal static string CreateProperty(string name, object value) { return JsonText.Pair(name, value, false); }
 		internal static string UpdateProperty(string name, object value) { return JsonText.Pair(name, value, true); }
+		// The value is already JSON text (an object's ToJson()) or a plain string.
+		internal static string FormatProperty(string name, string json) { return JsonString.Quote(name) + ":" + (json != null && json.StartsWith("{") ? json : JsonText.Value(json, false)) + ","; }
 	}
 
 	internal static class IndependentsoftJson
@@ -208,6 +243,7 @@ namespace Independentsoft.Graph
 
 	internal static class Strings
 	{
+		internal const string UserIdNotSet = "user.Id";
 		internal const string MicrosoftGraphItemAttachmentType = "#microsoft.graph.itemAttachment";
 		internal static string AddODataType(string type) { return JsonText.Pair("@odata.type", type, false); }
 		internal static string AddStringProperty(string name, object value) { return JsonText.Pair(name, value, false); }
@@ -222,13 +258,13 @@ namespace Independentsoft.Graph
 		internal static string nto(string name, object value) { return JsonText.Pair(name, value, false); }
 		internal static string nui(string name, IEnumerable value) { return JsonText.Pair(name, value, false); }
 		internal static string num(string name, IEnumerable value) { return JsonText.Pair(name, value, false); }
-		internal static string nun(string name, string itemName, IEnumerable values) { return JsonText.WrappedArray(name, itemName, values, false); }
+		internal static string nun(string name, string itemName, object values) { return JsonText.WrappedArray(name, itemName, values, false); }
 		internal static string nti(string name, object value) { return JsonText.Pair(name, value, true); }
 		internal static string ntk(string name, object value) { return JsonText.Pair(name, value, true); }
 		internal static string ntn(string name, object value) { return JsonText.Pair(name, value, true); }
 		internal static string nuh(string name, IEnumerable value) { return JsonText.Pair(name, value, true); }
 		internal static string nuk(string name, IEnumerable value) { return JsonText.Pair(name, value, true); }
-		internal static string nul(string name, string itemName, IEnumerable values) { return JsonText.WrappedArray(name, itemName, values, true); }
+		internal static string nul(string name, string itemName, object values) { return JsonText.WrappedArray(name, itemName, values, true); }
 	}
 
 	// The obfuscated name of the path escaper that GraphClient.10.cs calls for drive item paths.
@@ -298,9 +334,8 @@ namespace Independentsoft.Graph.Internal
 
 namespace Independentsoft.Json
 {
-	internal static class JsonUtil
+	// ColumnDefinition.cs and the other column classes call the same helper as Json.JsonUtil.
+	internal class JsonUtil : Independentsoft.Graph.JsonUtil
 	{
-		internal static string CreateProperty(string name, object value) { return Independentsoft.Graph.JsonText.Pair(name, value, false); }
-		internal static string UpdateProperty(string name, object value) { return Independentsoft.Graph.JsonText.Pair(name, value, true); }
 	}
 }

@@ -3,8 +3,15 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Users;
+using Independentsoft.Graph.GroupCollection;
+using Independentsoft.Graph.DriveCollection;
+using Independentsoft.Graph.SharePointCollection;
 using Independentsoft.Graph.Calendars;
+using Independentsoft.Graph.Activities;
+using Independentsoft.Graph.GroupCollection.GroupId;
 using Independentsoft.Graph.QueryOptions;
+using Independentsoft.Graph.Serialization;
+using Independentsoft.Graph.Errors;
 using Newtonsoft.Json;
 
 namespace Independentsoft.Graph

@@ -32,7 +32,7 @@ namespace Independentsoft.Graph
                         {
                             // The contact is built from the response rather than the input, so
                             // server-set fields such as the id are included.
-                            Independentsoft.Json.Parser.IJsonObject jsonObject = new Independentsoft.Json.Parser.JsonParser(new StreamReader(stream)).Parse();
+                            Independentsoft.Json.Parser.JsonValue jsonObject = new Independentsoft.Json.Parser.JsonParser(new StreamReader(stream)).Parse();
 
                             if (jsonObject != null)
                             {
@@ -77,7 +77,7 @@ namespace Independentsoft.Graph
                     {
                         using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
                         {
-                            Independentsoft.Json.Parser.IJsonObject jsonObject = new Independentsoft.Json.Parser.JsonParser(new StreamReader(stream)).Parse();
+                            Independentsoft.Json.Parser.JsonValue jsonObject = new Independentsoft.Json.Parser.JsonParser(new StreamReader(stream)).Parse();
 
                             if (jsonObject != null)
                             {

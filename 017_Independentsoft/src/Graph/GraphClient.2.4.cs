@@ -5,8 +5,11 @@ using System.Net.Http;
 using System.IO;
 using System.Runtime.CompilerServices;
 
+using Independentsoft.Graph.Data;
+using Independentsoft.Graph.Mail;
 using Independentsoft.Graph.Files;
 using Independentsoft.Graph.Calendars;
+using Independentsoft.Graph.Options;
 using Independentsoft.Graph.Users;
 
 namespace Independentsoft.Graph

@@ -9,14 +9,17 @@ using Independentsoft.Graph.Users;
 using System.Net.Http.Headers;
 using Independentsoft.Graph.Contacts;
 using Independentsoft.Graph.Calendars;
+using Independentsoft.Graph.ChangeTracking;
+using Independentsoft.Graph.Subscriptions;
+using Independentsoft.Graph.Directories;
 using Independentsoft.Graph.Groups;
 using Independentsoft.Graph.QueryOptions;
+using Independentsoft.Graph.Extensions;
 
 namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
-#if REPEAT  // repeat of the copy in GraphClient.60.cs, which is built
         public async Task<MailboxSettings> GetMailboxSettings(string userId)
         {
             // A plain string is always taken as a user principal name. To address a user in
@@ -24,16 +27,12 @@ namespace Independentsoft.Graph
             UserId id = new UserId(new AlternativeId(AlternativeIdType.UserPrincipalName, userId));
             return await GetMailboxSettings(id);
         }
-#endif
 
-#if REPEAT  // repeat of the copy in GraphClient.60.cs, which is built
         public async Task<MailboxSettings> GetMailboxSettings(UserId userId)
         {
             return await GetMailboxSettingsInternal(userId);
         }
-#endif
 
-#if REPEAT  // repeat of the copy in GraphClient.60.cs, which is built
         private async Task<MailboxSettings> GetMailboxSettingsInternal(UserId userId)
         {
             HttpClient httpClient = new HttpClient();
@@ -66,7 +65,6 @@ namespace Independentsoft.Graph
                 return Parser.ParseGetMailboxSettingsResponse(xml);
             }
         }
-#endif
 
         public async Task<MailboxSettings> SetMailboxSettings(MailboxSettings mailboxSettings)
         {

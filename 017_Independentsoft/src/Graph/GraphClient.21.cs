@@ -107,7 +107,7 @@ namespace Independentsoft.Graph
                     {
                         using (Stream stream = await responseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
                         {
-                            JsonObject jsonObject = new JsonParser(new StreamReader(stream)).Parse();
+                            JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
 
                             // If the response body parses to no object, the method returns null
                             // rather than an empty Message.

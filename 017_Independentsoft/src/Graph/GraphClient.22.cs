@@ -4,6 +4,7 @@ using System.IO;
 using System.Net.Http.Headers;
 using System.Net.Http;
 using System.Text.RegularExpressions;
+using Group = Independentsoft.Graph.Groups.Group;
 using System.Threading.Tasks;
 using Independentsoft.Json.Parser;
 using Independentsoft.Graph.Groups;

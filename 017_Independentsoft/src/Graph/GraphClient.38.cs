@@ -1,13 +1,7 @@
-using Independentsoft.Http;
-using Independentsoft.Http.Authentication;
 using Independentsoft.Graph;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Contacts;
-using Independentsoft.Graph.DirectoryObjects;
-using Independentsoft.Graph.Extensions;
 using Independentsoft.Graph.Groups;
-using Independentsoft.Graph.Mail;
-using Independentsoft.Graph.Tasks;
 using Independentsoft.Graph.Users;
 using Independentsoft.Json.Parser;
 using System;

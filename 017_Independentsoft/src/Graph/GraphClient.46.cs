@@ -5,6 +5,8 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Independentsoft.Json;
 using Independentsoft.Json.Parser;
+using Independentsoft.Json.Writer;
+using Independentsoft.Graph.Directory;
 using Independentsoft.Graph.Contacts;
 using Independentsoft.Graph.Mails;
 using Independentsoft.Graph.Files;

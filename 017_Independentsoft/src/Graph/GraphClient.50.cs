@@ -10,6 +10,7 @@ namespace Independentsoft.Graph
     /// </summary>
     public partial class GraphClient
     {
+#if REPEAT  // repeat of the copy in GraphClient.cs, which is built
         /// <summary>
         /// Gets device code for user authorization.
         /// </summary>
@@ -61,6 +62,7 @@ namespace Independentsoft.Graph
             // ProcessException, so null here does not by itself mean an error status.
             return authorizationCode;
         }
+#endif
 
         /// <summary>
         /// Gets default drive from a drive resource.
@@ -139,6 +141,7 @@ namespace Independentsoft.Graph
             return drive;
         }
 
+#if REPEAT  // repeat of the copy in GraphClient.51.cs, which is built
         /// <summary>
         /// Gets a driveItem using its item path in OneDrive.
         /// </summary>
@@ -150,7 +153,9 @@ namespace Independentsoft.Graph
             // drive.
             return await GetDriveItem(filePath, (ResourceId)null).ConfigureAwait(false);
         }
+#endif
 
+#if REPEAT  // repeat of the copy in GraphClient.51.cs, which is built
         /// <summary>
         /// Gets a driveItem using its item path in OneDrive.
         /// </summary>
@@ -162,5 +167,6 @@ namespace Independentsoft.Graph
             // filePath is expected without leading or trailing slashes; none are trimmed here.
             return await GetDriveItemInternal(filePath, user).ConfigureAwait(false);
         }
+#endif
     }
 }

@@ -128,7 +128,6 @@ namespace Independentsoft.Graph
             return driveItems;
         }
 
-#if REPEAT  // repeat of the copy in GraphClient.2.cs, which is built
         /// <summary>
         /// Delegates to the overload taking a nullable argument, meaning no filter is applied.
         /// </summary>
@@ -136,7 +135,6 @@ namespace Independentsoft.Graph
         {
             return await GetGroups(null).ConfigureAwait(false);
         }
-#endif
 
         public async Task<Group> GetGroup(string id)
         {

@@ -4,6 +4,8 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using Independentsoft.Webdav;
+using Independentsoft.Webdav.Extensions;
 using Independentsoft.Graph.Mails;
 using Independentsoft.Graph.QueryOptions;
 using Independentsoft.Graph.Users;

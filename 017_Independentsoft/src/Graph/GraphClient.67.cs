@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Groups;
+using Independentsoft.Graph.Migrations;
 using Independentsoft.Graph.QueryOptions;
 using Independentsoft.Graph.Users;
 using Independentsoft.Json.Parser;

@@ -3,12 +3,16 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using Independentsoft.Json.Parser;
+using Independentsoft.Graph.Auth;
+using Independentsoft.Json.Parser.Exceptions;
 using System.Net.Http.Headers;
 using Independentsoft.Graph.Files;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Users;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Sites;
+using Independentsoft.Graph.Sites.Pages;
+using Independentsoft.Graph.Taxonomy;
 using System.Globalization;
 
 namespace Independentsoft.Graph

@@ -8,7 +8,6 @@ using Independentsoft.Graph.Contacts;
 using Independentsoft.Graph.Files;
 using Independentsoft.Graph.Groups;
 using Independentsoft.Graph.Mails;
-using Independentsoft.Graph.Search;
 using Independentsoft.Graph.Sites;
 using Independentsoft.Graph.Teams;
 using Independentsoft.Graph.Users;

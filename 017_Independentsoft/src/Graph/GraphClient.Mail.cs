@@ -1,5 +1,4 @@
 using System;
-using System.Buffers;
 using System.Threading.Tasks;
 using System.IO;
 using Independentsoft.Graph.Users;

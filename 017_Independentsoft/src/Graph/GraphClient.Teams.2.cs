@@ -1,7 +1,4 @@
-using Independentsoft.Http;
 using Independentsoft.Json.Parser;
-using Independentsoft.Json.Schema;
-using Independentsoft.Json.Schema.Overrides.Microsoft.Graph;
 using Independentsoft.Graph.Teams;
 using Independentsoft.Graph.Users;
 using System;

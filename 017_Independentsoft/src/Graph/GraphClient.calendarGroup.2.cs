@@ -1,7 +1,6 @@
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Independentsoft.Graph.AdaptiveCards;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Users;
 		

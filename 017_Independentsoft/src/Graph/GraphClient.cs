@@ -62,6 +62,7 @@ namespace Independentsoft.Graph
         public GraphClient()
         {
             httpClient = new HttpClient();
+            httpClient.BaseAddress = GraphSettings.BaseAddress;
             httpClient.DefaultRequestHeaders.Add("Accept", "application/json");
         }
 

@@ -1,3 +1,4 @@
+using Independentsoft.Graph.Extended;
 using Independentsoft.Graph.Mails;
 using Independentsoft.Json.Parser;
 using System;

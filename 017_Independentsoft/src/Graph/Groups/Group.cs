@@ -259,7 +259,7 @@ namespace Independentsoft.Graph.Groups
 		/// </summary>
 		internal Group(JsonObject jsonValue)
 		{
-			Id = jsonValue.GetStringValue("ID");
+			Id = jsonValue.GetStringValue("id");
 
 			AllowExternalSenders = jsonValue.GetBooleanValue("allowExternalSenders");
 

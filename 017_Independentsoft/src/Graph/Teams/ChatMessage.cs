@@ -72,6 +72,11 @@ namespace Independentsoft.Graph.Teams
         {
         }
 
+        public ChatMessage(string content)
+        {
+            Body = new ItemBody(content);
+        }
+
         /// <summary>
         /// Time fields absent from the JSON keep whatever GetDateTimeValue returns for a missing
         /// key.
