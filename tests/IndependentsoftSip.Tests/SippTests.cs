@@ -26,6 +26,20 @@ namespace IndependentsoftSip.Tests
 			}
 		}
 
+		private static bool UdpPortTaken(int port)
+		{
+			try
+			{
+				using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, System.Net.Sockets.ProtocolType.Udp))
+					socket.Bind(new IPEndPoint(IPAddress.Loopback, port));
+				return false;
+			}
+			catch (SocketException)
+			{
+				return true;
+			}
+		}
+
 		private static Process StartSipp(string arguments)
 		{
 			string scenarios = Path.Combine(Path.GetDirectoryName(new Uri(typeof(SippTests).Assembly.CodeBase).LocalPath), "sipp");
@@ -95,7 +109,7 @@ namespace IndependentsoftSip.Tests
 
 			try
 			{
-				Thread.Sleep(300);
+				for (int i = 0; i < 250 && !UdpPortTaken(port); i++) Thread.Sleep(20);
 				client.Bind();
 				Independentsoft.Sip.TimeoutException noAnswer = Assert.Throws<Independentsoft.Sip.TimeoutException>(() => client.Register("sip:127.0.0.1", "sip:alice@127.0.0.1", "sip:alice@127.0.0.1:5070"));
 
