@@ -6,7 +6,6 @@ using CalendarSync.Help;
 using CalendarSync.Provider;
 using log4net;
 using log4net.Config;
-using log4net.Repository.Hierarchy;
 using log4net.Appender;
 using Google.Apis.Auth.OAuth2.Responses;
 
@@ -81,7 +80,9 @@ namespace CalendarSync
             List<Ress> resses = new List<Ress>();
             List<string> ignoreCats;
             decimal d = 0;
+#if EXCHANGE
             Exchange exchange;
+#endif
             Gmail gmail;
             string clientSecret;
             string clientId;
@@ -128,6 +129,7 @@ namespace CalendarSync
                         // path.
                         switch ((ProviderType) ress.CalendarImportType.GetValueOrDefault(0))
                         {
+#if EXCHANGE
                             case ProviderType.ExhangeProvider:
                                 exchange = new Exchange();
                                 exchange.IgnoreCats = ignoreCats;
@@ -143,6 +145,7 @@ namespace CalendarSync
 
                                 exchange.Run();
                                 break;
+#endif
 
                             case ProviderType.GmailProvider:
 
@@ -210,7 +213,9 @@ namespace CalendarSync
                         // are stored even when the sync threw.
                         try
                         {
+#if EXCHANGE
                             exchange = null;
+#endif
                             gmail = null;
                             ress.CalendarImportLastSync = DateTime.Now;
                             db.SubmitChanges();

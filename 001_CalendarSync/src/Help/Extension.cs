@@ -1,5 +1,7 @@
 using Google.Apis.Calendar.v3.Data;
+#if EXCHANGE
 using Independentsoft.Exchange;
+#endif
 using CalendarSync.Base;
 using System;
 using System.Collections.Generic;
@@ -83,6 +85,7 @@ namespace CalendarSync.Help
             return importItem;
         }
 
+#if EXCHANGE
         public static CalendarEvent Convert(this Independentsoft.Exchange.Appointment appointment, int ressId)
         {
             var category = appointment.Categories.Aggregate(string.Empty, (current, c) => current + (c + ";"));
@@ -114,6 +117,7 @@ namespace CalendarSync.Help
 
             return item;
         }
+#endif
 
         public static List<CalendarEvent> Convert(this List<Event> items, int ressId)
         {

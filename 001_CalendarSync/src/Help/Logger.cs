@@ -23,7 +23,7 @@ namespace CalendarSync.Help
         public static string SessionId { get => sessionId; set => sessionId = value; }
         public static Ress Ress { get => ress; set => ress = value; }
 
-        public static void Log(string msg, Exception ex)
+        public static void Log(string msg, Exception ex = null)
         {
             using (var dc = new DataClasses.DataClassesDataContext(ConnectionString))
             {

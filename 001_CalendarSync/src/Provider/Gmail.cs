@@ -308,7 +308,7 @@ namespace CalendarSync.Provider
                            ClientSecret = clientSecret
                         },
                         new[] { CalendarService.Scope.Calendar },
-                        Ress.RessID.ToString(),
+                        key.RefreshToken,
                         CancellationToken.None, datastore).Result;
 
                 }

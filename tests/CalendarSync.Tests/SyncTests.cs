@@ -1,0 +1,245 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CalendarSync.Base;
+using CalendarSync.Help;
+using Google.Apis.Calendar.v3;
+using Google.Apis.Calendar.v3.Data;
+using Xunit;
+
+namespace CalendarSync.Tests
+{
+    public class SyncTests : IClassFixture<Fixture>
+    {
+        private readonly Fixture fixture;
+        private static readonly DateTime Tomorrow = DateTime.Today.AddDays(1);
+
+        public SyncTests(Fixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        private static void Add(string db, params object[] rows)
+        {
+            using (var dc = new WorkBookDataContext(db))
+            {
+                foreach (var row in rows)
+                    dc.GetTable(row.GetType()).InsertOnSubmit(row);
+                dc.SubmitChanges();
+            }
+        }
+
+        private static Ress GoogleRess(int id, string token)
+        {
+            return new Ress { RessID = id, RessNavn = "R" + id, RessAktiv = true, CalendarImportType = (int)ProviderType.GmailProvider, GoogleCalendarRefreshToken = token };
+        }
+
+        private static List<Event> Events(CalendarService service, string calendar)
+        {
+            var entry = service.CalendarList.List().Execute().Items.FirstOrDefault(x => x.Summary == calendar);
+            return entry == null ? null : service.Events.List(entry.Id).Execute().Items.ToList();
+        }
+
+        [Fact]
+        public void GoogleResource_TasksGoToTheCalendarAndCalendarChangesComeBack()
+        {
+            string db = fixture.NewDatabase();
+            CalendarService anna;
+            Add(db, GoogleRess(1, fixture.SignIn("anna@example.com", out anna)),
+                new CalendarImport { ResourceId = 1, TaskId = 101, IsWorkBook = true, DoCreate = true, Subject = "Kick-off", StartDate = Tomorrow.AddHours(13), EndDate = Tomorrow.AddHours(14) },
+                new CalendarImport { ResourceId = 1, TaskId = 102, IsWorkBook = true, DoCreate = true, IsAbsence = true, Subject = "Holiday", StartDate = Tomorrow.AddHours(8), EndDate = Tomorrow.AddHours(16) });
+            var dentist = anna.Events.Insert(new Event { Summary = "Dentist", Start = new EventDateTime { DateTime = Tomorrow.AddHours(8) }, End = new EventDateTime { DateTime = Tomorrow.AddHours(9) } }, "primary").Execute();
+
+            new Facade(db, Fixture.Weeks("-1", "2"), 7).Run();
+
+            var kickOff = Events(anna, "WorkBook").Single();
+            Assert.Equal("Kick-off", kickOff.Summary);
+            Assert.Equal("101", kickOff.ExtendedProperties.Private["TaskId"]);
+            Assert.Equal("Holiday", Events(anna, "WorkBook Absence").Single().Summary);
+            using (var dc = new WorkBookDataContext(db))
+            {
+                Assert.Equal(kickOff.Id, dc.CalendarImports.Single(x => x.TaskId == 101).EventId);
+                Assert.Equal(kickOff.Id, dc.ResourceActivityExternalLinks.Single(x => x.RessourceActivityId == 101).EventId);
+                var imported = dc.CalendarImports.Single(x => !x.IsWorkBook);
+                Assert.Equal(new object[] { dentist.Id, "Dentist", Tomorrow.AddHours(8), true }, new object[] { imported.EventId, imported.Subject, imported.StartDate, imported.DoCreate });
+                Assert.False(dc.CalendarImports.Any(x => x.IsWorkBook && x.DoCreate));
+
+                var task = dc.CalendarImports.Single(x => x.TaskId == 101);
+                task.Subject = "Kick-off (room 2)";
+                task.DoUpdate = true;
+                dc.CalendarImports.Single(x => x.TaskId == 102).DoDelete = true;
+                dc.SubmitChanges();
+            }
+            dentist.Start.DateTime = Tomorrow.AddHours(15);
+            dentist.End.DateTime = Tomorrow.AddHours(16);
+            anna.Events.Update(dentist, "primary", dentist.Id).Execute();
+
+            new Facade(db, Fixture.Weeks("-1", "2"), 7).Run();
+
+            Assert.Equal("Kick-off (room 2)", Events(anna, "WorkBook").Single().Summary);
+            Assert.Empty(Events(anna, "WorkBook Absence"));
+            using (var dc = new WorkBookDataContext(db))
+            {
+                var imported = dc.CalendarImports.Single(x => !x.IsWorkBook);
+                Assert.Equal(Tomorrow.AddHours(15), imported.StartDate);
+                Assert.True(imported.DoUpdate);
+                Assert.False(dc.CalendarImports.Any(x => x.TaskId == 102));
+                Assert.False(dc.ResourceActivityExternalLinks.Any(x => x.RessourceActivityId == 102));
+            }
+        }
+
+        [Fact]
+        public void ImportLog_GroupsARunAndRecordsItsError()
+        {
+            string db = fixture.NewDatabase();
+            CalendarService bo;
+            // An update for an event of a WorkBook calendar that the account does not have.
+            Add(db, GoogleRess(2, fixture.SignIn("bo@example.com", out bo)),
+                new CalendarImport { ResourceId = 2, TaskId = 5, IsWorkBook = true, DoUpdate = true, EventId = "gone", Subject = "Review", StartDate = Tomorrow, EndDate = Tomorrow.AddHours(1) });
+
+            new Facade(db, Fixture.Weeks("0", "1"), 7).Run();
+
+            using (var dc = new WorkBookDataContext(db))
+            {
+                var log = dc.CalendarImportLogs.OrderBy(x => x.Id).ToList();
+                Assert.Equal(new[] { "Start", "External items: 0", "Finish, but with error" }, log.Select(x => x.MessageText));
+                Assert.Single(log.Select(x => x.SessionId).Distinct());
+                Assert.All(log, x => Assert.Equal(2, x.ResourceId));
+                Assert.Contains("KeyNotFoundException", log.Last().Exception);
+                var ress = dc.Resses.Single();
+                Assert.False(ress.CalenderImportLastSyncSuccessful);
+                Assert.NotNull(ress.CalendarImportLastSync);
+                Assert.Null(ress.CalendarImportLastSyncKey);
+            }
+        }
+
+        [Fact]
+        public void LockOutNotice_IsAConversationAndReachesRecentSessionsOnly()
+        {
+            string db = fixture.NewDatabase();
+            using (var dc = new WorkBookDataContext(db))
+            {
+                var recent = new LoginSession { ResourceId = 3, LastSeen = DateTime.UtcNow };
+                var old = new LoginSession { ResourceId = 3, LastSeen = DateTime.UtcNow.AddMinutes(-5) };
+                recent.SessionNotificationSubscriptions.Add(new SessionNotificationSubscription { ChannelName = "ConversationAddNotification" });
+                old.SessionNotificationSubscriptions.Add(new SessionNotificationSubscription { ChannelName = "ConversationAddNotification" });
+                dc.LoginSessions.InsertAllOnSubmit(new[] { recent, old });
+                dc.SubmitChanges();
+
+                int? type = 7, refId = null, convId = null;
+                dc.ConversationsAdd(3, "disabled", ref type, ref refId, ref refId, ref refId, true, false, null, true, "CalendarImportMaxFailedLoginAttempt", false, true, ref convId);
+                Assert.True(convId > 0);
+                Assert.Equal(convId, dc.ExecuteQuery<int>("SELECT [ConvId] FROM [dbo].[Conversations] WHERE [RessID] = {0} AND [TextKey] = {1}", 3, "CalendarImportMaxFailedLoginAttempt").Single());
+
+                var facade = new Facade(db, Fixture.Weeks("0", "1"), 7);
+                Assert.True(facade.SendToUser(3, "ConversationAddNotification", convId.ToString(), dc));
+                Assert.False(facade.SendToUser(3, "ConversationUpdateNotification", convId.ToString(), dc));
+                var sent = dc.SessionNotifications.Single();
+                Assert.Equal(convId.ToString(), sent.Data);
+                Assert.Equal(recent.LoginSessionId, sent.SessionNotificationSubscription.SessionId);
+            }
+        }
+
+        [Fact]
+        public void SyncActions_SkipNoneInactiveAndLockedOut_AndRemoveWorkBookCalendars()
+        {
+            string db = fixture.NewDatabase();
+            CalendarService cy;
+            var removing = GoogleRess(14, fixture.SignIn("cy@example.com", out cy));
+            removing.CalendarImportSyncAction = (int)CalendarImportSyncAction.deleteWorkBookItems;
+            var none = GoogleRess(11, "{}");
+            none.CalendarImportSyncAction = (int)CalendarImportSyncAction.none;
+            var inactive = GoogleRess(12, "{}");
+            inactive.RessAktiv = false;
+            var lockedOut = GoogleRess(13, "{}");
+            lockedOut.CalendarImportFailedLoginAttemptCount = 3;
+            Add(db, none, inactive, lockedOut, removing,
+                new CalendarImport { ResourceId = 14, TaskId = 9, IsWorkBook = true, DoCreate = true, Subject = "Task", StartDate = Tomorrow, EndDate = Tomorrow.AddHours(1) });
+            var workBook = cy.Calendars.Insert(new Calendar { Summary = "WorkBook" }).Execute();
+            cy.Events.Insert(new Event { Summary = "Old task", Start = new EventDateTime { DateTime = Tomorrow }, End = new EventDateTime { DateTime = Tomorrow.AddHours(1) } }, workBook.Id).Execute();
+            cy.Events.Insert(new Event { Summary = "Lunch", Start = new EventDateTime { DateTime = Tomorrow }, End = new EventDateTime { DateTime = Tomorrow.AddHours(1) } }, "primary").Execute();
+
+            new Facade(db, Fixture.Weeks("0", "1"), 7).Run();
+
+            Assert.Null(Events(cy, "WorkBook"));
+            using (var dc = new WorkBookDataContext(db))
+            {
+                Assert.Equal(new[] { 14 }, dc.Resses.Where(x => x.CalendarImportLastSync != null).Select(x => x.RessID));
+                Assert.Equal(new[] { 14 }, dc.CalendarImportLogs.Select(x => x.ResourceId).Distinct());
+                Assert.True(dc.CalendarImports.Single().DoCreate);
+            }
+        }
+
+        [Fact]
+        public void WeekWindow_CountsWeeksFromToday()
+        {
+            var facade = new Facade(null, Fixture.Weeks("-2", "3"), 1);
+            Assert.Equal(DateTime.Today.AddDays(-14), facade.StartDate);
+            Assert.Equal(DateTime.Today.AddDays(21), facade.EndDate);
+            facade = new Facade(null, Fixture.Weeks("x", ""), 1);
+            Assert.Equal(DateTime.Today, facade.StartDate);
+            Assert.Equal(DateTime.Today, facade.EndDate);
+            Assert.Throws<KeyNotFoundException>(() => new Facade(null, new Dictionary<int, string> { { 1, "0" } }, 1));
+        }
+
+        [Fact]
+        public void Worker_ImportsOnlyOthersItems_IgnoresCategories_AndDeletesOnlyInsideTheWindow()
+        {
+            string db = fixture.NewDatabase();
+            var ress = GoogleRess(20, "{}");
+            Add(db, ress,
+                new CalendarImport { ResourceId = 20, EventId = "vanished", Subject = "Gone", StartDate = Tomorrow, EndDate = Tomorrow.AddHours(1) },
+                new CalendarImport { ResourceId = 20, EventId = "later", Subject = "Next month", StartDate = Tomorrow.AddDays(40), EndDate = Tomorrow.AddDays(40).AddHours(1) });
+            var worker = new Worker { Ress = ress, ConnectionString = db, StartDate = DateTime.Today, EndDate = DateTime.Today.AddDays(7), IgnoreCats = new List<string> { "Private" }, Offset = 1 };
+
+            var todo = worker.HandleItems(new List<CalendarEvent>
+            {
+                new CalendarEvent { EventId = "a", ResourceId = 20, Subject = "Meeting", StartDate = Tomorrow.AddHours(10), EndDate = Tomorrow.AddHours(11), Categori = "Blue" },
+                new CalendarEvent { EventId = "b", ResourceId = 20, Subject = "Doctor", StartDate = Tomorrow, EndDate = Tomorrow.AddHours(1), Categori = "Blue;Private" },
+                new CalendarEvent { EventId = "c", ResourceId = 20, Subject = "Own task", StartDate = Tomorrow, EndDate = Tomorrow.AddHours(1), IsWorkBook = true, TaskId = 4 },
+                null
+            });
+
+            Assert.Empty(todo.CreatedItems.Concat(todo.UpdatedItems).Concat(todo.DeletedItems));
+            using (var dc = new WorkBookDataContext(db))
+            {
+                var rows = dc.CalendarImports.ToList();
+                Assert.Equal(new[] { "vanished", "later", "a" }, rows.Select(x => x.EventId));
+                Assert.Equal(new[] { true, false, false }, rows.Select(x => x.DoDelete));
+                Assert.True(rows[2].DoCreate);
+                Assert.Equal(Tomorrow.AddHours(9), rows[2].StartDate);
+            }
+        }
+
+        [Fact]
+        public void EventIdMapping_TaskIdMarksWorkBookEvents_AndOffsetsAndFlagsConvert()
+        {
+            Func<Event> timed = () => new Event { Id = "e1", Summary = "S", Start = new EventDateTime { DateTime = Tomorrow }, End = new EventDateTime { DateTime = Tomorrow.AddHours(1) } };
+            var own = timed();
+            own.ExtendedProperties = new Event.ExtendedPropertiesData { Private = new Dictionary<string, string> { { "TaskId", "42" } } };
+            var converted = own.Convert(5);
+            Assert.Equal(new object[] { true, 42, 5, "e1" }, new object[] { converted.IsWorkBook, converted.TaskId, converted.ResourceId, converted.EventId });
+            Assert.False(timed().Convert(5).IsWorkBook);
+            var tentative = timed();
+            tentative.Status = "tentative";
+            Assert.Equal("TENTATIVE - S", tentative.Convert(5).Subject);
+            var week = timed();
+            week.Id = "Weeknum50";
+            Assert.Null(week.Convert(5));
+            var allDay = new Event { Id = "d", Start = new EventDateTime { Date = "2026-03-02" }, End = new EventDateTime { Date = "2026-03-03" } };
+            Assert.True(allDay.Convert(5).AllDayEvent);
+
+            string instance = "abc".CustomizeEventId(new DateTime(2026, 3, 2, 9, 0, 0, DateTimeKind.Utc));
+            Assert.Equal("abc_20260302T090000Z", instance);
+            Assert.Equal(instance, instance.CustomizeEventId(DateTime.UtcNow));
+
+            var row = new CalendarImport { DoDelete = true, StartDate = Tomorrow, EndDate = Tomorrow.AddDays(1), IsWorkBook = true };
+            var item = row.Convert(2m);
+            Assert.Equal(new object[] { ActionType.Deleted, Tomorrow.AddHours(2) }, new object[] { item.ActionType, item.StartDate });
+            var back = new CalendarEvent { ActionType = ActionType.Updated, AllDayEvent = true, StartDate = Tomorrow, EndDate = Tomorrow.AddDays(1) }.Convert(2m);
+            Assert.Equal(new object[] { true, false, Tomorrow.AddHours(-2), Tomorrow.AddHours(-2) }, new object[] { back.DoUpdate, back.DoCreate, back.StartDate, back.EndDate });
+            item.ActionType = ActionType.Updated;
+            Assert.False(item.Convert(2m).DoUpdate);
+        }
+    }
+}
