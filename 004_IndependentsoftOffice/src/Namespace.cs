@@ -3,7 +3,7 @@ namespace Independentsoft.Office
     /// <summary>
     /// Namespace URIs of the package markup.
     /// </summary>
-    internal class Namespace
+    internal partial class Namespace
     {
         internal const string Main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
         internal const string SpreadsheetMain = Main;

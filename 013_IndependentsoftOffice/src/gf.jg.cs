@@ -2,6 +2,7 @@
 
 using System;
 using System.Xml;
+using Independentsoft.Office;
 using Independentsoft.Office.Drawing;
 
 /// <summary>
@@ -28,23 +29,23 @@ internal class BackgroundPropertiesElement
     /// Expects the reader to be positioned on the start tag of this element; parsing consumes
     /// through its end tag.
     /// </summary>
-    internal BackgroundPropertiesElement(af reader)
+    internal BackgroundPropertiesElement(InternalXmlReader reader)
     {
         Parse(reader);
     }
 
-    private void Parse(af reader)
+    private void Parse(InternalXmlReader reader)
     {
         String elementName = jv.vtr(101460);
 
         // Read the attribute before the loop moves the reader, since it belongs to the element the
         // reader is on now.
-        String value = reader.wat.GetAttribute(jv.vtr(101423));
+        String value = reader.XmlReader.GetAttribute(jv.vtr(101423));
 
         // An absent or empty attribute leaves shadeToTitle false.
         if (value != null && value.Length > 0)
         {
-            shadeToTitle = gh.jvq(value);
+            shadeToTitle = Independentsoft.Office.Util.ParseBoolean(value);
         }
 
         // Walks every node until this element's own end tag, so grandchildren matching a child
@@ -53,49 +54,49 @@ internal class BackgroundPropertiesElement
         while (true)
         {
             // The child names are matched in one fixed namespace, while the end check below uses
-            // al.akg; the two need not be the same.
-            if (reader.wat.LocalName == jv.vtr(114009) && reader.wat.NamespaceURI == jv.vtr(83999) && reader.wat.IsStartElement())
+            // Independentsoft.Office.Namespace.P; the two need not be the same.
+            if (reader.XmlReader.LocalName == jv.vtr(114009) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
             {
                 pictureFill = new PictureFill(reader);
             }
-            else if (reader.wat.LocalName == jv.vtr(114000) && reader.wat.NamespaceURI == jv.vtr(83999) && reader.wat.IsStartElement())
+            else if (reader.XmlReader.LocalName == jv.vtr(114000) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
             {
                 effectDag = new EffectDag(reader);
             }
-            else if (reader.wat.LocalName == jv.vtr(113966) && reader.wat.NamespaceURI == jv.vtr(83999) && reader.wat.IsStartElement())
+            else if (reader.XmlReader.LocalName == jv.vtr(113966) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
             {
                 effectList = new EffectList(reader);
             }
-            else if (reader.wat.LocalName == jv.vtr(113956) && reader.wat.NamespaceURI == jv.vtr(83999) && reader.wat.IsStartElement())
+            else if (reader.XmlReader.LocalName == jv.vtr(113956) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
             {
                 gradientFill = new GradientFill(reader);
             }
-            else if (reader.wat.LocalName == jv.vtr(113971) && reader.wat.NamespaceURI == jv.vtr(83999) && reader.wat.IsStartElement())
+            else if (reader.XmlReader.LocalName == jv.vtr(113971) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
             {
                 // Group and no-fill children carry no data, so the reader is not passed to them.
                 groupFill = new GroupFill();
             }
-            else if (reader.wat.LocalName == jv.vtr(113931) && reader.wat.NamespaceURI == jv.vtr(83999) && reader.wat.IsStartElement())
+            else if (reader.XmlReader.LocalName == jv.vtr(113931) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
             {
                 noFill = new NoFill();
             }
-            else if (reader.wat.LocalName == jv.vtr(113932) && reader.wat.NamespaceURI == jv.vtr(83999) && reader.wat.IsStartElement())
+            else if (reader.XmlReader.LocalName == jv.vtr(113932) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
             {
                 patternFill = new PatternFill(reader);
             }
-            else if (reader.wat.LocalName == jv.vtr(113939) && reader.wat.NamespaceURI == jv.vtr(83999) && reader.wat.IsStartElement())
+            else if (reader.XmlReader.LocalName == jv.vtr(113939) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
             {
                 solidFill = new SolidFill(reader);
             }
 
             // Checked after the child tests, so an empty self-closing element still stops here on
             // the first pass instead of reading past its end.
-            if (reader.wat.LocalName == elementName && reader.wat.NamespaceURI == al.akg && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+            if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
             {
                 break;
             }
 
-            reader.wat.Read();
+            reader.XmlReader.Read();
         }
     }
 

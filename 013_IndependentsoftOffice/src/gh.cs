@@ -4,7 +4,7 @@
 /// written comes back as the same option when read. If one side of a pair changes, change the other
 /// with it.
 /// </summary>
-internal class gh
+internal partial class gh
 {
     /// <summary>
     /// Maps each animation Attribute to the text value stored in the file. There is no parse method

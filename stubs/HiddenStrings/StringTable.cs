@@ -21,4 +21,9 @@ internal static class StringTable
 	{
 		return "s" + id;
 	}
+
+	internal static string vtr(int id)
+	{
+		return "s" + id;
+	}
 }

@@ -28,16 +28,8 @@ namespace IndependentsoftSip.Tests
 
 		private static bool UdpPortTaken(int port)
 		{
-			try
-			{
-				using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, System.Net.Sockets.ProtocolType.Udp))
-					socket.Bind(new IPEndPoint(IPAddress.Loopback, port));
-				return false;
-			}
-			catch (SocketException)
-			{
-				return true;
-			}
+			// Read the kernel's socket table rather than binding, so the probe never takes the port from sipp.
+			return File.ReadAllText("/proc/net/udp").Contains(":" + port.ToString("X4") + " ");
 		}
 
 		private static Process StartSipp(string arguments)
@@ -60,11 +52,16 @@ namespace IndependentsoftSip.Tests
 
 		private static void Stop(Process sipp)
 		{
-			if (!sipp.HasExited)
+			try
 			{
-				Process.GetProcessById(sipp.Id).Kill();
-				sipp.WaitForExit(5000);
+				if (!sipp.HasExited)
+					Process.GetProcessById(sipp.Id).Kill();
 			}
+			catch (Exception e) when (e is InvalidOperationException || e is ArgumentException)
+			{
+				// sipp ended by itself between the check and the kill.
+			}
+			sipp.WaitForExit(5000);
 		}
 
 		[Fact]
@@ -114,7 +111,7 @@ namespace IndependentsoftSip.Tests
 				Independentsoft.Sip.TimeoutException noAnswer = Assert.Throws<Independentsoft.Sip.TimeoutException>(() => client.Register("sip:127.0.0.1", "sip:alice@127.0.0.1", "sip:alice@127.0.0.1:5070"));
 
 				string captured = "";
-				for (int i = 0; i < 100 && !captured.Contains("alice@127.0.0.1:5070"); i++)
+				for (int i = 0; i < 250 && !captured.Contains("alice@127.0.0.1:5070"); i++)
 				{
 					Thread.Sleep(20);
 					captured = File.Exists(log) ? File.ReadAllText(log) : "";

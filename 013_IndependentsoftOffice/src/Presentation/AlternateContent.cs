@@ -12,7 +12,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal AlternateContent(XmlReader reader)
+        internal AlternateContent(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -22,28 +22,28 @@ namespace Independentsoft.Office.Presentation
         /// end tag, or on the start tag itself if the element is empty. Choice and Fallback read
         /// their own subtrees. If more than one Fallback appears, only the last one is kept.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             while (true)
             {
-                if(reader.LocalName == "Choice" && reader.NamespaceURI == Namespace.MC && reader.IsStartElement())
+                if(reader.XmlReader.LocalName == "Choice" && reader.XmlReader.NamespaceURI == Namespace.MC && reader.XmlReader.IsStartElement())
                 {
                     Choice item = new Choice(reader);
                     choices.Add(item);
                 }
-                else if(reader.LocalName == "Fallback" && reader.NamespaceURI == Namespace.MC && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "Fallback" && reader.XmlReader.NamespaceURI == Namespace.MC && reader.XmlReader.IsStartElement())
                 {
                     fallback = new Fallback(reader);
                 }
                 
 				// This test runs after the child handling so that a self-closing element stops the
 				// loop before Read moves past it.
-				if (reader.LocalName == "AlternateContent" && reader.NamespaceURI == Namespace.MC && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+				if (reader.XmlReader.LocalName == "AlternateContent" && reader.XmlReader.NamespaceURI == Namespace.MC && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();         
+                reader.XmlReader.Read();         
             }
         }
 

@@ -19,7 +19,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal Animation(XmlReader reader)
+        internal Animation(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -28,62 +28,62 @@ namespace Independentsoft.Office.Presentation
         /// Attributes are read before the loop because once Read is called the reader is no longer
         /// on the anim start tag.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            by = reader.GetAttribute("by");
-            from = reader.GetAttribute("from");
-            to = reader.GetAttribute("to");
+            by = reader.XmlReader.GetAttribute("by");
+            from = reader.XmlReader.GetAttribute("from");
+            to = reader.XmlReader.GetAttribute("to");
 
-            string calcModeString = reader.GetAttribute("calcmode");
-            string valueTypeString = reader.GetAttribute("valueType");
+            string calcModeString = reader.XmlReader.GetAttribute("calcmode");
+            string valueTypeString = reader.XmlReader.GetAttribute("valueType");
 
             // A missing or empty calcmode keeps the None default, and ToString then leaves the
             // attribute out.
             if (calcModeString != null && calcModeString.Length > 0)
             {
-                calculationMode = calcModeString.ParseAnimationCalculationMode();
+                calculationMode = global::gh.ParseAnimationCalculationMode(calcModeString);
             }
 
             if (valueTypeString != null && valueTypeString.Length > 0)
             {
-                valueType = valueTypeString.ParseAnimationValueType();
+                valueType = global::gh.ParseAnimationValueType(valueTypeString);
             }
 
             while (true)
             {
-                if(reader.LocalName == "cBhvr" && reader.NamespaceURI == Namespace.P && reader.IsStartElement())
+                if(reader.XmlReader.LocalName == "cBhvr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     commonBehavior = new CommonBehavior(reader);
                 }
-                else if(reader.LocalName == "tavLst" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "tavLst" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     // Collects tav children until the tavLst end tag. A self-closing tavLst ends
                     // this loop on its first pass and adds nothing.
                     while (true)
                     {
-                        if(reader.LocalName == "tav" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                        if(reader.XmlReader.LocalName == "tav" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                         {
                             TimeAnimationValue tmp = new TimeAnimationValue(reader);
                             values.Add(tmp);
                         }
 
-                        if (reader.LocalName == "tavLst" && reader.NamespaceURI == Namespace.A && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                        if (reader.XmlReader.LocalName == "tavLst" && reader.XmlReader.NamespaceURI == Namespace.A && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                         {
                             break;
                         }
 
-                        reader.Read();
+                        reader.XmlReader.Read();
                     }
                 }
 
                 // A self-closing anim element breaks here on the first pass, after its attributes
                 // are taken. Otherwise the reader is left on the anim end tag.
-                if (reader.LocalName == "anim" && reader.NamespaceURI == Namespace.A && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "anim" && reader.XmlReader.NamespaceURI == Namespace.A && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -135,27 +135,27 @@ namespace Independentsoft.Office.Presentation
 
             if (by != null)
             {
-                byString = @" by=""" + by.ToEscapedXml() + @"""";
+                byString = @" by=""" + Util.EncodeEscapeCharacters(by) + @"""";
             }
 
             if (from != null)
             {
-                fromString = @" from=""" + from.ToEscapedXml() + @"""";
+                fromString = @" from=""" + Util.EncodeEscapeCharacters(from) + @"""";
             }
 
             if (to != null)
             {
-                toString = @" to=""" + to.ToEscapedXml() + @"""";
+                toString = @" to=""" + Util.EncodeEscapeCharacters(to) + @"""";
             }
 
             if (calculationMode != AnimationCalculationMode.None)
             {
-                calculationModeString = @" calcmode=""" + calculationMode.ToAnimationCalculationModeString() + @"""";
+                calculationModeString = @" calcmode=""" + global::gh.FormatAnimationCalculationMode(calculationMode) + @"""";
             }
 
             if (valueType != AnimationValueType.None)
             {
-                valueTypeString = @" valueType=""" + valueType.ToAnimationValueTypeString() + @"""";
+                valueTypeString = @" valueType=""" + global::gh.FormatAnimationValueType(valueType) + @"""";
             }
 
 

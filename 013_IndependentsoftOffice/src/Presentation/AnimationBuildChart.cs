@@ -12,7 +12,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal AnimationBuildChart(XmlReader reader)
+        internal AnimationBuildChart(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -21,32 +21,32 @@ namespace Independentsoft.Office.Presentation
         /// Only attributes are taken. The loop just skips ahead to the end of bldChart, and any
         /// child content is ignored.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            string typeString = reader.GetAttribute("type");
-            string animateBackgroundString = reader.GetAttribute("animBg");
+            string typeString = reader.XmlReader.GetAttribute("type");
+            string animateBackgroundString = reader.XmlReader.GetAttribute("animBg");
 
             if (typeString != null && typeString.Length > 0)
             {
-                type = typeString.ParseAnimationChartBuildType();
+                type = Independentsoft.Office.EnumConverter.ParseAnimationChartBuildType(typeString);
             }
 
             // A missing or empty animBg leaves the flag false.
             if (animateBackgroundString != null && animateBackgroundString.Length > 0)
             {
-                animateBackground = animateBackgroundString.ParseBool();
+                animateBackground = Util.ParseBoolean(animateBackgroundString);
             }
 
             while (true)
             {   
                 // For a self-closing bldChart this matches at once, so Read is never called. The
                 // reader stays on the element.
-                if (reader.LocalName == "bldChart" && reader.NamespaceURI == Namespace.A && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "bldChart" && reader.XmlReader.NamespaceURI == Namespace.A && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();         
+                reader.XmlReader.Read();         
             }
         }
 
@@ -73,7 +73,7 @@ namespace Independentsoft.Office.Presentation
             
             if (type != AnimationChartBuildType.None)
             {
-                typeString = @" type=""" + type.ToAnimationChartBuildTypeString() + @"""";
+                typeString = @" type=""" + Independentsoft.Office.EnumConverter.FormatAnimationChartBuildType(type) + @"""";
             }
 
             string animateBackgroundString = "";

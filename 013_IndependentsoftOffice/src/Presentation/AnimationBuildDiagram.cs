@@ -12,7 +12,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal AnimationBuildDiagram(XmlReader reader)
+        internal AnimationBuildDiagram(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -21,30 +21,30 @@ namespace Independentsoft.Office.Presentation
         /// Reads type and rev, then moves the reader to the end of bldDgm. A self-closing element
         /// stops at once.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            string typeString = reader.GetAttribute("type");
-            string reverseString = reader.GetAttribute("rev");
+            string typeString = reader.XmlReader.GetAttribute("type");
+            string reverseString = reader.XmlReader.GetAttribute("rev");
 
             if (typeString != null && typeString.Length > 0)
             {
-                type = typeString.ParseAnimationDiagramBuildType();
+                type = global::EnumConverter.ParseAnimationDiagramBuildType(typeString);
             }
 
             // A missing or empty rev keeps reverseAnimation false.
             if (reverseString != null && reverseString.Length > 0)
             {
-                reverseAnimation = reverseString.ParseBool();
+                reverseAnimation = Util.ParseBoolean(reverseString);
             }
 
             while (true)
             {  
-                if (reader.LocalName == "bldDgm" && reader.NamespaceURI == Namespace.A && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "bldDgm" && reader.XmlReader.NamespaceURI == Namespace.A && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();         
+                reader.XmlReader.Read();         
             }
         }
 
@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Presentation
 
             if (type != AnimationDiagramBuildType.None)
             {
-                typeString = @" type=""" + type.ToAnimationDiagramBuildTypeString() + @"""";
+                typeString = @" type=""" + global::EnumConverter.FormatAnimationDiagramBuildType(type) + @"""";
             }
 
             string reverseAnimationString = "";

@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal AnimationChartElement(XmlReader reader)
+        internal AnimationChartElement(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -25,15 +25,15 @@ namespace Independentsoft.Office.Presentation
         /// Only attributes are used. The loop then stops on the bldChart end tag, or immediately if
         /// the element is self-closing.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            string buildStepString = reader.GetAttribute("bldStep");
-            string categoryIndexString = reader.GetAttribute("categoryIdx");
-            string seriesIndexString = reader.GetAttribute("seriesIdx");
+            string buildStepString = reader.XmlReader.GetAttribute("bldStep");
+            string categoryIndexString = reader.XmlReader.GetAttribute("categoryIdx");
+            string seriesIndexString = reader.XmlReader.GetAttribute("seriesIdx");
 
             if (buildStepString != null && buildStepString.Length > 0)
             {
-                buildStep = buildStepString.ParseChartAnimationBuildStep();
+                buildStep = global::gh.ParseChartAnimationBuildStep(buildStepString);
             }
 
             // int.Parse uses the current culture. It throws on non-numeric text and on values
@@ -50,12 +50,12 @@ namespace Independentsoft.Office.Presentation
 
             while (true)
             {   
-                if (reader.LocalName == "bldChart" && reader.NamespaceURI == Namespace.A && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "bldChart" && reader.XmlReader.NamespaceURI == Namespace.A && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();         
+                reader.XmlReader.Read();         
             }
         }
 
@@ -97,7 +97,7 @@ namespace Independentsoft.Office.Presentation
             
             if (buildStep != ChartAnimationBuildStep.None)
             {
-                buildStepString = @" bldStep=""" + buildStep.ToChartAnimationBuildStepString() + @"""";
+                buildStepString = @" bldStep=""" + global::gh.FormatChartAnimationBuildStep(buildStep) + @"""";
             }
 
             str = "<a:bldChart" + seriesIndexString + categoryIndexString + buildStepString + "/>";

@@ -43,12 +43,12 @@ namespace Independentsoft.Office.Presentation
             // than being passed to the parser.
             if (spaceStr != null && spaceStr.Length > 0)
             {
-                space = Util.ParseAnimationColorSpace(spaceStr);
+                space = global::gh.ParseAnimationColorSpace(spaceStr);
             }
 
             if (directionStr != null && directionStr.Length > 0)
             {
-                direction = Util.ParseAnimationColorDirection(directionStr);
+                direction = global::gh.ParseAnimationColorDirection(directionStr);
             }
 
 			while(true)
@@ -118,7 +118,7 @@ namespace Independentsoft.Office.Presentation
 
             if (by != null)
             {
-                myClone.by = by.CloneAnimationColorTransform();
+                myClone.by = by.CloneTransform();
             }
 
             // Only ColorChoice is copied into a fresh FromColor, so any other state a FromColor
@@ -126,13 +126,13 @@ namespace Independentsoft.Office.Presentation
             if (from != null)
             {
                 myClone.from = new FromColor();
-                myClone.from.ColorChoice = from.ColorChoice.Clone();
+                myClone.from.ColorChoice = from.ColorChoice.CloneColorChoice();
             }
 
             if (to != null)
             {
                 myClone.to = new ToColor();
-                myClone.to.ColorChoice = to.ColorChoice.Clone();
+                myClone.to.ColorChoice = to.ColorChoice.CloneColorChoice();
             }
 
             myClone.space = space;
@@ -158,12 +158,12 @@ namespace Independentsoft.Office.Presentation
             // follow in the order cBhvr, by, from, to.
             if (space != AnimationColorSpace.None)
             {
-                retValue = retValue + " colorSpace=\"" + Util.FormatAnimationColorSpace(space) + "\"";
+                retValue = retValue + " colorSpace=\"" + global::gh.FormatAnimationColorSpace(space) + "\"";
 			}
 
 			if(direction != AnimationColorDirection.None)
 			{
-                retValue = retValue + " dir=\"" + Util.FormatAnimationColorDirection(direction) + "\"";
+                retValue = retValue + " dir=\"" + global::gh.FormatAnimationColorDirection(direction) + "\"";
 			}
 
             string xml = "<p:animClr" + retValue + ">";

@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Presentation
 
             if (bldStr != null && bldStr.Length > 0)
             {
-                buildStep = Util.ParseDiagramAnimationBuildStep(bldStr);
+                buildStep = Independentsoft.Office.EnumConverter.ParseDiagramAnimationBuildStep(bldStr);
             }
 
             // Child content is not kept: the reader is advanced to the bldDgm end tag, or stays on
@@ -76,12 +76,12 @@ namespace Independentsoft.Office.Presentation
 			{
 				// The id comes from callers or the file, so it is escaped before going into the
 				// attribute value.
-				retValue = retValue + " grpId=\"" + Util.EncodeToXmlAttribute(id) + "\"";
+				retValue = retValue + " grpId=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(id) + "\"";
 			}
 			
 			if(buildStep != DiagramAnimationBuildStep.None)
 			{
-                retValue = retValue + " bldStr=\"" + Util.FormatDiagramAnimationBuildStep(buildStep) + "\"";
+                retValue = retValue + " bldStr=\"" + Independentsoft.Office.EnumConverter.FormatDiagramAnimationBuildStep(buildStep) + "\"";
 			}
 			
 			// Always written with an explicit end tag and no children, since none are read.

@@ -40,7 +40,7 @@ namespace Independentsoft.Office.Presentation
 
             if (optStr != null && optStr.Length > 0)
             {
-                transition = Util.ParseAnimationEffectTransition(optStr);
+                transition = global::gh.ParseAnimationEffectTransition(optStr);
             }
 
             // Reads children until the animEffect end tag, or stops at once on a self-closing
@@ -140,19 +140,19 @@ namespace Independentsoft.Office.Presentation
 			
 			if(transition != AnimationEffectTransition.None)
 			{
-                retValue = retValue + " transition=\"" + Util.FormatAnimationEffectTransition(transition) + "\"";
+                retValue = retValue + " transition=\"" + global::gh.FormatAnimationEffectTransition(transition) + "\"";
 			}
 
 			// Both strings are escaped, since they may hold characters that are not allowed in an
 			// attribute value.
 			if(filter != null)
 			{
-				retValue = retValue + " filter=\"" + Util.EncodeToXmlAttribute(filter) + "\"";
+				retValue = retValue + " filter=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(filter) + "\"";
 			}
 
 			if(propertyList != null)
 			{
-				retValue = retValue + " prLst=\"" + Util.EncodeToXmlAttribute(propertyList) + "\"";
+				retValue = retValue + " prLst=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(propertyList) + "\"";
 			}
 
             string xml = "<p:animEffect" + retValue + ">";

@@ -51,12 +51,12 @@ namespace Independentsoft.Office.Presentation
 
 			if(originText != null && originText.Length > 0)
 			{
-				origin = Conversion.ToAnimationMotionOrigin(originText);
+				origin = global::gh.ParseAnimationMotionOrigin(originText);
 			}
 
 			if(pathEditModeText != null && pathEditModeText.Length > 0)
 			{
-				pathEditMode = Conversion.ToAnimationMotionPathEditMode(pathEditModeText);
+				pathEditMode = global::gh.ParseAnimationMotionPathEditMode(pathEditModeText);
 			}
 
 			if(relativeAngleText != null && relativeAngleText.Length > 0)
@@ -155,17 +155,17 @@ namespace Independentsoft.Office.Presentation
 
 			if(origin != AnimationMotionOrigin.None)
 			{
-				text = text + " origin=\"" + Conversion.ToString(origin) + "\"";
+				text = text + " origin=\"" + global::gh.FormatAnimationMotionOrigin(origin) + "\"";
 			}
 
 			if(path != null)
 			{
-				text = text + " path=\"" + Utils.GetXmlEncodedText(path) + "\"";
+				text = text + " path=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(path) + "\"";
 			}
 
 			if(pathEditMode != AnimationMotionPathEditMode.None)
 			{
-				text = text + " pathEditMode=\"" + Conversion.ToString(pathEditMode) + "\"";
+				text = text + " pathEditMode=\"" + global::gh.FormatAnimationMotionPathEditMode(pathEditMode) + "\"";
 			}
 
 			// This skips only the unset marker, so a negative angle such as -45 is still written.
@@ -179,7 +179,7 @@ namespace Independentsoft.Office.Presentation
 
 			if(pointsTypes != null)
 			{
-				text = text + " ptsTypes=\"" + Utils.GetXmlEncodedText(pointsTypes) + "\"";
+				text = text + " ptsTypes=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(pointsTypes) + "\"";
 			}
 
 			// Children are written in the order cBhvr, by, from, to, rCtr.

@@ -39,7 +39,7 @@ namespace Independentsoft.Office.Presentation
 
 			if(zoomContentText != null && zoomContentText.Length > 0)
 			{
-				zoomContent = Conversion.ToBool(zoomContentText);
+				zoomContent = Independentsoft.Office.Util.ParseBoolean(zoomContentText);
 			}
 
 			// Children can come in any order, and the last one of each kind wins.
@@ -111,7 +111,7 @@ namespace Independentsoft.Office.Presentation
 			// Only true is written, so false and absent look the same in the output.
 			if(zoomContent == true)
 			{
-				text = text + " zoomContents=\"" + Conversion.ToString(zoomContent) + "\"";
+				text = text + " zoomContents=\"" + Independentsoft.Office.Drawing.StringHelper.ConvertToString(zoomContent) + "\"";
 			}
 
 			// Children are written in the order cBhvr, by, from, to.

@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Presentation
 
 			if(isNarrationText != null && isNarrationText.Length >0)
 			{
-				isNarration = Conversion.ToBool(isNarrationText);
+				isNarration = Independentsoft.Office.Util.ParseBoolean(isNarrationText);
 			}
 
 			while (true)
@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Presentation
 			
 			if(isNarration == true)
 			{
-				text =  text + " isNarration=\"" + Conversion.ToString(isNarration) + "\"";
+				text =  text + " isNarration=\"" + Independentsoft.Office.Drawing.StringHelper.ConvertToString(isNarration) + "\"";
 			}
 
 			String xml = "<p:audio" + text + ">";
@@ -80,7 +80,7 @@ namespace Independentsoft.Office.Presentation
 			// properties yield a bare <p:audio></p:audio>.
 			String commonMediaNodePropertiesText = commonMediaNodeProperties.ToString();
 
-			if(CommonMediaNodeProperties.IsNull(commonMediaNodePropertiesText) == false)
+			if(CommonMediaNodeProperties.IsEmpty(commonMediaNodePropertiesText) == false)
 			{
 				xml = xml + commonMediaNodePropertiesText;
 			}

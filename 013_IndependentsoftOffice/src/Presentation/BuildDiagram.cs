@@ -47,7 +47,7 @@ namespace Independentsoft.Office.Presentation
 
             if(typeString != null && typeString.Length > 0)
             {
-                type = Util.ParseDiagramBuildType(typeString);
+                type = Independentsoft.Office.EnumConverter.ParseDiagramBuildType(typeString);
             }
 
             if(groupIDString != null && groupIDString.Length > 0)
@@ -105,7 +105,7 @@ namespace Independentsoft.Office.Presentation
             // A null shape id writes no spid attribute; an empty string still writes spid="".
             if(shapeID != null)
             {
-                returnValue += "spid=\"" + XmlHelper.EncodeString(shapeID) + "\" ";
+                returnValue += "spid=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(shapeID) + "\" ";
             }
 
             if(this.groupID > -1)
@@ -121,7 +121,7 @@ namespace Independentsoft.Office.Presentation
 
             if(type != DiagramBuildType.None)
             {
-                returnValue += "type=\"" + Util.ConvertDiagramBuildType(type) + "\" ";
+                returnValue += "type=\"" + Independentsoft.Office.EnumConverter.FormatDiagramBuildType(type) + "\" ";
             }
 
             return "<build " + returnValue + "/>";

@@ -53,7 +53,7 @@ namespace Independentsoft.Office.Presentation
 
             if(typeString != null && typeString.Length > 0)
             {
-                type = Util.ParseEmbeddedChartBuildType(typeString);
+                type = Independentsoft.Office.EnumConverter.ParseEmbeddedChartBuildType(typeString);
             }
 
             if(groupIDString != null && groupIDString.Length > 0)
@@ -111,7 +111,7 @@ namespace Independentsoft.Office.Presentation
 
             if(shapeID != null)
             {
-                returnValue += "spid=\"" + XmlHelper.EncodeString(shapeID) + "\" ";
+                returnValue += "spid=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(shapeID) + "\" ";
             }
 
             if(this.groupID > -1)
@@ -128,7 +128,7 @@ namespace Independentsoft.Office.Presentation
 
             if(type != EmbeddedChartBuildType.None)
             {
-                returnValue += "type=\"" + Util.ConvertEmbeddedChartBuildType(type) + "\" ";
+                returnValue += "type=\"" + Independentsoft.Office.EnumConverter.FormatEmbeddedChartBuildType(type) + "\" ";
             }
 
             // animBg follows the same rule: written as "1" only when set.

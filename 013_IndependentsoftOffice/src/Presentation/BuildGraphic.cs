@@ -116,7 +116,7 @@ namespace Independentsoft.Office.Presentation
 
             if(shapeID != null)
             {
-                returnValue += "spid=\"" + XmlHelper.EncodeString(shapeID) + "\" ";
+                returnValue += "spid=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(shapeID) + "\" ";
             }
 
             if(this.groupID > -1)

@@ -92,7 +92,7 @@ namespace Independentsoft.Office.Presentation
 
             if(buildTypeString != null && buildTypeString.Length > 0)
             {
-                buildType = Util.ParseParagraphBuildType(buildTypeString);
+                buildType = global::gh.jwf(buildTypeString);
             }
 
             if(groupIDString != null && groupIDString.Length > 0)
@@ -202,7 +202,7 @@ namespace Independentsoft.Office.Presentation
 
             if(shapeID != null)
             {
-                returnValue += "spid=\"" + XmlHelper.EncodeString(shapeID) + "\" ";
+                returnValue += "spid=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(shapeID) + "\" ";
             }
 
             if(this.groupID > -1)
@@ -217,7 +217,7 @@ namespace Independentsoft.Office.Presentation
 
             if(buildType != ParagraphBuildType.None)
             {
-                returnValue += "build=\"" + Util.ConvertParagraphBuildType(buildType) + "\" ";
+                returnValue += "build=\"" + global::gh.jwg(buildType) + "\" ";
             }
 
             if(buildLevel > -1)

@@ -68,7 +68,7 @@ namespace Independentsoft.Office.Presentation
 
             if(buildObject != null)
             {
-                build.buildObject = buildObject.CloneAnimationBuildObject();
+                build.buildObject = buildObject.InternalClone();
             }
 
             return build;

@@ -37,7 +37,7 @@ namespace Independentsoft.Office.Presentation
             // the converter.
             if (directionAttribute != null && directionAttribute.Length > 0)
             {
-                direction = EnumConverter2.ParseDirection(directionAttribute);
+                direction = Independentsoft.Office.EnumConverter.ParseDirection(directionAttribute);
             }
 
             // && binds tighter than ||, so this runs until the reader is on a:checker as an end
@@ -75,7 +75,7 @@ namespace Independentsoft.Office.Presentation
 
             if (direction != Direction.None)
             {
-                directionText = directionText + " dir=\"" + EnumConverter2.ToDirectionString(direction) + "\"";
+                directionText = directionText + " dir=\"" + Independentsoft.Office.EnumConverter.FormatDirection(direction) + "\"";
             }
 
             return "<p:checker" + directionText + "/>";

@@ -63,7 +63,7 @@ namespace Independentsoft.Office.Presentation
 			{
 				// The transition is cloned so the copy shares no transition object. The string is
 				// immutable and can be shared.
-				choice.transition=transition.CloneSlideTransition();
+				choice.transition=transition.Clone();
 			}
 			choice.requires=requires;
 
@@ -82,7 +82,7 @@ namespace Independentsoft.Office.Presentation
             {
                 // The stored text goes through SchemaNames.GetSchema on output instead of being
                 // written as read. An empty string is not null, so it still produces an attribute.
-                requiresText = requiresText + " Requires=\"" + SchemaNames.GetSchema(requires) + "\"";
+                requiresText = requiresText + " Requires=\"" + Util.EncodeEscapeCharacters(requires) + "\"";
             }
 
             // The opening and closing tags are always written, even with no transition.

@@ -63,62 +63,62 @@ namespace Independentsoft.Office.Presentation
             // ThemeColorConverter.Parse. Every slot below follows the same rule.
             if (accent1Attribute != null && accent1Attribute.Length > 0)
             {
-                accent1 = ThemeColorConverter.Parse(accent1Attribute);
+                accent1 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent1Attribute);
             }
 
             if (accent2Attribute != null && accent2Attribute.Length > 0)
             {
-                accent2 = ThemeColorConverter.Parse(accent2Attribute);
+                accent2 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent2Attribute);
             }
 
             if (accent3Attribute != null && accent3Attribute.Length > 0)
             {
-                accent3 = ThemeColorConverter.Parse(accent3Attribute);
+                accent3 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent3Attribute);
             }
 
             if (accent4Attribute != null && accent4Attribute.Length > 0)
             {
-                accent4 = ThemeColorConverter.Parse(accent4Attribute);
+                accent4 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent4Attribute);
             }
 
             if (accent5Attribute != null && accent5Attribute.Length > 0)
             {
-                accent5 = ThemeColorConverter.Parse(accent5Attribute);
+                accent5 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent5Attribute);
             }
 
             if (accent6Attribute != null && accent6Attribute.Length > 0)
             {
-                accent6 = ThemeColorConverter.Parse(accent6Attribute);
+                accent6 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent6Attribute);
             }
 
             if (bg1Attribute != null && bg1Attribute.Length > 0)
             {
-                background1 = ThemeColorConverter.Parse(bg1Attribute);
+                background1 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(bg1Attribute);
             }
 
             if (bg2Attribute != null && bg2Attribute.Length > 0)
             {
-                background2 = ThemeColorConverter.Parse(bg2Attribute);
+                background2 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(bg2Attribute);
             }
 
             if (tx1Attribute != null && tx1Attribute.Length > 0)
             {
-                text1 = ThemeColorConverter.Parse(tx1Attribute);
+                text1 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(tx1Attribute);
             }
 
             if (tx2Attribute != null && tx2Attribute.Length > 0)
             {
-                text2 = ThemeColorConverter.Parse(tx2Attribute);
+                text2 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(tx2Attribute);
             }
 
             if (hyperlinkAttribute != null && hyperlinkAttribute.Length > 0)
             {
-                hyperlink = ThemeColorConverter.Parse(hyperlinkAttribute);
+                hyperlink = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(hyperlinkAttribute);
             }
 
             if (followedHyperlinkAttribute != null && followedHyperlinkAttribute.Length > 0)
             {
-                followedHyperlink = ThemeColorConverter.Parse(followedHyperlinkAttribute);
+                followedHyperlink = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(followedHyperlinkAttribute);
             }
 
             while (true)
@@ -188,51 +188,51 @@ namespace Independentsoft.Office.Presentation
             // checks below follow this pattern.
             if(background1 != Office.Drawing.ThemeColorReference.None)
             {
-                colorMap = colorMap + " bg1=\"" + ThemeColorConverter.Format(background1) + "\"";
+                colorMap = colorMap + " bg1=\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(background1) + "\"";
             }
             if(text1 != Office.Drawing.ThemeColorReference.None)
             {
-                colorMap = colorMap + " tx1=\"" + ThemeColorConverter.Format(text1) + "\"";
+                colorMap = colorMap + " tx1=\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(text1) + "\"";
             }
             if(background2 != Office.Drawing.ThemeColorReference.None)
             {
-                colorMap = colorMap + " bg2=\"" + ThemeColorConverter.Format(background2) + "\"";
+                colorMap = colorMap + " bg2=\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(background2) + "\"";
             }
             if(text2 != Office.Drawing.ThemeColorReference.None)
             {
-                colorMap = colorMap + " tx2=\"" + ThemeColorConverter.Format(text2) + "\"";
+                colorMap = colorMap + " tx2=\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(text2) + "\"";
             }
             if(accent1 != Office.Drawing.ThemeColorReference.None)
             {
-                colorMap = colorMap + " accent1=\"" + ThemeColorConverter.Format(accent1) + "\"";
+                colorMap = colorMap + " accent1=\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent1) + "\"";
             }
             if(accent2 != Office.Drawing.ThemeColorReference.None)
             {
-                colorMap = colorMap + " accent2=\"" + ThemeColorConverter.Format(accent2) + "\"";
+                colorMap = colorMap + " accent2=\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent2) + "\"";
             }
             if(accent3 != Office.Drawing.ThemeColorReference.None)
             {
-                colorMap = colorMap + " accent3=\"" + ThemeColorConverter.Format(accent3) + "\"";
+                colorMap = colorMap + " accent3=\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent3) + "\"";
             }
             if(accent4 != Office.Drawing.ThemeColorReference.None)
             {
-                colorMap = colorMap + " accent4=\"" + ThemeColorConverter.Format(accent4) + "\"";
+                colorMap = colorMap + " accent4=\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent4) + "\"";
             }
             if(accent5 != Office.Drawing.ThemeColorReference.None)
             {
-                colorMap = colorMap + " accent5=\"" + ThemeColorConverter.Format(accent5) + "\"";
+                colorMap = colorMap + " accent5=\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent5) + "\"";
             }
             if(accent6 != Office.Drawing.ThemeColorReference.None)
             {
-                colorMap = colorMap + " accent6=\"" + ThemeColorConverter.Format(accent6) + "\"";
+                colorMap = colorMap + " accent6=\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent6) + "\"";
             }
             if(hyperlink != Office.Drawing.ThemeColorReference.None)
             {
-                colorMap = colorMap + " hlink=\"" + ThemeColorConverter.Format(hyperlink) + "\"";
+                colorMap = colorMap + " hlink=\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(hyperlink) + "\"";
             }
             if(followedHyperlink != Office.Drawing.ThemeColorReference.None)
             {
-                colorMap = colorMap + " folHlink=\"" + ThemeColorConverter.Format(followedHyperlink) + "\"";
+                colorMap = colorMap + " folHlink=\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(followedHyperlink) + "\"";
             }
 
             // Always self-closing, because the map writes no child content.

@@ -76,7 +76,7 @@ namespace Independentsoft.Office.Presentation
 
             if (overrideColorMapping != null)
             {
-                copy.overrideColorMapping = overrideColorMapping.CloneOverrideColorMapping();
+                copy.overrideColorMapping = overrideColorMapping.Clone();
             }
 
             return copy;

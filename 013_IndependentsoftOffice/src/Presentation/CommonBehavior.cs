@@ -52,22 +52,22 @@ namespace Independentsoft.Office.Presentation
 			// "do not write".
 			if (accumulateAttribute != null && accumulateAttribute.Length > 0)
 			{
-				accumulate = PresentationUtil.ParseAccumulateType(accumulateAttribute);
+				accumulate = global::EnumConverter.ParseBehaviorAccumulateType(accumulateAttribute);
 			}
 
 			if (additiveAttribute != null && additiveAttribute.Length > 0)
 			{
-				additive = PresentationUtil.ParseAdditiveType(additiveAttribute);
+				additive = global::EnumConverter.ParseBehaviorAdditiveType(additiveAttribute);
 			}
 
 			if (overrideAttribute != null && overrideAttribute.Length > 0)
 			{
-				behaviorOverride = PresentationUtil.ParseOverrideType(overrideAttribute);
+				behaviorOverride = global::EnumConverter.ParseBehaviorOverrideType(overrideAttribute);
 			}
 
 			if (transformAttribute != null && transformAttribute.Length > 0)
 			{
-				transform = PresentationUtil.ParseTransformType(transformAttribute);
+				transform = global::EnumConverter.ParseBehaviorTransformType(transformAttribute);
 			}
 
 			// Walks forward until the matching cBhvr end, or stops at once if cBhvr is
@@ -89,7 +89,7 @@ namespace Independentsoft.Office.Presentation
 
 							if (content != null && content.Length > 0)
 							{
-								attributeList.Add(PresentationUtil.ParseAttribute(content));
+								attributeList.Add(global::AttributeNameParser.ParseAttribute(content));
 							}
 						}
 
@@ -177,7 +177,7 @@ namespace Independentsoft.Office.Presentation
 
 			if (this.target != null)
 			{
-				clone.target = this.target.Clone();
+				clone.target = this.target.CloneTarget();
 			}
 
 			clone.accumulate = this.accumulate;
@@ -202,44 +202,44 @@ namespace Independentsoft.Office.Presentation
 
 			if (additive != BehaviorAdditiveType.None)
 			{
-				cBhvr += " additive=\"" + PresentationUtil.GetAdditiveTypeString(additive) + "\"";
+				cBhvr += " additive=\"" + global::EnumConverter.FormatBehaviorAdditiveType(additive) + "\"";
 			}
 
 			if (accumulate != BehaviorAccumulateType.None)
 			{
-				cBhvr += " accumulate=\"" + PresentationUtil.GetAccumulateTypeString(accumulate) + "\"";
+				cBhvr += " accumulate=\"" + global::EnumConverter.FormatBehaviorAccumulateType(accumulate) + "\"";
 			}
 
 			if (transform != BehaviorTransformType.None)
 			{
-				cBhvr += " transform=\"" + PresentationUtil.GetTransformTypeString(transform) + "\"";
+				cBhvr += " transform=\"" + global::EnumConverter.FormatBehaviorTransformType(transform) + "\"";
 			}
 
 			if (from != null)
 			{
 				// Free-text values are encoded for XML, while enum values come from fixed strings
 				// and are not encoded.
-				cBhvr += " from=\"" + OpenXml.EncodeString(from) + "\"";
+				cBhvr += " from=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(from) + "\"";
 			}
 
 			if (to != null)
 			{
-				cBhvr += " to=\"" + OpenXml.EncodeString(to) + "\"";
+				cBhvr += " to=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(to) + "\"";
 			}
 
 			if (by != null)
 			{
-				cBhvr += " by=\"" + OpenXml.EncodeString(by) + "\"";
+				cBhvr += " by=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(by) + "\"";
 			}
 
 			if (runtimeContext != null)
 			{
-				cBhvr += " rctx=\"" + OpenXml.EncodeString(runtimeContext) + "\"";
+				cBhvr += " rctx=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(runtimeContext) + "\"";
 			}
 
 			if (behaviorOverride != BehaviorOverrideType.None)
 			{
-				cBhvr += " override=\"" + PresentationUtil.GetOverrideTypeString(behaviorOverride) + "\"";
+				cBhvr += " override=\"" + global::EnumConverter.FormatBehaviorOverrideType(behaviorOverride) + "\"";
 			}
 
 			string xml = "<p:cBhvr" + cBhvr + ">";
@@ -267,7 +267,7 @@ namespace Independentsoft.Office.Presentation
 
 				for (int i = 0; i < attributes.Length; i++)
 				{
-					xml += "<p:attrName>" + PresentationUtil.GetAttributeString(attributes[i]) + "</p:attrName>";
+					xml += "<p:attrName>" + global::gh.jvu(attributes[i]) + "</p:attrName>";
 				}
 
 				xml += "</p:attrNameLst>";

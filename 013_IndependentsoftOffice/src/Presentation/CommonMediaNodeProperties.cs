@@ -43,7 +43,7 @@ namespace Independentsoft.Office.Presentation
 
 			if (muteAttribute != null && muteAttribute.Length > 0)
 			{
-				mute = PresentationUtil.ParseBoolean(muteAttribute);
+				mute = Independentsoft.Office.Util.ParseBoolean(muteAttribute);
 			}
 
 			if (numSlidesAttribute != null && numSlidesAttribute.Length > 0)
@@ -55,7 +55,7 @@ namespace Independentsoft.Office.Presentation
 
 			if (showWhenStoppedAttribute != null && showWhenStoppedAttribute.Length > 0)
 			{
-				showWhenStopped = PresentationUtil.ParseBoolean(showWhenStoppedAttribute);
+				showWhenStopped = Independentsoft.Office.Util.ParseBoolean(showWhenStoppedAttribute);
 			}
 
 			if (volumeAttribute != null && volumeAttribute.Length > 0)
@@ -127,7 +127,7 @@ namespace Independentsoft.Office.Presentation
 
 			if (this.target != null)
 			{
-				clone.target = this.target.Clone();
+				clone.target = this.target.CloneTarget();
 			}
 
 			clone.mute = this.mute;

@@ -95,7 +95,7 @@ namespace Independentsoft.Office.Presentation
 
             if (name != null)
             {
-                str = " name=\"" + Util.EncodeToXml(name) + "\"";
+                str = " name=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(name) + "\"";
             }
 
             // The element is always written with an explicit end tag, even when it has no
@@ -111,7 +111,7 @@ namespace Independentsoft.Office.Presentation
             {
                 // The shape tree writes itself under the spTree tag name, matching the name it was
                 // parsed with.
-                xml += shapeTree.GetXml("spTree");
+                xml += shapeTree.ToString("spTree");
             }
 
             if (externalRelationshipId != null)

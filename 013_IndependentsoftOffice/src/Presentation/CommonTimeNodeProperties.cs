@@ -98,11 +98,11 @@ namespace Independentsoft.Office.Presentation
 			}
 			if (afterEffectAttribute != null && afterEffectAttribute.Length > 0)
 			{
-				afterEffect = OOXmlHelper.ParseBoolean(afterEffectAttribute);
+				afterEffect = Independentsoft.Office.Util.ParseBoolean(afterEffectAttribute);
 			}
 			if (autoReverseAttribute != null && autoReverseAttribute.Length > 0)
 			{
-				autoReverse = OOXmlHelper.ParseBoolean(autoReverseAttribute);
+				autoReverse = Independentsoft.Office.Util.ParseBoolean(autoReverseAttribute);
 			}
 			if (buildLevelAttribute != null && buildLevelAttribute.Length > 0)
 			{
@@ -115,7 +115,7 @@ namespace Independentsoft.Office.Presentation
 			}
 			if (displayAttribute != null && displayAttribute.Length > 0)
 			{
-				display = OOXmlHelper.ParseBoolean(displayAttribute);
+				display = Independentsoft.Office.Util.ParseBoolean(displayAttribute);
 			}
 			if (durationAttribute != null && durationAttribute.Length > 0)
 			{
@@ -133,7 +133,7 @@ namespace Independentsoft.Office.Presentation
 			}
 			if (fillAttribute != null && fillAttribute.Length > 0)
 			{
-				fill = OOXmlHelper.ParseTimeNodeFillType(fillAttribute);
+				fill = global::EnumConverter.ParseTimeNodeFillType(fillAttribute);
 			}
 			if (groupIdAttribute != null && groupIdAttribute.Length > 0)
 			{
@@ -145,19 +145,19 @@ namespace Independentsoft.Office.Presentation
 			}
 			if (masterRelationAttribute != null && masterRelationAttribute.Length > 0)
 			{
-				masterRelation = OOXmlHelper.ParseTimeNodeMasterRelation(masterRelationAttribute);
+				masterRelation = global::EnumConverter.ParseTimeNodeMasterRelation(masterRelationAttribute);
 			}
 			if (nodePlaceholderAttribute != null && nodePlaceholderAttribute.Length > 0)
 			{
-				nodePlaceholder = OOXmlHelper.ParseBoolean(nodePlaceholderAttribute);
+				nodePlaceholder = Independentsoft.Office.Util.ParseBoolean(nodePlaceholderAttribute);
 			}
 			if (typeAttribute != null && typeAttribute.Length > 0)
 			{
-				type = OOXmlHelper.ParseTimeNodeType(typeAttribute);
+				type = global::gh.ParseTimeNodeType(typeAttribute);
 			}
 			if (presetClassAttribute != null && presetClassAttribute.Length > 0)
 			{
-				presetClass = OOXmlHelper.ParseTimeNodePresetClassType(presetClassAttribute);
+				presetClass = global::EnumConverter.ParseTimeNodePresetClassType(presetClassAttribute);
 			}
 			if (presetIdAttribute != null && presetIdAttribute.Length > 0)
 			{
@@ -191,7 +191,7 @@ namespace Independentsoft.Office.Presentation
 			}
 			if (restartAttribute != null && restartAttribute.Length > 0)
 			{
-				restart = OOXmlHelper.ParseTimeNodeRestartType(restartAttribute);
+				restart = global::EnumConverter.ParseTimeNodeRestartType(restartAttribute);
 			}
 			if (speedAttribute != null && speedAttribute.Length > 0)
 			{
@@ -200,7 +200,7 @@ namespace Independentsoft.Office.Presentation
 			}
 			if (syncBehaviorAttribute != null && syncBehaviorAttribute.Length > 0)
 			{
-				syncBehavior = OOXmlHelper.ParseTimeNodeSyncType(syncBehaviorAttribute);
+				syncBehavior = global::gh.ParseTimeNodeSyncType(syncBehaviorAttribute);
 			}
 
 			// The reader starts on the cTn start element, so its attributes are read first. The
@@ -208,11 +208,11 @@ namespace Independentsoft.Office.Presentation
 			// Unknown elements are passed over by the Read at the bottom.
 			while (true)
 			{
-				if (context.XmlReader.LocalName == ElementName.stCondLst && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+				if (context.XmlReader.LocalName == "stCondLst" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 				{
 					while (true)
 					{
-						if (context.XmlReader.LocalName == ElementName.cond && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						if (context.XmlReader.LocalName == "cond" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							TimeCondition timeCondition = new TimeCondition(context);
 							startConditions.Add(timeCondition);
@@ -221,7 +221,7 @@ namespace Independentsoft.Office.Presentation
 						// The inner list loop stops on the list's end tag or on an empty list
 						// element. Without the IsEmptyElement test, an empty stCondLst would never
 						// produce an end tag to stop on.
-						if (context.XmlReader.LocalName == ElementName.stCondLst && context.XmlReader.NamespaceURI == nameSpace && (context.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || context.XmlReader.IsEmptyElement))
+						if (context.XmlReader.LocalName == "stCondLst" && context.XmlReader.NamespaceURI == nameSpace && (context.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || context.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
@@ -231,17 +231,17 @@ namespace Independentsoft.Office.Presentation
 						}
 					}
 				}
-				else if (context.XmlReader.LocalName == ElementName.endCondLst && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+				else if (context.XmlReader.LocalName == "endCondLst" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 				{
 					while (true)
 					{
-						if (context.XmlReader.LocalName == ElementName.cond && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						if (context.XmlReader.LocalName == "cond" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							TimeCondition timeCondition = new TimeCondition(context);
 							endConditions.Add(timeCondition);
 						}
 
-						if (context.XmlReader.LocalName == ElementName.endCondLst && context.XmlReader.NamespaceURI == nameSpace && (context.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || context.XmlReader.IsEmptyElement))
+						if (context.XmlReader.LocalName == "endCondLst" && context.XmlReader.NamespaceURI == nameSpace && (context.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || context.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
@@ -251,84 +251,84 @@ namespace Independentsoft.Office.Presentation
 						}
 					}
 				}
-				else if (context.XmlReader.LocalName == ElementName.endSync && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+				else if (context.XmlReader.LocalName == "endSync" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 				{
 					// endSync and iterate hold a single object each. If the element appears twice,
 					// the later one replaces the earlier.
 					endSync = new EndSync(context);
 				}
-				else if (context.XmlReader.LocalName == ElementName.iterate && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+				else if (context.XmlReader.LocalName == "iterate" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 				{
 					iterate = new Iterate(context);
 				}
-				else if (context.XmlReader.LocalName == ElementName.childTnLst && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+				else if (context.XmlReader.LocalName == "childTnLst" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 				{
 					while (true)
 					{
 						// Only the element kinds listed here become child nodes. Any other element
 						// inside the list is skipped without error, so it is lost on a later
 						// write.
-						if (context.XmlReader.LocalName == ElementName.anim && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						if (context.XmlReader.LocalName == "anim" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Animation animation = new Animation(context);
 							childTimeNodes.Add(animation);
 						}
-						else if (context.XmlReader.LocalName == ElementName.animClr && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "animClr" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationColorBehavior animationColorBehavior = new AnimationColorBehavior(context);
 							childTimeNodes.Add(animationColorBehavior);
 						}
-						else if (context.XmlReader.LocalName == ElementName.animEffect && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "animEffect" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationEffect animationEffect = new AnimationEffect(context);
 							childTimeNodes.Add(animationEffect);
 						}
-						else if (context.XmlReader.LocalName == ElementName.animMotion && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "animMotion" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationMotion animationMotion = new AnimationMotion(context);
 							childTimeNodes.Add(animationMotion);
 						}
-						else if (context.XmlReader.LocalName == ElementName.animRot && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "animRot" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationRotation animationRotation = new AnimationRotation(context);
 							childTimeNodes.Add(animationRotation);
 						}
-						else if (context.XmlReader.LocalName == ElementName.animScale && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "animScale" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationScale animationScale = new AnimationScale(context);
 							childTimeNodes.Add(animationScale);
 						}
-						else if (context.XmlReader.LocalName == ElementName.audio && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "audio" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Audio audio = new Audio(context);
 							childTimeNodes.Add(audio);
 						}
-						else if (context.XmlReader.LocalName == ElementName.cmd && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "cmd" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Command command = new Command(context);
 							childTimeNodes.Add(command);
 						}
-						else if (context.XmlReader.LocalName == ElementName.excl && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "excl" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Exclusive exclusive = new Exclusive(context);
 							childTimeNodes.Add(exclusive);
 						}
-						else if (context.XmlReader.LocalName == ElementName.par && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "par" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							ParallelTimeNode parallelTimeNode = new ParallelTimeNode(context);
 							childTimeNodes.Add(parallelTimeNode);
 						}
-						else if (context.XmlReader.LocalName == ElementName.seq && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "seq" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							SequenceTimeNode sequenceTimeNode = new SequenceTimeNode(context);
 							childTimeNodes.Add(sequenceTimeNode);
 						}
-						else if (context.XmlReader.LocalName == ElementName.set && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "set" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							SetTimeNodeBehavior setTimeNodeBehavior = new SetTimeNodeBehavior(context);
 							childTimeNodes.Add(setTimeNodeBehavior);
 						}
-						else if (context.XmlReader.LocalName == ElementName.video && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "video" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Video video = new Video(context);
 							childTimeNodes.Add(video);
@@ -337,7 +337,7 @@ namespace Independentsoft.Office.Presentation
 						// The same stop rule as the condition lists applies here. A nested par or
 						// seq parses its own subtree, so a childTnLst inside it is consumed there
 						// and cannot end this loop early.
-						if (context.XmlReader.LocalName == ElementName.childTnLst && context.XmlReader.NamespaceURI == nameSpace && (context.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || context.XmlReader.IsEmptyElement))
+						if (context.XmlReader.LocalName == "childTnLst" && context.XmlReader.NamespaceURI == nameSpace && (context.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || context.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
@@ -347,77 +347,77 @@ namespace Independentsoft.Office.Presentation
 						}
 					}
 				}
-				else if (context.XmlReader.LocalName == ElementName.subTnLst && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+				else if (context.XmlReader.LocalName == "subTnLst" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 				{
 					while (true)
 					{
-						if (context.XmlReader.LocalName == ElementName.anim && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						if (context.XmlReader.LocalName == "anim" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Animation animation = new Animation(context);
 							subTimeNodes.Add(animation);
 						}
-						else if (context.XmlReader.LocalName == ElementName.animClr && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "animClr" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationColorBehavior animationColorBehavior = new AnimationColorBehavior(context);
 							subTimeNodes.Add(animationColorBehavior);
 						}
-						else if (context.XmlReader.LocalName == ElementName.animEffect && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "animEffect" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationEffect animationEffect = new AnimationEffect(context);
 							subTimeNodes.Add(animationEffect);
 						}
-						else if (context.XmlReader.LocalName == ElementName.animMotion && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "animMotion" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationMotion animationMotion = new AnimationMotion(context);
 							subTimeNodes.Add(animationMotion);
 						}
-						else if (context.XmlReader.LocalName == ElementName.animRot && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "animRot" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationRotation animationRotation = new AnimationRotation(context);
 							subTimeNodes.Add(animationRotation);
 						}
-						else if (context.XmlReader.LocalName == ElementName.animScale && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "animScale" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							AnimationScale animationScale = new AnimationScale(context);
 							subTimeNodes.Add(animationScale);
 						}
-						else if (context.XmlReader.LocalName == ElementName.audio && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "audio" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Audio audio = new Audio(context);
 							subTimeNodes.Add(audio);
 						}
-						else if (context.XmlReader.LocalName == ElementName.cmd && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "cmd" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Command command = new Command(context);
 							subTimeNodes.Add(command);
 						}
-						else if (context.XmlReader.LocalName == ElementName.excl && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "excl" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Exclusive exclusive = new Exclusive(context);
 							subTimeNodes.Add(exclusive);
 						}
-						else if (context.XmlReader.LocalName == ElementName.par && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "par" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							ParallelTimeNode parallelTimeNode = new ParallelTimeNode(context);
 							subTimeNodes.Add(parallelTimeNode);
 						}
-						else if (context.XmlReader.LocalName == ElementName.seq && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "seq" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							SequenceTimeNode sequenceTimeNode = new SequenceTimeNode(context);
 							subTimeNodes.Add(sequenceTimeNode);
 						}
-						else if (context.XmlReader.LocalName == ElementName.set && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "set" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							SetTimeNodeBehavior setTimeNodeBehavior = new SetTimeNodeBehavior(context);
 							subTimeNodes.Add(setTimeNodeBehavior);
 						}
-						else if (context.XmlReader.LocalName == ElementName.video && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
+						else if (context.XmlReader.LocalName == "video" && context.XmlReader.NamespaceURI == nameSpace && context.XmlReader.IsStartElement())
 						{
 							Video video = new Video(context);
 							subTimeNodes.Add(video);
 						}
 
-						if (context.XmlReader.LocalName == ElementName.subTnLst && context.XmlReader.NamespaceURI == nameSpace && (context.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || context.XmlReader.IsEmptyElement))
+						if (context.XmlReader.LocalName == "subTnLst" && context.XmlReader.NamespaceURI == nameSpace && (context.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || context.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
@@ -434,7 +434,7 @@ namespace Independentsoft.Office.Presentation
 				// then moves past it.
 				string end = context.XmlReader.LocalName;
 
-				if (end == ElementName.cTn && context.XmlReader.NamespaceURI == nameSpace && (context.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || (context.XmlReader.IsEmptyElement)))
+				if (end == "cTn" && context.XmlReader.NamespaceURI == nameSpace && (context.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || (context.XmlReader.IsEmptyElement)))
 				{
 					break;
 				}
@@ -557,11 +557,11 @@ namespace Independentsoft.Office.Presentation
 				// Filter strings pass through ConvertToXmlAttribute before being placed in quotes.
 				// A null filter writes nothing, while an empty string still writes an empty
 				// attribute.
-				result = result + " evtFilter=\"" + Util.ConvertToXmlAttribute(eventFilter) + "\"";
+				result = result + " evtFilter=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(eventFilter) + "\"";
 			}
 			if (fill != TimeNodeFillType.None)
 			{
-				result = result + " fill=\"" + OOXmlHelper.ConvertToString(fill) + "\"";
+				result = result + " fill=\"" + global::EnumConverter.FormatTimeNodeFillType(fill) + "\"";
 			}
 			if (groupId > -1)
 			{
@@ -573,7 +573,7 @@ namespace Independentsoft.Office.Presentation
 			}
 			if (masterRelation != TimeNodeMasterRelation.None)
 			{
-				result = result + " masterRel=\"" + OOXmlHelper.ConvertToString(masterRelation) + "\"";
+				result = result + " masterRel=\"" + global::EnumConverter.FormatTimeNodeMasterRelation(masterRelation) + "\"";
 			}
 			if (nodePlaceholder)
 			{
@@ -581,11 +581,11 @@ namespace Independentsoft.Office.Presentation
 			}
 			if (type != TimeNodeType.None)
 			{
-				result = result + " nodeType=\"" + OOXmlHelper.ConvertToString(type) + "\"";
+				result = result + " nodeType=\"" + global::gh.FormatTimeNodeType(type) + "\"";
 			}
 			if (presetClass != TimeNodePresetClassType.None)
 			{
-				result = result + " presetClass=\"" + OOXmlHelper.ConvertToString(presetClass) + "\"";
+				result = result + " presetClass=\"" + global::EnumConverter.FormatTimeNodePresetClassType(presetClass) + "\"";
 			}
 			if (presetId > int.MinValue)
 			{
@@ -615,7 +615,7 @@ namespace Independentsoft.Office.Presentation
 			}
 			if (restart != TimeNodeRestartType.None)
 			{
-				result = result + " restart=\"" + OOXmlHelper.ConvertToString(restart) + "\"";
+				result = result + " restart=\"" + global::EnumConverter.FormatTimeNodeRestartType(restart) + "\"";
 			}
 			if(speed > -1 && speed <= 100)
 			{
@@ -624,11 +624,11 @@ namespace Independentsoft.Office.Presentation
 			}
 			if (syncBehavior != TimeNodeSyncType.None)
 			{
-				result = result + " syncBehavior=\"" + OOXmlHelper.ConvertToString(syncBehavior) + "\"";
+				result = result + " syncBehavior=\"" + global::gh.FormatTimeNodeSyncType(syncBehavior) + "\"";
 			}
 			if (timeFilter != null)
 			{
-				result = result + " tmFilter=\"" + Util.ConvertToXmlAttribute(timeFilter) + "\"";
+				result = result + " tmFilter=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(timeFilter) + "\"";
 			}
 
 			// Attributes are collected first so that they land inside the opening tag. The child
@@ -906,5 +906,13 @@ namespace Independentsoft.Office.Presentation
 			get { return timeFilter; }
 			set { timeFilter = value; }	
 		}
+
+	    /// <summary>
+	    /// A time node that serialises to a bare p:cTn pair carries nothing and is left out.
+	    /// </summary>
+	    internal static bool IsEmpty(string xml)
+	    {
+	        return xml == null || xml.Length == 0 || xml == "<p:cTn></p:cTn>";
+	    }
 	}
 }

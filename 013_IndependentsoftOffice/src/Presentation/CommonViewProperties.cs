@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Presentation
             // A missing or empty varScale leaves variableScale at its default of false.
             if (value != null && value.Length > 0)
             {
-                variableScale = Utils.ParseBool(value);
+                variableScale = Independentsoft.Office.Util.ParseBoolean(value);
             }
 
             while (true)
@@ -147,5 +147,13 @@ namespace Independentsoft.Office.Presentation
         private Origin origin;
         private Scale scale;
         private bool variableScale = false;
+
+        /// <summary>
+        /// Common view properties that serialise to a bare p:cViewPr pair carry nothing.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == "<p:cViewPr></p:cViewPr>";
+        }
     }
 }

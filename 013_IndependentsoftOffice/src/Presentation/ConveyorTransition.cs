@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Presentation
             // A missing or empty dir leaves direction as None, which ToString then leaves out.
             if (value != null && value.Length > 0)
             {
-                this.direction = Utils.ParseTransitionLeftRightDirection(value);
+                this.direction = Independentsoft.Office.EnumConverter.ParseTransitionLeftRightDirection(value);
             }
 
             while (!(parser.XmlReader.LocalName == elementName && parser.XmlReader.NamespaceURI == Namespace.P14 && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement)))
@@ -66,7 +66,7 @@ namespace Independentsoft.Office.Presentation
             // None means "not set" and produces a bare self-closing element.
             if (direction != TransitionLeftRightDirection.None)
             {
-                xml += " dir=\"" + Utils.GetTransitionLeftRightDirectionValue(direction) + "\"";
+                xml += " dir=\"" + Independentsoft.Office.EnumConverter.FormatTransitionLeftRightDirection(direction) + "\"";
             }
 
             return "<p14:prism" + xml + "/>";

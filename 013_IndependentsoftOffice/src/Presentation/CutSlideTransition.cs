@@ -28,7 +28,7 @@ namespace Independentsoft.Office.Presentation
 
             if (value != null && value.Length > 0)
             {
-                this.transitionThroughBlack = Utils.ParseBool(value);
+                this.transitionThroughBlack = Independentsoft.Office.Util.ParseBoolean(value);
             }
 
             while (!(parser.XmlReader.LocalName == elementName && parser.XmlReader.NamespaceURI == Namespace.P && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement)))

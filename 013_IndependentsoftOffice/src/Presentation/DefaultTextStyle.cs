@@ -168,70 +168,70 @@ namespace Independentsoft.Office.Presentation
             // Each level is rendered under its element name and then checked with IsEmpty. Levels
             // with nothing set are left out, so an untouched instance writes only the empty
             // p:defaultTextStyle pair.
-            string s1 = defaultParagraphStyle.ToString("defPPr");
+            string s1 = defaultParagraphStyle.ToXml("defPPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(s1, "defPPr"))
             {
                 xml += s1;
             }
 
-            string s2 = listLevel1TextStyle.ToString("lvl1pPr");
+            string s2 = listLevel1TextStyle.ToXml("lvl1pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(s2, "lvl1pPr"))
             {
                 xml += s2;
             }
 
-            string s3 = listLevel2TextStyle.ToString("lvl2pPr");
+            string s3 = listLevel2TextStyle.ToXml("lvl2pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(s3, "lvl2pPr"))
             {
                 xml += s3;
             }
 
-            string s4 = listLevel3TextStyle.ToString("lvl3pPr");
+            string s4 = listLevel3TextStyle.ToXml("lvl3pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(s4, "lvl3pPr"))
             {
                 xml += s4;
             }
 
-            string s5 = listLevel4TextStyle.ToString("lvl4pPr");
+            string s5 = listLevel4TextStyle.ToXml("lvl4pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(s5, "lvl4pPr"))
             {
                 xml += s5;
             }
 
-            string s6 = listLevel5TextStyle.ToString("lvl5pPr");
+            string s6 = listLevel5TextStyle.ToXml("lvl5pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(s6, "lvl5pPr"))
             {
                 xml += s6;
             }
 
-            string s7 = listLevel6TextStyle.ToString("lvl6pPr");
+            string s7 = listLevel6TextStyle.ToXml("lvl6pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(s7, "lvl6pPr"))
             {
                 xml += s7;
             }
 
-            string s8 = listLevel7TextStyle.ToString("lvl7pPr");
+            string s8 = listLevel7TextStyle.ToXml("lvl7pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(s8, "lvl7pPr"))
             {
                 xml += s8;
             }
 
-            string s9 = listLevel8TextStyle.ToString("lvl8pPr");
+            string s9 = listLevel8TextStyle.ToXml("lvl8pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(s9, "lvl8pPr"))
             {
                 xml += s9;
             }
 
-            string s10 = listLevel9TextStyle.ToString("lvl9pPr");
+            string s10 = listLevel9TextStyle.ToXml("lvl9pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(s10, "lvl9pPr"))
             {

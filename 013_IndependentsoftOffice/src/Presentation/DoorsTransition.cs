@@ -21,31 +21,31 @@ namespace Independentsoft.Office.Presentation
         /// Expects the reader positioned on the doors start element; leaves it on that element's
         /// end, or on the element itself when empty.
         /// </summary>
-        internal DoorsTransition(XmlReader reader)
+        internal DoorsTransition(InternalXmlReader reader)
 		{
             Parse(reader);
 		}
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            string val = reader.GetAttribute("dir");
+            string val = reader.XmlReader.GetAttribute("dir");
             // An absent or empty dir keeps Direction.None.
-            if (val != null && val.Length > 0) { direction = OfficeConvert.ToDirection(val); }
+            if (val != null && val.Length > 0) { direction = Independentsoft.Office.EnumConverter.ParseDirection(val); }
 
             // Skips any child content; the loop only stops at the matching A14 doors element, so a
             // mismatched namespace runs the reader to EOF.
-            while (!reader.EOF)
+            while (!reader.XmlReader.EOF)
             {
-                if (reader.LocalName == "doors" && reader.NamespaceURI == Namespace.P14 && reader.NodeType != XmlNodeType.EndElement && reader.IsEmptyElement)
+                if (reader.XmlReader.LocalName == "doors" && reader.XmlReader.NamespaceURI == Namespace.P14 && reader.XmlReader.NodeType != XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
-                else if (reader.LocalName == "doors" && reader.NamespaceURI == Namespace.P14 && reader.NodeType == XmlNodeType.EndElement)
+                else if (reader.XmlReader.LocalName == "doors" && reader.XmlReader.NamespaceURI == Namespace.P14 && reader.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -69,7 +69,7 @@ namespace Independentsoft.Office.Presentation
 
             // Direction.None writes no dir attribute, which keeps a parsed file without dir
             // round-tripping unchanged.
-            if (direction != Direction.None) { attributes = attributes + " dir=\"" + OfficeConvert.ToString(direction) + "\""; }            
+            if (direction != Direction.None) { attributes = attributes + " dir=\"" + Independentsoft.Office.EnumConverter.FormatDirection(direction) + "\""; }            
 
             return "<p14:doors" + attributes + "/>";
         }

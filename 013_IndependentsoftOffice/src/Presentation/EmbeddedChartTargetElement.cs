@@ -19,33 +19,33 @@ namespace Independentsoft.Office.Presentation
 
 		}
 
-        internal EmbeddedChartTargetElement(XmlReader reader)
+        internal EmbeddedChartTargetElement(InternalXmlReader reader)
 		{
             Parse(reader);
 		}
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            string val = reader.GetAttribute("lvl");
+            string val = reader.XmlReader.GetAttribute("lvl");
 			// Int64.Parse throws on a non-numeric lvl, so bad input fails the whole read.
 			if(val != null && val.Length > 0){level = Int64.Parse(val);}                
-            string id = reader.GetAttribute("chartElType");
-			if(id != null && id.Length > 0){type = OfficeConvert.ToChartSubElementType(id);}
+            string id = reader.XmlReader.GetAttribute("chartElType");
+			if(id != null && id.Length > 0){type = global::EnumConverter.ParseChartSubElementType(id);}
 
             // Skips child content until the matching p:chart end, or stops at once when the
             // element is empty.
-            while (!reader.EOF)
+            while (!reader.XmlReader.EOF)
             {
-                if (reader.LocalName == "chart" && reader.NamespaceURI == Namespace.P && reader.NodeType != XmlNodeType.EndElement && reader.IsEmptyElement)
+                if (reader.XmlReader.LocalName == "chart" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType != XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
-                else if (reader.LocalName == "chart" && reader.NamespaceURI == Namespace.P && reader.NodeType == XmlNodeType.EndElement)
+                else if (reader.XmlReader.LocalName == "chart" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }        
         }
 
@@ -70,7 +70,7 @@ namespace Independentsoft.Office.Presentation
 
             // chartElType is written before lvl; attribute order has no XML meaning but keeps
             // output stable.
-            if (type != ChartSubElementType.None) { attributes = attributes + " chartElType=\"" + OfficeConvert.ToString(type) + "\""; }                        
+            if (type != ChartSubElementType.None) { attributes = attributes + " chartElType=\"" + global::EnumConverter.FormatChartSubElementType(type) + "\""; }                        
 
 			if(level > -1){attributes = attributes + " lvl=\"" + level.ToString() + "\"";}            
 

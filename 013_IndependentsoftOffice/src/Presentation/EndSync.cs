@@ -24,14 +24,14 @@ namespace Independentsoft.Office.Presentation
 
 		}
 
-        internal EndSync(XmlReader reader)
+        internal EndSync(InternalXmlReader reader)
 		{
             Parse(reader);
 		}
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            string id = reader.GetAttribute("delay");
+            string id = reader.XmlReader.GetAttribute("delay");
 
             if (id != null && id.Length > 0)
             {
@@ -46,59 +46,59 @@ namespace Independentsoft.Office.Presentation
                 }
             }
 
-            string evt = reader.GetAttribute("evt");
+            string evt = reader.XmlReader.GetAttribute("evt");
 
             if (evt != null && evt.Length > 0)
             {
-                endEvent = OfficeConvert.ToTriggerEvent(evt);
+                endEvent = global::gh.ParseTriggerEvent(evt);
             }
 
-            while (!reader.EOF)
+            while (!reader.XmlReader.EOF)
             {
                 // The child elements may come in any order; each is recognised by name while
                 // walking to the endSync end.
-                if (reader.LocalName == "rtn" && reader.NamespaceURI == Namespace.P && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "rtn" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
-                    string rId = reader.GetAttribute("val");
+                    string rId = reader.XmlReader.GetAttribute("val");
 					if(rId != null && rId.Length > 0)
 					{
-						this.triggerRuntimeNode = OfficeConvert.ToTriggerRuntimeNode(rId);
+						this.triggerRuntimeNode = global::gh.ParseTriggerRuntimeNode(rId);
 					}
                 }
-                else if (reader.LocalName == "tgtEl" && reader.NamespaceURI == Namespace.P && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "tgtEl" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
                     // Inner walk stops on the tgtEl end or an empty tgtEl; the outer loop then
                     // reads past it.
-                    while (!reader.EOF)
+                    while (!reader.XmlReader.EOF)
                     {
-                        if (reader.LocalName == "inkTgt" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                        if (reader.XmlReader.LocalName == "inkTgt" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                         {
                             target = new InkTarget(reader);
                         }
-                        else if (reader.LocalName == "spTgt" && reader.NamespaceURI == Namespace.P && reader.IsStartElement())
+                        else if (reader.XmlReader.LocalName == "spTgt" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                         {
                             target = new ShapeTarget(reader);
                         }
-                        else if (reader.LocalName == "sldTgt" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                        else if (reader.XmlReader.LocalName == "sldTgt" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                         {
                             target = new SlideTarget(reader);
                         }
-                        else if (reader.LocalName == "sndTgt" && reader.NamespaceURI == Namespace.P && reader.IsStartElement())
+                        else if (reader.XmlReader.LocalName == "sndTgt" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                         {
                             target = new SoundTarget(reader);
                         }
 
-                        if (reader.LocalName == "tgtEl" && reader.NamespaceURI == Namespace.P && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                        if (reader.XmlReader.LocalName == "tgtEl" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                         {
                             break;
                         }
 
-                        reader.Read();
+                        reader.XmlReader.Read();
                     }
                 }
-                else if (reader.LocalName == "tn" && reader.NamespaceURI == Namespace.P && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "tn" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.GetAttribute("val");
+                    string val = reader.XmlReader.GetAttribute("val");
                     if (val != null && val.Length > 0)
                     {
                         // Int64.Parse throws on a non-numeric tn value.
@@ -107,16 +107,16 @@ namespace Independentsoft.Office.Presentation
                 }
 
                 // An empty endSync stops here, so the rtn, tgtEl and tn children are never seen.
-                if (reader.LocalName == "endSync" && reader.NamespaceURI == Namespace.P && reader.NodeType != XmlNodeType.EndElement && reader.IsEmptyElement)
+                if (reader.XmlReader.LocalName == "endSync" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType != XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
-                else if (reader.LocalName == "endSync" && reader.NamespaceURI == Namespace.P && reader.NodeType == XmlNodeType.EndElement)
+                else if (reader.XmlReader.LocalName == "endSync" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -144,14 +144,14 @@ namespace Independentsoft.Office.Presentation
 
 			if(endEvent != TriggerEvent.None)
 			{
-				cond += " evt=\"" + OfficeConvert.ToString(endEvent) + "\"";
+				cond += " evt=\"" + global::gh.FormatTriggerEvent(endEvent) + "\"";
 			}
 
 			// -1 goes back out as the keyword, so values parsed from ptTimeNodeID round-trip; -2
 			// and other negatives write nothing.
 			if(delay == -1)
 			{
-				cond += " delay=\"" + OfficeConvert.ToString(TimeNodeDelayValue.IndefinitePerentDelay) + "\"";
+				cond += " delay=\"" + "ptTimeNodeID" + "\"";
 			}
 			else if(delay > -1)
 			{
@@ -170,7 +170,7 @@ namespace Independentsoft.Office.Presentation
 
 			if (timeNodeID > -1) { x = x + "<p:tn val=\"" + timeNodeID.ToString() + "\"/>"; } 
 			
-			if(triggerRuntimeNode != TriggerRuntimeNode.None){x = x + "<p:rtn val=\"" + OfficeConvert.ToString(triggerRuntimeNode) + "\"/>";}
+			if(triggerRuntimeNode != TriggerRuntimeNode.None){x = x + "<p:rtn val=\"" + global::gh.FormatTriggerRuntimeNode(triggerRuntimeNode) + "\"/>";}
 		
 			x += "</p:endSync>";
 

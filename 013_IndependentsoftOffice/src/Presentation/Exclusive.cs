@@ -17,35 +17,35 @@ namespace Independentsoft.Office.Presentation
 
 		}
 
-        internal Exclusive(XmlReader reader)
+        internal Exclusive(InternalXmlReader reader)
 		{
             Parse(reader);
 		}
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            while (!reader.EOF)
+            while (!reader.XmlReader.EOF)
             {
                 // Reads the properties element under the name par, not cTn.
-                if (reader.LocalName == "par" && reader.NamespaceURI == Namespace.P)
+                if (reader.XmlReader.LocalName == "par" && reader.XmlReader.NamespaceURI == Namespace.P)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         // A later par replaces an earlier one; only the last is kept.
                         commonTimeNodeProperties = new CommonTimeNodeProperties(reader);
                     }
                 }
 
-                if (reader.LocalName == "excl" && reader.NamespaceURI == Namespace.P && reader.NodeType != XmlNodeType.EndElement && reader.IsEmptyElement)
+                if (reader.XmlReader.LocalName == "excl" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType != XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
-                else if (reader.LocalName == "excl" && reader.NamespaceURI == Namespace.P && reader.NodeType == XmlNodeType.EndElement)
+                else if (reader.XmlReader.LocalName == "excl" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

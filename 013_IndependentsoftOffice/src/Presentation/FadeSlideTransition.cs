@@ -14,35 +14,35 @@ namespace Independentsoft.Office.Presentation
 
 		}
 
-        internal FadeSlideTransition(XmlReader reader)
+        internal FadeSlideTransition(InternalXmlReader reader)
 		{
             Parse(reader);
 		}
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // An absent or empty thruBlk leaves the default false.
-            string val = reader.GetAttribute("thruBlk");
+            string val = reader.XmlReader.GetAttribute("thruBlk");
 
             if (val != null && val.Length > 0)
             {
-                throughBlack = OfficeConvert.ToBool(val);
+                throughBlack = Independentsoft.Office.Util.ParseBoolean(val);
             }
 
             // Skips child content up to the matching p:fade end, or stops at once when the element
             // is empty.
-            while (!reader.EOF)
+            while (!reader.XmlReader.EOF)
             {
-                if (reader.LocalName == "fade" && reader.NamespaceURI == Namespace.P && reader.NodeType != XmlNodeType.EndElement && reader.IsEmptyElement)
+                if (reader.XmlReader.LocalName == "fade" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType != XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
-                else if (reader.LocalName == "fade" && reader.NamespaceURI == Namespace.P && reader.NodeType == XmlNodeType.EndElement)
+                else if (reader.XmlReader.LocalName == "fade" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -14,7 +14,7 @@ namespace Independentsoft.Office.Presentation
 
 		}
 
-        internal Fallback(XmlReader reader)
+        internal Fallback(InternalXmlReader reader)
 		{
             Parse(reader);
 		}
@@ -23,13 +23,13 @@ namespace Independentsoft.Office.Presentation
         /// The loop ends on the AlternateContent boundary rather than on Fallback, so the reader is
         /// left at the enclosing AlternateContent end.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            while (!reader.EOF)
+            while (!reader.XmlReader.EOF)
             {
-                if (reader.LocalName == "sld" && reader.NamespaceURI == Namespace.P)
+                if (reader.XmlReader.LocalName == "sld" && reader.XmlReader.NamespaceURI == Namespace.P)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         // Only sld start elements create a transition; a later one replaces an
                         // earlier one.
@@ -37,16 +37,16 @@ namespace Independentsoft.Office.Presentation
                     }
                 }
 
-                if (reader.LocalName == "AlternateContent" && reader.NamespaceURI == Namespace.MC && reader.NodeType != XmlNodeType.EndElement && reader.IsEmptyElement)
+                if (reader.XmlReader.LocalName == "AlternateContent" && reader.XmlReader.NamespaceURI == Namespace.MC && reader.XmlReader.NodeType != XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
-                else if (reader.LocalName == "AlternateContent" && reader.NamespaceURI == Namespace.MC && reader.NodeType == XmlNodeType.EndElement)
+                else if (reader.XmlReader.LocalName == "AlternateContent" && reader.XmlReader.NamespaceURI == Namespace.MC && reader.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -58,7 +58,7 @@ namespace Independentsoft.Office.Presentation
 			{
 				// A null transition stays null in the clone, and the output is then an empty
 				// Fallback pair.
-				entry.slideTransition = slideTransition.CloneSlideTransition();
+				entry.slideTransition = slideTransition.Clone();
 			}            
 
 			return entry;

@@ -14,31 +14,31 @@ namespace Independentsoft.Office.Presentation
 
 		}
 
-        internal FerrisTransition(XmlReader reader)
+        internal FerrisTransition(InternalXmlReader reader)
 		{
             Parse(reader);
 		}
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            string val = reader.GetAttribute("dir");
+            string val = reader.XmlReader.GetAttribute("dir");
             // An absent or empty dir keeps None, and ToString then writes no dir attribute.
-            if (val != null && val.Length > 0) { direction = OfficeConvert.ToTransitionLeftRightDirection(val); }
+            if (val != null && val.Length > 0) { direction = Independentsoft.Office.EnumConverter.ParseTransitionLeftRightDirection(val); }
 
             // Skips child content until the matching A14 ferris end; a start element in another
             // namespace never stops the loop.
-            while (!reader.EOF)
+            while (!reader.XmlReader.EOF)
             {
-                if (reader.LocalName == "ferris" && reader.NamespaceURI == Namespace.P14 && reader.NodeType != XmlNodeType.EndElement && reader.IsEmptyElement)
+                if (reader.XmlReader.LocalName == "ferris" && reader.XmlReader.NamespaceURI == Namespace.P14 && reader.XmlReader.NodeType != XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
-                else if (reader.LocalName == "ferris" && reader.NamespaceURI == Namespace.P14 && reader.NodeType == XmlNodeType.EndElement)
+                else if (reader.XmlReader.LocalName == "ferris" && reader.XmlReader.NamespaceURI == Namespace.P14 && reader.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -60,7 +60,7 @@ namespace Independentsoft.Office.Presentation
         {
             string attributes = "";
 
-            if (direction != TransitionLeftRightDirection.None) { attributes = attributes + " dir=\"" + OfficeConvert.ToString(direction) + "\""; }            
+            if (direction != TransitionLeftRightDirection.None) { attributes = attributes + " dir=\"" + Independentsoft.Office.EnumConverter.FormatTransitionLeftRightDirection(direction) + "\""; }            
 
             return "<p14:ferris" + attributes + "/>";
         }

@@ -33,12 +33,12 @@ namespace Independentsoft.Office.Presentation
 
 			if(dirAttribute != null && dirAttribute.Length > 0)
 			{
-				direction = Enums.ParseTransitionInOutDirection(dirAttribute);
+				direction = Independentsoft.Office.EnumConverter.ParseTransitionInOutDirection(dirAttribute);
 			}
 
 			if(hasBounceAttribute != null && hasBounceAttribute.Length > 0)
 			{
-				isHasBounce = Enums.ParseBoolean(hasBounceAttribute);
+				isHasBounce = Independentsoft.Office.Util.ParseBoolean(hasBounceAttribute);
 			}
 
 			// Skips any child content until the reader reaches the end of the p14:fly element, so
@@ -79,7 +79,7 @@ namespace Independentsoft.Office.Presentation
 
 			if(direction != TransitionInOutDirection.None)
 			{
-				result += " dir=\"" + Enums.ConvertTransitionInOutDirectionToString(direction) + "\"";
+				result += " dir=\"" + Independentsoft.Office.EnumConverter.FormatTransitionInOutDirection(direction) + "\"";
 			}	
 
 			// Only a true bounce is written, as "1"; false is left implicit by omitting the

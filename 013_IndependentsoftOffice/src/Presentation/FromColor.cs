@@ -31,37 +31,37 @@ namespace Independentsoft.Office.Presentation
 					reader.XmlReader.NamespaceURI == Namespace.A &&
 					reader.XmlReader.IsStartElement())
 				{
-					color = new Drawing.HslColor(reader);
+					colorChoice = new Office.Drawing.HslColor(reader);
 				}
 				else if (reader.XmlReader.LocalName == "prstClr" &&
 					reader.XmlReader.NamespaceURI == Namespace.A &&
 					reader.XmlReader.IsStartElement())
 				{
-					color = new Drawing.PresetColor(reader);
+					colorChoice = new Office.Drawing.PresetColor(reader);
 				}
 				else if (reader.XmlReader.LocalName == "schemeClr" &&
 					reader.XmlReader.NamespaceURI == Namespace.A &&
 					reader.XmlReader.IsStartElement())
 				{
-					color = new Drawing.SchemeColor(reader);
+					colorChoice = new Office.Drawing.SchemeColor(reader);
 				}
 				else if (reader.XmlReader.LocalName == "scrgbClr" &&
 					reader.XmlReader.NamespaceURI == Namespace.A &&
 					reader.XmlReader.IsStartElement())
 				{
-					color = new Drawing.RgbColor(reader);
+					colorChoice = new Office.Drawing.RgbColor(reader);
 				}
 				else if (reader.XmlReader.LocalName == "srgbClr" &&
 					reader.XmlReader.NamespaceURI == Namespace.A &&
 					reader.XmlReader.IsStartElement())
 				{
-					color = new Drawing.RgbHexColor(reader);
+					colorChoice = new Office.Drawing.RgbHexColor(reader);
 				}
 				else if (reader.XmlReader.LocalName == "sysClr" &&
 					reader.XmlReader.NamespaceURI == Namespace.A &&
 					reader.XmlReader.IsStartElement())
 				{
-					color = new Drawing.SystemColor(reader);
+					colorChoice = new Office.Drawing.SystemColor(reader);
 				}
 
 				// Advances after each node, including after a color constructor has consumed its
@@ -79,9 +79,9 @@ namespace Independentsoft.Office.Presentation
 			FromColor newFromColor = new FromColor();
 
 			// A FromColor without a color clones to one with color left null.
-			if (color != null)
+			if (colorChoice != null)
 			{
-				newFromColor.color = color.Clone();
+				newFromColor.colorChoice = colorChoice.CloneColorChoice();
 			}
 
 			return newFromColor;
@@ -97,9 +97,9 @@ namespace Independentsoft.Office.Presentation
 			// element.
 			string result = "<a:from>";
 			
-			if (color != null)
+			if (colorChoice != null)
 			{
-				result += color.ToString();
+				result += colorChoice.ToString();
 			}
 
 			result += "</a:from>";	

@@ -26,13 +26,13 @@ namespace Independentsoft.Office.Presentation
 			{
 				int x = int.Parse(xString);
 				// Attributes are stored in thousandths, so an x of 25000 becomes 25.0 here.
-				xLocation = ((double)x / 1000);
+				this.x = ((double)x / 1000);
 			}
 			
 			if (yString != null && yString.Length > 0)
 			{
 				int y = int.Parse(yString);
-				yLocation = ((double)y / 1000);
+				this.y = ((double)y / 1000);
 			}	
 
 			while (!(reader.XmlReader.LocalName == "from" &&
@@ -50,8 +50,8 @@ namespace Independentsoft.Office.Presentation
 		public FromLocation Clone()
 		{
 			FromLocation newFromLocation = new FromLocation();
-			newFromLocation.xLocation = xLocation;
-			newFromLocation.yLocation = yLocation;
+			newFromLocation.x = this.x;
+			newFromLocation.y = this.y;
 
 			return newFromLocation;
 		}
@@ -65,18 +65,18 @@ namespace Independentsoft.Office.Presentation
 			string result = "";
 
 			// Values at or below -1 are treated as unset and left out.
-			if (xLocation > -1)
+			if (this.x > -1)
 			{
 				// Truncates toward zero when scaling back, so 12.3456 becomes 12345 rather than
 				// rounding.
-				int tempX = (int)(xLocation * 1000);
+				int tempX = (int)(this.x * 1000);
 
 				result += " x=\"" + tempX + "\"";
 			}
 
-			if (yLocation > -1)
+			if (this.y > -1)
 			{
-				int tempY = (int)(yLocation * 1000);
+				int tempY = (int)(this.y * 1000);
 
 				result += " y=\"" + tempY + "\"";
 			}

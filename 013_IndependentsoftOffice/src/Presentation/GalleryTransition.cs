@@ -28,7 +28,7 @@ namespace Independentsoft.Office.Presentation
 			string dirAttribute = (string)reader.XmlReader.GetAttribute("dir");
 			if(dirAttribute != null && dirAttribute.Length > 0)
 			{
-				direction = Enums.ParseTransitionLeftRightDirection(dirAttribute);
+				direction = Independentsoft.Office.EnumConverter.ParseTransitionLeftRightDirection(dirAttribute);
 			}
 
 			// Consumes the element's content until the empty or closing p14:gallery node, leaving
@@ -70,7 +70,7 @@ namespace Independentsoft.Office.Presentation
 
 			if(direction != TransitionLeftRightDirection.None)
 			{
-				result += " dir=\"" + Enums.ConvertTransitionLeftRightDirectionToString(direction) + "\"";
+				result += " dir=\"" + Independentsoft.Office.EnumConverter.FormatTransitionLeftRightDirection(direction) + "\"";
 			}	
 
 			// An unset direction still writes the paired tags, as "<p14:gallery></p14:gallery>".

@@ -32,13 +32,13 @@ namespace Independentsoft.Office.Presentation
 
 			if(dirAttribute != null && dirAttribute.Length > 0)
 			{
-				direction = Enums.ParseTransitionSideDirection(dirAttribute);
+				direction = global::gh.jvz(dirAttribute);
 			}
 
 			// The pattern is parsed independently of dir, so either attribute may appear alone.
 			if(patternAttribute != null && patternAttribute.Length > 0)
 			{
-				pattern = Enums.ParseTransitionPattern(patternAttribute);
+				pattern = Independentsoft.Office.EnumConverter.ParseTransitionPattern(patternAttribute);
 			}
 
 			// Skips any content until the reader sits on the empty or closing p14:glitter element.
@@ -79,13 +79,13 @@ namespace Independentsoft.Office.Presentation
 
 			if(direction != TransitionSideDirection.None)
 			{
-				result += " dir=\"" + Enums.ConvertTransitionSideDirectionToString(direction) + "\"";
+				result += " dir=\"" + global::gh.jwa(direction) + "\"";
 			}	
 			// Attribute order on output is always dir, then pattern, whatever order the source
 			// used.
 			if(pattern != TransitionPattern.None)
 			{
-				result += " pattern=\"" + Enums.ConvertTransitionPatternToString(pattern) + "\"";
+				result += " pattern=\"" + Independentsoft.Office.EnumConverter.FormatTransitionPattern(pattern) + "\"";
 			}
 			
 			return "<p14:glitter" + result + "></p14:glitter>";

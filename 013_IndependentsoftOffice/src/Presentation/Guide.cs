@@ -105,7 +105,7 @@ namespace Independentsoft.Office.Presentation
             // it.
             if (orient != null && orient.Length > 0)
             {
-                orientation = StringEnum.GetDirectionEnum(orient);
+                orientation = Independentsoft.Office.EnumConverter.ParseDirection(orient);
             }
 
             if (posAttValue != null && posAttValue.Length > 0)
@@ -149,7 +149,7 @@ namespace Independentsoft.Office.Presentation
 
             if (orientation != Direction.None)
             {
-                attributes = attributes + " orient=" + "\"" + StringEnum.GetString(orientation) + "\"";
+                attributes = attributes + " orient=" + "\"" + Independentsoft.Office.EnumConverter.FormatDirection(orientation) + "\"";
             }
 
             if (position != null)

@@ -15,7 +15,7 @@ namespace Independentsoft.Office.Presentation
 		private CommonSlideData commonSlideData;
 		private HeaderFooter headerFooter;
 		private Independentsoft.Office.Themes.Theme theme;
-		internal Relationship notSupportedNodes = new Relationship();
+		internal Relationship Relationships = new Relationship();
 
 		/// <summary>
 		/// Initializes a new instance of the HandoutMaster class.
@@ -41,7 +41,7 @@ namespace Independentsoft.Office.Presentation
             {
                 // Each child constructor consumes its own element, so this loop resumes after that
                 // element's end.
-                PackagePart packagePart = new PackagePart(memory, relationships);
+                InternalXmlReader packagePart = new InternalXmlReader(memory, relationships);
 
                 while (packagePart.XmlReader.Read())
                 {
@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         public HandoutMaster Clone()
         {
-            // The copy starts with a new, empty notSupportedNodes collection; only the four
+            // The copy starts with a new, empty Relationships collection; only the four
             // content parts are cloned.
             HandoutMaster copy = new HandoutMaster();
 
@@ -82,7 +82,7 @@ namespace Independentsoft.Office.Presentation
 
             if (commonSlideData != null)
             {
-                copy.commonSlideData = commonSlideData.CloneCommonSlideData();
+                copy.commonSlideData = commonSlideData.Clone();
             }
 
             if (headerFooter != null)
@@ -105,8 +105,8 @@ namespace Independentsoft.Office.Presentation
         {
             // A fresh collection is made on every write, so entries from an earlier call do not
             // carry over.
-            notSupportedNodes = new Relationship();
-            string value = "<p:notesMaster xmlns:p=\"http://schemas.openxmlformats.org/presentationml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\" xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\">";
+            Relationships = new Relationship();
+            string value = "<p:handoutMaster xmlns:p=\"http://schemas.openxmlformats.org/presentationml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\" xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\">";
 
             // Children are written in the order cSld, clrMap, hf, which need not match the order
             // they were read in.
@@ -125,7 +125,7 @@ namespace Independentsoft.Office.Presentation
                 value += headerFooter.ToString();
             }
 
-            value += "</p:notesMaster>";
+            value += "</p:handoutMaster>";
 
             return value;
         }

@@ -79,22 +79,22 @@ namespace Independentsoft.Office.Presentation
             // Only a non-empty attribute overrides the false default.
             if (dtValue != null && dtValue.Length > 0)
             {
-                enableDateTimePlaceholder = StringEnum.FromBoolean( dtValue );
+                enableDateTimePlaceholder = Independentsoft.Office.Util.ParseBoolean( dtValue );
             }
            
             if (ftrValue != null && ftrValue.Length > 0)
             {
-                enableFooterPlaceholder = StringEnum.FromBoolean( ftrValue );
+                enableFooterPlaceholder = Independentsoft.Office.Util.ParseBoolean( ftrValue );
             }
 
             if (hdrValue != null && hdrValue.Length > 0)
             {
-                enableHeaderPlaceholder = StringEnum.FromBoolean( hdrValue );
+                enableHeaderPlaceholder = Independentsoft.Office.Util.ParseBoolean( hdrValue );
             }
 
             if (sldNumValue != null && sldNumValue.Length > 0)
             {
-                enableSlideNumberPlaceholder = StringEnum.FromBoolean(sldNumValue);
+                enableSlideNumberPlaceholder = Independentsoft.Office.Util.ParseBoolean(sldNumValue);
             }
 			
 			// Advance to the end of hf, or stay on it if it is self-closing.

@@ -73,14 +73,14 @@ namespace Independentsoft.Office.Presentation
 
             if (webAttValue != null && webAttValue.Length > 0)
             {
-                webBrowserSupport = StringEnum.GetWebBrowserSupportEnum(webAttValue);
+                webBrowserSupport = Independentsoft.Office.EnumConverter.ParseWebBrowserSupport(webAttValue);
             }
 
             if (showAttValue != null && showAttValue.Length > 0)
             {
                 // ToString writes showNotes only when it is true, so false round-trips as an
                 // absent attribute.
-                showSpeakerNotes = StringEnum.FromBoolean(showAttValue);
+                showSpeakerNotes = Independentsoft.Office.Util.ParseBoolean(showAttValue);
             }
 
             // The element is not checked until after the first Read, so the start element itself
@@ -120,7 +120,7 @@ namespace Independentsoft.Office.Presentation
             // subtype.
             if (slideList != null)
             {
-                copy.slideList = slideList.CloneSlideList();
+                copy.slideList = slideList.Copy();
             }            
 
             return copy;
@@ -140,13 +140,13 @@ namespace Independentsoft.Office.Presentation
 
             if (webBrowserSupport != WebBrowserSupport.None)
             {
-                attributes = attributes + " webp=" + "\"" + StringEnum.GetString(webBrowserSupport) + "\"";
+                attributes = attributes + " webp=" + "\"" + Independentsoft.Office.EnumConverter.FormatWebBrowserSupport(webBrowserSupport) + "\"";
             }
 
             if (title != null)
             {
                 // The title is encoded before being placed inside the quoted attribute.
-                attributes = attributes + " title=" + "\"" + URI.Encode(title) + "\"";
+                attributes = attributes + " title=" + "\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(title) + "\"";
             }
 
             // Always written with an explicit end tag, even when there is no slide list.
@@ -174,6 +174,14 @@ namespace Independentsoft.Office.Presentation
             }
             
             return false;
+        }
+
+        /// <summary>
+        /// True when the serialised text is a bare p:htmlPubPr element with no attributes and no content.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || System.Text.RegularExpressions.Regex.IsMatch(xml, "^\\s*<p:htmlPubPr\\s*(/>|></p:htmlPubPr>)\\s*$");
         }
     }
 }

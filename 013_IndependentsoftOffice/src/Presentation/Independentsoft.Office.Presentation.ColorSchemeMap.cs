@@ -55,62 +55,62 @@ namespace Independentsoft.Office.Presentation
             // by ToString.
             if(accent1 != null && accent1.Length > 0)
             {
-                this.accent1 = ThemeColorConverter.Parse(accent1);
+                this.accent1 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent1);
             }
 
             if(accent2 != null && accent2.Length > 0)
             {
-                this.accent2 = ThemeColorConverter.Parse(accent2);
+                this.accent2 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent2);
             }
 
             if(accent3 != null && accent3.Length > 0)
             {
-                this.accent3 = ThemeColorConverter.Parse(accent3);
+                this.accent3 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent3);
             }
             
             if(accent4 != null && accent4.Length > 0)
             {
-                this.accent4 = ThemeColorConverter.Parse(accent4);
+                this.accent4 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent4);
             }
 
             if(accent5 != null && accent5.Length > 0)
             {
-                this.accent5 = ThemeColorConverter.Parse(accent5);
+                this.accent5 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent5);
             }
 
             if(accent6 != null && accent6.Length > 0)
             {
-                this.accent6 = ThemeColorConverter.Parse(accent6);
+                this.accent6 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent6);
             }
 
             if(background1 != null && background1.Length > 0)
             {
-                this.background1 = ThemeColorConverter.Parse(background1);
+                this.background1 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(background1);
             }
 
             if(background2 != null && background2.Length > 0)
             {
-                this.background2 = ThemeColorConverter.Parse(background2);
+                this.background2 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(background2);
             }
 
             if(followedHyperlink != null && followedHyperlink.Length > 0)
             {
-                this.followedHyperlink = ThemeColorConverter.Parse(followedHyperlink);
+                this.followedHyperlink = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(followedHyperlink);
             }
 
             if(hyperlink != null && hyperlink.Length > 0)
             {
-                this.hyperlink = ThemeColorConverter.Parse(hyperlink);
+                this.hyperlink = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(hyperlink);
             }
 
             if(text1 != null && text1.Length > 0)
             {
-                this.text1 = ThemeColorConverter.Parse(text1);
+                this.text1 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(text1);
             }
 
             if(text2 != null && text2.Length > 0)
             {
-                this.text2 = ThemeColorConverter.Parse(text2);
+                this.text2 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(text2);
             }
       
             // Walks forward to the end of clrMap, so the caller's reader continues after this
@@ -159,62 +159,62 @@ namespace Independentsoft.Office.Presentation
 
             if(background1 != Office.Drawing.ThemeColorReference.None)
             {
-                outString = outString + " bg1=" + "\"" + ThemeColorConverter.ToEnumString(background1) + "\"";
+                outString = outString + " bg1=" + "\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(background1) + "\"";
             }
 
             if(text1 != Office.Drawing.ThemeColorReference.None)
             {
-                outString = outString + " tx1=" + "\"" + ThemeColorConverter.ToEnumString(text1) + "\"";
+                outString = outString + " tx1=" + "\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(text1) + "\"";
             }
 
             if(background2 != Office.Drawing.ThemeColorReference.None)
             {
-                outString = outString + " bg2=" + "\"" + ThemeColorConverter.ToEnumString(background2) + "\"";
+                outString = outString + " bg2=" + "\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(background2) + "\"";
             }
 
             if(text2 != Office.Drawing.ThemeColorReference.None)
             {
-                outString = outString + " tx2=" + "\"" + ThemeColorConverter.ToEnumString(text2) + "\"";
+                outString = outString + " tx2=" + "\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(text2) + "\"";
             }
 
             if(accent1 != Office.Drawing.ThemeColorReference.None)
             {
-                outString = outString + " accent1=" + "\"" + ThemeColorConverter.ToEnumString(accent1) + "\"";
+                outString = outString + " accent1=" + "\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent1) + "\"";
             }
 
             if(accent2 != Office.Drawing.ThemeColorReference.None)
             {
-                outString = outString + " accent2=" + "\"" + ThemeColorConverter.ToEnumString(accent2) + "\"";
+                outString = outString + " accent2=" + "\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent2) + "\"";
             }
 
             if(accent3 != Office.Drawing.ThemeColorReference.None)
             {
-                outString = outString + " accent3=" + "\"" + ThemeColorConverter.ToEnumString(accent3) + "\"";
+                outString = outString + " accent3=" + "\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent3) + "\"";
             }
 
             if(accent4 != Office.Drawing.ThemeColorReference.None)
             {
-                outString = outString + " accent4=" + "\"" + ThemeColorConverter.ToEnumString(accent4) + "\"";
+                outString = outString + " accent4=" + "\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent4) + "\"";
             }
 
             if(accent5 != Office.Drawing.ThemeColorReference.None)
             {
-                outString = outString + " accent5=" + "\"" + ThemeColorConverter.ToEnumString(accent5) + "\"";
+                outString = outString + " accent5=" + "\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent5) + "\"";
             }
 
             if(accent6 != Office.Drawing.ThemeColorReference.None)
             {
-                outString = outString + " accent6=" + "\"" + ThemeColorConverter.ToEnumString(accent6) + "\"";
+                outString = outString + " accent6=" + "\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent6) + "\"";
             }
 
             if(hyperlink != Office.Drawing.ThemeColorReference.None)
             {
-                outString = outString + " hlink=" + "\"" + ThemeColorConverter.ToEnumString(hyperlink) + "\"";
+                outString = outString + " hlink=" + "\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(hyperlink) + "\"";
             }
 
             if(followedHyperlink != Office.Drawing.ThemeColorReference.None)
             {
-                outString = outString + " folHlink=" + "\"" + ThemeColorConverter.ToEnumString(followedHyperlink) + "\"";
+                outString = outString + " folHlink=" + "\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(followedHyperlink) + "\"";
             }
 
             return "<a:clrMap" + outString + "></a:clrMap>";

@@ -42,42 +42,42 @@ namespace Independentsoft.Office.Presentation
                 {
                     if(xmlReader.XmlReader.IsStartElement())
                     {
-                        color = new Drawing.HslColor(xmlReader);
+                        colorChoice = new Office.Drawing.HslColor(xmlReader);
                     }
                 }
                 else  if(xmlReader.XmlReader.LocalName == "prstClr" && xmlReader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if(xmlReader.XmlReader.IsStartElement())
                     {
-                         color = new Drawing.PresetColor(xmlReader);
+                         colorChoice = new Office.Drawing.PresetColor(xmlReader);
                     }
                 }
                 else if(xmlReader.XmlReader.LocalName == "schemeClr" && xmlReader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if(xmlReader.XmlReader.IsStartElement())
                     {
-                        color = new Drawing.SchemeColor(xmlReader);
+                        colorChoice = new Office.Drawing.SchemeColor(xmlReader);
                     }
                 }
                 else if(xmlReader.XmlReader.LocalName == "scrgbClr"  && xmlReader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if(xmlReader.XmlReader.IsStartElement())
                     {
-                        color = new Drawing.RgbColor(xmlReader);
+                        colorChoice = new Office.Drawing.RgbColor(xmlReader);
                     }
                 }
                 else if(xmlReader.XmlReader.LocalName == "srgbClr" && xmlReader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if(xmlReader.XmlReader.IsStartElement())
                     {
-                        color = new Drawing.RgbHexColor(xmlReader);
+                        colorChoice = new Office.Drawing.RgbHexColor(xmlReader);
                     }
                 }
                 else if(xmlReader.XmlReader.LocalName == "sysClr" && xmlReader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     if(xmlReader.XmlReader.IsStartElement())
                     {
-                        color = new Drawing.SystemColor(xmlReader);
+                        colorChoice = new Office.Drawing.SystemColor(xmlReader);
                     }
                 }
 
@@ -93,9 +93,9 @@ namespace Independentsoft.Office.Presentation
         {
             ColorValue colorValue = new ColorValue();
 
-            if(color != null)
+            if(colorChoice != null)
             {
-                colorValue.color = color.Clone();
+                colorValue.colorChoice = colorChoice.CloneColorChoice();
             }
 
             return colorValue;
@@ -113,9 +113,9 @@ namespace Independentsoft.Office.Presentation
         {
             string outString = "<p:val>";
             
-            if(color != null)
+            if(colorChoice != null)
             {
-                outString += color.ToString();
+                outString += colorChoice.ToString();
             }
 
             outString += "</p:val>";

@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Presentation
                
             if(direction != null && direction.Length > 0)
             {
-                this.direction = EnumConverter2.ParseDirection(direction);
+                this.direction = Independentsoft.Office.EnumConverter.ParseDirection(direction);
             }
                     
             // Child content is not kept. The loop only advances to the end of comb, or stops at
@@ -54,7 +54,7 @@ namespace Independentsoft.Office.Presentation
             // Direction.None means no dir attribute is written.
             if(direction != Direction.None)
             {
-                outString = outString + " dir=" + "\"" + EnumConverter2.ConvertToString(direction) + "\"";
+                outString = outString + " dir=" + "\"" + Independentsoft.Office.EnumConverter.FormatDirection(direction) + "\"";
             }
 
             return "<p:comb" + outString + "></p:comb>"; 

@@ -35,7 +35,7 @@ namespace Independentsoft.Office.Presentation
                
             if(commandType != null && commandType.Length > 0)
             {
-                this.commandType = EnumConverter2.ParseCommandType(commandType);
+                this.commandType = global::gh.ParseCommandType(commandType);
             }
                
             while(!(xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == Namespace.P && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
@@ -86,12 +86,12 @@ namespace Independentsoft.Office.Presentation
             // only null omits it.
             if(commandType != CommandType.None)
             {
-                analyzedAttributes = analyzedAttributes + " type=" + "\"" + EnumConverter2.ConvertToString(commandType) + "\"";
+                analyzedAttributes = analyzedAttributes + " type=" + "\"" + global::gh.FormatCommandType(commandType) + "\"";
             }
                 
             if(commandVal != null)
             {
-                analyzedAttributes = analyzedAttributes + " cmd=" + "\"" + SchemaNames.ConvertToString(commandVal) + "\"";
+                analyzedAttributes = analyzedAttributes + " cmd=" + "\"" + Util.EncodeEscapeCharacters(commandVal) + "\"";
             }
 
             string outString = "<p:cmd" + analyzedAttributes + ">";

@@ -77,7 +77,7 @@ namespace Independentsoft.Office.Presentation
             if (shapeID != null)
             {
                 // The ID is encoded before being placed inside the quoted attribute.
-                attributes = attributes + " spid=" + "\"" + URI.Encode(shapeID) + "\"";
+                attributes = attributes + " spid=" + "\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(shapeID) + "\"";
             }
             
             return "<a:inkTgt" + attributes + "/>";

@@ -22,14 +22,14 @@ namespace Independentsoft.Office.Presentation
 			
 		}
 
-		internal IntegerValue(XmlReader reader)
+		internal IntegerValue(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            string val = reader.GetAttribute("val");
+            string val = reader.XmlReader.GetAttribute("val");
 
             if (val != null && val.Length > 0)
             {
@@ -40,9 +40,9 @@ namespace Independentsoft.Office.Presentation
 
             // Advances until the closing intVal or a self-closing intVal, leaving the reader on
             // this element's end so the caller's loop continues after it.
-            while ((!(reader.LocalName == "intVal" && reader.NamespaceURI == Namespace.P && reader.NodeType == XmlNodeType.EndElement)) && (!(reader.LocalName == "intVal" && reader.NamespaceURI == Namespace.P && reader.IsEmptyElement)))
+            while ((!(reader.XmlReader.LocalName == "intVal" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType == XmlNodeType.EndElement)) && (!(reader.XmlReader.LocalName == "intVal" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsEmptyElement)))
             {
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

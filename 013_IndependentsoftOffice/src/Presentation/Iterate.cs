@@ -20,45 +20,45 @@ namespace Independentsoft.Office.Presentation
 			
 		}
 
-		internal Iterate(XmlReader reader)
+		internal Iterate(InternalXmlReader reader)
 		{
 			Parse(reader);			
 		}
 
-		private void Parse(XmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{ 	
 			// Attributes are read before the loop because reader.Read moves off the element and
 			// GetAttribute would then return null.
-			string backwards = reader.GetAttribute("backwards");
+			string backwards = reader.XmlReader.GetAttribute("backwards");
 
 			if(backwards != null && backwards.Length > 0)
 			{	
-				this.backwards = StringHelper.ToBoolean(backwards);
+				this.backwards = Independentsoft.Office.Util.ParseBoolean(backwards);
 			}
 
-			string tmplLst = reader.GetAttribute("tmplLst");
+			string tmplLst = reader.XmlReader.GetAttribute("tmplLst");
 
 			if (tmplLst != null && tmplLst.Length > 0)
 			{
-				this.type = StringHelper.ParseIterateType(tmplLst);
+				this.type = global::EnumConverter.ParseIterateType(tmplLst);
 			}
 
 			// Stops on the closing iterate or a self-closing iterate; child elements other than
 			// tmAbs and tmPct are passed over.
-			while((!(reader.LocalName == "iterate" && reader.NamespaceURI == Namespace.P && reader.NodeType == XmlNodeType.EndElement)) && (!(reader.LocalName == "iterate" && reader.NamespaceURI == Namespace.P && reader.IsEmptyElement)))
+			while((!(reader.XmlReader.LocalName == "iterate" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType == XmlNodeType.EndElement)) && (!(reader.XmlReader.LocalName == "iterate" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsEmptyElement)))
 			{					
-				if(reader.LocalName == "tmAbs" && reader.NamespaceURI == Namespace.P && reader.IsStartElement())
+				if(reader.XmlReader.LocalName == "tmAbs" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					// If both tmAbs and tmPct appear, the later one wins because each assignment
 					// replaces the earlier.
 					timeInterval = new TimeAbsolute(reader);
 				}
-				else if(reader.LocalName == "tmPct" && reader.NamespaceURI == Namespace.P && reader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "tmPct" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					timeInterval = new TimePercentage(reader);
 				}
 
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 
@@ -84,13 +84,13 @@ namespace Independentsoft.Office.Presentation
 
 			if (type != IterateType.None)
 			{
-				stringValue += " tmplLst=\"" + StringHelper.ToString(type) + "\"";
+				stringValue += " tmplLst=\"" + global::EnumConverter.FormatIterateType(type) + "\"";
 			}
             // Only true is written; false is left out, which the parser reads back as the field
             // default false.
             if (backwards == true)
 			{
-				stringValue += " backwards=\"" + StringHelper.BooleanToString(backwards) + "\"";
+				stringValue += " backwards=\"" + Independentsoft.Office.Drawing.StringHelper.ConvertToString(backwards) + "\"";
             }
 
 			// Always written with an open and close tag, even when no interval is set.

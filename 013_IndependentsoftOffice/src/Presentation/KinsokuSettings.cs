@@ -23,33 +23,33 @@ namespace Independentsoft.Office.Presentation
 			
 		}
 
-		internal KinsokuSettings(XmlReader reader)
+		internal KinsokuSettings(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(XmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{                                 
 			KinsokuSettings kinsokuSettings = this;
 
 			// A missing attribute yields null, and null means the attribute is omitted again by
 			// ToString.
-			string invalidKinsokuEndCharsVal = reader.GetAttribute("invalidKinsokuEndCharsVal");
+			string invalidKinsokuEndCharsVal = reader.XmlReader.GetAttribute("invalidKinsokuEndCharsVal");
 
 			kinsokuSettings.invalidKinsokuEndCharactersXml = invalidKinsokuEndCharsVal;
 
-			string invalidKinsokuStartCharsVal = reader.GetAttribute("invalidKinsokuStartCharsVal");
+			string invalidKinsokuStartCharsVal = reader.XmlReader.GetAttribute("invalidKinsokuStartCharsVal");
 
 			kinsokuSettings.invalidKinsokuStartCharactersXml = invalidKinsokuStartCharsVal;
 
 			      // Language is stored as read; IsValidLanguageValue is not applied here.
-			      language = reader.GetAttribute("lang");			
+			      language = reader.XmlReader.GetAttribute("lang");			
 
 			// Consumes up to the end of kinsoku, or stops at once if it is self-closing, so the
 			// caller resumes after it.
-			while((!(reader.LocalName == "kinsoku" && reader.NamespaceURI == Namespace.P && reader.NodeType == XmlNodeType.EndElement)) && (!(reader.LocalName == "kinsoku" && reader.NamespaceURI == Namespace.P && reader.IsEmptyElement)))
+			while((!(reader.XmlReader.LocalName == "kinsoku" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType == XmlNodeType.EndElement)) && (!(reader.XmlReader.LocalName == "kinsoku" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsEmptyElement)))
 			{
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 
@@ -68,15 +68,15 @@ namespace Independentsoft.Office.Presentation
             {
                     // Values are encoded because they are arbitrary strings placed inside a
                     // double-quoted attribute.
-                    stringValue += " lang=\"" + Encoder.XmlAttributeEncode(language) + "\"";
+                    stringValue += " lang=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(language) + "\"";
             }
             if (invalidKinsokuStartCharactersXml != null)
 			{
-				stringValue += " invalidKinsokuStartCharsVal=\"" + Encoder.XmlAttributeEncode(invalidKinsokuStartCharactersXml) + "\"";
+				stringValue += " invalidKinsokuStartCharsVal=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(invalidKinsokuStartCharactersXml) + "\"";
             }
             if (invalidKinsokuEndCharactersXml != null)
             {
-                stringValue += " invalidKinsokuEndCharsVal=\"" + Encoder.XmlAttributeEncode(invalidKinsokuEndCharactersXml) + "\"";
+                stringValue += " invalidKinsokuEndCharsVal=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(invalidKinsokuEndCharactersXml) + "\"";
             }
 
 		    return "<p:kinsoku" + stringValue + "/>";

@@ -20,14 +20,14 @@ namespace Independentsoft.Office.Presentation
 			
 		}
 
-		internal KioskSlideShowMode(XmlReader reader)
+		internal KioskSlideShowMode(InternalXmlReader reader)
 		{
 			Parse(reader);			
 		}
 
-		private void Parse(XmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{          
-			string restart = reader.GetAttribute("restart");
+			string restart = reader.XmlReader.GetAttribute("restart");
 
 			if(restart != null && restart.Length > 0)
 			{					
@@ -36,9 +36,9 @@ namespace Independentsoft.Office.Presentation
 				this.restart = int.Parse(restart);
 			}
 
-			while((!(reader.LocalName == "kiosk" && reader.NamespaceURI == Namespace.P && reader.NodeType == XmlNodeType.EndElement)) && (!(reader.LocalName == "kiosk" && reader.NamespaceURI == Namespace.P && reader.IsEmptyElement)))
+			while((!(reader.XmlReader.LocalName == "kiosk" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType == XmlNodeType.EndElement)) && (!(reader.XmlReader.LocalName == "kiosk" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsEmptyElement)))
 			{	       
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

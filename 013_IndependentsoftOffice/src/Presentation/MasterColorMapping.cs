@@ -16,18 +16,18 @@ namespace Independentsoft.Office.Presentation
 			
 		}
 
-		internal MasterColorMapping(XmlReader reader)
+		internal MasterColorMapping(InternalXmlReader reader)
 		{
 			Parse(reader);			
 		}
 
-		private void Parse(XmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{          
 			// Matches the closing tag in the drawing namespace, not the presentation one; any
 			// child content is read past and discarded.
-			while((!(reader.LocalName == "masterClrMapping" && reader.NamespaceURI == Namespace.A && reader.NodeType == XmlNodeType.EndElement)) && (!(reader.LocalName == "masterClrMapping" && reader.NamespaceURI == Namespace.A && reader.IsEmptyElement)))
+			while((!(reader.XmlReader.LocalName == "masterClrMapping" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.NodeType == XmlNodeType.EndElement)) && (!(reader.XmlReader.LocalName == "masterClrMapping" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsEmptyElement)))
 			{	      
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

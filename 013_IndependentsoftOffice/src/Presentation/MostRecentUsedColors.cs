@@ -24,51 +24,51 @@ namespace Independentsoft.Office.Presentation
 			
 		}
 
-		internal MostRecentUsedColors(XmlReader reader)
+		internal MostRecentUsedColors(InternalXmlReader reader)
 		{
 			Parse(reader);			
 		}
 
-		private void Parse(XmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{          
 			// Stops at the closing custClrLst or a self-closing one; other child elements are
 			// skipped.
-			while((!(reader.LocalName == "custClrLst" && reader.NamespaceURI == Namespace.P && reader.NodeType == XmlNodeType.EndElement)) && (!(reader.LocalName == "custClrLst" && reader.NamespaceURI == Namespace.P && reader.IsEmptyElement)))
+			while((!(reader.XmlReader.LocalName == "custClrLst" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.NodeType == XmlNodeType.EndElement)) && (!(reader.XmlReader.LocalName == "custClrLst" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsEmptyElement)))
 			{	
 				// Each color constructor reads its own element; the Read at the end of the loop
 				// then moves past where it stopped.
-				if(reader.LocalName == "hslClr" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+				if(reader.XmlReader.LocalName == "hslClr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
 				{
 					HslColor hslColor = new HslColor(reader);
 					colorChoices.Add(hslColor);
 				}
-				else if(reader.LocalName == "prstClr" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "prstClr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
 				{
 					PresetColor presetColor = new PresetColor(reader);
 					colorChoices.Add(presetColor);
 				}
-				else if(reader.LocalName == "schemeClr" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "schemeClr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
 				{
 					SchemeColor schemeColor = new SchemeColor(reader);
 					colorChoices.Add(schemeColor);
 				}
-				else if(reader.LocalName == "srgbClr" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "srgbClr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
 				{
 					RgbColor rgbColor = new RgbColor(reader);
 					colorChoices.Add(rgbColor);
 				}
-				else if(reader.LocalName == "scrgbClr" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "scrgbClr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
 				{
 					RgbHexColor rgbHexColor = new RgbHexColor(reader);
 					colorChoices.Add(rgbHexColor);
 				}
-				else if(reader.LocalName == "sysClr" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "sysClr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
 				{
 					SystemColor sysColor = new SystemColor(reader);
 					colorChoices.Add(sysColor);
 				}
 
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 
@@ -79,7 +79,7 @@ namespace Independentsoft.Office.Presentation
 			// Each color is cloned so the copy's list shares no color objects with this one.
 			foreach(ColorChoice colorChoice in this.colorChoices)
 			{
-				mostRecentUsedColors.colorChoices.Add(colorChoice.Clone());
+				mostRecentUsedColors.colorChoices.Add(colorChoice.CloneColorChoice());
 			}
 
             return mostRecentUsedColors;

@@ -61,7 +61,7 @@ namespace Independentsoft.Office.Presentation
                         {
                             // This reads the flag as written; ToString only ever writes "1" and
                             // leaves the attribute out when the flag is false.
-                            preferSingleView = Convert.ToBool(attributeValue);
+                            preferSingleView = Independentsoft.Office.Util.ParseBoolean(attributeValue);
                         }
                         break;
                     }
@@ -69,7 +69,7 @@ namespace Independentsoft.Office.Presentation
                     {
                         if (attributeValue != null && attributeValue.Length > 0)
                         {
-                            showOutlineIcons = Convert.ToBool(attributeValue);
+                            showOutlineIcons = Independentsoft.Office.Util.ParseBoolean(attributeValue);
                         }
                         break;
                     }
@@ -77,7 +77,7 @@ namespace Independentsoft.Office.Presentation
                     {
                         if (attributeValue != null && attributeValue.Length > 0)
                         {
-                            snapVerticalSplitter = Convert.ToBool(attributeValue);
+                            snapVerticalSplitter = Independentsoft.Office.Util.ParseBoolean(attributeValue);
                         }
                         break;
                     }
@@ -85,7 +85,7 @@ namespace Independentsoft.Office.Presentation
                     {
                         if (attributeValue != null && attributeValue.Length > 0)
                         {
-                            verticalSplitterBarState = Convert.ToSplitterBarState(attributeValue);
+                            verticalSplitterBarState = Independentsoft.Office.Presentation.EnumConverter.ParseSplitterBarState(attributeValue);
                         }
                         break;
                     }
@@ -93,7 +93,7 @@ namespace Independentsoft.Office.Presentation
                     {
                         if (attributeValue != null && attributeValue.Length > 0)
                         {
-                            horizontalSplitterBarState = Convert.ToSplitterBarState(attributeValue);
+                            horizontalSplitterBarState = Independentsoft.Office.Presentation.EnumConverter.ParseSplitterBarState(attributeValue);
                         }
                         break;
                     }
@@ -175,12 +175,12 @@ namespace Independentsoft.Office.Presentation
 
             if (verticalSplitterBarState != SplitterBarState.None)
             {
-                xml += " vertBarState=\"" + Convert.ConvertToString(verticalSplitterBarState) + "\"";
+                xml += " vertBarState=\"" + Independentsoft.Office.Presentation.EnumConverter.GetSplitterBarStateString(verticalSplitterBarState) + "\"";
             }
 
             if (horizontalSplitterBarState != SplitterBarState.None)
             {
-                xml += " horzBarState=\"" + Convert.ConvertToString(horizontalSplitterBarState) + "\"";
+                xml += " horzBarState=\"" + Independentsoft.Office.Presentation.EnumConverter.GetSplitterBarStateString(horizontalSplitterBarState) + "\"";
             }
 
             if (preferSingleView == true)
@@ -330,6 +330,14 @@ namespace Independentsoft.Office.Presentation
             {
                 verticalSplitterBarState = value;
             }
+        }
+
+        /// <summary>
+        /// Normal view properties that serialise to a bare p:normalViewPr pair carry nothing.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == "<p:normalViewPr></p:normalViewPr>";
         }
     }
 }

@@ -60,7 +60,7 @@ namespace Independentsoft.Office.Presentation
                     {
                         if (attributeValue != null && attributeValue.Length > 0)
                         {
-                            autoAdjust = Convert.ToBool(attributeValue);
+                            autoAdjust = Independentsoft.Office.Util.ParseBoolean(attributeValue);
                         }
                         break;
                     }

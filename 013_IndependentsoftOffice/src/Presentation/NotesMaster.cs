@@ -23,7 +23,7 @@ namespace Independentsoft.Office.Presentation
         /// ToString replaces this collection, so its contents only reflect the most recent
         /// serialisation.
         /// </summary>
-        internal Relationship PresentationRelationships = new Relationship();
+        internal Relationship Relationships = new Relationship();
 
         /// <summary>
         /// Creates a new NotesMaster.
@@ -127,7 +127,7 @@ namespace Independentsoft.Office.Presentation
         {
             // The collection is reset on every call, so relationships from an earlier ToString do
             // not carry over.
-            PresentationRelationships = new Relationship();
+            Relationships = new Relationship();
             
             // The a, r and p prefixes are declared on the root so every child's output can use
             // them without its own declarations.

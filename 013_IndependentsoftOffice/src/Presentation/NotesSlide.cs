@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Presentation
         /// <summary>
         /// Replaced on each ToString, so it only reflects the most recent serialisation.
         /// </summary>
-        internal Relationship PresentationRelationships = new Relationship();
+        internal Relationship Relationships = new Relationship();
 
         /// <summary>
         /// Creates a new NotesSlide.
@@ -61,7 +61,7 @@ namespace Independentsoft.Office.Presentation
                         {
                             if (attributeValue != null && attributeValue.Length > 0)
                             {
-                                showMasterPlaceholderAnimations = Convert.ToBool(attributeValue);
+                                showMasterPlaceholderAnimations = Independentsoft.Office.Util.ParseBoolean(attributeValue);
                             }
                             break;
                         }
@@ -69,7 +69,7 @@ namespace Independentsoft.Office.Presentation
                         {
                             if (attributeValue != null && attributeValue.Length > 0)
                             {
-                                showMasterShapes = Convert.ToBool(attributeValue);
+                                showMasterShapes = Independentsoft.Office.Util.ParseBoolean(attributeValue);
                             }
                             break;
                         }
@@ -112,7 +112,7 @@ namespace Independentsoft.Office.Presentation
             
             if(colorMappingOverride != null)
             {
-                copy.colorMappingOverride = colorMappingOverride.Clone();
+                copy.colorMappingOverride = colorMappingOverride.DeepClone();
             }
 
             if (commonSlideData != null)
@@ -133,7 +133,7 @@ namespace Independentsoft.Office.Presentation
 		public override string ToString()
         {
             // Reset per call so relationships from an earlier ToString do not accumulate.
-            PresentationRelationships = new Relationship();
+            Relationships = new Relationship();
             
             string xml = "";
 

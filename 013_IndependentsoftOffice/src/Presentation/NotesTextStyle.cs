@@ -178,74 +178,74 @@ namespace Independentsoft.Office.Presentation
             // Opening tag first, then only the levels that produce content, then the closing tag.
             string str = jv.vtr(104453);
 
-            string levelStr1 = defaultParagraphStyle.mrt(jv.vtr(98960));
+            string levelStr1 = defaultParagraphStyle.ToXml(jv.vtr(98960));
 
             // A level is written only when mru accepts its text for that element name, so empty
             // levels add nothing to the output.
-            if (Independentsoft.Office.Drawing.TextParagraphProperties.mru(levelStr1, jv.vtr(98960)))
+            if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(levelStr1, jv.vtr(98960)))
             {
                 str += levelStr1;
             }
 
-            string levelStr2 = level1TextStyle.mrt(jv.vtr(98921));
+            string levelStr2 = level1TextStyle.ToXml(jv.vtr(98921));
 
-            if (Independentsoft.Office.Drawing.TextParagraphProperties.mru(levelStr2, jv.vtr(98921)))
+            if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(levelStr2, jv.vtr(98921)))
             {
                 str += levelStr2;
             }
 
-            string levelStr3 = level2TextStyle.mrt(jv.vtr(98913));
+            string levelStr3 = level2TextStyle.ToXml(jv.vtr(98913));
 
-            if (Independentsoft.Office.Drawing.TextParagraphProperties.mru(levelStr3, jv.vtr(98913)))
+            if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(levelStr3, jv.vtr(98913)))
             {
                 str += levelStr3;
             }
 
-            string levelStr4 = level3TextStyle.mrt(jv.vtr(98937));
+            string levelStr4 = level3TextStyle.ToXml(jv.vtr(98937));
 
-            if (Independentsoft.Office.Drawing.TextParagraphProperties.mru(levelStr4, jv.vtr(98937)))
+            if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(levelStr4, jv.vtr(98937)))
             {
                 str += levelStr4;
             }
 
-            string levelStr5 = level4TextStyle.mrt(jv.vtr(98929));
+            string levelStr5 = level4TextStyle.ToXml(jv.vtr(98929));
 
-            if (Independentsoft.Office.Drawing.TextParagraphProperties.mru(levelStr5, jv.vtr(98929)))
+            if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(levelStr5, jv.vtr(98929)))
             {
                 str += levelStr5;
             }
 
-            string levelStr6 = level5TextStyle.mrt(jv.vtr(98889));
+            string levelStr6 = level5TextStyle.ToXml(jv.vtr(98889));
 
-            if (Independentsoft.Office.Drawing.TextParagraphProperties.mru(levelStr6, jv.vtr(98889)))
+            if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(levelStr6, jv.vtr(98889)))
             {
                 str += levelStr6;
             }
 
-            string levelStr7 = level6TextStyle.mrt(jv.vtr(98881));
+            string levelStr7 = level6TextStyle.ToXml(jv.vtr(98881));
 
-            if (Independentsoft.Office.Drawing.TextParagraphProperties.mru(levelStr7, jv.vtr(98881)))
+            if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(levelStr7, jv.vtr(98881)))
             {
                 str += levelStr7;
             }
 
-            string levelStr8 = level7TextStyle.mrt(jv.vtr(98905));
+            string levelStr8 = level7TextStyle.ToXml(jv.vtr(98905));
 
-            if (Independentsoft.Office.Drawing.TextParagraphProperties.mru(levelStr8, jv.vtr(98905)))
+            if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(levelStr8, jv.vtr(98905)))
             {
                 str += levelStr8;
             }
 
-            string levelStr9 = level8TextStyle.mrt(jv.vtr(98897));
+            string levelStr9 = level8TextStyle.ToXml(jv.vtr(98897));
 
-            if (Independentsoft.Office.Drawing.TextParagraphProperties.mru(levelStr9, jv.vtr(98897)))
+            if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(levelStr9, jv.vtr(98897)))
             {
                 str += levelStr9;
             }
 
-            string levelStr10 = level9TextStyle.mrt(jv.vtr(98857));
+            string levelStr10 = level9TextStyle.ToXml(jv.vtr(98857));
 
-            if (Independentsoft.Office.Drawing.TextParagraphProperties.mru(levelStr10, jv.vtr(98857)))
+            if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(levelStr10, jv.vtr(98857)))
             {
                 str += levelStr10;
             }

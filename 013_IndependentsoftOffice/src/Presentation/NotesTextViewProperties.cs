@@ -78,8 +78,8 @@ namespace Independentsoft.Office.Presentation
 
             string cVPrString = commonViewProperties.ToString();
 
-            // The common view properties text is added only when jmm accepts it.
-            if (CommonViewProperties.jmm(cVPrString))
+            // The common view properties text is added only when it is not empty.
+            if (!CommonViewProperties.IsEmpty(cVPrString))
             {
                 str += cVPrString;
             }
@@ -108,6 +108,14 @@ namespace Independentsoft.Office.Presentation
             {
                 return commonViewProperties;
             }
+        }
+
+        /// <summary>
+        /// Notes text view properties that serialise to a bare p:notesTextViewPr pair carry nothing.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == "<p:notesTextViewPr></p:notesTextViewPr>";
         }
     }
 }

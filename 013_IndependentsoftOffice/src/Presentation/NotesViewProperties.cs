@@ -78,8 +78,8 @@ namespace Independentsoft.Office.Presentation
 
             string cslideVPrString = commonSlideViewProperties.ToString();
 
-            // The common slide view properties text is added only when jlc accepts it.
-            if (CommonSlideViewProperties.jlc(cslideVPrString))
+            // The common slide view properties text is added only when it is not empty.
+            if (!CommonSlideViewProperties.IsEmpty(cslideVPrString))
             {
                 str += cslideVPrString;
             }
@@ -108,6 +108,14 @@ namespace Independentsoft.Office.Presentation
             {
                 return commonSlideViewProperties;
             }
+        }
+
+        /// <summary>
+        /// Notes view properties that serialise to a bare p:notesViewPr pair carry nothing.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == "<p:notesViewPr></p:notesViewPr>";
         }
     }
 }

@@ -32,13 +32,13 @@ namespace Independentsoft.Office.Presentation
                 // int.Parse throws on a value that is not an integer or does not fit in an int.
                 int x = int.Parse(xValue);
                 // The XML value is scaled down by 1000, so 25000 is stored as 25.0.
-                jud = x / 1000d;
+                this.x = x / 1000d;
             }
 
             if (yValue != null && yValue.Length > 0)
             {
                 int y = int.Parse(yValue);
-                jue = y / 1000d;
+                this.y = y / 1000d;
             }
 
             while (reader.XmlReader != null)
@@ -65,7 +65,7 @@ namespace Independentsoft.Office.Presentation
         /// <returns>A new deep copy of this offset location object.</returns>
         public OffsetLocation Clone()
         {
-            return new OffsetLocation() { jud = jud, jue = jue };
+            return new OffsetLocation() { x = this.x, y = this.y };
         }
 
         /// <summary>
@@ -78,18 +78,18 @@ namespace Independentsoft.Office.Presentation
 
             // A coordinate is written only when it is above -1; at -1 or below its attribute is
             // left out.
-            if (jud > -1)
+            if (this.x > -1)
             {
                 // Scaled back by 1000 and truncated toward zero, so 25.0 gives 25000 and a
                 // fractional 1.2345 gives 1234.
-                int x = (int)(jud * 1000);
+                int x = (int)(this.x * 1000);
 
                 str = str + jv.vtr(82041) + x.ToString() + jv.vtr(24950);
             }
 
-            if (jue > -1)
+            if (this.y > -1)
             {
-                int y = (int)(jue * 1000);
+                int y = (int)(this.y * 1000);
 
                 str = str + jv.vtr(82044) + y.ToString() + jv.vtr(24950);
             }

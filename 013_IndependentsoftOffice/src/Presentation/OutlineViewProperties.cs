@@ -68,8 +68,8 @@ namespace Independentsoft.Office.Presentation
 
 			string s = commonViewProperties.ToString();
 
-			// The child markup is added only when HasValue returns false for it.
-			if(!CommonViewProperties.HasValue(s))
+			// The child markup is added only when it is not empty.
+			if(!CommonViewProperties.IsEmpty(s))
 			{
 				attributes = attributes + s;
 			}
@@ -90,6 +90,14 @@ namespace Independentsoft.Office.Presentation
 			}
 
 			return false;
+		}
+
+		/// <summary>
+		/// Outline view properties that serialise to a bare p:outlineViewPr pair carry nothing.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || xml.Length == 0 || xml == "<p:outlineViewPr></p:outlineViewPr>";
 		}
 	}
 }

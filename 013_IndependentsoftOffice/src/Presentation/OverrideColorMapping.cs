@@ -153,42 +153,42 @@ namespace Independentsoft.Office.Presentation
 
 			if(attribute != null && attribute.Length > 0)
 			{
-				accent1 = Presentation.StringToThemeColorReference(attribute);
+				accent1 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(attribute);
 			}
 
 			attribute = doc.XmlReader.GetAttribute("accent2");
 
 			if(attribute != null && attribute.Length > 0)
 			{
-				accent2 = Presentation.StringToThemeColorReference(attribute);
+				accent2 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(attribute);
 			}
 
 			attribute = doc.XmlReader.GetAttribute("accent3");
 
 			if(attribute != null && attribute.Length > 0)
 			{
-				accent3 = Presentation.StringToThemeColorReference(attribute);
+				accent3 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(attribute);
 			}
 
 			attribute = doc.XmlReader.GetAttribute("accent4");
 
 			if(attribute != null && attribute.Length > 0)
 			{
-				accent4 = Presentation.StringToThemeColorReference(attribute);
+				accent4 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(attribute);
 			}
 
 			attribute = doc.XmlReader.GetAttribute("accent5");
 
 			if(attribute != null && attribute.Length > 0)
 			{
-				accent5 = Presentation.StringToThemeColorReference(attribute);
+				accent5 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(attribute);
 			}
 
 			attribute = doc.XmlReader.GetAttribute("accent6");
 
 			if(attribute != null && attribute.Length > 0)
 			{
-				accent6 = Presentation.StringToThemeColorReference(attribute);
+				accent6 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(attribute);
 			}
 
 			// The XML names bg1, bg2, folHlink, hlink, tx1 and tx2 map to the background,
@@ -197,42 +197,42 @@ namespace Independentsoft.Office.Presentation
 
 			if(attribute != null && attribute.Length > 0)
 			{
-				background1 = Presentation.StringToThemeColorReference(attribute);
+				background1 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(attribute);
 			}
 
 			attribute = doc.XmlReader.GetAttribute("bg2");
 
 			if(attribute != null && attribute.Length > 0)
 			{
-				background2 = Presentation.StringToThemeColorReference(attribute);
+				background2 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(attribute);
 			}
 
 			attribute = doc.XmlReader.GetAttribute("folHlink");
 
 			if(attribute != null && attribute.Length > 0)
 			{
-				followedHyperlink = Presentation.StringToThemeColorReference(attribute);
+				followedHyperlink = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(attribute);
 			}
 
 			attribute = doc.XmlReader.GetAttribute("hlink");
 
 			if(attribute != null && attribute.Length > 0)
 			{
-				hyperlink = Presentation.StringToThemeColorReference(attribute);
+				hyperlink = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(attribute);
 			}
 
 			attribute = doc.XmlReader.GetAttribute("tx1");
 
 			if(attribute != null && attribute.Length > 0)
 			{
-				text1 = Presentation.StringToThemeColorReference(attribute);
+				text1 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(attribute);
 			}
 
 			attribute = doc.XmlReader.GetAttribute("tx2");
 
 			if(attribute != null && attribute.Length > 0)
 			{
-				text2 = Presentation.StringToThemeColorReference(attribute);
+				text2 = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(attribute);
 			}
 
 			// Walks to the overrideClrMapping end tag in the Presentation namespace and stops
@@ -288,62 +288,62 @@ namespace Independentsoft.Office.Presentation
 
 			if(background1 != ThemeColorReference.None)
 			{
-				attributes = attributes + " bg1=\""+Presentation.ThemeColorReferenceToString(background1)+"\"";
+				attributes = attributes + " bg1=\""+Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(background1)+"\"";
 			}
 
 			if(text1 != ThemeColorReference.None)
 			{
-				attributes = attributes + " tx1=\""+Presentation.ThemeColorReferenceToString(text1)+"\"";
+				attributes = attributes + " tx1=\""+Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(text1)+"\"";
 			}
 
 			if(background2 != ThemeColorReference.None)
 			{
-				attributes = attributes + " bg2=\""+Presentation.ThemeColorReferenceToString(background2)+"\"";
+				attributes = attributes + " bg2=\""+Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(background2)+"\"";
 			}
 
 			if(text2 != ThemeColorReference.None)
 			{
-				attributes = attributes + " tx2=\""+Presentation.ThemeColorReferenceToString(text2)+"\"";
+				attributes = attributes + " tx2=\""+Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(text2)+"\"";
 			}
 
 			if(accent1 != ThemeColorReference.None)
 			{
-				attributes = attributes + " accent1=\""+Presentation.ThemeColorReferenceToString(accent1)+"\"";
+				attributes = attributes + " accent1=\""+Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent1)+"\"";
 			}
 
 			if(accent2 != ThemeColorReference.None)
 			{
-				attributes = attributes + " accent2=\""+Presentation.ThemeColorReferenceToString(accent2)+"\"";
+				attributes = attributes + " accent2=\""+Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent2)+"\"";
 			}
 
 			if(accent3 != ThemeColorReference.None)
 			{
-				attributes = attributes + " accent3=\""+Presentation.ThemeColorReferenceToString(accent3)+"\"";
+				attributes = attributes + " accent3=\""+Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent3)+"\"";
 			}
 
 			if(accent4 != ThemeColorReference.None)
 			{
-				attributes = attributes + " accent4=\""+Presentation.ThemeColorReferenceToString(accent4)+"\"";
+				attributes = attributes + " accent4=\""+Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent4)+"\"";
 			}
 
 			if(accent5 != ThemeColorReference.None)
 			{
-				attributes = attributes + " accent5=\""+Presentation.ThemeColorReferenceToString(accent5)+"\"";
+				attributes = attributes + " accent5=\""+Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent5)+"\"";
 			}
 
 			if(accent6 != ThemeColorReference.None)
 			{
-				attributes = attributes + " accent6=\""+Presentation.ThemeColorReferenceToString(accent6)+"\"";
+				attributes = attributes + " accent6=\""+Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(accent6)+"\"";
 			}
 
 			if(hyperlink != ThemeColorReference.None)
 			{
-				attributes = attributes + " hlink=\""+Presentation.ThemeColorReferenceToString(hyperlink)+"\"";
+				attributes = attributes + " hlink=\""+Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(hyperlink)+"\"";
 			}
 
 			if(followedHyperlink != ThemeColorReference.None)
 			{
-				attributes = attributes + " folHlink=\""+Presentation.ThemeColorReferenceToString(followedHyperlink)+"\"";
+				attributes = attributes + " folHlink=\""+Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(followedHyperlink)+"\"";
 			}
 
 			return "<a:overrideClrMapping"+attributes+"/>";

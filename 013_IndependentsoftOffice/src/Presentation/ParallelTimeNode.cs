@@ -76,8 +76,8 @@ namespace Independentsoft.Office.Presentation
 
 			string s = commonTimeNodeProperties.ToString();
 
-			// The cTn markup is added inside p:par only when HasValue returns false for it.
-			if(!CommonTimeNodeProperties.HasValue(s))
+			// The cTn markup is added inside p:par only when it is not empty.
+			if(!CommonTimeNodeProperties.IsEmpty(s))
 			{
 				attributes = attributes + s;
 			}

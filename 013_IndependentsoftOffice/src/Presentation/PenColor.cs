@@ -22,27 +22,27 @@ public class PenColor : Office.Drawing.Color
 		{
 			if (parser.XmlReader.LocalName == "hslClr" && parser.XmlReader.NamespaceURI == Namespace.A && parser.XmlReader.IsStartElement())
 			{
-				colorChoice = new Drawing.HslColor(parser);			
+				colorChoice = new Office.Drawing.HslColor(parser);			
 			}   
 			else if (parser.XmlReader.LocalName == "prstClr" && parser.XmlReader.NamespaceURI == Namespace.A && parser.XmlReader.IsStartElement())
 			{
-				colorChoice = new Drawing.PresetColor(parser);			
+				colorChoice = new Office.Drawing.PresetColor(parser);			
 			}  
 			else if (parser.XmlReader.LocalName == "schemeClr" && parser.XmlReader.NamespaceURI == Namespace.A && parser.XmlReader.IsStartElement())
 			{
-				colorChoice = new Drawing.SchemeColor(parser);
+				colorChoice = new Office.Drawing.SchemeColor(parser);
 			}
 			else if (parser.XmlReader.LocalName == "srgbClr" && parser.XmlReader.NamespaceURI == Namespace.A && parser.XmlReader.IsStartElement())
 			{
-				colorChoice = new Drawing.RgbColor(parser);
+				colorChoice = new Office.Drawing.RgbColor(parser);
 			}
 			else if (parser.XmlReader.LocalName == "srgbClr" && parser.XmlReader.NamespaceURI == Namespace.A && parser.XmlReader.IsStartElement())
 			{
-				colorChoice = new Drawing.RgbHexColor(parser);			
+				colorChoice = new Office.Drawing.RgbHexColor(parser);			
 			}
 			else if (parser.XmlReader.LocalName == "sysClr" && parser.XmlReader.NamespaceURI == Namespace.A && parser.XmlReader.IsStartElement())
 			{
-				colorChoice = new Drawing.SystemColor(parser);
+				colorChoice = new Office.Drawing.SystemColor(parser);
 			}
 
 			// This runs after the colour checks, so a colour element that is the current node is
@@ -69,7 +69,7 @@ public class PenColor : Office.Drawing.Color
 		// With no colour chosen, the copy also has none instead of a shared reference.
 		if(colorChoice != null)
 		{
-			@new.colorChoice = colorChoice.Clone();
+			@new.colorChoice = colorChoice.CloneColorChoice();
 		}
 		
 		return @new;

@@ -34,22 +34,22 @@ public class PhotoAlbum
 		// A missing or empty attribute keeps the field default: false, or None for the enums.
 		if(attr_blackAndWhite != null && attr_blackAndWhite.Length > 0)
 		{
-			blackAndWhite = EnumConverter.ToBool(attr_blackAndWhite);
+			blackAndWhite = Independentsoft.Office.Util.ParseBoolean(attr_blackAndWhite);
 		}
 
 		if(attr_frame != null && attr_frame.Length > 0)
 		{
-			frame = EnumConverter.PhotoAlbumFrameShape(attr_frame);
+			frame = Independentsoft.Office.Presentation.gh.ParsePhotoAlbumFrameShape(attr_frame);
 		}
 
 		if(attr_layout != null && attr_layout.Length > 0)
 		{
-			layout = EnumConverter.PhotoAlbumLayout(attr_layout);
+			layout = Independentsoft.Office.Presentation.gh.ParsePhotoAlbumLayout(attr_layout);
 		}
 
 		if(attr_showCaptions != null && attr_showCaptions.Length > 0)
 		{
-			showCaptions = EnumConverter.ToBool(attr_showCaptions);
+			showCaptions = Independentsoft.Office.Util.ParseBoolean(attr_showCaptions);
 		}
 
 		// Skips any content up to the closing photoAlbum tag so the caller resumes after this
@@ -93,12 +93,12 @@ public class PhotoAlbum
 		
 		if(layout != PhotoAlbumLayout.None)
 		{
-			@string += " layout=\"" + EnumConverter.ToString(layout) + "\"";
+			@string += " layout=\"" + Independentsoft.Office.Presentation.gh.PhotoAlbumLayoutToString(layout) + "\"";
 		}
         
 		if(frame != PhotoAlbumFrameShape.None)
 		{
-			@string += " frame=\"" + EnumConverter.ToString(frame) + "\"";
+			@string += " frame=\"" + Independentsoft.Office.Presentation.gh.PhotoAlbumFrameShapeToString(frame) + "\"";
 		}		
         
  		@string = "<p:photoAlbum" + @string + "/>";

@@ -50,10 +50,10 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         public override void Open(System.IO.Stream stream)
         {
-            ParseContext context = ParseContext.GetInstance();
-            ModelContext modelContext = ModelContext.GetInstance();
-            context.Presentation = this;
-            modelContext.Presentation = this;
+            SharedOfficeDocument context = SharedOfficeDocument.GetInstance();
+            SharedOfficeDocument modelContext = SharedOfficeDocument.GetInstance();
+            context.OfficeDocument = this;
+            modelContext.OfficeDocument = this;
 
             lock (this)
             {
@@ -61,7 +61,7 @@ namespace Independentsoft.Office.Presentation
 
                 // Only the model context is cleared here. The parse context still refers to this
                 // presentation after the call.
-                modelContext.Presentation = null;
+                modelContext.OfficeDocument = null;
             }
         }
 
@@ -69,17 +69,17 @@ namespace Independentsoft.Office.Presentation
         {
             try
             {
-                OpenPackage(stream);
+                base.ReadParts(stream);
             }
-            catch (PackageException)
+            catch (InvalidDataException)
             {
                 throw new FileFormatException(StringTable.Get(2631));
             }
 
-            String presentationPartName = this.contentTypes.GetPartName(StringTable.Get(103988));
-            String templatePartName = this.contentTypes.GetPartName(StringTable.Get(104409));
-            String macroEnabledPartName = this.contentTypes.GetPartName(StringTable.Get(104298));
-            String macroEnabledTemplatePartName = this.contentTypes.GetPartName(StringTable.Get(104233));
+            String presentationPartName = this.contentTypeTable.GetPartName(StringTable.Get(103988));
+            String templatePartName = this.contentTypeTable.GetPartName(StringTable.Get(104409));
+            String macroEnabledPartName = this.contentTypeTable.GetPartName(StringTable.Get(104298));
+            String macroEnabledTemplatePartName = this.contentTypeTable.GetPartName(StringTable.Get(104233));
             // Despite its name, this variable holds the part name of the main document.
             String mainDocumentContentType = null;
 
@@ -117,70 +117,70 @@ namespace Independentsoft.Office.Presentation
 
             if (index > -1)
             {
-                this.mainDirectoryPath = mainDocumentContentType.Substring(0, index);
+                this.mainDocumentFolderName = mainDocumentContentType.Substring(0, index);
                 this.mainDocumentName = mainDocumentContentType.Substring(index + 1);
             }
 
             // For the example above this yields "ppt/_rels/presentation.xml.rels".
-            String mainReleationshipsPartName = this.mainDirectoryPath + "/_rels/" + this.mainDocumentName + ".rels";
+            String mainReleationshipsPartName = this.mainDocumentFolderName + "/_rels/" + this.mainDocumentName + ".rels";
 
             // If the main part sits at the package root, the relationships part is
             // "_rels/<name>.rels" with no leading slash.
-            if (this.mainDirectoryPath.Length == 0)
+            if (this.mainDocumentFolderName.Length == 0)
             {
                 mainReleationshipsPartName = "_rels/" + this.mainDocumentName + ".rels";
             }
 
-            Byte[] xmlRelationship = this.contentByName[mainReleationshipsPartName];
-            this.documentRelationships = new Relationship(xmlRelationship);
+            Byte[] xmlRelationship = this.inputFileTable[mainReleationshipsPartName];
+            this.presentationRelationships = new Relationship(xmlRelationship);
 
-            Byte[] xmlMainDocument = this.contentByName[mainDocumentContentType];
+            Byte[] xmlMainDocument = this.inputFileTable[mainDocumentContentType];
 
             ReadMainDocument(xmlMainDocument);
 
             //Presentation properties
-            String presentationPropertiesPartName = this.documentRelationships.GetPartName(StringTable.Get(104212));
+            String presentationPropertiesPartName = this.presentationRelationships.GetPartName(StringTable.Get(104212));
 
             if (presentationPropertiesPartName != null)
             {
-                Byte[] xmlPresentationProperties = this.contentByName[this.mainDirectoryPath + "/" + presentationPropertiesPartName];
-                presentationProperties = new PresentationProperties(xmlPresentationProperties);
+                Byte[] xmlPresentationProperties = this.inputFileTable[this.mainDocumentFolderName + "/" + presentationPropertiesPartName];
+                presentationProperties = new PresentationPropertiesPart(xmlPresentationProperties);
             }
 
             //View properties
-            String viewPropertiesPartName = this.documentRelationships.GetPartName(StringTable.Get(103590));
+            String viewPropertiesPartName = this.presentationRelationships.GetPartName(StringTable.Get(103590));
 
             if (viewPropertiesPartName != null)
             {
-                Byte[] xmlViewProperties = this.contentByName[this.mainDirectoryPath + "/" + viewPropertiesPartName];
+                Byte[] xmlViewProperties = this.inputFileTable[this.mainDocumentFolderName + "/" + viewPropertiesPartName];
                 viewProperties = new ViewProperties(xmlViewProperties);
             }
 
-            String firstExtraPartName = this.documentRelationships.GetPartName(StringTable.Get(103536));
+            String firstExtraPartName = this.presentationRelationships.GetPartName(StringTable.Get(103536));
 
             if (firstExtraPartName != null)
             {
-                firstExtraPart = this.contentByName[this.mainDirectoryPath + "/" + firstExtraPartName];
+                firstExtraPart = this.inputFileTable[this.mainDocumentFolderName + "/" + firstExtraPartName];
             }
 
-            String secondExtraPartName = this.documentRelationships.GetPartName(StringTable.Get(103424));
+            String secondExtraPartName = this.presentationRelationships.GetPartName(StringTable.Get(103424));
 
             if (secondExtraPartName != null)
             {
-                secondExtraPart = this.contentByName[this.mainDirectoryPath + "/" + secondExtraPartName];
+                secondExtraPart = this.inputFileTable[this.mainDocumentFolderName + "/" + secondExtraPartName];
             }
 
             // Parts under this prefix are kept byte for byte and written back unchanged by Write.
-            foreach (String path in this.contentByName.Keys)
+            foreach (String path in this.inputFileTable.Keys)
             {
                 if (path.StartsWith(StringTable.Get(71814)))
                 {
-                    extraContent[path] = this.contentByName[path];
+                    extraContent[path] = this.inputFileTable[path];
                 }
             }
 
             // Document relationships of this type are kept and appended again on save.
-            foreach (Relationship item in this.documentRelationships.Items)
+            foreach (RelationshipItem item in this.presentationRelationships.Items)
             {
                 if (item.Type == StringTable.Get(71827))
                 {
@@ -189,13 +189,13 @@ namespace Independentsoft.Office.Presentation
             }
 
             //Thumbnail
-            if (this.relationships != null)
+            if (this.documentRelationships != null)
             {
-                String thumbnailPartName = this.relationships.GetPartName(StringTable.Get(103893));
+                String thumbnailPartName = this.documentRelationships.GetPartName(StringTable.Get(103893));
 
                 if (thumbnailPartName != null)
                 {
-                    Byte[] xmlThumbnail = this.contentByName[thumbnailPartName];
+                    Byte[] xmlThumbnail = this.inputFileTable[thumbnailPartName];
 
                     if (xmlThumbnail != null)
                     {
@@ -206,15 +206,15 @@ namespace Independentsoft.Office.Presentation
             }
 
             //Slide layouts
-            String[] layoutPartNames = this.contentTypes.GetPartNames(StringTable.Get(103781));
+            String[] layoutPartNames = this.contentTypeTable.GetPartNames(StringTable.Get(103781));
             IDictionary<String, SlideLayout> slideLayoutsByName = new Dictionary<String, SlideLayout>();
 
             if (layoutPartNames != null && layoutPartNames.Length > 0)
             {
                 for (int layoutIndex = 0; layoutIndex < layoutPartNames.Length; layoutIndex++)
                 {
-                    String layoutRelationshipsPartName = AuxiliaryMethods.GetRelationshipsPartName(layoutPartNames[layoutIndex]);
-                    Byte[] xmlLayoutRelationship = this.contentByName[layoutRelationshipsPartName];
+                    String layoutRelationshipsPartName = Util.GetRelationshipFilePath(layoutPartNames[layoutIndex]);
+                    Byte[] xmlLayoutRelationship = this.inputFileTable[layoutRelationshipsPartName];
                     Relationship layoutRelationships = null;
 
                     if (xmlLayoutRelationship != null)
@@ -222,21 +222,21 @@ namespace Independentsoft.Office.Presentation
                         layoutRelationships = new Relationship(xmlLayoutRelationship);
                     }
 
-                    SlideLayout layout = new SlideLayout(this.contentByName[layoutPartNames[layoutIndex]], layoutRelationships);
+                    SlideLayout layout = new SlideLayout(this.inputFileTable[layoutPartNames[layoutIndex]], layoutRelationships);
                     slideLayoutsByName.Add(layoutPartNames[layoutIndex], layout);
                 }
             }
 
             //Notes slides
-            String[] notesSlidePartNames = this.contentTypes.GetPartNames(StringTable.Get(103728));
+            String[] notesSlidePartNames = this.contentTypeTable.GetPartNames(StringTable.Get(103728));
             IDictionary<String, NotesSlide> notesSlidesByName = new Dictionary<String, NotesSlide>();
 
             if (notesSlidePartNames != null && notesSlidePartNames.Length > 0)
             {
                 for (int notesIndex = 0; notesIndex < notesSlidePartNames.Length; notesIndex++)
                 {
-                    String notesRelationshipsPartName = AuxiliaryMethods.GetRelationshipsPartName(notesSlidePartNames[notesIndex]);
-                    Byte[] xmlNotesRelationship = this.contentByName[notesRelationshipsPartName];
+                    String notesRelationshipsPartName = Util.GetRelationshipFilePath(notesSlidePartNames[notesIndex]);
+                    Byte[] xmlNotesRelationship = this.inputFileTable[notesRelationshipsPartName];
                     Relationship notesRelationships = null;
 
                     if (xmlNotesRelationship != null)
@@ -244,7 +244,7 @@ namespace Independentsoft.Office.Presentation
                         notesRelationships = new Relationship(xmlNotesRelationship);
                     }
 
-                    NotesSlide notesSlide = new NotesSlide(this.contentByName[notesSlidePartNames[notesIndex]], notesRelationships);
+                    NotesSlide notesSlide = new NotesSlide(this.inputFileTable[notesSlidePartNames[notesIndex]], notesRelationships);
                     notesSlidesByName.Add(notesSlidePartNames[notesIndex], notesSlide);
                 }
             }
@@ -254,11 +254,11 @@ namespace Independentsoft.Office.Presentation
             {
                 // The relationship id from the slide id list selects the slide part. Its target is
                 // relative to the main directory.
-                String slidePartName = this.documentRelationships.Items[slideRelationshipIds[slideIndex]].Target;
-                slidePartName = this.mainDirectoryPath + "/" + slidePartName;
+                String slidePartName = this.presentationRelationships.Items[slideRelationshipIds[slideIndex]].Target;
+                slidePartName = this.mainDocumentFolderName + "/" + slidePartName;
 
-                String slideRelationshipsPartName = AuxiliaryMethods.GetRelationshipsPartName(slidePartName);
-                Byte[] xmlSlideRelationship = this.contentByName[slideRelationshipsPartName];
+                String slideRelationshipsPartName = Util.GetRelationshipFilePath(slidePartName);
+                Byte[] xmlSlideRelationship = this.inputFileTable[slideRelationshipsPartName];
                 Relationship slideRelationships = null;
 
                 if (xmlSlideRelationship != null)
@@ -266,7 +266,7 @@ namespace Independentsoft.Office.Presentation
                     slideRelationships = new Relationship(xmlSlideRelationship);
                 }
 
-                Slide slide = new Slide(this.contentByName[slidePartName], slideRelationships);
+                Slide slide = new Slide(this.inputFileTable[slidePartName], slideRelationships);
 
                 // The slide id and inner XML lists are filled together with the relationship ids,
                 // so the indexes line up.
@@ -290,7 +290,7 @@ namespace Independentsoft.Office.Presentation
                         // "ppt/slideLayouts/slideLayout1.xml", which matches the key used for
                         // slideLayoutsByName.
                         layoutPartName = layoutPartName.TrimStart(new char[] { '.' });
-                        layoutPartName = this.mainDirectoryPath + layoutPartName;
+                        layoutPartName = this.mainDocumentFolderName + layoutPartName;
                         // The dictionary indexer throws when the name is missing. A slide may
                         // therefore only point at a layout that is listed in the content types.
                         SlideLayout layout = slideLayoutsByName[layoutPartName];
@@ -311,7 +311,7 @@ namespace Independentsoft.Office.Presentation
                         // This is the same dot trimming as for layouts, so the result matches the
                         // keys of notesSlidesByName.
                         notesSlidePartName = notesSlidePartName.TrimStart(new char[] { '.' });
-                        notesSlidePartName = this.mainDirectoryPath + notesSlidePartName;
+                        notesSlidePartName = this.mainDocumentFolderName + notesSlidePartName;
                         // The indexer throws for a notes slide that is not listed in the content
                         // types.
                         NotesSlide notesSlide = notesSlidesByName[notesSlidePartName];
@@ -325,14 +325,14 @@ namespace Independentsoft.Office.Presentation
             }
 
             //Slide masters
-            String[] masterPartNames = this.contentTypes.GetPartNames(StringTable.Get(102957));
+            String[] masterPartNames = this.contentTypeTable.GetPartNames(StringTable.Get(102957));
 
             if (masterPartNames != null && masterPartNames.Length > 0)
             {
                 for (int masterIndex = 0; masterIndex < masterPartNames.Length; masterIndex++)
                 {
-                    String masterRelationshipsPartName = AuxiliaryMethods.GetRelationshipsPartName(masterPartNames[masterIndex]);
-                    Byte[] xmlMasterRelationship = this.contentByName[masterRelationshipsPartName];
+                    String masterRelationshipsPartName = Util.GetRelationshipFilePath(masterPartNames[masterIndex]);
+                    Byte[] xmlMasterRelationship = this.inputFileTable[masterRelationshipsPartName];
                     Relationship masterRelationships = null;
 
                     if (xmlMasterRelationship != null)
@@ -340,7 +340,7 @@ namespace Independentsoft.Office.Presentation
                         masterRelationships = new Relationship(xmlMasterRelationship);
                     }
 
-                    SlideMaster master = new SlideMaster(this.contentByName[masterPartNames[masterIndex]], masterRelationships);
+                    SlideMaster master = new SlideMaster(this.inputFileTable[masterPartNames[masterIndex]], masterRelationships);
                     slideMasters.Add(master);
 
                     if (masterRelationships != null)
@@ -357,7 +357,7 @@ namespace Independentsoft.Office.Presentation
                                 // slide, so both end up with the same SlideLayout instance. Write
                                 // relies on that reference identity.
                                 layoutPartName = layoutPartName.TrimStart(new char[] { '.' });
-                                layoutPartName = this.mainDirectoryPath + layoutPartName;
+                                layoutPartName = this.mainDocumentFolderName + layoutPartName;
                                 // The indexer throws if the master names a layout that is not
                                 // registered above.
                                 SlideLayout layout = slideLayoutsByName[layoutPartName];
@@ -376,11 +376,11 @@ namespace Independentsoft.Office.Presentation
                             // Here both dots and slashes are trimmed and "/" is added back.
                             // "../theme/theme1.xml" becomes "ppt/theme/theme1.xml".
                             masterThemePartName = masterThemePartName.Trim(new char[] { '.', '/' });
-                            masterThemePartName = this.mainDirectoryPath + "/" + masterThemePartName;
+                            masterThemePartName = this.mainDocumentFolderName + "/" + masterThemePartName;
 
-                            Byte[] xmlThemeType = this.contentByName[masterThemePartName];
-                            String masterThemeRelationshipsPartName = AuxiliaryMethods.GetRelationshipsPartName(masterThemePartName);
-                            Byte[] xmlThemeRelationship = this.contentByName[masterThemeRelationshipsPartName];
+                            Byte[] xmlThemeType = this.inputFileTable[masterThemePartName];
+                            String masterThemeRelationshipsPartName = Util.GetRelationshipFilePath(masterThemePartName);
+                            Byte[] xmlThemeRelationship = this.inputFileTable[masterThemeRelationshipsPartName];
                             Relationship masterThemeRelationship = null;
 
                             if (xmlThemeRelationship != null)
@@ -395,12 +395,12 @@ namespace Independentsoft.Office.Presentation
             }
 
             //handout master slide
-            String handoutMasterPartName = this.contentTypes.GetPartName(StringTable.Get(103416));
+            String handoutMasterPartName = this.contentTypeTable.GetPartName(StringTable.Get(103416));
 
             if (handoutMasterPartName != null)
             {
-                String handoutMasterRelationshipsPartName = AuxiliaryMethods.GetRelationshipsPartName(handoutMasterPartName);
-                Byte[] xmlRelationshipHandoutMaster = this.contentByName[handoutMasterRelationshipsPartName];
+                String handoutMasterRelationshipsPartName = Util.GetRelationshipFilePath(handoutMasterPartName);
+                Byte[] xmlRelationshipHandoutMaster = this.inputFileTable[handoutMasterRelationshipsPartName];
                 Relationship handoutMasterRelationship = null;
 
                 if (xmlRelationshipHandoutMaster != null)
@@ -408,7 +408,7 @@ namespace Independentsoft.Office.Presentation
                     handoutMasterRelationship = new Relationship(xmlRelationshipHandoutMaster);
                 }
 
-                Byte[] xmlHandoutMaster = this.contentByName[handoutMasterPartName];
+                Byte[] xmlHandoutMaster = this.inputFileTable[handoutMasterPartName];
                 handoutMaster = new HandoutMaster(xmlHandoutMaster, handoutMasterRelationship);
 
                 if (handoutMasterRelationship != null)
@@ -419,11 +419,11 @@ namespace Independentsoft.Office.Presentation
                     {
                         // The trim-and-prefix rule is the same as for master themes.
                         handoutMasterThemeRelationshipsPartName = handoutMasterThemeRelationshipsPartName.Trim(new char[] { '.', '/' });
-                        handoutMasterThemeRelationshipsPartName = this.mainDirectoryPath + "/" + handoutMasterThemeRelationshipsPartName;
+                        handoutMasterThemeRelationshipsPartName = this.mainDocumentFolderName + "/" + handoutMasterThemeRelationshipsPartName;
 
-                        Byte[] xmlThemeType = this.contentByName[handoutMasterThemeRelationshipsPartName];
-                        String handoutMasterThemeTypePartName = AuxiliaryMethods.GetRelationshipsPartName(handoutMasterThemeRelationshipsPartName);
-                        Byte[] xmlThemeRelationship = this.contentByName[handoutMasterThemeTypePartName];
+                        Byte[] xmlThemeType = this.inputFileTable[handoutMasterThemeRelationshipsPartName];
+                        String handoutMasterThemeTypePartName = Util.GetRelationshipFilePath(handoutMasterThemeRelationshipsPartName);
+                        Byte[] xmlThemeRelationship = this.inputFileTable[handoutMasterThemeTypePartName];
                         Relationship handoutMasterThemeRelationship = null;
                         if (xmlThemeRelationship != null)
                         {
@@ -436,12 +436,12 @@ namespace Independentsoft.Office.Presentation
             }
 
             //Notes master slide
-            String notesMasterPartName = this.contentTypes.GetPartName(StringTable.Get(103305));
+            String notesMasterPartName = this.contentTypeTable.GetPartName(StringTable.Get(103305));
 
             if (notesMasterPartName != null)
             {
-                String notesMasterRelationshipsPartName = AuxiliaryMethods.GetRelationshipsPartName(notesMasterPartName);
-                Byte[] xmlRelationshipNotesMaster = this.contentByName[notesMasterRelationshipsPartName];
+                String notesMasterRelationshipsPartName = Util.GetRelationshipFilePath(notesMasterPartName);
+                Byte[] xmlRelationshipNotesMaster = this.inputFileTable[notesMasterRelationshipsPartName];
                 Relationship notesMasterRelationship = null;
 
                 if (xmlRelationshipNotesMaster != null)
@@ -449,7 +449,7 @@ namespace Independentsoft.Office.Presentation
                     notesMasterRelationship = new Relationship(xmlRelationshipNotesMaster);
                 }
 
-                Byte[] xmlNotesMaster = this.contentByName[notesMasterPartName];
+                Byte[] xmlNotesMaster = this.inputFileTable[notesMasterPartName];
                 notesMaster = new NotesMaster(xmlNotesMaster, notesMasterRelationship);
 
                 // A non-null byte array means notesMasterRelationship was built, so the call below
@@ -462,11 +462,11 @@ namespace Independentsoft.Office.Presentation
                     {
                         // The trim-and-prefix rule is the same as for master themes.
                         notesMasterThemeRelationshipsPartName = notesMasterThemeRelationshipsPartName.Trim(new char[] { '.', '/' });
-                        notesMasterThemeRelationshipsPartName = this.mainDirectoryPath + "/" + notesMasterThemeRelationshipsPartName;
+                        notesMasterThemeRelationshipsPartName = this.mainDocumentFolderName + "/" + notesMasterThemeRelationshipsPartName;
 
-                        Byte[] xmltype = this.contentByName[notesMasterThemeRelationshipsPartName];
-                        String notesMasterThemeTypePartName = AuxiliaryMethods.GetRelationshipsPartName(notesMasterThemeRelationshipsPartName);
-                        Byte[] xmlThemeRelationship = this.contentByName[notesMasterThemeTypePartName];
+                        Byte[] xmltype = this.inputFileTable[notesMasterThemeRelationshipsPartName];
+                        String notesMasterThemeTypePartName = Util.GetRelationshipFilePath(notesMasterThemeRelationshipsPartName);
+                        Byte[] xmlThemeRelationship = this.inputFileTable[notesMasterThemeTypePartName];
                         Relationship notesMasterThemeRelationship = null;
 
                         if (xmlThemeRelationship != null)
@@ -481,19 +481,19 @@ namespace Independentsoft.Office.Presentation
 
             //Main theme
 
-            String mainThemeRelationshipsPartName = this.documentRelationships.GetPartName(StringTable.Get(1978));
+            String mainThemeRelationshipsPartName = this.presentationRelationships.GetPartName(StringTable.Get(1978));
             if (mainThemeRelationshipsPartName != null)
             {
                 // The main theme target is relative to the main directory and is not trimmed, so
                 // it is joined with "/".
-                String mainThemeTypePartName = AuxiliaryMethods.GetRelationshipsPartName(this.mainDirectoryPath + "/" + mainThemeRelationshipsPartName);
-                Byte[] xmlMainThemeRelationship = this.contentByName[mainThemeTypePartName];
+                String mainThemeTypePartName = Util.GetRelationshipFilePath(this.mainDocumentFolderName + "/" + mainThemeRelationshipsPartName);
+                Byte[] xmlMainThemeRelationship = this.inputFileTable[mainThemeTypePartName];
                 Relationship mainThemeRelationship = null;
                 if (xmlMainThemeRelationship != null)
                 {
                     mainThemeRelationship = new Relationship(xmlMainThemeRelationship);
                 }
-                Byte[] xmlMainThemeType = this.contentByName[this.mainDirectoryPath + "/" + mainThemeRelationshipsPartName];
+                Byte[] xmlMainThemeType = this.inputFileTable[this.mainDocumentFolderName + "/" + mainThemeRelationshipsPartName];
                 theme = new Theme(xmlMainThemeType, mainThemeRelationship);
             }
         }
@@ -546,7 +546,7 @@ namespace Independentsoft.Office.Presentation
 
             using (MemoryStream output = new MemoryStream())
             {
-                ZipPackage zip = Write(output);
+                aa zip = Write(output);
 
                 bytes = new byte[output.Position];
 
@@ -561,39 +561,39 @@ namespace Independentsoft.Office.Presentation
         /// relationship and content type parts come last because every step below adds entries to
         /// them.
         /// </summary>
-        private ZipPackage Write(Stream stream)
+        private aa Write(Stream stream)
         {
-            ParseContext context = ParseContext.GetInstance();
-            ModelContext modelContext = ModelContext.GetInstance();
-            context.Presentation = this;
-            modelContext.Presentation = this;
+            SharedOfficeDocument context = SharedOfficeDocument.GetInstance();
+            SharedOfficeDocument modelContext = SharedOfficeDocument.GetInstance();
+            context.OfficeDocument = this;
+            modelContext.OfficeDocument = this;
 
             lock (this)
             {
                 // Content types and relationships are rebuilt on each save, so nothing read from
                 // the source package is reused.
-                zipPackage = new ZipPackage(stream);
-                zipPackage.SetCompressionLevel(5);
+                writer = new aa(stream);
+                writer.zm(5);
 
-                contentTypes = new ContentTypeTable();
-                relationships = new Relationship();
-
-                contentTypes.DefaultContentTypes.Add(StringTable.Get(7031), StringTable.Get(57715));
-                contentTypes.DefaultContentTypes.Add(StringTable.Get(6977), StringTable.Get(57701));
-                contentTypes.DefaultContentTypes.Add(StringTable.Get(6953), StringTable.Get(57637));
-                contentTypes.DefaultContentTypes.Add(StringTable.Get(6997), StringTable.Get(57641));
-                contentTypes.DefaultContentTypes.Add(StringTable.Get(61203), StringTable.Get(25096));
-                contentTypes.DefaultContentTypes.Add(StringTable.Get(61356), StringTable.Get(61344));
-                contentTypes.DefaultContentTypes.Add(StringTable.Get(61284), StringTable.Get(61311));
-                contentTypes.DefaultContentTypes.Add(StringTable.Get(103236), StringTable.Get(103256));
-                contentTypes.DefaultContentTypes.Add(StringTable.Get(60529), StringTable.Get(60533));
-                contentTypes.DefaultContentTypes.Add(StringTable.Get(60476), StringTable.Get(60464));
-
+                contentTypeTable = new ContentTypeTable();
                 documentRelationships = new Relationship();
-                RelationshipItem presentationRelationship = new RelationshipItem(StringTable.Get(60920), StringTable.Get(103254));
-                relationships.Items.Add(presentationRelationship);
 
-                AttachedFileStream attachedFileStream = AttachedFileStream.GetInstance();
+                contentTypeTable.DefaultContentTypes.Add(StringTable.Get(7031), StringTable.Get(57715));
+                contentTypeTable.DefaultContentTypes.Add(StringTable.Get(6977), StringTable.Get(57701));
+                contentTypeTable.DefaultContentTypes.Add(StringTable.Get(6953), StringTable.Get(57637));
+                contentTypeTable.DefaultContentTypes.Add(StringTable.Get(6997), StringTable.Get(57641));
+                contentTypeTable.DefaultContentTypes.Add(StringTable.Get(61203), StringTable.Get(25096));
+                contentTypeTable.DefaultContentTypes.Add(StringTable.Get(61356), StringTable.Get(61344));
+                contentTypeTable.DefaultContentTypes.Add(StringTable.Get(61284), StringTable.Get(61311));
+                contentTypeTable.DefaultContentTypes.Add(StringTable.Get(103236), StringTable.Get(103256));
+                contentTypeTable.DefaultContentTypes.Add(StringTable.Get(60529), StringTable.Get(60533));
+                contentTypeTable.DefaultContentTypes.Add(StringTable.Get(60476), StringTable.Get(60464));
+
+                presentationRelationships = new Relationship();
+                RelationshipItem presentationRelationship = new RelationshipItem(StringTable.Get(60920), StringTable.Get(103254));
+                documentRelationships.Items.Add(presentationRelationship);
+
+                SharedObjects attachedFileStream = SharedObjects.GetInstance();
                 // The main part is written before any other part. Its references to masters and
                 // slides use hash-code ids, which the later steps reproduce.
                 WritePart(StringTable.Get(103254), ToString());
@@ -615,7 +615,7 @@ namespace Independentsoft.Office.Presentation
                     presentationContentType = StringTable.Get(104233);
                 }
 
-                contentTypes.OverrideContentTypes.Add(StringTable.Get(103225), presentationContentType);
+                contentTypeTable.OverrideContentTypes.Add(StringTable.Get(103225), presentationContentType);
                 IList<NotesSlide> allNotesSlides = new List<NotesSlide>();
                 IDictionary<SlideLayout, String> slideLayoutNames = new Dictionary<SlideLayout, String>();
 
@@ -638,14 +638,14 @@ namespace Independentsoft.Office.Presentation
                     String masterDirectory = StringTable.Get(103199) + masterName;
 
                     WritePart(masterDirectory, slideMasters[masterIndex].ToString());
-                    contentTypes.OverrideContentTypes.Add("/" + masterDirectory, StringTable.Get(102957));
+                    contentTypeTable.OverrideContentTypes.Add("/" + masterDirectory, StringTable.Get(102957));
 
                     RelationshipItem masterRelationship = new RelationshipItem(StringTable.Get(102637), StringTable.Get(102589) + masterName);
                     // The id is derived from the master's hash code, the same way ToString derives
                     // it, so the master list in the main part resolves to this relationship.
-                    masterRelationship.Id = StringTable.Get(24891) + slideMasters[masterIndex].GetHashCode().ToString();
+                    masterRelationship.ID = StringTable.Get(24891) + slideMasters[masterIndex].GetHashCode().ToString();
 
-                    documentRelationships.Items.Add(masterRelationship);
+                    presentationRelationships.Items.Add(masterRelationship);
 
                     //layouts
                     for (int layoutsIndex = 0; layoutsIndex < slideMasters[masterIndex].Layouts.Count; layoutsIndex++)
@@ -662,14 +662,14 @@ namespace Independentsoft.Office.Presentation
                         slideLayoutNames.Add(layout, layoutName);
 
                         WritePart(layoutDirectory, layout.ToString());
-                        contentTypes.OverrideContentTypes.Add("/" + layoutDirectory, StringTable.Get(103781));
+                        contentTypeTable.OverrideContentTypes.Add("/" + layoutDirectory, StringTable.Get(103781));
 
                         RelationshipItem layoutMasterRelationship = new RelationshipItem(StringTable.Get(102637), StringTable.Get(102505) + masterName);
                         // Each save appends to the layout's own relationship collection.
                         layout.Relationships.Items.Add(layoutMasterRelationship);
 
                         //images
-                        foreach (Relationship item in attachedFileStream.Images.Keys)
+                        foreach (RelationshipItem item in attachedFileStream.Images.Keys)
                         {
                             RelationshipItem relationship = item.Clone();
                             relationship.Target = StringTable.Get(58903) + item.Target;
@@ -682,7 +682,7 @@ namespace Independentsoft.Office.Presentation
                         }
 
                         RelationshipItem layoutRelationship = new RelationshipItem(StringTable.Get(103116), StringTable.Get(102464) + layoutName);
-                        layoutRelationship.Id = StringTable.Get(24891) + layout.GetHashCode().ToString();
+                        layoutRelationship.ID = StringTable.Get(24891) + layout.GetHashCode().ToString();
                         slideMasters[masterIndex].Relationships.Items.Add(layoutRelationship);
 
                     }//end layouts
@@ -697,10 +697,10 @@ namespace Independentsoft.Office.Presentation
                         RelationshipItem themeRelationship = new RelationshipItem(StringTable.Get(1978), StringTable.Get(58388) + themeName);
                         slideMasters[masterIndex].Relationships.Items.Add(themeRelationship);
                         WritePart(themeDirectory, slideMasters[masterIndex].Theme.ToString());
-                        contentTypes.OverrideContentTypes.Add("/" + themeDirectory, StringTable.Get(58927));
+                        contentTypeTable.OverrideContentTypes.Add("/" + themeDirectory, StringTable.Get(58927));
 
                         Relationship themeRelationships = new Relationship();   
-                        foreach (Relationship item in attachedFileStream.Images.Keys)
+                        foreach (RelationshipItem item in attachedFileStream.Images.Keys)
                         {
                             RelationshipItem relationship = item.Clone();
                             relationship.Target = StringTable.Get(58903) + item.Target;
@@ -722,11 +722,11 @@ namespace Independentsoft.Office.Presentation
                         RelationshipItem themeRelationship = new RelationshipItem(StringTable.Get(1978), StringTable.Get(58388) + themeName);
                         slideMasters[masterIndex].Relationships.Items.Add(themeRelationship);
                         WritePart(themeDirectory, GetDefaultTheme());
-                        contentTypes.OverrideContentTypes.Add("/" + themeDirectory, StringTable.Get(58927));
+                        contentTypeTable.OverrideContentTypes.Add("/" + themeDirectory, StringTable.Get(58927));
                     } //end theme
 
                     //images
-                    foreach (Relationship item in attachedFileStream.Images.Keys)
+                    foreach (RelationshipItem item in attachedFileStream.Images.Keys)
                     {
                         RelationshipItem relationship = item.Clone();
                         relationship.Target = StringTable.Get(58903) + item.Target;
@@ -753,15 +753,15 @@ namespace Independentsoft.Office.Presentation
                         // attachedFileStream. The blocks below consume them and clear them, so
                         // they belong to this slide only.
                         WritePart(slideDirectory, slides[slideIndex].ToString());
-                        contentTypes.OverrideContentTypes.Add("/" + slideDirectory, StringTable.Get(102889));
+                        contentTypeTable.OverrideContentTypes.Add("/" + slideDirectory, StringTable.Get(102889));
 
                         RelationshipItem slideRelationship = new RelationshipItem(StringTable.Get(102818), StringTable.Get(102776) + slideName);
                         // This must match the relationship id ToString builds for the same slide
                         // from its hash code. Changing either side breaks the link from the slide
                         // list to the slide part.
-                        slideRelationship.Id = StringTable.Get(24891) + slides[slideIndex].GetHashCode().ToString();
+                        slideRelationship.ID = StringTable.Get(24891) + slides[slideIndex].GetHashCode().ToString();
 
-                        documentRelationships.Items.Add(slideRelationship);
+                        presentationRelationships.Items.Add(slideRelationship);
 
                         for (int masterIndex = 0; masterIndex < slideMasters.Count; masterIndex++)
                         {
@@ -813,7 +813,7 @@ namespace Independentsoft.Office.Presentation
 
                             Relationship tagRelationships = new Relationship();
 
-                            foreach (Relationship item in attachedFileStream.Images.Keys)
+                            foreach (RelationshipItem item in attachedFileStream.Images.Keys)
                             {
                                 RelationshipItem relationship = item.Clone();
                                 relationship.Target = StringTable.Get(58903) + item.Target;
@@ -827,7 +827,7 @@ namespace Independentsoft.Office.Presentation
                         }
 
                         //images
-                        foreach (Relationship item in attachedFileStream.Images.Keys)
+                        foreach (RelationshipItem item in attachedFileStream.Images.Keys)
                         {
                             RelationshipItem relationship = item.Clone();
                             relationship.Target = StringTable.Get(58903) + item.Target;
@@ -836,7 +836,7 @@ namespace Independentsoft.Office.Presentation
 
                         //diagram
 
-                        foreach (Relationship diagramKey in attachedFileStream.Diagrams.Keys)
+                        foreach (RelationshipItem diagramKey in attachedFileStream.Diagrams.Keys)
                         {
                             // The four diagram parts share one number, so the first diagram gives
                             // data1, layout1, quickStyle1 and colors1 style names from the same
@@ -855,13 +855,13 @@ namespace Independentsoft.Office.Presentation
                             Diagram diagram = (Diagram)attachedFileStream.Diagrams[diagramKey];
 
                             RelationshipItem diagramRelationship = new RelationshipItem(StringTable.Get(58018), StringTable.Get(58903) + diagramPart);
-                            diagramRelationship.Id = StringTable.Get(24891) + diagram.DataModel.GetHashCode().ToString();
+                            diagramRelationship.ID = StringTable.Get(24891) + diagram.DataModel.GetHashCode().ToString();
                             RelationshipItem layoutRelationship = new RelationshipItem(StringTable.Get(57970), StringTable.Get(58903) + layoutPart);
-                            layoutRelationship.Id = StringTable.Get(24891) + diagram.Layout.GetHashCode().ToString();
+                            layoutRelationship.ID = StringTable.Get(24891) + diagram.Layout.GetHashCode().ToString();
                             RelationshipItem styleRelationship = new RelationshipItem(StringTable.Get(57856), StringTable.Get(58903) + stylePart);
-                            styleRelationship.Id = StringTable.Get(24891) + diagram.Style.GetHashCode().ToString();
+                            styleRelationship.ID = StringTable.Get(24891) + diagram.Style.GetHashCode().ToString();
                             RelationshipItem colorsRelationship = new RelationshipItem(StringTable.Get(58282), StringTable.Get(58903) + colorsPart);
-                            colorsRelationship.Id = StringTable.Get(24891) + diagram.ColorTransform.GetHashCode().ToString();
+                            colorsRelationship.ID = StringTable.Get(24891) + diagram.ColorTransform.GetHashCode().ToString();
 
                             slides[slideIndex].Relationships.Items.Add(diagramRelationship);
                             slides[slideIndex].Relationships.Items.Add(layoutRelationship);
@@ -871,13 +871,13 @@ namespace Independentsoft.Office.Presentation
                             // While IsDiagram is true, images go to DiagramImages instead of
                             // Images. Clearing before each of the four parts keeps each .rels
                             // limited to that part's own images.
-                            attachedFileStream.IsDiagram = true;
-                            attachedFileStream.DiagramImages.Clear();
+                            attachedFileStream.IsHeaderFooterImage = true;
+                            attachedFileStream.HeaderFooterImages.Clear();
 
                             Relationship diagramRelationships = new Relationship();
                             WritePart(StringTable.Get(102707) + diagramPart, diagram.DataModel.ToXml());
 
-                            foreach (Relationship item in attachedFileStream.DiagramImages.Keys)
+                            foreach (RelationshipItem item in attachedFileStream.HeaderFooterImages.Keys)
                             {
                                 RelationshipItem relationship = item.Clone();
                                 relationship.Target = StringTable.Get(58903) + item.Target;
@@ -889,12 +889,12 @@ namespace Independentsoft.Office.Presentation
                                 WritePart(StringTable.Get(102710) + diagramName + ".rels", diagramRelationships.ToString());
                             }
 
-                            attachedFileStream.DiagramImages.Clear();
+                            attachedFileStream.HeaderFooterImages.Clear();
 
                             Relationship layoutRelationships = new Relationship();
                             WritePart(StringTable.Get(102707) + layoutPart, diagram.Layout.ToString());
 
-                            foreach (Relationship item in attachedFileStream.DiagramImages.Keys)
+                            foreach (RelationshipItem item in attachedFileStream.HeaderFooterImages.Keys)
                             {
                                 RelationshipItem relationship = item.Clone();
                                 relationship.Target = StringTable.Get(58903) + item.Target;
@@ -906,12 +906,12 @@ namespace Independentsoft.Office.Presentation
                                 WritePart(StringTable.Get(102710) + layoutName + ".rels", layoutRelationships.ToString());
                             }
 
-                            attachedFileStream.DiagramImages.Clear();
+                            attachedFileStream.HeaderFooterImages.Clear();
 
                             Relationship styleRelationships = new Relationship();
                             WritePart(StringTable.Get(102707) + stylePart, diagram.Style.ToString());
 
-                            foreach (Relationship item in attachedFileStream.DiagramImages.Keys)
+                            foreach (RelationshipItem item in attachedFileStream.HeaderFooterImages.Keys)
                             {
                                 RelationshipItem relationship = item.Clone();
                                 relationship.Target = StringTable.Get(58903) + item.Target;
@@ -923,12 +923,12 @@ namespace Independentsoft.Office.Presentation
                                 WritePart(StringTable.Get(102710) + styleName + ".rels", styleRelationships.ToString());
                             }
 
-                            attachedFileStream.DiagramImages.Clear();
+                            attachedFileStream.HeaderFooterImages.Clear();
 
                             Relationship colorsRelationships = new Relationship();
                             WritePart(StringTable.Get(102707) + colorsPart, diagram.ColorTransform.ToString());
 
-                            foreach (Relationship item in attachedFileStream.DiagramImages.Keys)
+                            foreach (RelationshipItem item in attachedFileStream.HeaderFooterImages.Keys)
                             {
                                 RelationshipItem relationship = item.Clone();
                                 relationship.Target = StringTable.Get(58903) + item.Target;
@@ -940,13 +940,13 @@ namespace Independentsoft.Office.Presentation
                                 WritePart(StringTable.Get(102710) + colorsName + ".rels", colorsRelationships.ToString());
                             }
 
-                            attachedFileStream.IsDiagram = false;
-                            attachedFileStream.DiagramImages.Clear();
+                            attachedFileStream.IsHeaderFooterImage = false;
+                            attachedFileStream.HeaderFooterImages.Clear();
 
-                            contentTypes.OverrideContentTypes.Add(StringTable.Get(102682) + diagramPart, StringTable.Get(58180));
-                            contentTypes.OverrideContentTypes.Add(StringTable.Get(102682) + layoutPart, StringTable.Get(58140));
-                            contentTypes.OverrideContentTypes.Add(StringTable.Get(102682) + stylePart, StringTable.Get(57514));
-                            contentTypes.OverrideContentTypes.Add(StringTable.Get(102682) + colorsPart, StringTable.Get(57441));
+                            contentTypeTable.OverrideContentTypes.Add(StringTable.Get(102682) + diagramPart, StringTable.Get(58180));
+                            contentTypeTable.OverrideContentTypes.Add(StringTable.Get(102682) + layoutPart, StringTable.Get(58140));
+                            contentTypeTable.OverrideContentTypes.Add(StringTable.Get(102682) + stylePart, StringTable.Get(57514));
+                            contentTypeTable.OverrideContentTypes.Add(StringTable.Get(102682) + colorsPart, StringTable.Get(57441));
                         }
 
                         // This clears the slide's diagrams so the next slide does not write them
@@ -955,7 +955,7 @@ namespace Independentsoft.Office.Presentation
 
                         //chart
 
-                        foreach (Relationship chartRelationship in attachedFileStream.Charts.Keys)
+                        foreach (RelationshipItem chartRelationship in attachedFileStream.Charts.Keys)
                         {
                             // chartIndex is already incremented here, so the user shapes, style,
                             // colours and theme override of the first chart use the suffix 2.
@@ -969,20 +969,20 @@ namespace Independentsoft.Office.Presentation
 
                             // Cleared before the chart's ToString so that the collection
                             // afterwards holds only this chart's embeddings.
-                            attachedFileStream.ChartEmbeddings.Clear();
+                            attachedFileStream.EmbeddedChartObjects.Clear();
 
                             WritePart(chartDirectoy, attachedFileStream.Charts[chartRelationship].ToString());
-                            contentTypes.OverrideContentTypes.Add("/" + chartDirectoy, StringTable.Get(58554));
+                            contentTypeTable.OverrideContentTypes.Add("/" + chartDirectoy, StringTable.Get(58554));
 
                             Relationship chartRelationships = new Relationship();
 
-                            foreach (Relationship item in attachedFileStream.ChartEmbeddings.Keys)
+                            foreach (RelationshipItem item in attachedFileStream.EmbeddedChartObjects.Keys)
                             {
                                 chartRelationships.Items.Add(item);
                                 String embeddingPath = item.Target;
                                 embeddingPath = embeddingPath.TrimStart(new char[] { '.' });
                                 embeddingPath = StringTable.Get(61245) + embeddingPath;
-                                WriteBinaryPart(embeddingPath, attachedFileStream.ChartEmbeddings[item]);
+                                WritePart(embeddingPath, attachedFileStream.EmbeddedChartObjects[item]);
                             }
 
                             ChartSpace chart = (ChartSpace)attachedFileStream.Charts[chartRelationship];
@@ -994,49 +994,49 @@ namespace Independentsoft.Office.Presentation
                                 WritePart(chartUserShapesDirectoy, chart.UserShapes.ToString());
 
                                 RelationshipItem chartUserShapesRelationship = new RelationshipItem(StringTable.Get(58766), StringTable.Get(58706) + chartUserShapesName);
-                                chartUserShapesRelationship.Id = StringTable.Get(24891) + chart.UserShapes.GetHashCode().ToString();
+                                chartUserShapesRelationship.ID = StringTable.Get(24891) + chart.UserShapes.GetHashCode().ToString();
                                 chartRelationships.Items.Add(chartUserShapesRelationship);
 
-                                contentTypes.OverrideContentTypes.Add("/" + chartUserShapesDirectoy, StringTable.Get(58669));
+                                contentTypeTable.OverrideContentTypes.Add("/" + chartUserShapesDirectoy, StringTable.Get(58669));
                             }
 
-                            if (chart.ChartStyle != null)
+                            if (chart.ChartStyleBuffer != null)
                             {
                                 String chartStyleName = StringTable.Get(17316) + chartIndex.ToString() + ".xml";
                                 String chartStyleDirectoy = StringTable.Get(102684) + chartStyleName;
-                                WriteBinaryPart(chartStyleDirectoy, chart.ChartStyle);
+                                WritePart(chartStyleDirectoy, chart.ChartStyleBuffer);
 
                                 RelationshipItem chartStyleRelationship = new RelationshipItem(StringTable.Get(71514), chartStyleName);
-                                chartStyleRelationship.Id = StringTable.Get(159464) + chartIndex.ToString();
+                                chartStyleRelationship.ID = StringTable.Get(159464) + chartIndex.ToString();
                                 chartRelationships.Items.Add(chartStyleRelationship);
 
-                                contentTypes.OverrideContentTypes.Add("/" + chartStyleDirectoy, StringTable.Get(71523));
+                                contentTypeTable.OverrideContentTypes.Add("/" + chartStyleDirectoy, StringTable.Get(71523));
                             }
 
-                            if (chart.ColorMappingStream != null)
+                            if (chart.ChartColorStyleBuffer != null)
                             {
                                 String chartColorMappingName = StringTable.Get(58067) + chartIndex.ToString() + ".xml";
                                 String chartColorMappingDirectoy = StringTable.Get(102684) + chartColorMappingName;
-                                WriteBinaryPart(chartColorMappingDirectoy, chart.ColorMappingStream);
+                                WritePart(chartColorMappingDirectoy, chart.ChartColorStyleBuffer);
 
                                 RelationshipItem chartColorMappingRelationship = new RelationshipItem(StringTable.Get(70858), chartColorMappingName);
-                                chartColorMappingRelationship.Id = StringTable.Get(159482) + chartIndex.ToString();
+                                chartColorMappingRelationship.ID = StringTable.Get(159482) + chartIndex.ToString();
                                 chartRelationships.Items.Add(chartColorMappingRelationship);
 
-                                contentTypes.OverrideContentTypes.Add("/" + chartColorMappingDirectoy, StringTable.Get(71448));
+                                contentTypeTable.OverrideContentTypes.Add("/" + chartColorMappingDirectoy, StringTable.Get(71448));
                             }
 
-                            if (chart.ThemeOverride != null)
+                            if (chart.ThemeOverrideBuffer != null)
                             {
                                 String themeOverrideName = StringTable.Get(58488) + chartIndex.ToString() + ".xml";
                                 String themeOverrideDirectoy = StringTable.Get(102487) + themeOverrideName;
-                                WriteBinaryPart(themeOverrideDirectoy, chart.ThemeOverride);
+                                WritePart(themeOverrideDirectoy, chart.ThemeOverrideBuffer);
 
                                 RelationshipItem themeOverrideRelationship = new RelationshipItem(StringTable.Get(58438), StringTable.Get(58388) + themeOverrideName);
-                                themeOverrideRelationship.Id = StringTable.Get(159435) + chartIndex.ToString();
+                                themeOverrideRelationship.ID = StringTable.Get(159435) + chartIndex.ToString();
                                 chartRelationships.Items.Add(themeOverrideRelationship);
 
-                                contentTypes.OverrideContentTypes.Add("/" + themeOverrideDirectoy, StringTable.Get(58850));
+                                contentTypeTable.OverrideContentTypes.Add("/" + themeOverrideDirectoy, StringTable.Get(58850));
                             }
 
                             if (chartRelationships.Items.Count > 0)
@@ -1050,7 +1050,7 @@ namespace Independentsoft.Office.Presentation
                         attachedFileStream.Charts.Clear();
 
                         //embedded objects
-                        foreach (Relationship item in attachedFileStream.Objects.Keys)
+                        foreach (RelationshipItem item in attachedFileStream.EmbeddedOleObjects.Keys)
                         {
                             RelationshipItem relationship = item.Clone();
                             relationship.Target = StringTable.Get(58903) + item.Target;
@@ -1058,15 +1058,15 @@ namespace Independentsoft.Office.Presentation
 
                             // An object with no bytes still gets its relationship, but no part is
                             // written for it.
-                            if (attachedFileStream.Objects[item] != null)
+                            if (attachedFileStream.EmbeddedOleObjects[item] != null)
                             {
-                                WriteBinaryPart(StringTable.Get(102707) + item.Target, (byte[])attachedFileStream.Objects[item]);
+                                WritePart(StringTable.Get(102707) + item.Target, (byte[])attachedFileStream.EmbeddedOleObjects[item]);
                             }
                         }
 
                         // This clears the slide's objects so the next slide does not write them
                         // again.
-                        attachedFileStream.Objects.Clear();
+                        attachedFileStream.EmbeddedOleObjects.Clear();
 
                         if (slides[slideIndex].Relationships.Items.Count > 0)
                         {
@@ -1083,10 +1083,10 @@ namespace Independentsoft.Office.Presentation
                     RelationshipItem handoutMasterRelationship = new RelationshipItem(StringTable.Get(159338), StringTable.Get(159288) + handoutMasterName);
                     // This id has to agree with the handout master id written by ToString, which
                     // uses the same prefix and hash code.
-                    handoutMasterRelationship.Id = StringTable.Get(24891) + handoutMaster.GetHashCode().ToString();
-                    documentRelationships.Items.Add(handoutMasterRelationship);
+                    handoutMasterRelationship.ID = StringTable.Get(24891) + handoutMaster.GetHashCode().ToString();
+                    presentationRelationships.Items.Add(handoutMasterRelationship);
                     WritePart(handoutMasterDirectory, handoutMaster.ToString());
-                    contentTypes.OverrideContentTypes.Add("/" + handoutMasterDirectory, StringTable.Get(103416));
+                    contentTypeTable.OverrideContentTypes.Add("/" + handoutMasterDirectory, StringTable.Get(103416));
 
                     //Theme
                     if (handoutMaster.Theme != null)
@@ -1096,10 +1096,10 @@ namespace Independentsoft.Office.Presentation
                         RelationshipItem themeRelationship = new RelationshipItem(StringTable.Get(1978), StringTable.Get(58388) + themeName);
                         handoutMaster.Relationships.Items.Add(themeRelationship);
                         WritePart(themeDirectory, handoutMaster.Theme.ToString());
-                        contentTypes.OverrideContentTypes.Add("/" + themeDirectory, StringTable.Get(58927));
+                        contentTypeTable.OverrideContentTypes.Add("/" + themeDirectory, StringTable.Get(58927));
 
                         Relationship themeRelationships = new Relationship();
-                        foreach (Relationship item in attachedFileStream.Images.Keys)
+                        foreach (RelationshipItem item in attachedFileStream.Images.Keys)
                         {
                             RelationshipItem relationship = item.Clone();
                             relationship.Target = StringTable.Get(58903) + item.Target;
@@ -1126,10 +1126,10 @@ namespace Independentsoft.Office.Presentation
                     RelationshipItem notesMasterRelationship = new RelationshipItem(StringTable.Get(159691), StringTable.Get(159643) + notesMasterName);
                     // This id has to agree with the notes master id written by ToString, which
                     // uses the same prefix and hash code.
-                    notesMasterRelationship.Id = StringTable.Get(24891) + notesMaster.GetHashCode().ToString();
-                    documentRelationships.Items.Add(notesMasterRelationship);
+                    notesMasterRelationship.ID = StringTable.Get(24891) + notesMaster.GetHashCode().ToString();
+                    presentationRelationships.Items.Add(notesMasterRelationship);
                     WritePart(notesMasterDirectory, notesMaster.ToString());
-                    contentTypes.OverrideContentTypes.Add("/" + notesMasterDirectory, StringTable.Get(103305));
+                    contentTypeTable.OverrideContentTypes.Add("/" + notesMasterDirectory, StringTable.Get(103305));
 
                     //Theme
                     if (notesMaster.Theme != null)
@@ -1139,10 +1139,10 @@ namespace Independentsoft.Office.Presentation
                         RelationshipItem themeRelationship = new RelationshipItem(StringTable.Get(1978), StringTable.Get(58388) + themeName);
                         notesMaster.Relationships.Items.Add(themeRelationship);
                         WritePart(themeDirectory, notesMaster.Theme.ToString());
-                        contentTypes.OverrideContentTypes.Add("/" + themeDirectory, StringTable.Get(58927));
+                        contentTypeTable.OverrideContentTypes.Add("/" + themeDirectory, StringTable.Get(58927));
 
                         Relationship themeRelationships = new Relationship();
-                        foreach (Relationship item in attachedFileStream.Images.Keys)
+                        foreach (RelationshipItem item in attachedFileStream.Images.Keys)
                         {
                             RelationshipItem relationship = item.Clone();
                             relationship.Target = StringTable.Get(58903) + item.Target;
@@ -1172,7 +1172,7 @@ namespace Independentsoft.Office.Presentation
                         String notesSlideName = StringTable.Get(102768) + (index + 1) + ".xml";
                         String notesSlideDirectory = StringTable.Get(159613) + notesSlideName;
                         WritePart(notesSlideDirectory, allNotesSlides[index].ToString());
-                        contentTypes.OverrideContentTypes.Add("/" + notesSlideDirectory, StringTable.Get(103728));
+                        contentTypeTable.OverrideContentTypes.Add("/" + notesSlideDirectory, StringTable.Get(103728));
 
                         if (notesMaster != null)
                         {
@@ -1192,9 +1192,9 @@ namespace Independentsoft.Office.Presentation
                     String presentationPropertiesName = StringTable.Get(159540);
                     String presentationPropertiesDirectory = StringTable.Get(102707) + presentationPropertiesName;
                     RelationshipItem presentationPropertiesRelationship = new RelationshipItem(StringTable.Get(104212), presentationPropertiesName);
-                    documentRelationships.Items.Add(presentationPropertiesRelationship);
+                    presentationRelationships.Items.Add(presentationPropertiesRelationship);
                     WritePart(presentationPropertiesDirectory, presentationProperties.ToString());
-                    contentTypes.OverrideContentTypes.Add("/" + presentationPropertiesDirectory, StringTable.Get(159494));
+                    contentTypeTable.OverrideContentTypes.Add("/" + presentationPropertiesDirectory, StringTable.Get(159494));
                 }
 
                 if (viewProperties != null)
@@ -1202,9 +1202,9 @@ namespace Independentsoft.Office.Presentation
                     String viewPropertiesName = StringTable.Get(158931);
                     String viewPropertiesDirectory = StringTable.Get(102707) + viewPropertiesName;
                     RelationshipItem viewPropertiesRelationship = new RelationshipItem(StringTable.Get(103590), viewPropertiesName);
-                    documentRelationships.Items.Add(viewPropertiesRelationship);
+                    presentationRelationships.Items.Add(viewPropertiesRelationship);
                     WritePart(viewPropertiesDirectory, viewProperties.ToString());
-                    contentTypes.OverrideContentTypes.Add("/" + viewPropertiesDirectory, StringTable.Get(158893));
+                    contentTypeTable.OverrideContentTypes.Add("/" + viewPropertiesDirectory, StringTable.Get(158893));
                 }
 
                 if (firstExtraPart != null)
@@ -1212,9 +1212,9 @@ namespace Independentsoft.Office.Presentation
                     String firstExtraPartName = StringTable.Get(158842);
                     String firstExtraPartDirectory = StringTable.Get(102707) + firstExtraPartName;
                     RelationshipItem firstExtraPartRelationship = new RelationshipItem(StringTable.Get(103536), firstExtraPartName);
-                    documentRelationships.Items.Add(firstExtraPartRelationship);
-                    WriteBinaryPart(firstExtraPartDirectory, firstExtraPart);
-                    contentTypes.OverrideContentTypes.Add("/" + firstExtraPartDirectory, StringTable.Get(158794));
+                    presentationRelationships.Items.Add(firstExtraPartRelationship);
+                    WritePart(firstExtraPartDirectory, firstExtraPart);
+                    contentTypeTable.OverrideContentTypes.Add("/" + firstExtraPartDirectory, StringTable.Get(158794));
                 }
 
                 if (secondExtraPart != null)
@@ -1222,9 +1222,9 @@ namespace Independentsoft.Office.Presentation
                     String secondExtraPartName = StringTable.Get(158725);
                     String secondExtraPartDirectory = StringTable.Get(102707) + secondExtraPartName;
                     RelationshipItem secondExtraPartRelationship = new RelationshipItem(StringTable.Get(103424), secondExtraPartName);
-                    documentRelationships.Items.Add(secondExtraPartRelationship);
-                    WriteBinaryPart(secondExtraPartDirectory, secondExtraPart);
-                    contentTypes.OverrideContentTypes.Add("/" + secondExtraPartDirectory, StringTable.Get(159210));
+                    presentationRelationships.Items.Add(secondExtraPartRelationship);
+                    WritePart(secondExtraPartDirectory, secondExtraPart);
+                    contentTypeTable.OverrideContentTypes.Add("/" + secondExtraPartDirectory, StringTable.Get(159210));
                 }
 
                 // Preserved extra parts are written unchanged. Only keys containing the marker
@@ -1233,26 +1233,26 @@ namespace Independentsoft.Office.Presentation
                 {
                     foreach (KeyValuePair<String, Byte[]> item in extraContent)
                     {
-                        WriteBinaryPart(item.Key, item.Value);
+                        WritePart(item.Key, item.Value);
 
                         if (item.Key.IndexOf(StringTable.Get(125885)) > -1)
                         {
-                            contentTypes.OverrideContentTypes.Add("/" + item.Key, StringTable.Get(125835));
+                            contentTypeTable.OverrideContentTypes.Add("/" + item.Key, StringTable.Get(125835));
                         }
                     }
 
                     // The kept relationships are re-added only when extra content exists.
-                    foreach (Relationship item in extraRelationships)
+                    foreach (RelationshipItem item in extraRelationships)
                     {
-                        documentRelationships.Items.Add(item);
+                        presentationRelationships.Items.Add(item);
                     }
                 }
 
                 if (thumbnail != null && thumbnailPath != null)
                 {
-                    WriteBinaryPart(thumbnailPath, thumbnail);
+                    WritePart(thumbnailPath, thumbnail);
                     RelationshipItem thumbnailRelationship = new RelationshipItem(StringTable.Get(103893), thumbnailPath);
-                    relationships.Items.Add(thumbnailRelationship);
+                    documentRelationships.Items.Add(thumbnailRelationship);
 
                     // The extension is the text after the last separator, lowercased. For example
                     // "JPEG" becomes "jpeg". A default entry is added only if none exists yet.
@@ -1261,9 +1261,9 @@ namespace Independentsoft.Office.Presentation
                     {
                         String thumbnailExtension = thumbnailPath.Substring(thumbnailExtensionIndex + 1).ToLower();
 
-                        if (!contentTypes.DefaultContentTypes.ContainsKey(thumbnailExtension))
+                        if (!contentTypeTable.DefaultContentTypes.ContainsKey(thumbnailExtension))
                         {
-                            contentTypes.DefaultContentTypes.Add(thumbnailExtension, StringTable.Get(57407) + thumbnailExtension);
+                            contentTypeTable.DefaultContentTypes.Add(thumbnailExtension, StringTable.Get(57407) + thumbnailExtension);
                         }
                     }
                 }
@@ -1271,26 +1271,26 @@ namespace Independentsoft.Office.Presentation
                 if (coreProperties != null)
                 {
                     WritePart(StringTable.Get(59680), coreProperties.ToString());
-                    contentTypes.OverrideContentTypes.Add(StringTable.Get(59702), StringTable.Get(25546));
+                    contentTypeTable.OverrideContentTypes.Add(StringTable.Get(59702), StringTable.Get(25546));
                     RelationshipItem corePropertiesRelationship = new RelationshipItem(StringTable.Get(25527), StringTable.Get(59680));
-                    relationships.Items.Add(corePropertiesRelationship);
+                    documentRelationships.Items.Add(corePropertiesRelationship);
                 }
 
                 if (extendedProperties != null)
                 {
                     WritePart(StringTable.Get(59675), extendedProperties.ToString());
-                    contentTypes.OverrideContentTypes.Add(StringTable.Get(59114), StringTable.Get(25433));
+                    contentTypeTable.OverrideContentTypes.Add(StringTable.Get(59114), StringTable.Get(25433));
                     RelationshipItem extendedPropertiesRelationship = new RelationshipItem(StringTable.Get(25363), StringTable.Get(59675));
-                    relationships.Items.Add(extendedPropertiesRelationship);
+                    documentRelationships.Items.Add(extendedPropertiesRelationship);
                 }
 
                 // Custom properties are written only when at least one property exists.
-                if (customProperties != null && customProperties.Properties.Count > 0)
+                if (customProperties != null && customProperties.CustomPropertyCollection.Count > 0)
                 {
                     WritePart(StringTable.Get(59128), customProperties.ToString());
-                    contentTypes.OverrideContentTypes.Add(StringTable.Get(59084), StringTable.Get(24763));
+                    contentTypeTable.OverrideContentTypes.Add(StringTable.Get(59084), StringTable.Get(24763));
                     RelationshipItem customPropertiesRelationship = new RelationshipItem(StringTable.Get(59095), StringTable.Get(59128));
-                    relationships.Items.Add(customPropertiesRelationship);
+                    documentRelationships.Items.Add(customPropertiesRelationship);
                 }
 
                 //Main theme
@@ -1299,24 +1299,24 @@ namespace Independentsoft.Office.Presentation
                     String themeName = StringTable.Get(76050) + (themeIndex++) + ".xml";
                     String themeDirectory = StringTable.Get(102487) + themeName;
                     RelationshipItem themeRelationship = new RelationshipItem(StringTable.Get(1978), StringTable.Get(159162) + themeName);
-                    documentRelationships.Items.Add(themeRelationship);
+                    presentationRelationships.Items.Add(themeRelationship);
 
                     // IsDiagram is switched on while the main theme renders, so its images are
                     // collected in DiagramImages and listed in the theme's .rels.
-                    attachedFileStream.IsDiagram = true;
+                    attachedFileStream.IsHeaderFooterImage = true;
                     WritePart(themeDirectory, theme.ToString());
-                    contentTypes.OverrideContentTypes.Add("/" + themeDirectory, StringTable.Get(58927));
+                    contentTypeTable.OverrideContentTypes.Add("/" + themeDirectory, StringTable.Get(58927));
 
                     Relationship themeRelationships = new Relationship();
 
-                    foreach (Relationship item in attachedFileStream.DiagramImages.Keys)
+                    foreach (RelationshipItem item in attachedFileStream.HeaderFooterImages.Keys)
                     {
                         RelationshipItem relationship = item.Clone();
                         relationship.Target = StringTable.Get(58903) + item.Target;
                         themeRelationships.Items.Add(relationship);
                     }
 
-                    foreach (Relationship item in attachedFileStream.Images.Keys)
+                    foreach (RelationshipItem item in attachedFileStream.Images.Keys)
                     {
                         RelationshipItem relationship = item.Clone();
                         relationship.Target = StringTable.Get(58903) + item.Target;
@@ -1328,15 +1328,15 @@ namespace Independentsoft.Office.Presentation
                         WritePart(StringTable.Get(102444) + themeName + ".rels", themeRelationships.ToString());
                     }
 
-                    attachedFileStream.IsDiagram = false;
-                    attachedFileStream.DiagramImages.Clear();
+                    attachedFileStream.IsHeaderFooterImage = false;
+                    attachedFileStream.HeaderFooterImages.Clear();
                 }
 
                 //images
-                foreach (Relationship item in attachedFileStream.Images.Keys)
+                foreach (RelationshipItem item in attachedFileStream.Images.Keys)
                 {
                     String imagePath = StringTable.Get(102707) + item.Target;
-                    WriteBinaryPart(imagePath, attachedFileStream.Images[item]);
+                    WritePart(imagePath, attachedFileStream.Images[item]);
 
                     int imageExtensionIndex = imagePath.LastIndexOf(StringTable.Get(32357));
                     if (imageExtensionIndex > -1)
@@ -1344,28 +1344,28 @@ namespace Independentsoft.Office.Presentation
                         String imageExtension = imagePath.Substring(imageExtensionIndex + 1);
                         imageExtension = imageExtension.ToLower();
 
-                        if (!contentTypes.DefaultContentTypes.ContainsKey(imageExtension))
+                        if (!contentTypeTable.DefaultContentTypes.ContainsKey(imageExtension))
                         {
-                            contentTypes.DefaultContentTypes.Add(imageExtension, StringTable.Get(57407) + imageExtension);
+                            contentTypeTable.DefaultContentTypes.Add(imageExtension, StringTable.Get(57407) + imageExtension);
                         }
                     }
                 }
 
                 // These three parts are written last because every earlier step adds to them.
-                WritePart(StringTable.Get(159155), documentRelationships.ToString());
-                WritePart(StringTable.Get(57768), relationships.ToString());
-                WritePart(StringTable.Get(25124), contentTypes.ToString());
+                WritePart(StringTable.Get(159155), presentationRelationships.ToString());
+                WritePart(StringTable.Get(57768), documentRelationships.ToString());
+                WritePart(StringTable.Get(25124), contentTypeTable.ToString());
 
-                context.Presentation = null;
-                modelContext.Presentation = null;
+                context.OfficeDocument = null;
+                modelContext.OfficeDocument = null;
 
-                zipPackage.Close();
+                writer.sh();
 
                 // This drops the per-save image, chart and diagram state so the next save starts
                 // empty.
-                AttachedFileStream.RemoveInstance();
+                SharedObjects.Dispose();
 
-                return zipPackage;
+                return writer;
             } 
         }
 
@@ -1379,7 +1379,7 @@ namespace Independentsoft.Office.Presentation
 
             try
             {
-                InternalXmlReader reader = new InternalXmlReader(input, this.documentRelationships);
+                InternalXmlReader reader = new InternalXmlReader(input, this.presentationRelationships);
 
                 String autoCompressPictures = reader.XmlReader.GetAttribute(StringTable.Get(123875));
                 String bookmarkIdSeed = reader.XmlReader.GetAttribute("bookmarkIdSeed");
@@ -1396,7 +1396,7 @@ namespace Independentsoft.Office.Presentation
                 // Absent or empty attributes leave the field defaults, which are false or -1.
                 if (autoCompressPictures != null && autoCompressPictures.Length > 0)
                 {
-                    this.autoCompressPictures = OnOffValue.Parse(autoCompressPictures);
+                    this.autoCompressPictures = Independentsoft.Office.Util.ParseBoolean(autoCompressPictures);
                 }
 
                 if (bookmarkIdSeed != null && bookmarkIdSeed.Length > 0)
@@ -1406,12 +1406,12 @@ namespace Independentsoft.Office.Presentation
 
                 if (compatLnSpc != null && compatLnSpc.Length > 0)
                 {
-                    this.compatibilityMode = OnOffValue.Parse(compatLnSpc);
+                    this.compatibilityMode = Independentsoft.Office.Util.ParseBoolean(compatLnSpc);
                 }
 
                 if (embedTrueTypeFonts != null && embedTrueTypeFonts.Length > 0)
                 {
-                    this.embedTrueTypeFonts = OnOffValue.Parse(embedTrueTypeFonts);
+                    this.embedTrueTypeFonts = Independentsoft.Office.Util.ParseBoolean(embedTrueTypeFonts);
                 }
 
                 if (firstSlideNum != null && firstSlideNum.Length > 0)
@@ -1421,17 +1421,17 @@ namespace Independentsoft.Office.Presentation
 
                 if (removePersonalInfoOnClose != null && removePersonalInfoOnClose.Length > 0)
                 {
-                    this.removePersonalInformationOnSave = OnOffValue.Parse(removePersonalInfoOnClose);
+                    this.removePersonalInformationOnSave = Independentsoft.Office.Util.ParseBoolean(removePersonalInfoOnClose);
                 }
 
                 if (rtl != null && rtl.Length > 0)
                 {
-                    this.rightToLeftViews = OnOffValue.Parse(rtl);
+                    this.rightToLeftViews = Independentsoft.Office.Util.ParseBoolean(rtl);
                 }
 
                 if (saveSubsetFonts != null && saveSubsetFonts.Length > 0)
                 {
-                    this.saveSubsetFonts = OnOffValue.Parse(saveSubsetFonts);
+                    this.saveSubsetFonts = Independentsoft.Office.Util.ParseBoolean(saveSubsetFonts);
                 }
 
                 if (serverZoom != null && serverZoom.Length > 0)
@@ -1443,12 +1443,12 @@ namespace Independentsoft.Office.Presentation
 
                 if (showSpecialPlsOnTitleSld != null && showSpecialPlsOnTitleSld.Length > 0)
                 {
-                    this.showHeaderAndFooterPlaceholdersOnTitles = OnOffValue.Parse(showSpecialPlsOnTitleSld);
+                    this.showHeaderAndFooterPlaceholdersOnTitles = Independentsoft.Office.Util.ParseBoolean(showSpecialPlsOnTitleSld);
                 }
 
                 if (strictFirstAndLastChars != null && strictFirstAndLastChars.Length > 0)
                 {
-                    this.strictFirstAndLastCharacters = OnOffValue.Parse(strictFirstAndLastChars);
+                    this.strictFirstAndLastCharacters = Independentsoft.Office.Util.ParseBoolean(strictFirstAndLastChars);
                 }
 
                 while (reader.XmlReader.Read())
@@ -1699,7 +1699,7 @@ namespace Independentsoft.Office.Presentation
                 clone.extraContent[item.Key] = item.Value;
             }
 
-            foreach (Relationship item in this.extraRelationships)
+            foreach (RelationshipItem item in this.extraRelationships)
             {
                 clone.extraRelationships.Add(item);
             }
@@ -1890,6 +1890,8 @@ namespace Independentsoft.Office.Presentation
         /// <summary>
         /// For the int and double fields, -1 means "not set", and ToString omits them.
         /// </summary>
+        private Relationship presentationRelationships;
+        private string mainDocumentName;
         private bool isTemplate;
         private bool isMacroEnabled;
         private bool autoCompressPictures;
@@ -1922,7 +1924,7 @@ namespace Independentsoft.Office.Presentation
         private IList<Slide> slides = new List<Slide>();
         private IList<SlideMaster> slideMasters = new List<SlideMaster>();
         private ViewProperties viewProperties = new ViewProperties();
-        private PresentationProperties presentationProperties = new PresentationProperties();
+        private PresentationPropertiesPart presentationProperties = new PresentationPropertiesPart();
         /// <summary>
         /// These three lists are filled in step by ReadMainDocument, so index i refers to the same
         /// slide in each.
@@ -2144,7 +2146,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         public HtmlPublishingProperties HtmlPublishingProperties
         {
-            get { return this.presentationProperties.HtmlPublishingProperties; }
+            get { return this.presentationProperties.HtmlPublishing; }
         }
 
         /// <summary>
@@ -2152,7 +2154,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         public WebProperties WebProperties
         {
-            get { return this.presentationProperties.WebProperties; }
+            get { return this.presentationProperties.Web; }
         }
 
         /// <summary>
@@ -2160,7 +2162,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         public PrintingProperties PrintingProperties
         {
-            get { return this.presentationProperties.PrintingProperties; }
+            get { return this.presentationProperties.Printing; }
         }
 
         /// <summary>
@@ -2168,7 +2170,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         public ShowProperties ShowProperties
         {
-            get { return this.presentationProperties.ShowProperties; }
+            get { return this.presentationProperties.Show; }
         }
 
         /// <summary>
@@ -2176,8 +2178,8 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         public MostRecentUsedColors MostRecentUsedColors
         {
-            get { return this.presentationProperties.MostRecentUsedColors; }
-            set { this.presentationProperties.MostRecentUsedColors = value; }
+            get { return this.presentationProperties.RecentColors; }
+            set { this.presentationProperties.RecentColors = value; }
         }       
     }
 }

@@ -107,28 +107,28 @@ namespace Independentsoft.Office.Presentation
 
 			// Each static check on the serialised string decides whether the child is omitted,
 			// which keeps elements that carry nothing out of the output.
-			if ( !HtmlPublishingProperties.jpu( htmlPublishingPropertiesXml ) )
+			if ( !HtmlPublishingProperties.IsEmpty( htmlPublishingPropertiesXml ) )
 			{
 				xml += htmlPublishingPropertiesXml;
 			}
 
 			string webPropertiesXml = webProperties.ToString();
 
-			if ( !WebProperties.kkc( webPropertiesXml ) )
+			if ( !WebProperties.IsEmpty( webPropertiesXml ) )
 			{
 				xml += webPropertiesXml;
 			}
 
 			string printingPropertiesXml = printingProperties.ToString();
 
-			if ( !PrintingProperties.kau( printingPropertiesXml ) )
+			if ( !PrintingProperties.IsEmpty( printingPropertiesXml ) )
 			{
 				xml += printingPropertiesXml;
 			}
 
 			string showPropertiesXml = showProperties.ToString();
 
-			if ( !ShowProperties.kcs( showPropertiesXml ) )
+			if ( !ShowProperties.IsEmpty( showPropertiesXml ) )
 			{
 				xml += showPropertiesXml;
 			}

@@ -39,23 +39,23 @@ namespace Independentsoft.Office.Presentation
 			// parsing.
 			if ((value != null) && (value.Length > 0))
 			{
-				this.defaultPrintOutputField = EnumConverter.ParseDefaultPrintOutput(value);
+				this.defaultPrintOutputField = global::EnumConverter.ParseDefaultPrintOutput(value);
 			}
 			if ((str2 != null) && (str2.Length > 0))
 			{
-				this.colorModeField = EnumConverter.ParsePrintColorMode(str2);
+				this.colorModeField = Independentsoft.Office.EnumConverter.ParsePrintColorMode(str2);
 			}
 			if ((str3 != null) && (str3.Length > 0))
 			{
-				this.printHiddenSlidesField = EnumConverter.ParseBoolean(str3);
+				this.printHiddenSlidesField = Independentsoft.Office.Util.ParseBoolean(str3);
 			}
 			if ((str4 != null) && (str4.Length > 0))
 			{
-				this.scaleToFitPaperField = EnumConverter.ParseBoolean(str4);
+				this.scaleToFitPaperField = Independentsoft.Office.Util.ParseBoolean(str4);
 			}
 			if ((str5 != null) && (str5.Length > 0))
 			{
-				this.frameSlidesField = EnumConverter.ParseBoolean(str5);
+				this.frameSlidesField = Independentsoft.Office.Util.ParseBoolean(str5);
 			}
 			// Advances until the matching prnPr end tag, or stops at once if the element is
 			// self-closing, leaving the reader on this element's last node for the caller.
@@ -90,11 +90,11 @@ namespace Independentsoft.Office.Presentation
 			string str = "";
 			if (this.defaultPrintOutputField != DefaultPrintOutput.None)
 			{
-				str = str + " prnWhat=\"" + EnumConverter.ToString(this.defaultPrintOutputField) + "\"";
+				str = str + " prnWhat=\"" + global::EnumConverter.FormatDefaultPrintOutput(this.defaultPrintOutputField) + "\"";
 			}
 			if (this.colorModeField != PrintColorMode.None)
 			{
-				str = str + " clrMode=\"" + EnumConverter.ToString(this.colorModeField) + "\"";
+				str = str + " clrMode=\"" + Independentsoft.Office.EnumConverter.FormatPrintColorMode(this.colorModeField) + "\"";
 			}
 			// False flags are omitted rather than written as "0", matching the false default used
 			// when parsing.
@@ -183,6 +183,14 @@ namespace Independentsoft.Office.Presentation
 			{
 				this.frameSlidesField = value;
 			}
+		}
+
+		/// <summary>
+		/// True when the serialised text is a bare PrintingProperties element with no attributes and no content.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || System.Text.RegularExpressions.Regex.IsMatch(xml, "^\\s*<PrintingProperties\\s*(/>|></PrintingProperties>)\\s*$");
 		}
 	}
 }

@@ -31,15 +31,15 @@ namespace Independentsoft.Office.Presentation
 			string str4 = reader.XmlReader.GetAttribute("isInverted");
 			if ((value != null) && (value.Length > 0))
 			{
-				this.directionField = EnumConverter.ParseTransitionSideDirection(value);
+				this.directionField = global::gh.jvz(value);
 			}
 			if ((str3 != null) && (str3.Length > 0))
 			{
-				this.isContentField = EnumConverter.ParseBoolean(str3);
+				this.isContentField = Independentsoft.Office.Util.ParseBoolean(str3);
 			}
 			if ((str4 != null) && (str4.Length > 0))
 			{
-				this.isInvertedField = EnumConverter.ParseBoolean(str4);
+				this.isInvertedField = Independentsoft.Office.Util.ParseBoolean(str4);
 			}
 			// Consumes nodes up to the prism end tag in the presentation namespace, or stops on a
 			// self-closing prism element.
@@ -75,7 +75,7 @@ namespace Independentsoft.Office.Presentation
 			string str = "";
 			if (this.directionField != TransitionSideDirection.None)
 			{
-				str = str + " dir=\"" + EnumConverter.ToString(this.directionField) + "\"";
+				str = str + " dir=\"" + global::gh.jwa(this.directionField) + "\"";
 			}
 			if (this.isContentField)
 			{

@@ -29,11 +29,11 @@ namespace Independentsoft.Office.Presentation
 			string str2 = reader.XmlReader.GetAttribute("thruBlk");
 			if ((value != null) && (value.Length > 0))
 			{
-				this.directionField = EnumConverter.ParseTransitionLeftRightDirection(value);
+				this.directionField = Independentsoft.Office.EnumConverter.ParseTransitionLeftRightDirection(value);
 			}
 			if ((str2 != null) && (str2.Length > 0))
 			{
-				this.isThroughBlackField = EnumConverter.ParseBoolean(str2);
+				this.isThroughBlackField = Independentsoft.Office.Util.ParseBoolean(str2);
 			}
 			// The loop stops only at sndAc in the presentation namespace, end tag or self-closing,
 			// not at this element's own end.
@@ -68,7 +68,7 @@ namespace Independentsoft.Office.Presentation
 			string str = "";
 			if (this.directionField != TransitionLeftRightDirection.None)
 			{
-				str = str + " dir=\"" + EnumConverter.ToString(this.directionField) + "\"";
+				str = str + " dir=\"" + Independentsoft.Office.EnumConverter.FormatTransitionLeftRightDirection(this.directionField) + "\"";
 			}
 			if (this.isThroughBlackField)
 			{

@@ -42,23 +42,23 @@ namespace Independentsoft.Office.Presentation
 			// A missing or empty attribute keeps the default: false, or None for both actions.
 			if (concurrent != null && concurrent.Length > 0)
 			{
-				this.concurrent = XmlHelper.ParseBoolean(concurrent);
+				this.concurrent = Independentsoft.Office.Util.ParseBoolean(concurrent);
 			}
 
 			if (nextActionAttribute != null && nextActionAttribute.Length > 0)
 			{
-				this.nextAction = XmlHelper.ParseNextActionType(nextActionAttribute);
+				this.nextAction = Independentsoft.Office.EnumConverter.ParseNextActionType(nextActionAttribute);
 			}
 
 			if (previousAction != null && previousAction.Length > 0)
 			{
-				this.previousAction = XmlHelper.ParsePreviousActionType(previousAction);
+				this.previousAction = Independentsoft.Office.EnumConverter.ParsePreviousActionType(previousAction);
 			}
 
 			// Walks the children until the end of seq, or stops at once on an empty seq.
 			while (true)
 			{
-				if (reader.XmlReader.LocalName == OdfName.CommonTimeNodeProperties && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
+				if (reader.XmlReader.LocalName == "cTn" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					commonTimeNodeProperties = new CommonTimeNodeProperties(reader);
 				}
@@ -169,11 +169,11 @@ namespace Independentsoft.Office.Presentation
 			}
 			if (nextAction != NextActionType.None)
 			{
-				concurrentAttribute += " nextAction=\"" + XmlHelper.ToString(nextAction) + "\"";
+				concurrentAttribute += " nextAction=\"" + Independentsoft.Office.EnumConverter.FormatNextActionType(nextAction) + "\"";
 			}
 			if (previousAction != PreviousActionType.None)
 			{
-				concurrentAttribute += " prevAction=\"" + XmlHelper.ToString(previousAction) + "\"";
+				concurrentAttribute += " prevAction=\"" + Independentsoft.Office.EnumConverter.FormatPreviousActionType(previousAction) + "\"";
 			}
 
 			xml = "<p:seq" + concurrentAttribute + ">";

@@ -30,7 +30,7 @@ namespace Independentsoft.Office.Presentation
 		{
 			while (true)
 			{
-				if (reader.XmlReader.LocalName == PresentationName.CommonBehavior && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
+				if (reader.XmlReader.LocalName == "cBhvr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					commonBehavior = new CommonBehavior(reader);
 				}

@@ -46,22 +46,22 @@ namespace Independentsoft.Office.Presentation
 			// An attribute that is absent or empty leaves the field at its default of false.
 			if(aLoop != null && aLoop.Length > 0)
 			{
-				loop = Util.IsTrue(aLoop);
+				loop = Independentsoft.Office.Util.ParseBoolean(aLoop);
 			}
 
 			if(aUseTimings != null && aUseTimings.Length > 0)
 			{
-				useTimings = Util.IsTrue(aUseTimings);
+				useTimings = Independentsoft.Office.Util.ParseBoolean(aUseTimings);
 			}
 
 			if(aShowNarration != null && aShowNarration.Length > 0)
 			{
-				showNarration = Util.IsTrue(aShowNarration);
+				showNarration = Independentsoft.Office.Util.ParseBoolean(aShowNarration);
 			}
 
 			if(aShowAnimation != null && aShowAnimation.Length > 0)
 			{
-				showAnimation = Util.IsTrue(aShowAnimation);
+				showAnimation = Independentsoft.Office.Util.ParseBoolean(aShowAnimation);
 			}
 
 			while (true) 
@@ -142,7 +142,7 @@ namespace Independentsoft.Office.Presentation
 
 			if(showMode != null)
 			{
-				showProperties.showMode = showMode.Copy();
+				showProperties.showMode = showMode.CloneShowMode();
 			}
 
 			if(slideList != null)
@@ -271,6 +271,14 @@ namespace Independentsoft.Office.Presentation
 		{
 			get{ return penColor;}
 			set{ penColor = value;}
+		}
+
+		/// <summary>
+		/// True when the serialised text is a bare p:showPr element with no attributes and no content.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || System.Text.RegularExpressions.Regex.IsMatch(xml, "^\\s*<p:showPr\\s*(/>|></p:showPr>)\\s*$");
 		}
 	}
 }

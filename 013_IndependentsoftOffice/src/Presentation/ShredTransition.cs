@@ -37,12 +37,12 @@ namespace Independentsoft.Office.Presentation
 			// A missing or empty attribute keeps the value at None.
 			if(aDirection != null && aDirection.Length > 0)
 			{
-				direction = Util.ParseTransitionInOutDirection(aDirection);
+				direction = Independentsoft.Office.EnumConverter.ParseTransitionInOutDirection(aDirection);
 			}
 
 			if(aPattern != null && aPattern.Length > 0)
 			{
-				pattern = Util.ParseTransitionShredPattern(aPattern);
+				pattern = Independentsoft.Office.EnumConverter.ParseTransitionShredPattern(aPattern);
 			}
 
 			while (true) 
@@ -89,12 +89,12 @@ namespace Independentsoft.Office.Presentation
 			// None acts as "not set", so it is never written and the attribute is left out.
 			if(direction != TransitionInOutDirection.None)
 			{
-				attributes += " " + "dir" + "=" + "\"" + Util.ToXmlString(direction) + "\"";
+				attributes += " " + "dir" + "=" + "\"" + Independentsoft.Office.EnumConverter.FormatTransitionInOutDirection(direction) + "\"";
 			}
 
 			if(pattern != TransitionShredPattern.None)
 			{
-				attributes += " " + "pattern" + "=" + "\"" + Util.ToXmlString(pattern) + "\"";
+				attributes += " " + "pattern" + "=" + "\"" + Independentsoft.Office.EnumConverter.FormatTransitionShredPattern(pattern) + "\"";
 			}
 
 			// Always written as a self-closing element, since this transition carries no child

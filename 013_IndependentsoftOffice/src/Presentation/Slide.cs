@@ -22,15 +22,18 @@ namespace Independentsoft.Office.Presentation
 		private NotesSlide notesSlide;
 
 		/// <summary>
-		/// Starts as an empty VmlPart so that VmlObjects and Clone always have an instance, even
+		/// Starts as an empty VmlDrawing so that VmlObjects and Clone always have an instance, even
 		/// for slides with no drawing.
 		/// </summary>
-		internal VmlPart vmlPart = new VmlPart();
+		internal VmlDrawing vmlPart = new VmlDrawing();
 
 		internal string vmlPartRelationshipId;
 		internal string uri;
+		internal string SlideId;
+		internal string InnerXml;
+		internal TagList Tags = new TagList();
 
-		internal OpenXmlPart part = new OpenXmlPart();
+		internal Relationship Relationships = new Relationship();
 
 		private AlternateContent alternateContent;
 
@@ -44,7 +47,7 @@ namespace Independentsoft.Office.Presentation
 		
 		}
 
-		internal Slide(byte[] data, OpenXmlPart part)
+		internal Slide(byte[] data, Relationship part)
 		{
 			Parse(data, part);
 		}
@@ -53,7 +56,7 @@ namespace Independentsoft.Office.Presentation
 		/// The data is a complete slide part; the root attributes are read before the first Read
 		/// call, while the reader is still on the root element.
 		/// </summary>
-		private void Parse(byte[] data, OpenXmlPart part)
+		private void Parse(byte[] data, Relationship part)
 		{
 			MemoryStream stream = new MemoryStream(data);
 			
@@ -67,51 +70,51 @@ namespace Independentsoft.Office.Presentation
 
 				if(aShow != null && aShow.Length > 0)
 				{
-					show = Util.IsTrue(aShow);
+					show = Independentsoft.Office.Util.ParseBoolean(aShow);
 				}
 
 				if(aShowMasterPlaceholderAnimations != null && aShowMasterPlaceholderAnimations.Length > 0)
 				{
-					showMasterPlaceholderAnimations = Util.IsTrue(aShowMasterPlaceholderAnimations);
+					showMasterPlaceholderAnimations = Independentsoft.Office.Util.ParseBoolean(aShowMasterPlaceholderAnimations);
 				}
 
 				if(aShowMasterShapes != null && aShowMasterShapes.Length > 0)
 				{
-					showMasterShapes = Util.IsTrue(aShowMasterShapes);
+					showMasterShapes = Independentsoft.Office.Util.ParseBoolean(aShowMasterShapes);
 				}
 
 				// Each VML drawing part replaces vmlPart, so with several such parts only the last
 				// one is kept.
-				foreach (ExtendedPart item in part.parts)
+				foreach (RelationshipItem item in part.Items)
 				{
-					if (item.ContentType == OfficeContentType.vmlDrawingPart)
+					if (item.Type == OfficeContentType.vmlDrawingPart)
 					{
-						string uri = item.Uri;
+						string uri = item.Target;
 					   
 						// Strips leading dots and slashes from the relative target, then joins it
 						// onto the package part URI to build the key used for the lookup.
 						uri = uri.Trim('.');
 						uri = uri.Trim('/');
 
-						Package package = Package.GetCurrent();
+						OfficeDocument package = SharedOfficeDocument.GetInstance().OfficeDocument;
 
-						uri = package.PackagePart.Uri + "/" + uri;
+						uri = package.mainDocumentFolderName + "/" + uri;
 
-						byte[] vmlData = package.PackagePart.PackageParts[uri];
+						byte[] vmlData = package.inputFileTable[uri];
 
-						string rels = Namespace.GetRelationshipUri(uri);
-						byte[] relsData = package.PackagePart.PackageParts[rels];
+						string rels = Util.GetRelationshipFilePath(uri);
+						byte[] relsData = package.inputFileTable[rels];
 
-						OpenXmlPart vmlPackage = null;
+						Relationship vmlPackage = null;
 
 						// A drawing part may have no relationships part; vmlPackage then stays
 						// null.
 						if (relsData != null)
 						{
-							vmlPackage = new OpenXmlPart(relsData);
+							vmlPackage = new Relationship(relsData);
 						}
 
-						this.vmlPart = new VmlPart(vmlData, vmlPackage);
+						this.vmlPart = new VmlDrawing(vmlData, vmlPackage);
 					}
 				}
 
@@ -184,12 +187,12 @@ namespace Independentsoft.Office.Presentation
 
 			if(colorMappingOverride != null)
 			{
-				slide.colorMappingOverride = colorMappingOverride.Copy();
+				slide.colorMappingOverride = colorMappingOverride.DeepClone();
 			}
 			
 			if(commonSlideData != null)
 			{
-				slide.commonSlideData = commonSlideData.Copy();
+				slide.commonSlideData = commonSlideData.Clone();
 			}
 
 			slide.show = show;
@@ -198,7 +201,7 @@ namespace Independentsoft.Office.Presentation
 
 			if(transition != null)
 			{
-				slide.transition = transition.Copy();
+				slide.transition = transition.Clone();
 			}
 
 			if(timing != null)
@@ -235,9 +238,9 @@ namespace Independentsoft.Office.Presentation
 		/// </summary>
 		public override string ToString()
 		{
-			// part is replaced with a new, empty OpenXmlPart on every call, so anything held in it
+			// part is replaced with a new, empty Relationship on every call, so anything held in it
 			// before is dropped.
-			part = new OpenXmlPart();
+			Relationships = new Relationship();
 
 			string str = "";
 			string attributes = "";
@@ -259,7 +262,7 @@ namespace Independentsoft.Office.Presentation
 			}
 
 
-			str += Package.XmlDeclaration;
+			str += "<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?>";
 
 			str += " " + "<p:sld" + " " + "xmlns:a" + "=" + "\"" + Namespace.A + "\"";
 			str += " " + "xmlns:r" + "=" + "\"" + Namespace.R + "\"";
@@ -404,7 +407,7 @@ namespace Independentsoft.Office.Presentation
 		/// </summary>
 		public IList<Vml.IVmlElement> VmlObjects
 		{
-			get{ return vmlPart.vmlObjects;}
+			get{ return vmlPart.Content;}
 		}
 	}
 }

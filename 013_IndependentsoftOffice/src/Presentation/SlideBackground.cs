@@ -10,7 +10,7 @@ namespace Independentsoft.Office.Presentation
 	public class SlideBackground
 	{
 		private BackgroundStyleReference styleReference;
-		private BackgroundProperties fill = new BackgroundProperties();
+		private BackgroundPropertiesElement fill = new BackgroundPropertiesElement();
 		private Independentsoft.Office.Drawing.BlackWhiteMode blackWhiteMode = Independentsoft.Office.Drawing.BlackWhiteMode.None;
 
 		public SlideBackground()
@@ -29,7 +29,7 @@ namespace Independentsoft.Office.Presentation
 
 			if (blackWhiteModeString != null && blackWhiteModeString.Length > 0)
 			{
-				blackWhiteMode = Convert.ToBlackWhiteMode(blackWhiteModeString);
+				blackWhiteMode = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseBlackWhiteMode(blackWhiteModeString);
 			}
 
 			// The reader starts on the bg element. The loop runs until the end of bg, and child
@@ -38,7 +38,7 @@ namespace Independentsoft.Office.Presentation
 			{
 				if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bgPr" && reader.XmlReader.NamespaceURI == Namespace.P)
 				{
-					fill = new BackgroundProperties(reader);
+					fill = new BackgroundPropertiesElement(reader);
 				}
 				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bgRef" && reader.XmlReader.NamespaceURI == Namespace.P)
 				{
@@ -85,13 +85,13 @@ namespace Independentsoft.Office.Presentation
 			// attribute is absent.
 			switch (blackWhiteMode)
 			{
-				case Drawing.BlackWhiteMode.None:
+				case Office.Drawing.BlackWhiteMode.None:
 					{
 						break;
 					}
 				default:
 					{
-						xml += " bwMode=\"" + Convert.ToString(blackWhiteMode) + "\"";
+						xml += " bwMode=\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseBlackWhiteMode(blackWhiteMode) + "\"";
 						break;
 					}
 			}
@@ -150,11 +150,11 @@ namespace Independentsoft.Office.Presentation
         {
             get
             {
-                return fill.shadeToTitle;
+                return fill.ShadeToTitle;
             }
             set
             {
-                fill.shadeToTitle = value;
+                fill.ShadeToTitle = value;
             }
         }
 
@@ -162,11 +162,11 @@ namespace Independentsoft.Office.Presentation
         {
             get
             {
-                return fill.pictureFill;
+                return fill.PictureFill;
             }
             set
             {
-                fill.pictureFill = value;
+                fill.PictureFill = value;
             }
         }
 
@@ -174,11 +174,11 @@ namespace Independentsoft.Office.Presentation
         {
             get
             {
-                return fill.effectDag;
+                return fill.EffectDag;
             }
             set
             {
-                fill.effectDag = value;
+                fill.EffectDag = value;
             }
         }
 
@@ -186,11 +186,11 @@ namespace Independentsoft.Office.Presentation
         {
             get
             {
-                return fill.effectList;
+                return fill.EffectList;
             }
             set
             {
-                fill.effectList = value;
+                fill.EffectList = value;
             }
         }
 
@@ -198,11 +198,11 @@ namespace Independentsoft.Office.Presentation
         {
             get
             {
-                return fill.gradientFill;
+                return fill.GradientFill;
             }
             set
             {
-                fill.gradientFill = value;
+                fill.GradientFill = value;
             }
         }
 
@@ -210,11 +210,11 @@ namespace Independentsoft.Office.Presentation
         {
             get
             {
-                return fill.groupFill;
+                return fill.GroupFill;
             }
             set
             {
-                fill.groupFill = value;
+                fill.GroupFill = value;
             }
         }
 
@@ -222,11 +222,11 @@ namespace Independentsoft.Office.Presentation
         {
             get
             {
-                return fill.noFill;
+                return fill.NoFill;
             }
             set
             {
-                fill.noFill = value;
+                fill.NoFill = value;
             }
         }
 
@@ -234,11 +234,11 @@ namespace Independentsoft.Office.Presentation
         {
             get
             {
-                return fill.patternFill;
+                return fill.PatternFill;
             }
             set
             {
-                fill.patternFill = value;
+                fill.PatternFill = value;
             }
         }
 
@@ -246,11 +246,11 @@ namespace Independentsoft.Office.Presentation
         {
             get
             {
-                return fill.solidFill;
+                return fill.SolidFill;
             }
             set
             {
-                fill.solidFill = value;
+                fill.SolidFill = value;
             }
         }
     }

@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Presentation
 		/// <summary>
 		/// The manager is replaced on every ToString call.
 		/// </summary>
-		internal PresentationManager manager = new PresentationManager();
+		internal Relationship Relationships = new Relationship();
 		private SlideTransition transition;
 		private SlideTiming timing;
 		private HeaderFooter headerFooter;
@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Presentation
 		{ 
 		}
 
-		internal SlideLayout(byte[] entryData, PresentationManager manager)
+		internal SlideLayout(byte[] entryData, Relationship manager)
 		{
 			Parse(entryData, manager);
 		}
@@ -41,7 +41,7 @@ namespace Independentsoft.Office.Presentation
 		/// The reader is created positioned on the root element, so its attributes are read before
 		/// the child loop moves on.
 		/// </summary>
-		private void Parse(byte[] entryData, PresentationManager manager)
+		private void Parse(byte[] entryData, Relationship manager)
 		{
 			MemoryStream memoryStream = new MemoryStream(entryData);
 
@@ -62,27 +62,27 @@ namespace Independentsoft.Office.Presentation
 				// Each boolean attribute defaults to false when missing or empty.
 				if (preserveString != null && preserveString.Length > 0)
 				{
-					preserve = Convert.ToBoolean(preserveString);
+					preserve = Util.ParseBoolean(preserveString);
 				}
 
 				if (showPhAnimString != null && showPhAnimString.Length > 0)
 				{
-					showMasterPlaceholderAnimations = Convert.ToBoolean(showPhAnimString);
+					showMasterPlaceholderAnimations = Util.ParseBoolean(showPhAnimString);
 				}
 
 				if (showSpString != null && showSpString.Length > 0)
 				{
-					showMasterShapes = Convert.ToBoolean(showSpString);
+					showMasterShapes = Util.ParseBoolean(showSpString);
 				}
 
 				if (typeString != null && typeString.Length > 0)
 				{
-					type = Convert.ToSlideLayoutType(typeString);
+					type = Independentsoft.Office.Presentation.gh.ParseSlideLayoutType(typeString);
 				}
 
 				if (userDrawnString != null && userDrawnString.Length > 0)
 				{
-					isUserDrawn = Convert.ToBoolean(userDrawnString);
+					isUserDrawn = Util.ParseBoolean(userDrawnString);
 				}
 
 				// The loop reads to the end of the document. A repeated element of the same name
@@ -139,12 +139,12 @@ namespace Independentsoft.Office.Presentation
 
 			if (colorMappingOverride != null)
 			{
-				slideLayout.colorMappingOverride = colorMappingOverride.CopyToLayout();
+				slideLayout.colorMappingOverride = colorMappingOverride.DeepClone();
 			}
 
 			if (commonSlideData != null)
 			{
-				slideLayout.commonSlideData = commonSlideData.CopyToLayout();
+				slideLayout.commonSlideData = commonSlideData.Clone();
 			}
 
 			slideLayout.matchingName = matchingName;
@@ -156,7 +156,7 @@ namespace Independentsoft.Office.Presentation
 
 			if (transition != null)
 			{
-				slideLayout.transition = transition.CopyToLayout();
+				slideLayout.transition = transition.Clone();
 			}
 
 			if (timing != null)
@@ -183,9 +183,9 @@ namespace Independentsoft.Office.Presentation
 		{
 			// Each serialization starts from a new manager, so state from an earlier call does not
 			// carry over.
-			manager = new PresentationManager();
+			Relationships = new Relationship();
 
-			string xml = "<p:sldLayout";
+			string xml = "<p:sldLayout xmlns:a=\"" + Namespace.A + "\" xmlns:r=\"" + Namespace.R + "\" xmlns:p=\"" + Namespace.P + "\"";
 
 			// Only true flags are written as "1". False and absent are the same after a round
 			// trip.
@@ -201,13 +201,13 @@ namespace Independentsoft.Office.Presentation
 
 			if (matchingName != null)
 			{
-				xml = xml + " matchingName=\"" + Schema.ToXmlString(matchingName) + "\"";
+				xml = xml + " matchingName=\"" + Util.EncodeEscapeCharacters(matchingName) + "\"";
 			}
 
 			// None means no type attribute, matching the default when parsing.
 			if (type != SlideLayoutType.None)
 			{
-				xml = xml + " type=\"" + Convert.ToString(type) + "\"";
+				xml = xml + " type=\"" + gh.SlideLayoutTypeToString(type) + "\"";
 			}
 
 			if (preserve)

@@ -298,7 +298,7 @@ namespace Independentsoft.Office.Presentation
             // Each style is rendered first and kept only if IsEmpty says the markup holds nothing
             // beyond the bare element with this name. A style with no settings is therefore left
             // out, and if all ten are empty the result is just an empty bodyStyle element.
-            string s = defaultParagraphStyle.ToString("defPPr");
+            string s = defaultParagraphStyle.ToXml("defPPr");
             // The element name passed here must match the one passed to ToString on the line
             // above, or the emptiness check compares against the wrong tag.
             if (!TextParagraphProperties.IsEmpty(s, "defPPr"))
@@ -306,55 +306,55 @@ namespace Independentsoft.Office.Presentation
                 str += s;
             }
 
-            s = listLevel1TextStyle.ToString("lvl1pPr");
+            s = listLevel1TextStyle.ToXml("lvl1pPr");
             if (!TextParagraphProperties.IsEmpty(s, "lvl1pPr"))
             {
                 str += s;
             }
 
-            s = listLevel2TextStyle.ToString("lvl2pPr");
+            s = listLevel2TextStyle.ToXml("lvl2pPr");
             if (!TextParagraphProperties.IsEmpty(s, "lvl2pPr"))
             {
                 str += s;
             }
 
-            s = listLevel3TextStyle.ToString("lvl3pPr");
+            s = listLevel3TextStyle.ToXml("lvl3pPr");
             if (!TextParagraphProperties.IsEmpty(s, "lvl3pPr"))
             {
                 str += s;
             }
 
-            s = listLevel4TextStyle.ToString("lvl4pPr");
+            s = listLevel4TextStyle.ToXml("lvl4pPr");
             if (!TextParagraphProperties.IsEmpty(s, "lvl4pPr"))
             {
                 str += s;
             }
 
-            s = listLevel5TextStyle.ToString("lvl5pPr");
+            s = listLevel5TextStyle.ToXml("lvl5pPr");
             if (!TextParagraphProperties.IsEmpty(s, "lvl5pPr"))
             {
                 str += s;
             }
 
-            s = listLevel6TextStyle.ToString("lvl6pPr");
+            s = listLevel6TextStyle.ToXml("lvl6pPr");
             if (!TextParagraphProperties.IsEmpty(s, "lvl6pPr"))
             {
                 str += s;
             }
 
-            s = listLevel7TextStyle.ToString("lvl7pPr");
+            s = listLevel7TextStyle.ToXml("lvl7pPr");
             if (!TextParagraphProperties.IsEmpty(s, "lvl7pPr"))
             {
                 str += s;
             }
 
-            s = listLevel8TextStyle.ToString("lvl8pPr");
+            s = listLevel8TextStyle.ToXml("lvl8pPr");
             if (!TextParagraphProperties.IsEmpty(s, "lvl8pPr"))
             {
                 str += s;
             }
 
-            s = listLevel9TextStyle.ToString("lvl9pPr");
+            s = listLevel9TextStyle.ToXml("lvl9pPr");
             if (!TextParagraphProperties.IsEmpty(s, "lvl9pPr"))
             {
                 str += s;

@@ -191,7 +191,7 @@ namespace Independentsoft.Office.Presentation
             // order: defPPr first, then levels 1 to 9.
             string valueAsString = "<p:otherStyle>";
  
-            string defaultParagraphStyleXml = defaultParagraphStyle.ToString("defPPr");
+            string defaultParagraphStyleXml = defaultParagraphStyle.ToXml("defPPr");
 
             // IsEmpty is given the markup together with its tag name. A style without content is
             // left out entirely rather than written as a bare element, so a default object leaves
@@ -201,63 +201,63 @@ namespace Independentsoft.Office.Presentation
                 valueAsString += defaultParagraphStyleXml;                
             }
 
-            string listLevel1TextStyleXml = listLevel1TextStyle.ToString("lvl1pPr");
+            string listLevel1TextStyleXml = listLevel1TextStyle.ToXml("lvl1pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(listLevel1TextStyleXml, "lvl1pPr"))
             {
                 valueAsString += listLevel1TextStyleXml;
             }
 
-            string listLevel2TextStyleXml = listLevel2TextStyle.ToString("lvl2pPr");
+            string listLevel2TextStyleXml = listLevel2TextStyle.ToXml("lvl2pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(listLevel2TextStyleXml, "lvl2pPr"))
             {
                 valueAsString += listLevel2TextStyleXml; 
             }
 
-            string listLevel3TextStyleXml = listLevel3TextStyle.ToString("lvl3pPr");
+            string listLevel3TextStyleXml = listLevel3TextStyle.ToXml("lvl3pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(listLevel3TextStyleXml, "lvl3pPr"))
             {
                 valueAsString += listLevel3TextStyleXml; 
             }
 
-            string listLevel4TextStyleXml = listLevel4TextStyle.ToString("lvl4pPr");
+            string listLevel4TextStyleXml = listLevel4TextStyle.ToXml("lvl4pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(listLevel4TextStyleXml, "lvl4pPr"))
             {
                 valueAsString += listLevel4TextStyleXml;
             }
 
-            string listLevel5TextStyleXml = listLevel5TextStyle.ToString("lvl5pPr");
+            string listLevel5TextStyleXml = listLevel5TextStyle.ToXml("lvl5pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(listLevel5TextStyleXml, "lvl5pPr"))
             {
                 valueAsString += listLevel5TextStyleXml; 
             }
 
-            string listLevel6TextStyleXml = listLevel6TextStyle.ToString("lvl6pPr");
+            string listLevel6TextStyleXml = listLevel6TextStyle.ToXml("lvl6pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(listLevel6TextStyleXml, "lvl6pPr"))
             {
                 valueAsString += listLevel6TextStyleXml; 
             }
 
-            string listLevel7TextStyleXml = listLevel7TextStyle.ToString("lvl7pPr");
+            string listLevel7TextStyleXml = listLevel7TextStyle.ToXml("lvl7pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(listLevel7TextStyleXml, "lvl7pPr"))
             {
                 valueAsString += listLevel7TextStyleXml; 
             }
 
-            string listLevel8TextStyleXml = listLevel8TextStyle.ToString("lvl8pPr");
+            string listLevel8TextStyleXml = listLevel8TextStyle.ToXml("lvl8pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(listLevel8TextStyleXml, "lvl8pPr"))
             {
                 valueAsString += listLevel8TextStyleXml; 
             }
 
-            string listLevel9TextStyleXml = listLevel9TextStyle.ToString("lvl9pPr");
+            string listLevel9TextStyleXml = listLevel9TextStyle.ToXml("lvl9pPr");
 
             if (!Independentsoft.Office.Drawing.TextParagraphProperties.IsEmpty(listLevel9TextStyleXml, "lvl9pPr"))
             {

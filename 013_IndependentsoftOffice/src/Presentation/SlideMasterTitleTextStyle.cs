@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal SlideMasterTitleTextStyle(XmlReader xmlReader)
+        internal SlideMasterTitleTextStyle(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
@@ -41,7 +41,7 @@ namespace Independentsoft.Office.Presentation
         /// caller resumes after this element. Each matched child is handed to a constructor that
         /// reads from the same reader.
         /// </summary>
-        private void Parse(XmlReader xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             string elementName = "p:titleStyle";
 
@@ -49,64 +49,64 @@ namespace Independentsoft.Office.Presentation
             // nothing calls Read once, so each node is visited in document order.
             while (true)
             {
-                if (xmlReader.LocalName == "p:defPPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.IsStartElement())
+                if (xmlReader.XmlReader.LocalName == "p:defPPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     defaultParagraphStyle = new TextParagraphProperties(xmlReader, "p:defPPr");
                 }
-                else if (xmlReader.LocalName == "p:lvl1pPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "p:lvl1pPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     listLevel1TextStyle = new TextParagraphProperties(xmlReader, "p:lvl1pPr");
                 }
-                else if (xmlReader.LocalName == "p:lvl2pPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "p:lvl2pPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     listLevel2TextStyle = new TextParagraphProperties(xmlReader, "p:lvl2pPr");
                 }
-                else if (xmlReader.LocalName == "p:lvl3pPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "p:lvl3pPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     listLevel3TextStyle = new TextParagraphProperties(xmlReader, "p:lvl3pPr");
                 }
-                else if (xmlReader.LocalName == "p:lvl4pPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "p:lvl4pPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     listLevel4TextStyle = new TextParagraphProperties(xmlReader, "p:lvl4pPr");
                 }
-                else if (xmlReader.LocalName == "p:lvl5pPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "p:lvl5pPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     listLevel5TextStyle = new TextParagraphProperties(xmlReader, "p:lvl5pPr");
                 }
-                else if (xmlReader.LocalName == "p:lvl6pPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "p:lvl6pPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     listLevel6TextStyle = new TextParagraphProperties(xmlReader, "p:lvl6pPr");
                 }
-                else if (xmlReader.LocalName == "p:lvl7pPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "p:lvl7pPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     listLevel7TextStyle = new TextParagraphProperties(xmlReader, "p:lvl7pPr");
                 }
-                else if (xmlReader.LocalName == "p:lvl8pPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "p:lvl8pPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     listLevel8TextStyle = new TextParagraphProperties(xmlReader, "p:lvl8pPr");
                 }
-                else if (xmlReader.LocalName == "p:lvl9pPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "p:lvl9pPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     listLevel9TextStyle = new TextParagraphProperties(xmlReader, "p:lvl9pPr");
                 }
-                else if (xmlReader.LocalName == "extLst" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.IsStartElement())
+                else if (xmlReader.XmlReader.LocalName == "extLst" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     // Extension content is not kept. ReadInnerXml moves the reader past the whole
                     // extLst subtree, so none of its children are matched by the branches above.
-                    xmlReader.ReadInnerXml();
+                    xmlReader.XmlReader.ReadInnerXml();
                 }
 
                 // Both a self-closing p:titleStyle and its end tag stop the loop. Without the
                 // IsEmptyElement test, an empty element would make the reader run on into sibling
                 // content.
-                if (xmlReader.LocalName == elementName && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement))
+                if (xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
                 
                 // Runs after the end check, so the reader is left on the p:titleStyle end node
                 // rather than moved past it.
-                xmlReader.Read();
+                xmlReader.XmlReader.Read();
             }
         }
 
@@ -186,64 +186,64 @@ namespace Independentsoft.Office.Presentation
 
             // ToString is called on every field without a null check. This relies on the fields
             // always holding an instance, as the initializers and Parse ensure.
-            string defaultParagraphStyleToString = defaultParagraphStyle.ToString("p:defPPr");
+            string defaultParagraphStyleToString = defaultParagraphStyle.ToXml("defPPr");
             // IsValid decides whether the child serialized to something worth writing. If it did
             // not, the child is left out and an untouched level adds nothing to the output.
-            if (TextParagraphProperties.IsValid(defaultParagraphStyleToString, "p:defPPr"))
+            if (!TextParagraphProperties.IsEmpty(defaultParagraphStyleToString, "defPPr"))
             {
                 value += defaultParagraphStyleToString;
             }
 
-            string listLevel1TextStyleToString = listLevel1TextStyle.ToString("p:lvl1pPr");
-            if (TextParagraphProperties.IsValid(listLevel1TextStyleToString, "p:lvl1pPr"))
+            string listLevel1TextStyleToString = listLevel1TextStyle.ToXml("lvl1pPr");
+            if (!TextParagraphProperties.IsEmpty(listLevel1TextStyleToString, "lvl1pPr"))
             {
                 value += listLevel1TextStyleToString;
             }
 
-            string listLevel2TextStyleToString = listLevel2TextStyle.ToString("p:lvl2pPr");
-            if (TextParagraphProperties.IsValid(listLevel2TextStyleToString, "p:lvl2pPr"))
+            string listLevel2TextStyleToString = listLevel2TextStyle.ToXml("lvl2pPr");
+            if (!TextParagraphProperties.IsEmpty(listLevel2TextStyleToString, "lvl2pPr"))
             {
                 value += listLevel2TextStyleToString;
             }
 
-            string listLevel3TextStyleToString = listLevel3TextStyle.ToString("p:lvl3pPr");
-            if (TextParagraphProperties.IsValid(listLevel3TextStyleToString, "p:lvl3pPr"))
+            string listLevel3TextStyleToString = listLevel3TextStyle.ToXml("lvl3pPr");
+            if (!TextParagraphProperties.IsEmpty(listLevel3TextStyleToString, "lvl3pPr"))
             {
                 value += listLevel3TextStyleToString;
             }
 
-            string listLevel4TextStyleToString = listLevel4TextStyle.ToString("p:lvl4pPr");
-            if (TextParagraphProperties.IsValid(listLevel4TextStyleToString, "p:lvl4pPr"))
+            string listLevel4TextStyleToString = listLevel4TextStyle.ToXml("lvl4pPr");
+            if (!TextParagraphProperties.IsEmpty(listLevel4TextStyleToString, "lvl4pPr"))
             {
                 value += listLevel4TextStyleToString;
             }
 
-            string listLevel5TextStyleToString = listLevel5TextStyle.ToString("p:lvl5pPr");
-            if (TextParagraphProperties.IsValid(listLevel5TextStyleToString, "p:lvl5pPr"))
+            string listLevel5TextStyleToString = listLevel5TextStyle.ToXml("lvl5pPr");
+            if (!TextParagraphProperties.IsEmpty(listLevel5TextStyleToString, "lvl5pPr"))
             {
                 value += listLevel5TextStyleToString;
             }
 
-            string listLevel6TextStyleToString = listLevel6TextStyle.ToString("p:lvl6pPr");
-            if (TextParagraphProperties.IsValid(listLevel6TextStyleToString, "p:lvl6pPr"))
+            string listLevel6TextStyleToString = listLevel6TextStyle.ToXml("lvl6pPr");
+            if (!TextParagraphProperties.IsEmpty(listLevel6TextStyleToString, "lvl6pPr"))
             {
                 value += listLevel6TextStyleToString;
             }
 
-            string listLevel7TextStyleToString = listLevel7TextStyle.ToString("p:lvl7pPr");
-            if (TextParagraphProperties.IsValid(listLevel7TextStyleToString, "p:lvl7pPr"))
+            string listLevel7TextStyleToString = listLevel7TextStyle.ToXml("lvl7pPr");
+            if (!TextParagraphProperties.IsEmpty(listLevel7TextStyleToString, "lvl7pPr"))
             {
                 value += listLevel7TextStyleToString;
             }
 
-            string listLevel8TextStyleToString = listLevel8TextStyle.ToString("p:lvl8pPr");
-            if (TextParagraphProperties.IsValid(listLevel8TextStyleToString, "p:lvl8pPr"))
+            string listLevel8TextStyleToString = listLevel8TextStyle.ToXml("lvl8pPr");
+            if (!TextParagraphProperties.IsEmpty(listLevel8TextStyleToString, "lvl8pPr"))
             {
                 value += listLevel8TextStyleToString;
             }
 
-            string listLevel9TextStyleToString = listLevel9TextStyle.ToString("p:lvl9pPr");
-            if (TextParagraphProperties.IsValid(listLevel9TextStyleToString, "p:lvl9pPr"))
+            string listLevel9TextStyleToString = listLevel9TextStyle.ToXml("lvl9pPr");
+            if (!TextParagraphProperties.IsEmpty(listLevel9TextStyleToString, "lvl9pPr"))
             {
                 value += listLevel9TextStyleToString;
             }

@@ -38,26 +38,26 @@ namespace Independentsoft.Office.Presentation
             }
         }
 
-        internal SlideRange(XmlReader xmlReader)
+        internal SlideRange(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
         
-        private void Parse(XmlReader xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             string elementName = "p:sldRg";
 
             // Attributes are read before the loop because Read moves the reader off the start
             // element, after which GetAttribute would no longer see st or end.
-            string attributeStart = xmlReader.GetAttribute("st");
+            string attributeStart = xmlReader.XmlReader.GetAttribute("st");
 
-            string attributeEnd = xmlReader.GetAttribute("end");
+            string attributeEnd = xmlReader.XmlReader.GetAttribute("end");
             
             // Skips any child content up to the end tag, or stops at once on a self-closing
             // p:sldRg.
-            while (!(xmlReader.LocalName == elementName && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement)))
+            while (!(xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
             {
-                xmlReader.Read();
+                xmlReader.XmlReader.Read();
             }
             
             if (attributeStart != null && attributeStart.Length > 0)

@@ -60,24 +60,24 @@ namespace Independentsoft.Office.Presentation
             this.type = type;
         }
         
-        internal SlideSize(XmlReader xmlReader)
+        internal SlideSize(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
         
-        private void Parse(XmlReader xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             string elementName = "p:sldSz";
             // The attributes are captured before the reader advances past the start element.
-            string attributeCx = xmlReader.GetAttribute("cx");
-            string attributeCy = xmlReader.GetAttribute("cy");
-            string attributeType = xmlReader.GetAttribute("type");
+            string attributeCx = xmlReader.XmlReader.GetAttribute("cx");
+            string attributeCy = xmlReader.XmlReader.GetAttribute("cy");
+            string attributeType = xmlReader.XmlReader.GetAttribute("type");
 
             // Consumes everything up to the end of p:sldSz, or stops immediately if the element is
             // self-closing.
-            while (!(xmlReader.LocalName == elementName && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement)))
+            while (!(xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
             {
-                xmlReader.Read();
+                xmlReader.XmlReader.Read();
             }
 
             if (attributeCx != null && attributeCx.Length > 0)
@@ -96,7 +96,7 @@ namespace Independentsoft.Office.Presentation
             {
                 // The type is mapped through Util. An absent or empty attribute leaves the type at
                 // None.
-                type = Util.GetSlideSizeType(attributeType);
+                type = Independentsoft.Office.Presentation.gh.ParseSlideSizeType(attributeType);
             }
         }
         
@@ -145,7 +145,7 @@ namespace Independentsoft.Office.Presentation
             // None stands for no type attribute, so it is never written out.
             if (type != SlideSizeType.None)
             {
-                value = value + " type=\"" + Util.GetString(type) + "\"";
+                value = value + " type=\"" + Independentsoft.Office.Presentation.gh.SlideSizeTypeToString(type) + "\"";
             }
 
             return "<p:sldSz" + value + " />";

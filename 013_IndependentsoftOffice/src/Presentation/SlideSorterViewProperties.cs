@@ -19,33 +19,33 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal SlideSorterViewProperties(XmlReader xmlReader)
+        internal SlideSorterViewProperties(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
         
-        private void Parse(XmlReader xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             string elementName = "p:sorterViewPr";
             // The showFormatting attribute is read while the reader is still on the start element,
             // before the loop moves it.
-            string attributeShowFormatting = xmlReader.GetAttribute("showFormatting");
+            string attributeShowFormatting = xmlReader.XmlReader.GetAttribute("showFormatting");
 
             // The loop stops at the end tag of p:sorterViewPr or at a self-closing one. Any
             // cViewPr child met on the way replaces the default common properties.
             while (true)
             {
-                if (xmlReader.LocalName == "cViewPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.IsStartElement())
+                if (xmlReader.XmlReader.LocalName == "cViewPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && xmlReader.XmlReader.IsStartElement())
                 {
                     commonViewProperties = new CommonViewProperties(xmlReader);
                 }
 
-                if (xmlReader.LocalName == elementName && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement))
+                if (xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                xmlReader.Read();
+                xmlReader.XmlReader.Read();
             }
 
             // A missing or empty attribute leaves showFormatting false.
@@ -85,7 +85,7 @@ namespace Independentsoft.Office.Presentation
 
             // Common properties that serialize to nothing useful are left out, leaving an empty
             // wrapper element.
-            if (CommonViewProperties.IsValid(commonViewPropertiesToString))
+            if (!CommonViewProperties.IsEmpty(commonViewPropertiesToString))
             {
                 value = value + commonViewPropertiesToString;
             }

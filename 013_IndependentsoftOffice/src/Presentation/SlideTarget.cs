@@ -15,7 +15,7 @@ namespace Independentsoft.Office.Presentation
         {
         }
 
-        internal SlideTarget(XmlReader xmlReader)
+        internal SlideTarget(InternalXmlReader xmlReader)
         {
             Parse(xmlReader);
         }
@@ -24,13 +24,13 @@ namespace Independentsoft.Office.Presentation
         /// A slide target carries no data of its own. Parsing only moves the reader to the end of
         /// the element.
         /// </summary>
-        private void Parse(XmlReader xmlReader)
+        private void Parse(InternalXmlReader xmlReader)
         {
             string elementName = "a:sldTgt";
             
-            while (!(xmlReader.LocalName == elementName && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement)))
+            while (!(xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
             {
-                xmlReader.Read();
+                xmlReader.XmlReader.Read();
             }
         }
 

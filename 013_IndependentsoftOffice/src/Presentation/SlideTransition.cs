@@ -47,7 +47,7 @@ namespace Independentsoft.Office.Presentation
             // advance, no timed advance (-1) and no speed.
             if (advOnClickAttribute != null && advOnClickAttribute.Length > 0)
             {
-                advanceOnClick = EnumValue.ParseBoolean(advOnClickAttribute);
+                advanceOnClick = Independentsoft.Office.Util.ParseBoolean(advOnClickAttribute);
             }
 
             if (advanceAfterTimeAttribute != null && advanceAfterTimeAttribute.Length > 0)
@@ -59,7 +59,7 @@ namespace Independentsoft.Office.Presentation
 
             if (speedAttribute != null && speedAttribute.Length > 0)
             {
-                speed = EnumValue.GetTransitionSpeed(speedAttribute);
+                speed = global::gh.jvv(speedAttribute);
             }
 
             // Scans forward from the opening transition element until its matching end. One loop
@@ -255,7 +255,7 @@ namespace Independentsoft.Office.Presentation
         {
             SlideTransition slideTransition = new SlideTransition();
 
-            slideTransition.transition = transition?.Clone();
+            slideTransition.transition = transition?.CloneTransition();
             slideTransition.advanceOnClick = advanceOnClick;
             slideTransition.advanceAfterTime = advanceAfterTime;
             slideTransition.speed = speed;
@@ -275,7 +275,7 @@ namespace Independentsoft.Office.Presentation
 
             if (speed != TransitionSpeed.None)
             {
-                value = value + " spd=\"" + EnumValue.GetValue(speed) + "\"";
+                value = value + " spd=\"" + global::gh.jvw(speed) + "\"";
             }
 
             if (advanceOnClick)

@@ -35,12 +35,12 @@ namespace Independentsoft.Office.Presentation
             // Empty or missing attributes keep the None default instead of reaching the parser.
             if (dirString != null && dirString.Length > 0)
             {
-                dirValue = Util.ParseTransitionInOutDirection(dirString);
+                dirValue = Independentsoft.Office.EnumConverter.ParseTransitionInOutDirection(dirString);
             }
             
             if (orientString != null && orientString.Length > 0)
             {
-                orient = Util.ParseDirection(orientString);
+                orient = Independentsoft.Office.EnumConverter.ParseDirection(orientString);
             }
 
             // Stops at the closing split tag or at a self-closing split element, leaving the
@@ -69,14 +69,14 @@ namespace Independentsoft.Office.Presentation
 
             if (orient != Independentsoft.Office.Presentation.Direction.None)
             {
-                orientString = " orient=\"" + Util.ToString(orient) + "\"";
+                orientString = " orient=\"" + Independentsoft.Office.EnumConverter.FormatDirection(orient) + "\"";
             }
 
             string dirString          = "";
 
             if (dirValue != TransitionInOutDirection.None)
             {
-                dirString = " dir=\"" + Util.ToString(dirValue) + "\"";
+                dirString = " dir=\"" + Independentsoft.Office.EnumConverter.FormatTransitionInOutDirection(dirValue) + "\"";
             }
 
             return "<p:split" + orientString + dirString + "/>";

@@ -48,7 +48,7 @@ namespace Independentsoft.Office.Presentation
             if (val != null)
             {
                 // Escaped because the value is raw text placed inside a quoted attribute.
-                valString =  " val=\"" + Util.ParseEscapeString(val) + "\"";
+                valString =  " val=\"" + Util.EncodeEscapeCharacters(val) + "\"";
             }
             return "<a:strVal" + valString + "/>";
         }

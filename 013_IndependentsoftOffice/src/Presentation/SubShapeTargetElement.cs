@@ -49,7 +49,7 @@ namespace Independentsoft.Office.Presentation
             if (spid != null)
             {
                 // Escaped because the id is written inside a quoted attribute.
-                spidString = " spid=\"" + Util.ParseEscapeString(spid) + "\"";
+                spidString = " spid=\"" + Util.EncodeEscapeCharacters(spid) + "\"";
             }
             return "<a:subSpTgt" + spidString + "/>";
         }

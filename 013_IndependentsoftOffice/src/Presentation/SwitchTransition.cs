@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Presentation
 
             if (dirString != null && dirString.Length > 0)
             {
-                dir = Util.ParseTransitionLeftRightDirection(dirString);
+                dir = Independentsoft.Office.EnumConverter.ParseTransitionLeftRightDirection(dirString);
             }
 
             // The end tag is matched in the Animation namespace, not Presentation as elsewhere, so
@@ -53,7 +53,7 @@ namespace Independentsoft.Office.Presentation
 
             if (dir != TransitionLeftRightDirection.None)
             {
-                dirString = " dir=\"" + Util.ToString(dir) + "\"";
+                dirString = " dir=\"" + Independentsoft.Office.EnumConverter.FormatTransitionLeftRightDirection(dir) + "\"";
             }
 
             return "<p:switch" + dirString + "/>";

@@ -38,7 +38,7 @@ namespace Independentsoft.Office.Presentation
 			// Only one target element is kept: a later recognised child replaces an earlier one.
 			while (true)
 			{
-				if (reader.XmlReader.LocalName == PresentationName.BackgroundTargetElement && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
+				if (reader.XmlReader.LocalName == "bg" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					element = new BackgroundTargetElement(reader);
 				}
@@ -46,7 +46,7 @@ namespace Independentsoft.Office.Presentation
 				{
 					element = new GraphicTargetElement(reader);
 				}
-				else if (reader.XmlReader.LocalName == PresentationName.EbeddedChartTargetElement && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "oleChartEl" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 				{
 					element = new EmbeddedChartTargetElement(reader);
 				}
@@ -105,7 +105,7 @@ namespace Independentsoft.Office.Presentation
 			// an empty value.
 			if (shapeID != null)
 			{
-				tspid = " spid=\"" + Util.AddSlashes(shapeID) + "\"";
+				tspid = " spid=\"" + Util.EncodeEscapeCharacters(shapeID) + "\"";
 			}
 
 			xml = "<p:tgtEl" + tspid + ">";

@@ -95,7 +95,7 @@ namespace Independentsoft.Office.Presentation
 
             if (colorChoice != null)
             {
-                toColor.colorChoice = colorChoice.Clone();
+                toColor.colorChoice = colorChoice.CloneColorChoice();
             }
 
             return toColor;

@@ -26,69 +26,69 @@ namespace Independentsoft.Office.Presentation
 		/// The reader must be on the webPr start element. All attributes are read before the loop
 		/// below moves the reader away from the element.
 		/// </summary>
-		internal WebProperties(XmlReader reader)
+		internal WebProperties(InternalXmlReader reader)
 		{
-			encoding = reader.GetAttribute("encoding");
+			encoding = reader.XmlReader.GetAttribute("encoding");
 
-			string showAnimationAttribute = reader.GetAttribute("showAnimation");
-			string resizeGraphicsAttribute = reader.GetAttribute("resizeGraphics");
-			string allowPngAttribute = reader.GetAttribute("allowPng");
-			string relyOnVmlAttribute = reader.GetAttribute("relyOnVml");
-			string organizeInFoldersAttribute = reader.GetAttribute("organizeInFolders");
+			string showAnimationAttribute = reader.XmlReader.GetAttribute("showAnimation");
+			string resizeGraphicsAttribute = reader.XmlReader.GetAttribute("resizeGraphics");
+			string allowPngAttribute = reader.XmlReader.GetAttribute("allowPng");
+			string relyOnVmlAttribute = reader.XmlReader.GetAttribute("relyOnVml");
+			string organizeInFoldersAttribute = reader.XmlReader.GetAttribute("organizeInFolders");
 			// The XML attribute is spelled "useLongFilenames" with a lowercase n, and ToString
 			// writes the same spelling. Changing either one breaks round-tripping.
-			string useLongFileNamesAttribute = reader.GetAttribute("useLongFilenames");
-			string imageSizeAttribute = reader.GetAttribute("imgSz");
-			string colorTypeAttribute = reader.GetAttribute("clr");
+			string useLongFileNamesAttribute = reader.XmlReader.GetAttribute("useLongFilenames");
+			string imageSizeAttribute = reader.XmlReader.GetAttribute("imgSz");
+			string colorTypeAttribute = reader.XmlReader.GetAttribute("clr");
 
 			// A missing or empty attribute leaves the field at its default instead of being passed
 			// to the parser.
 			if (showAnimationAttribute != null && showAnimationAttribute.Length > 0)
 			{
-				showAnimation = ValueConverter.ParseBool(showAnimationAttribute);
+				showAnimation = Independentsoft.Office.Util.ParseBoolean(showAnimationAttribute);
 			}
 
 			if (resizeGraphicsAttribute != null && resizeGraphicsAttribute.Length > 0)
 			{
-				resizeGraphics = ValueConverter.ParseBool(resizeGraphicsAttribute);
+				resizeGraphics = Independentsoft.Office.Util.ParseBoolean(resizeGraphicsAttribute);
 			}
 
 			if (allowPngAttribute != null && allowPngAttribute.Length > 0)
 			{
-				allowPng = ValueConverter.ParseBool(allowPngAttribute);
+				allowPng = Independentsoft.Office.Util.ParseBoolean(allowPngAttribute);
 			}
 
 			if (relyOnVmlAttribute != null && relyOnVmlAttribute.Length > 0)
 			{
-				relyOnVml = ValueConverter.ParseBool(relyOnVmlAttribute);
+				relyOnVml = Independentsoft.Office.Util.ParseBoolean(relyOnVmlAttribute);
 			}
 
 			if (organizeInFoldersAttribute != null && organizeInFoldersAttribute.Length > 0)
 			{
-				organizeInFolders = ValueConverter.ParseBool(organizeInFoldersAttribute);
+				organizeInFolders = Independentsoft.Office.Util.ParseBoolean(organizeInFoldersAttribute);
 			}
 
 			if (useLongFileNamesAttribute != null && useLongFileNamesAttribute.Length > 0)
 			{
-				useLongFileNames = ValueConverter.ParseBool(useLongFileNamesAttribute);
+				useLongFileNames = Independentsoft.Office.Util.ParseBoolean(useLongFileNamesAttribute);
 			}
 
 			if (imageSizeAttribute != null && imageSizeAttribute.Length > 0)
 			{
-				imageSize = ValueConverter.ParseScreenSize(imageSizeAttribute);
+				imageSize = global::Converter.ParseScreenSize(imageSizeAttribute);
 			}
 
 			if (colorTypeAttribute != null && colorTypeAttribute.Length > 0)
 			{
-				colorType = ValueConverter.ParseWebColorType(colorTypeAttribute);
+				colorType = Independentsoft.Office.EnumConverter.ParseWebColorType(colorTypeAttribute);
 			}
 
 			// Moves forward until the webPr end tag, or stops at once on a self-closing element.
 			// The caller then continues after this element, and any child content is skipped
 			// without being read.
-			while (!(reader.LocalName == "webPr" && reader.NamespaceURI == Namespace.P && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+			while (!(reader.XmlReader.LocalName == "webPr" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 
@@ -152,7 +152,7 @@ namespace Independentsoft.Office.Presentation
 
 			if (imageSize != ScreenSize.None)
 			{
-				xml += " imgSz=\"" + ValueConverter.ScreenSizeToString(imageSize) + "\"";
+				xml += " imgSz=\"" + global::Converter.ScreenSizeToString(imageSize) + "\"";
 			}
 
 			if (encoding != null)
@@ -160,12 +160,12 @@ namespace Independentsoft.Office.Presentation
 				// The encoding is passed through CheckXmlString before being written into the
 				// attribute quotes. Null means the attribute is left out, but an empty string is
 				// still written.
-				xml += " encoding=\"" + Utils.CheckXmlString(encoding) + "\"";
+				xml += " encoding=\"" + Util.EncodeEscapeCharacters(encoding) + "\"";
 			}
 
 			if (colorType != WebColorType.None)
 			{
-				xml += " clr=\"" + ValueConverter.WebColorTypeToString(colorType) + "\"";
+				xml += " clr=\"" + Independentsoft.Office.EnumConverter.FormatWebColorType(colorType) + "\"";
 			}
 
 			// Always written as a self-closing element, because this class has no children.
@@ -289,6 +289,14 @@ namespace Independentsoft.Office.Presentation
 				colorType = value;
 			}
 		}
+
+		/// <summary>
+		/// True when the serialised text is a bare p:webPr element with no attributes and no content.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || System.Text.RegularExpressions.Regex.IsMatch(xml, "^\\s*<p:webPr\\s*(/>|></p:webPr>)\\s*$");
+		}
 	}
 
 	/// <summary>
@@ -331,9 +339,9 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal WheelReverseTransition(XmlReader reader)
+		internal WheelReverseTransition(InternalXmlReader reader)
 		{
-			string spokesAttribute = reader.GetAttribute("spokes");
+			string spokesAttribute = reader.XmlReader.GetAttribute("spokes");
 
 			if (spokesAttribute != null && spokesAttribute.Length > 0)
 			{
@@ -344,9 +352,9 @@ namespace Independentsoft.Office.Presentation
 
 			// Waits for the matching end tag or a self-closing element in the 2010 namespace. An
 			// element with the same name in another namespace does not end the loop.
-			while (!(reader.LocalName == "wheelReverse" && reader.NamespaceURI == Namespace.P && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+			while (!(reader.XmlReader.LocalName == "wheelReverse" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
-				reader.Read();
+				reader.XmlReader.Read();
 			}		
 		}
 
@@ -401,9 +409,9 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal WheelSlideTransition(XmlReader reader)
+		internal WheelSlideTransition(InternalXmlReader reader)
 		{
-			string spokesAttribute = reader.GetAttribute("spokes");
+			string spokesAttribute = reader.XmlReader.GetAttribute("spokes");
 
 			if (spokesAttribute != null && spokesAttribute.Length > 0)
 			{
@@ -412,9 +420,9 @@ namespace Independentsoft.Office.Presentation
 
 			// This loop stops on the presentationml namespace, while the reverse wheel uses
 			// presentationml2010.
-			while (!(reader.LocalName == "wheel" && reader.NamespaceURI == Namespace.P && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+			while (!(reader.XmlReader.LocalName == "wheel" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
-				reader.Read();
+				reader.XmlReader.Read();
 			}			
 		}
 
@@ -470,19 +478,19 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal WindowTransition(XmlReader reader)
+		internal WindowTransition(InternalXmlReader reader)
 		{
-			string directionAttribute = reader.GetAttribute("dir");
+			string directionAttribute = reader.XmlReader.GetAttribute("dir");
 
 			if (directionAttribute != null && directionAttribute.Length > 0)
 			{
-				orientation = ValueConverter.ParseDirection(directionAttribute);
+				orientation = Independentsoft.Office.EnumConverter.ParseDirection(directionAttribute);
 			}
 
 			// The window element is matched in the presentationml2010 namespace.
-			while (!(reader.LocalName == "window" && reader.NamespaceURI == Namespace.P && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+			while (!(reader.XmlReader.LocalName == "window" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
-				reader.Read();
+				reader.XmlReader.Read();
 			}			
 		}
 
@@ -505,7 +513,7 @@ namespace Independentsoft.Office.Presentation
 
 			if (orientation != Direction.None)
 			{
-				xml += " dir=\"" + ValueConverter.DirectionToString(orientation) + "\"";
+				xml += " dir=\"" + Independentsoft.Office.EnumConverter.FormatDirection(orientation) + "\"";
 			}
 
 			return "<p:window" + xml + "/>";
@@ -535,18 +543,18 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal WipeSlideTransition(XmlReader reader)
+		internal WipeSlideTransition(InternalXmlReader reader)
 		{
-			string directionAttribute = reader.GetAttribute("dir");
+			string directionAttribute = reader.XmlReader.GetAttribute("dir");
 
 			if (directionAttribute != null && directionAttribute.Length > 0)
 			{
-				orientation = ValueConverter.ParseTransitionSideDirection(directionAttribute);
+				orientation = global::gh.jvz(directionAttribute);
 			}
 
-			while (!(reader.LocalName == "wipe" && reader.NamespaceURI == Namespace.P && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+			while (!(reader.XmlReader.LocalName == "wipe" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
-				reader.Read();
+				reader.XmlReader.Read();
 			}			
 		}
 
@@ -569,7 +577,7 @@ namespace Independentsoft.Office.Presentation
 
 			if (orientation != TransitionSideDirection.None)
 			{
-				xml += " dir=\"" + ValueConverter.TransitionSideDirectionToString(orientation) + "\"";
+				xml += " dir=\"" + global::gh.jwa(orientation) + "\"";
 			}
 
 			return "<p:wipe" + xml + "/>";
@@ -599,18 +607,18 @@ namespace Independentsoft.Office.Presentation
 		{
 		}
 
-		internal ZoomSlideTransition(XmlReader reader)
+		internal ZoomSlideTransition(InternalXmlReader reader)
 		{
-			string directionAttribute = reader.GetAttribute("dir");
+			string directionAttribute = reader.XmlReader.GetAttribute("dir");
 
 			if (directionAttribute != null && directionAttribute.Length > 0)
 			{
-				orientation = ValueConverter.ParseTransitionInOutDirection(directionAttribute);
+				orientation = Independentsoft.Office.EnumConverter.ParseTransitionInOutDirection(directionAttribute);
 			}
 
-			while (!(reader.LocalName == "zoom" && reader.NamespaceURI == Namespace.P && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+			while (!(reader.XmlReader.LocalName == "zoom" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
-				reader.Read();
+				reader.XmlReader.Read();
 			}			
 		}
 
@@ -633,7 +641,7 @@ namespace Independentsoft.Office.Presentation
 
 			if (orientation != TransitionInOutDirection.None)
 			{
-				xml += " dir=\"" + ValueConverter.TransitionInOutDirectionToString(orientation) + "\"";
+				xml += " dir=\"" + Independentsoft.Office.EnumConverter.FormatTransitionInOutDirection(orientation) + "\"";
 			}
 
 			return "<p:zoom" + xml + "/>";

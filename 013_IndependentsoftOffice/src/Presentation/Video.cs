@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Presentation
                 if (y != null && y.Length > 0)
                 {
                     // When fullScrn is absent the flag keeps its default of false.
-                    fullScreen = EnumValueParser.ToBoolean(y);
+                    fullScreen = Independentsoft.Office.Util.ParseBoolean(y);
                 }
 
                 if (b.XmlReader.LocalName == "cMediaNode" && b.XmlReader.NamespaceURI == Namespace.P)
@@ -95,9 +95,9 @@ namespace Independentsoft.Office.Presentation
 
             string cMediaNodeXml = commonMediaNodeProperties.ToString();
 
-            // IsValid is true for the empty form of the element, so this negated test writes
+            // IsEmpty is true for the empty form of the element, so this negated test writes
             // cMediaNode only when it has content.
-            if (!CommonMediaNodeProperties.IsValid(cMediaNodeXml))
+            if (!CommonMediaNodeProperties.IsEmpty(cMediaNodeXml))
             {
                 xml += cMediaNodeXml;
             }

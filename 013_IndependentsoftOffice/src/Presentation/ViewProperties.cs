@@ -35,20 +35,20 @@ namespace Independentsoft.Office.Presentation
             // are read before the first Read call.
             using (MemoryStream stream = new MemoryStream(buffer))
             {
-                XmlParser2 b = new XmlParser2(stream);
+                InternalXmlReader b = new InternalXmlReader(stream);
 
                 string lastView = b.XmlReader.GetAttribute("lastView");
 
                 if (lastView != null && lastView.Length > 0)
                 {
-                    this.lastView = EnumValueParser.ToViewType(lastView);
+                    this.lastView = Independentsoft.Office.Presentation.EnumConverter.ParseViewType(lastView);
                 }
 
                 string showComments = b.XmlReader.GetAttribute("showComments");
 
                 if (showComments != null && showComments.Length > 0)
                 {
-                    this.showComments = EnumValueParser.ToBoolean(showComments);
+                    this.showComments = Independentsoft.Office.Util.ParseBoolean(showComments);
                 }
 
                 // Each child reader is created while the reader sits on its start tag. The inner
@@ -150,7 +150,7 @@ namespace Independentsoft.Office.Presentation
             // is written only when true, so false is the default and is dropped.
             if (lastView != ViewType.None)
             {
-                str += @" lastView=""" + EnumValueParser.ToViewTypeString(lastView) + @"""";
+                str += @" lastView=""" + Independentsoft.Office.Presentation.EnumConverter.GetViewTypeString(lastView) + @"""";
             }
 
             if (showComments)
@@ -164,30 +164,30 @@ namespace Independentsoft.Office.Presentation
  
             string normalViewPropertiesXml = normalViewProperties.ToString();
 
-            // IsValid is true for a child's empty form, so a child with nothing set is left out of
+            // IsEmpty is true for a child's empty form, so a child with nothing set is left out of
             // the output.
-            if (!NormalViewProperties.IsValid(normalViewPropertiesXml))
+            if (!NormalViewProperties.IsEmpty(normalViewPropertiesXml))
             {
                 xml += normalViewPropertiesXml;
             }
 
             string slideViewPropertiesXml = slideViewProperties.ToString();
 
-            if (!SlideViewProperties.IsValid(slideViewPropertiesXml))
+            if (!SlideViewProperties.IsEmpty(slideViewPropertiesXml))
             {
                 xml += slideViewPropertiesXml;
             }
 
             string outlineViewPropertiesXml = outlineViewProperties.ToString();
 
-            if (!OutlineViewProperties.IsValid(outlineViewPropertiesXml))
+            if (!OutlineViewProperties.IsEmpty(outlineViewPropertiesXml))
             {
                 xml += outlineViewPropertiesXml;
             }
 
             string notesTextViewPropertiesXml = notesTextViewProperties.ToString();
 
-            if (!NotesTextViewProperties.IsValid(notesTextViewPropertiesXml))
+            if (!NotesTextViewProperties.IsEmpty(notesTextViewPropertiesXml))
             {
                 xml += notesTextViewPropertiesXml;
             }
@@ -201,7 +201,7 @@ namespace Independentsoft.Office.Presentation
 
             string notesViewPropertiesXml = notesViewProperties.ToString();
 
-            if (!NotesViewProperties.IsValid(notesViewPropertiesXml))
+            if (!NotesViewProperties.IsEmpty(notesViewPropertiesXml))
             {
                 xml += notesViewPropertiesXml;
             }

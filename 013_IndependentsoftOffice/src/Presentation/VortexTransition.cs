@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Presentation
                 
                 if (z != null && z.Length > 0)
                 {
-                    direction = EnumValueParser.ToTransitionSideDirection(z);
+                    direction = global::gh.jvz(z);
                 }
 
                 if (b.XmlReader.LocalName == x && b.XmlReader.NamespaceURI == Namespace.P14 && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
@@ -73,7 +73,7 @@ namespace Independentsoft.Office.Presentation
             // reading the element back gives None again.
             if (direction != TransitionSideDirection.None)
             {
-                str += @" dir=""" + EnumValueParser.ToTransitionSideDirectionString(direction) + @"""";
+                str += @" dir=""" + global::gh.jwa(direction) + @"""";
             }
 
             return "<p14:vortex" + str + "></p14:vortex>";

@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Presentation
                 
                 if (z != null && z.Length > 0)
                 {
-                    direction = EnumValueParser.ToTransitionInOutDirection(z);
+                    direction = Independentsoft.Office.EnumConverter.ParseTransitionInOutDirection(z);
                 }
 
                 if (b.XmlReader.LocalName == x && b.XmlReader.NamespaceURI == Namespace.P14 && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
@@ -74,7 +74,7 @@ namespace Independentsoft.Office.Presentation
             // reading the element back gives None again.
             if (direction != TransitionInOutDirection.None)
             {
-                str += @" dir=""" + EnumValueParser.ToTransitionInOutDirectionString(direction) + @"""";
+                str += @" dir=""" + Independentsoft.Office.EnumConverter.FormatTransitionInOutDirection(direction) + @"""";
             }
 
             return "<p14:warp" + str + "></p14:warp>";

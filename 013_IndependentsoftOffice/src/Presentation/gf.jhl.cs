@@ -8,7 +8,7 @@ namespace Independentsoft.Office.Presentation
 {
 	/// <summary>
 	/// A background colour reference: a style matrix index plus at most one colour child held in
-	/// the inherited lep field.
+	/// the inherited colorChoice field.
 	/// </summary>
 	public class BackgroundStyleReference : Color
 	{
@@ -39,32 +39,32 @@ namespace Independentsoft.Office.Presentation
                 styleMatrixIndex = int.Parse(value);
             }
 
-            // Only the last recognised colour child is kept, since each match overwrites lep.
+            // Only the last recognised colour child is kept, since each match overwrites colorChoice.
             while (true)
             {
                 if (reader.XmlReader.LocalName == jv.vtr(101882) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
                 {
-                    lep = new HslColor(reader);
+                    colorChoice = new HslColor(reader);
                 }
                 else if (reader.XmlReader.LocalName == jv.vtr(101875) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
                 {
-                    lep = new PresetColor(reader);
+                    colorChoice = new PresetColor(reader);
                 }
                 else if (reader.XmlReader.LocalName == jv.vtr(101835) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
                 {
-                    lep = new SchemeColor(reader);
+                    colorChoice = new SchemeColor(reader);
                 }
                 else if (reader.XmlReader.LocalName == jv.vtr(101825) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
                 {
-                    lep = new RgbColor(reader);
+                    colorChoice = new RgbColor(reader);
                 }
                 else if (reader.XmlReader.LocalName == jv.vtr(101848) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
                 {
-                    lep = new RgbHexColor(reader);
+                    colorChoice = new RgbHexColor(reader);
                 }
                 else if (reader.XmlReader.LocalName == jv.vtr(101840) && reader.XmlReader.NamespaceURI == jv.vtr(83999) && reader.XmlReader.IsStartElement())
                 {
-                    lep = new SystemColor(reader);
+                    colorChoice = new SystemColor(reader);
                 }
 
                 // Placed after the child tests so a self-closing element ends the loop without
@@ -84,10 +84,10 @@ namespace Independentsoft.Office.Presentation
 
             copy.styleMatrixIndex = styleMatrixIndex;
 
-            if (lep != null)
+            if (colorChoice != null)
             {
                 // The colour is copied through lew, not shared with the original.
-                copy.lep = lep.lew();
+                copy.colorChoice = colorChoice.CloneColorChoice();
             }
 
 			return copy;
@@ -106,9 +106,9 @@ namespace Independentsoft.Office.Presentation
 
 		    String result = jv.vtr(101794) + attributes + jv.vtr(32431);
 
-            if (lep != null)
+            if (colorChoice != null)
             {
-                result = result + lep.ToString();
+                result = result + colorChoice.ToString();
             }
 
             result = result + jv.vtr(101817);

@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Presentation
 
             if (value != null && value.Length > 0)
             {
-                direction = gh.jwt(value);
+                direction = Independentsoft.Office.EnumConverter.ParseDirection(value);
             }
 
             // The end tag is looked up in a namespace given here directly, not Namespace.P as in the
@@ -61,7 +61,7 @@ namespace Independentsoft.Office.Presentation
             // rather than a stored one.
             if (direction != Direction.None)
             {
-                attributes = attributes + jv.vtr(102000) + gh.jwu(direction) + jv.vtr(24950);
+                attributes = attributes + jv.vtr(102000) + Independentsoft.Office.EnumConverter.FormatDirection(direction) + jv.vtr(24950);
             }
 
             return jv.vtr(101764) + attributes + jv.vtr(24870);

@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Presentation
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                value = gh.jvq(attributeValue);
+                value = Independentsoft.Office.Util.ParseBoolean(attributeValue);
             }
 
             // Consumes through the element's end tag, which also works when it is self-closing.

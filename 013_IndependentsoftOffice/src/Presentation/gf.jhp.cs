@@ -30,7 +30,7 @@ namespace Independentsoft.Office.Presentation
 
             if (value != null && value.Length > 0)
             {
-                showScrollbar = gh.jvq(value);
+                showScrollbar = Independentsoft.Office.Util.ParseBoolean(value);
             }
 
             while (!(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))

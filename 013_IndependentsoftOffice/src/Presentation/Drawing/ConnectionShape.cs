@@ -30,49 +30,49 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// The reader must be on the cxnSp start element. Its attributes are read before the loop
         /// moves the reader.
         /// </summary>
-        internal ConnectionShape(XmlReader reader)
+        internal ConnectionShape(InternalXmlReader reader)
         {
-			macro = reader.GetAttribute("macro");
+			macro = reader.XmlReader.GetAttribute("macro");
 
-			string publishAttribute = reader.GetAttribute("hidden");
+			string publishAttribute = reader.XmlReader.GetAttribute("hidden");
 
 			if (publishAttribute != null && publishAttribute.Length > 0)
 			{
-				publish = ValueConverter.ParseBool(publishAttribute);
+				publish = Independentsoft.Office.Util.ParseBoolean(publishAttribute);
 			}
 
 			// Reads one node at a time until the cxnSp end tag. On a self-closing element the loop
 			// never runs, and the defaults set in the field initializers are kept.
-			while (!(reader.LocalName == "cxnSp" && reader.NamespaceURI == Namespace.P && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+			while (!(reader.XmlReader.LocalName == "cxnSp" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
-				reader.Read();
+				reader.XmlReader.Read();
 
-				if (reader.IsStartElement())
+				if (reader.XmlReader.IsStartElement())
 				{
 					// Child constructors are given the reader on their own start tag. The loop
 					// condition depends on each of them stopping inside the child, short of the
 					// cxnSp end tag.
-					if (reader.LocalName == "nvCxnSpPr" && reader.NamespaceURI == Namespace.P)
+					if (reader.XmlReader.LocalName == "nvCxnSpPr" && reader.XmlReader.NamespaceURI == Namespace.P)
 					{
 						nonVisualProperties = new NonVisualProperties(reader);
 					}
-					else if (reader.IsStartElement())
+					else if (reader.XmlReader.IsStartElement())
 					{
-						if (reader.LocalName == "spPr" && reader.NamespaceURI == Namespace.P)
+						if (reader.XmlReader.LocalName == "spPr" && reader.XmlReader.NamespaceURI == Namespace.P)
 						{
 							properties = new ShapeProperties(reader);
 						}
-						else if (reader.LocalName == "style" && reader.NamespaceURI == Namespace.A)
+						else if (reader.XmlReader.LocalName == "style" && reader.XmlReader.NamespaceURI == Namespace.A)
 						{
 							style = new ShapeStyle(reader);
 						}
-						else if (reader.LocalName == "extLst" && reader.NamespaceURI == Namespace.A)
+						else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.A)
 						{
-							if (reader.IsStartElement())
+							if (reader.XmlReader.IsStartElement())
 							{
 								// The extension list is read as raw text and thrown away, so
 								// extensions are not kept on a round trip.
-								reader.ReadInnerXml();
+								reader.XmlReader.ReadInnerXml();
 							}
 						}
 					}					
@@ -116,7 +116,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 
 			if (macro != null)
 			{
-				attributes += " macro=\"" + Utils.CheckXmlString(macro) + "\"";
+				attributes += " macro=\"" + Util.EncodeEscapeCharacters(macro) + "\"";
 			}
 
 			if (publish == true)
@@ -202,11 +202,11 @@ namespace Independentsoft.Office.Presentation.Drawing
 		{
 			get
 			{
-				return nonVisualProperties.drawingProperties.locking;
+				return nonVisualProperties.drawingProperties.ConnectionShapeLocking;
 			}
 			set
 			{
-				nonVisualProperties.drawingProperties.locking = value;
+				nonVisualProperties.drawingProperties.ConnectionShapeLocking = value;
 			}
 		}
 
@@ -214,11 +214,11 @@ namespace Independentsoft.Office.Presentation.Drawing
 		{
 			get
 			{
-				return nonVisualProperties.drawingProperties.start;
+				return nonVisualProperties.drawingProperties.ConnectionStart;
 			}
 			set
 			{
-				nonVisualProperties.drawingProperties.start = value;
+				nonVisualProperties.drawingProperties.ConnectionStart = value;
 			}
 		}
 
@@ -226,11 +226,11 @@ namespace Independentsoft.Office.Presentation.Drawing
 		{
 			get
 			{
-				return nonVisualProperties.drawingProperties.end;
+				return nonVisualProperties.drawingProperties.ConnectionEnd;
 			}
 			set
 			{
-				nonVisualProperties.drawingProperties.end = value;
+				nonVisualProperties.drawingProperties.ConnectionEnd = value;
 			}
 		}
 
@@ -238,11 +238,11 @@ namespace Independentsoft.Office.Presentation.Drawing
 		{
 			get
 			{
-				return nonVisualProperties.commonProperties.id;
+				return nonVisualProperties.commonProperties.ID;
 			}
 			set
 			{
-				nonVisualProperties.commonProperties.id = value;
+				nonVisualProperties.commonProperties.ID = value;
 			}
 		}
 
@@ -250,11 +250,11 @@ namespace Independentsoft.Office.Presentation.Drawing
 		{
 			get
 			{
-				return nonVisualProperties.commonProperties.name;
+				return nonVisualProperties.commonProperties.Name;
 			}
 			set
 			{
-				nonVisualProperties.commonProperties.name = value;
+				nonVisualProperties.commonProperties.Name = value;
 			}
 		}
 
@@ -262,11 +262,11 @@ namespace Independentsoft.Office.Presentation.Drawing
 		{
 			get
 			{
-				return nonVisualProperties.commonProperties.description;
+				return nonVisualProperties.commonProperties.Description;
 			}
 			set
 			{
-				nonVisualProperties.commonProperties.description = value;
+				nonVisualProperties.commonProperties.Description = value;
 			}
 		}
 
@@ -274,11 +274,11 @@ namespace Independentsoft.Office.Presentation.Drawing
 		{
 			get
 			{
-				return nonVisualProperties.commonProperties.isHidden;
+				return nonVisualProperties.commonProperties.IsHidden;
 			}
 			set
 			{
-				nonVisualProperties.commonProperties.isHidden = value;
+				nonVisualProperties.commonProperties.IsHidden = value;
 			}
 		}
 
@@ -286,11 +286,11 @@ namespace Independentsoft.Office.Presentation.Drawing
 		{
 			get
 			{
-				return nonVisualProperties.commonProperties.click;
+				return nonVisualProperties.commonProperties.ClickHyperlink;
 			}
 			set
 			{
-				nonVisualProperties.commonProperties.click = value;
+				nonVisualProperties.commonProperties.ClickHyperlink = value;
 			}
 		}
 
@@ -298,11 +298,11 @@ namespace Independentsoft.Office.Presentation.Drawing
 		{
 			get
 			{
-				return nonVisualProperties.applicationProperties.isPhoto;
+				return nonVisualProperties.applicationProperties.IsPhoto;
 			}
 			set
 			{
-				nonVisualProperties.applicationProperties.isPhoto = value;
+				nonVisualProperties.applicationProperties.IsPhoto = value;
 			}
 		}
 
@@ -310,11 +310,11 @@ namespace Independentsoft.Office.Presentation.Drawing
 		{
 			get
 			{
-				return nonVisualProperties.applicationProperties.isUserDrawn;
+				return nonVisualProperties.applicationProperties.IsUserDrawn;
 			}
 			set
 			{
-				nonVisualProperties.applicationProperties.isUserDrawn = value;
+				nonVisualProperties.applicationProperties.IsUserDrawn = value;
 			}
 		}
 
@@ -322,11 +322,11 @@ namespace Independentsoft.Office.Presentation.Drawing
 		{
 			get
 			{
-				return nonVisualProperties.applicationProperties.placeholder;
+				return nonVisualProperties.applicationProperties.Placeholder;
 			}
 			set
 			{
-				nonVisualProperties.applicationProperties.placeholder = value;
+				nonVisualProperties.applicationProperties.Placeholder = value;
 			}
 		}
 
@@ -334,11 +334,11 @@ namespace Independentsoft.Office.Presentation.Drawing
 		{
 			get
 			{
-				return nonVisualProperties.applicationProperties.wavAudioFile;
+				return nonVisualProperties.applicationProperties.WavAudioFile;
 			}
 			set
 			{
-				nonVisualProperties.applicationProperties.wavAudioFile = value;
+				nonVisualProperties.applicationProperties.WavAudioFile = value;
 			}
 		}
     }

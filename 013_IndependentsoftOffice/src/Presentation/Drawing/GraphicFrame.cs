@@ -88,36 +88,36 @@ namespace Independentsoft.Office.Presentation.Drawing
                                                 // leaves graphicObject unset.
                                                 string id = packageReader.XmlReader.GetAttribute("id", Namespace.R);
 
-                                                if (id != null && packageReader.PackagePart != null)
+                                                if (id != null && packageReader.Relationship != null)
                                                 {
-                                                    RelationshipItem relationship = packageReader.PackagePart.Relationships[id];
+                                                    RelationshipItem relationship = packageReader.Relationship.Items[id];
 
                                                     if (relationship != null)
                                                     {
-                                                        Office.FileManager fileManager = Office.FileManager.GetInstance();
+                                                        OfficeDocument fileManager = SharedOfficeDocument.GetInstance().OfficeDocument;
 
-                                                        string path = relationship.Path;
+                                                        string path = relationship.Target;
                                                         // Leading and trailing dots and slashes are stripped
                                                         // before the path is joined to the temp folder, so
                                                         // "../charts/chart1.xml" becomes TempPath +
                                                         // "/charts/chart1.xml".
                                                         path = path.Trim('.');
                                                         path = path.Trim('/');
-                                                        path = fileManager.TempPath + "/" + path;
+                                                        path = fileManager.mainDocumentFolderName + "/" + path;
 
-                                                        byte[] chartBuffer = fileManager.FileList[path];
+                                                        byte[] chartBuffer = fileManager.inputFileTable[path];
 
                                                         // The chart's own relationship part is looked up
                                                         // separately; when it is absent the chart is built
                                                         // with a null part.
-                                                        string chartXmlPath = OfficeHelper.GetPackagePartPath(path);
-                                                        byte[] chartXmlBuffer = fileManager.FileList[chartXmlPath];
+                                                        string chartXmlPath = Util.GetRelationshipFilePath(path);
+                                                        byte[] chartXmlBuffer = fileManager.inputFileTable[chartXmlPath];
 
-                                                        PackagePart chartXmlPackageReader = null;
+                                                        Relationship chartXmlPackageReader = null;
 
                                                         if (chartXmlBuffer != null)
                                                         {
-                                                            chartXmlPackageReader = new PackagePart(chartXmlBuffer);
+                                                            chartXmlPackageReader = new Relationship(chartXmlBuffer);
                                                         }
 
                                                         graphicObject = new Office.Charts.ChartSpace(chartBuffer, chartXmlPackageReader);
@@ -137,78 +137,78 @@ namespace Independentsoft.Office.Presentation.Drawing
                                                 // Unlike the chart branch, none of the four
                                                 // relationship ids or lookups is checked for null
                                                 // here; every one of dm, lo, qs and cs must resolve.
-                                                if (packageReader.PackagePart != null)
+                                                if (packageReader.Relationship != null)
                                                 {
-                                                    Office.FileManager fileManager = Office.FileManager.GetInstance();
+                                                    OfficeDocument fileManager = SharedOfficeDocument.GetInstance().OfficeDocument;
 
-                                                    RelationshipItem dataModelRelationship = packageReader.PackagePart.Relationships[dataRelationshipId];
-                                                    RelationshipItem layoutRelationship = packageReader.PackagePart.Relationships[layoutRelationshipId];
-                                                    RelationshipItem styleRelationship = packageReader.PackagePart.Relationships[styleRelationshipId];
-                                                    RelationshipItem colorTransformRelationship = packageReader.PackagePart.Relationships[colorTransformRelationshipId];
+                                                    RelationshipItem dataModelRelationship = packageReader.Relationship.Items[dataRelationshipId];
+                                                    RelationshipItem layoutRelationship = packageReader.Relationship.Items[layoutRelationshipId];
+                                                    RelationshipItem styleRelationship = packageReader.Relationship.Items[styleRelationshipId];
+                                                    RelationshipItem colorTransformRelationship = packageReader.Relationship.Items[colorTransformRelationshipId];
 
-                                                    string dataModelPath = dataModelRelationship.Path;
-                                                    string layoutPath = layoutRelationship.Path;
-                                                    string stylePath = styleRelationship.Path;
-                                                    string colorTransformPath = colorTransformRelationship.Path;
+                                                    string dataModelPath = dataModelRelationship.Target;
+                                                    string layoutPath = layoutRelationship.Target;
+                                                    string stylePath = styleRelationship.Target;
+                                                    string colorTransformPath = colorTransformRelationship.Target;
 
                                                     // Same normalisation as for charts: strip dots and
                                                     // slashes, then prefix the temp folder.
                                                     dataModelPath = dataModelPath.Trim('.');
                                                     dataModelPath = dataModelPath.Trim('/');
-                                                    dataModelPath = fileManager.TempPath + "/" + dataModelPath;
+                                                    dataModelPath = fileManager.mainDocumentFolderName + "/" + dataModelPath;
 
                                                     layoutPath = layoutPath.Trim('.');
                                                     layoutPath = layoutPath.Trim('/');
-                                                    layoutPath = fileManager.TempPath + "/" + layoutPath;
+                                                    layoutPath = fileManager.mainDocumentFolderName + "/" + layoutPath;
 
                                                     stylePath = stylePath.Trim('.');
                                                     stylePath = stylePath.Trim('/');
-                                                    stylePath = fileManager.TempPath + "/" + stylePath;
+                                                    stylePath = fileManager.mainDocumentFolderName + "/" + stylePath;
 
                                                     colorTransformPath = colorTransformPath.Trim('.');
                                                     colorTransformPath = colorTransformPath.Trim('/');
-                                                    colorTransformPath = fileManager.TempPath + "/" + colorTransformPath;
+                                                    colorTransformPath = fileManager.mainDocumentFolderName + "/" + colorTransformPath;
 
-                                                    byte[] dataModelBuffer = fileManager.FileList[dataModelPath];
-                                                    byte[] layoutBuffer = fileManager.FileList[layoutPath];
-                                                    byte[] styleBuffer = fileManager.FileList[stylePath];
-                                                    byte[] colorTransformBuffer = fileManager.FileList[colorTransformPath];
+                                                    byte[] dataModelBuffer = fileManager.inputFileTable[dataModelPath];
+                                                    byte[] layoutBuffer = fileManager.inputFileTable[layoutPath];
+                                                    byte[] styleBuffer = fileManager.inputFileTable[stylePath];
+                                                    byte[] colorTransformBuffer = fileManager.inputFileTable[colorTransformPath];
 
-                                                    string dataModelXmlPath = OfficeHelper.GetPackagePartPath(dataModelPath);
-                                                    string layoutXmlPath = OfficeHelper.GetPackagePartPath(layoutPath);
-                                                    string styleXmlPath = OfficeHelper.GetPackagePartPath(stylePath);
-                                                    string colorTransformXmlPath = OfficeHelper.GetPackagePartPath(colorTransformPath);
+                                                    string dataModelXmlPath = Util.GetRelationshipFilePath(dataModelPath);
+                                                    string layoutXmlPath = Util.GetRelationshipFilePath(layoutPath);
+                                                    string styleXmlPath = Util.GetRelationshipFilePath(stylePath);
+                                                    string colorTransformXmlPath = Util.GetRelationshipFilePath(colorTransformPath);
 
-                                                    byte[] dataModelXmlBuffer = fileManager.FileList[dataModelXmlPath];
-                                                    byte[] layoutXmlBuffer = fileManager.FileList[layoutXmlPath];
-                                                    byte[] styleXmlBuffer = fileManager.FileList[styleXmlPath];
-                                                    byte[] colorTransformXmlBuffer = fileManager.FileList[colorTransformXmlPath];
+                                                    byte[] dataModelXmlBuffer = fileManager.inputFileTable[dataModelXmlPath];
+                                                    byte[] layoutXmlBuffer = fileManager.inputFileTable[layoutXmlPath];
+                                                    byte[] styleXmlBuffer = fileManager.inputFileTable[styleXmlPath];
+                                                    byte[] colorTransformXmlBuffer = fileManager.inputFileTable[colorTransformXmlPath];
 
-                                                    PackagePart dataModelXmlPackageReader = null;
-                                                    PackagePart layoutXmlPackageReader = null;
-                                                    PackagePart styleXmlPackageReader = null;
-                                                    PackagePart colorTransformXmlPackageReader = null;
+                                                    Relationship dataModelXmlPackageReader = null;
+                                                    Relationship layoutXmlPackageReader = null;
+                                                    Relationship styleXmlPackageReader = null;
+                                                    Relationship colorTransformXmlPackageReader = null;
 
                                                     // Each relationship part is optional; a missing
                                                     // buffer passes null for that part to the diagram.
                                                     if (dataModelXmlBuffer != null)
                                                     {
-                                                        dataModelXmlPackageReader = new PackagePart(dataModelXmlBuffer);
+                                                        dataModelXmlPackageReader = new Relationship(dataModelXmlBuffer);
                                                     }
 
                                                     if (layoutXmlBuffer != null)
                                                     {
-                                                        layoutXmlPackageReader = new PackagePart(layoutXmlBuffer);
+                                                        layoutXmlPackageReader = new Relationship(layoutXmlBuffer);
                                                     }
 
                                                     if (styleXmlBuffer != null)
                                                     {
-                                                        styleXmlPackageReader = new PackagePart(styleXmlBuffer);
+                                                        styleXmlPackageReader = new Relationship(styleXmlBuffer);
                                                     }
 
                                                     if (colorTransformXmlBuffer != null)
                                                     {
-                                                        colorTransformXmlPackageReader = new PackagePart(colorTransformXmlBuffer);
+                                                        colorTransformXmlPackageReader = new Relationship(colorTransformXmlBuffer);
                                                     }
 
                                                     graphicObject = new Office.Diagrams.Diagram(dataModelBuffer, layoutBuffer, styleBuffer, colorTransformBuffer,
@@ -314,7 +314,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 
             if (this.graphicObject != null)
             {
-                graphicFrame.graphicObject = this.graphicObject.Clone();
+                graphicFrame.graphicObject = this.graphicObject.CloneGraphicObject();
             }
 
             if (this.transform2D != null)
@@ -345,7 +345,7 @@ namespace Independentsoft.Office.Presentation.Drawing
             string str = "<p:graphicFrame";
             if (macro != null)
             {
-                str += " macro=\"" + OfficeHelper.EncodeString(macro) +"\"";
+                str += " macro=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(macro) +"\"";
             }
 
             if (publish)
@@ -402,13 +402,13 @@ namespace Independentsoft.Office.Presentation.Drawing
                 // written here and the object is handed to AttributeManager to be emitted later.
                 if (graphicObject is Office.Charts.ChartSpace)
                 {
-                    AttributeManager attributeManager = AttributeManager.GetInstance();
+                    SharedObjects attributeManager = SharedObjects.GetInstance();
                     RelationshipItem relationship = new RelationshipItem("r:id", "AttributeManager:/" + graphicObject.GetHashCode() + ".xml");
 
                     // The id is first derived from the object's hash code, e.g. "rId" + 12345
                     // gives "rId12345"; the value returned by Add then replaces it.
                     relationship.ID = "rId" + graphicObject.GetHashCode();
-                    relationship.ID = attributeManager.Add(relationship, graphicObject);
+                    relationship.ID = attributeManager.AddChart(relationship, graphicObject);
 
                     // The relationship ID text is placed straight into the tag with no attribute
                     // name or quotes around it.
@@ -416,7 +416,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                 }
                 else if (graphicObject is Office.Diagrams.Diagram)
                 {
-                    AttributeManager attributeManager = AttributeManager.GetInstance();
+                    SharedObjects attributeManager = SharedObjects.GetInstance();
               
                     Office.Diagrams.Diagram diagram = (Office.Diagrams.Diagram)graphicObject;
 
@@ -424,7 +424,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                     relationship.ID = "rId" + diagram.GetHashCode();
                     // Here the return value of Add is not used, so the diagram keeps the
                     // hash-based id.
-                    attributeManager.Add(relationship, diagram);
+                    attributeManager.AddDiagram(relationship, diagram);
 
                     // Each part's reference is "rId" plus that part's hash code; DataModel,
                     // Layout, Style and ColorTransform must all be non-null.

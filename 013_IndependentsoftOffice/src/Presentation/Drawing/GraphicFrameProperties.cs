@@ -9,7 +9,7 @@ namespace Independentsoft.Office.Presentation.Drawing
     {
         private GraphicFrameLocking locking = new GraphicFrameLocking();
         private NonVisualDrawingProperties properties = new NonVisualDrawingProperties();
-        private NonVisualDrawingObjectInfo info = new NonVisualDrawingObjectInfo();
+        private ApplicationNonVisualDrawingProperties info = new ApplicationNonVisualDrawingProperties();
 
         public GraphicFrameProperties()
         {
@@ -42,7 +42,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                 {
                     if (packageReader.XmlReader.IsStartElement())
                     {
-                        info = new NonVisualDrawingObjectInfo(packageReader);
+                        info = new ApplicationNonVisualDrawingProperties(packageReader);
                     }
                 }
 
@@ -120,7 +120,7 @@ namespace Independentsoft.Office.Presentation.Drawing
             }
         }
 
-        internal NonVisualDrawingObjectInfo Info
+        internal ApplicationNonVisualDrawingProperties Info
         {
             get
             {

@@ -45,37 +45,37 @@ namespace Independentsoft.Office.Presentation.Drawing
 				{
 					// Parts that are absent from the markup keep the defaults set in the field
 					// initializers, so information and properties are never null after parsing.
-					if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == Independentsoft.Office.Name.NonVisualGroupShapeProperties && parameters.XmlReader.NamespaceURI == Namespace.P)
+					if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == "nvGrpSpPr" && parameters.XmlReader.NamespaceURI == Namespace.P)
 					{
 						groupShapeInformation = new GroupShapeInformation(parameters);
 					}
-					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == Independentsoft.Office.Name.GroupShapeProperties && parameters.XmlReader.NamespaceURI == Namespace.P)
+					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == "grpSpPr" && parameters.XmlReader.NamespaceURI == Namespace.P)
 					{
 						shapeProperties = new GroupShapeProperties(parameters);
 					}
-					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == Independentsoft.Office.Name.ConnectionShape && parameters.XmlReader.NamespaceURI == Namespace.P)
+					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == "cxnSp" && parameters.XmlReader.NamespaceURI == Namespace.P)
 					{
 						ConnectionShape connectionShape = new ConnectionShape(parameters);
 						elements.Add(connectionShape);
 					}
-					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == Independentsoft.Office.Name.GraphicFrame && parameters.XmlReader.NamespaceURI == Namespace.P)
+					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == "graphicFrame" && parameters.XmlReader.NamespaceURI == Namespace.P)
 					{
 						GraphicFrame graphicFrame = new GraphicFrame(parameters);
 						elements.Add(graphicFrame);
 					}
-					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == Independentsoft.Office.Name.GroupShape && parameters.XmlReader.NamespaceURI == Namespace.P)
+					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == "grpSp" && parameters.XmlReader.NamespaceURI == Namespace.P)
 					{
 						// Nested groups recurse with the group element name as their terminator,
 						// so groups can nest to any depth.
-						GroupShape groupShape = new GroupShape(parameters, Independentsoft.Office.Name.GroupShape);
+						GroupShape groupShape = new GroupShape(parameters, "grpSp");
 						elements.Add(groupShape);
 					}
-					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == Independentsoft.Office.Name.Picture && parameters.XmlReader.NamespaceURI == Namespace.P)
+					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == "pic" && parameters.XmlReader.NamespaceURI == Namespace.P)
 					{
 						Picture picture = new Picture(parameters);
 						elements.Add(picture);
 					}
-					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == Independentsoft.Office.Name.Shape && parameters.XmlReader.NamespaceURI == Namespace.P)
+					else if (parameters.XmlReader.IsStartElement() && parameters.XmlReader.LocalName == "sp" && parameters.XmlReader.NamespaceURI == Namespace.P)
 					{
 						Shape shape = new Shape(parameters);
 						elements.Add(shape);
@@ -132,7 +132,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// </summary>
         internal string ToString(string patrentElement)
         {
-            string retVal = "<a:" + patrentElement + ">";
+            string retVal = "<p:" + patrentElement + ">";
 
             string information = groupShapeInformation.ToString();
 
@@ -155,7 +155,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                 if(elements[i] is GroupShape)
                 {
                     GroupShape groupShape = (GroupShape)elements[i];
-                    retVal = retVal + groupShape.ToString(Independentsoft.Office.Name.GroupShape);
+                    retVal = retVal + groupShape.ToString("grpSp");
                 }
                 else
                 {
@@ -163,7 +163,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                 }
             }
 
-            retVal = retVal + "</a:" + patrentElement + ">";
+            retVal = retVal + "</p:" + patrentElement + ">";
 
             return retVal;
         }

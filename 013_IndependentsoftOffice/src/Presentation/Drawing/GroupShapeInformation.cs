@@ -4,7 +4,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 	{
         GroupShapeLocking locking = new GroupShapeLocking();
         NonVisualDrawingProperties nonVisualDrawingProperties = new NonVisualDrawingProperties();
-        NonVisualGroupDrawingShapeProperties nonVisualDrawingShapeProperties = new NonVisualGroupDrawingShapeProperties();
+        ApplicationNonVisualDrawingProperties nonVisualDrawingShapeProperties = new ApplicationNonVisualDrawingProperties();
         
         internal GroupShapeInformation()
         {           
@@ -23,22 +23,22 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             while (true)
             {
-                if (parameters.XmlReader.LocalName == Name.GroupShapeLocking && parameters.XmlReader.NamespaceURI == Namespace.P && parameters.XmlReader.IsStartElement())
+                if (parameters.XmlReader.LocalName == "cNvGrpSpPr" && parameters.XmlReader.NamespaceURI == Namespace.P && parameters.XmlReader.IsStartElement())
                 {
                     locking = new GroupShapeLocking(parameters);
                 }
-                else if (parameters.XmlReader.LocalName == Name.NonVisualDrawingProperties && parameters.XmlReader.NamespaceURI == Namespace.P && parameters.XmlReader.IsStartElement())
+                else if (parameters.XmlReader.LocalName == "cNvPr" && parameters.XmlReader.NamespaceURI == Namespace.P && parameters.XmlReader.IsStartElement())
                 {
                     nonVisualDrawingProperties = new NonVisualDrawingProperties(parameters);
                 }
-                else if (parameters.XmlReader.LocalName == Name.NonVisualGroupDrawingShapeProperties && parameters.XmlReader.NamespaceURI == Namespace.P && parameters.XmlReader.IsStartElement())
+                else if (parameters.XmlReader.LocalName == "nvPr" && parameters.XmlReader.NamespaceURI == Namespace.P && parameters.XmlReader.IsStartElement())
                 {
-                    nonVisualDrawingShapeProperties = new NonVisualGroupDrawingShapeProperties(parameters);
+                    nonVisualDrawingShapeProperties = new ApplicationNonVisualDrawingProperties(parameters);
                 }
 
                 // An empty group information tag ends the loop immediately, and all three parts
                 // keep their defaults.
-                if (parameters.XmlReader.LocalName == Name.NonVisualGroupShapeProperties && parameters.XmlReader.NamespaceURI == Namespace.P && (parameters.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || parameters.XmlReader.IsEmptyElement))
+                if (parameters.XmlReader.LocalName == "nvGrpSpPr" && parameters.XmlReader.NamespaceURI == Namespace.P && (parameters.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || parameters.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -69,7 +69,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 
             string drawingProperties = nonVisualDrawingProperties.ToString();
 
-            if(!NonVisualDrawingProperties.IsNull(drawingProperties))
+            if(!NonVisualDrawingProperties.IsEmpty(drawingProperties))
             {
                 retVal = retVal + drawingProperties;
             }
@@ -85,7 +85,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         
         internal static bool IsNull(string source)
         {
-            return source == Name.NonVisualGroupDrawingShapeProperties;
+            return source == "nvPr";
         }
 
 		internal GroupShapeLocking GroupShapeLocking
@@ -104,7 +104,7 @@ namespace Independentsoft.Office.Presentation.Drawing
             }
         }
         
-        internal NonVisualGroupDrawingShapeProperties NonVisualDrawingShapeProperties
+        internal ApplicationNonVisualDrawingProperties NonVisualDrawingShapeProperties
         {
             get
             {

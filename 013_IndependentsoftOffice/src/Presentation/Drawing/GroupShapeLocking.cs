@@ -21,18 +21,18 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             while (true)
             {
-                if (parameters.XmlReader.LocalName == Name.GroupShapeLocks && parameters.XmlReader.NamespaceURI == Namespace.A && parameters.XmlReader.IsStartElement())
+                if (parameters.XmlReader.LocalName == "grpSpLocks" && parameters.XmlReader.NamespaceURI == Namespace.A && parameters.XmlReader.IsStartElement())
                 {
-                    groupShapeLocking = new Independentsoft.Office.Drawing.GroupShapeLocking(parameters);
+                    groupShapeLocking = new Independentsoft.Office.Drawing.GroupShapeLocking(parameters.XmlReader);
                 }
-                else if (parameters.XmlReader.LocalName == Name.ExtensionList && parameters.XmlReader.NamespaceURI == Namespace.A && parameters.XmlReader.IsStartElement())
+                else if (parameters.XmlReader.LocalName == "extLst" && parameters.XmlReader.NamespaceURI == Namespace.A && parameters.XmlReader.IsStartElement())
                 {
                     // Consumes the extension list's whole subtree so that its content is never
                     // matched by the branches above.
                     parameters.XmlReader.ReadInnerXml();
                 }
 
-                if (parameters.XmlReader.LocalName == Name.GroupShapeLocking && parameters.XmlReader.NamespaceURI == Namespace.P && (parameters.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || parameters.XmlReader.IsEmptyElement))
+                if (parameters.XmlReader.LocalName == "cNvGrpSpPr" && parameters.XmlReader.NamespaceURI == Namespace.P && (parameters.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || parameters.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -72,7 +72,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         
         internal static bool IsNull(string source)
         {
-            return source == Name.NonVisualGroupDrawingShapeProperties;
+            return source == "nvPr";
         }
 
 		internal Independentsoft.Office.Drawing.GroupShapeLocking Locking

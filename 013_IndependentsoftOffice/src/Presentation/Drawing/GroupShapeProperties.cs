@@ -48,7 +48,7 @@ namespace Independentsoft.Office.Presentation.Drawing
             string attributeValue = reader.XmlReader.GetAttribute("bwMode");
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                blackWhiteMode = StringHelper.StringToBlackWhiteMode(attributeValue);
+                blackWhiteMode = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseBlackWhiteMode(attributeValue);
             }
 
             // Each pass handles the current node first and checks for the end second. An empty
@@ -180,7 +180,7 @@ namespace Independentsoft.Office.Presentation.Drawing
             // None means the attribute was not given, so it is left out rather than written.
             if (blackWhiteMode != BlackWhiteMode.None)
             {
-                attributes += " bwMode=" + StringHelper.QuoteString(StringHelper.BlackWhiteModeToString(blackWhiteMode));
+                attributes += " bwMode=" + "\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseBlackWhiteMode(blackWhiteMode) + "\"";
             }
 
             string value = "<p:grpSpPr" + attributes + ">";
@@ -337,6 +337,14 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get { return transformGroup2D; }
             set { transformGroup2D = value; }
+        }
+
+        /// <summary>
+        /// Group shape properties that serialise to a bare p:grpSpPr pair carry nothing.
+        /// </summary>
+        internal static bool IsNull(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == "<p:grpSpPr></p:grpSpPr>";
         }
     }
 }

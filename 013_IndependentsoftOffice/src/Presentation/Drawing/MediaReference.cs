@@ -78,14 +78,14 @@ namespace Independentsoft.Office.Presentation.Drawing
             // leaves out.
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                download = StringHelper.StringToBool(attributeValue);
+                download = Independentsoft.Office.Util.ParseBoolean(attributeValue);
             }
 
             attributeValue = reader.XmlReader.GetAttribute("containsAudio");
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                containsAudio = StringHelper.StringToBool(attributeValue);
+                containsAudio = Independentsoft.Office.Util.ParseBoolean(attributeValue);
             }
         }
 
@@ -97,11 +97,11 @@ namespace Independentsoft.Office.Presentation.Drawing
             // attribute.
             if (containsAudio)
             {
-                attributes += " containsAudio =" + StringHelper.QuoteString(StringHelper.BoolToString(containsAudio));
+                attributes += " containsAudio =" + "\"" + Independentsoft.Office.Drawing.StringHelper.ConvertToString(containsAudio) + "\"";
             }
             if (download)
             {
-                attributes += " download =" + StringHelper.QuoteString(StringHelper.BoolToString(download));
+                attributes += " download =" + "\"" + Independentsoft.Office.Drawing.StringHelper.ConvertToString(download) + "\"";
             }
 
             string value = "<p:media" + attributes + ">";

@@ -41,7 +41,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                hidden = StringHelper.StringToBool(attributeValue);
+                hidden = Independentsoft.Office.Util.ParseBoolean(attributeValue);
             }
 
             while (true)

@@ -167,7 +167,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 
             if (showIcon != null && showIcon.Length > 0)
             {
-                showAsIcon = Util.ConvertToBoolean(showIcon); 
+                showAsIcon = Independentsoft.Office.Util.ParseBoolean(showIcon); 
             }
 
             if (id != null && reader.Relationship != null)
@@ -186,8 +186,8 @@ namespace Independentsoft.Office.Presentation.Drawing
                     target = target.Trim('.');
                     target = target.Trim('/');
 
-                    PackageFileManager fileManager = PackageFileManager.GetInstance();
-                    buffer = fileManager.Package.PackageData[fileManager.Package.RelativePath + "/" + target];
+                    OfficeDocument fileManager = SharedOfficeDocument.GetInstance().OfficeDocument;
+                    buffer = fileManager.inputFileTable[fileManager.mainDocumentFolderName + "/" + target];
 
                     // The file name is the part after the last slash of the untrimmed target. A
                     // target with no slash gives LastIndexOf -1, so the whole target is used.
@@ -303,7 +303,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                 id = "id" + GetHashCode().ToString();
                 string target = "../media/oleObject" + GetHashCode().ToString() + ".bin";
 
-                PackageManager fileManager = PackageManager.GetInstance();
+                SharedObjects fileManager = SharedObjects.GetInstance();
                 // "rId100" is replaced with the hash-based id before the relationship is
                 // registered.
                 RelationshipItem relationship = new RelationshipItem("rId100", target);
@@ -318,10 +318,10 @@ namespace Independentsoft.Office.Presentation.Drawing
                     }
                 }
 
-                relationship.Id = id;
+                relationship.ID = id;
                 // Calling ToString registers a relationship with the current PackageManager, so
                 // every call adds one more.
-                fileManager.Relationships.Add(relationship, buffer);
+                fileManager.AddEmbeddedOleObject(relationship, buffer);
             }
             else if (packageRelationship != null)
             {
@@ -329,12 +329,12 @@ namespace Independentsoft.Office.Presentation.Drawing
                 // relationship that has no buffer writes no r:id.
                 if (packageRelationship.TargetMode == "External")
                 {
-                    id = packageRelationship.Id;
+                    id = packageRelationship.ID;
 
-                    PackageManager fileManager = PackageManager.GetInstance();
+                    SharedObjects fileManager = SharedObjects.GetInstance();
                     RelationshipItem relationship = new RelationshipItem("rId100", packageRelationship.Target, "External");
-                    relationship.Id = id;
-                    fileManager.Relationships.Add(relationship, null);
+                    relationship.ID = id;
+                    fileManager.AddEmbeddedOleObject(relationship, null);
                 }
             }
 
@@ -352,7 +352,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 	        }
 	        if (name != null)
 	        {
-                renderAttributes += " name=\"" + PptSchema.EncodeXml(name) + "\"";
+                renderAttributes += " name=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(name) + "\"";
 	        }
 	        if (showAsIcon)
 	        {
@@ -362,15 +362,15 @@ namespace Independentsoft.Office.Presentation.Drawing
 	        }
 	        if (shapeId != null)
 	        {
-                renderAttributes += " spid=\"" + PptSchema.EncodeXml(shapeId) + "\"";
+                renderAttributes += " spid=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(shapeId) + "\"";
 	        }
 	        if (progID != null)
 	        {
-		        renderAttributes += " progId=\"" + PptSchema.EncodeXml(progID) + "\"";
+		        renderAttributes += " progId=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(progID) + "\"";
 	        }
 	        if (id != null)
 	        {
-                renderAttributes += " r:id=\"" + PptSchema.EncodeXml(id) + "\"";
+                renderAttributes += " r:id=\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(id) + "\"";
 	        }
 
 	        string output = "<p:oleObj" + renderAttributes + ">";

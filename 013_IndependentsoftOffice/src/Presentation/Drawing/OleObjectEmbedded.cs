@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 	        // written on output.
 	        if(follow != null && follow.Length > 0)
 	        {
-		        oleObjectFollowColorScheme = Util.ConvertToOleObjectFollowColorScheme(follow);
+		        oleObjectFollowColorScheme = Independentsoft.Office.Presentation.EnumConverter.ParseOleObjectFollowColorScheme(follow);
 	        }
 
 	        while (true)
@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 	        // nothing.
 	        if (oleObjectFollowColorScheme != OleObjectFollowColorScheme.NotDefined)
 	        {
-		        renderAttributes += " followColorScheme=\"" + Util.ConvertToValue(oleObjectFollowColorScheme) + "\"";
+		        renderAttributes += " followColorScheme=\"" + Independentsoft.Office.Presentation.EnumConverter.GetOleObjectFollowColorSchemeString(oleObjectFollowColorScheme) + "\"";
 	        }
 
 	        // Always written as an empty element, because no child content is kept.

@@ -30,7 +30,7 @@ namespace Independentsoft.Office.Presentation.Drawing
             // When the attribute is missing or empty, the value stays false.
             if(auto != null && auto.Length > 0)
             {
-                updateAutomatic = Util.ConvertToBoolean(auto);
+                updateAutomatic = Independentsoft.Office.Util.ParseBoolean(auto);
             }
 
             while (true)

@@ -55,7 +55,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             // This replaces the default image of the shape part. Cropping, fill mode and
             // non-visual settings stay at their defaults.
-            this.shape.Image = new gx(filePath);
+            this.shape.Image = new Independentsoft.Office.Drawing.Blip(filePath);
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// <param name="stream">A stream where the new image should be retrieved.</param>
         public Picture(string fileName, System.IO.Stream stream)
         {
-            this.shape.Image = new gx(fileName, stream);
+            this.shape.Image = new Independentsoft.Office.Drawing.Blip(fileName, stream);
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// <param name="buffer">A byte array that contains the data of the image.</param>
         public Picture(string fileName, byte[] buffer)
         {
-            this.shape.Image = new gx(fileName, buffer);
+            this.shape.Image = new Independentsoft.Office.Drawing.Blip(fileName, buffer);
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             // The stream comes from the current image of the shape part. After a load from markup,
             // that is the image read from blipFill.
-            return this.shape.Image.lad();
+            return this.shape.Image.GetStream();
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             // This loads data into the existing image object rather than replacing it. Effects and
             // settings already set on it are not reset here.
-            this.shape.Image.kzx(filePath);
+            this.shape.Image.Load(filePath);
         }
         
         /// <summary>
@@ -107,7 +107,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// <param name="stream">A stream that contains the picture.</param>
         public void Load(string fileName, System.IO.Stream stream)
         {
-            this.shape.Image.kzy(fileName, stream);
+            this.shape.Image.Load(fileName, stream);
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// <param name="buffer">The byte array that contains the picture.</param>
         public void Load(string fileName, byte[] buffer)
         {
-            this.shape.Image.kzz(fileName, buffer);
+            this.shape.Image.Load(fileName, buffer);
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// <param name="overwrite">If true overwrites existing exported image file.</param>
         public void Save(string filePath, bool overwrite)
         {
-            this.shape.Image.lab(filePath, overwrite);
+            this.shape.Image.Save(filePath, overwrite);
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// <param name="stream">The stream to save the picture to.</param>
         public void Save(System.IO.Stream stream)
         {
-            this.shape.Image.lac(stream);
+            this.shape.Image.Save(stream);
         }
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace Independentsoft.Office.Presentation.Drawing
             if (macro != null)
             {
                 // The macro value passes through al.akp before being placed in quotes.
-                xml += " macro=\"" + al.akp(macro) + "\"";
+                xml += " macro=\"" + Util.EncodeEscapeCharacters(macro) + "\"";
             }
 
             if (publish == true)
@@ -293,7 +293,7 @@ namespace Independentsoft.Office.Presentation.Drawing
             }
 
             string txBody = shapeProperties.ToString();
-            if (!ShapeProperties.ktj(txBody))
+            if (!ShapeProperties.IsNullOrEmpty(txBody))
             {
                 value += txBody;
             }
@@ -320,11 +320,11 @@ namespace Independentsoft.Office.Presentation.Drawing
                 // This reads from the image held by the shape part at the time of the call.
                 // Replacing that part, for example by loading, changes what all the effect
                 // properties below refer to.
-                return this.shape.Image.wio;
+                return this.shape.Image.AlphaBiLevelEffect;
             }
             set
             {
-                this.shape.Image.wio = value;
+                this.shape.Image.AlphaBiLevelEffect = value;
             }
         }
 
@@ -335,11 +335,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wip;
+                return this.shape.Image.AlphaCeilingEffect;
             }
             set
             {
-                this.shape.Image.wip = value;
+                this.shape.Image.AlphaCeilingEffect = value;
             }
         }
 
@@ -350,11 +350,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wiq;
+                return this.shape.Image.AlphaFloorEffect;
             }
             set
             {
-                this.shape.Image.wiq = value;
+                this.shape.Image.AlphaFloorEffect = value;
             }
         }
 
@@ -365,11 +365,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wir;
+                return this.shape.Image.AlphaInverseEffect;
             }
             set
             {
-                this.shape.Image.wir = value;
+                this.shape.Image.AlphaInverseEffect = value;
             }
         }
 
@@ -380,11 +380,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wis;
+                return this.shape.Image.AlphaModulateEffect;
             }
             set
             {
-                this.shape.Image.wis = value;
+                this.shape.Image.AlphaModulateEffect = value;
             }
         }
 
@@ -395,11 +395,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wit;
+                return this.shape.Image.AlphaModulateFixedEffect;
             }
             set
             {
-                this.shape.Image.wit = value;
+                this.shape.Image.AlphaModulateFixedEffect = value;
             }
         }
 
@@ -410,11 +410,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wiu;
+                return this.shape.Image.AlphaReplaceEffect;
             }
             set
             {
-                this.shape.Image.wiu = value;
+                this.shape.Image.AlphaReplaceEffect = value;
             }
         }
 
@@ -425,11 +425,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wiv;
+                return this.shape.Image.BiLevelEffect;
             }
             set
             {
-                this.shape.Image.wiv = value;
+                this.shape.Image.BiLevelEffect = value;
             }
         }
 
@@ -440,11 +440,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wiw;
+                return this.shape.Image.BlurEffect;
             }
             set
             {
-                this.shape.Image.wiw = value;
+                this.shape.Image.BlurEffect = value;
             }
         }
 
@@ -455,11 +455,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wix;
+                return this.shape.Image.ColorChangeEffect;
             }
             set
             {
-                this.shape.Image.wix = value;
+                this.shape.Image.ColorChangeEffect = value;
             }
         }
 
@@ -470,11 +470,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wiy;
+                return this.shape.Image.SolidColorReplacement;
             }
             set
             {
-                this.shape.Image.wiy = value;
+                this.shape.Image.SolidColorReplacement = value;
             }
         }
 
@@ -485,11 +485,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wiz;
+                return this.shape.Image.DuotoneEffect;
             }
             set
             {
-                this.shape.Image.wiz = value;
+                this.shape.Image.DuotoneEffect = value;
             }
         }
 
@@ -500,11 +500,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wja;
+                return this.shape.Image.FillOverlayEffect;
             }
             set
             {
-                this.shape.Image.wja = value;
+                this.shape.Image.FillOverlayEffect = value;
             }
         }
 
@@ -515,11 +515,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wjb;
+                return this.shape.Image.GrayScaleEffect;
             }
             set
             {
-                this.shape.Image.wjb = value;
+                this.shape.Image.GrayScaleEffect = value;
             }
         }
 
@@ -530,11 +530,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wjc;
+                return this.shape.Image.LuminanceEffect;
             }
             set
             {
-                this.shape.Image.wjc = value;
+                this.shape.Image.LuminanceEffect = value;
             }
         }
 
@@ -545,11 +545,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wjd;
+                return this.shape.Image.TintEffect;
             }
             set
             {
-                this.shape.Image.wjd = value;
+                this.shape.Image.TintEffect = value;
             }
         }
 
@@ -560,11 +560,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wje;
+                return this.shape.Image.CompressionState;
             }
             set
             {
-                this.shape.Image.wje = value;
+                this.shape.Image.CompressionState = value;
             }
         }
 
@@ -575,11 +575,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wjf;
+                return this.shape.Image.FileName;
             }
             set
             {
-                this.shape.Image.wjf = value;
+                this.shape.Image.FileName = value;
             }
         }
 
@@ -590,11 +590,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.shape.Image.wjg;
+                return this.shape.Image.Buffer;
             }
             set
             {
-                this.shape.Image.wjg = value;
+                this.shape.Image.Buffer = value;
             }
         }
 
@@ -744,11 +744,11 @@ namespace Independentsoft.Office.Presentation.Drawing
                 // ID, Name, Description, IsHidden and ClickHyperlink all live in the common
                 // non-visual properties (cNvPr). That element is left out on write when its markup
                 // counts as empty.
-                return this.nonvisual.CommonNonVisualProperties.whp;
+                return this.nonvisual.CommonNonVisualProperties.ID;
             }
             set
             {
-                this.nonvisual.CommonNonVisualProperties.whp = value;
+                this.nonvisual.CommonNonVisualProperties.ID = value;
             }
         }
 
@@ -759,11 +759,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.nonvisual.CommonNonVisualProperties.whq;
+                return this.nonvisual.CommonNonVisualProperties.Name;
             }
             set
             {
-                this.nonvisual.CommonNonVisualProperties.whq = value;
+                this.nonvisual.CommonNonVisualProperties.Name = value;
             }
         }
 
@@ -774,11 +774,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.nonvisual.CommonNonVisualProperties.whr;
+                return this.nonvisual.CommonNonVisualProperties.Description;
             }
             set
             {
-                this.nonvisual.CommonNonVisualProperties.whr = value;
+                this.nonvisual.CommonNonVisualProperties.Description = value;
             }
         }
 
@@ -789,11 +789,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.nonvisual.CommonNonVisualProperties.whs;
+                return this.nonvisual.CommonNonVisualProperties.IsHidden;
             }
             set
             {
-                this.nonvisual.CommonNonVisualProperties.whs = value;
+                this.nonvisual.CommonNonVisualProperties.IsHidden = value;
             }
         }
 
@@ -804,11 +804,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.nonvisual.CommonNonVisualProperties.wht;
+                return this.nonvisual.CommonNonVisualProperties.ClickHyperlink;
             }
             set
             {
-                this.nonvisual.CommonNonVisualProperties.wht = value;
+                this.nonvisual.CommonNonVisualProperties.ClickHyperlink = value;
             }
         }
 
@@ -821,11 +821,11 @@ namespace Independentsoft.Office.Presentation.Drawing
             {
                 // IsPhoto, IsUserDrawn, Placeholder and WavAudioFile all live in the application
                 // non-visual properties (nvPr), which are always written.
-                return this.nonvisual.ApplicationNonVisualDrawingProperties.whx;
+                return this.nonvisual.ApplicationNonVisualDrawingProperties.IsPhoto;
             }
             set
             {
-                this.nonvisual.ApplicationNonVisualDrawingProperties.whx = value;
+                this.nonvisual.ApplicationNonVisualDrawingProperties.IsPhoto = value;
             }
         }
 
@@ -836,11 +836,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.nonvisual.ApplicationNonVisualDrawingProperties.why;
+                return this.nonvisual.ApplicationNonVisualDrawingProperties.IsUserDrawn;
             }
             set
             {
-                this.nonvisual.ApplicationNonVisualDrawingProperties.why = value;
+                this.nonvisual.ApplicationNonVisualDrawingProperties.IsUserDrawn = value;
             }
         }
 
@@ -851,11 +851,11 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.nonvisual.ApplicationNonVisualDrawingProperties.whv;
+                return this.nonvisual.ApplicationNonVisualDrawingProperties.Placeholder;
             }
             set
             {
-                this.nonvisual.ApplicationNonVisualDrawingProperties.whv = value;
+                this.nonvisual.ApplicationNonVisualDrawingProperties.Placeholder = value;
             }
         }
 
@@ -866,12 +866,12 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get
             {
-                return this.nonvisual.ApplicationNonVisualDrawingProperties.whw;
+                return this.nonvisual.ApplicationNonVisualDrawingProperties.WavAudioFile;
             }
 
             set
             {
-                this.nonvisual.ApplicationNonVisualDrawingProperties.whw = value;
+                this.nonvisual.ApplicationNonVisualDrawingProperties.WavAudioFile = value;
             }
         }
     }

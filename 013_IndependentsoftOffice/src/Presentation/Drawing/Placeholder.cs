@@ -110,7 +110,7 @@ using System.Xml;
 
                  if(customPromptString != null && customPromptString.Length > 0)
                  {
-                      customPrompt = Util.ConvertExtension.ToBoolean(customPromptString);
+                      customPrompt = Independentsoft.Office.Util.ParseBoolean(customPromptString);
                  }
 
                  if(indexString != null && indexString.Length > 0)
@@ -122,17 +122,17 @@ using System.Xml;
 
                  if(orientationString != null && orientationString.Length > 0)
                  {
-                      orientation = Util.ConvertExtension.ToDirection(orientationString);
+                      orientation = Independentsoft.Office.EnumConverter.ParseDirection(orientationString);
                  }
 
                  if(sizeString != null && sizeString.Length > 0)
                  {
-                      size = Util.ConvertExtension.ToPlaceholderSize(sizeString);
+                      size = Independentsoft.Office.Presentation.EnumConverter.ParsePlaceholderSize(sizeString);
                  }
 
                  if(typeString != null && typeString.Length > 0)
                  {
-                      type = Util.ConvertExtension.ToPlaceholderType(typeString);
+                      type = Independentsoft.Office.Presentation.EnumConverter.ParsePlaceholderType(typeString);
                  }
 
                  // Advances until the closing p:ph, or stays put when the element is self-closing,
@@ -166,17 +166,17 @@ using System.Xml;
                 
                 if(type != PlaceholderType.None)
                 {
-                    value = value + " type=\"" + type.ToValueString() + "\"";
+                    value = value + " type=\"" + Independentsoft.Office.Presentation.EnumConverter.GetPlaceholderTypeString(type) + "\"";
                 }
 
                 if(orientation != Direction.None)
                 {
-                    value = value + " orient=\"" + orientation.ToValueString() + "\"";
+                    value = value + " orient=\"" + Independentsoft.Office.EnumConverter.FormatDirection(orientation) + "\"";
                 }
 
                 if(size != PlaceholderSize.None)
                 {
-                    value = value + " sz=\"" + size.ToValueString() + "\"";
+                    value = value + " sz=\"" + Independentsoft.Office.Presentation.EnumConverter.GetPlaceholderSizeString(size) + "\"";
                 }
 
                 if(index > -1)

@@ -303,12 +303,12 @@ using System.Xml;
 
                 if(lockTextString != null && lockTextString.Length > 0)
                 {
-                    this.lockText = Independentsoft.Office.Util.ConvertExtension.ToBoolean(lockTextString);
+                    this.lockText = Independentsoft.Office.Util.ParseBoolean(lockTextString);
                 }
 
                 if(publishString != null && publishString.Length > 0)
                 {
-                    this.publish = Independentsoft.Office.Util.ConvertExtension.ToBoolean(publishString);
+                    this.publish = Independentsoft.Office.Util.ParseBoolean(publishString);
                 }
 
                 // Children can come in any order, and each child parser leaves the reader on its
@@ -393,12 +393,12 @@ using System.Xml;
                  {
                       // Escaped so that quotes or angle brackets in the value cannot break the
                       // attribute.
-                      value = value + " macro=\"" + macro.ToEscapeString() + "\"";
+                      value = value + " macro=\"" + Util.EncodeEscapeCharacters(macro) + "\"";
                  }
 
                  if(textLink != null)
                  {
-                      value = value + " fLink=\"" + textLink.ToEscapeString() + "\"";
+                      value = value + " fLink=\"" + Util.EncodeEscapeCharacters(textLink) + "\"";
                  }
                  
                  if(lockText)

@@ -11,8 +11,8 @@ using System.Xml;
 		{		 	
 
 			private ShapeNonVisualProperties properties = new ShapeNonVisualProperties();
-			private ShapeNonVisualData data = new ShapeNonVisualData();
-			private ShapeNonVisualProperty nonVisualProperties = new ShapeNonVisualProperty();		 	
+			private NonVisualDrawingProperties data = new NonVisualDrawingProperties();
+			private ApplicationNonVisualDrawingProperties nonVisualProperties = new ApplicationNonVisualDrawingProperties();		 	
 						
 			internal ShapeNonVisual()
 			{
@@ -32,7 +32,7 @@ using System.Xml;
                 }
             }
 
-            internal ShapeNonVisualData Data
+            internal NonVisualDrawingProperties Data
             {
                 get
                 {
@@ -40,7 +40,7 @@ using System.Xml;
                 }
             }
 
-            internal ShapeNonVisualProperty NonVisualProperties
+            internal ApplicationNonVisualDrawingProperties NonVisualProperties
             {
                 get
                 {
@@ -62,11 +62,11 @@ using System.Xml;
                     }
                     else if(reader.XmlReader.LocalName == "cNvPr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                     {
-                         data = new ShapeNonVisualData(reader);
+                         data = new NonVisualDrawingProperties(reader);
                     }
                     else if(reader.XmlReader.LocalName == "nvPr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                     {
-                        nonVisualProperties = new ShapeNonVisualProperty(reader);
+                        nonVisualProperties = new ApplicationNonVisualDrawingProperties(reader);
                     }
 
                     if(reader.XmlReader.LocalName == "nvSpPr" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
@@ -99,7 +99,7 @@ using System.Xml;
 				
                 string dataXml = data.ToString();
 
-                if(!ShapeNonVisualData.IsEmpty(dataXml))
+                if(!NonVisualDrawingProperties.IsEmpty(dataXml))
                 {
                      xml = xml + dataXml;
                 }

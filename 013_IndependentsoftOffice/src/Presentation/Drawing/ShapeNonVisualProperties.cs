@@ -58,7 +58,7 @@ using System.Xml;
                 if(textBoxString != null && textBoxString.Length > 0)
                 {
                     // Empty or missing txBox keeps the default of false.
-                    this.isTextBox = Independentsoft.Office.Util.ConvertExtension.ToBoolean(textBoxString);
+                    this.isTextBox = Independentsoft.Office.Util.ParseBoolean(textBoxString);
                 }
 
                 while(true)

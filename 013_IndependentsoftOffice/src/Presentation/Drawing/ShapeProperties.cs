@@ -4,7 +4,7 @@ using System.Xml;
 namespace Independentsoft.Office.Presentation.Drawing
 {
     /// <summary>
-    /// Holds one a:spPr element: one slot per child kind, plus custom geometry and the extension
+    /// Holds one p:spPr element: one slot per child kind, plus custom geometry and the extension
     /// list kept as raw markup so they round-trip unchanged.
     /// </summary>
     public class ShapeProperties
@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 
         }
 
-        internal ShapeProperties(XmlReader reader)
+        internal ShapeProperties(InternalXmlReader reader)
         {
             Parse(reader);
         }        
@@ -42,18 +42,18 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// Expects the reader on the spPr start tag and leaves it on the matching end tag, or on
         /// the start tag itself when the element is empty.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string endElement = "spPr";
 
-            string blackWhiteMode = reader.GetAttribute("bwMode");
+            string blackWhiteMode = reader.XmlReader.GetAttribute("bwMode");
 
             // An empty attribute value is treated like a missing one, so the default None is kept.
             if(blackWhiteMode != null)
             {
                 if(blackWhiteMode.Length > 0)
                 {
-                    this.blackWhiteMode = UtilityMethods.ParseBlackWhiteMode(blackWhiteMode);
+                    this.blackWhiteMode = Independentsoft.Office.Drawing.DrawingEnumUtil.ParseBlackWhiteMode(blackWhiteMode);
                 }                    
             }
 
@@ -62,91 +62,91 @@ namespace Independentsoft.Office.Presentation.Drawing
             while (true)
             {
                 // If a child kind appears twice, the later one replaces the earlier.
-                if (reader.LocalName == "blipFill" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "blipFill" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     pictureFill = new PictureFill(reader);
                 }
-                else if (reader.LocalName == "effectLst" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "effectLst" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     effectList = new EffectList(reader);
                 }
-                else if (reader.LocalName == "gradFill" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "gradFill" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     gradientFill = new GradientFill(reader);
                 }
-                else if (reader.LocalName == "grpFill" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "grpFill" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     groupFill = new GroupFill();
                 }
-                else if (reader.LocalName == "ln" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "ln" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     outline = new Outline(reader);
                 }
-                else if (reader.LocalName == "noFill" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "noFill" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     noFill = new NoFill();
                 }
-                else if (reader.LocalName == "pattFill" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "pattFill" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     patternFill = new PatternFill(reader);
                 }
-                else if (reader.LocalName == "prstGeom" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "prstGeom" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     presetGeometry = new PresetGeometry(reader);
                 }
-                else if (reader.LocalName == "custGeom" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "custGeom" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     // An empty custGeom is skipped and not stored, so it disappears on output.
-                    if (reader.IsEmptyElement)
+                    if (reader.XmlReader.IsEmptyElement)
                     {
-                        reader.Skip();
+                        reader.XmlReader.Skip();
                         continue;
                     }
 
                     // ReadOuterXml already moves the reader past the element, so the loop restarts
                     // without calling Read again, which would skip the next sibling.
-                    customGeometryXml = reader.ReadOuterXml();
+                    customGeometryXml = reader.XmlReader.ReadOuterXml();
                     continue;
                 }
-                else if (reader.LocalName == "scene3d" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "scene3d" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     scene3d = new Scene3D(reader);
                 }
-                else if (reader.LocalName == "solidFill" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "solidFill" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     solidFill = new SolidFill(reader);
                 }
-                else if (reader.LocalName == "sp3d" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sp3d" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     shape3d = new Shape3D(reader);
                 }
-                else if (reader.LocalName == "xfrm" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "xfrm" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     transform2d = new Transform2D(reader);
                 }
-                else if (reader.LocalName == "extLst" && reader.NamespaceURI == Namespace.A && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
                 {
                     // An empty extLst is dropped the same way as an empty custGeom.
-                    if (reader.IsEmptyElement)
+                    if (reader.XmlReader.IsEmptyElement)
                     {
-                        reader.Skip();
+                        reader.XmlReader.Skip();
                         continue;
                     }
 
                     // Only the inner markup is stored; ToString adds the a:extLst wrapper back, so
                     // the setter must be given children only, not the wrapper.
-                    extensionListXml = reader.ReadInnerXml();
+                    extensionListXml = reader.XmlReader.ReadInnerXml();
                     continue;
                 }
 
                 // Stops only on spPr in the a: namespace, so a same-named element from another
                 // namespace does not end the parse early.
-                if (reader.LocalName == endElement && reader.NamespaceURI == Namespace.A && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == endElement && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -236,11 +236,11 @@ namespace Independentsoft.Office.Presentation.Drawing
 
             if (blackWhiteMode != BlackWhiteMode.None)
             {
-                attributes += " bwMode=\"" + UtilityMethods.ConvertBlackWhiteMode(blackWhiteMode) + "\"";
+                attributes += " bwMode=\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseBlackWhiteMode(blackWhiteMode) + "\"";
             }
 
             // The tag is always written with a start and an end tag, even when no child is set.
-            string value = "<a:spPr" + attributes + ">";
+            string value = "<p:spPr" + attributes + ">";
 
             if (transform2d != null)
             {
@@ -316,7 +316,7 @@ namespace Independentsoft.Office.Presentation.Drawing
                 value = value + "<a:extLst>" + extensionListXml + "</a:extLst>";
             }            
 
-            value += "</a:spPr>";
+            value += "</p:spPr>";
 
             return value;
         }
@@ -429,6 +429,14 @@ namespace Independentsoft.Office.Presentation.Drawing
         {
             get { return transform2d; }
             set { transform2d = value; }
+        }
+
+        /// <summary>
+        /// Shape properties that serialise to a bare p:spPr pair carry nothing.
+        /// </summary>
+        internal static bool IsNullOrEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == "<p:spPr></p:spPr>";
         }
     }
 }

@@ -18,7 +18,7 @@ namespace Independentsoft.Office.Presentation.Drawing
 
         }
 
-        internal ShapeStyle(XmlReader reader)
+        internal ShapeStyle(InternalXmlReader reader)
         {
             Parse(reader);
         }        
@@ -27,7 +27,7 @@ namespace Independentsoft.Office.Presentation.Drawing
         /// Expects the reader on the style start tag and stops on its matching end tag, or on the
         /// start tag itself when the element is empty.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             string endElement = "style";
 
@@ -35,31 +35,31 @@ namespace Independentsoft.Office.Presentation.Drawing
             // repeated kind replaces the earlier one.
             while (true)
             {
-                if (reader.IsStartElement() && reader.LocalName == "effectRef" && reader.NamespaceURI == Namespace.A)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "effectRef" && reader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     effectReference = new EffectReference(reader);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "fillRef" && reader.NamespaceURI == Namespace.A)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "fillRef" && reader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     fillReference = new FillReference(reader);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "fontRef" && reader.NamespaceURI == Namespace.A)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "fontRef" && reader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     fontReference = new FontReference(reader);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "lnRef" && reader.NamespaceURI == Namespace.A)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "lnRef" && reader.XmlReader.NamespaceURI == Namespace.A)
                 {
                     lineReference = new LineReference(reader);
                 }
 
                 // A matching end tag or an empty style element ends the loop, but the reader is
                 // not moved past it, so the caller has to advance it.
-                if (reader.LocalName == endElement && reader.NamespaceURI == Namespace.A && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == endElement && reader.XmlReader.NamespaceURI == Namespace.A && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

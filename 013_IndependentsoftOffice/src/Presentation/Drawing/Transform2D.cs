@@ -43,12 +43,12 @@ namespace Independentsoft.Office.Presentation.Drawing
 
             if (horizontalFlipValue != null && horizontalFlipValue.Length > 0)
             {
-                horizontalFlip = ThemeColorConverter.ljn(horizontalFlipValue);
+                horizontalFlip = Independentsoft.Office.Util.ParseBoolean(horizontalFlipValue);
             }
 
             if (verticalFlipValue != null && verticalFlipValue.Length > 0)
             {
-                verticalFlip = ThemeColorConverter.ljn(verticalFlipValue);
+                verticalFlip = Independentsoft.Office.Util.ParseBoolean(verticalFlipValue);
             }
 
             if (rotationValue != null && rotationValue.Length > 0)

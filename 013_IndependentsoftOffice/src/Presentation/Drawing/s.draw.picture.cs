@@ -19,7 +19,7 @@ internal class PictureShapeElement
         /// <summary>
         /// This starts as an empty image, so the public image properties work before any load.
         /// </summary>
-        private gx image = new gx();
+        private Independentsoft.Office.Drawing.Blip image = new Independentsoft.Office.Drawing.Blip();
         private Independentsoft.Office.Drawing.SourceRectangle sourceRectangle = null;
         private Independentsoft.Office.Drawing.Stretch stretch = null;
         private Independentsoft.Office.Drawing.Tile tile = null;
@@ -46,7 +46,7 @@ internal class PictureShapeElement
             }
             if (blackWhiteMode != null && blackWhiteMode.Length > 0)
             {
-                rotation = hb.ljn(blackWhiteMode);
+                rotation = Independentsoft.Office.Util.ParseBoolean(blackWhiteMode);
             }
 
             // This loop uses the same pattern as the p:pic loop: it takes known children and ends
@@ -57,7 +57,7 @@ internal class PictureShapeElement
                 {
                     // Each blipFill that is found replaces the current image. With more than one,
                     // the last one wins.
-                    image = new gx(reader);
+                    image = new Independentsoft.Office.Drawing.Blip(reader);
                 }
                 else if (reader.XmlReader.LocalName == "srcRect" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                 {
@@ -90,8 +90,8 @@ internal class PictureShapeElement
 
             if (image != null)
             {                
-                // The image is copied with gx.laf, so the copy gets its own image object.
-                img.image = image.laf();
+                // The image is copied with Blip.Clone, so the copy gets its own image object.
+                img.image = image.Clone();
             }
 
             img.rotation = rotation;
@@ -134,9 +134,9 @@ internal class PictureShapeElement
             string value = "<p:spPr" + xml + ">";
 
             string image = this.image.ToString();
-            // The image markup is left out when gx.lag reports it as empty. Cropping and fill mode
+            // The image markup is left out when Blip.IsEmpty reports it as empty. Cropping and fill mode
             // are still written after it.
-            if (!gx.lag(image))
+            if (!Independentsoft.Office.Drawing.Blip.IsEmpty(image))
             {
                 value += image;
 
@@ -175,7 +175,7 @@ internal class PictureShapeElement
             return false;
         }
 
-        internal gx Image
+        internal Independentsoft.Office.Drawing.Blip Image
         {
             get
             {

@@ -27,7 +27,7 @@ internal class PictureNonVisualDrawingElement
 
             if (s != null && s.Length > 0)
             {
-                preferRelativeResize = gh.jvq(s);
+                preferRelativeResize = Independentsoft.Office.Util.ParseBoolean(s);
             }
 
             while (true)

@@ -7,8 +7,8 @@ namespace Independentsoft.Office.Presentation.Drawing
 internal class PictureNonVisualElement
     {
         private PictureNonVisualDrawingElement nonVisualPictureProperties = new PictureNonVisualDrawingElement();
-        private gq commonNonVisualProperties = new gq();
-        private gr applicationNonVisualDrawingProperties = new gr();
+        private NonVisualDrawingProperties commonNonVisualProperties = new NonVisualDrawingProperties();
+        private ApplicationNonVisualDrawingProperties applicationNonVisualDrawingProperties = new ApplicationNonVisualDrawingProperties();
 
         public PictureNonVisualElement() { }
 
@@ -31,11 +31,11 @@ internal class PictureNonVisualElement
                 }
                 else if (reader.XmlReader.LocalName == "cNvPr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
-                    commonNonVisualProperties = new gq(reader);
+                    commonNonVisualProperties = new NonVisualDrawingProperties(reader);
                 }
                 else if (reader.XmlReader.LocalName == "nvPr" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                 {
-                    applicationNonVisualDrawingProperties = new gr(reader);
+                    applicationNonVisualDrawingProperties = new ApplicationNonVisualDrawingProperties(reader);
                 }
 
                 // The loop ends on the closing nvPicPr or on an empty <p:nvPicPr/>.
@@ -59,19 +59,19 @@ internal class PictureNonVisualElement
             return new PictureNonVisualElement()
             {
                 nonVisualPictureProperties = this.nonVisualPictureProperties.Clone(),
-                commonNonVisualProperties = this.commonNonVisualProperties.kny(),
-                applicationNonVisualDrawingProperties = this.applicationNonVisualDrawingProperties.kor()
+                commonNonVisualProperties = this.commonNonVisualProperties.Clone(),
+                applicationNonVisualDrawingProperties = this.applicationNonVisualDrawingProperties.Clone()
             };
         }
 
         public override string ToString()
         {
-            // Output order is cNvPr, cNvPicPr, nvPr. Only cNvPr is dropped when gq.knz reports it
+            // Output order is cNvPr, cNvPicPr, nvPr. Only cNvPr is dropped when NonVisualDrawingProperties.IsEmpty reports it
             // as empty. The other two are always written, even with default values.
             string value = "<p:nvPicPr>";
 
             string commonProperties = commonNonVisualProperties.ToString();
-            if (!gq.knz(commonProperties))
+            if (!NonVisualDrawingProperties.IsEmpty(commonProperties))
             {
                 value += commonProperties;
             }
@@ -103,7 +103,7 @@ internal class PictureNonVisualElement
             }
         }
 
-        internal gq CommonNonVisualProperties
+        internal NonVisualDrawingProperties CommonNonVisualProperties
         {
             get
             {
@@ -111,7 +111,7 @@ internal class PictureNonVisualElement
             }
         }
 
-        internal gr ApplicationNonVisualDrawingProperties
+        internal ApplicationNonVisualDrawingProperties ApplicationNonVisualDrawingProperties
         {
             get
             {

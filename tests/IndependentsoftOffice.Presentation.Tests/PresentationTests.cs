@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+using System.Text.RegularExpressions;
+using Independentsoft.Office;
+using Independentsoft.Office.Presentation;
+using Independentsoft.Office.Presentation.Drawing;
+using Xunit;
+using TextParagraph = Independentsoft.Office.Drawing.TextParagraph;
+using TextRun = Independentsoft.Office.Drawing.TextRun;
+
+namespace IndependentsoftOffice.Presentation.Tests
+{
+    using Presentation = Independentsoft.Office.Presentation.Presentation;
+
+    /// <summary>
+    /// Every Presentation constructor runs the evaluation check first and no internal constructor
+    /// skips it, so the jobs run only while the check lets them through; once it refuses, the job
+    /// tests see the refusal instead (the check's own test covers that case).
+    /// </summary>
+    public class PresentationTests
+    {
+        private static bool CheckRefuses()
+        {
+            try
+            {
+                LicenseManager.Validate();
+                return false;
+            }
+            catch (ApplicationException)
+            {
+                return true;
+            }
+        }
+
+        internal static Shape NewShape(string id, string name, string text)
+        {
+            Shape shape = new Shape();
+            shape.ID = id;
+            shape.Name = name;
+
+            if (text != null)
+            {
+                shape.TextBody = new ShapeTextBody();
+                TextParagraph paragraph = new TextParagraph();
+                paragraph.Content.Add(new TextRun(text));
+                shape.TextBody.Paragraphs.Add(paragraph);
+            }
+
+            return shape;
+        }
+
+        internal static Slide NewSlide(SlideLayout layout, Shape shape)
+        {
+            Slide slide = new Slide();
+            slide.Layout = layout;
+            slide.CommonSlideData = new CommonSlideData();
+            slide.CommonSlideData.ShapeTree = new GroupShape();
+            slide.CommonSlideData.ShapeTree.Elements.Add(shape);
+            return slide;
+        }
+
+        private static Presentation Sample()
+        {
+            Presentation presentation = new Presentation();
+            SlideMaster master = new SlideMaster();
+            SlideLayout layout = new SlideLayout();
+            master.Layouts.Add(layout);
+            presentation.SlideMasters.Add(master);
+            presentation.Slides.Add(NewSlide(layout, NewShape("2", "Title 1", "first slide")));
+            presentation.Slides.Add(NewSlide(layout, NewShape("2", "Title 2", "second slide")));
+            return presentation;
+        }
+
+        private static List<string> PartTexts(byte[] package)
+        {
+            List<string> texts = new List<string>();
+
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(package)))
+            {
+                foreach (ZipArchiveEntry entry in zip.Entries)
+                {
+                    using (StreamReader reader = new StreamReader(entry.Open(), Encoding.UTF8))
+                    {
+                        texts.Add(reader.ReadToEnd());
+                    }
+                }
+            }
+
+            return texts;
+        }
+
+        private static int PartsContaining(byte[] package, string text)
+        {
+            return PartTexts(package).FindAll(part => part.Contains(text)).Count;
+        }
+
+        [Fact]
+        public void NewPresentationIsSavedWithEachSlidesText()
+        {
+            if (CheckRefuses())
+            {
+                Assert.Throws<ApplicationException>(() => new Presentation());
+                return;
+            }
+
+            byte[] package = Sample().GetBytes();
+
+            Assert.Equal(1, PartsContaining(package, "<a:t>first slide</a:t>"));
+            Assert.Equal(1, PartsContaining(package, "<a:t>second slide</a:t>"));
+            Assert.Equal(2, PartsContaining(package, "<p:sld "));
+            Assert.Equal(1, PartsContaining(package, "<p:sldMaster "));
+        }
+
+        [Fact]
+        public void MasterRefersToItsLayoutByTheRelationshipWrittenForIt()
+        {
+            if (CheckRefuses())
+            {
+                return;
+            }
+
+            // The master part is written before its relationships; both derive the layout's id
+            // from the same layout, so the reference in the saved master must resolve.
+            byte[] package = Sample().GetBytes();
+            string master = PartTexts(package).Find(text => text.Contains("<p:sldMaster "));
+            string id = Regex.Match(master, "<p:sldLayoutId [^>]*r:id=\"([^\"]+)\"").Groups[1].Value;
+
+            Assert.NotEqual("", id);
+            Assert.Equal(1, PartsContaining(package, "Id=\"" + id + "\""));
+        }
+
+        [Fact]
+        public void SavedSlidePartIsReadBackWithItsShapes()
+        {
+            // The package's own part names and main part come from the hidden string table, so
+            // the whole package cannot be opened here; the slide part is read back on its own.
+            Slide slide = NewSlide(new SlideLayout(), NewShape("7", "Picture frame", null));
+            byte[] part = Encoding.UTF8.GetBytes(slide.ToString());
+
+            Slide read = new Slide(part, new Relationship());
+
+            Shape shape = Assert.IsType<Shape>(Assert.Single(read.CommonSlideData.ShapeTree.Elements));
+            Assert.Equal("7", shape.ID);
+            Assert.Equal("Picture frame", shape.Name);
+        }
+
+        [Fact]
+        public void CloneCopiesSlidesWithoutSharingThem()
+        {
+            if (CheckRefuses())
+            {
+                Assert.Throws<ApplicationException>(() => new Presentation());
+                return;
+            }
+
+            Presentation original = Sample();
+            Presentation copy = original.Clone();
+
+            Assert.Equal(2, copy.Slides.Count);
+            Shape copied = (Shape)copy.Slides[1].CommonSlideData.ShapeTree.Elements[0];
+            Assert.Equal("Title 2", copied.Name);
+            Assert.Equal("second slide", ((TextRun)copied.TextBody.Paragraphs[0].Content[0]).Text);
+
+            copied.Name = "changed";
+            Assert.Equal("Title 2", ((Shape)original.Slides[1].CommonSlideData.ShapeTree.Elements[0]).Name);
+        }
+
+        [Fact]
+        public void SaveWithoutOverwriteKeepsAnExistingFile()
+        {
+            if (CheckRefuses())
+            {
+                return;
+            }
+
+            string file = Path.GetTempFileName();
+
+            try
+            {
+                Assert.Throws<IOException>(() => Sample().Save(file));
+                Assert.Equal(0, new FileInfo(file).Length);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
