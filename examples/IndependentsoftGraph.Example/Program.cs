@@ -11,8 +11,8 @@ using Independentsoft.Graph.Users;
 
 namespace IndependentsoftGraph.Example
 {
-	// Does what a caller of the Graph client does: signs in, then works with mail, calendar events, contacts, users
-	// and groups. Needs the Graph service at GRAPH_SERVICE_URL (App.config: the stand-in on 127.0.0.1:18480).
+	// Does what a caller of the Graph client does: signs in, then works with mail, calendar events, calendars and
+	// calendar groups, categories, contacts, users, groups and drives. Needs the Graph service at GRAPH_SERVICE_URL (App.config: the stand-in on 127.0.0.1:18480).
 	public static class Program
 	{
 		public static int Main()
@@ -56,8 +56,18 @@ namespace IndependentsoftGraph.Example
 			Event updated = await client.UpdateEvent(meeting, new List<string> { "subject" });
 			IList<Event> events = await client.GetEvents((CalendarId)null, (Query)null);
 			Console.WriteLine("events: " + events.Count + " listed, updated to '" + updated.Subject + "'");
+			Event fetched = await client.GetEvent(meeting.Id);
+			await client.DismissReminder(meeting.Id);
+			Console.WriteLine("events: got '" + fetched.Subject + "' by id, reminder dismissed");
 			await client.DeleteEvent(meeting.Id);
 			Console.WriteLine("events: deleted " + meeting.Id);
+
+			Calendar calendar = await client.CreateCalendar(new Calendar { Name = "Projects" });
+			CalendarGroup group = await client.CreateCalendarGroup(new CalendarGroup { Name = "Teams" });
+			group.Name = "Teams 2030";
+			Console.WriteLine("calendars: created '" + calendar.Name + "', group renamed to '" + (await client.UpdateCalendarGroup(group)).Name + "'");
+			OutlookCategory category = await client.CreateOutlookCategory(new OutlookCategory("Follow up", OutlookCategoryColor.Red));
+			Console.WriteLine("categories: " + (await client.GetOutlookCategories()).Count + " listed, got '" + (await client.GetOutlookCategory(category.Id)).DisplayName + "'");
 
 			await client.CreateContact(new Contact { GivenName = "Eve", Surname = "Moss" }, new UserId(), null);
 			Console.WriteLine("contacts: " + (await client.GetContacts()).Count + " listed");
@@ -66,6 +76,7 @@ namespace IndependentsoftGraph.Example
 			firstTen.OrderBy.Add(new PropertyOrder("displayName"));
 			Console.WriteLine("users: " + (await client.GetUsers(firstTen)).Count + " listed");
 			Console.WriteLine("groups: " + (await client.GetGroups()).Count + " listed");
+			Console.WriteLine("drives: " + (await client.GetDrives()).Count + " listed");
 
 			try
 			{

@@ -5,10 +5,12 @@
 //            device_code grants) issues a bearer token; POST signin/devicecode issues a device code.
 //   service: every request needs a bearer token that signin issued (else 401).
 //            POST path            adds the body as a new item of collection "path" (an "id" is given when it has none);
-//                                 a body with "destinationId" sent to a path holding an item's id moves that item.
+//                                 a body with "destinationId" sent to a path holding an item's id moves that item;
+//                                 path/dismissReminder turns the reminder of the item whose id the path holds off.
 //            GET path             the item whose id the path ends with; else the items of collection "path"
 //                                 ($top and $skip page them; a next page is named in "@odata.nextLink"); else, for
 //                                 an empty collection, the item whose id the path holds (a part of that item).
+//            GET .../chats/getAllMessages   the messages of every chat (items of the collections ".../chats/{id}/messages").
 //            GET path/content     the bytes of the item whose id the path holds (its "@content", base64).
 //            PATCH path           merges the body into the item whose id the path holds.
 //            DELETE path          removes the item whose id the path holds.
@@ -278,6 +280,12 @@ namespace GraphService
 				switch (request.HttpMethod)
 				{
 					case "POST":
+						if (item != null && path.EndsWith("/dismissReminder", StringComparison.Ordinal))
+						{
+							item.Body["isReminderOn"] = false;
+							status = 200;
+							return null;
+						}
 						if (item != null && input["destinationId"] != null)
 						{
 							item.Body["parentFolderId"] = input["destinationId"];
@@ -288,6 +296,10 @@ namespace GraphService
 						return AddItem(path, input).Body.ToString();
 					case "GET":
 						status = 200;
+						if (path.EndsWith("/chats/getAllMessages", StringComparison.Ordinal))
+						{
+							return new JObject { ["value"] = new JArray(items.Where(i => i.Collection != null && i.Collection.Contains("/chats/") && i.Collection.EndsWith("/messages", StringComparison.Ordinal)).Select(i => i.Body.DeepClone())) }.ToString();
+						}
 						if (item != null && path.EndsWith("/content", StringComparison.Ordinal) && item.Body["@content"] != null)
 						{
 							content = Convert.FromBase64String((string)item.Body["@content"]);

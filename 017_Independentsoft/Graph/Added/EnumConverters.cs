@@ -152,6 +152,7 @@ namespace Independentsoft.Graph
 	internal static partial class EnumExtensions
 	{
 		internal static string ToStringValue(this System.Enum value) { return EnumText.Format(value); }
+		internal static string ToNameValueString(this System.Enum value) { return EnumText.Format(value); }
 		internal static string ToCreateString(this System.Enum value) { return EnumText.Format(value); }
 		internal static string ToPropertyValue(this System.Enum value) { return EnumText.Format(value); }
 		internal static string ToCode(this System.Enum value) { return EnumText.Format(value); }

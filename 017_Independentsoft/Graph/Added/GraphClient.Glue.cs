@@ -150,7 +150,7 @@ namespace Independentsoft.Graph
 		private Task Validate(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
 		private Task ValidateResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
 		private Task GetJsonObjectAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task elo(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
+		private static Task elo(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
 		private Task CheckException(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
 		private Task UpdateUrlFromResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
 		private Task CheckErrors(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
@@ -582,6 +582,10 @@ namespace Independentsoft.Graph
 	{
 		internal const string value = GraphResource.ValueName;
 		internal const string JsonContentType = MimeType.Json;
+		// GraphClient.teams.cs names a channel's messages, their replies and the collection member with these.
+		internal const string MessagesEntityName = "messages";
+		internal const string RepliesEntityName = "replies";
+		internal const string ValueMemberName = GraphResource.ValueName;
 	}
 
 	internal static class DefaultClient
@@ -609,7 +613,7 @@ namespace Independentsoft.Graph
 	}
 
 	// GraphClientMethods.cs builds its request body from these.
-	internal static class JsonSerializer
+	internal static partial class JsonSerializer
 	{
 		internal static string Serialize(string name, object value) { return JsonText.Pair(name, value, false); }
 	}

@@ -172,6 +172,8 @@ namespace Independentsoft.Graph
 		}
 
 		internal static string ToCreateString(string name, object value) { return JsonText.Pair(name, value, false); }
+		internal static string ToMessageProperty(string name, object value) { return JsonText.Pair(name, value, false); }
+		internal static string ToStringProperty(string name, object value) { return JsonText.Pair(name, value, false); }
 		internal static string ToUpdateString(string name, object value) { return JsonText.Pair(name, value, true); }
 		internal static string ToCreateBoolean(string name, object value) { return JsonText.Pair(name, value, false); }
 		internal static string ToUpdateBoolean(string name, object value) { return JsonText.Pair(name, value, true); }
@@ -206,6 +208,7 @@ namespace Independentsoft.Graph
 	internal static class Util
 	{
 		internal static string ToJson(string name, object value) { return JsonText.Pair(name, value, false); }
+		internal static string UrlEncode(IList<string> scope) { return Uri.EscapeDataString(Utility.GetScopeString(scope)); }
 		internal static string ToUpdateJson(string name, object value) { return JsonText.Pair(name, value, true); }
 		internal static string UrlEncode(string value) { return Uri.EscapeDataString(value); }
 		internal static string GetStandardMailboxFolderName(StandardMailboxFolder folder) { return EnumText.Format(folder); }

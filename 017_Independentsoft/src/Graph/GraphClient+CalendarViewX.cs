@@ -3,15 +3,8 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Users;
-using Independentsoft.Graph.GroupCollection;
-using Independentsoft.Graph.DriveCollection;
-using Independentsoft.Graph.SharePointCollection;
 using Independentsoft.Graph.Calendars;
-using Independentsoft.Graph.Activities;
-using Independentsoft.Graph.GroupCollection.GroupId;
 using Independentsoft.Graph.QueryOptions;
-using Independentsoft.Graph.Serialization;
-using Independentsoft.Graph.Errors;
 using Newtonsoft.Json;
 
 namespace Independentsoft.Graph
@@ -62,7 +55,7 @@ namespace Independentsoft.Graph
             // the six-argument form with a null group could change which request gets built.
             // Wrapping the string does not check it, so a null or empty id reaches the shared
             // routine inside a CalendarId.
-            return await GetCalendarView(startDateTime, endDateTime, new CalendarId(calendarId), new UserId(), null).ConfigureAwait(false);
+            return await GetCalendarView(startDateTime, endDateTime, new CalendarId(calendarId), (CalendarGroupId)null, new UserId(), null).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -77,7 +70,7 @@ namespace Independentsoft.Graph
         {
             // A null query is passed through unchanged, as the overloads without a query do
             // explicitly. This overload and the one above differ only in that argument.
-            return await GetCalendarView(startDateTime, endDateTime, new CalendarId(calendarId), new UserId(), query).ConfigureAwait(false);
+            return await GetCalendarView(startDateTime, endDateTime, new CalendarId(calendarId), (CalendarGroupId)null, new UserId(), query).ConfigureAwait(false);
         }
 
         /// <summary>

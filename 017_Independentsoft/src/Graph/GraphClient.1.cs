@@ -93,6 +93,7 @@ namespace Independentsoft.Graph
         #endregion
 
         #region DriveItem
+#if REPEAT  // repeat of GetDriveItems(StandardDriveFolder) in GraphClient.52.cs, which is built
         /// <summary>
         /// Gets the items contained in a standard drive folder.
         /// </summary>
@@ -140,15 +141,18 @@ namespace Independentsoft.Graph
 
             return items;
         }
+#endif
         #endregion
 
         #region Event
+#if REPEAT  // repeat of GetEvent(string) in GraphClient.4.cs, which is built
 
         public async Task<Event> GetEvent(string eventId)
         {
             // A new UserId is passed, which the description ties to the current user.
             return await GetEvent(eventId, new UserId()).ConfigureAwait(false);
         }
+#endif
         #endregion
     }
 }

@@ -1,10 +1,9 @@
 using System;
-using System.Globalization;
+using Calendar = Independentsoft.Graph.Calendars.Calendar;
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Calendars;
-using Independentsoft.Graph.Folders;
 using Independentsoft.Graph.Mails;
 using Independentsoft.Graph.Users;
 using Independentsoft.Json.Parser;

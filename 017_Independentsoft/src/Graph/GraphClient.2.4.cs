@@ -5,8 +5,6 @@ using System.Net.Http;
 using System.IO;
 using System.Runtime.CompilerServices;
 
-using Independentsoft.Graph.Data;
-using Independentsoft.Graph.Mail;
 using Independentsoft.Graph.Files;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Options;
@@ -51,11 +49,13 @@ namespace Independentsoft.Graph
 			return null;
 		}
 		
+#if REPEAT  // repeat of the copy in GraphClient.16.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/CreateCalendar1/*' />
         public Task<Calendar> CreateCalendar(Calendar calendar)
 		{
 			return CreateCalendar(calendar, new UserId());
 		}
+#endif
 		
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/DeleteCalendar/*' />
         public async Task DeleteCalendar(UserId me, string calendarId)
@@ -72,6 +72,7 @@ namespace Independentsoft.Graph
 			}
 		}
 		
+#if REPEAT  // repeat of the copy in GraphClient.30.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/DeleteCalendar1/*' />
         public async Task DeleteCalendar(string calendarId, UserId user)
         {	
@@ -91,6 +92,7 @@ namespace Independentsoft.Graph
 			// The UserId is passed first so that this call goes to the GetMeUri overload.
 			return this.DeleteCalendar(new UserId(), calendarId);
 		}
+#endif
 		
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/GetDefaultCalendar/*' />
         public async Task<Calendar> GetDefaultCalendar(CalendarGetOptions options, UserId me)
@@ -240,11 +242,13 @@ namespace Independentsoft.Graph
 			return null;
 		}
 		
+#if REPEAT  // repeat of the copy in GraphClient.38.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/GetCalendar1/*' />
         public Task<Calendar> GetCalendar(UserId me, string calendarId)
 		{
 			return GetCalendar(me, calendarId, null);
 		}
+#endif
 		
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/GetCalendar2/*' />
         public async Task<Calendar> GetCalendar(string calendarId, UserId user, CalendarGetOptions options)
@@ -309,6 +313,7 @@ namespace Independentsoft.Graph
 			return null;
 		}
 		
+#if REPEAT  // repeat of the copy in GraphClient.calendar.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/GetCalendar3/*' />
         public Task<Calendar> GetCalendar(string calendarId, UserId user)
 		{
@@ -321,6 +326,7 @@ namespace Independentsoft.Graph
             // With no user given, this resolves through the GetMeUri overload with a new UserId.
             return GetCalendar(new UserId(), calendarId, null);
         }
+#endif
 
         /// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/GetCalendars/*' />
         public async Task<Response<Calendar>> GetCalendars(CalendarGetOptions options, UserId me)
@@ -391,11 +397,13 @@ namespace Independentsoft.Graph
 			return GetCalendars(options, new UserId());
 		}
 		
+#if REPEAT  // repeat of the copy in GraphClient.40.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/GetCalendars2/*' />
         public Task<Response<Calendar>> GetCalendars(UserId me)
 		{
 			return GetCalendars(null, me);
 		}
+#endif
 		
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/GetCalendars3/*' />
         public async Task<Response<Calendar>> GetCalendars(UserId user, CalendarGetOptions options)
@@ -460,6 +468,7 @@ namespace Independentsoft.Graph
 			return null;
 		}
 		
+#if REPEAT  // repeats of the copies in GraphClient.39.cs, GraphClient.40.cs and GraphClient.86.cs, which are built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/GetCalendars4/*' />
         public Task<Response<Calendar>> GetCalendars(UserId user)
 		{
@@ -530,6 +539,7 @@ namespace Independentsoft.Graph
 
             return null;
         }
+#endif
 
         /// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/UpdateCalendar2/*' />
         public Task<Calendar> UpdateCalendar(Calendar calendar, IList<string> select)

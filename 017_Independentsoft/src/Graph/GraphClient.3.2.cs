@@ -5,8 +5,6 @@ using System.Net.Http;
 using System.IO;
 using System.Runtime.CompilerServices;
 
-using Independentsoft.Graph.Data;
-using Independentsoft.Graph.Mail;
 using Independentsoft.Graph.Files;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Options;
@@ -16,6 +14,7 @@ namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
+#if REPEAT  // repeat of the copy in GraphClient.CalendarGroup.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarGroupClient"]/CreateCalendarGroup/*' />
         public async Task<CalendarGroup> CreateCalendarGroup(CalendarGroup calendarGroup, UserId me)
         {	
@@ -56,6 +55,7 @@ namespace Independentsoft.Graph
 		{
 			return CreateCalendarGroup(calendarGroup, new UserId());
 		}
+#endif
 		
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarGroupClient"]/DeleteCalendarGroup/*' />
         public async Task DeleteCalendarGroup(UserId me, string calendarGroupId)
@@ -70,11 +70,13 @@ namespace Independentsoft.Graph
 			}
 		}
 		
+#if REPEAT  // repeat of the copy in GraphClient.30.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarGroupClient"]/DeleteCalendarGroup1/*' />
         public Task DeleteCalendarGroup(string calendarGroupId)
 		{
 			return DeleteCalendarGroup(new UserId(), calendarGroupId);
 		}
+#endif
 		
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarGroupClient"]/GetCalendarGroup/*' />
         public async Task<CalendarGroup> GetCalendarGroup(UserId me, string calendarGroupId, CalendarGroupGetOptions options)
@@ -140,11 +142,13 @@ namespace Independentsoft.Graph
 			return null;
 		}
 		
+#if REPEAT  // repeat of the copy in GraphClient.38.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarGroupClient"]/GetCalendarGroup1/*' />
         public Task<CalendarGroup> GetCalendarGroup(UserId me, string calendarGroupId)
 		{
 			return GetCalendarGroup(me, calendarGroupId, null);
 		}
+#endif
 		
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarGroupClient"]/GetCalendarGroup2/*' />
         public async Task<CalendarGroup> GetCalendarGroup(string calendarGroupId, UserId user, CalendarGroupGetOptions options)
@@ -210,6 +214,7 @@ namespace Independentsoft.Graph
 			return null;
 		}
 		
+#if REPEAT  // repeat of the copy in GraphClient.calendarGroup.2.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarGroupClient"]/GetCalendarGroup3/*' />
         public Task<CalendarGroup> GetCalendarGroup(string calendarGroupId, UserId user)
 		{
@@ -222,6 +227,7 @@ namespace Independentsoft.Graph
             // A new UserId with the string-first order goes through GetUserUri.
             return GetCalendarGroup(calendarGroupId, new UserId(), null);
         }
+#endif
 
         /// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarGroupClient"]/GetCalendarGroups/*' />
         public async Task<Response<CalendarGroup>> GetCalendarGroups(CalendarGroupGetOptions options, UserId me)
@@ -292,11 +298,13 @@ namespace Independentsoft.Graph
 			return GetCalendarGroups(options, new UserId());
 		}
 		
+#if REPEAT  // repeat of the copy in GraphClient.38.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarGroupClient"]/GetCalendarGroups2/*' />
         public Task<Response<CalendarGroup>> GetCalendarGroups(UserId me)
 		{
 			return GetCalendarGroups(null, me);
 		}
+#endif
 		
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarGroupClient"]/GetCalendarGroups3/*' />
         public async Task<Response<CalendarGroup>> GetCalendarGroups(UserId user, CalendarGroupGetOptions options)
@@ -361,6 +369,7 @@ namespace Independentsoft.Graph
 			return null;
 		}
 		
+#if REPEAT  // repeats of the copies in GraphClient.38.cs and GraphClient.CalendarGroup.cs, which are built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarGroupClient"]/GetCalendarGroups4/*' />
         public Task<Response<CalendarGroup>> GetCalendarGroups(UserId user)
 		{
@@ -455,5 +464,6 @@ namespace Independentsoft.Graph
 		{
 			return UpdateCalendarGroup(calendarGroup, null, new UserId());
 		}
+#endif
 	}
 }

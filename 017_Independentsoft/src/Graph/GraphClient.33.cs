@@ -1,20 +1,16 @@
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Independentsoft.Graph.Categories;
-using Independentsoft.Graph.Messages;
 using Independentsoft.Graph.Users;
-using Independentsoft.Webdav;
 using System.Net.Http.Headers;
-using Independentsoft.Graph.Drives;
 using Independentsoft.Graph.Files;
-using Independentsoft.Graph.Serialization;
 using Independentsoft.Graph.Groups;
 
 namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
+#if REPEAT  // repeat of the copy in GraphClient.32.cs, which is built
         /// <summary>
         /// Deletes a mailbox category of the named user; the string id is wrapped in a UserId
         /// before the request is built.
@@ -48,6 +44,7 @@ namespace Independentsoft.Graph
                 }
             }
         }
+#endif
 
         //Reminders
 

@@ -5,11 +5,13 @@ using System.Threading.Tasks;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.QueryOptions;
 using Independentsoft.Graph.Users;
+using Independentsoft.Http;
 
 namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
+#if REPEAT  // repeats of the GetEvents copies in GraphClient.54.cs and GraphClient.55.cs and of GetEventsInternal in Added/GraphClient.Glue.cs, which are built
 		public async Task<IList<Event>> GetEvents(CalendarId calendarId, CalendarGroupId calendarGroupId, UserId userId)
 		{
 			return await GetEvents(calendarId, calendarGroupId, userId, null);
@@ -123,6 +125,7 @@ namespace Independentsoft.Graph
 			return Event.ParseList(content);
 		}
 
+#endif
 		public async Task<Event> GetEvent(string eventId)
 		{
 			return await GetEventInternal(eventId, null);
@@ -238,6 +241,7 @@ namespace Independentsoft.Graph
 			return Event.Parse(content);
 		}
 
+#if OTHER_FORM  // these call a GetCalendarView(start, end, Query, string, CalendarId) that no file holds (the built overloads are in GraphClient.39.cs)
 		/// <summary>
 		/// These overloads pass the query before the calendar id, and put a CalendarId last, in a
 		/// different order from GetEvents.
@@ -266,5 +270,6 @@ namespace Independentsoft.Graph
 		{
 			return await GetCalendarView(start, end, null, null, calendarId);
 		}
+#endif
 	}
 }

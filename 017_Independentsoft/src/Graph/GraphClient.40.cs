@@ -16,7 +16,7 @@ namespace Independentsoft.Graph
         public async Task<IList<Calendar>>  GetCalendars(UserId userId)
         {
             // Passes a null group id, so the request URI is built without a calendar group.
-            return await GetCalendars(null, userId).ConfigureAwait(false);
+            return await GetCalendars((CalendarGroupId)null, userId).ConfigureAwait(false);
         }
 
         public async Task<IList<Calendar>> GetCalendars(string groupId, string userId)

@@ -5,8 +5,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Independentsoft.Json;
 using Independentsoft.Json.Parser;
-using Independentsoft.Json.Writer;
-using Independentsoft.Graph.Directory;
 using Independentsoft.Graph.Contacts;
 using Independentsoft.Graph.Mails;
 using Independentsoft.Graph.Files;
@@ -82,10 +80,12 @@ namespace Independentsoft.Graph
 			return await GetContact(contactId, new UserId(userId)).ConfigureAwait(false);
 		}
 
+#if REPEAT  // repeat of the copy in GraphClient.47.cs, which is built
 		public async Task<Contact> GetContact(string contactId, UserId userId)
 		{
 			return await GetContactInternal(contactId, userId).ConfigureAwait(false);
 		}
+#endif
 
 		public async Task<IList<ContactFolder>> GetContactFolders()
 		{
@@ -114,10 +114,12 @@ namespace Independentsoft.Graph
 			return await GetContactFolders(userId, (Query)null).ConfigureAwait(false);
 		}
 
+#if REPEAT  // repeat of the copy in GraphClient.47.cs, which is built
 		public async Task<IList<ContactFolder>> GetContactFolders(UserId userId, Query query)
 		{
 			// A null collection id lists the top-level contact folders.
 			return await GetContactFolders(null, userId, query).ConfigureAwait(false);
 		}
+#endif
 	}
 }

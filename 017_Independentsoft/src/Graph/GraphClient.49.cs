@@ -4,27 +4,15 @@ using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Net.Http.Headers;
-using System.Net.Http.Json;
 using System.Security.Cryptography.X509Certificates;
-using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography;
 using Independentsoft.Graph.Contacts;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Users;
 using Independentsoft.Graph.QueryOptions;
-using Independentsoft.Graph.Mail;
 using Independentsoft.Graph.Groups;
-using Independentsoft.Graph.ServicePrincipals;
-using Independentsoft.Graph.Authentication;
-using Independentsoft.JSON;
-using Independentsoft.Graph.Events;
-using Independentsoft.Graph.Reports;
-using Independentsoft.Graph.Drives;
 using Independentsoft.Graph.Files;
 using Independentsoft.Graph.Sites;
-using Independentsoft.Graph.Utility;
-using Independentsoft.Teams;
-using Independentsoft.Graph.DirectoryObjects;
 
 namespace Independentsoft.Graph
 {
@@ -141,6 +129,7 @@ namespace Independentsoft.Graph
             return groups;
         }
 
+#if REPEAT  // repeat of the copy in GraphClient.cs, which is built
         /// <summary>
         /// Starts the device sign-in flow by asking the service for a code the user enters on
         /// another device.
@@ -149,5 +138,6 @@ namespace Independentsoft.Graph
         {
             return await RequestDeviceAuthorizationCode().ConfigureAwait(false);
         }
+#endif
     }
 }

@@ -39,6 +39,7 @@ namespace Independentsoft.Graph
             return await GetMailFolders(new UserId(userPrincipalName), query).ConfigureAwait(false);
         }
 
+#if REPEAT  // repeat of the copy in GraphClient.60.cs, which is built, and the helper only it calls
         public async Task<IList<MailFolder>> GetMailFolders(UserId userId, Independentsoft.Graph.QueryOptions.Query query)
         {
             return await GetMailFoldersInternal(userId, query).ConfigureAwait(false);
@@ -105,6 +106,8 @@ namespace Independentsoft.Graph
         /// given the string second argument here, so the URL is built from the folder id or display
         /// name.
         /// </summary>
+#endif
+
         public async Task<MailFolder> GetMailFolder(UserId userId, string mailFolderIdOrDisplayName)
         {
             string url = GetRequestUrl(userId, mailFolderIdOrDisplayName);

@@ -14,6 +14,7 @@ namespace Independentsoft.Graph
     /// </summary>
     public partial class GraphClient
     {
+#if REPEAT  // repeat of the copy in GraphClient.cs, which is built, and the helper only it calls
         public async Task<OAuthToken> GetOAuthTokenWithUsernamePassword(string username, string password)
         {
             // The shorter overloads pass null for each argument they omit.
@@ -104,6 +105,7 @@ namespace Independentsoft.Graph
             // client can see it.
             return OAuthToken;
         }
+#endif
 
         public async Task<IList<Event>> GetOccurrences(string eventId, DateTime startDateTime, DateTime endDateTime)
         {

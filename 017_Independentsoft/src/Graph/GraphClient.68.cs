@@ -10,8 +10,6 @@ using Independentsoft.Graph.Users;
 using Independentsoft.Graph.Sites;
 using Independentsoft.Http;
 using Independentsoft.Graph.Files;
-using Independentsoft.Graph.Invitations;
-using Independentsoft.Graph.Reports;
 using Independentsoft.Graph.QueryOptions;
 
 namespace Independentsoft.Graph
@@ -135,9 +133,11 @@ namespace Independentsoft.Graph
 			return await GetOutlookCategoryInternal(id, userId).ConfigureAwait(false);
 		}
 
+#if REPEAT  // repeat of the copy in GraphClient.52.cs, which is built
 		public async Task<IList<DriveItem>> GetDriveItems()
 		{
 			return await GetDriveItemsInternal().ConfigureAwait(false);
 		}
+#endif
 	}
 }

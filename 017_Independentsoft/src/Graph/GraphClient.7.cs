@@ -10,6 +10,7 @@ namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
+#if REPEAT  // repeats of the copies in GraphClient.57.cs and GraphClient.73.cs, which are built
         /// <summary>
         /// Each method here returns the task from its Async counterpart without awaiting it, so no
         /// work runs after the request in this method and the caller still has to await the result.
@@ -38,6 +39,7 @@ namespace Independentsoft.Graph
         {
             return GetListsAsync(siteId, resourceId, query);
         }
+#endif
 
         /// <summary>
         /// This returns a list of sites, while GetSite with no arguments returns a single site.
@@ -47,6 +49,7 @@ namespace Independentsoft.Graph
             return GetRootSitesAsync();
         }
 
+#if REPEAT  // repeats of the copies in GraphClient.72.cs, GraphClient.75.cs and GraphClient.Teams.2.cs, which are built
         public Task<Site> GetSite()
         {
             return GetSiteAsync();
@@ -101,6 +104,7 @@ namespace Independentsoft.Graph
         {
             return GetTeamChannelsAsync(teamId, query);
         }
+#endif
 
         public Task<IList<Chat>> GetChats()
         {

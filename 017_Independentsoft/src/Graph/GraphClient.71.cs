@@ -6,13 +6,9 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Runtime;
 using System.Threading.Tasks;
-using Independentsoft.Graph.Calendar;
 using Independentsoft.Graph.Files;
-using Independentsoft.Graph.Mail;
-using Independentsoft.Graph.People;
 using Independentsoft.Json;
 using Independentsoft.Json.Parser;
-using JsonSerializer = Independentsoft.Json.Serialization.JsonSerializer;
 
 namespace Independentsoft.Graph
 {
@@ -32,6 +28,7 @@ namespace Independentsoft.Graph
             return await GetSharingPermissions(driveFileId, null).ConfigureAwait(false);
         }
 
+#if REPEAT  // repeat of the copy in GraphClient.72.cs, which is built, and the helper only it calls
         /// <summary>
         /// Gets a list of permissions on a specific file, folder, music, photo or video item.
         /// </summary>
@@ -99,6 +96,7 @@ namespace Independentsoft.Graph
 
             return permissions;
         }
+#endif
 
         /// <summary>
         /// Gets a specific sharing permission on a specific file, folder, music, photo or video item.
@@ -131,7 +129,7 @@ namespace Independentsoft.Graph
             if (driveFileId == null) throw new ArgumentNullException("driveFileId");
             if (permissionId == null) throw new ArgumentNullException("permissionId");
 
-            string url = GetSharingPermissionUrl(resourceId, driveFileId);
+            string url = GetSharingPermissionUrl(resourceId, driveFileId) + "/" + permissionId;
 
             // The result stays null when the response is not a success and the error handler
             // returns, or when the body parses to null.

@@ -8,6 +8,7 @@ namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
+#if REPEAT  // GetChats(UserId) calls GetChats(UserId, Query), held only by GraphClient.44.cs (another design, out of the build); GetChannelMessages(string, string) repeats the copy in GraphClient.teams.cs, which is built
         /// <summary>
         /// Overloads without query options forward null, so the full options overload runs with no
         /// narrowing applied.
@@ -23,22 +24,28 @@ namespace Independentsoft.Graph
         {
             return await GetChannelMessages(teamId, channelId, null).ConfigureAwait(false);
         }
+#endif
 
+#if REPEAT  // repeat of the copy in GraphClient.40.cs, which is built
         public async Task<IList<ChatMessage>> GetChannelMessageReplies(string teamId, string channelId, string messageId)
         {
             return await GetChannelMessageReplies(teamId, channelId, messageId, null).ConfigureAwait(false);
         }
+#endif
 
+#if REPEAT  // repeat of the copy in GraphClient.36.cs, which is built
         public async Task<IList<ChatMessage>> GetAllMessagesFromAllChats(string userId)
         {
             return await GetAllMessagesFromAllChats(userId, null).ConfigureAwait(false);
         }
+#endif
 
         public async Task<IList<ChatMessage>> GetAllMessagesFromAllChats(UserId userId)
         {
             return await GetAllMessagesFromAllChats(userId, null).ConfigureAwait(false);
         }
 
+#if REPEAT  // repeat of the copy in GraphClient.43.cs, which is built
         public async Task<IList<ChatMessage>> GetChatMessages(string chatId)
         {
             // The cast is needed because GetChatMessages(string, null) would otherwise be
@@ -56,5 +63,6 @@ namespace Independentsoft.Graph
         {
             return await GetChatMessages(userId, chatId, null).ConfigureAwait(false);
         }
+#endif
     }
 }

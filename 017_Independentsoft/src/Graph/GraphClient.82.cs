@@ -15,6 +15,7 @@ namespace Independentsoft.Graph
 {
 	public partial class GraphClient
 	{
+#if REPEAT  // repeat of the copy in GraphClient.cs, which is built
 		private async Task<HttpResponseMessage> SendAsync(HttpRequestMessage requestMessage, bool isRecall = false)
 		{
 			// Recalls skip the token check so a retried send cannot loop back into refreshing.
@@ -68,6 +69,7 @@ namespace Independentsoft.Graph
 
 			return httpResponse;
 		}
+#endif
 
 		public async Task<MailboxSettings> SetMailboxSettings(MailboxSettings settings)
 		{

@@ -1,10 +1,5 @@
-using Independentsoft.Graph.Applications;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Contacts;
-using Independentsoft.Graph.Drives;
-using Independentsoft.Graph.KnowledgeBase;
-using Independentsoft.Graph.Mail;
-using Independentsoft.Graph.Permissions;
 using Independentsoft.Graph.Sites;
 using Independentsoft.Graph.Users;
 using Independentsoft.Json.Parser;
@@ -187,6 +182,7 @@ namespace Independentsoft.Graph
             return await UpdateContact(contact, new UserId(userId)).ConfigureAwait(false);
         }
 
+#if REPEAT  // repeat of the copy in GraphClient.87.cs, which is built, and the helper only it calls
         public async Task<Contact> UpdateContact(Contact contact, UserId userId)
         {
             return await UpdateContact(contact, (IList<string>)null, userId).ConfigureAwait(false);
@@ -263,5 +259,6 @@ namespace Independentsoft.Graph
 
             return newContact;
         }
+#endif
     }
 }

@@ -20,6 +20,7 @@ namespace Independentsoft.Graph
             return await GetRequest<Room>(address).ConfigureAwait(false);
         }
 
+#if REPEAT  // GetRooms(): goes through GetRoomsRequest below; the rest repeat the copies in GraphClient.70.cs, which are built
         public async Task<IList<Room>> GetRooms()
         {
             return await GetRoomsRequest((string)null, (Query)null).ConfigureAwait(false);
@@ -39,7 +40,9 @@ namespace Independentsoft.Graph
         {
             return await GetRoomsRequest(roomListEmailAddress, query).ConfigureAwait(false);
         }
+#endif
 
+#if REPEAT  // the helper of the GetRooms overloads above (built in GraphClient.70.cs); it sets Query.Filter as text, the built Query's Filter is an ICondition
         private async Task<IList<Room>> GetRoomsRequest(string roomListEmailAddress, Query query)
         {
             if (!string.IsNullOrEmpty(roomListEmailAddress))
@@ -77,6 +80,7 @@ namespace Independentsoft.Graph
             
             return await GetRequest<List<Room>>(address).ConfigureAwait(false);
         }
+#endif
 
         public async Task<IList<RoomList>> GetRoomLists()
         {

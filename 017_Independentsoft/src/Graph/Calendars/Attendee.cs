@@ -147,7 +147,7 @@ namespace Independentsoft.Graph.Calendars
                 // Relies on EmailAddress.ToString producing the address object's JSON.
                 retVal += ", \"emailAddress\": " + this.EmailAddress;
 
-                retVal = retVal.TrimEnd(',');
+                retVal = retVal.Replace("{, ", "{");
             }
 
             retVal += "}";
@@ -190,7 +190,7 @@ namespace Independentsoft.Graph.Calendars
                 retVal += ", \"emailAddress\": " + (this.EmailAddress != null ? this.EmailAddress.ToString() : "null");
             }
 
-            retVal = retVal.TrimEnd(',');
+            retVal = retVal.Replace("{, ", "{");
             retVal += "}";
             return retVal;
         }

@@ -259,7 +259,7 @@ namespace Independentsoft.Graph.Calendars
                 retVal += ", \"isTallyingResponses\": " + this.IsTallyingResponses.ToString().ToLower();
             }
 
-            retVal = retVal.TrimEnd(',');            
+            retVal = retVal.Replace("{, ", "{");            
             retVal += "}";
             return retVal;
         }
@@ -307,7 +307,7 @@ namespace Independentsoft.Graph.Calendars
                 retVal += ", \"isDefaultCalendar\": " + this.IsDefaultCalendar.ToString().ToLower();
             }
 
-            retVal = retVal.TrimEnd(',');
+            retVal = retVal.Replace("{, ", "{");
             retVal += "}";
             return retVal;
         }

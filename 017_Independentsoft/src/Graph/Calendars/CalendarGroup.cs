@@ -93,7 +93,7 @@ namespace Independentsoft.Graph.Calendars
                 retVal += ", \"name\": \"" + Name + "\"";
             }
 
-            retVal = retVal.TrimEnd(',');
+            retVal = retVal.Replace("{, ", "{");
             retVal += "}";
             return retVal;
         }
@@ -128,7 +128,7 @@ namespace Independentsoft.Graph.Calendars
                 retVal += ", \"name\": " + (Name != null ? "\"" + Name + "\"" : "null");
             }
 
-            retVal = retVal.TrimEnd(',');
+            retVal = retVal.Replace("{, ", "{");
             retVal += "}";
             return retVal;
         }

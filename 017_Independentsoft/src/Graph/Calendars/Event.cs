@@ -249,6 +249,11 @@ namespace Independentsoft.Graph.Calendars
         {
         }
 
+        internal static Event Parse(string json)
+        {
+            return new Event((JsonObject)new JsonParser(new System.IO.StringReader(json)).Parse());
+        }
+
         /// <summary>
         /// Builds the event from a service response. Missing objects leave their fields null,
         /// missing strings leave the enum defaults in place, and missing arrays add nothing.

@@ -100,7 +100,7 @@ namespace Independentsoft.Graph.Contacts
 
                 // Writes only displayName and parentFolderId; Id and the standard folder kind are
                 // never sent on create.
-                retVal = retVal.TrimEnd(',');
+                retVal = retVal.Replace("{, ", "{");
             }
 
             retVal += "}";
@@ -140,7 +140,7 @@ namespace Independentsoft.Graph.Contacts
                 retVal += ", \"displayName\": " + (DisplayName != null ? "\"" + DisplayName + "\"" : "null");
             }
 
-            retVal = retVal.TrimEnd(',');
+            retVal = retVal.Replace("{, ", "{");
 
             retVal += "}";
             return retVal;
