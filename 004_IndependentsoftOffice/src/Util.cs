@@ -11,7 +11,7 @@ namespace Independentsoft.Office
     /// Shared helpers of the package classes: XML escaping, part paths, relationship ids, column
     /// letters, dates, booleans and sheet protection passwords.
     /// </summary>
-    internal class Util
+    internal partial class Util
     {
         internal const string S = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
         internal const string mainNamespace = S;

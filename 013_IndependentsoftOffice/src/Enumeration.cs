@@ -14,7 +14,7 @@ namespace Independentsoft.Office
         {
             switch (type)
             {
-                case Independentsoft.Office.Word.Tables.VerticalMergeRevisionType.MergeWithPriorCell:
+                case Independentsoft.Office.Word.Tables.VerticalMergeRevisionType.VerticallyMergedCell:
                     return "top";
                 case Independentsoft.Office.Word.Tables.VerticalMergeRevisionType.VerticallySplitCell:
                     return "cont";

@@ -12,14 +12,14 @@ internal partial class bv
     {
         // "single" is also an underline name read by ciq below, but the two methods are separate;
         // changing a name here does not change how underlines are read.
-        if (b == Word.StandardBorderStyle.Single)
+        if (b == Word.StandardBorderStyle.SingleLine)
             return "single";
         // Several names come from jv.vtr with a numeric key instead of a literal; the returned
         // string is the markup name for this branch, and its key must stay paired with this enum
         // member.
         if (b == Word.StandardBorderStyle.None)
             return jv.vtr(52720);
-        if (b == Word.StandardBorderStyle.Apples)
+        if (b == Word.StandardBorderStyle.Apple)
             return jv.vtr(50919);
         if (b == Word.StandardBorderStyle.ArchedScallops)
             return "archedScallops";

@@ -7,13 +7,13 @@ internal partial class bv {
     /// out-of-range cast, gets the separate key 52536 rather than 53194.
     /// </summary>
     internal static string EditingGroupToString(Independentsoft.Office.Word.RangePermisionEditingGroup value) {
-        if (value == Independentsoft.Office.Word.RangePermisionEditingGroup.Administrators) {
+        if (value == Independentsoft.Office.Word.RangePermisionEditingGroup.AdministratorsGroup) {
             return jv.vtr(52604);
         }
-        if (value == Independentsoft.Office.Word.RangePermisionEditingGroup.Contributors) {
+        if (value == Independentsoft.Office.Word.RangePermisionEditingGroup.ContributorsGroup) {
             return jv.vtr(52557);
         }
-        if (value == Independentsoft.Office.Word.RangePermisionEditingGroup.CurrentUser) {
+        if (value == Independentsoft.Office.Word.RangePermisionEditingGroup.CurrentGroup) {
             return jv.vtr(52568);
         }
         if (value == Independentsoft.Office.Word.RangePermisionEditingGroup.EditorsGroup) {
@@ -520,7 +520,7 @@ internal partial class bv {
     /// writes the shared fallback 53194. No parser for theme fonts appears in this class.
     /// </summary>
     internal static string ThemeFontToString(Independentsoft.Office.Word.Fonts.ThemeFont value) {
-        if (value == Independentsoft.Office.Word.Fonts.ThemeFont.Major) {
+        if (value == Independentsoft.Office.Word.Fonts.ThemeFont.MajorComplexScript) {
             return jv.vtr(51797);
         }
         if (value == Independentsoft.Office.Word.Fonts.ThemeFont.MajorAscii) {

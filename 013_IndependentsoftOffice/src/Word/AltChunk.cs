@@ -29,18 +29,18 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private void Parse(InternalXmlReader xmlReader)
         {
-            string relationshipIdValue = xmlReader.XmlReader.GetAttribute("id", OpenPackage.officeRelationshipUri);
+            string relationshipIdValue = xmlReader.XmlReader.GetAttribute("id", Namespace.R);
             string partId = relationshipIdValue;
 
-            if (relationshipIdValue != null && xmlReader.OpenPackage != null)
+            if (relationshipIdValue != null && xmlReader.Relationship != null)
             {
-                if (xmlReader.OpenPackage.Relationships.Contains(relationshipIdValue))
+                if (xmlReader.Relationship.Items[relationshipIdValue] != null)
                 {
-                    Relationship relationship = xmlReader.OpenPackage.Relationships[relationshipIdValue];
+                    RelationshipItem relationship = xmlReader.Relationship.Items[relationshipIdValue];
 
                     if (relationship != null)
                     {
-                        string uriString = relationship.Uri;
+                        string uriString = relationship.Target;
                         // Strips leading and trailing '.' and '/' characters so the target can be
                         // turned into a relative Uri. For example, "../afchunk.htm" becomes
                         // "afchunk.htm".
@@ -49,29 +49,29 @@ namespace Independentsoft.Office.Word
 
                         Uri uri = new Uri(uriString, UriKind.Relative);
 
-                        partId = OpenPackageUtil.GetFullUri(OpenPackage.OpenPackageFolderName + "/" + uri.OriginalString);
-                        content = OpenPackage.ParseBinaryPart(uri);
+                        partId = SharedOfficeDocument.GetInstance().OfficeDocument.mainDocumentFolderName + "/" + uri.OriginalString;
+                        content = SharedOfficeDocument.GetInstance().OfficeDocument.inputFileTable[partId];
 
                         // If nothing is found under the package folder, this tries the trimmed
                         // target as a path from the package root.
                         if (content == null)
                         {
                             partId = uriString;
-                            content = OpenPackage.ParseBinaryPart(new Uri(uriString, UriKind.Relative));
+                            content = SharedOfficeDocument.GetInstance().OfficeDocument.inputFileTable[partId];
                         }
 
-                        int index = relationship.Uri.LastIndexOf('/');
+                        int index = relationship.Target.LastIndexOf('/');
 
-                        fileName = relationship.Uri.Substring(index + 1);
+                        fileName = relationship.Target.Substring(index + 1);
 
                         // An override entry for the exact part name wins. Otherwise the
                         // lower-cased file extension is looked up among the defaults. If neither
                         // matches, contentType stays null.
-                        if (OpenPackage.ContentTypeTable != null)
+                        if (SharedOfficeDocument.GetInstance().OfficeDocument.contentTypeTable != null)
                         {
-                            if (OpenPackage.ContentTypeTable.OverrideContentTypes.ContainsKey("/" + partId))
+                            if (SharedOfficeDocument.GetInstance().OfficeDocument.contentTypeTable.OverrideContentTypes.ContainsKey("/" + partId))
                             {
-                                contentType = OpenPackage.ContentTypeTable.OverrideContentTypes["/" + partId];
+                                contentType = SharedOfficeDocument.GetInstance().OfficeDocument.contentTypeTable.OverrideContentTypes["/" + partId];
                             }
                             else
                             {
@@ -81,9 +81,9 @@ namespace Independentsoft.Office.Word
                                 {
                                     string extension = fileName.Substring(index2 + 1).ToLower();
 
-                                    if (OpenPackage.ContentTypeTable.DefaultContentTypes.ContainsKey(extension))
+                                    if (SharedOfficeDocument.GetInstance().OfficeDocument.contentTypeTable.DefaultContentTypes.ContainsKey(extension))
                                     {
-                                        contentType = OpenPackage.ContentTypeTable.DefaultContentTypes[extension];
+                                        contentType = SharedOfficeDocument.GetInstance().OfficeDocument.contentTypeTable.DefaultContentTypes[extension];
                                     }
                                 }
                             }
@@ -99,14 +99,14 @@ namespace Independentsoft.Office.Word
             {
                 if (xmlReader.XmlReader.IsStartElement())
                 {
-                    if (xmlReader.XmlReader.LocalName == "altChunkPr" && xmlReader.XmlReader.NamespaceURI == OpenPackage.wordNamespaceStrictUri)
+                    if (xmlReader.XmlReader.LocalName == "altChunkPr" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         properties = new AltChunkProperties(xmlReader);
                         continue;
                     }
                 }
 
-                if (xmlReader.XmlReader.LocalName == "altChunk" && xmlReader.XmlReader.NamespaceURI == OpenPackage.wordNamespaceStrictUri && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
+                if (xmlReader.XmlReader.LocalName == "altChunk" && xmlReader.XmlReader.NamespaceURI == Namespace.W && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -181,14 +181,14 @@ namespace Independentsoft.Office.Word
                     partName = fileName;
                 }
 
-                string target = OpenPackageUtil.GetFullUri("word/" + partName);
+                string target = partName;
 
-                Relationship relationship = new Relationship("file", target);
+                RelationshipItem relationship = new RelationshipItem("file", target);
                 // The relationship id comes from the same hash code, so this id stays the same
                 // across repeated calls on the same array.
-                relationship.Id = "htmlfile" + content.GetHashCode().ToString();                                                            
+                relationship.ID = "htmlfile" + content.GetHashCode().ToString();                                                            
 
-                string newRelationshipId = OpenPackage.AddBinaryPart(relationship, content, contentType);
+                string newRelationshipId = SharedObjects.GetInstance().AddAltChunk(relationship, content, contentType);
 
                 if (newRelationshipId == null)
                 {

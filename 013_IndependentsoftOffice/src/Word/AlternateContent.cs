@@ -162,7 +162,7 @@ namespace Independentsoft.Office.Word
             }
 
             // Without relationship data no ids can be resolved, so no images are kept.
-            if (reader.wau == null)
+            if (reader.Relationship == null)
             {
                 return images;
             }
@@ -183,41 +183,41 @@ namespace Independentsoft.Office.Word
                 {
                     // References that don't resolve to an image relationship with a target are
                     // dropped, so such markup keeps its original id on save.
-                    ah relationship = reader.wau.wav[relationshipId];
+                    RelationshipItem relationship = reader.Relationship.Items[relationshipId];
 
                     if (relationship == null)
                     {
                         continue;
                     }
 
-                    if (relationship.wax == null)
+                    if (relationship.Type == null)
                     {
                         continue;
                     }
 
-                    if (!relationship.wax.Contains("image"))
+                    if (!relationship.Type.Contains("image"))
                     {
                         continue;
                     }
 
-                    if (relationship.way == null)
+                    if (relationship.Target == null)
                     {
                         continue;
                     }
                     
-                    string target = relationship.way;
+                    string target = relationship.Target;
                     // Leading and trailing dots and slashes are stripped, e.g.
                     // "../media/image1.png" becomes "media/image1.png".
                     string path = target.Trim('.').Trim('/');
 
-                    ak package = ak.ajx();
+                    SharedOfficeDocument package = SharedOfficeDocument.GetInstance();
                     // The path is first looked up under the folder prefix from agh and then as it
                     // stands; the image is skipped if neither lookup finds data.
-                    byte[] data = package.ajw.age[package.ajw.agh + "/" + path];
+                    byte[] data = package.OfficeDocument.inputFileTable[package.OfficeDocument.mainDocumentFolderName + "/" + path];
                     
                     if (data == null)
                     {
-                        data = package.ajw.age[path];
+                        data = package.OfficeDocument.inputFileTable[path];
                     }
 
                     if (data == null)
@@ -250,19 +250,19 @@ namespace Independentsoft.Office.Word
             }
 
             string result = xml;
-            aj writer = aj.aij();
+            SharedObjects writer = SharedObjects.GetInstance();
             
             foreach (var image in images)
             {
                 // Empty pictures are not written, and their ids stay in the markup as they were.
                 if (image.Data != null && image.Data.Length > 0)
                 {
-                    string partName = al.akq("/media/" + image.FileName);
-                    ah relationship = new ah("image", partName);
+                    string partName = Util.ReplaceFileNameEscapeCharacters("/media/" + image.FileName);
+                    RelationshipItem relationship = new RelationshipItem("image", partName);
                     // The proposed id comes from the hash code of the byte array; the id actually
                     // used is the one the writer returns.
-                    relationship.waw = "rId" + image.Data.GetHashCode();
-                    string newId = writer.aim(relationship, image.Data);
+                    relationship.ID = "rId" + image.Data.GetHashCode();
+                    string newId = writer.AddImage(relationship, image.Data);
                     
                     if (newId != null)
                     {
@@ -368,7 +368,7 @@ namespace Independentsoft.Office.Word
             // With a null Requires, no attribute is written.
             if (requires != null)
             {
-                attributes += " Requires=\"" + al.akp(requires) + "\"";
+                attributes += " Requires=\"" + Util.EncodeEscapeCharacters(requires) + "\"";
             }
 
             // Images are registered with the writer again on every call, so this runs only while a

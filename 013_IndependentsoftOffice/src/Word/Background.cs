@@ -49,10 +49,10 @@ namespace Independentsoft.Office.Word
         }
         private void ParseAttributes(InternalXmlReader reader)
         {
-            string colorValue = reader.XmlReader.GetAttribute("color", Util.WordNamespace);
-            string themeColorValue = reader.XmlReader.GetAttribute("themeColor", Util.WordNamespace);
-            string themeShadeValue = reader.XmlReader.GetAttribute("themeShade", Util.WordNamespace);
-            string themeTintValue = reader.XmlReader.GetAttribute("themeTint", Util.WordNamespace);
+            string colorValue = reader.XmlReader.GetAttribute("color", Namespace.W);
+            string themeColorValue = reader.XmlReader.GetAttribute("themeColor", Namespace.W);
+            string themeShadeValue = reader.XmlReader.GetAttribute("themeShade", Namespace.W);
+            string themeTintValue = reader.XmlReader.GetAttribute("themeTint", Namespace.W);
 
             // A color is kept only if it has more than five characters, such as the six hex digits
             // "FF0000". Shorter values leave color null, so no w:color attribute is written later.
@@ -65,7 +65,7 @@ namespace Independentsoft.Office.Word
             {
                 // Any non-empty theme color name is handed to ConvertHelper. An empty string keeps
                 // the default None.
-                themeColor = ConvertHelper.ToThemeColor(themeColorValue);
+                themeColor = Utils.GetThemeColor(themeColorValue);
             }
 
             // The shade must be exactly two hex digits. For example, "BF" parses to 191. Any other
@@ -96,104 +96,104 @@ namespace Independentsoft.Office.Word
                 // Each branch matches on both local name and namespace, so "fill" in the VML
                 // namespace and "fill" in the O namespace become different types. The branches are
                 // checked in order, and the first match wins.
-                if (reader.XmlReader.LocalName == "background" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "background" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     // Each element constructor reads from the shared reader and leaves it wherever
                     // that constructor stops. The end check below then looks at that new position.
                     Independentsoft.Office.Vml.Background background = new Independentsoft.Office.Vml.Background(reader);
                     content.Add(background);
                 }
-                else if (reader.XmlReader.LocalName == "arc" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "arc" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Arc arc = new Independentsoft.Office.Vml.Arc(reader);
                     content.Add(arc);
                 }
-                else if (reader.XmlReader.LocalName == "curve" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "curve" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Curve curve = new Independentsoft.Office.Vml.Curve(reader);
                     content.Add(curve);
                 }
-                else if (reader.XmlReader.LocalName == "fill" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "fill" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Fill fill = new Independentsoft.Office.Vml.Fill(reader);
                     content.Add(fill);
                 }
-                else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.FormulaSet formulaSet = new Independentsoft.Office.Vml.FormulaSet(reader);
                     content.Add(formulaSet);
                 }
-                else if (reader.XmlReader.LocalName == "formulas" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "formulas" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.HandleSet handleSet = new Independentsoft.Office.Vml.HandleSet(reader);
                     content.Add(handleSet);
                 }
-                else if (reader.XmlReader.LocalName == "path" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "path" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.ShapePath shapePath = new Independentsoft.Office.Vml.ShapePath(reader);
                     content.Add(shapePath);
                 }
-                else if (reader.XmlReader.LocalName == "imagedata" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "imagedata" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.ImageFile imageFile = new Independentsoft.Office.Vml.ImageFile(reader);
                     content.Add(imageFile);
                 }
-                else if (reader.XmlReader.LocalName == "line" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "line" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Line line = new Independentsoft.Office.Vml.Line(reader);
                     content.Add(line);
                 }
-                else if (reader.XmlReader.LocalName == "polyline" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "polyline" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.PolyLine polyLine = new Independentsoft.Office.Vml.PolyLine(reader);
                     content.Add(polyLine);
                 }
-                else if (reader.XmlReader.LocalName == "oval" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "oval" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Oval oval = new Independentsoft.Office.Vml.Oval(reader);
                     content.Add(oval);
                 }
-                else if (reader.XmlReader.LocalName == "rect" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "rect" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Rectangle rectangle = new Independentsoft.Office.Vml.Rectangle(reader);
                     content.Add(rectangle);
                 }
-                else if (reader.XmlReader.LocalName == "roundrect" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "roundrect" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.RoundedRectangle roundedRectangle = new Independentsoft.Office.Vml.RoundedRectangle(reader);
                     content.Add(roundedRectangle);
                 }
-                else if (reader.XmlReader.LocalName == "shadow" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "shadow" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Shadow shadow = new Independentsoft.Office.Vml.Shadow(reader);
                     content.Add(shadow);
                 }
-                else if (reader.XmlReader.LocalName == "shape" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "shape" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Shape shape = new Independentsoft.Office.Vml.Shape(reader);
                     content.Add(shape);
                 }
-                else if (reader.XmlReader.LocalName == "shapetemplate" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "shapetemplate" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.ShapeTemplate shapeTemplate = new Independentsoft.Office.Vml.ShapeTemplate(reader);
                     content.Add(shapeTemplate);
                 }
-                else if (reader.XmlReader.LocalName == "stroke" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "stroke" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Stroke stroke = new Independentsoft.Office.Vml.Stroke(reader);
                     content.Add(stroke);
                 }
-                else if (reader.XmlReader.LocalName == "textbox" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "textbox" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.TextBox textBox = new Independentsoft.Office.Vml.TextBox(reader);
                     content.Add(textBox);
                 }
-                else if (reader.XmlReader.LocalName == "path" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "path" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Shape path = new Independentsoft.Office.Vml.Shape(reader);
                     content.Add(path);
                 }
-                else if (reader.XmlReader.LocalName == "shape" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "shape" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Image image = new Independentsoft.Office.Vml.Image(reader);
                     content.Add(image);
@@ -258,7 +258,7 @@ namespace Independentsoft.Office.Word
                     Independentsoft.Office.Vml.EmbeddedOleObject embeddedOleObject = new Independentsoft.Office.Vml.EmbeddedOleObject(reader);
                     content.Add(embeddedOleObject);
                 }
-                else if (reader.XmlReader.LocalName == "group" && reader.XmlReader.NamespaceURI == Namespace.VML && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "group" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Independentsoft.Office.Vml.Group group = new Independentsoft.Office.Vml.Group(reader);
                     content.Add(group);
@@ -268,7 +268,7 @@ namespace Independentsoft.Office.Word
                 // self-closing. In the self-closing case the loop ends on the first pass and
                 // content stays empty. The namespace check keeps a VML "background" child from
                 // ending the loop early.
-                if (reader.XmlReader.LocalName == "background" && reader.XmlReader.NamespaceURI == Util.WordNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "background" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -319,7 +319,7 @@ namespace Independentsoft.Office.Word
 
             if (themeColor != ThemeColor.None)
             {
-                themeString += " w:themeColor=\"" + ConvertHelper.ToString(themeColor) + "\"";
+                themeString += " w:themeColor=\"" + Utils.GetThemeColorString(themeColor) + "\"";
             }
             // Values are written as lowercase hex with no zero padding. For example, 191 becomes
             // "bf" and 10 becomes "a".

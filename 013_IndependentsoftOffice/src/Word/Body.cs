@@ -113,7 +113,7 @@ namespace Independentsoft.Office.Word
 
 		private void Parse(InternalXmlReader reader)
 		{
-			string endName = "w:body";
+			string endName = "body";
 
 			// Loops until the w:body end tag (or an empty w:body) is reached; unrecognised
 			// elements are skipped one node at a time, so their children are walked over and any
@@ -123,164 +123,164 @@ namespace Independentsoft.Office.Word
 				// Branch order matters only where tags could overlap; each test matches one exact
 				// prefix, name and namespace, so adding a new element type means adding a branch
 				// here and a matching ToString on that type.
-				if (reader.IsStartElement("w", "p", Namespace.W))
+				if (reader.XmlReader.IsStartElement("p", Namespace.W))
 				{
 					Paragraph paragraph = new Paragraph(reader);
 					content.Add(paragraph);
 				}
-				else if (reader.IsStartElement("w", "sectPr", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("sectPr", Namespace.W))
 				{
 					// A later sectPr replaces an earlier one rather than being added to content,
 					// so only the last one read is kept and it is always written after all block
 					// elements.
 					section = new Section(reader);
 				}
-				else if (reader.IsStartElement("w", "tbl", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("tbl", Namespace.W))
 				{
 					Table table = new Table(reader);
 					content.Add(table);
 				}
-				else if (reader.IsStartElement("mc", "AlternateContent", Namespace.MC))
+				else if (reader.XmlReader.IsStartElement("AlternateContent", Namespace.MC))
 				{
 					AlternateContent alternateContent = new AlternateContent(reader);
 					content.Add(alternateContent);
 				}
-				else if (reader.IsStartElement("w", "customXml", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("customXml", Namespace.W))
 				{
                     CustomXml customXml = new CustomXml(reader);
 					content.Add(customXml);
 				}
-                else if (reader.IsStartElement("w", "altChunk", Namespace.W))
+                else if (reader.XmlReader.IsStartElement("altChunk", Namespace.W))
 				{
                     AltChunk altChunk = new AltChunk(reader);
 					content.Add(altChunk);
 				}
-                else if (reader.IsStartElement("w", "sdt", Namespace.W))
+                else if (reader.XmlReader.IsStartElement("sdt", Namespace.W))
 				{
                     StructuredDocumentTag structuredDocumentTag = new StructuredDocumentTag(reader);
 					content.Add(structuredDocumentTag);
 				}
-				else if (reader.IsStartElement("w", "proofErr", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("proofErr", Namespace.W))
 				{
 					ProofingError proofingError = new ProofingError(reader);
 					content.Add(proofingError);
 				}
-				else if (reader.IsStartElement("w", "permEnd", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("permEnd", Namespace.W))
 				{
 					RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(reader);
 					content.Add(rangePermissionEnd);
 				}
-				else if (reader.IsStartElement("w", "permStart", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("permStart", Namespace.W))
 				{
 					RangePermissionStart rangePermissionStart = new RangePermissionStart(reader);
 					content.Add(rangePermissionStart);
 				}
-				else if (reader.IsStartElement("w", "del", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("del", Namespace.W))
 				{
 					DeletedRunContent deletedRunContent = new DeletedRunContent(reader);
 					content.Add(deletedRunContent);
 				}
-				else if (reader.IsStartElement("w", "ins", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("ins", Namespace.W))
 				{
 					InsertedRunContent insertedRunContent = new InsertedRunContent(reader);
 					content.Add(insertedRunContent);
 				}
-				else if (reader.IsStartElement("w", "moveFrom", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("moveFrom", Namespace.W))
 				{
 					MoveFromRunContent moveFromRunContent = new MoveFromRunContent(reader);
 					content.Add(moveFromRunContent);
 				}
-				else if (reader.IsStartElement("w", "moveTo", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("moveTo", Namespace.W))
 				{
 					MoveToRunContent moveToRunContent = new MoveToRunContent(reader);
 					content.Add(moveToRunContent);
 				}
-                else if (reader.IsStartElement("m", "oMath", Namespace.M))
+                else if (reader.XmlReader.IsStartElement("oMath", Namespace.M))
 				{
                     OfficeMath officeParagraph = new OfficeMath(reader);
                     content.Add(officeParagraph);
 				}
-                else if (reader.IsStartElement("m", "oMathPara", Namespace.M))
+                else if (reader.XmlReader.IsStartElement("oMathPara", Namespace.M))
 				{
                     MathParagraph officeParagraph = new MathParagraph(reader);
                     content.Add(officeParagraph);
 				}
-				else if (reader.IsStartElement("w", "bookmarkEnd", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("bookmarkEnd", Namespace.W))
 				{
 					BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
 					content.Add(bookmarkEnd);
 				}
-				else if (reader.IsStartElement("w", "bookmarkStart", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("bookmarkStart", Namespace.W))
 				{
 					BookmarkStart bookmarkStart = new BookmarkStart(reader);
 					content.Add(bookmarkStart);
 				}
-				else if (reader.IsStartElement("w", "moveFromRangeEnd", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("moveFromRangeEnd", Namespace.W))
 				{
 					MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(reader);
 					content.Add(moveFromRangeEnd);
 				}
-				else if (reader.IsStartElement("w", "moveFromRangeStart", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("moveFromRangeStart", Namespace.W))
 				{
 					MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);
 					content.Add(moveFromRangeStart);
 				}
-				else if (reader.IsStartElement("w", "moveToRangeEnd", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("moveToRangeEnd", Namespace.W))
 				{
 					MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);
 					content.Add(moveToRangeEnd);
 				}
-				else if (reader.IsStartElement("w", "moveToRangeStart", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("moveToRangeStart", Namespace.W))
 				{
 					MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
 					content.Add(moveToRangeStart);
 				}
-				else if (reader.IsStartElement("w", "customXmlDelRangeEnd", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("customXmlDelRangeEnd", Namespace.W))
 				{
                     CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(reader);
 					content.Add(customXmlDeletionEnd);
 				}
-				else if (reader.IsStartElement("w", "customXmlDelRangeStart", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("customXmlDelRangeStart", Namespace.W))
 				{
                     CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(reader);
 					content.Add(customXmlDeletionStart);
 				}
-				else if (reader.IsStartElement("w", "customXmlInsRangeEnd", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("customXmlInsRangeEnd", Namespace.W))
 				{
                     CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(reader);
 					content.Add(customXmlInsertionEnd);
 				}
-				else if (reader.IsStartElement("w", "customXmlInsRangeStart", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("customXmlInsRangeStart", Namespace.W))
 				{
                     CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(reader);
 					content.Add(customXmlInsertionStart);
 				}
-				else if (reader.IsStartElement("w", "customXmlMoveFromRangeEnd", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("customXmlMoveFromRangeEnd", Namespace.W))
 				{
                     CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(reader);
 					content.Add(customXmlMoveFromEnd);
 				}
-				else if (reader.IsStartElement("w", "customXmlMoveFromRangeStart", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("customXmlMoveFromRangeStart", Namespace.W))
 				{
                     CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(reader);
 					content.Add(customXmlMoveFromStart);
 				}
-				else if (reader.IsStartElement("w", "customXmlMoveToRangeEnd", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("customXmlMoveToRangeEnd", Namespace.W))
 				{
                     CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(reader);
 					content.Add(customXmlMoveToEnd);
 				}
-				else if (reader.IsStartElement("w", "customXmlMoveToRangeStart", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("customXmlMoveToRangeStart", Namespace.W))
 				{
                     CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(reader);
 					content.Add(customXmlMoveToStart);
 				}
-				else if (reader.IsStartElement("w", "commentRangeStart", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("commentRangeStart", Namespace.W))
 				{
 					CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
 					content.Add(commentRangeStart);
 				}
-				else if (reader.IsStartElement("w", "commentRangeEnd", Namespace.W))
+				else if (reader.XmlReader.IsStartElement("commentRangeEnd", Namespace.W))
 				{
 					CommentRangeEnd commentRangeRnd = new CommentRangeEnd(reader);
 					content.Add(commentRangeRnd);
@@ -289,12 +289,12 @@ namespace Independentsoft.Office.Word
 				// The end check runs after the dispatch so a self-closing w:body stops the loop
 				// without another Read; an element-type ctor is assumed to leave the reader on its
 				// own end tag, so Read then moves to the next sibling.
-				if (reader.LocalName.Equals(endName) && reader.NamespaceURI.Equals(Namespace.W) && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+				if (reader.XmlReader.LocalName.Equals(endName) && reader.XmlReader.NamespaceURI.Equals(Namespace.W) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

@@ -34,18 +34,18 @@ namespace Independentsoft.Office.Word
 
         private void Parse(InternalXmlReader reader)
         {
-            string endName = "w:bookmarkEnd";
+            string endName = "bookmarkEnd";
 
             // GetAttribute returns null for a missing attribute, so both the null and empty checks
             // below leave the default value in place instead of failing.
-            string attributeValue = reader.XmlReader.GetAttribute("w:displacedByCustomXml", XmlUtil.WordNamespace);
+            string attributeValue = reader.XmlReader.GetAttribute("w:displacedByCustomXml", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                DisplacedByCustomXml = Util.GetDisplacedByCustomXml(attributeValue);
+                DisplacedByCustomXml = EnumHelper.GetDisplacedByCustomXml(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:id", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:id", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
@@ -59,7 +59,7 @@ namespace Independentsoft.Office.Word
             // never exits.
             while (true)
             {
-                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
+                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                         break;
@@ -89,7 +89,7 @@ namespace Independentsoft.Office.Word
             return new BookmarkEnd { DisplacedByCustomXml = this.DisplacedByCustomXml, ID = this.ID };
         }
 
-        internal override MarkupRange CloneMarkupRange()
+        internal override MarkupRange CreateClone()
         {
             return this.Clone();
         }
@@ -110,7 +110,7 @@ namespace Independentsoft.Office.Word
 
             if (this.DisplacedByCustomXml != Independentsoft.Office.Word.DisplacedByCustomXml.None)
             {
-                innerXml += "<w:displacedByCustomXml w:val=\"" + Util.GetDisplacedByCustomXmlString(this.DisplacedByCustomXml) + "\"/>";
+                innerXml += "<w:displacedByCustomXml w:val=\"" + EnumHelper.GetString(this.DisplacedByCustomXml) + "\"/>";
             }
 
             // Both values are written as child-style elements inside the tag string rather than as

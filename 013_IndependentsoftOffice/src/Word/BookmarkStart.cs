@@ -33,20 +33,20 @@ namespace Independentsoft.Office.Word
 
         private void Parse(InternalXmlReader reader)
         {
-            string endName = "w:bookmarkStart";
+            string endName = "bookmarkStart";
 
             // The name is taken as is, including null when the attribute is absent and the empty
             // string when it is blank.
-            Name = reader.XmlReader.GetAttribute("w:name", XmlUtil.WordNamespace);
+            Name = reader.XmlReader.GetAttribute("w:name", Namespace.W);
 
-            string attributeValue = reader.XmlReader.GetAttribute("w:displacedByCustomXml", XmlUtil.WordNamespace);
+            string attributeValue = reader.XmlReader.GetAttribute("w:displacedByCustomXml", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                DisplacedByCustomXml = Util.GetDisplacedByCustomXml(attributeValue);
+                DisplacedByCustomXml = EnumHelper.GetDisplacedByCustomXml(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:id", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:id", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
@@ -55,27 +55,27 @@ namespace Independentsoft.Office.Word
                 ID = long.Parse(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:colFirst", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:colFirst", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 // Columns use XmlUtil.ToInt, so a failed conversion follows that helper's rule
                 // rather than long.Parse's.
-                FirstColumn = XmlUtil.ToInt(attributeValue);
+                FirstColumn = Util.ParseInt(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:colLast", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:colLast", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                LastColumn = XmlUtil.ToInt(attributeValue);
+                LastColumn = Util.ParseInt(attributeValue);
             }
 
             // Consumes nodes up to the closing tag so any nested content is skipped; a
             // self-closing start tag stops at once.
             while (true)
             {
-                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
+                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                         break;
@@ -105,7 +105,7 @@ namespace Independentsoft.Office.Word
             return new BookmarkStart { DisplacedByCustomXml = this.DisplacedByCustomXml, FirstColumn = this.FirstColumn, ID = this.ID, LastColumn = this.LastColumn, Name = this.Name };
         }
 
-        internal override MarkupRange CloneMarkupRange()
+        internal override MarkupRange CreateClone()
         {
             return this.Clone();
         }
@@ -122,7 +122,7 @@ namespace Independentsoft.Office.Word
             {
                 // The name is escaped because it is user text; the numeric values below need no
                 // escaping.
-                innerXml += "<w:name w:val=\"" + XmlUtil.EncodeToXmlString(Name) + "\"/>";
+                innerXml += "<w:name w:val=\"" + Util.EncodeEscapeCharacters(Name) + "\"/>";
             }
 
             // Each column is written on its own, so a range with only one end set is written as it
@@ -144,7 +144,7 @@ namespace Independentsoft.Office.Word
 
             if (this.DisplacedByCustomXml != Independentsoft.Office.Word.DisplacedByCustomXml.None)
             {
-                innerXml += "<w:displacedByCustomXml w:val=\"" + Util.GetDisplacedByCustomXmlString(this.DisplacedByCustomXml) + "\"/>";
+                innerXml += "<w:displacedByCustomXml w:val=\"" + EnumHelper.GetString(this.DisplacedByCustomXml) + "\"/>";
             }
 
             // Values are written as child-style elements inside the tag string, not as the

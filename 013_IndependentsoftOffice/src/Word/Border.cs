@@ -52,45 +52,45 @@ namespace Independentsoft.Office.Word
         {
             // Parse is bound to the w:top element name, so a plain Border read from any other
             // element scans on to a later w:top closing tag, or to the end of the stream.
-            string endName = "w:top";
+            string endName = "top";
 
-            string attributeValue = reader.XmlReader.GetAttribute("w:val", XmlUtil.WordNamespace);
+            string attributeValue = reader.XmlReader.GetAttribute("w:val", Namespace.W);
 
             // Unlike the other attributes, an empty w:val still reaches GetStandardBorderStyle.
             if (attributeValue != null )
             {
-                style = Util.GetStandardBorderStyle(attributeValue);
+                style = Independentsoft.Office.bv.ParseStandardBorderStyle(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:sz", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:sz", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                width = XmlUtil.ToInt(attributeValue);
+                width = Util.ParseInt(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:space", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:space", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                space = XmlUtil.ToInt(attributeValue);
+                space = Util.ParseInt(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:color", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:color", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 color = attributeValue;
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:themeColor", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:themeColor", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                themeColor = Util.GetThemeColor(attributeValue);
+                themeColor = Utils.GetThemeColor(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:themeShade", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:themeShade", Namespace.W);
 
             // The theme shade must be exactly two hex digits; any other length is ignored. For
             // example "BF" gives 191. Non-hex text of length two makes Convert throw.
@@ -99,7 +99,7 @@ namespace Independentsoft.Office.Word
                 themeShade = Convert.ToInt32(attributeValue, 16); 
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:themeTint", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:themeTint", Namespace.W);
 
             // Same rule as the shade: "1A" gives 26, and other lengths are skipped.
             if (attributeValue != null && attributeValue.Length == 2)
@@ -107,13 +107,13 @@ namespace Independentsoft.Office.Word
                 themeTint = Convert.ToInt32(attributeValue, 16); 
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:frame", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:frame", Namespace.W);
 
             // Any present value, even an empty one, sets True or Off, which keeps an explicit
             // false distinct from an absent attribute.
             if (attributeValue != null)
             {
-                if (BooleanUtil.ToBoolean(attributeValue))
+                if (Util.ParseBoolean(attributeValue))
                 {
                     frame = ExtendedBoolean.True;
                 }
@@ -123,11 +123,11 @@ namespace Independentsoft.Office.Word
                 }
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:shadow", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:shadow", Namespace.W);
 
             if (attributeValue != null)
             {
-                if (BooleanUtil.ToBoolean(attributeValue))
+                if (Util.ParseBoolean(attributeValue))
                 {
                     shadow = ExtendedBoolean.True;
                 }
@@ -139,7 +139,7 @@ namespace Independentsoft.Office.Word
 
             while (true)
             {
-                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
+                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                         break;
@@ -167,7 +167,7 @@ namespace Independentsoft.Office.Word
         public override string ToString()
         {
             // The style is always written, even when it is None.
-            string innerXml = "<w:val w:val=\"" + Util.GetString(style) + "\"/>";
+            string innerXml = "<w:val w:val=\"" + global::bv.cip(style) + "\"/>";
 
             if (width > -1)
             {
@@ -181,12 +181,12 @@ namespace Independentsoft.Office.Word
 
             if (color != null)
             {
-                innerXml += "<w:color w:val=\"" + XmlUtil.EncodeToXmlString(color) + "\"/>";
+                innerXml += "<w:color w:val=\"" + Util.EncodeEscapeCharacters(color) + "\"/>";
             }
 
             if (themeColor != ThemeColor.None)
             {
-                innerXml += "<w:themeColor w:val=\"" + Util.GetString(themeColor) + "\"/>";
+                innerXml += "<w:themeColor w:val=\"" + Utils.GetThemeColorString(themeColor) + "\"/>";
             }
 
             // Only values from 0 to 255 are written, which keeps the output to at most two hex

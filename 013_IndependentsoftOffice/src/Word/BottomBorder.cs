@@ -45,46 +45,46 @@ namespace Independentsoft.Office.Word
         private void Parse(InternalXmlReader reader)
         {
             // The loop below stops only at a w:bottom closing or empty tag in the Word namespace.
-            string endName = "w:bottom";
+            string endName = "bottom";
 
-            string attributeValue = reader.XmlReader.GetAttribute("w:val", XmlUtil.WordNamespace);
+            string attributeValue = reader.XmlReader.GetAttribute("w:val", Namespace.W);
 
             // An empty w:val is still passed to GetStandardBorderStyle; only an absent attribute
             // keeps the None default.
             if (attributeValue != null)
             {
-                style = Util.GetStandardBorderStyle(attributeValue);
+                style = Independentsoft.Office.bv.ParseStandardBorderStyle(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:sz", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:sz", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                width = XmlUtil.ToInt(attributeValue);
+                width = Util.ParseInt(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:space", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:space", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                space = XmlUtil.ToInt(attributeValue);
+                space = Util.ParseInt(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:color", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:color", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 color = attributeValue;
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:themeColor", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:themeColor", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                themeColor = Util.GetThemeColor(attributeValue);
+                themeColor = Utils.GetThemeColor(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:themeShade", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:themeShade", Namespace.W);
 
             // The shade must be exactly two hex digits, so "80" gives 128; any other length leaves
             // minus one.
@@ -93,19 +93,19 @@ namespace Independentsoft.Office.Word
                 themeShade = Convert.ToInt32(attributeValue, 16);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:themeTint", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:themeTint", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length == 2)
             {
                 themeTint = Convert.ToInt32(attributeValue, 16);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:frame", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:frame", Namespace.W);
 
             // Present but false becomes Off, not False, so ToString writes it back explicitly.
             if (attributeValue != null)
             {
-                if (BooleanUtil.ToBoolean(attributeValue))
+                if (Util.ParseBoolean(attributeValue))
                 {
                     frame = ExtendedBoolean.True;
                 }
@@ -115,11 +115,11 @@ namespace Independentsoft.Office.Word
                 }
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:shadow", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:shadow", Namespace.W);
 
             if (attributeValue != null)
             {
-                if (BooleanUtil.ToBoolean(attributeValue))
+                if (Util.ParseBoolean(attributeValue))
                 {
                     shadow = ExtendedBoolean.True;
                 }
@@ -131,7 +131,7 @@ namespace Independentsoft.Office.Word
 
             while (true)
             {
-                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
+                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                         break;
@@ -159,7 +159,7 @@ namespace Independentsoft.Office.Word
         public override string ToString()
         {
 
-            string innerXml = "<w:val w:val=\"" + Util.GetString(style) + "\"/>";
+            string innerXml = "<w:val w:val=\"" + global::bv.cip(style) + "\"/>";
 
             if (width > -1)
             {
@@ -173,12 +173,12 @@ namespace Independentsoft.Office.Word
 
             if (color != null)
             {
-                innerXml += "<w:color w:val=\"" + XmlUtil.EncodeToXmlString(color) + "\"/>";
+                innerXml += "<w:color w:val=\"" + Util.EncodeEscapeCharacters(color) + "\"/>";
             }
 
             if (themeColor != ThemeColor.None)
             {
-                innerXml += "<w:themeColor w:val=\"" + Util.GetString(themeColor) + "\"/>";
+                innerXml += "<w:themeColor w:val=\"" + Utils.GetThemeColorString(themeColor) + "\"/>";
             }
 
             // A value in range is written as unpadded lowercase hex: 5 becomes "5", which Parse

@@ -103,12 +103,12 @@ namespace Independentsoft.Office.Word
             // The order is fixed as type, then clear; the type is left out only for Line.
             if (type != BreakType.Line)
             {
-                innerXml += "<w:type w:val=\"" + Util.GetString(type) + "\"/>";
+                innerXml += "<w:type w:val=\"" + Utils.GetBreakTypeString(type) + "\"/>";
             }
 
             if (clear != BreakClear.None)
             {
-                innerXml += "<w:clear w:val=\"" + Util.GetString(clear) + "\"/>";
+                innerXml += "<w:clear w:val=\"" + Utils.GetBreakClearString(clear) + "\"/>";
             }
 
             // Values are written as child-style elements inside the tag string rather than as

@@ -33,18 +33,18 @@ namespace Independentsoft.Office.Word
 
         private void Parse(InternalXmlReader reader)
         {
-            string endName = "w:caption";
+            string endName = "caption";
 
             // The name stays null when the attribute is missing, and ToString then omits it.
-            name = reader.XmlReader.GetAttribute("w:name", XmlUtil.WordNamespace);
+            name = reader.XmlReader.GetAttribute("w:name", Namespace.W);
 
             // Here w:val feeds includeChapterNumber, while the numeric w:chapNum attribute feeds
             // chapterHeadingStyleID, so the two sources differ.
-            string attributeValue = reader.XmlReader.GetAttribute("w:val", XmlUtil.WordNamespace);
+            string attributeValue = reader.XmlReader.GetAttribute("w:val", Namespace.W);
             
             if (attributeValue != null)
             {
-                if (BooleanUtil.ToBoolean(attributeValue))
+                if (Util.ParseBoolean(attributeValue))
                 {
                     includeChapterNumber = ExtendedBoolean.True;
                 }
@@ -54,21 +54,21 @@ namespace Independentsoft.Office.Word
                 }
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:chapNum", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:chapNum", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 // Any w:chapNum text goes through XmlUtil.ToInt, so a boolean-looking value
                 // follows that helper's conversion rule.
-                chapterHeadingStyleID = XmlUtil.ToInt(attributeValue);
+                chapterHeadingStyleID = Util.ParseInt(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:dontOmit", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:dontOmit", Namespace.W);
             
             // A present but empty dontOmit still sets True or Off, according to BooleanUtil.
             if (attributeValue != null)
             {
-                if (BooleanUtil.ToBoolean(attributeValue))
+                if (Util.ParseBoolean(attributeValue))
                 {
                     doNotIncludeName = ExtendedBoolean.True;
                 }
@@ -78,32 +78,32 @@ namespace Independentsoft.Office.Word
                 }
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:numFmt", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:numFmt", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                numberingFormat = Util.GetNumberingFormat(attributeValue);
+                numberingFormat = bv.ParseNumberingFormat(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:pos", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:pos", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                position = Util.GetCaptionPosition(attributeValue);
+                position = global::bv.ParseCaptionPosition(attributeValue);
             }
             
-            attributeValue = reader.XmlReader.GetAttribute("w:sep", XmlUtil.WordNamespace);
+            attributeValue = reader.XmlReader.GetAttribute("w:sep", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                chapterSeparator = Util.GetChapterSeparator(attributeValue);
+                chapterSeparator = global::bv.ParseChapterSeparator(attributeValue);
             }
 
             // Advances to the closing w:caption or stops at once on a self-closing one, leaving
             // the reader on that node for the caller.
             while (true)
             {
-                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
+                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                         break;
@@ -134,12 +134,12 @@ namespace Independentsoft.Office.Word
 
             if (name != null)
             {
-                innerXml += "<w:name w:val=\"" + XmlUtil.EncodeToXmlString(name) + "\"/>";
+                innerXml += "<w:name w:val=\"" + Util.EncodeEscapeCharacters(name) + "\"/>";
             }
 
             if (position != CaptionPosition.None)
             {
-                innerXml += "<w:pos w:val=\"" + Util.GetString(position) + "\"/>";
+                innerXml += "<w:pos w:val=\"" + global::bv.CaptionPositionToString(position) + "\"/>";
             }
 
             // includeChapterNumber is written as a w:chapNum element with true or false, while
@@ -178,12 +178,12 @@ namespace Independentsoft.Office.Word
 
             if (numberingFormat != NumberingFormat.None)
             {
-                innerXml += "<w:numFmt w:val=\"" + Util.GetString(numberingFormat) + "\"/>";
+                innerXml += "<w:numFmt w:val=\"" + bv.FormatNumberingFormat(numberingFormat) + "\"/>";
             }
 
             if (chapterSeparator != ChapterSeparator.None)
             {
-                innerXml += "<w:sep w:val=\"" + Util.GetString(chapterSeparator) + "\"/>";
+                innerXml += "<w:sep w:val=\"" + global::bv.ChapterSeparatorToString(chapterSeparator) + "\"/>";
             }
 
             // The output is a w:caption element with child-style elements, not the attributes that

@@ -5,55 +5,63 @@ namespace Independentsoft.Office.Word
 {
 	public class CaptionSettings
 	{
+		/// <summary>
+		/// True when the markup is what an instance with no settings writes, so callers can leave it out.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || xml.Length == 0 || xml == new CaptionSettings().ToString();
+		}
+
 		public CaptionSettings()
 		{
 		}
 
-		internal CaptionSettings(XmlReader reader)
+		internal CaptionSettings(InternalXmlReader reader)
 		{
 			ParseXml(reader);
 		}
 
-		private void ParseXml(XmlReader reader)
+		private void ParseXml(InternalXmlReader reader)
 		{
 			// Loops until the reader reaches the end tag of w14:compat, or an empty compat
 			// element, and leaves the reader on that node.
-			while (reader.IsStartElement() || reader.LocalName != "compat" || reader.NamespaceURI != Namespace.W14)
+			while (reader.XmlReader.IsStartElement() || reader.XmlReader.LocalName != "compat" || reader.XmlReader.NamespaceURI != Namespace.W14)
 				{
-					if (reader.IsStartElement() && reader.LocalName == "autoCaptions" && reader.NamespaceURI == Namespace.W14)
+					if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "autoCaptions" && reader.XmlReader.NamespaceURI == Namespace.W14)
 					{
 						// Reads the children of autoCaptions up to its end tag, so cap elements
 						// are collected only inside this wrapper.
-						while (reader.IsStartElement() || reader.LocalName != "autoCaptions" || reader.NamespaceURI != Namespace.W14)
+						while (reader.XmlReader.IsStartElement() || reader.XmlReader.LocalName != "autoCaptions" || reader.XmlReader.NamespaceURI != Namespace.W14)
 						{
-							if (reader.IsStartElement() && reader.LocalName == "cap" && reader.NamespaceURI == Namespace.W14)
+							if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cap" && reader.XmlReader.NamespaceURI == Namespace.W14)
 							{
 								AutoCaption autoCaption = new AutoCaption(reader);
 								autoCaptions.Add(autoCaption);
 							}
 
 							// An empty autoCaptions element ends this inner loop straight away.
-							if (reader.LocalName == "autoCaptions" && reader.NamespaceURI == Namespace.W14 && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+							if (reader.XmlReader.LocalName == "autoCaptions" && reader.XmlReader.NamespaceURI == Namespace.W14 && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 							{
 								break;
 							}
 
-							reader.Read();
+							reader.XmlReader.Read();
 						}
 					}
 
-					if (reader.IsStartElement() && reader.LocalName == "autoCaption" && reader.NamespaceURI == Namespace.W14)
+					if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "autoCaption" && reader.XmlReader.NamespaceURI == Namespace.W14)
 					{
 						Caption caption = new Caption(reader);
 						captions.Add(caption);
 					}
 
-					if (reader.LocalName == "compat" && reader.NamespaceURI == Namespace.W14 && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+					if (reader.XmlReader.LocalName == "compat" && reader.XmlReader.NamespaceURI == Namespace.W14 && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 					{
 						break;
 					}
 
-					reader.Read();
+					reader.XmlReader.Read();
 				}
 		}
 

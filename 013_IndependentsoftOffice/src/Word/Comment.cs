@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Word
         /// Expects the reader to be positioned on a w:comment start element. The attributes are
         /// read from that element before any child is consumed.
         /// </summary>
-        internal Comment(XmlReader reader)
+        internal Comment(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -74,17 +74,17 @@ namespace Independentsoft.Office.Word
             contentElements.Add(paragraph);
         }
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            string author = reader.GetAttribute("author", Namespace.Wordprocessing);
+            string author = reader.XmlReader.GetAttribute("author", Namespace.W);
 
             Author = author;
 
             // Stays null when the attribute is absent. ToString then leaves w:initials out, so a
             // comment without initials is written back without them.
-            initials = reader.GetAttribute("initials", Namespace.Wordprocessing);
+            initials = reader.XmlReader.GetAttribute("initials", Namespace.W);
 
-            string dateText = reader.GetAttribute("date", Namespace.Wordprocessing);
+            string dateText = reader.XmlReader.GetAttribute("date", Namespace.W);
 
             // An absent or empty date leaves Date unset. A date that is present but cannot be
             // parsed throws FormatException.
@@ -95,7 +95,7 @@ namespace Independentsoft.Office.Word
                 Date = DateTime.Parse(dateText, System.Globalization.CultureInfo.InvariantCulture);
             }
 
-            string idText = reader.GetAttribute("id", Namespace.Wordprocessing);
+            string idText = reader.XmlReader.GetAttribute("id", Namespace.W);
 
             // An absent or empty id leaves ID at whatever the base class holds. Int64.Parse runs
             // under the current culture and throws on text that is not a number or is out of
@@ -112,149 +112,149 @@ namespace Independentsoft.Office.Word
             {
                 // Only start elements in the listed namespaces are kept. Any other element, text
                 // or whitespace is passed over one node at a time by the Read below.
-                if (reader.IsStartElement() && reader.LocalName == "p" && reader.NamespaceURI == Namespace.Wordprocessing)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "p" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // Each child constructor reads the reader forward through its own element, so
                     // the loop resumes after that subtree rather than re-entering it.
                     Paragraph paragraph = new Paragraph(reader);
                     contentElements.Add(paragraph);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "tbl" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tbl" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.Tables.Table table = new Independentsoft.Office.Word.Tables.Table(reader);
                     contentElements.Add(table);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "customXml" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXml customXml = new Independentsoft.Office.Word.CustomMarkup.CustomXml(reader);
                     contentElements.Add(customXml);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "structuredDocumentTag" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "structuredDocumentTag" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTag structuredDocumentTag = new Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTag(reader);
                     contentElements.Add(structuredDocumentTag);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "proofErr" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     ProofingError proofingError = new ProofingError(reader);
                     contentElements.Add(proofingError);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "permEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(reader);
                     contentElements.Add(rangePermissionEnd);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "permStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     RangePermissionStart rangePermissionStart = new RangePermissionStart(reader);
                     contentElements.Add(rangePermissionStart);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "del" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     DeletedRunContent content = new DeletedRunContent(reader);
                     contentElements.Add(content);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "ins" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     InsertedRunContent content = new InsertedRunContent(reader);
                     contentElements.Add(content);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "moveFrom" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRunContent content = new MoveFromRunContent(reader);
                     contentElements.Add(content);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "moveTo" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRunContent content = new MoveToRunContent(reader);
                     contentElements.Add(content);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "oMath" && reader.NamespaceURI == Namespace.Math)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
                     Independentsoft.Office.Word.Math.OfficeMath officeMath = new Independentsoft.Office.Word.Math.OfficeMath(reader);
                     contentElements.Add(officeMath);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "oMathPara" && reader.NamespaceURI == Namespace.Math)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
                     Independentsoft.Office.Word.Math.MathParagraph mathParagraph = new Independentsoft.Office.Word.Math.MathParagraph(reader);
                     contentElements.Add(mathParagraph);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "bookmarkEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
                     contentElements.Add(bookmarkEnd);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "bookmarkStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     BookmarkStart bookmarkStart = new BookmarkStart(reader);
                     contentElements.Add(bookmarkStart);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "moveFromRangeEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRangeEnd end = new MoveFromRangeEnd(reader);
                     contentElements.Add(end);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "moveFromRangeStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRangeStart start = new MoveFromRangeStart(reader);
                     contentElements.Add(start);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "moveToRangeEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRangeEnd end = new MoveToRangeEnd(reader);
                     contentElements.Add(end);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "moveToRangeStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRangeStart start = new MoveToRangeStart(reader);
                     contentElements.Add(start);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "customXmlDelRangeEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd end = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd(reader);
                     contentElements.Add(end);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "customXmlDelRangeStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart start = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart(reader);
                     contentElements.Add(start);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "customXmlInsRangeEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd end = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd(reader);
                     contentElements.Add(end);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "customXmlInsRangeStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart start = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart(reader);
                     contentElements.Add(start);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "customXmlMoveFromRangeEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd end = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd(reader);
                     contentElements.Add(end);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "customXmlMoveFromRangeStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart start = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart(reader);
                     contentElements.Add(start);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "customXmlMoveToRangeEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd end = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd(reader);
                     contentElements.Add(end);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "customXmlMoveToRangeStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart start = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart(reader);
                     contentElements.Add(start);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "commentRangeStart" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
                     contentElements.Add(commentRangeStart);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "commentRangeEnd" && reader.NamespaceURI == Namespace.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
                     contentElements.Add(commentRangeEnd);
@@ -263,15 +263,15 @@ namespace Independentsoft.Office.Word
                 // This runs after the child checks on every pass, so a self-closing w:comment ends
                 // the loop on the first pass with no content. A nested element named "comment" in
                 // the same namespace would also end the loop early.
-                if (reader.LocalName == "comment" && reader.NamespaceURI == Namespace.Wordprocessing &&
-                    (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "comment" && reader.XmlReader.NamespaceURI == Namespace.W &&
+                    (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
                 // If the input ends before the closing comment tag, Read returns false, but the
                 // loop only leaves through the break above.
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -310,7 +310,7 @@ namespace Independentsoft.Office.Word
             {
                 // Author and initials pass through Escape.Xml before going into the quoted
                 // attribute values. Content elements are written by their own ToString.
-                returnValue += " w:author=\"" + Escape.Xml(Author) + "\"";
+                returnValue += " w:author=\"" + Util.EncodeEscapeCharacters(Author) + "\"";
             }
 
             // A Date of DateTime.MinValue is treated as unset and is not written.
@@ -331,7 +331,7 @@ namespace Independentsoft.Office.Word
 
             if (initials != null)
             {
-                returnValue += " w:initials=\"" + Escape.Xml(initials) + "\"";
+                returnValue += " w:initials=\"" + Util.EncodeEscapeCharacters(initials) + "\"";
             }
 
             returnValue += ">";

@@ -21,23 +21,23 @@ namespace Independentsoft.Office.Word
 			ID = id;
 		}
 
-		internal CommentRangeEnd(XmlReader reader)
+		internal CommentRangeEnd(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(XmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
-			string name = OpenXmlNames.COMMENT_RANGE_END;
+			string name = "commentRangeEnd";
 
 			// Attributes are read before the loop below moves the reader, while it is still on the
 			// start tag.
-			string displaced = reader.GetAttribute(OpenXmlNames.DISPLACED_BY_CUSTOM_XML, Constant.WORD_NAMESPACE);
-			string id = reader.GetAttribute(OpenXmlNames.ID, Constant.WORD_NAMESPACE);
+			string displaced = reader.XmlReader.GetAttribute("displacedByCustomXml", Namespace.W);
+			string id = reader.XmlReader.GetAttribute("id", Namespace.W);
 
 			if (displaced != null && displaced.Length > 0)
 			{
-				this.DisplacedByCustomXml = Globals.ParseDisplacedByCustomXml(displaced);
+				this.DisplacedByCustomXml = EnumHelper.GetDisplacedByCustomXml(displaced);
 			}
 
 			if (id != null && id.Length > 0)
@@ -51,19 +51,19 @@ namespace Independentsoft.Office.Word
 			// is self-closing.
 			while (true)
 			{
-				if (reader.LocalName == name && reader.NamespaceURI == Constant.WORD_NAMESPACE)
+				if (reader.XmlReader.LocalName == name && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					if (reader.NodeType == XmlNodeType.EndElement)
+					if (reader.XmlReader.NodeType == XmlNodeType.EndElement)
 					{
 						break;
 					}
-					else if (reader.IsEmptyElement)
+					else if (reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
 				}
 
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 
@@ -83,7 +83,7 @@ namespace Independentsoft.Office.Word
 			return copy;
 		}
 
-		internal override MarkupRange CloneMarkupRange()
+		internal override MarkupRange CreateClone()
 		{
 			return Clone();
 		}
@@ -101,7 +101,7 @@ namespace Independentsoft.Office.Word
 			// The attribute is written only when the value differs from None.
 			if (DisplacedByCustomXml != Word.DisplacedByCustomXml.None)
 			{
-				str = str + " " + "w:displacedByCustomXml=\"" + Globals.DisplacedByCustomXmlToString(DisplacedByCustomXml) + "\"";
+				str = str + " " + "w:displacedByCustomXml=\"" + EnumHelper.GetString(DisplacedByCustomXml) + "\"";
 			}
 		
 			return "<w:commentRangeEnd" + str + "/>";

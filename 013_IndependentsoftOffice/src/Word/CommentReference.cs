@@ -26,16 +26,16 @@ namespace Independentsoft.Office.Word
 			iD = id;
 		}
 
-		internal CommentReference(XmlReader reader)
+		internal CommentReference(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(XmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
-			string name = OpenXmlNames.COMMENT_REFERENCE;
+			string name = "commentReference";
 
-			string value = reader.GetAttribute(OpenXmlNames.ID, Constant.WORD_NAMESPACE);
+			string value = reader.XmlReader.GetAttribute("id", Namespace.W);
 			if (value != null && value.Length > 0)
 			{
 				// A malformed or oversized value throws. An absent or empty one keeps -1.
@@ -45,19 +45,19 @@ namespace Independentsoft.Office.Word
 			// Consumes the element up to its end tag, or stops at once if it is self-closing.
 			while (true)
 			{
-				if (reader.LocalName == name && reader.NamespaceURI == Constant.WORD_NAMESPACE)
+				if (reader.XmlReader.LocalName == name && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					if (reader.NodeType == XmlNodeType.EndElement)
+					if (reader.XmlReader.NodeType == XmlNodeType.EndElement)
 					{
 						break;
 					}
-					else if (reader.IsEmptyElement)
+					else if (reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
 				}
 
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

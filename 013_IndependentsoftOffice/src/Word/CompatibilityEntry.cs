@@ -19,36 +19,36 @@ namespace Independentsoft.Office.Word
 
 		}
 
-		internal CompatibilityEntry(XmlReader reader)
+		internal CompatibilityEntry(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(XmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
-			string value = OpenXmlNames.COMPATIBILITY_ENTRY;
+			string value = "compatSetting";
 
 			// Attributes are read while the reader is on the start tag, before the loop moves it.
-			name = reader.GetAttribute(OpenXmlNames.NAME, Constant.WORD_NAMESPACE);
-			uri = reader.GetAttribute(OpenXmlNames.URI, Constant.WORD_NAMESPACE);
-			val = reader.GetAttribute(OpenXmlNames.VALUE, Constant.WORD_NAMESPACE);
+			name = reader.XmlReader.GetAttribute("name", Namespace.W);
+			uri = reader.XmlReader.GetAttribute("uri", Namespace.W);
+			val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
 			// Advances past this element; the caller's loop then continues from here.
 			while (true)
 			{
-				if (reader.LocalName == value && reader.NamespaceURI == Constant.WORD_NAMESPACE)
+				if (reader.XmlReader.LocalName == value && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					if (reader.NodeType == XmlNodeType.EndElement)
+					if (reader.XmlReader.NodeType == XmlNodeType.EndElement)
 					{
 						break;
 					}
-					else if (reader.IsEmptyElement)
+					else if (reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
 				}
 
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 
@@ -70,17 +70,17 @@ namespace Independentsoft.Office.Word
 			// Values are escaped so quotes and ampersands stay well formed.
 			if (name != null)
 			{
-				str = str + " " + "w:name=\"" + name.XmlEscape() + "\"";
+				str = str + " " + "w:name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
 			}
 
 			if (uri != null)
 			{
-				str = str + " " + "w:uri=\"" + uri.XmlEscape() + "\"";
+				str = str + " " + "w:uri=\"" + Util.EncodeEscapeCharacters(uri) + "\"";
 			}
 
 			if (val != null)
 			{
-				str = str + " " + "w:val=\"" + val.XmlEscape() + "\"";
+				str = str + " " + "w:val=\"" + Util.EncodeEscapeCharacters(val) + "\"";
 			}
 
 			// The element is always written self-closing, whatever the name the parser matched.

@@ -10,6 +10,14 @@ namespace Independentsoft.Office.Word
 	/// </summary>
 	public class CompatibilitySettings
 	{
+		/// <summary>
+		/// True when the markup is what an instance with no settings writes, so callers can leave it out.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || xml.Length == 0 || xml == new CompatibilitySettings().ToString();
+		}
+
 		private bool spaceForUL;
 		private bool balanceSingleByteDoubleByteWidth;
 		private bool doNotLeaveBackslashAlone;
@@ -24,14 +32,14 @@ namespace Independentsoft.Office.Word
 
 		}
 
-		internal CompatibilitySettings(XmlReader reader)
+		internal CompatibilitySettings(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(XmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
-			string name = OpenXmlNames.COMPATIBILITY_SETTINGS;
+			string name = "compat";
 
 			// One pass covers all children. Flags are only ever set, never cleared, so a repeated
 			// element changes nothing.
@@ -39,35 +47,35 @@ namespace Independentsoft.Office.Word
 			{
 				// IsStartElement also skips whitespace and comments, so the reader may have moved
 				// before LocalName is checked.
-				if (reader.IsStartElement() && reader.LocalName == OpenXmlNames.SPACE_FOR_UL && reader.NamespaceURI == Constant.WORD_NAMESPACE)
+				if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "spaceForUL" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					spaceForUL = true;
 				}
-				else if (reader.IsStartElement() && reader.LocalName == OpenXmlNames.BALANCE_SINGLE_BYTE_DOUBLE_BYTE_WIDTH && reader.NamespaceURI == Constant.WORD_NAMESPACE)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "balanceSingleByteDoubleByteWidth" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					balanceSingleByteDoubleByteWidth = true;
 				}
-				else if (reader.IsStartElement() && reader.LocalName == OpenXmlNames.DO_NOT_LEAVE_BACKSLASH_ALONE && reader.NamespaceURI == Constant.WORD_NAMESPACE)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "doNotLeaveBackslashAlone" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					doNotLeaveBackslashAlone = true;
 				}
-				else if (reader.IsStartElement() && reader.LocalName == OpenXmlNames.UL_TRAIL_SPACE && reader.NamespaceURI == Constant.WORD_NAMESPACE)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ulTrailSpace" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					ulTrailSpace = true;
 				}
-				else if (reader.IsStartElement() && reader.LocalName == OpenXmlNames.DO_NOT_EXPAND_SHIFT_RETURN && reader.NamespaceURI == Constant.WORD_NAMESPACE)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "doNotExpandShiftReturn" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					doNotExpandShiftReturn = true;
 				}
-				else if (reader.IsStartElement() && reader.LocalName == OpenXmlNames.ADJUST_LINE_HEIGHT_IN_TABLE && reader.NamespaceURI == Constant.WORD_NAMESPACE)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "adjustLineHeightInTable" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					adjustLineHeightInTable = true;
 				}
-				else if (reader.IsStartElement() && reader.LocalName == OpenXmlNames.APPLY_BREAKING_RULES && reader.NamespaceURI == Constant.WORD_NAMESPACE)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "applyBreakingRules" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					applyBreakingRules = true;
 				}
-				else if (reader.IsStartElement() && reader.LocalName == OpenXmlNames.COMPATIBILITY_ENTRY && reader.NamespaceURI == Constant.WORD_NAMESPACE)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "compatSetting" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					// The entry's own parse consumes its element. The check below then sees the
 					// entry's name, not w:compat, and reading goes on.
@@ -76,19 +84,19 @@ namespace Independentsoft.Office.Word
 				}
 
 				// Exit on the w:compat end tag, or at once if w:compat is empty.
-				if (reader.LocalName == name && reader.NamespaceURI == Constant.WORD_NAMESPACE)
+				if (reader.XmlReader.LocalName == name && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					if (reader.NodeType == XmlNodeType.EndElement)
+					if (reader.XmlReader.NodeType == XmlNodeType.EndElement)
 					{
 						break;
 					}
-					else if (reader.IsEmptyElement)
+					else if (reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
 				}
 
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

@@ -243,6 +243,14 @@ namespace Independentsoft.Office.Word
 		}
 
 		/// <summary>
+		/// The whole w:cnfStyle element, as paragraph and row properties write it.
+		/// </summary>
+		internal string ToXml()
+		{
+			return "<w:cnfStyle" + ToOpenXml() + "/>";
+		}
+
+		/// <summary>
 		/// Writes both the packed w:val string and each flag as its own attribute. The named corner
 		/// attributes follow row/column naming, so firstRowFirstColumn is the top-left corner,
 		/// stored at index 9 of w:val.

@@ -41,9 +41,9 @@ namespace Independentsoft.Office.Word
 		{
             string startTag = "deletedParagraph";
 
-            string authorString = reader.XmlReader.GetAttribute("author", Util.WordprocessingmlNamespace);
-            string dateString = reader.XmlReader.GetAttribute("date", Util.WordprocessingmlNamespace);
-            string idString = reader.XmlReader.GetAttribute("id", Util.WordprocessingmlNamespace);
+            string authorString = reader.XmlReader.GetAttribute("author", Namespace.W);
+            string dateString = reader.XmlReader.GetAttribute("date", Namespace.W);
+            string idString = reader.XmlReader.GetAttribute("id", Namespace.W);
 
             Author = authorString;
 
@@ -56,14 +56,14 @@ namespace Independentsoft.Office.Word
 
             if (idString != null && idString.Length > 0)
             {
-                ID = Util.ToInt64(idString);
+                ID = Util.ParseLong(idString);
             }
 
             // Consume the rest of the element so the reader is left on its end tag, or on the
             // element itself when it is empty, and the caller resumes after it.
             while (true)
             {
-                if (reader.XmlReader.LocalName == startTag && reader.XmlReader.NamespaceURI == Util.WordprocessingmlNamespace)
+                if (reader.XmlReader.LocalName == startTag && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
@@ -89,7 +89,7 @@ namespace Independentsoft.Office.Word
 
             if (Author != null)
             {
-                text += " w:author=\"" + Util.Escape(Author) + "\"";
+                text += " w:author=\"" + Util.EncodeEscapeCharacters(Author) + "\"";
             }
 
             // Negative IDs mean no id was set and are not written.

@@ -48,16 +48,16 @@ namespace Independentsoft.Office.Word
 
 			// A missing author attribute leaves Author as null, and ToString then omits the
 			// attribute.
-			Author = reader.XmlReader.GetAttribute("author", OpenXmlNamespace.WordprocessingNamespace);
+			Author = reader.XmlReader.GetAttribute("author", Namespace.W);
 
-			string id = reader.XmlReader.GetAttribute("id", OpenXmlNamespace.WordprocessingNamespace);
-			string date = reader.XmlReader.GetAttribute("date", OpenXmlNamespace.WordprocessingNamespace);
+			string id = reader.XmlReader.GetAttribute("id", Namespace.W);
+			string date = reader.XmlReader.GetAttribute("date", Namespace.W);
 
 			// The id attribute is parsed only when it is present and non-empty. A value that is
 			// not a valid long makes long.Parse throw, and the whole parse fails.
 			if (id != null && id.Length > 0)
 			{
-				Id = long.Parse(id);
+				ID = long.Parse(id);
 			}
 
 			// The date is parsed with the invariant culture so the result does not depend on the
@@ -76,155 +76,155 @@ namespace Independentsoft.Office.Word
 				{
 					// A "r" element counts as a text run only in the wordprocessing namespace. The
 					// same local name in the math namespace is handled further down as a math run.
-					if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						Run run = new Run(reader);
 						Content.Add(run);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "smartTag" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "smartTag" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						Independentsoft.Office.Word.CustomMarkup.SmartTag smartTag = new Independentsoft.Office.Word.CustomMarkup.SmartTag(reader);
 						Content.Add(smartTag);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlRun customXmlRun = new Independentsoft.Office.Word.CustomMarkup.CustomXmlRun(reader);
 						Content.Add(customXmlRun);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTagRun sdtRun = new Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTagRun(reader);
 						Content.Add(sdtRun);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						ProofingError proofingError = new ProofingError(reader);
 						Content.Add(proofingError);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						RangePermissionEnd permissionEnd = new RangePermissionEnd(reader);
 						Content.Add(permissionEnd);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						RangePermissionStart permissionStart = new RangePermissionStart(reader);
 						Content.Add(permissionStart);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						// A deletion can contain further deletions. Each one is parsed recursively
 						// with its own depth, so nesting can go as deep as the markup does.
 						DeletedRunContent delRunContent = new DeletedRunContent(reader);
 						Content.Add(delRunContent);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						InsertedRunContent insRunContent = new InsertedRunContent(reader);
 						Content.Add(insRunContent);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						MoveFromRunContent moveFrom = new MoveFromRunContent(reader);
 						Content.Add(moveFrom);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						MoveToRunContent moveTo = new MoveToRunContent(reader);
 						Content.Add(moveTo);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						Independentsoft.Office.Word.Math.OfficeMath officeMath = new Independentsoft.Office.Word.Math.OfficeMath(reader);
 						Content.Add(officeMath);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						Independentsoft.Office.Word.Math.MathParagraph mathParagraph = new Independentsoft.Office.Word.Math.MathParagraph(reader);
 						Content.Add(mathParagraph);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
 						Content.Add(bookmarkEnd);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						BookmarkStart bookmarkStart = new BookmarkStart(reader);
 						Content.Add(bookmarkStart);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						MoveFromRangeEnd fromRangeEnd = new MoveFromRangeEnd(reader);
 						Content.Add(fromRangeEnd);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);
 						Content.Add(moveFromRangeStart);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);
 						Content.Add(moveToRangeEnd);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
 						Content.Add(moveToRangeStart);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd customXmlDelRangeEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd(reader);
 						Content.Add(customXmlDelRangeEnd);
 
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart customXmlDelRangeStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart(reader);
 						Content.Add(customXmlDelRangeStart);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd customXmlInsRangeEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd(reader);
 						Content.Add(customXmlInsRangeEnd);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart customXmlInsRangeStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart(reader);
 						Content.Add(customXmlInsRangeStart);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd customXmlMoveFromRangeEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd(reader);
 						Content.Add(customXmlMoveFromRangeEnd);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart customXmlMoveFromRangeStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart(reader);
 						Content.Add(customXmlMoveFromRangeStart);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd customXmlMoveToRangeEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd(reader);
 						Content.Add(customXmlMoveToRangeEnd);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart customXmlMoveToRangeStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart(reader);
 						Content.Add(customXmlMoveToRangeStart);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
 						Content.Add(commentRangeStart);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
 						CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
 						Content.Add(commentRangeEnd);
 					}
-					else if (reader.XmlReader.LocalName == "acc" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "acc" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -232,7 +232,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(accent);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -240,7 +240,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(bar);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "borderBox" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "borderBox" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -248,7 +248,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(borderBox);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "box" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "box" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -256,7 +256,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(box);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "d" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "d" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -264,7 +264,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(delimiter);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "eqArr" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "eqArr" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -272,7 +272,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(equationArray);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -280,7 +280,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(fraction);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "func" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "func" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -288,7 +288,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(function);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "groupChr" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "groupChr" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -296,7 +296,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(groupCharacter);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "limLow" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "limLow" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -304,7 +304,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(lowerLimit);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "limUpp" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "limUpp" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -312,7 +312,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(upperLimit);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -320,7 +320,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(matrix);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "nary" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "nary" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -328,7 +328,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(nary);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "phant" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "phant" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -336,7 +336,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(phantom);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -344,7 +344,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(run);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "rad" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "rad" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -352,7 +352,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(radical);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "sPre" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "sPre" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -360,7 +360,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(preSubSuperscript);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "sSub" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "sSub" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -368,7 +368,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(subscript);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "sSubSup" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "sSubSup" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -376,7 +376,7 @@ namespace Independentsoft.Office.Word
 							Content.Add(subSuperscript);
 						}
 					}
-					else if (reader.XmlReader.LocalName == "sSup" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.MathNamespace)
+					else if (reader.XmlReader.LocalName == "sSup" && reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -390,7 +390,7 @@ namespace Independentsoft.Office.Word
 				// itself when it is written as an empty element, so an empty deletion yields an
 				// empty Content list. The depth test keeps a nested deletion's closing tag, which
 				// sits deeper, from ending the outer parse early.
-				if (reader.XmlReader.Depth == parentDepth && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == OpenXmlNamespace.WordprocessingNamespace)
+				if (reader.XmlReader.Depth == parentDepth && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
@@ -446,7 +446,7 @@ namespace Independentsoft.Office.Word
             // Date and Id are value types and are copied.
             clone.Author = Author;
             clone.Date = Date;
-            clone.Id = Id;
+            clone.ID = ID;
 
             return clone;
 		}
@@ -475,14 +475,14 @@ namespace Independentsoft.Office.Word
 			{
 				// The author text is escaped before it is placed inside the quoted attribute, so
 				// quotes and angle brackets in a name cannot break the markup.
-				startTag += " w:author=\"" + OpenXmlNamespace.EncodeEscapeCharacters(Author) + "\"";
+				startTag += " w:author=\"" + Util.EncodeEscapeCharacters(Author) + "\"";
 			}
 
 			// The id attribute is written only when Id is zero or greater, so any negative value
 			// leaves it out of the markup.
-			if (Id > -1)
+			if (ID > -1)
 			{
-				startTag += " w:id=\"" + Id.ToString() + "\"";
+				startTag += " w:id=\"" + ID.ToString() + "\"";
 			}
 
 			// DateTime.MinValue means no date was set, and in that case the date attribute is not

@@ -73,7 +73,7 @@ namespace Independentsoft.Office.Word
                     space=" xml:space=\"preserve\"";
                 }
                 // Escaping keeps characters such as < and & in the text from breaking the markup.
-                return "<w:delText"+space+">"+StringHelper.Escape(value)+"</w:delText>";
+                return "<w:delText"+space+">"+Util.EncodeEscapeCharacters(value)+"</w:delText>";
             }
             else
             {

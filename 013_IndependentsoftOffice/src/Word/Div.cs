@@ -45,7 +45,7 @@ namespace Independentsoft.Office.Word
             string closeTagName = "div";
 
             // A missing or empty id keeps -1. Text that is not a number makes long.Parse throw.
-            string startValue =reader.GetAttribute("id", XmlSchema.w);
+            string startValue =reader.XmlReader.GetAttribute("id", Namespace.W);
             if (startValue != null)
             {
                 if (startValue.Length > 0)
@@ -58,13 +58,13 @@ namespace Independentsoft.Office.Word
             {
                 // When blockQuote has no val attribute, the flag counts as on. Any val that
                 // StringHelper.IsTrue rejects becomes Off rather than False.
-                if (reader.IsStartElement() && reader.LocalName== "blockQuote" && reader.NamespaceURI==XmlSchema.w)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName== "blockQuote" && reader.XmlReader.NamespaceURI==Namespace.W)
                 {
-                    string valueString =reader.GetAttribute("val", XmlSchema.w);
+                    string valueString =reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (valueString != null)
                     {
-                        if (StringHelper.IsTrue(valueString))
+                        if (Util.ParseBoolean(valueString))
                         {
                             blockQuote = ExtendedBoolean.True;
                         }
@@ -78,13 +78,13 @@ namespace Independentsoft.Office.Word
                         blockQuote = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName== "bodyDiv" && reader.NamespaceURI==XmlSchema.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName== "bodyDiv" && reader.XmlReader.NamespaceURI==Namespace.W)
                 {
-                    string valueString =reader.GetAttribute("val", XmlSchema.w);
+                    string valueString =reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (valueString != null)
                     {
-                        if (StringHelper.IsTrue(valueString))
+                        if (Util.ParseBoolean(valueString))
                         {
                             bodyDiv = ExtendedBoolean.True;
                         }
@@ -98,9 +98,9 @@ namespace Independentsoft.Office.Word
                         bodyDiv = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName== "marBottom" && reader.NamespaceURI==XmlSchema.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName== "marBottom" && reader.XmlReader.NamespaceURI==Namespace.W)
                 {
-                    string valueString =reader.GetAttribute("val", XmlSchema.w);
+                    string valueString =reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     // A missing or empty val leaves the margin at -1. Int32.Parse throws on text
                     // that is not a number or is out of range.
@@ -109,73 +109,73 @@ namespace Independentsoft.Office.Word
                         bottomMargin = Int32.Parse(valueString);              
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName== "marLeft" && reader.NamespaceURI==XmlSchema.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName== "marLeft" && reader.XmlReader.NamespaceURI==Namespace.W)
                 {
-                    string valueString =reader.GetAttribute("val", XmlSchema.w);
+                    string valueString =reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (valueString != null && valueString.Length > 0)
                     {
                         leftMargin = Int32.Parse(valueString);              
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName== "marRight" && reader.NamespaceURI==XmlSchema.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName== "marRight" && reader.XmlReader.NamespaceURI==Namespace.W)
                 {
-                    string valueString =reader.GetAttribute("val", XmlSchema.w);
+                    string valueString =reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (valueString != null && valueString.Length > 0)
                     {
                         rightMargin = Int32.Parse(valueString);              
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName== "marTop" && reader.NamespaceURI==XmlSchema.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName== "marTop" && reader.XmlReader.NamespaceURI==Namespace.W)
                 {
-                    string valueString =reader.GetAttribute("val", XmlSchema.w);
+                    string valueString =reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (valueString != null && valueString.Length > 0)
                     {
                         topMargin = Int32.Parse(valueString);              
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName== "divBdr" && reader.NamespaceURI==XmlSchema.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName== "divBdr" && reader.XmlReader.NamespaceURI==Namespace.W)
                 {
                     // Border children are read until the divBdr end tag, or at once if divBdr is
                     // empty.
                     while (true)
                     {
-                        if (reader.IsStartElement() && reader.LocalName== "top" && reader.NamespaceURI==XmlSchema.w)
+                        if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName== "top" && reader.XmlReader.NamespaceURI==Namespace.W)
                         {
                             topBorder = new TopBorder(reader);
                         }
-                        else if (reader.IsStartElement() && reader.LocalName== "left" && reader.NamespaceURI==XmlSchema.w)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName== "left" && reader.XmlReader.NamespaceURI==Namespace.W)
                         {
                             leftBorder = new LeftBorder(reader);
                         }
-                        else if (reader.IsStartElement() && reader.LocalName== "bottom" && reader.NamespaceURI==XmlSchema.w)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName== "bottom" && reader.XmlReader.NamespaceURI==Namespace.W)
                         {
                             bottomBorder = new BottomBorder(reader);
                         }
-                        else if (reader.IsStartElement() && reader.LocalName== "right" && reader.NamespaceURI==XmlSchema.w)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName== "right" && reader.XmlReader.NamespaceURI==Namespace.W)
                         {
                             rightBorder = new RightBorder(reader);
                         }
 
                         // A self-closing divBdr ends the loop before any Read, so the reader does
                         // not move past it.
-                        if(reader.LocalName=="divBdr" && reader.NamespaceURI==XmlSchema.w && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement==true))
+                        if(reader.XmlReader.LocalName=="divBdr" && reader.XmlReader.NamespaceURI==Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement==true))
                         {
                             break;
                         }
 
-                        reader.Read();
+                        reader.XmlReader.Read();
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName== "divs" && reader.NamespaceURI==XmlSchema.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName== "divs" && reader.XmlReader.NamespaceURI==Namespace.W)
                 {
                     while (true)
                     {
                         // Each nested div parses itself recursively and leaves the reader on its
                         // own close, so the inner loop's Read moves on to the next sibling.
-                        if (reader.IsStartElement() && reader.LocalName== "div" && reader.NamespaceURI==XmlSchema.w)
+                        if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName== "div" && reader.XmlReader.NamespaceURI==Namespace.W)
                         {
                             Div div = new Div(reader);
                             children.Add(div);
@@ -183,23 +183,23 @@ namespace Independentsoft.Office.Word
 
 
                         // The same close check stops at the divs end tag.
-                        if(reader.LocalName=="divs" && reader.NamespaceURI==XmlSchema.w && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement==true))
+                        if(reader.XmlReader.LocalName=="divs" && reader.XmlReader.NamespaceURI==Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement==true))
                         {
                             break;
                         }
 
-                        reader.Read();
+                        reader.XmlReader.Read();
                     }
                 }
 
                 // Only a w:div close ends this div. A nested div's close has already been consumed
                 // by the inner loop, so it never ends the parent early.
-                if (reader.LocalName == closeTagName && reader.NamespaceURI == XmlSchema.w && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement==true))
+                if (reader.XmlReader.LocalName == closeTagName && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement==true))
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

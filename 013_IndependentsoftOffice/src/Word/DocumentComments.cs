@@ -12,7 +12,7 @@ namespace Independentsoft.Office.Word
 		{
 		}
 
-        internal DocumentComments(byte[] buffer, PackageReader packageReader)
+        internal DocumentComments(byte[] buffer, Relationship packageReader)
         {
             Parse(buffer, packageReader);
         }
@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Word
         /// Reads every w:comment in the part in document order. The stream is disposed even if
         /// parsing throws.
         /// </summary>
-        private void Parse(byte[] buffer, PackageReader packageReader)
+        private void Parse(byte[] buffer, Relationship packageReader)
         {
             MemoryStream stream= new MemoryStream(buffer);
 
@@ -30,16 +30,16 @@ namespace Independentsoft.Office.Word
                 InternalXmlReader reader=new InternalXmlReader(stream, packageReader);
 
                 // Ignorable is taken only from the root element, before the loop moves past it.
-                if(reader.IsStartElement() && "comments"==reader.LocalName && XmlSchema.w==reader.NamespaceURI)
+                if(reader.XmlReader.IsStartElement() && "comments"==reader.XmlReader.LocalName && Namespace.W==reader.XmlReader.NamespaceURI)
                 {
-                    ignorable=reader.GetAttribute("Ignorable", XmlSchema.mc);
+                    ignorable=reader.XmlReader.GetAttribute("Ignorable", Namespace.MC);
                 }
 
-                while (reader.Read())
+                while (reader.XmlReader.Read())
                 {
                     // Each Comment reads its own subtree. Any element that is not a w:comment is
                     // skipped.
-                    if(reader.IsStartElement() && "comment" == reader.LocalName && XmlSchema.w == reader.NamespaceURI)
+                    if(reader.XmlReader.IsStartElement() && "comment" == reader.XmlReader.LocalName && Namespace.W == reader.XmlReader.NamespaceURI)
                     {
                         Comment comment=new Comment(reader);
                         comments.Add(comment);
@@ -78,7 +78,7 @@ namespace Independentsoft.Office.Word
 
 			// The root always declares the full fixed set of namespaces. The mc:Ignorable
 			// attribute is written only when one was read or set, after RemoveXmlns and escaping.
-			xml+="<w:comments xmlns:wpc=\""+XmlSchema.wpc+"\" xmlns:cx=\""+XmlSchema.cx+"\" xmlns:cx1=\""+XmlSchema.cx1+"\" xmlns:mc=\""+XmlSchema.mc+"\" xmlns:o=\""+XmlSchema.o+"\" xmlns:r=\""+XmlSchema.r+"\" xmlns:m=\""+XmlSchema.m+"\" xmlns:v=\""+XmlSchema.v+"\" xmlns:wp14=\""+XmlSchema.wp14+"\" xmlns:wp=\""+XmlSchema.wp+"\" xmlns:w10=\""+XmlSchema.w10+"\" xmlns:w=\""+XmlSchema.w+"\" xmlns:w14=\""+XmlSchema.w14+"\" xmlns:w15=\""+XmlSchema.w15+"\" xmlns:wpg=\""+XmlSchema.wpg+"\" xmlns:wpi=\""+XmlSchema.wpi+"\" xmlns:wne=\""+XmlSchema.wne+"\" xmlns:wps=\""+XmlSchema.wps+"\""+(ignorable!=null ? " mc:Ignorable=\""+StringHelper.Escape(StringHelper.RemoveXmlns(ignorable, true))+"\"" : "")+">";
+			xml+="<w:comments xmlns:wpc=\""+Namespace.Wpc+"\" xmlns:cx=\""+Namespace.Cx+"\" xmlns:cx1=\""+Namespace.Cx1+"\" xmlns:mc=\""+Namespace.MC+"\" xmlns:o=\""+Namespace.O+"\" xmlns:r=\""+Namespace.R+"\" xmlns:m=\""+Namespace.M+"\" xmlns:v=\""+Namespace.V+"\" xmlns:wp14=\""+Namespace.WP14+"\" xmlns:wp=\""+Namespace.WP+"\" xmlns:w10=\""+Namespace.W10+"\" xmlns:w=\""+Namespace.W+"\" xmlns:w14=\""+Namespace.W14+"\" xmlns:w15=\""+Namespace.W15+"\" xmlns:wpg=\""+Namespace.Wpg+"\" xmlns:wpi=\""+Namespace.Wpi+"\" xmlns:wne=\""+Namespace.Wne+"\" xmlns:wps=\""+Namespace.Wps+"\""+(ignorable!=null ? " mc:Ignorable=\""+Util.EncodeEscapeCharacters(Util.RemoveXmlns(ignorable, true))+"\"" : "")+">";
 
 			for(int i=0; i < comments.Count; i++)
 			{

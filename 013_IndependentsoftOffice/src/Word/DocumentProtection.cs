@@ -34,61 +34,61 @@ namespace Independentsoft.Office.Word
         /// Reads all attributes from the current start element, then moves the reader to the
         /// element's end so the caller continues after it.
         /// </summary>
-        internal DocumentProtection(XmlReader reader)
+        internal DocumentProtection(InternalXmlReader reader)
         {
             // String attributes are stored as read. An empty attribute stays an empty string and
             // is written back as an empty attribute. A missing one stays null and is left out.
-            cryptographicAlgorithmExtensibility = reader.GetAttribute("cryptAlgorithmSid", Namespace.word);
-            algorithmExtensibilitySource = reader.GetAttribute("algIdExtSource", Namespace.word);
-            cryptographicProvider = reader.GetAttribute("cryptProvider", Namespace.word);
-            cryptographicProviderTypeExtensibility = reader.GetAttribute("cryptProviderTypeExt", Namespace.word);
-            cryptographicProviderTypeExtensibilitySouce = reader.GetAttribute("cryptProviderTypeExtSource", Namespace.word);
-            passHash = reader.GetAttribute("hash", Namespace.word);
-            salt = reader.GetAttribute("salt", Namespace.word);
+            cryptographicAlgorithmExtensibility = reader.XmlReader.GetAttribute("cryptAlgorithmSid", Namespace.W);
+            algorithmExtensibilitySource = reader.XmlReader.GetAttribute("algIdExtSource", Namespace.W);
+            cryptographicProvider = reader.XmlReader.GetAttribute("cryptProvider", Namespace.W);
+            cryptographicProviderTypeExtensibility = reader.XmlReader.GetAttribute("cryptProviderTypeExt", Namespace.W);
+            cryptographicProviderTypeExtensibilitySouce = reader.XmlReader.GetAttribute("cryptProviderTypeExtSource", Namespace.W);
+            passHash = reader.XmlReader.GetAttribute("hash", Namespace.W);
+            salt = reader.XmlReader.GetAttribute("salt", Namespace.W);
 
             // Enum and integer attributes are first read as raw strings. They are converted only
             // when non-empty, so a missing or empty value keeps the field default (None or -1).
-            string algorithmClass = reader.GetAttribute("cryptAlgorithmClass", Namespace.word);
-            string hashingAlgorithm = reader.GetAttribute("cryptHashAlgorithm", Namespace.word);
-            string algorithmType = reader.GetAttribute("cryptAlgorithmType", Namespace.word);
-            string providerType = reader.GetAttribute("cryptProviderType", Namespace.word);
-            string iterations = reader.GetAttribute("cryptSpinCount", Namespace.word);
-            string edit = reader.GetAttribute("edit", Namespace.word);
-            string val = reader.GetAttribute("enforcement", Namespace.word);
-            string val1 = reader.GetAttribute("formatting", Namespace.word);
+            string algorithmClass = reader.XmlReader.GetAttribute("cryptAlgorithmClass", Namespace.W);
+            string hashingAlgorithm = reader.XmlReader.GetAttribute("cryptHashAlgorithm", Namespace.W);
+            string algorithmType = reader.XmlReader.GetAttribute("cryptAlgorithmType", Namespace.W);
+            string providerType = reader.XmlReader.GetAttribute("cryptProviderType", Namespace.W);
+            string iterations = reader.XmlReader.GetAttribute("cryptSpinCount", Namespace.W);
+            string edit = reader.XmlReader.GetAttribute("edit", Namespace.W);
+            string val = reader.XmlReader.GetAttribute("enforcement", Namespace.W);
+            string val1 = reader.XmlReader.GetAttribute("formatting", Namespace.W);
 
             if (algorithmClass != null && algorithmClass.Length > 0)
             {
-                cryptographicAlgorithmClass = Util.GetCryptographicAlgorithmClassEnum(algorithmClass);
+                cryptographicAlgorithmClass = Utils.GetCryptographicAlgorithmClass(algorithmClass);
             }
 
             if (hashingAlgorithm != null && hashingAlgorithm.Length > 0)
             {
                 // Stays -1 when the attribute is absent. ToString writes this attribute only for
                 // values of 0 or more.
-                cryptographicHashingAlgorithm = Util.GetInt(hashingAlgorithm);
+                cryptographicHashingAlgorithm = Util.ParseInt(hashingAlgorithm);
             }
 
             if (algorithmType != null && algorithmType.Length > 0)
             {
-                cryptographicAlgorithmType = Util.GetCryptographicAlgorithmTypeEnum(algorithmType);
+                cryptographicAlgorithmType = Utils.GetCryptographicAlgorithmType(algorithmType);
             }
 
             if (providerType != null && providerType.Length > 0)
             {
-                cryptographicProviderType = Util.GetCryptographicProviderTypeEnum(providerType);
+                cryptographicProviderType = Utils.GetCryptographicProviderType(providerType);
             }
 
             if (iterations != null && iterations.Length > 0)
             {
                 // Stays -1 when the attribute is absent. An explicit value of 0 is kept and
                 // written back as "0".
-                spinCount = Util.GetInt(iterations);
+                spinCount = Util.ParseInt(iterations);
             }
 
             if (edit != null && edit.Length > 0)
             {
-                protectionType = Util.GetDocumentProtectionTypeEnum(edit);
+                protectionType = Utils.GetDocumentProtectionType(edit);
             }
 
             // Any present value that is not true becomes Off rather than False. This way an
@@ -96,7 +96,7 @@ namespace Independentsoft.Office.Word
             // it is written as "0".
             if ((val != null))
             {
-                if (Util.IsTrue(val))
+                if (Util.ParseBoolean(val))
                 {
                     enforce = ExtendedBoolean.True;
                 }
@@ -108,7 +108,7 @@ namespace Independentsoft.Office.Word
 
             if ((val1 != null))
             {
-                if (Util.IsTrue(val1))
+                if (Util.ParseBoolean(val1))
                 {
                     isFormatting = ExtendedBoolean.True;
                 }
@@ -121,9 +121,9 @@ namespace Independentsoft.Office.Word
             // Reads forward until the reader is at the end tag of w:docProtect, or at that element
             // itself when it is empty. An empty element is recognized at once, so the loop stops
             // without reading past it.
-            while (reader.LocalName != "docProtect" || reader.NamespaceURI != Namespace.word || (reader.NodeType != XmlNodeType.EndElement && !reader.IsEmptyElement))
+            while (reader.XmlReader.LocalName != "docProtect" || reader.XmlReader.NamespaceURI != Namespace.W || (reader.XmlReader.NodeType != XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
             {
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -163,7 +163,7 @@ namespace Independentsoft.Office.Word
             string returnValue = "";
             if (protectionType != DocumentProtectionType.None)
             {
-                returnValue = returnValue + " w:edit=\"" + Util.GetDocumentProtectionTypeString(protectionType) + "\"";
+                returnValue = returnValue + " w:edit=\"" + Utils.GetDocumentProtectionTypeString(protectionType) + "\"";
             }
 
             // A flag produces no attribute when False, "1" when True and "0" when Off.
@@ -195,17 +195,17 @@ namespace Independentsoft.Office.Word
             // double-quoted attribute values.
             if (cryptographicAlgorithmExtensibility != null)
             {
-                returnValue = returnValue + " w:cryptAlgorithmSid=\"" + Util.EncodeToXml(cryptographicAlgorithmExtensibility) + "\"";
+                returnValue = returnValue + " w:cryptAlgorithmSid=\"" + Util.EncodeEscapeCharacters(cryptographicAlgorithmExtensibility) + "\"";
             }
 
             if (algorithmExtensibilitySource != null)
             {
-                returnValue = returnValue + " w:algIdExtSource=\"" + Util.EncodeToXml(algorithmExtensibilitySource) + "\"";
+                returnValue = returnValue + " w:algIdExtSource=\"" + Util.EncodeEscapeCharacters(algorithmExtensibilitySource) + "\"";
             }
 
             if (cryptographicAlgorithmClass != CryptographicAlgorithmClass.None)
             {
-                returnValue = returnValue + " w:cryptAlgorithmClass=\"" + Util.GetCryptographicAlgorithmClassString(cryptographicAlgorithmClass) + "\"";
+                returnValue = returnValue + " w:cryptAlgorithmClass=\"" + Utils.GetCryptographicAlgorithmClassString(cryptographicAlgorithmClass) + "\"";
             }
 
             // -1 is the "not set" marker. Any value of 0 or more is written, for example 4 gives
@@ -217,27 +217,27 @@ namespace Independentsoft.Office.Word
 
             if (cryptographicAlgorithmType != CryptographicAlgorithmType.None)
             {
-                returnValue = returnValue + " w:cryptAlgorithmType=\"" + Util.GetCryptographicAlgorithmTypeString(cryptographicAlgorithmType) + "\"";
+                returnValue = returnValue + " w:cryptAlgorithmType=\"" + Utils.GetCryptographicAlgorithmTypeString(cryptographicAlgorithmType) + "\"";
             }
 
             if (cryptographicProvider != null)
             {
-                returnValue = returnValue + " w:cryptProvider=\"" + Util.EncodeToXml(cryptographicProvider) + "\"";
+                returnValue = returnValue + " w:cryptProvider=\"" + Util.EncodeEscapeCharacters(cryptographicProvider) + "\"";
             }
 
             if (cryptographicProviderType != CryptographicProviderType.None)
             {
-                returnValue = returnValue + " w:cryptProviderType=\"" + Util.GetCryptographicProviderTypeString(cryptographicProviderType) + "\"";
+                returnValue = returnValue + " w:cryptProviderType=\"" + Utils.GetCryptographicProviderTypeString(cryptographicProviderType) + "\"";
             }
 
             if (cryptographicProviderTypeExtensibility != null)
             {
-                returnValue = returnValue + " w:cryptProviderTypeExt=\"" + Util.EncodeToXml(cryptographicProviderTypeExtensibility) + "\"";
+                returnValue = returnValue + " w:cryptProviderTypeExt=\"" + Util.EncodeEscapeCharacters(cryptographicProviderTypeExtensibility) + "\"";
             }
 
             if (cryptographicProviderTypeExtensibilitySouce != null)
             {
-                returnValue = returnValue + " w:cryptProviderTypeExtSource=\"" + Util.EncodeToXml(cryptographicProviderTypeExtensibilitySouce) + "\"";
+                returnValue = returnValue + " w:cryptProviderTypeExtSource=\"" + Util.EncodeEscapeCharacters(cryptographicProviderTypeExtensibilitySouce) + "\"";
             }
 
             if (spinCount > -1)
@@ -247,12 +247,12 @@ namespace Independentsoft.Office.Word
 
             if (passHash != null)
             {
-                returnValue = returnValue + " w:hash=\"" + Util.EncodeToXml(passHash) + "\"";
+                returnValue = returnValue + " w:hash=\"" + Util.EncodeEscapeCharacters(passHash) + "\"";
             }
 
             if (salt != null)
             {
-                returnValue = returnValue + " w:salt=\"" + Util.EncodeToXml(salt) + "\"";
+                returnValue = returnValue + " w:salt=\"" + Util.EncodeEscapeCharacters(salt) + "\"";
             }
 
             // Always returns a self-closing element, even when no attribute is set:

@@ -18,34 +18,34 @@ namespace Independentsoft.Office.Word
         {
         }
 
-        internal DocumentRevisions(XmlReader reader)
+        internal DocumentRevisions(InternalXmlReader reader)
         {
             // Walks the w:rsids subtree. It keeps the w:rsidRoot value and adds one
             // SessionRevision per w:rsid start element, in document order. It stops at the w:rsids
             // end tag, or at once if w:rsids is empty.
             while (true)
             {
-                if (reader.LocalName == "rsidRoot" && reader.NamespaceURI == Namespace.word && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "rsidRoot" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     // If w:rsidRoot appears more than once, the last value wins.
-                    value = reader.GetAttribute("val", Namespace.word);
+                    value = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
                 else
                 {
-                    if (reader.IsStartElement() && reader.LocalName == "rsid" && reader.NamespaceURI == Namespace.word)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "rsid" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         SessionRevision revision = new SessionRevision();
-                        revision.Value = reader.GetAttribute("val", Namespace.word);
+                        revision.Value = reader.XmlReader.GetAttribute("val", Namespace.W);
                         revisions.Add(revision);
                     }
                 }
 
-                if (reader.LocalName == "rsids" && reader.NamespaceURI == Namespace.word && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "rsids" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -75,7 +75,7 @@ namespace Independentsoft.Office.Word
             string returnValue = "<w:rsids>";
             if (value != null)
             {
-                returnValue = returnValue + "<w:rsidRoot w:val=\"" + Util.EncodeToXml(value) + "\"/>";
+                returnValue = returnValue + "<w:rsidRoot w:val=\"" + Util.EncodeEscapeCharacters(value) + "\"/>";
             }
 
             for (int i = 0; i < revisions.Count; i++)

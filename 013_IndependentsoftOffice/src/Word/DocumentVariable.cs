@@ -21,15 +21,15 @@ namespace Independentsoft.Office.Word
         /// Reads w:name and w:val, then moves the reader to the end of the w:docVar element so the
         /// caller continues after it.
         /// </summary>
-        internal DocumentVariable(XmlReader reader)
+        internal DocumentVariable(InternalXmlReader reader)
         {
-            name = reader.GetAttribute("name", Namespace.word);
-            value = reader.GetAttribute("val", Namespace.word);
+            name = reader.XmlReader.GetAttribute("name", Namespace.W);
+            value = reader.XmlReader.GetAttribute("val", Namespace.W);
 
             // An empty w:docVar element ends the loop without any read.
-            while (reader.LocalName != "docVar" || reader.NamespaceURI != Namespace.word || (reader.NodeType != XmlNodeType.EndElement && !reader.IsEmptyElement))
+            while (reader.XmlReader.LocalName != "docVar" || reader.XmlReader.NamespaceURI != Namespace.W || (reader.XmlReader.NodeType != XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
             {
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -53,12 +53,12 @@ namespace Independentsoft.Office.Word
             string returnValue = "";
             if (name != null)
             {
-                returnValue = returnValue + " w:name=\"" + Util.EncodeToXml(name) + "\"";
+                returnValue = returnValue + " w:name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
             }
 
             if (value != null)
             {
-                returnValue = returnValue + " w:val=\"" + Util.EncodeToXml(value) + "\"";
+                returnValue = returnValue + " w:val=\"" + Util.EncodeEscapeCharacters(value) + "\"";
             }
 
             // Always a self-closing element. With both values null the result is "<w:docVar/>".

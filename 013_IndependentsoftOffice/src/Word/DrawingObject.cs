@@ -42,28 +42,28 @@ namespace Independentsoft.Office.Word
         /// constructor, which is given the same reader. If several of the same kind appear, the
         /// last one is kept.
         /// </summary>
-        internal DrawingObject(XmlReader reader)
+        internal DrawingObject(InternalXmlReader reader)
         {
             while (true)
             {
-                if (reader.LocalName == "anchor" && reader.NamespaceURI == Namespace.wordDrawing && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "anchor" && reader.XmlReader.NamespaceURI == Namespace.WP && reader.XmlReader.IsStartElement())
                 {
                     anchor = new Anchor(reader);
                 }
                 else
                 {
-                    if (reader.LocalName == "inline" && reader.NamespaceURI == Namespace.wordDrawing && reader.IsStartElement())
+                    if (reader.XmlReader.LocalName == "inline" && reader.XmlReader.NamespaceURI == Namespace.WP && reader.XmlReader.IsStartElement())
                     {
                         inline = new Inline(reader);
                     }
                 }
 
-                if (reader.LocalName == "drawing" && reader.NamespaceURI == Namespace.word && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "drawing" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -23,20 +23,20 @@ namespace Independentsoft.Office.Word
         /// <summary>
         /// Reads the attributes, then moves the reader to the end of the w:eastAsianLayout element.
         /// </summary>
-        internal EastAsianLayout(XmlReader reader)
+        internal EastAsianLayout(InternalXmlReader reader)
         {
-            string combineType = reader.GetAttribute("combine", Namespace.word);
-            string brackers = reader.GetAttribute("combineBrackets", Namespace.word);
-            string vert = reader.GetAttribute("vert", Namespace.word);
-            string vertCompress = reader.GetAttribute("vertCompress", Namespace.word);
-            string iD = reader.GetAttribute("id", Namespace.word);
+            string combineType = reader.XmlReader.GetAttribute("combine", Namespace.W);
+            string brackers = reader.XmlReader.GetAttribute("combineBrackets", Namespace.W);
+            string vert = reader.XmlReader.GetAttribute("vert", Namespace.W);
+            string vertCompress = reader.XmlReader.GetAttribute("vertCompress", Namespace.W);
+            string iD = reader.XmlReader.GetAttribute("id", Namespace.W);
             // Empty or missing combine, combineBrackets and id values leave the defaults: None,
             // None and 0.
             if ((combineType != null))
             {
                 if ((combineType.Length > 0))
                 {
-                    combine = Util.GetTextCombinationTypeEnum(combineType);
+                    combine = Utils.GetTextCombinationType(combineType);
                 }
             }
 
@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Word
             {
                 if ((brackers.Length > 0))
                 {
-                    combineBrackets = Util.GetCombineBracketsEnum(brackers);
+                    combineBrackets = global::bv.ParseCombineBrackets(brackers);
                 }
             }
 
@@ -52,7 +52,7 @@ namespace Independentsoft.Office.Word
             // than dropped.
             if ((vert != null))
             {
-                if (Util.IsTrue(vert))
+                if (Util.ParseBoolean(vert))
                 {
                     isVertical = ExtendedBoolean.True;
                 }
@@ -64,7 +64,7 @@ namespace Independentsoft.Office.Word
 
             if ((vertCompress != null))
             {
-                if (Util.IsTrue(vertCompress))
+                if (Util.ParseBoolean(vertCompress))
                 {
                     isVerticalCompress = ExtendedBoolean.True;
                 }
@@ -80,13 +80,13 @@ namespace Independentsoft.Office.Word
                 {
                     // The id defaults to 0 when absent, and 0 cannot be told apart from an
                     // explicit "0".
-                    id = Util.GetInt(iD);
+                    id = Util.ParseInt(iD);
                 }
             }
 
-            while (reader.LocalName != "eastAsianLayout" || reader.NamespaceURI != Namespace.word || (reader.NodeType != XmlNodeType.EndElement && !reader.IsEmptyElement))
+            while (reader.XmlReader.LocalName != "eastAsianLayout" || reader.XmlReader.NamespaceURI != Namespace.W || (reader.XmlReader.NodeType != XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
             {
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -115,12 +115,12 @@ namespace Independentsoft.Office.Word
             returnValue = returnValue + " w:id=\"" + id.ToString() + "\"";
             if (combine != TextCombinationType.None)
             {
-                returnValue = returnValue + " w:combine=\"" + Util.GetTextCombinationTypeString(combine) + "\"";
+                returnValue = returnValue + " w:combine=\"" + Utils.GetTextCombinationType(combine) + "\"";
             }
 
             if (combineBrackets != CombineBrackets.None)
             {
-                returnValue = returnValue + " w:combineBrackets=\"" + Util.GetCombineBracketsString(combineBrackets) + "\"";
+                returnValue = returnValue + " w:combineBrackets=\"" + global::bv.CombineBracketsToString(combineBrackets) + "\"";
             }
 
             if (isVertical != ExtendedBoolean.False)

@@ -39,19 +39,19 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {
-            string name = reader.XmlReader.GetAttribute(Constants.Width25, Constants.Namespace);
-            string name2 = reader.XmlReader.GetAttribute(Constants.Height25, Constants.Namespace);
+            string name = reader.XmlReader.GetAttribute("dxaOrig", Namespace.W);
+            string name2 = reader.XmlReader.GetAttribute("dyaOrig", Namespace.W);
 
             // A missing or empty attribute leaves the size at -1 rather than passing an empty
             // string to the converter.
             if (name != null && name.Length > 0)
             {
-                width = Constants.ConvertXTwipsPointToInt(name);
+                width = Util.ParseInt(name);
             }
 
             if (name2 != null && name2.Length > 0)
             {
-                height = Constants.ConvertXTwipsPointToInt(name2);
+                height = Util.ParseInt(name2);
             }
 
             // The loop exits only on the end tag of a main-namespace object element, or on an
@@ -59,178 +59,178 @@ namespace Independentsoft.Office.Word
             // sees IsEmptyElement and breaks.
             while (true)
             {
-                if (reader.XmlReader.LocalName == Constants.Background && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "background" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.Background item = new Vml.Background(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.Arc && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "arc" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.Arc item = new Vml.Arc(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.Curve && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "curve" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.Curve item = new Vml.Curve(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.Fill && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "fill" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.Fill item = new Vml.Fill(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.FormulaSet && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "formulas" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.FormulaSet item = new Vml.FormulaSet(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == Constants.HandleSet && reader.XmlReader.NamespaceURI == Constants.VmlNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "handles" && reader.XmlReader.NamespaceURI == Namespace.V)
                 {
                     Vml.HandleSet item = new Vml.HandleSet(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.ShapePath && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "path" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.ShapePath item = new Vml.ShapePath(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.ImageFile && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "imagedata" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.ImageFile item = new Vml.ImageFile(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.Line && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "line" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.Line item = new Vml.Line(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.PolyLine && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "polyline" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.PolyLine item = new Vml.PolyLine(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.Oval && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "oval" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.Oval item = new Vml.Oval(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.Rectangle && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "rect" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.Rectangle item = new Vml.Rectangle(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.RoundedRectangle && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "roundrect" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.RoundedRectangle item = new Vml.RoundedRectangle(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.Shadow && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "shadow" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.Shadow item = new Vml.Shadow(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.Shape && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "shape" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.Shape item = new Vml.Shape(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.ShapeTemplate && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "shapetype" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.ShapeTemplate item = new Vml.ShapeTemplate(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.Stroke && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "stroke" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.Stroke item = new Vml.Stroke(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.TextBox && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "textbox" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.TextBox item = new Vml.TextBox(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.ShapeType && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "shapetype" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.Shape item = new Vml.Shape(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == Constants.Image && reader.XmlReader.NamespaceURI == Constants.VmlNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "imagedata" && reader.XmlReader.NamespaceURI == Namespace.V)
                 {
                     Vml.Image item = new Vml.Image(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.TextBoxBottomStroke && reader.XmlReader.NamespaceURI == Constants.Office10Namespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "bottom" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Vml.TextBoxBottomStroke item = new Vml.TextBoxBottomStroke(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.Callout && reader.XmlReader.NamespaceURI == Constants.Office10Namespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "callout" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Vml.Callout item = new Vml.Callout(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == Constants.ClientData && reader.XmlReader.NamespaceURI == Constants.ExcelNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ClientData" && reader.XmlReader.NamespaceURI == Namespace.X)
                 {
                     Vml.ClientData item = new Vml.ClientData(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == Constants.Lock && reader.XmlReader.NamespaceURI == Constants.Office10Namespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "lock" && reader.XmlReader.NamespaceURI == Namespace.O)
                 {
                     Vml.Lock item = new Vml.Lock(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.TextBoxInteriorStroke && reader.XmlReader.NamespaceURI == Constants.Office10Namespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "borderleft" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Vml.TextBoxInteriorStroke item = new Vml.TextBoxInteriorStroke(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.Extrusion && reader.XmlReader.NamespaceURI == Constants.Office10Namespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "extrusion" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Vml.Extrusion item = new Vml.Extrusion(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.Fill && reader.XmlReader.NamespaceURI == Constants.Office10Namespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "fill" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Vml.FillExtendedProperties item = new Vml.FillExtendedProperties(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.TextBoxLeftStroke && reader.XmlReader.NamespaceURI == Constants.Office10Namespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "locked" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Vml.TextBoxLeftStroke item = new Vml.TextBoxLeftStroke(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.TextBoxRightStroke && reader.XmlReader.NamespaceURI == Constants.Office10Namespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lock" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Vml.TextBoxRightStroke item = new Vml.TextBoxRightStroke(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.Skew && reader.XmlReader.NamespaceURI == Constants.Office10Namespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "skew" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Vml.Skew item = new Vml.Skew(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.TextBoxTopStroke && reader.XmlReader.NamespaceURI == Constants.Office10Namespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "top" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Vml.TextBoxTopStroke item = new Vml.TextBoxTopStroke(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.OleObject && reader.XmlReader.NamespaceURI == Constants.Office10Namespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "OLEObject" && reader.XmlReader.NamespaceURI == Namespace.O && reader.XmlReader.IsStartElement())
                 {
                     Vml.EmbeddedOleObject item = new Vml.EmbeddedOleObject(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.Group && reader.XmlReader.NamespaceURI == Constants.VmlNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "group" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
                 {
                     Vml.Group item = new Vml.Group(reader);
                     content.Add(item);
                 }
-                else if (reader.XmlReader.LocalName == Constants.ControlXml && reader.XmlReader.NamespaceURI == Constants.Namespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "control" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     controlXml += reader.XmlReader.ReadOuterXml();
                     continue;
                 }
 
-                if (reader.XmlReader.LocalName == Constants.Object && reader.XmlReader.NamespaceURI == Constants.Namespace && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "object" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }

@@ -18,7 +18,7 @@ namespace Independentsoft.Office.Word
                 // The Dash, ThickDashDot and ThickDashDotDot texts are looked up by number.
                 // Changing those numbers changes the written attribute without any visible literal
                 // here.
-                case UnderlinePattern.Dash:
+                case UnderlinePattern.Dashed:
                     return StringTable.Get(56932);
                 case UnderlinePattern.ThickDashDot:
                     return StringTable.Get(56959);

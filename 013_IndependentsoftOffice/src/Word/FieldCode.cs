@@ -78,7 +78,7 @@ namespace Independentsoft.Office.Word
 
                 // The value is escaped before embedding, so characters such as < or & cannot break
                 // the element.
-                xml = xml + ">" + OpenXmlUtils.EncodeEscapeString(value) + "</w:fldChar>";
+                xml = xml + ">" + Util.EncodeEscapeCharacters(value) + "</w:fldChar>";
 
                 return xml;
             }

@@ -35,36 +35,36 @@ namespace Independentsoft.Office.Word
             
         }
 
-        internal GlossaryDocument(byte[] b, Package p)
+        internal GlossaryDocument(byte[] b, Relationship p)
         {
             Load(b, p);
         }
 
-        private void Load(byte[] b, Package p)
+        private void Load(byte[] b, Relationship p)
         {
             using (MemoryStream m = new MemoryStream(b))
             {
-                InternalXmlReader reader = new PackageReader(m, p);
+                InternalXmlReader reader = new InternalXmlReader(m, p);
 
                 // Only the root element is checked for the Ignorable attribute; without a matching
                 // root it stays null and no mc namespace is written back.
-                if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "glossaryDocument", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
+                if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "glossaryDocument", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, Namespace.W, StringComparison.Ordinal))
                 {
-                    ignorable = reader.XmlReader.GetAttribute("Ignorable", OpenXmlNamespaces.MarkupCompatibility);                        
+                    ignorable = reader.XmlReader.GetAttribute("Ignorable", Namespace.MC);                        
                 }
 
                 // Walks the whole part; only docPartPooling and background are read here, other
                 // elements are skipped.
                 while (reader.XmlReader.Read())
                 {
-                    if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "docPartPooling", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
+                    if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "docPartPooling", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, Namespace.W, StringComparison.Ordinal))
                     {
                         // Scans until the closing or empty docPartPooling, handing each
                         // docPartEntry to its own reader, which leaves the cursor on that entry's
                         // end.
                         while (true)
                         {
-                            if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "docPartEntry", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
+                            if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "docPartEntry", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, Namespace.W, StringComparison.Ordinal))
                             {
                                 GlossaryDocumentEntry item = new GlossaryDocumentEntry(reader);
                                 Entries.Add(item);
@@ -72,7 +72,7 @@ namespace Independentsoft.Office.Word
 
                             // The empty-element test stops the scan when the pool has no children,
                             // since no end tag would follow.
-                            if (string.Equals(reader.XmlReader.LocalName, "docPartPooling", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                            if (string.Equals(reader.XmlReader.LocalName, "docPartPooling", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, Namespace.W, StringComparison.Ordinal) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                             {
                                 break;
                             }
@@ -80,7 +80,7 @@ namespace Independentsoft.Office.Word
                             reader.XmlReader.Read();
                         }
                     }
-                    else if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "background", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
+                    else if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "background", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, Namespace.W, StringComparison.Ordinal))
                     {
                         // A later background element replaces an earlier one; only the last is
                         // kept.
@@ -207,7 +207,7 @@ namespace Independentsoft.Office.Word
             {
                 // The mc prefix is declared only when Ignorable is set, because mc:Ignorable needs
                 // it bound.
-                xml = xml + " xmlns:mc=\"" + OpenXmlNamespaces.MarkupCompatibility + "\" mc:Ignorable=\"" + OpenXmlUtils.EncodeEscapeString(OpenXmlUtils.EncodeXmlValue(ignorable, true)) + "\"";
+                xml = xml + " xmlns:mc=\"" + Namespace.MC + "\" mc:Ignorable=\"" + Util.EncodeEscapeCharacters(Util.RemoveXmlns(ignorable, true)) + "\"";
             }
 
             xml = xml + ">";

@@ -29,19 +29,19 @@ namespace Independentsoft.Office.Word
             // reader being left on that element.
             while (true)
             {
-                if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "docPart", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
+                if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "docPart", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, Namespace.W, StringComparison.Ordinal))
                 {
                     // A repeated docPart or docPartPr replaces the earlier one, so only the last
                     // is kept.
                     body = new GlossaryDocumentEntryBody(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "docPartPr", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal))
+                else if (reader.XmlReader.IsStartElement() && string.Equals(reader.XmlReader.LocalName, "docPartPr", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, Namespace.W, StringComparison.Ordinal))
                 {
                     properties = new GlossaryDocumentEntryProperties(reader);
                 }
 
                 // The empty-element test ends an entry with no children, which has no end tag.
-                if (string.Equals(reader.XmlReader.LocalName, "docPartEntry", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, OpenXmlNamespaces.WordProcessingML, StringComparison.Ordinal) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (string.Equals(reader.XmlReader.LocalName, "docPartEntry", StringComparison.Ordinal) && string.Equals(reader.XmlReader.NamespaceURI, Namespace.W, StringComparison.Ordinal) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -74,7 +74,7 @@ namespace Independentsoft.Office.Word
 
             // Properties markup is written only when ShouldSerialize accepts it, so an entry whose
             // properties produce no content does not emit an empty element.
-            if (GlossaryDocumentEntryProperties.ShouldSerialize(temp))
+            if (!GlossaryDocumentEntryProperties.IsEmpty(temp))
             {
                 xml += temp;
             }

@@ -43,7 +43,7 @@ namespace Independentsoft.Office.Word
 						// written back out.
 						if (stringValue != null && stringValue.Length > 0)
 						{
-							gallery = Enum.GetGalleryType(stringValue);
+							gallery = global::bv.ParseGalleryType(stringValue);
 						}
 					}
 	
@@ -87,12 +87,12 @@ namespace Independentsoft.Office.Word
 			
 			if(name != null)
 			{
-				xml += "<w:name w:val=\"" + Utils.EncodeXml(name) + "\"/>";
+				xml += "<w:name w:val=\"" + Util.EncodeEscapeCharacters(name) + "\"/>";
 			}
 			
 			if(gallery != GlossaryDocumentGalleryType.None)
 			{
-				xml += "<w:gallery w:val=\"" + Enum.ToString(gallery) + "\"/>";
+				xml += "<w:gallery w:val=\"" + global::bv.FormatGalleryType(gallery) + "\"/>";
 			}
 
 			xml += "</w:category>";

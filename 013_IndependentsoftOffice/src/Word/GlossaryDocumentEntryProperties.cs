@@ -9,6 +9,14 @@ namespace Independentsoft.Office.Word
 	/// </summary>
 	public class GlossaryDocumentEntryProperties
 	{
+		/// <summary>
+		/// True when the markup is what an instance with no settings writes, so callers can leave it out.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || xml.Length == 0 || xml == new GlossaryDocumentEntryProperties().ToString();
+		}
+
 		private IList<InsertionBehavior> insertionBehaviors = new List<InsertionBehavior>();
 		private GlossaryDocumentEntryCategory category;
 		private string description;
@@ -55,7 +63,7 @@ namespace Independentsoft.Office.Word
                                     // than added as a default entry.
                                     if (behavior != null && behavior.Length > 0)
                                     {
-                                        InsertionBehavior insertionBehavior = Enum.GetInsertionBehavior(behavior);
+                                        InsertionBehavior insertionBehavior = Independentsoft.Office.Enumeration.LoadInsertionBehavior(behavior);
                                         insertionBehaviors.Add(insertionBehavior);
                                     }
                                 }
@@ -165,12 +173,12 @@ namespace Independentsoft.Office.Word
 
 			if(name != null)
 			{
-				xml += "<w:name w:val=\"" + Utils.EncodeXml(name) + "\"/>";
+				xml += "<w:name w:val=\"" + Util.EncodeEscapeCharacters(name) + "\"/>";
 			}
 			
 			if(style != null)
 			{
-				xml += "<w:style w:val=\"" + Utils.EncodeXml(style) + "\"/>";
+				xml += "<w:style w:val=\"" + Util.EncodeEscapeCharacters(style) + "\"/>";
 			}
 			
 			if(category != null)
@@ -191,7 +199,7 @@ namespace Independentsoft.Office.Word
 				
 				for(int i = 0; i < insertionBehaviors.Count; i++)
 				{
-					xml += "<w:behavior w:val=\"" + Enum.ToString(insertionBehaviors[i]) + "\"/>";
+					xml += "<w:behavior w:val=\"" + Independentsoft.Office.Enumeration.ToString(insertionBehaviors[i]) + "\"/>";
 				}
 
 				xml += "</w:behaviors>";
@@ -199,12 +207,12 @@ namespace Independentsoft.Office.Word
 
 			if(description != null)
 			{
-				xml += "<w:description w:val=\"" + Utils.EncodeXml(description) + "\"/>";
+				xml += "<w:description w:val=\"" + Util.EncodeEscapeCharacters(description) + "\"/>";
 			}
 
 			if(id != null)
 			{
-				xml += "<w:docPartGallery w:val=\"" + Utils.EncodeXml(id) + "\"/>";
+				xml += "<w:docPartGallery w:val=\"" + Util.EncodeEscapeCharacters(id) + "\"/>";
 			}
             
             xml += "</w:docPartPr>";
@@ -218,7 +226,7 @@ namespace Independentsoft.Office.Word
 		/// </summary>
 		internal static bool IsValid(string s)
 		{
-			if(s == Independentsoft.Office.Word.InsertionBehavior.OrganizerText.ToString())
+			if(s == Independentsoft.Office.Word.InsertionBehavior.Content.ToString())
 			{
 				return true;
 			}

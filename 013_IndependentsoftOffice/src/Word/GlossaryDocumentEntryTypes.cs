@@ -37,7 +37,7 @@ namespace Independentsoft.Office.Word
                 // Any present value that ValidValues accepts becomes True; any other present value
                 // becomes Off. An absent attribute leaves the default False, which is not written
                 // out.
-                if (ValidValues.IsValid(all))
+                if (Util.ParseBoolean(all))
                 {
                     this.all = ExtendedBoolean.True;
                 }
@@ -61,7 +61,7 @@ namespace Independentsoft.Office.Word
                         // Types with an absent or empty value are skipped.
                         if (val != null && val.Length > 0)
                         {
-                            GlossaryDocumentEntryType type = Enum.GetGlossaryDocumentEntryType(val);
+                            GlossaryDocumentEntryType type = Independentsoft.Office.Enumeration.LoadGlossaryDocumentEntryType(val);
                             types.Add(type);
                         }
                     }
@@ -117,7 +117,7 @@ namespace Independentsoft.Office.Word
             {
                 for (int i = 0; i < types.Count; i++)
                 {
-                    xml += "<w:type w:val=\"" + Enum.ToString(types[i]) + "\"/>";
+                    xml += "<w:type w:val=\"" + Independentsoft.Office.Enumeration.ToString(types[i]) + "\"/>";
                 }
             }
 

@@ -48,14 +48,14 @@ namespace Independentsoft.Office.Word
 
             if (val != null)
             {
-                this.style = Enum.GetBorderStyle(val);
+                this.style = Independentsoft.Office.bv.ParseStandardBorderStyle(val);
             }
 
             // A present value accepted by ValidValues gives True, any other present value gives
             // Off; absent leaves the inherited default.
             if (frame != null)
             {
-                if (ValidValues.IsValid(frame))
+                if (Util.ParseBoolean(frame))
                 {
                     this.frame = ExtendedBoolean.True;
                 }
@@ -67,7 +67,7 @@ namespace Independentsoft.Office.Word
 
             if (space != null && space.Length > 0)
             {
-                this.space = Utils.ParseInt(space);
+                this.space = Util.ParseInt(space);
             }
 
             if (color != null && color.Length > 0)
@@ -77,12 +77,12 @@ namespace Independentsoft.Office.Word
 
             if (sz != null && sz.Length > 0)
             {
-                this.size = Utils.ParseInt(sz);
+                this.width = Util.ParseInt(sz);
             }
 
             if (themeColorString != null && themeColorString.Length > 0)
             {
-                this.themeColor = Enum.GetThemeColor(themeColorString);
+                this.themeColor = Utils.GetThemeColor(themeColorString);
             }
 
             // Only a two-character value is taken and parsed as hexadecimal, for example "BF"
@@ -99,7 +99,7 @@ namespace Independentsoft.Office.Word
 
             if (shadow != null)
             {
-                if (ValidValues.IsValid(shadow))
+                if (Util.ParseBoolean(shadow))
                 {
                     this.shadow = ExtendedBoolean.True;
                 }
@@ -125,7 +125,7 @@ namespace Independentsoft.Office.Word
 		{
             return new HorizontalInsideBorder()
             {
-                frame = this.frame, shadow = this.shadow, space = this.space, style = this.style, themeColor = this.themeColor, themeShade = this.themeShade, themeTint = this.themeTint, size = this.size, color = this.color
+                frame = this.frame, shadow = this.shadow, space = this.space, style = this.style, themeColor = this.themeColor, themeShade = this.themeShade, themeTint = this.themeTint, width = this.width, color = this.color
             };
         }
 
@@ -136,12 +136,12 @@ namespace Independentsoft.Office.Word
 		public override string ToString()
 		{
 			// The style is always written, even when no style was set.
-			string xml = " w:val=\"" + Enum.ToString(style) + "\"";
+			string xml = " w:val=\"" + global::bv.cip(style) + "\"";
 		
 			// A negative size or space means unset and is left out of the output.
-			if(size > -1)
+			if(this.width > -1)
 			{
-				xml += " w:sz=\"" + size.ToString() + "\"";
+				xml += " w:sz=\"" + this.width.ToString() + "\"";
 			}
 
 			if(space > -1)
@@ -151,12 +151,12 @@ namespace Independentsoft.Office.Word
 
 			if(color != null)
 			{
-				xml += " w:color=\"" + Utils.EncodeXml(color) + "\"";
+				xml += " w:color=\"" + Util.EncodeEscapeCharacters(color) + "\"";
 			}
 			
 			if(themeColor != ThemeColor.None)
 			{
-				xml += " w:themeColor=\"" + Enum.ToString(themeColor) + "\"";
+				xml += " w:themeColor=\"" + Utils.GetThemeColorString(themeColor) + "\"";
 			}
 			
 			// Tint and shade are written as lowercase hexadecimal only within 0 to 255, for

@@ -90,15 +90,15 @@ namespace Independentsoft.Office.Word
             // nested hyperlink, which has the same name but sits deeper.
             int elementDepth = context.XmlReader.Depth;
             
-            anchor = context.XmlReader.GetAttribute("anchor", Namespace.w);
+            anchor = context.XmlReader.GetAttribute("anchor", Namespace.W);
             
-            location = context.XmlReader.GetAttribute("docLocation", Namespace.w);
-            targetFrame = context.XmlReader.GetAttribute("tgtFrame", Namespace.w);
-            tooltip = context.XmlReader.GetAttribute("tooltip", Namespace.w);
+            location = context.XmlReader.GetAttribute("docLocation", Namespace.W);
+            targetFrame = context.XmlReader.GetAttribute("tgtFrame", Namespace.W);
+            tooltip = context.XmlReader.GetAttribute("tooltip", Namespace.W);
 
             // The raw text is kept only to decide the flag below; the field keeps its default
             // False when the attribute is absent.
-            string history = context.XmlReader.GetAttribute("history", Namespace.w);
+            string history = context.XmlReader.GetAttribute("history", Namespace.W);
             // The relationship id lives in the relationships namespace, not the w namespace, so it
             // has to be looked up with that URI.
             string id = context.XmlReader.GetAttribute("id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -110,7 +110,7 @@ namespace Independentsoft.Office.Word
                 // Any value that Util.IsBoolean accepts becomes True, and every other non-empty
                 // value becomes Off. Off is written back as "0", so such a value does not come
                 // back in its original text.
-                if (Util.IsBoolean(history))
+                if (Util.ParseBoolean(history))
                 {
                     this.history = ExtendedBoolean.True;
                 }
@@ -124,9 +124,9 @@ namespace Independentsoft.Office.Word
             // that has no matching relation, target stays null, and ToString then writes no r:id.
             if (id != null)
             {
-                if (context.Part != null)
+                if (context.Relationship != null)
                 {
-                    Relation relationship = context.Part.Relations[id];
+                    RelationshipItem relationship = context.Relationship.Items[id];
 
                     if (relationship != null)
                     {
@@ -146,7 +146,7 @@ namespace Independentsoft.Office.Word
                 // hyperlink's own start tag is never parsed as a child.
                 if (context.XmlReader.Depth > elementDepth && context.XmlReader.IsStartElement())
                 {
-                    if (context.XmlReader.LocalName == "r" && context.XmlReader.NamespaceURI == Namespace.w)
+                    if (context.XmlReader.LocalName == "r" && context.XmlReader.NamespaceURI == Namespace.W)
                     {
                         // The child constructors read their own element through to its end, and
                         // the Read below then steps past it.
@@ -155,28 +155,28 @@ namespace Independentsoft.Office.Word
                     }
                     else if (context.XmlReader.IsStartElement())
                     {
-                        if (context.XmlReader.LocalName == "smartTag" && context.XmlReader.NamespaceURI == Namespace.w)
+                        if (context.XmlReader.LocalName == "smartTag" && context.XmlReader.NamespaceURI == Namespace.W)
                         {
                             Independentsoft.Office.Word.CustomMarkup.SmartTag smartTag = new Independentsoft.Office.Word.CustomMarkup.SmartTag(context);
                             content.Add(smartTag);
                         }
                         else if (context.XmlReader.IsStartElement())
                         {
-                            if (context.XmlReader.LocalName == "customXml" && context.XmlReader.NamespaceURI == Namespace.w)
+                            if (context.XmlReader.LocalName == "customXml" && context.XmlReader.NamespaceURI == Namespace.W)
                             {
                                 Independentsoft.Office.Word.CustomMarkup.CustomXmlRun customXml = new Independentsoft.Office.Word.CustomMarkup.CustomXmlRun(context);
                                 content.Add(customXml);
                             }
                             else if (context.XmlReader.IsStartElement())
                             {
-                                if (context.XmlReader.LocalName == "sdt" && context.XmlReader.NamespaceURI == Namespace.w)
+                                if (context.XmlReader.LocalName == "sdt" && context.XmlReader.NamespaceURI == Namespace.W)
                                 {
                                     Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTagRun sdt = new Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTagRun(context);
                                     content.Add(sdt);
                                 }
                                 else if (context.XmlReader.IsStartElement())
                                 {
-                                    if (context.XmlReader.LocalName == "fldSimple" && context.XmlReader.NamespaceURI == Namespace.w)
+                                    if (context.XmlReader.LocalName == "fldSimple" && context.XmlReader.NamespaceURI == Namespace.W)
                                     {
                                         Independentsoft.Office.Word.Fields.SimpleField simpleField = new Independentsoft.Office.Word.Fields.SimpleField(context);
                                         content.Add(simpleField);
@@ -186,56 +186,56 @@ namespace Independentsoft.Office.Word
                                         // A nested hyperlink is parsed by recursion. Its end tag
                                         // sits deeper than elementDepth, so it cannot end this
                                         // loop early.
-                                        if (context.XmlReader.LocalName == "hyperlink" && context.XmlReader.NamespaceURI == Namespace.w)
+                                        if (context.XmlReader.LocalName == "hyperlink" && context.XmlReader.NamespaceURI == Namespace.W)
                                         {
                                             Hyperlink h = new Hyperlink(context);
                                             content.Add(h);
                                         }
                                         else if (context.XmlReader.IsStartElement())
                                         {
-                                            if (context.XmlReader.LocalName == "proofErr" && context.XmlReader.NamespaceURI == Namespace.w)
+                                            if (context.XmlReader.LocalName == "proofErr" && context.XmlReader.NamespaceURI == Namespace.W)
                                             {
                                                 ProofingError proofingError = new ProofingError(context);
                                                 content.Add(proofingError);
                                             }
                                             else if (context.XmlReader.IsStartElement())
                                             {
-                                                if (context.XmlReader.LocalName == "permEnd" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                if (context.XmlReader.LocalName == "permEnd" && context.XmlReader.NamespaceURI == Namespace.W)
                                                 {
                                                     RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(context);
                                                     content.Add(rangePermissionEnd);
                                                 }
                                                 else if (context.XmlReader.IsStartElement())
                                                 {
-                                                    if (context.XmlReader.LocalName == "permStart" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                    if (context.XmlReader.LocalName == "permStart" && context.XmlReader.NamespaceURI == Namespace.W)
                                                     {
                                                         RangePermissionStart rangePermissionStart = new RangePermissionStart(context);
                                                         content.Add(rangePermissionStart);
                                                     }
                                                     else if (context.XmlReader.IsStartElement())
                                                     {
-                                                        if (context.XmlReader.LocalName == "del" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                        if (context.XmlReader.LocalName == "del" && context.XmlReader.NamespaceURI == Namespace.W)
                                                         {
                                                             DeletedRunContent deletedRunContent = new DeletedRunContent(context);
                                                             content.Add(deletedRunContent);
                                                         }
                                                         else if (context.XmlReader.IsStartElement())
                                                         {
-                                                            if (context.XmlReader.LocalName == "ins" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                            if (context.XmlReader.LocalName == "ins" && context.XmlReader.NamespaceURI == Namespace.W)
                                                             {
                                                                 InsertedRunContent insertedRunContent = new InsertedRunContent(context);
                                                                 content.Add(insertedRunContent);
                                                             }
                                                             else if (context.XmlReader.IsStartElement())
                                                             {
-                                                                if (context.XmlReader.LocalName == "moveFrom" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                if (context.XmlReader.LocalName == "moveFrom" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                 {
                                                                     MoveFromRunContent moveFromRunContent = new MoveFromRunContent(context);
                                                                     content.Add(moveFromRunContent);
                                                                 }
                                                                 else if (context.XmlReader.IsStartElement())
                                                                 {
-                                                                    if (context.XmlReader.LocalName == "moveTo" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                    if (context.XmlReader.LocalName == "moveTo" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                     {
                                                                         MoveToRunContent moveToRunContent = new MoveToRunContent(context);
                                                                         content.Add(moveToRunContent);
@@ -245,126 +245,126 @@ namespace Independentsoft.Office.Word
                                                                         // The two math elements are matched in the m
                                                                         // namespace; every other child here is matched in
                                                                         // the w namespace.
-                                                                        if (context.XmlReader.LocalName == "oMath" && context.XmlReader.NamespaceURI == Namespace.m)
+                                                                        if (context.XmlReader.LocalName == "oMath" && context.XmlReader.NamespaceURI == Namespace.M)
                                                                         {
                                                                             Independentsoft.Office.Word.Math.OfficeMath officeMath = new Independentsoft.Office.Word.Math.OfficeMath(context);
                                                                             content.Add(officeMath);
                                                                         }
                                                                         else if (context.XmlReader.IsStartElement())
                                                                         {
-                                                                            if (context.XmlReader.LocalName == "oMathPara" && context.XmlReader.NamespaceURI == Namespace.m)
+                                                                            if (context.XmlReader.LocalName == "oMathPara" && context.XmlReader.NamespaceURI == Namespace.M)
                                                                             {
                                                                                 Independentsoft.Office.Word.Math.MathParagraph mathParagraph = new Independentsoft.Office.Word.Math.MathParagraph(context);
                                                                                 content.Add(mathParagraph);
                                                                             }
                                                                             else if (context.XmlReader.IsStartElement())
                                                                             {
-                                                                                if (context.XmlReader.LocalName == "bookmarkEnd" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                                if (context.XmlReader.LocalName == "bookmarkEnd" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                                 {
                                                                                     BookmarkEnd bookmarkEnd = new BookmarkEnd(context);
                                                                                     content.Add(bookmarkEnd);
                                                                                 }
                                                                                 else if (context.XmlReader.IsStartElement())
                                                                                 {
-                                                                                    if (context.XmlReader.LocalName == "bookmarkStart" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                                    if (context.XmlReader.LocalName == "bookmarkStart" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                                     {
                                                                                         BookmarkStart bookmarkStart = new BookmarkStart(context);
                                                                                         content.Add(bookmarkStart);
                                                                                     }
                                                                                     else if (context.XmlReader.IsStartElement())
                                                                                     {
-                                                                                        if (context.XmlReader.LocalName == "moveFromRangeEnd" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                                        if (context.XmlReader.LocalName == "moveFromRangeEnd" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                                         {
                                                                                             MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(context);
                                                                                             content.Add(moveFromRangeEnd);
                                                                                         }
                                                                                         else if (context.XmlReader.IsStartElement())
                                                                                         {
-                                                                                            if (context.XmlReader.LocalName == "moveFromRangeStart" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                                            if (context.XmlReader.LocalName == "moveFromRangeStart" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                                             {
                                                                                                 MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(context);
                                                                                                 content.Add(moveFromRangeStart);
                                                                                             }
                                                                                             else if (context.XmlReader.IsStartElement())
                                                                                             {
-                                                                                                if (context.XmlReader.LocalName == "moveToRangeEnd" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                                                if (context.XmlReader.LocalName == "moveToRangeEnd" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                                                 {
                                                                                                     MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(context);
                                                                                                     content.Add(moveToRangeEnd);
                                                                                                 }
                                                                                                 else if (context.XmlReader.IsStartElement())
                                                                                                 {
-                                                                                                    if (context.XmlReader.LocalName == "moveToRangeStart" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                                                    if (context.XmlReader.LocalName == "moveToRangeStart" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                                                     {
                                                                                                         MoveToRangeStart moveToRangeStart = new MoveToRangeStart(context);
                                                                                                         content.Add(moveToRangeStart);
                                                                                                     }
                                                                                                     else if (context.XmlReader.IsStartElement())
                                                                                                     {
-                                                                                                        if (context.XmlReader.LocalName == "customXmlDelRangeEnd" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                                                        if (context.XmlReader.LocalName == "customXmlDelRangeEnd" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                                                         {
                                                                                                             Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd customXmlDelRangeEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd(context);
                                                                                                             content.Add(customXmlDelRangeEnd);
                                                                                                         }
                                                                                                         else if (context.XmlReader.IsStartElement())
                                                                                                         {
-                                                                                                            if (context.XmlReader.LocalName == "customXmlDelRangeStart" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                                                            if (context.XmlReader.LocalName == "customXmlDelRangeStart" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                                                             {
                                                                                                                 Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart customXmlDelRangeStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart(context);
                                                                                                                 content.Add(customXmlDelRangeStart);
                                                                                                             }
                                                                                                             else if (context.XmlReader.IsStartElement())
                                                                                                             {
-                                                                                                                if (context.XmlReader.LocalName == "customXmlInsRangeEnd" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                                                                if (context.XmlReader.LocalName == "customXmlInsRangeEnd" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                                                                 {
                                                                                                                     Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd customXmlInsRangeEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd(context);
                                                                                                                     content.Add(customXmlInsRangeEnd);
                                                                                                                 }
                                                                                                                 else if (context.XmlReader.IsStartElement())
                                                                                                                 {
-                                                                                                                    if (context.XmlReader.LocalName == "customXmlInsRangeStart" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                                                                    if (context.XmlReader.LocalName == "customXmlInsRangeStart" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                                                                     {
                                                                                                                         Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart customXmlInsRangeStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart(context);
                                                                                                                         content.Add(customXmlInsRangeStart);
                                                                                                                     }
                                                                                                                     else if (context.XmlReader.IsStartElement())
                                                                                                                     {
-                                                                                                                        if (context.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                                                                        if (context.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                                                                         {
                                                                                                                             Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd customXmlMoveFromRangeEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd(context);
                                                                                                                             content.Add(customXmlMoveFromRangeEnd);
                                                                                                                         }
                                                                                                                         else if (context.XmlReader.IsStartElement())
                                                                                                                         {
-                                                                                                                            if (context.XmlReader.LocalName == "customXmlMoveFromRangeStart" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                                                                            if (context.XmlReader.LocalName == "customXmlMoveFromRangeStart" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                                                                             {
                                                                                                                                 Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart customXmlMoveFromRangeStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart(context);
                                                                                                                                 content.Add(customXmlMoveFromRangeStart);
                                                                                                                             }
                                                                                                                             else if (context.XmlReader.IsStartElement())
                                                                                                                             {
-                                                                                                                                if (context.XmlReader.LocalName == "customXmlMoveToRangeEnd" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                                                                                if (context.XmlReader.LocalName == "customXmlMoveToRangeEnd" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                                                                                 {
                                                                                                                                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd customXmlMoveToRangeEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd(context);
                                                                                                                                     content.Add(customXmlMoveToRangeEnd);
                                                                                                                                 }
                                                                                                                                 else if (context.XmlReader.IsStartElement())
                                                                                                                                 {
-                                                                                                                                    if (context.XmlReader.LocalName == "customXmlMoveToRangeStart" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                                                                                    if (context.XmlReader.LocalName == "customXmlMoveToRangeStart" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                                                                                     {
                                                                                                                                         Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart customXmlMoveToRangeStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart(context);
                                                                                                                                         content.Add(customXmlMoveToRangeStart);
                                                                                                                                     }
                                                                                                                                     else if (context.XmlReader.IsStartElement())
                                                                                                                                     {
-                                                                                                                                        if (context.XmlReader.LocalName == "commentRangeStart" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                                                                                        if (context.XmlReader.LocalName == "commentRangeStart" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                                                                                         {
                                                                                                                                             CommentRangeStart commentRangeStart = new CommentRangeStart(context);
                                                                                                                                             content.Add(commentRangeStart);
                                                                                                                                         }
                                                                                                                                         else if (context.XmlReader.IsStartElement())
                                                                                                                                         {
-                                                                                                                                            if (context.XmlReader.LocalName == "commentRangeEnd" && context.XmlReader.NamespaceURI == Namespace.w)
+                                                                                                                                            if (context.XmlReader.LocalName == "commentRangeEnd" && context.XmlReader.NamespaceURI == Namespace.W)
                                                                                                                                             {
                                                                                                                                                 CommentRangeEnd commentRangeEnd = new CommentRangeEnd(context);
                                                                                                                                                 content.Add(commentRangeEnd);
@@ -400,7 +400,7 @@ namespace Independentsoft.Office.Word
                         }
                     }
                 }
-                else if (context.XmlReader.Depth == elementDepth && context.XmlReader.LocalName == elementName && context.XmlReader.NamespaceURI == Namespace.w && (context.XmlReader.NodeType == XmlNodeType.EndElement || context.XmlReader.IsEmptyElement))
+                else if (context.XmlReader.Depth == elementDepth && context.XmlReader.LocalName == elementName && context.XmlReader.NamespaceURI == Namespace.W && (context.XmlReader.NodeType == XmlNodeType.EndElement || context.XmlReader.IsEmptyElement))
                 {
                     // Stops on this element's end tag, or at once on a self-closing w:hyperlink,
                     // which has no children and no end tag to wait for.
@@ -485,15 +485,15 @@ namespace Independentsoft.Office.Word
             // calling ToString twice on one instance adds two relations.
             if (target != null)
             {
-                WriteContext writeContext = WriteContext.GetCurrent();
-                Relation rel = new Relation("http://schemas.openxmlformats.org/officeDocument/2006/relationships/hyperlink", target, "External");
+                SharedObjects writeContext = SharedObjects.GetInstance();
+                RelationshipItem rel = new RelationshipItem("http://schemas.openxmlformats.org/officeDocument/2006/relationships/hyperlink", target, "External");
                 // The id is "r" followed by the relation's hash code, so a hash code of 123 gives
                 // "r123". Uniqueness within the part depends on those hash codes.
-                rel.Id = "r" + rel.GetHashCode().ToString();
-                relationId = rel.Id;
+                rel.ID = "r" + rel.GetHashCode().ToString();
+                relationId = rel.ID;
                 // The relation has to be registered before the markup is returned, because the
                 // r:id written below refers to it.
-                writeContext.Relations.Add(rel);
+                writeContext.Hyperlinks.Add(rel);
             }
 
             // Attributes are written in a fixed order: tgtFrame, tooltip, docLocation, history,
@@ -503,17 +503,17 @@ namespace Independentsoft.Office.Word
 
             if (targetFrame != null)
             {
-                s = s + " w:tgtFrame=\"" + Util.EncodeToXmlString(targetFrame) + "\"";
+                s = s + " w:tgtFrame=\"" + Util.EncodeEscapeCharacters(targetFrame) + "\"";
             }
 
             if (tooltip != null)
             {
-                s = s + " w:tooltip=\"" + Util.EncodeToXmlString(tooltip) + "\"";
+                s = s + " w:tooltip=\"" + Util.EncodeEscapeCharacters(tooltip) + "\"";
             }
 
             if (location != null)
             {
-                s = s + " w:docLocation=\"" + Util.EncodeToXmlString(location) + "\"";
+                s = s + " w:docLocation=\"" + Util.EncodeEscapeCharacters(location) + "\"";
             }
 
             // False means no attribute at all, True is written as "1", and any other value, such
@@ -532,7 +532,7 @@ namespace Independentsoft.Office.Word
 
             if (anchor != null)
             {
-                s = s + " w:anchor=\"" + Util.EncodeToXmlString(anchor) + "\"";
+                s = s + " w:anchor=\"" + Util.EncodeEscapeCharacters(anchor) + "\"";
             }
 
             if (relationId != null)

@@ -26,11 +26,11 @@ namespace Independentsoft.Office.Word
 
             // The reader must be positioned on the opening ins element, because its attributes are
             // read before the loop moves the reader.
-            string author = xmlPtr.XmlReader.GetAttribute("author", Conversion.WordNamespace);
+            string author = xmlPtr.XmlReader.GetAttribute("author", Namespace.W);
             Author = author;
 
-            string dateString = xmlPtr.XmlReader.GetAttribute("date", Conversion.WordNamespace);
-            string changeIdString = xmlPtr.XmlReader.GetAttribute("id", Conversion.WordNamespace);
+            string dateString = xmlPtr.XmlReader.GetAttribute("date", Namespace.W);
+            string changeIdString = xmlPtr.XmlReader.GetAttribute("id", Namespace.W);
 
             if (dateString != null && dateString.Length > 0)
             {
@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Word
             // greater than -1.
             if (changeIdString != null && changeIdString.Length > 0)
             {
-                ID = Conversion.ToInt64(changeIdString);
+                ID = Util.ParseLong(changeIdString);
             }
 
             while (true)
@@ -53,7 +53,7 @@ namespace Independentsoft.Office.Word
                 // self-closing element, so the reader is left on the ins element's last node. A
                 // nested ins in the same namespace would stop it early.
                 if (xmlPtr.XmlReader.LocalName == elementName &&
-                    xmlPtr.XmlReader.NamespaceURI == Conversion.WordNamespace &&
+                    xmlPtr.XmlReader.NamespaceURI == Namespace.W &&
                     (xmlPtr.XmlReader.NodeType == XmlNodeType.EndElement || xmlPtr.XmlReader.IsEmptyElement))
                 {
                     break;
@@ -90,7 +90,7 @@ namespace Independentsoft.Office.Word
             // in a name cannot break the element.
             if (Author != null)
             {
-                value = value + " w:author=\"" + Conversion.ToXmlAttributeValue(Author) + "\"";
+                value = value + " w:author=\"" + Util.EncodeEscapeCharacters(Author) + "\"";
             }
 
             if (ID > -1)

@@ -21,11 +21,11 @@ namespace Independentsoft.Office.Word
             Parse(parser);
         }
 
-        private void ParseAttributes(XmlReader reader)
+        private void ParseAttributes(InternalXmlReader reader)
         {
-            string author = reader.GetAttribute("author", Namespace.word);
-            string id = reader.GetAttribute("id", Namespace.word);
-            string date = reader.GetAttribute("date", Namespace.word);
+            string author = reader.XmlReader.GetAttribute("author", Namespace.W);
+            string id = reader.XmlReader.GetAttribute("id", Namespace.W);
+            string date = reader.XmlReader.GetAttribute("date", Namespace.W);
 
             // The author is stored as read, and is null when the attribute is absent.
             this.author = author;
@@ -55,7 +55,7 @@ namespace Independentsoft.Office.Word
 
             // Attributes must be read before the loop, while the reader is still on the w:ins
             // start tag. After the first Read it has moved on to a child.
-            ParseAttributes(parser.XmlReader);
+            ParseAttributes(parser);
 
             // The reader starts on the w:ins start tag itself. Children are recognised only while
             // the reader is deeper than that tag, and the loop ends when it comes back to the same
@@ -67,57 +67,57 @@ namespace Independentsoft.Office.Word
                     // Each branch hands the reader, still on the child's start tag, to that
                     // child's own constructor. The child reads its own subtree, and the loop
                     // carries on from wherever the reader is left.
-                    if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "r" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "r" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Run run = new Run(parser);
                         content.Add(run);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "smartTag" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "smartTag" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         SmartTag smartTag = new SmartTag(parser);
                         content.Add(smartTag);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXml" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXml" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlRun customXmlRun = new CustomXmlRun(parser);
                         content.Add(customXmlRun);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "sdt" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "sdt" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         StructuredDocumentTagRun structuredDocumentTagRun = new StructuredDocumentTagRun(parser);
                         content.Add(structuredDocumentTagRun);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "proofErr" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "proofErr" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         ProofingError proofingError = new ProofingError(parser);
                         content.Add(proofingError);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "permStart" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "permStart" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         RangePermissionStart permission = new RangePermissionStart(parser);
                         content.Add(permission);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "permEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "permEnd" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         RangePermissionEnd permission = new RangePermissionEnd(parser);
                         content.Add(permission);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "del" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "del" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         DeletedRunContent deletedRunContent = new DeletedRunContent(parser);
                         content.Add(deletedRunContent);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "ins" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "ins" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         InsertedRunContent insertedRunContent = new InsertedRunContent(parser);
                         content.Add(insertedRunContent);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFrom" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFrom" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveFromRunContent moveFromRunContent = new MoveFromRunContent(parser);
                         content.Add(moveFromRunContent);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveTo" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveTo" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveToRunContent moveToRunContent = new MoveToRunContent(parser);
                         content.Add(moveToRunContent);
@@ -132,82 +132,82 @@ namespace Independentsoft.Office.Word
                         MathParagraph mathParagraph = new MathParagraph(parser);
                         content.Add(mathParagraph);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "bookmarkEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "bookmarkEnd" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         BookmarkEnd bookmarkEnd = new BookmarkEnd(parser);
                         content.Add(bookmarkEnd);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "bookmarkStart" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "bookmarkStart" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         BookmarkStart bookmark = new BookmarkStart(parser);
                         content.Add(bookmark);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFromRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFromRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveFromRangeEnd moveFromRange = new MoveFromRangeEnd(parser);
                         content.Add(moveFromRange);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFromRangeStart" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFromRangeStart" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveFromRangeStart moveFromRange = new MoveFromRangeStart(parser);
                         content.Add(moveFromRange);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveToRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveToRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveToRangeEnd moveToRange = new MoveToRangeEnd(parser);
                         content.Add(moveToRange);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveToRangeStart" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveToRangeStart" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveToRangeStart moveToRange = new MoveToRangeStart(parser);
                         content.Add(moveToRange);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlDelRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlDelRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlDeletionEnd customXml = new CustomXmlDeletionEnd(parser);
                         content.Add(customXml);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlDelRangeStart" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlDelRangeStart" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlDeletionStart customXml = new CustomXmlDeletionStart(parser);
                         content.Add(customXml);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlInsRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlInsRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlInsertionEnd customXml = new CustomXmlInsertionEnd(parser);
                         content.Add(customXml);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlInsRangeStart" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlInsRangeStart" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlInsertionStart customXml = new CustomXmlInsertionStart(parser);
                         content.Add(customXml);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlMoveFromEnd customXml = new CustomXmlMoveFromEnd(parser);
                         content.Add(customXml);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveFromRangeStart" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveFromRangeStart" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlMoveFromStart customXml = new CustomXmlMoveFromStart(parser);
                         content.Add(customXml);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveToRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveToRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlMoveToEnd customXml = new CustomXmlMoveToEnd(parser);
                         content.Add(customXml);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveToRangeStart" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveToRangeStart" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlMoveToStart customXml = new CustomXmlMoveToStart(parser);
                         content.Add(customXml);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "commentRangeStart" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "commentRangeStart" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CommentRangeStart comment = new CommentRangeStart(parser);
                         content.Add(comment);
                     }
-                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "commentRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.word)
+                    else if (parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "commentRangeEnd" && parser.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CommentRangeEnd comment = new CommentRangeEnd(parser);
                         content.Add(comment);
@@ -314,7 +314,7 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (parser.XmlReader.Depth == depth && parser.XmlReader.LocalName == localName && parser.XmlReader.NamespaceURI == Namespace.word)
+                if (parser.XmlReader.Depth == depth && parser.XmlReader.LocalName == localName && parser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // A self-closing w:ins has no end tag, so IsEmptyElement ends the loop on the
                     // first pass with no content read. Otherwise only the matching end tag ends
@@ -385,7 +385,7 @@ namespace Independentsoft.Office.Word
         /// This lets a caller holding only the RunTrackChange base type get a full
         /// InsertedRunContent copy.
         /// </summary>
-        internal override RunTrackChange Clone_()
+        internal override RunTrackChange CloneRunTrackChange()
         {
             return Clone();
         }
@@ -400,7 +400,7 @@ namespace Independentsoft.Office.Word
             {
                 // The author goes through Helper.ToXmlString before it is placed inside the quoted
                 // attribute value.
-                xml += " w:author=\"" + Helper.ToXmlString(author) + "\"";
+                xml += " w:author=\"" + Util.EncodeEscapeCharacters(author) + "\"";
             }
 
             // Only ids of zero or more are written, so a negative id produces no w:id attribute.

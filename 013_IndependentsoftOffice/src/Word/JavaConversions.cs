@@ -451,7 +451,7 @@ namespace Independentsoft.Office.Word
                     return "horzCross";
                 case ShadingPattern.HorizontalStripe:
                     return "horzStripe";
-                case ShadingPattern.Nil:
+                case ShadingPattern.None:
                     return "nil";
                 case ShadingPattern.Percent10:
                     return "pct10";

@@ -59,13 +59,13 @@ namespace Independentsoft.Office.Word
         {
             // w:val holds the Latin language, w:eastAsia the East Asian one and w:bidi the complex
             // script one.
-            this.latin = reader.XmlReader.GetAttribute("val", Namespace.Word);
-            this.eastAsia = reader.XmlReader.GetAttribute("eastAsia", Namespace.Word);
-            this.complexScript = reader.XmlReader.GetAttribute("bidi", Namespace.Word);
+            this.latin = reader.XmlReader.GetAttribute("val", Namespace.W);
+            this.eastAsia = reader.XmlReader.GetAttribute("eastAsia", Namespace.W);
+            this.complexScript = reader.XmlReader.GetAttribute("bidi", Namespace.W);
 
             // Advances until the reader sits on this element's end tag or on the element itself
             // when it is self-closing, so the caller resumes after it.
-            while(reader.XmlReader.LocalName != "lang" || reader.XmlReader.NamespaceURI != Namespace.Word || (reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
+            while(reader.XmlReader.LocalName != "lang" || reader.XmlReader.NamespaceURI != Namespace.W || (reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
             {
                 reader.XmlReader.Read();
             }

@@ -34,30 +34,30 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {
-            string styleString = reader.XmlReader.GetAttribute("val", Namespace.Word);
-            string space = reader.XmlReader.GetAttribute("space", Namespace.Word);
-            string sz = reader.XmlReader.GetAttribute("sz", Namespace.Word);
-            string color = reader.XmlReader.GetAttribute("color", Namespace.Word);
-            string themeColor = reader.XmlReader.GetAttribute("themeColor", Namespace.Word);
-            string themeTint = reader.XmlReader.GetAttribute("themeTint", Namespace.Word);
-            string themeShade = reader.XmlReader.GetAttribute("themeShade", Namespace.Word);
-            string shadow = reader.XmlReader.GetAttribute("shadow", Namespace.Word);
-            string frame = reader.XmlReader.GetAttribute("frame", Namespace.Word);
+            string styleString = reader.XmlReader.GetAttribute("val", Namespace.W);
+            string space = reader.XmlReader.GetAttribute("space", Namespace.W);
+            string sz = reader.XmlReader.GetAttribute("sz", Namespace.W);
+            string color = reader.XmlReader.GetAttribute("color", Namespace.W);
+            string themeColor = reader.XmlReader.GetAttribute("themeColor", Namespace.W);
+            string themeTint = reader.XmlReader.GetAttribute("themeTint", Namespace.W);
+            string themeShade = reader.XmlReader.GetAttribute("themeShade", Namespace.W);
+            string shadow = reader.XmlReader.GetAttribute("shadow", Namespace.W);
+            string frame = reader.XmlReader.GetAttribute("frame", Namespace.W);
 
             if(styleString != null)
             {
-                style = StandardBorderStyleConverter.Convert(styleString);
+                style = Independentsoft.Office.bv.ParseStandardBorderStyle(styleString);
             }
 
             // Int32.Parse throws on non-numeric text instead of skipping the attribute.
             if(space != null && space.Length > 0)
             {
-                spacing = Int32.Parse(space);
+                this.space = Int32.Parse(space);
             }
 
             if(sz != null && sz.Length > 0)
             {
-                size = Int32.Parse(sz);
+                this.width = Int32.Parse(sz);
             }
 
             if(color != null && color.Length > 0)
@@ -67,50 +67,50 @@ namespace Independentsoft.Office.Word
 
             if(themeColor != null && themeColor.Length > 0)
             {
-                tColor = ThemeColorConverter.Convert(themeColor);
+                this.themeColor = Utils.GetThemeColor(themeColor);
             }
 
             // Tint and shade are read only as two hex digits, for example "BF" gives 191. Any
             // other length is ignored.
             if(themeTint != null && themeTint.Length == 2)
             {
-                tint = System.Convert.ToInt32(themeTint, 16);
+                this.themeTint = System.Convert.ToInt32(themeTint, 16);
             }
 
             if(themeShade != null && themeShade.Length == 2)
             {
-                shade = System.Convert.ToInt32(themeShade, 16);
+                this.themeShade = System.Convert.ToInt32(themeShade, 16);
             }
 
             // Any present value, true or false, is kept as True or Off. False means not specified,
             // and ToString omits it.
             if(shadow != null)
             {
-                if(Convert.ToOnOffValue(shadow))
+                if(Util.ParseBoolean(shadow))
                 {
-                    hasShadow = ExtendedBoolean.True;
+                    this.shadow = ExtendedBoolean.True;
                 }
                 else
                 {
-                    hasShadow = ExtendedBoolean.Off;
+                    this.shadow = ExtendedBoolean.Off;
                 }
             }
 
             if(frame != null)
             {
-                if(Convert.ToOnOffValue(frame))
+                if(Util.ParseBoolean(frame))
                 {
-                    hasFrame = ExtendedBoolean.True;
+                    this.frame = ExtendedBoolean.True;
                 }
                 else
                 {
-                    hasFrame = ExtendedBoolean.Off;
+                    this.frame = ExtendedBoolean.Off;
                 }
             }
 
             // Consumes through the end of w:left, or stops on the element itself when it is
             // self-closing.
-            while(reader.XmlReader.LocalName != "left" || reader.XmlReader.NamespaceURI != Namespace.Word || (reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
+            while(reader.XmlReader.LocalName != "left" || reader.XmlReader.NamespaceURI != Namespace.W || (reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
             {
                 reader.XmlReader.Read();
             }
@@ -125,14 +125,14 @@ namespace Independentsoft.Office.Word
             LeftBorder copy = new LeftBorder();
             
             copy.color = color;
-            copy.hasFrame = hasFrame;
-            copy.hasShadow = hasShadow;
-            copy.size = size;
+            copy.frame = this.frame;
+            copy.shadow = this.shadow;
+            copy.width = this.width;
             copy.style = style;
-            copy.shade = shade;
-            copy.spacing = spacing;
-            copy.tColor = tColor;
-            copy.tint = tint;
+            copy.themeShade = this.themeShade;
+            copy.space = this.space;
+            copy.themeColor = this.themeColor;
+            copy.themeTint = this.themeTint;
 
             return copy;
         }
@@ -144,17 +144,17 @@ namespace Independentsoft.Office.Word
         public override string ToString()
         {
             // w:val is always written, because style has no "unset" value here.
-            string xml = "<w:left w:val=\"" + StandardBorderStyleConverter.Convert(style) + "\"";
+            string xml = "<w:left w:val=\"" + global::bv.cip(style) + "\"";
 
             // A value of -1 or lower means unset, so the attribute is left out.
-            if(spacing > -1)
+            if(this.space > -1)
             {
-                xml += " w:space=\"" + spacing.ToString() + "\"";
+                xml += " w:space=\"" + this.space.ToString() + "\"";
             }
 
-            if(size > -1)
+            if(this.width > -1)
             {
-                xml += " w:sz=\"" + size.ToString() + "\"";
+                xml += " w:sz=\"" + this.width.ToString() + "\"";
             }
 
             if(color != null)
@@ -162,28 +162,28 @@ namespace Independentsoft.Office.Word
                 xml += " w:color=\"" + System.Security.SecurityElement.Escape(color) + "\"";
             }
 
-            if(tColor != ThemeColor.None)
+            if(this.themeColor != ThemeColor.None)
             {
-                xml += " w:themeColor=\"" + ThemeColorConverter.Convert(tColor) + "\"";
+                xml += " w:themeColor=\"" + Utils.GetThemeColorString(this.themeColor) + "\"";
             }
 
             // Only values from 0 to 255 are written, in lowercase hex without padding, for example
             // 191 gives "bf".
-            if(tint > -1 && tint < 256)
+            if(this.themeTint > -1 && this.themeTint < 256)
             {
-                xml += " w:themeTint=\"" + System.Convert.ToString(tint, 16) + "\"";
+                xml += " w:themeTint=\"" + System.Convert.ToString(this.themeTint, 16) + "\"";
             }
 
-            if(shade > -1 && shade < 256)
+            if(this.themeShade > -1 && this.themeShade < 256)
             {
-                xml += " w:themeShade=\"" + System.Convert.ToString(shade, 16) + "\"";
+                xml += " w:themeShade=\"" + System.Convert.ToString(this.themeShade, 16) + "\"";
             }
 
             // Only True writes "true". Off is written explicitly as "false", and False writes
             // nothing.
-            if(hasShadow != ExtendedBoolean.False)
+            if(this.shadow != ExtendedBoolean.False)
             {
-                if(hasShadow == ExtendedBoolean.True)
+                if(this.shadow == ExtendedBoolean.True)
                 {
                     xml += " w:shadow=\"true\"";
                 }
@@ -193,9 +193,9 @@ namespace Independentsoft.Office.Word
                 }
             }
 
-            if(hasFrame != ExtendedBoolean.False)
+            if(this.frame != ExtendedBoolean.False)
             {
-                if(hasFrame == ExtendedBoolean.True)
+                if(this.frame == ExtendedBoolean.True)
                 {
                     xml += " w:frame=\"true\"";
                 }

@@ -70,8 +70,8 @@ namespace Independentsoft.Office.Word
 
         private void Parse(InternalXmlReader reader)
         {
-            string idString = reader.XmlReader.GetAttribute("id", Namespace.Word);
-            string valueString = reader.XmlReader.GetAttribute("val", Namespace.Word);
+            string idString = reader.XmlReader.GetAttribute("id", Namespace.W);
+            string valueString = reader.XmlReader.GetAttribute("val", Namespace.W);
             
             if(idString != null && idString.Length > 0)
             {
@@ -85,7 +85,7 @@ namespace Independentsoft.Office.Word
             }
 
             // Consumes through the end of w:manualWidth so the caller continues after it.
-            while(reader.XmlReader.LocalName != "manualWidth" || reader.XmlReader.NamespaceURI != Namespace.Word || (reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
+            while(reader.XmlReader.LocalName != "manualWidth" || reader.XmlReader.NamespaceURI != Namespace.W || (reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
             {
                 reader.XmlReader.Read();
             }

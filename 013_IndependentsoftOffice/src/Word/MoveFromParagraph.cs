@@ -25,9 +25,9 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {
-            string author = reader.XmlReader.GetAttribute("author", Namespace.Word);
-            string dateString = reader.XmlReader.GetAttribute("date", Namespace.Word);
-            string idString = reader.XmlReader.GetAttribute("id", Namespace.Word);
+            string author = reader.XmlReader.GetAttribute("author", Namespace.W);
+            string dateString = reader.XmlReader.GetAttribute("date", Namespace.W);
+            string idString = reader.XmlReader.GetAttribute("id", Namespace.W);
 
             Author = author;
 
@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Word
                 ID = Int32.Parse(idString);
             }
 
-            while(reader.XmlReader.LocalName != "moveFromRun" || reader.XmlReader.NamespaceURI != Namespace.Word || (reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
+            while(reader.XmlReader.LocalName != "moveFromRun" || reader.XmlReader.NamespaceURI != Namespace.W || (reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
             {
                 reader.XmlReader.Read();
             }

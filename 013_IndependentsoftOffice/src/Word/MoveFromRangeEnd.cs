@@ -25,13 +25,13 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {
-            string displacedByCustomString = reader.XmlReader.GetAttribute("displacedByCustomXml", Namespace.Word);
-            string idString = reader.XmlReader.GetAttribute("id", Namespace.Word);
+            string displacedByCustomString = reader.XmlReader.GetAttribute("displacedByCustomXml", Namespace.W);
+            string idString = reader.XmlReader.GetAttribute("id", Namespace.W);
             
             // An empty attribute keeps DisplacedByCustomXml at None.
             if(displacedByCustomString != null && displacedByCustomString.Length > 0)
             {
-                DisplacedByCustomXml = DisplacedByCustomXmlConverter.Convert(displacedByCustomString);
+                DisplacedByCustomXml = EnumHelper.GetDisplacedByCustomXml(displacedByCustomString);
             }
 
             if(idString != null && idString.Length > 0)
@@ -41,7 +41,7 @@ namespace Independentsoft.Office.Word
 
             // Consumes through the end of w:moveFromRangeEnd, or stops on it when it is
             // self-closing.
-            while(reader.XmlReader.LocalName != "moveFromRangeEnd" || reader.XmlReader.NamespaceURI != Namespace.Word || (reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
+            while(reader.XmlReader.LocalName != "moveFromRangeEnd" || reader.XmlReader.NamespaceURI != Namespace.W || (reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
             {
                 reader.XmlReader.Read();
             }
@@ -93,7 +93,7 @@ namespace Independentsoft.Office.Word
 
             if(DisplacedByCustomXml != DisplacedByCustomXml.None)
             {
-                xml += " w:displacedByCustomXml=\"" + DisplacedByCustomXmlConverter.Convert(DisplacedByCustomXml) + "\"";
+                xml += " w:displacedByCustomXml=\"" + EnumHelper.GetString(DisplacedByCustomXml) + "\"";
             }
 
             // With nothing set, the output is "<w:moveFromRangeStart />"'s counterpart,

@@ -27,20 +27,20 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {
-            string name = reader.XmlReader.GetAttribute("name", Namespace.Word);
-            string author = reader.XmlReader.GetAttribute("author", Namespace.Word);
-            string displacedByCustomString = reader.XmlReader.GetAttribute("displacedByCustomXml", Namespace.Word);
-            string idString = reader.XmlReader.GetAttribute("id", Namespace.Word);
-            string columnFirstString = reader.XmlReader.GetAttribute("colFirst", Namespace.Word);
-            string columnLastString = reader.XmlReader.GetAttribute("colLast", Namespace.Word);
-            string dateString = reader.XmlReader.GetAttribute("date", Namespace.Word);
+            string name = reader.XmlReader.GetAttribute("name", Namespace.W);
+            string author = reader.XmlReader.GetAttribute("author", Namespace.W);
+            string displacedByCustomString = reader.XmlReader.GetAttribute("displacedByCustomXml", Namespace.W);
+            string idString = reader.XmlReader.GetAttribute("id", Namespace.W);
+            string columnFirstString = reader.XmlReader.GetAttribute("colFirst", Namespace.W);
+            string columnLastString = reader.XmlReader.GetAttribute("colLast", Namespace.W);
+            string dateString = reader.XmlReader.GetAttribute("date", Namespace.W);
 
             Name = name;
             Author = author;
             
             if(displacedByCustomString != null && displacedByCustomString.Length > 0)
             {
-                DisplacedByCustomXml = DisplacedByCustomXmlConverter.Convert(displacedByCustomString);
+                DisplacedByCustomXml = EnumHelper.GetDisplacedByCustomXml(displacedByCustomString);
             }
 
             if(idString != null && idString.Length > 0)
@@ -69,7 +69,7 @@ namespace Independentsoft.Office.Word
 
             // Consumes through the end of w:moveFromRangeStart, or stops on the element when it is
             // self-closing.
-            while(reader.XmlReader.LocalName != "moveFromRangeStart" || reader.XmlReader.NamespaceURI != Namespace.Word || (reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
+            while(reader.XmlReader.LocalName != "moveFromRangeStart" || reader.XmlReader.NamespaceURI != Namespace.W || (reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
             {
                 reader.XmlReader.Read();
             }
@@ -145,7 +145,7 @@ namespace Independentsoft.Office.Word
 
             if(DisplacedByCustomXml != DisplacedByCustomXml.None)
             {
-                xml += " w:displacedByCustomXml=\"" + DisplacedByCustomXmlConverter.Convert(DisplacedByCustomXml) + "\"";
+                xml += " w:displacedByCustomXml=\"" + EnumHelper.GetString(DisplacedByCustomXml) + "\"";
             }
 
             // Only dates later than DateTime.MinValue are written, in the invariant "s" format.

@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Word
         {
         }
 
-        internal MoveFromRunContent(XmlReader reader)
+        internal MoveFromRunContent(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -56,16 +56,16 @@ namespace Independentsoft.Office.Word
         /// to be on the moveFrom start tag and leaves it on the matching end tag, or on the start
         /// tag itself when the element is empty.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Compared against LocalName below to find the closing tag of this element.
             string elementName = "moveFrom";
-            string ns = Util.WordNamespace;
+            string ns = Namespace.W;
 
             // Null when the attribute is absent; ToString then leaves the author out.
-            author = reader.GetAttribute("author", ns);
+            author = reader.XmlReader.GetAttribute("author", ns);
 
-            string idValue = reader.GetAttribute("id", ns);
+            string idValue = reader.XmlReader.GetAttribute("id", ns);
 
             // A missing or empty id leaves the field unchanged. A non-numeric or out-of-range
             // value makes long.Parse throw and stops the whole parse.
@@ -74,7 +74,7 @@ namespace Independentsoft.Office.Word
                 id = long.Parse(idValue);
             }
 
-            string dateValue = reader.GetAttribute("date", ns);
+            string dateValue = reader.XmlReader.GetAttribute("date", ns);
 
             if (dateValue != null && dateValue.Length > 0)
             {
@@ -89,14 +89,14 @@ namespace Independentsoft.Office.Word
             // which stops at once for an empty element.
             do
             {
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         // "r" is matched twice, once here in the word namespace for a text run and
                         // once further down in the math namespace for a MathRun. The namespace
                         // check is what keeps the two apart.
-                        if (reader.LocalName == "r" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == ns)
                         {
                             Run run = new Run(reader);
                             Content.Add(run);
@@ -108,11 +108,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "smartTag" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "smartTag" && reader.XmlReader.NamespaceURI == ns)
                         {
                             Word.CustomMarkup.SmartTag smartTag = new Word.CustomMarkup.SmartTag(reader);
                             Content.Add(smartTag);
@@ -121,11 +121,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "customXml" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == ns)
                         {
                             CustomXmlRun customXml = new CustomXmlRun(reader);
                             Content.Add(customXml);
@@ -134,11 +134,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "sdt" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == ns)
                         {
                             StructuredDocumentTagRun structuredDocumentTag = new StructuredDocumentTagRun(reader);
                             Content.Add(structuredDocumentTag);
@@ -147,11 +147,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "proofErr" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == ns)
                         {
                             ProofingError proofingError = new ProofingError(reader);
                             Content.Add(proofingError);
@@ -160,11 +160,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "permEnd" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == ns)
                         {
                             RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(reader);
                             Content.Add(rangePermissionEnd);
@@ -173,11 +173,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "permStart" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == ns)
                         {
                             RangePermissionStart rangePermissionStart = new RangePermissionStart(reader);
                             Content.Add(rangePermissionStart);
@@ -186,11 +186,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "del" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == ns)
                         {
                             DeletedRunContent del = new DeletedRunContent(reader);
                             Content.Add(del);
@@ -199,11 +199,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "ins" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == ns)
                         {
                             InsertedRunContent ins = new InsertedRunContent(reader);
                             Content.Add(ins);
@@ -212,11 +212,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "moveTo" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == ns)
                         {
                             MoveToRunContent moveTo = new MoveToRunContent(reader);
                             Content.Add(moveTo);
@@ -225,13 +225,13 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         // Math elements are matched against Namespace.Math, not the word namespace
                         // held in ns.
-                        if (reader.LocalName == "oMath" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.OfficeMath officeMath = new Word.Math.OfficeMath(reader);
                             Content.Add(officeMath);
@@ -240,11 +240,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "oMathPara" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.MathParagraph mathParagraph = new Word.Math.MathParagraph(reader);
                             Content.Add(mathParagraph);
@@ -253,11 +253,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "bookmarkEnd" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == ns)
                         {
                             BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
                             Content.Add(bookmarkEnd);
@@ -266,11 +266,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "bookmarkStart" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == ns)
                         {
                             BookmarkStart bookmarkStart = new BookmarkStart(reader);
                             Content.Add(bookmarkStart);
@@ -279,11 +279,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "moveFromRangeEnd" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == ns)
                         {
                             MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(reader);
                             Content.Add(moveFromRangeEnd);
@@ -292,11 +292,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "moveFromRangeStart" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == ns)
                         {
                             MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);
                             Content.Add(moveFromRangeStart);
@@ -305,11 +305,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "moveToRangeEnd" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == ns)
                         {
                             MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);
                             Content.Add(moveToRangeEnd);
@@ -318,11 +318,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "moveToRangeStart" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == ns)
                         {
                             MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
                             Content.Add(moveToRangeStart);
@@ -331,11 +331,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "customXmlDelRangeEnd" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == ns)
                         {
                             CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(reader);
                             Content.Add(customXmlDeletionEnd);
@@ -344,11 +344,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "customXmlDelRangeStart" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == ns)
                         {
                             CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(reader);
                             Content.Add(customXmlDeletionStart);
@@ -357,11 +357,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "customXmlInsRangeEnd" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == ns)
                         {
                             CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(reader);
                             Content.Add(customXmlInsertionEnd);
@@ -370,11 +370,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "customXmlInsRangeStart" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == ns)
                         {
                             CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(reader);
                             Content.Add(customXmlInsertionStart);
@@ -383,11 +383,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "customXmlMoveFromRangeEnd" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == ns)
                         {
                             CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(reader);
                             Content.Add(customXmlMoveFromEnd);
@@ -396,11 +396,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "customXmlMoveFromRangeStart" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == ns)
                         {
                             CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(reader);
                             Content.Add(customXmlMoveFromStart);
@@ -409,11 +409,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "customXmlMoveToRangeEnd" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == ns)
                         {
                             CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(reader);
                             Content.Add(customXmlMoveToEnd);
@@ -422,11 +422,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "customXmlMoveToRangeStart" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == ns)
                         {
                             CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(reader);
                             Content.Add(customXmlMoveToStart);
@@ -435,11 +435,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "commentRangeStart" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == ns)
                         {
                             CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
                             Content.Add(commentRangeStart);
@@ -448,11 +448,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "commentRangeEnd" && reader.NamespaceURI == ns)
+                        if (reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == ns)
                         {
                             CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
                             Content.Add(commentRangeEnd);
@@ -461,11 +461,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "acc" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "acc" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.Accent accent = new Word.Math.Accent(reader);
                             Content.Add(accent);
@@ -474,11 +474,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "bar" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.Bar bar = new Word.Math.Bar(reader);
                             Content.Add(bar);
@@ -487,11 +487,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "borderBox" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "borderBox" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.BorderBox borderBox = new Word.Math.BorderBox(reader);
                             Content.Add(borderBox);
@@ -500,11 +500,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "box" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "box" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.Box box = new Word.Math.Box(reader);
                             Content.Add(box);
@@ -513,11 +513,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "d" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "d" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.Delimiter delimiter = new Word.Math.Delimiter(reader);
                             Content.Add(delimiter);
@@ -526,11 +526,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "eqArr" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "eqArr" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.EquationArray equationalArray = new Word.Math.EquationArray(reader);
                             Content.Add(equationalArray);
@@ -539,11 +539,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "f" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.Fraction fraction = new Word.Math.Fraction(reader);
                             Content.Add(fraction);
@@ -552,11 +552,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "func" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "func" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.Function function = new Word.Math.Function(reader);
                             Content.Add(function);
@@ -565,11 +565,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "groupChr" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "groupChr" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.GroupCharacter groupCharacter = new Word.Math.GroupCharacter(reader);
                             Content.Add(groupCharacter);
@@ -578,11 +578,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "limLow" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "limLow" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.LowerLimit lowerLimit = new Word.Math.LowerLimit(reader);
                             Content.Add(lowerLimit);
@@ -591,11 +591,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "limUpp" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "limUpp" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.UpperLimit upperLimit = new Word.Math.UpperLimit(reader);
                             Content.Add(upperLimit);
@@ -604,11 +604,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "m" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.Matrix matrix = new Word.Math.Matrix(reader);
                             Content.Add(matrix);
@@ -617,11 +617,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "nary" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "nary" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.Nary nary = new Word.Math.Nary(reader);
                             Content.Add(nary);
@@ -630,11 +630,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "phant" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "phant" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.Phantom phant = new Word.Math.Phantom(reader);
                             Content.Add(phant);
@@ -643,13 +643,13 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         // Same local name as the word run above; only the math namespace sends it
                         // here.
-                        if (reader.LocalName == "r" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.MathRun run = new Word.Math.MathRun(reader);
                             Content.Add(run);
@@ -658,11 +658,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "rad" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "rad" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.Radical radical = new Word.Math.Radical(reader);
                             Content.Add(radical);
@@ -671,11 +671,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "sPre" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "sPre" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.PreSubSuperscript preSubSuperscript = new Word.Math.PreSubSuperscript(reader);
                             Content.Add(preSubSuperscript);
@@ -684,11 +684,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "sSub" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "sSub" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.Subscript subscript = new Word.Math.Subscript(reader);
                             Content.Add(subscript);
@@ -697,11 +697,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "sSubSup" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "sSubSup" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.SubSuperscript subSuperscript = new Word.Math.SubSuperscript(reader);
                             Content.Add(subSuperscript);
@@ -710,11 +710,11 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (reader.LocalName != null && reader.NamespaceURI != null)
+                if (reader.XmlReader.LocalName != null && reader.XmlReader.NamespaceURI != null)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        if (reader.LocalName == "sSup" && reader.NamespaceURI == Namespace.Math)
+                        if (reader.XmlReader.LocalName == "sSup" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             Word.Math.Superscript superscript = new Word.Math.Superscript(reader);
                             Content.Add(superscript);
@@ -726,11 +726,11 @@ namespace Independentsoft.Office.Word
                 // moveFrom tag. Nested elements with other names, or a moveFrom in another
                 // namespace, never end the loop. If the reader runs out first, the loop ends when
                 // Read returns false.
-                if (reader.LocalName == elementName && reader.NamespaceURI == ns && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == ns && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
-            } while (reader.Read());
+            } while (reader.XmlReader.Read());
         }
 
         /// <summary>
@@ -806,7 +806,7 @@ namespace Independentsoft.Office.Word
             if (author != null)
             {
                 // The author is escaped because it is free text inside a double-quoted attribute.
-                stringBuilder.Append(" w:author=\"" + Util.ConvertToXmlEscape(author) + "\"");
+                stringBuilder.Append(" w:author=\"" + Util.EncodeEscapeCharacters(author) + "\"");
             }
 
             // Only non-negative ids are written; a negative id leaves the attribute out.

@@ -29,11 +29,11 @@ namespace Independentsoft.Office.Word
         {
             string mainTagLocalName = "moveTo";
 
-            Author = reader.XmlReader.GetAttribute("author", OoxmlHelper.WordprocessingMLNamespace);
+            Author = reader.XmlReader.GetAttribute("author", Namespace.W);
 
-            string attributeValue = reader.XmlReader.GetAttribute("date", OoxmlHelper.WordprocessingMLNamespace);
+            string attributeValue = reader.XmlReader.GetAttribute("date", Namespace.W);
 
-            string idValue = reader.XmlReader.GetAttribute("id", OoxmlHelper.WordprocessingMLNamespace);
+            string idValue = reader.XmlReader.GetAttribute("id", Namespace.W);
 
             // A missing or empty date leaves Date at its default, which ToString treats as no date
             // and omits.
@@ -44,12 +44,12 @@ namespace Independentsoft.Office.Word
 
             if (idValue != null && idValue.Length > 0)
             {
-                ID = OoxmlHelper.ParseNonNegativeInt(idValue);
+                ID = Util.ParseInt(idValue);
             }
 
             // Skips any child content until the matching moveTo end tag in the WordprocessingML
             // namespace, or stops at once if the element is self-closing.
-            while (!(reader.XmlReader.LocalName == mainTagLocalName && reader.XmlReader.NamespaceURI == OoxmlHelper.WordprocessingMLNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == mainTagLocalName && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
                 reader.XmlReader.Read();
             }
@@ -79,7 +79,7 @@ namespace Independentsoft.Office.Word
 
             if (Author != null)
             {
-                xml = xml + " w:author=\"" + OoxmlHelper.ConvertXmlNodeCharacters(Author) + "\"";
+                xml = xml + " w:author=\"" + Util.EncodeEscapeCharacters(Author) + "\"";
             }
 
             if (ID > -1)

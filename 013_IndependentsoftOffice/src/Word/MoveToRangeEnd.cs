@@ -26,14 +26,14 @@ namespace Independentsoft.Office.Word
 
             if (reader.XmlReader.HasAttributes)
             {
-                string attributeValue = reader.XmlReader.GetAttribute("displacedByCustomXml", OoxmlHelper.WordprocessingMLNamespace);
+                string attributeValue = reader.XmlReader.GetAttribute("displacedByCustomXml", Namespace.W);
 
                 if (attributeValue != null && attributeValue.Length > 0)
                 {
-                    DisplacedByCustomXml = WordEnumHelper.ParseDisplacedByCustomXml(attributeValue);
+                    DisplacedByCustomXml = EnumHelper.GetDisplacedByCustomXml(attributeValue);
                 }
 
-                attributeValue = reader.XmlReader.GetAttribute("id", OoxmlHelper.WordprocessingMLNamespace);
+                attributeValue = reader.XmlReader.GetAttribute("id", Namespace.W);
 
                 if (attributeValue != null && attributeValue.Length > 0)
                 {
@@ -45,7 +45,7 @@ namespace Independentsoft.Office.Word
 
             // Advances the reader to the element's own end tag or stops on a self-closing element,
             // so the caller resumes after this range end.
-            while (!(reader.XmlReader.LocalName == mainTagLocalName && reader.XmlReader.NamespaceURI == OoxmlHelper.WordprocessingMLNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == mainTagLocalName && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
                 reader.XmlReader.Read();
             }
@@ -73,7 +73,7 @@ namespace Independentsoft.Office.Word
             return moveToRangeEnd;
         }
 
-        internal override MarkupRange CloneMarkupRange()
+        internal override MarkupRange CreateClone()
         {
             return this.Clone();
         }
@@ -92,7 +92,7 @@ namespace Independentsoft.Office.Word
             }
             if (DisplacedByCustomXml != DisplacedByCustomXml.None)
             {
-                xml = xml + " w:displacedByCustomXml=\"" + WordEnumHelper.ConvertDisplacedByCustomXml(DisplacedByCustomXml) + "\"";
+                xml = xml + " w:displacedByCustomXml=\"" + EnumHelper.GetString(DisplacedByCustomXml) + "\"";
             }
 
             // Always written as a self-closing element.

@@ -27,14 +27,14 @@ namespace Independentsoft.Office.Word
 
             if (reader.XmlReader.HasAttributes)
             {
-                string attributeValue = reader.XmlReader.GetAttribute("displacedByCustomXml", OoxmlHelper.WordprocessingMLNamespace);
+                string attributeValue = reader.XmlReader.GetAttribute("displacedByCustomXml", Namespace.W);
 
                 if (attributeValue != null && attributeValue.Length > 0)
                 {
-                    DisplacedByCustomXml = WordEnumHelper.ParseDisplacedByCustomXml(attributeValue);
+                    DisplacedByCustomXml = EnumHelper.GetDisplacedByCustomXml(attributeValue);
                 }
 
-                attributeValue = reader.XmlReader.GetAttribute("id", OoxmlHelper.WordprocessingMLNamespace);
+                attributeValue = reader.XmlReader.GetAttribute("id", Namespace.W);
 
                 if (attributeValue != null && attributeValue.Length > 0)
                 {
@@ -43,31 +43,31 @@ namespace Independentsoft.Office.Word
                     ID = Int64.Parse(attributeValue);
                 }
 
-                attributeValue = reader.XmlReader.GetAttribute("colFirst", OoxmlHelper.WordprocessingMLNamespace);
+                attributeValue = reader.XmlReader.GetAttribute("colFirst", Namespace.W);
                 
                 if (attributeValue != null && attributeValue.Length > 0)
                 {
-                    FirstColumn = OoxmlHelper.ParseNonNegativeInt(attributeValue);
+                    FirstColumn = Util.ParseInt(attributeValue);
                 }
 
-                attributeValue = reader.XmlReader.GetAttribute("colLast", OoxmlHelper.WordprocessingMLNamespace);
+                attributeValue = reader.XmlReader.GetAttribute("colLast", Namespace.W);
 
                 if (attributeValue != null && attributeValue.Length > 0)
                 {
-                    LastColumn = OoxmlHelper.ParseNonNegativeInt(attributeValue);
+                    LastColumn = Util.ParseInt(attributeValue);
                 }
 
-                attributeValue = reader.XmlReader.GetAttribute("name", OoxmlHelper.WordprocessingMLNamespace);
+                attributeValue = reader.XmlReader.GetAttribute("name", Namespace.W);
 
                 // Name and Author are copied as they are, so a missing attribute becomes null, and
                 // ToString then leaves it out.
                 Name = attributeValue;
 
-                attributeValue = reader.XmlReader.GetAttribute("author", OoxmlHelper.WordprocessingMLNamespace);
+                attributeValue = reader.XmlReader.GetAttribute("author", Namespace.W);
 
                 Author = attributeValue;
 
-                attributeValue = reader.XmlReader.GetAttribute("date", OoxmlHelper.WordprocessingMLNamespace);
+                attributeValue = reader.XmlReader.GetAttribute("date", Namespace.W);
 
                 if (attributeValue != null && attributeValue.Length > 0)
                 {
@@ -77,7 +77,7 @@ namespace Independentsoft.Office.Word
 
             // Skips ahead to the element's own end tag, or stops on a self-closing element,
             // leaving the reader on this element.
-            while (!(reader.XmlReader.LocalName == mainTagLocalName && reader.XmlReader.NamespaceURI == OoxmlHelper.WordprocessingMLNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == mainTagLocalName && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
                 reader.XmlReader.Read();
             }
@@ -114,7 +114,7 @@ namespace Independentsoft.Office.Word
         /// <summary>
         /// Lets code that holds only a MarkupRange get a copy of the right type.
         /// </summary>
-        internal override MarkupRange CloneMarkupRange()
+        internal override MarkupRange CreateClone()
         {
             return this.Clone();
         }
@@ -128,12 +128,12 @@ namespace Independentsoft.Office.Word
            
             if (Name != null)
             {
-                xml = xml + " w:name=\"" + OoxmlHelper.ConvertXmlNodeCharacters(Name) + "\"";
+                xml = xml + " w:name=\"" + Util.EncodeEscapeCharacters(Name) + "\"";
             }
         
             if (Author != null)
             {
-                xml = xml + " w:author=\"" + OoxmlHelper.ConvertXmlNodeCharacters(Author) + "\"";
+                xml = xml + " w:author=\"" + Util.EncodeEscapeCharacters(Author) + "\"";
             }
 
             // A column index of -1 or less counts as unset and is left out, so 0 is still written.
@@ -153,7 +153,7 @@ namespace Independentsoft.Office.Word
             }
             if(DisplacedByCustomXml != DisplacedByCustomXml.None)
             {
-                xml = xml + " w:displacedByCustomXml=\"" + WordEnumHelper.ConvertDisplacedByCustomXml(DisplacedByCustomXml) + "\"";
+                xml = xml + " w:displacedByCustomXml=\"" + EnumHelper.GetString(DisplacedByCustomXml) + "\"";
             }
                  
             // DateTime.MinValue means no date, so only a later value is written.

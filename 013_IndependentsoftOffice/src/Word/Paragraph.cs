@@ -126,20 +126,20 @@ namespace Independentsoft.Office.Word
         {
             // The name that marks the end of this element. Only an end or empty tag with this
             // name, in the Word2006 namespace, stops the loop.
-            string startElementLocalName = Constants.Paragraph;
+            string startElementLocalName = "p";
 
             // Every attribute is read while the reader still sits on the start tag. Once the loop
             // calls Read, GetAttribute no longer refers to this element.
-            deletionRevisionID = b.XmlReader.GetAttribute(Constants.DeletionRevisionId, Namespace.Word2006);
-            propertiesRevisionID = b.XmlReader.GetAttribute(Constants.PropertiesRevisionId, Namespace.Word2006);
-            revisionID = b.XmlReader.GetAttribute(Constants.RevisionId, Namespace.Word2006);
-            runRevisionID = b.XmlReader.GetAttribute(Constants.RunRevisionId, Namespace.Word2006);
-            glyphFormattingRevisionID = b.XmlReader.GetAttribute(Constants.GlyphFormattingRevisionId, Namespace.Word2006);
+            deletionRevisionID = b.XmlReader.GetAttribute("rsidDel", Namespace.W);
+            propertiesRevisionID = b.XmlReader.GetAttribute("rsidP", Namespace.W);
+            revisionID = b.XmlReader.GetAttribute("rsidR", Namespace.W);
+            runRevisionID = b.XmlReader.GetAttribute("rsidRDefault", Namespace.W);
+            glyphFormattingRevisionID = b.XmlReader.GetAttribute("rsidRPr", Namespace.W);
             // The paragraph and text IDs live in the Word2012 namespace, unlike the revision IDs
             // above, which are read from Word2006. A missing attribute leaves the field null, and
             // ToString then omits that attribute.
-            paragraphId = b.XmlReader.GetAttribute(Constants.ParagraphId, Namespace.Word2012);
-            textId = b.XmlReader.GetAttribute(Constants.TextId, Namespace.Word2012);
+            paragraphId = b.XmlReader.GetAttribute("paraId", Namespace.W14);
+            textId = b.XmlReader.GetAttribute("textId", Namespace.W14);
 
             while (true)
             {
@@ -147,163 +147,163 @@ namespace Independentsoft.Office.Word
                 // The end-of-paragraph test below then runs on wherever that constructor left the
                 // reader. Elements that match no branch are not stored; the Read at the bottom
                 // simply passes over them.
-                if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.ParagraphProperties && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "pPr" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // A later properties element replaces an earlier one rather than merging with
                     // it, so only the last one read is kept.
                     properties = new ParagraphProperties(b);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.Run && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "r" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Run run = new Run(b);
                     content.Add(run);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.SmartTag && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "smartTag" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     SmartTag smartTag = new SmartTag(b);
                     content.Add(smartTag);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlRun && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "customXml" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlRun customXmlRun = new CustomXmlRun(b);
                     content.Add(customXmlRun);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.StructuredDocumentTagRun && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "sdt" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     StructuredDocumentTagRun sdtr = new StructuredDocumentTagRun(b);
                     content.Add(sdtr);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.SimpleField && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "fldSimple" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     SimpleField field = new SimpleField(b);
                     content.Add(field);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.Hyperlink && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "hyperlink" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Hyperlink hyperlink = new Hyperlink(b);
                     content.Add(hyperlink);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.ProofingError && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "proofErr" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     ProofingError err = new ProofingError(b);
                     content.Add(err);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.PermissionEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "permEnd" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     RangePermissionEnd permissionEnd = new RangePermissionEnd(b);
                     content.Add(permissionEnd);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.PermissionStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "permStart" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     RangePermissionStart permissionStart = new RangePermissionStart(b);
                     content.Add(permissionStart);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.Deleted && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "del" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     DeletedRunContent deleted = new DeletedRunContent(b);
                     content.Add(deleted);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.Inserted && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "ins" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     InsertedRunContent inserted = new InsertedRunContent(b);
                     content.Add(inserted);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.MoveFrom && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "moveFrom" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRunContent moveFrom = new MoveFromRunContent(b);
                     content.Add(moveFrom);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.MoveTo && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "moveTo" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRunContent moveTo = new MoveToRunContent(b);
                     content.Add(moveTo);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.Math2013 && b.XmlReader.NamespaceURI == Namespace.Math2013)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "oMath" && b.XmlReader.NamespaceURI == Namespace.M)
                 {
                     Math.OfficeMath officeMath = new Math.OfficeMath(b);
                     content.Add(officeMath);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.MathParagraph2013 && b.XmlReader.NamespaceURI == Namespace.Math2013)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "oMathPara" && b.XmlReader.NamespaceURI == Namespace.M)
                 {
                     Math.MathParagraph officeMath = new Math.MathParagraph(b);
                     content.Add(officeMath);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.BookmarkEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "bookmarkEnd" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     BookmarkEnd bookmarkEnd = new BookmarkEnd(b);
                     content.Add(bookmarkEnd);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.BookmarkStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "bookmarkStart" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     BookmarkStart bookmarkStart = new BookmarkStart(b);
                     content.Add(bookmarkStart);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.MoveFromRangeEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "moveFromRangeEnd" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(b);
                     content.Add(moveFromRangeEnd);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.MoveFromRangeStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "moveFromRangeStart" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(b);
                     content.Add(moveFromRangeStart);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.MoveToRangeEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "moveToRangeEnd" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(b);
                     content.Add(moveToRangeEnd);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.MoveToRangeStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "moveToRangeStart" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRangeStart moveToRangeStart = new MoveToRangeStart(b);
                     content.Add(moveToRangeStart);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlDeletionEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "customXmlDelRangeEnd" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(b);
                     content.Add(customXmlDeletionEnd);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlDeletionStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "customXmlDelRangeStart" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(b);
                     content.Add(customXmlDeletionStart);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlInsertionEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "customXmlInsRangeEnd" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(b);
                     content.Add(customXmlInsertionEnd);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlInsertionStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "customXmlInsRangeStart" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(b);
                     content.Add(customXmlInsertionStart);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlMoveFromEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(b);
                     content.Add(customXmlMoveFromEnd);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlMoveFromStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "customXmlMoveFromRangeStart" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(b);
                     content.Add(customXmlMoveFromStart);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlMoveToEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "customXmlMoveToRangeEnd" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(b);
                     content.Add(customXmlMoveToEnd);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CustomXmlMoveToStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "customXmlMoveToRangeStart" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(b);
                     content.Add(customXmlMoveToStart);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CommentRangeStart && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "commentRangeStart" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CommentRangeStart commentRangeStart = new CommentRangeStart(b);
                     content.Add(commentRangeStart);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == Constants.CommentRangeEnd && b.XmlReader.NamespaceURI == Namespace.Word2006)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "commentRangeEnd" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CommentRangeEnd commentRangeEnd = new CommentRangeEnd(b);
                     content.Add(commentRangeEnd);
@@ -314,7 +314,7 @@ namespace Independentsoft.Office.Word
                 // here with no children. Only the local name and namespace are compared, never the
                 // depth. The match is against the fixed paragraph name, so any element that ends
                 // with that same name and namespace also ends the loop.
-                if (b.XmlReader.LocalName == startElementLocalName && b.XmlReader.NamespaceURI == Namespace.Word2006 && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
+                if (b.XmlReader.LocalName == startElementLocalName && b.XmlReader.NamespaceURI == Namespace.W && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -388,17 +388,17 @@ namespace Independentsoft.Office.Word
             string wrPrProps = "";
             if (deletionRevisionID != null)
             {
-                wrPrProps += "w:rsidDel=\"" + Utils.ConvertEscape(deletionRevisionID) + "\" ";
+                wrPrProps += "w:rsidDel=\"" + Util.EncodeEscapeCharacters(deletionRevisionID) + "\" ";
             }
 
             if (propertiesRevisionID != null)
             {
-                wrPrProps += "w:rsidP=\"" + Utils.ConvertEscape(propertiesRevisionID) + "\" ";
+                wrPrProps += "w:rsidP=\"" + Util.EncodeEscapeCharacters(propertiesRevisionID) + "\" ";
             }
 
             if (revisionID != null)
             {
-                wrPrProps += "w:rsidR=\"" + Utils.ConvertEscape(revisionID) + "\" ";
+                wrPrProps += "w:rsidR=\"" + Util.EncodeEscapeCharacters(revisionID) + "\" ";
             }
 
             if (runRevisionID != null)
@@ -407,22 +407,22 @@ namespace Independentsoft.Office.Word
                 // formatting ID below under rsidRPr. ParseElement reads these through the
                 // Constants names, so the two mappings have to agree for a read-then-write round
                 // trip to keep the values.
-                wrPrProps += "w:rsidRDefault=\"" + Utils.ConvertEscape(runRevisionID) + "\" ";
+                wrPrProps += "w:rsidRDefault=\"" + Util.EncodeEscapeCharacters(runRevisionID) + "\" ";
             }
 
             if (glyphFormattingRevisionID != null)
             {
-                wrPrProps += "w:rsidRPr=\"" + Utils.ConvertEscape(glyphFormattingRevisionID) + "\" ";
+                wrPrProps += "w:rsidRPr=\"" + Util.EncodeEscapeCharacters(glyphFormattingRevisionID) + "\" ";
             }
 
             if (paragraphId != null)
             {
-                wrPrProps += "w14:paraId=\"" + Utils.ConvertEscape(paragraphId) + "\" ";
+                wrPrProps += "w14:paraId=\"" + Util.EncodeEscapeCharacters(paragraphId) + "\" ";
             }
 
             if (textId != null)
             {
-                wrPrProps += "w14:textId=\"" + Utils.ConvertEscape(textId) + "\" ";
+                wrPrProps += "w14:textId=\"" + Util.EncodeEscapeCharacters(textId) + "\" ";
             }
 
             string value = "<w:p " + wrPrProps + ">";

@@ -20,9 +20,9 @@ namespace Independentsoft.Office.Word
         {
             string localName = "rPr";
 
-            string author = reader.XmlReader.GetAttribute("author", CUtil.WordNamespace);
-            string date = reader.XmlReader.GetAttribute("date", CUtil.WordNamespace);
-            string id = reader.XmlReader.GetAttribute("id", CUtil.WordNamespace);
+            string author = reader.XmlReader.GetAttribute("author", Namespace.W);
+            string date = reader.XmlReader.GetAttribute("date", Namespace.W);
+            string id = reader.XmlReader.GetAttribute("id", Namespace.W);
 
             Author = author;
 
@@ -36,14 +36,14 @@ namespace Independentsoft.Office.Word
             }
             if (id != null && id.Length > 0)
             {
-                ID = CUtil.GetLongValue(id);
+                ID = Util.ParseLong(id);
             }
 
             // Advances until the reader sits on the closing rPr tag, or on an empty rPr element,
             // so the caller resumes after this element; nested children are skipped unread.
             while (true)
             {
-                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == CUtil.WordNamespace)
+                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)
                     {
@@ -80,7 +80,7 @@ namespace Independentsoft.Office.Word
 
             if (Author != null)
             {
-                xml += " w:author=\"" + CUtil.EncodeString(Author) + "\"";
+                xml += " w:author=\"" + Util.EncodeEscapeCharacters(Author) + "\"";
             }
 
             // Only non-negative identifiers are written, so a negative ID leaves the w:id

@@ -11,6 +11,14 @@ namespace Independentsoft.Office.Word
 	/// </summary>
 	public class ParagraphProperties
 	{
+		/// <summary>
+		/// True when the markup is what an instance with no settings writes, so callers can leave it out.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || xml.Length == 0 || xml == new ParagraphProperties().ToString();
+		}
+
 		private BarBorder barBorder;
 		private BetweenBorder betweenBorder;
 		private TopBorder topBorder;
@@ -94,13 +102,13 @@ namespace Independentsoft.Office.Word
             {
                 if (reader.XmlReader.IsStartElement())
                 {
-                    if(reader.XmlReader.NamespaceURI == Namespace.Word)
+                    if(reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         if(reader.XmlReader.LocalName == "pStyle")
                         {
                             // If val is missing, styleName stays null and no pStyle is written
                             // back out.
-                            styleName = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            styleName = reader.XmlReader.GetAttribute("val", Namespace.W);
                         }
                         else if(reader.XmlReader.LocalName == "tabs")
                         {
@@ -115,7 +123,7 @@ namespace Independentsoft.Office.Word
                                     {
                                         // A tab element from another namespace is passed over, not
                                         // added to the list.
-                                        if(reader.XmlReader.NamespaceURI == Namespace.Word)
+                                        if(reader.XmlReader.NamespaceURI == Namespace.W)
                                         {
                                             Tab tab = new Tab(reader);
                                             tabs.Add(tab);
@@ -125,7 +133,7 @@ namespace Independentsoft.Office.Word
 
                                 if(reader.XmlReader.LocalName == "tabs")
                                 {
-                                    if(reader.XmlReader.NamespaceURI == Namespace.Word)
+                                    if(reader.XmlReader.NamespaceURI == Namespace.W)
                                     {
                                         // Without the IsEmptyElement test, an empty tabs element
                                         // would never match an end node. The loop would then keep
@@ -149,19 +157,19 @@ namespace Independentsoft.Office.Word
                         }
                         else if(reader.XmlReader.LocalName == "ind")
                         {
-                            string firstLine = reader.XmlReader.GetAttribute("firstLine", Namespace.Word);
-                            string firstLineChars = reader.XmlReader.GetAttribute("firstLineChars", Namespace.Word);
-                            string hanging = reader.XmlReader.GetAttribute("hanging", Namespace.Word);
-                            string hangingChars = reader.XmlReader.GetAttribute("hangingChars", Namespace.Word);
-                            string left = reader.XmlReader.GetAttribute("left", Namespace.Word);
-                            string leftChars = reader.XmlReader.GetAttribute("leftChars", Namespace.Word);
+                            string firstLine = reader.XmlReader.GetAttribute("firstLine", Namespace.W);
+                            string firstLineChars = reader.XmlReader.GetAttribute("firstLineChars", Namespace.W);
+                            string hanging = reader.XmlReader.GetAttribute("hanging", Namespace.W);
+                            string hangingChars = reader.XmlReader.GetAttribute("hangingChars", Namespace.W);
+                            string left = reader.XmlReader.GetAttribute("left", Namespace.W);
+                            string leftChars = reader.XmlReader.GetAttribute("leftChars", Namespace.W);
 
-                            string right = reader.XmlReader.GetAttribute("right", Namespace.Word);
-                            string rightChars = reader.XmlReader.GetAttribute("rightChars", Namespace.Word);
-                            string start = reader.XmlReader.GetAttribute("start", Namespace.Word);
-                            string startChars = reader.XmlReader.GetAttribute("startChars", Namespace.Word);
-                            string end = reader.XmlReader.GetAttribute("end", Namespace.Word);
-                            string endChars = reader.XmlReader.GetAttribute("endChars", Namespace.Word);
+                            string right = reader.XmlReader.GetAttribute("right", Namespace.W);
+                            string rightChars = reader.XmlReader.GetAttribute("rightChars", Namespace.W);
+                            string start = reader.XmlReader.GetAttribute("start", Namespace.W);
+                            string startChars = reader.XmlReader.GetAttribute("startChars", Namespace.W);
+                            string end = reader.XmlReader.GetAttribute("end", Namespace.W);
+                            string endChars = reader.XmlReader.GetAttribute("endChars", Namespace.W);
 
                             // The start and end attributes are the direction-neutral forms of left
                             // and right. Each one fills in its counterpart only when the left or
@@ -202,57 +210,57 @@ namespace Independentsoft.Office.Word
                             // matching Indentation value keeps its default.
                             if (firstLine != null && firstLine.Length > 0)
                             {
-                                indentation.FirstLine = StringHelper.ToInt(firstLine);
+                                indentation.FirstLine = Util.ParseInt(firstLine);
                             }
 
                             if (firstLineChars != null && firstLineChars.Length > 0)
                             {
-                                indentation.FirstLineChars = StringHelper.ToInt(firstLineChars);
+                                indentation.FirstLineChars = Util.ParseInt(firstLineChars);
                             }
 
                             if (hanging != null && hanging.Length > 0)
                             {
-                                indentation.Hanging = StringHelper.ToInt(hanging);
+                                indentation.Hanging = Util.ParseInt(hanging);
                             }
 
                             if (hangingChars != null && hangingChars.Length > 0)
                             {
-                                indentation.HangingChars = StringHelper.ToInt(hangingChars);
+                                indentation.HangingChars = Util.ParseInt(hangingChars);
                             }
 
                             if (left != null && left.Length > 0)
                             {
-                                indentation.Left = StringHelper.ToInt(left);
+                                indentation.Left = Util.ParseInt(left);
                             }
 
                             if (leftChars != null && leftChars.Length > 0)
                             {
-                                indentation.LeftChars = StringHelper.ToInt(leftChars);
+                                indentation.LeftChars = Util.ParseInt(leftChars);
                             }
 
                             if (right != null && right.Length > 0)
                             {
-                                indentation.Right = StringHelper.ToInt(right);
+                                indentation.Right = Util.ParseInt(right);
                             }
 
                             if (rightChars != null && rightChars.Length > 0)
                             {
-                                indentation.RightChars = StringHelper.ToInt(rightChars);
+                                indentation.RightChars = Util.ParseInt(rightChars);
                             }
                         }
                         else if(reader.XmlReader.LocalName == "jc")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             // An empty or missing val leaves the alignment at None, and ToString
                             // then omits jc.
                             if (val != null && val.Length > 0)
                             {
-                                horizontalTextAlignment = EnumConverter.ParseHorizontalAlignmentType(val);
+                                horizontalTextAlignment = JavaConversions.toAlignment(val);
                             }
                         }
                         else if(reader.XmlReader.LocalName == "rtl")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             // All toggle elements follow one rule. A bare element, such as
                             // <w:rtl/>, means True. An explicit val is parsed as a boolean, and a
                             // false value becomes Off, not False. False is reserved for "element
@@ -260,7 +268,7 @@ namespace Independentsoft.Office.Word
                             // val="false".
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     rightToLeft = ExtendedBoolean.True;
                                 }
@@ -276,10 +284,10 @@ namespace Independentsoft.Office.Word
                         }
                         else if(reader.XmlReader.LocalName == "adjustRightInd")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     adjustRightIndent = ExtendedBoolean.True;
                                 }
@@ -295,14 +303,14 @@ namespace Independentsoft.Office.Word
                         }
                         else if(reader.XmlReader.LocalName == "spacing")
                         {
-                            string after = reader.XmlReader.GetAttribute("after", Namespace.Word);
-                            string afterAutospacing = reader.XmlReader.GetAttribute("afterAutospacing", Namespace.Word);
-                            string afterLines = reader.XmlReader.GetAttribute("afterLines", Namespace.Word);
-                            string before = reader.XmlReader.GetAttribute("before", Namespace.Word);
-                            string beforeAutospacing = reader.XmlReader.GetAttribute("beforeAutospacing", Namespace.Word);
-                            string beforeLines = reader.XmlReader.GetAttribute("beforeLines", Namespace.Word);
-                            string line = reader.XmlReader.GetAttribute("line", Namespace.Word);
-                            string lineRule = reader.XmlReader.GetAttribute("lineRule", Namespace.Word);
+                            string after = reader.XmlReader.GetAttribute("after", Namespace.W);
+                            string afterAutospacing = reader.XmlReader.GetAttribute("afterAutospacing", Namespace.W);
+                            string afterLines = reader.XmlReader.GetAttribute("afterLines", Namespace.W);
+                            string before = reader.XmlReader.GetAttribute("before", Namespace.W);
+                            string beforeAutospacing = reader.XmlReader.GetAttribute("beforeAutospacing", Namespace.W);
+                            string beforeLines = reader.XmlReader.GetAttribute("beforeLines", Namespace.W);
+                            string line = reader.XmlReader.GetAttribute("line", Namespace.W);
+                            string lineRule = reader.XmlReader.GetAttribute("lineRule", Namespace.W);
 
                             // Each spacing attribute is set only when present. Values that are
                             // missing, or numeric values that are empty, keep the Spacing
@@ -311,14 +319,14 @@ namespace Independentsoft.Office.Word
 
                             if (after != null && after.Length > 0)
                             {
-                                spacing.After = StringHelper.ToInt(after);
+                                spacing.After = Util.ParseInt(after);
                             }
 
                             // Autospacing follows the same three-state rule: a missing attribute
                             // keeps the default, and an explicit false becomes Off.
                             if (afterAutospacing != null)
                             {
-                                if (StringHelper.ToBoolean(afterAutospacing))
+                                if (Util.ParseBoolean(afterAutospacing))
                                 {
                                     spacing.AfterAutospacing = ExtendedBoolean.True;
                                 }
@@ -330,17 +338,17 @@ namespace Independentsoft.Office.Word
 
                             if (afterLines != null && afterLines.Length > 0)
                             {
-                                spacing.AfterLines = StringHelper.ToInt(afterLines);
+                                spacing.AfterLines = Util.ParseInt(afterLines);
                             }
 
                             if (before != null && before.Length > 0)
                             {
-                                spacing.Before = StringHelper.ToInt(before);
+                                spacing.Before = Util.ParseInt(before);
                             }
 
                             if (beforeAutospacing != null)
                             {
-                                if (StringHelper.ToBoolean(beforeAutospacing))
+                                if (Util.ParseBoolean(beforeAutospacing))
                                 {
                                     spacing.BeforeAutospacing = ExtendedBoolean.True;
                                 }
@@ -352,17 +360,17 @@ namespace Independentsoft.Office.Word
 
                             if (beforeLines != null && beforeLines.Length > 0)
                             {
-                                spacing.BeforeLines = StringHelper.ToInt(beforeLines);
+                                spacing.BeforeLines = Util.ParseInt(beforeLines);
                             }
 
                             if (line != null && line.Length > 0)
                             {
-                                spacing.Line = StringHelper.ToInt(line);
+                                spacing.Line = Util.ParseInt(line);
                             }
 
                             if (lineRule != null && lineRule.Length > 0)
                             {
-                                spacing.LineRule = EnumConverter.ParseLineSpacingRuleType(lineRule);
+                                spacing.LineRule = global::bv.ParseLineSpacingRule(lineRule);
                             }
                         }
                         else if(reader.XmlReader.LocalName == "framePr")
@@ -370,21 +378,21 @@ namespace Independentsoft.Office.Word
                             // The frame attribute names are the short markup names. h and w map to
                             // Height and Width, hRule maps to HeightRule, and x/y and
                             // xAlign/yAlign map to the absolute and relative positions.
-                            string anchorLock = reader.XmlReader.GetAttribute("anchorLock", Namespace.Word);
-                            string dropCap = reader.XmlReader.GetAttribute("dropCap", Namespace.Word);
-                            string height = reader.XmlReader.GetAttribute("h", Namespace.Word);
-                            string hAnchor = reader.XmlReader.GetAttribute("hAnchor", Namespace.Word);
-                            string vAnchor = reader.XmlReader.GetAttribute("vAnchor", Namespace.Word);
-                            string heightRule = reader.XmlReader.GetAttribute("hRule", Namespace.Word);
-                            string horizontalSpace = reader.XmlReader.GetAttribute("hSpace", Namespace.Word);
-                            string verticalSpace = reader.XmlReader.GetAttribute("vSpace", Namespace.Word);
-                            string lines = reader.XmlReader.GetAttribute("lines", Namespace.Word);
-                            string width = reader.XmlReader.GetAttribute("w", Namespace.Word);
-                            string wrap = reader.XmlReader.GetAttribute("wrap", Namespace.Word);
-                            string dropX = reader.XmlReader.GetAttribute("x", Namespace.Word);
-                            string dropY = reader.XmlReader.GetAttribute("y", Namespace.Word);
-                            string dropXAlign = reader.XmlReader.GetAttribute("xAlign", Namespace.Word);
-                            string dropYAlign = reader.XmlReader.GetAttribute("yAlign", Namespace.Word);
+                            string anchorLock = reader.XmlReader.GetAttribute("anchorLock", Namespace.W);
+                            string dropCap = reader.XmlReader.GetAttribute("dropCap", Namespace.W);
+                            string height = reader.XmlReader.GetAttribute("h", Namespace.W);
+                            string hAnchor = reader.XmlReader.GetAttribute("hAnchor", Namespace.W);
+                            string vAnchor = reader.XmlReader.GetAttribute("vAnchor", Namespace.W);
+                            string heightRule = reader.XmlReader.GetAttribute("hRule", Namespace.W);
+                            string horizontalSpace = reader.XmlReader.GetAttribute("hSpace", Namespace.W);
+                            string verticalSpace = reader.XmlReader.GetAttribute("vSpace", Namespace.W);
+                            string lines = reader.XmlReader.GetAttribute("lines", Namespace.W);
+                            string width = reader.XmlReader.GetAttribute("w", Namespace.W);
+                            string wrap = reader.XmlReader.GetAttribute("wrap", Namespace.W);
+                            string dropX = reader.XmlReader.GetAttribute("x", Namespace.W);
+                            string dropY = reader.XmlReader.GetAttribute("y", Namespace.W);
+                            string dropXAlign = reader.XmlReader.GetAttribute("xAlign", Namespace.W);
+                            string dropYAlign = reader.XmlReader.GetAttribute("yAlign", Namespace.W);
 
                             // A framePr element always creates a TextFrame, even one with no
                             // attributes. ToString then writes the frame back out.
@@ -392,7 +400,7 @@ namespace Independentsoft.Office.Word
 
                             if (anchorLock != null)
                             {
-                                if (StringHelper.ToBoolean(anchorLock))
+                                if (Util.ParseBoolean(anchorLock))
                                 {
                                     frame.AnchorLock = ExtendedBoolean.True;
                                 }
@@ -404,88 +412,88 @@ namespace Independentsoft.Office.Word
                             
                             if (dropCap != null && dropCap.Length > 0)
                             {
-                                frame.DropCap = EnumConverter.ParseDropCapLocationType(dropCap);
+                                frame.DropCap = global::bv.ParseDropCap(dropCap);
                             }
 
                             if (height != null && height.Length > 0)
                             {
-                                frame.Height = StringHelper.ToInt(height);
+                                frame.Height = Util.ParseInt(height);
                             }
 
                             if (hAnchor != null && hAnchor.Length > 0)
                             {
-                                frame.HorizontalAnchor = EnumConverter.ParseHorizontalAnchorType(hAnchor);
+                                frame.HorizontalAnchor = global::bv.ParseAnchorLocation(hAnchor);
                             }
 
                             if (vAnchor != null && vAnchor.Length > 0)
                             {
-                                frame.VerticalAnchor = EnumConverter.ParseHorizontalAnchorType(vAnchor);
+                                frame.VerticalAnchor = global::bv.ParseAnchorLocation(vAnchor);
                             }
 
                             if (heightRule != null && heightRule.Length > 0)
                             {
-                                frame.HeightRule = EnumConverter.ParseHeightRuleType(heightRule);
+                                frame.HeightRule = global::bv.ParseHeightRule(heightRule);
                             }
 
                             if (horizontalSpace != null && horizontalSpace.Length > 0)
                             {
-                                frame.HorizontalSpace = StringHelper.ToInt(horizontalSpace);
+                                frame.HorizontalSpace = Util.ParseInt(horizontalSpace);
                             }
 
                             if (verticalSpace != null && verticalSpace.Length > 0)
                             {
-                                frame.VerticalSpace = StringHelper.ToInt(verticalSpace);
+                                frame.VerticalSpace = Util.ParseInt(verticalSpace);
                             }
 
                             if (lines != null && lines.Length > 0)
                             {
-                                frame.Lines = StringHelper.ToInt(lines);
+                                frame.Lines = Util.ParseInt(lines);
                             }
 
                             if (width != null && width.Length > 0)
                             {
-                                frame.Width = StringHelper.ToInt(width);
+                                frame.Width = Util.ParseInt(width);
                             }
 
                             if (wrap != null && wrap.Length > 0)
                             {
-                                frame.Wrap = EnumConverter.ParseTextFrameWrapType(wrap);
+                                frame.Wrap = bv.ParseFrameWrap(wrap);
                             }
 
                             if (dropX != null && dropX.Length > 0)
                             {
-                                frame.AbsoluteHorizontalPosition = StringHelper.ToInt(dropX);
+                                frame.AbsoluteHorizontalPosition = Util.ParseInt(dropX);
                             }
 
                             if (dropY != null && dropY.Length > 0)
                             {
-                                frame.AbsoluteVerticalPosition = StringHelper.ToInt(dropY);
+                                frame.AbsoluteVerticalPosition = Util.ParseInt(dropY);
                             }
 
                             if (dropXAlign != null && dropXAlign.Length > 0)
                             {
-                                frame.RelativeHorizontalPosition = EnumConverter.ParseDropHorizontalAlignmentType(dropXAlign);
+                                frame.RelativeHorizontalPosition = bv.ParseHorizontalAlignment(dropXAlign);
                             }
 
                             if (dropYAlign != null && dropYAlign.Length > 0)
                             {
-                                frame.RelativeVerticalPosition = EnumConverter.ParseDropVerticalAlignmentType(dropYAlign);
+                                frame.RelativeVerticalPosition = bv.ParseVerticalAlignment(dropYAlign);
                             }
                         }
                         else if(reader.XmlReader.LocalName == "textAlignment")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null && val.Length > 0)
                             {
-                                verticalTextAlignment = EnumConverter.ParseVerticalTextAlignment(val);
+                                verticalTextAlignment = EnumHelper.GetVerticalTextAlignment(val);
                             }
                         }
                         else if(reader.XmlReader.LocalName == "keepLines")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     keepLines = ExtendedBoolean.True;
                                 }
@@ -501,10 +509,10 @@ namespace Independentsoft.Office.Word
                         }
                         else if(reader.XmlReader.LocalName == "keepNext")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     keepNext = ExtendedBoolean.True;
                                 }
@@ -520,10 +528,10 @@ namespace Independentsoft.Office.Word
                         }
                         else if(reader.XmlReader.LocalName == "kinsoku")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     kinsoku = ExtendedBoolean.True;
                                 }
@@ -540,10 +548,10 @@ namespace Independentsoft.Office.Word
 
                         else if(reader.XmlReader.LocalName == "pageBreakBefore")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     pageBreakBefore = ExtendedBoolean.True;
                                 }
@@ -559,10 +567,10 @@ namespace Independentsoft.Office.Word
                         }
                         else if(reader.XmlReader.LocalName == "suppressLineNumbers")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     suppressLineNumbers = ExtendedBoolean.True;
                                 }
@@ -578,10 +586,10 @@ namespace Independentsoft.Office.Word
                         }
                         else if(reader.XmlReader.LocalName == "suppressAutoHyphens")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     suppressAutoHyphens = ExtendedBoolean.True;
                                 }
@@ -597,10 +605,10 @@ namespace Independentsoft.Office.Word
                         }
                         else if(reader.XmlReader.LocalName == "suppressOverlap")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     suppressOverlap = ExtendedBoolean.True;
                                 }
@@ -616,10 +624,10 @@ namespace Independentsoft.Office.Word
                         }
                         else if(reader.XmlReader.LocalName == "wordWrap")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     wordWrap = ExtendedBoolean.True;
                                 }
@@ -635,10 +643,10 @@ namespace Independentsoft.Office.Word
                         }
                         else if(reader.XmlReader.LocalName == "topLinePunct")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     topLinePunctuation = ExtendedBoolean.True;
                                 }
@@ -654,10 +662,10 @@ namespace Independentsoft.Office.Word
                         }
                         else if(reader.XmlReader.LocalName == "snapToGrid")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     snapToGrid = ExtendedBoolean.True;
                                 }
@@ -674,10 +682,10 @@ namespace Independentsoft.Office.Word
 
                         else if(reader.XmlReader.LocalName == "widowControl")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     widowControl = ExtendedBoolean.True;
                                 }
@@ -694,10 +702,10 @@ namespace Independentsoft.Office.Word
 
                         else if(reader.XmlReader.LocalName == "contextualSpacing")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     ignoreSpace = ExtendedBoolean.True;
                                 }
@@ -714,10 +722,10 @@ namespace Independentsoft.Office.Word
 
                         else if(reader.XmlReader.LocalName == "mirrorIndents")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     mirrorIndents = ExtendedBoolean.True;
                                 }
@@ -737,10 +745,10 @@ namespace Independentsoft.Office.Word
                             // bare one, is marked as present. The flag separates "present and
                             // true" from "never specified" when writing.
                             allowPunctuationContainsValue = true;
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     allowPunctuation = ExtendedBoolean.True;
                                 }
@@ -756,10 +764,10 @@ namespace Independentsoft.Office.Word
                         }
                         else if (reader.XmlReader.LocalName == "autoSpaceDE")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     adjustSpaceLatinAndEastAsian = ExtendedBoolean.True;
                                 }
@@ -775,10 +783,10 @@ namespace Independentsoft.Office.Word
                         }
                         else if (reader.XmlReader.LocalName == "autoSpaceDN")
                         {
-                            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (val != null)
                             {
-                                if (StringHelper.ToBoolean(val))
+                                if (Util.ParseBoolean(val))
                                 {
                                     adjustSpaceEastAsianAndNumbers = ExtendedBoolean.True;
                                 }
@@ -794,7 +802,7 @@ namespace Independentsoft.Office.Word
                         }
                         else if (reader.XmlReader.LocalName == "divId")
                         {
-                            string value = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string value = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (value != null && value.Length > 0)
                             {
                                 // long.Parse throws on text that is not an integer. Unlike the
@@ -806,17 +814,17 @@ namespace Independentsoft.Office.Word
                         }
                         else if (reader.XmlReader.LocalName == "outlineLvl")
                         {
-                            string value = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string value = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (value != null && value.Length > 0)
                             {
                                 // An outline level of -1 means unset. Any value read from markup
                                 // of 0 or above is written back by ToString.
-                                outlineLevel = StringHelper.ToInt(value);
+                                outlineLevel = Util.ParseInt(value);
                             }
                         }
                         else if (reader.XmlReader.LocalName == "cnfStyle")
                         {
-                            string value = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string value = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (value != null && value.Length > 0)
                             {
                                 // ConditionalFormatting is built from the raw val string. An empty
@@ -826,18 +834,18 @@ namespace Independentsoft.Office.Word
                         }
                         else if (reader.XmlReader.LocalName == "textboxTightWrap")
                         {
-                            string value = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string value = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                textboxTightWrap = EnumConverter.ParseTextboxTightWrap(value);
+                                textboxTightWrap = EnumHelper.GetTextboxTightWrap(value);
                             }
                         }
                         else if (reader.XmlReader.LocalName == "textDirection")
                         {
-                            string value = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                            string value = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                textDirection = EnumConverter.ParseTextDirection(value);
+                                textDirection = bv.ParseTextDirection(value);
                             }
                         }
 
@@ -871,7 +879,7 @@ namespace Independentsoft.Office.Word
                             // leaves all six borders null.
                             while (true)
                             {
-                                if (reader.XmlReader.IsStartElement() && reader.XmlReader.NamespaceURI == Namespace.Word)
+                                if (reader.XmlReader.IsStartElement() && reader.XmlReader.NamespaceURI == Namespace.W)
                                 {
                                     if (reader.XmlReader.LocalName == "bar")
                                     {
@@ -904,7 +912,7 @@ namespace Independentsoft.Office.Word
                                 // past its parent.
                                 if (reader.XmlReader.LocalName == "pBdr")
                                 {
-                                    if (reader.XmlReader.NamespaceURI == Namespace.Word)
+                                    if (reader.XmlReader.NamespaceURI == Namespace.W)
                                     {
                                         if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                                         {
@@ -923,7 +931,7 @@ namespace Independentsoft.Office.Word
                 // tag, or when the pPr itself is empty, so the caller resumes right after pPr.
                 if (reader.XmlReader.LocalName == "pPr")
                 {
-                    if (reader.XmlReader.NamespaceURI == Namespace.Word)
+                    if (reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                         {
@@ -1075,7 +1083,7 @@ namespace Independentsoft.Office.Word
             // The style name is XML-encoded because it is free text placed inside an attribute.
             if (styleName != null)
             {
-                xml += "<w:pStyle w:val=\"" + StringHelper.EncodeToXml(styleName) + "\"/>";
+                xml += "<w:pStyle w:val=\"" + Util.EncodeEscapeCharacters(styleName) + "\"/>";
             }
 
             if (keepNext != ExtendedBoolean.False)
@@ -1381,22 +1389,22 @@ namespace Independentsoft.Office.Word
             // element.
             if (horizontalTextAlignment != HorizontalAlignmentType.None)
             {
-                xml += "<w:jc w:val=\"" + EnumConverter.ToString(horizontalTextAlignment) + "\"/>";
+                xml += "<w:jc w:val=\"" + JavaConversions.toString(horizontalTextAlignment) + "\"/>";
             }
 
             if (textDirection != Independentsoft.Office.Word.TextDirection.None)
             {
-                xml += "<w:textDirection w:val=\"" + EnumConverter.ToString(textDirection) + "\"/>";
+                xml += "<w:textDirection w:val=\"" + bv.FormatTextDirection(textDirection) + "\"/>";
             }
 
             if (verticalTextAlignment != Independentsoft.Office.Word.VerticalTextAlignment.None)
             {
-                xml += "<w:textAlignment w:val=\"" + EnumConverter.ToString(verticalTextAlignment) + "\"/>";
+                xml += "<w:textAlignment w:val=\"" + EnumHelper.GetString(verticalTextAlignment) + "\"/>";
             }
 
             if (textboxTightWrap != Independentsoft.Office.Word.TextboxTightWrap.None)
             {
-                xml += "<w:textboxTightWrap w:val=\"" + EnumConverter.ToString(textboxTightWrap) + "\"/>";
+                xml += "<w:textboxTightWrap w:val=\"" + EnumHelper.GetString(textboxTightWrap) + "\"/>";
             }
 
             // A negative outline level and a negative div id both mean unset. 0 is a real value
@@ -1420,7 +1428,7 @@ namespace Independentsoft.Office.Word
             // null. The result is appended only when RunProperties reports it as non-empty, so a
             // default RunProperties adds nothing.
             string paramRunPropertiesString = paragraphMarkRunProperties.ToString();
-            if ((!RunProperties.IsNullOrEmpty(paramRunPropertiesString)))
+            if ((!RunProperties.IsEmpty(paramRunPropertiesString)))
             {
                 xml += paramRunPropertiesString;
             }

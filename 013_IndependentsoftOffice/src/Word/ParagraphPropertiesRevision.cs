@@ -31,9 +31,9 @@ namespace Independentsoft.Office.Word
             // this name must match the element the reader is positioned on.
             string elementName = "rPrChange";
 
-            string author = reader.XmlReader.GetAttribute("author", OpenXmlUtil.WordprocessingNamespace);
-            string date = reader.XmlReader.GetAttribute("date", OpenXmlUtil.WordprocessingNamespace);
-            string idString = reader.XmlReader.GetAttribute("id", OpenXmlUtil.WordprocessingNamespace);
+            string author = reader.XmlReader.GetAttribute("author", Namespace.W);
+            string date = reader.XmlReader.GetAttribute("date", Namespace.W);
+            string idString = reader.XmlReader.GetAttribute("id", Namespace.W);
 
             Author = author;
 
@@ -46,7 +46,7 @@ namespace Independentsoft.Office.Word
 
             if (idString != null && idString.Length > 0)
             {  
-                ID = OpenXmlUtil.ParseInt(idString);
+                ID = Util.ParseInt(idString);
             }
 
             // Advances the reader until the closing w:rPrChange is reached; an element that never
@@ -55,7 +55,7 @@ namespace Independentsoft.Office.Word
             {
                 if (reader.XmlReader.IsStartElement())
                 {
-                    if (reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                    if (reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         // Assumes the ParagraphProperties constructor consumes the whole w:rPr
                         // subtree, so none of its children are seen as direct children here.
@@ -63,7 +63,7 @@ namespace Independentsoft.Office.Word
                     }                                                                          
                 }
 
-                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
@@ -99,7 +99,7 @@ namespace Independentsoft.Office.Word
 
             if (Author != null)
             {
-                elementString += " w:author=\"" + OpenXmlUtil.Encode(Author) + "\"";
+                elementString += " w:author=\"" + Util.EncodeEscapeCharacters(Author) + "\"";
             }
 
             // An ID of -1 or lower is treated as unset and the attribute is left out.

@@ -32,23 +32,23 @@ namespace Independentsoft.Office.Word
         {
             string elementName = "proofState";
 
-            string grammaticalAttributeValue = reader.XmlReader.GetAttribute("grammar", OpenXmlUtil.WordprocessingNamespace);
-            string spellingAttributeValue = reader.XmlReader.GetAttribute("spelling", OpenXmlUtil.WordprocessingNamespace);
+            string grammaticalAttributeValue = reader.XmlReader.GetAttribute("grammar", Namespace.W);
+            string spellingAttributeValue = reader.XmlReader.GetAttribute("spelling", Namespace.W);
 
             if (grammaticalAttributeValue != null && grammaticalAttributeValue.Length > 0)
             {
-                grammaticalCheckingState = OodUtil.ParseProofStateType(grammaticalAttributeValue);
+                grammaticalCheckingState = global::bv.ParseProofState(grammaticalAttributeValue);
             }
 
             if (spellingAttributeValue != null && spellingAttributeValue.Length > 0)
             {
-                spellCheckingState = OodUtil.ParseProofStateType(spellingAttributeValue);
+                spellCheckingState = global::bv.ParseProofState(spellingAttributeValue);
             }                                                            
 
             // Skips forward to the end of w:proofState; any child elements are ignored.
             while (true)
             {
-                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
@@ -81,12 +81,12 @@ namespace Independentsoft.Office.Word
             // meaning.
             if (spellCheckingState != ProofStateType.None)
             {
-                elementString += " w:spelling=\"" + OodUtil.ToProofStateValue(spellCheckingState) + "\"";
+                elementString += " w:spelling=\"" + global::bv.FormatProofState(spellCheckingState) + "\"";
             }
 
             if (grammaticalCheckingState != ProofStateType.None)
             {
-                elementString += " w:grammar=\"" + OodUtil.ToProofStateValue(grammaticalCheckingState) + "\"";
+                elementString += " w:grammar=\"" + global::bv.FormatProofState(grammaticalCheckingState) + "\"";
             }
 
             return "<w:proofState" + elementString + "/>";

@@ -33,17 +33,17 @@ namespace Independentsoft.Office.Word
         private void Parse(InternalXmlReader reader)
         {
             string elementName = "proofErr";
-            string typeString = reader.XmlReader.GetAttribute("type", OpenXmlUtil.WordprocessingNamespace);
+            string typeString = reader.XmlReader.GetAttribute("type", Namespace.W);
 
             if (typeString != null && typeString.Length > 0)
             {
-                type = OodUtil.ParseProofingErrorType(typeString);
+                type = EnumHelper.GetProofingErrorType(typeString);
             }
 
             // Only skips to the end of w:proofErr; it holds no child content.
             while (true)
             {
-                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
@@ -110,7 +110,7 @@ namespace Independentsoft.Office.Word
             // The type attribute is omitted when the value is None.
             if (type != ProofingErrorType.None)
             {
-                elementString += " w:type=\"" + OodUtil.ToProofingErrorValue(type) + "\"";
+                elementString += " w:type=\"" + EnumHelper.GetString(type) + "\"";
             }
  
             return "<w:proofErr" + elementString + "/>";

@@ -36,19 +36,19 @@ namespace Independentsoft.Office.Word
             string elementName = "permEnd";
 
             // A missing id attribute leaves id null, and ToString then omits w:id.
-            id = reader.XmlReader.GetAttribute("id", OpenXmlUtil.WordprocessingNamespace);
-            string displacedByCustomXmlAttributeValue = reader.XmlReader.GetAttribute("displacedByCustomXml", OpenXmlUtil.WordprocessingNamespace);
+            id = reader.XmlReader.GetAttribute("id", Namespace.W);
+            string displacedByCustomXmlAttributeValue = reader.XmlReader.GetAttribute("displacedByCustomXml", Namespace.W);
 
             if (displacedByCustomXmlAttributeValue != null && displacedByCustomXmlAttributeValue.Length > 0)
             {
-                displacedByCustomXml = OodUtil.ParseDisplacedByCustomXml(displacedByCustomXmlAttributeValue);
+                displacedByCustomXml = EnumHelper.GetDisplacedByCustomXml(displacedByCustomXmlAttributeValue);
             }
 
             // Consumes nodes up to the end of w:permEnd so the caller continues after this
             // element.
             while (true)
             {
-                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
@@ -120,13 +120,13 @@ namespace Independentsoft.Office.Word
             // Only a null ID suppresses the attribute; an empty string is written as w:id="".
             if (id != null)
             {
-                elementString += " w:id=\"" + OpenXmlUtil.Encode(id) + "\"";
+                elementString += " w:id=\"" + Util.EncodeEscapeCharacters(id) + "\"";
             }
 
             // None is the unset value and produces no attribute.
             if (displacedByCustomXml != DisplacedByCustomXml.None)
             {
-                elementString += " w:displacedByCustomXml=\"" + OodUtil.ToDisplacedByCustomXmlValue(displacedByCustomXml) + "\"";
+                elementString += " w:displacedByCustomXml=\"" + EnumHelper.GetString(displacedByCustomXml) + "\"";
             }
 
             string returnValue = "<w:permEnd" + elementString + "/>";

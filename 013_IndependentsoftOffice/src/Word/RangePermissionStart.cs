@@ -41,39 +41,39 @@ namespace Independentsoft.Office.Word
         {
             string elementName = "permStart";
 
-            id = reader.XmlReader.GetAttribute("id", OpenXmlUtil.WordprocessingNamespace);
+            id = reader.XmlReader.GetAttribute("id", Namespace.W);
             // The user name is stored from the w:ed attribute.
-            user = reader.XmlReader.GetAttribute("ed", OpenXmlUtil.WordprocessingNamespace);
-            string displacedByCustomXmlAttributeValue = reader.XmlReader.GetAttribute("displacedByCustomXml", OpenXmlUtil.WordprocessingNamespace);
-            string firstColumnValue = reader.XmlReader.GetAttribute("colFirst", OpenXmlUtil.WordprocessingNamespace);
-            string lastColumnValue = reader.XmlReader.GetAttribute("colLast", OpenXmlUtil.WordprocessingNamespace);
-            string editingGroupValue = reader.XmlReader.GetAttribute("edGrp", OpenXmlUtil.WordprocessingNamespace);
+            user = reader.XmlReader.GetAttribute("ed", Namespace.W);
+            string displacedByCustomXmlAttributeValue = reader.XmlReader.GetAttribute("displacedByCustomXml", Namespace.W);
+            string firstColumnValue = reader.XmlReader.GetAttribute("colFirst", Namespace.W);
+            string lastColumnValue = reader.XmlReader.GetAttribute("colLast", Namespace.W);
+            string editingGroupValue = reader.XmlReader.GetAttribute("edGrp", Namespace.W);
 
             if (displacedByCustomXmlAttributeValue != null && displacedByCustomXmlAttributeValue.Length > 0)
             {
-                displacedByCustomXml = OodUtil.ParseDisplacedByCustomXml(displacedByCustomXmlAttributeValue);
+                displacedByCustomXml = EnumHelper.GetDisplacedByCustomXml(displacedByCustomXmlAttributeValue);
             }
 
             // ParseInt is called on any non-empty string; empty attributes keep the -1 default.
             if (firstColumnValue != null && firstColumnValue.Length > 0)
             {
-                firstColumn = OpenXmlUtil.ParseInt(firstColumnValue);                        
+                firstColumn = Util.ParseInt(firstColumnValue);                        
             }
 
             if (lastColumnValue != null && lastColumnValue.Length > 0)
             {
-                lastColumn = OpenXmlUtil.ParseInt(lastColumnValue);                        
+                lastColumn = Util.ParseInt(lastColumnValue);                        
             }
 
             if (editingGroupValue != null && editingGroupValue.Length > 0)
             {
-                editingGroup = OodUtil.ParseRangePermisionEditingGroup(editingGroupValue);
+                editingGroup = bv.ParseRangePermissionEditingGroup(editingGroupValue);
             }                     
 
             // Skips to the end of w:permStart; child nodes, if any, are not loaded.
             while (true)
             {
-                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
@@ -149,12 +149,12 @@ namespace Independentsoft.Office.Word
             // displacedByCustomXml.
             if (editingGroup != RangePermisionEditingGroup.None)
             {                
-                elementString += " w:edGrp=\"" + OodUtil.ToRangePermisionEditingGroupValue(editingGroup) + "\"";
+                elementString += " w:edGrp=\"" + global::bv.EditingGroupToString(editingGroup) + "\"";
             }      
 
             if (user != null)
             {
-                elementString += " w:ed=\"" + OpenXmlUtil.Encode(user) + "\"";
+                elementString += " w:ed=\"" + Util.EncodeEscapeCharacters(user) + "\"";
             }
 
             // A parsed colFirst of -1 or lower is treated as unset and dropped on save.
@@ -170,12 +170,12 @@ namespace Independentsoft.Office.Word
 
             if (id != null)
             {
-                elementString += " w:id=\"" + OpenXmlUtil.Encode(id) + "\"";
+                elementString += " w:id=\"" + Util.EncodeEscapeCharacters(id) + "\"";
             }
 
             if (displacedByCustomXml != DisplacedByCustomXml.None)
             {                
-                elementString += " w:displacedByCustomXml=\"" + OodUtil.ToDisplacedByCustomXmlValue(displacedByCustomXml) + "\"";
+                elementString += " w:displacedByCustomXml=\"" + EnumHelper.GetString(displacedByCustomXml) + "\"";
             }
 
             string returnValue = "<w:permStart" + elementString + "/>";

@@ -24,7 +24,7 @@ namespace Independentsoft.Office.Word
         public RightBorder(StandardBorderStyle style)
         {
             // borderStyle is inherited from Border.
-            this.borderStyle = style;            
+            this.style = style;            
         }   
 
         internal RightBorder(InternalXmlReader reader)
@@ -36,30 +36,30 @@ namespace Independentsoft.Office.Word
         {
             string elementName = "right";
 
-            string attributeValue = reader.XmlReader.GetAttribute("val", OpenXmlUtil.WordprocessingNamespace);
-            string space = reader.XmlReader.GetAttribute("space", OpenXmlUtil.WordprocessingNamespace);
-            string sizeString = reader.XmlReader.GetAttribute("sz", OpenXmlUtil.WordprocessingNamespace);
-            string colorString = reader.XmlReader.GetAttribute("color", OpenXmlUtil.WordprocessingNamespace);
-            string themeColorString = reader.XmlReader.GetAttribute("themeColor", OpenXmlUtil.WordprocessingNamespace);
-            string themeShadeString = reader.XmlReader.GetAttribute("themeShade", OpenXmlUtil.WordprocessingNamespace);
-            string themeTintString = reader.XmlReader.GetAttribute("themeTint", OpenXmlUtil.WordprocessingNamespace);
-            string shadowString = reader.XmlReader.GetAttribute("shadow", OpenXmlUtil.WordprocessingNamespace);
-            string frameString = reader.XmlReader.GetAttribute("frame", OpenXmlUtil.WordprocessingNamespace);
+            string attributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
+            string space = reader.XmlReader.GetAttribute("space", Namespace.W);
+            string sizeString = reader.XmlReader.GetAttribute("sz", Namespace.W);
+            string colorString = reader.XmlReader.GetAttribute("color", Namespace.W);
+            string themeColorString = reader.XmlReader.GetAttribute("themeColor", Namespace.W);
+            string themeShadeString = reader.XmlReader.GetAttribute("themeShade", Namespace.W);
+            string themeTintString = reader.XmlReader.GetAttribute("themeTint", Namespace.W);
+            string shadowString = reader.XmlReader.GetAttribute("shadow", Namespace.W);
+            string frameString = reader.XmlReader.GetAttribute("frame", Namespace.W);
 
             // Unlike the other attributes, an empty w:val is still passed to ParseBorderStyle.
             if (attributeValue != null)
             {                        
-                borderStyle = OodUtil.ParseBorderStyle(attributeValue);
+                this.style = Independentsoft.Office.bv.ParseStandardBorderStyle(attributeValue);
             }
 
             if (space != null && space.Length > 0)
             {
-                padding = OpenXmlUtil.ParseInt(space);                        
+                this.space = Util.ParseInt(space);                        
             }
 
             if (sizeString != null && sizeString.Length > 0)
             {
-                size = OpenXmlUtil.ParseInt(sizeString);                        
+                this.width = Util.ParseInt(sizeString);                        
             }
 
             if (colorString != null && colorString.Length > 0)
@@ -69,7 +69,7 @@ namespace Independentsoft.Office.Word
 
             if (themeColorString != null && themeColorString.Length > 0)
             {
-                themeColor = OodUtil.ParseThemeColor(themeColorString);                    
+                themeColor = Utils.GetThemeColor(themeColorString);                    
             }
 
             // Only two-character hex values are parsed; for example "BF" becomes 191, and other
@@ -87,7 +87,7 @@ namespace Independentsoft.Office.Word
             // Any present value sets True or Off, so loaded borders never keep False.
             if (shadowString != null)
             {                        
-                if (Util.GetBooleanValue(shadowString))
+                if (Util.ParseBoolean(shadowString))
                 {
                     shadow = ExtendedBoolean.True;
                 }
@@ -99,7 +99,7 @@ namespace Independentsoft.Office.Word
 
             if (frameString != null)
             {                        
-                if (Util.GetBooleanValue(frameString))
+                if (Util.ParseBoolean(frameString))
                 {
                     frame = ExtendedBoolean.True;
                 }
@@ -112,7 +112,7 @@ namespace Independentsoft.Office.Word
             // Advances the reader to the end of w:right before returning.
             while (true)
             {
-                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OpenXmlUtil.WordprocessingNamespace)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
@@ -132,11 +132,11 @@ namespace Independentsoft.Office.Word
         public RightBorder Clone()
         {
             RightBorder border = new RightBorder();
-            border.borderStyle = borderStyle;
+            border.style = this.style;
             border.frame = frame;
-            border.padding = padding;
+            border.space = this.space;
      
-            border.size = size;
+            border.width = this.width;
             border.color = color;
             border.themeColor = themeColor;
             border.themeShade = themeShade;
@@ -149,26 +149,26 @@ namespace Independentsoft.Office.Word
         public override string ToString()
         {
             // w:val is always written, even when no style was set.
-            string returnValue = "<w:right w:val=\"" + OodUtil.ToBorderStyleValue(borderStyle) + "\"";
+            string returnValue = "<w:right w:val=\"" + global::bv.cip(this.style) + "\"";
 
-            if (padding > -1)
+            if (this.space > -1)
             {
-                returnValue += " w:space=\"" + padding.ToString() + "\"";
+                returnValue += " w:space=\"" + this.space.ToString() + "\"";
             }
 
-            if (size > -1)
+            if (this.width > -1)
             {
-                returnValue += " w:sz=\"" + size.ToString() + "\"";
+                returnValue += " w:sz=\"" + this.width.ToString() + "\"";
             }
 
             if (color != null)
             {
-                returnValue += " w:color=\"" + OpenXmlUtil.Encode(color) + "\"";
+                returnValue += " w:color=\"" + Util.EncodeEscapeCharacters(color) + "\"";
             }            
 
             if (themeColor != ThemeColor.None)
             {
-                returnValue += " w:themeColor=\"" + OodUtil.ToThemeColorValue(themeColor) + "\"";
+                returnValue += " w:themeColor=\"" + Utils.GetThemeColorString(themeColor) + "\"";
             }
 
             // Written as lowercase hex without padding; for example 10 becomes "a" and 191 becomes

@@ -819,7 +819,7 @@ namespace Independentsoft.Office.Word
 
             // The length is clamped to the remaining source, so a declared length that is too
             // large cannot read past the end.
-            int end = Math.Min(position + length, source.Length);
+            int end = System.Math.Min(position + length, source.Length);
 
             if (currentState.destination == RtfDestination.Picture && pictureFormat != "emf")
             {
@@ -1316,7 +1316,7 @@ namespace Independentsoft.Office.Word
 
         private static string RgbValue(int value)
         {
-            int normalized = Math.Max(0, Math.Min(value, 255));
+            int normalized = System.Math.Max(0, System.Math.Min(value, 255));
             return normalized.ToString("X2", CultureInfo.InvariantCulture);
         }
 

@@ -344,9 +344,9 @@ namespace Independentsoft.Office.Word
 			// The "id" attribute goes into deletionRevisionID and "rsidDel" into revisionID.
 			// ToString writes each value back under the same attribute name, so a parsed run keeps
 			// its attributes when written out.
-			deletionRevisionID = handler.XmlReader.GetAttribute("id", OoxmlUtil.WordNamespace);
-			revisionID = handler.XmlReader.GetAttribute("rsidDel", OoxmlUtil.WordNamespace);
-			propertiesRevisionID = handler.XmlReader.GetAttribute("rsidRPr", OoxmlUtil.WordNamespace);
+			deletionRevisionID = handler.XmlReader.GetAttribute("id", Namespace.W);
+			revisionID = handler.XmlReader.GetAttribute("rsidDel", Namespace.W);
+			propertiesRevisionID = handler.XmlReader.GetAttribute("rsidRPr", Namespace.W);
 
 			// Elements this loop does not recognise are not skipped as a whole. The reader steps
 			// into them node by node, so a known child such as a text element nested inside an
@@ -355,13 +355,13 @@ namespace Independentsoft.Office.Word
             {
 				// Only start tags in the word namespace are matched. A child with a known local
 				// name in another namespace falls through and is stepped over.
-				if (handler.XmlReader.IsStartElement() && handler.XmlReader.NamespaceURI == OoxmlUtil.WordNamespace) 
+				if (handler.XmlReader.IsStartElement() && handler.XmlReader.NamespaceURI == Namespace.W) 
 				{
 					if(handler.XmlReader.LocalName == "t")
 					{
 						// A null result adds nothing to the run. An element with empty content
 						// still produces a Text when the handler returns an empty string.
-						string text = handler.ReadElementString();
+						string text = handler.XmlReader.ReadElementString();
 						if(text != null)
 						{
 							// Parsed text defaults to not preserving spaces, unlike
@@ -397,7 +397,7 @@ namespace Independentsoft.Office.Word
 					{
 						// The element's string content becomes a FieldCode, using the same null
 						// check and space handling as text.
-						string text = handler.ReadElementString();
+						string text = handler.XmlReader.ReadElementString();
 						if(text != null)
 						{
 							bool preserveSpace = false;
@@ -412,14 +412,14 @@ namespace Independentsoft.Office.Word
 					}
 					else if(handler.XmlReader.LocalName == "br")
 					{ 
-						string typeAttribute = handler.XmlReader.GetAttribute("type", OoxmlUtil.WordNamespace);
-						string clearAttribute = handler.XmlReader.GetAttribute("clear", OoxmlUtil.WordNamespace);
+						string typeAttribute = handler.XmlReader.GetAttribute("type", Namespace.W);
+						string clearAttribute = handler.XmlReader.GetAttribute("clear", Namespace.W);
 
 						// Missing attributes reach the converters as null. The converters decide
 						// the resulting enum values.
-						BreakClear clear = OoxmlEnumConverter.ConvertToBreakClear(clearAttribute);
+						BreakClear clear = Utils.GetBreakClear(clearAttribute);
 
-						Break br = new Break(OoxmlEnumConverter.ConvertToBreakType(typeAttribute), clear);
+						Break br = new Break(Utils.GetBreakType(typeAttribute), clear);
 						content.Add(br);
 					}
 					else if(handler.XmlReader.LocalName == "softHyphen")
@@ -446,7 +446,7 @@ namespace Independentsoft.Office.Word
 					{
 						// Deleted text follows the same rules as text: null adds nothing, and
 						// space preservation comes from the reader's xml:space scope.
-						string text = handler.ReadElementString();
+						string text = handler.XmlReader.ReadElementString();
 						if(text != null)
 						{
 							bool preserveSpace = false;
@@ -461,21 +461,21 @@ namespace Independentsoft.Office.Word
 					}
 					else if(handler.XmlReader.LocalName == "ptab")
 					{
-						string alignmentAttribute = handler.XmlReader.GetAttribute("alignment", OoxmlUtil.WordNamespace);
-						string relativeToAttribute = handler.XmlReader.GetAttribute("relativeTo", OoxmlUtil.WordNamespace);
-						string leaderAttribute = handler.XmlReader.GetAttribute("leader", OoxmlUtil.WordNamespace);
+						string alignmentAttribute = handler.XmlReader.GetAttribute("alignment", Namespace.W);
+						string relativeToAttribute = handler.XmlReader.GetAttribute("relativeTo", Namespace.W);
+						string leaderAttribute = handler.XmlReader.GetAttribute("leader", Namespace.W);
 
-						AbsolutePositionTabAlignment alignment = OoxmlEnumConverter.ConvertToAbsolutePositionTabAlignment(alignmentAttribute);
-						AbsolutePositionTabPositioningBase relativeTo = OoxmlEnumConverter.ConvertToAbsolutePositionTabPositioningBase(relativeToAttribute);
-						AbsolutePositionTabLeader leader = OoxmlEnumConverter.ConvertToAbsolutePositionTabLeader(leaderAttribute);
+						AbsolutePositionTabAlignment alignment = global::bv.ParseAbsolutePositionTabAlignment(alignmentAttribute);
+						AbsolutePositionTabPositioningBase relativeTo = global::bv.ParseAbsolutePositionTabPositioningBase(relativeToAttribute);
+						AbsolutePositionTabLeader leader = global::bv.ParseAbsolutePositionTabLeader(leaderAttribute);
 
 						AbsolutePositionTab ptab = new AbsolutePositionTab(alignment, relativeTo, leader);
 						content.Add(ptab);
 					}
 					else if(handler.XmlReader.LocalName == "sym")
 					{
-						string charAttribute = handler.XmlReader.GetAttribute("char", OoxmlUtil.WordNamespace);
-						string fontAttribute = handler.XmlReader.GetAttribute("font", OoxmlUtil.WordNamespace);
+						string charAttribute = handler.XmlReader.GetAttribute("char", Namespace.W);
+						string fontAttribute = handler.XmlReader.GetAttribute("font", Namespace.W);
 						
 						Symbol symbol = new Symbol(charAttribute,fontAttribute);
 						content.Add(symbol);
@@ -539,7 +539,7 @@ namespace Independentsoft.Office.Word
 						content.Add(e);
 					}
 				} 
-				else if(handler.XmlReader.IsStartElement() && handler.XmlReader.NamespaceURI == Namespace.MarkupCompatibility) 
+				else if(handler.XmlReader.IsStartElement() && handler.XmlReader.NamespaceURI == Namespace.MC) 
 				{
 					if(handler.XmlReader.LocalName == "AlternateContent")
 					{
@@ -550,11 +550,11 @@ namespace Independentsoft.Office.Word
 
 				// The end tag of the run element ends the loop. Checking the namespace keeps an
 				// unrelated element named "r" from ending the run early.
-				if(handler.XmlReader.LocalName == name && handler.XmlReader.NamespaceURI == OoxmlUtil.WordNamespace && handler.XmlReader.NodeType == XmlNodeType.EndElement)
+				if(handler.XmlReader.LocalName == name && handler.XmlReader.NamespaceURI == Namespace.W && handler.XmlReader.NodeType == XmlNodeType.EndElement)
 				{
 					break;
 				}
-                else if (handler.XmlReader.LocalName == name && handler.XmlReader.NamespaceURI == OoxmlUtil.WordNamespace && handler.XmlReader.IsEmptyElement)
+                else if (handler.XmlReader.LocalName == name && handler.XmlReader.NamespaceURI == Namespace.W && handler.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
@@ -641,17 +641,17 @@ namespace Independentsoft.Office.Word
             // being placed inside quotes. An empty string is still written as an empty attribute.
             if (deletionRevisionID != null)
             {
-                value = value + " w:id=\"" + OoxmlUtil.EncodeString(deletionRevisionID) + "\"";
+                value = value + " w:id=\"" + Util.EncodeEscapeCharacters(deletionRevisionID) + "\"";
             }
 
             if (revisionID != null)
             {
-                value = value + " w:rsidDel=\"" + OoxmlUtil.EncodeString(revisionID) + "\"";
+                value = value + " w:rsidDel=\"" + Util.EncodeEscapeCharacters(revisionID) + "\"";
             }
 
             if (propertiesRevisionID != null)
             {
-                value = value + " w:rsidRPr=\"" + OoxmlUtil.EncodeString(propertiesRevisionID) + "\"";
+                value = value + " w:rsidRPr=\"" + Util.EncodeEscapeCharacters(propertiesRevisionID) + "\"";
             }
 
             string xml = "<w:r" + value + ">";

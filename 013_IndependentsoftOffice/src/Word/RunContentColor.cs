@@ -89,10 +89,10 @@ namespace Independentsoft.Office.Word
         void Parser(InternalXmlReader props)
         {
             string elementName = "color";
-            string elementValue = props.XmlReader.GetAttribute("val", Namespace.w);
-            string elementView = props.XmlReader.GetAttribute("themeColor", Namespace.w);
-            string elementUI = props.XmlReader.GetAttribute("themeShade", Namespace.w);
-            string elementMsg = props.XmlReader.GetAttribute("themeTint", Namespace.w);
+            string elementValue = props.XmlReader.GetAttribute("val", Namespace.W);
+            string elementView = props.XmlReader.GetAttribute("themeColor", Namespace.W);
+            string elementUI = props.XmlReader.GetAttribute("themeShade", Namespace.W);
+            string elementMsg = props.XmlReader.GetAttribute("themeTint", Namespace.W);
 
             // An attribute that is missing or empty keeps the field's default instead of
             // overwriting it with an empty value.
@@ -105,7 +105,7 @@ namespace Independentsoft.Office.Word
             // no attribute is present.
             if (elementView != null && elementView.Length > 0)
             {
-                this.themeColor = Office.Word.EnumHelper.GetThemeColor(elementView);
+                this.themeColor = Utils.GetThemeColor(elementView);
             }
 
             // Only an attribute of exactly two characters is parsed, as hexadecimal, for example
@@ -125,7 +125,7 @@ namespace Independentsoft.Office.Word
             // element itself when it is self-closing, so the caller resumes after it. The
             // attributes must be read first, because GetAttribute only sees them while the reader
             // is on the start element.
-            while (!(props.XmlReader.LocalName == elementName && props.XmlReader.NamespaceURI == Namespace.w && (props.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || props.XmlReader.IsEmptyElement)))
+            while (!(props.XmlReader.LocalName == elementName && props.XmlReader.NamespaceURI == Namespace.W && (props.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || props.XmlReader.IsEmptyElement)))
             {
                 props.XmlReader.Read();
             }
@@ -155,12 +155,12 @@ namespace Independentsoft.Office.Word
             {
                 // The colour text goes through StringHelper.Transform before it is placed inside
                 // the quoted attribute.
-                innerXml = innerXml + "w:val=\"" + StringHelper.Transform(value) + "\"";
+                innerXml = innerXml + "w:val=\"" + Util.EncodeEscapeCharacters(value) + "\"";
             }
 
             if (themeColor != Office.Word.ThemeColor.None)
             {
-                innerXml = innerXml + "w:themeColor=\"" + Office.Word.EnumHelper.GetString(themeColor) + "\"";
+                innerXml = innerXml + "w:themeColor=\"" + Utils.GetThemeColorString(themeColor) + "\"";
             }
 
             // A shade is written only when it is between 0 and 255. It is written as lowercase

@@ -107,7 +107,7 @@ namespace Independentsoft.Office.Word
                 // Only start elements in the w namespace are dispatched by local name. Text,
                 // whitespace and end tags fall through to the exit check and the Read at the
                 // bottom.
-                if(reader.XmlReader.IsStartElement() && reader.XmlReader.NamespaceURI == Namespace.w)
+                if(reader.XmlReader.IsStartElement() && reader.XmlReader.NamespaceURI == Namespace.W)
                 {                    
                     // On/off elements map three ways. A missing val means True. A val that
                     // Util.ParseBoolean accepts as true also means True. Any other val means Off.
@@ -118,7 +118,7 @@ namespace Independentsoft.Office.Word
                     {
                         // The attribute is looked up in the w namespace, so an unprefixed val
                         // attribute is not found and counts as missing.
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -138,7 +138,7 @@ namespace Independentsoft.Office.Word
                     }
 					else if (reader.XmlReader.LocalName == "sz")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         // An empty or missing val leaves the default of -1, which ToString treats
                         // as "not set". The value goes through Util.ToInt32 without a range check.
@@ -146,15 +146,15 @@ namespace Independentsoft.Office.Word
                         {
 						    // The value is stored as given. Whether Util.ToInt32 throws or returns
 						    // a default on non-numeric text determines what a malformed size does.
-						    fontSize= Util.ToInt32(wmlAttributeValue);
+						    fontSize= Util.ParseInt(wmlAttributeValue);
                         }
                     }
 					else if (reader.XmlReader.LocalName == "szCs")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
                         if(wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
-						    complexScriptFontSize= Util.ToInt32(wmlAttributeValue);				
+						    complexScriptFontSize= Util.ParseInt(wmlAttributeValue);				
                         }
                     }
                     else if (reader.XmlReader.LocalName == "color")
@@ -179,7 +179,7 @@ namespace Independentsoft.Office.Word
                     }
 					else if (reader.XmlReader.LocalName == "rStyle")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
                         // An empty val leaves styleName null, so ToString writes no rStyle
                         // element.
                         if (wmlAttributeValue != null && wmlAttributeValue.Length > 0)
@@ -189,7 +189,7 @@ namespace Independentsoft.Office.Word
                     }
 					else if (reader.XmlReader.LocalName == "i")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -209,7 +209,7 @@ namespace Independentsoft.Office.Word
                     }
 					else if (reader.XmlReader.LocalName == "iCs")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -229,7 +229,7 @@ namespace Independentsoft.Office.Word
                     }
 					else if (reader.XmlReader.LocalName == "noProof")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -249,10 +249,10 @@ namespace Independentsoft.Office.Word
                     }
 					else if (reader.XmlReader.LocalName == "spacing")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
                         if(wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
-						    spacing= Util.ToInt32(wmlAttributeValue);
+						    spacing= Util.ParseInt(wmlAttributeValue);
                         }
                     }
                     else if (reader.XmlReader.LocalName == "shd")
@@ -261,7 +261,7 @@ namespace Independentsoft.Office.Word
                     }
 					else if (reader.XmlReader.LocalName == "caps")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -281,7 +281,7 @@ namespace Independentsoft.Office.Word
                     }
 					else if (reader.XmlReader.LocalName == "smallCaps")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -301,7 +301,7 @@ namespace Independentsoft.Office.Word
                     }
 					else if (reader.XmlReader.LocalName == "snapToGrid")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -321,49 +321,49 @@ namespace Independentsoft.Office.Word
                     }
 					else if (reader.XmlReader.LocalName == "position")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
                         if(wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
-						    position= Util.ToInt32(wmlAttributeValue);
+						    position= Util.ParseInt(wmlAttributeValue);
                         }
                     }
 					else if (reader.XmlReader.LocalName == "kern")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
                         if(wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
-						    fontKern= Util.ToInt32(wmlAttributeValue);
+						    fontKern= Util.ParseInt(wmlAttributeValue);
                         }
                     }
 					else if (reader.XmlReader.LocalName == "w")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
                         if(wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
-						    textScale= Util.ToInt32(wmlAttributeValue);
+						    textScale= Util.ParseInt(wmlAttributeValue);
                         }
                     }
 					else if (reader.XmlReader.LocalName == "effect")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
                         if(wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
 						    // The text is turned into the enum by Util. The enum's None value
 						    // makes ToString omit the element.
-						    textEffect= Util.ParseTextEffect(wmlAttributeValue);
+						    textEffect= global::bv.ParseTextEffect(wmlAttributeValue);
                         }
                     }
 					else if (reader.XmlReader.LocalName == "em")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
                         if(wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
-						    emphasisMark= Util.ParseEmphasisMarkType(wmlAttributeValue);
+						    emphasisMark= global::bv.ParseEmphasisMarkType(wmlAttributeValue);
                         }
                     }
 					else if (reader.XmlReader.LocalName == "vanish")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -383,7 +383,7 @@ namespace Independentsoft.Office.Word
                     }
 					else if (reader.XmlReader.LocalName == "webHidden")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -403,15 +403,15 @@ namespace Independentsoft.Office.Word
                     }
 					else if (reader.XmlReader.LocalName == "vertAlign")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
                         if (wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
-						    verticalAlignment= Util.ParseVerticalAlignment(wmlAttributeValue);
+						    verticalAlignment= EnumHelper.GetVerticalAlignment(wmlAttributeValue);
                         }
                     }
 					else if (reader.XmlReader.LocalName == "strike")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -431,7 +431,7 @@ namespace Independentsoft.Office.Word
                     }
 					else if (reader.XmlReader.LocalName == "dstrike")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -456,11 +456,11 @@ namespace Independentsoft.Office.Word
                         // "none" for it instead of omitting it.
                         highlightColorSetted = true;
 
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
-                            highlightColor = Util.ParseHighlightColor(wmlAttributeValue);
+                            highlightColor = global::bv.ParseHighlightColor(wmlAttributeValue);
                         }
                     }
                     else if (reader.XmlReader.LocalName == "bdr")
@@ -473,7 +473,7 @@ namespace Independentsoft.Office.Word
                     }
                     else if (reader.XmlReader.LocalName == "shadow")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -493,7 +493,7 @@ namespace Independentsoft.Office.Word
                     }
                     else if (reader.XmlReader.LocalName == "emboss")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -513,7 +513,7 @@ namespace Independentsoft.Office.Word
                     }
                     else if (reader.XmlReader.LocalName == "imprint")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -533,7 +533,7 @@ namespace Independentsoft.Office.Word
                     }                   
                     else if (reader.XmlReader.LocalName == "outline")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -553,7 +553,7 @@ namespace Independentsoft.Office.Word
                     }  
                     else if (reader.XmlReader.LocalName == "rtl")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -573,7 +573,7 @@ namespace Independentsoft.Office.Word
                     }
                     else if (reader.XmlReader.LocalName == "cs")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -593,7 +593,7 @@ namespace Independentsoft.Office.Word
                     }
                     else if (reader.XmlReader.LocalName == "bCs")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -613,7 +613,7 @@ namespace Independentsoft.Office.Word
                     }                                      
                     else if (reader.XmlReader.LocalName == "specVanish")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -633,7 +633,7 @@ namespace Independentsoft.Office.Word
                     }
                     else if (reader.XmlReader.LocalName == "w14")
                     {
-                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.w);
+                        string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if(wmlAttributeValue != null)
                         {
@@ -685,7 +685,7 @@ namespace Independentsoft.Office.Word
 					// outer XML in extendedPropertiesXml. ToString re-emits that text near the
 					// end, after the ligature element and before the revision. Any other foreign
 					// element is stepped over without being kept.
-					if(reader.XmlReader.NamespaceURI == Namespace.mc || reader.XmlReader.NamespaceURI == "AlternateContent")
+					if(reader.XmlReader.NamespaceURI == Namespace.MC || reader.XmlReader.NamespaceURI == "AlternateContent")
 					{
                         // As with the math branch, ReadOuterXml has already advanced the reader.
                         // The continue stops the loop from advancing a second time and skipping
@@ -702,7 +702,7 @@ namespace Independentsoft.Office.Word
                 // nothing there, and then ends the loop. The reader must already be positioned on
                 // or inside an rPr element, or the loop runs until this element happens to be
                 // found.
-                if( reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.w)
+                if( reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if(reader.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
@@ -843,7 +843,7 @@ namespace Independentsoft.Office.Word
             // placed inside quotes. None of the integer values below need escaping.
             if(styleName != null)
             {
-                xml = xml + "<w:rStyle w:val=\"" + Util.EncodeToXmlAttribute(styleName) + "\" />";
+                xml = xml + "<w:rStyle w:val=\"" + Util.EncodeEscapeCharacters(styleName) + "\" />";
             }
             
             // A RunFonts that reports itself empty is skipped. This keeps a default-constructed
@@ -1101,7 +1101,7 @@ namespace Independentsoft.Office.Word
             // "none". None that was never set is omitted entirely.
             if(highlightColor != HighlightColor.None)
             {
-                xml = xml + "<w:highlight w:val=\"" + Util.ToString(highlightColor) + "\" />";
+                xml = xml + "<w:highlight w:val=\"" + global::bv.HighlightColorToString(highlightColor) + "\" />";
             }
             else if(highlightColorSetted)
             {
@@ -1115,7 +1115,7 @@ namespace Independentsoft.Office.Word
 
             if(textEffect != Word.TextEffect.None)
             {
-                xml = xml + "<w:effect w:val=\"" + Util.ToString(textEffect) + "\" />";
+                xml = xml + "<w:effect w:val=\"" + global::bv.TextEffectToString(textEffect) + "\" />";
             }
 
             if(border != null)
@@ -1135,7 +1135,7 @@ namespace Independentsoft.Office.Word
 
             if(verticalAlignment != Word.VerticalAlignment.None)
             {
-                xml = xml + "<w:vertAlign w:val=\"" + Util.ToString(verticalAlignment) + "\" />";
+                xml = xml + "<w:vertAlign w:val=\"" + EnumHelper.GetString(verticalAlignment) + "\" />";
             }
 
             if(rightToLeft != ExtendedBoolean.False)
@@ -1164,7 +1164,7 @@ namespace Independentsoft.Office.Word
 
             if(emphasisMark != EmphasisMarkType.None)
             {
-                xml = xml + "<w:em w:val=\"" + Util.ToString(emphasisMark) + "\" />";
+                xml = xml + "<w:em w:val=\"" + global::bv.EmphasisMarkTypeToString(emphasisMark) + "\" />";
             }
 
             if(language != null)

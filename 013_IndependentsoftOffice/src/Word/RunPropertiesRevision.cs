@@ -23,13 +23,13 @@ namespace Independentsoft.Office.Word
         {
             string localName = "rPr";
 
-            string id = reader.XmlReader.GetAttribute("author", OOXML.WordProcessingml);
+            string id = reader.XmlReader.GetAttribute("author", Namespace.W);
 
             this.Author = id;
 
-            string dateString = reader.XmlReader.GetAttribute("date", OOXML.WordProcessingml);
+            string dateString = reader.XmlReader.GetAttribute("date", Namespace.W);
 
-            string idString = reader.XmlReader.GetAttribute("id", OOXML.WordProcessingml);
+            string idString = reader.XmlReader.GetAttribute("id", Namespace.W);
 
             // A missing or empty date leaves Date at its default, which ToString then omits.
             if (dateString != null && dateString.Length > 0)
@@ -41,14 +41,14 @@ namespace Independentsoft.Office.Word
 
             if (idString != null && idString.Length > 0)
             {
-                this.ID = OOXML.ParseId(idString);
+                this.ID = Util.ParseLong(idString);
             }
 
             do
             {
                 // Only a rPr in the WordprocessingML namespace ends the loop; same-named elements
                 // in other namespaces are skipped over.
-                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == OOXML.WordProcessingml)
+                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
@@ -72,7 +72,7 @@ namespace Independentsoft.Office.Word
 
             if (this.Author != null)
             {
-                attributes += " w:author=\"" + OOXML.EncodeXmlString(this.Author) + "\"";
+                attributes += " w:author=\"" + Util.EncodeEscapeCharacters(this.Author) + "\"";
             }
 
             // An ID of -1 or below is treated as unset and is not written.

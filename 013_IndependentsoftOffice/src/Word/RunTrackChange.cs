@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Word
         {
         }
 
-        internal abstract RunTrackChange Clone();
+        internal abstract RunTrackChange CloneRunTrackChange();
 
         /// <summary>
         /// Returns a list of content elements.
@@ -39,32 +39,32 @@ namespace Independentsoft.Office.Word
         /// </summary>
         IBlockElement IBlockElement.Clone()
         {
-            return Clone();
+            return CloneRunTrackChange();
         }
 
         IRunTrackChangeContent IRunTrackChangeContent.Clone()
         {
-            return Clone();
+            return CloneRunTrackChange();
         }
 
         Independentsoft.Office.Word.Tables.IRowContent Independentsoft.Office.Word.Tables.IRowContent.Clone()
         {
-            return Clone();
+            return CloneRunTrackChange();
         }
 
         Independentsoft.Office.Word.Math.IMathElement Independentsoft.Office.Word.Math.IMathElement.Clone()
         {
-            return Clone();
+            return CloneRunTrackChange();
         }
 
         Independentsoft.Office.Word.Tables.ICellContent Independentsoft.Office.Word.Tables.ICellContent.Clone()
         {
-            return Clone();
+            return CloneRunTrackChange();
         }
 
         IParagraphContent IParagraphContent.Clone()
         {
-            return Clone();
+            return CloneRunTrackChange();
         }
     }
 }

@@ -35,7 +35,7 @@ namespace Independentsoft.Office.Word
             // A null value writes the element with no w:val attribute.
             if (this.val != null)
             {
-                attributes += " w:val=\"" + OOXML.EncodeXmlString(this.val) + "\"";
+                attributes += " w:val=\"" + Util.EncodeEscapeCharacters(this.val) + "\"";
             }
 
             return "<w:rsidRPr" + attributes + " />";

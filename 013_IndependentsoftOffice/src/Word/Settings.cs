@@ -218,7 +218,7 @@ namespace Independentsoft.Office.Word
             /// Chains to the default constructor first. Parse only overwrites fields whose elements
             /// appear in the buffer, so every other field keeps its unset default.
             /// </summary>
-            internal Settings(byte[] buffer, ag context) : this()
+            internal Settings(byte[] buffer, Relationship context) : this()
             {
                 Parse(buffer, context);
             }
@@ -228,7 +228,7 @@ namespace Independentsoft.Office.Word
             /// next Read. If an element repeats, the last one wins for single values, while
             /// list-valued elements append one entry per occurrence.
             /// </summary>
-            private void Parse(byte[] buffer, ag context)
+            private void Parse(byte[] buffer, Relationship context)
             {
                 System.IO.MemoryStream stream = new System.IO.MemoryStream(buffer);
                 try
@@ -236,12 +236,12 @@ namespace Independentsoft.Office.Word
                     // The stream is disposed in the finally block even if reading throws. Child
                     // objects that take the reader share the same position, so they must not read
                     // past their own element.
-                    InternalXmlReader reader = new af((System.IO.Stream)stream, context);
+                    InternalXmlReader reader = new InternalXmlReader((System.IO.Stream)stream, context);
 
                     // The root attributes are read once, before the loop, while the reader may
                     // still be on the root start element. After the first Read the reader has
                     // moved past the root and the attribute can no longer be reached.
-                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(11389) && reader.XmlReader.NamespaceURI == al.akf)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(11389) && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         ignorable = reader.XmlReader.GetAttribute(jv.vtr(32498), jv.vtr(32661));
                     }
@@ -254,15 +254,15 @@ namespace Independentsoft.Office.Word
                         // gives Off. If the element is missing, the flag stays False. ToString
                         // writes False as nothing and Off as its own explicit form, so an explicit
                         // off setting survives a round trip.
-                        if (reader.XmlReader.LocalName == jv.vtr(11380) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11380) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             // The attribute is looked up in the same namespace as the element. A
                             // value attribute without that namespace reads as null and is
                             // therefore treated as True.
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     alignBordersAndEdges = ExtendedBoolean.True;
                                 }
@@ -278,12 +278,12 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(11359) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11359) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     alwaysMergeEmptyNamespace = ExtendedBoolean.True;
                                 }
@@ -298,12 +298,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(11301) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11301) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     alwaysShowPlaceholderText = ExtendedBoolean.True;
                                 }
@@ -320,20 +320,20 @@ namespace Independentsoft.Office.Word
                         }
                         // Adds one entry per element, in document order. The value may be null if
                         // the attribute is missing; the entry is still added.
-                        if (reader.XmlReader.LocalName == jv.vtr(11267) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11267) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             AttachedCustomXmlSchema schema = new AttachedCustomXmlSchema();
-                            schema.Value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            schema.Value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             attachedCustomXmlSchemas.Add(schema);
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(11292) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11292) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     autoFormatOverride = ExtendedBoolean.True;
                                 }
@@ -348,12 +348,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(11745) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11745) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     autoHyphenation = ExtendedBoolean.True;
                                 }
@@ -368,12 +368,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(11761) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11761) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     bookFoldPrinting = ExtendedBoolean.True;
                                 }
@@ -392,22 +392,22 @@ namespace Independentsoft.Office.Word
                         // the field at -1, so ToString does not write it. A non-empty value goes
                         // through al.akm; a value it cannot convert fails there, and no range
                         // check is made here.
-                        if (reader.XmlReader.LocalName == jv.vtr(11712) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11712) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                bookFoldPrintingSheets = al.akm(value);
+                                bookFoldPrintingSheets = Util.ParseInt(value);
                             }
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(11689) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11689) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     reverseBookFoldPrinting = ExtendedBoolean.True;
                                 }
@@ -423,12 +423,12 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(11709) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11709) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     bordersDoNotSurroundFooter = ExtendedBoolean.True;
                                 }
@@ -444,13 +444,13 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(11674) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11674) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
 
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     bordersDoNotSurroundHeader = ExtendedBoolean.True;
                                 }
@@ -467,12 +467,12 @@ namespace Independentsoft.Office.Word
                         }
                         // Enum pattern. An empty or missing value leaves the field at None, which
                         // ToString skips.
-                        if (reader.XmlReader.LocalName == jv.vtr(11623) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11623) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                characterSpacing = bv.civ(value);
+                                characterSpacing = EnumHelper.GetCharacterSpacing(value);
                             }
                             continue;
                         }
@@ -480,65 +480,65 @@ namespace Independentsoft.Office.Word
                         // String pattern. A missing attribute stores null, which ToString leaves
                         // out. An empty attribute stores an empty string, which ToString still
                         // writes.
-                        if (reader.XmlReader.LocalName == jv.vtr(11599) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11599) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            clickAndTypeStyle = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            clickAndTypeStyle = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             continue;
                         }
 
                         // The attribute holds a relationship id, not a path. It is resolved
                         // through the reader's relationship map, and the field stores the resolved
                         // target. An empty or missing id leaves attachedTemplate null.
-                        if (reader.XmlReader.LocalName == jv.vtr(11613) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11613) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             string relationshipId = reader.XmlReader.GetAttribute(jv.vtr(31210), jv.vtr(24139));
                             if (relationshipId != null && relationshipId.Length > 0)
                             {
                               // The lookup happens only for a non-empty id. What an id missing
                               // from the map does depends on that map's indexer.
-                              attachedTemplate = reader.wau.wav[relationshipId].way;
+                              attachedTemplate = reader.Relationship.Items[relationshipId].Target;
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(11564) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11564) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                maxConsecutivelyHyphenatedLines = al.akm(value);
+                                maxConsecutivelyHyphenatedLines = Util.ParseInt(value);
                             }
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(11573) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11573) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            decimalSymbol = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            decimalSymbol = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(11527) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11527) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            defaultTableStyle = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            defaultTableStyle = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(11541) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11541) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                defaultTab = al.akm(value);
+                                defaultTab = Util.ParseInt(value);
                             }
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(10982) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10982) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
 
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     displayBackgroundShape = ExtendedBoolean.True;
                                 }
@@ -554,41 +554,41 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(10959) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10959) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                distanceBetweenHorizontalGridlines = al.akm(value);
+                                distanceBetweenHorizontalGridlines = Util.ParseInt(value);
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10925) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10925) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                distanceBetweenVerticalGridlines = al.akm(value);
-                            }
-                            continue;
-                        }
-
-                        if (reader.XmlReader.LocalName == jv.vtr(10893) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
-                        {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
-                            if (value != null && value.Length > 0)
-                            {
-                                documentType = bv.cep(value);
+                                distanceBetweenVerticalGridlines = Util.ParseInt(value);
                             }
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(10904) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10893) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
+                            if (value != null && value.Length > 0)
+                            {
+                                documentType = bv.ParseDocumentType(value);
+                            }
+                            continue;
+                        }
+
+                        if (reader.XmlReader.LocalName == jv.vtr(10904) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
+                        {
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     doNotAutoCompressPictures = ExtendedBoolean.True;
                                 }
@@ -604,12 +604,12 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(10854) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10854) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     doNotDemarcateInvalidXml = ExtendedBoolean.True;
                                 }
@@ -624,12 +624,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10829) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10829) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     doNotDisplayPageBoundaries = ExtendedBoolean.True;
                                 }
@@ -644,12 +644,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10794) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10794) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     doNotEmbedSmartTags = ExtendedBoolean.True;
                                 }
@@ -665,12 +665,12 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(10814) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10814) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     doNotHyphenateCaps = ExtendedBoolean.True;
                                 }
@@ -685,12 +685,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10755) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10755) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     doNotIncludeSubdocumentsInStatistics = ExtendedBoolean.True;
                                 }
@@ -705,12 +705,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(11240) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11240) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     doNotShadeFormData = ExtendedBoolean.True;
                                 }
@@ -725,12 +725,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(11261) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11261) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     doNotTrackFormatting = ExtendedBoolean.True;
                                 }
@@ -746,12 +746,12 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(11200) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11200) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     doNotTrackMoves = ExtendedBoolean.True;
                                 }
@@ -766,12 +766,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(11216) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11216) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     doNotUseMarginsForDrawingGridOrigin = ExtendedBoolean.True;
                                 }
@@ -786,12 +786,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(11188) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11188) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     doNotValidateAgainstSchema = ExtendedBoolean.True;
                                 }
@@ -806,48 +806,48 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(11153) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11153) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                drawingGridHorizontalOrigin = al.akm(value);
+                                drawingGridHorizontalOrigin = Util.ParseInt(value);
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(11133) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11133) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                drawingGridHorizontalSpacing = al.akm(value);
+                                drawingGridHorizontalSpacing = Util.ParseInt(value);
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(11096) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11096) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                drawingGridVerticalOrigin = al.akm(value);
+                                drawingGridVerticalOrigin = Util.ParseInt(value);
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(11046) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11046) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                drawingGridVerticalSpacing = al.akm(value);
+                                drawingGridVerticalSpacing = Util.ParseInt(value);
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(11011) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11011) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     gutterAtTop = ExtendedBoolean.True;
                                 }
@@ -862,12 +862,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(11039) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(11039) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     hideGrammaticalErrors = ExtendedBoolean.True;
                                 }
@@ -882,12 +882,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10465) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10465) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     hideSpellingErrors = ExtendedBoolean.True;
                                 }
@@ -902,30 +902,30 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10486) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10486) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                hyphenationZone = al.akm(value);
+                                hyphenationZone = Util.ParseInt(value);
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10438) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10438) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                summaryLength = al.akm(value);
+                                summaryLength = Util.ParseInt(value);
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10448) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10448) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     ignoreMixedContent = ExtendedBoolean.True;
                                 }
@@ -940,12 +940,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10405) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10405) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     linkStyles = ExtendedBoolean.True;
                                 }
@@ -960,30 +960,30 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10418) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10418) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            listSeparator = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            listSeparator = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(10380) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10380) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            stylePaneSortMethod = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            stylePaneSortMethod = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(10384) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10384) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            stylePaneFormatFilter = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            stylePaneFormatFilter = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(10362) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10362) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     mirrorMargins = ExtendedBoolean.True;
                                 }
@@ -998,12 +998,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10356) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10356) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     noPunctuationKerning = ExtendedBoolean.True;
                                 }
@@ -1018,12 +1018,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10335) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10335) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     printFormsData = ExtendedBoolean.True;
                                 }
@@ -1038,12 +1038,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10280) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10280) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     printFractionalCharacterWidth = ExtendedBoolean.True;
                                 }
@@ -1058,12 +1058,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10250) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10250) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     printPostScriptOverText = ExtendedBoolean.True;
                                 }
@@ -1078,12 +1078,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10258) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10258) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     printTwoPagesPerSheet = ExtendedBoolean.True;
                                 }
@@ -1098,12 +1098,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10732) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10732) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     removeDateAndTime = ExtendedBoolean.True;
                                 }
@@ -1118,12 +1118,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10738) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10738) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     removePersonalInformation = ExtendedBoolean.True;
                                 }
@@ -1138,12 +1138,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10712) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10712) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     saveFormsData = ExtendedBoolean.True;
                                 }
@@ -1158,12 +1158,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10666) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10666) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     saveInvalidXml = ExtendedBoolean.True;
                                 }
@@ -1178,12 +1178,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10683) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10683) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     savePreviewPicture = ExtendedBoolean.True;
                                 }
@@ -1198,12 +1198,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10632) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10632) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     saveXmlDataOnly = ExtendedBoolean.True;
                                 }
@@ -1219,12 +1219,12 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(10648) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10648) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     showEnvelope = ExtendedBoolean.True;
                                 }
@@ -1239,12 +1239,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10603) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10603) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     showXmlTags = ExtendedBoolean.True;
                                 }
@@ -1259,12 +1259,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10599) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10599) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     strictFirstAndLastChars = ExtendedBoolean.True;
                                 }
@@ -1279,12 +1279,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10575) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10575) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     styleLockQFSet = ExtendedBoolean.True;
                                 }
@@ -1299,12 +1299,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10584) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10584) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     styleLockTheme = ExtendedBoolean.True;
                                 }
@@ -1319,12 +1319,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10537) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10537) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     trackRevisions = ExtendedBoolean.True;
                                 }
@@ -1339,12 +1339,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10554) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10554) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     updateFields = ExtendedBoolean.True;
                                 }
@@ -1359,12 +1359,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10549) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10549) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     uiCompat97To2003 = ExtendedBoolean.True;
                                 }
@@ -1379,12 +1379,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(10500) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(10500) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     useXsltWhenSaving = ExtendedBoolean.True;
                                 }
@@ -1399,21 +1399,21 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(9962) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9962) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                view = bv.cfc(value);
+                                view = global::bv.ParseDocumentView(value);
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(9965) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9965) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     embedTrueTypeFonts = ExtendedBoolean.True;
                                 }
@@ -1429,12 +1429,12 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(9970) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9970) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     embedSystemFonts = ExtendedBoolean.True;
                                 }
@@ -1450,12 +1450,12 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(9921) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9921) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     formsDesign = ExtendedBoolean.True;
                                 }
@@ -1471,12 +1471,12 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(9949) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9949) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     evenAndOddHeadersAndFooters = ExtendedBoolean.True;
                                 }
@@ -1491,12 +1491,12 @@ namespace Independentsoft.Office.Word
                             }
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(9891) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9891) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), al.akf);
+                            string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null)
                             {
-                                if (ae.afl(value))
+                                if (Util.ParseBoolean(value))
                                 {
                                     saveSubsetFonts = ExtendedBoolean.True;
                                 }
@@ -1523,84 +1523,84 @@ namespace Independentsoft.Office.Word
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(19339) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(19339) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             documentRevisions = new DocumentRevisions(reader);
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(9908) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9908) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             mailMergeSettings = new Word.MailMerge.MailMergeSettings(reader);
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(9858) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9858) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             footnoteProperties = new Word.FootnoteEndnote.FootnoteProperties(reader);
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(9887) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9887) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             endnoteProperties = new Word.FootnoteEndnote.EndnoteProperties(reader);
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(9877) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9877) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             WritingStyle style = new WritingStyle(reader);
                             writingStyles.Add(style);
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(9850) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9850) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             SmartTagType smartTagType = new SmartTagType(reader);
                             smartTagTypes.Add(smartTagType);
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(9845) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9845) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             themeFontLanguage = new ThemeFontLanguage(reader);
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(9799) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9799) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             zoom = new Zoom(reader);
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(9818) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9818) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             writeProtection = new WriteProtection(reader);
                             continue;
                         }
 
-                        if (reader.XmlReader.LocalName == jv.vtr(30356) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(30356) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             captionSettings = new CaptionSettings(reader);
                             continue;
                         }
                         // Records that the element was present, so ToString writes it back even
                         // when its content is empty.
-                        if (reader.XmlReader.LocalName == jv.vtr(30508) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(30508) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             compatibilitySettings = new CompatibilitySettings(reader);
                             hasCompatibilitySettings = true;
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(9770) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(9770) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             themeColorMapping = new ThemeColorMapping(reader);
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(19964) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(19964) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             documentProtection = new DocumentProtection(reader);
                             continue;
                         }
-                        if (reader.XmlReader.LocalName == jv.vtr(21097) && reader.XmlReader.NamespaceURI == al.akf && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == jv.vtr(21097) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
                             proofState = new ProofState(reader);
                             continue;
@@ -1609,11 +1609,11 @@ namespace Independentsoft.Office.Word
                         // Document variables are wrapped in a container element. The inner loop
                         // walks the container until its end tag and collects each variable in
                         // order.
-                        if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(9785) && reader.XmlReader.NamespaceURI == al.akf)
+                        if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(9785) && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             while (true)
                             {
-                                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(19318) && reader.XmlReader.NamespaceURI == al.akf)
+                                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == jv.vtr(19318) && reader.XmlReader.NamespaceURI == Namespace.W)
                                 {
                                     DocumentVariable variable = new DocumentVariable(reader);
                                     documentVariables.Add(variable);
@@ -1622,7 +1622,7 @@ namespace Independentsoft.Office.Word
                                 // Checking for a self-closing container here stops the loop on an
                                 // empty container. An empty element has no end tag, so without
                                 // this check the loop would read on past the container.
-                                if (reader.XmlReader.LocalName == jv.vtr(9785) && reader.XmlReader.NamespaceURI == al.akf && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || (reader.XmlReader.IsEmptyElement && reader.XmlReader.NodeType == System.Xml.XmlNodeType.Element)))
+                                if (reader.XmlReader.LocalName == jv.vtr(9785) && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || (reader.XmlReader.IsEmptyElement && reader.XmlReader.NodeType == System.Xml.XmlNodeType.Element)))
                                 {
                                     break;
                                 }
@@ -1814,7 +1814,7 @@ namespace Independentsoft.Office.Word
             {
                 // The ignorable attribute is added only when it is set. Its value passes through
                 // al.akn and then al.akp before it is placed inside the tag.
-                string openingTag = jv.vtr(9777) + ((ignorable == null) ? "" : jv.vtr(32456) + al.akp(al.akn(ignorable)) + jv.vtr(24950)) + jv.vtr(32431);
+                string openingTag = jv.vtr(9777) + ((ignorable == null) ? "" : jv.vtr(32456) + Util.EncodeEscapeCharacters(Util.RemoveXmlns(ignorable, true)) + jv.vtr(24950)) + jv.vtr(32431);
                 // Stores the tag so bdo can later recognise a settings part with no content. Any
                 // ToString call on any instance overwrites it.
                 lastOpeningTag = openingTag;
@@ -1826,7 +1826,7 @@ namespace Independentsoft.Office.Word
 
                 if (view != DocumentView.None)
                 {
-                    b += jv.vtr(8862) + bv.cfd(view) + jv.vtr(26786);
+                    b += jv.vtr(8862) + global::bv.DocumentViewToString(view) + jv.vtr(26786);
                 }
 
                 if (zoom != null)
@@ -2082,13 +2082,13 @@ namespace Independentsoft.Office.Word
                 // package returned by aj.aij. The element only carries that relationship's id.
                 if (attachedTemplate != null)
                 {
-                    aj package = aj.aij();
-                    ah relationship = new ah(jv.vtr(15892), attachedTemplate, jv.vtr(24535));
+                    SharedObjects package = SharedObjects.GetInstance();
+                    RelationshipItem relationship = new RelationshipItem(jv.vtr(15892), attachedTemplate, jv.vtr(24535));
                     // The id is a fixed prefix followed by the relationship object's hash code, so
                     // each call produces an id that is not the one read by Parse.
-                    relationship.waw = jv.vtr(24891) + relationship.GetHashCode().ToString();
-                    package.wbv = relationship;
-                    b = b + jv.vtr(16319) + al.akp(relationship.waw) + jv.vtr(26786);
+                    relationship.ID = jv.vtr(24891) + relationship.GetHashCode().ToString();
+                    package.AttachedTemplateRelationshipItem = relationship;
+                    b = b + jv.vtr(16319) + Util.EncodeEscapeCharacters(relationship.ID) + jv.vtr(26786);
                 }
 
                 if (linkStyles != ExtendedBoolean.False)
@@ -2105,24 +2105,24 @@ namespace Independentsoft.Office.Word
 
                 if (stylePaneFormatFilter != null)
                 {
-                    b = b + jv.vtr(16242) + al.akp(stylePaneFormatFilter) + jv.vtr(26786);
+                    b = b + jv.vtr(16242) + Util.EncodeEscapeCharacters(stylePaneFormatFilter) + jv.vtr(26786);
                 }
 
                 if (stylePaneSortMethod != null)
                 {
-                    b = b + jv.vtr(16209) + al.akp(stylePaneSortMethod) + jv.vtr(26786);
+                    b = b + jv.vtr(16209) + Util.EncodeEscapeCharacters(stylePaneSortMethod) + jv.vtr(26786);
                 }
 
                 if (documentType != Independentsoft.Office.Word.DocumentType.None)
                 {
-                    b = b + jv.vtr(16178) + bv.ceo(documentType) + jv.vtr(26786);
+                    b = b + jv.vtr(16178) + bv.FormatDocumentType(documentType) + jv.vtr(26786);
                 }
 
                 // The mail merge block is always built, but it is appended only when
                 // MailMergeSettings.etp reports it as not empty. Most of the sub-objects below use
                 // the same pattern, each with its own check.
                 string mailMerge = mailMergeSettings.ToString();
-                if (!Independentsoft.Office.Word.MailMerge.MailMergeSettings.etp(mailMerge))
+                if (!Independentsoft.Office.Word.MailMerge.MailMergeSettings.IsEmpty(mailMerge))
                 {
                     b += mailMerge;
                 }
@@ -2264,12 +2264,12 @@ namespace Independentsoft.Office.Word
 
                 if (clickAndTypeStyle != null)
                 {
-                    b = b + jv.vtr(15060) + al.akp(clickAndTypeStyle) + jv.vtr(26786);
+                    b = b + jv.vtr(15060) + Util.EncodeEscapeCharacters(clickAndTypeStyle) + jv.vtr(26786);
                 }
 
                 if (defaultTableStyle != null)
                 {
-                    b = b + jv.vtr(15031) + al.akp(defaultTableStyle) + jv.vtr(26786);
+                    b = b + jv.vtr(15031) + Util.EncodeEscapeCharacters(defaultTableStyle) + jv.vtr(26786);
                 }
 
                 if (evenAndOddHeadersAndFooters != ExtendedBoolean.False)
@@ -2381,7 +2381,7 @@ namespace Independentsoft.Office.Word
 
                 if (characterSpacing != Independentsoft.Office.Word.CharacterSpacing.None)
                 {
-                    b = b + jv.vtr(14816) + bv.ciu(characterSpacing) + jv.vtr(26786);
+                    b = b + jv.vtr(14816) + EnumHelper.GetString(characterSpacing) + jv.vtr(26786);
                 }
 
                 if (printTwoPagesPerSheet != ExtendedBoolean.False)
@@ -2543,13 +2543,13 @@ namespace Independentsoft.Office.Word
                 }
 
                 string footnotes = footnoteProperties.ToString();
-                if (!Independentsoft.Office.Word.FootnoteEndnote.FootnoteProperties.ewd(footnotes))
+                if (!Independentsoft.Office.Word.FootnoteEndnote.FootnoteProperties.IsEmpty(footnotes))
                 {
                     b += footnotes;
                 }
 
                 string endnotes = endnoteProperties.ToString();
-                if (!Independentsoft.Office.Word.FootnoteEndnote.EndnoteProperties.evp(endnotes))
+                if (!Independentsoft.Office.Word.FootnoteEndnote.EndnoteProperties.IsEmpty(endnotes))
                 {
                     b += endnotes;
                 }
@@ -2557,7 +2557,7 @@ namespace Independentsoft.Office.Word
                 string compatibility = compatibilitySettings.ToString();
                 // The block is written if it was read from a file, or if it is not empty. A
                 // default CompatibilitySettings that was never parsed is left out.
-                if (hasCompatibilitySettings || !Independentsoft.Office.Word.CompatibilitySettings.ant(compatibility))
+                if (hasCompatibilitySettings || !Independentsoft.Office.Word.CompatibilitySettings.IsEmpty(compatibility))
                 {
                     b += compatibility;
                 }
@@ -2581,7 +2581,7 @@ namespace Independentsoft.Office.Word
                 }
 
                 string math = mathProperties.ToString();
-                if (!Independentsoft.Office.Word.Math.MathProperties.eoe(math))
+                if (!Independentsoft.Office.Word.Math.MathProperties.IsEmpty(math))
                 {
                     b += math;
                 }
@@ -2638,7 +2638,7 @@ namespace Independentsoft.Office.Word
                 }
 
                 string caption = captionSettings.ToString();
-                if (!Independentsoft.Office.Word.CaptionSettings.amw(caption))
+                if (!Independentsoft.Office.Word.CaptionSettings.IsEmpty(caption))
                 {
                     b += caption;
                 }
@@ -2662,12 +2662,12 @@ namespace Independentsoft.Office.Word
 
                 if (decimalSymbol != null)
                 {
-                    b = b + jv.vtr(13728) + al.akp(decimalSymbol) + jv.vtr(26786);
+                    b = b + jv.vtr(13728) + Util.EncodeEscapeCharacters(decimalSymbol) + jv.vtr(26786);
                 }
 
                 if (listSeparator != null)
                 {
-                    b = b + jv.vtr(13711) + al.akp(listSeparator) + jv.vtr(26786);
+                    b = b + jv.vtr(13711) + Util.EncodeEscapeCharacters(listSeparator) + jv.vtr(26786);
                 }
 
                 // The closing tag always follows. An instance with every field unset therefore

@@ -44,46 +44,46 @@ namespace Independentsoft.Office.Word
 
         private void Parse(InternalXmlReader reader)
         {
-            string elementName = OfficeConstants.ELEMENT_SHADING;
+            string elementName = "shd";
 
             // An attribute that is missing or empty leaves the field at its default, so a later
             // attribute can never reset an earlier one to None or null.
-            string value = reader.XmlReader.GetAttribute(OfficeConstants.ATTRIBUTE_W_TYPE, WordConstants.WordNamespace);
+            string value = reader.XmlReader.GetAttribute("type", Namespace.W);
 
             if (value != null && value.Length > 0)
             {
-                pattern = WordEnumConvert.ToShadingPattern(value);
+                pattern = bv.ParseShadingPattern(value);
             }
 
-            string patternColorValue = reader.XmlReader.GetAttribute(OfficeConstants.ATTRIBUTE_W_COLOR, WordConstants.WordNamespace);
+            string patternColorValue = reader.XmlReader.GetAttribute("color", Namespace.W);
 
             if (patternColorValue != null && patternColorValue.Length > 0)
             {
                 patternColor = patternColorValue;
             }
 
-            string backgroundColorValue = reader.XmlReader.GetAttribute(OfficeConstants.ATTRIBUTE_W_FILL, WordConstants.WordNamespace);
+            string backgroundColorValue = reader.XmlReader.GetAttribute("fill", Namespace.W);
 
             if (backgroundColorValue != null && backgroundColorValue.Length > 0)
             {
                 backgroundColor = backgroundColorValue;
             }
 
-            string themeColorValue = reader.XmlReader.GetAttribute(OfficeConstants.ATTRIBUTE_W_THEME_COLOR, WordConstants.WordNamespace);
+            string themeColorValue = reader.XmlReader.GetAttribute("themeColor", Namespace.W);
 
             if (themeColorValue != null && themeColorValue.Length > 0)
             {
-                themeColor = WordEnumConvert.ToThemeColor(themeColorValue);
+                themeColor = Utils.GetThemeColor(themeColorValue);
             }
 
-            string backgroundThemeColorValue = reader.XmlReader.GetAttribute(OfficeConstants.ATTRIBUTE_W_THEME_FILL, WordConstants.WordNamespace);
+            string backgroundThemeColorValue = reader.XmlReader.GetAttribute("themeFill", Namespace.W);
 
             if (backgroundThemeColorValue != null && backgroundThemeColorValue.Length > 0)
             {
-                backgroundThemeColor = WordEnumConvert.ToThemeColor(backgroundThemeColorValue);
+                backgroundThemeColor = Utils.GetThemeColor(backgroundThemeColorValue);
             }
 
-            string backgroundThemeColorShadeValue = reader.XmlReader.GetAttribute(OfficeConstants.ATTRIBUTE_W_THEME_FILL_SHADE, WordConstants.WordNamespace);
+            string backgroundThemeColorShadeValue = reader.XmlReader.GetAttribute("themeFillShade", Namespace.W);
 
             // Only two-character values are read, as hexadecimal, giving 0..255; "BF" becomes 191.
             // Any other length keeps -1, and a two-character value that is not hex makes
@@ -93,7 +93,7 @@ namespace Independentsoft.Office.Word
                 backgroundThemeColorShade = Convert.ToInt32(backgroundThemeColorShadeValue, 16);
             }
 
-            string backgroundThemeColorTintValue = reader.XmlReader.GetAttribute(OfficeConstants.ATTRIBUTE_W_THEME_FILL_TINT, WordConstants.WordNamespace);
+            string backgroundThemeColorTintValue = reader.XmlReader.GetAttribute("themeFillTint", Namespace.W);
 
             // Same two-digit hex rule as the fill shade: "40" becomes 64, and other lengths leave
             // the value at -1.
@@ -102,7 +102,7 @@ namespace Independentsoft.Office.Word
                 backgroundThemeColorTint = Convert.ToInt32(backgroundThemeColorTintValue, 16);
             }
 
-            string themeColorShadeValue = reader.XmlReader.GetAttribute(OfficeConstants.ATTRIBUTE_W_THEME_COLOR_SHADE, WordConstants.WordNamespace);
+            string themeColorShadeValue = reader.XmlReader.GetAttribute("themeShade", Namespace.W);
 
             // Two hex digits give 0..255, as for the fill values, and "80" becomes 128.
             if (themeColorShadeValue != null && themeColorShadeValue.Length == 2)
@@ -110,7 +110,7 @@ namespace Independentsoft.Office.Word
                 themeColorShade = Convert.ToInt32(themeColorShadeValue, 16);
             }
 
-            string themeColorTintValue = reader.XmlReader.GetAttribute(OfficeConstants.ATTRIBUTE_W_THEME_COLOR_TINT, WordConstants.WordNamespace);
+            string themeColorTintValue = reader.XmlReader.GetAttribute("themeTint", Namespace.W);
 
             // Two hex digits give 0..255; the -1 default stays when the length is not 2.
             if (themeColorTintValue != null && themeColorTintValue.Length == 2)
@@ -121,14 +121,14 @@ namespace Independentsoft.Office.Word
             // This loop moves the reader to the element's end tag so the caller continues after
             // it. A self-closing element has no end tag, so the check inside stops on the start
             // element instead of reading past it.
-            while (reader.XmlReader.LocalName != elementName || reader.XmlReader.NamespaceURI != OfficeConstants.WORD_NAMESPACE || reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement)
+            while (reader.XmlReader.LocalName != elementName || reader.XmlReader.NamespaceURI != Namespace.W || reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement)
             {
-                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OfficeConstants.WORD_NAMESPACE && reader.XmlReader.IsEmptyElement)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
        
@@ -149,27 +149,27 @@ namespace Independentsoft.Office.Word
         /// <returns></returns>
         public override string ToString()
         {
-			string element =  "<shading pattern=\"" + WordEnumConvert.ToString(pattern) + "\"";
+			string element =  "<shading pattern=\"" + JavaConversions.toString(pattern) + "\"";
 			
 			// Null marks an unset colour, so the attribute is left out rather than printed empty.
 			if (patternColor != null)
 			{
-				element = element + " patternColor=\"" + OfficeConvert.EscapeString(patternColor) + "\"";
+				element = element + " patternColor=\"" + Util.EncodeEscapeCharacters(patternColor) + "\"";
 			}
 			
 			if (backgroundColor != null)
 			{
-				element = element + " backgroundColor=\"" + OfficeConvert.EscapeString(backgroundColor) + "\"";
+				element = element + " backgroundColor=\"" + Util.EncodeEscapeCharacters(backgroundColor) + "\"";
 			}
 			
 			if (themeColor != ThemeColor.None)
 			{
-				element = element + " themeColor=\"" + WordEnumConvert.ToString(themeColor) + "\"";
+				element = element + " themeColor=\"" + Utils.GetThemeColorString(themeColor) + "\"";
 			}
 			
 			if (backgroundThemeColor != ThemeColor.None)
 			{
-				element = element + " backgroundThemeColor=\"" + WordEnumConvert.ToString(backgroundThemeColor) + "\"";
+				element = element + " backgroundThemeColor=\"" + Utils.GetThemeColorString(backgroundThemeColor) + "\"";
 			}
 			
 			// The upper bound leaves out values from the setter that two hex digits cannot hold,

@@ -25,26 +25,26 @@ namespace Independentsoft.Office.Word
 
         private void Parse(InternalXmlReader reader)
         {
-            string elementName = OfficeConstants.ELEMENT_SMART_TAG_TYPE;
+            string elementName = "smartTagType";
 
             // Unlike the other classes, these values are stored as read, so a missing attribute
             // becomes null and an empty one stays an empty string.
-            name = reader.XmlReader.GetAttribute(OfficeConstants.ATTRIBUTE_W_NAME, WordConstants.WordNamespace);
+            name = reader.XmlReader.GetAttribute("name", Independentsoft.Office.Namespace.W);
 
-            nameSpace = reader.XmlReader.GetAttribute(OfficeConstants.ATTRIBUTE_W_NAMESPACE, WordConstants.WordNamespace);
+            nameSpace = reader.XmlReader.GetAttribute("uri", Independentsoft.Office.Namespace.W);
 
-            url = reader.XmlReader.GetAttribute(OfficeConstants.ATTRIBUTE_W_URL, WordConstants.WordNamespace);    
+            url = reader.XmlReader.GetAttribute("url", Independentsoft.Office.Namespace.W);    
 
             // Moves the reader to the end of the element, and stops at once on a self-closing
             // element, which has no end tag.
-            while (reader.XmlReader.LocalName != elementName || reader.XmlReader.NamespaceURI != OfficeConstants.WORD_NAMESPACE || reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement)
+            while (reader.XmlReader.LocalName != elementName || reader.XmlReader.NamespaceURI != Independentsoft.Office.Namespace.W || reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement)
             {
-                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OfficeConstants.WORD_NAMESPACE && reader.XmlReader.IsEmptyElement)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W && reader.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
                 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
        
@@ -69,22 +69,22 @@ namespace Independentsoft.Office.Word
 			// and url are appended without it.
 			if (nameSpace != null)
 			{
-				element = element + "<type namespace=\"" + OfficeConvert.EscapeString(nameSpace) + "\"";
+				element = element + "<type namespace=\"" + Util.EncodeEscapeCharacters(nameSpace) + "\"";
 			}
 			
 			if (name != null)
 			{
-				element = element + " name=\"" + OfficeConvert.EscapeString(name) + "\"";
+				element = element + " name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
 			}
 			
 			if (url != null)
 			{
-				element = element + " url=\"" + OfficeConvert.EscapeString(url) + "\"";
+				element = element + " url=\"" + Util.EncodeEscapeCharacters(url) + "\"";
 			}
 
 			// The smart-tag properties element name is placed on both sides of the text, and the
 			// opening side has no angle brackets of its own.
-			return OfficeConstants.ELEMENT_SMART_TAG_PR + element + "</" + OfficeConstants.ELEMENT_SMART_TAG_PR + ">";
+			return "smartTagPr" + element + "</" + "smartTagPr" + ">";
         }
 
         /// <summary>

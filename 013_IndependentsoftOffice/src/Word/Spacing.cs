@@ -103,7 +103,7 @@ namespace Independentsoft.Office.Word
 			
 			if (lineRule != LineSpacingRule.None)
 			{
-				element = element + "<lineRule value=\"" + WordEnumConvert.ToString(lineRule) + "\"/>";
+				element = element + "<lineRule value=\"" + global::bv.LineSpacingRuleToString(lineRule) + "\"/>";
 			}
 
 			return "<spacing>" + element + "</spacing>";

@@ -61,11 +61,11 @@ namespace Independentsoft.Office.Word
         {
 			// Character is escaped even when it is null, so the behaviour for a null character
 			// depends on OfficeConvert.EscapeString.
-			string element = "<symbol character=\"" + OfficeConvert.EscapeString(character) + "\"";
+			string element = "<symbol character=\"" + Util.EncodeEscapeCharacters(character) + "\"";
 			
 			if (font != null)
 			{
-				element = element + " font=\"" + OfficeConvert.EscapeString(font) + "\"";
+				element = element + " font=\"" + Util.EncodeEscapeCharacters(font) + "\"";
 			}
 			
 			element += "/>";

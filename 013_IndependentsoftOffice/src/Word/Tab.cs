@@ -63,41 +63,41 @@ namespace Independentsoft.Office.Word
 
         private void Parse(InternalXmlReader reader)
         {
-            string elementName = OfficeConstants.ELEMENT_TAB;
+            string elementName = "tab";
 
-            string typeValue = reader.XmlReader.GetAttribute(OfficeConstants.ATTRIBUTE_W_TYPE, WordConstants.WordNamespace);
+            string typeValue = reader.XmlReader.GetAttribute("type", Namespace.W);
 
             if (typeValue != null && typeValue.Length > 0)
             {
-                type = WordEnumConvert.ToTabType(typeValue);
+                type = global::bv.ParseTabType(typeValue);
             }
 
             // Position is parsed by OfficeConvert.ToInt32; a missing or empty pos attribute keeps
             // the int.MinValue sentinel.
-            string val = reader.XmlReader.GetAttribute(OfficeConstants.ATTRIBUTE_W_POS, WordConstants.WordNamespace);
+            string val = reader.XmlReader.GetAttribute("pos", Namespace.W);
 
             if (val != null && val.Length > 0)
             {
-                position = OfficeConvert.ToInt32(val);
+                position = Util.ParseInt(val);
             }
 
-            string leaderValue = reader.XmlReader.GetAttribute(OfficeConstants.ATTRIBUTE_W_LEADER, WordConstants.WordNamespace);
+            string leaderValue = reader.XmlReader.GetAttribute("leader", Namespace.W);
 
             if (leaderValue != null && leaderValue.Length > 0)
             {
-                leader = WordEnumConvert.ToTabLeaderCharacter(leaderValue);
+                leader = global::bv.ParseTabLeaderCharacter(leaderValue);
             }
 
             // Moves the reader to the end tag of this tab element, and breaks on a self-closing
             // element, which has no end tag.
-            while (reader.XmlReader.LocalName != elementName || reader.XmlReader.NamespaceURI != OfficeConstants.WORD_NAMESPACE || reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement)
+            while (reader.XmlReader.LocalName != elementName || reader.XmlReader.NamespaceURI != Namespace.W || reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement)
             {
-                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == OfficeConstants.WORD_NAMESPACE && reader.XmlReader.IsEmptyElement)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsEmptyElement)
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -135,7 +135,7 @@ namespace Independentsoft.Office.Word
 			
 			if (type != TabType.None)
 			{
-				element = element + "<type value=\"" + WordEnumConvert.ToString(type) + "\"/>";
+				element = element + "<type value=\"" + global::bv.FormatTabType(type) + "\"/>";
 			}
 			
 			// Any set position is printed, including zero and negative values; only the
@@ -147,7 +147,7 @@ namespace Independentsoft.Office.Word
 			
 			if (leader != TabLeaderCharacter.None)
 			{
-				element = element + "<leader value=\"" + WordEnumConvert.ToString(leader) + "\"/>";
+				element = element + "<leader value=\"" + global::bv.FormatTabLeaderCharacter(leader) + "\"/>";
 			}
 
 			return "<tab>" + element + "</tab>";

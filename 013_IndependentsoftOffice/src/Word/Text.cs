@@ -83,7 +83,7 @@ namespace Independentsoft.Office.Word
 					element += " space";
 				}
 				
-				element = element + " value=\"" + OfficeConvert.EscapeString(text) + "\"/>";
+				element = element + " value=\"" + Util.EncodeEscapeCharacters(text) + "\"/>";
 
 				return element;
             }

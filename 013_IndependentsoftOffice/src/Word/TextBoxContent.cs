@@ -89,147 +89,147 @@ namespace Independentsoft.Office.Word
                 // Matching uses both the local name and the namespace URI, so a "p" or "tbl" in
                 // another namespace is skipped. Only the two math elements are taken from the math
                 // namespace; all others come from the main word-processing namespace.
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "p" && reader.XmlReader.NamespaceURI == Namespace.w)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "p" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Paragraph paragraph = new Paragraph(reader);
                     content.Add(paragraph);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tbl" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tbl" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Tables.Table table = new Tables.Table(reader);
                     content.Add(table);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXml customXml = new CustomXml(reader);
                     content.Add(customXml);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     StructuredDocumentTag structuredDocumentTag = new StructuredDocumentTag(reader);
                     content.Add(structuredDocumentTag);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     ProofingError proofingError = new ProofingError(reader);
                     content.Add(proofingError);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(reader);
                     content.Add(rangePermissionEnd);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     RangePermissionStart rangePermissionStart = new RangePermissionStart(reader);
                     content.Add(rangePermissionStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     DeletedRunContent deletedRunContent = new DeletedRunContent(reader);
                     content.Add(deletedRunContent);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     InsertedRunContent insertedRunContent = new InsertedRunContent(reader);
                     content.Add(insertedRunContent);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRunContent moveFromRunContent = new MoveFromRunContent(reader);
                     content.Add(moveFromRunContent);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRunContent moveToRunContent = new MoveToRunContent(reader);
                     content.Add(moveToRunContent);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.m)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
                     Math.OfficeMath officeMath = new Math.OfficeMath(reader);
                     content.Add(officeMath);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.m)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
                     Math.MathParagraph mathParagraph = new Math.MathParagraph(reader);
                     content.Add(mathParagraph);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
                     content.Add(bookmarkEnd);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     BookmarkStart bookmarkStart = new BookmarkStart(reader);
                     content.Add(bookmarkStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(reader);
                     content.Add(moveFromRangeEnd);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);
                     content.Add(moveFromRangeStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);
                     content.Add(moveToRangeEnd);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
                     content.Add(moveToRangeStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd customXmlDeletionEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd(reader);
                     content.Add(customXmlDeletionEnd);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart customXmlDeletionStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart(reader);
                     content.Add(customXmlDeletionStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd customXmlInsertionEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd(reader);
                     content.Add(customXmlInsertionEnd);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart customXmlInsertionStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart(reader);
                     content.Add(customXmlInsertionStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd customXmlMoveFromEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd(reader);
                     content.Add(customXmlMoveFromEnd);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart customXmlMoveFromStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart(reader);
                     content.Add(customXmlMoveFromStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd customXmlMoveToEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd(reader);
                     content.Add(customXmlMoveToEnd);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart customXmlMoveToStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart(reader);
                     content.Add(customXmlMoveToStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
                     content.Add(commentRangeStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
                     content.Add(commentRangeEnd);
@@ -239,7 +239,7 @@ namespace Independentsoft.Office.Word
                 // element, which has no end tag; without the empty check an empty text box would
                 // read on into the following markup. The check is not limited to start elements,
                 // so it must run after the dispatch above and before the next Read.
-                if (reader.XmlReader.LocalName == "txbxContent" && reader.XmlReader.NamespaceURI == Namespace.w)
+                if (reader.XmlReader.LocalName == "txbxContent" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {

@@ -225,7 +225,7 @@ namespace Independentsoft.Office.Word
             // EnumConverter.
             if (dropCap != DropCap.None)
             {
-                str += " w:dropCap=\"" + EnumConverter.ConvertToString(dropCap) + "\"";
+                str += " w:dropCap=\"" + global::bv.DropCapToString(dropCap) + "\"";
             }
 
             if (height > -1)
@@ -235,17 +235,17 @@ namespace Independentsoft.Office.Word
 
             if (horizontalAnchor != AnchorLocation.None)
             {
-                str += " w:hAnchor=\"" + EnumConverter.ConvertToString(horizontalAnchor) + "\"";
+                str += " w:hAnchor=\"" + global::bv.AnchorLocationToString(horizontalAnchor) + "\"";
             }
 
             if (verticalAnchor != AnchorLocation.None)
             {
-                str += " w:vAnchor=\"" + EnumConverter.ConvertToString(verticalAnchor) + "\"";
+                str += " w:vAnchor=\"" + global::bv.AnchorLocationToString(verticalAnchor) + "\"";
             }
 
             if (heightRule != HeightRule.None)
             {
-                str += " w:hRule=\"" + EnumConverter.ConvertToString(heightRule) + "\"";
+                str += " w:hRule=\"" + global::bv.HeightRuleToString(heightRule) + "\"";
             }
 
             if (horizontalSpace > -1)
@@ -270,7 +270,7 @@ namespace Independentsoft.Office.Word
 
             if (wrap != FrameWrap.None)
             {
-                str += " w:wrap=\"" + EnumConverter.ConvertToString(wrap) + "\"";
+                str += " w:wrap=\"" + bv.FormatFrameWrap(wrap) + "\"";
             }
 
             if (absoluteHorizontalPosition > int.MinValue)
@@ -280,7 +280,7 @@ namespace Independentsoft.Office.Word
 
             if (relativeHorizontalPosition != HorizontalAlignmentLocation.None)
             {
-                str += " w:xAlign=\"" + EnumConverter.ConvertToString(relativeHorizontalPosition) + "\"";
+                str += " w:xAlign=\"" + bv.FormatHorizontalAlignment(relativeHorizontalPosition) + "\"";
             }
 
             if (absoluteVerticalPosition > int.MinValue)
@@ -290,7 +290,7 @@ namespace Independentsoft.Office.Word
 
             if (relativeVerticalPosition != VerticalAlignmentLocation.None)
             {
-                str += " w:yAlign=\"" + EnumConverter.ConvertToString(relativeVerticalPosition) + "\"";
+                str += " w:yAlign=\"" + bv.FormatVerticalAlignment(relativeVerticalPosition) + "\"";
             }
 
             // Attributes always appear in this fixed order, whichever were set, and the element is

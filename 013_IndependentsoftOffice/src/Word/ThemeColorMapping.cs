@@ -41,77 +41,77 @@ namespace Independentsoft.Office.Word
         {
             // GetAttribute returns null for an absent attribute. Absent and empty attributes both
             // leave the matching field unchanged.
-            string accent1Value = reader.XmlReader.GetAttribute("accent1", SchemaNames.WordNamespace);
-            string accent2Value = reader.XmlReader.GetAttribute("accent2", SchemaNames.WordNamespace);
-            string accent3Value = reader.XmlReader.GetAttribute("accent3", SchemaNames.WordNamespace);
-            string accent4Value = reader.XmlReader.GetAttribute("accent4", SchemaNames.WordNamespace);
-            string accent5Value = reader.XmlReader.GetAttribute("accent5", SchemaNames.WordNamespace);
-            string accent6Value = reader.XmlReader.GetAttribute("accent6", SchemaNames.WordNamespace);
-            string background1Value = reader.XmlReader.GetAttribute("background1", SchemaNames.WordNamespace);
-            string background2Value = reader.XmlReader.GetAttribute("background2", SchemaNames.WordNamespace);
-            string followedHyperlinkValue = reader.XmlReader.GetAttribute("followedHyperlink", SchemaNames.WordNamespace);
-            string hyperlinkValue = reader.XmlReader.GetAttribute("hyperlink", SchemaNames.WordNamespace);
-            string text1Value = reader.XmlReader.GetAttribute("text1", SchemaNames.WordNamespace);
-            string text2Value = reader.XmlReader.GetAttribute("text2", SchemaNames.WordNamespace);
+            string accent1Value = reader.XmlReader.GetAttribute("accent1", Namespace.W);
+            string accent2Value = reader.XmlReader.GetAttribute("accent2", Namespace.W);
+            string accent3Value = reader.XmlReader.GetAttribute("accent3", Namespace.W);
+            string accent4Value = reader.XmlReader.GetAttribute("accent4", Namespace.W);
+            string accent5Value = reader.XmlReader.GetAttribute("accent5", Namespace.W);
+            string accent6Value = reader.XmlReader.GetAttribute("accent6", Namespace.W);
+            string background1Value = reader.XmlReader.GetAttribute("background1", Namespace.W);
+            string background2Value = reader.XmlReader.GetAttribute("background2", Namespace.W);
+            string followedHyperlinkValue = reader.XmlReader.GetAttribute("followedHyperlink", Namespace.W);
+            string hyperlinkValue = reader.XmlReader.GetAttribute("hyperlink", Namespace.W);
+            string text1Value = reader.XmlReader.GetAttribute("text1", Namespace.W);
+            string text2Value = reader.XmlReader.GetAttribute("text2", Namespace.W);
 
             if (accent1Value != null && accent1Value.Length > 0)
             {
-                accent1 = EnumConverter.ParseThemeColorReference(accent1Value);
+                accent1 = Utils.GetThemeColorReference(accent1Value);
             }
 
             if (accent2Value != null && accent2Value.Length > 0)
             {
-                accent2 = EnumConverter.ParseThemeColorReference(accent2Value);
+                accent2 = Utils.GetThemeColorReference(accent2Value);
             }
 
             if (accent3Value != null && accent3Value.Length > 0)
             {
-                accent3 = EnumConverter.ParseThemeColorReference(accent3Value);
+                accent3 = Utils.GetThemeColorReference(accent3Value);
             }
 
             if (accent4Value != null && accent4Value.Length > 0)
             {
-                accent4 = EnumConverter.ParseThemeColorReference(accent4Value);
+                accent4 = Utils.GetThemeColorReference(accent4Value);
             }
 
             if (accent5Value != null && accent5Value.Length > 0)
             {
-                accent5 = EnumConverter.ParseThemeColorReference(accent5Value);
+                accent5 = Utils.GetThemeColorReference(accent5Value);
             }
 
             if (accent6Value != null && accent6Value.Length > 0)
             {
-                accent6 = EnumConverter.ParseThemeColorReference(accent6Value);
+                accent6 = Utils.GetThemeColorReference(accent6Value);
             }
 
             if (background1Value != null && background1Value.Length > 0)
             {
-                background1 = EnumConverter.ParseThemeColorReference(background1Value);
+                background1 = Utils.GetThemeColorReference(background1Value);
             }
 
             if (background2Value != null && background2Value.Length > 0)
             {
-                background2 = EnumConverter.ParseThemeColorReference(background2Value);
+                background2 = Utils.GetThemeColorReference(background2Value);
             }
 
             if (followedHyperlinkValue != null && followedHyperlinkValue.Length > 0)
             {
-                followedHyperlink = EnumConverter.ParseThemeColorReference(followedHyperlinkValue);
+                followedHyperlink = Utils.GetThemeColorReference(followedHyperlinkValue);
             }
 
             if (hyperlinkValue != null && hyperlinkValue.Length > 0)
             {
-                hyperlink = EnumConverter.ParseThemeColorReference(hyperlinkValue);
+                hyperlink = Utils.GetThemeColorReference(hyperlinkValue);
             }
 
             if (text1Value != null && text1Value.Length > 0)
             {
-                text1 = EnumConverter.ParseThemeColorReference(text1Value);
+                text1 = Utils.GetThemeColorReference(text1Value);
             }
 
             if (text2Value != null && text2Value.Length > 0)
             {
-                text2 = EnumConverter.ParseThemeColorReference(text2Value);
+                text2 = Utils.GetThemeColorReference(text2Value);
             }
 
             // Skips any content until this element closes. The check runs before the first Read,
@@ -120,7 +120,7 @@ namespace Independentsoft.Office.Word
             {
                 // Both the local name and the namespace must match, so an element with the same
                 // local name in another namespace does not end the loop.
-                if (reader.XmlReader.LocalName == "clrSchemeMapping" && reader.XmlReader.NamespaceURI == SchemaNames.WordNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "clrSchemeMapping" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -273,62 +273,62 @@ namespace Independentsoft.Office.Word
 			string str = "";
             if (background1 != ThemeColorReference.None)
             {
-                str += " w:background1=\"" + EnumConverter.ConvertToString(background1) + "\"";
+                str += " w:background1=\"" + Utils.GetThemeColorReferenceString(background1) + "\"";
             }
 
             if (text1 != ThemeColorReference.None)
             {
-                str += " w:text1=\"" + EnumConverter.ConvertToString(text1) + "\"";
+                str += " w:text1=\"" + Utils.GetThemeColorReferenceString(text1) + "\"";
             }
 
             if (background2 != ThemeColorReference.None)
             {
-                str += " w:background2=\"" + EnumConverter.ConvertToString(background2) + "\"";
+                str += " w:background2=\"" + Utils.GetThemeColorReferenceString(background2) + "\"";
             }
 
             if (text2 != ThemeColorReference.None)
             {
-                str += " w:text2=\"" + EnumConverter.ConvertToString(text2) + "\"";
+                str += " w:text2=\"" + Utils.GetThemeColorReferenceString(text2) + "\"";
             }
 
             if (accent1 != ThemeColorReference.None)
             {
-                str += " w:accent1=\"" + EnumConverter.ConvertToString(accent1) + "\"";
+                str += " w:accent1=\"" + Utils.GetThemeColorReferenceString(accent1) + "\"";
             }
 
             if (accent2 != ThemeColorReference.None)
             {
-                str += " w:accent2=\"" + EnumConverter.ConvertToString(accent2) + "\"";
+                str += " w:accent2=\"" + Utils.GetThemeColorReferenceString(accent2) + "\"";
             }
 
             if (accent3 != ThemeColorReference.None)
             {
-                str += " w:accent3=\"" + EnumConverter.ConvertToString(accent3) + "\"";
+                str += " w:accent3=\"" + Utils.GetThemeColorReferenceString(accent3) + "\"";
             }
 
             if (accent4 != ThemeColorReference.None)
             {
-                str += " w:accent4=\"" + EnumConverter.ConvertToString(accent4) + "\"";
+                str += " w:accent4=\"" + Utils.GetThemeColorReferenceString(accent4) + "\"";
             }
 
             if (accent5 != ThemeColorReference.None)
             {
-                str += " w:accent5=\"" + EnumConverter.ConvertToString(accent5) + "\"";
+                str += " w:accent5=\"" + Utils.GetThemeColorReferenceString(accent5) + "\"";
             }
 
             if (accent6 != ThemeColorReference.None)
             {
-                str += " w:accent6=\"" + EnumConverter.ConvertToString(accent6) + "\"";
+                str += " w:accent6=\"" + Utils.GetThemeColorReferenceString(accent6) + "\"";
             }
 
             if (hyperlink != ThemeColorReference.None)
             {
-                str += " w:hyperlink=\"" + EnumConverter.ConvertToString(hyperlink) + "\"";
+                str += " w:hyperlink=\"" + Utils.GetThemeColorReferenceString(hyperlink) + "\"";
             }
 
             if (followedHyperlink != ThemeColorReference.None)
             {
-                str += " w:followedHyperlink=\"" + EnumConverter.ConvertToString(followedHyperlink) + "\"";
+                str += " w:followedHyperlink=\"" + Utils.GetThemeColorReferenceString(followedHyperlink) + "\"";
             }
 
             // The element is always self-closing. When no colour is mapped, the result is

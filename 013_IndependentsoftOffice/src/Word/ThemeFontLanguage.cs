@@ -26,14 +26,14 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {
-            complexScriptLanguage = reader.XmlReader.GetAttribute("bidi", SchemaNames.WordNamespace);
-            eastAsianLanguage = reader.XmlReader.GetAttribute("eastAsia", SchemaNames.WordNamespace);
-            latinLanguage = reader.XmlReader.GetAttribute("val", SchemaNames.WordNamespace);
+            complexScriptLanguage = reader.XmlReader.GetAttribute("bidi", Namespace.W);
+            eastAsianLanguage = reader.XmlReader.GetAttribute("eastAsia", Namespace.W);
+            latinLanguage = reader.XmlReader.GetAttribute("val", Namespace.W);
 
             // Advances to the end of w:themeFontLang, and stops at once when the element is empty.
             while (true)
             {
-                if (reader.XmlReader.LocalName == "themeFontLang" && reader.XmlReader.NamespaceURI == SchemaNames.WordNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "themeFontLang" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -96,17 +96,17 @@ namespace Independentsoft.Office.Word
 
             if (latinLanguage != null)
             {
-                str += " w:val=\"" + SchemaNames.EscapeXml(latinLanguage) + "\"";
+                str += " w:val=\"" + Util.EncodeEscapeCharacters(latinLanguage) + "\"";
             }
 
             if (eastAsianLanguage != null)
             {
-                str += " w:eastAsia=\"" + SchemaNames.EscapeXml(eastAsianLanguage) + "\"";
+                str += " w:eastAsia=\"" + Util.EncodeEscapeCharacters(eastAsianLanguage) + "\"";
             }
 
             if (complexScriptLanguage != null)
             {
-                str += " w:bidi=\"" + SchemaNames.EscapeXml(complexScriptLanguage) + "\"";
+                str += " w:bidi=\"" + Util.EncodeEscapeCharacters(complexScriptLanguage) + "\"";
             }
 
             return "<w:themeFontLang" + str + " />";

@@ -32,31 +32,31 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {
-            string styleValue = reader.XmlReader.GetAttribute("val", SchemaNames.WordNamespace);
-            string sizeValue = reader.XmlReader.GetAttribute("sz", SchemaNames.WordNamespace);
-            string spaceValue = reader.XmlReader.GetAttribute("space", SchemaNames.WordNamespace);
-            string colorValue = reader.XmlReader.GetAttribute("color", SchemaNames.WordNamespace);
-            string themeColorValue = reader.XmlReader.GetAttribute("themeColor", SchemaNames.WordNamespace);
-            string themeTintValue = reader.XmlReader.GetAttribute("themeTint", SchemaNames.WordNamespace);
-            string themeShadeValue = reader.XmlReader.GetAttribute("themeShade", SchemaNames.WordNamespace);
-            string shadowValue = reader.XmlReader.GetAttribute("shadow", SchemaNames.WordNamespace);
-            string frameValue = reader.XmlReader.GetAttribute("frame", SchemaNames.WordNamespace);
+            string styleValue = reader.XmlReader.GetAttribute("val", Namespace.W);
+            string sizeValue = reader.XmlReader.GetAttribute("sz", Namespace.W);
+            string spaceValue = reader.XmlReader.GetAttribute("space", Namespace.W);
+            string colorValue = reader.XmlReader.GetAttribute("color", Namespace.W);
+            string themeColorValue = reader.XmlReader.GetAttribute("themeColor", Namespace.W);
+            string themeTintValue = reader.XmlReader.GetAttribute("themeTint", Namespace.W);
+            string themeShadeValue = reader.XmlReader.GetAttribute("themeShade", Namespace.W);
+            string shadowValue = reader.XmlReader.GetAttribute("shadow", Namespace.W);
+            string frameValue = reader.XmlReader.GetAttribute("frame", Namespace.W);
 
             // An empty val is still passed to ParseBorderStyle, whereas the other attributes need
             // a non-empty value before they are read.
             if (styleValue != null)
             {
-                style = EnumConverter.ParseBorderStyle(styleValue);
+                style = Independentsoft.Office.bv.ParseStandardBorderStyle(styleValue);
             }
 
             if (sizeValue != null && sizeValue.Length > 0)
             {
-                size = SchemaNames.ParseInt(sizeValue);
+                this.width = Util.ParseInt(sizeValue);
             }
 
             if (spaceValue != null && spaceValue.Length > 0)
             {
-                space = SchemaNames.ParseInt(spaceValue);
+                space = Util.ParseInt(spaceValue);
             }
 
             if (colorValue != null && colorValue.Length > 0)
@@ -66,7 +66,7 @@ namespace Independentsoft.Office.Word
 
             if (themeColorValue != null && themeColorValue.Length > 0)
             {
-                themeColor = EnumConverter.ParseThemeColor(themeColorValue);
+                themeColor = Utils.GetThemeColor(themeColorValue);
             }
 
             // Only a value of exactly two characters is read, as hex: "BF" gives 191. Any other
@@ -74,7 +74,7 @@ namespace Independentsoft.Office.Word
             // FormatException.
             if (themeTintValue != null && themeTintValue.Length == 2)
             {
-                tint = Convert.ToInt32(themeTintValue, 16);
+                this.themeTint = Convert.ToInt32(themeTintValue, 16);
             }
 
             if (themeShadeValue != null && themeShadeValue.Length == 2)
@@ -86,7 +86,7 @@ namespace Independentsoft.Office.Word
             // False means unset and is left out.
             if (shadowValue != null)
             {
-                if (BooleanParser.Parse(shadowValue))
+                if (Util.ParseBoolean(shadowValue))
                 {
                     shadow = ExtendedBoolean.True;
                 }
@@ -98,7 +98,7 @@ namespace Independentsoft.Office.Word
 
             if (frameValue != null)
             {
-                if (BooleanParser.Parse(frameValue))
+                if (Util.ParseBoolean(frameValue))
                 {
                     frame = ExtendedBoolean.True;
                 }
@@ -111,7 +111,7 @@ namespace Independentsoft.Office.Word
             // Stops on the end tag of w:top, or at once when the element is empty.
             while (true)
             {
-                if (reader.XmlReader.LocalName == "top" && reader.XmlReader.NamespaceURI == SchemaNames.WordNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "top" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -132,11 +132,11 @@ namespace Independentsoft.Office.Word
             copy.color = color;
             copy.frame = frame;
             copy.shadow = shadow;
-            copy.size = size;
+            copy.width = this.width;
             copy.space = space;
             copy.style = style;
             copy.themeColor = themeColor;
-            copy.tint = tint;
+            copy.themeTint = this.themeTint;
             copy.themeShade = themeShade;
 
             return copy;
@@ -146,11 +146,11 @@ namespace Independentsoft.Office.Word
 		{	
 			// w:val is always written, even when no style was set. The other attributes are
 			// written only when their values fall inside their ranges.
-			string str = " w:val=\"" + EnumConverter.ConvertToString(style) + "\"";
+			string str = " w:val=\"" + global::bv.cip(style) + "\"";
 
-			if(size>-1)
+			if(this.width>-1)
 			{
-				str += " w:sz=\"" + size + "\"";
+				str += " w:sz=\"" + this.width + "\"";
 			}
 
 			if(space>-1)
@@ -160,21 +160,21 @@ namespace Independentsoft.Office.Word
 
             if (color != null)
             {
-                str += " w:color=\"" + SchemaNames.EscapeXml(color) + "\"";
+                str += " w:color=\"" + Util.EncodeEscapeCharacters(color) + "\"";
             }
 
             if (themeColor != ThemeColor.None)
             {
                 str += " w:themeColor=\"";
-                str += EnumConverter.ConvertToString(themeColor);
+                str += Utils.GetThemeColorString(themeColor);
                 str += "\"";
             }
 
 			// Tint and shade are written only for values from 0 to 255, as lowercase hex: 191
 			// gives "bf".
-			if(tint>-1 && tint<256)
+			if(this.themeTint>-1 && this.themeTint<256)
 			{
-				str += " w:themeTint=\"" + Convert.ToString(tint, 16) + "\"";
+				str += " w:themeTint=\"" + Convert.ToString(this.themeTint, 16) + "\"";
 			}
 
 			if(themeShade>-1 && themeShade<256)

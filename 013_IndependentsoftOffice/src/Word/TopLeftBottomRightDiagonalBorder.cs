@@ -37,31 +37,31 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {
-            string styleValue = reader.XmlReader.GetAttribute("val", SchemaNames.WordNamespace);
-            string sizeValue = reader.XmlReader.GetAttribute("sz", SchemaNames.WordNamespace);
-            string spaceValue = reader.XmlReader.GetAttribute("space", SchemaNames.WordNamespace);
-            string colorValue = reader.XmlReader.GetAttribute("color", SchemaNames.WordNamespace);
-            string themeColorValue = reader.XmlReader.GetAttribute("themeColor", SchemaNames.WordNamespace);
-            string themeTintValue = reader.XmlReader.GetAttribute("themeTint", SchemaNames.WordNamespace);
-            string themeShadeValue = reader.XmlReader.GetAttribute("themeShade", SchemaNames.WordNamespace);
-            string shadowValue = reader.XmlReader.GetAttribute("shadow", SchemaNames.WordNamespace);
-            string frameValue = reader.XmlReader.GetAttribute("frame", SchemaNames.WordNamespace);
+            string styleValue = reader.XmlReader.GetAttribute("val", Namespace.W);
+            string sizeValue = reader.XmlReader.GetAttribute("sz", Namespace.W);
+            string spaceValue = reader.XmlReader.GetAttribute("space", Namespace.W);
+            string colorValue = reader.XmlReader.GetAttribute("color", Namespace.W);
+            string themeColorValue = reader.XmlReader.GetAttribute("themeColor", Namespace.W);
+            string themeTintValue = reader.XmlReader.GetAttribute("themeTint", Namespace.W);
+            string themeShadeValue = reader.XmlReader.GetAttribute("themeShade", Namespace.W);
+            string shadowValue = reader.XmlReader.GetAttribute("shadow", Namespace.W);
+            string frameValue = reader.XmlReader.GetAttribute("frame", Namespace.W);
 
             // An empty val still reaches ParseBorderStyle, while the other attributes are read
             // only when they are non-empty.
             if (styleValue != null)
             {
-                style = EnumConverter.ParseBorderStyle(styleValue);
+                style = Independentsoft.Office.bv.ParseStandardBorderStyle(styleValue);
             }
 
             if (sizeValue != null && sizeValue.Length > 0)
             {
-                size = SchemaNames.ParseInt(sizeValue);
+                this.width = Util.ParseInt(sizeValue);
             }
 
             if (spaceValue != null && spaceValue.Length > 0)
             {
-                space = SchemaNames.ParseInt(spaceValue);
+                space = Util.ParseInt(spaceValue);
             }
 
             if (colorValue != null && colorValue.Length > 0)
@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Word
 
             if (themeColorValue != null && themeColorValue.Length > 0)
             {
-                themeColor = EnumConverter.ParseThemeColor(themeColorValue);
+                themeColor = Utils.GetThemeColor(themeColorValue);
             }
 
             // Only a value of exactly two characters is read, as hex: "40" gives 64. Any other
@@ -79,7 +79,7 @@ namespace Independentsoft.Office.Word
             // FormatException.
             if (themeTintValue != null && themeTintValue.Length == 2)
             {
-                tint = Convert.ToInt32(themeTintValue, 16);
+                this.themeTint = Convert.ToInt32(themeTintValue, 16);
             }
 
             if (themeShadeValue != null && themeShadeValue.Length == 2)
@@ -91,7 +91,7 @@ namespace Independentsoft.Office.Word
             // instead of being dropped.
             if (shadowValue != null)
             {
-                if (BooleanParser.Parse(shadowValue))
+                if (Util.ParseBoolean(shadowValue))
                 {
                     shadow = ExtendedBoolean.True;
                 }
@@ -103,7 +103,7 @@ namespace Independentsoft.Office.Word
 
             if (frameValue != null)
             {
-                if (BooleanParser.Parse(frameValue))
+                if (Util.ParseBoolean(frameValue))
                 {
                     frame = ExtendedBoolean.True;
                 }
@@ -117,7 +117,7 @@ namespace Independentsoft.Office.Word
             // reader is never moved past an empty element.
             while (true)
             {
-                if (reader.XmlReader.LocalName == "tl2br" && reader.XmlReader.NamespaceURI == SchemaNames.WordNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "tl2br" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -138,11 +138,11 @@ namespace Independentsoft.Office.Word
             copy.color = color;
             copy.frame = frame;
             copy.shadow = shadow;
-            copy.size = size;
+            copy.width = this.width;
             copy.space = space;
             copy.style = style;
             copy.themeColor = themeColor;
-            copy.tint = tint;
+            copy.themeTint = this.themeTint;
             copy.themeShade = themeShade;
 
             return copy;
@@ -151,11 +151,11 @@ namespace Independentsoft.Office.Word
 		public override string ToString()
 		{	
 			// w:val is always emitted, even for a border built with the parameterless constructor.
-			string str = " w:val=\"" + EnumConverter.ConvertToString(style) + "\"";
+			string str = " w:val=\"" + global::bv.cip(style) + "\"";
 
-			if(size>-1)
+			if(this.width>-1)
 			{
-				str += " w:sz=\"" + size + "\"";
+				str += " w:sz=\"" + this.width + "\"";
 			}
 
 			if(space>-1)
@@ -165,21 +165,21 @@ namespace Independentsoft.Office.Word
 
             if (color != null)
             {
-				str += " w:color=\"" + SchemaNames.EscapeXml(color) + "\"";
+				str += " w:color=\"" + Util.EncodeEscapeCharacters(color) + "\"";
 			}
 
             if (themeColor != ThemeColor.None)
             {
 				str += " w:themeColor=\"";
-				str += EnumConverter.ConvertToString(themeColor);
+				str += Utils.GetThemeColorString(themeColor);
 				str += "\"";
 			}
 
 			// Written only for values from 0 to 255, as lowercase hex: 64 gives "40" and 191 gives
 			// "bf".
-			if(tint>-1 && tint<256)
+			if(this.themeTint>-1 && this.themeTint<256)
 			{
-                str += " w:themeTint=\"" + Convert.ToString(tint, 16) + "\"";
+                str += " w:themeTint=\"" + Convert.ToString(this.themeTint, 16) + "\"";
 			}
 
 			if(themeShade>-1 && themeShade<256)

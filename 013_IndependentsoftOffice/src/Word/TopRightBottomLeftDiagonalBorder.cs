@@ -20,7 +20,7 @@ namespace Independentsoft.Office.Word
 		/// <param name="style">The border style.</param>
 		public TopRightBottomLeftDiagonalBorder( StandardBorderStyle style )
 		{
-			this.border = style;
+			this.style = style;
 		}
 
 		internal TopRightBottomLeftDiagonalBorder( InternalXmlReader reader )
@@ -34,33 +34,33 @@ namespace Independentsoft.Office.Word
 		/// </summary>
 		private void Parse( InternalXmlReader reader )
 		{
-			string thisElement = XmlTag.TOP_RIGHT_BOTTOMLEFT_DIAGONAL_BORDER;
+			string thisElement = "tr2bl";
 
-			string val = reader.XmlReader.GetAttribute( XmlTag.W_VAL, XmlNamespace.W );
-			string sz = reader.XmlReader.GetAttribute( XmlTag.W_SZ, XmlNamespace.W );
-			string space = reader.XmlReader.GetAttribute( XmlTag.W_SPACE, XmlNamespace.W );
-			string colorValue = reader.XmlReader.GetAttribute( XmlTag.W_COLOR, XmlNamespace.W );
-			string themeColorValue = reader.XmlReader.GetAttribute( XmlTag.W_THEMECOLOR, XmlNamespace.W );
-			string themeShadeValue = reader.XmlReader.GetAttribute( XmlTag.W_THEMESHADE, XmlNamespace.W );
-			string themeTintValue = reader.XmlReader.GetAttribute( XmlTag.W_THEMETINT, XmlNamespace.W );
-			string shadowValue = reader.XmlReader.GetAttribute( XmlTag.W14_SHADOW, XmlNamespace.W );
-			string frameValue = reader.XmlReader.GetAttribute( XmlTag.W14_FRAME, XmlNamespace.W );
+			string val = reader.XmlReader.GetAttribute( "val", Namespace.W );
+			string sz = reader.XmlReader.GetAttribute( "sz", Namespace.W );
+			string space = reader.XmlReader.GetAttribute( "space", Namespace.W );
+			string colorValue = reader.XmlReader.GetAttribute( "color", Namespace.W );
+			string themeColorValue = reader.XmlReader.GetAttribute( "themeColor", Namespace.W );
+			string themeShadeValue = reader.XmlReader.GetAttribute( "themeShade", Namespace.W );
+			string themeTintValue = reader.XmlReader.GetAttribute( "themeTint", Namespace.W );
+			string shadowValue = reader.XmlReader.GetAttribute( "shadow", Namespace.W );
+			string frameValue = reader.XmlReader.GetAttribute( "frame", Namespace.W );
 
 			// An empty val is still passed to ParseBorder, unlike the other attributes, which are
 			// skipped when empty.
 			if ( val != null )
 			{
-				this.border = Util.ParseBorder( val );
+				this.style = Independentsoft.Office.bv.ParseStandardBorderStyle( val );
 			}
 
 			if ( sz != null && sz.Length > 0 )
 			{
-				this.szValue = Util.ParseInt( sz );
+				this.width = Util.ParseInt( sz );
 			}
 
 			if ( space != null && space.Length > 0 )
 			{
-				this.spaceValue = Util.ParseInt( space );
+				this.space = Util.ParseInt( space );
 			}
 
 			if ( colorValue != null && colorValue.Length > 0 )
@@ -70,7 +70,7 @@ namespace Independentsoft.Office.Word
 
 			if ( themeColorValue != null && themeColorValue.Length > 0 )
 			{
-				this.themeColor = Util.ParseThemeColor( themeColorValue );
+				this.themeColor = Utils.GetThemeColor( themeColorValue );
 			}
 
 			// Only a two-digit hex value is read, so "BF" gives 191; any other length leaves the
@@ -89,7 +89,7 @@ namespace Independentsoft.Office.Word
 			// explicitly instead of dropping it.
 			if ( shadowValue != null )
 			{
-				if ( Util.ToBoolean( shadowValue ) )
+				if ( Util.ParseBoolean( shadowValue ) )
 				{
 					this.shadow = ExtendedBoolean.True;
 				}
@@ -101,7 +101,7 @@ namespace Independentsoft.Office.Word
 
 			if ( frameValue != null )
 			{
-				if ( Util.ToBoolean( frameValue ) )
+				if ( Util.ParseBoolean( frameValue ) )
 				{
 					this.frame = ExtendedBoolean.True;
 				}
@@ -115,7 +115,7 @@ namespace Independentsoft.Office.Word
 			// itself when it is empty, so the caller resumes after the element.
 			while ( true )
 			{
-				if ( reader.XmlReader.LocalName == thisElement && reader.XmlReader.NamespaceURI == XmlNamespace.W && ( reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement ) )
+				if ( reader.XmlReader.LocalName == thisElement && reader.XmlReader.NamespaceURI == Namespace.W && ( reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement ) )
 				{
 					break;
 				}
@@ -132,7 +132,7 @@ namespace Independentsoft.Office.Word
 		{
 			// Every field is a value type or string, so a memberwise copy is enough for a deep
 			// copy.
-			return new TopRightBottomLeftDiagonalBorder{ szValue = szValue, spaceValue = spaceValue, themeShade = themeShade, border = border, themeColor = themeColor, themeTint = themeTint, color = color, frame = frame, shadow = shadow };	
+			return new TopRightBottomLeftDiagonalBorder{ width = this.width, space = this.space, themeShade = themeShade, style = this.style, themeColor = themeColor, themeTint = themeTint, color = color, frame = frame, shadow = shadow };	
 		}
 
 		/// <summary>
@@ -141,40 +141,40 @@ namespace Independentsoft.Office.Word
 		/// <returns>An XML string representation of this object.</returns>
 		public override string ToString()
 		{	
-			string border = " w:val=\"" + Util.ToString( this.border ) + "\"";
+			string border = " w:val=\"" + global::bv.cip(this.style) + "\"";
 
 			// A negative size or space means the value was never set, and the attribute is
 			// omitted.
-			if ( this.szValue > -1 )
+			if ( this.width > -1 )
 			{
-				border = border + " w:" + XmlTag.W_SZ + "=\"" + this.szValue.ToString() + "\"";
+				border = border + " w:" + "sz" + "=\"" + this.width.ToString() + "\"";
 			}
 
-			if ( this.spaceValue > -1 )
+			if ( this.space > -1 )
 			{
-				border = border + " w:" + XmlTag.W_SPACE + "=\"" + this.spaceValue.ToString() + "\"";
+				border = border + " w:" + "space" + "=\"" + this.space.ToString() + "\"";
 			}
 
 			if ( this.color != null )
 			{
-				border = border + " w:" + XmlTag.W_COLOR + "=\"" + Util.Escape( this.color ) + "\"";
+				border = border + " w:" + "color" + "=\"" + Util.EncodeEscapeCharacters( this.color ) + "\"";
 			}
 
 			if ( this.themeColor != ThemeColor.None )
 			{
-				border = border + " w:" + XmlTag.W_THEMECOLOR + "=\"" + Util.ToString( this.themeColor ) + "\"";
+				border = border + " w:" + "themeColor" + "=\"" + Utils.GetThemeColorString(this.themeColor) + "\"";
 			}
 
 			// Only shade or tint values in 0 to 255 are written, as lowercase hex without padding,
 			// so 10 becomes "a" rather than "0a".
 			if ( this.themeShade > -1 && this.themeShade < 256 )
 			{
-				border = border + " w:" + XmlTag.W_THEMESHADE + "=\"" + System.Convert.ToString( this.themeShade, 16 ) + "\"";
+				border = border + " w:" + "themeShade" + "=\"" + System.Convert.ToString( this.themeShade, 16 ) + "\"";
 			}
 
 			if ( this.themeTint > -1 && this.themeTint < 256 )
 			{
-				border = border + " w:" + XmlTag.W_THEMETINT + "=\"" + System.Convert.ToString( this.themeTint, 16 ) + "\"";
+				border = border + " w:" + "themeTint" + "=\"" + System.Convert.ToString( this.themeTint, 16 ) + "\"";
 			}
 
 			// False means unset and writes nothing; Off writes an explicit false value.
@@ -182,11 +182,11 @@ namespace Independentsoft.Office.Word
 			{
 				if ( this.shadow == ExtendedBoolean.True )
 				{
-					border = border + " w:" + XmlTag.W14_SHADOW + "=\"" + Util.ToString( true ) + "\"";
+					border = border + " w:" + "shadow" + "=\"" + Util.ToString( true ) + "\"";
 				}
 				else
 				{
-					border = border + " w:" + XmlTag.W14_SHADOW + "=\"" + Util.ToString( false ) + "\"";
+					border = border + " w:" + "shadow" + "=\"" + Util.ToString( false ) + "\"";
 				}
 			}
 
@@ -194,16 +194,16 @@ namespace Independentsoft.Office.Word
 			{
 				if ( this.frame == ExtendedBoolean.True )
 				{
-					border = border + " w:" + XmlTag.W14_FRAME + "=\"" + Util.ToString( true ) + "\"";
+					border = border + " w:" + "frame" + "=\"" + Util.ToString( true ) + "\"";
 				}
 				else
 				{
-					border = border + " w:" + XmlTag.W14_FRAME + "=\"" + Util.ToString( false ) + "\"";
+					border = border + " w:" + "frame" + "=\"" + Util.ToString( false ) + "\"";
 				}
 			}
 
 			// The element is always written as an empty element with no child content.
-			return "<w:" + XmlTag.TOP_RIGHT_BOTTOMLEFT_DIAGONAL_BORDER + border + XmlTag.EMPTY_ELEMENT_END;
+			return "<w:" + "tr2bl" + border + "/>";
 		}
 	}
 }

@@ -43,17 +43,17 @@ namespace Independentsoft.Office.Word
 		/// </summary>
 		private void Parse( InternalXmlReader reader )
 		{
-			string thisElement = XmlTag.U;
+			string thisElement = "u";
 
-			string val = reader.XmlReader.GetAttribute( XmlTag.W_VAL, XmlNamespace.W );
-			string color = reader.XmlReader.GetAttribute( XmlTag.W_COLOR, XmlNamespace.W );
-			string themeColorValue = reader.XmlReader.GetAttribute( XmlTag.W_THEMECOLOR, XmlNamespace.W );
-			string themeShadeValue = reader.XmlReader.GetAttribute( XmlTag.W_THEMESHADE, XmlNamespace.W );
-			string themeTintValue = reader.XmlReader.GetAttribute( XmlTag.W_THEMETINT, XmlNamespace.W );
+			string val = reader.XmlReader.GetAttribute( "val", Namespace.W );
+			string color = reader.XmlReader.GetAttribute( "color", Namespace.W );
+			string themeColorValue = reader.XmlReader.GetAttribute( "themeColor", Namespace.W );
+			string themeShadeValue = reader.XmlReader.GetAttribute( "themeShade", Namespace.W );
+			string themeTintValue = reader.XmlReader.GetAttribute( "themeTint", Namespace.W );
 
 			if ( val != null && val.Length > 0 )
 			{
-				this.pattern = Util.ParseUnderlinePattern( val );
+				this.pattern = global::bv.ciq( val );
 			}
 
 			if ( color != null && color.Length > 0 )
@@ -63,7 +63,7 @@ namespace Independentsoft.Office.Word
 
 			if ( themeColorValue != null && themeColorValue.Length > 0 )
 			{
-				this.themeColor = Util.ParseThemeColor( themeColorValue );
+				this.themeColor = Utils.GetThemeColor( themeColorValue );
 			}
 
 			// Only a two-character hex value is accepted, so "80" gives 128; any other length
@@ -82,7 +82,7 @@ namespace Independentsoft.Office.Word
 			// caller continues past it.
 			while ( true )
 			{
-				if ( reader.XmlReader.LocalName == thisElement && reader.XmlReader.NamespaceURI == XmlNamespace.W && ( reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement ) )
+				if ( reader.XmlReader.LocalName == thisElement && reader.XmlReader.NamespaceURI == Namespace.W && ( reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement ) )
 				{
 					break;
 				}
@@ -108,31 +108,31 @@ namespace Independentsoft.Office.Word
 		public override string ToString()
 		{
 			// The val attribute is always written, even when the pattern is None.
-			string underline = "<w:u w:" + XmlTag.W_VAL + "=\"" + Util.ToString( this.pattern ) + "\"";
+			string underline = "<w:u w:" + "val" + "=\"" + EnumHelper.GetString( this.pattern ) + "\"";
 
 			if( this.color != null )
 			{
-				underline = underline + " w:" + XmlTag.W_COLOR + "=\"" + Util.Escape( this.color ) + "\"";
+				underline = underline + " w:" + "color" + "=\"" + Util.EncodeEscapeCharacters( this.color ) + "\"";
 			}
 
 			if ( this.themeColor != ThemeColor.None )
 			{
-				underline = underline + " w:" + XmlTag.W_THEMECOLOR + "=\"" + Util.ToString( this.themeColor ) + "\"";
+				underline = underline + " w:" + "themeColor" + "=\"" + Utils.GetThemeColorString( this.themeColor ) + "\"";
 			}
 
 			// Values outside 0 to 255, including the default -1, are omitted; others are written
 			// as lowercase hex, so 15 becomes "f".
 			if ( themeShade > -1 && themeShade < 256 )
 			{
-				underline = underline + " w:" + XmlTag.W_THEMESHADE + "=\"" + System.Convert.ToString( themeShade, 16 ) + "\"";
+				underline = underline + " w:" + "themeShade" + "=\"" + System.Convert.ToString( themeShade, 16 ) + "\"";
 			}
 
 			if ( themeTint > -1 && themeTint < 256 )
 			{
-				underline = underline + " w:" + XmlTag.W_THEMETINT + "=\"" + System.Convert.ToString( themeTint, 16 ) + "\"";
+				underline = underline + " w:" + "themeTint" + "=\"" + System.Convert.ToString( themeTint, 16 ) + "\"";
 			}
 
-			underline = underline + XmlTag.EMPTY_ELEMENT_END;
+			underline = underline + "/>";
 
 			return underline;
 		}

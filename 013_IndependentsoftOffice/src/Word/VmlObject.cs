@@ -76,7 +76,7 @@ namespace Independentsoft.Office.Word
 			{
                 if(reader.XmlReader.LocalName == "background" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
 				{
-					Background background = new Background(reader);
+					Independentsoft.Office.Vml.Background background = new Independentsoft.Office.Vml.Background(reader);
 					content.Add(background);
 				}
                 else if(reader.XmlReader.LocalName == "arc" && reader.XmlReader.NamespaceURI == Namespace.V && reader.XmlReader.IsStartElement())
@@ -174,67 +174,67 @@ namespace Independentsoft.Office.Word
 					Image image = new Image(reader);
 					content.Add(image);
 				}
-                else if(reader.XmlReader.LocalName == "bottom" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "bottom" && reader.XmlReader.NamespaceURI == Namespace.W10 && reader.XmlReader.IsStartElement())
 				{
 					TextBoxBottomStroke stroke = new TextBoxBottomStroke(reader);
 					content.Add(stroke);
 				}
-                else if(reader.XmlReader.LocalName == "left" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "left" && reader.XmlReader.NamespaceURI == Namespace.W10 && reader.XmlReader.IsStartElement())
 				{
 					Callout callout = new Callout(reader);
 					content.Add(callout);
 				}
-                else if(reader.XmlReader.LocalName == "extrusion" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeExcel && reader.XmlReader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "extrusion" && reader.XmlReader.NamespaceURI == Namespace.X && reader.XmlReader.IsStartElement())
 				{
 					ClientData clientData = new ClientData(reader);
 					content.Add(clientData);
 				}
-                else if(reader.XmlReader.LocalName == "LockedField" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "LockedField" && reader.XmlReader.NamespaceURI == Namespace.W10 && reader.XmlReader.IsStartElement())
 				{
 					Lock aLock = new Lock(reader);
 					content.Add(aLock);
 				}
-                else if(reader.XmlReader.LocalName == "borderleft" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "borderleft" && reader.XmlReader.NamespaceURI == Namespace.W10 && reader.XmlReader.IsStartElement())
 				{
 					TextBoxInteriorStroke stroke = new TextBoxInteriorStroke(reader);
 					content.Add(stroke);
 				}
-                else if(reader.XmlReader.LocalName == "borderright" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "borderright" && reader.XmlReader.NamespaceURI == Namespace.W10 && reader.XmlReader.IsStartElement())
 				{
 					TextBoxInteriorStroke stroke = new TextBoxInteriorStroke(reader);
 					content.Add(stroke);
 				}
-                else if(reader.XmlReader.LocalName == "equationxml" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "equationxml" && reader.XmlReader.NamespaceURI == Namespace.W10 && reader.XmlReader.IsStartElement())
 				{
 					Extrusion extrusion = new Extrusion(reader);
 					content.Add(extrusion);
 				}
-                else if(reader.XmlReader.LocalName == "fill" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "fill" && reader.XmlReader.NamespaceURI == Namespace.W10 && reader.XmlReader.IsStartElement())
 				{
 					FillExtendedProperties extendedProperties = new FillExtendedProperties(reader);
 					content.Add(extendedProperties);
 				}
-                else if(reader.XmlReader.LocalName == "locked" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "locked" && reader.XmlReader.NamespaceURI == Namespace.W10 && reader.XmlReader.IsStartElement())
 				{
 					TextBoxLeftStroke stroke = new TextBoxLeftStroke(reader);
 					content.Add(stroke);
 				}
-                else if(reader.XmlReader.LocalName == "lock" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "lock" && reader.XmlReader.NamespaceURI == Namespace.W10 && reader.XmlReader.IsStartElement())
 				{
 					TextBoxRightStroke stroke = new TextBoxRightStroke(reader);
 					content.Add(stroke);
 				}
-                else if(reader.XmlReader.LocalName == "skew" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "skew" && reader.XmlReader.NamespaceURI == Namespace.W10 && reader.XmlReader.IsStartElement())
 				{
 					Skew skew = new Skew(reader);
 					content.Add(skew);
 				}
-                else if(reader.XmlReader.LocalName == "top" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "top" && reader.XmlReader.NamespaceURI == Namespace.W10 && reader.XmlReader.IsStartElement())
 				{
 					TextBoxTopStroke stroke = new TextBoxTopStroke(reader);
 					content.Add(stroke);
 				}
-                else if(reader.XmlReader.LocalName == "embedHColon" && reader.XmlReader.NamespaceURI == Namespace.UrnOfficeWord && reader.XmlReader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "embedHColon" && reader.XmlReader.NamespaceURI == Namespace.W10 && reader.XmlReader.IsStartElement())
 				{
 					EmbeddedOleObject oleObject = new EmbeddedOleObject(reader);
 					content.Add(oleObject);

@@ -58,7 +58,7 @@ namespace Independentsoft.Office.Word
 				
 				// Only the root element carries mc:Ignorable, so it is read before the loop moves
 				// the reader past the root.
-				if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "webSettings" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
+				if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "webSettings" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
 				{		
 					ignorable = xmlParser.XmlReader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");	
 				}
@@ -69,13 +69,13 @@ namespace Independentsoft.Office.Word
 					// converts to false is stored as Off rather than False, so an explicit off
 					// written in the file still survives a round trip through ToString. False
 					// means absent. The same three-way mapping is used for every toggle below.
-					if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "allowPNG" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
+					if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "allowPNG" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
 					{
-						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.W);
 
 						if(val != null)
 						{
-							if(Util.ConvertValueToBoolean(val))
+							if(Util.ParseBoolean(val))
 							{
 								allowPng = ExtendedBoolean.True;
 							}
@@ -89,13 +89,13 @@ namespace Independentsoft.Office.Word
 							allowPng = ExtendedBoolean.True;
 						}
 					}
-					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "doNotOrganizeInFolder" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "doNotOrganizeInFolder" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
 					{
-						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.W);
 
 						if(val != null)
 						{
-							if(Util.ConvertValueToBoolean(val))
+							if(Util.ParseBoolean(val))
 							{
 								doNotOrganizeInFolder = ExtendedBoolean.True;
 							}
@@ -109,13 +109,13 @@ namespace Independentsoft.Office.Word
 							doNotOrganizeInFolder = ExtendedBoolean.True;
 						}
 					}
-					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "doNotRelyOnCSS" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "doNotRelyOnCSS" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
 					{
-						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.W);
 
 						if(val != null)
 						{
-							if(Util.ConvertValueToBoolean(val))
+							if(Util.ParseBoolean(val))
 							{
 								doNotRelyOnCss = ExtendedBoolean.True;
 							}
@@ -129,13 +129,13 @@ namespace Independentsoft.Office.Word
 							doNotRelyOnCss = ExtendedBoolean.True;
 						}
 					}
-					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "doNotSaveAsSingleFile" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "doNotSaveAsSingleFile" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
 					{
-						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.W);
 
 						if(val != null)
 						{
-							if(Util.ConvertValueToBoolean(val))
+							if(Util.ParseBoolean(val))
 							{
 								doNotSaveAsSingleFile = ExtendedBoolean.True;
 							}
@@ -149,13 +149,13 @@ namespace Independentsoft.Office.Word
 							doNotSaveAsSingleFile = ExtendedBoolean.True;
 						}
 					}
-					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "doNotUseLongFileNames" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "doNotUseLongFileNames" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
 					{
-						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.W);
 
 						if(val != null)
 						{
-							if(Util.ConvertValueToBoolean(val))
+							if(Util.ParseBoolean(val))
 							{
 								doNotUseLongFileNames = ExtendedBoolean.True;
 							}
@@ -169,19 +169,19 @@ namespace Independentsoft.Office.Word
 							doNotUseLongFileNames = ExtendedBoolean.True;
 						}
 					}
-					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "encoding" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "encoding" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
 					{
 						// Stored as given; when the attribute is missing this yields null and
 						// ToString omits the element.
-						encoding = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
+						encoding = xmlParser.XmlReader.GetAttribute("val", Namespace.W);
 					}
-					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "optimizeForBrowser" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "optimizeForBrowser" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
 					{
-						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.W);
 
 						if(val != null)
 						{
-							if(Util.ConvertValueToBoolean(val))
+							if(Util.ParseBoolean(val))
 							{
 								optimizeForBrowser = ExtendedBoolean.True;
 							}
@@ -195,26 +195,26 @@ namespace Independentsoft.Office.Word
 							optimizeForBrowser = ExtendedBoolean.True;
 						}
 					}
-					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "pixelsPerInch" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "pixelsPerInch" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
 					{
 						// A missing or empty val leaves pixelsPerInch at -1, which ToString treats
 						// as not set.
-						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.W);
 
 						if(val != null && val.Length > 0)
 						{
 							// The value goes through a short conversion, so a value outside the
 							// short range depends on how Util handles it.
-							pixelsPerInch = Util.ConvertValueToShort(val);
+							pixelsPerInch = Util.ParseInt(val);
 						}
 					}
-					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "relyOnVML" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "relyOnVML" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
 					{
-						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.W);
 
 						if(val != null)
 						{
-							if(Util.ConvertValueToBoolean(val))
+							if(Util.ParseBoolean(val))
 							{
 								relyOnVml = ExtendedBoolean.True;
 							}
@@ -228,13 +228,13 @@ namespace Independentsoft.Office.Word
 							relyOnVml = ExtendedBoolean.True;
 						}
 					}
-					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "saveSmartTagsAsXml" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "saveSmartTagsAsXml" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
 					{
-						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.W);
 
 						if(val != null)
 						{
-							if(Util.ConvertValueToBoolean(val))
+							if(Util.ParseBoolean(val))
 							{
 								saveSmartTagsAsXml = ExtendedBoolean.True;
 							}
@@ -248,17 +248,17 @@ namespace Independentsoft.Office.Word
 							saveSmartTagsAsXml = ExtendedBoolean.True;
 						}
 					}
-					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "targetScreenSz" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "targetScreenSz" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
 					{
-						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.w);
+						string val = xmlParser.XmlReader.GetAttribute("val", Namespace.W);
 
 						// An empty val leaves None, which ToString treats as not set.
 						if(val != null && val.Length > 0)
 						{
-							targetScreenSize = Util.ConvertStringToScreenSize(val);
+							targetScreenSize = Independentsoft.Office.Enumeration.LoadScreenSize(val);
 						}
 					}
-					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "divs" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
+					else if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "divs" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
 					{
 						// The inner loop advances the same reader that the outer loop uses, so it
 						// must stop exactly on the divs end tag or on the empty divs element.
@@ -266,7 +266,7 @@ namespace Independentsoft.Office.Word
 						// end.
 						while(true)
 						{
-							if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "div" && xmlParser.XmlReader.NamespaceURI == Namespace.w)
+							if(xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "div" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
 							{
 								// The Div constructor is handed the shared parser and reads its
 								// own subtree; the loop then goes on from wherever that left the
@@ -276,7 +276,7 @@ namespace Independentsoft.Office.Word
 							}
 
 							// Also covers an empty divs element, which has no end tag to wait for.
-							if(xmlParser.XmlReader.LocalName == "divs" && xmlParser.XmlReader.NamespaceURI == Namespace.w && (xmlParser.XmlReader.NodeType == XmlNodeType.EndElement || xmlParser.XmlReader.IsEmptyElement))
+							if(xmlParser.XmlReader.LocalName == "divs" && xmlParser.XmlReader.NamespaceURI == Namespace.W && (xmlParser.XmlReader.NodeType == XmlNodeType.EndElement || xmlParser.XmlReader.IsEmptyElement))
 							{
 								break;
 							}
@@ -345,7 +345,7 @@ namespace Independentsoft.Office.Word
             // The w14 namespace is declared only when ignorable is set, and its URI is taken from
             // the ignorable value through Util.GetNamespace. All other namespaces are always
             // declared so that child elements can use their prefixes.
-            string xml = "<w:webSettings" + ((ignorable != null) ? " xmlns:w14=\"" + Util.EncodeToXmlAttribute(Util.GetNamespace(ignorable)) + "\" mc:Ignorable=\"" + Util.EncodeToXmlAttribute(ignorable) + "\"" : "") + " xmlns:mc=\"" + Namespace.mc + "\" xmlns:r=\"" + Namespace.r + "\" xmlns:m=\"" + Namespace.m + "\" xmlns:v=\"" + Namespace.v + "\" xmlns:w=\"" + Namespace.w + "\" xmlns:w10=\"" + Namespace.w10 +"\">";
+            string xml = "<w:webSettings" + ((ignorable != null) ? " xmlns:w14=\"" + Namespace.W14 + "\" mc:Ignorable=\"" + Util.EncodeEscapeCharacters(ignorable) + "\"" : "") + " xmlns:mc=\"" + Namespace.MC + "\" xmlns:r=\"" + Namespace.R + "\" xmlns:m=\"" + Namespace.M + "\" xmlns:v=\"" + Namespace.V + "\" xmlns:w=\"" + Namespace.W + "\" xmlns:w10=\"" + Namespace.W10 +"\">";
 
             // Caches the opening tag, namespace declarations included, for IsEmptyOfXml. It must
             // be taken before any child element is appended, or the empty check could never match.
@@ -370,7 +370,7 @@ namespace Independentsoft.Office.Word
 
             if (encoding != null)
             {
-                xml += "<w:encoding w:val=\"" + Util.EncodeToXmlAttribute(encoding) + "\"/>";
+                xml += "<w:encoding w:val=\"" + Util.EncodeEscapeCharacters(encoding) + "\"/>";
             }
 
             // False writes nothing, True writes the bare element, and Off writes val 0. This
@@ -467,7 +467,7 @@ namespace Independentsoft.Office.Word
 
             if (targetScreenSize != ScreenSize.None)
             {
-                xml += "<w:targetScreenSz w:val=\"" + Util.ConvertScreenSizeToString(targetScreenSize) + "\"/>";
+                xml += "<w:targetScreenSz w:val=\"" + Independentsoft.Office.Enumeration.ToString(targetScreenSize) + "\"/>";
             }
 
             if (saveSmartTagsAsXml != ExtendedBoolean.False)

@@ -7,7 +7,7 @@ namespace Independentsoft.Office.Word
 {
 	public partial class WordDocument : OfficeDocument
 	{
-		private void ExtractPicturesFromDocument(Document document, Document newDocument, string documentName, string fieldValue)
+		private void ExtractPicturesFromDocument(WordDocument document, WordDocument newDocument, string documentName, string fieldValue)
 		{
 			if (document == null)
 			{
@@ -34,17 +34,17 @@ namespace Independentsoft.Office.Word
 			{
 				// Skips ids the target document already has, so an existing relationship is never
 				// overwritten or added twice.
-				if (newDocument.DocumentRelationships[imageName] == null)
+				if (newDocument.customRelationships.Items[imageName] == null)
 				{
-					Relationship relationship = document.DocumentRelationships[imageName];
+					RelationshipItem relationship = document.customRelationships.Items[imageName];
 
 					if (relationship != null)
 					{
 						// Relationships of the image type are copied as the relationship alone;
 						// the file bytes are not copied on this branch.
-						if (relationship.Type != null && relationship.Type == Data.RelationshipType.Image)
+						if (relationship.Type != null && relationship.Type == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/image")
 						{
-							newDocument.DocumentRelationships.Add(relationship);
+							newDocument.customRelationships.Items.Add(relationship);
 						}
 						else if (relationship.Target != null)
 						{
@@ -52,20 +52,20 @@ namespace Independentsoft.Office.Word
 							// "word/document.xml" with "media/image1.png" gives
 							// "word/document.xml/media/image1.png".
 							string imageTargetFullName = GetFullTargetName(documentName, relationship.Target);
-							byte[] content = Files[imageTargetFullName];
+							byte[] content = inputFileTable[imageTargetFullName];
 
 							// Falls back to the raw target as a package path when the resolved
 							// name is not present.
 							if (content == null)
 							{
-								content = Files[relationship.Target];
+								content = inputFileTable[relationship.Target];
 							}
 
 							if (content != null)
 							{
-								newDocument.DocumentRelationships.Add(relationship);
+								newDocument.customRelationships.Items.Add(relationship);
 
-								AddFile(imageTargetFullName, content);
+								newDocument.customFileTable.Add(imageTargetFullName, content);
 
 								int i = imageTargetFullName.LastIndexOf('.');
 
@@ -76,9 +76,9 @@ namespace Independentsoft.Office.Word
 									// A default entry is keyed by extension, so one registration
 									// covers every later file with that extension; an override for
 									// this exact part also counts as registered.
-									if (!ContentTypes.DefaultContentTypes.ContainsKey(extension))
+									if (!newDocument.contentTypeTable.DefaultContentTypes.ContainsKey(extension))
 									{
-										if (!ContentTypes.OverrideContentTypes.ContainsKey("/" + imageTargetFullName))
+										if (!newDocument.contentTypeTable.OverrideContentTypes.ContainsKey("/" + imageTargetFullName))
 										{
 											string contentType = GetContentType(extension);
 
@@ -89,7 +89,7 @@ namespace Independentsoft.Office.Word
 												contentType = "application/octet-stream";
 											}
 
-											ContentTypes.DefaultContentTypes.Add(extension, contentType);
+											newDocument.contentTypeTable.DefaultContentTypes.Add(extension, contentType);
 										}
 									}
 								}
@@ -177,7 +177,7 @@ namespace Independentsoft.Office.Word
 					{
 						return "image/bmp";
 					}
-					if (extension == ("bin"))
+					if (extension == ("headers"))
 					{
 						return "application/octet-stream";
 					}
@@ -231,13 +231,13 @@ namespace Independentsoft.Office.Word
 		{
 			using (MemoryStream stream = new MemoryStream(content))
 			{
-				XmlTextReaderImpl reader = new XmlTextReaderImpl(stream, nameTable);
+				InternalXmlReader reader = new InternalXmlReader(stream, customRelationships);
 
 				// Only the root element is checked here, so the Ignorable attribute is read from
 				// w:document alone.
 				if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == ("document") && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					bhv = reader.XmlReader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
+					fileName = reader.XmlReader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
 				}
 
 				// Scans the whole part; a later w:body or w:background replaces an earlier one.
@@ -245,11 +245,11 @@ namespace Independentsoft.Office.Word
 				{
 					if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == ("body") && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
-						bhx = new Body(reader);
+						body = new Body(reader);
 					}
 					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == ("background") && reader.XmlReader.NamespaceURI == Namespace.W)
 					{
-						bhw = new Background(reader);
+						background = new Background(reader);
 					}
 				}
 			}

@@ -15,7 +15,7 @@ namespace Independentsoft.Office.Word
         /// document. The text of a paragraph may be split across several Text elements, so matches
         /// that cross Text boundaries are first joined into one element before the string replace.
         /// </summary>
-        private void Replace(IList<string> oldValue, IList<string> newValue, ReplaceIn replaceIn)
+        private void InternalReplace(IList<string> oldValue, IList<string> newValue, ReplaceIn replaceIn)
         {
             if(oldValue == null)
             {
@@ -94,51 +94,51 @@ namespace Independentsoft.Office.Word
 
                 // When bhx and its Section are set, that section's headers and footers are
                 // searched as well.
-                if (bhx != null && bhx.Section != null)
+                if (body != null && body.Section != null)
                 {
-                    if (bhx.Section.Header != null)
+                    if (body.Section.Header != null)
                     {
-                        foreach (IContentElement element in bhx.Section.Header.GetContentElements())
+                        foreach (IContentElement element in body.Section.Header.GetContentElements())
                         {
                             contentElements.Add(element);
                         }
                     }
 
-                    if (bhx.Section.FirstPageHeader != null)
+                    if (body.Section.FirstPageHeader != null)
                     {
-                        foreach (IContentElement element in bhx.Section.FirstPageHeader.GetContentElements())
+                        foreach (IContentElement element in body.Section.FirstPageHeader.GetContentElements())
                         {
                             contentElements.Add(element);
                         }
                     }
 
-                    if (bhx.Section.EvenPageHeader != null)
+                    if (body.Section.EvenPageHeader != null)
                     {
-                        foreach (IContentElement element in bhx.Section.EvenPageHeader.GetContentElements())
+                        foreach (IContentElement element in body.Section.EvenPageHeader.GetContentElements())
                         {
                             contentElements.Add(element);
                         }
                     }
 
-                    if (bhx.Section.Footer != null)
+                    if (body.Section.Footer != null)
                     {
-                        foreach (IContentElement element in bhx.Section.Footer.GetContentElements())
+                        foreach (IContentElement element in body.Section.Footer.GetContentElements())
                         {
                             contentElements.Add(element);
                         }
                     }
 
-                    if (bhx.Section.FirstPageFooter != null)
+                    if (body.Section.FirstPageFooter != null)
                     {
-                        foreach (IContentElement element in bhx.Section.FirstPageFooter.GetContentElements())
+                        foreach (IContentElement element in body.Section.FirstPageFooter.GetContentElements())
                         {
                             contentElements.Add(element);
                         }
                     }
 
-                    if (bhx.Section.EvenPageFooter != null)
+                    if (body.Section.EvenPageFooter != null)
                     {
-                        foreach (IContentElement element in bhx.Section.EvenPageFooter.GetContentElements())
+                        foreach (IContentElement element in body.Section.EvenPageFooter.GetContentElements())
                         {
                             contentElements.Add(element);
                         }
@@ -344,7 +344,7 @@ namespace Independentsoft.Office.Word
         /// </summary>
         public void Replace(string text, IList<Run> runs, ReplaceIn replaceIn)
         {
-            InnerReplace(text, runs, replaceIn);
+            ReplaceWithRuns(text, runs, replaceIn);
         }
     }
 }

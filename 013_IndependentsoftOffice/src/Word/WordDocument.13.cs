@@ -95,51 +95,51 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (bhx != null && bhx.Section != null)
+                if (body != null && body.Section != null)
                 {
-                    if (bhx.Section.Header != null)
+                    if (body.Section.Header != null)
                     {
-                        foreach (IContentElement contentElement in bhx.Section.Header.GetContentElements())
+                        foreach (IContentElement contentElement in body.Section.Header.GetContentElements())
                         {
                             textElements.Add(contentElement);
                         }
                     }
 
-                    if (bhx.Section.FirstPageHeader != null)
+                    if (body.Section.FirstPageHeader != null)
                     {
-                        foreach (IContentElement contentElement in bhx.Section.FirstPageHeader.GetContentElements())
+                        foreach (IContentElement contentElement in body.Section.FirstPageHeader.GetContentElements())
                         {
                             textElements.Add(contentElement);
                         }
                     }
 
-                    if (bhx.Section.EvenPageHeader != null)
+                    if (body.Section.EvenPageHeader != null)
                     {
-                        foreach (IContentElement contentElement in bhx.Section.EvenPageHeader.GetContentElements())
+                        foreach (IContentElement contentElement in body.Section.EvenPageHeader.GetContentElements())
                         {
                             textElements.Add(contentElement);
                         }
                     }
 
-                    if (bhx.Section.Footer != null)
+                    if (body.Section.Footer != null)
                     {
-                        foreach (IContentElement contentElement in bhx.Section.Footer.GetContentElements())
+                        foreach (IContentElement contentElement in body.Section.Footer.GetContentElements())
                         {
                             textElements.Add(contentElement);
                         }
                     }
 
-                    if (bhx.Section.FirstPageFooter != null)
+                    if (body.Section.FirstPageFooter != null)
                     {
-                        foreach (IContentElement contentElement in bhx.Section.FirstPageFooter.GetContentElements())
+                        foreach (IContentElement contentElement in body.Section.FirstPageFooter.GetContentElements())
                         {
                             textElements.Add(contentElement);
                         }
                     }
 
-                    if (bhx.Section.EvenPageFooter != null)
+                    if (body.Section.EvenPageFooter != null)
                     {
-                        foreach (IContentElement contentElement in bhx.Section.EvenPageFooter.GetContentElements())
+                        foreach (IContentElement contentElement in body.Section.EvenPageFooter.GetContentElements())
                         {
                             textElements.Add(contentElement);
                         }
@@ -317,7 +317,7 @@ namespace Independentsoft.Office.Word
         /// <returns>Content elements</returns>
         public IList<IContentElement> GetContentElements()
         {
-            return bhx.GetContentElements();
+            return body.GetContentElements();
         }
 
         /// <summary>
@@ -332,124 +332,124 @@ namespace Independentsoft.Office.Word
 
             // Strings and flags are copied by value, since those types are immutable or value
             // types.
-            document.bhv = bhv;
+            document.fileName = fileName;
 
-            if (afx != null)
+            if (contentTypeTable != null)
             {
-                document.afx = afx.Clone();
+                document.contentTypeTable = contentTypeTable.Clone();
             }
 
-            if (afy != null)
+            if (documentRelationships != null)
             {
-                document.afy = afy.agr();
+                document.documentRelationships = documentRelationships.Clone();
             }
 
-            if (afz != null)
+            if (customRelationships != null)
             {
-                document.afz = afz.agr();
+                document.customRelationships = customRelationships.Clone();
             }
 
-            if (agb != null)
+            if (extendedProperties != null)
             {
-                document.agb = agb.aax();
+                document.extendedProperties = extendedProperties.Clone();
             }
 
-            if (aga != null)
+            if (coreProperties != null)
             {
-                document.aga = aga.adt();
+                document.coreProperties = coreProperties.Clone();
             }
 
-            if (agd != null)
+            if (theme != null)
             {
-                document.agd = agd.Clone();
+                document.theme = theme.Clone();
             }
 
-            document.age = age.Clone();
-            document.agf = agf.Clone();
+            document.inputFileTable = inputFileTable.Clone();
+            document.customFileTable = customFileTable.Clone();
 
-            document.agi = agi;
-            document.agh = agh;
+            document.extraValue2 = extraValue2;
+            document.mainDocumentFolderName = mainDocumentFolderName;
 
-            document.bht = bht;
-            document.bhu = bhu;
+            document.isHtmlPackage = isHtmlPackage;
+            document.isWebextensionsPackage = isWebextensionsPackage;
 
-            if (bhw != null)
+            if (background != null)
             {
-                document.bhw = bhw.Clone();
+                document.background = background.Clone();
             }
 
-            document.bhx = bhx.Clone();
+            document.body = body.Clone();
 
-            if (bhy != null)
+            if (comments != null)
             {
-                document.bhy = bhy.Clone();
+                document.comments = comments.Clone();
             }
 
-            if (bik != null)
+            if (endnotes != null)
             {
-                document.bik = bik.Clone();
+                document.endnotes = endnotes.Clone();
             }
 
-            if (bij != null)
+            if (footnotes != null)
             {
-                document.bij = bij.Clone();
+                document.footnotes = footnotes.Clone();
             }
             
-            if (big != null)
+            if (fonts != null)
             {
-                document.big = big.Clone();
+                document.fonts = fonts.Clone();
             }
 
             // Null header and footer entries in the maps are dropped, not copied, so the clone's
             // maps can have fewer keys than the original.
-            if (bim != null)
+            if (footers != null)
             {
-                document.bim = new Dictionary<string, Footer>();
+                document.footers = new Dictionary<string, Footer>();
 
-                foreach (string key in bim.Keys)
+                foreach (string key in footers.Keys)
                 {
-                    Footer footer = bim[key];
+                    Footer footer = footers[key];
 
                     if (footer != null)
                     {
-                        document.bim.Add(key, footer.Clone());
+                        document.footers.Add(key, footer.Clone());
                     }
                 }
             }
 
-            if (bin != null)
+            if (headers != null)
             {
-                document.bin = new Dictionary<string, Header>();
+                document.headers = new Dictionary<string, Header>();
 
-                foreach (string key in bin.Keys)
+                foreach (string key in headers.Keys)
                 {
-                    Header header = bin[key];
+                    Header header = headers[key];
 
                     if (header != null)
                     {
-                        document.bin.Add(key, header.Clone());
+                        document.headers.Add(key, header.Clone());
                     }
                 }
             }
 
-            if (bia != null)
+            if (numberingDefinitions != null)
             {
-                document.bia = bia.Clone();
+                document.numberingDefinitions = numberingDefinitions.Clone();
             }
 
-            if (bih != null)
+            if (settings != null)
             {
-                document.bih = bih.Clone();
+                document.settings = settings.Clone();
             }
 
-            if (bhz != null)
+            if (styleDefinitions != null)
             {
-                document.bhz = bhz.Clone();
+                document.styleDefinitions = styleDefinitions.Clone();
             }
 
-            if (bii != null)
+            if (webSettings != null)
             {
-                document.bii = bii.Clone();
+                document.webSettings = webSettings.Clone();
             }
 
             return document;
@@ -459,16 +459,16 @@ namespace Independentsoft.Office.Word
         {
             // The Ignorable attribute is written only when a value is set. The value is passed
             // through al helpers before being written.
-            string value = "<WordDocument" + ((this.bhv == null) ? "" : " Ignorable=\"" + al.akp(al.ako(this.bhv, true)) + "\"") + ">";
+            string value = "<WordDocument" + ((this.fileName == null) ? "" : " Ignorable=\"" + Util.EncodeEscapeCharacters(Util.RemoveXmlns(this.fileName, true)) + "\"") + ">";
            
-            if (this.bhw != null)
+            if (this.background != null)
             {
-                value += this.bhw.ToString();
+                value += this.background.ToString();
             }
 
-            if (this.bhx != null)
+            if (this.body != null)
             {
-                value += this.bhx.ToString();
+                value += this.body.ToString();
             }
 
             value += "</WordDocument>";
@@ -521,12 +521,12 @@ namespace Independentsoft.Office.Word
         {
             get
             {
-                return bht;
+                return isHtmlPackage;
             }
 
             set
             {
-                bht = value;
+                isHtmlPackage = value;
             }
         }
 
@@ -537,12 +537,12 @@ namespace Independentsoft.Office.Word
         {
             get
             {
-                return bhv;
+                return fileName;
             }
 
             set
             {
-                bhv = value;
+                fileName = value;
             }
         }
 
@@ -553,12 +553,12 @@ namespace Independentsoft.Office.Word
         {
             get
             {
-                return bhu;
+                return isWebextensionsPackage;
             }
 
             set
             {
-                bhu = value;
+                isWebextensionsPackage = value;
             }
         }
 
@@ -569,7 +569,7 @@ namespace Independentsoft.Office.Word
         {
             get
             {
-                return bhx;
+                return body;
             }
         }
 
@@ -580,12 +580,12 @@ namespace Independentsoft.Office.Word
         {
             get
             {
-                return bhw;
+                return background;
             }
 
             set
             {
-                bhw = value;
+                background = value;
             }
         }
 
@@ -596,12 +596,12 @@ namespace Independentsoft.Office.Word
         {
             get
             {
-                return bil;
+                return glossaryDocument;
             }
 
             set
             {
-                bil = value;
+                glossaryDocument = value;
             }
         }
 
@@ -612,12 +612,12 @@ namespace Independentsoft.Office.Word
         {
             get
             {
-                return bhz;
+                return styleDefinitions;
             }
 
             set
             {
-                bhz = value;
+                styleDefinitions = value;
             }
         }
 
@@ -628,12 +628,12 @@ namespace Independentsoft.Office.Word
         {
             get
             {
-                return bia;
+                return numberingDefinitions;
             }
 
             set
             {
-                bia = value;
+                numberingDefinitions = value;
             }
         }
 
@@ -646,7 +646,7 @@ namespace Independentsoft.Office.Word
             {
                 // This getter throws if no font table has been loaded, because big is dereferenced
                 // directly.
-                return big.Fonts;
+                return fonts.Fonts;
             }
         }
 
@@ -657,7 +657,7 @@ namespace Independentsoft.Office.Word
         {
             get
             {
-                return bih;
+                return settings;
             }
         }
 
@@ -668,7 +668,7 @@ namespace Independentsoft.Office.Word
         {
             get
             {
-                return bii;
+                return webSettings;
             }
         }
         
@@ -681,7 +681,7 @@ namespace Independentsoft.Office.Word
             {
                 // This getter throws when the document has no comments part, because bhy is
                 // dereferenced directly. The Footnotes and Endnotes getters behave the same way.
-                return bhy.Comments;
+                return comments.Comments;
             }
         }
 
@@ -692,7 +692,7 @@ namespace Independentsoft.Office.Word
         {
             get
             {
-                return bij.Footnotes;
+                return footnotes.Footnotes;
             }
         }
 
@@ -703,7 +703,7 @@ namespace Independentsoft.Office.Word
         {
             get
             {
-                return bik.Endnotes;
+                return endnotes.Endnotes;
             }
         }
 
@@ -729,7 +729,7 @@ namespace Independentsoft.Office.Word
         {
             // The body is replaced before parsing, so the parser fills a fresh body and any
             // previous content is discarded.
-            bhx = new Body();
+            body = new Body();
             ec parser = new ec(buffer, this);
             parser.dkb();
         }
@@ -777,13 +777,13 @@ namespace Independentsoft.Office.Word
         private void WritePdf(Stream stream)
         {
             // A fresh PDF state is created on every call, so repeated exports do not share output.
-            biu = new bt();
+            conversionState = new bt();
 
             bk converter = new bk();
 
             converter.byg = this;
             converter.byh = new bn();
-            converter.byh.caf = biu;
+            converter.byh.caf = conversionState;
             // byw indexes into this section list and starts at the first section.
             converter.byv = bmi();
             converter.byw = 0;
@@ -799,11 +799,11 @@ namespace Independentsoft.Office.Word
             converter.byx.Add(0);
             converter.byu = converter.bys;
 
-            if (bhx != null)
+            if (body != null)
             {
-                if (bhx.Content != null)
+                if (body.Content != null)
                 {
-                    FillContent(converter, bhx.Content, true, 0);
+                    FillContent(converter, body.Content, true, 0);
                 }
             }
 

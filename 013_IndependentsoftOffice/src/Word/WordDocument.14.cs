@@ -22,7 +22,7 @@ namespace Independentsoft.Office.Word
         {
             List<TextBlock> blocks = new List<TextBlock>();
 
-            IList<IBlockElement> content = bhx?.Content;
+            IList<IBlockElement> content = body?.Content;
 
             if (content != null)
             {
@@ -54,7 +54,7 @@ namespace Independentsoft.Office.Word
             }
 
             TextBlock bodyBlock = new TextBlock();
-            bodyBlock.Section = bhx?.Section;
+            bodyBlock.Section = body?.Section;
             blocks.Add(bodyBlock);
 
             return blocks;
@@ -140,11 +140,11 @@ namespace Independentsoft.Office.Word
                     // excluded because Math.Abs throws OverflowException on it.
                     if (sectionProperties.PageMargins.Top > int.MinValue)
                     {
-                        topMargin = Math.Abs(sectionProperties.PageMargins.Top) / 20d;
+                        topMargin = System.Math.Abs(sectionProperties.PageMargins.Top) / 20d;
                     }
                     if (sectionProperties.PageMargins.Bottom > int.MinValue)
                     {
-                        bottomMargin = Math.Abs(sectionProperties.PageMargins.Bottom) / 20d;
+                        bottomMargin = System.Math.Abs(sectionProperties.PageMargins.Bottom) / 20d;
                     }
                     // Left, right, header and footer are taken only when positive, so zero or
                     // negative values keep the defaults.
@@ -219,8 +219,8 @@ namespace Independentsoft.Office.Word
             // The 6-point gap keeps body text off the header. A header that fits inside the top
             // margin leaves the margin as it is, and a zero height means no header was found or it
             // laid out to nothing.
-            context.ContentTop = pageHeight - Math.Max(topMargin, headerHeight > 0 ? headerMargin + headerHeight + 6d : 0d);
-            context.ContentBottom = Math.Max(bottomMargin, footerHeight > 0 ? footerMargin + footerHeight + 6d : 0d);
+            context.ContentTop = pageHeight - System.Math.Max(topMargin, headerHeight > 0 ? headerMargin + headerHeight + 6d : 0d);
+            context.ContentBottom = System.Math.Max(bottomMargin, footerHeight > 0 ? footerMargin + footerHeight + 6d : 0d);
 
             const double minBodyHeight = 72d;
             // If header and footer leave less than 72 points of body, they are dropped from the
@@ -245,7 +245,7 @@ namespace Independentsoft.Office.Word
             CalculateBlocksLayouts(context);
 
             context.CurrentPage = new TextPage(context.PageWidth, context.PageHeight);
-            context.Document.Pages.Add(context.CurrentPage);
+            ((WordDocument)context.OfficeDocument).Pages.Add(context.CurrentPage);
             context.PageCount++;
 
             context.PageSectionIndexes.Add(context.SectionIndex);
@@ -375,9 +375,9 @@ namespace Independentsoft.Office.Word
                     {
                         // ContainsKey is checked first so that a relationship ID missing from bin
                         // is skipped instead of throwing.
-                        if (bin.ContainsKey(sectionProperties.HeaderReference.RelationshipID))
+                        if (headers.ContainsKey(sectionProperties.HeaderReference.RelationshipID))
                         {
-                            HeaderFooter.Header header = bin[sectionProperties.HeaderReference.RelationshipID];
+                            HeaderFooter.Header header = headers[sectionProperties.HeaderReference.RelationshipID];
 
                             if (header != null)
                             {
@@ -395,29 +395,29 @@ namespace Independentsoft.Office.Word
                 index--;
             }
 
-            if (bhx != null)
+            if (body != null)
             {
-                if (titlePage && bhx.FirstPageHeader != null)
+                if (titlePage && body.FirstPageHeader != null)
                 {
-                    if (HasContent(bhx.FirstPageHeader.Content))
+                    if (HasContent(body.FirstPageHeader.Content))
                     {
-                        return bhx.FirstPageHeader;
+                        return body.FirstPageHeader;
                     }
                 }
 
-                if (evenAndOddHeaders && bhx.EvenPageHeader != null)
+                if (evenAndOddHeaders && body.EvenPageHeader != null)
                 {
-                    if (HasContent(bhx.EvenPageHeader.Content))
+                    if (HasContent(body.EvenPageHeader.Content))
                     {
-                        return bhx.EvenPageHeader;
+                        return body.EvenPageHeader;
                     }
                 }
 
-                if (bhx.Header != null)
+                if (body.Header != null)
                 {
-                    if (HasContent(bhx.Header.Content))
+                    if (HasContent(body.Header.Content))
                     {
-                        return bhx.Header;
+                        return body.Header;
                     }
                 }
             }
@@ -464,9 +464,9 @@ namespace Independentsoft.Office.Word
 
                     if (sectionProperties.FooterReference != null && sectionProperties.FooterReference.RelationshipID != null)
                     {
-                        if (bim.ContainsKey(sectionProperties.FooterReference.RelationshipID))
+                        if (footers.ContainsKey(sectionProperties.FooterReference.RelationshipID))
                         {
-                            HeaderFooter.Footer footer = bim[sectionProperties.FooterReference.RelationshipID];
+                            HeaderFooter.Footer footer = footers[sectionProperties.FooterReference.RelationshipID];
 
                             if (footer != null)
                             {
@@ -482,29 +482,29 @@ namespace Independentsoft.Office.Word
                index--;
             }
 
-            if (bhx != null)
+            if (body != null)
             {
-                if (titlePage && bhx.FirstPageFooter != null)
+                if (titlePage && body.FirstPageFooter != null)
                 {
-                    if (HasContent(bhx.FirstPageFooter.Content))
+                    if (HasContent(body.FirstPageFooter.Content))
                     {
-                        return bhx.FirstPageFooter;
+                        return body.FirstPageFooter;
                     }
                 }
 
-                if (evenAndOddHeaders && bhx.EvenPageFooter != null)
+                if (evenAndOddHeaders && body.EvenPageFooter != null)
                 {
-                    if (HasContent(bhx.EvenPageFooter.Content))
+                    if (HasContent(body.EvenPageFooter.Content))
                     {
-                        return bhx.EvenPageFooter;
+                        return body.EvenPageFooter;
                     }
                 }
 
-                if (bhx.Footer != null)
+                if (body.Footer != null)
                 {
-                    if (HasContent(bhx.Footer.Content))
+                    if (HasContent(body.Footer.Content))
                     {
-                        return bhx.Footer;
+                        return body.Footer;
                     }
                 }
             }

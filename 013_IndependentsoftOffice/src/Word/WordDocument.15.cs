@@ -37,7 +37,7 @@ namespace Independentsoft.Office.Word
                     {
                         useFirstPageHeaderFooter = true;
                     }
-                    else if (bhx != null && bhx.FirstPageHeadersAndFooters == ExtendedBoolean.True)
+                    else if (body != null && body.FirstPageHeadersAndFooters == ExtendedBoolean.True)
                     {
                         useFirstPageHeaderFooter = true;
                     }
@@ -192,7 +192,7 @@ namespace Independentsoft.Office.Word
 
         private Footnote w2pdf_findFootnoteByIdForBody(long id)
         {
-            DocumentFootnotes fnStore = bij;
+            DocumentFootnotes fnStore = footnotes;
             if (fnStore == null || fnStore.Footnotes == null)
             {
                 return null;
@@ -220,7 +220,7 @@ namespace Independentsoft.Office.Word
 
         private Endnote w2pdf_findEndnoteByIdForBody(long id)
         {
-            DocumentEndnotes endStore = bik;
+            DocumentEndnotes endStore = endnotes;
             if (endStore == null || endStore.Endnotes == null)
             {
                 return null;
@@ -411,14 +411,14 @@ namespace Independentsoft.Office.Word
 
         private Style w2pdf_findStyle(string idOrName)
         {
-            if (string.IsNullOrEmpty(idOrName) || bhz == null || bhz.Styles == null)
+            if (string.IsNullOrEmpty(idOrName) || styleDefinitions == null || styleDefinitions.Styles == null)
             {
                 return null;
             }
 
             // Style IDs are matched first over the whole list, then names, so an ID always wins
             // over a name that happens to be the same text.
-            foreach (Style style in bhz.Styles)
+            foreach (Style style in styleDefinitions.Styles)
             {
                 if (style.ID == idOrName)
                 {
@@ -426,7 +426,7 @@ namespace Independentsoft.Office.Word
                 }
             }
 
-            foreach (Style style in bhz.Styles)
+            foreach (Style style in styleDefinitions.Styles)
             {
                 if (style.Name == idOrName)
                 {
@@ -439,12 +439,12 @@ namespace Independentsoft.Office.Word
 
         private Style w2pdf_findDefaultStyle(StyleType type)
         {
-            if (bhz == null || bhz.Styles == null)
+            if (styleDefinitions == null || styleDefinitions.Styles == null)
             {
                 return null;
             }
 
-            foreach (Style style in bhz.Styles)
+            foreach (Style style in styleDefinitions.Styles)
             {
                 if (style.Default == ExtendedBoolean.True && style.Type == type)
                 {
@@ -491,9 +491,9 @@ namespace Independentsoft.Office.Word
         {
             bc format = new bc();
 
-            if (bhz != null && bhz.DefaultProperties != null && bhz.DefaultProperties.ParagraphProperties != null)
+            if (styleDefinitions != null && styleDefinitions.DefaultProperties != null && styleDefinitions.DefaultProperties.ParagraphProperties != null)
             {
-                w2pdf_applyParagraphProperties(bhz.DefaultProperties.ParagraphProperties, format);
+                w2pdf_applyParagraphProperties(styleDefinitions.DefaultProperties.ParagraphProperties, format);
             }
 
             string styleId = paragraph.StyleName;
@@ -586,7 +586,7 @@ namespace Independentsoft.Office.Word
                         format.bva = spacing.Line / 20d;
                         format.buz = 0d;
                     }
-                    else if (spacing.LineRule == LineSpacingRule.AtLeast)
+                    else if (spacing.LineRule == LineSpacingRule.Minimum)
                     {
                         format.bvb = spacing.Line / 20d;
                     }

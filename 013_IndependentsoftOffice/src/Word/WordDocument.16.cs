@@ -580,7 +580,7 @@ namespace Independentsoft.Office.Word
 					if (text != null)
 					{
 						double hanging = (paragraphProperties.HangingIndentation > 0.0) ? paragraphProperties.HangingIndentation : 18.0;
-						graphicsInfo.Page.DrawText(GetNumberingText(text), CreatePdfTextStyle(textLayoutInfo.Font, false, false), Math.Min(textLayoutInfo.Size, 12.0), paddingLeft - hanging, graphicsInfo.PositionY + 2.0, "", 0.0);
+						graphicsInfo.Page.DrawText(GetNumberingText(text), CreatePdfTextStyle(textLayoutInfo.Font, false, false), System.Math.Min(textLayoutInfo.Size, 12.0), paddingLeft - hanging, graphicsInfo.PositionY + 2.0, "", 0.0);
 					}
 				}
 				graphicsInfo.PositionY -= paragraphProperties.SpaceAfter;
@@ -633,7 +633,7 @@ namespace Independentsoft.Office.Word
 				firstLineIndent = -paragraphProperties.HangingIndentation;
 			}
 			List<List<PdfTextLine>> liness = SplitLines(lines, num, firstLineIndent, paragraphProperties.Alignment, 36.0);
-			double height = Math.Min(textLayoutInfo.Size, 12.0);
+			double height = System.Math.Min(textLayoutInfo.Size, 12.0);
 			AddParagraphLines(graphicsInfo, liness, paddingLeft, num, paragraphProperties, firstLineIndent, text, numberingX, height, textLayoutInfo.Font);
 			graphicsInfo.PositionY -= paragraphProperties.SpaceAfter;
 		}

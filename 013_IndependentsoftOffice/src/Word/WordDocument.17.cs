@@ -307,7 +307,7 @@ namespace Independentsoft.Office.Word
             {
                 // Double lines are drawn as two lines 2 points apart. A line that is about
                 // horizontal is offset up and down, any other line left and right.
-                if (Math.Abs(y1 - y2) < 0.01)
+                if (System.Math.Abs(y1 - y2) < 0.01)
                 {
                     targetPage.DrawLine(x1, y1 + 1, x2, y2 + 1, color, lineWidth);
                     targetPage.DrawLine(x1, y1 - 1, x2, y2 - 1, color, lineWidth);
@@ -490,12 +490,12 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private NumberingLevel FindNumberingLevel(int numberingId, int level)
         {
-            if (bia == null || bia.Numberings == null)
+            if (numberingDefinitions == null || numberingDefinitions.Numberings == null)
             {
                 return null;
             }
 
-            foreach (NumberingDefinitionInstance instance in bia.Numberings)
+            foreach (NumberingDefinitionInstance instance in numberingDefinitions.Numberings)
             {
                 if (instance.ID != numberingId)
                 {
@@ -513,12 +513,12 @@ namespace Independentsoft.Office.Word
                     }
                 }
 
-                if (bia.AbstractNumberings == null)
+                if (numberingDefinitions.AbstractNumberings == null)
                 {
                     return null;
                 }
 
-                foreach (AbstractNumbering abstractNumbering in bia.AbstractNumberings)
+                foreach (AbstractNumbering abstractNumbering in numberingDefinitions.AbstractNumberings)
                 {
                     if (abstractNumbering.ID != instance.AbstractNumberingID)
                     {

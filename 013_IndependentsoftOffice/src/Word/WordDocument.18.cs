@@ -409,7 +409,7 @@ namespace Independentsoft.Office.Word
             // differ by more than 1 point. This keeps rounding noise from changing widths that
             // already fit. Example: target 468 over a sum of 520 uses a scale of 0.9 on every
             // column.
-            if (effectiveWidth > 0 && totalWidth > 0 && Math.Abs(totalWidth - effectiveWidth) > 1.0)
+            if (effectiveWidth > 0 && totalWidth > 0 && System.Math.Abs(totalWidth - effectiveWidth) > 1.0)
             {
                 double scale = effectiveWidth / totalWidth;
                 for (int i = 0; i < maxColumns; i++)
@@ -474,7 +474,7 @@ namespace Independentsoft.Office.Word
                 // as a minimum.
                 if (exactHeight && specifiedHeight > 0)
                 {
-                    rowHeight = Math.Max(specifiedHeight, 10);
+                    rowHeight = System.Math.Max(specifiedHeight, 10);
                 }
                 else if (specifiedHeight > rowHeight)
                 {
@@ -494,7 +494,7 @@ namespace Independentsoft.Office.Word
                 int startRow = (int)merge[0];
                 int spanCount = (int)merge[1];
                 double requiredHeight = merge[2];
-                int endRow = Math.Min(startRow + spanCount - 1, rows.Count - 1);
+                int endRow = System.Math.Min(startRow + spanCount - 1, rows.Count - 1);
                 double existingHeight = 0;
                 for (int r = startRow; r <= endRow; r++)
                 {
@@ -682,7 +682,7 @@ namespace Independentsoft.Office.Word
                 if (cellInfo.RowSpan > 1)
                 {
                     cellHeight = 0;
-                    int spanEnd = Math.Min(rowIndex + cellInfo.RowSpan - 1, layout.Rows.Count - 1);
+                    int spanEnd = System.Math.Min(rowIndex + cellInfo.RowSpan - 1, layout.Rows.Count - 1);
                     for (int r = rowIndex; r <= spanEnd; r++)
                     {
                         cellHeight += layout.Rows[r].Height;

@@ -269,16 +269,16 @@ namespace Independentsoft.Office.Word
             // With no numbering data, or with an ID or abstract definition that does not match,
             // the format is None. A level that is not found falls back to the first level of the
             // abstract definition.
-            if (bia == null)
+            if (numberingDefinitions == null)
             {
                 return NumberingFormat.None;
             }
-            foreach (Independentsoft.Office.Word.Numbering.NumberingDefinitionInstance n in bia.Numberings)
+            foreach (Independentsoft.Office.Word.Numbering.NumberingDefinitionInstance n in numberingDefinitions.Numberings)
             {
                 if (n.ID == b)
                 {
                     int absId = n.AbstractNumberingID;
-                    foreach (Independentsoft.Office.Word.Numbering.AbstractNumbering an in bia.AbstractNumberings)
+                    foreach (Independentsoft.Office.Word.Numbering.AbstractNumbering an in numberingDefinitions.AbstractNumberings)
                     {
                         if (an.ID == absId)
                         {

@@ -17,18 +17,18 @@ namespace Independentsoft.Office.Word
 		/// </summary>
 		private string GetStandardListStyleLevelNumFmt(int num, int level)
 		{
-			if (bia == null)
+			if (numberingDefinitions == null)
 			{
 				return null;
 			}
 
-			foreach (Independentsoft.Office.Word.Numbering.NumberingDefinitionInstance numberingDefinitionInstance in bia.Numberings)
+			foreach (Independentsoft.Office.Word.Numbering.NumberingDefinitionInstance numberingDefinitionInstance in numberingDefinitions.Numberings)
 			{
 				if (numberingDefinitionInstance.ID == num)
 				{
 					int abstractNumberingID = numberingDefinitionInstance.AbstractNumberingID;
 
-					foreach (Independentsoft.Office.Word.Numbering.AbstractNumbering abstractNumbering in bia.AbstractNumberings)
+					foreach (Independentsoft.Office.Word.Numbering.AbstractNumbering abstractNumbering in numberingDefinitions.AbstractNumberings)
 					{
 						if (abstractNumbering.ID == abstractNumberingID)
 						{
@@ -191,7 +191,7 @@ namespace Independentsoft.Office.Word
 					{
 						attribute.Append(string.Format("style:line-height-at-least=\"{0}pt\" ", paragraph.Spacing.Line / 20.0));
 					}
-					else if (paragraph.Spacing.LineRule == LineSpacingRule.AtLeast)
+					else if (paragraph.Spacing.LineRule == LineSpacingRule.Minimum)
 					{
 						attribute.Append(string.Format("style:line-height-at-least=\"{0}pt\" ", paragraph.Spacing.Line / 20.0));
 					}

@@ -209,24 +209,24 @@ namespace Independentsoft.Office.Word
             {
                 if (bold && italic)
                 {
-                    widths = WordDocument.bit;
+                    widths = WordDocument.lookupTable6;
                 }
                 else if (bold)
                 {
-                    widths = WordDocument.bir;
+                    widths = WordDocument.lookupTable4;
                 }
                 else if (italic)
                 {
-                    widths = WordDocument.bis;
+                    widths = WordDocument.lookupTable5;
                 }
                 else
                 {
-                    widths = WordDocument.biq;
+                    widths = WordDocument.lookupTable3;
                 }
             }
             else
             {
-                widths = ((!bold) ? WordDocument.bio : WordDocument.bip);
+                widths = ((!bold) ? WordDocument.lookupTable1 : WordDocument.lookupTable2);
             }
 
             double width = 0.0;

@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Word
         /// </summary>
         static WordDocument()
         {
-            bio = new int[]
+            lookupTable1 = new int[]
             {
                 278,278,355,556,556,889,667,191,333,333,389,584,278,333,278,278,556,556,556,556,556,556,556,556,556,
                 556,278,278,584,584,584,556,1015,667,667,722,722,667,611,778,722,278,500,667,556,833,722,778,667,778,
@@ -25,7 +25,7 @@ namespace Independentsoft.Office.Word
                 500,222,833,556,556,556,556,333,500,278,556,500,722,500,500,500,334,260,334,584
             };
 
-            bip = new int[]
+            lookupTable2 = new int[]
             {
                 278,333,474,556,556,889,722,238,333,333,389,584,278,333,278,278,556,556,556,556,556,556,556,556,556,
                 556,333,333,584,584,584,611,975,722,722,722,722,667,611,778,722,278,556,722,611,833,722,778,667,778,
@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Word
                 556,278,889,611,611,611,611,389,556,333,611,556,778,556,556,500,389,280,389,584
             };
 
-            biq = new int[]
+            lookupTable3 = new int[]
             {
                 250,333,408,500,500,833,778,180,333,333,500,564,250,333,250,278,500,500,500,500,500,500,500,500,500,
                 500,278,278,564,564,564,444,921,722,667,667,722,611,556,722,722,333,389,722,611,889,722,722,556,722,
@@ -41,7 +41,7 @@ namespace Independentsoft.Office.Word
                 500,278,778,500,500,500,500,333,389,278,500,500,722,500,500,444,480,200,480,541
             };
 
-            bir = new int[]
+            lookupTable4 = new int[]
             {
                 250,333,555,500,500,1000,833,278,333,333,500,570,250,333,250,278,500,500,500,500,500,500,500,500,500,
                 500,333,333,570,570,570,500,930,722,667,722,722,667,611,778,778,389,500,778,667,944,722,778,611,778,
@@ -49,7 +49,7 @@ namespace Independentsoft.Office.Word
                 556,278,833,556,500,556,556,444,389,333,556,500,722,500,500,444,394,220,394,520
             };
 
-            bis = new int[]
+            lookupTable5 = new int[]
             {
                 250,333,420,500,500,833,778,214,333,333,500,675,250,333,250,278,500,500,500,500,500,500,500,500,500,
                 500,333,333,675,675,675,500,920,611,611,667,722,611,611,722,722,333,444,667,556,833,667,722,611,722,
@@ -57,7 +57,7 @@ namespace Independentsoft.Office.Word
                 444,278,722,500,500,500,500,389,389,278,500,444,667,444,444,389,400,275,400,541
             };
 
-            bit = new int[]
+            lookupTable6 = new int[]
             {
                 250,389,555,500,500,833,778,278,333,333,500,570,250,333,250,278,500,500,500,500,500,500,500,500,500,
                 500,333,333,570,570,570,500,832,667,667,667,722,667,667,722,778,389,500,667,611,889,722,722,611,722,
@@ -79,7 +79,7 @@ namespace Independentsoft.Office.Word
 
             // The body is replaced only after the package opens and passes the check above. An
             // exception from ct.cyp leaves the previous body in place.
-            bhx = new Body();
+            body = new Body();
 
             List<dj> partList = package.czg();
 
@@ -94,7 +94,7 @@ namespace Independentsoft.Office.Word
                 // empty page.
                 if (i > 0)
                 {
-                    bhx.Add(CreatePageBreakParagraph());
+                    body.Add(CreatePageBreakParagraph());
                 }
 
                 List<cm> bodyItemList;
@@ -124,11 +124,11 @@ namespace Independentsoft.Office.Word
                         // with neither set are dropped.
                         if (bodyItem.cuj != null)
                         {
-                            bhx.Add(bodyItem.cuj);
+                            body.Add(bodyItem.cuj);
                         }
                         else if (bodyItem.cui != null)
                         {
-                            bhx.Add(bodyItem.cui);
+                            body.Add(bodyItem.cui);
                         }
                     }
                 }
@@ -222,8 +222,8 @@ namespace Independentsoft.Office.Word
         {
             // The body is replaced before parsing, so if the reader throws partway, the document
             // holds a partially filled body.
-            bhx = new Body();
-            bx reader = new bx(data, bhx);
+            body = new Body();
+            bx reader = new bx(data, body);
             reader.con();
         }
 

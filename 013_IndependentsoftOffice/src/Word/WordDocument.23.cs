@@ -53,12 +53,12 @@ namespace Independentsoft.Office.Word
                     glyph = 0;
                 // Widths are scaled to 1000 units per em and rounded. For example, with cbg = 2048
                 // a width of 1024 becomes 500.
-                return (int)Math.Round(cbi[glyph] * 1000.0 / cbg);
+                return (int)System.Math.Round(cbi[glyph] * 1000.0 / cbg);
             }
 
             public int cct(int value)
             {
-                return (int)Math.Round(value * 1000.0 / cbg);
+                return (int)System.Math.Round(value * 1000.0 / cbg);
             }
 
             /// <summary>
@@ -170,7 +170,7 @@ namespace Independentsoft.Office.Word
             /// </summary>
             private static void cck(bq font, byte[] data, int offset, int metricCount)
             {
-                font.cbi = new int[Math.Max(1, font.cbh)];
+                font.cbi = new int[System.Math.Max(1, font.cbh)];
                 int width = font.cbg;
                 for (int glyph = 0; glyph < font.cbh; glyph++)
                 {

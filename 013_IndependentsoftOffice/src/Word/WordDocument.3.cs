@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Word
                 // Character holds a hexadecimal code point; a value that does not parse, or is
                 // outside the Unicode range, throws and falls through to the catch below, which
                 // keeps the raw symbol visible as escaped text instead of dropping it.
-                int id = Convert.ToInt32(x.Character, 16);
+                int id = System.Convert.ToInt32(x.Character, 16);
                 // ConvertFromUtf32 returns a surrogate pair for code points above U+FFFF, so the
                 // result may be two chars; for example "1F600" becomes one two-char string.
                 string text = System.Security.SecurityElement.Escape(char.ConvertFromUtf32(id));
@@ -52,11 +52,11 @@ namespace Independentsoft.Office.Word
             // bic is a running footnote counter that is shared across calls, so the visible label
             // is the order of appearance in the document, not the footnote ID; for example IDs 5
             // and 9 show as [1] and [2].
-            bic++;
+            footerCounter++;
 
             // The href and name both use the note ID, and they must match the _ftn and _ftnref
             // anchors written by WriteFootnotes, or the links in both directions break.
-            b.Append(string.Format("<sup><a href=\"#_ftn{0}\" name=\"_ftnref{0}\">[{1}]</a></sup>", x.ID, x.ID, bic));
+            b.Append(string.Format("<sup><a href=\"#_ftn{0}\" name=\"_ftnref{0}\">[{1}]</a></sup>", x.ID, x.ID, footerCounter));
         }
 
         private void AppendText(StringBuilder b, FootnoteEndnote.EndnoteReference x)
@@ -76,10 +76,10 @@ namespace Independentsoft.Office.Word
             // The rule line is written only when at least one note is neither a separator nor
             // empty, so a document whose only notes are separators gets no stray rule or empty
             // div.
-            if (bij != null && bij.Footnotes != null && bij.Footnotes.Count > 0)
+            if (footnotes != null && footnotes.Footnotes != null && footnotes.Footnotes.Count > 0)
             {
                 bool found = false;
-                foreach (Word.FootnoteEndnote.Footnote footnote in bij.Footnotes)
+                foreach (Word.FootnoteEndnote.Footnote footnote in footnotes.Footnotes)
                 {
                     if (footnote.Type != Word.FootnoteEndnote.FootnoteEndnoteType.Separator && footnote.Type != Word.FootnoteEndnote.FootnoteEndnoteType.ContinuationSeparator && footnote.Content != null && footnote.Content.Count > 0)
                     {
@@ -106,7 +106,7 @@ namespace Independentsoft.Office.Word
             int count = 0;
             b.AppendLine("<div>");
 
-            foreach (Word.FootnoteEndnote.Footnote footnote in bij.Footnotes)
+            foreach (Word.FootnoteEndnote.Footnote footnote in footnotes.Footnotes)
             {
                 if (footnote.Type == Word.FootnoteEndnote.FootnoteEndnoteType.Separator || footnote.Type == Word.FootnoteEndnote.FootnoteEndnoteType.ContinuationSeparator)
                 {
@@ -141,10 +141,10 @@ namespace Independentsoft.Office.Word
 
         private void WriteEndnotes(StringBuilder b)
         {
-            if (bik != null && bik.Endnotes != null && bik.Endnotes.Count > 0)
+            if (endnotes != null && endnotes.Endnotes != null && endnotes.Endnotes.Count > 0)
             {
                 bool found = false;
-                foreach (Word.FootnoteEndnote.Endnote endnote in bik.Endnotes)
+                foreach (Word.FootnoteEndnote.Endnote endnote in endnotes.Endnotes)
                 {
                     if (endnote.Type != Word.FootnoteEndnote.FootnoteEndnoteType.Separator && endnote.Type != Word.FootnoteEndnote.FootnoteEndnoteType.ContinuationSeparator && endnote.Content != null && endnote.Content.Count > 0)
                     {
@@ -167,7 +167,7 @@ namespace Independentsoft.Office.Word
 
             b.AppendLine("<div>");
 
-            foreach (Word.FootnoteEndnote.Endnote endnote in bik.Endnotes)
+            foreach (Word.FootnoteEndnote.Endnote endnote in endnotes.Endnotes)
             {
                 if (endnote.Type == Word.FootnoteEndnote.FootnoteEndnoteType.Separator || endnote.Type == Word.FootnoteEndnote.FootnoteEndnoteType.ContinuationSeparator)
                 {
@@ -207,7 +207,7 @@ namespace Independentsoft.Office.Word
             {
                 if (content is Run)
                 {
-                    Write(b, content as Run);
+                    WriteRun(b, content as Run);
                 }
                 else if (content is Hyperlink)
                 {
@@ -265,7 +265,7 @@ namespace Independentsoft.Office.Word
                     // content are dropped, which avoids nesting a elements.
                     if (content is Run)
                     {
-                        Write(b, content as Run);
+                        WriteRun(b, content as Run);
                     }
                 }
             }
@@ -445,7 +445,7 @@ namespace Independentsoft.Office.Word
             {
                 cssClass.Append("text-align:vertical;");
             }
-            else if (x.TextDirection == TextDirection.Default)
+            else if (x.TextDirection == TextDirection.LeftRightTopBottom)
             {
                 cssClass.Append("text-align:right;");
             }
@@ -471,7 +471,7 @@ namespace Independentsoft.Office.Word
                     {
                         // Nested tables are rendered recursively, each as its own table element
                         // inside the cell.
-                        Write(b, content as Paragraph, false);
+                        AppendParagraph(b, content as Paragraph, false);
                     }
                     else if (content is Table)
                     {
@@ -492,7 +492,7 @@ namespace Independentsoft.Office.Word
                 // FormatBorder also leaves that side out.
                 if (x.TopBorder.Style != StandardBorderStyle.Nil && x.TopBorder.Style != StandardBorderStyle.None)
                 {
-                    string border = FormatBorder(x.TopBorder);
+                    string border = GetBorderCss(x.TopBorder);
 
                     if (border != null)
                     {
@@ -505,7 +505,7 @@ namespace Independentsoft.Office.Word
             {
                 if (x.BottomBorder.Style != StandardBorderStyle.Nil && x.BottomBorder.Style != StandardBorderStyle.None)
                 {
-                    string border = FormatBorder(x.BottomBorder);
+                    string border = GetBorderCss(x.BottomBorder);
 
                     if (border != null)
                     {
@@ -518,7 +518,7 @@ namespace Independentsoft.Office.Word
             {
                 if (x.LeftBorder.Style != StandardBorderStyle.Nil && x.LeftBorder.Style != StandardBorderStyle.None)
                 {
-                    string border = FormatBorder(x.LeftBorder);
+                    string border = GetBorderCss(x.LeftBorder);
 
                     if (border != null)
                     {
@@ -531,7 +531,7 @@ namespace Independentsoft.Office.Word
             {
                 if (x.RightBorder.Style != StandardBorderStyle.Nil && x.RightBorder.Style != StandardBorderStyle.None)
                 {
-                    string border = FormatBorder(x.RightBorder);
+                    string border = GetBorderCss(x.RightBorder);
 
                     if (border != null)
                     {

@@ -34,7 +34,7 @@ namespace Independentsoft.Office.Word
             {
                 if (drawingObject.Inline.GraphicObject != null)
                 {
-                    Tuple<byte[], string> image = bpg(drawingObject.Inline.GraphicObject);
+                    Tuple<byte[], string> image = GetPictureStreamAndMime(drawingObject.Inline.GraphicObject);
 
                     if (image != null)
                     {
@@ -63,7 +63,7 @@ namespace Independentsoft.Office.Word
             {
                 if (drawingObject.Anchor.GraphicObject != null)
                 {
-                    Tuple<byte[], string> image = bpg(drawingObject.Anchor.GraphicObject);
+                    Tuple<byte[], string> image = GetPictureStreamAndMime(drawingObject.Anchor.GraphicObject);
                     if (image != null)
                     {
                         imageData = image.Item1;
@@ -90,25 +90,25 @@ namespace Independentsoft.Office.Word
             {
                 try
                 {
-                    if (!System.IO.Directory.Exists(bid))
+                    if (!System.IO.Directory.Exists(htmlFilesPath))
                     {
-                        System.IO.Directory.CreateDirectory(bid);
+                        System.IO.Directory.CreateDirectory(htmlFilesPath);
                     }
 
                     // The counter is raised before the name is built, so file names start at
                     // image1 and do not repeat within one counter run. An existing file with the
                     // same name is overwritten.
-                    bib++;
+                    bookmarkCounter++;
 
                     string pictureType = GetPictureType(imageType);
                     // The extension comes from GetPictureType, so it includes the backslash
                     // control-word text, e.g. "\png".
-                    string fileName = string.Format("image{0}.{1}", bib, pictureType);
-                    System.IO.File.WriteAllBytes(System.IO.Path.Combine(bid, fileName), imageData);
+                    string fileName = string.Format("image{0}.{1}", bookmarkCounter, pictureType);
+                    System.IO.File.WriteAllBytes(System.IO.Path.Combine(htmlFilesPath, fileName), imageData);
 
                     // The path is the last segment of bid plus "/", so it resolves relative to the
                     // folder that holds bid.
-                    string relativePath = System.IO.Path.GetFileName(bid) + "/" + fileName;
+                    string relativePath = System.IO.Path.GetFileName(htmlFilesPath) + "/" + fileName;
 
                     System.Text.StringBuilder picture = new System.Text.StringBuilder();
                     picture.Append("{\\pict{\\*\\blipuid 000738D9D7BCEFFEAD21F3C7D4E4A86605}{\\margl0\\margr0\\margb0\\margt0");
@@ -314,14 +314,14 @@ namespace Independentsoft.Office.Word
         {
             // Both lists are rebuilt on every save, so font and colour indices never carry over
             // from an earlier save.
-            bie = new List<string>();
-            bif = new List<string>();
+            citationTags = new List<string>();
+            fixedCitationTags = new List<string>();
 
-            bka("system");
+            AddFont("system");
 
             // Colour slot 0 is an empty placeholder. The table loop starts at 1 and the table
             // opens with ";", so colour index n in the body matches entry n in bif.
-            bif.Add("");
+            fixedCitationTags.Add("");
 
             // Must run before the tables are written, because the body refers to font and colour
             // indices that the tables have to contain.
@@ -333,20 +333,20 @@ namespace Independentsoft.Office.Word
             builder.Append("{\\fonttbl");
             int fontIndex = 0;
 
-            while (fontIndex < bie.Count)
+            while (fontIndex < citationTags.Count)
             {
                 // The font number is the list position, so bie's order must not change after
                 // collection.
-                builder.Append("{\\f" + fontIndex.ToString() + " " + bkw(bie[fontIndex]) + ";}");
+                builder.Append("{\\f" + fontIndex.ToString() + " " + EscapeRtf(citationTags[fontIndex]) + ";}");
                 fontIndex++;
             }
             builder.Append("}");
             builder.Append("{\\colortbl;");
             int colorIndex = 1;
 
-            while (colorIndex < bif.Count)
+            while (colorIndex < fixedCitationTags.Count)
             {
-                string color = bif[colorIndex];
+                string color = fixedCitationTags[colorIndex];
                 int red, green, blue;
 
                 // Only 6-digit hex values are parsed, e.g. "1F4E79" gives red 31, green 78, blue
@@ -354,9 +354,9 @@ namespace Independentsoft.Office.Word
                 // A 6-character string that is not hex throws.
                 if (color.Length == 6)
                 {
-                    red = Convert.ToInt32(color.Substring(0, 2), 16);
-                    green = Convert.ToInt32(color.Substring(2, 2), 16);
-                    blue = Convert.ToInt32(color.Substring(4, 2), 16);
+                    red = System.Convert.ToInt32(color.Substring(0, 2), 16);
+                    green = System.Convert.ToInt32(color.Substring(2, 2), 16);
+                    blue = System.Convert.ToInt32(color.Substring(4, 2), 16);
 
                     builder.Append("\\red" + red.ToString() + "\\green" + green.ToString() + "\\blue" + blue.ToString() + ";");
                 }
@@ -370,73 +370,73 @@ namespace Independentsoft.Office.Word
 
             builder.Append("}");
 
-            if (bhx != null)
+            if (body != null)
             {
-                if (bhx.Section != null)
+                if (body.Section != null)
                 {
-                    if (bhx.Section.PageSize != null)
+                    if (body.Section.PageSize != null)
                     {
-                        if (bhx.Section.PageSize.Width > 0)
+                        if (body.Section.PageSize.Width > 0)
                         {
-                            builder.Append("\\paperw" + bhx.Section.PageSize.Width.ToString());
+                            builder.Append("\\paperw" + body.Section.PageSize.Width.ToString());
                         }
 
-                        if (bhx.Section.PageSize.Height > 0)
+                        if (body.Section.PageSize.Height > 0)
                         {
-                            builder.Append("\\paperh" + bhx.Section.PageSize.Height.ToString());
+                            builder.Append("\\paperh" + body.Section.PageSize.Height.ToString());
                         }
 
-                        if (bhx.Section.PageSize.PageOrientation == PageOrientation.Landscape)
+                        if (body.Section.PageSize.PageOrientation == Independentsoft.Office.Word.Sections.PageOrientation.Landscape)
                         {
                             builder.Append("\\landscape");
                         }
                     }
 
-                    if (bhx.Section.PageMargins != null)
+                    if (body.Section.PageMargins != null)
                     {
                         // Top and bottom are written whenever set, including zero and negative
                         // values. Left, right and gutter are written only when positive.
-                        if (bhx.Section.PageMargins.Top > int.MinValue)
+                        if (body.Section.PageMargins.Top > int.MinValue)
                         {
-                            builder.Append("\\margt" + bhx.Section.PageMargins.Top.ToString());
+                            builder.Append("\\margt" + body.Section.PageMargins.Top.ToString());
                         }
 
-                        if (bhx.Section.PageMargins.Bottom > int.MinValue)
+                        if (body.Section.PageMargins.Bottom > int.MinValue)
                         {
-                            builder.Append("\\margb" + bhx.Section.PageMargins.Bottom.ToString());
+                            builder.Append("\\margb" + body.Section.PageMargins.Bottom.ToString());
                         }
 
-                        if (bhx.Section.PageMargins.Left > 0)
+                        if (body.Section.PageMargins.Left > 0)
                         {
-                            builder.Append("\\margl" + bhx.Section.PageMargins.Left.ToString());
+                            builder.Append("\\margl" + body.Section.PageMargins.Left.ToString());
                         }
 
-                        if (bhx.Section.PageMargins.Right > 0)
+                        if (body.Section.PageMargins.Right > 0)
                         {
-                            builder.Append("\\margr" + bhx.Section.PageMargins.Right.ToString());
+                            builder.Append("\\margr" + body.Section.PageMargins.Right.ToString());
                         }
 
-                        if (bhx.Section.PageMargins.Gutter > 0)
+                        if (body.Section.PageMargins.Gutter > 0)
                         {
-                            builder.Append("\\guttersxn" + bhx.Section.PageMargins.Gutter.ToString());
+                            builder.Append("\\guttersxn" + body.Section.PageMargins.Gutter.ToString());
                         }
                     }
 
                     // The document-level section settings go into the header, before the first
                     // newline and the body.
-                    bkf(builder, bhx.Section);
+                    WriteRtfSection(builder, body.Section);
                 }
             }
 
             builder.AppendLine();
 
-            if (bhx != null)
+            if (body != null)
             {
-                if (bhx.Content != null)
+                if (body.Content != null)
                 {
                     // Nested content controls are flattened first, so their paragraphs and tables
                     // are exported like top-level ones. Other block types are skipped.
-                    List<IBlockElement> elements = GetBlockElements(bhx.Content);
+                    List<IBlockElement> elements = GetBlockElements(body.Content);
 
                     for (int index = 0; index < elements.Count; index++)
                     {
@@ -449,12 +449,12 @@ namespace Independentsoft.Office.Word
                             {
                                 // A paragraph's own section settings are emitted before that
                                 // paragraph's text.
-                                bkh(builder, paragraph.Section);
+                                WriteRtfSection(builder, paragraph.Section);
                             }
 
                             // The last flag marks only the final flattened element, and only when
                             // it is a paragraph.
-                            bki(builder, paragraph, index == elements.Count - 1);
+                            WriteRtfParagraph(builder, paragraph, index == elements.Count - 1);
                         }
                         else if (element is Independentsoft.Office.Word.Tables.Table)
                         {
@@ -478,33 +478,33 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private void CollectFontsAndColors()
         {
-            if (bhx == null)
+            if (body == null)
             {
                 return;
             }
 
-            if (bhx.Content == null)
+            if (body.Content == null)
             {
                 return;
             }
 
-            foreach (IBlockElement element in GetBlockElements(bhx.Content))
+            foreach (IBlockElement element in GetBlockElements(body.Content))
             {
                 if (element is Paragraph)
                 {
-                    bjx(element as Paragraph);
+                    AddFonts(element as Paragraph);
                 }
                 else if (element is Independentsoft.Office.Word.Tables.Table)
                 {
-                    bjw(element as Independentsoft.Office.Word.Tables.Table);
+                    AddFonts(element as Independentsoft.Office.Word.Tables.Table);
                 }
             }
 
-            if (bij != null)
+            if (footnotes != null)
             {
-                if (bij.Footnotes != null)
+                if (footnotes.Footnotes != null)
                 {
-                    foreach (Independentsoft.Office.Word.FootnoteEndnote.Footnote footnote in bij.Footnotes)
+                    foreach (Independentsoft.Office.Word.FootnoteEndnote.Footnote footnote in footnotes.Footnotes)
                     {
                         if (footnote.Content != null)
                         {
@@ -512,11 +512,11 @@ namespace Independentsoft.Office.Word
                             {
                                 if (element is Paragraph)
                                 {
-                                    bjx(element as Paragraph);
+                                    AddFonts(element as Paragraph);
                                 }
                                 else if (element is Independentsoft.Office.Word.Tables.Table)
                                 {
-                                    bjw(element as Independentsoft.Office.Word.Tables.Table);
+                                    AddFonts(element as Independentsoft.Office.Word.Tables.Table);
                                 }
                             }
                         }
@@ -524,11 +524,11 @@ namespace Independentsoft.Office.Word
                 }
             }
 
-            if (bik != null)
+            if (endnotes != null)
             {
-                if (bik.Endnotes != null)
+                if (endnotes.Endnotes != null)
                 {
-                    foreach (Independentsoft.Office.Word.FootnoteEndnote.Endnote endnote in bik.Endnotes)
+                    foreach (Independentsoft.Office.Word.FootnoteEndnote.Endnote endnote in endnotes.Endnotes)
                     {
                         if (endnote.Content != null)
                         {
@@ -536,11 +536,11 @@ namespace Independentsoft.Office.Word
                             {
                                 if (element is Paragraph)
                                 {
-                                    bjx(element as Paragraph);
+                                    AddFonts(element as Paragraph);
                                 }
                                 else if (element is Independentsoft.Office.Word.Tables.Table)
                                 {
-                                    bjw(element as Independentsoft.Office.Word.Tables.Table);
+                                    AddFonts(element as Independentsoft.Office.Word.Tables.Table);
                                 }
                             }
                         }
@@ -548,11 +548,11 @@ namespace Independentsoft.Office.Word
                 }
             }
 
-            if (bhx != null)
+            if (body != null)
             {
-                if (bhx.Section != null)
+                if (body.Section != null)
                 {
-                    bjv(bhx.Section);
+                    AddFonts(body.Section);
                 }
             }
         }

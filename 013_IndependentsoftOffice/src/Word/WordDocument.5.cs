@@ -5,7 +5,6 @@ using Independentsoft.Office.Word.HeaderFooter;
 using Independentsoft.Office.Word.Sections;
 using Independentsoft.Office.Word.Tables;
 using Independentsoft.Office.Word.Fields;
-using Independentsoft.Office.Word.Settings;
 using Independentsoft.Office.Word.Styles;
 
 namespace Independentsoft.Office.Word
@@ -172,7 +171,7 @@ namespace Independentsoft.Office.Word
                                         // Only six-character values are collected; Constants.Auto
                                         // and values of any other length are skipped, and
                                         // GetColorIndex later maps them to 0.
-                                        if (cell.Shading.BackgroundColor != Constants.Auto && cell.Shading.BackgroundColor.Length == 6)
+                                        if (cell.Shading.BackgroundColor != "auto" && cell.Shading.BackgroundColor.Length == 6)
                                         {
                                             AddColor(cell.Shading.BackgroundColor);
                                         }
@@ -232,7 +231,7 @@ namespace Independentsoft.Office.Word
             {
                 if (paragraph.Shading.BackgroundColor != null)
                 {
-                    if (paragraph.Shading.BackgroundColor != Constants.Auto && paragraph.Shading.BackgroundColor.Length == 6)
+                    if (paragraph.Shading.BackgroundColor != "auto" && paragraph.Shading.BackgroundColor.Length == 6)
                     {
                         AddColor(paragraph.Shading.BackgroundColor);
                     }
@@ -332,7 +331,7 @@ namespace Independentsoft.Office.Word
             {
                 if (run.Color.Color != null)
                 {
-                    if (run.Color.Color != Constants.Auto && run.Color.Color.Length == 6)
+                    if (run.Color.Color != "auto" && run.Color.Color.Length == 6)
                     {
                         AddColor(run.Color.Color);
                     }
@@ -358,7 +357,7 @@ namespace Independentsoft.Office.Word
             {
                 if (run.Shading.BackgroundColor != null)
                 {
-                    if (run.Shading.BackgroundColor != Constants.Auto && run.Shading.BackgroundColor.Length == 6)
+                    if (run.Shading.BackgroundColor != "auto" && run.Shading.BackgroundColor.Length == 6)
                     {
                         AddColor(run.Shading.BackgroundColor);
                     }
@@ -369,14 +368,14 @@ namespace Independentsoft.Office.Word
             {
                 if (run.Underline.Color != null)
                 {
-                    if (run.Underline.Color != Constants.Auto && run.Underline.Color.Length == 6)
+                    if (run.Underline.Color != "auto" && run.Underline.Color.Length == 6)
                     {
                         AddColor(run.Underline.Color);
                     }
                 }
             }
 
-            if (run.Border != null && run.Border.Color != null && run.Border.Color != Constants.Auto && run.Border.Color.Length == 6)
+            if (run.Border != null && run.Border.Color != null && run.Border.Color != "auto" && run.Border.Color.Length == 6)
             {
                 AddColor(run.Border.Color);
             }
@@ -405,7 +404,7 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private void AddBorderColor(Border border)
         {
-            if (border != null && border.Color != null && border.Color != Constants.Auto && border.Color.Length == 6)
+            if (border != null && border.Color != null && border.Color != "auto" && border.Color.Length == 6)
             {
                 AddColor(border.Color);
             }
@@ -425,18 +424,18 @@ namespace Independentsoft.Office.Word
 
             // Unlike colours, fonts start matching at index 0, so the first font collected owns
             // position 0.
-            for (int i = 0; i < fontNames.Count; i++)
+            for (int i = 0; i < citationTags.Count; i++)
             {
                 // Matching ignores case, so "Arial" and "ARIAL" share one entry; the spelling kept
                 // is the one seen first.
-                if (string.Equals(fontNames[i], name, StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(citationTags[i], name, StringComparison.OrdinalIgnoreCase))
                 {
                     return i;
                 }
             }
 
-            fontNames.Add(name);
-            return fontNames.Count - 1;
+            citationTags.Add(name);
+            return citationTags.Count - 1;
         }
 
         /// <summary>
@@ -450,9 +449,9 @@ namespace Independentsoft.Office.Word
                 return 0;
             }
 
-            for (int i = 0; i < fontNames.Count; i++)
+            for (int i = 0; i < citationTags.Count; i++)
             {
-                if (string.Equals(fontNames[i], name, StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(citationTags[i], name, StringComparison.OrdinalIgnoreCase))
                 {
                     return i;
                 }
@@ -475,17 +474,17 @@ namespace Independentsoft.Office.Word
             // Index 0 is never matched or returned for a real colour, so slot 0 stays reserved and
             // 0 can mean "automatic/default" to callers. A colour stored at index 0 could never be
             // found here again.
-            for (int i = 1; i < colors.Count; i++)
+            for (int i = 1; i < fixedCitationTags.Count; i++)
             {
                 // Case-insensitive, so "ff0000" and "FF0000" share one entry.
-                if (string.Equals(colors[i], color, StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(fixedCitationTags[i], color, StringComparison.OrdinalIgnoreCase))
                 {
                     return i;
                 }
             }
 
-            colors.Add(color);
-            return colors.Count - 1;
+            fixedCitationTags.Add(color);
+            return fixedCitationTags.Count - 1;
         }
 
         /// <summary>
@@ -500,14 +499,14 @@ namespace Independentsoft.Office.Word
                 return 0;
             }
 
-            if (color == Constants.Auto)
+            if (color == "auto")
             {
                 return 0;
             }
 
-            for (int i = 1; i < colors.Count; i++)
+            for (int i = 1; i < fixedCitationTags.Count; i++)
             {
-                if (string.Equals(colors[i], color, StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(fixedCitationTags[i], color, StringComparison.OrdinalIgnoreCase))
                 {
                     return i;
                 }

@@ -180,7 +180,7 @@ namespace Independentsoft.Office.Word
 			{
 				rtf.Append(jv.vtr(5738));
 			}
-			int styleIndex = biy(paragraph.StyleName);
+			int styleIndex = GetHeadingLevel(paragraph.StyleName);
 			if (styleIndex > 0)
 			{
 				// The style index is written twice, once as itself and once minus one. This block
@@ -196,7 +196,7 @@ namespace Independentsoft.Office.Word
 			{
 				rtf.Append(jv.vtr(5750));
 			}
-			else if (paragraph.HorizontalTextAlignment == HorizontalAlignmentType.Justified)
+			else if (paragraph.HorizontalTextAlignment == HorizontalAlignmentType.Both)
 			{
 				rtf.Append(jv.vtr(5706));
 			}
@@ -259,7 +259,7 @@ namespace Independentsoft.Office.Word
 					{
 						rtf.Append(jv.vtr(5647) + paragraph.Spacing.Line.ToString() + jv.vtr(5634));
 					}
-					else if (paragraph.Spacing.LineRule == LineSpacingRule.AtLeast)
+					else if (paragraph.Spacing.LineRule == LineSpacingRule.Minimum)
 					{
 						rtf.Append(jv.vtr(5657) + paragraph.Spacing.Line.ToString() + jv.vtr(5634));
 					}
@@ -273,7 +273,7 @@ namespace Independentsoft.Office.Word
 			// jv.vtr(32491) value. Any other length is skipped without an error.
 			if (paragraph.Shading != null && paragraph.Shading.BackgroundColor != null && paragraph.Shading.BackgroundColor != jv.vtr(32491) && paragraph.Shading.BackgroundColor.Length == 6)
 			{
-				int colorIndex = bkd(paragraph.Shading.BackgroundColor);
+				int colorIndex = GetColorIndex(paragraph.Shading.BackgroundColor);
 				// bkd may return zero or less. In that case the shading keyword is left out rather
 				// than pointing at an invalid colour entry.
 				if (colorIndex > 0)
@@ -308,7 +308,7 @@ namespace Independentsoft.Office.Word
 							}
 							// A tab with no leader, or a leader type not listed here, gets no
 							// leader keyword.
-							if (tab.Leader == TabLeaderCharacter.Spaces)
+							if (tab.Leader == TabLeaderCharacter.Dot)
 							{
 								rtf.Append(jv.vtr(6140));
 							}
@@ -383,7 +383,7 @@ namespace Independentsoft.Office.Word
 							// passed through bkw before it is written.
 							if (!string.IsNullOrEmpty(bookmarkStart.Name))
 							{
-								rtf.Append(jv.vtr(6075) + bkw(bookmarkStart.Name) + jv.vtr(32436));
+								rtf.Append(jv.vtr(6075) + EscapeRtf(bookmarkStart.Name) + jv.vtr(32436));
 							}
 						}
 						else if (content as BookmarkEnd != null)
@@ -537,7 +537,7 @@ namespace Independentsoft.Office.Word
 			// only when bkd returns a positive index.
 			if (border.Color != null && border.Color != jv.vtr(32491) && border.Color.Length == 6)
 			{
-				int colorIndex = bkd(border.Color);
+				int colorIndex = GetColorIndex(border.Color);
 				if (colorIndex > 0)
 				{
 					rtf.Append(jv.vtr(5221) + colorIndex.ToString());

@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Word
 				b.Append("<div style=\"margin:0; margin-right: 0px; display:table-cell; ");
 				if (!string.IsNullOrEmpty(x.AsciiFont))
 				{
-					b.Append("font-family:'" + FontKeyToFamilyMap(x.AsciiFont));
+					b.Append("font-family:'" + Util.EncodeEscapeCharacters(x.AsciiFont));
 				}
 				if (x.FontSize > 0)
 				{
@@ -104,7 +104,7 @@ namespace Independentsoft.Office.Word
 				}
 				if (x.HighlightColor != HighlightColor.None)
 				{
-					string highlightHex = HighlightColorToHex(x.HighlightColor);
+					string highlightHex = GetHighlightColorValue(x.HighlightColor);
 					if (highlightHex != null)
 					{
 						int hlColor = ColorARGB(highlightHex);
@@ -179,7 +179,7 @@ namespace Independentsoft.Office.Word
 				if (x.Border != null && x.Border.Style != StandardBorderStyle.Nil && x.Border.Style != StandardBorderStyle.None)
 				{
 					b.Append("border:");
-					WriteBorder(b, x.Border);
+					b.Append(GetBorderCss(x.Border));
 				}
 				if (x.FontKern > 0)
 				{
@@ -196,7 +196,7 @@ namespace Independentsoft.Office.Word
 							string text = ((Text)item).Value;
 							if (text != null)
 							{
-								b.Append(EncodeHtml(text));
+								b.Append(Util.EncodeEscapeCharacters(text));
 							}
 						}
 						else if (item is Tab)
@@ -225,7 +225,7 @@ namespace Independentsoft.Office.Word
 						}
 						else if (item is DrawingObject)
 						{
-							WriteDrawingObject(b, (DrawingObject)item);
+							AppendDrawingObject(b, (DrawingObject)item);
 						}
 						else if (item is Symbol)
 						{
@@ -275,10 +275,10 @@ namespace Independentsoft.Office.Word
 				}
 				try
 				{
-					int code = Convert.ToInt32(x.Character, 16);
+					int code = System.Convert.ToInt32(x.Character, 16);
 					if (!string.IsNullOrEmpty(x.Font))
 					{
-						b.Append("<span style=\"font-family:'" + FontKeyToFamilyMap(x.Font) + "'\">&#x" + code + ";</span>");
+						b.Append("<span style=\"font-family:'" + Util.EncodeEscapeCharacters(x.Font) + "'\">&#x" + code + ";</span>");
 					}
 					else
 					{
@@ -304,9 +304,9 @@ namespace Independentsoft.Office.Word
 			{
 				b.Append("<sup>");
 				b.Append("*");
-				if (bij != null && bij.Footnotes != null)
+				if (footnotes != null && footnotes.Footnotes != null)
 				{
-					foreach (Independentsoft.Office.Word.FootnoteEndnote.Footnote item in bij.Footnotes)
+					foreach (Independentsoft.Office.Word.FootnoteEndnote.Footnote item in footnotes.Footnotes)
 					{
 						// A note is chosen by ID alone. The search stops after the first match
 						// that has content, so a match with null content lets a later note with
@@ -357,9 +357,9 @@ namespace Independentsoft.Office.Word
 			{
 				b.Append("<sup>");
 				b.Append("i");
-				if (bik != null && bik.Endnotes != null)
+				if (endnotes != null && endnotes.Endnotes != null)
 				{
-					foreach (Independentsoft.Office.Word.FootnoteEndnote.Endnote item in bik.Endnotes)
+					foreach (Independentsoft.Office.Word.FootnoteEndnote.Endnote item in endnotes.Endnotes)
 					{
 						if (item.ID != x.ID)
 						{
@@ -422,7 +422,7 @@ namespace Independentsoft.Office.Word
 				}
 				// Only Run children are written. Other paragraph content inside the link is
 				// dropped.
-				b.Append("<a href=\"" + EncodeHtml(href) + "\">");
+				b.Append("<a href=\"" + Util.EncodeEscapeCharacters(href) + "\">");
 				if (x.Content != null)
 				{
 					foreach (IParagraphContent item in x.Content)
@@ -516,7 +516,7 @@ namespace Independentsoft.Office.Word
 					// Only Row items are written; other row content is skipped.
 					if (item is Independentsoft.Office.Word.Tables.Row)
 					{
-						WriteRow(b, (Independentsoft.Office.Word.Tables.Row)item, x, colWidths);
+						Write(b, (Independentsoft.Office.Word.Tables.Row)item);
 					}
 				}
 				break;

@@ -125,7 +125,7 @@ namespace Independentsoft.Office.Word
 				if (cell.Shading != null && cell.Shading.BackgroundColor != null &&
 					cell.Shading.BackgroundColor != "auto" && cell.Shading.BackgroundColor.Length == 6)
 				{
-					int colorIndex = bkd(cell.Shading.BackgroundColor);
+					int colorIndex = GetColorIndex(cell.Shading.BackgroundColor);
 
 					if (colorIndex > 0)
 					{
@@ -198,7 +198,7 @@ namespace Independentsoft.Office.Word
 						{
 							// Only the last content item of the cell gets true as the third
 							// argument. Items other than paragraphs and tables are not written.
-							bkj(builder, cell.Content[j] as Paragraph, j == cell.Content.Count - 1, true);
+							WriteRtfParagraph(builder, cell.Content[j] as Paragraph, j == cell.Content.Count - 1, true);
 						}
 						else if (cell.Content[j] is Independentsoft.Office.Word.Tables.Table)
 						{
@@ -229,28 +229,28 @@ namespace Independentsoft.Office.Word
 				cell.TopBorder.Style != StandardBorderStyle.None)
 			{
 				builder.Append("\\clbrdrt");
-				bkl(builder, cell.TopBorder);
+				WriteRtfBorder(builder, cell.TopBorder);
 			}
 
 			if (cell.BottomBorder != null && cell.BottomBorder.Style != StandardBorderStyle.Nil && 
 				cell.BottomBorder.Style != StandardBorderStyle.None)
 			{
 				builder.Append("\\clbrdrb");
-				bkl(builder, cell.BottomBorder);
+				WriteRtfBorder(builder, cell.BottomBorder);
 			}
 
 			if (cell.LeftBorder != null && cell.LeftBorder.Style != StandardBorderStyle.Nil && 
 				cell.LeftBorder.Style != StandardBorderStyle.None)
 			{
 				builder.Append("\\clbrdrl");
-				bkl(builder, cell.LeftBorder);
+				WriteRtfBorder(builder, cell.LeftBorder);
 			}
 
 			if (cell.RightBorder != null && cell.RightBorder.Style != StandardBorderStyle.Nil && 
 				cell.RightBorder.Style != StandardBorderStyle.None)
 			{
 				builder.Append("\\clbrdrr");
-				bkl(builder, cell.RightBorder);
+				WriteRtfBorder(builder, cell.RightBorder);
 			}
 		}
 
@@ -272,7 +272,7 @@ namespace Independentsoft.Office.Word
 			{
 				if (drawing.Inline.GraphicObject != null)
 				{
-					System.Tuple<byte[], string> image = bpg(drawing.Inline.GraphicObject);
+					System.Tuple<byte[], string> image = GetPictureStreamAndMime(drawing.Inline.GraphicObject);
 
 					if (image != null)
 					{
@@ -294,7 +294,7 @@ namespace Independentsoft.Office.Word
 			{
 				if (drawing.Anchor.GraphicObject != null)
 				{
-					System.Tuple<byte[], string> image = bpg(drawing.Anchor.GraphicObject);
+					System.Tuple<byte[], string> image = GetPictureStreamAndMime(drawing.Anchor.GraphicObject);
 
 					if (image != null)
 					{
@@ -445,11 +445,11 @@ namespace Independentsoft.Office.Word
 			List<ar> footnotes = new List<ar>();
 			List<ar> comments = new List<ar>();
 
-			if (bhx != null && bhx.Content != null)
+			if (body != null && body.Content != null)
 			{
-				for (int i = 0; i < bhx.Content.Count; i++)
+				for (int i = 0; i < body.Content.Count; i++)
 				{
-					IBlockElement element = bhx.Content[i];
+					IBlockElement element = body.Content[i];
 
 					if (element is Paragraph)
 					{
@@ -515,7 +515,7 @@ namespace Independentsoft.Office.Word
 			if (paragraph == null)
 				return;
 
-			int headingLevel = biy(paragraph.StyleName);
+			int headingLevel = GetHeadingLevel(paragraph.StyleName);
 			Independentsoft.Office.Word.Numbering.NumberingReference numberingReference = paragraph.NumberingReference;
 
 			// NumberingID -1 or below means the paragraph is not a list item.
@@ -534,7 +534,7 @@ namespace Independentsoft.Office.Word
 
 				listLevel = levelId;
 
-				if (bpi(numberingId, levelId) == NumberingFormat.Bullet)
+				if (ResolveNumberingFormat(numberingId, levelId) == NumberingFormat.Bullet)
 				{
 					listMarker = jv.vtr(4235);
 				}

@@ -56,7 +56,7 @@ namespace Independentsoft.Office.Word
         public void LoadFromHtmlString(string htmlContent)
         {
             // Each load replaces the whole body, so content from any earlier load is discarded.
-            bhx = new Body();
+            body = new Body();
 
             HtmlParser htmlParser = new HtmlParser(htmlContent);
 
@@ -76,7 +76,7 @@ namespace Independentsoft.Office.Word
 
             if (root != null)
             {
-                Convert(root, bhx, null);
+                Convert(root, body, null);
             }            
         }
 

@@ -37,14 +37,14 @@ namespace Independentsoft.Office.Word
 		private WordDocument.bb GetParagraphFormat(Paragraph paragraph)
 		{
 			WordDocument.bb format = new WordDocument.bb();
-			Independentsoft.Office.Word.Styles.StyleDefinitions styleDefinitions = bhz;
+			Independentsoft.Office.Word.Styles.StyleDefinitions styleDefinitions = styleDefinitions;
 			while (styleDefinitions != null)
 			{
-				while (bhz.DefaultProperties != null)
+				while (styleDefinitions.DefaultProperties != null)
 				{
-					while (bhz.DefaultProperties.RunProperties != null)
+					while (styleDefinitions.DefaultProperties.RunProperties != null)
 					{
-						ApplyRunProperties(bhz.DefaultProperties.RunProperties, format);
+						ApplyRunProperties(styleDefinitions.DefaultProperties.RunProperties, format);
 						break;
 					}
 					break;

@@ -57,14 +57,14 @@ namespace Independentsoft.Office.Word
         private static readonly int[] lookupTable5;
         private static readonly int[] lookupTable6;
 
-        private ConversionState conversionState;
+        private bt conversionState;
 
         /// <summary>
         /// Initializes a new instance of the WordDocument class.
         /// </summary>
         public WordDocument()
         {
-            LibraryInitializer.Initialize();
+            LicenseManager.Validate();
         }
 
         /// <summary>
@@ -103,14 +103,14 @@ namespace Independentsoft.Office.Word
         /// <param name="stream">The stream containing the data to be read.</param>
         public override void Open(Stream stream)
         {
-            OfficeReaderContext r = OfficeReaderContext.GetInstance();
-            OfficeWriter w = OfficeWriter.GetInstance();
+            SharedOfficeDocument r = SharedOfficeDocument.GetInstance();
+            SharedOfficeDocument w = SharedOfficeDocument.GetInstance();
 
             // The reader and writer contexts come from GetInstance and are pointed at this
             // document for the length of the load. Init reads from them, so this must happen
             // before the lock is taken.
-            r.office = this;
-            w.office = this;
+            r.OfficeDocument = this;
+            w.OfficeDocument = this;
 
             // Holding the lock on this instance keeps a second Open call on the same document from
             // running while Init is still filling its fields.
@@ -120,8 +120,8 @@ namespace Independentsoft.Office.Word
 
                 // These are cleared only when Init returns normally. If Init throws, both contexts
                 // keep pointing at this document.
-                r.office = null;
-                w.office = null;
+                r.OfficeDocument = null;
+                w.OfficeDocument = null;
             }
         }
 
@@ -135,17 +135,17 @@ namespace Independentsoft.Office.Word
         {
             try
             {
-                ReadPackage(stream);
+                this.ReadParts(stream);
             }
-            catch (InvalidPackageException)
+            catch (InvalidDataException)
             {
                 throw new FileFormatException(StringTable.Get(2631));  
             }
 
-            string documentPartName1 = package.GetPartName(StringTable.Get(2604));
-            string documentPartName2 = package.GetPartName(StringTable.Get(3059));
-            string documentPartName3 = package.GetPartName(StringTable.Get(2946));
-            string documentPartName4 = package.GetPartName(StringTable.Get(2891));
+            string documentPartName1 = this.contentTypeTable.GetPartName(StringTable.Get(2604));
+            string documentPartName2 = this.contentTypeTable.GetPartName(StringTable.Get(3059));
+            string documentPartName3 = this.contentTypeTable.GetPartName(StringTable.Get(2946));
+            string documentPartName4 = this.contentTypeTable.GetPartName(StringTable.Get(2891));
 
             string newRelativePath = null;
 
@@ -173,7 +173,7 @@ namespace Independentsoft.Office.Word
                 isWebextensionsPackage = true;
                 newRelativePath = documentPartName4;
             }
-            else if (parts[StringTable.Get(2868)] != null)
+            else if (this.inputFileTable[StringTable.Get(2868)] != null)
             {
                 newRelativePath = StringTable.Get(2868);
             }
@@ -189,29 +189,29 @@ namespace Independentsoft.Office.Word
 
             if (newIndex > -1)
             {
-                relativePath = newRelativePath.Substring(0, newIndex);
-                relativeEmbeddedPackageMainFolder = newRelativePath.Substring(newIndex + 1);
+                this.mainDocumentFolderName = newRelativePath.Substring(0, newIndex);
+                this.extraValue2 = newRelativePath.Substring(newIndex + 1);
             }            
 
-            string germanFileName = relativePath + StringTable.Get(32402) + relativeEmbeddedPackageMainFolder + StringTable.Get(32362);
+            string germanFileName = this.mainDocumentFolderName + StringTable.Get(32402) + this.extraValue2 + StringTable.Get(32362);
 
             // When relativePath is empty, a different prefix is used so the name does not begin
             // with the folder joiner.
-            if (relativePath.Length == 0)
+            if (this.mainDocumentFolderName.Length == 0)
             {
-                germanFileName = StringTable.Get(32364) + relativeEmbeddedPackageMainFolder + StringTable.Get(32362);
+                germanFileName = StringTable.Get(32364) + this.extraValue2 + StringTable.Get(32362);
             }
 
             // This is the relationship part of the main document. Every later GetPartName and
             // GetTargetsByRelationship call on reader resolves against it, so it has to be read
             // before any related part.
-            byte[] xmlData = parts[germanFileName];
+            byte[] xmlData = this.inputFileTable[germanFileName];
             
-            reader = new OfficeReader(xmlData);            
+            customRelationships = new Relationship(xmlData);            
 
-            string[] footerArray = reader.GetTargetsByRelationship(StringTable.Get(2278));
+            string[] footerArray = customRelationships.GetPartNames(StringTable.Get(2278));
 
-            string[] headerArray = reader.GetTargetsByRelationship(StringTable.Get(2227));
+            string[] headerArray = customRelationships.GetPartNames(StringTable.Get(2227));
 
             // Relationship targets can be relative to the main document's folder. If a target does
             // not already begin with relativePath and a separator, they are put in front so it
@@ -220,23 +220,23 @@ namespace Independentsoft.Office.Word
             {
                 string type = footerArray[i];
 
-                if (!type.StartsWith(relativePath + StringTable.Get(27454)))
+                if (!type.StartsWith(this.mainDocumentFolderName + StringTable.Get(27454)))
                 {
-                    type = relativePath + StringTable.Get(27454) + type;
+                    type = this.mainDocumentFolderName + StringTable.Get(27454) + type;
                 }
 
                 // A target whose part is not in the package gives a null here. The Footer is still
                 // built from that null.
-                byte[] xmlData1 = parts[type];
+                byte[] xmlData1 = this.inputFileTable[type];
 
-                string relationshipPart = PartNames.GetRelationshipPartName(type);
+                string relationshipPart = Util.GetRelationshipFilePath(type);
 
-                byte[] relationshipxmlData = parts[relationshipPart];
+                byte[] relationshipxmlData = this.inputFileTable[relationshipPart];
 
-                OfficeReader r1 = null;
+                Relationship r1 = null;
                 if (relationshipxmlData != null)
                 {
-                    r1 = new OfficeReader(relationshipxmlData);
+                    r1 = new Relationship(relationshipxmlData);
                 }
 
                 Footer footer = new Footer(xmlData1, r1);
@@ -249,11 +249,11 @@ namespace Independentsoft.Office.Word
                 // relationship matches, the footer is dropped. If an id is already present, the
                 // first footer stored under it is kept.
                 string footerId = null;
-                foreach (Relationship relationship in reader.relationships)
+                foreach (RelationshipItem relationship in customRelationships.Items)
                 {
                     if (relationship.Target == key || relationship.Target == StringTable.Get(27454) + type)
                     {
-                        footerId = relationship.id;
+                        footerId = relationship.ID;
                         break;
                     }
                 }
@@ -273,20 +273,20 @@ namespace Independentsoft.Office.Word
             {
                 string type = headerArray[i];
 
-                if (!type.StartsWith(relativePath + StringTable.Get(27454)))
+                if (!type.StartsWith(this.mainDocumentFolderName + StringTable.Get(27454)))
                 {
-                    type = relativePath + StringTable.Get(27454) + type;
+                    type = this.mainDocumentFolderName + StringTable.Get(27454) + type;
                 }
 
-                byte[] xmlData1 = parts[type];
+                byte[] xmlData1 = this.inputFileTable[type];
 
-                string relationshipPart = PartNames.GetRelationshipPartName(type);
-                byte[] relationshipxmlData = parts[relationshipPart];
+                string relationshipPart = Util.GetRelationshipFilePath(type);
+                byte[] relationshipxmlData = this.inputFileTable[relationshipPart];
 
-                OfficeReader r1 = null;
+                Relationship r1 = null;
                 if (relationshipxmlData != null)
                 {
-                    r1 = new OfficeReader(relationshipxmlData);
+                    r1 = new Relationship(relationshipxmlData);
                 }
 
                 Header header = new Header(xmlData1, r1);
@@ -295,11 +295,11 @@ namespace Independentsoft.Office.Word
                 string key = type.Substring(index + 1);
 
                 string headerId = null;
-                foreach (Relationship relationship in reader.relationships)
+                foreach (RelationshipItem relationship in customRelationships.Items)
                 {
                     if (relationship.Target == key || relationship.Target == StringTable.Get(27454) + type)
                     {
-                        headerId = relationship.id;
+                        headerId = relationship.ID;
                         break;
                     }
                 }
@@ -314,213 +314,213 @@ namespace Independentsoft.Office.Word
             }
 
             // The body is read only after headers and footers have been registered.
-            byte[] bytes = parts[newRelativePath];
-            ReadDocumentPart(bytes);
+            byte[] bytes = this.inputFileTable[newRelativePath];
+            ParseDocument(bytes);
 
             // Each optional part below is loaded only when the main relationships name it. If a
             // part is absent, the field keeps the default it was given at declaration.
             // styleDefinitions, numberingDefinitions and glossaryDocument stay null in that case.
-            string stylePartName = reader.GetPartName(StringTable.Get(2120));
+            string stylePartName = customRelationships.GetPartName(StringTable.Get(2120));
             if (stylePartName != null)
             {
-                if (!stylePartName.StartsWith(relativePath + StringTable.Get(27454)))
+                if (!stylePartName.StartsWith(this.mainDocumentFolderName + StringTable.Get(27454)))
                 {
-                    stylePartName = relativePath + StringTable.Get(27454) + stylePartName;
+                    stylePartName = this.mainDocumentFolderName + StringTable.Get(27454) + stylePartName;
                 }
 
-                byte[] xmlData2 = parts[stylePartName];                
+                byte[] xmlData2 = this.inputFileTable[stylePartName];                
 
                 styleDefinitions = new Styles.StyleDefinitions(xmlData2);
             }
             
-            string coreThemesPartName = reader.GetPartName(StringTable.Get(2053));
+            string coreThemesPartName = customRelationships.GetPartName(StringTable.Get(2053));
             if (coreThemesPartName != null)
             {
-                if (!coreThemesPartName.StartsWith(relativePath + StringTable.Get(27454)))
+                if (!coreThemesPartName.StartsWith(this.mainDocumentFolderName + StringTable.Get(27454)))
                 {
-                    coreThemesPartName = relativePath + StringTable.Get(27454) + coreThemesPartName;
+                    coreThemesPartName = this.mainDocumentFolderName + StringTable.Get(27454) + coreThemesPartName;
                 }
 
                 // The theme part named here is kept only as raw bytes in coreThemesData. The
                 // parsed officeTheme comes from a separate relationship further down.
-                coreThemesData = parts[coreThemesPartName];
+                vba = this.inputFileTable[coreThemesPartName];
             }
 
-            string numberingDefinitionsPartName = reader.GetPartName(StringTable.Get(2523));
+            string numberingDefinitionsPartName = customRelationships.GetPartName(StringTable.Get(2523));
             if (numberingDefinitionsPartName != null)
             {
-                if (!numberingDefinitionsPartName.StartsWith(relativePath + StringTable.Get(27454)))
+                if (!numberingDefinitionsPartName.StartsWith(this.mainDocumentFolderName + StringTable.Get(27454)))
                 {
-                    numberingDefinitionsPartName = relativePath + StringTable.Get(27454) + numberingDefinitionsPartName;
+                    numberingDefinitionsPartName = this.mainDocumentFolderName + StringTable.Get(27454) + numberingDefinitionsPartName;
                 }
 
-                byte[] xmlData2 = parts[numberingDefinitionsPartName];
+                byte[] xmlData2 = this.inputFileTable[numberingDefinitionsPartName];
 
-                string relationshipPart1 = PartNames.GetRelationshipPartName(numberingDefinitionsPartName);
+                string relationshipPart1 = Util.GetRelationshipFilePath(numberingDefinitionsPartName);
 
-                byte[] relationshipxmlData1 = parts[relationshipPart1];
+                byte[] relationshipxmlData1 = this.inputFileTable[relationshipPart1];
 
-                OfficeReader r2 = null;
+                Relationship r2 = null;
                 if (relationshipxmlData1 != null)
                 {
-                    r2 = new OfficeReader(relationshipxmlData1);
+                    r2 = new Relationship(relationshipxmlData1);
                 }
 
                 numberingDefinitions = new NumberingDefinitions(xmlData2, r2);
             }
 
-            string fontsPartName = reader.GetPartName(StringTable.Get(2453));
+            string fontsPartName = customRelationships.GetPartName(StringTable.Get(2453));
             if (fontsPartName != null)
             {
-                if (!fontsPartName.StartsWith(relativePath + StringTable.Get(27454)))
+                if (!fontsPartName.StartsWith(this.mainDocumentFolderName + StringTable.Get(27454)))
                 {
-                    fontsPartName = relativePath + StringTable.Get(27454) + fontsPartName;
+                    fontsPartName = this.mainDocumentFolderName + StringTable.Get(27454) + fontsPartName;
                 }
 
-                byte[] xmlData2 = parts[fontsPartName];
+                byte[] xmlData2 = this.inputFileTable[fontsPartName];
 
-                string relationshipPart1 = PartNames.GetRelationshipPartName(fontsPartName);
+                string relationshipPart1 = Util.GetRelationshipFilePath(fontsPartName);
 
-                byte[] relationshipxmlData1 = parts[relationshipPart1];
+                byte[] relationshipxmlData1 = this.inputFileTable[relationshipPart1];
 
-                OfficeReader r2 = null;
+                Relationship r2 = null;
                 if (relationshipxmlData1 != null)
                 {
-                    r2 = new OfficeReader(relationshipxmlData1);
+                    r2 = new Relationship(relationshipxmlData1);
                 }
                 
                 fonts = new FontTable(xmlData2, r2);
             }
 
-            string settingsPartName = reader.GetPartName(StringTable.Get(2343));
+            string settingsPartName = customRelationships.GetPartName(StringTable.Get(2343));
             if (settingsPartName != null)
             {
-                if (!settingsPartName.StartsWith(relativePath + StringTable.Get(27454)))
+                if (!settingsPartName.StartsWith(this.mainDocumentFolderName + StringTable.Get(27454)))
                 {
-                    settingsPartName = relativePath + StringTable.Get(27454) + settingsPartName;
+                    settingsPartName = this.mainDocumentFolderName + StringTable.Get(27454) + settingsPartName;
                 }
 
-                byte[] xmlData2 = parts[settingsPartName];
+                byte[] xmlData2 = this.inputFileTable[settingsPartName];
 
-                string relationshipPart1 = PartNames.GetRelationshipPartName(settingsPartName);
+                string relationshipPart1 = Util.GetRelationshipFilePath(settingsPartName);
 
-                byte[] relationshipxmlData1 = parts[relationshipPart1];
+                byte[] relationshipxmlData1 = this.inputFileTable[relationshipPart1];
 
-                OfficeReader r2 = null;
+                Relationship r2 = null;
                 if (relationshipxmlData1 != null)
                 {
-                    r2 = new OfficeReader(relationshipxmlData1);
+                    r2 = new Relationship(relationshipxmlData1);
                 }
                 
                 settings = new Settings(xmlData2, r2);
             }
 
-            string webSettingsPartName = reader.GetPartName(StringTable.Get(1778));
+            string webSettingsPartName = customRelationships.GetPartName(StringTable.Get(1778));
             if (webSettingsPartName != null)
             {
-                if (!webSettingsPartName.StartsWith(relativePath + StringTable.Get(27454)))
+                if (!webSettingsPartName.StartsWith(this.mainDocumentFolderName + StringTable.Get(27454)))
                 {
-                    webSettingsPartName = relativePath + StringTable.Get(27454) + webSettingsPartName;
+                    webSettingsPartName = this.mainDocumentFolderName + StringTable.Get(27454) + webSettingsPartName;
                 }
 
-                byte[] xmlData2 = parts[webSettingsPartName];
+                byte[] xmlData2 = this.inputFileTable[webSettingsPartName];
 
                 webSettings = new WebSettings(xmlData2);
             }
 
-            string footnotesPartName = reader.GetPartName(StringTable.Get(1666));
+            string footnotesPartName = customRelationships.GetPartName(StringTable.Get(1666));
             if (footnotesPartName != null)
             {
-                if (!footnotesPartName.StartsWith(relativePath + StringTable.Get(27454)))
+                if (!footnotesPartName.StartsWith(this.mainDocumentFolderName + StringTable.Get(27454)))
                 {
-                    footnotesPartName = relativePath + StringTable.Get(27454) + footnotesPartName;
+                    footnotesPartName = this.mainDocumentFolderName + StringTable.Get(27454) + footnotesPartName;
                 }
 
-                byte[] xmlData2 = parts[footnotesPartName];
+                byte[] xmlData2 = this.inputFileTable[footnotesPartName];
 
                 footnotes = new DocumentFootnotes(xmlData2);
             }
 
-            string endnotesPartName = reader.GetPartName(StringTable.Get(1628));
+            string endnotesPartName = customRelationships.GetPartName(StringTable.Get(1628));
             if (endnotesPartName != null)
             {
-                if (!endnotesPartName.StartsWith(relativePath + StringTable.Get(27454)))
+                if (!endnotesPartName.StartsWith(this.mainDocumentFolderName + StringTable.Get(27454)))
                 {
-                    endnotesPartName = relativePath + StringTable.Get(27454) + endnotesPartName;
+                    endnotesPartName = this.mainDocumentFolderName + StringTable.Get(27454) + endnotesPartName;
                 }
 
-                byte[] xmlData2 = parts[endnotesPartName];
+                byte[] xmlData2 = this.inputFileTable[endnotesPartName];
 
                 endnotes = new DocumentEndnotes(xmlData2);
             }
 
             // Despite its name, this variable holds the comments part, which is loaded into
             // comments.
-            string documentPartName = reader.GetPartName(StringTable.Get(2031));            
+            string documentPartName = customRelationships.GetPartName(StringTable.Get(2031));            
             if(documentPartName != null)
             {
-                if (!documentPartName.StartsWith(relativePath + StringTable.Get(27454)))
+                if (!documentPartName.StartsWith(this.mainDocumentFolderName + StringTable.Get(27454)))
                 {
-                    documentPartName = relativePath + StringTable.Get(27454) + documentPartName;
+                    documentPartName = this.mainDocumentFolderName + StringTable.Get(27454) + documentPartName;
                 }
 
-                byte[] xmlData2 = parts[documentPartName];
+                byte[] xmlData2 = this.inputFileTable[documentPartName];
 
-                string relationshipPart1 = PartNames.GetRelationshipPartName(documentPartName);
+                string relationshipPart1 = Util.GetRelationshipFilePath(documentPartName);
 
-                byte[] relationshipxmlData1 = parts[relationshipPart1];
+                byte[] relationshipxmlData1 = this.inputFileTable[relationshipPart1];
 
-                OfficeReader r2 = null;
+                Relationship r2 = null;
                 if (relationshipxmlData1 != null)
                 {
-                    r2 = new OfficeReader(relationshipxmlData1);
+                    r2 = new Relationship(relationshipxmlData1);
                 }
 
                 comments = new DocumentComments(xmlData2, r2);
             }
             
-            string themePartName = reader.GetPartName(StringTable.Get(1978));
+            string themePartName = customRelationships.GetPartName(StringTable.Get(1978));
             if (themePartName != null)
             {
-                if (!themePartName.StartsWith(relativePath + StringTable.Get(27454)))
+                if (!themePartName.StartsWith(this.mainDocumentFolderName + StringTable.Get(27454)))
                 {
-                    themePartName = relativePath + StringTable.Get(27454) + themePartName;
+                    themePartName = this.mainDocumentFolderName + StringTable.Get(27454) + themePartName;
                 }
 
-                string relationshipPart = PartNames.GetRelationshipPartName(themePartName);
+                string relationshipPart = Util.GetRelationshipFilePath(themePartName);
 
-                byte[] relationshipxmlData = parts[relationshipPart];
+                byte[] relationshipxmlData = this.inputFileTable[relationshipPart];
 
-                OfficeReader r = null;
+                Relationship r = null;
                 if (relationshipxmlData != null)
                 {
-                    r = new OfficeReader(relationshipxmlData);
+                    r = new Relationship(relationshipxmlData);
                 }
 
-                byte[] xmlData1 = parts[themePartName];
+                byte[] xmlData1 = this.inputFileTable[themePartName];
 
-                officeTheme = new Theme(xmlData1, r);
+                theme = new Theme(xmlData1, r);
             }           
 
-            string glossaryPartName = reader.GetPartName(StringTable.Get(1904));
+            string glossaryPartName = customRelationships.GetPartName(StringTable.Get(1904));
             if (glossaryPartName != null)
             {
-                if (!glossaryPartName.StartsWith(relativePath + StringTable.Get(27454)))
+                if (!glossaryPartName.StartsWith(this.mainDocumentFolderName + StringTable.Get(27454)))
                 {
-                    glossaryPartName = relativePath + StringTable.Get(27454) + glossaryPartName;
+                    glossaryPartName = this.mainDocumentFolderName + StringTable.Get(27454) + glossaryPartName;
                 }
 
-                string relationshipPart = PartNames.GetRelationshipPartName(glossaryPartName);
+                string relationshipPart = Util.GetRelationshipFilePath(glossaryPartName);
 
-                byte[] relationshipxmlData = parts[relationshipPart];
+                byte[] relationshipxmlData = this.inputFileTable[relationshipPart];
 
-                OfficeReader r1 = null;
+                Relationship r1 = null;
                 if (relationshipxmlData != null)
                 {
-                    r1 = new OfficeReader(relationshipxmlData);
+                    r1 = new Relationship(relationshipxmlData);
                 }
 
-                byte[] xmlData2 = parts[glossaryPartName];
+                byte[] xmlData2 = this.inputFileTable[glossaryPartName];
                 
                 glossaryDocument = new GlossaryDocument(xmlData2, r1);
 
@@ -533,23 +533,23 @@ namespace Independentsoft.Office.Word
                     // for an existing prefix.
                     string glossaryFolder = glossaryPartName.Substring(0, glossaryPartName.LastIndexOf(StringTable.Get(27454)));
 
-                    string[] glossaryFooterArray = r1.GetTargetsByRelationship(StringTable.Get(2278));
+                    string[] glossaryFooterArray = r1.GetPartNames(StringTable.Get(2278));
 
-                    string[] glossaryHeaderArray = r1.GetTargetsByRelationship(StringTable.Get(2227));
+                    string[] glossaryHeaderArray = r1.GetPartNames(StringTable.Get(2227));
 
                     for (int i = 0; i < glossaryFooterArray.Length; i++)
                     {
                         string type = glossaryFooterArray[i];
 
-                        byte[] xmlData3 = parts[glossaryFolder + StringTable.Get(27454) + type];
+                        byte[] xmlData3 = this.inputFileTable[glossaryFolder + StringTable.Get(27454) + type];
 
-                        string relationshipPart1 = PartNames.GetRelationshipPartName(glossaryFolder + StringTable.Get(27454) + type);
-                        byte[] relationshipxmlData1 = parts[relationshipPart1];
+                        string relationshipPart1 = Util.GetRelationshipFilePath(glossaryFolder + StringTable.Get(27454) + type);
+                        byte[] relationshipxmlData1 = this.inputFileTable[relationshipPart1];
 
-                        OfficeReader r2 = null;
+                        Relationship r2 = null;
                         if (relationshipxmlData1 != null)
                         {
-                            r2 = new OfficeReader(relationshipxmlData1);
+                            r2 = new Relationship(relationshipxmlData1);
                         }
 
                         Footer footer = new Footer(xmlData3, r2);
@@ -558,13 +558,13 @@ namespace Independentsoft.Office.Word
                         string key = type.Substring(index + 1);
 
                         string footerId = null;
-                        foreach (Relationship relationship in r1.relationships)
+                        foreach (RelationshipItem relationship in r1.Items)
                         {
                             // Here only the name after the first separator is matched, with no
                             // leading-separator form as in the main document.
                             if (relationship.Target == key)
                             {
-                                footerId = relationship.id;
+                                footerId = relationship.ID;
                                 break;
                             }
                         }
@@ -573,7 +573,7 @@ namespace Independentsoft.Office.Word
                         {
                             // Unlike the main document, Add has no ContainsKey guard. Two targets
                             // resolving to the same id throw an ArgumentException.
-                            glossaryDocument.footers.Add(footerId, footer);
+                            glossaryDocument.footerPartTable.Add(footerId, footer);
                         }
                     }
 
@@ -581,15 +581,15 @@ namespace Independentsoft.Office.Word
                     {
                         string type = glossaryHeaderArray[i];
 
-                        byte[] xmlData3 = parts[glossaryFolder + StringTable.Get(27454) + type];
+                        byte[] xmlData3 = this.inputFileTable[glossaryFolder + StringTable.Get(27454) + type];
                         
-                        string relationshipPart1 = PartNames.GetRelationshipPartName(glossaryFolder + StringTable.Get(27454) + type);
-                        byte[] relationshipxmlData1 = parts[relationshipPart1];
+                        string relationshipPart1 = Util.GetRelationshipFilePath(glossaryFolder + StringTable.Get(27454) + type);
+                        byte[] relationshipxmlData1 = this.inputFileTable[relationshipPart1];
 
-                        OfficeReader r2 = null;
+                        Relationship r2 = null;
                         if (relationshipxmlData1 != null)
                         {
-                            r2 = new OfficeReader(relationshipxmlData1);
+                            r2 = new Relationship(relationshipxmlData1);
                         }
 
                         Header header = new Header(xmlData3, r2);
@@ -598,11 +598,11 @@ namespace Independentsoft.Office.Word
                         string key = type.Substring(index + 1);
 
                         string headerId = null;
-                        foreach (Relationship relationship in r1.relationships)
+                        foreach (RelationshipItem relationship in r1.Items)
                         {
                             if (relationship.Target == key)
                             {
-                                headerId = relationship.id;
+                                headerId = relationship.ID;
                                 break;
                             }
                         }
@@ -611,14 +611,14 @@ namespace Independentsoft.Office.Word
                         {
                             // Duplicate header ids throw here for the same reason as for glossary
                             // footers.
-                            glossaryDocument.headers.Add(headerId, header);
+                            glossaryDocument.headerPartTable.Add(headerId, header);
                         }
                     }
 
                     string styleDefinitionsPartName = r1.GetPartName(StringTable.Get(2120));
                     if (styleDefinitionsPartName != null)
                     {
-                        byte[] xmlData3 = parts[glossaryFolder + StringTable.Get(27454) + styleDefinitionsPartName];
+                        byte[] xmlData3 = this.inputFileTable[glossaryFolder + StringTable.Get(27454) + styleDefinitionsPartName];
                         
                         glossaryDocument.StyleDefinitions = new Styles.StyleDefinitions(xmlData3);
                     }
@@ -626,16 +626,16 @@ namespace Independentsoft.Office.Word
                     string glossaryNumberingPartName = r1.GetPartName(StringTable.Get(2523));
                     if (glossaryNumberingPartName != null)
                     {
-                        byte[] xmlData3 = parts[glossaryFolder + StringTable.Get(27454) + glossaryNumberingPartName];
+                        byte[] xmlData3 = this.inputFileTable[glossaryFolder + StringTable.Get(27454) + glossaryNumberingPartName];
 
-                        string relationshipPart1 = PartNames.GetRelationshipPartName(glossaryFolder + StringTable.Get(27454) + glossaryNumberingPartName);
+                        string relationshipPart1 = Util.GetRelationshipFilePath(glossaryFolder + StringTable.Get(27454) + glossaryNumberingPartName);
 
-                        byte[] relationshipxmlData1= parts[relationshipPart1];
+                        byte[] relationshipxmlData1= this.inputFileTable[relationshipPart1];
 
-                        OfficeReader r2 = null;
+                        Relationship r2 = null;
                         if (relationshipxmlData1 != null)
                         {
-                            r2 = new OfficeReader(relationshipxmlData1);
+                            r2 = new Relationship(relationshipxmlData1);
                         }
                         
                         glossaryDocument.NumberingDefinitions = new NumberingDefinitions(xmlData3, r2);
@@ -644,15 +644,15 @@ namespace Independentsoft.Office.Word
                     string glossaryFontsPartName = r1.GetPartName(StringTable.Get(2453));
                     if(glossaryFontsPartName != null)
                     {
-                        byte[] xmlData3 = parts[glossaryFolder + StringTable.Get(27454) + glossaryFontsPartName];
+                        byte[] xmlData3 = this.inputFileTable[glossaryFolder + StringTable.Get(27454) + glossaryFontsPartName];
 
-                        string relationshipPart1 = PartNames.GetRelationshipPartName(glossaryFolder + StringTable.Get(27454) + glossaryFontsPartName);
-                        byte[] relationshipxmlData1 = parts[relationshipPart1];
+                        string relationshipPart1 = Util.GetRelationshipFilePath(glossaryFolder + StringTable.Get(27454) + glossaryFontsPartName);
+                        byte[] relationshipxmlData1 = this.inputFileTable[relationshipPart1];
 
-                        OfficeReader r2 = null;
+                        Relationship r2 = null;
                         if (relationshipxmlData1 != null)
                         {
-                            r2 = new OfficeReader(relationshipxmlData1);
+                            r2 = new Relationship(relationshipxmlData1);
                         }
                         
                         glossaryDocument.fonts = new FontTable(xmlData3, r2);
@@ -661,15 +661,15 @@ namespace Independentsoft.Office.Word
                     string glossarySettingsPartName = r1.GetPartName(StringTable.Get(2343));
                     if (glossarySettingsPartName != null)
                     {
-                        byte[] xmlData3 = parts[glossaryFolder + StringTable.Get(27454) + glossarySettingsPartName];
+                        byte[] xmlData3 = this.inputFileTable[glossaryFolder + StringTable.Get(27454) + glossarySettingsPartName];
                                                 
-                        string relationshipPart1 = PartNames.GetRelationshipPartName(glossaryFolder + StringTable.Get(27454) + glossarySettingsPartName);
-                        byte[] relationshipxmlData1 = parts[relationshipPart1];
+                        string relationshipPart1 = Util.GetRelationshipFilePath(glossaryFolder + StringTable.Get(27454) + glossarySettingsPartName);
+                        byte[] relationshipxmlData1 = this.inputFileTable[relationshipPart1];
 
-                        OfficeReader r2 = null;
+                        Relationship r2 = null;
                         if (relationshipxmlData1 != null)
                         {
-                            r2 = new OfficeReader(relationshipxmlData1);
+                            r2 = new Relationship(relationshipxmlData1);
                         }
                         
                         glossaryDocument.settings = new Settings(xmlData3, r2);
@@ -678,7 +678,7 @@ namespace Independentsoft.Office.Word
                     string glossaryWebSettingsPartName = r1.GetPartName(StringTable.Get(1778));
                     if(glossaryWebSettingsPartName != null)
                     {
-                        byte[] xmlData3 = parts[glossaryFolder + StringTable.Get(27454) + glossaryWebSettingsPartName];
+                        byte[] xmlData3 = this.inputFileTable[glossaryFolder + StringTable.Get(27454) + glossaryWebSettingsPartName];
 
                         glossaryDocument.webSettings = new WebSettings(xmlData3);
                     }
@@ -686,32 +686,32 @@ namespace Independentsoft.Office.Word
                     string documentFootnotesPartName = r1.GetPartName(StringTable.Get(1666));
                     if(documentFootnotesPartName != null)
                     {
-                        byte[] xmlData3 = parts[glossaryFolder + StringTable.Get(27454) + documentFootnotesPartName];
+                        byte[] xmlData3 = this.inputFileTable[glossaryFolder + StringTable.Get(27454) + documentFootnotesPartName];
 
-                        glossaryDocument.footnotes = new DocumentFootnotes(xmlData3);
+                        glossaryDocument.documentFootnotes = new DocumentFootnotes(xmlData3);
                     }
 
                     string documentEndnotesPartName = r1.GetPartName(StringTable.Get(1628));
                     if (documentEndnotesPartName != null)
                     {
-                        byte[] xmlData3 = parts[glossaryFolder + StringTable.Get(27454) + documentEndnotesPartName];
+                        byte[] xmlData3 = this.inputFileTable[glossaryFolder + StringTable.Get(27454) + documentEndnotesPartName];
 
-                        glossaryDocument.endnotes = new DocumentEndnotes(xmlData3);
+                        glossaryDocument.documentEndnotes = new DocumentEndnotes(xmlData3);
                     }
                     
                     string partName = r1.GetPartName(StringTable.Get(2031));
                     if(partName != null)
                     {
-                        byte[] xmlData3 = parts[glossaryFolder + StringTable.Get(27454) + partName];
+                        byte[] xmlData3 = this.inputFileTable[glossaryFolder + StringTable.Get(27454) + partName];
 
-                        string relationshipPart1 = PartNames.GetRelationshipPartName(glossaryFolder + StringTable.Get(27454) + partName);
+                        string relationshipPart1 = Util.GetRelationshipFilePath(glossaryFolder + StringTable.Get(27454) + partName);
 
-                        byte[] relationshipxmlData1 = parts[relationshipPart1];
+                        byte[] relationshipxmlData1 = this.inputFileTable[relationshipPart1];
 
-                        OfficeReader r2 = null;
+                        Relationship r2 = null;
                         if (relationshipxmlData1 != null)
                         {
-                            r2 = new OfficeReader(relationshipxmlData1);
+                            r2 = new Relationship(relationshipxmlData1);
                         }
                         
                         glossaryDocument.comments = new DocumentComments(xmlData3, r2);
@@ -815,7 +815,7 @@ namespace Independentsoft.Office.Word
                                         // The opening tag takes its style from the first item's
                                         // level only. Later items at other levels reuse this open
                                         // element.
-                                        string style = GetHtmlListStyle(numberingID, numberingLevelID);
+                                        string style = GetLevelLabel(numberingID, numberingLevelID);
                                         if (!string.IsNullOrEmpty(style))
                                         {
                                             content.AppendLine(StringTable.Get(32470) + htmlListTag + StringTable.Get(943) + style + StringTable.Get(949));
@@ -830,7 +830,7 @@ namespace Independentsoft.Office.Word
                                         isListOpen = true;
                                     }                                    
 
-                                    SaveParagraphAsHtml(content, paragraph, true);                                    
+                                    AppendParagraph(content, paragraph, true);                                    
                                 }
                                 else
                                 {
@@ -842,7 +842,7 @@ namespace Independentsoft.Office.Word
                                         currentHtmlListTag = null;
                                     }
 
-                                    SaveParagraphAsHtml(content, paragraph, false);
+                                    AppendParagraph(content, paragraph, false);
                                 }
                             }
                             else if (element is Table)
@@ -856,7 +856,7 @@ namespace Independentsoft.Office.Word
                                     currentNumberingID = -1;
                                     currentHtmlListTag = null;
                                 }
-                                SaveTableAsHtml(content, element as Table);
+                                WriteTable(content, element as Table);
                             }
                         }
 
@@ -871,8 +871,8 @@ namespace Independentsoft.Office.Word
 
                 // Footnotes are written before endnotes, after all body content and before the
                 // closing lines.
-                SaveFootnoteReferencesAsHtml(content);
-                SaveEndnoteReferencesAsHtml(content);
+                WriteFootnotes(content);
+                WriteEndnotes(content);
 
                 content.AppendLine(StringTable.Get(905));
                 content.AppendLine(StringTable.Get(897));   

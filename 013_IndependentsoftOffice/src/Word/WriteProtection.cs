@@ -60,30 +60,30 @@ namespace Independentsoft.Office.Word
         {
             // The string attributes are stored exactly as read. An absent attribute stays null, so
             // it is not written back out.
-            cryptographicAlgorithmExtensibility = xmlReader.XmlReader.GetAttribute("algIdExt", OpenPackage.wordNamespaceStrictUri);
-            algorithmExtensibilitySource = xmlReader.XmlReader.GetAttribute("algIdExtSource", OpenPackage.wordNamespaceStrictUri);
-            cryptographicProvider = xmlReader.XmlReader.GetAttribute("cryptProvider", OpenPackage.wordNamespaceStrictUri);
-            cryptographicProviderTypeExtensibility = xmlReader.XmlReader.GetAttribute("cryptProviderTypeExt", OpenPackage.wordNamespaceStrictUri);
-            cryptographicProviderTypeExtensibilitySource = xmlReader.XmlReader.GetAttribute("cryptProviderTypeExtSource", OpenPackage.wordNamespaceStrictUri);
-            passwordHash = xmlReader.XmlReader.GetAttribute("hash", OpenPackage.wordNamespaceStrictUri);
-            salt = xmlReader.XmlReader.GetAttribute("salt", OpenPackage.wordNamespaceStrictUri);
+            cryptographicAlgorithmExtensibility = xmlReader.XmlReader.GetAttribute("algIdExt", Namespace.W);
+            algorithmExtensibilitySource = xmlReader.XmlReader.GetAttribute("algIdExtSource", Namespace.W);
+            cryptographicProvider = xmlReader.XmlReader.GetAttribute("cryptProvider", Namespace.W);
+            cryptographicProviderTypeExtensibility = xmlReader.XmlReader.GetAttribute("cryptProviderTypeExt", Namespace.W);
+            cryptographicProviderTypeExtensibilitySource = xmlReader.XmlReader.GetAttribute("cryptProviderTypeExtSource", Namespace.W);
+            passwordHash = xmlReader.XmlReader.GetAttribute("hash", Namespace.W);
+            salt = xmlReader.XmlReader.GetAttribute("salt", Namespace.W);
 
-            string cryptographicAlgorithmClassValue = xmlReader.XmlReader.GetAttribute("cryptAlgorithmClass", OpenPackage.wordNamespaceStrictUri);
-            string cryptographicHashingAlgorithmValue = xmlReader.XmlReader.GetAttribute("cryptAlgorithmSid", OpenPackage.wordNamespaceStrictUri);
-            string cryptographicAlgorithmTypeValue = xmlReader.XmlReader.GetAttribute("cryptAlgorithmType", OpenPackage.wordNamespaceStrictUri);
-            string cryptographicProviderTypeValue = xmlReader.XmlReader.GetAttribute("cryptProviderType", OpenPackage.wordNamespaceStrictUri);
-            string iterationCountValue = xmlReader.XmlReader.GetAttribute("cryptSpinCount", OpenPackage.wordNamespaceStrictUri);
-            string enforceValue = xmlReader.XmlReader.GetAttribute("edit", OpenPackage.wordNamespaceStrictUri);
-            string enforceDocumentProtectionSettingsSetValue = xmlReader.XmlReader.GetAttribute("enforcement", OpenPackage.wordNamespaceStrictUri);
-            string formattingSetValue = xmlReader.XmlReader.GetAttribute("formatting", OpenPackage.wordNamespaceStrictUri);
-            string recommendedValue = xmlReader.XmlReader.GetAttribute("recommended", OpenPackage.wordNamespaceStrictUri);
+            string cryptographicAlgorithmClassValue = xmlReader.XmlReader.GetAttribute("cryptAlgorithmClass", Namespace.W);
+            string cryptographicHashingAlgorithmValue = xmlReader.XmlReader.GetAttribute("cryptAlgorithmSid", Namespace.W);
+            string cryptographicAlgorithmTypeValue = xmlReader.XmlReader.GetAttribute("cryptAlgorithmType", Namespace.W);
+            string cryptographicProviderTypeValue = xmlReader.XmlReader.GetAttribute("cryptProviderType", Namespace.W);
+            string iterationCountValue = xmlReader.XmlReader.GetAttribute("cryptSpinCount", Namespace.W);
+            string enforceValue = xmlReader.XmlReader.GetAttribute("edit", Namespace.W);
+            string enforceDocumentProtectionSettingsSetValue = xmlReader.XmlReader.GetAttribute("enforcement", Namespace.W);
+            string formattingSetValue = xmlReader.XmlReader.GetAttribute("formatting", Namespace.W);
+            string recommendedValue = xmlReader.XmlReader.GetAttribute("recommended", Namespace.W);
 
             // Empty or missing values keep their sentinel. A non-numeric value reaching
             // Int32.Parse throws FormatException, and a value out of range throws
             // OverflowException.
             if (cryptographicAlgorithmClassValue != null && cryptographicAlgorithmClassValue.Length > 0)
             {
-                cryptographicAlgorithmClass = CryptographicAlgorithmClassHelper.Parse(cryptographicAlgorithmClassValue);
+                cryptographicAlgorithmClass = Utils.GetCryptographicAlgorithmClass(cryptographicAlgorithmClassValue);
             }
 
             if (cryptographicHashingAlgorithmValue != null && cryptographicHashingAlgorithmValue.Length > 0)
@@ -93,12 +93,12 @@ namespace Independentsoft.Office.Word
 
             if (cryptographicAlgorithmTypeValue != null && cryptographicAlgorithmTypeValue.Length > 0)
             {
-                cryptographicAlgorithmType = CryptographicAlgorithmTypeHelper.Parse(cryptographicAlgorithmTypeValue);
+                cryptographicAlgorithmType = Utils.GetCryptographicAlgorithmType(cryptographicAlgorithmTypeValue);
             }
 
             if (cryptographicProviderTypeValue != null && cryptographicProviderTypeValue.Length > 0)
             {
-                cryptographicProviderType = CryptographicProviderTypeHelper.Parse(cryptographicProviderTypeValue);
+                cryptographicProviderType = Utils.GetCryptographicProviderType(cryptographicProviderTypeValue);
             }
 
             if (iterationCountValue != null && iterationCountValue.Length > 0)
@@ -108,7 +108,7 @@ namespace Independentsoft.Office.Word
 
             if (enforceValue != null && enforceValue.Length > 0)
             {
-                protectionType = DocumentProtectionTypeHelper.Parse(enforceValue);
+                protectionType = Utils.GetDocumentProtectionType(enforceValue);
             }
 
             // Unlike the numeric attributes, an empty string is still passed to ParseBoolean here.
@@ -117,7 +117,7 @@ namespace Independentsoft.Office.Word
             {
                 // A value that parses false is stored as Off rather than False. This keeps an
                 // explicit "0" so that it can be written back out.
-                if (StringHelper.ParseBoolean(enforceDocumentProtectionSettingsSetValue))
+                if (Util.ParseBoolean(enforceDocumentProtectionSettingsSetValue))
                 {
                     enforceDocumentProtectionSettingsSet = ExtendedBoolean.True;
                 }
@@ -129,7 +129,7 @@ namespace Independentsoft.Office.Word
 
             if (formattingSetValue != null)
             {
-                if (StringHelper.ParseBoolean(formattingSetValue))
+                if (Util.ParseBoolean(formattingSetValue))
                 {
                     formattingSet = ExtendedBoolean.True;
                 }
@@ -141,7 +141,7 @@ namespace Independentsoft.Office.Word
 
             if (recommendedValue != null)
             {
-                if (StringHelper.ParseBoolean(recommendedValue))
+                if (Util.ParseBoolean(recommendedValue))
                 {
                     recommended = ExtendedBoolean.True;
                 }
@@ -154,7 +154,7 @@ namespace Independentsoft.Office.Word
             // Advances until the reader is on the matching end tag, or on the element itself when
             // it is self-closing. Callers expect to resume from that point. If the element is
             // never closed, this loop never ends.
-            while (!(xmlReader.XmlReader.LocalName == "writeProtection" && xmlReader.XmlReader.NamespaceURI == OpenPackage.wordNamespaceStrictUri && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
+            while (!(xmlReader.XmlReader.LocalName == "writeProtection" && xmlReader.XmlReader.NamespaceURI == Namespace.W && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
             {
                 xmlReader.XmlReader.Read();
             }
@@ -180,7 +180,7 @@ namespace Independentsoft.Office.Word
 
             if (protectionType != DocumentProtectionType.None)
             {
-                value += " w:edit=\"" + DocumentProtectionTypeHelper.ToString(protectionType) + "\"";
+                value += " w:edit=\"" + Utils.GetDocumentProtectionTypeString(protectionType) + "\"";
             }
 
             if (formattingSet != ExtendedBoolean.False)
@@ -222,17 +222,17 @@ namespace Independentsoft.Office.Word
 
             if (cryptographicAlgorithmExtensibility != null)
             {
-                value += " w:algIdExt=\"" + StringHelper.EncodeXml(cryptographicAlgorithmExtensibility) + "\"";
+                value += " w:algIdExt=\"" + Util.EncodeEscapeCharacters(cryptographicAlgorithmExtensibility) + "\"";
             }
 
             if (algorithmExtensibilitySource != null)
             {
-                value += " w:algIdExtSource=\"" + StringHelper.EncodeXml(algorithmExtensibilitySource) + "\"";
+                value += " w:algIdExtSource=\"" + Util.EncodeEscapeCharacters(algorithmExtensibilitySource) + "\"";
             }
 
             if (cryptographicAlgorithmClass != CryptographicAlgorithmClass.None)
             {
-                value += " w:cryptAlgorithmClass=\"" + CryptographicAlgorithmClassHelper.ToString(cryptographicAlgorithmClass) + "\"";
+                value += " w:cryptAlgorithmClass=\"" + Utils.GetCryptographicAlgorithmClassString(cryptographicAlgorithmClass) + "\"";
             }
 
             // The test is > -1, so a caller who sets any negative value also drops the attribute.
@@ -243,27 +243,27 @@ namespace Independentsoft.Office.Word
 
             if (cryptographicAlgorithmType != CryptographicAlgorithmType.None)
             {
-                value += " w:cryptAlgorithmType=\"" + CryptographicAlgorithmTypeHelper.ToString(cryptographicAlgorithmType) + "\"";
+                value += " w:cryptAlgorithmType=\"" + Utils.GetCryptographicAlgorithmTypeString(cryptographicAlgorithmType) + "\"";
             }
 
             if (cryptographicProvider != null)
             {
-                value += " w:cryptProvider=\"" + StringHelper.EncodeXml(cryptographicProvider) + "\"";
+                value += " w:cryptProvider=\"" + Util.EncodeEscapeCharacters(cryptographicProvider) + "\"";
             }
 
             if (cryptographicProviderType != CryptographicProviderType.None)
             {
-                value += " w:cryptProviderType=\"" + CryptographicProviderTypeHelper.ToString(cryptographicProviderType) + "\"";
+                value += " w:cryptProviderType=\"" + Utils.GetCryptographicProviderTypeString(cryptographicProviderType) + "\"";
             }
 
             if (cryptographicProviderTypeExtensibility != null)
             {
-                value += " w:cryptProviderTypeExt=\"" + StringHelper.EncodeXml(cryptographicProviderTypeExtensibility) + "\"";
+                value += " w:cryptProviderTypeExt=\"" + Util.EncodeEscapeCharacters(cryptographicProviderTypeExtensibility) + "\"";
             }
 
             if (cryptographicProviderTypeExtensibilitySource != null)
             {
-                value += " w:cryptProviderTypeExtSource=\"" + StringHelper.EncodeXml(cryptographicProviderTypeExtensibilitySource) + "\"";
+                value += " w:cryptProviderTypeExtSource=\"" + Util.EncodeEscapeCharacters(cryptographicProviderTypeExtensibilitySource) + "\"";
             }
 
             if (iterationCount > -1)
@@ -273,12 +273,12 @@ namespace Independentsoft.Office.Word
 
             if (passwordHash != null)
             {
-                value += " w:hash=\"" + StringHelper.EncodeXml(passwordHash) + "\"";
+                value += " w:hash=\"" + Util.EncodeEscapeCharacters(passwordHash) + "\"";
             }
 
             if (salt != null)
             {
-                value += " w:salt=\"" + StringHelper.EncodeXml(salt) + "\"";
+                value += " w:salt=\"" + Util.EncodeEscapeCharacters(salt) + "\"";
             }
 
             return "<w:writeProtection" + value + " />";

@@ -30,17 +30,17 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private void Parse(InternalXmlReader xmlReader)
         {
-            applicationName = xmlReader.XmlReader.GetAttribute("appName", OpenPackage.wordNamespaceStrictUri);
-            language = xmlReader.XmlReader.GetAttribute("lang", OpenPackage.wordNamespaceStrictUri);
+            applicationName = xmlReader.XmlReader.GetAttribute("appName", Namespace.W);
+            language = xmlReader.XmlReader.GetAttribute("lang", Namespace.W);
 
-            string checkStyleValue = xmlReader.XmlReader.GetAttribute("checkStyle", OpenPackage.wordNamespaceStrictUri);
-            string dllVersionValue = xmlReader.XmlReader.GetAttribute("dllVersion", OpenPackage.wordNamespaceStrictUri);
-            string naturalLanguageGrammarCheckValue = xmlReader.XmlReader.GetAttribute("nlCheck", OpenPackage.wordNamespaceStrictUri);
-            string vendorIdValue = xmlReader.XmlReader.GetAttribute("vendorID", OpenPackage.wordNamespaceStrictUri);
+            string checkStyleValue = xmlReader.XmlReader.GetAttribute("checkStyle", Namespace.W);
+            string dllVersionValue = xmlReader.XmlReader.GetAttribute("dllVersion", Namespace.W);
+            string naturalLanguageGrammarCheckValue = xmlReader.XmlReader.GetAttribute("nlCheck", Namespace.W);
+            string vendorIdValue = xmlReader.XmlReader.GetAttribute("vendorID", Namespace.W);
 
             if (checkStyleValue != null)
             {
-                if (StringHelper.ParseBoolean(checkStyleValue))
+                if (Util.ParseBoolean(checkStyleValue))
                 {
                     checkStyle = ExtendedBoolean.True;
                 }
@@ -59,7 +59,7 @@ namespace Independentsoft.Office.Word
 
             if (naturalLanguageGrammarCheckValue != null)
             {
-                if (StringHelper.ParseBoolean(naturalLanguageGrammarCheckValue))
+                if (Util.ParseBoolean(naturalLanguageGrammarCheckValue))
                 {
                     naturalLanguageGrammarCheck = ExtendedBoolean.True;
                 }
@@ -76,7 +76,7 @@ namespace Independentsoft.Office.Word
 
             // Skips any child content up to the closing writingStyle tag. This loop does not stop
             // at end of input.
-            while (!(xmlReader.XmlReader.LocalName == "writingStyle" && xmlReader.XmlReader.NamespaceURI == OpenPackage.wordNamespaceStrictUri && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
+            while (!(xmlReader.XmlReader.LocalName == "writingStyle" && xmlReader.XmlReader.NamespaceURI == Namespace.W && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
             {
                 xmlReader.XmlReader.Read();
             }
@@ -93,7 +93,7 @@ namespace Independentsoft.Office.Word
 
             if (language != null)
             {
-                value += " w:lang=\"" + StringHelper.EncodeXml(language) + "\"";
+                value += " w:lang=\"" + Util.EncodeEscapeCharacters(language) + "\"";
             }
 
             if (vendorId > -1)
@@ -133,7 +133,7 @@ namespace Independentsoft.Office.Word
 
             if (applicationName != null)
             {
-                value += " w:appName=\"" + StringHelper.EncodeXml(applicationName) + "\"";
+                value += " w:appName=\"" + Util.EncodeEscapeCharacters(applicationName) + "\"";
             }
             
             return "<w:writingStyle" + value + " />";

@@ -24,8 +24,8 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private void Parse(InternalXmlReader xmlReader)
         {
-            string percentageValue = xmlReader.XmlReader.GetAttribute("percent", OpenPackage.wordNamespaceStrictUri);
-            string typeValue = xmlReader.XmlReader.GetAttribute("val", OpenPackage.wordNamespaceStrictUri);
+            string percentageValue = xmlReader.XmlReader.GetAttribute("percent", Namespace.W);
+            string typeValue = xmlReader.XmlReader.GetAttribute("val", Namespace.W);
 
             if (percentageValue != null && percentageValue.Length > 0)
             {
@@ -34,10 +34,10 @@ namespace Independentsoft.Office.Word
 
             if (typeValue != null && typeValue.Length > 0)
             {
-                type = ZoomTypeHelper.Parse(typeValue);
+                type = Utils.GetZoomType(typeValue);
             }
 
-            while (!(xmlReader.XmlReader.LocalName == "zoom" && xmlReader.XmlReader.NamespaceURI == OpenPackage.wordNamespaceStrictUri && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
+            while (!(xmlReader.XmlReader.LocalName == "zoom" && xmlReader.XmlReader.NamespaceURI == Namespace.W && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
             {
                 xmlReader.XmlReader.Read();
             }
@@ -57,13 +57,13 @@ namespace Independentsoft.Office.Word
             switch (type)
             {
                 case ZoomType.BestFit:
-                    value += " w:val=\"" + ZoomTypeHelper.ToString(type) + "\"";
+                    value += " w:val=\"" + Utils.GetZoomTypeString(type) + "\"";
                     break;
                 case ZoomType.FullPage:
-                    value += " w:val=\"" + ZoomTypeHelper.ToString(type) + "\"";
+                    value += " w:val=\"" + Utils.GetZoomTypeString(type) + "\"";
                     break;
                 case ZoomType.TextFit:
-                    value += " w:val=\"" + ZoomTypeHelper.ToString(type) + "\"";
+                    value += " w:val=\"" + Utils.GetZoomTypeString(type) + "\"";
                     break;
             }
 

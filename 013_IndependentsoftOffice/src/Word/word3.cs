@@ -16,35 +16,35 @@ namespace Independentsoft.Office.Word
 			this.style = style;
 		}
 
-		internal BarBorder(XmlReader reader)
+		internal BarBorder(InternalXmlReader reader)
 		{
-			string themeColor = reader.GetAttribute("themeColor", Namespace.w);
-			string style = reader.GetAttribute("val", Namespace.w);
-			string space = reader.GetAttribute("space", Namespace.w);
-			string size = reader.GetAttribute("sz", Namespace.w);
-			string color = reader.GetAttribute("color", Namespace.w);
-			string themeShade = reader.GetAttribute("themeShade", Namespace.w);
-			string themeTint = reader.GetAttribute("themeTint", Namespace.w);
-			string frame = reader.GetAttribute("frame", Namespace.w);
-			string shadow = reader.GetAttribute("shadow", Namespace.w);
+			string themeColor = reader.XmlReader.GetAttribute("themeColor", Namespace.W);
+			string style = reader.XmlReader.GetAttribute("val", Namespace.W);
+			string space = reader.XmlReader.GetAttribute("space", Namespace.W);
+			string size = reader.XmlReader.GetAttribute("sz", Namespace.W);
+			string color = reader.XmlReader.GetAttribute("color", Namespace.W);
+			string themeShade = reader.XmlReader.GetAttribute("themeShade", Namespace.W);
+			string themeTint = reader.XmlReader.GetAttribute("themeTint", Namespace.W);
+			string frame = reader.XmlReader.GetAttribute("frame", Namespace.W);
+			string shadow = reader.XmlReader.GetAttribute("shadow", Namespace.W);
 
 			// Style is converted even when it is empty. Only null leaves the existing value in
 			// place.
 			if (style != null)
 			{
-				this.style = EnumConverter.ConvertToStanderBorderStyle(style);
+				this.style = Independentsoft.Office.bv.ParseStandardBorderStyle(style);
 			}
 
 			// An empty size or space attribute is skipped so the parser never sees an empty
 			// string.
 			if (size != null && size.Length > 0)
 			{
-				this.size = Int32Parser.Parse(size);
+				this.width = Util.ParseInt(size);
 			}
 
 			if (space != null && space.Length > 0)
 			{
-				this.space = Int32Parser.Parse(space);
+				this.space = Util.ParseInt(space);
 			}
 
 			if (color != null && color.Length > 0)
@@ -54,7 +54,7 @@ namespace Independentsoft.Office.Word
 
 			if (themeColor != null && themeColor.Length > 0)
 			{
-				this.themeColor = EnumConverter.ConvertToThemeColor(themeColor);
+				this.themeColor = Utils.GetThemeColor(themeColor);
 			}
 
 			// Theme shade and tint are read as two hex digits, so "BF" becomes 191. A value of any
@@ -73,7 +73,7 @@ namespace Independentsoft.Office.Word
 			{
 				// Any present attribute sets an explicit state: true gives True, and every other
 				// value gives Off rather than False, so the attribute is written back on output.
-				if (XmlOnOffParser.Parse(frame))
+				if (Util.ParseBoolean(frame))
 				{
 					this.frame = ExtendedBoolean.True;
 				}
@@ -85,7 +85,7 @@ namespace Independentsoft.Office.Word
 
 			if (shadow != null)
 			{
-				if (XmlOnOffParser.Parse(shadow))
+				if (Util.ParseBoolean(shadow))
 				{
 					this.shadow = ExtendedBoolean.True;
 				}
@@ -101,12 +101,12 @@ namespace Independentsoft.Office.Word
 			// returns false without ending it.
 			while (true)
 			{
-				if (reader.LocalName == "bar" && reader.NamespaceURI == Namespace.w && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+				if (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 
@@ -126,14 +126,14 @@ namespace Independentsoft.Office.Word
 			copy.themeShade = this.themeShade;
 			copy.themeTint = this.themeTint;
 			copy.space = this.space;
-			copy.size = this.size;
+			copy.width = this.width;
 			
 			return copy;
 		}	
 
 		public override string ToString()
 		{
-			string attributes = "w:val=\"" + EnumConverter.ConvertFromStanderBorderStyle(style) + "\" ";
+			string attributes = "w:val=\"" + global::bv.cip(style) + "\" ";
 
 			// Negative space or size means unset and is left out of the output.
 			if (space > -1)
@@ -141,20 +141,20 @@ namespace Independentsoft.Office.Word
 				attributes += "w:space=\"" + space.ToString() + "\" ";
 			}
 
-			if (size > -1)
+			if (this.width > -1)
 			{
-				attributes += "w:sz=\"" + size.ToString() + "\" ";
+				attributes += "w:sz=\"" + this.width.ToString() + "\" ";
 			}
 
 			if (color != null)
 			{
 				// The stored colour goes through String.ToHexBinary before it is written.
-				attributes += "w:color=\"" + String.ToHexBinary(color) + "\" ";
+				attributes += "w:color=\"" + Util.EncodeEscapeCharacters(color) + "\" ";
 			}
 
 			if (themeColor != ThemeColor.None)
 			{
-				attributes += "w:themeColor=\"" + EnumConverter.ConvertFromThemeColor(themeColor) + "\" ";
+				attributes += "w:themeColor=\"" + Utils.GetThemeColorString(themeColor) + "\" ";
 			}
 
 			// Only a value from 0 to 255 is written. Convert.ToString gives lowercase hex without
@@ -216,31 +216,31 @@ namespace Independentsoft.Office.Word
 			this.style = style;
 		}
 
-		internal BetweenBorder(XmlReader reader)
+		internal BetweenBorder(InternalXmlReader reader)
 		{
-			string themeColor = reader.GetAttribute("themeColor", Namespace.w);
-			string style = reader.GetAttribute("val", Namespace.w);
-			string space = reader.GetAttribute("space", Namespace.w);
-			string size = reader.GetAttribute("sz", Namespace.w);
-			string color = reader.GetAttribute("color", Namespace.w);
-			string themeShade = reader.GetAttribute("themeShade", Namespace.w);
-			string themeTint = reader.GetAttribute("themeTint", Namespace.w);
-			string frame = reader.GetAttribute("frame", Namespace.w);
-			string shadow = reader.GetAttribute("shadow", Namespace.w);
+			string themeColor = reader.XmlReader.GetAttribute("themeColor", Namespace.W);
+			string style = reader.XmlReader.GetAttribute("val", Namespace.W);
+			string space = reader.XmlReader.GetAttribute("space", Namespace.W);
+			string size = reader.XmlReader.GetAttribute("sz", Namespace.W);
+			string color = reader.XmlReader.GetAttribute("color", Namespace.W);
+			string themeShade = reader.XmlReader.GetAttribute("themeShade", Namespace.W);
+			string themeTint = reader.XmlReader.GetAttribute("themeTint", Namespace.W);
+			string frame = reader.XmlReader.GetAttribute("frame", Namespace.W);
+			string shadow = reader.XmlReader.GetAttribute("shadow", Namespace.W);
 
 			if (style != null)
 			{
-				this.style = EnumConverter.ConvertToStanderBorderStyle(style);
+				this.style = Independentsoft.Office.bv.ParseStandardBorderStyle(style);
 			}
 
 			if (size != null && size.Length > 0)
 			{
-				this.size = Int32Parser.Parse(size);
+				this.width = Util.ParseInt(size);
 			}
 
 			if (space != null && space.Length > 0)
 			{
-				this.space = Int32Parser.Parse(space);
+				this.space = Util.ParseInt(space);
 			}
 
 			if (color != null && color.Length > 0)
@@ -250,7 +250,7 @@ namespace Independentsoft.Office.Word
 
 			if (themeColor != null && themeColor.Length > 0)
 			{
-				this.themeColor = EnumConverter.ConvertToThemeColor(themeColor);
+				this.themeColor = Utils.GetThemeColor(themeColor);
 			}
 
 			if (themeShade !=null && themeShade.Length == 2)
@@ -265,7 +265,7 @@ namespace Independentsoft.Office.Word
 
 			if (frame !=null)
 			{
-				if (XmlOnOffParser.Parse(frame))
+				if (Util.ParseBoolean(frame))
 				{
 					this.frame = ExtendedBoolean.True;
 				}
@@ -277,7 +277,7 @@ namespace Independentsoft.Office.Word
 
 			if (shadow != null)
 			{
-				if (XmlOnOffParser.Parse(shadow))
+				if (Util.ParseBoolean(shadow))
 				{
 					this.shadow = ExtendedBoolean.True;
 				}
@@ -290,12 +290,12 @@ namespace Independentsoft.Office.Word
 			// Same skip-to-end rule as BarBorder, matched on the w:between element name.
 			while (true)
 			{
-				if (reader.LocalName == "between" && reader.NamespaceURI == Namespace.w && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+				if (reader.XmlReader.LocalName == "between" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 
@@ -311,33 +311,33 @@ namespace Independentsoft.Office.Word
 			copy.themeShade = this.themeShade;
 			copy.themeTint = this.themeTint;
 			copy.space = this.space;
-			copy.size = this.size;
+			copy.width = this.width;
 			
 			return copy;
 		}
 
 		public override string ToString()
 		{
-			string attributes = "w:val=\"" + EnumConverter.ConvertFromStanderBorderStyle(style) + "\" ";
+			string attributes = "w:val=\"" + global::bv.cip(style) + "\" ";
 
 			if (space > -1)
 			{
 				attributes += "w:space=\"" + space.ToString() + "\" ";
 			}
 
-			if (size > -1)
+			if (this.width > -1)
 			{
-				attributes += "w:sz=\"" + size.ToString() + "\" ";
+				attributes += "w:sz=\"" + this.width.ToString() + "\" ";
 			}
 
 			if (color != null)
 			{
-				attributes += "w:color=\"" + String.ToHexBinary(color) + "\" ";
+				attributes += "w:color=\"" + Util.EncodeEscapeCharacters(color) + "\" ";
 			}
 
 			if (themeColor != ThemeColor.None)
 			{
-				attributes += "w:themeColor=\"" + EnumConverter.ConvertFromThemeColor(themeColor) + "\" ";
+				attributes += "w:themeColor=\"" + Utils.GetThemeColorString(themeColor) + "\" ";
 			}
 
 			if (themeShade > -1 && themeShade < 256)

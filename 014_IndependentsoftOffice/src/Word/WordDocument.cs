@@ -194,7 +194,7 @@ namespace Independentsoft.Office.Word
 			{
 				style.Append(StringTable.GetString(96257));
 			}
-			else if(paragraph.HorizontalTextAlignment == HorizontalAlignmentType.Justified)
+			else if(paragraph.HorizontalTextAlignment == HorizontalAlignmentType.Both)
 			{
 				style.Append(StringTable.GetString(96277));
 			}
@@ -296,11 +296,11 @@ namespace Independentsoft.Office.Word
 				{
 					if (item is Run run)
 					{
-						this.runToHtml(builder, run);
+						this.WriteRun(builder, run);
 					}
 					else if(item is Hyperlink hyperlink)
 					{
-						this.hyperlinkToHtml(builder, hyperlink);
+						this.WriteHyperlink(builder, hyperlink);
 					}
 					else if(item is BookmarkStart bookmark)
 					{
@@ -496,11 +496,11 @@ namespace Independentsoft.Office.Word
 			{
 				if (content is Run run)
 				{
-					this.runToHtml(builder, run);
+					this.WriteRun(builder, run);
 				}
 				else if (content is Hyperlink hyperlink)
 				{
-					this.hyperlinkToHtml(builder, hyperlink);
+					this.WriteHyperlink(builder, hyperlink);
 				}
 			}
 		}

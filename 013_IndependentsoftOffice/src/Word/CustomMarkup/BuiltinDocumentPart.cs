@@ -30,23 +30,23 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
 			while(!reader.XmlReader.EOF)
 			{
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == categoryValue && reader.XmlReader.NamespaceURI == Utils.WordNamespace)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == categoryValue && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					category = reader.XmlReader.GetAttribute(StringTable.Get(31360), Utils.WordNamespace);
+					category = reader.XmlReader.GetAttribute(StringTable.Get(31360), Namespace.W);
 				}
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == galleryValue && reader.XmlReader.NamespaceURI == Utils.WordNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == galleryValue && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					gallery = reader.XmlReader.GetAttribute(StringTable.Get(31360), Utils.WordNamespace);
+					gallery = reader.XmlReader.GetAttribute(StringTable.Get(31360), Namespace.W);
 				}
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == valValue && reader.XmlReader.NamespaceURI == Utils.WordNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == valValue && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					// A flag element without a value counts as on; only a value that parses as off
 					// gives Off.
-					string val = reader.XmlReader.GetAttribute(StringTable.Get(31360), Utils.WordNamespace);
+					string val = reader.XmlReader.GetAttribute(StringTable.Get(31360), Namespace.W);
 					
 					if (val != null)
 					{
-						if(Utils.ParseOnOff(val) == false)
+						if(Util.ParseBoolean(val) == false)
 						{
 							builtin = ExtendedBoolean.Off;
 						}
@@ -63,7 +63,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
                 // This check runs after the child checks, so the loop stops only on this element's
                 // own end or empty tag.
-                if (reader.XmlReader.LocalName == builtinValue && reader.XmlReader.NamespaceURI == Utils.WordNamespace)
+                if (reader.XmlReader.LocalName == builtinValue && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					if(reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
@@ -100,11 +100,11 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
 			if(category != null)
 			{
-                value = value + StringTable.Get(89842) + Utils.EncodeToXmlValue(category) + StringTable.Get(26786);
+                value = value + StringTable.Get(89842) + Util.EncodeEscapeCharacters(category) + StringTable.Get(26786);
 			}			
 			if (gallery != null)
 			{
-                value = value + StringTable.Get(89823) + Utils.EncodeToXmlValue(gallery) + StringTable.Get(26786);
+                value = value + StringTable.Get(89823) + Util.EncodeEscapeCharacters(gallery) + StringTable.Get(26786);
 			}			
 			// False means the flag was never set, so nothing is written; Off and True each write
 			// their own element.

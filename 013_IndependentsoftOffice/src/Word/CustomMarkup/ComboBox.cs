@@ -28,7 +28,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
         {
             string elementName = "comboBox";
 
-            lastValue = c.XmlReader.GetAttribute("lastValue", Namespace.w);
+            lastValue = c.XmlReader.GetAttribute("lastValue", Namespace.W);
 
             // Each listItem is parsed by its own constructor, which leaves the reader on that
             // item's end tag or empty element, so the next Read moves past it.
@@ -36,7 +36,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
             {
                 if(c.XmlReader.IsStartElement())
                 {
-                    if(c.XmlReader.LocalName == "listItem" && c.XmlReader.NamespaceURI == Namespace.w)
+                    if(c.XmlReader.LocalName == "listItem" && c.XmlReader.NamespaceURI == Namespace.W)
                     {
                         ComboBoxListItem item = new ComboBoxListItem(c);
                         items.Add(item);
@@ -45,7 +45,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
                 // The IsEmptyElement check matters because a self-closing comboBox has no end tag,
                 // and without it the loop would read past the control.
-                if(c.XmlReader.LocalName == elementName && c.XmlReader.NamespaceURI == Namespace.w)
+                if(c.XmlReader.LocalName == elementName && c.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if(c.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
@@ -89,7 +89,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
             // lastValue attribute.
             if(lastValue != null)
             {
-                value += " w:lastValue=\"" + Util.GetEncodedXml(lastValue) + "\"";
+                value += " w:lastValue=\"" + Util.EncodeEscapeCharacters(lastValue) + "\"";
             }
 
             // The element is always written with an explicit end tag, even when there are no

@@ -29,13 +29,13 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             // Either attribute may be absent, which leaves the field null and drops that attribute
             // again on output.
-            displayText = c.XmlReader.GetAttribute("displayText", Namespace.w);
-            val = c.XmlReader.GetAttribute("value", Namespace.w);
+            displayText = c.XmlReader.GetAttribute("displayText", Namespace.W);
+            val = c.XmlReader.GetAttribute("value", Namespace.W);
 
             while (true)
             {
                 // Any child content inside listItem is skipped unread until the matching end tag.
-                if (c.XmlReader.LocalName == elementName && c.XmlReader.NamespaceURI == Namespace.w)
+                if (c.XmlReader.LocalName == elementName && c.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (c.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
@@ -71,12 +71,12 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             if(displayText != null)
             {
-                value += " w:displayText=\"" + Util.GetEncodedXml(displayText) + "\"";
+                value += " w:displayText=\"" + Util.EncodeEscapeCharacters(displayText) + "\"";
             }
 
             if(val != null)
             {
-                value += " w:value=\"" + Util.GetEncodedXml(val) + "\"";
+                value += " w:value=\"" + Util.EncodeEscapeCharacters(val) + "\"";
             }
 
             // Always written as a self-closing element, since an item holds only attributes.

@@ -8,6 +8,14 @@ namespace Independentsoft.Office.Word.CustomMarkup
 	/// </summary>
     public class CustomXmlProperties
     {
+        /// <summary>
+        /// True when the markup is what an instance with no settings writes, so callers can leave it out.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == new CustomXmlProperties().ToString();
+        }
+
 		private string placeholder;
 		private IList<CustomXmlProperty> properties = new List<CustomXmlProperty>();
 		
@@ -18,7 +26,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 		{
 		}
 
-		internal CustomXmlProperties(XmlReader reader)
+		internal CustomXmlProperties(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -28,35 +36,35 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// positioned on it so the caller can continue after it. If that element never comes, the
         /// loop keeps calling Read past the end of input.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
 		{
 			while(true)
 			{                
-                if(reader.LocalName == "placeholder" && reader.NamespaceURI == XmlHelper.WordNamespace && reader.IsStartElement())
+                if(reader.XmlReader.LocalName == "placeholder" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
 				{
 					// A later placeholder element replaces an earlier one.
-					placeholder = reader.GetAttribute("val", XmlHelper.WordNamespace);
+					placeholder = reader.XmlReader.GetAttribute("val", Namespace.W);
 				}
-                else if (reader.LocalName == "attr" && reader.NamespaceURI == XmlHelper.WordNamespace && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "attr" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
 				{
 					CustomXmlProperty customXmlProperty = new CustomXmlProperty();
 					// Attributes are looked up in the Word namespace, so an unprefixed name, uri
 					// or val attribute reads as null and is left out when written back.
-					customXmlProperty.Name = reader.GetAttribute("name", XmlHelper.WordNamespace);
-					customXmlProperty.Namespace = reader.GetAttribute("uri", XmlHelper.WordNamespace);
-					customXmlProperty.Value = reader.GetAttribute("val", XmlHelper.WordNamespace);
+					customXmlProperty.Name = reader.XmlReader.GetAttribute("name", Namespace.W);
+					customXmlProperty.Namespace = reader.XmlReader.GetAttribute("uri", Namespace.W);
+					customXmlProperty.Value = reader.XmlReader.GetAttribute("val", Namespace.W);
 					// Entries keep document order, and duplicates are kept.
 					properties.Add(customXmlProperty);
 				}
 
 				// This test runs after the child checks, so a self-closing customXmlPr stops at
 				// once with no placeholder and an empty list.
-				if (reader.LocalName == "customXmlPr" && reader.NamespaceURI == XmlHelper.WordNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+				if (reader.XmlReader.LocalName == "customXmlPr" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 				
-				reader.Read();
+				reader.XmlReader.Read();
 			}            
 		}
 		
@@ -105,7 +113,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 			// empty val.
 			if(placeholder != null)
 			{
-				content = content + "<w:placeholder w:val=\"" + XmlHelper.EscapeXmlText(placeholder) + "\" />";
+				content = content + "<w:placeholder w:val=\"" + Util.EncodeEscapeCharacters(placeholder) + "\" />";
 			}
 
             for (int i = 0; i < properties.Count; i++)
@@ -196,17 +204,17 @@ namespace Independentsoft.Office.Word.CustomMarkup
             {
                 // Attributes are written in the order uri, name, val, and each null value is left
                 // out entirely, so an entry with all three null becomes a bare attr element.
-                content = content + " w:uri=\"" + XmlHelper.EscapeXmlText(namespaceValue) + "\"";
+                content = content + " w:uri=\"" + Util.EncodeEscapeCharacters(namespaceValue) + "\"";
             }
 
             if (name != null)
             {
-                content = content + " w:name=\"" + XmlHelper.EscapeXmlText(name) + "\"";
+                content = content + " w:name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
             }
 
             if (value != null)
             {
-                content = content + " w:val=\"" + XmlHelper.EscapeXmlText(value) + "\"";
+                content = content + " w:val=\"" + Util.EncodeEscapeCharacters(value) + "\"";
             }
 
             return "<w:attr" + content + " />";

@@ -97,8 +97,8 @@ namespace Independentsoft.Office.Word.CustomMarkup
 			// The uri attribute is stored in Name and the element attribute in Namespace. ToString
 			// writes them back the same way, so a document round-trips unchanged. A missing
 			// attribute leaves the value null.
-			Name = docXml.XmlReader.GetAttribute("uri", Document.wordNamespace);
-			Namespace = docXml.XmlReader.GetAttribute("element", Document.wordNamespace);
+			Name = docXml.XmlReader.GetAttribute("uri", Independentsoft.Office.Namespace.W);
+			Namespace = docXml.XmlReader.GetAttribute("element", Independentsoft.Office.Namespace.W);
 
 			while (true)
 			{
@@ -110,152 +110,152 @@ namespace Independentsoft.Office.Word.CustomMarkup
 					// Each child reader consumes its whole element. The Read at the bottom of the
 					// loop then moves past that child's end tag. Unknown children are stepped over
 					// node by node without being recorded.
-					if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "p" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "p" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						Paragraph paragraph = new Paragraph(docXml);
 						content.Add(paragraph);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "tbl" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "tbl" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						Table table = new Table(docXml);
 						content.Add(table);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXml" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXml" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXml customXml = new CustomXml(docXml);
 						content.Add(customXml);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "sdt" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "sdt" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						StructuredDocumentTag structuredDocumentTag = new StructuredDocumentTag(docXml);
 						content.Add(structuredDocumentTag);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "proofErr" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "proofErr" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						ProofingError proofingError = new ProofingError(docXml);
 						content.Add(proofingError);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "permEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "permEnd" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(docXml);
 						content.Add(rangePermissionEnd);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "permStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "permStart" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						RangePermissionStart rangePermissionStart = new RangePermissionStart(docXml);
 						content.Add(rangePermissionStart);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "del" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "del" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						DeletedRunContent deletedRunContent = new DeletedRunContent(docXml);
 						content.Add(deletedRunContent);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "ins" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "ins" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						InsertedRunContent insertedRunContent = new InsertedRunContent(docXml);
 						content.Add(insertedRunContent);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveFrom" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveFrom" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						MoveFromRunContent moveFromRunContent = new MoveFromRunContent(docXml);
 						content.Add(moveFromRunContent);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveTo" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveTo" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						MoveToRunContent moveToRunContent = new MoveToRunContent(docXml);
 						content.Add(moveToRunContent);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "oMath" && docXml.XmlReader.NamespaceURI == Document.mathNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "oMath" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.M)
 					{
 						OfficeMath officeMath = new OfficeMath(docXml);
 						content.Add(officeMath);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "oMathPara" && docXml.XmlReader.NamespaceURI == Document.mathNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "oMathPara" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.M)
 					{
 						MathParagraph mathParagraph = new MathParagraph(docXml);
 						content.Add(mathParagraph);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "bookmarkEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "bookmarkEnd" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						BookmarkEnd bookmarkEnd = new BookmarkEnd(docXml);
 						content.Add(bookmarkEnd);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "bookmarkStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "bookmarkStart" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						BookmarkStart bookmarkStart = new BookmarkStart(docXml);
 						content.Add(bookmarkStart);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveFromRangeEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveFromRangeEnd" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(docXml);
 						content.Add(moveFromRangeEnd);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveFromRangeStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveFromRangeStart" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(docXml);
 						content.Add(moveFromRangeStart);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveToRangeEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveToRangeEnd" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(docXml);
 						content.Add(moveToRangeEnd);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveToRangeStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "moveToRangeStart" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						MoveToRangeStart moveToRangeStart = new MoveToRangeStart(docXml);
 						content.Add(moveToRangeStart);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlDelRangeEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlDelRangeEnd" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(docXml);
 						content.Add(customXmlDeletionEnd);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlDelRangeStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlDelRangeStart" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(docXml);
 						content.Add(customXmlDeletionStart);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlInsRangeEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlInsRangeEnd" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(docXml);
 						content.Add(customXmlInsertionEnd);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlInsRangeStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlInsRangeStart" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(docXml);
 						content.Add(customXmlInsertionStart);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(docXml);
 						content.Add(customXmlMoveFromEnd);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlMoveFromRangeStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlMoveFromRangeStart" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(docXml);
 						content.Add(customXmlMoveFromStart);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlMoveToRangeEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlMoveToRangeEnd" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(docXml);
 						content.Add(customXmlMoveToEnd);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlMoveToRangeStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlMoveToRangeStart" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(docXml);
 						content.Add(customXmlMoveToStart);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "commentRangeStart" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "commentRangeStart" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CommentRangeStart commentRangeStart = new CommentRangeStart(docXml);
 						content.Add(commentRangeStart);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "commentRangeEnd" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "commentRangeEnd" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CommentRangeEnd commentRangeEnd = new CommentRangeEnd(docXml);
 						content.Add(commentRangeEnd);
 					}
-					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlPr" && docXml.XmlReader.NamespaceURI == Document.wordNamespace)
+					else if (docXml.XmlReader.IsStartElement() && docXml.XmlReader.LocalName == "customXmlPr" && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						properties = new CustomXmlProperties(docXml);
 					}
@@ -265,7 +265,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 				// if the tag was written as an empty element. Child readers must leave the reader
 				// on their own end tag, so a nested customXml at a deeper depth never ends this
 				// loop early.
-				if (docXml.XmlReader.Depth == depth && docXml.XmlReader.LocalName == last && docXml.XmlReader.NamespaceURI == Document.wordNamespace && (docXml.XmlReader.NodeType == XmlNodeType.EndElement || docXml.XmlReader.IsEmptyElement))
+				if (docXml.XmlReader.Depth == depth && docXml.XmlReader.LocalName == last && docXml.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W && (docXml.XmlReader.NodeType == XmlNodeType.EndElement || docXml.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
@@ -339,10 +339,10 @@ namespace Independentsoft.Office.Word.CustomMarkup
 			string prop = "";
 
 			if (nameSpace != null)
-				prop = prop + " w:element=\"" + Util.EncodeToXmlAttribute(nameSpace) + "\""; 
+				prop = prop + " w:element=\"" + Util.EncodeEscapeCharacters(nameSpace) + "\""; 
 
 			if (name != null)
-				prop = prop + " w:uri=\"" + Util.EncodeToXmlAttribute(name) + "\"";
+				prop = prop + " w:uri=\"" + Util.EncodeEscapeCharacters(name) + "\"";
 
 			string retVal = "<w:customXml" + prop + ">";
 

@@ -11,7 +11,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 		{
 		}
 
-		internal CustomXmlCell(XmlReader reader)
+		internal CustomXmlCell(InternalXmlReader reader)
 		{
 			Load(reader);
 		}
@@ -40,165 +40,165 @@ namespace Independentsoft.Office.Word.CustomMarkup
 			content.Add(cellContent);
 		}
 
-		private void Load(XmlReader reader)
+		private void Load(InternalXmlReader reader)
 		{
 			string elementName = "customXml";
-			int elementDepth = reader.Depth;
+			int elementDepth = reader.XmlReader.Depth;
 
 			// Attributes are read while the reader still sits on the opening customXml tag; after
 			// the loop starts moving, they are no longer reachable.
-			name = reader.GetAttribute("element", Office.Namespace.w);
-			@namespace = reader.GetAttribute("uri", Office.Namespace.w);
+			name = reader.XmlReader.GetAttribute("element", Independentsoft.Office.Namespace.W);
+			@namespace = reader.XmlReader.GetAttribute("uri", Independentsoft.Office.Namespace.W);
 
 			do
 			{
 				// Only descendants are examined. Each child constructor below consumes its own
 				// subtree, so the elements inside it are not matched again here. Children with
 				// names not listed are stepped over by Read and not stored.
-				if (reader.Depth > elementDepth)
+				if (reader.XmlReader.Depth > elementDepth)
 				{
-					if (reader.IsStartElement() && reader.LocalName == "tagPr" && reader.NamespaceURI == Office.Namespace.w)
+					if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tagPr" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						// A later tagPr replaces an earlier one. If none is present, the default
 						// empty properties from the field initializer remain.
 						properties = new CustomXmlProperties(reader);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "tc" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tc" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						Tables.Cell cell = new Tables.Cell(reader);                  
 						content.Add(cell);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "customXml" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlCell customXmlCell = new CustomXmlCell(reader);                    
 						content.Add(customXmlCell);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "sdt" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						StructuredDocumentTagCell structuredDocumentTagCell = new StructuredDocumentTagCell(reader);                    
 						content.Add(structuredDocumentTagCell);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "proofErr" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						ProofingError proofingError = new ProofingError(reader);                    
 						content.Add(proofingError);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "permStart" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						RangePermissionStart rangePermissionStart = new RangePermissionStart(reader);                    
 						content.Add(rangePermissionStart);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "permEnd" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(reader);                    
 						content.Add(rangePermissionEnd);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "del" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						DeletedRunContent deletedRunContent = new DeletedRunContent(reader);                    
 						content.Add(deletedRunContent);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "ins" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						InsertedRunContent insertedRunContent = new InsertedRunContent(reader);                    
 						content.Add(insertedRunContent);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "moveFrom" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						MoveFromRunContent moveFromRunContent = new MoveFromRunContent(reader);                    
 						content.Add(moveFromRunContent);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "moveTo" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						MoveToRunContent moveToRunContent = new MoveToRunContent(reader);                    
 						content.Add(moveToRunContent);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "oMath" && reader.NamespaceURI == Office.Namespace.m)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.M)
 					{
 						Math.OfficeMath officeMath = new Math.OfficeMath(reader);                    
 						content.Add(officeMath);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "oMathPara" && reader.NamespaceURI == Office.Namespace.m)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.M)
 					{
 						Math.MathParagraph mathParagraph = new Math.MathParagraph(reader);                    
 						content.Add(mathParagraph);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "bookmarkEnd" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);                   
 						content.Add(bookmarkEnd);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "bookmarkStart" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						BookmarkStart bookmarkStart = new BookmarkStart(reader);                 
 						content.Add(bookmarkStart);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "moveFromRangeEnd" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(reader);               
 						content.Add(moveFromRangeEnd);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "moveFromRangeStart" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);          
 						content.Add(moveFromRangeStart);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "moveToRangeEnd" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);     
 						content.Add(moveToRangeEnd);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "moveToRangeStart" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);        
 						content.Add(moveToRangeStart);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "customXmlDelRangeEnd" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(reader);
 						content.Add(customXmlDeletionEnd);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "customXmlDelRangeStart" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(reader);
 						content.Add(customXmlDeletionStart);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "customXmlInsRangeEnd" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(reader);
 						content.Add(customXmlInsertionEnd);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "customXmlInsRangeStart" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(reader);
 						content.Add(customXmlInsertionStart);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "customXmlMoveFromRangeEnd" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(reader);
 						content.Add(customXmlMoveFromEnd);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "customXmlMoveFromRangeStart" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(reader);
 						content.Add(customXmlMoveFromStart);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "customXmlMoveToRangeEnd" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(reader);
 						content.Add(customXmlMoveToEnd);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "customXmlMoveToRangeStart" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(reader);
 						content.Add(customXmlMoveToStart);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "commentRangeStart" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
 						content.Add(commentRangeStart);
 					}
-					else if (reader.IsStartElement() && reader.LocalName == "commentRangeEnd" && reader.NamespaceURI == Office.Namespace.w)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
 						content.Add(commentRangeEnd);
@@ -210,15 +210,15 @@ namespace Independentsoft.Office.Word.CustomMarkup
 				// one level deeper, so the outer loop keeps going. For a self-closing
 				// <w:customXml/>, this matches on the first pass, so nothing past the element is
 				// read.
-				if (reader.Depth == elementDepth && reader.LocalName == elementName && reader.NamespaceURI == Office.Namespace.w && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+				if (reader.XmlReader.Depth == elementDepth && reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					// The loop exits with the reader on this element's end tag, or on the empty
 					// element itself. The caller is left to advance past it.
 					break;
 				}
 
-				reader.Read();
-			} while (!reader.EOF);
+				reader.XmlReader.Read();
+			} while (!reader.XmlReader.EOF);
 		}
 
 		/// <summary>

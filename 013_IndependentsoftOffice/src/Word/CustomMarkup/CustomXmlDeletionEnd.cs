@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
         }
 
-        internal CustomXmlDeletionEnd(XmlReader reader)
+        internal CustomXmlDeletionEnd(InternalXmlReader reader)
         {
             Parse(reader);
 
@@ -32,12 +32,12 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// namespace. The id is read on every node passed, so a later node carrying a W id
         /// overwrites an earlier one.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
 
-            while (!((reader.LocalName == "customXmlDelRangeEnd" && reader.NamespaceURI == Namespace.W) && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true)))
+            while (!((reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true)))
             {
-                string temp = reader.GetAttribute("id", Namespace.W);
+                string temp = reader.XmlReader.GetAttribute("id", Namespace.W);
                 if (temp != null && temp.Length > 0)
                 {
                     // Throws FormatException on a non-numeric id and OverflowException when the
@@ -45,7 +45,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
                     this.ID = long.Parse(temp);
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
         {
         }
 
-        internal CustomXmlDeletionStart(XmlReader reader)
+        internal CustomXmlDeletionStart(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -27,15 +27,15 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// Loops until the closing or self-closing customXmlDelRangeStart in the W namespace.
         /// Attributes are read on every node passed, so the last node read decides the values.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            while (!((reader.LocalName == "customXmlDelRangeStart" && reader.NamespaceURI == Namespace.W) && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true)))
+            while (!((reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true)))
             {
-                string temp = reader.GetAttribute("author", Namespace.W);
+                string temp = reader.XmlReader.GetAttribute("author", Namespace.W);
                 // Author is assigned even when absent, so it can become null.
                 this.Author = temp;
 
-                temp = reader.GetAttribute("date", Namespace.W);
+                temp = reader.XmlReader.GetAttribute("date", Namespace.W);
                 if (temp != null && temp.Length > 0)
                 {
                     // Parsed with the invariant culture so the result does not depend on the
@@ -43,14 +43,14 @@ namespace Independentsoft.Office.Word.CustomMarkup
                     this.Date = DateTime.Parse(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
 
-                temp = reader.GetAttribute("id", Namespace.W);
+                temp = reader.XmlReader.GetAttribute("id", Namespace.W);
                 if (temp != null && temp.Length > 0)
                 {
                     // Throws on a non-numeric id or one beyond the range of a long.
                     this.ID = long.Parse(temp);
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -117,7 +117,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             if (this.Author != null)
             {
-                returnValue += " Author=\"" + Namespace.XmlEncode(this.Author) + "\"";
+                returnValue += " Author=\"" + Util.EncodeEscapeCharacters(this.Author) + "\"";
             }
 
             // DateTime.MinValue counts as no date, so only later dates are written, in the

@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
         }
 
-        internal CustomXmlInsertionEnd(XmlReader reader)
+        internal CustomXmlInsertionEnd(InternalXmlReader reader)
         {
             Parse(reader);
 
@@ -31,12 +31,12 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// Advances until the closing or self-closing customXmlInsRangeEnd in the W namespace. The
         /// id is read on every node passed, so the last one found wins.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
 
-            while (!((reader.LocalName == "customXmlInsRangeEnd" && reader.NamespaceURI == Namespace.W) && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true)))
+            while (!((reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true)))
             {
-                string temp = reader.GetAttribute("id", Namespace.W);
+                string temp = reader.XmlReader.GetAttribute("id", Namespace.W);
                 if (temp != null && temp.Length > 0)
                 {
                     // A non-numeric id throws FormatException; one too large for a long throws
@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
                     this.ID = long.Parse(temp);
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

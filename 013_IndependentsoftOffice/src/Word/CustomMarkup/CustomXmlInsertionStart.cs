@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
         {
         }
 
-        internal CustomXmlInsertionStart(XmlReader reader)
+        internal CustomXmlInsertionStart(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -27,15 +27,15 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// Reads until the closing or self-closing customXmlInsRangeStart in the W namespace;
         /// attributes are read again on each node, so later values overwrite earlier ones.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            while (!((reader.LocalName == "customXmlInsRangeStart" && reader.NamespaceURI == Namespace.W) && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true)))
+            while (!((reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true)))
             {
-                string temp = reader.GetAttribute("author", Namespace.W);
+                string temp = reader.XmlReader.GetAttribute("author", Namespace.W);
                 // Stored as read, so a missing author leaves null.
                 this.Author = temp;
 
-                temp = reader.GetAttribute("date", Namespace.W);
+                temp = reader.XmlReader.GetAttribute("date", Namespace.W);
                 if (temp != null && temp.Length > 0)
                 {
                     // The invariant culture keeps parsing independent of locale; a malformed date
@@ -43,14 +43,14 @@ namespace Independentsoft.Office.Word.CustomMarkup
                     this.Date = DateTime.Parse(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
 
-                temp = reader.GetAttribute("id", Namespace.W);
+                temp = reader.XmlReader.GetAttribute("id", Namespace.W);
                 if (temp != null && temp.Length > 0)
                 {
                     // Throws when the id is not a number or does not fit in a long.
                     this.ID = long.Parse(temp);
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -117,7 +117,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             if (this.Author != null)
             {
-                returnValue += " Author=\"" + Namespace.XmlEncode(this.Author) + "\"";
+                returnValue += " Author=\"" + Util.EncodeEscapeCharacters(this.Author) + "\"";
             }
 
             // MinValue means no date; any later date is written in the "s" form, such as

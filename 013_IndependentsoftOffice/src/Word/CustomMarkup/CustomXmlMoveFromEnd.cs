@@ -18,7 +18,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
         }
 
-        internal CustomXmlMoveFromEnd(XmlReader reader)
+        internal CustomXmlMoveFromEnd(InternalXmlReader reader)
         {
             Parse(reader);
 
@@ -32,12 +32,12 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// Moves on until the closing or self-closing customXmlMoveFromRangeEnd in the W namespace.
         /// The id is read on each node passed, so the last one read wins.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
 
-            while (!((reader.LocalName == "customXmlMoveFromRangeEnd" && reader.NamespaceURI == Namespace.W) && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true)))
+            while (!((reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true)))
             {
-                string temp = reader.GetAttribute("id", Namespace.W);
+                string temp = reader.XmlReader.GetAttribute("id", Namespace.W);
                 if (temp != null && temp.Length > 0)
                 {
                     // A non-numeric or out-of-range id throws FormatException or
@@ -45,7 +45,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
                     this.ID = long.Parse(temp);
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
         {
         }
 
-        internal CustomXmlMoveFromStart(XmlReader reader)
+        internal CustomXmlMoveFromStart(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -28,15 +28,15 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// Reads until the closing or self-closing customXmlMoveFromRangeStart in the W namespace;
         /// attributes are read on every node passed, so the last value read stays.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            while (!((reader.LocalName == "customXmlMoveFromRangeStart" && reader.NamespaceURI == Namespace.W) && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true)))
+            while (!((reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true)))
             {
-                string temp = reader.GetAttribute("author", Namespace.W);
+                string temp = reader.XmlReader.GetAttribute("author", Namespace.W);
                 // Set even when the attribute is absent, which leaves null.
                 this.Author = temp;
 
-                temp = reader.GetAttribute("date", Namespace.W);
+                temp = reader.XmlReader.GetAttribute("date", Namespace.W);
                 if (temp != null && temp.Length > 0)
                 {
                     // Parsed in the invariant culture so the locale plays no part; a bad date
@@ -44,14 +44,14 @@ namespace Independentsoft.Office.Word.CustomMarkup
                     this.Date = DateTime.Parse(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
 
-                temp = reader.GetAttribute("id", Namespace.W);
+                temp = reader.XmlReader.GetAttribute("id", Namespace.W);
                 if (temp != null && temp.Length > 0)
                 {
                     // Throws if the id is not numeric or exceeds the range of a long.
                     this.ID = long.Parse(temp);
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -118,7 +118,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             if (this.Author != null)
             {
-                returnValue += " Author=\"" + Namespace.XmlEncode(this.Author) + "\"";
+                returnValue += " Author=\"" + Util.EncodeEscapeCharacters(this.Author) + "\"";
             }
 
             // A date of MinValue is treated as absent; other dates print in "s" form, e.g.

@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
         }
 
-        internal CustomXmlMoveToEnd(XmlReader reader)
+        internal CustomXmlMoveToEnd(InternalXmlReader reader)
         {
             Parse(reader);
 
@@ -31,19 +31,19 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// Advances until the closing or self-closing customXmlMoveToRangeEnd in the W namespace.
         /// The id is read on every node, so the last one found wins.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
 
-            while (!((reader.LocalName == "customXmlMoveToRangeEnd" && reader.NamespaceURI == Namespace.W) && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true)))
+            while (!((reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true)))
             {
-                string temp = reader.GetAttribute("id", Namespace.W);
+                string temp = reader.XmlReader.GetAttribute("id", Namespace.W);
                 if (temp != null && temp.Length > 0)
                 {
                     // Throws on a non-numeric id or one that overflows a long.
                     this.ID = long.Parse(temp);
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
         {
         }
 
-        internal CustomXmlMoveToStart(XmlReader reader)
+        internal CustomXmlMoveToStart(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -27,15 +27,15 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// Loops until the closing or self-closing customXmlMoveToRangeStart in the W namespace;
         /// attributes are read on every node, so later values replace earlier ones.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            while (!((reader.LocalName == "customXmlMoveToRangeStart" && reader.NamespaceURI == Namespace.W) && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true)))
+            while (!((reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true)))
             {
-                string temp = reader.GetAttribute("author", Namespace.W);
+                string temp = reader.XmlReader.GetAttribute("author", Namespace.W);
                 // Assigned unconditionally, so an absent author becomes null.
                 this.Author = temp;
 
-                temp = reader.GetAttribute("date", Namespace.W);
+                temp = reader.XmlReader.GetAttribute("date", Namespace.W);
                 if (temp != null && temp.Length > 0)
                 {
                     // The invariant culture makes the result the same on any locale; an unreadable
@@ -43,14 +43,14 @@ namespace Independentsoft.Office.Word.CustomMarkup
                     this.Date = DateTime.Parse(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
 
-                temp = reader.GetAttribute("id", Namespace.W);
+                temp = reader.XmlReader.GetAttribute("id", Namespace.W);
                 if (temp != null && temp.Length > 0)
                 {
                     // A non-numeric id or one too large for a long throws.
                     this.ID = long.Parse(temp);
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -117,7 +117,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             if (this.Author != null)
             {
-                returnValue += " Author=\"" + Namespace.XmlEncode(this.Author) + "\"";
+                returnValue += " Author=\"" + Util.EncodeEscapeCharacters(this.Author) + "\"";
             }
 
             // MinValue stands for no date; later dates print in "s" form, such as

@@ -64,8 +64,8 @@ namespace Independentsoft.Office.Word.CustomMarkup
 			
 			// Attributes must be read while the reader still sits on the start tag; after the loop
 			// moves on they are no longer available. A missing attribute leaves the field null.
-			name = parser.XmlReader.GetAttribute("name", WordEncoder.WordProcessingML);
-			nameSpace = parser.XmlReader.GetAttribute("namespaceuri", WordEncoder.WordProcessingML);
+			name = parser.XmlReader.GetAttribute("name", Independentsoft.Office.Namespace.W);
+			nameSpace = parser.XmlReader.GetAttribute("namespaceuri", Independentsoft.Office.Namespace.W);
 			
    			while(true)
 			{
@@ -74,16 +74,16 @@ namespace Independentsoft.Office.Word.CustomMarkup
 					// Each child parser receives the reader at its start tag and advances it
 					// itself; elements not listed here are skipped by the Read call below without
 					// being kept.
-					if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlPr" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlPr" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						customXmlProperties = new CustomXmlProperties(parser);
 					}	
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "tr" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "tr" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						Row row = new Row(parser);
 					  	content.Add(row);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXml" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXml" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						// Nested customXml inside a row container is parsed recursively as another
 						// CustomXmlRow, so the depth check of the inner call stops at its own end
@@ -91,42 +91,42 @@ namespace Independentsoft.Office.Word.CustomMarkup
 						CustomXmlRow customXmlRow = new CustomXmlRow(parser);
 						content.Add(customXmlRow);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "sdt" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "sdt" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						StructuredDocumentTagRow structuredDocumentTagRow = new StructuredDocumentTagRow(parser);
 					  	content.Add(structuredDocumentTagRow);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "proofErr" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "proofErr" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 					  	ProofingError proofingError = new ProofingError(parser);
 						content.Add(proofingError);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "permEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "permEnd" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(parser);
 						content.Add(rangePermissionEnd);
 					}	
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "permStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "permStart" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						RangePermissionStart rangePermissionStart = new RangePermissionStart(parser);
 						content.Add(rangePermissionStart);
 					}		
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "del" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "del" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						DeletedRunContent deletedTextContent = new DeletedRunContent(parser);
 						content.Add(deletedTextContent);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "ins" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "ins" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						InsertedRunContent insertedTextContent = new InsertedRunContent(parser);
 						content.Add(insertedTextContent);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFrom" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFrom" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						MoveFromRunContent moveFromRun = new MoveFromRunContent(parser);
 						content.Add(moveFromRun);
 					}	
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveTo" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveTo" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						MoveToRunContent moveToRun = new MoveToRunContent(parser);
 						content.Add(moveToRun);
@@ -141,82 +141,82 @@ namespace Independentsoft.Office.Word.CustomMarkup
 						MathParagraph mathParagraph = new MathParagraph(parser);
 						content.Add(mathParagraph);
 					}			
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "bookmarkEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "bookmarkEnd" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						BookmarkEnd bookmarkEnd = new BookmarkEnd(parser);
 						content.Add(bookmarkEnd);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "bookmarkStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "bookmarkStart" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						BookmarkStart bookmarkStart = new BookmarkStart(parser);
 						content.Add(bookmarkStart);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFromRangeEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFromRangeEnd" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(parser);
 						content.Add(moveFromRangeEnd);
 					}	
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFromRangeStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveFromRangeStart" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 					   	MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(parser);
 						content.Add(moveFromRangeStart);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveToRangeEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveToRangeEnd" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(parser);
 						content.Add(moveToRangeEnd);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveToRangeStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "moveToRangeStart" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 					   MoveToRangeStart moveToRangeStart = new MoveToRangeStart(parser);
 						content.Add(moveToRangeStart);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlDelRangeEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlDelRangeEnd" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlDeletionEnd customXmlDeleteRangeEnd = new CustomXmlDeletionEnd(parser);
 						content.Add(customXmlDeleteRangeEnd);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlDelRangeStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlDelRangeStart" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlDeletionStart customXmlDeleteRangeStart = new CustomXmlDeletionStart(parser);
 						content.Add(customXmlDeleteRangeStart);	 
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlInsRangeEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlInsRangeEnd" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlInsertionEnd customXmlExtensionRangeEnd = new CustomXmlInsertionEnd(parser);
 						content.Add(customXmlExtensionRangeEnd);	 
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlInsRangeStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlInsRangeStart" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlInsertionStart customXmlExtensionRangeStart = new CustomXmlInsertionStart(parser);
 						content.Add(customXmlExtensionRangeStart);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlMoveFromEnd customXmlMoveFromRangeEnd = new CustomXmlMoveFromEnd(parser);
 						content.Add(customXmlMoveFromRangeEnd);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveFromRangeStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveFromRangeStart" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlMoveFromStart customXmlMoveFromRangeStart = new CustomXmlMoveFromStart(parser);
 						content.Add(customXmlMoveFromRangeStart);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveToRangeEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveToRangeEnd" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlMoveToEnd customXmlMoveToRangeEnd = new CustomXmlMoveToEnd(parser);
 						content.Add(customXmlMoveToRangeEnd);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveToRangeStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "customXmlMoveToRangeStart" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlMoveToStart customXmlMoveToRangeStart = new CustomXmlMoveToStart(parser);
 						content.Add(customXmlMoveToRangeStart);
 					}		       
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "commentRangeStart" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "commentRangeStart" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 					 	CommentRangeStart commentRangeStart = new CommentRangeStart(parser);
 						content.Add(commentRangeStart);
 					}
-					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "commentRangeEnd" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML)
+					else if(parser.XmlReader.IsStartElement() && parser.XmlReader.LocalName == "commentRangeEnd" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CommentRangeEnd commentRangeEnd = new CommentRangeEnd(parser);
 						content.Add(commentRangeEnd);	 
@@ -227,7 +227,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 				// end the loop. An empty <w:customXml/> element matches here on the first pass,
 				// leaving name and namespace read but no content. Without this check the Read call
 				// would move past the element into the parent's nodes.
-				if(parser.XmlReader.Depth == currentDepth && parser.XmlReader.LocalName == "customXml" && parser.XmlReader.NamespaceURI == WordEncoder.WordProcessingML && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
+				if(parser.XmlReader.Depth == currentDepth && parser.XmlReader.LocalName == "customXml" && parser.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
 				{
 					return;
 				}
@@ -300,12 +300,12 @@ namespace Independentsoft.Office.Word.CustomMarkup
 			{
 				// Values go through WordEncoder.ToXml so quotes and markup characters in user text
 				// cannot break the attribute.
-				s += " w:namespaceUri=\"" + WordEncoder.ToXml(nameSpace) + "\"";
+				s += " w:namespaceUri=\"" + Util.EncodeEscapeCharacters(nameSpace) + "\"";
 			}
 			
 			if(name != null)
 			{
-				s += " w:name=\"" + WordEncoder.ToXml(name) + "\"";
+				s += " w:name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
 			}
 
 			string result = "<w:customXml" + s + ">";

@@ -56,8 +56,8 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
 			// Attributes are read before the loop because once the reader moves off the start tag
 			// they can no longer be reached. An absent attribute leaves the field null.
-			name = reader.XmlReader.GetAttribute("element", Namespaces.Main);
-			ns = reader.XmlReader.GetAttribute("namespace", Namespaces.Main);
+			name = reader.XmlReader.GetAttribute("element", Independentsoft.Office.Namespace.W);
+			ns = reader.XmlReader.GetAttribute("namespace", Independentsoft.Office.Namespace.W);
 			
 			while (true)
 			{
@@ -67,161 +67,161 @@ namespace Independentsoft.Office.Word.CustomMarkup
 				if (reader.XmlReader.Depth > readerDepth)
 				{
 					// A later customXmlPr replaces any earlier one, so only the last one is kept.
-					if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlPr" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlPr" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						properties = new CustomXmlProperties(reader);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						Run run = new Run(reader);
 						content.Add(run);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "smartTag" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "smartTag" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						SmartTag smartTag = new SmartTag(reader);
 						content.Add(smartTag);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						CustomXmlRun customXmlRun = new CustomXmlRun(reader);
 						content.Add(customXmlRun);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						StructuredDocumentTagRun structuredDocumentTag = new StructuredDocumentTagRun(reader);
 						content.Add(structuredDocumentTag);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "fldSimple" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "fldSimple" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						SimpleField simpleField = new SimpleField(reader);
 						content.Add(simpleField);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "hyperlink" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "hyperlink" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						Hyperlink hyperlink = new Hyperlink(reader);
 						content.Add(hyperlink);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						ProofingError proofingError = new ProofingError(reader);
 						content.Add(proofingError);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(reader);
 						content.Add(rangePermissionEnd);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						RangePermissionStart rangePermissionStart = new RangePermissionStart(reader);
 						content.Add(rangePermissionStart);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						DeletedRunContent deleted = new DeletedRunContent(reader);
 						content.Add(deleted);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						InsertedRunContent inserted = new InsertedRunContent(reader);
 						content.Add(inserted);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						MoveFromRunContent moveFrom = new MoveFromRunContent(reader);
 						content.Add(moveFrom);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						MoveToRunContent moveTo = new MoveToRunContent(reader);
 						content.Add(moveTo);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespaces.Math)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.M)
 					{  
 						OfficeMath officeMath = new OfficeMath(reader);
 						content.Add(officeMath);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespaces.Math)
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.M)
 					{
 						MathParagraph mathParagraph = new MathParagraph(reader);
 						content.Add(mathParagraph);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
 						content.Add(bookmarkEnd);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						BookmarkStart bookmarkStart = new BookmarkStart(reader);
 						content.Add(bookmarkStart);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(reader);
 						content.Add(moveFromRangeEnd);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);
 						content.Add(moveFromRangeStart);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);
 						content.Add(moveToRangeEnd);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
 						content.Add(moveToRangeStart);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{
 						CustomXmlDeletionEnd rangeEnd = new CustomXmlDeletionEnd(reader);
 						content.Add(rangeEnd);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Main) 
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W) 
 					{
 						CustomXmlDeletionStart rangeStart = new CustomXmlDeletionStart(reader);
 						content.Add(rangeStart);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main) 
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W) 
 					{
 						CustomXmlInsertionEnd rangeEnd = new CustomXmlInsertionEnd(reader);
 						content.Add(rangeEnd);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Main) 
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W) 
 					{
 						CustomXmlInsertionStart rangeStart = new CustomXmlInsertionStart(reader);
 						content.Add(rangeStart);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main) 
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W) 
 					{
 						CustomXmlMoveFromEnd rangeEnd = new CustomXmlMoveFromEnd(reader);
 						content.Add(rangeEnd);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Main) 
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W) 
 					{
 						CustomXmlMoveFromStart rangeStart = new CustomXmlMoveFromStart(reader);
 						content.Add(rangeStart);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main) 
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W) 
 					{
 						CustomXmlMoveToEnd rangeEnd = new CustomXmlMoveToEnd(reader);
 						content.Add(rangeEnd);
 					}
-					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Main) 
+					else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W) 
 					{
 						CustomXmlMoveToStart rangeStart = new CustomXmlMoveToStart(reader);
 						content.Add(rangeStart);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
 						content.Add(commentRangeStart);
 					}
-					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Main)
+					else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 					{  
 						CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
 						content.Add(commentRangeEnd);
@@ -231,7 +231,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 				// Back at the starting depth there are two exit cases. One is the matching end
 				// tag. The other is a self-closing opening tag, which has no end tag, so without
 				// the IsEmptyElement check the loop would read past it.
-				if (reader.XmlReader.Depth == readerDepth && reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespaces.Main)
+				if (reader.XmlReader.Depth == readerDepth && reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
 				{
 					if(reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
@@ -311,12 +311,12 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
 			if(ns != null)
 			{
-				outer += " namespace=\"" + Internal.Util.EscapeXml(ns) + "\"";				
+				outer += " namespace=\"" + Util.EncodeEscapeCharacters(ns) + "\"";				
 			}
 
 			if(name != null)
 			{
-				outer += " element=\"" + Internal.Util.EscapeXml(name) + "\"";				
+				outer += " element=\"" + Util.EncodeEscapeCharacters(name) + "\"";				
 			}
 
 			// The element is always written as a start and end pair, never self-closing, even when

@@ -15,31 +15,31 @@ namespace Independentsoft.Office.Word.CustomMarkup
         {
         }
 
-        internal DataBinding(XmlReader reader)
+        internal DataBinding(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Attributes are read before the loop, while the reader is still on the start tag;
             // once it moves, GetAttribute would no longer see them. An absent attribute stays null
             // and is then left out by ToString.
-            prefixMappings = reader.GetAttribute("prefixMappings", Namespace.W);
-            storeItemID = reader.GetAttribute("storeItemID", Namespace.W);
-            xPath = reader.GetAttribute("xpath", Namespace.W);
+            prefixMappings = reader.XmlReader.GetAttribute("prefixMappings", Namespace.W);
+            storeItemID = reader.XmlReader.GetAttribute("storeItemID", Namespace.W);
+            xPath = reader.XmlReader.GetAttribute("xpath", Namespace.W);
 
             // Advances until the reader rests on this element's own end tag, or on the element
             // itself when it is self-closing, so the caller continues from a known position.
             while (true)
             {
-                if (reader.LocalName == "dataBinding" && reader.NamespaceURI == Namespace.W)
+                if (reader.XmlReader.LocalName == "dataBinding" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if (reader.NodeType == XmlNodeType.EndElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if (reader.IsEmptyElement)
+                    else if (reader.XmlReader.IsEmptyElement)
                     {
                         // A self-closing element has no end tag, so waiting for one would run into
                         // the following content.
@@ -48,7 +48,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
                 }
 
                 // Child nodes are passed over without being stored.
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -79,17 +79,17 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             if (prefixMappings != null)
             {
-                xml = xml + " w:prefixMappings=\"" + Util.EscapeAttribute(prefixMappings) + "\"";
+                xml = xml + " w:prefixMappings=\"" + Util.EncodeEscapeCharacters(prefixMappings) + "\"";
             }
 
             if (storeItemID != null)
             {
-                xml = xml + " w:storeItemID=\"" + Util.EscapeAttribute(storeItemID) + "\"";
+                xml = xml + " w:storeItemID=\"" + Util.EncodeEscapeCharacters(storeItemID) + "\"";
             }
 
             if (xPath != null)
             {
-                xml = xml + " w:xpath=\"" + Util.EscapeAttribute(xPath) + "\"";
+                xml = xml + " w:xpath=\"" + Util.EncodeEscapeCharacters(xPath) + "\"";
             }
             
             return "<w:dataBinding" + xml + "/>";

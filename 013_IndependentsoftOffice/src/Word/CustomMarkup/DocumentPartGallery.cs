@@ -18,29 +18,29 @@ namespace Independentsoft.Office.Word.CustomMarkup
         {
         }
 
-        internal DocumentPartGallery(XmlReader reader)
+        internal DocumentPartGallery(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Each iteration checks for a known child start tag and then checks for this element's
             // end, so the order of the children does not matter.
             while (true)
             {
-                if (reader.IsStartElement() && reader.LocalName == "category" && reader.NamespaceURI == Namespace.W)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "category" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    category = reader.GetAttribute("val", Namespace.W);
+                    category = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "gallery" && reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "gallery" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    gallery = reader.GetAttribute("val", Namespace.W);
+                    gallery = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "builtin" && reader.NamespaceURI == Namespace.W)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "builtin" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // A builtin element without a val attribute counts as set.
-                    string storedValue = reader.GetAttribute("val", Namespace.W);
+                    string storedValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (storedValue != null)
                     {
@@ -63,19 +63,19 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
                 // Stops on this element's end tag, or on the start tag when it is self-closing and
                 // therefore has no children.
-                if (reader.LocalName == "docPartGallery" && reader.NamespaceURI == Namespace.W)
+                if (reader.XmlReader.LocalName == "docPartGallery" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if (reader.NodeType == XmlNodeType.EndElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if (reader.IsEmptyElement)
+                    else if (reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -106,12 +106,12 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             if (category != null)
             {
-                xml = xml + " w:val=\"" + Util.EscapeAttribute(category) + "\"";
+                xml = xml + " w:val=\"" + Util.EncodeEscapeCharacters(category) + "\"";
             }
 
             if (gallery != null)
             {
-                xml = xml + " w:gallery=\"" + Util.EscapeAttribute(gallery) + "\"";
+                xml = xml + " w:gallery=\"" + Util.EncodeEscapeCharacters(gallery) + "\"";
             }
 
             // Both True and Off produce a child element with an explicit value; only False leaves

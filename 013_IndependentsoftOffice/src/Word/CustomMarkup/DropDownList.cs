@@ -19,20 +19,20 @@ namespace Independentsoft.Office.Word.CustomMarkup
         {
         }
 
-        internal DropDownList(XmlReader reader)
+        internal DropDownList(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Read while the reader is still on the dropDownList start tag, before the loop moves
             // past it.
-            lastValue = reader.GetAttribute("lastValue", Namespace.W);
+            lastValue = reader.XmlReader.GetAttribute("lastValue", Namespace.W);
 
             while (true)
             {
-                if (reader.IsStartElement() && reader.LocalName == "listItem" && reader.NamespaceURI == Namespace.W)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "listItem" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // The item constructor leaves the reader on the item's own end or self-closing
                     // tag, so the following Read moves on to the next sibling.
@@ -42,19 +42,19 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
                 // Checked after the listItem test so that a self-closing dropDownList, which has
                 // no items, ends the loop at once.
-                if (reader.LocalName == "dropDownList" && reader.NamespaceURI == Namespace.W)
+                if (reader.XmlReader.LocalName == "dropDownList" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if (reader.NodeType == XmlNodeType.EndElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if (reader.IsEmptyElement)
+                    else if (reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -87,7 +87,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             if (lastValue != null)
             {
-                 xml = xml + " w:lastValue=\"" + Util.EscapeAttribute(lastValue) + "\"";
+                 xml = xml + " w:lastValue=\"" + Util.EncodeEscapeCharacters(lastValue) + "\"";
             }
 
             // The element is always written with an open and a close tag, even when there are no

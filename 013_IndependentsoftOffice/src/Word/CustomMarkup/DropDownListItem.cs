@@ -15,28 +15,28 @@ namespace Independentsoft.Office.Word.CustomMarkup
         {
         }
 
-        internal DropDownListItem(XmlReader reader)
+        internal DropDownListItem(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Both attributes must be read before the loop moves the reader off the start tag; an
             // absent one stays null.
-            displayText = reader.GetAttribute("displayText", Namespace.W);
-            value = reader.GetAttribute("value", Namespace.W);
+            displayText = reader.XmlReader.GetAttribute("displayText", Namespace.W);
+            value = reader.XmlReader.GetAttribute("value", Namespace.W);
 
             // Moves to the end of this listItem so the parent parser resumes at the next sibling.
             while (true)
             {
-                if (reader.LocalName == "listItem" && reader.NamespaceURI == Namespace.W)
+                if (reader.XmlReader.LocalName == "listItem" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if (reader.NodeType == XmlNodeType.EndElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if (reader.IsEmptyElement)
+                    else if (reader.XmlReader.IsEmptyElement)
                     {
                         // Items are normally self-closing, and this break is what stops the loop
                         // for them.
@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
                     }
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -72,12 +72,12 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             if (displayText != null)
             {
-                xml = xml + " w:displayText=\"" + Util.EscapeAttribute(displayText) + "\"";
+                xml = xml + " w:displayText=\"" + Util.EncodeEscapeCharacters(displayText) + "\"";
             }
 
             if (value != null)
             {
-                xml = xml + " w:value=\"" + Util.EscapeAttribute(value) + "\"";
+                xml = xml + " w:value=\"" + Util.EncodeEscapeCharacters(value) + "\"";
             }
             
             return "<w:listItem" + xml + "/>";

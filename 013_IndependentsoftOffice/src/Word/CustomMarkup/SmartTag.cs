@@ -77,8 +77,8 @@ namespace Independentsoft.Office.Word.CustomMarkup
             string elementName = "smartTag";
             int startDepth = document.XmlReader.Depth;
 
-            name = document.XmlReader.GetAttribute("element", Utils.SchemaMain);
-            nameSpace = document.XmlReader.GetAttribute("uri", Utils.SchemaMain);
+            name = document.XmlReader.GetAttribute("element", Independentsoft.Office.Namespace.W);
+            nameSpace = document.XmlReader.GetAttribute("uri", Independentsoft.Office.Namespace.W);
 
             while (true)
             {
@@ -87,19 +87,19 @@ namespace Independentsoft.Office.Word.CustomMarkup
                 // recursively by its own constructor.
                 if (document.XmlReader.Depth > startDepth)
                 {
-                    if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "smartTagPr" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "smartTagPr" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         while (true)
                         {
                             // Each attr element becomes one property, read from its name, uri and
                             // val attributes in the main namespace; a missing attribute leaves
                             // that member null, and duplicates are all kept in document order.
-                            if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "attr" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                            if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "attr" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                             {
                                 SmartTagProperty property = new SmartTagProperty();
-                                property.Name = document.XmlReader.GetAttribute("name", Utils.SchemaMain);
-                                property.Namespace = document.XmlReader.GetAttribute("uri", Utils.SchemaMain);
-                                property.Value = document.XmlReader.GetAttribute("val", Utils.SchemaMain);
+                                property.Name = document.XmlReader.GetAttribute("name", Independentsoft.Office.Namespace.W);
+                                property.Namespace = document.XmlReader.GetAttribute("uri", Independentsoft.Office.Namespace.W);
+                                property.Value = document.XmlReader.GetAttribute("val", Independentsoft.Office.Namespace.W);
                                 properties.Add(property);
                             }
 
@@ -107,7 +107,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
                             // smartTagPr element; without the empty-element check an empty
                             // smartTagPr would leave the loop reading on into the smart tag's
                             // content and past it.
-                            if (document.XmlReader.LocalName == "smartTagPr" && document.XmlReader.NamespaceURI == Utils.SchemaMain && (document.XmlReader.NodeType == XmlNodeType.EndElement || document.XmlReader.IsEmptyElement == true))
+                            if (document.XmlReader.LocalName == "smartTagPr" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W && (document.XmlReader.NodeType == XmlNodeType.EndElement || document.XmlReader.IsEmptyElement == true))
                             {
                                 break;
                             }
@@ -115,67 +115,67 @@ namespace Independentsoft.Office.Word.CustomMarkup
                             document.XmlReader.Read();
                         }
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "r" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "r" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         Run run = new Run(document);
                         content.Add(run);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "smartTag" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "smartTag" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         SmartTag smartTag = new SmartTag(document);
                         content.Add(smartTag);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXml" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXml" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         CustomXmlRun customXml = new CustomXmlRun(document);
                         content.Add(customXml);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "sdt" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "sdt" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         StructuredDocumentTagRun structuredDocumentTag = new StructuredDocumentTagRun(document);
                         content.Add(structuredDocumentTag);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "fldSimple" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "fldSimple" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         Independentsoft.Office.Word.Fields.SimpleField simpleField = new Independentsoft.Office.Word.Fields.SimpleField(document);
                         content.Add(simpleField);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "hyperlink" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "hyperlink" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         Hyperlink hyperlink = new Hyperlink(document);
                         content.Add(hyperlink);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "proofErr" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "proofErr" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         ProofingError proofingError = new ProofingError(document);
                         content.Add(proofingError);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "permEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "permEnd" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         RangePermissionEnd permissionEnd = new RangePermissionEnd(document);
                         content.Add(permissionEnd);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "permStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "permStart" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         RangePermissionStart permissionStart = new RangePermissionStart(document);
                         content.Add(permissionStart);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "del" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "del" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         DeletedRunContent deletedRunContent = new DeletedRunContent(document);
                         content.Add(deletedRunContent);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "ins" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "ins" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         InsertedRunContent insertedRunContent = new InsertedRunContent(document);
                         content.Add(insertedRunContent);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveFrom" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveFrom" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         MoveFromRunContent moveFromRunContent = new MoveFromRunContent(document);
                         content.Add(moveFromRunContent);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveTo" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveTo" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         MoveToRunContent moveToRunContent = new MoveToRunContent(document);
                         content.Add(moveToRunContent);
@@ -190,82 +190,82 @@ namespace Independentsoft.Office.Word.CustomMarkup
                         Independentsoft.Office.Word.Math.MathParagraph mathParagraph = new Independentsoft.Office.Word.Math.MathParagraph(document);
                         content.Add(mathParagraph);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "bookmarkEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "bookmarkEnd" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         BookmarkEnd bookmarkEnd = new BookmarkEnd(document);
                         content.Add(bookmarkEnd);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "bookmarkStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "bookmarkStart" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         BookmarkStart bookmarkStart = new BookmarkStart(document);
                         content.Add(bookmarkStart);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveFromRangeEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveFromRangeEnd" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(document);
                         content.Add(moveFromRangeEnd);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveFromRangeStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveFromRangeStart" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(document);
                         content.Add(moveFromRangeStart);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveToRangeEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveToRangeEnd" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(document);
                         content.Add(moveToRangeEnd);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveToRangeStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "moveToRangeStart" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         MoveToRangeStart moveToRangeStart = new MoveToRangeStart(document);
                         content.Add(moveToRangeStart);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlDelRangeEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlDelRangeEnd" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(document);
                         content.Add(customXmlDeletionEnd);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlDelRangeStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlDelRangeStart" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(document);
                         content.Add(customXmlDeletionStart);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlInsRangeEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlInsRangeEnd" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(document);
                         content.Add(customXmlInsertionEnd);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlInsRangeStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlInsRangeStart" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(document);
                         content.Add(customXmlInsertionStart);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(document);
                         content.Add(customXmlMoveFromEnd);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlMoveFromRangeStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlMoveFromRangeStart" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(document);
                         content.Add(customXmlMoveFromStart);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlMoveToRangeEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlMoveToRangeEnd" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(document);
                         content.Add(customXmlMoveToEnd);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlMoveToRangeStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "customXmlMoveToRangeStart" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(document);
                         content.Add(customXmlMoveToStart);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "commentRangeStart" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "commentRangeStart" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         CommentRangeStart commentRangeStart = new CommentRangeStart(document);
                         content.Add(commentRangeStart);
                     }
-                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "commentRangeEnd" && document.XmlReader.NamespaceURI == Utils.SchemaMain)
+                    else if (document.XmlReader.IsStartElement() && document.XmlReader.LocalName == "commentRangeEnd" && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W)
                     {
                         CommentRangeEnd commentRangeEnd = new CommentRangeEnd(document);
                         content.Add(commentRangeEnd);
@@ -274,11 +274,11 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
                 // Parsing stops at the end tag at the starting depth; matching on depth as well as
                 // name keeps a nested smartTag's end tag from ending this one early.
-                if (document.XmlReader.Depth == startDepth && document.XmlReader.LocalName == elementName && document.XmlReader.NamespaceURI == Utils.SchemaMain && document.XmlReader.NodeType == XmlNodeType.EndElement)
+                if (document.XmlReader.Depth == startDepth && document.XmlReader.LocalName == elementName && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W && document.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (document.XmlReader.Depth == startDepth && document.XmlReader.LocalName == elementName && document.XmlReader.NamespaceURI == Utils.SchemaMain && document.XmlReader.IsEmptyElement == true)
+                else if (document.XmlReader.Depth == startDepth && document.XmlReader.LocalName == elementName && document.XmlReader.NamespaceURI == Independentsoft.Office.Namespace.W && document.XmlReader.IsEmptyElement == true)
                 {
                     break;
                 }
@@ -359,12 +359,12 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             if (nameSpace != null)
             {
-                value = value + " w:uri=\"" + Utils.EncodeXmlStringAttribute(nameSpace) + "\"";
+                value = value + " w:uri=\"" + Util.EncodeEscapeCharacters(nameSpace) + "\"";
             }
 
             if (name != null)
             {
-                value = value + " w:element=\"" + Utils.EncodeXmlStringAttribute(name) + "\"";
+                value = value + " w:element=\"" + Util.EncodeEscapeCharacters(name) + "\"";
             }
 
             string stringValue = "<w:smartTag" + value + ">";

@@ -31,17 +31,17 @@ namespace Independentsoft.Office.Word.CustomMarkup
             // XML-encoded so quotes and angle brackets cannot break the element.
             if(namespaceName != null)
             {
-                returnValue += "namespaceName=\"" + Util.XmlHelper.EncodeXml(namespaceName) + "\"";
+                returnValue += "namespaceName=\"" + Util.EncodeEscapeCharacters(namespaceName) + "\"";
             }
 
             if(name != null)
             {
-                returnValue += " name=\"" + Util.XmlHelper.EncodeXml(name) + "\"";
+                returnValue += " name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
             }            
 
             if(value != null)
             {
-                returnValue += " value=\"" + Util.XmlHelper.EncodeXml(value) + "\"";
+                returnValue += " value=\"" + Util.EncodeEscapeCharacters(value) + "\"";
             }
             
             // The attribute list is wrapped in a self-closing element, so with every field null

@@ -38,11 +38,11 @@ namespace Independentsoft.Office.Word.CustomMarkup
 		{
 			while(true)
 			{
-				if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtPr" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+				if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtPr" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					properties = new StructuredDocumentTagProperties(reader);
 				}
-				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtEndPr" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtEndPr" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					// Recorded even when no rPr follows, so an empty sdtEndPr can be written back
 					// as a self-closing element.
@@ -50,7 +50,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
                     while(true)
                     {
-					    if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+					    if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.W)
 					    {
 						    endCharacterProperties = new RunProperties(reader);
 					    }
@@ -58,7 +58,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
                         // A self-closing sdtEndPr ends here at once; otherwise reading goes on
                         // until its end tag, so rPr is the only child kept and any other child is
                         // stepped over.
-                        if(reader.XmlReader.LocalName == "sdtEndPr" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                        if(reader.XmlReader.LocalName == "sdtEndPr" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                         {
                             break;
                         }
@@ -66,157 +66,157 @@ namespace Independentsoft.Office.Word.CustomMarkup
                         reader.XmlReader.Read();
                     }
 				}
-				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
                     // Loop until the closing or self-closing sdtContent; each child reader is
                     // expected to leave the reader on its own end tag, so the Read below moves
                     // past it rather than skipping a sibling.
-                    while(!(reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+                    while(!(reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
                     {
 						// Children are stored in document order, since markers such as bookmark
 						// and permission starts and ends keep their meaning only in that order.
 						// Unrecognised children are skipped and are lost on write.
-						if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "p" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "p" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							Paragraph paragraph = new Paragraph(reader);
 							blockContents.Add(paragraph);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tbl" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tbl" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							Table table = new Table(reader);
 							blockContents.Add(table);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXml customXml = new CustomXml(reader);
 							blockContents.Add(customXml);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							StructuredDocumentTag structuredDocumentTag = new StructuredDocumentTag(reader);
 							blockContents.Add(structuredDocumentTag);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							ProofingError proofingError = new ProofingError(reader);
 							blockContents.Add(proofingError);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(reader);
 							blockContents.Add(rangePermissionEnd);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							RangePermissionStart rangePermissionStart = new RangePermissionStart(reader);
 							blockContents.Add(rangePermissionStart);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							DeletedRunContent deletedRunContent = new DeletedRunContent(reader);
 							blockContents.Add(deletedRunContent);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							InsertedRunContent insertedRunContent = new InsertedRunContent(reader);
 							blockContents.Add(insertedRunContent);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							MoveFromRunContent moveFromRunContent = new MoveFromRunContent(reader);
 							blockContents.Add(moveFromRunContent);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							MoveToRunContent moveToRunContent = new MoveToRunContent(reader);
 							blockContents.Add(moveToRunContent);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == MathConstants.MathNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.M)
 						{
 							Independentsoft.Office.Word.Math.OfficeMath officeMath = new Independentsoft.Office.Word.Math.OfficeMath(reader);
 							blockContents.Add(officeMath);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == MathConstants.MathNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.M)
 						{
 							Independentsoft.Office.Word.Math.MathParagraph  officeMathPara = new Independentsoft.Office.Word.Math.MathParagraph(reader);
 							blockContents.Add(officeMathPara);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
 							blockContents.Add(bookmarkEnd);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							BookmarkStart bookmarkStart = new BookmarkStart(reader);
 							blockContents.Add(bookmarkStart);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(reader);
 							blockContents.Add(moveFromRangeEnd);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);
 							blockContents.Add(moveFromRangeStart);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);
 							blockContents.Add(moveToRangeEnd);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
 							blockContents.Add(moveToRangeStart);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(reader);
 							blockContents.Add(customXmlDeletionEnd);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(reader);
 							blockContents.Add(customXmlDeletionStart);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(reader);
 							blockContents.Add(customXmlInsertionEnd);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(reader);
 							blockContents.Add(customXmlInsertionStart);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(reader);
 							blockContents.Add(customXmlMoveFromEnd);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(reader);
 							blockContents.Add(customXmlMoveFromStart);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(reader);
 							blockContents.Add(customXmlMoveToEnd);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(reader);
 							blockContents.Add(customXmlMoveToStart);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
 							blockContents.Add(commentRangeStart);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
 							blockContents.Add(commentRangeEnd);
@@ -225,7 +225,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
                         // Checked after each child is parsed as well as for an empty sdtContent;
                         // without it the Read below would step past the end tag and the loop would
                         // run on into the rest of the document.
-                        if(reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                        if(reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                         {
                             break;
                         }
@@ -237,7 +237,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 				// Exit only on this tag's own closing or self-closing sdt. A nested sdt inside
 				// sdtContent is consumed by its own recursive constructor, so its end tag never
 				// reaches this check.
-				if(reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == XmlNamespaceManager.DefaultNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+				if(reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}

@@ -69,24 +69,24 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// Expects the reader positioned on the checkBox element; the parse consumes through its
         /// end tag.
         /// </summary>
-        internal StructuredDocumentTagContentCheckBox(XmlReader reader)
+        internal StructuredDocumentTagContentCheckBox(InternalXmlReader reader)
         {
             ParseFromXml(reader);
         }
 
-        private void ParseFromXml(XmlReader reader)
+        private void ParseFromXml(InternalXmlReader reader)
         {
             while (true)
             {
                 // The reader is walked node by node; each recognised child overwrites the field it
                 // sets, so a repeated element leaves the last one's values.
-                if (reader.IsStartElement() && reader.LocalName == "checked" && reader.NamespaceURI == OpenXmlNamespaces.Word)//CT_OnOff
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "checked" && reader.XmlReader.NamespaceURI == Namespace.W14)//CT_OnOff
                 {
-                    string value1 = reader.GetAttribute("val", OpenXmlNamespaces.Word);
+                    string value1 = reader.XmlReader.GetAttribute("val", Namespace.W14);
 
                     if (value1 != null)
                     {
-                        if (ParserHelper.ParseBoolean(value1))
+                        if (Util.ParseBoolean(value1))
                         {
                             extendedBoolean = ExtendedBoolean.True;
                         }
@@ -103,27 +103,27 @@ namespace Independentsoft.Office.Word.CustomMarkup
                         extendedBoolean = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "checkedState" && reader.NamespaceURI == OpenXmlNamespaces.Word)//CT_Sym
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "checkedState" && reader.XmlReader.NamespaceURI == Namespace.W14)//CT_Sym
                 {
-                    checkedStateSymbol = reader.GetAttribute("val", OpenXmlNamespaces.Word);
-                    checkedStateFont = reader.GetAttribute("font", OpenXmlNamespaces.Word);
+                    checkedStateSymbol = reader.XmlReader.GetAttribute("val", Namespace.W14);
+                    checkedStateFont = reader.XmlReader.GetAttribute("font", Namespace.W14);
 
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "uncheckedState" && reader.NamespaceURI == OpenXmlNamespaces.Word)//CT_Sym
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "uncheckedState" && reader.XmlReader.NamespaceURI == Namespace.W14)//CT_Sym
                 {
-                    uncheckedStateSymbol = reader.GetAttribute("val", OpenXmlNamespaces.Word);
-                    uncheckedStateFont = reader.GetAttribute("font", OpenXmlNamespaces.Word);
+                    uncheckedStateSymbol = reader.XmlReader.GetAttribute("val", Namespace.W14);
+                    uncheckedStateFont = reader.XmlReader.GetAttribute("font", Namespace.W14);
                 }
                 
                 // The loop ends only on the checkBox end tag or on an empty checkBox element,
                 // leaving the reader positioned there; input without that tag keeps reading until
                 // the reader stops advancing.
-                if (reader.LocalName == "checkBox" && reader.NamespaceURI == OpenXmlNamespaces.Word && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))//CT_SdtCheckbox
+                if (reader.XmlReader.LocalName == "checkBox" && reader.XmlReader.NamespaceURI == Namespace.W14 && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))//CT_SdtCheckbox
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

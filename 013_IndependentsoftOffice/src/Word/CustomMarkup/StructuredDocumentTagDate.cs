@@ -71,16 +71,16 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// <summary>
         /// Expects the reader on the date element, as its fullDate attribute is read first.
         /// </summary>
-        internal StructuredDocumentTagDate(XmlReader reader)
+        internal StructuredDocumentTagDate(InternalXmlReader reader)
         {
             ParseFromXml(reader);
         }
 
-        private void ParseFromXml(XmlReader reader)
+        private void ParseFromXml(InternalXmlReader reader)
         {
             // fullDate is read from the date element itself before the loop moves the reader past
             // it.
-            string fullDate = reader.GetAttribute("fullDate", OpenXmlNamespaces.Word);
+            string fullDate = reader.XmlReader.GetAttribute("fullDate", Namespace.W);
 
             if (fullDate != null)
             {
@@ -94,43 +94,43 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             while (true)
             {
-                if (reader.IsStartElement() && reader.LocalName == "calendar" && reader.NamespaceURI == OpenXmlNamespaces.Word)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "calendar" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string val = reader.GetAttribute("val", OpenXmlNamespaces.Word);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     // A missing or empty val keeps the previous calendar type, which starts as
                     // None.
                     if ((val != null) && (val.Length > 0))
                     {
-                        calendarType = ParserHelper.ParseCalendarType(val);
+                        calendarType = global::bv.ParseCalendarType(val);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "dateFormat" && reader.NamespaceURI == OpenXmlNamespaces.Word)//ST_String
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "dateFormat" && reader.XmlReader.NamespaceURI == Namespace.W)//ST_String
                 {
-                    dateString = reader.GetAttribute("val", OpenXmlNamespaces.Word);
+                    dateString = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "lid" && reader.NamespaceURI == OpenXmlNamespaces.Word)//ST_Lang
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "lid" && reader.XmlReader.NamespaceURI == Namespace.W)//ST_Lang
                 {
-                    dateLanguageString = reader.GetAttribute("val", OpenXmlNamespaces.Word);
+                    dateLanguageString = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "storeMappedDataAs" && reader.NamespaceURI == OpenXmlNamespaces.Word)//ST_DateMappingType
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "storeMappedDataAs" && reader.XmlReader.NamespaceURI == Namespace.W)//ST_DateMappingType
                 {
-                    string val = reader.GetAttribute("val", OpenXmlNamespaces.Word);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if ((val != null) && (val.Length > 0))
                     {
-                        dateMap = ParserHelper.ParseDateMappingType(val);
+                        dateMap = global::bv.ParseDateMappingType(val);
                     }
                 }                
 
                 // The loop ends only on the date end tag or an empty date element; an empty date
                 // element stops at once after its fullDate is read.
-                if (reader.LocalName == "date" && reader.NamespaceURI == OpenXmlNamespaces.Word && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "date" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -173,23 +173,23 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             if (dateString != null)
             {
-                result = result + "<w:dateFormat w:val=\"" + ParserHelper.Encode(dateString) + "\" />";
+                result = result + "<w:dateFormat w:val=\"" + Util.EncodeEscapeCharacters(dateString) + "\" />";
             }
 
             if (dateLanguageString != null)
             {
-                result = result + "<w:lid w:val=\"" + ParserHelper.Encode(dateLanguageString) + "\" />";
+                result = result + "<w:lid w:val=\"" + Util.EncodeEscapeCharacters(dateLanguageString) + "\" />";
             }
 
             // None is the unset state; that element is left out rather than written with a value.
             if (dateMap != DateMappingType.None)
             {
-                result = result + "<w:storeMappedDataAs w:val=\"" + ParserHelper.GetString(dateMap) + "\" />";
+                result = result + "<w:storeMappedDataAs w:val=\"" + global::bv.FormatDateMappingType(dateMap) + "\" />";
             }
 
             if (calendarType != CalendarType.None)
             {
-                result = result + "<w:calendar w:val=\"" + ParserHelper.GetString(calendarType) + "\" />";
+                result = result + "<w:calendar w:val=\"" + global::bv.FormatCalendarType(calendarType) + "\" />";
             }
 
             result += "</w:date>";

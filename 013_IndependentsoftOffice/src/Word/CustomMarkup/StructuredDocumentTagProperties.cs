@@ -12,6 +12,14 @@ namespace Independentsoft.Office.Word.CustomMarkup
     public class StructuredDocumentTagProperties
     {
         /// <summary>
+        /// True when the markup is what an instance with no settings writes, so callers can leave it out.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == new StructuredDocumentTagProperties().ToString();
+        }
+
+        /// <summary>
         /// This is never null, because it has no setter and is always replaced with a new instance.
         /// </summary>
         private RunProperties properties = new RunProperties();
@@ -57,7 +65,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// <summary>
         /// The reader is expected to be positioned on the sdtPr start element.
         /// </summary>
-        internal StructuredDocumentTagProperties(XmlReader reader)
+        internal StructuredDocumentTagProperties(InternalXmlReader reader)
         {
             Parse(reader);
         }
@@ -67,40 +75,40 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// are skipped and not kept. A repeated element overwrites the earlier value, except for
         /// the extension XML, which accumulates.
         /// </summary>
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // The loop ends at the closing sdtPr tag, or at once if sdtPr is self-closing, because
             // an empty element never produces an EndElement node. Each branch must leave the
             // reader inside sdtPr so the bottom Read can advance it.
-            while(!(reader.LocalName == "sdtPr" && reader.NamespaceURI == Namespace.W && reader.NodeType == XmlNodeType.EndElement) && !(reader.LocalName == "sdtPr" && reader.NamespaceURI == Namespace.W && reader.IsEmptyElement))
+            while(!(reader.XmlReader.LocalName == "sdtPr" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.NodeType == XmlNodeType.EndElement) && !(reader.XmlReader.LocalName == "sdtPr" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsEmptyElement))
             {
-                if(reader.LocalName == "rPr" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                if(reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     // A new rPr replaces the default empty run properties.
                     properties = new RunProperties(reader);
                 }
-                else if(reader.LocalName == "alias" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "alias" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    alias = reader.GetAttribute("val", Namespace.W);                    
+                    alias = reader.XmlReader.GetAttribute("val", Namespace.W);                    
                 }
-                else if(reader.LocalName == "dataBinding" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "dataBinding" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     dataBinding = new DataBinding(reader);                    
                 }
-                else if(reader.LocalName == "lock" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "lock" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string attribute = reader.GetAttribute("val", Namespace.W);
+                    string attribute = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     // An empty or missing val keeps locking at None, so no lock element is written
                     // back.
                     if (attribute != null && attribute.Length > 0)
                     {
-                        locking = Util.ParseLockingType(attribute);
+                        locking = global::bv.ParseLockingType(attribute);
                     }
                 }
-                else if (reader.LocalName == "id" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "id" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string attribute = reader.GetAttribute("val", Namespace.W);
+                    string attribute = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     // An id with non-numeric or out-of-range text makes Int64.Parse throw, and the
                     // whole parse fails. An empty val leaves id at -1 and hasID false.
@@ -110,35 +118,35 @@ namespace Independentsoft.Office.Word.CustomMarkup
                         hasID = true;
                     }
                 }
-                else if(reader.LocalName == "tag" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "tag" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    tag = reader.GetAttribute("val", Namespace.W);                    
+                    tag = reader.XmlReader.GetAttribute("val", Namespace.W);                    
                 }
-                else if(reader.LocalName == "placeholder" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "placeholder" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     // The inner loop walks the whole placeholder subtree, so the outer Read only
                     // moves past the placeholder end tag. If there are several docPart children,
                     // the last one wins.
-                    while(!(reader.LocalName == "placeholder" && reader.NamespaceURI == Namespace.W && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+                    while(!(reader.XmlReader.LocalName == "placeholder" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
                     {
-                        if(reader.LocalName == "docPart" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                        if(reader.XmlReader.LocalName == "docPart" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                         {
-                            placeholder = reader.GetAttribute("val", Namespace.W);
+                            placeholder = reader.XmlReader.GetAttribute("val", Namespace.W);
                         }
 
-                        reader.Read();
+                        reader.XmlReader.Read();
                     }
                 }
-                else if(reader.LocalName == "showingPlcHdr" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "showingPlcHdr" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     // Three states are recorded. False means the element was absent, Off means it
                     // was present with a false value, and True means it was present with a true
                     // value or with no val at all, since a bare on/off element counts as on.
                     // ToString relies on this to write the element back in the same form.
-                    string attribute = reader.GetAttribute("val", Namespace.W);
+                    string attribute = reader.XmlReader.GetAttribute("val", Namespace.W);
                     if (attribute != null )
                     {
-                        if (Util.IsOn(attribute))
+                        if (Util.ParseBoolean(attribute))
                         {
                             showingPlaceholderText = ExtendedBoolean.True;
                         }
@@ -152,14 +160,14 @@ namespace Independentsoft.Office.Word.CustomMarkup
                         showingPlaceholderText = ExtendedBoolean.True;
                     }
                 }
-                else if(reader.LocalName == "temporary" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "temporary" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     // This follows the same three-state rule as showingPlcHdr: no val attribute
                     // means True, and a false value means Off, not False.
-                    string attribute = reader.GetAttribute("val", Namespace.W);
+                    string attribute = reader.XmlReader.GetAttribute("val", Namespace.W);
                     if (attribute != null)
                     {
-                        if (Util.IsOn(attribute))
+                        if (Util.ParseBoolean(attribute))
                         {
                             temporary = ExtendedBoolean.True;
                         }
@@ -173,66 +181,66 @@ namespace Independentsoft.Office.Word.CustomMarkup
                         temporary = ExtendedBoolean.True;
                     }
                 }
-                else if(reader.LocalName == "bibliography" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "bibliography" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     // Marker elements only set their flag. Their attributes and children are not
                     // read.
                     isBibliography = true;
                 }
-                else if(reader.LocalName == "citation" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "citation" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
 				{
                     isCitation = true;
                 }
-                else if(reader.LocalName == "comboBox" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "comboBox" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
 				{
                     comboBox = new ComboBox(reader);
                 }
-                else if(reader.LocalName == "checkBox" && reader.NamespaceURI == Namespace.W14 && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "checkBox" && reader.XmlReader.NamespaceURI == Namespace.W14 && reader.XmlReader.IsStartElement())
 				{
                     checkBox = new StructuredDocumentTagContentCheckBox(reader);
                 }
-                else if(reader.LocalName == "date" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "date" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
 				{
                     date = new StructuredDocumentTagDate(reader);
                 }
-                else if(reader.LocalName == "docPartObj" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "docPartObj" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
 				{
                     documentPartGallery = new DocumentPartGallery(reader);
                 }
-                else if(reader.LocalName == "docPartList" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "docPartList" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
 				{
                     builtinDocumentPart = new BuiltinDocumentPart(reader);
                 }
-                else if(reader.LocalName == "dropDownList" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "dropDownList" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
 				{
                     dropDownList = new DropDownList(reader);
                 }
-                else if(reader.LocalName == "equation" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "equation" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
 				{
                     isEquation = true;
                 }
-                else if(reader.LocalName == "group" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "group" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
 				{
                     isGroup = true;
                 }
-                else if(reader.LocalName == "picture" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "picture" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
 				{
                     isPicture = true;
                 }
-                else if(reader.LocalName == "richText" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "richText" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
 				{
                     isRichText = true;
                 }
-                else if(reader.LocalName == "text" && reader.NamespaceURI == Namespace.W && reader.IsStartElement())
+                else if(reader.XmlReader.LocalName == "text" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     text = new StructuredDocumentTagText();
 
                     // A text element without a val attribute gives MultiLine True. Any value that
                     // Util.IsOn rejects gives Off.
-                    string attribute = reader.GetAttribute("val", Namespace.W);
+                    string attribute = reader.XmlReader.GetAttribute("val", Namespace.W);
                     if (attribute != null)
                     {
-                        if (Util.IsOn(attribute))
+                        if (Util.ParseBoolean(attribute))
                         {
                             text.MultiLine = ExtendedBoolean.True;
                         }
@@ -246,17 +254,17 @@ namespace Independentsoft.Office.Word.CustomMarkup
                         text.MultiLine = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.IsStartElement() && (reader.NamespaceURI == Namespace.W15 || reader.NamespaceURI == Namespace.W14))
+                else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.NamespaceURI == Namespace.W15 || reader.XmlReader.NamespaceURI == Namespace.W14))
                 {
                     // ReadOuterXml already moves the reader past this element, so the loop skips
                     // the Read at the bottom. Reading again would step over the next sibling and
                     // lose it. Several extension elements are joined in document order; the first
                     // += on a null field simply yields the element text.
-                    extendedPropertiesXml += reader.ReadOuterXml();
+                    extendedPropertiesXml += reader.XmlReader.ReadOuterXml();
                     continue;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -347,7 +355,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
             string propertiesString = properties.ToString();
             // The rPr element is written only when the run properties produce some content, so an
             // empty rPr is not emitted.
-            if (RunProperties.StringContent(propertiesString))
+            if (!RunProperties.IsEmpty(propertiesString))
             {
                 output += propertiesString;
             }
@@ -362,7 +370,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             if (locking != LockingType.None)
             {
-                output += "<w:lock w:val=\"" + Util.ToString(locking) + "\" />";
+                output += "<w:lock w:val=\"" + global::bv.FormatLockingType(locking) + "\" />";
             }
 
             // hasID is checked as well as the value, so an id set through the ID property or read

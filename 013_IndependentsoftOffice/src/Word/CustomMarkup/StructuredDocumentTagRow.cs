@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using Independentsoft.Office.Word.Math;
 using Independentsoft.Office.Word.Tables;
-using Independentsoft.Office.Word.Xml;
 
 namespace Independentsoft.Office.Word.CustomMarkup
 {
@@ -82,11 +81,11 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             while (true)
             {
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtPr" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtPr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     properties = new StructuredDocumentTagProperties(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtEndPr" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtEndPr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // The flag is set even when sdtEndPr holds no rPr, so ToString can still write
                     // an empty <w:sdtEndPr /> and the element survives a round trip.
@@ -94,7 +93,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
                     while (true)
                     {
-                        if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             endCharacterRunProperties = new RunProperties(reader);
                         }
@@ -102,7 +101,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
                         // Stops on the closing tag or on a self-closing <w:sdtEndPr/>. An empty
                         // element has no end tag, so without the IsEmptyElement check the loop
                         // would run on into the following siblings.
-                        if (reader.XmlReader.LocalName == "sdtEndPr" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing && (reader.XmlReader.NodeType == XmlNodeType.EndElement || (reader.XmlReader.IsEmptyElement)))
+                        if (reader.XmlReader.LocalName == "sdtEndPr" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || (reader.XmlReader.IsEmptyElement)))
                         {
                             break;
                         }
@@ -110,149 +109,149 @@ namespace Independentsoft.Office.Word.CustomMarkup
                         reader.XmlReader.Read();
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     while (true)
                     {
                         // Each child type is matched by local name and namespace together.
                         // Elements that match no branch are skipped by the Read below and do not
                         // end up in content, so unknown row-level markup is lost on a round trip.
-                        if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tr" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tr" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             Row row = new Row(reader);
                             content.Add(row);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             CustomXmlRow customXmlRow = new CustomXmlRow(reader);
                             content.Add(customXmlRow);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             StructuredDocumentTagRow structuredDocumentTagRow = new StructuredDocumentTagRow(reader);
                             content.Add(structuredDocumentTagRow);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             ProofingError proofingError = new ProofingError(reader);
                             content.Add(proofingError);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             RangePermissionEnd permissionEnd = new RangePermissionEnd(reader);
                             content.Add(permissionEnd);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             RangePermissionStart permissionStart = new RangePermissionStart(reader);
                             content.Add(permissionStart);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             DeletedRunContent deletedContent = new DeletedRunContent(reader);
                             content.Add(deletedContent);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             InsertedRunContent insertedContent = new InsertedRunContent(reader);
                             content.Add(insertedContent);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             MoveFromRunContent moveFromContent = new MoveFromRunContent(reader);
                             content.Add(moveFromContent);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             MoveToRunContent moveToContent = new MoveToRunContent(reader);
                             content.Add(moveToContent);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespaces.Math)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             OfficeMath officeMath = new OfficeMath(reader);
                             content.Add(officeMath);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespaces.Math)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.M)
                         {
                             MathParagraph mathParagraph = new MathParagraph(reader);
                             content.Add(mathParagraph);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             BookmarkEnd end = new BookmarkEnd(reader);
                             content.Add(end);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             BookmarkStart start = new BookmarkStart(reader);
                             content.Add(start);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             MoveFromRangeEnd end = new MoveFromRangeEnd(reader);
                             content.Add(end);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             MoveFromRangeStart start = new MoveFromRangeStart(reader);
                             content.Add(start);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             MoveToRangeEnd end = new MoveToRangeEnd(reader);
                             content.Add(end);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             MoveToRangeStart start = new MoveToRangeStart(reader);
                             content.Add(start);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(reader);
                             content.Add(customXmlDeletionEnd);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(reader);
                             content.Add(customXmlDeletionStart);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(reader);
                             content.Add(customXmlInsertionEnd);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(reader);
                             content.Add(customXmlInsertionStart);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(reader);
                             content.Add(customXmlMoveFromEnd);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(reader);
                             content.Add(customXmlMoveFromStart);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(reader);
                             content.Add(customXmlMoveToEnd);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(reader);
                             content.Add(customXmlMoveToStart);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             CommentRangeStart start = new CommentRangeStart(reader);
                             content.Add(start);
                         }
-                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing)
+                        else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
                             CommentRangeEnd end = new CommentRangeEnd(reader);
                             content.Add(end);
@@ -261,7 +260,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
                         // Ends the content scan on </w:sdtContent> or on a self-closing
                         // <w:sdtContent/>. Child constructors are expected to leave the reader on
                         // their own end node, so the shared Read below steps past it.
-                        if (reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing && (reader.XmlReader.NodeType == XmlNodeType.EndElement || (reader.XmlReader.IsEmptyElement)))
+                        if (reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || (reader.XmlReader.IsEmptyElement)))
                         {
                             break;
                         }
@@ -273,7 +272,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
                 // The outer loop ends only on the sdt end tag or an empty sdt element. Nested sdt
                 // elements are consumed by their own recursive constructor, so this test does not
                 // stop early at an inner sdt.
-                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespaces.Wordprocessing && (reader.XmlReader.NodeType == XmlNodeType.EndElement || (reader.XmlReader.IsEmptyElement)))
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || (reader.XmlReader.IsEmptyElement)))
                 {
                     break;
                 }

@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 		{
 		}
 
-		internal StructuredDocumentTagRun(XmlReader reader)
+		internal StructuredDocumentTagRun(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
@@ -43,19 +43,19 @@ namespace Independentsoft.Office.Word.CustomMarkup
 			content.Add(contentElement);
 		}
 
-		private void Parse(XmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			// Consumes everything up to the matching </w:sdt> end tag (or a self-closing
 			// <w:sdt/>), so the reader is left on this element's end when the caller resumes. A
 			// nested sdt inside sdtContent is handed to a new instance, which consumes its own end
 			// tag, so this loop never sees the inner </w:sdt>.
-			while (reader.IsStartElement() || reader.LocalName != "sdt" || reader.NamespaceURI != Namespace.w)
+			while (reader.XmlReader.IsStartElement() || reader.XmlReader.LocalName != "sdt" || reader.XmlReader.NamespaceURI != Namespace.W)
 			{
-				if (reader.IsStartElement() && reader.LocalName == "sdtPr" && reader.NamespaceURI == Namespace.w)
+				if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtPr" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					properties = new StructuredDocumentTagProperties(reader);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "sdtEndPr" && reader.NamespaceURI == Namespace.w)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtEndPr" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					// Set before any child is read, so an empty sdtEndPr is still remembered and
 					// written back as <w:sdtEndPr/> even though endProperties stays empty.
@@ -64,178 +64,178 @@ namespace Independentsoft.Office.Word.CustomMarkup
 					// Reads through sdtEndPr only. The explicit break covers the self-closing form
 					// <w:sdtEndPr/>, which produces no end element and would otherwise let the
 					// loop run past it into the following siblings.
-					while (reader.IsStartElement() || reader.LocalName != "sdtEndPr" || reader.NamespaceURI != Namespace.w)
+					while (reader.XmlReader.IsStartElement() || reader.XmlReader.LocalName != "sdtEndPr" || reader.XmlReader.NamespaceURI != Namespace.W)
 					{
-						if (reader.IsStartElement() && reader.LocalName == "rPr" && reader.NamespaceURI == Namespace.w)
+						if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							endProperties = new RunProperties(reader);
 						}
-						else if (reader.LocalName == "sdtEndPr" && reader.NamespaceURI == Namespace.w && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+						else if (reader.XmlReader.LocalName == "sdtEndPr" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
 
-						reader.Read();
+						reader.XmlReader.Read();
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "sdtContent" && reader.NamespaceURI == Namespace.w)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					// Every recognized child is consumed by its own constructor; unrecognized
 					// elements and text are stepped over one node at a time and dropped, so they
 					// are lost on output.
-					while (reader.IsStartElement() || reader.LocalName != "sdtContent" || reader.NamespaceURI != Namespace.w)
+					while (reader.XmlReader.IsStartElement() || reader.XmlReader.LocalName != "sdtContent" || reader.XmlReader.NamespaceURI != Namespace.W)
 					{
-						if (reader.IsStartElement() && reader.LocalName == "r" && reader.NamespaceURI == Namespace.w)
+						if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							Run run = new Run(reader);
 							content.Add(run);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "smartTag" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "smartTag" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							SmartTag smartTag = new SmartTag(reader);
 							content.Add(smartTag);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "customXml" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlRun customXmlRun = new CustomXmlRun(reader);
 							content.Add(customXmlRun);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "sdt" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							StructuredDocumentTagRun structuredDocumentTagRun = new StructuredDocumentTagRun(reader);
 							content.Add(structuredDocumentTagRun);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "fldSimple" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "fldSimple" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							Independentsoft.Office.Word.Fields.SimpleField simpleField = new Independentsoft.Office.Word.Fields.SimpleField(reader);
 							content.Add(simpleField);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "hyperlink" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "hyperlink" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							Hyperlink hyperlink = new Hyperlink(reader);
 							content.Add(hyperlink);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "proofErr" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							ProofingError proofingError = new ProofingError(reader);
 							content.Add(proofingError);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "permEnd" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(reader);
 							content.Add(rangePermissionEnd);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "permStart" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							RangePermissionStart rangePermissionStart = new RangePermissionStart(reader);
 							content.Add(rangePermissionStart);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "del" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							DeletedRunContent deleted = new DeletedRunContent(reader);
 							content.Add(deleted);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "ins" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							InsertedRunContent inserted = new InsertedRunContent(reader);
 							content.Add(inserted);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "moveFrom" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							MoveFromRunContent moveFrom = new MoveFromRunContent(reader);
 							content.Add(moveFrom);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "moveTo" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							MoveToRunContent moveTo = new MoveToRunContent(reader);
 							content.Add(moveTo);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "oMath" && reader.NamespaceURI == Namespace.officeMath)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.M)
 						{
 							Independentsoft.Office.Word.Math.OfficeMath officeMath = new Independentsoft.Office.Word.Math.OfficeMath(reader);
 							content.Add(officeMath);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "oMathPara" && reader.NamespaceURI == Namespace.officeMath)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.M)
 						{
 							Independentsoft.Office.Word.Math.MathParagraph paragraph = new Independentsoft.Office.Word.Math.MathParagraph(reader);
 							content.Add(paragraph);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "bookmarkEnd" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
 							content.Add(bookmarkEnd);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "bookmarkStart" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							BookmarkStart bookmarkStart = new BookmarkStart(reader);
 							content.Add(bookmarkStart);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "moveFromRangeEnd" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(reader);
 							content.Add(moveFromRangeEnd);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "moveFromRangeStart" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);
 							content.Add(moveFromRangeStart);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "moveToRangeEnd" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);
 							content.Add(moveToRangeEnd);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "moveToRangeStart" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
 							content.Add(moveToRangeStart);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "customXmlDelRangeEnd" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(reader);
 							content.Add(customXmlDeletionEnd);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "customXmlDelRangeStart" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(reader);
 							content.Add(customXmlDeletionStart);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "customXmlInsRangeEnd" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(reader);
 							content.Add(customXmlInsertionEnd);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "customXmlInsRangeStart" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(reader);
 							content.Add(customXmlInsertionStart);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "customXmlMoveFromRangeEnd" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(reader);
 							content.Add(customXmlMoveFromEnd);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "customXmlMoveFromRangeStart" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(reader);
 							content.Add(customXmlMoveFromStart);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "customXmlMoveToRangeEnd" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(reader);
 							content.Add(customXmlMoveToEnd);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "customXmlMoveToRangeStart" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(reader);
 							content.Add(customXmlMoveToStart);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "commentRangeStart" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
 							content.Add(commentRangeStart);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "commentRangeEnd" && reader.NamespaceURI == Namespace.w)
+						else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
 							content.Add(commentRangeEnd);
@@ -243,34 +243,34 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
 						// This check runs after the child handlers, so it also stops an empty
 						// <w:sdtContent/>, which has no end element to match on.
-						if (reader.LocalName == "sdtContent" && reader.NamespaceURI == Namespace.w)
+						if (reader.XmlReader.LocalName == "sdtContent" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
-							if (reader.NodeType == XmlNodeType.EndElement)
+							if (reader.XmlReader.NodeType == XmlNodeType.EndElement)
 							{
 								break;
 							}
-							else if (reader.IsEmptyElement)
+							else if (reader.XmlReader.IsEmptyElement)
 							{
 								break;
 							}
 						}
 
-						reader.Read();
+						reader.XmlReader.Read();
 					}
 				}
 
 				// Checked after each branch so the outer loop also ends on a self-closing
 				// <w:sdt/>; without it, Read would move past the element and parsing would
 				// continue into the parent's siblings.
-				if (reader.LocalName == "sdt" && reader.NamespaceURI == Namespace.w)
+				if (reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					if (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)
+					if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
 						break;
 					}
 				}
 
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 
@@ -331,7 +331,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 			string xml = "<w:sdt>";
 			string propertiesXml = properties.ToString();
 
-			if (StructuredDocumentTagProperties.IsNullOrEmpty(propertiesXml) == false)
+			if (StructuredDocumentTagProperties.IsEmpty(propertiesXml) == false)
 			{
 				xml += propertiesXml;
 			}
@@ -340,7 +340,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 			// only decides whether an empty <w:sdtEndPr/> is written when there is no formatting.
 			string endPropertiesXml = endProperties.ToString();
 
-			if (RunProperties.IsNullOrEmpty(endPropertiesXml) == false)
+			if (RunProperties.IsEmpty(endPropertiesXml) == false)
 			{
 				xml = xml + "<w:sdtEndPr>" + endPropertiesXml + "</w:sdtEndPr>";
 			}

@@ -28,7 +28,7 @@ namespace Independentsoft.Office.Word.Drawing
         private Unit distanceLeft;
         private Unit distanceRight;
 
-        private NonVisualGraphicFrameProperties graphicFrameProperties = new NonVisualGraphicFrameProperties();
+        private GraphicFrameLocking graphicFrameProperties = new GraphicFrameLocking();
         private NonVisualDrawingProperties nonvisualDrawingProperties = new NonVisualDrawingProperties();
 
         private String anchorId;
@@ -63,17 +63,17 @@ namespace Independentsoft.Office.Word.Drawing
             this.graphicObject = graphicObject;
         }
 
-        internal Anchor(XmlReaderWrapper wrapper)
+        internal Anchor(InternalXmlReader wrapper)
         {
             // The wrapper's reader must be positioned on the wp:anchor start tag.
             Parse(wrapper);
         }
 
-        private void Parse(XmlReaderWrapper wrapper)
+        private void Parse(InternalXmlReader wrapper)
         {
             // All attributes are read first, while the reader is still on the anchor start tag;
             // the child loop below moves it away.
-            XmlReader reader = wrapper.Reader;
+            XmlReader reader = wrapper.XmlReader;
 
             string distanceAboveString = reader.GetAttribute("distT");
             string distanceRightString = reader.GetAttribute("distR");
@@ -97,12 +97,12 @@ namespace Independentsoft.Office.Word.Drawing
             // flags, null for distances, and 0 for relativeHeight.
             if (allowOverlapString != null && allowOverlapString.Length > 0)
             {
-                allowOverlap = ValueParser.ParseBoolean(allowOverlapString);
+                allowOverlap = JavaConversions.isAllowOverlap(allowOverlapString);
             }
 
             if (behindDocString != null && behindDocString.Length > 0)
             {
-                displayBehindText = ValueParser.ParseBoolean(behindDocString);
+                displayBehindText = JavaConversions.isAllowOverlap(behindDocString);
             }
 
             if (distanceAboveString != null && distanceAboveString.Length > 0)
@@ -127,17 +127,17 @@ namespace Independentsoft.Office.Word.Drawing
 
             if (hiddenString != null && hiddenString.Length > 0)
             {
-                isHidden = ValueParser.ParseBoolean(hiddenString);
+                isHidden = JavaConversions.isAllowOverlap(hiddenString);
             }
 
             if (layoutInCellString != null && layoutInCellString.Length > 0)
             {
-                isLayoutInCell = ValueParser.ParseBoolean(layoutInCellString);
+                isLayoutInCell = JavaConversions.isAllowOverlap(layoutInCellString);
             }
 
             if (lockedString != null && lockedString.Length > 0)
             {
-                isLocked = ValueParser.ParseBoolean(lockedString);
+                isLocked = JavaConversions.isAllowOverlap(lockedString);
             }
 
             if (relativeHeightString != null && relativeHeightString.Length > 0)
@@ -147,7 +147,7 @@ namespace Independentsoft.Office.Word.Drawing
 
             if (simplePosAttrString != null && simplePosAttrString.Length > 0)
             {
-                useSimplePositioning = ValueParser.ParseBoolean(simplePosAttrString);
+                useSimplePositioning = JavaConversions.isAllowOverlap(simplePosAttrString);
             }
 
             // The reader starts on the wp:anchor start tag and this loop walks its children until
@@ -161,55 +161,55 @@ namespace Independentsoft.Office.Word.Drawing
                     reader.Read();
                 }
 
-                if (reader.LocalName == "simplePos" && reader.NamespaceURI == Namespace.WordProcessingDrawing && reader.IsStartElement())
+                if (reader.LocalName == "simplePos" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
                 {
                     this.simplePositioningCoordinates = new SimplePositioningCoordinates(wrapper);
                 }
-                else if (reader.LocalName == "positionH" && reader.NamespaceURI == Namespace.WordProcessingDrawing && reader.IsStartElement())
+                else if (reader.LocalName == "positionH" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
                 {
                     this.horizontalPositioning = new HorizontalPositioning(wrapper);
                 }
-                else if (reader.LocalName == "positionV" && reader.NamespaceURI == Namespace.WordProcessingDrawing && reader.IsStartElement())
+                else if (reader.LocalName == "positionV" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
                 {
                     this.verticalPositioning = new VerticalPositioning(wrapper);
                 }
-                else if (reader.LocalName == "extent" && reader.NamespaceURI == Namespace.WordProcessingDrawing && reader.IsStartElement())
+                else if (reader.LocalName == "extent" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
                 {
                     this.size = new DrawingObjectSize(wrapper);
                 }
-                else if (reader.LocalName == "effectExtent" && reader.NamespaceURI == Namespace.WordProcessingDrawing && reader.IsStartElement())
+                else if (reader.LocalName == "effectExtent" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
                 {
                     this.effectExtent = new EffectExtent(wrapper);
                 }
-                else if (reader.LocalName == "wrapNone" && reader.NamespaceURI == Namespace.WordProcessingDrawing && reader.IsStartElement())
+                else if (reader.LocalName == "wrapNone" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
                 {
                     this.wrapType = new WrapNone();
                 }
-                else if (reader.LocalName == "wrapSquare" && reader.NamespaceURI == Namespace.WordProcessingDrawing && reader.IsStartElement())
+                else if (reader.LocalName == "wrapSquare" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
                 {
                     this.wrapType = new WrapSquare(wrapper);
                 }
-                else if (reader.LocalName == "wrapThrough" && reader.NamespaceURI == Namespace.WordProcessingDrawing && reader.IsStartElement())
+                else if (reader.LocalName == "wrapThrough" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
                 {
                     this.wrapType = new WrapThrough(wrapper);
                 }
-                else if (reader.LocalName == "wrapTight" && reader.NamespaceURI == Namespace.WordProcessingDrawing && reader.IsStartElement())
+                else if (reader.LocalName == "wrapTight" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
                 {
                     this.wrapType = new WrapTight(wrapper);
                 }
-                else if (reader.LocalName == "wrapTopAndBottom" && reader.NamespaceURI == Namespace.WordProcessingDrawing && reader.IsStartElement())
+                else if (reader.LocalName == "wrapTopAndBottom" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
                 {
                     this.wrapType = new WrapTopBottom(wrapper);
                 }
-                else if (reader.LocalName == "cNvGraphicFramePr" && reader.NamespaceURI == Namespace.WordProcessingDrawing && reader.IsStartElement())
+                else if (reader.LocalName == "cNvGraphicFramePr" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
                 {
                     this.nonvisualDrawingProperties = new NonVisualDrawingProperties(wrapper);
                 }
-                else if (reader.LocalName == "cNvPr" && reader.NamespaceURI == Namespace.WordProcessingDrawing && reader.IsStartElement())
+                else if (reader.LocalName == "cNvPr" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
                 {
-                    this.graphicFrameProperties = new NonVisualGraphicFrameProperties(wrapper);
+                    this.graphicFrameProperties = new GraphicFrameLocking(wrapper);
                 }
-                else if (reader.LocalName == "extLst" && reader.NamespaceURI == Namespace.WordProcessingDrawing && reader.IsStartElement())
+                else if (reader.LocalName == "extLst" && reader.NamespaceURI == Namespace.WP && reader.IsStartElement())
                 {
                     // ReadInnerXml and Skip both leave the reader on the node after extLst. The
                     // continue below skips the trailing Read for that reason; an extra Read there
@@ -225,7 +225,7 @@ namespace Independentsoft.Office.Word.Drawing
 
                     continue;
                 }
-                else if (reader.IsStartElement() && (reader.NamespaceURI == Namespace.W14 || reader.NamespaceURI == Namespace.WordProcessingDrawing2010))
+                else if (reader.IsStartElement() && (reader.NamespaceURI == Namespace.W14 || reader.NamespaceURI == Namespace.WP14))
                 {
                     this.extendedChildrenXml += reader.ReadOuterXml();
                     continue;
@@ -241,25 +241,25 @@ namespace Independentsoft.Office.Word.Drawing
                         {
                             while (true)
                             {
-                                if (reader.LocalName == "pic" && reader.NamespaceURI == Namespace.PictureAndDiagramMain && reader.IsStartElement())
+                                if (reader.LocalName == "pic" && reader.NamespaceURI == Namespace.Picture && reader.IsStartElement())
                                 {
                                     this.graphicObject = new Independentsoft.Office.Drawing.Picture(wrapper);
                                 }
-                                else if (reader.LocalName == "chart" && reader.NamespaceURI == Namespace.ChartMain && reader.IsStartElement())
+                                else if (reader.LocalName == "chart" && reader.NamespaceURI == Namespace.C && reader.IsStartElement())
                                 {
                                     // The chart element carries only a relationship id; the chart
                                     // part itself is loaded from the package. When the id or the
                                     // package is missing, or the id is not in the relationships,
                                     // graphicObject is left unset.
-                                    String rid = reader.GetAttribute("id", Namespace.Relationship);
+                                    String rid = reader.GetAttribute("id", Namespace.R);
 
-                                    if (rid != null && wrapper.Package != null)
+                                    if (rid != null && wrapper.Relationship != null)
                                     {
-                                        OpcRelationship relationShip = wrapper.Package.Relationships[rid];
+                                        RelationshipItem relationShip = wrapper.Relationship.Items[rid];
 
                                         if (relationShip != null)
                                         {
-                                            OpcProvider provider = OpcProvider.GetInstance();
+                                            OfficeDocument provider = SharedOfficeDocument.GetInstance().OfficeDocument;
                                             // The relationship target is turned into a package
                                             // stream key. Leading and trailing dots are trimmed
                                             // first, then slashes, then the package path is
@@ -267,101 +267,101 @@ namespace Independentsoft.Office.Word.Drawing
                                             // "word", "../charts/chart1.xml" becomes
                                             // "/charts/chart1.xml", then "charts/chart1.xml", then
                                             // "word/charts/chart1.xml".
-                                            String value = relationShip.TargetUri.Trim(new char[] { '.' });
+                                            String value = relationShip.Target.Trim(new char[] { '.' });
                                             value = value.Trim(new char[] { '/' });
-                                            value = provider.Package.Path + "/" + value;
+                                            value = provider.mainDocumentFolderName + "/" + value;
 
-                                            byte[] data = provider.Package.Stream[value];
+                                            byte[] data = provider.inputFileTable[value];
                                             // The chart's own relationship part is looked up from
                                             // the path returned by Util.RemoveFileName. When that
                                             // stream is absent, the chart is built with a null
                                             // relationship manager.
-                                            String removedFileName = Util.RemoveFileName(value);
-                                            byte[] relData = provider.Package.Stream[removedFileName];
+                                            String removedFileName = Util.GetRelationshipFilePath(value);
+                                            byte[] relData = provider.inputFileTable[removedFileName];
 
-                                            XmlRelationshipManager manager = null;
+                                            Relationship manager = null;
 
                                             if (relData != null)
                                             {
-                                                manager = new XmlRelationshipManager(relData);
+                                                manager = new Relationship(relData);
                                             }
                                             this.graphicObject = new Independentsoft.Office.Charts.ChartSpace(data, manager);
                                         }
                                     }
                                 }
-                                else if (reader.LocalName == "relIds" && reader.NamespaceURI == Namespace.DiagramMain && reader.IsStartElement())
+                                else if (reader.LocalName == "relIds" && reader.NamespaceURI == Namespace.DiagramDrawing && reader.IsStartElement())
                                 {
                                     // A diagram is split over four parts: data model, layout,
                                     // quick style and colour transform. Each is named by its own
                                     // relationship id on dsp:relIds.
-                                    String dataModelRid = reader.GetAttribute("dm", Namespace.Relationship);
-                                    String layoutRid = reader.GetAttribute("lo", Namespace.Relationship);
-                                    String styleRid = reader.GetAttribute("qs", Namespace.Relationship);
-                                    String colorTransformRid = reader.GetAttribute("cs", Namespace.Relationship);
+                                    String dataModelRid = reader.GetAttribute("dm", Namespace.R);
+                                    String layoutRid = reader.GetAttribute("lo", Namespace.R);
+                                    String styleRid = reader.GetAttribute("qs", Namespace.R);
+                                    String colorTransformRid = reader.GetAttribute("cs", Namespace.R);
 
-                                    if (wrapper.Package != null)
+                                    if (wrapper.Relationship != null)
                                     {
-                                        OpcProvider provider = OpcProvider.GetInstance();
+                                        OfficeDocument provider = SharedOfficeDocument.GetInstance().OfficeDocument;
 
                                         // Each of the four targets goes through the same trimming
                                         // and path prefixing as the chart target above.
-                                        string dataModelValue = wrapper.Package.Relationships[dataModelRid].TargetUri.Trim(new char[] { '.' });
+                                        string dataModelValue = wrapper.Relationship.Items[dataModelRid].Target.Trim(new char[] { '.' });
                                         dataModelValue = dataModelValue.Trim(new char[] { '/' });
-                                        dataModelValue = provider.Package.Path + "/" + dataModelValue;
+                                        dataModelValue = provider.mainDocumentFolderName + "/" + dataModelValue;
 
-                                        string layoutValue = wrapper.Package.Relationships[layoutRid].TargetUri.Trim(new char[] { '.' });
+                                        string layoutValue = wrapper.Relationship.Items[layoutRid].Target.Trim(new char[] { '.' });
                                         layoutValue = layoutValue.Trim(new char[] { '/' });
-                                        layoutValue = provider.Package.Path + "/" + layoutValue;
+                                        layoutValue = provider.mainDocumentFolderName + "/" + layoutValue;
 
-                                        string styleValue = wrapper.Package.Relationships[styleRid].TargetUri.Trim(new char[] { '.' });
+                                        string styleValue = wrapper.Relationship.Items[styleRid].Target.Trim(new char[] { '.' });
                                         styleValue = styleValue.Trim(new char[] { '/' });
-                                        styleValue = provider.Package.Path + "/" + styleValue;
+                                        styleValue = provider.mainDocumentFolderName + "/" + styleValue;
 
-                                        string colorTransformValue = wrapper.Package.Relationships[colorTransformRid].TargetUri.Trim(new char[] { '.' });
+                                        string colorTransformValue = wrapper.Relationship.Items[colorTransformRid].Target.Trim(new char[] { '.' });
                                         colorTransformValue = colorTransformValue.Trim(new char[] { '/' });
-                                        colorTransformValue = provider.Package.Path + "/" + colorTransformValue;
+                                        colorTransformValue = provider.mainDocumentFolderName + "/" + colorTransformValue;
 
-                                        byte[] dataModelData = provider.Package.Stream[dataModelValue];
-                                        byte[] layoutData = provider.Package.Stream[layoutValue];
-                                        byte[] styleData = provider.Package.Stream[styleValue];
-                                        byte[] colorTransformData = provider.Package.Stream[colorTransformValue];
+                                        byte[] dataModelData = provider.inputFileTable[dataModelValue];
+                                        byte[] layoutData = provider.inputFileTable[layoutValue];
+                                        byte[] styleData = provider.inputFileTable[styleValue];
+                                        byte[] colorTransformData = provider.inputFileTable[colorTransformValue];
 
-                                        string dataModelRemovedFileName = Util.RemoveFileName(dataModelValue);
-                                        string layouRremovedFileName = Util.RemoveFileName(layoutValue);
-                                        string styleRemovedFileName = Util.RemoveFileName(styleValue);
-                                        string colorRemovedFileName = Util.RemoveFileName(colorTransformValue);
+                                        string dataModelRemovedFileName = Util.GetRelationshipFilePath(dataModelValue);
+                                        string layouRremovedFileName = Util.GetRelationshipFilePath(layoutValue);
+                                        string styleRemovedFileName = Util.GetRelationshipFilePath(styleValue);
+                                        string colorRemovedFileName = Util.GetRelationshipFilePath(colorTransformValue);
 
                                         // As with charts, a part whose relationship stream is
                                         // absent gets a null manager rather than an empty one.
-                                        byte[] dataModelRelData = provider.Package.Stream[dataModelRemovedFileName];
-                                        byte[] layoutRelData = provider.Package.Stream[layouRremovedFileName];
-                                        byte[] styleRelData = provider.Package.Stream[styleRemovedFileName];
-                                        byte[] colorRelData = provider.Package.Stream[colorRemovedFileName];
+                                        byte[] dataModelRelData = provider.inputFileTable[dataModelRemovedFileName];
+                                        byte[] layoutRelData = provider.inputFileTable[layouRremovedFileName];
+                                        byte[] styleRelData = provider.inputFileTable[styleRemovedFileName];
+                                        byte[] colorRelData = provider.inputFileTable[colorRemovedFileName];
 
-                                        XmlRelationshipManager dataWordRelationshipManager = null;
-                                        XmlRelationshipManager layoutWordRelationshipManager = null;
-                                        XmlRelationshipManager styleWorldRelationshipManager = null;
-                                        XmlRelationshipManager colorWordRelationshipManager = null;
+                                        Relationship dataWordRelationshipManager = null;
+                                        Relationship layoutWordRelationshipManager = null;
+                                        Relationship styleWorldRelationshipManager = null;
+                                        Relationship colorWordRelationshipManager = null;
 
 
                                         if (dataModelRelData != null)
                                         {
-                                            dataWordRelationshipManager = new XmlRelationshipManager(dataModelRelData);
+                                            dataWordRelationshipManager = new Relationship(dataModelRelData);
                                         }
 
                                         if (layoutRelData != null)
                                         {
-                                            layoutWordRelationshipManager = new XmlRelationshipManager(layoutRelData);
+                                            layoutWordRelationshipManager = new Relationship(layoutRelData);
                                         }
 
                                         if (styleRelData != null)
                                         {
-                                            styleWorldRelationshipManager = new XmlRelationshipManager(styleRelData);
+                                            styleWorldRelationshipManager = new Relationship(styleRelData);
                                         }
 
                                         if (colorRelData != null)
                                         {
-                                            colorWordRelationshipManager = new XmlRelationshipManager(colorRelData);
+                                            colorWordRelationshipManager = new Relationship(colorRelData);
                                         }
 
                                         this.graphicObject = new Independentsoft.Office.Diagrams.Diagram(dataModelData, layoutData, styleData, 
@@ -370,7 +370,7 @@ namespace Independentsoft.Office.Word.Drawing
                                                                                                          colorWordRelationshipManager);
                                     }
                                 }
-                                else if (reader.LocalName == "lockedCanvas" && reader.NamespaceURI == Namespace.CanvasMain && reader.IsStartElement())
+                                else if (reader.LocalName == "lockedCanvas" && reader.NamespaceURI == Namespace.LockedCanvas && reader.IsStartElement())
                                 {
                                     this.graphicObject = new Independentsoft.Office.Drawing.LockedCanvas(wrapper);
                                 }
@@ -405,7 +405,7 @@ namespace Independentsoft.Office.Word.Drawing
 
                 // The loop ends only on this anchor's end tag or on an empty anchor. Nested
                 // elements named anchor in other namespaces do not stop it.
-                if (reader.LocalName == "anchor" && reader.NamespaceURI == Namespace.WordProcessingDrawing)
+                if (reader.LocalName == "anchor" && reader.NamespaceURI == Namespace.WP)
                 {
                     if (reader.NodeType == XmlNodeType.EndElement || (reader.IsEmptyElement))
                     {
@@ -461,7 +461,7 @@ namespace Independentsoft.Office.Word.Drawing
 
             if (graphicObject != null)
             {
-                clone.graphicObject = graphicObject.Clone();
+                clone.graphicObject = graphicObject.CloneGraphicObject();
             }
 
             if (horizontalPositioning != null)
@@ -480,7 +480,7 @@ namespace Independentsoft.Office.Word.Drawing
 
             if (simplePositioningCoordinates != null)
             {
-                clone.simplePositioningCoordinates = simplePositioningCoordinates.Clone();
+                clone.simplePositioningCoordinates = simplePositioningCoordinates.ClonePoint2D();
             }
 
             if (size != null)
@@ -535,12 +535,12 @@ namespace Independentsoft.Office.Word.Drawing
             // this output.
             if (anchorId != null)
             {
-                simplePosXml = simplePosXml + " wsp:anchorId=\"" + Util.ConvertToXmlAttribute(anchorId) + "\"";
+                simplePosXml = simplePosXml + " wsp:anchorId=\"" + Util.EncodeEscapeCharacters(anchorId) + "\"";
             }
 
             if (editId != null)
             {
-                simplePosXml = simplePosXml + " wsp:editId=\"" + Util.ConvertToXmlAttribute(editId) + "\"";
+                simplePosXml = simplePosXml + " wsp:editId=\"" + Util.EncodeEscapeCharacters(editId) + "\"";
             }
 
             // simplePos, behindDoc, locked, layoutInCell and allowOverlap are always written, as 0
@@ -650,7 +650,7 @@ namespace Independentsoft.Office.Word.Drawing
             // cNvGraphicFramePr is always present in the output, as an empty element when it has
             // no content.
             string graphicFramePropertiesXml = graphicFrameProperties.ToString();
-            if (!NonVisualGraphicFrameProperties.IsEmpty(graphicFramePropertiesXml))
+            if (!GraphicFrameLocking.IsEmpty(graphicFramePropertiesXml))
             {
                 xml += graphicFramePropertiesXml;
             }
@@ -682,24 +682,24 @@ namespace Independentsoft.Office.Word.Drawing
 
                 if (graphicObject is Independentsoft.Office.Charts.ChartSpace)
                 {
-                    RelationshipRegistry registry = RelationshipRegistry.GetInstance();
+                    SharedObjects registry = SharedObjects.GetInstance();
                     // The chart relationship target and the first id are both derived from the
                     // object's hash code. The registry may return a different id, and that
                     // returned id is the one written in r:id.
-                    OpcRelationship target = new OpcRelationship("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart", "chart" + graphicObject.GetHashCode().ToString() + ".xml");
-                    target.Id = "drawing" + graphicObject.GetHashCode().ToString();
-                    target.Id = registry.AddChart(target, graphicObject);
-                    xml = xml + " <c:chart xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"  r:id=\"" + target.Id + "\" />";
+                    RelationshipItem target = new RelationshipItem("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart", "chart" + graphicObject.GetHashCode().ToString() + ".xml");
+                    target.ID = "drawing" + graphicObject.GetHashCode().ToString();
+                    target.ID = registry.AddChart(target, graphicObject);
+                    xml = xml + " <c:chart xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"  r:id=\"" + target.ID + "\" />";
                 }
                 else if (graphicObject is Independentsoft.Office.Diagrams.Diagram)
                 {
-                    RelationshipRegistry diagramRegistry = RelationshipRegistry.GetInstance();
+                    SharedObjects diagramRegistry = SharedObjects.GetInstance();
                     Independentsoft.Office.Diagrams.Diagram diagram = (Independentsoft.Office.Diagrams.Diagram)graphicObject;
                     // The diagram's relationship target and id come from its hash code. The four
                     // part ids written below come from the hash codes of the data model, layout,
                     // style and colour transform objects.
-                    OpcRelationship target = new OpcRelationship("http://schemas.microsoft.com/office/2007/relationships/diagramDrawing", "drawing" + graphicObject.GetHashCode().ToString() + ".xml");
-                    target.Id = "drawing" + diagram.GetHashCode().ToString();
+                    RelationshipItem target = new RelationshipItem("http://schemas.microsoft.com/office/2007/relationships/diagramDrawing", "drawing" + graphicObject.GetHashCode().ToString() + ".xml");
+                    target.ID = "drawing" + diagram.GetHashCode().ToString();
                     diagramRegistry.AddDiagram(target, diagram);
 
 
@@ -969,8 +969,8 @@ namespace Independentsoft.Office.Word.Drawing
         {
             // Locking, ID, Name, Description and IsHidden forward to the non-visual property
             // objects, which are never null.
-            get { return this.graphicFrameProperties.Locking; }
-            set { this.graphicFrameProperties.Locking = value; }
+            get { return this.graphicFrameProperties.FrameLocking; }
+            set { this.graphicFrameProperties.FrameLocking = value; }
         }
 
         /// <summary>

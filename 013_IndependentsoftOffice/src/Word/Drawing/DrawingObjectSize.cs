@@ -40,15 +40,15 @@ namespace Independentsoft.Office.Word.Drawing
 			cy = new Unit(height, UnitType.EnglishMetricUnit);
 		}
 
-		internal DrawingObjectSize(XmlReader reader)
+		internal DrawingObjectSize(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(XmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
-			string name = reader.GetAttribute("cx");
-			string val = reader.GetAttribute("cy");
+			string name = reader.XmlReader.GetAttribute("cx");
+			string val = reader.XmlReader.GetAttribute("cy");
 
 			// An absent or empty attribute leaves the dimension null, and ToString then omits it
 			// instead of writing an empty value.
@@ -65,9 +65,9 @@ namespace Independentsoft.Office.Word.Drawing
 			// Advances the shared reader until it stands on this extent's end tag, or on the
 			// extent itself when it is self-closing, so the caller resumes after the element. If
 			// neither is ever reached the loop does not stop on its own.
-			while (!((reader.LocalName == "extent") && (reader.NamespaceURI == OfficeOpenXml.WordProcessingDrawing) && (reader.NodeType == XmlNodeType.EndElement) || (reader.LocalName == "extent") && (reader.NamespaceURI == OfficeOpenXml.WordProcessingDrawing) && reader.IsEmptyElement))
+			while (!((reader.XmlReader.LocalName == "extent") && (reader.XmlReader.NamespaceURI == Namespace.WP) && (reader.XmlReader.NodeType == XmlNodeType.EndElement) || (reader.XmlReader.LocalName == "extent") && (reader.XmlReader.NamespaceURI == Namespace.WP) && reader.XmlReader.IsEmptyElement))
 			{
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

@@ -51,17 +51,17 @@ namespace Independentsoft.Office.Word.Drawing
 			this.right = right;
 		}
 
-		internal EffectExtent(XmlReader reader)
+		internal EffectExtent(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(XmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
-			string l = reader.GetAttribute("l");
-			string r = reader.GetAttribute("r");
-			string t = reader.GetAttribute("t");
-			string b = reader.GetAttribute("b");
+			string l = reader.XmlReader.GetAttribute("l");
+			string r = reader.XmlReader.GetAttribute("r");
+			string t = reader.XmlReader.GetAttribute("t");
+			string b = reader.XmlReader.GetAttribute("b");
 
 			// Each side is set only when its attribute has text; otherwise it stays null, which
 			// ToString writes as zero.
@@ -88,9 +88,9 @@ namespace Independentsoft.Office.Word.Drawing
 			// Consumes the reader up to the closing effectExtent tag, or stays on a self-closing
 			// one, leaving the caller positioned just past this element. The loop has no other
 			// exit.
-			while (!((reader.NamespaceURI == OfficeOpenXml.WordProcessingDrawing) && (reader.LocalName == "effectExtent") && (reader.NodeType == XmlNodeType.EndElement) || (reader.LocalName == "effectExtent") && (reader.NamespaceURI == OfficeOpenXml.WordProcessingDrawing) && reader.IsEmptyElement))
+			while (!((reader.XmlReader.NamespaceURI == Namespace.WP) && (reader.XmlReader.LocalName == "effectExtent") && (reader.XmlReader.NodeType == XmlNodeType.EndElement) || (reader.XmlReader.LocalName == "effectExtent") && (reader.XmlReader.NamespaceURI == Namespace.WP) && reader.XmlReader.IsEmptyElement))
 			{
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

@@ -5,41 +5,49 @@ namespace Independentsoft.Office.Word.Drawing
 {
 	internal class GraphicFrameLocking
 	{
+		/// <summary>
+		/// True when the markup is what an instance with no settings writes, so callers can leave it out.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || xml.Length == 0 || xml == new GraphicFrameLocking().ToString();
+		}
+
 		private Independentsoft.Office.Drawing.GraphicFrameLocking graphicFrameLocking;
 
 		internal GraphicFrameLocking()
 		{ 
 		}
 
-		internal GraphicFrameLocking(XmlReader reader)
+		internal GraphicFrameLocking(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(XmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			// Walks the cNvGraphicFramePr element, handing the graphicFrameLocks child to its own
 			// parser and skipping any extension list with ReadInnerXml, which consumes that
 			// subtree.
 			while (true)
 			{
-				if (reader.LocalName == "graphicFrameLocks" && reader.NamespaceURI == DrawingML.Main && reader.IsStartElement())
+				if (reader.XmlReader.LocalName == "graphicFrameLocks" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
 				{
 					graphicFrameLocking = new Independentsoft.Office.Drawing.GraphicFrameLocking(reader);
 				}
-				else if (reader.LocalName == "extLst" && reader.NamespaceURI == DrawingML.Main && reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "extLst" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
 				{
-					reader.ReadInnerXml();
+					reader.XmlReader.ReadInnerXml();
 				}
 
 				// Stops on the closing cNvGraphicFramePr tag or on a self-closing one, so the
 				// reader ends on this element rather than past it.
-				if (reader.LocalName == "cNvGraphicFramePr" && reader.NamespaceURI == OfficeOpenXml.WordProcessingDrawing && (reader.NodeType == XmlNodeType.EndElement) || (reader.LocalName == "cNvGraphicFramePr") && (reader.NamespaceURI == OfficeOpenXml.WordProcessingDrawing) && reader.IsEmptyElement)
+				if (reader.XmlReader.LocalName == "cNvGraphicFramePr" && reader.XmlReader.NamespaceURI == Namespace.WP && (reader.XmlReader.NodeType == XmlNodeType.EndElement) || (reader.XmlReader.LocalName == "cNvGraphicFramePr") && (reader.XmlReader.NamespaceURI == Namespace.WP) && reader.XmlReader.IsEmptyElement)
 				{
 					break;
 				}
 
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 

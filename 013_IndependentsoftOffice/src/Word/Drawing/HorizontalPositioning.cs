@@ -58,39 +58,39 @@ namespace Independentsoft.Office.Word.Drawing
 			this.offset = new Unit(absolutePositionOffset, UnitType.EnglishMetricUnit);
 		}
 
-		internal HorizontalPositioning(XmlReader reader)
+		internal HorizontalPositioning(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(XmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
-			string attribute = reader.GetAttribute("relativeFrom");
+			string attribute = reader.XmlReader.GetAttribute("relativeFrom");
 			if (attribute != null && attribute.Length > 0)
 			{
-				relativePositioning = Utils.GetHorizontalRelativePositioning(attribute);
+				relativePositioning = JavaConversions.toHorizontalRelPos(attribute);
 			}
 
 			// Both children are read in whatever order they appear, and each ReadString leaves the
 			// reader on that child's end tag, which the next Read moves past.
 			while (true)
 			{
-				if (reader.LocalName == "align" && reader.NamespaceURI == OfficeOpenXml.WordProcessingDrawing)
+				if (reader.XmlReader.LocalName == "align" && reader.XmlReader.NamespaceURI == Namespace.WP)
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						string value = reader.ReadString();
 						// An empty align or posOffset leaves the existing value untouched: None
 						// for alignment, null for the offset.
 						if (value != null && value.Length > 0)
 						{
-							alignment = Utils.GetRelativeHorizontalAlignment(value);
+							alignment = JavaConversions.toRelativeHorizontalAlignment(value);
 						}
 					}
 				}
-				if (reader.LocalName == "posOffset" && reader.NamespaceURI == OfficeOpenXml.WordProcessingDrawing)
+				if (reader.XmlReader.LocalName == "posOffset" && reader.XmlReader.NamespaceURI == Namespace.WP)
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						string value2 = reader.ReadString();
 						if (value2 != null && value2.Length > 0)
@@ -102,11 +102,11 @@ namespace Independentsoft.Office.Word.Drawing
 
 				// Ends only on positionH's end tag or on a self-closing positionH, leaving the
 				// reader on it for the caller; the loop has no other exit.
-				if (reader.LocalName == "positionH" && reader.NamespaceURI == OfficeOpenXml.WordProcessingDrawing && (reader.NodeType == XmlNodeType.EndElement) || (reader.LocalName == "positionH") && (reader.NamespaceURI == OfficeOpenXml.WordProcessingDrawing) && reader.IsEmptyElement)
+				if (reader.XmlReader.LocalName == "positionH" && reader.XmlReader.NamespaceURI == Namespace.WP && (reader.XmlReader.NodeType == XmlNodeType.EndElement) || (reader.XmlReader.LocalName == "positionH") && (reader.XmlReader.NamespaceURI == Namespace.WP) && reader.XmlReader.IsEmptyElement)
 				{
 					break;
 				}
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 
@@ -142,14 +142,14 @@ namespace Independentsoft.Office.Word.Drawing
 			// written only when their value is something else.
 			if (relativePositioning != HorizontalRelativePositioning.None)
 			{
-				relativeFrom = " relativeFrom=\"" + Utils.GetHorizontalRelativePositioning(relativePositioning) + "\"";
+				relativeFrom = " relativeFrom=\"" + JavaConversions.toString(relativePositioning) + "\"";
 			}
 
 			string outerXml = "<wp:positionH" + relativeFrom + ">";
 
 			if (alignment != RelativeHorizontalAlignment.None)
 			{
-				outerXml += "<wp:align>" + Utils.GetRelativeHorizontalAlignment(alignment) + "</wp:align>";
+				outerXml += "<wp:align>" + JavaConversions.toString(alignment) + "</wp:align>";
 			}
 
 			// Both align and posOffset are written if both are set; this code does not make them

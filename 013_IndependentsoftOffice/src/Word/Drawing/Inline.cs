@@ -34,8 +34,8 @@ namespace Independentsoft.Office.Word.Drawing
 
 			// anchorId and editId are read only in the Word2010 namespace. ToString writes them
 			// back with the wp14 prefix.
-			anchorId    = d.XmlReader.GetAttribute(sAnchorIdName, Namespace.Word2010);
-			editId      = d.XmlReader.GetAttribute(sEditIdName, Namespace.Word2010);
+			anchorId    = d.XmlReader.GetAttribute(sAnchorIdName, Namespace.W14);
+			editId      = d.XmlReader.GetAttribute(sEditIdName, Namespace.W14);
 
 			if(distB != null && distB.Length > 0)
 			{
@@ -60,25 +60,25 @@ namespace Independentsoft.Office.Word.Drawing
 			// Reads child nodes until the closing wp:inline tag. Each child reader is handed the
 			// same XmlReader and advances it, so the shared Read at the bottom moves past whatever
 			// node it stopped on.
-			while(!(d.XmlReader.LocalName == "inline" && d.XmlReader.NamespaceURI == Namespace.Word2006Drawing && d.XmlReader.NodeType == XmlNodeType.EndElement))
+			while(!(d.XmlReader.LocalName == "inline" && d.XmlReader.NamespaceURI == Namespace.WP && d.XmlReader.NodeType == XmlNodeType.EndElement))
 			{
-				if(d.XmlReader.LocalName == "extent" && d.XmlReader.NamespaceURI == Namespace.Word2006Drawing && d.XmlReader.IsStartElement())
+				if(d.XmlReader.LocalName == "extent" && d.XmlReader.NamespaceURI == Namespace.WP && d.XmlReader.IsStartElement())
 				{
 					 this.size = new DrawingObjectSize(d); 
 				}
-				else if(d.XmlReader.LocalName == "effectExtent" && d.XmlReader.NamespaceURI == Namespace.Word2006Drawing && d.XmlReader.IsStartElement())
+				else if(d.XmlReader.LocalName == "effectExtent" && d.XmlReader.NamespaceURI == Namespace.WP && d.XmlReader.IsStartElement())
 				{
 					 this.effectExtent = new EffectExtent(d); 
 				}
-				else if(d.XmlReader.LocalName == "docPr" && d.XmlReader.NamespaceURI == Namespace.Word2006Drawing && d.XmlReader.IsStartElement())
+				else if(d.XmlReader.LocalName == "docPr" && d.XmlReader.NamespaceURI == Namespace.WP && d.XmlReader.IsStartElement())
 				{
 					this.properties = new Properties(d);
 				}
-                else if (d.XmlReader.LocalName == "cNvGraphicFramePr" && d.XmlReader.NamespaceURI == Namespace.Word2006Drawing && d.XmlReader.IsStartElement())
+                else if (d.XmlReader.LocalName == "cNvGraphicFramePr" && d.XmlReader.NamespaceURI == Namespace.WP && d.XmlReader.IsStartElement())
                 {
-                    this.graphicFrameProperties = new GraphicFrameProperties(d);
+                    this.graphicFrameProperties = new GraphicFrameLocking(d);
                 }
-				else if(d.XmlReader.LocalName == "extLst" && d.XmlReader.NamespaceURI == Namespace.Word2006Drawing && d.XmlReader.IsStartElement())
+				else if(d.XmlReader.LocalName == "extLst" && d.XmlReader.NamespaceURI == Namespace.WP && d.XmlReader.IsStartElement())
 				{
 					if(d.XmlReader.IsEmptyElement)
 					{
@@ -95,7 +95,7 @@ namespace Independentsoft.Office.Word.Drawing
 
 					continue;
 				}
-				else if(d.XmlReader.IsStartElement() && (d.XmlReader.NamespaceURI == Namespace.Word2010 || d.XmlReader.NamespaceURI == Namespace.Drawing2010))
+				else if(d.XmlReader.IsStartElement() && (d.XmlReader.NamespaceURI == Namespace.W14 || d.XmlReader.NamespaceURI == Namespace.A14))
 				{
 					// ReadOuterXml takes the whole element, children included, and moves past it.
 					// Several such elements are appended in document order. ToString writes them
@@ -104,31 +104,31 @@ namespace Independentsoft.Office.Word.Drawing
 					extendedChildrenXml += d.XmlReader.ReadOuterXml();
 					continue;
 				}
-				else if(d.XmlReader.LocalName == "graphic" && d.XmlReader.NamespaceURI == Namespace.Word2006Main && d.XmlReader.IsStartElement())
+				else if(d.XmlReader.LocalName == "graphic" && d.XmlReader.NamespaceURI == Namespace.A && d.XmlReader.IsStartElement())
 				{	
 					while(true)
 					{
-						if(d.XmlReader.LocalName == "graphicData" && d.XmlReader.NamespaceURI == Namespace.Word2006Main && d.XmlReader.IsStartElement())
+						if(d.XmlReader.LocalName == "graphicData" && d.XmlReader.NamespaceURI == Namespace.A && d.XmlReader.IsStartElement())
 						{
-							while(!(d.XmlReader.LocalName == "graphicData" && d.XmlReader.NamespaceURI == Namespace.Word2006Main && d.XmlReader.NodeType == XmlNodeType.EndElement))
+							while(!(d.XmlReader.LocalName == "graphicData" && d.XmlReader.NamespaceURI == Namespace.A && d.XmlReader.NodeType == XmlNodeType.EndElement))
 							{
-								if(d.XmlReader.LocalName == "pic" && d.XmlReader.NamespaceURI == Namespace.Word2006Picture && d.XmlReader.IsStartElement())
+								if(d.XmlReader.LocalName == "pic" && d.XmlReader.NamespaceURI == Namespace.Picture && d.XmlReader.IsStartElement())
 								{
 									 this.graphicObject = new Independentsoft.Office.Drawing.Picture(d); 
 								}
-								else if(d.XmlReader.LocalName == "chart" && d.XmlReader.NamespaceURI == Namespace.Word2006Chart && d.XmlReader.IsStartElement())
+								else if(d.XmlReader.LocalName == "chart" && d.XmlReader.NamespaceURI == Namespace.C && d.XmlReader.IsStartElement())
 								{
-									string relId = d.XmlReader.GetAttribute("id", Namespace.Word2006Relationships);
+									string relId = d.XmlReader.GetAttribute("id", Namespace.R);
 
 									// A chart with no r:id, or a document with no relationships,
 									// leaves graphicObject as it was, and the chart is dropped.
-									if(relId != null && d.relationships != null)
+									if(relId != null && d.Relationship != null)
 									{
-										Relationship relationship = d.relationships[relId];
+										RelationshipItem relationship = d.Relationship.Items[relId];
 
 										if(relationship != null)
 										{
-											OpenXmlPackage package = OpenXmlPackage.GetInstance();
+											OfficeDocument package = SharedOfficeDocument.GetInstance().OfficeDocument;
 
 											string xmlFilePath = relationship.Target;
 
@@ -140,45 +140,45 @@ namespace Independentsoft.Office.Word.Drawing
 											// removes trailing dots and slashes.
 											xmlFilePath = xmlFilePath.Trim('.');
 											xmlFilePath = xmlFilePath.Trim('/');
-											xmlFilePath = package.cache.baseUri + "/" + xmlFilePath;
+											xmlFilePath = package.mainDocumentFolderName + "/" + xmlFilePath;
 
-											byte[] bytes = package.cache.packageParts[xmlFilePath];
+											byte[] bytes = package.inputFileTable[xmlFilePath];
 
-											string relationshipFilePath = Util.GetRelationshipPartName(xmlFilePath);
+											string relationshipFilePath = Util.GetRelationshipFilePath(xmlFilePath);
 
-											byte[] relsbytes = package.cache.packageParts[relationshipFilePath];
+											byte[] relsbytes = package.inputFileTable[relationshipFilePath];
 
-											Relationships chartRelationships = null;
+											Relationship chartRelationships = null;
 
 											// A chart part without its own .rels part is loaded
 											// with null relationships.
 											if(relsbytes != null)
 											{
-												chartRelationships = new Relationships(relsbytes);
+												chartRelationships = new Relationship(relsbytes);
 											}
 
 											this.graphicObject = new Independentsoft.Office.Charts.ChartSpace(bytes, chartRelationships); 
 										}
 									}
 								}
-								else if(d.XmlReader.LocalName == "relIds" && d.XmlReader.NamespaceURI == Namespace.Word2006Diagram && d.XmlReader.IsStartElement())
+								else if(d.XmlReader.LocalName == "relIds" && d.XmlReader.NamespaceURI == Namespace.DiagramDrawing && d.XmlReader.IsStartElement())
 								{
-									string dataRelationId = d.XmlReader.GetAttribute("dm", Namespace.Word2006Relationships);
-									string layoutRelationId = d.XmlReader.GetAttribute("lo", Namespace.Word2006Relationships);
-									string styleRelationId = d.XmlReader.GetAttribute("qs", Namespace.Word2006Relationships);
-									string colorTransformRelationId = d.XmlReader.GetAttribute("cs", Namespace.Word2006Relationships);
+									string dataRelationId = d.XmlReader.GetAttribute("dm", Namespace.R);
+									string layoutRelationId = d.XmlReader.GetAttribute("lo", Namespace.R);
+									string styleRelationId = d.XmlReader.GetAttribute("qs", Namespace.R);
+									string colorTransformRelationId = d.XmlReader.GetAttribute("cs", Namespace.R);
 
 									// All four diagram parts are looked up through the document
 									// relationships by the dm, lo, qs and cs ids. A diagram is
 									// built only when the document has relationships.
-									if(d.relationships != null)
+									if(d.Relationship != null)
 									{
-										OpenXmlPackage package = OpenXmlPackage.GetInstance();
+										OfficeDocument package = SharedOfficeDocument.GetInstance().OfficeDocument;
 									
-										Relationship dataRelationship = d.relationships[dataRelationId];
-										Relationship layoutRelationship = d.relationships[layoutRelationId];
-										Relationship styleRelationship = d.relationships[styleRelationId];
-										Relationship colorTransformRelationship = d.relationships[colorTransformRelationId];
+										RelationshipItem dataRelationship = d.Relationship.Items[dataRelationId];
+										RelationshipItem layoutRelationship = d.Relationship.Items[layoutRelationId];
+										RelationshipItem styleRelationship = d.Relationship.Items[styleRelationId];
+										RelationshipItem colorTransformRelationship = d.Relationship.Items[colorTransformRelationId];
 
 										string dataFilePath = dataRelationship.Target;
 										string layoutFilePath = layoutRelationship.Target;
@@ -187,66 +187,66 @@ namespace Independentsoft.Office.Word.Drawing
 
 										dataFilePath = dataFilePath.Trim('.');
 										dataFilePath = dataFilePath.Trim('/');
-										dataFilePath = package.cache.baseUri + "/" + dataFilePath;
+										dataFilePath = package.mainDocumentFolderName + "/" + dataFilePath;
 
 										layoutFilePath = layoutFilePath.Trim('.');
 										layoutFilePath = layoutFilePath.Trim('/');
-										layoutFilePath = package.cache.baseUri + "/" + layoutFilePath;
+										layoutFilePath = package.mainDocumentFolderName + "/" + layoutFilePath;
 
 										styleFilePath = styleFilePath.Trim('.');
 										styleFilePath = styleFilePath.Trim('/');
-										styleFilePath = package.cache.baseUri + "/" + styleFilePath;
+										styleFilePath = package.mainDocumentFolderName + "/" + styleFilePath;
 
 										colorTransformFilePath = colorTransformFilePath.Trim('.');
 										colorTransformFilePath = colorTransformFilePath.Trim('/');
-										colorTransformFilePath = package.cache.baseUri + "/" + colorTransformFilePath;
+										colorTransformFilePath = package.mainDocumentFolderName + "/" + colorTransformFilePath;
 									
-										byte[] dataBytes = package.cache.packageParts[dataFilePath];
-										byte[] layoutBytes = package.cache.packageParts[layoutFilePath];
-										byte[] styleBytes = package.cache.packageParts[styleFilePath];
-										byte[] colorTransformBytes = package.cache.packageParts[colorTransformFilePath];
+										byte[] dataBytes = package.inputFileTable[dataFilePath];
+										byte[] layoutBytes = package.inputFileTable[layoutFilePath];
+										byte[] styleBytes = package.inputFileTable[styleFilePath];
+										byte[] colorTransformBytes = package.inputFileTable[colorTransformFilePath];
 
-										string dataRelationshipFilePath = Util.GetRelationshipPartName(dataFilePath);
-										string layoutRelationshipFilePath = Util.GetRelationshipPartName(layoutFilePath);
-										string styleRelationshipFilePath = Util.GetRelationshipPartName(styleFilePath);
-										string colorTransformRelationshipFilePath = Util.GetRelationshipPartName(colorTransformFilePath);
+										string dataRelationshipFilePath = Util.GetRelationshipFilePath(dataFilePath);
+										string layoutRelationshipFilePath = Util.GetRelationshipFilePath(layoutFilePath);
+										string styleRelationshipFilePath = Util.GetRelationshipFilePath(styleFilePath);
+										string colorTransformRelationshipFilePath = Util.GetRelationshipFilePath(colorTransformFilePath);
 
-										byte[] dataRelationshipBytes = package.cache.packageParts[dataRelationshipFilePath];
-										byte[] layoutRelationshipBytes = package.cache.packageParts[layoutRelationshipFilePath];
-										byte[] styleRelationshipBytes = package.cache.packageParts[styleRelationshipFilePath];
-										byte[] colorTransformRelationshipBytes = package.cache.packageParts[colorTransformRelationshipFilePath];
+										byte[] dataRelationshipBytes = package.inputFileTable[dataRelationshipFilePath];
+										byte[] layoutRelationshipBytes = package.inputFileTable[layoutRelationshipFilePath];
+										byte[] styleRelationshipBytes = package.inputFileTable[styleRelationshipFilePath];
+										byte[] colorTransformRelationshipBytes = package.inputFileTable[colorTransformRelationshipFilePath];
 
-										Relationships dataRelationships = null;
-										Relationships layoutRelationships = null;
-										Relationships styleRelationships = null;
-										Relationships colorTransformRelationships = null;
+										Relationship dataRelationships = null;
+										Relationship layoutRelationships = null;
+										Relationship styleRelationships = null;
+										Relationship colorTransformRelationships = null;
 
 										// Each diagram part whose .rels part is absent gets null
 										// relationships.
 										if(dataRelationshipBytes != null)
 										{
-											dataRelationships = new Relationships(dataRelationshipBytes);
+											dataRelationships = new Relationship(dataRelationshipBytes);
 										}
 
 										if(layoutRelationshipBytes != null)
 										{
-											layoutRelationships = new Relationships(layoutRelationshipBytes);
+											layoutRelationships = new Relationship(layoutRelationshipBytes);
 										}
 
 										if(styleRelationshipBytes != null)
 										{
-											styleRelationships = new Relationships(styleRelationshipBytes);
+											styleRelationships = new Relationship(styleRelationshipBytes);
 										}
 
 										if(colorTransformRelationshipBytes != null)
 										{
-											colorTransformRelationships = new Relationships(colorTransformRelationshipBytes);
+											colorTransformRelationships = new Relationship(colorTransformRelationshipBytes);
 										}
 
 										this.graphicObject = new Independentsoft.Office.Diagrams.Diagram(dataBytes, layoutBytes, styleBytes, colorTransformBytes, dataRelationships, layoutRelationships, styleRelationships, colorTransformRelationships); 
 									}
 								}
-								else if(d.XmlReader.LocalName == "wgc" && d.XmlReader.NamespaceURI == Namespace.Word2006Group && d.XmlReader.IsStartElement())
+								else if(d.XmlReader.LocalName == "wgc" && d.XmlReader.NamespaceURI == Namespace.Wpg && d.XmlReader.IsStartElement())
 								{
 									this.graphicObject = new Independentsoft.Office.Drawing.LockedCanvas(d);
 								}
@@ -254,7 +254,7 @@ namespace Independentsoft.Office.Word.Drawing
 								// graphicData ends either at its end tag or when it is
 								// self-closing. Checking IsEmptyElement stops the loop from
 								// reading past an empty graphicData, which has no end tag.
-								if(d.XmlReader.LocalName == "graphicData" && d.XmlReader.NamespaceURI == Namespace.Word2006Main)
+								if(d.XmlReader.LocalName == "graphicData" && d.XmlReader.NamespaceURI == Namespace.A)
 								{
 									if(d.XmlReader.NodeType == XmlNodeType.EndElement)
 									{	
@@ -272,7 +272,7 @@ namespace Independentsoft.Office.Word.Drawing
 						}
 
 						// The same end test is applied to a:graphic, for the same reason.
-						if(d.XmlReader.LocalName == "graphic" && d.XmlReader.NamespaceURI == Namespace.Word2006Main)
+						if(d.XmlReader.LocalName == "graphic" && d.XmlReader.NamespaceURI == Namespace.A)
 						{
 							if(d.XmlReader.NodeType == XmlNodeType.EndElement)
 							{	
@@ -291,7 +291,7 @@ namespace Independentsoft.Office.Word.Drawing
 				
 				// The same test is applied to wp:inline. An empty inline ends the constructor
 				// without reading further.
-				if(d.XmlReader.LocalName == "inline" && d.XmlReader.NamespaceURI == Namespace.Word2006Drawing)
+				if(d.XmlReader.LocalName == "inline" && d.XmlReader.NamespaceURI == Namespace.WP)
 				{
 					if(d.XmlReader.NodeType == XmlNodeType.EndElement)
 					{	
@@ -382,7 +382,7 @@ namespace Independentsoft.Office.Word.Drawing
 
 			if(this.graphicObject != null)
 			{
-				inline.graphicObject = this.graphicObject.Clone();
+				inline.graphicObject = this.graphicObject.CloneGraphicObject();
 			}
 
 			if(this.size != null)
@@ -434,12 +434,12 @@ namespace Independentsoft.Office.Word.Drawing
 			{
 				// Only the id strings are escaped. The distance values come from
 				// ToEnglishMetricUnit.
-				anchorIdAttribute = " wp14:anchorId=\"" + Util.EscapeAttributeValue(this.anchorId) + "\"";
+				anchorIdAttribute = " wp14:anchorId=\"" + Util.EncodeEscapeCharacters(this.anchorId) + "\"";
 			} 
 
 			if(this.editId != null)
 			{
-				editIdAttribute = " wp14:editId=\"" + Util.EscapeAttributeValue(this.editId )+ "\"";
+				editIdAttribute = " wp14:editId=\"" + Util.EncodeEscapeCharacters(this.editId )+ "\"";
 			} 
 
 			xml = "<w:drawing>" + "<wp:inline" + distanceBetweenTextAndBottomEdgeAttribute + distanceBetweenTextAndLeftEdgeAttribute +
@@ -465,7 +465,7 @@ namespace Independentsoft.Office.Word.Drawing
 
 			string graphicFrameProperties = this.graphicFrameProperties.ToString(); 
 
-			if(!GraphicFrameProperties.IsEmpty(graphicFrameProperties))
+			if(!GraphicFrameLocking.IsEmpty(graphicFrameProperties))
 			{
 				xml += graphicFrameProperties;
 			}
@@ -498,27 +498,27 @@ namespace Independentsoft.Office.Word.Drawing
 			
 				if((object)this.graphicObject is Independentsoft.Office.Charts.ChartSpace)
 				{
-					Independentsoft.Office.Tools tools = Independentsoft.Office.Tools.GetInstance();
+					SharedObjects tools = SharedObjects.GetInstance();
 					// The chart part name and the provisional id both come from the object's hash
 					// code, for example "relId12345". The id is then replaced by the path that
 					// GeneratePath returns, and that value is what r:id refers to.
-					Relationship relationship = new Relationship(RelationshipType.Chart, PartName.ChartPrefix + this.graphicObject.GetHashCode().ToString() + PartName.Extension);
-					relationship.Id = "relId" + this.graphicObject.GetHashCode().ToString();
-					relationship.Id = tools.GeneratePath(relationship, graphicObject);
+					RelationshipItem relationship = new RelationshipItem("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart", "charts/chart" + this.graphicObject.GetHashCode().ToString() + ".xml");
+					relationship.ID = "relId" + this.graphicObject.GetHashCode().ToString();
+					relationship.ID = tools.AddChart(relationship, graphicObject);
 
-					xml = xml + "<c:chart xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\" r:id=\"" + relationship.Id + "\" />";
+					xml = xml + "<c:chart xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\" r:id=\"" + relationship.ID + "\" />";
 				}
 				else if((object)this.graphicObject is Independentsoft.Office.Diagrams.Diagram)
 				{
-					Independentsoft.Office.Tools tools = Independentsoft.Office.Tools.GetInstance();
+					SharedObjects tools = SharedObjects.GetInstance();
 
 					Independentsoft.Office.Diagrams.Diagram diagram = (Independentsoft.Office.Diagrams.Diagram)(object)this.graphicObject;
 
-					Relationship relationship = new Relationship(RelationshipType.Diagram, PartName.DiagramPrefix + this.graphicObject.GetHashCode().ToString() + PartName.Extension);
-					relationship.Id = "relId" + this.graphicObject.GetHashCode().ToString();
+					RelationshipItem relationship = new RelationshipItem("http://schemas.openxmlformats.org/officeDocument/2006/relationships/diagramData", "diagrams/data" + this.graphicObject.GetHashCode().ToString() + ".xml");
+					relationship.ID = "relId" + this.graphicObject.GetHashCode().ToString();
 					// GenerateDiagram receives the diagram relationship before the relIds element
 					// is written.
-					tools.GenerateDiagram(relationship, diagram);
+					tools.AddDiagram(relationship, diagram);
 
 					// Each part id is "relId" followed by the hash code of that part of the
 					// diagram. A data model hashing to 42 gives r:dm="relId42".
@@ -700,11 +700,11 @@ namespace Independentsoft.Office.Word.Drawing
 		{
 			get
 			{
-				return graphicFrameProperties.Locking;
+				return graphicFrameProperties.FrameLocking;
 			}
 			set
 			{
-				graphicFrameProperties.Locking = value;
+				graphicFrameProperties.FrameLocking = value;
 			}
 		}
 
@@ -768,7 +768,7 @@ namespace Independentsoft.Office.Word.Drawing
 		/// These two fields are always initialized, so the members that forward to them can use
 		/// them without null checks.
 		/// </summary>
-		private GraphicFrameProperties graphicFrameProperties = new GraphicFrameProperties();
+		private GraphicFrameLocking graphicFrameProperties = new GraphicFrameLocking();
 		private Properties properties = new Properties();
 		private Unit distanceBetweenTextAndBottomEdge;
 		private Unit distanceBetweenTextAndLeftEdge;

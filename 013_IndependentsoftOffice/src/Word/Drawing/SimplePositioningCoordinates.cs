@@ -65,7 +65,7 @@ namespace Independentsoft.Office.Word.Drawing
 			}
 			return simplePositioningCoordinates;
 		}
-		internal override Point2D fin()
+		internal override Point2D ClonePoint2D()
 		{
 			return this.Clone();
 		}

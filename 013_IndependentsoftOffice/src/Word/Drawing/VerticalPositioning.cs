@@ -45,7 +45,7 @@ namespace Independentsoft.Office.Word.Drawing
 			// An absent or empty attribute keeps the default of None.
 			if (text != null && text.Length > 0)
 			{
-				this.vertRelativePositioning = bv.cdw(text);
+				this.vertRelativePositioning = JavaConversions.toVerticalRelPos(text);
 			}
 			while (true)
 			{
@@ -53,15 +53,15 @@ namespace Independentsoft.Office.Word.Drawing
 				// the reader is on the child's start element.
 				if (reader.XmlReader.LocalName == jv.vtr(82771) && reader.XmlReader.NamespaceURI == jv.vtr(19286) && reader.XmlReader.IsStartElement())
 				{
-					string text2 = reader.afq();
+					string text2 = reader.ReadString();
 					if (text2 != null && text2.Length > 0)
 					{
-						this.vertRelativeVerticalAlignment = bv.cds(text2);
+						this.vertRelativeVerticalAlignment = JavaConversions.toRelativeVerticalAlignment(text2);
 					}
 				}
 				else if (reader.XmlReader.LocalName == jv.vtr(82773) && reader.XmlReader.NamespaceURI == jv.vtr(19286) && reader.XmlReader.IsStartElement())
 				{
-					string text3 = reader.afq();
+					string text3 = reader.ReadString();
 					if (text3 != null && text3.Length > 0)
 					{
 						this.vertAbsolutePositionOffset = new Unit(text3);
@@ -90,14 +90,14 @@ namespace Independentsoft.Office.Word.Drawing
 			string text = "";
 			if (this.RelativePositioning != VerticalRelativePositioning.None)
 			{
-				text = text + jv.vtr(82723) + bv.cdx(this.RelativePositioning) + jv.vtr(24950);
+				text = text + jv.vtr(82723) + JavaConversions.toString(this.RelativePositioning) + jv.vtr(24950);
 			}
 			// The attribute text is closed into the start tag here, before any children are
 			// appended.
 			text = jv.vtr(81985) + text + jv.vtr(32431);
 			if (this.Alignment != RelativeVerticalAlignment.None)
 			{
-				text = text + jv.vtr(82701) + bv.cdt(this.Alignment) + jv.vtr(82714);
+				text = text + jv.vtr(82701) + JavaConversions.toString(this.Alignment) + jv.vtr(82714);
 			}
 			// A null offset writes no offset child; if both alignment and offset are set, both are
 			// written, alignment first.

@@ -66,7 +66,7 @@ namespace Independentsoft.Office.Word.Drawing
 		/// <summary>
 		/// Lets code holding a Point2D copy this point without knowing its concrete type.
 		/// </summary>
-		internal override Point2D fin()
+		internal override Point2D ClonePoint2D()
 		{
 			return this.Clone();
 		}

@@ -64,7 +64,7 @@ namespace Independentsoft.Office.Word.Drawing
 		/// <summary>
 		/// Used by WrapPolygon.Clone so the copied start keeps this type.
 		/// </summary>
-		internal override Point2D fin()
+		internal override Point2D ClonePoint2D()
 		{
 			return this.Clone();
 		}

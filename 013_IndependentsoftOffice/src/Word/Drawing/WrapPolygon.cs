@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Word.Drawing
 			if (text != null && text.Length > 0)
 			{
 				// An absent or empty attribute leaves the polygon marked as not edited.
-				this.edited = hb.ljn(text);
+				this.edited = JavaConversions.isAllowOverlap(text);
 			}
 			while (true)
 			{
@@ -61,7 +61,7 @@ namespace Independentsoft.Office.Word.Drawing
 			if (this.wrapPoligonStart != null)
 			{
 				// fin returns a copy of the start point in its own concrete type.
-				wrapPolygon.wrapPoligonStart = this.wrapPoligonStart.fin();
+				wrapPolygon.wrapPoligonStart = this.wrapPoligonStart.ClonePoint2D();
 			}
 			return wrapPolygon;
 		}

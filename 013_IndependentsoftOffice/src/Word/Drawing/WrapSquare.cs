@@ -152,7 +152,7 @@ namespace Independentsoft.Office.Word.Drawing
 			}
 			if(wrapTextAttribute != null && wrapTextAttribute.Length > 0)
 			{
-				wrapText = Enums.ParseWrapText(wrapTextAttribute);
+				wrapText = JavaConversions.toWrapText(wrapTextAttribute);
 			}
 
 			// Scans forward until this element's end tag; an empty element stops at once, so its
@@ -225,7 +225,7 @@ namespace Independentsoft.Office.Word.Drawing
 		{
             string value = "";
 
-            value = value + StringTable.Get(82385) + Enums.WrapTextToString(wrapText) + StringTable.Get(24950);
+            value = value + StringTable.Get(82385) + JavaConversions.toString(wrapText) + StringTable.Get(24950);
 
 			if (distanceBetweenTextAndBottomEdge != null)
 			{

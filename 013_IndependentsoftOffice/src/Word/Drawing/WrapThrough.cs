@@ -105,7 +105,7 @@ namespace Independentsoft.Office.Word.Drawing
 			}
 			if(wrapTextAttribute != null && wrapTextAttribute.Length > 0)
 			{
-				wrapText = Enums.ParseWrapText(wrapTextAttribute);
+				wrapText = JavaConversions.toWrapText(wrapTextAttribute);
 			}
 
 			// Reads children until this element ends; an empty element ends the loop without
@@ -166,7 +166,7 @@ namespace Independentsoft.Office.Word.Drawing
 		{
             string value = "";
 
-            value = value + StringTable.Get(82385) + Enums.WrapTextToString(wrapText) + StringTable.Get(24950);
+            value = value + StringTable.Get(82385) + JavaConversions.toString(wrapText) + StringTable.Get(24950);
 
 			if (distanceBetweenTextAndLeftEdge != null)
 			{

@@ -114,7 +114,7 @@ namespace Independentsoft.Office.Word.Fields
 			return new Author() { IsCaps = isCaps, IsFirstCap = isFirstCap, IsLower = isLower, IsUpper = isUpper, authorValue = authorValue };
 		}
 
-		internal override Field Copy()
+		internal override Field CloneField()
 		{
 			return Clone();
 		}

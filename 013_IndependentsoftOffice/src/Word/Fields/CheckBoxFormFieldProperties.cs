@@ -9,6 +9,14 @@ namespace Independentsoft.Office.Word.Fields
 	/// </summary>
 	public class CheckBoxFormFieldProperties
 	{
+		/// <summary>
+		/// True when the markup is what an instance with no settings writes, so callers can leave it out.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || xml.Length == 0 || xml == new CheckBoxFormFieldProperties().ToString();
+		}
+
 		private ExtendedBoolean isChecked = ExtendedBoolean.False;
 		private ExtendedBoolean defaultValue = ExtendedBoolean.False;
 		private int size = -1;
@@ -18,25 +26,25 @@ namespace Independentsoft.Office.Word.Fields
 		{
 		}
 
-		internal CheckBoxFormFieldProperties(XmlReader xmlReader)
+		internal CheckBoxFormFieldProperties(InternalXmlReader xmlReader)
 		{
 			Parse(xmlReader);
 		}
 
-		private void Parse(XmlReader xmlReader)
+		private void Parse(InternalXmlReader xmlReader)
 		{
 			// Reads the child elements until the end of ffData, so the reader is left there rather
 			// than at the end of checkBox.
 			while (true)
 			{
-				if (xmlReader.IsStartElement() && xmlReader.LocalName == "checked" && xmlReader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+				if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "checked" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string val = xmlReader.GetAttribute("val", OpenXmlNamespaces.WordprocessingML);
+					string val = xmlReader.XmlReader.GetAttribute("val", Namespace.W);
 
 					if (val != null)
 					{
 						// The shared parser is used here, not the static method of this class.
-						if (CommonMethods.TryParseBoolOnOff(val))
+						if (Util.ParseBoolean(val))
 						{
 							isChecked = ExtendedBoolean.True;
 						}
@@ -52,13 +60,13 @@ namespace Independentsoft.Office.Word.Fields
 					}
 				}
 
-				if (xmlReader.IsStartElement() && xmlReader.LocalName == "default" && xmlReader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+				if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "default" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string val = xmlReader.GetAttribute("val", OpenXmlNamespaces.WordprocessingML);
+					string val = xmlReader.XmlReader.GetAttribute("val", Namespace.W);
 
 					if (val != null)
 					{
-						if (CommonMethods.TryParseBoolOnOff(val))
+						if (Util.ParseBoolean(val))
 						{
 							defaultValue = ExtendedBoolean.True;
 						}
@@ -73,13 +81,13 @@ namespace Independentsoft.Office.Word.Fields
 					}
 				}
 
-				if (xmlReader.IsStartElement() && xmlReader.LocalName == "sizeAuto" && xmlReader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+				if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "sizeAuto" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string val = xmlReader.GetAttribute("val", OpenXmlNamespaces.WordprocessingML);
+					string val = xmlReader.XmlReader.GetAttribute("val", Namespace.W);
 
 					if (val != null)
 					{
-						if (CommonMethods.TryParseBoolOnOff(val))
+						if (Util.ParseBoolean(val))
 						{
 							autoSize = ExtendedBoolean.True;
 						}
@@ -94,9 +102,9 @@ namespace Independentsoft.Office.Word.Fields
 					}
 				}
 
-				if (xmlReader.IsStartElement() && xmlReader.LocalName == "size" && xmlReader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+				if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "size" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string val = xmlReader.GetAttribute("val", OpenXmlNamespaces.WordprocessingML);
+					string val = xmlReader.XmlReader.GetAttribute("val", Namespace.W);
 
 					if (val != null && val.Length > 0)
 					{
@@ -106,12 +114,12 @@ namespace Independentsoft.Office.Word.Fields
 					}
 				}
 
-				if (xmlReader.LocalName == "ffData" && xmlReader.NamespaceURI == OpenXmlNamespaces.WordprocessingML && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement))
+				if (xmlReader.XmlReader.LocalName == "ffData" && xmlReader.XmlReader.NamespaceURI == Namespace.W && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				xmlReader.Read();
+				xmlReader.XmlReader.Read();
 			}
 		}
 

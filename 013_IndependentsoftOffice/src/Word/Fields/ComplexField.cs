@@ -49,15 +49,15 @@ namespace Independentsoft.Office.Word.Fields
 
             // Attributes are read first, while the reader still sits on the fldChar start tag,
             // before the loop moves it on.
-            string lockValue = xmlReader.XmlReader.GetAttribute("lock", Office.Util.WordNamespace);
-            string dirtyValue = xmlReader.XmlReader.GetAttribute("dirty", Office.Util.WordNamespace);
-            string fieldCharType = xmlReader.XmlReader.GetAttribute("fldCharType", Office.Util.WordNamespace);
+            string lockValue = xmlReader.XmlReader.GetAttribute("lock", Namespace.W);
+            string dirtyValue = xmlReader.XmlReader.GetAttribute("dirty", Namespace.W);
+            string fieldCharType = xmlReader.XmlReader.GetAttribute("fldCharType", Namespace.W);
 
             // A missing attribute keeps False, which means "not written"; an explicit false value
             // becomes Off, so writing it back repeats the same attribute.
             if (lockValue != null && lockValue.Length > 0)
             {
-                if (Office.TextHelper.ParseBoolean(lockValue))
+                if (Util.ParseBoolean(lockValue))
                 {
                     lockComplexField = ExtendedBoolean.True;
                 }
@@ -69,7 +69,7 @@ namespace Independentsoft.Office.Word.Fields
 
             if (dirtyValue != null && dirtyValue.Length > 0)
             {
-                if (Office.TextHelper.ParseBoolean(dirtyValue))
+                if (Util.ParseBoolean(dirtyValue))
                 {
                     dirty = ExtendedBoolean.True;
                 }
@@ -81,24 +81,24 @@ namespace Independentsoft.Office.Word.Fields
 
             if (fieldCharType != null && fieldCharType.Length > 0)
             {
-                characterType = Office.EnumConverter.ParseComplexFieldCharacterType(fieldCharType);
+                characterType = EnumHelper.GetComplexFieldCharacterType(fieldCharType);
             }
 
             // Walks the child elements until the closing fldChar; the child readers for ffData and
             // numberingChange take over the reader while they run.
             while (true)
             {
-                if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == elementNameFormData && xmlReader.XmlReader.NamespaceURI == Office.Util.WordNamespace)
+                if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == elementNameFormData && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     formFieldProperties = new FormFieldProperties(xmlReader);
                 }
-                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == elementNameNumberingChange && xmlReader.XmlReader.NamespaceURI == Office.Util.WordNamespace)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == elementNameNumberingChange && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     previousNumberingFieldProperties = new Numbering.PreviousNumberingFieldProperties(xmlReader);
                 }
-                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == elementNameCustomFieldData && xmlReader.XmlReader.NamespaceURI == Office.Util.WordNamespace)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == elementNameCustomFieldData && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string textValue = xmlReader.ReadText();
+                    string textValue = xmlReader.ReadString();
 
                     if (textValue != null)
                     {
@@ -117,7 +117,7 @@ namespace Independentsoft.Office.Word.Fields
 
                 // Checked after the child handlers, so an empty fldChar or the end tag reached
                 // after the children stops the loop without reading past it.
-                if (xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == Office.Util.WordNamespace && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
+                if (xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == Namespace.W && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -165,7 +165,7 @@ namespace Independentsoft.Office.Word.Fields
             // is left out.
             if (characterType != ComplexFieldCharacterType.None)
             {
-                attributes = " w:fldCharType=\"" + Office.EnumConverter.FormatComplexFieldCharacterType(characterType) + "\"";
+                attributes = " w:fldCharType=\"" + EnumHelper.GetString(characterType) + "\"";
             }
 
             if (lockComplexField != ExtendedBoolean.False)

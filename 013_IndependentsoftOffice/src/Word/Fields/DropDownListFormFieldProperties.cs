@@ -9,6 +9,14 @@ namespace Independentsoft.Office.Word.Fields
     /// </summary>
     public class DropDownListFormFieldProperties
     {
+        /// <summary>
+        /// True when the markup is what an instance with no settings writes, so callers can leave it out.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == new DropDownListFormFieldProperties().ToString();
+        }
+
         private long dropDownResult = -1;
         private long selection = -1;
         private IList<DropDownListEntry> listEntries = new List<DropDownListEntry>();
@@ -34,9 +42,9 @@ namespace Independentsoft.Office.Word.Fields
             {
                 // A listEntry without a w:val attribute is skipped, so entry positions follow only
                 // the entries that carry a value.
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "listEntry" && reader.XmlReader.NamespaceURI == OpenSettings.WordProcessingMlNamespace)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "listEntry" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string attribute = reader.XmlReader.GetAttribute("val", OpenSettings.WordProcessingMlNamespace);
+                    string attribute = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (attribute != null)
                     {
@@ -44,9 +52,9 @@ namespace Independentsoft.Office.Word.Fields
                         listEntries.Add(entry);
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "result" && reader.XmlReader.NamespaceURI == OpenSettings.WordProcessingMlNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "result" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string attribute = reader.XmlReader.GetAttribute("val", OpenSettings.WordProcessingMlNamespace);
+                    string attribute = reader.XmlReader.GetAttribute("val", Namespace.W);
                     if (attribute != null && attribute.Length > 0)
                     {
                         // Parsed as int although the field is long, so a value past the int range
@@ -54,9 +62,9 @@ namespace Independentsoft.Office.Word.Fields
                         dropDownResult = int.Parse(attribute);
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "default" && reader.XmlReader.NamespaceURI == OpenSettings.WordProcessingMlNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "default" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string attribute = reader.XmlReader.GetAttribute("val", OpenSettings.WordProcessingMlNamespace);
+                    string attribute = reader.XmlReader.GetAttribute("val", Namespace.W);
                     if (attribute != null && attribute.Length > 0)
                     {
                         selection = int.Parse(attribute);
@@ -65,7 +73,7 @@ namespace Independentsoft.Office.Word.Fields
 
                 // The end check runs after the element checks so that an empty ddList start tag is
                 // tested once and then ends the loop.
-                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == OpenSettings.WordProcessingMlNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }

@@ -48,14 +48,14 @@ namespace Independentsoft.Office.Word.Fields
         {
             while (true)
             {
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "calcOnExit" && reader.XmlReader.NamespaceURI == Namespace.Word)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "calcOnExit" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string value = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                    string value = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     // A calcOnExit element without a val attribute counts as switched on.
                     if (value != null)
                     {
-                        if (Util.ToBoolean(value))
+                        if (Util.ParseBoolean(value))
                         {
                             recalculateOnExit = ExtendedBoolean.True;
                         }
@@ -71,22 +71,22 @@ namespace Independentsoft.Office.Word.Fields
                         RecalculateOnExit = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "checkBox" && reader.XmlReader.NamespaceURI == Namespace.Word)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "checkBox" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     checkBoxFormFieldProperties = new CheckBoxFormFieldProperties(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ddList" && reader.XmlReader.NamespaceURI == Namespace.Word)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ddList" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     dropDownListFormFieldProperties = new DropDownListFormFieldProperties(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "enabled" && reader.XmlReader.NamespaceURI == Namespace.Word)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "enabled" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string value = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                    string value = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     // An enabled element without a val attribute counts as enabled.
                     if (value != null)
                     {
-                        if (Util.ToBoolean(value))
+                        if (Util.ParseBoolean(value))
                         {
                             enabled = ExtendedBoolean.True;
                         }
@@ -100,34 +100,34 @@ namespace Independentsoft.Office.Word.Fields
                         enabled = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "entryMacro" && reader.XmlReader.NamespaceURI == Namespace.Word)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "entryMacro" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    entryMacro = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                    entryMacro = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "exitMacro" && reader.XmlReader.NamespaceURI == Namespace.Word)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "exitMacro" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    exitMacro = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                    exitMacro = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "helpText" && reader.XmlReader.NamespaceURI == Namespace.Word)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "helpText" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     helpText = new HelpText(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "name" && reader.XmlReader.NamespaceURI == Namespace.Word)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "name" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    name = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                    name = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "statusText" && reader.XmlReader.NamespaceURI == Namespace.Word)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "statusText" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     statusText = new StatusText(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "textInput" && reader.XmlReader.NamespaceURI == Namespace.Word)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "textInput" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     textBoxFormFieldProperties = new TextBoxFormFieldProperties(reader);
                 }
 
                 // The end check runs after the dispatch, so an empty ffData element ends the loop
                 // on the first pass without reading past it.
-                if (reader.XmlReader.LocalName == "ffData" && reader.XmlReader.NamespaceURI == Namespace.Word && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "ffData" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -177,7 +177,7 @@ namespace Independentsoft.Office.Word.Fields
 
             if (name != null)
             {
-                result = result + " Name=\"" + Encoder.Encode(name) + "\"";
+                result = result + " Name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
             }
 
             if (enabled != ExtendedBoolean.False)
@@ -206,12 +206,12 @@ namespace Independentsoft.Office.Word.Fields
 
             if (entryMacro != null)
             {
-                result = result + " EntryMacro=\"" + Encoder.Encode(entryMacro) + "\"";
+                result = result + " EntryMacro=\"" + Util.EncodeEscapeCharacters(entryMacro) + "\"";
             }
 
             if (exitMacro != null)
             {
-                result = result + " ExitMacro=\"" + Encoder.Encode(exitMacro) + "\"";
+                result = result + " ExitMacro=\"" + Util.EncodeEscapeCharacters(exitMacro) + "\"";
             }
 
             if (helpText != null)

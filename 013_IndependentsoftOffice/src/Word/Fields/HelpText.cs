@@ -27,22 +27,22 @@ namespace Independentsoft.Office.Word.Fields
 
         private void Parse(InternalXmlReader reader)
         {
-            text = reader.XmlReader.GetAttribute("val", Namespace.Word);
+            text = reader.XmlReader.GetAttribute("val", Namespace.W);
 
-            string attributeValue = reader.XmlReader.GetAttribute("type", Namespace.Word);
+            string attributeValue = reader.XmlReader.GetAttribute("type", Namespace.W);
 
             // A missing or empty type attribute leaves the type at None, and ToString then writes
             // no Type attribute.
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                type = StringHelper.GetInfoTextType(attributeValue);
+                type = global::bv.ParseInfoTextType(attributeValue);
             }
 
             // Child content is skipped; the loop ends on the helpText end tag, or on the tag
             // itself if it is empty.
             while (true)
             {
-                if (reader.XmlReader.LocalName == "helpText" && reader.XmlReader.NamespaceURI == Namespace.Word && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "helpText" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -70,12 +70,12 @@ namespace Independentsoft.Office.Word.Fields
 
             if (type != InfoTextType.None)
             {
-                temp = temp + " Type=\"" + StringHelper.GetString(type) + "\"";
+                temp = temp + " Type=\"" + global::bv.InfoTextTypeToString(type) + "\"";
             }
 
             if (text != null)
             {
-                temp = temp + " Text=\"" + Encoder.Encode(text) + "\"";
+                temp = temp + " Text=\"" + Util.EncodeEscapeCharacters(text) + "\"";
             }
 
             return "<helpText" + temp + "/>";

@@ -113,7 +113,7 @@ namespace Independentsoft.Office.Word.Fields
             return copy;
         }
 
-        internal override Field Copy()
+        internal override Field CloneField()
         {
             return Clone();
         }

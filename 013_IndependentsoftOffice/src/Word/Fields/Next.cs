@@ -20,7 +20,7 @@ namespace Independentsoft.Office.Word.Fields
             return new Next();
         }
 
-        internal override Field Copy()
+        internal override Field CloneField()
         {
             return Clone();
         }

@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Word.Fields
             return new NumberOfPages();
         }
 
-        internal override Field Copy()
+        internal override Field CloneField()
         {
             return Clone();
         }

@@ -163,25 +163,25 @@ namespace Independentsoft.Office.Word.Fields
 
         private void Parse(InternalXmlReader reader)
         {
-            string localName = reader.LocalName;
+            string localName = reader.XmlReader.LocalName;
 
-            int startDepth = reader.Depth;
+            int startDepth = reader.XmlReader.Depth;
 
-            codes = reader.GetAttribute(Tag.Instr, OpenXmlNamespaces.WordprocessingML);
+            codes = reader.XmlReader.GetAttribute("instr", Namespace.W);
 
             // The parsed form is always rebuilt from the instr attribute, even when that attribute
             // is absent and codes is null. Codes and Field can therefore differ only after a
             // caller sets one of them.
             field = Field.Parse(codes);
 
-            string dirtyValue = reader.GetAttribute(Tag.Dirty, OpenXmlNamespaces.WordprocessingML);
+            string dirtyValue = reader.XmlReader.GetAttribute("dirty", Namespace.W);
 
             // An absent or empty attribute leaves the default False. A value the helper reads as
             // false becomes Off rather than False, which keeps an explicit "off" apart from "not
             // specified" when the field is written back.
             if (dirtyValue != null && dirtyValue.Length > 0)
             {
-                if (Common.StringToBool(dirtyValue))
+                if (Util.ParseBoolean(dirtyValue))
                 {
                     dirty = ExtendedBoolean.True;
                 }
@@ -193,11 +193,11 @@ namespace Independentsoft.Office.Word.Fields
 
             // Follows the same tri-state rule as dirty: absent or empty keeps False, true gives
             // True, and any other value gives Off.
-            string lockValue = reader.GetAttribute(Tag.Locked, OpenXmlNamespaces.WordprocessingML);
+            string lockValue = reader.XmlReader.GetAttribute("fldLock", Namespace.W);
 
             if (lockValue != null && lockValue.Length > 0)
             {
-                if (Common.StringToBool(lockValue))
+                if (Util.ParseBoolean(lockValue))
                 {
                     locked = ExtendedBoolean.True;
                 }
@@ -211,166 +211,166 @@ namespace Independentsoft.Office.Word.Fields
             // namespace and starting depth, either as an end element or as a self-closing start
             // element. Deeper nodes and same-named nodes at other depths keep the loop running, so
             // a nested fldSimple does not end the outer one.
-            while (reader.Depth > startDepth || localName != reader.LocalName || reader.NamespaceURI != OpenXmlNamespaces.WordprocessingML || reader.NodeType != System.Xml.XmlNodeType.EndElement && !(reader.IsEmptyElement && reader.NodeType == System.Xml.XmlNodeType.Element))
+            while (reader.XmlReader.Depth > startDepth || localName != reader.XmlReader.LocalName || reader.XmlReader.NamespaceURI != Namespace.W || reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && !(reader.XmlReader.IsEmptyElement && reader.XmlReader.NodeType == System.Xml.XmlNodeType.Element))
             {
                 // Only descendants are examined, because the first pass sees the fldSimple start
                 // element itself at startDepth. Unknown child elements are not stored, and their
                 // nodes are simply read past.
-                if (reader.Depth > startDepth)
+                if (reader.XmlReader.Depth > startDepth)
                 {
-                    if (reader.IsStartElement() && reader.LocalName == Tag.R && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Run run = new Run(reader);
                         content.Add(run);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.SmartTag && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "smartTag" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         SmartTag smartTag = new SmartTag(reader);
                         content.Add(smartTag);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.CustomXml && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlRun customXmlRun = new CustomXmlRun(reader);
                         content.Add(customXmlRun);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.SdtContent && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         StructuredDocumentTagRun sdt = new StructuredDocumentTagRun(reader);
                         content.Add(sdt);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.SimpleField && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "fldSimple" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         // Nested simple fields recurse through the internal reader constructor, so
                         // nesting depth is limited only by the call stack.
                         SimpleField simpleField = new SimpleField(reader);
                         content.Add(simpleField);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.Hyperlink && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "hyperlink" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Hyperlink hyperlink = new Hyperlink(reader);
                         content.Add(hyperlink);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.ProofingError && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         ProofingError proofingError = new ProofingError(reader);
                         content.Add(proofingError);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.PermEnd && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(reader);
                         content.Add(rangePermissionEnd);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.PermStart && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         RangePermissionStart rangePermissionStart = new RangePermissionStart(reader);
                         content.Add(rangePermissionStart);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.Del && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         DeletedRunContent deletedRunContent = new DeletedRunContent(reader);
                         content.Add(deletedRunContent);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.Ins && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         InsertedRunContent insertedRunContent = new InsertedRunContent(reader);
                         content.Add(insertedRunContent);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.MoveFrom && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveFromRunContent moveFromRunContent = new MoveFromRunContent(reader);
                         content.Add(moveFromRunContent);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.MoveTo && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveToRunContent moveToRunContent = new MoveToRunContent(reader);
                         content.Add(moveToRunContent);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.OMath && reader.NamespaceURI == OpenXmlNamespaces.Math)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.M)
                     {
                         Independentsoft.Office.Word.Math.OfficeMath math = new Independentsoft.Office.Word.Math.OfficeMath(reader);
                         content.Add(math);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.OMathPara && reader.NamespaceURI == OpenXmlNamespaces.Math)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.M)
                     {
                         Independentsoft.Office.Word.Math.MathParagraph mathParagraph = new Independentsoft.Office.Word.Math.MathParagraph(reader);
                         content.Add(mathParagraph);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.BookmarkEnd && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
                         content.Add(bookmarkEnd);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.BookmarkStart && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         BookmarkStart bookmarkStart = new BookmarkStart(reader);
                         content.Add(bookmarkStart);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.MoveFromRangeEnd && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(reader);
                         content.Add(moveFromRangeEnd);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.MoveFromRangeStart && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);
                         content.Add(moveFromRangeStart);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.MoveToRangeEnd && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);
                         content.Add(moveToRangeEnd);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.MoveToRangeStart && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
                         content.Add(moveToRangeStart);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.CustomXmlDelRangeEnd && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(reader);
                         content.Add(customXmlDeletionEnd);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.CustomXmlDelRangeStart && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(reader);
                         content.Add(customXmlDeletionStart);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.CustomXmlInsRangeEnd && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(reader);
                         content.Add(customXmlInsertionEnd);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.CustomXmlInsRangeStart && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(reader);
                         content.Add(customXmlInsertionStart);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.CustomXmlMoveFromRangeEnd && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(reader);
                         content.Add(customXmlMoveFromEnd);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.CustomXmlMoveFromRangeStart && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(reader);
                         content.Add(customXmlMoveFromStart);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.CustomXmlMoveToRangeEnd && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(reader);
                         content.Add(customXmlMoveToEnd);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.CustomXmlMoveToRangeStart && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(reader);
                         content.Add(customXmlMoveToStart);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.CommentRangeStart && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
                         content.Add(commentRangeStart);
                     }
-                    else if (reader.IsStartElement() && reader.LocalName == Tag.CommentRangeEnd && reader.NamespaceURI == OpenXmlNamespaces.WordprocessingML)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
                         content.Add(commentRangeEnd);
@@ -380,7 +380,7 @@ namespace Independentsoft.Office.Word.Fields
                 // Advances exactly one node per pass, so nothing is skipped. Each child
                 // constructor is handed the reader at its start tag and consumes that child's
                 // subtree, and this Read then moves past it.
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -428,7 +428,7 @@ namespace Independentsoft.Office.Word.Fields
 
             if (field != null)
             {
-                copy.field = field.Clone();
+                copy.field = field.CloneField();
             }
 
             copy.locked = locked;
@@ -457,13 +457,13 @@ namespace Independentsoft.Office.Word.Fields
             // attribute is left out.
             if (field != null)
             {
-                result = result + " codes=" + Common.Escape(field.ToString()) + "";
+                result = result + " codes=" + Util.EncodeEscapeCharacters(field.ToString()) + "";
             }
             else
             {
                 if (codes != null)
                 {
-                    result = result + " codes=" + Common.Escape(this.codes) + "";
+                    result = result + " codes=" + Util.EncodeEscapeCharacters(this.codes) + "";
                 }
             }
 

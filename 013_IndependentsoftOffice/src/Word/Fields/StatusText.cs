@@ -23,17 +23,17 @@ namespace Independentsoft.Office.Word.Fields
 		/// </summary>
 		private void Parse (InternalXmlReader helper)
 		{
-			value = helper.XmlReader.GetAttribute ("val", SchemaTransitional.WordProcessingMLUri);
+			value = helper.XmlReader.GetAttribute ("val", Namespace.W);
 
-			string id = helper.XmlReader.GetAttribute ("type", SchemaTransitional.WordProcessingMLUri);
+			string id = helper.XmlReader.GetAttribute ("type", Namespace.W);
 
 			// An absent or empty type attribute leaves the type as None.
 			if (id != null && id.Length > 0)
-				type = Types.ToInfoTextType (id);
+				type = global::bv.ParseInfoTextType(id);
 
 			// The loop stops only on a FORMTEXT element in the WordprocessingML namespace that is
 			// an end tag or self-closing; a start tag with children is read past.
-			while ( !(helper.XmlReader.LocalName == "FORMTEXT"  &&  helper.XmlReader.NamespaceURI == SchemaTransitional.WordProcessingMLUri  &&  (helper.XmlReader.NodeType == XmlNodeType.EndElement || helper.XmlReader.IsEmptyElement)))
+			while ( !(helper.XmlReader.LocalName == "FORMTEXT"  &&  helper.XmlReader.NamespaceURI == Namespace.W  &&  (helper.XmlReader.NodeType == XmlNodeType.EndElement || helper.XmlReader.IsEmptyElement)))
 			{
 				helper.XmlReader.Read ();
 			}
@@ -55,10 +55,10 @@ namespace Independentsoft.Office.Word.Fields
 			// A None type and a null value are left out, so an empty instance writes just
 			// <w:statusText/>.
 			if (type != InfoTextType.None)
-				returnValue = returnValue + " type=\"" + Types.ToString (type) + "\"";
+				returnValue = returnValue + " type=\"" + global::bv.InfoTextTypeToString(type) + "\"";
 
 			if (value != null)
-				returnValue = returnValue + " format=\"" + Util.EncodeToXmlString (value) + "\"";
+				returnValue = returnValue + " format=\"" + Util.EncodeEscapeCharacters(value) + "\"";
 
 			return "<w:statusText" + returnValue + "/>";
 		}

@@ -127,7 +127,7 @@ namespace Independentsoft.Office.Word.Fields
 			return subjectToReturn;
 		}
 
-		internal override Field Copy()
+		internal override Field CloneField()
 		{
 			return Clone ();
 		}

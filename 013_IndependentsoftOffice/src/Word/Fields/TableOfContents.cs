@@ -127,7 +127,7 @@ namespace Independentsoft.Office.Word.Fields
 			return tableOfContentsToReturn;
 		}
 
-		internal override Field Copy()
+		internal override Field CloneField()
 		{
 			return Clone ();
 		}

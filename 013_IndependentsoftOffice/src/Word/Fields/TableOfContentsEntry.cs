@@ -68,7 +68,7 @@ namespace Independentsoft.Office.Word.Fields
 		}
 
 
-		internal override Field Copy()
+		internal override Field CloneField()
 		{
 			return Clone();
 		}

@@ -131,7 +131,7 @@ namespace Independentsoft.Office.Word.Fields
 			return templateToReturn;
 		}
 
-		internal override Field Copy()
+		internal override Field CloneField()
 		{
 			return Clone ();
 		}

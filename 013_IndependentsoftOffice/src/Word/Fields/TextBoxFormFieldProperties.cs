@@ -5,6 +5,14 @@ namespace Independentsoft.Office.Word.Fields
 {
 	public class TextBoxFormFieldProperties
 	{
+		/// <summary>
+		/// True when the markup is what an instance with no settings writes, so callers can leave it out.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || xml.Length == 0 || xml == new TextBoxFormFieldProperties().ToString();
+		}
+
 		private string defaultValue;
 		private string format;
 		private bool present=false;
@@ -35,17 +43,17 @@ namespace Independentsoft.Office.Word.Fields
 
 			while (true)
 			{
-				if (helper.XmlReader.IsStartElement() && helper.XmlReader.LocalName == "textInput" && helper.XmlReader.NamespaceURI == SchemaTransitional.WordProcessingMLUri)
+				if (helper.XmlReader.IsStartElement() && helper.XmlReader.LocalName == "textInput" && helper.XmlReader.NamespaceURI == Namespace.W)
 				{
-					defaultValue = helper.XmlReader.GetAttribute("val", SchemaTransitional.WordProcessingMLUri);
+					defaultValue = helper.XmlReader.GetAttribute("val", Namespace.W);
 				}
-				else if (helper.XmlReader.IsStartElement() && helper.XmlReader.LocalName == "format" && helper.XmlReader.NamespaceURI == SchemaTransitional.WordProcessingMLUri)
+				else if (helper.XmlReader.IsStartElement() && helper.XmlReader.LocalName == "format" && helper.XmlReader.NamespaceURI == Namespace.W)
 				{
-					format = helper.XmlReader.GetAttribute("val", SchemaTransitional.WordProcessingMLUri);
+					format = helper.XmlReader.GetAttribute("val", Namespace.W);
 				}
-				else if (helper.XmlReader.IsStartElement() && helper.XmlReader.LocalName == "maxLength" && helper.XmlReader.NamespaceURI == SchemaTransitional.WordProcessingMLUri)
+				else if (helper.XmlReader.IsStartElement() && helper.XmlReader.LocalName == "maxLength" && helper.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string text = helper.XmlReader.GetAttribute("val", SchemaTransitional.WordProcessingMLUri);
+					string text = helper.XmlReader.GetAttribute("val", Namespace.W);
 					if (text != null && text.Length > 0)
 					{
 						// Convert.ToInt32 throws on non-numeric text; an absent or empty attribute
@@ -53,18 +61,18 @@ namespace Independentsoft.Office.Word.Fields
 						maxLength = Convert.ToInt32(text);
 					}
 				}
-				else if (helper.XmlReader.IsStartElement() && helper.XmlReader.LocalName == "type" && helper.XmlReader.NamespaceURI == SchemaTransitional.WordProcessingMLUri)
+				else if (helper.XmlReader.IsStartElement() && helper.XmlReader.LocalName == "type" && helper.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string text2 = helper.XmlReader.GetAttribute("val", SchemaTransitional.WordProcessingMLUri);
+					string text2 = helper.XmlReader.GetAttribute("val", Namespace.W);
 					if (text2 != null && text2.Length > 0)
 					{
-						type = Types.ToTextBoxFormFieldType(text2);
+						type = global::bv.ParseTextBoxFormFieldType(text2);
 					}
 				}
 
 				// The end check runs after the element checks, so a child on the current node is
 				// read before the loop can stop.
-				if (helper.XmlReader.LocalName == "ffData" && helper.XmlReader.NamespaceURI == SchemaTransitional.WordProcessingMLUri && (helper.XmlReader.NodeType == XmlNodeType.EndElement || helper.XmlReader.IsEmptyElement))
+				if (helper.XmlReader.LocalName == "ffData" && helper.XmlReader.NamespaceURI == Namespace.W && (helper.XmlReader.NodeType == XmlNodeType.EndElement || helper.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
@@ -91,12 +99,12 @@ namespace Independentsoft.Office.Word.Fields
 
 			if (type != TextBoxFormFieldType.None)
 			{
-				returnValue = returnValue + " type=\"" + Types.ToString(type) + "\"";
+				returnValue = returnValue + " type=\"" + global::bv.FormatTextBoxFormFieldType(type) + "\"";
 			}
 
 			if (defaultValue != null)
 			{
-				returnValue = returnValue + " default=\"" + Util.EncodeToXmlString(defaultValue) + "\"";
+				returnValue = returnValue + " default=\"" + Util.EncodeEscapeCharacters(defaultValue) + "\"";
 			}
 
 			if (maxLength > -1)
@@ -106,7 +114,7 @@ namespace Independentsoft.Office.Word.Fields
 
 			if (format != null)
 			{
-				returnValue = returnValue + " format=\"" + Util.EncodeToXmlString(format) + "\"";
+				returnValue = returnValue + " format=\"" + Util.EncodeEscapeCharacters(format) + "\"";
 			}
 
 			// With no attributes, present gives an open <w:ffData> tag and not present gives a

@@ -165,16 +165,16 @@ namespace Independentsoft.Office.Word.Fonts
             string elementName = "boldId";
             XmlReader xmlReader = reader.XmlReader;
 
-            name = xmlReader.GetAttribute("name", Lib.Util.WordNamespace);
-            id = xmlReader.GetAttribute("id", Lib.StringTable.Get(24139));
+            this.fileName = xmlReader.GetAttribute("name", Namespace.W);
+            this.relationshipID = xmlReader.GetAttribute("id", StringTable.Get(24139));
 
             // When the attribute is missing, subsetted keeps its current value. An explicit false
             // maps to Off, not False, so ToString writes it back instead of dropping it.
-            string subsettedValue = xmlReader.GetAttribute(Lib.StringTable.Get(95640), Lib.Util.WordNamespace);
+            string subsettedValue = xmlReader.GetAttribute(StringTable.Get(95640), Namespace.W);
 
             if (subsettedValue != null)
             {
-                if (Lib.Converter.ToBoolean(subsettedValue))
+                if (Util.ParseBoolean(subsettedValue))
                 {
                     subsetted = ExtendedBoolean.True;
                 }
@@ -184,32 +184,32 @@ namespace Independentsoft.Office.Word.Fonts
                 }
             }
 
-            if (id != null && reader.relationships != null)
+            if (this.relationshipID != null && reader.Relationship != null)
             {
-                Lib.Relationship relationship = reader.relationships.items[id];
+                RelationshipItem relationship = reader.Relationship.Items[this.relationshipID];
 
                 if (relationship != null)
                 {
-                    string target = relationship.target;
+                    string target = relationship.Target;
                     // Trims dots first, then slashes, from both ends. For example
                     // "../fonts/font1.odttf" becomes "/fonts/font1.odttf" and then
                     // "fonts/font1.odttf", which is a key relative to the package root.
                     target = target.Trim(new char[] { '.' });
                     target = target.Trim(new char[] { '/' });
 
-                    Lib.Package package = Lib.Package.GetInstance();
-                    buffer = package.content.parts[package.content.rootPath + Lib.StringTable.Get(27454) + target];
+                    OfficeDocument package = SharedOfficeDocument.GetInstance().OfficeDocument;
+                    buffer = package.inputFileTable[package.mainDocumentFolderName + StringTable.Get(27454) + target];
 
                     // Uses the untrimmed target. If the separator is absent, index is -1 and the
                     // whole target becomes the file name.
-                    int index = relationship.target.LastIndexOf(Lib.StringTable.Get(27454));
-                    fileName = relationship.target.Substring(index + 1);
+                    int index = relationship.Target.LastIndexOf(StringTable.Get(27454));
+                    fileName = relationship.Target.Substring(index + 1);
                 }
             }
 
             // Skips any child content until this element's end tag, or until the element is
             // self-closing, so the caller resumes after it.
-            while (!(xmlReader.LocalName == elementName && xmlReader.NamespaceURI == Lib.Util.WordNamespace && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement)))
+            while (!(xmlReader.LocalName == elementName && xmlReader.NamespaceURI == Namespace.W && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement)))
             {
                 xmlReader.Read();
             }
@@ -222,8 +222,8 @@ namespace Independentsoft.Office.Word.Fonts
         public EmbeddedFontBold Clone()
         {
             EmbeddedFontBold embeddedFontBold = new EmbeddedFontBold();
-            embeddedFontBold.name = name;
-            embeddedFontBold.id = id;
+            embeddedFontBold.fileName = this.fileName;
+            embeddedFontBold.relationshipID = this.relationshipID;
             embeddedFontBold.subsetted = subsetted;
 
             if (buffer != null)
@@ -248,25 +248,25 @@ namespace Independentsoft.Office.Word.Fonts
             // with the one the writer returns. Without data, any id read earlier is written as is.
             if (buffer != null && buffer.Length > 0)
             {
-                String target = Lib.StringTable.Get(95638) + fileName;
-                Lib.RelationshipWriter writer = Lib.RelationshipWriter.GetInstance();
-                Lib.Relationship relationship = new Lib.Relationship(Lib.StringTable.Get(95599), target);
+                String target = StringTable.Get(95638) + fileName;
+                SharedObjects writer = SharedObjects.GetInstance();
+                RelationshipItem relationship = new RelationshipItem(StringTable.Get(95599), target);
                 // The proposed id comes from the array's hash code. The writer's return value is
                 // what ends up in the markup.
-                relationship.id = "rId" + buffer.GetHashCode();
-                id = writer.Add(relationship, buffer);
+                relationship.ID = "rId" + buffer.GetHashCode();
+                this.relationshipID = writer.AddFont(relationship, buffer);
             }
 
             String temp = "";
 
-            if (name != null)
+            if (this.fileName != null)
             {
-                temp += "name=\"" + Lib.Util.EncodeToXmlAttribute(name) + "\" ";
+                temp += "name=\"" + Util.EncodeEscapeCharacters(this.fileName) + "\" ";
             }
 
-            if (id != null)
+            if (this.relationshipID != null)
             {
-                temp += "id=\"" + Lib.Util.EncodeToXmlAttribute(id) + "\" ";
+                temp += "id=\"" + Util.EncodeEscapeCharacters(this.relationshipID) + "\" ";
             }
 
             // False writes nothing. True and any other value, such as Off from parsing, each emit
@@ -275,11 +275,11 @@ namespace Independentsoft.Office.Word.Fonts
             {
                 if (subsetted == ExtendedBoolean.True)
                 {
-                    temp += Lib.StringTable.Get(95537);
+                    temp += StringTable.Get(95537);
                 }
                 else
                 {
-                    temp += Lib.StringTable.Get(95495);
+                    temp += StringTable.Get(95495);
                 }
             }
 

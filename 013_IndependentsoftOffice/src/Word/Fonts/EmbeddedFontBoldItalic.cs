@@ -163,16 +163,16 @@ namespace Independentsoft.Office.Word.Fonts
             string elementName = "boldItalicId";
             XmlReader xmlReader = reader.XmlReader;
 
-            name = xmlReader.GetAttribute("name", Lib.Util.WordNamespace);
-            id = xmlReader.GetAttribute("id", Lib.StringTable.Get(24139));
+            this.fileName = xmlReader.GetAttribute("name", Namespace.W);
+            this.relationshipID = xmlReader.GetAttribute("id", StringTable.Get(24139));
 
             // A missing attribute leaves subsetted unchanged. Explicit false becomes Off, which
             // ToString emits, unlike False.
-            string subsettedValue = xmlReader.GetAttribute(Lib.StringTable.Get(95640), Lib.Util.WordNamespace);
+            string subsettedValue = xmlReader.GetAttribute(StringTable.Get(95640), Namespace.W);
 
             if (subsettedValue != null)
             {
-                if (Lib.Converter.ToBoolean(subsettedValue))
+                if (Util.ParseBoolean(subsettedValue))
                 {
                     subsetted = ExtendedBoolean.True;
                 }
@@ -182,32 +182,32 @@ namespace Independentsoft.Office.Word.Fonts
                 }
             }
 
-            if (id != null && reader.relationships != null)
+            if (this.relationshipID != null && reader.Relationship != null)
             {
-                Lib.Relationship relationship = reader.relationships.items[id];
+                RelationshipItem relationship = reader.Relationship.Items[this.relationshipID];
 
                 if (relationship != null)
                 {
-                    string target = relationship.target;
+                    string target = relationship.Target;
                     // Dots are trimmed before slashes. For example "../fonts/font2.odttf" becomes
                     // "/fonts/font2.odttf" and then "fonts/font2.odttf", which is appended to the
                     // root path to form the part key.
                     target = target.Trim(new char[] { '.' });
                     target = target.Trim(new char[] { '/' });
 
-                    Lib.Package package = Lib.Package.GetInstance();
-                    buffer = package.content.parts[package.content.rootPath + Lib.StringTable.Get(27454) + target];
+                    OfficeDocument package = SharedOfficeDocument.GetInstance().OfficeDocument;
+                    buffer = package.inputFileTable[package.mainDocumentFolderName + StringTable.Get(27454) + target];
 
                     // Searches the original target. With no separator, index is -1 and
                     // Substring(0) keeps the whole target.
-                    int index = relationship.target.LastIndexOf(Lib.StringTable.Get(27454));
-                    fileName = relationship.target.Substring(index + 1);
+                    int index = relationship.Target.LastIndexOf(StringTable.Get(27454));
+                    fileName = relationship.Target.Substring(index + 1);
                 }
             }
 
             // Advances until the end tag of this element, or stops at once on a self-closing
             // element, so the caller continues after it.
-            while (!(xmlReader.LocalName == elementName && xmlReader.NamespaceURI == Lib.Util.WordNamespace && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement)))
+            while (!(xmlReader.LocalName == elementName && xmlReader.NamespaceURI == Namespace.W && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement)))
             {
                 xmlReader.Read();
             }
@@ -220,8 +220,8 @@ namespace Independentsoft.Office.Word.Fonts
         public EmbeddedFontBoldItalic Clone()
         {
             EmbeddedFontBoldItalic embeddedFontBoldItalic = new EmbeddedFontBoldItalic();
-            embeddedFontBoldItalic.name = name;
-            embeddedFontBoldItalic.id = id;
+            embeddedFontBoldItalic.fileName = this.fileName;
+            embeddedFontBoldItalic.relationshipID = this.relationshipID;
             embeddedFontBoldItalic.subsetted = subsetted;
 
             if (buffer != null)
@@ -246,25 +246,25 @@ namespace Independentsoft.Office.Word.Fonts
             // writer's result, so calling it changes state.
             if (buffer != null && buffer.Length > 0)
             {
-                String target = Lib.StringTable.Get(95638) + fileName;
-                Lib.RelationshipWriter writer = Lib.RelationshipWriter.GetInstance();
-                Lib.Relationship relationship = new Lib.Relationship(Lib.StringTable.Get(95599), target);
+                String target = StringTable.Get(95638) + fileName;
+                SharedObjects writer = SharedObjects.GetInstance();
+                RelationshipItem relationship = new RelationshipItem(StringTable.Get(95599), target);
                 // The candidate id is derived from the array's hash code. The writer may return a
                 // different one.
-                relationship.id = "rId" + buffer.GetHashCode();
-                id = writer.Add(relationship, buffer);
+                relationship.ID = "rId" + buffer.GetHashCode();
+                this.relationshipID = writer.AddFont(relationship, buffer);
             }
 
             String temp = "";
 
-            if (name != null)
+            if (this.fileName != null)
             {
-                temp += "name=\"" + Lib.Util.EncodeToXmlAttribute(name) + "\" ";
+                temp += "name=\"" + Util.EncodeEscapeCharacters(this.fileName) + "\" ";
             }
 
-            if (id != null)
+            if (this.relationshipID != null)
             {
-                temp += "id=\"" + Lib.Util.EncodeToXmlAttribute(id) + "\" ";
+                temp += "id=\"" + Util.EncodeEscapeCharacters(this.relationshipID) + "\" ";
             }
 
             // Nothing is emitted for False. True and the remaining values, such as Off, emit
@@ -273,11 +273,11 @@ namespace Independentsoft.Office.Word.Fonts
             {
                 if (subsetted == ExtendedBoolean.True)
                 {
-                    temp += Lib.StringTable.Get(95537);
+                    temp += StringTable.Get(95537);
                 }
                 else
                 {
-                    temp += Lib.StringTable.Get(95495);
+                    temp += StringTable.Get(95495);
                 }
             }
 

@@ -163,16 +163,16 @@ namespace Independentsoft.Office.Word.Fonts
             string elementName = "italicId";
             XmlReader xmlReader = reader.XmlReader;
 
-            name = xmlReader.GetAttribute("name", Lib.Util.WordNamespace);
-            id = xmlReader.GetAttribute("id", Lib.StringTable.Get(24139));
+            this.fileName = xmlReader.GetAttribute("name", Namespace.W);
+            this.relationshipID = xmlReader.GetAttribute("id", StringTable.Get(24139));
 
             // Leaves subsetted as is when the attribute is absent. False maps to Off so that it
             // survives a round trip through ToString.
-            string subsettedValue = xmlReader.GetAttribute(Lib.StringTable.Get(95640), Lib.Util.WordNamespace);
+            string subsettedValue = xmlReader.GetAttribute(StringTable.Get(95640), Namespace.W);
 
             if (subsettedValue != null)
             {
-                if (Lib.Converter.ToBoolean(subsettedValue))
+                if (Util.ParseBoolean(subsettedValue))
                 {
                     subsetted = ExtendedBoolean.True;
                 }
@@ -182,32 +182,32 @@ namespace Independentsoft.Office.Word.Fonts
                 }
             }
 
-            if (id != null && reader.relationships != null)
+            if (this.relationshipID != null && reader.Relationship != null)
             {
-                Lib.Relationship relationship = reader.relationships.items[id];
+                RelationshipItem relationship = reader.Relationship.Items[this.relationshipID];
 
                 if (relationship != null)
                 {
-                    string target = relationship.target;
+                    string target = relationship.Target;
                     // Strips dots and then slashes at both ends. For example
                     // "../fonts/font3.odttf" becomes "/fonts/font3.odttf" and then
                     // "fonts/font3.odttf".
                     target = target.Trim(new char[] { '.' });
                     target = target.Trim(new char[] { '/' });
 
-                    Lib.Package package = Lib.Package.GetInstance();
-                    buffer = package.content.parts[package.content.rootPath + Lib.StringTable.Get(27454) + target];
+                    OfficeDocument package = SharedOfficeDocument.GetInstance().OfficeDocument;
+                    buffer = package.inputFileTable[package.mainDocumentFolderName + StringTable.Get(27454) + target];
 
                     // Works on the untrimmed target. A missing separator gives -1, so the full
                     // target is used as the file name.
-                    int index = relationship.target.LastIndexOf(Lib.StringTable.Get(27454));
-                    fileName = relationship.target.Substring(index + 1);
+                    int index = relationship.Target.LastIndexOf(StringTable.Get(27454));
+                    fileName = relationship.Target.Substring(index + 1);
                 }
             }
 
             // Moves the reader to this element's end tag, or stays on a self-closing element, so
             // parsing continues after it.
-            while (!(xmlReader.LocalName == elementName && xmlReader.NamespaceURI == Lib.Util.WordNamespace && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement)))
+            while (!(xmlReader.LocalName == elementName && xmlReader.NamespaceURI == Namespace.W && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement)))
             {
                 xmlReader.Read();
             }
@@ -220,8 +220,8 @@ namespace Independentsoft.Office.Word.Fonts
         public EmbeddedFontItalic Clone()
         {
             EmbeddedFontItalic embeddedFontItalic = new EmbeddedFontItalic();
-            embeddedFontItalic.name = name;
-            embeddedFontItalic.id = id;
+            embeddedFontItalic.fileName = this.fileName;
+            embeddedFontItalic.relationshipID = this.relationshipID;
             embeddedFontItalic.subsetted = subsetted;
 
             if (buffer != null)
@@ -247,25 +247,25 @@ namespace Independentsoft.Office.Word.Fonts
             // id it returns, so ToString has side effects.
             if (buffer != null && buffer.Length > 0)
             {
-                String target = Lib.StringTable.Get(95638) + fileName;
-                Lib.RelationshipWriter writer = Lib.RelationshipWriter.GetInstance();
-                Lib.Relationship relationship = new Lib.Relationship(Lib.StringTable.Get(95599), target);
+                String target = StringTable.Get(95638) + fileName;
+                SharedObjects writer = SharedObjects.GetInstance();
+                RelationshipItem relationship = new RelationshipItem(StringTable.Get(95599), target);
                 // The id offered to the writer is built from the array's hash code. The writer's
                 // returned id is the one used.
-                relationship.id = "rId" + buffer.GetHashCode();
-                id = writer.Add(relationship, buffer);
+                relationship.ID = "rId" + buffer.GetHashCode();
+                this.relationshipID = writer.AddFont(relationship, buffer);
             }
 
             String temp = "";
 
-            if (name != null)
+            if (this.fileName != null)
             {
-                temp += "name=\"" + Lib.Util.EncodeToXmlAttribute(name) + "\" ";
+                temp += "name=\"" + Util.EncodeEscapeCharacters(this.fileName) + "\" ";
             }
 
-            if (id != null)
+            if (this.relationshipID != null)
             {
-                temp += "id=\"" + Lib.Util.EncodeToXmlAttribute(id) + "\" ";
+                temp += "id=\"" + Util.EncodeEscapeCharacters(this.relationshipID) + "\" ";
             }
 
             // False produces no fragment. True and other values like Off produce different
@@ -274,11 +274,11 @@ namespace Independentsoft.Office.Word.Fonts
             {
                 if (subsetted == ExtendedBoolean.True)
                 {
-                    temp += Lib.StringTable.Get(95537);
+                    temp += StringTable.Get(95537);
                 }
                 else
                 {
-                    temp += Lib.StringTable.Get(95495);
+                    temp += StringTable.Get(95495);
                 }
             }
 

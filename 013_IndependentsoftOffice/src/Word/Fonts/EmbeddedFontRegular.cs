@@ -78,7 +78,7 @@ namespace Independentsoft.Office.Word.Fonts
         public void Load(string fileName, Stream stream)
         {
             // The file name is kept because serialization builds the font part's target from it.
-            fileNameField = fileName;
+            this.fileName = fileName;
             // The buffer is sized from stream.Length, so the stream must be seekable and
             // positioned at its start; a single Read call may return fewer bytes than requested,
             // and its return value is not checked.
@@ -93,7 +93,7 @@ namespace Independentsoft.Office.Word.Fonts
         /// <param name="buffer">Font bytes.</param>
         public void Load(string fileName, byte[] buffer)
         {
-            fileNameField = fileName;
+            this.fileName = fileName;
             // The caller's array is stored as is, so later changes to that array show up in this
             // font.
             this.buffer = buffer;        
@@ -164,18 +164,18 @@ namespace Independentsoft.Office.Word.Fonts
 
         private void Parse(InternalXmlReader reader)
         {       
-            fontKey = reader.XmlReader.GetAttribute("fontKey", Util.XmlHelper.WordNamespace);
+            this.key = reader.XmlReader.GetAttribute("fontKey", Namespace.W);
             // The relationship id is read from a namespace other than the Word namespace, matching
             // the r:id attribute written by ToString.
-            fontRef = reader.XmlReader.GetAttribute("id", Util.StringTable.Get(24139));
+            this.relationshipID = reader.XmlReader.GetAttribute("id", StringTable.Get(24139));
 
-            string subsettedValue = reader.XmlReader.GetAttribute(Util.StringTable.Get(95640), Util.XmlHelper.WordNamespace);
+            string subsettedValue = reader.XmlReader.GetAttribute(StringTable.Get(95640), Namespace.W);
 
             // An absent attribute leaves subsetted unchanged; an explicit false becomes Off rather
             // than False, so it is written back out.
             if (subsettedValue != null)
             {
-                if (Util.BooleanHelper.ParseBoolean(subsettedValue))
+                if (Util.ParseBoolean(subsettedValue))
                 {
                     subsetted = ExtendedBoolean.True;
                 }
@@ -187,9 +187,9 @@ namespace Independentsoft.Office.Word.Fonts
 
             // Font bytes are resolved only when both a relationship id and the part's
             // relationships are available; otherwise the buffer stays null.
-            if (fontRef != null && reader.Relationships != null)
+            if (this.relationshipID != null && reader.Relationship != null)
             {
-                Package.PackageRelationship relationship = reader.Relationships.Items[fontRef];
+                RelationshipItem relationship = reader.Relationship.Items[this.relationshipID];
 
                 if (relationship != null)
                 {
@@ -200,13 +200,13 @@ namespace Independentsoft.Office.Word.Fonts
                     target = target.Trim('.');
                     target = target.Trim('/');
 
-                    Package.PackageDocument document = Package.PackageDocument.GetCurrent();
-                    buffer = document.Content.Parts[string.Concat(document.Content.BasePath, "/", target)];
+                    OfficeDocument document = SharedOfficeDocument.GetInstance().OfficeDocument;
+                    buffer = document.inputFileTable[string.Concat(document.mainDocumentFolderName, "/", target)];
 
                     // The file name is taken from the untrimmed target after its last slash; with
                     // no slash, LastIndexOf returns -1 and the whole target is used.
                     int index = relationship.Target.LastIndexOf("/");
-                    fileNameField = relationship.Target.Substring(index + 1);
+                    this.fileName = relationship.Target.Substring(index + 1);
                 }
             }
 
@@ -214,7 +214,7 @@ namespace Independentsoft.Office.Word.Fonts
             // leaving the reader on it for the caller.
             while (true)
             {
-                if (reader.XmlReader.LocalName == "embedRegular" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "embedRegular" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -230,8 +230,8 @@ namespace Independentsoft.Office.Word.Fonts
         public EmbeddedFontRegular Clone()
         {
             EmbeddedFontRegular embeddedFontRegular = new EmbeddedFontRegular();
-            embeddedFontRegular.fontKey = fontKey;
-            embeddedFontRegular.fontRef = fontRef;
+            embeddedFontRegular.key = this.key;
+            embeddedFontRegular.relationshipID = this.relationshipID;
             embeddedFontRegular.subsetted = subsetted;
 
             // The font bytes are deep-copied so the clone and the original do not share the array.
@@ -241,7 +241,7 @@ namespace Independentsoft.Office.Word.Fonts
                 Array.Copy(buffer, 0, embeddedFontRegular.buffer, 0, buffer.Length);
             }
 
-            embeddedFontRegular.fileNameField = fileNameField;
+            embeddedFontRegular.fileName = this.fileName;
             return embeddedFontRegular;
         }
 
@@ -255,25 +255,25 @@ namespace Independentsoft.Office.Word.Fonts
             // part and overwrites fontRef with the id returned by the collection.
             if (buffer != null && buffer.Length > 0)
             {
-                string target = Util.StringTable.Get(95638) + fileNameField;
-                Package.FontPartCollection fontParts = Package.FontPartCollection.GetCurrent();
-                Package.PackageRelationship relationship = new Package.PackageRelationship(Util.StringTable.Get(95599), target);
+                string target = StringTable.Get(95638) + this.fileName;
+                SharedObjects fontParts = SharedObjects.GetInstance();
+                RelationshipItem relationship = new RelationshipItem(StringTable.Get(95599), target);
                 // The id is derived from the array's hash code, so it depends on the array
                 // instance rather than its content.
-                relationship.Id = "rId" + buffer.GetHashCode().ToString();
-                fontRef = fontParts.Add(relationship, buffer);
+                relationship.ID = "rId" + buffer.GetHashCode().ToString();
+                this.relationshipID = fontParts.AddFont(relationship, buffer);
             }
 
             string tag = "";
 
-            if (fontKey != null)
+            if (this.key != null)
             {
-                tag += " w:fontKey=\"" + Util.XmlHelper.Encode(fontKey) + "\"";
+                tag += " w:fontKey=\"" + Util.EncodeEscapeCharacters(this.key) + "\"";
             }
 
-            if (fontRef != null)
+            if (this.relationshipID != null)
             {
-                tag += " r:id=\"" + Util.XmlHelper.Encode(fontRef) + "\"";
+                tag += " r:id=\"" + Util.EncodeEscapeCharacters(this.relationshipID) + "\"";
             }
 
             // False writes nothing, True and Off each write their own attribute, keeping an
@@ -282,11 +282,11 @@ namespace Independentsoft.Office.Word.Fonts
             {
                 if (subsetted == ExtendedBoolean.True)
                 {
-                    tag += Util.StringTable.Get(95537);
+                    tag += StringTable.Get(95537);
                 }
                 else
                 {
-                    tag += Util.StringTable.Get(95495);
+                    tag += StringTable.Get(95495);
                 }
             }
 

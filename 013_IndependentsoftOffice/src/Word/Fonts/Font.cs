@@ -44,15 +44,15 @@ namespace Independentsoft.Office.Word.Fonts
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {  
-            name = reader.XmlReader.GetAttribute("name", Util.XmlHelper.WordNamespace);
+            name = reader.XmlReader.GetAttribute("name", Namespace.W);
 
             while (true)
             {
                 if (reader.XmlReader.IsStartElement())
                 {
-                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "altName" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "altName" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string val = reader.XmlReader.GetAttribute("val", Util.XmlHelper.WordNamespace);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.W);
                         // Empty values are ignored, so an empty attribute does not replace a value
                         // already set.
                         if (val != null && val.Length > 0)
@@ -60,10 +60,10 @@ namespace Independentsoft.Office.Word.Fonts
                             this.alternateName = val;
                         }
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "charset" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "charset" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string val = reader.XmlReader.GetAttribute("val", Util.XmlHelper.WordNamespace);
-                        string name = reader.XmlReader.GetAttribute("name", Util.XmlHelper.WordNamespace);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.W);
+                        string name = reader.XmlReader.GetAttribute("name", Namespace.W);
 
                         if (val != null && val.Length > 0)
                         {
@@ -75,33 +75,33 @@ namespace Independentsoft.Office.Word.Fonts
                             this.characterSetName = name;
                         }
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "panose1" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "panose1" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string val = reader.XmlReader.GetAttribute("val", Util.XmlHelper.WordNamespace);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (val != null && val.Length > 0)
                         {
                             this.panose = val;
                         }
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "family" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "family" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string val = reader.XmlReader.GetAttribute("val", Util.XmlHelper.WordNamespace);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (val != null && val.Length > 0)
                         {
-                            this.fontFamily = Util.EnumConverter.ToFontFamily(val);
+                            this.fontFamily = EnumHelper.GetFontFamily(val);
                         }
                     }                   
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "notTrueType" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "notTrueType" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string val = reader.XmlReader.GetAttribute("val", Util.XmlHelper.WordNamespace);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         // A notTrueType element with no val attribute counts as true; an explicit
                         // false is kept as Off so it serializes as val="off".
                         if (val != null)
                         {
-                            if (Util.BooleanHelper.ParseBoolean(val))
+                            if (Util.ParseBoolean(val))
                             {
                                 notTrueType = ExtendedBoolean.True;
                             }
@@ -115,34 +115,34 @@ namespace Independentsoft.Office.Word.Fonts
                             notTrueType = ExtendedBoolean.True;
                         }
                     }                    
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "pitch" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "pitch" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string val = reader.XmlReader.GetAttribute("val", Util.XmlHelper.WordNamespace);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (val != null && val.Length > 0)
                         {
-                            pitch = Util.EnumConverter.ToPitch(val);
+                            pitch = global::bv.ParsePitch(val);
                         }
                     } 
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sig" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sig" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         // The embedded-font and sig constructors advance the reader to their own
                         // end, so the loop continues from there.
                         glyph = new Glyph(reader);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "embedBold" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "embedBold" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         embeddedFontBold = new EmbeddedFontBold(reader);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "embedBoldItalic" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "embedBoldItalic" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         embeddedFontBoldItalic = new EmbeddedFontBoldItalic(reader);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "embedItalic" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "embedItalic" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         embeddedFontItalic = new EmbeddedFontItalic(reader);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "embedRegular" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "embedRegular" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         embeddedFontRegular = new EmbeddedFontRegular(reader);
                     }                 
@@ -150,7 +150,7 @@ namespace Independentsoft.Office.Word.Fonts
 
                 // The loop ends only at this font's end tag or when the font element is
                 // self-closing; no check guards against running past the end of the input.
-                if (reader.XmlReader.LocalName == "font" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "font" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -216,39 +216,39 @@ namespace Independentsoft.Office.Word.Fonts
 
             if (name != null)
             {
-                attributes = " w:name=\"" + Util.XmlHelper.Encode(name) + "\"";
+                attributes = " w:name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
             }
 
             string tag = "<w:font" + attributes + ">";
 
             if (alternateName != null)
             {
-                tag += "<w:altName w:val=\"" + Util.XmlHelper.Encode(alternateName) + "\"/>";
+                tag += "<w:altName w:val=\"" + Util.EncodeEscapeCharacters(alternateName) + "\"/>";
             }
 
             if (panose != null)
             {
-                tag += "<w:panose1 w:val=\"" + Util.XmlHelper.Encode(panose) + "\"/>";
+                tag += "<w:panose1 w:val=\"" + Util.EncodeEscapeCharacters(panose) + "\"/>";
             }
 
             // charset is written only when a character set value exists; a name on its own is
             // dropped.
             if (characterSet != null)
             {
-                tag += "<w:charset w:val=\"" + Util.XmlHelper.Encode(characterSet) + "\"";
+                tag += "<w:charset w:val=\"" + Util.EncodeEscapeCharacters(characterSet) + "\"";
                 if (characterSetName != null)
                 {
-                    tag += Util.StringTable.Get(94723) + Util.XmlHelper.Encode(characterSetName) + "\"";
+                    tag += StringTable.Get(94723) + Util.EncodeEscapeCharacters(characterSetName) + "\"";
                 }
 
-                tag += Util.StringTable.Get(23685);
+                tag += StringTable.Get(23685);
             }
 
             // Default values (None, False) are left out of the output, so a parsed document only
             // writes back what it contained.
             if (fontFamily != FontFamily.None)
             {
-                tag += "<w:family w:val=\"" + Util.EnumConverter.ToString(fontFamily) + "\"/>";
+                tag += "<w:family w:val=\"" + EnumHelper.GetString(fontFamily) + "\"/>";
             }
 
             if (notTrueType != ExtendedBoolean.False)
@@ -265,7 +265,7 @@ namespace Independentsoft.Office.Word.Fonts
 
             if (pitch != Independentsoft.Office.Word.Fonts.Pitch.None)
             {
-                tag += "<w:pitch w:val=\"" + Util.EnumConverter.ToString(pitch) + "\"/>";
+                tag += "<w:pitch w:val=\"" + global::bv.FormatPitch(pitch) + "\"/>";
             }
 
             if (glyph != null)

@@ -24,12 +24,12 @@ namespace Independentsoft.Office.Word.Fonts
         /// <summary>
         /// Builds the table from the raw bytes of the font table part.
         /// </summary>
-        internal FontTable(byte[] b, Package.IPackage package)
+        internal FontTable(byte[] b, Relationship package)
         {
             Parse(b, package);
         }
 
-        private void Parse(byte[] bytes, Package.IPackage package)
+        private void Parse(byte[] bytes, Relationship package)
         {
             using (MemoryStream stream = new MemoryStream(bytes))
             {
@@ -37,7 +37,7 @@ namespace Independentsoft.Office.Word.Fonts
 
                 // Reads the markup-compatibility Ignorable list from the root so it can be written
                 // back on save.
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "fonts" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "fonts" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     ignorable = reader.XmlReader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 }
@@ -46,7 +46,7 @@ namespace Independentsoft.Office.Word.Fonts
                 // the loop reads on.
                 while (reader.XmlReader.Read())
                 {
-                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "font" && reader.XmlReader.NamespaceURI == Util.XmlHelper.WordNamespace)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "font" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Font font = new Font(reader);
                         fonts.Add(font);
@@ -81,7 +81,7 @@ namespace Independentsoft.Office.Word.Fonts
         {
             // The namespace declarations are fixed; the Ignorable value is filtered before it is
             // written, so only some of its prefixes are kept.
-            string tag = Util.StringTable.Get(27692) +
+            string tag = StringTable.Get(27692) +
                          "<w:fonts " +
                          "xmlns:s=\"http://schemas.openxmlformats.org/officeDocument/2006/sharedTypes\" " +
                          "xmlns:v=\"urn:schemas-microsoft-com:vml\" " +
@@ -92,7 +92,7 @@ namespace Independentsoft.Office.Word.Fonts
                          "xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\" " +
                          "xmlns:w14=\"http://schemas.microsoft.com/office/word/2010/wordml\" " +
                          "xmlns:w10=\"urn:schemas-microsoft-com:office:word\"" +
-                         (ignorable != null ? " ve:Ignorable=\"" + Util.XmlHelper.Encode(Util.XmlHelper.FilterIgnorable(ignorable)) + "\"" : "") + ">";
+                         (ignorable != null ? " ve:Ignorable=\"" + Util.EncodeEscapeCharacters(Util.RemoveXmlns(ignorable, true)) + "\"" : "") + ">";
 
             // Fonts are written in list order, and each one may register embedded font parts while
             // it is serialized.

@@ -29,7 +29,7 @@ namespace Independentsoft.Office.Word.Fonts
 			this.unicodeSubset3 = unicodeSubset3;
 		}
 
-		internal Glyph(XmlReader xmlReader)
+		internal Glyph(InternalXmlReader xmlReader)
 		{
 			Parse(xmlReader);
 		}
@@ -38,25 +38,25 @@ namespace Independentsoft.Office.Word.Fonts
 		/// Reads the six attributes from the current element, then advances the reader to the end
 		/// of an rFonts element so the caller resumes after it.
 		/// </summary>
-		private void Parse(XmlReader xmlReader)
+		private void Parse(InternalXmlReader xmlReader)
 		{
-			codePage0 = xmlReader.GetAttribute("codePage0", OpenXmlNamespaces.WordprocessingML);
-			codePage1 = xmlReader.GetAttribute("codePage1", OpenXmlNamespaces.WordprocessingML);
-			unicodeSubset0 = xmlReader.GetAttribute("unicodeSubset0", OpenXmlNamespaces.WordprocessingML);
-			unicodeSubset1 = xmlReader.GetAttribute("unicodeSubset1", OpenXmlNamespaces.WordprocessingML);
-			unicodeSubset2 = xmlReader.GetAttribute("unicodeSubset2", OpenXmlNamespaces.WordprocessingML);
-			unicodeSubset3 = xmlReader.GetAttribute("unicodeSubset3", OpenXmlNamespaces.WordprocessingML);
+			codePage0 = xmlReader.XmlReader.GetAttribute("codePage0", Namespace.W);
+			codePage1 = xmlReader.XmlReader.GetAttribute("codePage1", Namespace.W);
+			unicodeSubset0 = xmlReader.XmlReader.GetAttribute("unicodeSubset0", Namespace.W);
+			unicodeSubset1 = xmlReader.XmlReader.GetAttribute("unicodeSubset1", Namespace.W);
+			unicodeSubset2 = xmlReader.XmlReader.GetAttribute("unicodeSubset2", Namespace.W);
+			unicodeSubset3 = xmlReader.XmlReader.GetAttribute("unicodeSubset3", Namespace.W);
 
 			// Only an rFonts end tag or an empty rFonts element stops this loop; on any other
 			// element the reader keeps reading until the end of input.
 			while (true)
 			{
-				if (xmlReader.LocalName == "rFonts" && xmlReader.NamespaceURI == OpenXmlNamespaces.WordprocessingML && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement))
+				if (xmlReader.XmlReader.LocalName == "rFonts" && xmlReader.XmlReader.NamespaceURI == Namespace.W && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				xmlReader.Read();
+				xmlReader.XmlReader.Read();
 			}
 		}
 
@@ -78,32 +78,32 @@ namespace Independentsoft.Office.Word.Fonts
 
 			if (codePage0 != null)
 			{
-				attributes = attributes + " codePage0=\"" + CommonMethods.EscapeXmlAttribute(codePage0) + "\"";
+				attributes = attributes + " codePage0=\"" + Util.EncodeEscapeCharacters(codePage0) + "\"";
 			}
 
 			if (codePage1 != null)
 			{
-				attributes = attributes + " codePage1=\"" + CommonMethods.EscapeXmlAttribute(codePage1) + "\"";
+				attributes = attributes + " codePage1=\"" + Util.EncodeEscapeCharacters(codePage1) + "\"";
 			}
 
 			if (unicodeSubset0 != null)
 			{
-				attributes = attributes + " unicodeSubset0=\"" + CommonMethods.EscapeXmlAttribute(unicodeSubset0) + "\"";
+				attributes = attributes + " unicodeSubset0=\"" + Util.EncodeEscapeCharacters(unicodeSubset0) + "\"";
 			}
 
 			if (unicodeSubset1 != null)
 			{
-				attributes = attributes + " unicodeSubset1=\"" + CommonMethods.EscapeXmlAttribute(unicodeSubset1) + "\"";
+				attributes = attributes + " unicodeSubset1=\"" + Util.EncodeEscapeCharacters(unicodeSubset1) + "\"";
 			}
 
 			if (unicodeSubset2 != null)
 			{
-				attributes = attributes + " unicodeSubset2=\"" + CommonMethods.EscapeXmlAttribute(unicodeSubset2) + "\"";
+				attributes = attributes + " unicodeSubset2=\"" + Util.EncodeEscapeCharacters(unicodeSubset2) + "\"";
 			}
 
 			if (unicodeSubset3 != null)
 			{
-				attributes = attributes + " unicodeSubset3=\"" + CommonMethods.EscapeXmlAttribute(unicodeSubset3) + "\"";
+				attributes = attributes + " unicodeSubset3=\"" + Util.EncodeEscapeCharacters(unicodeSubset3) + "\"";
 			}
 
 			// Attribute names here carry no w: prefix, unlike RunFonts.

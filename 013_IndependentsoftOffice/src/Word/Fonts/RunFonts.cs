@@ -8,6 +8,14 @@ namespace Independentsoft.Office.Word.Fonts
 	/// </summary>
 	public class RunFonts
 	{
+		/// <summary>
+		/// True when this instance writes the same markup as an instance with no settings.
+		/// </summary>
+		internal bool IsEmpty()
+		{
+			return ToString() == new RunFonts().ToString();
+		}
+
 		private string asciiFont = null;
 		private ThemeFont asciiThemeFont = ThemeFont.None;
 		private string complexScriptFont = null;
@@ -22,7 +30,7 @@ namespace Independentsoft.Office.Word.Fonts
 		{
 		}
 
-		internal RunFonts(XmlReader xmlReader)
+		internal RunFonts(InternalXmlReader xmlReader)
 		{
 			Parse(xmlReader);
 		}
@@ -31,54 +39,54 @@ namespace Independentsoft.Office.Word.Fonts
 		/// A missing or empty theme or hint attribute leaves the field at None, so the writer skips
 		/// it again and reading then writing keeps the attribute absent.
 		/// </summary>
-		private void Parse(XmlReader xmlReader)
+		private void Parse(InternalXmlReader xmlReader)
 		{
-			asciiFont = xmlReader.GetAttribute("ascii", OpenXmlNamespaces.WordprocessingML);
-			complexScriptFont = xmlReader.GetAttribute("cs", OpenXmlNamespaces.WordprocessingML);
-			eastAsiaFont = xmlReader.GetAttribute("eastAsia", OpenXmlNamespaces.WordprocessingML);
-			highAnsiFont = xmlReader.GetAttribute("hAnsi", OpenXmlNamespaces.WordprocessingML);
+			asciiFont = xmlReader.XmlReader.GetAttribute("ascii", Namespace.W);
+			complexScriptFont = xmlReader.XmlReader.GetAttribute("cs", Namespace.W);
+			eastAsiaFont = xmlReader.XmlReader.GetAttribute("eastAsia", Namespace.W);
+			highAnsiFont = xmlReader.XmlReader.GetAttribute("hAnsi", Namespace.W);
 
-			string asciiTheme = xmlReader.GetAttribute("asciiTheme", OpenXmlNamespaces.WordprocessingML);
-			string csTheme = xmlReader.GetAttribute("csTheme", OpenXmlNamespaces.WordprocessingML);
-			string eastAsiaTheme = xmlReader.GetAttribute("eastAsiaTheme", OpenXmlNamespaces.WordprocessingML);
-			string hAnsiTheme = xmlReader.GetAttribute("hAnsiTheme", OpenXmlNamespaces.WordprocessingML);
-			string hint = xmlReader.GetAttribute("hint", OpenXmlNamespaces.WordprocessingML);
+			string asciiTheme = xmlReader.XmlReader.GetAttribute("asciiTheme", Namespace.W);
+			string csTheme = xmlReader.XmlReader.GetAttribute("csTheme", Namespace.W);
+			string eastAsiaTheme = xmlReader.XmlReader.GetAttribute("eastAsiaTheme", Namespace.W);
+			string hAnsiTheme = xmlReader.XmlReader.GetAttribute("hAnsiTheme", Namespace.W);
+			string hint = xmlReader.XmlReader.GetAttribute("hint", Namespace.W);
 
 			if (asciiTheme != null && asciiTheme.Length > 0)
 			{
-				asciiThemeFont = CommonMethods.ParseThemeFont(asciiTheme);
+				asciiThemeFont = global::bv.ParseThemeFont(asciiTheme);
 			}
 
 			if (csTheme != null && csTheme.Length > 0)
 			{
-				complexScriptThemeFont = CommonMethods.ParseThemeFont(csTheme);
+				complexScriptThemeFont = global::bv.ParseThemeFont(csTheme);
 			}
 
 			if (eastAsiaTheme != null && eastAsiaTheme.Length > 0)
 			{
-				eastAsiaThemeFont = CommonMethods.ParseThemeFont(eastAsiaTheme);
+				eastAsiaThemeFont = global::bv.ParseThemeFont(eastAsiaTheme);
 			}
 
 			if (hAnsiTheme != null && hAnsiTheme.Length > 0)
 			{
-				highAnsiThemeFont = CommonMethods.ParseThemeFont(hAnsiTheme);
+				highAnsiThemeFont = global::bv.ParseThemeFont(hAnsiTheme);
 			}
 
 			if (hint != null && hint.Length > 0)
 			{
-				fontTypeHint = CommonMethods.ParseFontTypeHint(hint);
+				fontTypeHint = global::bv.ParseFontTypeHint(hint);
 			}
 
 			// Advances to the end of rFonts; a self-closing rFonts stops at once because
 			// IsEmptyElement is true while the reader is still on the start tag.
 			while (true)
 			{
-				if (xmlReader.LocalName == "rFonts" && xmlReader.NamespaceURI == OpenXmlNamespaces.WordprocessingML && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement))
+				if (xmlReader.XmlReader.LocalName == "rFonts" && xmlReader.XmlReader.NamespaceURI == Namespace.W && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				xmlReader.Read();
+				xmlReader.XmlReader.Read();
 			}
 		}
 
@@ -100,47 +108,47 @@ namespace Independentsoft.Office.Word.Fonts
 
 			if (asciiFont != null)
 			{
-				attributes = attributes + " w:ascii=\"" + CommonMethods.EscapeXmlAttribute(asciiFont) + "\"";
+				attributes = attributes + " w:ascii=\"" + Util.EncodeEscapeCharacters(asciiFont) + "\"";
 			}
 
 			if (asciiThemeFont != ThemeFont.None)
 			{
-				attributes = attributes + " w:asciiTheme=\"" + CommonMethods.ToString(asciiThemeFont) + "\"";
+				attributes = attributes + " w:asciiTheme=\"" + global::bv.ThemeFontToString(asciiThemeFont) + "\"";
 			}
 
 			if (complexScriptFont != null)
 			{
-				attributes = attributes + " w:cs=\"" + CommonMethods.EscapeXmlAttribute(complexScriptFont) + "\"";
+				attributes = attributes + " w:cs=\"" + Util.EncodeEscapeCharacters(complexScriptFont) + "\"";
 			}
 
 			if (complexScriptThemeFont != ThemeFont.None)
 			{
-				attributes = attributes + " w:csTheme=\"" + CommonMethods.ToString(complexScriptThemeFont) + "\"";
+				attributes = attributes + " w:csTheme=\"" + global::bv.ThemeFontToString(complexScriptThemeFont) + "\"";
 			}
 
 			if (eastAsiaFont != null)
 			{
-				attributes = attributes + " w:eastAsia=\"" + CommonMethods.EscapeXmlAttribute(eastAsiaFont) + "\"";
+				attributes = attributes + " w:eastAsia=\"" + Util.EncodeEscapeCharacters(eastAsiaFont) + "\"";
 			}
 
 			if (eastAsiaThemeFont != ThemeFont.None)
 			{
-				attributes = attributes + " w:eastAsiaTheme=\"" + CommonMethods.ToString(eastAsiaThemeFont) + "\"";
+				attributes = attributes + " w:eastAsiaTheme=\"" + global::bv.ThemeFontToString(eastAsiaThemeFont) + "\"";
 			}
 
 			if (highAnsiFont != null)
 			{
-				attributes = attributes + " w:hAnsi=\"" + CommonMethods.EscapeXmlAttribute(highAnsiFont) + "\"";
+				attributes = attributes + " w:hAnsi=\"" + Util.EncodeEscapeCharacters(highAnsiFont) + "\"";
 			}
 
 			if (highAnsiThemeFont != ThemeFont.None)
 			{
-				attributes = attributes + " w:hAnsiTheme=\"" + CommonMethods.ToString(highAnsiThemeFont) + "\"";
+				attributes = attributes + " w:hAnsiTheme=\"" + global::bv.ThemeFontToString(highAnsiThemeFont) + "\"";
 			}
 
 			if (fontTypeHint != FontTypeHint.None)
 			{
-				attributes = attributes + " w:hint=\"" + CommonMethods.ToString(fontTypeHint) + "\"";
+				attributes = attributes + " w:hint=\"" + global::bv.FontTypeHintToString(fontTypeHint) + "\"";
 			}
 
 			return "<w:rFonts" + attributes + "/>";

@@ -54,8 +54,8 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
         /// </summary>
         private void Parse(InternalXmlReader reader) {
             string elementName = jv.vtr(90387);
-            string idAttribute = reader.XmlReader.GetAttribute(jv.vtr(31210), al.akf);
-            string typeAttribute = reader.XmlReader.GetAttribute(jv.vtr(16618), al.akf);
+            string idAttribute = reader.XmlReader.GetAttribute(jv.vtr(31210), Namespace.W);
+            string typeAttribute = reader.XmlReader.GetAttribute(jv.vtr(16618), Namespace.W);
 
             // A missing or empty id attribute keeps the sentinel; a non-numeric value makes
             // long.Parse throw, aborting the whole load.
@@ -64,77 +64,77 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
             }
 
             if (typeAttribute != null && typeAttribute.Length > 0) {
-                type = bv.cjk(typeAttribute);
+                type = EnumHelper.GetFootnoteEndnoteType(typeAttribute);
             }
 
             // Each recognised child start element is handed to its own constructor, which consumes
             // that child; unrecognised nodes are simply stepped over by the Read at the bottom of
             // the loop.
             while (true) {
-                if (IsStartElement(reader, jv.vtr(31245), al.akf)) {
+                if (IsStartElement(reader, jv.vtr(31245), Namespace.W)) {
                     content.Add(new Paragraph(reader));
-                } else if (IsStartElement(reader, jv.vtr(31236), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31236), Namespace.W)) {
                     content.Add(new Independentsoft.Office.Word.Tables.Table(reader));
-                } else if (IsStartElement(reader, jv.vtr(31727), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31727), Namespace.W)) {
                     content.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXml(reader));
-                } else if (IsStartElement(reader, jv.vtr(31740), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31740), Namespace.W)) {
                     content.Add(new Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTag(reader));
-                } else if (IsStartElement(reader, jv.vtr(31728), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31728), Namespace.W)) {
                     content.Add(new ProofingError(reader));
-                } else if (IsStartElement(reader, jv.vtr(31695), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31695), Namespace.W)) {
                     content.Add(new RangePermissionEnd(reader));
-                } else if (IsStartElement(reader, jv.vtr(31687), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31687), Namespace.W)) {
                     content.Add(new RangePermissionStart(reader));
-                } else if (IsStartElement(reader, jv.vtr(31709), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31709), Namespace.W)) {
                     content.Add(new DeletedRunContent(reader));
-                } else if (IsStartElement(reader, jv.vtr(31697), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31697), Namespace.W)) {
                     content.Add(new InsertedRunContent(reader));
-                } else if (IsStartElement(reader, jv.vtr(31701), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31701), Namespace.W)) {
                     content.Add(new MoveFromRunContent(reader));
-                } else if (IsStartElement(reader, jv.vtr(31660), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31660), Namespace.W)) {
                     content.Add(new MoveToRunContent(reader));
                 } else if (IsStartElement(reader, jv.vtr(31653), jv.vtr(31679))) {
                     content.Add(new Independentsoft.Office.Word.Math.OfficeMath(reader));
                 } else if (IsStartElement(reader, jv.vtr(31588), jv.vtr(31679))) {
                     content.Add(new Independentsoft.Office.Word.Math.MathParagraph(reader));
-                } else if (IsStartElement(reader, jv.vtr(31602), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31602), Namespace.W)) {
                     content.Add(new BookmarkEnd(reader));
-                } else if (IsStartElement(reader, jv.vtr(31566), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31566), Namespace.W)) {
                     content.Add(new BookmarkStart(reader));
-                } else if (IsStartElement(reader, jv.vtr(31576), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31576), Namespace.W)) {
                     content.Add(new MoveFromRangeEnd(reader));
-                } else if (IsStartElement(reader, jv.vtr(31535), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31535), Namespace.W)) {
                     content.Add(new MoveFromRangeStart(reader));
-                } else if (IsStartElement(reader, jv.vtr(31548), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31548), Namespace.W)) {
                     content.Add(new MoveToRangeEnd(reader));
-                } else if (IsStartElement(reader, jv.vtr(31501), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31501), Namespace.W)) {
                     content.Add(new MoveToRangeStart(reader));
-                } else if (IsStartElement(reader, jv.vtr(31516), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(31516), Namespace.W)) {
                     content.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd(reader));
-                } else if (IsStartElement(reader, jv.vtr(30951), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(30951), Namespace.W)) {
                     content.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart(reader));
-                } else if (IsStartElement(reader, jv.vtr(30920), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(30920), Namespace.W)) {
                     content.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd(reader));
-                } else if (IsStartElement(reader, jv.vtr(30931), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(30931), Namespace.W)) {
                     content.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart(reader));
-                } else if (IsStartElement(reader, jv.vtr(30884), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(30884), Namespace.W)) {
                     content.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd(reader));
-                } else if (IsStartElement(reader, jv.vtr(30850), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(30850), Namespace.W)) {
                     content.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart(reader));
-                } else if (IsStartElement(reader, jv.vtr(30830), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(30830), Namespace.W)) {
                     content.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd(reader));
-                } else if (IsStartElement(reader, jv.vtr(30838), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(30838), Namespace.W)) {
                     content.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart(reader));
-                } else if (IsStartElement(reader, jv.vtr(30812), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(30812), Namespace.W)) {
                     content.Add(new CommentRangeStart(reader));
-                } else if (IsStartElement(reader, jv.vtr(30754), al.akf)) {
+                } else if (IsStartElement(reader, jv.vtr(30754), Namespace.W)) {
                     content.Add(new CommentRangeEnd(reader));
                 }
 
                 // Checked after the dispatch so that a child constructor that leaves the reader on
                 // the endnote's end tag still ends the loop; an empty endnote element stops here
                 // immediately with no content.
-                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == al.akf) {
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.W) {
                     if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement) {
                         break;
                     }
@@ -179,7 +179,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
             string attributes = "";
 
             if (type != FootnoteEndnoteType.None) {
-                attributes = attributes + jv.vtr(31008) + bv.cjl(type) + jv.vtr(24950);
+                attributes = attributes + jv.vtr(31008) + EnumHelper.GetString(type) + jv.vtr(24950);
             }
 
             if (id > -2147483648L) {

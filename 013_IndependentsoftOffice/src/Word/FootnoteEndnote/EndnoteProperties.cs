@@ -8,6 +8,14 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
     /// </summary>
     public class EndnoteProperties
     {
+        /// <summary>
+        /// True when the markup is what an instance with no settings writes, so callers can leave it out.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == new EndnoteProperties().ToString();
+        }
+
         private NumberingFormat numberingFormat = NumberingFormat.None;
         private RestartNumber restartNumber = RestartNumber.None;
         /// <summary>
@@ -34,31 +42,31 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
         {
             // Loops until the closing w:endnotePr is reached; an empty <w:endnotePr/> ends the
             // loop at once, so no child is read.
-            while (!(reader.XmlReader.LocalName == "endnotePr" && reader.XmlReader.NamespaceURI == DocumentPart.wNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == "endnotePr" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numFmt" && reader.XmlReader.NamespaceURI == DocumentPart.wNamespace)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numFmt" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string text = reader.XmlReader.GetAttribute("val", DocumentPart.wNamespace);
+                    string text = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     // A missing or empty w:val leaves the field at its "not set" default rather
                     // than failing.
                     if (text != null && text.Length > 0)
                     {
-                        numberingFormat = NumberingFormatHelper.Parse(text);
+                        numberingFormat = bv.ParseNumberingFormat(text);
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numRestart" && reader.XmlReader.NamespaceURI == DocumentPart.wNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numRestart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string text = reader.XmlReader.GetAttribute("val", DocumentPart.wNamespace);
+                    string text = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (text != null && text.Length > 0)
                     {
-                        restartNumber = RestartNumberHelper.Parse(text);
+                        restartNumber = Utils.GetRestartType(text);
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numStart" && reader.XmlReader.NamespaceURI == DocumentPart.wNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string text = reader.XmlReader.GetAttribute("val", DocumentPart.wNamespace);
+                    string text = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (text != null && text.Length > 0)
                     {
@@ -67,13 +75,13 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
                         startingNumber = long.Parse(text);
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "pos" && reader.XmlReader.NamespaceURI == DocumentPart.wNamespace)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "pos" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string text = reader.XmlReader.GetAttribute("val", DocumentPart.wNamespace);
+                    string text = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (text != null && text.Length > 0)
                     {
-                        location = EndnotePositioningLocationHelper.Parse(text);
+                        location = Utils.GetEndnotePositionLocation(text);
                     }
                 }
 
@@ -106,12 +114,12 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             if (location != EndnotePositioningLocation.None)
             {
-                outerXml = outerXml + "<w:pos w:val=\"" + EndnotePositioningLocationHelper.ToString(location) + "\"/>";
+                outerXml = outerXml + "<w:pos w:val=\"" + Utils.GetEndnotePositionLocationString(location) + "\"/>";
             }
 
             if (numberingFormat != NumberingFormat.None)
             {
-                outerXml = outerXml + "<w:numFmt w:val =\"" + NumberingFormatHelper.ToString(numberingFormat) + "\"/>";
+                outerXml = outerXml + "<w:numFmt w:val =\"" + bv.FormatNumberingFormat(numberingFormat) + "\"/>";
             }
 
             if (startingNumber > -1)
@@ -121,7 +129,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             if (restartNumber != RestartNumber.None)
             {
-                outerXml = outerXml + "<w:numRestart w:val=\"" + RestartNumberHelper.ToString(restartNumber) + "\"/>";
+                outerXml = outerXml + "<w:numRestart w:val=\"" + Utils.GetRestartTypeString(restartNumber) + "\"/>";
             }
 
             outerXml += "</w:endnotePr>";

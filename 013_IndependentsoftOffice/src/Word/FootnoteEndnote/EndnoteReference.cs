@@ -32,8 +32,8 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
         /// </summary>
         private void ReadXml(InternalXmlReader reader)
         {
-            string id = reader.XmlReader.GetAttribute("id", DocumentPart.wNamespace);
-            string suppressReferenceMark = reader.XmlReader.GetAttribute("customMarkFollows", DocumentPart.wNamespace);
+            string id = reader.XmlReader.GetAttribute("id", Namespace.W);
+            string suppressReferenceMark = reader.XmlReader.GetAttribute("customMarkFollows", Namespace.W);
 
             if (id != null && id.Length > 0)
             {
@@ -42,7 +42,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             if (suppressReferenceMark != null)
             {
-                if (PowerTools.OpenBoolean.IsTrue(suppressReferenceMark))
+                if (Util.ParseBoolean(suppressReferenceMark))
                 {
                     this.suppressReferenceMark = ExtendedBoolean.True;
                 }
@@ -60,7 +60,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             // Skips any content up to the closing w:endnoteReference so the caller resumes after
             // this element.
-            while (!(reader.XmlReader.LocalName == "endnoteReference" && reader.XmlReader.NamespaceURI == DocumentPart.wNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == "endnoteReference" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
                 reader.XmlReader.Read();
             }

@@ -80,8 +80,8 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 		private void Parse(InternalXmlReader reader)
 		{
 			string startTagName = "footnote";
-			string idAttributeValue = reader.XmlReader.GetAttribute("id", Namespace.w);
-			string typeAttributeValue = reader.XmlReader.GetAttribute("type", Namespace.w);
+			string idAttributeValue = reader.XmlReader.GetAttribute("id", Namespace.W);
+			string typeAttributeValue = reader.XmlReader.GetAttribute("type", Namespace.W);
 
 			// A missing or empty id keeps the int.MinValue marker. A value that is not numeric
 			// makes long.Parse throw a FormatException.
@@ -93,154 +93,154 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 			// A missing or empty type keeps None.
 			if (typeAttributeValue != null && typeAttributeValue.Length > 0)
 			{
-				this.type = EnumUtil.ParseFootnoteEndnoteType(typeAttributeValue);
+				this.type = EnumHelper.GetFootnoteEndnoteType(typeAttributeValue);
 			}
 
 			// The loop starts on the footnote start tag itself. No branch matches the footnote
 			// element, so the first pass goes straight to the end check below.
 			while(true)
 			{
-				if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "p" && reader.XmlReader.NamespaceURI == Namespace.w)
+				if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "p" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					Paragraph paragraph = new Paragraph(reader);
 					content.Add(paragraph);						
 				}
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tbl" && reader.XmlReader.NamespaceURI == Namespace.w)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tbl" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					Table table = new Table(reader);
 					content.Add(table);
 				}
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXml customXml = new CustomXml(reader);
                     content.Add(customXml);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     StructuredDocumentTag structuredDocumentTag = new StructuredDocumentTag(reader);
                     content.Add(structuredDocumentTag);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     ProofingError proofingError = new ProofingError(reader);
                     content.Add(proofingError);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(reader);
                     content.Add(rangePermissionEnd);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     RangePermissionStart rangePermissionStart = new RangePermissionStart(reader);
                     content.Add(rangePermissionStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     DeletedRunContent deletedRunContents = new DeletedRunContent(reader);
                     content.Add(deletedRunContents);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     InsertedRunContent insertedRunContents = new InsertedRunContent(reader);
                     content.Add(insertedRunContents);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRunContent moveFromRunContents = new MoveFromRunContent(reader);
                     content.Add(moveFromRunContents);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRunContent moveToRunContents = new MoveToRunContent(reader);
                     content.Add(moveToRunContents);
                 }                    
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.m)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
                     OfficeMath officeMath = new OfficeMath(reader);
                     content.Add(officeMath);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.m)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
                     MathParagraph mathParagraph = new MathParagraph(reader);
                     content.Add(mathParagraph);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     BookmarkEnd bookmarkEnd = new BookmarkEnd(reader);
                     content.Add(bookmarkEnd);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     BookmarkStart bookmarkStart = new BookmarkStart(reader);
                     content.Add(bookmarkStart);
                 }  
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(reader);
                     content.Add(moveFromRangeEnd);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(reader);
                     content.Add(moveFromRangeStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(reader);
                     content.Add(moveToRangeEnd);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRangeStart moveToRangeStart = new MoveToRangeStart(reader);
                     content.Add(moveToRangeStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cellDel" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cellDel" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(reader);
                     content.Add(customXmlDeletionEnd);
                 } 
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cellMerge" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cellMerge" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(reader);
                     content.Add(customXmlDeletionStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cellIns" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cellIns" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(reader);
                     content.Add(customXmlInsertionEnd);
                 }                    				
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
                     CustomXmlInsertionStart customXmlRangeInsertionStart = new CustomXmlInsertionStart(reader);
 					content.Add(customXmlRangeInsertionStart);
 				}
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlMoveFromEnd customXmlMoveFromRangeEnd = new CustomXmlMoveFromEnd(reader);
                     content.Add(customXmlMoveFromRangeEnd);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlMoveFromStart customXmlMoveFromRangeStart = new CustomXmlMoveFromStart(reader);
                     content.Add(customXmlMoveFromRangeStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlMoveToEnd customXmlMoveToRangeEnd = new CustomXmlMoveToEnd(reader);
                     content.Add(customXmlMoveToRangeEnd);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlMoveToStart customXmlMoveToRangeStart = new CustomXmlMoveToStart(reader);
                     content.Add(customXmlMoveToRangeStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CommentRangeStart commentRangeStart = new CommentRangeStart(reader);
                     content.Add(commentRangeStart);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CommentRangeEnd commentRangeEnd = new CommentRangeEnd(reader);
                     content.Add(commentRangeEnd);
@@ -250,7 +250,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 				// on. It ends the loop at </w:footnote>, or at once when the start tag was
 				// self-closing (<w:footnote/>). Without the IsEmptyElement test, an empty footnote
 				// would read past its own end into the elements that follow it.
-				if (reader.XmlReader.LocalName == startTagName && reader.XmlReader.NamespaceURI == Namespace.w)
+				if (reader.XmlReader.LocalName == startTagName && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)
 					{
@@ -322,7 +322,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
 			if (type != FootnoteEndnoteType.None)
 			{
-				footnote += " type=\"" + EnumUtil.FormatFootnoteEndnoteType(type) + "\"";
+				footnote += " type=\"" + EnumHelper.GetString(type) + "\"";
 			}
 
 			// The test is "greater than", so the marker value itself is never written.

@@ -9,6 +9,14 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
     /// </summary>
     public class FootnoteProperties
     {
+        /// <summary>
+        /// True when the markup is what an instance with no settings writes, so callers can leave it out.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == new FootnoteProperties().ToString();
+        }
+
         private NumberingFormat numberingFormat = Independentsoft.Office.Word.NumberingFormat.None;
         private RestartNumber restartNumber = Independentsoft.Office.Word.FootnoteEndnote.RestartNumber.None;
         /// <summary>
@@ -41,41 +49,41 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             // The loop stops on the closing footnotePr tag, or at once on an empty footnotePr, so
             // an empty element leaves every field at its unset value.
-            while (!(context.XmlReader.LocalName == root && context.XmlReader.NamespaceURI == Namespace.w && (context.XmlReader.NodeType == XmlNodeType.EndElement || context.XmlReader.IsEmptyElement)))
+            while (!(context.XmlReader.LocalName == root && context.XmlReader.NamespaceURI == Namespace.W && (context.XmlReader.NodeType == XmlNodeType.EndElement || context.XmlReader.IsEmptyElement)))
             {
                 // Child elements are matched by local name and namespace; unknown children are
                 // read past and ignored.
-                if (context.XmlReader.LocalName == "numFmt" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
+                if (context.XmlReader.LocalName == "numFmt" && context.XmlReader.NamespaceURI == Namespace.W && context.XmlReader.IsStartElement())
                 {
-                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.W);
 
                     // A missing or empty val attribute keeps the current value instead of failing.
                     if (val != null && val.Length > 0)
                     {
-                        numberingFormat = WordEnumParser.ParseAsNumberingFormat(val);
+                        numberingFormat = bv.ParseNumberingFormat(val);
                     }
                 }
-                else if (context.XmlReader.LocalName == "pos" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
+                else if (context.XmlReader.LocalName == "pos" && context.XmlReader.NamespaceURI == Namespace.W && context.XmlReader.IsStartElement())
                 {
-                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
-                        placement = WordEnumParser.ParseAsFootnotePositioningLocation(val);
+                        placement = EnumHelper.GetFootnotePositioningLocation(val);
                     }
                 }
-                else if (context.XmlReader.LocalName == "numRestart" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
+                else if (context.XmlReader.LocalName == "numRestart" && context.XmlReader.NamespaceURI == Namespace.W && context.XmlReader.IsStartElement())
                 {
-                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
-                        restartNumber = WordEnumParser.ParseAsRestartNumber(val);
+                        restartNumber = Utils.GetRestartType(val);
                     }
                 }
-                else if (context.XmlReader.LocalName == "numStart" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
+                else if (context.XmlReader.LocalName == "numStart" && context.XmlReader.NamespaceURI == Namespace.W && context.XmlReader.IsStartElement())
                 {
-                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
@@ -113,12 +121,12 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             if (placement != FootnotePositioningLocation.None)
             {
-                xml += "<w:pos w:val=\"" + WordEnumParser.ToString(placement) + "\"/>";
+                xml += "<w:pos w:val=\"" + EnumHelper.GetString(placement) + "\"/>";
             }
 
             if (numberingFormat != Independentsoft.Office.Word.NumberingFormat.None)
             {
-                xml += "<w:numFmt w:val=\"" + WordEnumParser.ToString(numberingFormat) + "\"/>";
+                xml += "<w:numFmt w:val=\"" + bv.FormatNumberingFormat(numberingFormat) + "\"/>";
             }
 
             // A start number of 0 is written; only negative values are treated as unset and
@@ -130,7 +138,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             if (restartNumber != Independentsoft.Office.Word.FootnoteEndnote.RestartNumber.None)
             {
-                xml += "<w:numRestart w:val=\"" + WordEnumParser.ToString(restartNumber) + "\"/>";
+                xml += "<w:numRestart w:val=\"" + Utils.GetRestartTypeString(restartNumber) + "\"/>";
             }
 
             // With every field unset the result is an empty wrapper,

@@ -42,7 +42,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
 			// The attributes are read before the loop because the reader must still be on the
 			// start element for GetAttribute to see them.
-			string val = context.XmlReader.GetAttribute("id", Namespace.w);
+			string val = context.XmlReader.GetAttribute("id", Namespace.W);
 
 			if (val != null && val.Length > 0)
 			{
@@ -50,12 +50,12 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
                 id = long.Parse(val);
 			}
 
-            val = context.XmlReader.GetAttribute("customMarkFollows", Namespace.w);
+            val = context.XmlReader.GetAttribute("customMarkFollows", Namespace.W);
 
 			// A present customMarkFollows maps to True or Off according to its on/off value.
 			if (val != null)
 			{
-				if (OoxmlHelper.ParseOnOffValue(val))
+				if (Util.ParseBoolean(val))
 				{
 					suppressReferenceMark = ExtendedBoolean.True;
 				}
@@ -73,7 +73,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
 			// The remaining content of the element is skipped until the reader rests on its end
 			// tag, or stays on it when it is empty.
-			while (!(context.XmlReader.LocalName == root && context.XmlReader.NamespaceURI == Namespace.w && (context.XmlReader.NodeType == XmlNodeType.EndElement || context.XmlReader.IsEmptyElement)))
+			while (!(context.XmlReader.LocalName == root && context.XmlReader.NamespaceURI == Namespace.W && (context.XmlReader.NodeType == XmlNodeType.EndElement || context.XmlReader.IsEmptyElement)))
 			{
 				context.XmlReader.Read();
 			}

@@ -8,6 +8,14 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
     /// </summary>
     public class SectionEndnoteProperties
     {
+        /// <summary>
+        /// True when the markup is what an instance with no settings writes, so callers can leave it out.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == new SectionEndnoteProperties().ToString();
+        }
+
         private NumberingFormat numberingFormat = Independentsoft.Office.Word.NumberingFormat.None;
         private RestartNumber restartNumber = Independentsoft.Office.Word.FootnoteEndnote.RestartNumber.None;
         /// <summary>
@@ -40,43 +48,43 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             // The loop ends on the closing endnotePr tag, or at once on an empty endnotePr, which
             // leaves all fields unset.
-            while (!(context.XmlReader.LocalName == root && context.XmlReader.NamespaceURI == Namespace.w && (context.XmlReader.NodeType == XmlNodeType.EndElement || context.XmlReader.IsEmptyElement)))
+            while (!(context.XmlReader.LocalName == root && context.XmlReader.NamespaceURI == Namespace.W && (context.XmlReader.NodeType == XmlNodeType.EndElement || context.XmlReader.IsEmptyElement)))
             {
                 // Children are matched by local name and namespace; anything else is read past
                 // without effect.
-                if (context.XmlReader.LocalName == "numFmt" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
+                if (context.XmlReader.LocalName == "numFmt" && context.XmlReader.NamespaceURI == Namespace.W && context.XmlReader.IsStartElement())
                 {
-                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.W);
 
                     // A missing or empty val attribute leaves the field unchanged.
                     if (val != null && val.Length > 0)
                     {
-                        numberingFormat = WordEnumParser.ParseAsNumberingFormat(val);
+                        numberingFormat = bv.ParseNumberingFormat(val);
                     }
                 }
-                else if (context.XmlReader.LocalName == "pos" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
+                else if (context.XmlReader.LocalName == "pos" && context.XmlReader.NamespaceURI == Namespace.W && context.XmlReader.IsStartElement())
                 {
-                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
                         // Endnote placement uses its own positioning enum, separate from the
                         // footnote one.
-                        placement = WordEnumParser.ParseAsEndnotePositioningLocation(val);
+                        placement = Utils.GetEndnotePositionLocation(val);
                     }
                 }
-                else if (context.XmlReader.LocalName == "numRestart" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
+                else if (context.XmlReader.LocalName == "numRestart" && context.XmlReader.NamespaceURI == Namespace.W && context.XmlReader.IsStartElement())
                 {
-                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
-                        restartNumber = WordEnumParser.ParseAsRestartNumber(val);
+                        restartNumber = Utils.GetRestartType(val);
                     }
                 }
-                else if (context.XmlReader.LocalName == "numStart" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
+                else if (context.XmlReader.LocalName == "numStart" && context.XmlReader.NamespaceURI == Namespace.W && context.XmlReader.IsStartElement())
                 {
-                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
@@ -114,12 +122,12 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             if (placement != EndnotePositioningLocation.None)
             {
-                xml += "<w:pos w:val=\"" + WordEnumParser.ToString(placement) + "\"/>";
+                xml += "<w:pos w:val=\"" + Utils.GetEndnotePositionLocationString(placement) + "\"/>";
             }
 
             if (numberingFormat != Independentsoft.Office.Word.NumberingFormat.None)
             {
-                xml += "<w:numFmt w:val=\"" + WordEnumParser.ToString(numberingFormat) + "\"/>";
+                xml += "<w:numFmt w:val=\"" + bv.FormatNumberingFormat(numberingFormat) + "\"/>";
             }
 
             // Zero is written; only negative values count as unset. For example, 3 gives numStart
@@ -131,7 +139,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             if (restartNumber != Independentsoft.Office.Word.FootnoteEndnote.RestartNumber.None)
             {
-                xml += "<w:numRestart w:val=\"" + WordEnumParser.ToString(restartNumber) + "\"/>";
+                xml += "<w:numRestart w:val=\"" + Utils.GetRestartTypeString(restartNumber) + "\"/>";
             }
 
             // With nothing set the output is just "<w:endnotePr></w:endnotePr>".

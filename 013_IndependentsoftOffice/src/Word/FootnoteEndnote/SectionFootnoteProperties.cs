@@ -8,6 +8,14 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
     /// </summary>
     public class SectionFootnoteProperties
     {
+        /// <summary>
+        /// True when the markup is what an instance with no settings writes, so callers can leave it out.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == new SectionFootnoteProperties().ToString();
+        }
+
         private NumberingFormat numberingFormat = Independentsoft.Office.Word.NumberingFormat.None;
         private RestartNumber restartNumber = Independentsoft.Office.Word.FootnoteEndnote.RestartNumber.None;
         /// <summary>
@@ -40,41 +48,41 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             // The loop ends at the closing footnotePr tag, or at once for an empty element,
             // leaving every field unset.
-            while (!(context.XmlReader.LocalName == root && context.XmlReader.NamespaceURI == Namespace.w && (context.XmlReader.NodeType == XmlNodeType.EndElement || context.XmlReader.IsEmptyElement)))
+            while (!(context.XmlReader.LocalName == root && context.XmlReader.NamespaceURI == Namespace.W && (context.XmlReader.NodeType == XmlNodeType.EndElement || context.XmlReader.IsEmptyElement)))
             {
                 // Children are matched by local name and namespace; unrecognized elements are
                 // skipped.
-                if (context.XmlReader.LocalName == "numFmt" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
+                if (context.XmlReader.LocalName == "numFmt" && context.XmlReader.NamespaceURI == Namespace.W && context.XmlReader.IsStartElement())
                 {
-                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.W);
 
                     // A missing or empty val attribute keeps the current value.
                     if (val != null && val.Length > 0)
                     {
-                        numberingFormat = WordEnumParser.ParseAsNumberingFormat(val);
+                        numberingFormat = bv.ParseNumberingFormat(val);
                     }
                 }
-                else if (context.XmlReader.LocalName == "pos" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
+                else if (context.XmlReader.LocalName == "pos" && context.XmlReader.NamespaceURI == Namespace.W && context.XmlReader.IsStartElement())
                 {
-                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
-                        placement = WordEnumParser.ParseAsFootnotePositioningLocation(val);
+                        placement = EnumHelper.GetFootnotePositioningLocation(val);
                     }
                 }
-                else if (context.XmlReader.LocalName == "numRestart" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
+                else if (context.XmlReader.LocalName == "numRestart" && context.XmlReader.NamespaceURI == Namespace.W && context.XmlReader.IsStartElement())
                 {
-                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
-                        restartNumber = WordEnumParser.ParseAsRestartNumber(val);
+                        restartNumber = Utils.GetRestartType(val);
                     }
                 }
-                else if (context.XmlReader.LocalName == "numStart" && context.XmlReader.NamespaceURI == Namespace.w && context.XmlReader.IsStartElement())
+                else if (context.XmlReader.LocalName == "numStart" && context.XmlReader.NamespaceURI == Namespace.W && context.XmlReader.IsStartElement())
                 {
-                    string val = context.XmlReader.GetAttribute("val", Namespace.w);
+                    string val = context.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
@@ -110,12 +118,12 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             if (placement != FootnotePositioningLocation.None)
             {
-                xml += "<w:pos w:val=\"" + WordEnumParser.ToString(placement) + "\"/>";
+                xml += "<w:pos w:val=\"" + EnumHelper.GetString(placement) + "\"/>";
             }
 
             if (numberingFormat != Independentsoft.Office.Word.NumberingFormat.None)
             {
-                xml += "<w:numFmt w:val=\"" + WordEnumParser.ToString(numberingFormat) + "\"/>";
+                xml += "<w:numFmt w:val=\"" + bv.FormatNumberingFormat(numberingFormat) + "\"/>";
             }
 
             // Zero counts as set and is written; negative values are omitted. For example, 1 gives
@@ -127,7 +135,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             if (restartNumber != Independentsoft.Office.Word.FootnoteEndnote.RestartNumber.None)
             {
-                xml += "<w:numRestart w:val=\"" + WordEnumParser.ToString(restartNumber) + "\"/>";
+                xml += "<w:numRestart w:val=\"" + Utils.GetRestartTypeString(restartNumber) + "\"/>";
             }
 
             xml += "</w:footnotePr>";

@@ -11,7 +11,7 @@ namespace Independentsoft.Office.Word.HeaderFooter
         private string ignorable = null;
         private IList<IBlockElement> content = new List<IBlockElement>();
         private HeaderFooterType type = HeaderFooterType.Default;
-        private SaveOptions saveOptions;
+        private Relationship saveOptions;
 
         public Footer() 
 		{
@@ -44,12 +44,12 @@ namespace Independentsoft.Office.Word.HeaderFooter
         /// Parses a footer part from its raw bytes. Content is appended in the order elements
         /// appear in the XML.
         /// </summary>
-        internal Footer(byte[] b, SaveOptions saveOptions)
+        internal Footer(byte[] b, Relationship saveOptions)
 		{
             ParseBase(b, saveOptions);
 		}
 
-        private void ParseBase(byte[] b, SaveOptions saveOptions)
+        private void ParseBase(byte[] b, Relationship saveOptions)
         {
             // Kept so the SaveOptions property returns the options this footer was parsed with.
             // Footers built with the public constructor or by Clone leave it null.
@@ -59,9 +59,9 @@ namespace Independentsoft.Office.Word.HeaderFooter
             // reading before the stream is disposed.
             using (MemoryStream stream = new MemoryStream(b))
             {
-                XmlReader reader = new XmlReader(stream, saveOptions);
+                InternalXmlReader reader = new InternalXmlReader(stream, saveOptions);
 
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ftr" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ftr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // Only the root ftr element's attribute is read. The value stays null when the
                     // attribute is absent or the root is not a ftr start element in the
@@ -78,147 +78,147 @@ namespace Independentsoft.Office.Word.HeaderFooter
                     // Each branch needs local name and namespace to match, so an element with the
                     // same local name in another namespace is skipped. Unknown elements are
                     // dropped and are not written back by ToString.
-                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "p" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "p" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Paragraph paragraph = new Paragraph(reader);
                         content.Add(paragraph);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tbl" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tbl" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Table table = new Table(reader);
                         content.Add(table);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXml" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXml element = new CustomXml(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sdt" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         StructuredDocumentTag element = new StructuredDocumentTag(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "proofErr" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         ProofingError element = new ProofingError(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         RangePermissionEnd element = new RangePermissionEnd(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "permStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         RangePermissionStart element = new RangePermissionStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         DeletedRunContent element = new DeletedRunContent(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         InsertedRunContent element = new InsertedRunContent(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFrom" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveFromRunContent element = new MoveFromRunContent(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveTo" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveToRunContent element = new MoveToRunContent(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == SaveOptions.MathNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMath" && reader.XmlReader.NamespaceURI == Namespace.M)
                     {
                         OfficeMath element = new OfficeMath(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == SaveOptions.MathNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oMathPara" && reader.XmlReader.NamespaceURI == Namespace.M)
                     {
                         MathParagraph element = new MathParagraph(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         BookmarkEnd element = new BookmarkEnd(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bookmarkStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         BookmarkStart element = new BookmarkStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveFromRangeEnd element = new MoveFromRangeEnd(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveFromRangeStart element = new MoveFromRangeStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveToRangeEnd element = new MoveToRangeEnd(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "moveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveToRangeStart element = new MoveToRangeStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlDeletionEnd element = new CustomXmlDeletionEnd(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlDelRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlDeletionStart element = new CustomXmlDeletionStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlInsertionEnd element = new CustomXmlInsertionEnd(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlInsRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlInsertionStart element = new CustomXmlInsertionStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlMoveFromEnd element = new CustomXmlMoveFromEnd(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlMoveFromStart element = new CustomXmlMoveFromStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlMoveToEnd element = new CustomXmlMoveToEnd(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "customXmlMoveToRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CustomXmlMoveToStart element = new CustomXmlMoveToStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeStart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CommentRangeStart element = new CommentRangeStart(reader);
                         content.Add(element);
                     }
-                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == SaveOptions.WordprocessingNamespace)
+                    else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "commentRangeEnd" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CommentRangeEnd element = new CommentRangeEnd(reader);
                         content.Add(element);
@@ -283,7 +283,7 @@ namespace Independentsoft.Office.Word.HeaderFooter
             {
                 // The value is encoded so that quotes or angle brackets in it cannot break the
                 // attribute.
-                s += " mc:Ignorable=\"" + XmlTranslator.TextEncode(ignorable) + "\"";
+                s += " mc:Ignorable=\"" + Util.EncodeEscapeCharacters(ignorable) + "\"";
             }
 
             s += ">";
@@ -305,7 +305,7 @@ namespace Independentsoft.Office.Word.HeaderFooter
             return s;
         }
 
-        internal SaveOptions SaveOptions
+        internal Relationship SaveOptions
         {
             get
             {

@@ -32,12 +32,12 @@ namespace Independentsoft.Office.Word.HeaderFooter
 		public override string ToString()
 		{
 			string text = "<w:footerReference";
-			text = text + " w:type=\"" + EnumUtils.ConvertEnumToString(type) + "\"";
+			text = text + " w:type=\"" + global::bv.FormatHeaderFooterType(type) + "\"";
 			// w:type is always written, even when type was never set, in which case it carries
 			// Default.
 			if (relationshipID != null)
 			{
-				text = text + " r:id=\"" + Utils.GetXmlEncodedString(relationshipID) + "\"";
+				text = text + " r:id=\"" + Util.EncodeEscapeCharacters(relationshipID) + "\"";
 			}
 			text += "/>";
 			return text;

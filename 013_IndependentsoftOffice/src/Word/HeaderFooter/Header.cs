@@ -18,7 +18,7 @@ namespace Independentsoft.Office.Word.HeaderFooter
         /// <summary>
         /// Set only by Parse and exposed through Wordprocessing.
         /// </summary>
-        XmlNamespaceManager wordprocessingMLNamespaceManager;
+        Relationship wordprocessingMLNamespaceManager;
   
         /// <summary>
         /// Constructor.
@@ -68,7 +68,7 @@ namespace Independentsoft.Office.Word.HeaderFooter
         /// Used when loading an existing header. The namespace manager is kept so that
         /// Wordprocessing can return it later.
         /// </summary>
-        internal Header(byte[] data, XmlNamespaceManager wordprocessingMLNamespaceManager)
+        internal Header(byte[] data, Relationship wordprocessingMLNamespaceManager)
         {
             Parse(data, wordprocessingMLNamespaceManager);
         }
@@ -77,7 +77,7 @@ namespace Independentsoft.Office.Word.HeaderFooter
         /// Fills the block list from header markup. Blocks are appended in the order their start
         /// tags appear, so the list keeps the stored reading order.
         /// </summary>
-        private void Parse(byte[] data, XmlNamespaceManager wordprocessingMLNamespaceManager)
+        private void Parse(byte[] data, Relationship wordprocessingMLNamespaceManager)
         {
             this.wordprocessingMLNamespaceManager = wordprocessingMLNamespaceManager;
 
@@ -86,163 +86,163 @@ namespace Independentsoft.Office.Word.HeaderFooter
             try
             {
 
-                XmlTextReader xmlReader = new XmlTextReader(stream, this.wordprocessingMLNamespaceManager);
+                InternalXmlReader xmlReader = new InternalXmlReader(stream, this.wordprocessingMLNamespaceManager);
 
                 // The mc:Ignorable attribute is read only when the first element is the header
                 // root in the WordprocessingML namespace. Any other root leaves ignorable null.
-                if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.HDR && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "hdr" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    ignorable = xmlReader.GetAttribute(WordTag.IGNORABLE, NamespaceConstants.MC);
+                    ignorable = xmlReader.XmlReader.GetAttribute("Ignorable", Namespace.MC);
                 }
 
                 // Each recognised start tag is handed to its element's constructor with the shared
                 // reader. Tags not listed here are passed over by the next Read, so unknown
                 // content is dropped rather than kept.
-                while (xmlReader.Read())
+                while (xmlReader.XmlReader.Read())
                 {
                     // Every branch tests both the local name and the namespace, so a same-named
                     // tag in another namespace is not mistaken for a block.
-                    if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.P && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "p" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Paragraph paragraph = new Paragraph(xmlReader);
                         blocks.Add(paragraph);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.TBL && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "tbl" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Word.Tables.Table table = new Word.Tables.Table(xmlReader);
                         blocks.Add(table);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.CUSTOM_XML && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXml" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Word.CustomMarkup.CustomXml custonXml = new Word.CustomMarkup.CustomXml(xmlReader);
                         blocks.Add(custonXml);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.SDT && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "sdt" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Word.CustomMarkup.StructuredDocumentTag structuredDocumentTag = new Word.CustomMarkup.StructuredDocumentTag(xmlReader);
                         blocks.Add(structuredDocumentTag);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.PROOF_ERROR && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "proofErr" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         ProofingError proofingError = new ProofingError(xmlReader);
                         blocks.Add(proofingError);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.PERM_END && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "permEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(xmlReader);
                         blocks.Add(rangePermissionEnd);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.PERM_START && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "permStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         RangePermissionStart rangePermissionStart = new RangePermissionStart(xmlReader);
                         blocks.Add(rangePermissionStart);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.DEL && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "del" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         DeletedRunContent deletedRunContent = new DeletedRunContent(xmlReader);
                         blocks.Add(deletedRunContent);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.INS && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "ins" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         InsertedRunContent insertedRunContent = new InsertedRunContent(xmlReader);
                         blocks.Add(insertedRunContent);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.MOVE_FROM && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "moveFrom" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveFromRunContent moveFromRunContent = new MoveFromRunContent(xmlReader);
                         blocks.Add(moveFromRunContent);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.MOVE_TO && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "moveTo" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveToRunContent moveToRunContent = new MoveToRunContent(xmlReader);
                         blocks.Add(moveToRunContent);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.O_MATH && xmlReader.NamespaceURI == NamespaceConstants.MATH)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "oMath" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
                     {
                         Independentsoft.Office.Word.Math.OfficeMath officeMath = new Independentsoft.Office.Word.Math.OfficeMath(xmlReader);
                         blocks.Add(officeMath);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.O_MATH_PARA && xmlReader.NamespaceURI == NamespaceConstants.MATH)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "oMathPara" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
                     {
                         Independentsoft.Office.Word.Math.MathParagraph mathParagraph = new Independentsoft.Office.Word.Math.MathParagraph(xmlReader);
                         blocks.Add(mathParagraph);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.BOOKMARK_END && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "bookmarkEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         BookmarkEnd bookmarkEnd = new BookmarkEnd(xmlReader);
                         blocks.Add(bookmarkEnd);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.BOOKMARK_START && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "bookmarkStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         BookmarkStart bookmarkStart = new BookmarkStart(xmlReader);
                         blocks.Add(bookmarkStart);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.MOVE_FROM_RANGE_END && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "moveFromRangeEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveFromRangeEnd rangeEnd = new MoveFromRangeEnd(xmlReader);
                         blocks.Add(rangeEnd);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.MOVE_FROM_RANGE_START && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "moveFromRangeStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveFromRangeStart rangeStart = new MoveFromRangeStart(xmlReader);
                         blocks.Add(rangeStart);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.MOVE_TO_RANGE_END && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "moveToRangeEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveToRangeEnd rangeEnd = new MoveToRangeEnd(xmlReader);
                         blocks.Add(rangeEnd);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.MOVE_TO_RANGE_START && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "moveToRangeStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         MoveToRangeStart rangeStart = new MoveToRangeStart(xmlReader);
                         blocks.Add(rangeStart);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.CUSTOM_XML_DELETION_END && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXmlDelRangeEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Word.CustomMarkup.CustomXmlDeletionEnd customXmlDelitionEnd = new Word.CustomMarkup.CustomXmlDeletionEnd(xmlReader);
                         blocks.Add(customXmlDelitionEnd);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.CUSTOM_XML_DELETION_START && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXmlDelRangeStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Word.CustomMarkup.CustomXmlDeletionStart customXmlDelitionStart = new Word.CustomMarkup.CustomXmlDeletionStart(xmlReader);
                         blocks.Add(customXmlDelitionStart);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.CUSTOM_XML_INSERTION_END && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXmlInsRangeEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Word.CustomMarkup.CustomXmlInsertionEnd customXmlInsertionEnd = new Word.CustomMarkup.CustomXmlInsertionEnd(xmlReader);
                         blocks.Add(customXmlInsertionEnd);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.CUSTOM_XML_INSERTION_START && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXmlInsRangeStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Word.CustomMarkup.CustomXmlInsertionStart customXmlInsertionStart = new Word.CustomMarkup.CustomXmlInsertionStart(xmlReader);
                         blocks.Add(customXmlInsertionStart);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.CUSTOM_XML_MOVE_FROM_END && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Word.CustomMarkup.CustomXmlMoveFromEnd customXmlMoveFromEnd = new Word.CustomMarkup.CustomXmlMoveFromEnd(xmlReader);
                         blocks.Add(customXmlMoveFromEnd);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.CUSTOM_XML_MOVE_FROM_START && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Word.CustomMarkup.CustomXmlMoveFromStart customXmlMoveFromStart = new Word.CustomMarkup.CustomXmlMoveFromStart(xmlReader);
                         blocks.Add(customXmlMoveFromStart);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.CUSTOM_XML_MOVE_TO_END && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Word.CustomMarkup.CustomXmlMoveToEnd customXmlMoveToEnd = new Word.CustomMarkup.CustomXmlMoveToEnd(xmlReader);
                         blocks.Add(customXmlMoveToEnd);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.CUSTOM_XML_MOVE_TO_START && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXmlMoveToRangeStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         Word.CustomMarkup.CustomXmlMoveToStart customXmlMoveToStart = new Word.CustomMarkup.CustomXmlMoveToStart(xmlReader);
                         blocks.Add(customXmlMoveToStart);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.COMMENT_RANGE_START && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "commentRangeStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CommentRangeStart commentRangeStart = new CommentRangeStart(xmlReader);
                         blocks.Add(commentRangeStart);
                     }
-                    else if (xmlReader.IsStartElement() && xmlReader.LocalName == OpenXmlTag.COMMENT_RANGE_END && xmlReader.NamespaceURI == NamespaceConstants.WordProcessingML)
+                    else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "commentRangeEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         CommentRangeEnd commentRangeEnd = new CommentRangeEnd(xmlReader);
                         blocks.Add(commentRangeEnd);
@@ -321,7 +321,7 @@ namespace Independentsoft.Office.Word.HeaderFooter
             {
                 // The value is escaped for an attribute first, and then any characters that are
                 // invalid in XML are encoded.
-                value += " mc:Ignorable=\"" + XmlHelper.EncodeInvalidXmlChars(XmlHelper.EscapeXml(ignorable, true)) + "\"";
+                value += " mc:Ignorable=\"" + Util.EncodeEscapeCharacters(Util.RemoveXmlns(ignorable, true)) + "\"";
             }
 
             value += ">";
@@ -346,7 +346,7 @@ namespace Independentsoft.Office.Word.HeaderFooter
         /// Holds whatever namespace manager was passed to the parsing constructor. It is null for
         /// headers built with the public constructor and for clones.
         /// </summary>
-        internal XmlNamespaceManager Wordprocessing
+        internal Relationship Wordprocessing
         {
             get
             {

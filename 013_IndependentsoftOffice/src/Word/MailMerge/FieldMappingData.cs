@@ -32,20 +32,20 @@ namespace Independentsoft.Office.Word.MailMerge
 		/// Expects the reader positioned on the w:fieldMapping start element; it returns with the
 		/// reader on that element's end tag, or on the element itself when it is empty.
 		/// </summary>
-		internal FieldMappingData(XmlReader reader)
+		internal FieldMappingData(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Each pass inspects the current node and then advances, so child elements are matched
             // as the reader walks past them, in any order.
-            while (!(reader.XmlReader.LocalName == "fieldMapping" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement))
+            while (!(reader.XmlReader.LocalName == "fieldMapping" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement))
             {
-                if (reader.XmlReader.LocalName == "column" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "column" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     // An empty or missing val leaves the index at -1; a non-numeric or
                     // out-of-range value makes Int64.Parse throw.
@@ -54,16 +54,16 @@ namespace Independentsoft.Office.Word.MailMerge
                         columnIndex = Int64.Parse(prefixedValue);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "dynamicAddress" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "dynamicAddress" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     // A missing val counts as on, so a bare w:dynamicAddress reads as True; any
                     // other value that is not true is kept as Off rather than False so it is
                     // written back explicitly.
                     if (prefixedValue != null)
                     {
-                        if (OnOffValue.IsTrue(prefixedValue))
+                        if (Util.ParseBoolean(prefixedValue))
                         {
                             dynamicAddress = ExtendedBoolean.True;
                         }
@@ -77,31 +77,31 @@ namespace Independentsoft.Office.Word.MailMerge
                         dynamicAddress = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "lid" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lid" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    languageId = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    languageId = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.XmlReader.LocalName == "mappedName" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "mappedName" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    mappedName = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    mappedName = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.XmlReader.LocalName == "name" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "name" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    columnName = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    columnName = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.XmlReader.LocalName == "type" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "type" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (prefixedValue != null && prefixedValue.Length > 0)
                     {
-                        type = TypeEnumConverter.Parse(prefixedValue);
+                        type = Utils.GetMergeFieldMappingType(prefixedValue);
                     }
                 }
 
                 // A self-closing w:fieldMapping has no end tag, so without the IsEmptyElement
                 // check the loop would read past it into the following content.
-                if (reader.XmlReader.LocalName == "fieldMapping" && reader.XmlReader.NamespaceURI == Namespace.Word200X && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "fieldMapping" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -133,7 +133,7 @@ namespace Independentsoft.Office.Word.MailMerge
 
 			if (type != MergeFieldMappingType.None)
 			{
-				str += "<w:type w:val=\"" + TypeEnumConverter.ToString(type)  +"\" />";
+				str += "<w:type w:val=\"" + Utils.GetMergeFieldMappingTypeString(type)  +"\" />";
 			}
 
 			if (columnName != null)

@@ -9,6 +9,14 @@ namespace Independentsoft.Office.Word.MailMerge
 	/// </summary>
 	public class MailMergeSettings
 	{
+		/// <summary>
+		/// True when the markup is what an instance with no settings writes, so callers can leave it out.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || xml.Length == 0 || xml == new MailMergeSettings().ToString();
+		}
+
 	    /// <summary>
 	    /// -1 means unset for both activeRecord and checkErrors; only values above -1 are written.
 	    /// </summary>
@@ -40,42 +48,42 @@ namespace Independentsoft.Office.Word.MailMerge
 		/// Expects the reader on the w:mailMerge start element and stops on its end tag, or on the
 		/// element itself when it is self-closing.
 		/// </summary>
-		internal MailMergeSettings(XmlReader reader)
+		internal MailMergeSettings(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            while (!(reader.XmlReader.LocalName == "mailMerge" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement))
+            while (!(reader.XmlReader.LocalName == "mailMerge" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement))
             {
-                if (reader.XmlReader.LocalName == "activeRecord" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "activeRecord" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (prefixedValue != null && prefixedValue.Length > 0)
                     {
                         activeRecord = Int64.Parse(prefixedValue);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "addressFieldName" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "addressFieldName" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    addressFieldName = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    addressFieldName = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.XmlReader.LocalName == "checkErrors" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "checkErrors" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (prefixedValue != null && prefixedValue.Length > 0)
                     {
                         checkErrors = Int64.Parse(prefixedValue);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "connectString" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "connectString" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    dataSourceConnectionString = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    dataSourceConnectionString = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.XmlReader.LocalName == "dataSource" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "dataSource" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     // w:dataSource points to its target through a relationship id in the
                     // relationships namespace, not through w:val.
@@ -86,27 +94,27 @@ namespace Independentsoft.Office.Word.MailMerge
                         // The id is resolved through the package's data schema references, and
                         // only the Itemprops value is kept; the id itself is discarded and a new
                         // one is built when the settings are written.
-                        DataSchemaReference reference = reader.Package.DataSchemaReferences[prefixedValue];
-                        dataSourceFilePath = reference.Itemprops;
+                        RelationshipItem reference = reader.Relationship.Items[prefixedValue];
+                        dataSourceFilePath = reference.Target;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "dataType" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "dataType" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    dataSourceType = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    dataSourceType = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.XmlReader.LocalName == "destination" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "destination" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    destination = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    destination = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.XmlReader.LocalName == "doNotSuppressBlankLines" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "doNotSuppressBlankLines" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     // As with the other on/off elements, no val means True, and any value that is
                     // not true becomes Off so the explicit off can be written back.
                     if (prefixedValue != null)
                     {
-                        if (OnOffValue.IsTrue(prefixedValue))
+                        if (Util.ParseBoolean(prefixedValue))
                         {
                             // The element is named doNotSuppressBlankLines, but it is stored in
                             // the removeBlankLines field and written back to the same element, so
@@ -123,17 +131,17 @@ namespace Independentsoft.Office.Word.MailMerge
                         removeBlankLines = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "headerSource" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "headerSource" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    headerSource = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    headerSource = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.XmlReader.LocalName == "linkToQuery" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "linkToQuery" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (prefixedValue != null)
                     {
-                        if (OnOffValue.IsTrue(prefixedValue))
+                        if (Util.ParseBoolean(prefixedValue))
                         {
                             linkToQuery = ExtendedBoolean.True;
                         }
@@ -147,13 +155,13 @@ namespace Independentsoft.Office.Word.MailMerge
                         linkToQuery = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "mailAsAttachment" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "mailAsAttachment" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (prefixedValue != null)
                     {
-                        if (OnOffValue.IsTrue(prefixedValue))
+                        if (Util.ParseBoolean(prefixedValue))
                         {
                             mailAsAttachment = ExtendedBoolean.True;
                         }
@@ -167,36 +175,36 @@ namespace Independentsoft.Office.Word.MailMerge
                         mailAsAttachment = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "mailSubject" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "mailSubject" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    mailSubject = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    mailSubject = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.XmlReader.LocalName == "mainDocumentType" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "mainDocumentType" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
 					if (prefixedValue != null && prefixedValue.Length > 0)
 					{
-						documentType = DocumentTypeEnumConverter.Parse(prefixedValue);
+						documentType = Utils.GetMailMergeDocumentType(prefixedValue);
 					}
                 }
-                else if (reader.XmlReader.LocalName == "odso" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "odso" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     // The nested reader consumes the whole w:odso subtree, so its children are not
                     // matched by the branches of this loop.
                     officeDataSourceObjectSettings = new OfficeDataSourceObjectSettings(reader);
                 }
-                else if (reader.XmlReader.LocalName == "query" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "query" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    query = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    query = reader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (reader.XmlReader.LocalName == "viewMergedData" && reader.XmlReader.NamespaceURI == Namespace.Word200X && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "viewMergedData" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.Word200X);
+                    string prefixedValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (prefixedValue != null)
                     {
-                        if (OnOffValue.IsTrue(prefixedValue))
+                        if (Util.ParseBoolean(prefixedValue))
                         {
                             viewMergedData = ExtendedBoolean.True;
                         }
@@ -213,7 +221,7 @@ namespace Independentsoft.Office.Word.MailMerge
 
                 // The IsEmptyElement check stops the loop on a self-closing w:mailMerge, which has
                 // no end tag to wait for.
-                if (reader.XmlReader.LocalName == "mailMerge" && reader.XmlReader.NamespaceURI == Namespace.Word200X && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "mailMerge" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -257,22 +265,22 @@ namespace Independentsoft.Office.Word.MailMerge
 			switch(documentType)
 			{
                 case MailMergeDocumentType.Catalog:
-                    str += "<w:mainDocumentType w:val=\"" + DocumentTypeEnumConverter.ToString(documentType) + "\" />";
+                    str += "<w:mainDocumentType w:val=\"" + global::bv.FormatMailMergeDocumentType(documentType) + "\" />";
 					break;
                 case MailMergeDocumentType.Envelope:
-                    str += "<w:mainDocumentType w:val=\"" + DocumentTypeEnumConverter.ToString(documentType) + "\" />";
+                    str += "<w:mainDocumentType w:val=\"" + global::bv.FormatMailMergeDocumentType(documentType) + "\" />";
 					break;
                 case MailMergeDocumentType.Email:
-					str += "<w:mainDocumentType w:val=\"" + DocumentTypeEnumConverter.ToString(documentType) + "\" />";
+					str += "<w:mainDocumentType w:val=\"" + global::bv.FormatMailMergeDocumentType(documentType) + "\" />";
 					break;
                 case MailMergeDocumentType.Fax:
-					str += "<w:mainDocumentType w:val=\"" + DocumentTypeEnumConverter.ToString(documentType) + "\" />";
+					str += "<w:mainDocumentType w:val=\"" + global::bv.FormatMailMergeDocumentType(documentType) + "\" />";
 					break;
-				case MailMergeDocumentType.Formletters:
-					str += "<w:mainDocumentType w:val=\"" + DocumentTypeEnumConverter.ToString(documentType) + "\" />";
+				case MailMergeDocumentType.FormLetter:
+					str += "<w:mainDocumentType w:val=\"" + global::bv.FormatMailMergeDocumentType(documentType) + "\" />";
                     break;
-                case MailMergeDocumentType.Labels:
-                    str += "<w:mainDocumentType w:val=\"" + DocumentTypeEnumConverter.ToString(documentType) + "\" />";
+                case MailMergeDocumentType.MailingLabel:
+                    str += "<w:mainDocumentType w:val=\"" + global::bv.FormatMailMergeDocumentType(documentType) + "\" />";
                     break;
 			}
 
@@ -308,13 +316,13 @@ namespace Independentsoft.Office.Word.MailMerge
 				// The data source becomes an external relationship recorded on the current writer
 				// context, so that relationship can be written with the package part; the element
 				// here carries only its id.
-				WriterContext context = WriterContext.GetCurrent();
-				DataSchemaReference reference = new DataSchemaReference("http://schemas.openxmlformats.org/officeDocument/2006/relationships/mailMergeSource", dataSourceFilePath, "External");
+				SharedObjects context = SharedObjects.GetInstance();
+				RelationshipItem reference = new RelationshipItem("http://schemas.openxmlformats.org/officeDocument/2006/relationships/mailMergeSource", dataSourceFilePath, "External");
 				// The id is built from the reference's hash code, for example "rId" followed by
 				// 12345678.
-				reference.Id = "rId" + reference.GetHashCode().ToString();
-				context.MailMergeDataSource = reference;
-				str += "<w:dataSource r:id=\"" + SecurityElement.Escape(reference.Id) + "\" />";
+				reference.ID = "rId" + reference.GetHashCode().ToString();
+				context.DataSourceFilePathRelationshipItem = reference;
+				str += "<w:dataSource r:id=\"" + SecurityElement.Escape(reference.ID) + "\" />";
 			}
 
 			if (headerSource != null)
@@ -387,7 +395,7 @@ namespace Independentsoft.Office.Word.MailMerge
 			// OfficeDataSourceObjectSettings.IsOk accepts.
 			string osdoSettings = officeDataSourceObjectSettings.ToString();
 
-			if (!OfficeDataSourceObjectSettings.IsOk(osdoSettings))
+			if (!OfficeDataSourceObjectSettings.IsEmpty(osdoSettings))
 			{
 				str += osdoSettings;
 			}

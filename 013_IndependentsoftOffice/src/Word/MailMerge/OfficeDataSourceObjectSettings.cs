@@ -9,6 +9,14 @@ namespace Independentsoft.Office.Word.MailMerge
     public class OfficeDataSourceObjectSettings
     {
         /// <summary>
+        /// True when the markup is what an instance with no settings writes, so callers can leave it out.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == new OfficeDataSourceObjectSettings().ToString();
+        }
+
+        /// <summary>
         /// -1 means no column delimiter was read or set; ToString writes colDelim only for values
         /// above -1, so negative values never reach the output.
         /// </summary>
@@ -40,11 +48,11 @@ namespace Independentsoft.Office.Word.MailMerge
             // Reads until the closing odso element. The reader must already be positioned on the
             // odso start element, and all child elements are handled in one flat pass instead of
             // by depth.
-            while (!(xmlConfigReader.XmlReader.LocalName == "odso" && xmlConfigReader.XmlReader.NamespaceURI == W.Namespace) || xmlConfigReader.XmlReader.NodeType != XmlNodeType.EndElement)
+            while (!(xmlConfigReader.XmlReader.LocalName == "odso" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W) || xmlConfigReader.XmlReader.NodeType != XmlNodeType.EndElement)
             {
-                if (xmlConfigReader.XmlReader.LocalName == "colDelim" && xmlConfigReader.XmlReader.NamespaceURI == W.Namespace && xmlConfigReader.XmlReader.IsStartElement())
+                if (xmlConfigReader.XmlReader.LocalName == "colDelim" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W && xmlConfigReader.XmlReader.IsStartElement())
                 {
-                    string val = xmlConfigReader.XmlReader.GetAttribute("val", W.Namespace);
+                    string val = xmlConfigReader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
@@ -53,13 +61,13 @@ namespace Independentsoft.Office.Word.MailMerge
                         columnDelimiter = long.Parse(val);
                     }
                 }
-                else if (xmlConfigReader.XmlReader.LocalName == "fHdr" && xmlConfigReader.XmlReader.NamespaceURI == W.Namespace && xmlConfigReader.XmlReader.IsStartElement())
+                else if (xmlConfigReader.XmlReader.LocalName == "fHdr" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W && xmlConfigReader.XmlReader.IsStartElement())
                 {
-                    string val = xmlConfigReader.XmlReader.GetAttribute("val", W.Namespace);
+                    string val = xmlConfigReader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null)
                     {
-                        if (ParseHelper.ParseBooleanValue(val) == true)
+                        if (Util.ParseBoolean(val) == true)
                         {
                             firstRowContainsColumnNames = ExtendedBoolean.True;
                         }
@@ -74,70 +82,70 @@ namespace Independentsoft.Office.Word.MailMerge
                         firstRowContainsColumnNames = ExtendedBoolean.True;
                     }
                 }
-                else if (xmlConfigReader.XmlReader.LocalName == "fieldMapData" && xmlConfigReader.XmlReader.NamespaceURI == W.Namespace && xmlConfigReader.XmlReader.IsStartElement())
+                else if (xmlConfigReader.XmlReader.LocalName == "fieldMapData" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W && xmlConfigReader.XmlReader.IsStartElement())
                 {
                     FieldMappingData fieldMappingData = new FieldMappingData(xmlConfigReader);
                     fieldMappings.Add(fieldMappingData);
                 }
-                else if (xmlConfigReader.XmlReader.LocalName == "recipientData" && xmlConfigReader.XmlReader.NamespaceURI == W.Namespace && xmlConfigReader.XmlReader.IsStartElement())
+                else if (xmlConfigReader.XmlReader.LocalName == "recipientData" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W && xmlConfigReader.XmlReader.IsStartElement())
                 {
                     // The recipientData element only holds a relationship id. The records
                     // themselves are read from a separate package part, found through the odso
                     // source collection.
-                    string sourceId = xmlConfigReader.XmlReader.GetAttribute("id", R.Namespace);
+                    string sourceId = xmlConfigReader.XmlReader.GetAttribute("id", Namespace.R);
 
                     if (sourceId != null && sourceId.Length > 0)
                     {
-                        OdsoSource odsoSource = xmlConfigReader.OdsoSourceCollection[sourceId];
+                        RelationshipItem odsoSource = xmlConfigReader.Relationship.Items[sourceId];
 
                         if (odsoSource != null)
                         {
-                            PackageAccess packageAccess = PackageAccess.GetSynchronized();
+                            OfficeDocument packageAccess = SharedOfficeDocument.GetInstance().OfficeDocument;
 
                             // The part's bytes are looked up by the header source path joined with
                             // the relationship target. A missing key makes the dictionary indexer
                             // throw.
-                            var recipients = new Word.MailMerge.Recipients(packageAccess.MailMergeRecipientDataDictionary[packageAccess.HeaderSourcePath + odsoSource.Path]);
+                            var recipients = new Word.MailMerge.Recipients(packageAccess.inputFileTable[packageAccess.mainDocumentFolderName + "/" + odsoSource.Target]);
                             // This replaces the list instead of adding to it, so only the last
                             // recipientData reference in the element is kept.
                             this.recipients = recipients.RecipientsData;
                         }
                     }
                 }
-                else if (xmlConfigReader.XmlReader.LocalName == "src" && xmlConfigReader.XmlReader.NamespaceURI == W.Namespace && xmlConfigReader.XmlReader.IsStartElement())
+                else if (xmlConfigReader.XmlReader.LocalName == "src" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W && xmlConfigReader.XmlReader.IsStartElement())
                 {
-                    string sourceId = xmlConfigReader.XmlReader.GetAttribute("id", R.Namespace);
+                    string sourceId = xmlConfigReader.XmlReader.GetAttribute("id", Namespace.R);
 
                     if (sourceId != null && sourceId.Length > 0)
                     {
-                        OdsoSource odsoSource = xmlConfigReader.OdsoSourceCollection[sourceId];
+                        RelationshipItem odsoSource = xmlConfigReader.Relationship.Items[sourceId];
 
                         // The relationship is looked up by id. Unlike the recipientData branch, a
                         // null result is not checked here, so an unknown id throws.
-                        source = odsoSource.Path;
+                        source = odsoSource.Target;
                     }
                 }
-                else if (xmlConfigReader.XmlReader.LocalName == "table" && xmlConfigReader.XmlReader.NamespaceURI == W.Namespace && xmlConfigReader.XmlReader.IsStartElement())
+                else if (xmlConfigReader.XmlReader.LocalName == "table" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W && xmlConfigReader.XmlReader.IsStartElement())
                 {
-                    tableName = xmlConfigReader.XmlReader.GetAttribute("val", W.Namespace);
+                    tableName = xmlConfigReader.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (xmlConfigReader.XmlReader.LocalName == "type" && xmlConfigReader.XmlReader.NamespaceURI == W.Namespace && xmlConfigReader.XmlReader.IsStartElement())
+                else if (xmlConfigReader.XmlReader.LocalName == "type" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W && xmlConfigReader.XmlReader.IsStartElement())
                 {
-                    string val = xmlConfigReader.XmlReader.GetAttribute("val", W.Namespace);
+                    string val = xmlConfigReader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
-                        type = ParseHelper.ParseMergeSourceType(val);
+                        type = global::bv.ParseMailMergeSourceType(val);
                     }
                 }
-                else if (xmlConfigReader.XmlReader.LocalName == "udl" && xmlConfigReader.XmlReader.NamespaceURI == W.Namespace && xmlConfigReader.XmlReader.IsStartElement())
+                else if (xmlConfigReader.XmlReader.LocalName == "udl" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W && xmlConfigReader.XmlReader.IsStartElement())
                 {
-                    universalDataLinkConnectionString = xmlConfigReader.XmlReader.GetAttribute("val", W.Namespace);
+                    universalDataLinkConnectionString = xmlConfigReader.XmlReader.GetAttribute("val", Namespace.W);
                 }
 
                 // Also stops on an empty <w:odso/>, which never produces an EndElement and would
                 // otherwise let the loop read past its end.
-                if (xmlConfigReader.XmlReader.LocalName == "odso" && xmlConfigReader.XmlReader.NamespaceURI == W.Namespace && (xmlConfigReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlConfigReader.XmlReader.IsEmptyElement))
+                if (xmlConfigReader.XmlReader.LocalName == "odso" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W && (xmlConfigReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlConfigReader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -188,28 +196,28 @@ namespace Independentsoft.Office.Word.MailMerge
 
             if (universalDataLinkConnectionString != null)
             {
-                stumpXmlString = stumpXmlString + " <w:udl w:val=\"" + ParseHelper.QuoteXmlString(universalDataLinkConnectionString) + "\"/>";
+                stumpXmlString = stumpXmlString + " <w:udl w:val=\"" + Util.EncodeEscapeCharacters(universalDataLinkConnectionString) + "\"/>";
             }
 
             if (tableName != null)
             {
-                stumpXmlString = stumpXmlString + " <w:table w:val=\"" + ParseHelper.QuoteXmlString(tableName) + "\"/>";
+                stumpXmlString = stumpXmlString + " <w:table w:val=\"" + Util.EncodeEscapeCharacters(tableName) + "\"/>";
             }
 
             if (source != null)
             {
-                OdsoSourceCollection odsoSourceCollection = OdsoSourceCollection.GetSynchronized();
-                OdsoSource odsoSource = new OdsoSource("src", source, R.RelationshipType.Custom);
+                SharedObjects odsoSourceCollection = SharedObjects.GetInstance();
+                RelationshipItem odsoSource = new RelationshipItem("http://schemas.openxmlformats.org/officeDocument/2006/relationships/mailMergeSource", source, "External");
 
                 // The id comes from a hash code, so it only has to be unique while this document
                 // is being written. For example, a hash of 12345 gives "rId12345".
                 string temporaryId = "rId" + odsoSource.GetHashCode();
-                odsoSource.Id = temporaryId;
+                odsoSource.ID = temporaryId;
 
                 // Only one current source is kept. Serializing a second settings object replaces
                 // the one registered here.
-                odsoSourceCollection.CurrentOdsoSource = odsoSource;
-                stumpXmlString = stumpXmlString + " <w:src r:id=\"" + ParseHelper.QuoteXmlString(odsoSource.Id) + "\"/>";
+                odsoSourceCollection.SourceRelationshipItem = odsoSource;
+                stumpXmlString = stumpXmlString + " <w:src r:id=\"" + Util.EncodeEscapeCharacters(odsoSource.ID) + "\"/>";
             }
 
             if (columnDelimiter > -1)
@@ -219,7 +227,7 @@ namespace Independentsoft.Office.Word.MailMerge
 
             if (type != MailMergeSourceType.None)
             {
-                stumpXmlString = stumpXmlString + " <w:type w:val=\"" + ParseHelper.MailMergeSourceTypeToString(type) + "\"/>";
+                stumpXmlString = stumpXmlString + " <w:type w:val=\"" + global::bv.FormatMailMergeSourceType(type) + "\"/>";
             }
 
             // False is skipped entirely, so fHdr is written only when it was set explicitly, with
@@ -244,18 +252,18 @@ namespace Independentsoft.Office.Word.MailMerge
             // An empty recipient list writes no recipientData reference and registers no part.
             if (recipients.Count > 0)
             {
-                OdsoSourceCollection odsoSourceCollection = OdsoSourceCollection.GetSynchronized();
-                OdsoSource odsoSource = new OdsoSource("recipientData", "recipientData.mapi");
+                SharedObjects odsoSourceCollection = SharedObjects.GetInstance();
+                RelationshipItem odsoSource = new RelationshipItem("http://schemas.microsoft.com/office/2006/relationships/recipientData", "recipientData.mapi");
 
                 string temporaryId = "rId" + recipients.GetHashCode();
-                odsoSource.Id = temporaryId;
+                odsoSource.ID = temporaryId;
 
-                odsoSourceCollection.MailMergeRecipientData = odsoSource;
+                odsoSourceCollection.RecipientsRelationshipItem = odsoSource;
                 // The recipients part wraps the same list object, not a copy of it.
                 var mailMergeRecipients = new Word.MailMerge.Recipients(recipients);
-                odsoSourceCollection.MailMergeRecipientsData = mailMergeRecipients;
+                odsoSourceCollection.Recipients = mailMergeRecipients;
 
-                stumpXmlString = stumpXmlString + " <w:recipientData r:id=\"" + ParseHelper.QuoteXmlString(odsoSource.Id) + "\"/>";
+                stumpXmlString = stumpXmlString + " <w:recipientData r:id=\"" + Util.EncodeEscapeCharacters(odsoSource.ID) + "\"/>";
             }
 
             stumpXmlString = stumpXmlString + "</w:odso>";

@@ -32,11 +32,11 @@ namespace Independentsoft.Office.Word.MailMerge
         {
             // The reader must be on a recipientData start element. Reading stops at the matching
             // end element, or right away if the element is empty.
-            while (!(xmlConfigReader.XmlReader.LocalName == "recipientData" && xmlConfigReader.XmlReader.NamespaceURI == W.Namespace) || xmlConfigReader.XmlReader.NodeType != XmlNodeType.EndElement)
+            while (!(xmlConfigReader.XmlReader.LocalName == "recipientData" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W) || xmlConfigReader.XmlReader.NodeType != XmlNodeType.EndElement)
             {
-                if (xmlConfigReader.XmlReader.LocalName == "column" && xmlConfigReader.XmlReader.NamespaceURI == W.Namespace && xmlConfigReader.XmlReader.IsStartElement())
+                if (xmlConfigReader.XmlReader.LocalName == "column" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W && xmlConfigReader.XmlReader.IsStartElement())
                 {
-                    string val = xmlConfigReader.XmlReader.GetAttribute("val", W.Namespace);
+                    string val = xmlConfigReader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
@@ -45,13 +45,13 @@ namespace Independentsoft.Office.Word.MailMerge
                         columnIndex = long.Parse(val);
                     }
                 }
-                else if (xmlConfigReader.XmlReader.LocalName == "active" && xmlConfigReader.XmlReader.NamespaceURI == W.Namespace && xmlConfigReader.XmlReader.IsStartElement())
+                else if (xmlConfigReader.XmlReader.LocalName == "active" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W && xmlConfigReader.XmlReader.IsStartElement())
                 {
-                    string val = xmlConfigReader.XmlReader.GetAttribute("val", W.Namespace);
+                    string val = xmlConfigReader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null)
                     {
-                        if (ParseHelper.ParseBooleanValue(val) == true)
+                        if (Util.ParseBoolean(val) == true)
                         {
                             active = ExtendedBoolean.True;
                         }
@@ -66,16 +66,16 @@ namespace Independentsoft.Office.Word.MailMerge
                         active = ExtendedBoolean.True;
                     }
                 }
-                else if (xmlConfigReader.XmlReader.LocalName == "uniqueTag" && xmlConfigReader.XmlReader.NamespaceURI == W.Namespace && xmlConfigReader.XmlReader.IsStartElement())
+                else if (xmlConfigReader.XmlReader.LocalName == "uniqueTag" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W && xmlConfigReader.XmlReader.IsStartElement())
                 {
                     // The tag is kept as text and not checked for being numeric or unique. A
                     // missing attribute leaves it null, which then skips it on output.
-                    uniqueTag = xmlConfigReader.XmlReader.GetAttribute("val", W.Namespace);
+                    uniqueTag = xmlConfigReader.XmlReader.GetAttribute("val", Namespace.W);
                 }
 
                 // An empty <w:recipientData/> has no end tag, so IsEmptyElement is the only exit
                 // for it.
-                if (xmlConfigReader.XmlReader.LocalName == "recipientData" && xmlConfigReader.XmlReader.NamespaceURI == W.Namespace && (xmlConfigReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlConfigReader.XmlReader.IsEmptyElement))
+                if (xmlConfigReader.XmlReader.LocalName == "recipientData" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W && (xmlConfigReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlConfigReader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -122,7 +122,7 @@ namespace Independentsoft.Office.Word.MailMerge
 
             if (uniqueTag != null)
             {
-                stumpXmlString = stumpXmlString + "<w:uniqueTag w:val=\"" + ParseHelper.QuoteXmlString(uniqueTag) + "\"/>";
+                stumpXmlString = stumpXmlString + "<w:uniqueTag w:val=\"" + Util.EncodeEscapeCharacters(uniqueTag) + "\"/>";
             }
 
             stumpXmlString = stumpXmlString + "</w:recipientData>";

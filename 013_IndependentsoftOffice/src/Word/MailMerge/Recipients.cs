@@ -64,7 +64,7 @@ namespace Independentsoft.Office.Word.MailMerge
                     // The outer wrapper is also named recipientData, but the first match parses it
                     // as a record. Its loop then exits at the first inner record's end tag, so
                     // that inner record's fields land on the wrapper object.
-                    if (xmlConfigReader.XmlReader.IsStartElement() && xmlConfigReader.XmlReader.LocalName == "recipientData" && xmlConfigReader.XmlReader.NamespaceURI == W.Namespace)
+                    if (xmlConfigReader.XmlReader.IsStartElement() && xmlConfigReader.XmlReader.LocalName == "recipientData" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         RecipientData recipientData = new RecipientData(xmlConfigReader);
                         recipientsData.Add(recipientData);

@@ -132,7 +132,7 @@ namespace Independentsoft.Office.Word.Math
             // Properties that match the empty form are left out, so a default accent writes only
             // <m:acc></m:acc>, plus the base if there is one.
             string str2 = this.properties.ToString();
-            if (!AccentProperties.IsNullOrEmpty(str2))
+            if (!AccentProperties.IsEmpty(str2))
             {
                 str = str + str2;
             }

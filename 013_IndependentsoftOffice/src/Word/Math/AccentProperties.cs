@@ -27,15 +27,15 @@ namespace Independentsoft.Office.Word.Math
 		{
 			// Reads until the matching accPr end tag, or stops at once on a self-closing accPr, so
 			// the reader is left on the accPr node for the caller.
-			while (!((reader.XmlReader.LocalName == "accPr" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.Math && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) || (reader.XmlReader.LocalName == "accPr" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.Math && reader.XmlReader.IsEmptyElement)))
+			while (!((reader.XmlReader.LocalName == "accPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) || (reader.XmlReader.LocalName == "accPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsEmptyElement)))
 			{
-				if (reader.XmlReader.NamespaceURI == OpenXmlNamespaces.Math)
+				if (reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						if (reader.XmlReader.LocalName == "chr")
 						{
-							string val = reader.XmlReader.GetAttribute("val", OpenXmlNamespaces.Math);
+							string val = reader.XmlReader.GetAttribute("val", Namespace.M);
 
 							if (val != null)
 							{
@@ -49,7 +49,7 @@ namespace Independentsoft.Office.Word.Math
 
 				if (reader.XmlReader.LocalName == "ctrlPr")
 				{
-					if (reader.XmlReader.NamespaceURI == OpenXmlNamespaces.Math)
+					if (reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -86,12 +86,12 @@ namespace Independentsoft.Office.Word.Math
 			// The null character marks an unset accent, so no chr element is written for it.
 			if (character != '\0')
 			{
-				text += "<m:chr m:val=\"" + XmlUtility.GetXmlEncodedString(character.ToString()) + "\"/>";
+				text += "<m:chr m:val=\"" + Util.EncodeEscapeCharacters(character.ToString()) + "\"/>";
 			}
 
 			string ctrlPr = controlProperties.ToString();
 
-			if (!ControlProperties.IsEmpty(ctrlPr))
+			if (!ControlProperties.ekv(ctrlPr))
 			{
 				text += ctrlPr;
 			}

@@ -28,9 +28,9 @@ namespace Independentsoft.Office.Word.Math
 		{
 			// Loops until the matching bar end tag; a self-closing bar ends the loop at once and
 			// leaves the defaults.
-			while (!((reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.Math && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) || (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.Math && reader.XmlReader.IsEmptyElement)))
+			while (!((reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) || (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsEmptyElement)))
 			{
-				if (reader.XmlReader.NamespaceURI == OpenXmlNamespaces.Math)
+				if (reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{

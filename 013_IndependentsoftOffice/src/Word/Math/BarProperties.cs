@@ -27,21 +27,21 @@ namespace Independentsoft.Office.Word.Math
 		{
 			// Reads until the matching barPr end tag; a self-closing barPr leaves the defaults as
 			// they are.
-			while (!((reader.XmlReader.LocalName == "barPr" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.Math && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) || (reader.XmlReader.LocalName == "barPr" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.Math && reader.XmlReader.IsEmptyElement)))
+			while (!((reader.XmlReader.LocalName == "barPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) || (reader.XmlReader.LocalName == "barPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsEmptyElement)))
 			{
-				if (reader.XmlReader.NamespaceURI == OpenXmlNamespaces.Math)
+				if (reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						if (reader.XmlReader.LocalName == "pos")
 						{
-							string val = reader.XmlReader.GetAttribute("val", OpenXmlNamespaces.Math);
+							string val = reader.XmlReader.GetAttribute("val", Namespace.M);
 
 							// An empty or missing val keeps the current position rather than
 							// calling the converter.
 							if (val != null && val.Length > 0)
 							{
-								position = OpenXmlConvert.ToTopBottomAlignment(val);
+								position = global::bv.ParseTopBottomAlignment(val);
 							}
 						}
 					}
@@ -49,7 +49,7 @@ namespace Independentsoft.Office.Word.Math
 
 				if (reader.XmlReader.LocalName == "ctrlPr")
 				{
-					if (reader.XmlReader.NamespaceURI == OpenXmlNamespaces.Math)
+					if (reader.XmlReader.NamespaceURI == Namespace.M)
 					{
 						if (reader.XmlReader.IsStartElement())
 						{
@@ -86,12 +86,12 @@ namespace Independentsoft.Office.Word.Math
 			// None means no position was set, so no pos element is written.
 			if (position != TopBottomAlignment.None)
 			{
-				text += "<m:pos m:val=\"" + OpenXmlConvert.ToString(position) + "\"/>";
+				text += "<m:pos m:val=\"" + global::bv.FormatTopBottomAlignment(position) + "\"/>";
 			}
 
 			string ctrlPr = controlProperties.ToString();
 
-			if (!ControlProperties.IsEmpty(ctrlPr))
+			if (!ControlProperties.ekv(ctrlPr))
 			{
 				text += ctrlPr;
 			}

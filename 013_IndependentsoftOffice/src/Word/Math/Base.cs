@@ -14,153 +14,153 @@ namespace Independentsoft.Office.Word.Math
         /// "e", so the reader must be positioned on the opening "e" when called; an empty element
         /// ends the loop at once, leaving no content.
         /// </summary>
-        internal Base(XmlReader reader)
+        internal Base(InternalXmlReader reader)
         {
-            while (!(reader.LocalName == "e" && reader.NamespaceURI == Namespace.M &&
-                (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == "e" && reader.XmlReader.NamespaceURI == Namespace.M &&
+                (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
                 // Argument properties are scanned inline up to their own end tag, because argSz is
                 // the only child read here and anything else inside argPr is skipped.
-                if (reader.LocalName == "argPr" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "argPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     while (true)
                     {
-                        if (reader.LocalName == "argSz" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                        if (reader.XmlReader.LocalName == "argSz" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                         {
-                            string val = reader.GetAttribute("val", Namespace.M);
+                            string val = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                             if (val != null && val.Length > 0)
                             {
                                 // int.Parse throws on a non-numeric or out-of-range value, so a
                                 // malformed argSz fails the whole read rather than being ignored.
-                                javaScriptLength = int.Parse(val);
+                                this.argumentSize = int.Parse(val);
                             }
                         }
 
                         // This test runs after the argSz check on every step, so a self-closing
                         // argPr exits on its first pass without reading further.
-                        if (reader.LocalName == "argPr" && reader.NamespaceURI == Namespace.M &&
-                            (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                        if (reader.XmlReader.LocalName == "argPr" && reader.XmlReader.NamespaceURI == Namespace.M &&
+                            (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                         {
                             break;
                         }
 
                         // Advancing only after both checks matters: moving first would skip the
                         // argPr start tag's own empty-element test.
-                        reader.Read();
+                        reader.XmlReader.Read();
                     }
                 }
-                else if (reader.LocalName == "ctrlPr" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     // Each nested element constructor consumes its own subtree and leaves the
                     // reader on that element's end tag, which the shared Read at the bottom then
                     // steps past.
                     controlProperties = new ControlProperties(reader);
                 }
-                else if (reader.LocalName == "borderBox" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "borderBox" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     BorderBox element = new BorderBox(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "bar" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     Bar element = new Bar(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "acc" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "acc" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     Accent element = new Accent(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "box" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "box" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     Box element = new Box(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "d" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "d" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     Delimiter element = new Delimiter(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "eqArr" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "eqArr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     EquationArray element = new EquationArray(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "f" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     Fraction element = new Fraction(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "func" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "func" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     Function element = new Function(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "groupChr" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "groupChr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     GroupCharacter element = new GroupCharacter(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "limLow" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "limLow" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     LowerLimit element = new LowerLimit(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "limUpp" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "limUpp" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     UpperLimit element = new UpperLimit(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "m" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     Matrix element = new Matrix(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "nary" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "nary" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     Nary element = new Nary(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "phant" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "phant" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     Phantom element = new Phantom(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "r" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     MathRun element = new MathRun(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "rad" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "rad" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     Radical element = new Radical(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "sPre" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sPre" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     PreSubSuperscript element = new PreSubSuperscript(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "sSub" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sSub" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     Subscript element = new Subscript(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "sSubSup" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sSubSup" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     SubSuperscript element = new SubSuperscript(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
-                else if (reader.LocalName == "sSup" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sSup" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     Superscript element = new Superscript(reader);
-                    content.Add(element);
+                    this.mathElements.Add(element);
                 }
 
                 // Unrecognised elements and text nodes fall through to this single advance, so
                 // they are skipped one node at a time and never stored.
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -172,14 +172,14 @@ namespace Independentsoft.Office.Word.Math
         {
             Base copy = new Base();
 
-            copy.javaScriptLength = this.javaScriptLength;
+            copy.argumentSize = this.argumentSize;
             // Assumes controlProperties is never null, which holds for an instance built by either
             // constructor only if the base class initialises it.
             copy.controlProperties = this.controlProperties.Clone();
 
-            foreach (IMathElement element in content)
+            foreach (IMathElement element in this.mathElements)
             {
-                copy.content.Add(element.Clone());
+                copy.mathElements.Add(element.Clone());
             }
 
             return copy;
@@ -196,25 +196,25 @@ namespace Independentsoft.Office.Word.Math
 
             // int.MinValue marks an unset argument size, so argPr is written only when a size was
             // read or assigned; a size of zero is still written.
-            if (javaScriptLength != int.MinValue)
+            if (this.argumentSize != int.MinValue)
             { 
                 retVal += "<m:argPr>";
-                retVal += "<m:argSz m:val=\"" + javaScriptLength.ToString() + "\"/>";
+                retVal += "<m:argSz m:val=\"" + this.argumentSize.ToString() + "\"/>";
                 retVal += "</m:argPr>";
             }
 
             // Children are written in list order, which is the order they were read, so a
             // read/write round trip keeps the equation's sequence.
-            for (int i = 0; i < content.Count; i++)
+            for (int i = 0; i < this.mathElements.Count; i++)
             {
-                retVal += content[i].ToString();
+                retVal += this.mathElements[i].ToString();
             }
 
             // Control properties are written last, after the content, and only when their markup
             // is non-empty, so a default instance adds no empty ctrlPr element.
             string controlPropertiesText = controlProperties.ToString();
 
-            if (!ControlProperties.IsNullOrEmpty(controlPropertiesText))
+            if (!ControlProperties.ekv(controlPropertiesText))
             {
                 retVal += controlPropertiesText;
             }

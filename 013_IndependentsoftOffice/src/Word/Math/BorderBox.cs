@@ -21,22 +21,22 @@ namespace Independentsoft.Office.Word.Math
 		/// Reader must be on the opening borderBox element; a self-closing borderBox ends the loop
 		/// immediately and leaves the argument null.
 		/// </summary>
-		internal BorderBox(XmlReader reader)
+		internal BorderBox(InternalXmlReader reader)
 		{     		
-			while(!(reader.LocalName == "borderBox" && reader.NamespaceURI == Namespace.M  && 
-				    (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))) 
+			while(!(reader.XmlReader.LocalName == "borderBox" && reader.XmlReader.NamespaceURI == Namespace.M  && 
+				    (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))) 
 			{
-                if (reader.LocalName == "e" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "e" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     // If the markup holds more than one "e", only the last one read is kept.
                     e = new Base(reader);
                 }
-                else if (reader.LocalName == "borderBoxPr" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "borderBoxPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     borderBoxPr = new BorderBoxProperties(reader);
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
 			}
 		}
 
@@ -83,7 +83,7 @@ namespace Independentsoft.Office.Word.Math
 
             // The properties are written before the argument and skipped when their markup is
             // empty, so a box with default settings writes only the wrapped argument.
-            if(!BorderBoxProperties.IsNullOrEmpty(borderBoxPrsString))
+            if(!BorderBoxProperties.IsEmpty(borderBoxPrsString))
             { 
 			    retVal += borderBoxPrsString;
             }

@@ -40,9 +40,9 @@ public class BorderBoxProperties
             // The same pattern repeats for every flag. If val is missing the element counts as on,
             // a true value gives True, and any other value gives Off. Off is kept apart from False
             // so that an explicit "off" is written back on save instead of being dropped.
-            if (reader.LocalName == "hideTop" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            if (reader.XmlReader.LocalName == "hideTop" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
-                string stringValue = reader.GetAttribute("val", Namespace.MATH);
+                string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
                 
                 if (stringValue != null)
                 {
@@ -60,9 +60,9 @@ public class BorderBoxProperties
                     hideTopEdge = ExtendedBoolean.True;
                 }
             }            
-            else if (reader.LocalName == "hideLeft" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            else if (reader.XmlReader.LocalName == "hideLeft" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
-                string stringValue = reader.GetAttribute("val", Namespace.MATH);
+                string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
                 
                 if (stringValue != null)
                 {
@@ -80,9 +80,9 @@ public class BorderBoxProperties
                     hideLeftEdge = ExtendedBoolean.True;
                 }
             }                       
-            else if (reader.LocalName == "hideBot" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            else if (reader.XmlReader.LocalName == "hideBot" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
-                string stringValue = reader.GetAttribute("val", Namespace.MATH);
+                string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                 if (stringValue != null)
                 {
@@ -100,9 +100,9 @@ public class BorderBoxProperties
                     hideBottomEdge = ExtendedBoolean.True;
                 }
             }                      
-            else if (reader.LocalName == "hideRight" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            else if (reader.XmlReader.LocalName == "hideRight" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
-                string stringValue = reader.GetAttribute("val", Namespace.MATH);
+                string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
                 
                 if (stringValue != null)
                 {
@@ -120,9 +120,9 @@ public class BorderBoxProperties
                     hideRightEdge = ExtendedBoolean.True;
                 }
             }           
-            else if (reader.LocalName == "strikeH" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            else if (reader.XmlReader.LocalName == "strikeH" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
-                string stringValue = reader.GetAttribute("val", Namespace.MATH);
+                string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
                 
                 if (stringValue != null)
                 {
@@ -140,9 +140,9 @@ public class BorderBoxProperties
                     strikethroughHorizontal = ExtendedBoolean.True;
                 }
             }           
-            else if (reader.LocalName == "strikeV" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            else if (reader.XmlReader.LocalName == "strikeV" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
-                string stringValue = reader.GetAttribute("val", Namespace.MATH);
+                string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
                 
                 if (stringValue != null)
                 {
@@ -160,9 +160,9 @@ public class BorderBoxProperties
                     strikethroughVertical = ExtendedBoolean.True;
                 }
             }           
-            else if (reader.LocalName == "strikeTLBR" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            else if (reader.XmlReader.LocalName == "strikeTLBR" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
-                string stringValue = reader.GetAttribute("val", Namespace.MATH);
+                string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
                 
                 if (stringValue != null)
                 {
@@ -180,9 +180,9 @@ public class BorderBoxProperties
                     strikethroughTopLeftToBottomRight = ExtendedBoolean.True;
                 }
             }       
-            else if (reader.LocalName == "strikeBLTR" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            else if (reader.XmlReader.LocalName == "strikeBLTR" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
-                string stringValue = reader.GetAttribute("val", Namespace.MATH);
+                string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
                 
                 if (stringValue != null)
                 {
@@ -200,7 +200,7 @@ public class BorderBoxProperties
                     strikethroughBottomLeftToTopRight = ExtendedBoolean.True;
                 }
             }      
-            else if (reader.LocalName == "ctrlPr" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
                 // ControlProperties reads its own subtree. The loop goes on from wherever that
                 // reader stops, so the end test below still finds the closing m:borderBoxPr tag.
@@ -210,7 +210,7 @@ public class BorderBoxProperties
             // The end test runs after the child checks. A self-closing m:borderBoxPr therefore
             // ends the loop on its first pass, before Read is called, and the reader is left on
             // that tag.
-            if (reader.LocalName == "borderBoxPr" && reader.NamespaceURI == Namespace.MATH && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+            if (reader.XmlReader.LocalName == "borderBoxPr" && reader.XmlReader.NamespaceURI == Namespace.M && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
             {
                 break;
             }
@@ -218,7 +218,7 @@ public class BorderBoxProperties
             // Each pass advances one node, so elements nested deeper are visited too. If the
             // closing tag never comes, the loop does not stop, because there is no end-of-input
             // check.
-            reader.Read();
+            reader.XmlReader.Read();
         }
     }
 
@@ -356,7 +356,7 @@ public class BorderBoxProperties
         
         // Empty control properties are left out, so a default object serialises to just the empty
         // wrapper. IsEmpty checks for exactly that output.
-        if (!ControlProperties.IsEmpty(controlPropertiesText))
+        if (!ControlProperties.ekv(controlPropertiesText))
         {
             xml += controlPropertiesText;
         }

@@ -30,21 +30,21 @@ public class Box : IMathMathElement, IMathElement, IContentElement, IRunTrackCha
     {
         while (true)
         {
-            if (reader.LocalName == "e" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            if (reader.XmlReader.LocalName == "e" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
                 baseElement = new Base(reader);
             }
-            else if (reader.LocalName == "boxPr" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            else if (reader.XmlReader.LocalName == "boxPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
                 boxProperties = new BoxProperties(reader);
             }      
 
-            if (reader.LocalName == "box" && reader.NamespaceURI == Namespace.MATH && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+            if (reader.XmlReader.LocalName == "box" && reader.XmlReader.NamespaceURI == Namespace.M && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
             {
                 break;
             }
                        
-            reader.Read();
+            reader.XmlReader.Read();
         }
     }
 

@@ -30,9 +30,9 @@ public class BoxProperties
     {
         while (true)
         {
-            if (reader.LocalName == "aln" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            if (reader.XmlReader.LocalName == "aln" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
-                string stringValue = reader.GetAttribute("val", Namespace.MATH);
+                string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
                 
                 if (stringValue != null)
                 {
@@ -50,21 +50,21 @@ public class BoxProperties
                     align = ExtendedBoolean.True;
                 }
             }            
-            else if (reader.LocalName == "brk" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            else if (reader.XmlReader.LocalName == "brk" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
-                string stringValue = reader.GetAttribute("val", Namespace.MATH);
+                string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                 // An empty or missing val leaves the current break value unchanged, which is 0
                 // unless an earlier m:brk set it. The m:brk element on its own does not mark a
                 // break here.
                 if (stringValue != null && stringValue.Length > 0)
                 {
-                    this.breakValue = Util.ParseInternal(stringValue);
+                    this.breakValue = Util.ParseInt(stringValue);
                 }
             }                       
-            else if (reader.LocalName == "diff" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            else if (reader.XmlReader.LocalName == "diff" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
-                string stringValue = reader.GetAttribute("val", Namespace.MATH);
+                string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
                 
                 if (stringValue != null)
                 {
@@ -82,9 +82,9 @@ public class BoxProperties
                     differential = ExtendedBoolean.True;
                 }
             }                      
-            else if (reader.LocalName == "noBreak" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            else if (reader.XmlReader.LocalName == "noBreak" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
-                string stringValue = reader.GetAttribute("val", Namespace.MATH);
+                string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
                 
                 if (stringValue != null)
                 {
@@ -102,9 +102,9 @@ public class BoxProperties
                     noBreak = ExtendedBoolean.True;
                 }
             }           
-            else if (reader.LocalName == "opEmu" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            else if (reader.XmlReader.LocalName == "opEmu" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
-                string stringValue = reader.GetAttribute("val", Namespace.MATH);
+                string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
                 
                 if (stringValue != null)
                 {
@@ -122,7 +122,7 @@ public class BoxProperties
                     opEmu = ExtendedBoolean.True;
                 }
             }      
-            else if (reader.LocalName == "ctrlPr" && reader.NamespaceURI == Namespace.MATH && reader.IsStartElement())
+            else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
             {
                 controlProperties = new ControlProperties(reader);
             }      
@@ -130,12 +130,12 @@ public class BoxProperties
             // The end test comes after the child checks, so a self-closing m:boxPr stops on its
             // first pass. Nested ctrlPr content is consumed by ControlProperties before this test
             // runs.
-            if (reader.LocalName == "boxPr" && reader.NamespaceURI == Namespace.MATH && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+            if (reader.XmlReader.LocalName == "boxPr" && reader.XmlReader.NamespaceURI == Namespace.M && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
             {
                 break;
             }
 
-            reader.Read();
+            reader.XmlReader.Read();
         }
     }
 
@@ -222,7 +222,7 @@ public class BoxProperties
         
         string controlPropertiesText = controlProperties.ToString();
         
-        if (!ControlProperties.IsEmpty(controlPropertiesText))
+        if (!ControlProperties.ekv(controlPropertiesText))
         {
             xml += controlPropertiesText;
         }

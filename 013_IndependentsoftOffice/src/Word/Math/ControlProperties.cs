@@ -665,17 +665,17 @@ namespace Independentsoft.Office.Word.Math
 				// Child elements are matched by local name and namespace, and only on start tags,
 				// so the closing tags of nested children are skipped by the Read at the bottom of
 				// the loop.
-				if (b.XmlReader.LocalName == jv.vtr(23365) && b.XmlReader.NamespaceURI == al.akf && b.XmlReader.IsStartElement())
+				if (b.XmlReader.LocalName == jv.vtr(23365) && b.XmlReader.NamespaceURI == Namespace.W && b.XmlReader.IsStartElement())
 				{
 					// A repeated child element replaces the earlier one, so only the last
 					// occurrence of each kind is kept.
 					runProperties = new RunProperties(b);
 				}
-				else if (b.XmlReader.LocalName == jv.vtr(31697) && b.XmlReader.NamespaceURI == al.akf && b.XmlReader.IsStartElement())
+				else if (b.XmlReader.LocalName == jv.vtr(31697) && b.XmlReader.NamespaceURI == Namespace.W && b.XmlReader.IsStartElement())
 				{
 					insertedMathControlCharacter = new InsertedMathControlCharacter(b);
 				}
-				else if (b.XmlReader.LocalName == jv.vtr(31709) && b.XmlReader.NamespaceURI == al.akf && b.XmlReader.IsStartElement())
+				else if (b.XmlReader.LocalName == jv.vtr(31709) && b.XmlReader.NamespaceURI == Namespace.W && b.XmlReader.IsStartElement())
 				{
 					deletedMathControlCharacter = new DeletedMathControlCharacter(b);
 				}
@@ -716,7 +716,7 @@ namespace Independentsoft.Office.Word.Math
 			string text = runProperties.ToString();
 			// The test is made on the serialized text, not on individual properties, so a
 			// RunProperties whose members are all unset counts as having no content.
-			bool hasRunProperties = !RunProperties.azt(text);
+			bool hasRunProperties = !RunProperties.IsEmpty(text);
 			// Nothing is written only when the element was never present and no child has content.
 			// Both conditions are needed so that a parsed but empty element still round-trips.
 			if (!present && !hasRunProperties && insertedMathControlCharacter == null && deletedMathControlCharacter == null)

@@ -16,12 +16,12 @@ namespace Independentsoft.Office.Word.Math
 
         }
 
-        internal Degree(XmlReader reader)
+        internal Degree(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Reading stops only at the end tag of an "e" element, or at an empty "e" element, so
             // the reader is left on the closing node of the argument. A degree element with any
@@ -30,152 +30,152 @@ namespace Independentsoft.Office.Word.Math
             {
                 // Only start elements in the math namespace are handled. Elements with unknown
                 // names fall through and are skipped by the read at the bottom of the loop.
-                if(reader.NamespaceURI == Schema.xmlns && reader.IsStartElement())
+                if(reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
-                    if(reader.LocalName == "argPr")
+                    if(reader.XmlReader.LocalName == "argPr")
                     {
                         // This inner loop walks through the argument properties until their
                         // closing tag or an empty "argPr" element. Only "argSz" is read here, and
                         // any other child is skipped.
                         while(true)
                         {
-                            if(reader.LocalName == "argSz" && reader.NamespaceURI == Schema.xmlns && reader.IsStartElement())
+                            if(reader.XmlReader.LocalName == "argSz" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                             {
-                                string value = reader.GetAttribute("val", Schema.xmlns);
+                                string value = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                                 // A missing or empty "val" attribute leaves the argument size
                                 // unchanged, so it stays at whatever value the base class gave it.
                                 if(value != null && value.Length > 0)
                                 {
-                                    argumentSize = RunHelper.ParseInt(value);
+                                    argumentSize = Util.ParseInt(value);
                                 }
                             }
 
-                            if(reader.LocalName == "argPr" && reader.NamespaceURI == Schema.xmlns && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                            if(reader.XmlReader.LocalName == "argPr" && reader.XmlReader.NamespaceURI == Namespace.M && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                             {
                                 break;
                             }
 
-                            reader.Read();
+                            reader.XmlReader.Read();
                         }
                     }
-                    else if(reader.LocalName == "ctrlPr")
+                    else if(reader.XmlReader.LocalName == "ctrlPr")
                     {
                         // A later "ctrlPr" element replaces an earlier one. Math objects, by
                         // contrast, are appended in the order they appear in the document.
                         controlProperties = new ControlProperties(reader);
                     }
-                    else if(reader.LocalName == "acc")
+                    else if(reader.XmlReader.LocalName == "acc")
                     {
                         Accent acc = new Accent(reader);
-                        mathArguments.Add(acc);
+                        this.mathElements.Add(acc);
                     }
-                    else if(reader.LocalName == "bar")
+                    else if(reader.XmlReader.LocalName == "bar")
                     {
                         Bar bar = new Bar(reader);
-                        mathArguments.Add(bar);
+                        this.mathElements.Add(bar);
                     }
-                    else if(reader.LocalName == "borderBox")
+                    else if(reader.XmlReader.LocalName == "borderBox")
                     {
                         BorderBox borderBox = new BorderBox(reader);
-                        mathArguments.Add(borderBox);
+                        this.mathElements.Add(borderBox);
                     }
-                    else if(reader.LocalName == "box")
+                    else if(reader.XmlReader.LocalName == "box")
                     {
                         Box box = new Box(reader);
-                        mathArguments.Add(box);
+                        this.mathElements.Add(box);
                     }
-                    else if(reader.LocalName == "d")
+                    else if(reader.XmlReader.LocalName == "d")
                     {
                         Delimiter d = new Delimiter(reader);
-                        mathArguments.Add(d);
+                        this.mathElements.Add(d);
                     }
-                    else if(reader.LocalName == "eqArr")
+                    else if(reader.XmlReader.LocalName == "eqArr")
                     {
                         EquationArray eqArr = new EquationArray(reader);
-                        mathArguments.Add(eqArr);
+                        this.mathElements.Add(eqArr);
                     }
-                    else if(reader.LocalName == "f")
+                    else if(reader.XmlReader.LocalName == "f")
                     {
                         Fraction f = new Fraction(reader);
-                        mathArguments.Add(f);
+                        this.mathElements.Add(f);
                     }
-                    else if(reader.LocalName == "func")
+                    else if(reader.XmlReader.LocalName == "func")
                     {
                         Function func = new Function(reader);
-                        mathArguments.Add(func);
+                        this.mathElements.Add(func);
                     }
-                    else if(reader.LocalName == "groupChr")
+                    else if(reader.XmlReader.LocalName == "groupChr")
                     {
                         GroupCharacter groupChar = new GroupCharacter(reader);
-                        mathArguments.Add(groupChar);
+                        this.mathElements.Add(groupChar);
                     }
-                    else if(reader.LocalName == "limLow")
+                    else if(reader.XmlReader.LocalName == "limLow")
                     {
                         LowerLimit limLow = new LowerLimit(reader);
-                        mathArguments.Add(limLow);
+                        this.mathElements.Add(limLow);
                     }
-                    else if(reader.LocalName == "limUpp")
+                    else if(reader.XmlReader.LocalName == "limUpp")
                     {
                         UpperLimit limUp = new UpperLimit(reader);
-                        mathArguments.Add(limUp);
+                        this.mathElements.Add(limUp);
                     }
-                    else if(reader.LocalName == "m")
+                    else if(reader.XmlReader.LocalName == "m")
                     {
                         Matrix m = new Matrix(reader);
-                        mathArguments.Add(m);
+                        this.mathElements.Add(m);
                     }
-                    else if(reader.LocalName == "nary")
+                    else if(reader.XmlReader.LocalName == "nary")
                     {
                         Nary nary = new Nary(reader);
-                        mathArguments.Add(nary);
+                        this.mathElements.Add(nary);
                     }
-                    else if(reader.LocalName == "phant")
+                    else if(reader.XmlReader.LocalName == "phant")
                     {
                         Phantom phant = new Phantom(reader);
-                        mathArguments.Add(phant);
+                        this.mathElements.Add(phant);
                     }
-                    else if(reader.LocalName == "r")
+                    else if(reader.XmlReader.LocalName == "r")
                     {
                         MathRun r = new MathRun(reader);
-                        mathArguments.Add(r);
+                        this.mathElements.Add(r);
                     }
-                    else if(reader.LocalName == "rad")
+                    else if(reader.XmlReader.LocalName == "rad")
                     {
                         Radical rad = new Radical(reader);
-                        mathArguments.Add(rad);
+                        this.mathElements.Add(rad);
                     }
-                    else if(reader.LocalName == "sPre")
+                    else if(reader.XmlReader.LocalName == "sPre")
                     {
                         PreSubSuperscript sPre = new PreSubSuperscript(reader);
-                        mathArguments.Add(sPre);
+                        this.mathElements.Add(sPre);
                     }
-                    else if(reader.LocalName == "sSub")
+                    else if(reader.XmlReader.LocalName == "sSub")
                     {
                         Subscript sSub = new Subscript(reader);
-                        mathArguments.Add(sSub);
+                        this.mathElements.Add(sSub);
                     }
-                    else if(reader.LocalName == "sSubSup")
+                    else if(reader.XmlReader.LocalName == "sSubSup")
                     {
                         SubSuperscript sSubSup = new SubSuperscript(reader);
-                        mathArguments.Add(sSubSup);
+                        this.mathElements.Add(sSubSup);
                     }
-                    else if(reader.LocalName == "sSup")
+                    else if(reader.XmlReader.LocalName == "sSup")
                     {
                         Superscript sSup = new Superscript(reader);
-                        mathArguments.Add(sSup);
+                        this.mathElements.Add(sSup);
                     }                    
                 }
 
                 // The element names "acc" through "sSup" map one-to-one onto the math element
                 // types, so each child object is parsed by its own constructor.
-                if(reader.LocalName == "e" && reader.NamespaceURI == Schema.xmlns && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if(reader.XmlReader.LocalName == "e" && reader.XmlReader.NamespaceURI == Namespace.M && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
                 else
                 {
-                    reader.Read();
+                    reader.XmlReader.Read();
                 }
             }
         }
@@ -192,11 +192,11 @@ namespace Independentsoft.Office.Word.Math
             // caller had set them to null.
             tmp.controlProperties = controlProperties.Clone();
 
-            foreach(IMathElement item in mathArguments)
+            foreach(IMathElement item in this.mathElements)
             {
                 // Each child is deep-copied through its own Clone method, so changes to the copy
                 // do not affect the original.
-                tmp.mathArguments.Add(item.Clone());
+                tmp.mathElements.Add(item.Clone());
             }
 
             return tmp;
@@ -227,16 +227,16 @@ namespace Independentsoft.Office.Word.Math
 
             // Child elements are written in list order, which is the order in which they were
             // parsed.
-            for(int i = 0; i < mathArguments.Count; i++)
+            for(int i = 0; i < this.mathElements.Count; i++)
             {
-                tmp += mathArguments[i].ToString();
+                tmp += this.mathElements[i].ToString();
             }
 
             string controlProperties = this.controlProperties.ToString();
 
             // Control properties are written after the math content, and only when their markup is
             // not empty.
-            if(!ControlProperties.IsEmpty(controlProperties))
+            if(!ControlProperties.ekv(controlProperties))
             {
                 tmp += controlProperties;
             }

@@ -17,17 +17,17 @@ namespace Independentsoft.Office.Word.Math
             
         }
 
-        internal DeletedMathControlCharacter(XmlReader reader)
+        internal DeletedMathControlCharacter(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            string writer = reader.GetAttribute("author", RunHelper.WordNamespace);
+            string writer = reader.XmlReader.GetAttribute("author", Namespace.W);
             this.Author = writer;
 
-            string date = reader.GetAttribute("date", RunHelper.WordNamespace);
+            string date = reader.XmlReader.GetAttribute("date", Namespace.W);
             if(date != null && date.Length > 0)
             {
                 // The date is parsed with the invariant culture, so the same file gives the same
@@ -35,17 +35,17 @@ namespace Independentsoft.Office.Word.Math
                 this.Date = DateTime.Parse(date, CultureInfo.InvariantCulture);
             }
 
-            string id = reader.GetAttribute("id", RunHelper.WordNamespace);
+            string id = reader.XmlReader.GetAttribute("id", Namespace.W);
             if(id != null && id.Length > 0)
             {
-                this.ID = RunHelper.ParseInt(id);
+                this.ID = Util.ParseInt(id);
             }
 
             // The loop advances until the reader sits on the end tag of "w:del" or on an empty
             // "w:del" element. Anything the element contains is skipped without being read.
-            while(!(reader.LocalName == "del" && reader.NamespaceURI == RunHelper.WordNamespace) || (reader.NodeType != XmlNodeType.EndElement && !reader.IsEmptyElement))
+            while(!(reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.W) || (reader.XmlReader.NodeType != XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
             {
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Word.Math
             {
                 // The author text is passed through the XML string converter before it is placed
                 // inside the quoted attribute.
-                tmp += " w:author=\"" + RunHelper.ConvertToValidXmlString(Author) + "\"";
+                tmp += " w:author=\"" + Util.EncodeEscapeCharacters(Author) + "\"";
             }
 
             // An ID below zero is treated as unset and the attribute is left out. Zero is written.

@@ -24,33 +24,33 @@ namespace Independentsoft.Office.Word.Math
 
         }
 
-        internal Delimiter(XmlReader reader)
+        internal Delimiter(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // The loop ends only on the closing "d" tag or on an empty "d" element. Nested "d"
             // elements are consumed by their own Delimiter constructor, so this loop does not stop
             // on their end tags.
-            while(!(reader.LocalName == "d" && reader.NamespaceURI == Schema.xmlns) || (reader.NodeType != XmlNodeType.EndElement && !reader.IsEmptyElement))
+            while(!(reader.XmlReader.LocalName == "d" && reader.XmlReader.NamespaceURI == Namespace.M) || (reader.XmlReader.NodeType != XmlNodeType.EndElement && !reader.XmlReader.IsEmptyElement))
             {
-                if(reader.NamespaceURI == Schema.xmlns && reader.IsStartElement())
+                if(reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     // Only direct math-namespace children named after the base or the delimiter
                     // properties element are kept. Any later occurrence replaces an earlier one.
-                    if(reader.LocalName == Base.ElementName)
+                    if(reader.XmlReader.LocalName == "e")
                     {
                         @base = new Base(reader);
                     }
-                    else if(reader.LocalName == DelimiterProperties.ElementName)
+                    else if(reader.XmlReader.LocalName == "dPr")
                     {
                         properties = new DelimiterProperties(reader);
                     }
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -5,6 +5,14 @@ namespace Independentsoft.Office.Word.Math
     public class DelimiterProperties
     {
         /// <summary>
+        /// True when the markup is what an instance with no settings writes, so callers can leave it out.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == new DelimiterProperties().ToString();
+        }
+
+        /// <summary>
         /// A value of zero means the character is unset, and ToString then writes no element for
         /// it; all three characters follow this rule.
         /// </summary>
@@ -40,13 +48,13 @@ namespace Independentsoft.Office.Word.Math
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {
-            while (!reader.EOF)
+            while (!reader.XmlReader.EOF)
             {
-                if (reader.LocalName == "begChr" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                if (reader.XmlReader.LocalName == "begChr" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        string val = reader.GetAttribute(OfficeConstants.VAL, OfficeNamespace.WORD_MATH);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                         // An absent or empty val leaves the previous character in place.
                         // Convert.ToChar(string) throws a FormatException unless the string is
@@ -58,11 +66,11 @@ namespace Independentsoft.Office.Word.Math
                         }
                     }
                 }
-                else if (reader.LocalName == "endChr" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "endChr" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        string val = reader.GetAttribute(OfficeConstants.VAL, OfficeNamespace.WORD_MATH);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                         if (val != null && val.Length > 0)
                         {
@@ -70,11 +78,11 @@ namespace Independentsoft.Office.Word.Math
                         }
                     }
                 }
-                else if (reader.LocalName == "sepChr" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "sepChr" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        string val = reader.GetAttribute(OfficeConstants.VAL, OfficeNamespace.WORD_MATH);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                         if (val != null && val.Length > 0)
                         {
@@ -82,32 +90,32 @@ namespace Independentsoft.Office.Word.Math
                         }
                     }
                 }
-                else if (reader.LocalName == "shp" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "shp" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        string val = reader.GetAttribute(OfficeConstants.VAL, OfficeNamespace.WORD_MATH);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                         // An absent or empty val keeps the default shape of None, which is never
                         // written back.
                         if (val != null && val.Length > 0)
                         {
-                            shape = EnumUtil.ParseDelimiterShape(val);
+                            shape = global::bv.ParseDelimiterShape(val);
                         }
                     }
                 }
-                else if (reader.LocalName == "grow" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "grow" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        string val = reader.GetAttribute(OfficeConstants.VAL, OfficeNamespace.WORD_MATH);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                         // An on/off element with no val means on, so a bare grow element gives
                         // True. Any val that IsOn rejects gives Off, which is kept distinct from
                         // the unset False.
                         if (val != null)
                         {
-                            if (OnOffValue.IsOn(val))
+                            if (Util.ParseBoolean(val))
                             {
                                 grow = ExtendedBoolean.True;
                             }
@@ -122,11 +130,11 @@ namespace Independentsoft.Office.Word.Math
                         }
                     }
                 }
-                else if (reader.LocalName == "ctrlPr" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
                     // ControlProperties parses its own subtree and leaves the reader inside it.
                     // The following Read then moves past that subtree.
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         controlProperties = new ControlProperties(reader);
                     }
@@ -135,15 +143,15 @@ namespace Independentsoft.Office.Word.Math
                 // This check runs after the branches rather than before them, so an empty dPr
                 // element still passes through once. An empty element, or the matching end tag,
                 // stops the loop without reading further.
-                if (reader.LocalName == OfficeConstants.DELIMITER_PROPERTIES && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                if (reader.XmlReader.LocalName == "dPr" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -204,14 +212,14 @@ namespace Independentsoft.Office.Word.Math
 
             if (shape != DelimiterShape.None)
             {
-                xml += "<m:shp m:val=\"" + EnumUtil.ParseDelimiterShape(shape) + "\"/>";
+                xml += "<m:shp m:val=\"" + global::bv.DelimiterShapeToString(shape) + "\"/>";
             }
 
             string controlPropertiesXml = controlProperties.ToString();
 
             // Control properties are added only when their XML is not null or empty, so a default
             // ControlProperties adds nothing.
-            if (!ControlProperties.IsNullOrEmpty(controlPropertiesXml))
+            if (!ControlProperties.ekv(controlPropertiesXml))
             {
                 xml += controlPropertiesXml;
             }
@@ -227,7 +235,7 @@ namespace Independentsoft.Office.Word.Math
         /// </summary>
         internal static bool IsTrue(string val)
         {
-            if (val == OnOffValue.ON)
+            if (val == "on")
             {
                 return true;
             }

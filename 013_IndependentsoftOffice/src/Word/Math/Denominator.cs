@@ -26,29 +26,29 @@ namespace Independentsoft.Office.Word.Math
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {
-            while (!reader.EOF)
+            while (!reader.XmlReader.EOF)
             {
                 // This first r branch takes every m:r element. Because it matches before the later
                 // r branch, that later branch is never reached.
-                if (reader.LocalName == "r" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         // This inner loop walks inside the run until the run's end tag or an empty
                         // run element. It breaks on the run node, and the outer Read then moves
                         // past it.
-                        while (!reader.EOF)
+                        while (!reader.XmlReader.EOF)
                         {
-                            if (reader.LocalName == "rPr" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                            if (reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.M)
                             {
-                                if (reader.IsStartElement())
+                                if (reader.XmlReader.IsStartElement())
                                 {
-                                    string typeName = reader.GetAttribute(OfficeConstants.VAL, OfficeNamespace.WORD_MATH);
+                                    string typeName = reader.XmlReader.GetAttribute("val", Namespace.M);
                                     // An absent or empty val leaves scriptType unchanged, so the
                                     // unset sentinel that ToString checks stays in place.
                                     if (typeName != null && typeName.Length > 0)
                                     {
-                                        scriptType = NumberUtil.ParseInt(typeName);
+                                        this.argumentSize = Util.ParseInt(typeName);
                                     }
                                 }
                             }
@@ -56,197 +56,197 @@ namespace Independentsoft.Office.Word.Math
                             // This stops the inner loop at the run end tag or at an empty run
                             // element. Without the check it would run on through the rest of the
                             // document.
-                            if (reader.LocalName == OfficeConstants.RUN && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                            if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Namespace.M)
                             {
-                                if (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement)
+                                if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                                 {
                                     break;
                                 }
                             }
 
-                            reader.Read();
+                            reader.XmlReader.Read();
                         }
                     }
                 }
-                else if (reader.LocalName == "ctrlPr" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         controlProperties = new ControlProperties(reader);
                     }
                 }
-                else if (reader.LocalName == "box" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "box" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         Box element = new Box(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "acc" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "acc" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         Accent element = new Accent(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "bar" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         Bar element = new Bar(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "borderBox" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "borderBox" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         BorderBox element = new BorderBox(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "groupChr" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "groupChr" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         GroupCharacter element = new GroupCharacter(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "m" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         Matrix element = new Matrix(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "d" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "d" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         Delimiter element = new Delimiter(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "eqArr" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "eqArr" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         EquationArray element = new EquationArray(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "f" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         Fraction element = new Fraction(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "func" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "func" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         Function element = new Function(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "lim" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "lim" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         LowerLimit element = new LowerLimit(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "limUpp" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "limUpp" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         UpperLimit element = new UpperLimit(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "nary" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "nary" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         Nary element = new Nary(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "phant" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "phant" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         Phantom element = new Phantom(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "r" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         MathRun element = new MathRun(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "rad" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "rad" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         Radical element = new Radical(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "sPre" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "sPre" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         PreSubSuperscript element = new PreSubSuperscript(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "sSub" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "sSub" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         Subscript element = new Subscript(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "sSubSup" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "sSubSup" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         SubSuperscript element = new SubSuperscript(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
-                else if (reader.LocalName == "sSup" && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                else if (reader.XmlReader.LocalName == "sSup" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         Superscript element = new Superscript(reader);
-                        mathItems.Add(element);
+                        this.mathElements.Add(element);
                     }
                 }
 
                 // This end check runs after the branches, so an empty den element leaves after a
                 // single pass. Nested elements that are not den do not stop the loop.
-                if (reader.LocalName == OfficeConstants.DENOMINATOR && reader.NamespaceURI == OfficeNamespace.WORD_MATH)
+                if (reader.XmlReader.LocalName == "den" && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
-                    if (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement)
+                    if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -257,12 +257,12 @@ namespace Independentsoft.Office.Word.Math
         public Denominator Clone()
         {
             Denominator clone = new Denominator();
-            clone.scriptType = scriptType;
+            clone.argumentSize = this.argumentSize;
             clone.controlProperties = controlProperties.Clone();
 
-            foreach (IMathElement item in mathItems)
+            foreach (IMathElement item in this.mathElements)
             {
-                clone.mathItems.Add(item.Clone());
+                clone.mathElements.Add(item.Clone());
             }
 
             return clone;
@@ -272,7 +272,7 @@ namespace Independentsoft.Office.Word.Math
         /// This lets MathArgument callers clone without knowing the concrete type; it returns the
         /// typed Clone result.
         /// </summary>
-        internal override MathArgument InternalClone()
+        internal override MathArgument CloneMathArgument()
         {
             return Clone();
         }
@@ -288,14 +288,14 @@ namespace Independentsoft.Office.Word.Math
             // int.MinValue serves as the unset value, so rPr is written only when a script value
             // was parsed or assigned. For example, a scriptType of 2 gives an scr val of "2"
             // inside rPr.
-            if (scriptType > int.MinValue)
+            if (this.argumentSize > int.MinValue)
             {
-                xml += "<m:rPr><m:scr m:val=\"" + scriptType.ToString() + "\"/></m:rPr>";
+                xml += "<m:rPr><m:scr m:val=\"" + this.argumentSize.ToString() + "\"/></m:rPr>";
             }
 
             // Each item writes its own complete XML. Nothing is escaped or validated at this
             // point.
-            foreach (IMathElement mathItem in mathItems)
+            foreach (IMathElement mathItem in this.mathElements)
             {
                 xml += mathItem.ToString();
             }
@@ -303,7 +303,7 @@ namespace Independentsoft.Office.Word.Math
             string controlPropertiesXml = controlProperties.ToString();
 
             // Control properties are added only when their XML is not null or empty.
-            if (!ControlProperties.IsNullOrEmpty(controlPropertiesXml))
+            if (!ControlProperties.ekv(controlPropertiesXml))
             {
                 xml += controlPropertiesXml;
             }

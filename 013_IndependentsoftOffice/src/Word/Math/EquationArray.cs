@@ -25,15 +25,15 @@ namespace Independentsoft.Office.Word.Math
             // Reads until the closing eqArr tag, or stops at once if eqArr is self-closing. Each
             // child parser advances the shared reader past its own element, so this loop only sees
             // tokens at this level and below.
-            while (!((reader.LocalName == "eqArr" && reader.NamespaceURI == Namespace.Math) && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement)))
+            while (!((reader.XmlReader.LocalName == "eqArr" && reader.XmlReader.NamespaceURI == Namespace.M) && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                if (reader.LocalName == "e" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "e" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     // A later e element replaces an earlier one; only the last parsed base is
                     // kept.
                     element = new Base(reader);
                 }
-                else if (reader.LocalName == "eqArrPr" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "eqArrPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     // Replaces the default properties, so anything not present in eqArrPr keeps
                     // its default in the new instance.
@@ -42,7 +42,7 @@ namespace Independentsoft.Office.Word.Math
 
                 // Advances on every pass, including unmatched nodes such as whitespace or unknown
                 // elements, which are skipped.
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -39,27 +39,27 @@ namespace Independentsoft.Office.Word.Math
         {
             // Runs until the closing eqArrPr tag, or stops on the first pass for a self-closing
             // eqArrPr, which leaves every default in place.
-            while (!((reader.LocalName == "eqArrPr" && reader.NamespaceURI == Namespace.Math) && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement)))
+            while (!((reader.XmlReader.LocalName == "eqArrPr" && reader.XmlReader.NamespaceURI == Namespace.M) && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                if (reader.LocalName == "baseJc" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "baseJc" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
-                    string matrixBaseJustificationString = reader.GetAttribute("val", Namespace.Math);
+                    string matrixBaseJustificationString = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                     // If val is missing, the earlier value is kept rather than reset.
                     if (matrixBaseJustificationString != null)
                     {
-                        matrixBaseJustification = Enums.Parse(matrixBaseJustificationString);
+                        matrixBaseJustification = global::bv.ParseVerticalJustification(matrixBaseJustificationString);
                     }
                 }
-                else if (reader.LocalName == "maxDist" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "maxDist" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
-                    string maximumDistributionString = reader.GetAttribute("val", Namespace.Math);
+                    string maximumDistributionString = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                     if (maximumDistributionString != null)
                     {
                         // A present val is parsed as a boolean: true gives True, false gives Off,
                         // so an explicit "off" is kept apart from an absent element.
-                        if (Enums.ParseBoolean(maximumDistributionString))
+                        if (Util.ParseBoolean(maximumDistributionString))
                         {
                             hasMaximumDistribution = ExtendedBoolean.True;
                         }
@@ -74,13 +74,13 @@ namespace Independentsoft.Office.Word.Math
                         hasMaximumDistribution = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.LocalName == "objDist" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "objDist" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
-                    string objectDistributionString = reader.GetAttribute("val", Namespace.Math);
+                    string objectDistributionString = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                     if (objectDistributionString != null)
                     {
-                        if (Enums.ParseBoolean(objectDistributionString))
+                        if (Util.ParseBoolean(objectDistributionString))
                         {
                             hasObjectDistribution = ExtendedBoolean.True;
                         }
@@ -95,33 +95,33 @@ namespace Independentsoft.Office.Word.Math
                         hasObjectDistribution = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.LocalName == "rSpRule" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "rSpRule" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
-                    string spaceString = reader.GetAttribute("val", Namespace.Math);
+                    string spaceString = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                     if (spaceString != null)
                     {
-                        spacingRule = Enums.ParseSpacingRule(spaceString);
+                        spacingRule = global::bv.ParseSpacingRule(spaceString);
                     }
                 }
-                else if (reader.LocalName == "rSp" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "rSp" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
-                    string rowSpaceSpcingString = reader.GetAttribute("val", Namespace.Math);
+                    string rowSpaceSpcingString = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                     if (rowSpaceSpcingString != null)
                     {
                         // The number is stored exactly as read with no range check; a negative
                         // value read here will not be written back out.
-                        rowSpacing = Numbers.ParseInt(rowSpaceSpcingString);
+                        rowSpacing = Util.ParseInt(rowSpaceSpcingString);
                     }
                 }
-                else if (reader.LocalName == "ctrlPr" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     // A later ctrlPr replaces any earlier one.
                     controlProperties = new ControlProperties(reader);
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -149,7 +149,7 @@ namespace Independentsoft.Office.Word.Math
 
             if (matrixBaseJustification != VerticalJustification.None)
             {
-                outerXml += "<m:baseJc m:val=\"" + Enums.ToString(matrixBaseJustification) + "\"/>";
+                outerXml += "<m:baseJc m:val=\"" + global::bv.VerticalJustificationToString(matrixBaseJustification) + "\"/>";
             }
 
             // Off is written as val="off" and True as a bare element; False writes nothing.
@@ -179,7 +179,7 @@ namespace Independentsoft.Office.Word.Math
 
             if (spacingRule != SpacingRule.None)
             {
-                outerXml += "<m:rSpRule m:val=\"" + Enums.ToString(spacingRule) + "\"/>";
+                outerXml += "<m:rSpRule m:val=\"" + global::bv.SpacingRuleToString(spacingRule) + "\"/>";
             }
 
             // Written whatever the spacing rule is; for example, RowSpacing 240 gives m:val="240"
@@ -192,7 +192,7 @@ namespace Independentsoft.Office.Word.Math
             string controlPropertiesXml = controlProperties.ToString();
 
             // Leaves out ctrlPr when its own serializer reports it as empty.
-            if (!ControlProperties.IsBlank(controlPropertiesXml))
+            if (!ControlProperties.ekv(controlPropertiesXml))
             {
                 outerXml += controlPropertiesXml;
             }

@@ -31,24 +31,24 @@ namespace Independentsoft.Office.Word.Math
         {
             // Reads until the closing f tag, or stops straight away on a self-closing f, leaving
             // the numerator and denominator null.
-            while (!((reader.LocalName == "f" && reader.NamespaceURI == Namespace.Math) && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement)))
+            while (!((reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == Namespace.M) && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                if (reader.LocalName == "den" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "den" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     // Children are matched by name, not position, so den before num is accepted;
                     // they are written back in the order properties, num, den.
                     denominator = new Denominator(reader);
                 }
-                else if (reader.LocalName == "num" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "num" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     numerator = new Numerator(reader);
                 }
-                else if (reader.LocalName == "fPr" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "fPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     properties = new FractionProperties(reader);
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

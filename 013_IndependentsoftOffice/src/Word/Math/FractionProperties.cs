@@ -27,25 +27,25 @@ namespace Independentsoft.Office.Word.Math
         private void Parse(InternalXmlReader reader)
         {
             // Stops at the closing fPr tag, or at once for a self-closing fPr.
-            while (!((reader.LocalName == "fPr" && reader.NamespaceURI == Namespace.Math) && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement)))
+            while (!((reader.XmlReader.LocalName == "fPr" && reader.XmlReader.NamespaceURI == Namespace.M) && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                if (reader.LocalName == "type" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "type" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
-                    string typeString = reader.GetAttribute("val", Namespace.Math);
+                    string typeString = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                     // A missing or empty val keeps the current type instead of passing an empty
                     // string to the parser.
                     if (typeString != null && typeString.Length > 0)
                     {
-                        fractionType = Enums.ParseFraction(typeString);
+                        fractionType = global::bv.ParseFractionType(typeString);
                     }
                 }
-                else if (reader.LocalName == "ctrlPr" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     controlProperties = new ControlProperties(reader);
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -68,12 +68,12 @@ namespace Independentsoft.Office.Word.Math
 
             if (fractionType != FractionType.None)
             {
-                outerXml += "<m:type m:val=\"" + Enums.ToString(fractionType) + "\"/>";
+                outerXml += "<m:type m:val=\"" + global::bv.FractionTypeToString(fractionType) + "\"/>";
             }
 
             string controlPropertiesXml = controlProperties.ToString();
 
-            if (!ControlProperties.IsBlank(controlPropertiesXml))
+            if (!ControlProperties.ekv(controlPropertiesXml))
             {
                 outerXml += controlPropertiesXml;
             }

@@ -25,24 +25,24 @@ namespace Independentsoft.Office.Word.Math
         {
             // Reads until the closing func tag, or stops on the first pass if func is
             // self-closing.
-            while (!((reader.LocalName == "func" && reader.NamespaceURI == Namespace.Math) && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement)))
+            while (!((reader.XmlReader.LocalName == "func" && reader.XmlReader.NamespaceURI == Namespace.M) && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                if (reader.LocalName == "e" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "e" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     // A later e replaces an earlier one; only the last base is kept.
                     element = new Base(reader);
                 }
-                else if (reader.LocalName == "fName" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "fName" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     functionName = new FunctionName(reader);
                 }
-                else if (reader.LocalName == "funcPr" && reader.NamespaceURI == Namespace.Math && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "funcPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     // Replaces the default properties object with the parsed one.
                     properties = new FunctionProperties(reader);
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -94,7 +94,7 @@ namespace Independentsoft.Office.Word.Math
             string outerXml = "<m:func>";
 
             // The funcPr element is left out when its serialized form counts as blank.
-            if (!FunctionProperties.IsBlank(properties.ToString()))
+            if (!FunctionProperties.IsEmpty(properties.ToString()))
             {
                 outerXml += properties.ToString();
             }

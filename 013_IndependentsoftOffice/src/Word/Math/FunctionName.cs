@@ -25,149 +25,149 @@ namespace Independentsoft.Office.Word.Math
         {
             // Reads until the matching functionName end tag, or stops at once when functionName is
             // self-closing, so the reader is left on that element for the caller's next Read.
-            while (!(reader.LocalName == "functionName" && reader.NamespaceURI == Namespace.M && reader.NodeType == XmlNodeType.EndElement || reader.LocalName == "functionName" && reader.NamespaceURI == Namespace.M && reader.IsEmptyElement))
+            while (!(reader.XmlReader.LocalName == "functionName" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.LocalName == "functionName" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsEmptyElement))
             {
             
-				if (reader.LocalName == "argPr" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+				if (reader.XmlReader.LocalName == "argPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
 				{
 					// Scans argPr children until its own end tag; a self-closing argPr stops on
 					// the first pass, leaving alignment unchanged.
 					while (true)
 					{
-						if (reader.LocalName == "aln" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+						if (reader.XmlReader.LocalName == "aln" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
 						{
-							string value = reader.GetAttribute("val", Namespace.M);
+							string value = reader.XmlReader.GetAttribute("val", Namespace.M);
 
 							if (value != null && value.Length > 0)
 							{
 								// Parsed with the invariant culture, so "-2" reads the same under
 								// any locale; a non-numeric value throws FormatException and
 								// aborts the whole parse.
-								alignment = int.Parse(value, CultureInfo.InvariantCulture);
+								this.argumentSize = int.Parse(value, CultureInfo.InvariantCulture);
 							}
 						}
 
 						// The alignment check runs before this test, so the loop also ends on a
 						// self-closing argPr without skipping past it.
-						if (reader.LocalName == "argPr" && reader.NamespaceURI == Namespace.M && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+						if (reader.XmlReader.LocalName == "argPr" && reader.XmlReader.NamespaceURI == Namespace.M && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 						{
 							break;
 						}
 
-						reader.Read();
+						reader.XmlReader.Read();
 					}
 				}
-				else if (reader.LocalName == "ctrlPr" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					// A later ctrlPr replaces an earlier one; only the last is kept.
-					properties = new ControlProperties(reader);
+					this.controlProperties = new ControlProperties(reader);
                 }
-                else if (reader.LocalName == "acc" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "acc" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					// Each child constructor consumes its element up to its own end tag, so the
 					// Read below moves past that child rather than into it.
 					Accent accent = new Accent(reader);
-					children.Add(accent);
+					this.mathElements.Add(accent);
                 }
-				else if (reader.LocalName == "bar" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					Bar bar = new Bar(reader);
-					children.Add(bar);
+					this.mathElements.Add(bar);
                 }
-				else if (reader.LocalName == "borderBox" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "borderBox" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					BorderBox borderBox = new BorderBox(reader);
-					children.Add(borderBox);
+					this.mathElements.Add(borderBox);
                 }
-				else if (reader.LocalName == "box" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "box" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					Box box = new Box(reader);
-					children.Add(box);
+					this.mathElements.Add(box);
                 }
-				else if (reader.LocalName == "d" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "d" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					Delimiter delimiter = new Delimiter(reader);
-					children.Add(delimiter);
+					this.mathElements.Add(delimiter);
                 }
-                else if (reader.LocalName == "eqArr" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "eqArr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					EquationArray equationArray = new EquationArray(reader);
-					children.Add(equationArray);
+					this.mathElements.Add(equationArray);
                 }
-                else if (reader.LocalName == "f" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					Fraction fraction = new Fraction(reader);
-					children.Add(fraction);
+					this.mathElements.Add(fraction);
                 }
-                else if (reader.LocalName == "func" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "func" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					Function function = new Function(reader);
-					children.Add(function);
+					this.mathElements.Add(function);
                 }
-                else if (reader.LocalName == "groupChr" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "groupChr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					GroupCharacter groupCharacter = new GroupCharacter(reader);
-					children.Add(groupCharacter);
+					this.mathElements.Add(groupCharacter);
                 }
-				else if (reader.LocalName == "limLow" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "limLow" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					LowerLimit lowerLimit = new LowerLimit(reader);
-					children.Add(lowerLimit);
+					this.mathElements.Add(lowerLimit);
                 }
-				else if (reader.LocalName == "limUpp" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "limUpp" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					UpperLimit upperLimit = new UpperLimit(reader);
-					children.Add(upperLimit);
+					this.mathElements.Add(upperLimit);
 				}
-                else if (reader.LocalName == "m" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					Matrix matrix = new Matrix(reader);
-					children.Add(matrix);
+					this.mathElements.Add(matrix);
 				}
-				else if (reader.LocalName == "nary" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "nary" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					Nary nary = new Nary(reader);
-					children.Add(nary);
+					this.mathElements.Add(nary);
 				}
-                else if (reader.LocalName == "phant" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "phant" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					Phantom phantom = new Phantom(reader);
-					children.Add(phantom);
+					this.mathElements.Add(phantom);
                 }
-                else if (reader.LocalName == "r" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					MathRun mathRun = new MathRun(reader);
-					children.Add(mathRun);
+					this.mathElements.Add(mathRun);
                 }
-                else if (reader.LocalName == "rad" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "rad" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					Radical radical = new Radical(reader);
-					children.Add(radical);
+					this.mathElements.Add(radical);
 				}
-				else if (reader.LocalName == "sPre" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "sPre" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
 				{
 					PreSubSuperscript preSubSuperscript = new PreSubSuperscript(reader);
-					children.Add(preSubSuperscript);
+					this.mathElements.Add(preSubSuperscript);
 				}
-				else if (reader.LocalName == "sSub" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+				else if (reader.XmlReader.LocalName == "sSub" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					Subscript subscript = new Subscript(reader);
-					children.Add(subscript);
+					this.mathElements.Add(subscript);
                 }
-                else if (reader.LocalName == "sSubSup" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sSubSup" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					SubSuperscript subSuperscript = new SubSuperscript(reader);
-					children.Add(subSuperscript);
+					this.mathElements.Add(subSuperscript);
                 }
-                else if (reader.LocalName == "sSup" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sSup" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					Superscript superscript = new Superscript(reader);
-					children.Add(superscript);
+					this.mathElements.Add(superscript);
                 }
 
                 // Advances on every pass, including elements that match no branch, which are
                 // skipped without being stored.
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 		
@@ -178,16 +178,16 @@ namespace Independentsoft.Office.Word.Math
 		public FunctionName Clone()
 		{
 			FunctionName clone = new FunctionName();
-			clone.alignment = alignment;
+			clone.argumentSize = this.argumentSize;
 			// Copies properties rather than sharing them, so editing the clone leaves this
 			// instance untouched.
-			clone.properties = properties.Clone();
+			clone.controlProperties = this.controlProperties.Clone();
 
-			foreach(IMathElement mathElement in children)
+			foreach(IMathElement mathElement in this.mathElements)
 			{
 				// Children are cloned one by one in order, so the copy keeps the original sequence
 				// and shares no child objects.
-				clone.children.Add(mathElement.Clone());
+				clone.mathElements.Add(mathElement.Clone());
 			}
 
 			return clone;
@@ -197,7 +197,7 @@ namespace Independentsoft.Office.Word.Math
 		/// Creates a new MathArgument that is a copy of the current instance.
 		/// </summary>
 		/// <returns>A new MathArgument that is a copy of this instance.</returns>
-		internal override MathArgument CloneArgument()
+		internal override MathArgument CloneMathArgument()
 		{
 			return Clone();
 		}
@@ -212,26 +212,26 @@ namespace Independentsoft.Office.Word.Math
 
 			// int.MinValue marks an unset alignment; only a set value writes argPr, e.g. alignment
 			// 1 gives <m:aln val="1" />.
-			if (alignment > int.MinValue)
+			if (this.argumentSize > int.MinValue)
 			{
 				str += "<m:argPr>";
 				// Plain ToString uses the current culture; for a negative value, a culture with a
 				// different minus sign would write text the invariant parse above cannot read
 				// back.
-				str += "<m:aln val=\"" + alignment.ToString() + "\" />";
+				str += "<m:aln val=\"" + this.argumentSize.ToString() + "\" />";
 				str += "</m:argPr>";
 			}
 
-			for (int i = 0; i < children.Count; i++)
+			for (int i = 0; i < this.mathElements.Count; i++)
 			{
-				str += children[i].ToString();
+				str += this.mathElements[i].ToString();
 			}
 
-			string controlPropertiesString = properties.ToString();
+			string controlPropertiesString = this.controlProperties.ToString();
 
 			// Control properties are written only when HasValue returns false for their string;
 			// they follow the children so the order matches what Parse accepts.
-			if (!ControlProperties.HasValue(controlPropertiesString))
+			if (!ControlProperties.ekv(controlPropertiesString))
 			{
 				str += controlPropertiesString;
 			}

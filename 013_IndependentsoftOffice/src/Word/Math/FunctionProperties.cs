@@ -8,6 +8,14 @@ namespace Independentsoft.Office.Word.Math
 	/// </summary>
 	public class FunctionProperties
 	{
+		/// <summary>
+		/// True when the markup is what an instance with no settings writes, so callers can leave it out.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || xml.Length == 0 || xml == new FunctionProperties().ToString();
+		}
+
 		ControlProperties controlProperties = new ControlProperties();
 		
 		/// <summary>
@@ -26,17 +34,17 @@ namespace Independentsoft.Office.Word.Math
         {
 			// Stops on the funcPr end tag or at once on a self-closing funcPr, leaving the reader
 			// on that element.
-			while (!(reader.LocalName == "funcPr" && reader.NamespaceURI == Namespace.M && reader.NodeType == XmlNodeType.EndElement || reader.LocalName == "funcPr" && reader.NamespaceURI == Namespace.M && reader.IsEmptyElement))
+			while (!(reader.XmlReader.LocalName == "funcPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.LocalName == "funcPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsEmptyElement))
             {
 
-				if (reader.LocalName == "ctrlPr" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+				if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					// Only ctrlPr is kept; any other child of funcPr is read past and dropped, so
 					// it will not appear in ToString output.
 					controlProperties = new ControlProperties(reader);
                 }
                 
-                reader.Read();
+                reader.XmlReader.Read();
 			}
 		}
 
@@ -62,7 +70,7 @@ namespace Independentsoft.Office.Word.Math
 
 			// Writes ctrlPr only when HasValue is false for its string, so the output may be an
 			// empty <m:funcPr></m:funcPr>.
-			if (!ControlProperties.HasValue(controlPropertiesString))
+			if (!ControlProperties.ekv(controlPropertiesString))
 			{
 				str += controlPropertiesString;
 			}

@@ -28,20 +28,20 @@ namespace Independentsoft.Office.Word.Math
         {
             // Reads up to the groupChr end tag, or stops at once if groupChr is self-closing,
             // which leaves math null.
-            while (!(reader.LocalName == "groupChr" && reader.NamespaceURI == Namespace.M && reader.NodeType == XmlNodeType.EndElement || reader.LocalName == "groupChr" && reader.NamespaceURI == Namespace.M && reader.IsEmptyElement))
+            while (!(reader.XmlReader.LocalName == "groupChr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.LocalName == "groupChr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsEmptyElement))
             {
 
-                if (reader.LocalName == "e" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "e" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					// If several e elements occur, the last one wins.
 					math = new Base(reader);
                 }
-                else if (reader.LocalName == "groupChrPr" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "groupChrPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
 					controlProperties = new GroupCharacterProperties(reader);
                 }
                 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -98,7 +98,7 @@ namespace Independentsoft.Office.Word.Math
 
 			// Properties are written before the base, matching the order groupChr uses in the
 			// markup; they are left out when HasValue is true for their string.
-			if (!GroupCharacterProperties.HasValue(controlPropertiesString))
+			if (!GroupCharacterProperties.IsEmpty(controlPropertiesString))
 			{
 				str += controlPropertiesString;
 			}

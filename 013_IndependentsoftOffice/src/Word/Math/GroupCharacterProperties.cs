@@ -9,6 +9,14 @@ namespace Independentsoft.Office.Word.Math
 	/// </summary>
 	public class GroupCharacterProperties
 	{
+		/// <summary>
+		/// True when the markup is what an instance with no settings writes, so callers can leave it out.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || xml.Length == 0 || xml == new GroupCharacterProperties().ToString();
+		}
+
 		private char character;
 		private ControlProperties controlProperties = new ControlProperties();
 		private TopBottomAlignment position = TopBottomAlignment.None;
@@ -55,22 +63,22 @@ namespace Independentsoft.Office.Word.Math
 			while (true)
 			{
 				// Children may come in any order; a repeated child overwrites the earlier value.
-				if (reader.XmlReader.LocalName == "pos" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				if (reader.XmlReader.LocalName == "pos" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
-						string stringValue = reader.XmlReader.GetAttribute("val", MathSchema.math);
+						string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
 						if (stringValue != null && stringValue.Length > 0)
 						{
-							position = Independentsoft.Office.Word.Math.EnumConverter.ParseTopBottomAlignment(stringValue);
+							position = global::bv.ParseTopBottomAlignment(stringValue);
 						}
 					}
 				}
-				else if (reader.XmlReader.LocalName == "chr" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "chr" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
-						string stringValue = reader.XmlReader.GetAttribute("val", MathSchema.math);
+						string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
 						if (stringValue != null)
 						{
 							// Convert.ToChar needs exactly one character, so an empty or longer
@@ -80,18 +88,18 @@ namespace Independentsoft.Office.Word.Math
 						}
 					}
 				}
-				else if (reader.XmlReader.LocalName == "vertJc" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "vertJc" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
-						string stringValue = reader.XmlReader.GetAttribute("val", MathSchema.math);
+						string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
 						if (stringValue != null && stringValue.Length > 0)
 						{
-							verticalJustification = Independentsoft.Office.Word.Math.EnumConverter.ParseTopBottomAlignment(stringValue);
+							verticalJustification = global::bv.ParseTopBottomAlignment(stringValue);
 						}
 					}
 				}
-				else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
@@ -101,7 +109,7 @@ namespace Independentsoft.Office.Word.Math
 
 				// The exit check follows the child checks so that an empty gChrPr still reaches
 				// its end test before any further Read.
-				if (reader.XmlReader.LocalName == "gChrPr" && reader.XmlReader.NamespaceURI == MathSchema.math && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true))
+				if (reader.XmlReader.LocalName == "gChrPr" && reader.XmlReader.NamespaceURI == Namespace.M && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true))
 				{
 					break;
 				}
@@ -134,19 +142,19 @@ namespace Independentsoft.Office.Word.Math
 
 			if (position != TopBottomAlignment.None)
 			{
-				tmp += "<m:pos m:val=\"" + EnumConverter.ConvertTopBottomAlignment(position) + "\"/>";
+				tmp += "<m:pos m:val=\"" + global::bv.FormatTopBottomAlignment(position) + "\"/>";
 			}
 
 			if (verticalJustification != TopBottomAlignment.None)
 			{
-				tmp += "<m:vertJc m:val=\"" + EnumConverter.ConvertTopBottomAlignment(verticalJustification) + "\"/>";
+				tmp += "<m:vertJc m:val=\"" + global::bv.FormatTopBottomAlignment(verticalJustification) + "\"/>";
 			}
 
 			string controlProperties = this.controlProperties.ToString();
 
 			// Control properties that serialize to nothing are omitted so that no empty ctrlPr
 			// element appears.
-			if (!ControlProperties.IsNullOrEmpty(controlProperties))
+			if (!ControlProperties.ekv(controlProperties))
 			{
 				tmp += controlProperties;
 			}

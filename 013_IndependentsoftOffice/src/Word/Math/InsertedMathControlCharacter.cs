@@ -21,9 +21,9 @@ namespace Independentsoft.Office.Word.Math
 		{
 			// Attributes are read before the loop because the reader is still on the ins start
 			// element here.
-			string id = reader.XmlReader.GetAttribute("id", MathSchema.math);
-			string author = reader.XmlReader.GetAttribute("author", MathSchema.math);
-			string date = reader.XmlReader.GetAttribute("date", MathSchema.math);
+			string id = reader.XmlReader.GetAttribute("id", Namespace.M);
+			string author = reader.XmlReader.GetAttribute("author", Namespace.M);
+			string date = reader.XmlReader.GetAttribute("date", Namespace.M);
 
 			if (date != null && date.Length > 0)
 			{
@@ -42,7 +42,7 @@ namespace Independentsoft.Office.Word.Math
 			// stops at once for an empty element.
 			while (true)
 			{
-				if (reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == MathSchema.math && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true))
+				if (reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.M && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true))
 				{
 					break;
 				}

@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Word.Math
 		{
 			while (true)
 			{
-				if (reader.XmlReader.LocalName == "limPr" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				if (reader.XmlReader.LocalName == "limPr" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
@@ -34,22 +34,22 @@ namespace Independentsoft.Office.Word.Math
 						// is not mistaken for part of the argument content.
 						while (true)
 						{
-							if (reader.XmlReader.LocalName == "limLoc" && reader.XmlReader.NamespaceURI == MathSchema.math)
+							if (reader.XmlReader.LocalName == "limLoc" && reader.XmlReader.NamespaceURI == Namespace.M)
 							{
 								if (reader.XmlReader.IsStartElement())
 								{
-									string stringValue = reader.XmlReader.GetAttribute("val", MathSchema.math);
+									string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
 
 									if (stringValue != null && stringValue.Length > 0)
 									{
 										// limLoc is kept as a raw integer; non-numeric text makes
 										// Int32.Parse throw.
-										positionType = Int32.Parse(stringValue);
+										this.argumentSize = Int32.Parse(stringValue);
 									}
 								}
 							}
 
-							if (reader.XmlReader.LocalName == "limPr" && reader.XmlReader.NamespaceURI == MathSchema.math && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+							if (reader.XmlReader.LocalName == "limPr" && reader.XmlReader.NamespaceURI == Namespace.M && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 							{
 								break;
 							}
@@ -58,7 +58,7 @@ namespace Independentsoft.Office.Word.Math
 						}
 					}
 				}
-				else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
@@ -66,172 +66,172 @@ namespace Independentsoft.Office.Word.Math
 						controlProperties = new ControlProperties(reader);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "acc" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "acc" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						Accent accent = new Accent(reader);
 						// Items are appended in document order, and ToString writes them back in
 						// that same order.
-						items.Add(accent);
+						this.mathElements.Add(accent);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						Bar tmp = new Bar(reader);
-						items.Add(tmp);
+						this.mathElements.Add(tmp);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "borderBox" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "borderBox" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						BorderBox borderBox = new BorderBox(reader);
-						items.Add(borderBox);
+						this.mathElements.Add(borderBox);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "box" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "box" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						Box tmp = new Box(reader);
-						items.Add(tmp);
+						this.mathElements.Add(tmp);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "d" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "d" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						Delimiter delimiter = new Delimiter(reader);
-						items.Add(delimiter);
+						this.mathElements.Add(delimiter);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "eqArr" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "eqArr" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						EquationArray tmp = new EquationArray(reader);
-						items.Add(tmp);
+						this.mathElements.Add(tmp);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						Fraction fraction = new Fraction(reader);
-						items.Add(fraction);
+						this.mathElements.Add(fraction);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "func" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "func" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						Function tmp = new Function(reader);
-						items.Add(tmp);
+						this.mathElements.Add(tmp);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "groupChr" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "groupChr" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						GroupCharacter tmp = new GroupCharacter(reader);
-						items.Add(tmp);
+						this.mathElements.Add(tmp);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "limLow" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "limLow" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						LowerLimit lowerLimit = new LowerLimit(reader);
-						items.Add(lowerLimit);
+						this.mathElements.Add(lowerLimit);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "limUpp" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "limUpp" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						UpperLimit upperLimit = new UpperLimit(reader);
-						items.Add(upperLimit);
+						this.mathElements.Add(upperLimit);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						Matrix matrix = new Matrix(reader);
-						items.Add(matrix);
+						this.mathElements.Add(matrix);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "nary" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "nary" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						Nary nary = new Nary(reader);
-						items.Add(nary);
+						this.mathElements.Add(nary);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "phant" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "phant" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						Phantom tmp = new Phantom(reader);
-						items.Add(tmp);
+						this.mathElements.Add(tmp);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						MathRun mathRun = new MathRun(reader);
-						items.Add(mathRun);
+						this.mathElements.Add(mathRun);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "rad" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "rad" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						Radical tmp = new Radical(reader);
-						items.Add(tmp);
+						this.mathElements.Add(tmp);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "sPre" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "sPre" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						PreSubSuperscript preSubSuperscript = new PreSubSuperscript(reader);
-						items.Add(preSubSuperscript);
+						this.mathElements.Add(preSubSuperscript);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "sSub" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "sSub" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						Subscript subscript = new Subscript(reader);
-						items.Add(subscript);
+						this.mathElements.Add(subscript);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "sSubSup" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "sSubSup" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						SubSuperscript tmp = new SubSuperscript(reader);
-						items.Add(tmp);
+						this.mathElements.Add(tmp);
 					}
 				}
-				else if (reader.XmlReader.LocalName == "sSup" && reader.XmlReader.NamespaceURI == MathSchema.math)
+				else if (reader.XmlReader.LocalName == "sSup" && reader.XmlReader.NamespaceURI == Namespace.M)
 				{
 					if (reader.XmlReader.IsStartElement())
 					{
 						Superscript superscript = new Superscript(reader);
-						items.Add(superscript);
+						this.mathElements.Add(superscript);
 					}
 				}
 
 				// Only a lim end, or an empty lim, ends the loop; nested elements consume their
 				// own end tags first, so their inner lim tags do not stop it early.
-				if (reader.XmlReader.LocalName == "lim" && reader.XmlReader.NamespaceURI == MathSchema.math && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true))
+				if (reader.XmlReader.LocalName == "lim" && reader.XmlReader.NamespaceURI == Namespace.M && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement == true))
 				{
 					break;
 				}
@@ -247,18 +247,18 @@ namespace Independentsoft.Office.Word.Math
 		public Limit Clone()
 		{
 			Limit tmp = new Limit();
-			tmp.positionType = positionType;
+			tmp.argumentSize = this.argumentSize;
 			tmp.controlProperties = controlProperties.Clone();
 
-			foreach (IMathElement item in items)
+			foreach (IMathElement item in this.mathElements)
 			{
-				tmp.items.Add(item.Clone());
+				tmp.mathElements.Add(item.Clone());
 			}
 
 			return tmp;
 		}
 
-		internal override MathArgument Duplicate()
+		internal override MathArgument CloneMathArgument()
 		{
 			return Clone();
 		}
@@ -269,14 +269,14 @@ namespace Independentsoft.Office.Word.Math
 
 			// int.MinValue marks an unset position, so limPr is written only when limLoc was given
 			// or assigned.
-			if (positionType > int.MinValue)
+			if (this.argumentSize > int.MinValue)
 			{
 				tmp += "<m:limPr>";
-				tmp += "<m:limLoc m:val=\"" + positionType.ToString() + "\"/>";
+				tmp += "<m:limLoc m:val=\"" + this.argumentSize.ToString() + "\"/>";
 				tmp += "</m:limPr>";
 			}
 
-			foreach (IMathElement item in items)
+			foreach (IMathElement item in this.mathElements)
 			{
 				tmp += item.ToString();
 			}
@@ -284,7 +284,7 @@ namespace Independentsoft.Office.Word.Math
 			// Control properties come after the items, matching where ctrlPr sits in the element.
 			string controlProperties = this.controlProperties.ToString();
 
-			if (!ControlProperties.IsNullOrEmpty(controlProperties))
+			if (!ControlProperties.ekv(controlProperties))
 			{
 				tmp += controlProperties;
 			}

@@ -63,7 +63,7 @@ namespace Independentsoft.Office.Word.Math
 
             string controlPropertiesXML = controlProperties.ToString();
 
-            if (!ControlProperties.IsDefault(controlPropertiesXML))
+            if (!ControlProperties.ekv(controlPropertiesXML))
             {
                 outputXML += controlPropertiesXML;
             }

@@ -39,6 +39,6 @@ namespace Independentsoft.Office.Word.Math
             get { return controlProperties; }
         }
 
-        internal abstract MathArgument Clone();
+        internal abstract MathArgument CloneMathArgument();
     }
 }

@@ -39,7 +39,7 @@ namespace Independentsoft.Office.Word.Math
                     // stays None unless something was parsed.
                     if (valueString != null && valueString.Length > 0)
                     {
-                        justification = StringEnum.GetJustification(valueString);
+                        justification = global::bv.ParseJustification(valueString);
                     }
                 }
 
@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Word.Math
             // between the tags.
             if (Justification != Justification.None)
             {
-                outputXML += "<m:jc m:val=\"" + StringEnum.GetString(justification) + "\"/>";
+                outputXML += "<m:jc m:val=\"" + global::bv.JustificationToString(justification) + "\"/>";
             }
 
             outputXML += "</m:oMathParaPr>";

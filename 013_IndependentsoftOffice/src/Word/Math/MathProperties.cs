@@ -7,6 +7,14 @@ namespace Independentsoft.Office.Word.Math
 	public class MathProperties
 	{
 		/// <summary>
+		/// True when the markup is what an instance with no settings writes, so callers can leave it out.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || xml.Length == 0 || xml == new MathProperties().ToString();
+		}
+
+		/// <summary>
 		/// A null font means no font element is written. Parse accepts an empty val here, unlike
 		/// the other settings, so an empty font name survives and is written as an empty attribute.
 		/// </summary>
@@ -47,61 +55,61 @@ namespace Independentsoft.Office.Word.Math
 		/// Reads from the reader's current position up to the end of the enclosing rPr. Fields not
 		/// found keep their unset defaults.
 		/// </summary>
-		internal MathProperties(XmlReader reader)
+		internal MathProperties(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-		private void Parse(XmlReader reader)
+		private void Parse(InternalXmlReader reader)
 		{
 			// Each pass checks the current node against every known setting, then tests for the
 			// end of rPr, then advances. An end tag of a known name fails IsStartElement and
 			// leaves its field unchanged.
 			while (true)
 			{
-				if ( reader.LocalName == "aln" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml" )
+				if ( reader.XmlReader.LocalName == "aln" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml" )
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
 						// The val attribute is looked up by the name "w:val" in the WordML 2003
 						// namespace. An element without it leaves the field at its current value.
-						string alnValue = reader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
+						string alnValue = reader.XmlReader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
 
 						if (alnValue != null && alnValue.Length > 0)
 						{
-							binaryOperatorBreak = StringHelper.ToBinaryOperatorBreak(alnValue);
+							binaryOperatorBreak = bv.ParseBinaryOperatorBreak(alnValue);
 						}
 					}
 				}
-				else if( reader.LocalName == "brkBin" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml" )
+				else if( reader.XmlReader.LocalName == "brkBin" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml" )
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string brkBinValue = reader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
+						string brkBinValue = reader.XmlReader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
 
 						if (brkBinValue != null && brkBinValue.Length > 0)
 						{
-							binarySubtractionBreak = StringHelper.ToBinarySubtractionBreak(brkBinValue);
+							binarySubtractionBreak = bv.ParseBinarySubtractionBreak(brkBinValue);
 						}
 					}
 				}
-				else if (reader.LocalName == "defJc" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
+				else if (reader.XmlReader.LocalName == "defJc" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string defJcValue = reader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
+						string defJcValue = reader.XmlReader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
 
 						if (defJcValue != null && defJcValue.Length > 0)
 						{
-							justification = StringHelper.ToJustification(defJcValue);
+							justification = global::bv.ParseJustification(defJcValue);
 						}
 					}
 				}
-				else if (reader.LocalName == "dispDef" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
+				else if (reader.XmlReader.LocalName == "dispDef" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string dispDefValue = reader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
+						string dispDefValue = reader.XmlReader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
 
 						// This is a three-state rule shared by dispDef, smallFrac and wrapRight. A
 						// missing val gives True, a val that parses as true gives True, and any
@@ -109,7 +117,7 @@ namespace Independentsoft.Office.Word.Math
 						// which is why ToString writes nothing for False.
 						if (dispDefValue != null)
 						{
-							if( Global.ParseBoolean(dispDefValue) )
+							if( Util.ParseBoolean(dispDefValue) )
 							{
 								displayDefaults = ExtendedBoolean.True;
 							}
@@ -125,11 +133,11 @@ namespace Independentsoft.Office.Word.Math
 						}
 					}
 				}
-				else if (reader.LocalName == "interSp" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
+				else if (reader.XmlReader.LocalName == "interSp" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string interSpValue = reader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
+						string interSpValue = reader.XmlReader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
 
 						if (interSpValue != null && interSpValue.Length > 0)
 						{
@@ -140,23 +148,23 @@ namespace Independentsoft.Office.Word.Math
 						}
 					}
 				}
-				else if (reader.LocalName == "intLim" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
+				else if (reader.XmlReader.LocalName == "intLim" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string intLimValue = reader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
+						string intLimValue = reader.XmlReader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
 
 						if (intLimValue != null && intLimValue.Length > 0)
 						{
-							integralLimitLocations = StringHelper.ToLimitLocation(intLimValue);
+							integralLimitLocations = bv.ParseLimitLocation(intLimValue);
 						}
 					}
 				}
-				else if (reader.LocalName == "intraSp" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
+				else if (reader.XmlReader.LocalName == "intraSp" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string intraSpValue = reader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
+						string intraSpValue = reader.XmlReader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
 
 						if (intraSpValue != null && intraSpValue.Length > 0)
 						{
@@ -164,11 +172,11 @@ namespace Independentsoft.Office.Word.Math
 						}
 					}
 				}
-				else if (reader.LocalName == "lMargin" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
+				else if (reader.XmlReader.LocalName == "lMargin" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string lMarginValue = reader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
+						string lMarginValue = reader.XmlReader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
 
 						if (lMarginValue != null && lMarginValue.Length > 0)
 						{
@@ -176,11 +184,11 @@ namespace Independentsoft.Office.Word.Math
 						}
 					}
 				}
-				else if (reader.LocalName == "mathFont" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
+				else if (reader.XmlReader.LocalName == "mathFont" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string mathFontValue = reader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
+						string mathFontValue = reader.XmlReader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
 
 						// Only null is rejected, so val="" gives an empty font rather than leaving
 						// it unset.
@@ -190,23 +198,23 @@ namespace Independentsoft.Office.Word.Math
 						}
 					}
 				}
-				else if (reader.LocalName == "nary" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
+				else if (reader.XmlReader.LocalName == "nary" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string naryValue = reader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
+						string naryValue = reader.XmlReader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
 
 						if (naryValue != null && naryValue.Length > 0)
 						{
-							naryLimitLocation = StringHelper.ToLimitLocation(naryValue);
+							naryLimitLocation = bv.ParseLimitLocation(naryValue);
 						}
 					}
 				}
-				else if (reader.LocalName == "postSp" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
+				else if (reader.XmlReader.LocalName == "postSp" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string postSpValue = reader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
+						string postSpValue = reader.XmlReader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
 
 						if (postSpValue != null && postSpValue.Length > 0)
 						{
@@ -214,11 +222,11 @@ namespace Independentsoft.Office.Word.Math
 						}
 					}
 				}
-				else if (reader.LocalName == "preSp" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
+				else if (reader.XmlReader.LocalName == "preSp" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string preSpValue = reader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
+						string preSpValue = reader.XmlReader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
 
 						if (preSpValue != null && preSpValue.Length > 0)
 						{
@@ -226,11 +234,11 @@ namespace Independentsoft.Office.Word.Math
 						}
 					}
 				}
-				else if (reader.LocalName == "rMargin" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
+				else if (reader.XmlReader.LocalName == "rMargin" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string rMarginValue = reader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
+						string rMarginValue = reader.XmlReader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
 
 						if (rMarginValue != null && rMarginValue.Length > 0)
 						{
@@ -238,15 +246,15 @@ namespace Independentsoft.Office.Word.Math
 						}
 					}
 				}
-				else if (reader.LocalName == "smallFrac" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
+				else if (reader.XmlReader.LocalName == "smallFrac" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string smallFracValue = reader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
+						string smallFracValue = reader.XmlReader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
 
 						if (smallFracValue != null)
 						{
-							if (Global.ParseBoolean(smallFracValue))
+							if (Util.ParseBoolean(smallFracValue))
 							{
 								smallFraction = ExtendedBoolean.True;
 							}
@@ -261,11 +269,11 @@ namespace Independentsoft.Office.Word.Math
 						}
 					}
 				}
-				else if (reader.LocalName == "wrapIndent" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
+				else if (reader.XmlReader.LocalName == "wrapIndent" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string wrapIndentValue = reader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
+						string wrapIndentValue = reader.XmlReader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
 
 						if (wrapIndentValue != null && wrapIndentValue.Length > 0)
 						{
@@ -273,15 +281,15 @@ namespace Independentsoft.Office.Word.Math
 						}
 					}
 				}
-				else if (reader.LocalName == "wrapRight" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
+				else if (reader.XmlReader.LocalName == "wrapRight" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml")
 				{
-					if (reader.IsStartElement())
+					if (reader.XmlReader.IsStartElement())
 					{
-						string wrapRightValue = reader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
+						string wrapRightValue = reader.XmlReader.GetAttribute("w:val", "http://schemas.microsoft.com/office/word/2003/wordml");
 
 						if (wrapRightValue != null)
 						{
-							if (Global.ParseBoolean(wrapRightValue))
+							if (Util.ParseBoolean(wrapRightValue))
 							{
 								wrapRight = ExtendedBoolean.True;
 							}
@@ -300,12 +308,12 @@ namespace Independentsoft.Office.Word.Math
 				// The loop ends only at the closing rPr tag or at an empty rPr element, and leaves
 				// the reader on that node. Any other element is passed over one node at a time, so
 				// unknown children are skipped without error.
-				if (reader.LocalName == "rPr" && reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+				if (reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == "http://schemas.microsoft.com/office/word/2003/wordml" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				reader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 
@@ -333,17 +341,17 @@ namespace Independentsoft.Office.Word.Math
 		
 			if(font!=null)
 			{
-				contents += "<wx:font wx:val=\"" + StringHelper.Encode(font) + "\"/>";
+				contents += "<wx:font wx:val=\"" + Util.EncodeEscapeCharacters(font) + "\"/>";
 			}
 
 			if (binaryOperatorBreak != BinaryOperatorBreak.None)
 			{
-				contents += "<aln wx:val=\"" + StringHelper.GetString(binaryOperatorBreak) + "\"/>";
+				contents += "<aln wx:val=\"" + bv.FormatBinaryOperatorBreak(binaryOperatorBreak) + "\"/>";
 			}
 
 			if (binarySubtractionBreak != BinarySubtractionBreak.None)
 			{
-				contents += "<brkBin wx:val=\"" + StringHelper.GetString(binarySubtractionBreak) + "\"/>";
+				contents += "<brkBin wx:val=\"" + bv.FormatBinarySubtractionBreak(binarySubtractionBreak) + "\"/>";
 			}
 
 			// False writes nothing. Off writes val="off". True writes the bare element, which
@@ -386,7 +394,7 @@ namespace Independentsoft.Office.Word.Math
 
 			if (justification != Justification.None)
 			{
-				contents += "<w:defJc w:val=\"" + StringHelper.GetString(justification) + "\"/>";
+				contents += "<w:defJc w:val=\"" + global::bv.JustificationToString(justification) + "\"/>";
 			}
 
 			if(preEquationSpacing > -1)
@@ -428,12 +436,12 @@ namespace Independentsoft.Office.Word.Math
 
 			if (integralLimitLocations != LimitLocation.None)
 			{
-				contents += "<w:intLim w:val=\"" + StringHelper.GetString(integralLimitLocations) + "\"/>";
+				contents += "<w:intLim w:val=\"" + bv.FormatLimitLocation(integralLimitLocations) + "\"/>";
 			}
 
 			if (naryLimitLocation != LimitLocation.None)
 			{
-				contents += "<w:narLim w:val=\"" + StringHelper.GetString(naryLimitLocation) + "\"/>";
+				contents += "<w:narLim w:val=\"" + bv.FormatLimitLocation(naryLimitLocation) + "\"/>";
 			}
 
 			contents += "</wx:rPr>";

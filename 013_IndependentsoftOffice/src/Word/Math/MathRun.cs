@@ -52,7 +52,7 @@ namespace Independentsoft.Office.Word.Math
 			AddText(text);
 		}
 
-        internal MathRun(XmlReader reader)
+        internal MathRun(InternalXmlReader reader)
 		{
             parse(reader);
 		}
@@ -495,20 +495,20 @@ namespace Independentsoft.Office.Word.Math
         /// attributes are read before any move. On return the reader rests on the m:r end tag, or
         /// on the start tag itself if the element is empty, and the caller advances past it.
         /// </summary>
-        private void parse(XmlReader reader)
+        private void parse(InternalXmlReader reader)
         {
-            deletionRevisionId = reader.GetAttribute(Mathematical.DeletionRevisionIDAttribute, Namespace.Math);
-            revisionId = reader.GetAttribute(Mathematical.RevisionIDAttribute, Namespace.Math);
-            propertiesRevisionId = reader.GetAttribute(Mathematical.RsidDelete, Namespace.Math);
+            deletionRevisionId = reader.XmlReader.GetAttribute("rsidDel", Namespace.M);
+            revisionId = reader.XmlReader.GetAttribute("rsidR", Namespace.M);
+            propertiesRevisionId = reader.XmlReader.GetAttribute("rsidRPr", Namespace.M);
 
             // The loop looks at each node in document order until the closing m:r. Word-namespace
             // elements that are not listed are neither collected nor skipped. The reader steps
             // into them, so a recognised element nested inside one is still collected.
             while (true)
             {
-                if (reader.IsStartElement() && reader.NamespaceURI == Namespace.Word)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if (reader.LocalName == Main.Text)
+                    if (reader.XmlReader.LocalName == "t")
                     {
                         // ReadString gives an empty string, not null, for an element with no text,
                         // so an empty w:t still adds an empty Text child.
@@ -520,7 +520,7 @@ namespace Independentsoft.Office.Word.Math
 
                             // XmlSpace reflects the nearest xml:space in scope, which includes one
                             // inherited from an ancestor, not only one on this element.
-                            if (reader.XmlSpace == XmlSpace.Preserve)
+                            if (reader.XmlReader.XmlSpace == XmlSpace.Preserve)
                             {
                                 preserveSpace = true;
                             }
@@ -529,7 +529,7 @@ namespace Independentsoft.Office.Word.Math
                             children.Add(text);
                         }
                     }
-                    else if (reader.LocalName == Main.FieldCode)
+                    else if (reader.XmlReader.LocalName == "instrText")
                     {
                         string content = reader.ReadString();
 
@@ -537,7 +537,7 @@ namespace Independentsoft.Office.Word.Math
                         {
                             bool preserveSpace = false;
 
-                            if (reader.XmlSpace == XmlSpace.Preserve)
+                            if (reader.XmlReader.XmlSpace == XmlSpace.Preserve)
                             {
                                 preserveSpace = true;
                             }
@@ -546,47 +546,47 @@ namespace Independentsoft.Office.Word.Math
                             children.Add(fieldCode);
                         }
                     }
-                    else if (reader.LocalName == Main.RunProperties)
+                    else if (reader.XmlReader.LocalName == "rPr")
                     {
                         // A later w:rPr replaces an earlier one, so only the last one read is
                         // kept.
                         runProperties = new RunProperties(reader);
                     }
-                    else if (reader.LocalName == Main.Break)
+                    else if (reader.XmlReader.LocalName == "br")
                     {
-                        string clearAttribute = reader.GetAttribute(Main.BreakClear, Namespace.Math);
-                        string typeAttribute = reader.GetAttribute(Main.BreakType, Namespace.Math);
+                        string clearAttribute = reader.XmlReader.GetAttribute("clear", Namespace.M);
+                        string typeAttribute = reader.XmlReader.GetAttribute("type", Namespace.M);
 
-                        BreakClear clearEnum = EnumHelper.ParseBreakClear(clearAttribute);
-                        Break br = new Break(EnumHelper.ParseBreakType(typeAttribute), clearEnum);
+                        BreakClear clearEnum = Utils.GetBreakClear(clearAttribute);
+                        Break br = new Break(Utils.GetBreakType(typeAttribute), clearEnum);
                         children.Add(br);
                     }
-                    else if (reader.LocalName == Main.CarriageReturn)
+                    else if (reader.XmlReader.LocalName == "cr")
                     {
                         CarriageReturn br = new CarriageReturn();
                         children.Add(br);
                     }
-                    else if (reader.LocalName == Main.SoftHyphen)
+                    else if (reader.XmlReader.LocalName == "softHyphen")
                     {
                         SoftHyphen br = new SoftHyphen();
                         children.Add(br);
                     }
-                    else if (reader.LocalName == Main.NonBreakingHyphen)
+                    else if (reader.XmlReader.LocalName == "noBreakHyphen")
                     {
                         NonBreakingHyphen br = new NonBreakingHyphen();
                         children.Add(br);
                     }
-                    else if (reader.LocalName == Main.LastRenderedPageBreak)
+                    else if (reader.XmlReader.LocalName == "lastRenderedPageBreak")
                     {
                         LastRenderedPageBreak br = new LastRenderedPageBreak();
                         children.Add(br);
                     }
-                    else if (reader.LocalName == Main.PageBlockNumber)
+                    else if (reader.XmlReader.LocalName == "pgNum")
                     {
                         PageNumberBlock br = new PageNumberBlock();
                         children.Add(br);
                     }
-                    else if (reader.LocalName == Main.DeletedText)
+                    else if (reader.XmlReader.LocalName == "delText")
                     {
                         string content = reader.ReadString();
 
@@ -594,7 +594,7 @@ namespace Independentsoft.Office.Word.Math
                         {
                             bool preserveSpace = false;
 
-                            if (reader.XmlSpace == XmlSpace.Preserve)
+                            if (reader.XmlReader.XmlSpace == XmlSpace.Preserve)
                             {
                                 preserveSpace = true;
                             }
@@ -603,32 +603,32 @@ namespace Independentsoft.Office.Word.Math
                             children.Add(text);
                         }
                     }
-                    else if (reader.LocalName == Main.AbsoluteTab)
+                    else if (reader.XmlReader.LocalName == "ptab")
                     {
-                        string alignmentAttribute = reader.GetAttribute(Main.AbsoluteTabAlignment, Namespace.Math);
-                        string relativeToAttribute = reader.GetAttribute(Main.AbsoluteTabRelativeTo, Namespace.Math);
-                        string leaderAttribute = reader.GetAttribute(Main.TabLeader, Namespace.Math);
+                        string alignmentAttribute = reader.XmlReader.GetAttribute("alignment", Namespace.M);
+                        string relativeToAttribute = reader.XmlReader.GetAttribute("relativeTo", Namespace.M);
+                        string leaderAttribute = reader.XmlReader.GetAttribute("leader", Namespace.M);
 
-                        AbsolutePositionTabAlignment alignmentEnum = EnumHelper.ParseAbsolutePositionTabAlignment(alignmentAttribute);
-                        AbsolutePositionTabPositioningBase relativeToEnum = EnumHelper.ParseAbsolutePositionTabPositioningBase(relativeToAttribute);
-                        AbsolutePositionTabLeader leaderEnum = EnumHelper.ParseAbsolutePositionTabLeader(leaderAttribute);
+                        AbsolutePositionTabAlignment alignmentEnum = global::bv.ParseAbsolutePositionTabAlignment(alignmentAttribute);
+                        AbsolutePositionTabPositioningBase relativeToEnum = global::bv.ParseAbsolutePositionTabPositioningBase(relativeToAttribute);
+                        AbsolutePositionTabLeader leaderEnum = global::bv.ParseAbsolutePositionTabLeader(leaderAttribute);
 
                         AbsolutePositionTab tab = new AbsolutePositionTab(alignmentEnum, relativeToEnum, leaderEnum);
                         children.Add(tab);
                     }
-                    else if (reader.LocalName == Main.Symbol)
+                    else if (reader.XmlReader.LocalName == "sym")
                     {
-                        string character = reader.GetAttribute(Main.SymbolCharacter, Namespace.Math);
-                        string font = reader.GetAttribute(Main.SymbolFont, Namespace.Math);
+                        string character = reader.XmlReader.GetAttribute("char", Namespace.M);
+                        string font = reader.XmlReader.GetAttribute("font", Namespace.M);
 
                         Symbol symbol = new Symbol(character, font);
                         children.Add(symbol);
                     }
-                    else if (reader.LocalName == Main.Tab)
+                    else if (reader.XmlReader.LocalName == "tab")
                     {
-                        string posAttribute = reader.GetAttribute(Main.TabPosition, Namespace.Math);
-                        string typeAttribute = reader.GetAttribute(Main.TabType, Namespace.Math);
-                        string leaderAttribute = reader.GetAttribute(Main.TabLeader, Namespace.Math);
+                        string posAttribute = reader.XmlReader.GetAttribute("pos", Namespace.M);
+                        string typeAttribute = reader.XmlReader.GetAttribute("val", Namespace.M);
+                        string leaderAttribute = reader.XmlReader.GetAttribute("leader", Namespace.M);
 
                         // A missing or empty position attribute gives 0, so the tab is still added
                         // with position 0.
@@ -636,68 +636,68 @@ namespace Independentsoft.Office.Word.Math
 
                         if (posAttribute != null && posAttribute.Length > 0)
                         {
-                            pos = IntHelper.Parse(posAttribute);
+                            pos = Util.ParseInt(posAttribute);
                         }
 
-                        TabType typeEnum = EnumHelper.ParseTabType(typeAttribute);
-                        TabLeaderCharacter leaderEnum = EnumHelper.ParseTabLeaderCharacter(leaderAttribute);
+                        TabType typeEnum = global::bv.ParseTabType(typeAttribute);
+                        TabLeaderCharacter leaderEnum = global::bv.ParseTabLeaderCharacter(leaderAttribute);
 
                         Tab tab = new Tab(pos, typeEnum, leaderEnum);
                         children.Add(tab);
                     }
-                    else if (reader.LocalName == Main.EndnoteReferenceMark)
+                    else if (reader.XmlReader.LocalName == "endnoteRef")
                     {
                         children.Add(new Independentsoft.Office.Word.FootnoteEndnote.EndnoteReferenceMark());
                     }
-                    else if (reader.LocalName == Main.FootnoteReferenceMark)
+                    else if (reader.XmlReader.LocalName == "footnoteRef")
                     {
                         children.Add(new Independentsoft.Office.Word.FootnoteEndnote.FootnoteReferenceMark());
                     }
-                    else if (reader.LocalName == Main.ContinuationSeparator)
+                    else if (reader.XmlReader.LocalName == "continuationSeparator")
                     {
                         children.Add(new Independentsoft.Office.Word.FootnoteEndnote.ContinuationSeparator());
                     }
-                    else if (reader.LocalName == Main.SeparatorMark)
+                    else if (reader.XmlReader.LocalName == "separator")
                     {
                         children.Add(new Independentsoft.Office.Word.FootnoteEndnote.FootnoteEndnoteSeparator());
                     }
-                    else if (reader.LocalName == Main.AnnotationReferenceMark)
+                    else if (reader.XmlReader.LocalName == "annotationRef")
                     {
                         children.Add(new AnnotationReference());
                     }
-                    else if (reader.LocalName == Main.FootnoteReference)
+                    else if (reader.XmlReader.LocalName == "footnoteReference")
                     {
                         // Reference elements build themselves from the reader, which lets them
                         // read their own attributes.
                         Independentsoft.Office.Word.FootnoteEndnote.FootnoteReference footnoteReference = new Independentsoft.Office.Word.FootnoteEndnote.FootnoteReference(reader);
                         children.Add(footnoteReference);
                     }
-                    else if (reader.LocalName == Main.EndnoteReference)
+                    else if (reader.XmlReader.LocalName == "endnoteReference")
                     {
                         Independentsoft.Office.Word.FootnoteEndnote.EndnoteReference endnoteReference = new Independentsoft.Office.Word.FootnoteEndnote.EndnoteReference(reader);
                         children.Add(endnoteReference);
                     }
-                    else if (reader.LocalName == Main.CommentReference)
+                    else if (reader.XmlReader.LocalName == "commentReference")
                     {
                         CommentReference commentReference = new CommentReference(reader);
                         children.Add(commentReference);
                     }
-                    else if (reader.LocalName == Main.ComplexField)
+                    else if (reader.XmlReader.LocalName == "fldChar")
                     {
                         ComplexField complexField = new ComplexField(reader);
                         children.Add(complexField);
                     }
-                    else if (reader.LocalName == Main.Delete)
+                    else if (reader.XmlReader.LocalName == "del")
                     {
                         //ignore this
-                        reader.Skip();
+                        reader.XmlReader.Skip();
                     }
                 }
-                else if (reader.IsStartElement() && reader.NamespaceURI == Namespace.Math)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.NamespaceURI == Namespace.M)
                 {
                     // m:t becomes MathText, while a w:t becomes plain Text. Both go into the same
                     // children list in the order they are read.
-                    if (reader.LocalName == Main.Text)
+                    if (reader.XmlReader.LocalName == "t")
                     {
                         string text = reader.ReadString();
 
@@ -705,7 +705,7 @@ namespace Independentsoft.Office.Word.Math
                         {
                             bool preserveSpace = false;
 
-                            if (reader.XmlSpace == XmlSpace.Preserve)
+                            if (reader.XmlReader.XmlSpace == XmlSpace.Preserve)
                             {
                                 preserveSpace = true;
                             }
@@ -714,7 +714,7 @@ namespace Independentsoft.Office.Word.Math
                             children.Add(runText);
                         }
                     }
-                    else if (reader.LocalName == Main.RunProperties)
+                    else if (reader.XmlReader.LocalName == "rPr")
                     {
                         // A later m:rPr replaces an earlier one, in the same way as w:rPr.
                         mathRunProperties = new MathRunProperties(reader);
@@ -724,14 +724,14 @@ namespace Independentsoft.Office.Word.Math
                 // This check runs after the dispatch so that an empty <m:r/> ends the loop at
                 // once. If it ran before the attribute reads or the dispatch, the loop would
                 // either stop before any content or read past the end of the run.
-                if (reader.LocalName == Mathematical.MathMathematicalRun && reader.NamespaceURI == Namespace.Math && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == Namespace.M && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
                 // Every branch that does not consume a subtree relies on this single Read to move
                 // on. A branch that returns on its own end tag is also advanced here.
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -818,34 +818,34 @@ namespace Independentsoft.Office.Word.Math
             {
                 // The IDs are XML-encoded so that quotes or angle brackets in them cannot break
                 // the attribute.
-                xml += " m:" + Mathematical.DeletionRevisionIDAttribute + "=\"" + StringHelper.EncodeXML(deletionRevisionId) + "\"";
+                xml += " m:" + "rsidDel" + "=\"" + Util.EncodeEscapeCharacters(deletionRevisionId) + "\"";
             }
 
             if (revisionId != null)
             {
-                xml += " m:" + Mathematical.RevisionIDAttribute + "=\"" + StringHelper.EncodeXML(revisionId) + "\"";
+                xml += " m:" + "rsidR" + "=\"" + Util.EncodeEscapeCharacters(revisionId) + "\"";
             }
 
             if (propertiesRevisionId != null)
             {
-                xml += " m:" + Mathematical.RsidDelete + "=\"" + StringHelper.EncodeXML(propertiesRevisionId) + "\"";
+                xml += " m:" + "rsidRPr" + "=\"" + Util.EncodeEscapeCharacters(propertiesRevisionId) + "\"";
             }
 
-            xml = "<m:" + Mathematical.MathMathematicalRun + xml + ">";
+            xml = "<m:" + "r" + xml + ">";
 
             // Math properties are written before run properties, and both come before the content
             // elements. This is the order in which an m:r element lays out its children.
             string innerXml = mathRunProperties.ToString();
 
             // The properties are written only when HasValue accepts their markup.
-            if (MathRunProperties.HasValue(innerXml))
+            if (!MathRunProperties.IsEmpty(innerXml))
             {
                 xml += innerXml;
             }
 
             innerXml = runProperties.ToString();
 
-            if (RunProperties.HasValue(innerXml))
+            if (!RunProperties.IsEmpty(innerXml))
             {
                 xml += innerXml;
             }
@@ -860,7 +860,7 @@ namespace Independentsoft.Office.Word.Math
                 }
             }
 
-            xml += "</m:" + Mathematical.MathMathematicalRun + ">";
+            xml += "</m:" + "r" + ">";
 
             return xml;
         }

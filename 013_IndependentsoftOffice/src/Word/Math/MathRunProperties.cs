@@ -9,6 +9,14 @@ namespace Independentsoft.Office.Word.Math
 	/// </summary>
 	public class MathRunProperties
 	{
+		/// <summary>
+		/// True when the markup is what an instance with no settings writes, so callers can leave it out.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || xml.Length == 0 || xml == new MathRunProperties().ToString();
+		}
+
 		int lineBreak;
 		/// <summary>
 		/// ExtendedBoolean has three states here. False means the element is absent and nothing is
@@ -24,27 +32,27 @@ namespace Independentsoft.Office.Word.Math
 		{
 		}
 
-        internal MathRunProperties(XmlReader reader)
+        internal MathRunProperties(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Reads child elements until the closing rPr. The reader is left on that end tag, or
             // on the rPr itself when it is an empty element.
-            while (!(reader.LocalName == "rPr" && reader.NamespaceURI == Namespace.M && reader.NodeType == XmlNodeType.EndElement))
+            while (!(reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.NodeType == XmlNodeType.EndElement))
             {
-                if (reader.LocalName == "aln" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "aln" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     // An element with no val attribute counts as switched on. Any val that
                     // Utility.ToBoolean reads as false maps to Off, not False, so the explicit
                     // "off" survives a round trip.
-                    string stringValue = reader.GetAttribute("val", Namespace.M);
+                    string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                     if (stringValue != null)
                     {
-                        if (Utility.ToBoolean(stringValue))
+                        if (Util.ParseBoolean(stringValue))
                         {
                             alignment = ExtendedBoolean.True;
                         }
@@ -58,9 +66,9 @@ namespace Independentsoft.Office.Word.Math
                         alignment = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.LocalName == "brk" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "brk" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
-                    string stringValue = reader.GetAttribute("val", Namespace.M);
+                    string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                     // A missing or empty val leaves lineBreak at 0. A non-numeric or out-of-range
                     // value makes Convert.ToInt32 throw instead of being skipped.
@@ -69,13 +77,13 @@ namespace Independentsoft.Office.Word.Math
                         lineBreak = Convert.ToInt32(stringValue);
                     }
                 }
-                else if (reader.LocalName == "lit" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "lit" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
-                    string stringValue = reader.GetAttribute("val", Namespace.M);
+                    string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                     if (stringValue != null)
                     {
-                        if (Utility.ToBoolean(stringValue))
+                        if (Util.ParseBoolean(stringValue))
                         {
                             literal = ExtendedBoolean.True;
                         }
@@ -89,13 +97,13 @@ namespace Independentsoft.Office.Word.Math
                         literal = ExtendedBoolean.True; ;
                     }
                 }
-                else if (reader.LocalName == "nor" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "nor" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
-                    string stringValue = reader.GetAttribute("val", Namespace.M);
+                    string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                     if (stringValue != null)
                     {
-                        if (Utility.ToBoolean(stringValue))
+                        if (Util.ParseBoolean(stringValue))
                         {
                             normalText = ExtendedBoolean.True;
                         }
@@ -109,36 +117,36 @@ namespace Independentsoft.Office.Word.Math
                         normalText = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.LocalName == "scr" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "scr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
-                    string stringValue = reader.GetAttribute("val", Namespace.M);
+                    string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                     if (stringValue != null && stringValue.Length > 0)
                     {
-                        script = Utility.ToMathScript(stringValue);
+                        script = global::bv.ParseScript(stringValue);
                     }
                 }
-                else if (reader.LocalName == "sty" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sty" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
-                    string stringValue = reader.GetAttribute("val", Namespace.M);
+                    string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                     if (stringValue != null && stringValue.Length > 0)
                     {
-                        style = Utility.ToMathStyle(stringValue);
+                        style = Independentsoft.Office.Enumeration.LoadMathStyle(stringValue);
                     }
                 }
 
                 // An empty rPr has no separate end tag, so without the IsEmptyElement check the
                 // loop would read on into the following content.
-                if (reader.LocalName == "rPr" && reader.NamespaceURI == Namespace.M &&
-                    (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.M &&
+                    (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
                 // Only advance after the end check, so the caller's reader stays on the rPr end
                 // tag.
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -187,7 +195,7 @@ namespace Independentsoft.Office.Word.Math
 
 			if (style != Math.MathStyle.None)
 			{
-				stringValue += " <m:sty val=\"" + Utility.ToString(style) + "\" />";
+				stringValue += " <m:sty val=\"" + Independentsoft.Office.Enumeration.ToString(style) + "\" />";
 			}
 
 			// Only a positive break index is written. Zero or a negative value is treated as unset
@@ -213,7 +221,7 @@ namespace Independentsoft.Office.Word.Math
 			// element look the same on output.
 			if (script != Math.Script.None)
 			{
-				stringValue += " <m:scr m:val=\"" + Utility.ToString(script) + "\" />";
+				stringValue += " <m:scr m:val=\"" + global::bv.ScriptToString(script) + "\" />";
 			}
 
 			stringValue += " </m:rPr>";

@@ -62,7 +62,7 @@ namespace Independentsoft.Office.Word.Math
 
 				// The text is XML-encoded so characters like < and & in the value cannot break the
 				// markup.
-				stringValue = stringValue + ">" + Utility.XmlEncode(text) + "</m:t>";
+				stringValue = stringValue + ">" + Util.EncodeEscapeCharacters(text) + "</m:t>";
 
 				return stringValue;
 			}

@@ -19,23 +19,23 @@ namespace Independentsoft.Office.Word.Math
         {
         }
         
-        internal Matrix(XmlReader reader)
+        internal Matrix(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Collects mr rows and the mPr block until the closing m tag. The child constructors
             // advance the shared reader themselves.
-            while (!(reader.LocalName == "m" && reader.NamespaceURI == Namespace.M && reader.NodeType == XmlNodeType.EndElement))
+            while (!(reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.NodeType == XmlNodeType.EndElement))
             {
-                if (reader.LocalName == "mr" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "mr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     MatrixRow matrixRow = new MatrixRow(reader);
                     rows.Add(matrixRow);
                 }
-                else if (reader.LocalName == "mPr" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "mPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     // Replaces the default properties, so a later mPr would overwrite an earlier
                     // one.
@@ -43,13 +43,13 @@ namespace Independentsoft.Office.Word.Math
                 }
 
                 // An empty m element has no end tag, so it must also stop the loop here.
-                if (reader.LocalName == "m" && reader.NamespaceURI == Namespace.M &&
-                    (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == Namespace.M &&
+                    (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -95,7 +95,7 @@ namespace Independentsoft.Office.Word.Math
 
             // Properties that serialize to the bare empty form are omitted. Only non-default
             // settings add markup.
-            if (!MatrixProperties.IsMatrixProperties(temp))
+            if (!MatrixProperties.IsEmpty(temp))
             {
                 stringValue += temp;
             }

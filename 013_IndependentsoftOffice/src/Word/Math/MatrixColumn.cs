@@ -14,29 +14,29 @@ namespace Independentsoft.Office.Word.Math
 		{		
 		}
 
-        internal MatrixColumn(XmlReader reader)
+        internal MatrixColumn(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Reads until the closing mc tag, and picks up only the mcPr child.
-            while (!(reader.LocalName == "mc" && reader.NamespaceURI == Namespace.M && reader.NodeType == XmlNodeType.EndElement))
+            while (!(reader.XmlReader.LocalName == "mc" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.NodeType == XmlNodeType.EndElement))
             {
-                if (reader.LocalName == "mcPr" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "mcPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
                     properties = new MatrixColumnProperties(reader);
                 }
 
                 // An empty mc has no end tag and would otherwise let the loop run past it.
-                if (reader.LocalName == "mc" && reader.NamespaceURI == Namespace.M &&
-                    (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "mc" && reader.XmlReader.NamespaceURI == Namespace.M &&
+                    (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

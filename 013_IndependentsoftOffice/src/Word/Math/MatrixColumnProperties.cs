@@ -18,19 +18,19 @@ namespace Independentsoft.Office.Word.Math
 		{		
 		}
 
-        internal MatrixColumnProperties(XmlReader reader)
+        internal MatrixColumnProperties(InternalXmlReader reader)
 		{
 			Parse(reader);
 		}
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
             // Reads until the closing mcPr tag. Unknown children are passed over.
-            while (!(reader.LocalName == "mcPr" && reader.NamespaceURI == Namespace.M && reader.NodeType == XmlNodeType.EndElement))
+            while (!(reader.XmlReader.LocalName == "mcPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.NodeType == XmlNodeType.EndElement))
             {
-                if (reader.LocalName == "count" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "count" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
-                    string stringValue = reader.GetAttribute("val", Namespace.M);
+                    string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                     // A missing or empty val keeps count at -1. Non-numeric text makes
                     // Convert.ToInt32 throw.
@@ -39,24 +39,24 @@ namespace Independentsoft.Office.Word.Math
                         count = Convert.ToInt32(stringValue);
                     }
                 }
-                else if (reader.LocalName == "mcJc" && reader.NamespaceURI == Namespace.M && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "mcJc" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
-                    string stringValue = reader.GetAttribute("val", Namespace.M);
+                    string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
 
                     if (stringValue != null && stringValue.Length > 0)
                     {
-                        horizontalJustification = Utility.ToHorizontalJustification(stringValue);
+                        horizontalJustification = global::bv.ParseHorizontalJustification(stringValue);
                     }
                 }
 
                 // An empty mcPr has no end tag, so it ends the loop here.
-                if (reader.LocalName == "mcPr" && reader.NamespaceURI == Namespace.M &&
-                    (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "mcPr" && reader.XmlReader.NamespaceURI == Namespace.M &&
+                    (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
         
@@ -82,7 +82,7 @@ namespace Independentsoft.Office.Word.Math
 			// None means no justification was given, so no mcJc element is produced.
 			if (horizontalJustification != Math.HorizontalJustification.None)
 			{
-				stringValue += " <m:mcJc m:val=\"" + Utility.ToString(horizontalJustification) + "\" />";
+				stringValue += " <m:mcJc m:val=\"" + global::bv.HorizontalJustificationToString(horizontalJustification) + "\" />";
 			}
 			
 			stringValue += "</m:mcPr>";

@@ -10,6 +10,14 @@ namespace Independentsoft.Office.Word.Math
     public class MatrixProperties
     {
         /// <summary>
+        /// True when the markup is what an instance with no settings writes, so callers can leave it out.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == new MatrixProperties().ToString();
+        }
+
+        /// <summary>
         /// None, -1, False and an empty list mean "not set"; ToString writes no element for a
         /// property still at its unset value.
         /// </summary>
@@ -62,7 +70,7 @@ namespace Independentsoft.Office.Word.Math
 
                     if (attribute != null)
                     {
-                        matrixBaseJustification = OfficeMathFormatter.ParseVerticalJustification(attribute);
+                        matrixBaseJustification = global::bv.ParseVerticalJustification(attribute);
                     }
                 }
                 else if (reader.XmlReader.LocalName == "cGp" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
@@ -82,7 +90,7 @@ namespace Independentsoft.Office.Word.Math
 
                     if (attribute != null)
                     {
-                        matrixColumnGapRule = OfficeMathFormatter.ParseSpacingRule(attribute);
+                        matrixColumnGapRule = global::bv.ParseSpacingRule(attribute);
                     }
                 }
                 else if (reader.XmlReader.LocalName == "csp" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
@@ -103,7 +111,7 @@ namespace Independentsoft.Office.Word.Math
                         // Any value that IsValidBoolean accepts counts as on and anything else as
                         // Off. A missing val also means on, because a bare plcHide element is a
                         // toggle that is switched on.
-                        if (BooleanFormatter.IsValidBoolean(attribute))
+                        if (Util.ParseBoolean(attribute))
                         {
                             hidePlaceholders = ExtendedBoolean.True;
                         }
@@ -123,7 +131,7 @@ namespace Independentsoft.Office.Word.Math
 
                     if (attribute != null)
                     {
-                        spacingRule = OfficeMathFormatter.ParseSpacingRule(attribute);
+                        spacingRule = global::bv.ParseSpacingRule(attribute);
                     }
                 }
                 else if (reader.XmlReader.LocalName == "rSp" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
@@ -213,7 +221,7 @@ namespace Independentsoft.Office.Word.Math
 
             if (matrixBaseJustification != VerticalJustification.None)
             {
-                str += "<m:baseJc m:val=\"" + OfficeMathFormatter.FormatVerticalJustification(matrixBaseJustification) + "\"/>";
+                str += "<m:baseJc m:val=\"" + global::bv.VerticalJustificationToString(matrixBaseJustification) + "\"/>";
             }
 
             if (hidePlaceholders != ExtendedBoolean.False)
@@ -232,12 +240,12 @@ namespace Independentsoft.Office.Word.Math
 
             if (spacingRule != SpacingRule.None)
             {
-                str += "<m:rSpRule m:val=\"" + OfficeMathFormatter.FormatSpacingRule(spacingRule) + "\"/>";
+                str += "<m:rSpRule m:val=\"" + global::bv.SpacingRuleToString(spacingRule) + "\"/>";
             }
             
             if (matrixColumnGapRule != SpacingRule.None)
             {
-                str += "<m:cGpRule m:val=\"" + OfficeMathFormatter.FormatSpacingRule(matrixColumnGapRule) + "\"/>";
+                str += "<m:cGpRule m:val=\"" + global::bv.SpacingRuleToString(matrixColumnGapRule) + "\"/>";
             }
 
             // Zero is a legal spacing and is written out; only negative values are treated as

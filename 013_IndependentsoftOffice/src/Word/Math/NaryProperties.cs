@@ -23,16 +23,16 @@ namespace Independentsoft.Office.Word.Math
         {
         }
 
-        internal NaryProperties(XmlReader reader)
+        internal NaryProperties(InternalXmlReader reader)
         {
             // Reads until the closing naryPr tag, or stops at once when naryPr is self-closing.
             // The reader is left on that tag, so the caller moves past it. Children with other
             // names are stepped over one node at a time and ignored.
-            while (!(reader.LocalName == "naryPr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == "naryPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                if (reader.LocalName == "chr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "chr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
-                    string attributeValue = reader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
+                    string attributeValue = reader.XmlReader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
 
                     if (attributeValue != null)
                     {
@@ -41,13 +41,13 @@ namespace Independentsoft.Office.Word.Math
                         aaaShortDescription = Convert.ToChar(attributeValue);
                     }
                 }
-                else if (reader.LocalName == "grow" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "grow" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
-                    string attributeValue = reader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
+                    string attributeValue = reader.XmlReader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
 
                     if (attributeValue != null)
                     {
-                        if (Utils.ToBoolean(attributeValue))
+                        if (Util.ParseBoolean(attributeValue))
                         {
                             aaaGrow = ExtendedBoolean.True;
                         }
@@ -66,13 +66,13 @@ namespace Independentsoft.Office.Word.Math
                         aaaGrow = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.LocalName == "subHide" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "subHide" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
-                    string attributeValue = reader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
+                    string attributeValue = reader.XmlReader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
 
                     if (attributeValue != null)
                     {
-                        if (Utils.ToBoolean(attributeValue))
+                        if (Util.ParseBoolean(attributeValue))
                         {
                             aaaHideSubscript = ExtendedBoolean.True;
                         }
@@ -86,13 +86,13 @@ namespace Independentsoft.Office.Word.Math
                         aaaHideSubscript = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.LocalName == "supHide" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "supHide" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
-                    string attributeValue = reader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
+                    string attributeValue = reader.XmlReader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
 
                     if (attributeValue != null)
                     {
-                        if (Utils.ToBoolean(attributeValue))
+                        if (Util.ParseBoolean(attributeValue))
                         {
                             aaaHideSuperscript = ExtendedBoolean.True;
                         }
@@ -106,18 +106,18 @@ namespace Independentsoft.Office.Word.Math
                         aaaHideSuperscript = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.LocalName == "limLoc" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "limLoc" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
-                    string attributeValue = reader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
+                    string attributeValue = reader.XmlReader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
 
                     // An empty or missing limLoc value leaves the location as None, and None is
                     // never written out.
                     if (attributeValue != null && attributeValue.Length > 0)
                     {
-                        aaaLimitLocation = Utils.GetEnumeration(attributeValue);
+                        aaaLimitLocation = bv.ParseLimitLocation(attributeValue);
                     }
                 }
-                else if (reader.LocalName == "ctrlPr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     // ControlProperties reads its own subtree up to its end tag. The Read below
                     // then moves past that end tag.
@@ -126,7 +126,7 @@ namespace Independentsoft.Office.Word.Math
 
                 // Every branch leaves the reader on the current element or its end tag, so this
                 // single Read is what moves the loop forward.
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -161,12 +161,12 @@ namespace Independentsoft.Office.Word.Math
             // can therefore never be written.
             if (aaaShortDescription != '\0')
             {
-                xml += "<m:chr m:val=\"" + Utils.EncodeToXmlValue(aaaShortDescription.ToString()) + "\"/>";
+                xml += "<m:chr m:val=\"" + Util.EncodeEscapeCharacters(aaaShortDescription.ToString()) + "\"/>";
             }
 
             if (aaaLimitLocation != LimitLocation.None)
             {
-                xml += "<m:limLoc m:val=\"" + Utils.GetString(aaaLimitLocation) + "\"/>";
+                xml += "<m:limLoc m:val=\"" + bv.FormatLimitLocation(aaaLimitLocation) + "\"/>";
             }
 
             // False means the element is absent and nothing is written. Off writes val="0", and
@@ -210,7 +210,7 @@ namespace Independentsoft.Office.Word.Math
             string ctrlPrString = aaaControlProperties.ToString();
 
             // ctrlPr is written only when it holds some setting, which avoids an empty element.
-            if (!ControlProperties.IsEmpty(ctrlPrString))
+            if (!ControlProperties.ekv(ctrlPrString))
             {
                 xml += ctrlPrString;
             }

@@ -15,152 +15,152 @@ namespace Independentsoft.Office.Word.Math
         {
         }
 
-        internal Numerator(XmlReader reader)
+        internal Numerator(InternalXmlReader reader)
         {
             // Reads up to the closing num tag, or stops at once when num is self-closing. The
             // reader ends on that tag. Children with other names are skipped one node at a time.
-            while (!(reader.LocalName == "num" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == "num" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
-                if (reader.LocalName == "argPr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                if (reader.XmlReader.LocalName == "argPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     // Walks through argPr until its end tag, or stops straight away when argPr is
                     // self-closing. Only argSz is taken from it; any other child is skipped.
                     while (true)
                     {
-                        if (reader.LocalName == "argSz" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                        if (reader.XmlReader.LocalName == "argSz" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                         {
-                            string attributeValue = reader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
+                            string attributeValue = reader.XmlReader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
 
                             // An empty or missing argSz value leaves the size unchanged. The size
                             // stays at int.MinValue, meaning unset, unless a value is given.
                             if (attributeValue != null && attributeValue.Length > 0)
                             {
-                                aamArgumentSize = Utils.ToInt32(attributeValue);
+                                this.argumentSize = Util.ParseInt(attributeValue);
                             }
                         }
 
                         // This check follows the argSz check because a self-closing argPr has to
                         // end the loop before Read moves past it.
-                        if (reader.LocalName == "argPr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                        if (reader.XmlReader.LocalName == "argPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                         {
                             break;
                         }
 
-                        reader.Read();
+                        reader.XmlReader.Read();
                     }
                 }
-                else if (reader.LocalName == "ctrlPr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     // ControlProperties, like each nested element below, reads its own subtree up
                     // to its end tag. The shared Read at the bottom then moves past it.
-                    aamControlProperties = new ControlProperties(reader);
+                    this.controlProperties = new ControlProperties(reader);
                 }
-                else if (reader.LocalName == "acc" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "acc" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Accent accent = new Accent(reader);
                     // Elements are added in document order, and ToString writes them back in that
                     // same order.
-                    aamElements.Add(accent);
+                    this.mathElements.Add(accent);
                 }
-                else if (reader.LocalName == "bar" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Bar bar = new Bar(reader);
-                    aamElements.Add(bar);
+                    this.mathElements.Add(bar);
                 }
-                else if (reader.LocalName == "borderBox" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "borderBox" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     BorderBox borderBox = new BorderBox(reader);
-                    aamElements.Add(borderBox);
+                    this.mathElements.Add(borderBox);
                 }
-                else if (reader.LocalName == "box" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "box" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Box box = new Box(reader);
-                    aamElements.Add(box);
+                    this.mathElements.Add(box);
                 }
-                else if (reader.LocalName == "d" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "d" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Delimiter delimiter = new Delimiter(reader);
-                    aamElements.Add(delimiter);
+                    this.mathElements.Add(delimiter);
                 }
-                else if (reader.LocalName == "eqArr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "eqArr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     EquationArray equationArray = new EquationArray(reader);
-                    aamElements.Add(equationArray);
+                    this.mathElements.Add(equationArray);
                 }
-                else if (reader.LocalName == "f" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Fraction fraction = new Fraction(reader);
-                    aamElements.Add(fraction);
+                    this.mathElements.Add(fraction);
                 }
-                else if (reader.LocalName == "func" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "func" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Function function = new Function(reader);
-                    aamElements.Add(function);
+                    this.mathElements.Add(function);
                 }
-                else if (reader.LocalName == "groupChr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "groupChr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     GroupCharacter groupCharacter = new GroupCharacter(reader);
-                    aamElements.Add(groupCharacter);
+                    this.mathElements.Add(groupCharacter);
                 }
-                else if (reader.LocalName == "limLow" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "limLow" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     LowerLimit lowerLimit = new LowerLimit(reader);
-                    aamElements.Add(lowerLimit);
+                    this.mathElements.Add(lowerLimit);
                 }
-                else if (reader.LocalName == "limUpp" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "limUpp" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     UpperLimit upperLimit = new UpperLimit(reader);
-                    aamElements.Add(upperLimit);
+                    this.mathElements.Add(upperLimit);
                 }
-                else if (reader.LocalName == "m" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Matrix matrix = new Matrix(reader);
-                    aamElements.Add(matrix);
+                    this.mathElements.Add(matrix);
                 }
-                else if (reader.LocalName == "nary" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "nary" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Nary nary = new Nary(reader);
-                    aamElements.Add(nary);
+                    this.mathElements.Add(nary);
                 }
-                else if (reader.LocalName == "phant" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "phant" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Phantom phantom = new Phantom(reader);
-                    aamElements.Add(phantom);
+                    this.mathElements.Add(phantom);
                 }
-                else if (reader.LocalName == "r" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     MathRun mathRun = new MathRun(reader);
-                    aamElements.Add(mathRun);
+                    this.mathElements.Add(mathRun);
                 }
-                else if (reader.LocalName == "rad" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "rad" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Radical radical = new Radical(reader);
-                    aamElements.Add(radical);
+                    this.mathElements.Add(radical);
                 }
-                else if (reader.LocalName == "sPre" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sPre" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     PreSubSuperscript preSubSuperscript = new PreSubSuperscript(reader);
-                    aamElements.Add(preSubSuperscript);
+                    this.mathElements.Add(preSubSuperscript);
                 }
-                else if (reader.LocalName == "sSub" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sSub" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Subscript subscript = new Subscript(reader);
-                    aamElements.Add(subscript);
+                    this.mathElements.Add(subscript);
                 }
-                else if (reader.LocalName == "sSubSup" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sSubSup" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     SubSuperscript subSuperscript = new SubSuperscript(reader);
-                    aamElements.Add(subSuperscript);
+                    this.mathElements.Add(subSuperscript);
                 }
-                else if (reader.LocalName == "sSup" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "sSup" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Superscript superscript = new Superscript(reader);
-                    aamElements.Add(superscript);
+                    this.mathElements.Add(superscript);
                 }
 
                 // This is the only place the outer loop moves forward. Each branch leaves the
                 // reader on the current node or its end tag.
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -171,14 +171,14 @@ namespace Independentsoft.Office.Word.Math
         public Numerator Clone()
         {
             Numerator copy = new Numerator();
-            copy.aamArgumentSize = this.aamArgumentSize;
+            copy.argumentSize = this.argumentSize;
             // Both the control properties and every element are cloned, so the copy shares no
             // mutable state with this instance.
-            copy.aamControlProperties = this.aamControlProperties.Clone();
+            copy.controlProperties = this.controlProperties.Clone();
 
-            foreach (IMathElement item in this.aamElements)
+            foreach (IMathElement item in this.mathElements)
             {
-                copy.aamElements.Add(item.Clone());
+                copy.mathElements.Add(item.Clone());
             }
 
             return copy;
@@ -187,7 +187,7 @@ namespace Independentsoft.Office.Word.Math
         /// <summary>
         /// Lets MathArgument callers get a typed deep copy without knowing the concrete class.
         /// </summary>
-        internal override MathArgument CloneTypeOf()
+        internal override MathArgument CloneMathArgument()
         {
             return Clone();
         }
@@ -202,24 +202,24 @@ namespace Independentsoft.Office.Word.Math
 
             // int.MinValue means no size was set. In that case argPr is left out completely. Any
             // other value, including 0 or a negative one, is written exactly as it is.
-            if (aamArgumentSize != int.MinValue)
+            if (this.argumentSize != int.MinValue)
             {
                 xml += "<m:argPr>";
-                xml += "<m:argSz m:val=\"" + aamArgumentSize.ToString() + "\"/>";
+                xml += "<m:argSz m:val=\"" + this.argumentSize.ToString() + "\"/>";
                 xml += "</m:argPr>";
             }
 
             // The order of output is argPr, then the elements, then ctrlPr, whatever order they
             // had in the source. Keep argPr first when changing this.
-            for (int i = 0; i < aamElements.Count; i++)
+            for (int i = 0; i < this.mathElements.Count; i++)
             {
-                xml += aamElements[i].ToString();
+                xml += this.mathElements[i].ToString();
             }
 
-            string ctrlPrString = aamControlProperties.ToString();
+            string ctrlPrString = this.controlProperties.ToString();
 
             // Writes ctrlPr only when it has content, the same as NaryProperties.
-            if (!ControlProperties.IsEmpty(ctrlPrString))
+            if (!ControlProperties.ekv(ctrlPrString))
             {
                 xml += ctrlPrString;
             }

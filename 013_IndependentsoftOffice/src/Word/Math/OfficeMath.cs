@@ -18,7 +18,7 @@ namespace Independentsoft.Office.Word.Math
         {
         }
 
-        internal OfficeMath(XmlReader xmlReader)
+        internal OfficeMath(InternalXmlReader xmlReader)
         {
             while (true)
             {
@@ -26,102 +26,102 @@ namespace Independentsoft.Office.Word.Math
                 // element becomes one entry in mathElementList, in document order. Elements that
                 // are not matched are skipped tag by tag, and their inner tags are still checked,
                 // so a recognised part nested inside an unknown wrapper is still collected.
-                if (xmlReader.LocalName == "bar" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                if (xmlReader.XmlReader.LocalName == "bar" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     Accent accent = new Accent(xmlReader);
                     mathElementList.Add(accent);
                 }
-                else if (xmlReader.LocalName == "barPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "barPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     Bar bar = new Bar(xmlReader);
                     mathElementList.Add(bar);
                 }
-                else if (xmlReader.LocalName == "borderBoxPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "borderBoxPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     BorderBox borderBox = new BorderBox(xmlReader);
                     mathElementList.Add(borderBox);
                 }
-                else if (xmlReader.LocalName == "box" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "box" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     Box box = new Box(xmlReader);
                     mathElementList.Add(box);
                 }
-                else if (xmlReader.LocalName == "d" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "d" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     Delimiter delimiter = new Delimiter(xmlReader);
                     mathElementList.Add(delimiter);
                 }
-                else if (xmlReader.LocalName == "eqArr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "eqArr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     EquationArray equationArray = new EquationArray(xmlReader);
                     mathElementList.Add(equationArray);
                 }
-                else if (xmlReader.LocalName == "f" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "f" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     Fraction fraction = new Fraction(xmlReader);
                     mathElementList.Add(fraction);
                 }
-                else if (xmlReader.LocalName == "func" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "func" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     Function function = new Function(xmlReader);
                     mathElementList.Add(function);
                 }
-                else if (xmlReader.LocalName == "groupChr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "groupChr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     GroupCharacter groupCharacter = new GroupCharacter(xmlReader);
                     mathElementList.Add(groupCharacter);
                 }
-                else if (xmlReader.LocalName == "limLow" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "limLow" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     LowerLimit lowerLimit = new LowerLimit(xmlReader);
                     mathElementList.Add(lowerLimit);
                 }
-                else if (xmlReader.LocalName == "limUpp" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "limUpp" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     UpperLimit upperLimit = new UpperLimit(xmlReader);
                     mathElementList.Add(upperLimit);
                 }
-                else if (xmlReader.LocalName == "m" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "m" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     Matrix matrix = new Matrix(xmlReader);
                     mathElementList.Add(matrix);
                 }
-                else if (xmlReader.LocalName == "nary" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "nary" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     Nary nary = new Nary(xmlReader);
                     mathElementList.Add(nary);
                 }
-                else if (xmlReader.LocalName == "phant" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "phant" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     Phantom phantom = new Phantom(xmlReader);
                     mathElementList.Add(phantom);
                 }
-                else if (xmlReader.LocalName == "r" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "r" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     MathRun mathRun = new MathRun(xmlReader);
                     mathElementList.Add(mathRun);
                 }
-                else if (xmlReader.LocalName == "rad" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "rad" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     Radical radical = new Radical(xmlReader);
                     mathElementList.Add(radical);
                 }
-                else if (xmlReader.LocalName == "sPre" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "sPre" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     PreSubSuperscript preSubSuperscript = new PreSubSuperscript(xmlReader);
                     mathElementList.Add(preSubSuperscript);
                 }
-                else if (xmlReader.LocalName == "sSub" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "sSub" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     Subscript subscript = new Subscript(xmlReader);
                     mathElementList.Add(subscript);
                 }
-                else if (xmlReader.LocalName == "sSubSup" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "sSubSup" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     SubSuperscript subSuperscript = new SubSuperscript(xmlReader);
                     mathElementList.Add(subSuperscript);
                 }
-                else if (xmlReader.LocalName == "sSup" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "sSup" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     Superscript superscript = new Superscript(xmlReader);
                     mathElementList.Add(superscript);
@@ -131,11 +131,11 @@ namespace Independentsoft.Office.Word.Math
                 // end tag. An empty oMath therefore yields an empty list without reading past it.
                 // Every other node is stepped over with Read, including the end tag a child parser
                 // leaves the reader on.
-                if (xmlReader.LocalName != "oMath" || xmlReader.NamespaceURI != "http://schemas.openxmlformats.org/officeDocument/2006/math" || (xmlReader.NodeType != XmlNodeType.EndElement && !(xmlReader.IsEmptyElement)))
+                if (xmlReader.XmlReader.LocalName != "oMath" || xmlReader.XmlReader.NamespaceURI != "http://schemas.openxmlformats.org/officeDocument/2006/math" || (xmlReader.XmlReader.NodeType != XmlNodeType.EndElement && !(xmlReader.XmlReader.IsEmptyElement)))
                 {
                     // If the input ends before the oMath end tag, Read returns false and LocalName
                     // becomes empty, so this branch keeps running.
-                    xmlReader.Read();
+                    xmlReader.XmlReader.Read();
                     continue;
                 }
 

@@ -26,27 +26,27 @@ namespace Independentsoft.Office.Word.Math
         {
         }
 
-        internal Phantom(XmlReader xmlReader)
+        internal Phantom(InternalXmlReader xmlReader)
         {
             // Reads the phant element until its end tag, or stops at once on an empty phant tag.
             // An e or phantPr child replaces any earlier one, so with duplicates the last one
             // wins.
             while (true)
             {
-                if (xmlReader.LocalName == "e" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                if (xmlReader.XmlReader.LocalName == "e" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     element = new Base(xmlReader);
                 }
-                else if (xmlReader.LocalName == "phantPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.NodeType != XmlNodeType.EndElement)
+                else if (xmlReader.XmlReader.LocalName == "phantPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.NodeType != XmlNodeType.EndElement)
                 {
                     properties = new PhantomProperties(xmlReader);
                 }
 
                 // Any other node, including the end tags left by the Base and PhantomProperties
                 // parsers, is stepped over.
-                if (xmlReader.LocalName != "phant" || xmlReader.NamespaceURI != "http://schemas.openxmlformats.org/officeDocument/2006/math" || (xmlReader.NodeType != XmlNodeType.EndElement && !(xmlReader.IsEmptyElement)))
+                if (xmlReader.XmlReader.LocalName != "phant" || xmlReader.XmlReader.NamespaceURI != "http://schemas.openxmlformats.org/officeDocument/2006/math" || (xmlReader.XmlReader.NodeType != XmlNodeType.EndElement && !(xmlReader.XmlReader.IsEmptyElement)))
                 {
-                    xmlReader.Read();
+                    xmlReader.XmlReader.Read();
                     continue;
                 }
 

@@ -58,7 +58,7 @@ namespace Independentsoft.Office.Word.Math
 
 						if(av != null)
 						{
-							if(Util.StringToBoolean(av))
+							if(Util.ParseBoolean(av))
 							{
 								show = ExtendedBoolean.True;
 							}
@@ -84,7 +84,7 @@ namespace Independentsoft.Office.Word.Math
 
 						if(av != null)
 						{
-							if(Util.StringToBoolean(av))
+							if(Util.ParseBoolean(av))
 							{
 								transparent = ExtendedBoolean.True;
 							}
@@ -109,7 +109,7 @@ namespace Independentsoft.Office.Word.Math
 
 						if(av != null)
 						{
-							if(Util.StringToBoolean(av))
+							if(Util.ParseBoolean(av))
 							{
 								zeroAscent = ExtendedBoolean.True;
 							}
@@ -133,7 +133,7 @@ namespace Independentsoft.Office.Word.Math
 
 						if(av != null)
 						{
-							if(Util.StringToBoolean(av))
+							if(Util.ParseBoolean(av))
 							{
 								zeroDescent = ExtendedBoolean.True;
 							}
@@ -157,7 +157,7 @@ namespace Independentsoft.Office.Word.Math
 
 						if(av != null)
 						{
-							if(Util.StringToBoolean(av))
+							if(Util.ParseBoolean(av))
 							{
 								zeroWidth = ExtendedBoolean.True;
 							}
@@ -286,7 +286,7 @@ namespace Independentsoft.Office.Word.Math
 			// instance with no formatting adds nothing here.
 			string controlProperties = this.controlProperties.ToString();
 
-			if(!ControlProperties.IsNullOrEmpty(controlProperties))
+			if(!ControlProperties.ekv(controlProperties))
 			{
 				xml += controlProperties;
 			}

@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Word.Math
 
 			string controlProperties = this.controlProperties.ToString();
 
-			if(!ControlProperties.IsNullOrEmpty(controlProperties))
+			if(!ControlProperties.ekv(controlProperties))
 			{
 				xml += controlProperties;
 			}

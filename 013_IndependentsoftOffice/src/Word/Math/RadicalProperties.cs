@@ -45,7 +45,7 @@ namespace Independentsoft.Office.Word.Math
 
 						if(av != null)
 						{
-							if(Util.StringToBoolean(av))
+							if(Util.ParseBoolean(av))
 							{
 								hideDegree = ExtendedBoolean.True;
 							}
@@ -109,7 +109,7 @@ namespace Independentsoft.Office.Word.Math
 
 			string controlProperties = this.controlProperties.ToString();
 
-			if(!ControlProperties.IsNullOrEmpty(controlProperties))
+			if(!ControlProperties.ekv(controlProperties))
 			{
 				xml += controlProperties;
 			}

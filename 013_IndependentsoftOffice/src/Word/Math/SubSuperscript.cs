@@ -45,19 +45,19 @@ namespace Independentsoft.Office.Word.Math
             // so the loop resumes after it and never sees the child's inner tags.
             while (true)
             {
-                if (parser.XmlReader.LocalName == "e" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement())
+                if (parser.XmlReader.LocalName == "e" && parser.XmlReader.NamespaceURI == Namespace.M && parser.XmlReader.IsStartElement())
                 {
                     _base = new Base(parser);
                 }
-                else if (parser.XmlReader.LocalName == "sub" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement())
+                else if (parser.XmlReader.LocalName == "sub" && parser.XmlReader.NamespaceURI == Namespace.M && parser.XmlReader.IsStartElement())
                 {
                     subSuperscript = new SubPreSubSuperscript(parser);
                 }
-                else if (parser.XmlReader.LocalName == "sup" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement())
+                else if (parser.XmlReader.LocalName == "sup" && parser.XmlReader.NamespaceURI == Namespace.M && parser.XmlReader.IsStartElement())
                 {
                     supSuperscript = new SupSuperscript(parser);
                 }
-                else if (parser.XmlReader.LocalName == "sSubSupPr" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement())
+                else if (parser.XmlReader.LocalName == "sSubSupPr" && parser.XmlReader.NamespaceURI == Namespace.M && parser.XmlReader.IsStartElement())
                 {
                     properties = new SubSuperscriptProperties(parser);
                 }
@@ -65,7 +65,7 @@ namespace Independentsoft.Office.Word.Math
                 // The end test runs after the child checks so an empty sSubSup start tag also ends
                 // the loop. A nested sSubSup would be consumed by its own parser first, so this
                 // matches only the closing tag of this object.
-                if (parser.XmlReader.LocalName == "sSubSup" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
+                if (parser.XmlReader.LocalName == "sSubSup" && parser.XmlReader.NamespaceURI == Namespace.M && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
                 {
                     break;
                 }

@@ -33,14 +33,14 @@ namespace Independentsoft.Office.Word.Math
         {
             while (true)
             {
-                if (parser.XmlReader.LocalName == "alnScr" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement())
+                if (parser.XmlReader.LocalName == "alnScr" && parser.XmlReader.NamespaceURI == Namespace.M && parser.XmlReader.IsStartElement())
                 {
                     // The val attribute is looked up in the math namespace; a val without that
                     // namespace is ignored and counts as missing.
-                    string val = parser.XmlReader.GetAttribute("val", MathTag.NamespaceUri);
+                    string val = parser.XmlReader.GetAttribute("val", Namespace.M);
                     if (val != null)
                     {
-                        if (StringHelper.ToBoolean(val))
+                        if (Util.ParseBoolean(val))
                         {
                             alignScripts = ExtendedBoolean.True;
                         }
@@ -55,14 +55,14 @@ namespace Independentsoft.Office.Word.Math
                         alignScripts = ExtendedBoolean.True;
                     }
                 }
-                else if ((parser.XmlReader.LocalName == "ctrlPr" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement()))
+                else if ((parser.XmlReader.LocalName == "ctrlPr" && parser.XmlReader.NamespaceURI == Namespace.M && parser.XmlReader.IsStartElement()))
                 {
                     properties = new ControlProperties(parser);
                 }
 
                 // Stops on the closing sSubSupPr tag, or on the start tag when the element is
                 // empty so the loop does not read past it.
-                if (parser.XmlReader.LocalName == "sSubSupPr" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
+                if (parser.XmlReader.LocalName == "sSubSupPr" && parser.XmlReader.NamespaceURI == Namespace.M && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -104,7 +104,7 @@ namespace Independentsoft.Office.Word.Math
 
             string propertiesXml = properties.ToString();
             // Control properties are left out when they serialise to an empty element.
-            if (ControlProperties.IsEmptyXml(propertiesXml) == false)
+            if (ControlProperties.ekv(propertiesXml) == false)
             {
                 xml += propertiesXml;
             }

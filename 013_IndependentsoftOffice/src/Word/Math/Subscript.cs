@@ -22,30 +22,30 @@ namespace Independentsoft.Office.Word.Math
         /// Reads one m:sSub element from its start tag to its matching end tag, or just the tag if
         /// it is empty; a reader not on that start tag leaves the object empty.
         /// </summary>
-        internal Subscript(System.Xml.XmlReader xmlReader)
+        internal Subscript(InternalXmlReader xmlReader)
         {
-            if (xmlReader.LocalName == "sSub" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.IsStartElement())
+            if (xmlReader.XmlReader.LocalName == "sSub" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.IsStartElement())
             {
-                while (!(xmlReader.LocalName == "sSub" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (xmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.IsEmptyElement)))
+                while (!(xmlReader.XmlReader.LocalName == "sSub" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
                 {
-                    if (xmlReader.LocalName == "e" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.IsStartElement())
+                    if (xmlReader.XmlReader.LocalName == "e" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.IsStartElement())
                     {
                         // A repeated e or sub element replaces the earlier one, so only the last
                         // of each is kept.
                         baseElement = new Base(xmlReader);
                     }
-                    else if (xmlReader.LocalName == "sub" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.IsStartElement())
+                    else if (xmlReader.XmlReader.LocalName == "sub" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.IsStartElement())
                     {
                         subPreSubSuperscript = new SubPreSubSuperscript(xmlReader);
                     }
-                    else if (xmlReader.LocalName == "sSubPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.IsStartElement())
+                    else if (xmlReader.XmlReader.LocalName == "sSubPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.IsStartElement())
                     {
                         subscriptProperties = new SubscriptProperties(xmlReader);
                     }
 
                     // Each child constructor stops on its own end tag; this Read moves past it
                     // before the next test.
-                    xmlReader.Read();
+                    xmlReader.XmlReader.Read();
                 }
             }
         }

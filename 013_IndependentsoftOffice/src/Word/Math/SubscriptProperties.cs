@@ -20,19 +20,19 @@ namespace Independentsoft.Office.Word.Math
         /// <summary>
         /// Reads m:sSubPr; only ctrlPr is kept and all other children are skipped.
         /// </summary>
-        internal SubscriptProperties(XmlReader xmlReader)
+        internal SubscriptProperties(InternalXmlReader xmlReader)
         {
-            if (xmlReader.LocalName == "sSubPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.IsStartElement())
+            if (xmlReader.XmlReader.LocalName == "sSubPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.IsStartElement())
             {
                 // The loop ends on the sSubPr end tag or on an empty sSubPr element.
-                while (!(xmlReader.LocalName == "sSubPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement)))
+                while (!(xmlReader.XmlReader.LocalName == "sSubPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
                 {
-                    if (xmlReader.LocalName == "ctrlPr" && xmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.IsStartElement())
+                    if (xmlReader.XmlReader.LocalName == "ctrlPr" && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && xmlReader.XmlReader.IsStartElement())
                     {
                         controlProperties = new ControlProperties(xmlReader);
                     }
 
-                    xmlReader.Read();
+                    xmlReader.XmlReader.Read();
                 }
             }
         }
@@ -56,7 +56,7 @@ namespace Independentsoft.Office.Word.Math
 
             string controlPropertiesString = controlProperties.ToString();
 
-            if (!ControlProperties.IsNullOrEmpty(controlPropertiesString))
+            if (!ControlProperties.ekv(controlPropertiesString))
             {
                 str += controlPropertiesString;
             }

@@ -36,7 +36,7 @@ namespace Independentsoft.Office.Word.Math
 
                             if (value != null && value.Length > 0)
                             {
-                                twipsOffset = Util.ParseInt(value);
+                                this.argumentSize = Util.ParseInt(value);
                             }
                         }
 
@@ -53,107 +53,107 @@ namespace Independentsoft.Office.Word.Math
                 else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     // A later ctrlPr replaces an earlier one instead of merging with it.
-                    properties = new ControlProperties(reader);
+                    this.controlProperties = new ControlProperties(reader);
                 }
                 else if (reader.XmlReader.LocalName == "acc" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Accent accent = new Accent(reader);
-                    items.Add(accent);
+                    this.mathElements.Add(accent);
                 }
                 else if (reader.XmlReader.LocalName == "bar" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Bar bar = new Bar(reader);
-                    items.Add(bar);
+                    this.mathElements.Add(bar);
                 }
                 else if (reader.XmlReader.LocalName == "borderBox" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     BorderBox borderBox = new BorderBox(reader);
-                    items.Add(borderBox);
+                    this.mathElements.Add(borderBox);
                 }
                 else if (reader.XmlReader.LocalName == "box" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Box box = new Box(reader);
-                    items.Add(box);
+                    this.mathElements.Add(box);
                 }
                 else if (reader.XmlReader.LocalName == "d" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Delimiter delimiter = new Delimiter(reader);
-                    items.Add(delimiter);
+                    this.mathElements.Add(delimiter);
                 }
                 else if (reader.XmlReader.LocalName == "eqArr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     EquationArray equationArray = new EquationArray(reader);
-                    items.Add(equationArray);
+                    this.mathElements.Add(equationArray);
                 }
                 else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Fraction fraction = new Fraction(reader);
-                    items.Add(fraction);
+                    this.mathElements.Add(fraction);
                 }
                 else if (reader.XmlReader.LocalName == "func" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Function function = new Function(reader);
-                    items.Add(function);
+                    this.mathElements.Add(function);
                 }
                 else if (reader.XmlReader.LocalName == "groupChr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     GroupCharacter groupCharacter = new GroupCharacter(reader);
-                    items.Add(groupCharacter);
+                    this.mathElements.Add(groupCharacter);
                 }
                 else if (reader.XmlReader.LocalName == "limLow" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     LowerLimit lowerLimit = new LowerLimit(reader);
-                    items.Add(lowerLimit);
+                    this.mathElements.Add(lowerLimit);
                 }
                 else if (reader.XmlReader.LocalName == "limUpp" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     UpperLimit upperLimit = new UpperLimit(reader);
-                    items.Add(upperLimit);
+                    this.mathElements.Add(upperLimit);
                 }
                 else if (reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Matrix matrix = new Matrix(reader);
-                    items.Add(matrix);
+                    this.mathElements.Add(matrix);
                 }
                 else if (reader.XmlReader.LocalName == "nary" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Nary nary = new Nary(reader);
-                    items.Add(nary);
+                    this.mathElements.Add(nary);
                 }
                 else if (reader.XmlReader.LocalName == "phant" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Phantom phantom = new Phantom(reader);
-                    items.Add(phantom);
+                    this.mathElements.Add(phantom);
                 }
                 else if (reader.XmlReader.LocalName == "r" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     MathRun mathRun = new MathRun(reader);
-                    items.Add(mathRun);
+                    this.mathElements.Add(mathRun);
                 }
                 else if (reader.XmlReader.LocalName == "rad" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Radical radical = new Radical(reader);
-                    items.Add(radical);
+                    this.mathElements.Add(radical);
                 }
                 else if (reader.XmlReader.LocalName == "sPre" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     PreSubSuperscript preSubSuperscript = new PreSubSuperscript(reader);
-                    items.Add(preSubSuperscript);
+                    this.mathElements.Add(preSubSuperscript);
                 }
                 else if (reader.XmlReader.LocalName == "sSub" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Subscript subscript = new Subscript(reader);
-                    items.Add(subscript);
+                    this.mathElements.Add(subscript);
                 }
                 else if (reader.XmlReader.LocalName == "sSubSup" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     SubSuperscript subSuperscript = new SubSuperscript(reader);
-                    items.Add(subSuperscript);
+                    this.mathElements.Add(subSuperscript);
                 }
                 else if (reader.XmlReader.LocalName == "sSup" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     Superscript superscript = new Superscript(reader);
-                    items.Add(superscript);
+                    this.mathElements.Add(superscript);
                 }
 
                 // This check runs after every branch, so a self-closing m:sup seen on entry ends
@@ -178,12 +178,12 @@ namespace Independentsoft.Office.Word.Math
         {
             SupSuperscript copy = new SupSuperscript();
 
-            copy.twipsOffset = twipsOffset;
-            copy.properties = properties.Clone();
+            copy.argumentSize = this.argumentSize;
+            copy.controlProperties = this.controlProperties.Clone();
 
-            foreach (IMathElement item in items)
+            foreach (IMathElement item in this.mathElements)
             {
-                copy.items.Add(item.Clone());
+                copy.mathElements.Add(item.Clone());
             }
 
             return copy;
@@ -192,7 +192,7 @@ namespace Independentsoft.Office.Word.Math
         /// <summary>
         /// Lets the MathArgument base produce a copy of the same concrete type through Clone.
         /// </summary>
-        internal override MathArgument Copy()
+        internal override MathArgument CloneMathArgument()
         {
             return Clone();
         }
@@ -208,21 +208,21 @@ namespace Independentsoft.Office.Word.Math
 
             // int.MinValue serves as the "not set" marker, so only a set value writes argPr; a
             // real value of int.MinValue could not be written.
-            if (twipsOffset > int.MinValue)
+            if (this.argumentSize > int.MinValue)
             {
                 xml += "<m:argPr>";
-                xml = xml + "<m:argSz m:val=\"" + twipsOffset.ToString() + "\"/>";
+                xml = xml + "<m:argSz m:val=\"" + this.argumentSize.ToString() + "\"/>";
                 xml += "</m:argPr>";
             }
 
-            for (int i = 0; i < items.Count; i++)
+            for (int i = 0; i < this.mathElements.Count; i++)
             {
-                xml += items[i].ToString();
+                xml += this.mathElements[i].ToString();
             }
 
             // properties must not be null here; when it returns an empty string, no ctrlPr is
             // written.
-            string controlXml = properties.ToString();
+            string controlXml = this.controlProperties.ToString();
 
             if (!string.IsNullOrEmpty(controlXml))
             {

@@ -46,21 +46,21 @@ namespace Independentsoft.Office.Word.Math
         {
             while (true)
             {
-                if (parser.XmlReader.LocalName == "e" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement())
+                if (parser.XmlReader.LocalName == "e" && parser.XmlReader.NamespaceURI == Namespace.M && parser.XmlReader.IsStartElement())
                 {
                     _base = new Base(parser);
                 }
-                else if (parser.XmlReader.LocalName == "sup" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement())
+                else if (parser.XmlReader.LocalName == "sup" && parser.XmlReader.NamespaceURI == Namespace.M && parser.XmlReader.IsStartElement())
                 {
                     supSuperscript = new SupSuperscript(parser);
                 }
-                else if (parser.XmlReader.LocalName == "sSupPr" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement())
+                else if (parser.XmlReader.LocalName == "sSupPr" && parser.XmlReader.NamespaceURI == Namespace.M && parser.XmlReader.IsStartElement())
                 {
                     properties = new SuperscriptProperties(parser);
                 }
 
                 // Checked after the child tests so an empty sSup start tag ends parsing at once.
-                if (parser.XmlReader.LocalName == "sSup" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
+                if (parser.XmlReader.LocalName == "sSup" && parser.XmlReader.NamespaceURI == Namespace.M && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
                 {
                     break;
                 }

@@ -33,13 +33,13 @@ namespace Independentsoft.Office.Word.Math
             {
                 // Only ctrlPr is kept; any other child of sSupPr is passed over and lost on
                 // output.
-                if ((parser.XmlReader.LocalName == "ctrlPr" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && parser.XmlReader.IsStartElement()))
+                if ((parser.XmlReader.LocalName == "ctrlPr" && parser.XmlReader.NamespaceURI == Namespace.M && parser.XmlReader.IsStartElement()))
                 {
                     properties = new ControlProperties(parser);
                 }
 
                 // Also stops on an empty sSupPr start tag, which has no end tag to wait for.
-                if (parser.XmlReader.LocalName == "sSupPr" && parser.XmlReader.NamespaceURI == MathTag.NamespaceUri && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
+                if (parser.XmlReader.LocalName == "sSupPr" && parser.XmlReader.NamespaceURI == Namespace.M && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -66,7 +66,7 @@ namespace Independentsoft.Office.Word.Math
             string propertiesXml = properties.ToString();
             // An empty ctrlPr is omitted, so default properties give exactly the string IsEmptyXml
             // matches.
-            if (ControlProperties.IsEmptyXml(propertiesXml) == false)
+            if (ControlProperties.ekv(propertiesXml) == false)
             {
                 xml += propertiesXml;
             }

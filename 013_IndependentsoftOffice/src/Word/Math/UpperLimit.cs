@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using Independentsoft.Office.Word.Fonts;
-using Independentsoft.Office.Word.RunProperties;
 
 namespace Independentsoft.Office.Word.Math
 {
@@ -343,18 +342,18 @@ namespace Independentsoft.Office.Word.Math
 		{
 			// The EOF test stops truncated XML from looping forever. In that case the fields keep
 			// whatever was read so far, possibly null.
-			while(!(reader.LocalName == "upperLimit" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.NodeType == XmlNodeType.EndElement) && !reader.EOF)
+			while(!(reader.XmlReader.LocalName == "upperLimit" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.NodeType == XmlNodeType.EndElement) && !reader.XmlReader.EOF)
 			{
 				// If a child element repeats, the later one replaces the earlier one.
-				if(reader.LocalName == "e" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+				if(reader.XmlReader.LocalName == "e" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
 				{	
 					@base = new Base(reader);
 				}
-				else if(reader.LocalName == "lim" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "lim" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
 				{		
 					limit = new Limit(reader); 
 				}
-				else if(reader.LocalName == "upperLimitPr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "upperLimitPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
 				{
 					// This replaces the default properties instance, so formatting is taken only
 					// from the upperLimitPr element and nothing set before parsing survives.
@@ -363,12 +362,12 @@ namespace Independentsoft.Office.Word.Math
 		
 				// A self-closing upperLimit has no end tag. Without the IsEmptyElement test, the
 				// loop would read on into the following siblings.
-				if(reader.LocalName == "upperLimit" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+				if(reader.XmlReader.LocalName == "upperLimit" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				reader.Read();					 
+				reader.XmlReader.Read();					 
 			}
 		}
 

@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using Independentsoft.Office.Word.Fonts;
-using Independentsoft.Office.Word.RunProperties;
 
 namespace Independentsoft.Office.Word.Math
 {
@@ -321,23 +320,23 @@ namespace Independentsoft.Office.Word.Math
 		/// </summary>
 		internal UpperLimitProperties(InternalXmlReader reader)
 		{	
-			while(!(reader.LocalName == "upperLimitPr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.NodeType == XmlNodeType.EndElement) && !reader.EOF)
+			while(!(reader.XmlReader.LocalName == "upperLimitPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.NodeType == XmlNodeType.EndElement) && !reader.XmlReader.EOF)
 			{		
 				// A later ctrlPr replaces an earlier one. Any other child element is passed over
 				// without being read into this object.
-				if(reader.LocalName == "ctrlPr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.IsStartElement())
+				if(reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
 				{
 					properties = new ControlProperties(reader);
 				}				
 		
 				// The IsEmptyElement test covers a self-closing upperLimitPr, which has no end tag
 				// to wait for.
-				if(reader.LocalName == "upperLimitPr" && reader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (reader.NodeType == XmlNodeType.EndElement  || reader.IsEmptyElement))
+				if(reader.XmlReader.LocalName == "upperLimitPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && (reader.XmlReader.NodeType == XmlNodeType.EndElement  || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
 
-				reader.Read();					 
+				reader.XmlReader.Read();					 
 			}
 		}
 

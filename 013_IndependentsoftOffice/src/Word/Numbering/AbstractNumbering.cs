@@ -39,7 +39,7 @@ namespace Independentsoft.Office.Word.Numbering
         {
             string elementName = StringTable.Get(35544);
 
-            string idValue = stream.XmlReader.GetAttribute(StringTable.Get(35540), Util.WordNamespace);
+            string idValue = stream.XmlReader.GetAttribute(StringTable.Get(35540), Namespace.W);
 
             if (idValue != null && idValue.Length > 0)
             {
@@ -50,47 +50,47 @@ namespace Independentsoft.Office.Word.Numbering
             {
                 // The level constructor consumes its own subtree, so the reader comes back
                 // positioned inside this element.
-                if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35494) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
+                if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35494) && stream.XmlReader.NamespaceURI == Namespace.W)
                 {
                     NumberingLevel level = new NumberingLevel(stream);
                     levelList.Add(level);
                 }
-                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35514) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35514) && stream.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // Each of these child elements stores its value in the same attribute; a
                     // repeated child overwrites the earlier value.
-                    styleName = stream.XmlReader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                    styleName = stream.XmlReader.GetAttribute(StringTable.Get(31360), Namespace.W);
                 }
-                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35504) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35504) && stream.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    parentID = stream.XmlReader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                    parentID = stream.XmlReader.GetAttribute(StringTable.Get(31360), Namespace.W);
                 }
-                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(28655) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(28655) && stream.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    name = stream.XmlReader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                    name = stream.XmlReader.GetAttribute(StringTable.Get(31360), Namespace.W);
                 }
-                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35467) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35467) && stream.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    styleReference = stream.XmlReader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                    styleReference = stream.XmlReader.GetAttribute(StringTable.Get(31360), Namespace.W);
                 }
-                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35462) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35462) && stream.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    templateCode = stream.XmlReader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                    templateCode = stream.XmlReader.GetAttribute(StringTable.Get(31360), Namespace.W);
                 }
-                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35481) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35481) && stream.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string value = stream.XmlReader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                    string value = stream.XmlReader.GetAttribute(StringTable.Get(31360), Namespace.W);
 
                     // An empty value keeps MultiLevelType.None, which ToString then omits.
                     if (value != null && value.Length > 0)
                     {
-                        multiLevelType = EnumUtil.ParseMultiLevelType(value);
+                        multiLevelType = EnumHelper.GetMultiLevelType(value);
                     }
                 }
 
                 // The end check runs after child handling so a self-closing outer element stops on
                 // the first pass.
-                if (stream.XmlReader.LocalName == elementName && stream.XmlReader.NamespaceURI == Util.WordNamespace)
+                if (stream.XmlReader.LocalName == elementName && stream.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (stream.XmlReader.NodeType == XmlNodeType.EndElement || stream.XmlReader.IsEmptyElement)
                     {
@@ -141,33 +141,33 @@ namespace Independentsoft.Office.Word.Numbering
 
             if (parentID != null)
             {
-                result += StringTable.Get(35400) + Util.Encode(parentID) + StringTable.Get(26786);
+                result += StringTable.Get(35400) + Util.EncodeEscapeCharacters(parentID) + StringTable.Get(26786);
             }
 
             // None is the default and means "not set", so it is never written.
             if (multiLevelType != MultiLevelType.None)
             {
-                result += StringTable.Get(35416) + EnumUtil.GetMultiLevelTypeValue(multiLevelType) + StringTable.Get(26786);
+                result += StringTable.Get(35416) + EnumHelper.GetString(multiLevelType) + StringTable.Get(26786);
             }
 
             if (templateCode != null)
             {
-                result += StringTable.Get(35366) + Util.Encode(templateCode) + StringTable.Get(26786);
+                result += StringTable.Get(35366) + Util.EncodeEscapeCharacters(templateCode) + StringTable.Get(26786);
             }
 
             if (name != null)
             {
-                result += StringTable.Get(17389) + Util.Encode(name) + StringTable.Get(26786);
+                result += StringTable.Get(17389) + Util.EncodeEscapeCharacters(name) + StringTable.Get(26786);
             }
 
             if (styleName != null)
             {
-                result += StringTable.Get(35382) + Util.Encode(styleName) + StringTable.Get(26786);
+                result += StringTable.Get(35382) + Util.EncodeEscapeCharacters(styleName) + StringTable.Get(26786);
             }
 
             if (styleReference != null)
             {
-                result += StringTable.Get(35353) + Util.Encode(styleReference) + StringTable.Get(26786);
+                result += StringTable.Get(35353) + Util.EncodeEscapeCharacters(styleReference) + StringTable.Get(26786);
             }
 
             for (int i = 0; i < levelList.Count; i++)

@@ -12,6 +12,14 @@ namespace Independentsoft.Office.Word.Numbering
     [Serializable]
     public class InsertedNumberingProperties : TrackChange
     {
+        /// <summary>
+        /// True when the markup is what an instance with no settings writes, so callers can leave it out.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == new InsertedNumberingProperties().ToString();
+        }
+
         public InsertedNumberingProperties()
         {
         }
@@ -29,9 +37,9 @@ namespace Independentsoft.Office.Word.Numbering
         {
             string elementName = StringTable.Get(31697);
 
-            Author = stream.XmlReader.GetAttribute(StringTable.Get(30230), Util.WordNamespace);
-            string date = stream.XmlReader.GetAttribute(StringTable.Get(30694), Util.WordNamespace);
-            string id = stream.XmlReader.GetAttribute(StringTable.Get(31210), Util.WordNamespace);
+            Author = stream.XmlReader.GetAttribute(StringTable.Get(30230), Namespace.W);
+            string date = stream.XmlReader.GetAttribute(StringTable.Get(30694), Namespace.W);
+            string id = stream.XmlReader.GetAttribute(StringTable.Get(31210), Namespace.W);
 
             // An empty date leaves the default, which ToString reads as "no date".
             if (date != null && date.Length > 0)
@@ -46,7 +54,7 @@ namespace Independentsoft.Office.Word.Numbering
 
             while (true)
             {
-                if (stream.XmlReader.LocalName == elementName && stream.XmlReader.NamespaceURI == Util.WordNamespace)
+                if (stream.XmlReader.LocalName == elementName && stream.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (stream.XmlReader.NodeType == XmlNodeType.EndElement || stream.XmlReader.IsEmptyElement)
                     {
@@ -74,7 +82,7 @@ namespace Independentsoft.Office.Word.Numbering
 
             if (Author != null)
             {
-                attributes += StringTable.Get(30713) + Util.Encode(Author) + StringTable.Get(24950);
+                attributes += StringTable.Get(30713) + Util.EncodeEscapeCharacters(Author) + StringTable.Get(24950);
             }
 
             if (ID > -1)

@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Word.Numbering
         {
             string elementName = StringTable.Get(51496);
 
-            string idValue = stream.XmlReader.GetAttribute(StringTable.Get(35740), Util.WordNamespace);
+            string idValue = stream.XmlReader.GetAttribute(StringTable.Get(35740), Namespace.W);
 
             if (idValue != null && idValue.Length > 0)
             {
@@ -44,23 +44,23 @@ namespace Independentsoft.Office.Word.Numbering
             {
                 // The abstract definition reference is a child element here, not an attribute; a
                 // repeated child overwrites it, and an empty value keeps -1.
-                if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35540) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
+                if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35540) && stream.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string value = stream.XmlReader.GetAttribute(StringTable.Get(31360), Util.WordNamespace);
+                    string value = stream.XmlReader.GetAttribute(StringTable.Get(31360), Namespace.W);
 
                     if (value != null && value.Length > 0)
                     {
                         abstractNumberingID = Util.ParseInt(value);
                     }
                 }
-                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35734) && stream.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (stream.XmlReader.IsStartElement() && stream.XmlReader.LocalName == StringTable.Get(35734) && stream.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // The override constructor reads its own subtree before this loop continues.
                     NumberingLevelOverride levelOverride = new NumberingLevelOverride(stream);
                     numberingLevelOverrideList.Add(levelOverride);
                 }
 
-                if (stream.XmlReader.LocalName == elementName && stream.XmlReader.NamespaceURI == Util.WordNamespace)
+                if (stream.XmlReader.LocalName == elementName && stream.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (stream.XmlReader.NodeType == XmlNodeType.EndElement || stream.XmlReader.IsEmptyElement)
                     {

@@ -30,7 +30,7 @@ namespace Independentsoft.Office.Word.Numbering
 		{
 		}
 
-        internal NumberingDefinitions(byte[] buffer, OpenXmlPackage package)
+        internal NumberingDefinitions(byte[] buffer, Relationship package)
         {
             Parse(buffer, package);
         }
@@ -40,7 +40,7 @@ namespace Independentsoft.Office.Word.Numbering
         /// abstractNum, numPicBullet and numIdMacAtCleanup. Each child constructor is expected to
         /// consume its own subtree, so nested elements of the same name are not picked up twice.
         /// </summary>
-        private void Parse(byte[] buffer, OpenXmlPackage package)
+        private void Parse(byte[] buffer, Relationship package)
         {
             using (MemoryStream stream = new MemoryStream(buffer))
             {
@@ -48,37 +48,37 @@ namespace Independentsoft.Office.Word.Numbering
 
                 // The root check runs once before the loop because Read() below advances past the
                 // current node.
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numbering" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numbering" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     ignorable = reader.XmlReader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
                 }
 
                 while (reader.XmlReader.Read())
                 {
-                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "num" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "num" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         NumberingDefinitionInstance item = new NumberingDefinitionInstance(reader);
                         numberings.Add(item);
                         continue;
                     }
 
-                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "abstractNum" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "abstractNum" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         AbstractNumbering item = new AbstractNumbering(reader);
                         abstractNumberings.Add(item);
                         continue;
                     }
 
-                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numPicBullet" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numPicBullet" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         NumberingPictureSymbol item = new NumberingPictureSymbol(reader);
                         pictures.Add(item);
                         continue;
                     }
 
-                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numIdMacAtCleanup" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numIdMacAtCleanup" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (valueString != null)
                         {
@@ -139,7 +139,7 @@ namespace Independentsoft.Office.Word.Numbering
 
             if(ignorable != null)
             {
-               builder.Append(" mc:Ignorable=\"" + XmlConverter.ToString((XmlConverter.ToStringValue(ignorable, true))) + "\"");
+               builder.Append(" mc:Ignorable=\"" + Util.EncodeEscapeCharacters(Util.RemoveXmlns(ignorable, true)) + "\"");
             }
 
             builder.Append(">");

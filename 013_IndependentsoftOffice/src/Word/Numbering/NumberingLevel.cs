@@ -57,10 +57,10 @@ namespace Independentsoft.Office.Word.Numbering
 
             // Attributes are read before the loop because the reader is still positioned on the
             // lvl start tag.
-            templateCode = reader.XmlReader.GetAttribute("tplc", Namespace.wordprocessingml);
+            templateCode = reader.XmlReader.GetAttribute("tplc", Namespace.W);
 
-            string ilvlString = reader.XmlReader.GetAttribute("ilvl", Namespace.wordprocessingml);
-            string tentativeString = reader.XmlReader.GetAttribute("tentative", Namespace.wordprocessingml);
+            string ilvlString = reader.XmlReader.GetAttribute("ilvl", Namespace.W);
+            string tentativeString = reader.XmlReader.GetAttribute("tentative", Namespace.W);
 
             if (ilvlString != null)
             {
@@ -74,7 +74,7 @@ namespace Independentsoft.Office.Word.Numbering
             {
                 // A tentative attribute that is present but false becomes Off, not False, so it is
                 // written back as "0".
-                if (OnOffValue.Parse(tentativeString))
+                if (Util.ParseBoolean(tentativeString))
                 {
                     tentative = ExtendedBoolean.True;
                 }
@@ -91,13 +91,13 @@ namespace Independentsoft.Office.Word.Numbering
             {
                 if(reader.XmlReader.IsStartElement())
                 {
-                    if (reader.XmlReader.LocalName == "isLgl" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                    if (reader.XmlReader.LocalName == "isLgl" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (valueString != null)
                         {
-                            if (OnOffValue.Parse(valueString))
+                            if (Util.ParseBoolean(valueString))
                             {
                                 useArabic = ExtendedBoolean.True;
                             }
@@ -112,17 +112,17 @@ namespace Independentsoft.Office.Word.Numbering
                             useArabic = ExtendedBoolean.True;
                         }
                     }
-                    else if (reader.XmlReader.LocalName == "legacy" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "legacy" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string legacyString = reader.XmlReader.GetAttribute("legacy", Namespace.wordprocessingml);
-                        string legacyIndentString = reader.XmlReader.GetAttribute("legacyIndent", Namespace.wordprocessingml);
-                        string legacySpaceString = reader.XmlReader.GetAttribute("legacySpace", Namespace.wordprocessingml);
+                        string legacyString = reader.XmlReader.GetAttribute("legacy", Namespace.W);
+                        string legacyIndentString = reader.XmlReader.GetAttribute("legacyIndent", Namespace.W);
+                        string legacySpaceString = reader.XmlReader.GetAttribute("legacySpace", Namespace.W);
 
                         legacyLevel = new LegacyNumberingLevel();
 
                         if (legacyString != null && legacyString.Length > 0)
                         {
-                            if (OnOffValue.Parse(legacyString))
+                            if (Util.ParseBoolean(legacyString))
                             {
                                 legacyLevel.UseLegacy = ExtendedBoolean.True;
                             }
@@ -154,9 +154,9 @@ namespace Independentsoft.Office.Word.Numbering
                             }
                         }
                     }
-                    else if (reader.XmlReader.LocalName == "jc" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "jc" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (valueString != null)
                         {
@@ -164,13 +164,13 @@ namespace Independentsoft.Office.Word.Numbering
                             {
                                 // This reads jc, while ToString writes lvlJc, so the element name
                                 // changes on a round trip.
-                                justification = XmlConverter.ToHorizontalAlignmentType(valueString);
+                                justification = JavaConversions.toAlignment(valueString);
                             }
                         }
                     }
-                    else if (reader.XmlReader.LocalName == "lvlPicBulletId" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "lvlPicBulletId" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (valueString != null)
                         {
@@ -180,9 +180,9 @@ namespace Independentsoft.Office.Word.Numbering
                             }
                         }
                     }
-                    else if (reader.XmlReader.LocalName == "lvlRestart" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "lvlRestart" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (valueString != null)
                         {
@@ -192,9 +192,9 @@ namespace Independentsoft.Office.Word.Numbering
                             }
                         }
                     }
-                    else if (reader.XmlReader.LocalName == "start" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "start" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (valueString != null)
                         {
@@ -204,17 +204,17 @@ namespace Independentsoft.Office.Word.Numbering
                             }
                         }
                     }
-                    else if (reader.XmlReader.LocalName == "lvlText" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "lvlText" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string nullString = reader.XmlReader.GetAttribute("null", Namespace.wordprocessingml);
-                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
+                        string nullString = reader.XmlReader.GetAttribute("null", Namespace.W);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         text = new NumberingLevelText();
 
                         // A missing or empty null attribute is stored as IsNull True.
                         if (nullString != null && nullString.Length > 0)
                         {
-                            if (OnOffValue.Parse(nullString))
+                            if (Util.ParseBoolean(nullString))
                             {
                                 text.IsNull = ExtendedBoolean.True;
                             }
@@ -233,9 +233,9 @@ namespace Independentsoft.Office.Word.Numbering
                             text.Text = valueString;
                         }
                     }
-                    else if (reader.XmlReader.LocalName == "numFmt" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "numFmt" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.W);
                         // Sets the flag before val is checked, so an empty numFmt still marks the
                         // level.
                         isLegalNumberingStyle = true;
@@ -244,13 +244,13 @@ namespace Independentsoft.Office.Word.Numbering
                         {
                             if (valueString.Length > 0)
                             {
-                                format = XmlConverter.ToNumberingFormat(valueString);
+                                format = bv.ParseNumberingFormat(valueString);
                             }
                         }
                     }
-                    else if (reader.XmlReader.LocalName == "suff" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "suff" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (valueString != null)
                         {
@@ -260,9 +260,9 @@ namespace Independentsoft.Office.Word.Numbering
                             }
                         }
                     }
-                    else if (reader.XmlReader.LocalName == "pStyle" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "pStyle" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.wordprocessingml);
+                        string valueString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (valueString != null)
                         {
@@ -272,13 +272,13 @@ namespace Independentsoft.Office.Word.Numbering
                             }
                         }
                     }
-                    else if (reader.XmlReader.LocalName == "pPr" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "pPr" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         // Child readers for pPr and rPr advance the reader themselves. The end
                         // check below then sees whatever node they stop on.
                         paragraphProperties = new ParagraphProperties(reader);
                     }
-                    else if (reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml)
+                    else if (reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
                         runProperties = new RunProperties(reader);
                     }
@@ -286,7 +286,7 @@ namespace Independentsoft.Office.Word.Numbering
 
                 // This check also runs when the node is a start element. An empty lvl start tag
                 // stops the loop at once, and a nested lvl tag would stop it too.
-                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.wordprocessingml && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -352,7 +352,7 @@ namespace Independentsoft.Office.Word.Numbering
 
             if (templateCode != null)
             {
-                buffer += " w:tplc=\"" + XmlConverter.ToString(templateCode) + "\"";
+                buffer += " w:tplc=\"" + Util.EncodeEscapeCharacters(templateCode) + "\"";
             }
 
             // Only Off and True are written; False leaves the attribute out.
@@ -379,7 +379,7 @@ namespace Independentsoft.Office.Word.Numbering
             // format None writes the None string from the converter.
             if (isLegalNumberingStyle == true || format != NumberingFormat.None)
             {
-                lvlXml = lvlXml + "<w:numFmt w:val=\"" + XmlConverter.ToNumberingFormatString(format) + "\"/>";
+                lvlXml = lvlXml + "<w:numFmt w:val=\"" + bv.FormatNumberingFormat(format) + "\"/>";
             }
 
             if (restart > -1)
@@ -389,7 +389,7 @@ namespace Independentsoft.Office.Word.Numbering
 
             if (paragraphStyleName != null)
             {
-                lvlXml = lvlXml + "<w:pStyle w:val=\"" + XmlConverter.ToString(paragraphStyleName) + "\"/>";
+                lvlXml = lvlXml + "<w:pStyle w:val=\"" + Util.EncodeEscapeCharacters(paragraphStyleName) + "\"/>";
             }
 
             if (useArabic != ExtendedBoolean.False)
@@ -407,7 +407,7 @@ namespace Independentsoft.Office.Word.Numbering
 
             if (suffix != null)
             {
-                lvlXml = lvlXml + "<w:suff w:val=\"" + XmlConverter.ToString(suffix) + "\"/>";
+                lvlXml = lvlXml + "<w:suff w:val=\"" + Util.EncodeEscapeCharacters(suffix) + "\"/>";
             }
 
             if (text != null)
@@ -427,7 +427,7 @@ namespace Independentsoft.Office.Word.Numbering
 
             if (justification != HorizontalAlignmentType.None)
             {
-                lvlXml = lvlXml + "<w:lvlJc w:val=\"" + XmlConverter.ToString(justification) + "\"/>";
+                lvlXml = lvlXml + "<w:lvlJc w:val=\"" + JavaConversions.toString(justification) + "\"/>";
             }
 
             // Property blocks that serialize to empty markup are dropped, so default instances add

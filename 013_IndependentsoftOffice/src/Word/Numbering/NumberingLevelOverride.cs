@@ -30,11 +30,11 @@ namespace Independentsoft.Office.Word.Numbering
         {
             string endTag = "lvlOverride";
 
-            string val = reader.XmlReader.GetAttribute("ilvl", Namespace.Word);
+            string val = reader.XmlReader.GetAttribute("ilvl", Namespace.W);
 
             if (val != null && val.Length > 0)
             {
-                this.id = OpenXmlConvert.ToInt32(val);
+                this.id = Util.ParseInt(val);
             }
 
             // The loop runs until the matching end tag, or until the start tag itself is empty. If
@@ -42,27 +42,27 @@ namespace Independentsoft.Office.Word.Numbering
             // never exits.
             while (true)
             {
-                if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "lvl") && (reader.XmlReader.NamespaceURI == Namespace.Word))
+                if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "lvl") && (reader.XmlReader.NamespaceURI == Namespace.W))
                 {
                     this.level = new NumberingLevel(reader);
                 }                
-                else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "startOverride") && (reader.XmlReader.NamespaceURI == Namespace.Word))
+                else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "startOverride") && (reader.XmlReader.NamespaceURI == Namespace.W))
                 {
-                    string startString = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                    string startString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (startString != null && startString.Length > 0)
                     {
-                        this.start = OpenXmlConvert.ToInt32(startString);
+                        this.start = Util.ParseInt(startString);
                     }
                 }
 
                 // The empty-element check is needed because a self-closing lvlOverride produces no
                 // EndElement node.
-                if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.Word && reader.XmlReader.NodeType == XmlNodeType.EndElement)
+                if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.Word && reader.XmlReader.IsEmptyElement == true)
+                else if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsEmptyElement == true)
                 {
                     break;
                 }

@@ -62,7 +62,7 @@ namespace Independentsoft.Office.Word.Numbering
             // A null text writes a bare <w:lvlText />. An empty string writes w:val="".
             if (text != null)
             {
-                str = str + " w:val=\"" + OpenXmlConvert.EncodeToXml(text) + "\"";
+                str = str + " w:val=\"" + Util.EncodeEscapeCharacters(text) + "\"";
             }
 
             return "<w:lvlText" + str + " />";

@@ -27,18 +27,18 @@ namespace Independentsoft.Office.Word.Numbering
 
             // The val attribute is read before the loop because Read moves the reader off the
             // start tag.
-            string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
             if (val != null && val.Length > 0)
             {
-                this.id = OpenXmlConvert.ToInt32(val);
+                this.id = Util.ParseInt(val);
             }
 
             while (true)
             {
                 // The IsStartElement check skips the closing pict tag, so that tag does not create
                 // a second VmlObject.
-                if (reader.XmlReader.LocalName == "pict" && reader.XmlReader.NamespaceURI == Namespace.Word)
+                if (reader.XmlReader.LocalName == "pict" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.IsStartElement())
                     {
@@ -48,11 +48,11 @@ namespace Independentsoft.Office.Word.Numbering
 
                 // This loop stops at the lvlPicBulletId end tag, or right away if that tag is
                 // self-closing.
-                if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.Word && reader.XmlReader.NodeType == XmlNodeType.EndElement)
+                if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.Word && reader.XmlReader.IsEmptyElement == true)
+                else if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsEmptyElement == true)
                 {
                     break;
                 }

@@ -45,42 +45,42 @@ namespace Independentsoft.Office.Word.Numbering
 
             while (true)
             {
-                if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "ilvl") && (reader.XmlReader.NamespaceURI == Namespace.Word))
+                if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "ilvl") && (reader.XmlReader.NamespaceURI == Namespace.W))
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     // An empty or missing val leaves the field at -1, so that element is dropped
                     // on output.
                     if (val != null && val.Length > 0)
                     {
-                        this.numberingLevelID = OpenXmlConvert.ToInt32(val);
+                        this.numberingLevelID = Util.ParseInt(val);
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "numId") && (reader.XmlReader.NamespaceURI == Namespace.Word))
+                else if (reader.XmlReader.IsStartElement() && (reader.XmlReader.LocalName == "numId") && (reader.XmlReader.NamespaceURI == Namespace.W))
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Namespace.Word);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
-                        this.numberingID = OpenXmlConvert.ToInt32(val);
+                        this.numberingID = Util.ParseInt(val);
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.Word)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     insertedNumberingProperties = new InsertedNumberingProperties(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numberingChange" && reader.XmlReader.NamespaceURI == Namespace.Word)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numberingChange" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     previousParagraphNumberingProperties = new PreviousParagraphNumberingProperties(reader);
                 }
 
                 // The loop ends at the numPr end tag. It also ends at once when numPr is
                 // self-closing, in which case the fields keep their defaults.
-                if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.Word && reader.XmlReader.NodeType == XmlNodeType.EndElement)
+                if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.Word && reader.XmlReader.IsEmptyElement == true)
+                else if (reader.XmlReader.LocalName == endTag && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsEmptyElement == true)
                 {
                     break;
                 }
@@ -176,7 +176,7 @@ namespace Independentsoft.Office.Word.Numbering
 
             string insXml = insertedNumberingProperties.ToString();
 
-            if (!InsertedNumberingProperties.IsNullOrEmpty(insXml))
+            if (!InsertedNumberingProperties.IsEmpty(insXml))
             {
                 str = str + insXml;
             }

@@ -26,10 +26,10 @@ namespace Independentsoft.Office.Word.Numbering
 
             // The attributes are read before the loop, while the reader is still on the start
             // element.
-            string author = reader.XmlReader.GetAttribute("author", Namespace.Word);
-            string original = reader.XmlReader.GetAttribute("original", Namespace.Word);
-            string date = reader.XmlReader.GetAttribute("date", Namespace.Word);
-            string idString = reader.XmlReader.GetAttribute("id", Namespace.Word);
+            string author = reader.XmlReader.GetAttribute("author", Namespace.W);
+            string original = reader.XmlReader.GetAttribute("original", Namespace.W);
+            string date = reader.XmlReader.GetAttribute("date", Namespace.W);
+            string idString = reader.XmlReader.GetAttribute("id", Namespace.W);
 
             this.Author = author;
             this.Original = original;
@@ -43,16 +43,16 @@ namespace Independentsoft.Office.Word.Numbering
 
             if (idString != null && idString.Length > 0)
             {
-                this.ID = OpenXmlConvert.ToInt32(idString);
+                this.ID = Util.ParseInt(idString);
             }
 
             while (true)
             {
-                if ((reader.XmlReader.LocalName == endTag) && (reader.XmlReader.NamespaceURI == Namespace.Word) && (reader.XmlReader.NodeType == XmlNodeType.EndElement))
+                if ((reader.XmlReader.LocalName == endTag) && (reader.XmlReader.NamespaceURI == Namespace.W) && (reader.XmlReader.NodeType == XmlNodeType.EndElement))
                 {
                     break;
                 }
-                else if ((reader.XmlReader.LocalName == endTag) && (reader.XmlReader.NamespaceURI == Namespace.Word) && (reader.XmlReader.IsEmptyElement == true))
+                else if ((reader.XmlReader.LocalName == endTag) && (reader.XmlReader.NamespaceURI == Namespace.W) && (reader.XmlReader.IsEmptyElement == true))
                 {
                     break;
                 }
@@ -81,12 +81,12 @@ namespace Independentsoft.Office.Word.Numbering
             {
                 // Only the author attribute has no leading space. If it is missing, the output
                 // starts with the space that comes before the next attribute.
-                str = str + "w:author=\"" + OpenXmlConvert.EncodeToXml(Author) + "\"";
+                str = str + "w:author=\"" + Util.EncodeEscapeCharacters(Author) + "\"";
             }
 
             if (Original != null)
             {
-                str = str + " w:original=\"" + OpenXmlConvert.EncodeToXml(Original) + "\"";
+                str = str + " w:original=\"" + Util.EncodeEscapeCharacters(Original) + "\"";
             }
 
             if (ID > -1)

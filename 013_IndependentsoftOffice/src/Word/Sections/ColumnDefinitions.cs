@@ -29,11 +29,11 @@ namespace Independentsoft.Office.Word.Sections
 			string elementName = "cols";
 			// An attribute present with a false value is stored as Off rather than False, so it is
 			// written back as "0" instead of being dropped.
-			string value = r.XmlReader.GetAttribute("equalWidth", XmlUtil.WordNamespace);
+			string value = r.XmlReader.GetAttribute("equalWidth", Namespace.W);
 
 			if (value != null) 
 			{
-				if (OnOffConverter.ToBoolean(value) == true) 
+				if (Util.ParseBoolean(value) == true) 
 				{
 					equalWidth = ExtendedBoolean.True;
 				}
@@ -43,19 +43,19 @@ namespace Independentsoft.Office.Word.Sections
 				}
 			}
 
-			string numberValue = r.XmlReader.GetAttribute("num", XmlUtil.WordNamespace);
+			string numberValue = r.XmlReader.GetAttribute("num", Namespace.W);
 
 			if (numberValue != null && numberValue.Length > 0) 
 			{
 				// An empty attribute is treated like a missing one and leaves the -1 default.
-				columnCount = XmlUtil.ToInt32(numberValue);	
+				columnCount = Util.ParseInt(numberValue);	
 			}
 
-			string separatorValue = r.XmlReader.GetAttribute("sep", XmlUtil.WordNamespace);
+			string separatorValue = r.XmlReader.GetAttribute("sep", Namespace.W);
 
 			if (separatorValue != null) 
 			{
-				if (OnOffConverter.ToBoolean(separatorValue) == true) 
+				if (Util.ParseBoolean(separatorValue) == true) 
 				{
 					drawLineSeparator = ExtendedBoolean.True;
 				}
@@ -65,40 +65,40 @@ namespace Independentsoft.Office.Word.Sections
 				}
 			}
 
-			string spaceValue = r.XmlReader.GetAttribute("space", XmlUtil.WordNamespace);
+			string spaceValue = r.XmlReader.GetAttribute("space", Namespace.W);
 
 			if (spaceValue != null && spaceValue.Length > 0) 
 			{
-				space = XmlUtil.ToInt32(spaceValue);	
+				space = Util.ParseInt(spaceValue);	
 			}
 
 			// The reader stays on the cols element for the first pass, so the loop runs before any
 			// Read. It stops at the matching end tag, or at once when cols is self-closing.
 			for( ; ; r.XmlReader.Read() ) 
 			{
-				if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "col" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
+				if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "col" && r.XmlReader.NamespaceURI == Namespace.W) 
 				{
-					string width = r.XmlReader.GetAttribute("w", XmlUtil.WordNamespace);
+					string width = r.XmlReader.GetAttribute("w", Namespace.W);
 					// This local shadows the space field; it is the gap after a single column, not
 					// the section-wide spacing.
-					string space = r.XmlReader.GetAttribute("space", XmlUtil.WordNamespace);
+					string space = r.XmlReader.GetAttribute("space", Namespace.W);
 
 					SingleColumn column = new SingleColumn();
 
 					if (width != null && width.Length > 0) 
 					{
-						column.Width = XmlUtil.ToInt32(width);
+						column.Width = Util.ParseInt(width);
 					}
 
 					if (space != null && space.Length > 0) 
 					{
-						column.Space = XmlUtil.ToInt32(space);
+						column.Space = Util.ParseInt(space);
 					}
 
 					columns.Add(column);
 				}
 
-				if (r.XmlReader.LocalName == elementName && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
+				if (r.XmlReader.LocalName == elementName && r.XmlReader.NamespaceURI == Namespace.W)
 				{
 					if (r.XmlReader.NodeType == XmlNodeType.EndElement)
 					{

@@ -36,9 +36,9 @@ namespace Independentsoft.Office.Word.Sections
 		{
 			string elementName = "docGrid";
 
-			string charSpaceValue = r.XmlReader.GetAttribute("charSpace", XmlUtil.WordNamespace);
-			string linePitchValue = r.XmlReader.GetAttribute("linePitch", XmlUtil.WordNamespace);
-			string typeValue = r.XmlReader.GetAttribute("type", XmlUtil.WordNamespace);
+			string charSpaceValue = r.XmlReader.GetAttribute("charSpace", Namespace.W);
+			string linePitchValue = r.XmlReader.GetAttribute("linePitch", Namespace.W);
+			string typeValue = r.XmlReader.GetAttribute("type", Namespace.W);
 
 			if (charSpaceValue != null && charSpaceValue.Length > 0) 
 			{
@@ -53,14 +53,14 @@ namespace Independentsoft.Office.Word.Sections
 
 			if (typeValue != null && typeValue.Length > 0) 
 			{
-				type = Util.ToDocumentGridType(typeValue);
+				type = global::bv.ParseDocumentGridType(typeValue);
 			}
 
 			// Skips any content until the matching end tag, or stops at once on a self-closing
 			// docGrid, leaving the reader on the element.
 			for( ; ; r.XmlReader.Read() ) 
 			{
-				if (r.XmlReader.LocalName == elementName && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
+				if (r.XmlReader.LocalName == elementName && r.XmlReader.NamespaceURI == Namespace.W)
 				{
 					if (r.XmlReader.NodeType == XmlNodeType.EndElement)
 					{
@@ -103,7 +103,7 @@ namespace Independentsoft.Office.Word.Sections
 
 			if (type != DocumentGridType.None)
 			{
-				value = value + " w:type=\"" + Util.ToString(type) + "\"";
+				value = value + " w:type=\"" + global::bv.DocumentGridTypeToString(type) + "\"";
 			}
 
 			// Always written as a self-closing element.

@@ -8,6 +8,14 @@ namespace Independentsoft.Office.Word.Sections
 	/// </summary>
 	public class LineNumberingSettings
 	{
+		/// <summary>
+		/// True when the markup is what an instance with no settings writes, so callers can leave it out.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || xml.Length == 0 || xml == new LineNumberingSettings().ToString();
+		}
+
 		private int countBy = -1;
 		private int distance = -1;
 		private LineNumberRestart restart = LineNumberRestart.None;
@@ -26,37 +34,37 @@ namespace Independentsoft.Office.Word.Sections
 		{
 			string elementName = "lnNumType";
 
-			string countByValue = r.XmlReader.GetAttribute("countBy", XmlUtil.WordNamespace);
-			string distanceValue = r.XmlReader.GetAttribute("distance", XmlUtil.WordNamespace);
-			string restartValue = r.XmlReader.GetAttribute("restart", XmlUtil.WordNamespace);
-			string startValue = r.XmlReader.GetAttribute("start", XmlUtil.WordNamespace);
+			string countByValue = r.XmlReader.GetAttribute("countBy", Namespace.W);
+			string distanceValue = r.XmlReader.GetAttribute("distance", Namespace.W);
+			string restartValue = r.XmlReader.GetAttribute("restart", Namespace.W);
+			string startValue = r.XmlReader.GetAttribute("start", Namespace.W);
 
 			if (countByValue != null && countByValue.Length > 0) 
 			{
 				// Empty attributes are ignored, so they keep the -1 default.
-				countBy = XmlUtil.ToInt32(countByValue);
+				countBy = Util.ParseInt(countByValue);
 			}
 
 			if (distanceValue != null && distanceValue.Length > 0) 
 			{
-				distance = XmlUtil.ToInt32(distanceValue);
+				distance = Util.ParseInt(distanceValue);
 			}
 
 			if (restartValue != null && restartValue.Length > 0) 
 			{
-				restart = Util.ToLineNumberRestart(restartValue);
+				restart = global::bv.ParseLineNumberRestart(restartValue);
 			}
 
 			if (startValue != null && startValue.Length > 0) 
 			{
-				start = XmlUtil.ToInt32(startValue);
+				start = Util.ParseInt(startValue);
 			}
 
 			// Advances only until the closing lnNumType tag, or stops at once when the element is
 			// self-closing.
 			for( ; ; r.XmlReader.Read() ) 
 			{
-				if (r.XmlReader.LocalName == elementName && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
+				if (r.XmlReader.LocalName == elementName && r.XmlReader.NamespaceURI == Namespace.W)
 				{
 					if (r.XmlReader.NodeType == XmlNodeType.EndElement)
 					{
@@ -100,7 +108,7 @@ namespace Independentsoft.Office.Word.Sections
 
 			if (restart != LineNumberRestart.None)
 			{
-				value = value + " w:restart=\"" + Util.ToString(restart) + "\"";
+				value = value + " w:restart=\"" + global::bv.LineNumberRestartToString(restart) + "\"";
 			}
 
 			if (start > -1)

@@ -30,50 +30,50 @@ namespace Independentsoft.Office.Word.Sections
 		{
 			string elementName = "pgBorders";
 
-			string displayTypeValue = r.XmlReader.GetAttribute("display", XmlUtil.WordNamespace);
-			string offsetValue = r.XmlReader.GetAttribute("offsetFrom", XmlUtil.WordNamespace);
-			string zOrderValue = r.XmlReader.GetAttribute("zOrder", XmlUtil.WordNamespace);
+			string displayTypeValue = r.XmlReader.GetAttribute("display", Namespace.W);
+			string offsetValue = r.XmlReader.GetAttribute("offsetFrom", Namespace.W);
+			string zOrderValue = r.XmlReader.GetAttribute("zOrder", Namespace.W);
 
 			if (displayTypeValue != null && displayTypeValue.Length > 0) 
 			{
-				displayType = Util.ToPageBorderDisplayType(displayTypeValue);
+				displayType = Independentsoft.Office.Enumeration.LoadPageBorderDisplayType(displayTypeValue);
 			}
 
 			if (offsetValue != null && offsetValue.Length > 0) 
 			{
-				offset = Util.ToPageBorderOffset(offsetValue);
+				offset = Independentsoft.Office.Enumeration.LoadPageBorderOffsetFrom(offsetValue);
 			}
 
 			if (zOrderValue != null && zOrderValue.Length > 0) 
 			{
-				zOrder = Util.ToPageBorderZOrder(zOrderValue);
+				zOrder = Independentsoft.Office.Enumeration.LoadPageBorderZOrder(zOrderValue);
 			}
 
 			// The first pass looks at pgBorders itself, which matches none of the edge names,
 			// before any Read.
 			for( ; ; r.XmlReader.Read() ) 
 			{
-				if (r.XmlReader.IsStartElement() == true && r.XmlReader.LocalName == "top" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
+				if (r.XmlReader.IsStartElement() == true && r.XmlReader.LocalName == "top" && r.XmlReader.NamespaceURI == Namespace.W) 
 				{
 					// A repeated edge element replaces the earlier one, so the last one read wins.
 					topBorder = new TopBorder(r);
 				}
-				else if (r.XmlReader.IsStartElement() == true && r.XmlReader.LocalName == "left" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
+				else if (r.XmlReader.IsStartElement() == true && r.XmlReader.LocalName == "left" && r.XmlReader.NamespaceURI == Namespace.W) 
 				{
 					leftBorder = new LeftBorder(r);
 				}
-				else if (r.XmlReader.IsStartElement() == true && r.XmlReader.LocalName == "bottom" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
+				else if (r.XmlReader.IsStartElement() == true && r.XmlReader.LocalName == "bottom" && r.XmlReader.NamespaceURI == Namespace.W) 
 				{
 					bottomBorder = new BottomBorder(r);
 				}
-				else if (r.XmlReader.IsStartElement() == true && r.XmlReader.LocalName == "right" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
+				else if (r.XmlReader.IsStartElement() == true && r.XmlReader.LocalName == "right" && r.XmlReader.NamespaceURI == Namespace.W) 
 				{
 					rightBorder = new RightBorder(r);
 				}
 
 				// Ends on the matching end tag, or at once on a self-closing pgBorders with no
 				// edges.
-				if (r.XmlReader.LocalName == elementName && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace)
+				if (r.XmlReader.LocalName == elementName && r.XmlReader.NamespaceURI == Namespace.W)
 				{
 					if (r.XmlReader.NodeType == XmlNodeType.EndElement)
 					{
@@ -130,17 +130,17 @@ namespace Independentsoft.Office.Word.Sections
 
 			if (displayType != PageBorderDisplayType.None)
 			{
-				value = value + " w:display=\"" + Util.ToString(displayType) + "\"";
+				value = value + " w:display=\"" + Independentsoft.Office.Enumeration.ToString(displayType) + "\"";
 			}
 
 			if (offset != PageBorderOffset.None)
 			{
-				value = value + " w:offsetFrom=\"" + Util.ToString(offset) + "\"";
+				value = value + " w:offsetFrom=\"" + Independentsoft.Office.Enumeration.ToString(offset) + "\"";
 			}
 
 			if (zOrder != PageBorderZOrder.None)
 			{
-				value = value + " w:zOrder=\"" + Util.ToString(zOrder) + "\"";
+				value = value + " w:zOrder=\"" + Independentsoft.Office.Enumeration.ToString(zOrder) + "\"";
 			}
 
 			// Edges are written top, left, bottom, right whatever order they were read in; an

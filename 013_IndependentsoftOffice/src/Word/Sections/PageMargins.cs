@@ -38,15 +38,15 @@ namespace Independentsoft.Office.Word.Sections
         /// missing or empty attribute keeps the field's "not set" value. A malformed number throws
         /// from Parse, and a value outside the Int32 range throws an OverflowException.
         /// </summary>
-        internal PageMargins(XmlReader reader)
+        internal PageMargins(InternalXmlReader reader)
         {
-            string bottomString = reader.GetAttribute("bottom", Namespace.WordProcessingML);
-            string footerString = reader.GetAttribute("footer", Namespace.WordProcessingML);
-            string gutterString = reader.GetAttribute("gutter", Namespace.WordProcessingML);
-            string headerString = reader.GetAttribute("header", Namespace.WordProcessingML);
-            string leftString = reader.GetAttribute("left", Namespace.WordProcessingML);
-            string rightString = reader.GetAttribute("right", Namespace.WordProcessingML);
-            string topString = reader.GetAttribute("top", Namespace.WordProcessingML);
+            string bottomString = reader.XmlReader.GetAttribute("bottom", Namespace.W);
+            string footerString = reader.XmlReader.GetAttribute("footer", Namespace.W);
+            string gutterString = reader.XmlReader.GetAttribute("gutter", Namespace.W);
+            string headerString = reader.XmlReader.GetAttribute("header", Namespace.W);
+            string leftString = reader.XmlReader.GetAttribute("left", Namespace.W);
+            string rightString = reader.XmlReader.GetAttribute("right", Namespace.W);
+            string topString = reader.XmlReader.GetAttribute("top", Namespace.W);
 
             if(bottomString != null && bottomString.Length > 0)
             {
@@ -89,13 +89,13 @@ namespace Independentsoft.Office.Word.Sections
             // caller continues after this element. Child nodes are skipped.
             while(true)
             {
-                if(reader.LocalName == "pgMar" && reader.NamespaceURI == Namespace.WordProcessingML
-                    && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if(reader.XmlReader.LocalName == "pgMar" && reader.XmlReader.NamespaceURI == Namespace.W
+                    && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

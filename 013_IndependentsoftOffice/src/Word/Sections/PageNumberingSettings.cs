@@ -10,6 +10,14 @@ namespace Independentsoft.Office.Word.Sections
     public class PageNumberingSettings
     {
         /// <summary>
+        /// True when the markup is what an instance with no settings writes, so callers can leave it out.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == new PageNumberingSettings().ToString();
+        }
+
+        /// <summary>
         /// None and -1 are the "not set" markers. ToString omits any attribute still holding its
         /// marker.
         /// </summary>
@@ -31,17 +39,17 @@ namespace Independentsoft.Office.Word.Sections
         /// of it. Missing or empty attributes keep their "not set" values, and malformed integers
         /// throw from Int32.Parse.
         /// </summary>
-        internal PageNumberingSettings(XmlReader reader)
+        internal PageNumberingSettings(InternalXmlReader reader)
         {
-            string chapterSeparatorString = reader.GetAttribute("chapSep", Namespace.WordProcessingML);
-            string chapterHeadingString     = reader.GetAttribute("chapStyle", Namespace.WordProcessingML);
-            string numberingFormatString = reader.GetAttribute("fmt", Namespace.WordProcessingML);
-            string firstPageNumberString = reader.GetAttribute("start", Namespace.WordProcessingML);
+            string chapterSeparatorString = reader.XmlReader.GetAttribute("chapSep", Namespace.W);
+            string chapterHeadingString     = reader.XmlReader.GetAttribute("chapStyle", Namespace.W);
+            string numberingFormatString = reader.XmlReader.GetAttribute("fmt", Namespace.W);
+            string firstPageNumberString = reader.XmlReader.GetAttribute("start", Namespace.W);
 
             if(chapterSeparatorString != null && chapterSeparatorString.Length > 0)
             {
                 // Conversion of the attribute text is left to ChapterSeparatorType_.Parse.
-                chapterSeparator = ChapterSeparatorType_.Parse(chapterSeparatorString);
+                chapterSeparator = bv.ParseChapterSeparatorType(chapterSeparatorString);
             }
 
             if(chapterHeadingString != null && chapterHeadingString.Length > 0)
@@ -51,7 +59,7 @@ namespace Independentsoft.Office.Word.Sections
 
             if(numberingFormatString != null && numberingFormatString.Length > 0)
             {
-                format = NumberingFormat_.Parse(numberingFormatString);
+                format = bv.ParseNumberingFormat(numberingFormatString);
             }
 
             if(firstPageNumberString != null && firstPageNumberString.Length > 0)
@@ -63,13 +71,13 @@ namespace Independentsoft.Office.Word.Sections
             // self-closing.
             while(true)
             {
-                if(reader.LocalName == "pgNumType" && reader.NamespaceURI == Namespace.WordProcessingML
-                    && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if(reader.XmlReader.LocalName == "pgNumType" && reader.XmlReader.NamespaceURI == Namespace.W
+                    && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -102,7 +110,7 @@ namespace Independentsoft.Office.Word.Sections
 
             if(chapterSeparator != ChapterSeparatorType.None)
             {
-                attributes = attributes + " w:chapSep=\"" + ChapterSeparatorType_.ToString(chapterSeparator) + "\"";
+                attributes = attributes + " w:chapSep=\"" + bv.FormatChapterSeparatorType(chapterSeparator) + "\"";
             }
 
             if(chapterHeadingStyle > -1)
@@ -112,7 +120,7 @@ namespace Independentsoft.Office.Word.Sections
 
             if(format != NumberingFormat.None)
             {
-                attributes = attributes + " w:fmt=\"" + NumberingFormat_.ToString(format) + "\"";
+                attributes = attributes + " w:fmt=\"" + bv.FormatNumberingFormat(format) + "\"";
             }
 
             // A start value of 0 is written. Negative values are treated as unset and omitted.

@@ -70,12 +70,12 @@ namespace Independentsoft.Office.Word.Sections
         /// it. Missing or empty attributes keep their "not set" values, and non-integer text throws
         /// from Int32.Parse.
         /// </summary>
-        internal PageSize(XmlReader reader)
+        internal PageSize(InternalXmlReader reader)
         {
-            string printerPaperCodeString = reader.GetAttribute("code", Namespace.WordProcessingML);
-            string heightString = reader.GetAttribute("h", Namespace.WordProcessingML);
-            string widthString       = reader.GetAttribute("w", Namespace.WordProcessingML);
-            string orientationString  = reader.GetAttribute("orient", Namespace.WordProcessingML);
+            string printerPaperCodeString = reader.XmlReader.GetAttribute("code", Namespace.W);
+            string heightString = reader.XmlReader.GetAttribute("h", Namespace.W);
+            string widthString       = reader.XmlReader.GetAttribute("w", Namespace.W);
+            string orientationString  = reader.XmlReader.GetAttribute("orient", Namespace.W);
 
             if(printerPaperCodeString != null && printerPaperCodeString.Length > 0)
             {
@@ -94,20 +94,20 @@ namespace Independentsoft.Office.Word.Sections
 
             if(orientationString != null && orientationString.Length > 0)
             {
-                orientation = PageOrientation_.Parse(orientationString);
+                orientation = bv.ParsePageOrientation(orientationString);
             }
 
             // Stops on the pgSz end tag, or on pgSz itself when it is self-closing. Any child
             // content is skipped.
             while(true)
             {
-                if(reader.LocalName == "pgSz" && reader.NamespaceURI == Namespace.WordProcessingML
-                    && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if(reader.XmlReader.LocalName == "pgSz" && reader.XmlReader.NamespaceURI == Namespace.W
+                    && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -150,7 +150,7 @@ namespace Independentsoft.Office.Word.Sections
 
             if(orientation != Independentsoft.Office.Word.Sections.PageOrientation.None)
             {
-                attributes = attributes + " w:orient=\"" + PageOrientation_.ToString(orientation) + "\"";
+                attributes = attributes + " w:orient=\"" + bv.FormatPageOrientation(orientation) + "\"";
             }
 
             // A paper code of 0 is written. Negative codes are omitted.

@@ -39,10 +39,10 @@ namespace Independentsoft.Office.Word.Sections
         /// reader to the end of it. Missing or empty attributes stay at -1, and non-integer text
         /// throws from Int32.Parse.
         /// </summary>
-        internal PaperSource(XmlReader reader)
+        internal PaperSource(InternalXmlReader reader)
         {
-            string firstString = reader.GetAttribute("first", Namespace.WordProcessingML);
-            string otherString     = reader.GetAttribute("other", Namespace.WordProcessingML);
+            string firstString = reader.XmlReader.GetAttribute("first", Namespace.W);
+            string otherString     = reader.XmlReader.GetAttribute("other", Namespace.W);
 
             if(firstString != null && firstString.Length > 0)
             {
@@ -58,13 +58,13 @@ namespace Independentsoft.Office.Word.Sections
             // self-closing.
             while(true)
             {
-                if(reader.LocalName == "paperSrc" && reader.NamespaceURI == Namespace.WordProcessingML
-                    && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if(reader.XmlReader.LocalName == "paperSrc" && reader.XmlReader.NamespaceURI == Namespace.W
+                    && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 

@@ -73,25 +73,25 @@ namespace Independentsoft.Office.Word.Sections
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {
-            string localName = Section.LocalName;
+            string localName = "sectPr";
 
-            deletionRevisionId = reader.XmlReader.GetAttribute(Section.DeletionRevisionId, Document.NamespaceUri);
-            additionRevisionId = reader.XmlReader.GetAttribute(Section.AdditionRevisionId, Document.NamespaceUri);
+            deletionRevisionId = reader.XmlReader.GetAttribute("rsidDel", Namespace.W);
+            additionRevisionId = reader.XmlReader.GetAttribute("rsidR", Namespace.W);
 
-            physicalCharacterRevisionId = reader.XmlReader.GetAttribute(Section.PhysicalCharacterRevisionId, Document.NamespaceUri);
-            propertiesRevisionId = reader.XmlReader.GetAttribute(Section.PropertiesRevisionId, Document.NamespaceUri);
+            physicalCharacterRevisionId = reader.XmlReader.GetAttribute("rsidRPr", Namespace.W);
+            propertiesRevisionId = reader.XmlReader.GetAttribute("rsidSect", Namespace.W);
 
             // The headers and footers are looked up in the shared reader context, so they must
             // already be loaded into the context document before any section is parsed. Otherwise
             // every reference is silently dropped.
-            ReaderContext context = ReaderContext.GetInstance();
+            SharedOfficeDocument context = SharedOfficeDocument.GetInstance();
 
             while (true)
             {
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == HeaderReference.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "headerReference" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string id = reader.XmlReader.GetAttribute(HeaderReference.RelationshipId, OfficeDocument.NamespaceUri);
-                    string t = reader.XmlReader.GetAttribute(HeaderReference.HeaderFooterType, Document.NamespaceUri);
+                    string id = reader.XmlReader.GetAttribute("id", Namespace.R);
+                    string t = reader.XmlReader.GetAttribute("type", Namespace.W);
 
                     // A missing or empty relationship id leaves the key null, and the ContainsKey
                     // guards below then decide whether the reference is used at all.
@@ -107,31 +107,31 @@ namespace Independentsoft.Office.Word.Sections
 
                     if (t != null && t.Length > 0)
                     {
-                        type = HeaderFooterTypeConverter.Parse(t);
+                        type = global::bv.ParseHeaderFooterType(t);
                     }
 
                     // Only Even and First get their own slots. Every other type falls through to
                     // the plain header, and a later reference of the same kind replaces an earlier
                     // one.
-                    if (type == HeaderFooterType.Even && context.Document.headers.ContainsKey(key))
+                    if (type == HeaderFooterType.Even && ((WordDocument)context.OfficeDocument).headers.ContainsKey(key))
                     {
-                        this.evenPageHeader = context.Document.headers[key];
+                        this.evenPageHeader = ((WordDocument)context.OfficeDocument).headers[key];
                     }
-                    else if (type == HeaderFooterType.First && context.Document.headers.ContainsKey(key))
+                    else if (type == HeaderFooterType.First && ((WordDocument)context.OfficeDocument).headers.ContainsKey(key))
                     {
-                        this.firstPageHeader = context.Document.headers[key];
+                        this.firstPageHeader = ((WordDocument)context.OfficeDocument).headers[key];
                     }
-                    else if (context.Document.headers.ContainsKey(key))
+                    else if (((WordDocument)context.OfficeDocument).headers.ContainsKey(key))
                     {
                         // A reference whose id is not in the document's header table is ignored,
                         // and headerReference itself is never set while parsing.
-                        this.header = context.Document.headers[key];
+                        this.header = ((WordDocument)context.OfficeDocument).headers[key];
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == FooterReference.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "footerReference" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string id = reader.XmlReader.GetAttribute(FooterReference.RelationshipId, OfficeDocument.NamespaceUri);
-                    string t = reader.XmlReader.GetAttribute(FooterReference.HeaderFooterType, Document.NamespaceUri);
+                    string id = reader.XmlReader.GetAttribute("id", Namespace.R);
+                    string t = reader.XmlReader.GetAttribute("type", Namespace.W);
 
                     string key = null;
                     HeaderFooterType type = HeaderFooterType.Default;
@@ -143,34 +143,34 @@ namespace Independentsoft.Office.Word.Sections
 
                     if (t != null && t.Length > 0)
                     {
-                        type = HeaderFooterTypeConverter.Parse(t);
+                        type = global::bv.ParseHeaderFooterType(t);
                     }
 
                     // Same rules as for headers: Even and First have their own slots, every other
                     // type fills the default footer, and unknown ids are ignored.
-                    if (type == HeaderFooterType.Even && context.Document.footers.ContainsKey(key))
+                    if (type == HeaderFooterType.Even && ((WordDocument)context.OfficeDocument).footers.ContainsKey(key))
                     {
-                        this.evenPageFooter = context.Document.footers[key];
+                        this.evenPageFooter = ((WordDocument)context.OfficeDocument).footers[key];
                     }
-                    else if (type == HeaderFooterType.First && context.Document.footers.ContainsKey(key))
+                    else if (type == HeaderFooterType.First && ((WordDocument)context.OfficeDocument).footers.ContainsKey(key))
                     {
-                        this.firstPageFooter = context.Document.footers[key];
+                        this.firstPageFooter = ((WordDocument)context.OfficeDocument).footers[key];
                     }
-                    else if (context.Document.footers.ContainsKey(key))
+                    else if (((WordDocument)context.OfficeDocument).footers.ContainsKey(key))
                     {
-                        this.footer = context.Document.footers[key];
+                        this.footer = ((WordDocument)context.OfficeDocument).footers[key];
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == BiDirection.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bidi" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // On/off elements map onto three states. A bare element means True, an
                     // explicit false value means Off, and an absent element keeps False. ToString
                     // depends on this to write the element back exactly as it was read.
-                    string value = reader.XmlReader.GetAttribute(BiDirection.Value, Document.NamespaceUri);
+                    string value = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (value != null)
                     {
-                        if (BooleanHelper.Parse(value))
+                        if (Util.ParseBoolean(value))
                         {
                             rightToLeft = ExtendedBoolean.True;
                         }
@@ -185,13 +185,13 @@ namespace Independentsoft.Office.Word.Sections
                         rightToLeft = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == NoEndnote.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "noEndnote" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string value = reader.XmlReader.GetAttribute(NoEndnote.Value, Document.NamespaceUri);
+                    string value = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (value != null)
                     {
-                        if (BooleanHelper.Parse(value))
+                        if (Util.ParseBoolean(value))
                         {
                             suppressEndnotes = ExtendedBoolean.True;
                         }
@@ -205,13 +205,13 @@ namespace Independentsoft.Office.Word.Sections
                         suppressEndnotes = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == Gutter.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "rtlGutter" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string value = reader.XmlReader.GetAttribute(Gutter.Value, Document.NamespaceUri);
+                    string value = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (value != null)
                     {
-                        if (BooleanHelper.Parse(value))
+                        if (Util.ParseBoolean(value))
                         {
                             rightSideGutter = ExtendedBoolean.True;
                         }
@@ -225,13 +225,13 @@ namespace Independentsoft.Office.Word.Sections
                         rightSideGutter = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == FirstPageFooterSetting.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "titlePg" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string value = reader.XmlReader.GetAttribute(FirstPageFooterSetting.Value, Document.NamespaceUri);
+                    string value = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (value != null)
                     {
-                        if (BooleanHelper.Parse(value))
+                        if (Util.ParseBoolean(value))
                         {
                             firstPageHeadersAndFooters = ExtendedBoolean.True;
                         }
@@ -245,13 +245,13 @@ namespace Independentsoft.Office.Word.Sections
                         firstPageHeadersAndFooters = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == FormProt.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "formProt" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string value = reader.XmlReader.GetAttribute(FormProt.Value, Document.NamespaceUri);
+                    string value = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (value != null)
                     {
-                        if (BooleanHelper.Parse(value))
+                        if (Util.ParseBoolean(value))
                         {
                             allowOnlyFormFieldsEditing = ExtendedBoolean.True;
                         }
@@ -265,88 +265,88 @@ namespace Independentsoft.Office.Word.Sections
                         allowOnlyFormFieldsEditing = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == Word.VerticalAlignment.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "vAlign" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string value = reader.XmlReader.GetAttribute(Word.VerticalAlignment.Value, Document.NamespaceUri);
+                    string value = reader.XmlReader.GetAttribute("val", Namespace.W);
                     // An empty or missing value keeps the default None, so ToString does not write
                     // the element.
                     if (value != null && value.Length > 0)
                     {
-                        verticalAlignment = VerticalAlignmentTypeConverter.Parse(value);
+                        verticalAlignment = Independentsoft.Office.Enumeration.LoadVerticalAlignmentType(value);
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == Word.Type.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "type" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string value = reader.XmlReader.GetAttribute(Word.Type.Value, Document.NamespaceUri);
+                    string value = reader.XmlReader.GetAttribute("val", Namespace.W);
                     if (value != null && value.Length > 0)
                     {
-                        type = SectionTypeConverter.Parse(value);
+                        type = Independentsoft.Office.Enumeration.LoadSectionType(value);
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == Direction.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "textDirection" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string value = reader.XmlReader.GetAttribute(Direction.Value, Document.NamespaceUri);
+                    string value = reader.XmlReader.GetAttribute("val", Namespace.W);
                     if (value != null && value.Length > 0)
                     {
-                        textDirection = TextDirectionConverter.Parse(value);
+                        textDirection = bv.ParseTextDirection(value);
                     }
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == ColumnDefinitions.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cols" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // Each nested reader constructor consumes its own subtree, so after it returns
                     // the loop resumes at that child's end tag.
                     columns = new ColumnDefinitions(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == SectionFootnoteProperties.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "footnotePr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     footnoteProperties = new SectionFootnoteProperties(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == SectionEndnoteProperties.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "endnotePr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     endnoteProperties = new SectionEndnoteProperties(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == PageSize.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "pgSz" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     pageSize = new PageSize(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == PageNumberingSettings.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "pgNumType" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     pageNumberingSettings = new PageNumberingSettings(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == PageMargins.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "pgMar" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     pageMargins = new PageMargins(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == PaperSource.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "paperSrc" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     paperSource = new PaperSource(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == LineNumberingSettings.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "lnNumType" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     lineNumberingSettings = new LineNumberingSettings(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == DocumentGrid.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "docGrid" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     grid = new DocumentGrid(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == PageBorders.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "pgBorders" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     pageBorders = new PageBorders(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == SectionPropertiesRevision.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sectPrChange" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     revision = new SectionPropertiesRevision(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == DataReference.LocalName && reader.XmlReader.NamespaceURI == Document.NamespaceUri)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "printerSettings" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string id = reader.XmlReader.GetAttribute(DataReference.RelationshipId, OfficeDocument.NamespaceUri);
+                    string id = reader.XmlReader.GetAttribute("id", Namespace.R);
                     // The data reference is resolved only when the reader carries a document with
                     // relationships. Otherwise the reference is dropped and no image data is kept.
                     if (id != null)
                     {
-                        if (reader.document != null)
+                        if (reader.Relationship != null)
                         {
-                            Relationship relationship = reader.document.relationships[id];
+                            RelationshipItem relationship = reader.Relationship.Items[id];
                             if (relationship != null)
                             {
                                 string fileName = relationship.Target;
@@ -356,13 +356,13 @@ namespace Independentsoft.Office.Word.Sections
                                 fileName = fileName.Trim('.');
                                 fileName = fileName.Trim('/');
 
-                                PackageContext package = PackageContext.GetInstance();
+                                OfficeDocument package = SharedOfficeDocument.GetInstance().OfficeDocument;
                                 // The package is probed first under its base path and then under
                                 // the bare name, because targets may be relative to either.
-                                paperImageData = package.Content.data[package.Content.basePath + "/" + fileName];
+                                paperImageData = package.inputFileTable[package.mainDocumentFolderName + "/" + fileName];
                                 if (paperImageData == null)
                                 {
-                                    paperImageData = package.Content.data[fileName];
+                                    paperImageData = package.inputFileTable[fileName];
                                 }
 
                                 // The name is the text after the last slash. With no slash
@@ -377,7 +377,7 @@ namespace Independentsoft.Office.Word.Sections
                 // This test runs after the dispatch above, so an empty section element is handled
                 // in one pass: its attributes are read, no child matches, and the loop stops
                 // without reading past it.
-                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Document.NamespaceUri && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -525,29 +525,29 @@ namespace Independentsoft.Office.Word.Sections
             {
                 // Attribute values are escaped so that quotes and angle brackets in an id cannot
                 // break the markup. Null ids are omitted entirely.
-                text = text + " " + Section.DeletionRevisionId.Name + "=\"" + StringHelper.ConvertXmlString(deletionRevisionId) + "\"";
+                text = text + " " + "w:rsidDel" + "=\"" + Util.EncodeEscapeCharacters(deletionRevisionId) + "\"";
             }
 
             if (additionRevisionId != null)
             {
-                text = text + " " + Section.AdditionRevisionId.Name + "=\"" + StringHelper.ConvertXmlString(additionRevisionId) + "\"";
+                text = text + " " + "w:rsidR" + "=\"" + Util.EncodeEscapeCharacters(additionRevisionId) + "\"";
             }
 
             if (physicalCharacterRevisionId != null)
             {
-                text = text + " " + Section.PhysicalCharacterRevisionId.Name + "=\"" + StringHelper.ConvertXmlString(physicalCharacterRevisionId) + "\"";
+                text = text + " " + "w:rsidRPr" + "=\"" + Util.EncodeEscapeCharacters(physicalCharacterRevisionId) + "\"";
             }
 
             if (propertiesRevisionId != null)
             {
-                text = text + " " + Section.PropertiesRevisionId.Name + "=\"" + StringHelper.ConvertXmlString(propertiesRevisionId) + "\"";
+                text = text + " " + "w:rsidSect" + "=\"" + Util.EncodeEscapeCharacters(propertiesRevisionId) + "\"";
             }
 
             string xml = "<w:sectPr" + text + ">";
 
             // This is a shared instance, so keys registered here are visible to every section
             // rendered afterwards.
-            DocumentRelationships relationships = DocumentRelationships.GetInstance();
+            SharedObjects relationships = SharedObjects.GetInstance();
 
             if (header != null)
             {
@@ -558,12 +558,12 @@ namespace Independentsoft.Office.Word.Sections
                 string key = StringTable.Get(24891) + hash.ToString();
                 // A header whose key is already registered writes no reference element in this
                 // call. The reference field is replaced only when a new key is added.
-                if (!relationships.headers.ContainsKey(key))
+                if (!relationships.Headers.ContainsKey(key))
                 {
                     headerReference = new Independentsoft.Office.Word.HeaderFooter.HeaderReference();
                     headerReference.RelationshipID = key;
                     headerReference.Type = Independentsoft.Office.Word.HeaderFooter.HeaderFooterType.Default;
-                    relationships.headers.Add(key, header);
+                    relationships.Headers.Add(key, header);
 
                     xml = xml + headerReference.ToString();
                 }
@@ -577,14 +577,14 @@ namespace Independentsoft.Office.Word.Sections
             {
                 int? hash = evenPageHeader.GetHashCode();
                 string key = StringTable.Get(24891) + hash.ToString();
-                if (!relationships.headers.ContainsKey(key))
+                if (!relationships.Headers.ContainsKey(key))
                 {
                     evenPageHeaderReference = new Independentsoft.Office.Word.HeaderFooter.HeaderReference();
                     evenPageHeaderReference.RelationshipID = key;
                     // The Even and First types must match the slot, because Parse uses the type to
                     // choose the field again when the markup is read back.
                     evenPageHeaderReference.Type = Independentsoft.Office.Word.HeaderFooter.HeaderFooterType.Even;
-                    relationships.headers.Add(key, evenPageHeader);
+                    relationships.Headers.Add(key, evenPageHeader);
                     xml = xml + evenPageHeaderReference.ToString();
                 }
             }
@@ -597,12 +597,12 @@ namespace Independentsoft.Office.Word.Sections
             {
                 int? hash = firstPageHeader.GetHashCode();
                 string key = StringTable.Get(24891) + hash.ToString();
-                if (!relationships.headers.ContainsKey(key))
+                if (!relationships.Headers.ContainsKey(key))
                 {
                     firstPageHeaderReference = new Independentsoft.Office.Word.HeaderFooter.HeaderReference();
                     firstPageHeaderReference.RelationshipID = key;
                     firstPageHeaderReference.Type = Independentsoft.Office.Word.HeaderFooter.HeaderFooterType.First;
-                    relationships.headers.Add(key, firstPageHeader);
+                    relationships.Headers.Add(key, firstPageHeader);
                     xml = xml + firstPageHeaderReference.ToString();
                 }
             }
@@ -617,12 +617,12 @@ namespace Independentsoft.Office.Word.Sections
                 string key = StringTable.Get(24891) + hash.ToString();
                 // Footers use their own relationship table, so a header and a footer can never
                 // collide on a key, even if their hash codes are equal.
-                if (!relationships.footers.ContainsKey(key))
+                if (!relationships.Footers.ContainsKey(key))
                 {
                     footerReference = new Independentsoft.Office.Word.HeaderFooter.FooterReference();
                     footerReference.RelationshipID = key;
                     footerReference.Type = Independentsoft.Office.Word.HeaderFooter.HeaderFooterType.Default;
-                    relationships.footers.Add(key, footer);
+                    relationships.Footers.Add(key, footer);
                     xml = xml + footerReference.ToString();
                 }
             }
@@ -635,12 +635,12 @@ namespace Independentsoft.Office.Word.Sections
             {
                 int? hash = evenPageFooter.GetHashCode();
                 string key = StringTable.Get(24891) + hash.ToString();
-                if (!relationships.footers.ContainsKey(key))
+                if (!relationships.Footers.ContainsKey(key))
                 {
                     evenPageFooterReference = new Independentsoft.Office.Word.HeaderFooter.FooterReference();
                     evenPageFooterReference.RelationshipID = key;
                     evenPageFooterReference.Type = Independentsoft.Office.Word.HeaderFooter.HeaderFooterType.Even;
-                    relationships.footers.Add(key, evenPageFooter);
+                    relationships.Footers.Add(key, evenPageFooter);
                     xml = xml + evenPageFooterReference.ToString();
                 }
             }
@@ -653,12 +653,12 @@ namespace Independentsoft.Office.Word.Sections
             {
                 int? hash = firstPageFooter.GetHashCode();
                 string key = StringTable.Get(24891) + hash.ToString();
-                if (!relationships.footers.ContainsKey(key))
+                if (!relationships.Footers.ContainsKey(key))
                 {
                     firstPageFooterReference = new Independentsoft.Office.Word.HeaderFooter.FooterReference();
                     firstPageFooterReference.RelationshipID = key;
                     firstPageFooterReference.Type = Independentsoft.Office.Word.HeaderFooter.HeaderFooterType.First;
-                    relationships.footers.Add(key, firstPageFooter);
+                    relationships.Footers.Add(key, firstPageFooter);
                     xml = xml + firstPageFooterReference.ToString();
                 }
             }
@@ -670,13 +670,13 @@ namespace Independentsoft.Office.Word.Sections
             // Each note settings block is rendered first and appended only when HasText reports
             // content, so an all-default block adds nothing.
             string footnoteXml = footnoteProperties.ToString();
-            if (SectionFootnoteProperties.HasText(footnoteXml))
+            if (!SectionFootnoteProperties.IsEmpty(footnoteXml))
             {
                 xml = xml + footnoteXml;
             }
 
             string endnoteXml = endnoteProperties.ToString();
-            if (SectionEndnoteProperties.HasText(endnoteXml))
+            if (!SectionEndnoteProperties.IsEmpty(endnoteXml))
             {
                 xml = xml + endnoteXml;
             }
@@ -685,7 +685,7 @@ namespace Independentsoft.Office.Word.Sections
             // leaves these fields when the attribute is missing or empty.
             if (type != SectionType.None)
             {
-                xml = xml + "<" + Word.Type.Name + " " + Word.Type.Value.Name + "=\"" + SectionTypeConverter.Convert(type) + "\"/>";
+                xml = xml + "<" + "w:type" + " " + "w:val" + "=\"" + Independentsoft.Office.Enumeration.ToString(type) + "\"/>";
             }
 
             // Parse accepts the children in any order, but here they are always emitted in this
@@ -711,13 +711,13 @@ namespace Independentsoft.Office.Word.Sections
             }
 
             string numberingXml = lineNumberingSettings.ToString();
-            if (LineNumberingSettings.HasText(numberingXml))
+            if (!LineNumberingSettings.IsEmpty(numberingXml))
             {
                 xml = xml + numberingXml;
             }
 
             string pageNumberingXml = pageNumberingSettings.ToString();
-            if (PageNumberingSettings.HasText(pageNumberingXml))
+            if (!PageNumberingSettings.IsEmpty(pageNumberingXml))
             {
                 xml = xml + pageNumberingXml;
             }
@@ -733,28 +733,28 @@ namespace Independentsoft.Office.Word.Sections
             {
                 if (allowOnlyFormFieldsEditing == ExtendedBoolean.Off)
                 {
-                    xml = xml + "<" + FormProt.Name + " " + FormProt.Value.Name + "=\"0\"/>";
+                    xml = xml + "<" + "w:formProt" + " " + "w:val" + "=\"0\"/>";
                 }
                 else
                 {
-                    xml = xml + "<" + FormProt.Name + "/>";
+                    xml = xml + "<" + "w:formProt" + "/>";
                 }
             }
 
             if (verticalAlignment != VerticalAlignmentType.None)
             {
-                xml = xml + "<" + Word.VerticalAlignment.Name + " " + Word.VerticalAlignment.Value.Name + "=\"" + VerticalAlignmentTypeConverter.Convert(verticalAlignment) + "\"/>";
+                xml = xml + "<" + "w:vAlign" + " " + "w:val" + "=\"" + Independentsoft.Office.Enumeration.ToString(verticalAlignment) + "\"/>";
             }
 
             if (suppressEndnotes != ExtendedBoolean.False)
             {
                 if (suppressEndnotes == ExtendedBoolean.Off)
                 {
-                    xml = xml + "<" + NoEndnote.Name + " " + NoEndnote.Value.Name + "=\"0\"/>";
+                    xml = xml + "<" + "w:noEndnote" + " " + "w:val" + "=\"0\"/>";
                 }
                 else
                 {
-                    xml = xml + "<" + NoEndnote.Name + "/>";
+                    xml = xml + "<" + "w:noEndnote" + "/>";
                 }
             }
 
@@ -762,28 +762,28 @@ namespace Independentsoft.Office.Word.Sections
             {
                 if (firstPageHeadersAndFooters == ExtendedBoolean.Off)
                 {
-                    xml = xml + "<" + FirstPageFooterSetting.Name + " " + FirstPageFooterSetting.Value.Name + "=\"0\"/>";
+                    xml = xml + "<" + "w:titlePg" + " " + "w:val" + "=\"0\"/>";
                 }
                 else
                 {
-                    xml = xml + "<" + FirstPageFooterSetting.Name + "/>";
+                    xml = xml + "<" + "w:titlePg" + "/>";
                 }
             }
 
             if (textDirection != Word.TextDirection.None)
             {
-                xml = xml + "<" + Direction.Name + " " + Direction.Value.Name + "=\"" + TextDirectionConverter.Convert(textDirection) + "\"/>";
+                xml = xml + "<" + "w:textDirection" + " " + "w:val" + "=\"" + bv.FormatTextDirection(textDirection) + "\"/>";
             }
 
             if (rightToLeft != ExtendedBoolean.False)
             {
                 if (rightToLeft == ExtendedBoolean.Off)
                 {
-                    xml = xml + "<" + BiDirection.Name + " " + BiDirection.Value.Name + "=\"0\"/>";
+                    xml = xml + "<" + "w:bidi" + " " + "w:val" + "=\"0\"/>";
                 }
                 else
                 {
-                    xml = xml + "<" + BiDirection.Name + "/>";
+                    xml = xml + "<" + "w:bidi" + "/>";
                 }
             }
 
@@ -791,11 +791,11 @@ namespace Independentsoft.Office.Word.Sections
             {
                 if (rightSideGutter == ExtendedBoolean.Off)
                 {
-                    xml = xml + "<" + Gutter.Name + " " + Gutter.Value.Name + "=\"0\"/>";
+                    xml = xml + "<" + "w:rtlGutter" + " " + "w:val" + "=\"0\"/>";
                 }
                 else
                 {
-                    xml = xml + "<" + Gutter.Name + "/>";
+                    xml = xml + "<" + "w:rtlGutter" + "/>";
                 }
             }
 
@@ -809,20 +809,20 @@ namespace Independentsoft.Office.Word.Sections
                 // Without a stored name, the file name is built from the data reference local
                 // name, the array's hash code and ".png". The result is then passed through
                 // GetSafeFileName.
-                string fileName = StringTable.Get(36241) + (paperImageName != null ? paperImageName : DataReference.LocalName + paperImageData.GetHashCode().ToString() + ".png");
-                fileName = StringHelper.GetSafeFileName(fileName);
+                string fileName = StringTable.Get(36241) + (paperImageName != null ? paperImageName : "printerSettings" + paperImageData.GetHashCode().ToString() + ".png");
+                fileName = Util.ReplaceFileNameEscapeCharacters(fileName);
 
-                var instance = DocumentRelationships.GetInstance();
-                Relationship relationship = new Relationship(OfficeDocument.ImageRelationshipType, fileName);
+                SharedObjects instance = SharedObjects.GetInstance();
+                RelationshipItem relationship = new RelationshipItem("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image", fileName);
                 // The id uses the same hash as the generated name, so the same array always
                 // produces the same id.
-                relationship.Id = StringTable.Get(24891) + paperImageData.GetHashCode().ToString();
-                string resource = instance.AddResource(relationship, paperImageData);
+                relationship.ID = StringTable.Get(24891) + paperImageData.GetHashCode().ToString();
+                string resource = instance.AddPrinterSettings(relationship, paperImageData);
                 // The reference element is written only when AddResource returns an id. Otherwise
                 // the image is left out of the markup.
                 if (resource != null)
                 {
-                    xml = xml + "<" + DataReference.Name + " " + DataReference.RelationshipId.Name + "=\"" + resource + "\"/>";
+                    xml = xml + "<" + "w:printerSettings" + " " + "r:id" + "=\"" + resource + "\"/>";
                 }
             }
 

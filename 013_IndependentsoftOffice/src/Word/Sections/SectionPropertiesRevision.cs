@@ -29,9 +29,9 @@ namespace Independentsoft.Office.Word.Sections
         {
             string elementName = StringTable.Get(35904);
 
-            Author = stream.XmlReader.GetAttribute(StringTable.Get(30230), Util.WordNamespace);
-            string date = stream.XmlReader.GetAttribute(StringTable.Get(30694), Util.WordNamespace);
-            string id = stream.XmlReader.GetAttribute(StringTable.Get(31210), Util.WordNamespace);
+            Author = stream.XmlReader.GetAttribute(StringTable.Get(30230), Namespace.W);
+            string date = stream.XmlReader.GetAttribute(StringTable.Get(30694), Namespace.W);
+            string id = stream.XmlReader.GetAttribute(StringTable.Get(31210), Namespace.W);
 
             // A missing or empty date leaves Date at its default, which ToString treats as absent.
             if (date != null && date.Length > 0)
@@ -48,7 +48,7 @@ namespace Independentsoft.Office.Word.Sections
             // until the reader throws.
             while (true)
             {
-                if (stream.XmlReader.LocalName == elementName && stream.XmlReader.NamespaceURI == Util.WordNamespace)
+                if (stream.XmlReader.LocalName == elementName && stream.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // A nested element with the same local name would also end the loop at its own
                     // end tag.
@@ -78,7 +78,7 @@ namespace Independentsoft.Office.Word.Sections
 
             if (Author != null)
             {
-                attributes += StringTable.Get(30713) + Util.Encode(Author) + StringTable.Get(24950);
+                attributes += StringTable.Get(30713) + Util.EncodeEscapeCharacters(Author) + StringTable.Get(24950);
             }
 
             // -1 marks "no id"; zero is a valid id and is written.

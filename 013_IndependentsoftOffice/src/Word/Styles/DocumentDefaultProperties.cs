@@ -32,16 +32,16 @@ namespace Independentsoft.Office.Word.Styles
 
             while (true)
             {
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "pPr" && reader.XmlReader.NamespaceURI == Namespace.w)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "pPr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     paragraphProperties = new ParagraphProperties(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     runProperties = new RunProperties(reader);
                 }
 
-                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == Namespace.w && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }

@@ -56,7 +56,7 @@ namespace Independentsoft.Office.Word.Styles
             // inside a quoted attribute.
             if (name != null)
             {
-                returnValue = returnValue + " w:name=\"" + TextUtil.EscapeXmlAll(name) + "\"";
+                returnValue = returnValue + " w:name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
             }
 
             // Any value other than True or False is written as "0".

@@ -36,21 +36,21 @@ namespace Independentsoft.Office.Word.Styles
         /// The reader must be positioned on the w:latentStyles start element, because the
         /// attributes are taken from the current node before the loop moves forward.
         /// </summary>
-        internal LatentStyles(XmlReader reader)
+        internal LatentStyles(InternalXmlReader reader)
         {
             Parse(reader);
         }
 
-        private void Parse(XmlReader reader)
+        private void Parse(InternalXmlReader reader)
         {
-            string qName = "w:latentStyles";
+            string qName = "latentStyles";
 
-            string countAttribute = reader.GetAttribute("w:count", Namespace.Word2006);
-            string defLockedStateAttribute = reader.GetAttribute("w:defLockedState", Namespace.Word2006);
-            string defPrimaryAttribute = reader.GetAttribute("w:defPrimary", Namespace.Word2006);
-            string defSemiHiddenAttribute = reader.GetAttribute("w:defSemiHidden", Namespace.Word2006);
-            string defUIPriorityAttribute = reader.GetAttribute("w:defUIPriority", Namespace.Word2006);
-            string UnhideWhenUsedAttribute = reader.GetAttribute("w:defUnhideWhenUsed", Namespace.Word2006);
+            string countAttribute = reader.XmlReader.GetAttribute("w:count", Namespace.W);
+            string defLockedStateAttribute = reader.XmlReader.GetAttribute("w:defLockedState", Namespace.W);
+            string defPrimaryAttribute = reader.XmlReader.GetAttribute("w:defPrimary", Namespace.W);
+            string defSemiHiddenAttribute = reader.XmlReader.GetAttribute("w:defSemiHidden", Namespace.W);
+            string defUIPriorityAttribute = reader.XmlReader.GetAttribute("w:defUIPriority", Namespace.W);
+            string UnhideWhenUsedAttribute = reader.XmlReader.GetAttribute("w:defUnhideWhenUsed", Namespace.W);
 
             // An empty w:count is ignored and leaves the count at -1. A value that is not a number
             // makes Int32.Parse throw.
@@ -64,7 +64,7 @@ namespace Independentsoft.Office.Word.Styles
                 // Any value that XmlHelper.IsTrue rejects becomes Off rather than False. This way
                 // an explicit "0" is written back out, while an attribute that was never present
                 // stays left out.
-                if (XmlHelper.IsTrue(defLockedStateAttribute))
+                if (Util.ParseBoolean(defLockedStateAttribute))
                 {
                     this.defaultLockedState = ExtendedBoolean.True;
                 }
@@ -76,7 +76,7 @@ namespace Independentsoft.Office.Word.Styles
 
             if (defPrimaryAttribute != null)
             {
-                if (XmlHelper.IsTrue(defPrimaryAttribute))
+                if (Util.ParseBoolean(defPrimaryAttribute))
                 {
                     this.defaultPrimary = ExtendedBoolean.True;
                 }
@@ -88,7 +88,7 @@ namespace Independentsoft.Office.Word.Styles
 
             if (defSemiHiddenAttribute != null)
             {
-                if (XmlHelper.IsTrue(defSemiHiddenAttribute))
+                if (Util.ParseBoolean(defSemiHiddenAttribute))
                 {
                     this.defaultSemiHidden = ExtendedBoolean.True;
                 }
@@ -107,7 +107,7 @@ namespace Independentsoft.Office.Word.Styles
 
             if (UnhideWhenUsedAttribute != null)
             {
-                if (XmlHelper.IsTrue(UnhideWhenUsedAttribute))
+                if (Util.ParseBoolean(UnhideWhenUsedAttribute))
                 {
                     this.defaultUnhideWhenUsed = ExtendedBoolean.True;
                 }
@@ -122,14 +122,14 @@ namespace Independentsoft.Office.Word.Styles
                 // Any element other than lsdException inside w:latentStyles is stepped over
                 // without being read. An lsdException that is repeated adds a separate entry each
                 // time, and a name that appears twice is not merged.
-                if (reader.IsStartElement() && reader.LocalName == "lsdException" && reader.NamespaceURI == Namespace.Word2006)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "lsdException" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string nameAttribute = reader.GetAttribute("w:name", Namespace.Word2006);
-                    string lockedAttribute = reader.GetAttribute("w:locked", Namespace.Word2006);
-                    string qFormatAttribute = reader.GetAttribute("w:qFormat", Namespace.Word2006);
-                    string semiHiddenAttribute = reader.GetAttribute("w:semiHidden", Namespace.Word2006);
-                    string uiPriorityAttribute = reader.GetAttribute("w:uiPriority", Namespace.Word2006);
-                    string unhideWhenUsedAttribute = reader.GetAttribute("w:unhideWhenUsed", Namespace.Word2006);
+                    string nameAttribute = reader.XmlReader.GetAttribute("w:name", Namespace.W);
+                    string lockedAttribute = reader.XmlReader.GetAttribute("w:locked", Namespace.W);
+                    string qFormatAttribute = reader.XmlReader.GetAttribute("w:qFormat", Namespace.W);
+                    string semiHiddenAttribute = reader.XmlReader.GetAttribute("w:semiHidden", Namespace.W);
+                    string uiPriorityAttribute = reader.XmlReader.GetAttribute("w:uiPriority", Namespace.W);
+                    string unhideWhenUsedAttribute = reader.XmlReader.GetAttribute("w:unhideWhenUsed", Namespace.W);
 
                     LatentStyleException latentStyleException = new LatentStyleException();
 
@@ -140,7 +140,7 @@ namespace Independentsoft.Office.Word.Styles
 
                     if (lockedAttribute != null)
                     {
-                        if (XmlHelper.IsTrue(lockedAttribute))
+                        if (Util.ParseBoolean(lockedAttribute))
                         {
                             latentStyleException.Locked = ExtendedBoolean.True;
                         }
@@ -152,7 +152,7 @@ namespace Independentsoft.Office.Word.Styles
 
                     if (qFormatAttribute != null)
                     {
-                        if (XmlHelper.IsTrue(qFormatAttribute))
+                        if (Util.ParseBoolean(qFormatAttribute))
                         {
                             // In the XML this attribute is named w:qFormat, but it maps to the
                             // Primary property, which mirrors the way w:defPrimary maps to
@@ -167,7 +167,7 @@ namespace Independentsoft.Office.Word.Styles
 
                     if (semiHiddenAttribute != null)
                     {
-                        if (XmlHelper.IsTrue(semiHiddenAttribute))
+                        if (Util.ParseBoolean(semiHiddenAttribute))
                         {
                             latentStyleException.SemiHidden = ExtendedBoolean.True;
                         }
@@ -186,7 +186,7 @@ namespace Independentsoft.Office.Word.Styles
 
                     if (unhideWhenUsedAttribute != null)
                     {
-                        if (XmlHelper.IsTrue(unhideWhenUsedAttribute))
+                        if (Util.ParseBoolean(unhideWhenUsedAttribute))
                         {
                             latentStyleException.UnhideWhenUsed = ExtendedBoolean.True;
                         }
@@ -202,13 +202,13 @@ namespace Independentsoft.Office.Word.Styles
                 // The reader is only advanced by this loop, so it ends on the closing
                 // w:latentStyles tag, or on the start tag itself when the element is empty. This
                 // leaves the caller positioned on that tag.
-                if (reader.LocalName == qName && reader.NamespaceURI == Namespace.Word2006 && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == qName && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
                 else
                 {
-                    reader.Read();
+                    reader.XmlReader.Read();
                 }
             }
         }

@@ -84,16 +84,16 @@ namespace Independentsoft.Office.Word.Styles
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {
-            string wAttributeDefault = reader.XmlReader.GetAttribute("default", Util.WordNamespace);
-            string wAttributeCustomStyle = reader.XmlReader.GetAttribute("customStyle", Util.WordNamespace);
-            string styleId = reader.XmlReader.GetAttribute("styleId", Util.WordNamespace);
-            string type = reader.XmlReader.GetAttribute("type", Util.WordNamespace);
+            string wAttributeDefault = reader.XmlReader.GetAttribute("default", Namespace.W);
+            string wAttributeCustomStyle = reader.XmlReader.GetAttribute("customStyle", Namespace.W);
+            string styleId = reader.XmlReader.GetAttribute("styleId", Namespace.W);
+            string type = reader.XmlReader.GetAttribute("type", Namespace.W);
 
             // An attribute that is present but not on is stored as Off, not False. This keeps the
             // difference between "explicitly not default" and "not stated".
             if (wAttributeDefault != null)
             {
-                if (OnOffConverter.IsOnValue(wAttributeDefault))
+                if (Util.ParseBoolean(wAttributeDefault))
                 {
                     isDefault = ExtendedBoolean.True;
                 }
@@ -105,7 +105,7 @@ namespace Independentsoft.Office.Word.Styles
 
             if (wAttributeCustomStyle != null)
             {
-                if (OnOffConverter.IsOnValue(wAttributeCustomStyle))
+                if (Util.ParseBoolean(wAttributeCustomStyle))
                 {
                     isCustomStyle = ExtendedBoolean.True;
                 }
@@ -124,7 +124,7 @@ namespace Independentsoft.Office.Word.Styles
 
             if (type != null && type.Length > 0)
             {
-                this.type = EnumConverter.ConvertTypeStringToType(type);
+                this.type = global::bv.ParseStyleType(type);
             }
 
             // Walks every node up to the closing style tag. Each known child is matched by local
@@ -134,18 +134,18 @@ namespace Independentsoft.Office.Word.Styles
             {
                 // Every branch requires IsStartElement, so end tags with the same local names
                 // never trigger a second assignment.
-                if (reader.XmlReader.LocalName == "aliases" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                if (reader.XmlReader.LocalName == "aliases" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
                         aliases = val;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "autoRedefine" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "autoRedefine" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     // An on/off element without a val attribute means on. Only an explicit value
                     // that is not on gives Off.
@@ -153,7 +153,7 @@ namespace Independentsoft.Office.Word.Styles
                     {
                         autoRedefine = ExtendedBoolean.True;
                     }
-                    else if (OnOffConverter.IsOnValue(val))
+                    else if (Util.ParseBoolean(val))
                     {
                         autoRedefine = ExtendedBoolean.True;
                     }
@@ -162,14 +162,14 @@ namespace Independentsoft.Office.Word.Styles
                         autoRedefine = ExtendedBoolean.Off;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "hidden" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "hidden" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     // This follows the same on/off rule as autoRedefine: a missing val means True.
                     if (val != null)
                     {
-                        if (OnOffConverter.IsOnValue(val))
+                        if (Util.ParseBoolean(val))
                         {
                             hidden = ExtendedBoolean.True;
                         }
@@ -183,13 +183,13 @@ namespace Independentsoft.Office.Word.Styles
                         hidden = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "locked" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "locked" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null)
                     {
-                        if (OnOffConverter.IsOnValue(val))
+                        if (Util.ParseBoolean(val))
                         {
                             locked = ExtendedBoolean.True;
                         }
@@ -203,13 +203,13 @@ namespace Independentsoft.Office.Word.Styles
                         locked = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "personal" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "personal" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null)
                     {
-                        if (OnOffConverter.IsOnValue(val))
+                        if (Util.ParseBoolean(val))
                         {
                             personal = ExtendedBoolean.True;
                         }
@@ -223,13 +223,13 @@ namespace Independentsoft.Office.Word.Styles
                         personal = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "personalCompose" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "personalCompose" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null)
                     {
-                        if (OnOffConverter.IsOnValue(val))
+                        if (Util.ParseBoolean(val))
                         {
                             personalCompose = ExtendedBoolean.True;
                         }
@@ -243,13 +243,13 @@ namespace Independentsoft.Office.Word.Styles
                         personalCompose = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "personalReply" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "personalReply" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null)
                     {
-                        if (OnOffConverter.IsOnValue(val))
+                        if (Util.ParseBoolean(val))
                         {
                             personalReply = ExtendedBoolean.True;
                         }
@@ -263,24 +263,24 @@ namespace Independentsoft.Office.Word.Styles
                         personalReply = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "uiPriority" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "uiPriority" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     // An empty or missing val leaves the priority at -1, so nothing is written for
                     // it later.
                     if (val != null && val.Length > 0)
                     {
-                        userInterfacePriority = Util.WNumberToInt(val);
+                        userInterfacePriority = Util.ParseInt(val);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "unhideWhenUsed" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "unhideWhenUsed" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null)
                     {
-                        if (OnOffConverter.IsOnValue(val))
+                        if (Util.ParseBoolean(val))
                         {
                             unhideWhenUsed = ExtendedBoolean.True;
                         }
@@ -294,13 +294,13 @@ namespace Independentsoft.Office.Word.Styles
                         unhideWhenUsed = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "qFormat" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "qFormat" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null)
                     {
-                        if (OnOffConverter.IsOnValue(val))
+                        if (Util.ParseBoolean(val))
                         {
                             primary = ExtendedBoolean.True;
                         }
@@ -314,13 +314,13 @@ namespace Independentsoft.Office.Word.Styles
                         primary = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "semiHidden" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "semiHidden" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null)
                     {
-                        if (OnOffConverter.IsOnValue(val))
+                        if (Util.ParseBoolean(val))
                         {
                             semiHidden = ExtendedBoolean.True;
                         }
@@ -334,9 +334,9 @@ namespace Independentsoft.Office.Word.Styles
                         semiHidden = ExtendedBoolean.True;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "basedOn" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "basedOn" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     // As with the attributes, an empty val is ignored rather than stored as an
                     // empty string.
@@ -345,80 +345,80 @@ namespace Independentsoft.Office.Word.Styles
                         parentStyleId = val;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "link" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "link" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
                         linkedStyleId = val;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "name" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "name" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
                         name = val;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "next" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "next" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
                         next = val;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "id" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "id" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     // An empty or missing val keeps uniqueId at -1, so it is left out when the
                     // style is written back.
                     if (val != null && val.Length > 0)
                     {
-                        uniqueId = Util.WNumberToInt(val);
+                        uniqueId = Util.ParseInt(val);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "rsid" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "rsid" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
-                    string val = reader.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (val != null && val.Length > 0)
                     {
                         revisionId = val;
                     }
                 }
-                else if (reader.XmlReader.LocalName == "pPr" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "pPr" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     // The property constructors consume the reader up to their own element. The
                     // loop then continues from wherever they stop. A repeated pPr element replaces
                     // the earlier one instead of merging with it.
                     paragraphProperties = new ParagraphProperties(reader);
                 }
-                else if (reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     runProperties = new RunProperties(reader);
                 }
-                else if (reader.XmlReader.LocalName == "tblPr" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "tblPr" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     // The flag is set only here. A style built in code with empty table properties
                     // does not write a tblPr element.
                     tableProperties = new Independentsoft.Office.Word.Tables.TableProperties(reader);
                     hasTableProperties = true;
                 }
-                else if (reader.XmlReader.LocalName == "trPr" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "trPr" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     rowProperties = new Independentsoft.Office.Word.Tables.RowProperties(reader);
                 }
-                else if (reader.XmlReader.LocalName == "tcPr" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "tcPr" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     cellProperties = new Independentsoft.Office.Word.Tables.CellProperties(reader);
                 }
-                else if (reader.XmlReader.LocalName == "tblStylePr" && reader.XmlReader.NamespaceURI == Util.WordNamespace && reader.XmlReader.IsStartElement())
+                else if (reader.XmlReader.LocalName == "tblStylePr" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
                 {
                     // Unlike the single property blocks, each tblStylePr is appended to the list.
                     // Repeated elements are all kept, in document order.
@@ -430,7 +430,7 @@ namespace Independentsoft.Office.Word.Styles
                 // self-closing style element, which covers a style with no children when the check
                 // runs on the element itself. It must run before Read so that the reader is left
                 // on the end of this style and not on the next sibling.
-                if (reader.XmlReader.LocalName == "style" && reader.XmlReader.NamespaceURI == Util.WordNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "style" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -871,7 +871,7 @@ namespace Independentsoft.Office.Word.Styles
             // out.
             if (type != StyleType.None)
             {
-                attributes += " w:type=\"" + EnumConverter.StyleTypeToString(type) + "\"";
+                attributes += " w:type=\"" + global::bv.StyleTypeToString(type) + "\"";
             }
 
             // Null means not set. An empty string set through the property is still written as

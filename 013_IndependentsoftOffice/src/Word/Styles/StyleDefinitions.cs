@@ -34,7 +34,7 @@ namespace Independentsoft.Office.Word.Styles
 
 				// Ignorable is taken only when the reader already stands on a w:styles start
 				// element, before the first Read moves past the root attributes.
-				if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "styles" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
+				if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "styles" && r.XmlReader.NamespaceURI == Namespace.W) 
 				{
 					ignorable = r.XmlReader.GetAttribute("Ignorable", "http://schemas.openxmlformats.org/markup-compatibility/2006");
 				}
@@ -44,18 +44,18 @@ namespace Independentsoft.Office.Word.Styles
 				// document order.
 				while (r.XmlReader.Read()) 
 				{
-					if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "docDefaults" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
+					if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "docDefaults" && r.XmlReader.NamespaceURI == Namespace.W) 
 					{
 						// A docDefaults element replaces the default properties set by the field
 						// initializer; if absent, the empty default object stays and is still
 						// written out.
 						ddp = new DocumentDefaultProperties(r);
 					}
-					else if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "latentStyles" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
+					else if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "latentStyles" && r.XmlReader.NamespaceURI == Namespace.W) 
 					{
 						ls = new LatentStyles(r);
 					}
-					else if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "style" && r.XmlReader.NamespaceURI == XmlUtil.WordNamespace) 
+					else if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "style" && r.XmlReader.NamespaceURI == Namespace.W) 
 					{
 						Style s = new Style(r);
 						styles.Add(s);
@@ -121,7 +121,7 @@ namespace Independentsoft.Office.Word.Styles
 			{
 				// The value is XML-encoded and then attribute-encoded before it goes into the
 				// double-quoted attribute.
-				builder.Append(" mc:Ignorable=\"" + XmlUtil.EncodeAttribute(XmlUtil.EncodeXml(ignorable)) + "\"");
+				builder.Append(" mc:Ignorable=\"" + Util.EncodeEscapeCharacters(Util.EncodeEscapeCharacters(ignorable)) + "\"");
 			}
 
 			builder.Append(">");

@@ -27,155 +27,155 @@ namespace Independentsoft.Office.Word.Tables
                 // A repeated "tcPr" replaces the earlier one, so the last one wins. If no "tcPr"
                 // appears, the default properties from the field initializer stay in place, so the
                 // forwarding properties below never see null from reading.
-                if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "tcPr" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "tcPr" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     this.cellProperties = new CellProperties(xmlParser);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "p" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "p" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // Content keeps document order because every branch appends in the order the
                     // elements are met.
                     Paragraph paragraph = new Paragraph(xmlParser);
                     this.content.Add(paragraph);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "tbl" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "tbl" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Table nestedTable = new Table(xmlParser);
                     this.content.Add(nestedTable);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXml" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXml" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXml customXml = new Independentsoft.Office.Word.CustomMarkup.CustomXml(xmlParser);
                     this.content.Add(customXml);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "sdt" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "sdt" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTag structuredDocumentTag = new Independentsoft.Office.Word.CustomMarkup.StructuredDocumentTag(xmlParser);
                     this.content.Add(structuredDocumentTag);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "proofErr" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "proofErr" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     ProofingError proofError = new ProofingError(xmlParser);
                     this.content.Add(proofError);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "permEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "permEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     RangePermissionEnd permissionEnd = new RangePermissionEnd(xmlParser);
                     this.content.Add(permissionEnd);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "permStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "permStart" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     RangePermissionStart permissionStart = new RangePermissionStart(xmlParser);
                     this.content.Add(permissionStart);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "del" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "del" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     DeletedRunContent deletedText = new DeletedRunContent(xmlParser);
                     this.content.Add(deletedText);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "ins" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "ins" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     InsertedRunContent insText = new InsertedRunContent(xmlParser);
                     this.content.Add(insText);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveFrom" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveFrom" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRunContent moveFromText = new MoveFromRunContent(xmlParser);
                     this.content.Add(moveFromText);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveTo" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveTo" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRunContent moveToText = new MoveToRunContent(xmlParser);
                     this.content.Add(moveToText);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "oMath" && xmlParser.XmlReader.NamespaceURI == Namespace.MathNamespaceURI)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "oMath" && xmlParser.XmlReader.NamespaceURI == Namespace.M)
                 {
                     // Math elements are matched in the math namespace, not Namespace.Main. A
                     // "oMath" in the main namespace would fall through and be stepped over.
                     OfficeMath officeMath = new OfficeMath(xmlParser);
                     this.content.Add(officeMath);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "oMathPara" && xmlParser.XmlReader.NamespaceURI == Namespace.MathNamespaceURI)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "oMathPara" && xmlParser.XmlReader.NamespaceURI == Namespace.M)
                 {
                     MathParagraph mathParagraph = new MathParagraph(xmlParser);
                     this.content.Add(mathParagraph);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "bookmarkEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "bookmarkEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     BookmarkEnd bookmarkEnd = new BookmarkEnd(xmlParser);
                     this.content.Add(bookmarkEnd);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "bookmarkStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "bookmarkStart" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     BookmarkStart bookmarkStart = new BookmarkStart(xmlParser);
                     this.content.Add(bookmarkStart);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveFromRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveFromRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(xmlParser);
                     this.content.Add(moveFromRangeEnd);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveFromRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveFromRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(xmlParser);
                     this.content.Add(moveFromRangeStart);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveToRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveToRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(xmlParser);
                     this.content.Add(moveToRangeEnd);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveToRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "moveToRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRangeStart moveToRangeStart = new MoveToRangeStart(xmlParser);
                     this.content.Add(moveToRangeStart);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlDelRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlDelRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd customXmlDeletionEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd(xmlParser);
                     this.content.Add(customXmlDeletionEnd);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlDelRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlDelRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart customXmlDeletionStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart(xmlParser);
                     this.content.Add(customXmlDeletionStart);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlInsRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlInsRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd customXmlInsertionEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd(xmlParser);
                     this.content.Add(customXmlInsertionEnd);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlInsRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlInsRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart customXmlInsertionStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart(xmlParser);
                     this.content.Add(customXmlInsertionStart);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd customXmlMoveFromEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromEnd(xmlParser);
                     this.content.Add(customXmlMoveFromEnd);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlMoveFromRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlMoveFromRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart customXmlMoveFromStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveFromStart(xmlParser);
                     this.content.Add(customXmlMoveFromStart);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlMoveToRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlMoveToRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd customXmlMoveToEnd = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToEnd(xmlParser);
                     this.content.Add(customXmlMoveToEnd);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlMoveToRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "customXmlMoveToRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart customXmlMoveToStart = new Independentsoft.Office.Word.CustomMarkup.CustomXmlMoveToStart(xmlParser);
                     this.content.Add(customXmlMoveToStart);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "commentRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "commentRangeStart" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CommentRangeStart commentRangeStart = new CommentRangeStart(xmlParser);
                     this.content.Add(commentRangeStart);
                 }
-                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "commentRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                else if (xmlParser.XmlReader.IsStartElement() && xmlParser.XmlReader.LocalName == "commentRangeEnd" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CommentRangeEnd commentRangeEnd = new CommentRangeEnd(xmlParser);
                     this.content.Add(commentRangeEnd);
@@ -184,7 +184,7 @@ namespace Independentsoft.Office.Word.Tables
                 // This check runs after any branch, on whatever node the reader is on now. It sees
                 // the closing tag of this cell, or the opening "tc" itself when it has no
                 // children.
-                if (xmlParser.XmlReader.LocalName == "tc" && xmlParser.XmlReader.NamespaceURI == Namespace.Main)
+                if (xmlParser.XmlReader.LocalName == "tc" && xmlParser.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // The start tag of a non-empty "tc" passes both checks, so reading goes on
                     // into its children. Only the matching end tag stops the loop. Nested tables

@@ -84,7 +84,7 @@ namespace Independentsoft.Office.Word.Tables
 	
 			if(Author != null)
 			{
-				val = val + " w:author=\"" + Operators.ConvertEscapeChars(Author) + "\"";
+				val = val + " w:author=\"" + Util.EncodeEscapeCharacters(Author) + "\"";
 			}
 
 			// Only dates after DateTime.MinValue are written, so an unset date produces no

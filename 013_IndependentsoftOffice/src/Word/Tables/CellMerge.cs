@@ -51,12 +51,12 @@ namespace Independentsoft.Office.Word.Tables
 			// Missing or empty merge attributes keep None, so they are not written back.
 			if (verticalRemovedMerge != null && verticalRemovedMerge.Length > 0)
 			{
-				removedVerticalMergeSetting = Enums.ParseVerticalMergeRevisionType(verticalRemovedMerge);
+				removedVerticalMergeSetting = global::bv.ParseVerticalMergeRevisionType(verticalRemovedMerge);
 			}
 
 			if (verticalRevisedMerge != null && verticalRevisedMerge.Length > 0)
 			{
-				revisedVerticalMergeSetting = Enums.ParseVerticalMergeRevisionType(verticalRevisedMerge);
+				revisedVerticalMergeSetting = global::bv.ParseVerticalMergeRevisionType(verticalRevisedMerge);
 			}
 
             // Skips to the end of w:cellMerge, or stops immediately when it is self-closing,
@@ -108,7 +108,7 @@ namespace Independentsoft.Office.Word.Tables
 	
 			if(Author != null)
 			{
-				val = val + " w:author=\"" + Operators.ConvertEscapeChars(Author) + "\"";
+				val = val + " w:author=\"" + Util.EncodeEscapeCharacters(Author) + "\"";
 			}
 
 			// Unset dates equal DateTime.MinValue and are skipped.
@@ -126,12 +126,12 @@ namespace Independentsoft.Office.Word.Tables
 			// Attribute order is author, date, id, vMerge, vMergeOrig; each appears only when set.
 			if(removedVerticalMergeSetting != VerticalMergeRevisionType.None)
 			{
-				val = val + " w:vMerge=\"" + Enums.ConvertToString(removedVerticalMergeSetting) + "\"";
+				val = val + " w:vMerge=\"" + Independentsoft.Office.Enumeration.ToString(removedVerticalMergeSetting) + "\"";
 			}
 			
 			if(revisedVerticalMergeSetting != VerticalMergeRevisionType.None)
 			{
-				val = val + " w:vMergeOrig=\"" + Enums.ConvertToString(revisedVerticalMergeSetting) + "\"";
+				val = val + " w:vMergeOrig=\"" + Independentsoft.Office.Enumeration.ToString(revisedVerticalMergeSetting) + "\"";
 			}
 
 			return "<w:cellMerge" + val + "/>";

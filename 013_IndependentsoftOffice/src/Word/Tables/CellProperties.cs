@@ -8,6 +8,14 @@ namespace Independentsoft.Office.Word.Tables
 	/// </summary>
 	public class CellProperties
 	{
+	/// <summary>
+		/// True when the markup is what an instance with no settings writes, so callers can leave it out.
+	/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || xml.Length == 0 || xml == new CellProperties().ToString();
+		}
+
         private TopBorder topBorder;
         private BottomBorder bottomBorder;
         private RightBorder rightBorder;
@@ -76,11 +84,11 @@ namespace Independentsoft.Office.Word.Tables
         {
             while (true)
             {
-                if(reader.LocalName == "gridSpan" && reader.NamespaceURI == Namespace.w)
+                if(reader.XmlReader.LocalName == "gridSpan" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if(reader.IsStartElement())
+                    if(reader.XmlReader.IsStartElement())
                     {
-                        string val = reader.GetAttribute("val", Namespace.w);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         // An empty or missing val leaves gridSpan at -1, so the element is not
                         // written back.
@@ -93,11 +101,11 @@ namespace Independentsoft.Office.Word.Tables
                         }
                     }
                 }
-                else if(reader.LocalName == "cnfStyle" && reader.NamespaceURI == Namespace.w)
+                else if(reader.XmlReader.LocalName == "cnfStyle" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if(reader.IsStartElement())
+                    if(reader.XmlReader.IsStartElement())
                     {
-                        string val = reader.GetAttribute("val", Namespace.w);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (val != null && val.Length > 0)
                         {
@@ -105,56 +113,56 @@ namespace Independentsoft.Office.Word.Tables
                         }
                     }
                 }
-                else if(reader.LocalName == "hMerge" && reader.NamespaceURI == Namespace.w)
+                else if(reader.XmlReader.LocalName == "hMerge" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if(reader.IsStartElement())
+                    if(reader.XmlReader.IsStartElement())
                     {
                         horizontallyMergedCell = new HorizontallyMergedCell(reader);
                     }
                 }
-                else if (reader.LocalName == "vMerge" && reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.LocalName == "vMerge" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if(reader.IsStartElement())
+                    if(reader.XmlReader.IsStartElement())
                     {
                         verticallyMergedCell = new VerticallyMergedCell(reader);
                     }
                 }
-                else if(reader.LocalName == "vAlign" && reader.NamespaceURI == Namespace.w)
+                else if(reader.XmlReader.LocalName == "vAlign" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if(reader.IsStartElement())
+                    if(reader.XmlReader.IsStartElement())
                     {
-                        string val = reader.GetAttribute("val", Namespace.w);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (val != null && val.Length > 0)
                         {
-                            verticalAalignment = EnumConverter.ToVerticalAlignmentType(val);
+                            verticalAalignment = Independentsoft.Office.Enumeration.LoadVerticalAlignmentType(val);
                         }
                     }
                 }
-                else if (reader.LocalName == "textDirection" && reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.LocalName == "textDirection" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if(reader.IsStartElement())
+                    if(reader.XmlReader.IsStartElement())
                     {
-                        string val = reader.GetAttribute("val", Namespace.w);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (val != null && val.Length > 0)
                         {
-                            textDirection = EnumConverter.ToTextDirection(val);
+                            textDirection = bv.ParseTextDirection(val);
                         }
                     }
                 }
-                else if(reader.LocalName == "cellWidth" && reader.NamespaceURI == Namespace.w)
+                else if(reader.XmlReader.LocalName == "cellWidth" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if(reader.IsStartElement())
+                    if(reader.XmlReader.IsStartElement())
                     {
                         cellWidth = new Width(reader, "cellWidth");
                     }
                 }
-                else if(reader.LocalName == "noWrap" && reader.NamespaceURI == Namespace.w)
+                else if(reader.XmlReader.LocalName == "noWrap" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if(reader.IsStartElement())
+                    if(reader.XmlReader.IsStartElement())
                     {
-                        string val = reader.GetAttribute("val", Namespace.w);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         // A val attribute that parses as false gives Off rather than False, so the
                         // explicit off value is written back on output.
@@ -176,11 +184,11 @@ namespace Independentsoft.Office.Word.Tables
                         }
                     }
                 }
-                else if (reader.LocalName == "fitText" && reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.LocalName == "fitText" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        string val = reader.GetAttribute("val", Namespace.w);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (val != null)
                         {
@@ -199,11 +207,11 @@ namespace Independentsoft.Office.Word.Tables
                         }
                     }
                 }
-                else if (reader.LocalName == "hideMark" && reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.LocalName == "hideMark" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
-                        string val = reader.GetAttribute("val", Namespace.w);
+                        string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
                         if (val != null)
                         {
@@ -222,21 +230,21 @@ namespace Independentsoft.Office.Word.Tables
                         }
                     }
                 }
-                else if(reader.LocalName == "shd" && reader.NamespaceURI == Namespace.w)
+                else if(reader.XmlReader.LocalName == "shd" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if(reader.IsStartElement())
+                    if(reader.XmlReader.IsStartElement())
                     {
                         shading = new Shading(reader);
                     }
                 }
-                else if (reader.LocalName == "cellMerge" && reader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.LocalName == "cellMerge" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if (reader.IsStartElement())
+                    if (reader.XmlReader.IsStartElement())
                     {
                         cellMarger = new CellMerge(reader);
                     }
                 }
-                else if(reader.LocalName == "tcBorders" && reader.NamespaceURI == Namespace.w)
+                else if(reader.XmlReader.LocalName == "tcBorders" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // Set even when no border child follows, so an empty tcBorders element read
                     // from the document is written back as an empty element instead of being
@@ -245,83 +253,83 @@ namespace Independentsoft.Office.Word.Tables
 
                     while(true)
                     {
-                        if (reader.LocalName == "top" && reader.NamespaceURI == Namespace.w)
+                        if (reader.XmlReader.LocalName == "top" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
-                            if(reader.IsStartElement())
+                            if(reader.XmlReader.IsStartElement())
                             {
                                 topBorder = new TopBorder(reader);
                             }
                         }
-                        else if (reader.LocalName == "bottom" && reader.NamespaceURI == Namespace.w)
+                        else if (reader.XmlReader.LocalName == "bottom" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
-                            if(reader.IsStartElement())
+                            if(reader.XmlReader.IsStartElement())
                             {
                                 bottomBorder = new BottomBorder(reader);
                             }
                         }
-                        else if (reader.LocalName == "right" && reader.NamespaceURI == Namespace.w)
+                        else if (reader.XmlReader.LocalName == "right" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
-                            if(reader.IsStartElement())
+                            if(reader.XmlReader.IsStartElement())
                             {
                                 rightBorder = new RightBorder(reader);
                             }
                         }
-                        else if (reader.LocalName == "left" && reader.NamespaceURI == Namespace.w)
+                        else if (reader.XmlReader.LocalName == "left" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
-                            if(reader.IsStartElement())
+                            if(reader.XmlReader.IsStartElement())
                             {
                                 leftBorder = new LeftBorder(reader);
                             }
                         }
-                        else if (reader.LocalName == "start" && reader.NamespaceURI == Namespace.w)
+                        else if (reader.XmlReader.LocalName == "start" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
-                            if(reader.IsStartElement())
+                            if(reader.XmlReader.IsStartElement())
                             {
                                 // The start border is kept as raw markup rather than parsed, and
                                 // ToString writes it back unchanged between the left and bottom
                                 // borders.
-                                beginBordersXml = reader.ReadOuterXml();
+                                beginBordersXml = reader.XmlReader.ReadOuterXml();
                                 // ReadOuterXml already moves the reader past the whole start or
                                 // end element, so continue skips the Read below; without it the
                                 // next sibling border would be passed over unread.
                                 continue;
                             }
                         }
-                        else if (reader.LocalName == "end" && reader.NamespaceURI == Namespace.w)
+                        else if (reader.XmlReader.LocalName == "end" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
-                            if(reader.IsStartElement())
+                            if(reader.XmlReader.IsStartElement())
                             {
-                                endBordersXml = reader.ReadOuterXml();
+                                endBordersXml = reader.XmlReader.ReadOuterXml();
                                 // Same as for the start border: the reader already sits on the
                                 // following node after ReadOuterXml, so the Read at the bottom of
                                 // the loop must not run.
                                 continue;
                             }
                         }
-                        else if (reader.LocalName == "insideH" && reader.NamespaceURI == Namespace.w)
+                        else if (reader.XmlReader.LocalName == "insideH" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
-                            if(reader.IsStartElement())
+                            if(reader.XmlReader.IsStartElement())
                             {
                                 insideHorizontalBorder = new HorizontalInsideBorder(reader);
                             }
                         }
-                        else if (reader.LocalName == "insideV" && reader.NamespaceURI == Namespace.w)
+                        else if (reader.XmlReader.LocalName == "insideV" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
-                            if(reader.IsStartElement())
+                            if(reader.XmlReader.IsStartElement())
                             {
                                 insideVerticalBorder = new VerticalInsideBorder(reader);
                             }
                         }
-                        else if (reader.LocalName == "tl2br" && reader.NamespaceURI == Namespace.w)
+                        else if (reader.XmlReader.LocalName == "tl2br" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
-                            if(reader.IsStartElement())
+                            if(reader.XmlReader.IsStartElement())
                             {
                                 topRightBottomLeftDiagonalBorder = new TopRightBottomLeftDiagonalBorder(reader);
                             }
                         }
-                        else if (reader.LocalName == "tr2bl" && reader.NamespaceURI == Namespace.w)
+                        else if (reader.XmlReader.LocalName == "tr2bl" && reader.XmlReader.NamespaceURI == Namespace.W)
                         {
-                            if(reader.IsStartElement())
+                            if(reader.XmlReader.IsStartElement())
                             {
                                 topLeftBottomRightDiagonlBorder = new TopLeftBottomRightDiagonalBorder(reader);
                             }
@@ -330,17 +338,17 @@ namespace Independentsoft.Office.Word.Tables
                         // The border loop stops on the closing tcBorders tag, or on a self-closing
                         // tcBorders that has no children. Either way the outer loop then sees a
                         // node that is not tcPr and keeps reading.
-                        if(reader.LocalName == "tcBorders" && reader.NamespaceURI == Namespace.w && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                        if(reader.XmlReader.LocalName == "tcBorders" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                         {
                             break;
                         }
 
-                        reader.Read();
+                        reader.XmlReader.Read();
                     }
                 }
-                else if(reader.LocalName == "tcMar" && reader.NamespaceURI == Namespace.w)
+                else if(reader.XmlReader.LocalName == "tcMar" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if(reader.IsStartElement())
+                    if(reader.XmlReader.IsStartElement())
                     {
                         // Recorded so an empty tcMar element survives a round trip as an empty
                         // tcMar.
@@ -348,37 +356,37 @@ namespace Independentsoft.Office.Word.Tables
 
                         while(true)
                         {
-                            if (reader.LocalName == "top" && reader.NamespaceURI == Namespace.w)
+                            if (reader.XmlReader.LocalName == "top" && reader.XmlReader.NamespaceURI == Namespace.W)
                             {
-                                if(reader.IsStartElement())
+                                if(reader.XmlReader.IsStartElement())
                                 {
                                     topMarginException = new Width(reader, "top");
                                 }
                             }
-                            else if (reader.LocalName == "bottom" && reader.NamespaceURI == Namespace.w)
+                            else if (reader.XmlReader.LocalName == "bottom" && reader.XmlReader.NamespaceURI == Namespace.W)
                             {
-                                if(reader.IsStartElement())
+                                if(reader.XmlReader.IsStartElement())
                                 {
                                     bottomMarginException = new Width(reader, "bottom");
                                 }
                             }
-                            else if (reader.LocalName == "right" && reader.NamespaceURI == Namespace.w)
+                            else if (reader.XmlReader.LocalName == "right" && reader.XmlReader.NamespaceURI == Namespace.W)
                             {
-                                if(reader.IsStartElement())
+                                if(reader.XmlReader.IsStartElement())
                                 {
                                     rightMarginException = new Width(reader, "right");
                                 }
                             }
-                            else if (reader.LocalName == "left" && reader.NamespaceURI == Namespace.w)
+                            else if (reader.XmlReader.LocalName == "left" && reader.XmlReader.NamespaceURI == Namespace.W)
                             {
-                                if(reader.IsStartElement())
+                                if(reader.XmlReader.IsStartElement())
                                 {
                                     leftMarginException = new Width(reader, "left");
                                 }
                             }
-                            else if (reader.LocalName == "end" && reader.NamespaceURI == Namespace.w)
+                            else if (reader.XmlReader.LocalName == "end" && reader.XmlReader.NamespaceURI == Namespace.W)
                             {
-                                if(reader.IsStartElement())
+                                if(reader.XmlReader.IsStartElement())
                                 {
                                     // The end margin shares the field used for the right margin.
                                     // The flag below makes ToString write it under the name end
@@ -387,9 +395,9 @@ namespace Independentsoft.Office.Word.Tables
                                     marginUsesStartEnd = true;
                                 }
                             }
-                            else if (reader.LocalName == "start" && reader.NamespaceURI == Namespace.w)
+                            else if (reader.XmlReader.LocalName == "start" && reader.XmlReader.NamespaceURI == Namespace.W)
                             {
-                                if(reader.IsStartElement())
+                                if(reader.XmlReader.IsStartElement())
                                 {
                                     // The start margin shares the field used for the left margin.
                                     // If a document holds both left and start, whichever comes
@@ -401,24 +409,24 @@ namespace Independentsoft.Office.Word.Tables
 
                             // Ends the margin loop on the closing tcMar tag or a self-closing
                             // tcMar.
-                            if(reader.LocalName == "tcMar" && reader.NamespaceURI == Namespace.w && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                            if(reader.XmlReader.LocalName == "tcMar" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                             {
                                 break;
                             }
 
-                            reader.Read();
+                            reader.XmlReader.Read();
                         }
                     }
                 }
 
                 // The whole parse ends on the closing tcPr tag or a self-closing tcPr. The reader
                 // is left on that node, and the caller continues from there.
-                if (reader.LocalName == "tcPr" && reader.NamespaceURI == Namespace.w && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "tcPr" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
 
-                reader.Read();
+                reader.XmlReader.Read();
             }
         }
 
@@ -704,7 +712,7 @@ namespace Independentsoft.Office.Word.Tables
             // None is the unset value and produces no element.
             if (textDirection != TextDirection.None)
             {
-                str += "<w:textDirection w:val=\"" + EnumConverter.ToString(textDirection) + "\" />";
+                str += "<w:textDirection w:val=\"" + bv.FormatTextDirection(textDirection) + "\" />";
             }
 
             // Follows the same three-way rule as noWrap. Output uses the element name tcFitText.
@@ -723,7 +731,7 @@ namespace Independentsoft.Office.Word.Tables
             // None is the unset value and produces no element.
             if (verticalAalignment != VerticalAlignmentType.None)
             {
-                str += "<w:vAlign w:val=\"" + EnumConverter.ToString(verticalAalignment) + "\" />";
+                str += "<w:vAlign w:val=\"" + Independentsoft.Office.Enumeration.ToString(verticalAalignment) + "\" />";
             }
 
             // Follows the same three-way rule as noWrap.

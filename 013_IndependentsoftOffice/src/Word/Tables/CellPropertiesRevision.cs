@@ -26,10 +26,10 @@ namespace Independentsoft.Office.Word.Tables
             // the one ToString writes.
             string cellPropertiesElementString = "cellPrChange";
 
-            Author = reader.XmlReader.GetAttribute("author", Namespace.Word);
+            Author = reader.XmlReader.GetAttribute("author", Namespace.W);
 
-            string dateString = reader.XmlReader.GetAttribute("date", Namespace.Word);
-            string idString = reader.XmlReader.GetAttribute("id", Namespace.Word);
+            string dateString = reader.XmlReader.GetAttribute("date", Namespace.W);
+            string idString = reader.XmlReader.GetAttribute("id", Namespace.W);
 
             if (dateString != null && dateString.Length > 0)
             {
@@ -40,12 +40,12 @@ namespace Independentsoft.Office.Word.Tables
 
             if (idString != null && idString.Length > 0)
             {
-                ID = OpenXmlDeserializeHelper.ParseInt64(idString);
+                ID = Util.ParseLong(idString);
             }
 
             // Skips to the closing tag, or stays on a self-closing tag, so the caller resumes
             // after this element. Any child content is read past and discarded.
-            while (!(reader.XmlReader.LocalName == cellPropertiesElementString && reader.XmlReader.NamespaceURI == Namespace.Word && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == cellPropertiesElementString && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
                 reader.XmlReader.Read();
             }
@@ -73,7 +73,7 @@ namespace Independentsoft.Office.Word.Tables
 
             if (Author != null)
             {
-                value += " author = \"" + OpenXmlSerializeHelper.GetXmlEncodedString(Author) + "\"";
+                value += " author = \"" + Util.EncodeEscapeCharacters(Author) + "\"";
             }
 
             // A negative ID means none was set, so the id attribute is left out.

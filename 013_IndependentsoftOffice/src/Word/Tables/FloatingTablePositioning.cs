@@ -90,7 +90,7 @@ namespace Independentsoft.Office.Word.Tables
             if (RelativeHorizontalPosition != HorizontalAlignmentLocation.None)
             {
                 // The enum value is mapped to its markup token, not written with its .NET name.
-                value += " w:tblpXSpec=\"" + OpenXmlSerializeHelper.GetOpenXmlString(RelativeHorizontalPosition) + "\"";
+                value += " w:tblpXSpec=\"" + bv.FormatHorizontalAlignment(RelativeHorizontalPosition) + "\"";
             }
 
             if (AbsoluteVerticalPosition > -1)
@@ -100,18 +100,18 @@ namespace Independentsoft.Office.Word.Tables
 
             if (RelativeVerticalPosition != VerticalAlignmentLocation.None)
             {
-                value += " w:tblpYSpec=\"" + OpenXmlSerializeHelper.GetOpenXmlString(RelativeVerticalPosition) + "\"";
+                value += " w:tblpYSpec=\"" + bv.FormatVerticalAlignment(RelativeVerticalPosition) + "\"";
             }
 
 
             if (HorizontalAnchor != AnchorLocation.None)
             {
-                value += " w:horzAnchor=\"" + OpenXmlSerializeHelper.GetOpenXmlString(HorizontalAnchor) + "\"";
+                value += " w:horzAnchor=\"" + global::bv.AnchorLocationToString(HorizontalAnchor) + "\"";
             }
 
             if (VerticalAnchor != AnchorLocation.None)
             {
-                value += " w:vertAnchor=\"" + OpenXmlSerializeHelper.GetOpenXmlString(VerticalAnchor) + "\"";
+                value += " w:vertAnchor=\"" + global::bv.AnchorLocationToString(VerticalAnchor) + "\"";
             }
 
 

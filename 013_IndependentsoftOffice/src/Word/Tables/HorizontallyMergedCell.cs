@@ -28,17 +28,17 @@ namespace Independentsoft.Office.Word.Tables
         {
             string horizontallyMergedCellElementString = "hMerge";
 
-            string valueString = reader.XmlReader.GetAttribute("val", Namespace.Word);
+            string valueString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
             // A missing or empty val attribute leaves the type as None.
             if (valueString != null && valueString.Length > 0)
             {
-                type = OpenXmlDeserializeHelper.ParseMergeCellType(valueString);
+                type = global::bv.ParseMergeCellType(valueString);
             }
 
             // Skips to the closing tag, or stays on a self-closing tag, so the caller resumes
             // after this element.
-            while (!(reader.XmlReader.LocalName == horizontallyMergedCellElementString && reader.XmlReader.NamespaceURI == Namespace.Word && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+            while (!(reader.XmlReader.LocalName == horizontallyMergedCellElementString && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
             {
                 reader.XmlReader.Read();
             }
@@ -66,7 +66,7 @@ namespace Independentsoft.Office.Word.Tables
 
             if (type != MergeCellType.None)
             {
-                value += " w:val=\"" + OpenXmlSerializeHelper.GetOpenXmlString(type) + "\"";
+                value += " w:val=\"" + global::bv.FormatMergeCellType(type) + "\"";
             }
 
             // With the type set to None, this writes an element with no val attribute.

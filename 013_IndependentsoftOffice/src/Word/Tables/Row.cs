@@ -98,10 +98,10 @@ namespace Independentsoft.Office.Word.Tables
 		/// </summary>
 		private void Read(InternalXmlReader context)
 		{
-			deletionRevisionID = context.XmlReader.GetAttribute("id", Schema.word2006main);
-			revisionID = context.XmlReader.GetAttribute("rsidR", Schema.word2006main);
-			glyphFormattingRevisionID = context.XmlReader.GetAttribute("rsidTr", Schema.word2006main);
-			propertiesRevisionID = context.XmlReader.GetAttribute("rsidRPr", Schema.word2006main);
+			deletionRevisionID = context.XmlReader.GetAttribute("id", Namespace.W);
+			revisionID = context.XmlReader.GetAttribute("rsidR", Namespace.W);
+			glyphFormattingRevisionID = context.XmlReader.GetAttribute("rsidTr", Namespace.W);
+			propertiesRevisionID = context.XmlReader.GetAttribute("rsidRPr", Namespace.W);
 			// paraId and textId are in the 2010 extension namespace, not the main one. They are
 			// written back with the w14 prefix.
 			paragraphID = context.XmlReader.GetAttribute("paraId", "http://schemas.microsoft.com/office/word/2010/wordml");
@@ -114,152 +114,152 @@ namespace Independentsoft.Office.Word.Tables
 			{
 				// Only one branch can run per pass. Every test also checks the namespace, so an
 				// element with the same local name in another namespace is ignored.
-				if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.ROW_PROPERTIES && context.XmlReader.NamespaceURI == Schema.word2006main)
+				if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "trPr" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					// A second row properties element replaces the first rather than merging with
 					// it.
 					properties = new RowProperties(context);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.ROW_PROPERTY_EXCEPTIONS && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "tblPrEx" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					tablePropertyExceptions = new TablePropertyExceptions(context);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.CELL && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "tc" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					Cell cell = new Cell(context);					
 					content.Add(cell);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.CUSTOM_XML_CELL && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "customXml" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					Office.Word.CustomMarkup.CustomXmlCell customXmlCell = new Office.Word.CustomMarkup.CustomXmlCell(context);					
 					content.Add(customXmlCell);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.STRUCTURED_DOCUMENT_TAG_CELL && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "sdt" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					Office.Word.CustomMarkup.StructuredDocumentTagCell structuredDocumentTagCell = new Office.Word.CustomMarkup.StructuredDocumentTagCell(context);					
 					content.Add(structuredDocumentTagCell);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.PROOFING_ERROR && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "proofErr" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					ProofingError proofingError = new ProofingError(context);					
 					content.Add(proofingError);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.PERMISSION_END && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "permEnd" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					RangePermissionEnd rangePermissionEnd = new RangePermissionEnd(context);					
 					content.Add(rangePermissionEnd);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.PERMISSION_START && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "permStart" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					RangePermissionStart rangePermissionStart = new RangePermissionStart(context);					
 					content.Add(rangePermissionStart);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.DELETET_RUN_CONTENT && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "del" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					DeletedRunContent deletedRunContent = new DeletedRunContent(context);					
 					content.Add(deletedRunContent);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.INSERTED_RUN_CONTENT && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "ins" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					InsertedRunContent insertedRunContent = new InsertedRunContent(context);					
 					content.Add(insertedRunContent);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.MOVEFROM_RUN_CONTENT && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "moveFrom" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					MoveFromRunContent moveFromRunContent = new MoveFromRunContent(context);					
 					content.Add(moveFromRunContent);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.MOVETO_RUN_CONTENT && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "moveTo" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					MoveToRunContent moveToRunContent = new MoveToRunContent(context);					
 					content.Add(moveToRunContent);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.MATH_OFFICE_MATH && context.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "oMath" && context.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
 				{
 					Office.Word.Math.OfficeMath officeMath = new Office.Word.Math.OfficeMath(context);					
 					content.Add(officeMath);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.MATH_MATH_PARAGRAPH  && context.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "oMathPara"  && context.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math")
 				{
 					Office.Word.Math.MathParagraph mathParagraph = new Office.Word.Math.MathParagraph(context);					
 					content.Add(mathParagraph);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.BOOKMARK_END && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "bookmarkEnd" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					BookmarkEnd bookmarkEnd = new BookmarkEnd(context);					
 					content.Add(bookmarkEnd);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.BOOKMARK_START && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "bookmarkStart" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					BookmarkStart bookmarkStart = new BookmarkStart(context);					
 					content.Add(bookmarkStart);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.MOVEFROM_RANGE_END && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "moveFromRangeEnd" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(context);					
 					content.Add(moveFromRangeEnd);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.MOVEFROM_RANGE_START && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "moveFromRangeStart" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(context);					
 					content.Add(moveFromRangeStart);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.MOVETO_RANGE_END && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "moveToRangeEnd" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(context);					
 					content.Add(moveToRangeEnd);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.MOVETO_RANGE_START && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "moveToRangeStart" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					MoveToRangeStart moveToRangeStart = new MoveToRangeStart(context);					
 					content.Add(moveToRangeStart);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.CUSTOM_XML_DELETION_END && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "customXmlDelRangeEnd" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					Office.Word.CustomMarkup.CustomXmlDeletionEnd customXmlDeletionEnd = new Office.Word.CustomMarkup.CustomXmlDeletionEnd(context);					
 					content.Add(customXmlDeletionEnd);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.CUSTOM_XML_DELETION_START && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "customXmlDelRangeStart" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					Office.Word.CustomMarkup.CustomXmlDeletionStart customXmlDeletionStart = new Office.Word.CustomMarkup.CustomXmlDeletionStart(context);					
 					content.Add(customXmlDeletionStart);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.CUSTOM_XML_INSERTION_END && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "customXmlInsRangeEnd" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					Office.Word.CustomMarkup.CustomXmlInsertionEnd customXmlInsertionEnd = new Office.Word.CustomMarkup.CustomXmlInsertionEnd(context);					
 					content.Add(customXmlInsertionEnd);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.CUSTOM_XML_INSERTION_START && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "customXmlInsRangeStart" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					Office.Word.CustomMarkup.CustomXmlInsertionStart customXmlInsertionStart = new Office.Word.CustomMarkup.CustomXmlInsertionStart(context);					
 					content.Add(customXmlInsertionStart);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.CUSTOM_XML_MOVE_FROM_END && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					Office.Word.CustomMarkup.CustomXmlMoveFromEnd customXmlMoveFromEnd = new Office.Word.CustomMarkup.CustomXmlMoveFromEnd(context);					
 					content.Add(customXmlMoveFromEnd);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.CUSTOM_XML_MOVE_FROM_START && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "customXmlMoveFromRangeStart" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					Office.Word.CustomMarkup.CustomXmlMoveFromStart customXmlMoveFromStart = new Office.Word.CustomMarkup.CustomXmlMoveFromStart(context);					
 					content.Add(customXmlMoveFromStart);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.CUSTOM_XML_MOVE_TO_END && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "customXmlMoveToRangeEnd" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					Office.Word.CustomMarkup.CustomXmlMoveToEnd customXmlMoveToEnd = new Office.Word.CustomMarkup.CustomXmlMoveToEnd(context);					
 					content.Add(customXmlMoveToEnd);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.CUSTOM_XML_MOVE_TO_START && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "customXmlMoveToRangeStart" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					Office.Word.CustomMarkup.CustomXmlMoveToStart customXmlMoveToStart = new Office.Word.CustomMarkup.CustomXmlMoveToStart(context);					
 					content.Add(customXmlMoveToStart);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.COMMENT_RANGE_START && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "commentRangeStart" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					CommentRangeStart commentRangeStart = new CommentRangeStart(context);					
 					content.Add(commentRangeStart);
 				}
-				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == WordTag.COMMENT_RANGE_END && context.XmlReader.NamespaceURI == Schema.word2006main)
+				else if(context.XmlReader.IsStartElement() && context.XmlReader.LocalName == "commentRangeEnd" && context.XmlReader.NamespaceURI == Namespace.W)
 				{
 					CommentRangeEnd commentRangeEnd = new CommentRangeEnd(context);					
 					content.Add(commentRangeEnd);
@@ -268,7 +268,7 @@ namespace Independentsoft.Office.Word.Tables
 				// This check runs after the branches, so it also sees the reader where a child
 				// constructor left it. For an empty row element (<w:tr/>) no branch matches, and
 				// the loop stops on the first pass without reading past the element.
-				if(context.XmlReader.LocalName == WordTag.ROW && context.XmlReader.NamespaceURI == Schema.word2006main && (context.XmlReader.NodeType == XmlNodeType.EndElement || context.XmlReader.IsEmptyElement))
+				if(context.XmlReader.LocalName == "tr" && context.XmlReader.NamespaceURI == Namespace.W && (context.XmlReader.NodeType == XmlNodeType.EndElement || context.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
@@ -365,32 +365,32 @@ namespace Independentsoft.Office.Word.Tables
 			// is still written, as attr="".
 			if(deletionRevisionID != null)	
 			{
-				attributeString += " w:id=\"" + XmlHelper.Escape(deletionRevisionID) + "\"";
+				attributeString += " w:id=\"" + Util.EncodeEscapeCharacters(deletionRevisionID) + "\"";
 			}
 
 			if(revisionID != null)	
 			{
-				attributeString += " w:rsidR=\"" + XmlHelper.Escape(revisionID) + "\"";
+				attributeString += " w:rsidR=\"" + Util.EncodeEscapeCharacters(revisionID) + "\"";
 			}
 
 			if(glyphFormattingRevisionID != null)	
 			{
-				attributeString += " w:rsidTr=\"" + XmlHelper.Escape(glyphFormattingRevisionID) + "\"";
+				attributeString += " w:rsidTr=\"" + Util.EncodeEscapeCharacters(glyphFormattingRevisionID) + "\"";
 			}
 			
 			if(propertiesRevisionID != null)	
 			{
-				attributeString += " w:rsidRPr=\"" + XmlHelper.Escape(propertiesRevisionID) + "\"";
+				attributeString += " w:rsidRPr=\"" + Util.EncodeEscapeCharacters(propertiesRevisionID) + "\"";
 			}
 
 			if(paragraphID != null)	
 			{
-				attributeString += " w14:paraId=\"" + XmlHelper.Escape(paragraphID) + "\"";
+				attributeString += " w14:paraId=\"" + Util.EncodeEscapeCharacters(paragraphID) + "\"";
 			}
 
 			if(textID != null)	
 			{
-				attributeString += " w14:textId=\"" + XmlHelper.Escape(textID) + "\"";
+				attributeString += " w14:textId=\"" + Util.EncodeEscapeCharacters(textID) + "\"";
 			}
 
 			// Child order is exceptions, then row properties, then content. Changing this order

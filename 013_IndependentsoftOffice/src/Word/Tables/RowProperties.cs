@@ -8,6 +8,14 @@ namespace Independentsoft.Office.Word.Tables
 	/// </summary>
 	public class RowProperties
 	{
+		/// <summary>
+		/// True when the markup is what an instance with no settings writes, so callers can leave it out.
+		/// </summary>
+		internal static bool IsEmpty(string xml)
+		{
+			return xml == null || xml.Length == 0 || xml == new RowProperties().ToString();
+		}
+
 		private Width widthBefore;
 		private Width widthAfter;
 		private RowHeight height;
@@ -35,52 +43,52 @@ namespace Independentsoft.Office.Word.Tables
 		{
 		}
 
-		internal RowProperties(XmlReader reader)
+		internal RowProperties(InternalXmlReader reader)
 		{
 			Read(reader);
 		}
 
-		private void Read(XmlReader reader)
+		private void Read(InternalXmlReader reader)
 		{
 			// Moves the reader forward until the closing trPr, or the trPr itself when it is
 			// empty. Each child is matched on the element it currently sits on.
 			while (true)
 			{
-				if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "gridAfter" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
+				if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "gridAfter" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string gridColumnsAfterLastCellString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
+					string gridColumnsAfterLastCellString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
 					// An empty or missing val leaves the field at -1 instead of failing to parse.
 					if (gridColumnsAfterLastCellString != null && gridColumnsAfterLastCellString.Length > 0)
 					{
-						gridColumnsAfterLastCell = XmlConvertExtension.ToInt32(gridColumnsAfterLastCellString);
+						gridColumnsAfterLastCell = Util.ParseInt(gridColumnsAfterLastCellString);
 					}
 				}
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "gridBefore" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "gridBefore" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string gridBeforeCellsString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
+					string gridBeforeCellsString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
 					if (gridBeforeCellsString != null && gridBeforeCellsString.Length > 0)
 					{
-						gridColumnsBeforeFirstCell = XmlConvertExtension.ToInt32(gridBeforeCellsString);
+						gridColumnsBeforeFirstCell = Util.ParseInt(gridBeforeCellsString);
 					}
 				}
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cnfStyle" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cnfStyle" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string conditionalFormattingString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
+					string conditionalFormattingString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
 					if (conditionalFormattingString != null && conditionalFormattingString.Length > 0)
 					{
 						conditionalFormatting = new ConditionalFormatting(conditionalFormattingString);
 					}
 				}
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tblCellSpacing" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tblCellSpacing" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					spacing = new Width(reader, "tblCellSpacing");
 				}
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "divId" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "divId" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string divIdString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
+					string divIdString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
 					if (divIdString != null && divIdString.Length > 0)
 					{
@@ -89,15 +97,15 @@ namespace Independentsoft.Office.Word.Tables
 						divId = long.Parse(divIdString);
 					}
 				}
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "hidden" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "hidden" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string hiddenString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
+					string hiddenString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
 					// A missing val counts as on, so a bare <w:hidden/> gives True. An explicit
 					// false gives Off, never False.
 					if (hiddenString != null)
 					{
-						if (Common.StringToBool(hiddenString))
+						if (Util.ParseBoolean(hiddenString))
 						{
 							hidden = ExtendedBoolean.True;
 						}
@@ -111,13 +119,13 @@ namespace Independentsoft.Office.Word.Tables
 						hidden = ExtendedBoolean.True;
 					}
 				}
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "header" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "header" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string headerString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
+					string headerString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
 					if (headerString != null)
 					{
-						if (Common.StringToBool(headerString))
+						if (Util.ParseBoolean(headerString))
 						{
 							header = ExtendedBoolean.True;
 						}
@@ -131,48 +139,48 @@ namespace Independentsoft.Office.Word.Tables
 						header = ExtendedBoolean.True;
 					}
 				}
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "jc" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "jc" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string horizontalAlignmentTypeString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
+					string horizontalAlignmentTypeString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
 					if (horizontalAlignmentTypeString != null && horizontalAlignmentTypeString.Length > 0)
 					{
-						horizontalAlignmentType = Enums.ToHorizontalAlignmentType(horizontalAlignmentTypeString);
+						horizontalAlignmentType = JavaConversions.toAlignment(horizontalAlignmentTypeString);
 					}
 				}
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "wAfter" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "wAfter" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					widthAfter = new Width(reader, "wAfter");
 				}
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "wBefore" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "wBefore" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					widthBefore = new Width(reader, "wBefore");
 				}
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "trHeight" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "trHeight" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string valueString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
-					string heightRuleString = reader.XmlReader.GetAttribute("hRule", DocumentMapping.W);
+					string valueString = reader.XmlReader.GetAttribute("val", Namespace.W);
+					string heightRuleString = reader.XmlReader.GetAttribute("hRule", Namespace.W);
 					// A trHeight element always creates a RowHeight, even with no attributes.
 					// ToString then writes it back as an empty trHeight element.
 					height = new RowHeight();
 
 					if (valueString != null && valueString.Length > 0)
 					{
-						height.Value = XmlConvertExtension.ToInt32(valueString);
+						height.Value = Util.ParseInt(valueString);
 					}
 
 					if (heightRuleString != null && heightRuleString.Length > 0)
 					{
-						height.HeightRule = Enums.ToHeightRule(heightRuleString);
+						height.HeightRule = global::bv.ParseHeightRule(heightRuleString);
 					}
 				}
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cantSplit" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cantSplit" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string cantSplitString = reader.XmlReader.GetAttribute("val", DocumentMapping.W);
+					string cantSplitString = reader.XmlReader.GetAttribute("val", Namespace.W);
 
 					if (cantSplitString != null)
 					{
-						if (Common.StringToBool(cantSplitString))
+						if (Util.ParseBoolean(cantSplitString))
 						{
 							cantSplit = ExtendedBoolean.True;
 						}
@@ -186,18 +194,18 @@ namespace Independentsoft.Office.Word.Tables
 						cantSplit = ExtendedBoolean.True;
 					}
 				}
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "del" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					deleted = new DeletedRow(reader);
 				}
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == DocumentMapping.W)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "ins" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					inserted = new InsertedRow(reader);
 				}
 
 				// The end check runs after the child checks and before Read. This stops the loop
 				// on an empty <w:trPr/> and never reads past this element.
-				if (reader.XmlReader.LocalName == "trPr" && reader.XmlReader.NamespaceURI == DocumentMapping.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+				if (reader.XmlReader.LocalName == "trPr" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
@@ -272,7 +280,7 @@ namespace Independentsoft.Office.Word.Tables
 
 			if (conditionalFormatting != null)
 			{
-				value = value + conditionalFormatting.GetStringWithoutNamespace();
+				value = value + conditionalFormatting.ToXml();
 			}
 
 			if (divId > -1)
@@ -292,12 +300,12 @@ namespace Independentsoft.Office.Word.Tables
 
 			if (widthBefore != null)
 			{
-				value += widthBefore.GetString("wBefore");
+				value += widthBefore.ToString("wBefore");
 			}
 
 			if (widthAfter != null)
 			{
-				value += widthAfter.GetString("wAfter");
+				value += widthAfter.ToString("wAfter");
 			}
 
 			// True is written without val, and Off with val="0". Hidden and the header flag use
@@ -321,12 +329,12 @@ namespace Independentsoft.Office.Word.Tables
 
 			if (spacing != null)
 			{
-				value += spacing.GetString("tblCellSpacing");
+				value += spacing.ToString("tblCellSpacing");
 			}
 
 			if (horizontalAlignmentType != HorizontalAlignmentType.None)
 			{
-				value = value + " <w:jc w:val=\"" + Enums.ToString(horizontalAlignmentType) + "\" />";
+				value = value + " <w:jc w:val=\"" + JavaConversions.toString(horizontalAlignmentType) + "\" />";
 			}
 
 			if (hidden != ExtendedBoolean.False)

@@ -14,18 +14,18 @@ namespace Independentsoft.Office.Word.Tables
         {
         }
 
-        internal RowPropertiesRevision(XmlReader reader)
+        internal RowPropertiesRevision(InternalXmlReader reader)
         {
             Read(reader);
         }
 
-        private void Read(XmlReader reader)
+        private void Read(InternalXmlReader reader)
         {
             // Attributes are read before the loop because the loop moves the reader off the start
             // element.
-            string author = reader.XmlReader.GetAttribute("author", DocumentMapping.W);
-            string dateString = reader.XmlReader.GetAttribute("date", DocumentMapping.W);
-            string idString = reader.XmlReader.GetAttribute("id", DocumentMapping.W);
+            string author = reader.XmlReader.GetAttribute("author", Namespace.W);
+            string dateString = reader.XmlReader.GetAttribute("date", Namespace.W);
+            string idString = reader.XmlReader.GetAttribute("id", Namespace.W);
 
             Author = author;
 
@@ -38,14 +38,14 @@ namespace Independentsoft.Office.Word.Tables
 
             if (idString != null && idString.Length > 0)
             {
-                ID = XmlConvertExtension.ToInt32(idString);
+                ID = Util.ParseInt(idString);
             }
 
             // Skips the content up to the end of trPrChange, or stops at once when the element is
             // empty. This leaves the reader where the caller expects.
             while (true)
             {
-                if (reader.XmlReader.LocalName == "trPrChange" && reader.XmlReader.NamespaceURI == DocumentMapping.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == "trPrChange" && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -70,7 +70,7 @@ namespace Independentsoft.Office.Word.Tables
 
 			if (Author != null)
 			{
-				value = value + " w:author=\"" + Common.EncodeToXml(Author) + "\"";
+				value = value + " w:author=\"" + Util.EncodeEscapeCharacters(Author) + "\"";
 			}
 
 			// Only ids of 0 or more are written, so -1 can mark an unset id.

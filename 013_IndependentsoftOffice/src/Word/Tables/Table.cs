@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using Independentsoft.Office.Word.Drawing;
-using Independentsoft.Office.Word.Settings;
 using Independentsoft.Office.Word.Math;
 using Independentsoft.Office.Word.CustomMarkup;
 
@@ -55,7 +54,7 @@ namespace Independentsoft.Office.Word.Tables
         /// Used when loading a document. The whole table element, including its end tag, is
         /// consumed by Parse.
         /// </summary>
-        internal Table(XmlReader xmlReader)
+        internal Table(InternalXmlReader xmlReader)
         {                                   
             Parse(xmlReader);
         }
@@ -102,9 +101,9 @@ namespace Independentsoft.Office.Word.Tables
         /// is empty. Children are appended to content in document order, so the order of rows and
         /// markers is kept when the table is written back.
         /// </summary>
-        private void Parse(XmlReader xmlReader) 
+        private void Parse(InternalXmlReader xmlReader) 
         {            
-            string end = Namespace.W + ":" + RootElement.Tbl;
+            string end = "tbl";
 
             // The loop only ends at the table end tag. Markup that ends before that tag gives the
             // loop no exit condition.
@@ -114,179 +113,179 @@ namespace Independentsoft.Office.Word.Tables
                 // local name in another namespace is ignored. If a table has more than one
                 // properties element, the last one read replaces the earlier ones; the same holds
                 // for the grid below.
-                if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.TblPr && xmlReader.NamespaceURI == Namespace.W)
+                if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "tblPr" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     properties = new TableProperties(xmlReader);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.TblGrid && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "tblGrid" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     grid = new TableGrid(xmlReader);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.Tr && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "tr" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 { 
                     Row row = new Row(xmlReader);
                     content.Add(row);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.CustomXmlRow && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXml" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlRow customXmlRow = new CustomXmlRow(xmlReader);
                     content.Add(customXmlRow);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.StructuredDocumentTagRow && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "sdt" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     StructuredDocumentTagRow structuredDocumentTagRow = new StructuredDocumentTagRow(xmlReader);
                     content.Add(structuredDocumentTagRow);
                 }
                 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.ProofingError && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "proofErr" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     ProofingError proofingError = new ProofingError(xmlReader);
                     content.Add(proofingError);
                 }             
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.PermissionEnd && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "permEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     RangePermissionEnd permissionEnd = new RangePermissionEnd(xmlReader);
                     content.Add(permissionEnd);
                 }
                 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.PermissionStart && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "permStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     RangePermissionStart permissionStart = new RangePermissionStart(xmlReader);
                     content.Add(permissionStart);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.Del && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "del" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     DeletedRunContent delete = new DeletedRunContent(xmlReader);
                     content.Add(delete);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.Ins && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "ins" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     InsertedRunContent insert = new InsertedRunContent(xmlReader);
                     content.Add(insert);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.MoveFrom && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "moveFrom" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRunContent moveFromRunContent = new MoveFromRunContent(xmlReader);
                     content.Add(moveFromRunContent);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.MoveTo && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "moveTo" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRunContent moveToRunContent = new MoveToRunContent(xmlReader);
                     content.Add(moveToRunContent);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.OMath && xmlReader.NamespaceURI == Namespace.M)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "oMath" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
                 {
                     Independentsoft.Office.Word.Math.OfficeMath math = new Independentsoft.Office.Word.Math.OfficeMath(xmlReader);
                     content.Add(math);
                 }                
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.OMathPara && xmlReader.NamespaceURI == Namespace.M)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "oMathPara" && xmlReader.XmlReader.NamespaceURI == Namespace.M)
                 {
                     Independentsoft.Office.Word.Math.MathParagraph paragraph = new Independentsoft.Office.Word.Math.MathParagraph(xmlReader);
                     content.Add(paragraph);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.BookmarkEnd && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "bookmarkEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     BookmarkEnd bookmark = new BookmarkEnd(xmlReader);
                     content.Add(bookmark);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.BookmarkStart && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "bookmarkStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     BookmarkStart bookmark = new BookmarkStart(xmlReader);
                     content.Add(bookmark);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.MoveFromRangeEnd && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "moveFromRangeEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRangeEnd moveFromRangeEnd = new MoveFromRangeEnd(xmlReader);
                     content.Add(moveFromRangeEnd);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.MoveFromRangeStart && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "moveFromRangeStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveFromRangeStart moveFromRangeStart = new MoveFromRangeStart(xmlReader);
                     content.Add(moveFromRangeStart);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.MoveToRangeEnd && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "moveToRangeEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRangeEnd moveToRangeEnd = new MoveToRangeEnd(xmlReader);
                     content.Add(moveToRangeEnd);
                 }
                 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.MoveToRangeStart && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "moveToRangeStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     MoveToRangeStart moveToRangeStart = new MoveToRangeStart(xmlReader);
                     content.Add(moveToRangeStart);
                 }
                 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.CustomXmlDeletionEnd && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXmlDelRangeEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlDeletionEnd customXmlDeletionEnd = new CustomXmlDeletionEnd(xmlReader);
                     content.Add(customXmlDeletionEnd);
                 }
                 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.CustomXmlDeletionStart && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXmlDelRangeStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlDeletionStart customXmlDeletionStart = new CustomXmlDeletionStart(xmlReader);
                     content.Add(customXmlDeletionStart);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.CustomXmlInsertionEnd && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXmlInsRangeEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlInsertionEnd customXmlInsertionEnd = new CustomXmlInsertionEnd(xmlReader);
                     content.Add(customXmlInsertionEnd);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.CustomXmlInsertionStart && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXmlInsRangeStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlInsertionStart customXmlInsertionStart = new CustomXmlInsertionStart(xmlReader);
                     content.Add(customXmlInsertionStart);
                 }
                 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.CustomXmlMoveFromEnd && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXmlMoveFromRangeEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlMoveFromEnd customXmlMoveFromEnd = new CustomXmlMoveFromEnd(xmlReader);
                     content.Add(customXmlMoveFromEnd);
                 }
                 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.CustomXmlMoveFromStart && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXmlMoveFromRangeStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlMoveFromStart customXmlMoveFromStart = new CustomXmlMoveFromStart(xmlReader);
                     content.Add(customXmlMoveFromStart);
                 }
                 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.CustomXmlMoveToEnd && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXmlMoveToRangeEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlMoveToEnd customXmlMoveToEnd = new CustomXmlMoveToEnd(xmlReader);
                     content.Add(customXmlMoveToEnd);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.CustomXmlMoveToStart && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "customXmlMoveToRangeStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CustomXmlMoveToStart customXmlMoveToStart = new CustomXmlMoveToStart(xmlReader);
                     content.Add(customXmlMoveToStart);
                 }
                 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.CommentRangeStart && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "commentRangeStart" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CommentRangeStart commentRangeStart = new CommentRangeStart(xmlReader);
                     content.Add(commentRangeStart);
                 }
 
-                else if (xmlReader.IsStartElement() && xmlReader.LocalName == Property.CommentRangeEnd && xmlReader.NamespaceURI == Namespace.W)
+                else if (xmlReader.XmlReader.IsStartElement() && xmlReader.XmlReader.LocalName == "commentRangeEnd" && xmlReader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     CommentRangeEnd commentRangeEnd = new CommentRangeEnd(xmlReader);
                     content.Add(commentRangeEnd);
@@ -294,10 +293,8 @@ namespace Independentsoft.Office.Word.Tables
 
                 // This check runs after the branches above, not as an else branch. A child
                 // constructor may leave the reader on its own end tag, and the loop must still be
-                // able to see the table end tag on a later pass. It matches on LocalName against a
-                // prefixed name, so it depends on how the reader reports that name for the table
-                // element.
-                if (xmlReader.LocalName == end && xmlReader.NamespaceURI == Namespace.W && (xmlReader.NodeType == XmlNodeType.EndElement || xmlReader.IsEmptyElement))
+                // able to see the table end tag on a later pass.
+                if (xmlReader.XmlReader.LocalName == end && xmlReader.XmlReader.NamespaceURI == Namespace.W && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -306,7 +303,7 @@ namespace Independentsoft.Office.Word.Tables
                 // its own end tag is stepped past here. An element that no branch recognises is
                 // walked through node by node instead of being skipped as a whole, so its nested
                 // children can still match a branch above.
-                xmlReader.Read();
+                xmlReader.XmlReader.Read();
             }            
         }
 
@@ -374,7 +371,7 @@ namespace Independentsoft.Office.Word.Tables
         {
             // The namespace declaration is placed on the table element itself, so the returned
             // fragment can stand on its own.
-            string temp = "<" + RootElement.Tbl + " " + RootElement.WNamespace + ">";
+            string temp = "<" + "w:tbl" + " xmlns:w=\"" + Namespace.W + "\">";
 
             string propertiesXml = properties.ToString();
 
@@ -401,7 +398,7 @@ namespace Independentsoft.Office.Word.Tables
                 index++;
             }
 
-            temp += ("</" + RootElement.Tbl + ">");
+            temp += ("</" + "w:tbl" + ">");
 
             return temp;
         }      

@@ -31,11 +31,11 @@ namespace Independentsoft.Office.Word.Tables
 						case "gridCol":
                             // gridCol elements in any other namespace are skipped and add no
                             // column.
-                            if(reader.XmlReader.NamespaceURI == OpenXmlNamespaces.WordProcessingML)
+                            if(reader.XmlReader.NamespaceURI == Namespace.W)
                             {
                                 TableGridColumn column = new TableGridColumn();
 
-                                string val = reader.XmlReader.GetAttribute("w", OpenXmlNamespaces.WordProcessingML);
+                                string val = reader.XmlReader.GetAttribute("w", Namespace.W);
                                 // A missing or empty w attribute still adds a column, but its
                                 // Width stays null.
                                 if(val != null && val.Length > 0)
@@ -52,7 +52,7 @@ namespace Independentsoft.Office.Word.Tables
 
                 // This check runs after the switch, so an empty tblGrid still ends the loop before
                 // Read moves past it.
-                if (reader.XmlReader.LocalName == "tblGrid" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.WordProcessingML)
+                if (reader.XmlReader.LocalName == "tblGrid" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if(reader.XmlReader.NodeType == XmlNodeType.EndElement)
                     {

@@ -18,7 +18,7 @@ namespace Independentsoft.Office.Word.Tables
             // The id is read from the current element, so the reader must be on the tblGridChange
             // start element. Convert.ToInt64 throws on text that is not a number or does not fit
             // in a long.
-            string localName = reader.XmlReader.GetAttribute("id", OpenXmlNamespaces.WordProcessingML);
+            string localName = reader.XmlReader.GetAttribute("id", Namespace.W);
             if (localName != null && localName.Length > 0)
             {
                 ID = Convert.ToInt64(localName);
@@ -28,7 +28,7 @@ namespace Independentsoft.Office.Word.Tables
             // at once if the element is empty.
             while (true)
             {
-                if (reader.XmlReader.LocalName == "tblGridChange" && reader.XmlReader.NamespaceURI == OpenXmlNamespaces.WordProcessingML)
+                if (reader.XmlReader.LocalName == "tblGridChange" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)
                     {

@@ -9,6 +9,14 @@ namespace Independentsoft.Office.Word.Tables
     /// </summary>
     public class TableProperties
     {
+        /// <summary>
+        /// True when the markup is what an instance with no settings writes, so callers can leave it out.
+        /// </summary>
+        internal static bool IsEmpty(string xml)
+        {
+            return xml == null || xml.Length == 0 || xml == new TableProperties().ToString();
+        }
+
         private TopBorder topBorder;
         private BottomBorder bottomBorder;
         private RightBorder rightBorder;
@@ -78,16 +86,16 @@ namespace Independentsoft.Office.Word.Tables
             {
                 // All names are matched on both local name and the Word namespace. An element with
                 // the same local name from another namespace is ignored.
-                if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "bidiVisual" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "bidiVisual" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string attributeValue = b.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("val", Namespace.W);
 
                     // A missing val attribute means "on", following the usual rule for toggle
                     // elements. Any value that StringHelper.IsTrue rejects becomes Off, not False.
                     // The element then round-trips as an explicit val="0" instead of disappearing.
                     if (attributeValue != null)
                     {
-                        if (StringHelper.IsTrue(attributeValue))
+                        if (Util.ParseBoolean(attributeValue))
                         {
                             rightToLeft = ExtendedBoolean.True;
                         }
@@ -102,13 +110,13 @@ namespace Independentsoft.Office.Word.Tables
                         rightToLeft = ExtendedBoolean.True;
                     }
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "cantSplit" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "cantSplit" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string attributeValue = b.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (attributeValue != null)
                     {
-                        if (StringHelper.IsTrue(attributeValue))
+                        if (Util.ParseBoolean(attributeValue))
                         {
                             cantSplit = ExtendedBoolean.True;
                         }
@@ -122,70 +130,70 @@ namespace Independentsoft.Office.Word.Tables
                         cantSplit = ExtendedBoolean.True;
                     }
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "divId" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "divId" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string attributeValue = b.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("val", Namespace.W);
 
                     // An empty or missing val leaves divId at -1. The element is then read as if
                     // it had no value and is not written back.
                     if (attributeValue != null && attributeValue.Length > 0)
                     {
-                        divId = Util.GetInt32(attributeValue);
+                        divId = Util.ParseInt(attributeValue);
                     }
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblStyleColBandSize" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblStyleColBandSize" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string attributeValue = b.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (attributeValue != null && attributeValue.Length > 0)
                     {
-                        columnBandColumnCount = Util.GetInt32(attributeValue);
+                        columnBandColumnCount = Util.ParseInt(attributeValue);
                     }
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblStyleRowBandSize" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblStyleRowBandSize" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string attributeValue = b.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (attributeValue != null && attributeValue.Length > 0)
                     {
-                        rowBandRowCount = Util.GetInt32(attributeValue);
+                        rowBandRowCount = Util.ParseInt(attributeValue);
                     }
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "jc" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "jc" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string attributeValue = b.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (attributeValue != null && attributeValue.Length > 0)
                     {
                         // An empty val keeps the None default, so no w:jc is emitted on output.
-                        alignment = TablePropertiesMapping.GetHorizontalAlignmentType(attributeValue);
+                        alignment = JavaConversions.toAlignment(attributeValue);
                     }
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblW" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblW" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // The element name is passed so that Width can find its own end element. The
                     // same constructor is reused for several differently named elements.
                     width = new Width(b, "tblW");
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblCellSpacing" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblCellSpacing" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     cellSpacing = new Width(b, "tblCellSpacing");
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblInd" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblInd" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     indent = new Width(b, "tblInd");
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblLook" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblLook" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // A w:tblLook can carry a single val, or separate per-flag attributes, or
                     // both.
-                    string attributeValue = b.XmlReader.GetAttribute("val", Util.WordNamespace);
-                    string attributeValue1 = b.XmlReader.GetAttribute("firstRow", Util.WordNamespace);
-                    string attributeValue2 = b.XmlReader.GetAttribute("lastRow", Util.WordNamespace);
-                    string attributeValue3 = b.XmlReader.GetAttribute("firstColumn", Util.WordNamespace);
-                    string attributeValue4 = b.XmlReader.GetAttribute("lastColumn", Util.WordNamespace);
-                    string attributeValue5 = b.XmlReader.GetAttribute("noHBand", Util.WordNamespace);
-                    string attributeValue6 = b.XmlReader.GetAttribute("noVBand", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("val", Namespace.W);
+                    string attributeValue1 = b.XmlReader.GetAttribute("firstRow", Namespace.W);
+                    string attributeValue2 = b.XmlReader.GetAttribute("lastRow", Namespace.W);
+                    string attributeValue3 = b.XmlReader.GetAttribute("firstColumn", Namespace.W);
+                    string attributeValue4 = b.XmlReader.GetAttribute("lastColumn", Namespace.W);
+                    string attributeValue5 = b.XmlReader.GetAttribute("noHBand", Namespace.W);
+                    string attributeValue6 = b.XmlReader.GetAttribute("noVBand", Namespace.W);
 
                     // When val is present and non-empty it seeds the object. Any separate
                     // attributes are then applied on top of it. For example, a val together with
@@ -209,80 +217,80 @@ namespace Independentsoft.Office.Word.Tables
                     {
                         if (attributeValue1 != null)
                         {
-                            tableStyleConditionalFormatting.ApplyFirstRow = TablePropertiesMapping.GetBool(attributeValue1);
+                            tableStyleConditionalFormatting.ApplyFirstRow = Util.ParseBoolean(attributeValue1);
                         }
 
                         if (attributeValue2 != null)
                         {
-                            tableStyleConditionalFormatting.ApplyLastRow = TablePropertiesMapping.GetBool(attributeValue2);
+                            tableStyleConditionalFormatting.ApplyLastRow = Util.ParseBoolean(attributeValue2);
                         }
 
                         if (attributeValue3 != null)
                         {
-                            tableStyleConditionalFormatting.ApplyFirstColumn = TablePropertiesMapping.GetBool(attributeValue3);
+                            tableStyleConditionalFormatting.ApplyFirstColumn = Util.ParseBoolean(attributeValue3);
                         }
 
                         if (attributeValue4 != null)
                         {
-                            tableStyleConditionalFormatting.ApplyLastColumn = TablePropertiesMapping.GetBool(attributeValue4);
+                            tableStyleConditionalFormatting.ApplyLastColumn = Util.ParseBoolean(attributeValue4);
                         }
 
                         if (attributeValue5 != null)
                         {
-                            tableStyleConditionalFormatting.DoNotApplyRowBanding = TablePropertiesMapping.GetBool(attributeValue5);
+                            tableStyleConditionalFormatting.DoNotApplyRowBanding = Util.ParseBoolean(attributeValue5);
                         }
 
                         if (attributeValue6 != null)
                         {
-                            tableStyleConditionalFormatting.DoNotApplyColumnBanding = TablePropertiesMapping.GetBool(attributeValue6);
+                            tableStyleConditionalFormatting.DoNotApplyColumnBanding = Util.ParseBoolean(attributeValue6);
                         }
                     }
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblLayout" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblLayout" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string attributeValue = b.XmlReader.GetAttribute("type", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("type", Namespace.W);
 
                     if (attributeValue != null && attributeValue.Length > 0)
                     {
-                        layout = TablePropertiesMapping.GetTableLayout(attributeValue);
+                        layout = global::bv.ParseTableLayout(attributeValue);
                     }
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblOverlap" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblOverlap" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string attributeValue = b.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("val", Namespace.W);
 
                     if (attributeValue != null && attributeValue.Length > 0)
                     {
-                        overlap = TablePropertiesMapping.GetTableOverlap(attributeValue);
+                        overlap = global::bv.ParseTableOverlap(attributeValue);
                     }
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblStyle" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblStyle" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // GetAttribute returns null when val is missing. The style, caption or
                     // description then stays null and is not written. An empty string, however, is
                     // kept and written back.
-                    styleName = b.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    styleName = b.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblCaption" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblCaption" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    title = b.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    title = b.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblDescription" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblDescription" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    description = b.XmlReader.GetAttribute("val", Util.WordNamespace);
+                    description = b.XmlReader.GetAttribute("val", Namespace.W);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblpPr" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblpPr" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    string attributeValue = b.XmlReader.GetAttribute("bottomFromText", Util.WordNamespace);
-                    string attributeValue1 = b.XmlReader.GetAttribute("horzAnchor", Util.WordNamespace);
-                    string attributeValue2 = b.XmlReader.GetAttribute("leftFromText", Util.WordNamespace);
-                    string attributeValue3 = b.XmlReader.GetAttribute("rightFromText", Util.WordNamespace);
-                    string attributeValue4 = b.XmlReader.GetAttribute("tblpX", Util.WordNamespace);
-                    string attributeValue5 = b.XmlReader.GetAttribute("tblpXSpec", Util.WordNamespace);
-                    string attributeValue6 = b.XmlReader.GetAttribute("tblpY", Util.WordNamespace);
-                    string attributeValue7 = b.XmlReader.GetAttribute("tblpYSpec", Util.WordNamespace);
-                    string attributeValue8 = b.XmlReader.GetAttribute("topFromText", Util.WordNamespace);
-                    string attributeValue9 = b.XmlReader.GetAttribute("vertAnchor", Util.WordNamespace);
+                    string attributeValue = b.XmlReader.GetAttribute("bottomFromText", Namespace.W);
+                    string attributeValue1 = b.XmlReader.GetAttribute("horzAnchor", Namespace.W);
+                    string attributeValue2 = b.XmlReader.GetAttribute("leftFromText", Namespace.W);
+                    string attributeValue3 = b.XmlReader.GetAttribute("rightFromText", Namespace.W);
+                    string attributeValue4 = b.XmlReader.GetAttribute("tblpX", Namespace.W);
+                    string attributeValue5 = b.XmlReader.GetAttribute("tblpXSpec", Namespace.W);
+                    string attributeValue6 = b.XmlReader.GetAttribute("tblpY", Namespace.W);
+                    string attributeValue7 = b.XmlReader.GetAttribute("tblpYSpec", Namespace.W);
+                    string attributeValue8 = b.XmlReader.GetAttribute("topFromText", Namespace.W);
+                    string attributeValue9 = b.XmlReader.GetAttribute("vertAnchor", Namespace.W);
 
                     // Created whenever w:tblpPr appears, even with no attributes. The element
                     // therefore survives a round trip. Attributes that are missing or empty keep
@@ -293,85 +301,85 @@ namespace Independentsoft.Office.Word.Tables
                     {
                         // Distances and positions are taken as raw integers. No unit conversion is
                         // done here.
-                        floatingTablePositioning.BottomFromText = Util.GetInt32(attributeValue);
+                        floatingTablePositioning.BottomFromText = Util.ParseInt(attributeValue);
                     }
 
                     if (attributeValue1 != null && attributeValue1.Length > 0)
                     {
-                        floatingTablePositioning.HorizontalAnchor = TablePropertiesMapping.GetFloatingTableAnchor(attributeValue1);
+                        floatingTablePositioning.HorizontalAnchor = global::bv.ParseAnchorLocation(attributeValue1);
                     }
 
                     if (attributeValue2 != null && attributeValue2.Length > 0)
                     {
-                        floatingTablePositioning.LeftFromText = Util.GetInt32(attributeValue2);
+                        floatingTablePositioning.LeftFromText = Util.ParseInt(attributeValue2);
                     }
 
                     if (attributeValue3 != null && attributeValue3.Length > 0)
                     {
-                        floatingTablePositioning.RightFromText = Util.GetInt32(attributeValue3);
+                        floatingTablePositioning.RightFromText = Util.ParseInt(attributeValue3);
                     }
 
                     if (attributeValue4 != null && attributeValue4.Length > 0)
                     {
-                        floatingTablePositioning.AbsoluteHorizontalPosition = Util.GetInt32(attributeValue4);
+                        floatingTablePositioning.AbsoluteHorizontalPosition = Util.ParseInt(attributeValue4);
                     }
 
                     if (attributeValue5 != null && attributeValue5.Length > 0)
                     {
-                        floatingTablePositioning.RelativeHorizontalPosition = TablePropertiesMapping.GetHorizontalPositionRelativeTo(attributeValue5);
+                        floatingTablePositioning.RelativeHorizontalPosition = bv.ParseHorizontalAlignment(attributeValue5);
                     }
 
                     if (attributeValue6 != null && attributeValue6.Length > 0)
                     {
-                        floatingTablePositioning.AbsoluteVerticalPosition = Util.GetInt32(attributeValue6);
+                        floatingTablePositioning.AbsoluteVerticalPosition = Util.ParseInt(attributeValue6);
                     }
 
                     if (attributeValue7 != null && attributeValue7.Length > 0)
                     {
-                        floatingTablePositioning.RelativeVerticalPosition = TablePropertiesMapping.GetVerticalPositionRelativeTo(attributeValue7);
+                        floatingTablePositioning.RelativeVerticalPosition = bv.ParseVerticalAlignment(attributeValue7);
                     }
 
                     if (attributeValue8 != null && attributeValue8.Length > 0)
                     {
-                        floatingTablePositioning.TopFromText = Util.GetInt32(attributeValue8);
+                        floatingTablePositioning.TopFromText = Util.ParseInt(attributeValue8);
                     }
 
                     if (attributeValue9 != null && attributeValue9.Length > 0)
                     {
-                        floatingTablePositioning.VerticalAnchor = TablePropertiesMapping.GetFloatingTableAnchor(attributeValue9);
+                        floatingTablePositioning.VerticalAnchor = global::bv.ParseAnchorLocation(attributeValue9);
                     }
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "shd" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "shd" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     shading = new Shading(b);
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblBorders" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblBorders" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // Inner loop over w:tblBorders. It exits on that element's end tag, or on the
                     // element itself when it is written empty. The outer Read then steps past it.
                     while (true)
                     {
-                        if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "top" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                        if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "top" && b.XmlReader.NamespaceURI == Namespace.W)
                         {
                             topBorder = new TopBorder(b);
                         }
-                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "bottom" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "bottom" && b.XmlReader.NamespaceURI == Namespace.W)
                         {
                             bottomBorder = new BottomBorder(b);
                         }
-                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "right" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "right" && b.XmlReader.NamespaceURI == Namespace.W)
                         {
                             rightBorder = new RightBorder(b);
                         }
-                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "left" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "left" && b.XmlReader.NamespaceURI == Namespace.W)
                         {
                             leftBorder = new LeftBorder(b);
                         }
-                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "insideH" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "insideH" && b.XmlReader.NamespaceURI == Namespace.W)
                         {
                             horizontalInsideBorder = new HorizontalInsideBorder(b);
                         }
-                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "insideV" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "insideV" && b.XmlReader.NamespaceURI == Namespace.W)
                         {
                             verticalInsideBorder = new VerticalInsideBorder(b);
                         }
@@ -379,7 +387,7 @@ namespace Independentsoft.Office.Word.Tables
                         // The end test is checked on the current node before advancing. An empty
                         // <w:tblBorders/> is therefore recognised without reading into the next
                         // sibling.
-                        if (b.XmlReader.LocalName == "tblBorders" && b.XmlReader.NamespaceURI == Util.WordNamespace
+                        if (b.XmlReader.LocalName == "tblBorders" && b.XmlReader.NamespaceURI == Namespace.W
                             && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
                         {
                             break;
@@ -388,29 +396,29 @@ namespace Independentsoft.Office.Word.Tables
                         b.XmlReader.Read();
                     }
                 }
-                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblCellMar" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblCellMar" && b.XmlReader.NamespaceURI == Namespace.W)
                 {
                     // Same pattern as the border loop. Cell margins exist in two naming schemes,
                     // left/right and start/end, which share fields here.
                     while (true)
                     {
-                        if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "top" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                        if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "top" && b.XmlReader.NamespaceURI == Namespace.W)
                         {
                             cellTopMargin = new Width(b, "top");
                         }
-                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "bottom" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "bottom" && b.XmlReader.NamespaceURI == Namespace.W)
                         {
                             cellBottomMargin = new Width(b, "bottom");
                         }
-                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "right" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "right" && b.XmlReader.NamespaceURI == Namespace.W)
                         {
                             cellRightMargin = new Width(b, "right");
                         }
-                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "left" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "left" && b.XmlReader.NamespaceURI == Namespace.W)
                         {
                             cellLeftMargin = new Width(b, "left");
                         }
-                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "start" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "start" && b.XmlReader.NamespaceURI == Namespace.W)
                         {
                             // The start value is stored in the left field, and the end value below
                             // is stored in the right field. If both left and start appear,
@@ -420,13 +428,13 @@ namespace Independentsoft.Office.Word.Tables
                             // the start/end names.
                             cellMarginUsesStartEnd = true;
                         }
-                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "end" && b.XmlReader.NamespaceURI == Util.WordNamespace)
+                        else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "end" && b.XmlReader.NamespaceURI == Namespace.W)
                         {
                             cellRightMargin = new Width(b, "end");
                             cellMarginUsesStartEnd = true;
                         }
 
-                        if (b.XmlReader.LocalName == "tblCellMar" && b.XmlReader.NamespaceURI == Util.WordNamespace
+                        if (b.XmlReader.LocalName == "tblCellMar" && b.XmlReader.NamespaceURI == Namespace.W
                             && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
                         {
                             break;
@@ -438,7 +446,7 @@ namespace Independentsoft.Office.Word.Tables
 
                 // Ends the outer loop on </w:tblPr> or an empty w:tblPr. The reader is left on
                 // that node for the caller.
-                if (b.XmlReader.LocalName == "tblPr" && b.XmlReader.NamespaceURI == Util.WordNamespace
+                if (b.XmlReader.LocalName == "tblPr" && b.XmlReader.NamespaceURI == Namespace.W
                     && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
                 {
                     break;
@@ -586,7 +594,7 @@ namespace Independentsoft.Office.Word.Tables
 
             if (overlap != TableOverlap.None)
             {
-                xml = xml + "<w:tblOverlap w:val=" + "\"" + TablePropertiesMapping.ToString(overlap) + "\"" + "/>";
+                xml = xml + "<w:tblOverlap w:val=" + "\"" + global::bv.FormatTableOverlap(overlap) + "\"" + "/>";
             }
 
             // Only True and Off are emitted. False means "not specified" and produces no element.
@@ -622,7 +630,7 @@ namespace Independentsoft.Office.Word.Tables
 
             if (alignment != HorizontalAlignmentType.None)
             {
-                xml = xml + "<w:jc w:val=" + "\"" + TablePropertiesMapping.ToString(alignment) + "\"" + "/>";
+                xml = xml + "<w:jc w:val=" + "\"" + JavaConversions.toString(alignment) + "\"" + "/>";
             }
 
             if (cellSpacing != null)
@@ -683,7 +691,7 @@ namespace Independentsoft.Office.Word.Tables
 
             if (layout != TableLayout.None)
             {
-                xml = xml + "<w:tblLayout w:type=" + "\"" + TablePropertiesMapping.ToString(layout) + "\"" + "/>";
+                xml = xml + "<w:tblLayout w:type=" + "\"" + global::bv.FormatTableLayout(layout) + "\"" + "/>";
             }
 
             // The same rule applies to cell margins: the wrapper is written only when at least one

@@ -31,9 +31,9 @@ namespace Independentsoft.Office.Word.Tables
         {	
             String localName = "curTrPr";
 
-            String author = reader.XmlReader.GetAttribute("author", OoxmlNamespace.w);
-            String date = reader.XmlReader.GetAttribute("date", OoxmlNamespace.w);
-            String id = reader.XmlReader.GetAttribute("id", OoxmlNamespace.w);
+            String author = reader.XmlReader.GetAttribute("author", Namespace.W);
+            String date = reader.XmlReader.GetAttribute("date", Namespace.W);
+            String id = reader.XmlReader.GetAttribute("id", Namespace.W);
 
             this.Author = author;
 
@@ -47,12 +47,12 @@ namespace Independentsoft.Office.Word.Tables
             // An absent or empty id leaves ID unchanged.
             if (id != null && id.Length > 0)
             {
-                this.ID = OoxmlUtil.ParseInt(id);
+                this.ID = Util.ParseInt(id);
             }
 
             while (true)
             {
-                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
                     {
@@ -87,7 +87,7 @@ namespace Independentsoft.Office.Word.Tables
 
 			if(Author != null)
 			{
-				attributes = attributes + " w:author=\"" + OoxmlUtil.ConvertTextForXml(Author) + "\"";
+				attributes = attributes + " w:author=\"" + Util.EncodeEscapeCharacters(Author) + "\"";
 			}
 
 			// Only non-negative IDs are written, so an ID of -1 or lower counts as unset.

@@ -56,34 +56,34 @@ namespace Independentsoft.Office.Word.Tables
 
 			while(true)
 			{
-				if(reader.XmlReader.IsStartElement() && reader.LocalName == "jc" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+				if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "jc" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					String val				= reader.XmlReader.GetAttribute("val", OoxmlNamespace.w);
+					String val				= reader.XmlReader.GetAttribute("val", Namespace.W);
 					
 					if(val != null && val.Length > 0)
 					{					
 						// An empty or missing val leaves alignment at None, so ToString writes no
 						// jc.
-						alignment = OoxmlUtil.ParseHorizontalAlignmentValue(val);
+						alignment = JavaConversions.toAlignment(val);
 					}
 				}
-				else if(reader.XmlReader.IsStartElement() && reader.LocalName == "cellSpacing" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cellSpacing" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					cellSpacing = new Width(reader, "cellSpacing");
 				}
-				else if(reader.XmlReader.IsStartElement() && reader.LocalName == "tblInd" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tblInd" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
 					indent = new Width(reader, "tblInd");
 				}
-				else if(reader.XmlReader.IsStartElement() && reader.LocalName == "tblLook" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tblLook" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string firstRow			= reader.XmlReader.GetAttribute("firstRow", OoxmlNamespace.w);
-					string lastRow			= reader.XmlReader.GetAttribute("lastRow", OoxmlNamespace.w);
-					string firstColumn		= reader.XmlReader.GetAttribute("firstColumn", OoxmlNamespace.w);
-					string lastColumn		= reader.XmlReader.GetAttribute("lastColumn", OoxmlNamespace.w);
-					string noHBand			= reader.XmlReader.GetAttribute("noHBand", OoxmlNamespace.w);
-					string noVBand			= reader.XmlReader.GetAttribute("noVBand", OoxmlNamespace.w);
-					string val				= reader.XmlReader.GetAttribute("val", OoxmlNamespace.w);
+					string firstRow			= reader.XmlReader.GetAttribute("firstRow", Namespace.W);
+					string lastRow			= reader.XmlReader.GetAttribute("lastRow", Namespace.W);
+					string firstColumn		= reader.XmlReader.GetAttribute("firstColumn", Namespace.W);
+					string lastColumn		= reader.XmlReader.GetAttribute("lastColumn", Namespace.W);
+					string noHBand			= reader.XmlReader.GetAttribute("noHBand", Namespace.W);
+					string noVBand			= reader.XmlReader.GetAttribute("noVBand", Namespace.W);
+					string val				= reader.XmlReader.GetAttribute("val", Namespace.W);
 				
 					// A non-empty val seeds the flags. Any individual attribute present is then
 					// applied on top of them.
@@ -102,76 +102,76 @@ namespace Independentsoft.Office.Word.Tables
 					{
 						if(firstRow != null)
 						{
-							tableStyleConditionalFormatting.ApplyFirstRow = OoxmlUtil.ParseStOnOff(firstRow);
+							tableStyleConditionalFormatting.ApplyFirstRow = Util.ParseBoolean(firstRow);
 						}
 						
 						if(lastRow != null)
 						{
-							tableStyleConditionalFormatting.ApplyLastRow = OoxmlUtil.ParseStOnOff(lastRow);
+							tableStyleConditionalFormatting.ApplyLastRow = Util.ParseBoolean(lastRow);
 						}
 						
 						if(firstColumn != null)
 						{
-							tableStyleConditionalFormatting.ApplyFirstColumn = OoxmlUtil.ParseStOnOff(firstColumn);
+							tableStyleConditionalFormatting.ApplyFirstColumn = Util.ParseBoolean(firstColumn);
 						}
 						
 						if(lastColumn != null)
 						{
-							tableStyleConditionalFormatting.ApplyLastColumn = OoxmlUtil.ParseStOnOff(lastColumn);
+							tableStyleConditionalFormatting.ApplyLastColumn = Util.ParseBoolean(lastColumn);
 						}
 						
 						if(noHBand != null)
 						{
-							tableStyleConditionalFormatting.DoNotApplyRowBanding = OoxmlUtil.ParseStOnOff(noHBand);
+							tableStyleConditionalFormatting.DoNotApplyRowBanding = Util.ParseBoolean(noHBand);
 						}
 						
 						if(noVBand != null)
 						{
-							tableStyleConditionalFormatting.DoNotApplyColumnBanding = OoxmlUtil.ParseStOnOff(noVBand);
+							tableStyleConditionalFormatting.DoNotApplyColumnBanding = Util.ParseBoolean(noVBand);
 						}
 					}
 				}
-				else if(reader.XmlReader.IsStartElement() && reader.LocalName == "tblLayout" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tblLayout" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{
-					string layoutString = reader.XmlReader.GetAttribute("type", OoxmlNamespace.w);
+					string layoutString = reader.XmlReader.GetAttribute("type", Namespace.W);
 				
 					// An empty or missing type leaves layout at None, which ToString omits.
 					if(layoutString != null && layoutString.Length > 0 )
 					{
-						this.layout = OoxmlUtil.ParseTableLayout(layoutString);
+						this.layout = global::bv.ParseTableLayout(layoutString);
 					}
 				}
-				else if(reader.XmlReader.IsStartElement() && reader.LocalName == "tblW" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tblW" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{					
 					width = new Width(reader, "tblW");
 				}
-				else if(reader.XmlReader.IsStartElement() && reader.LocalName == "tblCellMar" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tblCellMar" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{					
 					// This inner loop consumes the whole tblCellMar element. It leaves the reader
 					// on its end tag, so the outer end check sees tblCellMar rather than tblPrEx
 					// and reading continues.
 					while(true)
                     {
-						if(reader.XmlReader.IsStartElement() && reader.LocalName == "top" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+						if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "top" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							cellTopMargin = new Width(reader, "top");
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.LocalName == "bottom" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bottom" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							cellBottomMargin = new Width(reader, "bottom");
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.LocalName == "start" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "start" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							cellRightMargin = new Width(reader, "start");
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.LocalName == "end" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "end" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
 							cellLeftMargin = new Width(reader, "end");
 						}
 
 						// The check runs after the child tests, so a self-closing tblCellMar ends
 						// the inner loop on its first pass.
-						if(reader.LocalName == "tblCellMar" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+						if(reader.XmlReader.LocalName == "tblCellMar" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{					
 							if(reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 							{
@@ -179,47 +179,47 @@ namespace Independentsoft.Office.Word.Tables
 							}
 						}
 						
-						reader.Read();
+						reader.XmlReader.Read();
 					}
 				}
-				else if(reader.XmlReader.IsStartElement() && reader.LocalName == "shd" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "shd" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{					
 					shading = new Shading(reader);
 				}
-				else if(reader.XmlReader.IsStartElement() && reader.LocalName == "tblBorders" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tblBorders" && reader.XmlReader.NamespaceURI == Namespace.W)
 				{					
 					// This inner loop consumes the whole tblBorders element in the same way as the
 					// margin loop, ending on its end tag or on a self-closing tblBorders.
 					while(true)
 					{
-						if(reader.XmlReader.IsStartElement() && reader.LocalName == "top" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+						if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "top" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{					
 							topBorder = new TopBorder(reader);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.LocalName == "bottom" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "bottom" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{					
 							bottomBorder = new BottomBorder(reader);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.LocalName == "start" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "start" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{					
 							rightBorder = new RightBorder(reader);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.LocalName == "end" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "end" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{					
 							leftBorder = new LeftBorder(reader);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.LocalName == "insideH" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "insideH" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{					
 							horizontalInsideBorder = new HorizontalInsideBorder(reader);
 						}
-						else if(reader.XmlReader.IsStartElement() && reader.LocalName == "insideV" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "insideV" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{					
 							verticalInsideBorder = new VerticalInsideBorder(reader);
 						}
 						
 						// The check runs after the child tests, so a self-closing tblBorders is
 						// left without reading further.
-						if(reader.LocalName == "tblBorders" && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+						if(reader.XmlReader.LocalName == "tblBorders" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{                            
                             if (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 							{
@@ -227,14 +227,14 @@ namespace Independentsoft.Office.Word.Tables
 							}
 						}
 						
-						reader.Read();
+						reader.XmlReader.Read();
 					}
 				}
 
 				// The end check comes after child handling, so a self-closing tblPrEx stops on the
 				// first pass. A nested element that uses the same local name only ends the loop
 				// when it is in the w namespace.
-				if(reader.LocalName == localName && reader.XmlReader.NamespaceURI == OoxmlNamespace.w)
+				if(reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Namespace.W)
 				{                    
 					if(reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)
 					{
@@ -242,7 +242,7 @@ namespace Independentsoft.Office.Word.Tables
 					}
 				}
 
-				reader.Read();
+				reader.XmlReader.Read();
             }
 		}
 
@@ -613,7 +613,7 @@ namespace Independentsoft.Office.Word.Tables
 			// None marks an unset alignment, so no jc element is written for it.
 			if(alignment != HorizontalAlignmentType.None)
 			{
-				tblPrEx = tblPrEx + "<w:jc w:val=\"" + OoxmlUtil.ConvertHorizontalAlignmentValueToString(alignment) + "\"/>";
+				tblPrEx = tblPrEx + "<w:jc w:val=\"" + JavaConversions.toString(alignment) + "\"/>";
 			}
 			
 			if(cellSpacing != null)
@@ -673,7 +673,7 @@ namespace Independentsoft.Office.Word.Tables
 			// None marks an unset layout, so no tblLayout element is written for it.
 			if(layout != TableLayout.None)
 			{
-				tblPrEx = tblPrEx + "<w:tblLayout w:type=\"" + OoxmlUtil.ConvertTableLayoutToString(layout) + "\"/>";
+				tblPrEx = tblPrEx + "<w:tblLayout w:type=\"" + global::bv.FormatTableLayout(layout) + "\"/>";
 			}
 
 			// The tblCellMar wrapper is written only when at least one margin is set. Each margin

@@ -40,14 +40,14 @@ namespace Independentsoft.Office.Word.Tables
             // self-closing. Child readers are expected to leave the reader on their own end tag.
             string endName = "tblStylePr";
 
-            string val = reader.XmlReader.GetAttribute("type", Namespace.w);
+            string val = reader.XmlReader.GetAttribute("type", Namespace.W);
 
             // A missing or empty type attribute keeps the type as None.
             if (val != null)
             {
                 if (val.Length > 0)
                 {
-                    type = EnumUtil.ParseConditionalFormattingType(val);
+                    type = Independentsoft.Office.Enumeration.LoadTableStyleConditionalFormattingType(val);
                 }
             }
 
@@ -55,31 +55,31 @@ namespace Independentsoft.Office.Word.Tables
             {
                 // Each known child replaces the default empty instance. Other elements are skipped
                 // by the Read call below.
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "pPr" && reader.XmlReader.NamespaceURI == Namespace.w)
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "pPr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     paragraphProperties = new ParagraphProperties(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "rPr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     runProperties = new RunProperties(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tblPr" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tblPr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     tableProperties = new TableProperties(reader);
                     isTablePropertiesExist = true;
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tcPr" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tcPr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     cellProperties = new CellProperties(reader);
                 }
-                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "trPr" && reader.XmlReader.NamespaceURI == Namespace.w)
+                else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "trPr" && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
                     rowProperties = new RowProperties(reader);
                 }
 
                 // This check also runs after a child is parsed. That child's end tag has a
                 // different local name, so the loop continues.
-                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == Namespace.w && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -120,7 +120,7 @@ namespace Independentsoft.Office.Word.Tables
             // With a type of None, no type attribute is written.
             if (type != TableStyleConditionalFormattingType.None)
             {
-                returnValue += " w:type=\"" + EnumUtil.ConvertConditionalFormattingType(type) + "\"";
+                returnValue += " w:type=\"" + Independentsoft.Office.Enumeration.ToString(type) + "\"";
             }
 
             // The element is always written with separate start and end tags, so this output never

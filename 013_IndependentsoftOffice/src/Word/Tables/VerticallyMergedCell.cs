@@ -40,13 +40,13 @@ namespace Independentsoft.Office.Word.Tables
 
             // A missing or empty val attribute leaves the type as None, and None is written
             // without a val attribute.
-            string val = reader.XmlReader.GetAttribute("val", Namespace.w);
+            string val = reader.XmlReader.GetAttribute("val", Namespace.W);
 
             if (val != null)
             {
                 if (val.Length > 0)
                 {
-                    type = EnumUtil.ParseMergeCellType(val);
+                    type = global::bv.ParseMergeCellType(val);
                 }
             }
 
@@ -54,7 +54,7 @@ namespace Independentsoft.Office.Word.Tables
             // or stops at once when the element is self-closing.
             while (true)
             {
-                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == Namespace.w && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == endName && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -86,7 +86,7 @@ namespace Independentsoft.Office.Word.Tables
 
             if (type != MergeCellType.None)
             {
-                returnValue = returnValue + " w:val=\"" + EnumUtil.ConvertMergeCellType(type) + "\"";
+                returnValue = returnValue + " w:val=\"" + global::bv.FormatMergeCellType(type) + "\"";
             }
 
             return "<w:vMerge" + returnValue + "/>";

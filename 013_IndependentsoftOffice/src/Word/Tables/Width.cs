@@ -42,25 +42,25 @@ namespace Independentsoft.Office.Word.Tables
 
         private void Parse(InternalXmlReader reader, string localName)
         {
-            string val = reader.XmlReader.GetAttribute("type", Namespace.w);
+            string val = reader.XmlReader.GetAttribute("type", Namespace.W);
 
             if (val != null)
             {
                 if (val.Length > 0)
                 {
-                    type = EnumUtil.ParseTableWidthUnit(val);
+                    type = EnumHelper.GetTableWidthUnit(val);
                 }
             }
 
             // The type is read before the width because dividing by 50 depends on it. If the
             // attribute order were reversed in code, percent widths would keep their raw values.
-            string tempValue = reader.XmlReader.GetAttribute("w", Namespace.w);
+            string tempValue = reader.XmlReader.GetAttribute("w", Namespace.W);
 
             if (tempValue != null)
             {
                 if (tempValue.Length > 0)
                 {
-                    value = TextUtil.ParseInt(tempValue);
+                    value = Util.ParseInt(tempValue);
 
                     if (type == TableWidthUnit.Percent)
                     {
@@ -73,7 +73,7 @@ namespace Independentsoft.Office.Word.Tables
 
             while (true)
             {
-                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Namespace.w && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+                if (reader.XmlReader.LocalName == localName && reader.XmlReader.NamespaceURI == Namespace.W && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
                 }
@@ -116,7 +116,7 @@ namespace Independentsoft.Office.Word.Tables
 
             if (type != TableWidthUnit.None)
             {
-                returnValue = returnValue + " w:type=\"" + EnumUtil.ConvertTableWidthUnit(type) + "\"";
+                returnValue = returnValue + " w:type=\"" + EnumHelper.GetString(type) + "\"";
             }
 
             // An explicit end tag is written, not a self-closing one.

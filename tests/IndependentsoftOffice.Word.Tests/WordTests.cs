@@ -1,0 +1,256 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using Independentsoft.Office;
+using Independentsoft.Office.Word;
+using Independentsoft.Office.Word.Fields;
+using Independentsoft.Office.Word.Numbering;
+using Independentsoft.Office.Word.Sections;
+using Independentsoft.Office.Word.Tables;
+using Xunit;
+
+namespace IndependentsoftOffice.Word.Tests
+{
+    /// <summary>
+    /// WordDocument() runs the evaluation check (its own test is in IndependentsoftOffice.Presentation.Tests, the
+    /// same LicenseManager); the jobs run while it lets them through, and once it refuses they see the refusal.
+    /// Part names, content types and HTML/RTF keywords are hidden strings (placeholders here), so the tests check
+    /// structure and the document's own text, and name parts through the same stand-in decoders the code uses.
+    /// </summary>
+    public class WordTests
+    {
+        private static WordDocument NewDocument()
+        {
+            try
+            {
+                LicenseManager.Validate();
+            }
+            catch (ApplicationException)
+            {
+                Assert.Throws<ApplicationException>(() => new WordDocument());
+                return null;
+            }
+            return new WordDocument();
+        }
+
+        private static Paragraph NewParagraph(params string[] runs)
+        {
+            Paragraph paragraph = new Paragraph();
+            foreach (string text in runs)
+            {
+                paragraph.Add(new Run(text));
+            }
+            return paragraph;
+        }
+
+        private static Table NewTable(int rows, int cells)
+        {
+            Table table = new Table();
+            for (int r = 0; r < rows; r++)
+            {
+                Row row = new Row();
+                for (int c = 0; c < cells; c++)
+                {
+                    Cell cell = new Cell();
+                    cell.Add(NewParagraph("R" + r + "C" + c));
+                    row.Add(cell);
+                }
+                table.Add(row);
+            }
+            return table;
+        }
+
+        private static int Count(string text, string part)
+        {
+            return Regex.Matches(text, Regex.Escape(part)).Count;
+        }
+
+        // A package with standard WordprocessingML under the part names Open looks up.
+        internal static byte[] MakePackage(string body)
+        {
+            string document = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><w:document xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:body>" + body + "</w:body></w:document>";
+            MemoryStream output = new MemoryStream();
+            using (ZipArchive zip = new ZipArchive(output, ZipArchiveMode.Create, true))
+            {
+                Add(zip, StringTable.Get(25124), "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"/>");
+                Add(zip, StringTable.Get(2868), document);
+                Add(zip, StringTable.Get(32364) + StringTable.Get(32362), "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">"
+                    + "<Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/image\" Target=\"media/a.png\"/></Relationships>");
+                Add(zip, "media/a.png", "12345");
+            }
+            return output.ToArray();
+        }
+
+        private static void Add(ZipArchive zip, string name, string xml)
+        {
+            using (StreamWriter writer = new StreamWriter(zip.CreateEntry(name).Open()))
+            {
+                writer.Write(xml);
+            }
+        }
+
+        [Fact]
+        public void SaveWritesTheBodyWithTableSectionFieldAndPicture()
+        {
+            WordDocument document = NewDocument();
+            if (document == null) return;
+            document.Body.Add(NewParagraph("Hello ", "world"));
+            document.Body.Add(NewTable(2, 3));
+            Paragraph paragraph = new Paragraph();
+            SimpleField field = new SimpleField("PAGE");
+            field.Add(new Run("1"));
+            paragraph.Add(field);
+            Run pictureRun = new Run();
+            pictureRun.Add(new DrawingObject(new Independentsoft.Office.Word.Drawing.Inline(new Independentsoft.Office.Drawing.Picture("dot.png", new byte[] { 137, 80, 78, 71 }))));
+            paragraph.Add(pictureRun);
+            document.Body.Add(paragraph);
+            document.Body.Section = new Section();
+            document.Body.Section.PageSize = new PageSize(11906, 16838);
+
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                string main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
+                Assert.Equal(2, Count(main, "<w:tr>"));
+                Assert.Equal(6, Count(main, "<w:tc>"));
+                Assert.Contains("value=\"world\"", main);
+                Assert.Contains("w:w=\"11906\"", main);
+                Assert.Contains("PAGE", main);
+                Assert.Equal(1, Count(main, "r:embed="));
+                Assert.Contains(zip.Entries, e => e.FullName.EndsWith("media/dot.png"));
+            }
+        }
+
+        [Fact]
+        public void OpenReadsParagraphsRunsTablesAndSections()
+        {
+            if (NewDocument() == null) return;
+            string body = "<w:p><w:r><w:rPr><w:b/></w:rPr><w:t>Bold</w:t></w:r><w:r><w:t xml:space=\"preserve\"> plain</w:t></w:r></w:p>"
+                + "<w:tbl><w:tr><w:tc><w:p><w:r><w:t>A</w:t></w:r></w:p></w:tc><w:tc><w:p><w:r><w:t>B</w:t></w:r></w:p></w:tc></w:tr></w:tbl>"
+                + "<w:p><w:fldSimple w:instr=\" PAGE \"/><w:r><w:drawing><wp:inline xmlns:wp=\"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing\"><a:graphic xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\">"
+                + "<a:graphicData uri=\"http://schemas.openxmlformats.org/drawingml/2006/picture\"><pic:pic xmlns:pic=\"http://schemas.openxmlformats.org/drawingml/2006/picture\"><pic:blipFill>"
+                + "<a:blip r:embed=\"rId1\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"/></pic:blipFill></pic:pic></a:graphicData></a:graphic></wp:inline></w:drawing></w:r></w:p>"
+                + "<w:p><w:pPr><w:sectPr><w:pgSz w:w=\"12240\" w:h=\"15840\"/></w:sectPr></w:pPr><w:r><w:t>after</w:t></w:r></w:p>"
+                + "<w:sectPr><w:pgSz w:w=\"11906\" w:h=\"16838\"/></w:sectPr>";
+            WordDocument document = new WordDocument(new MemoryStream(MakePackage(body)));
+
+            Assert.Equal(5, document.GetParagraphs().Count);
+            Assert.Equal(6, document.GetRuns().Count);
+            Assert.Equal(ExtendedBoolean.True, document.GetRuns()[0].Bold);
+            Assert.Equal(" plain", ((Text)document.GetRuns()[1].Content[0]).Value);
+            Table table = Assert.Single(document.GetTables());
+            Assert.Single(table.Content);
+            Assert.Equal(2, document.GetSections().Count);
+            Assert.Equal(11906, document.Body.Section.PageSize.Width);
+            Assert.Equal(" PAGE ", Assert.Single(document.GetContentElements().OfType<SimpleField>()).Codes);
+            Assert.Equal(5, ((Independentsoft.Office.Drawing.Picture)Assert.Single(document.GetPictures())).GetStream().Length);
+        }
+
+        [Fact]
+        public void ReplaceMatchesAcrossRunsAndKeepsTheRest()
+        {
+            WordDocument document = NewDocument();
+            if (document == null) return;
+            document.Body.Add(NewParagraph("Sales rose by ten ", "per", "cent, ten times."));
+            document.Body.Add(NewParagraph("no match here"));
+
+            document.Replace("ten percent", "twelve percent");
+
+            Assert.Equal("\nSales rose by twelve percent, ten times.\nno match here", document.ToText());
+        }
+
+        [Fact]
+        public void HtmlExportWritesRunsAndTableCells()
+        {
+            WordDocument document = NewDocument();
+            if (document == null) return;
+            Paragraph paragraph = NewParagraph("plain");
+            Run bold = new Run("strong");
+            bold.Bold = ExtendedBoolean.True;
+            paragraph.Add(bold);
+            document.Body.Add(paragraph);
+            document.Body.Add(NewTable(2, 2));
+            string file = Path.GetTempFileName();
+
+            document.SaveAsHtml(file);
+
+            string html = File.ReadAllText(file);
+            File.Delete(file);
+            Assert.Equal(2, Count(html, "<tr>"));
+            Assert.Equal(4, Count(html, "<td>"));
+            Assert.Contains("font-weight:bold; '>strong<", html);
+            Assert.DoesNotContain("font-weight:bold; '>plain<", html);
+        }
+
+        [Fact]
+        public void RtfExportWritesCellBoundariesRowsAndFields()
+        {
+            WordDocument document = NewDocument();
+            if (document == null) return;
+            document.Body.Add(NewTable(2, 3));
+            Paragraph paragraph = new Paragraph();
+            SimpleField field = new SimpleField("PAGE");
+            field.Add(new Run("7"));
+            paragraph.Add(field);
+            document.Body.Add(paragraph);
+            string file = Path.GetTempFileName();
+
+            document.SaveAsRtf(file);
+
+            string rtf = File.ReadAllText(file);
+            File.Delete(file);
+            Assert.Equal(2, Count(rtf, "\\row"));
+            // \cellx is the right edge: without widths each cell adds 1440.
+            Assert.Equal(2, Count(rtf, "\\cellx4320"));
+            Assert.Contains("{\\field{\\*\\fldinst PAGE}{\\fldrslt { 7}}}", rtf);
+        }
+
+        [Fact]
+        public void MarkdownWritesHeadingsListsAndTables()
+        {
+            WordDocument document = NewDocument();
+            if (document == null) return;
+            NumberingDefinitions numbering = new NumberingDefinitions();
+            foreach (NumberingFormat format in new[] { NumberingFormat.Bullet, NumberingFormat.Decimal })
+            {
+                AbstractNumbering abstractNumbering = new AbstractNumbering();
+                abstractNumbering.ID = numbering.AbstractNumberings.Count;
+                NumberingLevel level = new NumberingLevel();
+                level.Format = format;
+                abstractNumbering.Levels.Add(level);
+                numbering.AbstractNumberings.Add(abstractNumbering);
+                NumberingDefinitionInstance instance = new NumberingDefinitionInstance();
+                instance.ID = abstractNumbering.ID + 1;
+                instance.AbstractNumberingID = abstractNumbering.ID;
+                numbering.Numberings.Add(instance);
+            }
+            document.NumberingDefinitions = numbering;
+            Paragraph heading = NewParagraph("Title");
+            heading.StyleName = StringTable.GetString(96698);
+            document.Body.Add(heading);
+            Paragraph bullet = NewParagraph("one");
+            bullet.NumberingReference = new NumberingReference(1, 0);
+            document.Body.Add(bullet);
+            Paragraph numbered = NewParagraph("two");
+            numbered.NumberingReference = new NumberingReference(2, 1);
+            numbered.StyleName = heading.StyleName;
+            document.Body.Add(numbered);
+            document.Body.Add(NewTable(2, 2));
+
+            string[] lines = document.ToMarkdown().Replace("\r", "").Split('\n');
+
+            // Heading1/2 style names are hidden strings: the level comes from which name the style matches.
+            Assert.Equal("##" + jv.vtr(32472) + "Title", lines[0]);
+            Assert.Equal(jv.vtr(4235) + "one", lines[2]);
+            // A numbered paragraph is a list item even with a heading style; each level indents four spaces.
+            Assert.Equal("    " + jv.vtr(4232) + "two", lines[3]);
+            Assert.Equal("| R0C0 | R0C1 |", lines[4]);
+            Assert.Equal("| --- | --- |", lines[5]);
+        }
+    }
+}
