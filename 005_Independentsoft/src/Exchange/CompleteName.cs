@@ -201,52 +201,52 @@ namespace Independentsoft.Exchange
 
 			if(title!=null)
 			{
-				xml+="<t:Title>"+Utility.EncodeXml(title)+"</t:Title>";
+				xml+="<t:Title>"+Util.EscapeXml(title)+"</t:Title>";
 			}
 
 			if(firstName!=null)
 			{
-				xml+="<t:FirstName>"+Utility.EncodeXml(firstName)+"</t:FirstName>";
+				xml+="<t:FirstName>"+Util.EscapeXml(firstName)+"</t:FirstName>";
 			}
 
 			if(middleName!=null)
 			{
-				xml+="<t:MiddleName>"+Utility.EncodeXml(middleName)+"</t:MiddleName>";
+				xml+="<t:MiddleName>"+Util.EscapeXml(middleName)+"</t:MiddleName>";
 			}
 
 			if(lastName!=null)
 			{
-				xml+="<t:LastName>"+Utility.EncodeXml(lastName)+"</t:LastName>";
+				xml+="<t:LastName>"+Util.EscapeXml(lastName)+"</t:LastName>";
 			}
 
 			if(suffix!=null)
 			{
-				xml+="<t:Suffix>"+Utility.EncodeXml(suffix)+"</t:Suffix>";
+				xml+="<t:Suffix>"+Util.EscapeXml(suffix)+"</t:Suffix>";
 			}
 
 			if(initials!=null)
 			{
-				xml+="<t:Initials>"+Utility.EncodeXml(initials)+"</t:Initials>";
+				xml+="<t:Initials>"+Util.EscapeXml(initials)+"</t:Initials>";
 			}
 
 			if(fullName!=null)
 			{
-				xml+="<t:FullName>"+Utility.EncodeXml(fullName)+"</t:FullName>";
+				xml+="<t:FullName>"+Util.EscapeXml(fullName)+"</t:FullName>";
 			}
 
 			if(nickname!=null)
 			{
-				xml+="<t:Nickname>"+Utility.EncodeXml(nickname)+"</t:Nickname>";
+				xml+="<t:Nickname>"+Util.EscapeXml(nickname)+"</t:Nickname>";
 			}
 
 			if(yomiFirstName!=null)
 			{
-				xml+="<t:YomiFirstName>"+Utility.EncodeXml(yomiFirstName)+"</t:YomiFirstName>";
+				xml+="<t:YomiFirstName>"+Util.EscapeXml(yomiFirstName)+"</t:YomiFirstName>";
 			}
 
 			if(yomiLastName!=null)
 			{
-				xml+="<t:YomiLastName>"+Utility.EncodeXml(yomiLastName)+"</t:YomiLastName>";
+				xml+="<t:YomiLastName>"+Util.EscapeXml(yomiLastName)+"</t:YomiLastName>";
 			}
 
 			xml+="</t:CompleteName>";

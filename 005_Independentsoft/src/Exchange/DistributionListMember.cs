@@ -38,9 +38,9 @@ namespace Independentsoft.Exchange
 			{
 				// Each pass checks the current node for a Mailbox or Status child; other nodes are
 				// stepped over by the Read at the end of the loop.
-				if(reader.IsStartElement() && reader.LocalName == Independentsoft.Exchange.Mailbox.Local  && reader.NamespaceURI == Types.NamespaceUri)
+				if(reader.IsStartElement() && reader.LocalName == "Mailbox"  && reader.NamespaceURI == Types.NamespaceUri)
 				{
-	                mailbox = new Mailbox(reader, Independentsoft.Exchange.Mailbox.Local);  
+	                mailbox = new Mailbox(reader, "Mailbox");  
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Status"  && reader.NamespaceURI == Types.NamespaceUri)
 				{
@@ -50,7 +50,7 @@ namespace Independentsoft.Exchange
 					// parsing an empty string.
 					if (text != null && text.Length > 0)
 					{
-						status = DistributionListMemberStatusExtension.Parse(text);
+						status = global::o.ParseDistributionListMemberStatus(text);
 					}				
 				}
 	
@@ -73,7 +73,7 @@ namespace Independentsoft.Exchange
 			
 			if(key != null)
 			{				
-				keyAttribute = " Key=\"" + Util.EncodeXml(key) + "\"";	 
+				keyAttribute = " Key=\"" + Util.EscapeXml(key) + "\"";	 
 			}			
 
 			// The key is XML-encoded because it goes inside a double-quoted attribute.
@@ -81,13 +81,13 @@ namespace Independentsoft.Exchange
 			                        
 			if(mailbox != null)
 			{     
-				xml += mailbox.ToXml(Independentsoft.Exchange.Mailbox.Local);  
+				xml += mailbox.ToXml("Mailbox");  
 			}
 			// None is the default and is never written, so a member built without a status
 			// serialises with no Status element.
 			if (status != DistributionListMemberStatus.None)
 			{
-				xml += "<Status>" + status.ToEncodedString() + "</Status>";
+				xml += "<Status>" + EnumUtil.ConvertDistributionListMemberStatus(status) + "</Status>";
 			}
 
 			xml += "</Member>";                       

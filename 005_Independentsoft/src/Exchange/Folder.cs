@@ -119,7 +119,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
                     {
-						standardFolder = EnumConverter.ParseStandardFolder(value);
+						standardFolder = o.ParseStandardFolder(value);
 					}
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Tags.PolicyTagTag && reader.NamespaceURI == Tags.TypesNamespace)
@@ -185,11 +185,11 @@ namespace Independentsoft.Exchange
                         {
                             // The date is passed to Encoder.ParseDateTime with no empty check,
                             // unlike the numeric and boolean properties.
-                            creationTime = Encoder.ParseDateTime(extendedProperty.Value);
+                            creationTime = Util.ParseDateTime(extendedProperty.Value);
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_LAST_MODIFICATION_TIME.Tag && propertyTag.Type == MapiPropertyTag.PR_LAST_MODIFICATION_TIME.Type)
                         {
-                            lastModifiedTime = Encoder.ParseDateTime(extendedProperty.Value);
+                            lastModifiedTime = Util.ParseDateTime(extendedProperty.Value);
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_MESSAGE_SIZE_EXTENDED.Tag && propertyTag.Type == MapiPropertyTag.PR_MESSAGE_SIZE_EXTENDED.Type)
                         {
@@ -272,17 +272,17 @@ namespace Independentsoft.Exchange
             // element.
             if (folderClass != null)
             {
-                xml += "<t:" + Tags.FolderClassTag + ">" + Encoder.Encode(folderClass) + "</t:" + Tags.FolderClassTag + ">";
+                xml += "<t:" + Tags.FolderClassTag + ">" + Util.EscapeXml(folderClass) + "</t:" + Tags.FolderClassTag + ">";
             }          
 
             if (displayName != null)
             {
-                xml += "<t:" + Tags.DisplayNameTag + ">" + Encoder.Encode(displayName) + "</t:" + Tags.DisplayNameTag + ">";
+                xml += "<t:" + Tags.DisplayNameTag + ">" + Util.EscapeXml(displayName) + "</t:" + Tags.DisplayNameTag + ">";
             }
 
             if (comment != null)
             {
-                xml += "<t:" + Tags.CommentTag + ">" + Encoder.Encode(comment) + "</t:" + Tags.CommentTag + ">";
+                xml += "<t:" + Tags.CommentTag + ">" + Util.EscapeXml(comment) + "</t:" + Tags.CommentTag + ">";
             }
 
             // The hidden flag is sent as the PR_ATTR_HIDDEN extended property, and only when it is

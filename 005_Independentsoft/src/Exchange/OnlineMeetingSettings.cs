@@ -45,59 +45,59 @@ namespace Independentsoft.Exchange
             // converters.
             if (attrLobbyBypass != null && attrLobbyBypass.Length > 0)
             {
-                lobbyBypass = EnumConverter.ParseLobbyBypass(attrLobbyBypass);
+                lobbyBypass = Converter.ParseLobbyBypass(attrLobbyBypass);
             }
 
             if (attrAccessLevel != null && attrAccessLevel.Length > 0)
             {
-                accessLevel = EnumConverter.ParseOnlineMeetingAccessLevel(attrAccessLevel);
+                accessLevel = Converter.ParseOnlineMeetingAccessLevel(attrAccessLevel);
             }
 
             if (attrPresenters != null && attrPresenters.Length > 0)
             {
-                presenters = EnumConverter.ParsePresenters(attrPresenters);
+                presenters = Converter.ParsePresenters(attrPresenters);
             }
 
 
             while (true)
             {
-                if (reader.IsStartElement() && reader.LocalName == "LobbyBypass" && reader.NamespaceURI == Convert.nsTypes)
+                if (reader.IsStartElement() && reader.LocalName == "LobbyBypass" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     temp = reader.ReadString();
 
                     if (temp != null && temp.Length > 0)
                     {
-                        lobbyBypass = EnumConverter.ParseLobbyBypass(temp);
+                        lobbyBypass = Converter.ParseLobbyBypass(temp);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "AccessLevel" && reader.NamespaceURI == Convert.nsTypes)
+                else if (reader.IsStartElement() && reader.LocalName == "AccessLevel" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     tempAccessLevel = reader.ReadString();
 
                     if (tempAccessLevel != null && tempAccessLevel.Length > 0)
                     {
-                        accessLevel = EnumConverter.ParseOnlineMeetingAccessLevel(tempAccessLevel);
+                        accessLevel = Converter.ParseOnlineMeetingAccessLevel(tempAccessLevel);
                     }
 
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "Presenters" && reader.NamespaceURI == Convert.nsTypes)
+                else if (reader.IsStartElement() && reader.LocalName == "Presenters" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     tempPresenters = reader.ReadString();
 
                     if (tempPresenters != null && tempPresenters.Length > 0)
                     {
-                        presenters = EnumConverter.ParsePresenters(tempPresenters);
+                        presenters = Converter.ParsePresenters(tempPresenters);
                     }
                 }
 
                 // Ends on the OnlineMeetingSettings end tag, or below on a self-closing one, which
                 // has no end tag.
-                if (reader.LocalName == Enum.GetName(typeof(MeetingProperty), MeetingProperty.OnlineMeetingSettings) && reader.NamespaceURI == Convert.nsTypes && reader.NodeType == XmlNodeType.EndElement)
+                if (reader.LocalName == Enum.GetName(typeof(MeetingProperty), MeetingProperty.OnlineMeetingSettings) && reader.NamespaceURI == Constants.TypesNamespace && reader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
 
-                if (reader.LocalName == Enum.GetName(typeof(MeetingProperty), MeetingProperty.OnlineMeetingSettings) && reader.NamespaceURI == Convert.nsTypes && reader.IsEmptyElement == true)
+                if (reader.LocalName == Enum.GetName(typeof(MeetingProperty), MeetingProperty.OnlineMeetingSettings) && reader.NamespaceURI == Constants.TypesNamespace && reader.IsEmptyElement == true)
                 {
                     break;
                 }
@@ -114,7 +114,7 @@ namespace Independentsoft.Exchange
 
             if (lobbyBypass != LobbyBypass.None)
             {
-                xml = xml + "<" + Enum.GetName(typeof(PropertyName), PropertyName.LobbyBypass) + ">" + EnumConverter.ConvertLobbyBypass(lobbyBypass) + "</" + Enum.GetName(typeof(PropertyName), PropertyName.LobbyBypass) + ">";
+                xml = xml + "<" + Enum.GetName(typeof(MeetingProperty), MeetingProperty.LobbyBypass) + ">" + Converter.ConvertLobbyBypass(lobbyBypass) + "</" + Enum.GetName(typeof(MeetingProperty), MeetingProperty.LobbyBypass) + ">";
             }
            
             // accessLevel is nullable but never set to null here, so the cast below does not fail.
@@ -122,12 +122,12 @@ namespace Independentsoft.Exchange
             {
                 // The wrapper is a MeetingProperty name while LobbyBypass and Presenters are
                 // PropertyName names; the element text comes from the enum-name lookups.
-                xml = xml + "<" + Enum.GetName(typeof(MeetingProperty), MeetingProperty.AccessLevel) + ">" + EnumConverter.ConvertOnlineMeetingAccessLevel((OnlineMeetingAccessLevel)accessLevel) + "</" + Enum.GetName(typeof(MeetingProperty), MeetingProperty.AccessLevel) + ">";
+                xml = xml + "<" + Enum.GetName(typeof(MeetingProperty), MeetingProperty.AccessLevel) + ">" + Converter.ConvertOnlineMeetingAccessLevel((OnlineMeetingAccessLevel)accessLevel) + "</" + Enum.GetName(typeof(MeetingProperty), MeetingProperty.AccessLevel) + ">";
             }
 
             if (presenters != Presenters.None)
             {
-                xml = xml + "<" + Enum.GetName(typeof(PropertyName), PropertyName.Presenters) + ">" + EnumConverter.ConvertPresenters((Presenters)presenters) + "</" + Enum.GetName(typeof(PropertyName), PropertyName.Presenters) + ">";
+                xml = xml + "<" + Enum.GetName(typeof(MeetingProperty), MeetingProperty.Presenters) + ">" + Converter.ConvertPresenters((Presenters)presenters) + "</" + Enum.GetName(typeof(MeetingProperty), MeetingProperty.Presenters) + ">";
             }
 
             xml += "</" + Enum.GetName(typeof(MeetingProperty), MeetingProperty.OnlineMeetingSettings) + ">";

@@ -73,7 +73,7 @@ namespace Independentsoft.Exchange
                 // so the output nests that element twice, as in
                 // <FieldURIOrConstant><FieldURIOrConstant><Constant
                 // Value="5"/></FieldURIOrConstant></FieldURIOrConstant>.
-                this.propertyPath2 = "<FieldURIOrConstant><Constant Value=" + '"' + StringHelper.Encode(value) + "\"/></FieldURIOrConstant>";
+                this.propertyPath2 = "<FieldURIOrConstant><Constant Value=" + '"' + Util.EscapeXml(value) + "\"/></FieldURIOrConstant>";
             }
         }
 

@@ -331,7 +331,7 @@ namespace Independentsoft.Exchange
                     if (HasNonAsciiChar(words[i]))
                     {
                         string encoded = QuotedPrintableEncode(words[i], characterSet);
-                        word = "=?" + charset + "?" + EnumUtil.ParseHeaderEncoding(encoding) + "?" + encoded + "?=";
+                        word = "=?" + charset + "?" + MimeUtil.GetHeaderEncodingString(encoding) + "?" + encoded + "?=";
                     }
 
                     if (result.EndsWith(" ") || result.EndsWith("\t"))
@@ -356,7 +356,7 @@ namespace Independentsoft.Exchange
                     {
                         byte[] buffer = characterSet.GetBytes(words[i]);
                         string encoded = System.Convert.ToBase64String(buffer, 0, buffer.Length);
-                        word = "=?" + charset + "?" + EnumUtil.ParseHeaderEncoding(encoding) + "?" + encoded + "?=";
+                        word = "=?" + charset + "?" + MimeUtil.GetHeaderEncodingString(encoding) + "?" + encoded + "?=";
                     }
 
                     if (result.EndsWith(" ") || result.EndsWith("\t"))
@@ -1430,13 +1430,13 @@ namespace Independentsoft.Exchange
                 {
                     // The day name must match exactly and is case-sensitive: "fri" for a Friday
                     // throws and the date falls back to now.
-                    if ((date.DayOfWeek == DayOfWeek.Friday && dayName != "Fri")
-                        || (date.DayOfWeek == DayOfWeek.Monday && dayName != "Mon")
-                        || (date.DayOfWeek == DayOfWeek.Saturday && dayName != "Sat")
-                        || (date.DayOfWeek == DayOfWeek.Sunday && dayName != "Sun")
-                        || (date.DayOfWeek == DayOfWeek.Thursday && dayName != "Thu")
-                        || (date.DayOfWeek == DayOfWeek.Tuesday && dayName != "Tue")
-                        || (date.DayOfWeek == DayOfWeek.Wednesday && dayName != "Wed"))
+                    if ((date.DayOfWeek == System.DayOfWeek.Friday && dayName != "Fri")
+                        || (date.DayOfWeek == System.DayOfWeek.Monday && dayName != "Mon")
+                        || (date.DayOfWeek == System.DayOfWeek.Saturday && dayName != "Sat")
+                        || (date.DayOfWeek == System.DayOfWeek.Sunday && dayName != "Sun")
+                        || (date.DayOfWeek == System.DayOfWeek.Thursday && dayName != "Thu")
+                        || (date.DayOfWeek == System.DayOfWeek.Tuesday && dayName != "Tue")
+                        || (date.DayOfWeek == System.DayOfWeek.Wednesday && dayName != "Wed"))
                     {
                         throw new FormatException("Invalid day of week.");
                     }

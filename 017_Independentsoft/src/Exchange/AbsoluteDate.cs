@@ -32,7 +32,7 @@ namespace Independentsoft.Exchange
 				{
 					string str = reader.ReadString();
 
-                    date = Utils.ToDateTime(str);
+                    date = Util.ParseDateTime(str);
 				}
 
 				if (reader.LocalName == "Date" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))

@@ -29,7 +29,7 @@ namespace Independentsoft.Exchange
 
 					if(str != null && str.Length > 0)
 					{
-						this.target = Utils.ConvertToTransitionTarget(str);
+						this.target = global::o.GetTransitionTarget(str);
 					}
 
 					this.targetDescription = reader.ReadString();
@@ -38,7 +38,7 @@ namespace Independentsoft.Exchange
 				{
 					string str1 = reader.ReadString();
 
- 					date = Utils.ToDateTime(str1);
+ 					date = Util.ParseDateTime(str1);
 				}
 
 				// Only the end of AbsoluteDateTransition stops the loop, so a nested To or
@@ -58,11 +58,11 @@ namespace Independentsoft.Exchange
 		{
 			string str = "<t:AbsoluteDateTransition>";
 
-			str = str + "<t:To Kind=\"" + Utils.ConvertToString(target) + "\">";
+			str = str + "<t:To Kind=\"" + global::o.GetTransitionTarget(target) + "\">";
 
 			if (targetDescription != null)
 			{
-				str = str + Utils.EncodeXml(targetDescription);
+				str = str + Util.EscapeXml(targetDescription);
 			}
 			
 			str = str + "</t:To>";

@@ -46,7 +46,7 @@ namespace Independentsoft.Exchange
 					// An empty Month element leaves month as Month.None.
 					if(str != null && str.Length > 0)
 					{
-						month = Utils.ConvertToMonth(str);
+						month = EnumUtil.ToMonth(str);
 					}
 				}
 
@@ -76,7 +76,7 @@ namespace Independentsoft.Exchange
 
 			if (month != Month.None)
 			{
-				str = str + "<t:Month>" + Utils.ConvertToString(month) + "</t:Month>";
+				str = str + "<t:Month>" + EnumConverter.FormatMonth(month) + "</t:Month>";
 			}
 
 			str = str + "</t:AbsoluteYearlyRecurrence>";

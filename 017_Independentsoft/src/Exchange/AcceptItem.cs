@@ -6,6 +6,8 @@ namespace Independentsoft.Exchange
 	/// <summary>Specifies the format for a response to an e-mail message. AcceptItem is the main class for accepting the e-mail message using a meeting registration system.</summary>
 	public class AcceptItem : MeetingRegistrationResponse
 	{
+		internal System.Collections.Generic.IList<Attachment> attachmentsToCreate;
+
 		/// <summary>Initializes a new instance of the AcceptItem class.</summary>
 		public AcceptItem()
             :base()
@@ -49,7 +51,7 @@ namespace Independentsoft.Exchange
 
 					if(elementText != null && elementText.Length > 0)
 					{
-						sensitivity = EnumUtil.ParseSensitivity(elementText);
+						sensitivity = EnumConverter.ParseSensitivity(elementText);
 					}
 				}
 				else if(reader.IsStartElement() && reader.LocalName == Constants.BodyElement && reader.NamespaceURI == Constants.TypesNamespace)
@@ -238,13 +240,13 @@ namespace Independentsoft.Exchange
 
 			if(subject != null)
 			{
-				xml += "<t:" + Constants.SubjectElement + ">" + XmlEncoder.XmlEncode(subject) + "</t:" + Constants.SubjectElement + ">";
+				xml += "<t:" + Constants.SubjectElement + ">" + Util.EscapeXml(subject) + "</t:" + Constants.SubjectElement + ">";
 			}
 
 			// Sensitivity.None means unset, so the element is left out rather than written.
 			if(sensitivity != Sensitivity.None)
 			{
-				xml += "<t:" + Constants.SensitivityElement + ">" + EnumUtil.SensitivityToString(sensitivity) + "</t:" + Constants.SensitivityElement + ">";
+				xml += "<t:" + Constants.SensitivityElement + ">" + EnumConverter.FormatSensitivity(sensitivity) + "</t:" + Constants.SensitivityElement + ">";
 			}
 
 			if(body != null)
@@ -254,7 +256,7 @@ namespace Independentsoft.Exchange
 
 			if(sender != null)
 			{
-				xml += "<t:" + Constants.SenderElement + ">" + sender.ToString(Constants.MailboxElement) + "</t:" + Constants.SenderElement + ">";
+				xml += "<t:" + Constants.SenderElement + ">" + sender.ToXml(Constants.MailboxElement) + "</t:" + Constants.SenderElement + ">";
 			}
 			
 			// Empty recipient lists produce no wrapper element at all, rather than an empty one.
@@ -264,7 +266,7 @@ namespace Independentsoft.Exchange
 				
 				for(int i = 0; i < toRecipients.Count; i++)
 				{
-					xml += toRecipients[i].ToString(Constants.MailboxElement);
+					xml += toRecipients[i].ToXml(Constants.MailboxElement);
 				}
 				
 				xml += "</t:" + Constants.ToRecipientsElement + ">";
@@ -276,7 +278,7 @@ namespace Independentsoft.Exchange
 
 				for(int i = 0; i < ccRecipients.Count; i++)
 				{
-					xml += ccRecipients[i].ToString(Constants.MailboxElement);
+					xml += ccRecipients[i].ToXml(Constants.MailboxElement);
 				}
 				
 				xml += "</t:" + Constants.CcRecipientsElement + ">";
@@ -288,7 +290,7 @@ namespace Independentsoft.Exchange
 
 				for(int i = 0; i < bccRecipients.Count; i++)
 				{
-					xml += bccRecipients[i].ToString(Constants.MailboxElement);
+					xml += bccRecipients[i].ToXml(Constants.MailboxElement);
 				}
 				
 				xml += "</t:" + Constants.BccRecipientsElement + ">";
@@ -308,12 +310,12 @@ namespace Independentsoft.Exchange
 
 			if(from != null)
 			{
-				xml += "<t:" + Constants.FromElement + ">" + from.ToString(Constants.MailboxElement) + "</t:" + Constants.FromElement + ">";
+				xml += "<t:" + Constants.FromElement + ">" + from.ToXml(Constants.MailboxElement) + "</t:" + Constants.FromElement + ">";
 			}
 
 			if(referenceItemId != null)
 			{
-				xml += referenceItemId.ToXml(Constants.ReferenceItemIdElement);
+				xml += referenceItemId.GetItemString(Constants.ReferenceItemIdElement);
 			}
 			
 			// Attachments from the loader go into attachments, but only attachmentsToCreate is

@@ -11,6 +11,30 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class AcceptSharingInvitation:ResponseItem
 	{
+		internal string pidTagBody;
+		internal string pidTagSearchKey;
+		internal string pidTagEntryId;
+
+		internal System.DateTime archiveDate;
+		internal string calendarItemType;
+		internal string providerType;
+		internal Independentsoft.Exchange.ResponseType myResponseType;
+		internal Body proposedItemBody;
+		internal bool isMeeting;
+		internal bool isAllDayEvent;
+		internal System.DateTime endDate;
+		internal System.DateTime startDate;
+		internal string archivePeriod;
+		internal string policyTag;
+		internal string location;
+		internal ItemId associatedCalendarItemId;
+		internal string displayTo;
+		internal bool isDraft;
+		internal string inReplyTo;
+		internal bool isSubmitted;
+		internal System.DateTime dateTimeSent;
+		internal FolderId sentItemId;
+
 		public AcceptSharingInvitation()
 		{
 		}
@@ -69,7 +93,7 @@ namespace Independentsoft.Exchange
 					// passing an empty string to the parser.
 					if (text6 != null && text6.Length > 0)
 					{
-						sensitivity = ValueParser.ParseSensitivity(text6);
+						sensitivity = EnumConverter.ParseSensitivity(text6);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Body" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -134,7 +158,7 @@ namespace Independentsoft.Exchange
 					string text2 = reader.ReadString();
 					if (text2 != null && text2.Length > 0)
 					{
-						importance = ValueParser.ParseImportance(text2);
+						importance = EnumConverter.ParseImportance(text2);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "DateTimeSent" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -217,7 +241,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "LastModifiedName" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
-					lastModifiedName = reader.ReadString();
+					lastModifierName = reader.ReadString();
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "LastModifiedTime" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
@@ -234,7 +258,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "RetentionDate" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
-					retentionDate = new RetentionTag(reader);
+					retentionDate = Util.ParseDateTime(reader.ReadString());
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ArchiveTag" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
@@ -253,7 +277,7 @@ namespace Independentsoft.Exchange
 					string text15 = reader.ReadString();
 					if (text15 != null && text15.Length > 0)
 					{
-						startDate = ValueParser.ParseDate(text15);
+						startDate = Util.ParseDateTime(text15);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "EndDate" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -261,7 +285,7 @@ namespace Independentsoft.Exchange
 					string text16 = reader.ReadString();
 					if (text16 != null && text16.Length > 0)
 					{
-						endDate = ValueParser.ParseDate(text16);
+						endDate = Util.ParseDateTime(text16);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "IsAllDayEvent" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -289,7 +313,7 @@ namespace Independentsoft.Exchange
 					string text23 = reader.ReadString();
 					if (text23 != null && text23.Length > 0)
 					{
-						myResponseType = ValueParser.ParseResponseType(text23);
+						myResponseType = global::o.ParseResponseType(text23);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -320,7 +344,7 @@ namespace Independentsoft.Exchange
 							// Base64-encoded UTF-8.
 							if (body != null && body.Type == BodyType.Html)
 							{
-								htmlBody = body.Text;
+								bodyHtmlText = body.Text;
 							}
 							else
 							{
@@ -330,7 +354,7 @@ namespace Independentsoft.Exchange
 									// Convert.FromBase64String throws FormatException on malformed
 									// input, and that exception propagates out of Parse.
 									byte[] bytes = Convert.FromBase64String(text29);
-									htmlBody = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
+									bodyHtmlText = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
 								}
 							}
 						}
@@ -373,16 +397,16 @@ namespace Independentsoft.Exchange
 
 			if (providerType != null)
 			{
-				text = text + "<t:ProviderType>" + Util.EncodeXml(providerType) + "</t:ProviderType>";
+				text = text + "<t:ProviderType>" + Util.EscapeXml(providerType) + "</t:ProviderType>";
 			}
 			if (calendarItemType != null)
 			{
-				text = text + "<t:CalendarItemType>" + Util.EncodeXml(calendarItemType) + "</t:CalendarItemType>";
+				text = text + "<t:CalendarItemType>" + Util.EscapeXml(calendarItemType) + "</t:CalendarItemType>";
 			}
 			// Sensitivity.None and Importance.None act as "not set" and are never written.
 			if (sensitivity != Sensitivity.None)
 			{
-				text = text + "<t:Sensitivity>" + ValueParser.SensitivityToString(sensitivity) + "</t:Sensitivity>";
+				text = text + "<t:Sensitivity>" + EnumConverter.FormatSensitivity(sensitivity) + "</t:Sensitivity>";
 			}
 			if (body != null)
 			{
@@ -397,14 +421,14 @@ namespace Independentsoft.Exchange
 				{
 					if (categories[j] != null)
 					{
-						text = text + "<t:String>" + Util.EncodeXml(categories[j]) + "</t:String>";
+						text = text + "<t:String>" + Util.EscapeXml(categories[j]) + "</t:String>";
 					}
 				}
 				text += "</t:Categories>";
 			}
 			if (importance != Importance.None)
 			{
-				text = text + "<t:Importance>" + ValueParser.ImportanceToString(importance) + "</t:Importance>";
+				text = text + "<t:Importance>" + EnumConverter.FormatImportance(importance) + "</t:Importance>";
 			}
 			if (displayName != null)
 			{
@@ -422,7 +446,7 @@ namespace Independentsoft.Exchange
 			{
 				// The reference item id is written after the display name and comment, and before
 				// the generic extended-property list.
-				text += referenceItemId.ToXml("ReferenceItemId");
+				text += referenceItemId.GetItemString("ReferenceItemId");
 			}
 			for (int i = 0; i < extendedProperties.Count; i++)
 			{
@@ -434,7 +458,7 @@ namespace Independentsoft.Exchange
 			}
 			if (retentionDate != null)
 			{
-				text += retentionDate.ToXml("RetentionDate");
+				text += "<t:RetentionDate>" + retentionDate.ToUniversalTime().ToString(Constants.DateTimeFormat, System.Globalization.CultureInfo.InvariantCulture) + "</t:RetentionDate>";
 			}
 			if (archiveTag != null)
 			{

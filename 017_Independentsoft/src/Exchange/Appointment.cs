@@ -13,6 +13,15 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class Appointment : Item
 	{
+		internal string predictedInferenceClassification;
+		internal string body2;
+		internal string inferenceClassification;
+		internal System.DateTime expiryDate;
+		internal byte[] rtfBody;
+		internal bool mentionedMe;
+		internal bool isClutter;
+		internal System.DateTime dateTimeSent;
+
 		private DateTime reminderNextTime;
 		private DateTime startWallClock;
 		private DateTime endWallClock;
@@ -117,7 +126,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ParentFolderId" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
-					parentFolderId = new FolderId(reader, "ParentFolderId");
+					parentId = new FolderId(reader, "ParentFolderId");
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ItemClass" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
@@ -139,7 +148,7 @@ namespace Independentsoft.Exchange
 					// the parser.
 					if (sensitivityString != null && sensitivityString.Length > 0)
 					{
-						sensitivity = Enum.ParseSensitivity(sensitivityString);
+						sensitivity = EnumConverter.ParseSensitivity(sensitivityString);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Body" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -209,7 +218,7 @@ namespace Independentsoft.Exchange
 					string valueString = reader.ReadString();
 					if (valueString != null && valueString.Length > 0)
 					{
-						importance = Enum.ParseImportance(valueString);
+						importance = EnumConverter.ParseImportance(valueString);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "DateTimeSent" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -218,7 +227,7 @@ namespace Independentsoft.Exchange
 					// Date elements are passed to DateTimeHelper without an empty check. Unlike
 					// the numeric and boolean elements, what an empty element yields depends on
 					// that helper.
-					dateTimeSent = DateTimeHelper.DateTimeFromXmlString(valueString);
+					dateTimeSent = Util.ParseDateTime(valueString);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "HasAttachments" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
@@ -236,7 +245,7 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == "DateTimeCreated" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string valueString = reader.ReadString();
-					dateTimeCreated = DateTimeHelper.DateTimeFromXmlString(valueString);
+					createdTime = Util.ParseDateTime(valueString);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ReminderIsSet" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
@@ -260,12 +269,12 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "LastModifiedName" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
-					lastModifiedName = reader.ReadString();
+					lastModifierName = reader.ReadString();
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "LastModifiedTime" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string valueString = reader.ReadString();
-					lastModifiedTime = DateTimeHelper.DateTimeFromXmlString(valueString);
+					lastModifiedTime = Util.ParseDateTime(valueString);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "IsAssociated" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
@@ -305,7 +314,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "RetentionDate" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
-					retentionDate = new RetentionTag(reader);
+					retentionDate = Util.ParseDateTime(reader.ReadString());
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ArchiveTag" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
@@ -314,7 +323,7 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == "ExpiryDate" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string valueString = reader.ReadString();
-					expiryDate = DateTimeHelper.DateTimeFromXmlString(valueString);
+					expiryDate = Util.ParseDateTime(valueString);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Preview" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
@@ -325,7 +334,7 @@ namespace Independentsoft.Exchange
 					string valueString = reader.ReadString();
 					if (valueString != null && valueString.Length > 0)
 					{
-						inferenceClassification = Enum.ParseInferenceClassification(valueString);
+						inferenceClassification = valueString;
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "PredictedInferenceClassification" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -333,7 +342,7 @@ namespace Independentsoft.Exchange
 					string valueString = reader.ReadString();
 					if (valueString != null && valueString.Length > 0)
 					{
-						predictedInferenceClassification = Enum.ParseInferenceClassification(valueString);
+						predictedInferenceClassification = valueString;
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "IsClutter" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -361,7 +370,7 @@ namespace Independentsoft.Exchange
 					string valueString = reader.ReadString();
 					if (valueString != null && valueString.Length > 0)
 					{
-						iconIndex = Enum.ParseIconIndex(valueString);
+						iconIndex = o.ParseIconIndex(valueString);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "EntityExtractionResult" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -397,7 +406,7 @@ namespace Independentsoft.Exchange
 							// htmlBody.
 							if(this.body!=null && this.body.Type != BodyType.Text)
 							{
-								htmlBody = this.body.Text;
+								bodyHtmlText = this.body.Text;
 							}else
 							{
 								string encodedString = extendedProperty.Value;
@@ -406,7 +415,7 @@ namespace Independentsoft.Exchange
 									// Convert.FromBase64String throws FormatException on malformed
 									// Base64, and that aborts the whole Parse.
 									byte[] decoded = Convert.FromBase64String(encodedString);
-									htmlBody = Encoding.UTF8.GetString(decoded, 0, decoded.Length);
+									bodyHtmlText = Encoding.UTF8.GetString(decoded, 0, decoded.Length);
 								}
 							}
 						}
@@ -421,7 +430,7 @@ namespace Independentsoft.Exchange
 						{
 							if(extendedProperty.Value!=null && extendedProperty.Value.Length > 0)
 							{
-								priority = Enum.ParsePriority(extendedProperty.Value);
+								priority = EnumUtil.ParsePriority(extendedProperty.Value);
 							}
 						}else if(tag.Tag == MapiPropertyTag.PR_RTF_COMPRESSED.Tag && tag.Type == MapiPropertyTag.PR_RTF_COMPRESSED.Type)
 						{
@@ -448,32 +457,32 @@ namespace Independentsoft.Exchange
 						{
 							if(extendedProperty.Value != null && extendedProperty.Value.Length > 0)
 							{
-								busyStatus = Enum.ParseBusyStatus(extendedProperty.Value);
+								busyStatus = EnumUtil.ParseBusyStatus(extendedProperty.Value);
 							}
 						}
 						else if (id.Id == 0x8218 && id.Set == StandardPropertySet.Appointment && id.Type == MapiPropertyType.Integer)
 						{
 							if(extendedProperty.Value != null && extendedProperty.Value.Length > 0)
 							{
-								responseStatus = Enum.ParseResponseStatus(extendedProperty.Value);
+								responseStatus = EnumUtil.ParseResponseStatus(extendedProperty.Value);
 							}
 						}
 						else if (id.Id == 0x8217 && id.Set == StandardPropertySet.Appointment && id.Type == MapiPropertyType.Integer)
 						{
 							if(extendedProperty.Value != null && extendedProperty.Value.Length > 0)
 							{
-								meetingStatus = Enum.ParseMeetingStatus(extendedProperty.Value);
+								meetingStatus = EnumUtil.ParseMeetingStatus(extendedProperty.Value);
 							}
 						}
 						else if (id.Id == 0x8516 && id.Set == StandardPropertySet.Common && id.Type == MapiPropertyType.SystemTime)
 						{
 							// No empty check here, so the result for an empty value is whatever
 							// DateTimeHelper.DateTimeFromXmlString returns for it.
-							commonStartTime = DateTimeHelper.DateTimeFromXmlString(extendedProperty.Value);
+							commonStartTime = Util.ParseDateTime(extendedProperty.Value);
 						}
 						else if (id.Id == 0x8517 && id.Set == StandardPropertySet.Common && id.Type == MapiPropertyType.SystemTime)
 						{
-							commonEndTime = DateTimeHelper.DateTimeFromXmlString(extendedProperty.Value);
+							commonEndTime = Util.ParseDateTime(extendedProperty.Value);
 						}
 						else if (id.Id == 0x851C && id.Set == StandardPropertySet.Common && id.Type == MapiPropertyType.Boolean)
 						{
@@ -508,11 +517,11 @@ namespace Independentsoft.Exchange
 						}
 						else if (id.Id == 0x8235 && id.Set == StandardPropertySet.Appointment && id.Type == MapiPropertyType.SystemTime)
 						{
-							recurrenceStart = DateTimeHelper.DateTimeFromXmlString(extendedProperty.Value);
+							recurrenceStart = Util.ParseDateTime(extendedProperty.Value);
 						}
 						else if (id.Id == 0x8236 && id.Set == StandardPropertySet.Appointment && id.Type == MapiPropertyType.SystemTime)
 						{
-							recurrenceEnd = DateTimeHelper.DateTimeFromXmlString(extendedProperty.Value);
+							recurrenceEnd = Util.ParseDateTime(extendedProperty.Value);
 						}
 					}
 
@@ -523,17 +532,17 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == "ReminderNextTime" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string reminderNextTimeString = reader.ReadString();
-					reminderNextTime = DateTimeHelper.DateTimeFromXmlString(reminderNextTimeString);
+					reminderNextTime = Util.ParseDateTime(reminderNextTimeString);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "StartWallClock" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string startWallClockString = reader.ReadString();
-					startWallClock = DateTimeHelper.DateTimeFromXmlString(startWallClockString);
+					startWallClock = Util.ParseDateTime(startWallClockString);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "EndWallClock" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string endWallClockString = reader.ReadString();
-					endWallClock = DateTimeHelper.DateTimeFromXmlString(endWallClockString);
+					endWallClock = Util.ParseDateTime(endWallClockString);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "UID" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
@@ -542,27 +551,27 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == "RecurrenceId" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string recurrenceIdString = reader.ReadString();
-					recurrenceId = DateTimeHelper.DateTimeFromXmlString(recurrenceIdString);
+					recurrenceId = Util.ParseDateTime(recurrenceIdString);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "DateTimeStamp" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string dateTimeStampString = reader.ReadString();
-					dateTimeStamp = DateTimeHelper.DateTimeFromXmlString(dateTimeStampString);
+					dateTimeStamp = Util.ParseDateTime(dateTimeStampString);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Start" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string startString = reader.ReadString();
-					startTime = DateTimeHelper.DateTimeFromXmlString(startString);
+					startTime = Util.ParseDateTime(startString);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "End" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string endString = reader.ReadString();
-					endTime = DateTimeHelper.DateTimeFromXmlString(endString);
+					endTime = Util.ParseDateTime(endString);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "OriginalStart" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string originalStartString = reader.ReadString();
-					originalStartTime = DateTimeHelper.DateTimeFromXmlString(originalStartString);
+					originalStartTime = Util.ParseDateTime(originalStartString);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "IsAllDayEvent" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
@@ -577,7 +586,7 @@ namespace Independentsoft.Exchange
 					string legacyFreeBusyString = reader.ReadString();
 					if (legacyFreeBusyString != null && legacyFreeBusyString.Length > 0)
 					{
-						legacyFreeBusyStatus = Enum.ParseLegacyFreeBusy(legacyFreeBusyString);
+						legacyFreeBusyStatus = EnumUtil.ParseLegacyFreeBusy(legacyFreeBusyString);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Location" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -633,7 +642,7 @@ namespace Independentsoft.Exchange
 					string valueString = reader.ReadString();
 					if (valueString != null && valueString.Length > 0)
 					{
-						instanceType = Enum.ParseInstanceType(valueString);
+						instanceType = EnumUtil.ParseInstanceType(valueString);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "MyResponseType" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -641,7 +650,7 @@ namespace Independentsoft.Exchange
 					string myResponseTypeString = reader.ReadString();
 					if (myResponseTypeString != null && myResponseTypeString.Length > 0)
 					{
-						myResponse = Enum.ParseResponseType(myResponseTypeString);
+						myResponse = global::o.ParseResponseType(myResponseTypeString);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Organizer" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -772,7 +781,7 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == "AppointmentReplyTime" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string replyTimeString = reader.ReadString();
-					replyTime = DateTimeHelper.DateTimeFromXmlString(replyTimeString);
+					replyTime = Util.ParseDateTime(replyTimeString);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "AppointmentSequenceNumber" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
@@ -929,17 +938,17 @@ namespace Independentsoft.Exchange
 			{
 				// Every free-text value goes through DataHelper.EncodeToHexValue before it is
 				// placed between the tags, rather than being concatenated as raw text.
-				xml += "<t:ItemClass>" + DataHelper.EncodeToHexValue(itemClass) + "</t:ItemClass>";
+				xml += "<t:ItemClass>" + Util.EscapeXml(itemClass) + "</t:ItemClass>";
 			}
 
 			if (subject != null)
 			{
-				xml += "<t:Subject>" + DataHelper.EncodeToHexValue(subject) + "</t:Subject>";
+				xml += "<t:Subject>" + Util.EscapeXml(subject) + "</t:Subject>";
 			}
 
 			if (sensitivity != Exchange.Sensitivity.None)
 			{
-				xml += "<t:Sensitivity>" + Enum.ToString(sensitivity) + "</t:Sensitivity>";
+				xml += "<t:Sensitivity>" + EnumConverter.FormatSensitivity(sensitivity) + "</t:Sensitivity>";
 			}
 
 			if (body != null)
@@ -955,7 +964,7 @@ namespace Independentsoft.Exchange
 				{
 					if (categories[i] != null)
 					{
-						xml += "<t:String>" + DataHelper.EncodeToHexValue(categories[i]) + "</t:String>";
+						xml += "<t:String>" + Util.EscapeXml(categories[i]) + "</t:String>";
 					}
 				}
 
@@ -964,22 +973,22 @@ namespace Independentsoft.Exchange
 
 			if (importance != Exchange.Importance.None)
 			{
-				xml += "<t:Importance>" + Enum.ToString(importance) + "</t:Importance>";
+				xml += "<t:Importance>" + EnumConverter.FormatImportance(importance) + "</t:Importance>";
 			}
 
 			// With no meetingTimeZone, the time is converted to UTC and marked with Z. For
 			// example, a local 09:00 at UTC+2 becomes "…T07:00:00.000Z". With a meetingTimeZone,
 			// the wall-clock value "…T09:00:00.000" is written with no offset, to be read in that
 			// zone. A DateTime of kind Unspecified is treated as local by ToUniversalTime.
-			if (dateTimeCreated.CompareTo(DateTime.MinValue) > 0)
+			if (createdTime.CompareTo(DateTime.MinValue) > 0)
 			{
 				if (meetingTimeZone == null)
 				{
-					xml += "<t:DateTimeCreated>" + dateTimeCreated.ToUniversalTime().ToString("yyyy-MM-dd'T'HH':'mm':'ss.fff'Z'", CultureInfo.InvariantCulture) + "</t:DateTimeCreated>";
+					xml += "<t:DateTimeCreated>" + createdTime.ToUniversalTime().ToString("yyyy-MM-dd'T'HH':'mm':'ss.fff'Z'", CultureInfo.InvariantCulture) + "</t:DateTimeCreated>";
 				}
 				else
 				{
-					xml += "<t:DateTimeCreated>" + dateTimeCreated.ToString("yyyy-MM-dd'T'HH':'mm':'ss.fff", CultureInfo.InvariantCulture) + "</t:DateTimeCreated>";
+					xml += "<t:DateTimeCreated>" + createdTime.ToString("yyyy-MM-dd'T'HH':'mm':'ss.fff", CultureInfo.InvariantCulture) + "</t:DateTimeCreated>";
 				}
 			}
 
@@ -1009,19 +1018,19 @@ namespace Independentsoft.Exchange
 
 			if (busyStatus != BusyStatus.None)
 			{
-				ExtendedProperty busyStatusProperty = new ExtendedProperty(AppointmentPropertyPath.BusyStatus, Enum.ToString(busyStatus));
+				ExtendedProperty busyStatusProperty = new ExtendedProperty(AppointmentPropertyPath.BusyStatus, EnumConverter.FormatBusyStatus(busyStatus));
 				xml += busyStatusProperty.ToString();
 			}
 
 			if (meetingStatus != MeetingStatus.None)
 			{
-				ExtendedProperty meetingStatusProperty = new ExtendedProperty(AppointmentPropertyPath.MeetingStatus, Enum.ToString(meetingStatus));
+				ExtendedProperty meetingStatusProperty = new ExtendedProperty(AppointmentPropertyPath.MeetingStatus, EnumConverter.FormatMeetingStatus(meetingStatus));
 				xml += meetingStatusProperty.ToString();
 			}
 
 			if (responseStatus != Exchange.ResponseStatus.None)
 			{
-				ExtendedProperty responseStatusProperty = new ExtendedProperty(AppointmentPropertyPath.ResponseStatus, Enum.ToString(responseStatus));
+				ExtendedProperty responseStatusProperty = new ExtendedProperty(AppointmentPropertyPath.ResponseStatus, EnumUtil.ParseResponseStatus(responseStatus));
 				xml += responseStatusProperty.ToString();
 			}
 			
@@ -1054,7 +1063,7 @@ namespace Independentsoft.Exchange
 
 			if (reminderSoundFile != null)
 			{
-				ExtendedProperty reminderSoundFileProperty = new ExtendedProperty(AppointmentPropertyPath.ReminderSoundFile, DataHelper.EncodeToHexValue(reminderSoundFile));
+				ExtendedProperty reminderSoundFileProperty = new ExtendedProperty(AppointmentPropertyPath.ReminderSoundFile, Util.EscapeXml(reminderSoundFile));
 				xml += reminderSoundFileProperty.ToString();
 			}
 			
@@ -1067,7 +1076,7 @@ namespace Independentsoft.Exchange
 
 			if (recurrencePattern != null)
 			{
-				ExtendedProperty recurrencePatternProperty = new ExtendedProperty(AppointmentPropertyPath.RecurrencePattern, DataHelper.EncodeToHexValue(recurrencePattern));
+				ExtendedProperty recurrencePatternProperty = new ExtendedProperty(AppointmentPropertyPath.RecurrencePattern, Util.EscapeXml(recurrencePattern));
 				xml += recurrencePatternProperty.ToString();
 			}
 
@@ -1118,12 +1127,12 @@ namespace Independentsoft.Exchange
 			
 			if (retentionDate != null)
 			{
-				xml += retentionDate.Convert("RetentionDate");
+				xml += "<t:RetentionDate>" + retentionDate.ToUniversalTime().ToString(Constants.DateTimeFormat, System.Globalization.CultureInfo.InvariantCulture) + "</t:RetentionDate>";
 			}
 
 			if (archiveTag != null)
 			{
-				xml += archiveTag.Convert("ArchiveTag");
+				xml += archiveTag.ToXml("ArchiveTag");
 			}
 
 			// ExpiryDate is always converted to UTC, whether or not a meetingTimeZone is set.
@@ -1134,7 +1143,7 @@ namespace Independentsoft.Exchange
 
 			if (uid != null)
 			{
-				xml += "<t:UID>" + DataHelper.EncodeToHexValue(uid) + "</t:UID>";
+				xml += "<t:UID>" + Util.EscapeXml(uid) + "</t:UID>";
 			}
 
 			if (reminderNextTime.CompareTo(DateTime.MinValue) > 0)
@@ -1177,17 +1186,17 @@ namespace Independentsoft.Exchange
 
 			if (legacyFreeBusyStatus != LegacyFreeBusy.None)
 			{
-				xml += "<t:LegacyFreeBusyStatus>" + Enum.ToString(legacyFreeBusyStatus) + "</t:LegacyFreeBusyStatus>";
+				xml += "<t:LegacyFreeBusyStatus>" + EnumUtil.ParseLegacyFreeBusy(legacyFreeBusyStatus) + "</t:LegacyFreeBusyStatus>";
 			}
 
 			if (location != null)
 			{
-				xml += "<t:Location>" + DataHelper.EncodeToHexValue(location) + "</t:Location>";
+				xml += "<t:Location>" + Util.EscapeXml(location) + "</t:Location>";
 			}
 
 			if (when != null)
 			{
-				xml += "<t:When>" + DataHelper.EncodeToHexValue(when) + "</t:When>";
+				xml += "<t:When>" + Util.EscapeXml(when) + "</t:When>";
 			}
 
 			// Always written, with false when not set, like ReminderIsSet.
@@ -1250,12 +1259,12 @@ namespace Independentsoft.Exchange
 
 			if (startTimeZone != null)
 			{
-				xml += startTimeZone.ToString("StartTimeZone");	
+				xml += startTimeZone.ToXml("StartTimeZone");	
 			}
 
 			if (endTimeZone != null)
 			{
-				xml += endTimeZone.ToString("EndTimeZone");
+				xml += endTimeZone.ToXml("EndTimeZone");
 			}
 			
 			// A conferenceType of 0 or less is treated as unset and omitted.
@@ -1278,17 +1287,17 @@ namespace Independentsoft.Exchange
 
 			if (meetingWorkspaceUrl != null)
 			{
-				xml += "<t:MeetingWorkspaceUrl xmlns=\"\">" + DataHelper.EncodeToHexValue(meetingWorkspaceUrl) + "</t:MeetingWorkspaceUrl>";
+				xml += "<t:MeetingWorkspaceUrl xmlns=\"\">" + Util.EscapeXml(meetingWorkspaceUrl) + "</t:MeetingWorkspaceUrl>";
 			}
 
 			if (netShowUrl != null)
 			{
-				xml += "<t:NetShowUrl xmlns=\"\">" + DataHelper.EncodeToHexValue(netShowUrl) + "</t:NetShowUrl>";
+				xml += "<t:NetShowUrl xmlns=\"\">" + Util.EscapeXml(netShowUrl) + "</t:NetShowUrl>";
 			}
 
 			if (joinOnlineMeetingUrl != null)
 			{
-				xml += "<t:JoinOnlineMeetingUrl xmlns=\"\">" + DataHelper.EncodeToHexValue(joinOnlineMeetingUrl) + "</t:JoinOnlineMeetingUrl>";
+				xml += "<t:JoinOnlineMeetingUrl xmlns=\"\">" + Util.EscapeXml(joinOnlineMeetingUrl) + "</t:JoinOnlineMeetingUrl>";
 			}
 
 			if (onlineMeetingSettings != null)

@@ -107,7 +107,7 @@ namespace Independentsoft.Exchange
                     {
                         if(val.Length > 0)
                         {
-                            responseType = ResponseTypeHelper.Parse(val);
+                            responseType = global::o.ParseResponseType(val);
                         }
                     }
                 }
@@ -116,7 +116,7 @@ namespace Independentsoft.Exchange
                     string val = reader.ReadString();
                     // LastResponseTime has no public setter, so this parse is the only way the
                     // value is filled in; otherwise it stays DateTime.MinValue.
-                    lastResponseTime = DateTimeHelper.Parse(val);
+                    lastResponseTime = Util.ParseDateTime(val);
                 }
 
                 // Ending on an empty Attendee element as well as on the end tag keeps a
@@ -156,7 +156,7 @@ namespace Independentsoft.Exchange
             // empty value.
             if(responseType != ResponseType.None)
             {
-                xml += "<t:ResponseType>" + ResponseTypeHelper.ToString(responseType) + "</t:ResponseType>";
+                xml += "<t:ResponseType>" + global::o.ResponseTypeToString(responseType) + "</t:ResponseType>";
             }
             
             xml += "</t:Attendee>";

@@ -88,7 +88,7 @@ namespace Independentsoft.Exchange
                 if(val.Length > 0)
                 {
                     // A missing or empty BodyType attribute keeps the default, Text.
-                    type = BodyTypeHelper.Parse(val);
+                    type = global::o.GetBodyType(val);
                 }
             }
 
@@ -135,7 +135,7 @@ namespace Independentsoft.Exchange
         {
             string xml ="";
             
-            xml += "<t:" + fieldName + " BodyType=\"" + BodyTypeHelper.ToString(type) + "\"";
+            xml += "<t:" + fieldName + " BodyType=\"" + global::o.GetBodyType(type) + "\"";
             
             if(isTruncated == true)
             {
@@ -146,7 +146,7 @@ namespace Independentsoft.Exchange
 
             xml += ">";
             // The text is escaped so markup characters in it cannot break the XML.
-            xml += Util.EncodeEscapeCharacters(text)+ "</t:" + fieldName + ">";
+            xml += Util.EscapeXml(text)+ "</t:" + fieldName + ">";
             
             return xml;
         }

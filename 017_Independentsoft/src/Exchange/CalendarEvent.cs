@@ -142,12 +142,12 @@ namespace Independentsoft.Exchange
 				if(xmlReader.IsStartElement() && xmlReader.LocalName == "StartTime" && xmlReader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					String timeString = xmlReader.ReadString();
-					startTime = Convertor.ToDateTime(timeString);								
+					startTime = Util.ParseDateTime(timeString);								
 				}
 				else if(xmlReader.IsStartElement() && xmlReader.LocalName == "EndTime" && xmlReader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					String timeString = xmlReader.ReadString();
-					endTime = Convertor.ToDateTime(timeString);								
+					endTime = Util.ParseDateTime(timeString);								
 				}
 				else if(xmlReader.IsStartElement() && xmlReader.LocalName == "LegacyFreeBusyStatus" && xmlReader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
@@ -157,7 +157,7 @@ namespace Independentsoft.Exchange
 					// passing an empty string to the helper.
 					if(status != null && status.Length > 0)
 					{
-						legacyFreeBusyStatus = LegacyFreeBusyHelper.Parse(status);
+						legacyFreeBusyStatus = EnumConverter.ParseLegacyFreeBusy(status);
 					}
 				}
 				else if(xmlReader.IsStartElement() && xmlReader.LocalName == "CalendarEventDetails" && xmlReader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")

@@ -8,6 +8,9 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class CalendarFolder : Folder
 	{
+		internal int maximumAgeLimit;
+		internal int retentionDaysLimit;
+
 		internal CalendarPermissionSet permissionSet;
 
 		/// <summary>
@@ -52,11 +55,11 @@ namespace Independentsoft.Exchange
 			{
 				if(reader.IsStartElement() && reader.LocalName == "FolderId" && reader.NamespaceURI == "ews:messages")
 				{
-					id = new FolderId(reader,"FolderId");
+					folderId = new FolderId(reader,"FolderId");
 				}
 				else if(reader.IsStartElement() && reader.LocalName == "ParentFolderId" && reader.NamespaceURI == "ews:messages")
 				{
-					parentFolderId = new FolderId(reader,"ParentFolderId");
+					parentId = new FolderId(reader,"ParentFolderId");
 				}
 				else if(reader.IsStartElement() && reader.LocalName == "FolderClass" && reader.NamespaceURI == "ews:messages")
 				{
@@ -85,12 +88,12 @@ namespace Independentsoft.Exchange
 					// an integer throws from Convert.ToInt32.
 					if(totalCount != null && totalCount.Length > 0)
 					{
-						totalItems = Convert.ToInt32(totalCount);
+						this.totalCount = Convert.ToInt32(totalCount);
 					}
 				}
 				else if(reader.IsStartElement() && reader.LocalName == "PolicyTag" && reader.NamespaceURI == "ews:messages")
 				{
-					policyTag = new RetentionTag(reader);
+					retentionTag = new RetentionTag(reader);
 				}
 				else if(reader.IsStartElement() && reader.LocalName == "ArchiveTag" && reader.NamespaceURI == "ews:messages")
 				{
@@ -147,11 +150,11 @@ namespace Independentsoft.Exchange
 						}
 						else if(propertyTag.Tag == MapiPropertyTag.PR_CREATION_TIME.Tag && propertyTag.Type == MapiPropertyTag.PR_CREATION_TIME.Type)
 						{
-							creationTime = DateTimeExtended.Parse(property.Value);
+							creationTime = Util.ParseDateTime(property.Value);
 						}
 						else if(propertyTag.Tag == MapiPropertyTag.PR_LAST_MODIFICATION_TIME.Tag && propertyTag.Type == MapiPropertyTag.PR_LAST_MODIFICATION_TIME.Type)
 						{
-							lastModificationTime = DateTimeExtended.Parse(property.Value);
+							lastModifiedTime = Util.ParseDateTime(property.Value);
 						}
 						else if(propertyTag.Tag == MapiPropertyTag.PR_MESSAGE_SIZE_EXTENDED.Tag && propertyTag.Type == MapiPropertyTag.PR_MESSAGE_SIZE_EXTENDED.Type)
 						{
@@ -166,28 +169,28 @@ namespace Independentsoft.Exchange
 							// by optional whitespace; other text throws.
 							if(property.Value != null && property.Value.Length>0)
 							{
-								hidden = Boolean.Parse(property.Value);
+								isHidden = Boolean.Parse(property.Value);
 							}
 						}
 						else if(propertyTag.Tag == MapiPropertyTag.PR_ATTR_READONLY.Tag && propertyTag.Type == MapiPropertyTag.PR_ATTR_READONLY.Type)
 						{
 							if(property.Value != null && property.Value.Length>0)
 							{
-								readOnly = Boolean.Parse(property.Value);
+								isReadOnly = Boolean.Parse(property.Value);
 							}
 						}
 						else if(propertyTag.Tag == MapiPropertyTag.PR_ATTR_SYSTEM.Tag && propertyTag.Type == MapiPropertyTag.PR_ATTR_SYSTEM.Type)
 						{
 							if(property.Value != null && property.Value.Length>0)
 							{
-								system = Boolean.Parse(property.Value);
+								isSystem = Boolean.Parse(property.Value);
 							}
 						}
 						else if(propertyTag.Tag == MapiPropertyTag.PR_SUBFOLDERS.Tag && propertyTag.Type == MapiPropertyTag.PR_SUBFOLDERS.Type)
 						{
 							if(property.Value != null && property.Value.Length>0)
 							{
-								hasSubfolders = Boolean.Parse(property.Value);
+								hasSubFolders = Boolean.Parse(property.Value);
 							}
 						}
 						else if(propertyTag.Tag == MapiPropertyTag.PR_SEARCH_KEY.Tag && propertyTag.Type == MapiPropertyTag.PR_SEARCH_KEY.Type)
@@ -196,7 +199,7 @@ namespace Independentsoft.Exchange
 						}
 					}
 
-					extendedProperties.Add(property);
+					extendedPropertyList.Add(property);
 				}
 				
 				// The loop ends only on the closing or self-closing Folder element in the messages
@@ -231,28 +234,28 @@ namespace Independentsoft.Exchange
 			{
 				// Text values are escaped so reserved XML characters in names or comments cannot
 				// break the request markup.
-				xml+="<t:FolderClass>"+Util.EncodeEscapeCharacters(folderClass)+"</t:FolderClass>";
+				xml+="<t:FolderClass>"+Util.EscapeXml(folderClass)+"</t:FolderClass>";
 			}
 			if(displayName!=null)
 			{
-				xml+="<t:DisplayName>"+Util.EncodeEscapeCharacters(displayName)+"</t:DisplayName>";
+				xml+="<t:DisplayName>"+Util.EscapeXml(displayName)+"</t:DisplayName>";
 			}
 			if(comment!=null)
 			{
-				xml+="<t:Comment>"+Util.EncodeEscapeCharacters(comment)+"</t:Comment>";
+				xml+="<t:Comment>"+Util.EscapeXml(comment)+"</t:Comment>";
 			}
 			// Hidden is written only when true; a false value produces nothing, so this cannot
 			// clear the flag on the server.
-			if(hidden)
+			if(isHidden)
 			{
 				ExtendedProperty property = new ExtendedProperty(MapiPropertyTag.PR_ATTR_HIDDEN,true);
 				xml+=property.ToString();
 			}
 			// Properties read from the server are echoed back here, so a parsed folder that was
 			// also hidden may carry the hidden property twice.
-			for(int i=0;i<extendedProperties.Count;i++)
+			for(int i=0;i<extendedPropertyList.Count;i++)
 			{
-				xml+=((ExtendedProperty)extendedProperties[i]).ToString();
+				xml+=((ExtendedProperty)extendedPropertyList[i]).ToString();
 			}
 			if(permissionSet != null)
 			{

@@ -101,7 +101,7 @@ namespace Independentsoft.Exchange
                     {
                         // The text is mapped through EnumUtil. An empty value keeps the default of
                         // None.
-                        editItems = EnumUtil.GetPermissionAction(value);
+                        editItems = global::o.GetPermissionAction(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "DeleteItems" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -110,7 +110,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        deleteItems = EnumUtil.GetPermissionAction(value);
+                        deleteItems = global::o.GetPermissionAction(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ReadItems" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -119,7 +119,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        readItems = EnumUtil.GetReadAccess(value);
+                        readItems = global::o.GetCalendarPermissionReadAccess(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "PermissionLevel" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -128,7 +128,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        level = EnumUtil.GetLevel(value);
+                        level = EnumConverter.ParseCalendarPermissionLevel(value);
                     }
                 }
 
@@ -188,21 +188,21 @@ namespace Independentsoft.Exchange
 
             if (editItems != PermissionAction.None)
             {
-                xml = xml + "<t:EditItems>" + EnumUtil.GetString(editItems) + "</t:EditItems>";
+                xml = xml + "<t:EditItems>" + global::o.GetPermissionAction(editItems) + "</t:EditItems>";
             }
 
             if (deleteItems != PermissionAction.None)
             {
-                xml = xml + "<t:DeleteItems>" + EnumUtil.GetString(deleteItems) + "</t:DeleteItems>";
+                xml = xml + "<t:DeleteItems>" + global::o.GetPermissionAction(deleteItems) + "</t:DeleteItems>";
             }
 
             if (readItems != CalendarPermissionReadAccess.None)
             {
-                xml = xml + "<t:ReadItems>" + EnumUtil.GetString(readItems) + "</t:ReadItems>";
+                xml = xml + "<t:ReadItems>" + global::o.GetCalendarPermissionReadAccess(readItems) + "</t:ReadItems>";
             }
 
             // PermissionLevel is always written, even when it is None, unlike the other fields.
-            xml = xml + "<t:PermissionLevel>" + EnumUtil.GetString(level) + "</t:PermissionLevel>";
+            xml = xml + "<t:PermissionLevel>" + EnumUtil.ParseCalendarPermissionLevel(level) + "</t:PermissionLevel>";
 
             xml += "</t:CalendarPermission>";
 

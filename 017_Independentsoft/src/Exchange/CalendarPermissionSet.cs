@@ -124,7 +124,7 @@ namespace Independentsoft.Exchange
                     {
                        // Entry text is passed through Utility.ValidateXml before it is placed
                        // inside the element.
-                       xml += "<Entry xmlns=\"http://schemas.microsoft.com/exchange/services/2006/types\">" + Utility.ValidateXml(entries[i]) + "</Entry>";
+                       xml += "<Entry xmlns=\"http://schemas.microsoft.com/exchange/services/2006/types\">" + Util.EscapeXml(entries[i]) + "</Entry>";
                     }
                 }
 

@@ -9,6 +9,20 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class CancelItem : MessageResponse
     {
+        internal System.DateTime startWallClock;
+        internal System.DateTime endWallClock;
+        internal string plainTextBody;
+        internal System.Collections.Generic.IList<string> internetMessageHeaders = new System.Collections.Generic.List<string>();
+
+        internal string conversationIndex;
+        internal System.DateTime dateTimeSent;
+        internal FolderId folderId;
+        internal string inReplyTo;
+        internal string lastModifiedName;
+
+        internal RetentionTag policyTag;
+        internal Body newBodyContent;
+
         /// <summary>
         /// Initializes a new instance of the CancelItem class.
         /// </summary>
@@ -68,7 +82,7 @@ namespace Independentsoft.Exchange
                     // keeps its default instead of making the converter throw.
                     if (id != null && id.Length > 0)
                     {
-                        this.sensitivity = SensitivityConverter.Parse(id);
+                        this.sensitivity = EnumConverter.ParseSensitivity(id);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.Body && reader.NamespaceURI == Constants.TypesNamespace)
@@ -86,12 +100,12 @@ namespace Independentsoft.Exchange
                         if (reader.IsStartElement() && reader.LocalName == Constants.FileAttachment && reader.NamespaceURI == Constants.TypesNamespace)
                         {
                             FileAttachmentInfo attachment = new FileAttachmentInfo(reader);
-                            attachmentInfoCollection.Add(attachment);
+                            attachments.Add(attachment);
                         }
                         else if (reader.IsStartElement() && reader.LocalName == Constants.ItemAttachment && reader.NamespaceURI == Constants.TypesNamespace)
                         {
                             ItemAttachmentInfo attachment = new ItemAttachmentInfo(reader);
-                            attachmentInfoCollection.Add(attachment);
+                            attachments.Add(attachment);
                         }
 
                         // An empty element has no end tag, so IsEmptyElement is what lets a
@@ -137,7 +151,7 @@ namespace Independentsoft.Exchange
                     string id = reader.ReadString();
                     if (id != null && id.Length > 0)
                     {
-                        this.importance = ImportanceConverter.Parse(id);
+                        this.importance = EnumConverter.ParseImportance(id);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.DateTimeSent && reader.NamespaceURI == Constants.TypesNamespace)
@@ -145,7 +159,7 @@ namespace Independentsoft.Exchange
                     // This value is passed to the converter without an empty check, unlike the
                     // wall clock fields further down. An empty element therefore depends on how
                     // ParseDateTime handles an empty string.
-                    this.dateTimeSent = DateTimeConverter.ParseDateTime(reader.ReadString());
+                    this.dateTimeSent = PropertyHelper.ParseDateTime(reader.ReadString());
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.HasAttachments && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -163,7 +177,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ReminderDueBy && reader.NamespaceURI == Constants.TypesNamespace)
                 {
-                    this.reminderDueBy = DateTimeConverter.ParseDateTime(reader.ReadString());
+                    this.reminderDueBy = Util.ParseDateTime(reader.ReadString());
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ReminderIsSet && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -309,7 +323,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == Constants.LastModifiedTime && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     string id = reader.ReadString();
-                    this.lastModifiedTime = DateTimeConverter.ParseDateTime(id);
+                    this.lastModifiedTime = Util.ParseDateTime(id);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.Flag && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -330,7 +344,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == Constants.RetentionDate && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     string id = reader.ReadString();
-                    this.retentionDate = DateTimeConverter.ParseDateTime(id);
+                    this.retentionDate = Util.ParseDateTime(id);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.Preview && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -341,7 +355,7 @@ namespace Independentsoft.Exchange
                     string id = reader.ReadString();
                     if (id != null && id.Length > 0)
                     {
-                        this.startWallClock = DateTimeConverter.ParseWallClock(id);
+                        this.startWallClock = Util.ParseDateTime(id);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.EndWallClock && reader.NamespaceURI == Constants.TypesNamespace)
@@ -349,7 +363,7 @@ namespace Independentsoft.Exchange
                     string id = reader.ReadString();
                     if (id != null && id.Length > 0)
                     {
-                        this.endWallClock = DateTimeConverter.ParseWallClock(id);
+                        this.endWallClock = Util.ParseDateTime(id);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.BlockStatus && reader.NamespaceURI == Constants.TypesNamespace)
@@ -377,7 +391,7 @@ namespace Independentsoft.Exchange
                     string id = reader.ReadString();
                     if (id != null && id.Length > 0)
                     {
-                        this.iconIndex = IconIndexConverter.Parse(id);
+                        this.iconIndex = o.ParseIconIndex(id);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ExtendedProperty && reader.NamespaceURI == Constants.TypesNamespace)
@@ -411,7 +425,7 @@ namespace Independentsoft.Exchange
                             // htmlBody.
                             if (this.body != null && this.body.Type == BodyType.HTML)
                             {
-                                htmlBody = this.body.Text;
+                                bodyHtmlText = this.body.Text;
                             }
                             else
                             {
@@ -423,7 +437,7 @@ namespace Independentsoft.Exchange
                                     // base64 throws a FormatException, which stops the whole
                                     // parse.
                                     byte[] decodedHtml = Convert.FromBase64String(html);
-                                    htmlBody = System.Text.Encoding.UTF8.GetString(decodedHtml, 0, decodedHtml.Length);
+                                    bodyHtmlText = System.Text.Encoding.UTF8.GetString(decodedHtml, 0, decodedHtml.Length);
                                 }
                             }
                         }
@@ -440,7 +454,7 @@ namespace Independentsoft.Exchange
                     // Every extended property is stored, including those copied into typed fields
                     // above, so ToXml writes them back through the collection as well as through
                     // the typed fields.
-                    extendedPropertyCollection.Add(extendedProperty);
+                    extendedProperties.Add(extendedProperty);
                 }
 
                 // This check runs after every branch, so each sub-parser must leave the reader on
@@ -469,18 +483,18 @@ namespace Independentsoft.Exchange
 
             if (itemClass != null)
             {
-                xml += "<" + Constants.ItemClass + ">" + XmlEncoder.Encode(itemClass) + "</" + Constants.ItemClass + ">";
+                xml += "<" + Constants.ItemClass + ">" + Util.EscapeXml(itemClass) + "</" + Constants.ItemClass + ">";
             }
 
             if (subject != null)
             {
-                xml += "<" + Constants.Subject + ">" + XmlEncoder.Encode(subject) + "</" + Constants.Subject + ">";
+                xml += "<" + Constants.Subject + ">" + Util.EscapeXml(subject) + "</" + Constants.Subject + ">";
             }
 
             // None means the value was never set, so the element is left out rather than sent.
             if (sensitivity != Sensitivity.None)
             {
-                xml += "<" + Constants.Sensitivity + ">" + SensitivityConverter.GetString(sensitivity) + "</" + Constants.Sensitivity + ">";
+                xml += "<" + Constants.Sensitivity + ">" + EnumConverter.FormatSensitivity(sensitivity) + "</" + Constants.Sensitivity + ">";
             }
 
             if (body != null)
@@ -497,7 +511,7 @@ namespace Independentsoft.Exchange
                 {
                     if (internetMessageHeaders[i] != null)
                     {
-                        xml += "<" + Constants.InternetMessageHeader + ">" + XmlEncoder.Encode(internetMessageHeaders[i]) + "</" + Constants.InternetMessageHeader + ">";
+                        xml += "<" + Constants.InternetMessageHeader + ">" + Util.EscapeXml(internetMessageHeaders[i]) + "</" + Constants.InternetMessageHeader + ">";
                     }
                 }
                 xml += "</" + Constants.InternetMessageHeaders + ">";
@@ -505,7 +519,7 @@ namespace Independentsoft.Exchange
 
             if (importance != Importance.None)
             {
-                xml += "<" + Constants.Importance + ">" + ImportanceConverter.GetString(importance) + "</" + Constants.Importance + ">";
+                xml += "<" + Constants.Importance + ">" + EnumConverter.FormatImportance(importance) + "</" + Constants.Importance + ">";
             }
 
             // DisplayName and Comment are sent as MAPI extended properties because they have no
@@ -576,19 +590,19 @@ namespace Independentsoft.Exchange
             // a cancel sent without it has no meeting to refer to.
             if (referenceItemId != null)
             {
-                xml += referenceItemId.ToXml(Constants.ReferenceItemId);
+                xml += referenceItemId.GetItemString(Constants.ReferenceItemId);
             }
 
             if (newBodyContent != null)
             {
-                xml += newBodyContent.ToNewBodyContentXml();
+                xml += newBodyContent.ToXml();
             }
 
             // Every parsed or added extended property is written back unchanged, including PR_HTML
             // and PR_BODY as the server gave them.
-            for (int i = 0; i < extendedPropertyCollection.Count; i++)
+            for (int i = 0; i < extendedProperties.Count; i++)
             {
-                xml += extendedPropertyCollection[i].ToString();
+                xml += extendedProperties[i].ToString();
             }
 
             if (flag != null)

@@ -90,11 +90,11 @@ namespace Independentsoft.Exchange
       
 			if(color != null && color.Length > 0)
 			{
-				this.color = Conversion.ToCategoryColor(color);
+				this.color = EnumUtil.ToCategoryColor(color);
 			}       
 			if(keyboardShortcut != null && keyboardShortcut.Length > 0)
 			{
-				this.keyboardShortcut = Conversion.ToKeyboardShortcut(keyboardShortcut);
+				this.keyboardShortcut = (KeyboardShortcut)System.Enum.Parse(typeof(KeyboardShortcut), keyboardShortcut);
 			}
 			if(usageCount != null && usageCount.Length > 0)
 			{
@@ -102,31 +102,31 @@ namespace Independentsoft.Exchange
 			}
 			if(lastTimeUsedNotes != null && lastTimeUsedNotes.Length > 0)
 			{
-				this.lastTimeUsedNotes = DateTimeParser.Parse(lastTimeUsedNotes);
+				this.lastTimeUsedNotes = Util.ParseDateTime(lastTimeUsedNotes);
 			}
 			if(lastTimeUsedJournal != null && lastTimeUsedJournal.Length > 0)
 			{
-				this.lastTimeUsedJournal = DateTimeParser.Parse(lastTimeUsedJournal);
+				this.lastTimeUsedJournal = Util.ParseDateTime(lastTimeUsedJournal);
 			}
 			if(lastTimeUsedContacts != null && lastTimeUsedContacts.Length > 0)
 			{
-				this.lastTimeUsedContacts = DateTimeParser.Parse(lastTimeUsedContacts);
+				this.lastTimeUsedContacts = Util.ParseDateTime(lastTimeUsedContacts);
 			}
 			if(lastTimeUsedTasks != null && lastTimeUsedTasks.Length > 0)
 			{
-				this.lastTimeUsedTasks = DateTimeParser.Parse(lastTimeUsedTasks);
+				this.lastTimeUsedTasks = Util.ParseDateTime(lastTimeUsedTasks);
 			}
 			if(lastTimeUsedCalendar != null && lastTimeUsedCalendar.Length > 0)
 			{
-				this.lastTimeUsedCalendar = DateTimeParser.Parse(lastTimeUsedCalendar);
+				this.lastTimeUsedCalendar = Util.ParseDateTime(lastTimeUsedCalendar);
 			}
 			if(lastTimeUsedMail != null && lastTimeUsedMail.Length > 0)
 			{
-				this.lastTimeUsedMail = DateTimeParser.Parse(lastTimeUsedMail);
+				this.lastTimeUsedMail = Util.ParseDateTime(lastTimeUsedMail);
 			}
 			if(lastTimeUsed != null && lastTimeUsed.Length > 0)
 			{
-				this.lastTimeUsed = DateTimeParser.Parse(lastTimeUsed);
+				this.lastTimeUsed = Util.ParseDateTime(lastTimeUsed);
 			}
 			if(lastSessionUsed != null && lastSessionUsed.Length > 0)
 			{
@@ -154,14 +154,14 @@ namespace Independentsoft.Exchange
 
 			if(this.name!=null)
 			{
-				xml+=" name=\""+Conversion.EncodeCharacterData(this.name)+"\"";
+				xml+=" name=\""+Util.EscapeXml(this.name)+"\"";
 			}
 
 			// Color, shortcut, usage count and session are always written, even when zero or None,
 			// so a round trip turns an absent attribute into an explicit default.
-			xml+=" color=\""+Conversion.ToString(this.color)+"\"";
+			xml+=" color=\""+EnumUtil.ToString(this.color)+"\"";
 			
-			xml+=" keyboardshortcut=\""+Conversion.ToString(this.keyboardShortcut)+"\"";
+			xml+=" keyboardshortcut=\""+this.keyboardShortcut.ToString()+"\"";
 			xml+=" usagecount=\""+this.usageCount+"\"";
 			
 			// Times on or before 2 January 1601 are treated as unset and omitted; this covers
@@ -208,7 +208,7 @@ namespace Independentsoft.Exchange
 
 			if(this.guid!=null)
 			{
-				xml+=" guid=\""+Conversion.EncodeCharacterData(this.guid)+"\"";
+				xml+=" guid=\""+Util.EscapeXml(this.guid)+"\"";
 			}
 
 			// The flag is written only when true; a false value produces no attribute, which Parse

@@ -50,7 +50,7 @@ namespace Independentsoft.Exchange
 			{
 				if (lastSavedTime.Length > 0)
 				{
-					this.lastSavedTime = DateTimeParser.Parse(lastSavedTime);
+					this.lastSavedTime = Util.ParseDateTime(lastSavedTime);
 				}  
 			}
 			
@@ -73,7 +73,7 @@ namespace Independentsoft.Exchange
 
 			if(defaultValue != null)
 			{
-				xml+=" default=\""+Conversion.EncodeCharacterData(defaultValue)+"\"";  
+				xml+=" default=\""+Util.EscapeXml(defaultValue)+"\"";  
 			}
 			
 			xml+=" lastsavedsession=\""+lastSavedSession+"\"";

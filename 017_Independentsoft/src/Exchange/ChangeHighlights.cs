@@ -71,7 +71,7 @@ namespace Independentsoft.Exchange
 
 					if(value != null && value.Length > 0)
 					{
-						startTime=DateTimeParser.Parse(value);
+						startTime=Util.ParseDateTime(value);
 					}
 				}
 				else if(reader.IsStartElement() && reader.LocalName=="HasEndTimeChanged" && reader.NamespaceURI=="http://schemas.microsoft.com/exchange/services/2006/types")
@@ -89,7 +89,7 @@ namespace Independentsoft.Exchange
 
 					if(value != null && value.Length > 0)
 					{
-						endTime=DateTimeParser.Parse(value);
+						endTime=Util.ParseDateTime(value);
 					}
 				}
 

@@ -36,8 +36,8 @@ namespace Independentsoft.Exchange
 		internal string ToXml()
 		{
 			string xml="<t:ClientAccessTokenRequest>";
-			xml+="<t:Id>"+Conversion.EncodeCharacterData(id)+"</t:Id>";
-			xml+="<t:TokenType>"+Conversion.ToString(type)+"</t:TokenType>";
+			xml+="<t:Id>"+Util.EscapeXml(id)+"</t:Id>";
+			xml+="<t:TokenType>"+EnumUtil.ToString(type)+"</t:TokenType>";
 			xml+="</t:ClientAccessTokenRequest>";
       
 			return xml;

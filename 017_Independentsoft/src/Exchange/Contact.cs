@@ -12,6 +12,12 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class Contact : Item
 	{
+		internal string inferenceClassification;
+		internal bool isClutter;
+		internal IconIndex flagIcon;
+		internal string inReplyTo;
+		internal System.DateTime dateTimeSent;
+
 		private string fileAs;
 		private FileAsMapping fileAsMapping = FileAsMapping.None;
 		private string givenName;
@@ -152,7 +158,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement () && reader.LocalName == "ParentFolderId" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types") 
 				{
-					parentFolderId = new FolderId (reader, "ParentFolderId");
+					parentId = new FolderId (reader, "ParentFolderId");
 				}
 				else if (reader.IsStartElement () && reader.LocalName == "ItemClass" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types") 
 				{
@@ -173,7 +179,7 @@ namespace Independentsoft.Exchange
 					// keeps its previous value instead of going to the parser.
 					if (id != null && id.Length > 0) 
 					{
-						sensitivity = Util.ParseSensitivity (id);	
+						sensitivity = EnumConverter.ParseSensitivity (id);	
 					}
 				}
 				else if (reader.IsStartElement () && reader.LocalName == "Body" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types") 
@@ -250,7 +256,7 @@ namespace Independentsoft.Exchange
 					string id = reader.ReadString ();
 					if (id != null && id.Length > 0) 
 					{
-						importance = Util.ParseImportance (id);	
+						importance = EnumConverter.ParseImportance (id);	
 					}
 				}
 				else if (reader.IsStartElement () && reader.LocalName == "DateTimeSent" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types") 
@@ -306,7 +312,7 @@ namespace Independentsoft.Exchange
 					
 					if (value != null && value.Length > 0) 
 					{
-						fileAsMapping = Util.ParseFileAsMapping (value);
+						fileAsMapping = EnumUtil.ParseFileAsMapping (value);
 					}
 				}
 				else if (reader.IsStartElement () && reader.LocalName == "GivenName" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types") 
@@ -695,7 +701,7 @@ namespace Independentsoft.Exchange
 				{	
 					string value = reader.ReadString();
 					// Unlike the other enum elements, this one passes empty text on to the parser.
-					selectedMailingAddress = Util.ParseSelectedPhysicalAddress (value);
+					selectedMailingAddress = global::o.GetSelectedMailingAddress(value);
 				}
 				else if (reader.IsStartElement () && reader.LocalName == "Profession" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types") 
 				{	
@@ -842,7 +848,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement () && reader.LocalName == "LastModifiedName" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types") 
 				{
-					lastModifiedName = reader.ReadString ();	
+					lastModifierName = reader.ReadString ();	
 				}
 				else if (reader.IsStartElement () && reader.LocalName == "LastModifiedTime" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types") 
 				{
@@ -868,7 +874,7 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement () && reader.LocalName == "DateTimeCreated" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types") 
 				{
 					string value = reader.ReadString ();	
-					createTimeUtc = Util.ParseDateTime (value);
+					createdTime = Util.ParseDateTime (value);
 				}
 				else if (reader.IsStartElement () && reader.LocalName == "Preview" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types") 
 				{
@@ -879,7 +885,7 @@ namespace Independentsoft.Exchange
 					string value = reader.ReadString ();	
 					if (value != null && value.Length > 0) 
 					{
-						iconIndex = Util.ParseIconIndex (value);
+						iconIndex = o.ParseIconIndex (value);
 					}
 				}
 				else if (reader.IsStartElement () && reader.LocalName == "FlagIcon" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types") 
@@ -887,7 +893,7 @@ namespace Independentsoft.Exchange
 					string value = reader.ReadString ();	
 					if (value != null && value.Length > 0) 
 					{
-						flagIcon = Util.ParseIconIndex (value);
+						flagIcon = o.ParseIconIndex (value);
 					}
 				}
 				else if (reader.IsStartElement () && reader.LocalName == "IsClutter" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types") 
@@ -915,7 +921,7 @@ namespace Independentsoft.Exchange
 					string value = reader.ReadString ();	
 					if (value != null && value.Length > 0) 
 					{
-						inferenceClassification = Util.ParseInferenceClassification (value);
+						inferenceClassification = value;
 					}
 				}
 				else if (reader.IsStartElement () && reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types") 
@@ -982,7 +988,7 @@ namespace Independentsoft.Exchange
 							// An empty gender value is skipped, so gender stays at Gender.None.
 							if (id != null && id.Length > 0)
 							{
-								gender = Util.ParseGender (extendedProperty.Value);
+								gender = EnumUtil.ParseGender (extendedProperty.Value);
 							}
 						}
 						else if (tag.Tag == MapiPropertyTag.PR_DISPLAY_NAME_PREFIX.Tag && tag.Type == MapiPropertyTag.PR_DISPLAY_NAME_PREFIX.Type)
@@ -1097,35 +1103,35 @@ namespace Independentsoft.Exchange
 		/// schema may reject a different order, so new elements must go in a matching slot.
 		/// Base-item values, then extended properties, come before the contact fields.
 		/// </summary>
-		internal override string GetXml ()
+		internal override string ToXml ()
 		{
 			string prefix = "<exchange:Contact>";
 			
 			if (mimeContent != null) 
 			{
-				prefix += mimeContent.GetXml ();
+				prefix += mimeContent.ToXml ();
 			}
 			
 			if (itemClass != null) 
 			{
 				// Free text is passed through Util.EncodeEscapeCharacters before it goes between
 				// tags. Enum strings from the Util converters are inserted as they are.
-				prefix +="<exchange:ItemClass>" + Util.EncodeEscapeCharacters (itemClass) + "</exchange:ItemClass>";
+				prefix +="<exchange:ItemClass>" + Util.EscapeXml (itemClass) + "</exchange:ItemClass>";
 			}
 			
 			if (subject != null) 
 			{
-				prefix +="<exchange:Subject>" + Util.EncodeEscapeCharacters (subject) + "</exchange:Subject>";
+				prefix +="<exchange:Subject>" + Util.EscapeXml (subject) + "</exchange:Subject>";
 			}
 
 			if (sensitivity != Sensitivity.None) 
 			{
-				prefix +="<exchange:Sensitivity>" + Util.ToSensitivityString (sensitivity) + "</exchange:Sensitivity>";
+				prefix +="<exchange:Sensitivity>" + EnumConverter.FormatSensitivity (sensitivity) + "</exchange:Sensitivity>";
 			}
 
 			if (body != null) 
 			{
-				prefix += body.GetXml ();
+				prefix += body.ToXml ();
 			}
 			
 			// Null entries are skipped. An all-null list still produces an empty Categories
@@ -1138,7 +1144,7 @@ namespace Independentsoft.Exchange
 				{
 					if (categories[i] != null) 
 					{
-						prefix +="<exchange:String>" + Util.EncodeEscapeCharacters(categories[i]) + "</exchange:String>"; 
+						prefix +="<exchange:String>" + Util.EscapeXml(categories[i]) + "</exchange:String>"; 
 					}
 				}
 				
@@ -1147,7 +1153,7 @@ namespace Independentsoft.Exchange
 			
 			if (importance != Importance.None) 
 			{
-				prefix +="<exchange:Importance>" + Util.ToImportanceString(importance) + "</exchange:Importance>";
+				prefix +="<exchange:Importance>" + EnumConverter.FormatImportance(importance) + "</exchange:Importance>";
 			}
 
 			// The display name is sent as a MAPI extended property and not as a DisplayName
@@ -1249,7 +1255,7 @@ namespace Independentsoft.Exchange
 
 			if (gender != Gender.None) 
 			{
-				ExtendedProperty genderProperty = new ExtendedProperty (ContactPropertyPath.Gender, Util.ToGenderString (gender));
+				ExtendedProperty genderProperty = new ExtendedProperty (ContactPropertyPath.Gender, global::o.GetGender (gender));
 				prefix += genderProperty.ToString ();
 			}
 
@@ -1269,61 +1275,61 @@ namespace Independentsoft.Exchange
 
 			if (flag != null) 
 			{
-				prefix += flag.GetXml ();
+				prefix += flag.ToXml ();
 			}
 
 			if (retentionTag != null) 
 			{
-				prefix += retentionTag.GetXml ("PolicyTag");
+				prefix += retentionTag.ToXml ("PolicyTag");
 			}
 
 			if (archiveTag != null) 
 			{
-				prefix += archiveTag.GetXml ("ArchiveTag");
+				prefix += archiveTag.ToXml ("ArchiveTag");
 			}
 
 			// createTimeUtc comes from DateTimeCreated when parsed. It is written only when it is
 			// not DateTime.MinValue, converted to UTC with millisecond precision.
-			if (createTimeUtc != DateTime.MinValue) 
+			if (createdTime != DateTime.MinValue) 
 			{
 				prefix +="<exchange:CreateTimeZone offset = \"PT0H\">";
-				prefix += createTimeUtc.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss.fffZ", CultureInfo.InvariantCulture);
+				prefix += createdTime.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss.fffZ", CultureInfo.InvariantCulture);
 				prefix +="</exchange:CreateTimeZone>";
 			}
 
 			if (fileAs != null) 
 			{
-				prefix +="<exchange:FileAs>" + Util.EncodeEscapeCharacters (fileAs) + "</exchange:FileAs>";
+				prefix +="<exchange:FileAs>" + Util.EscapeXml (fileAs) + "</exchange:FileAs>";
 			}
 
 			if (fileAsMapping != FileAsMapping.None) 
 			{
-				prefix +="<exchange:FileAsMapping>" + Util.ToFileAsMappingString (fileAsMapping) + "</exchange:FileAsMapping>";
+				prefix +="<exchange:FileAsMapping>" + EnumUtil.ParseFileAsMapping (fileAsMapping) + "</exchange:FileAsMapping>";
 			}
 			
 			if (givenName != null) 
 			{
-				prefix +="<exchange:GivenName>" + Util.EncodeEscapeCharacters (givenName) + "</exchange:GivenName>";
+				prefix +="<exchange:GivenName>" + Util.EscapeXml (givenName) + "</exchange:GivenName>";
 			}
 			
 			if (initials != null) 
 			{
-				prefix +="<exchange:Initials>" + Util.EncodeEscapeCharacters (initials) + "</exchange:Initials>";
+				prefix +="<exchange:Initials>" + Util.EscapeXml (initials) + "</exchange:Initials>";
 			}
 			
 			if (middleName != null) 
 			{
-				prefix +="<exchange:MiddleName>" + Util.EncodeEscapeCharacters (middleName) + "</exchange:MiddleName>";
+				prefix +="<exchange:MiddleName>" + Util.EscapeXml (middleName) + "</exchange:MiddleName>";
 			}
 			
 			if (nickname != null) 
 			{
-				prefix +="<exchange:Nickname>" + Util.EncodeEscapeCharacters (nickname) + "</exchange:Nickname>";
+				prefix +="<exchange:Nickname>" + Util.EscapeXml (nickname) + "</exchange:Nickname>";
 			}
 			
 			if (companyName != null) 
 			{
-				prefix +="<exchange:CompanyName>" + Util.EncodeEscapeCharacters (companyName) + "</exchange:CompanyName>";
+				prefix +="<exchange:CompanyName>" + Util.EscapeXml (companyName) + "</exchange:CompanyName>";
 			}
 
 			// The PhysicalAddresses block is opened only when at least one of the fifteen parts is
@@ -1339,27 +1345,27 @@ namespace Independentsoft.Exchange
 					
 					if (homeAddressStreet != null) 
 					{
-						prefix +="<exchange:Street>" + Util.EncodeEscapeCharacters (homeAddressStreet) + "</exchange:Street>";
+						prefix +="<exchange:Street>" + Util.EscapeXml (homeAddressStreet) + "</exchange:Street>";
 					}
 					
 					if (homeAddressCity != null) 
 					{
-						prefix +="<exchange:City>" + Util.EncodeEscapeCharacters (homeAddressCity) + "</exchange:City>";
+						prefix +="<exchange:City>" + Util.EscapeXml (homeAddressCity) + "</exchange:City>";
 					}
 					
 					if (homeAddressState != null) 
 					{
-						prefix +="<exchange:State>" + Util.EncodeEscapeCharacters (homeAddressState) + "</exchange:State>";
+						prefix +="<exchange:State>" + Util.EscapeXml (homeAddressState) + "</exchange:State>";
 					}
 					
 					if (homeAddressCountry != null) 
 					{
-						prefix +="<exchange:CountryOrRegion>" + Util.EncodeEscapeCharacters (homeAddressCountry) + "</exchange:CountryOrRegion>";
+						prefix +="<exchange:CountryOrRegion>" + Util.EscapeXml (homeAddressCountry) + "</exchange:CountryOrRegion>";
 					}
 					
 					if (homeAddressPostalCode != null) 
 					{
-						prefix +="<exchange:PostalCode>" + Util.EncodeEscapeCharacters (homeAddressPostalCode) + "</exchange:PostalCode>";
+						prefix +="<exchange:PostalCode>" + Util.EscapeXml (homeAddressPostalCode) + "</exchange:PostalCode>";
 					}
 					
 					prefix +="</exchange:Entry>";
@@ -1371,27 +1377,27 @@ namespace Independentsoft.Exchange
 					
 					if (businessAddressStreet != null) 
 					{
-						prefix +="<exchange:Street>" + Util.EncodeEscapeCharacters (businessAddressStreet) + "</exchange:Street>";
+						prefix +="<exchange:Street>" + Util.EscapeXml (businessAddressStreet) + "</exchange:Street>";
 					}
 					
 					if (businessAddressCity != null) 
 					{
-						prefix +="<exchange:City>" + Util.EncodeEscapeCharacters (businessAddressCity) + "</exchange:City>";
+						prefix +="<exchange:City>" + Util.EscapeXml (businessAddressCity) + "</exchange:City>";
 					}
 					
 					if (businessAddressState != null)
 					{
-						prefix +="<exchange:State>" + Util.EncodeEscapeCharacters (businessAddressState) + "</exchange:State>";
+						prefix +="<exchange:State>" + Util.EscapeXml (businessAddressState) + "</exchange:State>";
 					}
 					
 					if (businessAddressCountry != null) 
 					{
-						prefix +="<exchange:CountryOrRegion>" + Util.EncodeEscapeCharacters (businessAddressCountry) + "</exchange:CountryOrRegion>";
+						prefix +="<exchange:CountryOrRegion>" + Util.EscapeXml (businessAddressCountry) + "</exchange:CountryOrRegion>";
 					}
 					
 					if (businessAddressPostalCode != null) 
 					{
-						prefix +="<exchange:PostalCode>" + Util.EncodeEscapeCharacters (businessAddressPostalCode) + "</exchange:PostalCode>";
+						prefix +="<exchange:PostalCode>" + Util.EscapeXml (businessAddressPostalCode) + "</exchange:PostalCode>";
 					}
 					
 					prefix +="</exchange:Entry>";
@@ -1403,27 +1409,27 @@ namespace Independentsoft.Exchange
 					
 					if (otherAddressStreet != null) 
 					{
-						prefix +="<exchange:Street>" + Util.EncodeEscapeCharacters (otherAddressStreet) + "</exchange:Street>";
+						prefix +="<exchange:Street>" + Util.EscapeXml (otherAddressStreet) + "</exchange:Street>";
 					}
 					
 					if (otherAddressCity != null) 
 					{
-						prefix +="<exchange:City>" + Util.EncodeEscapeCharacters (otherAddressCity) + "</exchange:City>";
+						prefix +="<exchange:City>" + Util.EscapeXml (otherAddressCity) + "</exchange:City>";
 					}
 					
 					if (otherAddressState != null) 
 					{
-						prefix +="<exchange:State>" + Util.EncodeEscapeCharacters (otherAddressState) + "</exchange:State>";
+						prefix +="<exchange:State>" + Util.EscapeXml (otherAddressState) + "</exchange:State>";
 					}
 					
 					if (otherAddressCountry != null) 
 					{
-						prefix +="<exchange:CountryOrRegion>" + Util.EncodeEscapeCharacters (otherAddressCountry) + "</exchange:CountryOrRegion>";
+						prefix +="<exchange:CountryOrRegion>" + Util.EscapeXml (otherAddressCountry) + "</exchange:CountryOrRegion>";
 					}
 					
 					if (otherAddressPostalCode != null) 
 					{
-						prefix +="<exchange:PostalCode>" + Util.EncodeEscapeCharacters (otherAddressPostalCode) + "</exchange:PostalCode>";
+						prefix +="<exchange:PostalCode>" + Util.EscapeXml (otherAddressPostalCode) + "</exchange:PostalCode>";
 					}
 					
 					prefix +="</exchange:Entry>";
@@ -1440,97 +1446,97 @@ namespace Independentsoft.Exchange
 
 				if (assistantPhone != null) 
 				{
-					prefix +="<exchange:Entry Key=\"AssistantPhone\">" + Util.EncodeEscapeCharacters (assistantPhone) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"AssistantPhone\">" + Util.EscapeXml (assistantPhone) + "</exchange:Entry>";
 				}
 				
 				if (businessFax != null) 
 				{
-					prefix +="<exchange:Entry Key=\"BusinessFax\">" + Util.EncodeEscapeCharacters (businessFax) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"BusinessFax\">" + Util.EscapeXml (businessFax) + "</exchange:Entry>";
 				}
 				
 				if (businessPhone != null) 
 				{
-					prefix +="<exchange:Entry Key=\"BusinessPhone\">" + Util.EncodeEscapeCharacters (businessPhone) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"BusinessPhone\">" + Util.EscapeXml (businessPhone) + "</exchange:Entry>";
 				}
 				
 				if (businessPhone2 != null) 
 				{
-					prefix +="<exchange:Entry Key=\"BusinessPhone2\">" + Util.EncodeEscapeCharacters (businessPhone2) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"BusinessPhone2\">" + Util.EscapeXml (businessPhone2) + "</exchange:Entry>";
 				}
 				
 				if (callbackPhone != null) 
 				{
-					prefix +="<exchange:Entry Key=\"CallbackPhone\">" + Util.EncodeEscapeCharacters (callbackPhone) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"CallbackPhone\">" + Util.EscapeXml (callbackPhone) + "</exchange:Entry>";
 				}
 				
 				if (carPhone != null) 
 				{
-					prefix +="<exchange:Entry Key=\"CarPhone\">" + Util.EncodeEscapeCharacters (carPhone) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"CarPhone\">" + Util.EscapeXml (carPhone) + "</exchange:Entry>";
 				}
 				
 				if (companyPhone != null) 
 				{
-					prefix +="<exchange:Entry Key=\"CompanyPhone\">" + Util.EncodeEscapeCharacters (companyPhone) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"CompanyPhone\">" + Util.EscapeXml (companyPhone) + "</exchange:Entry>";
 				}
 				
 				if (homeFax != null) 
 				{
-					prefix +="<exchange:Entry Key=\"HomeFax\">" + Util.EncodeEscapeCharacters (homeFax) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"HomeFax\">" + Util.EscapeXml (homeFax) + "</exchange:Entry>";
 				}
 				
 				if (homePhone != null) 
 				{
-					prefix +="<exchange:Entry Key=\"HomePhone\">" + Util.EncodeEscapeCharacters (homePhone) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"HomePhone\">" + Util.EscapeXml (homePhone) + "</exchange:Entry>";
 				}
 				
 				if (homePhone2 != null) 
 				{
-					prefix +="<exchange:Entry Key=\"HomePhone2\">" + Util.EncodeEscapeCharacters (homePhone2) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"HomePhone2\">" + Util.EscapeXml (homePhone2) + "</exchange:Entry>";
 				}
 				
 				if (isdn != null) 
 				{
-					prefix +="<exchange:Entry Key=\"Isdn\">" + Util.EncodeEscapeCharacters (isdn) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"Isdn\">" + Util.EscapeXml (isdn) + "</exchange:Entry>";
 				}
 				
 				if (mobilePhone != null) 
 				{
-					prefix +="<exchange:Entry Key=\"MobilePhone\">" + Util.EncodeEscapeCharacters (mobilePhone) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"MobilePhone\">" + Util.EscapeXml (mobilePhone) + "</exchange:Entry>";
 				}
 				
 				if (otherFax != null) 
 				{
-					prefix +="<exchange:Entry Key=\"OtherFax\">" + Util.EncodeEscapeCharacters (otherFax) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"OtherFax\">" + Util.EscapeXml (otherFax) + "</exchange:Entry>";
 				}
 				
 				if (otherPhone != null) 
 				{
-					prefix +="<exchange:Entry Key=\"OtherTelephone\">" + Util.EncodeEscapeCharacters (otherPhone) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"OtherTelephone\">" + Util.EscapeXml (otherPhone) + "</exchange:Entry>";
 				}
 				
 				if (pager != null) 
 				{
-					prefix +="<exchange:Entry Key=\"Pager\">" + Util.EncodeEscapeCharacters (pager) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"Pager\">" + Util.EscapeXml (pager) + "</exchange:Entry>";
 				}
 				
 				if (primaryPhone != null) 
 				{
-					prefix +="<exchange:Entry Key=\"PrimaryPhone\">" + Util.EncodeEscapeCharacters (primaryPhone) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"PrimaryPhone\">" + Util.EscapeXml (primaryPhone) + "</exchange:Entry>";
 				}
 				
 				if (radioPhone != null) 
 				{
-					prefix +="<exchange:Entry Key=\"RadioPhone\">" + Util.EncodeEscapeCharacters (radioPhone) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"RadioPhone\">" + Util.EscapeXml (radioPhone) + "</exchange:Entry>";
 				}
 				
 				if (telex != null) 
 				{
-					prefix +="<exchange:Entry Key=\"Telex\">" + Util.EncodeEscapeCharacters (telex) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"Telex\">" + Util.EscapeXml (telex) + "</exchange:Entry>";
 				}
 				
 				if (ttyTddPhone != null) 
 				{
-					prefix +="<exchange:Entry Key=\"TtyTddPhone\">" + Util.EncodeEscapeCharacters (ttyTddPhone) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"TtyTddPhone\">" + Util.EscapeXml (ttyTddPhone) + "</exchange:Entry>";
 				}
 
 				prefix +="</exchange:PhoneNumbers>";
@@ -1538,7 +1544,7 @@ namespace Independentsoft.Exchange
 			
 			if (assistantName != null) 
 			{
-				prefix +="<exchange:AssistantName>" + Util.EncodeEscapeCharacters (assistantName) + "</exchange:AssistantName>";
+				prefix +="<exchange:AssistantName>" + Util.EscapeXml (assistantName) + "</exchange:AssistantName>";
 			}
 			
 			// DateTime.MinValue means unset. ToUniversalTime treats a Local or Unspecified value
@@ -1551,7 +1557,7 @@ namespace Independentsoft.Exchange
 			
 			if (businessHomePage != null) 
 			{
-				prefix +="<exchange:BusinessHomePage>" + Util.EncodeEscapeCharacters (businessHomePage) + "</exchange:BusinessHomePage>";
+				prefix +="<exchange:BusinessHomePage>" + Util.EscapeXml (businessHomePage) + "</exchange:BusinessHomePage>";
 			}
 			
 			// Null entries are skipped. A list holding only nulls still yields an empty Children
@@ -1564,7 +1570,7 @@ namespace Independentsoft.Exchange
 				{
 					if (children[i] != null) 
 					{
-						prefix +="<exchange:String>" + Util.EncodeEscapeCharacters(children[i]) + "</exchange:String>"; 
+						prefix +="<exchange:String>" + Util.EscapeXml(children[i]) + "</exchange:String>"; 
 					}
 				}
 				
@@ -1579,7 +1585,7 @@ namespace Independentsoft.Exchange
 				{
 					if (companies[i] != null) 
 					{
-						prefix +="<exchange:String>" + Util.EncodeEscapeCharacters (companies[i]) + "</exchange:String>"; 
+						prefix +="<exchange:String>" + Util.EscapeXml (companies[i]) + "</exchange:String>"; 
 					}
 				}
 				
@@ -1588,12 +1594,12 @@ namespace Independentsoft.Exchange
 			
 			if (department != null) 
 			{
-				prefix +="<exchange:Department>" + Util.EncodeEscapeCharacters (department) + "</exchange:Department>";
+				prefix +="<exchange:Department>" + Util.EscapeXml (department) + "</exchange:Department>";
 			}
 			
 			if (generation != null) 
 			{
-				prefix +="<exchange:Generation>" + Util.EncodeEscapeCharacters (generation) + "</exchange:Generation>";
+				prefix +="<exchange:Generation>" + Util.EscapeXml (generation) + "</exchange:Generation>";
 			}
 			
 			// ImAddresses is written only if at least one of the three addresses is set.
@@ -1603,17 +1609,17 @@ namespace Independentsoft.Exchange
 
 				if (instantMessengerAddress1 != null) 
 				{
-					prefix +="<exchange:Entry Key=\"ImAddress1\">" + Util.EncodeEscapeCharacters (instantMessengerAddress1) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"ImAddress1\">" + Util.EscapeXml (instantMessengerAddress1) + "</exchange:Entry>";
 				}
 
 				if (instantMessengerAddress2 != null) 
 				{
-					prefix +="<exchange:Entry Key=\"ImAddress2\">" + Util.EncodeEscapeCharacters (instantMessengerAddress2) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"ImAddress2\">" + Util.EscapeXml (instantMessengerAddress2) + "</exchange:Entry>";
 				}
 
 				if (instantMessengerAddress3 != null) 
 				{
-					prefix +="<exchange:Entry Key=\"ImAddress3\">" + Util.EncodeEscapeCharacters (instantMessengerAddress3) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"ImAddress3\">" + Util.EscapeXml (instantMessengerAddress3) + "</exchange:Entry>";
 				}
 
 				prefix +="</exchange:ImAddresses>";
@@ -1621,43 +1627,43 @@ namespace Independentsoft.Exchange
 			
 			if (jobTitle != null) 
 			{
-				prefix +="<exchange:JobTitle>" + Util.EncodeEscapeCharacters (jobTitle) + "</exchange:JobTitle>";
+				prefix +="<exchange:JobTitle>" + Util.EscapeXml (jobTitle) + "</exchange:JobTitle>";
 			}
 			
 			if (manager != null) 
 			{
-				prefix +="<exchange:Manager>" + Util.EncodeEscapeCharacters (manager) + "</exchange:Manager>";
+				prefix +="<exchange:Manager>" + Util.EscapeXml (manager) + "</exchange:Manager>";
 			}
 			
 			if (mileage != null) 
 			{
-				prefix +="<exchange:Mileage>" + Util.EncodeEscapeCharacters (mileage) + "</exchange:Mileage>";
+				prefix +="<exchange:Mileage>" + Util.EscapeXml (mileage) + "</exchange:Mileage>";
 			}
 			
 			if (officeLocation != null) 
 			{
-				prefix +="<exchange:OfficeLocation>" + Util.EncodeEscapeCharacters (officeLocation) + "</exchange:OfficeLocation>";
+				prefix +="<exchange:OfficeLocation>" + Util.EscapeXml (officeLocation) + "</exchange:OfficeLocation>";
 			}
 			
 			// Selecting None leaves PostalAddressIndex out entirely.
 			if (selectedMailingAddress != SelectedMailingAddress.None) 
 			{
-				prefix +="<exchange:PostalAddressIndex>" + Util.ToSelectedPhysicalAddressString (selectedMailingAddress) + "</exchange:PostalAddressIndex>";
+				prefix +="<exchange:PostalAddressIndex>" + global::o.GetSelectedMailingAddress(selectedMailingAddress) + "</exchange:PostalAddressIndex>";
 			}
 			
 			if (profession != null) 
 			{
-				prefix +="<exchange:Profession>" + Util.EncodeEscapeCharacters (profession) + "</exchange:Profession>";
+				prefix +="<exchange:Profession>" + Util.EscapeXml (profession) + "</exchange:Profession>";
 			}
 			
 			if (spouseName != null) 
 			{
-				prefix +="<exchange:SpouseName>" + Util.EncodeEscapeCharacters (spouseName) + "</exchange:SpouseName>";
+				prefix +="<exchange:SpouseName>" + Util.EscapeXml (spouseName) + "</exchange:SpouseName>";
 			}
 			
 			if (surname != null) 
 			{
-				prefix +="<exchange:Surname>" + Util.EncodeEscapeCharacters (surname) + "</exchange:Surname>";
+				prefix +="<exchange:Surname>" + Util.EscapeXml (surname) + "</exchange:Surname>";
 			}
 			
 			if (weddingAnniversary != DateTime.MinValue) 

@@ -86,7 +86,7 @@ namespace Independentsoft.Exchange
                     // the converter.
                     if ((value != null) && (value.Length > 0))
                     {
-                        position = o.bfg(value);
+                        position = EnumUtil.ParsePosition(value);
                     }
                 }
                 else if ((reader.IsStartElement() == true) && ((reader.LocalName == ch.hgy(1804)) && (reader.NamespaceURI == ch.hgy(27390))))

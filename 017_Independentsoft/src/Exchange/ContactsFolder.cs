@@ -9,6 +9,11 @@ namespace Independentsoft.Exchange
 	/// </summary>
     public class ContactsFolder : Folder
     {
+        internal long messageSizeExtended;
+        internal int contentUnreadCount;
+        internal int itemCount;
+        internal bool hasRules;
+
 		/// <summary>
         /// Initializes a new instance of the ContactsFolder class.
         /// </summary>
@@ -63,7 +68,7 @@ namespace Independentsoft.Exchange
                     }
                     else if (reader.LocalName == FolderElement.ParentFolderId && reader.NamespaceURI == Namespace.Exchange)
                     {
-                        parentFolderId = new FolderId(reader, FolderElement.ParentFolderId);
+                        parentId = new FolderId(reader, FolderElement.ParentFolderId);
                     }
                     else if (reader.LocalName == FolderElement.FolderClass && reader.NamespaceURI == Namespace.Exchange)
                     {
@@ -99,7 +104,7 @@ namespace Independentsoft.Exchange
                     }
                     else if (reader.LocalName == FolderElement.PolicyTag && reader.NamespaceURI == Namespace.Exchange)
                     {
-                        policyTag = new RetentionTag(reader);
+                        retentionTag = new RetentionTag(reader);
                     }
                     else if (reader.LocalName == FolderElement.ArchiveTag && reader.NamespaceURI == Namespace.Exchange)
                     {
@@ -159,11 +164,11 @@ namespace Independentsoft.Exchange
                                 // The creation and modification times go through
                                 // DateTimeHelper.Parse without the empty check used for the
                                 // numeric tags.
-                                creationTime = DateTimeHelper.Parse(extendedProperty.Value);
+                                creationTime = Util.ParseDateTime(extendedProperty.Value);
                             }
                             else if (propertyTag.Tag == MapiPropertyTag.PR_LAST_MODIFICATION_TIME.Tag && propertyTag.Type == MapiPropertyTag.PR_LAST_MODIFICATION_TIME.Type)
                             {
-                                lastModificationTime = DateTimeHelper.Parse(extendedProperty.Value);
+                                lastModifiedTime = Util.ParseDateTime(extendedProperty.Value);
                             }
                             else if (propertyTag.Tag == MapiPropertyTag.PR_MESSAGE_SIZE_EXTENDED.Tag && propertyTag.Type == MapiPropertyTag.PR_MESSAGE_SIZE_EXTENDED.Type)
                             {
@@ -178,28 +183,28 @@ namespace Independentsoft.Exchange
                             {
                                 if (extendedProperty.Value != null && extendedProperty.Value.Length > 0)
                                 {
-                                    hidden = bool.Parse(extendedProperty.Value);
+                                    isHidden = bool.Parse(extendedProperty.Value);
                                 }
                             }
                             else if (propertyTag.Tag == MapiPropertyTag.PR_ATTR_READONLY.Tag && propertyTag.Type == MapiPropertyTag.PR_ATTR_READONLY.Type)
                             {
                                 if (extendedProperty.Value != null && extendedProperty.Value.Length > 0)
                                 {
-                                    readOnly = bool.Parse(extendedProperty.Value);
+                                    isReadOnly = bool.Parse(extendedProperty.Value);
                                 }
                             }
                             else if (propertyTag.Tag == MapiPropertyTag.PR_ATTR_SYSTEM.Tag && propertyTag.Type == MapiPropertyTag.PR_ATTR_SYSTEM.Type)
                             {
                                 if (extendedProperty.Value != null && extendedProperty.Value.Length > 0)
                                 {
-                                    system = bool.Parse(extendedProperty.Value);
+                                    isSystem = bool.Parse(extendedProperty.Value);
                                 }
                             }
                             else if (propertyTag.Tag == MapiPropertyTag.PR_SUBFOLDERS.Tag && propertyTag.Type == MapiPropertyTag.PR_SUBFOLDERS.Type)
                             {
                                 if (extendedProperty.Value != null && extendedProperty.Value.Length > 0)
                                 {
-                                    hasSubfolders = bool.Parse(extendedProperty.Value);
+                                    hasSubFolders = bool.Parse(extendedProperty.Value);
                                 }
                             }
                             else if (propertyTag.Tag == MapiPropertyTag.PR_SEARCH_KEY.Tag && propertyTag.Type == MapiPropertyTag.PR_SEARCH_KEY.Type)
@@ -208,7 +213,7 @@ namespace Independentsoft.Exchange
                             }
                         }
 
-                        extendedProperties.Add(extendedProperty);
+                        extendedPropertyList.Add(extendedProperty);
                     }
                 }
 
@@ -230,40 +235,40 @@ namespace Independentsoft.Exchange
         /// Builds the XML body of a create-folder request. The element order is fixed: class,
         /// display name, comment, hidden flag, extended properties, permissions.
         /// </summary>
-        internal override string ToXmlForCreate()
+        internal override string ToXml()
         {
-            string xml = XmlElement.XmlHeader;
+            string xml = "";
             xml += "<Folder xmlns=\"" + Namespace.Exchange + "\">";
 
             if (folderClass != null)
             {
                 // Every text value is escaped, because the request is built by string
                 // concatenation and not by an XmlWriter.
-                xml += "<FolderClass>" + ConvertEscape.ToXmlValue(folderClass) + "</FolderClass>";
+                xml += "<FolderClass>" + Util.EscapeXml(folderClass) + "</FolderClass>";
             }
 
             if (displayName != null)
             {
-                xml += "<DisplayName>" + ConvertEscape.ToXmlValue(displayName) + "</DisplayName>";
+                xml += "<DisplayName>" + Util.EscapeXml(displayName) + "</DisplayName>";
             }
 
             if (comment != null)
             {
-                xml += "<Comment>" + ConvertEscape.ToXmlValue(comment) + "</Comment>";
+                xml += "<Comment>" + Util.EscapeXml(comment) + "</Comment>";
             }
 
             // Only a true hidden flag is written. When it is false, nothing is sent and the
             // server's default applies.
-            if (hidden == true)
+            if (isHidden == true)
             {
                 ExtendedProperty hiddenProperty = new ExtendedProperty(MapiPropertyTag.PR_ATTR_HIDDEN, true);
                 xml += hiddenProperty.ToString();
             }
 
             // Extended properties are written in the order they were added.
-            for (int i = 0; i < extendedProperties.Count; i++)
+            for (int i = 0; i < extendedPropertyList.Count; i++)
             {
-                xml += extendedProperties[i].ToString();
+                xml += extendedPropertyList[i].ToString();
             }
 
             if (permissionSet != null)

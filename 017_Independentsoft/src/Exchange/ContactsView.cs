@@ -53,7 +53,7 @@ namespace Independentsoft.Exchange
         /// initialName "A" and finalName "M" gives &lt;ContactsView MaxEntriesReturned="50"
         /// InitialName="A" FinalName="M" /&gt;.
         /// </summary>
-        internal override string ToString(string itemName)
+        internal override string ToXml(string itemName)
         {
             string xml = "<" + itemName;
 
@@ -68,12 +68,12 @@ namespace Independentsoft.Exchange
             {
                 // The names go inside attribute quotes, so they are escaped. A quote or ampersand
                 // in a name would otherwise break the XML.
-                xml += " InitialName=\"" + ConvertEscape.ToXmlValue(initialName) + "\"";
+                xml += " InitialName=\"" + Util.EscapeXml(initialName) + "\"";
             }
 
             if (finalName != null)
             {
-                xml += " FinalName=\"" + ConvertEscape.ToXmlValue(finalName) + "\"";
+                xml += " FinalName=\"" + Util.EscapeXml(finalName) + "\"";
             }
 
             xml += " />";

@@ -231,6 +231,20 @@ namespace Independentsoft.Exchange
         }
 
         /// <summary>
+        /// Initializes a new instance of the Contains class with a containment mode; the comparison stays None.
+        /// </summary>
+        public Contains(PropertyPath propertyPath, string value, ContainmentMode mode) : this(propertyPath, value, mode, ContainmentComparison.None)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the Contains class with a containment comparison; the mode stays None.
+        /// </summary>
+        public Contains(PropertyPath propertyPath, string value, ContainmentComparison comparison) : this(propertyPath, value, ContainmentMode.None, comparison)
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the Contains class.
         /// </summary>
         /// <param name="propertyPath">The property to use in the restriction</param>
@@ -260,12 +274,12 @@ namespace Independentsoft.Exchange
             // default matching applies.
             if (mode != ContainmentMode.None)
             {
-                modeXml = modeXml + " ContainmentMode=\"" + PropertyTypeConverter.ToString(mode) + "\"";
+                modeXml = modeXml + " ContainmentMode=\"" + EnumUtil.ToString(mode) + "\"";
             }
 
             if (comparison != ContainmentComparison.None)
             {
-                modeXml = modeXml + " Containment=\"" + PropertyTypeConverter.ToString(comparison) + "\"";
+                modeXml = modeXml + " Containment=\"" + EnumUtil.ToString(comparison) + "\"";
             }
 
             string elementXml = "";
@@ -278,7 +292,7 @@ namespace Independentsoft.Exchange
                 elementXml = elementXml + propertyPath.ToString();
                 // The value sits in an attribute, so it is escaped. Wildcards or other characters
                 // in it are sent as they are, apart from XML escaping.
-                elementXml = elementXml + "<" + RestrictionElement.Constant + " Value=\"" + ConvertEscape.ToXmlValue(value) + "\"/>";
+                elementXml = elementXml + "<" + RestrictionElement.Constant + " Value=\"" + Util.EscapeXml(value) + "\"/>";
                 xml = elementXml + "</" + RestrictionElement.Contains + ">";
             }
 

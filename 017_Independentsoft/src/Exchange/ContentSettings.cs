@@ -45,7 +45,7 @@ namespace Independentsoft.Exchange
             // A missing or empty retentionAction attribute keeps the None default.
             if (retentionActionString != null && retentionActionString.Length > 0)
             {
-                retentionAction = Utility.GetRetentionAction(retentionActionString);
+                retentionAction = (RetentionAction)System.Enum.Parse(typeof(RetentionAction), retentionActionString);
             }
         }
 		
@@ -57,7 +57,7 @@ namespace Independentsoft.Exchange
 			{
 				// Attribute values are XML-encoded so quotes and angle brackets cannot break the
 				// element.
-				xml += " id=\"" + Utility.EncodeToXml(id) + "\"";
+				xml += " id=\"" + Util.EscapeXml(id) + "\"";
 			}
 
             // A period of zero or below is left out of the XML, so a parsed period of 0 and an
@@ -69,12 +69,12 @@ namespace Independentsoft.Exchange
 
             if (messageClass != null)
             {
-                xml += " messageClass=\"" + Utility.EncodeToXml(messageClass) + "\"";
+                xml += " messageClass=\"" + Util.EscapeXml(messageClass) + "\"";
             }
 
             // retentionAction is always written, even when it was never set, so the element
             // carries the default None value; id, period and messageClass are omitted when unset.
-            xml += " retentionAction=\"" + Utility.GetString(retentionAction) + "\"";
+            xml += " retentionAction=\"" + retentionAction.ToString() + "\"";
     
             xml += "/>";
 

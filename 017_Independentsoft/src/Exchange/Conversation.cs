@@ -237,12 +237,12 @@ namespace Independentsoft.Exchange
                     // There is no empty-text check here. Whatever Util.ParseDate returns or throws
                     // for empty text applies as is.
                     string dateString = reader.ReadString();
-                    lastDeliveryTime = Util.ParseDate(dateString);
+                    lastDeliveryTime = Util.ParseDateTime(dateString);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.GlobalLastDeliveryTime && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     string dateString = reader.ReadString();
-                    globalLastDeliveryTime = Util.ParseDate(dateString);
+                    globalLastDeliveryTime = Util.ParseDateTime(dateString);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.Categories && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -290,7 +290,7 @@ namespace Independentsoft.Exchange
                     // calling the converter with nothing.
                     if (flagString != null && flagString.Length > 0)
                     {
-                        flagStatus = Util.GetFlagStatus(flagString);
+                        flagStatus = global::o.ParseFlagStatusCode(flagString);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.GlobalFlagStatus && reader.NamespaceURI == Constants.TypesNamespace)
@@ -299,7 +299,7 @@ namespace Independentsoft.Exchange
 
                     if (flagString != null && flagString.Length > 0)
                     {
-                        globalFlagStatus = Util.GetFlagStatus(flagString);
+                        globalFlagStatus = global::o.ParseFlagStatusCode(flagString);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.HasAttachments && reader.NamespaceURI == Constants.TypesNamespace)
@@ -428,7 +428,7 @@ namespace Independentsoft.Exchange
 
                     if (importanceString != null && importanceString.Length > 0)
                     {
-                        importance = Util.GetImportance(importanceString);
+                        importance = EnumConverter.ParseImportance(importanceString);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.GlobalImportance && reader.NamespaceURI == Constants.TypesNamespace)
@@ -437,7 +437,7 @@ namespace Independentsoft.Exchange
 
                     if (importanceString != null && importanceString.Length > 0)
                     {
-                        globalImportance = Util.GetImportance(importanceString);
+                        globalImportance = EnumConverter.ParseImportance(importanceString);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ItemIds && reader.NamespaceURI == Constants.TypesNamespace)
@@ -513,7 +513,7 @@ namespace Independentsoft.Exchange
                     // empty.
                     if (dateString != null && dateString.Length > 0)
                     {
-                        lastModifiedTime = Util.ParseDate(dateString);
+                        lastModifiedTime = Util.ParseDateTime(dateString);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.InstanceKey && reader.NamespaceURI == Constants.TypesNamespace)
@@ -534,7 +534,7 @@ namespace Independentsoft.Exchange
                     // same text-to-enum mapping.
                     if (value != null && value.Length > 0)
                     {
-                        nextPredictedAction = Util.GetPredictedMessageAction(value);
+                        nextPredictedAction = EnumUtil.GetPredictedMessageAction(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.GroupingAction && reader.NamespaceURI == Constants.TypesNamespace)
@@ -543,7 +543,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        groupingAction = Util.GetPredictedMessageAction(value);
+                        groupingAction = EnumUtil.GetPredictedMessageAction(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.IconIndex && reader.NamespaceURI == Constants.TypesNamespace)
@@ -553,7 +553,7 @@ namespace Independentsoft.Exchange
                     // An empty value keeps IconIndex.None, the same as when the element is absent.
                     if (value != null && value.Length > 0)
                     {
-                        iconIndex = Util.GetIconIndex(value);
+                        iconIndex = EnumUtil.GetIconIndex(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.GlobaIconIndex && reader.NamespaceURI == Constants.TypesNamespace)
@@ -562,7 +562,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        globaIconIndex = Util.GetIconIndex(value);
+                        globaIconIndex = EnumUtil.GetIconIndex(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.DraftItemIds && reader.NamespaceURI == Constants.TypesNamespace)

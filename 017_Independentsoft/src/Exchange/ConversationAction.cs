@@ -34,11 +34,11 @@ namespace Independentsoft.Exchange
             // action type.
             string xml = "<UpdateInboxRules>";
            
-            xml += "<ConversationAction><Action>" + Utility.ConversationActionTypeToString(action) + "</Action>";
+            xml += "<ConversationAction><Action>" + Converter.ConvertConversationActionType(action) + "</Action>";
 
             if (conversationId != null)
             {                
-                xml += conversationId.ToXml("ConversationId");
+                xml += conversationId.GetItemString("ConversationId");
             }
         
             if (contextFolderId != null)
@@ -83,7 +83,7 @@ namespace Independentsoft.Exchange
                     {
                         // Category names are XML-encoded because they are user text placed inside
                         // markup.
-                        xml += "<t:String>" + Utility.EncodeXml(categories[i]) + "</t:String>";
+                        xml += "<t:String>" + Util.EscapeXml(categories[i]) + "</t:String>";
                     }
                 }
 
@@ -105,7 +105,7 @@ namespace Independentsoft.Exchange
 			// DeleteType.None is the "not set" value and omits the element.
 			if (deleteType != DeleteType.None)
             {
-                xml += "<DeleteType>" + Utility.DeleteTypeToString(deleteType) + "</DeleteType>";
+                xml += "<DeleteType>" + System.Convert.ToString(deleteType) + "</DeleteType>";
             }
             
             xml += "</ConversationAction></UpdateInboxRules>";

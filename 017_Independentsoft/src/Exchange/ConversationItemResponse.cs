@@ -35,7 +35,7 @@ namespace Independentsoft.Exchange
             {
                 if (responseClassString.Length > 0)
                 {
-                    responseClass = Utility.ParseResponseClass(responseClassString);
+                    responseClass = Enums.GetResponseClass(responseClassString);
                 }
             }
             
@@ -43,7 +43,7 @@ namespace Independentsoft.Exchange
             {
                 if (reader.IsStartElement() && reader.LocalName == "MessageText")
                 {
-                    if (reader.NamespaceURI == Schema.NamespaceUri.messagesNamespace)
+                    if (reader.NamespaceURI == Constants.MessagesNamespace)
                     {
                         message = reader.ReadString();
                     }
@@ -53,16 +53,16 @@ namespace Independentsoft.Exchange
                 string responseCodeString = null; 
                 if (reader.IsStartElement() && reader.LocalName == "ResponseCode")
                 {
-                    if (reader.NamespaceURI == Schema.NamespaceUri.messagesNamespace)
+                    if (reader.NamespaceURI == Constants.MessagesNamespace)
                     {
                         responseCodeString = reader.ReadString();
-                        responseCode = Utility.ParseResponseCode(responseCodeString);
+                        responseCode = EnumUtil.ParseResponseCode(responseCodeString);
                     }
                 }
 
                 if (reader.IsStartElement() && reader.LocalName == "DescriptiveLinkKey")
                 {
-                    if (reader.NamespaceURI == Schema.NamespaceUri.messagesNamespace)
+                    if (reader.NamespaceURI == Constants.MessagesNamespace)
                     {
                         descriptiveLinkKey = reader.ReadString();
                     }
@@ -70,7 +70,7 @@ namespace Independentsoft.Exchange
 
                 if (reader.IsStartElement() && reader.LocalName == "MessageXml")
                 {
-                    if (reader.NamespaceURI == Schema.NamespaceUri.messagesNamespace)
+                    if (reader.NamespaceURI == Constants.MessagesNamespace)
                     {                      
                         xmlMessage = reader.ReadInnerXml();
                     }
@@ -80,7 +80,7 @@ namespace Independentsoft.Exchange
                 // Conversations element closes.
                 if (reader.IsStartElement() && reader.LocalName == "Conversations")
                 {
-                    if (reader.NamespaceURI == Schema.NamespaceUri.messagesNamespace)
+                    if (reader.NamespaceURI == Constants.MessagesNamespace)
                     {
                         while (true)
                         {
@@ -89,7 +89,7 @@ namespace Independentsoft.Exchange
                                 // Child elements of Conversations are matched in the types
                                 // namespace, unlike the outer elements, which use the messages
                                 // namespace.
-                                if (reader.NamespaceURI == Schema.NamespaceUri.typesNamespace)
+                                if (reader.NamespaceURI == Constants.TypesNamespace)
                                 {
                                     // ItemId consumes the element from the reader itself.
                                     conversationId = new ItemId(reader, "ConversationId");
@@ -98,7 +98,7 @@ namespace Independentsoft.Exchange
 
                             if (reader.IsStartElement() && reader.LocalName == "SyncState")
                             {
-                                if (reader.NamespaceURI == Schema.NamespaceUri.typesNamespace)
+                                if (reader.NamespaceURI == Constants.TypesNamespace)
                                 {
                                     syncState = reader.ReadString();
                                 }
@@ -106,13 +106,13 @@ namespace Independentsoft.Exchange
 
                             if (reader.IsStartElement() && reader.LocalName == "ConversationNodes")
                             {
-                                if (reader.NamespaceURI == Schema.NamespaceUri.typesNamespace)
+                                if (reader.NamespaceURI == Constants.TypesNamespace)
                                 {
                                     while (true)
                                     {
                                         if (reader.IsStartElement() && reader.LocalName == "ConversationNode")
                                         {
-                                            if (reader.NamespaceURI == Schema.NamespaceUri.typesNamespace)
+                                            if (reader.NamespaceURI == Constants.TypesNamespace)
                                             {
                                                 // Each ConversationNode parses its own subtree;
                                                 // nodes keep the order they appear in the reply.
@@ -124,7 +124,7 @@ namespace Independentsoft.Exchange
                                         // Stops at the end of ConversationNodes or on an empty
                                         // ConversationNodes, which has no end tag and leaves the
                                         // list empty.
-                                        if (reader.LocalName == "ConversationNodes" && reader.NamespaceURI == Schema.NamespaceUri.typesNamespace)
+                                        if (reader.LocalName == "ConversationNodes" && reader.NamespaceURI == Constants.TypesNamespace)
                                         {
                                             if (reader.NodeType == XmlNodeType.EndElement)
                                             {
@@ -144,7 +144,7 @@ namespace Independentsoft.Exchange
                             // Both the end tag and an empty Conversations element end the inner
                             // loop, so a reply with no conversation leaves the id and sync state
                             // null.
-                            if (reader.LocalName == "Conversations" && reader.NamespaceURI == Schema.NamespaceUri.messagesNamespace)
+                            if (reader.LocalName == "Conversations" && reader.NamespaceURI == Constants.MessagesNamespace)
                             {
                                 if (reader.NodeType == XmlNodeType.EndElement)
                                 {
@@ -163,12 +163,12 @@ namespace Independentsoft.Exchange
 
                 // Only the closing tag of ConversationItemResponse in the messages namespace ends
                 // parsing.
-                if (reader.LocalName == "ConversationItemResponse" && reader.NamespaceURI == Schema.NamespaceUri.messagesNamespace && reader.NodeType == XmlNodeType.EndElement)
+                if (reader.LocalName == "ConversationItemResponse" && reader.NamespaceURI == Constants.MessagesNamespace && reader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
 
-                if (reader.LocalName == "ConversationItemResponse" && reader.NamespaceURI == Schema.NamespaceUri.messagesNamespace && reader.IsEmptyElement)
+                if (reader.LocalName == "ConversationItemResponse" && reader.NamespaceURI == Constants.MessagesNamespace && reader.IsEmptyElement)
                 {
                     break;
                 }

@@ -45,14 +45,14 @@ namespace Independentsoft.Exchange
 
             // ConversationId must be set before this is called; a null id throws here. The "t"
             // prefix places the id in the types namespace inside the messages-namespace wrapper.
-            xml += conversationId.ToXml("t");
+            xml += conversationId.GetItemString("t");
 
             // SyncState is optional: null omits the element, while an empty string still emits an
             // empty <m:SyncState/> pair. The value is XML-escaped; the id is emitted by ItemId
             // itself.
             if (syncState != null)
             {
-                xml += "<m:SyncState>" + StringHelper.EncodeXml(syncState) + "</m:SyncState>";
+                xml += "<m:SyncState>" + Util.EscapeXml(syncState) + "</m:SyncState>";
             }
 
             xml += "</m:Conversations>";

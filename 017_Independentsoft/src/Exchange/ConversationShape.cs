@@ -59,7 +59,7 @@ namespace Independentsoft.Exchange
 
             // BaseShape is always written. When no type was given it comes from the enum's default
             // value.
-            xml += "<t:BaseShape>" + type.ToStringValue() + "</t:BaseShape>";
+            xml += "<t:BaseShape>" + Enumeration.CreateShapeType(type) + "</t:BaseShape>";
 
             // AdditionalProperties is emitted only when at least one path exists, so a null or
             // empty list yields just BaseShape.

@@ -1,7 +1,12 @@
 namespace Independentsoft.Exchange
 {
 	public class ConvertIdResponse : Response
-	{		
+	{
+		internal string language;
+
+		internal string messageText;
+		internal string messageXml;
+		
 		private AlternateId alternateId;
 
 		private ConvertIdResponse ()
@@ -21,31 +26,31 @@ namespace Independentsoft.Exchange
 
 			if (xmlLang != null && xmlLang.Length > 0)
 			{
-				language = EnumUtil.ParseLanguage(xmlLang);
+				language = System.Convert.ToString(xmlLang);
 			}
 
 			// Reads sibling elements until the closing or self-closing Message element; the reader
 			// is left positioned on it, not past it.
 			while (true)
 			{			
-				if (reader.IsStartElement() && reader.LocalName == "ResponseClass"  && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				if (reader.IsStartElement() && reader.LocalName == "ResponseClass"  && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
-					responseClass = reader.ReadString();
+					responseClass = Enums.GetResponseClass(reader.ReadString());
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ResponseCode"  && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				else if (reader.IsStartElement() && reader.LocalName == "ResponseCode"  && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
 					responseCodeString = reader.ReadString();
 					responseCode = EnumUtil.ParseResponseCode(responseCodeString);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
 					this.messageText = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
 					this.messageXml = reader.ReadInnerXml();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "AlternateId"  && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				else if (reader.IsStartElement() && reader.LocalName == "AlternateId"  && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
 					// If more than one AlternateId appears, the last one read is kept.
 					alternateId = new AlternateId(reader);
@@ -53,7 +58,7 @@ namespace Independentsoft.Exchange
 
 				// Checked after every branch, so an empty Message element ends the loop without
 				// reading past it.
-				if (reader.LocalName == "Message" && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				if (reader.LocalName == "Message" && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
 					if (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement)
 					{

@@ -35,7 +35,7 @@ namespace Independentsoft.Exchange
 				{
 					timeStampString = reader.ReadString();
 					// TimeStamp stays DateTime.MinValue when the element is absent.
-					timeStamp = DateTimeUtil.Parse(timeStampString);
+					timeStamp = Util.ParseDateTime(timeStampString);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Item"  && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{

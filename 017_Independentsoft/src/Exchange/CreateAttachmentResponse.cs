@@ -1,7 +1,12 @@
 namespace Independentsoft.Exchange
 {
 	public class CreateAttachmentResponse : Response
-	{		
+	{
+		internal string language;
+
+		internal string messageText;
+		internal string messageXml;
+		
 		private Attachment attachment;
 
 		private CreateAttachmentResponse ()
@@ -21,46 +26,46 @@ namespace Independentsoft.Exchange
 
 			if (xmlLang != null && xmlLang.Length > 0)
 			{
-				language = EnumUtil.ParseLanguage(xmlLang);
+				language = System.Convert.ToString(xmlLang);
 			}
 
 			while (true)
 			{			
-				if (reader.IsStartElement() && reader.LocalName == "ResponseClass"  && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				if (reader.IsStartElement() && reader.LocalName == "ResponseClass"  && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
-					responseClass = reader.ReadString();
+					responseClass = Enums.GetResponseClass(reader.ReadString());
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ResponseCode"  && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				else if (reader.IsStartElement() && reader.LocalName == "ResponseCode"  && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
 					responseCodeString = reader.ReadString();
 					responseCode = EnumUtil.ParseResponseCode(responseCodeString);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
 					this.messageText = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
 					this.messageXml = reader.ReadInnerXml();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "Attachments"  && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				else if (reader.IsStartElement() && reader.LocalName == "Attachments"  && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
 					// Inner loop stays inside Attachments until its end tag, so the outer loop
 					// resumes after the whole list.
 					while (true)
 					{
-						if (reader.IsStartElement() && reader.LocalName == "FileAttachment"  && reader.NamespaceURI == TYPES_NAMESPACE_URL)
+						if (reader.IsStartElement() && reader.LocalName == "FileAttachment"  && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							// Only the last FileAttachment or ItemAttachment in the list is kept;
 							// earlier ones are overwritten.
 							attachment = new FileAttachment(reader);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "ItemAttachment"  && reader.NamespaceURI == TYPES_NAMESPACE_URL)
+						else if (reader.IsStartElement() && reader.LocalName == "ItemAttachment"  && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							attachment = new ItemAttachment(reader);
 						}
 
-						if (reader.LocalName == "Attachments" && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+						if (reader.LocalName == "Attachments" && reader.NamespaceURI == Constants.MessagesNamespace)
 						{
 							// Also stops on a self-closing Attachments element, which has no end
 							// tag to wait for.
@@ -76,7 +81,7 @@ namespace Independentsoft.Exchange
 
 				// Tested even after the Attachments branch, so an end tag reached there is still
 				// seen before the next Read.
-				if (reader.LocalName == "Message" && reader.NamespaceURI == MESSAGES_NAMESPACE_URL)
+				if (reader.LocalName == "Message" && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
 					if (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement)
 					{

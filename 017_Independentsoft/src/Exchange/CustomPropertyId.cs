@@ -57,7 +57,7 @@ namespace Independentsoft.Exchange
         /// </summary>
         public override string ToString()
         {
-            return ch.hgy(4762) + Util.EncodeXml(set) + ch.hgy(4695) + id.ToString() + ch.hgy(4710) + EnumUtil.MapiPropertyTypeToString(type) + ch.hgy(21431);
+            return ch.hgy(4762) + Util.EscapeXml(set) + ch.hgy(4695) + id.ToString() + ch.hgy(4710) + global::EnumUtil.MapiPropertyTypeToString(type) + ch.hgy(21431);
         }
 
         /// <summary>

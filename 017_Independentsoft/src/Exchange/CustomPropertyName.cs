@@ -62,7 +62,7 @@ namespace Independentsoft.Exchange
         /// </summary>
         public override string ToString()
         {
-            return ch.hgy(4762) + Util.EncodeXml(set) + ch.hgy(4678) + Util.EncodeXml(name) + ch.hgy(4710) + EnumUtil.MapiPropertyTypeToString(type) + ch.hgy(21431);
+            return ch.hgy(4762) + Util.EscapeXml(set) + ch.hgy(4678) + Util.EscapeXml(name) + ch.hgy(4710) + global::EnumUtil.MapiPropertyTypeToString(type) + ch.hgy(21431);
         }
 
         /// <summary>

@@ -7,7 +7,10 @@ namespace Independentsoft.Exchange
     /// Represents a decline item, the response that declines a meeting request.
     /// </summary>
     public class DeclineItem : MeetingRegistrationResponse
-    {   
+    {
+        internal Mailbox replyTo;
+        internal string itemIdAttachmentId;
+   
         /// <summary>
         /// Initializes a new instance of the DeclineItem class.
         /// </summary>  
@@ -41,13 +44,13 @@ namespace Independentsoft.Exchange
                 // Each element is matched on both local name and the types namespace, so an
                 // element with the same name in another namespace is skipped by the advancing Read
                 // at the bottom of the loop.
-                if (reader.IsStartElement() && reader.LocalName == "ItemId" && reader.NamespaceURI == Message.NsTypes)
+                if (reader.IsStartElement() && reader.LocalName == "ItemId" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     // The ItemId element's text content is taken as the identifier, while ToXml
                     // writes it back as an Id attribute on a self-closing ItemId element.
                     itemIdAttachmentId = reader.ReadString();
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "Sensitivity" && reader.NamespaceURI == Message.NsTypes)
+                else if (reader.IsStartElement() && reader.LocalName == "Sensitivity" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     string valueString = reader.ReadString();
 
@@ -55,26 +58,26 @@ namespace Independentsoft.Exchange
                     // while it stays at None.
                     if (valueString != null && valueString.Length > 0)
                     {
-                        sensitivity = EnumUtil.ParseSensitivity(valueString);
+                        sensitivity = EnumConverter.ParseSensitivity(valueString);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "Body" && reader.NamespaceURI == Message.NsTypes)
+                else if (reader.IsStartElement() && reader.LocalName == "Body" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     body = new Body(reader);                        
                 }                
-                else if (reader.IsStartElement() && reader.LocalName == "Attachments" && reader.NamespaceURI == Message.NsTypes)
+                else if (reader.IsStartElement() && reader.LocalName == "Attachments" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     // The inner loop gathers file and item attachments in document order until the
                     // closing or self-closing Attachments element; for an empty Attachments
                     // element it breaks on the first pass and adds nothing.
                     while(true)
                     {    
-                        if (reader.IsStartElement() && reader.LocalName == "FileAttachment" && reader.NamespaceURI == Message.NsTypes)
+                        if (reader.IsStartElement() && reader.LocalName == "FileAttachment" && reader.NamespaceURI == Constants.TypesNamespace)
                         {
                             FileAttachmentInfo attachment = new FileAttachmentInfo(reader);
                             attachments.Add(attachment);
                         }
-                        else if (reader.IsStartElement() && reader.LocalName == "ItemAttachment" && reader.NamespaceURI == Message.NsTypes)
+                        else if (reader.IsStartElement() && reader.LocalName == "ItemAttachment" && reader.NamespaceURI == Constants.TypesNamespace)
                         {
                             ItemAttachmentInfo attachment =  new ItemAttachmentInfo(reader);
                             attachments.Add(attachment);
@@ -82,7 +85,7 @@ namespace Independentsoft.Exchange
 
                         // This check runs after a child is parsed, so it also stops on the
                         // Attachments start element itself when that element is empty.
-                        if (reader.LocalName == "Attachments" && reader.NamespaceURI == Message.NsTypes)
+                        if (reader.LocalName == "Attachments" && reader.NamespaceURI == Constants.TypesNamespace)
                         {
                             if ((reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                             {
@@ -93,7 +96,7 @@ namespace Independentsoft.Exchange
                         reader.Read();
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "InternetMessageHeaders" && reader.NamespaceURI == Message.NsTypes)
+                else if (reader.IsStartElement() && reader.LocalName == "InternetMessageHeaders" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     InternetMessageHeader internetMessageHeader;
 
@@ -101,7 +104,7 @@ namespace Independentsoft.Exchange
                     {
                         // The header name comes from the HeaderName attribute and must be read
                         // before ReadString, which moves the reader past the element's attributes.
-                        if (reader.IsStartElement() && reader.LocalName == "InternetMessageHeader" && reader.NamespaceURI == Message.NsTypes)
+                        if (reader.IsStartElement() && reader.LocalName == "InternetMessageHeader" && reader.NamespaceURI == Constants.TypesNamespace)
                         {
                             internetMessageHeader = new InternetMessageHeader();
                             // GetAttribute returns null when HeaderName is absent, so a header may
@@ -111,7 +114,7 @@ namespace Independentsoft.Exchange
                             internetMessageHeaders.Add(internetMessageHeader);
                         }
 
-                        if (reader.LocalName == "InternetMessageHeaders" && reader.NamespaceURI == Message.NsTypes)
+                        if (reader.LocalName == "InternetMessageHeaders" && reader.NamespaceURI == Constants.TypesNamespace)
                         {
                             if ((reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                             {
@@ -122,23 +125,23 @@ namespace Independentsoft.Exchange
                         reader.Read();
                     }
                 }  
-                else if (reader.IsStartElement() && reader.LocalName == "From" && reader.NamespaceURI == Message.NsTypes)
+                else if (reader.IsStartElement() && reader.LocalName == "From" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     from = new Mailbox(reader);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "To" && reader.NamespaceURI == Message.NsTypes)
+                else if (reader.IsStartElement() && reader.LocalName == "To" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     // The To, Cc and Bcc elements each hold Mailbox children and are read the same
                     // way; Mailbox elements found outside them are ignored.
                     while (true)
                     {
-                        if (reader.IsStartElement() && reader.LocalName == "Mailbox" && reader.NamespaceURI == Message.NsTypes)
+                        if (reader.IsStartElement() && reader.LocalName == "Mailbox" && reader.NamespaceURI == Constants.TypesNamespace)
                         {
                             Mailbox mailbox = new Mailbox(reader);
                             toRecipients.Add(mailbox);
                         }
 
-                        if (reader.LocalName == "To" && reader.NamespaceURI == Message.NsTypes)
+                        if (reader.LocalName == "To" && reader.NamespaceURI == Constants.TypesNamespace)
                         {
                             if ((reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                             {
@@ -149,17 +152,17 @@ namespace Independentsoft.Exchange
                         reader.Read();
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "Cc" && reader.NamespaceURI == Message.NsTypes)
+                else if (reader.IsStartElement() && reader.LocalName == "Cc" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     while (true)
                     {
-                        if (reader.IsStartElement() && reader.LocalName == "Mailbox" && reader.NamespaceURI == Message.NsTypes)
+                        if (reader.IsStartElement() && reader.LocalName == "Mailbox" && reader.NamespaceURI == Constants.TypesNamespace)
                         {
                             Mailbox mailbox = new Mailbox(reader);
                             ccRecipients.Add(mailbox);
                         }
 
-                        if (reader.LocalName == "Cc" && reader.NamespaceURI == Message.NsTypes)
+                        if (reader.LocalName == "Cc" && reader.NamespaceURI == Constants.TypesNamespace)
                         {
                             if ((reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                             {
@@ -170,17 +173,17 @@ namespace Independentsoft.Exchange
                         reader.Read();
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "Bcc" && reader.NamespaceURI == Message.NsTypes)
+                else if (reader.IsStartElement() && reader.LocalName == "Bcc" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     while (true)
                     {
-                        if (reader.IsStartElement() && reader.LocalName == "Mailbox" && reader.NamespaceURI == Message.NsTypes)
+                        if (reader.IsStartElement() && reader.LocalName == "Mailbox" && reader.NamespaceURI == Constants.TypesNamespace)
                         {
                             Mailbox mailbox = new Mailbox(reader);
                             bccRecipients.Add(mailbox);
                         }
 
-                        if (reader.LocalName == "Bcc" && reader.NamespaceURI == Message.NsTypes)
+                        if (reader.LocalName == "Bcc" && reader.NamespaceURI == Constants.TypesNamespace)
                         {
                             if ((reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                             {
@@ -191,7 +194,7 @@ namespace Independentsoft.Exchange
                         reader.Read();
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "IsDeliveryReceiptRequested" && reader.NamespaceURI == Message.NsTypes)
+                else if (reader.IsStartElement() && reader.LocalName == "IsDeliveryReceiptRequested" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     string valueString = reader.ReadString();
 
@@ -202,7 +205,7 @@ namespace Independentsoft.Exchange
                         isDeliveryReceiptRequested = Boolean.Parse(valueString);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "IsReadReceiptRequested" && reader.NamespaceURI == Message.NsTypes)
+                else if (reader.IsStartElement() && reader.LocalName == "IsReadReceiptRequested" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     string valueString = reader.ReadString();
 
@@ -211,19 +214,19 @@ namespace Independentsoft.Exchange
                         isReadReceiptRequested = Boolean.Parse(valueString);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "ReplyTo" && reader.NamespaceURI == Message.NsTypes)
+                else if (reader.IsStartElement() && reader.LocalName == "ReplyTo" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     replyTo = new Mailbox(reader);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "Sender" && reader.NamespaceURI == Message.NsTypes)
+                else if (reader.IsStartElement() && reader.LocalName == "Sender" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     sender = new Mailbox(reader);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "ReceivedBy" && reader.NamespaceURI == Message.NsTypes)
+                else if (reader.IsStartElement() && reader.LocalName == "ReceivedBy" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     receivedBy = new Mailbox(reader);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "ReferenceItemId" && reader.NamespaceURI == Message.NsTypes)
+                else if (reader.IsStartElement() && reader.LocalName == "ReferenceItemId" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     // The element name is passed so ItemId reads from ReferenceItemId, and ToXml
                     // passes the same name when writing it back.
@@ -233,7 +236,7 @@ namespace Independentsoft.Exchange
                 // The outer loop ends only on the closing or self-closing MeetingResponse element,
                 // not on DeclineItem; without that element the loop reads to the end of the stream
                 // and never exits.
-                if (reader.LocalName == "MeetingResponse" && reader.NamespaceURI == Message.NsTypes)
+                if (reader.LocalName == "MeetingResponse" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     if ((reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                     {
@@ -260,12 +263,12 @@ namespace Independentsoft.Exchange
             // double-quoted attribute.
             if (itemIdAttachmentId != null)
             {
-                elementString += @"<t:ItemId Id=""" + XmlUtil.Encode(itemIdAttachmentId) + @"""/>";
+                elementString += @"<t:ItemId Id=""" + Util.EscapeXml(itemIdAttachmentId) + @"""/>";
             }
 
             if (sensitivity != Sensitivity.None)
             {
-                elementString += @"<t:Sensitivity>" + EnumUtil.FormatSensitivity(sensitivity) + @"</t:Sensitivity>";
+                elementString += @"<t:Sensitivity>" + EnumConverter.FormatSensitivity(sensitivity) + @"</t:Sensitivity>";
             }
 
             if (body != null)
@@ -275,7 +278,7 @@ namespace Independentsoft.Exchange
 
             if (from != null)
             {
-                elementString += @"<t:From>" + from.ToString("Mailbox") + @"</t:From>";
+                elementString += @"<t:From>" + from.ToXml("Mailbox") + @"</t:From>";
             }
 
             // Recipient lists with no entries produce no wrapper element, so an empty
@@ -286,7 +289,7 @@ namespace Independentsoft.Exchange
 
                 for (int i = 0; i < toRecipients.Count; i++)
                 {
-                    elementString += toRecipients[i].ToString("Mailbox");
+                    elementString += toRecipients[i].ToXml("Mailbox");
                 }                
 
                 elementString += @"</t:ToRecipients>";
@@ -298,7 +301,7 @@ namespace Independentsoft.Exchange
 
                 for (int i = 0; i < ccRecipients.Count; i++)
                 {
-                    elementString += ccRecipients[i].ToString("Mailbox");
+                    elementString += ccRecipients[i].ToXml("Mailbox");
                 }                
 
                 elementString += @"</t:CcRecipients>";
@@ -310,7 +313,7 @@ namespace Independentsoft.Exchange
 
                 for (int i = 0; i < bccRecipients.Count; i++)
                 {
-                    elementString += bccRecipients[i].ToString("Mailbox");
+                    elementString += bccRecipients[i].ToXml("Mailbox");
                 }
 
                 elementString += @"</t:BccRecipients>";
@@ -330,14 +333,14 @@ namespace Independentsoft.Exchange
 
             if (replyTo != null)
             {
-                elementString += @"<t:ReplyTo>" + replyTo.ToString("Mailbox") + @"</t:ReplyTo>";
+                elementString += @"<t:ReplyTo>" + replyTo.ToXml("Mailbox") + @"</t:ReplyTo>";
             }
 
             // A DeclineItem created with the ItemId constructor writes only this element unless
             // other fields are set, naming the meeting request being declined.
             if (referenceItemId != null)
             {
-                elementString += referenceItemId.ToString("ReferenceItemId");
+                elementString += referenceItemId.GetItemString("ReferenceItemId");
             }
 
             // Extended properties are written last, after ReferenceItemId.

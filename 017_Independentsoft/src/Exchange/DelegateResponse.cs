@@ -10,6 +10,8 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class DelegateResponse : Response
 	{
+		internal string messageCode;
+
 		private IList<DelegateUserResponse> delegateUserResponses = new List<DelegateUserResponse>();
 		/// <summary>
 		/// Stays None when the response carries no meeting-request delivery element.
@@ -54,7 +56,6 @@ namespace Independentsoft.Exchange
                     string xmlns = reader.GetAttribute(ch.hgy(8037));
                     if (xmlns != null && xmlns.Length > 0)
                     {
-                        SetXmlNamespace(xmlns);
                     }
 
                     // Inner loop over the children of the named response element. It ends only at
@@ -63,12 +64,12 @@ namespace Independentsoft.Exchange
                     {
                         if (reader.IsStartElement() && reader.LocalName == ch.hgy(8027) && reader.NamespaceURI == ch.hgy(21193))
                         {
-                            messageText = reader.ReadString();
+                            message = reader.ReadString();
                         }
                         else if (reader.IsStartElement() && reader.LocalName == ch.hgy(8015) && reader.NamespaceURI == ch.hgy(21193))
                         {
                             responseType = reader.ReadString();
-                            messageResponseCode = (MessageResponseCode)SoapTypeConverter.ToEnum(responseType);
+                            responseCode = EnumUtil.ParseResponseCode(responseType);
                         }
                         else if (reader.IsStartElement() && reader.LocalName == ch.hgy(7996) && reader.NamespaceURI == ch.hgy(21193))
                         {
@@ -76,7 +77,7 @@ namespace Independentsoft.Exchange
                         }
                         else if (reader.IsStartElement() && reader.LocalName == ch.hgy(7983) && reader.NamespaceURI == ch.hgy(21193))
                         {
-                            detailedMessageText = reader.ReadInnerXml();
+                            message = reader.ReadInnerXml();
                         }
                         else if (reader.IsStartElement() && reader.LocalName == ch.hgy(5032) && reader.NamespaceURI == ch.hgy(21193))
                         {
@@ -89,7 +90,7 @@ namespace Independentsoft.Exchange
                         else if (reader.IsStartElement() && reader.LocalName == ch.hgy(5000) && reader.NamespaceURI == ch.hgy(21193))
                         {
                             string deliverMeetingRequestsValue = reader.ReadString();
-                            deliverMeetingRequests = (DeliverMeetingRequests)SoapTypeConverter.ToEnum(deliverMeetingRequestsValue);
+                            deliverMeetingRequests = global::o.ParseDeliverMeetingRequests(deliverMeetingRequestsValue);
                         }
 
                         // This check runs after the handlers because ReadString and ReadInnerXml

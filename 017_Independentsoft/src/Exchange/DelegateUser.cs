@@ -76,7 +76,7 @@ namespace Independentsoft.Exchange
 							// passing an empty string to the enum converter.
 							if(contactFolderPermissionLevelValue != null && contactFolderPermissionLevelValue.Length > 0)
 							{
-								calendarFolderPermissionLevel = (DelegateFolderPermissionLevel)SoapTypeConverter.ToEnum(contactFolderPermissionLevelValue);
+								calendarFolderPermissionLevel = Converter.ParseDelegateFolderPermissionLevel(contactFolderPermissionLevelValue);
 							}
 						}
                         else if (reader.IsStartElement() && reader.LocalName == ch.hgy(4913) && reader.NamespaceURI == ch.hgy(27390))
@@ -85,7 +85,7 @@ namespace Independentsoft.Exchange
 
 							if(calendarFolderPermissionLevelValue != null && calendarFolderPermissionLevelValue.Length > 0)
 							{
-								tasksFolderPermissionLevel = (DelegateFolderPermissionLevel)SoapTypeConverter.ToEnum(calendarFolderPermissionLevelValue);
+								tasksFolderPermissionLevel = Converter.ParseDelegateFolderPermissionLevel(calendarFolderPermissionLevelValue);
 							}
 						}
                         else if (reader.IsStartElement() && reader.LocalName == ch.hgy(4884) && reader.NamespaceURI == ch.hgy(27390))
@@ -94,7 +94,7 @@ namespace Independentsoft.Exchange
 
 							if(tasksFolderPermissionLevelValue != null && tasksFolderPermissionLevelValue.Length > 0)
 							{
-								inboxFolderPermissionLevel = (DelegateFolderPermissionLevel)SoapTypeConverter.ToEnum(tasksFolderPermissionLevelValue);
+								inboxFolderPermissionLevel = Converter.ParseDelegateFolderPermissionLevel(tasksFolderPermissionLevelValue);
 							}
 						}
                         else if (reader.IsStartElement() && reader.LocalName == ch.hgy(4879) && reader.NamespaceURI == ch.hgy(27390))
@@ -103,7 +103,7 @@ namespace Independentsoft.Exchange
 
 							if(inboxFolderPermissionLevelValue != null && inboxFolderPermissionLevelValue.Length > 0)
 							{
-								contactsFolderPermissionLevel = (DelegateFolderPermissionLevel)SoapTypeConverter.ToEnum(inboxFolderPermissionLevelValue);
+								contactsFolderPermissionLevel = Converter.ParseDelegateFolderPermissionLevel(inboxFolderPermissionLevelValue);
 							}
 						}
                         else if (reader.IsStartElement() && reader.LocalName == ch.hgy(5357) && reader.NamespaceURI == ch.hgy(27390))
@@ -112,7 +112,7 @@ namespace Independentsoft.Exchange
 
 							if(notesFolderPermissionLevelValue != null && notesFolderPermissionLevelValue.Length > 0)
 							{
-								notesFolderPermissionLevel = (DelegateFolderPermissionLevel)SoapTypeConverter.ToEnum(notesFolderPermissionLevelValue);
+								notesFolderPermissionLevel = Converter.ParseDelegateFolderPermissionLevel(notesFolderPermissionLevelValue);
 							}
 						}
                         else if (reader.IsStartElement() && reader.LocalName == ch.hgy(5312) && reader.NamespaceURI == ch.hgy(27390))
@@ -121,7 +121,7 @@ namespace Independentsoft.Exchange
 
 							if(journalFolderPermissionLevelValue != null && journalFolderPermissionLevelValue.Length > 0)
 							{
-								journalFolderPermissionLevel = (DelegateFolderPermissionLevel)SoapTypeConverter.ToEnum(journalFolderPermissionLevelValue);
+								journalFolderPermissionLevel = Converter.ParseDelegateFolderPermissionLevel(journalFolderPermissionLevelValue);
 							}
 						}
 
@@ -189,32 +189,32 @@ namespace Independentsoft.Exchange
 
 				if(calendarFolderPermissionLevel != DelegateFolderPermissionLevel.NotDefined)
 				{
-					xml = xml + ch.hgy(5187) + SoapTypeConverter.ToString(calendarFolderPermissionLevel) + ch.hgy(5165);
+					xml = xml + ch.hgy(5187) + EnumUtil.ParseDelegateFolderPermissionLevel(calendarFolderPermissionLevel) + ch.hgy(5165);
 				}
 
 				if(tasksFolderPermissionLevel != DelegateFolderPermissionLevel.NotDefined)
 				{
-					xml = xml + ch.hgy(5128) + SoapTypeConverter.ToString(tasksFolderPermissionLevel) + ch.hgy(5615);
+					xml = xml + ch.hgy(5128) + EnumUtil.ParseDelegateFolderPermissionLevel(tasksFolderPermissionLevel) + ch.hgy(5615);
 				}
 
 				if(inboxFolderPermissionLevel != DelegateFolderPermissionLevel.NotDefined)
 				{
-					xml = xml + ch.hgy(5583) + SoapTypeConverter.ToString(inboxFolderPermissionLevel) + ch.hgy(5550);
+					xml = xml + ch.hgy(5583) + EnumUtil.ParseDelegateFolderPermissionLevel(inboxFolderPermissionLevel) + ch.hgy(5550);
 				}
 
 				if(contactsFolderPermissionLevel != DelegateFolderPermissionLevel.NotDefined)
 				{
-					xml = xml + ch.hgy(5518) + SoapTypeConverter.ToString(contactsFolderPermissionLevel) + ch.hgy(5480);
+					xml = xml + ch.hgy(5518) + EnumUtil.ParseDelegateFolderPermissionLevel(contactsFolderPermissionLevel) + ch.hgy(5480);
 				}
 
 				if(notesFolderPermissionLevel != DelegateFolderPermissionLevel.NotDefined)
 				{
-					xml = xml + ch.hgy(5451) + SoapTypeConverter.ToString(notesFolderPermissionLevel) + ch.hgy(5418);
+					xml = xml + ch.hgy(5451) + EnumUtil.ParseDelegateFolderPermissionLevel(notesFolderPermissionLevel) + ch.hgy(5418);
 				}
 
 				if(journalFolderPermissionLevel != DelegateFolderPermissionLevel.NotDefined)
 				{
-					xml = xml + ch.hgy(5386) + SoapTypeConverter.ToString(journalFolderPermissionLevel) + ch.hgy(5867);
+					xml = xml + ch.hgy(5386) + EnumUtil.ParseDelegateFolderPermissionLevel(journalFolderPermissionLevel) + ch.hgy(5867);
 				}
 
 				xml = xml + ch.hgy(5813);

@@ -7,7 +7,9 @@ namespace Independentsoft.Exchange
 	/// attribute is read from that current element.
 	/// </summary>
 	public class DelegateUserResponse : Response
-	{		
+	{
+		internal Independentsoft.Exchange.ResponseType responseType;
+		
 		private DelegateUser delegateUser;
 
 		private DelegateUserResponse()
@@ -26,7 +28,7 @@ namespace Independentsoft.Exchange
 
 			if (responseClass != null && responseClass.Length > 0)
 			{
-				responseType = Response.GetResponseType(responseClass);
+				this.responseClass = Enums.GetResponseClass(responseClass);
 			}
 
 			// Walks forward node by node until the closing DelegateUserResponse tag, or stops at
@@ -35,12 +37,12 @@ namespace Independentsoft.Exchange
 			{
 				if (reader.IsStartElement("MessageText", "http://schemas.microsoft.com/exchange/services/2006/messages"))
 				{
-					responseMessageText = reader.ReadString();
+					message = reader.ReadString();
 				}
 				else if (reader.IsStartElement("ResponseCode", "http://schemas.microsoft.com/exchange/services/2006/messages"))
 				{
 					errorCode = reader.ReadString();
-					responseCode = Response.GetResponseCode(errorCode);
+					responseCode = ResponseCodeMessages.ParseResponseCode(errorCode);
 				}
 				else if (reader.IsStartElement("DescriptiveLinkKey", "http://schemas.microsoft.com/exchange/services/2006/messages"))
 				{
@@ -48,7 +50,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement("MessageXml", "http://schemas.microsoft.com/exchange/services/2006/messages"))
 				{
-					messageXml = reader.ReadInnerXml();
+					xmlMessage = reader.ReadInnerXml();
 				}
 				else if (reader.IsStartElement("DelegateUser", "http://schemas.microsoft.com/exchange/services/2006/messages"))
 				{

@@ -8,7 +8,9 @@ namespace Independentsoft.Exchange
 	/// version info found before the response is recorded too.
 	/// </summary>
 	public class DeleteAttachmentResponse : Response
-	{	
+	{
+		internal Independentsoft.Exchange.ResponseType responseType;
+	
 		private ItemId itemId;
 
 		private DeleteAttachmentResponse()
@@ -43,19 +45,19 @@ namespace Independentsoft.Exchange
 
 					if(responseClass != null && responseClass.Length > 0)
 					{
-						responseType = Response.GetResponseType(responseClass);
+						this.responseClass = Enums.GetResponseClass(responseClass);
 					}
 					
 					while(true)
 					{
 						if(reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 						{
-							responseMessageText = reader.ReadString();
+							message = reader.ReadString();
 						}
 						else if(reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 						{
 							errorCode = reader.ReadString();
-							responseCode = Response.GetResponseCode(errorCode);
+							responseCode = ResponseCodeMessages.ParseResponseCode(errorCode);
 						}
 						else if(reader.IsStartElement() && reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 						{
@@ -63,7 +65,7 @@ namespace Independentsoft.Exchange
 						}
 						else if(reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 						{
-							messageXml = reader.ReadInnerXml();
+							xmlMessage = reader.ReadInnerXml();
 						}
 						else if(reader.IsStartElement() && reader.LocalName == "RootItemId" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 						{

@@ -36,7 +36,7 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == "TimeStamp" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					timestampText = reader.ReadString();
-					timestamp = DateTimeConverter.Parse(timestampText);
+					timestamp = Util.ParseDateTime(timestampText);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ItemId" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{

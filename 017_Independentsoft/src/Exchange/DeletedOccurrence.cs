@@ -29,7 +29,7 @@ namespace Independentsoft.Exchange
 				if (reader.IsStartElement() && reader.LocalName == "StartTime" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					text = reader.ReadString();
-					startTime = DateTimeConverter.Parse(text);
+					startTime = Util.ParseDateTime(text);
 				}
 
 				if (reader.LocalName == "DeletedOccurrence" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")

@@ -109,15 +109,15 @@ namespace Independentsoft.Exchange
             {
                 // Each value is escaped before it goes between the tags, so characters such as '<'
                 // or '&' cannot break the XML.
-                xml = xml + "<t:Name>" + Util.EncodeEscapeCharacters(name) + "</t:Name>";
+                xml = xml + "<t:Name>" + Util.EscapeXml(name) + "</t:Name>";
             }
             if (address != null)
             {
-                xml = xml + "<t:EmailAddress>" + Util.EncodeEscapeCharacters(address) + "</t:EmailAddress>";
+                xml = xml + "<t:EmailAddress>" + Util.EscapeXml(address) + "</t:EmailAddress>";
             }
             if (routingType != null)
             {
-                xml = xml + "<t:RoutingType>" + Util.EncodeEscapeCharacters(routingType) + "</t:RoutingType>";
+                xml = xml + "<t:RoutingType>" + Util.EscapeXml(routingType) + "</t:RoutingType>";
             }
 
             xml = xml + "</t:" + tagName + ">";

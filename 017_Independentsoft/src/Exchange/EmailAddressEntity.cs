@@ -42,7 +42,7 @@ namespace Independentsoft.Exchange
                     // Util.ParsePosition.
                     if (val != null && val.Length > 0)
                     {
-                        position = Util.ParsePosition(val);
+                        position = EnumUtil.ParsePosition(val);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "EmailAddress" && reader.NamespaceURI == Namespace.t)

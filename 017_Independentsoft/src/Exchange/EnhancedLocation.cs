@@ -105,12 +105,12 @@ namespace Independentsoft.Exchange
 			{
 				// Text values are XML-encoded before concatenation because the output is built as
 				// a raw string, not through an XmlWriter.
-				xml += "<t:DisplayName>" + Util.XmlEncode(displayName) + "</t:DisplayName>";
+				xml += "<t:DisplayName>" + Util.EscapeXml(displayName) + "</t:DisplayName>";
 			}
 
 			if(annotation != null)
 			{
-				xml = xml + "<t:Annotation>" + Util.XmlEncode(annotation) + "</t:Annotation>";
+				xml = xml + "<t:Annotation>" + Util.EscapeXml(annotation) + "</t:Annotation>";
 			}
 
 			if(postalAddress != null)

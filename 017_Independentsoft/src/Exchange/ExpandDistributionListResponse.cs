@@ -69,7 +69,7 @@ namespace Independentsoft.Exchange
 
                     if (responseClassAttribute != null && responseClassAttribute.Length > 0)
                     {
-                        responseClass = Convert.ToResponseClass(responseClassAttribute);
+                        responseClass = Enums.GetResponseClass(responseClassAttribute);
                     }
 
                     // Walks the message element by element until its end tag, or until it is found
@@ -78,11 +78,11 @@ namespace Independentsoft.Exchange
                     {
                         if (reader.IsStartElement() && reader.LocalName == ExchangeConstants.MessageTextStart && reader.NamespaceURI == ExchangeConstants.MessagesNamespace)
                         {
-                            messageText = reader.ReadString();
+                            message = reader.ReadString();
                         }
                         else if (reader.IsStartElement() && reader.LocalName == ExchangeConstants.ResponseCodeStart && reader.NamespaceURI == ExchangeConstants.MessagesNamespace)
                         {
-                            responseCode = Convert.ToResponseCode(reader.ReadString());
+                            responseCode = ResponseCodeMessages.ParseResponseCode(reader.ReadString());
                         }
                         else if (reader.IsStartElement() && reader.LocalName == ExchangeConstants.DescriptiveLinkKeyStart && reader.NamespaceURI == ExchangeConstants.MessagesNamespace)
                         {
@@ -90,7 +90,7 @@ namespace Independentsoft.Exchange
                         }
                         else if (reader.IsStartElement() && reader.LocalName == ExchangeConstants.MessageXmlStart && reader.NamespaceURI == ExchangeConstants.MessagesNamespace)
                         {
-                            messageXml = reader.ReadInnerXml();
+                            xmlMessage = reader.ReadInnerXml();
                         }
                         else if (reader.IsStartElement() && reader.LocalName == ExchangeConstants.ExpandDistributionListStart && reader.NamespaceURI == ExchangeConstants.MessagesNamespace)
                         {

@@ -33,7 +33,7 @@ namespace Independentsoft.Exchange
 
             if (responseClassAttribute != null && responseClassAttribute.Length > 0)
             {
-                responseClass = Convert.ToResponseClass(responseClassAttribute);
+                responseClass = Enums.GetResponseClass(responseClassAttribute);
             }
 
             // Reads the child elements in any order until the message closes. A field whose
@@ -42,11 +42,11 @@ namespace Independentsoft.Exchange
             {
                 if (reader.IsStartElement() && reader.LocalName == ExchangeConstants.MessageTextStart && reader.NamespaceURI == ExchangeConstants.MessagesNamespace)
                 {
-                    messageText = reader.ReadString();
+                    message = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == ExchangeConstants.ResponseCodeStart && reader.NamespaceURI == ExchangeConstants.MessagesNamespace)
                 {
-                    responseCode = Convert.ToResponseCode(reader.ReadString());
+                    responseCode = ResponseCodeMessages.ParseResponseCode(reader.ReadString());
                 }
                 else if (reader.IsStartElement() && reader.LocalName == ExchangeConstants.DescriptiveLinkKeyStart && reader.NamespaceURI == ExchangeConstants.MessagesNamespace)
                 {
@@ -54,7 +54,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == ExchangeConstants.MessageXmlStart && reader.NamespaceURI == ExchangeConstants.MessagesNamespace)
                 {
-                    messageXml = reader.ReadInnerXml();
+                    xmlMessage = reader.ReadInnerXml();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == ExchangeConstants.ItemIdStart && reader.NamespaceURI == ExchangeConstants.MessagesNamespace)
                 {

@@ -133,7 +133,7 @@ namespace Independentsoft.Exchange
                         // The tag is parsed as hexadecimal, so "0x0037" or "37" both give 0x37
                         // (55).
                         int intTag = Convert.ToInt32(propertyTag, 16);
-                        MapiPropertyType mapiType = Util.ParseMapiTypeForJava(type);
+                        MapiPropertyType mapiType = EnumUtil.GetMapiPropertyType(type);
 
                         propertyPath = new PropertyTag(intTag, mapiType);
                     }
@@ -141,8 +141,8 @@ namespace Independentsoft.Exchange
                     {
                         if (name != null)
                         {
-                            StandardPropertySet standardPropertySet = Util.ParseStandardPropertyIDForJava(distinguishedPropertySetId);
-                            MapiPropertyType mapiType = Util.ParseMapiTypeForJava(type);
+                            StandardPropertySet standardPropertySet = global::EnumUtil.ParseStandardPropertySet(distinguishedPropertySetId);
+                            MapiPropertyType mapiType = EnumUtil.GetMapiPropertyType(type);
 
                             propertyPath = new PropertyName(name, standardPropertySet, mapiType);
                         }
@@ -151,8 +151,8 @@ namespace Independentsoft.Exchange
                             // With a set id but no name, the id attribute must be a decimal
                             // integer; int.Parse throws if it is absent or not numeric.
                             int parsedId = int.Parse(id);
-                            StandardPropertySet standardPropertySet = Util.ParseStandardPropertyIDForJava(distinguishedPropertySetId);
-                            MapiPropertyType parsedType = Util.ParseMapiTypeForJava(type);
+                            StandardPropertySet standardPropertySet = global::EnumUtil.ParseStandardPropertySet(distinguishedPropertySetId);
+                            MapiPropertyType parsedType = EnumUtil.GetMapiPropertyType(type);
 
                             propertyPath = new PropertyId(parsedId, standardPropertySet, parsedType);
                         }
@@ -161,14 +161,14 @@ namespace Independentsoft.Exchange
                     {
                         if (name != null)
                         {
-                            MapiPropertyType parsedType = Util.ParseMapiTypeForJava(type);
+                            MapiPropertyType parsedType = EnumUtil.GetMapiPropertyType(type);
 
                             propertyPath = new CustomPropertyName(name, propertySetId, parsedType);
                         }
                         else
                         {
                             int parsedId = int.Parse(id);
-                            MapiPropertyType parsedType = Util.ParseMapiTypeForJava(type);
+                            MapiPropertyType parsedType = EnumUtil.GetMapiPropertyType(type);
 
                             propertyPath = new CustomPropertyId(parsedId, propertySetId, parsedType);
                         }
@@ -243,7 +243,7 @@ namespace Independentsoft.Exchange
 
             if (value != null)
             {
-                xml += "<t:Value>" + Util.EncodeSpecialExchangeCharacters(value) + "</t:Value>";
+                xml += "<t:Value>" + Util.EscapeXml(value) + "</t:Value>";
             }
             else if (values != null)
             {
@@ -252,7 +252,7 @@ namespace Independentsoft.Exchange
                 {
                     if (values[i] != null)
                     {
-                        xml += "<t:Value>" + Util.EncodeSpecialExchangeCharacters(values[i]) + "</t:Value>";
+                        xml += "<t:Value>" + Util.EscapeXml(values[i]) + "</t:Value>";
                     }
                 }
                 xml += "</t:Values>";
@@ -267,7 +267,7 @@ namespace Independentsoft.Exchange
         /// The path is written once before the prefix and again inside the full element produced by
         /// ToString.
         /// </summary>
-        internal override string ToGetXml()
+        internal string ToGetXml()
         {
             string xml = "";
 
@@ -283,7 +283,7 @@ namespace Independentsoft.Exchange
             return xml;
         }
 
-        internal override string ToDeleteXml()
+        internal string ToDeleteXml()
         {
             string xml = "";
 

@@ -10,6 +10,8 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class FileAttachment : Attachment
 	{
+		internal AttachmentId attachmentId;
+
 		private byte[] content = null;
 		private bool   isContactPhoto;
 
@@ -363,22 +365,22 @@ namespace Independentsoft.Exchange
 
 			if (name != null)
 			{
-				xml += "<t:Name>" + Util.EncodeXml(name) + "</t:Name>";
+				xml += "<t:Name>" + Util.EscapeXml(name) + "</t:Name>";
 			}
 			
 			if (contentType != null)
 			{
-				xml += "<t:ContentType>" + Util.EncodeXml(contentType) + "</t:ContentType>";
+				xml += "<t:ContentType>" + Util.EscapeXml(contentType) + "</t:ContentType>";
 			}
 			
 			if (contentId != null)
 			{
-				xml += "<t:ContentId>" + Util.EncodeXml(contentId) + "</t:ContentId>";
+				xml += "<t:ContentId>" + Util.EscapeXml(contentId) + "</t:ContentId>";
 			}
 			
 			if (contentLocation != null)
 			{
-				xml += "<t:ContentLocation>" + Util.EncodeXml(contentLocation) + "</t:ContentLocation>";
+				xml += "<t:ContentLocation>" + Util.EscapeXml(contentLocation) + "</t:ContentLocation>";
 			}
 			
 			// False flags are left out of the request rather than sent as false.

@@ -8,6 +8,8 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class FileAttachmentInfo : AttachmentInfo
 	{
+		internal string attachmentId;
+
 		private bool isContactPhoto;
 
         /// <summary>

@@ -11,6 +11,10 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class FindConversationResponse : Response
     {
+        internal string errorDetail;
+        internal string errorDescription;
+        internal string errorCode;
+
         private int totalConversationsInView;
         private int indexedOffset; 
         private IList<Conversation> conversations = new List<Conversation>(); 
@@ -44,7 +48,7 @@ namespace Independentsoft.Exchange
                     // reply does not matter.
                     if (reader.LocalName == "ResponseMessage" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                     {
-                        serverVersion = new ServerVersionInfo(reader);
+                        serverVersionInfo = new ServerVersionInfo(reader);
                         continue;
                     }
                 }
@@ -58,7 +62,7 @@ namespace Independentsoft.Exchange
                         String responseClass = reader.GetAttribute("ResponseClass");
                         if (responseClass != null && responseClass.Length > 0)
                         {
-                            responseCode = ExchangeServiceHelper.ParseResponseCode(responseClass);
+                            responseCode = EnumUtil.ParseResponseCode(responseClass);
                         }
 
                         // This loop walks every node inside FindConversationResponseMessage. It
@@ -72,7 +76,7 @@ namespace Independentsoft.Exchange
                             }
                             else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                             {
-                                errorMessage = ExchangeServiceHelper.ParseErrorMessage(reader.ReadString());
+                                message = Utility.UnescapeXml(reader.ReadString());
                             }
                             else if (reader.IsStartElement() && reader.LocalName == "ErrorDescription" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                             {

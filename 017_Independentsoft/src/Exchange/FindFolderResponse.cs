@@ -11,6 +11,10 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class FindFolderResponse : Response
 	{
+        internal string errorDetail;
+        internal string errorDescription;
+        internal string errorCode;
+
         private int indexedPagingOffset;
         private int numeratorOffset;
         private int absoluteDenominator;
@@ -39,7 +43,7 @@ namespace Independentsoft.Exchange
             String responseClass = reader.GetAttribute("ResponseClass");
             if (responseClass != null && responseClass.Length > 0)
             {
-                responseCode = ExchangeServiceHelper.ParseResponseCode(responseClass);
+                responseCode = EnumUtil.ParseResponseCode(responseClass);
             }           
             
             // Walks the message until its end tag, or stops at once if the element is
@@ -52,7 +56,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                 {
-                    errorMessage = ExchangeServiceHelper.ParseErrorMessage(reader.ReadString());
+                    message = Utility.UnescapeXml(reader.ReadString());
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ErrorDescription" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                 {

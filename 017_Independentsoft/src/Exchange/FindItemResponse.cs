@@ -44,7 +44,7 @@ namespace Independentsoft.Exchange
 
             if (responseClassValue != null && responseClassValue.Length > 0)
             {
-                responseClass = EnumUtil.ParseResponseClass(responseClassValue);
+                responseClass = Enums.GetResponseClass(responseClassValue);
             }
 
 			// Forward-only scan of the response message. Each pass tests the current node, then
@@ -71,7 +71,7 @@ namespace Independentsoft.Exchange
                 {
                     // ReadInnerXml keeps the detail as raw markup and moves the reader past the
                     // whole element.
-                    messageXml = reader.ReadInnerXml();
+                    xmlMessage = reader.ReadInnerXml();
                 }
                 else if (reader.IsStartElement() && String.Compare(reader.LocalName, Tags.HighlightTerms, StringComparison.Ordinal) == 0 && String.Compare(reader.NamespaceURI, Namespace.Message, StringComparison.Ordinal) == 0)
                 {

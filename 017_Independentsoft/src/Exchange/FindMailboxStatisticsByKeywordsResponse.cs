@@ -8,6 +8,8 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class FindMailboxStatisticsByKeywordsResponse : Response
     {
+        internal string messageXmlEncoding;
+
         /// <summary>
         /// Holds the single search result element; stays null when the reply carries no
         /// MailboxStatisticsSearchResult.
@@ -44,7 +46,7 @@ namespace Independentsoft.Exchange
                 // it is checked before the message itself.
                 if(reader.IsStartElement() && reader.LocalName == "ServerVersionInfo" && reader.NamespaceURI == Namespace.Types)
                 {
-                    serverVersion = new ServerVersionInfo(reader);
+                    serverVersionInfo = new ServerVersionInfo(reader);
                     continue;
                 }
 
@@ -55,7 +57,7 @@ namespace Independentsoft.Exchange
                     // An absent or empty attribute leaves the inherited encoding value unchanged.
                     if(messageCode != null && messageCode.Length > 0)
                     {
-                        messageXmlEncoding = EnumUtil.MessageXmlCharacterEncodingFromCode(messageCode);
+                        messageXmlEncoding = messageCode;
                     }
 
                     // Each pass tests the current node, then advances one node; the loop ends on
@@ -65,11 +67,11 @@ namespace Independentsoft.Exchange
                         if(reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == Namespace.Messages)
                         {
                             code = reader.ReadString();
-                            responseCode = EnumUtil.ParseException(code);
+                            responseCode = EnumUtil.ParseResponseCode(code);
                         }
                         else if(reader.IsStartElement() && reader.LocalName =="MessageText" && reader.NamespaceURI == Namespace.Messages)
                         {
-                            messageText = reader.ReadString();     
+                            message = reader.ReadString();     
                         }
                         else if(reader.IsStartElement() && reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == Namespace.Messages)
                         {
@@ -79,7 +81,7 @@ namespace Independentsoft.Exchange
                         {
                             // ReadInnerXml keeps the markup inside MessageXml as text rather than
                             // only its character data.
-                            messageXml = reader.ReadInnerXml();
+                            xmlMessage = reader.ReadInnerXml();
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "MailboxStatisticsSearchResult" && reader.NamespaceURI == Namespace.Types)
                         {

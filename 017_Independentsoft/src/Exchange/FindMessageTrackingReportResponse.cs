@@ -8,7 +8,9 @@ namespace Independentsoft.Exchange
     /// Represents a FindMessageTrackingReport response.
     /// </summary>
     public class FindMessageTrackingReportResponse : Response
-    {           
+    {
+        internal string messageXmlEncoding;
+           
         /// <summary>
         /// Both lists start empty, so callers get an empty list rather than null when the reply
         /// holds no entries.
@@ -39,7 +41,7 @@ namespace Independentsoft.Exchange
             {
                 if(reader.IsStartElement() && reader.LocalName == "ServerVersionInfo" && reader.NamespaceURI == Namespace.Types)
                 {
-                    serverVersion = new ServerVersionInfo(reader);
+                    serverVersionInfo = new ServerVersionInfo(reader);
                     continue;
                 }
 
@@ -52,7 +54,7 @@ namespace Independentsoft.Exchange
                     // Only a non-empty attribute replaces the inherited encoding.
                     if(messageCode != null && messageCode.Length > 0)
                     {
-                        messageXmlEncoding = EnumUtil.MessageXmlCharacterEncodingFromCode(messageCode);
+                        messageXmlEncoding = messageCode;
                     }
 
                     while(true)
@@ -60,11 +62,11 @@ namespace Independentsoft.Exchange
                         if(reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == Namespace.Messages)
                         {
                             code = reader.ReadString();
-                            responseCode = EnumUtil.ParseException(code);
+                            responseCode = EnumUtil.ParseResponseCode(code);
                         }
                         else if(reader.IsStartElement() && reader.LocalName =="MessageText" && reader.NamespaceURI == Namespace.Messages)
                         {
-                            messageText = reader.ReadString();                    
+                            message = reader.ReadString();                    
                         }
                         else if(reader.IsStartElement() && reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == Namespace.Messages)
                         {
@@ -72,7 +74,7 @@ namespace Independentsoft.Exchange
                         }
                         else if(reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == Namespace.Messages)
                         {
-                            messageXml = reader.ReadInnerXml();
+                            xmlMessage = reader.ReadInnerXml();
                         }else if(reader.IsStartElement() && reader.LocalName == "Diagnostics" && reader.NamespaceURI == Namespace.Messages)
                         {
                             // Reads each string child in order; the loop stops on the Diagnostics

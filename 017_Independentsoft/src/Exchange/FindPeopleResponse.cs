@@ -9,6 +9,8 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class FindPeopleResponse : Response
     {
+        internal string messageXmlEncoding;
+
         /// <summary>
         /// Stays 0 when TotalNumberOfPeopleInView is absent or empty.
         /// </summary>
@@ -31,7 +33,7 @@ namespace Independentsoft.Exchange
             string messageCode = reader.GetAttribute("MessageXmlCharacterReplacement");
             if (messageCode != null && messageCode.Length > 0)
             {
-                messageXmlEncoding = EnumUtil.MessageXmlCharacterEncodingFromCode(messageCode);
+                messageXmlEncoding = messageCode;
             }
 
             // Advances one node per pass until the message's end tag, or stops at once on a
@@ -40,13 +42,13 @@ namespace Independentsoft.Exchange
             {
                 if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == Namespace.Messages)
                 {
-                    messageText = reader.ReadString();
+                    message = reader.ReadString();
                 }
 
                 else if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == Namespace.Messages)
                 {
                     code = reader.ReadString();
-                    responseCode = EnumUtil.ParseException(code);
+                    responseCode = EnumUtil.ParseResponseCode(code);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == Namespace.Messages)
                 {
@@ -54,7 +56,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == Namespace.Messages)
                 {
-                    messageXml = reader.ReadInnerXml();
+                    xmlMessage = reader.ReadInnerXml();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "TotalNumberOfPeopleInView" && reader.NamespaceURI == Namespace.Messages)             
                 {

@@ -45,23 +45,23 @@ namespace Independentsoft.Exchange
                         // rather than being parsed.
                         if(val != null && val.Length > 0)
                         {
-                            status = Utility.ParseFlagStatus(val);
+                            status = EnumUtil.ParseFlagStatus(val);
                         }
                     }
                     else if((reader.LocalName == "StartDate" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types"))
                     {
                         string val = reader.ReadString();
-                        startDate = Utility.ParseUtcDateTime(val);
+                        startDate = Util.ParseDateTime(val);
                     }
                     else if((reader.LocalName == "DueDate" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types"))
                     {
                         string val = reader.ReadString();
-                        dueDate = Utility.ParseUtcDateTime(val);
+                        dueDate = Util.ParseDateTime(val);
                     }
                     else if((reader.LocalName == "CompleteDate" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types"))
                     {
                         string val = reader.ReadString();
-                        completeDate = Utility.ParseUtcDateTime(val);
+                        completeDate = Util.ParseDateTime(val);
                     }
                 }
 
@@ -88,24 +88,24 @@ namespace Independentsoft.Exchange
             // explicitly.
             if(status != default(FlagStatus))
             {
-                xml = xml + "<t:FlagStatus>" + Utility.GetFlagStatus(status) + "</t:FlagStatus>";
+                xml = xml + "<t:FlagStatus>" + EnumUtil.ToString(status) + "</t:FlagStatus>";
             }
 
             // Dates equal to DateTime.MinValue count as unset and are skipped, and set dates are
             // converted to UTC first.
             if(startDate.CompareTo(DateTime.MinValue) > 0)
             {
-                xml = xml +  "<t:StartDate>" + startDate.ToUniversalTime().ToString(Utility.UtcTimePattern, CultureInfo.InvariantCulture) + "</t:StartDate>";
+                xml = xml +  "<t:StartDate>" + startDate.ToUniversalTime().ToString(Constants.DateTimeFormat, CultureInfo.InvariantCulture) + "</t:StartDate>";
             }
 
             if(dueDate.CompareTo(DateTime.MinValue) > 0)
             {
-                xml = xml + "<t:DueDate>" + dueDate.ToUniversalTime().ToString(Utility.UtcTimePattern, CultureInfo.InvariantCulture) + "</t:DueDate>";
+                xml = xml + "<t:DueDate>" + dueDate.ToUniversalTime().ToString(Constants.DateTimeFormat, CultureInfo.InvariantCulture) + "</t:DueDate>";
             }
 
             if(completeDate.CompareTo(DateTime.MinValue) > 0)
             {
-                xml = xml + "<t:CompleteDate>" + completeDate.ToUniversalTime().ToString(Utility.UtcTimePattern, CultureInfo.InvariantCulture) + "</t:CompleteDate>";
+                xml = xml + "<t:CompleteDate>" + completeDate.ToUniversalTime().ToString(Constants.DateTimeFormat, CultureInfo.InvariantCulture) + "</t:CompleteDate>";
             }
 
             xml = xml + "</t:Flag>";

@@ -125,7 +125,7 @@ namespace Independentsoft.Exchange
                             // are silently dropped.
                             if (propertiesToSet[i].Value != null || propertiesToSet[i].Values.Count > 0)
                             {
-                                xml = xml + "<t:SetFolderField>" + propertiesToSet[i].ToFolderXml() + "</t:SetFolderField>";
+                                xml = xml + "<t:SetFolderField>" + propertiesToSet[i].ToUpdateXmlString() + "</t:SetFolderField>";
                             }
                         }
                     }

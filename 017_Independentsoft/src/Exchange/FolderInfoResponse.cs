@@ -9,6 +9,8 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class FolderInfoResponse : Response
     {
+        internal string rawMessageXml;
+
         private IList<Folder> folders = new List<Folder>();
 
         private FolderInfoResponse(){
@@ -31,7 +33,7 @@ namespace Independentsoft.Exchange
             // When ResponseClass is missing or empty, the inherited value is left unchanged.
             if(attribute != null && attribute.Length > 0)
             {			
-		        ResponseClass = Utility.ParseResponseClass(attribute);
+		        this.responseClass = Enums.GetResponseClass(attribute);
             }
 
             while (true)
@@ -40,16 +42,16 @@ namespace Independentsoft.Exchange
                 {							
 	                if(reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 		            {
-			            MessageText = reader.ReadString();
+			            message = reader.ReadString();
 		            }
 		            else if(reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                     {
                         xmlResponseCode = reader.ReadString();
-                        ResponseCode = Utility.ParseResponseCode(xmlResponseCode);
+                        responseCode = EnumUtil.ParseResponseCode(xmlResponseCode);
                     }	
 	                else if(reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 		            {
-			            DescriptiveLinkKey = reader.ReadString();			
+			            descriptiveLinkKey = reader.ReadString();			
 		            }
 		            else if(reader.LocalName == "MessageXml" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                     {

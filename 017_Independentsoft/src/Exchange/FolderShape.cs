@@ -57,7 +57,7 @@ namespace Independentsoft.Exchange
 			string xmlns = "";
 
 			xmlns += "<m:FolderShape>";
-			xmlns += "<t:BaseShape>" + Util.ToString(type) + "</t:BaseShape>";
+			xmlns += "<t:BaseShape>" + Enumeration.CreateShapeType(type) + "</t:BaseShape>";
 
 			if (propertyPaths != null && propertyPaths.Count > 0)
 			{

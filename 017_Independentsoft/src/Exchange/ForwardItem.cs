@@ -12,6 +12,17 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class ForwardItem : MessageResponse
 	{
+		internal LegacyFreeBusy intendedFreeBusyStatus;
+		internal LegacyFreeBusy legacyFreeBusyStatus;
+
+		internal RetentionTag policyTag;
+		internal Body newBodyContent;
+		internal bool isUnmodified;
+		internal Mailbox sender;
+		internal string inReplyTo;
+		internal bool isSubmitted;
+		internal System.DateTime dateTimeSent;
+
 		public ForwardItem()
 		{
 		}
@@ -45,7 +56,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ParentFolderId" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
-					parentFolderId = new FolderId(reader, "ParentFolderId");
+					parentId = new FolderId(reader, "ParentFolderId");
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ItemClass" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
@@ -67,7 +78,7 @@ namespace Independentsoft.Exchange
                     
                     if(value != null && value.Length > 0)
                     {
-                        sensitivity = EnumUtil.ParseSensitivity(value);
+                        sensitivity = EnumConverter.ParseSensitivity(value);
 
                     }
 				}
@@ -144,7 +155,7 @@ namespace Independentsoft.Exchange
                     
                     if(value != null && value.Length > 0)
                     {
-                            importance = EnumUtil.ParseImportance(value);
+                            importance = EnumConverter.ParseImportance(value);
 
                     }
                 }
@@ -153,7 +164,7 @@ namespace Independentsoft.Exchange
                     // The date is passed to ParseDate without the empty-string guard that the
                     // other scalar fields use.
                     string value = reader.ReadString();
-                    dateTimeSent = ExchangeUtil.ParseDate(value);
+                    dateTimeSent = Util.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "IsSubmitted" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -173,7 +184,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == "ReminderDueBy" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     string value = reader.ReadString();
-                    reminderDueBy = ExchangeUtil.ParseDate(value);
+                    reminderDueBy = Util.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ReminderIsSet" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -323,12 +334,12 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "LastModifiedName" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
-                    lastModifiedName = reader.ReadString();
+                    lastModifierName = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "LastModifiedTime" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     string value = reader.ReadString();
-                    lastModifiedTime = ExchangeUtil.ParseDate(value);
+                    lastModifiedTime = Util.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Flag" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -349,7 +360,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == "RetentionDate" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     string value = reader.ReadString();
-                    retentionDate = ExchangeUtil.ParseDate(value);
+                    retentionDate = Util.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Preview" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -361,7 +372,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        legacyFreeBusyStatus = EnumUtil.ParseFreeBusyType(value);
+                        legacyFreeBusyStatus = EnumConverter.ParseLegacyFreeBusy(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "IntendedFreeBusyStatus" && reader.NamespaceURI == Constants.TypesNamespace)
@@ -370,7 +381,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        intendedFreeBusyStatus = EnumUtil.ParseFreeBusyType(value);
+                        intendedFreeBusyStatus = EnumConverter.ParseLegacyFreeBusy(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "IsAssociated" && reader.NamespaceURI == Constants.TypesNamespace)
@@ -401,7 +412,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        iconIndex = EnumUtil.ParseIconIndex(value);
+                        iconIndex = o.ParseIconIndex(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == Constants.TypesNamespace)
@@ -436,7 +447,7 @@ namespace Independentsoft.Exchange
                             // base64 branch runs instead.
                             if (body != null && body.Type == BodyType.HTML)
                             {
-                                bodyHtml = body.Text;
+                                bodyHtmlText = body.Text;
                             }
                             else
                             {
@@ -448,14 +459,14 @@ namespace Independentsoft.Exchange
                                 if (value != null && value.Length > 0)
                                 {
                                     byte[] bytes = Convert.FromBase64String(value);
-                                    bodyHtml = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
+                                    bodyHtmlText = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
                                 }
                             }
 
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_BODY.Tag && propertyTag.Type == MapiPropertyTag.PR_BODY.Type)
                         {
-                            bodyText = extendedProperty.Value;
+                            bodyPlainText = extendedProperty.Value;
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_COMMENT.Tag && propertyTag.Type == MapiPropertyTag.PR_COMMENT.Type)
                         {
@@ -483,25 +494,25 @@ namespace Independentsoft.Exchange
 		/// list, an enum value other than None, true, or a date after MinValue. The order of the
 		/// elements below is the order in which they appear in the output.
 		/// </summary>
-		internal override string GetXmlChanges()
+		internal override string ToXml()
 		{
 			string xml = "<t:ForwardItem>";
 
 			if(itemClass != null)
 			{
-				xml += "<t:ItemClass>" + ExchangeUtil.XmlEncode(itemClass) + "</t:ItemClass>";
+				xml += "<t:ItemClass>" + Util.EscapeXml(itemClass) + "</t:ItemClass>";
 			}
 
 			if(subject != null)
 			{
-				xml += "<t:Subject>" + ExchangeUtil.XmlEncode(subject) + "</t:Subject>";
+				xml += "<t:Subject>" + Util.EscapeXml(subject) + "</t:Subject>";
 			}
 
 			// Sensitivity.None means "not set", so that value is never sent. Importance is handled
 			// the same way further down.
 			if(sensitivity!=Sensitivity.None)
 			{
-				xml += "<t:Sensitivity>" + EnumUtil.GetSensitivityString(sensitivity) + "</t:Sensitivity>";
+				xml += "<t:Sensitivity>" + EnumConverter.FormatSensitivity(sensitivity) + "</t:Sensitivity>";
 			}
 
 			if(body!=null)
@@ -521,7 +532,7 @@ namespace Independentsoft.Exchange
 					{
 						// Categories and the other free-text fields are XML-encoded. The enum
 						// strings and the fixed true values are written as they are.
-						xml += "<t:String>" + ExchangeUtil.XmlEncode(categories[i]) + "</t:String>";
+						xml += "<t:String>" + Util.EscapeXml(categories[i]) + "</t:String>";
 					}
 				}
 
@@ -530,7 +541,7 @@ namespace Independentsoft.Exchange
 
 			if(importance!=Importance.None)
 			{
-				xml += "<t:Importance>" + EnumUtil.GetImportanceString(importance) + "</t:Importance>";
+				xml += "<t:Importance>" + EnumConverter.FormatImportance(importance) + "</t:Importance>";
 			}
 
 			// The display name and the comment are sent as MAPI extended properties, not as plain
@@ -553,7 +564,7 @@ namespace Independentsoft.Exchange
 
 				for (int i = 0; i < toRecipients.Count; i++)
 				{
-					xml += toRecipients[i].ToString("t:Mailbox");
+					xml += toRecipients[i].ToXml("t:Mailbox");
 				}
 
 				xml += "</t:ToRecipients>";
@@ -565,7 +576,7 @@ namespace Independentsoft.Exchange
 
 				for (int i = 0; i < ccRecipients.Count; i++)
 				{
-					xml += ccRecipients[i].ToString("t:Mailbox");
+					xml += ccRecipients[i].ToXml("t:Mailbox");
 				}
 
 				xml += "</t:CcRecipients>";
@@ -577,7 +588,7 @@ namespace Independentsoft.Exchange
 				
 				for (int i = 0; i < bccRecipients.Count; i++)
 				{
-					xml += bccRecipients[i].ToString("t:Mailbox");
+					xml += bccRecipients[i].ToXml("t:Mailbox");
 				}
 
 				xml += "</t:BccRecipients>";
@@ -599,17 +610,17 @@ namespace Independentsoft.Exchange
 			{
 				// The mailbox is wrapped inside From. The recipient lists write their Mailbox
 				// elements directly.
-				xml += "<t:From>" + from.ToString("t:Mailbox") + "</t:From>";
+				xml += "<t:From>" + from.ToXml("t:Mailbox") + "</t:From>";
 			}
 
 			if(referenceItemId!= null)
 			{
-				xml += referenceItemId.ToString("t:ReferenceItemId");
+				xml += referenceItemId.GetItemString("t:ReferenceItemId");
 			}
 
 			if(newBodyContent!= null)
 			{
-				xml += newBodyContent.ToNewBodyContentXml();
+				xml += newBodyContent.ToXml();
 			}
 
 			// Writes every property collected in the list, in insertion order, after the typed
@@ -626,12 +637,12 @@ namespace Independentsoft.Exchange
 
 			if(policyTag!= null)
 			{
-				xml += policyTag.ToString("PolicyTag");
+				xml += policyTag.ToXml("PolicyTag");
 			}
 
 			if(archiveTag!= null)
 			{
-				xml += archiveTag.ToString("ArchiveTag");
+				xml += archiveTag.ToXml("ArchiveTag");
 			}
 
 			// DateTime.MinValue counts as unset. Any later value is written.

@@ -1,6 +1,5 @@
 #region Imports
 
-using Independentsoft.Exchange.Utils;
 using System;
 using System.Xml;
 
@@ -47,7 +46,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == NodeName.TIME_STAMP && reader.NamespaceURI == Constants.NS_TYPES)
                 {
                     dateTimeValue = reader.ReadString();
-                    timeStamp = DateHelper.ParseDavDate(dateTimeValue);
+                    timeStamp = Util.ParseDateTime(dateTimeValue);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == NodeName.ITEM_ID && reader.NamespaceURI == Constants.NS_TYPES)
                 {

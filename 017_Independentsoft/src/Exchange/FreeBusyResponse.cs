@@ -1,7 +1,6 @@
 #region Imports
 
 using Independentsoft.Webdav;
-using Independentsoft.Exchange.Utils;
 using System.Xml;
 
 #endregion
@@ -44,17 +43,17 @@ namespace Independentsoft.Exchange
                     // rather than passing an empty string to the parser.
                     if (responseClassValue != null && responseClassValue.Length > 0)
                     {
-                        responseClass = Utility.ParseResponseClass(responseClassValue);
+                        responseClass = Enums.GetResponseClass(responseClassValue);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == NodeName.MESSAGE_TEXT && reader.NamespaceURI == Constants.NS)
                 {
-                    messageText = reader.ReadString();
+                    message = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == NodeName.RESPONSE_CODE && reader.NamespaceURI == Constants.NS)
                 {
                     string responseCodeValue = reader.ReadString();
-                    responseCode = Utility.ParseResponseCode(responseCodeValue);
+                    responseCode = EnumUtil.ParseResponseCode(responseCodeValue);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == NodeName.DESCRIPTIVE_LINK_KEY && reader.NamespaceURI == Constants.NS)
                 {
@@ -64,7 +63,7 @@ namespace Independentsoft.Exchange
                 {
                     // MessageXml is kept as raw inner XML, not parsed, so its structure is
                     // whatever the server sent.
-                    messageXml = reader.ReadInnerXml();
+                    xmlMessage = reader.ReadInnerXml();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == NodeName.FREE_BUSY_VIEW && reader.NamespaceURI == Constants.NS)
                 {

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using Independentsoft.Exchange;
-using Independentsoft.Exchange.Utils;
 using System.Xml;
 
 #endregion
@@ -46,7 +45,7 @@ namespace Independentsoft.Exchange
                     // An empty ResponseType leaves the view type at its default enum value.
                     if (freeBusyViewTypeValue != null && freeBusyViewTypeValue.Length > 0)
                     {
-                        freeBusyViewType = Utility.ParseFreeBusyViewType(freeBusyViewTypeValue);
+                        freeBusyViewType = EnumUtil.ParseFreeBusyViewType(freeBusyViewTypeValue);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == NodeName.MERGED_FREE_BUSY && reader.NamespaceURI == Constants.NS_TYPES)

@@ -1,7 +1,6 @@
 #region Imports
 
 using System;
-using Independentsoft.Exchange.Utils;
 
 #endregion
 
@@ -131,7 +130,7 @@ namespace Independentsoft.Exchange
 		    // None is the not-set marker and is never written as a value.
 		    if(requestedView != FreeBusyViewType.None)
 		    {
-			    xml += "<t:RequestedView>" + Utility.FormatFreeBusyViewType(requestedView) + "</t:RequestedView>";
+			    xml += "<t:RequestedView>" + global::o.GetFreeBusyViewType(requestedView) + "</t:RequestedView>";
 		    }
                     
             xml += "</t:FreeBusyViewOptions>";

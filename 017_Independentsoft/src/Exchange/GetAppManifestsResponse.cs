@@ -45,7 +45,7 @@ namespace Independentsoft.Exchange
                         // Enum.Parse is case-sensitive and throws on a ResponseClass value the
                         // enum does not define; an absent or empty attribute leaves the inherited
                         // value.
-                        ResponseClass = (Exchange.ResponseClass)System.Enum.Parse(typeof(Exchange.ResponseClass), val);
+                        responseClass = (Exchange.ResponseClass)System.Enum.Parse(typeof(Exchange.ResponseClass), val);
                     }
 
                     continue;
@@ -59,14 +59,14 @@ namespace Independentsoft.Exchange
                     {
                         // An empty ResponseCode leaves the inherited value, while an unknown name
                         // makes Enum.Parse throw.
-                        ResponseCode = (Exchange.ResponseCode)System.Enum.Parse(typeof(Exchange.ResponseCode), val);
+                        responseCode = (Exchange.ResponseCode)System.Enum.Parse(typeof(Exchange.ResponseCode), val);
                     }
 
                     continue;
                 }
                 if (reader.IsStartElement() && reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                 {
-                    DescriptiveLinkKey = reader.ReadString();
+                    descriptiveLinkKey = reader.ReadString();
                     continue;
                 }
 
@@ -74,14 +74,14 @@ namespace Independentsoft.Exchange
                 {
                     string val = reader.ReadString();
 
-                    MessageText = val;
+                    message = val;
                     continue;
                 }
 
                 if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                 {
                     // Keeps the raw inner markup of MessageXml instead of its text.
-                    MessageXml = reader.ReadInnerXml();
+                    xmlMessage = reader.ReadInnerXml();
                     continue;
                 }
 

@@ -40,7 +40,7 @@ namespace Independentsoft.Exchange
                     {
                         // Throws when the ResponseClass attribute names no member of the enum; a
                         // missing or empty attribute keeps the inherited value.
-                        ResponseClass = (Exchange.ResponseClass)System.Enum.Parse(typeof(Exchange.ResponseClass), val);
+                        responseClass = (Exchange.ResponseClass)System.Enum.Parse(typeof(Exchange.ResponseClass), val);
                     }
 
                     continue;
@@ -53,14 +53,14 @@ namespace Independentsoft.Exchange
                     if (val != null && val.Length > 0)
                     {
                         // A ResponseCode string outside the enum throws from Enum.Parse.
-                        ResponseCode = (Exchange.ResponseCode)System.Enum.Parse(typeof(Exchange.ResponseCode), val);
+                        responseCode = (Exchange.ResponseCode)System.Enum.Parse(typeof(Exchange.ResponseCode), val);
                     }
 
                     continue;
                 }
                 if (reader.IsStartElement() && reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                 {
-                    DescriptiveLinkKey = reader.ReadString();
+                    descriptiveLinkKey = reader.ReadString();
                     continue;
                 }
 
@@ -68,14 +68,14 @@ namespace Independentsoft.Exchange
                 {
                     string val = reader.ReadString();
 
-                    MessageText = val;
+                    message = val;
                     continue;
                 }
 
                 if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                 {
                     // ReadInnerXml returns the nested markup as a string rather than its text.
-                    MessageXml = reader.ReadInnerXml();
+                    xmlMessage = reader.ReadInnerXml();
                     continue;
                 }
 

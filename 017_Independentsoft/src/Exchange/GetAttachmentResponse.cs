@@ -40,7 +40,7 @@ namespace Independentsoft.Exchange
                     {
                         // An undefined ResponseClass value throws; when several response messages
                         // arrive, the last one's class and code win.
-                        ResponseClass = (Exchange.ResponseClass)System.Enum.Parse(typeof(Exchange.ResponseClass), val);
+                        responseClass = (Exchange.ResponseClass)System.Enum.Parse(typeof(Exchange.ResponseClass), val);
                     }
 
                     // Reads everything up to the end of GetAttachmentResponseMessage, so the error
@@ -54,23 +54,23 @@ namespace Independentsoft.Exchange
                             if (code != null && code.Length > 0)
                             {
                                 // An unknown code string throws from Enum.Parse.
-                                ResponseCode = (Exchange.ResponseCode)System.Enum.Parse(typeof(Exchange.ResponseCode), code);
+                                responseCode = (Exchange.ResponseCode)System.Enum.Parse(typeof(Exchange.ResponseCode), code);
                             }
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                         {
-                            DescriptiveLinkKey = reader.ReadString();
+                            descriptiveLinkKey = reader.ReadString();
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                         {
                             string text = reader.ReadString();
 
-                            MessageText = text;
+                            message = text;
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                         {
                             // Captures the raw inner markup rather than plain text.
-                            MessageXml = reader.ReadInnerXml();
+                            xmlMessage = reader.ReadInnerXml();
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "Attachments" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                         {

@@ -10,7 +10,9 @@ namespace Independentsoft.Exchange
 	/// document order and the list is empty, never null, when the reply has none.
 	/// </summary>
 	public class GetDiscoverySearchConfigurationResponse : Response
-	{				
+	{
+		internal string messageXml;
+				
 		private IList<DiscoverySearchConfiguration> retentionPolicyTags = new List<DiscoverySearchConfiguration>();
 		
 		private GetDiscoverySearchConfigurationResponse()
@@ -47,17 +49,17 @@ namespace Independentsoft.Exchange
 									
 						if(responseClass != null && responseClass.Length > 0)
 						{
-							this.responseClass = GetResponseClass(responseClass);
+							this.responseClass = Enums.GetResponseClass(responseClass);
 						}
 					}
 					else if(reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 					{
-						this.responseCode = reader.ReadString();
+						this.responseCode = EnumUtil.ParseResponseCode(reader.ReadString());
 					}
 					else if(reader.LocalName == "ResponseMessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 					{
 						string messageText = reader.ReadString();
-						message = GetMessageXml(messageText);
+						message = Utility.UnescapeXml(messageText);
 					}
 					else if(reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 					{

@@ -9,7 +9,9 @@ namespace Independentsoft.Exchange
 	/// inside the Notification element only.
 	/// </summary>
 	public class GetEventsResponse : Response
-	{	
+	{
+		internal string messageXml;
+	
 		private Notification notification;
 		
 		private GetEventsResponse()
@@ -41,7 +43,7 @@ namespace Independentsoft.Exchange
 							
 						if (responseClass != null && responseClass.Length > 0)
 						{
-							this.responseClass = GetResponseClass(responseClass);
+							this.responseClass = Enums.GetResponseClass(responseClass);
 						}
 
 						// Walks every node inside Notification, so status elements are picked up
@@ -52,12 +54,12 @@ namespace Independentsoft.Exchange
 							{
 								if(reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 								{
-									this.responseCode = reader.ReadString();
+									this.responseCode = EnumUtil.ParseResponseCode(reader.ReadString());
 								}
 								else if(reader.LocalName == "ResponseMessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 								{
 									string messageText = reader.ReadString();
-									message = GetMessageXml(messageText);
+									message = Utility.UnescapeXml(messageText);
 								}
 								else if(reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 								{

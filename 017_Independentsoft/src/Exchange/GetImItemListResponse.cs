@@ -10,6 +10,8 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class GetImItemListResponse : Response
 	{
+		internal string messageXml;
+
 		private IList<ImGroup> groups = new List<ImGroup>();
 		private IList<Persona> personas = new List<Persona>();
 		
@@ -34,7 +36,7 @@ namespace Independentsoft.Exchange
 			
 			if(responseClass != null && responseClass.Length > 0)
 			{
-				this.responseClass = GetResponseClass(responseClass);
+				this.responseClass = Enums.GetResponseClass(responseClass);
 			}	
 				
 			while(true)
@@ -43,12 +45,12 @@ namespace Independentsoft.Exchange
 				{	
 					if(reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 					{
-						this.responseCode = reader.ReadString();
+						this.responseCode = EnumUtil.ParseResponseCode(reader.ReadString());
 					}
 					else if(reader.LocalName == "ResponseMessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 					{
 						string messageText = reader.ReadString();
-						message = GetMessageXml(messageText);
+						message = Utility.UnescapeXml(messageText);
 					}
 					else if(reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 					{

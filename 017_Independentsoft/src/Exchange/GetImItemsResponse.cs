@@ -9,6 +9,8 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class GetImItemsResponse : Response
     {
+        internal string timeZone;
+
         private IList<ImGroup> groups = new List<ImGroup>();
         private IList<Persona> _personas = new List<Persona>();
 
@@ -36,7 +38,7 @@ namespace Independentsoft.Exchange
             {
                 if(dateTime.Length > 0)
                 {
-                    timeZone = EnumParser.ParseTimeZone(dateTime);
+                    timeZone = dateTime;
                 }
             }
 
@@ -46,22 +48,22 @@ namespace Independentsoft.Exchange
             {
                 if (reader.IsStartElement() && reader.LocalName == "ResponseClass" && reader.NamespaceURI == Constants.MessageNamespace)
                 {
-                    responseClass = reader.ReadString();
+                    responseClass = Enums.GetResponseClass(reader.ReadString());
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == Constants.MessageNamespace)
                 {
                     string code = reader.ReadString();
 
-                    responseCode = EnumParser.ParseResponseCodeType(code);
+                    responseCode = EnumUtil.ParseResponseCode(code);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == Constants.MessageNamespace)
                 {
-                    messageText = reader.ReadString();
+                    message = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == Constants.MessageNamespace)
                 {
                     // ReadInnerXml keeps the raw markup of MessageXml rather than just its text.
-                    messageXml = reader.ReadInnerXml();
+                    xmlMessage = reader.ReadInnerXml();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Groups" && reader.NamespaceURI == Constants.TypeNamespace)
                 {

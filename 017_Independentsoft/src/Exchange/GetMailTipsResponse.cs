@@ -11,6 +11,8 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class GetMailTipsResponse : Response
 	{
+        internal string timeZone;
+
         private IList<MailTipsResponse> mailTips = new List<MailTipsResponse>();
         
         private GetMailTipsResponse()
@@ -33,7 +35,7 @@ namespace Independentsoft.Exchange
             {
                 if (reader.IsStartElement() && reader.LocalName == "ServerVersion" && reader.NamespaceURI == Constants.TypeNamespace)
                 {
-                    serverVersion = new ServerVersionInfo(reader);
+                    serverVersionInfo = new ServerVersionInfo(reader);
                     // Continue skips the TimeZone test; ServerVersionInfo is taken to have moved
                     // the reader on.
                     continue;
@@ -49,7 +51,7 @@ namespace Independentsoft.Exchange
                     {
                         if (dateTime.Length > 0)
                         {
-                            timeZone = EnumParser.ParseTimeZone(dateTime);
+                            timeZone = dateTime;
                         }
                     }
 
@@ -59,21 +61,21 @@ namespace Independentsoft.Exchange
                     {
                         if (reader.IsStartElement() && reader.LocalName == "ResponseClass" && reader.NamespaceURI == Constants.MessageNamespace)
                         {
-                            responseClass = reader.ReadString();
+                            responseClass = Enums.GetResponseClass(reader.ReadString());
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == Constants.MessageNamespace)
                         {
                             string code = reader.ReadString();
 
-                            responseCode = EnumParser.ParseResponseCodeType(code);
+                            responseCode = EnumUtil.ParseResponseCode(code);
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == Constants.MessageNamespace)
                         {
-                            messageText = reader.ReadString();
+                            message = reader.ReadString();
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == Constants.MessageNamespace)
                         {
-                            messageXml = reader.ReadInnerXml();
+                            xmlMessage = reader.ReadInnerXml();
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "MailTipsResponseMessages" && reader.NamespaceURI == Constants.MessageNamespace)
                         {

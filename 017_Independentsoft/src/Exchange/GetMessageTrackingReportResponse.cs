@@ -10,6 +10,8 @@ namespace Independentsoft.Exchange
     /// </summary>
 	public class GetMessageTrackingReportResponse : Response
 	{
+        internal string timeZone;
+
         /// <summary>
         /// Stays null when the reply carries no MessageTrackingReport element.
         /// </summary>
@@ -42,7 +44,7 @@ namespace Independentsoft.Exchange
             {
                 if (reader.IsStartElement() && reader.LocalName == "ServerVersion" && reader.NamespaceURI == Constants.TypeNamespace)
                 {
-                    serverVersion = new ServerVersionInfo(reader);
+                    serverVersionInfo = new ServerVersionInfo(reader);
                     continue;
                 }
 
@@ -56,7 +58,7 @@ namespace Independentsoft.Exchange
                     {
                         if (dateTime.Length > 0)
                         {
-                            timeZone = EnumParser.ParseTimeZone(dateTime);
+                            timeZone = dateTime;
                         }
                     }
 
@@ -64,21 +66,21 @@ namespace Independentsoft.Exchange
                     {
                         if (reader.IsStartElement() && reader.LocalName == "ResponseClass" && reader.NamespaceURI == Constants.MessageNamespace)
                         {
-                            responseClass = reader.ReadString();
+                            responseClass = Enums.GetResponseClass(reader.ReadString());
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == Constants.MessageNamespace)
                         {
                             string code = reader.ReadString();
 
-                            responseCode = EnumParser.ParseResponseCodeType(code);
+                            responseCode = EnumUtil.ParseResponseCode(code);
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == Constants.MessageNamespace)
                         {
-                            messageText = reader.ReadString();
+                            message = reader.ReadString();
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == Constants.MessageNamespace)
                         {
-                            messageXml = reader.ReadInnerXml();
+                            xmlMessage = reader.ReadInnerXml();
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "MessageTrackingReport" && reader.NamespaceURI == Constants.MessageNamespace)
                         {

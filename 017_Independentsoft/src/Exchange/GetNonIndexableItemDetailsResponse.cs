@@ -6,6 +6,8 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class GetNonIndexableItemDetailsResponse : Response
 	{
+		internal string messageCode;
+
 		private System.Collections.Generic.IList<NonIndexableItemDetail> items = new System.Collections.Generic.List<NonIndexableItemDetail>();
 		private System.Collections.Generic.IList<FailedMailbox> failedMailboxes = new System.Collections.Generic.List<FailedMailbox>();
 		
@@ -47,7 +49,7 @@ namespace Independentsoft.Exchange
 					// instead of failing the parse.
 					if (localValue != null && localValue.Length > 0)
 					{
-						responseClass = EnumUtil.ParseResponseClass(localValue);
+						responseClass = Enums.GetResponseClass(localValue);
 					}
 					
 					continue;
@@ -61,7 +63,7 @@ namespace Independentsoft.Exchange
 				
 				if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 				{
-					messageText = reader.ReadString();
+					message = reader.ReadString();
 					continue;
 				}
 				
@@ -70,7 +72,7 @@ namespace Independentsoft.Exchange
 					// MessageXml keeps its child markup as raw text, so ReadInnerXml is used here
 					// rather than ReadString.
 					string localValue = reader.ReadInnerXml();
-					messageXml = localValue;
+					xmlMessage = localValue;
 					continue;
 				}
 				

@@ -6,6 +6,8 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class GetNonIndexableItemStatisticsResponse : Response
 	{
+		internal string messageCode;
+
 		private System.Collections.Generic.IList<NonIndexableItemStatistic> statistics = new System.Collections.Generic.List<NonIndexableItemStatistic>();
 		
 		private GetNonIndexableItemStatisticsResponse()
@@ -40,7 +42,7 @@ namespace Independentsoft.Exchange
 					// status class keeps its default.
 					if (localValue != null && localValue.Length > 0)
 					{
-						responseClass = EnumUtil.ParseResponseClass(localValue);
+						responseClass = Enums.GetResponseClass(localValue);
 					}
 					
 					continue;
@@ -54,14 +56,14 @@ namespace Independentsoft.Exchange
 				
 				if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 				{
-					messageText = reader.ReadString();
+					message = reader.ReadString();
 					continue;
 				}
 				
 				if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 				{
 					string localValue = reader.ReadInnerXml();
-					messageXml = localValue;
+					xmlMessage = localValue;
 					continue;
 				}
 				

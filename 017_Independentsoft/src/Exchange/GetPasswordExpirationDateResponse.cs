@@ -6,6 +6,8 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class GetPasswordExpirationDateResponse : Response
 	{
+		internal string messageCode;
+
 		/// <summary>
 		/// MaxValue remains when the reply has no date or an empty one, so callers get a value
 		/// instead of null.
@@ -44,7 +46,7 @@ namespace Independentsoft.Exchange
 					
 					if (localValue != null && localValue.Length > 0)
 					{
-						responseClass = EnumUtil.ParseResponseClass(localValue);
+						responseClass = Enums.GetResponseClass(localValue);
 					}
 					
 					while (true)
@@ -55,11 +57,11 @@ namespace Independentsoft.Exchange
 						}
 						else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 						{
-							messageText = reader.ReadString();
+							message = reader.ReadString();
 						}
 						else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 						{
-							messageXml = reader.ReadInnerXml();
+							xmlMessage = reader.ReadInnerXml();
 						}
 						else if (reader.IsStartElement() && reader.LocalName == "MessageCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 						{

@@ -10,6 +10,9 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class GetRemindersResponse : Response
 	{
+		internal string moreInformation;
+		internal ResponseCode code;
+
 		/// <summary>
 		/// Filled in by Load and never cleared, so it stays empty when the reply holds no Reminders
 		/// element.
@@ -49,12 +52,12 @@ namespace Independentsoft.Exchange
 
 					if (attributeValue != null && attributeValue.Length > 0)
 					{
-						responseClass = ConvertHelper.ToResponseClass(attributeValue);
+						responseClass = Enums.GetResponseClass(attributeValue);
 					}
 				}
 				else if(reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 				{
-					code = ConvertHelper.ToResponseCode(reader.ReadString());
+					code = ResponseCodeMessages.ParseResponseCode(reader.ReadString());
 				}
 				else if(reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 				{
@@ -62,7 +65,7 @@ namespace Independentsoft.Exchange
 				}
 				else if(reader.IsStartElement() && reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 				{
-					descriptiveLink = reader.ReadString();
+					descriptiveLinkKey = reader.ReadString();
 				}
 				else if(reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 				{

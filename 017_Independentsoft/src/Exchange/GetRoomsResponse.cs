@@ -9,6 +9,9 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class GetRoomsResponse : Response
     {
+		internal string moreInformation;
+		internal ResponseCode code;
+
 		/// <summary>
 		/// Holds the Room entries from Rooms, and stays empty if the reply has none.
 		/// </summary>
@@ -45,7 +48,7 @@ namespace Independentsoft.Exchange
 
                     if (attributeValue != null && attributeValue.Length > 0)
                     {
-                        responseClass = ConvertHelper.ToResponseClass(attributeValue);
+                        responseClass = Enums.GetResponseClass(attributeValue);
                     }
 
     				// Parses only inside GetRoomsResponse. The reply element is read from its
@@ -54,7 +57,7 @@ namespace Independentsoft.Exchange
     				{
                         if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                         {
-                            code = ConvertHelper.ToResponseCode(reader.ReadString());
+                            code = ResponseCodeMessages.ParseResponseCode(reader.ReadString());
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                         {
@@ -62,7 +65,7 @@ namespace Independentsoft.Exchange
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                         {
-                            descriptiveLink = reader.ReadString();
+                            descriptiveLinkKey = reader.ReadString();
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                         {

@@ -9,6 +9,10 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class GetRulesResponse : Response
     {
+        internal string suggestedValue;
+        internal string innerErrorInfo;
+        internal Independentsoft.Exchange.Autodiscover.ErrorCode errorCode;
+
         /// <summary>
         /// Stays false when the reply has no OutlookRuleBlobExists element or the element is empty.
         /// </summary>
@@ -59,7 +63,7 @@ namespace Independentsoft.Exchange
 
                         if (responseClass != null && responseClass.Length > 0)
                         {
-                            this.responseClass = Utility.ParseResponseClassType(responseClass);
+                            this.responseClass = Enums.GetResponseClass(responseClass);
                         }
 
                         // Walks the whole GetInboxRulesResponse subtree by hand and ends only on
@@ -72,11 +76,11 @@ namespace Independentsoft.Exchange
                                 responseCode = reader.ReadString();
                                 // The raw code text is kept in responseCode, but only the parsed
                                 // error code is stored.
-                                errorCode = Utility.ParseErrorCode(responseCode);
+                                errorCode = EnumConverter.ParseErrorCode(responseCode);
                             }
                             else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                             {
-                                errorMessage = reader.ReadString();
+                                message = reader.ReadString();
                             }
                             else if (reader.IsStartElement() && reader.LocalName == "InnerErrorInfo" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                             {

@@ -8,6 +8,10 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class GetSearchableMailboxesResponse : Response
     {
+        internal string suggestedValue;
+        internal string innerErrorInfo;
+        internal Independentsoft.Exchange.Autodiscover.ErrorCode errorCode;
+
         /// <summary>
         /// Starts empty and is only appended to, so a reply with no SearchableMailboxes element
         /// gives an empty list, not null.
@@ -40,7 +44,7 @@ namespace Independentsoft.Exchange
                     }
                     else if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                     {
-                        errorCode = Utility.ParseErrorCode(reader.ReadString());
+                        errorCode = EnumConverter.ParseErrorCode(reader.ReadString());
                     }
                     else if (reader.LocalName == "GetSearchableMailboxesResponse" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                     {
@@ -48,12 +52,12 @@ namespace Independentsoft.Exchange
 
                         if (responseClass != null && responseClass.Length > 0)
                         {
-                            this.responseClass = Utility.ParseResponseClassType(responseClass);
+                            this.responseClass = Enums.GetResponseClass(responseClass);
                         }
                     }
                     else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                     {
-                        errorMessage = reader.ReadString();
+                        message = reader.ReadString();
                     }
                     else if (reader.IsStartElement() && reader.LocalName == "InnerErrorInfo" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                     {

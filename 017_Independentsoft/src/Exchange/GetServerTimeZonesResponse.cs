@@ -8,6 +8,10 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class GetServerTimeZonesResponse : Response
     {
+        internal string suggestedValue;
+        internal string innerErrorInfo;
+        internal Independentsoft.Exchange.Autodiscover.ErrorCode errorCode;
+
         /// <summary>
         /// Starts empty and only grows, so a reply without TimeZoneDefinitions gives an empty list,
         /// not null.
@@ -46,7 +50,7 @@ namespace Independentsoft.Exchange
 
                         if (responseClass != null && responseClass.Length > 0)
                         {
-                            this.responseClass = Utility.ParseResponseClassType(responseClass);
+                            this.responseClass = Enums.GetResponseClass(responseClass);
                         }
 
                         // Walks this element by hand until its end tag, or stops right away when
@@ -59,11 +63,11 @@ namespace Independentsoft.Exchange
                                 responseCode = reader.ReadString();
                                 // The raw text is kept in responseCode, but only the parsed error
                                 // code is stored.
-                                errorCode = Utility.ParseErrorCode(responseCode);
+                                errorCode = EnumConverter.ParseErrorCode(responseCode);
                             }
                             else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                             {
-                                errorMessage = reader.ReadString();
+                                message = reader.ReadString();
                             }
                             else if (reader.IsStartElement() && reader.LocalName == "InnerErrorInfo" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                             {

@@ -9,6 +9,10 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class GetSharingFolderResponse : Response
     {
+        internal ResponseCode status;
+        internal string statusLine;
+        internal ResponseClass xmlns;
+
         /// <summary>
         /// Stays null when the reply carries no SharedFolderId element, for example an error reply.
         /// </summary>
@@ -51,7 +55,7 @@ namespace Independentsoft.Exchange
 
                     if (val != null && val.Length > 0)
                     {
-                        xmlns = ParseUtil.ParseResponseClass (val);
+                        xmlns = Enums.GetResponseClass (val);
                     }
 
                     // An empty MessageId has no children and no end tag, so entering the inner
@@ -73,7 +77,7 @@ namespace Independentsoft.Exchange
                         {
                             // The Description text is kept and also turned into the status code.
                             encoding = reader.ReadString ();
-                            status = ParseUtil.ParseResponseCode (encoding);
+                            status = EnumUtil.ParseResponseCode (encoding);
                             continue;
                         }
 
@@ -88,7 +92,7 @@ namespace Independentsoft.Exchange
                             // ReadInnerXml leaves the reader on the node after MessageXml, which
                             // may already be the MessageId end tag, so that case is checked here
                             // before the next Read skips it.
-                            messageXml = reader.ReadInnerXml ();
+                            xmlMessage = reader.ReadInnerXml ();
 
                             if (reader.LocalName == "MessageId" && reader.NamespaceURI == Constants.WebdavNamespace && reader.NodeType == XmlNodeType.EndElement)
                             {

@@ -10,6 +10,10 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class GetSharingMetadataResponse : Response
     {
+        internal ResponseCode status;
+        internal string statusLine;
+        internal ResponseClass xmlns;
+
         private IList<EncryptedSharedFolderData> folders = new List<EncryptedSharedFolderData>();
         private IList<InvalidRecipient> invalidRecipients = new List<InvalidRecipient>();
 
@@ -44,7 +48,7 @@ namespace Independentsoft.Exchange
                     // Only a non-empty attribute replaces the response class.
                     if (val != null && val.Length > 0)
                     {
-                        xmlns = ParseUtil.ParseResponseClass (val);
+                        xmlns = Enums.GetResponseClass (val);
                     }
 
                     // A self-closing MessageId has no end tag for the inner loop to stop on, so it
@@ -65,7 +69,7 @@ namespace Independentsoft.Exchange
                         if (reader.IsStartElement () && reader.LocalName == "Description" && reader.NamespaceURI == Constants.WebdavNamespace)
                         {
                             encoding = reader.ReadString ();
-                            status = ParseUtil.ParseResponseCode (encoding);
+                            status = EnumUtil.ParseResponseCode (encoding);
                             continue;
                         }
 
@@ -80,7 +84,7 @@ namespace Independentsoft.Exchange
                             // After ReadInnerXml the reader is already on the following node; if
                             // that is the MessageId end tag, the loop has to stop now, because the
                             // next Read would move past it.
-                            messageXml = reader.ReadInnerXml ();
+                            xmlMessage = reader.ReadInnerXml ();
 
                             if (reader.LocalName == "MessageId" && reader.NamespaceURI == Constants.WebdavNamespace && reader.NodeType == XmlNodeType.EndElement)
                             {

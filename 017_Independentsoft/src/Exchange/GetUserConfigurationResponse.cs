@@ -9,6 +9,10 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class GetUserConfigurationResponse : Response
     {
+        internal ResponseCode status;
+        internal string statusLine;
+        internal ResponseClass xmlns;
+
         /// <summary>
         /// Stays null unless the reply contains a UserConfiguration element.
         /// </summary>
@@ -43,7 +47,7 @@ namespace Independentsoft.Exchange
 
                     if (val != null && val.Length > 0)
                     {
-                        xmlns = ParseUtil.ParseResponseClass (val);
+                        xmlns = Enums.GetResponseClass (val);
                     }
 
                     // A self-closing MessageId has no children to read.
@@ -63,7 +67,7 @@ namespace Independentsoft.Exchange
                         if (reader.IsStartElement () && reader.LocalName == "Description" && reader.NamespaceURI == Constants.WebdavNamespace)
                         {
                             encoding = reader.ReadString ();
-                            status = ParseUtil.ParseResponseCode (encoding);
+                            status = EnumUtil.ParseResponseCode (encoding);
                             continue;
                         }
 
@@ -78,7 +82,7 @@ namespace Independentsoft.Exchange
                             // After ReadInnerXml the reader sits on the next node; if that is the
                             // MessageId end tag, the loop must stop here, because a further Read
                             // would skip it.
-                            messageXml = reader.ReadInnerXml ();
+                            xmlMessage = reader.ReadInnerXml ();
 
                             if (reader.LocalName == "MessageId" && reader.NamespaceURI == Constants.WebdavNamespace && reader.NodeType == XmlNodeType.EndElement)
                             {

@@ -52,24 +52,24 @@ namespace Independentsoft.Exchange
             // element overwrites the value read before it.
             while (reader.Read()) 
             {
-                if (reader.IsStartElement() && reader.LocalName == Property.SERVER_VERSION_INFO && reader.NamespaceURI == Namespace.MESSAGES) 
+                if (reader.IsStartElement() && reader.LocalName == "ServerVersionInfo" && reader.NamespaceURI == Namespace.MESSAGES) 
                 {
-                    serverVersion = new ServerVersionInfo(reader);
+                    serverVersionInfo = new ServerVersionInfo(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Tag.GET_USER_PHOTO_RESPONSE && reader.NamespaceURI == Namespace.TYPES)
                 {
-					string responseClassAttribute = reader.GetAttribute(Property.RESPONSE_CLASS);
+					string responseClassAttribute = reader.GetAttribute("ResponseClass");
 
 					// A missing or empty ResponseClass attribute keeps the response class that was
 					// already set.
 					if (responseClassAttribute != null && responseClassAttribute.Length > 0)
 					{
-						responseClass = ToResponseClass(responseClassAttribute);
+						responseClass = Enums.GetResponseClass(responseClassAttribute);
 					}
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Tag.MESSAGE_TEXT && reader.NamespaceURI == Namespace.TYPES) 
                 {
-                    messageText = reader.ReadString();
+                    message = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Tag.RESPONSE_CODE && reader.NamespaceURI == Namespace.TYPES) 
                 {
@@ -77,7 +77,7 @@ namespace Independentsoft.Exchange
 
 					if (readString != null)
 					{            
-						ResponseCode = ToResponseCode(readString);
+						responseCode = EnumUtil.ParseResponseCode(readString);
 					}       
 				}
 				else if (reader.IsStartElement() && reader.LocalName == Tag.DESCRIPTIVE_LINK_KEY && reader.NamespaceURI == Namespace.TYPES) 
@@ -86,7 +86,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == Tag.MESSAGE_XML && reader.NamespaceURI == Namespace.TYPES) 
 				{
-					messageXml = reader.ReadInnerXml();
+					xmlMessage = reader.ReadInnerXml();
 				}
 				else if (reader.IsStartElement() && reader.LocalName == Tag.HAS_CHANGED && reader.NamespaceURI == Namespace.TYPES) 
 				{

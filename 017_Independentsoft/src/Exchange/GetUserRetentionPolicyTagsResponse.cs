@@ -41,28 +41,28 @@ namespace Independentsoft.Exchange
             
             while (reader.Read()) 
             {
-                if (reader.IsStartElement() && reader.LocalName == Property.SERVER_VERSION_INFO && reader.NamespaceURI == Namespace.MESSAGES) 
+                if (reader.IsStartElement() && reader.LocalName == "ServerVersionInfo" && reader.NamespaceURI == Namespace.MESSAGES) 
                 {
-                    serverVersion = new ServerVersionInfo(reader);
+                    serverVersionInfo = new ServerVersionInfo(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Tag.GET_USER_RETENTION_POLICY_TAGS_RESPONSE && reader.NamespaceURI == Namespace.TYPES) 
                 {
-                    string responseClassAttribute = reader.GetAttribute(Property.RESPONSE_CLASS);
+                    string responseClassAttribute = reader.GetAttribute("ResponseClass");
 
                     if (responseClassAttribute != null && responseClassAttribute.Length > 0)
                     {
-                        responseClass = ToResponseClass(responseClassAttribute);
+                        responseClass = Enums.GetResponseClass(responseClassAttribute);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Tag.RESPONSE_CODE && reader.NamespaceURI == Namespace.TYPES)
                 {
                     // Unlike the photo response, the code text goes to ToResponseCode with no null
                     // or empty check first.
-                    ResponseCode = ToResponseCode(reader.ReadString());
+                    responseCode = EnumUtil.ParseResponseCode(reader.ReadString());
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Tag.MESSAGE_TEXT && reader.NamespaceURI == Namespace.TYPES) 
                 {
-                    messageText = reader.ReadString();
+                    message = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Tag.DESCRIPTIVE_LINK_KEY && reader.NamespaceURI == Namespace.TYPES) 
                 {
@@ -70,7 +70,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Tag.MESSAGE_XML && reader.NamespaceURI == Namespace.TYPES) 
                 {
-                    messageXml = reader.ReadInnerXml();
+                    xmlMessage = reader.ReadInnerXml();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Tag.RESPONSES && reader.NamespaceURI == Namespace.TYPES) 
                 {
@@ -80,7 +80,7 @@ namespace Independentsoft.Exchange
                     {
                         // The RetentionPolicyTag constructor is given the reader at the tag's
                         // start element and moves it forward as it reads.
-                        if (reader.IsStartElement() && reader.LocalName == Property.RETENTION_POLICY_TAG && reader.NamespaceURI == Namespace.MESSAGES) 
+                        if (reader.IsStartElement() && reader.LocalName == "RetentionPolicyTag" && reader.NamespaceURI == Namespace.MESSAGES) 
                         {
 							RetentionPolicyTag retentionPolicyTag = new RetentionPolicyTag(reader);
 							retentionPolicyTags.Add(retentionPolicyTag);

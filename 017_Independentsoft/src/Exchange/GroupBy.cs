@@ -69,7 +69,7 @@ namespace Independentsoft.Exchange
 			// The direction is written before the property, as in "GROUP BY " + direction + " " +
 			// path. When neither PropertyPath nor AggregateOn is set, the result is just the
 			// keyword, the direction, a space, and CRLF.
-			string str = "GROUP BY " + EnumUtil.SortDirectionToString(order) + " ";
+			string str = "GROUP BY " + Enumeration.CreateSortDirectionType(order) + " ";
 
             if (propertyPath != null)
 			{

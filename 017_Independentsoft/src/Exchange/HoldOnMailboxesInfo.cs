@@ -32,7 +32,7 @@ namespace Independentsoft.Exchange
 	        {
                 if (reader.IsStartElement() && reader.LocalName == "ServerVersionInfo" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
-                    serverVersion = new ServerVersionInfo(reader);
+                    serverVersionInfo = new ServerVersionInfo(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == responseElementName && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                 {
@@ -40,13 +40,13 @@ namespace Independentsoft.Exchange
 
                     if (result != null && result.Length > 0)
                     {
-                        responseClass = ResponseClassUtil.Parse(result);
+                        responseClass = Enums.GetResponseClass(result);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                 {
                     String result = reader.ReadString();
-                    responseCode = ResponseCodeUtil.Parse(result);
+                    responseCode = ResponseCodeMessages.ParseResponseCode(result);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                 {
@@ -60,7 +60,7 @@ namespace Independentsoft.Exchange
                 {
                     // ReadInnerXml keeps the markup of the detail block as a raw string instead of
                     // parsing it.
-                    messageXml = reader.ReadInnerXml();
+                    xmlMessage = reader.ReadInnerXml();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "MailboxHoldResult" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                 {

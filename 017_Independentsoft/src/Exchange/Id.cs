@@ -264,7 +264,7 @@ namespace Independentsoft.Exchange
         /// </summary>
         public override string ToString()
         {
-            string rule = "<m:AggregateOn Aggregate=\"" + Utility.AggregateToString(aggregate) + "\">";
+            string rule = "<m:AggregateOn Aggregate=\"" + global::o.GetAggregate(aggregate) + "\">";
 
             if (propertyPath != null)
             {
@@ -348,7 +348,7 @@ namespace Independentsoft.Exchange
             // A missing or empty Format attribute leaves the default EntryId.
             if(format != null && format.Length > 0)
             {
-                this.format = Utility.StringToIdFormat(format); 
+                this.format = EnumConverter.ParseIdFormat(format); 
             }            
 
             while (true)
@@ -377,16 +377,16 @@ namespace Independentsoft.Exchange
         {
             string result = "";
             
-            string xml = "Format=\"" + Utility.IdToString(format) + "\"";           
+            string xml = "Format=\"" + EnumConverter.IdFormatToString(format) + "\"";           
             
             if (id != null)
             {
-                xml += " Id=\"" + Utility.Encode(id) + "\"";
+                xml += " Id=\"" + Util.EscapeXml(id) + "\"";
             }
             
             if (mailbox != null)
             {
-                xml += " Mailbox=\"" + Utility.Encode(mailbox) + "\"";
+                xml += " Mailbox=\"" + Util.EscapeXml(mailbox) + "\"";
             }
 
             result += "<t:AlternateId " + xml + " />";
@@ -469,11 +469,11 @@ namespace Independentsoft.Exchange
         {
             string result = "";
             
-            string xml = "Format=\"" + Utility.IdToString(format) + "\"";           
+            string xml = "Format=\"" + EnumConverter.IdFormatToString(format) + "\"";           
             
             if (folderId != null)
             {
-                xml += " FolderId=\"" + Utility.Encode(folderId) + "\"";
+                xml += " FolderId=\"" + Util.EscapeXml(folderId) + "\"";
             }
             
             result += "<t:AlternatePublicFolderId " + xml + " />";
@@ -530,16 +530,16 @@ namespace Independentsoft.Exchange
         {
             string result = "";
             
-            string xml = "Format=\"" + Utility.IdToString(format) + "\"";           
+            string xml = "Format=\"" + EnumConverter.IdFormatToString(format) + "\"";           
             
             if (folderId != null)
             {
-                xml += " FolderId=\"" + Utility.Encode(folderId) + "\"";
+                xml += " FolderId=\"" + Util.EscapeXml(folderId) + "\"";
             }
 
             if (itemId != null)
             {
-                xml += " ItemId=\"" + Utility.Encode(itemId) + "\"";
+                xml += " ItemId=\"" + Util.EscapeXml(itemId) + "\"";
             }
 
             result += "<t:AlternatePublicFolderItemId " + xml + " />";
@@ -642,7 +642,7 @@ namespace Independentsoft.Exchange
                 {
                     path1 = propertyPath.ToString();
                     // The constant is encoded before it is placed inside the Value attribute.
-                    path2 = "<t:FieldURIOrConstant><t:Constant Value=\"" + Utility.Encode(value) + "\" /></t:FieldURIOrConstant>";
+                    path2 = "<t:FieldURIOrConstant><t:Constant Value=\"" + Util.EscapeXml(value) + "\" /></t:FieldURIOrConstant>";
                 }
             }
         }

@@ -39,22 +39,22 @@ namespace Independentsoft.Exchange
             {
                 // Values are escaped before concatenation so quotes or angle brackets in them
                 // cannot break the attribute.
-                xml += " PrincipalName=\"" + Utility.EncodeXmlValue(principalName) + "\"";
+                xml += " PrincipalName=\"" + Util.EscapeXml(principalName) + "\"";
             }
 
             if (sid != null)
             {
-                xml += " SID=\"" + Utility.EncodeXmlValue(sid) + "\"";
+                xml += " SID=\"" + Util.EscapeXml(sid) + "\"";
             }
 
             if (primarySmtpAddress != null)
             {
-                xml += " PrimarySmtpAddress=\"" + Utility.EncodeXmlValue(primarySmtpAddress) + "\"";
+                xml += " PrimarySmtpAddress=\"" + Util.EscapeXml(primarySmtpAddress) + "\"";
             }
 
             if (smtpAddress != null)
             {
-                xml += " SmtpAddress=\"" + Utility.EncodeXmlValue(smtpAddress) + "\"";
+                xml += " SmtpAddress=\"" + Util.EscapeXml(smtpAddress) + "\"";
             }
 
             xml += "/>";

@@ -28,7 +28,7 @@ namespace Independentsoft.Exchange
 
             if(result != null && result.Length > 0)
             {
-                responseClass = ResponseClassUtil.Parse(result);
+                responseClass = Enums.GetResponseClass(result);
             }
 
 		    do 
@@ -36,7 +36,7 @@ namespace Independentsoft.Exchange
                 if(reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                 {
                     result = reader.ReadString();
-                    responseCode = ResponseCodeUtil.Parse(result);
+                    responseCode = ResponseCodeMessages.ParseResponseCode(result);
                 }
                 else if(reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages") 
 			    {
@@ -48,7 +48,7 @@ namespace Independentsoft.Exchange
 			    }
                 else if(reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages") 
 			    {
-				    messageXml = reader.ReadInnerXml();
+				    xmlMessage = reader.ReadInnerXml();
 			    }
                 else if(reader.IsStartElement() && reader.LocalName == "ImGroup" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                 {

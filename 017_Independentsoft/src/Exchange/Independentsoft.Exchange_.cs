@@ -37,7 +37,7 @@ namespace Independentsoft.Exchange
                 if ( reader.IsStartElement() && reader.LocalName == "StartDate" && reader.NamespaceURI == Constants.TypesNamespace )
                 {
                     val            = reader.ReadString();
-                    this.startDate = val.ToDate();
+                    this.startDate = Util.ParseDateTime(val);
                 }
                 else if ( reader.IsStartElement() && reader.LocalName == "NumberOfOccurrences" && reader.NamespaceURI == Constants.TypesNamespace )
                 {
@@ -313,17 +313,17 @@ namespace Independentsoft.Exchange
                 else if ( reader.IsStartElement() && reader.LocalName == "Start" && reader.NamespaceURI == Constants.TypesNamespace )
                 {
                     val       = reader.ReadString();
-                    this.startTime = val.ToDate();
+                    this.startTime = Util.ParseDateTime(val);
                 }
                 else if ( reader.IsStartElement() && reader.LocalName == "End" && reader.NamespaceURI == Constants.TypesNamespace )
                 {
                     val       = reader.ReadString();
-                    this.endTime = val.ToDate();
+                    this.endTime = Util.ParseDateTime(val);
                 }
                 else if ( reader.IsStartElement() && reader.LocalName == "OriginalStart" && reader.NamespaceURI == Constants.TypesNamespace )
                 {
                     val = reader.ReadString();
-                    this.originalStartTime = val.ToDate();
+                    this.originalStartTime = Util.ParseDateTime(val);
                 }
 
                 // The stop tag comes from the caller, so one parser serves every element name that
@@ -480,7 +480,7 @@ namespace Independentsoft.Exchange
         /// <summary>
         /// Always writes a self-closing element and leaves out any attribute whose value is unset.
         /// </summary>
-        internal override string AttachementToString()
+        internal override string GetItemString()
         {
             string attachement = "";
 

@@ -49,7 +49,7 @@ namespace Independentsoft.Exchange
 					// converted.
 					if (stringValue != null && stringValue.Length > 0)
 					{
-						responseCode = EnumUtil.StringToInvalidRecipientResponseCode(stringValue);
+						responseCode = EnumConverter.ParseInvalidRecipientResponseCode(stringValue);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")

@@ -41,7 +41,7 @@ namespace Independentsoft.Exchange
 					// enum conversion.
 					if (stringValue != null && stringValue.Length > 0)
 					{
-						busyType = EnumUtil.StringToLegacyFreeBusy(stringValue);
+						busyType = EnumConverter.ParseLegacyFreeBusy(stringValue);
 					}
 				}
 

@@ -67,7 +67,7 @@ namespace Independentsoft.Exchange
 			{
 				propertyPathLeft = propertyPath.ToString();
 				// The value is escaped before it goes inside the quoted Value attribute.
-				propertyPathRight = "<Constant Value=\"" + Util.EncodeEscapeCharacters(value) + "\"/>";
+				propertyPathRight = "<Constant Value=\"" + Util.EscapeXml(value) + "\"/>";
 			}
 		}
 

@@ -5,6 +5,8 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class IndexedPageView : PageView
     {
+        internal int any;
+
         private int offset;
         private IndexBasePoint basePoint;
 
@@ -70,7 +72,7 @@ namespace Independentsoft.Exchange
                 xml += " Offset=\"" + offset + "\"";
             }
 
-            xml += " BasePoint=\"" + Utility.IndexBasePointToString(basePoint) + "\" />";
+            xml += " BasePoint=\"" + global::o.GetIndexBasePoint(basePoint) + "\" />";
 
             return xml;
         }

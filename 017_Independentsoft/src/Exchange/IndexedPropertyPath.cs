@@ -37,7 +37,7 @@ namespace Independentsoft.Exchange
         /// <returns>Returns a string representation of the IndexedPropertyPath object in the form <t:IndexedExtendedProperty URI="?" Index="?"/>.</returns>
         public override string ToString()
         {
-            return "<t:IndexedExtendedProperty URI=\"" + Utility.IndexedPropertyPathUriToString(uri) + "\" Index=\"" + index + "\" />";
+            return "<t:IndexedExtendedProperty URI=\"" + global::EnumUtil.IndexedPropertyPathUriToString(uri) + "\" Index=\"" + index + "\" />";
         }
 
         /// <summary>

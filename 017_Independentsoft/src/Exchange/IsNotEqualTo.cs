@@ -65,7 +65,7 @@ namespace Independentsoft.Exchange
                 name = propertyPath.ToString();
                 // The value is XML-encoded and wrapped as a constant, so quotes or angle brackets
                 // in user text cannot break the attribute.
-                val = "<t:Constant Value=\"" + Utils.EncodeXml(value) + "\"/>";
+                val = "<t:Constant Value=\"" + Util.EscapeXml(value) + "\"/>";
             }
         }
 

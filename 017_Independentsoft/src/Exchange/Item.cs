@@ -231,11 +231,11 @@ namespace Independentsoft.Exchange
                         writer.Write(0x414C454D); //Specifies comp data is not compressed
 
                         //32 bits Specifies CRC32 of comp data
-                        CRC32 crc = new CRC32();
+                        w crc = new w();
                         // The checksum covers only the data bytes, not the header fields written
                         // before it.
-                        crc.Update(value, 0, value.Length);
-                        writer.Write(crc.Value); 
+                        crc.eaz(value, 0, value.Length);
+                        writer.Write(crc.hln); 
 
                         //Specifies un-comp data
                         writer.Write(value); 
@@ -833,7 +833,7 @@ namespace Independentsoft.Exchange
 
                         if (theSensitivity != null && theSensitivity.Length > 0)
                         {
-                            sensitivity = EnumUtil.ParseSensitivity(theSensitivity);
+                            sensitivity = EnumConverter.ParseSensitivity(theSensitivity);
                         }
                     }
                     else if (reader.LocalName == "Body" && reader.NamespaceURI == Namespaces.Types)
@@ -912,7 +912,7 @@ namespace Independentsoft.Exchange
 
                         if (theImportance != null && theImportance.Length > 0)
                         {
-                            importance = EnumUtil.ParseImportance(theImportance);
+                            importance = EnumConverter.ParseImportance(theImportance);
                         }
                     }
                     else if (reader.LocalName == "DateTimeCreated" && reader.NamespaceURI == Namespaces.Types)
@@ -1033,7 +1033,7 @@ namespace Independentsoft.Exchange
 
                         if (predictedMessageAction != null && predictedMessageAction.Length > 0)
                         {
-                            nextPredictedAction = EnumUtil.ParsePredictedMessageAction(predictedMessageAction);
+                            nextPredictedAction = global::EnumUtil.ParsePredictedMessageAction(predictedMessageAction);
                         }
                     }
                     else if (reader.LocalName == "GroupingAction" && reader.NamespaceURI == Namespaces.Types)
@@ -1042,7 +1042,7 @@ namespace Independentsoft.Exchange
 
                         if (predictedMessageAction != null && predictedMessageAction.Length > 0)
                         {
-                            groupingAction = EnumUtil.ParsePredictedMessageAction(predictedMessageAction);
+                            groupingAction = global::EnumUtil.ParsePredictedMessageAction(predictedMessageAction);
                         }
                     }
                     else if (reader.LocalName == "BlockStatus" && reader.NamespaceURI == Namespaces.Types)
@@ -1073,7 +1073,7 @@ namespace Independentsoft.Exchange
 
                         if (text != null && text.Length > 0)
                         {
-                            this.iconIndex = EnumUtil.ParseIconIndex(text);
+                            this.iconIndex = o.ParseIconIndex(text);
                         }
                     }
                     else if (reader.LocalName == "EntityExtractionResult" && reader.NamespaceURI == Namespaces.Types)
@@ -1315,18 +1315,18 @@ namespace Independentsoft.Exchange
 
             if (itemClass != null)
             {
-                theXmlText += "<t:ItemClass>" + Util.EncodeEscapeCharacters(itemClass) + "</t:ItemClass>";
+                theXmlText += "<t:ItemClass>" + Util.EscapeXml(itemClass) + "</t:ItemClass>";
             }
             
             if (subject != null)
             {
-                theXmlText += "<t:Subject>" + Util.EncodeEscapeCharacters(subject) + "</t:Subject>";
+                theXmlText += "<t:Subject>" + Util.EscapeXml(subject) + "</t:Subject>";
             } 
 
             // None means "not set", so the element is left out instead of being sent as a value.
             if (sensitivity != Sensitivity.None)
             {
-                theXmlText += "<t:Sensitivity>" + EnumUtil.SensitivityToString(sensitivity) + "</t:Sensitivity>";
+                theXmlText += "<t:Sensitivity>" + EnumConverter.FormatSensitivity(sensitivity) + "</t:Sensitivity>";
             }
 
             if (body != null)
@@ -1344,7 +1344,7 @@ namespace Independentsoft.Exchange
                 {
                     if (categories[i] != null)
                     {
-                        theXmlText += "<t:String>" + Util.EncodeEscapeCharacters(categories[i]) + "</t:String>";
+                        theXmlText += "<t:String>" + Util.EscapeXml(categories[i]) + "</t:String>";
                     }
                 }
                 theXmlText += "</t:Categories>";
@@ -1352,7 +1352,7 @@ namespace Independentsoft.Exchange
 
             if (importance != Importance.None)
             {
-                theXmlText += "<t:Importance>" + EnumUtil.ImportanceToString(importance) + "</t:Importance>";
+                theXmlText += "<t:Importance>" + EnumConverter.FormatImportance(importance) + "</t:Importance>";
             }
 
             // The display name and the comment are not schema elements. Each is sent as a MAPI

@@ -9,6 +9,8 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class ItemAttachment : Attachment
     {
+        internal AttachmentId attachmentId;
+
         private Item item;
 
         /// <summary>
@@ -109,7 +111,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "LastModifiedTime" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
-                    lastModifiedTime = Utils.ParseDate(reader.ReadString());
+                    lastModifiedTime = Util.ParseDateTime(reader.ReadString());
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "IsInline" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
@@ -215,22 +217,22 @@ namespace Independentsoft.Exchange
 
 			if (name != null)
 			{
-				xml += "<t:Name>" + Utils.EncodeXml(name) + "</t:Name>";
+				xml += "<t:Name>" + Util.EscapeXml(name) + "</t:Name>";
 			}
 
 			if (contentType != null)
 			{
-				xml += "<t:ContentType>" + Utils.EncodeXml(contentType) + "</t:ContentType>";
+				xml += "<t:ContentType>" + Util.EscapeXml(contentType) + "</t:ContentType>";
 			}
 
 			if (contentId != null)
 			{
-				xml += "<t:ContentId>" + Utils.EncodeXml(contentId) + "</t:ContentId>";
+				xml += "<t:ContentId>" + Util.EscapeXml(contentId) + "</t:ContentId>";
 			}
 
 			if (contentLocation != null)
 			{
-				xml += "<t:ContentLocation>" + Utils.EncodeXml(contentLocation) + "</t:ContentLocation>";
+				xml += "<t:ContentLocation>" + Util.EscapeXml(contentLocation) + "</t:ContentLocation>";
 			}
 
 			// The embedded item writes its own element; with no item the attachment carries only

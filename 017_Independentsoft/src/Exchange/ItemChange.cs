@@ -206,7 +206,7 @@ namespace Independentsoft.Exchange
                     if (this.propertiesToAppend[i] != null && this.propertiesToAppend[i].PropertyPath != null && (this.propertiesToAppend[i].Value != null || this.propertiesToAppend[i].Values.Count > 0))
                     {
                         itemChangeString += @"<exchange:Append>";
-                        itemChangeString += this.propertiesToAppend[i].GetValue();
+                        itemChangeString += this.propertiesToAppend[i].ToString();
                         itemChangeString += @"</exchange:Append>";
                     }
                 }
@@ -221,7 +221,7 @@ namespace Independentsoft.Exchange
                     if (this.propertiesToSet[i] != null && this.propertiesToSet[i].PropertyPath != null && (this.propertiesToSet[i].Value != null || this.propertiesToSet[i].Values.Count > 0))
                     {
                         itemChangeString += @"<exchange:Set>";
-                        itemChangeString += this.propertiesToSet[i].GetValue();
+                        itemChangeString += this.propertiesToSet[i].ToString();
                         itemChangeString += @"</exchange:Set>";
                     }
                 }

@@ -36,7 +36,7 @@ namespace Independentsoft.Exchange
 
 		    if (responseClassValue != null && responseClassValue.Length > 0)
 		    {
-			    responseClass = EnumUtil.ParseResponseClass(responseClassValue);
+			    responseClass = Enums.GetResponseClass(responseClassValue);
 		    }
 
 			    while (true)
@@ -60,7 +60,7 @@ namespace Independentsoft.Exchange
 					else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 					{
 						// Keeps the element's inner markup as a raw string rather than parsing it.
-						messageXml = reader.ReadInnerXml();
+						xmlMessage = reader.ReadInnerXml();
 					}
 					else if (reader.IsStartElement() && reader.LocalName == "Items" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 					{

@@ -141,7 +141,7 @@ namespace Independentsoft.Exchange
 			// through Writer.FormatXml before insertion.
 			if (inlineImageUrlTemplate != null)
 			{
-				outerXml = outerXml + "<t:InlineImageUrlTemplate>" + Writer.FormatXml(inlineImageUrlTemplate) + "</t:InlineImageUrlTemplate>";
+				outerXml = outerXml + "<t:InlineImageUrlTemplate>" + Util.EscapeXml(inlineImageUrlTemplate) + "</t:InlineImageUrlTemplate>";
 			}
 
 			if (blockExternalImages)

@@ -9,6 +9,21 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class Journal : Item
 	{
+		internal System.Collections.Generic.IList<Property> allProperties = new System.Collections.Generic.List<Property>();
+		internal ItemId recurrenceId;
+		internal Recurrence recurrence;
+
+		internal System.DateTime commonEndTime;
+		internal System.DateTime commonStartTime;
+		internal bool isPrivate;
+		internal IList<string> contacts;
+		internal IList<string> companies;
+		internal int duration;
+		internal string typeDescription;
+		internal string type;
+		internal System.DateTime endTime;
+		internal System.DateTime startTime;
+
 		public Journal()
 		{
             this.ItemClass = "IPM.Activity";
@@ -34,36 +49,19 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		internal Journal(Item item)
 		{
-            allProperties = item.allProperties;
             mimeContent = item.mimeContent;
-			internetMessageHeaders = item.internetMessageHeaders;
 			subject = item.subject;
 			reminderDueBy = item.reminderDueBy;
 			reminderIsSet = item.reminderIsSet;
 			reminderMinutesBeforeStart = item.reminderMinutesBeforeStart;
 			itemClass = item.itemClass;
-			lastModifiedName = item.lastModifiedName;
+			lastModifierName = item.lastModifierName;
 			lastModifiedTime = item.lastModifiedTime;
-			responseType = item.responseType;
 			sensitivity = item.sensitivity;
 			categories = item.categories;
 			importance = item.importance;
-			isDraft = item.isDraft;
-			isSubmitted = item.isSubmitted;
-			isUnmodified = item.isUnmodified;
 			isAssociated = item.isAssociated;
-			isRead = item.isRead;
 			body = item.body;
-			startTime = item.startTime;
-			endTime = item.endTime;
-			type = item.type;
-			typeDescription = item.typeDescription;
-			duration = item.duration;
-			companies = item.companies;
-			contacts = item.contacts;
-			isPrivate = item.isPrivate;
-			commonStartTime = item.commonStartTime;
-			commonEndTime = item.commonEndTime;
             comment = item.comment;
         }
 
@@ -72,7 +70,7 @@ namespace Independentsoft.Exchange
         /// properties, then recurrence and ReminderDueBy, and the order of the appended elements is
         /// kept as written.
         /// </summary>
-        internal override string ToRawString()
+        internal override string ToXml()
         {
             string outerXml = "<t:Message>";
             if (mimeContent != null)
@@ -82,12 +80,12 @@ namespace Independentsoft.Exchange
 
             if (itemClass != null)
             {
-                outerXml = outerXml + "<t:ItemClass>" + Writer.FormatXml(itemClass) + "</t:ItemClass>";
+                outerXml = outerXml + "<t:ItemClass>" + Util.EscapeXml(itemClass) + "</t:ItemClass>";
             }
 
             if (subject != null)
             {
-                outerXml = outerXml + "<t:Subject>" + Writer.FormatXml(subject) + "</t:Subject>";
+                outerXml = outerXml + "<t:Subject>" + Util.EscapeXml(subject) + "</t:Subject>";
             }
 
             if (sensitivity != Sensitivity.None)
@@ -107,7 +105,7 @@ namespace Independentsoft.Exchange
                 {
                     if (categories[i] != null)
                     {
-                        outerXml = outerXml + "<t:String>" + Writer.FormatXml(categories[i]) + "</t:String>";
+                        outerXml = outerXml + "<t:String>" + Util.EscapeXml(categories[i]) + "</t:String>";
                     }
                 }
                 outerXml += "</t:Categories>";
@@ -150,13 +148,13 @@ namespace Independentsoft.Exchange
             {
                 // Type and TypeDescription are escaped here before being handed to
                 // ExtendedProperty, unlike the subject and comment.
-                ExtendedProperty categoryProperty = new ExtendedProperty(JournalPropertyPath.Type, Writer.FormatXml(type));
+                ExtendedProperty categoryProperty = new ExtendedProperty(JournalPropertyPath.Type, Util.EscapeXml(type));
                 outerXml += categoryProperty.ToString();
             }
 
             if (typeDescription != null)
             {
-                ExtendedProperty categoryProperty = new ExtendedProperty(JournalPropertyPath.TypeDescription, Writer.FormatXml(typeDescription));
+                ExtendedProperty categoryProperty = new ExtendedProperty(JournalPropertyPath.TypeDescription, Util.EscapeXml(typeDescription));
                 outerXml += categoryProperty.ToString();
             }
 
@@ -209,12 +207,12 @@ namespace Independentsoft.Exchange
 
             if (recurrence != null)
             {
-                outerXml += recurrence.ToXml();
+                outerXml += recurrence.ToString();
             }
 
             if (recurrenceId != null)
             {
-                outerXml += recurrenceId.ToXml("ReferenceItemId");
+                outerXml += recurrenceId.GetItemString("ReferenceItemId");
             }
 
             if (reminderDueBy.CompareTo(DateTime.MinValue) > 0)

@@ -52,7 +52,7 @@ namespace Independentsoft.Exchange
 					// An empty PendingMailTips element leaves the default enum value in place.
 					if(type != null && type.Length > 0)
 					{
-						pendingMailTips = Enums.ParseMailTipType(type);
+						pendingMailTips = EnumUtil.ParseMailTipType(type);
 					}
 				}
 				else if(reader.IsStartElement() && reader.LocalName == Constants.OutOfOffice && reader.NamespaceURI == Constants.Types)

@@ -30,7 +30,7 @@ namespace Independentsoft.Exchange
             // A missing or empty ResponseClass attribute leaves responseClass at its default.
             if (xmlResponseClass != null && xmlResponseClass.Length > 0)
             {
-                responseClass = EnumUtil.ParseResponseClass(xmlResponseClass);
+                responseClass = Enums.GetResponseClass(xmlResponseClass);
             }
 
             // Walks the reader node by node until this response's own element closes; children are
@@ -39,7 +39,7 @@ namespace Independentsoft.Exchange
             {
                 if (reader.IsStartElement() && reader.LocalName == EwsConst.MessageText && reader.NamespaceURI == EwsConst.MessageUri)
                 {
-                    messageText = (reader.ReadString());
+                    message = (reader.ReadString());
                 }
                 else if (reader.IsStartElement() && reader.LocalName == EwsConst.ResponseCode && reader.NamespaceURI == EwsConst.MessageUri)
                 {
@@ -52,7 +52,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == EwsConst.MessageXml && reader.NamespaceURI == EwsConst.MessageUri)
                 {
-                    messageXml = (reader.ReadInnerXml());
+                    xmlMessage = (reader.ReadInnerXml());
                 }
                 else if (reader.IsStartElement() && reader.LocalName == EwsConst.MailTips && reader.NamespaceURI == EwsConst.MessageUri)
                 {

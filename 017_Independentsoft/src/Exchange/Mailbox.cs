@@ -92,7 +92,7 @@ namespace Independentsoft.Exchange
 					// enum parser.
 					if (val != null && val.Length > 0)
 					{
-						type = MailboxTypeExtension.Parse(val);
+						type = Enumeration.ParseMailboxType(val);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ItemId" && reader.NamespaceURI == Namespace.T)
@@ -151,12 +151,12 @@ namespace Independentsoft.Exchange
 
 			if (type != MailboxType.None)
 			{
-				xml = xml + "<t:MailboxType>" + type.ToXmlString() + "</t:MailboxType>";
+				xml = xml + "<t:MailboxType>" + type.ToString() + "</t:MailboxType>";
 			}
 
 			if (itemId != null)
 			{
-				xml += itemId.ToXml();
+				xml += itemId.GetItemString();
 			}
 
 			if (originalDisplayName != null)

@@ -59,12 +59,12 @@ namespace Independentsoft.Exchange
 
 			if (emailAddress != null)
 			{
-				xml += emailAddress.ToXml("Email");
+				xml += emailAddress.ToXmlElement("Email");
 			}
 
 			// AttendeeType is always written. When it was never set, it carries the enum's default
 			// value.
-			xml = xml + "<t:AttendeeType>" + attendeeType.ToXmlString() + "</t:AttendeeType>";
+			xml = xml + "<t:AttendeeType>" + global::o.FormatMeetingAttendeeType(attendeeType) + "</t:AttendeeType>";
 
 			// The element is written only when the value is true. False is expressed by leaving it
 			// out.

@@ -64,7 +64,7 @@ namespace Independentsoft.Exchange
                     // set before.
                     if (searchScopeString != null && searchScopeString.Length > 0)
                     {
-                        searchScope = EnumUtil.ParseMailboxSearchScope(searchScopeString);
+                        searchScope = global::EnumUtil.ParseMailboxSearchLocation(searchScopeString);
                     }
                 }
 
@@ -92,7 +92,7 @@ namespace Independentsoft.Exchange
 
             // The enum value is written without escaping, so the converted string must not need
             // it.
-            builder.Append("<t:SearchScope>" + EnumUtil.ConvertMailboxSearchScopeToString(searchScope) + "</t:SearchScope>");
+            builder.Append("<t:SearchScope>" + global::EnumUtil.MailboxSearchLocationToString(searchScope) + "</t:SearchScope>");
 
             builder.Append("</m:MailboxSearchScope>");
 

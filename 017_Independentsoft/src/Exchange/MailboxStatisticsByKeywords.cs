@@ -115,7 +115,7 @@ namespace Independentsoft.Exchange
                 for (int i = 0; i < messageTypes.Count; i++)
                 {
                     // Item kinds go through the enum converter, which is not escaped.
-                    xml = xml + "<tns:MessageType>" + EnumUtil.ConvertSearchItemKindToString(messageTypes[i]) + "</tns:MessageType>";
+                    xml = xml + "<tns:MessageType>" + EnumUtil.ToString(messageTypes[i]) + "</tns:MessageType>";
                 }
 
                 xml += "</tns:MessageTypes>";

@@ -22,30 +22,30 @@ namespace Independentsoft.Exchange
             string responseClassValue = reader.GetAttribute("ResponseClass");
 
             if (responseClassValue != null && responseClassValue.Length > 0)
-                responseClass = EnumUtil.ParseResponseClass(responseClassValue);
+                responseClass = Enums.GetResponseClass(responseClassValue);
 
             while (true)
             {
                 // Each branch reads at most one element per pass; ReadString and ReadInnerXml move
                 // the reader forward themselves.
-                if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == Message.messageNamespace)
+                if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
-                    messageText = reader.ReadString();
+                    message = reader.ReadString();
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == Message.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     responseCodeValue = reader.ReadString();
                     responseCode = EnumUtil.ParseResponseCode(responseCodeValue);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == Message.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     descriptiveLinkKey = reader.ReadString();
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == Message.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
-                    messageXml = reader.ReadInnerXml();
+                    xmlMessage = reader.ReadInnerXml();
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "MovedItemId" && reader.NamespaceURI == Message.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == "MovedItemId" && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     // Both attributes may be absent, leaving id or changeKey null; a later
                     // MovedItemId element replaces the earlier one.
@@ -57,7 +57,7 @@ namespace Independentsoft.Exchange
                 // The loop ends only on this element's own end tag or, if it is self-closing, on
                 // its start tag; the start-tag check runs before any Read, so the reader must be
                 // positioned on MarkAsJunkResponseMessage when Parse is called.
-                if (reader.LocalName == "MarkAsJunkResponseMessage" && reader.NamespaceURI == Message.messageNamespace)
+                if (reader.LocalName == "MarkAsJunkResponseMessage" && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     if (reader.NodeType == XmlNodeType.EndElement)
                         break;

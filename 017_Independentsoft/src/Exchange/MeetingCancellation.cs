@@ -6,6 +6,10 @@ namespace Independentsoft.Exchange
 {
     public class MeetingCancellation : MeetingMessage
     {
+        internal System.DateTime reminderNextTime;
+        internal string displayBcc;
+        internal string locationUrl;
+        internal bool isOnlineMeeting;
         /// <summary>
         /// Blocks public parameterless construction, so instances come only from the internal
         /// reader constructor.
@@ -37,11 +41,11 @@ namespace Independentsoft.Exchange
                 if (reader.IsStartElement() && reader.LocalName == "Id" && reader.NamespaceURI == Namespace.Types)
                 {
                     // The element name is passed so the id parser knows which closing tag ends it.
-                    Id = new ItemId(reader, "Id");
+                    itemId = new ItemId(reader, "Id");
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ParentFolderId" && reader.NamespaceURI == Namespace.Types)
                 {
-                    ParentFolderId = new FolderId(reader, "ParentFolderId");
+                    parentFolderId = new FolderId(reader, "ParentFolderId");
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ItemClass" && reader.NamespaceURI == Namespace.Types)
                 {
@@ -65,7 +69,7 @@ namespace Independentsoft.Exchange
                     // keeps the current value instead of passing empty text to the parser.
                     if (value != null && value.Length > 0)
                     {
-                        DateTimeReceived = Util.ParseDateTime(value);
+                        dateTimeReceived = Util.ParseDateTime(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Body" && reader.NamespaceURI == Namespace.Types)
@@ -112,7 +116,7 @@ namespace Independentsoft.Exchange
                     if (value != null && value.Length > 0)
                     {
                         // int.Parse uses the current culture's number format.
-                        Size = int.Parse(value);
+                        size = int.Parse(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(27725) && reader.NamespaceURI == Namespace.Types)
@@ -147,13 +151,13 @@ namespace Independentsoft.Exchange
                     {
                         // Importance is parsed only from non-empty text; an empty element keeps
                         // the prior value.
-                        Importance = Util.ParseImportance(value);
+                        Importance = EnumConverter.ParseImportance(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(27682) && reader.NamespaceURI == Namespace.Types)
                 {
                     string value = reader.ReadString();
-                    DateTimeSent = DateUtil.ParseDateTime(value);
+                    dateTimeSent = Util.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(27666) && reader.NamespaceURI == Namespace.Types)
                 {
@@ -163,17 +167,17 @@ namespace Independentsoft.Exchange
                     // white space. XML forms such as "1" or "0" throw FormatException.
                     if (value != null && value.Length > 0)
                     {
-                        HasAttachments = bool.Parse(value);
+                        hasAttachments = bool.Parse(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(20889) && reader.NamespaceURI == Namespace.Types)
                 {
-                    Culture = reader.ReadString();
+                    culture = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(27649) && reader.NamespaceURI == Namespace.Types)
                 {
                     string value = reader.ReadString();
-                    DateTimeCreated = DateUtil.ParseDateTime(value);
+                    dateTimeCreated = Util.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(28151) && reader.NamespaceURI == Namespace.Types)
                 {
@@ -181,7 +185,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        IsReminderSet = bool.Parse(value);
+                        reminderIsSet = bool.Parse(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(28133) && reader.NamespaceURI == Namespace.Types)
@@ -198,13 +202,13 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(44532) && reader.NamespaceURI == Namespace.Types)
                 {
                     string value = reader.ReadString();
-                    ReminderDueBy = DateUtil.ParseDateTime(value);
+                    ReminderDueBy = Util.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(44517) && reader.NamespaceURI == Namespace.Types)
                 {
                     // The display recipient strings are stored exactly as received and are not
                     // split into mailboxes.
-                    DisplayCc = reader.ReadString();
+                    displayCc = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "IsSubmitted" && reader.NamespaceURI == Namespace.Types)
                 {
@@ -212,7 +216,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        IsSubmitted = bool.Parse(value);
+                        isSubmitted = bool.Parse(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "IsDraft" && reader.NamespaceURI == Namespace.Types)
@@ -221,7 +225,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        IsDraft = bool.Parse(value);
+                        isDraft = bool.Parse(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "IsFromMe" && reader.NamespaceURI == Namespace.Types)
@@ -230,7 +234,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        IsFromMe = bool.Parse(value);
+                        isFromMe = bool.Parse(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "IsResend" && reader.NamespaceURI == Namespace.Types)
@@ -239,7 +243,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        IsResend = bool.Parse(value);
+                        isResend = bool.Parse(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "IsUnmodified" && reader.NamespaceURI == Namespace.Types)
@@ -248,7 +252,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        IsUnmodified = bool.Parse(value);
+                        isUnmodified = bool.Parse(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "InternetMessageHeaders" && reader.NamespaceURI == Namespace.Types)
@@ -282,7 +286,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(44474) && reader.NamespaceURI == Namespace.Types)
                 {
                     string value = reader.ReadString();
-                    ReminderNextTime = DateUtil.ParseDateTime(value);
+                    reminderNextTime = Util.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(44463) && reader.NamespaceURI == Namespace.Types)
                 {
@@ -293,57 +297,57 @@ namespace Independentsoft.Exchange
                         if (reader.IsStartElement() && reader.LocalName == "AcceptItem" && reader.NamespaceURI == Namespace.Types)
                         {
                             AcceptItem acceptItem = new AcceptItem(reader);
-                            ResponseObjects.Add(acceptItem);
+                            responseItems.Add(acceptItem);
                         }
                         else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(4607) && reader.NamespaceURI == Namespace.Types)
                         {
                             TentativelyAcceptItem tentativelyAcceptItem = new TentativelyAcceptItem(reader);
-                            ResponseObjects.Add(tentativelyAcceptItem);
+                            responseItems.Add(tentativelyAcceptItem);
                         }
                         else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(4565) && reader.NamespaceURI == Namespace.Types)
                         {
                             DeclineItem declineItem = new DeclineItem(reader);
-                            ResponseObjects.Add(declineItem);
+                            responseItems.Add(declineItem);
                         }
                         else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(4112) && reader.NamespaceURI == Namespace.Types)
                         {
                             ReplyItem replyItem = new ReplyItem(reader);
-                            ResponseObjects.Add(replyItem);
+                            responseItems.Add(replyItem);
                         }
                         else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(4100) && reader.NamespaceURI == Namespace.Types)
                         {
                             ForwardItem forwardItem = new ForwardItem(reader);
-                            ResponseObjects.Add(forwardItem);
+                            responseItems.Add(forwardItem);
                         }
                         else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(4104) && reader.NamespaceURI == Namespace.Types)
                         {
                             ReplyAllItem replyAllItem = new ReplyAllItem(reader);
-                            ResponseObjects.Add(replyAllItem);
+                            responseItems.Add(replyAllItem);
                         }
                         else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(2420) && reader.NamespaceURI == Namespace.Types)
                         {
                             CancelItem cancelItem = new CancelItem(reader);
-                            ResponseObjects.Add(cancelItem);
+                            responseItems.Add(cancelItem);
                         }
                         else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(4569) && reader.NamespaceURI == Namespace.Types)
                         {
                             RemoveItem removeItem = new RemoveItem(reader);
-                            ResponseObjects.Add(removeItem);
+                            responseItems.Add(removeItem);
                         }
                         else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(4556) && reader.NamespaceURI == Namespace.Types)
                         {
                             SuppressReadReceipt suppressReadReceipt = new SuppressReadReceipt(reader);
-                            ResponseObjects.Add(suppressReadReceipt);
+                            responseItems.Add(suppressReadReceipt);
                         }
                         else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(4536) && reader.NamespaceURI == Namespace.Types)
                         {
                             PostReplyItem postReplyItem = new PostReplyItem(reader);
-                            ResponseObjects.Add(postReplyItem);
+                            responseItems.Add(postReplyItem);
                         }
                         else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(24867) && reader.NamespaceURI == Namespace.Types)
                         {
                             AcceptSharingInvitation acceptSharingInvitation = new AcceptSharingInvitation(reader);
-                            ResponseObjects.Add(acceptSharingInvitation);
+                            responseItems.Add(acceptSharingInvitation);
                         }
 
                         //end mark
@@ -359,11 +363,11 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(44447) && reader.NamespaceURI == Namespace.Types)
                 {
-                    DisplayTo = reader.ReadString();
+                    displayTo = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(44417) && reader.NamespaceURI == Namespace.Types)
                 {
-                    DisplayBcc = reader.ReadString();
+                    displayBcc = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Sender" && reader.NamespaceURI == Namespace.Types)
                 {
@@ -453,11 +457,11 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(44427) && reader.NamespaceURI == Namespace.Types)
                 {
-                    ConversationIndex = reader.ReadString();
+                    conversationIndex = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(7373) && reader.NamespaceURI == Namespace.Types)
                 {
-                    ConversationTopic = reader.ReadString();
+                    conversationTopic = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "From" && reader.NamespaceURI == Namespace.Types)
                 {
@@ -465,7 +469,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "InternetMessageId" && reader.NamespaceURI == Namespace.Types)
                 {
-                    InternetMessageId = reader.ReadString();
+                    internetMessageId = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "IsRead" && reader.NamespaceURI == Namespace.Types)
                 {
@@ -514,16 +518,16 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(24740) && reader.NamespaceURI == Namespace.Types)
                 {
-                    ReceivedBy = new Mailbox(reader);
+                    receivedBy = new Mailbox(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(24751) && reader.NamespaceURI == Namespace.Types)
                 {
-                    ReceivedRepresenting = new Mailbox(reader);
+                    receivedRepresenting = new Mailbox(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "AssociatedCalendarItemId" && reader.NamespaceURI == Namespace.Types)
                 {
                     // The same id parser is reused under this element's name.
-                    AssociatedCalendarItemId = new ItemId(reader, "AssociatedCalendarItemId");
+                    appointmentId = new ItemId(reader, "AssociatedCalendarItemId");
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "IsDelegated" && reader.NamespaceURI == Namespace.Types)
                 {
@@ -531,7 +535,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        IsDelegated = bool.Parse(value);
+                        isDelegated = bool.Parse(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "IsOutOfDate" && reader.NamespaceURI == Namespace.Types)
@@ -540,7 +544,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        IsOutOfDate = bool.Parse(value);
+                        isOutOfDate = bool.Parse(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "HasBeenProcessed" && reader.NamespaceURI == Namespace.Types)
@@ -549,7 +553,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        HasBeenProcessed = bool.Parse(value);
+                        hasBeenProcessed = bool.Parse(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ResponseType" && reader.NamespaceURI == Namespace.Types)
@@ -559,7 +563,7 @@ namespace Independentsoft.Exchange
                     if (value != null && value.Length > 0)
                     {
                         // ResponseType is left at its prior value when the element is empty.
-                        ResponseType = Util.ParseResponseType(value);
+                        responseType = global::o.ParseResponseType(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(28120) && reader.NamespaceURI == Namespace.Types)
@@ -568,32 +572,32 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        IsAssociated = bool.Parse(value);
+                        isAssociated = bool.Parse(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(28109) && reader.NamespaceURI == Namespace.Types)
                 {
-                    WebClientReadFormQueryString = reader.ReadString();
+                    webClientReadFormQueryString = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(28066) && reader.NamespaceURI == Namespace.Types)
                 {
-                    WebClientEditFormQueryString = reader.ReadString();
+                    webClientEditFormQueryString = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ConversationId" && reader.NamespaceURI == Namespace.Types)
                 {
                     // The conversation id is read with the item id parser, keyed by its own
                     // element name.
-                    ConversationId = new ItemId(reader, "ConversationId");
+                    conversationId = new ItemId(reader, "ConversationId");
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(28022) && reader.NamespaceURI == Namespace.Types)
                 {
-                    InstanceKey = reader.ReadString();
+                    instanceKey = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "UniqueBody" && reader.NamespaceURI == Namespace.Types)
                 {
                     // Body is reused with an explicit element name, so it stops at this element's
                     // closing tag rather than Body's.
-                    UniqueBody = new Body(reader, "UniqueBody");
+                    uniqueBody = new Body(reader, "UniqueBody");
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "EffectiveRights" && reader.NamespaceURI == Namespace.Types)
                 {
@@ -601,12 +605,12 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "LastModifiedName" && reader.NamespaceURI == Namespace.Types)
                 {
-                    LastModifiedName = reader.ReadString();
+                    lastModifiedName = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "LastModifiedTime" && reader.NamespaceURI == Namespace.Types)
                 {
                     string value = reader.ReadString();
-                    LastModifiedTime = DateUtil.ParseDateTime(value);
+                    lastModifiedTime = Util.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Flag" && reader.NamespaceURI == Namespace.Types)
                 {
@@ -614,13 +618,13 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(27941) && reader.NamespaceURI == Namespace.Types)
                 {
-                    StoreEntryId = reader.ReadString();
+                    storeEntryId = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(27945) && reader.NamespaceURI == Namespace.Types)
                 {
                     // Both retention tags share one parser; the branch taken decides which field
                     // is filled.
-                    PolicyTag = new RetentionTag(reader);
+                    policyTag = new RetentionTag(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(27923) && reader.NamespaceURI == Namespace.Types)
                 {
@@ -629,11 +633,11 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(27910) && reader.NamespaceURI == Namespace.Types)
                 {
                     string value = reader.ReadString();
-                    RetentionDate = DateUtil.ParseDateTime(value);
+                    RetentionDate = Util.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Preview" && reader.NamespaceURI == Namespace.Types)
                 {
-                    Preview = reader.ReadString();
+                    preview = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(28412) && reader.NamespaceURI == Namespace.Types)
                 {
@@ -643,7 +647,7 @@ namespace Independentsoft.Exchange
                     {
                         // Grouping and next predicted action share the same parser, so they accept
                         // the same set of values.
-                        NextPredictedAction = Util.ParsePredictedAction(value);
+                        nextPredictedAction = global::EnumUtil.ParsePredictedMessageAction(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(28392) && reader.NamespaceURI == Namespace.Types)
@@ -652,7 +656,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        GroupingAction = Util.ParsePredictedAction(value);
+                        groupingAction = global::EnumUtil.ParsePredictedMessageAction(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(28383) && reader.NamespaceURI == Namespace.Types)
@@ -661,7 +665,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        BlockStatus = bool.Parse(value);
+                        blockStatus = bool.Parse(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(28355) && reader.NamespaceURI == Namespace.Types)
@@ -670,14 +674,14 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        HasBlockedImages = bool.Parse(value);
+                        hasBlockedImages = bool.Parse(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "TextBody" && reader.NamespaceURI == Namespace.Types)
                 {
                     // This reads text-only body content with the shared Body parser, again naming
                     // its own closing tag.
-                    TextBody = new Body(reader, "TextBody");
+                    textBody = new Body(reader, "TextBody");
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "IconIndex" && reader.NamespaceURI == Namespace.Types)
                 {
@@ -686,7 +690,7 @@ namespace Independentsoft.Exchange
                     if (value != null && value.Length > 0)
                     {
                         // IconIndex is parsed only when text is present.
-                        IconIndex = Util.ParseIconIndex(value);
+                        iconIndex = o.ParseIconIndex(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == Namespace.Types)
@@ -709,11 +713,11 @@ namespace Independentsoft.Exchange
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_ENTRYID.Tag && propertyTag.Type == MapiPropertyTag.PR_ENTRYID.Type)
                         {
-                            EntryId = extendedProperty.Value;
+                            entryId = extendedProperty.Value;
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_SEARCH_KEY.Tag && propertyTag.Type == MapiPropertyTag.PR_SEARCH_KEY.Type)
                         {
-                            SearchKey = extendedProperty.Value;
+                            searchKey = extendedProperty.Value;
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_HTML.Tag && propertyTag.Type == MapiPropertyTag.PR_HTML.Type)
                         {
@@ -722,7 +726,7 @@ namespace Independentsoft.Exchange
                             // Otherwise the property value is used.
                             if (Body != null && Body.Type == BodyType.Html)
                             {
-                                Html = Body.Text;
+                                bodyHtmlText = Body.Text;
                             }
                             else
                             {
@@ -734,13 +738,13 @@ namespace Independentsoft.Exchange
                                 if (value2 != null && value2.Length > 0)
                                 {
                                     byte[] bytes = Convert.FromBase64String(value2);
-                                    Html = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
+                                    bodyHtmlText = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
                                 }
                             }
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_BODY.Tag && propertyTag.Type == MapiPropertyTag.PR_BODY.Type)
                         {
-                            BodyPlainText = extendedProperty.Value;
+                            bodyPlainText = extendedProperty.Value;
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_COMMENT.Tag && propertyTag.Type == MapiPropertyTag.PR_COMMENT.Type)
                         {
@@ -753,7 +757,7 @@ namespace Independentsoft.Exchange
                             {
                                 // An empty value leaves LastVerbExecuted unchanged. Non-empty text
                                 // goes to the shared parser.
-                                LastVerbExecuted = Util.ParseLastVerbExecuted(value3);
+                                lastVerbExecuted = EnumUtil.ParseLastVerbExecuted(value3);
                             }
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_MESSAGE_FLAGS.Tag && propertyTag.Type == MapiPropertyTag.PR_MESSAGE_FLAGS.Type)
@@ -765,7 +769,7 @@ namespace Independentsoft.Exchange
                                 // gives 1. Text that is negative, larger than uint.MaxValue or not
                                 // numeric throws.
                                 uint num = uint.Parse(value4);
-                                MessageFlags = Util.ParseMessageFlags(num);
+                                messageFlags = Enumeration.ParseMessageFlags(num);
                             }
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_IN_REPLY_TO_ID.Tag && propertyTag.Type == MapiPropertyTag.PR_IN_REPLY_TO_ID.Type)
@@ -779,7 +783,7 @@ namespace Independentsoft.Exchange
                             {
                                 // Flag status and flag icon are set only when the property has
                                 // text, so an empty value keeps the earlier setting.
-                                FlagStatus = Util.ParseFlagStatus(value5);
+                                FlagStatus = EnumUtil.ParseFlagStatus(value5);
                             }
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_FLAG_ICON.Tag && propertyTag.Type == MapiPropertyTag.PR_FLAG_ICON.Type)
@@ -787,23 +791,23 @@ namespace Independentsoft.Exchange
                             string value6 = extendedProperty.Value;
                             if (value6 != null && value6.Length > 0)
                             {
-                                FlagIcon = Util.ParseFlagIcon(value6);
+                                FlagIcon = EnumUtil.ParseFlagIcon(value6);
                             }
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_FLAG_COMPLETE.Tag && propertyTag.Type == MapiPropertyTag.PR_FLAG_COMPLETE.Type)
                         {
                             string value7 = extendedProperty.Value;
-                            FlagCompleteTime = DateUtil.ParseDateTime(value7);
+                            FlagCompleteTime = Util.ParseDateTime(value7);
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_DEFERRED_DELIVERY_TIME.Tag && propertyTag.Type == MapiPropertyTag.PR_DEFERRED_DELIVERY_TIME.Type)
                         {
                             string value8 = extendedProperty.Value;
-                            DeferredDeliveryTime = DateUtil.ParseDateTime(value8);
+                            DeferredDeliveryTime = Util.ParseDateTime(value8);
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_DEFERRED_SEND_TIME.Tag && propertyTag.Type == MapiPropertyTag.PR_DEFERRED_SEND_TIME.Type)
                         {
                             string value9 = extendedProperty.Value;
-                            DeferredSendTime = DateUtil.ParseDateTime(value9);
+                            DeferredSendTime = Util.ParseDateTime(value9);
                         }
                     }
                     else if (extendedProperty.PropertyPath is PropertyId)
@@ -814,7 +818,7 @@ namespace Independentsoft.Exchange
                         PropertyId propertyId = (PropertyId)extendedProperty.PropertyPath;
                         if (propertyId.Id == 34096 && propertyId.Set == StandardPropertySet.Common && propertyId.Type == MapiPropertyType.String)
                         {
-                            LocationUrl = extendedProperty.Value;
+                            locationUrl = extendedProperty.Value;
                         }
                         else if (propertyId.Id == 34068 && propertyId.Set == StandardPropertySet.Common && propertyId.Type == MapiPropertyType.Boolean)
                         {
@@ -822,7 +826,7 @@ namespace Independentsoft.Exchange
                             // be "true" or "false" in any letter case, or bool.Parse throws.
                             if (extendedProperty.Value != null && extendedProperty.Value.Length > 0)
                             {
-                                IsOnlineMeeting = bool.Parse(extendedProperty.Value);
+                                isOnlineMeeting = bool.Parse(extendedProperty.Value);
                             }
                         }
                     }

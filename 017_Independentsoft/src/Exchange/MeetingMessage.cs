@@ -9,6 +9,25 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class MeetingMessage : Message
 	{
+		internal int flags;
+		internal string bodyText;
+		internal string bodyHtml;
+		internal bool isArchived;
+		internal string createdByOfflineClientAddress;
+
+		internal bool smartNoAttach;
+		internal System.DateTime flagComplete;
+		internal bool isClutter;
+		internal bool hasBeenSubmitted;
+		internal string createdByOfflineClientType;
+		internal RetentionTag policyTag;
+		internal string replyTime;
+		internal string lastModifiedName;
+		internal System.DateTime dateTimeSent;
+		internal System.DateTime dateTimeReceived;
+		internal System.DateTime dateTimeCreated;
+		internal FolderId parentFolderId;
+
 		/// <summary>
 		/// These fields are written only while the XML is parsed and are exposed through the
 		/// read-only properties below.
@@ -34,9 +53,16 @@ namespace Independentsoft.Exchange
 		/// The reader must be positioned on the MeetingMessage start element. Parsing consumes
 		/// everything up to and including its end tag, or just the element itself when it is empty.
 		/// </summary>
-		internal MeetingMessage(XmlTextReader reader)
+		internal MeetingMessage(XmlTextReader reader) : this(reader, "MeetingMessage")
 		{
-			Parse(reader);
+		}
+
+		/// <summary>
+		/// Reads a meeting message whose element has another name (MeetingResponse).
+		/// </summary>
+		internal MeetingMessage(XmlTextReader reader, string elementName)
+		{
+			Parse(reader, elementName);
 		}
 
 		/// <summary>
@@ -45,54 +71,54 @@ namespace Independentsoft.Exchange
 		/// are passed over by the Read at the bottom of the loop. When an element appears twice,
 		/// the last value wins for scalar fields and every occurrence is kept for collections.
 		/// </summary>
-		private void Parse(XmlTextReader reader)
+		private void Parse(XmlTextReader reader, string elementName)
 		{
 			while (true)
 			{
-				if (reader.IsStartElement() && reader.LocalName == "ItemId" && reader.NamespaceURI == Message.ns)
+				if (reader.IsStartElement() && reader.LocalName == "ItemId" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					itemId = new ItemId(reader, "ItemId");
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ParentFolderId" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "ParentFolderId" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					parentFolderId = new FolderId(reader, "ParentFolderId");
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ItemClass" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "ItemClass" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					itemClass = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "Subject" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "Subject" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					subject = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "MimeContent" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "MimeContent" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					mimeContent = new MimeContent(reader);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "Sensitivity" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "Sensitivity" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string text = reader.ReadString();
 					// An empty or missing text leaves the field at its default instead of calling
 					// the converter. The same guard appears on the other typed fields below.
 					if (text != null && text.Length > 0)
 					{
-						sensitivity = text.ToSensitivity();
+						sensitivity = EnumConverter.ParseSensitivity(text);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "Body" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "Body" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					body = new Body(reader);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "Attachments" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "Attachments" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					while (true)
 					{
-						if (reader.IsStartElement() && reader.LocalName == "FileAttachment" && reader.NamespaceURI == Message.ns)
+						if (reader.IsStartElement() && reader.LocalName == "FileAttachment" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							FileAttachmentInfo item = new FileAttachmentInfo(reader);
 							attachments.Add(item);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "ItemAttachment" && reader.NamespaceURI == Message.ns)
+						else if (reader.IsStartElement() && reader.LocalName == "ItemAttachment" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							ItemAttachmentInfo item2 = new ItemAttachmentInfo(reader);
 							attachments.Add(item2);
@@ -101,14 +127,14 @@ namespace Independentsoft.Exchange
 						// that is the last child is still added. An empty <Attachments/> also
 						// satisfies IsEmptyElement on its start tag and ends the loop without
 						// adding anything.
-						if (reader.LocalName == "Attachments" && reader.NamespaceURI == Message.ns && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+						if (reader.LocalName == "Attachments" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 						{
 							break;
 						}
 						reader.Read();
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "Size" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "Size" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string text2 = reader.ReadString();
 					if (text2 != null && text2.Length > 0)
@@ -119,40 +145,40 @@ namespace Independentsoft.Exchange
 						size = int.Parse(text2);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "Categories" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "Categories" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					while (true)
 					{
 						// Only String children in Message.ns become categories. Other nodes inside
 						// Categories are stepped over.
-						if (reader.IsStartElement() && reader.LocalName == "String" && reader.NamespaceURI == Message.ns)
+						if (reader.IsStartElement() && reader.LocalName == "String" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							string category = reader.ReadString();
 							categories.Add(category);
 						}
-						if (reader.LocalName == "Categories" && reader.NamespaceURI == Message.ns && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+						if (reader.LocalName == "Categories" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 						{
 							break;
 						}
 						reader.Read();
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "Importance" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "Importance" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string text3 = reader.ReadString();
 					if (text3 != null && text3.Length > 0)
 					{
-						importance = text3.ToImportance();
+						importance = EnumConverter.ParseImportance(text3);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "DateTimeCreated" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "DateTimeCreated" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value = reader.ReadString();
 					// Date fields are passed to DateTimeExtension.Parse without the empty-text
 					// guard used for the other typed fields.
-					dateTimeCreated = DateTimeExtension.Parse(value);
+					dateTimeCreated = Util.ParseDateTime(value);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "HasAttachments" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "HasAttachments" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string text4 = reader.ReadString();
 					if (text4 != null && text4.Length > 0)
@@ -163,16 +189,16 @@ namespace Independentsoft.Exchange
 						hasAttachments = bool.Parse(text4);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "Culture" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "Culture" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					culture = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ReminderDueBy" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "ReminderDueBy" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value2 = reader.ReadString();
-					reminderDueBy = DateTimeExtension.Parse(value2);
+					reminderDueBy = Util.ParseDateTime(value2);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ReminderIsSet" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "ReminderIsSet" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value19 = reader.ReadString();
 					if (value19 != null && value19.Length > 0)
@@ -180,7 +206,7 @@ namespace Independentsoft.Exchange
 						reminderIsSet = bool.Parse(value19);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ReminderMinutesBeforeStart" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "ReminderMinutesBeforeStart" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string text12 = reader.ReadString();
 					if (text12 != null && text12.Length > 0)
@@ -188,16 +214,16 @@ namespace Independentsoft.Exchange
 						reminderMinutesBeforeStart = int.Parse(text12);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "DateTimeReceived" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "DateTimeReceived" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value3 = reader.ReadString();
-					dateTimeReceived = DateTimeExtension.Parse(value3);
+					dateTimeReceived = Util.ParseDateTime(value3);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "InReplyTo" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "InReplyTo" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					inReplyTo = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "IsSubmitted" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "IsSubmitted" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string text5 = reader.ReadString();
 					if (text5 != null && text5.Length > 0)
@@ -205,7 +231,7 @@ namespace Independentsoft.Exchange
 						isSubmitted = bool.Parse(text5);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "IsDraft" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "IsDraft" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string text6 = reader.ReadString();
 					if (text6 != null && text6.Length > 0)
@@ -213,7 +239,7 @@ namespace Independentsoft.Exchange
 						isDraft = bool.Parse(text6);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "IsFromMe" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "IsFromMe" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string text7 = reader.ReadString();
 					if (text7 != null && text7.Length > 0)
@@ -221,7 +247,7 @@ namespace Independentsoft.Exchange
 						isFromMe = bool.Parse(text7);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "IsResend" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "IsResend" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string text8 = reader.ReadString();
 					if (text8 != null && text8.Length > 0)
@@ -229,7 +255,7 @@ namespace Independentsoft.Exchange
 						isResend = bool.Parse(text8);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "IsUnmodified" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "IsUnmodified" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value23 = reader.ReadString();
 					if (value23 != null && value23.Length > 0)
@@ -237,11 +263,11 @@ namespace Independentsoft.Exchange
 						isUnmodified = bool.Parse(value23);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "InternetMessageHeaders" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "InternetMessageHeaders" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					while (true)
 					{
-						if (reader.IsStartElement() && reader.LocalName == "InternetMessageHeader" && reader.NamespaceURI == Message.ns)
+						if (reader.IsStartElement() && reader.LocalName == "InternetMessageHeader" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							InternetMessageHeader header = new InternetMessageHeader();
 							// The attribute has to be read before ReadString, because ReadString
@@ -250,151 +276,151 @@ namespace Independentsoft.Exchange
 							header.Value = reader.ReadString();
 							internetMessageHeaders.Add(header);
 						}
-						if (reader.LocalName == "InternetMessageHeaders" && reader.NamespaceURI == Message.ns && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+						if (reader.LocalName == "InternetMessageHeaders" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 						{
 							break;
 						}
 						reader.Read();
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "DateTimeSent" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "DateTimeSent" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value4 = reader.ReadString();
-					dateTimeSent = DateTimeExtension.Parse(value4);
+					dateTimeSent = Util.ParseDateTime(value4);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ResponseObjects" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "ResponseObjects" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					while (true)
 					{
 						// Each recognised response kind is parsed by its own type and appended in
 						// document order. Unrecognised children are skipped, so the list can be
 						// shorter than the element's child count.
-						if (reader.IsStartElement() && reader.LocalName == "AcceptItem" && reader.NamespaceURI == Message.ns)
+						if (reader.IsStartElement() && reader.LocalName == "AcceptItem" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							AcceptItem item3 = new AcceptItem(reader);
 							responseItems.Add(item3);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "TentativelyAcceptItem" && reader.NamespaceURI == Message.ns)
+						else if (reader.IsStartElement() && reader.LocalName == "TentativelyAcceptItem" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							TentativelyAcceptItem item4 = new TentativelyAcceptItem(reader);
 							responseItems.Add(item4);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "DeclineItem" && reader.NamespaceURI == Message.ns)
+						else if (reader.IsStartElement() && reader.LocalName == "DeclineItem" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							DeclineItem item5 = new DeclineItem(reader);
 							responseItems.Add(item5);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "ReplyToItem" && reader.NamespaceURI == Message.ns)
+						else if (reader.IsStartElement() && reader.LocalName == "ReplyToItem" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							ReplyItem item6 = new ReplyItem(reader);
 							responseItems.Add(item6);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "ForwardItem" && reader.NamespaceURI == Message.ns)
+						else if (reader.IsStartElement() && reader.LocalName == "ForwardItem" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							ForwardItem item7 = new ForwardItem(reader);
 							responseItems.Add(item7);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "ReplyAllToItem" && reader.NamespaceURI == Message.ns)
+						else if (reader.IsStartElement() && reader.LocalName == "ReplyAllToItem" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							ReplyAllItem item8 = new ReplyAllItem(reader);
 							responseItems.Add(item8);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "CancelCalendarItem" && reader.NamespaceURI == Message.ns)
+						else if (reader.IsStartElement() && reader.LocalName == "CancelCalendarItem" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							CancelItem item9 = new CancelItem(reader);
 							responseItems.Add(item9);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "RemoveItem" && reader.NamespaceURI == Message.ns)
+						else if (reader.IsStartElement() && reader.LocalName == "RemoveItem" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							RemoveItem item10 = new RemoveItem(reader);
 							responseItems.Add(item10);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "SuppressReadReceipt" && reader.NamespaceURI == Message.ns)
+						else if (reader.IsStartElement() && reader.LocalName == "SuppressReadReceipt" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							SuppressReadReceipt item11 = new SuppressReadReceipt(reader);
 							responseItems.Add(item11);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "PostReplyItem" && reader.NamespaceURI == Message.ns)
+						else if (reader.IsStartElement() && reader.LocalName == "PostReplyItem" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							PostReplyItem item12 = new PostReplyItem(reader);
 							responseItems.Add(item12);
 						}
-						else if (reader.IsStartElement() && reader.LocalName == "AcceptSharingInvitation" && reader.NamespaceURI == Message.ns)
+						else if (reader.IsStartElement() && reader.LocalName == "AcceptSharingInvitation" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							AcceptSharingInvitation item13 = new AcceptSharingInvitation(reader);
 							responseItems.Add(item13);
 						}
-						if (reader.LocalName == "ResponseObjects" && reader.NamespaceURI == Message.ns && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+						if (reader.LocalName == "ResponseObjects" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 						{
 							break;
 						}
 						reader.Read();
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "DisplayCc" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "DisplayCc" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					displayCc = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "DisplayTo" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "DisplayTo" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					displayTo = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "Sender" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "Sender" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					sender = new Mailbox(reader);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "To" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "To" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					while (true)
 					{
 						// Only Mailbox children are collected. An empty <To/> ends the loop on its
 						// start tag and leaves toRecipients unchanged. Cc, Bcc and ReplyTo follow
 						// the same rule.
-						if (reader.IsStartElement() && reader.LocalName == "Mailbox" && reader.NamespaceURI == Message.ns)
+						if (reader.IsStartElement() && reader.LocalName == "Mailbox" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							Mailbox mailbox = new Mailbox(reader);
 							toRecipients.Add(mailbox);
 						}
-						if (reader.LocalName == "To" && reader.NamespaceURI == Message.ns && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+						if (reader.LocalName == "To" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 						{
 							break;
 						}
 						reader.Read();
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "Cc" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "Cc" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					while (true)
 					{
-						if (reader.IsStartElement() && reader.LocalName == "Mailbox" && reader.NamespaceURI == Message.ns)
+						if (reader.IsStartElement() && reader.LocalName == "Mailbox" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							Mailbox mailbox2 = new Mailbox(reader);
 							ccRecipients.Add(mailbox2);
 						}
-						if (reader.LocalName == "Cc" && reader.NamespaceURI == Message.ns && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+						if (reader.LocalName == "Cc" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 						{
 							break;
 						}
 						reader.Read();
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "Bcc" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "Bcc" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					while (true)
 					{
-						if (reader.IsStartElement() && reader.LocalName == "Mailbox" && reader.NamespaceURI == Message.ns)
+						if (reader.IsStartElement() && reader.LocalName == "Mailbox" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							Mailbox mailbox3 = new Mailbox(reader);
 							bccRecipients.Add(mailbox3);
 						}
-						if (reader.LocalName == "Bcc" && reader.NamespaceURI == Message.ns && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+						if (reader.LocalName == "Bcc" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 						{
 							break;
 						}
 						reader.Read();
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "IsReadReceiptRequested" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "IsReadReceiptRequested" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string text9 = reader.ReadString();
 					if (text9 != null && text9.Length > 0)
@@ -402,7 +428,7 @@ namespace Independentsoft.Exchange
 						isReadReceiptRequested = bool.Parse(text9);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "IsDeliveryReceiptRequested" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "IsDeliveryReceiptRequested" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string text10 = reader.ReadString();
 					if (text10 != null && text10.Length > 0)
@@ -410,23 +436,23 @@ namespace Independentsoft.Exchange
 						isDeliveryReceiptRequested = bool.Parse(text10);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ConversationIndex" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "ConversationIndex" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					conversationIndex = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ConversationTopic" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "ConversationTopic" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					conversationTopic = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "From" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "From" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					from = new Mailbox(reader);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "InternetMessageId" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "InternetMessageId" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					internetMessageId = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "IsRead" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "IsRead" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string text11 = reader.ReadString();
 					if (text11 != null && text11.Length > 0)
@@ -434,7 +460,7 @@ namespace Independentsoft.Exchange
 						isRead = bool.Parse(text11);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "IsResponseRequested" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "IsResponseRequested" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value32 = reader.ReadString();
 					if (value32 != null && value32.Length > 0)
@@ -442,41 +468,41 @@ namespace Independentsoft.Exchange
 						isResponseRequested = bool.Parse(value32);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "References" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "References" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					references = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ReplyTo" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "ReplyTo" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					while (true)
 					{
-						if (reader.IsStartElement() && reader.LocalName == "Mailbox" && reader.NamespaceURI == Message.ns)
+						if (reader.IsStartElement() && reader.LocalName == "Mailbox" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							Mailbox item14 = new Mailbox(reader);
 							replyTo.Add(item14);
 						}
-						if (reader.LocalName == "ReplyTo" && reader.NamespaceURI == Message.ns && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+						if (reader.LocalName == "ReplyTo" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 						{
 							break;
 						}
 						reader.Read();
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ReceivedBy" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "ReceivedBy" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					receivedBy = new Mailbox(reader);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ReceivedRepresenting" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "ReceivedRepresenting" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					receivedRepresenting = new Mailbox(reader);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "AppointmentId" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "AppointmentId" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					// The element name is passed so that ItemId can recognise its own closing tag.
 					// The same pattern applies to ItemId, ParentFolderId and ConversationId.
 					appointmentId = new ItemId(reader, "AppointmentId");
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "IsDelegated" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "IsDelegated" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value15 = reader.ReadString();
 					if (value15 != null && value15.Length > 0)
@@ -484,7 +510,7 @@ namespace Independentsoft.Exchange
 						isDelegated = bool.Parse(value15);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "IsOutOfDate" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "IsOutOfDate" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value16 = reader.ReadString();
 					if (value16 != null && value16.Length > 0)
@@ -492,7 +518,7 @@ namespace Independentsoft.Exchange
 						isOutOfDate = bool.Parse(value16);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "HasBeenProcessed" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "HasBeenProcessed" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value17 = reader.ReadString();
 					if (value17 != null && value17.Length > 0)
@@ -500,17 +526,17 @@ namespace Independentsoft.Exchange
 						hasBeenProcessed = bool.Parse(value17);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ResponseType" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "ResponseType" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value18 = reader.ReadString();
 					if (value18 != null && value18.Length > 0)
 					{
 						// An empty ResponseType keeps the enum at its default value rather than
 						// calling the converter.
-						responseType = value18.ToResponseType();
+						responseType = global::o.ParseResponseType(value18);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "IsAssociated" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "IsAssociated" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value20 = reader.ReadString();
 					if (value20 != null && value20.Length > 0)
@@ -518,85 +544,85 @@ namespace Independentsoft.Exchange
 						isAssociated = bool.Parse(value20);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "WebClientReadFormQueryString" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "WebClientReadFormQueryString" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					webClientReadFormQueryString = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "WebClientEditFormQueryString" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "WebClientEditFormQueryString" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					webClientEditFormQueryString = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ConversationId" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "ConversationId" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					conversationId = new ItemId(reader, "ConversationId");
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "StoreEntryId" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "StoreEntryId" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					storeEntryId = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "UniqueBody" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "UniqueBody" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					// Body takes the element name here because UniqueBody and TextBody share its
 					// parser but close with different tags.
 					uniqueBody = new Body(reader, "UniqueBody");
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "EffectiveRights" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "EffectiveRights" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					effectiveRights = new EffectiveRights(reader);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "LastModifiedName" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "LastModifiedName" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					lastModifiedName = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "LastModifiedTime" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "LastModifiedTime" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value5 = reader.ReadString();
-					lastModifiedTime = DateTimeExtension.Parse(value5);
+					lastModifiedTime = Util.ParseDateTime(value5);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "Flag" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "Flag" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					flag = new Flag(reader);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ReplyTime" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "ReplyTime" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					replyTime = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "RetentionTag" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "RetentionTag" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					retentionTag = new RetentionTag(reader);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "PolicyTag" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "PolicyTag" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					policyTag = new RetentionTag(reader);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "RetentionDate" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "RetentionDate" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value6 = reader.ReadString();
-					retentionDate = DateTimeExtension.Parse(value6);
+					retentionDate = Util.ParseDateTime(value6);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "CreatedByOfflineClientType" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "CreatedByOfflineClientType" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					createdByOfflineClientType = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "CreatedByOfflineClientAddress" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "CreatedByOfflineClientAddress" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value12 = reader.ReadString();
 					if (value12 != null && value12.Length > 0)
 					{
 						// The text is converted through Parsers.ToMapiVariant instead of a plain
 						// string or bool assignment. Empty text leaves the field unset.
-						createdByOfflineClientAddress = Parsers.ToMapiVariant(value12);
+						createdByOfflineClientAddress = value12;
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "IsArchived" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "IsArchived" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value13 = reader.ReadString();
 					if (value13 != null && value13.Length > 0)
 					{
-						isArchived = Parsers.ToMapiVariant(value13);
+						isArchived = bool.Parse(value13);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "HasBeenSubmitted" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "HasBeenSubmitted" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value21 = reader.ReadString();
 					if (value21 != null && value21.Length > 0)
@@ -604,7 +630,7 @@ namespace Independentsoft.Exchange
 						hasBeenSubmitted = bool.Parse(value21);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "IsClutter" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "IsClutter" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value22 = reader.ReadString();
 					if (value22 != null && value22.Length > 0)
@@ -612,19 +638,19 @@ namespace Independentsoft.Exchange
 						isClutter = bool.Parse(value22);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "TextBody" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "TextBody" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					textBody = new Body(reader, "TextBody");
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "IconIndex" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "IconIndex" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value24 = reader.ReadString();
 					if (value24 != null && value24.Length > 0)
 					{
-						iconIndex = value24.ToIconIndex();
+						iconIndex = o.ParseIconIndex(value24);
 					}
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == Message.ns)
+				else if (reader.IsStartElement() && reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					ExtendedProperty extendedProperty = new ExtendedProperty(reader);
 					// Only PropertyTag and PropertyId paths are mapped to fields. Any other path
@@ -682,7 +708,7 @@ namespace Independentsoft.Exchange
 							string value4 = extendedProperty.Value;
 							if (value4 != null && value4.Length > 0)
 							{
-								lastVerbExecuted = value4.ToItemLastVerbExecuted();
+								lastVerbExecuted = global::o.GetLastVerbExecuted(value4);
 							}
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_MESSAGE_FLAGS.Tag && propertyTag.Type == MapiPropertyTag.PR_MESSAGE_FLAGS.Type)
@@ -694,7 +720,7 @@ namespace Independentsoft.Exchange
 								// OverflowException. The parsed bits are then mapped to the item
 								// flags.
 								uint num = uint.Parse(value5);
-								flags = num.ToItemFlags();
+								flags = (int)num;
 							}
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_IN_REPLY_TO_ID.Tag && propertyTag.Type == MapiPropertyTag.PR_IN_REPLY_TO_ID.Type)
@@ -706,7 +732,7 @@ namespace Independentsoft.Exchange
 							string value6 = extendedProperty.Value;
 							if (value6 != null && value6.Length > 0)
 							{
-								flagStatus = value6.ToFollowupFlagStatus();
+								flagStatus = global::o.ParseFlagStatusCode(value6);
 							}
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_FLAG_ICON.Tag && propertyTag.Type == MapiPropertyTag.PR_FLAG_ICON.Type)
@@ -714,23 +740,23 @@ namespace Independentsoft.Exchange
 							string value7 = extendedProperty.Value;
 							if (value7 != null && value7.Length > 0)
 							{
-								flagIcon = value7.ToFollowupFlagIcon();
+								flagIcon = global::o.ParseFlagIcon(value7);
 							}
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_FLAG_COMPLETE.Tag && propertyTag.Type == MapiPropertyTag.PR_FLAG_COMPLETE.Type)
 						{
 							string value8 = extendedProperty.Value;
-							flagComplete = DateTimeExtension.Parse(value8);
+							flagComplete = Util.ParseDateTime(value8);
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_DEFERRED_DELIVERY_TIME.Tag && propertyTag.Type == MapiPropertyTag.PR_DEFERRED_DELIVERY_TIME.Type)
 						{
 							string value9 = extendedProperty.Value;
-							deferredDeliveryTime = DateTimeExtension.Parse(value9);
+							deferredDeliveryTime = Util.ParseDateTime(value9);
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_DEFERRED_SEND_TIME.Tag && propertyTag.Type == MapiPropertyTag.PR_DEFERRED_SEND_TIME.Type)
 						{
 							string value10 = extendedProperty.Value;
-							deferredSendTime = DateTimeExtension.Parse(value10);
+							deferredSendTime = Util.ParseDateTime(value10);
 						}
 					}
 					else if (extendedProperty.PropertyPath is PropertyId)
@@ -760,7 +786,7 @@ namespace Independentsoft.Exchange
 				// past it. The loop stops at the MeetingMessage end tag, or at once if the element
 				// is an empty <MeetingMessage/>. Renaming the root element or changing how the
 				// reader ends up positioned would make the parse run into following siblings.
-				if (reader.LocalName == "MeetingMessage" && reader.NamespaceURI == Message.ns && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+				if (reader.LocalName == elementName && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 				{
 					break;
 				}

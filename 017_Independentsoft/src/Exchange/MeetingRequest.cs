@@ -10,6 +10,23 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class MeetingRequest : MeetingMessage
 	{
+		internal string plainTextBody;
+		internal string htmlBody;
+		internal string mailboxSearchKey;
+		internal string mailboxEntryId;
+		internal string mailboxDisplayName;
+
+		internal bool smartNoAttach;
+		internal bool isClutter;
+		internal RetentionTag policyTag;
+		internal string lastModifiedName;
+		internal ItemId associatedCalendarItemId;
+		internal System.DateTime dateTimeCreated;
+		internal System.DateTime dateTimeSent;
+		internal bool isReminderSet;
+		internal System.DateTime dateTimeReceived;
+		internal FolderId parentFolderId;
+
 		private MeetingRequestType type;
 		private ChangeHighlights changeHighlights;
 		private DateTime reminderNextTime;
@@ -147,7 +164,7 @@ namespace Independentsoft.Exchange
 					// rule holds wherever this test appears.
 					if (value != null && value.Length > 0)
 					{
-						sensitivity = ResponseCodeMessages.ParseSensitivity(value);
+						sensitivity = EnumConverter.ParseSensitivity(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Body" && reader.NamespaceURI == Constants.NamespaceUri)
@@ -228,7 +245,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
 					{
-						importance = ResponseCodeMessages.ParseImportance(value);
+						importance = EnumConverter.ParseImportance(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(27682) && reader.NamespaceURI == Constants.NamespaceUri)
@@ -236,7 +253,7 @@ namespace Independentsoft.Exchange
 					string value = reader.ReadString();
 					// This element has no empty check; its text is passed to DateTimeParser.Parse
 					// exactly as read. The other time elements below are handled the same way.
-					dateTimeReceived = DateTimeParser.Parse(value);
+					dateTimeReceived = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(27666) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
@@ -257,7 +274,7 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == "ReminderDueBy" && reader.NamespaceURI == Constants.NamespaceUri)
 				{
 					string value = reader.ReadString();
-					reminderDueBy = DateTimeParser.Parse(value);
+					reminderDueBy = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ReminderIsSet" && reader.NamespaceURI == Constants.NamespaceUri)
 				{
@@ -280,7 +297,7 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(44532) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
 					string value = reader.ReadString();
-					dateTimeSent = DateTimeParser.Parse(value);
+					dateTimeSent = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(44517) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
@@ -365,7 +382,7 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(44474) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
 					string value = reader.ReadString();
-					dateTimeCreated = DateTimeParser.Parse(value);
+					dateTimeCreated = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ResponseObjects" && reader.NamespaceURI == Constants.NamespaceUri)
 				{
@@ -645,7 +662,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
 					{
-						responseType = ResponseCodeMessages.ParseResponseType(value);
+						responseType = global::o.ParseResponseType(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(41463) && reader.NamespaceURI == Constants.NamespaceUri)
@@ -654,7 +671,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
 					{
-						type = ResponseCodeMessages.ParseMeetingRequestType(value);
+						type = global::o.ParseMeetingRequestType(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(41442) && reader.NamespaceURI == Constants.NamespaceUri)
@@ -663,7 +680,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
 					{
-						intendedFreeBusyStatus = ResponseCodeMessages.ParseLegacyFreeBusy(value);
+						intendedFreeBusyStatus = EnumUtil.ParseLegacyFreeBusy(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(3198) && reader.NamespaceURI == Constants.NamespaceUri)
@@ -673,17 +690,17 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(25446) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
 					string value = reader.ReadString();
-					reminderNextTime = DateTimeParser.Parse(value);
+					reminderNextTime = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(25431) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
 					string value = reader.ReadString();
-					startWallClock = DateTimeParser.Parse(value);
+					startWallClock = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(25414) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
 					string value = reader.ReadString();
-					endWallClock = DateTimeParser.Parse(value);
+					endWallClock = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(18759) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
@@ -692,27 +709,27 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(25419) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
 					string value = reader.ReadString();
-					recurrenceId = DateTimeParser.Parse(value);
+					recurrenceId = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(25400) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
 					string value = reader.ReadString();
-					dateTimeStamp = DateTimeParser.Parse(value);
+					dateTimeStamp = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(25390) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
 					string value = reader.ReadString();
-					startTime = DateTimeParser.Parse(value);
+					startTime = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(25364) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
 					string value = reader.ReadString();
-					endTime = DateTimeParser.Parse(value);
+					endTime = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(25360) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
 					string value = reader.ReadString();
-					originalStartTime = DateTimeParser.Parse(value);
+					originalStartTime = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(25350) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
@@ -729,7 +746,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
 					{
-						legacyFreeBusyStatus = ResponseCodeMessages.ParseLegacyFreeBusy(value);
+						legacyFreeBusyStatus = EnumUtil.ParseLegacyFreeBusy(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(23332) && reader.NamespaceURI == Constants.NamespaceUri)
@@ -791,7 +808,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
 					{
-						instanceType = ResponseCodeMessages.ParseInstanceType(value);
+						instanceType = EnumUtil.ParseInstanceType(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "MyResponseType" && reader.NamespaceURI == Constants.NamespaceUri)
@@ -800,7 +817,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
 					{
-						myResponse = ResponseCodeMessages.ParseResponseType(value);
+						myResponse = global::o.ParseResponseType(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Organizer" && reader.NamespaceURI == Constants.NamespaceUri)
@@ -953,7 +970,7 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == "AppointmentReplyTime" && reader.NamespaceURI == Constants.NamespaceUri)
 				{
 					string value = reader.ReadString();
-					replyTime = DateTimeParser.Parse(value);
+					replyTime = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "AppointmentSequenceNumber" && reader.NamespaceURI == Constants.NamespaceUri)
 				{
@@ -1137,7 +1154,7 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(27983) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
 					string value = reader.ReadString();
-					lastModifiedTime = DateTimeParser.Parse(value);
+					lastModifiedTime = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(27960) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
@@ -1158,7 +1175,7 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(27910) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
 					string value = reader.ReadString();
-					retentionDate = DateTimeParser.Parse(value);
+					retentionDate = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(28404) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
@@ -1170,7 +1187,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
 					{
-						nextPredictedAction = ResponseCodeMessages.ParseActionType(value);
+						nextPredictedAction = global::EnumUtil.ParsePredictedMessageAction(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(28392) && reader.NamespaceURI == Constants.NamespaceUri)
@@ -1179,7 +1196,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
 					{
-						groupingAction = ResponseCodeMessages.ParseActionType(value);
+						groupingAction = global::EnumUtil.ParsePredictedMessageAction(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(28383) && reader.NamespaceURI == Constants.NamespaceUri)
@@ -1210,7 +1227,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
 					{
-						iconIndex = ResponseCodeMessages.ParseIconIndex(value);
+						iconIndex = o.ParseIconIndex(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == Constants.NamespaceUri)
@@ -1280,7 +1297,7 @@ namespace Independentsoft.Exchange
 
 							if (action != null && action.Length > 0)
 							{
-								lastVerbExecuted = ResponseCodeMessages.ParseLastVerbExecuted(action);
+								lastVerbExecuted = EnumUtil.ParseLastVerbExecuted(action);
 							}
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_MESSAGE_FLAGS.Tag && propertyTag.Type == MapiPropertyTag.PR_MESSAGE_FLAGS.Type)
@@ -1294,7 +1311,7 @@ namespace Independentsoft.Exchange
 								// FormatException. The parsed bits are then mapped by
 								// ParseMessageFlags.
 								uint flags = uint.Parse(action);
-								messageFlags = ResponseCodeMessages.ParseMessageFlags(flags);
+								messageFlags = Enumeration.ParseMessageFlags(flags);
 							}
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_IN_REPLY_TO_ID.Tag && propertyTag.Type == MapiPropertyTag.PR_IN_REPLY_TO_ID.Type)
@@ -1309,7 +1326,7 @@ namespace Independentsoft.Exchange
 							{
 								// The flag status and flag icon are parsed only from non-empty
 								// text, as elsewhere.
-								flagStatus = ResponseCodeMessages.ParseFlagStatus(action);
+								flagStatus = EnumUtil.ParseFlagStatus(action);
 							}
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_FLAG_ICON.Tag && propertyTag.Type == MapiPropertyTag.PR_FLAG_ICON.Type)
@@ -1318,7 +1335,7 @@ namespace Independentsoft.Exchange
 
 							if (action != null && action.Length > 0)
 							{
-								flagIcon = ResponseCodeMessages.ParseFlagIcon(action);
+								flagIcon = EnumUtil.ParseFlagIcon(action);
 							}
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_FLAG_COMPLETE.Tag && propertyTag.Type == MapiPropertyTag.PR_FLAG_COMPLETE.Type)
@@ -1327,17 +1344,17 @@ namespace Independentsoft.Exchange
 							// No empty check here; the value is passed to DateTimeParser.Parse
 							// exactly as it came. The same holds for the deferred times and the
 							// Common-set times below.
-							flagCompleteTime = DateTimeParser.Parse(value);
+							flagCompleteTime = Util.ParseDateTime(value);
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_DEFERRED_DELIVERY_TIME.Tag && propertyTag.Type == MapiPropertyTag.PR_DEFERRED_DELIVERY_TIME.Type)
 						{
 							string value = extendedProperty.Value;
-							deferredDeliveryTime = DateTimeParser.Parse(value);
+							deferredDeliveryTime = Util.ParseDateTime(value);
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_DEFERRED_SEND_TIME.Tag && propertyTag.Type == MapiPropertyTag.PR_DEFERRED_SEND_TIME.Type)
 						{
 							string value = extendedProperty.Value;
-							deferredSendTime = DateTimeParser.Parse(value);
+							deferredSendTime = Util.ParseDateTime(value);
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_PRIORITY.Tag && propertyTag.Type == MapiPropertyTag.PR_PRIORITY.Type)
 						{
@@ -1345,7 +1362,7 @@ namespace Independentsoft.Exchange
 							{
 								// Priority comes only from this extended property. The Importance
 								// element fills a separate field and the two are not compared.
-								priority = ResponseCodeMessages.ParsePriority(extendedProperty.Value);
+								priority = EnumUtil.ParsePriority(extendedProperty.Value);
 							}
 						}
 					}
@@ -1372,30 +1389,30 @@ namespace Independentsoft.Exchange
 								// Busy status comes from this extended property, while
 								// LegacyFreeBusyStatus comes from its own element. The two are
 								// filled separately and never reconciled.
-								busyStatus = ResponseCodeMessages.ParseBusyStatus(extendedProperty.Value);
+								busyStatus = EnumUtil.ParseBusyStatus(extendedProperty.Value);
 							}
 						}
 						else if (propertyId.Id == 33304 && propertyId.Set == StandardPropertySet.Appointment && propertyId.Type == MapiPropertyType.Integer)
 						{
 							if (extendedProperty.Value != null && extendedProperty.Value.Length > 0)
 							{
-								responseStatus = ResponseCodeMessages.ParseResponseStatus(extendedProperty.Value);
+								responseStatus = EnumUtil.ParseResponseStatus(extendedProperty.Value);
 							}
 						}
 						else if (propertyId.Id == 33303 && propertyId.Set == StandardPropertySet.Appointment && propertyId.Type == MapiPropertyType.Integer)
 						{
 							if (extendedProperty.Value != null && extendedProperty.Value.Length > 0)
 							{
-								meetingStatus = ResponseCodeMessages.ParseMeetingStatus(extendedProperty.Value);
+								meetingStatus = EnumUtil.ParseMeetingStatus(extendedProperty.Value);
 							}
 						}
 						else if (propertyId.Id == 34070 && propertyId.Set == StandardPropertySet.Common && propertyId.Type == MapiPropertyType.SystemTime)
 						{
-							commonStartTime = DateTimeParser.Parse(extendedProperty.Value);
+							commonStartTime = Util.ParseDateTime(extendedProperty.Value);
 						}
 						else if (propertyId.Id == 34071 && propertyId.Set == StandardPropertySet.Common && propertyId.Type == MapiPropertyType.SystemTime)
 						{
-							commonEndTime = DateTimeParser.Parse(extendedProperty.Value);
+							commonEndTime = Util.ParseDateTime(extendedProperty.Value);
 						}
 						else if (propertyId.Id == 34076 && propertyId.Set == StandardPropertySet.Common && propertyId.Type == MapiPropertyType.Boolean)
 						{
@@ -1433,11 +1450,11 @@ namespace Independentsoft.Exchange
 						{
 							// Recurrence start and end come from extended properties. They are
 							// independent of Recurrence, FirstOccurrence and LastOccurrence.
-							recurrenceStart = DateTimeParser.Parse(extendedProperty.Value);
+							recurrenceStart = Util.ParseDateTime(extendedProperty.Value);
 						}
 						else if (propertyId.Id == 33334 && propertyId.Set == StandardPropertySet.Appointment && propertyId.Type == MapiPropertyType.SystemTime)
 						{
-							recurrenceEnd = DateTimeParser.Parse(extendedProperty.Value);
+							recurrenceEnd = Util.ParseDateTime(extendedProperty.Value);
 						}
 						else if (propertyId.Id == 34096 && propertyId.Set == StandardPropertySet.Common && propertyId.Type == MapiPropertyType.String)
 						{

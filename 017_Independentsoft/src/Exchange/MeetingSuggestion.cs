@@ -56,12 +56,12 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == "StartTime" && reader.NamespaceURI == Namespace.Types)
                 {
                     string dateString = reader.ReadString();
-                    startTime = DateTimeParser.Parse(dateString);
+                    startTime = Util.ParseDateTime(dateString);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "EndTime" && reader.NamespaceURI == Namespace.Types)
                 {
                     string dateString = reader.ReadString();
-                    endTime = DateTimeParser.Parse(dateString);
+                    endTime = Util.ParseDateTime(dateString);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Attendees" && reader.NamespaceURI == Namespace.Types)
                 {

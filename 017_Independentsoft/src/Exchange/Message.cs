@@ -11,6 +11,34 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class Message : Item
 	{
+		internal string inferenceClassification;
+		internal string reminderFilterText;
+		internal string reminderText;
+
+		internal BodyType bodyType;
+		internal System.DateTime commonEndTime;
+		internal System.DateTime commonStartTime;
+		internal System.DateTime dateTimeCreated;
+		internal IconIndex globalIconIndex;
+		internal int intendedStatus;
+		internal bool isClutter;
+		internal bool isPrivate;
+		internal int itemStatus;
+		internal int itemType;
+		internal string lastModifiedName;
+		internal Body normalizedBody;
+		internal BodyType objectType;
+		internal FolderId parentFolderId;
+		internal int recurring;
+		internal int reminderOffset;
+
+		internal RetentionTag policyTag;
+		internal byte[] rtfBody;
+		internal System.DateTime reminderSignalTime;
+		internal System.DateTime reminderTime;
+		internal System.Collections.Generic.IList<object> contacts;
+		internal System.Collections.Generic.IList<object> companies;
+
 		/// <summary>
 		/// DateTime fields left at MinValue count as unset, and ToXmlString leaves them out of the
 		/// request.
@@ -138,7 +166,7 @@ namespace Independentsoft.Exchange
 					
 					if(tmp != null && tmp.Length > 0)
                     {
-                        this.sensitivity = EnumUtil.ParseSensitivity(tmp);
+                        this.sensitivity = EnumConverter.ParseSensitivity(tmp);
                     }
             	}
                 else if(reader.IsStartElement() && reader.LocalName == "Body" && reader.NamespaceURI == Namespace.Types)
@@ -209,7 +237,7 @@ namespace Independentsoft.Exchange
 					
 					if(tmp != null && tmp.Length > 0)
                     {
-                        this.importance = EnumUtil.ParseImportance(tmp);
+                        this.importance = EnumConverter.ParseImportance(tmp);
                     }
             	}
                 else if(reader.IsStartElement() && reader.LocalName == "HasAttachments" && reader.NamespaceURI == Namespace.Types)
@@ -648,7 +676,7 @@ namespace Independentsoft.Exchange
 					
 					if(tmp != null && tmp.Length > 0)
                     {
-                        this.iconIndex = EnumUtil.ParseIconIndex(tmp);
+                        this.iconIndex = o.ParseIconIndex(tmp);
                     }
             	}
                 else if(reader.IsStartElement() && reader.LocalName == "GlobalIconIndex" && reader.NamespaceURI == Namespace.Types)
@@ -657,7 +685,7 @@ namespace Independentsoft.Exchange
 					
 					if(tmp != null && tmp.Length > 0)
                     {
-                        this.globalIconIndex = EnumUtil.ParseIconIndex(tmp);
+                        this.globalIconIndex = o.ParseIconIndex(tmp);
                     }
             	}
                 else if(reader.IsStartElement() && reader.LocalName == "IsClutter" && reader.NamespaceURI == Namespace.Types)
@@ -688,7 +716,7 @@ namespace Independentsoft.Exchange
 					
 					if(tmp != null && tmp.Length > 0)
                     {
-                        this.inferenceClassification = EnumUtil.ParseInferenceClassification(tmp);
+                        this.inferenceClassification = tmp;
                     }
             	}
                 else if(reader.IsStartElement() && reader.LocalName == "EntityExtractionResult" && reader.NamespaceURI == Namespace.Types)
@@ -727,7 +755,7 @@ namespace Independentsoft.Exchange
                             // Body, the base64 value is decoded instead.
                             if(this.body != null && this.body.Type == BodyType.HTML)
                             {
-                            	this.html = this.body.Text;
+                            	this.bodyHtmlText = this.body.Text;
                             }
                             else
                             {
@@ -739,13 +767,13 @@ namespace Independentsoft.Exchange
 									// is not valid base64 makes Convert.FromBase64String throw,
 									// which ends the whole parse.
 									byte[] bytes = Convert.FromBase64String(binHex);
-									this.html = Encoding.UTF8.GetString(bytes,0, bytes.Length);
+									this.bodyHtmlText = Encoding.UTF8.GetString(bytes,0, bytes.Length);
 								}
                             }
                         }
                         else if(tag.Tag == MapiPropertyTag.PR_BODY.Tag && tag.Type == MapiPropertyTag.PR_BODY.Type)
                         {
-                            this.textBody = extendedProperty.Value;
+                            this.textBody = new Body(extendedProperty.Value);
                         }
                         else if(tag.Tag == MapiPropertyTag.PR_COMMENT.Tag && tag.Type == MapiPropertyTag.PR_COMMENT.Type)
                         {
@@ -789,7 +817,7 @@ namespace Independentsoft.Exchange
 
                                 // This assignment swaps in a new list, so a reference taken
                                 // earlier from MessageFlags no longer sees the parsed flags.
-                                messageFlags = EnumUtil.ParseMessageFlags(flags);
+                                messageFlags = Enumeration.ParseMessageFlags(flags);
 							}
                         }
                         else if(tag.Tag == MapiPropertyTag.PR_IN_REPLY_TO_ID.Tag && tag.Type == MapiPropertyTag.PR_IN_REPLY_TO_ID.Type)
@@ -1020,33 +1048,33 @@ namespace Independentsoft.Exchange
 		/// order of the elements in the request. Text values go through Util.EncodeXmlValue, while
 		/// enum names, numbers and formatted dates are written as they are.
 		/// </summary>
-		internal override string ToXmlString()
+		internal override string ToXml()
         {
         	string s = "<t:Message>";
         	
         	if(mimeContent != null)
         	{
-        		s = s + mimeContent.ToXmlString();
+        		s = s + mimeContent.ToXml();
         	}
         	
 	        if(itemClass != null)
 	        {
-	        	s = s + "<t:ItemClass>" + Util.EncodeXmlValue(itemClass) + "</t:ItemClass>";
+	        	s = s + "<t:ItemClass>" + Util.EscapeXml(itemClass) + "</t:ItemClass>";
 	        }
 	        
 	        if(subject != null)
 	        {
-	        	s = s + "<t:Subject>" + Util.EncodeXmlValue(subject) + "</t:Subject>";
+	        	s = s + "<t:Subject>" + Util.EscapeXml(subject) + "</t:Subject>";
 	        }
 	        
 	        if(sensitivity != Sensitivity.None)
 	        {
-	            s = s + "<t:Sensitivity>" + EnumUtil.GetSensitivity(sensitivity) + "</t:Sensitivity>";
+	            s = s + "<t:Sensitivity>" + EnumConverter.FormatSensitivity(sensitivity) + "</t:Sensitivity>";
 	        }
 	        
 	        if(body != null)
 	        {
-	        	s = s + body.ToXmlString();
+	        	s = s + body.ToXml();
 	        }
 
 	        // Null entries in categories are skipped. A list holding only nulls still produces an
@@ -1059,7 +1087,7 @@ namespace Independentsoft.Exchange
 	            {
 	            	if(categories[i] != null)
 	            	{
-	            		s = s + "<t:String>" + Util.EncodeXmlValue((string)categories[i]) + "</t:String>";
+	            		s = s + "<t:String>" + Util.EscapeXml((string)categories[i]) + "</t:String>";
 	            	}
 	            }
 	            
@@ -1068,12 +1096,12 @@ namespace Independentsoft.Exchange
 	        
 	        if(importance != Importance.None)
 	        {
-	            s = s + "<t:Importance>" + EnumUtil.GetImportance(importance) + "</t:Importance>";
+	            s = s + "<t:Importance>" + EnumConverter.FormatImportance(importance) + "</t:Importance>";
 	        }
 	        
 	        if(inReplyTo != null)
 	        {
-	        	s = s + "<t:InReplyTo>" + Util.EncodeXmlValue(inReplyTo) + "</t:InReplyTo>";
+	        	s = s + "<t:InReplyTo>" + Util.EscapeXml(inReplyTo) + "</t:InReplyTo>";
 	        }
 	        
 	        // DateTime.MinValue means unset throughout this method. A date is written only when it
@@ -1122,13 +1150,13 @@ namespace Independentsoft.Exchange
 	        // converted with EnumUtil before it is written.
 	        if(flagStatus != FlagStatus.None)
 	        {
-	        	ExtendedProperty extendedProperty = new ExtendedProperty(MapiPropertyTag.PR_FLAG_STATUS, EnumUtil.GetFlagStatus((FlagStatus)flagStatus));
+	        	ExtendedProperty extendedProperty = new ExtendedProperty(MapiPropertyTag.PR_FLAG_STATUS, EnumUtil.ToString((FlagStatus)flagStatus));
 	        	s = s + extendedProperty.ToString();
 	        }
 
 	        if(flagIcon != FlagIcon.None)
 	        {
-	        	ExtendedProperty extendedProperty = new ExtendedProperty(MapiPropertyTag.PR_FLAG_ICON, EnumUtil.GetFlagIcon((FlagIcon)flagIcon));
+	        	ExtendedProperty extendedProperty = new ExtendedProperty(MapiPropertyTag.PR_FLAG_ICON, EnumUtil.ToString((FlagIcon)flagIcon));
 	        	s = s + extendedProperty.ToString();
 	        }
 
@@ -1169,7 +1197,7 @@ namespace Independentsoft.Exchange
 	            // The combined flag bits are cast first to int and then widened to long. A flag
 	            // value with the top bit set therefore becomes a negative number, for example
 	            // 0x80000001 becomes -2147483647.
-	            ExtendedProperty extendedProperty = new ExtendedProperty(MessagePropertyPath.MessageFlags, (long)(int)EnumUtil.GetMessageFlags(messageFlags));
+	            ExtendedProperty extendedProperty = new ExtendedProperty(MessagePropertyPath.MessageFlags, (long)(int)Enums.GetMessageFlags(messageFlags));
 	            s = s + extendedProperty.ToString();
 	        }
 	        
@@ -1177,7 +1205,7 @@ namespace Independentsoft.Exchange
 	        {
 	            // The voting options are joined into a single value by Util.FromCollection. An
 	            // empty list writes nothing.
-	            ExtendedProperty extendedProperty = new ExtendedProperty(MessagePropertyPath.VotingOptions, Util.FromCollection(votingOptions));
+	            ExtendedProperty extendedProperty = new ExtendedProperty(MessagePropertyPath.VotingOptions, Util.Join(votingOptions));
 	            s = s + extendedProperty.ToString();
 	        }
 
@@ -1226,17 +1254,17 @@ namespace Independentsoft.Exchange
 
 	        if(flag != null)
 	        {
-	            s = s + flag.ToXmlString();
+	            s = s + flag.ToXml();
 	        }
 	        
 	        if(policyTag != null)
 	        {
-	            s = s + policyTag.ToXmlString("PolicyTag");
+	            s = s + policyTag.ToXml("PolicyTag");
 	        }
 	        
 	        if(archiveTag != null)
 	        {
-	            s = s + archiveTag.ToXmlString("ArchiveTag");
+	            s = s + archiveTag.ToXml("ArchiveTag");
 	        }
 	        
 	        if(retentionDate.CompareTo(DateTime.MinValue) > 0)
@@ -1248,7 +1276,7 @@ namespace Independentsoft.Exchange
 	        {
 	        	// Mailbox.ToXmlString is given "Mailbox", so each address is wrapped in a Mailbox
 	        	// element inside its Sender, From or recipient element.
-	        	s = s + "<t:Sender>" + sender.ToXmlString("Mailbox") + "</t:Sender>";
+	        	s = s + "<t:Sender>" + sender.ToXml("Mailbox") + "</t:Sender>";
 	        }
 
 	        // A recipient collection is left out entirely when it is empty, not written as an
@@ -1259,7 +1287,7 @@ namespace Independentsoft.Exchange
 	            
 	            for(int i=0; i<toRecipients.Count; i++)
 	            {
-	            	s = s + toRecipients[i].ToXmlString("Mailbox");
+	            	s = s + toRecipients[i].ToXml("Mailbox");
 	            }
 	            
 	            s = s + "</t:ToRecipients>";
@@ -1271,7 +1299,7 @@ namespace Independentsoft.Exchange
 	            
 	            for(int i=0; i<ccRecipients.Count; i++)
 	            {
-	            	s = s + ccRecipients[i].ToXmlString("Mailbox");
+	            	s = s + ccRecipients[i].ToXml("Mailbox");
 	            }
 	            
 	            s = s + "</t:CcRecipients>";
@@ -1283,7 +1311,7 @@ namespace Independentsoft.Exchange
 	            
 	            for(int i=0; i<bccRecipients.Count; i++)
 	            {
-	            	s = s + bccRecipients[i].ToXmlString("Mailbox");
+	            	s = s + bccRecipients[i].ToXml("Mailbox");
 	            }
 	            
 	            s = s + "</t:BccRecipients>";
@@ -1303,7 +1331,7 @@ namespace Independentsoft.Exchange
 
 	        if(from != null)
 	        {
-	        	s = s + "<t:From>" + from.ToXmlString("Mailbox") + "</t:From>";
+	        	s = s + "<t:From>" + from.ToXml("Mailbox") + "</t:From>";
 	        }
 
 	        if(isRead == true)
@@ -1323,7 +1351,7 @@ namespace Independentsoft.Exchange
 	        
 	        if(references != null)
 	        {
-	        	s = s + "<t:References>" + Util.EncodeXmlValue(references) + "</t:References>";
+	        	s = s + "<t:References>" + Util.EscapeXml(references) + "</t:References>";
 	        }
 	        
 	        if(replyTo.Count > 0)
@@ -1332,7 +1360,7 @@ namespace Independentsoft.Exchange
 	            
 	            for(int i=0; i<replyTo.Count; i++)
 	            {
-	            	s = s + replyTo[i].ToXmlString("Mailbox");
+	            	s = s + replyTo[i].ToXml("Mailbox");
 	            }
 	            
 	            s = s + "</t:ReplyTo>";

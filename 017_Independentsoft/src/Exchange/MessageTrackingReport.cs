@@ -49,7 +49,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == "SubmittedTime" && reader.NamespaceURI == Namespace.Types)
                 {
                     dateTimeString = reader.ReadString();
-                    submittedTime = DateTimeParser.Parse(dateTimeString);
+                    submittedTime = Util.ParseDateTime(dateTimeString);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "OriginalRecipients" && reader.NamespaceURI == Namespace.Types)
                 {

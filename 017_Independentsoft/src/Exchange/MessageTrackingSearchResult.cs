@@ -73,7 +73,7 @@ namespace Independentsoft.Exchange
                 {
                     // A missing SubmittedTime leaves the value at DateTime.MinValue.
                     dateTimeString = reader.ReadString();
-                    submittedTime = DateTimeParser.Parse(dateTimeString);
+                    submittedTime = Util.ParseDateTime(dateTimeString);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "MessageTrackingReportId" && reader.NamespaceURI == Namespace.Types)
                 {

@@ -92,7 +92,7 @@ namespace Independentsoft.Exchange
 
             string mimeText = System.Convert.ToBase64String(bytes, 0, bytes.Length);
 
-            xml += " CharacterSet=\"" + Util.XmlEncode(characterSet) + "\"";
+            xml += " CharacterSet=\"" + Util.EscapeXml(characterSet) + "\"";
             // The Base64 body needs no escaping, while the character set comes from the caller and
             // is XML-encoded.
             xml = "<t:MimeContent" + xml + ">" + mimeText + "</t:MimeContent>";

@@ -47,7 +47,7 @@ namespace Independentsoft.Exchange
 					if (reader.LocalName == "TimeStamp" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 					{
 						value = reader.ReadString();
-						timeStamp = Parser.ParseDateTime(value);
+						timeStamp = Util.ParseDateTime(value);
 					}
 					else if (reader.IsStartElement())
 					{

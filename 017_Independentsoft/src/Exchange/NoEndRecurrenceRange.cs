@@ -43,7 +43,7 @@ namespace Independentsoft.Exchange
 				if (reader.LocalName == "StartDate" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string value = reader.ReadString();
-					startDate = Parser.ParseDateTime(value);
+					startDate = Util.ParseDateTime(value);
 				}
 
 				if (reader.LocalName == "NoEndRecurrence" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types" && reader.NodeType == XmlNodeType.EndElement)

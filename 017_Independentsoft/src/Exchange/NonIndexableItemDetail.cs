@@ -55,7 +55,7 @@ namespace Independentsoft.Exchange
 						// first value of ItemIndexError.
 						if(value != null && value.Length > 0)
 						{
-							errorCode = EnumParser.ParseItemIndexError(value);
+							errorCode = EnumUtil.ParseItemIndexError(value);
 						}
 					}
 					else if (reader.IsStartElement())

@@ -45,7 +45,7 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		/// <param name="propertyPath">A property path. The property path can point to an any property defined as searchable. The name of a property can be specified using MAPIProp or URI notation.</param>
 		/// <param name="value">A value.</param>
-		public Not(PropertyPath propertyPath, DateTime value) : this(propertyPath, value.ToUniversalTime().ToString(Parser.CIM_DATE_TIME_FORMAT, CultureInfo.InvariantCulture))
+		public Not(PropertyPath propertyPath, DateTime value) : this(propertyPath, value.ToUniversalTime().ToString(Constants.DateTimeFormat, CultureInfo.InvariantCulture))
 		{
 		}
 
@@ -65,7 +65,7 @@ namespace Independentsoft.Exchange
 					this.propertyPath1 = propertyPath.ToString();
 					// The value is escaped before it goes into the attribute, so quotes or angle
 					// brackets in it cannot break the markup; for example a&b becomes a&amp;b.
-					this.propertyPath2 = "<xml><FieldURIOrConstant><Constant Value=\"" + Parser.EscapeXml(value) + "\"/></FieldURIOrConstant></xml>";
+					this.propertyPath2 = "<xml><FieldURIOrConstant><Constant Value=\"" + Util.EscapeXml(value) + "\"/></FieldURIOrConstant></xml>";
 				}
 			}
 		}

@@ -9,6 +9,20 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class Note : Item
     {
+        internal NoteColor color;
+        internal IList<string> contacts;
+        internal Mailbox from;
+        internal int height;
+        internal NoteColor iconColor;
+        internal string inReplyTo;
+        internal string internetMessageId;
+        internal bool isDraft;
+        internal int left;
+        internal RetentionTag policyTag;
+        internal Mailbox sender;
+        internal int top;
+        internal int width;
+
         public Note()
         {
             // Every note created through the default or subject constructor carries this item
@@ -38,42 +52,18 @@ namespace Independentsoft.Exchange
         internal Note(Item item)
         {
             this.mimeContent = item.mimeContent;
-            this.inReplyTo = item.inReplyTo;
-            this.reminderTime = item.reminderTime;
-            this.from = item.from;
-            this.sender = item.sender;
-            this.to = item.to;
-            this.cc = item.cc;
-            this.bcc = item.bcc;
-            this.read = item.read;
             this.subject = item.subject;
-            this.normalizedSubject = item.normalizedSubject;
-            this.threadTopic = item.threadTopic;
-            this.topic = item.topic;
             this.categories = item.categories;
-            this.altItemClass = item.altItemClass;
             this.itemClass = item.itemClass;
-            this.reminderSet = item.reminderSet;
             this.sensitivity = item.sensitivity;
-            this.isDraft = item.isDraft;
-            this.internetMessageId = item.internetMessageId;
             this.hasAttachments = item.hasAttachments;
             this.size = item.size;
             this.displayName = item.displayName;
             this.comment = item.comment;
-            this.recurrence = item.recurrence;
             this.importance = item.importance;
             this.createdTime = item.createdTime;
-            this.modifiedTime = item.modifiedTime;
             this.body = item.body;
             this.extendedProperties = item.extendedProperties;
-            this.width = item.width;
-            this.height = item.height;
-            this.left = item.left;
-            this.top = item.top;
-            this.color = item.color;
-            this.contacts = item.contacts;
-            this.iconColor = item.iconColor;
         }
 
         /// <summary>
@@ -81,23 +71,23 @@ namespace Independentsoft.Exchange
         /// properties, then the flag, tags and modified time; keep new fields in their matching
         /// place.
         /// </summary>
-        internal override string ToXmlString()
+        internal override string ToXml()
         {
             string request = "";
 
             if (this.mimeContent != null)
             {
-                request = request + this.mimeContent.ToXmlString();
+                request = request + this.mimeContent.ToXml();
             }
 
             if (this.itemClass != null)
             {
-                request = request + "<t:ItemClass>" + Util.GetXmlString(this.itemClass) + "</t:ItemClass>";
+                request = request + "<t:ItemClass>" + Util.EscapeXml(this.itemClass) + "</t:ItemClass>";
             }
 
             if (this.subject != null)
             {
-                request = request + "<t:Subject>" + Util.GetXmlString(this.subject) + "</t:Subject>";
+                request = request + "<t:Subject>" + Util.EscapeXml(this.subject) + "</t:Subject>";
             }
 
             if (this.sensitivity != Exchange.Sensitivity.None)
@@ -107,7 +97,7 @@ namespace Independentsoft.Exchange
 
             if (this.body != null)
             {
-                request = request + this.body.ToXmlString();
+                request = request + this.body.ToXml();
             }
 
             // An empty categories list writes nothing, while null entries inside a non-empty list
@@ -120,7 +110,7 @@ namespace Independentsoft.Exchange
                 {
                     if (this.categories[i] != null)
                     {
-                        request = request + "<t:String>" + Util.GetXmlString(this.categories[i]) + "</t:String>";
+                        request = request + "<t:String>" + Util.EscapeXml(this.categories[i]) + "</t:String>";
                     }
                 }
 
@@ -180,7 +170,7 @@ namespace Independentsoft.Exchange
 
             if (this.color != NoteColor.None)
             {
-                ExtendedProperty colorProperty = new ExtendedProperty(NotePropertyPath.Color, EnumUtil.ToString(this.color));
+                ExtendedProperty colorProperty = new ExtendedProperty(NotePropertyPath.Color, EnumUtil.ParseNoteColor(this.color));
 
                 request = request + colorProperty.ToString();
             }
@@ -198,7 +188,7 @@ namespace Independentsoft.Exchange
             {
                 // The icon colour's enum string must parse as an integer, and the action property
                 // stores it offset by 768; a colour whose string is "2" is sent as 770.
-                int iconColorInt = int.Parse(EnumUtil.ToString(this.iconColor)) + 768;
+                int iconColorInt = int.Parse(EnumUtil.ParseNoteColor(this.iconColor)) + 768;
 
                 ExtendedProperty iconColorProperty = new ExtendedProperty(MapiPropertyTag.PR_ACTION, iconColorInt);
 
@@ -214,24 +204,24 @@ namespace Independentsoft.Exchange
 
             if (this.flag != null)
             {
-                request = request + this.flag.ToXmlString();
+                request = request + this.flag.ToXml();
             }
 
             if (this.policyTag != null)
             {
-                request = request + this.policyTag.ToXmlString("t:PolicyTag");
+                request = request + this.policyTag.ToXml("t:PolicyTag");
             }
 
             if (this.archiveTag != null)
             {
-                request = request + this.archiveTag.ToXmlString("t:ArchiveTag");
+                request = request + this.archiveTag.ToXml("t:ArchiveTag");
             }
 
             // DateTime.MinValue means unset; any later value is converted to UTC and written with
             // millisecond precision and a trailing Z.
-            if (this.lastModified.CompareTo(DateTime.MinValue) > 0)
+            if (this.lastModifiedTime.CompareTo(DateTime.MinValue) > 0)
             {
-                request = request + "<t:LastModifiedTime>" + this.lastModified.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss.fffZ", System.Globalization.CultureInfo.InvariantCulture) + "</t:LastModifiedTime>";
+                request = request + "<t:LastModifiedTime>" + this.lastModifiedTime.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss.fffZ", System.Globalization.CultureInfo.InvariantCulture) + "</t:LastModifiedTime>";
             }
 
             return request;

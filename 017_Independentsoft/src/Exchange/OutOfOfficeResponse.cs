@@ -5,6 +5,8 @@ namespace Independentsoft.Exchange
 {
     public class OutOfOfficeResponse : Response
     {
+        internal RequestServerVersion version;
+
         private OutOfOffice outOfOffice;
         private ExternalAudience externalAudience;
 
@@ -43,7 +45,7 @@ namespace Independentsoft.Exchange
                     // instead of passing an empty string to the parser.
                     if (versionInfoAttribute != null && versionInfoAttribute.Length > 0)
                     {
-                        version = EnumConverter.ParseServerVersion(versionInfoAttribute);
+                        version = global::o.GetRequestServerVersion(versionInfoAttribute);
                     }
 
                     // Fields in this block are read from the current node before advancing,
@@ -53,13 +55,13 @@ namespace Independentsoft.Exchange
                     {
                         if (reader.IsStartElement() && reader.LocalName == Constants.MessageTextElement && reader.NamespaceURI == Constants.ServicesNamespace)
                         {
-                            messageText = reader.ReadString();
+                            message = reader.ReadString();
                         }
                         else if (reader.IsStartElement() && reader.LocalName == Constants.ResponseCodeElement && reader.NamespaceURI == Constants.ServicesNamespace)
                         {
                             // The raw code text is kept in a local before it is converted.
                             textOutHasRead = reader.ReadString();
-                            responseCode = EnumConverter.ParseResponseCode(textOutHasRead);
+                            responseCode = EnumUtil.ParseResponseCode(textOutHasRead);
                         }
                         else if (reader.IsStartElement() && reader.LocalName == Constants.DescriptiveLinkKeyElement && reader.NamespaceURI == Constants.ServicesNamespace)
                         {
@@ -69,7 +71,7 @@ namespace Independentsoft.Exchange
                         {
                             // ReadInnerXml keeps the raw markup of the detail element rather than
                             // its text, so nested error data survives as a string.
-                            messageXml = reader.ReadInnerXml();
+                            xmlMessage = reader.ReadInnerXml();
                         }
                         else if (reader.IsStartElement() && reader.LocalName == Constants.OutOfOfficeReplyElement && reader.NamespaceURI == Constants.TypesNamespace)
                         {
@@ -82,7 +84,7 @@ namespace Independentsoft.Exchange
                             // value.
                             if (textExternalAudience != null && textExternalAudience.Length > 0)
                             {
-                                externalAudience = EnumConverter.ParseExternalAudience(textExternalAudience);
+                                externalAudience = EnumUtil.ParseExternalAudience(textExternalAudience);
                             }
                         }
 

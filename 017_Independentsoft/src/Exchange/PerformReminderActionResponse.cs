@@ -9,6 +9,8 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class PerformReminderActionResponse : Response
 	{
+        internal string innerXml;
+
         /// <summary>
         /// Filled in document order, one entry per Item element under Items; stays empty when the
         /// reply has no Items or an empty Items element.
@@ -38,7 +40,7 @@ namespace Independentsoft.Exchange
 			{
                 if (reader.IsStartElement("ServerVersionInfo", "http://schemas.microsoft.com/exchange/services/2006/types"))
                 {
-					serverVersion = new ServerVersionInfo(reader);
+					serverVersionInfo = new ServerVersionInfo(reader);
                 }
 				else if (reader.IsStartElement() && reader.LocalName == "ResponseMessage" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages") 
                 {

@@ -77,12 +77,12 @@ namespace Independentsoft.Exchange
             {
                 // Name and Id are escaped for attribute text, while Bias is written through
                 // Duration.ToString without escaping.
-                value = value + "Name=\"" + Convertor.ToXmlString(name) + "\" ";
+                value = value + "Name=\"" + Util.EscapeXml(name) + "\" ";
             }
 
             if (id != null)
             {
-                value = value + "Id=\"" + Convertor.ToXmlString(id) + "\" ";
+                value = value + "Id=\"" + Util.EscapeXml(id) + "\" ";
             }
 
             value = value + "/>";

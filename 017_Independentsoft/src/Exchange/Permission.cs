@@ -191,22 +191,22 @@ namespace Independentsoft.Exchange
             // writes only UserId if set and PermissionLevel.
             if (editItems != PermissionAction.None)
             {
-                value = value + "<t:EditItems>" + EnumUtil.ToString(editItems) + "</t:EditItems>";
+                value = value + "<t:EditItems>" + global::o.GetPermissionAction(editItems) + "</t:EditItems>";
             }
 
             if (deleteItems != PermissionAction.None)
             {
-                value = value + "<t:DeleteItems>" + EnumUtil.ToString(deleteItems) + "</t:DeleteItems>";
+                value = value + "<t:DeleteItems>" + global::o.GetPermissionAction(deleteItems) + "</t:DeleteItems>";
             }
 
             if (readItems != PermissionReadAccess.None)
             {
-                value = value + "<t:ReadItems>" + EnumUtil.ToString(readItems) + "</t:ReadItems>";
+                value = value + "<t:ReadItems>" + global::o.GetPermissionReadAccess(readItems) + "</t:ReadItems>";
             }
 
             // PermissionLevel is always written, even when it is None, unlike the other enum
             // fields.
-            value = value + "<t:PermissionLevel>" + EnumUtil.ToString(level) + "</t:PermissionLevel>";
+            value = value + "<t:PermissionLevel>" + EnumUtil.ParsePermissionLevel(level) + "</t:PermissionLevel>";
 
             value += "</t:Permission>";
 

@@ -135,7 +135,7 @@ namespace Independentsoft.Exchange
 					{
 						// Entry text is encoded so characters such as < or & in an entry don't
 						// break the request markup.
-						retval += "<t:Entry>" + HttpHelper.HtmlEncode(entries[i]) + "</t:Entry>";
+						retval += "<t:Entry>" + Util.EscapeXml(entries[i]) + "</t:Entry>";
 					}
 				}
 

@@ -145,7 +145,7 @@ namespace Independentsoft.Exchange
 					{
 						// Any parse failure from DateTimeParser escapes the constructor, so the
 						// Persona is never built.
-						creationTime = DateTimeParser.Parse(value);
+						creationTime = Util.ParseDateTime(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == Constants.DisplayNameFirstLastSortKey && reader.NamespaceURI == Constants.Types)

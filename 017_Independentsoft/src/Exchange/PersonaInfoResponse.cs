@@ -6,6 +6,9 @@ namespace Independentsoft.Exchange
  /// </summary>
  public class PersonaInfoResponse : Response
  {
+  internal string documentationLink;
+  internal string description;
+
   private Persona persona;
 
   private PersonaInfoResponse()
@@ -30,7 +33,7 @@ namespace Independentsoft.Exchange
    {
     // Status is set only when the attribute is present and non-empty; otherwise the base default
     // stays.
-    responseClass = o.bma(type);
+    responseClass = Enums.GetResponseClass(type);
    }
 
    while (true)
@@ -42,7 +45,7 @@ namespace Independentsoft.Exchange
     else if (reader.IsStartElement() && reader.LocalName == ch.hgy(8015) && reader.NamespaceURI == ch.hgy(21193))
     {
      responseCode2 = reader.ReadString();
-     responseCode = o.bmh(responseCode2);
+     responseCode = EnumUtil.ParseResponseCode(responseCode2);
     }
     else if (reader.IsStartElement() && reader.LocalName == ch.hgy(7996) && reader.NamespaceURI == ch.hgy(21193))
     {
@@ -51,7 +54,7 @@ namespace Independentsoft.Exchange
     else if (reader.IsStartElement() && reader.LocalName == ch.hgy(7983) && reader.NamespaceURI == ch.hgy(21193))
     {
      // The message element is kept as raw inner XML, not parsed.
-     messageXml = reader.ReadInnerXml();
+     xmlMessage = reader.ReadInnerXml();
     }
     else if (reader.IsStartElement() && reader.LocalName == ch.hgy(33381) && reader.NamespaceURI == ch.hgy(21193))
     {

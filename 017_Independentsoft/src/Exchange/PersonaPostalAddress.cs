@@ -138,7 +138,7 @@ namespace Independentsoft.Exchange
                     // None and omits.
                     if (value != null && value.Length > 0)
                     {
-                        locationSource = Util.ParseLocationSource(value);
+                        locationSource = Converter.ParseLocationSource(value);
                     }
                 }
 
@@ -166,31 +166,31 @@ namespace Independentsoft.Exchange
 
             if (street != null)
             {
-                xml += "<Street>" + Util.EncodeXml(street) + "</Street>";
+                xml += "<Street>" + Util.EscapeXml(street) + "</Street>";
             }
             if (city != null)
             {
-                xml += "<City>" + Util.EncodeXml(city) + "</City>";
+                xml += "<City>" + Util.EscapeXml(city) + "</City>";
             }
             if (state != null)
             {
-                xml += "<State>" + Util.EncodeXml(state) + "</State>";
+                xml += "<State>" + Util.EscapeXml(state) + "</State>";
             }
             if (country != null)
             {
-                xml += "<Country>" + Util.EncodeXml(country) + "</Country>";
+                xml += "<Country>" + Util.EscapeXml(country) + "</Country>";
             }
             if (postalCode != null)
             {
-                xml += "<PostalCode>" + Util.EncodeXml(postalCode) + "</PostalCode>";
+                xml += "<PostalCode>" + Util.EscapeXml(postalCode) + "</PostalCode>";
             }
             if (postOfficeBox != null)
             {
-                xml += "<PostOfficeBox>" + Util.EncodeXml(postOfficeBox) + "</PostOfficeBox>";
+                xml += "<PostOfficeBox>" + Util.EscapeXml(postOfficeBox) + "</PostOfficeBox>";
             }
             if (type != null)
             {
-                xml += "<Type>" + Util.EncodeXml(type) + "</Type>";
+                xml += "<Type>" + Util.EscapeXml(type) + "</Type>";
             }
             if (latitude > double.MinValue)
             {
@@ -216,17 +216,17 @@ namespace Independentsoft.Exchange
             }
             if (formattedAddress != null)
             {
-                xml += "<FormattedAddress>" + Util.EncodeXml(formattedAddress) + "</FormattedAddress>";
+                xml += "<FormattedAddress>" + Util.EscapeXml(formattedAddress) + "</FormattedAddress>";
             }
             if (locationUri != null)
             {
-                xml += "<LocationUri>" + Util.EncodeXml(locationUri) + "</LocationUri>";
+                xml += "<LocationUri>" + Util.EscapeXml(locationUri) + "</LocationUri>";
             }
             // None is the not-set marker for the enum, so a source can only be sent when it is
             // another value.
             if (locationSource != LocationSource.None)
             {
-                xml += "<LocationSource>" + Util.ToString(locationSource) + "</LocationSource>";
+                xml += "<LocationSource>" + Converter.ConvertLocationSource(locationSource) + "</LocationSource>";
             }
             // Children are wrapped last; name is inserted unescaped, so it must be a valid element
             // name supplied by the caller.

@@ -58,7 +58,7 @@ namespace Independentsoft.Exchange
 
             // ShapeType is always written, even after the parameterless constructor, where it is
             // the enum's default value.
-            xml += "<t:ShapeType>" + Utils.ToString(type) + "</t:ShapeType>";
+            xml += "<t:ShapeType>" + Enumeration.CreateShapeType(type) + "</t:ShapeType>";
 
             // A null or empty list leaves out the PropertyPaths element entirely, so no empty
             // container is sent.

@@ -41,7 +41,7 @@ namespace Independentsoft.Exchange
                         // ParsePosition.
                         if (positionValue != null && positionValue.Length > 0)
                         {
-                            position = Utils.ParsePosition(positionValue);
+                            position = EnumUtil.ParsePosition(positionValue);
                         }
                     }
                     else if (xmlTextReader.LocalName == "OriginalPhoneString" && xmlTextReader.NamespaceURI == Namespace.T)

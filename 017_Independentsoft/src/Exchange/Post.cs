@@ -11,6 +11,18 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class Post : Item
 	{
+        internal System.DateTime dateTimeReceived;
+        internal Independentsoft.Exchange.FlagStatus flagStatus;
+        internal bool hasBlockingAttachments;
+        internal bool isClutter;
+        internal bool isReminderSet;
+        internal string lastModifiedName;
+        internal Body normalizedBody;
+        internal FolderId parentFolderId;
+        internal System.DateTime reminderDueByTime;
+
+        internal RetentionTag policyTag;
+
         private string conversationIndex;
         private string conversationTopic;
         private Mailbox from;
@@ -84,7 +96,7 @@ namespace Independentsoft.Exchange
 					// passing "" to the parser.
 					if(sensitivity != null && sensitivity.Length > 0)
 					{
-						this.sensitivity = EnumUtil.ParseSensitivity(sensitivity);   
+						this.sensitivity = EnumConverter.ParseSensitivity(sensitivity);   
 					}
 				}
 				else if(reader.IsStartElement() && reader.LocalName == Constants.BodyString && reader.NamespaceURI == Constants.TypesNamespace)
@@ -155,7 +167,7 @@ namespace Independentsoft.Exchange
 
 					if(attr != null && attr.Length > 0)
 					{
-						this.importance = EnumUtil.ParseImportance(attr);
+						this.importance = EnumConverter.ParseImportance(attr);
 					}
 				}
 				else if(reader.IsStartElement() && reader.LocalName == Constants.DateTimeReceivedString && reader.NamespaceURI == Constants.TypesNamespace)
@@ -163,7 +175,7 @@ namespace Independentsoft.Exchange
 					string attr = reader.ReadString();
 					// Unlike the numeric and boolean fields, the text is passed on here without an
 					// emptiness check.
-					this.dateTimeReceived = DataFormat.ParseDateTime(attr);
+					this.dateTimeReceived = PropertyHelper.ParseDateTime(attr);
 				}
 				else if(reader.IsStartElement() && reader.LocalName == Constants.HasAttachmentsString && reader.NamespaceURI == Constants.TypesNamespace)
 				{
@@ -183,7 +195,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ReminderDueByString && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     string attr = reader.ReadString();
-                    this.reminderDueByTime = DataFormat.ParseDateTime(attr);
+                    this.reminderDueByTime = PropertyHelper.ParseDateTime(attr);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ReminderIsSetString && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -231,7 +243,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == Constants.PostedTimeString && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     string attr = reader.ReadString();
-                    this.postedTime = DataFormat.ParseDateTime(attr);
+                    this.postedTime = Util.ParseDateTime(attr);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ReferencesString && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -281,7 +293,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == Constants.LastModifiedTimeString && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     string attr = reader.ReadString();
-                    this.lastModifiedTime = DataFormat.ParseDateTime(attr);
+                    this.lastModifiedTime = Util.ParseDateTime(attr);
                 }
 				else if(reader.IsStartElement() && reader.LocalName == Constants.FlagString && reader.NamespaceURI == Constants.TypesNamespace)
 				{
@@ -289,7 +301,7 @@ namespace Independentsoft.Exchange
 				}
 				else if(reader.IsStartElement() && reader.LocalName == Constants.FlagStatusString && reader.NamespaceURI == Constants.TypesNamespace)
 				{
-					this.flagStatus = reader.ReadString();
+					this.flagStatus = global::o.ParseFlagStatusCode(reader.ReadString());
 				}
 				else if(reader.IsStartElement() && reader.LocalName == Constants.ArchiveTagString && reader.NamespaceURI == Constants.TypesNamespace)
 				{
@@ -302,7 +314,7 @@ namespace Independentsoft.Exchange
 				else if(reader.IsStartElement() && reader.LocalName == Constants.RetentionDateString && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string attr = reader.ReadString();
-					this.retentionDate = DataFormat.ParseDateTime(attr);
+					this.retentionDate = Util.ParseDateTime(attr);
 				}
 				else if(reader.IsStartElement() && reader.LocalName == Constants.PreviewString && reader.NamespaceURI == Constants.TypesNamespace)
 				{
@@ -314,7 +326,7 @@ namespace Independentsoft.Exchange
 
                     if (attr != null && attr.Length > 0)
                     {
-                        this.nextPredictedAction = EnumUtil.ParsePredictedAction(attr);
+                        this.nextPredictedAction = global::EnumUtil.ParsePredictedMessageAction(attr);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.GroupingActionString && reader.NamespaceURI == Constants.TypesNamespace)
@@ -323,7 +335,7 @@ namespace Independentsoft.Exchange
 
                     if (attr != null && attr.Length > 0)
                     {
-                        this.groupingAction = EnumUtil.ParsePredictedAction(attr);
+                        this.groupingAction = global::EnumUtil.ParsePredictedMessageAction(attr);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.IsClutterString && reader.NamespaceURI == Constants.TypesNamespace)
@@ -354,7 +366,7 @@ namespace Independentsoft.Exchange
 
                     if (attr != null && attr.Length > 0)
                     {
-                        this.iconIndex = EnumUtil.ParseIconIndex(attr);
+                        this.iconIndex = o.ParseIconIndex(attr);
                     }
                 }
 				else if(reader.IsStartElement() && reader.LocalName == Constants.ExtendedPropertyString && reader.NamespaceURI == Constants.TypesNamespace)
@@ -387,7 +399,7 @@ namespace Independentsoft.Exchange
                             // instead.
                             if (this.body != null && this.body.Type == BodyType.HTML)
                             {
-                                this.htmlBody = this.body.Text;
+                                this.bodyHtmlText = this.body.Text;
                             }
                             else
                             {
@@ -399,13 +411,13 @@ namespace Independentsoft.Exchange
                                     // UTF-8. FromBase64String throws on malformed input, which
                                     // aborts the whole parse.
                                     byte[] bytes = Convert.FromBase64String(st);
-                                    this.htmlBody = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
+                                    this.bodyHtmlText = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
                                 }
                             }
                         }
                         else if (attr.Tag == MapiPropertyTag.PR_BODY.Tag && attr.Type == MapiPropertyTag.PR_BODY.Type)
                         {
-                            this.textBody = extendedProperty.Value;
+                            this.textBody = new Body(extendedProperty.Value);
                         }
                         else if (attr.Tag == MapiPropertyTag.PR_COMMENT.Tag && attr.Type == MapiPropertyTag.PR_COMMENT.Type)
                         {
@@ -453,18 +465,18 @@ namespace Independentsoft.Exchange
 			if(itemClass != null)
 			{
 				// Free text is escaped so characters such as < or & cannot break the request XML.
-				retVal += Constants.BeginItemClassTag + DataFormat.EscapeXml(itemClass) + Constants.EndItemClassTag;
+				retVal += Constants.BeginItemClassTag + Util.EscapeXml(itemClass) + Constants.EndItemClassTag;
 			}
 
 			if(subject != null)
 			{
-				retVal += Constants.BeginSubjectTag + DataFormat.EscapeXml(subject) + Constants.EndSubjectTag;
+				retVal += Constants.BeginSubjectTag + Util.EscapeXml(subject) + Constants.EndSubjectTag;
 			}
 
 			// Sensitivity.None means "not set", so no element is written for it.
 			if(sensitivity != Independentsoft.Exchange.Sensitivity.None)
 			{
-				retVal += Constants.BeginSensitivityTag + EnumUtil.FormatSensitivity(sensitivity) + Constants.EndSensitivityTag;
+				retVal += Constants.BeginSensitivityTag + EnumConverter.FormatSensitivity(sensitivity) + Constants.EndSensitivityTag;
 			}
 
 			if(body != null)
@@ -482,7 +494,7 @@ namespace Independentsoft.Exchange
 					// element is still written once the list is non-empty.
 					if(categories[i] != null)
 					{
-						retVal += Constants.BeginStringTag + DataFormat.EscapeXml(categories[i]) + Constants.EndStringTag;
+						retVal += Constants.BeginStringTag + Util.EscapeXml(categories[i]) + Constants.EndStringTag;
 					}
 				}
 
@@ -492,7 +504,7 @@ namespace Independentsoft.Exchange
 			// Importance.None means "not set" and is omitted.
 			if(importance != Independentsoft.Exchange.Importance.None)
 			{
-				retVal += Constants.BeginImportanceTag + EnumUtil.FormatImportance(importance) + Constants.EndImportanceTag;
+				retVal += Constants.BeginImportanceTag + EnumConverter.FormatImportance(importance) + Constants.EndImportanceTag;
 			}
 
 			// DisplayName and Comment are sent as extended properties, because there is no
@@ -523,12 +535,12 @@ namespace Independentsoft.Exchange
 
 			if(archiveTag != null)
 			{
-				retVal += archiveTag.ToString(Constants.ArchiveTagString);
+				retVal += archiveTag.ToXml(Constants.ArchiveTagString);
 			}
 
 			if(policyTag != null)
 			{
-				retVal += policyTag.ToString(Constants.PolicyTagString);
+				retVal += policyTag.ToXml(Constants.PolicyTagString);
 			}
 
 			// A retention date is written only when later than DateTime.MinValue, the default for
@@ -554,7 +566,7 @@ namespace Independentsoft.Exchange
 
 			if(references != null)
 			{
-				retVal += Constants.BeginReferencesTag + DataFormat.EscapeXml(references) + Constants.EndReferencesTag;
+				retVal += Constants.BeginReferencesTag + Util.EscapeXml(references) + Constants.EndReferencesTag;
 			}
 
 			if(sender != null)

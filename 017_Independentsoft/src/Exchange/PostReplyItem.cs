@@ -11,7 +11,12 @@ namespace Independentsoft.Exchange
 	/// fields are inherited from ResponseItem.
 	/// </summary>
 	public class PostReplyItem : ResponseItem
-    {		
+    {
+        internal string plainText;
+
+        internal RetentionTag policyTag;
+
+		
         private Body newBody = null;        
 
         public PostReplyItem()
@@ -46,7 +51,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ParentFolderIdStart && reader.NamespaceURI == Constants.TypesNamespace)
                 {
-                    parentFolderId = new FolderId(reader, Constants.ParentFolderIdStart);
+                    parentId = new FolderId(reader, Constants.ParentFolderIdStart);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ItemClassStart && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -69,7 +74,7 @@ namespace Independentsoft.Exchange
                     // enum, integer and Boolean fields below.
                     if (value != null && value.Length > 0)
                     {
-                        sensitivity = Utility.ParseSensitivity(value);
+                        sensitivity = EnumConverter.ParseSensitivity(value);
                     }                
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.BodyStart && reader.NamespaceURI == Constants.TypesNamespace)
@@ -141,7 +146,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        importance = Utility.ParseImportance(value);
+                        importance = EnumConverter.ParseImportance(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.DateTimeCreatedStart && reader.NamespaceURI == Constants.TypesNamespace)
@@ -149,7 +154,7 @@ namespace Independentsoft.Exchange
                     string value = reader.ReadString();
                     // Date fields are passed to ParseDateTime without the empty-string guard used
                     // for the other typed values.
-                    dateTimeCreated = Utility.ParseDateTime(value);
+                    createdTime = Utility.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.HasAttachmentsStart && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -232,7 +237,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.LastModifiedNameStart && reader.NamespaceURI == Constants.TypesNamespace)
                 {
-                    lastModifiedName = reader.ReadString();
+                    lastModifierName = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.LastModifiedTimeStart && reader.NamespaceURI == Constants.TypesNamespace)
                 {                    
@@ -270,7 +275,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        nextPredictedAction = Utility.ParsePredictedMessageAction(value);
+                        nextPredictedAction = global::EnumUtil.ParsePredictedMessageAction(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.GroupingActionStart && reader.NamespaceURI == Constants.TypesNamespace)
@@ -279,7 +284,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        groupingAction = Utility.ParsePredictedMessageAction(value);
+                        groupingAction = global::EnumUtil.ParsePredictedMessageAction(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.BlockStatusStart && reader.NamespaceURI == Constants.TypesNamespace)
@@ -310,7 +315,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        iconIndex = Utility.ParseIconIndex(value);
+                        iconIndex = o.ParseIconIndex(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ExtendedPropertyStart && reader.NamespaceURI == Constants.TypesNamespace)
@@ -344,7 +349,7 @@ namespace Independentsoft.Exchange
                             // text, the property value is decoded instead.
                             if (body != null && body.Type == BodyType.HTML)
                             {
-                                html = body.Text;
+                                bodyHtmlText = body.Text;
                             }
                             else 
                             {
@@ -357,7 +362,7 @@ namespace Independentsoft.Exchange
                                 if (base64String != null && base64String.Length > 0)
                                 {
                                     byte[] data = Convert.FromBase64String(base64String);
-                                    html = System.Text.Encoding.UTF8.GetString(data, 0, data.Length);       	 
+                                    bodyHtmlText = System.Text.Encoding.UTF8.GetString(data, 0, data.Length);       	 
                                 }
                             }
                         }
@@ -398,29 +403,29 @@ namespace Independentsoft.Exchange
         /// in a fixed order, and reordering them changes the element sequence that is sent. Fields
         /// left at null, None, empty or MinValue are left out.
         /// </summary>
-        internal override string ToXmlString()
+        internal override string ToXml()
         {
             string xml = Constants.PostReplyItemStartTag;
 
             if (itemClass != null)
             {
-                xml += "<t:ItemClass>" + Utility.EncodeXml(itemClass) + "</t:ItemClass>";
+                xml += "<t:ItemClass>" + Util.EscapeXml(itemClass) + "</t:ItemClass>";
             }
 
             if (subject != null)
             {
-                xml += "<t:Subject>" + Utility.EncodeXml(subject) + "</t:Subject>";
+                xml += "<t:Subject>" + Util.EscapeXml(subject) + "</t:Subject>";
             }
 
             // Sensitivity.None and Importance.None mean "not set" and are never written.
             if (sensitivity != Sensitivity.None)
             {
-                xml += "<t:Sensitivity>" + Utility.ConvertSensitivity(sensitivity) + "</t:Sensitivity>";
+                xml += "<t:Sensitivity>" + EnumConverter.FormatSensitivity(sensitivity) + "</t:Sensitivity>";
             }
 
             if (body != null)
             {
-                xml += body.ToXmlString();
+                xml += body.ToXml();
             }
 
             if (categories.Count > 0)
@@ -433,7 +438,7 @@ namespace Independentsoft.Exchange
                     // empty Categories element.
                     if (categories[i] != null)
                     {
-                        xml += "<t:String>" + Utility.EncodeXml(categories[i]) + "</t:String>";
+                        xml += "<t:String>" + Util.EscapeXml(categories[i]) + "</t:String>";
                     }
                 }
 
@@ -442,7 +447,7 @@ namespace Independentsoft.Exchange
 
             if (importance != Importance.None)
             {
-                xml += "<t:Importance>" + Utility.ConvertImportance(importance) + "</t:Importance>";
+                xml += "<t:Importance>" + EnumConverter.FormatImportance(importance) + "</t:Importance>";
             }
 
             // The displayName and comment fields are sent as MAPI extended properties, not as
@@ -461,13 +466,13 @@ namespace Independentsoft.Exchange
 
             if (referenceItemId != null)
             {
-                xml += referenceItemId.ToXmlString(Constants.ReferenceItemIdTag);
+                xml += referenceItemId.GetItemString(Constants.ReferenceItemIdTag);
             }
 
             if (newBody != null)
             {
                 // NewBody is written through its own serializer, separately from Body.
-                xml += newBody.ToNewBodyXmlString();
+                xml += newBody.ToXml();
             }
 
             foreach (ExtendedProperty extendedProperty in extendedProperties)
@@ -477,17 +482,17 @@ namespace Independentsoft.Exchange
 
             if (flag != null)
             {
-                xml += flag.ToXmlString();
+                xml += flag.ToXml();
             }
 
             if (policyTag != null)
             {
-                xml += policyTag.ToXmlString(Constants.PolicyTagStart);
+                xml += policyTag.ToXml(Constants.PolicyTagStart);
             }
 
             if (archiveTag != null)
             {
-                xml += archiveTag.ToXmlString(Constants.ArchiveTagStart);
+                xml += archiveTag.ToXml(Constants.ArchiveTagStart);
             }
 
             // DateTime.MinValue means "no retention date". Any later value is converted to UTC and

@@ -140,17 +140,17 @@ namespace Independentsoft.Exchange
 				{
 					// An absent date element leaves the field at DateTime.MinValue.
 					string text = reader.ReadString();
-					createdTime = DateTimeUtility.Parse(text);
+					createdTime = Util.ParseDateTime(text);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "DateTimeReceived" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string text = reader.ReadString();
-					receivedTime = DateTimeUtility.Parse(text);
+					receivedTime = Util.ParseDateTime(text);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "DateTimeSent" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string text = reader.ReadString();
-					sentTime = DateTimeUtility.Parse(text);
+					sentTime = Util.ParseDateTime(text);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Subject" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
@@ -178,7 +178,7 @@ namespace Independentsoft.Exchange
 					// Empty text keeps the Importance.None default.
 					if (text != null && text.Length > 0)
 					{
-						importance = Utility.ParseImportance(text);
+						importance = EnumConverter.ParseImportance(text);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "IsRead" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")

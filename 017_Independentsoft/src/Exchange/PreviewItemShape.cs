@@ -43,7 +43,7 @@ namespace Independentsoft.Exchange
         public override string ToString()
         {
             string xml = "<m:PreviewItemShape>";
-			xml += "<t:BaseShape>" + Utility.GeneratedShapeType(shapeType) + "</t:BaseShape>";
+			xml += "<t:BaseShape>" + Enumeration.CreateShapeType(shapeType) + "</t:BaseShape>";
 
 			// An empty AdditionalProperties element is never written; only the base shape goes out
 			// when there are no paths.

@@ -122,7 +122,7 @@ namespace Independentsoft.Exchange
             // A single value takes precedence over the list. Null entries in the list are skipped.
             if (this.value != null)
             {
-                xml += ">" + XmlHelper.EscapeXml(this.value) + "</";
+                xml += ">" + Util.EscapeXml(this.value) + "</";
             }
             else if (values != null)
             {
@@ -132,7 +132,7 @@ namespace Independentsoft.Exchange
                 {
                     if (values[i] != null)
                     {
-                        xml += ">" + XmlHelper.EscapeXml(values[i]) + "</";
+                        xml += ">" + Util.EscapeXml(values[i]) + "</";
                     }
                 }
 
@@ -182,7 +182,7 @@ namespace Independentsoft.Exchange
                 }
                 else
                 {
-                    xml += "<t:" + name + ">" + XmlHelper.EscapeXml(value) + "</t:" + name + ">";
+                    xml += "<t:" + name + ">" + Util.EscapeXml(value) + "</t:" + name + ">";
                 }
 
                 xml += "</t:" + prefix + ">";
@@ -203,7 +203,7 @@ namespace Independentsoft.Exchange
                 {
                     // Every list entry is written as a String element, whatever type the property
                     // has.
-                    xml += "<t:String>" + XmlHelper.EscapeXml(values[i]) + "</t:String>";
+                    xml += "<t:String>" + Util.EscapeXml(values[i]) + "</t:String>";
                 }
 
                 xml += "</t:" + name + ">";
@@ -216,7 +216,7 @@ namespace Independentsoft.Exchange
                 xml += indexedProperyPath.ToString();
 
                 // An indexed path needs both a URI and an index to place its value.
-                xml += XmlHelper.ToString(indexedProperyPath.Uri, indexedProperyPath.Index, value);
+                xml += Util.GetIndexedPropertyPath(indexedProperyPath.Uri, indexedProperyPath.Index, value.ToString());
             }
             else if (propertyPath is ExtendedPropertyPath)
             {
@@ -242,11 +242,11 @@ namespace Independentsoft.Exchange
                         writer.Write(rawLength);
                         writer.Write(magic);
 
-                        CRC32Stream crc = new CRC32Stream();
+                        w crc = new w();
 
-                        crc.Update(rtfData, 0, rtfData.Length);
+                        crc.eaz(rtfData, 0, rtfData.Length);
 
-                        writer.Write(crc.Value);
+                        writer.Write(crc.hln);
                         writer.Write(rtfData);
 
                         byte[] compressedRtfData = new byte[output.Length];
@@ -311,7 +311,7 @@ namespace Independentsoft.Exchange
                 else if (value.IndexOf("-") == -1 && unindexedProperyPath == FolderPropertyPath.PermissionSet)
                 {
                     xml += "<t:Value>";
-                    xml += "<t:" + name + ">" + XmlHelper.EscapeXml(value) + "</t:" + name + ">";
+                    xml += "<t:" + name + ">" + Util.EscapeXml(value) + "</t:" + name + ">";
                     xml += "</t:Value>";
                 }
                 else if (compressed == true && unindexedProperyPath == FolderPropertyPath.PermissionSet)
@@ -323,7 +323,7 @@ namespace Independentsoft.Exchange
                 else
                 {
                     xml += "<t:Value>";
-                    xml += "<t:" + name + ">" + XmlHelper.EscapeXml(value) + "</t:" + name + ">";
+                    xml += "<t:" + name + ">" + Util.EscapeXml(value) + "</t:" + name + ">";
                     xml += "</t:Value>";
                 }
             }

@@ -43,6 +43,16 @@ namespace Independentsoft.Exchange
 		}
 
 		/// <summary>
+		/// Initializes a new instance of the PropertyId class using the specified identifier, property set and type.
+		/// </summary>
+		public PropertyId(int id, StandardPropertySet set, MapiPropertyType type)
+		{
+			this.tag = id;
+			this.set = set;
+			this.type = type;
+		}
+
+		/// <summary>
 		/// Gets and sets the identifier of property.
 		/// </summary>
 		public int Id

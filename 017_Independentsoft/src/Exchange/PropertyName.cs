@@ -42,6 +42,16 @@ namespace Independentsoft.Exchange
             this.set = set;
         }
 
+        /// <summary>
+        /// Initializes a new instance of the PropertyName class using the specified name, property set and type.
+        /// </summary>
+        public PropertyName(string name, StandardPropertySet set, MapiPropertyType type)
+        {
+            this.name = name;
+            this.set = set;
+            this.type = type;
+        }
+
 		/// <summary>
 		/// Gets and sets the name of property.
 		/// </summary>
@@ -124,7 +134,7 @@ namespace Independentsoft.Exchange
 		{
 			// The name is XML-encoded because it is user text placed inside an attribute; the set
 			// and type are enum names and need no encoding.
-			return " <t:ExtendedFieldURI DistinguishedPropertySetId=\"" + this.set + "\" PropertyName=\"" + Utility.XmlEncode(name) + "\" PropertyType=\"" + this.type + "\"/>"; 
+			return " <t:ExtendedFieldURI DistinguishedPropertySetId=\"" + this.set + "\" PropertyName=\"" + Util.EscapeXml(name) + "\" PropertyType=\"" + this.type + "\"/>"; 
 		}
     }
 }

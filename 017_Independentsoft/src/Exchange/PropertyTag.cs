@@ -27,7 +27,7 @@ namespace Independentsoft.Exchange
 			// carry the type. For example 0x0037001F gives id 0x0037.
 			this.tag = (int)((tag & 0xFFFF0000) >> 16);
 			// The type is taken from the same full tag, so both fields come from one value.
-			this.type = Utility.GetPropertyType(tag);
+			this.type = PropertyHelper.GetMapiPropertyType(tag);
 		}
 
 		/// <summary>

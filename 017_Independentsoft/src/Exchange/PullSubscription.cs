@@ -168,7 +168,7 @@ namespace Independentsoft.Exchange
 		/// Builds the PullSubscriptionRequest XML body: attributes, then folders, event types,
 		/// watermark and timeout, in that order.
 		/// </summary>
-		internal override string ToString()
+		internal override string ToXml()
 		{		
 			string attributes = "";
 
@@ -188,7 +188,7 @@ namespace Independentsoft.Exchange
 
 				for (int i = 0; i < folders.Count; i++)
 				{
-					s += folders[i].ToXmlString();
+					s += folders[i].ToXml();
 				}
 
                 s += "</t:FolderIds>";
@@ -202,7 +202,7 @@ namespace Independentsoft.Exchange
 				{
                     // Each event type is written as its own EventType element, in list order, with
                     // duplicates kept.
-                    s += "<t:EventType>" + EnumConverter.ToString(eventTypes[i]) + "</t:EventType>";
+                    s += "<t:EventType>" + global::o.EventTypeToString(eventTypes[i]) + "</t:EventType>";
 				}
 
                 s += "</t:EventTypes>";
@@ -212,7 +212,7 @@ namespace Independentsoft.Exchange
 			// Watermark element.
 			if (watermark != null)
 			{
-                s += "<t:Watermark>" + StringHelper.ToXmlValue(watermark) + "</t:Watermark>";
+                s += "<t:Watermark>" + Util.EscapeXml(watermark) + "</t:Watermark>";
 			}
 
 			// Out-of-range values (zero, negative, or above 1440 minutes) are replaced with 1440,

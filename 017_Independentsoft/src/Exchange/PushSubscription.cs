@@ -360,7 +360,7 @@ namespace Independentsoft.Exchange
         /// data, in that order. The pieces are joined with "?" and "&amp;". Empty or null parts are
         /// skipped, except statusfrequency and PushNotificationUrl, which are always written.
         /// </summary>
-        internal override string BuildRequestParameters()
+        internal override string ToXml()
         {
             string parameters = "";
 
@@ -387,7 +387,7 @@ namespace Independentsoft.Exchange
                 // FolderId.BuildRequestParameters returns.
                 for (int i = 0; i < folders.Count; i++)
                 {
-                    parameters += folders[i].BuildRequestParameters();
+                    parameters += folders[i].ToXml();
                 }
             }
 
@@ -402,7 +402,7 @@ namespace Independentsoft.Exchange
                 {
                     // The enum value is turned into its wire name by NativeConverter. Duplicate
                     // entries in the list are written once for each occurrence.
-                    parameters += "eventtype=" + NativeConverter.EventTypeToString(eventTypes[i]) + "&";
+                    parameters += "eventtype=" + global::o.EventTypeToString(eventTypes[i]) + "&";
                 }
             }
 
@@ -410,7 +410,7 @@ namespace Independentsoft.Exchange
             // "&watermark=" with no value.
             if (watermark != null)
             {
-                parameters += "&watermark=" + Util.Encode(watermark);
+                parameters += "&watermark=" + Util.EscapeXml(watermark);
             }
 
             // Out-of-range values, including the default of 0 left by constructors that take no
@@ -429,14 +429,14 @@ namespace Independentsoft.Exchange
 
             if (url != null)
             {
-                parameters += Util.Encode(url);
+                parameters += Util.EscapeXml(url);
             }
 
             // Caller data is appended last and only when it is non-null. Like the other text
             // values, it is encoded with Util.Encode.
             if (callerData != null)
             {
-                parameters += "&callerdata=" + Util.Encode(callerData);
+                parameters += "&callerdata=" + Util.EscapeXml(callerData);
             }
 
             return parameters;

@@ -57,7 +57,7 @@ namespace Independentsoft.Exchange
 
             // A null query is passed straight to Util.Encode. Only the query is encoded, while the
             // flag fragments are inserted as literal text.
-            return "<QueryString><ReturnDeleteItems>" + parameters + Util.Encode(query) + "</ReturnDeleteItems></QueryString>";
+            return "<QueryString><ReturnDeleteItems>" + parameters + Util.EscapeXml(query) + "</ReturnDeleteItems></QueryString>";
         }
 
 		/// <summary>

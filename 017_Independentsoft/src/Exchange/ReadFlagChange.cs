@@ -32,11 +32,11 @@ namespace Independentsoft.Exchange
         {
 			while(true)
 			{
-				if(xmlReader.IsStartElement() && xmlReader.LocalName == "ItemId" &&  xmlReader.NamespaceURI == Item.TYPES_NAMESPACE)
+				if(xmlReader.IsStartElement() && xmlReader.LocalName == "ItemId" &&  xmlReader.NamespaceURI == Constants.TypesNamespace)
                 {
                     itemId = new ItemId(xmlReader, "ItemId");             
                 }
-				else if (xmlReader.IsStartElement() && xmlReader.LocalName == Item.IS_READ && xmlReader.NamespaceURI == Item.TYPES_NAMESPACE)
+				else if (xmlReader.IsStartElement() && xmlReader.LocalName == "IsRead" && xmlReader.NamespaceURI == Constants.TypesNamespace)
                 {
                     // An empty IsRead element leaves isRead false. Text other than "true" or
                     // "false" (case-insensitive) makes Boolean.Parse throw FormatException.
@@ -51,7 +51,7 @@ namespace Independentsoft.Exchange
                 // This check runs after the child checks on every pass, so the loop ends on the
                 // closing tag whichever branch ran before it. A self-closing ReadFlagChange has no
                 // end tag, which is why it returns straight away.
-                if (xmlReader.LocalName == "ReadFlagChange" && xmlReader.NamespaceURI == Item.TYPES_NAMESPACE)
+                if (xmlReader.LocalName == "ReadFlagChange" && xmlReader.NamespaceURI == Constants.TypesNamespace)
                 {
                     if (xmlReader.NodeType == XmlNodeType.EndElement)
                     {

@@ -41,7 +41,7 @@ namespace Independentsoft.Exchange
                 if (e.IsStartElement() && e.LocalName == ch.hgy(19733) && e.NamespaceURI == ch.hgy(27390))
                 {
                     dateText = e.ReadString();
-                    date = q.dsp(dateText);
+                    date = Util.ParseDateTime(dateText);
                 }
                 else if (e.IsStartElement() && e.LocalName == ch.hgy(85202) && e.NamespaceURI == ch.hgy(27390))
                 {
@@ -55,7 +55,7 @@ namespace Independentsoft.Exchange
                     // passing an empty string to the converter.
                     if (statusText != null && statusText.Length > 0)
                     {
-                        deliveryStatus = o.bim(statusText);
+                        deliveryStatus = EnumUtil.ConvertMessageTrackingDeliveryStatus(statusText);
                     }
                 }
                 else if (e.IsStartElement() && e.LocalName == ch.hgy(85195) && e.NamespaceURI == ch.hgy(27390))
@@ -64,7 +64,7 @@ namespace Independentsoft.Exchange
 
                     if (descriptionText != null && descriptionText.Length > 0)
                     {
-                        eventDescription = o.bic(descriptionText);
+                        eventDescription = EnumUtil.ConvertMessageTrackingEventDescription(descriptionText);
                     }
                 }
                 else if (e.IsStartElement() && e.LocalName == ch.hgy(85156) && e.NamespaceURI == ch.hgy(27390))

@@ -34,10 +34,10 @@ namespace Independentsoft.Exchange
 
                     if (kindText != null && kindText.Length > 0)
                     {
-                        acw = o.bfc(kindText);
+                        target = global::o.GetTransitionTarget(kindText);
                     }
 
-                    acx = e.ReadString();
+                    targetDescription = e.ReadString();
                 }
                 else if (e.IsStartElement() && e.LocalName == ch.hgy(84998) && e.NamespaceURI == ch.hgy(27390))
                 {
@@ -54,7 +54,7 @@ namespace Independentsoft.Exchange
 
                     if (monthText != null && monthText.Length > 0)
                     {
-                        month = o.bhc(monthText);
+                        month = EnumUtil.ToMonth(monthText);
                     }
                 }
                 else if (e.IsStartElement() && e.LocalName == ch.hgy(14599) && e.NamespaceURI == ch.hgy(27390))
@@ -90,13 +90,13 @@ namespace Independentsoft.Exchange
         {
             string result = ch.hgy(85473);
 
-            result += ch.hgy(27243) + o.bfd(acw) + ch.hgy(27224);
+            result += ch.hgy(27243) + global::o.GetTransitionTarget(target) + ch.hgy(27224);
 
-            if (acx != null)
+            if (targetDescription != null)
             {
                 // The target text goes through the helper before it is appended, and it is left
                 // out when null.
-                result += q.dsq(acx);
+                result += Util.EscapeXml(targetDescription);
             }
 
             result += ch.hgy(27227);
@@ -108,7 +108,7 @@ namespace Independentsoft.Exchange
 
             if (month != Independentsoft.Exchange.Month.None)
             {
-                result += ch.hgy(27886) + o.bhd(month) + ch.hgy(27856);
+                result += ch.hgy(27886) + EnumConverter.FormatMonth(month) + ch.hgy(27856);
             }
 
             // A Day of 0 is still written, because only negative values are skipped.

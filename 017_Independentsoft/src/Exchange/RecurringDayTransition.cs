@@ -38,12 +38,12 @@ namespace Independentsoft.Exchange
 					
 					if(to!=null && to.Length > 0)
 					{
-						this.To=StringConverter.ToTransitionTarget(to);
+						this.target=global::o.GetTransitionTarget(to);
 					}
 
 					// Kind is read before ReadString, because ReadString moves the reader past the
 					// To start element and its attributes.
-					this.Text=reader.ReadString();
+					this.targetDescription=reader.ReadString();
 				}
 				else if(reader.IsStartElement("TimeOffset", "http://schemas.microsoft.com/exchange/services/2006/types"))
 				{
@@ -60,7 +60,7 @@ namespace Independentsoft.Exchange
 					
 					if(value!=null && value.Length > 0)
 					{
-						month=StringConverter.ToMonth(value);
+						month=EnumUtil.ToMonth(value);
 					}
 				}
 				else if(reader.IsStartElement("DayOfWeek", "http://schemas.microsoft.com/exchange/services/2006/types"))
@@ -69,7 +69,7 @@ namespace Independentsoft.Exchange
 					
 					if(value!=null && value.Length > 0)
 					{
-						dayOfWeek=StringConverter.ToDayOfWeek(value);
+						dayOfWeek=EnumUtil.ToDayOfWeek(value);
 					}
 				}
 				else if(reader.IsStartElement("Occurrence", "http://schemas.microsoft.com/exchange/services/2006/types"))
@@ -105,13 +105,13 @@ namespace Independentsoft.Exchange
 			string xml="<types:RecurringDayTransition>";
 			// To is always written, even when it was never set, unlike the optional elements
 			// below.
-			xml+="<types:To Kind=\""+StringConverter.ConvertToString(To)+"\">";
+			xml+="<types:To Kind=\""+global::o.GetTransitionTarget(target)+"\">";
 
-			if(Text!=null)
+			if(targetDescription!=null)
 			{
 				// Text is encoded because it is element content; the other values come from
 				// converters or numbers.
-				xml+=XmlEncoder.EncodeElementString(Text);
+				xml+=Util.EscapeXml(targetDescription);
 			}
 
 			xml+="</types:To>";			
@@ -125,12 +125,12 @@ namespace Independentsoft.Exchange
 
 			if(month!=Month.None)
 			{
-				xml+="<types:Month>"+StringConverter.ConvertToString(month)+"</types:Month>";
+				xml+="<types:Month>"+EnumUtil.ToString(month)+"</types:Month>";
 			}
 
 			if(dayOfWeek!=DayOfWeek.None)
 			{
-				xml+="<types:DayOfWeek>"+StringConverter.ConvertToString(dayOfWeek)+"</types:DayOfWeek>";
+				xml+="<types:DayOfWeek>"+EnumUtil.ToString(dayOfWeek)+"</types:DayOfWeek>";
 			}
 
 			if(occurrence > -2)

@@ -53,7 +53,7 @@ namespace Independentsoft.Exchange
 			}
 		}
 
-		internal override string ToXml()
+		internal override string GetItemString()
 		{
 			string xml="";
 

@@ -64,7 +64,7 @@ namespace Independentsoft.Exchange
 							{
 								// Days are appended to the existing list, so a repeated DaysOfWeek
 								// element adds to the days already read.
-								days.Add(StringConverter.ToDayOfWeek(dayArray[i]));
+								days.Add(EnumUtil.ToDayOfWeek(dayArray[i]));
 							}
 						}
 					}
@@ -75,7 +75,7 @@ namespace Independentsoft.Exchange
 					
 					if (value != null && value.Length > 0)
 					{
-						dayIndex = StringConverter.ToDayOfWeekIndex(value);
+						dayIndex = EnumUtil.ToDayOfWeekIndex(value);
 					}
 				}
 				
@@ -113,7 +113,7 @@ namespace Independentsoft.Exchange
 				
 				for (int i = 0; i < days.Count; i++)
 				{
-					xml += StringConverter.ConvertToString(days[i]);
+					xml += EnumUtil.ToString(days[i]);
 					
 					// A space goes between names but not after the last, mirroring the split in
 					// Parse.
@@ -127,7 +127,7 @@ namespace Independentsoft.Exchange
 			
 			if (dayIndex != DayOfWeekIndex.None)
 			{
-				xml += "<types:DayOfWeekIndex>" + StringConverter.ConvertToString(dayIndex) + "</types:DayOfWeekIndex>";
+				xml += "<types:DayOfWeekIndex>" + EnumUtil.ToString(dayIndex) + "</types:DayOfWeekIndex>";
 			}
 			
 			xml += "</types:RelativeMonthlyRecurrence>";

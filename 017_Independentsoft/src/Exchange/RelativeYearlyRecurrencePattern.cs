@@ -20,6 +20,16 @@ namespace Independentsoft.Exchange
 		{
 		}
 
+		/// <summary>
+		/// Initializes a new instance of the RelativeYearlyRecurrencePattern class for the given days of the week.
+		/// </summary>
+		public RelativeYearlyRecurrencePattern(Month month, IList<DayOfWeek> days, DayOfWeekIndex dayIndex)
+		{
+			this.month = month;
+			this.days = days;
+			this.dayIndex = dayIndex;
+		}
+
         internal RelativeYearlyRecurrencePattern(XmlTextReader reader)
         {
             ParseElement(reader);
@@ -47,7 +57,7 @@ namespace Independentsoft.Exchange
                             {
                                 // Days append to the existing list, so parsing the element twice
                                 // would produce duplicates.
-                                days.Add(Util.ParseDayOfWeek(items[i]));
+                                days.Add(EnumerationUtil.ToDayOfWeek(items[i]));
                             }
                         }
                     }
@@ -60,7 +70,7 @@ namespace Independentsoft.Exchange
                     {
                         // An empty DayOfWeekIndex element leaves the index at None, so ToString
                         // omits it again.
-                        dayIndex = Util.ParseDayOfWeekIndex(text);
+                        dayIndex = EnumConverter.ParseDayOfWeekIndex(text);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Month" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -69,7 +79,7 @@ namespace Independentsoft.Exchange
 
                     if (text != null && text.Length > 0)
                     {
-                        month = Util.ParseMonth(text);
+                        month = EnumConverter.ParseMonth(text);
                     }
                 }
 
@@ -114,7 +124,7 @@ namespace Independentsoft.Exchange
 				xml+="<t:DaysOfWeek>";
 				for(int i=0; i<days.Count;i++)
 				{
-					xml+=Util.DayOfWeekToString(days[i]);
+					xml+=EnumerationUtil.ToString(days[i]);
 
 					// The separator goes between days only, for example "Monday Friday" with no
 					// trailing space.
@@ -128,12 +138,12 @@ namespace Independentsoft.Exchange
 
 			if(dayIndex!=DayOfWeekIndex.None)
 			{
-				xml+="<t:DayOfWeekIndex>"+Util.DayOfWeekIndexToString(dayIndex)+"</t:DayOfWeekIndex>";
+				xml+="<t:DayOfWeekIndex>"+EnumConverter.FormatDayOfWeekIndex(dayIndex)+"</t:DayOfWeekIndex>";
 			}
 
 			if(month!=Month.None)
 			{
-				xml+="<t:Month>"+Util.MonthToString(month)+"</t:Month>";
+				xml+="<t:Month>"+EnumConverter.FormatMonth(month)+"</t:Month>";
 			}
 
 			xml+="</t:RelativeYearlyRecurrencePattern>";

@@ -51,17 +51,17 @@ namespace Independentsoft.Exchange
                     string text = reader.ReadString();
                     // Times are parsed as UTC; a missing element leaves the DateTime default
                     // value.
-                    time = Util.TryParseUtcTime(text);
+                    time = Util.ParseDateTime(text);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "StartTime" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
                     string text = reader.ReadString();
-                    startTime = Util.TryParseUtcTime(text);
+                    startTime = Util.ParseDateTime(text);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "EndTime" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
                     string text = reader.ReadString();
-                    endTime = Util.TryParseUtcTime(text);
+                    endTime = Util.ParseDateTime(text);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ItemId" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
@@ -82,7 +82,7 @@ namespace Independentsoft.Exchange
                     // An empty ReminderGroup element leaves the group at None.
                     if (text != null && text.Length > 0)
                     {
-                        group = Util.ParseReminderGroup(text);
+                        group = global::o.ParseReminderGroup(text);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Uid" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")

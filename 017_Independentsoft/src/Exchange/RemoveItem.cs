@@ -8,6 +8,8 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class RemoveItem : ResponseItem
 	{
+		internal System.Collections.Generic.IList<object> attachmentInfos;
+
 		/// <summary>
 		/// The collections start empty, not null, so ToXml can check Count without a null test.
 		/// </summary>
@@ -78,7 +80,7 @@ namespace Independentsoft.Exchange
 					// to the parser.
 					if (s != null && s.Length > 0)
 					{
-						sensitivity = EnumUtil.ParseSensitivity(s);
+						sensitivity = EnumConverter.ParseSensitivity(s);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == Constants.BodyElement && reader.NamespaceURI == Constants.TypeNamespace)
@@ -321,7 +323,7 @@ namespace Independentsoft.Exchange
 			{
 				// The subject and references are passed through SoapEncoder before being embedded
 				// in the markup. Mailbox and ItemId produce their own markup.
-				soap += "<t:Subject>" + SoapEncoder.Encode(subject) + "</t:Subject>";
+				soap += "<t:Subject>" + Util.EscapeXml(subject) + "</t:Subject>";
 			}
 
 			if (sensitivity != Sensitivity.None)
@@ -336,7 +338,7 @@ namespace Independentsoft.Exchange
 
 			if (sender != null)
 			{
-				soap += "<t:Sender>" + sender.ToString("t:Mailbox") + "</t:Sender>";
+				soap += "<t:Sender>" + sender.ToXml("t:Mailbox") + "</t:Sender>";
 			}
 
 			// An empty recipient list produces no wrapper element at all, rather than an empty
@@ -347,7 +349,7 @@ namespace Independentsoft.Exchange
 
 				for(int i = 0; i < toRecipients.Count; ++i)
 				{
-					soap += toRecipients[i].ToString("t:Mailbox");
+					soap += toRecipients[i].ToXml("t:Mailbox");
 				}
 
 				soap += "</t:ToRecipients>";
@@ -359,7 +361,7 @@ namespace Independentsoft.Exchange
 
 				for (int i = 0; i < ccRecipients.Count; ++i)
 				{
-					soap += ccRecipients[i].ToString("t:Mailbox");
+					soap += ccRecipients[i].ToXml("t:Mailbox");
 				}
 
 				soap += "</t:CcRecipients>";
@@ -371,7 +373,7 @@ namespace Independentsoft.Exchange
 
 				for (int i = 0; i < bccRecipients.Count; ++i)
 				{
-					soap += bccRecipients[i].ToString("t:Mailbox");
+					soap += bccRecipients[i].ToXml("t:Mailbox");
 				}
 
 				soap += "</t:BccRecipients>";
@@ -391,7 +393,7 @@ namespace Independentsoft.Exchange
 
 			if (from != null)
 			{
-				soap += "<t:From>" + from.ToString("t:Mailbox") + "</t:From>";
+				soap += "<t:From>" + from.ToXml("t:Mailbox") + "</t:From>";
 			}
 
 			if (isRead == true)
@@ -412,7 +414,7 @@ namespace Independentsoft.Exchange
 
 			if (references != null)
 			{
-				soap += "<t:References>" + SoapEncoder.Encode(references) + "</t:References>";
+				soap += "<t:References>" + Util.EscapeXml(references) + "</t:References>";
 			}
 
 			if (replyTo.Count > 0)
@@ -421,7 +423,7 @@ namespace Independentsoft.Exchange
 
 				for (int i = 0; i < replyTo.Count; ++i)
 				{
-					soap += replyTo[i].ToString("t:Mailbox");
+					soap += replyTo[i].ToXml("t:Mailbox");
 				}
 
 				soap += "</t:ReplyTo>";
@@ -429,7 +431,7 @@ namespace Independentsoft.Exchange
 
 			if (referenceItemId != null)
 			{
-				soap += referenceItemId.ToString("t:ReferenceItemId");
+				soap += referenceItemId.GetItemString("t:ReferenceItemId");
 			}
 
 			// Only the attachments list is serialized here. Entries that Load adds to

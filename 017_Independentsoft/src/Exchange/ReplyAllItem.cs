@@ -10,6 +10,30 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class ReplyAllItem : MessageResponse
     {
+        internal string inferenceClassification;
+        internal Body newBodyContent;
+        internal Mailbox fromMailbox;
+        internal System.Collections.Generic.IList<string> userCategories = new System.Collections.Generic.List<string>();
+        internal Body htmlPreviewBody;
+        internal Body normalizedBody;
+        internal bool isUploadSupported;
+        internal bool isClutter;
+        internal IconIndex secondaryIconIndex;
+        internal string alias;
+        internal string conversationTopic;
+        internal string internetMessageId;
+        internal string references;
+        internal Mailbox receivedByMailbox;
+        internal Mailbox senderMailbox;
+        internal string inReplyTo;
+        internal int unreadCount;
+        internal bool isDraft;
+        internal System.DateTime dateTimeSent;
+        internal bool isSubmitted;
+        internal System.DateTime dateTimeReceived;
+        internal int messageSize;
+        internal ItemId messageId;
+
         /// <summary>
         /// Default constructor.
         /// </summary>
@@ -58,11 +82,11 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.ReceivedBy && reader.NamespaceURI == Constants.typesNamespace)
                 {
-                    receivedBy = new FolderId(reader, Headers.ReceivedBy);
+                    receivedBy = new Mailbox(reader, Headers.ReceivedBy);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.ReceivedRepresenting && reader.NamespaceURI == Constants.typesNamespace)
                 {
-                    receivedRepresenting = reader.ReadString();
+                    receivedRepresenting = new Mailbox(reader, Headers.ReceivedRepresenting);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.Subject && reader.NamespaceURI == Constants.typesNamespace)
                 {
@@ -81,7 +105,7 @@ namespace Independentsoft.Exchange
 
                     if (sensitivityValue != null && sensitivityValue.Length > 0)
                     {
-                        sensitivity = EnumUtil.ParseSensitivity(sensitivityValue);
+                        sensitivity = EnumConverter.ParseSensitivity(sensitivityValue);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.Body && reader.NamespaceURI == Constants.typesNamespace)
@@ -153,7 +177,7 @@ namespace Independentsoft.Exchange
 
                     if (importanceValue != null && importanceValue.Length > 0)
                     {
-                        importance = EnumUtil.ParseImportance(importanceValue);
+                        importance = EnumConverter.ParseImportance(importanceValue);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.DateTimeReceived && reader.NamespaceURI == Constants.typesNamespace)
@@ -332,7 +356,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.LastModifiedName && reader.NamespaceURI == Constants.typesNamespace)
                 {
-                    lastModifiedName = reader.ReadString();
+                    lastModifierName = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.LastModifiedTime && reader.NamespaceURI == Constants.typesNamespace)
                 {
@@ -370,7 +394,7 @@ namespace Independentsoft.Exchange
 
                     if (icon != null && icon.Length > 0)
                     {
-                        iconIndex = EnumUtil.ParseIconIndex(icon);
+                        iconIndex = o.ParseIconIndex(icon);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.SecondaryIconIndex && reader.NamespaceURI == Constants.typesNamespace)
@@ -379,7 +403,7 @@ namespace Independentsoft.Exchange
 
                     if (icon != null && icon.Length > 0)
                     {
-                        secondaryIconIndex = EnumUtil.ParseIconIndex(icon);
+                        secondaryIconIndex = o.ParseIconIndex(icon);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.IsClutter && reader.NamespaceURI == Constants.typesNamespace)
@@ -410,7 +434,7 @@ namespace Independentsoft.Exchange
 
                     if (classification != null && classification.Length > 0)
                     {
-                        inferenceClassification = EnumUtil.ParseInferenceClassification(classification);
+                        inferenceClassification = classification;
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.ExtendedProperty && reader.NamespaceURI == Constants.typesNamespace)
@@ -441,9 +465,9 @@ namespace Independentsoft.Exchange
                             // precedence over the PR_HTML property. This only works if the Body
                             // element comes before the extended property in the stream; if the
                             // order is reversed, the base64 branch is used.
-                            if (htmlPreviewBody != null && htmlPreviewBody.Type == ExchangeBodyType.HTML)
+                            if (htmlPreviewBody != null && htmlPreviewBody.Type == BodyType.Html)
                             {
-                                html = htmlPreviewBody.Text;
+                                bodyHtmlText = htmlPreviewBody.Text;
                             }
                             else
                             {
@@ -456,13 +480,13 @@ namespace Independentsoft.Exchange
                                     // "<b>". Text that is not valid base64 throws a
                                     // FormatException.
                                     byte[] data = Convert.FromBase64String(value);
-                                    html = System.Text.Encoding.UTF8.GetString(data, 0, data.Length);
+                                    bodyHtmlText = System.Text.Encoding.UTF8.GetString(data, 0, data.Length);
                                 }
                             }
                         }
                         else if (tag.Tag == MapiPropertyTag.PR_BODY.Tag && tag.Type == MapiPropertyTag.PR_BODY.Type)
                         {
-                            body = property.Value;
+                            body = new Body(property.Value);
                         }
                         else if (tag.Tag == MapiPropertyTag.PR_COMMENT.Tag && tag.Type == MapiPropertyTag.PR_COMMENT.Type)
                         {
@@ -496,19 +520,19 @@ namespace Independentsoft.Exchange
 
             if (receivedRepresenting != null)
             {
-                xml = xml + Headers.ReceivedRepresentingStart + Utility.EncodeXml(receivedRepresenting) + Headers.ReceivedRepresentingEnd;
+                xml = xml + Headers.ReceivedRepresentingStart + receivedRepresenting.ToXml("t:Mailbox") + Headers.ReceivedRepresentingEnd;
             }
 
             if (subject != null)
             {
-                xml = xml + Headers.SubjectStart + Utility.EncodeXml(subject) + Headers.SubjectEnd;
+                xml = xml + Headers.SubjectStart + Util.EscapeXml(subject) + Headers.SubjectEnd;
             }
 
             // Sensitivity.None stands for "not set" and is left out of the output; the same
             // applies to Importance.None below.
             if (sensitivity != Sensitivity.None)
             {
-                xml = xml + Headers.SensitivityStart + EnumUtil.FormatSensitivity(sensitivity) + Headers.SensitivityEnd;
+                xml = xml + Headers.SensitivityStart + EnumConverter.FormatSensitivity(sensitivity) + Headers.SensitivityEnd;
             }
 
             if (htmlPreviewBody != null)
@@ -526,7 +550,7 @@ namespace Independentsoft.Exchange
                     // empty Categories element.
                     if (userCategories[i] != null)
                     {
-                        xml = xml + Headers.StringStart + Utility.EncodeXml(userCategories[i]) + Headers.StringEnd;
+                        xml = xml + Headers.StringStart + Util.EscapeXml(userCategories[i]) + Headers.StringEnd;
                     }
                 }
 
@@ -535,7 +559,7 @@ namespace Independentsoft.Exchange
 
             if (importance != Importance.None)
             {
-                xml = xml + Headers.ImportanceStart + EnumUtil.FormatImportance(importance) + Headers.ImportanceEnd;
+                xml = xml + Headers.ImportanceStart + EnumConverter.FormatImportance(importance) + Headers.ImportanceEnd;
             }
 
             // The display name and the comment are written as PR_DISPLAY_NAME and PR_COMMENT
@@ -610,14 +634,14 @@ namespace Independentsoft.Exchange
 
             if (referenceItemId != null)
             {
-                xml += referenceItemId.ToXml(Headers.ReferenceItemId);
+                xml += referenceItemId.GetItemString(Headers.ReferenceItemId);
             }
 
             if (newBodyContent != null)
             {
                 // The new body is written in its NewBodyContent form, separate from the preview
                 // body written earlier.
-                xml += newBodyContent.ToNewBodyXml();
+                xml += newBodyContent.ToXml();
             }
 
             for (int i = 0; i < extendedProperties.Count; i++)

@@ -81,7 +81,7 @@ namespace Independentsoft.Exchange
             // leaving an empty element.
             if (language != null)
 			{
-                xml += "<a:" + element + " xml:lang=\"" + Utility.EncodeXml(language) + "\">";
+                xml += "<a:" + element + " xml:lang=\"" + Util.EscapeXml(language) + "\">";
 			}
 			else 
 			{
@@ -90,7 +90,7 @@ namespace Independentsoft.Exchange
 		
             if (message != null)
             {
-                xml += "<a:T>" + Utility.EncodeXml(message) + "</a:T>";
+                xml += "<a:T>" + Util.EscapeXml(message) + "</a:T>";
             }
 
             xml += "</a:" + element + ">";

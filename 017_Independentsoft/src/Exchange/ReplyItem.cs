@@ -10,6 +10,22 @@ namespace Independentsoft.Exchange
 	/// </summary>
     public class ReplyItem : MessageResponse
     {
+        internal RetentionTag policyTag;
+        internal Body newBodyContent;
+        internal bool isResend;
+        internal bool isRead;
+        internal System.DateTime createdDate;
+        internal System.DateTime sentDate;
+        internal string inferenceClassification;
+        internal string conversationIndex;
+        internal string conversationTopic;
+        internal string internetMessageId;
+        internal Mailbox sender;
+        internal Mailbox replyTo;
+        internal string inReplyTo;
+        internal bool isSubmitted;
+        internal System.DateTime receivedDate;
+
         /// <summary>
         /// Creates a new ReplyItem object.
         /// </summary>
@@ -55,7 +71,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ParentFolderId" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
-                    parentFolderId = new FolderId(reader, "ParentFolderId");
+                    parentId = new FolderId(reader, "ParentFolderId");
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ItemClass" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
@@ -78,7 +94,7 @@ namespace Independentsoft.Exchange
 
                     if (text != null && text.Length > 0)
                     {
-                        sensitivity = Util.ParseSensitivity(text);
+                        sensitivity = EnumConverter.ParseSensitivity(text);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Body" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -150,7 +166,7 @@ namespace Independentsoft.Exchange
 
                     if (text != null && text.Length > 0)
                     {
-                        importance = Util.ParseImportance(text);
+                        importance = EnumConverter.ParseImportance(text);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "DateTimeReceived" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -326,7 +342,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "LastModifiedName" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
-                    lastModifiedName = reader.ReadString();
+                    lastModifierName = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "LastModifiedTime" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
@@ -406,7 +422,7 @@ namespace Independentsoft.Exchange
 
                     if (text != null && text.Length > 0)
                     {
-                        iconIndex = Util.ParseIconIndex(text);
+                        iconIndex = o.ParseIconIndex(text);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -493,7 +509,7 @@ namespace Independentsoft.Exchange
         /// server checks the item against a schema sequence, so a reordered field can make the
         /// request invalid.
         /// </summary>
-        internal override String GetValue()
+        internal override String ToXml()
         {
             String result = "";
 
@@ -503,22 +519,22 @@ namespace Independentsoft.Exchange
             {
                 // Free text goes through Util.EncodeXml so that characters such as < and & do not
                 // break the markup.
-                result += "<t:ItemClass>" + Util.EncodeXml(itemClass) + "</t:ItemClass>";
+                result += "<t:ItemClass>" + Util.EscapeXml(itemClass) + "</t:ItemClass>";
             }
             if(subject != null)
             {
-                result += "<t:Subject>" + Util.EncodeXml(subject) + "</t:Subject>";
+                result += "<t:Subject>" + Util.EscapeXml(subject) + "</t:Subject>";
             }
             // None means unset, so the element is left out. Enum values come from a fixed mapping
             // and are not encoded.
             if(sensitivity != Sensitivity.None)
             {
-                result += "<t:Sensitivity>" + Util.SensitivityToString(sensitivity) + "</t:Sensitivity>";
+                result += "<t:Sensitivity>" + EnumConverter.FormatSensitivity(sensitivity) + "</t:Sensitivity>";
             }
 
             if (body != null)
             {
-                result += body.GetValue();
+                result += body.ToXml();
             }
 
             // An empty category list writes no Categories element at all. Null entries are
@@ -531,7 +547,7 @@ namespace Independentsoft.Exchange
                 {
                     if (categories[i] != null)
                     {
-                        result += "<t:String>" + Util.EncodeXml(categories[i]) + "</t:String>";
+                        result += "<t:String>" + Util.EscapeXml(categories[i]) + "</t:String>";
                     }
                 }
 
@@ -540,7 +556,7 @@ namespace Independentsoft.Exchange
 
             if (importance != Importance.None)
             {
-                result += "<t:Importance>" + Util.ImportanceToString(importance) + "</t:Importance>";
+                result += "<t:Importance>" + EnumConverter.FormatImportance(importance) + "</t:Importance>";
             }
 
             // The display name and comment are sent as MAPI extended properties, not as schema
@@ -565,7 +581,7 @@ namespace Independentsoft.Exchange
 
                 for (int i = 0; i < toRecipients.Count; i++)
                 {
-                    result += toRecipients[i].GetValue("Mailbox");
+                    result += toRecipients[i].ToXml("Mailbox");
                 }
 
                 result += "</t:ToRecipients>";
@@ -577,7 +593,7 @@ namespace Independentsoft.Exchange
 
                 for (int i = 0; i < ccRecipients.Count; i++)
                 {
-                    result += ccRecipients[i].GetValue("Mailbox");
+                    result += ccRecipients[i].ToXml("Mailbox");
                 }
                 
                 result += "</t:CcRecipients>";
@@ -589,7 +605,7 @@ namespace Independentsoft.Exchange
 
                 for (int i = 0; i < bccRecipients.Count; i++)
                 {
-                    result += bccRecipients[i].GetValue("Mailbox");
+                    result += bccRecipients[i].ToXml("Mailbox");
                 }
                 
                 result += "</t:BccRecipients>";
@@ -609,18 +625,18 @@ namespace Independentsoft.Exchange
             {
                 // From holds a single Mailbox wrapped in a From element, unlike the recipient
                 // lists.
-                result += "<t:From>" + from.GetValue("Mailbox") + "</t:From>";
+                result += "<t:From>" + from.ToXml("Mailbox") + "</t:From>";
             }
             if (referenceItemId != null)
             {
                 // This ties the reply to the message being answered. It is written under the
                 // ReferenceItemId element name.
-                result += referenceItemId.GetValue("ReferenceItemId");
+                result += referenceItemId.GetItemString("ReferenceItemId");
             }
             if (newBodyContent != null)
             {
                 // The new body content is written in its own form, separate from Body above.
-                result += newBodyContent.GetNewBodyContentValue();
+                result += newBodyContent.ToXml();
             }
 
             // All stored extended properties are written here in list order, after the schema
@@ -632,15 +648,15 @@ namespace Independentsoft.Exchange
 
             if (flag != null)
             {
-                result += flag.GetValue();
+                result += flag.ToXml();
             }
             if (policyTag != null)
             {
-                result += policyTag.GetValue("PolicyTag");
+                result += policyTag.ToXml("PolicyTag");
             }
             if (archiveTag != null)
             {
-                result += archiveTag.GetValue("ArchiveTag");
+                result += archiveTag.ToXml("ArchiveTag");
             }
 
             // DateTime.MinValue marks an unset date, so only a date that was set is written. It is

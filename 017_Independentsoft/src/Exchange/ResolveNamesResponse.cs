@@ -52,7 +52,7 @@ namespace Independentsoft.Exchange
 
 					if(responseClassAttribute != null && responseClassAttribute.Length > 0)
 					{
-						responseClass = EnumUtil.ParseResponseClass(responseClassAttribute);
+						responseClass = Enums.GetResponseClass(responseClassAttribute);
 					}
 					
 					// Reads children until the ResponseMessages end tag; if a later
@@ -62,7 +62,7 @@ namespace Independentsoft.Exchange
 					{
 						if(reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 						{
-							messageText = reader.ReadString();
+							message = reader.ReadString();
 						}
 						else if(reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 						{
@@ -75,7 +75,7 @@ namespace Independentsoft.Exchange
 						}
 						else if(reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 						{
-							messageXml = reader.ReadInnerXml();
+							xmlMessage = reader.ReadInnerXml();
 						}
 						else if(reader.IsStartElement() && reader.LocalName == "ResolutionSet" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 						{											

@@ -40,7 +40,7 @@ namespace Independentsoft.Exchange
             {
                 if (responseClassString.Length > 0)
                 {
-                    responseClass = Utility.ParseResponseClass(responseClassString);
+                    responseClass = Enums.GetResponseClass(responseClassString);
                 }
             }
 
@@ -49,7 +49,7 @@ namespace Independentsoft.Exchange
                 if (reader.IsStartElement() && reader.LocalName == "MessageText")
                 {
                     // Elements with the same local name in another namespace are ignored.
-                    if (reader.NamespaceURI == Schema.NamespaceUri.messagesNamespace)
+                    if (reader.NamespaceURI == Constants.MessagesNamespace)
                     {
                         // ReadString moves the reader past the element's text, so each check below
                         // sees the reader's new position in the same pass.
@@ -59,16 +59,16 @@ namespace Independentsoft.Exchange
 
                 if (reader.IsStartElement() && reader.LocalName == "ResponseCode")
                 {
-                    if (reader.NamespaceURI == Schema.NamespaceUri.messagesNamespace)
+                    if (reader.NamespaceURI == Constants.MessagesNamespace)
                     {
                         string responseCodeString = reader.ReadString();
-                        responseCode = Utility.ParseResponseCode(responseCodeString);
+                        responseCode = EnumUtil.ParseResponseCode(responseCodeString);
                     }
                 }
 
                 if (reader.IsStartElement() && reader.LocalName == "DescriptiveLinkKey")
                 {
-                    if (reader.NamespaceURI == Schema.NamespaceUri.messagesNamespace)
+                    if (reader.NamespaceURI == Constants.MessagesNamespace)
                     {
                         descriptiveLinkKey = reader.ReadString();
                     }
@@ -76,7 +76,7 @@ namespace Independentsoft.Exchange
 
                 if (reader.IsStartElement() && reader.LocalName == "MessageXml")
                 {
-                    if (reader.NamespaceURI == Schema.NamespaceUri.messagesNamespace)
+                    if (reader.NamespaceURI == Constants.MessagesNamespace)
                     {                      
                         // Keeps the raw inner markup as a string instead of parsing it.
                         xmlMessage = reader.ReadInnerXml();
@@ -85,14 +85,14 @@ namespace Independentsoft.Exchange
                 
                 // Ends at the closing tag of the named element in the messages namespace; nested
                 // elements with the same name in other namespaces do not end the loop.
-                if (reader.LocalName == name && reader.NamespaceURI == Schema.NamespaceUri.messagesNamespace && reader.NodeType == XmlNodeType.EndElement)
+                if (reader.LocalName == name && reader.NamespaceURI == Constants.MessagesNamespace && reader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
 
                 // An empty element has no end tag, so it must also stop the loop or the reader
                 // would read into the next sibling.
-                if (reader.LocalName == name && reader.NamespaceURI == Schema.NamespaceUri.messagesNamespace && reader.IsEmptyElement)
+                if (reader.LocalName == name && reader.NamespaceURI == Constants.MessagesNamespace && reader.IsEmptyElement)
                 {
                     break;
                 }

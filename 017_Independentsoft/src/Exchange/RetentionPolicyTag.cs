@@ -188,7 +188,7 @@ namespace Independentsoft.Exchange
 				
 				    if (typeString != null && typeString.Length > 0)
 				    {
-					    type = EnumParser.ParseElcFolderType(typeString);
+					    type = Enums.GetElcFolderType(typeString);
 				    }
 			    }	
                 else if (reader.IsStartElement() && (reader.LocalName == Constants.RetentionAction) && (reader.NamespaceURI == Constants.TypesNamespace))
@@ -197,7 +197,7 @@ namespace Independentsoft.Exchange
                  
                     if (retentionActionString != null && retentionActionString.Length > 0)
                     {
-                        retentionAction = EnumParser.ParseRetentionAction(retentionActionString);
+                        retentionAction = (RetentionAction)System.Enum.Parse(typeof(RetentionAction), retentionActionString);
                     }
                 }
                 else if (reader.IsStartElement() && (reader.LocalName == Constants.Description) && (reader.NamespaceURI == Constants.TypesNamespace))
@@ -293,7 +293,7 @@ namespace Independentsoft.Exchange
         
             if (typeString != null && typeString.Length > 0)
             {               
-			    type = EnumParser.ParseElcFolderType(typeString);	
+			    type = Enums.GetElcFolderType(typeString);	
             }
 
             if (mustDisplayDescriptionString != null && mustDisplayDescriptionString.Length > 0)
@@ -365,27 +365,27 @@ namespace Independentsoft.Exchange
 
             if (objectGuid != null)
             {
-                xml += " " + Constants.ObjectGuid + " " + "=" + "\"" + Global.EncodeXml(objectGuid) + "\"";
+                xml += " " + Constants.ObjectGuid + " " + "=" + "\"" + Util.EscapeXml(objectGuid) + "\"";
             }
 
             if (id != null)
             {
-                xml += " " + Constants.Id + " " + "=" + "\"" + Global.EncodeXml(id) + "\"";
+                xml += " " + Constants.Id + " " + "=" + "\"" + Util.EscapeXml(id) + "\"";
             }
 
             if (displayName != null)
             {
-                xml += " " + Constants.DisplayName + " " + "=" + "\"" + Global.EncodeXml(displayName) + "\"";
+                xml += " " + Constants.DisplayName + " " + "=" + "\"" + Util.EscapeXml(displayName) + "\"";
             }
 
             if (description != null)
             {
-                xml += " " + Constants.Description + " " + "=" + "\"" + Global.EncodeXml(description) + "\"";
+                xml += " " + Constants.Description + " " + "=" + "\"" + Util.EscapeXml(description) + "\"";
             }
 
             // Type and the three boolean flags are always written, with false written explicitly,
             // while string attributes are left out when null.
-            xml += " " + Constants.Type + "=" + "\"" + EnumParser.ToString(type) + "\"";
+            xml += " " + Constants.Type + "=" + "\"" + type.ToString() + "\"";
 
             if (mustDisplayDescription)
             {

@@ -141,12 +141,12 @@ namespace Independentsoft.Exchange
 
             if (comment != null)
             {
-                xml += " " + Constants.Comment + "=" + "\"" + Global.EncodeXml(comment) + "\"";
+                xml += " " + Constants.Comment + "=" + "\"" + Util.EscapeXml(comment) + "\"";
             }
 
             if (url != null)
             {
-                xml += " " + Constants.Url + "=" + "\"" + Global.EncodeXml(url) + "\"";
+                xml += " " + Constants.Url + "=" + "\"" + Util.EscapeXml(url) + "\"";
             }
 
             xml = "<t:RetentionSettings" + xml + ">";

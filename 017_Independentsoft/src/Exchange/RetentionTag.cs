@@ -90,7 +90,7 @@ namespace Independentsoft.Exchange
             xml = "<m:" + name + xml + ">";
             // A null value is passed to EncodeXml unchanged, and what EncodeXml does with null
             // decides the element content.
-            xml += Global.EncodeXml(retentionTagValue);
+            xml += Util.EscapeXml(retentionTagValue);
             xml += "</m:" + name + ">";
 
             return xml;

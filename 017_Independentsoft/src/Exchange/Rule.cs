@@ -132,12 +132,12 @@ namespace Independentsoft.Exchange
 
             if (id != null)
             {
-                xml = xml + "<t:Id>" + Writer.EncodeAsXml(id) + "</t:Id>";
+                xml = xml + "<t:Id>" + Util.EscapeXml(id) + "</t:Id>";
             }
 
             if (displayName != null)
             {
-                xml = xml + "<t:DisplayName>" + Writer.EncodeAsXml(displayName) + "</t:DisplayName>";
+                xml = xml + "<t:DisplayName>" + Util.EscapeXml(displayName) + "</t:DisplayName>";
             }
 
             // Int32.MinValue acts as the marker for an absent priority; any other value, including
@@ -172,7 +172,7 @@ namespace Independentsoft.Exchange
 
             if (conditions != null)
             {
-                xml = xml + conditions.ToXml();
+                xml = xml + conditions.Get();
             }
 
             if (exceptions != null)

@@ -174,7 +174,7 @@ namespace Independentsoft.Exchange
 						// Empty text keeps Importance.None, which ToXml treats as "not set".
 						if (markImportanceStr != null && markImportanceStr.Length > 0)
 						{
-							markImportance = Parser.ParseImportance(markImportanceStr);
+							markImportance = EnumConverter.ParseImportance(markImportanceStr);
 						}
 					}
 				}
@@ -339,7 +339,7 @@ namespace Independentsoft.Exchange
 						{
 	                        // Category text is escaped so that values such as "A&B" stay valid
 	                        // XML.
-	                        xml += "<t:String>" + Globals.ReplaceXmlSpecialCharacters(assignCategories[i].ToString()) + "</t:String>";
+	                        xml += "<t:String>" + Util.EscapeXml(assignCategories[i].ToString()) + "</t:String>";
 						}
 					}
 					
@@ -386,7 +386,7 @@ namespace Independentsoft.Exchange
 			
 			if (markImportance != Importance.None)
 			{
-				xml += "<t:MarkImportance>" + Serializer.SerializeImportance(markImportance) + "</t:MarkImportance>";
+				xml += "<t:MarkImportance>" + EnumConverter.FormatImportance(markImportance) + "</t:MarkImportance>";
 			}
 			
 			if (markAsRead)
@@ -433,7 +433,7 @@ namespace Independentsoft.Exchange
 			if (serverReplyWithMessage != null)
 			{
 				xml += "<t:ServerReplyWithMessage>";
-				xml += serverReplyWithMessage.ToXml();
+				xml += serverReplyWithMessage.GetItemString();
 				xml += "</t:ServerReplyWithMessage>";
 			}
 			

@@ -273,7 +273,7 @@ namespace Independentsoft.Exchange
                         // The text goes to the converter as read, without the empty-text check
                         // used for the other scalar values.
                         text = reader.ReadString();
-                        flaggedForAction = Conversion.GetFlaggedForAction(text);
+                        flaggedForAction = EnumUtil.GetFlaggedForAction(text);
                     }
                 }
 
@@ -353,7 +353,7 @@ namespace Independentsoft.Exchange
                         text = reader.ReadString();
                         if (text != null && text.Length > 0)
                         {
-                            importance = Conversion.GetImportance(text);
+                            importance = EnumConverter.ParseImportance(text);
                         }
                     }
                 }
@@ -632,7 +632,7 @@ namespace Independentsoft.Exchange
                         text = reader.ReadString();
                         if (text != null && text.Length > 0)
                         {
-                            sensitivity = Conversion.GetSensitivity(text);
+                            sensitivity = EnumConverter.ParseSensitivity(text);
                         }
                     }
                 }
@@ -687,7 +687,7 @@ namespace Independentsoft.Exchange
                     {
                         // Every user string goes through XmlEncode, so characters such as < and &
                         // in match text cannot break the markup.
-                        str = str + "<t:String>" + Util.XmlEncode(categories[i]) + "</t:String>";
+                        str = str + "<t:String>" + Util.EscapeXml(categories[i]) + "</t:String>";
                     }
                 }
                 str = str + "</t:Categories>";
@@ -700,7 +700,7 @@ namespace Independentsoft.Exchange
                 {
                     if (containsBodyStrings[i] != null)
                     {
-                        str = str + "<t:String>" + Util.XmlEncode(containsBodyStrings[i]) + "</t:String>";
+                        str = str + "<t:String>" + Util.EscapeXml(containsBodyStrings[i]) + "</t:String>";
                     }
                 }
                 str = str + "</t:ContainsBodyStrings>";
@@ -713,7 +713,7 @@ namespace Independentsoft.Exchange
                 {
                     if (containsHeaderStrings[i] != null)
                     {
-                        str = str + "<t:String>" + Util.XmlEncode(containsHeaderStrings[i]) + "</t:String>";
+                        str = str + "<t:String>" + Util.EscapeXml(containsHeaderStrings[i]) + "</t:String>";
                     }
                 }
                 str = str + "</t:ContainsHeaderStrings>";
@@ -726,7 +726,7 @@ namespace Independentsoft.Exchange
                 {
                     if (containsRecipientStrings[i] != null)
                     {
-                        str = str + "<t:String>" + Util.XmlEncode(containsRecipientStrings[i]) + "</t:String>";
+                        str = str + "<t:String>" + Util.EscapeXml(containsRecipientStrings[i]) + "</t:String>";
                     }
                 }
                 str = str + "</t:ContainsRecipientStrings>";
@@ -739,7 +739,7 @@ namespace Independentsoft.Exchange
                 {
                     if (containsSenderStrings[i] != null)
                     {
-                        str = str + "<t:String>" + Util.XmlEncode(containsSenderStrings[i]) + "</t:String>";
+                        str = str + "<t:String>" + Util.EscapeXml(containsSenderStrings[i]) + "</t:String>";
                     }
                 }
                 str = str + "</t:ContainsSenderStrings>";
@@ -752,7 +752,7 @@ namespace Independentsoft.Exchange
                 {
                     if (containsSubjectOrBodyStrings[i] != null)
                     {
-                        str = str + "<t:String>" + Util.XmlEncode(containsSubjectOrBodyStrings[i]) + "</t:String>";
+                        str = str + "<t:String>" + Util.EscapeXml(containsSubjectOrBodyStrings[i]) + "</t:String>";
                     }
                 }
                 str = str + "</t:ContainsSubjectOrBodyStrings>";
@@ -766,7 +766,7 @@ namespace Independentsoft.Exchange
                 {
                     if (containsSubjectStrings[i] != null)
                     {
-                        str = str + "<t:String>" + Util.XmlEncode(containsSubjectStrings[i]) + "</t:String>";
+                        str = str + "<t:String>" + Util.EscapeXml(containsSubjectStrings[i]) + "</t:String>";
                     }
                 }
                 str = str + "</t:ContainsSubjectStrings>";
@@ -776,7 +776,7 @@ namespace Independentsoft.Exchange
             // inserted without encoding, so it must already be valid element text.
             if (flaggedForAction != FlaggedForAction.None)
             {
-                str = str + "<t:FlaggedForAction>" + Conversion.GetFlaggedForActionString(flaggedForAction) + "</t:FlaggedForAction>";
+                str = str + "<t:FlaggedForAction>" + Converter.ConvertFlaggedForAction(flaggedForAction) + "</t:FlaggedForAction>";
             }
 
             if (fromAddresses.Count > 0)
@@ -787,7 +787,7 @@ namespace Independentsoft.Exchange
                 {
                     // Entries here are not null-checked, so every Mailbox in the list must be
                     // non-null. Each one writes its own Address element.
-                    str += fromAddresses[i].GetRuleConditionAddress("t:Address");
+                    str += fromAddresses[i].ToXml("t:Address");
                 }
 
                 str += "</t:FromAddresses>";
@@ -801,7 +801,7 @@ namespace Independentsoft.Exchange
                 {
                     if (fromConnectedAccounts[i] != null)
                     {
-                        str = str + "<t:String>" + Util.XmlEncode(fromConnectedAccounts[i]) + "</t:String>";
+                        str = str + "<t:String>" + Util.EscapeXml(fromConnectedAccounts[i]) + "</t:String>";
                     }
                 }
 
@@ -819,7 +819,7 @@ namespace Independentsoft.Exchange
             // converter without encoding.
             if (importance != Importance.None)
             {
-                str = str + "<t:Importance>" + Conversion.GetImportanceString(importance) + "</t:Importance>";
+                str = str + "<t:Importance>" + EnumConverter.FormatImportance(importance) + "</t:Importance>";
             }
 
             if (isApprovalRequest == true)
@@ -884,7 +884,7 @@ namespace Independentsoft.Exchange
                 {
                     if (itemClasses[i] != null)
                     {
-                        str = str + "<t:String>" + Util.XmlEncode(itemClasses[i]) + "</t:String>";
+                        str = str + "<t:String>" + Util.EscapeXml(itemClasses[i]) + "</t:String>";
                     }
                 }
                 str += "</t:ItemClasses>";
@@ -897,7 +897,7 @@ namespace Independentsoft.Exchange
                 {
                     if (messageClassifications[i] != null)
                     {
-                        str = str + "<t:String>" + Util.XmlEncode(messageClassifications[i]) + "</t:String>";
+                        str = str + "<t:String>" + Util.EscapeXml(messageClassifications[i]) + "</t:String>";
                     }
                 }
                 str += "</t:MessageClassifications>";
@@ -925,7 +925,7 @@ namespace Independentsoft.Exchange
                 for (int i = 0; i < sentToAddresses.Count; i++)
                 {
                     // Entries here must be non-null, the same as for FromAddresses.
-                    str += sentToAddresses[i].GetRuleConditionAddress("t:Address");
+                    str += sentToAddresses[i].ToXml("t:Address");
                 }
 
                 str += "</t:SentToAddresses>";
@@ -944,19 +944,19 @@ namespace Independentsoft.Exchange
             // Sensitivity.None means "no condition".
             if (sensitivity != Sensitivity.None)
             {
-                str = str + "<t:Sensitivity>" + Conversion.GetSensitivityString(sensitivity) + "</t:Sensitivity>";
+                str = str + "<t:Sensitivity>" + EnumConverter.FormatSensitivity(sensitivity) + "</t:Sensitivity>";
             }
 
             // A null range means "no condition". When a range is set, its Get supplies the
             // complete element, including its own tags.
             if (withinDateRange != null)
             {
-                str += withinDateRange.Get();
+                str += withinDateRange.ToXml();
             }
 
             if (withinSizeRange != null)
             {
-                str += withinSizeRange.Get();
+                str += withinSizeRange.ToXml();
             }
 
             // Closes the wrapper. The result is a complete fragment even when no conditions are

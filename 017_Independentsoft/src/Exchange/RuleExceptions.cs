@@ -245,7 +245,7 @@ namespace Independentsoft.Exchange
                     {
                         // Util.ParseFlaggedForAction decides how the text maps to a value. This
                         // branch only ensures that empty text leaves the default in place.
-                        flaggedForAction = Util.ParseFlaggedForAction(node);
+                        flaggedForAction = Converter.ParseFlaggedForAction(node);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "FromAddresses" && reader.NamespaceURI == Parameter.TNS)
@@ -310,7 +310,7 @@ namespace Independentsoft.Exchange
 
                     if (node != null && node.Length > 0)
                     {
-                        importance = Util.ParseImportance(node);
+                        importance = EnumConverter.ParseImportance(node);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "IsApprovalRequest" && reader.NamespaceURI == Parameter.TNS)
@@ -525,7 +525,7 @@ namespace Independentsoft.Exchange
 
                     if (node != null && node.Length > 0)
                     {
-                        sensitivity = Util.ParseSensitivity(node);
+                        sensitivity = EnumConverter.ParseSensitivity(node);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "WithinDateRange" && reader.NamespaceURI == Parameter.TNS)
@@ -588,7 +588,7 @@ namespace Independentsoft.Exchange
                         // List values are escaped through Util.EncodeXmlValue before they go into
                         // the element text. Enum names and the fixed "true" text are written as
                         // they are.
-                        xml += "<t:String>" + Util.EncodeXmlValue(categories[i]) + "</t:String>";
+                        xml += "<t:String>" + Util.EscapeXml(categories[i]) + "</t:String>";
                     }
                 }
 
@@ -603,7 +603,7 @@ namespace Independentsoft.Exchange
                 {
                     if (containsBodyStrings[i] != null)
                     {
-                        xml += "<t:String>" + Util.EncodeXmlValue(containsBodyStrings[i]) + "</t:String>";
+                        xml += "<t:String>" + Util.EscapeXml(containsBodyStrings[i]) + "</t:String>";
                     }
                 }
 
@@ -618,7 +618,7 @@ namespace Independentsoft.Exchange
                 {
                     if (containsHeaderStrings[i] != null)
                     {
-                        xml += "<t:String>" + Util.EncodeXmlValue(containsHeaderStrings[i]) + "</t:String>";
+                        xml += "<t:String>" + Util.EscapeXml(containsHeaderStrings[i]) + "</t:String>";
                     }
                 }
 
@@ -633,7 +633,7 @@ namespace Independentsoft.Exchange
                 {
                     if (containsRecipientStrings[i] != null)
                     {
-                        xml += "<t:String>" + Util.EncodeXmlValue(containsRecipientStrings[i]) + "</t:String>";
+                        xml += "<t:String>" + Util.EscapeXml(containsRecipientStrings[i]) + "</t:String>";
                     }
                 }
 
@@ -648,7 +648,7 @@ namespace Independentsoft.Exchange
                 {
                     if (containsSenderStrings[i] != null)
                     {
-                        xml += "<t:String>" + Util.EncodeXmlValue(containsSenderStrings[i]) + "</t:String>";
+                        xml += "<t:String>" + Util.EscapeXml(containsSenderStrings[i]) + "</t:String>";
                     }
                 }
 
@@ -663,7 +663,7 @@ namespace Independentsoft.Exchange
                 {
                     if (containsSubjectOrBodyStrings[i] != null)
                     {
-                        xml += "<t:String>" + Util.EncodeXmlValue(containsSubjectOrBodyStrings[i]) + "</t:String>";
+                        xml += "<t:String>" + Util.EscapeXml(containsSubjectOrBodyStrings[i]) + "</t:String>";
                     }
                 }
 
@@ -678,7 +678,7 @@ namespace Independentsoft.Exchange
                 {
                     if (containsSubjectStrings[i] != null)
                     {
-                        xml += "<t:String>" + Util.EncodeXmlValue(containsSubjectStrings[i]) + "</t:String>";
+                        xml += "<t:String>" + Util.EscapeXml(containsSubjectStrings[i]) + "</t:String>";
                     }
                 }
 
@@ -689,7 +689,7 @@ namespace Independentsoft.Exchange
             // None cannot be sent as an explicit value.
             if (flaggedForAction != FlaggedForAction.None)
             {
-                xml += "<t:FlaggedForAction>" + Util.FlaggedForActionToString(flaggedForAction) + "</t:FlaggedForAction>";
+                xml += "<t:FlaggedForAction>" + Converter.ConvertFlaggedForAction(flaggedForAction) + "</t:FlaggedForAction>";
             }
 
             if (fromAddresses.Count > 0)
@@ -714,7 +714,7 @@ namespace Independentsoft.Exchange
                 {
                     if (fromConnectedAccounts[i] != null)
                     {
-                        xml += "<t:String>" + Util.EncodeXmlValue(fromConnectedAccounts[i]) + "</t:String>";
+                        xml += "<t:String>" + Util.EscapeXml(fromConnectedAccounts[i]) + "</t:String>";
                     }
                 }
 
@@ -731,7 +731,7 @@ namespace Independentsoft.Exchange
             // Importance.None, the field's default, leaves the element out.
             if (importance != Importance.None)
             {
-                xml += "<t:Importance>" + Util.ImportanceToString(importance) + "</t:Importance>";
+                xml += "<t:Importance>" + EnumConverter.FormatImportance(importance) + "</t:Importance>";
             }
 
             if (isApprovalRequest == true)
@@ -798,7 +798,7 @@ namespace Independentsoft.Exchange
                 {
                     if (itemClasses[i] != null)
                     {
-                        xml += "<t:String>" + Util.EncodeXmlValue(itemClasses[i]) + "</t:String>";
+                        xml += "<t:String>" + Util.EscapeXml(itemClasses[i]) + "</t:String>";
                     }
                 }
 
@@ -813,7 +813,7 @@ namespace Independentsoft.Exchange
                 {
                     if (messageClassifications[i] != null)
                     {
-                        xml += "<t:String>" + Util.EncodeXmlValue(messageClassifications[i]) + "</t:String>";
+                        xml += "<t:String>" + Util.EscapeXml(messageClassifications[i]) + "</t:String>";
                     }
                 }
 
@@ -862,7 +862,7 @@ namespace Independentsoft.Exchange
             // Sensitivity.None, the field's default, leaves the element out.
             if (sensitivity != Sensitivity.None)
             {
-                xml += "<t:Sensitivity>" + Util.SensitivityToString(sensitivity) + "</t:Sensitivity>";
+                xml += "<t:Sensitivity>" + EnumConverter.FormatSensitivity(sensitivity) + "</t:Sensitivity>";
             }
 
             // The range writes its complete element, including the surrounding tag, so nothing is

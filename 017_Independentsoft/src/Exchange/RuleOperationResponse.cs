@@ -6,6 +6,10 @@ namespace Independentsoft.Exchange
 {
 	public class RuleOperationResponse : Response
 	{
+		internal SearchResultType resultType;
+
+		internal ResponseCode errorCode;
+
 		private IList<RuleOperationError> errors = new List<RuleOperationError>();
 
 		private RuleOperationResponse()
@@ -32,7 +36,7 @@ namespace Independentsoft.Exchange
 
 						if (responseClass != null && responseClass.Length > 0)
 						{
-							resultType = Util.ParseResultType(responseClass);
+							resultType = Converter.ParseSearchResultType(responseClass);
 						}
 
 						// Inner loop walks the RuleOperationResponse element until its own end
@@ -46,7 +50,7 @@ namespace Independentsoft.Exchange
 							else if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == "EWS:")
 							{
 								string code = reader.ReadString();
-								errorCode = Util.ParseResponseCode(code);
+								errorCode = EnumUtil.ParseResponseCode(code);
 							}
 							else if (reader.IsStartElement() && reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == "EWS:")
 							{
@@ -56,7 +60,7 @@ namespace Independentsoft.Exchange
 							{
 								// ReadInnerXml moves the reader past MessageXml's end tag, so the
 								// end checks below see whatever follows it.
-								messageXml = reader.ReadInnerXml();
+								xmlMessage = reader.ReadInnerXml();
 							}
 							else if (reader.IsStartElement() && reader.LocalName == "OperationErrors" && reader.NamespaceURI == "EWS:")
 							{

@@ -74,7 +74,7 @@ namespace Independentsoft.Exchange
                     // passing an empty string to the parser.
                     if (value != null && value.Length > 0)
                     {
-                        fieldUri = EnumUtil.ParseRuleFieldUri(value);
+                        fieldUri = ResponseCodeMessages.ParseRuleFieldUri(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ErrorCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -85,7 +85,7 @@ namespace Independentsoft.Exchange
                     {
                         // Empty ErrorCode text is skipped the same way, so the default enum value
                         // stands.
-                        errorCode = EnumUtil.ParseRuleValidationErrorCode(value);
+                        errorCode = Enums.GetRuleValidationErrorCode(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ErrorMessage" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")

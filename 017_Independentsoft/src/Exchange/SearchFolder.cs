@@ -8,6 +8,9 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class SearchFolder : Folder
     {
+        internal int userSetReceiveFolderCount;
+        internal Independentsoft.Exchange.Sensitivity sensitivity;
+
         private SearchFolderParameters parameters;
 
         /// <summary>
@@ -85,7 +88,7 @@ namespace Independentsoft.Exchange
                     }
                     else if (reader.LocalName == Constants.ParentFolderId)
                     {
-                        parentFolderId = new FolderId(reader, Constants.ParentFolderId);
+                        parentId = new FolderId(reader, Constants.ParentFolderId);
                     }
                     else if (reader.LocalName == Constants.FolderClass)
                     {
@@ -115,16 +118,16 @@ namespace Independentsoft.Exchange
 
                         if (sensetivity != null && sensetivity.Length > 0)
                         {
-                            sensitivity = EnumValidator.ParseSensitivity(sensetivity);
+                            sensitivity = EnumConverter.ParseSensitivity(sensetivity);
                         }
                     }
                     else if (reader.LocalName == Constants.Policy)
                     {
-                        policyTag = new RetentionTag(reader);
+                        retentionTag = new RetentionTag(reader);
                     }
                     else if (reader.LocalName == Constants.ArchivePolicy)
                     {
-                        archivePolicyTag = new RetentionTag(reader);
+                        archiveTag = new RetentionTag(reader);
                     }
                     else if (reader.LocalName == Constants.UserCount)
                     {
@@ -143,7 +146,7 @@ namespace Independentsoft.Exchange
 
                         if (folderSizeString != null && folderSizeString.Length > 0)
                         {
-                            folderSize = Int32.Parse(folderSizeString);
+                            size = Int32.Parse(folderSizeString);
                         }
                     }
                     else if (reader.LocalName == Constants.ExtendedProperty)
@@ -174,11 +177,11 @@ namespace Independentsoft.Exchange
                             }
                             else if (propertyTag.Tag == MapiPropertyTag.PR_CREATION_TIME.Tag && propertyTag.Type == MapiPropertyTag.PR_CREATION_TIME.Type)
                             {
-                                creationTime = StringSupport.GetDateTime(extendedPropertyElement.Value);
+                                creationTime = Util.ParseDateTime(extendedPropertyElement.Value);
                             }
                             else if (propertyTag.Tag == MapiPropertyTag.PR_LAST_MODIFICATION_TIME.Tag && propertyTag.Type == MapiPropertyTag.PR_LAST_MODIFICATION_TIME.Type)
                             {
-                                lastModificationTime = StringSupport.GetDateTime(extendedPropertyElement.Value);
+                                lastModifiedTime = Util.ParseDateTime(extendedPropertyElement.Value);
                             }
                             else if (propertyTag.Tag == MapiPropertyTag.PR_MESSAGE_SIZE_EXTENDED.Tag && propertyTag.Type == MapiPropertyTag.PR_MESSAGE_SIZE_EXTENDED.Type)
                             {
@@ -195,21 +198,21 @@ namespace Independentsoft.Exchange
                                 {
                                     // Boolean.Parse accepts only "True" or "False" in any letter
                                     // case, so any other non-empty value throws here.
-                                    hidden = Boolean.Parse(extendedPropertyElement.Value);
+                                    isHidden = Boolean.Parse(extendedPropertyElement.Value);
                                 }
                             }
                             else if (propertyTag.Tag == MapiPropertyTag.PR_ATTR_READONLY.Tag && propertyTag.Type == MapiPropertyTag.PR_ATTR_READONLY.Type)
                             {
                                 if (extendedPropertyElement.Value != null && extendedPropertyElement.Value.Length > 0)
                                 {
-                                    readOnly = Boolean.Parse(extendedPropertyElement.Value);
+                                    isReadOnly = Boolean.Parse(extendedPropertyElement.Value);
                                 }
                             }
                             else if (propertyTag.Tag == MapiPropertyTag.PR_ATTR_SYSTEM.Tag && propertyTag.Type == MapiPropertyTag.PR_ATTR_SYSTEM.Type)
                             {
                                 if (extendedPropertyElement.Value != null && extendedPropertyElement.Value.Length > 0)
                                 {
-                                    system = Boolean.Parse(extendedPropertyElement.Value);
+                                    isSystem = Boolean.Parse(extendedPropertyElement.Value);
                                 }
                             }
                             else if (propertyTag.Tag == MapiPropertyTag.PR_SUBFOLDERS.Tag && propertyTag.Type == MapiPropertyTag.PR_SUBFOLDERS.Type)
@@ -227,7 +230,7 @@ namespace Independentsoft.Exchange
 
                         // Every extended property is kept in the list, including the ones copied
                         // into typed fields above. GetFolderRequest writes this list back out.
-                        extendedProperties.Add(extendedPropertyElement);
+                        extendedPropertyList.Add(extendedPropertyElement);
                     }
                 }
 
@@ -257,18 +260,18 @@ namespace Independentsoft.Exchange
         /// Builds the SearchFolder element for create and update requests. Text values go through
         /// EncodeXml. Null fields are left out, so the server keeps or defaults them.
         /// </summary>
-        internal override string GetFolderRequest()
+        internal override string ToXml()
         {
             string xml = "<t:" + Constants.SearchFolder + ">";
 
             if (folderClass != null)
             {
-                xml += "<t:FolderClass>" + StringSupport.EncodeXml(folderClass) + "</t:FolderClass>";
+                xml += "<t:FolderClass>" + Util.EscapeXml(folderClass) + "</t:FolderClass>";
             }
 
             if (displayName != null)
             {
-                xml += "<t:DisplayName>" + StringSupport.EncodeXml(displayName) + "</t:DisplayName>";
+                xml += "<t:DisplayName>" + Util.EscapeXml(displayName) + "</t:DisplayName>";
             }
 
             if (parameters != null)
@@ -280,12 +283,12 @@ namespace Independentsoft.Exchange
 
             if (comment != null)
             {
-                xml += "<t:Comment>" + StringSupport.EncodeXml(comment) + "</t:Comment>";
+                xml += "<t:Comment>" + Util.EscapeXml(comment) + "</t:Comment>";
             }
 
             // A hidden flag is sent as the hidden MAPI extended property. A false value writes
             // nothing, so it cannot be used to clear the flag.
-            if (hidden == true)
+            if (isHidden == true)
             {
                 ExtendedProperty hiddenProperty = new ExtendedProperty(MapiPropertyTag.PR_ATTR_HIDDEN, true);
                 xml += hiddenProperty.ToString();
@@ -293,9 +296,9 @@ namespace Independentsoft.Exchange
 
             // Parsed extended properties are sent back as they are. If hidden was also read from
             // the server, the hidden property can appear twice in the request.
-            for (int i = 0; i < extendedProperties.Count; i++)
+            for (int i = 0; i < extendedPropertyList.Count; i++)
             {
-                xml += extendedProperties[i].ToString();
+                xml += extendedPropertyList[i].ToString();
             }
 
             if (permissionSet != null)

@@ -66,7 +66,7 @@ namespace Independentsoft.Exchange
         {
             // The Traversal attribute is always written. Restriction comes before BaseFolderIds,
             // and ToString keeps that element order.
-            string xml = "<SearchParameters Traversal=\"" + EnumValidator.GetSearchFolderTraversalText(traversal) + "\">";
+            string xml = "<SearchParameters Traversal=\"" + global::o.FormatSearchFolderTraversal(traversal) + "\">";
 
             if (restriction != null)
             {
@@ -81,7 +81,7 @@ namespace Independentsoft.Exchange
 
                 for (int i = 0; i < folderIds.Count; i++)
                 {
-                    xml += folderIds[i].GetFolderIdRequest();
+                    xml += folderIds[i].ToXml();
                 }
 
                 xml += "</BaseFolderIds>";

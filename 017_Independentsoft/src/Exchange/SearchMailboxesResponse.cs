@@ -76,7 +76,7 @@ namespace Independentsoft.Exchange
                     // default instead of passing an empty string to the parser.
                     if (responseCodeString != null && responseCodeString.Length > 0)
                     {
-                        responseCode = ResponseCodeExtension.Parse(responseCodeString);
+                        responseCode = ResponseCodeMessages.ParseResponseCode(responseCodeString);
                     }
 
                     continue;
@@ -84,14 +84,14 @@ namespace Independentsoft.Exchange
 
                 if (reader.IsStartElement() && reader.LocalName == "ResponseClass" && reader.NamespaceURI == Namespace.Messages)
                 {
-                    responseClass = reader.ReadString();
+                    responseClass = Enums.GetResponseClass(reader.ReadString());
                     continue;
                 }
 
                 if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == Namespace.Messages)
                 {
                     string messageText = reader.ReadString();
-                    message = MessageExtension.Parse(messageText);
+                    message = Utility.UnescapeXml(messageText);
                     continue;
                 }
 
@@ -105,7 +105,7 @@ namespace Independentsoft.Exchange
                 {
                     // Keeps the raw inner markup rather than text, since the payload can hold
                     // child elements.
-                    messageXml = reader.ReadInnerXml();
+                    xmlMessage = reader.ReadInnerXml();
                     continue;
                 }
 
@@ -143,7 +143,7 @@ namespace Independentsoft.Exchange
                 if (reader.IsStartElement() && reader.LocalName == "ResultType" && reader.NamespaceURI == Namespace.Types)
                 {
                     string resultTypeString = reader.ReadString();
-                    resultType = SearchResultTypeExtension.Parse(resultTypeString);
+                    resultType = Converter.ParseSearchResultType(resultTypeString);
                     continue;
                 }
 

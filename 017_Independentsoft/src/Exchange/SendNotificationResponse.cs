@@ -8,6 +8,10 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class SendNotificationResponse : Response
     {
+        internal string axg;
+        internal string axh;
+        internal string axf;
+
         private Notification response;
 
         private SendNotificationResponse()
@@ -32,7 +36,7 @@ namespace Independentsoft.Exchange
             // A missing or empty attribute leaves axd unchanged.
             if (id != null && id.Length > 0)
             {
-                axd = o.bma(id);
+                this.responseClass = Enums.GetResponseClass(id);
             }
 
             while (true)
@@ -47,7 +51,7 @@ namespace Independentsoft.Exchange
                 {
                     responseCode = reader.ReadString();
                     // The raw text is kept in responseCode before o.bmh turns it into axe.
-                    axe = o.bmh(responseCode);
+                    this.responseCode = EnumUtil.ParseResponseCode(responseCode);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == ch.hgy(7996) &&
                     reader.NamespaceURI == ch.hgy(21193))

@@ -1119,10 +1119,10 @@ namespace Independentsoft.Exchange
             retval += "<t:Bias>" + bias + "</t:Bias>";
 
             if(standardTime != null)
-                retval += standardTime.ToXml("StandardTime");
+                retval += standardTime.ToString("StandardTime");
 
             if (daylightTime != null)
-                retval += daylightTime.ToXml("DaylightTime");
+                retval += daylightTime.ToString("DaylightTime");
             
             retval += "</t:TimeZone>";
 

@@ -78,7 +78,7 @@ namespace Independentsoft.Exchange
 						
 						if(elementValue != null && elementValue.Length > 0)
 						{
-							dayOrder = Enum.GetDayOrder(elementValue);
+							dayOrder = EnumConverter.ParseDayOrder(elementValue);
 						}
 					}
 					else if(reader.IsStartElement() && reader.LocalName == "Month" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -87,7 +87,7 @@ namespace Independentsoft.Exchange
 						
 						if(elementValue != null && elementValue.Length > 0)
 						{
-							month = Enum.GetMonth(elementValue);
+							month = EnumConverter.ParseMonth(elementValue);
 						}
 					}
 					else if(reader.IsStartElement() && reader.LocalName == "DayOfWeek" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -96,7 +96,7 @@ namespace Independentsoft.Exchange
 						
 						if(elementValue != null && elementValue.Length > 0)
 						{
-							dayOfWeek = Enum.GetDayOfWeek(elementValue);
+							dayOfWeek = EnumerationUtil.ToDayOfWeek(elementValue);
 						}
 					}
 				
@@ -133,15 +133,15 @@ namespace Independentsoft.Exchange
 				xml += time.ToString();
 			}
 			
-			xml += "<t:DayOrder>" + Enum.GetDayOrderString(dayOrder) + "</t:DayOrder>";
-			xml += "<t:Month>" + Enum.GetMonthString(month) + "</t:Month>";
-			xml += "<t:DayOfWeek>" + Enum.GetDayOfWeekString(dayOfWeek) + "</t:DayOfWeek>";
+			xml += "<t:DayOrder>" + EnumConverter.FormatDayOrder(dayOrder) + "</t:DayOrder>";
+			xml += "<t:Month>" + EnumConverter.FormatMonth(month) + "</t:Month>";
+			xml += "<t:DayOfWeek>" + EnumerationUtil.ToString(dayOfWeek) + "</t:DayOfWeek>";
 			
 			// Year is written only when set, so the five-argument constructor produces a rule
 			// without a Year element.
 			if(year != null)
 			{
-				xml += "<t:Year>" + Utility.ToXmlString(year) + "</t:Year>";
+				xml += "<t:Year>" + Util.EscapeXml(year) + "</t:Year>";
 			}
 			
 			xml += "</t:" + qualifiedName + ">";

@@ -68,11 +68,11 @@ namespace Independentsoft.Exchange
 				minorBuildNumber = Int32.Parse(elementValue);
 			}
 			
-			// Advances until the closing or self-closing ResponseCode element in the types
-			// namespace, so a document without one is read to its end.
+			// Advances until the closing or self-closing ServerVersionInfo element in the types
+			// namespace.
 			while(true) 
 			{
-				if(reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+				if(reader.LocalName == "ServerVersionInfo" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					if(reader.NodeType == XmlNodeType.EndElement)
 					{

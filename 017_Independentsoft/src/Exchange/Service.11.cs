@@ -26,7 +26,7 @@ namespace Independentsoft.Exchange
 			// parameter not given is passed as null, which leaves its element out of the request.
 			ItemShape itemShape = new ItemShape(ShapeType.AllProperties);
 			
-			return FindItem(parentFolders, itemShape, restriction, groupBy, null, null, ItemQueryTraversal.Shallow);
+			return FindItem(parentFolders, itemShape, restriction, groupBy, (IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
 		}
 
 	   /// <summary>
@@ -118,7 +118,7 @@ namespace Independentsoft.Exchange
 		{
 			ItemShape itemShape = new ItemShape(ShapeType.AllProperties);
 			
-			return FindItem(parentFolders, itemShape, restriction, null, null, view, ItemQueryTraversal.Shallow);
+			return FindItem(parentFolders, itemShape, restriction, null, (IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
 		}
 
 	   /// <summary>
@@ -172,7 +172,7 @@ namespace Independentsoft.Exchange
 		{
 			ItemShape itemShape = new ItemShape(ShapeType.AllProperties);
 			
-			return FindItem(parentFolders, itemShape, null, groupBy, null, view, ItemQueryTraversal.Shallow);
+			return FindItem(parentFolders, itemShape, null, groupBy, (IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
 		}
 
 		/// <summary>
@@ -382,7 +382,7 @@ namespace Independentsoft.Exchange
 		{
 			// Overloads that take a shape pass it through unchanged. A null shape still becomes
 			// all properties in the final overload.
-			return FindItem(parentFolders, itemShape, null, null, null, null, ItemQueryTraversal.Shallow);
+			return FindItem(parentFolders, itemShape, null, null, (IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
 		}
 
        /// <summary>
@@ -398,7 +398,7 @@ namespace Independentsoft.Exchange
        /// <exception cref="WebException">If a server-side error occurred. The WebException.Status property contains an error code that specifies the error.</exception>
        public IList<FindItemResponse> FindItem(IList<FolderId> parentFolders, ItemShape itemShape, Restriction restriction)
 		{
-			return FindItem(parentFolders, itemShape, restriction, null, null, null, ItemQueryTraversal.Shallow);
+			return FindItem(parentFolders, itemShape, restriction, null, (IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
 		}
 
 		/// <summary>
@@ -414,7 +414,7 @@ namespace Independentsoft.Exchange
 		/// <exception cref="WebException">If a server-side error occurred. The WebException.Status property contains an error code that specifies the error.</exception>
 		public IList<FindItemResponse> FindItem(IList<FolderId> parentFolders, ItemShape itemShape, IGroupBy groupBy)
 		{
-			return FindItem(parentFolders, itemShape, null, groupBy, null, null, ItemQueryTraversal.Shallow);
+			return FindItem(parentFolders, itemShape, null, groupBy, (IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
 		}
 
        /// <summary>
@@ -462,7 +462,7 @@ namespace Independentsoft.Exchange
        /// <exception cref="WebException">If a server-side error occurred. The WebException.Status property contains an error code that specifies the error.</exception>
        public IList<FindItemResponse> FindItem(IList<FolderId> parentFolders, ItemShape itemShape, View view)
 		{
-			return FindItem(parentFolders, itemShape, null, null, null, view, ItemQueryTraversal.Shallow);
+			return FindItem(parentFolders, itemShape, null, null, (IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
 		}
 
 		/// <summary>
@@ -480,7 +480,7 @@ namespace Independentsoft.Exchange
 		{
 			// Only this family of overloads lets the caller choose the traversal. The others are
 			// always shallow.
-			return FindItem(parentFolders, itemShape, null, null, null, null, traversal);
+			return FindItem(parentFolders, itemShape, null, null, (IList<PropertyOrder>)null, null, traversal);
 		}
 
 		/// <summary>
@@ -497,7 +497,7 @@ namespace Independentsoft.Exchange
 		/// <exception cref="WebException">If a server-side error occurred. The WebException.Status property contains an error code that specifies the error.</exception>
 		public IList<FindItemResponse> FindItem(IList<FolderId> parentFolders, ItemShape itemShape, Restriction restriction, IGroupBy groupBy)
 		{
-			return FindItem(parentFolders, itemShape, restriction, groupBy, null, null, ItemQueryTraversal.Shallow);
+			return FindItem(parentFolders, itemShape, restriction, groupBy, (IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
 		}
 
        /// <summary>
@@ -584,7 +584,7 @@ namespace Independentsoft.Exchange
        /// <exception cref="WebException">If a server-side error occurred. The WebException.Status property contains an error code that specifies the error.</exception>
        public IList<FindItemResponse> FindItem(IList<FolderId> parentFolders, ItemShape itemShape, Restriction restriction, View view)
 		{
-			return FindItem(parentFolders, itemShape, restriction, null, null, view, ItemQueryTraversal.Shallow);
+			return FindItem(parentFolders, itemShape, restriction, null, (IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
 		}
 
 	   /// <summary>
@@ -635,7 +635,7 @@ namespace Independentsoft.Exchange
 		/// <exception cref="WebException">If a server-side error occurred. The WebException.Status property contains an error code that specifies the error.</exception>
 		public IList<FindItemResponse> FindItem(IList<FolderId> parentFolders, ItemShape itemShape, IGroupBy groupBy, View view)
 		{
-			return FindItem(parentFolders, itemShape, null, groupBy, null, view, ItemQueryTraversal.Shallow);
+			return FindItem(parentFolders, itemShape, null, groupBy, (IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
 		}
 
 		/// <summary>
@@ -871,18 +871,18 @@ namespace Independentsoft.Exchange
             // The parent folder XML is built here but appended after the sort order. The pieces go
             // into the request in a fixed order: shape, view, grouping, restriction, sort order,
             // folders, then query string. Moving an append moves its element in the request.
-            string searchFoldersXml = GetFoldersXml(parentFolders);                
+            string searchFoldersXml = "<m:ParentFolderIds>" + ParseFolderPathXml(parentFolders) + "</m:ParentFolderIds>";                
                 
 
             // The traversal attribute is the enum member name as written, so renaming an
             // ItemQueryTraversal member changes the value sent to the server.
-            string searchFolder = "<t:FindItem Traversal=\"" + Enum.GetName(typeof(ItemQueryTraversal), traversal) + "\">";
+            string searchFolder = "<m:FindItem Traversal=\"" + Enum.GetName(typeof(ItemQueryTraversal), traversal) + "\">";
                         
             if (itemShape != null)
             {
                 // Duplicate property paths are checked before the shape is serialized, so a
                 // duplicate is caught before the request is sent.
-                ValidateForDuplicates(itemShape.PropertyPaths);
+                RemovePropertyPaths(itemShape.PropertyPaths);
                 searchFolder += itemShape.ToString();
             }
             
@@ -944,29 +944,28 @@ namespace Independentsoft.Exchange
             // tags.
             if (queryString != null)
             {
-                body += queryString.ToXml();
+                body += queryString.BuildRequestParameters();
             }
 
-            // This closes the request envelope, so nothing can be appended to the body after this
-            // line.
-            body += "</m:FindItem></m:ParentFolderIds></t:FindItem></soap:Body></soap:Envelope>";
+            // This closes the request, so nothing can be appended to the body after this line.
+            body += "</m:FindItem>";
 
             try
             {
                 // Both the response and its stream are disposed on every path, including when a
                 // ServiceRequestException is thrown from inside.
-                using (HttpWebResponse webResponse = GetResponse(body))
+                using (HttpWebResponse webResponse = Invoke(body))
                 {
                     using (Stream stream = webResponse.GetResponseStream())
                     {
-                        IList<FindItemResponse> findItemResponses = ValidateMessage(stream);
+                        IList<FindItemResponse> findItemResponses = ParseFindItemResponses(stream);
                         // The method throws only when the server returns exactly one response and
                         // that response is an error. With several folders, each response comes
                         // back as is, errors included, and the caller must check each
                         // ResponseClass.
                         if (findItemResponses.Count == 1 && findItemResponses[0].ResponseClass == ResponseClass.Error)
                         {
-                            string responseCode = Utility.GetResponseCode(findItemResponses[0].ResponseCode);
+                            string responseCode = ResponseCodeMessages.GetErrorMessage(findItemResponses[0].ResponseCode);
                             string message = findItemResponses[0].Message;
                             string xmlMessage = findItemResponses[0].XmlMessage;
                             ServerVersionInfo serverVersionInfo = findItemResponses[0].ServerVersionInfo;
@@ -984,7 +983,7 @@ namespace Independentsoft.Exchange
             {
                 // Transport errors are turned into the library's own exception, with the request
                 // body attached.
-                Exception exception = GetException(webException, body);
+                Exception exception = ParseWebException(webException, body);
                 throw exception;
             }
             catch (Exception)
@@ -1010,30 +1009,30 @@ namespace Independentsoft.Exchange
         /// </summary>
         public IList<FolderInfoResponse> CreateFolderPath(IList<Folder> folders, FolderId parentFolderId)
         {                        
-            string body = "<t:CreateFolderPath><m:ParentFolderId>" + parentFolderId.ToCreateFolderPathXml() + "</m:ParentFolderId>";
+            string body = "<t:CreateFolderPath><m:ParentFolderId>" + parentFolderId.ToXml() + "</m:ParentFolderId>";
             body += "<m:RelativeFolderPath><t:Folders>";
 
             foreach (Folder item in folders)
             {
-                body += item.ToCreateFolderPathXml();
+                body += item.ToXml();
             }
 
             body += "</t:Folders></m:RelativeFolderPath></t:CreateFolderPath>";
 
             try
             {
-                using (HttpWebResponse webResponse = GetResponse(body))
+                using (HttpWebResponse webResponse = Invoke(body))
                 {
                     using (Stream stream = webResponse.GetResponseStream())
                     {
                         // The response element name tells the shared reader which message type to
                         // parse for this operation.
-                        IList<FolderInfoResponse> folderInfoResponses = ReadFolderInfoResponses(stream, "CreateFolderPathResponseMessage");
+                        IList<FolderInfoResponse> folderInfoResponses = ParseFolderInfoResponses(stream, "CreateFolderPathResponseMessage");
                         // As with FindItem, only a single error response is thrown. With several
                         // responses, per-folder errors are returned to the caller.
                         if (folderInfoResponses.Count == 1 && folderInfoResponses[0].ResponseClass == ResponseClass.Error)
                         {
-                            string responseCode = Utility.GetResponseCode(folderInfoResponses[0].ResponseCode);
+                            string responseCode = ResponseCodeMessages.GetErrorMessage(folderInfoResponses[0].ResponseCode);
                             string message = folderInfoResponses[0].Message;
                             string xmlMessage = folderInfoResponses[0].XmlMessage;
                             ServerVersionInfo serverVersionInfo = folderInfoResponses[0].ServerVersionInfo;
@@ -1046,7 +1045,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = GetException(webException, body);
+                Exception exception = ParseWebException(webException, body);
                 throw exception;
             }
             catch (Exception)

@@ -27,7 +27,7 @@ namespace Independentsoft.Exchange
 			string bodyValue = "<m:GetPersona>";
 			
 			// The id writes its own element under the given tag name.
-			bodyValue += personaId.ToString("m:PersonaId");
+			bodyValue += personaId.GetItemString("m:PersonaId");
 			
 			bodyValue += "</m:GetPersona>";
 			
@@ -35,20 +35,20 @@ namespace Independentsoft.Exchange
 			
 			try
 			{				
-				using(HttpWebResponse responseInfo = GetResponse(bodyValue))
+				using(HttpWebResponse responseInfo = Invoke(bodyValue))
 				{
 					using(Stream stream = responseInfo.GetResponseStream())
 					{
 						// The response root element name is passed in because the same parser
 						// reads persona responses under other root names.
-						response = GetPersonaInfoResponse(stream, "GetPersonaResponse");
+						response = ParseResponse(stream, "GetPersonaResponse");
 					}
 				}
 			}
 			catch(WebException webException)
 			{
 				// The request body is attached so the exception shows exactly what was sent.
-				Exception exception = CreateServiceRequestException(webException, bodyValue);
+				Exception exception = ParseWebException(webException, bodyValue);
 				throw exception;
 			}
 			catch(Exception)
@@ -60,7 +60,7 @@ namespace Independentsoft.Exchange
 			// from a successful response.
 			if(response.ResponseClass == ResponseClass.Error)
 			{
-				string code = ExchangeError.GetString(response.ResponseCode);
+				string code = ResponseCodeMessages.GetErrorMessage(response.ResponseCode);
 				string message = response.Message;
 				string messageXml = response.XmlMessage;
 				ServerVersionInfo serverVersion = response.ServerVersionInfo;
@@ -304,7 +304,7 @@ namespace Independentsoft.Exchange
 			
 			// The paging element is always written, right after the optional shape and before any
 			// restriction, so the element order stays fixed whichever optional parts are present.
-			bodyValue += view.GetXmlWithoutRootElement("m:IndexedPageView");
+			bodyValue += view.ToXml("m:IndexedPageView");
 			
 			if(restriction != null)
 			{
@@ -337,7 +337,7 @@ namespace Independentsoft.Exchange
 			// always follows any sort order and precedes any query string.
 			if(parentFolderId != null)
 			{
-				bodyValue += "<m:ParentFolderId>" + parentFolderId.GetXml() + "</m:ParentFolderId>";
+				bodyValue += "<m:ParentFolderId>" + parentFolderId.ToXml() + "</m:ParentFolderId>";
 			}
 			
 			// An empty query string still produces an empty QueryString element; only null leaves
@@ -346,7 +346,7 @@ namespace Independentsoft.Exchange
 			{
 				// The query is user text, so it is XML-encoded before being placed inside the
 				// element; the other parts are inserted as their own ToString or GetXml output.
-				bodyValue += "<m:QueryString>" + Encoder.EncodeXml(query) + "</m:QueryString>";
+				bodyValue += "<m:QueryString>" + Util.EscapeXml(query) + "</m:QueryString>";
 			}
 			
 			bodyValue += "</m:FindPeople>";
@@ -357,17 +357,17 @@ namespace Independentsoft.Exchange
 			// attached; any other exception is rethrown unchanged.
 			try
 			{				
-				using(HttpWebResponse responseInfo = GetResponse(bodyValue))
+				using(HttpWebResponse responseInfo = Invoke(bodyValue))
 				{
 					using(Stream stream = responseInfo.GetResponseStream())
 					{
-						response = GetFindPeopleResponse(stream);
+						response = ParseResponse(stream);
 					}
 				}
 			}
 			catch(WebException webException)
 			{
-				Exception exception = CreateServiceRequestException(webException, bodyValue);
+				Exception exception = ParseWebException(webException, bodyValue);
 				throw exception;
 			}
 			catch(Exception)
@@ -380,7 +380,7 @@ namespace Independentsoft.Exchange
 			// server version.
 			if(response.ResponseClass == ResponseClass.Error)
 			{
-				string code = ExchangeError.GetString(response.ResponseCode);
+				string code = ResponseCodeMessages.GetErrorMessage(response.ResponseCode);
 				string message = response.Message;
 				string messageXml = response.XmlMessage;
 				ServerVersionInfo serverVersion = response.ServerVersionInfo;

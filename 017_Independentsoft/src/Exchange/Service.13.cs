@@ -297,10 +297,10 @@ namespace Independentsoft.Exchange
 			}
 
 			//prepare request string
-			string requestString = GetPreparedFindFolderRequest(parentFolders);
+			string requestString = "<m:ParentFolderIds>" + ParseFolderPathXml(parentFolders) + "</m:ParentFolderIds>";
 			// The traversal depth is inserted into the command template through its {traversal}
 			// placeholder.
-			string cmd = Constants.FindFolderCmd.Replace("{traversal}", EnumTranslator.TranslateFolderQueryTraversal(traversal));
+			string cmd = Constants.FindFolderCmd.Replace("{traversal}", EnumUtil.ToString(traversal));
 			
 			// This is always true after the fallback above. The property-first and additional
 			// property definitions must be added to the shape before it is turned into text, or
@@ -308,10 +308,10 @@ namespace Independentsoft.Exchange
 			if (folderShape != null)
 			{
 				//Add property first definitions
-				AddPropertyFirst(folderShape);
+				RemoveFolderPropertyPaths(folderShape);
 
 				//Add additional properties
-				AddAdditionalProperties(folderShape);
+				RemoveManagedFolderPropertyPaths(folderShape);
 
 				cmd += folderShape.ToString();
 			}
@@ -322,11 +322,11 @@ namespace Independentsoft.Exchange
 			{
 				if (view is IndexedPageView)
 				{
-					cmd += view.GetXml("IndexedPageView");
+					cmd += view.ToXml("IndexedPageView");
 				}
 				else if (view is FractionalPageView)
 				{
-					cmd += view.GetXml("FractionalPageView");
+					cmd += view.ToXml("FractionalPageView");
 				}
 			}
 
@@ -346,17 +346,17 @@ namespace Independentsoft.Exchange
 			
 			try
 			{
-				using (HttpWebResponse webResponse = GetResponse(cmd))
+				using (HttpWebResponse webResponse = Invoke(cmd))
 				using (Stream stream = webResponse.GetResponseStream())
 				{
-					responseList = ParseFindFolderResponse(stream);
+					responseList = ParseFindFolderResponses(stream);
 				}
 			}
 			catch (WebException e)
 			{
 				// Transport and HTTP failures become a ServiceRequestException. It carries the
 				// full request text, which helps when tracing what was sent.
-				ServiceRequestException serviceRequestException = GetServiceRequestException(e, cmd);
+				Exception serviceRequestException = ParseWebException(e, cmd);
 
 				throw serviceRequestException;
 			}
@@ -373,7 +373,7 @@ namespace Independentsoft.Exchange
 				// The response code, message, raw XML and server version of the single failing
 				// response are copied into the exception. They are followed by the request that
 				// caused it.
-				string responseCode = EnumTranslator.TranslateResponseCode(responseList[0].ResponseCode);
+				string responseCode = ResponseCodeMessages.GetErrorMessage(responseList[0].ResponseCode);
 				string message = responseList[0].Message;
 				string xmlMessage = responseList[0].XmlMessage;
 				ServerVersionInfo serverVersioninfo = responseList[0].ServerVersionInfo;
@@ -475,14 +475,14 @@ namespace Independentsoft.Exchange
 			// The three options fill the {deletetype}, {sendmeetinginvitations} and
 			// {affectedtaskoccurrences} placeholders of the command template. The meeting and task
 			// options matter only for calendar items and tasks.
-			requestString += Constants.DeleteItemCmd.Replace("{deletetype}", EnumTranslator.TranslateDeleteType(deleteType)).Replace("{sendmeetinginvitations}", EnumTranslator.TranslateSendMeetingInvitations(sendMeetingInvitations)).Replace("{affectedtaskoccurrences}", EnumTranslator.TranslateAffectedTaskOccurrences(affectedTaskOccurrences));
+			requestString += Constants.DeleteItemCmd.Replace("{deletetype}", deleteType.ToString()).Replace("{sendmeetinginvitations}", EnumConverter.FormatSendMeetingInvitations(sendMeetingInvitations)).Replace("{affectedtaskoccurrences}", EnumConverter.FormatAffectedTaskOccurrences(affectedTaskOccurrences));
 
 			requestString += "<m:ItemIds>";
 			for (int i = 0; i < items.Count; i++)
 			{
 				// Each id writes its own delete form. Ids appear in the same order as the list,
 				// and the responses are expected to follow that order.
-				requestString += items[i].ToDeleteRequestString();
+				requestString += items[i].GetItemString();
 			}
 			requestString += "</m:ItemIds>";
 
@@ -492,16 +492,16 @@ namespace Independentsoft.Exchange
 			
 			try
 			{
-				using (HttpWebResponse webResponse = GetResponse(requestString))
+				using (HttpWebResponse webResponse = Invoke(requestString))
 				using (Stream stream = webResponse.GetResponseStream())
 				{
 					// The delete command template is passed to the parser along with the stream.
-					responseList = ParseResponseCollection(stream, Constants.DeleteItemCmd);
+					responseList = ParseResponses(stream, "DeleteItemResponseMessage");
 				}
 			}
 			catch (WebException e)
 			{
-				ServiceRequestException serviceRequestException = GetServiceRequestException(e, requestString);
+				Exception serviceRequestException = ParseWebException(e, requestString);
 
 				throw serviceRequestException;
 			}
@@ -514,7 +514,7 @@ namespace Independentsoft.Exchange
 			// comes back as an error entry in the list.
 			if (responseList.Count == 1 && responseList[0].ResponseClass == ResponseClass.Error)
 			{
-				string responseCode = EnumTranslator.TranslateResponseCode(responseList[0].ResponseCode);
+				string responseCode = ResponseCodeMessages.GetErrorMessage(responseList[0].ResponseCode);
 				string message = responseList[0].Message;
 				string xmlMessage = responseList[0].XmlMessage;
 				ServerVersionInfo serverVersioninfo = responseList[0].ServerVersionInfo;

@@ -18,41 +18,40 @@ using System.Text;
 		/// </summary>
 		IList<ItemInfoResponse> MoveItemCore(IList<ItemId> items, FolderId targetFolderId)
 		{
-			string xml = Header;
+			string xml = "";
 			xml += "<m:MoveItem>";
 			// The target folder markup is inserted as GetString returns it, so that method must
 			// produce a complete folder id element.
-			xml += "<m:ToFolderId>" + targetFolderId.GetString() + "</m:ToFolderId>";
+			xml += "<m:ToFolderId>" + targetFolderId.ToXml() + "</m:ToFolderId>";
 			xml += "<m:ItemIds>";
 
 			// Ids are written in list order. An empty list still sends a request with an empty
 			// ItemIds element, and the outcome depends on the server.
 			for(int i=0; i < items.Count; i++)
 			{
-				xml += items[i].GetString();
+				xml += items[i].GetItemString();
 			}
 
 			xml += "</m:ItemIds>";
 			xml += "</m:MoveItem>";
-			xml += Footer;
 			
 			try
 			{
 				// Both the response and its stream are disposed on every path, including when the
 				// error result is thrown.
-				using (HttpWebResponse httpWebResponse = GetResponse(xml))
+				using (HttpWebResponse httpWebResponse = Invoke(xml))
 				using (Stream stream = httpWebResponse.GetResponseStream())
 				{
 					// The element name must match the operation, here "MoveItemResult", or the
 					// results will not be found in the response.
-					IList<ItemInfoResponse> responses = GetItemInfoResponseFromResponse(stream, "MoveItemResult");
+					IList<ItemInfoResponse> responses = ParseItemInfoResponses(stream, "MoveItemResult");
 
 					// Only a batch of exactly one result is turned into an exception. With two or
 					// more items, each failed item stays in the returned list as an Error result,
 					// so callers of the list overloads must check every ResponseClass themselves.
 					if(responses.Count == 1 && responses[0].ResponseClass == ResponseClass.Error)
 					{
-						string error = Messages.GetMessage(responses[0].ResponseCode);
+						string error = ResponseCodeMessages.GetErrorMessage(responses[0].ResponseCode);
 						string message = responses[0].Message;
 						string errorMessageXml = responses[0].XmlMessage;
 						ServerVersionInfo serverVersionInfo = responses[0].ServerVersionInfo;
@@ -72,7 +71,7 @@ using System.Text;
 				// Transport and HTTP failures are converted into the library's request exception
 				// together with the request body. This keeps the error type the same whether the
 				// server rejected the request or the call failed on the wire.
-				Exception requestException = GetServiceRequestException(ex, xml);
+				Exception requestException = ParseWebException(ex, xml);
 				throw requestException;
 			}
 			catch(Exception)
@@ -120,35 +119,34 @@ using System.Text;
 		/// </summary>
 		IList<ItemInfoResponse> CopyItemCore(IList<ItemId> items, FolderId targetFolderId)
 		{
-			string xml = Header;
+			string xml = "";
 			xml += "<m:CopyItem>";
-			xml += "<m:ToFolderId>" + targetFolderId.GetString() + "</m:ToFolderId>";
+			xml += "<m:ToFolderId>" + targetFolderId.ToXml() + "</m:ToFolderId>";
 			xml += "<m:ItemIds>";
 
 			// An empty list is not rejected here; the request is sent with no ids.
 			for(int i=0; i < items.Count; i++)
 			{
-				xml += items[i].GetString();
+				xml += items[i].GetItemString();
 			}
 
 			xml += "</m:ItemIds>";
 			xml += "</m:CopyItem>";
-			xml += Footer;
 			
 			try
 			{
-				using (HttpWebResponse httpWebResponse = GetResponse(xml))
+				using (HttpWebResponse httpWebResponse = Invoke(xml))
 				using (Stream stream = httpWebResponse.GetResponseStream())
 				{
 					// The result element name must be "CopyItemResult" for this operation.
-					IList<ItemInfoResponse> responses = GetItemInfoResponseFromResponse(stream,"CopyItemResult");
+					IList<ItemInfoResponse> responses = ParseItemInfoResponses(stream,"CopyItemResult");
 
 					// As with moving, only a single-result reply raises an error. In a multi-item
 					// copy, per-item errors are returned in the list and must be checked by the
 					// caller.
 					if(responses.Count == 1 && responses[0].ResponseClass == ResponseClass.Error)
 					{
-						string error = Messages.GetMessage(responses[0].ResponseCode);
+						string error = ResponseCodeMessages.GetErrorMessage(responses[0].ResponseCode);
 						string message = responses[0].Message;
 						string errorMessageXml = responses[0].XmlMessage;
 						ServerVersionInfo serverVersionInfo = responses[0].ServerVersionInfo;
@@ -161,7 +159,7 @@ using System.Text;
 			}
 			catch(WebException ex)
 			{
-				Exception requestException = GetServiceRequestException(ex, xml);
+				Exception requestException = ParseWebException(ex, xml);
 				throw requestException;
 			}
 			catch(Exception)
@@ -213,7 +211,7 @@ using System.Text;
 				items.Add(declineItems[i]);
 			}
 
-			return CreateItemCore(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
+			return ProcessCreateItem(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
 		}
 
 		/// <summary>
@@ -312,7 +310,7 @@ using System.Text;
 				items.Add(tentativelyAcceptItems[i]);
 			}
 
-			return CreateItemCore(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
+			return ProcessCreateItem(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
 		}
 
 		/// <summary>
@@ -409,7 +407,7 @@ using System.Text;
 				items.Add(removeItems[i]);
 			}
 
-			return CreateItemCore(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
+			return ProcessCreateItem(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
 		}
 
 		/// <summary>
@@ -570,7 +568,7 @@ using System.Text;
 		{
 			// Dispatches on IList<CancelItem>, which picks a different core overload from the
 			// RemoveItem path.
-			return CancelMeetingRequestCore(cancelItems, messageDisposition, sentItemsFolderId);
+			return ProcessCreateItem(new List<Item>(cancelItems), sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
 		}
 	}
 }

@@ -19,7 +19,7 @@ namespace Independentsoft.Exchange
 				items.Add(cancelItems[i]);
 			}
 
-			return dhq(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
+			return ProcessCreateItem(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
 		}
 		public ItemInfoResponse AcceptMeetingRequest(AcceptItem acceptItem)
 		{
@@ -81,7 +81,7 @@ namespace Independentsoft.Exchange
 
 			// Accepting a request sends a response, not invitations, so SendToNone is passed no
 			// matter what.
-			return dhq(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
+			return ProcessCreateItem(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
 		}
 		/// <summary>
 		/// Meeting requests default to SendToAllAndSaveCopy, the invitation counterpart of
@@ -138,7 +138,7 @@ namespace Independentsoft.Exchange
 				items.Add(appointments[i]);
 			}
 
-			return dhq(items, sentItemsFolderId, MessageDisposition.SendOnly, sendMeetingInvitations);
+			return ProcessCreateItem(items, sentItemsFolderId, MessageDisposition.SendOnly, sendMeetingInvitations);
 		}
 		public ItemInfoResponse ReplyToAll(ReplyAllItem replyAllItem)
 		{
@@ -191,7 +191,7 @@ namespace Independentsoft.Exchange
 
 			// The caller's disposition passes through unchanged, so SaveOnly or SendOnly are
 			// honoured as given.
-			return dhq(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
+			return ProcessCreateItem(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
 		}
 		public ItemInfoResponse Reply(ReplyItem replyItem)
 		{
@@ -242,7 +242,7 @@ namespace Independentsoft.Exchange
 				items.Add(replyItems[i]);
 			}
 
-			return dhq(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
+			return ProcessCreateItem(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
 		}
 		public ItemInfoResponse Forward(ForwardItem forwardItem)
 		{
@@ -292,7 +292,7 @@ namespace Independentsoft.Exchange
 				items.Add(forwardItems[i]);
 			}
 
-			return dhq(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
+			return ProcessCreateItem(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
 		}
 		/// <summary>
 		/// There is no single-message overload that takes only a folder. To pick a folder, pass
@@ -338,7 +338,7 @@ namespace Independentsoft.Exchange
 				items.Add(messages[i]);
 			}
 
-			return dhq(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
+			return ProcessCreateItem(items, sentItemsFolderId, messageDisposition, SendMeetingInvitations.SendToNone);
 		}
 		/// <summary>
 		/// Sends a message that is already stored, found by its id. Saving a copy is on by default.
@@ -397,7 +397,7 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public IList<ItemInfoResponse> Send(IList<ItemId> messages, bool saveToFolder, FolderId sentItemsFolderId)
 		{	
-			return dhp(messages, saveToFolder, sentItemsFolderId);
+			return SendItem(messages, saveToFolder, sentItemsFolderId);
 		}
 	}
 }

@@ -32,7 +32,7 @@ namespace Independentsoft.Exchange
 			// an empty list sends an empty ItemIds element.
 			for (int i = 0; i < itemIds.Count; i++)
 			{
-				info += itemIds[i].ToXml();
+				info += itemIds[i].GetItemString();
 			}
 			info += "</m:ItemIds>";
 
@@ -50,17 +50,17 @@ namespace Independentsoft.Exchange
 
 			try
 			{
-				using (HttpWebResponse webResponse = Send(info))
+				using (HttpWebResponse webResponse = Invoke(info))
 				using (Stream stream = webResponse.GetResponseStream())
 				{
-					IList<ItemInfoResponse> list = GetItemInfoResponse(stream, "GetItem");
+					IList<ItemInfoResponse> list = ParseItemInfoResponses(stream, "GetItem");
 
 					// Only a lone error response is turned into an exception. With several items,
 					// an error on one of them is returned in the list and the caller must check
 					// each ResponseClass.
 					if (list.Count == 1 && list[0].ResponseClass == ResponseClass.Error)
 					{
-						string exceptionResponseCode = EnumUtil.GetValue(list[0].ResponseCode);
+						string exceptionResponseCode = ResponseCodeMessages.GetErrorMessage(list[0].ResponseCode);
 						string exceptionMessageText = null;
 						string exceptionMessageXml = null;
 						ServerVersionInfo serverVersionInfo = null;
@@ -81,7 +81,7 @@ namespace Independentsoft.Exchange
 			{
 				// Transport failures are converted here; anything else, including the
 				// ServiceRequestException above, is rethrown unchanged with its stack.
-				throw GetException(e, info);
+				throw ParseWebException(e, info);
 			}
 			catch (Exception)
 			{
@@ -201,7 +201,7 @@ namespace Independentsoft.Exchange
 		{
 			// MessageDisposition is written by enum name while SendMeetingInvitations is written
 			// by mapped value; the two helpers are not interchangeable.
-			string request = "<m:CreateItem MessageDisposition=\"" + EnumUtil.GetName(messageDisposition) + "\" SendMeetingInvitations=\"" + EnumUtil.GetValue(sendMeetingInvitations) + "\"" + ">";
+			string request = "<m:CreateItem MessageDisposition=\"" + EnumUtil.ToString(messageDisposition) + "\" SendMeetingInvitations=\"" + EnumUtil.ToString(sendMeetingInvitations) + "\"" + ">";
 
 			// A null parent folder omits SavedItemFolderId entirely rather than sending an empty
 			// element.
@@ -222,16 +222,16 @@ namespace Independentsoft.Exchange
 
 			try
 			{
-				using (HttpWebResponse webResponse = Send(request))
+				using (HttpWebResponse webResponse = Invoke(request))
 				using (Stream stream = webResponse.GetResponseStream())
 				{
-					IList<ItemInfoResponse> list = GetItemInfoResponse(stream, "CreateItem");
+					IList<ItemInfoResponse> list = ParseItemInfoResponses(stream, "CreateItem");
 
 					// As with GetItem, only a single-error response throws; partial failures in a
 					// batch come back as entries with ResponseClass.Error.
 					if (list.Count == 1 && list[0].ResponseClass == ResponseClass.Error)
 					{
-						string exceptionResponseCode = EnumUtil.GetValue(list[0].ResponseCode);
+						string exceptionResponseCode = ResponseCodeMessages.GetErrorMessage(list[0].ResponseCode);
 						string exceptionMessageText = null;
 						string exceptionMessageXml = null;
 						ServerVersionInfo serverVersionInfo = null;
@@ -248,7 +248,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException e)
 			{
-				throw GetException(e, request);
+				throw ParseWebException(e, request);
 			}
 			catch (Exception)
 			{
@@ -306,7 +306,7 @@ namespace Independentsoft.Exchange
 			string request = "<m:CreateAttachment>";
 			// The parent id is written under the element name m:ParentItemId, which
 			// CreateAttachment expects instead of the plain ItemId element.
-			request += itemId.ToXml("m:ParentItemId");
+			request += itemId.GetItemString("m:ParentItemId");
 			request += "<m:Attachments>";
 
 			for (int i = 0; i < attachments.Count; i++)
@@ -319,14 +319,14 @@ namespace Independentsoft.Exchange
 
 			try
 			{
-				using (HttpWebResponse webResponse = Send(request))
+				using (HttpWebResponse webResponse = Invoke(request))
 				using (Stream stream = webResponse.GetResponseStream())
 				{
-					IList<CreateAttachmentResponse> list = GetCreateAttachmentResponse(stream);
+					IList<CreateAttachmentResponse> list = ParseCreateAttachmentResponses(stream);
 
 					if (list.Count == 1 && list[0].ResponseClass == ResponseClass.Error)
 					{
-						string exceptionResponseCode = EnumUtil.GetValue(list[0].ResponseCode);
+						string exceptionResponseCode = ResponseCodeMessages.GetErrorMessage(list[0].ResponseCode);
 						string exceptionMessageText = null;
 						string exceptionMessageXml = null;
 						ServerVersionInfo serverVersionInfo = null;
@@ -343,7 +343,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException e)
 			{
-				throw GetException(e, request);
+				throw ParseWebException(e, request);
 			}
 			catch (Exception)
 			{
@@ -417,14 +417,14 @@ namespace Independentsoft.Exchange
 			{
 				// Ids are XML-encoded because they are placed inside an attribute value; raw
 				// quotes or ampersands would break the request.
-				request += "<t:AttachmentId Id=\"" + XmlUtil.Encode(attachmentIds[i]) + "\"/>";
+				request += "<t:AttachmentId Id=\"" + Util.EscapeXml(attachmentIds[i]) + "\"/>";
 			}
 			request += "</m:AttachmentIds>";
 			request += "</m:DeleteAttachment>";
 
 			try
 			{
-				using (HttpWebResponse webResponse = Send(request))
+				using (HttpWebResponse webResponse = Invoke(request))
 				using (Stream stream = webResponse.GetResponseStream())
 				{
 					DeleteAttachmentResponse deleteAttachmentResponse = new DeleteAttachmentResponse(stream);
@@ -433,7 +433,7 @@ namespace Independentsoft.Exchange
 					// class throws regardless of how many ids were sent.
 					if (deleteAttachmentResponse.ResponseClass == ResponseClass.Error)
 					{
-						string exceptionResponseCode = EnumUtil.GetValue(deleteAttachmentResponse.ResponseCode);
+						string exceptionResponseCode = ResponseCodeMessages.GetErrorMessage(deleteAttachmentResponse.ResponseCode);
 						string exceptionMessageText = null;
 						string exceptionMessageXml = null;
 						ServerVersionInfo serverVersionInfo = null;
@@ -450,7 +450,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException e)
 			{
-				throw GetException(e, request);
+				throw ParseWebException(e, request);
 			}
 			catch (Exception)
 			{

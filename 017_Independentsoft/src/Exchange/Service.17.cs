@@ -99,7 +99,7 @@ namespace Independentsoft.Exchange
             {
                 // Both the response and its stream are disposed when the block exits, even when an
                 // exception is thrown.
-                using (HttpWebResponse response = GetResponse(body))
+                using (HttpWebResponse response = Invoke(body))
                 using (Stream stream = response.GetResponseStream())
 				{
 					GetAttachmentResponse getAttachmentResponse = new GetAttachmentResponse(stream);
@@ -109,7 +109,7 @@ namespace Independentsoft.Exchange
 					// the request body sent, for diagnosis.
 					if (getAttachmentResponse.ResponseClass == ResponseClass.Error)
 					{
-						string responseCode = ErrorCode.GetString(getAttachmentResponse.ResponseCode);
+						string responseCode = ResponseCodeMessages.GetErrorMessage(getAttachmentResponse.ResponseCode);
 						ServiceRequestException serviceRequestException = new ServiceRequestException(responseCode, getAttachmentResponse.Message, getAttachmentResponse.XmlMessage, body, getAttachmentResponse.ServerVersionInfo);
 
 						throw serviceRequestException;
@@ -124,7 +124,7 @@ namespace Independentsoft.Exchange
 				// Transport and HTTP-status failures surface as WebException; they are converted
 				// here, with the request body, so callers see ArgumentException rather than
 				// WebException.
-				ArgumentException argumentException = GetArgumentException(e, body);
+				Exception argumentException = ParseWebException(e, body);
 
 				throw argumentException;
             }
@@ -1795,7 +1795,7 @@ namespace Independentsoft.Exchange
 			{
 				// Each ItemId writes its own XML element here, unlike the attachment ids, which
 				// are escaped inline; ids go into the request in list order.
-				body += items[i].ToString();
+				body += items[i].GetItemString();
 			}
 
 			body += @"</ItemIds>
@@ -1803,24 +1803,24 @@ namespace Independentsoft.Exchange
 
 			try
 			{
-				HttpWebResponse response = GetResponse(body);
+				HttpWebResponse response = Invoke(body);
 
 				using (Stream stream = response.GetResponseStream())
 				{
-					GetItemResponse getItemResponse = new GetItemResponse(stream);
+					IList<ItemInfoResponse> responses = ParseItemInfoResponses(stream, "GetItem");
 
 					// An error response still arrives as a readable body, so it is turned into a
 					// ServiceRequestException carrying the server's code, message and raw XML plus
 					// the request body sent.
-					if (getItemResponse.ResponseClass == ResponseClass.Error)
+					if (responses.Count == 1 && responses[0].ResponseClass == ResponseClass.Error)
 					{
-						string responseCode = ErrorCode.GetString(getItemResponse.ResponseCode);
-						ServiceRequestException serviceRequestException = new ServiceRequestException(responseCode, getItemResponse.Message, getItemResponse.XmlMessage, body, getItemResponse.ServerVersionInfo);
+						string responseCode = EnumUtil.ResponseCodeToString(responses[0].ResponseCode);
+						ServiceRequestException serviceRequestException = new ServiceRequestException(responseCode, responses[0].Message, responses[0].XmlMessage, body, responses[0].ServerVersionInfo);
 
 						throw serviceRequestException;
 					}
 
-					return getItemResponse.Items;
+					return responses;
 				}
 			}
 			catch (WebException e)
@@ -1828,7 +1828,7 @@ namespace Independentsoft.Exchange
 				// Transport and HTTP-status failures surface as WebException; they are converted
 				// here, with the request body, so callers see ArgumentException rather than
 				// WebException.
-				ArgumentException argumentException = GetArgumentException(e, body);
+				Exception argumentException = ParseWebException(e, body);
 
 				throw argumentException;
 			}

@@ -35,7 +35,7 @@ namespace Independentsoft.Exchange
             // the server does not reject the request over a property it does not know. Removing a
             // path that is absent leaves the list unchanged, which makes the blocks safe to
             // overlap.
-            if (den == RequestServerVersion.Exchange2007)
+            if (requestServerVersion == RequestServerVersion.Exchange2007)
             {
                 itemShape.PropertyPaths.Remove(ItemPropertyPath.EffectiveRights);
                 itemShape.PropertyPaths.Remove(AppointmentPropertyPath.Uid);
@@ -43,7 +43,7 @@ namespace Independentsoft.Exchange
                 itemShape.PropertyPaths.Remove(AppointmentPropertyPath.Uid);
             }
 
-            if (den == RequestServerVersion.Exchange2007 || den == RequestServerVersion.Exchange2007SP1)
+            if (requestServerVersion == RequestServerVersion.Exchange2007 || requestServerVersion == RequestServerVersion.Exchange2007SP1)
             {
                 itemShape.PropertyPaths.Remove(ItemPropertyPath.IsAssociated);
                 itemShape.PropertyPaths.Remove(ItemPropertyPath.WebClientEditFormQueryString);
@@ -56,7 +56,7 @@ namespace Independentsoft.Exchange
                 itemShape.PropertyPaths.Remove(MeetingRequestPropertyPath.EndTimeZone);
             }
 
-            if (den == RequestServerVersion.Exchange2007 || den == RequestServerVersion.Exchange2007SP1 || den == RequestServerVersion.Exchange2010 || den == RequestServerVersion.Exchange2010SP1 || den == RequestServerVersion.Exchange2010SP2)
+            if (requestServerVersion == RequestServerVersion.Exchange2007 || requestServerVersion == RequestServerVersion.Exchange2007SP1 || requestServerVersion == RequestServerVersion.Exchange2010 || requestServerVersion == RequestServerVersion.Exchange2010SP1 || requestServerVersion == RequestServerVersion.Exchange2010SP2)
             {
                 itemShape.PropertyPaths.Remove(ItemPropertyPath.StoreEntryId);
                 itemShape.PropertyPaths.Remove(ContactPropertyPath.Notes);
@@ -75,7 +75,7 @@ namespace Independentsoft.Exchange
             // Everything older than Exchange2013 loses this group. Any version not named here,
             // including a newer one added later, also falls into this block unless it is added to
             // the condition.
-            if (den != RequestServerVersion.Exchange2013 && den != RequestServerVersion.Exchange2013SP1 && den != RequestServerVersion.Exchange2016)
+            if (requestServerVersion != RequestServerVersion.Exchange2013 && requestServerVersion != RequestServerVersion.Exchange2013SP1 && requestServerVersion != RequestServerVersion.Exchange2016)
             {
                 itemShape.PropertyPaths.Remove(ItemPropertyPath.Flag);
                 itemShape.PropertyPaths.Remove(MeetingRequestPropertyPath.EnhancedLocation);
@@ -104,7 +104,7 @@ namespace Independentsoft.Exchange
             
             // This runs for every version except the two 2007 ones, so MeetingTimeZone is only
             // ever sent to Exchange2007 and Exchange2007SP1.
-            if (den != RequestServerVersion.Exchange2007 && den != RequestServerVersion.Exchange2007SP1)
+            if (requestServerVersion != RequestServerVersion.Exchange2007 && requestServerVersion != RequestServerVersion.Exchange2007SP1)
             {
                 itemShape.PropertyPaths.Remove(AppointmentPropertyPath.MeetingTimeZone);
                 itemShape.PropertyPaths.Remove(MeetingRequestPropertyPath.MeetingTimeZone);
@@ -123,7 +123,7 @@ namespace Independentsoft.Exchange
             // call.
             for (int i = 0; i < itemIds.Count; i++)
             {
-                soapRequest += itemIds[i].GetItemRequestXml();
+                soapRequest += itemIds[i].GetItemString();
             }
             
             soapRequest += "</m:ItemIds></m:GetItem>";
@@ -134,18 +134,18 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = GetSoapResponse(soapRequest))
+                using (HttpWebResponse response = Invoke(soapRequest))
                 {
                     using (Stream responseStream = response.GetResponseStream())
                     {
-                        IList<ItemInfoResponse> itemInfoResponses = GetItemInfoResponseList(responseStream, soapInitialElement);
+                        IList<ItemInfoResponse> itemInfoResponses = ParseItemInfoResponses(responseStream, soapInitialElement);
                         
                         // A lone error response is turned into an exception. With several ids,
                         // errors stay inside the returned list and the caller must check each
                         // ResponseClass.
                         if (itemInfoResponses.Count == 1 && itemInfoResponses[0].ResponseClass == ResponseClass.Error)
                         {
-                            string code = Enums.ToString(itemInfoResponses[0].ResponseCode);
+                            string code = Enums.ToXml(itemInfoResponses[0].ResponseCode);
                             string message = itemInfoResponses[0].Message;
                             string innerErrorMessage = itemInfoResponses[0].XmlMessage;
 
@@ -163,7 +163,7 @@ namespace Independentsoft.Exchange
             {
                 // Transport failures are converted into the exception built by
                 // ProcessWebException, which receives the request text.
-                Exception serviceRequestException = ProcessWebException(webException, soapRequest);
+                Exception serviceRequestException = ParseWebException(webException, soapRequest);
                 throw serviceRequestException;
             }
             catch (Exception)
@@ -287,12 +287,12 @@ namespace Independentsoft.Exchange
             
             if (sortOrder != ConversationNodeSortOrder.None)
             {
-                soapRequest = soapRequest + "<m:SortOrder>" + Enums.ToString(sortOrder) + "</m:SortOrder>";
+                soapRequest = soapRequest + "<m:SortOrder>" + Enums.ToXml(sortOrder) + "</m:SortOrder>";
             }
 
             if (mailboxSearchLocation != MailboxSearchLocation.None)
             {
-                soapRequest = soapRequest + "<m:MailboxScope>" + Enums.ToString(mailboxSearchLocation) + "</m:MailboxScope>";
+                soapRequest = soapRequest + "<m:MailboxScope>" + Enums.ToXml(mailboxSearchLocation) + "</m:MailboxScope>";
             }
             
             soapRequest += "<m:ConversationRequests>";
@@ -301,7 +301,7 @@ namespace Independentsoft.Exchange
             // empty ConversationRequests element and is still sent.
             for (int i = 0; i < conversationRequests.Count; i++)
             {
-                soapRequest += conversationRequests[i].GetRequestXml();
+                soapRequest += conversationRequests[i].ToXml();
             }
 
             soapRequest += "</m:ConversationRequests></m:GetConversationItems>";
@@ -310,7 +310,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = GetSoapResponse(soapRequest))
+                using (HttpWebResponse response = Invoke(soapRequest))
                 {
                     using (Stream responseStream = response.GetResponseStream())
                     {
@@ -321,7 +321,7 @@ namespace Independentsoft.Exchange
                         // inside the list.
                         if (conversationItemResponses.Count == 1 && conversationItemResponses[0].ResponseClass == ResponseClass.Error)
                         {
-                            string code = Enums.ToString(conversationItemResponses[0].ResponseCode);
+                            string code = Enums.ToXml(conversationItemResponses[0].ResponseCode);
                             string message = conversationItemResponses[0].Message;
                             string innerErrorMessage = conversationItemResponses[0].XmlMessage;
 
@@ -337,7 +337,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception serviceRequestException = ProcessWebException(webException, soapRequest);
+                Exception serviceRequestException = ParseWebException(webException, soapRequest);
                 throw serviceRequestException;
             }
             catch (Exception)

@@ -16,7 +16,7 @@ namespace Independentsoft.Exchange
                 throw new ArgumentNullException(nameof(code));
             }
 
-            string url = GetOAuthServiceUri() + "token";
+            string url = GetTenantEndpoint() + "token";
 
             string contentString = "";
             contentString += "client_id=" + ClientId;
@@ -27,7 +27,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse webResponse = GetWebResponse(url, contentString))
+                using (HttpWebResponse webResponse = Invoke(url, contentString))
                 using (Stream responseStream = webResponse.GetResponseStream())
                 using (StreamReader reader = new StreamReader(responseStream))
                 {
@@ -76,7 +76,7 @@ namespace Independentsoft.Exchange
                 throw new ArgumentNullException(nameof(clientSecret));
             }
 
-            string url = GetOAuthServiceUri() + "token";
+            string url = GetTenantEndpoint() + "token";
 
             string contentString = "";
             contentString += "client_id=" + ClientId;
@@ -86,7 +86,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse webResponse = GetWebResponse(url, contentString))
+                using (HttpWebResponse webResponse = Invoke(url, contentString))
                 using (Stream responseStream = webResponse.GetResponseStream())
                 using (StreamReader reader = new StreamReader(responseStream))
                 {
@@ -147,7 +147,7 @@ namespace Independentsoft.Exchange
                 throw new ArgumentNullException(nameof(password));
             }
 
-            string url = GetOAuthServiceUri() + "token";
+            string url = GetTenantEndpoint() + "token";
             
             string contentString = "";         
             contentString += "client_id=" + ClientId;
@@ -170,7 +170,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse webResponse = GetWebResponse(url, contentString))
+                using (HttpWebResponse webResponse = Invoke(url, contentString))
                 using (Stream responseStream = webResponse.GetResponseStream())
                 using (StreamReader reader = new StreamReader(responseStream))
                 {
@@ -205,7 +205,7 @@ namespace Independentsoft.Exchange
         {
             // This posts to the "devicecode" endpoint, not "token". The device code it returns is
             // what GetOAuthTokenWithDeviceAuthorizationCode later sends.
-            string url = GetOAuthServiceUri() + "devicecode";
+            string url = GetTenantEndpoint() + "devicecode";
 
             string contentString = "";
             contentString += "client_id=" + ClientId;
@@ -217,7 +217,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse webResponse = GetWebResponse(url, contentString))
+                using (HttpWebResponse webResponse = Invoke(url, contentString))
                 using (Stream responseStream = webResponse.GetResponseStream())
                 using (StreamReader reader = new StreamReader(responseStream))
                 {
@@ -255,7 +255,7 @@ namespace Independentsoft.Exchange
                 throw new ArgumentNullException(nameof(deviceCode));
             }
 
-            string url = GetOAuthServiceUri() + "token";
+            string url = GetTenantEndpoint() + "token";
 
             // The device-code token request sends no scope, only the client id, the device code
             // and the device grant type.
@@ -266,7 +266,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse webResponse = GetWebResponse(url, contentString))
+                using (HttpWebResponse webResponse = Invoke(url, contentString))
                 using (Stream responseStream = webResponse.GetResponseStream())
                 using (StreamReader reader = new StreamReader(responseStream))
                 {
@@ -336,7 +336,7 @@ namespace Independentsoft.Exchange
 
             // Unlike the other flows, the tenant is passed in explicitly, so a refresh can target
             // a tenant other than the service's own.
-            string url = GetOAuthServiceUri(tenant) + "token";
+            string url = GetTenantEndpoint(tenant) + "token";
 
             string contentString = "";
             contentString += "client_id=" + clientId;
@@ -360,7 +360,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse webResponse = GetWebResponse(url, contentString))
+                using (HttpWebResponse webResponse = Invoke(url, contentString))
                 using (Stream responseStream = webResponse.GetResponseStream())
                 using (StreamReader reader = new StreamReader(responseStream))
                 {

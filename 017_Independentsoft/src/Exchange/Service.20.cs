@@ -24,7 +24,7 @@ namespace Independentsoft.Exchange
             ServerVersionInfo serverVersionInfo = null;
             ServiceRequestException exception = null;
 
-            string folderIds = CreateFolderIdRequest(folders);
+            string folderIds = ParseFolderPathXml(folders);
 
             string requestXml = StringTable.Get(67574);
 
@@ -40,14 +40,14 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = GetHttpWebResponse(requestXml))
+                using (HttpWebResponse response = Invoke(requestXml))
                 {
                     using (Stream stream = response.GetResponseStream())
                     {
                         // The element name given to the parser must be the response element of the
                         // operation written in the request, or the parse will not match the
                         // server's reply.
-                        folderInfoResponses = ParseFolderInfoResponseCollection(stream, StringTable.Get(67411));
+                        folderInfoResponses = ParseFolderInfoResponses(stream, StringTable.Get(67411));
                     }
                 }
             }
@@ -55,7 +55,7 @@ namespace Independentsoft.Exchange
             {
                 // Wraps the transport failure together with the request XML, so the raised
                 // exception carries both the request and whatever the server answered.
-                Exception webException = GetException(e, requestXml);
+                Exception webException = ParseWebException(e, requestXml);
                 throw webException;
             }
             catch (Exception)
@@ -70,7 +70,7 @@ namespace Independentsoft.Exchange
             // caller must check ResponseClass on every entry.
             if (folderInfoResponses.Count == 1 && folderInfoResponses[0].ResponseClass == ResponseClass.Error)
             {
-                responseCode = ResponseCodes.GetResponseCode(folderInfoResponses[0].ResponseCode);
+                responseCode = ResponseCodeMessages.GetErrorMessage(folderInfoResponses[0].ResponseCode);
                 xmlResponseMessage = folderInfoResponses[0].XmlMessage;
                 responseMessage = folderInfoResponses[0].Message;
                 serverVersionInfo = folderInfoResponses[0].ServerVersionInfo;
@@ -236,13 +236,13 @@ namespace Independentsoft.Exchange
             {
                 // The shape is checked before it is written into the request, so an invalid
                 // property path fails locally instead of on the server.
-                ValidateFolderPropertyPath(folderShape);
+                RemoveFolderPropertyPaths(folderShape);
                 requestXml += folderShape.ToString();
             }
 
             // Ids go after the shape. The order in the request follows the order of the list, and
             // the responses are read back in that order.
-            string folderIds = CreateFolderIdRequest(folders);
+            string folderIds = ParseFolderPathXml(folders);
             requestXml += folderIds;
 
             requestXml += StringTable.Get(71822);
@@ -251,13 +251,13 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = GetHttpWebResponse(requestXml))
+                using (HttpWebResponse response = Invoke(requestXml))
                 {
                     using (Stream stream = response.GetResponseStream())
                     {
                         // The element name given to the parser must match the response element of
                         // the get-folder operation opened in the request header.
-                        folderInfoResponses = ParseFolderInfoResponseCollection(stream, StringTable.Get(71795));
+                        folderInfoResponses = ParseFolderInfoResponses(stream, StringTable.Get(71795));
                     }
                 }
             }
@@ -265,7 +265,7 @@ namespace Independentsoft.Exchange
             {
                 // Wraps the transport failure together with the request XML, so the raised
                 // exception carries both the request and whatever the server answered.
-                Exception webException = GetException(e, requestXml);
+                Exception webException = ParseWebException(e, requestXml);
                 throw webException;
             }
             catch (Exception)
@@ -278,7 +278,7 @@ namespace Independentsoft.Exchange
             // GetFolders must inspect each ResponseClass.
             if (folderInfoResponses.Count == 1 && folderInfoResponses[0].ResponseClass == ResponseClass.Error)
             {
-                responseCode = ResponseCodes.GetResponseCode(folderInfoResponses[0].ResponseCode);
+                responseCode = ResponseCodeMessages.GetErrorMessage(folderInfoResponses[0].ResponseCode);
                 xmlResponseMessage = folderInfoResponses[0].XmlMessage;
                 responseMessage = folderInfoResponses[0].Message;
                 serverVersionInfo = folderInfoResponses[0].ServerVersionInfo;
@@ -403,13 +403,13 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = GetHttpWebResponse(requestXml))
+                using (HttpWebResponse response = Invoke(requestXml))
                 {
                     using (Stream stream = response.GetResponseStream())
                     {
                         // The element name given to the parser must match the response element of
                         // the update operation opened in the request header.
-                        folderInfoResponses = ParseFolderInfoResponseCollection(stream, StringTable.Get(72076));
+                        folderInfoResponses = ParseFolderInfoResponses(stream, StringTable.Get(72076));
                     }
                 }
             }
@@ -417,7 +417,7 @@ namespace Independentsoft.Exchange
             {
                 // Wraps the transport failure together with the request XML, so the raised
                 // exception carries both the request and whatever the server answered.
-                Exception webException = GetException(e, requestXml);
+                Exception webException = ParseWebException(e, requestXml);
                 throw webException;
             }
             catch (Exception)
@@ -429,7 +429,7 @@ namespace Independentsoft.Exchange
             // failures stay in the returned list and are not thrown.
             if (folderInfoResponses.Count == 1 && folderInfoResponses[0].ResponseClass == ResponseClass.Error)
             {
-                responseCode = ResponseCodes.GetResponseCode(folderInfoResponses[0].ResponseCode);
+                responseCode = ResponseCodeMessages.GetErrorMessage(folderInfoResponses[0].ResponseCode);
                 xmlResponseMessage = folderInfoResponses[0].XmlMessage;
                 responseMessage = folderInfoResponses[0].Message;
                 serverVersionInfo = folderInfoResponses[0].ServerVersionInfo;

@@ -13,11 +13,6 @@ namespace Independentsoft.Exchange
     public partial class Service
     {
         /// <summary>
-		/// Gets or sets an OAuth 2.0 Bearer token.
-		/// </summary>
-        public OAuthToken OAuthToken { get; set; }
-
-        /// <summary>
         /// Indicates if the message is indexed or not.
         /// </summary>
         /// <param name="itemIds">The one or more messages to check.</param>
@@ -34,7 +29,7 @@ namespace Independentsoft.Exchange
 
                 for (int i = 0; i < itemIds.Count; i++)
                 {
-                    request += "<t:ItemId Id=\"" + Encoder.XmlEncode(itemIds[i]) + "\" />";
+                    request += "<t:ItemId Id=\"" + Util.EscapeXml(itemIds[i]) + "\" />";
                 }
 
                 request += "</ItemIds>";
@@ -53,7 +48,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = SendRequest(request))
+                using (HttpWebResponse response = Invoke(request))
                 {
                     using (Stream responseStream = response.GetResponseStream())
                     {
@@ -66,7 +61,7 @@ namespace Independentsoft.Exchange
                         // so the caller can see exactly what was sent.
                         if (wsResponse.ResponseClass == ResponseClass.Error)
                         {
-                            throw new ServiceRequestException(EnumUtil.ToString(wsResponse.ResponseCode), wsResponse.Message, wsResponse.XmlMessage, request, wsResponse.ServerVersionInfo);
+                            throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(wsResponse.ResponseCode), wsResponse.Message, wsResponse.XmlMessage, request, wsResponse.ServerVersionInfo);
                         }
                         return wsResponse;
                     }
@@ -77,7 +72,7 @@ namespace Independentsoft.Exchange
                 // Transport failures are mapped by HandleWebException, and the exception it
                 // returns is thrown instead of the raw WebException. Any other exception,
                 // including the ServiceRequestException raised above, propagates unchanged.
-                Exception srex = HandleWebException(ex, request);
+                Exception srex = ParseWebException(ex, request);
                 throw srex;
             }
             catch (Exception)
@@ -197,7 +192,7 @@ namespace Independentsoft.Exchange
             // rather than an explicit value.
             if (reminderType != ReminderType.None)
             {
-                request += "<ReminderType>" + EnumUtil.ToString(reminderType) + "</ReminderType>";
+                request += "<ReminderType>" + global::o.ReminderTypeToString(reminderType) + "</ReminderType>";
             }
 
             // Constants.SoapHeader and Constants.SoapTail supply the envelope here, unlike the
@@ -207,14 +202,14 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = SendRequest(request))
+                using (HttpWebResponse response = Invoke(request))
                 {
                     using (Stream responseStream = response.GetResponseStream())
                     {
                         GetRemindersResponse wsResponse = new GetRemindersResponse(responseStream);
                         if (wsResponse.ResponseClass == ResponseClass.Error)
                         {
-                            throw new ServiceRequestException(EnumUtil.ToString(wsResponse.ResponseCode), wsResponse.Message, wsResponse.XmlMessage, request, wsResponse.ServerVersionInfo);
+                            throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(wsResponse.ResponseCode), wsResponse.Message, wsResponse.XmlMessage, request, wsResponse.ServerVersionInfo);
                         }
                         return wsResponse;
                     }
@@ -222,7 +217,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException ex)
             {
-                Exception srex = HandleWebException(ex, request);
+                Exception srex = ParseWebException(ex, request);
                 throw srex;
             }
             catch (Exception)
@@ -296,7 +291,7 @@ namespace Independentsoft.Exchange
             {
                 // Each action supplies its own XML through ToXml, and that fragment is inserted
                 // without further encoding.
-                request += reminderItemAction.ToXml();
+                request += reminderItemAction.ToStringSnooze();
             }
 
             request += "</ReminderActions>";
@@ -305,14 +300,14 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = SendRequest(request))
+                using (HttpWebResponse response = Invoke(request))
                 {
                     using (Stream responseStream = response.GetResponseStream())
                     {
                         PerformReminderActionResponse wsResponse = new PerformReminderActionResponse(responseStream);
                         if (wsResponse.ResponseClass == ResponseClass.Error)
                         {
-                            throw new ServiceRequestException(EnumUtil.ToString(wsResponse.ResponseCode), wsResponse.Message, wsResponse.XmlMessage, request, wsResponse.ServerVersionInfo);
+                            throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(wsResponse.ResponseCode), wsResponse.Message, wsResponse.XmlMessage, request, wsResponse.ServerVersionInfo);
                         }
                         return wsResponse;
                     }
@@ -320,7 +315,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException ex)
             {
-                Exception srex = HandleWebException(ex, request);
+                Exception srex = ParseWebException(ex, request);
                 throw srex;
             }
             catch (Exception)
@@ -345,7 +340,7 @@ namespace Independentsoft.Exchange
             // The email address is XML-encoded, so characters such as '&' or '<' cannot break the
             // envelope. This operation declares its own request server version in the header
             // instead of using the shared SoapHeader.
-            string request = @"<?xml version=""1.0"" encoding=""utf-8""?><soap:Envelope xmlns:soap=""http://schemas.xmlsoap.org/soap/envelope/"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema"" xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><soap:Header><RequestServerVersion Version=""Exchange2013_SP1"" xmlns=""http://schemas.microsoft.com/exchange/services/2006/types"" /></soap:Header><soap:Body><GetUserPhoto xmlns=""http://schemas.microsoft.com/exchange/services/2006/messages""><Email>" + Encoder.XmlEncode(emailAddress) + "</Email>";
+            string request = @"<?xml version=""1.0"" encoding=""utf-8""?><soap:Envelope xmlns:soap=""http://schemas.xmlsoap.org/soap/envelope/"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema"" xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><soap:Header><RequestServerVersion Version=""Exchange2013_SP1"" xmlns=""http://schemas.microsoft.com/exchange/services/2006/types"" /></soap:Header><soap:Body><GetUserPhoto xmlns=""http://schemas.microsoft.com/exchange/services/2006/messages""><Email>" + Util.EscapeXml(emailAddress) + "</Email>";
             // The size is written as the enum's string form, so the enum values must match the
             // names the server accepts.
             request += "<SizeRequested>" + EnumUtil.ToString(type) + "</SizeRequested>";
@@ -353,14 +348,14 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = SendRequest(request))
+                using (HttpWebResponse response = Invoke(request))
                 {
                     using (Stream responseStream = response.GetResponseStream())
                     {
                         GetUserPhotoResponse wsResponse = new GetUserPhotoResponse(responseStream);
                         if (wsResponse.ResponseClass == ResponseClass.Error)
                         {
-                            throw new ServiceRequestException(EnumUtil.ToString(wsResponse.ResponseCode), wsResponse.Message, wsResponse.XmlMessage, request, wsResponse.ServerVersionInfo);
+                            throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(wsResponse.ResponseCode), wsResponse.Message, wsResponse.XmlMessage, request, wsResponse.ServerVersionInfo);
                         }
                         return wsResponse;
                     }
@@ -368,7 +363,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException ex)
             {
-                Exception srex = HandleWebException(ex, request);
+                Exception srex = ParseWebException(ex, request);
                 throw srex;
             }
             catch (Exception)
@@ -398,14 +393,14 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = SendRequest(request))
+                using (HttpWebResponse response = Invoke(request))
                 {
                     using (Stream responseStream = response.GetResponseStream())
                     {
                         GetUserRetentionPolicyTagsResponse wsResponse = new GetUserRetentionPolicyTagsResponse(responseStream);
                         if (wsResponse.ResponseClass == ResponseClass.Error)
                         {
-                            throw new ServiceRequestException(EnumUtil.ToString(wsResponse.ResponseCode), wsResponse.Message, wsResponse.XmlMessage, request, wsResponse.ServerVersionInfo);
+                            throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(wsResponse.ResponseCode), wsResponse.Message, wsResponse.XmlMessage, request, wsResponse.ServerVersionInfo);
                         }
                         return wsResponse;
                     }
@@ -413,7 +408,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException ex)
             {
-                Exception srex = HandleWebException(ex, request);
+                Exception srex = ParseWebException(ex, request);
                 throw srex;
             }
             catch (Exception)
@@ -440,7 +435,7 @@ namespace Independentsoft.Exchange
 
             // The manifest is sent as encoded text inside Manifest. Any markup it contains is
             // escaped rather than embedded as XML elements.
-            request += "<InstallApp xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\"><Manifest>" + Encoder.XmlEncode(manifest) + "</Manifest>";
+            request += "<InstallApp xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\"><Manifest>" + Util.EscapeXml(manifest) + "</Manifest>";
             
             request += "</InstallApp>";
 
@@ -448,20 +443,20 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse httpResponse = SendRequest(request))
+                using (HttpWebResponse httpResponse = Invoke(request))
                 {
                     using (Stream responseStream = httpResponse.GetResponseStream())
                     {
                         // ReadResponses collects the elements named InstallAppResponse, and only
                         // the first one is used. This assumes the server returns at least one such
                         // element, because indexing an empty list throws.
-                        IList<Response> wsResponses = ReadResponses(responseStream, "InstallAppResponse");
+                        IList<Response> wsResponses = ParseResponses(responseStream, "InstallAppResponse");
                         // Only one app is installed per request, so the first response is taken as
                         // the result.
                         Response response = wsResponses[0];
                         if (response.ResponseClass == ResponseClass.Error)
                         {
-                            throw new ServiceRequestException(EnumUtil.ToString(response.ResponseCode), response.Message, response.XmlMessage, request, response.ServerVersionInfo);
+                            throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, request, response.ServerVersionInfo);
                         }
                         return response;
                     }
@@ -469,7 +464,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException ex)
             {
-                Exception srex = HandleWebException(ex, request);
+                Exception srex = ParseWebException(ex, request);
                 throw srex;
             }
             catch (Exception)
@@ -493,7 +488,7 @@ namespace Independentsoft.Exchange
             string request = @"<?xml version=""1.0"" encoding=""utf-8""?><soap:Envelope xmlns:soap=""http://schemas.xmlsoap.org/soap/envelope/"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema"" xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><soap:Header><RequestServerVersion Version=""Exchange2012_SP1"" xmlns=""http://schemas.microsoft.com/exchange/services/2006/types"" /></soap:Header><soap:Body>";
 
             // The identifier is XML-encoded before it is placed inside Id.
-            request += "<UninstallApp xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\"><Id>" + Encoder.XmlEncode(id) + "</Id>";            
+            request += "<UninstallApp xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\"><Id>" + Util.EscapeXml(id) + "</Id>";            
             
             request += "</UninstallApp>";
 
@@ -501,17 +496,17 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse httpResponse = SendRequest(request))
+                using (HttpWebResponse httpResponse = Invoke(request))
                 {
                     using (Stream responseStream = httpResponse.GetResponseStream())
                     {
                         // This reads UninstallAppResponse elements and uses the first one, on the
                         // same single-response assumption as InstallApp.
-                        IList<Response> wsResponses = ReadResponses(responseStream, "UninstallAppResponse");
+                        IList<Response> wsResponses = ParseResponses(responseStream, "UninstallAppResponse");
                         Response response = wsResponses[0];
                         if (response.ResponseClass == ResponseClass.Error)
                         {
-                            throw new ServiceRequestException(EnumUtil.ToString(response.ResponseCode), response.Message, response.XmlMessage, request, response.ServerVersionInfo);
+                            throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, request, response.ServerVersionInfo);
                         }
                         return response;
                     }
@@ -519,7 +514,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException ex)
             {
-                Exception srex = HandleWebException(ex, request);
+                Exception srex = ParseWebException(ex, request);
                 throw srex;
             }
             catch (Exception)
@@ -555,27 +550,27 @@ namespace Independentsoft.Exchange
         {
             string request = @"<?xml version=""1.0"" encoding=""utf-8""?><soap:Envelope xmlns:soap=""http://schemas.xmlsoap.org/soap/envelope/"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema"" xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><soap:Header><RequestServerVersion Version=""Exchange2012_SP1"" xmlns=""http://schemas.microsoft.com/exchange/services/2006/types"" /></soap:Header><soap:Body>";
 
-            request += "<DisableApp xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\"><Id>" + Encoder.XmlEncode(id) + "</Id>";
+            request += "<DisableApp xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\"><Id>" + Util.EscapeXml(id) + "</Id>";
             // Reason is always sent, even when it is None, so the string form of None must be a
             // value the server accepts.
-            request += "<Reason>" + EnumUtil.ToString(reason) + "</Reason>";
+            request += "<Reason>" + Enumeration.CreateDisableReason(reason) + "</Reason>";
             request += "</DisableApp>";
 
             request += "</soap:Body></soap:Envelope>";
 
             try
             {
-                using (HttpWebResponse httpResponse = SendRequest(request))
+                using (HttpWebResponse httpResponse = Invoke(request))
                 {
                     using (Stream responseStream = httpResponse.GetResponseStream())
                     {
                         // This reads DisableAppResponse elements, and an error class on the first
                         // one is raised as a ServiceRequestException.
-                        IList<Response> wsResponses = ReadResponses(responseStream, "DisableAppResponse");
+                        IList<Response> wsResponses = ParseResponses(responseStream, "DisableAppResponse");
                         Response response = wsResponses[0];
                         if (response.ResponseClass == ResponseClass.Error)
                         {
-                            throw new ServiceRequestException(EnumUtil.ToString(response.ResponseCode), response.Message, response.XmlMessage, request, response.ServerVersionInfo);
+                            throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, request, response.ServerVersionInfo);
                         }
                         return response;
                     }
@@ -583,7 +578,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException ex)
             {
-                Exception srex = HandleWebException(ex, request);
+                Exception srex = ParseWebException(ex, request);
                 throw srex;
             }
             catch (Exception)

@@ -65,7 +65,7 @@ namespace Independentsoft.Exchange
                         // the server code, message, raw XML and server version.
                         if (GetAppMarketplaceUrlResponse.ResponseClass == ResponseClass.Error)
                         {
-                            string errorCode = ErrorCode.GetStringValue(GetAppMarketplaceUrlResponse.ResponseCode);
+                            string errorCode = ResponseCodeMessages.GetErrorMessage(GetAppMarketplaceUrlResponse.ResponseCode);
                             string message = GetAppMarketplaceUrlResponse.Message;
                             string xmlMesssge = GetAppMarketplaceUrlResponse.XmlMessage;
                             // The request URI serves as the request text in the exception, since
@@ -118,7 +118,7 @@ namespace Independentsoft.Exchange
 
             foreach (ClientAccessTokenRequest clientAccessTokenRequest in clientAccessTokenRequests)
             {
-                uri += clientAccessTokenRequest.ToPropertyValue();
+                uri += clientAccessTokenRequest.ToXml();
             }
 
             // The fixed token type is appended after the requests regardless of the type each
@@ -139,7 +139,7 @@ namespace Independentsoft.Exchange
 
                         if (PerformReminderActionResponse.ResponseClass == ResponseClass.Error)
                         {
-                            string errorCode = ErrorCode.GetStringValue(PerformReminderActionResponse.ResponseCode);
+                            string errorCode = ResponseCodeMessages.GetErrorMessage(PerformReminderActionResponse.ResponseCode);
                             string message = PerformReminderActionResponse.Message;
                             string xmlMesssge = PerformReminderActionResponse.XmlMessage;
                             string xmlRequest = uri;
@@ -200,7 +200,7 @@ namespace Independentsoft.Exchange
 
                         if (holdOnMailboxesInfo.ResponseClass == ResponseClass.Error)
                         {
-                            string errorCode = ErrorCode.GetStringValue(holdOnMailboxesInfo.ResponseCode);
+                            string errorCode = ResponseCodeMessages.GetErrorMessage(holdOnMailboxesInfo.ResponseCode);
                             string message = holdOnMailboxesInfo.Message;
                             string xmlMesssge = holdOnMailboxesInfo.XmlMessage;
                             string xmlRequest = uri;
@@ -260,7 +260,7 @@ namespace Independentsoft.Exchange
         {
             // Builds the whole hold change as a query string: ActionType first, then each optional
             // field only when set, so null parameters are left out rather than sent empty.
-            string uri = "http://schemas.microsoft.com/exchange/services/2012/SetInPlaceHoldOrInPlaceLegalHold?ActionType=" + HoldActionTypeEnum.GetStringValue(actionType);
+            string uri = "http://schemas.microsoft.com/exchange/services/2012/SetInPlaceHoldOrInPlaceLegalHold?ActionType=" + EnumUtil.ParseHoldActionType(actionType);
             
             if (holdId != null)
 			{
@@ -318,7 +318,7 @@ namespace Independentsoft.Exchange
 
                         if (holdOnMailboxesInfo.ResponseClass == ResponseClass.Error)
                         {
-                            string errorCode = ErrorCode.GetStringValue(holdOnMailboxesInfo.ResponseCode);
+                            string errorCode = ResponseCodeMessages.GetErrorMessage(holdOnMailboxesInfo.ResponseCode);
                             string message = holdOnMailboxesInfo.Message;
                             string xmlMesssge = holdOnMailboxesInfo.XmlMessage;
                             string xmlRequest = uri;
@@ -431,7 +431,7 @@ namespace Independentsoft.Exchange
         {
             // DeleteSubFolders is always sent, as the literal True or False, so the server never
             // falls back to its own default.
-            string uri = "http://schemas.microsoft.com/exchange/services/2012/EmptyFolder?DeleteType=" + DeleteTypeEnum.GetStringValue(deleteType) + "&DeleteSubFolders=";
+            string uri = "http://schemas.microsoft.com/exchange/services/2012/EmptyFolder?DeleteType=" + EnumUtil.ToString(deleteType) + "&DeleteSubFolders=";
 
             if (deleteSubFolders)
             {
@@ -452,14 +452,14 @@ namespace Independentsoft.Exchange
                 {
                     using (Stream s = httpWebResponse.GetResponseStream())
                     {
-                        IList<FolderInfoResponse> folderInfoResponses = GetFolderInfoResponses(s, "FolderInfoResponseMessages");
+                        IList<FolderInfoResponse> folderInfoResponses = ParseFolderInfoResponses(s, "FolderInfoResponseMessages");
 
                         // Only a single error response becomes an exception. When several folders
                         // are emptied, errors stay inside the returned list, so callers must check
                         // each entry's ResponseClass.
                         if (folderInfoResponses.Count == 1 && folderInfoResponses[0].ResponseClass == ResponseClass.Error)
                         {
-                            string errorCode = ErrorCode.GetStringValue(folderInfoResponses[0].ResponseCode);
+                            string errorCode = ResponseCodeMessages.GetErrorMessage(folderInfoResponses[0].ResponseCode);
                             string message = folderInfoResponses[0].Message; ;
                             string xmlMesssge = folderInfoResponses[0].XmlMessage;
                             string xmlRequest = uri;
@@ -522,7 +522,7 @@ namespace Independentsoft.Exchange
             {
                 for (int i = 0; i < itemIds.Count; i++)
                 {
-                    uri += itemIds[i].ToPropertyValue();
+                    uri += itemIds[i].GetItemString();
                 }
             }
 
@@ -538,7 +538,7 @@ namespace Independentsoft.Exchange
                         // errors in a larger batch are returned to the caller.
                         if ( exportItemsResponses.Count == 1 && exportItemsResponses[0].ResponseClass == ResponseClass.Error)
                         {
-                            string errorCode = ErrorCode.GetStringValue(exportItemsResponses[0].ResponseCode);
+                            string errorCode = ResponseCodeMessages.GetErrorMessage(exportItemsResponses[0].ResponseCode);
                             string message = exportItemsResponses[0].Message;;
                             string xmlMesssge = exportItemsResponses[0].XmlMessage;
                             string xmlRequest = uri;

@@ -73,7 +73,7 @@ namespace Independentsoft.Exchange
                     // Each id's XML is appended in list order with no separator. The order of the
                     // returned responses is whatever ParseMarkAsJunkResponse produces from the
                     // server reply.
-                    url += itemIds[i].ToXml();
+                    url += itemIds[i].GetItemString();
                 }
             }
 
@@ -82,7 +82,7 @@ namespace Independentsoft.Exchange
             try
             {
                 // The using blocks dispose the response and its stream even when parsing throws.
-                using (HttpWebResponse webResponse = GetResponse(url))
+                using (HttpWebResponse webResponse = Invoke(url))
                 {
                     using (Stream stream = webResponse.GetResponseStream())
                     {
@@ -94,7 +94,7 @@ namespace Independentsoft.Exchange
             {
                 // Transport failures are wrapped with the request url so the caller can see which
                 // operation failed.
-                throw CreateServiceException(e, url);
+                throw ParseWebException(e, url);
             }
             catch (Exception)
             {
@@ -107,7 +107,7 @@ namespace Independentsoft.Exchange
             // each ResponseClass for per-item errors.
             if (response.Count == 1 && response[0].ResponseClass == ResponseClass.Error)
             {
-                string responseCode = EnumUtil.ParseResponseCode(response[0].ResponseCode);
+                string responseCode = ResponseCodeMessages.GetErrorMessage(response[0].ResponseCode);
                 string message = response[0].Message;
                 string item = response[0].XmlMessage;
                 ServerVersionInfo serverVersionInfo = response[0].ServerVersionInfo;
@@ -162,7 +162,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse webResponse = GetResponse(url))
+                using (HttpWebResponse webResponse = Invoke(url))
                 {
                     using (Stream stream = webResponse.GetResponseStream())
                     {
@@ -172,7 +172,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException e)
             {
-                throw CreateServiceException(e, url);
+                throw ParseWebException(e, url);
             }
             catch (Exception)
             {
@@ -183,7 +183,7 @@ namespace Independentsoft.Exchange
             // replies are returned for the caller to inspect one by one.
             if (response.Count == 1 && response[0].ResponseClass == ResponseClass.Error)
             {
-                string responseCode = EnumUtil.ParseResponseCode(response[0].ResponseCode);
+                string responseCode = ResponseCodeMessages.GetErrorMessage(response[0].ResponseCode);
                 string message = response[0].Message;
                 string item = response[0].XmlMessage;
                 ServerVersionInfo serverVersionInfo = response[0].ServerVersionInfo;
@@ -233,7 +233,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse webResponse = GetResponse(url))
+                using (HttpWebResponse webResponse = Invoke(url))
                 {
                     using (Stream stream = webResponse.GetResponseStream())
                     {
@@ -245,7 +245,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException e)
             {
-                throw CreateServiceException(e, url);
+                throw ParseWebException(e, url);
             }
             catch (Exception)
             {
@@ -256,7 +256,7 @@ namespace Independentsoft.Exchange
             // each response's ResponseClass.
             if (response.Count == 1 && response[0].ResponseClass == ResponseClass.Error)
             {
-                string responseCode = EnumUtil.ParseResponseCode(response[0].ResponseCode);
+                string responseCode = ResponseCodeMessages.GetErrorMessage(response[0].ResponseCode);
                 string message = response[0].Message;
                 string item = response[0].XmlMessage;
                 ServerVersionInfo serverVersionInfo = response[0].ServerVersionInfo;

@@ -299,10 +299,10 @@ namespace Independentsoft.Exchange
             string content = "";
 
             // Traversal and view filter are written only for these three server versions. For any
-            // other value of den, the traversal and viewFilter arguments are silently ignored.
-            if (den == RequestServerVersion.Exchange2013 ||
-                den == RequestServerVersion.Exchange2013SP1 ||
-                den == RequestServerVersion.Exchange2016)
+            // other value of requestServerVersion, the traversal and viewFilter arguments are silently ignored.
+            if (requestServerVersion == RequestServerVersion.Exchange2013 ||
+                requestServerVersion == RequestServerVersion.Exchange2013SP1 ||
+                requestServerVersion == RequestServerVersion.Exchange2016)
             {
                 // The traversal is always written for these versions, including the Shallow
                 // default used by the shorter overloads.
@@ -312,7 +312,7 @@ namespace Independentsoft.Exchange
                 // applies its own default rather than an explicit "none" filter.
                 if (viewFilter != ViewFilter.None)
                 {
-                    content += "<ViewFilter xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\">" + ViewFilterHelper.GetViewFilterString(viewFilter) + "</ViewFilter>";
+                    content += "<ViewFilter xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\">" + EnumUtil.ToString(viewFilter) + "</ViewFilter>";
                 }
             }
 
@@ -370,9 +370,9 @@ namespace Independentsoft.Exchange
 
             // Search locations, query string and shape are version-gated the same way as
             // traversal. For other versions they are dropped without any error.
-            if (den == RequestServerVersion.Exchange2013 ||
-                den == RequestServerVersion.Exchange2013SP1 ||
-                den == RequestServerVersion.Exchange2016)
+            if (requestServerVersion == RequestServerVersion.Exchange2013 ||
+                requestServerVersion == RequestServerVersion.Exchange2013SP1 ||
+                requestServerVersion == RequestServerVersion.Exchange2016)
             {
                 // Search locations are written only when a query string is also given. Passing
                 // mailboxSearchLocation without queryString has no effect.
@@ -381,10 +381,10 @@ namespace Independentsoft.Exchange
                     // MailboxSearchLocation.None acts as "not set" and writes no element.
                     if (mailboxSearchLocation != MailboxSearchLocation.None)
                     {
-                        request += "<MailboxSearchLocations xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\">" + MailboxSearchLocationHelper.GetMailboxSearchLocationString(mailboxSearchLocation) + "</MailboxSearchLocations>";
+                        request += "<MailboxSearchLocations xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\">" + global::EnumUtil.MailboxSearchLocationToString(mailboxSearchLocation) + "</MailboxSearchLocations>";
                     }
 
-                    request += queryString.ToXml();
+                    request += queryString.BuildRequestParameters();
                 }
 
                 // After the defaulting above, shape is never null, so for these versions a shape
@@ -406,7 +406,7 @@ namespace Independentsoft.Exchange
             {
                 // Both the response and its stream are disposed on every path, including when an
                 // error response is turned into an exception below.
-                using (HttpWebResponse webResponse = SendRequest(request))
+                using (HttpWebResponse webResponse = Invoke(request))
                 {
                     using (Stream stream = webResponse.GetResponseStream())
                     {
@@ -438,7 +438,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException e)
             {
-                Exception exception = HandleWebException(e, request);
+                Exception exception = ParseWebException(e, request);
                 throw exception;
             }
             catch (Exception)
@@ -469,7 +469,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse webResponse = SendRequest(request))
+                using (HttpWebResponse webResponse = Invoke(request))
                 {
                     using (Stream stream = webResponse.GetResponseStream())
                     {
@@ -496,7 +496,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException e)
             {
-                Exception exception = HandleWebException(e, request);
+                Exception exception = ParseWebException(e, request);
                 throw exception;
             }
             catch (Exception)

@@ -225,13 +225,13 @@ namespace Independentsoft.Exchange
 
 			// The display name is URL-encoded so spaces and reserved characters survive as one
 			// path segment before the ".aspx" suffix.
-			string url = UrlParameter.A + UrlUtil.Encode(displayName) + ".aspx";
+			string url = UrlParameter.A + Util.EscapeXml(displayName) + ".aspx";
 
 			ImGroupInfoResponse response = null;
 
 			try
 			{
-				using (System.Net.HttpWebResponse httpWebResponse = GetHttpWebResponse(url))
+				using (System.Net.HttpWebResponse httpWebResponse = Invoke(url))
 				{
 					using (System.IO.Stream stream = httpWebResponse.GetResponseStream())
 					{
@@ -243,7 +243,7 @@ namespace Independentsoft.Exchange
 			{
 				// Transport failures are converted by HandleWebException so that callers see the
 				// service's own exception type, with the request URL attached.
-				Exception exception = HandleWebException(webException, url);
+				Exception exception = ParseWebException(webException, url);
 				throw exception;
 			}
 			catch (Exception)
@@ -256,7 +256,7 @@ namespace Independentsoft.Exchange
 			// a returned response is never an error.
 			if (response.ResponseClass == ResponseClass.Error)
 			{
-				ServiceRequestException serviceRequestException = new ServiceRequestException(ResponseCodeConverter.Format(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
+				ServiceRequestException serviceRequestException = new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
 				throw serviceRequestException;
 			}
 
@@ -270,17 +270,17 @@ namespace Independentsoft.Exchange
 		{
 			// The group id is read under the ImGroupId key and placed before the encoded new
 			// display name, so one request both identifies and renames the group.
-			string url = UrlParameter.ImGroupId + groupId.GetValue(UrlParameter.ImGroupId) + UrlParameter.A + UrlUtil.Encode(displayName) + ".aspx";
+			string url = UrlParameter.ImGroupId + groupId.GetItemString(UrlParameter.ImGroupId) + UrlParameter.A + Util.EscapeXml(displayName) + ".aspx";
 
 			Response response = null;
 
 			try
 			{
-				using (System.Net.HttpWebResponse httpWebResponse = GetHttpWebResponse(url))
+				using (System.Net.HttpWebResponse httpWebResponse = Invoke(url))
 				{
 					using (System.IO.Stream stream = httpWebResponse.GetResponseStream())
 					{
-						System.Collections.Generic.IList<Response> responses = ReadResponses(stream, "Response");
+						System.Collections.Generic.IList<Response> responses = ParseResponses(stream, "Response");
 						// Only the first response is used. An empty list throws
 						// ArgumentOutOfRangeException here, outside the web-exception handling.
 						response = responses[0];
@@ -289,7 +289,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (System.Net.WebException webException)
 			{
-				Exception exception = HandleWebException(webException, url);
+				Exception exception = ParseWebException(webException, url);
 				throw exception;
 			}
 			catch (Exception)
@@ -299,7 +299,7 @@ namespace Independentsoft.Exchange
 
 			if (response.ResponseClass == ResponseClass.Error)
 			{
-				ServiceRequestException serviceRequestException = new ServiceRequestException(ResponseCodeConverter.Format(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
+				ServiceRequestException serviceRequestException = new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
 				throw serviceRequestException;
 			}
 
@@ -318,24 +318,24 @@ namespace Independentsoft.Exchange
 
 			// Removal needs only the group id. Null is rejected above so the URL is never built
 			// from a missing id.
-			string url = UrlParameter.D + groupId.GetValue(UrlParameter.ImGroupId) + ".aspx";
+			string url = UrlParameter.D + groupId.GetItemString(UrlParameter.ImGroupId) + ".aspx";
 
 			Response response = null;
 
 			try
 			{
-				using (System.Net.HttpWebResponse httpWebResponse = GetHttpWebResponse(url))
+				using (System.Net.HttpWebResponse httpWebResponse = Invoke(url))
 				{
 					using (System.IO.Stream stream = httpWebResponse.GetResponseStream())
 					{
-						System.Collections.Generic.IList<Response> responses = ReadResponses(stream, "Response");
+						System.Collections.Generic.IList<Response> responses = ParseResponses(stream, "Response");
 						response = responses[0];
 					}
 				}
 			}
 			catch (System.Net.WebException webException)
 			{
-				Exception exception = HandleWebException(webException, url);
+				Exception exception = ParseWebException(webException, url);
 				throw exception;
 			}
 			catch (Exception)
@@ -345,7 +345,7 @@ namespace Independentsoft.Exchange
 
 			if (response.ResponseClass == ResponseClass.Error)
 			{
-				ServiceRequestException serviceRequestException = new ServiceRequestException(ResponseCodeConverter.Format(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
+				ServiceRequestException serviceRequestException = new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
 				throw serviceRequestException;
 			}
 
@@ -364,24 +364,24 @@ namespace Independentsoft.Exchange
 
 			// The contact id is also read with the ImGroupId key; GetValue's key selects the
 			// value, not the kind of item being removed.
-			string url = UrlParameter.C + contactId.GetValue(UrlParameter.ImGroupId) + ".aspx";
+			string url = UrlParameter.C + contactId.GetItemString(UrlParameter.ImGroupId) + ".aspx";
 
 			Response response = null;
 
 			try
 			{
-				using (System.Net.HttpWebResponse httpWebResponse = GetHttpWebResponse(url))
+				using (System.Net.HttpWebResponse httpWebResponse = Invoke(url))
 				{
 					using (System.IO.Stream stream = httpWebResponse.GetResponseStream())
 					{
-						System.Collections.Generic.IList<Response> responses = ReadResponses(stream, "Response");
+						System.Collections.Generic.IList<Response> responses = ParseResponses(stream, "Response");
 						response = responses[0];
 					}
 				}
 			}
 			catch (System.Net.WebException webException)
 			{
-				Exception exception = HandleWebException(webException, url);
+				Exception exception = ParseWebException(webException, url);
 				throw exception;
 			}
 			catch (Exception)
@@ -391,7 +391,7 @@ namespace Independentsoft.Exchange
 
 			if (response.ResponseClass == ResponseClass.Error)
 			{
-				ServiceRequestException serviceRequestException = new ServiceRequestException(ResponseCodeConverter.Format(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
+				ServiceRequestException serviceRequestException = new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
 				throw serviceRequestException;
 			}
 
@@ -410,24 +410,24 @@ namespace Independentsoft.Exchange
 
 			// A distribution group is addressed by its own prefix but takes its id through the
 			// same ImGroupId key as an IM group.
-			string url = UrlParameter.G + groupId.GetValue(UrlParameter.ImGroupId) + ".aspx";
+			string url = UrlParameter.G + groupId.GetItemString(UrlParameter.ImGroupId) + ".aspx";
 
 			Response response = null;
 
 			try
 			{
-				using (System.Net.HttpWebResponse httpWebResponse = GetHttpWebResponse(url))
+				using (System.Net.HttpWebResponse httpWebResponse = Invoke(url))
 				{
 					using (System.IO.Stream stream = httpWebResponse.GetResponseStream())
 					{
-						System.Collections.Generic.IList<Response> responses = ReadResponses(stream, "Response");
+						System.Collections.Generic.IList<Response> responses = ParseResponses(stream, "Response");
 						response = responses[0];
 					}
 				}
 			}
 			catch (System.Net.WebException webException)
 			{
-				Exception exception = HandleWebException(webException, url);
+				Exception exception = ParseWebException(webException, url);
 				throw exception;
 			}
 			catch (Exception)
@@ -437,7 +437,7 @@ namespace Independentsoft.Exchange
 
 			if (response.ResponseClass == ResponseClass.Error)
 			{
-				ServiceRequestException serviceRequestException = new ServiceRequestException(ResponseCodeConverter.Format(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
+				ServiceRequestException serviceRequestException = new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
 				throw serviceRequestException;
 			}
 

@@ -11,11 +11,6 @@ namespace Independentsoft.Exchange
 	public partial class Service
     {
         /// <summary>
-        /// Specifies an OAuth token. This field must be supplied in OAuth authentication method.
-        /// </summary>
-        public OAuthToken OAuthToken { get; set; }
-
-        /// <summary>
         /// Shared body of the remove-contact request: builds the SOAP body, sends it, and turns an
         /// Error response class into a ServiceRequestException. Both ids are required; unlike the
         /// add methods, this one checks them up front and throws ArgumentNullException before any
@@ -38,22 +33,22 @@ namespace Independentsoft.Exchange
             string soap = "<RemoveImContactFromGroupRequest xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\">";
             // ContactId is written before GroupId; the element order here follows the request
             // schema, so swapping these two lines changes the document the server receives.
-            soap = soap + contactId.ToXml("ContactId");
-            soap = soap + groupId.ToXml("GroupId");
+            soap = soap + contactId.GetItemString("ContactId");
+            soap = soap + groupId.GetItemString("GroupId");
             soap = soap + "</RemoveImContactFromGroupRequest>";
 
             Response removeImContactFromGroupResponse = null;
 
             try
             {
-                using (HttpWebResponse response = GetResponse(soap))
+                using (HttpWebResponse response = Invoke(soap))
                 {
                     using (Stream stream = response.GetResponseStream())
                     {
                         // Only the first response message is used, because the request names a
                         // single contact and a single group. An empty list would throw here with
                         // an index error, not a ServiceRequestException.
-                        IList<Response> responses = ReadResponses(stream, "RemoveImContactFromGroupResponse");
+                        IList<Response> responses = ParseResponses(stream, "RemoveImContactFromGroupResponse");
                         removeImContactFromGroupResponse = responses[0];
                     }
                 }
@@ -129,7 +124,7 @@ namespace Independentsoft.Exchange
 
             if (groupId != null)
             {
-                soap = soap + groupId.ToXml("GroupId");
+                soap = soap + groupId.GetItemString("GroupId");
             }
 
             soap = soap + "</AddNewTelUriContactToGroupRequest>";
@@ -138,7 +133,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = GetResponse(soap))
+                using (HttpWebResponse response = Invoke(soap))
                 {
                     using (Stream stream = response.GetResponseStream())
                     {
@@ -206,7 +201,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = GetResponse(soap))
+                using (HttpWebResponse response = Invoke(soap))
                 {
                     using (Stream stream = response.GetResponseStream())
                     {
@@ -276,7 +271,7 @@ namespace Independentsoft.Exchange
             }
 
             // GroupId comes after DisplayName, in line with the request layout.
-            soap = soap + groupId.ToXml("GroupId");
+            soap = soap + groupId.GetItemString("GroupId");
 
             soap = soap + "</AddNewImContactToGroupRequest>";
 
@@ -284,7 +279,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = GetResponse(soap))
+                using (HttpWebResponse response = Invoke(soap))
                 {
                     using (Stream stream = response.GetResponseStream())
                     {
@@ -333,19 +328,19 @@ namespace Independentsoft.Exchange
 		private Response AddImContactToGroupInternal(ItemId groupId, ItemId contactId)
         {
             string soap = "<AddImContactToGroupRequest xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\">";
-            soap = soap + contactId.ToXml("ContactId");
-            soap = soap + groupId.ToXml("GroupId");
+            soap = soap + contactId.GetItemString("ContactId");
+            soap = soap + groupId.GetItemString("GroupId");
             soap = soap + "</AddImContactToGroupRequest>";
 
             Response addImContactToGroupResponse = null;
 
             try
             {
-                using (HttpWebResponse response = GetResponse(soap))
+                using (HttpWebResponse response = Invoke(soap))
                 {
                     using (Stream stream = response.GetResponseStream())
                     {
-                        IList<Response> responses = ReadResponses(stream, "AddImContactToGroupResponse");
+                        IList<Response> responses = ParseResponses(stream, "AddImContactToGroupResponse");
                         // The first response message is taken, because the request is for one
                         // contact-group pair.
                         addImContactToGroupResponse = responses[0];
@@ -419,7 +414,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = GetResponse(soap))
+                using (HttpWebResponse response = Invoke(soap))
                 {
                     using (Stream stream = response.GetResponseStream())
                     {
@@ -502,7 +497,7 @@ namespace Independentsoft.Exchange
                 {
                     // ToXml is called without an element name here, so each id uses its default
                     // element name inside the wrapper.
-                    soap = soap + contactIds[i].ToXml();
+                    soap = soap + contactIds[i].GetItemString();
                 }
 
                 soap = soap + "</ContactIds>";
@@ -516,7 +511,7 @@ namespace Independentsoft.Exchange
                 {
                     // A null entry inside the list is not skipped and would throw
                     // NullReferenceException while the request is being built.
-                    soap = soap + groupIds[i].ToXml();
+                    soap = soap + groupIds[i].GetItemString();
                 }
 
                 soap = soap + "</GroupIds>";
@@ -540,7 +535,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = GetResponse(soap))
+                using (HttpWebResponse response = Invoke(soap))
                 {
                     using (Stream stream = response.GetResponseStream())
                     {

@@ -14,72 +14,72 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public IDictionary<string, string> Headers
 		{
-			get { return der; }
+			get { return headers; }
 		}
 
 		public OAuthToken OAuthToken
 		{
-			get { return det; }
-			set { det = value; }
+			get { return oauthToken; }
+			set { oauthToken = value; }
 		}
 
 		public string ClientId
 		{
-			get { return deu; }
-			set { deu = value; }
+			get { return clientId; }
+			set { clientId = value; }
 		}
 
 		public string Tenant
 		{
-			get { return dev; }
-			set { dev = value; }
+			get { return tenant; }
+			set { tenant = value; }
 		}
 
 		public IList<string> Scope
 		{
-			get { return dew; }
+			get { return scope; }
 		}
 
 		public string Username
 		{
-			get { return dex; }
-			set { dex = value; }
+			get { return username; }
+			set { username = value; }
 		}
 
 		public string Password
 		{
-			get { return dey; }
-			set { dey = value; }
+			get { return password; }
+			set { password = value; }
 		}
 
 		public string ClientSecret
 		{
-			get { return dez; }
-			set { dez = value; }
+			get { return clientSecret; }
+			set { clientSecret = value; }
 		}
 
 		public string ClientAssertion
 		{
-			get { return dfa; }
-			set { dfa = value; }
+			get { return clientAssertion; }
+			set { clientAssertion = value; }
 		}
 
 		public string AuthorizationCode
 		{
-			get { return dfb; }
-			set { dfb = value; }
+			get { return authorizationCode; }
+			set { authorizationCode = value; }
 		}
 
 		public string AuthorizationCodeRedirectUri
 		{
-			get { return dfc; }
-			set { dfc = value; }
+			get { return authorizationCodeRedirectUri; }
+			set { authorizationCodeRedirectUri = value; }
 		}
 
 		public string DeviceCode
 		{
-			get { return dfd; }
-			set { dfd = value; }
+			get { return deviceCode; }
+			set { deviceCode = value; }
 		}
 
 		/// <summary>
@@ -87,8 +87,8 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public bool AllowAutoRedirect
 		{
-			get { return dec; }
-			set { dec = value; }
+			get { return allowAutoRedirect; }
+			set { allowAutoRedirect = value; }
 		}
 
 		/// <summary>
@@ -96,8 +96,8 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public bool AllowWriteStreamBuffering
 		{
-			get { return ded; }
-			set { ded = value; }
+			get { return allowWriteStreamBuffering; }
+			set { allowWriteStreamBuffering = value; }
 		}
 
 		/// <summary>
@@ -105,8 +105,8 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public bool SendChunked
 		{
-			get { return ddz; }
-			set { ddz = value; }
+			get { return chunked; }
+			set { chunked = value; }
 		}
 
 		/// <summary>
@@ -114,8 +114,8 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public bool PreAuthenticate
 		{
-			get { return deb; }
-			set { deb = value; }
+			get { return preAuthenticate; }
+			set { preAuthenticate = value; }
 		}
 
 		/// <summary>
@@ -123,8 +123,8 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public bool KeepAlive
 		{
-			get { return dea; }
-			set { dea = value; }
+			get { return keepAlive; }
+			set { keepAlive = value; }
 		}
 
 		/// <summary>
@@ -132,8 +132,8 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public int Timeout
 		{
-			get { return ddy; }
-			set { ddy = value; }
+			get { return timeout; }
+			set { timeout = value; }
 		}
 
 		/// <summary>
@@ -141,8 +141,8 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public CookieContainer CookieContainer
 		{
-			get { return dek; }
-			set { dek = value; }
+			get { return cookies; }
+			set { cookies = value; }
 		}
 
 		/// <summary>
@@ -150,8 +150,8 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public X509Certificate ClientCertificate
 		{
-			get { return del; }
-			set { del = value; }
+			get { return certificate; }
+			set { certificate = value; }
 		}
 
 		/// <summary>
@@ -159,8 +159,8 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public bool UnsafeAuthenticatedConnectionSharing
 		{
-			get { return dee; }
-			set { dee = value; }
+			get { return unsafeAuthenticatedConnectionSharing; }
+			set { unsafeAuthenticatedConnectionSharing = value; }
 		}
 
 		/// <summary>
@@ -168,8 +168,8 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public ICredentials Credentials
 		{
-			get { return dei; }
-			set { dei = value; }
+			get { return credentials; }
+			set { credentials = value; }
 		}
 
 		/// <summary>
@@ -177,8 +177,8 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public WebProxy Proxy
 		{
-			get { return deh; }
-			set { deh = value; }
+			get { return proxy; }
+			set { proxy = value; }
 		}
 
 		/// <summary>
@@ -186,8 +186,8 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public string Url
 		{
-			get { return def; }
-			set { def = value; }
+			get { return url; }
+			set { url = value; }
 		}
 
 		/// <summary>
@@ -195,14 +195,14 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public Encoding RequestEncoding
 		{
-			get { return dem; }
-			set { dem = value; }
+			get { return encoding; }
+			set { encoding = value; }
 		}
 
 		public Identity ExchangeImpersonation
 		{
-			get { return dej; }
-			set { dej = value; }
+			get { return identity; }
+			set { identity = value; }
 		}
 
 		/// <summary>
@@ -210,26 +210,26 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public RequestServerVersion RequestServerVersion
 		{
-			get { return den; }
-			set { den = value; }
+			get { return requestServerVersion; }
+			set { requestServerVersion = value; }
 		}
 
 		public DateTimePrecision DateTimePrecision
 		{
-			get { return dep; }
-			set { dep = value; }
+			get { return dateTimePrecision; }
+			set { dateTimePrecision = value; }
 		}
 
 		public TimeZoneDefinition TimeZoneContext
 		{
-			get { return deo; }
-			set { deo = value; }
+			get { return timeZone; }
+			set { timeZone = value; }
 		}
 
 		public string MailboxCulture
 		{
-			get { return deg; }
-			set { deg = value; }
+			get { return mailboxCulture; }
+			set { mailboxCulture = value; }
 		}
 
 		/// <summary>
@@ -237,13 +237,13 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public WebHeaderCollection ResponseHeaders
 		{
-			get { return des; }
+			get { return responseHeaders; }
 		}
 
 		public string ConnectionGroupName
 		{
-			get { return deq; }
-			set { deq = value; }
+			get { return connectionGroupName; }
+			set { connectionGroupName = value; }
 		}
 
 		/// <summary>

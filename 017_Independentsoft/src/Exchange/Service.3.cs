@@ -71,7 +71,7 @@ namespace Independentsoft.Exchange
 			{
 				// The HTTP response and its stream are disposed before the result is inspected.
 				// The response object must therefore be fully read in its constructor.
-				using (HttpWebResponse httpWebResponse = GetWebResponse(requestXml))
+				using (HttpWebResponse httpWebResponse = Invoke(requestXml))
 				{
 					using (Stream responseStream = httpWebResponse.GetResponseStream())
 					{
@@ -81,7 +81,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException webException)
 			{
-				Exception exception = ProcessWebException(webException, requestXml);
+				Exception exception = ParseWebException(webException, requestXml);
 				throw exception;
 			}
 			catch (Exception)
@@ -96,7 +96,7 @@ namespace Independentsoft.Exchange
 			{
 				// Server-side errors become ServiceRequestException carrying the response code,
 				// message, both XML payloads and the server version.
-				string responseCode = EnumValidator.GetResponseCode(response.FreeBusyResponses[0].ResponseCode);
+				string responseCode = ResponseCodeMessages.GetErrorMessage(response.FreeBusyResponses[0].ResponseCode);
 				messageXml = response.FreeBusyResponses[0].XmlMessage;
 				messageResponseCode = response.FreeBusyResponses[0].Message;
 				serverVersionInfo = response.ServerVersionInfo;
@@ -106,7 +106,7 @@ namespace Independentsoft.Exchange
 			}
 			else if(response.FreeBusyResponses.Count == 0 && response.SuggestionsResponse != null && response.SuggestionsResponse.ResponseClass == ResponseClass.Error)
 			{
-				string responseCode = EnumValidator.GetResponseCode(response.SuggestionsResponse.ResponseCode);
+				string responseCode = ResponseCodeMessages.GetErrorMessage(response.SuggestionsResponse.ResponseCode);
 				messageXml = response.SuggestionsResponse.XmlMessage;
 				messageResponseCode = response.SuggestionsResponse.Message;
 				serverVersionInfo = response.SuggestionsResponse.ServerVersionInfo;
@@ -154,14 +154,14 @@ namespace Independentsoft.Exchange
 
 			// The mail tip requested is fixed to OutOfOffice. The address is written in the types
 			// namespace inside SendingAs.
-			string requestXml = "<m:GetMailTipsRequest xmlns=\"http://schemas.microsoft.com/exchange/services/2006/types\" xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\"><SendingAs>" + emailAddress.ToXml("http://schemas.microsoft.com/exchange/services/2006/types");
+			string requestXml = "<m:GetMailTipsRequest xmlns=\"http://schemas.microsoft.com/exchange/services/2006/types\" xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\"><SendingAs>" + emailAddress.ToXmlElement("http://schemas.microsoft.com/exchange/services/2006/types");
 			requestXml = requestXml + "</SendingAs><MailTipsRequested>OutOfOffice</MailTipsRequested></m:GetMailTipsRequest>";
 
 			OutOfOfficeResponse response = null;
 				
 			try
 			{
-				using (HttpWebResponse httpWebResponse = GetWebResponse(requestXml))
+				using (HttpWebResponse httpWebResponse = Invoke(requestXml))
 				{
 					using(Stream responseStream = httpWebResponse.GetResponseStream())
 					{				
@@ -171,7 +171,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException webException)
 			{
-				Exception exception = ProcessWebException(webException, requestXml);
+				Exception exception = ParseWebException(webException, requestXml);
 				throw exception;
 			}
 			catch (Exception)
@@ -183,7 +183,7 @@ namespace Independentsoft.Exchange
 			// value never has ResponseClass.Error.
 			if(response.ResponseClass == ResponseClass.Error)
 			{
-				string responseCode = EnumValidator.GetResponseCode(response.ResponseCode);
+				string responseCode = ResponseCodeMessages.GetErrorMessage(response.ResponseCode);
 				string messageXml = response.XmlMessage;
 				string messageResponseCode = response.Message;
 				ServerVersionInfo serverVersionInfo = response.ServerVersionInfo;
@@ -242,7 +242,7 @@ namespace Independentsoft.Exchange
 			requestXml += " xmlns:exm=\"http://schemas.microsoft.com/exchange/services/2006/messages\">";
 			// Out-of-office settings are written before the mailbox address.
 			requestXml += outOfOffice.ToXml();
-			requestXml += emailAddress.ToXml("http://schemas.microsoft.com/exchange/services/2006/types");
+			requestXml += emailAddress.ToXmlElement("http://schemas.microsoft.com/exchange/services/2006/types");
 			requestXml += "</exm:SetUserOofSettingsRequest>";
 				
 			Response response = null;
@@ -253,20 +253,20 @@ namespace Independentsoft.Exchange
 			
 			try
 			{
-				using (HttpWebResponse httpWebResponse = GetWebResponse(requestXml))
+				using (HttpWebResponse httpWebResponse = Invoke(requestXml))
 				{
 					using(Stream responseStream = httpWebResponse.GetResponseStream())
 					{				
 						// Only the first parsed response is used. Any further entries in the
 						// collection are ignored.
-						IList<Response> responseList = ReadResponseCollection(responseStream, "SetUserOofSettingsResponse");
+						IList<Response> responseList = ParseResponses(responseStream, "SetUserOofSettingsResponse");
 						response = responseList[0];
 					}
 				}
 			}
 			catch (WebException webException)
 			{
-				Exception exception = ProcessWebException(webException, requestXml);
+				Exception exception = ParseWebException(webException, requestXml);
 				throw exception;
 			}
 			catch (Exception)
@@ -276,7 +276,7 @@ namespace Independentsoft.Exchange
 				
 			if(response.ResponseClass == ResponseClass.Error)
 			{
-				string responseCode = EnumValidator.GetResponseCode(response.ResponseCode);
+				string responseCode = ResponseCodeMessages.GetErrorMessage(response.ResponseCode);
 				messageXml = response.XmlMessage;
 				messageResponseCode = response.Message;
 				serverVersionInfo = response.ServerVersionInfo;
@@ -304,7 +304,7 @@ namespace Independentsoft.Exchange
 
 			// The whole buffer is decoded as text so the XML start can be found by character
 			// index.
-			string utf8String = dem.GetString(buffer, 0, buffer.Length);
+			string utf8String = encoding.GetString(buffer, 0, buffer.Length);
 
 			// Parsing begins 4 characters past the first "<?". If no "<?" is present, IndexOf
 			// returns -1 and parsing begins at index 3.
@@ -318,7 +318,7 @@ namespace Independentsoft.Exchange
 			{
 				// The text is re-encoded with the same encoding that decoded it, so the reader
 				// sees the bytes from the cut point onward.
-				Byte[] tempBuffer = dem.GetBytes(temp);
+				Byte[] tempBuffer = encoding.GetBytes(temp);
 
 				MemoryStream memoryStream = new MemoryStream(tempBuffer);
 
@@ -389,14 +389,14 @@ namespace Independentsoft.Exchange
 			}
 
 			// Both values are escaped before being embedded in the XML text.
-			string requestXml = "<m:GetStreamingEvents xmlns=\"http://schemas.microsoft.com/exchange/services/2006/types\" xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\">" + "<m:SubscriptionId>" + XmlUtil.SpecialCharacterEncode(subscriptionId) + "</m:SubscriptionId>" + "<m:Watermark>" + XmlUtil.SpecialCharacterEncode(watermark) + "</m:Watermark>" + "<ConnectionTimeout>" + "30" + "</ConnectionTimeout></m:GetStreamingEvents>";
+			string requestXml = "<m:GetStreamingEvents xmlns=\"http://schemas.microsoft.com/exchange/services/2006/types\" xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\">" + "<m:SubscriptionId>" + Util.EscapeXml(subscriptionId) + "</m:SubscriptionId>" + "<m:Watermark>" + Util.EscapeXml(watermark) + "</m:Watermark>" + "<ConnectionTimeout>" + "30" + "</ConnectionTimeout></m:GetStreamingEvents>";
 
 			GetEventsResponse response = null;
 
 			try
 			{
 
-				using (HttpWebResponse httpWebResponse = GetWebResponse(requestXml))
+				using (HttpWebResponse httpWebResponse = Invoke(requestXml))
 				{
 					using (Stream responseStream = httpWebResponse.GetResponseStream())
 					{
@@ -406,7 +406,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException webException)
 			{
-				Exception exception = ProcessWebException(webException, requestXml);
+				Exception exception = ParseWebException(webException, requestXml);
 				throw exception;
 			}
 			catch (Exception)
@@ -417,7 +417,7 @@ namespace Independentsoft.Exchange
 
 			if (response.ResponseClass == ResponseClass.Error)
 			{
-				string responseCode = EnumValidator.GetResponseCode(response.ResponseCode);
+				string responseCode = ResponseCodeMessages.GetErrorMessage(response.ResponseCode);
 				string messageXml = response.XmlMessage;
 				string messageResponseCode = response.Message;
 				ServerVersionInfo serverVersionInfo = response.ServerVersionInfo;
@@ -509,7 +509,7 @@ namespace Independentsoft.Exchange
 			// empty list sends an empty SubscriptionIds element.
 			for (int i = 0; i < subscriptionIds.Count; i++) 
 			{
-				requestXml += "<SubscriptionId>" + XmlUtil.SpecialCharacterEncode(subscriptionIds[i]) + "</SubscriptionId>";
+				requestXml += "<SubscriptionId>" + Util.EscapeXml(subscriptionIds[i]) + "</SubscriptionId>";
 			}
 
 			requestXml += "</m:SubscriptionIds><ConnectionTimeout>" + timeout + "</ConnectionTimeout></m:GetStreamingEvents>";
@@ -520,7 +520,7 @@ namespace Independentsoft.Exchange
 				// The HTTP response is deliberately not disposed here, because the returned stream
 				// must stay open while events arrive. The caller owns the stream and must close it
 				// to release the connection.
-				HttpWebResponse httpWebResponse = GetWebResponse(requestXml);
+				HttpWebResponse httpWebResponse = Invoke(requestXml);
 
 				// No ResponseClass check is made. Errors reported inside the stream reach the
 				// caller only through parsing each buffer.
@@ -528,7 +528,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException webException)
 			{
-				Exception exception = ProcessWebException(webException, requestXml);
+				Exception exception = ParseWebException(webException, requestXml);
 				throw exception;
 			}
 			catch (Exception)
@@ -560,7 +560,7 @@ namespace Independentsoft.Exchange
 			}
 
 			// The subscription ID is escaped before being embedded.
-			string requestXml = "<m:Unsubscribe xmlns=\"http://schemas.microsoft.com/exchange/services/2006/types\" xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\">" + "<m:SubscriptionId>" + XmlUtil.SpecialCharacterEncode(subscriptionId) + "</m:SubscriptionId></m:Unsubscribe>";
+			string requestXml = "<m:Unsubscribe xmlns=\"http://schemas.microsoft.com/exchange/services/2006/types\" xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\">" + "<m:SubscriptionId>" + Util.EscapeXml(subscriptionId) + "</m:SubscriptionId></m:Unsubscribe>";
 						
 			Response response = null;
 
@@ -570,19 +570,19 @@ namespace Independentsoft.Exchange
 
             try
 			{
-				using (HttpWebResponse httpWebResponse = GetWebResponse(requestXml))
+				using (HttpWebResponse httpWebResponse = Invoke(requestXml))
 				{
 					using (Stream responseStream = httpWebResponse.GetResponseStream())
 					{
 						// Only the first UnsubscribeResponse entry is examined.
-						IList<Response> responseList = ReadResponseCollection(responseStream, "UnsubscribeResponse");
+						IList<Response> responseList = ParseResponses(responseStream, "UnsubscribeResponse");
 						response = responseList[0];
 					}
 				}
 			}
 			catch (WebException webException)
 			{
-				Exception exception = ProcessWebException(webException, requestXml);
+				Exception exception = ParseWebException(webException, requestXml);
 				throw exception;
 			}
 			catch (Exception)
@@ -595,7 +595,7 @@ namespace Independentsoft.Exchange
 			// never has ResponseClass.Error.
 			if (response.ResponseClass == ResponseClass.Error)
 			{
-				string responseCode = EnumValidator.GetResponseCode(response.ResponseCode);
+				string responseCode = ResponseCodeMessages.GetErrorMessage(response.ResponseCode);
                 messageXml = response.XmlMessage;
                 messageResponseCode = response.Message;
                 serverVersionInfo = response.ServerVersionInfo;

@@ -30,7 +30,7 @@ namespace Independentsoft.Exchange
 
 			try 
 			{			
-				using(HttpWebResponse response = GetResponseFromSoapMessage(exceptionMessage))
+				using(HttpWebResponse response = Invoke(exceptionMessage))
 				{
 					using(Stream responseStream = response.GetResponseStream())
 					{
@@ -40,7 +40,7 @@ namespace Independentsoft.Exchange
 			            // SubscribeResponse never carries that class.
 			            if (subscribeResponse.ResponseClass == ResponseClass.Error)
 			            {
-			                string message = ErrorCode.Display(subscribeResponse.ResponseCode);
+			                string message = ResponseCodeMessages.GetErrorMessage(subscribeResponse.ResponseCode);
 
 			                ServiceRequestException exception = new ServiceRequestException(message, subscribeResponse.Message, subscribeResponse.XmlMessage, exceptionMessage, subscribeResponse.ServerVersionInfo);
 			                throw exception;
@@ -54,7 +54,7 @@ namespace Independentsoft.Exchange
 			{
 				// A WebException is replaced by the exception getWebExceptionError builds from it
 				// and the request text; anything else is rethrown as is.
-				Exception ser = getWebExceptionError(e, exceptionMessage);
+				Exception ser = ParseWebException(e, exceptionMessage);
 				throw ser;
 			}
 			catch (Exception)
@@ -99,7 +99,7 @@ namespace Independentsoft.Exchange
             // is measured with the same encoder used to write the reply; a string length would
             // undercount any non-ASCII character and the notifying server would read a truncated
             // or overlong body.
-            int byteCount = dem.GetByteCount(soap);
+            int byteCount = encoding.GetByteCount(soap);
 
             DateTime now = DateTime.Now;
             DateTime timestampUtc = now.ToUniversalTime();
@@ -516,7 +516,7 @@ namespace Independentsoft.Exchange
             {
                 // Requested property paths are checked before any XML is built, so an invalid path
                 // fails here without a round trip to the server.
-                verifyPropertyPaths(itemShape.PropertyPaths);
+                RemovePropertyPaths(itemShape.PropertyPaths);
                 exceptionMessage += itemShape.ToString();
             }
 
@@ -529,7 +529,7 @@ namespace Independentsoft.Exchange
 	        {
 	            // The sync state is XML-encoded because it is opaque text from an earlier response
 	            // and may hold characters that would otherwise break the request markup.
-	            exceptionMessage += "<m:SyncState>" + Util.EncodeXml(state) + "</m:SyncState>";
+	            exceptionMessage += "<m:SyncState>" + Util.EscapeXml(state) + "</m:SyncState>";
 	        }
 
 	        // An empty ignore list is treated the same as null, so no empty Ignore element is
@@ -540,7 +540,7 @@ namespace Independentsoft.Exchange
 		
 				foreach(ItemId item in ignoreItems)
 				{
-		            exceptionMessage +=  item.ToXml();
+		            exceptionMessage +=  item.GetItemString();
 				}
 
 	            exceptionMessage += "</m:Ignore>";
@@ -569,7 +569,7 @@ namespace Independentsoft.Exchange
 		
 		    try 
 		    {			
-		        using(HttpWebResponse response = GetResponseFromSoapMessage(exceptionMessage))
+		        using(HttpWebResponse response = Invoke(exceptionMessage))
 		        {
 		            using(Stream responseStream = response.GetResponseStream())
 		            {
@@ -582,7 +582,7 @@ namespace Independentsoft.Exchange
 		                // failed SyncItemsResponse.
 		                if (syncItemsResponse.ResponseClass == ResponseClass.Error)
 			            {
-		                    string message = ErrorCode.Display(syncItemsResponse.ResponseCode);
+		                    string message = ResponseCodeMessages.GetErrorMessage(syncItemsResponse.ResponseCode);
 
 					        ServiceRequestException exception = new ServiceRequestException(message, syncItemsResponse.Message, syncItemsResponse.XmlMessage, exceptionMessage, syncItemsResponse.ServerVersionInfo);
 					        throw exception;									
@@ -597,7 +597,7 @@ namespace Independentsoft.Exchange
 		        // Network or HTTP-level failures are translated through getWebExceptionError
 		        // together with the request text; other exceptions, including the
 		        // ServiceRequestException thrown above, pass through unchanged.
-		        Exception ser = getWebExceptionError(e, exceptionMessage);
+		        Exception ser = ParseWebException(e, exceptionMessage);
 		        throw ser;
 		    }
 		    catch (Exception)
@@ -802,10 +802,10 @@ namespace Independentsoft.Exchange
 
 	        if (folderShape != null)
 	        {  
-                verifyPropertyPathsFolder(folderShape);
+                RemoveFolderPropertyPaths(folderShape);
                 // The number of requested property paths is limited before serializing, so the
                 // shape sent can differ from the one the caller built.
-                limitNumberOfPropertyPaths(folderShape);
+                RemoveManagedFolderPropertyPaths(folderShape);
                 exceptionMessage += folderShape.ToString();
             }
 
@@ -818,14 +818,14 @@ namespace Independentsoft.Exchange
 
 	        if (state != null)
 	        {
-	            exceptionMessage += "<m:SyncState>" + Util.EncodeXml(state) + "</m:SyncState>";
+	            exceptionMessage += "<m:SyncState>" + Util.EscapeXml(state) + "</m:SyncState>";
 	        }
 
 	        exceptionMessage += "</m:SyncFolderHierarchy>";
 
 	        try 
 		    {			
-		        using(HttpWebResponse response = GetResponseFromSoapMessage(exceptionMessage))
+		        using(HttpWebResponse response = Invoke(exceptionMessage))
 		        {
 		            using(Stream responseStream = response.GetResponseStream())
 		            {
@@ -835,7 +835,7 @@ namespace Independentsoft.Exchange
 		                // carrying the request that produced it.
 		                if (syncFoldersResponse.ResponseClass == ResponseClass.Error)
 			            {
-		                    string message = ErrorCode.Display(syncFoldersResponse.ResponseCode);
+		                    string message = ResponseCodeMessages.GetErrorMessage(syncFoldersResponse.ResponseCode);
 
 					        ServiceRequestException exception = new ServiceRequestException(message, syncFoldersResponse.Message, syncFoldersResponse.XmlMessage, exceptionMessage, syncFoldersResponse.ServerVersionInfo);
 					        throw exception;	
@@ -847,7 +847,7 @@ namespace Independentsoft.Exchange
 		    }
 		    catch (WebException e)
 		    {
-		        Exception ser = getWebExceptionError(e, exceptionMessage);
+		        Exception ser = ParseWebException(e, exceptionMessage);
 		        throw ser;
 		    }
 		    catch (Exception )

@@ -12,7 +12,7 @@ namespace Independentsoft.Exchange
 	/// </summary>
     public partial class Service
     {
-		private ExpandDistributionListResponse ExpandDistributionList(Mailbox mailbox)
+		private ExpandDistributionListResponse expandDistributionList(Mailbox mailbox)
 		{
 			string messageText = null;
 			string xmlMessage = null;
@@ -23,14 +23,14 @@ namespace Independentsoft.Exchange
 			// A null mailbox is allowed here: the command is then sent without a mailbox name.
 			if (mailbox != null)
 			{
-				httpQuery = httpQuery + mailbox.ToMethodParameter("MailboxName");
+				httpQuery = httpQuery + mailbox.ToXml("MailboxName");
 			}
 
 			httpQuery = httpQuery + "&User=";
 
 			try
 			{
-				using (HttpWebResponse response = GetResponse(httpQuery))
+				using (HttpWebResponse response = Invoke(httpQuery))
 				{
 					using (Stream stream = response.GetResponseStream())
 					{
@@ -41,7 +41,7 @@ namespace Independentsoft.Exchange
 						// produced the error.
 						if (expandResponse.ResponseClass == ResponseClass.Error)
 						{
-							messageText = EnumUtil.GetValueString(expandResponse.ResponseCode);
+							messageText = ResponseCodeMessages.GetErrorMessage(expandResponse.ResponseCode);
 							string message = expandResponse.Message;
 							xmlMessage = expandResponse.XmlMessage;
 							serverVersionInfo = expandResponse.ServerVersionInfo;
@@ -58,7 +58,7 @@ namespace Independentsoft.Exchange
 			{
 				// Transport failures are translated into the library's own exception type with the
 				// query attached; any other exception passes through unchanged.
-				Exception serviceException = ProcessWebException(webException, httpQuery);
+				Exception serviceException = ParseWebException(webException, httpQuery);
 				throw serviceException;
 			}
 			catch (Exception)
@@ -145,7 +145,7 @@ namespace Independentsoft.Exchange
 
 			if (mailbox != null)
 			{
-				httpQuery += mailbox.ToMethodParameter("MailboxName");
+				httpQuery += mailbox.ToXml("MailboxName");
 			}
 
 			httpQuery += "&UserID=";
@@ -154,7 +154,7 @@ namespace Independentsoft.Exchange
 			// still sends the command with no users.
 			for (int i = 0; i < delegateUsers.Count; i++)
 			{
-				httpQuery += delegateUsers[i].ToMethodParameter();
+				httpQuery += delegateUsers[i].ToXml();
 			}
 
 			httpQuery += "&DumpsterDiving=1";
@@ -164,14 +164,14 @@ namespace Independentsoft.Exchange
             // as it is.
             if (deliverMeetingRequests != DeliverMeetingRequests.None)
             {
-                httpQuery += "&DeliverMeetingRequests=" + EnumUtil.GetValueString(deliverMeetingRequests) + "&AggregateMeetingResponses=1";
+                httpQuery += "&DeliverMeetingRequests=" + EnumUtil.ToString(deliverMeetingRequests) + "&AggregateMeetingResponses=1";
             }
 
             httpQuery += "&ReceiveCopiesOfMeetingMessages=1";
 
 			try
 			{
-				using (HttpWebResponse response = GetResponse(httpQuery))
+				using (HttpWebResponse response = Invoke(httpQuery))
 				{
 					using (Stream stream = response.GetResponseStream())
 					{
@@ -181,7 +181,7 @@ namespace Independentsoft.Exchange
 
 						if (delegateResponse.ResponseClass == ResponseClass.Error)
 						{
-							string messageText = EnumUtil.GetValueString(delegateResponse.ResponseCode);
+							string messageText = ResponseCodeMessages.GetErrorMessage(delegateResponse.ResponseCode);
 							string xmlMessage = delegateResponse.XmlMessage;
 							string message = delegateResponse.Message;
 							ServerVersionInfo serverVersionInfo = delegateResponse.ServerVersionInfo;
@@ -196,7 +196,7 @@ namespace Independentsoft.Exchange
                         // ResponseClass.
                         if (delegateResponse.DelegateUserResponses.Count == 1 && delegateResponse.DelegateUserResponses[0].ResponseClass == ResponseClass.Error)
                         {
-                            string messageText = EnumUtil.GetValueString(delegateResponse.DelegateUserResponses[0].ResponseCode);
+                            string messageText = ResponseCodeMessages.GetErrorMessage(delegateResponse.DelegateUserResponses[0].ResponseCode);
                             string xmlMessage = delegateResponse.DelegateUserResponses[0].XmlMessage;
                             string message = delegateResponse.DelegateUserResponses[0].Message;
                             // The server version comes from the outer response because the
@@ -215,7 +215,7 @@ namespace Independentsoft.Exchange
 			{
                 // Transport failures are translated with the query attached; other exceptions,
                 // including the ServiceRequestException thrown above, are rethrown unchanged.
-                Exception serviceException = ProcessWebException(webException, httpQuery);
+                Exception serviceException = ParseWebException(webException, httpQuery);
 				throw serviceException;
 			}
 			catch (Exception)
@@ -302,7 +302,7 @@ namespace Independentsoft.Exchange
 
 			if (mailbox != null)
 			{
-				httpQuery += mailbox.ToMethodParameter("MailboxName");
+				httpQuery += mailbox.ToXml("MailboxName");
 			}
 
 			httpQuery += "&UserID=";
@@ -311,7 +311,7 @@ namespace Independentsoft.Exchange
 			// users.
 			for (int i = 0; i < delegateUsers.Count; i++)
 			{
-				httpQuery += delegateUsers[i].ToMethodParameter();
+				httpQuery += delegateUsers[i].ToXml();
 			}
 
 			httpQuery += "&DumpsterDiving=1";
@@ -320,14 +320,14 @@ namespace Independentsoft.Exchange
             // None is given; the default overloads omit both.
             if (deliverMeetingRequests != DeliverMeetingRequests.None)
             {
-                httpQuery += "&DeliverMeetingRequests=" + EnumUtil.GetValueString(deliverMeetingRequests) + "&AggregateMeetingResponses=1";
+                httpQuery += "&DeliverMeetingRequests=" + EnumUtil.ToString(deliverMeetingRequests) + "&AggregateMeetingResponses=1";
             }
 
             httpQuery += "&ModifyOptions=1";
 
 			try
 			{
-				using (HttpWebResponse response = GetResponse(httpQuery))
+				using (HttpWebResponse response = Invoke(httpQuery))
 				{
 					using (Stream stream = response.GetResponseStream())
 					{
@@ -337,7 +337,7 @@ namespace Independentsoft.Exchange
 
 						if (delegateResponse.ResponseClass == ResponseClass.Error)
 						{
-							string messageText = EnumUtil.GetValueString(delegateResponse.ResponseCode);
+							string messageText = ResponseCodeMessages.GetErrorMessage(delegateResponse.ResponseCode);
 							string xmlMessage = delegateResponse.XmlMessage;
 							string message = delegateResponse.Message;
 							ServerVersionInfo serverVersionInfo = delegateResponse.ServerVersionInfo;
@@ -351,7 +351,7 @@ namespace Independentsoft.Exchange
                         // rather than thrown.
                         if (delegateResponse.DelegateUserResponses.Count == 1 && delegateResponse.DelegateUserResponses[0].ResponseClass == ResponseClass.Error)
                         {
-                            string messageText = EnumUtil.GetValueString(delegateResponse.DelegateUserResponses[0].ResponseCode);
+                            string messageText = ResponseCodeMessages.GetErrorMessage(delegateResponse.DelegateUserResponses[0].ResponseCode);
                             string xmlMessage = delegateResponse.DelegateUserResponses[0].XmlMessage;
                             string message = delegateResponse.DelegateUserResponses[0].Message;
                             ServerVersionInfo serverVersionInfo = delegateResponse.ServerVersionInfo;
@@ -368,7 +368,7 @@ namespace Independentsoft.Exchange
 			{
                 // Transport failures are translated with the query attached; other exceptions are
                 // rethrown unchanged.
-                Exception serviceException = ProcessWebException(webException, httpQuery);
+                Exception serviceException = ParseWebException(webException, httpQuery);
 				throw serviceException;
 			}
 			catch (Exception)
@@ -429,7 +429,7 @@ namespace Independentsoft.Exchange
 
 			if (mailbox != null)
 			{
-				httpQuery += mailbox.ToMethodParameter("MailboxName");
+				httpQuery += mailbox.ToXml("MailboxName");
 			}
 
 			httpQuery += "&UserIDs";
@@ -437,7 +437,7 @@ namespace Independentsoft.Exchange
 			// Users are appended in list order; an empty list still sends the command.
 			for (int i = 0; i < users.Count; i++)
 			{
-				httpQuery += users[i].ToMethodParameter();
+				httpQuery += users[i].ToXml();
 			}
 
 			httpQuery += "&EmptyOtherUserIDs=1";
@@ -445,7 +445,7 @@ namespace Independentsoft.Exchange
 
 			try
 			{
-				using (HttpWebResponse response = GetResponse(httpQuery))
+				using (HttpWebResponse response = Invoke(httpQuery))
 				{
 					using (Stream stream = response.GetResponseStream())
 					{
@@ -453,7 +453,7 @@ namespace Independentsoft.Exchange
 
 						if (delegateResponse.ResponseClass == ResponseClass.Error)
 						{
-							string messageText = EnumUtil.GetValueString(delegateResponse.ResponseCode);
+							string messageText = ResponseCodeMessages.GetErrorMessage(delegateResponse.ResponseCode);
 							string xmlMessage = delegateResponse.XmlMessage;
 							string message = delegateResponse.Message;
 							ServerVersionInfo serverVersionInfo = delegateResponse.ServerVersionInfo;
@@ -467,7 +467,7 @@ namespace Independentsoft.Exchange
                         // checked by the caller.
                         if (delegateResponse.DelegateUserResponses.Count == 1 && delegateResponse.DelegateUserResponses[0].ResponseClass == ResponseClass.Error)
                         {
-                            string messageText = EnumUtil.GetValueString(delegateResponse.DelegateUserResponses[0].ResponseCode);
+                            string messageText = ResponseCodeMessages.GetErrorMessage(delegateResponse.DelegateUserResponses[0].ResponseCode);
                             string xmlMessage = delegateResponse.DelegateUserResponses[0].XmlMessage;
                             string message = delegateResponse.DelegateUserResponses[0].Message;
                             ServerVersionInfo serverVersionInfo = delegateResponse.ServerVersionInfo;
@@ -484,7 +484,7 @@ namespace Independentsoft.Exchange
 			{
                 // Transport failures are translated with the query attached; other exceptions are
                 // rethrown unchanged.
-                Exception serviceException = ProcessWebException(webException, httpQuery);
+                Exception serviceException = ParseWebException(webException, httpQuery);
 				throw serviceException;
 			}
 			catch (Exception)
@@ -585,7 +585,7 @@ namespace Independentsoft.Exchange
 			// differs from the add, update and remove commands.
 			string httpQuery = "?Cmd=getdelegate" + permissionsParameter + "&Details=1";
 
-			httpQuery = httpQuery + mailbox.ToMethodParameter("MailboxName");
+			httpQuery = httpQuery + mailbox.ToXml("MailboxName");
 
 			// With no users given, the listing parameters are left out entirely so the command
 			// returns every delegate of the mailbox.
@@ -595,7 +595,7 @@ namespace Independentsoft.Exchange
 
 				for (int i = 0; i < users.Count; i++)
 				{
-					httpQuery += users[i].ToMethodParameter();
+					httpQuery += users[i].ToXml();
 				}
 
 				httpQuery += "&EmptyOtherUserIDs=1";
@@ -605,7 +605,7 @@ namespace Independentsoft.Exchange
 
 			try
 			{
-				using (HttpWebResponse response = GetResponse(httpQuery))
+				using (HttpWebResponse response = Invoke(httpQuery))
 				{
 					using (Stream stream = response.GetResponseStream())
 					{
@@ -613,7 +613,7 @@ namespace Independentsoft.Exchange
 
 						if (delegateResponse.ResponseClass == ResponseClass.Error)
 						{
-							string messageText = EnumUtil.GetValueString(delegateResponse.ResponseCode);
+							string messageText = ResponseCodeMessages.GetErrorMessage(delegateResponse.ResponseCode);
 							string xmlMessage = delegateResponse.XmlMessage;
 							string message = delegateResponse.Message;
 							ServerVersionInfo serverVersionInfo = delegateResponse.ServerVersionInfo;
@@ -626,7 +626,7 @@ namespace Independentsoft.Exchange
 						// unfiltered listing of many delegates never throws for one bad entry.
 						if (delegateResponse.DelegateUserResponses.Count == 1 && delegateResponse.DelegateUserResponses[0].ResponseClass == ResponseClass.Error)
 						{
-							string messageText = EnumUtil.GetValueString(delegateResponse.DelegateUserResponses[0].ResponseCode);
+							string messageText = ResponseCodeMessages.GetErrorMessage(delegateResponse.DelegateUserResponses[0].ResponseCode);
 							string xmlMessage = delegateResponse.DelegateUserResponses[0].XmlMessage;
 							string message = delegateResponse.DelegateUserResponses[0].Message;
 							ServerVersionInfo serverVersionInfo = delegateResponse.ServerVersionInfo;
@@ -643,7 +643,7 @@ namespace Independentsoft.Exchange
 			{
                 // Transport failures are translated with the query attached; other exceptions are
                 // rethrown unchanged.
-                Exception serviceException = ProcessWebException(webException, httpQuery);
+                Exception serviceException = ParseWebException(webException, httpQuery);
 				throw serviceException;
 			}
 			catch (Exception)

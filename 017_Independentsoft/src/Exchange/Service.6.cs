@@ -40,7 +40,7 @@ namespace Independentsoft.Exchange
 
                 for (int i = 0; i < requestServiceConfigurationType.Count; i++)
                 {
-                    query += EnumUtil.GetValue(requestServiceConfigurationType[i]) + ",";
+                    query += EnumUtil.ToString(requestServiceConfigurationType[i]) + ",";
                 }
 
                 // Every requested value is followed by a comma, so "Empty" closes the list rather
@@ -64,7 +64,7 @@ namespace Independentsoft.Exchange
                     // ever receive successful responses.
                     if (returnValue.ResponseClass == ResponseClass.Error)
                     {
-                        string code = EnumUtil.ParseResponseCode(returnValue.ResponseCode);
+                        string code = ResponseCodeMessages.GetErrorMessage(returnValue.ResponseCode);
                         string message = returnValue.Message;
                         string xmlMessage = returnValue.XmlMessage;
                         ServerVersionInfo serverVersion = returnValue.ServerVersionInfo;
@@ -81,7 +81,7 @@ namespace Independentsoft.Exchange
                 // HandleWebException maps the transport failure to an exception that carries the
                 // query. It is thrown from here, so the ServiceRequestException raised inside the
                 // try block is not wrapped again, because it is not a WebException.
-                Exception exception = HandleWebException(webException, query);
+                Exception exception = ParseWebException(webException, query);
                 throw exception;
             }
             catch (Exception)
@@ -117,7 +117,7 @@ namespace Independentsoft.Exchange
 
                     if (returnValue.ResponseClass == ResponseClass.Error)
                     {
-                        string code = EnumUtil.ParseResponseCode(returnValue.ResponseCode);
+                        string code = ResponseCodeMessages.GetErrorMessage(returnValue.ResponseCode);
                         string message = returnValue.Message;
                         string xmlMessage = returnValue.XmlMessage;
                         ServerVersionInfo serverVersion = returnValue.ServerVersionInfo;
@@ -131,7 +131,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = HandleWebException(webException, query);
+                Exception exception = ParseWebException(webException, query);
                 throw exception;
             }
             catch (Exception)
@@ -173,7 +173,7 @@ namespace Independentsoft.Exchange
 
                     if (returnValue.ResponseClass == ResponseClass.Error)
                     {
-                        string code = EnumUtil.ParseResponseCode(returnValue.ResponseCode);
+                        string code = ResponseCodeMessages.GetErrorMessage(returnValue.ResponseCode);
                         string message = returnValue.Message;
                         string xmlMessage = returnValue.XmlMessage;
                         ServerVersionInfo serverVersion = returnValue.ServerVersionInfo;
@@ -187,7 +187,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = HandleWebException(webException, query);
+                Exception exception = ParseWebException(webException, query);
                 throw exception;
             }
             catch (Exception)
@@ -238,7 +238,7 @@ namespace Independentsoft.Exchange
 
                     if (returnValue.ResponseClass == ResponseClass.Error)
                     {
-                        string code = EnumUtil.ParseResponseCode(returnValue.ResponseCode);
+                        string code = ResponseCodeMessages.GetErrorMessage(returnValue.ResponseCode);
                         string message = returnValue.Message;
                         string xmlMessage = returnValue.XmlMessage;
                         ServerVersionInfo serverVersion = returnValue.ServerVersionInfo;
@@ -252,7 +252,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = HandleWebException(webException, query);
+                Exception exception = ParseWebException(webException, query);
                 throw exception;
             }
             catch (Exception)
@@ -295,7 +295,7 @@ namespace Independentsoft.Exchange
 
                     if (response.ResponseClass == ResponseClass.Error)
                     {
-                        string code = EnumUtil.ParseResponseCode(response.ResponseCode);
+                        string code = ResponseCodeMessages.GetErrorMessage(response.ResponseCode);
                         string message = response.Message;
                         string xmlMessage = response.XmlMessage;
                         ServerVersionInfo serverVersion = response.ServerVersionInfo;
@@ -311,7 +311,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = HandleWebException(webException, query);
+                Exception exception = ParseWebException(webException, query);
                 throw exception;
             }
             catch (Exception)
@@ -410,7 +410,7 @@ namespace Independentsoft.Exchange
                     // Each id is encoded before joining, so an id containing commas or ampersands
                     // cannot split the list or the query. A null entry is passed to Util.Encode as
                     // it stands.
-                    query += Util.Encode(timeZoneId[i]) + ",";
+                    query += Util.EscapeXml(timeZoneId[i]) + ",";
                 }
 
                 // Closes the comma-terminated list, the same way as the requested configuration
@@ -427,7 +427,7 @@ namespace Independentsoft.Exchange
 
                     if (returnValue.ResponseClass == ResponseClass.Error)
                     {
-                        string code = EnumUtil.ParseResponseCode(returnValue.ResponseCode);
+                        string code = ResponseCodeMessages.GetErrorMessage(returnValue.ResponseCode);
                         string message = returnValue.Message;
                         string xmlMessage = returnValue.XmlMessage;
                         ServerVersionInfo serverVersion = returnValue.ServerVersionInfo;
@@ -441,7 +441,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = HandleWebException(webException, query);
+                Exception exception = ParseWebException(webException, query);
                 throw exception;
             }
             catch (Exception)

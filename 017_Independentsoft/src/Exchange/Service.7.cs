@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -20,12 +21,12 @@ namespace Independentsoft.Exchange
         /// Each optional element is appended only when its argument is non-null, in this fixed
         /// order. Reordering the appends changes the element sequence the server receives.
         /// </summary>
-        private FindMessageTrackingReportResponse FindMessageTrackingReport(MessageTrackingScope scope, string reportTemplateName, Mailbox senderFilter, Mailbox recipientFilter, Mailbox messageID, string subject, DateTime startDate, DateTime endDate, string aggregationInterval, Mailbox subjectContains, string diagnosticsLevel)
+        private FindMessageTrackingReportResponse FindMessageTrackingReport_(MessageTrackingScope scope, string reportTemplateName, Mailbox senderFilter, Mailbox recipientFilter, Mailbox messageID, string subject, DateTime startDate, DateTime endDate, string aggregationInterval, Mailbox subjectContains, string diagnosticsLevel)
 		{
 			string requestString = "<m:FindMessageTrackingReport>";
 
             // The scope is always sent; there is no way to omit it.
-            requestString += "<m:MessageTrackingReportScope>" + Convertor.ToString(scope) + "</m:MessageTrackingReportScope>";
+            requestString += "<m:MessageTrackingReportScope>" + EnumUtil.ToString(scope) + "</m:MessageTrackingReportScope>";
 
 			if(reportTemplateName != null)
 			{
@@ -94,7 +95,7 @@ namespace Independentsoft.Exchange
 
             try
 			{
-				webResponse = PerformPostRequest(requestString);
+				webResponse = Invoke(requestString);
                 stream = webResponse.GetResponseStream();
                 FindMessageTrackingReportResponse response = new FindMessageTrackingReportResponse(stream);
 
@@ -102,14 +103,14 @@ namespace Independentsoft.Exchange
 				// This method therefore only returns successful responses.
 				if (response.ResponseClass == Independentsoft.Exchange.ResponseClass.Error)
 				{
-					throw new ServiceRequestException(Convertor.ToString(response.ResponseCode), response.Message, response.XmlMessage, requestString, response.ServerVersionInfo);
+					throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, requestString, response.ServerVersionInfo);
 				}
 
                 return response;
 			}
 			catch(WebException e)
 			{
-				ServiceRequestException exception = CreateException(e, requestString);
+				ServiceRequestException exception = ParseWebException(e, requestString);
 				throw exception;
 			}
 			catch (Exception)
@@ -192,10 +193,10 @@ namespace Independentsoft.Exchange
         {
             string requestString = "<m:GetMessageTrackingReport>";
 
-            requestString += "<m:MessageTrackingReportScope>" + Convertor.ToString(scope) + "</m:MessageTrackingReportScope>";
+            requestString += "<m:MessageTrackingReportScope>" + EnumUtil.ToString(scope) + "</m:MessageTrackingReportScope>";
             // Unlike the find request, the report template is always written here, because the
             // template is an enum rather than a nullable string.
-            requestString += "<m:ReportTemplateName>" + Convertor.ToString(template) + "</m:ReportTemplateName>";
+            requestString += "<m:ReportTemplateName>" + global::o.MessageTrackingReportTemplateToString(template) + "</m:ReportTemplateName>";
 
 			if (recipientFilter != null)
 			{
@@ -228,20 +229,20 @@ namespace Independentsoft.Exchange
 			
 			try
 			{
-                webResponse = PerformPostRequest(requestString);
+                webResponse = Invoke(requestString);
                 stream = webResponse.GetResponseStream();
                 GetMessageTrackingReportResponse response = new GetMessageTrackingReportResponse(stream);
 
 				if (response.ResponseClass == Independentsoft.Exchange.ResponseClass.Error)
 				{
-					throw new ServiceRequestException(Convertor.ToString(response.ResponseCode), response.Message, response.XmlMessage, requestString, response.ServerVersionInfo);
+					throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, requestString, response.ServerVersionInfo);
 				}
 
                 return response;
 			}
 			catch(WebException e)
 			{
-				ServiceRequestException exception = CreateException(e, requestString);
+				ServiceRequestException exception = ParseWebException(e, requestString);
 				throw exception;
 			}
 			catch (Exception)
@@ -312,7 +313,7 @@ namespace Independentsoft.Exchange
 			// element is omitted. The overload that takes only a folder id passes None.
 			if(type != SharingDataType.None)
 			{
-                requestString += "<m:DataType>" + Convertor.ToString(type) + "</m:DataType>";
+                requestString += "<m:DataType>" + EnumUtil.ToString(type) + "</m:DataType>";
 			}
 
 			if(sharedFolderId != null)
@@ -327,20 +328,20 @@ namespace Independentsoft.Exchange
 
             try
 			{
-				webResponse = PerformPostRequest(requestString);
+				webResponse = Invoke(requestString);
                 stream = webResponse.GetResponseStream();
                 GetSharingFolderResponse response = new GetSharingFolderResponse(stream);
 
 				if (response.ResponseClass == Independentsoft.Exchange.ResponseClass.Error)
 				{
-					throw new ServiceRequestException(Convertor.ToString(response.ResponseCode), response.Message, response.XmlMessage, requestString, response.ServerVersionInfo);
+					throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, requestString, response.ServerVersionInfo);
 				}
 
                 return response;
 			}
 			catch(WebException e)
 			{
-				ServiceRequestException exception = CreateException(e, requestString);
+				ServiceRequestException exception = ParseWebException(e, requestString);
 				throw exception;
 			}
 			catch (Exception)
@@ -409,20 +410,20 @@ namespace Independentsoft.Exchange
 
 			try
 			{
-				webResponse = PerformPostRequest(requestString);
+				webResponse = Invoke(requestString);
                 stream = webResponse.GetResponseStream();
                 GetSharingMetadataResponse response = new GetSharingMetadataResponse(stream);
 
 				if (response.ResponseClass == Independentsoft.Exchange.ResponseClass.Error)
 				{
-					throw new ServiceRequestException(Convertor.ToString(response.ResponseCode), response.Message, response.XmlMessage, requestString, response.ServerVersionInfo);
+					throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, requestString, response.ServerVersionInfo);
 				}
 
                 return response;
 			}
 			catch (WebException e)
 			{
-				ServiceRequestException exception = CreateException(e, requestString);
+				ServiceRequestException exception = ParseWebException(e, requestString);
 				throw exception;
 			}
 			catch (Exception)
@@ -465,7 +466,7 @@ namespace Independentsoft.Exchange
 
 			try
 			{
-				webResponse = PerformPostRequest(requestString);
+				webResponse = Invoke(requestString);
                 stream = webResponse.GetResponseStream();
                 // The element name passed here selects which response messages are read from the
                 // stream.
@@ -475,14 +476,14 @@ namespace Independentsoft.Exchange
 				// the list are ignored.
 				if (response[0].ResponseClass == Independentsoft.Exchange.ResponseClass.Error)
 				{
-					throw new ServiceRequestException(Convertor.ToString(response[0].ResponseCode), response[0].Message, response[0].XmlMessage, requestString, response[0].ServerVersionInfo);
+					throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response[0].ResponseCode), response[0].Message, response[0].XmlMessage, requestString, response[0].ServerVersionInfo);
 				}
 
                 return response[0];
 			}
 			catch (WebException e)
 			{
-				ServiceRequestException exception = CreateException(e, requestString);
+				ServiceRequestException exception = ParseWebException(e, requestString);
 				throw exception;
 			}
 			catch (Exception)
@@ -556,7 +557,7 @@ namespace Independentsoft.Exchange
 
 			// The requested tip types are always sent. The shorter overload asks for
 			// MailTipType.All.
-			requestString += "<m:MailTipsRequested>" + Convertor.ToString(type) + "</m:MailTipsRequested>";
+			requestString += "<m:MailTipsRequested>" + EnumUtil.ToString(type) + "</m:MailTipsRequested>";
             requestString += "</m:GetMailTips>";
 
 			HttpWebResponse webResponse = null;
@@ -564,20 +565,20 @@ namespace Independentsoft.Exchange
 
 			try
 			{
-				webResponse = PerformPostRequest(requestString);
+				webResponse = Invoke(requestString);
                 stream = webResponse.GetResponseStream();
                 GetMailTipsResponse response = new GetMailTipsResponse(stream);
 
 				if (response.ResponseClass == Independentsoft.Exchange.ResponseClass.Error)
 				{
-					throw new ServiceRequestException(Convertor.ToString(response.ResponseCode), response.Message, response.XmlMessage, requestString, response.ServerVersionInfo);
+					throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, requestString, response.ServerVersionInfo);
 				}
 
                 return response;
 			}
 			catch (WebException e)
 			{
-				ServiceRequestException exception = CreateException(e, requestString);
+				ServiceRequestException exception = ParseWebException(e, requestString);
 				throw exception;
 			}
 			catch (Exception)

@@ -29,7 +29,7 @@ namespace Independentsoft.Exchange
 
             // The requested properties are converted to their schema text by Convertor and placed
             // inside UserConfigurationProperties.
-            requestString = requestString + "<GetUserConfiguration xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\">" + "<UserConfigurationProperties>" + Convertor.ToString(userConfigurationProperties) + "</UserConfigurationProperties>";
+            requestString = requestString + "<GetUserConfiguration xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\">" + "<UserConfigurationProperties>" + EnumUtil.ToString(userConfigurationProperties) + "</UserConfigurationProperties>";
 
             requestString += "</GetUserConfiguration>";
 
@@ -41,7 +41,7 @@ namespace Independentsoft.Exchange
             {
                 // Disposing both the response and its stream releases the connection, even when
                 // the parsed result reports an error.
-                using (HttpWebResponse httpWebResponse = GetResponse(requestString))
+                using (HttpWebResponse httpWebResponse = Invoke(requestString))
                 {
                     using (Stream stream = httpWebResponse.GetResponseStream())
                     {
@@ -53,7 +53,7 @@ namespace Independentsoft.Exchange
                         // they are.
                         if (response.ResponseClass == ResponseClass.Error)
                         {
-                            string code = Convertor.StringToResponseCode(response.ResponseCode);
+                            string code = ResponseCodeMessages.GetErrorMessage(response.ResponseCode);
 
                             message = response.Message;
                             xmlMessage = response.XmlMessage;
@@ -70,7 +70,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = GetResponseException(webException, requestString);
+                Exception exception = ParseWebException(webException, requestString);
 
                 throw exception;
             }
@@ -112,7 +112,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse httpWebResponse = GetResponse(requestString))
+                using (HttpWebResponse httpWebResponse = Invoke(requestString))
                 {
                     using (Stream stream = httpWebResponse.GetResponseStream())
                     {
@@ -123,7 +123,7 @@ namespace Independentsoft.Exchange
 
                         if (response.ResponseClass == ResponseClass.Error)
                         {
-                            string code = Convertor.StringToResponseCode(response.ResponseCode);
+                            string code = ResponseCodeMessages.GetErrorMessage(response.ResponseCode);
 
                             message = response.Message;
                             xmlMessage = response.XmlMessage;
@@ -140,7 +140,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = GetResponseException(webException, requestString);
+                Exception exception = ParseWebException(webException, requestString);
 
                 throw exception;
             }
@@ -181,7 +181,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse httpWebResponse = GetResponse(requestString))
+                using (HttpWebResponse httpWebResponse = Invoke(requestString))
                 {
                     using (Stream stream = httpWebResponse.GetResponseStream())
                     {
@@ -192,7 +192,7 @@ namespace Independentsoft.Exchange
 
                         if (response.ResponseClass == ResponseClass.Error)
                         {
-                            string code = Convertor.StringToResponseCode(response.ResponseCode);
+                            string code = ResponseCodeMessages.GetErrorMessage(response.ResponseCode);
 
                             message = response.Message;
                             xmlMessage = response.XmlMessage;
@@ -209,7 +209,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = GetResponseException(webException, requestString);
+                Exception exception = ParseWebException(webException, requestString);
 
                 throw exception;
             }
@@ -254,7 +254,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse httpWebResponse = GetResponse(requestString))
+                using (HttpWebResponse httpWebResponse = Invoke(requestString))
                 {
                     using (Stream stream = httpWebResponse.GetResponseStream())
                     {
@@ -265,7 +265,7 @@ namespace Independentsoft.Exchange
 
                         if (response.ResponseClass == ResponseClass.Error)
                         {
-                            string code = Convertor.StringToResponseCode(response.ResponseCode);
+                            string code = ResponseCodeMessages.GetErrorMessage(response.ResponseCode);
 
                             message = response.Message;
                             xmlMessage = response.XmlMessage;
@@ -282,7 +282,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = GetResponseException(webException, requestString);
+                Exception exception = ParseWebException(webException, requestString);
 
                 throw exception;
             }
@@ -326,7 +326,7 @@ namespace Independentsoft.Exchange
 
             // The attribute text starts with a space so that it can be appended directly after the
             // xmlns attribute of ConvertId.
-            string destinationFormatAttribute = " DestinationFormat=\"" + Convertor.IdFormatToString(destinationFormat) + "\"";
+            string destinationFormatAttribute = " DestinationFormat=\"" + EnumConverter.IdFormatToString(destinationFormat) + "\"";
 
             // The xsd and xsi prefixes are declared here on the envelope, unlike the other
             // requests in this class, so that id XML can use them.
@@ -356,7 +356,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse httpWebResponse = GetResponse(requestString))
+                using (HttpWebResponse httpWebResponse = Invoke(requestString))
                 {
                     using (Stream stream = httpWebResponse.GetResponseStream())
                     {
@@ -367,7 +367,7 @@ namespace Independentsoft.Exchange
                         // check each entry's ResponseClass themselves.
                         if (responseList.Count == 1 && responseList[0].ResponseClass == ResponseClass.Error)
                         {
-                            string code = Convertor.StringToResponseCode(responseList[0].ResponseCode);
+                            string code = ResponseCodeMessages.GetErrorMessage(responseList[0].ResponseCode);
 
                             message = responseList[0].Message;
                             xmlMessage = responseList[0].XmlMessage;
@@ -384,7 +384,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = GetResponseException(webException, requestString);
+                Exception exception = ParseWebException(webException, requestString);
 
                 throw exception;
             }
@@ -475,12 +475,12 @@ namespace Independentsoft.Exchange
             // server applies its own defaults when they are left out.
             if (searchScope != ResolveNamesSearchScope.None)
             {
-                extraParameter = extraParameter + " SearchScope=\"" + Convertor.ResolveNamesSearchScopeToString(searchScope) + "\"";
+                extraParameter = extraParameter + " SearchScope=\"" + EnumConverter.FormatResolveNamesSearchScope(searchScope) + "\"";
             }
 
             if (contactDataShape != ContactDataShapeType.None)
             {
-                extraParameter = extraParameter + " ContactDataShape=\"" + Convertor.ContactDataShapeTypeToString(contactDataShape) + "\"";
+                extraParameter = extraParameter + " ContactDataShape=\"" + Enumeration.CreateContactDataShapeType(contactDataShape) + "\"";
             }
 
             string requestString = "<?xml version=\"1.0\" ?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\">";
@@ -500,7 +500,7 @@ namespace Independentsoft.Exchange
 
             // The name is entity-encoded so that characters such as '<' or '&' in user input
             // cannot break the XML. For example, "A&B" is sent as "A&amp;B".
-            requestString = requestString + "<UnresolvedEntry>" + StringHelper.EncodeHtml(name) + "</UnresolvedEntry>";
+            requestString = requestString + "<UnresolvedEntry>" + Util.EscapeXml(name) + "</UnresolvedEntry>";
 
             requestString += "</ResolveNames>";
 
@@ -510,7 +510,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse httpWebResponse = GetResponse(requestString))
+                using (HttpWebResponse httpWebResponse = Invoke(requestString))
                 {
                     using (Stream stream = httpWebResponse.GetResponseStream())
                     {
@@ -518,7 +518,7 @@ namespace Independentsoft.Exchange
 
                         if (response.ResponseClass == ResponseClass.Error)
                         {
-                            string code = Convertor.StringToResponseCode(response.ResponseCode);
+                            string code = ResponseCodeMessages.GetErrorMessage(response.ResponseCode);
 
                             message = response.Message;
                             xmlMessage = response.XmlMessage;
@@ -535,7 +535,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = GetResponseException(webException, requestString);
+                Exception exception = ParseWebException(webException, requestString);
 
                 throw exception;
             }

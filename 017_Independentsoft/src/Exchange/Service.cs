@@ -58,7 +58,7 @@ namespace Independentsoft.Exchange
         {
             OperationSystem.Initialize();
 
-            ServicePointManager.ServerCertificateValidationCallback = ValidateServerCertificate;
+            ServicePointManager.ServerCertificateValidationCallback = CertificateValidationCallBack;
         }
 
         /// <summary>
@@ -160,26 +160,26 @@ namespace Independentsoft.Exchange
                 soapString += "<soap:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\">";
                 soapString += "<soap:Header>";
 
-                soapString += "<t:RequestServerVersion Version=\"" + Parser.GetRequestServerVersionString(requestServerVersion) + "\"/>";
+                soapString += "<t:RequestServerVersion Version=\"" + global::o.GetRequestServerVersion(requestServerVersion) + "\"/>";
 
                 if (mailboxCulture != null)
                 {
-                    soapString += "<t:MailboxCulture>" + Util.EncodeXml(mailboxCulture) + "</t:MailboxCulture>";
+                    soapString += "<t:MailboxCulture>" + Util.EscapeXml(mailboxCulture) + "</t:MailboxCulture>";
                 }
 
                 if (identity != null)
                 {
-                    soapString += identity.GetXml();
+                    soapString += identity.ToXml();
                 }
 
                 if (timeZone != null)
                 {
-                    soapString += "<t:TimeZoneContext><t:TimeZoneDefinition Id=\"" + timeZone.GetTimeZoneIdXml("TimeZoneContext") + "\"/></t:TimeZoneContext>";
+                    soapString += "<t:TimeZoneContext><t:TimeZoneDefinition Id=\"" + timeZone.ToXml("TimeZoneContext") + "\"/></t:TimeZoneContext>";
                 }
 
                 if (dateTimePrecision != DateTimePrecision.None)
                 {
-                    soapString += "<t:DateTimePrecision>" + Parser.GetDateTimePrecision(dateTimePrecision) + "</t:DateTimePrecision>";
+                    soapString += "<t:DateTimePrecision>" + Converter.ConvertDateTimePrecision(dateTimePrecision) + "</t:DateTimePrecision>";
                 }
 
                 soapString += "</soap:Header>";
@@ -427,12 +427,12 @@ namespace Independentsoft.Exchange
                 throw new ArgumentNullException("ClientId");
             }
 
-            String request = GetOAuthPathWithTenant() + "authorize?";
+            String request = GetTenantEndpoint() + "authorize?";
             request = request + "client_id=" + ClientId;
 
             if (Scope != null)
             {
-                request = request + "&scope=" + Util.ListToString(Scope);
+                request = request + "&scope=" + Util.Join(Scope);
             }
 
             if (redirectUri != null)
@@ -530,14 +530,14 @@ namespace Independentsoft.Exchange
                 throw new ArgumentNullException("authorizationCodeRedirectUri");
             }
 
-            string url = GetOAuthPathWithTenant() + "token";
+            string url = GetTenantEndpoint() + "token";
             
             string body = "";
             body = body + "client_id=" + ClientId;
 
             if (Scope != null)
             {
-                body += "&scope=" + Util.ListToString(Scope);
+                body += "&scope=" + Util.Join(Scope);
             }
 
             body = body + "&code=" + authorizationCode;
@@ -572,7 +572,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException we)
             {
-                Exception e = ParseException(we, body);
+                Exception e = ParseWebException(we, body);
                 throw e;
             }
             catch (Exception)
@@ -618,12 +618,12 @@ namespace Independentsoft.Exchange
                 throw new ArgumentNullException("redirectUri");
             }
 
-            String request = GetOAuthPathWithTenant() + "authorize?";
+            String request = GetTenantEndpoint() + "authorize?";
             request = request + "client_id=" + ClientId;
 
             if (Scope != null)
             {
-                request = request + "&scope=" + Util.ListToString(Scope);
+                request = request + "&scope=" + Util.Join(Scope);
             }
 
             request += "&response_type=code";

@@ -11,6 +11,8 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class ServiceConfigurationResponse : Response
 	{
+		internal string defaultValue;
+
 		private MailTipsConfiguration mailTipsConfiguration;
 		private UnifiedMessagingConfiguration unifiedMessagingConfiguration;
 		private ProtectionRulesConfiguration protectionRulesConfiguration;
@@ -53,7 +55,7 @@ namespace Independentsoft.Exchange
 					// earlier value.
 					if (v != null && v.Length > 0)
 					{
-						responseClass = Response.ParseResponseClass(v);
+						responseClass = Enums.GetResponseClass(v);
 					}
 
 					// Walks the children of one GetServiceConfigurationResponseMessage. Each
@@ -68,16 +70,16 @@ namespace Independentsoft.Exchange
 						}
 						else if (xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "ResponseCode" && xmlTextReader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 						{
-							responseCode = Response.ParseResponseCode(xmlTextReader.ReadString());
+							responseCode = ResponseCodeMessages.ParseResponseCode(xmlTextReader.ReadString());
 						}
 						else if (xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "MessageText" && xmlTextReader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 						{
-							messageText = xmlTextReader.ReadString();
+							message = xmlTextReader.ReadString();
 						}
 						else if (xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "MessageXml" && xmlTextReader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 						{
 							// Keeps the inner markup as a raw string rather than parsing it.
-							messageXml = xmlTextReader.ReadInnerXml();
+							xmlMessage = xmlTextReader.ReadInnerXml();
 						}
 						else if (xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "MailTipsConfiguration" && xmlTextReader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 						{

@@ -247,7 +247,7 @@ namespace Independentsoft.Exchange
             string text = "";
             while (i < folders.Count)
             {
-                text += folders[i].GetXmlForFindFolder();
+                text += folders[i].ToXml();
                 i++;
             }
             return text + "";

@@ -81,7 +81,7 @@ namespace Independentsoft.Exchange
 			// A missing or empty Id keeps the Inbox default.
 			if(idAsString != null && idAsString.Length > 0)
 			{
-				id = Util.ParseStandardFolder(idAsString);
+				id = o.ParseStandardFolder(idAsString);
 			}
 
 			while(true)
@@ -111,7 +111,7 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		internal override string ToXml()
 		{
-			string xml = "<t:DistinguishedFolderId Id=\"" + Util.ToString(id) + "\"";
+			string xml = "<t:DistinguishedFolderId Id=\"" + o.StandardFolderToString(id) + "\"";
 
 			if(changeKey != null)
 			{
@@ -135,7 +135,7 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public override string ToString() 
 		{
-			return Util.ToString(id);
+			return o.StandardFolderToString(id);
 		}
 		
 		/// <summary>

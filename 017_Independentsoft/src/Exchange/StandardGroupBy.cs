@@ -43,12 +43,12 @@ namespace Independentsoft.Exchange
 		{
 			// Builds the GroupBy request fragment rather than readable text. Order is always
 			// written, so a default-constructed instance sends the default SortDirection value.
-			string xml = "<m:GroupBy Order=\"" + Util.ToString(order) + "\">";
+			string xml = "<m:GroupBy Order=\"" + Enumeration.CreateSortDirectionType(order) + "\">";
 
 			// The property path string is placed straight inside the FieldURI tag, so it must
 			// already carry its attribute, for example FieldURI="...". A null path would leave the
 			// tag without one.
-			xml +=        "<t:FieldURI " +  Util.ToString(propertyPath) + @"/>";
+			xml +=        "<t:FieldURI " +  EnumUtil.ParseStandardGroupByPropertyPath(propertyPath) + @"/>";
 
 			xml +=        "</m:GroupBy>";
 

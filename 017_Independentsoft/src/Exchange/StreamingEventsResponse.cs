@@ -61,16 +61,16 @@ namespace Independentsoft.Exchange
 						string responseClass = r.GetAttribute("ResponseClass");
                         if(responseClass != null && responseClass.Length > 0)
 						{
-							this.responseClass = Parser.ParseResponseClass(responseClass);	
+							this.responseClass = Enums.GetResponseClass(responseClass);	
                         }
                         
                         if (r.IsStartElement() && r.LocalName == Constants.ResponseCode && r.NamespaceURI == Constants.MessagesNamespace)
                         {
-							responseCode = Parser.ParseResponseCode(r.ReadString());	
+							responseCode = EnumUtil.ParseResponseCode(r.ReadString());	
                         }
                         else if (r.IsStartElement() && r.LocalName == Constants.MessageText && r.NamespaceURI == Constants.MessagesNamespace)
                         {
-                            messageText = r.ReadString();
+                            message = r.ReadString();
                         }
 						else if (r.IsStartElement() && r.LocalName == "ConnectionStatus" && r.NamespaceURI == Constants.MessagesNamespace)
                         {
@@ -80,7 +80,7 @@ namespace Independentsoft.Exchange
 							// default value instead of passing an empty string to the parser.
 							if (status != null && status.Length > 0)
 							{
-								connectionStatus = Parser.ParseConnectionStatus(status);
+								connectionStatus = EnumUtil.ParseConnectionStatus(status);
 							}
                         }
                         else if (r.IsStartElement() && r.LocalName == Constants.DescriptiveLinkKey && r.NamespaceURI == Constants.MessagesNamespace)
@@ -91,7 +91,7 @@ namespace Independentsoft.Exchange
                         {
                             // ReadInnerXml moves past the end tag, so the next check sees the
                             // following node without a separate Read.
-                            messageXml = r.ReadInnerXml();
+                            xmlMessage = r.ReadInnerXml();
                         }
                         else if (r.IsStartElement() && r.LocalName == "ErrorSubscriptionIds" && r.NamespaceURI == Constants.MessagesNamespace)
                         {

@@ -8,6 +8,8 @@ namespace Independentsoft.Exchange
     /// </summary>
 	public class StreamingSubscription : Subscription
     {
+        internal IList<FolderId> folderIds;
+
         /// <summary>
         /// Create a new StreamingSubscription.
         /// </summary>
@@ -101,7 +103,7 @@ namespace Independentsoft.Exchange
 		/// request must bind to the types namespace. Example: one Inbox folder and one event type
 		/// give the FolderIds block with one folder followed by EventTypes with one EventType.
 		/// </summary>
-		internal override string GetXml()
+		internal override string ToXml()
 		{
 			string attributes = "";
 			
@@ -122,7 +124,7 @@ namespace Independentsoft.Exchange
 				{
 					// Each folder id writes its own XML, so StandardFolderId and other FolderId
 					// kinds can be mixed in one list.
-					xml += folderIds[i].GetXml();
+					xml += folderIds[i].ToXml();
                 }
 
 				xml += "</t:FolderIds>";
@@ -135,7 +137,7 @@ namespace Independentsoft.Exchange
 				for (int i = 0; i < eventTypes.Count; i++)
 				{
 					// Event names come from Parser.ToString and are inserted without escaping.
-					xml += "<t:EventType>" + Parser.ToString(eventTypes[i]) + "</t:EventType>";
+					xml += "<t:EventType>" + global::o.EventTypeToString(eventTypes[i]) + "</t:EventType>";
 				}
 
 				xml += "</t:EventTypes>";

@@ -45,7 +45,7 @@ namespace Independentsoft.Exchange
 					string responseClass = reader.GetAttribute("ResponseClass");
                     if(responseClass != null && responseClass.Length > 0)
 					{
-						this.responseClass = Parser.ParseResponseClass(responseClass);	
+						this.responseClass = Enums.GetResponseClass(responseClass);	
                     }
 
                     while (true)
@@ -53,11 +53,11 @@ namespace Independentsoft.Exchange
                         if (reader.IsStartElement() && reader.LocalName == Constants.ResponseCode && reader.NamespaceURI == Constants.MessagesNamespace)
                         {
                             responseCodeValue = reader.ReadString();
-                            responseCode = Parser.ParseResponseCode(responseCodeValue);
+                            responseCode = EnumUtil.ParseResponseCode(responseCodeValue);
                         }
                         else if (reader.IsStartElement() && reader.LocalName == Constants.MessageText && reader.NamespaceURI == Constants.MessagesNamespace)
                         {
-                            messageText = reader.ReadString();
+                            message = reader.ReadString();
                         }
                         else if (reader.IsStartElement() && reader.LocalName == Constants.DescriptiveLinkKey && reader.NamespaceURI == Constants.MessagesNamespace)
                         {
@@ -65,7 +65,7 @@ namespace Independentsoft.Exchange
                         }
                         else if (reader.IsStartElement() && reader.LocalName == Constants.MessageXml && reader.NamespaceURI == Constants.MessagesNamespace)
                         {
-                            messageXml = reader.ReadInnerXml();
+                            xmlMessage = reader.ReadInnerXml();
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "SubscriptionId" && reader.NamespaceURI == Constants.MessagesNamespace)
                         {

@@ -82,6 +82,6 @@ namespace Independentsoft.Exchange
 		/// <summary>
 		/// Each subscription kind supplies its own XML for the chosen event types.
 		/// </summary>
-		internal abstract string GetEventTypesXml();
+		internal abstract string ToXml();
 	}
 }

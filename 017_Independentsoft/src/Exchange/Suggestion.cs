@@ -45,7 +45,7 @@ namespace Independentsoft.Exchange
         if(reader.IsStartElement() && reader.NamespaceURI == Constant.GetSchema(Namespace.TypeType) && reader.LocalName == MessageName.MeetingTime)
         {
           date = reader.ReadString();
-          meetingTime = Util.ParseDate(date);
+          meetingTime = Util.ParseDateTime(date);
         }
         else if(reader.IsStartElement() && reader.NamespaceURI == Constant.GetSchema(Namespace.TypeType) && reader.LocalName == MessageName.IsWorkTime)
         {

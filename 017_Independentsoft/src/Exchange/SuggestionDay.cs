@@ -41,7 +41,7 @@ namespace Independentsoft.Exchange
         if(reader.IsStartElement() && reader.NamespaceURI == Constant.GetSchema(Namespace.TypeType) && reader.LocalName == MessageName.Date)
         {
           date = reader.ReadString();
-          this.date = Util.ParseDate(date);
+          this.date = Util.ParseDateTime(date);
         }
         else if(reader.IsStartElement() && reader.NamespaceURI == Constant.GetSchema(Namespace.TypeType) && reader.LocalName == MessageName.DayQuality)
         {

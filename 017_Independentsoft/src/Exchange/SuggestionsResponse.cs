@@ -30,7 +30,7 @@ namespace Independentsoft.Exchange
 
       if ((responseClassValue != null) && (responseClassValue.Length > 0))
       {
-        responseClass = EnumUtil.ParseResponseClass(responseClassValue);
+        responseClass = Enums.GetResponseClass(responseClassValue);
       }
 
       while (true)
@@ -54,7 +54,7 @@ namespace Independentsoft.Exchange
         else if(reader.IsStartElement() && reader.NamespaceURI == Constant.GetSchema(Namespace.MessageType) && reader.LocalName == MessageName.MessageXml)
         {
           // ReadInnerXml keeps MessageXml as raw markup and leaves the reader past the element.
-          messageXml = reader.ReadInnerXml();
+          xmlMessage = reader.ReadInnerXml();
         }
         else if(reader.IsStartElement() && reader.NamespaceURI == Constant.GetSchema(Namespace.MessageType) && reader.LocalName == MessageName.SuggestionDayResult)
         {

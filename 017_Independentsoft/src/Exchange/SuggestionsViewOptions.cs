@@ -85,7 +85,7 @@ namespace Independentsoft.Exchange
 
       if (this.MinimumSuggestionQuality != SuggestionQuality.None)
       {
-        xml += "<MinimumSuggestionQuality>" + EnumUtil.SuggestionQualityToString(MinimumSuggestionQuality) + "</MinimumSuggestionQuality>";
+        xml += "<MinimumSuggestionQuality>" + EnumUtil.ParseSuggestionQuality(MinimumSuggestionQuality) + "</MinimumSuggestionQuality>";
       }
 
       if (detailedSuggestionsWindow != null)
@@ -104,7 +104,7 @@ namespace Independentsoft.Exchange
       {
         // The identifier goes through Util.ConvertToXmlString before it is placed in the element
         // text. The numeric values and the date need no such step.
-        xml += "<GlobalObjectId>" + Util.ConvertToXmlString(globalObjectId) + "</GlobalObjectId>";
+        xml += "<GlobalObjectId>" + Util.EscapeXml(globalObjectId) + "</GlobalObjectId>";
       }
 
       xml += "</SuggestionsViewOptions>";

@@ -10,6 +10,22 @@ namespace Independentsoft.Exchange
     /// </summary>
 	public class SuppressReadReceipt : ResponseItem
 	{
+        internal string messageBody;
+
+        internal RetentionTag policyTag;
+        internal System.Collections.Generic.IList<object> extendedPropertyList;
+        internal Body aggregatedBody;
+        internal bool draft;
+        internal bool allDayEvent;
+        internal System.DateTime endDateTime;
+        internal System.DateTime startDateTime;
+        internal string conversationTopic;
+        internal string references;
+        internal string internetMessageId;
+        internal bool expired;
+        internal bool submitted;
+        internal System.DateTime dateTimeReceived;
+
         /// <summary>
         /// Initializes a new instance.
         /// </summary>
@@ -45,27 +61,27 @@ namespace Independentsoft.Exchange
         {
             while (true)
             {
-                if (reader.IsStartElement() && reader.LocalName == ItemElement.ItemId && reader.NamespaceURI == Utility.messageNamespace)
+                if (reader.IsStartElement() && reader.LocalName == ItemElement.ItemId && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     itemId = new ItemId(reader, ItemElement.ItemId);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.ParentFolderId && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.ParentFolderId && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
-                    parentFolderId = new FolderId(reader, ItemElement.ParentFolderId);
+                    parentId = new FolderId(reader, ItemElement.ParentFolderId);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.ItemClass && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.ItemClass && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     itemClass = reader.ReadString();
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Subject && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Subject && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     subject = reader.ReadString();
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.MimeContent && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.MimeContent && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     mimeContent = new MimeContent(reader.ReadString());
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Sensitivity && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Sensitivity && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
 
@@ -74,25 +90,25 @@ namespace Independentsoft.Exchange
                     // below, where int.Parse and bool.Parse would throw on empty text.
                     if (stringValue != null && stringValue.Length > 0)
                     {
-                        sensitivity = Parser.ParseSensitivity(stringValue);
+                        sensitivity = EnumConverter.ParseSensitivity(stringValue);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Body && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Body && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     body = new Body(reader);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Attachments && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Attachments && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     // FileAttachment and ItemAttachment children are added in document order. Any
                     // other child is skipped node by node until the loop exits.
                     while (true)
                     {
-                        if (reader.IsStartElement() && reader.LocalName == ItemElement.FileAttachment && reader.NamespaceURI == Utility.messageNamespace)
+                        if (reader.IsStartElement() && reader.LocalName == ItemElement.FileAttachment && reader.NamespaceURI == Constants.MessagesNamespace)
                         {
                             AttachmentInfo attachment = new FileAttachmentInfo(reader);
                             attachments.Add(attachment);
                         }
-                        else if (reader.IsStartElement() && reader.LocalName == ItemElement.ItemAttachment && reader.NamespaceURI == Utility.messageNamespace)
+                        else if (reader.IsStartElement() && reader.LocalName == ItemElement.ItemAttachment && reader.NamespaceURI == Constants.MessagesNamespace)
                         {
                             AttachmentInfo attachment = new ItemAttachmentInfo(reader);
                             attachments.Add(attachment);
@@ -101,7 +117,7 @@ namespace Independentsoft.Exchange
                         // The attachment list ends at the closing Attachments tag, or right away
                         // when the element is empty (<Attachments/>). Without the IsEmptyElement
                         // test, an empty list would keep reading into the following siblings.
-                        if (reader.LocalName == ItemElement.Attachments && reader.NamespaceURI == Utility.messageNamespace)
+                        if (reader.LocalName == ItemElement.Attachments && reader.NamespaceURI == Constants.MessagesNamespace)
                         {
                             if (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)
                             {
@@ -112,7 +128,7 @@ namespace Independentsoft.Exchange
                         reader.Read();
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Size && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Size && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
 
@@ -123,13 +139,13 @@ namespace Independentsoft.Exchange
                         size = int.Parse(stringValue);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Categories && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Categories && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     // Each String child becomes one category, in document order. Duplicates and
                     // empty strings are kept as read.
                     while (true)
                     {
-                        if (reader.IsStartElement() && reader.LocalName == ItemElement.String && reader.NamespaceURI == Utility.messageNamespace)
+                        if (reader.IsStartElement() && reader.LocalName == ItemElement.String && reader.NamespaceURI == Constants.MessagesNamespace)
                         {
                             string value = reader.ReadString();
                             categories.Add(value);
@@ -137,7 +153,7 @@ namespace Independentsoft.Exchange
 
                         // Same end test as for attachments. An empty <Categories/> ends at once
                         // and leaves the list unchanged.
-                        if (reader.LocalName == ItemElement.Categories && reader.NamespaceURI == Utility.messageNamespace)
+                        if (reader.LocalName == ItemElement.Categories && reader.NamespaceURI == Constants.MessagesNamespace)
                         {
                             if (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)
                             {
@@ -148,23 +164,23 @@ namespace Independentsoft.Exchange
                         reader.Read();
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Importance && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Importance && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
 
                     if (stringValue != null && stringValue.Length > 0)
                     {
-                        importance = Parser.ParseImportance(stringValue);
+                        importance = EnumConverter.ParseImportance(stringValue);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.DateTimeReceived && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.DateTimeReceived && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
                     // Unlike the guarded fields, the date is passed to ParseDateTime even when the
                     // element is empty, so the outcome for "" depends on that helper.
                     dateTimeReceived = Utility.ParseDateTime(stringValue);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.HasAttachments && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.HasAttachments && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
 
@@ -173,16 +189,16 @@ namespace Independentsoft.Exchange
                         hasAttachments = bool.Parse(stringValue);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Culture && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Culture && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     culture = reader.ReadString();
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.DateTimeCreated && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.DateTimeCreated && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
-                    dateTimeCreated = Utility.ParseDateTime(stringValue);
+                    createdTime = Utility.ParseDateTime(stringValue);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.IsSubmitted && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.IsSubmitted && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
 
@@ -191,7 +207,7 @@ namespace Independentsoft.Exchange
                         submitted = bool.Parse(stringValue);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.ReminderMinutesBeforeStart && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.ReminderMinutesBeforeStart && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
 
@@ -200,11 +216,11 @@ namespace Independentsoft.Exchange
                         reminderMinutesBeforeStart = int.Parse(stringValue);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.ReferenceItemId && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.ReferenceItemId && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     referenceItemId = new ItemId(reader, ItemElement.ReferenceItemId);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.IsExpired && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.IsExpired && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
 
@@ -213,83 +229,83 @@ namespace Independentsoft.Exchange
                         expired = bool.Parse(stringValue);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.InternetMessageId && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.InternetMessageId && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     internetMessageId = reader.ReadString();
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.References && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.References && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     references = reader.ReadString();
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.ConversationId && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.ConversationId && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     conversationId = new ItemId(reader, ItemElement.ConversationId);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.ConversationTopic && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.ConversationTopic && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     conversationTopic = reader.ReadString();
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.UniqueBody && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.UniqueBody && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     uniqueBody = new Body(reader, ItemElement.UniqueBody);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.EffectiveRights && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.EffectiveRights && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     effectiveRights = new EffectiveRights(reader);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.LastModifiedName && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.LastModifiedName && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
-                    lastModifiedName = reader.ReadString();
+                    lastModifierName = reader.ReadString();
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.LastModifiedTime && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.LastModifiedTime && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
                     lastModifiedTime = Utility.ParseDateTime(stringValue);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Flag && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Flag && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     flag = new Flag(reader);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.StoreEntryId && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.StoreEntryId && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     storeEntryId = reader.ReadString();
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.PolicyTag && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.PolicyTag && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     policyTag = new RetentionTag(reader);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.ArchiveTag && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.ArchiveTag && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     archiveTag = new RetentionTag(reader);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.RetentionDate && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.RetentionDate && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
                     retentionDate = Utility.ParseDateTime(stringValue);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Preview && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.Preview && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     preview = reader.ReadString();
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.StartDateTime && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.StartDateTime && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
 
                     if (stringValue != null && stringValue.Length > 0)
                     {
-                        startDateTime = Parser.ParseXmlDateTime(stringValue);
+                        startDateTime = Util.ParseDateTime(stringValue);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.EndDateTime && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.EndDateTime && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
 
                     if (stringValue != null && stringValue.Length > 0)
                     {
-                        endDateTime = Parser.ParseXmlDateTime(stringValue);
+                        endDateTime = Util.ParseDateTime(stringValue);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.IsAllDayEvent && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.IsAllDayEvent && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
 
@@ -298,7 +314,7 @@ namespace Independentsoft.Exchange
                         allDayEvent = bool.Parse(stringValue);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.IsDraft && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.IsDraft && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
 
@@ -307,20 +323,20 @@ namespace Independentsoft.Exchange
                         draft = bool.Parse(stringValue);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.AggregatedBody && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.AggregatedBody && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     aggregatedBody = new Body(reader, ItemElement.AggregatedBody);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ItemElement.IconIndex && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == ItemElement.IconIndex && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
 
                     if (stringValue != null && stringValue.Length > 0)
                     {
-                        iconIndex = Parser.ParseIconIndex(stringValue);
+                        iconIndex = o.ParseIconIndex(stringValue);
                     }
                 }
-                else if (reader.IsStartElement() && reader.LocalName == ExtendedPropertyElement.Item && reader.NamespaceURI == Utility.messageNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == "Item" && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     ExtendedProperty extendedProperty = new ExtendedProperty(reader);
 
@@ -353,7 +369,7 @@ namespace Independentsoft.Exchange
                             // property would be decoded instead.
                             if (body != null && body.Type == BodyType.Html)
                             {
-                                htmlBody = body.Text;
+                                bodyHtmlText = body.Text;
                             }
                             else
                             {
@@ -365,7 +381,7 @@ namespace Independentsoft.Exchange
                                     // that is not valid base64 makes FromBase64String throw a
                                     // FormatException, which ends the whole parse.
                                     Byte[] bytes = Convert.FromBase64String(value);
-                                    htmlBody = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
+                                    bodyHtmlText = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
                                 }
                             }
                         }
@@ -386,7 +402,7 @@ namespace Independentsoft.Exchange
                 // constructor or ReadString. Sub-parsers are therefore expected to leave the
                 // reader inside or at the end of their own element, never past the closing
                 // ResponseObjects tag; otherwise the loop would not see it.
-                if (reader.LocalName == MessageResponseElement.ResponseObjects && reader.NamespaceURI == Utility.messageNamespace)
+                if (reader.LocalName == "ResponseObjects" && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     if (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)
                     {
@@ -410,18 +426,18 @@ namespace Independentsoft.Exchange
 
             if (itemClass != null)
             {
-                xml += "<t:ItemClass>" + Utility.EncodeXml(itemClass) + "</t:ItemClass>";
+                xml += "<t:ItemClass>" + Util.EscapeXml(itemClass) + "</t:ItemClass>";
             }
 
             if (subject != null)
             {
-                xml += "<t:Subject>" + Utility.EncodeXml(subject) + "</t:Subject>";
+                xml += "<t:Subject>" + Util.EscapeXml(subject) + "</t:Subject>";
             }
 
             // None is treated as "not set", so a sensitivity of None is never sent.
             if (sensitivity != Independentsoft.Exchange.Sensitivity.None)
             {
-                xml += "<t:Sensitivity>" + Parser.FormatSensitivity(sensitivity) + "</t:Sensitivity>";
+                xml += "<t:Sensitivity>" + EnumConverter.FormatSensitivity(sensitivity) + "</t:Sensitivity>";
             }
 
             if (body != null)
@@ -439,7 +455,7 @@ namespace Independentsoft.Exchange
                     // every entry is null, giving <t:Categories></t:Categories>.
                     if (categories[i] != null)
                     {
-                        xml += "<t:String>" + Utility.EncodeXml(categories[i]) + "</t:String>";
+                        xml += "<t:String>" + Util.EscapeXml(categories[i]) + "</t:String>";
                     }
                 }
 
@@ -448,7 +464,7 @@ namespace Independentsoft.Exchange
 
             if (importance != Independentsoft.Exchange.Importance.None)
             {
-                xml += "<t:Importance>" + Parser.FormatImportance(importance) + "</t:Importance>";
+                xml += "<t:Importance>" + EnumConverter.FormatImportance(importance) + "</t:Importance>";
             }
 
             // Display name and comment go out as MAPI extended properties. If the same tags are
@@ -469,7 +485,7 @@ namespace Independentsoft.Exchange
             // suppressed, so it is written whenever it has been set.
             if (referenceItemId != null)
             {
-                xml += referenceItemId.ToXml(MessageElement.ReferenceItemId);
+                xml += referenceItemId.GetItemString(MessageElement.ReferenceItemId);
             }
 
             for (int i = 0; i < extendedPropertyList.Count; i++)

@@ -12,6 +12,10 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class SyncFoldersResponse : Response
 	{
+		internal string errorInnerXml;
+		internal string errorMessageText;
+		internal ServerVersionInfo exchangeServerVersionInfo;
+
 		private string                   state;
 		private bool                     includesLastFolderInRange;
 		private IList<Folder>            createdFolders  = new List<Folder>();
@@ -52,7 +56,7 @@ namespace Independentsoft.Exchange
 					// value it already held.
 					if (responseClassValue != null && responseClassValue.Length > 0)
 					{
-						responseClass = Types.ParseResponseClass(responseClassValue);
+						responseClass = Enums.GetResponseClass(responseClassValue);
 					}
 
 					// This inner loop walks the response message node by node until its end tag,
@@ -70,7 +74,7 @@ namespace Independentsoft.Exchange
 
 							if (value != null)
 							{
-								responseCode = Types.ParseResponseCodeType(value);
+								responseCode = ResponseCodeMessages.ParseResponseCode(value);
 							}
 						}
 						else if (reader.IsStartElement() && reader.LocalName == Constants.DescriptiveLinkKeyName && reader.NamespaceURI == Constants.MessagesNamespace)

@@ -50,7 +50,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
 					{                            
-						responseClass = Common.ParseResponseClass(value);
+						responseClass = Enums.GetResponseClass(value);
 					}
 
 					// The nested loops below all use one pattern. First, act on a start element if
@@ -71,11 +71,11 @@ namespace Independentsoft.Exchange
 								// check below then finds nothing to stop on, and Read moves past
 								// it.
 								value = reader.ReadString();
-								responseCode = Common.ParseResponseCode(value);
+								responseCode = EnumUtil.ParseResponseCode(value);
 							}					
 							else if(reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 							{
-								messageText = reader.ReadString();
+								message = reader.ReadString();
 							}
 							else if(reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 							{
@@ -85,7 +85,7 @@ namespace Independentsoft.Exchange
 							{
 								// ReadInnerXml keeps the child markup as raw text instead of
 								// parsing it. It also moves the reader past the element.
-								messageXml = reader.ReadInnerXml();
+								xmlMessage = reader.ReadInnerXml();
 							}					
 							else if(reader.LocalName == "SyncState" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 							{
@@ -132,12 +132,12 @@ namespace Independentsoft.Exchange
 														// Item.
 														Item itemResponse = new Item(reader);
 
-														if (itemResponse.ItemClass == Item.Journal)
+														if (itemResponse.ItemClass == "IPM.Activity")
 														{
 															Journal item = new Journal(itemResponse);
 															createdItems.Add(item);
 														}
-														else if (itemResponse.ItemClass == Item.Note)
+														else if (itemResponse.ItemClass == "IPM.StickyNote")
 														{
 															Note item = new Note(itemResponse);
 															createdItems.Add(item);
@@ -154,12 +154,12 @@ namespace Independentsoft.Exchange
 														// built from either an Item or a Message.
 														Message itemResponse = new Message(reader);
 
-														if (itemResponse.ItemClass == Item.Journal)
+														if (itemResponse.ItemClass == "IPM.Activity")
 														{
 															Journal item = new Journal(itemResponse);
 															createdItems.Add(item);
 														}
-														else if (itemResponse.ItemClass == Item.Note)
+														else if (itemResponse.ItemClass == "IPM.StickyNote")
 														{
 															Note item = new Note(itemResponse);
 															createdItems.Add(item);
@@ -297,12 +297,12 @@ namespace Independentsoft.Exchange
 														// must be kept identical.
 														Item itemResponse = new Item(reader);
 
-														if (itemResponse.ItemClass == Item.Journal)
+														if (itemResponse.ItemClass == "IPM.Activity")
 														{
 															Journal item = new Journal(itemResponse);
 															updatedItems.Add(item);
 														}
-														else if (itemResponse.ItemClass == Item.Note)
+														else if (itemResponse.ItemClass == "IPM.StickyNote")
 														{
 															Note item = new Note(itemResponse);
 															updatedItems.Add(item);
@@ -316,12 +316,12 @@ namespace Independentsoft.Exchange
 													{
 														Message itemResponse = new Message(reader);
 
-														if (itemResponse.ItemClass == Item.Journal)
+														if (itemResponse.ItemClass == "IPM.Activity")
 														{
 															Journal item = new Journal(itemResponse);
 															updatedItems.Add(item);
 														}
-														else if (itemResponse.ItemClass == Item.Note)
+														else if (itemResponse.ItemClass == "IPM.StickyNote")
 														{
 															Note item = new Note(itemResponse);
 															updatedItems.Add(item);

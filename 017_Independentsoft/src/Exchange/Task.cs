@@ -12,6 +12,17 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class Task : Item
     {
+        internal string retentionClass;
+        internal int retentionPeriod;
+        internal string wunderBarLink;
+        internal string displayCc;
+
+        internal bool canBeDeleted;
+        internal bool canDelete;
+        internal bool isDraft;
+        internal System.DateTime receivedTime;
+        internal System.Collections.Generic.IList<object> attachmentCollection;
+
         private int actualWork;
         private DateTime assignedTime;
         private string  billingInformation;
@@ -73,7 +84,7 @@ namespace Independentsoft.Exchange
                 }
                 else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "ParentFolderId" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
                 {
-                    parentFolderId = new FolderId(xmlTextReader, "ParentFolderId");
+                    parentId = new FolderId(xmlTextReader, "ParentFolderId");
                 }		
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "ItemClass" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
@@ -94,7 +105,7 @@ namespace Independentsoft.Exchange
 					string text = xmlTextReader.ReadString();
 					if(text != null && text.Length > 0)
 					{
-						sensitivity = Enum.Sensitivity(text);
+						sensitivity = EnumConverter.ParseSensitivity(text);
 					}
 		        }	
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "Body" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
@@ -161,7 +172,7 @@ namespace Independentsoft.Exchange
 					string text = xmlTextReader.ReadString();
 					if(text != null && text.Length > 0)
 					{
-						importance = Enum.Importance(text);
+						importance = EnumConverter.ParseImportance(text);
 					}
 		        }	
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "ReceivedTime" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
@@ -280,7 +291,7 @@ namespace Independentsoft.Exchange
 					string text = xmlTextReader.ReadString();
 					if(text != null && text.Length > 0)
 					{
-						delegationState = Enum.TaskDelegateState(text);
+						delegationState = EnumConverter.ParseTaskDelegateState(text);
 					}
 		        }		
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "Delegator" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
@@ -359,7 +370,7 @@ namespace Independentsoft.Exchange
 					string text = xmlTextReader.ReadString();
 					if(text != null && text.Length > 0)
 					{
-						status = Enum.TaskStatus(text);
+						status = EnumConverter.ParseTaskStatus(text);
 					}
 		        }	
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "StatusDescription" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
@@ -408,7 +419,7 @@ namespace Independentsoft.Exchange
 		        }                
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "LastModifiedName" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
-					lastModifiedName = xmlTextReader.ReadString();
+					lastModifierName = xmlTextReader.ReadString();
 		        }	
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "LastModifiedTime" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
@@ -445,7 +456,7 @@ namespace Independentsoft.Exchange
 					string text = xmlTextReader.ReadString();
 					if(text != null && text.Length > 0)
 					{
-						retentionClass = Enum.RetentionClass(text);
+						retentionClass = text;
 					}
 		        }	
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "RetentionPeriod" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
@@ -455,7 +466,7 @@ namespace Independentsoft.Exchange
 					{
 						// Parsed with the retention class converter, the same one used for
 						// RetentionClass above.
-						retentionPeriod = Enum.RetentionClass(text);
+						retentionPeriod = int.Parse(text);
 					}
 		        }	
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "CanDelete" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
@@ -483,7 +494,7 @@ namespace Independentsoft.Exchange
 					string text = xmlTextReader.ReadString();
 					if(text != null && text.Length > 0)
 					{
-						iconIndex = Enum.IconIndex(text);
+						iconIndex = o.ParseIconIndex(text);
 					}
 		        }	
 				else if (xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "ExtendedProperty" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
@@ -513,7 +524,7 @@ namespace Independentsoft.Exchange
 							// otherwise.
 							if(body != null && body.Type == BodyType.Html)
 							{
-								htmlBody = this.body.Text;
+								bodyHtmlText = this.body.Text;
 							}
 							else
 							{
@@ -524,7 +535,7 @@ namespace Independentsoft.Exchange
 									// FromBase64String throws FormatException if the value is not
 									// valid base64.
 									byte[] data = System.Convert.FromBase64String(propertyValue);
-									htmlBody = System.Text.Encoding.UTF8.GetString(data, 0, data.Length);
+									bodyHtmlText = System.Text.Encoding.UTF8.GetString(data, 0, data.Length);
 								}
 							}                            
 						}
@@ -542,7 +553,7 @@ namespace Independentsoft.Exchange
 
 							if(propertyValue != null && propertyValue.Length > 0)
 							{
-								priority = Enum.Priority(propertyValue);
+								priority = EnumUtil.ParsePriority(propertyValue);
 							}	
 						}
 					}
@@ -633,7 +644,7 @@ namespace Independentsoft.Exchange
 					
 					// Every extended property is stored, including those already mapped to fields,
 					// so DefaultToString writes them again through the collection loop below.
-					extendedPropertyCollection.Add(property);
+					extendedProperties.Add(property);
 				}			
 
 				// The loop ends only at the closing or self-closing Task element in the service
@@ -652,7 +663,7 @@ namespace Independentsoft.Exchange
 		/// Builds the t:Task XML for create and update requests; element order follows this method,
 		/// and fields at their default values are left out.
 		/// </summary>
-		internal override string DefaultToString()
+		internal override string ToXml()
         {
 			string result = "<t:Task>";
 
@@ -663,17 +674,17 @@ namespace Independentsoft.Exchange
 
 			if(itemClass != null)
 			{
-				result = result + "<t:ItemClass>" + Utility.EncodeXml(itemClass) + "</t:ItemClass>";
+				result = result + "<t:ItemClass>" + Util.EscapeXml(itemClass) + "</t:ItemClass>";
 			}
 
 			if(subject != null)
 			{
-				result = result + "<t:Subject>" + Utility.EncodeXml(subject) + "</t:Subject>";
+				result = result + "<t:Subject>" + Util.EscapeXml(subject) + "</t:Subject>";
 			}
 
 			if(sensitivity != Sensitivity.None)
 			{
-				result = result + "<t:Sensitivity>" + Enum.ToStringSensitivity(sensitivity) + "</t:Sensitivity>";
+				result = result + "<t:Sensitivity>" + EnumConverter.FormatSensitivity(sensitivity) + "</t:Sensitivity>";
 			}
 
 			if(body != null)
@@ -689,7 +700,7 @@ namespace Independentsoft.Exchange
 				{
 					if(categories[i] != null)
 					{
-						result = result + "<t:String>" + Utility.EncodeXml(categories[i]) + "</t:String>";
+						result = result + "<t:String>" + Util.EscapeXml(categories[i]) + "</t:String>";
 					}
 				}
 
@@ -698,7 +709,7 @@ namespace Independentsoft.Exchange
 
 			if(importance != Exchange.Importance.None)
 			{
-				result = result + "<t:Importance>" + Enum.ToStringImportance(importance) + "</t:Importance>";
+				result = result + "<t:Importance>" + EnumConverter.FormatImportance(importance) + "</t:Importance>";
 			}
 
 			// DateTime.MinValue marks an unset date, so only later values are written; dates are
@@ -768,13 +779,13 @@ namespace Independentsoft.Exchange
 			{
 				// The sound file path and owner are XML-encoded here before being passed to
 				// ExtendedProperty.
-				ExtendedProperty commentProperty = new ExtendedProperty(TaskPropertyPath.ReminderSoundFile, Utility.EncodeXml(reminderSoundFile));
+				ExtendedProperty commentProperty = new ExtendedProperty(TaskPropertyPath.ReminderSoundFile, Util.EscapeXml(reminderSoundFile));
 				result = result + commentProperty.ToString();
 			}
 
 			if(owner != null)
 			{
-				ExtendedProperty property = new ExtendedProperty(TaskPropertyPath.Owner, Utility.EncodeXml(owner));
+				ExtendedProperty property = new ExtendedProperty(TaskPropertyPath.Owner, Util.EscapeXml(owner));
 				result = result + property.ToString();
 			}
 
@@ -798,9 +809,9 @@ namespace Independentsoft.Exchange
 
 			// Properties read from the server stay in this collection, so a parsed task may emit
 			// the same property both from a field above and from here.
-			for(int i = 0; i < extendedPropertyCollection.Count; i++)
+			for(int i = 0; i < extendedProperties.Count; i++)
 			{
-				result = result + extendedPropertyCollection[i].ToString();
+				result = result + extendedProperties[i].ToString();
 			}
 
 			if(flag != null)
@@ -810,12 +821,12 @@ namespace Independentsoft.Exchange
 
 			if(retentionTag != null)
 			{
-				result = result + retentionTag.ToString("RetentionTag");
+				result = result + retentionTag.ToXml("RetentionTag");
 			}
 
 			if(archiveTag != null)
 			{
-				result = result + archiveTag.ToString("ArchiveTag");
+				result = result + archiveTag.ToXml("ArchiveTag");
 			}
 
 			if(retentionDate.CompareTo(DateTime.MinValue) > 0)
@@ -831,7 +842,7 @@ namespace Independentsoft.Exchange
 
 			if(billingInformation != null)
 			{
-				result = result + "<t:BillingInformation>" + Utility.EncodeXml(billingInformation) + "</t:BillingInformation>";
+				result = result + "<t:BillingInformation>" + Util.EscapeXml(billingInformation) + "</t:BillingInformation>";
 			}
 			
 			if(companies.Count > 0)
@@ -842,7 +853,7 @@ namespace Independentsoft.Exchange
 				{
 					if(companies[i] != null)
 					{
-						result = result + "<t:String>" + Utility.EncodeXml(companies[i]) + "</t:String>";
+						result = result + "<t:String>" + Util.EscapeXml(companies[i]) + "</t:String>";
 					}
 				}
 
@@ -862,7 +873,7 @@ namespace Independentsoft.Exchange
 				{
 					if(contacts[i] != null)
 					{
-						result = result + "<t:String>" + Utility.EncodeXml(contacts[i]) + "</t:String>";
+						result = result + "<t:String>" + Util.EscapeXml(contacts[i]) + "</t:String>";
 					}
 				}
 
@@ -876,7 +887,7 @@ namespace Independentsoft.Exchange
 
 			if(mileage != null)
 			{
-				result = result + "<t:Mileage>" + Utility.EncodeXml(mileage) + "</t:Mileage>";
+				result = result + "<t:Mileage>" + Util.EscapeXml(mileage) + "</t:Mileage>";
 			}
 
 			// A value of 0 is never written, so percent complete cannot be reset to zero through
@@ -898,7 +909,7 @@ namespace Independentsoft.Exchange
 			
 			if(status != TaskStatus.None)
 			{
-				result = result + "<t:Status>" + Enum.ToStringTaskStatus(status) + "</t:Status>";
+				result = result + "<t:Status>" + EnumConverter.TaskStatusToString(status) + "</t:Status>";
 			}
 
 			if(totalWork > 0)

@@ -31,7 +31,7 @@ namespace Independentsoft.Exchange
 		{
 			while(true) 
 			{
-				if(reader.IsStartElement() && reader.LocalName == "Position" && reader.NamespaceURI == Folder.Namespace)
+				if(reader.IsStartElement() && reader.LocalName == "Position" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string positionString = reader.ReadString();
 
@@ -40,29 +40,29 @@ namespace Independentsoft.Exchange
 					{
 						if(positionString.Length > 0)
 						{
-							position = EnumParser.ParsePosition(positionString);
+							position = EnumUtil.ParsePosition(positionString);
 						}
 					}
 					
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "Task" && reader.NamespaceURI == Folder.Namespace)
+				else if(reader.IsStartElement() && reader.LocalName == "Task" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					task = reader.ReadString();
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "Assignees" && reader.NamespaceURI == Folder.Namespace)
+				else if(reader.IsStartElement() && reader.LocalName == "Assignees" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					// Collects every Email element until the Assignees end tag or a self-closing
 					// Assignees element; with no Email children the list stays empty.
 					while(true)
 					{
-						if(reader.IsStartElement() && reader.LocalName == "Email" && reader.NamespaceURI == Folder.Namespace)
+						if(reader.IsStartElement() && reader.LocalName == "Email" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 
 							EmailUser emailUser = new EmailUser(reader);
 							assignees.Add(emailUser);
 						}
 
-						if(reader.LocalName == "Assignees" && reader.NamespaceURI == Folder.Namespace)
+						if(reader.LocalName == "Assignees" && reader.NamespaceURI == Constants.TypesNamespace)
 						{
 							if(reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)
 							{
@@ -75,7 +75,7 @@ namespace Independentsoft.Exchange
 				}
 				
 				// A self-closing AddTaskSuggestion ends the loop at once, since it has no end tag.
-				if(reader.LocalName == "AddTaskSuggestion" && reader.NamespaceURI == Folder.Namespace)
+				if(reader.LocalName == "AddTaskSuggestion" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					if(reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)
 					{

@@ -8,6 +8,14 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class TasksFolder : Folder
 	{
+		internal bool attributeHidden;
+		internal bool attributeSystem;
+		internal bool attributeReadOnly;
+		internal long messageSizeExtended;
+		internal int contentUnreadCount;
+		internal int userLookup;
+		internal int replicaListLookup;
+
 		/// <summary>
 		/// Creates new TasksFolder.
 		/// </summary>
@@ -52,37 +60,37 @@ namespace Independentsoft.Exchange
 			// node that reader left current.
 			while(true) 
 			{
-				if(reader.IsStartElement() && reader.LocalName == "FolderId" && reader.NamespaceURI == Folder.Namespace)
+				if(reader.IsStartElement() && reader.LocalName == "FolderId" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					folderId = new FolderId(reader, "FolderId");
 				}
-                else if(reader.IsStartElement() && reader.LocalName == "Folder" && reader.NamespaceURI == Folder.Namespace)
+                else if(reader.IsStartElement() && reader.LocalName == "Folder" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					// A nested Folder start element is read as the parent folder id, so the end
 					// check below is what stops the loop on the outer Folder's end tag.
-					parentFolderId = new FolderId(reader, "Folder");
+					parentId = new FolderId(reader, "Folder");
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "FolderClass" && reader.NamespaceURI == Folder.Namespace)
+				else if(reader.IsStartElement() && reader.LocalName == "FolderClass" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					folderClass = reader.ReadString();
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "DisplayName" && reader.NamespaceURI == Folder.Namespace)
+				else if(reader.IsStartElement() && reader.LocalName == "DisplayName" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					displayName = reader.ReadString();
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "ManagedFolderInformation" && reader.NamespaceURI == Folder.Namespace)
+				else if(reader.IsStartElement() && reader.LocalName == "ManagedFolderInformation" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					managedFolderInformation = new ManagedFolderInformation(reader);
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "EffectiveRights" && reader.NamespaceURI == Folder.Namespace)
+				else if(reader.IsStartElement() && reader.LocalName == "EffectiveRights" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					effectiveRights = new EffectiveRights(reader);
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "PermissionSet" && reader.NamespaceURI == Folder.Namespace)
+				else if(reader.IsStartElement() && reader.LocalName == "PermissionSet" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					permissionSet = new PermissionSet(reader);
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "PolicyTag" && reader.NamespaceURI == Folder.Namespace)
+				else if(reader.IsStartElement() && reader.LocalName == "PolicyTag" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string tagString = reader.ReadString();
 
@@ -90,18 +98,18 @@ namespace Independentsoft.Exchange
 					// parsed.
 					if(tagString != null && tagString.Length > 0)
 					{
-						policyTag = EnumParser.ParsePolicyTag(tagString);
+						retentionTag = new RetentionTag(tagString, false);
 					}
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "ArchiveTag" && reader.NamespaceURI == Folder.Namespace)
+				else if(reader.IsStartElement() && reader.LocalName == "ArchiveTag" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					archiveTag = new RetentionTag(reader);
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "RetentionTag" && reader.NamespaceURI == Folder.Namespace)
+				else if(reader.IsStartElement() && reader.LocalName == "RetentionTag" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					retentionTag = new RetentionTag(reader);
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "ReplicaListLookup" && reader.NamespaceURI == Folder.Namespace)
+				else if(reader.IsStartElement() && reader.LocalName == "ReplicaListLookup" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string temp = reader.ReadString();
 
@@ -111,7 +119,7 @@ namespace Independentsoft.Exchange
 						replicaListLookup = Int32.Parse(temp);
 					}
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "UserLookup" && reader.NamespaceURI == Folder.Namespace)
+				else if(reader.IsStartElement() && reader.LocalName == "UserLookup" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string temp = reader.ReadString();
 
@@ -120,7 +128,7 @@ namespace Independentsoft.Exchange
 						userLookup = Int32.Parse(temp);
 					}
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == Folder.Namespace)
+				else if(reader.IsStartElement() && reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					ExtendedProperty extendedProperty = new ExtendedProperty(reader);
 
@@ -147,11 +155,11 @@ namespace Independentsoft.Exchange
 						}
 						else if(tag.Tag == MapiPropertyTag.PR_CREATION_TIME.Tag && tag.Type == MapiPropertyTag.PR_CREATION_TIME.Type)
 						{
-							creationTime = XmlParser.ParseDateTime(extendedProperty.Value);
+							creationTime = Util.ParseDateTime(extendedProperty.Value);
 						}
 						else if(tag.Tag == MapiPropertyTag.PR_LAST_MODIFICATION_TIME.Tag && tag.Type == MapiPropertyTag.PR_LAST_MODIFICATION_TIME.Type)
 						{
-							lastModificationTime = XmlParser.ParseDateTime(extendedProperty.Value);
+							lastModifiedTime = Util.ParseDateTime(extendedProperty.Value);
 						}
 						else if(tag.Tag == MapiPropertyTag.PR_MESSAGE_SIZE_EXTENDED.Tag && tag.Type == MapiPropertyTag.PR_MESSAGE_SIZE_EXTENDED.Type)
 						{
@@ -185,7 +193,7 @@ namespace Independentsoft.Exchange
 						{
 							if(extendedProperty.Value != null && extendedProperty.Value.Length > 0)
 							{
-								hasSubfolders =Boolean.Parse(extendedProperty.Value);
+								hasSubFolders =Boolean.Parse(extendedProperty.Value);
 							}
 						}
 						else if(tag.Tag == MapiPropertyTag.PR_SEARCH_KEY.Tag && tag.Type == MapiPropertyTag.PR_SEARCH_KEY.Type)
@@ -194,12 +202,12 @@ namespace Independentsoft.Exchange
 						}
 					}
 
-					extendedProperties.Add(extendedProperty);
+					extendedPropertyList.Add(extendedProperty);
 				}
 				
 				// Stops at the end tag or at a self-closing Folder element, which has no end tag;
 				// without the empty check a self-closing element would read past the folder.
-				if(reader.LocalName == "Folder" && reader.NamespaceURI == Folder.Namespace)
+				if(reader.LocalName == "Folder" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					if(reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)
 					{
@@ -223,19 +231,19 @@ namespace Independentsoft.Exchange
 
 			if(folderClass != null)
 			{
-				value += "<t:FolderClass>"+XmlParser.GetValidXmlValue(folderClass)+"</t:FolderClass>";
+				value += "<t:FolderClass>"+Util.EscapeXml(folderClass)+"</t:FolderClass>";
 			}
 
         if(displayName!=null)
         {        
-		      value += "<t:DisplayName>"+XmlParser.GetValidXmlValue(displayName) + "</t:DisplayName>";
+		      value += "<t:DisplayName>"+Util.EscapeXml(displayName) + "</t:DisplayName>";
         }
 
 			if(comment != null)
 			{
 				// The comment is written as an extended property with the same tag and type that
 				// Parse maps back to the comment field.
-				value += "<t:ExtendedProperty><t:ExtendedFieldURI PropertyTag=\"" + MapiPropertyTag.PR_COMMENT.Tag + "\" PropertyType=\"" + MapiPropertyTag.PR_COMMENT.Type + "\"/><t:Value>" + XmlParser.GetValidXmlValue(comment) + "</t:Value></t:ExtendedProperty>";
+				value += "<t:ExtendedProperty><t:ExtendedFieldURI PropertyTag=\"" + MapiPropertyTag.PR_COMMENT.Tag + "\" PropertyType=\"" + MapiPropertyTag.PR_COMMENT.Type + "\"/><t:Value>" + Util.EscapeXml(comment) + "</t:Value></t:ExtendedProperty>";
 			}
 
 			// Only a true hidden flag is written; false is sent as nothing at all.
@@ -248,9 +256,9 @@ namespace Independentsoft.Exchange
 
 			// Properties read from the server are written back as well, so a parsed folder re-sent
 			// may carry a property twice, once from its field and once from this list.
-			for(int i=0; i<extendedProperties.Count; i++)
+			for(int i=0; i<extendedPropertyList.Count; i++)
 			{
-				value += extendedProperties[i].ToString();
+				value += extendedPropertyList[i].ToString();
 			}
 
 			if(permissionSet != null)

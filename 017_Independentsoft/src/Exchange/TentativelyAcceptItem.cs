@@ -7,6 +7,12 @@ namespace Independentsoft.Exchange
 	/// </summary>
     public class TentativelyAcceptItem : MeetingRegistrationResponse
     {
+        internal Mailbox proposedStartOrigin;
+        internal bool isDelegated;
+        internal bool isAllDayEvent;
+        internal Mailbox end;
+        internal Mailbox start;
+
 		/// <summary>
 		/// Initializes new instance of TentativelyAcceptItem class.
 		/// </summary>
@@ -34,11 +40,11 @@ namespace Independentsoft.Exchange
             {
                 if (reader.IsStartElement())
                 {
-                    if (reader.LocalName == "Subject" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    if (reader.LocalName == "Subject" && reader.NamespaceURI == Constants.TypesNamespace)
                     {
                         subject = reader.ReadString();
                     }
-                    else if (reader.LocalName == "Sensitivity" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    else if (reader.LocalName == "Sensitivity" && reader.NamespaceURI == Constants.TypesNamespace)
                     {
                         string sensitivityText = reader.ReadString();
 
@@ -46,14 +52,14 @@ namespace Independentsoft.Exchange
                         // of passing an empty string to the parser.
                         if (sensitivityText != null && sensitivityText.Length > 0)
                         {
-                            sensitivity = Utility.ParseSensitivity(sensitivityText);
+                            sensitivity = EnumConverter.ParseSensitivity(sensitivityText);
                         }
                     }
-                    else if (reader.LocalName == "Body" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    else if (reader.LocalName == "Body" && reader.NamespaceURI == Constants.TypesNamespace)
                     {
                         body = new Body(reader);
                     }
-                    else if (reader.LocalName == "Attachments" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    else if (reader.LocalName == "Attachments" && reader.NamespaceURI == Constants.TypesNamespace)
                     {
                         while (true)
                         {
@@ -61,12 +67,12 @@ namespace Independentsoft.Exchange
                             {
                                 // Both attachment kinds go into one list in document order. Other
                                 // child elements are stepped over without being read.
-                                if (reader.LocalName == "FileAttachment" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                                if (reader.LocalName == "FileAttachment" && reader.NamespaceURI == Constants.TypesNamespace)
                                 {
                                     FileAttachmentInfo file = new FileAttachmentInfo(reader);
                                     attachments.Add(file);
                                 }
-                                else if (reader.LocalName == "ItemAttachment" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                                else if (reader.LocalName == "ItemAttachment" && reader.NamespaceURI == Constants.TypesNamespace)
                                 {
                                     ItemAttachmentInfo item = new ItemAttachmentInfo(reader);
                                     attachments.Add(item);
@@ -76,7 +82,7 @@ namespace Independentsoft.Exchange
 						    // Each collection loop stops at its own end tag or on an empty
 						    // element, so an empty Attachments element adds nothing and does not
 						    // consume the nodes that follow.
-						    if (reader.LocalName == "Attachments" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString() && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+						    if (reader.LocalName == "Attachments" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
                             {
 							    break;
                             }
@@ -84,13 +90,13 @@ namespace Independentsoft.Exchange
                             reader.Read();
                         }
                     }
-                    else if (reader.LocalName == "InternetMessageHeaders" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    else if (reader.LocalName == "InternetMessageHeaders" && reader.NamespaceURI == Constants.TypesNamespace)
                     {
                         while (true)
                         {
                             if (reader.IsStartElement())
                             {
-                                if (reader.LocalName == "InternetMessageHeader" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                                if (reader.LocalName == "InternetMessageHeader" && reader.NamespaceURI == Constants.TypesNamespace)
                                 {
                                     InternetMessageHeader internetMessageHeader = new InternetMessageHeader();
                                     // The header name comes from the HeaderName attribute and must
@@ -102,7 +108,7 @@ namespace Independentsoft.Exchange
                                 }
                             }
 
-						    if (reader.LocalName == "InternetMessageHeaders" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString() && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+						    if (reader.LocalName == "InternetMessageHeaders" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
                             {
 							    break;
                             }
@@ -110,24 +116,24 @@ namespace Independentsoft.Exchange
                             reader.Read();
                         }
                     }
-                    else if (reader.LocalName == "Sender" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    else if (reader.LocalName == "Sender" && reader.NamespaceURI == Constants.TypesNamespace)
                     {
                         sender = new Mailbox(reader);
                     }
-                    else if (reader.LocalName == "ToRecipients" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    else if (reader.LocalName == "ToRecipients" && reader.NamespaceURI == Constants.TypesNamespace)
                     {
                         while (true)
                         {
                             if (reader.IsStartElement())
                             {
-                                if (reader.LocalName == "Mailbox" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                                if (reader.LocalName == "Mailbox" && reader.NamespaceURI == Constants.TypesNamespace)
                                 {
                                     Mailbox mailbox = new Mailbox(reader);
                                     toRecipients.Add(mailbox);
                                 }
                             }
 
-						    if (reader.LocalName == "ToRecipients" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString() && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+						    if (reader.LocalName == "ToRecipients" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
                             {
 							    break;
                             }
@@ -135,20 +141,20 @@ namespace Independentsoft.Exchange
                             reader.Read();
                         }
                     }
-                    else if (reader.LocalName == "CcRecipients" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    else if (reader.LocalName == "CcRecipients" && reader.NamespaceURI == Constants.TypesNamespace)
                     {
                         while (true)
                         {
                             if (reader.IsStartElement())
                             {
-                                if (reader.LocalName == "Mailbox" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                                if (reader.LocalName == "Mailbox" && reader.NamespaceURI == Constants.TypesNamespace)
                                 {
                                     Mailbox mailbox = new Mailbox(reader);
                                     ccRecipients.Add(mailbox);
                                 }
                             }
 
-						    if (reader.LocalName == "CcRecipients" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString() && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+						    if (reader.LocalName == "CcRecipients" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
                             {
 							    break;
                             }
@@ -156,20 +162,20 @@ namespace Independentsoft.Exchange
                             reader.Read();
                         }
                     }
-                    else if (reader.LocalName == "BccRecipients" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    else if (reader.LocalName == "BccRecipients" && reader.NamespaceURI == Constants.TypesNamespace)
                     {
                         while (true)
                         {
                             if (reader.IsStartElement())
                             {
-                                if (reader.LocalName == "Mailbox" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                                if (reader.LocalName == "Mailbox" && reader.NamespaceURI == Constants.TypesNamespace)
                                 {
                                     Mailbox mailbox = new Mailbox(reader);
                                     bccRecipients.Add(mailbox);
                                 }
                             }
 
-						    if (reader.LocalName == "BccRecipients" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString() && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+						    if (reader.LocalName == "BccRecipients" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
                             {
 							    break;
                             }
@@ -177,7 +183,7 @@ namespace Independentsoft.Exchange
                             reader.Read();
                         }
                     }
-                    else if (reader.LocalName == "IsAllDayEvent" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    else if (reader.LocalName == "IsAllDayEvent" && reader.NamespaceURI == Constants.TypesNamespace)
                     {
                         string text = reader.ReadString();
 
@@ -189,7 +195,7 @@ namespace Independentsoft.Exchange
                             isAllDayEvent = Boolean.Parse(text);
                         }
                     }
-                    else if (reader.LocalName == "IsDelegated" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    else if (reader.LocalName == "IsDelegated" && reader.NamespaceURI == Constants.TypesNamespace)
                     {
                         string text = reader.ReadString();
 
@@ -198,21 +204,21 @@ namespace Independentsoft.Exchange
                             isDelegated = Boolean.Parse(text);
                         }
                     }
-                    else if (reader.LocalName == "ProposedStartOrigin" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    else if (reader.LocalName == "ProposedStartOrigin" && reader.NamespaceURI == Constants.TypesNamespace)
                     {
                         proposedStartOrigin = new Mailbox(reader);
                     }
-                    else if (reader.LocalName == "Start" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    else if (reader.LocalName == "Start" && reader.NamespaceURI == Constants.TypesNamespace)
                     {
                         // Start and End are read through the Mailbox reader and stored in the same
                         // way as the sender.
                         start = new Mailbox(reader);
                     }
-                    else if (reader.LocalName == "End" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    else if (reader.LocalName == "End" && reader.NamespaceURI == Constants.TypesNamespace)
                     {
                         end = new Mailbox(reader);
                     }
-                    else if (reader.LocalName == "ReferenceItemId" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString())
+                    else if (reader.LocalName == "ReferenceItemId" && reader.NamespaceURI == Constants.TypesNamespace)
                     {
                         // The element name is passed so the item id reader knows which end tag to
                         // stop at.
@@ -222,7 +228,7 @@ namespace Independentsoft.Exchange
 
                 // The loop ends only on the Message end tag or an empty Message element. If the
                 // stream runs out first, Read keeps returning false and the loop never exits.
-                if (reader.LocalName == "Message" && reader.NamespaceURI == Utility.NamespaceType.xaop.ToString() && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.LocalName == "Message" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
                 {
 					break;
                 }
@@ -235,26 +241,26 @@ namespace Independentsoft.Exchange
         /// Builds the request element as a string. Each optional part is written only when it is
         /// set, and the order of the checks sets the order of elements in the output.
         /// </summary>
-        internal override string GetXML()
+        internal override string ToXml()
         {
             string xml = "<m:TentativelyAccept>";
 
             if(subject != null)
             {
-                xml = xml + "<t:Subject>" + Utility.EncodeXmlValue(subject) + "</t:Subject>";
+                xml = xml + "<t:Subject>" + Util.EscapeXml(subject) + "</t:Subject>";
             }
             // Sensitivity.None counts as unset, so an explicit None value is never sent.
             if (sensitivity != Exchange.Sensitivity.None)
             {
-                xml = xml + "<t:Sensitivity>" + Utility.ToString(sensitivity) + "</t:Sensitivity>";
+                xml = xml + "<t:Sensitivity>" + EnumUtil.ToString(sensitivity) + "</t:Sensitivity>";
             }
             if (body != null)
             {
-                xml = xml + body.GetXML();
+                xml = xml + body.ToXml();
             }
             if (sender != null)
             {
-                xml = xml + "<t:Sender>" + sender.GetXML("t:Mailbox") + "</t:Sender>";
+                xml = xml + "<t:Sender>" + sender.ToXml("t:Mailbox") + "</t:Sender>";
             }
 
             // An empty recipient list leaves out the wrapper element entirely rather than writing
@@ -265,7 +271,7 @@ namespace Independentsoft.Exchange
 
                 for (int i = 0; i < toRecipients.Count; i++)
                 {
-                    xml = xml + toRecipients[i].GetXML("t:Mailbox");
+                    xml = xml + toRecipients[i].ToXml("t:Mailbox");
                 }
  
                 xml = xml + "</t:ToRecipients>";
@@ -277,7 +283,7 @@ namespace Independentsoft.Exchange
 
                 for (int i = 0; i < ccRecipients.Count; i++)
                 {
-                    xml = xml + ccRecipients[i].GetXML("t:Mailbox");
+                    xml = xml + ccRecipients[i].ToXml("t:Mailbox");
                 }
 
                 xml = xml + "</t:CcRecipients>";
@@ -289,7 +295,7 @@ namespace Independentsoft.Exchange
 
                 for (int i = 0; i < bccRecipients.Count; i++)
                 {
-                    xml = xml + bccRecipients[i].GetXML("t:Mailbox");
+                    xml = xml + bccRecipients[i].ToXml("t:Mailbox");
                 }
 
                 xml = xml + "</t:BccRecipients>";
@@ -298,24 +304,24 @@ namespace Independentsoft.Exchange
             // Only true is written, so a false flag and an unset flag produce the same XML.
             if (isAllDayEvent)
             {
-                xml = xml + "<t:IsAllDayEvent>" + Utility.ToXmlBooleanString(isAllDayEvent) + "</t:IsAllDayEvent>";
+                xml = xml + "<t:IsAllDayEvent>" + isAllDayEvent.ToString().ToLower() + "</t:IsAllDayEvent>";
             }
 
             if (isDelegated)
             {
-                xml = xml + "<t:IsDelegated>" + Utility.ToXmlBooleanString(isDelegated) + "</t:IsDelegated>";
+                xml = xml + "<t:IsDelegated>" + isDelegated.ToString().ToLower() + "</t:IsDelegated>";
             }
 
             if (proposedStartOrigin != null)
             {
-                xml = xml + "<t:ProposedStartOrigin>" + proposedStartOrigin.GetXML("t:Mailbox") + "</t:ProposedStartOrigin>";
+                xml = xml + "<t:ProposedStartOrigin>" + proposedStartOrigin.ToXml("t:Mailbox") + "</t:ProposedStartOrigin>";
             }
 
             // The reference id is written after the other fields, and extended properties always
             // come last.
             if (referenceItemId != null)
             {
-                xml = xml + referenceItemId.GetXml("t:ReferenceItemId");
+                xml = xml + referenceItemId.GetItemString("t:ReferenceItemId");
             }
 
             for (int i = 0; i < extendedProperties.Count; i++)

@@ -126,7 +126,7 @@ namespace Independentsoft.Exchange
 
 			if (timeZone != null)
 			{
-				attributes = attributes + " Bias=\"" + Document.GetEscapedXml(timeZone) + "\"";
+				attributes = attributes + " Bias=\"" + Util.EscapeXml(timeZone) + "\"";
 			}
 
 			// Children are written as Offset, then pattern, then time of day; this order is kept

@@ -32,12 +32,12 @@ namespace Independentsoft.Exchange
 				if (reader.IsStartElement() && reader.LocalName == "StartTime" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string text = reader.ReadString();
-					startTime = text.ToDateTime();
+					startTime = Util.ParseDateTime(text);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "EndTime" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string text = reader.ReadString();
-					endTime = text.ToDateTime();
+					endTime = Util.ParseDateTime(text);
 				}
 
 				// Stops at the parent end element, or immediately when the parent element is

@@ -955,7 +955,7 @@ namespace Independentsoft.Exchange
 			
 			if (name != null)
 			{
-                xml += "<DisplayName>" + XmlHelper.ToString(name) + "</DisplayName>";
+                xml += "<DisplayName>" + Util.EscapeXml(name) + "</DisplayName>";
 			} 
 			
 			// DisplayName, when present, precedes Period inside Location. With no name, Location
@@ -974,12 +974,12 @@ namespace Independentsoft.Exchange
                 // The TimeChange output is appended before the closing "/>", so it lands inside
                 // the Period start tag. It must therefore produce attribute text, not child
                 // elements, or the element becomes malformed.
-                xml += standardTime.ToString("StandardTime");
+                xml += standardTime.ToXml("StandardTime");
 			}
 
 			if (daylightTime != null)
 			{
-                xml += daylightTime.ToString("DaylightTime");
+                xml += daylightTime.ToXml("DaylightTime");
 			}
 			
 			// Period is always written as an empty element. With no offset and no rules, the

@@ -162,12 +162,12 @@ namespace Independentsoft.Exchange
 
             if (id != null)
             {
-                xml += " Id=\"" + XmlUtil.EncodeAttribute(id) + "\"";
+                xml += " Id=\"" + Util.EscapeXml(id) + "\"";
             }
 
             if (name != null)
             {
-                xml += " Name=\"" + XmlUtil.EncodeAttribute(name) + "\"";
+                xml += " Name=\"" + Util.EscapeXml(name) + "\"";
             }
 
             string elements = "";

@@ -30,7 +30,7 @@ namespace Independentsoft.Exchange
 					// is the enum default.
 					if(str != null && str.Length > 0)
 					{
-						this.target = Utils.ConvertToTransitionTarget(str);
+						this.target = global::o.GetTransitionTarget(str);
 					}
 
 					this.targetDescription = reader.ReadString();
@@ -54,12 +54,12 @@ namespace Independentsoft.Exchange
 			string str = "<t:Transition>";
 
 			// Kind is always written, even when no target was ever set.
-			str = str + "<t:To Kind=\"" + Utils.ConvertToString(target) + "\">";
+			str = str + "<t:To Kind=\"" + global::o.GetTransitionTarget(target) + "\">";
 
 			if (targetDescription != null)
 			{
 				// The description is escaped here, since it goes into the XML as raw text.
-				str = str + Utils.EncodeXml(targetDescription);
+				str = str + Util.EscapeXml(targetDescription);
 			}
 
 			str = str + "</t:To>";

@@ -104,7 +104,7 @@ namespace Independentsoft.Exchange
 
             if (id != null)
             {
-                xml += " Id=\"" + XmlUtil.EncodeAttribute(id) + "\"";
+                xml += " Id=\"" + Util.EscapeXml(id) + "\"";
             }
 
             xml += ">";

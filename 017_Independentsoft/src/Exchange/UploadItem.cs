@@ -192,7 +192,7 @@ namespace Independentsoft.Exchange
         /// </summary>
         internal string ToXml()
         {
-            string attributes = " CreateAction=\"" + EnumUtil.ParseCreateAction(createAction) + "\"";
+            string attributes = " CreateAction=\"" + Converter.ConvertCreateAction(createAction) + "\"";
 
             if (isAssociated)
             {
@@ -208,7 +208,7 @@ namespace Independentsoft.Exchange
 
             if (itemId != null)
             {
-                xml += itemId.ToXml();
+                xml += itemId.GetItemString();
             }
 
             if (data != null)

@@ -8,6 +8,8 @@ namespace Independentsoft.Exchange
     ///</summary>
     public class UploadItemsResponse : Response
     {
+        internal string code;
+
         private ItemId itemId;
 
         private UploadItemsResponse()
@@ -33,7 +35,7 @@ namespace Independentsoft.Exchange
             {
                 if (rootFolderId.Length > 0)
                 {
-                    responseClass = Utility.ParseResponseClass(rootFolderId);
+                    responseClass = Enums.GetResponseClass(rootFolderId);
                 }
             }
 
@@ -50,15 +52,15 @@ namespace Independentsoft.Exchange
                     else if (reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                     {
                         id = reader.ReadString();
-                        responseCode = Utility.ParseResponseCode(id);
+                        responseCode = EnumUtil.ParseResponseCode(id);
                     }
                     else if(reader.LocalName =="MessageText" && reader.NamespaceURI =="http://schemas.microsoft.com/exchange/services/2006/messages")
                     {
-                        messageText = reader.ReadString();
+                        message = reader.ReadString();
                     }
                     else if (reader.LocalName == "MessageXml" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                     {
-                        messageXml = reader.ReadInnerXml();
+                        xmlMessage = reader.ReadInnerXml();
                     }
                     else if (reader.LocalName == "ItemId" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                     {

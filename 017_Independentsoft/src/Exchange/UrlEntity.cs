@@ -44,7 +44,7 @@ namespace Independentsoft.Exchange
                         {
                             if (attributeValue.Length > 0)
                             {
-                                position = Utility.GetPosition(attributeValue);
+                                position = global::o.GetPosition(attributeValue);
                             }
                         }
                     }

@@ -135,7 +135,7 @@ namespace Independentsoft.Exchange
 
 			if (itemId != null)
 			{
-				xml += itemId.ToXml();
+				xml += itemId.GetItemString();
 			}
 
 			// The Dictionary wrapper is written only when there is at least one entry; null
@@ -159,7 +159,7 @@ namespace Independentsoft.Exchange
 			// XmlData is escaped for XML, while an empty string still produces an empty element.
 			if (xmlData != null)
 			{
-				xml += "<t:XmlData>" + XmlUtility.ConvertStringToXmlString(xmlData) + "</t:XmlData>";
+				xml += "<t:XmlData>" + Util.EscapeXml(xmlData) + "</t:XmlData>";
 			}
 
 			// Null or zero-length binary data writes no element, which matches the parser treating

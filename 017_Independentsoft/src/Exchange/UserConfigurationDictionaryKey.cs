@@ -78,7 +78,7 @@ namespace Independentsoft.Exchange
 					// the enum parser.
 					if (tmp != null && tmp.Length > 0)
 					{
-						type = Enumerations.ParseUserConfigurationDictionaryObjectType(tmp);
+						type = EnumUtil.ParseUserConfigurationDictionaryObjectType(tmp);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Value" && reader.NamespaceURI == NamespaceName.TYPES)
@@ -111,7 +111,7 @@ namespace Independentsoft.Exchange
 		{
 			string xml = "<t:Key>";
 
-			xml += "<t:Type>" + Enumerations.ToString(type) + "</t:Type>";
+			xml += "<t:Type>" + EnumUtil.ToString(type) + "</t:Type>";
 
 			// Null entries are left out, so a key holding only nulls is written with a Type and no
 			// Value.
@@ -119,7 +119,7 @@ namespace Independentsoft.Exchange
 			{
 				if (values[i] != null)
 				{
-					xml += "<t:Value>" + Util.EncodeEscapeCharacters(values[i]) + "</t:Value>";
+					xml += "<t:Value>" + Util.EscapeXml(values[i]) + "</t:Value>";
 				}
 			}
 

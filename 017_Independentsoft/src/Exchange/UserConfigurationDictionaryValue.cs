@@ -76,7 +76,7 @@ namespace Independentsoft.Exchange
 					// the enum parser.
 					if (tmp != null && tmp.Length > 0)
 					{
-						type = Enumerations.ParseUserConfigurationDictionaryObjectType(tmp);
+						type = EnumUtil.ParseUserConfigurationDictionaryObjectType(tmp);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Value" && reader.NamespaceURI == NamespaceName.TYPES)
@@ -109,13 +109,13 @@ namespace Independentsoft.Exchange
 			// t:Value inside t:Value.
 			string xml = "<t:Value>";
 
-			xml += "<t:Type>" + Enumerations.ToString(type) + "</t:Type>";
+			xml += "<t:Type>" + EnumUtil.ToString(type) + "</t:Type>";
 
 			for (int i = 0; i < values.Count; i++)
 			{
 				if (values[i] != null)
 				{
-					xml += "<t:Value>" + Util.EncodeEscapeCharacters(values[i]) + "</t:Value>";
+					xml += "<t:Value>" + Util.EscapeXml(values[i]) + "</t:Value>";
 				}
 			}
 

@@ -95,7 +95,7 @@ namespace Independentsoft.Exchange
 
 			if(name != null)
 			{
-				xml = "<" + wrapperElement + " Name=\"" + Util.EncodeEscapeCharacters(name) + "\">";
+				xml = "<" + wrapperElement + " Name=\"" + Util.EscapeXml(name) + "\">";
 			}
 			else
 			{

@@ -88,7 +88,7 @@ namespace Independentsoft.Exchange
 					// passed to the enum parser.
 					if (tmp != null && tmp.Length > 0)
 					{
-						standardUser = Enumerations.ParseStandardUser(tmp);
+						standardUser = EnumUtil.ParseStandardUser(tmp);
 					}
 				}
 
@@ -120,22 +120,22 @@ namespace Independentsoft.Exchange
 
 			if (sid != null)
 			{
-				xml += "<t:SID>" + Util.EncodeEscapeCharacters(sid) + "</t:SID>";
+				xml += "<t:SID>" + Util.EscapeXml(sid) + "</t:SID>";
 			}
 			
 			if (primarySmtpAddress != null)
 			{
-				xml += "<t:PrimarySmtpAddress>" + Util.EncodeEscapeCharacters(primarySmtpAddress) + "</t:PrimarySmtpAddress>";
+				xml += "<t:PrimarySmtpAddress>" + Util.EscapeXml(primarySmtpAddress) + "</t:PrimarySmtpAddress>";
 			}
 			
 			if (displayName != null)
 			{
-				xml += "<t:DisplayName>" + Util.EncodeEscapeCharacters(displayName) + "</t:DisplayName>";
+				xml += "<t:DisplayName>" + Util.EscapeXml(displayName) + "</t:DisplayName>";
 			}
 			
 			if (standardUser != StandardUser.None)
 			{
-				xml += "<t:StandardUser>" + Enumerations.ToString(standardUser) + "</t:StandardUser>";
+				xml += "<t:StandardUser>" + EnumUtil.ParseStandardUser(standardUser) + "</t:StandardUser>";
 			}
 			
 			xml += "</t:UserId>";

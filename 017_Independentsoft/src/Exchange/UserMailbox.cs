@@ -97,7 +97,7 @@ namespace Independentsoft.Exchange
 			}
 
 			string xml = "<t:UserMailbox>" +
-				         "<t:Id>" + Util.EncodeEscapeCharacters(id) + "</t:Id>" + 
+				         "<t:Id>" + Util.EscapeXml(id) + "</t:Id>" + 
 				         isArchive + 
 				         "</t:UserMailbox>";
 

@@ -84,7 +84,7 @@ namespace Independentsoft.Exchange
 							{
 								// Days are appended, so days already in the list stay and a
 								// repeated day is added twice.
-								days.Add(DayOfWeekExtension.Parse(item));
+								days.Add(EnumerationUtil.ToDayOfWeek(item));
 							}
 						}
 					}
@@ -132,7 +132,7 @@ namespace Independentsoft.Exchange
 				
 				for(int i = 0; i < days.Count; i++)
 				{
-					builder.Append(DayOfWeekExtension.ToString(days[i]));
+					builder.Append(EnumUtil.ToString(days[i]));
 				
 					// Single spaces go only between days, never after the last one.
 					if (i < days.Count-1)

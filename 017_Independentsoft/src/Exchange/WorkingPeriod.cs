@@ -49,7 +49,7 @@ namespace Independentsoft.Exchange
 							{
 								// Days are appended in the order they are read; repeated spaces
 								// give empty pieces, which are skipped.
-								days.Add(DayOfWeekExtension.Parse(item));
+								days.Add(EnumerationUtil.ToDayOfWeek(item));
 							}
 						}
 					}

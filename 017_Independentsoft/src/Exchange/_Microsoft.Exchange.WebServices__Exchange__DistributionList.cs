@@ -5,6 +5,14 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class DistributionList : Item
 	{
+		internal string inferenceClassification;
+		internal System.DateTime archiveDate;
+		internal RetentionTag policy;
+		internal Body normalizedBody;
+		internal bool isClutter;
+		internal IconIndex replyIconIndex;
+		internal string inReplyTo;
+
 		string fileAs;
 		ContactSource contactSource = ContactSource.None;
 		System.Collections.Generic.IList<DistributionListMember> members = new System.Collections.Generic.List<DistributionListMember>();
@@ -37,7 +45,7 @@ namespace Independentsoft.Exchange
 					}
 					else if (reader.LocalName == "ParentFolderId" && reader.NamespaceURI == Namespace.TYPES)
 					{
-						parentFolderId = new FolderId(reader, "ParentFolderId");				
+						parentId = new FolderId(reader, "ParentFolderId");				
 					}
 					else if (reader.LocalName == "ItemClass" && reader.NamespaceURI == Namespace.TYPES)
 					{
@@ -60,7 +68,7 @@ namespace Independentsoft.Exchange
 						string sensitivityText = reader.ReadString();
 						if(sensitivityText != null && sensitivityText.Length > 0)
 						{
-							sensitivity = Parser.ParseSensitivity(sensitivityText);					
+							sensitivity = EnumConverter.ParseSensitivity(sensitivityText);					
 						}
 					}
 					else if (reader.LocalName == "Body" && reader.NamespaceURI == Namespace.TYPES)
@@ -139,7 +147,7 @@ namespace Independentsoft.Exchange
 						string importanceText = reader.ReadString();
 						if(importanceText != null && importanceText.Length > 0)
 						{
-							importance = Parser.ParseImportance(importanceText);					
+							importance = EnumConverter.ParseImportance(importanceText);					
 						}
 					}
 					else if (reader.LocalName == "DateTimeCreated" && reader.NamespaceURI == Namespace.TYPES)
@@ -147,7 +155,7 @@ namespace Independentsoft.Exchange
 						string valueText = reader.ReadString();
 						// Dates are passed to the parser even when empty, unlike the guarded
 						// fields, so empty-text handling rests with Utility.ParseDateTime.
-						dateTimeCreated = Utility.ParseDateTime(valueText);
+						createdTime = Utility.ParseDateTime(valueText);
 					}
 					else if (reader.LocalName == "HasAttachments" && reader.NamespaceURI == Namespace.TYPES)
 					{
@@ -191,7 +199,7 @@ namespace Independentsoft.Exchange
 						string contactSourceText = reader.ReadString();
 						if(contactSourceText != null && contactSourceText.Length > 0)
 						{
-							contactSource = Parser.ParseContactSource(contactSourceText);					
+							contactSource = EnumUtil.ParseContactSource(contactSourceText);					
 						}
 					}
 					else if (reader.LocalName == "Members" && reader.NamespaceURI == Namespace.TYPES)
@@ -252,7 +260,7 @@ namespace Independentsoft.Exchange
 					}
 					else if (reader.LocalName == "LastModifiedName" && reader.NamespaceURI == Namespace.TYPES)
 					{
-						lastModifiedName = reader.ReadString();					
+						lastModifierName = reader.ReadString();					
 					}
 					else if (reader.LocalName == "LastModifiedTime" && reader.NamespaceURI == Namespace.TYPES)
 					{
@@ -289,7 +297,7 @@ namespace Independentsoft.Exchange
 						string iconIndexText = reader.ReadString();
 						if(iconIndexText != null && iconIndexText.Length > 0)
 						{
-							iconIndex = Parser.ParseIconIndex(iconIndexText);
+							iconIndex = o.ParseIconIndex(iconIndexText);
 						}
 					}
 					else if (reader.LocalName == "ReplyIconIndex" && reader.NamespaceURI == Namespace.TYPES)
@@ -297,7 +305,7 @@ namespace Independentsoft.Exchange
 						string replyIconIndexText = reader.ReadString();
 						if(replyIconIndexText != null && replyIconIndexText.Length > 0)
 						{
-							replyIconIndex = Parser.ParseIconIndex(replyIconIndexText);
+							replyIconIndex = o.ParseIconIndex(replyIconIndexText);
 						}
 					}
 					else if (reader.LocalName == "IsClutter" && reader.NamespaceURI == Namespace.TYPES)
@@ -325,7 +333,7 @@ namespace Independentsoft.Exchange
 						string inferenceClassificationText = reader.ReadString();
 						if(inferenceClassificationText != null && inferenceClassificationText.Length > 0)
 						{
-							inferenceClassification = Parser.ParseInferenceClassification(inferenceClassificationText);
+							inferenceClassification = inferenceClassificationText;
 						}
 					}
 					else if (reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == Namespace.TYPES)
@@ -353,9 +361,9 @@ namespace Independentsoft.Exchange
 								// property value; this depends on "Body" appearing before the
 								// extended property in the response, otherwise the base64 branch
 								// is used.
-								if(body != null && body.Type == Type.HTML)
+								if(body != null && body.Type == BodyType.Html)
 								{
-									htmlBody = body.Text;
+									bodyHtmlText = body.Text;
 								}
 								else
 								{
@@ -366,13 +374,13 @@ namespace Independentsoft.Exchange
 										// as UTF-8; an empty value leaves htmlBody unchanged,
 										// while malformed base64 throws FormatException.
 										byte[] encodedBytes = System.Convert.FromBase64String(value);
-										htmlBody = System.Text.Encoding.UTF8.GetString(encodedBytes, 0, encodedBytes.Length);										
+										bodyHtmlText = System.Text.Encoding.UTF8.GetString(encodedBytes, 0, encodedBytes.Length);										
 									}
 								}
 							}
 							else if (propertyTag.Tag == MapiPropertyTag.PR_BODY.Tag && propertyTag.Type == MapiPropertyTag.PR_BODY.Type) 
 							{
-								textBody = property.Value; 
+								textBody = new Body(property.Value); 
 							}
 							else if (propertyTag.Tag == MapiPropertyTag.PR_COMMENT.Tag && propertyTag.Type == MapiPropertyTag.PR_COMMENT.Type) 
 							{
@@ -413,12 +421,12 @@ namespace Independentsoft.Exchange
 
 			if(itemClass != null)
 			{
-				xml += Element.STARTITEMCLASS + Utility.ReplaceXmlValues(itemClass) + Element.ENDITEMCLASS;
+				xml += Element.STARTITEMCLASS + Util.EscapeXml(itemClass) + Element.ENDITEMCLASS;
 			}
 
 			if(subject != null)
 			{
-				xml += Element.STARTSUBJECT + Utility.ReplaceXmlValues(subject) + Element.ENDSUBJECT;
+				xml += Element.STARTSUBJECT + Util.EscapeXml(subject) + Element.ENDSUBJECT;
 			}
 
 			if(body != null)
@@ -436,7 +444,7 @@ namespace Independentsoft.Exchange
 				{
 					if(categories[i] != null)
 					{
-						xml += Element.STARTSTRING + Utility.ReplaceXmlValues(categories[i]) + Element.ENDSTRING;
+						xml += Element.STARTSTRING + Util.EscapeXml(categories[i]) + Element.ENDSTRING;
 					}
 				}
 
@@ -445,7 +453,7 @@ namespace Independentsoft.Exchange
 
 			if(importance != Importance.None)
 			{
-				xml += Element.STARTIMPORTANCE + Parser.FormatImportance(importance) + Element.ENDIMPORTANCE;
+				xml += Element.STARTIMPORTANCE + EnumConverter.FormatImportance(importance) + Element.ENDIMPORTANCE;
 			}
 
 			// displayName and comment are written as MAPI extended properties rather than as
@@ -506,7 +514,7 @@ namespace Independentsoft.Exchange
 			// locale or time zone.
 			if(archiveDate != System.DateTime.MinValue)
 			{
-				xml += Element.STARTARCHIVEDATE + archiveDate.ToUniversalTime().ToString(Parser.DATETIME_FORMAT, System.Globalization.CultureInfo.InvariantCulture) + Element.ENDARCHIVEDATE;				
+				xml += Element.STARTARCHIVEDATE + archiveDate.ToUniversalTime().ToString(Constants.DateTimeFormat, System.Globalization.CultureInfo.InvariantCulture) + Element.ENDARCHIVEDATE;				
 			}
 
 			xml += Element.ENDITEM;

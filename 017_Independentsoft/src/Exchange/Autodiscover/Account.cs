@@ -123,7 +123,7 @@ namespace Independentsoft.Exchange.Autodiscover
 								// Maps the text to a ProtocolType value through the helper; any
 								// value other than Exchange or ExchangeProxy falls to the
 								// web-protocol branch below.
-								protocolType = (ProtocolType)Helper.StringToEnumIndex(typeof(ProtocolType), tempString);							
+								protocolType = EnumConverter.ParseProtocolType(tempString);							
 							}
 						}
 						else if(reader.IsStartElement() && reader.LocalName == Index.Account.AuthPackage && reader.NamespaceURI == Namespace.Autodiscover)
@@ -132,7 +132,7 @@ namespace Independentsoft.Exchange.Autodiscover
 
 							if(tempString != null && tempString.Length > 0)
 							{
-								authenticationPackage = (AuthenticationPackage)Helper.StringToEnumIndex(typeof(AuthenticationPackage), tempString);							
+								authenticationPackage = EnumConverter.ParseAuthenticationPackage(tempString);							
 							}
 						}
 						else if(reader.IsStartElement() && reader.LocalName == Index.Account.ASUrl && reader.NamespaceURI == Namespace.Autodiscover)
@@ -209,7 +209,7 @@ namespace Independentsoft.Exchange.Autodiscover
 							// "False" also turn SSL off.
 							string tempString = reader.ReadString().ToLower();
 
-							if(tempString == Consts.Boolean.Off || tempString == Consts.Boolean.False)
+							if(tempString == "Off" || tempString == "False")
 							{
 								sslEnabled = false;
 							}

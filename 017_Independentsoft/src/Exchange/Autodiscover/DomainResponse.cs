@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
-using Independentsoft.Exchange.Autodiscover.Properties;
 
 namespace Independentsoft.Exchange.Autodiscover
 {
@@ -53,7 +52,7 @@ namespace Independentsoft.Exchange.Autodiscover
                     {
                         if (s.Length > 0)
                         {
-                            errorCode = Convert.ToErrorCode(s);
+                            errorCode = EnumConverter.ParseErrorCode(s);
                         }
                     }
                 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
-using Independentsoft.Exchange.Autodiscover.Properties;
 
 namespace Independentsoft.Exchange.Autodiscover
 {

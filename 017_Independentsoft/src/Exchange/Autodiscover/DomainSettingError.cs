@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using Independentsoft.Exchange.Autodiscover.Properties;
 
 namespace Independentsoft.Exchange.Autodiscover
 {
@@ -44,7 +43,7 @@ namespace Independentsoft.Exchange.Autodiscover
                     {
                         if (s.Length > 0)
                         {
-                            errorCode = Convert.ToErrorCode(s);
+                            errorCode = EnumConverter.ParseErrorCode(s);
                         }
                     }
                 }

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using Independentsoft.Exchange.Autodiscover.Properties;
 
 namespace Independentsoft.Exchange.Autodiscover
 {

@@ -1,5 +1,4 @@
 using System;
-using Independentsoft.Exchange.Autodiscover.Properties;
 
 namespace Independentsoft.Exchange.Autodiscover
 {

@@ -86,7 +86,7 @@ namespace Independentsoft.Exchange.Autodiscover
 							string temp = reader.ReadString();
 							if (temp != null && temp.Length > 0)
 							{
-								protocolType = Common.ParseAutodiscoverProtocolType(temp);
+								protocolType = EnumConverter.ParseProtocolType(temp);
 							}
 						}
 						else if (reader.IsStartElement() && reader.LocalName == "AuthPackage" && reader.NamespaceURI == Constants.AutodiscoverNamespace)
@@ -94,7 +94,7 @@ namespace Independentsoft.Exchange.Autodiscover
 							string temp = reader.ReadString();
 							if (temp != null && temp.Length > 0)
 							{
-								authenticationPackage = Common.ParseAutodiscoverAuthenticationPackage(temp);
+								authenticationPackage = EnumConverter.ParseAuthenticationPackage(temp);
 							}
 						}
 						else if (reader.IsStartElement() && reader.LocalName == "Server" && reader.NamespaceURI == Constants.AutodiscoverNamespace)

@@ -41,7 +41,7 @@ namespace Independentsoft.Exchange.Autodiscover
 					// An empty Error element keeps the default errorCode.
 					if (code != null && code.Length > 0)
 					{
-						errorCode = Enumerations.GetErrorCode(code);
+						errorCode = EnumConverter.ParseErrorCode(code);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ErrorMessage" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/2010/Autodiscover")

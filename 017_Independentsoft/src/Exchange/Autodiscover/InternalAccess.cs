@@ -83,7 +83,7 @@ namespace Independentsoft.Exchange.Autodiscover
 							// passed to the converter.
 							if(typeString != null && typeString.Length > 0)
 							{
-								type = DataConverter.GetProtocolType(typeString);
+								type = EnumConverter.ParseProtocolType(typeString);
 							}
 						}
 						else if(reader.IsStartElement() && (reader.LocalName == "AuthPackage" && reader.NamespaceURI == Constants.autodiscoverNamespace1))
@@ -92,7 +92,7 @@ namespace Independentsoft.Exchange.Autodiscover
 
 							if(authenticationString != null && authenticationString.Length > 0)
 							{
-								authentication = DataConverter.GetAuthenticationPackage(authenticationString);
+								authentication = EnumConverter.ParseAuthenticationPackage(authenticationString);
 							}
 						}
 						else if(reader.IsStartElement() && (reader.LocalName == "ASUrl" && reader.NamespaceURI == Constants.autodiscoverNamespace1))

@@ -37,7 +37,7 @@ namespace Independentsoft.Exchange.Autodiscover
                     // three; the length is checked before trimming.
                     if (methods[i] != null && methods[i].Length > 1)
                     {
-                        AuthenticationMethod method = AuthenticationMethodHelper.Parse(methods[i].Trim());
+                        AuthenticationMethod method = EnumConverter.ParseAuthenticationMethod(methods[i].Trim());
                         authenticationMethods.Add(method);
                     }
                 }

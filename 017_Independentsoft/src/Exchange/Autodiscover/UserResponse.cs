@@ -41,7 +41,7 @@ namespace Independentsoft.Exchange.Autodiscover
                     // leaves it at the enum's default value.
                     if (errorCodeString != null && errorCodeString.Length > 0)
                     {
-                        errorCode = AutodiscoverUtil.ParseErrorCode(errorCodeString);
+                        errorCode = EnumConverter.ParseErrorCode(errorCodeString);
                     }
                     
 				}

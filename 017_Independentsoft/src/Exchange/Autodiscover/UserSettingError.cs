@@ -38,7 +38,7 @@ namespace Independentsoft.Exchange.Autodiscover
                     // call ParseErrorCode.
                     if (errorCodeString != null && errorCodeString.Length > 0)
                     {
-                        errorCode = AutodiscoverUtil.ParseErrorCode(errorCodeString);
+                        errorCode = EnumConverter.ParseErrorCode(errorCodeString);
                     }
 				}
 

@@ -16,7 +16,7 @@ namespace Independentsoft.Exchange.Autodiscover
 			{
 				// The enum is turned into its element-name string and compared case-sensitively to
 				// Name. The first match wins, so duplicates after it are never returned.
-				string name = AutodiscoverUtil.ParseUserSettingName(userSettingName);
+				string name = EnumConverter.UserSettingNameToString(userSettingName);
 
 				for (int i = 0; i < Count; i++)
 				{

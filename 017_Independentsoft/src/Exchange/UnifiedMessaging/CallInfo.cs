@@ -37,7 +37,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
                     // parsed.
                     if(val != null && val.Length > 0)
                     {
-                        state = UnifiedMessagingUtil.ParseCallState(val);
+                        state = EnumUtil.ParseCallState(val);
                     }                    
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "EventCause" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -46,7 +46,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
 
                     if (val != null && val.Length > 0)
                     {
-                        eventCause = UnifiedMessagingUtil.ParseEventCause(val);
+                        eventCause = EnumUtil.ParseEventCause(val);
                     }
                 }
 

@@ -42,7 +42,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
         /// </summary>
         public UnifiedMessagingService()
         {
-            Constants.AddAssembly();
+            
             
             // This assignment replaces a process-wide setting on ServicePointManager, so every
             // HTTPS request in the application domain uses this callback, not only requests from
@@ -269,18 +269,18 @@ namespace Independentsoft.Exchange.UnifiedMessaging
                 // The header carries the server version for every request. MailboxCulture and the
                 // impersonation XML are added only when they are set, and they must stay inside
                 // soap:Header.
-                xml = xml + "<soap:Header>" + "<t:RequestServerVersion Version=\"" + Utilities.GetRequestServerVersionString(requestServerVersion) + "\"/>";
+                xml = xml + "<soap:Header>" + "<t:RequestServerVersion Version=\"" + global::o.GetRequestServerVersion(requestServerVersion) + "\"/>";
 
                 if (serializedMailboxCulture != null)
                 {
                     // The culture text is escaped because it goes into element content. The
                     // identity XML is inserted as returned, without escaping.
-                    xml = xml + "<t:MailboxCulture>" + XmlEncoder.Encode(serializedMailboxCulture) + "</t:MailboxCulture>";
+                    xml = xml + "<t:MailboxCulture>" + Util.EscapeXml(serializedMailboxCulture) + "</t:MailboxCulture>";
                 }
 
                 if (identity != null)
                 {
-                    xml += identity.GetXml();
+                    xml += identity.ToXml();
                 }
 
                 xml += "</soap:Header>";
@@ -384,8 +384,8 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             // The entry ID goes into an attribute and the dial string into element text. Both are
             // escaped so that quotes or angle brackets cannot break the envelope.
             soapMessage = "<m:PlayOnPhone xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\">" +
-             "<m:ItemId Id=\"" + XmlEncoder.Encode(entryId) + "\"/>" +
-             "<m:DialString>" + XmlEncoder.Encode(dialString) + "</m:DialString>" +
+             "<m:ItemId Id=\"" + Util.EscapeXml(entryId) + "\"/>" +
+             "<m:DialString>" + Util.EscapeXml(dialString) + "</m:DialString>" +
              "</m:PlayOnPhone>";
 
             try
@@ -437,8 +437,8 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             // The greeting type comes from a fixed mapping, so it is not escaped. The dial string
             // comes from the caller and is escaped.
             soapMessage = "<m:PlayOnPhoneGreeting xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\">" + 
-                "<m:GreetingType>" + Utilities.GetGreetingTypeString(greetingType) + "</m:GreetingType>" +
-                "<m:DialString>" + XmlEncoder.Encode(dialString) + "</m:DialString>" +
+                "<m:GreetingType>" + global::o.GetGreetingType(greetingType) + "</m:GreetingType>" +
+                "<m:DialString>" + Util.EscapeXml(dialString) + "</m:DialString>" +
                 "</m:PlayOnPhoneGreeting>";
 
             try
@@ -487,7 +487,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             // other phone setting.
             soapMessage = "<m:SetPhoneSettings xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\">" +
              "<m:PhoneSettings>" +
-             "<t:PlayOnPhoneDialString>" + XmlEncoder.Encode(dialString) + "</t:PlayOnPhoneDialString>" +
+             "<t:PlayOnPhoneDialString>" + Util.EscapeXml(dialString) + "</t:PlayOnPhoneDialString>" +
              "</m:PhoneSettings>" +
              "</m:SetPhoneSettings>";
 
@@ -534,7 +534,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             // is sent.
             soapMessage = "<m:SetPhoneSettings xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\">" +
              "<m:PhoneSettings>" +
-             "<t:TelephoneAccessFolderEmail FolderId=\"" + XmlEncoder.Encode(folderId) + "\"/>" +
+             "<t:TelephoneAccessFolderEmail FolderId=\"" + Util.EscapeXml(folderId) + "\"/>" +
              "</m:PhoneSettings>" +
              "</m:SetPhoneSettings>";
 
@@ -578,7 +578,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             // The call ID is the opaque string a previous request returned. It is escaped and sent
             // unchanged.
             soapMessage = "<m:Disconnect xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\">" +
-             "<m:CallId>" + XmlEncoder.Encode(callId) + "</m:CallId>" +
+             "<m:CallId>" + Util.EscapeXml(callId) + "</m:CallId>" +
              "</m:Disconnect>";
 
             try
@@ -624,7 +624,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             // GetCallInfo returns null when the response has no CallInfo element at the expected
             // depth.
             soapMessage = "<m:GetCallInfo xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\">" +
-            "<m:CallId>" + XmlEncoder.Encode(callId) + "</m:CallId>" +
+            "<m:CallId>" + Util.EscapeXml(callId) + "</m:CallId>" +
             "</m:GetCallInfo>";
 
             try

@@ -1,0 +1,16 @@
+// Missing in every copy: written from its callers (converters and the code that reads its members).
+namespace Independentsoft.Exchange
+{
+	public enum ContainmentComparison
+	{
+		Exact,
+		IgnoreCase,
+		IgnoreCaseAndNonSpacingCharacters,
+		IgnoreNonSpacingCharacters,
+		Loose,
+		LooseAndIgnoreCase,
+		LooseAndIgnoreCaseAndIgnoreNonSpace,
+		LooseAndIgnoreNonSpace,
+		None
+	}
+}

@@ -1,0 +1,13 @@
+// Missing in every copy: written from its callers (converters and the code that reads its members).
+namespace Independentsoft.Exchange
+{
+	public enum DayOfWeekIndex
+	{
+		First,
+		Second,
+		Third,
+		Fourth,
+		Last,
+		None
+	}
+}

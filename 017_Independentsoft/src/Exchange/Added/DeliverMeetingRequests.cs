@@ -1,0 +1,11 @@
+// Missing in every copy: written from its callers (converters and the code that reads its members).
+namespace Independentsoft.Exchange
+{
+	public enum DeliverMeetingRequests
+	{
+		DelegatesAndMe,
+		DelegatesAndSendInformationToMe,
+		DelegatesOnly,
+		None
+	}
+}

@@ -1,0 +1,89 @@
+// Missing in every copy: the names and namespaces of the web service's XML, written from the
+// places that read or write them (element and attribute names, namespace URIs, tags, formats).
+namespace Independentsoft.Exchange
+{
+	internal static class Headers
+	{
+		internal const string MessageId = "MessageId";
+		internal const string ReceivedBy = "ReceivedBy";
+		internal const string ReceivedRepresenting = "ReceivedRepresenting";
+		internal const string Subject = "Subject";
+		internal const string MimeContent = "MimeContent";
+		internal const string Sensitivity = "Sensitivity";
+		internal const string Body = "Body";
+		internal const string Attachments = "Attachments";
+		internal const string FileAttachment = "FileAttachment";
+		internal const string ItemAttachment = "ItemAttachment";
+		internal const string MessageSize = "MessageSize";
+		internal const string UserCategories = "UserCategories";
+		internal const string String = "String";
+		internal const string Importance = "Importance";
+		internal const string DateTimeReceived = "DateTimeReceived";
+		internal const string IsSubmitted = "IsSubmitted";
+		internal const string DateTimeSent = "DateTimeSent";
+		internal const string IsDraft = "IsDraft";
+		internal const string UnreadCount = "UnreadCount";
+		internal const string InReplyTo = "InReplyTo";
+		internal const string ToRecipients = "ToRecipients";
+		internal const string Mailbox = "Mailbox";
+		internal const string CcRecipients = "CcRecipients";
+		internal const string BccRecipients = "BccRecipients";
+		internal const string IsReadReceiptRequested = "IsReadReceiptRequested";
+		internal const string IsDeliveryReceiptRequested = "IsDeliveryReceiptRequested";
+		internal const string NewBodyContent = "NewBodyContent";
+		internal const string From = "From";
+		internal const string Sender = "Sender";
+		internal const string ReceivedByMailbox = "ReceivedByMailbox";
+		internal const string ItemId = "ItemId";
+		internal const string IsResponseRequested = "IsResponseRequested";
+		internal const string References = "References";
+		internal const string InternetMessageId = "InternetMessageId";
+		internal const string ConversationId = "ConversationId";
+		internal const string ConversationTopic = "ConversationTopic";
+		internal const string UniqueBody = "UniqueBody";
+		internal const string EffectiveRights = "EffectiveRights";
+		internal const string LastModifiedName = "LastModifiedName";
+		internal const string LastModifiedTime = "LastModifiedTime";
+		internal const string Flag = "Flag";
+		internal const string Alias = "Alias";
+		internal const string RetentionTag = "Retention";
+		internal const string ArchiveTag = "Archive";
+		internal const string RetentionDate = "RetentionDate";
+		internal const string Preview = "Preview";
+		internal const string IconIndex = "IconIndex";
+		internal const string SecondaryIconIndex = "SecondaryIconIndex";
+		internal const string IsClutter = "IsClutter";
+		internal const string IsUploadSupported = "IsUploadSupported";
+		internal const string NormalizedBody = "NormalizedBody";
+		internal const string InferenceClassification = "InferenceClassification";
+		internal const string ExtendedProperty = "ExtendedProperty";
+		internal const string ReplyAllStart = "<t:ReplyAllToItem>";
+		internal const string ReceivedRepresentingStart = "<t:ReceivedRepresenting>";
+		internal const string ReceivedRepresentingEnd = "</t:ReceivedRepresenting>";
+		internal const string SubjectStart = "<t:Subject>";
+		internal const string SubjectEnd = "</t:Subject>";
+		internal const string SensitivityStart = "<t:Sensitivity>";
+		internal const string SensitivityEnd = "</t:Sensitivity>";
+		internal const string CategoriesStart = "<t:Categories>";
+		internal const string StringStart = "<t:String>";
+		internal const string StringEnd = "</t:String>";
+		internal const string CategoriesEnd = "</t:Categories>";
+		internal const string ImportanceStart = "<t:Importance>";
+		internal const string ImportanceEnd = "</t:Importance>";
+		internal const string ToRecipientsStart = "<t:ToRecipients>";
+		internal const string MailboxElement = "t:Mailbox";
+		internal const string ToRecipientsEnd = "</t:ToRecipients>";
+		internal const string CcRecipientsStart = "<t:CcRecipients>";
+		internal const string CcRecipientsEnd = "</t:CcRecipients>";
+		internal const string BccRecipientsStart = "<t:BccRecipients>";
+		internal const string BccRecipientsEnd = "</t:BccRecipients>";
+		internal const string IsReadReceiptRequestedTrue = "<t:IsReadReceiptRequested>true</t:IsReadReceiptRequested>";
+		internal const string IsDeliveryReceiptRequestedTrue = "<t:IsDeliveryReceiptRequested>true</t:IsDeliveryReceiptRequested>";
+		internal const string FromStart = "<t:From>";
+		internal const string FromEnd = "</t:From>";
+		internal const string ReferenceItemId = "t:ReferenceItemId";
+		internal const string RetentionDateStart = "<t:RetentionDate>";
+		internal const string RetentionDateEnd = "</t:RetentionDate>";
+		internal const string ReplyAllEnd = "</t:ReplyAllToItem>";
+	}
+}

@@ -1,0 +1,44 @@
+// Missing in every copy: written from its callers (converters and the code that reads its members).
+namespace Independentsoft.Exchange
+{
+	public enum IconIndex
+	{
+		AppointmentItem,
+		AppointmentMeet,
+		AppointmentMeetCancel,
+		AppointmentMeetInfo,
+		AppointmentMeetMaybe,
+		AppointmentMeetNo,
+		AppointmentMeetNY,
+		AppointmentMeetRecur,
+		AppointmentMeetYes,
+		AppointmentRecur,
+		Default,
+		MailEncrypted,
+		MailEncryptedForwarded,
+		MailEncryptedRead,
+		MailEncryptedReplied,
+		MailForwarded,
+		MailIrm,
+		MailIrmForwarded,
+		MailIrmReplied,
+		MailRead,
+		MailReplied,
+		MailSmimeSigned,
+		MailSmimeSignedForwarded,
+		MailSmimeSignedRead,
+		MailSmimeSignedReplied,
+		MailUnread,
+		OutlookDefaultForContacts,
+		PostItem,
+		SmsDelivered,
+		SmsRoutedToDeliveryPoint,
+		SmsRoutedToExternalMessagingSystem,
+		SmsSubmitted,
+		TaskDelegated,
+		TaskItem,
+		TaskOwned,
+		TaskRecur,
+		None
+	}
+}

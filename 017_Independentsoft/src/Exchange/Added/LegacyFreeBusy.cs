@@ -1,0 +1,14 @@
+// Missing in every copy: written from its callers (converters and the code that reads its members).
+namespace Independentsoft.Exchange
+{
+	public enum LegacyFreeBusy
+	{
+		Busy,
+		Free,
+		NoData,
+		OutOfOffice,
+		Tentative,
+		WorkingElsewhere,
+		None
+	}
+}

@@ -1,0 +1,17 @@
+// Missing in every copy: written from its callers (converters and the code that reads its members).
+namespace Independentsoft.Exchange
+{
+	public enum MailTipType
+	{
+		All,
+		CustomMailTip,
+		DeliveryRestriction,
+		ExternalMemberCount,
+		InvalidRecipient,
+		MailboxFullStatus,
+		MaxMessageSize,
+		ModerationStatus,
+		OutOfOfficeMessage,
+		TotalMemberCount
+	}
+}

@@ -1,0 +1,16 @@
+// Missing in every copy: written from its callers (converters and the code that reads its members).
+namespace Independentsoft.Exchange
+{
+	public enum MailboxType
+	{
+		None,
+		Contact,
+		Mailbox,
+		PrivateDistributionList,
+		PublicDistributionList,
+		PublicFolder,
+		OneOff,
+		GroupMailbox,
+		ImplicitContact
+	}
+}

@@ -1,0 +1,16 @@
+// Missing in every copy: the user agent that Service sends with every request; the Service
+// constructor calls Initialize() once.
+using System;
+
+namespace Independentsoft.Exchange
+{
+	internal static class OperationSystem
+	{
+		internal static string UserAgent = "Independentsoft.Exchange";
+
+		internal static void Initialize()
+		{
+			UserAgent = "Independentsoft.Exchange (" + Environment.OSVersion.VersionString + ")";
+		}
+	}
+}

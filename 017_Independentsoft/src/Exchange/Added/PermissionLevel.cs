@@ -1,0 +1,17 @@
+// Missing in every copy: written from its callers (converters and the code that reads its members).
+namespace Independentsoft.Exchange
+{
+	public enum PermissionLevel
+	{
+		Author,
+		Contributor,
+		Custom,
+		Editor,
+		NoneditingAuthor,
+		Owner,
+		PublishingAuthor,
+		PublishingEditor,
+		Reviewer,
+		None
+	}
+}

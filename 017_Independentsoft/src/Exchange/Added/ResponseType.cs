@@ -1,0 +1,14 @@
+// Missing in every copy: written from its callers (converters and the code that reads its members).
+namespace Independentsoft.Exchange
+{
+	public enum ResponseType
+	{
+		Unknown,
+		None,
+		Accept,
+		Decline,
+		NoResponseReceived,
+		Organizer,
+		Tentative
+	}
+}

@@ -1,0 +1,12 @@
+// Missing in every copy: written from its callers (converters and the code that reads its members).
+namespace Independentsoft.Exchange
+{
+	public enum SendMeetingOption
+	{
+		SendToAll,
+		SendToChanged,
+		SendToAllAndSaveCopy,
+		SendToChangedAndSaveCopy,
+		SendToNone
+	}
+}

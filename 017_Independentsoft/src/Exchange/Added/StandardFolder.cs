@@ -1,0 +1,48 @@
+// Missing in every copy: written from its callers (converters and the code that reads its members).
+namespace Independentsoft.Exchange
+{
+	public enum StandardFolder
+	{
+		Calendar,
+		Contacts,
+		DeletedItems,
+		Drafts,
+		Inbox,
+		Journal,
+		JunkEmail,
+		MailboxRoot,
+		Notes,
+		Outbox,
+		PublicFoldersRoot,
+		Root,
+		SearchFolders,
+		SentItems,
+		Tasks,
+		VoiceMail,
+		ArchiveDeletedItems,
+		ArchiveMessageFolderRoot,
+		ArchiveRecoverableItemsDeletions,
+		ArchiveRecoverableItemsPurges,
+		ArchiveRecoverableItemsRoot,
+		ArchiveRecoverableItemsVersions,
+		ArchiveRoot,
+		RecoverableItemsDeletions,
+		RecoverableItemsPurges,
+		RecoverableItemsRoot,
+		RecoverableItemsVersions,
+		SyncIssues,
+		Conflicts,
+		LocalFailures,
+		ServerFailures,
+		RecipientCache,
+		QuickContacts,
+		ConversationHistory,
+		AdminAuditLogs,
+		ToDoSearch,
+		MyContacts,
+		Directory,
+		IMContactList,
+		PeopleConnect,
+		None
+	}
+}

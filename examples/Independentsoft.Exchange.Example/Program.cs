@@ -1,0 +1,43 @@
+using System;
+using Independentsoft.Exchange;
+
+// Example of the Exchange web-services client: creates a message in Drafts, reads it back, lists the
+// folder, sends the message (copy saved in Sent Items) and deletes the draft. Run it against the stand-in server (stubs/ExchangeServer) or any EWS URL given as the
+// first argument.
+internal static class Program
+{
+    private static int Main(string[] args)
+    {
+        string url = args.Length > 0 ? args[0] : "http://127.0.0.1:8765/EWS/Exchange.asmx";
+        Service service = new Service(url);
+
+        try
+        {
+            Message message = new Message();
+            message.Subject = "Status report";
+            message.Body = new Body("All systems running.");
+            message.ToRecipients.Add(new Mailbox("bob@example.com"));
+
+            ItemId id = service.CreateItem(message, StandardFolder.Drafts);
+            Console.WriteLine("Created item " + id.Id);
+
+            Item item = service.GetItem(id);
+            Console.WriteLine("Read back: " + item.GetType().Name + " \"" + item.Subject + "\"");
+
+            FindItemResponse found = service.FindItem(StandardFolder.Drafts);
+            Console.WriteLine("Drafts holds " + found.Items.Count + " item(s)");
+
+            service.Send(message);
+            Console.WriteLine("Sent; Sent Items holds " + service.FindItem(StandardFolder.SentItems).Items.Count + " item(s)");
+
+            service.DeleteItem(id);
+            Console.WriteLine("Deleted the draft; Drafts holds " + service.FindItem(StandardFolder.Drafts).Items.Count + " item(s)");
+            return 0;
+        }
+        catch (Exception e)
+        {
+            Console.WriteLine("Failed: " + e.Message);
+            return 1;
+        }
+    }
+}

@@ -1,0 +1,405 @@
+// Stand-in for an Exchange server's web services (EWS), which cannot be had here: an HttpListener on
+// 127.0.0.1 (port from the command line) that answers the SOAP operations the Independentsoft.Exchange
+// client sends for its core jobs (CreateItem, GetItem, FindItem, UpdateItem, DeleteItem, SendItem,
+// FindFolder) over a small in-memory mailbox. Start: mono ExchangeServer.exe <port>
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Xml;
+
+namespace ExchangeServer
+{
+    internal class StoredItem
+    {
+        internal string Id;
+        internal int Version;
+        internal string Folder;
+        internal XmlElement Element;
+    }
+
+    internal class Mailbox
+    {
+        internal readonly List<StoredItem> Items = new List<StoredItem>();
+        internal readonly string[] Folders = { "inbox", "drafts", "sentitems", "deleteditems", "calendar", "contacts", "tasks", "notes", "outbox" };
+        private int nextId = 1;
+
+        internal StoredItem Add(XmlElement element, string folder)
+        {
+            StoredItem item = new StoredItem { Id = "item" + (nextId++), Version = 1, Folder = folder, Element = element };
+            Items.Add(item);
+            return item;
+        }
+
+        internal StoredItem Find(string id)
+        {
+            return Items.Find(i => i.Id == id);
+        }
+    }
+
+    internal static class Program
+    {
+        private const string Types = "http://schemas.microsoft.com/exchange/services/2006/types";
+        private const string Messages = "http://schemas.microsoft.com/exchange/services/2006/messages";
+        private static readonly Mailbox mailbox = new Mailbox();
+
+        private static void Main(string[] args)
+        {
+            int port = args.Length > 0 ? int.Parse(args[0]) : 8088;
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            Console.WriteLine("listening " + port);
+
+            while (true)
+            {
+                HttpListenerContext context = listener.GetContext();
+                string request = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                string response;
+                int status = 200;
+
+                try
+                {
+                    response = Answer(request);
+                }
+                catch (Exception e)
+                {
+                    status = 500;
+                    response = Envelope("<s:Fault><faultcode>s:Client</faultcode><faultstring>" + SecurityElement(e.Message) + "</faultstring></s:Fault>");
+                }
+
+                byte[] bytes = Encoding.UTF8.GetBytes(response);
+                context.Response.StatusCode = status;
+                context.Response.ContentType = "text/xml; charset=utf-8";
+                context.Response.ContentLength64 = bytes.Length;
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+            }
+        }
+
+        // The client writes prefixes (t:, m:) that its envelope does not declare and may put an XML
+        // declaration inside the body, so the request is read without namespaces.
+        internal static XmlDocument Parse(string request)
+        {
+            string text = Regex.Replace(request, @"<\?xml[^>]*\?>", "");
+            text = Regex.Replace(text, @"\s+xmlns(:\w+)?\s*=\s*(""[^""]*""|'[^']*')", "");
+            text = Regex.Replace(text, @"<(/?)[\w.]+:", "<$1");
+            XmlDocument document = new XmlDocument();
+            document.LoadXml(text);
+            return document;
+        }
+
+        internal static string Answer(string request)
+        {
+            XmlDocument document = Parse(request);
+            XmlElement body = (XmlElement)document.SelectSingleNode("/Envelope/Body");
+            XmlElement operation = body == null ? null : FirstElement(body);
+
+            if (operation == null)
+            {
+                throw new InvalidOperationException("No operation in the request body.");
+            }
+
+            switch (operation.LocalName)
+            {
+                case "CreateItem": return CreateItem(operation);
+                case "GetItem": return GetItem(operation);
+                case "FindItem": return FindItem(operation);
+                case "UpdateItem": return UpdateItem(operation);
+                case "DeleteItem": return DeleteItem(operation);
+                case "SendItem": return SendItem(operation);
+                case "FindFolder": return FindFolder(operation);
+                default: throw new InvalidOperationException("Operation not supported by the stand-in: " + operation.LocalName);
+            }
+        }
+
+        private static string CreateItem(XmlElement operation)
+        {
+            string disposition = operation.GetAttribute("MessageDisposition");
+            string folder = FolderOf(operation.SelectSingleNode("SavedItemFolderId")) ?? "drafts";
+            StringBuilder messages = new StringBuilder();
+
+            foreach (XmlElement element in Elements(operation.SelectSingleNode("Items")))
+            {
+                if (disposition == "SendOnly")
+                {
+                    messages.Append(ItemMessage("CreateItem", null));
+                    continue;
+                }
+
+                StoredItem item = mailbox.Add(element, disposition == "SendAndSaveCopy" ? "sentitems" : folder);
+                messages.Append(ItemMessage("CreateItem", item));
+            }
+
+            return Response("CreateItem", messages.ToString());
+        }
+
+        private static string GetItem(XmlElement operation)
+        {
+            StringBuilder messages = new StringBuilder();
+
+            foreach (XmlElement id in Elements(operation.SelectSingleNode("ItemIds")))
+            {
+                StoredItem item = mailbox.Find(id.GetAttribute("Id"));
+                messages.Append(item == null ? Error("GetItem", "ErrorItemNotFound", "The specified object was not found in the store.") : ItemMessage("GetItem", item, true));
+            }
+
+            return Response("GetItem", messages.ToString());
+        }
+
+        private static string FindItem(XmlElement operation)
+        {
+            string folder = FolderOf(operation.SelectSingleNode("ParentFolderIds")) ?? "inbox";
+            List<StoredItem> found = mailbox.Items.FindAll(i => i.Folder == folder);
+            StringBuilder items = new StringBuilder();
+
+            foreach (StoredItem item in found)
+            {
+                items.Append(Write(item, true));
+            }
+
+            string message = "<m:FindItemResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode>" +
+                "<m:RootFolder TotalItemsInView=\"" + found.Count + "\" IncludesLastItemInRange=\"true\"><t:Items>" + items + "</t:Items></m:RootFolder></m:FindItemResponseMessage>";
+            return Response("FindItem", message);
+        }
+
+        private static string UpdateItem(XmlElement operation)
+        {
+            StringBuilder messages = new StringBuilder();
+
+            foreach (XmlElement change in Elements(operation.SelectSingleNode("ItemChanges")))
+            {
+                XmlElement id = (XmlElement)change.SelectSingleNode("ItemId");
+                StoredItem item = id == null ? null : mailbox.Find(id.GetAttribute("Id"));
+
+                if (item == null)
+                {
+                    messages.Append(Error("UpdateItem", "ErrorItemNotFound", "The specified object was not found in the store."));
+                    continue;
+                }
+
+                // Each SetItemField carries the item element with the new field value; the field
+                // replaces the stored one of the same name.
+                foreach (XmlElement set in change.SelectNodes(".//SetItemField"))
+                {
+                    foreach (XmlElement holder in Elements(set))
+                    {
+                        if (holder.LocalName == "FieldURI" || holder.LocalName == "ExtendedFieldURI" || holder.LocalName == "IndexedFieldURI")
+                        {
+                            continue;
+                        }
+
+                        foreach (XmlElement field in Elements(holder))
+                        {
+                            XmlNode old = item.Element.SelectSingleNode(field.LocalName);
+                            XmlNode copy = item.Element.OwnerDocument.ImportNode(field, true);
+
+                            if (old != null)
+                            {
+                                item.Element.ReplaceChild(copy, old);
+                            }
+                            else
+                            {
+                                item.Element.AppendChild(copy);
+                            }
+                        }
+                    }
+                }
+
+                item.Version++;
+                messages.Append(ItemMessage("UpdateItem", item));
+            }
+
+            return Response("UpdateItem", messages.ToString());
+        }
+
+        private static string DeleteItem(XmlElement operation)
+        {
+            StringBuilder messages = new StringBuilder();
+
+            foreach (XmlElement id in Elements(operation.SelectSingleNode("ItemIds")))
+            {
+                StoredItem item = mailbox.Find(id.GetAttribute("Id"));
+
+                if (item == null)
+                {
+                    messages.Append(Error("DeleteItem", "ErrorItemNotFound", "The specified object was not found in the store."));
+                    continue;
+                }
+
+                if (operation.GetAttribute("DeleteType") == "MoveToDeletedItems")
+                {
+                    item.Folder = "deleteditems";
+                }
+                else
+                {
+                    mailbox.Items.Remove(item);
+                }
+
+                messages.Append("<m:DeleteItemResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode></m:DeleteItemResponseMessage>");
+            }
+
+            return Response("DeleteItem", messages.ToString());
+        }
+
+        private static string SendItem(XmlElement operation)
+        {
+            StringBuilder messages = new StringBuilder();
+            bool save = operation.GetAttribute("SaveItemToFolder") == "true";
+
+            foreach (XmlElement id in Elements(operation.SelectSingleNode("ItemIds")))
+            {
+                StoredItem item = mailbox.Find(id.GetAttribute("Id"));
+
+                if (item == null)
+                {
+                    messages.Append(Error("SendItem", "ErrorItemNotFound", "The specified object was not found in the store."));
+                    continue;
+                }
+
+                if (save)
+                {
+                    item.Folder = FolderOf(operation.SelectSingleNode("SavedItemFolderId")) ?? "sentitems";
+                }
+                else
+                {
+                    mailbox.Items.Remove(item);
+                }
+
+                messages.Append("<m:SendItemResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode></m:SendItemResponseMessage>");
+            }
+
+            return Response("SendItem", messages.ToString());
+        }
+
+        private static string FindFolder(XmlElement operation)
+        {
+            StringBuilder folders = new StringBuilder();
+
+            foreach (string name in mailbox.Folders)
+            {
+                folders.Append("<t:Folder><t:FolderId Id=\"" + name + "\" ChangeKey=\"1\"/><t:DisplayName>" + name + "</t:DisplayName>" +
+                    "<t:TotalCount>" + mailbox.Items.FindAll(i => i.Folder == name).Count + "</t:TotalCount></t:Folder>");
+            }
+
+            string message = "<m:FindFolderResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode>" +
+                "<m:RootFolder TotalItemsInView=\"" + mailbox.Folders.Length + "\" IncludesLastItemInRange=\"true\"><t:Folders>" + folders + "</t:Folders></m:RootFolder></m:FindFolderResponseMessage>";
+            return Response("FindFolder", message);
+        }
+
+        // A distinguished folder id names the folder; a FolderId's Id is the folder name the
+        // stand-in handed out in FindFolder.
+        private static string FolderOf(XmlNode node)
+        {
+            if (node == null)
+            {
+                return null;
+            }
+
+            XmlElement id = (XmlElement)node.SelectSingleNode(".//DistinguishedFolderId|.//FolderId");
+            return id == null ? null : id.GetAttribute("Id");
+        }
+
+        private static string ItemMessage(string operation, StoredItem item, bool full = false)
+        {
+            string items = item == null ? "" : Write(item, full);
+            return "<m:" + operation + "ResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode><m:Items>" + items + "</m:Items></m:" + operation + "ResponseMessage>";
+        }
+
+        private static string Error(string operation, string code, string text)
+        {
+            return "<m:" + operation + "ResponseMessage ResponseClass=\"Error\"><m:MessageText>" + SecurityElement(text) + "</m:MessageText><m:ResponseCode>" + code + "</m:ResponseCode></m:" + operation + "ResponseMessage>";
+        }
+
+        // Writes a stored item in the types namespace: its id first, then (for GetItem/FindItem)
+        // every field the client sent, with the folder as ParentFolderId.
+        private static string Write(StoredItem item, bool full)
+        {
+            StringBuilder xml = new StringBuilder();
+            xml.Append("<t:" + item.Element.LocalName + ">");
+            xml.Append("<t:ItemId Id=\"" + item.Id + "\" ChangeKey=\"" + item.Version + "\"/>");
+
+            if (full)
+            {
+                xml.Append("<t:ParentFolderId Id=\"" + item.Folder + "\" ChangeKey=\"1\"/>");
+
+                foreach (XmlElement field in Elements(item.Element))
+                {
+                    if (field.LocalName != "ItemId" && field.LocalName != "ExtendedProperty")
+                    {
+                        xml.Append(Prefixed(field));
+                    }
+                }
+            }
+
+            xml.Append("</t:" + item.Element.LocalName + ">");
+            return xml.ToString();
+        }
+
+        private static string Prefixed(XmlElement element)
+        {
+            StringBuilder xml = new StringBuilder("<t:" + element.LocalName);
+
+            foreach (XmlAttribute attribute in element.Attributes)
+            {
+                xml.Append(" " + attribute.LocalName + "=\"" + SecurityElement(attribute.Value) + "\"");
+            }
+
+            xml.Append(">");
+
+            // Booleans come back in canonical form ("0"/"1" as the client may send them -> "false"/"true").
+            bool flag = Regex.IsMatch(element.LocalName, "^(Is|Has)|IsSet$|Requested$") && (element.InnerText == "0" || element.InnerText == "1");
+
+            foreach (XmlNode child in element.ChildNodes)
+            {
+                xml.Append(child is XmlElement ? Prefixed((XmlElement)child) : flag ? (child.InnerText == "1" ? "true" : "false") : SecurityElement(child.InnerText));
+            }
+
+            return xml.Append("</t:" + element.LocalName + ">").ToString();
+        }
+
+        private static string Response(string operation, string messages)
+        {
+            return Envelope("<m:" + operation + "Response xmlns:m=\"" + Messages + "\" xmlns:t=\"" + Types + "\"><m:ResponseMessages>" + messages + "</m:ResponseMessages></m:" + operation + "Response>");
+        }
+
+        private static string Envelope(string body)
+        {
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?><s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Header>" +
+                "<h:ServerVersionInfo MajorVersion=\"14\" MinorVersion=\"1\" MajorBuildNumber=\"0\" MinorBuildNumber=\"0\" xmlns:h=\"" + Types + "\"></h:ServerVersionInfo></s:Header><s:Body>" + body + "</s:Body></s:Envelope>";
+        }
+
+        private static IEnumerable<XmlElement> Elements(XmlNode node)
+        {
+            if (node == null)
+            {
+                yield break;
+            }
+
+            foreach (XmlNode child in node.ChildNodes)
+            {
+                if (child is XmlElement)
+                {
+                    yield return (XmlElement)child;
+                }
+            }
+        }
+
+        private static XmlElement FirstElement(XmlNode node)
+        {
+            foreach (XmlElement element in Elements(node))
+            {
+                return element;
+            }
+
+            return null;
+        }
+
+        private static string SecurityElement(string text)
+        {
+            return System.Security.SecurityElement.Escape(text);
+        }
+    }
+}
