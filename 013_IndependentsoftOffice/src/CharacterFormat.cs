@@ -96,6 +96,10 @@ internal sealed class CharacterFormat
 						{
 							this.VerticalPosition = (int)sprm.ByteValue;
 						}
+						else if (sprm.Code == 2048)
+						{
+							this.IsMarkedDeleted = (sprm.ByteValue != 0);
+						}
 						else if (sprm.Code == 2049)
 						{
 							this.IsMarkedInserted = (sprm.ByteValue != 0);
@@ -201,7 +205,7 @@ internal sealed class CharacterFormat
 	/// Only sets properties that are on; false or unset values leave the run's existing settings
 	/// untouched.
 	/// </summary>
-	public void ApplyTo(Run run, et fonts)
+	public void ApplyTo(Run run, DocumentTableReader fonts)
 	{
 		if (this.IsBold.GetValueOrDefault())
 		{
@@ -244,7 +248,7 @@ internal sealed class CharacterFormat
 		// The font name is applied only if the fonts table returns a non-empty name for the index.
 		if (this.FontIndex.HasValue && fonts != null)
 		{
-			string fontName = fonts.duo(this.FontIndex.Value);
+			string fontName = fonts.GetFontName(this.FontIndex.Value);
 			if (!string.IsNullOrEmpty(fontName))
 			{
 				run.AsciiFont = fontName;
@@ -263,7 +267,7 @@ internal sealed class CharacterFormat
 	/// </summary>
 	public string GetKey()
 	{
-		return (this.IsBold.GetValueOrDefault() ? jv.vtr(20729) : "") + (this.IsItalic.GetValueOrDefault() ? jv.vtr(20678) : "") + (this.IsStrikethrough.GetValueOrDefault() ? jv.vtr(273) : "") + (this.IsSmallCaps.GetValueOrDefault() ? jv.vtr(48706) : "") + (this.IsAllCaps.GetValueOrDefault() ? jv.vtr(48704) : "") + (this.IsUnderlined.GetValueOrDefault() ? jv.vtr(20722) : "") + jv.vtr(32394) + this.FontSize.GetValueOrDefault(-1).ToString() + jv.vtr(32394) + this.FontIndex.GetValueOrDefault(-1).ToString() + jv.vtr(32394) + this.Color + jv.vtr(32394) + this.VerticalPosition.ToString() + (this.IsMarkedInserted ? jv.vtr(63507) : "") + (this.IsFieldVanished ? jv.vtr(63540) : "");
+		return (this.IsBold.GetValueOrDefault() ? jv.vtr(20729) : "") + (this.IsItalic.GetValueOrDefault() ? jv.vtr(20678) : "") + (this.IsStrikethrough.GetValueOrDefault() ? jv.vtr(273) : "") + (this.IsSmallCaps.GetValueOrDefault() ? jv.vtr(48706) : "") + (this.IsAllCaps.GetValueOrDefault() ? jv.vtr(48704) : "") + (this.IsUnderlined.GetValueOrDefault() ? jv.vtr(20722) : "") + jv.vtr(32394) + this.FontSize.GetValueOrDefault(-1).ToString() + jv.vtr(32394) + this.FontIndex.GetValueOrDefault(-1).ToString() + jv.vtr(32394) + this.Color + jv.vtr(32394) + this.VerticalPosition.ToString() + (this.IsMarkedInserted ? jv.vtr(63507) : "") + (this.IsFieldVanished ? jv.vtr(63540) : "") + (this.IsMarkedDeleted ? "-" : "");
 	}
 
 	public bool? IsBold;
@@ -287,6 +291,8 @@ internal sealed class CharacterFormat
 	public int VerticalPosition;
 
 	public bool IsMarkedInserted;
+
+	public bool IsMarkedDeleted;
 
 	public bool IsFieldVanished;
 

@@ -56,29 +56,29 @@ namespace Independentsoft.Office
             return revisionAuthors[index];
         }
 
-        public System.Collections.Generic.IList<en> GetParagraphProperties(int styleIndex)
+        public System.Collections.Generic.IList<SprmGroup> GetParagraphProperties(int styleIndex)
         {
-            System.Collections.Generic.List<en> result = new System.Collections.Generic.List<en>();
+            System.Collections.Generic.List<SprmGroup> result = new System.Collections.Generic.List<SprmGroup>();
             CollectProperties(styleIndex, true, result, new System.Collections.Generic.HashSet<int>());
             return result;
         }
 
-        public System.Collections.Generic.IList<en> GetCharacterProperties(int styleIndex)
+        public System.Collections.Generic.IList<SprmGroup> GetCharacterProperties(int styleIndex)
         {
-            System.Collections.Generic.List<en> result = new System.Collections.Generic.List<en>();
+            System.Collections.Generic.List<SprmGroup> result = new System.Collections.Generic.List<SprmGroup>();
             CollectProperties(styleIndex, false, result, new System.Collections.Generic.HashSet<int>());
             return result;
         }
 
-        public System.Collections.Generic.IList<en> GetRunProperties(int styleIndex)
+        public System.Collections.Generic.IList<SprmGroup> GetRunProperties(int styleIndex)
         {
-            System.Collections.Generic.List<en> result = new System.Collections.Generic.List<en>();
+            System.Collections.Generic.List<SprmGroup> result = new System.Collections.Generic.List<SprmGroup>();
             // Returns the same character-property chain as GetCharacterProperties.
             CollectProperties(styleIndex, false, result, new System.Collections.Generic.HashSet<int>());
             return result;
         }
 
-        private void CollectProperties(int styleIndex, bool paragraph, System.Collections.Generic.List<en> result, System.Collections.Generic.HashSet<int> visited)
+        private void CollectProperties(int styleIndex, bool paragraph, System.Collections.Generic.List<SprmGroup> result, System.Collections.Generic.HashSet<int> visited)
         {
             // An index out of range, or equal to NoStyle, contributes nothing.
             if (styleIndex < 0 || styleIndex >= styles.Count || styleIndex == NoStyle)
@@ -102,9 +102,9 @@ namespace Independentsoft.Office
             {
                 CollectProperties(style.BaseStyle, paragraph, result, visited);
             }
-            en properties = paragraph ? style.ParagraphProperties : style.CharacterProperties;
+            SprmGroup properties = paragraph ? style.ParagraphProperties : style.CharacterProperties;
             // Only property blocks with a non-empty buffer are returned.
-            if (properties.drg != null && properties.dri > 0)
+            if (properties.Data != null && properties.Length > 0)
             {
                 result.Add(properties);
             }
@@ -180,20 +180,20 @@ namespace Independentsoft.Office
                 {
                     if (i == 0 && length >= 2)
                     {
-                        // The first two bytes of the paragraph block are not handed to en. A block
+                        // The first two bytes of the paragraph block are not handed to SprmGroup. A block
                         // shorter than two bytes is ignored.
-                        style.ParagraphProperties = new en(data, start + 2, length - 2);
+                        style.ParagraphProperties = new SprmGroup(data, start + 2, length - 2);
                     }
                     else if (i == 1)
                     {
-                        style.CharacterProperties = new en(data, start, length);
+                        style.CharacterProperties = new SprmGroup(data, start, length);
                     }
                 }
                 else if (style.Kind == CharacterStyle)
                 {
                     if (i == 0)
                     {
-                        style.CharacterProperties = new en(data, start, length);
+                        style.CharacterProperties = new SprmGroup(data, start, length);
                     }
                 }
                 position = start + length;
@@ -287,8 +287,8 @@ namespace Independentsoft.Office
         private sealed class StyleEntry
         {
             public int Kind;
-            public en ParagraphProperties;
-            public en CharacterProperties;
+            public SprmGroup ParagraphProperties;
+            public SprmGroup CharacterProperties;
             public bool IsDefined;
             public int BaseStyle = NoStyle;
 

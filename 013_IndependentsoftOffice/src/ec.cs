@@ -57,9 +57,9 @@ internal sealed class ec
 
     private ei fib;
 
-    private et styleSheet;
+    private Independentsoft.Office.DocumentTableReader styleSheet;
 
-    private em documentText;
+    private PieceTableText documentText;
 
     private ej characterFormatting;
 
@@ -67,7 +67,7 @@ internal sealed class ec
 
     private ek listTables;
 
-    private eb pictures;
+    private BlipStore pictures;
 
     private Action<global::Independentsoft.Office.Word.Paragraph> addParagraph;
 
@@ -79,7 +79,7 @@ internal sealed class ec
 
     private global::Independentsoft.Office.Word.Paragraph currentParagraph;
 
-    private eo runProperties;
+    private CharacterFormat runProperties;
 
     private string runPropertiesKey;
 
@@ -128,10 +128,10 @@ internal sealed class ec
         }
         tableStream = ReadStream(compoundFile, fib.wdw);
         dataStream = ReadStream(compoundFile, jv.vtr(48738));
-        styleSheet = new et(tableStream, fib);
-        documentText = new em(wordDocumentStream, tableStream, fib);
+        styleSheet = new Independentsoft.Office.DocumentTableReader(tableStream, fib);
+        documentText = new PieceTableText(wordDocumentStream, tableStream, fib);
         listTables = new ek(tableStream, fib, styleSheet);
-        pictures = new eb(tableStream, wordDocumentStream, fib);
+        pictures = new BlipStore(tableStream, wordDocumentStream, fib);
         characterFormatting = ej.dps(wordDocumentStream, tableStream, (int)fib.dpl(12), (int)fib.dpm(12), true);
         paragraphFormatting = ej.dps(wordDocumentStream, tableStream, (int)fib.dpl(13), (int)fib.dpm(13), false);
         // Numbering definitions are created only if the document has none yet, and are then filled
@@ -162,7 +162,7 @@ internal sealed class ec
         // Paragraphs and tables go to the body until a story reader changes the target.
         SetTarget(new Action<global::Independentsoft.Office.Word.Paragraph>(body.Add), new Action<Table>(body.Add));
         // The main range is cut to the decoded text length in case the stored counts go past it.
-        ReadRange(0, Math.Min(mainTextEnd, documentText.wdy.Length));
+        ReadRange(0, Math.Min(mainTextEnd, documentText.Text.Length));
         ReadFootnotes(footnoteStart, footnoteEnd);
         ReadEndnotes(endnoteStart, endnoteEnd);
         ReadComments(commentStart, commentEnd);
@@ -173,7 +173,7 @@ internal sealed class ec
             // Text box content is added to the end of the body, because the previous target was a
             // note, comment or header.
             SetTarget(new Action<global::Independentsoft.Office.Word.Paragraph>(body.Add), new Action<Table>(body.Add));
-            ReadRange(textBoxStart, Math.Min(textBoxEnd, documentText.wdy.Length));
+            ReadRange(textBoxStart, Math.Min(textBoxEnd, documentText.Text.Length));
         }
     }
 
@@ -202,8 +202,8 @@ internal sealed class ec
 
     private void ReadRange(int start, int end)
     {
-        string text = documentText.wdy;
-        int[] positions = documentText.wdz;
+        string text = documentText.Text;
+        int[] positions = documentText.Positions;
         bool flag = end > text.Length;
         if (flag)
         {
@@ -257,19 +257,19 @@ internal sealed class ec
             position = positions.Length == 0 ? 0 : positions[positions.Length - 1];
         }
         bool hasProperties = paragraphFormatting.dpt(position, out var offset, out var length, out var styleIndex);
-        ep paragraphProperties = new ep();
-        paragraphProperties.dtb(styleSheet.duq(styleIndex));
+        ParagraphFormat paragraphProperties = new ParagraphFormat();
+        paragraphProperties.ApplyAll(styleSheet.GetParagraphProperties(styleIndex));
         if (hasProperties && length > 0)
         {
-            paragraphProperties.dtc(new en(wordDocumentStream, offset, length));
+            paragraphProperties.Apply(new SprmGroup(wordDocumentStream, offset, length));
         }
-        eo baseRunProperties = new eo();
-        baseRunProperties.dsf(styleSheet.dur(styleIndex));
+        CharacterFormat baseRunProperties = new CharacterFormat();
+        baseRunProperties.ApplyAll(styleSheet.GetCharacterProperties(styleIndex));
         currentParagraph = new global::Independentsoft.Office.Word.Paragraph();
         runText.Length = 0;
         runProperties = null;
         runPropertiesKey = null;
-        Dictionary<int, eo> cache = new Dictionary<int, eo>();
+        Dictionary<int, CharacterFormat> cache = new Dictionary<int, CharacterFormat>();
         for (int i = start; i < end; i++)
         {
             // A character at a footnote, endnote, comment or shape position is replaced by its
@@ -298,31 +298,31 @@ internal sealed class ec
             // A character with no position entry is read with the formatting found at position 0.
             int characterPosition = (i < positions.Length) ? positions[i] : 0;
             characterFormatting.dpt(characterPosition, out var runOffset, out var runLength, out _);
-            eo properties = GetRunProperties(baseRunProperties, cache, runOffset, runLength);
+            CharacterFormat properties = GetRunProperties(baseRunProperties, cache, runOffset, runLength);
             ProcessCharacter(c, properties);
         }
         FlushRun();
-        paragraphProperties.dte(currentParagraph);
+        paragraphProperties.ApplyTo(currentParagraph);
         ApplyNumbering(paragraphProperties);
         // The same sprm bytes are passed again so that a row end can read its table row definition
         // from them.
-        en tableProperties = hasProperties ? new en(wordDocumentStream, offset, length) : default(en);
+        SprmGroup tableProperties = hasProperties ? new SprmGroup(wordDocumentStream, offset, length) : default(SprmGroup);
         CompleteParagraph(paragraphProperties, mark, tableProperties);
     }
 
-    private static int GetTableDepth(ep properties, char mark, out bool rowEnd, out bool cellEnd)
+    private static int GetTableDepth(ParagraphFormat properties, char mark, out bool rowEnd, out bool cellEnd)
     {
-        int depth = properties.dsx;
+        int depth = properties.TableDepth;
         // Paragraphs flagged as inner-table cell or row marks count as at least depth 2, even when
         // the stored depth is smaller. A plain in-table flag with no depth means depth 1.
-        if (properties.dsv || properties.dsw)
+        if (properties.InInnerTable || properties.IsInnerTableRowEnd)
         {
             if (depth < 2)
             {
                 depth = 2;
             }
         }
-        else if (depth <= 0 && (properties.dst || properties.dsu))
+        else if (depth <= 0 && (properties.InTable || properties.IsTableRowEnd))
         {
             depth = 1;
         }
@@ -336,12 +336,12 @@ internal sealed class ec
         cellEnd = false;
         if (depth >= 2)
         {
-            rowEnd = properties.dsw;
-            cellEnd = properties.dsv && !rowEnd;
+            rowEnd = properties.IsInnerTableRowEnd;
+            cellEnd = properties.InInnerTable && !rowEnd;
         }
         else if (depth == 1)
         {
-            rowEnd = properties.dsu;
+            rowEnd = properties.IsTableRowEnd;
             // At depth 1 the cell end comes from the cell mark character itself. Nested depths use
             // the property flags instead.
             cellEnd = mark == CellMark && !rowEnd;
@@ -349,22 +349,22 @@ internal sealed class ec
         return depth;
     }
 
-    private void ApplyNumbering(ep properties)
+    private void ApplyNumbering(ParagraphFormat properties)
     {
         // Paragraphs with a list index of zero or below are not numbered. An index that does not
         // resolve is ignored.
-        bool flag = properties.dsy <= 0;
+        bool flag = properties.ListIndex <= 0;
         if (!flag)
         {
-            bool flag2 = listTables.dqe(properties.dsy, out var numberingId);
+            bool flag2 = listTables.dqe(properties.ListIndex, out var numberingId);
             if (flag2)
             {
-                currentParagraph.NumberingReference = new NumberingReference(numberingId, properties.dsz);
+                currentParagraph.NumberingReference = new NumberingReference(numberingId, properties.ListLevel);
             }
         }
     }
 
-    private eo GetRunProperties(eo baseProperties, Dictionary<int, eo> cache, int offset, int length)
+    private CharacterFormat GetRunProperties(CharacterFormat baseProperties, Dictionary<int, CharacterFormat> cache, int offset, int length)
     {
         // Cache key: runs that have no sprm bytes all share key 0. The cache is per paragraph,
         // because the base properties depend on the paragraph style.
@@ -375,41 +375,41 @@ internal sealed class ec
         }
         // A copy of the base is taken, so the changes below never alter the paragraph's base
         // properties.
-        eo properties = baseProperties.dse();
+        CharacterFormat properties = baseProperties.Clone();
         if (length > 0)
         {
-            en grpprl = new en(wordDocumentStream, offset, length);
+            SprmGroup grpprl = new SprmGroup(wordDocumentStream, offset, length);
             int styleIndex = FindCharacterStyle(grpprl);
             if (styleIndex >= 0)
             {
                 // The character style is applied before the direct sprms, so that direct
                 // formatting overrides it.
-                properties.dsf(styleSheet.dus(styleIndex));
+                properties.ApplyAll(styleSheet.GetRunProperties(styleIndex));
             }
-            properties.dsg(grpprl);
+            properties.Apply(grpprl);
         }
         cache[key] = properties;
         return properties;
     }
 
-    private static int FindCharacterStyle(en grpprl)
+    private static int FindCharacterStyle(SprmGroup grpprl)
     {
-        using (IEnumerator<eq> enumerator = er.dtq(grpprl.drg, grpprl.drh, grpprl.dri).GetEnumerator())
+        using (IEnumerator<Sprm> enumerator = SprmReader.Read(grpprl.Data, grpprl.Offset, grpprl.Length).GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
-                eq property = enumerator.Current;
-                bool flag = property.dtf == 18992;
+                Sprm property = enumerator.Current;
+                bool flag = property.Code == 18992;
                 if (flag)
                 {
-                    return property.web;
+                    return property.WordValue;
                 }
             }
         }
         return -1;
     }
 
-    private void ProcessCharacter(char c, eo properties)
+    private void ProcessCharacter(char c, CharacterFormat properties)
     {
         switch (c)
         {
@@ -435,7 +435,7 @@ internal sealed class ec
             // The picture mark only produces a picture when the run's properties flag it as one.
             // Otherwise the character is dropped.
             case PictureMark:
-                if (properties.dsa)
+                if (properties.HasPictureLocation)
                 {
                     AddPicture(properties);
                 }
@@ -612,11 +612,11 @@ internal sealed class ec
         return result;
     }
 
-    private void AppendChar(char c, eo properties)
+    private void AppendChar(char c, CharacterFormat properties)
     {
         // Runs are split whenever the properties' key string changes, so that neighbouring
         // characters with the same key share one Run.
-        string text = properties.dsi();
+        string text = properties.GetKey();
         bool flag = runPropertiesKey == null;
         if (flag)
         {
@@ -644,31 +644,31 @@ internal sealed class ec
             Run run = new Run();
             if (runProperties != null)
             {
-                runProperties.dsh(run, styleSheet);
+                runProperties.ApplyTo(run, styleSheet);
             }
             string text = runText.ToString();
             runText.Length = 0;
             runPropertiesKey = null;
             // A deletion is checked before an insertion. A run marked as both is emitted only as
             // deleted text.
-            bool flag3 = runProperties != null && runProperties.dru;
+            bool flag3 = runProperties != null && runProperties.IsMarkedDeleted;
             if (flag3)
             {
                 run.AddDeletedText(text);
                 DeletedRunContent deletedRunContent = new DeletedRunContent();
-                SetRevision(deletedRunContent, runProperties.drw, runProperties.dry);
+                SetRevision(deletedRunContent, runProperties.SecondAuthorIndex, runProperties.SecondRevisionTime);
                 deletedRunContent.Add(run);
                 AddContent(deletedRunContent);
             }
             else
             {
-                bool flag4 = runProperties != null && runProperties.drt;
+                bool flag4 = runProperties != null && runProperties.IsMarkedInserted;
                 bool flag5 = flag4;
                 if (flag5)
                 {
                     run.AddText(text);
                     InsertedRunContent insertedRunContent = new InsertedRunContent();
-                    SetRevision(insertedRunContent, runProperties.drv, runProperties.drx);
+                    SetRevision(insertedRunContent, runProperties.AuthorIndex, runProperties.RevisionTime);
                     insertedRunContent.Add(run);
                     AddContent(insertedRunContent);
                 }
@@ -686,7 +686,7 @@ internal sealed class ec
         // IDs are numbered in sequence across the whole conversion, so every tracked change gets
         // its own ID.
         change.ID = (long)(++revisionId);
-        string text = styleSheet.dup(authorIndex);
+        string text = styleSheet.GetRevisionAuthor(authorIndex);
         change.Author = ((text != null) ? text : "");
         bool flag = TryParseDate(packedDate, out var date);
         bool flag2 = flag;
@@ -746,12 +746,12 @@ internal sealed class ec
         }
     }
 
-    private void AddSpecialRun(eo properties, ec.BreakKind kind)
+    private void AddSpecialRun(CharacterFormat properties, ec.BreakKind kind)
     {
         Run run = new Run();
         if (properties != null)
         {
-            properties.dsh(run, styleSheet);
+            properties.ApplyTo(run, styleSheet);
         }
         switch (kind)
         {
@@ -801,7 +801,7 @@ internal sealed class ec
             bool flag = pictures == null;
             if (!flag)
             {
-                bool flag2 = pictures.dic(anchor.ShapeId, out var bytes, out var extension);
+                bool flag2 = pictures.TryGetShapeBlip(anchor.ShapeId, out var bytes, out var extension);
                 if (flag2)
                 {
                     FlushRun();
@@ -823,11 +823,11 @@ internal sealed class ec
         }
     }
 
-    private void AddPicture(eo properties)
+    private void AddPicture(CharacterFormat properties)
     {
         try
         {
-            bool flag = TryReadPicture(properties.dsb, out var bytes, out var extension, out var width, out var height);
+            bool flag = TryReadPicture(properties.PictureLocation, out var bytes, out var extension, out var width, out var height);
             bool flag2 = !flag;
             if (!flag2)
             {
@@ -917,7 +917,7 @@ internal sealed class ec
         // The last attempt looks up a picture index in the nested records. 0 and negative results
         // count as not found.
         int blipIndex = FindBlipIndex(start, end);
-        if (blipIndex > 0 && pictures != null && pictures.dib(blipIndex, out bytes, out extension))
+        if (blipIndex > 0 && pictures != null && pictures.TryGetBlip(blipIndex, out bytes, out extension))
         {
             return true;
         }
@@ -992,7 +992,7 @@ internal sealed class ec
         return -1;
     }
 
-    private void CompleteParagraph(ep properties, char mark, en tableProperties)
+    private void CompleteParagraph(ParagraphFormat properties, char mark, SprmGroup tableProperties)
     {
         int depth = GetTableDepth(properties, mark, out var rowEnd, out var cellEnd);
         // Deeper tables must be closed before this paragraph is placed. Otherwise their content
@@ -1007,7 +1007,7 @@ internal sealed class ec
         ec.TableLevel level = GetLevel(depth);
         if (rowEnd)
         {
-            if (tableProperties.drg != null && tableProperties.dri > 0)
+            if (tableProperties.Data != null && tableProperties.Length > 0)
             {
                 // Row boundaries and merge data are read only at the row end, because that mark's
                 // paragraph properties carry the row definition.
@@ -1240,32 +1240,32 @@ internal sealed class ec
         return num;
     }
 
-    private bool TryReadTableRow(en grpprl, out int[] boundaries, out int[] merges)
+    private bool TryReadTableRow(SprmGroup grpprl, out int[] boundaries, out int[] merges)
     {
         boundaries = null;
         merges = null;
-        using (IEnumerator<eq> enumerator = er.dtq(grpprl.drg, grpprl.drh, grpprl.dri).GetEnumerator())
+        using (IEnumerator<Sprm> enumerator = SprmReader.Read(grpprl.Data, grpprl.Offset, grpprl.Length).GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
-                eq property = enumerator.Current;
-                bool flag = property.dtf == 54792;
+                Sprm property = enumerator.Current;
+                bool flag = property.Code == 54792;
                 if (flag)
                 {
                     // The two bytes after the operand start are skipped before the cell count is
                     // read. Boundaries then follow as cellCount + 1 sixteen-bit values, and each
                     // cell takes 20 bytes after them.
-                    int num = property.dtg + 2;
-                    bool flag2 = num >= grpprl.drg.Length;
+                    int num = property.Offset + 2;
+                    bool flag2 = num >= grpprl.Data.Length;
                     if (flag2)
                     {
                         return false;
                     }
-                    int num2 = grpprl.drg[num];
+                    int num2 = grpprl.Data[num];
                     num++;
                     // Caps the cell count at 64 and checks that every boundary fits in the buffer
                     // before any boundary is read.
-                    bool flag3 = num2 <= 0 || num2 > 64 || num + (num2 + 1) * 2 > grpprl.drg.Length;
+                    bool flag3 = num2 <= 0 || num2 > 64 || num + (num2 + 1) * 2 > grpprl.Data.Length;
                     if (flag3)
                     {
                         return false;
@@ -1273,7 +1273,7 @@ internal sealed class ec
                     boundaries = new int[num2 + 1];
                     for (int i = 0; i <= num2; i++)
                     {
-                        boundaries[i] = eh.dmz(grpprl.drg, num + i * 2);
+                        boundaries[i] = eh.dmz(grpprl.Data, num + i * 2);
                     }
                     int num3 = num + (num2 + 1) * 2;
                     merges = new int[num2];
@@ -1282,12 +1282,12 @@ internal sealed class ec
                         int num4 = num3 + j * 20;
                         // Cell records near the end of the buffer may be cut short. Cells past the
                         // buffer end keep merge value 0, which means not merged.
-                        bool flag4 = num4 + 2 > grpprl.drg.Length;
+                        bool flag4 = num4 + 2 > grpprl.Data.Length;
                         if (flag4)
                         {
                             break;
                         }
-                        ushort num5 = eh.dmy(grpprl.drg, num4);
+                        ushort num5 = eh.dmy(grpprl.Data, num4);
                         bool flag5 = (num5 & 0x20) != 0;
                         bool flag6 = (num5 & 0x40) != 0;
                         // The merge code is 0 for no merge, 1 when the 0x40 bit is also set (the
@@ -1518,15 +1518,15 @@ internal sealed class ec
         {
             return false;
         }
-        using (IEnumerator<eq> enumerator = er.dtq(wordDocumentStream, sepxOffset + 2, length).GetEnumerator())
+        using (IEnumerator<Sprm> enumerator = SprmReader.Read(wordDocumentStream, sepxOffset + 2, length).GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
-                eq property = enumerator.Current;
-                bool flag9 = property.dtf == 12298;
+                Sprm property = enumerator.Current;
+                bool flag9 = property.Code == 12298;
                 if (flag9)
                 {
-                    return property.wea != 0;
+                    return property.ByteValue != 0;
                 }
             }
         }

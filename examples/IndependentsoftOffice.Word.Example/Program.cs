@@ -10,7 +10,7 @@ using Picture = Independentsoft.Office.Drawing.Picture;
 
 // Does what a caller of the Word library does: builds a document with paragraphs, runs, a table, a section, a field and
 // a picture, saves it as .docx, opens the file again and reads the content back, replaces text, and exports the document
-// as HTML, RTF, Markdown, plain text and PDF.
+// as HTML, RTF, Markdown, plain text and PDF; imports an RTF and an HTML file that it makes.
 // Usage: IndependentsoftOffice.Word.Example.exe [out-folder]
 class Program
 {
@@ -111,6 +111,18 @@ class Program
             Console.WriteLine("exported " + name + " (" + new FileInfo(Path.Combine(folder, name)).Length + " bytes)");
         }
         Console.WriteLine(opened.ToMarkdown());
+
+        // Imports an RTF and an HTML file made here.
+        string rtf = Path.Combine(folder, "import.rtf");
+        File.WriteAllText(rtf, "{\\rtf1\\ansi{\\fonttbl{\\f0 Arial;}}\\pard Imported {\\b RTF} text\\par\\trowd\\cellx1000\\cellx2000\\intbl A\\cell B\\cell\\row}");
+        WordDocument fromRtf = new WordDocument();
+        fromRtf.LoadFromRtf(rtf);
+        Console.WriteLine("rtf import: " + fromRtf.GetParagraphs().Count + " paragraphs, " + fromRtf.GetRuns().Count + " runs, " + fromRtf.GetTables().Count + " tables: " + fromRtf.ToText().Replace("\n", " | ").Trim());
+        string html = Path.Combine(folder, "import.html");
+        File.WriteAllText(html, "<html><body><h1>Imported</h1><p>HTML <b>text</b></p><ul><li>item</li></ul><table><tr><td>A</td><td>B</td></tr></table></body></html>");
+        WordDocument fromHtml = new WordDocument();
+        fromHtml.LoadFromHtml(html);
+        Console.WriteLine("html import: " + fromHtml.GetParagraphs().Count + " paragraphs, " + fromHtml.GetRuns().Count + " runs, " + fromHtml.GetTables().Count + " tables: " + fromHtml.ToText().Replace("\n", " | ").Trim());
         return 0;
     }
 

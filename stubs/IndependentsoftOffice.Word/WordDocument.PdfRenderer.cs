@@ -2,6 +2,7 @@
 // engine whose parts (the state holder bk, the page/writer classes bm/bn/bt and the layout passes bmi..bot) are in no file
 // of the repo; the other layout files (WordDocument.14-.20, .22, .23, .Analyze) stay out of the build. This plain stand-in
 // lets SaveAsPdf run: it gives one blank page per section with the section's page size, and the document properties.
+// bs (the engine's font record) is declared empty: only field types in WordDocument.21.cs name it.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -46,6 +47,11 @@ namespace Independentsoft.Office.Word
         }
 
         private class bt
+        {
+        }
+
+        // The engine's font record (WordDocument.23.cs); WordDocument.21.cs's unused ParserState/ListItemInfo fields name it.
+        private class bs
         {
         }
 

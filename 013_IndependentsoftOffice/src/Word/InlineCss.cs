@@ -15,5 +15,11 @@ namespace Independentsoft.Office.Word
         internal string FontName;
         internal int FontSize;
         internal string VerticalAlign;
+
+        // Each nested HTML element formats its runs from its own copy of the inherited formatting.
+        internal InlineCss Copy()
+        {
+            return (InlineCss)MemberwiseClone();
+        }
     }
 }

@@ -722,7 +722,7 @@ namespace Independentsoft.Office.Word
         /// <param name="stream">Input stream</param>
         public void LoadFromDoc(Stream stream)
         {
-            LoadDoc(bqv(stream));
+            LoadDoc(ReadToEnd(stream));
         }
 
         private void LoadDoc(byte[] buffer)

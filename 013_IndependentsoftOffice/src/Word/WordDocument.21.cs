@@ -66,6 +66,9 @@ namespace Independentsoft.Office.Word
             };
         }
 
+#if PDF_IMPORT
+        // PDF-to-Word import: held out of the build. Its PDF reading and layout engine (dj, cm, dm, dn and the classes
+        // that ct and co use) is in no file of the repo; define PDF_IMPORT once that engine is there.
         private void LoadFromDocx(byte[] data)
         {
             ct package = ct.cyp(data);
@@ -134,6 +137,7 @@ namespace Independentsoft.Office.Word
                 }
             }
         }
+#endif
 
         private static Paragraph CreatePageBreakParagraph()
         {
@@ -223,8 +227,8 @@ namespace Independentsoft.Office.Word
             // The body is replaced before parsing, so if the reader throws partway, the document
             // holds a partially filled body.
             body = new Body();
-            bx reader = new bx(data, body);
-            reader.con();
+            RtfContentReader reader = new RtfContentReader(data, body);
+            reader.Read();
         }
 
         private class FileProperties

@@ -58,10 +58,10 @@ namespace Independentsoft.Office.Word
             // Each load replaces the whole body, so content from any earlier load is discarded.
             body = new Body();
 
-            HtmlParser htmlParser = new HtmlParser(htmlContent);
+            MarkupParser htmlParser = new MarkupParser(htmlContent);
 
-            List<HtmlNode> bodyTags = htmlParser.GetHtmlNodes("body");
-            HtmlNode root = null;
+            List<MarkupNode> bodyTags = htmlParser.FindElements("body");
+            MarkupNode root = null;
 
             // Only the first body element is converted. Without a body element, the parser root is
             // converted instead.
@@ -85,14 +85,14 @@ namespace Independentsoft.Office.Word
         /// open paragraph until a block element closes it. Passing null as the paragraph lets the
         /// first loose item create one on demand.
         /// </summary>
-        private void Convert(HtmlNode htmlNode, Body body, Paragraph paragraph)
+        private void Convert(MarkupNode htmlNode, Body body, Paragraph paragraph)
         {
             if (htmlNode == null)
             {
                 return;
             }
 
-            foreach (HtmlNode childNode in htmlNode.ChildNodes)
+            foreach (MarkupNode childNode in htmlNode.Children)
             {
                 if (childNode.IsText)
                 {
@@ -109,7 +109,7 @@ namespace Independentsoft.Office.Word
                 }
                 else
                 {
-                    string tagName = childNode.TagName.ToLower();
+                    string tagName = childNode.Name.ToLower();
 
                     switch (tagName)
                     {
@@ -196,7 +196,7 @@ namespace Independentsoft.Office.Word
         /// Creates a paragraph, applies its own style attribute, then fills it with inline content
         /// starting from default text properties.
         /// </summary>
-        private Paragraph ConvertParagraph(HtmlNode htmlNode)
+        private Paragraph ConvertParagraph(MarkupNode htmlNode)
         {
             Paragraph paragraph = new Paragraph();
 
@@ -207,7 +207,7 @@ namespace Independentsoft.Office.Word
                 ApplyHtmlStyle(paragraph, style);
             }
 
-            TextProperties textProperties = new TextProperties();
+            InlineCss textProperties = new InlineCss();
 
             Convert(htmlNode, paragraph, textProperties);
 
@@ -219,13 +219,13 @@ namespace Independentsoft.Office.Word
         /// text properties, so formatting set inside a tag never leaks to siblings that come after
         /// it.
         /// </summary>
-        private void Convert(HtmlNode htmlNode, Paragraph paragraph, TextProperties textProperties)
+        private void Convert(MarkupNode htmlNode, Paragraph paragraph, InlineCss textProperties)
         {
-            using (IEnumerator<HtmlNode> i = htmlNode.ChildNodes.GetEnumerator())
+            using (IEnumerator<MarkupNode> i = htmlNode.Children.GetEnumerator())
             {
                 while (i.MoveNext())
                 {
-                    HtmlNode childNode = i.Current;
+                    MarkupNode childNode = i.Current;
 
                     if (childNode.IsText)
                     {
@@ -237,16 +237,16 @@ namespace Independentsoft.Office.Word
                         }
 
                         Run run = new Run(childNode.Text);
-                        ApplyTextProperties(run, textProperties);
+                        Convert(run, textProperties);
                         paragraph.Add(run);
                     }
                     else
                     {
-                        string tagName = childNode.TagName.ToLower();
+                        string tagName = childNode.Name.ToLower();
 
                         // The copy is taken once for every element, even for a, br and the default
                         // case, so each branch can change it freely.
-                        TextProperties innerTextProperties = textProperties.Copy();
+                        InlineCss innerTextProperties = textProperties.Copy();
 
                         switch (tagName)
                         {
@@ -260,12 +260,12 @@ namespace Independentsoft.Office.Word
                                 // inside the link are not converted. Each run is forced to blue
                                 // and single underline after the inherited properties are applied,
                                 // so those two always win.
-                                foreach (HtmlNode tagNode in childNode.ChildNodes)
+                                foreach (MarkupNode tagNode in childNode.Children)
                                 {
                                     if (tagNode.IsText)
                                     {
                                         Run run = new Run(tagNode.Text);
-                                        ApplyTextProperties(run, innerTextProperties);
+                                        Convert(run, innerTextProperties);
                                         run.Color = new RunContentColor("0000FF");
                                         run.Underline = new Underline(UnderlinePattern.Single);
                                         hyperlink.Add(run);
@@ -278,7 +278,7 @@ namespace Independentsoft.Office.Word
                             case "b":
                             case "strong":
                             {
-                                innerTextProperties.IsBold = true;
+                                innerTextProperties.Bold = true;
                                 Convert(childNode, paragraph, innerTextProperties);
 
                                 break;
@@ -286,14 +286,14 @@ namespace Independentsoft.Office.Word
                             case "i":
                             case "em":
                             {
-                                innerTextProperties.IsItalic = true;
+                                innerTextProperties.Italic = true;
                                 Convert(childNode, paragraph, innerTextProperties);
 
                                 break;
                             }
                             case "u":
                             {
-                                innerTextProperties.IsUnderlined = true;
+                                innerTextProperties.Underline = true;
                                 Convert(childNode, paragraph, innerTextProperties);
 
                                 break;
@@ -302,21 +302,21 @@ namespace Independentsoft.Office.Word
                             case "strike":
                             case "del":
                             {
-                                innerTextProperties.IsStrikethrough = true;
+                                innerTextProperties.Strikethrough = true;
                                 Convert(childNode, paragraph, innerTextProperties);
 
                                 break;
                             }
                             case "sup":
                             {
-                                innerTextProperties.VerticalPosition = "superscript";
+                                innerTextProperties.VerticalAlign = "super";
                                 Convert(childNode, paragraph, innerTextProperties);
 
                                 break;
                             }
                             case "sub":
                             {
-                                innerTextProperties.VerticalPosition = "subscript";
+                                innerTextProperties.VerticalAlign = "sub";
                                 Convert(childNode, paragraph, innerTextProperties);
 
                                 break;
@@ -339,7 +339,7 @@ namespace Independentsoft.Office.Word
                                     // The style attribute is applied before the font attributes.
                                     // For a font tag, its size, face and color attributes
                                     // therefore override the same values from its style.
-                                    ApplyTextStyle(style, innerTextProperties);
+                                    ParseInlineCss(style, innerTextProperties);
                                 }
 
                                 if (tagName == "font")
@@ -350,14 +350,14 @@ namespace Independentsoft.Office.Word
 
                                     if (!string.IsNullOrEmpty(sizeStr))
                                     {
-                                        // The raw size attribute string is stored without
-                                        // conversion.
-                                        innerTextProperties.Size = sizeStr;
+                                        // The size attribute is an HTML font size number
+                                        // from 1 to 7.
+                                        innerTextProperties.FontSize = GetDefaultFontSizeFromHtml(sizeStr);
                                     }
 
                                     if (!string.IsNullOrEmpty(face))
                                     {
-                                        innerTextProperties.FontFamily = face;
+                                        innerTextProperties.FontName = face;
                                     }
 
                                     if (!string.IsNullOrEmpty(color))
@@ -385,13 +385,13 @@ namespace Independentsoft.Office.Word
         /// thead, tbody or tfoot. Rows keep their source order. Other children, such as caption or
         /// colgroup, are ignored.
         /// </summary>
-        private Table ConvertTable(HtmlNode htmlNode)
+        private Table ConvertTable(MarkupNode htmlNode)
         {
             Table table = new Table(StandardBorderStyle.SingleLine);
 
-            foreach (HtmlNode childNode in htmlNode.ChildNodes)
+            foreach (MarkupNode childNode in htmlNode.Children)
             {
-                string tagName = childNode.TagName.ToLower();
+                string tagName = childNode.Name.ToLower();
 
                 switch (tagName)
                 {                   
@@ -405,10 +405,10 @@ namespace Independentsoft.Office.Word
                     case "tfoot":
                     case "thead":
                     {
-                        foreach (HtmlNode tagNode in childNode.ChildNodes)
+                        foreach (MarkupNode tagNode in childNode.Children)
                         {
                             // Inside a row group, anything that is not a tr is skipped.
-                            if (tagNode.TagName.ToLower() != "tr")
+                            if (tagNode.Name.ToLower() != "tr")
                             {
                                 continue;
                             }
@@ -430,13 +430,13 @@ namespace Independentsoft.Office.Word
         /// Nested p and table elements are converted, and any other element inside a cell is
         /// dropped.
         /// </summary>
-        private Row ConvertRow(HtmlNode htmlNode)
+        private Row ConvertRow(MarkupNode htmlNode)
         {
             Row row = new Row();
 
-            foreach (HtmlNode childNode in htmlNode.ChildNodes)
+            foreach (MarkupNode childNode in htmlNode.Children)
             {
-                string tagName = childNode.TagName.ToLower();
+                string tagName = childNode.Name.ToLower();
 
                 switch (tagName)
                 {                   
@@ -452,7 +452,7 @@ namespace Independentsoft.Office.Word
                             ApplyHtmlStyle(cell, style);
                         }
 
-                        foreach (HtmlNode tagNode in childNode.ChildNodes)
+                        foreach (MarkupNode tagNode in childNode.Children)
                         {
                             if (tagNode.IsText)
                             {
@@ -470,12 +470,12 @@ namespace Independentsoft.Office.Word
                             }
                             else
                             {
-                                if (tagNode.TagName.ToLower() == "p")
+                                if (tagNode.Name.ToLower() == "p")
                                 {
                                     Paragraph p = ConvertParagraph(tagNode);
                                     cell.Add(p);
                                 }
-                                else if (tagNode.TagName.ToLower() == "table")
+                                else if (tagNode.Name.ToLower() == "table")
                                 {
                                     Table table = ConvertTable(tagNode);
                                     cell.Add(table);
@@ -503,13 +503,13 @@ namespace Independentsoft.Office.Word
         /// Emits one numbered paragraph for each direct li child. Other children of the list are
         /// skipped. The level is always 0, so nested lists are not indented as deeper levels.
         /// </summary>
-        private void Convert(HtmlNode htmlNode, Body body, bool indentation)
+        private void Convert(MarkupNode htmlNode, Body body, bool indentation)
         {
             int level = 0;
 
-            foreach (HtmlNode childNode in htmlNode.ChildNodes)
+            foreach (MarkupNode childNode in htmlNode.Children)
             {
-                if (childNode.TagName.ToLower() != "li")
+                if (childNode.Name.ToLower() != "li")
                 {
                     continue;
                 }
@@ -524,7 +524,7 @@ namespace Independentsoft.Office.Word
 
                 // Every list item starts from default text properties, whatever the surrounding
                 // formatting is.
-                Convert(childNode, paragraph, new TextProperties());
+                Convert(childNode, paragraph, new InlineCss());
                 body.Add(paragraph);
             }
         }
@@ -534,7 +534,7 @@ namespace Independentsoft.Office.Word
         /// is read from the "pre" attribute first, then "lang", and falls back to "js" when both
         /// are null.
         /// </summary>
-        private void Convert(HtmlNode htmlNode, Paragraph paragraph)
+        private void Convert(MarkupNode htmlNode, Paragraph paragraph)
         {
             string start = "```";
             string markup = htmlNode.GetAttribute("pre");
@@ -559,7 +559,7 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private void ApplyHtmlStyle(Paragraph paragraph, string htmlStyle)
         {
-            Dictionary<string, string> styles = GetStyle(htmlStyle);
+            Dictionary<string, string> styles = ParseStyleProperties(htmlStyle);
 
             foreach (KeyValuePair<string, string> style in styles)
             {
@@ -593,7 +593,7 @@ namespace Independentsoft.Office.Word
                     }
                     case "margin-left":
                     {
-                        int length = ConvertLegth(value);
+                        int length = ConvertFontSize(value);
                         // Zero or negative margins are ignored, so they never create an
                         // Indentation object.
                         if (length > 0)
@@ -610,7 +610,7 @@ namespace Independentsoft.Office.Word
                     }
                     case "margin-right":
                     {
-                        int length = ConvertLegth(value);
+                        int length = ConvertFontSize(value);
                         if (length > 0)
                         {
                             if (paragraph.Indentation == null)
@@ -627,7 +627,7 @@ namespace Independentsoft.Office.Word
                     {
                         // Unlike the margins, text-indent is applied even when it is zero or
                         // negative, which allows a hanging indent.
-                        int length = ConvertLegth(value);
+                        int length = ConvertFontSize(value);
 
                         if (paragraph.Indentation == null)
                         {
@@ -639,7 +639,7 @@ namespace Independentsoft.Office.Word
                     }
                     case "margin-top":
                     {
-                        int length = ConvertLegth(value);
+                        int length = ConvertFontSize(value);
                         if (length > 0)
                         {
                             if (paragraph.Spacing == null)
@@ -654,7 +654,7 @@ namespace Independentsoft.Office.Word
                     }
                     case "margin-bottom":
                     {
-                        int length = ConvertLegth(value);
+                        int length = ConvertFontSize(value);
                         if (length > 0)
                         {
                             if (paragraph.Spacing == null)
@@ -669,7 +669,7 @@ namespace Independentsoft.Office.Word
                     }
                     case "background-color":
                     {
-                        string backgroundColor = ConvertColor(value);
+                        string backgroundColor = ConvertTextColor(value);
                         if (string.IsNullOrEmpty(backgroundColor))
                         {
                             // When the colour cannot be converted, continue moves on to the next
@@ -695,7 +695,7 @@ namespace Independentsoft.Office.Word
         /// </summary>
         private void ApplyHtmlStyle(Cell cell, string htmlStyle)
         {
-            Dictionary<string, string> styles = GetStyle(htmlStyle);
+            Dictionary<string, string> styles = ParseStyleProperties(htmlStyle);
 
             foreach (KeyValuePair<string, string> style in styles)
             {
@@ -706,7 +706,7 @@ namespace Independentsoft.Office.Word
                 {
                     case "background-color":
                     {
-                        string backgroundColor = ConvertColor(value);
+                        string backgroundColor = ConvertTextColor(value);
                         if (string.IsNullOrEmpty(backgroundColor))
                         {
                             continue;

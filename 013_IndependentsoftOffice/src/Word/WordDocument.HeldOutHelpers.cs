@@ -1,7 +1,6 @@
-// Three helpers of files that stay out of the build: the HTML/RTF/Markdown writers (WordDocument.4/.6/.8)
-// call GetPictureStreamAndMime and ResolveNumberingFormat, which live in the PDF layout file WordDocument.19.cs, and
-// LoadFromDoc calls bqv, which is WordDocument.21.cs's ReadToEnd. Drop this file when those files build (then the call
-// bqv -> ReadToEnd).
+// Two helpers of a file that stays out of the build: the HTML/RTF/Markdown writers (WordDocument.4/.6/.8) call
+// GetPictureStreamAndMime and ResolveNumberingFormat, which live in the PDF layout file WordDocument.19.cs. Drop this file
+// when that file builds.
 using System;
 using System.IO;
 using Independentsoft.Office.Word.Numbering;
@@ -19,7 +18,7 @@ namespace Independentsoft.Office.Word
             {
                 return null;
             }
-            byte[] data = bqv(stream);
+            byte[] data = ReadToEnd(stream);
             string mime = "image/png";
             if (data.Length > 2 && data[0] == 0xFF && data[1] == 0xD8)
             {
@@ -65,13 +64,6 @@ namespace Independentsoft.Office.Word
                 }
             }
             return NumberingFormat.None;
-        }
-
-        private static byte[] bqv(Stream stream)
-        {
-            MemoryStream buffer = new MemoryStream();
-            stream.CopyTo(buffer);
-            return buffer.ToArray();
         }
     }
 }
