@@ -80,9 +80,7 @@ namespace CalendarSync
             List<Ress> resses = new List<Ress>();
             List<string> ignoreCats;
             decimal d = 0;
-#if EXCHANGE
             Exchange exchange;
-#endif
             Gmail gmail;
             string clientSecret;
             string clientId;
@@ -129,7 +127,6 @@ namespace CalendarSync
                         // path.
                         switch ((ProviderType) ress.CalendarImportType.GetValueOrDefault(0))
                         {
-#if EXCHANGE
                             case ProviderType.ExhangeProvider:
                                 exchange = new Exchange();
                                 exchange.IgnoreCats = ignoreCats;
@@ -145,7 +142,6 @@ namespace CalendarSync
 
                                 exchange.Run();
                                 break;
-#endif
 
                             case ProviderType.GmailProvider:
 
@@ -213,9 +209,7 @@ namespace CalendarSync
                         // are stored even when the sync threw.
                         try
                         {
-#if EXCHANGE
                             exchange = null;
-#endif
                             gmail = null;
                             ress.CalendarImportLastSync = DateTime.Now;
                             db.SubmitChanges();

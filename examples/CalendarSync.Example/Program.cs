@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data.Common;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -13,14 +14,15 @@ using Google.Apis.Calendar.v3;
 using Google.Apis.Calendar.v3.Data;
 using Google.Apis.Json;
 using Google.Apis.Services;
+using Ews = Independentsoft.Exchange;
 
 namespace CalendarSync.Example
 {
     /// <summary>
     /// Does what the scheduler around the calendar sync does: creates its database from the shipped script,
-    /// fills a resource connected to Google (the stand-in on 127.0.0.1) with tasks for its calendar, runs
-    /// the sync, changes things on both sides and runs it again.
-    /// Usage: CalendarSync.Example.exe [database file] [port]
+    /// fills a resource connected to Google and one connected to Exchange (the stand-ins on 127.0.0.1) with
+    /// tasks for their calendars, runs the sync, changes things on both sides and runs it again.
+    /// Usage: CalendarSync.Example.exe [database file] [port] [Exchange port]
     /// </summary>
     public static class Program
     {
@@ -31,10 +33,19 @@ namespace CalendarSync.Example
         {
             string file = args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "calendarsync-example.db");
             int port = args.Length > 1 ? int.Parse(args[1]) : 8790;
+            int exchangePort = args.Length > 2 ? int.Parse(args[2]) : 8791;
             if (File.Exists(file)) File.Delete(file);
             string connectionString = "Data Source=" + file;
 
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExchangeServer.exe");
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var exchange = Process.Start(new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + exchangePort) { UseShellExecute = false, RedirectStandardOutput = true });
+            exchange.StandardOutput.ReadLine();
+            string ewsUrl = "http://127.0.0.1:" + exchangePort + "/EWS/Exchange.asmx";
+            Console.WriteLine("Exchange stand-in: " + ewsUrl);
+            var dan = new Ews.Service(ewsUrl, new System.Net.NetworkCredential("dan", "dan-password"));
             using (var google = new GoogleCalendarServer.CalendarServer(port, ClientId, ClientSecret))
+            try
             {
                 google.Start();
                 Environment.SetEnvironmentVariable("GOOGLE_CALENDAR_BASE_URI", google.CalendarUri);
@@ -43,11 +54,12 @@ namespace CalendarSync.Example
                 CreateDatabase(connectionString);
                 TokenResponse token = ConnectGoogle(google.Url, "anna@example.com");
                 var anna = new CalendarService(new BaseClientService.Initializer { HttpClientInitializer = new UserCredential(Flow(google.Url), "anna", token) });
-                Fill(connectionString, token);
+                Fill(connectionString, token, ewsUrl);
 
                 DateTime tomorrow = DateTime.Today.AddDays(1);
                 var dentist = anna.Events.Insert(new Event { Summary = "Dentist", Start = new EventDateTime { DateTime = tomorrow.AddHours(8) }, End = new EventDateTime { DateTime = tomorrow.AddHours(9) } }, "primary").Execute();
                 anna.Events.Insert(new Event { Summary = "Stand-up", Recurrence = new List<string> { "RRULE:FREQ=DAILY;COUNT=3" }, Start = new EventDateTime { DateTime = tomorrow.AddHours(10) }, End = new EventDateTime { DateTime = tomorrow.AddHours(10.25) } }, "primary").Execute();
+                var lunch = dan.CreateItem(new Ews.Appointment { Subject = "Lunch", StartTime = tomorrow.AddHours(12), EndTime = tomorrow.AddHours(13) }, Ews.StandardFolder.Calendar);
 
                 Console.WriteLine("== First run (with the host's log4net logger)");
                 log4net.Config.BasicConfigurator.Configure(log4net.LogManager.GetRepository(typeof(Program).Assembly));
@@ -55,9 +67,10 @@ namespace CalendarSync.Example
                 facade.Log = log4net.LogManager.GetLogger(typeof(Program));
                 facade.Run();
                 log4net.LogManager.GetRepository(typeof(Program).Assembly).ResetConfiguration();
-                Show(connectionString, anna);
+                Show(connectionString, anna, dan);
 
-                Console.WriteLine("== Anna moves the dentist, WorkBook renames a task; second run");
+                Console.WriteLine("== Anna moves the dentist, Dan renames his lunch, WorkBook renames two tasks; second run");
+                dan.UpdateItem(lunch, new Ews.Property(Ews.ItemPropertyPath.Subject, "Lunch with Eve"));
                 dentist.Start.DateTime = tomorrow.AddHours(15);
                 dentist.End.DateTime = tomorrow.AddHours(16);
                 anna.Events.Update(dentist, "primary", dentist.Id).Execute();
@@ -66,10 +79,17 @@ namespace CalendarSync.Example
                     var task = dc.CalendarImports.Single(x => x.TaskId == 101);
                     task.Subject = "Project kick-off (room 2)";
                     task.DoUpdate = true;
+                    var review = dc.CalendarImports.Single(x => x.TaskId == 201);
+                    review.Subject = "Design review (room 4)";
+                    review.DoUpdate = true;
                     dc.SubmitChanges();
                 }
                 new Facade(connectionString, new Dictionary<int, string> { { 1, "-1" }, { 2, "2" } }, 7).Run();
-                Show(connectionString, anna);
+                Show(connectionString, anna, dan);
+            }
+            finally
+            {
+                exchange.Kill();
             }
             return 0;
         }
@@ -102,7 +122,7 @@ namespace CalendarSync.Example
             }
         }
 
-        static void Fill(string connectionString, TokenResponse token)
+        static void Fill(string connectionString, TokenResponse token, string ewsUrl)
         {
             DateTime tomorrow = DateTime.Today.AddDays(1);
             using (var dc = new WorkBookDataContext(connectionString))
@@ -119,20 +139,29 @@ namespace CalendarSync.Example
                     GoogleCalendarRefreshToken = NewtonsoftJsonSerializer.Instance.Serialize(token)
                 });
                 dc.CalendarImports.InsertOnSubmit(new CalendarImport { ResourceId = 1, TaskId = 101, IsWorkBook = true, DoCreate = true, Subject = "Project kick-off", Body = "Task 101", StartDate = tomorrow.AddHours(13), EndDate = tomorrow.AddHours(14) });
+                // Dan's calendar is on Exchange (his own login and server address).
+                dc.Emps.InsertOnSubmit(new Emp { EmpID = 2 });
+                dc.Resses.InsertOnSubmit(new Ress
+                {
+                    RessID = 2, RessNavn = "Dan", RessAktiv = true, EmpID = 2,
+                    CalendarImportType = (int)ProviderType.ExhangeProvider, CalendarImportUser = "dan", CalendarImportPassword = "dan-password",
+                    CalenderSyncServerURL = ewsUrl, CalendarSyncServerVersion = (int)Ews.RequestServerVersion.Exchange2010
+                });
+                dc.CalendarImports.InsertOnSubmit(new CalendarImport { ResourceId = 2, TaskId = 201, IsWorkBook = true, DoCreate = true, Subject = "Design review", Body = "Task 201", StartDate = tomorrow.AddHours(9), EndDate = tomorrow.AddHours(10) });
                 dc.CalendarImports.InsertOnSubmit(new CalendarImport { ResourceId = 1, TaskId = 102, IsWorkBook = true, DoCreate = true, IsAbsence = true, AbsenceId = 5, Subject = "Holiday", StartDate = tomorrow.AddDays(1).AddHours(8), EndDate = tomorrow.AddDays(1).AddHours(16) });
                 dc.SubmitChanges();
             }
         }
 
-        static void Show(string connectionString, CalendarService anna)
+        static void Show(string connectionString, CalendarService anna, Ews.Service dan)
         {
             using (var dc = new WorkBookDataContext(connectionString))
             {
-                var ress = dc.Resses.Single(x => x.RessID == 1);
-                Console.WriteLine("Resource {0}: last sync {1:u}, successful {2}, failed logins {3}", ress.RessNavn, ress.CalendarImportLastSync, ress.CalenderImportLastSyncSuccessful, ress.CalendarImportFailedLoginAttemptCount);
+                foreach (var ress in dc.Resses.ToList())
+                    Console.WriteLine("Resource {0}: last sync {1:u}, successful {2}, failed logins {3}", ress.RessNavn, ress.CalendarImportLastSync, ress.CalenderImportLastSyncSuccessful, ress.CalendarImportFailedLoginAttemptCount);
                 Console.WriteLine("CalendarImport:");
                 foreach (var r in dc.CalendarImports.ToList())
-                    Console.WriteLine("  #{0} task {1} {2} {3:g}-{4:t} event {5} workbook {6} create {7} update {8} delete {9}", r.RecordId, r.TaskId, r.Subject, r.StartDate, r.EndDate, r.EventId, r.IsWorkBook, r.DoCreate, r.DoUpdate, r.DoDelete);
+                    Console.WriteLine("  #{0} resource {10} task {1} {2} {3:g}-{4:t} event {5} workbook {6} create {7} update {8} delete {9}", r.RecordId, r.TaskId, r.Subject, r.StartDate, r.EndDate, r.EventId, r.IsWorkBook, r.DoCreate, r.DoUpdate, r.DoDelete, r.ResourceId);
                 Console.WriteLine("ResourceActivityExternalLink:");
                 foreach (var l in dc.ResourceActivityExternalLinks.ToList())
                     Console.WriteLine("  resource {0} task {1} -> event {2}", l.ResourceId, l.RessourceActivityId, l.EventId);
@@ -144,6 +173,9 @@ namespace CalendarSync.Example
             foreach (var cal in anna.CalendarList.List().Execute().Items)
                 foreach (var e in anna.Events.List(cal.Id).Execute().Items)
                     Console.WriteLine("  [{0}] {1} {2:g}", cal.Summary, e.Summary, e.Start.DateTime);
+            Console.WriteLine("Exchange calendar of dan:");
+            foreach (var a in dan.FindItem(Ews.StandardFolder.Calendar).Items.OfType<Ews.Appointment>())
+                Console.WriteLine("  [{0}] {1} {2:g} id {3}", string.Join(";", a.Categories), a.Subject, a.StartTime.ToLocalTime(), a.ItemId.Id);
         }
     }
 }

@@ -23,7 +23,9 @@ namespace ExchangeServer
     internal class Mailbox
     {
         internal readonly List<StoredItem> Items = new List<StoredItem>();
+        internal readonly Dictionary<string, XmlElement> Attachments = new Dictionary<string, XmlElement>();
         internal readonly string[] Folders = { "inbox", "drafts", "sentitems", "deleteditems", "calendar", "contacts", "tasks", "notes", "outbox" };
+        internal int Subscriptions;
         private int nextId = 1;
 
         internal StoredItem Add(XmlElement element, string folder)
@@ -44,6 +46,7 @@ namespace ExchangeServer
         private const string Types = "http://schemas.microsoft.com/exchange/services/2006/types";
         private const string Messages = "http://schemas.microsoft.com/exchange/services/2006/messages";
         private static readonly Mailbox mailbox = new Mailbox();
+        private static string lastRequest = "";
 
         private static void Main(string[] args)
         {
@@ -62,7 +65,9 @@ namespace ExchangeServer
 
                 try
                 {
-                    response = Answer(request);
+                    // A GET hands back the last request as it came, for tests of what the client
+                    // computed where no server could read the request (hidden-string values).
+                    response = context.Request.HttpMethod == "GET" ? lastRequest : Answer(lastRequest = request);
                 }
                 catch (Exception e)
                 {
@@ -111,6 +116,11 @@ namespace ExchangeServer
                 case "DeleteItem": return DeleteItem(operation);
                 case "SendItem": return SendItem(operation);
                 case "FindFolder": return FindFolder(operation);
+                case "MoveItem": return MoveItem(operation);
+                case "CreateAttachment": return CreateAttachment(operation);
+                case "GetAttachment": return GetAttachment(operation);
+                case "Subscribe": return Subscribe(operation);
+                case "SyncFolderItems": return SyncFolderItems(operation);
                 default: throw new InvalidOperationException("Operation not supported by the stand-in: " + operation.LocalName);
             }
         }
@@ -118,11 +128,20 @@ namespace ExchangeServer
         private static string CreateItem(XmlElement operation)
         {
             string disposition = operation.GetAttribute("MessageDisposition");
-            string folder = FolderOf(operation.SelectSingleNode("SavedItemFolderId")) ?? "drafts";
+            string target = FolderOf(operation.SelectSingleNode("SavedItemFolderId"));
             StringBuilder messages = new StringBuilder();
 
             foreach (XmlElement element in Elements(operation.SelectSingleNode("Items")))
             {
+                // Without a target folder an item goes to the default folder of its kind.
+                string folder = target ?? (element.LocalName == "CalendarItem" ? "calendar" : element.LocalName == "Contact" ? "contacts" : element.LocalName == "Task" ? "tasks" : "drafts");
+
+                if (element.LocalName == "AcceptItem" || element.LocalName == "TentativelyAcceptItem" || element.LocalName == "DeclineItem")
+                {
+                    messages.Append(RespondToMeeting(element, disposition));
+                    continue;
+                }
+
                 if (disposition == "SendOnly")
                 {
                     messages.Append(ItemMessage("CreateItem", null));
@@ -134,6 +153,37 @@ namespace ExchangeServer
             }
 
             return Response("CreateItem", messages.ToString());
+        }
+
+        // A meeting response names the calendar item (or meeting request) it answers: accepting
+        // records the answer on it, declining moves it to Deleted Items; the response itself is
+        // kept in Sent Items when a copy is asked for.
+        private static string RespondToMeeting(XmlElement response, string disposition)
+        {
+            XmlElement reference = (XmlElement)response.SelectSingleNode("ReferenceItemId");
+            StoredItem meeting = reference == null ? null : mailbox.Find(reference.GetAttribute("Id"));
+
+            if (meeting == null)
+            {
+                return Error("CreateItem", "ErrorItemNotFound", "The specified object was not found in the store.");
+            }
+
+            string answer = response.LocalName == "AcceptItem" ? "Accept" : response.LocalName == "DeclineItem" ? "Decline" : "Tentative";
+            XmlElement myResponse = (XmlElement)meeting.Element.SelectSingleNode("MyResponseType") ?? (XmlElement)meeting.Element.AppendChild(meeting.Element.OwnerDocument.CreateElement("MyResponseType"));
+            myResponse.InnerText = answer;
+            meeting.Version++;
+
+            if (answer == "Decline")
+            {
+                meeting.Folder = "deleteditems";
+            }
+
+            if (disposition != "SendOnly" && disposition != "SaveOnly")
+            {
+                mailbox.Add(response, "sentitems");
+            }
+
+            return ItemMessage("CreateItem", null);
         }
 
         private static string GetItem(XmlElement operation)
@@ -213,6 +263,143 @@ namespace ExchangeServer
             }
 
             return Response("UpdateItem", messages.ToString());
+        }
+
+        private static string MoveItem(XmlElement operation)
+        {
+            string folder = FolderOf(operation.SelectSingleNode("ToFolderId"));
+            StringBuilder messages = new StringBuilder();
+
+            foreach (XmlElement id in Elements(operation.SelectSingleNode("ItemIds")))
+            {
+                StoredItem item = mailbox.Find(id.GetAttribute("Id"));
+
+                if (item == null)
+                {
+                    messages.Append(Error("MoveItem", "ErrorItemNotFound", "The specified object was not found in the store."));
+                    continue;
+                }
+
+                item.Folder = folder;
+                messages.Append(ItemMessage("MoveItem", item));
+            }
+
+            return Response("MoveItem", messages.ToString());
+        }
+
+        // Each attachment gets an id and is kept inside its item's Attachments element, so GetItem
+        // lists it and GetAttachment returns it with its content.
+        private static string CreateAttachment(XmlElement operation)
+        {
+            XmlElement parent = (XmlElement)operation.SelectSingleNode("ParentItemId");
+            StoredItem item = parent == null ? null : mailbox.Find(parent.GetAttribute("Id"));
+
+            if (item == null)
+            {
+                return Response("CreateAttachment", Error("CreateAttachment", "ErrorItemNotFound", "The specified object was not found in the store."));
+            }
+
+            XmlElement list = (XmlElement)item.Element.SelectSingleNode("Attachments") ?? (XmlElement)item.Element.AppendChild(item.Element.OwnerDocument.CreateElement("Attachments"));
+            StringBuilder created = new StringBuilder();
+            item.Version++;
+
+            foreach (XmlElement attachment in Elements(operation.SelectSingleNode("Attachments")))
+            {
+                string id = "att" + (mailbox.Attachments.Count + 1);
+                XmlElement copy = (XmlElement)item.Element.OwnerDocument.ImportNode(attachment, true);
+                XmlElement attachmentId = item.Element.OwnerDocument.CreateElement("AttachmentId");
+                attachmentId.SetAttribute("Id", id);
+                attachmentId.SetAttribute("RootItemId", item.Id);
+                attachmentId.SetAttribute("RootItemChangeKey", item.Version.ToString());
+                copy.PrependChild(attachmentId);
+                list.AppendChild(copy);
+                mailbox.Attachments[id] = copy;
+                created.Append("<t:" + copy.LocalName + ">" + Prefixed(attachmentId) + "</t:" + copy.LocalName + ">");
+            }
+
+            return Response("CreateAttachment", "<m:CreateAttachmentResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode><m:Attachments>" + created + "</m:Attachments></m:CreateAttachmentResponseMessage>");
+        }
+
+        private static string GetAttachment(XmlElement operation)
+        {
+            StringBuilder messages = new StringBuilder();
+
+            foreach (XmlElement id in Elements(operation.SelectSingleNode("AttachmentIds")))
+            {
+                XmlElement attachment;
+
+                if (!mailbox.Attachments.TryGetValue(id.GetAttribute("Id"), out attachment))
+                {
+                    messages.Append(Error("GetAttachment", "ErrorInvalidAttachmentId", "The attachment id is not valid."));
+                    continue;
+                }
+
+                messages.Append("<m:GetAttachmentResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode><m:Attachments>" + Prefixed(attachment) + "</m:Attachments></m:GetAttachmentResponseMessage>");
+            }
+
+            return Response("GetAttachment", messages.ToString());
+        }
+
+        // A pull subscription on known folders and event types; the schema's event type names are
+        // checked as a server's request validation would, and anything else is refused.
+        private static string Subscribe(XmlElement operation)
+        {
+            XmlElement request = FirstElement(operation);
+            string[] known = { "CopiedEvent", "CreatedEvent", "DeletedEvent", "ModifiedEvent", "MovedEvent", "NewMailEvent", "FreeBusyChangedEvent" };
+
+            foreach (XmlElement type in request.SelectNodes("EventTypes/EventType"))
+            {
+                if (Array.IndexOf(known, type.InnerText) < 0)
+                {
+                    throw new InvalidOperationException("The request failed schema validation: '" + type.InnerText + "' is not a valid EventType.");
+                }
+            }
+
+            mailbox.Subscriptions++;
+            return Response("Subscribe", "<m:SubscribeResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode><m:SubscriptionId>sub" + mailbox.Subscriptions + "</m:SubscriptionId><m:Watermark>" + mailbox.Items.Count + "</m:Watermark></m:SubscribeResponseMessage>");
+        }
+
+        // The sync state is the list of "id:version" the client already holds; the answer lists
+        // what was created, updated or deleted in the folder since, and the new state.
+        private static string SyncFolderItems(XmlElement operation)
+        {
+            string folder = FolderOf(operation.SelectSingleNode("SyncFolderId"));
+            XmlNode stateNode = operation.SelectSingleNode("SyncState");
+            Dictionary<string, int> known = new Dictionary<string, int>();
+
+            foreach (string entry in (stateNode == null ? "" : stateNode.InnerText).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] parts = entry.Split(':');
+                known[parts[0]] = int.Parse(parts[1]);
+            }
+
+            StringBuilder changes = new StringBuilder();
+            List<string> state = new List<string>();
+
+            foreach (StoredItem item in mailbox.Items.FindAll(i => i.Folder == folder))
+            {
+                int version;
+
+                if (!known.TryGetValue(item.Id, out version))
+                {
+                    changes.Append("<t:Create>" + Write(item, true) + "</t:Create>");
+                }
+                else if (version != item.Version)
+                {
+                    changes.Append("<t:Update>" + Write(item, true) + "</t:Update>");
+                }
+
+                known.Remove(item.Id);
+                state.Add(item.Id + ":" + item.Version);
+            }
+
+            foreach (string id in known.Keys)
+            {
+                changes.Append("<t:Delete><t:ItemId Id=\"" + id + "\" ChangeKey=\"0\"/></t:Delete>");
+            }
+
+            return Response("SyncFolderItems", "<m:SyncFolderItemsResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode><m:SyncState>" + string.Join(",", state) +
+                "</m:SyncState><m:IncludesLastItemInRange>true</m:IncludesLastItemInRange><m:Changes>" + changes + "</m:Changes></m:SyncFolderItemsResponseMessage>");
         }
 
         private static string DeleteItem(XmlElement operation)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data.Common;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -19,12 +20,14 @@ using Xunit;
 
 namespace CalendarSync.Tests
 {
-    /// <summary>The Google Calendar stand-in on a free port of 127.0.0.1, and fresh databases from the shipped script.</summary>
+    /// <summary>The Google Calendar and Exchange stand-ins on free ports of 127.0.0.1, and fresh databases from the shipped script.</summary>
     public class Fixture : IDisposable
     {
         public const string ClientId = "test-client";
         public const string ClientSecret = "test-secret";
         public readonly GoogleCalendarServer.CalendarServer Google;
+        public readonly string ExchangeUrl;
+        private readonly Process exchange;
         private readonly string dir = Path.Combine(Path.GetTempPath(), "calendarsync-tests-" + Guid.NewGuid().ToString("N"));
         private readonly DbProviderFactory factory;
 
@@ -35,13 +38,25 @@ namespace CalendarSync.Tests
             // so the database provider (and the data context's) is looked up before anything else.
             factory = DbProviderFactories.GetFactory(ConfigurationManager.ConnectionStrings["CalendarSync.Properties.Settings.wbMasterConnectionString"].ProviderName);
             NewDatabase();
+            Google = new GoogleCalendarServer.CalendarServer(FreePort(), ClientId, ClientSecret);
+            Google.Start();
+            Environment.SetEnvironmentVariable("GOOGLE_CALENDAR_BASE_URI", Google.CalendarUri);
+            // stubs/ExchangeServer (copied next to the tests) answers once it has printed its first line.
+            int exchangePort = FreePort();
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExchangeServer.exe");
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            exchange = Process.Start(new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + exchangePort) { UseShellExecute = false, RedirectStandardOutput = true });
+            exchange.StandardOutput.ReadLine();
+            ExchangeUrl = "http://127.0.0.1:" + exchangePort + "/EWS/Exchange.asmx";
+        }
+
+        static int FreePort()
+        {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            Google = new GoogleCalendarServer.CalendarServer(port, ClientId, ClientSecret);
-            Google.Start();
-            Environment.SetEnvironmentVariable("GOOGLE_CALENDAR_BASE_URI", Google.CalendarUri);
+            return port;
         }
 
         /// <summary>A new database with the schema and the system variables the sync reads.</summary>
@@ -87,6 +102,7 @@ namespace CalendarSync.Tests
         public void Dispose()
         {
             Google.Dispose();
+            try { Process.GetProcessById(exchange.Id).Kill(); } catch (ArgumentException) { }
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
     }

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using CalendarSync.Base;
 using CalendarSync.Help;
 using Google.Apis.Calendar.v3;
 using Google.Apis.Calendar.v3.Data;
 using Xunit;
+using Ews = Independentsoft.Exchange;
 
 namespace CalendarSync.Tests
 {
@@ -85,6 +87,47 @@ namespace CalendarSync.Tests
                 Assert.True(imported.DoUpdate);
                 Assert.False(dc.CalendarImports.Any(x => x.TaskId == 102));
                 Assert.False(dc.ResourceActivityExternalLinks.Any(x => x.RessourceActivityId == 102));
+            }
+        }
+
+        private static Ress ExchangeRess(int id, string url, string password)
+        {
+            return new Ress { RessID = id, EmpID = id, RessNavn = "R" + id, RessAktiv = true, CalendarImportType = (int)ProviderType.ExhangeProvider, CalendarImportUser = "dan",
+                              CalendarImportPassword = password, CalenderSyncServerURL = url, CalendarSyncServerVersion = (int)Ews.RequestServerVersion.Exchange2010 };
+        }
+
+        [Fact]
+        public void ExchangeResource_TasksBecomeCalendarItemsAndChangedItemsComeBack()
+        {
+            string db = fixture.NewDatabase();
+            var dan = new Ews.Service(fixture.ExchangeUrl, new NetworkCredential("dan", "secret"));
+            Add(db, new Emp { EmpID = 30 }, ExchangeRess(30, fixture.ExchangeUrl, "secret"),
+                new CalendarImport { ResourceId = 30, TaskId = 301, IsWorkBook = true, DoCreate = true, Subject = "Review", Body = "Task 301", StartDate = Tomorrow.AddHours(9), EndDate = Tomorrow.AddHours(10) });
+            var lunch = dan.CreateItem(new Ews.Appointment { Subject = "Lunch", Body = new Ews.Body("Canteen"), StartTime = Tomorrow.AddHours(12), EndTime = Tomorrow.AddHours(13) }, Ews.StandardFolder.Calendar);
+
+            new Facade(db, Fixture.Weeks("-1", "2"), 7).Run();
+
+            var review = dan.FindItem(Ews.StandardFolder.Calendar).Items.OfType<Ews.Appointment>().Single(x => x.Subject == "Review");
+            Assert.Equal(new object[] { Extension.WorkBookTag, Tomorrow.AddHours(9) }, new object[] { review.Categories.Single(), review.StartTime.ToLocalTime() });
+            using (var dc = new WorkBookDataContext(db))
+            {
+                Assert.Equal(review.ItemId.Id, dc.CalendarImports.Single(x => x.TaskId == 301).EventId);
+                var imported = dc.CalendarImports.Single(x => !x.IsWorkBook);
+                Assert.Equal(new object[] { lunch.Id, "Lunch", Tomorrow.AddHours(12), true }, new object[] { imported.EventId, imported.Subject, imported.StartDate, imported.DoCreate });
+                var task = dc.CalendarImports.Single(x => x.TaskId == 301);
+                task.Subject = "Review (room 2)";
+                task.DoUpdate = true;
+                dc.SubmitChanges();
+            }
+            dan.UpdateItem(lunch, new Ews.Property(Ews.ItemPropertyPath.Subject, "Lunch with Eve"));
+
+            new Facade(db, Fixture.Weeks("-1", "2"), 7).Run();
+
+            Assert.Equal("Review (room 2)", dan.GetItem(review.ItemId).Subject);
+            using (var dc = new WorkBookDataContext(db))
+            {
+                var imported = dc.CalendarImports.Single(x => !x.IsWorkBook);
+                Assert.Equal(new object[] { "Lunch with Eve", true }, new object[] { imported.Subject, imported.DoUpdate });
             }
         }
 

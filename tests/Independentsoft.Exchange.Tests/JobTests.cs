@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Independentsoft.Exchange;
 using Xunit;
 
@@ -77,5 +78,124 @@ public class JobTests
 
         Assert.Equal(ResponseClass.Success, response.ResponseClass);
         Assert.Contains("not found", error.Message);
+    }
+
+    [Fact]
+    public void UpdatedSubjectIsReadBack()
+    {
+        Service service = server.NewService();
+        ItemId id = service.CreateItem(NewMessage("Before"), StandardFolder.Drafts);
+
+        ItemId updated = service.UpdateItem(id, new Property(ItemPropertyPath.Subject, "After"));
+
+        Assert.NotEqual(id.ChangeKey, updated.ChangeKey);
+        Assert.Equal("After", service.GetItem(updated).Subject);
+    }
+
+    [Fact]
+    public void MovedItemLeavesItsFolder()
+    {
+        Service service = server.NewService();
+        ItemId id = service.CreateItem(NewMessage("To move"), StandardFolder.Outbox);
+
+        service.MoveItem(id, StandardFolder.Inbox);
+
+        Assert.Empty(service.FindItem(StandardFolder.Outbox).Items);
+        Assert.Equal("inbox", service.GetItem(id).ParentId.Id);
+    }
+
+    [Fact]
+    public void CreatedAttachmentIsListedAndReadBack()
+    {
+        Service service = server.NewService();
+        ItemId id = service.CreateItem(NewMessage("With attachment"), StandardFolder.Drafts);
+
+        AttachmentId attachmentId = service.CreateAttachment(new FileAttachment(new byte[] { 1, 2, 3 }, "data.bin"), id);
+        Item item = service.GetItem(id);
+        FileAttachment attachment = (FileAttachment)service.GetAttachment(item.Attachments[0].Id);
+
+        Assert.Equal(attachmentId.Id, item.Attachments[0].Id);
+        Assert.Equal("data.bin", attachment.Name);
+        Assert.Equal(new byte[] { 1, 2, 3 }, attachment.Content);
+    }
+
+    [Fact]
+    public void AppointmentContactAndTaskAreFoundInTheirFolders()
+    {
+        Service service = server.NewService();
+        Appointment appointment = new Appointment();
+        appointment.Subject = "Review";
+        appointment.StartTime = new DateTime(2026, 3, 2, 10, 0, 0, DateTimeKind.Utc);
+        appointment.EndTime = appointment.StartTime.AddHours(1);
+        Contact contact = new Contact();
+        contact.GivenName = "Ann";
+        contact.Surname = "Lee";
+        Task task = new Task();
+        task.Subject = "Write";
+        task.DueDate = new DateTime(2026, 3, 5, 0, 0, 0, DateTimeKind.Utc);
+        task.Status = TaskStatus.InProgress;
+
+        service.CreateItem(appointment);
+        service.CreateItem(contact);
+        service.CreateItem(task);
+        Appointment foundAppointment = (Appointment)service.FindItem(StandardFolder.Calendar).Items[0];
+        Contact foundContact = (Contact)service.FindItem(StandardFolder.Contacts).Items[0];
+        Task foundTask = (Task)service.FindItem(StandardFolder.Tasks).Items[0];
+
+        Assert.Equal(appointment.StartTime, foundAppointment.StartTime.ToUniversalTime());
+        Assert.Equal("Lee", foundContact.Surname);
+        Assert.Equal(task.DueDate, foundTask.DueDate.ToUniversalTime());
+        Assert.Equal(TaskStatus.InProgress, foundTask.Status);
+    }
+
+    [Fact]
+    public void AcceptedMeetingIsAnsweredAndDeclinedOneLeavesTheCalendar()
+    {
+        Service service = server.NewService();
+        Appointment meeting = new Appointment();
+        meeting.Subject = "Planning";
+        meeting.StartTime = new DateTime(2026, 4, 1, 9, 0, 0, DateTimeKind.Utc);
+        meeting.EndTime = meeting.StartTime.AddHours(1);
+        ItemId id = service.CreateItem(meeting, StandardFolder.Calendar);
+
+        service.AcceptMeetingRequest(new AcceptItem(id));
+        Assert.Contains(service.FindItem(StandardFolder.SentItems).Items, i => i is AcceptItem);
+
+        service.DeclineMeetingRequest(new DeclineItem(id));
+        Assert.DoesNotContain(service.FindItem(StandardFolder.Calendar).Items, i => i.ItemId.Id == id.Id);
+    }
+
+    // The event types come from hidden strings (placeholders), so no server accepts the request:
+    // the refusal surfaces as the client's exception, and the request it computed is checked.
+    [Fact]
+    public void PullSubscriptionRequestIsRefusedForItsPlaceholderEventType()
+    {
+        Service service = server.NewService();
+
+        Assert.Throws<ServiceRequestException>(() => service.Subscribe(new PullSubscription(new StandardFolderId(StandardFolder.Inbox), new EventType[] { EventType.NewMail }, 10)));
+        string request = server.LastRequest();
+
+        Assert.Contains("<m:PullSubscriptionRequest><t:FolderIds><t:DistinguishedFolderId Id=\"inbox\">", request);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(request, "<t:EventType>"));
+        Assert.Contains("<t:Timeout>10</t:Timeout>", request);
+    }
+
+    [Fact]
+    public void ItemSyncReportsCreatedThenUpdatedAndDeletedItems()
+    {
+        Service service = server.NewService();
+        ItemId kept = service.CreateItem(NewMessage("Kept"), StandardFolder.JunkEmail);
+        ItemId removed = service.CreateItem(NewMessage("Removed"), StandardFolder.JunkEmail);
+        List<PropertyPath> paths = new List<PropertyPath> { ItemPropertyPath.Subject };
+
+        SyncItemsResponse first = service.SyncItems(StandardFolder.JunkEmail, paths);
+        service.UpdateItem(kept, new Property(ItemPropertyPath.Subject, "Kept, changed"));
+        service.DeleteItem(removed);
+        SyncItemsResponse second = service.SyncItems(StandardFolder.JunkEmail, paths, first.State);
+
+        Assert.Equal(2, first.CreatedItems.Count);
+        Assert.Empty(second.CreatedItems);
+        Assert.Equal("Kept, changed", second.UpdatedItems[0].Subject);
+        Assert.Equal(removed.Id, second.DeletedItems[0].Id);
     }
 }

@@ -45,6 +45,15 @@ public sealed class ServerFixture : IDisposable
         return new Service("http://127.0.0.1:" + Port + "/EWS/Exchange.asmx");
     }
 
+    /// <summary>The last request the stand-in received, as the client sent it.</summary>
+    public string LastRequest()
+    {
+        using (WebClient client = new WebClient())
+        {
+            return client.DownloadString("http://127.0.0.1:" + Port + "/");
+        }
+    }
+
     public void Dispose()
     {
         try { Process.GetProcessById(process.Id).Kill(); } catch (ArgumentException) { }

@@ -18,6 +18,25 @@ namespace CalendarSync.Base
         /// <summary>Hours added to WorkBook's times to get the calendar's.</summary>
         public decimal Offset { get; set; }
 
+        /// <summary>Exchange: the resource's own login.</summary>
+        public string Username { get { return Ress.CalendarImportUser; } }
+        public string Password { get { return Ress.CalendarImportPassword; } }
+        /// <summary>Exchange: read the mailbox of the resource's domain login through the admin account.</summary>
+        public bool UseAdminUser { get; set; }
+
+        private AdminUser adminUser;
+        /// <summary>Exchange: the admin account; its server URL is system variable 878.</summary>
+        public AdminUser AdminUser
+        {
+            get
+            {
+                if (adminUser == null)
+                    using (var dc = new WorkBookDataContext(ConnectionString))
+                        adminUser = new AdminUser { URL = dc.GetSysVal("878") };
+                return adminUser;
+            }
+        }
+
         public abstract void Run();
 
         /// <summary>Creates the item in the external calendar and returns its event id.</summary>

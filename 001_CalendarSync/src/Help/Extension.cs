@@ -1,8 +1,8 @@
 using Google.Apis.Calendar.v3.Data;
-#if EXCHANGE
 using Independentsoft.Exchange;
-#endif
 using CalendarSync.Base;
+using CalendarEvent = CalendarSync.Base.CalendarEvent;
+using Event = Google.Apis.Calendar.v3.Data.Event;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -85,7 +85,6 @@ namespace CalendarSync.Help
             return importItem;
         }
 
-#if EXCHANGE
         public static CalendarEvent Convert(this Independentsoft.Exchange.Appointment appointment, int ressId)
         {
             var category = appointment.Categories.Aggregate(string.Empty, (current, c) => current + (c + ";"));
@@ -117,7 +116,6 @@ namespace CalendarSync.Help
 
             return item;
         }
-#endif
 
         public static List<CalendarEvent> Convert(this List<Event> items, int ressId)
         {

@@ -1,4 +1,5 @@
 using CalendarSync.Base;
+using CalendarEvent = CalendarSync.Base.CalendarEvent;
 using CalendarSync.Help;
 using Independentsoft.Exchange;
 using System;
@@ -50,7 +51,7 @@ namespace CalendarSync.Provider
                 newAppointment.StartTime = calendarEvent.StartDate.GetValueOrDefault();
                 newAppointment.EndTime = calendarEvent.EndDate.GetValueOrDefault();
                 newAppointment.Location = calendarEvent.Location;
-                newAppointment.Categories = list.ToArray();
+                foreach (string category in list) newAppointment.Categories.Add(category);
                 if (calendarEvent.IsPipeline)
                 {
                     newAppointment.ReminderIsSet = true;
@@ -85,9 +86,9 @@ namespace CalendarSync.Provider
             Property startTime = new Property(AppointmentPropertyPath.StartTime, calendarEvent.StartDate.GetValueOrDefault());
             Property endTime = new Property(AppointmentPropertyPath.EndTime, calendarEvent.EndDate.GetValueOrDefault());
             Property subject = new Property(ItemPropertyPath.Subject, calendarEvent.Subject);
-            Property body = new Property(ItemPropertyPath.Body, new Body(calendarEvent.Body));
+            Property body = new Property(ItemPropertyPath.Body, calendarEvent.Body ?? string.Empty);
 
-            PropertyCollection options = new PropertyCollection();
+            List<Property> options = new List<Property>();
             options.Add(startTime);
             options.Add(endTime);
             options.Add(subject);
@@ -145,7 +146,7 @@ namespace CalendarSync.Provider
         private List<CalendarEvent> DeleteWorkBookItems()
         {
             StandardFolderId mbFolder = new StandardFolderId(StandardFolder.Calendar);
-            ItemIdCollection workBookItems = new ItemIdCollection();
+            List<ItemId> workBookItems = new List<ItemId>();
             
             try
             {

@@ -6,7 +6,7 @@ namespace Independentsoft.Exchange
 	/// <summary>Specifies the format for a response to an e-mail message. AcceptItem is the main class for accepting the e-mail message using a meeting registration system.</summary>
 	public class AcceptItem : MeetingRegistrationResponse
 	{
-		internal System.Collections.Generic.IList<Attachment> attachmentsToCreate;
+		internal System.Collections.Generic.IList<Attachment> attachmentsToCreate = new System.Collections.Generic.List<Attachment>();
 
 		/// <summary>Initializes a new instance of the AcceptItem class.</summary>
 		public AcceptItem()

@@ -29,6 +29,11 @@ namespace Independentsoft.Exchange
 				language = System.Convert.ToString(xmlLang);
 			}
 
+			if (reader.GetAttribute("ResponseClass") != null)
+			{
+				responseClass = Enums.GetResponseClass(reader.GetAttribute("ResponseClass"));
+			}
+
 			while (true)
 			{			
 				if (reader.IsStartElement() && reader.LocalName == "ResponseClass"  && reader.NamespaceURI == Constants.MessagesNamespace)
@@ -42,11 +47,11 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
-					this.messageText = reader.ReadString();
+					this.message = reader.ReadString();
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
-					this.messageXml = reader.ReadInnerXml();
+					this.xmlMessage = reader.ReadInnerXml();
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Attachments"  && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
@@ -81,7 +86,7 @@ namespace Independentsoft.Exchange
 
 				// Tested even after the Attachments branch, so an end tag reached there is still
 				// seen before the next Read.
-				if (reader.LocalName == "Message" && reader.NamespaceURI == Constants.MessagesNamespace)
+				if (reader.LocalName == "CreateAttachmentResponseMessage" && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
 					if (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement)
 					{

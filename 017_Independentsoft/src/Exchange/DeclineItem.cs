@@ -233,10 +233,8 @@ namespace Independentsoft.Exchange
                     referenceItemId = new ItemId(reader, "ReferenceItemId");
                 }
 
-                // The outer loop ends only on the closing or self-closing MeetingResponse element,
-                // not on DeclineItem; without that element the loop reads to the end of the stream
-                // and never exits.
-                if (reader.LocalName == "MeetingResponse" && reader.NamespaceURI == Constants.TypesNamespace)
+                // The outer loop ends on the closing or self-closing DeclineItem element.
+                if (reader.LocalName == "DeclineItem" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     if ((reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                     {
@@ -340,7 +338,7 @@ namespace Independentsoft.Exchange
             // other fields are set, naming the meeting request being declined.
             if (referenceItemId != null)
             {
-                elementString += referenceItemId.GetItemString("ReferenceItemId");
+                elementString += referenceItemId.GetItemString("t:ReferenceItemId");
             }
 
             // Extended properties are written last, after ReferenceItemId.

@@ -177,7 +177,7 @@ namespace Independentsoft.Exchange
 			{
 				if (reader.IsStartElement() && reader.LocalName == "AttachmentId"  && reader.NamespaceURI == Ews.Types)
 				{
-					attachmentId = new AttachmentId(reader);
+					id = new AttachmentId(reader);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Name"  && reader.NamespaceURI == Ews.Types)
 				{
@@ -254,10 +254,9 @@ namespace Independentsoft.Exchange
 					}
 				}
 
-				// The stop test runs after each field is handled, so a self-closing Attachment
-				// element also ends the loop. The element name checked is Attachment, not
-				// FileAttachment.
-				if ( (reader.LocalName == "Attachment" && reader.NamespaceURI == Ews.Types ) &&
+				// The stop test runs after each field is handled, so a self-closing FileAttachment
+				// element also ends the loop.
+				if ( (reader.LocalName == "FileAttachment" && reader.NamespaceURI == Ews.Types ) &&
 					 ( reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 				{
 					break;

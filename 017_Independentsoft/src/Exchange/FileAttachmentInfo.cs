@@ -37,7 +37,7 @@ namespace Independentsoft.Exchange
 				{
 					// Only the Id attribute is kept, as a string; other attributes of AttachmentId
 					// are dropped.
-					attachmentId = reader.GetAttribute("Id");
+					id = reader.GetAttribute("Id");
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Name"  && reader.NamespaceURI == Ews.Types)
 				{
@@ -101,7 +101,7 @@ namespace Independentsoft.Exchange
 					}
 				}
 
-				if ( (reader.LocalName == "Attachment" && reader.NamespaceURI == Ews.Types ) &&
+				if ( (reader.LocalName == "FileAttachment" && reader.NamespaceURI == Ews.Types ) &&
 					 ( reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 				{
 					break;

@@ -188,13 +188,13 @@ namespace Independentsoft.Exchange
             // Builds the markup by string concatenation in a fixed order: the id, then all Append
             // elements, then Set, then Delete. Reordering these blocks changes the emitted
             // sequence of operations.
-            string itemChangeString = "<exchange:ItemChange";
+            string itemChangeString = "<t:ItemChange>";
             if (this.itemId != null)
             {
                 // Adds the item id element text here; nothing is added when the id is null.
                 itemChangeString += this.itemId.GetItemString();
             }
-            itemChangeString += ">";
+            itemChangeString += "<t:Updates>";
 
             if (this.propertiesToAppend != null && this.propertiesToAppend.Count > 0)
             {
@@ -205,9 +205,9 @@ namespace Independentsoft.Exchange
                     // notice.
                     if (this.propertiesToAppend[i] != null && this.propertiesToAppend[i].PropertyPath != null && (this.propertiesToAppend[i].Value != null || this.propertiesToAppend[i].Values.Count > 0))
                     {
-                        itemChangeString += @"<exchange:Append>";
-                        itemChangeString += this.propertiesToAppend[i].ToString();
-                        itemChangeString += @"</exchange:Append>";
+                        itemChangeString += @"<t:AppendToItemField>";
+                        itemChangeString += this.propertiesToAppend[i].ToUpdateXmlString();
+                        itemChangeString += @"</t:AppendToItemField>";
                     }
                 }
             }
@@ -220,9 +220,9 @@ namespace Independentsoft.Exchange
                     // produces no Set element.
                     if (this.propertiesToSet[i] != null && this.propertiesToSet[i].PropertyPath != null && (this.propertiesToSet[i].Value != null || this.propertiesToSet[i].Values.Count > 0))
                     {
-                        itemChangeString += @"<exchange:Set>";
-                        itemChangeString += this.propertiesToSet[i].ToString();
-                        itemChangeString += @"</exchange:Set>";
+                        itemChangeString += @"<t:SetItemField>";
+                        itemChangeString += this.propertiesToSet[i].ToUpdateXmlString();
+                        itemChangeString += @"</t:SetItemField>";
                     }
                 }
             }
@@ -235,15 +235,15 @@ namespace Independentsoft.Exchange
                     // element content.
                     if (this.propertiesToDelete[i] != null)
                     {
-                        itemChangeString += @"<exchange:Delete>";
+                        itemChangeString += @"<t:DeleteItemField>";
                         itemChangeString += this.propertiesToDelete[i].ToString();
-                        itemChangeString += @"</exchange:Delete>";
+                        itemChangeString += @"</t:DeleteItemField>";
                     }
                 }
             }
 
-            itemChangeString += @"</exchange:Updates>";
-            itemChangeString += @"</exchange:ItemChange>";
+            itemChangeString += @"</t:Updates>";
+            itemChangeString += @"</t:ItemChange>";
 
             return itemChangeString;
         }

@@ -144,7 +144,7 @@ namespace Independentsoft.Exchange
             	}
                 else if(reader.IsStartElement() && reader.LocalName == "ParentFolderId" && reader.NamespaceURI == Namespace.Types)
                 {
-                    this.parentFolderId = new FolderId(reader, "ParentFolderId");
+                    this.parentId = new FolderId(reader, "ParentFolderId");
                 }
                 else if(reader.IsStartElement() && reader.LocalName == "ItemClass" && reader.NamespaceURI == Namespace.Types)
                 {

@@ -510,7 +510,7 @@ namespace Independentsoft.Exchange
    
 		    // The request body is built by string concatenation in the element order the server
 		    // schema expects; reordering these appends changes the request the server sees.
-		    string exceptionMessage = "<m:SyncItems><m:ItemShape>";	
+		    string exceptionMessage = "<m:SyncFolderItems>";	
 
             if (itemShape != null)
             {
@@ -565,7 +565,7 @@ namespace Independentsoft.Exchange
                 exceptionMessage += "<m:SyncScope>" + Enum.GetName(typeof(SyncItemsScope), scope) + "</m:SyncScope>";
             }
 
-	        exceptionMessage +=  "</m:SyncItems>";
+	        exceptionMessage +=  "</m:SyncFolderItems>";
 		
 		    try 
 		    {			

@@ -44,7 +44,7 @@ namespace Independentsoft.Exchange
 				{
 					serverVersionInfo = new Independentsoft.Exchange.ServerVersionInfo(reader);
 				} 
-				else if(reader.IsStartElement() && reader.LocalName == "ResponseMessage" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
+				else if(reader.IsStartElement() && reader.LocalName == "SyncFolderItemsResponseMessage" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 				{
 					value = reader.GetAttribute("ResponseClass");
 
@@ -498,7 +498,7 @@ namespace Independentsoft.Exchange
 						// Parsing of the response message stops at its end tag. The outer Read
 						// loop then continues, so the rest of the stream is still scanned for
 						// ServerVersionInfo or further messages.
-						if (reader.LocalName == "ResponseMessage" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+						if (reader.LocalName == "SyncFolderItemsResponseMessage" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 						{
 							break;
 						}

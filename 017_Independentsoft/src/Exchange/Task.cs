@@ -180,7 +180,7 @@ namespace Independentsoft.Exchange
 					string text = xmlTextReader.ReadString();
 					// Date fields pass the text to ParseDateTime without an empty check, unlike
 					// numeric and Boolean fields.
-					receivedTime = Utility.ParseDateTime(text);
+					receivedTime = Util.ParseDateTime(text);
 		        }	
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "IsDraft" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
@@ -197,7 +197,7 @@ namespace Independentsoft.Exchange
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "ReminderDueBy" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
 					string text = xmlTextReader.ReadString();
-					reminderDueBy = Utility.ParseDateTime(text);
+					reminderDueBy = Util.ParseDateTime(text);
 		        }	
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "ReminderIsSet" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
@@ -226,7 +226,7 @@ namespace Independentsoft.Exchange
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "AssignedTime" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
 					string text = xmlTextReader.ReadString();
-					assignedTime = Utility.ParseDateTime(text);
+					assignedTime = Util.ParseDateTime(text);
 		        }	
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "BillingInformation" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
@@ -264,7 +264,7 @@ namespace Independentsoft.Exchange
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "CompleteDate" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
 					string text = xmlTextReader.ReadString();
-					completeDate = Utility.ParseDateTime(text);
+					completeDate = Util.ParseDateTime(text);
 		        }	
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "Contacts" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
@@ -301,7 +301,7 @@ namespace Independentsoft.Exchange
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "DueDate" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
 					string text = xmlTextReader.ReadString();
-					dueDate = Utility.ParseDateTime(text);
+					dueDate = Util.ParseDateTime(text);
 		        }	
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "IsAssignmentEditable" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
@@ -363,7 +363,7 @@ namespace Independentsoft.Exchange
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "StartDate" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
 					string text = xmlTextReader.ReadString();
-					startDate = Utility.ParseDateTime(text);
+					startDate = Util.ParseDateTime(text);
 		        }	
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "Status" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
@@ -424,7 +424,7 @@ namespace Independentsoft.Exchange
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "LastModifiedTime" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
 					string text = xmlTextReader.ReadString();
-					lastModifiedTime = Utility.ParseDateTime(text);
+					lastModifiedTime = Util.ParseDateTime(text);
 		        }	
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "Flag" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
@@ -445,7 +445,7 @@ namespace Independentsoft.Exchange
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "RetentionDate" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
 					string text = xmlTextReader.ReadString();
-					retentionDate = Utility.ParseDateTime(text);
+					retentionDate = Util.ParseDateTime(text);
 		        }	
 				else if(xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "Preview" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 		        {
@@ -575,11 +575,11 @@ namespace Independentsoft.Exchange
 						}
 						else if(propertyID.Id == 34070 && propertyID.Set == StandardPropertySet.Common && propertyID.Type == MapiPropertyType.SystemTime)
 						{
-							commonStartDate = Utility.ParseDateTime(property.Value);
+							commonStartDate = Util.ParseDateTime(property.Value);
 						}
 						else if(propertyID.Id == 34071 && propertyID.Set == StandardPropertySet.Common && propertyID.Type == MapiPropertyType.SystemTime)
 						{
-							commonEndDate = Utility.ParseDateTime(property.Value);
+							commonEndDate = Util.ParseDateTime(property.Value);
 						}	
 						else if(propertyID.Id == 34076 && propertyID.Set == StandardPropertySet.Common && propertyID.Type == MapiPropertyType.Boolean)
 						{
@@ -605,7 +605,7 @@ namespace Independentsoft.Exchange
 						}
 						else if(propertyID.Id == 34050 && propertyID.Set == StandardPropertySet.Common && propertyID.Type == MapiPropertyType.SystemTime)
 						{
-							reminderTime = Utility.ParseDateTime(property.Value);
+							reminderTime = Util.ParseDateTime(property.Value);
 						}					
 						else if(propertyID.Id == 33055 && propertyID.Set == StandardPropertySet.Task && propertyID.Type == MapiPropertyType.String)
 						{
