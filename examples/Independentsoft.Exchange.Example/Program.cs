@@ -2,7 +2,8 @@ using System;
 using Independentsoft.Exchange;
 
 // Example of the Exchange web-services client: creates a message in Drafts, reads it back, lists the
-// folder, sends the message (copy saved in Sent Items) and deletes the draft. Run it against the stand-in server (stubs/ExchangeServer) or any EWS URL given as the
+// folder, sends the message (copy saved in Sent Items), updates the draft's subject, attaches a file,
+// moves the draft to Inbox (seen by an item sync of Drafts) and deletes it. Run it against the stand-in server (stubs/ExchangeServer) or any EWS URL given as the
 // first argument.
 internal static class Program
 {
@@ -29,6 +30,16 @@ internal static class Program
 
             service.Send(message);
             Console.WriteLine("Sent; Sent Items holds " + service.FindItem(StandardFolder.SentItems).Items.Count + " item(s)");
+
+            id = service.UpdateItem(id, new Property(ItemPropertyPath.Subject, "Status report (final)"));
+            Console.WriteLine("Updated: \"" + service.GetItem(id).Subject + "\"");
+
+            AttachmentId attachmentId = service.CreateAttachment(new FileAttachment(new byte[] { 1, 2, 3 }, "figures.bin"), id);
+            Console.WriteLine("Attached " + ((FileAttachment)service.GetAttachment(attachmentId.Id)).Name);
+
+            SyncItemsResponse sync = service.SyncItems(StandardFolder.Drafts, new System.Collections.Generic.List<PropertyPath> { ItemPropertyPath.Subject });
+            service.MoveItem(id, StandardFolder.Inbox);
+            Console.WriteLine("Moved to Inbox; a sync of Drafts reports " + service.SyncItems(StandardFolder.Drafts, new System.Collections.Generic.List<PropertyPath>(), sync.State).DeletedItems.Count + " item(s) gone");
 
             service.DeleteItem(id);
             Console.WriteLine("Deleted the draft; Drafts holds " + service.FindItem(StandardFolder.Drafts).Items.Count + " item(s)");

@@ -1,7 +1,8 @@
 // Stand-in for an Exchange server's web services (EWS), which cannot be had here: an HttpListener on
 // 127.0.0.1 (port from the command line) that answers the SOAP operations the Independentsoft.Exchange
-// client sends for its core jobs (CreateItem, GetItem, FindItem, UpdateItem, DeleteItem, SendItem,
-// FindFolder) over a small in-memory mailbox. Start: mono ExchangeServer.exe <port>
+// client sends for its jobs (CreateItem with meeting responses, GetItem, FindItem, UpdateItem, DeleteItem,
+// SendItem, MoveItem, FindFolder, CreateAttachment, GetAttachment, SyncFolderItems, SyncFolderHierarchy,
+// Subscribe, GetUserAvailabilityRequest) over a small in-memory mailbox. Start: mono ExchangeServer.exe <port>
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -121,6 +122,8 @@ namespace ExchangeServer
                 case "GetAttachment": return GetAttachment(operation);
                 case "Subscribe": return Subscribe(operation);
                 case "SyncFolderItems": return SyncFolderItems(operation);
+                case "SyncFolderHierarchy": return SyncFolderHierarchy(operation);
+                case "GetUserAvailabilityRequest": return GetUserAvailability(operation);
                 default: throw new InvalidOperationException("Operation not supported by the stand-in: " + operation.LocalName);
             }
         }
@@ -400,6 +403,63 @@ namespace ExchangeServer
 
             return Response("SyncFolderItems", "<m:SyncFolderItemsResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode><m:SyncState>" + string.Join(",", state) +
                 "</m:SyncState><m:IncludesLastItemInRange>true</m:IncludesLastItemInRange><m:Changes>" + changes + "</m:Changes></m:SyncFolderItemsResponseMessage>");
+        }
+
+        // The sync state lists the folders the client already holds; the answer creates the
+        // others (the stand-in's folders are fixed, so none is updated or deleted).
+        private static string SyncFolderHierarchy(XmlElement operation)
+        {
+            XmlNode stateNode = operation.SelectSingleNode("SyncState");
+            List<string> known = new List<string>((stateNode == null ? "" : stateNode.InnerText).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+            StringBuilder changes = new StringBuilder();
+
+            foreach (string name in mailbox.Folders)
+            {
+                if (!known.Contains(name))
+                {
+                    changes.Append("<t:Create><t:Folder><t:FolderId Id=\"" + name + "\" ChangeKey=\"1\"/><t:DisplayName>" + name + "</t:DisplayName></t:Folder></t:Create>");
+                }
+            }
+
+            return Response("SyncFolderHierarchy", "<m:SyncFolderHierarchyResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode><m:SyncState>" + string.Join(",", mailbox.Folders) +
+                "</m:SyncState><m:IncludesLastFolderInRange>true</m:IncludesLastFolderInRange><m:Changes>" + changes + "</m:Changes></m:SyncFolderHierarchyResponseMessage>");
+        }
+
+        // Free/busy of each mailbox from the calendar items that overlap the time window; the
+        // schema's attendee types are checked as a server's request validation would.
+        private static string GetUserAvailability(XmlElement operation)
+        {
+            string[] attendeeTypes = { "Organizer", "Required", "Optional", "Room", "Resource" };
+            DateTime start = DateTime.Parse(operation.SelectSingleNode("FreeBusyViewOptions/TimeWindow/StartTime").InnerText).ToUniversalTime();
+            DateTime end = DateTime.Parse(operation.SelectSingleNode("FreeBusyViewOptions/TimeWindow/EndTime").InnerText).ToUniversalTime();
+            StringBuilder responses = new StringBuilder();
+
+            foreach (XmlElement data in operation.SelectNodes("MailboxDataArray/MailboxData"))
+            {
+                XmlNode type = data.SelectSingleNode("AttendeeType");
+
+                if (type != null && Array.IndexOf(attendeeTypes, type.InnerText) < 0)
+                {
+                    throw new InvalidOperationException("The request failed schema validation: '" + type.InnerText + "' is not a valid AttendeeType.");
+                }
+
+                StringBuilder events = new StringBuilder();
+
+                foreach (StoredItem item in mailbox.Items.FindAll(i => i.Folder == "calendar" && i.Element.LocalName == "CalendarItem"))
+                {
+                    DateTime itemStart = DateTime.Parse(item.Element.SelectSingleNode("Start").InnerText).ToUniversalTime();
+                    DateTime itemEnd = DateTime.Parse(item.Element.SelectSingleNode("End").InnerText).ToUniversalTime();
+
+                    if (itemStart < end && itemEnd > start)
+                    {
+                        events.Append("<t:CalendarEvent><t:StartTime>" + itemStart.ToString("s") + "</t:StartTime><t:EndTime>" + itemEnd.ToString("s") + "</t:EndTime><t:BusyType>Busy</t:BusyType></t:CalendarEvent>");
+                    }
+                }
+
+                responses.Append("<m:FreeBusyResponse><m:ResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode></m:ResponseMessage><m:FreeBusyView><t:FreeBusyViewType>Detailed</t:FreeBusyViewType><t:CalendarEventArray>" + events + "</t:CalendarEventArray></m:FreeBusyView></m:FreeBusyResponse>");
+            }
+
+            return Envelope("<m:GetUserAvailabilityResponse xmlns:m=\"" + Messages + "\" xmlns:t=\"" + Types + "\"><m:FreeBusyResponseArray>" + responses + "</m:FreeBusyResponseArray></m:GetUserAvailabilityResponse>");
         }
 
         private static string DeleteItem(XmlElement operation)

@@ -198,4 +198,32 @@ public class JobTests
         Assert.Equal("Kept, changed", second.UpdatedItems[0].Subject);
         Assert.Equal(removed.Id, second.DeletedItems[0].Id);
     }
+
+    [Fact]
+    public void FolderSyncListsTheFoldersOnceAndNothingAfterItsState()
+    {
+        Service service = server.NewService();
+
+        SyncFoldersResponse first = service.SyncFolders();
+        SyncFoldersResponse second = service.SyncFolders(new List<PropertyPath>(), first.State);
+
+        Assert.Contains(first.CreatedFolders, f => f.DisplayName == "calendar");
+        Assert.Empty(second.CreatedFolders);
+    }
+
+    // The attendee type comes from a hidden string (placeholder), so no server accepts the
+    // request: the refusal surfaces as the client's exception, and the request it computed is checked.
+    [Fact]
+    public void AvailabilityRequestIsRefusedForItsPlaceholderAttendeeType()
+    {
+        Service service = server.NewService();
+        TimeDuration window = new TimeDuration(new DateTime(2026, 3, 2, 0, 0, 0, DateTimeKind.Utc), new DateTime(2026, 3, 3, 0, 0, 0, DateTimeKind.Utc));
+
+        Assert.Throws<ServiceRequestException>(() => service.GetAvailability(new MailboxData("ann@example.com"), new SerializableTimeZone(), new FreeBusyViewOptions(window)));
+        string request = server.LastRequest();
+
+        Assert.Contains("<t:MailboxData><t:Email><t:EmailAddress>ann@example.com</t:EmailAddress></t:Email>", request);
+        Assert.Contains("<t:TimeWindow><t:StartTime>2026-03-02T00:00:00", request);
+        Assert.Contains("<t:EndTime>2026-03-03T00:00:00", request);
+    }
 }

@@ -467,24 +467,24 @@ namespace Independentsoft.Exchange
 		internal const string MessageText = "MessageText";
 		internal const string DescriptiveLinkKey = "DescriptiveLinkKey";
 		internal const string MessageXml = "MessageXml";
-		internal const string ResponseVersionName = "ResponseVersion";
-		internal const string ResponseMessageName = "ResponseMessage";
+		internal const string ResponseVersionName = "ServerVersionInfo";
+		internal const string ResponseMessageName = "SyncFolderHierarchyResponseMessage";
 		internal const string ResponseClassAttribute = "ResponseClass";
 		internal const string MessageTextName = "MessageText";
 		internal const string ResponseCodeName = "ResponseCode";
 		internal const string DescriptiveLinkKeyName = "DescriptiveLinkKey";
-		internal const string InnerErrorName = "InnerError";
+		internal const string InnerErrorName = "MessageXml";
 		internal const string SyncStateName = "SyncState";
 		internal const string IncludesLastFolderInRangeName = "IncludesLastFolderInRange";
 		internal const string ChangesName = "Changes";
-		internal const string CreatedName = "Created";
-		internal const string FolderName = "FolderName";
+		internal const string CreatedName = "Create";
+		internal const string FolderName = "Folder";
 		internal const string CalendarFolderName = "CalendarFolder";
 		internal const string ContactsFolderName = "ContactsFolder";
 		internal const string TasksFolderName = "TasksFolder";
 		internal const string SearchFolderName = "SearchFolder";
-		internal const string UpdatedName = "Updated";
-		internal const string DeletedName = "Deleted";
+		internal const string UpdatedName = "Update";
+		internal const string DeletedName = "Delete";
 		internal const string UserAgent = "Independentsoft.Exchange";
 	}
 }

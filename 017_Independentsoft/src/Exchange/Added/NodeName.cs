@@ -23,6 +23,6 @@ namespace Independentsoft.Exchange
 		internal const string CALENDAR_EVENT_ARRAY = "CALENDAR_EVENT_ARRAY";
 		internal const string CALENDAR_EVENT = "CALENDAR_EVENT";
 		internal const string WORKING_HOURS = "WORKING_HOURS";
-		internal const string TIME_WINDOW = "t:TIME_WINDOW";
+		internal const string TIME_WINDOW = "TimeWindow";
 	}
 }
