@@ -52,6 +52,8 @@ namespace ExchangeServer
         private static void Main(string[] args)
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 8088;
+            // With a user and password given, a request without these Basic credentials gets a 401 challenge.
+            string credentials = args.Length > 2 ? "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(args[1] + ":" + args[2])) : null;
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
@@ -61,6 +63,14 @@ namespace ExchangeServer
             {
                 HttpListenerContext context = listener.GetContext();
                 string request = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                if (credentials != null && context.Request.Headers["Authorization"] != credentials)
+                {
+                    context.Response.StatusCode = 401;
+                    context.Response.AddHeader("WWW-Authenticate", "Basic realm=\"Exchange\"");
+                    context.Response.ContentLength64 = 0;
+                    context.Response.Close();
+                    continue;
+                }
                 string response;
                 int status = 200;
 

@@ -41,11 +41,11 @@ namespace CalendarSync.Tests
             Google = new GoogleCalendarServer.CalendarServer(FreePort(), ClientId, ClientSecret);
             Google.Start();
             Environment.SetEnvironmentVariable("GOOGLE_CALENDAR_BASE_URI", Google.CalendarUri);
-            // stubs/ExchangeServer (copied next to the tests) answers once it has printed its first line.
+            // stubs/ExchangeServer (copied next to the tests) answers once it has printed its first line; it takes dan/secret only.
             int exchangePort = FreePort();
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExchangeServer.exe");
             bool mono = Type.GetType("Mono.Runtime") != null;
-            exchange = Process.Start(new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + exchangePort) { UseShellExecute = false, RedirectStandardOutput = true });
+            exchange = Process.Start(new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + exchangePort + " dan secret") { UseShellExecute = false, RedirectStandardOutput = true });
             exchange.StandardOutput.ReadLine();
             ExchangeUrl = "http://127.0.0.1:" + exchangePort + "/EWS/Exchange.asmx";
         }

@@ -132,6 +132,35 @@ namespace CalendarSync.Tests
         }
 
         [Fact]
+        public void FailedLogin_IsCountedAndTheThirdSendsTheLockOutNotice()
+        {
+            string db = fixture.NewDatabase();
+            var ress = ExchangeRess(31, fixture.ExchangeUrl, "wrong");
+            ress.CalendarImportFailedLoginAttemptCount = 1;
+            var session = new LoginSession { ResourceId = 31, LastSeen = DateTime.UtcNow };
+            session.SessionNotificationSubscriptions.Add(new SessionNotificationSubscription { ChannelName = "ConversationAddNotification" });
+            Add(db, new Emp { EmpID = 31 }, ress, session);
+
+            new Facade(db, Fixture.Weeks("0", "1"), 7).Run();
+            using (var dc = new WorkBookDataContext(db))
+            {
+                Assert.Equal(2, dc.Resses.Single().CalendarImportFailedLoginAttemptCount);
+                Assert.Empty(dc.SessionNotifications);
+            }
+
+            new Facade(db, Fixture.Weeks("0", "1"), 7).Run();
+
+            using (var dc = new WorkBookDataContext(db))
+            {
+                var locked = dc.Resses.Single();
+                Assert.Equal(new object[] { 3, (int)CalendarImportSyncAction.none }, new object[] { locked.CalendarImportFailedLoginAttemptCount, locked.CalendarImportSyncAction });
+                int convId = dc.ExecuteQuery<int>("SELECT [ConvId] FROM [dbo].[Conversations] WHERE [RessID] = {0} AND [TextKey] = {1}", 31, "CalendarImportMaxFailedLoginAttempt").Single();
+                Assert.Equal(convId.ToString(), dc.SessionNotifications.Single().Data);
+                Assert.Contains("Login failed", dc.CalendarImportLogs.Select(x => x.MessageText));
+            }
+        }
+
+        [Fact]
         public void ImportLog_GroupsARunAndRecordsItsError()
         {
             string db = fixture.NewDatabase();

@@ -18,8 +18,8 @@ namespace Independentsoft.Exchange
 		/// Prefixes differ in case ("Calendar:" and "calendar:"); each string is passed through as
 		/// written, so keep the exact spelling when adding or editing entries.
 		/// </summary>
-		public static readonly UnindexedPropertyPath StartTime = new UnindexedPropertyPath("calendar:dtstart");
-		public static readonly UnindexedPropertyPath EndTime = new UnindexedPropertyPath("calendar:dtend");
+		public static readonly UnindexedPropertyPath StartTime = new UnindexedPropertyPath("calendar:Start");
+		public static readonly UnindexedPropertyPath EndTime = new UnindexedPropertyPath("calendar:End");
 		public static readonly UnindexedPropertyPath OriginalStartTime = new UnindexedPropertyPath("calendar:OriginalStartTime");
 		public static readonly UnindexedPropertyPath IsAllDayEvent = new UnindexedPropertyPath("calendar:IsAllDayEvent");
 		public static readonly UnindexedPropertyPath LegacyFreeBusyStatus = new UnindexedPropertyPath("calendar:LegacyFreeBusyStatus");
