@@ -9,7 +9,7 @@ namespace Independentsoft.Office.Odf
     /// </summary>
     internal class OdfCompatibilityXmlReader : XmlReader
     {
-        private readonly XmlReader reader;
+        protected readonly XmlReader reader;
 
         internal OdfCompatibilityXmlReader(XmlReader reader)
         {
@@ -53,14 +53,12 @@ namespace Independentsoft.Office.Odf
     /// Throws an XmlException when a read moves deeper than the nesting allowed, so a crafted,
     /// deeply nested document cannot exhaust the stack of the recursive parsers.
     /// </summary>
-    internal class DepthLimitedXmlReader : XmlReader
+    internal class DepthLimitedXmlReader : OdfCompatibilityXmlReader
     {
-        private readonly XmlReader reader;
         private readonly int maxDepth;
 
-        internal DepthLimitedXmlReader(XmlReader reader, int maxDepth)
+        internal DepthLimitedXmlReader(XmlReader reader, int maxDepth) : base(reader)
         {
-            this.reader = reader;
             this.maxDepth = maxDepth;
         }
 
@@ -75,36 +73,5 @@ namespace Independentsoft.Office.Odf
 
             return result;
         }
-
-        public override int AttributeCount => reader.AttributeCount;
-        public override string BaseURI => reader.BaseURI;
-        public override int Depth => reader.Depth;
-        public override bool EOF => reader.EOF;
-        public override bool HasValue => reader.HasValue;
-        public override bool IsDefault => reader.IsDefault;
-        public override bool IsEmptyElement => reader.IsEmptyElement;
-        public override string LocalName => reader.LocalName;
-        public override string Name => reader.Name;
-        public override string NamespaceURI => reader.NamespaceURI;
-        public override XmlNameTable NameTable => reader.NameTable;
-        public override XmlNodeType NodeType => reader.NodeType;
-        public override string Prefix => reader.Prefix;
-        public override ReadState ReadState => reader.ReadState;
-        public override string Value => reader.Value;
-        public override string XmlLang => reader.XmlLang;
-        public override XmlSpace XmlSpace => reader.XmlSpace;
-        public override string GetAttribute(int i) => reader.GetAttribute(i);
-        public override string GetAttribute(string name) => reader.GetAttribute(name);
-        public override string GetAttribute(string name, string namespaceURI) => reader.GetAttribute(name, namespaceURI);
-        public override string LookupNamespace(string prefix) => reader.LookupNamespace(prefix);
-        public override void MoveToAttribute(int i) => reader.MoveToAttribute(i);
-        public override bool MoveToAttribute(string name) => reader.MoveToAttribute(name);
-        public override bool MoveToAttribute(string name, string ns) => reader.MoveToAttribute(name, ns);
-        public override bool MoveToElement() => reader.MoveToElement();
-        public override bool MoveToFirstAttribute() => reader.MoveToFirstAttribute();
-        public override bool MoveToNextAttribute() => reader.MoveToNextAttribute();
-        public override bool ReadAttributeValue() => reader.ReadAttributeValue();
-        public override void ResolveEntity() => reader.ResolveEntity();
-        public override void Close() => reader.Close();
     }
 }
