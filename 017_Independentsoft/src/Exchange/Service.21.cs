@@ -595,7 +595,7 @@ namespace Independentsoft.Exchange
         {
             // The public method delegates to the worker, matching the public/worker split used by
             // every operation in this class.
-            return GetAppManifestsWorker();
+            return GetAppManifests2();
         }
     }
 }

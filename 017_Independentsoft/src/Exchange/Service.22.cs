@@ -19,7 +19,7 @@ namespace Independentsoft.Exchange
             {
                 // The response and its stream are disposed even when parsing throws, which
                 // releases the connection.
-                using (HttpWebResponse httpWebResponse = SendServerRequest(uri))
+                using (HttpWebResponse httpWebResponse = Invoke(uri))
                 {
                     using (Stream s = httpWebResponse.GetResponseStream())
                     {
@@ -55,7 +55,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse httpWebResponse = SendServerRequest(uri))
+                using (HttpWebResponse httpWebResponse = Invoke(uri))
                 {
                     using (Stream s = httpWebResponse.GetResponseStream())
                     {
@@ -129,7 +129,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse httpWebResponse = SendServerRequest(uri))
+                using (HttpWebResponse httpWebResponse = Invoke(uri))
                 {
                     using (Stream s = httpWebResponse.GetResponseStream())
                     {
@@ -189,7 +189,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse httpWebResponse = SendServerRequest(uri))
+                using (HttpWebResponse httpWebResponse = Invoke(uri))
                 {
                     using (Stream s = httpWebResponse.GetResponseStream())
                     {
@@ -310,7 +310,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse httpWebResponse = SendServerRequest(uri))
+                using (HttpWebResponse httpWebResponse = Invoke(uri))
                 {
                     using (Stream s = httpWebResponse.GetResponseStream())
                     {
@@ -431,7 +431,7 @@ namespace Independentsoft.Exchange
         {
             // DeleteSubFolders is always sent, as the literal True or False, so the server never
             // falls back to its own default.
-            string uri = "http://schemas.microsoft.com/exchange/services/2012/EmptyFolder?DeleteType=" + EnumUtil.ToString(deleteType) + "&DeleteSubFolders=";
+            string uri = "http://schemas.microsoft.com/exchange/services/2012/EmptyFolder?DeleteType=" + deleteType.ToString() + "&DeleteSubFolders=";
 
             if (deleteSubFolders)
             {
@@ -442,13 +442,13 @@ namespace Independentsoft.Exchange
                 uri += "False";
             }
 
-            // The folder ids follow the fixed parameters and are joined by GetFolderIds; an empty
+            // The folder ids follow the fixed parameters and are joined by ParseFolderPathXml; an empty
             // list still sends a request with no ids.
-            uri += "&" + GetFolderIds(folders);
+            uri += "&" + ParseFolderPathXml(folders);
 
             try
             {
-                using (HttpWebResponse httpWebResponse = SendServerRequest(uri))
+                using (HttpWebResponse httpWebResponse = Invoke(uri))
                 {
                     using (Stream s = httpWebResponse.GetResponseStream())
                     {
@@ -528,11 +528,11 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse httpWebResponse = SendServerRequest(uri))
+                using (HttpWebResponse httpWebResponse = Invoke(uri))
                 {
                     using (Stream s = httpWebResponse.GetResponseStream())
                     {
-                        IList<ExportItemsResponse> exportItemsResponses = GetExportItemsReponses(s);
+                        IList<ExportItemsResponse> exportItemsResponses = ExportItemsResponse(s);
 
                         // As with EmptyFolder, only a lone error response is thrown; per-item
                         // errors in a larger batch are returned to the caller.

@@ -71,7 +71,7 @@ namespace Independentsoft.Exchange
                 for (int i = 0; i < itemIds.Count; i++)
                 {
                     // Each id's XML is appended in list order with no separator. The order of the
-                    // returned responses is whatever ParseMarkAsJunkResponse produces from the
+                    // returned responses is whatever MarkAsJunkResponse produces from the
                     // server reply.
                     url += itemIds[i].GetItemString();
                 }
@@ -86,7 +86,7 @@ namespace Independentsoft.Exchange
                 {
                     using (Stream stream = webResponse.GetResponseStream())
                     {
-                        response = ParseMarkAsJunkResponse(stream);
+                        response = MarkAsJunkResponse(stream);
                     }
                 }
             }
@@ -166,7 +166,7 @@ namespace Independentsoft.Exchange
                 {
                     using (Stream stream = webResponse.GetResponseStream())
                     {
-                        response = ParseUploadItemResponses(stream);
+                        response = UploadItemsResponse(stream);
                     }
                 }
             }

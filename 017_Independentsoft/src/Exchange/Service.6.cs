@@ -54,7 +54,7 @@ namespace Independentsoft.Exchange
                 // The response and its stream are disposed before the method returns or throws, so
                 // the parsed response must not hold on to the stream after its constructor
                 // finishes.
-                using (HttpWebResponse response = Post(query))
+                using (HttpWebResponse response = Invoke(query))
                 using (System.IO.Stream stream = response.GetResponseStream())
                 {
                     ServiceConfigurationResponse returnValue = new ServiceConfigurationResponse(stream);
@@ -110,7 +110,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = Post(query))
+                using (HttpWebResponse response = Invoke(query))
                 using (System.IO.Stream stream = response.GetResponseStream())
                 {
                     GetRoomListsResponse returnValue = new GetRoomListsResponse(stream);
@@ -166,7 +166,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = Post(query))
+                using (HttpWebResponse response = Invoke(query))
                 using (System.IO.Stream stream = response.GetResponseStream())
                 {
                     GetRoomsResponse returnValue = new GetRoomsResponse(stream);
@@ -231,7 +231,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = Post(query))
+                using (HttpWebResponse response = Invoke(query))
                 using (System.IO.Stream stream = response.GetResponseStream())
                 {
                     GetRulesResponse returnValue = new GetRulesResponse(stream);
@@ -288,7 +288,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse webResponse = Post(query))
+                using (HttpWebResponse webResponse = Invoke(query))
                 using (System.IO.Stream stream = webResponse.GetResponseStream())
                 {
                     response = new GetPasswordExpirationDateResponse(stream);
@@ -420,7 +420,7 @@ namespace Independentsoft.Exchange
 
             try
             {
-                using (HttpWebResponse response = Post(query))
+                using (HttpWebResponse response = Invoke(query))
                 using (System.IO.Stream stream = response.GetResponseStream())
                 {
                     GetServerTimeZonesResponse returnValue = new GetServerTimeZonesResponse(stream);

@@ -110,7 +110,7 @@ namespace Independentsoft.Exchange
 			}
 			catch(WebException e)
 			{
-				ServiceRequestException exception = ParseWebException(e, requestString);
+				Exception exception = ParseWebException(e, requestString);
 				throw exception;
 			}
 			catch (Exception)
@@ -242,7 +242,7 @@ namespace Independentsoft.Exchange
 			}
 			catch(WebException e)
 			{
-				ServiceRequestException exception = ParseWebException(e, requestString);
+				Exception exception = ParseWebException(e, requestString);
 				throw exception;
 			}
 			catch (Exception)
@@ -341,7 +341,7 @@ namespace Independentsoft.Exchange
 			}
 			catch(WebException e)
 			{
-				ServiceRequestException exception = ParseWebException(e, requestString);
+				Exception exception = ParseWebException(e, requestString);
 				throw exception;
 			}
 			catch (Exception)
@@ -423,7 +423,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException e)
 			{
-				ServiceRequestException exception = ParseWebException(e, requestString);
+				Exception exception = ParseWebException(e, requestString);
 				throw exception;
 			}
 			catch (Exception)
@@ -470,7 +470,7 @@ namespace Independentsoft.Exchange
                 stream = webResponse.GetResponseStream();
                 // The element name passed here selects which response messages are read from the
                 // stream.
-                IList<Response> response = ReadResponse(stream, ":RefreshSharingFolderResponseMessage");
+                IList<Response> response = ParseResponses(stream, "RefreshSharingFolderResponseMessage");
                 
 				// Only the first response message is checked and returned. Any further messages in
 				// the list are ignored.
@@ -483,7 +483,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException e)
 			{
-				ServiceRequestException exception = ParseWebException(e, requestString);
+				Exception exception = ParseWebException(e, requestString);
 				throw exception;
 			}
 			catch (Exception)
@@ -548,7 +548,7 @@ namespace Independentsoft.Exchange
 					{
 						// Each recipient uses its default element name from ToXml, while the
 						// sender above is written as SendingAs.
-						requestString += recipients[i].ToXml();
+						requestString += recipients[i].ToXml("t:Mailbox");
 					}
 				}
 
@@ -578,7 +578,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException e)
 			{
-				ServiceRequestException exception = ParseWebException(e, requestString);
+				Exception exception = ParseWebException(e, requestString);
 				throw exception;
 			}
 			catch (Exception)
@@ -618,7 +618,7 @@ namespace Independentsoft.Exchange
 		/// <returns>A GetUserConfigurationResponse object that contains the response from the service.</returns>
 		public GetUserConfigurationResponse GetUserConfiguration(UserConfigurationName name, UserConfigurationProperty property)
 		{
-			return SendGetUserConfiguration(name, property);
+			return GetUserConfigurationInternal(name, property);
 		}
 	}
 }
