@@ -306,7 +306,7 @@ namespace Independentsoft.Exchange
             {
                 // The traversal is always written for these versions, including the Shallow
                 // default used by the shorter overloads.
-                content += "<ConversationQueryTraversal xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\">" + TraversalHelper.GetTraversalString(traversal) + "</ConversationQueryTraversal>";
+                content += "<ConversationQueryTraversal xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\">" + EnumUtil.ToString(traversal) + "</ConversationQueryTraversal>";
 
                 // ViewFilter.None is the "not set" marker. It writes no element, so the server
                 // applies its own default rather than an explicit "none" filter.
@@ -319,7 +319,7 @@ namespace Independentsoft.Exchange
             // Request text is built by string concatenation in a fixed order: view, sort order,
             // parent folder, search locations, query string, shape. Moving an append changes the
             // element order sent to the server.
-            string request = SoapHelper.soapEnvelopeStart + content + "<FindConversation xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\">";
+            string request = content + "<FindConversation xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\">";
 
             // After the defaulting above, view is never null here, so only the type checks below
             // decide the outcome.
@@ -393,14 +393,14 @@ namespace Independentsoft.Exchange
                 {
                     // Validates the shape's property paths before they are appended. If validation
                     // throws, no request is sent.
-                    ValidateShape(shape.PropertyPaths);
+                    RemovePropertyPaths(shape.PropertyPaths);
                     request += shape.ToString();
                 }
             }
 
-            // Closes the operation element and the envelope. It must stay last, after every
-            // optional element.
-            request += SoapHelper.soapActionEnvelopeEnd;
+            // Closes the operation element (Invoke writes the envelope around the body). It must
+            // stay last, after every optional element.
+            request += "</FindConversation>";
 
             try
             {
@@ -420,7 +420,7 @@ namespace Independentsoft.Exchange
                         // ResponseClass.Error.
                         if (response.ResponseClass == ResponseClass.Error)
                         {
-                            string responseMessage = EnumHelper.To0365ErrorString(response.ResponseCode);
+                            string responseMessage = ResponseCodeMessages.GetErrorMessage(response.ResponseCode);
 
                             string message = response.Message;
                             string innerXml = response.XmlMessage;
@@ -456,7 +456,7 @@ namespace Independentsoft.Exchange
         {
             // This operation has no version-dependent elements and nothing placed before the
             // operation element, unlike FindConversation.
-            string request = SoapHelper.soapEnvelopeStart + "<FindMailboxStatisticsByKeywords xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\">";
+            string request = "<FindMailboxStatisticsByKeywords xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\">";
 
             if (mailboxStatisticsByKeywords != null)
             {
@@ -465,7 +465,7 @@ namespace Independentsoft.Exchange
                 request = request + mailboxStatisticsByKeywords.ToXml();
             }
 
-            request += SoapHelper.soapActionEnvelopeEnd;
+            request += "</FindMailboxStatisticsByKeywords>";
 
             try
             {
@@ -480,7 +480,7 @@ namespace Independentsoft.Exchange
                         // converted.
                         if (response.ResponseClass == ResponseClass.Error)
                         {
-                            string responseMessage = EnumHelper.To0365ErrorString(response.ResponseCode);
+                            string responseMessage = ResponseCodeMessages.GetErrorMessage(response.ResponseCode);
 
                             string message = response.Message;
                             string innerXml = response.XmlMessage;
@@ -773,7 +773,7 @@ namespace Independentsoft.Exchange
 
             // Every entry from the options object is copied in the order it is returned. A null
             // owaOptions throws NullReferenceException here, before any request is sent.
-            foreach (UserConfigurationDictionaryEntry entry in owaOptions.GetEntries())
+            foreach (UserConfigurationDictionaryEntry entry in owaOptions.GetXmlPropertiesDictionaryEntry())
             {
                 userConfiguration.Entries.Add(entry);
             }
@@ -815,7 +815,7 @@ namespace Independentsoft.Exchange
             UserConfiguration userConfiguration = new UserConfiguration();
             userConfiguration.Name = new UserConfigurationName("OWA.UserOptions", folderId);
 
-            foreach (UserConfigurationDictionaryEntry entry in owaOptions.GetEntries())
+            foreach (UserConfigurationDictionaryEntry entry in owaOptions.GetXmlPropertiesDictionaryEntry())
             {
                 userConfiguration.Entries.Add(entry);
             }
@@ -883,7 +883,7 @@ namespace Independentsoft.Exchange
             // Unlike the retention and web-mail options, creation is handed to
             // CreateCalendarOptionsCore. The name and format of the stored configuration are
             // decided there.
-            return CreateCalendarOptionsCore(calendarOptions, folderId);
+            return CreateCalendarOptionsImpl(calendarOptions, folderId);
         }
     }
 }

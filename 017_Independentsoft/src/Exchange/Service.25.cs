@@ -13,7 +13,7 @@ namespace Independentsoft.Exchange
 			// Each option is sent as one dictionary entry. Create fails on the server side if a
 			// configuration with this name already exists in the folder; use UpdateCalendarOptions
 			// for that case.
-			foreach (UserConfigurationDictionaryEntry entry in calendarOptions.ToDictionaryEntryList())
+			foreach (UserConfigurationDictionaryEntry entry in calendarOptions.GetCalendarOptions())
 			{
 				userConfiguration.Entries.Add(entry);
 			}
@@ -41,7 +41,7 @@ namespace Independentsoft.Exchange
 
 			userConfiguration.Name = new UserConfigurationName(UserConfigurationName.CalendarOptions, folderId);
 
-			foreach (UserConfigurationDictionaryEntry entry in calendarOptions.ToDictionaryEntryList())
+			foreach (UserConfigurationDictionaryEntry entry in calendarOptions.GetCalendarOptions())
 			{
 				userConfiguration.Entries.Add(entry);
 			}
@@ -235,7 +235,7 @@ namespace Independentsoft.Exchange
 				{
 					using (System.IO.Stream stream = httpWebResponse.GetResponseStream())
 					{
-						response = ReadImGroupInfoResponse(stream, "ImGroupInfoResponse");
+						response = ImGroupInfoResponse(stream, "ImGroupInfoResponse");
 					}
 				}
 			}
@@ -445,7 +445,7 @@ namespace Independentsoft.Exchange
 		}
 		public Response RemoveImContactFromGroup(ItemId groupId, ItemId contactId)
 		{
-			return RemoveImContactFromGroupImpl(groupId, contactId);
+			return RemoveImContactFromGroupInternal(groupId, contactId);
 		}
 	}
 }

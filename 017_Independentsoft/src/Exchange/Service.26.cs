@@ -71,7 +71,7 @@ namespace Independentsoft.Exchange
             // exception.
             if (removeImContactFromGroupResponse.ResponseClass == ResponseClass.Error)
             {
-                string code = ErrorMapping.GetCode(removeImContactFromGroupResponse.ResponseCode);
+                string code = ResponseCodeMessages.GetErrorMessage(removeImContactFromGroupResponse.ResponseCode);
                 string message = removeImContactFromGroupResponse.Message;
                 string xmlMessage = removeImContactFromGroupResponse.XmlMessage;
                 ServerVersionInfo serverVersionInfo = removeImContactFromGroupResponse.ServerVersionInfo;
@@ -139,7 +139,7 @@ namespace Independentsoft.Exchange
                     {
                         // Reads a persona result from the named response element, not the generic
                         // response list used by the remove and add-existing-contact calls.
-                        addNewTelUriContactToGroupResponse = ReadPersonaInfoResponse(stream, "AddNewTelUriContactToGroupResponse");
+                        addNewTelUriContactToGroupResponse = ParseResponse(stream, "AddNewTelUriContactToGroupResponse");
                     }
                 }
             }
@@ -156,7 +156,7 @@ namespace Independentsoft.Exchange
             // reading surfaces as that exception.
             if (addNewTelUriContactToGroupResponse.ResponseClass == ResponseClass.Error)
             {
-                string code = ErrorMapping.GetCode(addNewTelUriContactToGroupResponse.ResponseCode);
+                string code = ResponseCodeMessages.GetErrorMessage(addNewTelUriContactToGroupResponse.ResponseCode);
                 string message = addNewTelUriContactToGroupResponse.Message;
                 string xmlMessage = addNewTelUriContactToGroupResponse.XmlMessage;
                 ServerVersionInfo serverVersionInfo = addNewTelUriContactToGroupResponse.ServerVersionInfo;
@@ -205,7 +205,7 @@ namespace Independentsoft.Exchange
                 {
                     using (Stream stream = response.GetResponseStream())
                     {
-                        addDistributionGroupToImListResponse = ReadImGroupInfoResponse(stream, "AddDistributionGroupToImListResponse");
+                        addDistributionGroupToImListResponse = ImGroupInfoResponse(stream, "AddDistributionGroupToImListResponse");
                     }
                 }
             }
@@ -220,7 +220,7 @@ namespace Independentsoft.Exchange
 
             if (addDistributionGroupToImListResponse.ResponseClass == ResponseClass.Error)
             {
-                string code = ErrorMapping.GetCode(addDistributionGroupToImListResponse.ResponseCode);
+                string code = ResponseCodeMessages.GetErrorMessage(addDistributionGroupToImListResponse.ResponseCode);
                 string message = addDistributionGroupToImListResponse.Message;
                 string xmlMessage = addDistributionGroupToImListResponse.XmlMessage;
                 ServerVersionInfo serverVersionInfo = addDistributionGroupToImListResponse.ServerVersionInfo;
@@ -283,7 +283,7 @@ namespace Independentsoft.Exchange
                 {
                     using (Stream stream = response.GetResponseStream())
                     {
-                        addNewImContactToGroupResponse = ReadPersonaInfoResponse(stream, "AddNewImContactToGroupResponse");
+                        addNewImContactToGroupResponse = ParseResponse(stream, "AddNewImContactToGroupResponse");
                     }
                 }
             }
@@ -298,7 +298,7 @@ namespace Independentsoft.Exchange
 
             if (addNewImContactToGroupResponse.ResponseClass == ResponseClass.Error)
             {
-                string code = ErrorMapping.GetCode(addNewImContactToGroupResponse.ResponseCode);
+                string code = ResponseCodeMessages.GetErrorMessage(addNewImContactToGroupResponse.ResponseCode);
                 string message = addNewImContactToGroupResponse.Message;
                 string xmlMessage = addNewImContactToGroupResponse.XmlMessage;
                 ServerVersionInfo serverVersionInfo = addNewImContactToGroupResponse.ServerVersionInfo;
@@ -358,7 +358,7 @@ namespace Independentsoft.Exchange
 
             if (addImContactToGroupResponse.ResponseClass == ResponseClass.Error)
             {
-                string code = ErrorMapping.GetCode(addImContactToGroupResponse.ResponseCode);
+                string code = ResponseCodeMessages.GetErrorMessage(addImContactToGroupResponse.ResponseCode);
                 string message = addImContactToGroupResponse.Message;
                 string xmlMessage = addImContactToGroupResponse.XmlMessage;
                 ServerVersionInfo serverVersionInfo = addImContactToGroupResponse.ServerVersionInfo;
@@ -420,7 +420,7 @@ namespace Independentsoft.Exchange
                     {
                         // This reader knows its own response element name, so no name is passed
                         // in, unlike the add calls.
-                        getImItemListResponse = ReadGetImItemListResponse(stream);
+                        getImItemListResponse = GetImItemListResponse(stream);
                     }
                 }
             }
@@ -435,7 +435,7 @@ namespace Independentsoft.Exchange
 
             if (getImItemListResponse.ResponseClass == ResponseClass.Error)
             {
-                string code = ErrorMapping.GetCode(getImItemListResponse.ResponseCode);
+                string code = ResponseCodeMessages.GetErrorMessage(getImItemListResponse.ResponseCode);
                 string message = getImItemListResponse.Message;
                 string xmlMessage = getImItemListResponse.XmlMessage;
                 ServerVersionInfo serverVersionInfo = getImItemListResponse.ServerVersionInfo;
@@ -539,7 +539,7 @@ namespace Independentsoft.Exchange
                 {
                     using (Stream stream = response.GetResponseStream())
                     {
-                        getImItemsResponse = ReadGetImItemsResponse(stream);
+                        getImItemsResponse = GetImItemsResponse(stream);
                     }
                 }
             }
@@ -554,7 +554,7 @@ namespace Independentsoft.Exchange
 
             if (getImItemsResponse.ResponseClass == ResponseClass.Error)
             {
-                string code = ErrorMapping.GetCode(getImItemsResponse.ResponseCode);
+                string code = ResponseCodeMessages.GetErrorMessage(getImItemsResponse.ResponseCode);
                 string message = getImItemsResponse.Message;
                 string xmlMessage = getImItemsResponse.XmlMessage;
                 ServerVersionInfo serverVersionInfo = getImItemsResponse.ServerVersionInfo;

@@ -11,6 +11,8 @@ namespace Independentsoft.Exchange
 	{
 		private string name;
 		private FolderId folderId;
+		internal const string CalendarOptions = "CalendarOptions";
+		internal const string CategoryList = "CategoryList";
 
 		/// <summary>
 		/// Initializes a new instance of the UserConfigurationName class.
