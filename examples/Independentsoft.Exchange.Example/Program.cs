@@ -43,6 +43,14 @@ internal static class Program
 
             service.DeleteItem(id);
             Console.WriteLine("Deleted the draft; Drafts holds " + service.FindItem(StandardFolder.Drafts).Items.Count + " item(s)");
+
+            // Save an item as .msg and list the items of its conversation.
+            ItemId saved = service.CreateItem(message, StandardFolder.Drafts);
+            string msgPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "status-report.msg");
+            service.GetMessageFile(saved).Save(msgPath);
+            Console.WriteLine("Saved as " + msgPath + " (" + new System.IO.FileInfo(msgPath).Length + " bytes)");
+            ItemId conversationId = service.GetItem(saved).ConversationId;
+            Console.WriteLine("Its conversation holds " + service.GetConversationItems(new ConversationRequest(conversationId))[0].Nodes.Count + " item(s)");
             return 0;
         }
         catch (Exception e)

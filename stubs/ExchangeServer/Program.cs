@@ -2,7 +2,7 @@
 // 127.0.0.1 (port from the command line) that answers the SOAP operations the Independentsoft.Exchange
 // client sends for its jobs (CreateItem with meeting responses, GetItem, FindItem, UpdateItem, DeleteItem,
 // SendItem, MoveItem, FindFolder, CreateAttachment, GetAttachment, SyncFolderItems, SyncFolderHierarchy,
-// Subscribe, GetUserAvailabilityRequest) over a small in-memory mailbox. Start: mono ExchangeServer.exe <port>
+// Subscribe, GetUserAvailabilityRequest, GetConversationItems; see Properties.cs) over a small in-memory mailbox. Start: mono ExchangeServer.exe <port>
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,6 +19,7 @@ namespace ExchangeServer
         internal int Version;
         internal string Folder;
         internal XmlElement Element;
+        internal DateTime Created = DateTime.UtcNow;
     }
 
     internal class Mailbox
@@ -42,7 +43,7 @@ namespace ExchangeServer
         }
     }
 
-    internal static class Program
+    internal static partial class Program
     {
         private const string Types = "http://schemas.microsoft.com/exchange/services/2006/types";
         private const string Messages = "http://schemas.microsoft.com/exchange/services/2006/messages";
@@ -134,6 +135,7 @@ namespace ExchangeServer
                 case "SyncFolderItems": return SyncFolderItems(operation);
                 case "SyncFolderHierarchy": return SyncFolderHierarchy(operation);
                 case "GetUserAvailabilityRequest": return GetUserAvailability(operation);
+                case "GetConversationItems": return GetConversationItems(operation);
                 default: throw new InvalidOperationException("Operation not supported by the stand-in: " + operation.LocalName);
             }
         }
@@ -206,7 +208,7 @@ namespace ExchangeServer
             foreach (XmlElement id in Elements(operation.SelectSingleNode("ItemIds")))
             {
                 StoredItem item = mailbox.Find(id.GetAttribute("Id"));
-                messages.Append(item == null ? Error("GetItem", "ErrorItemNotFound", "The specified object was not found in the store.") : ItemMessage("GetItem", item, true));
+                messages.Append(item == null ? Error("GetItem", "ErrorItemNotFound", "The specified object was not found in the store.") : WithServerProperties(ItemMessage("GetItem", item, true), operation, item));
             }
 
             return Response("GetItem", messages.ToString());

@@ -45,7 +45,7 @@ namespace Independentsoft.Exchange
 
             // ConversationId must be set before this is called; a null id throws here. The "t"
             // prefix places the id in the types namespace inside the messages-namespace wrapper.
-            xml += conversationId.GetItemString("t");
+            xml += conversationId.GetItemString("t:ConversationId");
 
             // SyncState is optional: null omits the element, while an empty string still emits an
             // empty <m:SyncState/> pair. The value is XML-escaped; the id is emitted by ItemId

@@ -128,24 +128,20 @@ namespace Independentsoft.Exchange
             
             soapRequest += "</m:ItemIds></m:GetItem>";
 
-            // The body is placed into the envelope by replacing the "<oas:root/>" marker; if
-            // envelope lacks that marker, the request goes out without a body.
-            soapRequest = envelope.Replace("<oas:root/>", soapRequest);
-
             try
             {
                 using (HttpWebResponse response = Invoke(soapRequest))
                 {
                     using (Stream responseStream = response.GetResponseStream())
                     {
-                        IList<ItemInfoResponse> itemInfoResponses = ParseItemInfoResponses(responseStream, soapInitialElement);
+                        IList<ItemInfoResponse> itemInfoResponses = ParseItemInfoResponses(responseStream, "GetItem");
                         
                         // A lone error response is turned into an exception. With several ids,
                         // errors stay inside the returned list and the caller must check each
                         // ResponseClass.
                         if (itemInfoResponses.Count == 1 && itemInfoResponses[0].ResponseClass == ResponseClass.Error)
                         {
-                            string code = Enums.ToXml(itemInfoResponses[0].ResponseCode);
+                            string code = ResponseCodeMessages.GetErrorMessage(itemInfoResponses[0].ResponseCode);
                             string message = itemInfoResponses[0].Message;
                             string innerErrorMessage = itemInfoResponses[0].XmlMessage;
 
@@ -259,22 +255,21 @@ namespace Independentsoft.Exchange
                 itemShape = new ItemShape(ShapeType.AllProperties);
             }
 
-            // getConversationItemsRequest supplies the opening of the request. The closing
-            // "</m:GetConversationItems>" is appended at the end.
-            string soapRequest = getConversationItemsRequest;
+            // The closing "</m:GetConversationItems>" is appended at the end.
+            string soapRequest = "<m:GetConversationItems>";
             
             if (itemShape != null)
             {
                 // Paths the server cannot accept are removed from the caller's shape in place
                 // before it is serialized.
-                RemoveUnsupportedPropertyPaths(itemShape.PropertyPaths);
+                RemovePropertyPaths(itemShape.PropertyPaths);
                 soapRequest += itemShape.ToString();
             }
             
             // An empty folder list is treated like null and writes no element.
             if (foldersToIgnore != null && foldersToIgnore.Count > 0)
             {
-                string folders = GetIdListString(foldersToIgnore);
+                string folders = ParseFolderPathXml(foldersToIgnore);
                 soapRequest += "<m:FoldersToIgnore>" + folders + "</m:FoldersToIgnore>";
             }
 
@@ -287,12 +282,12 @@ namespace Independentsoft.Exchange
             
             if (sortOrder != ConversationNodeSortOrder.None)
             {
-                soapRequest = soapRequest + "<m:SortOrder>" + Enums.ToXml(sortOrder) + "</m:SortOrder>";
+                soapRequest = soapRequest + "<m:SortOrder>" + global::EnumUtil.ConversationNodeSortOrderToString(sortOrder) + "</m:SortOrder>";
             }
 
             if (mailboxSearchLocation != MailboxSearchLocation.None)
             {
-                soapRequest = soapRequest + "<m:MailboxScope>" + Enums.ToXml(mailboxSearchLocation) + "</m:MailboxScope>";
+                soapRequest = soapRequest + "<m:MailboxScope>" + global::EnumUtil.MailboxSearchLocationToString(mailboxSearchLocation) + "</m:MailboxScope>";
             }
             
             soapRequest += "<m:ConversationRequests>";
@@ -306,22 +301,20 @@ namespace Independentsoft.Exchange
 
             soapRequest += "</m:ConversationRequests></m:GetConversationItems>";
 
-            soapRequest = envelope.Replace("<oas:root/>", soapRequest);
-
             try
             {
                 using (HttpWebResponse response = Invoke(soapRequest))
                 {
                     using (Stream responseStream = response.GetResponseStream())
                     {
-                        IList<ConversationItemResponse> conversationItemResponses = GetConversationItemResponseList(responseStream, soapInitialElement);
+                        IList<ConversationItemResponse> conversationItemResponses = ConversationItemResponse(responseStream, "ConversationItemResponse");
                         
                         // As with GetItem, only a single error response raises
                         // ServiceRequestException. With several conversations, errors are returned
                         // inside the list.
                         if (conversationItemResponses.Count == 1 && conversationItemResponses[0].ResponseClass == ResponseClass.Error)
                         {
-                            string code = Enums.ToXml(conversationItemResponses[0].ResponseCode);
+                            string code = ResponseCodeMessages.GetErrorMessage(conversationItemResponses[0].ResponseCode);
                             string message = conversationItemResponses[0].Message;
                             string innerErrorMessage = conversationItemResponses[0].XmlMessage;
 

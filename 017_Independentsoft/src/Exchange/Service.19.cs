@@ -14,7 +14,7 @@ namespace Independentsoft.Exchange
         /// need further server calls. extendedPropertyPaths must not be null, because its Count is
         /// read directly.
         /// </summary>
-        private Independentsoft.Msg.Message GetMsgMessage(ItemId itemId, IList<ExtendedPropertyPath> extendedPropertyPaths)
+        private Independentsoft.Msg.Message GetItemMessageFile(ItemId itemId, IList<ExtendedPropertyPath> extendedPropertyPaths)
         {
             // Named properties are addressed by numeric id inside a property set. The declared
             // MapiPropertyType must match how the server stores the value, or the server will not
@@ -414,26 +414,26 @@ namespace Independentsoft.Exchange
                 message.EntryId = System.Convert.FromBase64String(item.ExtendedProperties[MapiPropertyTag.PR_ENTRYID].Value);
             }
 
-            // Time properties are converted by q.dsp. The Value null check keeps a present but
+            // Time properties are converted by PropertyHelper.ParseDateTime. The Value null check keeps a present but
             // empty property from reaching the converter.
             if (item.ExtendedProperties[MapiPropertyTag.PR_CREATION_TIME] != null && item.ExtendedProperties[MapiPropertyTag.PR_CREATION_TIME].Value != null)
             {
-                message.CreationTime = q.dsp(item.ExtendedProperties[MapiPropertyTag.PR_CREATION_TIME].Value);
+                message.CreationTime = PropertyHelper.ParseDateTime(item.ExtendedProperties[MapiPropertyTag.PR_CREATION_TIME].Value);
             }
 
             if (item.ExtendedProperties[MapiPropertyTag.PR_LAST_MODIFICATION_TIME] != null && item.ExtendedProperties[MapiPropertyTag.PR_LAST_MODIFICATION_TIME].Value != null)
             {
-                message.LastModificationTime = q.dsp(item.ExtendedProperties[MapiPropertyTag.PR_LAST_MODIFICATION_TIME].Value);
+                message.LastModificationTime = PropertyHelper.ParseDateTime(item.ExtendedProperties[MapiPropertyTag.PR_LAST_MODIFICATION_TIME].Value);
             }
 
             if (item.ExtendedProperties[MapiPropertyTag.PR_MESSAGE_DELIVERY_TIME] != null && item.ExtendedProperties[MapiPropertyTag.PR_MESSAGE_DELIVERY_TIME].Value != null)
             {
-                message.MessageDeliveryTime = q.dsp(item.ExtendedProperties[MapiPropertyTag.PR_MESSAGE_DELIVERY_TIME].Value);
+                message.MessageDeliveryTime = PropertyHelper.ParseDateTime(item.ExtendedProperties[MapiPropertyTag.PR_MESSAGE_DELIVERY_TIME].Value);
             }
 
             if (item.ExtendedProperties[MapiPropertyTag.PR_CLIENT_SUBMIT_TIME] != null && item.ExtendedProperties[MapiPropertyTag.PR_CLIENT_SUBMIT_TIME].Value != null)
             {
-                message.ClientSubmitTime = q.dsp(item.ExtendedProperties[MapiPropertyTag.PR_CLIENT_SUBMIT_TIME].Value);
+                message.ClientSubmitTime = PropertyHelper.ParseDateTime(item.ExtendedProperties[MapiPropertyTag.PR_CLIENT_SUBMIT_TIME].Value);
             }
 
             if (item.ExtendedProperties[MapiPropertyTag.PR_CREATOR_NAME] != null)
@@ -710,7 +710,7 @@ namespace Independentsoft.Exchange
 
             if (item.ExtendedProperties[MapiPropertyTag.PR_LAST_VERB_EXECUTION_TIME] != null && item.ExtendedProperties[MapiPropertyTag.PR_LAST_VERB_EXECUTION_TIME].Value != null)
             {
-                message.LastVerbExecutionTime = q.dsp(item.ExtendedProperties[MapiPropertyTag.PR_LAST_VERB_EXECUTION_TIME].Value);
+                message.LastVerbExecutionTime = PropertyHelper.ParseDateTime(item.ExtendedProperties[MapiPropertyTag.PR_LAST_VERB_EXECUTION_TIME].Value);
             }
 
             if (item.ExtendedProperties[MapiPropertyTag.PR_MESSAGE_CODEPAGE] != null && item.ExtendedProperties[MapiPropertyTag.PR_MESSAGE_CODEPAGE].Value != null)
@@ -737,17 +737,17 @@ namespace Independentsoft.Exchange
 
             if (item.ExtendedProperties[commonStartTime] != null && item.ExtendedProperties[commonStartTime].Value != null)
             {
-                message.CommonStartTime = q.dsp(item.ExtendedProperties[commonStartTime].Value);
+                message.CommonStartTime = PropertyHelper.ParseDateTime(item.ExtendedProperties[commonStartTime].Value);
             }
 
             if (item.ExtendedProperties[commonEndTime] != null && item.ExtendedProperties[commonEndTime].Value != null)
             {
-                message.CommonEndTime = q.dsp(item.ExtendedProperties[commonEndTime].Value);
+                message.CommonEndTime = PropertyHelper.ParseDateTime(item.ExtendedProperties[commonEndTime].Value);
             }
 
             if (item.ExtendedProperties[flagDueBy] != null && item.ExtendedProperties[flagDueBy].Value != null)
             {
-                message.FlagDueBy = q.dsp(item.ExtendedProperties[flagDueBy].Value);
+                message.FlagDueBy = PropertyHelper.ParseDateTime(item.ExtendedProperties[flagDueBy].Value);
             }
 
             if (item.ExtendedProperties[isRecurring] != null)
@@ -757,7 +757,7 @@ namespace Independentsoft.Exchange
 
             if (item.ExtendedProperties[reminderTime] != null && item.ExtendedProperties[reminderTime].Value != null)
             {
-                message.ReminderTime = q.dsp(item.ExtendedProperties[reminderTime].Value);
+                message.ReminderTime = PropertyHelper.ParseDateTime(item.ExtendedProperties[reminderTime].Value);
             }
 
             if (item.ExtendedProperties[reminderMinutesBeforeStart] != null && item.ExtendedProperties[reminderMinutesBeforeStart].Value != null)
@@ -822,12 +822,12 @@ namespace Independentsoft.Exchange
 
             if (item.ExtendedProperties[appointmentStartTime] != null && item.ExtendedProperties[appointmentStartTime].Value != null)
             {
-                message.AppointmentStartTime = q.dsp(item.ExtendedProperties[appointmentStartTime].Value);
+                message.AppointmentStartTime = PropertyHelper.ParseDateTime(item.ExtendedProperties[appointmentStartTime].Value);
             }
 
             if (item.ExtendedProperties[appointmentEndTime] != null && item.ExtendedProperties[appointmentEndTime].Value != null)
             {
-                message.AppointmentEndTime = q.dsp(item.ExtendedProperties[appointmentEndTime].Value);
+                message.AppointmentEndTime = PropertyHelper.ParseDateTime(item.ExtendedProperties[appointmentEndTime].Value);
             }
 
             if (item.ExtendedProperties[isAllDayEvent] != null)
@@ -968,12 +968,12 @@ namespace Independentsoft.Exchange
 
             if (item.ExtendedProperties[taskStartDate] != null && item.ExtendedProperties[taskStartDate].Value != null)
             {
-                message.TaskStartDate = q.dsp(item.ExtendedProperties[taskStartDate].Value);
+                message.TaskStartDate = PropertyHelper.ParseDateTime(item.ExtendedProperties[taskStartDate].Value);
             }
 
             if (item.ExtendedProperties[taskDueDate] != null && item.ExtendedProperties[taskDueDate].Value != null)
             {
-                message.TaskDueDate = q.dsp(item.ExtendedProperties[taskDueDate].Value);
+                message.TaskDueDate = PropertyHelper.ParseDateTime(item.ExtendedProperties[taskDueDate].Value);
             }
 
             if (item.ExtendedProperties[owner] != null)
@@ -1015,7 +1015,7 @@ namespace Independentsoft.Exchange
 
             if (item.ExtendedProperties[dateCompleted] != null && item.ExtendedProperties[dateCompleted].Value != null)
             {
-                message.DateCompleted = q.dsp(item.ExtendedProperties[dateCompleted].Value);
+                message.DateCompleted = PropertyHelper.ParseDateTime(item.ExtendedProperties[dateCompleted].Value);
             }
 
             if (item.ExtendedProperties[taskStatus] != null)
@@ -1128,12 +1128,12 @@ namespace Independentsoft.Exchange
 
             if (item.ExtendedProperties[journalStartTime] != null && item.ExtendedProperties[journalStartTime].Value != null)
             {
-                message.JournalStartTime = q.dsp(item.ExtendedProperties[journalStartTime].Value);
+                message.JournalStartTime = PropertyHelper.ParseDateTime(item.ExtendedProperties[journalStartTime].Value);
             }
 
             if (item.ExtendedProperties[journalEndTime] != null && item.ExtendedProperties[journalEndTime].Value != null)
             {
-                message.JournalEndTime = q.dsp(item.ExtendedProperties[journalEndTime].Value);
+                message.JournalEndTime = PropertyHelper.ParseDateTime(item.ExtendedProperties[journalEndTime].Value);
             }
 
             if (item.ExtendedProperties[journalType] != null)
@@ -1153,7 +1153,7 @@ namespace Independentsoft.Exchange
 
             if (item.ExtendedProperties[MapiPropertyTag.PR_BIRTHDAY] != null && item.ExtendedProperties[MapiPropertyTag.PR_BIRTHDAY].Value != null)
             {
-                message.Birthday = q.dsp(item.ExtendedProperties[MapiPropertyTag.PR_BIRTHDAY].Value);
+                message.Birthday = PropertyHelper.ParseDateTime(item.ExtendedProperties[MapiPropertyTag.PR_BIRTHDAY].Value);
             }
 
             // PR_CHILDRENS_NAMES is multi-valued and read through Values. Names are appended in
@@ -1458,7 +1458,7 @@ namespace Independentsoft.Exchange
 
             if (item.ExtendedProperties[MapiPropertyTag.PR_WEDDING_ANNIVERSARY] != null)
             {
-                message.WeddingAnniversary = q.dsp(item.ExtendedProperties[MapiPropertyTag.PR_WEDDING_ANNIVERSARY].Value);
+                message.WeddingAnniversary = PropertyHelper.ParseDateTime(item.ExtendedProperties[MapiPropertyTag.PR_WEDDING_ANNIVERSARY].Value);
             }
 
             if (item.ExtendedProperties[selectedMailingAddress] != null)
@@ -1610,10 +1610,10 @@ namespace Independentsoft.Exchange
                     PropertyId propertyId = (PropertyId)path;
                     Independentsoft.Msg.ExtendedPropertyId tag = new Independentsoft.Msg.ExtendedPropertyId();
                     tag.Id = propertyId.Id;
-                    // For a standard set, q.dsr turns the set into the GUID bytes the message
+                    // For a standard set, PropertyHelper.GetPropertySetGuid turns the set into the GUID bytes the message
                     // format needs.
-                    tag.Guid = q.dsr(propertyId.Set);
-                    tag.Type = q.dss(propertyId.Type);
+                    tag.Guid = PropertyHelper.GetPropertySetGuid(propertyId.Set);
+                    tag.Type = PropertyHelper.GetPropertyType(propertyId.Type);
 
                     // All Convert calls below throw on text that does not fit the target type. For
                     // example, "70000" overflows ToInt16. Types not listed, such as strings and
@@ -1657,7 +1657,7 @@ namespace Independentsoft.Exchange
                     // or construction throws FormatException. ToByteArray gives the mixed-endian
                     // layout of System.Guid.
                     tag.Guid = new System.Guid(customPropertyId.Set).ToByteArray();
-                    tag.Type = q.dss(customPropertyId.Type);
+                    tag.Type = PropertyHelper.GetPropertyType(customPropertyId.Type);
 
                     if (customPropertyId.Type == MapiPropertyType.Boolean)
                     {
@@ -1695,8 +1695,8 @@ namespace Independentsoft.Exchange
                     // Apart from that, the conversion rules are the same as for ids.
                     Independentsoft.Msg.ExtendedPropertyName tag = new Independentsoft.Msg.ExtendedPropertyName();
                     tag.Name = propertyName.Name;
-                    tag.Guid = q.dsr(propertyName.Set);
-                    tag.Type = q.dss(propertyName.Type);
+                    tag.Guid = PropertyHelper.GetPropertySetGuid(propertyName.Set);
+                    tag.Type = PropertyHelper.GetPropertyType(propertyName.Type);
 
                     if (propertyName.Type == MapiPropertyType.Boolean)
                     {
@@ -1734,7 +1734,7 @@ namespace Independentsoft.Exchange
                     tag.Name = customPropertyName.Name;
                     // Same rule as for custom ids: the set string must parse as a GUID.
                     tag.Guid = new System.Guid(customPropertyName.Set).ToByteArray();
-                    tag.Type = q.dss(customPropertyName.Type);
+                    tag.Type = PropertyHelper.GetPropertyType(customPropertyName.Type);
 
                     if (customPropertyName.Type == MapiPropertyType.Boolean)
                     {
@@ -1776,7 +1776,7 @@ namespace Independentsoft.Exchange
                 Message exchangeMessage = GetMessage(item.ItemId);
 
                 // Each recipient's display name and address are copied from the server mailbox.
-                // Every one gets the same fixed address type, and an entry id derived by q.dsw
+                // Every one gets the same fixed address type, and an entry id derived by PropertyHelper.GetAddressEntryId
                 // from the email address.
                 for (int i = 0; i < exchangeMessage.ToRecipients.Count; i++)
                 {
@@ -1786,7 +1786,7 @@ namespace Independentsoft.Exchange
                     recipient.AddressType = ch.hgy(66181);
                     recipient.RecipientType = Independentsoft.Msg.RecipientType.To;
                     recipient.EmailAddress = mailbox.EmailAddress;
-                    recipient.EntryId = q.dsw(mailbox.EmailAddress);
+                    recipient.EntryId = PropertyHelper.GetAddressEntryId(mailbox.EmailAddress);
                     message.Recipients.Add(recipient);
                 }
 
@@ -1798,7 +1798,7 @@ namespace Independentsoft.Exchange
                     recipient.AddressType = ch.hgy(66181);
                     recipient.RecipientType = Independentsoft.Msg.RecipientType.Cc;
                     recipient.EmailAddress = mailbox.EmailAddress;
-                    recipient.EntryId = q.dsw(mailbox.EmailAddress);
+                    recipient.EntryId = PropertyHelper.GetAddressEntryId(mailbox.EmailAddress);
                     message.Recipients.Add(recipient);
                 }
 
@@ -1810,7 +1810,7 @@ namespace Independentsoft.Exchange
                     recipient.AddressType = ch.hgy(66181);
                     recipient.RecipientType = Independentsoft.Msg.RecipientType.Bcc;
                     recipient.EmailAddress = mailbox.EmailAddress;
-                    recipient.EntryId = q.dsw(mailbox.EmailAddress);
+                    recipient.EntryId = PropertyHelper.GetAddressEntryId(mailbox.EmailAddress);
                     message.Recipients.Add(recipient);
                 }
             }
@@ -1832,7 +1832,7 @@ namespace Independentsoft.Exchange
                         recipient.AddressType = ch.hgy(66181);
                         recipient.RecipientType = Independentsoft.Msg.RecipientType.To;
                         recipient.EmailAddress = attendee.Mailbox.EmailAddress;
-                        recipient.EntryId = q.dsw(attendee.Mailbox.EmailAddress);
+                        recipient.EntryId = PropertyHelper.GetAddressEntryId(attendee.Mailbox.EmailAddress);
                         message.Recipients.Add(recipient);
                     }
                 }
@@ -1848,7 +1848,7 @@ namespace Independentsoft.Exchange
                         recipient.AddressType = ch.hgy(66181);
                         recipient.RecipientType = Independentsoft.Msg.RecipientType.Cc;
                         recipient.EmailAddress = attendee.Mailbox.EmailAddress;
-                        recipient.EntryId = q.dsw(attendee.Mailbox.EmailAddress);
+                        recipient.EntryId = PropertyHelper.GetAddressEntryId(attendee.Mailbox.EmailAddress);
                         message.Recipients.Add(recipient);
                     }
                 }
@@ -1864,7 +1864,7 @@ namespace Independentsoft.Exchange
                         recipient.AddressType = ch.hgy(66181);
                         recipient.RecipientType = Independentsoft.Msg.RecipientType.Bcc;
                         recipient.EmailAddress = attendee.Mailbox.EmailAddress;
-                        recipient.EntryId = q.dsw(attendee.Mailbox.EmailAddress);
+                        recipient.EntryId = PropertyHelper.GetAddressEntryId(attendee.Mailbox.EmailAddress);
                         message.Recipients.Add(recipient);
                     }
                 }

@@ -40,6 +40,10 @@ namespace Independentsoft.Msg
             this.id = id;
         }
 
+        public ExtendedPropertyId() : base(null)
+        {
+        }
+
         public int Id
         {
             get { return id; }
@@ -57,6 +61,10 @@ namespace Independentsoft.Msg
         public ExtendedPropertyName(string name, byte[] guid) : base(guid)
         {
             this.name = name;
+        }
+
+        public ExtendedPropertyName() : base(null)
+        {
         }
 
         public string Name
@@ -78,6 +86,19 @@ namespace Independentsoft.Msg
         {
             this.tag = tag;
         }
+
+        /// <summary>
+        /// A typed value, stored in the raw form the writer puts into the .msg: numbers and
+        /// booleans little-endian, a time as a FILETIME (100-ns ticks since 1601 UTC), text as
+        /// UTF-16 (the writer re-encodes it to the message's encoding).
+        /// </summary>
+        public ExtendedProperty(ExtendedPropertyTag tag, string value) : this(tag) { this.value = value == null ? null : System.Text.Encoding.Unicode.GetBytes(value); }
+        public ExtendedProperty(ExtendedPropertyTag tag, bool value) : this(tag) { this.value = System.BitConverter.GetBytes(value); }
+        public ExtendedProperty(ExtendedPropertyTag tag, short value) : this(tag) { this.value = System.BitConverter.GetBytes(value); }
+        public ExtendedProperty(ExtendedPropertyTag tag, int value) : this(tag) { this.value = System.BitConverter.GetBytes(value); }
+        public ExtendedProperty(ExtendedPropertyTag tag, long value) : this(tag) { this.value = System.BitConverter.GetBytes(value); }
+        public ExtendedProperty(ExtendedPropertyTag tag, double value) : this(tag) { this.value = System.BitConverter.GetBytes(value); }
+        public ExtendedProperty(ExtendedPropertyTag tag, System.DateTime value) : this(tag) { this.value = System.BitConverter.GetBytes(value.ToUniversalTime().Subtract(new System.DateTime(1601, 1, 1)).Ticks); }
 
         public ExtendedPropertyTag Tag
         {

@@ -5,13 +5,13 @@ namespace Independentsoft.Exchange
 	internal static class Const
 	{
 		internal const string FolderTimeformat = "yyyy-MM-ddTHH:mm:ssZ";
-		internal const string ExtendedFieldURI = "http://schemas.microsoft.com/exchange/services/2006/types";
+		internal const string ExtendedFieldURI = "ExtendedFieldURI";
 		internal const string ExchangeTypesNamespace = "http://schemas.microsoft.com/exchange/services/2006/types";
 		internal const string PropertyTagAttribute = "PropertyTag";
-		internal const string DistinguishPropertySetIDAttribute = "DistinguishPropertySetID";
-		internal const string PropertySetIDAttribute = "PropertySetID";
+		internal const string DistinguishPropertySetIDAttribute = "DistinguishedPropertySetId";
+		internal const string PropertySetIDAttribute = "PropertySetId";
 		internal const string PropertyNameAttribute = "PropertyName";
-		internal const string PropertyIDAttribute = "PropertyID";
+		internal const string PropertyIDAttribute = "PropertyId";
 		internal const string PropertyTypeAttribute = "PropertyType";
 		internal const string Value = "Value";
 		internal const string Values = "Values";
