@@ -3,7 +3,8 @@ using Independentsoft.Exchange;
 
 // Example of the Exchange web-services client: creates a message in Drafts, reads it back, lists the
 // folder, sends the message (copy saved in Sent Items), updates the draft's subject, attaches a file,
-// moves the draft to Inbox (seen by an item sync of Drafts) and deletes it. Run it against the stand-in server (stubs/ExchangeServer) or any EWS URL given as the
+// moves the draft to Inbox (seen by an item sync of Drafts) and deletes it; sets and reads back a mailbox's
+// out-of-office settings and follows a pull subscription's events. Run it against the stand-in server (stubs/ExchangeServer) or any EWS URL given as the
 // first argument.
 internal static class Program
 {
@@ -43,6 +44,23 @@ internal static class Program
 
             service.DeleteItem(id);
             Console.WriteLine("Deleted the draft; Drafts holds " + service.FindItem(StandardFolder.Drafts).Items.Count + " item(s)");
+
+            OutOfOffice away = new OutOfOffice(OutOfOfficeState.Enabled);
+            away.InternalReply = new ReplyBody("Back on Monday.");
+            service.SetOutOfOffice(away, "bob@example.com");
+            OutOfOffice oof = service.GetOutOfOffice("bob@example.com").OutOfOffice;
+            Console.WriteLine("Out of office for bob@example.com: " + oof.State + ", \"" + oof.InternalReply.Message + "\"");
+
+            SubscribeResponse subscription = service.Subscribe(new PullSubscription(true, EventType.Created));
+            ItemId[] watched = { service.CreateItem(message, StandardFolder.Drafts), service.CreateItem(message, StandardFolder.Drafts), service.CreateItem(message, StandardFolder.Drafts) };
+            Notification created = service.GetEvents(subscription).Notification;
+            service.UpdateItem(watched[0], new Property(ItemPropertyPath.Subject, "Changed"));
+            service.MoveItem(watched[1], StandardFolder.Inbox);
+            service.DeleteItem(watched[2]);
+            Notification changed = service.GetEvents(subscription.SubscriptionId, created.Events[2].Watermark).Notification;
+            service.Unsubscribe(subscription.SubscriptionId);
+            Console.WriteLine("Subscription events: " + string.Join(", ", System.Linq.Enumerable.Select(created.Events, e => e.GetType().Name)) +
+                "; then " + string.Join(", ", System.Linq.Enumerable.Select(changed.Events, e => e.GetType().Name)));
             return 0;
         }
         catch (Exception e)

@@ -2,7 +2,9 @@
 // 127.0.0.1 (port from the command line) that answers the SOAP operations the Independentsoft.Exchange
 // client sends for its jobs (CreateItem with meeting responses, GetItem, FindItem, UpdateItem, DeleteItem,
 // SendItem, MoveItem, FindFolder, CreateAttachment, GetAttachment, SyncFolderItems, SyncFolderHierarchy,
-// Subscribe, GetUserAvailabilityRequest) over a small in-memory mailbox. Start: mono ExchangeServer.exe <port>
+// GetUserAvailabilityRequest; out-of-office settings and subscriptions in OofAndEvents.cs) over a small
+// in-memory mailbox. The event types of a subscription arrive as hidden-string placeholders, so the stand-in
+// cannot filter events by type: it reports every kind. Start: mono ExchangeServer.exe <port>
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,7 +28,6 @@ namespace ExchangeServer
         internal readonly List<StoredItem> Items = new List<StoredItem>();
         internal readonly Dictionary<string, XmlElement> Attachments = new Dictionary<string, XmlElement>();
         internal readonly string[] Folders = { "inbox", "drafts", "sentitems", "deleteditems", "calendar", "contacts", "tasks", "notes", "outbox" };
-        internal int Subscriptions;
         private int nextId = 1;
 
         internal StoredItem Add(XmlElement element, string folder)
@@ -42,7 +43,7 @@ namespace ExchangeServer
         }
     }
 
-    internal static class Program
+    internal static partial class Program
     {
         private const string Types = "http://schemas.microsoft.com/exchange/services/2006/types";
         private const string Messages = "http://schemas.microsoft.com/exchange/services/2006/messages";
@@ -134,6 +135,10 @@ namespace ExchangeServer
                 case "SyncFolderItems": return SyncFolderItems(operation);
                 case "SyncFolderHierarchy": return SyncFolderHierarchy(operation);
                 case "GetUserAvailabilityRequest": return GetUserAvailability(operation);
+                case "GetMailTipsRequest": return GetMailTips(operation);
+                case "SetUserOofSettingsRequest": return SetUserOofSettings(operation);
+                case "GetStreamingEvents": return GetEvents(operation);
+                case "Unsubscribe": return Unsubscribe(operation);
                 default: throw new InvalidOperationException("Operation not supported by the stand-in: " + operation.LocalName);
             }
         }
@@ -351,25 +356,6 @@ namespace ExchangeServer
             }
 
             return Response("GetAttachment", messages.ToString());
-        }
-
-        // A pull subscription on known folders and event types; the schema's event type names are
-        // checked as a server's request validation would, and anything else is refused.
-        private static string Subscribe(XmlElement operation)
-        {
-            XmlElement request = FirstElement(operation);
-            string[] known = { "CopiedEvent", "CreatedEvent", "DeletedEvent", "ModifiedEvent", "MovedEvent", "NewMailEvent", "FreeBusyChangedEvent" };
-
-            foreach (XmlElement type in request.SelectNodes("EventTypes/EventType"))
-            {
-                if (Array.IndexOf(known, type.InnerText) < 0)
-                {
-                    throw new InvalidOperationException("The request failed schema validation: '" + type.InnerText + "' is not a valid EventType.");
-                }
-            }
-
-            mailbox.Subscriptions++;
-            return Response("Subscribe", "<m:SubscribeResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode><m:SubscriptionId>sub" + mailbox.Subscriptions + "</m:SubscriptionId><m:Watermark>" + mailbox.Items.Count + "</m:Watermark></m:SubscribeResponseMessage>");
         }
 
         // The sync state is the list of "id:version" the client already holds; the answer lists

@@ -165,19 +165,20 @@ public class JobTests
         Assert.DoesNotContain(service.FindItem(StandardFolder.Calendar).Items, i => i.ItemId.Id == id.Id);
     }
 
-    // The event types come from hidden strings (placeholders), so no server accepts the request:
-    // the refusal surfaces as the client's exception, and the request it computed is checked.
+    // The event type is a hidden string (placeholder); the stand-in reports every kind of event.
     [Fact]
-    public void PullSubscriptionRequestIsRefusedForItsPlaceholderEventType()
+    public void PullSubscriptionReportsTheItemCreatedSinceUntilUnsubscribed()
     {
         Service service = server.NewService();
+        SubscribeResponse subscription = service.Subscribe(new PullSubscription(new StandardFolderId(StandardFolder.Inbox), new EventType[] { EventType.NewMail }, 10));
+        ItemId id = service.CreateItem(NewMessage("Watched"), StandardFolder.Inbox);
 
-        Assert.Throws<ServiceRequestException>(() => service.Subscribe(new PullSubscription(new StandardFolderId(StandardFolder.Inbox), new EventType[] { EventType.NewMail }, 10)));
-        string request = server.LastRequest();
+        IList<Event> events = service.GetEvents(subscription).Notification.Events;
+        service.Unsubscribe(subscription.SubscriptionId);
 
-        Assert.Contains("<m:PullSubscriptionRequest><t:FolderIds><t:DistinguishedFolderId Id=\"inbox\">", request);
-        Assert.Single(System.Text.RegularExpressions.Regex.Matches(request, "<t:EventType>"));
-        Assert.Contains("<t:Timeout>10</t:Timeout>", request);
+        Assert.Equal(id.Id, ((ItemId)Assert.IsType<CreatedEvent>(events[0]).Id).Id);
+        Assert.Equal(id.Id, ((ItemId)Assert.IsType<NewMailEvent>(events[1]).Id).Id);
+        Assert.Throws<ServiceRequestException>(() => service.GetEvents(subscription));
     }
 
     [Fact]

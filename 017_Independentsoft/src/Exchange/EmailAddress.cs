@@ -126,6 +126,32 @@ namespace Independentsoft.Exchange
         }
 
         /// <summary>
+        /// Writes the address's fields without an enclosing element, each in the given namespace,
+        /// for requests that wrap them themselves (SendingAs) or place them after other content.
+        /// Null fields are left out; the order is Name, EmailAddress, RoutingType.
+        /// </summary>
+        internal string ToXml(string namespaceUri)
+        {
+            string xmlns = " xmlns=\"" + namespaceUri + "\">";
+            string xml = "";
+
+            if (name != null)
+            {
+                xml = xml + "<Name" + xmlns + Util.EscapeXml(name) + "</Name>";
+            }
+            if (address != null)
+            {
+                xml = xml + "<EmailAddress" + xmlns + Util.EscapeXml(address) + "</EmailAddress>";
+            }
+            if (routingType != null)
+            {
+                xml = xml + "<RoutingType" + xmlns + Util.EscapeXml(routingType) + "</RoutingType>";
+            }
+
+            return xml;
+        }
+
+        /// <summary>
         /// Falls back to the type name when there is no address. An empty string is still returned
         /// as it is.
         /// </summary>

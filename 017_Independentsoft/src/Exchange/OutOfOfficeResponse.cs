@@ -5,8 +5,6 @@ namespace Independentsoft.Exchange
 {
     public class OutOfOfficeResponse : Response
     {
-        internal RequestServerVersion version;
-
         private OutOfOffice outOfOffice;
         private ExternalAudience externalAudience;
 
@@ -41,11 +39,11 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == Constants.VersionElement && reader.NamespaceURI == Constants.ServicesNamespace)
                 {
                     string versionInfoAttribute = reader.GetAttribute(Constants.VersionAdjectiveAttribute);
-                    // An absent or empty version attribute leaves the version at its default
+                    // An absent or empty ResponseClass attribute leaves the class at its default
                     // instead of passing an empty string to the parser.
                     if (versionInfoAttribute != null && versionInfoAttribute.Length > 0)
                     {
-                        version = global::o.GetRequestServerVersion(versionInfoAttribute);
+                        responseClass = Enums.GetResponseClass(versionInfoAttribute);
                     }
 
                     // Fields in this block are read from the current node before advancing,

@@ -154,7 +154,7 @@ namespace Independentsoft.Exchange
 
 			// The mail tip requested is fixed to OutOfOffice. The address is written in the types
 			// namespace inside SendingAs.
-			string requestXml = "<m:GetMailTipsRequest xmlns=\"http://schemas.microsoft.com/exchange/services/2006/types\" xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\"><SendingAs>" + emailAddress.ToXmlElement("http://schemas.microsoft.com/exchange/services/2006/types");
+			string requestXml = "<m:GetMailTipsRequest xmlns=\"http://schemas.microsoft.com/exchange/services/2006/types\" xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\"><SendingAs>" + emailAddress.ToXml("http://schemas.microsoft.com/exchange/services/2006/types");
 			requestXml = requestXml + "</SendingAs><MailTipsRequested>OutOfOffice</MailTipsRequested></m:GetMailTipsRequest>";
 
 			OutOfOfficeResponse response = null;
@@ -242,7 +242,7 @@ namespace Independentsoft.Exchange
 			requestXml += " xmlns:exm=\"http://schemas.microsoft.com/exchange/services/2006/messages\">";
 			// Out-of-office settings are written before the mailbox address.
 			requestXml += outOfOffice.ToXml();
-			requestXml += emailAddress.ToXmlElement("http://schemas.microsoft.com/exchange/services/2006/types");
+			requestXml += emailAddress.ToXml("http://schemas.microsoft.com/exchange/services/2006/types");
 			requestXml += "</exm:SetUserOofSettingsRequest>";
 				
 			Response response = null;

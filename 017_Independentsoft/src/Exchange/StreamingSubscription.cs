@@ -8,7 +8,8 @@ namespace Independentsoft.Exchange
     /// </summary>
 	public class StreamingSubscription : Subscription
     {
-        internal IList<FolderId> folderIds;
+        // The folder list the constructors fill is the one inherited from Subscription.
+        internal IList<FolderId> folderIds { get { return folders; } set { folders = value; } }
 
         /// <summary>
         /// Create a new StreamingSubscription.

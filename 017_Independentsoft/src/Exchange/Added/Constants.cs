@@ -180,15 +180,17 @@ namespace Independentsoft.Exchange
 		internal const string SmtpDomain = "SmtpDomain";
 		internal const string MailTipsConfiguration = "MailTipsConfiguration";
 		internal const string NamespaceUri = "http://schemas.microsoft.com/exchange/services/2006/types";
+		// OutOfOfficeResponse reads these under its own names; the values are what 005's copy of
+		// that parser reads (a ResponseMessage with its ResponseClass, holding the OutOfOffice).
 		internal const string ServerVersionInfoElement = "ServerVersionInfo";
-		internal const string VersionElement = "Version";
+		internal const string VersionElement = "ResponseMessage";
 		internal const string ServicesNamespace = "http://schemas.microsoft.com/exchange/services/2006/messages";
-		internal const string VersionAdjectiveAttribute = "VersionAdjective";
+		internal const string VersionAdjectiveAttribute = "ResponseClass";
 		internal const string MessageTextElement = "MessageText";
 		internal const string ResponseCodeElement = "ResponseCode";
 		internal const string DescriptiveLinkKeyElement = "DescriptiveLinkKey";
 		internal const string MessageXmlElement = "MessageXml";
-		internal const string OutOfOfficeReplyElement = "OutOfOfficeReply";
+		internal const string OutOfOfficeReplyElement = "OutOfOffice";
 		internal const string ExternalAudienceElement = "ExternalAudience";
 		internal const string PersonaType = "PersonaType";
 		internal const string PersonaObjectStatus = "PersonaObjectStatus";
