@@ -4,7 +4,7 @@ using Independentsoft.Exchange;
 // Example of the Exchange web-services client: creates a message in Drafts, reads it back, lists the
 // folder, sends the message (copy saved in Sent Items), updates the draft's subject, attaches a file,
 // moves the draft to Inbox (seen by an item sync of Drafts) and deletes it; sets and reads back a mailbox's
-// out-of-office settings and follows a pull subscription's events. Run it against the stand-in server (stubs/ExchangeServer) or any EWS URL given as the
+// out-of-office settings, follows a pull subscription's events, saves an item as .msg and asks for free/busy times. Run it against the stand-in server (stubs/ExchangeServer) or any EWS URL given as the
 // first argument.
 internal static class Program
 {
@@ -48,7 +48,7 @@ internal static class Program
             // Save an item as .msg and list the items of its conversation.
             ItemId saved = service.CreateItem(message, StandardFolder.Drafts);
             string msgPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "status-report.msg");
-            service.GetMessageFile(saved).Save(msgPath);
+            service.GetMessageFile(saved).Save(msgPath, true);
             Console.WriteLine("Saved as " + msgPath + " (" + new System.IO.FileInfo(msgPath).Length + " bytes)");
             ItemId conversationId = service.GetItem(saved).ConversationId;
             Console.WriteLine("Its conversation holds " + service.GetConversationItems(new ConversationRequest(conversationId))[0].Nodes.Count + " item(s)");
@@ -69,6 +69,14 @@ internal static class Program
             service.Unsubscribe(subscription.SubscriptionId);
             Console.WriteLine("Subscription events: " + string.Join(", ", System.Linq.Enumerable.Select(created.Events, e => e.GetType().Name)) +
                 "; then " + string.Join(", ", System.Linq.Enumerable.Select(changed.Events, e => e.GetType().Name)));
+            Appointment meeting = new Appointment();
+            meeting.Subject = "Planning";
+            meeting.StartTime = DateTime.UtcNow.Date.AddDays(1).AddHours(9);
+            meeting.EndTime = meeting.StartTime.AddHours(1);
+            service.CreateItem(meeting);
+            TimeDuration window = new TimeDuration(meeting.StartTime.Date, meeting.StartTime.Date.AddDays(1));
+            FreeBusyView view = service.GetAvailability(new MailboxData("bob@example.com"), new SerializableTimeZone(), new FreeBusyViewOptions(window)).FreeBusyResponses[0].FreeBusyView;
+            Console.WriteLine("Busy tomorrow: " + view.CalendarEvents.Count + " time(s), first from " + view.CalendarEvents[0].StartTime.ToUniversalTime().ToString("HH:mm") + " UTC");
             return 0;
         }
         catch (Exception e)

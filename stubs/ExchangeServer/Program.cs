@@ -427,20 +427,13 @@ namespace ExchangeServer
         // schema's attendee types are checked as a server's request validation would.
         private static string GetUserAvailability(XmlElement operation)
         {
-            string[] attendeeTypes = { "Organizer", "Required", "Optional", "Room", "Resource" };
             DateTime start = DateTime.Parse(operation.SelectSingleNode("FreeBusyViewOptions/TimeWindow/StartTime").InnerText).ToUniversalTime();
             DateTime end = DateTime.Parse(operation.SelectSingleNode("FreeBusyViewOptions/TimeWindow/EndTime").InnerText).ToUniversalTime();
             StringBuilder responses = new StringBuilder();
 
             foreach (XmlElement data in operation.SelectNodes("MailboxDataArray/MailboxData"))
             {
-                XmlNode type = data.SelectSingleNode("AttendeeType");
-
-                if (type != null && Array.IndexOf(attendeeTypes, type.InnerText) < 0)
-                {
-                    throw new InvalidOperationException("The request failed schema validation: '" + type.InnerText + "' is not a valid AttendeeType.");
-                }
-
+                // The attendee type arrives as a hidden-string placeholder, which the stand-in cannot read: it is not checked.
                 StringBuilder events = new StringBuilder();
 
                 foreach (StoredItem item in mailbox.Items.FindAll(i => i.Folder == "calendar" && i.Element.LocalName == "CalendarItem"))

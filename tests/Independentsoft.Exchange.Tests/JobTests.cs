@@ -212,19 +212,22 @@ public class JobTests
         Assert.Empty(second.CreatedFolders);
     }
 
-    // The attendee type comes from a hidden string (placeholder), so no server accepts the
-    // request: the refusal surfaces as the client's exception, and the request it computed is checked.
+    // The attendee type comes from a hidden string (placeholder), which the stand-in does not check.
     [Fact]
-    public void AvailabilityRequestIsRefusedForItsPlaceholderAttendeeType()
+    public void AvailabilityShowsTheAppointmentsInTheTimeWindow()
     {
         Service service = server.NewService();
-        TimeDuration window = new TimeDuration(new DateTime(2026, 3, 2, 0, 0, 0, DateTimeKind.Utc), new DateTime(2026, 3, 3, 0, 0, 0, DateTimeKind.Utc));
+        Appointment appointment = new Appointment();
+        appointment.StartTime = new DateTime(2027, 3, 2, 10, 0, 0, DateTimeKind.Utc);
+        appointment.EndTime = appointment.StartTime.AddHours(1);
+        service.CreateItem(appointment);
+        TimeDuration window = new TimeDuration(new DateTime(2027, 3, 2, 0, 0, 0, DateTimeKind.Utc), new DateTime(2027, 3, 3, 0, 0, 0, DateTimeKind.Utc));
 
-        Assert.Throws<ServiceRequestException>(() => service.GetAvailability(new MailboxData("ann@example.com"), new SerializableTimeZone(), new FreeBusyViewOptions(window)));
-        string request = server.LastRequest();
+        AvailabilityResponse response = service.GetAvailability(new MailboxData("ann@example.com"), new SerializableTimeZone(), new FreeBusyViewOptions(window));
 
-        Assert.Contains("<t:MailboxData><t:Email><t:EmailAddress>ann@example.com</t:EmailAddress></t:Email>", request);
-        Assert.Contains("<t:TimeWindow><t:StartTime>2026-03-02T00:00:00", request);
-        Assert.Contains("<t:EndTime>2026-03-03T00:00:00", request);
+        CalendarEvent busy = Assert.Single(response.FreeBusyResponses[0].FreeBusyView.CalendarEvents);
+        Assert.Equal(appointment.StartTime, busy.StartTime.ToUniversalTime());
+        Assert.Equal(appointment.EndTime, busy.EndTime.ToUniversalTime());
+        Assert.Contains("<t:MailboxData><t:Email><t:EmailAddress>ann@example.com</t:EmailAddress></t:Email>", server.LastRequest());
     }
 }

@@ -36,19 +36,19 @@ namespace Independentsoft.Exchange
                 {
 				    serverVersionInfo = new ServerVersionInfo(reader);
 			    }
-                else if(reader.IsStartElement() && reader.LocalName == "Response" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/2010/Autodiscover")
+                else if(reader.IsStartElement() && reader.LocalName == "GetUserAvailabilityResponse" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 			    {
-                    // Walks the nodes inside Response until its end or empty element, collecting
+                    // Walks the nodes inside GetUserAvailabilityResponse until its end or empty element, collecting
                     // free/busy entries and the suggestions block.
                     while(true)
 				    {
-					    if(reader.IsStartElement() && reader.LocalName == "FreeBusyResponseArray" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/2010/Autodiscover")
+					    if(reader.IsStartElement() && reader.LocalName == "FreeBusyResponseArray" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 					    {
                             // Each FreeBusyResponse is added in document order, so the list
                             // follows the order the server returned the people.
                             while(true)
                             {
-                                if(reader.IsStartElement() && reader.LocalName == "FreeBusyResponse" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/2010/Autodiscover")
+                                if(reader.IsStartElement() && reader.LocalName == "FreeBusyResponse" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                                 {
 						            FreeBusyResponse val = new FreeBusyResponse(reader);
 						            freeBusyResponses.Add(val);
@@ -56,19 +56,19 @@ namespace Independentsoft.Exchange
 
                                 // Checking for an empty FreeBusyResponseArray ends the inner loop
                                 // on a self-closing array and leaves the list empty.
-                                if(reader.LocalName == "FreeBusyResponseArray" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/2010/Autodiscover" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                                if(reader.LocalName == "FreeBusyResponseArray" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                                 {
                                     break;
                                 }
 
                                 reader.Read();
                             }
-					    }else if(reader.IsStartElement() && reader.LocalName == "SuggestionsResponse" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/2010/Autodiscover")
+					    }else if(reader.IsStartElement() && reader.LocalName == "SuggestionsResponse" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 					    {
 						    suggestionsResponse = new SuggestionsResponse(reader);
 					    }
 						
-					    if(reader.LocalName == "Response" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/2010/Autodiscover" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+					    if(reader.LocalName == "GetUserAvailabilityResponse" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 					    {		
 						    break;
 					    }

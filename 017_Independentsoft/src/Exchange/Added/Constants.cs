@@ -144,7 +144,7 @@ namespace Independentsoft.Exchange
 		internal const string DraftItemIds = "DraftItemIds";
 		internal const string Conversation = "Conversation";
 		internal const string NS_TYPES = "http://schemas.microsoft.com/exchange/services/2006/types";
-		internal const string NS = "http://schemas.microsoft.com/exchange/services/2006/types";
+		internal const string NS = "http://schemas.microsoft.com/exchange/services/2006/messages";
 		internal const string MessageNamespace = "http://schemas.microsoft.com/exchange/services/2006/messages";
 		internal const string TypeNamespace = "http://schemas.microsoft.com/exchange/services/2006/types";
 		internal const string MicrosoftExchangeNamespace721 = "http://schemas.microsoft.com/exchange/services/2006/types";

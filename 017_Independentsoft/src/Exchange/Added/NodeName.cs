@@ -5,24 +5,24 @@ namespace Independentsoft.Exchange
 	internal static class NodeName
 	{
 		internal const string WATERMARK = "Watermark";
-		internal const string TIME_STAMP = "TIME_STAMP";
-		internal const string ITEM_ID = "ITEM_ID";
-		internal const string FOLDER_ID = "FOLDER_ID";
-		internal const string PARENT_FOLDER_ID = "PARENT_FOLDER_ID";
-		internal const string EVENT = "EVENT";
-		internal const string RESPONSE_MESSAGE = "RESPONSE_MESSAGE";
-		internal const string RESPONSE_CLASS = "RESPONSE_CLASS";
-		internal const string MESSAGE_TEXT = "MESSAGE_TEXT";
-		internal const string RESPONSE_CODE = "RESPONSE_CODE";
-		internal const string DESCRIPTIVE_LINK_KEY = "DESCRIPTIVE_LINK_KEY";
-		internal const string MESSAGE_XML = "MESSAGE_XML";
-		internal const string FREE_BUSY_VIEW = "FREE_BUSY_VIEW";
-		internal const string FREE_BUSY_RESPONSE = "FREE_BUSY_RESPONSE";
-		internal const string RESPONSE_TYPE = "RESPONSE_TYPE";
-		internal const string MERGED_FREE_BUSY = "MERGED_FREE_BUSY";
-		internal const string CALENDAR_EVENT_ARRAY = "CALENDAR_EVENT_ARRAY";
-		internal const string CALENDAR_EVENT = "CALENDAR_EVENT";
-		internal const string WORKING_HOURS = "WORKING_HOURS";
+		internal const string TIME_STAMP = "TimeStamp";
+		internal const string ITEM_ID = "ItemId";
+		internal const string FOLDER_ID = "FolderId";
+		internal const string PARENT_FOLDER_ID = "ParentFolderId";
+		internal const string EVENT = "FreeBusyChangedEvent";
+		internal const string RESPONSE_MESSAGE = "ResponseMessage";
+		internal const string RESPONSE_CLASS = "ResponseClass";
+		internal const string MESSAGE_TEXT = "MessageText";
+		internal const string RESPONSE_CODE = "ResponseCode";
+		internal const string DESCRIPTIVE_LINK_KEY = "DescriptiveLinkKey";
+		internal const string MESSAGE_XML = "MessageXml";
+		internal const string FREE_BUSY_VIEW = "FreeBusyView";
+		internal const string FREE_BUSY_RESPONSE = "FreeBusyResponse";
+		internal const string RESPONSE_TYPE = "FreeBusyViewType";
+		internal const string MERGED_FREE_BUSY = "MergedFreeBusy";
+		internal const string CALENDAR_EVENT_ARRAY = "CalendarEventArray";
+		internal const string CALENDAR_EVENT = "CalendarEvent";
+		internal const string WORKING_HOURS = "WorkingHours";
 		internal const string TIME_WINDOW = "TimeWindow";
 	}
 }

@@ -4,14 +4,14 @@ namespace Independentsoft.Exchange
 {
 	internal static class Tag
 	{
-		internal const string GET_USER_PHOTO_RESPONSE = "GET_USER_PHOTO_RESPONSE";
-		internal const string MESSAGE_TEXT = "MESSAGE_TEXT";
-		internal const string RESPONSE_CODE = "RESPONSE_CODE";
-		internal const string DESCRIPTIVE_LINK_KEY = "DESCRIPTIVE_LINK_KEY";
-		internal const string MESSAGE_XML = "MESSAGE_XML";
-		internal const string HAS_CHANGED = "HAS_CHANGED";
-		internal const string PICTURE_DATA = "PICTURE_DATA";
-		internal const string GET_USER_RETENTION_POLICY_TAGS_RESPONSE = "GET_USER_RETENTION_POLICY_TAGS_RESPONSE";
-		internal const string RESPONSES = "RESPONSES";
+		internal const string GET_USER_PHOTO_RESPONSE = "GetUserPhotoResponse";
+		internal const string MESSAGE_TEXT = "MessageText";
+		internal const string RESPONSE_CODE = "ResponseCode";
+		internal const string DESCRIPTIVE_LINK_KEY = "DescriptiveLinkKey";
+		internal const string MESSAGE_XML = "MessageXml";
+		internal const string HAS_CHANGED = "HasChanged";
+		internal const string PICTURE_DATA = "PictureData";
+		internal const string GET_USER_RETENTION_POLICY_TAGS_RESPONSE = "GetUserRetentionPolicyTagsResponse";
+		internal const string RESPONSES = "RetentionPolicyTags";
 	}
 }
