@@ -4,7 +4,7 @@ using Independentsoft.Exchange;
 // Example of the Exchange web-services client: creates a message in Drafts, reads it back, lists the
 // folder, sends the message (copy saved in Sent Items), updates the draft's subject, attaches a file,
 // moves the draft to Inbox (seen by an item sync of Drafts) and deletes it; sets and reads back a mailbox's
-// out-of-office settings, follows a pull subscription's events, saves an item as .msg and asks for free/busy times. Run it against the stand-in server (stubs/ExchangeServer) or any EWS URL given as the
+// out-of-office settings, follows a pull subscription's events, saves an item as .msg, creates a folder and asks for free/busy times. Run it against the stand-in server (stubs/ExchangeServer) or any EWS URL given as the
 // first argument.
 internal static class Program
 {
@@ -69,6 +69,10 @@ internal static class Program
             service.Unsubscribe(subscription.SubscriptionId);
             Console.WriteLine("Subscription events: " + string.Join(", ", System.Linq.Enumerable.Select(created.Events, e => e.GetType().Name)) +
                 "; then " + string.Join(", ", System.Linq.Enumerable.Select(changed.Events, e => e.GetType().Name)));
+            FolderId projects = service.CreateFolderPath(new System.Collections.Generic.List<Folder> { new Folder("Projects") }, StandardFolder.Inbox)[0].Folders[0].FolderId;
+            service.CreateItem(message, projects);
+            Console.WriteLine("Created folder Projects; it holds " + service.FindItem(projects).Items.Count + " item(s)");
+
             Appointment meeting = new Appointment();
             meeting.Subject = "Planning";
             meeting.StartTime = DateTime.UtcNow.Date.AddDays(1).AddHours(9);

@@ -1,7 +1,7 @@
 // Stand-in for an Exchange server's web services (EWS), which cannot be had here: an HttpListener on
 // 127.0.0.1 (port from the command line) that answers the SOAP operations the Independentsoft.Exchange
 // client sends for its jobs (CreateItem with meeting responses, GetItem, FindItem, UpdateItem, DeleteItem,
-// SendItem, MoveItem, FindFolder, CreateAttachment, GetAttachment, SyncFolderItems, SyncFolderHierarchy,
+// SendItem, MoveItem, FindFolder, CreateFolderPath, CreateAttachment, GetAttachment, SyncFolderItems, SyncFolderHierarchy,
 // GetUserAvailabilityRequest, GetConversationItems (Properties.cs); out-of-office settings and subscriptions in OofAndEvents.cs) over a small
 // in-memory mailbox. The event types of a subscription arrive as hidden-string placeholders, so the stand-in
 // cannot filter events by type: it reports every kind. Start: mono ExchangeServer.exe <port>
@@ -28,7 +28,8 @@ namespace ExchangeServer
     {
         internal readonly List<StoredItem> Items = new List<StoredItem>();
         internal readonly Dictionary<string, XmlElement> Attachments = new Dictionary<string, XmlElement>();
-        internal readonly string[] Folders = { "inbox", "drafts", "sentitems", "deleteditems", "calendar", "contacts", "tasks", "notes", "outbox" };
+        internal readonly List<string> Folders = new List<string> { "inbox", "drafts", "sentitems", "deleteditems", "calendar", "contacts", "tasks", "notes", "outbox" };
+        internal readonly Dictionary<string, string> DisplayNames = new Dictionary<string, string>();
         private int nextId = 1;
 
         internal StoredItem Add(XmlElement element, string folder)
@@ -137,6 +138,7 @@ namespace ExchangeServer
                 case "SyncFolderHierarchy": return SyncFolderHierarchy(operation);
                 case "GetUserAvailabilityRequest": return GetUserAvailability(operation);
                 case "GetConversationItems": return GetConversationItems(operation);
+                case "CreateFolderPath": return CreateFolderPath(operation);
                 case "GetMailTipsRequest": return GetMailTips(operation);
                 case "SetUserOofSettingsRequest": return SetUserOofSettings(operation);
                 case "GetStreamingEvents": return GetEvents(operation);
@@ -518,17 +520,34 @@ namespace ExchangeServer
 
             foreach (string name in mailbox.Folders)
             {
-                folders.Append("<t:Folder><t:FolderId Id=\"" + name + "\" ChangeKey=\"1\"/><t:DisplayName>" + name + "</t:DisplayName>" +
+                folders.Append("<t:Folder><t:FolderId Id=\"" + name + "\" ChangeKey=\"1\"/><t:DisplayName>" + SecurityElement(mailbox.DisplayNames.ContainsKey(name) ? mailbox.DisplayNames[name] : name) + "</t:DisplayName>" +
                     "<t:TotalCount>" + mailbox.Items.FindAll(i => i.Folder == name).Count + "</t:TotalCount></t:Folder>");
             }
 
             string message = "<m:FindFolderResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode>" +
-                "<m:RootFolder TotalItemsInView=\"" + mailbox.Folders.Length + "\" IncludesLastItemInRange=\"true\"><t:Folders>" + folders + "</t:Folders></m:RootFolder></m:FindFolderResponseMessage>";
+                "<m:RootFolder TotalItemsInView=\"" + mailbox.Folders.Count + "\" IncludesLastItemInRange=\"true\"><t:Folders>" + folders + "</t:Folders></m:RootFolder></m:FindFolderResponseMessage>";
             return Response("FindFolder", message);
         }
 
         // A distinguished folder id names the folder; a FolderId's Id is the folder name the
         // stand-in handed out in FindFolder.
+        // Creates each folder of the path (the first under the given parent, each next one under the one before).
+        private static string CreateFolderPath(XmlElement operation)
+        {
+            StringBuilder created = new StringBuilder();
+
+            foreach (XmlElement folder in Elements(operation.SelectSingleNode("RelativeFolderPath/Folders")))
+            {
+                string id = "folder" + (mailbox.Folders.Count + 1);
+                XmlNode name = folder.SelectSingleNode("DisplayName");
+                mailbox.Folders.Add(id);
+                mailbox.DisplayNames[id] = name == null ? id : name.InnerText;
+                created.Append("<t:Folder><t:FolderId Id=\"" + id + "\" ChangeKey=\"1\"/></t:Folder>");
+            }
+
+            return Response("CreateFolderPath", "<m:CreateFolderPathResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode><m:Folders>" + created + "</m:Folders></m:CreateFolderPathResponseMessage>");
+        }
+
         private static string FolderOf(XmlNode node)
         {
             if (node == null)

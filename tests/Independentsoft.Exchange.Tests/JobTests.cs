@@ -56,6 +56,19 @@ public class JobTests
     }
 
     [Fact]
+    public void CreatedFolderPathIsFoundAndHoldsItsItems()
+    {
+        Service service = server.NewService();
+
+        IList<FolderInfoResponse> created = service.CreateFolderPath(new List<Folder> { new Folder("Projects"), new Folder("Archive") }, StandardFolder.Inbox);
+        service.CreateItem(NewMessage("Filed"), created[0].Folders[1].FolderId);
+
+        Assert.Equal(2, created[0].Folders.Count);
+        Assert.Contains(service.FindFolder(new StandardFolderId(StandardFolder.MailboxRoot)).Folders, f => f.DisplayName == "Archive");
+        Assert.Equal("Filed", Assert.Single(service.FindItem(created[0].Folders[1].FolderId).Items).Subject);
+    }
+
+    [Fact]
     public void SentMessageIsSavedInSentItems()
     {
         Service service = server.NewService();
