@@ -4,7 +4,7 @@
 // SendItem, MoveItem, FindFolder, CreateFolderPath, CreateAttachment, GetAttachment, SyncFolderItems, SyncFolderHierarchy,
 // GetUserAvailabilityRequest, GetConversationItems (Properties.cs); out-of-office settings and subscriptions in OofAndEvents.cs) over a small
 // in-memory mailbox. The event types of a subscription arrive as hidden-string placeholders, so the stand-in
-// cannot filter events by type: it reports every kind. Start: mono ExchangeServer.exe <port>
+// cannot filter events by type: it reports every kind. Start: mono ExchangeServer.exe <port> [<user> <password>]
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -49,6 +49,7 @@ namespace ExchangeServer
     {
         private const string Types = "http://schemas.microsoft.com/exchange/services/2006/types";
         private const string Messages = "http://schemas.microsoft.com/exchange/services/2006/messages";
+        private const string Errors = "http://schemas.microsoft.com/exchange/services/2006/errors";
         private static readonly Mailbox mailbox = new Mailbox();
         private static string lastRequest = "";
 
@@ -86,7 +87,8 @@ namespace ExchangeServer
                 catch (Exception e)
                 {
                     status = 500;
-                    response = Envelope("<s:Fault><faultcode>s:Client</faultcode><faultstring>" + SecurityElement(e.Message) + "</faultstring></s:Fault>");
+                    response = Envelope("<s:Fault><faultcode>s:Client</faultcode><faultstring>" + SecurityElement(e.Message) + "</faultstring><detail><e:ResponseCode xmlns:e=\"" + Errors + "\">ErrorInternalServerError</e:ResponseCode>" +
+                        "<e:Message xmlns:e=\"" + Errors + "\">" + SecurityElement(e.Message) + "</e:Message></detail></s:Fault>");
                 }
 
                 byte[] bytes = Encoding.UTF8.GetBytes(response);

@@ -1,8 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Reflection;
+using System.Xml;
 using Independentsoft.Exchange;
 using Xunit;
+using Day = Independentsoft.Exchange.DayOfWeek;
 
+/// <summary>The rules the jobs rest on: restrictions, views and recurrence as XML, the readers, and the errors Service raises.</summary>
+[Collection("exchange")]
 public class RuleTests
 {
+    private readonly ServerFixture server;
+
+    public RuleTests(ServerFixture server)
+    {
+        this.server = server;
+    }
+
+    // A T read by its own (internal) reader from an element the way a server sends it (types namespace under t:).
+    private static T Read<T>(string xml)
+    {
+        XmlNamespaceManager names = new XmlNamespaceManager(new NameTable());
+        names.AddNamespace("t", "http://schemas.microsoft.com/exchange/services/2006/types");
+        XmlTextReader reader = new XmlTextReader(xml, XmlNodeType.Element, new XmlParserContext(null, names, null, XmlSpace.None));
+        return (T)Activator.CreateInstance(typeof(T), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { reader }, null);
+    }
+
+    // What the client sent for a call (the stand-in hands back the last request).
+    private string Sent(Action<Service> call)
+    {
+        call(server.NewService());
+        return server.LastRequest();
+    }
+
     [Fact]
     public void RestrictionsNestAndEscapeTheirValues()
     {
@@ -13,5 +44,124 @@ public class RuleTests
         Assert.Contains("FieldURI=\"item:Subject\"", xml);
         Assert.Contains("Value=\"a&amp;b&lt;c\"", xml);
         Assert.Contains("ContainmentMode=\"Substring\" Containment=\"IgnoreCase\"", xml);
+    }
+
+    // Element and attribute names as the EWS schema has them for FindItem and FindFolder; a page size set
+    // through MaxEntriesReturned is sent like one given to the constructor.
+    [Fact]
+    public void ViewsWriteTheSchemasPagingElements()
+    {
+        IndexedPageView indexed = new IndexedPageView(5, IndexBasePoint.End);
+        indexed.MaxEntriesReturned = 10;
+        DateTime start = new DateTime(2026, 3, 2, 10, 0, 0, DateTimeKind.Utc);
+
+        Assert.Contains("<t:IndexedPageItemView MaxEntriesReturned=\"10\" Offset=\"5\" BasePoint=\"End\" />", Sent(s => s.FindItem(StandardFolder.Notes, indexed)));
+        Assert.Contains("<t:FractionalPageItemView MaxEntriesReturned=\"50\" Numerator=\"1\" Denominator=\"4\"/>", Sent(s => s.FindItem(StandardFolder.Notes, new FractionalPageView(1, 4, 50))));
+        Assert.Contains("CalendarView MaxEntriesReturned=\"5\" StartTime=\"2026-03-02T10:00:00Z\" EndTime=\"2026-03-03T10:00:00Z\"/>", Sent(s => s.FindItem(StandardFolder.Calendar, new CalendarView(start, start.AddDays(1), 5))));
+        Assert.Contains("<ContactsView InitialName=\"A&amp;B\" FinalName=\"M\" />", Sent(s => s.FindItem(StandardFolder.Contacts, new ContactsView("A&B", "M"))));
+        Assert.Contains("<t:IndexedPageFolderView MaxEntriesReturned=\"2\" Offset=\"0\" BasePoint=\"Beginning\" />", Sent(s => s.FindFolder(StandardFolder.Inbox, new IndexedPageView(0, IndexBasePoint.Beginning, 2))));
+    }
+
+    // The appointment carries the pattern and range as the schema writes them; each reader gives back what was written.
+    [Fact]
+    public void RecurrencePatternsAndRangesAreWrittenAndReadBack()
+    {
+        WeeklyRecurrencePattern weekly = new WeeklyRecurrencePattern(2, new List<Day> { Day.Monday, Day.Wednesday });
+        EndDateRecurrenceRange until = new EndDateRecurrenceRange(new DateTime(2026, 3, 2), new DateTime(2026, 6, 29));
+        Appointment appointment = new Appointment();
+        appointment.StartTime = new DateTime(2026, 3, 2, 9, 0, 0, DateTimeKind.Utc);
+        appointment.EndTime = appointment.StartTime.AddHours(1);
+        appointment.Recurrence = new Recurrence(weekly, until);
+
+        string sent = Sent(s => s.CreateItem(appointment, StandardFolder.Journal));
+        WeeklyRecurrencePattern weeklyRead = Read<WeeklyRecurrencePattern>(weekly.ToString());
+        EndDateRecurrenceRange untilRead = Read<EndDateRecurrenceRange>(until.ToString());
+        NumberedRecurrenceRange countRead = Read<NumberedRecurrenceRange>(new NumberedRecurrenceRange(new DateTime(2026, 3, 2), 10).ToString());
+
+        Assert.Contains("<t:WeeklyRecurrence><t:Interval>2</t:Interval><t:DaysOfWeek>Monday Wednesday</t:DaysOfWeek></t:WeeklyRecurrence>" +
+            "<t:EndDateRecurrence><t:StartDate>2026-03-02</t:StartDate><t:EndDate>2026-06-29</t:EndDate></t:EndDateRecurrence>", sent);
+        Assert.Equal(2, weeklyRead.Interval);
+        Assert.Equal(weekly.Days, weeklyRead.Days);
+        Assert.Equal(new[] { until.StartDate, until.EndDate }, new[] { untilRead.StartDate, untilRead.EndDate });
+        Assert.Equal(new DateTime(2026, 3, 2), countRead.StartDate);
+        Assert.Equal(10, countRead.OccurrenceCount);
+    }
+
+    // Each operation reads its Error response message into the exception's ResponseCode.
+    [Fact]
+    public void ErrorResponseMessagesRaiseTheirResponseCode()
+    {
+        Service service = server.NewService();
+        ItemId missing = new ItemId("missing");
+
+        Assert.Equal("ErrorItemNotFound", Assert.Throws<ServiceRequestException>(() => service.MoveItem(missing, StandardFolder.Inbox)).ResponseCode);
+        Assert.Equal("ErrorItemNotFound", Assert.Throws<ServiceRequestException>(() => service.DeleteItem(missing)).ResponseCode);
+        Assert.Equal("ErrorInvalidAttachmentId", Assert.Throws<ServiceRequestException>(() => service.GetAttachment("missing")).ResponseCode);
+    }
+
+    // A SOAP fault (HTTP 500) becomes a ServiceRequestException with the fault and its detail; a 401 stays the WebException.
+    [Fact]
+    public void SoapFaultAndRefusedLoginRaiseTheirExceptions()
+    {
+        ServiceRequestException fault = Assert.Throws<ServiceRequestException>(() => server.NewService().GetPersona(new ItemId("persona1")));
+
+        Assert.IsType<WebException>(fault.InnerException);
+        Assert.Equal("s:Client", fault.FaultCode);
+        Assert.Contains("GetPersona", fault.FaultString);
+        Assert.Equal("ErrorInternalServerError", fault.ResponseCode);
+        Assert.Contains("GetPersona", fault.Message);
+
+        using (ServerFixture guarded = new ServerFixture("ann secret"))
+        {
+            string url = "http://127.0.0.1:" + guarded.Port + "/EWS/Exchange.asmx";
+            WebException refused = Assert.Throws<WebException>(() => new Service(url, new NetworkCredential("ann", "wrong")).FindItem(StandardFolder.Inbox));
+
+            Assert.Equal(HttpStatusCode.Unauthorized, ((HttpWebResponse)refused.Response).StatusCode);
+            Assert.Equal(ResponseClass.Success, new Service(url, new NetworkCredential("ann", "secret")).FindItem(StandardFolder.Inbox).ResponseClass);
+        }
+    }
+
+    // An item attached to an item is listed by GetItem and read back whole by GetAttachment.
+    [Fact]
+    public void ItemAttachmentIsListedAndReadBackWithItsItem()
+    {
+        Service service = server.NewService();
+        Message inner = new Message();
+        inner.Subject = "Inner";
+        ItemId id = service.CreateItem(new Message(), StandardFolder.Drafts);
+
+        service.CreateAttachment(new ItemAttachment(inner), id);
+        AttachmentInfo listed = service.GetItem(id).Attachments[0];
+
+        Assert.Equal("Inner", Assert.IsType<ItemAttachmentInfo>(listed).Name);
+        Assert.Equal("Inner", ((ItemAttachment)service.GetAttachment(listed.Id)).Item.Subject);
+    }
+
+    // ParentId of a post (through the stand-in) and of the meeting messages a server delivers (a MeetingCancellation
+    // is read up to a hidden-string end tag, a placeholder that never comes, so it is not read here).
+    [Fact]
+    public void PostsAndMeetingMessagesKnowTheirFolder()
+    {
+        Service service = server.NewService();
+        string xml = "<t:{0}><t:ItemId Id=\"m1\" ChangeKey=\"1\"/><t:ParentFolderId Id=\"inbox\" ChangeKey=\"1\"/></t:{0}>";
+
+        ItemId post = service.CreateItem(new Post("Notice"), StandardFolder.PublicFoldersRoot);
+
+        Assert.Equal("publicfoldersroot", service.GetItem(post).ParentId.Id);
+        Assert.Equal("inbox", Read<MeetingMessage>(string.Format(xml, "MeetingMessage")).ParentId.Id);
+        Assert.Equal("inbox", Read<MeetingRequest>(string.Format(xml, "MeetingRequest")).ParentId.Id);
+    }
+
+    // xs:dateTime values of a post reply come back as sent (not as the time they were read).
+    [Fact]
+    public void PostReplyDatesAreReadBackAsSent()
+    {
+        Service service = server.NewService();
+        PostReplyItem reply = new PostReplyItem(service.CreateItem(new Post("Question"), StandardFolder.PublicFoldersRoot));
+        reply.RetentionDate = new DateTime(2027, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+
+        ItemId id = service.CreateItem(reply, StandardFolder.PublicFoldersRoot);
+
+        Assert.Equal(reply.RetentionDate, service.GetItem(id).RetentionDate.ToUniversalTime());
     }
 }

@@ -12,7 +12,12 @@ public sealed class ServerFixture : IDisposable
 {
     private readonly Process process;
 
-    public ServerFixture()
+    public ServerFixture() : this("")
+    {
+    }
+
+    /// <summary>With "user password", the stand-in answers 401 to requests without these Basic credentials.</summary>
+    internal ServerFixture(string credentials)
     {
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
@@ -21,7 +26,7 @@ public sealed class ServerFixture : IDisposable
 
         string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExchangeServer.exe");
         bool mono = Type.GetType("Mono.Runtime") != null;
-        ProcessStartInfo start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + Port) { UseShellExecute = false, RedirectStandardOutput = true };
+        ProcessStartInfo start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + Port + " " + credentials) { UseShellExecute = false, RedirectStandardOutput = true };
         process = Process.Start(start);
         process.StandardOutput.ReadLine();
 

@@ -5,7 +5,7 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class IndexedPageView : PageView
     {
-        internal int any;
+        private int any { get { return maxEntriesReturned; } set { maxEntriesReturned = value; } }
 
         private int offset;
         private IndexBasePoint basePoint;

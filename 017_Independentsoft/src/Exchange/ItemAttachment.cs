@@ -190,9 +190,9 @@ namespace Independentsoft.Exchange
                     item = new Post(reader);
                 }
 
-                // Stop on the closing tag, or on a self-closing Attachment that has no end tag;
+                // Stop on the closing tag, or on a self-closing ItemAttachment that has no end tag;
                 // this check runs after the branches so the element just read is examined.
-                if (reader.LocalName == "Attachment" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                if (reader.LocalName == "ItemAttachment" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
                     if (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)
                     {

@@ -52,9 +52,9 @@ namespace Independentsoft.Exchange
                     contentLocation = reader.ReadString();
                 }
 
-                // The loop ends at the closing Attachment tag or a self-closing Attachment; the
+                // The loop ends at the closing ItemAttachment tag or a self-closing ItemAttachment; the
                 // reader is left on that node for the caller.
-                if (reader.LocalName == "Attachment" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                if (reader.LocalName == "ItemAttachment" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
                     if (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)
                     {

@@ -45,7 +45,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ParentFolderId" && reader.NamespaceURI == Namespace.Types)
                 {
-                    parentFolderId = new FolderId(reader, "ParentFolderId");
+                    parentId = new FolderId(reader, "ParentFolderId");
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ItemClass" && reader.NamespaceURI == Namespace.Types)
                 {

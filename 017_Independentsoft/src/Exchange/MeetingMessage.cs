@@ -26,7 +26,6 @@ namespace Independentsoft.Exchange
 		internal System.DateTime dateTimeSent;
 		internal System.DateTime dateTimeReceived;
 		internal System.DateTime dateTimeCreated;
-		internal FolderId parentFolderId;
 
 		/// <summary>
 		/// These fields are written only while the XML is parsed and are exposed through the
@@ -81,7 +80,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ParentFolderId" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
-					parentFolderId = new FolderId(reader, "ParentFolderId");
+					parentId = new FolderId(reader, "ParentFolderId");
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ItemClass" && reader.NamespaceURI == Constants.TypesNamespace)
 				{

@@ -25,7 +25,6 @@ namespace Independentsoft.Exchange
 		internal System.DateTime dateTimeSent;
 		internal bool isReminderSet;
 		internal System.DateTime dateTimeReceived;
-		internal FolderId parentFolderId;
 
 		private MeetingRequestType type;
 		private ChangeHighlights changeHighlights;
@@ -141,7 +140,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ParentFolderId" && reader.NamespaceURI == Constants.NamespaceUri)
 				{
-					parentFolderId = new FolderId(reader, "ParentFolderId");
+					parentId = new FolderId(reader, "ParentFolderId");
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ItemClass" && reader.NamespaceURI == Constants.NamespaceUri)
 				{

@@ -28,7 +28,6 @@ namespace Independentsoft.Exchange
 		internal string lastModifiedName;
 		internal Body normalizedBody;
 		internal BodyType objectType;
-		internal FolderId parentFolderId;
 		internal int recurring;
 		internal int reminderOffset;
 

@@ -18,7 +18,6 @@ namespace Independentsoft.Exchange
         internal bool isReminderSet;
         internal string lastModifiedName;
         internal Body normalizedBody;
-        internal FolderId parentFolderId;
         internal System.DateTime reminderDueByTime;
 
         internal RetentionTag policyTag;
@@ -74,7 +73,7 @@ namespace Independentsoft.Exchange
 				} 
 				else if(reader.IsStartElement() && reader.LocalName == Constants.ParentFolderIdString && reader.NamespaceURI == Constants.TypesNamespace)
 				{
-					this.parentFolderId = new FolderId(reader, Constants.ParentFolderIdString);
+					this.parentId = new FolderId(reader, Constants.ParentFolderIdString);
 				} 
 				else if(reader.IsStartElement() && reader.LocalName == Constants.ItemClassString && reader.NamespaceURI == Constants.TypesNamespace)
 				{

@@ -154,7 +154,7 @@ namespace Independentsoft.Exchange
                     string value = reader.ReadString();
                     // Date fields are passed to ParseDateTime without the empty-string guard used
                     // for the other typed values.
-                    createdTime = Utility.ParseDateTime(value);
+                    createdTime = Util.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.HasAttachmentsStart && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -174,7 +174,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ReminderDueByStart && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     string value = reader.ReadString();
-                    reminderDueBy = Utility.ParseDateTime(value);
+                    reminderDueBy = Util.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ReminderIsSetStart && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -242,7 +242,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == Constants.LastModifiedTimeStart && reader.NamespaceURI == Constants.TypesNamespace)
                 {                    
                     string value = reader.ReadString();
-                    lastModifiedTime = Utility.ParseDateTime(value);
+                    lastModifiedTime = Util.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.FlagStart && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -263,7 +263,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == Constants.RetentionDateStart && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     string value = reader.ReadString();
-                    retentionDate = Utility.ParseDateTime(value);
+                    retentionDate = Util.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.PreviewStart && reader.NamespaceURI == Constants.TypesNamespace)
                 {

@@ -185,7 +185,7 @@ namespace Independentsoft.Exchange
                     string date = reader.ReadString();
                     // The date is passed to the parser unchecked, with no empty-string guard. This
                     // differs from the numeric and boolean fields above and below.
-                    dateTimeReceived = Utility.ParseDateTime(date);
+                    dateTimeReceived = Util.ParseDateTime(date);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.IsSubmitted && reader.NamespaceURI == Constants.typesNamespace)
                 {
@@ -201,7 +201,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == Headers.DateTimeSent && reader.NamespaceURI == Constants.typesNamespace)
                 {
                     string date = reader.ReadString();
-                    dateTimeSent = Utility.ParseDateTime(date);
+                    dateTimeSent = Util.ParseDateTime(date);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.IsDraft && reader.NamespaceURI == Constants.typesNamespace)
                 {
@@ -361,7 +361,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == Headers.LastModifiedTime && reader.NamespaceURI == Constants.typesNamespace)
                 {
                     string date = reader.ReadString();
-                    lastModifiedTime = Utility.ParseDateTime(date);
+                    lastModifiedTime = Util.ParseDateTime(date);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.Flag && reader.NamespaceURI == Constants.typesNamespace)
                 {
@@ -382,7 +382,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == Headers.RetentionDate && reader.NamespaceURI == Constants.typesNamespace)
                 {
                     string date = reader.ReadString();
-                    retentionDate = Utility.ParseDateTime(date);
+                    retentionDate = Util.ParseDateTime(date);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.Preview && reader.NamespaceURI == Constants.typesNamespace)
                 {

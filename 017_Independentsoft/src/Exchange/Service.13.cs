@@ -322,11 +322,11 @@ namespace Independentsoft.Exchange
 			{
 				if (view is IndexedPageView)
 				{
-					cmd += view.ToXml("IndexedPageView");
+					cmd += view.ToXml("IndexedPageFolderView");
 				}
 				else if (view is FractionalPageView)
 				{
-					cmd += view.ToXml("FractionalPageView");
+					cmd += view.ToXml("FractionalPageFolderView");
 				}
 			}
 

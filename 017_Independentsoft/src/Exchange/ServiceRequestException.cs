@@ -89,17 +89,17 @@ namespace Independentsoft.Exchange
 			{
 				while(reader.Read())
 				{
-					// FaultCode and FaultString are matched only in the empty namespace; the
+					// faultcode and faultstring are matched only in the empty namespace; the
 					// others are matched only in their own service namespaces.
 					if(reader.IsStartElement() && reader.LocalName == "ServerVersionInfo" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 					{
 						serverVersionInfo = new ServerVersionInfo(reader);
 					}
-					else if((reader.IsStartElement() && reader.LocalName == "FaultCode" && reader.NamespaceURI == ""))
+					else if((reader.IsStartElement() && reader.LocalName == "faultcode" && reader.NamespaceURI == ""))
 					{
 						faultCode = reader.ReadString();
 					}
-					else if((reader.IsStartElement() && reader.LocalName == "FaultString" && reader.NamespaceURI == ""))
+					else if((reader.IsStartElement() && reader.LocalName == "faultstring" && reader.NamespaceURI == ""))
 					{
 						faultString = reader.ReadString();
 					}

@@ -178,7 +178,7 @@ namespace Independentsoft.Exchange
                     string stringValue = reader.ReadString();
                     // Unlike the guarded fields, the date is passed to ParseDateTime even when the
                     // element is empty, so the outcome for "" depends on that helper.
-                    dateTimeReceived = Utility.ParseDateTime(stringValue);
+                    dateTimeReceived = Util.ParseDateTime(stringValue);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == ItemElement.HasAttachments && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
@@ -196,7 +196,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == ItemElement.DateTimeCreated && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
-                    createdTime = Utility.ParseDateTime(stringValue);
+                    createdTime = Util.ParseDateTime(stringValue);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == ItemElement.IsSubmitted && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
@@ -260,7 +260,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == ItemElement.LastModifiedTime && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
-                    lastModifiedTime = Utility.ParseDateTime(stringValue);
+                    lastModifiedTime = Util.ParseDateTime(stringValue);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == ItemElement.Flag && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
@@ -281,7 +281,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == ItemElement.RetentionDate && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
                     string stringValue = reader.ReadString();
-                    retentionDate = Utility.ParseDateTime(stringValue);
+                    retentionDate = Util.ParseDateTime(stringValue);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == ItemElement.Preview && reader.NamespaceURI == Constants.MessagesNamespace)
                 {

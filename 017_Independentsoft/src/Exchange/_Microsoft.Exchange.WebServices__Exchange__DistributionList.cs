@@ -154,8 +154,8 @@ namespace Independentsoft.Exchange
 					{
 						string valueText = reader.ReadString();
 						// Dates are passed to the parser even when empty, unlike the guarded
-						// fields, so empty-text handling rests with Utility.ParseDateTime.
-						createdTime = Utility.ParseDateTime(valueText);
+						// fields, so empty-text handling rests with Util.ParseDateTime.
+						createdTime = Util.ParseDateTime(valueText);
 					}
 					else if (reader.LocalName == "HasAttachments" && reader.NamespaceURI == Namespace.TYPES)
 					{
@@ -172,7 +172,7 @@ namespace Independentsoft.Exchange
 					else if (reader.LocalName == "ReminderDueBy" && reader.NamespaceURI == Namespace.TYPES)
 					{
 						string valueText = reader.ReadString();
-						reminderDueBy = Utility.ParseDateTime(valueText);
+						reminderDueBy = Util.ParseDateTime(valueText);
 					}
 					else if (reader.LocalName == "ReminderIsSet" && reader.NamespaceURI == Namespace.TYPES)
 					{
@@ -265,7 +265,7 @@ namespace Independentsoft.Exchange
 					else if (reader.LocalName == "LastModifiedTime" && reader.NamespaceURI == Namespace.TYPES)
 					{
 						string valueText = reader.ReadString();
-						lastModifiedTime = Utility.ParseDateTime(valueText);
+						lastModifiedTime = Util.ParseDateTime(valueText);
 					}
 					else if (reader.LocalName == "Flag" && reader.NamespaceURI == Namespace.TYPES)
 					{
@@ -286,7 +286,7 @@ namespace Independentsoft.Exchange
 					else if (reader.LocalName == "ArchiveDate" && reader.NamespaceURI == Namespace.TYPES)
 					{
 						string valueText = reader.ReadString();
-						archiveDate = Utility.ParseDateTime(valueText);
+						archiveDate = Util.ParseDateTime(valueText);
 					}
 					else if (reader.LocalName == "Preview" && reader.NamespaceURI == Namespace.TYPES)
 					{
