@@ -583,6 +583,7 @@ namespace ExchangeServer
             if (full)
             {
                 xml.Append("<t:ParentFolderId Id=\"" + item.Folder + "\" ChangeKey=\"1\"/>");
+                xml.Append("<t:DateTimeCreated>" + item.Created.ToString("yyyy-MM-ddTHH:mm:ssZ") + "</t:DateTimeCreated>");
 
                 foreach (XmlElement field in Elements(item.Element))
                 {

@@ -33,6 +33,7 @@ public class JobTests
         Assert.IsType<Message>(item);
         Assert.Equal("Created", item.Subject);
         Assert.Equal(id.Id, item.ItemId.Id);
+        Assert.InRange(item.CreatedTime.ToUniversalTime(), DateTime.UtcNow.AddMinutes(-5), DateTime.UtcNow.AddMinutes(1));
     }
 
     [Fact]

@@ -69,7 +69,7 @@ namespace Independentsoft.Exchange
                     // keeps the current value instead of passing empty text to the parser.
                     if (value != null && value.Length > 0)
                     {
-                        dateTimeReceived = Util.ParseDateTime(value);
+                        receivedTime = Util.ParseDateTime(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Body" && reader.NamespaceURI == Namespace.Types)
@@ -157,7 +157,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(27682) && reader.NamespaceURI == Namespace.Types)
                 {
                     string value = reader.ReadString();
-                    dateTimeSent = Util.ParseDateTime(value);
+                    sentTime = Util.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(27666) && reader.NamespaceURI == Namespace.Types)
                 {
@@ -177,7 +177,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(27649) && reader.NamespaceURI == Namespace.Types)
                 {
                     string value = reader.ReadString();
-                    dateTimeCreated = Util.ParseDateTime(value);
+                    createdTime = Util.ParseDateTime(value);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(28151) && reader.NamespaceURI == Namespace.Types)
                 {
@@ -605,7 +605,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "LastModifiedName" && reader.NamespaceURI == Namespace.Types)
                 {
-                    lastModifiedName = reader.ReadString();
+                    lastModifierName = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "LastModifiedTime" && reader.NamespaceURI == Namespace.Types)
                 {

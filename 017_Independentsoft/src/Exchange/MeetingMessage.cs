@@ -22,10 +22,6 @@ namespace Independentsoft.Exchange
 		internal string createdByOfflineClientType;
 		internal RetentionTag policyTag;
 		internal string replyTime;
-		internal string lastModifiedName;
-		internal System.DateTime dateTimeSent;
-		internal System.DateTime dateTimeReceived;
-		internal System.DateTime dateTimeCreated;
 
 		/// <summary>
 		/// These fields are written only while the XML is parsed and are exposed through the
@@ -175,7 +171,7 @@ namespace Independentsoft.Exchange
 					string value = reader.ReadString();
 					// Date fields are passed to DateTimeExtension.Parse without the empty-text
 					// guard used for the other typed fields.
-					dateTimeCreated = Util.ParseDateTime(value);
+					createdTime = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "HasAttachments" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
@@ -216,7 +212,7 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == "DateTimeReceived" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value3 = reader.ReadString();
-					dateTimeReceived = Util.ParseDateTime(value3);
+					receivedTime = Util.ParseDateTime(value3);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "InReplyTo" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
@@ -285,7 +281,7 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == "DateTimeSent" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					string value4 = reader.ReadString();
-					dateTimeSent = Util.ParseDateTime(value4);
+					sentTime = Util.ParseDateTime(value4);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ResponseObjects" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
@@ -571,7 +567,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "LastModifiedName" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
-					lastModifiedName = reader.ReadString();
+					lastModifierName = reader.ReadString();
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "LastModifiedTime" && reader.NamespaceURI == Constants.TypesNamespace)
 				{

@@ -19,12 +19,8 @@ namespace Independentsoft.Exchange
 		internal bool smartNoAttach;
 		internal bool isClutter;
 		internal RetentionTag policyTag;
-		internal string lastModifiedName;
 		internal ItemId associatedCalendarItemId;
-		internal System.DateTime dateTimeCreated;
-		internal System.DateTime dateTimeSent;
 		internal bool isReminderSet;
-		internal System.DateTime dateTimeReceived;
 
 		private MeetingRequestType type;
 		private ChangeHighlights changeHighlights;
@@ -252,7 +248,7 @@ namespace Independentsoft.Exchange
 					string value = reader.ReadString();
 					// This element has no empty check; its text is passed to DateTimeParser.Parse
 					// exactly as read. The other time elements below are handled the same way.
-					dateTimeReceived = Util.ParseDateTime(value);
+					receivedTime = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(27666) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
@@ -296,7 +292,7 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(44532) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
 					string value = reader.ReadString();
-					dateTimeSent = Util.ParseDateTime(value);
+					sentTime = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(44517) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
@@ -381,7 +377,7 @@ namespace Independentsoft.Exchange
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(44474) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
 					string value = reader.ReadString();
-					dateTimeCreated = Util.ParseDateTime(value);
+					createdTime = Util.ParseDateTime(value);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ResponseObjects" && reader.NamespaceURI == Constants.NamespaceUri)
 				{
@@ -1148,7 +1144,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(27998) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
-					lastModifiedName = reader.ReadString();
+					lastModifierName = reader.ReadString();
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(27983) && reader.NamespaceURI == Constants.NamespaceUri)
 				{

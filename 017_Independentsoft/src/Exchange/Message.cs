@@ -18,14 +18,12 @@ namespace Independentsoft.Exchange
 		internal BodyType bodyType;
 		internal System.DateTime commonEndTime;
 		internal System.DateTime commonStartTime;
-		internal System.DateTime dateTimeCreated;
 		internal IconIndex globalIconIndex;
 		internal int intendedStatus;
 		internal bool isClutter;
 		internal bool isPrivate;
 		internal int itemStatus;
 		internal int itemType;
-		internal string lastModifiedName;
 		internal Body normalizedBody;
 		internal BodyType objectType;
 		internal int recurring;
@@ -588,7 +586,7 @@ namespace Independentsoft.Exchange
                 {
 					string tmp = reader.ReadString();
 					
-					this.dateTimeCreated = Util.ParseDateTime(tmp);
+					this.createdTime = Util.ParseDateTime(tmp);
                 }
                 else if(reader.IsStartElement() && reader.LocalName == "DateTimeReceived" && reader.NamespaceURI == Namespace.Types)
                 {
@@ -635,7 +633,7 @@ namespace Independentsoft.Exchange
                 }
                 else if(reader.IsStartElement() && reader.LocalName == "LastModifiedName" && reader.NamespaceURI == Namespace.Types)
                 {
-                    this.lastModifiedName = reader.ReadString();
+                    this.lastModifierName = reader.ReadString();
                 }
                 else if(reader.IsStartElement() && reader.LocalName == "LastModifiedTime" && reader.NamespaceURI == Namespace.Types)
                 {

@@ -16,7 +16,6 @@ namespace Independentsoft.Exchange
         internal bool hasBlockingAttachments;
         internal bool isClutter;
         internal bool isReminderSet;
-        internal string lastModifiedName;
         internal Body normalizedBody;
         internal System.DateTime reminderDueByTime;
 
@@ -287,7 +286,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.LastModifiedNameString && reader.NamespaceURI == Constants.TypesNamespace)
                 {
-                    this.lastModifiedName = reader.ReadString();
+                    this.lastModifierName = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.LastModifiedTimeString && reader.NamespaceURI == Constants.TypesNamespace)
                 {
