@@ -164,4 +164,21 @@ public class RuleTests
 
         Assert.Equal(reply.RetentionDate, service.GetItem(id).RetentionDate.ToUniversalTime());
     }
+
+    // Values a reader once kept under names of its own reach their properties: a post's and a message's policy
+    // tag (sent from RetentionTag as well), a task's attachments.
+    [Fact]
+    public void PolicyTagAndTaskAttachmentsReachTheirProperties()
+    {
+        Service service = server.NewService();
+        Post post = new Post("Tagged");
+        Message message = new Message();
+        post.RetentionTag = message.RetentionTag = new RetentionTag("tag1", true);
+        ItemId task = service.CreateItem(new Task(), StandardFolder.Drafts);
+        service.CreateAttachment(new FileAttachment(new byte[] { 1 }, "a.bin"), task);
+
+        Assert.Equal("tag1", service.GetItem(service.CreateItem(post, StandardFolder.PublicFoldersRoot)).RetentionTag.Value);
+        Assert.Equal("tag1", service.GetItem(service.CreateItem(message, StandardFolder.Drafts)).RetentionTag.Value);
+        Assert.Single(service.GetItem(task).Attachments);
+    }
 }

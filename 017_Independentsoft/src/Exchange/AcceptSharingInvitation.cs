@@ -11,9 +11,6 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class AcceptSharingInvitation:ResponseItem
 	{
-		internal string pidTagBody;
-		internal string pidTagSearchKey;
-		internal string pidTagEntryId;
 
 		internal System.DateTime archiveDate;
 		internal string calendarItemType;
@@ -25,7 +22,6 @@ namespace Independentsoft.Exchange
 		internal System.DateTime endDate;
 		internal System.DateTime startDate;
 		internal string archivePeriod;
-		internal string policyTag;
 		internal string location;
 		internal ItemId associatedCalendarItemId;
 		internal string displayTo;
@@ -254,7 +250,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "PolicyTag" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
-					policyTag = reader.ReadString();
+					retentionTag = new RetentionTag(reader);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "RetentionDate" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
@@ -330,11 +326,11 @@ namespace Independentsoft.Exchange
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_ENTRYID.Tag && propertyTag.Type == MapiPropertyTag.PR_ENTRYID.Type)
 						{
-							pidTagEntryId = extendedProperty.Value;
+							entryId = extendedProperty.Value;
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_SEARCH_KEY.Tag && propertyTag.Type == MapiPropertyTag.PR_SEARCH_KEY.Type)
 						{
-							pidTagSearchKey = extendedProperty.Value;
+							searchKey = extendedProperty.Value;
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_HTML.Tag && propertyTag.Type == MapiPropertyTag.PR_HTML.Type)
 						{
@@ -360,7 +356,7 @@ namespace Independentsoft.Exchange
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_BODY.Tag && propertyTag.Type == MapiPropertyTag.PR_BODY.Type)
 						{
-							pidTagBody = extendedProperty.Value;
+							bodyPlainText = extendedProperty.Value;
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_COMMENT.Tag && propertyTag.Type == MapiPropertyTag.PR_COMMENT.Type)
 						{

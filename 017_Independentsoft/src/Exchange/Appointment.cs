@@ -14,10 +14,8 @@ namespace Independentsoft.Exchange
 	public class Appointment : Item
 	{
 		internal string predictedInferenceClassification;
-		internal string body2;
 		internal string inferenceClassification;
 		internal System.DateTime expiryDate;
-		internal byte[] rtfBody;
 		internal bool mentionedMe;
 		internal bool isClutter;
 		internal System.DateTime dateTimeSent;
@@ -421,7 +419,7 @@ namespace Independentsoft.Exchange
 						}
 						else if(tag.Tag == MapiPropertyTag.PR_BODY.Tag && tag.Type == MapiPropertyTag.PR_BODY.Type)
 						{
-							body2 = extendedProperty.Value;
+							bodyPlainText = extendedProperty.Value;
 						}
 						else if(tag.Tag == MapiPropertyTag.PR_COMMENT.Tag && tag.Type == MapiPropertyTag.PR_COMMENT.Type)
 						{
@@ -437,7 +435,7 @@ namespace Independentsoft.Exchange
 							string encodedString = extendedProperty.Value;
 							if(encodedString!=null && encodedString.Length > 0)
 							{
-								rtfBody = Convert.FromBase64String(encodedString);
+								rtfCompressed = Convert.FromBase64String(encodedString);
 							}
 						}	
 					}else if (extendedProperty.PropertyPath is PropertyId)
@@ -1106,9 +1104,9 @@ namespace Independentsoft.Exchange
 
 			// The RTF bytes are Base64-encoded into the property value. This mirrors the decoding
 			// done in Parse.
-			if (rtfBody != null && rtfBody.Length > 0)
+			if (rtfCompressed != null && rtfCompressed.Length > 0)
 			{
-				string encodedString = Convert.ToBase64String(rtfBody, 0, rtfBody.Length);
+				string encodedString = Convert.ToBase64String(rtfCompressed, 0, rtfCompressed.Length);
 				ExtendedProperty rtfBodyProperty = new ExtendedProperty(MapiPropertyTag.PR_RTF_COMPRESSED, encodedString);
 				xml += rtfBodyProperty.ToString();
 			}

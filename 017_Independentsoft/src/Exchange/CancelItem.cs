@@ -11,17 +11,11 @@ namespace Independentsoft.Exchange
     {
         internal System.DateTime startWallClock;
         internal System.DateTime endWallClock;
-        internal string plainTextBody;
         internal System.Collections.Generic.IList<string> internetMessageHeaders = new System.Collections.Generic.List<string>();
 
         internal string conversationIndex;
         internal System.DateTime dateTimeSent;
-        internal FolderId folderId;
         internal string inReplyTo;
-        internal string lastModifiedName;
-
-        internal RetentionTag policyTag;
-        internal Body newBodyContent;
 
         /// <summary>
         /// Initializes a new instance of the CancelItem class.
@@ -61,7 +55,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ParentFolderId && reader.NamespaceURI == Constants.TypesNamespace)
                 {
-                    this.folderId = new FolderId(reader, Constants.ParentFolderId);
+                    this.parentId = new FolderId(reader, Constants.ParentFolderId);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ItemClass && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -266,7 +260,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.NewBodyContent && reader.NamespaceURI == Constants.TypesNamespace)
                 {
-                    this.newBodyContent = new Body(reader);
+                    this.newBody = new Body(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.From && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -318,7 +312,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.LastModifiedName && reader.NamespaceURI == Constants.TypesNamespace)
                 {
-                    this.lastModifiedName = reader.ReadString();
+                    this.lastModifierName = reader.ReadString();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.LastModifiedTime && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -335,7 +329,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.PolicyTag && reader.NamespaceURI == Constants.TypesNamespace)
                 {
-                    this.policyTag = new RetentionTag(reader);
+                    this.retentionTag = new RetentionTag(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ArchiveTag && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -443,7 +437,7 @@ namespace Independentsoft.Exchange
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_BODY.Tag && propertyTag.Type == MapiPropertyTag.PR_BODY.Type)
                         {
-                            this.plainTextBody = extendedProperty.Value;
+                            this.bodyPlainText = extendedProperty.Value;
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_COMMENT.Tag && propertyTag.Type == MapiPropertyTag.PR_COMMENT.Type)
                         {
@@ -593,9 +587,9 @@ namespace Independentsoft.Exchange
                 xml += referenceItemId.GetItemString(Constants.ReferenceItemId);
             }
 
-            if (newBodyContent != null)
+            if (newBody != null)
             {
-                xml += newBodyContent.ToXml();
+                xml += newBody.ToXml();
             }
 
             // Every parsed or added extended property is written back unchanged, including PR_HTML
@@ -610,9 +604,9 @@ namespace Independentsoft.Exchange
                 xml += flag.ToXml();
             }
 
-            if (policyTag != null)
+            if (retentionTag != null)
             {
-                xml += policyTag.ToXml(Constants.PolicyTag);
+                xml += retentionTag.ToXml(Constants.PolicyTag);
             }
 
             if (archiveTag != null)

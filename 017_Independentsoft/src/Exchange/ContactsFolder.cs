@@ -9,9 +9,6 @@ namespace Independentsoft.Exchange
 	/// </summary>
     public class ContactsFolder : Folder
     {
-        internal long messageSizeExtended;
-        internal int contentUnreadCount;
-        internal int itemCount;
         internal bool hasRules;
 
 		/// <summary>
@@ -118,7 +115,7 @@ namespace Independentsoft.Exchange
                         {
                             // int.Parse throws on non-numeric text or on a value outside the Int32
                             // range. Empty text is skipped, so the count keeps its prior value.
-                            itemCount = int.Parse(text);
+                            totalCount = int.Parse(text);
                         }
                     }
                     else if (reader.LocalName == FolderElement.UnreadCount && reader.NamespaceURI == Namespace.Exchange)
@@ -146,7 +143,7 @@ namespace Independentsoft.Exchange
                             {
                                 if (extendedProperty.Value != null && extendedProperty.Value.Length > 0)
                                 {
-                                    contentUnreadCount = int.Parse(extendedProperty.Value);
+                                    unreadCount = int.Parse(extendedProperty.Value);
                                 }
                             }
                             else if (propertyTag.Tag == MapiPropertyTag.PR_COMMENT.Tag && propertyTag.Type == MapiPropertyTag.PR_COMMENT.Type)
@@ -176,7 +173,7 @@ namespace Independentsoft.Exchange
                                 {
                                     // The size is parsed as a long because extended message sizes
                                     // can exceed the Int32 range.
-                                    messageSizeExtended = long.Parse(extendedProperty.Value);
+                                    size = long.Parse(extendedProperty.Value);
                                 }
                             }
                             else if (propertyTag.Tag == MapiPropertyTag.PR_ATTR_HIDDEN.Tag && propertyTag.Type == MapiPropertyTag.PR_ATTR_HIDDEN.Type)

@@ -4,8 +4,6 @@ namespace Independentsoft.Exchange
 	{
 		internal string language;
 
-		internal string messageText;
-		internal string messageXml;
 		
 		private AlternateId alternateId;
 
@@ -44,11 +42,11 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
-					this.messageText = reader.ReadString();
+					this.message = reader.ReadString();
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "MessageXml" && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
-					this.messageXml = reader.ReadInnerXml();
+					this.xmlMessage = reader.ReadInnerXml();
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "AlternateId"  && reader.NamespaceURI == Constants.MessagesNamespace)
 				{

@@ -13,7 +13,6 @@ namespace Independentsoft.Exchange
 	{
         internal string errorDetail;
         internal string errorDescription;
-        internal string errorCode;
 
         private int indexedPagingOffset;
         private int numeratorOffset;
@@ -52,7 +51,7 @@ namespace Independentsoft.Exchange
             {
                 if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                 {
-                    errorCode = reader.ReadString();
+                    responseCode = EnumUtil.ParseResponseCode(reader.ReadString());
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                 {

@@ -9,8 +9,6 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class FolderInfoResponse : Response
     {
-        internal string rawMessageXml;
-
         private IList<Folder> folders = new List<Folder>();
 
         private FolderInfoResponse(){
@@ -57,7 +55,7 @@ namespace Independentsoft.Exchange
                     {
                         // ReadInnerXml moves the reader past MessageXml, so the end check below
                         // sees the node that follows it.
-                        rawMessageXml = reader.ReadInnerXml();
+                        xmlMessage = reader.ReadInnerXml();
                     }
 		            else if(reader.LocalName == "Folders" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 		            {					

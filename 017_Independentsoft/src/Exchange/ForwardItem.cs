@@ -15,8 +15,6 @@ namespace Independentsoft.Exchange
 		internal LegacyFreeBusy intendedFreeBusyStatus;
 		internal LegacyFreeBusy legacyFreeBusyStatus;
 
-		internal RetentionTag policyTag;
-		internal Body newBodyContent;
 		internal bool isUnmodified;
 		internal Mailbox sender;
 		internal string inReplyTo;
@@ -281,7 +279,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "NewBodyContent" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
-                    newBodyContent = new Body(reader);
+                    newBody = new Body(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "From" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -351,7 +349,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "PolicyTag" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
-                    policyTag = new RetentionTag(reader);
+                    retentionTag = new RetentionTag(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ArchiveTag" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -618,9 +616,9 @@ namespace Independentsoft.Exchange
 				xml += referenceItemId.GetItemString("t:ReferenceItemId");
 			}
 
-			if(newBodyContent!= null)
+			if(newBody!= null)
 			{
-				xml += newBodyContent.ToXml();
+				xml += newBody.ToXml();
 			}
 
 			// Writes every property collected in the list, in insertion order, after the typed
@@ -635,9 +633,9 @@ namespace Independentsoft.Exchange
 				xml += flag.ToXml();
 			}
 
-			if(policyTag!= null)
+			if(retentionTag!= null)
 			{
-				xml += policyTag.ToXml("PolicyTag");
+				xml += retentionTag.ToXml("PolicyTag");
 			}
 
 			if(archiveTag!= null)

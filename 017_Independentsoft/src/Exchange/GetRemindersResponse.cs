@@ -10,9 +10,6 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class GetRemindersResponse : Response
 	{
-		internal string moreInformation;
-		internal ResponseCode code;
-
 		/// <summary>
 		/// Filled in by Load and never cleared, so it stays empty when the reply holds no Reminders
 		/// element.
@@ -57,7 +54,7 @@ namespace Independentsoft.Exchange
 				}
 				else if(reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 				{
-					code = ResponseCodeMessages.ParseResponseCode(reader.ReadString());
+					responseCode = ResponseCodeMessages.ParseResponseCode(reader.ReadString());
 				}
 				else if(reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 				{
@@ -71,7 +68,7 @@ namespace Independentsoft.Exchange
 				{
 					// ReadInnerXml returns the children as raw markup and moves the reader past
 					// the end of MessageXml.
-					moreInformation = reader.ReadInnerXml();
+					xmlMessage = reader.ReadInnerXml();
 				}
 				else if(reader.IsStartElement() && reader.LocalName == "Reminders" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 				{

@@ -9,9 +9,6 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class GetRoomsResponse : Response
     {
-		internal string moreInformation;
-		internal ResponseCode code;
-
 		/// <summary>
 		/// Holds the Room entries from Rooms, and stays empty if the reply has none.
 		/// </summary>
@@ -57,7 +54,7 @@ namespace Independentsoft.Exchange
     				{
                         if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                         {
-                            code = ResponseCodeMessages.ParseResponseCode(reader.ReadString());
+                            responseCode = ResponseCodeMessages.ParseResponseCode(reader.ReadString());
                         }
                         else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                         {
@@ -72,7 +69,7 @@ namespace Independentsoft.Exchange
                             // ReadInnerXml leaves the reader after MessageXml. The end check below
                             // then sees the next node, and the Read at the bottom of the loop
                             // skips one more node.
-                            moreInformation = reader.ReadInnerXml();
+                            xmlMessage = reader.ReadInnerXml();
                         }                        
                         else if (reader.IsStartElement() && reader.LocalName == "Rooms" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                         {

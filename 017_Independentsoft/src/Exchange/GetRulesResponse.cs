@@ -11,7 +11,6 @@ namespace Independentsoft.Exchange
     {
         internal string suggestedValue;
         internal string innerErrorInfo;
-        internal Independentsoft.Exchange.Autodiscover.ErrorCode errorCode;
 
         /// <summary>
         /// Stays false when the reply has no OutlookRuleBlobExists element or the element is empty.
@@ -76,7 +75,7 @@ namespace Independentsoft.Exchange
                                 responseCode = reader.ReadString();
                                 // The raw code text is kept in responseCode, but only the parsed
                                 // error code is stored.
-                                errorCode = EnumConverter.ParseErrorCode(responseCode);
+                                this.responseCode = EnumUtil.ParseResponseCode(responseCode);
                             }
                             else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                             {
@@ -88,8 +87,8 @@ namespace Independentsoft.Exchange
                             }
                             else if (reader.IsStartElement() && reader.LocalName == "ErrorCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                             {
-                                // The ErrorCode element fills suggestedValue, not errorCode;
-                                // errorCode comes only from ResponseCode.
+                                // The ErrorCode element fills suggestedValue, not the response code;
+                                // the response code comes only from ResponseCode.
                                 suggestedValue = reader.ReadString();
                             }
                             else if (reader.IsStartElement() && reader.LocalName == "OutlookRuleBlobExists" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")

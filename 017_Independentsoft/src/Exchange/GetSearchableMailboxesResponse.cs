@@ -10,7 +10,6 @@ namespace Independentsoft.Exchange
     {
         internal string suggestedValue;
         internal string innerErrorInfo;
-        internal Independentsoft.Exchange.Autodiscover.ErrorCode errorCode;
 
         /// <summary>
         /// Starts empty and is only appended to, so a reply with no SearchableMailboxes element
@@ -44,7 +43,7 @@ namespace Independentsoft.Exchange
                     }
                     else if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                     {
-                        errorCode = EnumConverter.ParseErrorCode(reader.ReadString());
+                        responseCode = EnumUtil.ParseResponseCode(reader.ReadString());
                     }
                     else if (reader.LocalName == "GetSearchableMailboxesResponse" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                     {
@@ -65,7 +64,7 @@ namespace Independentsoft.Exchange
                     }
                     else if (reader.IsStartElement() && reader.LocalName == "ErrorCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                     {
-                        // ErrorCode fills suggestedValue; errorCode is set only from ResponseCode.
+                        // ErrorCode fills suggestedValue; the response code is set only from ResponseCode.
                         suggestedValue = reader.ReadString();
                     }
                     else if (reader.IsStartElement() && reader.LocalName == "SearchableMailboxes" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")

@@ -10,7 +10,6 @@ namespace Independentsoft.Exchange
     {
         internal string suggestedValue;
         internal string innerErrorInfo;
-        internal Independentsoft.Exchange.Autodiscover.ErrorCode errorCode;
 
         /// <summary>
         /// Starts empty and only grows, so a reply without TimeZoneDefinitions gives an empty list,
@@ -63,7 +62,7 @@ namespace Independentsoft.Exchange
                                 responseCode = reader.ReadString();
                                 // The raw text is kept in responseCode, but only the parsed error
                                 // code is stored.
-                                errorCode = EnumConverter.ParseErrorCode(responseCode);
+                                this.responseCode = EnumUtil.ParseResponseCode(responseCode);
                             }
                             else if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                             {
@@ -75,7 +74,7 @@ namespace Independentsoft.Exchange
                             }
                             else if (reader.IsStartElement() && reader.LocalName == "ErrorCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                             {
-                                // ErrorCode fills suggestedValue; errorCode comes only from
+                                // ErrorCode fills suggestedValue; the response code comes only from
                                 // ResponseCode.
                                 suggestedValue = reader.ReadString();
                             }

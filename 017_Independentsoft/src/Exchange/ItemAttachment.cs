@@ -9,8 +9,6 @@ namespace Independentsoft.Exchange
     /// </summary>
     public class ItemAttachment : Attachment
     {
-        internal AttachmentId attachmentId;
-
         private Item item;
 
         /// <summary>
@@ -77,7 +75,7 @@ namespace Independentsoft.Exchange
             {
                 if (reader.IsStartElement() && reader.LocalName == "AttachmentId" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
-                    attachmentId = new AttachmentId(reader);
+                    id = new AttachmentId(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Name" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {

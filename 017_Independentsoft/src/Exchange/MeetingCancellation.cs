@@ -8,7 +8,6 @@ namespace Independentsoft.Exchange
     {
         internal System.DateTime reminderNextTime;
         internal string displayBcc;
-        internal string locationUrl;
         internal bool isOnlineMeeting;
         /// <summary>
         /// Blocks public parameterless construction, so instances come only from the internal
@@ -624,7 +623,7 @@ namespace Independentsoft.Exchange
                 {
                     // Both retention tags share one parser; the branch taken decides which field
                     // is filled.
-                    policyTag = new RetentionTag(reader);
+                    retentionTag = new RetentionTag(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(27923) && reader.NamespaceURI == Namespace.Types)
                 {
@@ -818,7 +817,7 @@ namespace Independentsoft.Exchange
                         PropertyId propertyId = (PropertyId)extendedProperty.PropertyPath;
                         if (propertyId.Id == 34096 && propertyId.Set == StandardPropertySet.Common && propertyId.Type == MapiPropertyType.String)
                         {
-                            locationUrl = extendedProperty.Value;
+                            flagRequest = extendedProperty.Value;
                         }
                         else if (propertyId.Id == 34068 && propertyId.Set == StandardPropertySet.Common && propertyId.Type == MapiPropertyType.Boolean)
                         {

@@ -9,18 +9,13 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class MeetingMessage : Message
 	{
-		internal int flags;
-		internal string bodyText;
-		internal string bodyHtml;
 		internal bool isArchived;
 		internal string createdByOfflineClientAddress;
 
 		internal bool smartNoAttach;
-		internal System.DateTime flagComplete;
 		internal bool isClutter;
 		internal bool hasBeenSubmitted;
 		internal string createdByOfflineClientType;
-		internal RetentionTag policyTag;
 		internal string replyTime;
 
 		/// <summary>
@@ -588,7 +583,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "PolicyTag" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
-					policyTag = new RetentionTag(reader);
+					retentionTag = new RetentionTag(reader);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "RetentionDate" && reader.NamespaceURI == Constants.TypesNamespace)
 				{
@@ -678,7 +673,7 @@ namespace Independentsoft.Exchange
 							// and aborts the whole parse.
 							if (this.body != null && this.body.Type == BodyType.HTML)
 							{
-								bodyHtml = this.body.Text;
+								bodyHtmlText = this.body.Text;
 							}
 							else
 							{
@@ -686,13 +681,13 @@ namespace Independentsoft.Exchange
 								if (value3 != null && value3.Length > 0)
 								{
 									byte[] bytes = Convert.FromBase64String(value3);
-									bodyHtml = System.Text.Encoding.UTF8.GetString(bytes, 0, bytes.Length);
+									bodyHtmlText = System.Text.Encoding.UTF8.GetString(bytes, 0, bytes.Length);
 								}
 							}
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_BODY.Tag && propertyTag.Type == MapiPropertyTag.PR_BODY.Type)
 						{
-							bodyText = extendedProperty.Value;
+							bodyPlainText = extendedProperty.Value;
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_COMMENT.Tag && propertyTag.Type == MapiPropertyTag.PR_COMMENT.Type)
 						{
@@ -715,7 +710,7 @@ namespace Independentsoft.Exchange
 								// OverflowException. The parsed bits are then mapped to the item
 								// flags.
 								uint num = uint.Parse(value5);
-								flags = (int)num;
+								messageFlags = Enumeration.ParseMessageFlags(num);
 							}
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_IN_REPLY_TO_ID.Tag && propertyTag.Type == MapiPropertyTag.PR_IN_REPLY_TO_ID.Type)
@@ -741,7 +736,7 @@ namespace Independentsoft.Exchange
 						else if (propertyTag.Tag == MapiPropertyTag.PR_FLAG_COMPLETE.Tag && propertyTag.Type == MapiPropertyTag.PR_FLAG_COMPLETE.Type)
 						{
 							string value8 = extendedProperty.Value;
-							flagComplete = Util.ParseDateTime(value8);
+							flagCompleteTime = Util.ParseDateTime(value8);
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_DEFERRED_DELIVERY_TIME.Tag && propertyTag.Type == MapiPropertyTag.PR_DEFERRED_DELIVERY_TIME.Type)
 						{

@@ -10,17 +10,9 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class MeetingRequest : MeetingMessage
 	{
-		internal string plainTextBody;
-		internal string htmlBody;
-		internal string mailboxSearchKey;
-		internal string mailboxEntryId;
-		internal string mailboxDisplayName;
 
 		internal bool smartNoAttach;
 		internal bool isClutter;
-		internal RetentionTag policyTag;
-		internal ItemId associatedCalendarItemId;
-		internal bool isReminderSet;
 
 		private MeetingRequestType type;
 		private ChangeHighlights changeHighlights;
@@ -277,7 +269,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
 					{
-						isReminderSet = bool.Parse(value);
+						reminderIsSet = bool.Parse(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ReminderMinutesBeforeStart" && reader.NamespaceURI == Constants.NamespaceUri)
@@ -622,7 +614,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(44794) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
-					associatedCalendarItemId = new ItemId(reader, StringLookup.Get(44794));
+					appointmentId = new ItemId(reader, StringLookup.Get(44794));
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(44755) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
@@ -1161,7 +1153,7 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(27945) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
-					policyTag = new RetentionTag(reader);
+					retentionTag = new RetentionTag(reader);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(27923) && reader.NamespaceURI == Constants.NamespaceUri)
 				{
@@ -1240,15 +1232,15 @@ namespace Independentsoft.Exchange
 						// text, with no conversion or empty check.
 						if (propertyTag.Tag == MapiPropertyTag.PR_DISPLAY_NAME.Tag && propertyTag.Type == MapiPropertyTag.PR_DISPLAY_NAME.Type)
 						{
-							mailboxDisplayName = extendedProperty.Value;
+							displayName = extendedProperty.Value;
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_ENTRYID.Tag && propertyTag.Type == MapiPropertyTag.PR_ENTRYID.Type)
 						{
-							mailboxEntryId = extendedProperty.Value;
+							entryId = extendedProperty.Value;
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_SEARCH_KEY.Tag && propertyTag.Type == MapiPropertyTag.PR_SEARCH_KEY.Type)
 						{
-							mailboxSearchKey = extendedProperty.Value;
+							searchKey = extendedProperty.Value;
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_HTML.Tag && propertyTag.Type == MapiPropertyTag.PR_HTML.Type)
 						{
@@ -1258,12 +1250,12 @@ namespace Independentsoft.Exchange
 							// is then used even when an HTML body follows later in the reply.
 							if (body != null && body.Type == BodyType.HTML)
 							{
-								htmlBody = body.Text;
+								bodyHtmlText = body.Text;
 							}
 							else
 							{
 								// The property value is base64 text, decoded and read as UTF-8. A
-								// null or empty value leaves htmlBody unchanged. Text that is not
+								// null or empty value leaves bodyHtmlText unchanged. Text that is not
 								// valid base64 makes Convert.FromBase64String throw
 								// FormatException, and that exception ends the whole load.
 								string base64Encoded = extendedProperty.Value;
@@ -1274,13 +1266,13 @@ namespace Independentsoft.Exchange
 									// Encoding.UTF8 replaces invalid byte sequences with the
 									// replacement character instead of throwing, so malformed
 									// bytes still give a string.
-									htmlBody = System.Text.Encoding.UTF8.GetString(data, 0, data.Length);
+									bodyHtmlText = System.Text.Encoding.UTF8.GetString(data, 0, data.Length);
 								}
 							}
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_BODY.Tag && propertyTag.Type == MapiPropertyTag.PR_BODY.Type)
 						{
-							plainTextBody = extendedProperty.Value;
+							bodyPlainText = extendedProperty.Value;
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_COMMENT.Tag && propertyTag.Type == MapiPropertyTag.PR_COMMENT.Type)
 						{

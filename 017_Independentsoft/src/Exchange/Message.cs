@@ -29,8 +29,6 @@ namespace Independentsoft.Exchange
 		internal int recurring;
 		internal int reminderOffset;
 
-		internal RetentionTag policyTag;
-		internal byte[] rtfBody;
 		internal System.DateTime reminderSignalTime;
 		internal System.DateTime reminderTime;
 		internal System.Collections.Generic.IList<object> contacts;
@@ -651,7 +649,7 @@ namespace Independentsoft.Exchange
                 }
                 else if(reader.IsStartElement() && reader.LocalName == "PolicyTag" && reader.NamespaceURI == Namespace.Types)
                 {
-                    this.policyTag = new RetentionTag(reader);
+                    this.retentionTag = new RetentionTag(reader);
                 }
                 else if(reader.IsStartElement() && reader.LocalName == "ArchiveTag" && reader.NamespaceURI == Namespace.Types)
                 {
@@ -864,7 +862,7 @@ namespace Independentsoft.Exchange
 				
 							if(value != null && value.Length > 0)
 							{
-								this.rtfBody = Convert.FromBase64String(value);
+								this.rtfCompressed = Convert.FromBase64String(value);
 							}
                         }
 			        }
@@ -1232,11 +1230,11 @@ namespace Independentsoft.Exchange
 	        	s = s + extendedProperty.ToString();
 	        }
 	        
-	        if(rtfBody != null && rtfBody.Length > 0)
+	        if(rtfCompressed != null && rtfCompressed.Length > 0)
 	        {
-	        	// rtfBody is stored as raw bytes and base64-encoded here, which mirrors the
+	        	// rtfCompressed is stored as raw bytes and base64-encoded here, which mirrors the
 	        	// decoding done in Parse.
-	        	string base64 = Convert.ToBase64String(rtfBody, 0, rtfBody.Length);
+	        	string base64 = Convert.ToBase64String(rtfCompressed, 0, rtfCompressed.Length);
 	        	ExtendedProperty extendedProperty = new ExtendedProperty(MapiPropertyTag.PR_RTF_COMPRESSED, base64);
 	        	s = s + extendedProperty.ToString();
 	        }
@@ -1254,9 +1252,9 @@ namespace Independentsoft.Exchange
 	            s = s + flag.ToXml();
 	        }
 	        
-	        if(policyTag != null)
+	        if(retentionTag != null)
 	        {
-	            s = s + policyTag.ToXml("PolicyTag");
+	            s = s + retentionTag.ToXml("PolicyTag");
 	        }
 	        
 	        if(archiveTag != null)

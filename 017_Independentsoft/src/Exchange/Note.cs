@@ -18,7 +18,6 @@ namespace Independentsoft.Exchange
         internal string internetMessageId;
         internal bool isDraft;
         internal int left;
-        internal RetentionTag policyTag;
         internal Mailbox sender;
         internal int top;
         internal int width;
@@ -207,14 +206,14 @@ namespace Independentsoft.Exchange
                 request = request + this.flag.ToXml();
             }
 
-            if (this.policyTag != null)
+            if (this.retentionTag != null)
             {
-                request = request + this.policyTag.ToXml("t:PolicyTag");
+                request = request + this.retentionTag.ToXml("PolicyTag");
             }
 
             if (this.archiveTag != null)
             {
-                request = request + this.archiveTag.ToXml("t:ArchiveTag");
+                request = request + this.archiveTag.ToXml("ArchiveTag");
             }
 
             // DateTime.MinValue means unset; any later value is converted to UTC and written with

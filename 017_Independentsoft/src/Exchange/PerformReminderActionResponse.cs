@@ -9,8 +9,6 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class PerformReminderActionResponse : Response
 	{
-        internal string innerXml;
-
         /// <summary>
         /// Filled in document order, one entry per Item element under Items; stays empty when the
         /// reply has no Items or an empty Items element.
@@ -81,7 +79,7 @@ namespace Independentsoft.Exchange
                 {
                     // ReadInnerXml advances past MessageXml, so its children are never seen by the
                     // outer loop and cannot be mistaken for Items.
-                    innerXml = reader.ReadInnerXml();
+                    xmlMessage = reader.ReadInnerXml();
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Items" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                 {

@@ -15,11 +15,7 @@ namespace Independentsoft.Exchange
         internal Independentsoft.Exchange.FlagStatus flagStatus;
         internal bool hasBlockingAttachments;
         internal bool isClutter;
-        internal bool isReminderSet;
         internal Body normalizedBody;
-        internal System.DateTime reminderDueByTime;
-
-        internal RetentionTag policyTag;
 
         private string conversationIndex;
         private string conversationTopic;
@@ -193,7 +189,7 @@ namespace Independentsoft.Exchange
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ReminderDueByString && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     string attr = reader.ReadString();
-                    this.reminderDueByTime = PropertyHelper.ParseDateTime(attr);
+                    this.reminderDueBy = PropertyHelper.ParseDateTime(attr);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ReminderIsSetString && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -201,7 +197,7 @@ namespace Independentsoft.Exchange
 
                     if (attr != null && attr.Length > 0)
                     {
-                        this.isReminderSet = bool.Parse(attr);
+                        this.reminderIsSet = bool.Parse(attr);
                     }
                 }
 				else if(reader.IsStartElement() && reader.LocalName == Constants.ReminderMinutesBeforeStartString && reader.NamespaceURI == Constants.TypesNamespace)
@@ -307,7 +303,7 @@ namespace Independentsoft.Exchange
 				}
 				else if(reader.IsStartElement() && reader.LocalName == Constants.PolicyTagString && reader.NamespaceURI == Constants.TypesNamespace)
 				{
-					this.policyTag = new RetentionTag(reader);
+					this.retentionTag = new RetentionTag(reader);
 				}
 				else if(reader.IsStartElement() && reader.LocalName == Constants.RetentionDateString && reader.NamespaceURI == Constants.TypesNamespace)
 				{
@@ -536,9 +532,9 @@ namespace Independentsoft.Exchange
 				retVal += archiveTag.ToXml(Constants.ArchiveTagString);
 			}
 
-			if(policyTag != null)
+			if(retentionTag != null)
 			{
-				retVal += policyTag.ToXml(Constants.PolicyTagString);
+				retVal += retentionTag.ToXml(Constants.PolicyTagString);
 			}
 
 			// A retention date is written only when later than DateTime.MinValue, the default for

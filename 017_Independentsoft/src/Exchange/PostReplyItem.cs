@@ -12,10 +12,6 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class PostReplyItem : ResponseItem
     {
-        internal string plainText;
-
-        internal RetentionTag policyTag;
-
 		
         private Body newBody = null;        
 
@@ -254,7 +250,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.PolicyTagStart && reader.NamespaceURI == Constants.TypesNamespace)
                 {
-                    policyTag = new RetentionTag(reader);                    
+                    retentionTag = new RetentionTag(reader);                    
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ArchiveTagStart && reader.NamespaceURI == Constants.TypesNamespace)
                 {
@@ -368,7 +364,7 @@ namespace Independentsoft.Exchange
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_BODY.Tag && propertyTag.Type == MapiPropertyTag.PR_BODY.Type)
                         {
-                            plainText = extendedProperty.Value;
+                            bodyPlainText = extendedProperty.Value;
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_COMMENT.Tag && propertyTag.Type == MapiPropertyTag.PR_COMMENT.Type)
                         {                                
@@ -485,9 +481,9 @@ namespace Independentsoft.Exchange
                 xml += flag.ToXml();
             }
 
-            if (policyTag != null)
+            if (retentionTag != null)
             {
-                xml += policyTag.ToXml(Constants.PolicyTagStart);
+                xml += retentionTag.ToXml(Constants.PolicyTagStart);
             }
 
             if (archiveTag != null)

@@ -11,10 +11,6 @@ namespace Independentsoft.Exchange
     public class ReplyAllItem : MessageResponse
     {
         internal string inferenceClassification;
-        internal Body newBodyContent;
-        internal Mailbox fromMailbox;
-        internal System.Collections.Generic.IList<string> userCategories = new System.Collections.Generic.List<string>();
-        internal Body htmlPreviewBody;
         internal Body normalizedBody;
         internal bool isUploadSupported;
         internal bool isClutter;
@@ -31,7 +27,6 @@ namespace Independentsoft.Exchange
         internal System.DateTime dateTimeSent;
         internal bool isSubmitted;
         internal System.DateTime dateTimeReceived;
-        internal int messageSize;
         internal ItemId messageId;
 
         /// <summary>
@@ -110,9 +105,8 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.Body && reader.NamespaceURI == Constants.typesNamespace)
                 {
-                    // A Body element in a reply-to-all is kept as the HTML preview body. Its type
-                    // decides later how PR_HTML is filled.
-                    htmlPreviewBody = new Body(reader);
+                    // A Body element's type decides later how PR_HTML is filled.
+                    body = new Body(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.Attachments && reader.NamespaceURI == Constants.typesNamespace)
                 {
@@ -150,7 +144,7 @@ namespace Independentsoft.Exchange
                         // The value is parsed with int.Parse in the current culture. Non-numeric
                         // text or a number above int.MaxValue throws here and aborts the whole
                         // parse.
-                        messageSize = int.Parse(size);
+                        this.size = int.Parse(size);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.UserCategories && reader.NamespaceURI == Constants.typesNamespace)
@@ -160,7 +154,7 @@ namespace Independentsoft.Exchange
                         if (reader.IsStartElement() && reader.LocalName == Headers.String && reader.NamespaceURI == Constants.typesNamespace)
                         {
                             string category = reader.ReadString();
-                            userCategories.Add(category);
+                            categories.Add(category);
                         }
 
                         if (reader.LocalName == Headers.UserCategories && reader.NamespaceURI == Constants.typesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
@@ -301,11 +295,11 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.NewBodyContent && reader.NamespaceURI == Constants.typesNamespace)
                 {
-                    newBodyContent = new Body(reader);
+                    newBody = new Body(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.From && reader.NamespaceURI == Constants.typesNamespace)
                 {
-                    fromMailbox = new Mailbox(reader);
+                    from = new Mailbox(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.Sender && reader.NamespaceURI == Constants.typesNamespace)
                 {
@@ -465,9 +459,9 @@ namespace Independentsoft.Exchange
                             // precedence over the PR_HTML property. This only works if the Body
                             // element comes before the extended property in the stream; if the
                             // order is reversed, the base64 branch is used.
-                            if (htmlPreviewBody != null && htmlPreviewBody.Type == BodyType.Html)
+                            if (body != null && body.Type == BodyType.Html)
                             {
-                                bodyHtmlText = htmlPreviewBody.Text;
+                                bodyHtmlText = body.Text;
                             }
                             else
                             {
@@ -486,7 +480,7 @@ namespace Independentsoft.Exchange
                         }
                         else if (tag.Tag == MapiPropertyTag.PR_BODY.Tag && tag.Type == MapiPropertyTag.PR_BODY.Type)
                         {
-                            body = new Body(property.Value);
+                            bodyPlainText = property.Value;
                         }
                         else if (tag.Tag == MapiPropertyTag.PR_COMMENT.Tag && tag.Type == MapiPropertyTag.PR_COMMENT.Type)
                         {
@@ -535,22 +529,22 @@ namespace Independentsoft.Exchange
                 xml = xml + Headers.SensitivityStart + EnumConverter.FormatSensitivity(sensitivity) + Headers.SensitivityEnd;
             }
 
-            if (htmlPreviewBody != null)
+            if (body != null)
             {
-                xml += htmlPreviewBody.ToXml();
+                xml += body.ToXml();
             }
 
-            if (userCategories.Count > 0)
+            if (categories.Count > 0)
             {
                 xml += Headers.CategoriesStart;
 
-                for (int i = 0; i < userCategories.Count; i++)
+                for (int i = 0; i < categories.Count; i++)
                 {
                     // Null category entries are skipped. If every entry is null, the output is an
                     // empty Categories element.
-                    if (userCategories[i] != null)
+                    if (categories[i] != null)
                     {
-                        xml = xml + Headers.StringStart + Util.EscapeXml(userCategories[i]) + Headers.StringEnd;
+                        xml = xml + Headers.StringStart + Util.EscapeXml(categories[i]) + Headers.StringEnd;
                     }
                 }
 
@@ -627,9 +621,9 @@ namespace Independentsoft.Exchange
                 xml += Headers.IsDeliveryReceiptRequestedTrue;
             }
 
-            if (fromMailbox != null)
+            if (from != null)
             {
-                xml = xml + Headers.FromStart + fromMailbox.ToXml(Headers.MailboxElement) + Headers.FromEnd;
+                xml = xml + Headers.FromStart + from.ToXml(Headers.MailboxElement) + Headers.FromEnd;
             }
 
             if (referenceItemId != null)
@@ -637,11 +631,11 @@ namespace Independentsoft.Exchange
                 xml += referenceItemId.GetItemString(Headers.ReferenceItemId);
             }
 
-            if (newBodyContent != null)
+            if (newBody != null)
             {
-                // The new body is written in its NewBodyContent form, separate from the preview
+                // The new body is written in its NewBodyContent form, separate from the
                 // body written earlier.
-                xml += newBodyContent.ToXml();
+                xml += newBody.ToXml();
             }
 
             for (int i = 0; i < extendedProperties.Count; i++)

@@ -10,11 +10,8 @@ namespace Independentsoft.Exchange
 	/// </summary>
     public class ReplyItem : MessageResponse
     {
-        internal RetentionTag policyTag;
-        internal Body newBodyContent;
         internal bool isResend;
         internal bool isRead;
-        internal System.DateTime createdDate;
         internal System.DateTime sentDate;
         internal string inferenceClassification;
         internal string conversationIndex;
@@ -288,7 +285,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "NewBodyContent" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
-                    newBodyContent = new Body(reader);
+                    newBody = new Body(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "From" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
@@ -358,7 +355,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "PolicyTag" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
-                    policyTag = new RetentionTag(reader);
+                    retentionTag = new RetentionTag(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ArchiveTag" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
@@ -391,7 +388,7 @@ namespace Independentsoft.Exchange
 
                     if (text != null && text.Length > 0)
                     {
-                        createdDate = Util.ParseDateTime(text);
+                        createdTime = Util.ParseDateTime(text);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "IsRead" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -633,10 +630,10 @@ namespace Independentsoft.Exchange
                 // ReferenceItemId element name.
                 result += referenceItemId.GetItemString("ReferenceItemId");
             }
-            if (newBodyContent != null)
+            if (newBody != null)
             {
                 // The new body content is written in its own form, separate from Body above.
-                result += newBodyContent.ToXml();
+                result += newBody.ToXml();
             }
 
             // All stored extended properties are written here in list order, after the schema
@@ -650,9 +647,9 @@ namespace Independentsoft.Exchange
             {
                 result += flag.ToXml();
             }
-            if (policyTag != null)
+            if (retentionTag != null)
             {
-                result += policyTag.ToXml("PolicyTag");
+                result += retentionTag.ToXml("PolicyTag");
             }
             if (archiveTag != null)
             {

@@ -6,10 +6,6 @@ namespace Independentsoft.Exchange
 {
 	public class RuleOperationResponse : Response
 	{
-		internal SearchResultType resultType;
-
-		internal ResponseCode errorCode;
-
 		private IList<RuleOperationError> errors = new List<RuleOperationError>();
 
 		private RuleOperationResponse()
@@ -18,7 +14,7 @@ namespace Independentsoft.Exchange
 
 		/// <summary>
 		/// Scans the whole stream; ServerVersionInfo may come before the response element, and
-		/// resultType stays unchanged when ResponseClass is missing or empty.
+		/// the response class stays unchanged when ResponseClass is missing or empty.
 		/// </summary>
 		internal RuleOperationResponse(Stream httpWebResponse)
 		{
@@ -36,7 +32,7 @@ namespace Independentsoft.Exchange
 
 						if (responseClass != null && responseClass.Length > 0)
 						{
-							resultType = Converter.ParseSearchResultType(responseClass);
+							this.responseClass = Enums.GetResponseClass(responseClass);
 						}
 
 						// Inner loop walks the RuleOperationResponse element until its own end
@@ -50,7 +46,7 @@ namespace Independentsoft.Exchange
 							else if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == "EWS:")
 							{
 								string code = reader.ReadString();
-								errorCode = EnumUtil.ParseResponseCode(code);
+								responseCode = EnumUtil.ParseResponseCode(code);
 							}
 							else if (reader.IsStartElement() && reader.LocalName == "DescriptiveLinkKey" && reader.NamespaceURI == "EWS:")
 							{

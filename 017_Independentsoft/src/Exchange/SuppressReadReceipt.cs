@@ -10,10 +10,7 @@ namespace Independentsoft.Exchange
     /// </summary>
 	public class SuppressReadReceipt : ResponseItem
 	{
-        internal string messageBody;
 
-        internal RetentionTag policyTag;
-        internal System.Collections.Generic.IList<object> extendedPropertyList;
         internal Body aggregatedBody;
         internal bool draft;
         internal bool allDayEvent;
@@ -272,7 +269,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == ItemElement.PolicyTag && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
-                    policyTag = new RetentionTag(reader);
+                    retentionTag = new RetentionTag(reader);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == ItemElement.ArchiveTag && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
@@ -341,7 +338,7 @@ namespace Independentsoft.Exchange
                     ExtendedProperty extendedProperty = new ExtendedProperty(reader);
 
                     // Only tag-based extended properties are mapped onto named fields. Every
-                    // extended property, mapped or not, is still added to extendedPropertyList
+                    // extended property, mapped or not, is still added to extendedProperties
                     // below, so the list keeps the full set the server returned.
                     if (extendedProperty.PropertyPath is PropertyTag)
                     {
@@ -387,7 +384,7 @@ namespace Independentsoft.Exchange
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_BODY.Tag && propertyTag.Type == MapiPropertyTag.PR_BODY.Type)
                         {
-                            messageBody = extendedProperty.Value;
+                            bodyPlainText = extendedProperty.Value;
                         }
                         else if (propertyTag.Tag == MapiPropertyTag.PR_COMMENT.Tag && propertyTag.Type == MapiPropertyTag.PR_COMMENT.Type)
                         {
@@ -395,7 +392,7 @@ namespace Independentsoft.Exchange
                         }
                     }
 
-                    extendedPropertyList.Add(extendedProperty);
+                    extendedProperties.Add(extendedProperty);
                 }
 
                 // This check runs for every node, including the node left current by a nested
@@ -468,7 +465,7 @@ namespace Independentsoft.Exchange
             }
 
             // Display name and comment go out as MAPI extended properties. If the same tags are
-            // also in extendedPropertyList, the loop below writes them a second time.
+            // also in extendedProperties, the loop below writes them a second time.
             if (displayName != null)
             {
                 ExtendedProperty displayNameProperty = new ExtendedProperty(MapiPropertyTag.PR_DISPLAY_NAME, displayName);
@@ -488,9 +485,9 @@ namespace Independentsoft.Exchange
                 xml += referenceItemId.GetItemString(MessageElement.ReferenceItemId);
             }
 
-            for (int i = 0; i < extendedPropertyList.Count; i++)
+            for (int i = 0; i < extendedProperties.Count; i++)
             {
-                xml += extendedPropertyList[i].ToString();
+                xml += extendedProperties[i].ToString();
             }
 
             if (flag != null)
@@ -498,9 +495,9 @@ namespace Independentsoft.Exchange
                 xml += flag.ToXml();
             }
 
-            if (policyTag != null)
+            if (retentionTag != null)
             {
-                xml += policyTag.ToXml(ItemElement.PolicyTag);
+                xml += retentionTag.ToXml(ItemElement.PolicyTag);
             }
 
             if (archiveTag != null)

@@ -12,9 +12,6 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class SyncFoldersResponse : Response
 	{
-		internal string errorInnerXml;
-		internal string errorMessageText;
-		internal ServerVersionInfo exchangeServerVersionInfo;
 
 		private string                   state;
 		private bool                     includesLastFolderInRange;
@@ -46,7 +43,7 @@ namespace Independentsoft.Exchange
 			{
 				if (reader.IsStartElement() && reader.LocalName == Constants.ResponseVersionName && reader.NamespaceURI == Constants.TypesNamespace)
 				{
-					exchangeServerVersionInfo = new ServerVersionInfo(reader);
+					serverVersionInfo = new ServerVersionInfo(reader);
 				}
 				else if (reader.IsStartElement() && reader.LocalName == Constants.ResponseMessageName && reader.NamespaceURI == Constants.MessagesNamespace)
 				{
@@ -66,7 +63,7 @@ namespace Independentsoft.Exchange
 					{
 						if (reader.IsStartElement() && reader.LocalName == Constants.MessageTextName && reader.NamespaceURI == Constants.MessagesNamespace)
 						{
-							errorMessageText = reader.ReadString();
+							message = reader.ReadString();
 						}
 						else if (reader.IsStartElement() && reader.LocalName == Constants.ResponseCodeName && reader.NamespaceURI == Constants.MessagesNamespace)
 						{
@@ -85,7 +82,7 @@ namespace Independentsoft.Exchange
 						{
 							// ReadInnerXml keeps the inner error as raw markup, nested elements
 							// included, instead of just its text.
-							errorInnerXml = reader.ReadInnerXml();
+							xmlMessage = reader.ReadInnerXml();
 						}
 						else if (reader.IsStartElement() && reader.LocalName == Constants.SyncStateName && reader.NamespaceURI == Constants.MessagesNamespace)
 						{

@@ -21,7 +21,6 @@ namespace Independentsoft.Exchange
         internal bool canDelete;
         internal bool isDraft;
         internal System.DateTime receivedTime;
-        internal System.Collections.Generic.IList<object> attachmentCollection;
 
         private int actualWork;
         private DateTime assignedTime;
@@ -119,12 +118,12 @@ namespace Independentsoft.Exchange
                         if (xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "FileAttachment" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 						{
 							FileAttachmentInfo fileAttachmentInfo = new FileAttachmentInfo(xmlTextReader);
-							attachmentCollection.Add(fileAttachmentInfo);
+							attachments.Add(fileAttachmentInfo);
 						}
                         else if (xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "ItemAttachment" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)
 						{
 							ItemAttachmentInfo itemAttachmentInfo = new ItemAttachmentInfo(xmlTextReader);
-							attachmentCollection.Add(itemAttachmentInfo);
+							attachments.Add(itemAttachmentInfo);
 						}	
 
 						// Checked after the child branches so a self-closing Attachments element

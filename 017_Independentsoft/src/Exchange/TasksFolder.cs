@@ -8,11 +8,6 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class TasksFolder : Folder
 	{
-		internal bool attributeHidden;
-		internal bool attributeSystem;
-		internal bool attributeReadOnly;
-		internal long messageSizeExtended;
-		internal int contentUnreadCount;
 		internal int userLookup;
 		internal int replicaListLookup;
 
@@ -143,7 +138,7 @@ namespace Independentsoft.Exchange
 						if(tag.Tag == MapiPropertyTag.PR_CONTENT_UNREAD.Tag && tag.Type == MapiPropertyTag.PR_CONTENT_UNREAD.Type &&
 							extendedProperty.Value!=null && extendedProperty.Value.Length > 0)
 						{
-							contentUnreadCount = Int32.Parse(extendedProperty.Value);
+							unreadCount = Int32.Parse(extendedProperty.Value);
 						}
 						else if(tag.Tag == MapiPropertyTag.PR_COMMENT.Tag && tag.Type == MapiPropertyTag.PR_COMMENT.Type)
 						{
@@ -165,28 +160,28 @@ namespace Independentsoft.Exchange
 						{
 							if(extendedProperty.Value != null && extendedProperty.Value.Length > 0)
 							{
-								messageSizeExtended =Int64.Parse(extendedProperty.Value);
+								size =Int64.Parse(extendedProperty.Value);
 							}
 						}
 						else if(tag.Tag == MapiPropertyTag.PR_ATTR_HIDDEN.Tag && tag.Type == MapiPropertyTag.PR_ATTR_HIDDEN.Type)
 						{
 							if(extendedProperty.Value != null && extendedProperty.Value.Length > 0)
 							{
-								attributeHidden =Boolean.Parse(extendedProperty.Value);
+								isHidden =Boolean.Parse(extendedProperty.Value);
 							}
 						}
 						else if(tag.Tag == MapiPropertyTag.PR_ATTR_READONLY.Tag && tag.Type == MapiPropertyTag.PR_ATTR_READONLY.Type)
 						{
 							if(extendedProperty.Value != null && extendedProperty.Value.Length > 0)
 							{
-								attributeReadOnly =Boolean.Parse(extendedProperty.Value);
+								isReadOnly =Boolean.Parse(extendedProperty.Value);
 							}
 						}
 						else if(tag.Tag == MapiPropertyTag.PR_ATTR_SYSTEM.Tag && tag.Type == MapiPropertyTag.PR_ATTR_SYSTEM.Type)
 						{
 							if(extendedProperty.Value != null && extendedProperty.Value.Length > 0)
 							{
-								attributeSystem =Boolean.Parse(extendedProperty.Value);
+								isSystem =Boolean.Parse(extendedProperty.Value);
 							}
 						}
 						else if(tag.Tag == MapiPropertyTag.PR_SUBFOLDERS.Tag && tag.Type == MapiPropertyTag.PR_SUBFOLDERS.Type)
@@ -247,7 +242,7 @@ namespace Independentsoft.Exchange
 			}
 
 			// Only a true hidden flag is written; false is sent as nothing at all.
-			if(attributeHidden)
+			if(isHidden)
 			{
 				ExtendedProperty extendedProperty = new ExtendedProperty(MapiPropertyTag.PR_ATTR_HIDDEN, true);
 

@@ -14,7 +14,7 @@ namespace Independentsoft.Exchange
 		internal const string HasRules = "HasRules";
 		internal const string PolicyTag = "Policy";
 		internal const string ArchiveTag = "Archive";
-		internal const string ItemCount = "ItemCount";
+		internal const string ItemCount = "TotalCount";
 		internal const string UnreadCount = "UnreadCount";
 		internal const string ExtendedProperty = "ExtendedProperty";
 	}

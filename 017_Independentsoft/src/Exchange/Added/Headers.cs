@@ -14,8 +14,8 @@ namespace Independentsoft.Exchange
 		internal const string Attachments = "Attachments";
 		internal const string FileAttachment = "FileAttachment";
 		internal const string ItemAttachment = "ItemAttachment";
-		internal const string MessageSize = "MessageSize";
-		internal const string UserCategories = "UserCategories";
+		internal const string MessageSize = "Size";
+		internal const string UserCategories = "Categories";
 		internal const string String = "String";
 		internal const string Importance = "Importance";
 		internal const string DateTimeReceived = "DateTimeReceived";
