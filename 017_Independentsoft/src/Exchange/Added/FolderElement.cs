@@ -12,8 +12,8 @@ namespace Independentsoft.Exchange
 		internal const string EffectiveRights = "EffectiveRights";
 		internal const string PermissionSet = "PermissionSet";
 		internal const string HasRules = "HasRules";
-		internal const string PolicyTag = "Policy";
-		internal const string ArchiveTag = "Archive";
+		internal const string PolicyTag = "PolicyTag";
+		internal const string ArchiveTag = "ArchiveTag";
 		internal const string ItemCount = "TotalCount";
 		internal const string UnreadCount = "UnreadCount";
 		internal const string ExtendedProperty = "ExtendedProperty";

@@ -46,8 +46,8 @@ namespace Independentsoft.Exchange
 		internal const string LastModifiedTime = "LastModifiedTime";
 		internal const string Flag = "Flag";
 		internal const string Alias = "Alias";
-		internal const string RetentionTag = "Retention";
-		internal const string ArchiveTag = "Archive";
+		internal const string RetentionTag = "PolicyTag";
+		internal const string ArchiveTag = "ArchiveTag";
 		internal const string RetentionDate = "RetentionDate";
 		internal const string Preview = "Preview";
 		internal const string IconIndex = "IconIndex";

@@ -36,8 +36,8 @@ namespace Independentsoft.Exchange
 		internal const string LastModifiedTime = "LastModifiedTime";
 		internal const string Flag = "Flag";
 		internal const string StoreEntryId = "StoreEntryId";
-		internal const string PolicyTag = "Policy";
-		internal const string ArchiveTag = "Archive";
+		internal const string PolicyTag = "PolicyTag";
+		internal const string ArchiveTag = "ArchiveTag";
 		internal const string RetentionDate = "RetentionDate";
 		internal const string Preview = "Preview";
 		internal const string StartDateTime = "StartDateTime";
