@@ -4,7 +4,7 @@ using Independentsoft.Exchange;
 // Example of the Exchange web-services client: creates a message in Drafts, reads it back, lists the
 // folder, sends the message (copy saved in Sent Items), updates the draft's subject, attaches a file,
 // moves the draft to Inbox (seen by an item sync of Drafts) and deletes it; sets and reads back a mailbox's
-// out-of-office settings, follows a pull subscription's events, saves an item as .msg, creates a folder and asks for free/busy times. Run it against the stand-in server (stubs/ExchangeServer) or any EWS URL given as the
+// out-of-office settings, follows a pull subscription's events, saves an item as .msg, creates a folder, accepts a meeting, files a contact and a task and asks for free/busy times. Run it against the stand-in server (stubs/ExchangeServer) or any EWS URL given as the
 // first argument.
 internal static class Program
 {
@@ -77,7 +77,15 @@ internal static class Program
             meeting.Subject = "Planning";
             meeting.StartTime = DateTime.UtcNow.Date.AddDays(1).AddHours(9);
             meeting.EndTime = meeting.StartTime.AddHours(1);
-            service.CreateItem(meeting);
+            ItemId meetingId = service.CreateItem(meeting);
+            service.AcceptMeetingRequest(new AcceptItem(meetingId));
+            Contact contact = new Contact();
+            contact.GivenName = "Ann";
+            Task task = new Task();
+            task.Subject = "Write the minutes";
+            service.CreateItem(contact);
+            service.CreateItem(task);
+            Console.WriteLine("Accepted the meeting; Contacts holds " + service.FindItem(StandardFolder.Contacts).Items.Count + ", Tasks " + service.FindItem(StandardFolder.Tasks).Items.Count + " item(s)");
             TimeDuration window = new TimeDuration(meeting.StartTime.Date, meeting.StartTime.Date.AddDays(1));
             FreeBusyView view = service.GetAvailability(new MailboxData("bob@example.com"), new SerializableTimeZone(), new FreeBusyViewOptions(window)).FreeBusyResponses[0].FreeBusyView;
             Console.WriteLine("Busy tomorrow: " + view.CalendarEvents.Count + " time(s), first from " + view.CalendarEvents[0].StartTime.ToUniversalTime().ToString("HH:mm") + " UTC");
