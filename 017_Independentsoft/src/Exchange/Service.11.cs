@@ -1027,7 +1027,7 @@ namespace Independentsoft.Exchange
                     {
                         // The response element name tells the shared reader which message type to
                         // parse for this operation.
-                        IList<FolderInfoResponse> folderInfoResponses = ParseFolderInfoResponses(stream, "CreateFolderPathResponseMessage");
+                        IList<FolderInfoResponse> folderInfoResponses = FolderInfoResponse(stream, "CreateFolderPathResponseMessage");
                         // As with FindItem, only a single error response is thrown. With several
                         // responses, per-folder errors are returned to the caller.
                         if (folderInfoResponses.Count == 1 && folderInfoResponses[0].ResponseClass == ResponseClass.Error)
@@ -1065,7 +1065,7 @@ namespace Independentsoft.Exchange
 		public Persona GetPersona(ItemId personaId)
 		{
 			// All work, including the null check, happens in the shared operation method.
-			return GetPersonaOperation(personaId);
+			return GetPersonaInternal(personaId);
 		}
 	}
 }

@@ -349,7 +349,7 @@ namespace Independentsoft.Exchange
 				using (HttpWebResponse webResponse = Invoke(cmd))
 				using (Stream stream = webResponse.GetResponseStream())
 				{
-					responseList = ParseFindFolderResponses(stream);
+					responseList = FindFolderResponse(stream);
 				}
 			}
 			catch (WebException e)

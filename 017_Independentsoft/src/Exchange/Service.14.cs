@@ -44,7 +44,7 @@ using System.Text;
 				{
 					// The element name must match the operation, here "MoveItemResult", or the
 					// results will not be found in the response.
-					IList<ItemInfoResponse> responses = ParseItemInfoResponses(stream, "MoveItemResult");
+					IList<ItemInfoResponse> responses = ItemInfoResponse(stream, "MoveItemResponseMessage");
 
 					// Only a batch of exactly one result is turned into an exception. With two or
 					// more items, each failed item stays in the returned list as an Error result,
@@ -139,7 +139,7 @@ using System.Text;
 				using (Stream stream = httpWebResponse.GetResponseStream())
 				{
 					// The result element name must be "CopyItemResult" for this operation.
-					IList<ItemInfoResponse> responses = ParseItemInfoResponses(stream,"CopyItemResult");
+					IList<ItemInfoResponse> responses = ItemInfoResponse(stream,"CopyItemResponseMessage");
 
 					// As with moving, only a single-result reply raises an error. In a multi-item
 					// copy, per-item errors are returned in the list and must be checked by the

@@ -53,7 +53,7 @@ namespace Independentsoft.Exchange
 				using (HttpWebResponse webResponse = Invoke(info))
 				using (Stream stream = webResponse.GetResponseStream())
 				{
-					IList<ItemInfoResponse> list = ParseItemInfoResponses(stream, "GetItem");
+					IList<ItemInfoResponse> list = ItemInfoResponse(stream, "GetItemResponseMessage");
 
 					// Only a lone error response is turned into an exception. With several items,
 					// an error on one of them is returned in the list and the caller must check
@@ -225,7 +225,7 @@ namespace Independentsoft.Exchange
 				using (HttpWebResponse webResponse = Invoke(request))
 				using (Stream stream = webResponse.GetResponseStream())
 				{
-					IList<ItemInfoResponse> list = ParseItemInfoResponses(stream, "CreateItem");
+					IList<ItemInfoResponse> list = ItemInfoResponse(stream, "CreateItemResponseMessage");
 
 					// As with GetItem, only a single-error response throws; partial failures in a
 					// batch come back as entries with ResponseClass.Error.

@@ -1807,7 +1807,7 @@ namespace Independentsoft.Exchange
 
 				using (Stream stream = response.GetResponseStream())
 				{
-					IList<ItemInfoResponse> responses = ParseItemInfoResponses(stream, "GetItem");
+					IList<ItemInfoResponse> responses = ItemInfoResponse(stream, "GetItemResponseMessage");
 
 					// An error response still arrives as a readable body, so it is turned into a
 					// ServiceRequestException carrying the server's code, message and raw XML plus

@@ -134,7 +134,7 @@ namespace Independentsoft.Exchange
                 {
                     using (Stream responseStream = response.GetResponseStream())
                     {
-                        IList<ItemInfoResponse> itemInfoResponses = ParseItemInfoResponses(responseStream, "GetItem");
+                        IList<ItemInfoResponse> itemInfoResponses = ItemInfoResponse(responseStream, "GetItemResponseMessage");
                         
                         // A lone error response is turned into an exception. With several ids,
                         // errors stay inside the returned list and the caller must check each

@@ -423,7 +423,7 @@ namespace Independentsoft.Exchange
         public AvailabilityResponse GetAvailability(IList<MailboxData> mailboxes, SerializableTimeZone timeZone, FreeBusyViewOptions freeBusyViewOptions, SuggestionsViewOptions suggestionsViewOptions)
         {
             // Both view options are passed through unchanged, and either one may be null.
-            return GetAvailabilityInternal(mailboxes, timeZone, freeBusyViewOptions, suggestionsViewOptions);
+            return InternalGetUserAvailability(mailboxes, timeZone, freeBusyViewOptions, suggestionsViewOptions);
         }
     }
 }

@@ -47,7 +47,7 @@ namespace Independentsoft.Exchange
                         // The element name given to the parser must be the response element of the
                         // operation written in the request, or the parse will not match the
                         // server's reply.
-                        folderInfoResponses = ParseFolderInfoResponses(stream, StringTable.Get(67411));
+                        folderInfoResponses = FolderInfoResponse(stream, StringTable.Get(67411));
                     }
                 }
             }
@@ -257,7 +257,7 @@ namespace Independentsoft.Exchange
                     {
                         // The element name given to the parser must match the response element of
                         // the get-folder operation opened in the request header.
-                        folderInfoResponses = ParseFolderInfoResponses(stream, StringTable.Get(71795));
+                        folderInfoResponses = FolderInfoResponse(stream, StringTable.Get(71795));
                     }
                 }
             }
@@ -409,7 +409,7 @@ namespace Independentsoft.Exchange
                     {
                         // The element name given to the parser must match the response element of
                         // the update operation opened in the request header.
-                        folderInfoResponses = ParseFolderInfoResponses(stream, StringTable.Get(72076));
+                        folderInfoResponses = FolderInfoResponse(stream, StringTable.Get(72076));
                     }
                 }
             }

@@ -452,7 +452,7 @@ namespace Independentsoft.Exchange
                 {
                     using (Stream s = httpWebResponse.GetResponseStream())
                     {
-                        IList<FolderInfoResponse> folderInfoResponses = ParseFolderInfoResponses(s, "FolderInfoResponseMessages");
+                        IList<FolderInfoResponse> folderInfoResponses = FolderInfoResponse(s, "FolderInfoResponseMessages");
 
                         // Only a single error response becomes an exception. When several folders
                         // are emptied, errors stay inside the returned list, so callers must check

@@ -614,7 +614,7 @@ namespace Independentsoft.Exchange
 		/// <returns>Returns items which were specified by a subscription.</returns>
 		public SubscribeResponse Subscribe(Subscription subscription)
 		{
-            return InternalSubscribe(subscription);
+            return subscribe(subscription);
 		}
 	}
 }

@@ -687,7 +687,7 @@ namespace Independentsoft.Exchange
         /// <returns>Represents object updated <see cref="Independentsoft.Exchange.ServiceConfigurationResponse"/></returns>
         public ServiceConfigurationResponse GetServiceConfiguration(Mailbox mailbox, IList<ServiceConfigurationType> serviceConfigurationTypes)
         {
-            return InternalGetServiceConfiguration(mailbox, serviceConfigurationTypes);
+            return ServiceConfiguration(mailbox, serviceConfigurationTypes);
         }
     }
 }

@@ -654,7 +654,7 @@ namespace Independentsoft.Exchange
         /// <returns>An OAuth token</returns>
         public OAuthToken GetOAuthTokenWithClientAssertion(string clientAssertion)
         {
-            return RequestOAuthTokenWithClientAssertion(clientAssertion);
+            return GetOAuthTokenWithAuthorizationCode(clientAssertion);
         }
     }
 }
