@@ -4,28 +4,16 @@ using System.Diagnostics;
 namespace Cysaren.Diagnostics
 {
     /// <summary>
-    /// Writes log entries to a Windows event log. The source has the log's name; when that source
-    /// belongs to another log, the alternative name is used for both.
+    /// Writes log entries to a Windows event log through 011's SimpleWindowsEventLog, which uses
+    /// the alternative name when the log's source belongs to another log.
     /// </summary>
     public class LogObjectAdapterWindowsEventLog
     {
         public virtual void Write(string pLogName, string pAlternativeLogName, string pMessage, EventLogEntryType pType)
         {
-            if (string.IsNullOrEmpty(pLogName))
-                throw new InvalidOperationException("The event log name is not set.");
-
-            string logName = pLogName;
-            if (EventLog.SourceExists(logName)
-                && !EventLog.LogNameFromSourceName(logName, ".").Equals(logName, StringComparison.Ordinal)
-                && !string.IsNullOrEmpty(pAlternativeLogName))
-            {
-                logName = pAlternativeLogName;
-            }
-
-            if (!EventLog.SourceExists(logName))
-                EventLog.CreateEventSource(logName, logName);
-
-            EventLog.WriteEntry(logName, pMessage, pType);
+            SimpleWindowsEventLog.Name = pLogName;
+            SimpleWindowsEventLog.AlternativeName = pAlternativeLogName;
+            SimpleWindowsEventLog.Write(pMessage, pType);
         }
     }
 
