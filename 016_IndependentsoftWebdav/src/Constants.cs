@@ -1,11 +1,11 @@
 namespace Independentsoft.Webdav
 {
 	/// <summary>
-	/// The namespace of the WebDAV elements and properties.
+	/// The namespace of the WebDAV elements and properties: the one the standard property classes share.
 	/// </summary>
 	internal class WebdavNameSpace
 	{
-		public static readonly string DAV = "DAV:";
+		public static readonly string DAV = Properties.WebdavProperty.Namespace;
 	}
 
 	/// <summary>
