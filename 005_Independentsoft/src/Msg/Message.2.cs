@@ -59,7 +59,7 @@ namespace Independentsoft.Msg
 
         private byte[] GetMsg()
         {
-            License.Validate();
+            License.Check();
 
             MemoryStream dirStream = new MemoryStream();
             MemoryStream strStream = new MemoryStream();

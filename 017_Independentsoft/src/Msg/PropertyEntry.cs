@@ -31,16 +31,7 @@ internal class ac
         hlz = (flags & 4) != 0;
 
         uint code = hlv & 0xFFFF;
-        hlw = PropertyType.Unspecified;
-
-        foreach (PropertyType type in Enum.GetValues(typeof(PropertyType)))
-        {
-            if (ae.eqh(type) == code)
-            {
-                hlw = type;
-                break;
-            }
-        }
+        hlw = PropertyTypeHelper.GetPropertyType(hlv);
 
         if ((code & 0x1000) != 0 || code == 0x1E || code == 0x1F || code == 0x102 || code == 0x0D || code == 0x48)
         {
