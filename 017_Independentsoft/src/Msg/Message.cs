@@ -14,7 +14,7 @@ namespace Independentsoft.Msg
 	public partial class Message
 	{
 		private IDictionary<string, ac> edu;
-		private string edv = StringTable.aap(34013);
+		private string edv = "";
 		private string edw;
 		private string edx;
 		private string edy;
