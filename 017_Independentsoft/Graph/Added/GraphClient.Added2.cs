@@ -41,16 +41,16 @@ namespace Independentsoft.Graph
 
 		// GraphClient.1.cs: the drives of a user, group or site (the signed-in user's when none is given).
 		private string BuildPath(ResourceId resourceId) { return GetBaseUrl() + (resourceId ?? new UserId()).Path + "/drives"; }
-		private Task ManageError(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
+		private Task ManageError(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
 		// GraphClient.68.cs: the user's Outlook categories.
 		private string OutlookCategories(UserId userId) { return GetCategoriesPath(userId); }
-		private Task CheckForExceptionsAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
+		private Task CheckForExceptionsAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
 		// GraphClient.49.cs: the user's contacts with the chosen properties, and the deleted groups.
 		private string GetContacsUri(UserId userId, string select) { return GetUserContactsUrl(userId ?? new UserId()) + (select != null ? "?$select=" + select : ""); }
 		private string GetDeletedGroupsUri() { return GetBaseUrl() + "/directory/deletedItems/microsoft.graph.group"; }
-		private Task ThrowGraphExceptionAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
+		private Task ThrowGraphExceptionAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
 		// GraphClient.33.cs: dismisses the reminder of an event of the user.
 		public async Task DismissReminder(string reminderId, UserId userId)
@@ -80,7 +80,7 @@ namespace Independentsoft.Graph
 		private string AdressMe(UserId userId) { return GetUserUrl(userId ?? new UserId()); }
 		private string AdressMeDriveItem(ResourceId driveId, string itemId) { return GetDriveItemUrl(driveId, itemId); }
 		private const string JSON = MimeType.Json;
-		private Task ThrowResponseExceptionAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
+		private Task ThrowResponseExceptionAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
 		// GraphClient.59.cs: a mail folder of the user, by id or well-known name.
 		private string GetRequestUrl(UserId userId, string mailFolderIdOrDisplayName) { return GetMailFolderUrl(userId ?? new UserId(), mailFolderIdOrDisplayName); }
@@ -104,7 +104,7 @@ namespace Independentsoft.Graph
 		// calls that builder), and the error check of its answers.
 		private string Url(UserId userId) { return GetUserUrl(userId ?? new UserId()); }
 		private string UrlForCreateAttachment(UserId userId, OutlookResourceId id) { return GetUserOutlookItemUrl(userId, id); }
-		private Task UpdateTokens(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
+		private Task UpdateTokens(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
 		// GraphClient.77.cs: a workbook's file (the workbook's address goes on after it).
 		private string GetUrl(ResourceId resourceId, string fileId) { return GetItemUrl(resourceId, fileId); }
@@ -114,7 +114,7 @@ namespace Independentsoft.Graph
 
 		// GraphClient.46.cs: the mail folders of the user, or a collection under them (a folder's "childFolders").
 		private string GetMailFoldersUrl(UserId userId, string foldersCollection) { return GetMailFolderUrl(userId ?? new UserId()) + (foldersCollection != null ? "/" + foldersCollection : ""); }
-		private Task GetError(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
+		private Task GetError(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
 		// GraphClient_Rooms.cs: the service (the token goes in the request's header) and a place by its e-mail address.
 		private string GetServiceUriWithAccessToken() { return GetBaseUrl(); }
@@ -138,7 +138,7 @@ namespace Independentsoft.Graph
 		// GraphClient.71.cs: the permissions of a drive item, and the signed-in user.
 		private string GetSharingPermissionUrl(ResourceId resourceId, string driveFileId) { return GetDriveItemUrl(resourceId, driveFileId) + "/permissions"; }
 		private string GetMeUrl() { return GetUserUrl(new UserId()); }
-		private Task TryHandleErrorResponseAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
+		private Task TryHandleErrorResponseAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
 		// GraphClient.2.4.cs and GraphClient.3.2.cs (the option-based files): the service address, the owner's path
 		// (the signed-in user's when none is given), the shared HTTP client, and the error of a failed answer.
@@ -165,7 +165,7 @@ namespace Independentsoft.Graph
 		// workbook, and the error of a failed answer.
 		private string GetResourceUri(ResourceId resourceId, string driveId) { return GetBaseUrl() + (resourceId != null ? resourceId.Path : "") + "/drives/" + driveId + "/"; }
 		private string GetUri(ResourceId resourceId, string workbookId) { return GetResourceForRequest(resourceId, workbookId); }
-		private Task ParseUnsuccessfulResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
+		private Task ParseUnsuccessfulResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
 		public Task<IList<Workbooks.NamedItem>> GetWorkbookNamedItems(string workbookId, ResourceId resourceId, QueryOptions.Query query)
 		{
@@ -174,7 +174,7 @@ namespace Independentsoft.Graph
 
 		// GraphClient.82.cs: the mailbox settings of the user.
 		private string GetAddress(UserId id) { return GetMailboxSettingsEndpoint(id); }
-		private Task HandleApiError(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
+		private Task HandleApiError(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
 		// GraphClient.65.cs: the sign-in service (its token address follows) and the sender of the token requests.
 		private string GetAuthorizationUrl() { return GraphSettings.SignInUrl.TrimEnd('/'); }

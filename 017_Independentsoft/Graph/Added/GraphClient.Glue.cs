@@ -109,69 +109,48 @@ namespace Independentsoft.Graph
 
 		#region Errors
 
-		// A failed response becomes a GraphException made from the service's error body.
-		internal static async Task ThrowOnError(HttpResponseMessage response, string requestUri, string requestBody)
-		{
-			string content = response.Content != null ? await response.Content.ReadAsStringAsync().ConfigureAwait(false) : null;
-			JsonObject error = null;
-
-			try
-			{
-				error = new JsonParser(new StringReader(content ?? "")).Parse() as JsonObject;
-			}
-			catch (Exception)
-			{
-			}
-
-			if (error != null)
-			{
-				throw new GraphException(error, requestUri, requestBody);
-			}
-
-			throw new GraphException(((int)response.StatusCode).ToString() + " " + response.ReasonPhrase + " " + requestUri);
-		}
-
-		private Task GetErrorAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task CheckError(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task CheckErrorAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task CreateExceptionAndThrow(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task HandleError(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task HandleErrorResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task HandleErrorResponseAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task HandleException(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task HandleFailedResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task HandleUnsuccessfulRequestMessage(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task ProcessErrorAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task ProcessErrorResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task ProcessHttpResponseError(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task ThrowAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task ThrowExceptionAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task ThrowGraphException(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task Validate(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task ValidateResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task GetJsonObjectAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private static Task elo(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task CheckException(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task UpdateUrlFromResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task CheckErrors(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task CheckForErrorAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task ThrowCalendarException(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task ThrowException(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task HandleResponseAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task ParseAndThrowExpection(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task ProcessError(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task ReadResponseAndThrowExAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task CreateAndThrowExceptionAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task GetExceptionAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task ProcessErrorResult(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task EnsureSuccess(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task GetAndThrowGraphException(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task HandleErrorAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task HandleExceptions(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task ProcessException(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task CheckResponseStatus(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task GetGraphExceptionAndThrow(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
-		private Task OnFailedResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowOnError(response, uri, body); }
+		// The error check of GraphClient.84.cs, under the names the files call it.
+		private Task GetErrorAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task CheckError(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task CheckErrorAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task CreateExceptionAndThrow(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task HandleError(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task HandleErrorResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task HandleErrorResponseAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task HandleException(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task HandleFailedResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task HandleUnsuccessfulRequestMessage(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task ProcessErrorAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task ProcessErrorResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task ProcessHttpResponseError(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task ThrowAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task ThrowExceptionAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task ThrowGraphException(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task Validate(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task ValidateResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task GetJsonObjectAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private static Task elo(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task CheckException(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task UpdateUrlFromResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task CheckErrors(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task CheckForErrorAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task ThrowCalendarException(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task ThrowException(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task HandleResponseAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task ParseAndThrowExpection(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task ProcessError(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task ReadResponseAndThrowExAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task CreateAndThrowExceptionAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task GetExceptionAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task ProcessErrorResult(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task EnsureSuccess(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task GetAndThrowGraphException(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task HandleErrorAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task HandleExceptions(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task ProcessException(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task CheckResponseStatus(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task GetGraphExceptionAndThrow(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
+		private Task OnFailedResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
 		#endregion
 
@@ -289,7 +268,7 @@ namespace Independentsoft.Graph
 				{
 					if (!response.IsSuccessStatusCode)
 					{
-						await ThrowOnError(response, url, null).ConfigureAwait(false);
+						await ThrowResponseError(response, url, null).ConfigureAwait(false);
 					}
 
 					JsonObject root = new JsonParser(new StringReader(await response.Content.ReadAsStringAsync().ConfigureAwait(false))).Parse() as JsonObject;
@@ -320,7 +299,7 @@ namespace Independentsoft.Graph
 				{
 					if (!response.IsSuccessStatusCode)
 					{
-						await ThrowOnError(response, url, json).ConfigureAwait(false);
+						await ThrowResponseError(response, url, json).ConfigureAwait(false);
 					}
 
 					string content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
@@ -358,12 +337,6 @@ namespace Independentsoft.Graph
 		private Task<IList<List>> GetListsInternal(string siteName, ResourceId id, Query query)
 		{
 			return GetCollection(GetItemRequestUri(id, siteName) + "lists" + (query != null ? query.ToString() : ""), item => new List(item));
-		}
-
-		private async Task<WorkbookApplication> GetWorkbookApplicationInternal(string itemId, ResourceId resourceId)
-		{
-			JsonObject root = await SendJson(HttpMethod.Get, GetResourceForRequest(resourceId, itemId) + "/application", null).ConfigureAwait(false);
-			return root != null ? new WorkbookApplication(root) : null;
 		}
 
 		private async Task<Range> GetWorksheetUsedRangeInternal(string workbookId, string worksheetId, bool valuesOnly, ResourceId resourceId)
@@ -440,18 +413,10 @@ namespace Independentsoft.Graph
 			return SendAndRead(HttpMethod.Post, GetResourceForRequest(resourceId, itemId) + "/worksheets/" + Uri.EscapeDataString(worksheetName) + "/charts/add", chart.ToCreateJson(), item => new Chart(item));
 		}
 
-		private Task<MailFolder> GetMailFolderInternal(string name, UserId userId)
-		{
-			return SendAndRead(HttpMethod.Get, GetMailFolderUrl(userId ?? new UserId(), name), null, item => new MailFolder(item));
-		}
-
 		private Task<IList<Teams.ChatMessage>> GetChatMessagesInternal(UserId userId, string chatId, Query query)
 		{
 			return GetCollection(GetChatMessagesUrl(userId, chatId) + (query != null ? query.ToString() : ""), item => new Teams.ChatMessage(item));
 		}
-
-		// GraphClient.OutlookCategories.cs calls GraphClient.23.cs's CreateOutlookCategory under this name.
-		private Task<OutlookCategory> CreateOutlookCategoryAsync(OutlookCategory category, UserId userId) { return CreateOutlookCategory(category, userId); }
 
 		private Task CalculateWorkbookApplicationInternal(string itemId, CalculationType calculationType, ResourceId resourceId)
 		{
@@ -471,7 +436,7 @@ namespace Independentsoft.Graph
 				{
 					if (!response.IsSuccessStatusCode)
 					{
-						await ThrowOnError(response, request.RequestUri.ToString(), null).ConfigureAwait(false);
+						await ThrowResponseError(response, request.RequestUri.ToString(), null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -498,11 +463,6 @@ namespace Independentsoft.Graph
 			}
 
 			return items;
-		}
-
-		public Task<MailFolder> CreateChildlMailFolder(string parentMailFolderId, string displayName, UserId userId)
-		{
-			return SendAndRead(HttpMethod.Post, GetMailFolderUrl(userId ?? new UserId(), parentMailFolderId) + "/childFolders", "{\"displayName\":" + JsonString.Quote(displayName) + "}", item => new MailFolder(item));
 		}
 
 		private async Task<AsyncJobStatus> GetAsyncJobStatusInternal(string monitorUrl)
@@ -592,7 +552,7 @@ namespace Independentsoft.Graph
 	{
 		internal static Task DefaultErrorHandler(HttpResponseMessage response, string uri)
 		{
-			return GraphClient.ThrowOnError(response, uri, null);
+			return GraphClient.ThrowResponseError(response, uri, null);
 		}
 	}
 

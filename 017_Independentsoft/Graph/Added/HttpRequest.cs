@@ -50,7 +50,7 @@ namespace Independentsoft.Http
 
 					if (!response.IsSuccessStatusCode)
 					{
-						await GraphClient.ThrowOnError(response, url, Body).ConfigureAwait(false);
+						await GraphClient.ThrowResponseError(response, url, Body).ConfigureAwait(false);
 					}
 
 					return await response.Content.ReadAsStringAsync().ConfigureAwait(false);

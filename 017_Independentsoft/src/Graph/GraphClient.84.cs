@@ -107,7 +107,7 @@ namespace Independentsoft.Graph
         /// along the request URI and body. If the body parses to null, nothing is thrown and the
         /// caller carries on as if the call had succeeded.
         /// </summary>
-        private static async Task ThrowResponseError(System.Net.Http.HttpResponseMessage response, string uri, string content)
+        internal static async Task ThrowResponseError(System.Net.Http.HttpResponseMessage response, string uri, string content)
         {
             using (System.IO.Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
             {

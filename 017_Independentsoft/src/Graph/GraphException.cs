@@ -141,7 +141,7 @@ public class GraphException : Exception
 
 	internal static System.Threading.Tasks.Task CreateFromResponseAsync(System.Net.Http.HttpResponseMessage response, string? requestUri)
 	{
-		return GraphClient.ThrowOnError(response, requestUri, null);
+		return GraphClient.ThrowResponseError(response, requestUri, null);
 	}
 
 	/// <summary>
