@@ -208,7 +208,7 @@ namespace Independentsoft.Graph
         public async Task<MailFolder?> CreateChildlMailFolder(string? parentMailFolderId, string? displayName)
         {
             // Delegates to the overload with a freshly constructed UserId.
-            return await CreateChildlMailFolder(parentMailFolderId, displayName, new UserId()).ConfigureAwait(false);
+            return await CreateChildlMailFolder(displayName, parentMailFolderId, new UserId()).ConfigureAwait(false);
         }
     }
 }

@@ -20,13 +20,11 @@ namespace Independentsoft.Graph
             return await CreateChildlMailFolder(displayName, parentFolderId, new Users.UserId(userId)).ConfigureAwait(false);
         }
 
-#if REPEAT  // repeat of the copy in Added/GraphClient.Glue.cs, which is built
         public async Task<Independentsoft.Graph.Mails.MailFolder> CreateChildlMailFolder(string displayName, string parentFolderId, Users.UserId userId)
         {
             Independentsoft.Graph.Mails.MailFolder folder = new Independentsoft.Graph.Mails.MailFolder(displayName);
             return await CreateChildlMailFolder(folder, parentFolderId, userId).ConfigureAwait(false);
         }
-#endif
 
         public async Task<Independentsoft.Graph.Mails.MailFolder> CreateChildlMailFolder(Independentsoft.Graph.Mails.MailFolder folder, string parentFolderId)
         {

@@ -94,7 +94,7 @@ namespace Independentsoft.Graph
 
 		public async Task<MailFolder> GetMailFolder(string name, UserId userId)
 		{
-			return await GetMailFolderInternal(name, userId).ConfigureAwait(false);
+			return await GetMailFolder(userId, name).ConfigureAwait(false);
 		}
 	}
 }

@@ -100,14 +100,13 @@ namespace Independentsoft.Graph
             // that call returns without throwing.
             return null;
         }
+#endif
 
         /// <summary>
         /// Fetches one folder; returns null when the response parses to null. GetRequestUrl is
         /// given the string second argument here, so the URL is built from the folder id or display
         /// name.
         /// </summary>
-#endif
-
         public async Task<MailFolder> GetMailFolder(UserId userId, string mailFolderIdOrDisplayName)
         {
             string url = GetRequestUrl(userId, mailFolderIdOrDisplayName);

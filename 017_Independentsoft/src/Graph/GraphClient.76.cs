@@ -151,6 +151,7 @@ namespace Independentsoft.Graph
 			return await GetWorkbookApplication(itemId, (ResourceId)null).ConfigureAwait(false);
 		}
 
+#if REPEAT  // repeat of the copy in GraphClient.77.cs, which is built
 		/// <summary>
 		/// Get the workbook application of a workbook item.
 		/// </summary>
@@ -161,5 +162,6 @@ namespace Independentsoft.Graph
 		{
 			return await GetWorkbookApplicationInternal(itemId, resourceId).ConfigureAwait(false);
 		}
+#endif
 	}
 }

@@ -27,6 +27,7 @@ namespace Independentsoft.Graph
 			// Passing a null resource id leaves the choice of base address to GetUrl.
 			return await GetWorkbookApplication(fileId, null).ConfigureAwait(false);
 		}
+#endif
 
 		/// <summary>
 		/// Gets information for an application enabled for Excel calculation engine
@@ -79,7 +80,6 @@ namespace Independentsoft.Graph
 
 			return result;
 		}
-#endif
 
 
 

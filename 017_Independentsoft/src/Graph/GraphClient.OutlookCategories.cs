@@ -13,7 +13,7 @@ namespace Independentsoft.Graph
         {
             // A default UserId sends the request for the signed-in user's own mailbox, as the
             // summary describes.
-            return await CreateOutlookCategoryAsync(category, new Users.UserId()).ConfigureAwait(continueOnCapturedContext: false);
+            return await CreateOutlookCategory(category, new Users.UserId()).ConfigureAwait(continueOnCapturedContext: false);
         }
     }
 }
