@@ -328,10 +328,10 @@ namespace Independentsoft.Graph
 			return GetCollection(GetUserCalendarEventsUrl(userId, calendarGroupId, calendarId) + (query != null ? query.ToString() : ""), item => new Event(item));
 		}
 
-		// GraphClient.55.cs lists groups through this overload; the file that held it (GraphClient.2.cs) is another design and stays out.
+		// GraphClient.55.cs lists groups through this overload (the file that held it, GraphClient.2.cs, is another design and stays out); GraphClient.56.cs does the work.
 		public Task<IList<Groups.Group>> GetGroups(Query query)
 		{
-			return GetCollection(GetGroupsUrl() + (query != null ? query.ToString() : ""), item => new Groups.Group(item));
+			return GetGroupsAsync(query);
 		}
 
 		private Task<IList<List>> GetListsInternal(string siteName, ResourceId id, Query query)
@@ -352,11 +352,6 @@ namespace Independentsoft.Graph
 			return root != null ? create(root) : null;
 		}
 
-		private Task<Teams.ChatMessage> GetChatMessageImplementation(UserId userId, string chatId, string messageId)
-		{
-			return SendAndRead(HttpMethod.Get, GetChatMessageUrl(userId, chatId, messageId), null, item => new Teams.ChatMessage(item));
-		}
-
 		private Task<IList<Teams.ChatMessage>> GetChatMessageRepliesImplementation(UserId userId, string chatId, string messageId, Query query)
 		{
 			return GetCollection(GetChatMessageUrl(userId, chatId, messageId) + "/replies" + (query != null ? query.ToString() : ""), item => new Teams.ChatMessage(item));
@@ -370,11 +365,6 @@ namespace Independentsoft.Graph
 		private Task<Teams.ChatMessage> GetChatMessageReplyImplementation(UserId userId, string chatId, string messageId, string replyId)
 		{
 			return SendAndRead(HttpMethod.Get, GetChatMessageUrl(userId, chatId, messageId) + "/replies/" + replyId, null, item => new Teams.ChatMessage(item));
-		}
-
-		private Task<Teams.ChatMessage> SendChatMessageImplementation(string chatId, Teams.ChatMessage message)
-		{
-			return SendAndRead(HttpMethod.Post, GetChatMessagesUrl((UserId)null, chatId), message.ToCreateJson(), item => new Teams.ChatMessage(item));
 		}
 
 		private Task<Teams.ChatMessage> SendChannelMessageImplementation(string teamId, string channelId, Teams.ChatMessage message)
@@ -406,11 +396,6 @@ namespace Independentsoft.Graph
 		{
 			string json = "{" + (comment != null ? "\"comment\":" + JsonString.Quote(comment) + "," : "") + (message != null ? "\"message\":" + message.ToCreateJson() : "").TrimEnd(',') + "}";
 			return SendAndRead(HttpMethod.Post, GetMessagesUrl(userId) + "/" + messageId + "/" + action, json.Replace(",}", "}"), item => new Message(item));
-		}
-
-		private Task<Chart> CreateWorkbookChartInternal(Chart chart, string worksheetName, string itemId, ResourceId resourceId)
-		{
-			return SendAndRead(HttpMethod.Post, GetResourceForRequest(resourceId, itemId) + "/worksheets/" + Uri.EscapeDataString(worksheetName) + "/charts/add", chart.ToCreateJson(), item => new Chart(item));
 		}
 
 		private Task<IList<Teams.ChatMessage>> GetChatMessagesInternal(UserId userId, string chatId, Query query)
@@ -465,12 +450,6 @@ namespace Independentsoft.Graph
 			return items;
 		}
 
-		private async Task<AsyncJobStatus> GetAsyncJobStatusInternal(string monitorUrl)
-		{
-			JsonObject root = await SendJson(HttpMethod.Get, monitorUrl, null).ConfigureAwait(false);
-			return root != null ? new AsyncJobStatus(root) : null;
-		}
-
 		private async Task DeleteDriveRootItemCore(string path)
 		{
 			await SendJson(HttpMethod.Delete, GetDeleteDriveItemUrl(null, path), null).ConfigureAwait(false);
@@ -496,17 +475,6 @@ namespace Independentsoft.Graph
 		private async Task RefreshWorkbookSession(string fileId, string userId, ResourceId drive)
 		{
 			await SendJson(HttpMethod.Post, GetResourceForRequest(drive ?? (userId != null ? new UserId(userId) : null), fileId) + "/refreshSession", "{}").ConfigureAwait(false);
-		}
-
-		private async Task<OutlookCategory> UpdateOutlookCategoryCore(OutlookCategory outlookCategory, IList<string> propertyNames, UserId userId)
-		{
-			if (outlookCategory == null)
-			{
-				throw new ArgumentNullException("outlookCategory");
-			}
-
-			JsonObject root = await SendJson(new HttpMethod("PATCH"), GetUserUrl(userId ?? new UserId()) + "/outlook/masterCategories/" + outlookCategory.Id, outlookCategory.ToUpdateJson(propertyNames)).ConfigureAwait(false);
-			return root != null ? new OutlookCategory(root) : null;
 		}
 
 		#endregion

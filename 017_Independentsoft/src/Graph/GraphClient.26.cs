@@ -21,7 +21,7 @@ namespace Independentsoft.Graph
 
         public async Task<Graph.Workbooks.Chart> CreateWorkbookChart(Graph.Workbooks.Chart chart, string worksheetname, string name, ResourceId resourceId)
         {
-            return await CreateWorkbookChartInternal(chart, worksheetname, name, resourceId).ConfigureAwait(false);
+            return await CreateWorksheetChart(name, worksheetname, chart, resourceId).ConfigureAwait(false);
         }
 
         public async Task<Graph.Users.User> CreateUser(Graph.Users.User user)

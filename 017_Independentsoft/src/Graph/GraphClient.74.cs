@@ -135,7 +135,7 @@ namespace Independentsoft.Graph
         /// </summary>
         public async Task<AsyncJobStatus> GetAsyncJobStatus(string monitorUrl)
         {
-            return await GetAsyncJobStatusInternal(monitorUrl).ConfigureAwait(false);
+            return await GetDriveRootItemContentStatusAsync(monitorUrl).ConfigureAwait(false);
         }
     }
 }

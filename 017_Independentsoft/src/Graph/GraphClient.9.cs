@@ -15,19 +15,19 @@ namespace Independentsoft.Graph
         {
             // Passes null instead of a UserId. The overloads that take a user reach the same
             // implementation with a user set, so all three forms share one path.
-            return await GetChatMessageImplementation(null, chatId, messageId);
+            return await GetChatMessageInternalAsync(null, chatId, messageId);
         }
 
         public async Task<ChatMessage> GetChatMessage(string userId, string chatId, string messageId)
         {
             // Wraps the raw string in a UserId so that string and UserId callers meet in the same
             // implementation.
-            return await GetChatMessageImplementation(new UserId(userId), chatId, messageId);
+            return await GetChatMessageInternalAsync(new UserId(userId), chatId, messageId);
         }
 
         public async Task<ChatMessage> GetChatMessage(UserId userId, string chatId, string messageId)
         {
-            return await GetChatMessageImplementation(userId, chatId, messageId);
+            return await GetChatMessageInternalAsync(userId, chatId, messageId);
         }
 
         public async Task<IList<ChatMessage>> GetChatMessageReplies(string chatId, string messageId)
@@ -91,7 +91,7 @@ namespace Independentsoft.Graph
 
         public async Task<ChatMessage> SendChatMessage(string chatId, ChatMessage message)
         {
-            return await SendChatMessageImplementation(chatId, message);
+            return await SendMessage(chatId, message);
         }
 
         public async Task<ChatMessage> SendChannelMessage(string teamId, string channelId, string message)
