@@ -221,7 +221,6 @@ namespace Independentsoft.Graph
 		private string GetUsersUrl(UserId userId) { return GetUserUrl(userId ?? new UserId()); }
 		private string GetUserPath(UserId userId) { return GetUserUrl(userId ?? new UserId()); }
 		private string GetUserOrMeUri(UserId userId) { return GetUserUrl(userId ?? new UserId()) + "/"; }
-		private string GetRootPathSiteWithUserPath(UserId userId) { return GetUserUrl(userId ?? new UserId()); }
 		private string GetPathById(UserId userId) { return GetMailFolderMessageUrl(userId, null); }
 		private string GetCategoriesPath(UserId userId) { return GetUserUrl(userId ?? new UserId()) + "/outlook/masterCategories"; }
 		private string GetCalendarsUri(UserId userId) { return GetUserCalendarsUrl(userId ?? new UserId()); }

@@ -192,7 +192,6 @@ namespace Independentsoft.Graph
 		internal static string CreateDoubleProperty(string name, object value) { return JsonText.Pair(name, value, false); }
 		internal static string UpdateDoubleProperty(string name, object value) { return JsonText.Pair(name, value, true); }
 		internal static string CreateIntProperty(string name, object value) { return JsonText.Pair(name, value, false); }
-		internal static string UpdateIntProperty(string name, object value) { return JsonText.Pair(name, value, true); }
 		internal static string CreateArrayProperty(string name, IEnumerable value) { return JsonText.Pair(name, value, false); }
 		internal static string UpdateArrayProperty(string name, IEnumerable value) { return JsonText.Pair(name, value, true); }
 		internal static string CreateStringArrayProperty(string name, IEnumerable value) { return JsonText.Pair(name, value, false); }
