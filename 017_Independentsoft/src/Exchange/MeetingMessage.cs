@@ -13,7 +13,6 @@ namespace Independentsoft.Exchange
 		internal string createdByOfflineClientAddress;
 
 		internal bool smartNoAttach;
-		internal bool isClutter;
 		internal bool hasBeenSubmitted;
 		internal string createdByOfflineClientType;
 		internal string replyTime;

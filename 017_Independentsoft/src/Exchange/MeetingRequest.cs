@@ -10,10 +10,6 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class MeetingRequest : MeetingMessage
 	{
-
-		internal bool smartNoAttach;
-		internal bool isClutter;
-
 		private MeetingRequestType type;
 		private ChangeHighlights changeHighlights;
 		private DateTime reminderNextTime;

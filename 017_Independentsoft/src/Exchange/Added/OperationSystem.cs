@@ -6,11 +6,11 @@ namespace Independentsoft.Exchange
 {
 	internal static class OperationSystem
 	{
-		internal static string UserAgent = "Independentsoft.Exchange";
+		internal static string UserAgent = Constants.UserAgent;
 
 		internal static void Initialize()
 		{
-			UserAgent = "Independentsoft.Exchange (" + Environment.OSVersion.VersionString + ")";
+			UserAgent = Constants.UserAgent + " (" + Environment.OSVersion.VersionString + ")";
 		}
 	}
 }

@@ -70,7 +70,7 @@ namespace Independentsoft.Exchange
 
                     if (list.Count == 1 && list[0].ResponseClass == ResponseClass.Error)
                     {
-                        throw new ServiceRequestException(EnumUtil.ResponseCodeToString(list[0].ResponseCode), list[0].Message, list[0].XmlMessage, request, list[0].ServerVersionInfo);
+                        throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(list[0].ResponseCode), list[0].Message, list[0].XmlMessage, request, list[0].ServerVersionInfo);
                     }
 
                     return list;
