@@ -36,9 +36,9 @@ namespace Independentsoft.Exchange
 		internal const string User = "User";
 		internal const string Protocol = "Protocol";
 		internal const string Server = "Server";
-		internal const string Error = "http://schemas.microsoft.com/exchange/services/2006/types";
-		internal const string Type = "http://schemas.microsoft.com/exchange/services/2006/types";
-		internal const string Url = "http://schemas.microsoft.com/exchange/services/2006/types";
+		internal const string Error = "Error";
+		internal const string Type = "Type";
+		internal const string Url = "Url";
 		internal const string Name = "Name";
 		internal const string DisplayName = "DisplayName";
 		internal const string EmailAddress = "EmailAddress";
@@ -46,12 +46,12 @@ namespace Independentsoft.Exchange
 		internal const string Account = "Account";
 		internal const string ErrorSchema = "http://schemas.microsoft.com/exchange/services/2006/types";
 		internal const string AuthenticationMethods = "AuthenticationMethods";
-		internal const string OWAUrl = "http://schemas.microsoft.com/exchange/services/2006/types";
+		internal const string OWAUrl = "OWAUrl";
 		internal const string Hostname = "Hostname";
 		internal const string ConnectionSchema = "http://schemas.microsoft.com/exchange/services/2006/types";
 		internal const string Port = "Port";
 		internal const string EncryptionMethod = "EncryptionMethod";
-		internal const string Connection = "http://schemas.microsoft.com/exchange/services/2006/types";
+		internal const string Connection = "Connection";
 		internal const string LegacyDN = "LegacyDN";
 		internal const string DeploymentId = "DeploymentId";
 		internal const string ItemId = "ItemId";
