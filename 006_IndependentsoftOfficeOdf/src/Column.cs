@@ -89,8 +89,8 @@ namespace Independentsoft.Office.Odf
 				attributeString = attributeString + " table:default-cell-style-name=\"" + Util.EncodeEscapeCharacters(defaultCellStyle) + "\"";
 			}
 
-			// Visibility None means unset and is left out.
-			if (visibility != Visibility.None)
+			// Visibility NotSet means unset and is left out.
+			if (visibility != Visibility.NotSet)
 			{
 				attributeString = attributeString + " table:visibility=\"" + EnumUtil.ParseVisibility(visibility) + "\"";
 			}

@@ -200,7 +200,7 @@ namespace Independentsoft.Office.Odf
                 attributes += " table:default-cell-style-name=\"" + Util.EncodeEscapeCharacters(defaultCellStyle) + "\"";
             }
 
-            if(visibility != Visibility.None)
+            if(visibility != Visibility.NotSet)
             {
                 attributes += " table:visibility=\"" + EnumUtil.ParseVisibility(visibility) + "\"";
             }

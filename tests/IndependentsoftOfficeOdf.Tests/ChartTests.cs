@@ -67,5 +67,15 @@ namespace IndependentsoftOfficeOdf.Tests
             Assert.Contains("<svg", html);
             Assert.Contains("South", html);
         }
+
+        [Fact]
+        public void ChartSavedAloneOpensAgain()
+        {
+            Chart chart = new Chart();
+            chart.Open(new MemoryStream(BarChart().GetBytes()));
+
+            Assert.Equal(ChartType.Bar, chart.Type);
+            Assert.Equal("5", chart.Table.GetAllRows()[2].Cells[1].Value);
+        }
     }
 }

@@ -47,5 +47,21 @@ namespace IndependentsoftOfficeOdf.Tests
             Assert.Equal("42.5", reopenedNumber.Value);
             Assert.Equal("Costs total", TextDocumentTests.TextOf(((Paragraph)reopened.Tables[1].Rows[0].Cells[0].Content[0]).Content));
         }
+
+        [Fact]
+        public void UnsetRowAndColumnVisibilityIsLeftOutAndReadsBackUnset()
+        {
+            Spreadsheet spreadsheet = NewSpreadsheet();
+            Table table = new Table();
+            table.Columns.Add(new Column());
+            table.Rows.Add(new Row());
+            spreadsheet.Tables.Add(table);
+            Assert.DoesNotContain("table:visibility", table.ToString());
+
+            Spreadsheet reopened = NewSpreadsheet();
+            reopened.Open(new MemoryStream(spreadsheet.GetBytes()));
+            Assert.Equal(Visibility.NotSet, reopened.Tables[0].Rows[0].Visibility);
+            Assert.Equal(Visibility.NotSet, reopened.Tables[0].Columns[0].Visibility);
+        }
     }
 }

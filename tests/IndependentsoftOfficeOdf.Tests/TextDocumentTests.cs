@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using Independentsoft.Office;
 using Independentsoft.Office.Odf;
 using Xunit;
@@ -79,6 +80,17 @@ namespace IndependentsoftOfficeOdf.Tests
             Assert.Equal("Report", TextOf(reopened.GetHeadings().Single().Content));
             Assert.Equal(new[] { "First paragraph", "alpha", "beta", "a1", "b1", "In the section" },
                 reopened.GetParagraphs().Select(p => TextOf(p.Content)).ToArray());
+        }
+
+        [Fact]
+        public void SavedContentPartHoldsTheBlocksInsideOfficeText()
+        {
+            XNamespace office = "urn:oasis:names:tc:opendocument:xmlns:office:1.0";
+            XElement body = XDocument.Parse(Sample().content.ToString()).Root.Element(office + "body");
+
+            XElement text = body.Elements().Single();
+            Assert.Equal(office + "text", text.Name);
+            Assert.Equal(5, text.Elements().Count());
         }
     }
 }

@@ -29,10 +29,16 @@ namespace Independentsoft.Office.Odf.Charts
 
         public override void Open(Stream stream)
         {
+            OpenImplementation(stream);
+            Open("", inputFileTable);
         }
 
-        public override void Open(string folder)
+        public override void Open(string file)
         {
+            using (FileStream stream = new FileStream(file, FileMode.Open, FileAccess.Read))
+            {
+                Open(stream);
+            }
         }
 
         public override void SaveAsHtml(string file)
@@ -119,7 +125,8 @@ namespace Independentsoft.Office.Odf.Charts
 
         /// <summary>
         /// Folder is relative to the package root and is normalised, so "./Object 1" becomes
-        /// "Object 1/". A part missing from the table leaves the current field as it is.
+        /// "Object 1/"; "" (a chart package of its own) reads the parts at the root. A part missing
+        /// from the table leaves the current field as it is.
         /// </summary>
         internal void Open(string folder, FileTable inputFileTable)
         {
@@ -128,7 +135,7 @@ namespace Independentsoft.Office.Odf.Charts
                 folder = folder.Substring(2);
             }
 
-            if (!folder.EndsWith("/"))
+            if (folder.Length > 0 && !folder.EndsWith("/"))
             {
                 folder += "/";
             }

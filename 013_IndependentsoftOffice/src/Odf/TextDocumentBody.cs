@@ -472,7 +472,7 @@ namespace Independentsoft.Office.Odf
             // The initial capacity is only a size hint. The builder grows past it for larger
             // bodies.
             StringBuilder builder = new StringBuilder(16384);
-            builder.Append("<office:body" + attributes + ">");
+            builder.Append("<office:body><office:text" + attributes + ">");
             if (forms != null)
             {
                 builder.Append(forms.ToString());
@@ -535,7 +535,7 @@ namespace Independentsoft.Office.Odf
                 index++;
             }
 
-            builder.Append("</office:body>");
+            builder.Append("</office:text></office:body>");
             return builder.ToString();
         }
 
