@@ -7,11 +7,11 @@ internal class AllocationMapPage {
     internal AllocationMapPage() {
     }
 
-    internal AllocationMapPage(az reader, uint position) {
+    internal AllocationMapPage(System.IO.BinaryReader reader, uint position) {
         Read(reader, position);
     }
 
-    private void Read(az reader, uint position) {
+    private void Read(System.IO.BinaryReader reader, uint position) {
         reader.BaseStream.Position = (long)position;
 
         // Layout from here on is 4 skipped bytes, a 496-byte map, then type, 2 skipped bytes,
