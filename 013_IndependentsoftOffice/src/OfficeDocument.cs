@@ -214,7 +214,7 @@ namespace Independentsoft.Office
         }
 
         /// <summary>
-        /// Each part name is written at most once per document. Later calls with the same name,
+        /// Each part name is written at most once per save. Later calls with the same name,
         /// compared case-insensitively, are ignored, so the first content written wins.
         /// </summary>
         internal void WritePart(string fileName, byte[] content)

@@ -517,6 +517,7 @@ namespace Independentsoft.Office.Spreadsheet
 			{
 				Monitor.Enter(lockObject, ref lockTaken);
 				this.writer = new aa(stream);
+				this.writtenContentTypeSet.Clear();
 				this.contentTypeTable = new ContentTypeTable();
 				this.customRelationships = new Relationship();
 				this.documentRelationships = new Relationship();
