@@ -214,14 +214,9 @@ namespace Independentsoft.Office.Spreadsheet
 			row.hasThickBottomBorder = hasThickBottomBorder;
 			row.hasThickTopBorder = hasThickTopBorder;
 
-            // Null gaps are skipped, so the clone's cells are packed together and lose their
-            // column positions; cells after a gap move left.
             foreach (Cell cell in cells)
             {
-                if (cell != null)
-                {
-                    row.cells.Add(cell.Clone());
-                }
+                row.cells.Add(cell != null ? cell.Clone() : null);
             }
 
 			return row;
