@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -124,6 +125,57 @@ namespace IndependentsoftOffice.Tests
             Assert.Equal("Imported", sheet.Name);
             Assert.Equal("hello", sheet["A1"].Value);
             Assert.Equal("12.5", sheet["B1"].Value);
+        }
+
+        [Fact]
+        public void SecondSaveWritesTheSamePartsAsTheFirst()
+        {
+            Workbook workbook = NewWorkbook();
+            string[] first = PartNames(workbook.GetBytes());
+
+            Assert.NotEmpty(first);
+            Assert.Equal(first, PartNames(workbook.GetBytes()));
+        }
+
+        private static string[] PartNames(byte[] package)
+        {
+            using (ZipArchive archive = new ZipArchive(new MemoryStream(package), ZipArchiveMode.Read))
+            {
+                return archive.Entries.Select(e => e.FullName + ":" + e.Length).ToArray();
+            }
+        }
+
+        [Fact]
+        public void LoadFromXlsFindsADirectoryThatIsNotAtSectorOne()
+        {
+            // The directory moves from sector 1 to a new last sector; header offset 44 (the count
+            // of allocation-table sectors) stays 1, offset 48 names the new sector.
+            byte[] xls = XlsWriter.Write(jv.vtr(129671), "Imported", "hello", 12.5);
+            int moved = xls.Length / 512 - 1;
+            byte[] file = new byte[xls.Length + 512];
+            xls.CopyTo(file, 0);
+            Array.Copy(xls, 1024, file, xls.Length, 512);
+            Array.Clear(file, 1024, 512);
+            BitConverter.GetBytes(0xFFFFFFFFu).CopyTo(file, 512 + 4);
+            BitConverter.GetBytes(0xFFFFFFFEu).CopyTo(file, 512 + moved * 4);
+            BitConverter.GetBytes(moved).CopyTo(file, 48);
+
+            Workbook workbook = new Workbook();
+            workbook.LoadFromXls(new MemoryStream(file));
+
+            Assert.Equal("Imported", workbook.Sheets[0].Name);
+            Assert.Equal("12.5", ((Worksheet)workbook.Sheets[0])["B1"].Value);
+        }
+
+        [Fact]
+        public void RowCloneKeepsEachCellInItsColumn()
+        {
+            Row row = new Row();
+            row[1] = new Cell() { Formula = new Formula("SUM(B2:B3)") };
+            Row copy = row.Clone();
+
+            Assert.Null(copy[0]);
+            Assert.Equal("SUM(B2:B3)", copy[1].Formula.Body);
         }
     }
 }
