@@ -63,7 +63,7 @@ namespace Independentsoft.Office.Presentation
         /// <returns>A String that represents the current Object.</returns>
         public override string ToString()
         {
-            string value = "<p:viewPr>";
+            string value = "<p:slideViewPr>";
 
             // The common properties are left out when their XML is judged empty by
             // CommonSlideViewProperties.IsEmpty. In that case only the bare wrapper element is
@@ -75,7 +75,7 @@ namespace Independentsoft.Office.Presentation
                 value = value + commonViewProperties;
             }
 
-            value = value + "</p:viewPr>";
+            value = value + "</p:slideViewPr>";
 
             return value;
         }
@@ -86,7 +86,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         internal static bool IsEmpty(string xml)
         {
-            if (xml == "<p:viewPr></p:viewPr>")
+            if (xml == "<p:slideViewPr></p:slideViewPr>")
             {
                 return true;
             }
