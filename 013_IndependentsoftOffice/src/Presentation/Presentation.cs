@@ -573,6 +573,7 @@ namespace Independentsoft.Office.Presentation
                 // Content types and relationships are rebuilt on each save, so nothing read from
                 // the source package is reused.
                 writer = new aa(stream);
+                writtenContentTypeSet.Clear();
                 writer.zm(5);
 
                 contentTypeTable = new ContentTypeTable();
@@ -1617,9 +1618,44 @@ namespace Independentsoft.Office.Presentation
             }
         }
 
+        /// <summary>
+        /// The content elements of the slides' shape trees (the graphic objects of their frames,
+        /// also inside groups), each followed by its own content elements.
+        /// </summary>
         public IList<IContentElement> GetContentElements()
         {
-            return null;
+            IList<IContentElement> elements = new List<IContentElement>();
+
+            foreach (Slide slide in slides)
+            {
+                if (slide.CommonSlideData != null && slide.CommonSlideData.ShapeTree != null)
+                {
+                    AddContentElements(slide.CommonSlideData.ShapeTree, elements);
+                }
+            }
+
+            return elements;
+        }
+
+        private static void AddContentElements(Drawing.GroupShape group, IList<IContentElement> elements)
+        {
+            foreach (Drawing.IGroupElement element in group.Elements)
+            {
+                if (element is Drawing.GroupShape)
+                {
+                    AddContentElements((Drawing.GroupShape)element, elements);
+                }
+                else if (element is Drawing.GraphicFrame && ((Drawing.GraphicFrame)element).GraphicObject != null)
+                {
+                    IContentElement content = ((Drawing.GraphicFrame)element).GraphicObject;
+                    elements.Add(content);
+
+                    foreach (IContentElement child in content.GetContentElements())
+                    {
+                        elements.Add(child);
+                    }
+                }
+            }
         }
 
         /// <summary>
@@ -1682,6 +1718,21 @@ namespace Independentsoft.Office.Presentation
             foreach (SlideMaster item in this.slideMasters)
             {
                 clone.slideMasters.Add(item.Clone());
+            }
+
+            // A cloned slide points at the matching layout of the cloned masters, the one the
+            // writer links it to.
+            for (int slideIndex = 0; slideIndex < this.slides.Count; slideIndex++)
+            {
+                for (int masterIndex = 0; masterIndex < this.slideMasters.Count; masterIndex++)
+                {
+                    int layoutIndex = this.slideMasters[masterIndex].Layouts.IndexOf(this.slides[slideIndex].Layout);
+
+                    if (layoutIndex >= 0)
+                    {
+                        clone.slides[slideIndex].Layout = clone.slideMasters[masterIndex].Layouts[layoutIndex];
+                    }
+                }
             }
 
             // viewProperties and presentationProperties start out non-null and are cloned
