@@ -188,5 +188,65 @@ namespace IndependentsoftOffice.Presentation.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void SecondSaveWritesTheSamePartsAsTheFirst()
+        {
+            if (CheckRefuses())
+            {
+                return;
+            }
+
+            Presentation presentation = Sample();
+            List<string> first = PartTexts(presentation.GetBytes());
+
+            Assert.NotEmpty(first);
+            Assert.Equal(first, PartTexts(presentation.GetBytes()));
+        }
+
+        [Fact]
+        public void SavedCloneLinksEachSlideToItsLayout()
+        {
+            if (CheckRefuses())
+            {
+                return;
+            }
+
+            string layoutType = "Type=\"" + StringTable.Get(103116) + "\"";
+
+            // The master's relationships and each slide's link to the layout: three parts.
+            Assert.Equal(3, PartsContaining(Sample().GetBytes(), layoutType));
+            Assert.Equal(3, PartsContaining(Sample().Clone().GetBytes(), layoutType));
+        }
+
+        [Fact]
+        public void GetContentElementsListsTheGraphicObjectsOfTheSlidesShapeTrees()
+        {
+            if (CheckRefuses())
+            {
+                return;
+            }
+
+            Presentation presentation = Sample();
+            Independentsoft.Office.Drawing.Tables.Table table = new Independentsoft.Office.Drawing.Tables.Table();
+            Independentsoft.Office.Drawing.Picture picture = new Independentsoft.Office.Drawing.Picture();
+            GroupShape group = new GroupShape();
+            group.Elements.Add(new GraphicFrame(picture));
+            presentation.Slides[0].CommonSlideData.ShapeTree.Elements.Add(new GraphicFrame(table));
+            presentation.Slides[1].CommonSlideData.ShapeTree.Elements.Add(group);
+
+            Assert.Equal(new IContentElement[] { table, picture }, presentation.GetContentElements());
+        }
+
+        [Fact]
+        public void ViewPropertiesWriteSlideViewPropertiesThatReadBack()
+        {
+            ViewProperties properties = new ViewProperties();
+            properties.SlideViewProperties.CommonSlideViewProperties.SnapToGrid = true;
+
+            ViewProperties read = new ViewProperties(Encoding.UTF8.GetBytes(properties.ToString()));
+
+            Assert.True(read.SlideViewProperties.CommonSlideViewProperties.SnapToGrid);
+        }
     }
 }
