@@ -45,6 +45,17 @@ public class MimeTests
     }
 
     [Fact]
+    public void AttachmentWithoutATypeIsWrittenAsTextPlain()
+    {
+        Message message = new Message();
+        message.BodyParts.Add(new Attachment(new byte[] { 1, 2 }, "a.bin"));
+
+        ContentType written = RoundTrip(message).GetAttachments(false)[0].ContentType;
+
+        Assert.Equal("text/plain", written.Type + "/" + written.SubType);
+    }
+
+    [Fact]
     public void NestedMultipartKeepsItsOwnBoundary()
     {
         Message message = new Message();

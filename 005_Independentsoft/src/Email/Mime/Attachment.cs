@@ -11,7 +11,7 @@ namespace Independentsoft.Email.Mime
         /// <summary>
         /// Content type defaults to text/plain until set.
         /// </summary>
-        private ContentType contentType = new ContentType("text", "text/plain");
+        private ContentType contentType = new ContentType("text", "plain");
         private string contentID;
         private string contentLocation;
         private string contentDescription;
