@@ -1,6 +1,6 @@
 // Stand-in for an Exchange WebDAV server: reads the SQL of a SEARCH request (SELECT columns, FROM folder,
 // shallow or deep, WHERE conditions joined by AND, OR, NOT and parentheses, ORDER BY) and decides which
-// items match. Comparison words are read in both forms clients send: eq/ne/lt/lte/gt/gte/like/null and
+// items match. Comparison words are read in both forms clients send: eq/ne/lt/lte/gt/gte/like/null/not null and
 // =, <>, <, <=, >, >=, LIKE, IS [NOT] NULL.
 using System;
 using System.Collections.Generic;
@@ -174,6 +174,12 @@ namespace ExchangeWebdavServer
             if (Next("null"))
             {
                 return actual == null;
+            }
+
+            if (Next("not"))
+            {
+                Expect("null");
+                return actual != null;
             }
 
             Token op = Take();

@@ -1582,9 +1582,8 @@ namespace Independentsoft.Webdav.Exchange
 		}
 
 		/// <summary>
-		/// GreatThen has no case of its own here, so it, Like and any other unlisted operator all
-		/// write "Like". Adding an operator to Sql.Operator needs a case here or it silently
-		/// becomes "Like".
+		/// Like and any other unlisted operator write "Like". Adding an operator to Sql.Operator
+		/// needs a case here or it silently becomes "Like".
 		/// </summary>
 		internal static string ToOperator(Sql.Operator item)
 		{
@@ -1602,11 +1601,17 @@ namespace Independentsoft.Webdav.Exchange
 				case Sql.Operator.LessThenOrEquals:
 					return "lte";
 
+				case Sql.Operator.GreatThen:
+					return "gt";
+
 				case Sql.Operator.GreatThenOrEquals:
 					return "gte";
 
 				case Sql.Operator.IsNull:
 					return "Null";
+
+				case Sql.Operator.IsNotNull:
+					return "Not Null";
 
 				default :
 					return "Like";
