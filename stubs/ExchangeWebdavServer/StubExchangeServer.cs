@@ -119,8 +119,11 @@ namespace ExchangeWebdavServer
             try
             {
                 string body;
+                MemoryStream raw = new MemoryStream();
+                request.InputStream.CopyTo(raw);
+                raw.Position = 0;
 
-                using (StreamReader reader = new StreamReader(request.InputStream, Encoding.UTF8))
+                using (StreamReader reader = new StreamReader(raw, Encoding.UTF8))
                 {
                     body = reader.ReadToEnd();
                 }
@@ -131,7 +134,7 @@ namespace ExchangeWebdavServer
                 lock (sync)
                 {
                     Requests.Add(request.HttpMethod + " " + path);
-                    reply = Dispatch(request, path, body);
+                    reply = Dispatch(request, path, body, raw.ToArray());
                 }
 
                 response.StatusCode = reply.Status;
@@ -171,7 +174,7 @@ namespace ExchangeWebdavServer
             }
         }
 
-        private Reply Dispatch(HttpListenerRequest request, string path, string body)
+        private Reply Dispatch(HttpListenerRequest request, string path, string body, byte[] bytes)
         {
             switch (request.HttpMethod)
             {
@@ -180,7 +183,7 @@ namespace ExchangeWebdavServer
                 case "SEARCH": return Search(body);
                 case "MKCOL": return MkCol(request, path, body);
                 case "GET": return Get(path);
-                case "PUT": return Put(request, path, body);
+                case "PUT": return Put(request, path, bytes);
                 case "DELETE": return Delete(request, path);
                 case "MOVE": return CopyOrMove(request, path, true);
                 case "COPY": return CopyOrMove(request, path, false);
@@ -391,7 +394,7 @@ namespace ExchangeWebdavServer
             return new Reply(200) { Body = content, ContentType = node.Content == null ? "message/rfc822" : "application/octet-stream" };
         }
 
-        private Reply Put(HttpListenerRequest request, string path, string body)
+        private Reply Put(HttpListenerRequest request, string path, byte[] body)
         {
             if (!IsFolder(ParentOf(path)))
             {
@@ -415,7 +418,7 @@ namespace ExchangeWebdavServer
                 return new Reply(405);
             }
 
-            node.Content = Encoding.UTF8.GetBytes(body);
+            node.Content = body;
             node.Modified = DateTime.UtcNow;
 
             return new Reply(created ? 201 : 204);
