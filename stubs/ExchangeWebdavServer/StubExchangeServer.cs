@@ -45,7 +45,7 @@ namespace ExchangeWebdavServer
 
             foreach (string[] folder in folders)
             {
-                AddNode("/exchange/user/" + folder[1], true);
+                AddNode(PathOf("/exchange/user/" + folder[1]), true);
                 mailbox.Props[HttpMail + folder[0]] = new Prop(HttpMail, folder[0], Escape(MailboxUrl + "/" + Uri.EscapeDataString(folder[1])));
             }
 
@@ -128,7 +128,7 @@ namespace ExchangeWebdavServer
                     body = reader.ReadToEnd();
                 }
 
-                string path = PathOf(request.Url.AbsolutePath);
+                string path = PathOf(request.RawUrl);
                 Reply reply;
 
                 lock (sync)
@@ -613,7 +613,6 @@ namespace ExchangeWebdavServer
             string name = node.Path == "/" ? "" : Uri.UnescapeDataString(node.Path.Substring(node.Path.LastIndexOf('/') + 1));
 
             all["DAV:displayname"] = new XElement(Dav + "displayname", name);
-            all["DAV:href"] = new XElement(Dav + "href", UrlOf(node.Path));
             all["DAV:iscollection"] = new XElement(Dav + "iscollection", node.IsFolder ? "1" : "0");
             all["DAV:isfolder"] = new XElement(Dav + "isfolder", node.IsFolder ? "1" : "0");
             all["DAV:ishidden"] = new XElement(Dav + "ishidden", "0");
@@ -714,7 +713,7 @@ namespace ExchangeWebdavServer
             return value ?? "";
         }
 
-        /// <summary>The store key of a URL or path: unescaped, no trailing slash.</summary>
+        /// <summary>The store key of a URL or path: escaped once, no trailing slash.</summary>
         private static string PathOf(string url)
         {
             string path = url;

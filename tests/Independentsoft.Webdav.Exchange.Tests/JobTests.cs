@@ -71,14 +71,61 @@ public class JobTests
     }
 
     [Fact]
-    public void UploadedItemDownloadsUnchanged()
+    public void GreatThenAndIsNotNullSearchWithTheirOwnOperators()
     {
-        Put("r.txt", "Meeting at ten.");
+        PropertyName priority = new PropertyName("priority", "urn:schemas:httpmail:");
+        foreach (string p in new[] { "0", "1", "2" })
+        {
+            Put(p + ".txt", p);
+            resource.SetProperty(folder + "/" + p + ".txt", "priority", "urn:schemas:httpmail:", p);
+        }
+        Put("none.txt", "n");
+
+        Func<Condition, string[]> names = condition =>
+        {
+            Where where = new Where();
+            where.Add(condition);
+            SearchResult found = new SearchResult(resource.Search(folder, new SqlQuery(new Select(priority), new From(folder), where)));
+            return found.Record.Select(r => r.Address.Substring(r.Address.LastIndexOf('/') + 1)).ToArray();
+        };
+
+        Assert.Equal(new[] { "2.txt" }, names(new Condition(priority, Operator.GreatThen, 1)));
+        Assert.Equal(new[] { "0.txt", "1.txt", "2.txt" }, names(new Condition(priority, Operator.IsNotNull)));
+    }
+
+    [Fact]
+    public void UploadedBinaryItemDownloadsByteForByte()
+    {
+        byte[] data = new byte[3000];
+        new Random(24).NextBytes(data);
+        resource.Upload(folder + "/r.bin", new MemoryStream(data));
         MemoryStream content = new MemoryStream();
 
-        resource.Download(folder + "/r.txt", content);
+        resource.Download(folder + "/r.bin", content);
 
-        Assert.Equal("Meeting at ten.", Encoding.UTF8.GetString(content.ToArray()));
+        Assert.Equal(data, content.ToArray());
+    }
+
+    [Fact]
+    public void MailboxFoldersWithEscapedNamesTakeItems()
+    {
+        Mailbox mailbox = resource.Mailbox;
+
+        foreach (string box in new[] { mailbox.SentItems, mailbox.DeletedItems, mailbox.MailSubmission })
+        {
+            string item = box.TrimEnd('/') + "/" + Guid.NewGuid().ToString("N") + ".txt";
+            resource.Upload(item, new MemoryStream(new byte[] { 1 }));
+            Assert.True(fixture.Server.Exists(item), item);
+        }
+    }
+
+    [Fact]
+    public void ListNamesEachItemOnce()
+    {
+        Put("a.txt", "a");
+        Put("b.txt", "b");
+
+        Assert.Equal(new[] { folder + "/a.txt", folder + "/b.txt" }, resource.List(folder));
     }
 
     [Fact]
