@@ -45,7 +45,7 @@ namespace ExchangeWebdavServer
 
             foreach (string[] folder in folders)
             {
-                AddNode("/exchange/user/" + folder[1], true);
+                AddNode(PathOf("/exchange/user/" + folder[1]), true);
                 mailbox.Props[HttpMail + folder[0]] = new Prop(HttpMail, folder[0], Escape(MailboxUrl + "/" + Uri.EscapeDataString(folder[1])));
             }
 
@@ -119,19 +119,22 @@ namespace ExchangeWebdavServer
             try
             {
                 string body;
+                MemoryStream raw = new MemoryStream();
+                request.InputStream.CopyTo(raw);
+                raw.Position = 0;
 
-                using (StreamReader reader = new StreamReader(request.InputStream, Encoding.UTF8))
+                using (StreamReader reader = new StreamReader(raw, Encoding.UTF8))
                 {
                     body = reader.ReadToEnd();
                 }
 
-                string path = PathOf(request.Url.AbsolutePath);
+                string path = PathOf(request.RawUrl);
                 Reply reply;
 
                 lock (sync)
                 {
                     Requests.Add(request.HttpMethod + " " + path);
-                    reply = Dispatch(request, path, body);
+                    reply = Dispatch(request, path, body, raw.ToArray());
                 }
 
                 response.StatusCode = reply.Status;
@@ -171,7 +174,7 @@ namespace ExchangeWebdavServer
             }
         }
 
-        private Reply Dispatch(HttpListenerRequest request, string path, string body)
+        private Reply Dispatch(HttpListenerRequest request, string path, string body, byte[] bytes)
         {
             switch (request.HttpMethod)
             {
@@ -180,7 +183,7 @@ namespace ExchangeWebdavServer
                 case "SEARCH": return Search(body);
                 case "MKCOL": return MkCol(request, path, body);
                 case "GET": return Get(path);
-                case "PUT": return Put(request, path, body);
+                case "PUT": return Put(request, path, bytes);
                 case "DELETE": return Delete(request, path);
                 case "MOVE": return CopyOrMove(request, path, true);
                 case "COPY": return CopyOrMove(request, path, false);
@@ -391,7 +394,7 @@ namespace ExchangeWebdavServer
             return new Reply(200) { Body = content, ContentType = node.Content == null ? "message/rfc822" : "application/octet-stream" };
         }
 
-        private Reply Put(HttpListenerRequest request, string path, string body)
+        private Reply Put(HttpListenerRequest request, string path, byte[] body)
         {
             if (!IsFolder(ParentOf(path)))
             {
@@ -415,7 +418,7 @@ namespace ExchangeWebdavServer
                 return new Reply(405);
             }
 
-            node.Content = Encoding.UTF8.GetBytes(body);
+            node.Content = body;
             node.Modified = DateTime.UtcNow;
 
             return new Reply(created ? 201 : 204);
@@ -610,7 +613,6 @@ namespace ExchangeWebdavServer
             string name = node.Path == "/" ? "" : Uri.UnescapeDataString(node.Path.Substring(node.Path.LastIndexOf('/') + 1));
 
             all["DAV:displayname"] = new XElement(Dav + "displayname", name);
-            all["DAV:href"] = new XElement(Dav + "href", UrlOf(node.Path));
             all["DAV:iscollection"] = new XElement(Dav + "iscollection", node.IsFolder ? "1" : "0");
             all["DAV:isfolder"] = new XElement(Dav + "isfolder", node.IsFolder ? "1" : "0");
             all["DAV:ishidden"] = new XElement(Dav + "ishidden", "0");
@@ -711,7 +713,7 @@ namespace ExchangeWebdavServer
             return value ?? "";
         }
 
-        /// <summary>The store key of a URL or path: unescaped, no trailing slash.</summary>
+        /// <summary>The store key of a URL or path: escaped once, no trailing slash.</summary>
         private static string PathOf(string url)
         {
             string path = url;
