@@ -5,6 +5,7 @@
 //            device_code grants) issues a bearer token; POST signin/devicecode issues a device code.
 //   service: every request needs a bearer token that signin issued (else 401).
 //            POST path            adds the body as a new item of collection "path" (an "id" is given when it has none);
+//                                 POST path/add adds it to collection "path";
 //                                 a body with "destinationId" sent to a path holding an item's id moves that item;
 //                                 path/dismissReminder turns the reminder of the item whose id the path holds off.
 //            GET path             the item whose id the path ends with; else the items of collection "path"
@@ -293,7 +294,7 @@ namespace GraphService
 							return item.Body.ToString();
 						}
 						status = 201;
-						return AddItem(path, input).Body.ToString();
+						return AddItem(path.EndsWith("/add", StringComparison.Ordinal) ? path.Substring(0, path.Length - 4) : path, input).Body.ToString();
 					case "GET":
 						status = 200;
 						if (path.EndsWith("/chats/getAllMessages", StringComparison.Ordinal))

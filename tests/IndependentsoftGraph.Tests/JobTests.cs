@@ -187,10 +187,8 @@ namespace IndependentsoftGraph.Tests
 		public async Task WorkbookWorksheetsAndRange()
 		{
 			string bookId = fixture.Service.Add("drive-items", new JObject { ["name"] = "book.xlsx" });
-			await Client.GetWorksheets(bookId);
-			Seed("GET", new JObject { ["name"] = "Sheet1", ["position"] = 0 });
-			string sheetPath = fixture.LastPath("GET");
-			fixture.Service.Add(sheetPath + "-range", new JObject
+			var sheet = await Client.CreateWorksheet(bookId, (ResourceId)null);
+			string rangeId = fixture.Service.Add("ranges", new JObject
 			{
 				["address"] = "Sheet1!A1:B1",
 				["rowCount"] = 1,
@@ -203,12 +201,11 @@ namespace IndependentsoftGraph.Tests
 				["valueTypes"] = JArray.Parse("[[4,4]]"),
 				["values"] = JArray.Parse("[[1,2]]"),
 			});
-			string rangeId = fixture.Service.Items(sheetPath + "-range").Single().Id;
 
 			var sheets = await Client.GetWorksheets(bookId);
 			var range = await Client.GetRange(bookId, rangeId);
 
-			Assert.Equal("Sheet1", sheets.Single().Name);
+			Assert.Equal(sheet.Id, sheets.Single().Id);
 			Assert.Equal(2, range.Rows.Single().Cells.Count);
 			Assert.Equal("Sheet1!B1", range.Rows.Single().Cells[1].Address);
 			Assert.Equal("2", range.Rows.Single().Cells[1].Value);

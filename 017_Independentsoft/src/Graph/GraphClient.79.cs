@@ -105,7 +105,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("itemId parameter is null");
 			}
 
-			string queryString = GetResourceForRequest(resourceId, itemId) + "/workbook/worksheets";
+			string queryString = GetResourceForRequest(resourceId, itemId) + "/worksheets";
 
 			if (queryOptions != null)
 			{
