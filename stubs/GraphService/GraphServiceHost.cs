@@ -10,12 +10,14 @@
 //                                 path/dismissReminder turns the reminder of the item whose id the path holds off.
 //            GET path             the item whose id the path ends with; else the items of collection "path"
 //                                 ($top and $skip page them; a next page is named in "@odata.nextLink"); else, for
-//                                 an empty collection, the item whose id the path holds (a part of that item).
+//                                 an empty collection, the item whose id the path holds (a part of that item); a path
+//                                 that names an item of a collection ("collection/id") whose id matches nothing is an
+//                                 unknown item.
 //            GET .../chats/getAllMessages   the messages of every chat (items of the collections ".../chats/{id}/messages").
 //            GET path/content     the bytes of the item whose id the path holds (its "@content", base64).
 //            PATCH path           merges the body into the item whose id the path holds.
 //            DELETE path          removes the item whose id the path holds.
-//            An unknown item answers 404 with a Graph error body.
+//            An unknown item (also of a move or dismissReminder) answers 404 with a Graph error body.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -281,6 +283,10 @@ namespace GraphService
 				switch (request.HttpMethod)
 				{
 					case "POST":
+						if (item == null && (input["destinationId"] != null || path.EndsWith("/dismissReminder", StringComparison.Ordinal)))
+						{
+							break;
+						}
 						if (item != null && path.EndsWith("/dismissReminder", StringComparison.Ordinal))
 						{
 							item.Body["isReminderOn"] = false;
@@ -309,6 +315,10 @@ namespace GraphService
 						if (item != null && (path.EndsWith(item.Id, StringComparison.Ordinal) || !items.Any(i => i.Collection == path)))
 						{
 							return item.Body.ToString();
+						}
+						if (item == null && !items.Any(i => i.Collection == path) && path.Contains("/") && items.Any(i => i.Collection == path.Substring(0, path.LastIndexOf('/'))))
+						{
+							break;
 						}
 						return Page(path, request.QueryString);
 					case "PATCH":

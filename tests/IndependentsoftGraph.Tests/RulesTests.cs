@@ -2,7 +2,9 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Independentsoft.Graph;
+using Independentsoft.Graph.Mails;
 using Independentsoft.Graph.QueryOptions;
+using Independentsoft.Graph.Users;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -58,6 +60,16 @@ namespace IndependentsoftGraph.Tests
 			var page = await client.GetGroups(new Query { Top = 2, Skip = 1 });
 
 			Assert.Equal(new[] { "g2", "g3" }, page.Select(g => g.DisplayName));
+		}
+
+		[Fact]
+		public async Task UnknownIdAnswersNotFound()
+		{
+			var client = fixture.Client;
+			await client.CreateMessage(new Message { Subject = "kept" }, null, new UserId("uma@example.org"));
+
+			await Assert.ThrowsAsync<GraphException>(() => client.GetMessage("no-such-message", new UserId("uma@example.org"), null));
+			await Assert.ThrowsAsync<GraphException>(() => client.MoveMessage("no-such-message", "archive", "uma@example.org"));
 		}
 
 		[Fact]
