@@ -9,10 +9,10 @@
 //                                 a body with "destinationId" sent to a path holding an item's id moves that item;
 //                                 path/dismissReminder turns the reminder of the item whose id the path holds off.
 //            GET path             the item whose id the path ends with; else the items of collection "path"
-//                                 ($top and $skip page them; a next page is named in "@odata.nextLink"); else, for
-//                                 an empty collection, the item whose id the path holds (a part of that item); a path
-//                                 that names an item of a collection ("collection/id") whose id matches nothing is an
-//                                 unknown item.
+//                                 ($orderby sorts them, $top and $skip page them; a next page is named in
+//                                 "@odata.nextLink"); else, for an empty collection, the item whose id the path holds
+//                                 (a part of that item); a path that names an item of a collection ("collection/id")
+//                                 whose id matches nothing is an unknown item.
 //            GET .../chats/getAllMessages   the messages of every chat (items of the collections ".../chats/{id}/messages").
 //            GET path/content     the bytes of the item whose id the path holds (its "@content", base64).
 //            PATCH path           merges the body into the item whose id the path holds.
@@ -350,6 +350,11 @@ namespace GraphService
 		private string Page(string path, System.Collections.Specialized.NameValueCollection query)
 		{
 			List<Item> all = items.Where(i => i.Collection == path).ToList();
+			foreach (string[] order in (query["$orderby"] ?? "").Split(',').Reverse().Select(o => o.Trim().Split(' ')).Where(o => o[0].Length > 0))
+			{
+				Func<Item, JValue> key = i => i.Body.SelectToken(order[0].Replace('/', '.')) as JValue;
+				all = (order.Length > 1 && order[1] == "desc" ? all.OrderByDescending(key) : all.OrderBy(key)).ToList();
+			}
 			int skip, top;
 			if (!int.TryParse(query["$skip"], out skip) || skip < 0)
 			{
@@ -362,7 +367,7 @@ namespace GraphService
 			JObject page = new JObject { ["value"] = new JArray(all.Skip(skip).Take(top).Select(i => i.Body.DeepClone())) };
 			if (skip + top < all.Count)
 			{
-				page["@odata.nextLink"] = ServiceUrl + path + "?$top=" + top + "&$skip=" + (skip + top);
+				page["@odata.nextLink"] = ServiceUrl + path + "?$top=" + top + "&$skip=" + (skip + top) + (query["$orderby"] != null ? "&$orderby=" + Uri.EscapeDataString(query["$orderby"]) : "");
 			}
 			if (query["$count"] == "true")
 			{

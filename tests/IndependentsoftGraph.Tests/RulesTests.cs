@@ -63,6 +63,24 @@ namespace IndependentsoftGraph.Tests
 		}
 
 		[Fact]
+		public async Task OrderBySortsTheServiceCollection()
+		{
+			var client = fixture.Client;
+			await client.GetMessages("sorted-folder", null);
+			string path = fixture.LastPath("GET");
+			foreach (string subject in new[] { "b", "c", "a" })
+			{
+				fixture.Service.Add(path, new JObject { ["subject"] = subject });
+			}
+			var query = new Query();
+			query.OrderBy.Add(new PropertyOrder("subject", true));
+
+			var sorted = await client.GetMessages("sorted-folder", query);
+
+			Assert.Equal(new[] { "c", "b", "a" }, sorted.Select(m => m.Subject));
+		}
+
+		[Fact]
 		public async Task UnknownIdAnswersNotFound()
 		{
 			var client = fixture.Client;
