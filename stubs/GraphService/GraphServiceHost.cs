@@ -5,16 +5,19 @@
 //            device_code grants) issues a bearer token; POST signin/devicecode issues a device code.
 //   service: every request needs a bearer token that signin issued (else 401).
 //            POST path            adds the body as a new item of collection "path" (an "id" is given when it has none);
+//                                 POST path/add adds it to collection "path";
 //                                 a body with "destinationId" sent to a path holding an item's id moves that item;
 //                                 path/dismissReminder turns the reminder of the item whose id the path holds off.
 //            GET path             the item whose id the path ends with; else the items of collection "path"
-//                                 ($top and $skip page them; a next page is named in "@odata.nextLink"); else, for
-//                                 an empty collection, the item whose id the path holds (a part of that item).
+//                                 ($orderby sorts them, $top and $skip page them; a next page is named in
+//                                 "@odata.nextLink"); else, for an empty collection, the item whose id the path holds
+//                                 (a part of that item); a path that names an item of a collection ("collection/id")
+//                                 whose id matches nothing is an unknown item.
 //            GET .../chats/getAllMessages   the messages of every chat (items of the collections ".../chats/{id}/messages").
 //            GET path/content     the bytes of the item whose id the path holds (its "@content", base64).
 //            PATCH path           merges the body into the item whose id the path holds.
 //            DELETE path          removes the item whose id the path holds.
-//            An unknown item answers 404 with a Graph error body.
+//            An unknown item (also of a move or dismissReminder) answers 404 with a Graph error body.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -280,6 +283,10 @@ namespace GraphService
 				switch (request.HttpMethod)
 				{
 					case "POST":
+						if (item == null && (input["destinationId"] != null || path.EndsWith("/dismissReminder", StringComparison.Ordinal)))
+						{
+							break;
+						}
 						if (item != null && path.EndsWith("/dismissReminder", StringComparison.Ordinal))
 						{
 							item.Body["isReminderOn"] = false;
@@ -293,7 +300,7 @@ namespace GraphService
 							return item.Body.ToString();
 						}
 						status = 201;
-						return AddItem(path, input).Body.ToString();
+						return AddItem(path.EndsWith("/add", StringComparison.Ordinal) ? path.Substring(0, path.Length - 4) : path, input).Body.ToString();
 					case "GET":
 						status = 200;
 						if (path.EndsWith("/chats/getAllMessages", StringComparison.Ordinal))
@@ -308,6 +315,10 @@ namespace GraphService
 						if (item != null && (path.EndsWith(item.Id, StringComparison.Ordinal) || !items.Any(i => i.Collection == path)))
 						{
 							return item.Body.ToString();
+						}
+						if (item == null && !items.Any(i => i.Collection == path) && path.Contains("/") && items.Any(i => i.Collection == path.Substring(0, path.LastIndexOf('/'))))
+						{
+							break;
 						}
 						return Page(path, request.QueryString);
 					case "PATCH":
@@ -339,6 +350,11 @@ namespace GraphService
 		private string Page(string path, System.Collections.Specialized.NameValueCollection query)
 		{
 			List<Item> all = items.Where(i => i.Collection == path).ToList();
+			foreach (string[] order in (query["$orderby"] ?? "").Split(',').Reverse().Select(o => o.Trim().Split(' ')).Where(o => o[0].Length > 0))
+			{
+				Func<Item, JValue> key = i => i.Body.SelectToken(order[0].Replace('/', '.')) as JValue;
+				all = (order.Length > 1 && order[1] == "desc" ? all.OrderByDescending(key) : all.OrderBy(key)).ToList();
+			}
 			int skip, top;
 			if (!int.TryParse(query["$skip"], out skip) || skip < 0)
 			{
@@ -351,7 +367,7 @@ namespace GraphService
 			JObject page = new JObject { ["value"] = new JArray(all.Skip(skip).Take(top).Select(i => i.Body.DeepClone())) };
 			if (skip + top < all.Count)
 			{
-				page["@odata.nextLink"] = ServiceUrl + path + "?$top=" + top + "&$skip=" + (skip + top);
+				page["@odata.nextLink"] = ServiceUrl + path + "?$top=" + top + "&$skip=" + (skip + top) + (query["$orderby"] != null ? "&$orderby=" + Uri.EscapeDataString(query["$orderby"]) : "");
 			}
 			if (query["$count"] == "true")
 			{
