@@ -122,7 +122,7 @@ namespace Independentsoft.Exchange
                 throw new ArgumentNullException("itemChange");
             }
 
-            string request = "<m:UpdateItem ConflictResolution=\"" + global::o.FormatConflictResolution(conflictResolution) + "\" MessageDisposition=\"" + EnumUtil.ToString(messageDisposition) + "\" SendMeetingInvitationsOrCancellations=\"" + EnumConverter.FormatSendMeetingOption(sendMeetingOption) + "\">";
+            string request = "<m:UpdateItem ConflictResolution=\"" + EnumUtil.ToString(conflictResolution) + "\" MessageDisposition=\"" + EnumUtil.ToString(messageDisposition) + "\" SendMeetingInvitationsOrCancellations=\"" + EnumUtil.ToString(sendMeetingOption) + "\">";
 
             if (sentItemsFolderId != null)
             {
