@@ -8,6 +8,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -30,6 +31,8 @@ namespace ExchangeServer
         internal readonly Dictionary<string, XmlElement> Attachments = new Dictionary<string, XmlElement>();
         internal readonly List<string> Folders = new List<string> { "inbox", "drafts", "sentitems", "deleteditems", "calendar", "contacts", "tasks", "notes", "outbox" };
         internal readonly Dictionary<string, string> DisplayNames = new Dictionary<string, string>();
+        // The parent of each created folder; the fixed folders sit under msgfolderroot, which sits under root.
+        internal readonly Dictionary<string, string> Parents = new Dictionary<string, string>();
         private int nextId = 1;
 
         internal StoredItem Add(XmlElement element, string folder)
@@ -226,16 +229,26 @@ namespace ExchangeServer
         private static string FindItem(XmlElement operation)
         {
             string folder = FolderOf(operation.SelectSingleNode("ParentFolderIds")) ?? "inbox";
-            List<StoredItem> found = mailbox.Items.FindAll(i => i.Folder == folder);
+            XmlElement calendar = (XmlElement)operation.SelectSingleNode("CalendarView");
+            XmlElement page = (XmlElement)operation.SelectSingleNode("IndexedPageItemView");
+            XmlNode restriction = operation.SelectSingleNode("Restriction");
+            // A calendar view keeps the items that overlap its window, a restriction the items that meet it.
+            List<StoredItem> found = mailbox.Items.FindAll(i => i.Folder == folder && (calendar == null || Overlaps(i, calendar)) && (restriction == null || Matches(i, FirstElement(restriction))));
+            // An indexed page starts at its offset (its base point arrives as a hidden-string placeholder, so
+            // it counts from the beginning); either view returns at most MaxEntriesReturned items.
+            XmlElement view = calendar ?? page;
+            int offset = page == null || page.GetAttribute("Offset") == "" ? 0 : int.Parse(page.GetAttribute("Offset"));
+            int count = view == null || view.GetAttribute("MaxEntriesReturned") == "" ? int.MaxValue : int.Parse(view.GetAttribute("MaxEntriesReturned"));
+            List<StoredItem> returned = found.Skip(offset).Take(count).ToList();
             StringBuilder items = new StringBuilder();
 
-            foreach (StoredItem item in found)
+            foreach (StoredItem item in returned)
             {
                 items.Append(Write(item, true));
             }
 
-            string message = "<m:FindItemResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode>" +
-                "<m:RootFolder TotalItemsInView=\"" + found.Count + "\" IncludesLastItemInRange=\"true\"><t:Items>" + items + "</t:Items></m:RootFolder></m:FindItemResponseMessage>";
+            string message = "<m:FindItemResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode><m:RootFolder" + (page == null ? "" : " IndexedPagingOffset=\"" + (offset + returned.Count) + "\"") +
+                " TotalItemsInView=\"" + found.Count + "\" IncludesLastItemInRange=\"" + (offset + returned.Count >= found.Count ? "true" : "false") + "\"><t:Items>" + items + "</t:Items></m:RootFolder></m:FindItemResponseMessage>";
             return Response("FindItem", message);
         }
 
@@ -419,7 +432,7 @@ namespace ExchangeServer
             {
                 if (!known.Contains(name))
                 {
-                    changes.Append("<t:Create><t:Folder><t:FolderId Id=\"" + name + "\" ChangeKey=\"1\"/><t:DisplayName>" + name + "</t:DisplayName></t:Folder></t:Create>");
+                    changes.Append("<t:Create><t:Folder><t:FolderId Id=\"" + name + "\" ChangeKey=\"1\"/><t:DisplayName>" + SecurityElement(DisplayName(name)) + "</t:DisplayName></t:Folder></t:Create>");
                 }
             }
 
@@ -516,18 +529,22 @@ namespace ExchangeServer
             return Response("SendItem", messages.ToString());
         }
 
+        // The folders right under the folder asked for (Shallow) or all below it (Deep).
         private static string FindFolder(XmlElement operation)
         {
+            string parent = FolderOf(operation.SelectSingleNode("ParentFolderIds"));
+            bool deep = operation.GetAttribute("Traversal") == "Deep";
+            List<string> found = mailbox.Folders.FindAll(name => ParentOf(name) == parent || deep && IsBelow(ParentOf(name), parent));
             StringBuilder folders = new StringBuilder();
 
-            foreach (string name in mailbox.Folders)
+            foreach (string name in found)
             {
-                folders.Append("<t:Folder><t:FolderId Id=\"" + name + "\" ChangeKey=\"1\"/><t:DisplayName>" + SecurityElement(mailbox.DisplayNames.ContainsKey(name) ? mailbox.DisplayNames[name] : name) + "</t:DisplayName>" +
+                folders.Append("<t:Folder><t:FolderId Id=\"" + name + "\" ChangeKey=\"1\"/><t:ParentFolderId Id=\"" + ParentOf(name) + "\" ChangeKey=\"1\"/><t:DisplayName>" + SecurityElement(DisplayName(name)) + "</t:DisplayName>" +
                     "<t:TotalCount>" + mailbox.Items.FindAll(i => i.Folder == name).Count + "</t:TotalCount></t:Folder>");
             }
 
             string message = "<m:FindFolderResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode>" +
-                "<m:RootFolder TotalItemsInView=\"" + mailbox.Folders.Count + "\" IncludesLastItemInRange=\"true\"><t:Folders>" + folders + "</t:Folders></m:RootFolder></m:FindFolderResponseMessage>";
+                "<m:RootFolder TotalItemsInView=\"" + found.Count + "\" IncludesLastItemInRange=\"true\"><t:Folders>" + folders + "</t:Folders></m:RootFolder></m:FindFolderResponseMessage>";
             return Response("FindFolder", message);
         }
 
@@ -537,6 +554,7 @@ namespace ExchangeServer
         private static string CreateFolderPath(XmlElement operation)
         {
             StringBuilder created = new StringBuilder();
+            string parent = FolderOf(operation.SelectSingleNode("ParentFolderId"));
 
             foreach (XmlElement folder in Elements(operation.SelectSingleNode("RelativeFolderPath/Folders")))
             {
@@ -544,10 +562,28 @@ namespace ExchangeServer
                 XmlNode name = folder.SelectSingleNode("DisplayName");
                 mailbox.Folders.Add(id);
                 mailbox.DisplayNames[id] = name == null ? id : name.InnerText;
+                mailbox.Parents[id] = parent;
+                parent = id;
                 created.Append("<t:Folder><t:FolderId Id=\"" + id + "\" ChangeKey=\"1\"/></t:Folder>");
             }
 
             return Response("CreateFolderPath", "<m:CreateFolderPathResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode><m:Folders>" + created + "</m:Folders></m:CreateFolderPathResponseMessage>");
+        }
+
+        private static string ParentOf(string folder)
+        {
+            string parent;
+            return mailbox.Parents.TryGetValue(folder, out parent) ? parent : folder == "root" ? null : folder == "msgfolderroot" ? "root" : "msgfolderroot";
+        }
+
+        private static bool IsBelow(string folder, string ancestor)
+        {
+            return folder != null && (ParentOf(folder) == ancestor || IsBelow(ParentOf(folder), ancestor));
+        }
+
+        private static string DisplayName(string folder)
+        {
+            return mailbox.DisplayNames.ContainsKey(folder) ? mailbox.DisplayNames[folder] : folder;
         }
 
         private static string FolderOf(XmlNode node)
@@ -573,7 +609,7 @@ namespace ExchangeServer
         }
 
         // Writes a stored item in the types namespace: its id first, then (for GetItem/FindItem)
-        // every field the client sent, with the folder as ParentFolderId.
+        // every field the client sent, with the folder as ParentFolderId and HasAttachments from its attachments.
         private static string Write(StoredItem item, bool full)
         {
             StringBuilder xml = new StringBuilder();
@@ -584,10 +620,11 @@ namespace ExchangeServer
             {
                 xml.Append("<t:ParentFolderId Id=\"" + item.Folder + "\" ChangeKey=\"1\"/>");
                 xml.Append("<t:DateTimeCreated>" + item.Created.ToString("yyyy-MM-ddTHH:mm:ssZ") + "</t:DateTimeCreated>");
+                xml.Append("<t:HasAttachments>" + HasAttachments(item) + "</t:HasAttachments>");
 
                 foreach (XmlElement field in Elements(item.Element))
                 {
-                    if (field.LocalName != "ItemId" && field.LocalName != "ExtendedProperty")
+                    if (field.LocalName != "ItemId" && field.LocalName != "ExtendedProperty" && field.LocalName != "HasAttachments")
                     {
                         xml.Append(Prefixed(field));
                     }

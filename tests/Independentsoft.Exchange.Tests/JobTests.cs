@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Independentsoft.Exchange;
 using Xunit;
 
@@ -49,6 +50,31 @@ public class JobTests
     }
 
     [Fact]
+    public void FindItemKeepsTheCalendarViewsWindowTheRestrictionAndThePage()
+    {
+        Service service = server.NewService();
+        DateTime day = new DateTime(2031, 5, 1, 0, 0, 0, DateTimeKind.Utc);
+
+        foreach (double hour in new[] { 10, 23.5, 50 })
+        {
+            Appointment appointment = new Appointment();
+            appointment.Subject = "At " + hour;
+            appointment.StartTime = day.AddHours(hour);
+            appointment.EndTime = appointment.StartTime.AddHours(1);
+            service.CreateItem(appointment);
+        }
+
+        Restriction late = new And(new IsGreaterThanOrEqualTo(AppointmentPropertyPath.StartTime, day.AddHours(12)), new IsLessThan(AppointmentPropertyPath.StartTime, day.AddDays(3)));
+        FindItemResponse inView = service.FindItem(StandardFolder.Calendar, AppointmentPropertyPath.AllPropertyPaths, new CalendarView(day, day.AddDays(1)));
+        FindItemResponse page = service.FindItem(StandardFolder.Calendar, AppointmentPropertyPath.AllPropertyPaths, late, new IndexedPageView(1, IndexBasePoint.Beginning, 1));
+
+        Assert.Equal(new[] { "At 10", "At 23.5" }, inView.Items.Select(i => i.Subject));
+        Assert.Equal(new[] { "At 23.5", "At 50" }, service.FindItem(StandardFolder.Calendar, late).Items.Select(i => i.Subject));
+        Assert.Equal("At 50", Assert.Single(page.Items).Subject);
+        Assert.Equal(new[] { 2, 2 }, new[] { page.IndexedPagingOffset, page.TotalItemsInView });
+    }
+
+    [Fact]
     public void FindFolderListsTheMailboxFolders()
     {
         FindFolderResponse response = server.NewService().FindFolder(new StandardFolderId(StandardFolder.MailboxRoot));
@@ -65,7 +91,9 @@ public class JobTests
         service.CreateItem(NewMessage("Filed"), created[0].Folders[1].FolderId);
 
         Assert.Equal(2, created[0].Folders.Count);
-        Assert.Contains(service.FindFolder(new StandardFolderId(StandardFolder.MailboxRoot)).Folders, f => f.DisplayName == "Archive");
+        Assert.Contains(service.FindFolder(new StandardFolderId(StandardFolder.MailboxRoot), FolderQueryTraversal.Deep).Folders, f => f.DisplayName == "Archive");
+        Assert.DoesNotContain(service.FindFolder(new StandardFolderId(StandardFolder.MailboxRoot)).Folders, f => f.DisplayName == "Archive");
+        Assert.Equal("Archive", Assert.Single(service.FindFolder(created[0].Folders[0].FolderId).Folders).DisplayName);
         Assert.Equal("Filed", Assert.Single(service.FindItem(created[0].Folders[1].FolderId).Items).Subject);
     }
 
@@ -101,6 +129,7 @@ public class JobTests
         ItemId id = service.CreateItem(NewMessage("Before"), StandardFolder.Drafts);
 
         ItemId updated = service.UpdateItem(id, new Property(ItemPropertyPath.Subject, "After"));
+        Assert.Contains("ConflictResolution=\"AutoResolve\" MessageDisposition=\"SaveOnly\" SendMeetingInvitationsOrCancellations=\"SendToNone\"", server.LastRequest());
 
         Assert.NotEqual(id.ChangeKey, updated.ChangeKey);
         Assert.Equal("After", service.GetItem(updated).Subject);
@@ -129,6 +158,7 @@ public class JobTests
         FileAttachment attachment = (FileAttachment)service.GetAttachment(item.Attachments[0].Id);
 
         Assert.Equal(attachmentId.Id, item.Attachments[0].Id);
+        Assert.True(item.HasAttachments);
         Assert.Equal("data.bin", attachment.Name);
         Assert.Equal(new byte[] { 1, 2, 3 }, attachment.Content);
     }
@@ -218,11 +248,13 @@ public class JobTests
     public void FolderSyncListsTheFoldersOnceAndNothingAfterItsState()
     {
         Service service = server.NewService();
+        service.CreateFolderPath(new List<Folder> { new Folder("Synced") }, StandardFolder.Inbox);
 
         SyncFoldersResponse first = service.SyncFolders();
         SyncFoldersResponse second = service.SyncFolders(new List<PropertyPath>(), first.State);
 
         Assert.Contains(first.CreatedFolders, f => f.DisplayName == "calendar");
+        Assert.Contains(first.CreatedFolders, f => f.DisplayName == "Synced");
         Assert.Empty(second.CreatedFolders);
     }
 
