@@ -132,6 +132,22 @@ namespace CalendarSync.Tests
         }
 
         [Fact]
+        public void ExchangeResource_AnItemOutsideTheWindowIsNotImported()
+        {
+            string db = fixture.NewDatabase();
+            var dan = new Ews.Service(fixture.ExchangeUrl, new NetworkCredential("dan", "secret"));
+            Add(db, new Emp { EmpID = 32 }, ExchangeRess(32, fixture.ExchangeUrl, "secret"));
+            var inside = dan.CreateItem(new Ews.Appointment { Subject = "Inside", StartTime = DateTime.Today.AddDays(28).AddHours(10), EndTime = DateTime.Today.AddDays(28).AddHours(11) }, Ews.StandardFolder.Calendar);
+            dan.CreateItem(new Ews.Appointment { Subject = "Outside", StartTime = DateTime.Today.AddDays(70).AddHours(10), EndTime = DateTime.Today.AddDays(70).AddHours(11) }, Ews.StandardFolder.Calendar);
+
+            new Facade(db, Fixture.Weeks("3", "5"), 7).Run();
+            new Facade(db, Fixture.Weeks("3", "5"), 7).Run();
+
+            using (var dc = new WorkBookDataContext(db))
+                Assert.Equal(inside.Id, dc.CalendarImports.Single().EventId);
+        }
+
+        [Fact]
         public void FailedLogin_IsCountedAndTheThirdSendsTheLockOutNotice()
         {
             string db = fixture.NewDatabase();
