@@ -2,7 +2,8 @@
 // 127.0.0.1 (port from the command line) that answers the SOAP operations the Independentsoft.Exchange
 // client sends for its jobs (CreateItem with meeting responses, GetItem, FindItem, UpdateItem, DeleteItem,
 // SendItem, MoveItem, FindFolder, CreateFolderPath, CreateAttachment, GetAttachment, SyncFolderItems, SyncFolderHierarchy,
-// GetUserAvailabilityRequest, GetConversationItems (Properties.cs); out-of-office settings and subscriptions in OofAndEvents.cs) over a small
+// GetUserAvailabilityRequest, GetConversationItems (Properties.cs); out-of-office settings and subscriptions in OofAndEvents.cs;
+// FindItem's calendar views and restrictions in Restrictions.cs) over a small
 // in-memory mailbox. The event types of a subscription arrive as hidden-string placeholders, so the stand-in
 // cannot filter events by type: it reports every kind. Start: mono ExchangeServer.exe <port> [<user> <password>]
 using System;
@@ -234,12 +235,14 @@ namespace ExchangeServer
             XmlNode restriction = operation.SelectSingleNode("Restriction");
             // A calendar view keeps the items that overlap its window, a restriction the items that meet it.
             List<StoredItem> found = mailbox.Items.FindAll(i => i.Folder == folder && (calendar == null || Overlaps(i, calendar)) && (restriction == null || Matches(i, FirstElement(restriction))));
-            // An indexed page starts at its offset (its base point arrives as a hidden-string placeholder, so
-            // it counts from the beginning); either view returns at most MaxEntriesReturned items.
+            // An indexed page starts its offset from the beginning or back from the end (its BasePoint);
+            // either view returns at most MaxEntriesReturned items.
             XmlElement view = calendar ?? page;
             int offset = page == null || page.GetAttribute("Offset") == "" ? 0 : int.Parse(page.GetAttribute("Offset"));
-            int count = view == null || view.GetAttribute("MaxEntriesReturned") == "" ? int.MaxValue : int.Parse(view.GetAttribute("MaxEntriesReturned"));
-            List<StoredItem> returned = found.Skip(offset).Take(count).ToList();
+            int count = Math.Min(found.Count, view == null || view.GetAttribute("MaxEntriesReturned") == "" ? found.Count : int.Parse(view.GetAttribute("MaxEntriesReturned")));
+            bool fromEnd = page != null && page.GetAttribute("BasePoint") == "End";
+            int first = fromEnd ? Math.Max(0, found.Count - offset - count) : offset;
+            List<StoredItem> returned = found.Skip(first).Take(fromEnd ? found.Count - offset - first : count).ToList();
             StringBuilder items = new StringBuilder();
 
             foreach (StoredItem item in returned)
@@ -534,7 +537,7 @@ namespace ExchangeServer
         {
             string parent = FolderOf(operation.SelectSingleNode("ParentFolderIds"));
             bool deep = operation.GetAttribute("Traversal") == "Deep";
-            List<string> found = mailbox.Folders.FindAll(name => ParentOf(name) == parent || deep && IsBelow(ParentOf(name), parent));
+            List<string> found = mailbox.Folders.FindAll(name => deep ? IsBelow(name, parent) : ParentOf(name) == parent);
             StringBuilder folders = new StringBuilder();
 
             foreach (string name in found)
