@@ -2,7 +2,7 @@ internal class ValueConverter
 {
 	internal static byte ToggleToByte(ReadOption b)
 	{
-		if(b == ReadOption.Off)
+		if(b == ReadOption.Disabled)
 		{
 			return 0;
 		}
@@ -17,11 +17,11 @@ internal class ValueConverter
 		// Any nonzero byte reads as On.
 		if(b == 0)
 		{
-			return ReadOption.Off;
+			return ReadOption.Disabled;
 		}
 		else
 		{
-			return ReadOption.On;
+			return ReadOption.Enabled;
 		}
 	}
 
