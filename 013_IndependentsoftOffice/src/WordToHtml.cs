@@ -8,7 +8,7 @@ using Independentsoft.Office.Word;
 using Independentsoft.Office.Word.Tables;
 using Independentsoft.Office.Vml;
 using Independentsoft.Office.Drawing;
-using Independentsoft.Office.Drawing.Colors;
+using HorizontalAlignmentType = Independentsoft.Office.Word.HorizontalAlignmentType;
 
 using Independentsoft.Office.Word.Fields;
 
