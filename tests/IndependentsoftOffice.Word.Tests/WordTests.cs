@@ -136,11 +136,12 @@ namespace IndependentsoftOffice.Word.Tests
                 + "<a:graphicData uri=\"http://schemas.openxmlformats.org/drawingml/2006/picture\"><pic:pic xmlns:pic=\"http://schemas.openxmlformats.org/drawingml/2006/picture\"><pic:blipFill>"
                 + "<a:blip r:embed=\"rId1\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"/></pic:blipFill></pic:pic></a:graphicData></a:graphic></wp:inline></w:drawing></w:r></w:p>"
                 + "<w:p><w:pPr><w:sectPr><w:pgSz w:w=\"12240\" w:h=\"15840\"/></w:sectPr></w:pPr><w:r><w:t>after</w:t></w:r></w:p>"
+                + "<w:p><w:r><w:fldChar w:fldCharType=\"begin\"/></w:r><w:r><w:instrText xml:space=\"preserve\"> NUMPAGES </w:instrText></w:r><w:r><w:fldChar w:fldCharType=\"end\"/></w:r></w:p>"
                 + "<w:sectPr><w:pgSz w:w=\"11906\" w:h=\"16838\"/></w:sectPr>";
             WordDocument document = new WordDocument(new MemoryStream(MakePackage(body)));
 
-            Assert.Equal(5, document.GetParagraphs().Count);
-            Assert.Equal(6, document.GetRuns().Count);
+            Assert.Equal(6, document.GetParagraphs().Count);
+            Assert.Equal(9, document.GetRuns().Count);
             Assert.Equal(ExtendedBoolean.True, document.GetRuns()[0].Bold);
             Assert.Equal(" plain", ((Text)document.GetRuns()[1].Content[0]).Value);
             Table table = Assert.Single(document.GetTables());
@@ -148,6 +149,8 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal(2, document.GetSections().Count);
             Assert.Equal(11906, document.Body.Section.PageSize.Width);
             Assert.Equal(" PAGE ", Assert.Single(document.GetContentElements().OfType<SimpleField>()).Codes);
+            Assert.Equal(new[] { ComplexFieldCharacterType.Start, ComplexFieldCharacterType.End }, document.GetContentElements().OfType<ComplexField>().Select(f => f.CharacterType).ToArray());
+            Assert.Equal(" NUMPAGES ", Assert.Single(document.GetContentElements().OfType<FieldCode>()).Value);
             Assert.Equal(5, ((Independentsoft.Office.Drawing.Picture)Assert.Single(document.GetPictures())).GetStream().Length);
         }
 
@@ -165,26 +168,39 @@ namespace IndependentsoftOffice.Word.Tests
         }
 
         [Fact]
-        public void HtmlExportWritesRunsAndTableCells()
+        public void HtmlExportWritesRunsTablesAndPictures()
         {
             WordDocument document = NewDocument();
             if (document == null) return;
             Paragraph paragraph = NewParagraph("plain");
             Run bold = new Run("strong");
             bold.Bold = ExtendedBoolean.True;
+            bold.AsciiFont = "Arial";
+            bold.FontSize = 24;
+            bold.Color = new RunContentColor("FF0000");
             paragraph.Add(bold);
+            Run pictureRun = new Run();
+            pictureRun.Add(new DrawingObject(new Independentsoft.Office.Word.Drawing.Inline(new Independentsoft.Office.Drawing.Picture("dot.png", new byte[] { 137, 80, 78, 71 }))));
+            paragraph.Add(pictureRun);
             document.Body.Add(paragraph);
             document.Body.Add(NewTable(2, 2));
-            string file = Path.GetTempFileName();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".html");
 
             document.SaveAsHtml(file);
 
             string html = File.ReadAllText(file);
             File.Delete(file);
+            Assert.Equal(1, Count(html, "<table>"));
+            Assert.Equal(1, Count(html, "</table>"));
             Assert.Equal(2, Count(html, "<tr>"));
             Assert.Equal(4, Count(html, "<td>"));
-            Assert.Contains("font-weight:bold; '>strong<", html);
-            Assert.DoesNotContain("font-weight:bold; '>plain<", html);
+            Assert.Contains("display:table-cell; font-family:'Arial'; font-size:12pt; font-weight:bold; color:#FF0000; \">strong<", html);
+            Assert.Contains("display:table-cell; \">plain<", html);
+            string folder = Path.GetFileNameWithoutExtension(file) + StringTable.Get(16568);
+            Assert.Contains("<img src=\"" + folder + "/image1.png\"", html);
+            Assert.DoesNotContain("\\pict", html);
+            Assert.Equal(4, File.ReadAllBytes(Path.Combine(Path.GetTempPath(), folder, "image1.png")).Length);
+            Directory.Delete(Path.Combine(Path.GetTempPath(), folder), true);
         }
 
         [Fact]
@@ -204,6 +220,7 @@ namespace IndependentsoftOffice.Word.Tests
 
             string rtf = File.ReadAllText(file);
             File.Delete(file);
+            Assert.Equal(2, Count(rtf, "\\trowd"));
             Assert.Equal(2, Count(rtf, "\\row"));
             // \cellx is the right edge: without widths each cell adds 1440.
             Assert.Equal(2, Count(rtf, "\\cellx4320"));

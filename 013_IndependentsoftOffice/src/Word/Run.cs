@@ -393,7 +393,7 @@ namespace Independentsoft.Office.Word
 						CarriageReturn carriageReturn = new CarriageReturn();
 						content.Add(carriageReturn);
 					}
-					else if(handler.XmlReader.LocalName == "fldChar")
+					else if(handler.XmlReader.LocalName == "instrText")
 					{
 						// The element's string content becomes a FieldCode, using the same null
 						// check and space handling as text.
@@ -518,7 +518,7 @@ namespace Independentsoft.Office.Word
 						CommentReference r = new CommentReference(handler);
 						content.Add(r);
 					}
-					else if(handler.XmlReader.LocalName == "fldSimple")
+					else if(handler.XmlReader.LocalName == "fldChar")
 					{
                         ComplexField f = new ComplexField(handler);
 						content.Add(f);

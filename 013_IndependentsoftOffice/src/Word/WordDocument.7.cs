@@ -16,11 +16,11 @@ namespace Independentsoft.Office.Word
 				b.Append("<div style=\"margin:0; margin-right: 0px; display:table-cell; ");
 				if (!string.IsNullOrEmpty(x.AsciiFont))
 				{
-					b.Append("font-family:'" + Util.EncodeEscapeCharacters(x.AsciiFont));
+					b.Append("font-family:'" + Util.EncodeEscapeCharacters(x.AsciiFont) + "'; ");
 				}
 				if (x.FontSize > 0)
 				{
-					b.Append("font-size:" + x.FontSize);
+					b.Append("font-size:" + x.FontSize / 2.0 + "pt; ");
 				}
 				if (x.Bold == ExtendedBoolean.True)
 				{
@@ -80,7 +80,7 @@ namespace Independentsoft.Office.Word
 						int underlineColor = ColorARGB(x.Underline.Color);
 						if (underlineColor > 0)
 						{
-							b.Append("text-decoration-color:" + underlineColor);
+							b.Append("text-decoration-color:#" + underlineColor.ToString("X6") + "; ");
 						}
 					}
 				}
@@ -99,7 +99,7 @@ namespace Independentsoft.Office.Word
 					int runColor = ColorARGB(x.Color.Color);
 					if (runColor > 0)
 					{
-						b.Append("color:" + runColor);
+						b.Append("color:#" + runColor.ToString("X6") + "; ");
 					}
 				}
 				if (x.HighlightColor != HighlightColor.None)
@@ -110,7 +110,7 @@ namespace Independentsoft.Office.Word
 						int hlColor = ColorARGB(highlightHex);
 						if (hlColor > 0)
 						{
-							b.Append("background-color:" + hlColor);
+							b.Append("background-color:#" + hlColor.ToString("X6") + "; ");
 						}
 					}
 				}
@@ -121,7 +121,7 @@ namespace Independentsoft.Office.Word
 					int shadingColor = ColorARGB(x.Shading.BackgroundColor);
 					if (shadingColor > 0)
 					{
-						b.Append("background-color:" + shadingColor);
+						b.Append("background-color:#" + shadingColor.ToString("X6") + "; ");
 					}
 				}
 				if (x.SmallCaps == ExtendedBoolean.True)
@@ -165,12 +165,12 @@ namespace Independentsoft.Office.Word
 				if (x.Spacing != 0 && x.Spacing != int.MinValue)
 				{
 					int letterSpacing = x.Spacing / 5;
-					b.Append("letter-spacing:" + letterSpacing + "pt; " + x.Spacing);
+					b.Append("letter-spacing:" + letterSpacing + "pt; ");
 				}
 				// Zero, negative values and 100 write no transform.
 				if (x.TextScale > 0 && x.TextScale != 100)
 				{
-					b.Append("transform:scaleX(" + x.TextScale);
+					b.Append("transform:scaleX(" + x.TextScale / 100.0 + "); ");
 				}
 				if (x.RightToLeft == ExtendedBoolean.True)
 				{
@@ -179,13 +179,13 @@ namespace Independentsoft.Office.Word
 				if (x.Border != null && x.Border.Style != StandardBorderStyle.Nil && x.Border.Style != StandardBorderStyle.None)
 				{
 					b.Append("border:");
-					b.Append(GetBorderCss(x.Border));
+					b.Append(GetBorderCss(x.Border) + "; ");
 				}
 				if (x.FontKern > 0)
 				{
-					b.Append("font-kerning:normal; " + x.FontKern);
+					b.Append("font-kerning:normal; ");
 				}
-				b.Append("'>");
+				b.Append("\">");
 				if (x.Content != null)
 				{
 					// Content types not listed below are skipped without output.
@@ -225,7 +225,7 @@ namespace Independentsoft.Office.Word
 						}
 						else if (item is DrawingObject)
 						{
-							AppendDrawingObject(b, (DrawingObject)item);
+							WriteDrawingObject(b, (DrawingObject)item);
 						}
 						else if (item is Symbol)
 						{

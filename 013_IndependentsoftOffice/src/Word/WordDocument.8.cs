@@ -25,7 +25,7 @@ namespace Independentsoft.Office.Word
 			if (row.Content == null)
 				return;
 
-			builder.Append("| ");
+			builder.Append("\\trowd ");
 
 			if (table.Alignment == HorizontalAlignmentType.Center)
 				builder.Append("\\qc ");

@@ -856,7 +856,7 @@ namespace Independentsoft.Office.Word
                                     currentNumberingID = -1;
                                     currentHtmlListTag = null;
                                 }
-                                WriteTable(content, element as Table);
+                                Write(content, element as Table);
                             }
                         }
 
