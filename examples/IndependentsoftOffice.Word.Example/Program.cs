@@ -69,9 +69,9 @@ class Program
         document.Save(file, true);
         Console.WriteLine("saved " + file + " (" + new FileInfo(file).Length + " bytes)");
 
-        // The package that Save writes names its parts by hidden strings, which are placeholders in this build, and its
-        // main part is the document's own ToString form, so the example opens a package it makes itself: standard
-        // WordprocessingML stored under the part names that Open looks up.
+        // The package that Save writes names its parts by hidden strings, which are placeholders in this build and differ
+        // from the names Open looks up, so the example opens a package it makes itself: standard WordprocessingML stored
+        // under the part names that Open looks up.
         string input = Path.Combine(folder, "input.docx");
         File.WriteAllBytes(input, MakePackage());
         WordDocument opened = new WordDocument(input);

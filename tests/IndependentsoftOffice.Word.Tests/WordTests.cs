@@ -4,6 +4,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Xml.Linq;
 using Independentsoft.Office;
 using Independentsoft.Office.Word;
 using Independentsoft.Office.Word.Fields;
@@ -68,15 +69,15 @@ namespace IndependentsoftOffice.Word.Tests
             return Regex.Matches(text, Regex.Escape(part)).Count;
         }
 
-        // A package with standard WordprocessingML under the part names Open looks up.
-        internal static byte[] MakePackage(string body)
+        // A package with standard WordprocessingML (or the given main part) under the part names Open looks up.
+        internal static byte[] MakePackage(string body, string main = null)
         {
             string document = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><w:document xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:body>" + body + "</w:body></w:document>";
             MemoryStream output = new MemoryStream();
             using (ZipArchive zip = new ZipArchive(output, ZipArchiveMode.Create, true))
             {
                 Add(zip, StringTable.Get(25124), "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"/>");
-                Add(zip, StringTable.Get(2868), document);
+                Add(zip, StringTable.Get(2868), main ?? document);
                 Add(zip, StringTable.Get(32364) + StringTable.Get(32362), "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">"
                     + "<Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/image\" Target=\"media/a.png\"/></Relationships>");
                 Add(zip, "media/a.png", "12345");
@@ -92,13 +93,19 @@ namespace IndependentsoftOffice.Word.Tests
             }
         }
 
+        // Save and Open name parts by placeholders that differ, so the saved main part is read back in a package made here.
         [Fact]
-        public void SaveWritesTheBodyWithTableSectionFieldAndPicture()
+        public void SavedMainPartIsWellFormedAndReadsBack()
         {
             WordDocument document = NewDocument();
             if (document == null) return;
-            document.Body.Add(NewParagraph("Hello ", "world"));
-            document.Body.Add(NewTable(2, 3));
+            Paragraph first = NewParagraph("Hello ", "world");
+            first.HorizontalTextAlignment = HorizontalAlignmentType.Center;
+            ((Run)first.Content[1]).Bold = ExtendedBoolean.True;
+            document.Body.Add(first);
+            Table table = new Table(StandardBorderStyle.SingleLine);
+            foreach (IRowContent row in NewTable(2, 3).Content) table.Add(row);
+            document.Body.Add(table);
             Paragraph paragraph = new Paragraph();
             SimpleField field = new SimpleField("PAGE");
             field.Add(new Run("1"));
@@ -113,17 +120,24 @@ namespace IndependentsoftOffice.Word.Tests
             MemoryStream stream = new MemoryStream();
             document.Save(stream);
 
+            string main;
             using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
             {
-                string main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
-                Assert.Equal(2, Count(main, "<w:tr>"));
-                Assert.Equal(6, Count(main, "<w:tc>"));
-                Assert.Contains("value=\"world\"", main);
-                Assert.Contains("w:w=\"11906\"", main);
-                Assert.Contains("PAGE", main);
-                Assert.Equal(1, Count(main, "r:embed="));
+                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
                 Assert.Contains(zip.Entries, e => e.FullName.EndsWith("media/dot.png"));
             }
+            Assert.Equal(XName.Get("document", "http://schemas.openxmlformats.org/wordprocessingml/2006/main"), XDocument.Parse(main).Root.Name);
+            Assert.Equal(1, Count(main, "<w:drawing>"));
+            WordDocument read = new WordDocument(new MemoryStream(MakePackage(null, main)));
+            Assert.Equal(document.ToText(), read.ToText());
+            Paragraph back = read.GetParagraphs()[0];
+            Assert.Equal(HorizontalAlignmentType.Center, back.HorizontalTextAlignment);
+            Assert.Equal(new[] { "Hello ", "world" }, back.Content.OfType<Run>().Select(r => ((Text)r.Content[0]).Value));
+            Assert.Equal(ExtendedBoolean.True, ((Run)back.Content[1]).Bold);
+            Assert.Equal(2, Assert.Single(read.GetTables()).Content.Count);
+            Assert.Equal("PAGE", Assert.Single(read.GetContentElements().OfType<SimpleField>()).Codes);
+            Assert.Single(read.GetContentElements().OfType<DrawingObject>());
+            Assert.Equal(11906, read.Body.Section.PageSize.Width);
         }
 
         [Fact]

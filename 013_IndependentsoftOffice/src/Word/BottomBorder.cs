@@ -159,49 +159,49 @@ namespace Independentsoft.Office.Word
         public override string ToString()
         {
 
-            string innerXml = "<w:val w:val=\"" + global::bv.cip(style) + "\"/>";
+            string innerXml = " w:val=\"" + global::bv.cip(style) + "\"";
 
             if (width > -1)
             {
-                innerXml += "<w:sz w:val=\"" + width.ToString() + "\"/>";
+                innerXml += " w:sz=\"" + width.ToString() + "\"";
             }
 
             if (space > -1)
             {
-                innerXml += "<w:space w:val=\"" + space.ToString() + "\"/>";
+                innerXml += " w:space=\"" + space.ToString() + "\"";
             }
 
             if (color != null)
             {
-                innerXml += "<w:color w:val=\"" + Util.EncodeEscapeCharacters(color) + "\"/>";
+                innerXml += " w:color=\"" + Util.EncodeEscapeCharacters(color) + "\"";
             }
 
             if (themeColor != ThemeColor.None)
             {
-                innerXml += "<w:themeColor w:val=\"" + Utils.GetThemeColorString(themeColor) + "\"/>";
+                innerXml += " w:themeColor=\"" + Utils.GetThemeColorString(themeColor) + "\"";
             }
 
             // A value in range is written as unpadded lowercase hex: 5 becomes "5", which Parse
             // would then skip because it needs two characters.
             if (themeShade > -1 && themeShade < 256)
             {
-                innerXml += "<w:themeShade w:val=\"" + System.Convert.ToString(themeShade, 16) + "\"/>";
+                innerXml += " w:themeShade=\"" + System.Convert.ToString(themeShade, 16) + "\"";
             }
 
             if (themeTint > -1 && themeTint < 256)
             {
-                innerXml += "<w:themeTint w:val=\"" + System.Convert.ToString(themeTint, 16) + "\"/>";
+                innerXml += " w:themeTint=\"" + System.Convert.ToString(themeTint, 16) + "\"";
             }
 
             if (frame != ExtendedBoolean.False)
             {
                 if (frame == ExtendedBoolean.True)
                 {
-                    innerXml += "<w:frame w:val=\"true\"/>";
+                    innerXml += " w:frame=\"true\"";
                 }
                 else
                 {
-                    innerXml += "<w:frame w:val=\"false\"/>";
+                    innerXml += " w:frame=\"false\"";
                 }
             }
 
@@ -209,17 +209,16 @@ namespace Independentsoft.Office.Word
             {
                 if (shadow == ExtendedBoolean.True)
                 {
-                    innerXml += "<w:shadow w:val=\"true\"/>";
+                    innerXml += " w:shadow=\"true\"";
                 }
                 else
                 {
-                    innerXml += "<w:shadow w:val=\"false\"/>";
+                    innerXml += " w:shadow=\"false\"";
                 }
             }
 
-            // Same child layout as Border, but the element name is w:bottom, which matches what
-            // Parse reads.
-            return "<w:bottom " + innerXml + "/>";
+            // The same attributes as TopBorder, on the w:bottom element that Parse reads.
+            return "<w:bottom" + innerXml + " />";
         }
     }
 }

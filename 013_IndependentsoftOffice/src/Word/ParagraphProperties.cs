@@ -1078,7 +1078,7 @@ namespace Independentsoft.Office.Word
         /// </summary>
         public override string ToString()
         {
-            string xml = "";
+            string xml = "<w:pPr>";
 
             // The style name is XML-encoded because it is free text placed inside an attribute.
             if (styleName != null)

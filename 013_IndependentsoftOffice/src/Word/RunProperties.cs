@@ -1220,10 +1220,9 @@ namespace Independentsoft.Office.Word
                 xml += revision.ToString();
             }
 
-            // The marker is always appended last. If nothing was written before it, the whole
-            // result is exactly "<w:rPr />", which is the string IsEmpty tests for. Any earlier
-            // output makes the result differ from it.
-            xml += "<w:rPr />";
+            // The elements are wrapped in w:rPr. If nothing was written, the whole result is
+            // exactly "<w:rPr />", which is the string IsEmpty tests for.
+            xml = xml.Length == 0 ? "<w:rPr />" : "<w:rPr>" + xml + "</w:rPr>";
 
             // Only instances built from XML take this branch. An instance made with the public
             // constructor and left at its defaults returns the bare marker, which IsEmpty reports

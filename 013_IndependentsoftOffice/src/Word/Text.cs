@@ -70,25 +70,24 @@ namespace Independentsoft.Office.Word
         /// <returns></returns>
         public override string ToString()
         {
-            // Null text gives the bare "<text/>" form and leaves out the space flag, while empty
-            // text still prints an empty value attribute.
+            // Null text gives an empty w:t and leaves out the space flag, while empty text still
+            // prints an open and a close tag.
             if (text != null)
             {
-				string element = "<text";
+				string element = "<w:t";
 				
 				if (preserveSpace)
 				{
-					// The flag is written as a bare attribute name with no value, and it appears
-					// only when preserveSpace is true.
-					element += " space";
+					// The flag appears only when preserveSpace is true.
+					element += " xml:space=\"preserve\"";
 				}
 				
-				element = element + " value=\"" + Util.EncodeEscapeCharacters(text) + "\"/>";
+				element = element + ">" + Util.EncodeEscapeCharacters(text) + "</w:t>";
 
 				return element;
             }
 
-            return "<text/>";
+            return "<w:t/>";
         }
 
         /// <summary>

@@ -457,9 +457,9 @@ namespace Independentsoft.Office.Word
 
         public override string ToString()
         {
-            // The Ignorable attribute is written only when a value is set. The value is passed
-            // through al helpers before being written.
-            string value = "<WordDocument" + ((this.fileName == null) ? "" : " Ignorable=\"" + Util.EncodeEscapeCharacters(Util.RemoveXmlns(this.fileName, true)) + "\"") + ">";
+            // The root declares the same namespaces as the comments part. The mc:Ignorable
+            // attribute is written only when a value is set, after RemoveXmlns and escaping.
+            string value = "<w:document xmlns:wpc=\"" + Namespace.Wpc + "\" xmlns:cx=\"" + Namespace.Cx + "\" xmlns:cx1=\"" + Namespace.Cx1 + "\" xmlns:mc=\"" + Namespace.MC + "\" xmlns:o=\"" + Namespace.O + "\" xmlns:r=\"" + Namespace.R + "\" xmlns:m=\"" + Namespace.M + "\" xmlns:v=\"" + Namespace.V + "\" xmlns:wp14=\"" + Namespace.WP14 + "\" xmlns:wp=\"" + Namespace.WP + "\" xmlns:w10=\"" + Namespace.W10 + "\" xmlns:w=\"" + Namespace.W + "\" xmlns:w14=\"" + Namespace.W14 + "\" xmlns:w15=\"" + Namespace.W15 + "\" xmlns:wpg=\"" + Namespace.Wpg + "\" xmlns:wpi=\"" + Namespace.Wpi + "\" xmlns:wne=\"" + Namespace.Wne + "\" xmlns:wps=\"" + Namespace.Wps + "\"" + ((this.fileName == null) ? "" : " mc:Ignorable=\"" + Util.EncodeEscapeCharacters(Util.RemoveXmlns(this.fileName, true)) + "\"") + ">";
            
             if (this.background != null)
             {
@@ -471,7 +471,7 @@ namespace Independentsoft.Office.Word
                 value += this.body.ToString();
             }
 
-            value += "</WordDocument>";
+            value += "</w:document>";
 
             return value;
         }

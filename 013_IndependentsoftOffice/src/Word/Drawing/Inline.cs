@@ -442,7 +442,7 @@ namespace Independentsoft.Office.Word.Drawing
 				editIdAttribute = " wp14:editId=\"" + Util.EncodeEscapeCharacters(this.editId )+ "\"";
 			} 
 
-			xml = "<w:drawing>" + "<wp:inline" + distanceBetweenTextAndBottomEdgeAttribute + distanceBetweenTextAndLeftEdgeAttribute +
+			xml = "<wp:inline" + distanceBetweenTextAndBottomEdgeAttribute + distanceBetweenTextAndLeftEdgeAttribute +
 				distanceBetweenTextAndRightEdgeAttribute + distanceBetweenTextAndTopEdgeAttribute + anchorIdAttribute + editIdAttribute + ">";
 
 			if(this.size != null)
@@ -555,7 +555,6 @@ namespace Independentsoft.Office.Word.Drawing
 			}
 
 			xml += "</wp:inline>";
-			xml += "</w:drawing>";    
 
 			return xml;
 		}

@@ -453,17 +453,17 @@ namespace Independentsoft.Office.Word.Fields
             string result = "";
 
             // The parsed Field takes precedence over the raw codes string, so changing Codes alone
-            // has no effect on the output while Field is set. When both are null, the codes
+            // has no effect on the output while Field is set. When both are null, the w:instr
             // attribute is left out.
             if (field != null)
             {
-                result = result + " codes=" + Util.EncodeEscapeCharacters(field.ToString()) + "";
+                result = result + " w:instr=\"" + Util.EncodeEscapeCharacters(field.ToString()) + "\"";
             }
             else
             {
                 if (codes != null)
                 {
-                    result = result + " codes=" + Util.EncodeEscapeCharacters(this.codes) + "";
+                    result = result + " w:instr=\"" + Util.EncodeEscapeCharacters(this.codes) + "\"";
                 }
             }
 
