@@ -4,6 +4,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Xml.Linq;
 using Independentsoft.Office;
 using Independentsoft.Office.Word;
 using Independentsoft.Office.Word.Fields;
@@ -68,15 +69,15 @@ namespace IndependentsoftOffice.Word.Tests
             return Regex.Matches(text, Regex.Escape(part)).Count;
         }
 
-        // A package with standard WordprocessingML under the part names Open looks up.
-        internal static byte[] MakePackage(string body)
+        // A package with standard WordprocessingML (or the given main part) under the part names Open looks up.
+        internal static byte[] MakePackage(string body, string main = null)
         {
             string document = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><w:document xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:body>" + body + "</w:body></w:document>";
             MemoryStream output = new MemoryStream();
             using (ZipArchive zip = new ZipArchive(output, ZipArchiveMode.Create, true))
             {
                 Add(zip, StringTable.Get(25124), "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"/>");
-                Add(zip, StringTable.Get(2868), document);
+                Add(zip, StringTable.Get(2868), main ?? document);
                 Add(zip, StringTable.Get(32364) + StringTable.Get(32362), "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">"
                     + "<Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/image\" Target=\"media/a.png\"/></Relationships>");
                 Add(zip, "media/a.png", "12345");
@@ -92,13 +93,19 @@ namespace IndependentsoftOffice.Word.Tests
             }
         }
 
+        // Save and Open name parts by placeholders that differ, so the saved main part is read back in a package made here.
         [Fact]
-        public void SaveWritesTheBodyWithTableSectionFieldAndPicture()
+        public void SavedMainPartIsWellFormedAndReadsBack()
         {
             WordDocument document = NewDocument();
             if (document == null) return;
-            document.Body.Add(NewParagraph("Hello ", "world"));
-            document.Body.Add(NewTable(2, 3));
+            Paragraph first = NewParagraph("Hello ", "world");
+            first.HorizontalTextAlignment = HorizontalAlignmentType.Center;
+            ((Run)first.Content[1]).Bold = ExtendedBoolean.True;
+            document.Body.Add(first);
+            Table table = new Table(StandardBorderStyle.SingleLine);
+            foreach (IRowContent row in NewTable(2, 3).Content) table.Add(row);
+            document.Body.Add(table);
             Paragraph paragraph = new Paragraph();
             SimpleField field = new SimpleField("PAGE");
             field.Add(new Run("1"));
@@ -113,17 +120,24 @@ namespace IndependentsoftOffice.Word.Tests
             MemoryStream stream = new MemoryStream();
             document.Save(stream);
 
+            string main;
             using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
             {
-                string main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
-                Assert.Equal(2, Count(main, "<w:tr>"));
-                Assert.Equal(6, Count(main, "<w:tc>"));
-                Assert.Contains("value=\"world\"", main);
-                Assert.Contains("w:w=\"11906\"", main);
-                Assert.Contains("PAGE", main);
-                Assert.Equal(1, Count(main, "r:embed="));
+                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
                 Assert.Contains(zip.Entries, e => e.FullName.EndsWith("media/dot.png"));
             }
+            Assert.Equal(XName.Get("document", "http://schemas.openxmlformats.org/wordprocessingml/2006/main"), XDocument.Parse(main).Root.Name);
+            Assert.Equal(1, Count(main, "<w:drawing>"));
+            WordDocument read = new WordDocument(new MemoryStream(MakePackage(null, main)));
+            Assert.Equal(document.ToText(), read.ToText());
+            Paragraph back = read.GetParagraphs()[0];
+            Assert.Equal(HorizontalAlignmentType.Center, back.HorizontalTextAlignment);
+            Assert.Equal(new[] { "Hello ", "world" }, back.Content.OfType<Run>().Select(r => ((Text)r.Content[0]).Value));
+            Assert.Equal(ExtendedBoolean.True, ((Run)back.Content[1]).Bold);
+            Assert.Equal(2, Assert.Single(read.GetTables()).Content.Count);
+            Assert.Equal("PAGE", Assert.Single(read.GetContentElements().OfType<SimpleField>()).Codes);
+            Assert.Single(read.GetContentElements().OfType<DrawingObject>());
+            Assert.Equal(11906, read.Body.Section.PageSize.Width);
         }
 
         [Fact]
@@ -136,11 +150,12 @@ namespace IndependentsoftOffice.Word.Tests
                 + "<a:graphicData uri=\"http://schemas.openxmlformats.org/drawingml/2006/picture\"><pic:pic xmlns:pic=\"http://schemas.openxmlformats.org/drawingml/2006/picture\"><pic:blipFill>"
                 + "<a:blip r:embed=\"rId1\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"/></pic:blipFill></pic:pic></a:graphicData></a:graphic></wp:inline></w:drawing></w:r></w:p>"
                 + "<w:p><w:pPr><w:sectPr><w:pgSz w:w=\"12240\" w:h=\"15840\"/></w:sectPr></w:pPr><w:r><w:t>after</w:t></w:r></w:p>"
+                + "<w:p><w:r><w:fldChar w:fldCharType=\"begin\"/></w:r><w:r><w:instrText xml:space=\"preserve\"> NUMPAGES </w:instrText></w:r><w:r><w:fldChar w:fldCharType=\"end\"/></w:r></w:p>"
                 + "<w:sectPr><w:pgSz w:w=\"11906\" w:h=\"16838\"/></w:sectPr>";
             WordDocument document = new WordDocument(new MemoryStream(MakePackage(body)));
 
-            Assert.Equal(5, document.GetParagraphs().Count);
-            Assert.Equal(6, document.GetRuns().Count);
+            Assert.Equal(6, document.GetParagraphs().Count);
+            Assert.Equal(9, document.GetRuns().Count);
             Assert.Equal(ExtendedBoolean.True, document.GetRuns()[0].Bold);
             Assert.Equal(" plain", ((Text)document.GetRuns()[1].Content[0]).Value);
             Table table = Assert.Single(document.GetTables());
@@ -148,6 +163,8 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal(2, document.GetSections().Count);
             Assert.Equal(11906, document.Body.Section.PageSize.Width);
             Assert.Equal(" PAGE ", Assert.Single(document.GetContentElements().OfType<SimpleField>()).Codes);
+            Assert.Equal(new[] { ComplexFieldCharacterType.Start, ComplexFieldCharacterType.End }, document.GetContentElements().OfType<ComplexField>().Select(f => f.CharacterType).ToArray());
+            Assert.Equal(" NUMPAGES ", Assert.Single(document.GetContentElements().OfType<FieldCode>()).Value);
             Assert.Equal(5, ((Independentsoft.Office.Drawing.Picture)Assert.Single(document.GetPictures())).GetStream().Length);
         }
 
@@ -165,26 +182,39 @@ namespace IndependentsoftOffice.Word.Tests
         }
 
         [Fact]
-        public void HtmlExportWritesRunsAndTableCells()
+        public void HtmlExportWritesRunsTablesAndPictures()
         {
             WordDocument document = NewDocument();
             if (document == null) return;
             Paragraph paragraph = NewParagraph("plain");
             Run bold = new Run("strong");
             bold.Bold = ExtendedBoolean.True;
+            bold.AsciiFont = "Arial";
+            bold.FontSize = 24;
+            bold.Color = new RunContentColor("FF0000");
             paragraph.Add(bold);
+            Run pictureRun = new Run();
+            pictureRun.Add(new DrawingObject(new Independentsoft.Office.Word.Drawing.Inline(new Independentsoft.Office.Drawing.Picture("dot.png", new byte[] { 137, 80, 78, 71 }))));
+            paragraph.Add(pictureRun);
             document.Body.Add(paragraph);
             document.Body.Add(NewTable(2, 2));
-            string file = Path.GetTempFileName();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".html");
 
             document.SaveAsHtml(file);
 
             string html = File.ReadAllText(file);
             File.Delete(file);
+            Assert.Equal(1, Count(html, "<table>"));
+            Assert.Equal(1, Count(html, "</table>"));
             Assert.Equal(2, Count(html, "<tr>"));
             Assert.Equal(4, Count(html, "<td>"));
-            Assert.Contains("font-weight:bold; '>strong<", html);
-            Assert.DoesNotContain("font-weight:bold; '>plain<", html);
+            Assert.Contains("display:table-cell; font-family:'Arial'; font-size:12pt; font-weight:bold; color:#FF0000; \">strong<", html);
+            Assert.Contains("display:table-cell; \">plain<", html);
+            string folder = Path.GetFileNameWithoutExtension(file) + StringTable.Get(16568);
+            Assert.Contains("<img src=\"" + folder + "/image1.png\"", html);
+            Assert.DoesNotContain("\\pict", html);
+            Assert.Equal(4, File.ReadAllBytes(Path.Combine(Path.GetTempPath(), folder, "image1.png")).Length);
+            Directory.Delete(Path.Combine(Path.GetTempPath(), folder), true);
         }
 
         [Fact]
@@ -204,6 +234,7 @@ namespace IndependentsoftOffice.Word.Tests
 
             string rtf = File.ReadAllText(file);
             File.Delete(file);
+            Assert.Equal(2, Count(rtf, "\\trowd"));
             Assert.Equal(2, Count(rtf, "\\row"));
             // \cellx is the right edge: without widths each cell adds 1440.
             Assert.Equal(2, Count(rtf, "\\cellx4320"));
