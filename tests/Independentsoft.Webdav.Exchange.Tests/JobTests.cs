@@ -122,10 +122,14 @@ public class JobTests
     [Fact]
     public void ListNamesEachItemOnce()
     {
-        Put("a.txt", "a");
-        Put("b.txt", "b");
+        // A folder name that needs escaping, as Sent Items: the folder's own entry is dropped.
+        string sent = folder + "/Sent%20Items";
+        Assert.True(resource.CreateFolder(sent));
+        Assert.Empty(resource.List(sent));
+        Put("Sent%20Items/a.txt", "a");
+        Put("Sent%20Items/b.txt", "b");
 
-        Assert.Equal(new[] { folder + "/a.txt", folder + "/b.txt" }, resource.List(folder));
+        Assert.Equal(new[] { folder + "/Sent Items/a.txt", folder + "/Sent Items/b.txt" }, resource.List(sent));
     }
 
     [Fact]

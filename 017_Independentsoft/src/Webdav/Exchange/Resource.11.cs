@@ -345,6 +345,7 @@ namespace Independentsoft.Webdav.Exchange
                 }
 
 
+				address = bx.heq(address);
 				string tempAddress = address.Substring(0, address.Length - 1);
 
 				for(int i = 0; i < locations.Count; i++)
