@@ -126,10 +126,12 @@ public class JobTests
         string sent = folder + "/Sent%20Items";
         Assert.True(resource.CreateFolder(sent));
         Assert.Empty(resource.List(sent));
+        Assert.Empty(resource.List(sent, new[] { Subject }));
         Put("Sent%20Items/a.txt", "a");
         Put("Sent%20Items/b.txt", "b");
 
         Assert.Equal(new[] { folder + "/Sent Items/a.txt", folder + "/Sent Items/b.txt" }, resource.List(sent));
+        Assert.Equal(2, resource.List(sent, new[] { Subject }).Length);
     }
 
     [Fact]

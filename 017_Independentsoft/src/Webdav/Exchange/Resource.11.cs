@@ -486,6 +486,7 @@ namespace Independentsoft.Webdav.Exchange
                 {
 					responseHeaders = httpWebResponse.Headers;
 
+					address = bx.heq(address);
 					string tempAddress = address.Substring(0, address.Length - 1);
 					int count = address.IndexOf("/", 8);
 					string temp = address;
