@@ -102,14 +102,25 @@ namespace IndependentsoftOffice.Word.Tests
             Paragraph first = NewParagraph("Hello ", "world");
             first.HorizontalTextAlignment = HorizontalAlignmentType.Center;
             ((Run)first.Content[1]).Bold = ExtendedBoolean.True;
+            ((Run)first.Content[1]).Border = new Border(StandardBorderStyle.SingleLine) { Width = 4, Color = "FF0000" };
             document.Body.Add(first);
             Table table = new Table(StandardBorderStyle.SingleLine);
             foreach (IRowContent row in NewTable(2, 3).Content) table.Add(row);
+            table.BottomBorder.Width = 8;
             document.Body.Add(table);
             Paragraph paragraph = new Paragraph();
             SimpleField field = new SimpleField("PAGE");
             field.Add(new Run("1"));
+            field.Lock = ExtendedBoolean.True;
             paragraph.Add(field);
+            ComplexField begin = new ComplexField(ComplexFieldCharacterType.Start);
+            begin.FormFieldProperties.Name = "pages";
+            foreach (IRunContent part in new IRunContent[] { begin, new FieldCode(" NUMPAGES "), new ComplexField(ComplexFieldCharacterType.Separator), new Text("2"), new ComplexField(ComplexFieldCharacterType.End) })
+            {
+                Run run = new Run();
+                run.Add(part);
+                paragraph.Add(run);
+            }
             Run pictureRun = new Run();
             pictureRun.Add(new DrawingObject(new Independentsoft.Office.Word.Drawing.Inline(new Independentsoft.Office.Drawing.Picture("dot.png", new byte[] { 137, 80, 78, 71 }))));
             paragraph.Add(pictureRun);
@@ -127,15 +138,23 @@ namespace IndependentsoftOffice.Word.Tests
                 Assert.Contains(zip.Entries, e => e.FullName.EndsWith("media/dot.png"));
             }
             Assert.Equal(XName.Get("document", "http://schemas.openxmlformats.org/wordprocessingml/2006/main"), XDocument.Parse(main).Root.Name);
-            Assert.Equal(1, Count(main, "<w:drawing>"));
+            Assert.Equal((1, 1, 0), (Count(main, "<w:drawing>"), Count(main, "<w:ffData>"), Count(main, "numberingChange")));
             WordDocument read = new WordDocument(new MemoryStream(MakePackage(null, main)));
             Assert.Equal(document.ToText(), read.ToText());
             Paragraph back = read.GetParagraphs()[0];
             Assert.Equal(HorizontalAlignmentType.Center, back.HorizontalTextAlignment);
             Assert.Equal(new[] { "Hello ", "world" }, back.Content.OfType<Run>().Select(r => ((Text)r.Content[0]).Value));
             Assert.Equal(ExtendedBoolean.True, ((Run)back.Content[1]).Bold);
-            Assert.Equal(2, Assert.Single(read.GetTables()).Content.Count);
-            Assert.Equal("PAGE", Assert.Single(read.GetContentElements().OfType<SimpleField>()).Codes);
+            Border border = ((Run)back.Content[1]).Border;
+            Assert.Equal((4, "FF0000"), (border.Width, border.Color));
+            Table tableBack = Assert.Single(read.GetTables());
+            Assert.Equal((2, 8), (tableBack.Content.Count, tableBack.BottomBorder.Width));
+            SimpleField simple = Assert.Single(read.GetContentElements().OfType<SimpleField>());
+            Assert.Equal(("PAGE", ExtendedBoolean.True), (simple.Codes, simple.Lock));
+            ComplexField[] complex = read.GetContentElements().OfType<ComplexField>().ToArray();
+            Assert.Equal(new[] { ComplexFieldCharacterType.Start, ComplexFieldCharacterType.Separator, ComplexFieldCharacterType.End }, complex.Select(f => f.CharacterType).ToArray());
+            Assert.Equal("pages", complex[0].FormFieldProperties.Name);
+            Assert.Equal(" NUMPAGES ", Assert.Single(read.GetContentElements().OfType<FieldCode>()).Value);
             Assert.Single(read.GetContentElements().OfType<DrawingObject>());
             Assert.Equal(11906, read.Body.Section.PageSize.Width);
         }

@@ -50,11 +50,10 @@ namespace Independentsoft.Office.Word
 
         private void Parse(InternalXmlReader reader)
         {
-            // Parse is bound to the w:top element name, so a plain Border read from any other
-            // element scans on to a later w:top closing tag, or to the end of the stream.
-            string endName = "top";
+            // A plain Border is the run border, w:bdr.
+            string endName = "bdr";
 
-            string attributeValue = reader.XmlReader.GetAttribute("w:val", Namespace.W);
+            string attributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
             // Unlike the other attributes, an empty w:val still reaches GetStandardBorderStyle.
             if (attributeValue != null )
@@ -62,35 +61,35 @@ namespace Independentsoft.Office.Word
                 style = Independentsoft.Office.bv.ParseStandardBorderStyle(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:sz", Namespace.W);
+            attributeValue = reader.XmlReader.GetAttribute("sz", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 width = Util.ParseInt(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:space", Namespace.W);
+            attributeValue = reader.XmlReader.GetAttribute("space", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 space = Util.ParseInt(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:color", Namespace.W);
+            attributeValue = reader.XmlReader.GetAttribute("color", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 color = attributeValue;
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:themeColor", Namespace.W);
+            attributeValue = reader.XmlReader.GetAttribute("themeColor", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 themeColor = Utils.GetThemeColor(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:themeShade", Namespace.W);
+            attributeValue = reader.XmlReader.GetAttribute("themeShade", Namespace.W);
 
             // The theme shade must be exactly two hex digits; any other length is ignored. For
             // example "BF" gives 191. Non-hex text of length two makes Convert throw.
@@ -99,7 +98,7 @@ namespace Independentsoft.Office.Word
                 themeShade = Convert.ToInt32(attributeValue, 16); 
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:themeTint", Namespace.W);
+            attributeValue = reader.XmlReader.GetAttribute("themeTint", Namespace.W);
 
             // Same rule as the shade: "1A" gives 26, and other lengths are skipped.
             if (attributeValue != null && attributeValue.Length == 2)
@@ -107,7 +106,7 @@ namespace Independentsoft.Office.Word
                 themeTint = Convert.ToInt32(attributeValue, 16); 
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:frame", Namespace.W);
+            attributeValue = reader.XmlReader.GetAttribute("frame", Namespace.W);
 
             // Any present value, even an empty one, sets True or Off, which keeps an explicit
             // false distinct from an absent attribute.
@@ -123,7 +122,7 @@ namespace Independentsoft.Office.Word
                 }
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:shadow", Namespace.W);
+            attributeValue = reader.XmlReader.GetAttribute("shadow", Namespace.W);
 
             if (attributeValue != null)
             {
@@ -167,26 +166,26 @@ namespace Independentsoft.Office.Word
         public override string ToString()
         {
             // The style is always written, even when it is None.
-            string innerXml = "<w:val w:val=\"" + global::bv.cip(style) + "\"/>";
+            string innerXml = " w:val=\"" + global::bv.cip(style) + "\"";
 
             if (width > -1)
             {
-                innerXml += "<w:sz w:val=\"" + width.ToString() + "\"/>";
+                innerXml += " w:sz=\"" + width.ToString() + "\"";
             }
 
             if (space > -1)
             {
-                innerXml += "<w:space w:val=\"" + space.ToString() + "\"/>";
+                innerXml += " w:space=\"" + space.ToString() + "\"";
             }
 
             if (color != null)
             {
-                innerXml += "<w:color w:val=\"" + Util.EncodeEscapeCharacters(color) + "\"/>";
+                innerXml += " w:color=\"" + Util.EncodeEscapeCharacters(color) + "\"";
             }
 
             if (themeColor != ThemeColor.None)
             {
-                innerXml += "<w:themeColor w:val=\"" + Utils.GetThemeColorString(themeColor) + "\"/>";
+                innerXml += " w:themeColor=\"" + Utils.GetThemeColorString(themeColor) + "\"";
             }
 
             // Only values from 0 to 255 are written, which keeps the output to at most two hex
@@ -194,12 +193,12 @@ namespace Independentsoft.Office.Word
             // "0A", and the two-digit rule in Parse would then skip it.
             if (themeShade > -1 && themeShade < 256)
             {
-                innerXml += "<w:themeShade w:val=\"" + System.Convert.ToString(themeShade, 16) + "\"/>";
+                innerXml += " w:themeShade=\"" + System.Convert.ToString(themeShade, 16) + "\"";
             }
 
             if (themeTint > -1 && themeTint < 256)
             {
-                innerXml += "<w:themeTint w:val=\"" + System.Convert.ToString(themeTint, 16) + "\"/>";
+                innerXml += " w:themeTint=\"" + System.Convert.ToString(themeTint, 16) + "\"";
             }
 
             // Anything other than False (unset) is written; every value except True, including
@@ -208,11 +207,11 @@ namespace Independentsoft.Office.Word
             {
                 if (frame == ExtendedBoolean.True)
                 {
-                    innerXml += "<w:frame w:val=\"true\"/>";
+                    innerXml += " w:frame=\"true\"";
                 }
                 else
                 {
-                    innerXml += "<w:frame w:val=\"false\"/>";
+                    innerXml += " w:frame=\"false\"";
                 }
             }
 
@@ -220,17 +219,16 @@ namespace Independentsoft.Office.Word
             {
                 if (shadow == ExtendedBoolean.True)
                 {
-                    innerXml += "<w:shadow w:val=\"true\"/>";
+                    innerXml += " w:shadow=\"true\"";
                 }
                 else
                 {
-                    innerXml += "<w:shadow w:val=\"false\"/>";
+                    innerXml += " w:shadow=\"false\"";
                 }
             }
 
-            // A plain Border is written as w:border, even though Parse reads the w:top element
-            // name.
-            return "<w:border " + innerXml + "/>"; 
+            // The attributes on the w:bdr element that Parse reads.
+            return "<w:bdr" + innerXml + " />"; 
         }
 
         /// <summary>

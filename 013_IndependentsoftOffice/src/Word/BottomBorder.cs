@@ -47,7 +47,7 @@ namespace Independentsoft.Office.Word
             // The loop below stops only at a w:bottom closing or empty tag in the Word namespace.
             string endName = "bottom";
 
-            string attributeValue = reader.XmlReader.GetAttribute("w:val", Namespace.W);
+            string attributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
 
             // An empty w:val is still passed to GetStandardBorderStyle; only an absent attribute
             // keeps the None default.
@@ -56,35 +56,35 @@ namespace Independentsoft.Office.Word
                 style = Independentsoft.Office.bv.ParseStandardBorderStyle(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:sz", Namespace.W);
+            attributeValue = reader.XmlReader.GetAttribute("sz", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 width = Util.ParseInt(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:space", Namespace.W);
+            attributeValue = reader.XmlReader.GetAttribute("space", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 space = Util.ParseInt(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:color", Namespace.W);
+            attributeValue = reader.XmlReader.GetAttribute("color", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 color = attributeValue;
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:themeColor", Namespace.W);
+            attributeValue = reader.XmlReader.GetAttribute("themeColor", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 themeColor = Utils.GetThemeColor(attributeValue);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:themeShade", Namespace.W);
+            attributeValue = reader.XmlReader.GetAttribute("themeShade", Namespace.W);
 
             // The shade must be exactly two hex digits, so "80" gives 128; any other length leaves
             // minus one.
@@ -93,14 +93,14 @@ namespace Independentsoft.Office.Word
                 themeShade = Convert.ToInt32(attributeValue, 16);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:themeTint", Namespace.W);
+            attributeValue = reader.XmlReader.GetAttribute("themeTint", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length == 2)
             {
                 themeTint = Convert.ToInt32(attributeValue, 16);
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:frame", Namespace.W);
+            attributeValue = reader.XmlReader.GetAttribute("frame", Namespace.W);
 
             // Present but false becomes Off, not False, so ToString writes it back explicitly.
             if (attributeValue != null)
@@ -115,7 +115,7 @@ namespace Independentsoft.Office.Word
                 }
             }
 
-            attributeValue = reader.XmlReader.GetAttribute("w:shadow", Namespace.W);
+            attributeValue = reader.XmlReader.GetAttribute("shadow", Namespace.W);
 
             if (attributeValue != null)
             {

@@ -67,7 +67,7 @@ namespace Independentsoft.Office.Word
             // run.
             if (value != null)
             {
-                string xml = "<w:fldChar";
+                string xml = "<w:instrText";
 
                 // Defaults to true, so leading and trailing spaces in the instruction survive
                 // unless turned off.
@@ -78,7 +78,7 @@ namespace Independentsoft.Office.Word
 
                 // The value is escaped before embedding, so characters such as < or & cannot break
                 // the element.
-                xml = xml + ">" + Util.EncodeEscapeCharacters(value) + "</w:fldChar>";
+                xml = xml + ">" + Util.EncodeEscapeCharacters(value) + "</w:instrText>";
 
                 return xml;
             }

@@ -192,13 +192,13 @@ namespace Independentsoft.Office.Word.Fields
                 }
             }
 
-            // The fldChar element is wrapped in its own run, and its children are written after
-            // the self-closing tag.
-            string output = "<w:r><w:fldChar" + attributes + " />";
+            // The children are written inside the fldChar element; the run around it is written by
+            // the caller.
+            string output = "<w:fldChar" + attributes + ">";
 
             string fieldPropertiesText = formFieldProperties.ToString();
 
-            if (!string.IsNullOrEmpty(fieldPropertiesText))
+            if (fieldPropertiesText != new FormFieldProperties().ToString())
             {
                 output += fieldPropertiesText;
             }
@@ -210,12 +210,12 @@ namespace Independentsoft.Office.Word.Fields
 
             string previousNumberFormatText = previousNumberingFieldProperties.ToString();
 
-            if (!string.IsNullOrEmpty(previousNumberFormatText))
+            if (!Numbering.PreviousNumberingFieldProperties.IsNullOrEmpty(previousNumberFormatText))
             {
                 output += previousNumberFormatText;
             }
 
-            output += "</w:r>";
+            output += "</w:fldChar>";
 
             return output;
         }

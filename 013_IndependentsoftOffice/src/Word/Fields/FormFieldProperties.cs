@@ -3,8 +3,8 @@ using System.Xml;
 namespace Independentsoft.Office.Word.Fields
 {
     /// <summary>
-    /// Form-field settings read from a w:ffData element and written back out as an ffData tag with
-    /// attributes and child elements.
+    /// Form-field settings read from a w:ffData element and written back out as one with the same
+    /// child elements.
     /// </summary>
     public class FormFieldProperties
     {
@@ -173,22 +173,22 @@ namespace Independentsoft.Office.Word.Fields
         {
             // Attribute values are passed through Encoder.Encode before they are quoted; the
             // three-state flags write "1" for True and "0" for Off.
-            string result = "<ffData";
+            string result = "<w:ffData>";
 
             if (name != null)
             {
-                result = result + " Name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
+                result = result + "<w:name w:val=\"" + Util.EncodeEscapeCharacters(name) + "\"/>";
             }
 
             if (enabled != ExtendedBoolean.False)
             {
                 if (enabled == ExtendedBoolean.True)
                 {
-                    result += " Enabled=\"1\"";
+                    result += "<w:enabled w:val=\"1\"/>";
                 }
                 else
                 {
-                    result += " Enabled=\"0\"";
+                    result += "<w:enabled w:val=\"0\"/>";
                 }
             }
 
@@ -196,22 +196,22 @@ namespace Independentsoft.Office.Word.Fields
             {
                 if (recalculateOnExit == ExtendedBoolean.True)
                 {
-                    result += " RecalculateOnExit=\"1\"";
+                    result += "<w:calcOnExit w:val=\"1\"/>";
                 }
                 else
                 {
-                    result += " RecalculateOnExit=\"0\"";
+                    result += "<w:calcOnExit w:val=\"0\"/>";
                 }
             }
 
             if (entryMacro != null)
             {
-                result = result + " EntryMacro=\"" + Util.EncodeEscapeCharacters(entryMacro) + "\"";
+                result = result + "<w:entryMacro w:val=\"" + Util.EncodeEscapeCharacters(entryMacro) + "\"/>";
             }
 
             if (exitMacro != null)
             {
-                result = result + " ExitMacro=\"" + Util.EncodeEscapeCharacters(exitMacro) + "\"";
+                result = result + "<w:exitMacro w:val=\"" + Util.EncodeEscapeCharacters(exitMacro) + "\"/>";
             }
 
             if (helpText != null)
@@ -243,7 +243,7 @@ namespace Independentsoft.Office.Word.Fields
                 result += xteString;
             }
 
-            result += "</ffData>";
+            result += "</w:ffData>";
 
             return result;
         }

@@ -473,11 +473,11 @@ namespace Independentsoft.Office.Word.Fields
             {
                 if (locked == ExtendedBoolean.True)
                 {
-                    result = result + " lock=\"true\"";
+                    result = result + " w:fldLock=\"true\"";
                 }
                 else
                 {
-                    result = result + " lock=\"0\"";
+                    result = result + " w:fldLock=\"0\"";
                 }
             }
 
@@ -487,11 +487,11 @@ namespace Independentsoft.Office.Word.Fields
             {
                 if (dirty == ExtendedBoolean.True)
                 {
-                    result = result + " dirty=\"true\"";
+                    result = result + " w:dirty=\"true\"";
                 }
                 else
                 {
-                    result = result + " dirty=\"0\"";
+                    result = result + " w:dirty=\"0\"";
                 }
             }
 
