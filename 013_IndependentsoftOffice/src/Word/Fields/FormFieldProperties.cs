@@ -171,7 +171,7 @@ namespace Independentsoft.Office.Word.Fields
 
         public override string ToString()
         {
-            // Attribute values are passed through Encoder.Encode before they are quoted; the
+            // Values are escaped before they are quoted; the
             // three-state flags write "1" for True and "0" for Off.
             string result = "<w:ffData>";
 
