@@ -370,8 +370,8 @@ namespace Independentsoft.Office.Spreadsheet
 
 		/// <summary>
 		/// Writing has side effects. It can append to the workbook's CellFormats and SharedStrings
-		/// and change this cell's type to SharedString or InlineString, so calling it twice on a
-		/// String cell writes a number that the second call treats as shared-string text.
+		/// and change a rich-text cell's type to SharedString or InlineString. A String cell keeps
+		/// its type when written as a shared-string index, so every call writes it the same way.
 		/// </summary>
 		public override string ToString()
 		{
@@ -379,6 +379,7 @@ namespace Independentsoft.Office.Spreadsheet
 
 			string text = "";
 			string innerText = "";
+			bool sharedIndex = false;
 
 			if (reference != null)
 			{
@@ -430,7 +431,7 @@ namespace Independentsoft.Office.Spreadsheet
                     {
                         int index = settings.Workbook.SharedStrings.AddString(value);
 						innerText += "<v>" + index.ToString() + "</v>";
-                        type = CellType.SharedString;                        
+                        sharedIndex = true;
 					}
                     else
                     {
@@ -494,7 +495,7 @@ namespace Independentsoft.Office.Spreadsheet
 
             if (type != CellType.None)
             {
-                text += " t=\"" + SpreadsheetEnumUtil.ParseCellType(type) + "\"";                                    
+                text += " t=\"" + SpreadsheetEnumUtil.ParseCellType(sharedIndex ? CellType.SharedString : type) + "\"";                                    
             }			
            
 			if (valueMataDataIndex > -1)
