@@ -860,6 +860,12 @@ sealed class XlsReader
             {
                 row.IsHidden = true;
             }
+            // The worksheet numbers rows by their place in the list, so empty rows before this
+            // one are kept as null places.
+            while (worksheet.Rows.Count < index)
+            {
+                worksheet.Rows.Add(null);
+            }
             worksheet.Rows.Add(row);
         }
     }
