@@ -131,6 +131,7 @@ namespace IndependentsoftOffice.Tests
         public void SecondSaveWritesTheSamePartsAsTheFirst()
         {
             Workbook workbook = NewWorkbook();
+            workbook.UseSharedStrings = true;
             string[] first = PartNames(workbook.GetBytes());
 
             Assert.NotEmpty(first);
@@ -165,6 +166,22 @@ namespace IndependentsoftOffice.Tests
 
             Assert.Equal("Imported", workbook.Sheets[0].Name);
             Assert.Equal("12.5", ((Worksheet)workbook.Sheets[0])["B1"].Value);
+        }
+
+        [Fact]
+        public void LoadFromXlsKeepsARowAfterAnEmptyRowAtItsNumber()
+        {
+            // The number record (sid 0x0203, length 14) moves from row 1 to row 3; row 2 stays empty.
+            byte[] xls = XlsWriter.Write(jv.vtr(129671), "Imported", "hello", 12.5);
+            int number = Enumerable.Range(0, xls.Length - 4).First(i => xls[i] == 0x03 && xls[i + 1] == 0x02 && xls[i + 2] == 14 && xls[i + 3] == 0);
+            xls[number + 4] = 2;
+
+            Workbook workbook = new Workbook();
+            workbook.LoadFromXls(new MemoryStream(xls));
+
+            Worksheet sheet = (Worksheet)workbook.Sheets[0];
+            Assert.Null(sheet["B2"]);
+            Assert.Equal("12.5", sheet["B3"].Value);
         }
 
         [Fact]
