@@ -17,9 +17,10 @@ namespace IndependentsoftOffice.Presentation.Tests
 
     /// <summary>
     /// Every Presentation constructor runs the evaluation check first and no internal constructor
-    /// skips it, so the jobs run only while the check lets them through; once it refuses, the job
-    /// tests see the refusal instead (the check's own test covers that case).
+    /// skips it; the tests begin behind it (LicensedJobs sets its licensed field), so they run the
+    /// jobs on any date (the check's own test covers the refusal).
     /// </summary>
+    [Collection(LicensedJobs.Name)]
     public class PresentationTests
     {
         private static bool CheckRefuses()

@@ -14,6 +14,7 @@ namespace IndependentsoftOffice.Word.Tests
     /// the table stream (piece table, character bin table). The WordDocument stream's name is a hidden string, so the
     /// file names it through the same stand-in decoder the importer uses. Behind WordDocument()'s evaluation check.
     /// </summary>
+    [Collection(LicensedJobs.Name)]
     public class DocImportTests
     {
         [Fact]

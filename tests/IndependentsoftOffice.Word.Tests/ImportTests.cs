@@ -14,6 +14,7 @@ namespace IndependentsoftOffice.Word.Tests
     /// through .21's MarkupParser). Behind WordDocument()'s evaluation check like the other Word tests. The HTML
     /// parser's void-element, comment and self-closing markers are hidden strings, so the HTML here closes every tag.
     /// </summary>
+    [Collection(LicensedJobs.Name)]
     public class ImportTests
     {
         private static WordDocument NewDocument()

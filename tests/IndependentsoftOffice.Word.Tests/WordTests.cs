@@ -17,10 +17,11 @@ namespace IndependentsoftOffice.Word.Tests
 {
     /// <summary>
     /// WordDocument() runs the evaluation check (its own test is in IndependentsoftOffice.Presentation.Tests, the
-    /// same LicenseManager); the jobs run while it lets them through, and once it refuses they see the refusal.
+    /// same LicenseManager); the tests begin behind it (LicensedJobs sets its licensed field), so they run the jobs on any date.
     /// Part names, content types and HTML/RTF keywords are hidden strings (placeholders here), so the tests check
     /// structure and the document's own text, and name parts through the same stand-in decoders the code uses.
     /// </summary>
+    [Collection(LicensedJobs.Name)]
     public class WordTests
     {
         private static WordDocument NewDocument()
