@@ -55,7 +55,7 @@ public class JobTests
         Service service = server.NewService();
         DateTime day = new DateTime(2031, 5, 1, 0, 0, 0, DateTimeKind.Utc);
 
-        foreach (double hour in new[] { 10, 23.5, 50 })
+        foreach (double hour in new[] { 23.5, 10, 50 })
         {
             Appointment appointment = new Appointment();
             appointment.Subject = "At " + hour;
@@ -69,6 +69,7 @@ public class JobTests
         FindItemResponse page = service.FindItem(StandardFolder.Calendar, AppointmentPropertyPath.AllPropertyPaths, late, new IndexedPageView(1, IndexBasePoint.Beginning, 1));
 
         Assert.Equal(new[] { "At 10", "At 23.5" }, inView.Items.Select(i => i.Subject));
+        Assert.Equal("At 10", Assert.Single(service.FindItem(StandardFolder.Calendar, AppointmentPropertyPath.AllPropertyPaths, new CalendarView(day, day.AddDays(1), 1)).Items).Subject);
         Assert.Equal(new[] { "At 23.5", "At 50" }, service.FindItem(StandardFolder.Calendar, late).Items.Select(i => i.Subject));
         Assert.Equal("At 50", Assert.Single(page.Items).Subject);
         Assert.Equal(new[] { 2, 2 }, new[] { page.IndexedPagingOffset, page.TotalItemsInView });
@@ -79,7 +80,7 @@ public class JobTests
     {
         FindFolderResponse response = server.NewService().FindFolder(new StandardFolderId(StandardFolder.MailboxRoot));
 
-        Assert.Contains(response.Folders, f => f.DisplayName == "inbox");
+        Assert.Contains(response.Folders, f => f.DisplayName == "Inbox");
     }
 
     [Fact]
@@ -95,6 +96,30 @@ public class JobTests
         Assert.DoesNotContain(service.FindFolder(new StandardFolderId(StandardFolder.MailboxRoot)).Folders, f => f.DisplayName == "Archive");
         Assert.Equal("Archive", Assert.Single(service.FindFolder(created[0].Folders[0].FolderId).Folders).DisplayName);
         Assert.Equal("Filed", Assert.Single(service.FindItem(created[0].Folders[1].FolderId).Items).Subject);
+    }
+
+    [Fact]
+    public void NotRestrictionFindsTheItemsItsInnerRestrictionDoesNotMatch()
+    {
+        Service service = server.NewService();
+        FolderId folder = service.CreateFolderPath(new List<Folder> { new Folder("Negated") }, StandardFolder.Inbox)[0].Folders[0].FolderId;
+        service.CreateItem(NewMessage("Keep"), folder);
+        service.CreateItem(NewMessage("Drop"), folder);
+
+        Assert.Equal("Keep", Assert.Single(service.FindItem(folder, new Not(new IsEqualTo(ItemPropertyPath.Subject, "Drop"))).Items).Subject);
+        Assert.Equal("Keep", Assert.Single(service.FindItem(folder, new Not(ItemPropertyPath.Subject, "Drop")).Items).Subject);
+    }
+
+    [Fact]
+    public void UnknownFolderIdGetsTheFolderNotFoundError()
+    {
+        Service service = server.NewService();
+        FolderId missing = new FolderId("missing");
+
+        Assert.Equal("ErrorFolderNotFound", Assert.Throws<ServiceRequestException>(() => service.FindItem(missing)).ResponseCode);
+        Assert.Equal("ErrorFolderNotFound", Assert.Throws<ServiceRequestException>(() => service.FindFolder(missing)).ResponseCode);
+        Assert.Equal("ErrorFolderNotFound", Assert.Throws<ServiceRequestException>(() => service.CreateItem(NewMessage("Lost"), missing)).ResponseCode);
+        Assert.Equal("ErrorFolderNotFound", Assert.Throws<ServiceRequestException>(() => service.CreateFolderPath(new List<Folder> { new Folder("Lost") }, missing)).ResponseCode);
     }
 
     [Fact]
@@ -253,7 +278,7 @@ public class JobTests
         SyncFoldersResponse first = service.SyncFolders();
         SyncFoldersResponse second = service.SyncFolders(new List<PropertyPath>(), first.State);
 
-        Assert.Contains(first.CreatedFolders, f => f.DisplayName == "calendar");
+        Assert.Contains(first.CreatedFolders, f => f.DisplayName == "Calendar");
         Assert.Contains(first.CreatedFolders, f => f.DisplayName == "Synced");
         Assert.Empty(second.CreatedFolders);
     }

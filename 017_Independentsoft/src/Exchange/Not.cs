@@ -65,7 +65,7 @@ namespace Independentsoft.Exchange
 					this.propertyPath1 = propertyPath.ToString();
 					// The value is escaped before it goes into the attribute, so quotes or angle
 					// brackets in it cannot break the markup; for example a&b becomes a&amp;b.
-					this.propertyPath2 = "<xml><FieldURIOrConstant><Constant Value=\"" + Util.EscapeXml(value) + "\"/></FieldURIOrConstant></xml>";
+					this.propertyPath2 = "<t:Constant Value=\"" + Util.EscapeXml(value) + "\"/>";
 				}
 			}
 		}
@@ -110,14 +110,13 @@ namespace Independentsoft.Exchange
 			// A nested restriction takes precedence over the property-path form when both are set.
 			if (restriction != null)
 			{
-			    value += "<xml><Not>" + restriction + "</Not></xml>";		
+			    value += "<t:Not>" + restriction + "</t:Not>";		
 			}
             else if (propertyPath1 != null && propertyPath2 != null)
             {
-				// propertyPath2 is placed inside a FieldURIOrConstant element; the string
-				// constructor's value already carries its own FieldURIOrConstant wrapper inside
-				// this one.
-				value += "<xml><Not>" + propertyPath1 + "<FieldURIOrConstant>" + propertyPath2 + "</FieldURIOrConstant>" + "</Not></xml>";				
+				// Not holds one search expression: the negated comparison of propertyPath1 with
+				// propertyPath2 (a constant or another field) inside a FieldURIOrConstant element.
+				value += "<t:Not><t:IsEqualTo>" + propertyPath1 + "<t:FieldURIOrConstant>" + propertyPath2 + "</t:FieldURIOrConstant></t:IsEqualTo></t:Not>";				
             }
 			
 			return value;
