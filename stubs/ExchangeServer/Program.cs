@@ -31,7 +31,8 @@ namespace ExchangeServer
         internal readonly List<StoredItem> Items = new List<StoredItem>();
         internal readonly Dictionary<string, XmlElement> Attachments = new Dictionary<string, XmlElement>();
         internal readonly List<string> Folders = new List<string> { "inbox", "drafts", "sentitems", "deleteditems", "calendar", "contacts", "tasks", "notes", "outbox" };
-        internal readonly Dictionary<string, string> DisplayNames = new Dictionary<string, string>();
+        internal readonly Dictionary<string, string> DisplayNames = new Dictionary<string, string> { { "inbox", "Inbox" }, { "drafts", "Drafts" }, { "sentitems", "Sent Items" }, { "deleteditems", "Deleted Items" },
+            { "calendar", "Calendar" }, { "contacts", "Contacts" }, { "tasks", "Tasks" }, { "notes", "Notes" }, { "outbox", "Outbox" } };
         // The parent of each created folder; the fixed folders sit under msgfolderroot, which sits under root.
         internal readonly Dictionary<string, string> Parents = new Dictionary<string, string>();
         private int nextId = 1;
@@ -159,6 +160,11 @@ namespace ExchangeServer
             string target = FolderOf(operation.SelectSingleNode("SavedItemFolderId"));
             StringBuilder messages = new StringBuilder();
 
+            if (UnknownFolder(operation.SelectSingleNode("SavedItemFolderId")))
+            {
+                return FolderNotFound("CreateItem");
+            }
+
             foreach (XmlElement element in Elements(operation.SelectSingleNode("Items")))
             {
                 // Without a target folder an item goes to the default folder of its kind.
@@ -230,11 +236,19 @@ namespace ExchangeServer
         private static string FindItem(XmlElement operation)
         {
             string folder = FolderOf(operation.SelectSingleNode("ParentFolderIds")) ?? "inbox";
+
+            if (UnknownFolder(operation.SelectSingleNode("ParentFolderIds")))
+            {
+                return FolderNotFound("FindItem");
+            }
+
             XmlElement calendar = (XmlElement)operation.SelectSingleNode("CalendarView");
             XmlElement page = (XmlElement)operation.SelectSingleNode("IndexedPageItemView");
             XmlNode restriction = operation.SelectSingleNode("Restriction");
             // A calendar view keeps the items that overlap its window, a restriction the items that meet it.
             List<StoredItem> found = mailbox.Items.FindAll(i => i.Folder == folder && (calendar == null || Overlaps(i, calendar)) && (restriction == null || Matches(i, FirstElement(restriction))));
+            // A calendar view lists its items by start, before MaxEntriesReturned cuts the list.
+            found = calendar == null ? found : found.OrderBy(i => Time(Text(i.Element, "Start"))).ToList();
             // An indexed page starts its offset from the beginning or back from the end (its BasePoint);
             // either view returns at most MaxEntriesReturned items.
             XmlElement view = calendar ?? page;
@@ -536,6 +550,12 @@ namespace ExchangeServer
         private static string FindFolder(XmlElement operation)
         {
             string parent = FolderOf(operation.SelectSingleNode("ParentFolderIds"));
+
+            if (UnknownFolder(operation.SelectSingleNode("ParentFolderIds")))
+            {
+                return FolderNotFound("FindFolder");
+            }
+
             bool deep = operation.GetAttribute("Traversal") == "Deep";
             List<string> found = mailbox.Folders.FindAll(name => deep ? IsBelow(name, parent) : ParentOf(name) == parent);
             StringBuilder folders = new StringBuilder();
@@ -558,6 +578,11 @@ namespace ExchangeServer
         {
             StringBuilder created = new StringBuilder();
             string parent = FolderOf(operation.SelectSingleNode("ParentFolderId"));
+
+            if (UnknownFolder(operation.SelectSingleNode("ParentFolderId")))
+            {
+                return FolderNotFound("CreateFolderPath");
+            }
 
             foreach (XmlElement folder in Elements(operation.SelectSingleNode("RelativeFolderPath/Folders")))
             {
@@ -598,6 +623,18 @@ namespace ExchangeServer
 
             XmlElement id = (XmlElement)node.SelectSingleNode(".//DistinguishedFolderId|.//FolderId");
             return id == null ? null : id.GetAttribute("Id");
+        }
+
+        // A FolderId must name a folder the stand-in holds (or its root, msgfolderroot); a distinguished id names one a server always has.
+        private static bool UnknownFolder(XmlNode node)
+        {
+            XmlElement id = node == null ? null : (XmlElement)node.SelectSingleNode(".//FolderId");
+            return id != null && !mailbox.Folders.Contains(id.GetAttribute("Id")) && id.GetAttribute("Id") != "root" && id.GetAttribute("Id") != "msgfolderroot";
+        }
+
+        private static string FolderNotFound(string operation)
+        {
+            return Response(operation, Error(operation, "ErrorFolderNotFound", "The specified folder could not be found in the store."));
         }
 
         private static string ItemMessage(string operation, StoredItem item, bool full = false)

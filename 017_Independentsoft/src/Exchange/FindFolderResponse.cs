@@ -38,11 +38,11 @@ namespace Independentsoft.Exchange
         private void Parse(XmlTextReader reader)
         {
             String attributeValue;
-            // An absent or empty ResponseClass leaves responseCode unchanged.
+            // An absent or empty ResponseClass leaves the response class unchanged.
             String responseClass = reader.GetAttribute("ResponseClass");
             if (responseClass != null && responseClass.Length > 0)
             {
-                responseCode = EnumUtil.ParseResponseCode(responseClass);
+                this.responseClass = Enums.GetResponseClass(responseClass);
             }           
             
             // Walks the message until its end tag, or stops at once if the element is
