@@ -299,6 +299,24 @@ namespace CalendarSync.Tests
             }
         }
 
+        [Theory]
+        [InlineData(2, 1)]
+        [InlineData(-2, 7 * 24 + 23)]
+        public void Worker_WithAnOffset_KeepsOneRowPerItemOverRuns(int offset, int hours)
+        {
+            string db = fixture.NewDatabase();
+            var ress = GoogleRess(21, "{}");
+            Add(db, ress);
+            var worker = new Worker { Ress = ress, ConnectionString = db, StartDate = DateTime.Today, EndDate = DateTime.Today.AddDays(7), Offset = offset };
+            var item = new CalendarEvent { EventId = "edge", ResourceId = 21, Subject = "Edge", StartDate = DateTime.Today.AddHours(hours), EndDate = DateTime.Today.AddHours(hours).AddMinutes(30) };
+
+            worker.HandleItems(new List<CalendarEvent> { item });
+            worker.HandleItems(new List<CalendarEvent> { item });
+
+            using (var dc = new WorkBookDataContext(db))
+                Assert.Equal(new object[] { "edge", false }, dc.CalendarImports.Select(x => new object[] { x.EventId, x.DoDelete }).Single());
+        }
+
         [Fact]
         public void EventIdMapping_TaskIdMarksWorkBookEvents_AndOffsetsAndFlagsConvert()
         {

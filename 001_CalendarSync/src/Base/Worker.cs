@@ -36,9 +36,10 @@ namespace CalendarSync.Base
             if (Ress.CalendarImportSyncAction == (int)CalendarImportSyncAction.deleteWorkBookItems)
                 return todo;
 
-            // The window is the one the providers read: EndDate's day is included.
-            DateTime from = StartDate.GetValueOrDefault();
-            DateTime to = EndDate.GetValueOrDefault().AddDays(1);
+            // The window is the one the providers read: EndDate's day is included. Rows are stored shifted
+            // by the offset (Convert(Offset)), so the window that selects them is shifted the same way.
+            DateTime from = StartDate.GetValueOrDefault().AddHours(decimal.ToDouble(-Offset));
+            DateTime to = EndDate.GetValueOrDefault().AddDays(1).AddHours(decimal.ToDouble(-Offset));
             var external = externalItems.Where(x => x != null).ToList();
 
             using (var dc = new WorkBookDataContext(ConnectionString))
