@@ -29,7 +29,7 @@ public class JsonTests
         JsonString value = (JsonString)Parse("\"q\\\" s\\\\ n\\n u\\u00e9 sl\\/ t\\t\"");
 
         Assert.Equal("q\" s\\ n\n u\u00e9 sl/ t\t", value.Value);
-        Assert.Equal(value.Value, ((JsonString)Parse(value.ToString())).Value);
+        Assert.Equal(value.Value, ((JsonString)Parse(JsonString.Quote(value.Value))).Value);
     }
 
     [Fact]

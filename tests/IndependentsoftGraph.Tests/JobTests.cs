@@ -197,9 +197,9 @@ namespace IndependentsoftGraph.Tests
 				["formulasLocal"] = JArray.Parse("[[1,2]]"),
 				["formulasR1C1"] = JArray.Parse("[[1,2]]"),
 				["numberFormat"] = JArray.Parse("[[\"General\",\"General\"]]"),
-				["text"] = JArray.Parse("[[\"1\",\"2\"]]"),
-				["valueTypes"] = JArray.Parse("[[4,4]]"),
-				["values"] = JArray.Parse("[[1,2]]"),
+				["text"] = JArray.Parse("[[\"1\",\"Rent\"]]"),
+				["valueTypes"] = JArray.Parse("[[\"Double\",\"String\"]]"),
+				["values"] = JArray.Parse("[[1,\"Rent\"]]"),
 			});
 
 			var sheets = await Client.GetWorksheets(bookId);
@@ -208,7 +208,8 @@ namespace IndependentsoftGraph.Tests
 			Assert.Equal(sheet.Id, sheets.Single().Id);
 			Assert.Equal(2, range.Rows.Single().Cells.Count);
 			Assert.Equal("Sheet1!B1", range.Rows.Single().Cells[1].Address);
-			Assert.Equal("2", range.Rows.Single().Cells[1].Value);
+			var rent = range.Rows.Single().Cells[1];
+			Assert.Equal(new object[] { "Rent", "Rent", Independentsoft.Graph.Workbooks.CellValueType.String }, new object[] { rent.Value, rent.Text, rent.ValueType });
 		}
 
 		[Fact]

@@ -102,7 +102,7 @@ namespace Independentsoft.Graph.Users
 
 		private static string Quote(string value)
 		{
-			return new JsonString(value).ToString();
+			return JsonString.Quote(value);
 		}
 	}
 }

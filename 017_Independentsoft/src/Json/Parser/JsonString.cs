@@ -4,7 +4,7 @@ using System.Text;
 namespace Independentsoft.Json.Parser
 {
     /// <summary>
-    /// A JSON string value; ToString writes it quoted, with the escapes JSON requires.
+    /// A JSON string value; ToString gives its text, Quote writes it quoted, with the escapes JSON requires.
     /// </summary>
     public class JsonString : JsonValue
     {
@@ -25,7 +25,7 @@ namespace Independentsoft.Json.Parser
 
         public override string ToString()
         {
-            return Quote(value);
+            return value;
         }
 
         internal static string Quote(string text)
