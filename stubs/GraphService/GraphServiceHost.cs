@@ -7,7 +7,9 @@
 //            POST path            adds the body as a new item of collection "path" (an "id" is given when it has none);
 //                                 POST path/add adds it to collection "path";
 //                                 a body with "destinationId" sent to a path holding an item's id moves that item;
-//                                 path/dismissReminder turns the reminder of the item whose id the path holds off.
+//                                 path/dismissReminder turns the reminder of the item whose id the path holds off;
+//                                 another item action (path/send, /forward, /createReply, ...) adds the body to
+//                                 collection "path".
 //            GET path             the item whose id the path ends with; else the items of collection "path"
 //                                 ($orderby sorts them, $top and $skip page them; a next page is named in
 //                                 "@odata.nextLink"); else, for an empty collection, the item whose id the path holds
@@ -17,7 +19,7 @@
 //            GET path/content     the bytes of the item whose id the path holds (its "@content", base64).
 //            PATCH path           merges the body into the item whose id the path holds.
 //            DELETE path          removes the item whose id the path holds.
-//            An unknown item (also of a move or dismissReminder) answers 404 with a Graph error body.
+//            An unknown item (also of a move or another item action) answers 404 with a Graph error body.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -45,6 +47,7 @@ namespace GraphService
 		private readonly HashSet<string> refreshTokens = new HashSet<string>();
 		private readonly HashSet<string> deviceCodes = new HashSet<string>();
 		private readonly List<string> requests = new List<string>();
+		private static readonly string[] actions = { "send", "forward", "createReply", "createReplyAll", "createForward", "reply", "replyAll", "copy", "accept", "decline", "tentativelyAccept", "snoozeReminder", "dismissReminder", "cancel" };
 		private Thread thread;
 
 		public GraphServiceHost(int port)
@@ -283,7 +286,7 @@ namespace GraphService
 				switch (request.HttpMethod)
 				{
 					case "POST":
-						if (item == null && (input["destinationId"] != null || path.EndsWith("/dismissReminder", StringComparison.Ordinal)))
+						if (item == null && (input["destinationId"] != null || actions.Contains(path.Substring(path.LastIndexOf('/') + 1), StringComparer.OrdinalIgnoreCase)))
 						{
 							break;
 						}

@@ -88,6 +88,7 @@ namespace IndependentsoftGraph.Tests
 
 			await Assert.ThrowsAsync<GraphException>(() => client.GetMessage("no-such-message", new UserId("uma@example.org"), null));
 			await Assert.ThrowsAsync<GraphException>(() => client.MoveMessage("no-such-message", "archive", "uma@example.org"));
+			await Assert.ThrowsAsync<GraphException>(() => client.SendMessage("no-such-message", "uma@example.org"));
 		}
 
 		[Fact]
