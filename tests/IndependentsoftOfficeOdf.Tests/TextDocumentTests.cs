@@ -83,6 +83,20 @@ namespace IndependentsoftOfficeOdf.Tests
         }
 
         [Fact]
+        public void BodyFlagsSurviveSaveAndReopen()
+        {
+            TextDocument document = Sample();
+            document.Body.Global = true;
+            document.Body.UseSoftPageBreaks = true;
+
+            TextDocument reopened = NewDocument();
+            reopened.Open(new MemoryStream(document.GetBytes()));
+
+            Assert.True(reopened.Body.Global);
+            Assert.True(reopened.Body.UseSoftPageBreaks);
+        }
+
+        [Fact]
         public void SavedContentPartHoldsTheBlocksInsideOfficeText()
         {
             XNamespace office = "urn:oasis:names:tc:opendocument:xmlns:office:1.0";

@@ -110,10 +110,10 @@ namespace Independentsoft.Office.Odf
             {
                 // Attributes are only read when the value is present and not empty, so an absent
                 // attribute leaves the field at false.
-                if (reader.IsStartElement() && reader.LocalName == "text-settings" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:office:1.0")
+                if (reader.IsStartElement() && reader.LocalName == "text" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:office:1.0")
                 {
-                    string globalValue = reader.GetAttribute("use-soft-page-breaks", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
-                    string softPageBreaksValue = reader.GetAttribute("enable-numbering", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+                    string globalValue = reader.GetAttribute("global", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+                    string softPageBreaksValue = reader.GetAttribute("use-soft-page-breaks", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
                     if (globalValue != null && globalValue.Length > 0)
                     {
                         global = Util.ParseBoolean(globalValue);
@@ -461,12 +461,12 @@ namespace Independentsoft.Office.Odf
             // written as "false".
             if (global == true)
             {
-                attributes = attributes + " text:use-soft-page-breaks=\"true\"";
+                attributes = attributes + " text:global=\"true\"";
             }
 
             if (useSoftPageBreaks == true)
             {
-                attributes += " text:enable-numbering=\"true\"";
+                attributes += " text:use-soft-page-breaks=\"true\"";
             }
 
             // The initial capacity is only a size hint. The builder grows past it for larger
