@@ -66,7 +66,7 @@ namespace Independentsoft.Office.Spreadsheet
 		/// </summary>
 		internal static string DataValidationTypeToString(DataValidationType value)
 		{
-			if (value == DataValidationType.Any)
+			if (value == DataValidationType.None)
 			{
 				return "any";
 			}
