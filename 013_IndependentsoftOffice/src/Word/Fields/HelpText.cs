@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Word.Fields
             string attributeValue = reader.XmlReader.GetAttribute("type", Namespace.W);
 
             // A missing or empty type attribute leaves the type at None, and ToString then writes
-            // no Type attribute.
+            // no type attribute.
             if (attributeValue != null && attributeValue.Length > 0)
             {
                 type = global::bv.ParseInfoTextType(attributeValue);
@@ -70,15 +70,15 @@ namespace Independentsoft.Office.Word.Fields
 
             if (type != InfoTextType.None)
             {
-                temp = temp + " Type=\"" + global::bv.InfoTextTypeToString(type) + "\"";
+                temp = temp + " w:type=\"" + global::bv.InfoTextTypeToString(type) + "\"";
             }
 
             if (text != null)
             {
-                temp = temp + " Text=\"" + Util.EncodeEscapeCharacters(text) + "\"";
+                temp = temp + " w:val=\"" + Util.EncodeEscapeCharacters(text) + "\"";
             }
 
-            return "<helpText" + temp + "/>";
+            return "<w:helpText" + temp + "/>";
         }
 
         public InfoTextType Type

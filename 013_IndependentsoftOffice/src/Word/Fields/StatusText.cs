@@ -19,7 +19,7 @@ namespace Independentsoft.Office.Word.Fields
 
 		/// <summary>
 		/// Reads the val and type attributes, then advances the reader until it is on the closing
-		/// or empty FORMTEXT element, so the caller resumes after this block.
+		/// or empty statusText element, so the caller resumes after this block.
 		/// </summary>
 		private void Parse (InternalXmlReader helper)
 		{
@@ -31,9 +31,9 @@ namespace Independentsoft.Office.Word.Fields
 			if (id != null && id.Length > 0)
 				type = global::bv.ParseInfoTextType(id);
 
-			// The loop stops only on a FORMTEXT element in the WordprocessingML namespace that is
+			// The loop stops only on a statusText element in the WordprocessingML namespace that is
 			// an end tag or self-closing; a start tag with children is read past.
-			while ( !(helper.XmlReader.LocalName == "FORMTEXT"  &&  helper.XmlReader.NamespaceURI == Namespace.W  &&  (helper.XmlReader.NodeType == XmlNodeType.EndElement || helper.XmlReader.IsEmptyElement)))
+			while ( !(helper.XmlReader.LocalName == "statusText"  &&  helper.XmlReader.NamespaceURI == Namespace.W  &&  (helper.XmlReader.NodeType == XmlNodeType.EndElement || helper.XmlReader.IsEmptyElement)))
 			{
 				helper.XmlReader.Read ();
 			}
@@ -55,10 +55,10 @@ namespace Independentsoft.Office.Word.Fields
 			// A None type and a null value are left out, so an empty instance writes just
 			// <w:statusText/>.
 			if (type != InfoTextType.None)
-				returnValue = returnValue + " type=\"" + global::bv.InfoTextTypeToString(type) + "\"";
+				returnValue = returnValue + " w:type=\"" + global::bv.InfoTextTypeToString(type) + "\"";
 
 			if (value != null)
-				returnValue = returnValue + " format=\"" + Util.EncodeEscapeCharacters(value) + "\"";
+				returnValue = returnValue + " w:val=\"" + Util.EncodeEscapeCharacters(value) + "\"";
 
 			return "<w:statusText" + returnValue + "/>";
 		}

@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Word.Fields
 			Parse(helper);
 		}
 		/// <summary>
-		/// Reads textInput, format, maxLength and type children until the closing or empty ffData
+		/// Reads the default, format, maxLength and type children of textInput until the closing or empty ffData
 		/// element, so the reader ends there.
 		/// </summary>
 		private void Parse(InternalXmlReader helper)
@@ -43,7 +43,7 @@ namespace Independentsoft.Office.Word.Fields
 
 			while (true)
 			{
-				if (helper.XmlReader.IsStartElement() && helper.XmlReader.LocalName == "textInput" && helper.XmlReader.NamespaceURI == Namespace.W)
+				if (helper.XmlReader.IsStartElement() && helper.XmlReader.LocalName == "default" && helper.XmlReader.NamespaceURI == Namespace.W)
 				{
 					defaultValue = helper.XmlReader.GetAttribute("val", Namespace.W);
 				}
@@ -99,39 +99,38 @@ namespace Independentsoft.Office.Word.Fields
 
 			if (type != TextBoxFormFieldType.None)
 			{
-				returnValue = returnValue + " type=\"" + global::bv.FormatTextBoxFormFieldType(type) + "\"";
+				returnValue = returnValue + "<w:type w:val=\"" + global::bv.FormatTextBoxFormFieldType(type) + "\"/>";
 			}
 
 			if (defaultValue != null)
 			{
-				returnValue = returnValue + " default=\"" + Util.EncodeEscapeCharacters(defaultValue) + "\"";
+				returnValue = returnValue + "<w:default w:val=\"" + Util.EncodeEscapeCharacters(defaultValue) + "\"/>";
 			}
 
 			if (maxLength > -1)
 			{
-				returnValue = returnValue + " maxLength=\"" + maxLength.ToString() + "\"";
+				returnValue = returnValue + "<w:maxLength w:val=\"" + maxLength.ToString() + "\"/>";
 			}
 
 			if (format != null)
 			{
-				returnValue = returnValue + " format=\"" + Util.EncodeEscapeCharacters(format) + "\"";
+				returnValue = returnValue + "<w:format w:val=\"" + Util.EncodeEscapeCharacters(format) + "\"/>";
 			}
 
-			// With no attributes, present gives an open <w:ffData> tag and not present gives a
-			// self-closing <w:ffData/>.
+			// With no children, present gives an empty <w:textInput/> and not present gives nothing.
 			if (returnValue.Length == 0)
 			{
 				if (present == true)
 				{
-					returnValue = returnValue + "";
+					return "<w:textInput/>";
 				}
 				else
 				{
-					returnValue = returnValue + "/";
+					return "";
 				}
 			}
 
-			return "<w:ffData" + returnValue + ">";
+			return "<w:textInput>" + returnValue + "</w:textInput>";
 		}
 
 		/// <summary>
