@@ -42,6 +42,7 @@ namespace Independentsoft.Office
         public override ReadState ReadState { get { return reader.ReadState; } }
         public override XmlNameTable NameTable { get { return reader.NameTable; } }
         public override XmlReaderSettings Settings { get { return reader.Settings; } }
+        public override XmlSpace XmlSpace { get { return reader.XmlSpace; } }
 
         public override string GetAttribute(string name) { return reader.GetAttribute(name); }
         public override string GetAttribute(string name, string namespaceURI) { return reader.GetAttribute(name, namespaceURI); }

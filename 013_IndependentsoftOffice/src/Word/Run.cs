@@ -361,18 +361,17 @@ namespace Independentsoft.Office.Word
 					{
 						// A null result adds nothing to the run. An element with empty content
 						// still produces a Text when the handler returns an empty string.
+						// Parsed text defaults to not preserving spaces, unlike
+						// AddText(string), which defaults to true. Space preservation follows
+						// the reader's xml:space scope on the element, read before its text.
+						bool preserveSpace = false;
+						if(handler.XmlReader.XmlSpace == XmlSpace.Preserve)
+						{
+							preserveSpace = true;
+						}
 						string text = handler.XmlReader.ReadElementString();
 						if(text != null)
 						{
-							// Parsed text defaults to not preserving spaces, unlike
-							// AddText(string), which defaults to true. Space preservation follows
-							// the reader's xml:space scope at this point.
-							bool preserveSpace = false;
-							if(handler.XmlReader.XmlSpace == XmlSpace.Preserve)
-							{
-								preserveSpace = true;
-							}
-
 							Text t = new Text(text, preserveSpace);
 							content.Add(t);
 						}
@@ -397,15 +396,14 @@ namespace Independentsoft.Office.Word
 					{
 						// The element's string content becomes a FieldCode, using the same null
 						// check and space handling as text.
+						bool preserveSpace = false;
+						if(handler.XmlReader.XmlSpace == XmlSpace.Preserve)
+						{
+							preserveSpace = true;
+						}
 						string text = handler.XmlReader.ReadElementString();
 						if(text != null)
 						{
-							bool preserveSpace = false;
-							if(handler.XmlReader.XmlSpace == XmlSpace.Preserve)
-							{
-								preserveSpace = true;
-							}
-
 	                        FieldCode f = new FieldCode(text, preserveSpace);
 							content.Add(f);
 						}
@@ -445,16 +443,15 @@ namespace Independentsoft.Office.Word
 					else if(handler.XmlReader.LocalName == "delText")
 					{
 						// Deleted text follows the same rules as text: null adds nothing, and
-						// space preservation comes from the reader's xml:space scope.
+						// space preservation comes from the reader's xml:space scope on the element.
+						bool preserveSpace = false;
+						if(handler.XmlReader.XmlSpace == XmlSpace.Preserve)
+						{
+							preserveSpace = true;
+						}
 						string text = handler.XmlReader.ReadElementString();
 						if(text != null)
 						{
-							bool preserveSpace = false;
-							if(handler.XmlReader.XmlSpace == XmlSpace.Preserve)
-							{
-								preserveSpace = true;
-							}
-
 							DeletedText t = new DeletedText(text, preserveSpace);
 							content.Add(t);
 						}
