@@ -457,10 +457,14 @@ namespace Independentsoft.Office.Word.Drawing
 
 			string properties = this.properties.ToString();
 
-			// Doc properties that serialize to empty are left out.
+			// Doc properties that serialize to empty are replaced by a default docPr.
 			if(!Properties.IsEmpty(properties))
 			{
 				xml += properties;
+			}
+			else
+			{
+				xml += "<wp:docPr id=\"1\" name=\"rId1\" />"; 
 			}
 
 			string graphicFrameProperties = this.graphicFrameProperties.ToString(); 
@@ -469,16 +473,12 @@ namespace Independentsoft.Office.Word.Drawing
 			{
 				xml += graphicFrameProperties;
 			}
-			else
-			{
-				xml += "<wp:docPr id=\"1\" name=\"rId1\" />"; 
-			}
 
 			if(this.graphicObject != null)
 			{
 				// Any graphic object that is not a chart, a diagram or a locked canvas is written
-				// with the pic type. The type text becomes the uri attribute of graphicData.
-				string graphicType = "pic"; 
+				// with the picture namespace. The type text becomes the uri attribute of graphicData.
+				string graphicType = "http://schemas.openxmlformats.org/drawingml/2006/picture"; 
 
 				if((object)this.graphicObject is Independentsoft.Office.Charts.ChartSpace)
 				{
