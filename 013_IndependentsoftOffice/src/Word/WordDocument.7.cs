@@ -160,11 +160,11 @@ namespace Independentsoft.Office.Word
 				{
 					b.Append("display:none; ");
 				}
-				// int.MinValue counts as unset, like zero. Integer division truncates toward zero,
-				// so 7 gives 1 and -7 gives -1.
+				// int.MinValue counts as unset, like zero. Spacing is in twentieths of a point,
+				// so 20 gives 1pt and 10 gives 0.5pt.
 				if (x.Spacing != 0 && x.Spacing != int.MinValue)
 				{
-					int letterSpacing = x.Spacing / 5;
+					double letterSpacing = x.Spacing / 20.0;
 					b.Append("letter-spacing:" + letterSpacing + "pt; ");
 				}
 				// Zero, negative values and 100 write no transform.
