@@ -115,6 +115,10 @@ namespace IndependentsoftOffice.Word.Tests
             paragraph.Add(field);
             ComplexField begin = new ComplexField(ComplexFieldCharacterType.Start);
             begin.FormFieldProperties.Name = "pages";
+            begin.FormFieldProperties.TextBoxFormFieldProperties.Default = "none";
+            begin.FormFieldProperties.TextBoxFormFieldProperties.MaxLength = 8;
+            begin.FormFieldProperties.HelpText = new HelpText { Value = "help" };
+            begin.FormFieldProperties.StatusText = new StatusText { Value = "status" };
             foreach (IRunContent part in new IRunContent[] { begin, new FieldCode(" NUMPAGES "), new ComplexField(ComplexFieldCharacterType.Separator), new Text("2"), new ComplexField(ComplexFieldCharacterType.End) })
             {
                 Run run = new Run();
@@ -153,10 +157,22 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal(("PAGE", ExtendedBoolean.True), (simple.Codes, simple.Lock));
             ComplexField[] complex = read.GetContentElements().OfType<ComplexField>().ToArray();
             Assert.Equal(new[] { ComplexFieldCharacterType.Start, ComplexFieldCharacterType.Separator, ComplexFieldCharacterType.End }, complex.Select(f => f.CharacterType).ToArray());
-            Assert.Equal("pages", complex[0].FormFieldProperties.Name);
+            FormFieldProperties form = complex[0].FormFieldProperties;
+            Assert.Equal(("pages", "none", 8, "help", "status"), (form.Name, form.TextBoxFormFieldProperties.Default, form.TextBoxFormFieldProperties.MaxLength, form.HelpText.Value, form.StatusText.Value));
             Assert.Equal(" NUMPAGES ", Assert.Single(read.GetContentElements().OfType<FieldCode>()).Value);
             Assert.Single(read.GetContentElements().OfType<DrawingObject>());
             Assert.Equal(11906, read.Body.Section.PageSize.Width);
+
+            // Read back and saved again: spaces still preserved, the picture with one docPr and the picture URI.
+            stream = new MemoryStream();
+            read.Save(stream);
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
+            }
+            Assert.Contains("<w:t xml:space=\"preserve\">Hello </w:t>", main);
+            Assert.Equal(1, Count(main, "<wp:docPr"));
+            Assert.Contains("<a:graphicData uri=\"http://schemas.openxmlformats.org/drawingml/2006/picture\">", main);
         }
 
         [Fact]
@@ -211,6 +227,7 @@ namespace IndependentsoftOffice.Word.Tests
             bold.AsciiFont = "Arial";
             bold.FontSize = 24;
             bold.Color = new RunContentColor("FF0000");
+            bold.Spacing = 20;
             paragraph.Add(bold);
             Run pictureRun = new Run();
             pictureRun.Add(new DrawingObject(new Independentsoft.Office.Word.Drawing.Inline(new Independentsoft.Office.Drawing.Picture("dot.png", new byte[] { 137, 80, 78, 71 }))));
@@ -227,7 +244,7 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal(1, Count(html, "</table>"));
             Assert.Equal(2, Count(html, "<tr>"));
             Assert.Equal(4, Count(html, "<td>"));
-            Assert.Contains("display:table-cell; font-family:'Arial'; font-size:12pt; font-weight:bold; color:#FF0000; \">strong<", html);
+            Assert.Contains("display:table-cell; font-family:'Arial'; font-size:12pt; font-weight:bold; color:#FF0000; letter-spacing:1pt; \">strong<", html);
             Assert.Contains("display:table-cell; \">plain<", html);
             string folder = Path.GetFileNameWithoutExtension(file) + StringTable.Get(16568);
             Assert.Contains("<img src=\"" + folder + "/image1.png\"", html);
