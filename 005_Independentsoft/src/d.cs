@@ -12,6 +12,8 @@ internal partial class d
 				return "AlwaysDelete";
 			case Independentsoft.Exchange.ConversationActionType.AlwaysMove:
 				return "AlwaysMove";
+			case Independentsoft.Exchange.ConversationActionType.None:
+				return "None";
 			case Independentsoft.Exchange.ConversationActionType.Delete:
 				return "Delete";
 			case Independentsoft.Exchange.ConversationActionType.Move:

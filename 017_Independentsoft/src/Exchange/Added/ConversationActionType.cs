@@ -9,6 +9,7 @@ namespace Independentsoft.Exchange
 		Delete,
 		Move,
 		Copy,
-		SetReadState
+		SetReadState,
+		None
 	}
 }
