@@ -77,7 +77,8 @@ namespace CysarenESTExchangeAgent.Tests
             m_Host.Controller.Service.Rules.Clear();
             m_Host.Controller.Service.Requests.Clear();
             AgentSettings.Instance.MailProcessingCacheServiceConnectionPort = pHost.CachePort;
-            AgentSettings.Instance.MailProcessingTimeout = TimeSpan.FromSeconds(10);
+            // Generous: on a loaded machine (CI builds and runs the other test projects beside these) an answer once took over 10 s.
+            AgentSettings.Instance.MailProcessingTimeout = TimeSpan.FromSeconds(30);
             AgentSettings.Instance.MailProcessingTimeoutBehavior = MailProcessingTimeoutBehavior.ContinueUnmodified;
         }
 
@@ -90,14 +91,14 @@ namespace CysarenESTExchangeAgent.Tests
         {
             var lSource = new ReceiveMessageEventSource();
             Assert.True(new MailProcessingSmtpReceiveAgentFactory().CreateAgent(new SmtpServer()).RaiseEndOfData(lSource,
-                new EndOfDataEventArgs(pMailItem, new SmtpSession(new IPEndPoint(IPAddress.Loopback, 25), AuthenticationSource.Anonymous)), TimeSpan.FromSeconds(30)));
+                new EndOfDataEventArgs(pMailItem, new SmtpSession(new IPEndPoint(IPAddress.Loopback, 25), AuthenticationSource.Anonymous)), TimeSpan.FromSeconds(60)));
             return lSource.RejectResponse;
         }
 
         private static void Route(MailItem pMailItem)
         {
             Assert.True(new MailProcessingRoutingAgentFactory().CreateAgent(new SmtpServer()).RaiseSubmittedMessage(
-                new SubmittedMessageEventSource(), new QueuedMessageEventArgs(pMailItem), TimeSpan.FromSeconds(30)));
+                new SubmittedMessageEventSource(), new QueuedMessageEventArgs(pMailItem), TimeSpan.FromSeconds(60)));
         }
 
         [Fact]
