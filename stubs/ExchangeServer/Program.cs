@@ -324,6 +324,11 @@ namespace ExchangeServer
             string folder = FolderOf(operation.SelectSingleNode("ToFolderId"));
             StringBuilder messages = new StringBuilder();
 
+            if (UnknownFolder(operation.SelectSingleNode("ToFolderId")))
+            {
+                return FolderNotFound("MoveItem");
+            }
+
             foreach (XmlElement id in Elements(operation.SelectSingleNode("ItemIds")))
             {
                 StoredItem item = mailbox.Find(id.GetAttribute("Id"));
@@ -399,6 +404,12 @@ namespace ExchangeServer
         private static string SyncFolderItems(XmlElement operation)
         {
             string folder = FolderOf(operation.SelectSingleNode("SyncFolderId"));
+
+            if (UnknownFolder(operation.SelectSingleNode("SyncFolderId")))
+            {
+                return FolderNotFound("SyncFolderItems");
+            }
+
             XmlNode stateNode = operation.SelectSingleNode("SyncState");
             Dictionary<string, int> known = new Dictionary<string, int>();
 

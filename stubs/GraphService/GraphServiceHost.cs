@@ -8,8 +8,8 @@
 //                                 POST path/add adds it to collection "path";
 //                                 a body with "destinationId" sent to a path holding an item's id moves that item;
 //                                 path/dismissReminder turns the reminder of the item whose id the path holds off;
-//                                 another item action (path/send, /forward, /createReply, ...) adds the body to
-//                                 collection "path".
+//                                 another item action (path/send, /forward, /createReply, /addFavorite, /createLink,
+//                                 a message's /sendMail, ...) adds the body to collection "path".
 //            GET path             the item whose id the path ends with; else the items of collection "path"
 //                                 ($orderby sorts them, $top and $skip page them; a next page is named in
 //                                 "@odata.nextLink"); else, for an empty collection, the item whose id the path holds
@@ -47,7 +47,7 @@ namespace GraphService
 		private readonly HashSet<string> refreshTokens = new HashSet<string>();
 		private readonly HashSet<string> deviceCodes = new HashSet<string>();
 		private readonly List<string> requests = new List<string>();
-		private static readonly string[] actions = { "send", "forward", "createReply", "createReplyAll", "createForward", "reply", "replyAll", "copy", "accept", "decline", "tentativelyAccept", "snoozeReminder", "dismissReminder", "cancel" };
+		private static readonly string[] actions = { "send", "forward", "createReply", "createReplyAll", "createForward", "reply", "replyAll", "copy", "accept", "decline", "tentativelyAccept", "snoozeReminder", "dismissReminder", "cancel", "addFavorite", "createLink", "setPosition", "calculate", "createSession" };
 		private Thread thread;
 
 		public GraphServiceHost(int port)
@@ -286,7 +286,7 @@ namespace GraphService
 				switch (request.HttpMethod)
 				{
 					case "POST":
-						if (item == null && (input["destinationId"] != null || actions.Contains(path.Substring(path.LastIndexOf('/') + 1), StringComparer.OrdinalIgnoreCase)))
+						if (item == null && (input["destinationId"] != null || actions.Contains(path.Substring(path.LastIndexOf('/') + 1), StringComparer.OrdinalIgnoreCase) || path.Contains("/messages/") && path.EndsWith("/sendMail", StringComparison.Ordinal)))
 						{
 							break;
 						}

@@ -23,19 +23,6 @@ namespace IndependentsoftOffice.Presentation.Tests
     [Collection(LicensedJobs.Name)]
     public class PresentationTests
     {
-        private static bool CheckRefuses()
-        {
-            try
-            {
-                LicenseManager.Validate();
-                return false;
-            }
-            catch (ApplicationException)
-            {
-                return true;
-            }
-        }
-
         internal static Shape NewShape(string id, string name, string text)
         {
             Shape shape = new Shape();
@@ -101,12 +88,6 @@ namespace IndependentsoftOffice.Presentation.Tests
         [Fact]
         public void NewPresentationIsSavedWithEachSlidesText()
         {
-            if (CheckRefuses())
-            {
-                Assert.Throws<ApplicationException>(() => new Presentation());
-                return;
-            }
-
             byte[] package = Sample().GetBytes();
 
             Assert.Equal(1, PartsContaining(package, "<a:t>first slide</a:t>"));
@@ -118,11 +99,6 @@ namespace IndependentsoftOffice.Presentation.Tests
         [Fact]
         public void MasterRefersToItsLayoutByTheRelationshipWrittenForIt()
         {
-            if (CheckRefuses())
-            {
-                return;
-            }
-
             // The master part is written before its relationships; both derive the layout's id
             // from the same layout, so the reference in the saved master must resolve.
             byte[] package = Sample().GetBytes();
@@ -151,12 +127,6 @@ namespace IndependentsoftOffice.Presentation.Tests
         [Fact]
         public void CloneCopiesSlidesWithoutSharingThem()
         {
-            if (CheckRefuses())
-            {
-                Assert.Throws<ApplicationException>(() => new Presentation());
-                return;
-            }
-
             Presentation original = Sample();
             Presentation copy = original.Clone();
 
@@ -172,11 +142,6 @@ namespace IndependentsoftOffice.Presentation.Tests
         [Fact]
         public void SaveWithoutOverwriteKeepsAnExistingFile()
         {
-            if (CheckRefuses())
-            {
-                return;
-            }
-
             string file = Path.GetTempFileName();
 
             try
@@ -193,11 +158,6 @@ namespace IndependentsoftOffice.Presentation.Tests
         [Fact]
         public void SecondSaveWritesTheSamePartsAsTheFirst()
         {
-            if (CheckRefuses())
-            {
-                return;
-            }
-
             Presentation presentation = Sample();
             List<string> first = PartTexts(presentation.GetBytes());
 
@@ -208,11 +168,6 @@ namespace IndependentsoftOffice.Presentation.Tests
         [Fact]
         public void SavedCloneLinksEachSlideToItsLayout()
         {
-            if (CheckRefuses())
-            {
-                return;
-            }
-
             string layoutType = "Type=\"" + StringTable.Get(103116) + "\"";
 
             // The master's relationships and each slide's link to the layout: three parts.
@@ -223,11 +178,6 @@ namespace IndependentsoftOffice.Presentation.Tests
         [Fact]
         public void GetContentElementsListsTheGraphicObjectsOfTheSlidesShapeTrees()
         {
-            if (CheckRefuses())
-            {
-                return;
-            }
-
             Presentation presentation = Sample();
             Independentsoft.Office.Drawing.Tables.Table table = new Independentsoft.Office.Drawing.Tables.Table();
             Independentsoft.Office.Drawing.Picture picture = new Independentsoft.Office.Drawing.Picture();

@@ -20,15 +20,6 @@ namespace IndependentsoftOffice.Word.Tests
         [Fact]
         public void LoadFromDocReadsParagraphsAndCharacterFormatting()
         {
-            try
-            {
-                LicenseManager.Validate();
-            }
-            catch (ApplicationException)
-            {
-                Assert.Throws<ApplicationException>(() => new WordDocument());
-                return;
-            }
             string text = "First paragraph\rSecond one\r";
             byte[] word = new byte[4096];
             Put16(word, 0, 0xA5EC);

@@ -19,15 +19,6 @@ namespace IndependentsoftOffice.Word.Tests
     {
         private static WordDocument NewDocument()
         {
-            try
-            {
-                LicenseManager.Validate();
-            }
-            catch (ApplicationException)
-            {
-                Assert.Throws<ApplicationException>(() => new WordDocument());
-                return null;
-            }
             return new WordDocument();
         }
 
@@ -62,7 +53,6 @@ namespace IndependentsoftOffice.Word.Tests
         public void RtfImportReadsParagraphsRunsAndTables()
         {
             WordDocument document = NewDocument();
-            if (document == null) return;
             string file = TempFile(".rtf", "{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0 Arial;}{\\f1 Courier New;}}{\\colortbl;\\red255\\green0\\blue0;}\n"
                 + "\\pard Plain {\\b bold} text\\par\n\\qc\\cf1\\f1 centered\\par\n"
                 + "\\pard\\trowd\\cellx1000\\cellx2000\\intbl A1\\cell B1\\cell\\row\n\\intbl A2\\cell\\cell\\row\n\\pard after\\par}");
@@ -94,7 +84,6 @@ namespace IndependentsoftOffice.Word.Tests
         public void RtfImportSkipsDestinationsAndScopesGroups()
         {
             WordDocument document = NewDocument();
-            if (document == null) return;
 
             document.LoadFromRtfString("{\\rtf1{\\*\\generator Tool;}{\\info{\\title T}}a{\\i b}c\\u233?\\'e9\\tab d\\page}");
 
@@ -111,7 +100,6 @@ namespace IndependentsoftOffice.Word.Tests
         public void HtmlImportReadsParagraphsRunsListsAndTables()
         {
             WordDocument document = NewDocument();
-            if (document == null) return;
             string file = TempFile(".html", "<html><head><title>x</title></head><body><h2>Title</h2>"
                 + "<p style=\"text-align:center; margin-left:1in\">plain <b>bold <i>both</i></b> after</p>"
                 + "<ul><li>one</li><li>two</li></ul><ol><li>three</li></ol>"
@@ -149,7 +137,6 @@ namespace IndependentsoftOffice.Word.Tests
         public void HtmlImportJoinsLooseTextAndAppliesFontAndStyle()
         {
             WordDocument document = NewDocument();
-            if (document == null) return;
 
             document.LoadFromHtmlString("loose <b>unwrapped</b><div>block</div>tail"
                 + "<p><font color=\"ff0000\" size=\"5\" face=\"Arial\">red</font><span style=\"color:#00f; font-weight:700\">blue</span><sup>up</sup></p>");

@@ -16,8 +16,7 @@ using Xunit;
 namespace IndependentsoftOffice.Word.Tests
 {
     /// <summary>
-    /// WordDocument() runs the evaluation check (its own test is in IndependentsoftOffice.Presentation.Tests, the
-    /// same LicenseManager); the tests begin behind it (LicensedJobs sets its licensed field), so they run the jobs on any date.
+    /// WordDocument() runs the evaluation check (its own test is LicenceTests); the tests begin behind it (LicensedJobs sets its licensed field), so they run the jobs on any date.
     /// Part names, content types and HTML/RTF keywords are hidden strings (placeholders here), so the tests check
     /// structure and the document's own text, and name parts through the same stand-in decoders the code uses.
     /// </summary>
@@ -26,15 +25,6 @@ namespace IndependentsoftOffice.Word.Tests
     {
         private static WordDocument NewDocument()
         {
-            try
-            {
-                LicenseManager.Validate();
-            }
-            catch (ApplicationException)
-            {
-                Assert.Throws<ApplicationException>(() => new WordDocument());
-                return null;
-            }
             return new WordDocument();
         }
 
@@ -99,7 +89,6 @@ namespace IndependentsoftOffice.Word.Tests
         public void SavedMainPartIsWellFormedAndReadsBack()
         {
             WordDocument document = NewDocument();
-            if (document == null) return;
             Paragraph first = NewParagraph("Hello ", "world");
             first.HorizontalTextAlignment = HorizontalAlignmentType.Center;
             ((Run)first.Content[1]).Bold = ExtendedBoolean.True;
@@ -174,12 +163,17 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Contains("<w:t xml:space=\"preserve\">Hello </w:t>", main);
             Assert.Equal(1, Count(main, "<wp:docPr"));
             Assert.Contains("<a:graphicData uri=\"http://schemas.openxmlformats.org/drawingml/2006/picture\">", main);
+
+            // A run as Word writes it, no whitespace between elements: the element after each text is kept.
+            Run spaced = new WordDocument(new MemoryStream(MakePackage("<w:p><w:r><w:t xml:space=\"preserve\"> a </w:t><w:tab/><w:t>b</w:t><w:br/><w:t></w:t><w:t/>"
+                + "<w:instrText xml:space=\"preserve\"> PAGE </w:instrText><w:cr/></w:r></w:p>"))).GetRuns()[0];
+            Assert.Equal(new[] { typeof(Text), typeof(Tab), typeof(Text), typeof(Break), typeof(Text), typeof(Text), typeof(FieldCode), typeof(CarriageReturn) }, spaced.Content.Select(c => c.GetType()));
+            Assert.Equal((" a ", true, " PAGE "), (((Text)spaced.Content[0]).Value, ((Text)spaced.Content[0]).PreserveSpace, ((FieldCode)spaced.Content[6]).Value));
         }
 
         [Fact]
         public void OpenReadsParagraphsRunsTablesAndSections()
         {
-            if (NewDocument() == null) return;
             string body = "<w:p><w:r><w:rPr><w:b/></w:rPr><w:t>Bold</w:t></w:r><w:r><w:t xml:space=\"preserve\"> plain</w:t></w:r></w:p>"
                 + "<w:tbl><w:tr><w:tc><w:p><w:r><w:t>A</w:t></w:r></w:p></w:tc><w:tc><w:p><w:r><w:t>B</w:t></w:r></w:p></w:tc></w:tr></w:tbl>"
                 + "<w:p><w:fldSimple w:instr=\" PAGE \"/><w:r><w:drawing><wp:inline xmlns:wp=\"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing\"><a:graphic xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\">"
@@ -208,7 +202,6 @@ namespace IndependentsoftOffice.Word.Tests
         public void ReplaceMatchesAcrossRunsAndKeepsTheRest()
         {
             WordDocument document = NewDocument();
-            if (document == null) return;
             document.Body.Add(NewParagraph("Sales rose by ten ", "per", "cent, ten times."));
             document.Body.Add(NewParagraph("no match here"));
 
@@ -221,7 +214,6 @@ namespace IndependentsoftOffice.Word.Tests
         public void HtmlExportWritesRunsTablesAndPictures()
         {
             WordDocument document = NewDocument();
-            if (document == null) return;
             Paragraph paragraph = NewParagraph("plain");
             Run bold = new Run("strong");
             bold.Bold = ExtendedBoolean.True;
@@ -258,7 +250,6 @@ namespace IndependentsoftOffice.Word.Tests
         public void RtfExportWritesCellBoundariesRowsAndFields()
         {
             WordDocument document = NewDocument();
-            if (document == null) return;
             document.Body.Add(NewTable(2, 3));
             Paragraph paragraph = new Paragraph();
             SimpleField field = new SimpleField("PAGE");
@@ -282,7 +273,6 @@ namespace IndependentsoftOffice.Word.Tests
         public void MarkdownWritesHeadingsListsAndTables()
         {
             WordDocument document = NewDocument();
-            if (document == null) return;
             NumberingDefinitions numbering = new NumberingDefinitions();
             foreach (NumberingFormat format in new[] { NumberingFormat.Bullet, NumberingFormat.Decimal })
             {

@@ -369,7 +369,7 @@ namespace Independentsoft.Office.Word
 						{
 							preserveSpace = true;
 						}
-						string text = handler.XmlReader.ReadElementString();
+						string text = handler.ReadString();
 						if(text != null)
 						{
 							Text t = new Text(text, preserveSpace);
@@ -401,7 +401,7 @@ namespace Independentsoft.Office.Word
 						{
 							preserveSpace = true;
 						}
-						string text = handler.XmlReader.ReadElementString();
+						string text = handler.ReadString();
 						if(text != null)
 						{
 	                        FieldCode f = new FieldCode(text, preserveSpace);
@@ -449,7 +449,7 @@ namespace Independentsoft.Office.Word
 						{
 							preserveSpace = true;
 						}
-						string text = handler.XmlReader.ReadElementString();
+						string text = handler.ReadString();
 						if(text != null)
 						{
 							DeletedText t = new DeletedText(text, preserveSpace);
