@@ -2,7 +2,8 @@ using System;
 using System.Reflection;
 using Xunit;
 
-namespace IndependentsoftOffice.Presentation.Tests
+// Shared by the Presentation and Word test projects (the Word project links this file); the namespace holds both.
+namespace IndependentsoftOffice
 {
     /// <summary>
     /// The job tests begin behind the evaluation check: while this collection runs, the tests set

@@ -17,11 +17,6 @@ namespace IndependentsoftOffice.Word.Tests
     [Collection(LicensedJobs.Name)]
     public class ImportTests
     {
-        private static WordDocument NewDocument()
-        {
-            return new WordDocument();
-        }
-
         private static string TempFile(string extension, string content)
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
@@ -52,7 +47,7 @@ namespace IndependentsoftOffice.Word.Tests
         [Fact]
         public void RtfImportReadsParagraphsRunsAndTables()
         {
-            WordDocument document = NewDocument();
+            WordDocument document = new WordDocument();
             string file = TempFile(".rtf", "{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0 Arial;}{\\f1 Courier New;}}{\\colortbl;\\red255\\green0\\blue0;}\n"
                 + "\\pard Plain {\\b bold} text\\par\n\\qc\\cf1\\f1 centered\\par\n"
                 + "\\pard\\trowd\\cellx1000\\cellx2000\\intbl A1\\cell B1\\cell\\row\n\\intbl A2\\cell\\cell\\row\n\\pard after\\par}");
@@ -83,7 +78,7 @@ namespace IndependentsoftOffice.Word.Tests
         [Fact]
         public void RtfImportSkipsDestinationsAndScopesGroups()
         {
-            WordDocument document = NewDocument();
+            WordDocument document = new WordDocument();
 
             document.LoadFromRtfString("{\\rtf1{\\*\\generator Tool;}{\\info{\\title T}}a{\\i b}c\\u233?\\'e9\\tab d\\page}");
 
@@ -99,7 +94,7 @@ namespace IndependentsoftOffice.Word.Tests
         [Fact]
         public void HtmlImportReadsParagraphsRunsListsAndTables()
         {
-            WordDocument document = NewDocument();
+            WordDocument document = new WordDocument();
             string file = TempFile(".html", "<html><head><title>x</title></head><body><h2>Title</h2>"
                 + "<p style=\"text-align:center; margin-left:1in\">plain <b>bold <i>both</i></b> after</p>"
                 + "<ul><li>one</li><li>two</li></ul><ol><li>three</li></ol>"
@@ -136,7 +131,7 @@ namespace IndependentsoftOffice.Word.Tests
         [Fact]
         public void HtmlImportJoinsLooseTextAndAppliesFontAndStyle()
         {
-            WordDocument document = NewDocument();
+            WordDocument document = new WordDocument();
 
             document.LoadFromHtmlString("loose <b>unwrapped</b><div>block</div>tail"
                 + "<p><font color=\"ff0000\" size=\"5\" face=\"Arial\">red</font><span style=\"color:#00f; font-weight:700\">blue</span><sup>up</sup></p>");

@@ -23,11 +23,6 @@ namespace IndependentsoftOffice.Word.Tests
     [Collection(LicensedJobs.Name)]
     public class WordTests
     {
-        private static WordDocument NewDocument()
-        {
-            return new WordDocument();
-        }
-
         private static Paragraph NewParagraph(params string[] runs)
         {
             Paragraph paragraph = new Paragraph();
@@ -88,7 +83,7 @@ namespace IndependentsoftOffice.Word.Tests
         [Fact]
         public void SavedMainPartIsWellFormedAndReadsBack()
         {
-            WordDocument document = NewDocument();
+            WordDocument document = new WordDocument();
             Paragraph first = NewParagraph("Hello ", "world");
             first.HorizontalTextAlignment = HorizontalAlignmentType.Center;
             ((Run)first.Content[1]).Bold = ExtendedBoolean.True;
@@ -201,7 +196,7 @@ namespace IndependentsoftOffice.Word.Tests
         [Fact]
         public void ReplaceMatchesAcrossRunsAndKeepsTheRest()
         {
-            WordDocument document = NewDocument();
+            WordDocument document = new WordDocument();
             document.Body.Add(NewParagraph("Sales rose by ten ", "per", "cent, ten times."));
             document.Body.Add(NewParagraph("no match here"));
 
@@ -213,7 +208,7 @@ namespace IndependentsoftOffice.Word.Tests
         [Fact]
         public void HtmlExportWritesRunsTablesAndPictures()
         {
-            WordDocument document = NewDocument();
+            WordDocument document = new WordDocument();
             Paragraph paragraph = NewParagraph("plain");
             Run bold = new Run("strong");
             bold.Bold = ExtendedBoolean.True;
@@ -249,7 +244,7 @@ namespace IndependentsoftOffice.Word.Tests
         [Fact]
         public void RtfExportWritesCellBoundariesRowsAndFields()
         {
-            WordDocument document = NewDocument();
+            WordDocument document = new WordDocument();
             document.Body.Add(NewTable(2, 3));
             Paragraph paragraph = new Paragraph();
             SimpleField field = new SimpleField("PAGE");
@@ -272,7 +267,7 @@ namespace IndependentsoftOffice.Word.Tests
         [Fact]
         public void MarkdownWritesHeadingsListsAndTables()
         {
-            WordDocument document = NewDocument();
+            WordDocument document = new WordDocument();
             NumberingDefinitions numbering = new NumberingDefinitions();
             foreach (NumberingFormat format in new[] { NumberingFormat.Bullet, NumberingFormat.Decimal })
             {
