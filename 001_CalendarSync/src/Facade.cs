@@ -73,8 +73,7 @@ namespace CalendarSync
 		{
 			if (string.IsNullOrEmpty(ConnectionString))
 			{
-				ConnectionString =
-					"Data Source=dbserver.example;Initial Catalog=wbMaster;Persist Security Info=True;User ID=appuser;Password=<password>";
+				throw new InvalidOperationException("Connection string is not set");
 			}
 
             List<Ress> resses = new List<Ress>();
@@ -178,6 +177,7 @@ namespace CalendarSync
                         // for everyone, so it is rethrown and ends the whole run instead of
                         // counting against this person. The finally block still saves this
                         // resource first.
+                        ress.CalenderImportLastSyncSuccessful = false;
                         if (te.Error.Error == "invalid_client")
                         {
                             throw new Exception("System variable 936 or 937 is incorrect");
@@ -190,6 +190,7 @@ namespace CalendarSync
                     {
                         // Only a 401 counts as a failed login. Other web errors leave the counter
                         // unchanged.
+                        ress.CalenderImportLastSyncSuccessful = false;
                         if (we.Message == "The remote server returned an error: (401) Unauthorized.")
                         {
                             Logger.Log("Login failed", we);
@@ -200,6 +201,7 @@ namespace CalendarSync
                     catch (Exception ex)
                     {
                         Logger.Log("Finish, but with error", ex);
+                        ress.CalenderImportLastSyncSuccessful = false;
                         ress.CalendarImportLastSyncKey = null;
                     }
 
@@ -225,9 +227,10 @@ namespace CalendarSync
          Console.WriteLine("Table name: {0}", table.TableName);
          Console.Write("Customer ID: ");
          Console.WriteLine(conflictRess.RessID);
-         
-         Console.ReadLine();
                             }
+
+                            db.ChangeConflicts.ResolveAll(RefreshMode.KeepChanges);
+                            db.SubmitChanges();
                         }
                     }
                 }
