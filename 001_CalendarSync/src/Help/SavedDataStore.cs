@@ -25,7 +25,7 @@ namespace CalendarSync.Help
         }
         public Task StoreAsync<T>(string key, T value)
         {
-            _store.TryAdd(key, NewtonsoftJsonSerializer.Instance.Serialize(value));
+            _store[key] = NewtonsoftJsonSerializer.Instance.Serialize(value);
             // Serialization happens synchronously. The returned task does no work.
             return Task.Factory.StartNew(() => {
             });
