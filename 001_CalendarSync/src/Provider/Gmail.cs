@@ -157,13 +157,14 @@ namespace CalendarSync.Provider
                 }
 
                 // With sync action 4, the dedicated calendars are deleted and their events are not
-                // read. Their lookup entries were already added above. The primary calendar is
-                // still read.
+                // read. Their lookup entries are removed so they are created again when needed. The
+                // primary calendar is still read.
                 if (Ress.CalendarImportSyncAction == 4)
                 {
                     if (calendarListEntry.Summary == "WorkBook" || calendarListEntry.Summary == "WorkBook Absence" || calendarListEntry.Summary == "WorkBook Pipeline")
                     {
                         service.Calendars.Delete(calendarListEntry.Id).Execute();
+                        calendarLookup.Remove(calendarListEntry.Summary);
                         continue;
                     }
                 }
@@ -193,7 +194,13 @@ namespace CalendarSync.Provider
                     {
 
 
-                        var ev = service.Events.Instances(calendarListEntry.Id, item.Id).Execute();
+                        var instancesRequest = service.Events.Instances(calendarListEntry.Id, item.Id);
+                        instancesRequest.TimeMin = StartDate;
+                        instancesRequest.TimeMax = EndDate.Value.AddDays(1);
+                        Google.Apis.Calendar.v3.Data.Events ev;
+                        do
+                        {
+                        ev = instancesRequest.Execute();
                         foreach (var rItem in ev.Items)
                         {
 
@@ -202,6 +209,8 @@ namespace CalendarSync.Provider
                                 ret.Add(rItem.Convert(Ress.RessID));
                             }
                         }
+                        instancesRequest.PageToken = ev.NextPageToken;
+                        } while (!String.IsNullOrEmpty(ev.NextPageToken));
                         continue;
                     }
                     if (!ret.Any(x => x.EventId == item.Id))
