@@ -63,17 +63,16 @@ namespace Independentsoft.Office.Charts
 						// goes into that same slot.
 						if (firstAxisID == -1)
 						{
-							// The value is read as int, although the field is long, so IDs beyond
-							// the int range throw.
-							firstAxisID = int.Parse(aval);
+							// The value is read as long, matching the field, so unsigned IDs fit.
+							firstAxisID = long.Parse(aval);
 						}
 						else if (secondAxisID == -1)
 						{
-							secondAxisID = int.Parse(aval);
+							secondAxisID = long.Parse(aval);
 						}
 						else if (thirdAxisID == -1)
 						{
-							thirdAxisID = int.Parse(aval);
+							thirdAxisID = long.Parse(aval);
 						}
 					}
 				}
