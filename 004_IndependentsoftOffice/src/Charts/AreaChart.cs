@@ -56,12 +56,12 @@ namespace Independentsoft.Office.Charts
 						// ignored. A value of -1 leaves its slot free for the next axId.
 						if (firstAxisID == -1)
 						{
-							// int.Parse throws on non-numeric text or values beyond the int range.
-							firstAxisID = int.Parse(aval);
+							// long.Parse throws on non-numeric text or values beyond the long range.
+							firstAxisID = long.Parse(aval);
 						}
 						else if (secondAxisID == -1)
 						{
-							secondAxisID = int.Parse(aval);
+							secondAxisID = long.Parse(aval);
 						}
 					}
 				}
