@@ -63,17 +63,17 @@ namespace Independentsoft.Office.Charts
                         // its slot open for the next one.
                         if (firstAxisID == -1)
                         {
-                            // The id is parsed as a 32-bit int into a long field. An id outside
-                            // the int range throws even though the field could hold it.
-                            firstAxisID = Int32.Parse(xAxisIDStringValue);
+                            // The id is parsed as a 64-bit long, matching the field, so ids
+                            // above the 32-bit int range are kept.
+                            firstAxisID = Int64.Parse(xAxisIDStringValue);
                         }
                         else if (secondAxisID == -1)
                         {
-                            secondAxisID = Int32.Parse(xAxisIDStringValue);
+                            secondAxisID = Int64.Parse(xAxisIDStringValue);
                         }
                         else if (thirdAxisID == -1)
                         {
-                            thirdAxisID = Int32.Parse(xAxisIDStringValue);
+                            thirdAxisID = Int64.Parse(xAxisIDStringValue);
                         }
                     }
                 }
