@@ -55,15 +55,14 @@ namespace Independentsoft.Office.Charts
                     if (xAxisIDStringValue != null && xAxisIDStringValue.Length > 0)
                     {
                         // The first two c:axId values fill the slots in document order and any
-                        // further ids are ignored. Int32.Parse limits the ids to the int range
-                        // even though the fields are long.
+                        // further ids are ignored. The ids are parsed as long to match the fields.
                         if (firstAxisID == -1)
                         {
-                            firstAxisID = Int32.Parse(xAxisIDStringValue);
+                            firstAxisID = Int64.Parse(xAxisIDStringValue);
                         }
                         else if (secondAxisID == -1)
                         {
-                            secondAxisID = Int32.Parse(xAxisIDStringValue);
+                            secondAxisID = Int64.Parse(xAxisIDStringValue);
                         }
                     }
                 }
