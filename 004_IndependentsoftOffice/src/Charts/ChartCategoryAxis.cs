@@ -225,8 +225,8 @@ namespace Independentsoft.Office.Charts
 		}
 
 		/// <summary>
-		/// Clone copies value fields directly and deep-clones most objects. Scaling is the
-		/// exception: it is assigned by reference, so both axes share one Scaling instance.
+		/// Clone copies value fields directly and deep-clones the objects, so the copy shares
+		/// no instance with the original.
 		/// </summary>
 		public ChartCategoryAxis Clone()
 		{
@@ -262,7 +262,10 @@ namespace Independentsoft.Office.Charts
 				chartCategoryAxis.numberFormat = numberFormat.Clone();
 			}
 
-			chartCategoryAxis.scaling = scaling;
+			if (scaling != null)
+			{
+				chartCategoryAxis.scaling = scaling.Clone();
+			}
 
 			if (title != null)
 			{
