@@ -1092,12 +1092,15 @@ namespace Independentsoft.Office.Charts
             }
 
             double slot = width / categoryCount;
+            bool stacked = plot.Grouping == Grouping.Stacked || plot.Grouping == Grouping.PercentStacked;
+            double[] running = new double[categoryCount];
 
             for (int s = 0; s < plot.Series.Count; s++)
             {
                 Series serie = plot.Series[s];
                 string color = GetSeriesColor(context, serie, seriesOffset + s, -1);
                 double lineWidth = GetSeriesLineWidth(serie, 2);
+                double[] plotted = (double[])serie.Values.Clone();
 
                 StringBuilder path = new StringBuilder();
                 bool open = false;
@@ -1109,8 +1112,22 @@ namespace Independentsoft.Office.Charts
                         continue;
                     }
 
+                    double value = serie.Values[c];
+                    if (plot.Grouping == Grouping.PercentStacked)
+                    {
+                        double total = GetStackSum(plot, c);
+                        value = total != 0 ? value / total * 100.0 : 0;
+                    }
+
+                    if (stacked)
+                    {
+                        value += running[c];
+                        running[c] = value;
+                    }
+
+                    plotted[c] = value;
                     double x = left + (c + 0.5) * slot;
-                    double y = top + height - scale.Position(Clamp(serie.Values[c], scale), 0, height);
+                    double y = top + height - scale.Position(Clamp(value, scale), 0, height);
                     path.Append(open ? " L " : " M ");
                     path.Append(Number(x) + " " + Number(y));
                     open = true;
@@ -1123,7 +1140,11 @@ namespace Independentsoft.Office.Charts
 
                 if (ShowsMarkers(plot, serie))
                 {
-                    RenderMarkers(context, serie, scale, left, top, width, height, slot, color);
+                    Series shown = new Series();
+                    shown.Values = plotted;
+                    shown.HasValue = serie.HasValue;
+                    shown.Marker = serie.Marker;
+                    RenderMarkers(context, shown, scale, left, top, width, height, slot, color);
                 }
             }
         }
@@ -1135,7 +1156,7 @@ namespace Independentsoft.Office.Charts
                 return true;
             }
 
-            return plot.ShowMarkers;
+            return plot.ShowMarkers && serie.Marker == null;
         }
 
         private static void RenderMarkers(Context context, Series serie, Scale scale, double left, double top, double width, double height, double slot, string color)
@@ -2388,6 +2409,14 @@ namespace Independentsoft.Office.Charts
             if (value.Length != 6)
             {
                 return null;
+            }
+
+            for (int i = 0; i < value.Length; i++)
+            {
+                if (!Uri.IsHexDigit(value[i]))
+                {
+                    return null;
+                }
             }
 
             return "#" + value.ToUpperInvariant();
