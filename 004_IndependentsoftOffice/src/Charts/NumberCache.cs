@@ -11,6 +11,7 @@ namespace Independentsoft.Office.Charts
     {
         private string format;
         private IList<NumericPoint> numericPoints = new List<NumericPoint>();
+        private int pointCount;
 
         public NumberCache()
         {
@@ -40,6 +41,10 @@ namespace Independentsoft.Office.Charts
                 {
                     format = reader.ReadString();
                 }
+                else if (reader.XmlReader.LocalName == "ptCount" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && reader.XmlReader.IsStartElement())
+                {
+                    int.TryParse(reader.XmlReader.GetAttribute("val"), out pointCount);
+                }
 
                 if (reader.XmlReader.LocalName == parentNode && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
@@ -56,6 +61,7 @@ namespace Independentsoft.Office.Charts
         {
             NumberCache cloned = new NumberCache();
             cloned.format = format;
+            cloned.pointCount = pointCount;
 
             foreach (NumericPoint numericPoint in numericPoints)
             {
@@ -74,11 +80,13 @@ namespace Independentsoft.Office.Charts
                 xml += "<c:formatCode>" + Util.EncodeEscapeCharacters(format) + "</c:formatCode>";
             }
 
-            if (numericPoints.Count > 0)
+            int count = pointCount > numericPoints.Count ? pointCount : numericPoints.Count;
+
+            if (count > 0)
             {
-                // ptCount is derived from the list size rather than stored, so three points write
-                // val="3"; an empty cache writes no ptCount.
-                xml += "<c:ptCount val=\"" + numericPoints.Count.ToString() + "\" />";
+                // ptCount is the larger of the stored count and the list size, so three points write
+                // at least val="3"; an empty cache with no stored count writes no ptCount.
+                xml += "<c:ptCount val=\"" + count.ToString() + "\" />";
             }
 
             for (int i = 0; i < numericPoints.Count; i++)
