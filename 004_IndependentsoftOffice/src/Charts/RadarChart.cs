@@ -44,13 +44,13 @@ namespace Independentsoft.Office.Charts
                     {
                         if (firstAxisID == -1)
                         {
-                            // The value is parsed as int, so a val outside the int range throws
-                            // even though the field is a long. Non-numeric text throws too.
-                            firstAxisID = int.Parse(value);
+                            // The value is parsed as long, matching the field. Non-numeric text
+                            // throws.
+                            firstAxisID = long.Parse(value);
                         }
                         else if (secondAxisID == -1)
                         {
-                            secondAxisID = int.Parse(value);
+                            secondAxisID = long.Parse(value);
                         }
                     }
                 }
