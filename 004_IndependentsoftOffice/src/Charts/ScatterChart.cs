@@ -53,13 +53,12 @@ namespace Independentsoft.Office.Charts
                         // one. Any further axId elements are ignored.
                         if (firstAxisID == -1)
                         {
-                            // The id is parsed as an int and then widened to long, so an id that
-                            // is larger than Int32 throws an OverflowException here.
-                            firstAxisID = int.Parse(val);
+                            // The id is parsed as a long, which holds the full unsigned id range.
+                            firstAxisID = long.Parse(val);
                         }
                         else if(secondAxisID == -1)
                         {
-                            secondAxisID = int.Parse(val);
+                            secondAxisID = long.Parse(val);
                         }
 					}
 				}
