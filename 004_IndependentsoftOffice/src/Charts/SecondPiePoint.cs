@@ -19,8 +19,8 @@ namespace Independentsoft.Office.Charts
         }
 
         /// <summary>
-        /// The reader must be positioned on the c:secondPiePt start element. Its val attribute is
-        /// read from the v child.
+        /// The reader must be positioned on the c:secondPiePt start element. The val attribute is
+        /// read from secondPiePt itself or from the v child.
         /// </summary>
         internal SecondPiePoint(InternalXmlReader reader)
         {
@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Charts
 
             while (true)
             {
-                if (reader.XmlReader.LocalName == "v" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && reader.XmlReader.IsStartElement())
+                if ((reader.XmlReader.LocalName == "v" || reader.XmlReader.LocalName == endElement) && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && reader.XmlReader.IsStartElement())
                 {
                     string value = reader.XmlReader.GetAttribute("val");
                     if (value != null && value.Length > 0)
@@ -42,7 +42,7 @@ namespace Independentsoft.Office.Charts
                     }
                 }
 
-                // A self-closing secondPiePt ends the loop at once, so val stays -1.
+                // A self-closing secondPiePt ends the loop once its val attribute has been read.
                 if (reader.XmlReader.LocalName == endElement && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
@@ -59,7 +59,7 @@ namespace Independentsoft.Office.Charts
 
         public override string ToString()
         {
-            // The value is read from a child v element but written as an attribute on secondPiePt
+            // The value is written as an attribute on secondPiePt
             // itself. An unset value of -1 is written as 0.
             return "<" + "c:secondPiePt" + " val=\"" + ((val > -1) ? val : 0).ToString() + "\"" + "/>";
         }
