@@ -9,6 +9,7 @@ namespace Independentsoft.Office.Charts
     public class StringCache
     {
         private IList<StringPoint> stringPoints = new List<StringPoint>();
+        private int pointCount;
 
         public StringCache()
         {
@@ -20,8 +21,8 @@ namespace Independentsoft.Office.Charts
         }
 
         /// <summary>
-        /// Any ptCount element in the input is not stored. On output the count is worked out again
-        /// from the list.
+        /// Any ptCount element in the input is stored. On output the larger of it and the list size
+        /// is written.
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {
@@ -33,6 +34,10 @@ namespace Independentsoft.Office.Charts
                 {
                     StringPoint stringPoint = new StringPoint(reader);
                     stringPoints.Add(stringPoint);
+                }
+                else if (reader.XmlReader.LocalName == "ptCount" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && reader.XmlReader.IsStartElement())
+                {
+                    int.TryParse(reader.XmlReader.GetAttribute("val"), out pointCount);
                 }
 
                 if (reader.XmlReader.LocalName == startRootElement && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
@@ -53,6 +58,8 @@ namespace Independentsoft.Office.Charts
                 stringCache.stringPoints.Add(stringPoint.Clone());
             }
 
+            stringCache.pointCount = pointCount;
+
             return stringCache;
         }
 
@@ -60,11 +67,13 @@ namespace Independentsoft.Office.Charts
         {
             string xml = "<c:strCache>";
             
-            // ptCount is the number of points in the list, not their highest idx. For example,
-            // points with idx 0 and 5 give a count of 2. An empty cache writes no ptCount.
-            if (this.stringPoints.Count > 0)
+            // ptCount is the larger of the count read from the input and the number of points in
+            // the list. An empty cache without a read count writes no ptCount.
+            int count = this.pointCount > this.stringPoints.Count ? this.pointCount : this.stringPoints.Count;
+
+            if (count > 0)
             {
-                xml += "<c:ptCount val=\"" + this.stringPoints.Count.ToString() + "\" />";
+                xml += "<c:ptCount val=\"" + count.ToString() + "\" />";
             }
 
             for (int i = 0; i < stringPoints.Count; i++)
