@@ -9,8 +9,8 @@ namespace Independentsoft.Office.Charts
     {
         /// <summary>
         /// -1.7976931348623157E+308 is double.MinValue and marks "not set"; ToString writes
-        /// forward, backward and intercept only when the value is above -1, so this sentinel and
-        /// any value at or below -1 are left out.
+        /// forward and backward only when the value is above -1, so this sentinel and any value
+        /// at or below -1 are left out; intercept is written whenever it differs from the sentinel.
         /// </summary>
         private double backward = -1.7976931348623157E+308;
         private bool? displayEquation;
@@ -243,7 +243,7 @@ namespace Independentsoft.Office.Charts
                 tmp += "<c:backward val=\"" + backward.ToString(CultureInfo.InvariantCulture) + "\" />";
             }
 
-            if (intercept > -1)
+            if (intercept != -1.7976931348623157E+308)
             {
                 tmp += "<c:intercept val=\"" + intercept.ToString(CultureInfo.InvariantCulture) + "\" />";
             }
