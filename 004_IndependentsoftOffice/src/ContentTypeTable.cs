@@ -147,10 +147,10 @@ namespace Independentsoft.Office
         public ContentTypeTable Clone()
         {
             ContentTypeTable clone = new ContentTypeTable();
-            // The clone shares both dictionaries with this instance, so changes made through
-            // either one are seen by the other.
-            clone.defaultContentTypes = defaultContentTypes;
-            clone.overrideContentTypes = overrideContentTypes;
+            // The clone gets its own copies of both dictionaries, so changes made through
+            // either one are not seen by the other.
+            clone.defaultContentTypes = new Dictionary<string, string>(defaultContentTypes);
+            clone.overrideContentTypes = new Dictionary<string, string>(overrideContentTypes);
             return clone;
         }
 
