@@ -42,11 +42,11 @@ namespace Independentsoft.Office.Diagrams
 			// unset.
 			if(factorString!=null && factorString.Length>0)
 			{
-				// "NaN" and "INF" both become NaN, so an "INF" factor is written back as "NaN",
-				// not as infinity.
+				// "NaN" becomes NaN and "INF" becomes positive infinity, which is written back as
+				// "INF".
 				if(factorString == "NaN" || factorString == "INF")
 				{
-					factor = double.NaN;
+					factor = factorString == "INF" ? double.PositiveInfinity : double.NaN;
 				}
 				else
 				{
@@ -95,7 +95,7 @@ namespace Independentsoft.Office.Diagrams
 			{
 				if(v == "NaN" || v == "INF")
 				{
-					val = double.NaN;
+					val = v == "INF" ? double.PositiveInfinity : double.NaN;
 				}
 				else
 				{
@@ -184,16 +184,16 @@ namespace Independentsoft.Office.Diagrams
 			}
 
 			// double.MinValue means the value was never set and suppresses the attribute. A NaN
-			// value also fails this comparison, so a parsed "NaN" or "INF" is dropped on output.
+			// value also fails this comparison, so a parsed "NaN" is dropped on output.
 			if(val > double.MinValue)
 			{
-				xml += " val=\"" + val.ToString(CultureInfo.InvariantCulture)+"\"";
+				xml += " val=\"" + (double.IsPositiveInfinity(val) ? "INF" : val.ToString(CultureInfo.InvariantCulture))+"\"";
 			}
 
 			// This uses the same unset rule as val: MinValue and NaN are both omitted.
 			if(factor > double.MinValue)
 			{
-				xml += " fact=\"" + factor.ToString(CultureInfo.InvariantCulture)+"\"";
+				xml += " fact=\"" + (double.IsPositiveInfinity(factor) ? "INF" : factor.ToString(CultureInfo.InvariantCulture))+"\"";
 			}
 
 			return "<dgm:constr"+xml+"/>";
