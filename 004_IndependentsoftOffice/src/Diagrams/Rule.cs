@@ -34,7 +34,7 @@ namespace Independentsoft.Office.Diagrams
 			string factAttribute = reader.XmlReader.GetAttribute("fact");
 			string forAttribute = reader.XmlReader.GetAttribute("for");
 			string maxAttribute = reader.XmlReader.GetAttribute("max");
-			string refForAttribute = reader.XmlReader.GetAttribute("refFor");
+			string refForAttribute = reader.XmlReader.GetAttribute("ptType");
 			string typeAttribute = reader.XmlReader.GetAttribute("type");
 			string valAttribute = reader.XmlReader.GetAttribute("val");
 			
