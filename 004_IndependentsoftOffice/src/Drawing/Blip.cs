@@ -83,10 +83,19 @@ namespace Independentsoft.Office.Drawing
         {
             this.fileName = fileName;
 
-            // Sizes the buffer from stream.Length, so the stream must be seekable. A single Read
-            // call may return fewer bytes than asked, leaving the tail zero-filled.
+            // Sizes the buffer from stream.Length, so the stream must be seekable. Read is repeated
+            // until the buffer is full or the stream ends.
             buffer = new byte[stream.Length];
-            stream.Read(buffer, 0, buffer.Length);
+            int offset = 0;
+            while (offset < buffer.Length)
+            {
+                int read = stream.Read(buffer, offset, buffer.Length - offset);
+                if (read <= 0)
+                {
+                    break;
+                }
+                offset += read;
+            }
         }
 
         internal void Load(string fileName, byte[] buffer)
