@@ -1043,6 +1043,7 @@ namespace Independentsoft.Office.Drawing
             set
             {
                 cap = value;
+                capSet = true;
             }
         }
 
@@ -1230,6 +1231,7 @@ namespace Independentsoft.Office.Drawing
             set
             {
                 strike = value;
+                strikeSet = true;
             }
         }
 
@@ -1258,6 +1260,7 @@ namespace Independentsoft.Office.Drawing
             set
             {
                 underline = value;
+                underlineSet = true;
             }
         }
 	}
