@@ -162,10 +162,9 @@ namespace Independentsoft.Office.Drawing
                     }
                     else if (reader.XmlReader.LocalName == "effect" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                     {
-                        // Only the element's text content is stored here. ToString writes the
-                        // value back as a ref attribute instead. A reference that was given as an
-                        // attribute is therefore read through ReadString rather than GetAttribute.
-                        effectReference = reader.ReadString();
+                        // Only the element's ref attribute is stored here. ToString writes the
+                        // value back as a ref attribute as well.
+                        effectReference = reader.XmlReader.GetAttribute("ref");
                     }
                     else if (reader.XmlReader.LocalName == "fill" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && reader.XmlReader.IsStartElement())
                     {
@@ -428,8 +427,8 @@ namespace Independentsoft.Office.Drawing
 
             if (effectReference != null)
             {
-                // The reference is written as an attribute on a self-closing element, even though
-                // parsing read it from element text.
+                // The reference is written as an attribute on a self-closing element, the same
+                // form that parsing reads it from.
                 tmp += "<a:effect ref=\"" + Util.EncodeEscapeCharacters(effectReference) + "\" />";
             }
 
