@@ -39,8 +39,8 @@ namespace Independentsoft.Office.Drawing
         /// <summary>
         /// The capSet, strikeSet and underlineSet flags record that the attribute came from the
         /// markup, because the enum default None cannot tell "absent" from an explicit value. The
-        /// Cap, Strike and Underline setters do not set these flags, so a value assigned only
-        /// through the property is not written by ToString.
+        /// Cap, Strike and Underline setters also set these flags, so a value assigned through the
+        /// property is written by ToString.
         /// </summary>
         private bool capSet;
         /// <summary>
@@ -964,7 +964,7 @@ namespace Independentsoft.Office.Drawing
         public TextCapsType Cap
         {
             get { return cap; }
-            set { this.cap = value; }
+            set { this.cap = value; this.capSet = true; }
         }
 
         /// <summary>
@@ -1112,7 +1112,7 @@ namespace Independentsoft.Office.Drawing
         public TextStrikeType Strike
         {
             get { return strike; }
-            set { this.strike = value; }
+            set { this.strike = value; this.strikeSet = true; }
         }
 
         /// <summary>
@@ -1130,7 +1130,7 @@ namespace Independentsoft.Office.Drawing
         public TextUnderlineType Underline
         {
             get { return underline; }
-            set { this.underline = value; }
+            set { this.underline = value; this.underlineSet = true; }
         }
     }
 }
