@@ -47,7 +47,7 @@ namespace Independentsoft.Office.Drawing
         public bool RotateWithShape
         {
             get { return rotateWithShape; }
-            set { rotateWithShape = value; }
+            set { rotateWithShape = value; isRotateWithShapeSet = true; }
         }
 
         public int HorizontalRation
@@ -103,10 +103,11 @@ namespace Independentsoft.Office.Drawing
         private int horizontalSkew = int.MinValue;
         private int verticalSkew = int.MinValue;
         /// <summary>
-        /// False is both the default and the unset state, so an explicit rotWithShape="0" is not
-        /// written back.
+        /// False is the default; isRotateWithShapeSet tells an explicit value from the unset state,
+        /// so an explicit rotWithShape="0" is written back.
         /// </summary>
         private bool rotateWithShape;
+        private bool isRotateWithShapeSet;
         private int horizontalRatio = int.MinValue;
         private int verticalRatio = int.MinValue;
         /// <summary>
@@ -185,6 +186,7 @@ namespace Independentsoft.Office.Drawing
             if (rotWithShape != null && rotWithShape.Length > 0)
             {
                 rotateWithShape = DrawingEnumUtil.ParseBoolean(rotWithShape);
+                isRotateWithShapeSet = true;
             }
 
             if (sx != null && sx.Length > 0)
@@ -257,6 +259,7 @@ namespace Independentsoft.Office.Drawing
             reflectionEffect.horizontalSkew = this.horizontalSkew;
             reflectionEffect.verticalSkew = this.verticalSkew;
             reflectionEffect.rotateWithShape = this.rotateWithShape;
+            reflectionEffect.isRotateWithShapeSet = this.isRotateWithShapeSet;
             reflectionEffect.horizontalRatio = this.horizontalRatio;
             reflectionEffect.verticalRatio = this.verticalRatio;
             reflectionEffect.endOpacity = this.endOpacity;
@@ -343,10 +346,14 @@ namespace Independentsoft.Office.Drawing
                 attributes += " algn=\"" + DrawingEnumUtil.ParseRectangleAlignment(alignment) + "\"";
             }
 
-            // Only true is written, as "1"; false is left out.
+            // True is written as "1"; false is written as "0" only when it was set explicitly.
             if (rotateWithShape)
             {
                 attributes += " rotWithShape=\"1\"";
+            }
+            else if (isRotateWithShapeSet)
+            {
+                attributes += " rotWithShape=\"0\"";
             }
 
             string xml = "<a:reflection" + attributes + "/>";
