@@ -18,8 +18,8 @@ namespace Independentsoft.Office.Drawing
         }
 
         /// <summary>
-        /// With -1 as the unset marker, negative offsets are dropped when written, so a parsed
-        /// tx="-5" comes out without a tx attribute.
+        /// With -1 as the unset marker, an offset of exactly -1 is dropped when written, so a parsed
+        /// tx="-1" comes out without a tx attribute.
         /// </summary>
         private int xOffset = -1;
         private int yOffset = -1;
@@ -78,12 +78,12 @@ namespace Independentsoft.Office.Drawing
         {
             string attributes = "";
 
-            if (xOffset > -1)
+            if (xOffset != -1)
             {
                 attributes += " tx=\"" + xOffset.ToString() + "\"";
             }
 
-            if (yOffset > -1)
+            if (yOffset != -1)
             {
                 attributes += " ty=\"" + yOffset.ToString() + "\"";
             }
