@@ -67,6 +67,13 @@ namespace Independentsoft.Office.Drawing.TableStyles
                 }
             }
 
+            if (reader.XmlReader.IsEmptyElement)
+            {
+                return;
+            }
+
+            reader.XmlReader.Read();
+
             // The child element for a supplemental font has the same local name, font, as this
             // element. Its start tag is caught by the branch before the end test runs, so a nested
             // font start does not stop the loop.
@@ -83,6 +90,8 @@ namespace Independentsoft.Office.Drawing.TableStyles
                 else if (reader.XmlReader.LocalName == "font" && reader.XmlReader.NamespaceURI == Util.drawingNamespace && reader.XmlReader.IsStartElement())
                 {
                     supplementalFont = new SupplementalFont(reader);
+                    reader.XmlReader.Read();
+                    continue;
                 }
                 else if (reader.XmlReader.LocalName == "latin" && reader.XmlReader.NamespaceURI == Util.drawingNamespace && reader.XmlReader.IsStartElement())
                 {
@@ -93,9 +102,8 @@ namespace Independentsoft.Office.Drawing.TableStyles
                     extensionList = new ExtensionList(reader);
                 }
 
-                // A supplemental font that is self-closing and empty, with the local name font,
-                // also matches this end test. Reading then stops at that child instead of at the
-                // parent's end tag.
+                // A supplemental font child, with the local name font, skips this end test, as the
+                // reader is moved past it first. Reading stops at the parent's end tag.
                 if (reader.XmlReader.LocalName == startTagName && reader.XmlReader.NamespaceURI == Util.drawingNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
                 {
                     break;
