@@ -930,11 +930,12 @@ namespace Independentsoft.Office.Drawing
             {
                 return wrapping;
             }
-            // Setting Wrapping does not set wrappingSet. A value assigned here on an instance
-            // without a parsed wrap attribute is not written by ToString.
+            // Setting Wrapping also sets wrappingSet, so a value assigned here is written by
+            // ToString.
             set
             {
                 wrapping = value;
+                wrappingSet = true;
             }
         }
     }
