@@ -139,9 +139,8 @@ namespace Independentsoft.Office.Drawing
             if (capString != null && capString.Length > 0)
             {
                 cap = DrawingEnumUtil.ParseTextCapsType(capString);
-                // Setters for Cap, Strike and Underline do not set these flags, so values assigned
-                // through the properties after construction are written only if the flag was
-                // already set by parsing.
+                // Setters for Cap, Strike and Underline also set these flags, so values assigned
+                // through the properties after construction are written as well.
                 capSet = true;
             }
 
@@ -1103,6 +1102,7 @@ namespace Independentsoft.Office.Drawing
             set
             {
                 cap = value;
+                capSet = true;
             }
         }
 
@@ -1309,6 +1309,7 @@ namespace Independentsoft.Office.Drawing
             set
             {
                 strike = value;
+                strikeSet = true;
             }
         }
 
@@ -1340,6 +1341,7 @@ namespace Independentsoft.Office.Drawing
             set
             {
                 underline = value;
+                underlineSet = true;
             }
         }
     }
