@@ -223,7 +223,14 @@ namespace Independentsoft.Office.Drawing
 
             if (buffer != null && buffer.Length > 0)
             {
-                string relativePath = "media/" + fileName;
+                string mediaFileName = fileName;
+
+                if (mediaFileName == null || mediaFileName.Length == 0)
+                {
+                    mediaFileName = "audio" + Util.MD5(Convert.ToBase64String(buffer)) + ".wav";
+                }
+
+                string relativePath = "media/" + mediaFileName;
                 relativePath = Util.ReplaceFileNameEscapeCharacters(relativePath);
 
                 SharedObjects sharedObjects = SharedObjects.GetInstance();
