@@ -201,6 +201,17 @@ namespace Independentsoft.Office
                 headerFooterImages.Add(relationship, buffer);
                 id = relationship.ID;
             }
+            else if (isHeaderFooterImage)
+            {
+                foreach (RelationshipItem item in headerFooterImages.Keys)
+                {
+                    if (buffer == headerFooterImages[item])
+                    {
+                        id = item.ID;
+                        break;
+                    }
+                }
+            }
 
             return id;
         }
@@ -424,6 +435,17 @@ namespace Independentsoft.Office
             {
                 headerFooterEmbeddedOleObjects.Add(relationship, obj);
                 id = relationship.ID;
+            }
+            else if (isHeaderFooterEmbeddedOleObject)
+            {
+                foreach (RelationshipItem item in headerFooterEmbeddedOleObjects.Keys)
+                {
+                    if (obj == headerFooterEmbeddedOleObjects[item])
+                    {
+                        id = item.ID;
+                        break;
+                    }
+                }
             }
 
             return id;
