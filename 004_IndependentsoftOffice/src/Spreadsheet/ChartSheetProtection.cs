@@ -95,8 +95,8 @@ namespace Independentsoft.Office.Spreadsheet
                 xml += " objects=\"1\"";
             }
 
-            // On output the stored text is passed through Util.ProtectionPassword and not written
-            // directly, so a value read from the file is written in transformed form.
+            // On output the stored text is passed through Util.ProtectionPassword, which returns it
+            // unchanged, so a value read from the file is written as read.
             if (password != null)
             {
                 xml += " password=\"" + Util.ProtectionPassword(password) + "\"";
