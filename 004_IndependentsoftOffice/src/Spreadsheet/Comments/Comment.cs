@@ -41,9 +41,8 @@ namespace Independentsoft.Office.Spreadsheet.Comments
         {
             String END_ELEMENT = "comment";
 
-            // ID is read from the "name" attribute but ToString writes it as "guid", so it does
-            // not round-trip under the same attribute.
-            this.id = reader.XmlReader.GetAttribute("name");
+            // ID is read from the "guid" attribute, the same one ToString writes.
+            this.id = reader.XmlReader.GetAttribute("guid");
             this.cellReference = reader.XmlReader.GetAttribute("ref");
 
             string authorID = reader.XmlReader.GetAttribute("authorId");
