@@ -28,7 +28,7 @@ namespace Independentsoft.Office.Spreadsheet
         private bool onlySync;
         private bool personalView;
         private Comments.CommentDisplayType commentDisplayType = Comments.CommentDisplayType.None;
-        private bool showFormulaBar;
+        private bool? showFormulaBar;
         /// <summary>
         /// Null means the attribute was absent, so nothing is written back; the
         /// ShowHorizontalScroll getter still reports true in that case. An explicit false is
@@ -328,9 +328,9 @@ namespace Independentsoft.Office.Spreadsheet
                 attributes = attributes + " showComments=\"" + SpreadsheetEnumUtil.ParseCommentDisplayType(commentDisplayType) + "\"";
             }
 
-            if (showFormulaBar)
+            if (showFormulaBar.HasValue)
             {
-                attributes = attributes + " showFormulaBar=\"1\"";
+                attributes = attributes + " showFormulaBar=\"" + ((showFormulaBar.Value == true) ? "1" : "0") + "\"";
             }
 
             if (showHorizontalScroll.HasValue)
@@ -527,7 +527,12 @@ namespace Independentsoft.Office.Spreadsheet
         {
             get
             {
-                return showFormulaBar;
+                if (showFormulaBar.HasValue)
+                {
+                    return (bool)showFormulaBar;
+                }
+
+                return true;
             }
             set
             {
