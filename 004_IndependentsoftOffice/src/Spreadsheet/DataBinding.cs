@@ -69,9 +69,8 @@ namespace Independentsoft.Office.Spreadsheet
 		/// </summary>
 		public DataBinding Clone()
 		{
-			// innerXml is not part of this copy, so a clone writes an empty DataBinding element
-			// body.
-			return new DataBinding() { connectionID = connectionID, loadMode = loadMode, name = name, isFileBinding = isFileBinding, fileBindingName = fileBindingName };
+			// innerXml is a string, so copying the reference keeps the DataBinding element body.
+			return new DataBinding() { connectionID = connectionID, loadMode = loadMode, name = name, isFileBinding = isFileBinding, fileBindingName = fileBindingName, innerXml = innerXml };
 		}
 
 
