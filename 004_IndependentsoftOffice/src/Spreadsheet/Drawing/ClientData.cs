@@ -4,8 +4,8 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 {
     public class ClientData
     {
-        private bool lockWithSheetFlag;
-        private bool printWithSheetFlag;
+        private bool lockWithSheetFlag = true;
+        private bool printWithSheetFlag = true;
 
         public ClientData()
         {
@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
         }
 
         /// <summary>
-        /// Missing or empty attributes leave both flags false.
+        /// Missing or empty attributes leave both flags true, the schema default.
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {
@@ -61,17 +61,25 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
         {
             string attributes = "";
 
-            // Only true flags are written, so an explicit "0" read from input comes out as an
-            // absent attribute.
+            // Both flags are always written, because an absent attribute defaults to true in the
+            // schema.
             if (lockWithSheetFlag)
             {
                 attributes += " fLocksWithSheet=\"1\"";
+            }
+            else
+            {
+                attributes += " fLocksWithSheet=\"0\"";
             }
 
             if (printWithSheetFlag)
 
             {
                 attributes += " fPrintsWithSheet=\"1\"";
+            }
+            else
+            {
+                attributes += " fPrintsWithSheet=\"0\"";
             }
 
             return "<xdr:clientData" + attributes + "/>";
