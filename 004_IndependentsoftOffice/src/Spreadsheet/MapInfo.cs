@@ -24,8 +24,9 @@ namespace Independentsoft.Office.Spreadsheet
         }
 
         /// <summary>
-        /// Schema and Map each consume their own element through the shared reader, so Read is
-        /// called here only on other nodes. Calling it after them too would skip a sibling.
+        /// Schema and Map each consume their own element through the shared reader, except a
+        /// self-closing Map, so Read is called here only on other nodes and after such a Map.
+        /// Calling it after them too would skip a sibling.
         /// </summary>
         private void Parse(byte[] buffer)
         {
@@ -48,8 +49,15 @@ namespace Independentsoft.Office.Spreadsheet
                     else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "Map" &&
                              reader.XmlReader.NamespaceURI                                    == Util.S)
                     {
+                        bool emptyMap = reader.XmlReader.IsEmptyElement;
                         Map map = new Map(reader);
                         maps.Add(map);
+
+                        if (emptyMap && reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "Map" &&
+                            reader.XmlReader.IsEmptyElement)
+                        {
+                            reader.XmlReader.Read();
+                        }
                     }
                     else
                     {
