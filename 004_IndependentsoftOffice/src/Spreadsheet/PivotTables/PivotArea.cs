@@ -76,6 +76,10 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
             {
                 dataOnly = SpreadsheetEnumUtil.ParseBoolean(dataOnly_string);
             }
+            else
+            {
+                dataOnly = true;
+            }
 
             if (fieldIndex_string != null && fieldIndex_string.Length > 0)
             {
@@ -105,6 +109,10 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
             if (outline_string != null && outline_string.Length > 0)
             {
                 outline = SpreadsheetEnumUtil.ParseBoolean(outline_string);
+            }
+            else
+            {
+                outline = true;
             }
 
             if (type_string != null && type_string.Length > 0)
