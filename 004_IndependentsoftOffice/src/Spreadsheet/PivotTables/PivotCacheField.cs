@@ -10,7 +10,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
     {	
 		private SharedItems sharedItems = null;
 		private string caption = null; 
-		private bool isDatabaseField = false; 
+		private bool isDatabaseField = true; 
 		private string calculatedFieldFormula = null;
 		private int hierarchy = -1;
 		private int hierarchyLevel = -1;
@@ -382,9 +382,9 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 				xml = xml + " level=\"" + hierarchyLevel.ToString() + "\"";
 			}
 
-			if (isDatabaseField)
+			if (!isDatabaseField)
 			{
-				xml += " databaseField=\"1\"";
+				xml += " databaseField=\"0\"";
 			}
 
 			if (mappingCount > -1)
