@@ -95,7 +95,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 			
 			if (minimalAttribute != null && minimalAttribute.Length > 0)
 			{
-				hideDetails = SpreadsheetEnumUtil.ParseBoolean(minimalAttribute);
+				hideDetails = !SpreadsheetEnumUtil.ParseBoolean(minimalAttribute);
 			}
 
 			if (typeAttribute != null && typeAttribute.Length > 0)
@@ -181,7 +181,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 
 			if (hideDetails)
 			{
-				xml = xml + " sd=\"1\"";
+				xml = xml + " sd=\"0\"";
 			}
 			
 			if (isCalculatedMember)
