@@ -38,7 +38,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 
         private bool asteriskTotals;
 
-        private bool grandTotalsOnColumns;
+        private bool grandTotalsOnColumns = true;
 
         private string columnHeaderCaption;
 
@@ -102,7 +102,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 
         private bool dataFieldsPublished;
 
-        private bool rowGrandTotals;
+        private bool rowGrandTotals = true;
 
         private string rowHeaderCaption;
 
@@ -288,7 +288,8 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
                 string sTotalVisualData = xmlReader.XmlReader.GetAttribute("visualTotals");
 
                 // Null or empty attribute values are skipped, so the field keeps its default:
-                // false for flags, -1 for numbers, and null for nullable flags.
+                // false for most flags (true for the two grand-total flags), -1 for numbers, and
+                // null for nullable flags.
                 if (sApplyAlignmentFormats != null && sApplyAlignmentFormats.Length > 0)
                 {
                     applyAlignmentFormats = SpreadsheetEnumUtil.ParseBoolean(sApplyAlignmentFormats);
@@ -1254,10 +1255,18 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
             {
                 attributes += " rowGrandTotals=\"1\"";
             }
+            else
+            {
+                attributes += " rowGrandTotals=\"0\"";
+            }
 
             if (grandTotalsOnColumns == true)
             {
                 attributes += " colGrandTotals=\"1\"";
+            }
+            else
+            {
+                attributes += " colGrandTotals=\"0\"";
             }
 
             if (fieldPrintTitles == true)
