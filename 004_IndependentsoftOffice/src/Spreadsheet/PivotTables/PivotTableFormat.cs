@@ -72,9 +72,8 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
         /// </summary>
         public PivotTableFormat Clone()
         {
-            // The area is not copied, so the clone carries no pivot area and writes an empty
-            // format element.
-            return new PivotTableFormat { type = type, id = id };
+            // The pivot area is copied too, as PivotChartFormat.Clone does.
+            return new PivotTableFormat { area = area != null ? area.Clone() : null, type = type, id = id };
         }
 
         public override string ToString()
