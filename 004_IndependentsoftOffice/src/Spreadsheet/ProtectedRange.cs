@@ -73,8 +73,8 @@ namespace Independentsoft.Office.Spreadsheet
         }
 
         /// <summary>
-        /// name, securityDescriptor and sqref are written without escaping, while the hash
-        /// attributes go through EncodeEscapeCharacters, so a quote or ampersand in the first three
+        /// securityDescriptor and sqref are written without escaping, while name and the hash
+        /// attributes go through EncodeEscapeCharacters, so a quote or ampersand in those two
         /// yields malformed XML.
         /// </summary>
         public override string ToString()
@@ -83,13 +83,13 @@ namespace Independentsoft.Office.Spreadsheet
 
             if (name != null)
             {
-                element += " name=\"" + name + "\"";
+                element += " name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
             }
 
             if (password != null)
             {
-                // The stored password is passed through Util.ProtectionPassword before writing; a
-                // value parsed from a file is passed through it again on output.
+                // The stored password is passed through Util.ProtectionPassword, which returns it
+                // unchanged, so a value parsed from a file is written as read.
                 element += " password=\"" + Util.ProtectionPassword(password) + "\"";
             }
 
