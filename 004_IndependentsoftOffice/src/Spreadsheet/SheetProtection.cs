@@ -75,9 +75,9 @@ namespace Independentsoft.Office.Spreadsheet
             string pivotTablesAttribute = reader.XmlReader.GetAttribute("pivotTables");
             string scenariosAttribute = reader.XmlReader.GetAttribute("scenarios");
             string selectLockedCellsAttribute = reader.XmlReader.GetAttribute("selectLockedCells");
-            // The attribute name here is singular ("selectUnlockedCell"), matching the name
-            // ToString writes.
-            string selectUnlockedCellAttribute = reader.XmlReader.GetAttribute("selectUnlockedCell");
+            // The attribute name here is plural ("selectUnlockedCells"), matching the name
+            // ToString writes. The singular form is still accepted when the plural is absent.
+            string selectUnlockedCellAttribute = reader.XmlReader.GetAttribute("selectUnlockedCells") ?? reader.XmlReader.GetAttribute("selectUnlockedCell");
             string sheetAttribute = reader.XmlReader.GetAttribute("sheet");
             string sortAttribute = reader.XmlReader.GetAttribute("sort");
 
@@ -269,7 +269,7 @@ namespace Independentsoft.Office.Spreadsheet
                 attributes += " insertRows=\"0\"";
             }
 
-            // objects, scenarios, selectLockedCells, selectUnlockedCell and sheet default to
+            // objects, scenarios, selectLockedCells, selectUnlockedCells and sheet default to
             // false, so each is written only as "1".
             if (objectsLocked)
             {
@@ -301,7 +301,7 @@ namespace Independentsoft.Office.Spreadsheet
 
             if (selectUnlockedCellsLocked)
             {
-                attributes += " selectUnlockedCell=\"1\"";
+                attributes += " selectUnlockedCells=\"1\"";
             }
 
             if (sheetLocked)
