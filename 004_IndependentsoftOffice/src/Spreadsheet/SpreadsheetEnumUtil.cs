@@ -1164,7 +1164,7 @@ namespace Independentsoft.Office.Spreadsheet
 
 		/// <summary>
 		/// Reads an indexed colour. Several indexes share one enum value: 0 and 8 both give Black,
-		/// 4, 12 and 38 all give Blue, and so on. The original index is not kept, so writing the
+		/// 4, 12 and 39 all give Blue, and so on. The original index is not kept, so writing the
 		/// value back produces only the first, lowest index of its group.
 		/// </summary>
 		internal static IndexedColor ParseIndexedColor(string color)
@@ -1186,9 +1186,9 @@ namespace Independentsoft.Office.Spreadsheet
 			{
 				return IndexedColor.Lime;
 			}
-			else if (color == "4" || color == "12" || color == "38")
+			else if (color == "4" || color == "12" || color == "39")
 			{
-				// "38" joins the 4/12 group, so it is written back as "4".
+				// "39" joins the 4/12 group, so it is written back as "4".
 				return IndexedColor.Blue;
 			}		
 			else if (color == "5" || color == "13" || color == "34")
@@ -1225,7 +1225,7 @@ namespace Independentsoft.Office.Spreadsheet
 			{
 				return IndexedColor.Purple;
 			}
-			else if (color == "21" || color == "37")
+			else if (color == "21" || color == "37" || color == "38")
 			{
 				return IndexedColor.Teal;
 			}
@@ -1370,7 +1370,7 @@ namespace Independentsoft.Office.Spreadsheet
 			}
 			else 
 			{
-				// Reached for null, empty, "39" and any index above 65.
+				// Reached for null, empty and any index above 65.
 				return IndexedColor.None;
 			}
 		}
