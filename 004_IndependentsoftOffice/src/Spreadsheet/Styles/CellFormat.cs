@@ -42,7 +42,8 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 		/// <summary>
 		/// Resolves each id attribute against collections already loaded in styleSheet, so borders,
 		/// fills, fonts, number formats and master formats must be parsed before any cell format.
-		/// An id at or beyond the list's count leaves the reference null. A negative id is not
+		/// An id at or beyond the list's count, or a number format id that matches no number
+		/// format's ID, leaves the reference null. A negative id is not
 		/// range-checked here.
 		/// </summary>
 		private void Parse(InternalXmlReader reader, StyleSheet styleSheet)
@@ -132,9 +133,13 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 				// write it back in the else branch.
 				numberFormatID = Int32.Parse(numberFormatIDTemp);
 
-				if (numberFormatID < styleSheet.NumberFormats.Count)
+				for (int i = 0; i < styleSheet.NumberFormats.Count; i++)
 				{
-					numberFormat = styleSheet.NumberFormats[numberFormatID];
+					if (styleSheet.NumberFormats[i].ID == numberFormatID)
+					{
+						numberFormat = styleSheet.NumberFormats[i];
+						break;
+					}
 				}
 			}
 
@@ -250,12 +255,11 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 
 			if (numberFormat != null && shared.Workbook != null)
 			{
-				// This overwrites the stored numberFormatID as a side effect, so NumberFormatID
-				// afterwards reflects the list position, and -1 if the format is not found.
-				numberFormatID = shared.Workbook.Styles.NumberFormats.IndexOf(numberFormat);
-
-				if (numberFormatID > -1)
+				// When the format is found in the list, this overwrites the stored numberFormatID
+				// as a side effect, so NumberFormatID afterwards reflects the format's ID.
+				if (shared.Workbook.Styles.NumberFormats.IndexOf(numberFormat) > -1)
 				{
+					numberFormatID = numberFormat.ID;
 					attributesXml += " numFmtId=\"" + numberFormatID + "\"";
 				}
 			}
