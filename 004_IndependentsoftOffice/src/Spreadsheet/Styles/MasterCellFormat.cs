@@ -144,11 +144,15 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 				// back, e.g. a numFmtId of 164 with only 3 formats listed.
 				numberFormatID = int.Parse(numFmtIdAttribute);
 
-				// This treats the ID as a position in the style sheet list, so it must be parsed
+				// This looks the ID up among the style sheet formats, so it must be parsed
 				// after NumberFormats is filled.
-				if (numberFormatID < styleSheet.NumberFormats.Count)
+				for (int i = 0; i < styleSheet.NumberFormats.Count; i++)
 				{
-					numberFormat = styleSheet.NumberFormats[numberFormatID];
+					if (styleSheet.NumberFormats[i].ID == numberFormatID)
+					{
+						numberFormat = styleSheet.NumberFormats[i];
+						break;
+					}
 				}
 			}
 
@@ -258,7 +262,7 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 			{			
 				// This overwrites the stored numberFormatID; a format not in the list sets it to
 				// -1 and drops numFmtId from this and later output.
-				numberFormatID = sharedData.Workbook.Styles.NumberFormats.IndexOf(numberFormat);
+				numberFormatID = sharedData.Workbook.Styles.NumberFormats.IndexOf(numberFormat) > -1 ? numberFormat.ID : -1;
 				
 				if (numberFormatID > -1)
 				{
