@@ -13,8 +13,8 @@ namespace Independentsoft.Office.Spreadsheet.Styles
     public class TableStyle
     {
         private string name;
-        private bool pivot;
-        private bool table;
+        private bool pivot = true;
+        private bool table = true;
         private IList<TableStyleElement> elements = new List<TableStyleElement>();
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace Independentsoft.Office.Spreadsheet.Styles
                 name = nameString;
             }
             
-            // An attribute that is missing or empty leaves the flag false.
+            // An attribute that is missing or empty leaves the flag true.
             if (pivotString != null && pivotString.Length > 0)
             {
                 pivot = SpreadsheetEnumUtil.ParseBoolean(pivotString);
@@ -106,21 +106,21 @@ namespace Independentsoft.Office.Spreadsheet.Styles
             string pivot1 = "";
             string table1 = "";
 
-            // Only the true flags are written, so a false flag and a missing attribute produce the
+            // Only the false flags are written, so a true flag and a missing attribute produce the
             // same output.
             if (name != null)
             {
                 name1 = " name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
             }
 
-            if (pivot)
+            if (!pivot)
             {
-                pivot1 = " pivot=\"1\"";
+                pivot1 = " pivot=\"0\"";
             }
 
-            if (table)
+            if (!table)
             {
-                table1 = " table=\"1\"";
+                table1 = " table=\"0\"";
             }
 
             string value = "<tableStyle" + count + name1 + pivot1 + table1 + ">";
