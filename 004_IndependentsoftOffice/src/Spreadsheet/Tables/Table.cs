@@ -252,6 +252,7 @@ namespace Independentsoft.Office.Spreadsheet.Tables
                 string headerrowformatidString = reader.XmlReader.GetAttribute("headerRowDxfId");
                 string idString = reader.XmlReader.GetAttribute("id");
                 string publishedString = reader.XmlReader.GetAttribute("published");
+                string insertrowString = reader.XmlReader.GetAttribute("insertRow");
                 string insertrowshiftString = reader.XmlReader.GetAttribute("insertRowShift");
                 string tableborderformatidString = reader.XmlReader.GetAttribute("tableBorderDxfId");
                 string tabletypeString = reader.XmlReader.GetAttribute("tableType");
@@ -295,6 +296,11 @@ namespace Independentsoft.Office.Spreadsheet.Tables
                 if (publishedString != null && publishedString.Length > 0)
                 {
                     published = SpreadsheetEnumUtil.ParseBoolean(publishedString);
+                }
+
+                if (insertrowString != null && insertrowString.Length > 0)
+                {
+                    insertRowShowing = SpreadsheetEnumUtil.ParseBoolean(insertrowString);
                 }
 
                 if (insertrowshiftString != null && insertrowshiftString.Length > 0)
