@@ -3,8 +3,7 @@ using System.Xml.Serialization;
 namespace Independentsoft.Office.Spreadsheet.Tables
 {
 	/// <summary>
-	/// Only the array flag reaches the markup; the Formula text is copied by Clone but not written
-	/// by ToString.
+	/// The array flag and the Formula text are copied by Clone and written by ToString.
 	/// </summary>
 	public class TotalsRowFormula
 	{
@@ -44,7 +43,7 @@ namespace Independentsoft.Office.Spreadsheet.Tables
 				extraAttributes += " array=\"1\"";
 			}
 
-			string xml = "<totalsRowFormula" + extraAttributes + "/>";
+			string xml = formula != null ? "<totalsRowFormula" + extraAttributes + ">" + Util.EncodeEscapeCharacters(formula) + "</totalsRowFormula>" : "<totalsRowFormula" + extraAttributes + "/>";
 
 			return xml;
 		}
