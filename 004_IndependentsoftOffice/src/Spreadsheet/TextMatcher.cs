@@ -101,7 +101,7 @@ namespace Independentsoft.Office.Spreadsheet
 
             if (options.WholeWord)
             {
-                pattern = "(?<![0-9A-Za-z_])(?:" + pattern + ")(?![0-9A-Za-z_])";
+                pattern = "(?<!\\w)(?:" + pattern + ")(?!\\w)";
             }
 
             System.Text.RegularExpressions.RegexOptions regexOptions = System.Text.RegularExpressions.RegexOptions.None;
