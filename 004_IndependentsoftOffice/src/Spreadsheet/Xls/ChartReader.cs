@@ -302,11 +302,11 @@ namespace Independentsoft.Office.Spreadsheet.Xls
 
 					case SidLegend:
 						hasLegend = true;
-						if (data.Length >= 9)
+						if (data.Length >= 17)
 						{
-							// Offset 8 holds the position code that LegendPositionFrom maps; a
+							// Offset 16 holds the position code that LegendPositionFrom maps; a
 							// shorter record keeps -1, which leaves the position unset.
-							legendPosition = data[8];
+							legendPosition = data[16];
 						}
 						break;
 				}
@@ -318,7 +318,7 @@ namespace Independentsoft.Office.Spreadsheet.Xls
 		}
 
 		/// <summary>
-		/// Builds the model. Every chart that has axes uses the fixed IDs 111111111 (category) and
+		/// Builds the model. Every chart that has axes uses the fixed IDs 111111111 (category, or X value for scatter and bubble) and
 		/// 222222222 (value), and those IDs must match the axes added below.
 		/// </summary>
 		private ChartSpace BuildChartSpace(ChartKind kind, bool has3d, bool barTranspose,
@@ -505,7 +505,19 @@ namespace Independentsoft.Office.Spreadsheet.Xls
 				valAxis.Position = AxisPosition.Left;
 				valAxis.Scaling = new Scaling { Orientation = Independentsoft.Office.Charts.Orientation.MinimumToMaximum };
 
-				pa.Axes.Add(catAxis);
+				if (kind == ChartKind.Scatter || kind == ChartKind.Bubble)
+				{
+					ValueAxis xAxis = new ValueAxis();
+					xAxis.ID = 111111111;
+					xAxis.CrossingAxisID = 222222222;
+					xAxis.Position = AxisPosition.Bottom;
+					xAxis.Scaling = new Scaling { Orientation = Independentsoft.Office.Charts.Orientation.MinimumToMaximum };
+					pa.Axes.Add(xAxis);
+				}
+				else
+				{
+					pa.Axes.Add(catAxis);
+				}
 				pa.Axes.Add(valAxis);
 			}
 
@@ -557,11 +569,11 @@ namespace Independentsoft.Office.Spreadsheet.Xls
 
 		private static Grouping LineGroupingFromGrbit(int grbit)
 		{
-			if ((grbit & 4) != 0)
+			if ((grbit & 2) != 0)
 			{
 				return Grouping.PercentStacked;
 			}
-			if ((grbit & 2) != 0)
+			if ((grbit & 1) != 0)
 			{
 				return Grouping.Stacked;
 			}
@@ -696,8 +708,8 @@ namespace Independentsoft.Office.Spreadsheet.Xls
 			DataLabels labels = new DataLabels();
 			bool showValue = (flags & 0x0001) != 0;
 			bool showPercent = (flags & 0x0002) != 0;
-			bool showCategoryName = (flags & 0x0008) != 0;
-			bool showBubbleSize = (flags & 0x0010) != 0;
+			bool showCategoryName = (flags & 0x0010) != 0;
+			bool showBubbleSize = (flags & 0x0020) != 0;
 			// With no piece flagged, such as flags 0x0004 alone, the value is shown so that the
 			// labels still have some content.
 			if (!showValue && !showPercent && !showCategoryName && !showBubbleSize)
