@@ -212,15 +212,15 @@ namespace Independentsoft.Office.Themes
         }
 
         /// <summary>
-        /// Copies the name and the four list fields straight into the new instance.
+        /// Copies the name and the contents of the four lists into new lists on the new instance.
         /// </summary>
         public FormatScheme Clone()
         {
             FormatScheme clone = new FormatScheme();
-            clone.backgroundFillStyles = this.backgroundFillStyles;
-            clone.effectStyles = this.effectStyles;
-            clone.fillStyles = this.fillStyles;
-            clone.lineStyles = this.lineStyles;
+            clone.backgroundFillStyles = new List<IFill>(this.backgroundFillStyles);
+            clone.effectStyles = new List<EffectStyle>(this.effectStyles);
+            clone.fillStyles = new List<IFill>(this.fillStyles);
+            clone.lineStyles = new List<Outline>(this.lineStyles);
             clone.name = this.name;
             return clone;
         }
