@@ -161,7 +161,7 @@ namespace Independentsoft.Office.Vml
             string horizontalRuleLengthPercentageAttribute = reader.XmlReader.GetAttribute("hrpct", "urn:schemas-microsoft-com:office:office");
             string enableHorizontalRuleStandardDisplayAttribute = reader.XmlReader.GetAttribute("hrstd", "urn:schemas-microsoft-com:office:office");
             string textInsetModeAttribute = reader.XmlReader.GetAttribute("insetmode", "urn:schemas-microsoft-com:office:office");
-            string insetBorderFromPathAttribute = reader.XmlReader.GetAttribute("insetpen");
+            string insetBorderFromPathAttribute = reader.XmlReader.GetAttribute("insetpen", "urn:schemas-microsoft-com:office:office");
             string isEmbeddedObjectAttribute = reader.XmlReader.GetAttribute("ole", "urn:schemas-microsoft-com:office:office");
             string displayEmbeddedObjectAsIconAttribute = reader.XmlReader.GetAttribute("oleicon", "urn:schemas-microsoft-com:office:office");
             string hideShapeHandleAttribute = reader.XmlReader.GetAttribute("oned", "urn:schemas-microsoft-com:office:office");
