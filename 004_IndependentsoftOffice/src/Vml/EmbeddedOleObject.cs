@@ -64,10 +64,19 @@ namespace Independentsoft.Office.Vml
 		public void Load(string fileName, Stream stream)
 		{
 			this.fileName = fileName;
-			// The buffer is sized from stream.Length, so the stream must be seekable. A single
-			// Read call may return fewer bytes than asked for, and any remainder is left as zeros.
+			// The buffer is sized from stream.Length, so the stream must be seekable. Reads are
+			// repeated until the buffer is full or the stream ends.
 			buffer = new byte[stream.Length];
-			stream.Read(buffer, 0, buffer.Length);
+			int offset = 0;
+			while (offset < buffer.Length)
+			{
+				int read = stream.Read(buffer, offset, buffer.Length - offset);
+				if (read <= 0)
+				{
+					break;
+				}
+				offset += read;
+			}
 		}
 
 		public void Load(string fileName, byte[] buffer)
@@ -188,7 +197,7 @@ namespace Independentsoft.Office.Vml
                 {
 					fieldSwitches = reader.ReadString();                    
                 }
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "LinkType" && reader.XmlReader.NamespaceURI == "urn:schemas-microsoft-com:vml")
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "LinkType" && reader.XmlReader.NamespaceURI == "urn:schemas-microsoft-com:office:office")
                 {
 					string value = reader.ReadString();
 
@@ -198,7 +207,7 @@ namespace Independentsoft.Office.Vml
                     }
 
                 }
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "LockedField" && reader.XmlReader.NamespaceURI == "urn:schemas-microsoft-com:vml")
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "LockedField" && reader.XmlReader.NamespaceURI == "urn:schemas-microsoft-com:office:office")
                 {
 					string value = reader.ReadString();
 
