@@ -429,7 +429,7 @@ namespace Independentsoft.Office.Vml
 
             if (imagePartRelationshipID != null)
             {
-                builder.Append(" r:relid=\"" + Util.EncodeEscapeCharacters(imagePartRelationshipID) + "\"");
+                builder.Append(" o:relid=\"" + Util.EncodeEscapeCharacters(imagePartRelationshipID) + "\"");
             }
 
 			// Always emits a self-closing element, because a fill has no children.
