@@ -286,8 +286,8 @@ namespace Independentsoft.Office.Vml
 				}
 			}
 
-			// When both r:id and r:pict resolve, pict runs last and overwrites the buffer and file
-			// name set from r:id.
+			// When r:pict resolves, its picture is kept as the alternative image, separate from the
+			// buffer and file name set from r:id.
 			if(pict != null && reader.Relationship != null)
 			{
 				RelationshipItem pictRelationship = reader.Relationship.Items[pict];
@@ -297,10 +297,10 @@ namespace Independentsoft.Office.Vml
 					string resTarget = pictRelationship.Target;
 					resTarget = resTarget.Trim(new char[]{'.'});
 					resTarget = resTarget.Trim(new char[]{'/'});
-					buffer = officeDocument.OfficeDocument.inputFileTable[officeDocument.OfficeDocument.mainDocumentFolderName + "/" + resTarget];
+					alternativeImageBuffer = officeDocument.OfficeDocument.inputFileTable[officeDocument.OfficeDocument.mainDocumentFolderName + "/" + resTarget];
 					
 					int index = pictRelationship.Target.LastIndexOf("/");
-					fileName = pictRelationship.Target.Substring(index + 1);	
+					alternativeImageFileName = pictRelationship.Target.Substring(index + 1);	
 				}
 			}			
 
