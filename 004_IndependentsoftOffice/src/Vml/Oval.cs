@@ -168,7 +168,7 @@ namespace Independentsoft.Office.Vml
             string diagramNodeRecentLayoutIDValue = reader.XmlReader.GetAttribute("dgmlayoutmru", "urn:schemas-microsoft-com:office:office");
             string diagramNodeIDValue = reader.XmlReader.GetAttribute("dgmnodekind", "urn:schemas-microsoft-com:office:office");
             string doubleClickNotifyValue = reader.XmlReader.GetAttribute("doubleclicknotify", "urn:schemas-microsoft-com:office:office");
-            // filled, insetpen, print and stroked are read without a namespace, unlike the o:
+            // filled, print and stroked are read without a namespace, unlike the o:
             // flags around them. This matches the unprefixed names that ToString writes.
             string fillValue = reader.XmlReader.GetAttribute("filled");
             string forceDashValue = reader.XmlReader.GetAttribute("forcedash", "urn:schemas-microsoft-com:office:office");
@@ -178,7 +178,7 @@ namespace Independentsoft.Office.Vml
             string horizontalRulePercentageValue = reader.XmlReader.GetAttribute("hrpct", "urn:schemas-microsoft-com:office:office");
             string horizontalRuleStandard = reader.XmlReader.GetAttribute("hrstd", "urn:schemas-microsoft-com:office:office");
             string insetModeValue = reader.XmlReader.GetAttribute("insetmode", "urn:schemas-microsoft-com:office:office");
-            string insetPenValue = reader.XmlReader.GetAttribute("insetpen");
+            string insetPenValue = reader.XmlReader.GetAttribute("insetpen", "urn:schemas-microsoft-com:office:office");
             string oleValue = reader.XmlReader.GetAttribute("ole", "urn:schemas-microsoft-com:office:office");
             string oleIconValue = reader.XmlReader.GetAttribute("oleicon", "urn:schemas-microsoft-com:office:office");
             string oneDimensionalValue = reader.XmlReader.GetAttribute("oned", "urn:schemas-microsoft-com:office:office");
