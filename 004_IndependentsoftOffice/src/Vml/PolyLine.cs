@@ -137,7 +137,7 @@ namespace Independentsoft.Office.Vml
             string tempHorizontalRuleLengthPercentage = reader.XmlReader.GetAttribute("hrpct", "urn:schemas-microsoft-com:office:office");
             string tempEnableHorizontalRuleStandardDisplay = reader.XmlReader.GetAttribute("hrstd", "urn:schemas-microsoft-com:office:office");
             string tempTextInsetMode = reader.XmlReader.GetAttribute("insetmode", "urn:schemas-microsoft-com:office:office");
-            string tempInsetBorderFromPath = reader.XmlReader.GetAttribute("insetpen");
+            string tempInsetBorderFromPath = reader.XmlReader.GetAttribute("insetpen", "urn:schemas-microsoft-com:office:office");
             string tempIsEmbeddedObject = reader.XmlReader.GetAttribute("ole", "urn:schemas-microsoft-com:office:office");
             string tempDisplayEmbeddedObjectAsIcon = reader.XmlReader.GetAttribute("oleicon", "urn:schemas-microsoft-com:office:office");
             string tempHideShapeHandle = reader.XmlReader.GetAttribute("oned", "urn:schemas-microsoft-com:office:office");
