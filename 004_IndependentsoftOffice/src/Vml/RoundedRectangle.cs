@@ -513,7 +513,7 @@ namespace Independentsoft.Office.Vml
             string hrpctValue = reader.XmlReader.GetAttribute("hrpct", "urn:schemas-microsoft-com:office:office");
             string hrstdValue = reader.XmlReader.GetAttribute("hrstd", "urn:schemas-microsoft-com:office:office");
             string insetmodeValue = reader.XmlReader.GetAttribute("insetmode", "urn:schemas-microsoft-com:office:office");
-            string insetpenValue = reader.XmlReader.GetAttribute("insetpen");
+            string insetpenValue = reader.XmlReader.GetAttribute("insetpen", "urn:schemas-microsoft-com:office:office");
             string oleValue = reader.XmlReader.GetAttribute("ole", "urn:schemas-microsoft-com:office:office");
             string oleiconValue = reader.XmlReader.GetAttribute("oleicon", "urn:schemas-microsoft-com:office:office");
             string onedValue = reader.XmlReader.GetAttribute("oned", "urn:schemas-microsoft-com:office:office");
