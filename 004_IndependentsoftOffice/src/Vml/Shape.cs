@@ -154,7 +154,7 @@ namespace Independentsoft.Office.Vml
             string horizontalRuleLengthPercentageString = reader.XmlReader.GetAttribute("hrpct", "urn:schemas-microsoft-com:office:office");
             string enableHorizontalRuleStandardDisplayString = reader.XmlReader.GetAttribute("hrstd", "urn:schemas-microsoft-com:office:office");
             string textInsetModeString = reader.XmlReader.GetAttribute("insetmode", "urn:schemas-microsoft-com:office:office");
-            string insetBorderFromPathString = reader.XmlReader.GetAttribute("insetpen");
+            string insetBorderFromPathString = reader.XmlReader.GetAttribute("insetpen", "urn:schemas-microsoft-com:office:office");
             string isEmbeddedObjectString = reader.XmlReader.GetAttribute("ole", "urn:schemas-microsoft-com:office:office");
             string displayEmbeddedObjectAsIconString = reader.XmlReader.GetAttribute("oleicon", "urn:schemas-microsoft-com:office:office");
             string hideShapeHandleString = reader.XmlReader.GetAttribute("oned", "urn:schemas-microsoft-com:office:office");
