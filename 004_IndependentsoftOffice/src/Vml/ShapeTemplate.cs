@@ -160,7 +160,7 @@ namespace Independentsoft.Office.Vml
             string attrHorizontalRulePercentage = reader.XmlReader.GetAttribute("hrpct", "urn:schemas-microsoft-com:office:office");
             string attrHorizontalRuleStandard = reader.XmlReader.GetAttribute("hrstd", "urn:schemas-microsoft-com:office:office");
             string attrInsetMode = reader.XmlReader.GetAttribute("insetmode", "urn:schemas-microsoft-com:office:office");
-            string attrInsetPen = reader.XmlReader.GetAttribute("insetpen");
+            string attrInsetPen = reader.XmlReader.GetAttribute("insetpen", "urn:schemas-microsoft-com:office:office");
             string attrOle = reader.XmlReader.GetAttribute("ole", "urn:schemas-microsoft-com:office:office");
             string attrOleIcon = reader.XmlReader.GetAttribute("oleicon", "urn:schemas-microsoft-com:office:office");
             string attrOned = reader.XmlReader.GetAttribute("oned", "urn:schemas-microsoft-com:office:office");
