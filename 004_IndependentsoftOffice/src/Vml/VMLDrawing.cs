@@ -182,8 +182,8 @@ namespace Independentsoft.Office.Vml
                         }                   
                         else if (reader.XmlReader.LocalName == "textpath" && reader.XmlReader.NamespaceURI == "urn:schemas-microsoft-com:vml" && reader.XmlReader.IsStartElement())
                         {
-                            Shape shape = new Shape(reader);
-                            content.Add(shape);
+                            TextPath textPath = new TextPath(reader);
+                            content.Add(textPath);
                             continue;
                         }                
                         else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "imagedata" && reader.XmlReader.NamespaceURI == "urn:schemas-microsoft-com:vml")
