@@ -73,8 +73,8 @@ namespace Independentsoft.Email.Mime
                     {
                         string name = values[i].Substring(0, separatorIndex);
                         string value = values[i].Substring(separatorIndex + 1);
-                        // Surrounding quotes and spaces are removed, so ToString writes the value
-                        // back without quotes.
+                        // Surrounding quotes and spaces are removed; ToString quotes the value
+                        // again where it needs quotes.
                         value = value.Trim('"', ' ');
 
                         Parameter parameter = new Parameter(name.Trim(), value);
@@ -93,7 +93,14 @@ namespace Independentsoft.Email.Mime
 			{
 				if(parameters[i].Name != null && parameters[i].Value != null)
 				{
-					paramString = paramString + "; " + parameters[i].Name + "=" + parameters[i].Value;
+					string paramValue = parameters[i].Value;
+
+					if (paramValue.IndexOfAny(" \t()<>@,;:/[]?=".ToCharArray()) > -1 && !paramValue.StartsWith("\""))
+					{
+						paramValue = "\"" + paramValue + "\"";
+					}
+
+					paramString = paramString + "; " + parameters[i].Name + "=" + paramValue;
 				}
 			}
 
