@@ -141,7 +141,14 @@ namespace Independentsoft.Email.Mime
 			{
 				if(parameters[i].Name != null && parameters[i].Value != null)
 				{
-					paramString = paramString + "; " + parameters[i].Name + "=" + parameters[i].Value;
+					string paramValue = parameters[i].Value;
+
+					if (paramValue.IndexOfAny(" \t()<>@,;:/[]?=".ToCharArray()) > -1 && !paramValue.StartsWith("\""))
+					{
+						paramValue = "\"" + paramValue + "\"";
+					}
+
+					paramString = paramString + "; " + parameters[i].Name + "=" + paramValue;
 				}
 			}
 
