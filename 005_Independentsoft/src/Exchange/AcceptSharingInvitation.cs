@@ -367,7 +367,7 @@ namespace Independentsoft.Exchange
 		{
 			// Only writable fields are serialised. Read-only fields filled by Load, such as
 			// ItemId, Size, dates and rights, are never sent back.
-			string text = "<m:SharingInvitation>";
+			string text = "<t:SharingInvitation>";
 
 			if (itemClass != null)
 			{
@@ -465,7 +465,7 @@ namespace Independentsoft.Exchange
 				text = text + "<t:RetentionDate>" + retentionDate.ToUniversalTime().ToString("s", System.Globalization.CultureInfo.InvariantCulture) + "</t:RetentionDate>";
 			}			
 
-			text = text + "</m:SharingInvitation>";
+			text = text + "</t:SharingInvitation>";
 
 			return text;
 		}
