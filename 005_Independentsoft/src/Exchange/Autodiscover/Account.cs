@@ -114,9 +114,9 @@ namespace Independentsoft.Exchange.Autodiscover
 				{
 					imagePath = reader.ReadString();
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "PublicFolderInformation" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/autodiscover/outlook/responseschema/2006")
+				else if(reader.IsStartElement() && reader.LocalName == "ServiceHome" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/autodiscover/outlook/responseschema/2006")
 				{
-					// PublicFolderInformation text is stored as ServiceHomeUrl.
+					// ServiceHome text is stored as ServiceHomeUrl.
 					serviceHomeUrl = reader.ReadString();
 				}
 				else if(reader.IsStartElement() && reader.LocalName == "Error" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/autodiscover/outlook/responseschema/2006")
