@@ -35,7 +35,7 @@ namespace Independentsoft.Exchange.Autodiscover
 		{
 			// Attributes must be read while the reader still sits on the start element. The loop
 			// below moves the reader off it.
-			string themeAttValue = reader.GetAttribute("i", "http://www.w3.org/2001/XMLSchema-instance");
+			string themeAttValue = reader.GetAttribute("type", "http://www.w3.org/2001/XMLSchema-instance");
 			type = themeAttValue;
 
 			while (true)
@@ -50,8 +50,8 @@ namespace Independentsoft.Exchange.Autodiscover
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "WebClientUrls" && reader.NamespaceURI == Namespace.V1)
 				{
-					// Collects WebClientUrl children. The loop exits on the WebClientUrl end tag
-					// or an empty WebClientUrl element.
+					// Collects WebClientUrl children. The loop exits on the WebClientUrls end tag
+					// or an empty list element.
 					while (true)
 					{
 						if (reader.IsStartElement() && reader.LocalName == "WebClientUrl" && reader.NamespaceURI == Namespace.V1)
@@ -60,7 +60,7 @@ namespace Independentsoft.Exchange.Autodiscover
 							webClientUrls.Add(item);
 						}
 
-						if (reader.LocalName == "WebClientUrl" && reader.NamespaceURI == Namespace.V1 && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+						if (reader.LocalName == "WebClientUrls" && reader.NamespaceURI == Namespace.V1 && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
 						{
 							break;
 						}
