@@ -166,7 +166,7 @@ namespace Independentsoft.Exchange.Autodiscover
                         {
                             exchangeWebServiceUrl = reader.ReadString();
                         }
-                        else if (reader.IsStartElement() && reader.LocalName == Soap.EmwsUrl && reader.NamespaceURI == Soap.Autodiscover)
+                        else if (reader.IsStartElement() && reader.LocalName == "ASUrl" && reader.NamespaceURI == Soap.Autodiscover)
                         {
                             availabilityServiceUrl = reader.ReadString();
                         }
