@@ -94,8 +94,6 @@ namespace Independentsoft.Exchange.Autodiscover
                         break;
                     }
                 }
-
-                reader.Read();
             }
         }
     }
