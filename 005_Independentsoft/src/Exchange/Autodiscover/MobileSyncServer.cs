@@ -22,11 +22,16 @@ namespace Independentsoft.Exchange.Autodiscover
         }
 
         /// <summary>
-        /// Reading starts after the Server start tag, so an empty Server element is not detected
-        /// here and the loop runs on to a later Server end tag.
+        /// Reading starts after the Server start tag; an empty Server element has no content
+        /// and is left at once.
         /// </summary>
         private void Parse(XmlTextReader reader)
         {
+            if (reader.NodeType == XmlNodeType.Element && reader.IsEmptyElement && reader.LocalName == "Server" && reader.NamespaceURI == Namespace.XmlnsAttribute)
+            {
+                return;
+            }
+
             while (reader.Read())
             {
                 if (reader.IsStartElement() && reader.LocalName == "Type" && reader.NamespaceURI == Namespace.XmlnsAttribute)
