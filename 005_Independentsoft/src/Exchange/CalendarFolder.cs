@@ -112,7 +112,12 @@ namespace Independentsoft.Exchange
 
 					if(value != null && value.Length > 0)
 					{		
-						policyTag = int.Parse(value);
+						int parsedPolicyTag;
+
+						if(int.TryParse(value, out parsedPolicyTag))
+						{
+							policyTag = parsedPolicyTag;
+						}
 					}
 				}				
 				else if(reader.IsStartElement() && reader.LocalName == "ArchiveTag" && reader.NamespaceURI == Namespace.XMLNS_T)
