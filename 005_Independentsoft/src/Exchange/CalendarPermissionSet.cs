@@ -120,7 +120,7 @@ namespace Independentsoft.Exchange
 				{
 					if (entries[i] != null)
 					{
-						retVal = retVal + Res.ecv(25424) + Utility.ConvertNullToEmpty(entries[i]) + Res.ecv(25505);
+						retVal = retVal + Res.ecv(25424) + System.Security.SecurityElement.Escape(Utility.ConvertNullToEmpty(entries[i])) + Res.ecv(25505);
 					}
 					
 					i++;
