@@ -449,11 +449,12 @@ namespace Independentsoft.Exchange
                             }
                             else if (propertyTag.Tag == MapiPropertyTag.PR_HTML.Tag && propertyTag.Type == MapiPropertyTag.PR_HTML.Type)
                             {
-                                // When the Body element came back as plain text, its text is taken
-                                // as the HTML body and the PR_HTML property value is ignored. The
-                                // Body element must come before this property in the reply, or
-                                // body is still null here and the property value is used instead.
-                                if (body != null && body.Type == BodyType.Text)
+                                // When the Body element came back as something other than plain
+                                // text, its text is taken as the HTML body and the PR_HTML property
+                                // value is ignored. The Body element must come before this property
+                                // in the reply, or body is still null here and the property value
+                                // is used instead.
+                                if (body != null && body.Type != BodyType.Text)
                                 {
                                     htmlBody = body.Text;
                                 }
