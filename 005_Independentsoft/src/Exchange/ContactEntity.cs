@@ -242,7 +242,7 @@ namespace Independentsoft.Exchange
                                 {
                                     telex = value;
                                 }
-                                else if (attribute == "15008" && value != null && value.Length > 0)
+                                else if (attribute == "15007" && value != null && value.Length > 0)
                                 {
                                     ttyTddPhone = value;
                                 }
