@@ -102,10 +102,10 @@ namespace Independentsoft.Exchange
         /// </summary>
         public static readonly UnindexedPropertyPath Notes = new UnindexedPropertyPath("contacts:Body");
         /// <summary>
-        /// PhoneticFullName sends contacts:YomiCompanyName, and PhoneticLastName below sends
+        /// PhoneticFullName sends contacts:PhoneticFullName, and PhoneticLastName below sends
         /// contacts:YomiLastName. Both are used as written.
         /// </summary>
-        public static readonly UnindexedPropertyPath PhoneticFullName = new UnindexedPropertyPath("contacts:YomiCompanyName");
+        public static readonly UnindexedPropertyPath PhoneticFullName = new UnindexedPropertyPath("contacts:PhoneticFullName");
         public static readonly UnindexedPropertyPath PhoneticFirstName = new UnindexedPropertyPath("contacts:PhoneticFirstName");
         public static readonly UnindexedPropertyPath PhoneticLastName = new UnindexedPropertyPath("contacts:YomiLastName");
 		public static readonly UnindexedPropertyPath Photo = new UnindexedPropertyPath("contacts:Photo");
