@@ -55,7 +55,7 @@ namespace Independentsoft.Exchange
                 {
                     managedFolderInformation = new ManagedFolderInformation(reader);
                 }
-                else if(reader.IsStartElement() && reader.LocalName == "UserPermissions" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                else if(reader.IsStartElement() && reader.LocalName == "EffectiveRights" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
                     effectiveRights = new EffectiveRights(reader);
                 }
@@ -232,7 +232,7 @@ namespace Independentsoft.Exchange
 
 			if (comment != null)
 			{
-				tmpString += "<t:ExtendedProperty><t:PropertyTag>" + MapiPropertyTag.PR_COMMENT.Tag + "</t:PropertyTag><t:Value>" + XmlHelper.GetValidXml(comment) + "</t:Value></t:ExtendedProperty>";
+				tmpString += "<t:ExtendedProperty><t:ExtendedFieldURI PropertyTag=\"" + MapiPropertyTag.PR_COMMENT.Tag + "\" PropertyType=\"String\" /><t:Value>" + XmlHelper.GetValidXml(comment) + "</t:Value></t:ExtendedProperty>";
 			}
 
 			// The hidden flag is emitted only when true, so false is never sent explicitly.
