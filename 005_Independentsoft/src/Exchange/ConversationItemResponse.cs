@@ -16,6 +16,8 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		internal ConversationItemResponse(System.Xml.XmlTextReader reader)
 		{
+			string elementName = reader.LocalName;
+			string elementNamespace = reader.NamespaceURI;
 			string value = reader.GetAttribute("ResponseClass");
 
 			if (value != null && value.Length > 0)
@@ -109,9 +111,8 @@ namespace Independentsoft.Exchange
 					}
 				}
 
-				// Only this element name ends the outer loop, so a reply under another name reads
-				// to the end of the input.
-				if (reader.LocalName == "ApplyConversationActionResponse" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
+				// The outer loop ends at the element it started on, or at ApplyConversationActionResponse.
+				if ((reader.LocalName == elementName && reader.NamespaceURI == elementNamespace) || (reader.LocalName == "ApplyConversationActionResponse" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages"))
 				{
 					if (reader.NodeType == System.Xml.XmlNodeType.EndElement)
 					{
