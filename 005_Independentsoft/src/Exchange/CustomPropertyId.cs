@@ -85,7 +85,7 @@ namespace Independentsoft.Exchange
         {
             // The ID is written as a decimal number, and the set goes through EncodeSpace before
             // it is placed in the attribute.
-            return "<t:ExtendedFieldURI PropertySetId=\"" + Utility.EncodeSpace(set) + "\" PropertyTag=\"" + id + "\" PropertyType=\"" + EnumUtility.Parse(type) + "\"/>";  
+            return "<t:ExtendedFieldURI PropertySetId=\"" + Utility.EncodeSpace(set) + "\" PropertyId=\"" + id + "\" PropertyType=\"" + EnumUtility.Parse(type) + "\"/>";  
         }
 
         /// <summary>
