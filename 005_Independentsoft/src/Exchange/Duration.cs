@@ -254,14 +254,14 @@ namespace Independentsoft.Exchange
 
 		                    if(seconds.Length > 0)
 							{
-								// Digits after the dot go straight into Milliseconds as an
-								// integer, e.g. "6.250S" gives 6 seconds and 250 milliseconds.
+								// Digits after the dot are read as a fraction of a second into
+								// Milliseconds, e.g. "6.250S" gives 6 seconds and 250 milliseconds.
 								int indexMS = seconds.IndexOf(".");
 
 								if(indexMS > 0)
 								{								
 									string secondString = seconds.Substring(0, indexMS);
-									string millisecondsString = seconds.Substring(indexMS+1);
+									string millisecondsString = seconds.Substring(indexMS+1).PadRight(3, '0').Substring(0, 3);
 
 									result.Seconds = int.Parse(secondString);
 									result.Milliseconds = int.Parse(millisecondsString);
@@ -328,7 +328,7 @@ namespace Independentsoft.Exchange
 					{
 						if(milliseconds>0)
 						{
-							result += seconds + "." + milliseconds +"S";
+							result += seconds + "." + milliseconds.ToString("000") +"S";
 						}
 						else
 						{
@@ -339,7 +339,7 @@ namespace Independentsoft.Exchange
 					{
 						// Milliseconds with zero seconds are written without a leading digit, e.g.
 						// 250 milliseconds gives "PT.250S".
-						result += "." + milliseconds +"S";
+						result += "." + milliseconds.ToString("000") +"S";
 					}
 				}
 
