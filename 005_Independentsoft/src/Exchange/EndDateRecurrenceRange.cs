@@ -52,7 +52,7 @@ namespace Independentsoft.Exchange
 
                 // Checked after the child tests so that a self-closing element stops at once
                 // instead of reading past its end.
-                if(reader.LocalName == "EndDateRecurrenceRange" && reader.NamespaceURI == Service.TypesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if((reader.LocalName == "EndDateRecurrenceRange" || reader.LocalName == "EndDateRecurrence") && reader.NamespaceURI == Service.TypesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                 {
                     break;
                 }
