@@ -76,9 +76,9 @@ namespace Independentsoft.Exchange
                 xml += "<t:Excludes>";
                 xml += propertyPath.ToString();
                 // The bitmask is escaped through Parser.Encode because it is user-supplied text
-                // placed inside element content; the property path is assumed to produce its own
+                // placed inside the Value attribute; the property path is assumed to produce its own
                 // well-formed XML.
-                xml += "<t:Bitmask>" + Parser.Encode(bitmask) + "</t:Bitmask>";
+                xml += "<t:Bitmask Value=\"" + Parser.Encode(bitmask) + "\" />";
                 xml += "</t:Excludes>";
             }
 
