@@ -169,10 +169,10 @@ namespace Independentsoft.Exchange
                             // into the rest of the reply.
                             while (true)
                             {
-                                // Mailbox is matched in the Autodiscover namespace, not the
+                                // Mailbox is matched in the EWS types namespace, not the
                                 // messages namespace, so mailbox elements in any other namespace
                                 // are ignored.
-                                if (reader.IsStartElement() && reader.LocalName == "Mailbox" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/2010/Autodiscover")
+                                if (reader.IsStartElement() && reader.LocalName == "Mailbox" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                                 {
                                     // The Mailbox constructor consumes from the shared reader; the
                                     // following check then sees wherever it left the reader.
