@@ -41,9 +41,9 @@ namespace Independentsoft.Exchange
 
 			while (xtr.Read())
 			{	
-				// This matches a Body element in the types namespace, not the SOAP envelope's
-				// Body, so ServerVersionInfo is only built when the reply carries such an element.
-				if (xtr.IsStartElement() && xtr.LocalName == "Body" && xtr.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+				// This matches the ServerVersionInfo header element in the types namespace, so
+				// ServerVersionInfo is only built when the reply carries such an element.
+				if (xtr.IsStartElement() && xtr.LocalName == "ServerVersionInfo" && xtr.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					serverVersionInfo = new ServerVersionInfo(xtr);
 				}
