@@ -24,7 +24,7 @@ namespace Independentsoft.Exchange
 
 		/// <summary>
 		/// Unlike the conversation reply, this takes a reader already placed on the
-		/// FindFolderResponse start tag, whose ResponseClass attribute is read first.
+		/// FindFolderResponseMessage start tag, whose ResponseClass attribute is read first.
 		/// </summary>
 		internal FindFolderResponse(XmlTextReader xtr)
 		{
@@ -40,7 +40,7 @@ namespace Independentsoft.Exchange
 				responseClass = EnumUtil.ParseResponseClass(responseClassText);
 			}
 
-			// Steps through nodes until FindFolderResponse closes; the caller's reader is left on
+			// Steps through nodes until FindFolderResponseMessage closes; the caller's reader is left on
 			// that end tag.
 			while (true)
 			{
@@ -164,7 +164,7 @@ namespace Independentsoft.Exchange
 
 				// Reached after each branch, including after RootFolder has been fully read, so
 				// the outer loop ends on the response's end tag.
-				if (xtr.LocalName == "FindFolderResponse" && xtr.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
+				if (xtr.LocalName == "FindFolderResponseMessage" && xtr.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 				{
 					if (xtr.NodeType == XmlNodeType.EndElement || xtr.IsEmptyElement == true)
 					{
