@@ -375,11 +375,12 @@ namespace Independentsoft.Exchange
 					}
 				}
 				
-				// This is the only exit of the whole parse. The reader must reach the end of
-				// ResponseMessage in the messages namespace, or a self-closing ResponseMessage.
+				// This is the only exit of the whole parse. The reader must reach the end of an
+				// element whose name ends in ResponseMessage in the messages namespace, such as
+				// FindItemResponseMessage, or a self-closing one.
 				// Input that never reaches either ends only when Read throws or keeps returning
 				// the same node.
-				if ( reader.LocalName == "ResponseMessage" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+				if ( reader.LocalName.EndsWith( "ResponseMessage" ) && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 				{
 					break;
 				}
