@@ -285,20 +285,31 @@ namespace Independentsoft.Exchange
                 xml += "<t:" + Tags.CommentTag + ">" + Util.EscapeXml(comment) + "</t:" + Tags.CommentTag + ">";
             }
 
-            // The hidden flag is sent as the PR_ATTR_HIDDEN extended property, and only when it is
-            // true. Setting IsHidden to false therefore writes nothing for it.
+            // The hidden flag is sent as the PR_ATTR_HIDDEN extended property when it is true. When
+            // it is false, it is written only in place of a PR_ATTR_HIDDEN read from the server.
             if(isHidden)
             {
                 ExtendedProperty extendedProperty = new ExtendedProperty(MapiPropertyTag.PR_ATTR_HIDDEN,true);
                 xml += extendedProperty.ToString();
             }
 
-            // Properties read from the server are written back as well. On a parsed folder whose
-            // list already holds PR_ATTR_HIDDEN, an IsHidden of true will cause that property to
-            // be emitted twice.
+            // Properties read from the server are written back as well. A PR_ATTR_HIDDEN in the
+            // list is replaced by the current IsHidden value, so it is never emitted twice.
             for (int i = 0; i < extendedPropertyList.Count; i++)
             {
-                xml += ((ExtendedProperty)extendedPropertyList[i]).ToString();
+                ExtendedProperty listProperty = (ExtendedProperty)extendedPropertyList[i];
+
+                if (listProperty.PropertyPath is PropertyTag && ((PropertyTag)listProperty.PropertyPath).Tag == MapiPropertyTag.PR_ATTR_HIDDEN.Tag && ((PropertyTag)listProperty.PropertyPath).Type == MapiPropertyTag.PR_ATTR_HIDDEN.Type)
+                {
+                    if (!isHidden)
+                    {
+                        xml += new ExtendedProperty(MapiPropertyTag.PR_ATTR_HIDDEN, false).ToString();
+                    }
+
+                    continue;
+                }
+
+                xml += listProperty.ToString();
             }
 
             if (permissionSet != null)
