@@ -179,7 +179,8 @@ namespace Independentsoft.Exchange
         public override string ToString()
         {
             // Builds one FolderChange element. The folder id comes first, then an Updates element
-            // holding all SetFolderField entries followed by all DeleteFolderField entries. If
+            // holding all SetFolderField entries, then all DeleteFolderField entries, then all
+            // AppendToFolderField entries. If
             // nothing qualifies, an empty Updates element is still written.
             string xml = "<t:FolderChange>";
 
@@ -229,6 +230,22 @@ namespace Independentsoft.Exchange
                 }
             }
 
+            if (propertiesToAppend != null && propertiesToAppend.Count > 0)
+            {
+                for (int i = 0; i < propertiesToAppend.Count; i++)
+                {
+                    if (propertiesToAppend[i] != null && propertiesToAppend[i].PropertyPath != null)
+                    {
+                        if (propertiesToAppend[i].Value != null || propertiesToAppend[i].Values.Count > 0)
+                        {
+                            xml += "<t:AppendToFolderField>";
+                            xml += propertiesToAppend[i].ToXmlForFolder();
+                            xml += "</t:AppendToFolderField>";
+                        }
+                    }
+                }
+            }
+
             xml += "</t:Updates>";
 
             xml += "</t:FolderChange>";
@@ -270,8 +287,7 @@ namespace Independentsoft.Exchange
         /// </summary>
         public IList<Property> PropertiesToAppend
         {
-            // ToString does not read this list, so entries added here do not appear in the XML it
-            // produces.
+            // ToString writes entries added here as AppendToFolderField elements.
             get{ return propertiesToAppend; }
         }
     }
