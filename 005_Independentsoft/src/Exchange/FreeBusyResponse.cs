@@ -26,10 +26,10 @@ namespace Independentsoft.Exchange
 		{
 			while (true)
 			{
-				if (reader.IsStartElement() && reader.LocalName == "ResponseClass" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
+				if (reader.IsStartElement() && reader.LocalName == "ResponseMessage" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 				{
-					// ResponseClass is read as an attribute of the ResponseClass element, not as
-					// its text; a missing or empty value leaves the inherited default.
+					// ResponseClass is read as an attribute of the ResponseMessage element, not as
+					// element text; a missing or empty value leaves the inherited default.
 					string responseClassString = reader.GetAttribute("ResponseClass");
 
 					if (responseClassString != null && responseClassString.Length > 0)
