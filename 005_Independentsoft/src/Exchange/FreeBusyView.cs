@@ -30,9 +30,9 @@ namespace Independentsoft.Exchange
 		{
 			while (true)
 			{
-				// The HasErrors text is mapped to the view type; an empty value leaves the default
+				// The FreeBusyViewType text is mapped to the view type; an empty value leaves the default
 				// type.
-				if (reader.IsStartElement() && reader.LocalName == "HasErrors" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+				if (reader.IsStartElement() && reader.LocalName == "FreeBusyViewType" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					string hasErrorString = reader.ReadString();
 
