@@ -80,9 +80,11 @@ namespace Independentsoft.Exchange
 				optionsString += timeWindow.GetXml("StartTime", false);
 			}
 
+			optionsString += "</TimeWindow>";
+
 			if (mergedFreeBusyInterval > -1)
 			{
-				optionsString += "</TimeWindow>" + "<MergedFreeBusyIntervalInMinutes>" + mergedFreeBusyInterval + "</MergedFreeBusyIntervalInMinutes>";
+				optionsString += "<MergedFreeBusyIntervalInMinutes>" + mergedFreeBusyInterval + "</MergedFreeBusyIntervalInMinutes>";
 			}
 
 			// Unknown is treated as not set, so no RequestedView value is written.
@@ -90,8 +92,6 @@ namespace Independentsoft.Exchange
 			{
 				optionsString += "<RequestedView>" + EnumHelper.GetString(requestedView) + "</RequestedView>";
 			}
-
-			optionsString += "</RequestedView>";
 
 			return optionsString;
 		}
