@@ -24,6 +24,8 @@ namespace Independentsoft.Exchange
 		{
 			// The reader is never closed here, and the stream stays open after parsing.
 			XmlTextReader reader = new XmlTextReader(stream);
+			reader.DtdProcessing = DtdProcessing.Ignore;
+			reader.XmlResolver = null;
 
 			// Scans the whole document, so ServerVersion is picked up from the header before the
 			// response body.
