@@ -38,7 +38,7 @@ namespace Independentsoft.Exchange
                 {
                     serverVersionInfo = new ServerVersionInfo(reader);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "Body" && reader.NamespaceURI == Service.MessagesNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == "GetPasswordExpirationDateResponse" && reader.NamespaceURI == Service.MessagesNamespace)
                 {
                     string class1 = reader.GetAttribute("ResponseClass");
 
@@ -47,8 +47,8 @@ namespace Independentsoft.Exchange
                         responseClass = (ResponseClass)Enum.Parse(typeof(ResponseClass), class1, true);
                     }
 
-                    // Unlike the other responses, the status fields and the date are read only
-                    // inside Body, and the loop runs until Body closes.
+                    // The status fields and the date are read only inside the response element, and
+                    // the loop runs until it closes.
                     while (true)
                     {
                         if (reader.IsStartElement() && reader.LocalName == "MessageText" && reader.NamespaceURI == Service.MessagesNamespace)
@@ -82,9 +82,9 @@ namespace Independentsoft.Exchange
                             }
                         }
 
-                        // Stops on the Body end tag or a self-closing Body, so an empty Body
+                        // Stops on the response end tag or a self-closing response, so an empty one
                         // leaves every field at its default.
-                        if (reader.LocalName == "Body" && reader.NamespaceURI == Service.MessagesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                        if (reader.LocalName == "GetPasswordExpirationDateResponse" && reader.NamespaceURI == Service.MessagesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                         {
                             break;
                         }
