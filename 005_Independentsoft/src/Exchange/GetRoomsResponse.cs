@@ -94,20 +94,25 @@ namespace Independentsoft.Exchange
                                             break;
                                         }
 
-                                        reader.Read();
+                                        if (!reader.Read())
+                                        {
+                                            break;
+                                        }
                                     }
                                 }
                             }
 
                             // The end tag of GetRoomsResponse, or an empty one, closes this scan;
-                            // a stream cut short keeps Read returning false and the loop never
-                            // exits.
+                            // a stream cut short ends it when Read returns false.
                             if (reader.LocalName == XmlElementNames.GetRoomsResponse && reader.NamespaceURI == NamespaceUri.M && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                             {
                                 break;
                             }
 
-                            reader.Read();
+                            if (!reader.Read())
+                            {
+                                break;
+                            }
                         }
                     }
                 }
