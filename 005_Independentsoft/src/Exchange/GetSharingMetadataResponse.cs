@@ -111,9 +111,9 @@ namespace Independentsoft.Exchange
                             // self-closing InvalidRecipients element.
                             while (true)
                             {
-                                // Each invalid recipient is an EmailAddress child in the types
+                                // Each invalid recipient is an InvalidRecipient child in the types
                                 // namespace; other children are ignored.
-                                if (reader.IsStartElement(Soap.EmailAddress, Namespace.Types))
+                                if (reader.IsStartElement("InvalidRecipient", Namespace.Types))
                                 {
                                     InvalidRecipient invalidRecipient = new InvalidRecipient(reader);
                                     invalidRecipients.Add(invalidRecipient);
