@@ -83,7 +83,7 @@ namespace Independentsoft.Exchange
                                 items.Add((Item)message);
                             }
                         }
-                        else if (reader.IsStartElement() && reader.LocalName == "Appointment" && reader.NamespaceURI == Ews.TypesUri)
+                        else if (reader.IsStartElement() && reader.LocalName == "CalendarItem" && reader.NamespaceURI == Ews.TypesUri)
                         {
                             // Every other recognised element maps to exactly one item type and is
                             // added unchanged; an element not listed here is skipped without error
@@ -126,7 +126,7 @@ namespace Independentsoft.Exchange
                             Task task = new Task(reader);
                             items.Add(task);
                         }
-                        else if (reader.IsStartElement() && reader.LocalName == "Post" && reader.NamespaceURI == Ews.TypesUri)
+                        else if (reader.IsStartElement() && reader.LocalName == "PostItem" && reader.NamespaceURI == Ews.TypesUri)
                         {
                             Post post = new Post(reader);
                             items.Add(post);
