@@ -593,10 +593,21 @@ namespace Independentsoft.Exchange
             // NotSupportedException is thrown. Reading starts at the stream's current position,
             // and the stream is not closed here.
             byte[] buffer = new byte[stream.Length];
+            int offset = 0;
 
-            stream.Read(buffer, 0, buffer.Length);
+            while (offset < buffer.Length)
+            {
+                int read = stream.Read(buffer, offset, buffer.Length - offset);
 
-            data = System.Text.Encoding.ASCII.GetString(buffer, 0, buffer.Length);
+                if (read <= 0)
+                {
+                    break;
+                }
+
+                offset += read;
+            }
+
+            data = System.Text.Encoding.ASCII.GetString(buffer, 0, offset);
         }
 
         /// <summary>
