@@ -554,6 +554,21 @@ namespace Independentsoft.Exchange
         
 		internal UserMailbox(XmlTextReader reader)
 		{
+			// Id and IsArchive may come as attributes on the start element, so they are read
+			// before Parse moves the reader past it.
+			string idAttribute = reader.GetAttribute("Id");
+			string isArchiveAttribute = reader.GetAttribute("IsArchive");
+
+			if(idAttribute != null)
+			{
+				id = idAttribute;
+			}
+
+			if(isArchiveAttribute != null && isArchiveAttribute.Length > 0)
+			{
+				isArchive = XmlConvert.ToBoolean(isArchiveAttribute);
+			}
+
 			Parse(reader);
 		}
 
@@ -619,9 +634,8 @@ namespace Independentsoft.Exchange
 			}
 
 			string xml = "<t:UserMailbox" + attributes + "/>";
-			// The element is written self-closing with Id and IsArchive as attributes, yet Parse
-			// reads Id and IsArchive as child elements, so the written form and the read form
-			// differ.
+			// The element is written self-closing with Id and IsArchive as attributes; reading
+			// accepts them either as attributes or as child elements.
 			return xml;
 		}
 
