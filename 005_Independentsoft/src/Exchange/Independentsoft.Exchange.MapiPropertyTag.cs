@@ -1640,12 +1640,8 @@ namespace Independentsoft.Exchange
 
 		public static readonly PropertyTag PR_SPLUS_FREE_BUSY_ENTRYID = new PropertyTag(1713504514L);
 
-		public static readonly PropertyTag PR_HIERARCHY_SERVER = new PropertyTag(1713569823L);
+		public static readonly PropertyTag PR_HIERARCHY_SERVER = new PropertyTag(1714618399L);
 
-		/// <summary>
-		/// Same id 0x6633 as PR_HIERARCHY_SERVER. That one is 0x6633001F, a Unicode string; this
-		/// one is 0x66330102, binary.
-		/// </summary>
 		public static readonly PropertyTag PR_OFFLINE_ADDRBOOK_ENTRYID = new PropertyTag(1713570050L);
 
 		public static readonly PropertyTag PR_EFORMS_FOR_LOCALE_ENTRYID = new PropertyTag(1713635586L);
