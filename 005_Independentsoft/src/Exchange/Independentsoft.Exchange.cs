@@ -321,7 +321,7 @@ namespace Independentsoft.Exchange
                     // AssignCategories element.
                     if (this.assignCategories[i] != null)
                     {
-                        str = str + "<t:String>" + Parser.DecodeXml(this.assignCategories[i].ToString()) + "</t:String>";
+                        str = str + "<t:String>" + System.Security.SecurityElement.Escape(this.assignCategories[i].ToString()) + "</t:String>";
                     }
                 }
 
