@@ -184,9 +184,9 @@ namespace Independentsoft.Exchange
 					item = new Post(reader);
 				}
 
-				// The loop stops only at the Attachment end tag or an empty Attachment element;
+				// The loop stops only at the ItemAttachment or Attachment end tag or an empty such element;
 				// the reader is left on that node for the caller.
-				if(reader.LocalName == "Attachment" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+				if((reader.LocalName == "ItemAttachment" || reader.LocalName == "Attachment") && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					if(reader.NodeType == XmlNodeType.EndElement)
 					{
