@@ -46,9 +46,8 @@ namespace Independentsoft.Exchange
 					contentLocation = reader.ReadString();
 				}
 
-				// Stops at the end of the enclosing Attachment element, or on it when it is empty,
-				// as in ItemAttachment.
-				if(reader.LocalName == "Attachment" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+				// Stops at the end of the enclosing ItemAttachment element, or on it when it is empty.
+				if(reader.LocalName == "ItemAttachment" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					if(reader.NodeType == XmlNodeType.EndElement)
 					{
