@@ -234,7 +234,7 @@ namespace Independentsoft.Exchange
 
             if (from != null)
             {
-                value = value + from.ToString("from");
+                value = value + from.ToString("From");
             }
 
             if (sender != null)
@@ -247,7 +247,7 @@ namespace Independentsoft.Exchange
                 // Converted to UTC and formatted with the invariant culture so the digits and
                 // separators do not depend on the local settings; for example, a local time is
                 // moved to its UTC equivalent first.
-                value = value + "<t:DateTimeSent>" + dateTimeSent.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "</t:DateTimeSent>";
+                value = value + "<t:DateTimeSent>" + dateTimeSent.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "Z" + "</t:DateTimeSent>";
             }
 
             value = value + "</t:Item>";
