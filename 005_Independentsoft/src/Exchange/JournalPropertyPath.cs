@@ -21,27 +21,27 @@ namespace Independentsoft.Exchange
         /// <summary>
         /// Represents a date that indicates when the journal started.
         /// </summary>
-        public static readonly CustomPropertyId StartTime = new CustomPropertyId(34566, "Common", MapiPropertyType.SystemTime);
+        public static readonly CustomPropertyId StartTime = new CustomPropertyId(34566, "0006200A-0000-0000-C000-000000000046", MapiPropertyType.SystemTime);
 
         /// <summary>
         /// Represents a date that indicates when the journal ended.
         /// </summary>
-        public static readonly CustomPropertyId EndTime = new CustomPropertyId(34568, "Common", MapiPropertyType.SystemTime);
+        public static readonly CustomPropertyId EndTime = new CustomPropertyId(34568, "0006200A-0000-0000-C000-000000000046", MapiPropertyType.SystemTime);
 
         /// <summary>
         /// Represents the type of journal.
         /// </summary>
-        public static readonly CustomPropertyId Type = new CustomPropertyId(34560, "Common", MapiPropertyType.String);
+        public static readonly CustomPropertyId Type = new CustomPropertyId(34560, "0006200A-0000-0000-C000-000000000046", MapiPropertyType.String);
 
         /// <summary>
         /// Represents the type description of the journal.
         /// </summary>
-        public static readonly CustomPropertyId TypeDescription = new CustomPropertyId(34578, "Common", MapiPropertyType.String);
+        public static readonly CustomPropertyId TypeDescription = new CustomPropertyId(34578, "0006200A-0000-0000-C000-000000000046", MapiPropertyType.String);
 
         /// <summary>
         /// Represents the duration of the journal in minutes.
         /// </summary>
-        public static readonly CustomPropertyId Duration = new CustomPropertyId(34567, "Common", MapiPropertyType.Integer);
+        public static readonly CustomPropertyId Duration = new CustomPropertyId(34567, "0006200A-0000-0000-C000-000000000046", MapiPropertyType.Integer);
 
         /// <summary>
         /// Represents a list of the the company to which the journal activity is related.
