@@ -74,7 +74,7 @@ namespace Independentsoft.Exchange
         /// </summary>
         internal string ToXml()
         {
-            string xml = "<m:Query>";
+            string xml = "<t:MailboxQuery>";
 
             if (query != null)
             {
@@ -89,7 +89,7 @@ namespace Independentsoft.Exchange
             }
             xml += "</t:MailboxSearchScopes>";
 
-            xml += "</m:Query>";
+            xml += "</t:MailboxQuery>";
 
             return xml;
         }
