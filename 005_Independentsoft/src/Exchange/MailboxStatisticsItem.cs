@@ -11,7 +11,7 @@ namespace Independentsoft.Exchange
 		private string mailboxId;
 		private string displayName;
 		private int itemCount;
-		private int size;
+		private long size;
 		
 		/// <summary>
 		/// Initializes a new instance of the MailboxStatisticsItem class.
@@ -61,9 +61,9 @@ namespace Independentsoft.Exchange
 					
 					if (val != null && val.Length>0)
 					{
-						// Size is held as Int32, so a mailbox larger than about 2 GB
-						// (Int32.MaxValue bytes) cannot be parsed and throws.
-						size = Int32.Parse(val);
+						// Size is held as Int64, so a mailbox larger than about 2 GB
+						// (Int32.MaxValue bytes) is read as it is.
+						size = Int64.Parse(val);
 					}
 				}
 				
@@ -129,7 +129,7 @@ namespace Independentsoft.Exchange
 		/// <summary>
 		/// Gets the total size in bytes of all the items in the mailbox.
 		/// </summary>
-		public int Size
+		public long Size
 		{
 			get
 			{
