@@ -129,10 +129,10 @@ namespace Independentsoft.Exchange
                     return "";
                 }
 
+                tmp += "<t:IsEqualTo>";
                 tmp += propertyPath1;
-                tmp += "<t:IsNotEqualTo>";
                 tmp += propertyPath2;
-                tmp += "</t:IsNotEqualTo>";
+                tmp += "</t:IsEqualTo>";
             }
 
             tmp += "</t:Not>";
