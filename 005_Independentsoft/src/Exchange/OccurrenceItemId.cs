@@ -68,12 +68,12 @@ namespace Independentsoft.Exchange
 
 			while(true)
 			{
-				// The loop ends on a BaseItemId end or self-closing tag, not on OccurrenceItemId.
-				if(reader.LocalName == Enum.GetName(typeof(ItemProperty), ItemProperty.BaseItemId) && reader.NamespaceURI == Convert.nsTypes && reader.NodeType == XmlNodeType.EndElement)
+				// The loop ends on the OccurrenceItemId end or self-closing tag.
+				if(reader.LocalName == "OccurrenceItemId" && reader.NamespaceURI == Convert.nsTypes && reader.NodeType == XmlNodeType.EndElement)
 				{
 					break;
 				} 
-				else if(reader.LocalName == Enum.GetName(typeof(ItemProperty), ItemProperty.BaseItemId) && reader.NamespaceURI == Convert.nsTypes && reader.IsEmptyElement == true)
+				else if(reader.LocalName == "OccurrenceItemId" && reader.NamespaceURI == Convert.nsTypes && reader.IsEmptyElement == true)
 				{
 					break;
 				}  
