@@ -384,6 +384,18 @@ namespace Independentsoft.Exchange
 
                 if (entry.Key.Values.Count > 0)
                 {
+                    if (entry.Key.Values[0] == "readReceipt")
+                    {
+                        if (entry.Value.Values.Count > 0)
+                        {
+                            readReceipt = Int32.Parse(entry.Value.Values[0]);
+                            continue;
+                        }
+                    }
+                }
+
+                if (entry.Key.Values.Count > 0)
+                {
                     if (entry.Key.Values[0] == "themeStorageId")
                     {
                         if (entry.Value.Values.Count > 0)
@@ -1092,6 +1104,15 @@ namespace Independentsoft.Exchange
                 list.Add(entry);
             }
                                     
+            // Zero and negatives are omitted from the saved entries.
+            if (readReceipt > 0)
+            {
+                UserConfigurationDictionaryKey key = new UserConfigurationDictionaryKey(UserConfigurationDictionaryObjectType.String, "readReceipt");
+                UserConfigurationDictionaryValue value = new UserConfigurationDictionaryValue(UserConfigurationDictionaryObjectType.Integer32, readReceipt.ToString());
+                UserConfigurationDictionaryEntry entry = new UserConfigurationDictionaryEntry(key, value);
+                list.Add(entry);
+            }
+
             if (themeStorageId != null && themeStorageId.Length > 0)
             {
                 UserConfigurationDictionaryKey key = new UserConfigurationDictionaryKey(UserConfigurationDictionaryObjectType.String, "themeStorageId");
