@@ -43,10 +43,9 @@ namespace Independentsoft.Exchange
                     {
                         if (reader.LocalName == "ErrorCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/2010/Autodiscover")
                         {
-                            // The error is taken from the xsi:nil attribute, not from the element
-                            // text. An ErrorCode without that attribute, or with an empty one,
+                            // The error is taken from the element text. An empty ErrorCode
                             // leaves the inherited error unchanged.
-                            string errorCode = reader.GetAttribute("xsi:nil");
+                            string errorCode = reader.ReadString();
 
                             if (errorCode != null && errorCode.Length > 0)
                             {
