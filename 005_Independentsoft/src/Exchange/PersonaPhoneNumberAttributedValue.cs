@@ -25,6 +25,8 @@ namespace Independentsoft.Exchange
 
         private void Parse(XmlTextReader reader)
         {
+            string wrapperName = reader.LocalName;
+
             while (true)
             {
                 if (reader.IsStartElement() && reader.LocalName == "Value" && reader.NamespaceURI == Soap.NamespaceUri)
@@ -54,9 +56,9 @@ namespace Independentsoft.Exchange
                     }
                 }
 
-                // The caller must start the reader inside a PhoneNumber element; a wrapper of any
-                // other name is never matched and the scan runs on past it.
-                if (reader.LocalName == "PhoneNumber" && reader.NamespaceURI == Soap.NamespaceUri && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                // The caller must start the reader on the wrapper element; the scan stops at the
+                // end of the element with that name.
+                if (reader.LocalName == wrapperName && reader.NamespaceURI == Soap.NamespaceUri && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                 {
                     break;
                 }
