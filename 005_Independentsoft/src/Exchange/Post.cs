@@ -594,7 +594,7 @@ namespace Independentsoft.Exchange
             // same day.
             if (this.retentionDate.CompareTo(DateTime.MinValue) > 0)
             {
-                retval += "<" + XmlElementNames.PostedTime + ">" + this.retentionDate.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "</" + XmlElementNames.PostedTime + ">";
+                retval += "<" + XmlElementNames.RetentionDate + ">" + this.retentionDate.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "</" + XmlElementNames.RetentionDate + ">";
             }
 
             if (this.from != null)
