@@ -208,7 +208,7 @@ namespace Independentsoft.Exchange
 					{
 						// The NewBodyContent element fills newBody, which is separate from body.
 						// That keeps the reply text apart from the item body.
-						newBody = new Body(reader);
+						newBody = new Body(reader, Constants.NewBodyContent);
 					}
                     else if (reader.IsStartElement() && reader.LocalName == Constants.ReferenceItemId && reader.NamespaceURI == Constants.MessagesNamespace)
 					{
