@@ -229,8 +229,10 @@ namespace Independentsoft.Exchange
 
 			// This adds a 16-byte header in front of the rich text. The first field counts the
 			// bytes that follow it: the raw size, the fixed marker, the CRC and the data. With 100
-			// bytes of text it writes 112, then 100. The stored value is replaced by the wrapped
-			// Base64.
+			// bytes of text it writes 112, then 100. The wrapped Base64 is sent in place of the
+			// stored value.
+			string constant = this.value;
+
 			if(this.isNullOrEmpty && this.value != null && PropertyPath == MapiPropertyTag.PR_RTF_COMPRESSED)
 			{
 				byte[] rtf = Convert.FromBase64String(this.value);
@@ -257,7 +259,7 @@ namespace Independentsoft.Exchange
 					// bytes are copied.
 					Array.Copy(mstream.GetBuffer(), 0, compressed, 0, compressed.Length);
 
-					this.value = Convert.ToBase64String(compressed, 0, compressed.Length);
+					constant = Convert.ToBase64String(compressed, 0, compressed.Length);
 				}
 				finally
 				{
@@ -275,7 +277,7 @@ namespace Independentsoft.Exchange
 
 			output += "<t:FieldURIOrConstant>";
 			output += "<t:Constant Value=\"";
-			output += this.ToString();
+			output += constant != null ? Utility.Escape(constant) : "";
 			output += "\"/></t:FieldURIOrConstant>";
 			output += "</t:Field>";
 
