@@ -109,9 +109,9 @@ namespace Independentsoft.Exchange
 				{
 					server = reader.ReadString();
 				}
-				else if(reader.IsStartElement() && reader.LocalName == "MessageSubject" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+				else if(reader.IsStartElement() && reader.LocalName == "InternalId" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
-					// MessageSubject is the element read here and stored as the internal id.
+					// InternalId is the element read here and stored as the internal id.
 					internalId = reader.ReadString();
 				}
 				else if(reader.IsStartElement() && reader.LocalName == "IsBCCRecipient" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
