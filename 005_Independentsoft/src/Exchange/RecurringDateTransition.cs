@@ -121,10 +121,10 @@ namespace Independentsoft.Exchange
             }
 
             // Zero counts as set, and only negative values are left out. The day is written under
-            // the DayOfWeek element name.
+            // the Day element name.
             if(day > -1)
             {
-                value = value + "<t:DayOfWeek>" + day.ToString(CultureInfo.InvariantCulture) + "</t:DayOfWeek>";
+                value = value + "<t:Day>" + day.ToString(CultureInfo.InvariantCulture) + "</t:Day>";
             }
 
             value = value + "</t:RecurringDay>";
