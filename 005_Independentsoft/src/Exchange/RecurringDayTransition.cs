@@ -26,7 +26,7 @@ namespace Independentsoft.Exchange
         }
         /// <summary>
         /// Walks the reader forward until the closing Transition tag in the types namespace, or
-        /// until an empty element is reached. Unknown child elements are skipped.
+        /// until an empty Transition element is reached. Unknown child elements are skipped.
         /// </summary>
         void Read(XmlTextReader reader)
         {
@@ -34,9 +34,9 @@ namespace Independentsoft.Exchange
             {
                 if(reader.IsStartElement() && reader.LocalName == "To" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
-                    // The type attribute is read before ReadString, because ReadString moves the
+                    // The Kind attribute is read before ReadString, because ReadString moves the
                     // reader past the start tag and its attributes.
-                    string type = reader.GetAttribute("type"); 
+                    string type = reader.GetAttribute("Kind"); 
                     if(type != null && type.Length > 0)
                     {
                         PeriodType = Parser.ParsePeriodType(type);
@@ -85,9 +85,9 @@ namespace Independentsoft.Exchange
                     break;
                 }
 
-                // A self-closing child element such as an empty To also ends the loop here, so any
-                // later siblings are left unread.
-                if (reader.IsEmptyElement)
+                // A self-closing Transition element has no end tag, so it ends the loop here.
+                // Self-closing child elements are passed over by the Read below.
+                if (reader.IsEmptyElement && reader.LocalName == "Transition" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
                     break;
                 }
