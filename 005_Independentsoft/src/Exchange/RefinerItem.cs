@@ -28,17 +28,16 @@ namespace Independentsoft.Exchange
         {
             while(true)
             {
-                // The element names read here do not match the property names. ItemId fills Name,
-                // Action fills Value, and Id fills Count.
-                if(reader.IsStartElement() && reader.LocalName == "ItemId" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                // Each element read here fills the property of the same name.
+                if(reader.IsStartElement() && reader.LocalName == "Name" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
                     name = reader.ReadString();
                 }
-                else if(reader.IsStartElement() && reader.LocalName == "Action" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                else if(reader.IsStartElement() && reader.LocalName == "Value" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
                     value = reader.ReadString();
                 }
-                else if(reader.IsStartElement() && reader.LocalName == "Id" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                else if(reader.IsStartElement() && reader.LocalName == "Count" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
                     string count = reader.ReadString(); 
                     if(count != null && count.Length > 0)
