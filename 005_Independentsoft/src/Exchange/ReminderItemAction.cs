@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Independentsoft.Exchange
 {
@@ -94,9 +95,9 @@ namespace Independentsoft.Exchange
             // the request.
             if (newReminderTime.CompareTo(DateTime.MinValue) > 0)
             {
-                // DateTime.ToString uses the current culture's format, so the text depends on the
+                // The round-trip format gives an XML date-time text that does not depend on the
                 // machine's settings.
-                xml += "<NewReminderTime>" + newReminderTime.ToString() + "</NewReminderTime>";
+                xml += "<NewReminderTime>" + newReminderTime.ToString("o", CultureInfo.InvariantCulture) + "</NewReminderTime>";
             }
 
             xml += "</" + Constants.ReminderItemActionTag + ">";
