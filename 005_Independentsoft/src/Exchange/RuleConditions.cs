@@ -475,7 +475,7 @@ namespace Independentsoft.Exchange
                 // This check runs after every branch as well as after unknown nodes. It is the
                 // only exit from the loop, so the element name tested here must match the element
                 // the caller positioned the reader on.
-                if ("RuleConditions" == reader.LocalName && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (("RuleConditions" == reader.LocalName || "Conditions" == reader.LocalName) && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                 {
                     break;
                 }
