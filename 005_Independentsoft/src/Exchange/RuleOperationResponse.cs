@@ -44,7 +44,7 @@ namespace Independentsoft.Exchange
         }
         else if (xmlTextReader.IsStartElement() && xmlTextReader.LocalName == Enum.GetName(typeof(XmlElementNames), XmlElementNames.UpdateInboxRulesResponse) && xmlTextReader.NamespaceURI == Enum.GetName(typeof(Namespace), Namespace.m))
         {
-          string outlookResponseCode = xmlTextReader.GetAttribute(Enum.GetName(typeof(XmlAttributeNames), XmlAttributeNames.ResponseCode));
+          string outlookResponseCode = xmlTextReader.GetAttribute("ResponseClass");
           
           if (outlookResponseCode != null && outlookResponseCode.Length > 0)
           {
