@@ -272,7 +272,8 @@ namespace Independentsoft.Exchange
 
             if (comment != null)
             {
-                update = update + "<t:SetFolderField><t:FieldURI FieldURI=\"folder:Comment\" /><t:Folder><t:ExtendedProperty><t:ExtendedFieldURI PropertyTag=\"" + DotNetConverter.EncodeXml(comment) + "\" PropertyType=\"String\" /></t:ExtendedProperty></t:Folder></t:SetFolderField>";
+                ExtendedProperty commentProperty = new ExtendedProperty(MapiPropertyTag.PR_COMMENT, comment);
+                update += commentProperty.ToString();
             }
 
             // Only true is sent. Clearing the hidden flag to false produces no change here.
