@@ -143,9 +143,10 @@ namespace Independentsoft.Exchange
 						
 						if(val != null && val.Length > 0)
 						{
-							// Size is held as int, so a total over 2147483647 cannot be stored and
-							// makes parsing throw.
-							size = int.Parse(val);
+							// Size is held as int, so a total over 2147483647 is stored as
+							// int.MaxValue.
+							long parsedSize = long.Parse(val);
+							size = parsedSize > int.MaxValue ? int.MaxValue : (int)parsedSize;
 						}
 					}
 					else if (reader.LocalName == "PageItemCount" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
