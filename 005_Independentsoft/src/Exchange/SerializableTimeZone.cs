@@ -482,7 +482,7 @@ namespace Independentsoft.Exchange
             }
             else if(standardTimeZone == StandardTimeZone.Krasnoyarsk)
             {
-                offset = -480;
+                offset = -420;
                 
                 daylight = new SerializableTimeZoneTime();
                 daylight.Offset = -60;
@@ -576,17 +576,17 @@ namespace Independentsoft.Exchange
                 
                 daylight = new SerializableTimeZoneTime();
                 daylight.Offset = -60;
-                daylight.Time = new Time(3);
+                daylight.Time = new Time(2);
                 daylight.DayOrder = DayOrder.First;
                 daylight.DayOfWeek = DayOfWeek.Sunday;
-                daylight.Month = Month.April;
+                daylight.Month = Month.October;
                 
                 standard = new SerializableTimeZoneTime();
                 standard.Offset = 0;
-                standard.Time = new Time(2);
+                standard.Time = new Time(3);
                 standard.DayOrder = DayOrder.First;
                 standard.DayOfWeek = DayOfWeek.Sunday;
-                standard.Month = Month.October;
+                standard.Month = Month.April;
             }
             else if(standardTimeZone == StandardTimeZone.Darwin)
             {
@@ -688,16 +688,16 @@ namespace Independentsoft.Exchange
                 daylight = new SerializableTimeZoneTime();
                 daylight.Offset = -60;
                 daylight.Time = new Time(2);
-                daylight.DayOrder = DayOrder.First;
+                daylight.DayOrder = DayOrder.Last;
                 daylight.DayOfWeek = DayOfWeek.Sunday;
-                daylight.Month = Month.April;
+                daylight.Month = Month.September;
                     
                 standard = new SerializableTimeZoneTime();
                 standard.Offset = 0;
                 standard.Time = new Time(3);
-                standard.DayOrder = DayOrder.Last;
+                standard.DayOrder = DayOrder.First;
                 standard.DayOfWeek = DayOfWeek.Sunday;
-                standard.Month = Month.September;
+                standard.Month = Month.April;
             }
             else if(standardTimeZone == StandardTimeZone.Fiji)
             {
@@ -866,6 +866,24 @@ namespace Independentsoft.Exchange
                 standard.DayOfWeek = DayOfWeek.Sunday;
                 standard.Month = Month.October;
             }
+            else if(standardTimeZone == StandardTimeZone.CapeVerde)
+            {
+                offset = 60;
+                
+                daylight = new SerializableTimeZoneTime();
+                daylight.Offset = 0;
+                daylight.Time = new Time(0);
+                daylight.DayOrder = DayOrder.First;
+                daylight.DayOfWeek = DayOfWeek.Sunday;
+                daylight.Month = Month.January;
+                
+                standard = new SerializableTimeZoneTime();
+                standard.Offset = 0;
+                standard.Time = new Time(0);
+                standard.DayOrder = DayOrder.First;
+                standard.DayOfWeek = DayOfWeek.Sunday;
+                standard.Month = Month.January;
+            }
             else if(standardTimeZone == StandardTimeZone.AtlanticCanada || standardTimeZone == StandardTimeZone.CapeVerde)
             {
                 offset = 240;
@@ -955,6 +973,24 @@ namespace Independentsoft.Exchange
                 standard.DayOrder = DayOrder.Last;
                 standard.DayOfWeek = DayOfWeek.Sunday;
                 standard.Month = Month.October;
+            }
+            else if(standardTimeZone == StandardTimeZone.Saskatchewan)
+            {
+                offset = 360;
+
+                daylight = new SerializableTimeZoneTime();
+                daylight.Offset = 0;
+                daylight.Time = new Time(0);
+                daylight.DayOrder = DayOrder.First;
+                daylight.DayOfWeek = DayOfWeek.Sunday;
+                daylight.Month = Month.January;
+
+                standard = new SerializableTimeZoneTime();
+                standard.Offset = 0;
+                standard.Time = new Time(0);
+                standard.DayOrder = DayOrder.First;
+                standard.DayOfWeek = DayOfWeek.Sunday;
+                standard.Month = Month.January;
             }
             else if(standardTimeZone == StandardTimeZone.Central || standardTimeZone == StandardTimeZone.Saskatchewan)
             {
@@ -1051,18 +1087,18 @@ namespace Independentsoft.Exchange
                 offset = 600;
 
                 daylight = new SerializableTimeZoneTime();
-                daylight.Offset = -60;
-                daylight.Time = new Time(2);
-                daylight.DayOrder = DayOrder.Second;
+                daylight.Offset = 0;
+                daylight.Time = new Time(0);
+                daylight.DayOrder = DayOrder.First;
                 daylight.DayOfWeek = DayOfWeek.Sunday;
-                daylight.Month = Month.March;
+                daylight.Month = Month.January;
 
                 standard = new SerializableTimeZoneTime();
                 standard.Offset = 0;
-                standard.Time = new Time(2);
+                standard.Time = new Time(0);
                 standard.DayOrder = DayOrder.First;
                 standard.DayOfWeek = DayOfWeek.Sunday;
-                standard.Month = Month.November;
+                standard.Month = Month.January;
             }
             else if(standardTimeZone == StandardTimeZone.Eniwetok)
             {
