@@ -589,9 +589,9 @@ namespace Independentsoft.Exchange
         /// <param name="displayName">New display name of the group</param>
         public Response SetImGroup(ItemId groupId, string displayName)
         {
-            // The group id is inserted as returned by GetXmlString("Id") without percent-encoding,
-            // while the display name is percent-encoded.
-            string url = "https://outlook.office.com/ews/odata/Me/SetGroup?Id='" + groupId.GetXmlString("Id") + "'&DisplayName='" + Uri.EscapeDataString(displayName) + "'";
+            // The group id returned by GetXmlString("Id") and the display name are both
+            // percent-encoded.
+            string url = "https://outlook.office.com/ews/odata/Me/SetGroup?Id='" + Uri.EscapeDataString(groupId.GetXmlString("Id")) + "'&DisplayName='" + Uri.EscapeDataString(displayName) + "'";
              
             Response response = null;
             
@@ -652,8 +652,8 @@ namespace Independentsoft.Exchange
                 throw new System.ArgumentNullException("groupId");
             }
             
-            // The id text is placed inside single quotes in the query as GetXmlString produces it.
-            string url = "https://outlook.office.com/ews/odata/Me/RemoveGroup?Id='" + groupId.GetXmlString("Id") + "'";
+            // The id text from GetXmlString is percent-encoded and placed inside single quotes in the query.
+            string url = "https://outlook.office.com/ews/odata/Me/RemoveGroup?Id='" + Uri.EscapeDataString(groupId.GetXmlString("Id")) + "'";
              
             Response response = null;
             
