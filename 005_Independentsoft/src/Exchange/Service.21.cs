@@ -272,10 +272,10 @@ namespace Independentsoft.Exchange
 
             if (telUriAddress != null)
             {
-                // The address is given a "sip:" prefix even though the parameter is named
-                // telUriAddress. For example, "+15550100" is sent as "sip:+15550100". Because the
+                // The address is given a "tel:" prefix, as the parameter name telUriAddress
+                // suggests. For example, "+15550100" is sent as "tel:+15550100". Because the
                 // prefix is added here, callers pass the bare address.
-                body += "<SendToAddress><Address xmlns=\"http://schemas.microsoft.com/exchange/services/2006/types\">sip:" + Util.XmlEncode(telUriAddress) + "</Address></SendToAddress>";
+                body += "<SendToAddress><Address xmlns=\"http://schemas.microsoft.com/exchange/services/2006/types\">tel:" + Util.XmlEncode(telUriAddress) + "</Address></SendToAddress>";
             }
 
             if (imContactSipUriAddress != null)
