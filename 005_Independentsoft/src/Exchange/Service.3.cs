@@ -20,16 +20,19 @@ namespace Independentsoft.Exchange
 
             string xml = "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\">" +
                   "<soap:Body>" +
-                  "<ExpandDL xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\">" +
-                  "<Mailbox xmlns=\"http://schemas.microsoft.com/exchange/services/2006/types\">" +
-                  "<EmailAddress>";
+                  "<ExpandDL xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\">";
             if (mailbox != null)
+            {
+                xml += mailbox.ToString(TargetVersion);
+            }
+            else
             {
                 // A null mailbox still yields an empty EmailAddress element, so the request is
                 // sent and the server decides how to answer.
-                xml += mailbox.ToString(TargetVersion);
+                xml += "<Mailbox xmlns=\"http://schemas.microsoft.com/exchange/services/2006/types\">" +
+                  "<EmailAddress></EmailAddress></Mailbox>";
             }
-            xml += "</EmailAddress></Mailbox></ExpandDL>" + "</soap:Body>" + "</soap:Envelope>";
+            xml += "</ExpandDL>" + "</soap:Body>" + "</soap:Envelope>";
 
             ExpandDistributionListResponse response;
 
