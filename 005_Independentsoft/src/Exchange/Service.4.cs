@@ -251,7 +251,7 @@ namespace Independentsoft.Exchange
             }
 
             // Format=1 is always added after the optional mailbox parameter.
-            uri += "&Format=1";
+            uri += smtpEmailAddress != null ? "&Format=1" : "?Format=1";
 
             try
             {
