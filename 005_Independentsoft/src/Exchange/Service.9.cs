@@ -680,7 +680,7 @@ namespace Independentsoft.Exchange
             // "t" namespace prefix declared here is the one the view, folder and item id fragments
             // are rendered with. Changing the prefix in one place but not the other would give
             // unbound prefixes.
-            string soapRequest = "<FindItem Traversal=\"" + Enumerator.ToItemQueryTraversalString(traversal) + "\" xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\">";
+            string soapRequest = headers + "<FindItem Traversal=\"" + Enumerator.ToItemQueryTraversalString(traversal) + "\" xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\">";
 
             if (itemShape != null)
             {
@@ -761,6 +761,7 @@ namespace Independentsoft.Exchange
             }
 
             soapRequest += "</FindItem>";
+            soapRequest += footers;
 
             try
             {
@@ -827,7 +828,7 @@ namespace Independentsoft.Exchange
         /// <returns>A list of FolderInfoResponse</returns>
         public IList<FolderInfoResponse> CreateFolderPath(IList<Folder> folders, FolderId parentFolderId)
         {
-            // Unlike FindItem, this request is framed with the shared headers and footers
+            // As in FindItem, this request is framed with the shared headers and footers
             // directly. The parent id is rendered in its distinguished or plain form through
             // GetDistinguishedUserId.
             string soapRequest = headers + "<CreateFolderPath xmlns=\"http://schemas.microsoft.com/exchange/services/2006/messages\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\"><ParentFolderId>" + parentFolderId.GetDistinguishedUserId() + "</ParentFolderId><RelativeFolderPath>";
