@@ -50,22 +50,22 @@ namespace Independentsoft.Exchange
         }
 
         /// <summary>
-        /// The ItemIds element sits inside the t:MarkAsJunk element, which is why t:MarkAsJunk is
-        /// left open after its attributes and closed only after the ids.
+        /// The ItemIds element sits directly inside the m:MarkAsJunk element, which carries the
+        /// IsJunk and MoveItem attributes.
         /// </summary>
         private IList<MarkAsJunkResponse> MarkAsJunkInternal(IList<ItemId> itemIds, bool isJunk, bool moveItem)
         {
-            // Holds the opening tag with both attributes, e.g. isJunk=false and moveItem=true give
-            // <t:MarkAsJunk IsJunk="false" MoveItem="true">.
+            // Holds both attributes that end the m:MarkAsJunk opening tag, e.g. isJunk=false and
+            // moveItem=true give  IsJunk="false" MoveItem="true">.
             string moveOrCopyEvent = "";
 
             if (isJunk)
             {
-                moveOrCopyEvent += "<t:MarkAsJunk IsJunk=\"true\"";
+                moveOrCopyEvent += " IsJunk=\"true\"";
             }
             else
             {
-                moveOrCopyEvent += "<t:MarkAsJunk IsJunk=\"false\"";
+                moveOrCopyEvent += " IsJunk=\"false\"";
             }
 
             if (moveItem)
@@ -77,7 +77,7 @@ namespace Independentsoft.Exchange
                 moveOrCopyEvent += " MoveItem=\"false\">";
             }
 
-            string xml = "<m:MarkAsJunk xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\">" +
+            string xml = "<m:MarkAsJunk xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\"" +
                         moveOrCopyEvent;
 
             // With a null or empty list the open and close tags still pair up, so the XML stays
@@ -94,8 +94,7 @@ namespace Independentsoft.Exchange
                 xml += "</m:ItemIds>";
             }
 
-            xml += "</t:MarkAsJunk>" +
-            "</m:MarkAsJunk>";
+            xml += "</m:MarkAsJunk>";
 
             try
             {
