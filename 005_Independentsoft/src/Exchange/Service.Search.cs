@@ -311,11 +311,11 @@ namespace Independentsoft.Exchange
             {
                 if (view is IndexedPageView)
                 {
-                    soapMessage = soapMessage + view.Xml("IndexedPageView");
+                    soapMessage = soapMessage + view.Xml("IndexedPageFolderView");
                 }
                 else if (view is FractionalPageView)
                 {
-                    soapMessage = soapMessage + view.Xml("FractionalPageView");
+                    soapMessage = soapMessage + view.Xml("FractionalPageFolderView");
                 }
             }
 
