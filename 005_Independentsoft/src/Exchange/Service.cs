@@ -174,7 +174,7 @@ namespace Independentsoft.Exchange
 
 				if(clientTimeZone != null)
 				{
-					httpContent += "<m:TimeZoneContext><t:TimeZoneDefinition Id='" + clientTimeZone.ToString("Id") + "'/></m:TimeZoneContext>";
+					httpContent += "<m:TimeZoneContext><a:TimeZoneDefinition Id='" + clientTimeZone.ToString("Id") + "'/></m:TimeZoneContext>";
 				}
 
 				if(dateTimePrecision != DateTimePrecision.None)
