@@ -65,7 +65,7 @@ namespace Independentsoft.Exchange
 
             if (subscribeToAllFolders)
             {
-                const string subscribeToAllFoldersXML = @"<t:SubscribeToAllFolders>1</t:SubscribeToAllFolders>";
+                const string subscribeToAllFoldersXML = @" SubscribeToAllFolders=""true""";
                 attributes += subscribeToAllFoldersXML;
             }
 
