@@ -200,7 +200,7 @@ namespace Independentsoft.Exchange
         /// </summary>
         internal string ToString()
         {
-            string xmlString = "<t:MeetingAttendeesView>";
+            string xmlString = "<t:SuggestionsViewOptions>";
 
             // Only 1 to 49 is written. Zero, the default -1, and 50 or more all leave the element
             // out silently, with no error.
@@ -262,7 +262,7 @@ namespace Independentsoft.Exchange
                 xmlString = xmlString + "<t:GlobalObjectId>" + XmlHelper.EscapeXml(globalObjectId) + "</t:GlobalObjectId>";
             }
 
-            xmlString += "</t:MeetingAttendeesView>";
+            xmlString += "</t:SuggestionsViewOptions>";
 
             return xmlString;
         }
