@@ -198,7 +198,7 @@ namespace Independentsoft.Exchange
 					this.originalItemId = new ItemId(reader, "ReferenceItemId");
 				}
 
-				if (reader.LocalName == "AcceptItem" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+				if (reader.LocalName == "TentativelyAcceptItem" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 				{
 					break;
 				}
