@@ -150,7 +150,7 @@ namespace Independentsoft.Exchange
 
 			if (time != null)
 			{
-				xml += time.ToString();
+				xml += "<t:Time>" + time.ToString() + "</t:Time>";
 			}
 
 			xml += "</t:" + name + ">";
