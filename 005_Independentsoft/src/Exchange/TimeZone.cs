@@ -473,7 +473,7 @@ namespace Independentsoft.Exchange
             if (standardTimeZone == StandardTimeZone.Krasnoyarsk)
             {
                 name = "North Asia Standard Time";
-                offset = new Duration(0, 0, 0, 8);
+                offset = new Duration(0, 0, 0, 7);
                 offset.IsNegative = true;
 
                 daylightTime = new TimeChange();
@@ -611,7 +611,7 @@ namespace Independentsoft.Exchange
             if (standardTimeZone == StandardTimeZone.Vladivostok)
             {
                 name = "Vladivostok Standard Time";
-                offset = new Duration(0, 0, 0, 11);
+                offset = new Duration(0, 0, 0, 10);
                 offset.IsNegative = true;
 
                 daylightTime = new TimeChange();
@@ -732,7 +732,7 @@ namespace Independentsoft.Exchange
             if (standardTimeZone == StandardTimeZone.BuenosAires)
             {
                 name = "Argentina Standard Time";
-                offset = new Duration(0, 0, 0, 2);
+                offset = new Duration(0, 0, 0, 3);
 
                 standardTime = new TimeChange();
                 standardTime.Offset = new Duration(0, 0, 0, 0);
@@ -985,17 +985,6 @@ namespace Independentsoft.Exchange
             {
                 name = "Hawaiian Standard Time";
                 offset = new Duration(0, 0, 0, 10);
-
-                daylightTime = new TimeChange();
-                daylightTime.Offset = new Duration(0, 0, 0, 1);
-                daylightTime.Offset.IsNegative = true;
-                daylightTime.Time = new Time(2);
-                daylightTime.Pattern = new RelativeYearlyRecurrencePattern(Month.March, sundayList, DayOfWeekIndex.Second);
-
-                standardTime = new TimeChange();
-                standardTime.Offset = new Duration(0, 0, 0, 0);
-                standardTime.Time = new Time(2);
-                standardTime.Pattern = new RelativeYearlyRecurrencePattern(Month.November, sundayList, DayOfWeekIndex.First);
 
                 return;
             }
