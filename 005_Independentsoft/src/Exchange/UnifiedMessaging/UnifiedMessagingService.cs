@@ -417,7 +417,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
 			}
 			// The greeting element comes from EnumUtil.FormatGreetingType and is inserted as-is
 			// ahead of the Dtmf element.
-			string getInstanceCommand = "<m:PlayOnPhone>" + EnumUtil.FormatGreetingType(greetingType) + "<m:Dtmf>" + Utility.EncodeXml(dialString) + "</m:Dtmf></m:PlayOnPhone>";
+			string getInstanceCommand = "<m:PlayOnPhoneGreeting>" + EnumUtil.FormatGreetingType(greetingType) + "<m:Dtmf>" + Utility.EncodeXml(dialString) + "</m:Dtmf></m:PlayOnPhoneGreeting>";
 			try
 			{
 				using (HttpWebResponse httpWebResponse = SendRequest(getInstanceCommand))
@@ -594,8 +594,8 @@ namespace Independentsoft.Exchange.UnifiedMessaging
 
 		private void RequestSetMissedCallNotification(bool enable)
 		{
-			string text = (enable ? "Enabled" : "Disabled");
-			// This also sends "Enabled" or "Disabled" rather than true or false.
+			string text = (enable ? "true" : "false");
+			// The Enabled element is a boolean, so this sends "true" or "false".
 			string getInstanceCommand = "<m:SetMissedCallNotificationEnabled><m:Enabled>" + text + "</m:Enabled></m:SetMissedCallNotificationEnabled>";
 			try
 			{
