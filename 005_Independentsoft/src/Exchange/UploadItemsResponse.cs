@@ -23,7 +23,7 @@ namespace Independentsoft.Exchange
             // The attribute is read before the loop because the reader is still on the response
             // element here. Once the loop calls Read, the reader has moved on. An absent or empty
             // attribute leaves responseClass unchanged.
-            string parentFolderKey = reader.GetAttribute(Constants.ParentFolderId);
+            string parentFolderKey = reader.GetAttribute(Constants.ResponseClass);
 
             if (parentFolderKey != null && parentFolderKey.Length > 0)
             {
