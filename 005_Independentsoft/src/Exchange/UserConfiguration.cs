@@ -81,7 +81,7 @@ namespace Independentsoft.Exchange
                     }
                 }
 
-            } while (!(reader.LocalName == Constants.Folder && reader.NamespaceURI == Constants.NsMessages && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)) && reader.Read());
+            } while (!(reader.LocalName == "UserConfiguration" && reader.NamespaceURI == Constants.NsMessages && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)) && reader.Read());
         }
 
         internal string ToXml()
