@@ -388,14 +388,21 @@ namespace Independentsoft.Exchange
             {
                 int num = chr[ctr];
 
-                // Ranges 33-60, 62-94 and 96-126 pass through, excluding "=" (61) and "_" (95).
-                if ((num >= 33 && num <= 60) || (num >= 62 && num <= 94) || (num >= 96 && num <= 126))
+                // Ranges 33-60, 62, 64-94 and 96-126 pass through, excluding "=" (61), "?" (63) and "_" (95).
+                if ((num >= 33 && num <= 60) || num == 62 || (num >= 64 && num <= 94) || (num >= 96 && num <= 126))
                 {
                     output.Append(chr[ctr]);
                 }
                 else if (num == 95 || num > 127)
                 {
-                    byte[] buffer = characterSet.GetBytes(chr[ctr].ToString());
+                    string text = chr[ctr].ToString();
+
+                    if (char.IsHighSurrogate(chr[ctr]) && ctr + 1 < chr.Length && char.IsLowSurrogate(chr[ctr + 1]))
+                    {
+                        text += chr[++ctr];
+                    }
+
+                    byte[] buffer = characterSet.GetBytes(text);
 
                     for (int j = 0; j < buffer.Length; j++)
                     {
@@ -554,11 +561,10 @@ namespace Independentsoft.Exchange
                             characterSet = System.Text.Encoding.UTF8;
                         }
 
-                        string decoded = DecodeQuotedPrintableHeader(current, characterSet);
-                        // Underscore means space in Q words and is replaced after decoding. The
+                        // Underscore means space in Q words and is replaced before decoding. The
                         // encoder also hex-encodes literal underscores, so they survive a round
                         // trip.
-                        decoded = decoded.Replace("_", " ");
+                        string decoded = DecodeQuotedPrintableHeader(current.Replace("_", " "), characterSet);
                         result += decoded;
                     }
                     else if (type == "B" || type == "b")
@@ -577,9 +583,6 @@ namespace Independentsoft.Exchange
                         }
 
                         string decoded = DecodeBase64Header(current, characterSet);
-                        // This underscore replacement also runs on B words, so any literal
-                        // underscore in decoded Base64 text becomes a space.
-                        decoded = decoded.Replace("_", " ");
                         result += decoded;
                     }
                 }
@@ -1248,8 +1251,8 @@ namespace Independentsoft.Exchange
         }
 
         /// <summary>
-        /// "&amp;amp;" is restored first, so "&amp;amp;lt;" becomes "&lt;" rather than "&amp;lt;".
-        /// This is not a strict inverse of EscapeXml.
+        /// "&amp;amp;" is restored last, so "&amp;amp;lt;" becomes "&amp;lt;" rather than "&lt;".
+        /// This is the inverse of EscapeXml.
         /// </summary>
         internal static string UnescapeXml(string data)
         {
@@ -1258,12 +1261,12 @@ namespace Independentsoft.Exchange
                 return null;
             }
 
-            string temp = data.Replace("&amp;", "&");
+            string temp = data.Replace("&lt;", "<");
 
-            temp = temp.Replace("&lt;", "<");
             temp = temp.Replace("&gt;", ">");
             temp = temp.Replace("&apos;", "'");
             temp = temp.Replace("&quot;", "\"");
+            temp = temp.Replace("&amp;", "&");
 
             return temp;
         }
@@ -1332,8 +1335,8 @@ namespace Independentsoft.Exchange
         }
 
         /// <summary>
-        /// A pair is skipped when either byte is CR or the next byte is LF, so the byte just before
-        /// an LF is dropped too. "ab\n" yields "a".
+        /// CRLF pairs and bare CR or LF bytes are skipped, and all other bytes are kept. "ab\n"
+        /// yields "ab".
         /// </summary>
         internal static byte[] RemoveLineBreaks(byte[] data)
         {
@@ -1342,9 +1345,13 @@ namespace Independentsoft.Exchange
 
             while (i < data.Length - 1)
             {
-                if (data[i] == 13 || data[i + 1] == 10)
+                if (data[i] == 13 && data[i + 1] == 10)
                 {
                     i += 2;
+                }
+                else if (data[i] == 13 || data[i] == 10)
+                {
+                    i++;
                 }
                 else
                 {
@@ -1353,9 +1360,8 @@ namespace Independentsoft.Exchange
                 }
             }
 
-            // The last byte is added only when the final two bytes are not CR and LF. An input of
-            // length 1 yields an empty array.
-            if (data.Length > 1 && data[data.Length - 2] != 13 && data[data.Length - 1] != 10)
+            // The last byte is added when the loop did not consume it and it is not CR or LF.
+            if (i == data.Length - 1 && data[i] != 13 && data[i] != 10)
             {
                 output.WriteByte(data[data.Length - 1]);
             }
@@ -1464,10 +1470,10 @@ namespace Independentsoft.Exchange
                         throw new FormatException("Invalid time zone.");
                     }
 
-                    // The sign of the offset is added as shown, not subtracted. "+0200" on 10:00
-                    // gives 12:00, and "-0130" on 10:00 gives 08:30.
-                    date = date.AddHours(sign * Convert.ToInt32(hours));
-                    date = date.AddMinutes(sign * Convert.ToInt32(minutes));
+                    // The offset is subtracted, as with named zones. "+0200" on 10:00 gives 08:00,
+                    // and "-0130" on 10:00 gives 11:30.
+                    date = date.AddHours(-sign * Convert.ToInt32(hours));
+                    date = date.AddMinutes(-sign * Convert.ToInt32(minutes));
                 }
                 else
                 {
