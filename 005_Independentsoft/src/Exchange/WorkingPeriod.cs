@@ -33,7 +33,7 @@ namespace Independentsoft.Exchange
         {
             while (true)
             {
-                if (xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "DayOfWeekIndex" && xmlTextReader.NamespaceURI == Namespace.Types)
+                if (xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "DayOfWeek" && xmlTextReader.NamespaceURI == Namespace.Types)
                 {
                     string   innerText       = xmlTextReader.ReadString();
 
