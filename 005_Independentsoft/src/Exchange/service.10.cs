@@ -27,11 +27,11 @@ namespace Independentsoft.Exchange
 
             // The GetPersona body holds only the persona id, wrapped between the shared header and
             // footer.
-            string requestString = GetRequestString() + "<m:GetPersonaType>";
+            string requestString = GetRequestString() + "<m:GetPersona>";
 
             requestString = requestString + personaId.ToXml("m:PersonaId");
 
-            requestString += "</m:GetPersonaType>" + CreateFooter();
+            requestString += "</m:GetPersona>" + CreateFooter();
 
             PersonaInfoResponse response = null;
 
