@@ -50,10 +50,18 @@ namespace Independentsoft.IO.StructuredStorage
             if (stream != null)
             {
                 this.name = name;
-                this.buffer = new byte[stream.Length];
-                // A single Read call may return fewer bytes than requested, leaving the rest of
-                // the buffer zero; reads from the stream's current position.
-                stream.Read(buffer, 0, buffer.Length);
+                this.buffer = new byte[stream.Length - stream.Position];
+                // Reads from the stream's current position to its end.
+                int offset = 0;
+                while (offset < buffer.Length)
+                {
+                    int read = stream.Read(buffer, offset, buffer.Length - offset);
+                    if (read <= 0)
+                    {
+                        break;
+                    }
+                    offset += read;
+                }
             }
             else
             {
