@@ -10,6 +10,7 @@ namespace Independentsoft.Json.Parser
 		private int column;
 
 		public JsonParseException(string message, int offset, int line, int column)
+			: base(message + " at line " + line + " column " + column)
 		{
 			// The position is folded into the text here, so it is included in every later ToString
 			// call.
