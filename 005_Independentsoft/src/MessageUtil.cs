@@ -401,7 +401,7 @@ internal class MessageUtil
         // process default encoding is kept.
         Encoding encoding = Encoding.Default;
 
-        start = str.IndexOf("Content-Type", StringComparison.Ordinal);
+        start = str.IndexOf("ansicpg", StringComparison.Ordinal);
 
         if (start > -1)
         {
@@ -958,7 +958,7 @@ internal class MessageUtil
 
     internal static byte[] Decompress(byte[] data)
     {
-        String lzhuTempString = "MELA";
+        String lzhuTempString = "{\\rtf1\\ansi\\mac\\deff0\\deftab720{\\fonttbl;}{\\f0\\fnil \\froman \\fswiss \\fmodern \\fscript \\fdecor MS Sans SerifSymbolArialTimes New RomanCourier{\\colortbl\\red0\\green0\\blue0\r\n\\par \\pard\\plain\\f0\\fs20\\b\\i\\u\\tab\\tx";
         byte[] buffer = Encoding.ASCII.GetBytes(lzhuTempString);
 
         int ptr = 0;
@@ -1014,7 +1014,7 @@ internal class MessageUtil
             throw new ArgumentException("unknown LZHuffman compression type");
         }
 
-        // The output buffer is pre-seeded with four ASCII bytes so that back-references made
+        // The output buffer is pre-seeded with the preset dictionary bytes so that back-references made
         // before any real output can point into them; these bytes are stripped again at the end.
         inBuf = new byte[buffer.Length + length];
 
