@@ -186,6 +186,7 @@ namespace Independentsoft.Msg
                     {
                         guidMemoryStream.HashName(dxi.GetBytes(dxd[j].Name));
                         uint namePIDLongPart = guidMemoryStream.Hash;
+                        System.Array.Copy(BitConverter.GetBytes(namePIDLongPart), 0, merged, 0, 4);
 
                         string propertyStreamName;
 
