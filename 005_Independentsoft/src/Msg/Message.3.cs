@@ -193,7 +193,7 @@ namespace Independentsoft.Msg
                 // Default encoding when the HTML text declares no charset; only the charset label
                 // changes if the declared name is unknown, because the catch leaves this encoding
                 // in place.
-                Encoding encoding = Encoding.UTF7;
+                Encoding encoding = Encoding.UTF8;
                 string charset = "utf-8";
 
                 int charsetIndex = bodyHtmlText.IndexOf("charset=");
