@@ -124,9 +124,12 @@ namespace Google.Apis.Calendar.v3
         public class InstancesRequest : CalendarBaseServiceRequest<Events>
         {
             public InstancesRequest(IClientService service, string calendarId, string eventId) : base(service, "GET", "calendars/{calendarId}/events/{eventId}/instances")
-            { CalendarId = calendarId; EventId = eventId; Add("calendarId", "path"); Add("eventId", "path"); }
+            { CalendarId = calendarId; EventId = eventId; Add("calendarId", "path"); Add("eventId", "path"); Add("timeMin", "query"); Add("timeMax", "query"); Add("pageToken", "query"); }
             [RequestParameter("calendarId", RequestParameterType.Path)] public virtual string CalendarId { get; private set; }
             [RequestParameter("eventId", RequestParameterType.Path)] public virtual string EventId { get; private set; }
+            [RequestParameter("timeMin", RequestParameterType.Query)] public virtual DateTime? TimeMin { get; set; }
+            [RequestParameter("timeMax", RequestParameterType.Query)] public virtual DateTime? TimeMax { get; set; }
+            [RequestParameter("pageToken", RequestParameterType.Query)] public virtual string PageToken { get; set; }
         }
     }
 
