@@ -90,6 +90,21 @@ namespace CalendarSync.Tests
             }
         }
 
+        [Fact]
+        public void GoogleResource_EveryOccurrenceOfALongSeriesComesBack()
+        {
+            string db = fixture.NewDatabase();
+            CalendarService gus;
+            Add(db, GoogleRess(4, fixture.SignIn("gus@example.com", out gus)));
+            // 300 daily occurrences inside the year's window: more than one page of instances.
+            gus.Events.Insert(new Event { Summary = "Stand-up", Recurrence = new List<string> { "RRULE:FREQ=DAILY;COUNT=300" }, Start = new EventDateTime { DateTime = Tomorrow.AddHours(10) }, End = new EventDateTime { DateTime = Tomorrow.AddHours(10.25) } }, "primary").Execute();
+
+            new Facade(db, Fixture.Weeks("0", "52"), 7).Run();
+
+            using (var dc = new WorkBookDataContext(db))
+                Assert.Equal(300, dc.CalendarImports.Count(x => x.Subject == "Stand-up"));
+        }
+
         private static Ress ExchangeRess(int id, string url, string password)
         {
             return new Ress { RessID = id, EmpID = id, RessNavn = "R" + id, RessAktiv = true, CalendarImportType = (int)ProviderType.ExhangeProvider, CalendarImportUser = "dan",
