@@ -216,6 +216,42 @@ namespace CalendarSync.Tests
             }
         }
 
+        /// <summary>The scheduler renames resource 5 in the database once its sync has started (seen through the sync's log).</summary>
+        private class RenameOnStart : log4net.Appender.AppenderSkeleton
+        {
+            public string Db;
+            protected override void Append(log4net.Core.LoggingEvent e)
+            {
+                if (Db == null || !e.RenderedMessage.EndsWith(" - Start")) return;
+                using (var dc = new WorkBookDataContext(Db))
+                {
+                    dc.Resses.Single(x => x.RessID == 5).RessNavn = "Renamed";
+                    dc.SubmitChanges();
+                }
+                Db = null;
+            }
+        }
+
+        [Fact]
+        public void ResourceChangedWhileItSyncs_IsStillSaved_AndSoAreTheOthers()
+        {
+            string db = fixture.NewDatabase();
+            CalendarService unused;
+            Add(db, GoogleRess(5, fixture.SignIn("hal@example.com", out unused)), GoogleRess(6, fixture.SignIn("ida@example.com", out unused)));
+            var repository = log4net.LogManager.CreateRepository(Guid.NewGuid().ToString());
+            log4net.Config.BasicConfigurator.Configure(repository, new RenameOnStart { Db = db });
+            var facade = new Facade(db, Fixture.Weeks("0", "1"), 7);
+            facade.Log = log4net.LogManager.GetLogger(repository.Name, "sync");
+            try { facade.Run(); }
+            finally { facade.Log = null; }
+
+            using (var dc = new WorkBookDataContext(db))
+            {
+                Assert.Equal(new[] { "Renamed", "R6" }, dc.Resses.OrderBy(x => x.RessID).Select(x => x.RessNavn));
+                Assert.All(dc.Resses, x => Assert.NotNull(x.CalendarImportLastSync));
+            }
+        }
+
         [Fact]
         public void LockOutNotice_IsAConversationAndReachesRecentSessionsOnly()
         {
