@@ -1276,6 +1276,7 @@ namespace Independentsoft.Office.Charts
             {
                 Series serie = plot.Series[s];
                 string color = GetSeriesColor(context, serie, seriesOffset + s, -1);
+                bool markers = plot.ShowMarkers && (serie.Marker == null || serie.Marker.Symbol != MarkerStyle.None);
 
                 StringBuilder path = new StringBuilder();
                 bool open = false;
@@ -1299,14 +1300,14 @@ namespace Independentsoft.Office.Charts
                         continue;
                     }
 
-                    if (plot.ShowMarkers == false || serie.Smooth)
+                    if (markers == false || serie.Smooth)
                     {
                         path.Append(open ? " L " : " M ");
                         path.Append(Number(x) + " " + Number(y));
                         open = true;
                     }
 
-                    if (plot.ShowMarkers)
+                    if (markers)
                     {
                         double size = serie.Marker != null && serie.Marker.Size > 0 ? serie.Marker.Size : 6;
                         AppendMarker(context, x, y, size, serie.Marker != null ? serie.Marker.Symbol : MarkerStyle.Circle, color);
