@@ -3,6 +3,8 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Xml.Linq;
+using Independentsoft.Office;
+using Independentsoft.Office.Charts;
 using Independentsoft.Office.Spreadsheet;
 using IndependentsoftOffice.Example;
 using Xunit;
@@ -193,6 +195,57 @@ namespace IndependentsoftOffice.Tests
 
             Assert.Null(copy[0]);
             Assert.Equal("SUM(B2:B3)", copy[1].Formula.Body);
+        }
+
+        private const string ChartNamespace = "http://schemas.openxmlformats.org/drawingml/2006/chart";
+
+        private static InternalXmlReader ChartXml(string xml)
+        {
+            xml = xml.Insert(xml.IndexOfAny(new[] { ' ', '/', '>' }), " xmlns:c=\"" + ChartNamespace + "\"");
+            return new InternalXmlReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)));
+        }
+
+        [Fact]
+        public void ChartPartWithAxisIdsAboveTheIntRangeLoads()
+        {
+            string ids = "<c:axId val=\"3000000001\"/><c:axId val=\"3000000002\"/>";
+            string xml = "<c:chartSpace xmlns:c=\"" + ChartNamespace + "\"><c:chart><c:plotArea>"
+                + "<c:barChart><c:barDir val=\"col\"/>" + ids + "</c:barChart>"
+                + "<c:bar3DChart><c:barDir val=\"col\"/>" + ids + "</c:bar3DChart>"
+                + "<c:areaChart>" + ids + "</c:areaChart>"
+                + "<c:area3DChart>" + ids + "</c:area3DChart>"
+                + "<c:radarChart><c:radarStyle val=\"marker\"/>" + ids + "</c:radarChart>"
+                + "<c:scatterChart><c:scatterStyle val=\"lineMarker\"/>" + ids + "</c:scatterChart>"
+                + "</c:plotArea></c:chart></c:chartSpace>";
+
+            ChartSpace chart = new ChartSpace(System.Text.Encoding.UTF8.GetBytes(xml), null);
+
+            Assert.Equal(6, chart.PlotArea.Charts.Count);
+            Assert.Equal(3000000002L, ((BarChart)chart.PlotArea.Charts[0]).SecondAxisID);
+            Assert.Equal(3000000002L, ((Bar3DChart)chart.PlotArea.Charts[1]).SecondAxisID);
+            Assert.Equal(3000000002L, ((AreaChart)chart.PlotArea.Charts[2]).SecondAxisID);
+            Assert.Equal(3000000002L, ((Area3DChart)chart.PlotArea.Charts[3]).SecondAxisID);
+            Assert.Equal(3000000002L, ((RadarChart)chart.PlotArea.Charts[4]).SecondAxisID);
+            Assert.Equal(3000000002L, ((ScatterChart)chart.PlotArea.Charts[5]).SecondAxisID);
+        }
+
+        [Fact]
+        public void ChartCachesWithBlankCellsKeepTheirPointCount()
+        {
+            string points = "<c:ptCount val=\"5\"/><c:pt idx=\"0\"><c:v>1</c:v></c:pt><c:pt idx=\"4\"><c:v>2</c:v></c:pt>";
+
+            Assert.Contains("<c:ptCount val=\"5\" />", new StringCache(ChartXml("<c:strCache>" + points + "</c:strCache>")).ToString());
+            Assert.Contains("<c:ptCount val=\"5\" />", new NumberCache(ChartXml("<c:numCache>" + points + "</c:numCache>")).ToString());
+        }
+
+        [Fact]
+        public void ChartSplitPointAndNegativeInterceptSurviveARoundTrip()
+        {
+            SecondPiePoint point = new SecondPiePoint(ChartXml(new SecondPiePoint(3).ToString()));
+            Assert.Equal(3, point.Value);
+
+            Trendline trendline = new Trendline(ChartXml("<c:trendline><c:trendlineType val=\"linear\"/><c:intercept val=\"-2.5\"/></c:trendline>"));
+            Assert.Contains("<c:intercept val=\"-2.5\" />", trendline.ToString());
         }
     }
 }
