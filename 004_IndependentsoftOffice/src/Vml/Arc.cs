@@ -159,7 +159,7 @@ namespace Independentsoft.Office.Vml
             string horizontalRulelengthPercentageValue = reader.XmlReader.GetAttribute("hrpct", "urn:schemas-microsoft-com:office:office");
             string horizontalRuleStandardDisplayValue = reader.XmlReader.GetAttribute("hrstd", "urn:schemas-microsoft-com:office:office");
             string textInsetModeValue = reader.XmlReader.GetAttribute("insetmode", "urn:schemas-microsoft-com:office:office");
-            string insetBorderFromPathValue = reader.XmlReader.GetAttribute("insetpen");
+            string insetBorderFromPathValue = reader.XmlReader.GetAttribute("insetpen", "urn:schemas-microsoft-com:office:office");
             string isEmbeddedObjectValue = reader.XmlReader.GetAttribute("ole", "urn:schemas-microsoft-com:office:office");
             string displayEmbeddedObjectAsIconValue = reader.XmlReader.GetAttribute("oleicon", "urn:schemas-microsoft-com:office:office");
             string hideShapeHandleValue = reader.XmlReader.GetAttribute("oned", "urn:schemas-microsoft-com:office:office");
