@@ -144,7 +144,7 @@ namespace Independentsoft.Office.Vml
             string hrStd = reader.XmlReader.GetAttribute("hrstd", "urn:schemas-microsoft-com:office:office");
 
             string insetMode = reader.XmlReader.GetAttribute("insetmode", "urn:schemas-microsoft-com:office:office");
-            string insetPen = reader.XmlReader.GetAttribute("insetpen");
+            string insetPen = reader.XmlReader.GetAttribute("insetpen", "urn:schemas-microsoft-com:office:office");
 
             string ole = reader.XmlReader.GetAttribute("ole", "urn:schemas-microsoft-com:office:office");
             string oleIcon = reader.XmlReader.GetAttribute("oleicon", "urn:schemas-microsoft-com:office:office");
