@@ -371,7 +371,7 @@ namespace Independentsoft.Office.Vml
             string horizontalRuleLengthPercentageValue = reader.XmlReader.GetAttribute("hrpct", "urn:schemas-microsoft-com:office:office");
             string horizontalRuleStandardDisplayValue = reader.XmlReader.GetAttribute("hrstd", "urn:schemas-microsoft-com:office:office");
             string horizontalRuleInsetModeValue = reader.XmlReader.GetAttribute("insetmode", "urn:schemas-microsoft-com:office:office");
-            string insetBorderFromPathValue = reader.XmlReader.GetAttribute("insetpen");
+            string insetBorderFromPathValue = reader.XmlReader.GetAttribute("insetpen", "urn:schemas-microsoft-com:office:office");
             string embeddedObjectValue = reader.XmlReader.GetAttribute("ole", "urn:schemas-microsoft-com:office:office");
             string displayEmbeddedValue = reader.XmlReader.GetAttribute("oleicon", "urn:schemas-microsoft-com:office:office");
             string hideShapeHandleValue = reader.XmlReader.GetAttribute("oned", "urn:schemas-microsoft-com:office:office");
