@@ -161,7 +161,7 @@ namespace Independentsoft.Office.Vml
 			string horizontalRuleLengthPercentage = reader.XmlReader.GetAttribute("hrpct", "urn:schemas-microsoft-com:office:office");
 			string enableHorizontalRuleStandardDisplay = reader.XmlReader.GetAttribute("hrstd", "urn:schemas-microsoft-com:office:office");			
 			string textInsetMode = reader.XmlReader.GetAttribute("insetmode", "urn:schemas-microsoft-com:office:office");
-			string insetBorderFromPath = reader.XmlReader.GetAttribute("insetpen");
+			string insetBorderFromPath = reader.XmlReader.GetAttribute("insetpen", "urn:schemas-microsoft-com:office:office");
 			string isEmbeddedObject = reader.XmlReader.GetAttribute("ole", "urn:schemas-microsoft-com:office:office");
 			string displayEmbeddedObjectAsIcon = reader.XmlReader.GetAttribute("oleicon", "urn:schemas-microsoft-com:office:office");			
 			string hideShapeHandle = reader.XmlReader.GetAttribute("oned", "urn:schemas-microsoft-com:office:office");
