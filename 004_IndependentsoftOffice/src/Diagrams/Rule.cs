@@ -38,14 +38,14 @@ namespace Independentsoft.Office.Diagrams
 			string typeAttribute = reader.XmlReader.GetAttribute("type");
 			string valAttribute = reader.XmlReader.GetAttribute("val");
 			
-			// The values "NaN" and "INF" are both stored as double.NaN. Any other text is parsed
+			// "NaN" is stored as double.NaN and "INF" as positive infinity. Any other text is parsed
 			// with the invariant culture, so "1.5" parses the same way on every machine. Text that
 			// cannot be parsed throws a FormatException.
 			if (factAttribute != null && factAttribute.Length > 0)
 			{
                 if (factAttribute == "NaN" || factAttribute == "INF")
                 {
-                    factor = double.NaN;
+                    factor = factAttribute == "INF" ? double.PositiveInfinity : double.NaN;
                 }
                 else
                 {
@@ -62,7 +62,7 @@ namespace Independentsoft.Office.Diagrams
 			{
                 if (maxAttribute == "NaN" || maxAttribute == "INF")
                 {
-                    maxValue = double.NaN;
+                    maxValue = maxAttribute == "INF" ? double.PositiveInfinity : double.NaN;
                 }
                 else
                 {
@@ -84,7 +84,7 @@ namespace Independentsoft.Office.Diagrams
 			{
                 if (valAttribute == "NaN" || valAttribute == "INF")
                 {
-                    val = double.NaN;
+                    val = valAttribute == "INF" ? double.PositiveInfinity : double.NaN;
                 }
                 else
                 {
@@ -140,7 +140,7 @@ namespace Independentsoft.Office.Diagrams
 			}
 			// NaN has to be tested first, because every comparison with NaN is false, including
 			// val > double.MinValue. Without this test the value would be silently dropped. A
-			// value stored from "INF" is written back as "NaN".
+			// value stored from "INF" is written back as "INF".
 			if (double.IsNaN(val))
 			{
 				body += " val=\"NaN\"";
@@ -149,7 +149,7 @@ namespace Independentsoft.Office.Diagrams
             {
                 // The invariant culture keeps the decimal point as ".". For example, 0.5 is
                 // written as "0.5" and not "0,5".
-                body += " val=\"" + val.ToString(CultureInfo.InvariantCulture) + "\"";
+                body += " val=\"" + (double.IsPositiveInfinity(val) ? "INF" : val.ToString(CultureInfo.InvariantCulture)) + "\"";
             }
             if (double.IsNaN(factor))
 			{
@@ -157,7 +157,7 @@ namespace Independentsoft.Office.Diagrams
 			}
             else if (factor > double.MinValue)
             {
-                body += " fact=\"" + factor.ToString(CultureInfo.InvariantCulture) + "\"";
+                body += " fact=\"" + (double.IsPositiveInfinity(factor) ? "INF" : factor.ToString(CultureInfo.InvariantCulture)) + "\"";
             }
             if (double.IsNaN(maxValue))
 			{
@@ -165,7 +165,7 @@ namespace Independentsoft.Office.Diagrams
 			}
             else if (maxValue > double.MinValue)
             {
-                body += " max=\"" + maxValue.ToString(CultureInfo.InvariantCulture) + "\"";
+                body += " max=\"" + (double.IsPositiveInfinity(maxValue) ? "INF" : maxValue.ToString(CultureInfo.InvariantCulture)) + "\"";
             }
             return "<dgm:rule" + body + "/>";
 		}
