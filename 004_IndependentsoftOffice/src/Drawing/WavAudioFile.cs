@@ -67,10 +67,14 @@ namespace Independentsoft.Office.Drawing
         {            
             this.fileName = fileName;
 
-            // Needs a seekable stream, since Length must be known. A single Read call can return
-            // fewer bytes than requested, and its result is not checked.
+            // Needs a seekable stream, since Length must be known. Read is repeated until the buffer
+            // is full or the stream ends.
             buffer = new byte[stream.Length];
-            stream.Read(buffer, 0, buffer.Length);
+            int offset = 0, read;
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+            {
+                offset += read;
+            }
         }
 
         /// <summary>
