@@ -102,10 +102,14 @@ namespace Independentsoft.Office.Vml
 		{
 			this.fileName = fileName;
 
-			// The buffer is sized from Length, so the stream must be seekable. A single Read call
-			// may return fewer bytes than requested, and the returned count is not checked.
+			// The buffer is sized from Length, so the stream must be seekable. Read is repeated
+			// until the buffer is full or the stream ends.
 			buffer = new byte[stream.Length];
-			stream.Read(buffer, 0, buffer.Length);
+			int offset = 0, read;
+			while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+			{
+				offset += read;
+			}
 		}
 
 		/// <summary>
