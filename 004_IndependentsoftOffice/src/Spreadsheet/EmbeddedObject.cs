@@ -49,10 +49,14 @@ namespace Independentsoft.Office.Spreadsheet
         public void Load(string fileName, Stream stream)
         {
             this.fileName = fileName;
-            // The whole stream is sized by Length, so the stream must be seekable. The buffer is
-            // filled with one Read call and its return count is not checked.
+            // The whole stream is sized by Length, so the stream must be seekable. Read is repeated
+            // until the buffer is full or the stream ends.
             buffer = new byte[stream.Length];
-            stream.Read(buffer, 0, buffer.Length);
+            int offset = 0, read;
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+            {
+                offset += read;
+            }
         }
 
         public void Load(string fileName, byte[] buffer)
