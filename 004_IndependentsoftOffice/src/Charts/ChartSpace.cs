@@ -72,10 +72,14 @@ namespace Independentsoft.Office.Charts
         public void LoadExternalData(string fileName, Stream stream)
         {
             externalDataFileName = fileName;
-            // Reads the whole stream in a single Read call, so the stream must support Length and
-            // deliver all bytes at once; the stream position should be at its start.
+            // Reads the whole stream, repeating Read until the buffer is full, so the stream must
+            // support Length; the stream position should be at its start.
             externalDataBuffer = new byte[stream.Length];
-            stream.Read(externalDataBuffer, 0, externalDataBuffer.Length);
+            int offset = 0, read;
+            while (offset < externalDataBuffer.Length && (read = stream.Read(externalDataBuffer, offset, externalDataBuffer.Length - offset)) > 0)
+            {
+                offset += read;
+            }
         }
 
         public void LoadExternalData(string fileName, byte[] buffer)
