@@ -106,6 +106,21 @@ namespace IndependentsoftOffice.Tests
         }
 
         [Fact]
+        public void CloneKeepsItsOwnContentTypeTable()
+        {
+            Workbook workbook = NewWorkbook();
+            workbook.Save(new MemoryStream());
+            Workbook copy = workbook.Clone();
+            int overrides = workbook.ContentTypeTable.OverrideContentTypes.Count;
+
+            copy.ContentTypeTable.OverrideContentTypes.Add("/xl/extra.xml", "application/xml");
+            copy.ContentTypeTable.DefaultContentTypes.Add("bin", "application/octet-stream");
+
+            Assert.Equal(overrides, workbook.ContentTypeTable.OverrideContentTypes.Count);
+            Assert.False(workbook.ContentTypeTable.DefaultContentTypes.ContainsKey("bin"));
+        }
+
+        [Fact]
         public void FindAndReplaceChangeMatchingCells()
         {
             Workbook workbook = NewWorkbook();
