@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Xml;
+using Independentsoft.Office;
 using Independentsoft.IO.StructuredStorage;
 using Independentsoft.Office.Spreadsheet;
 using Independentsoft.Office.Spreadsheet.Xls;
@@ -76,6 +79,43 @@ namespace IndependentsoftOffice.Tests
             Assert.Throws<InvalidFileFormatException>(() => new CompoundFile(new MemoryStream(new byte[600])));
             Workbook workbook = new Workbook();
             Assert.Throws<InvalidFileFormatException>(() => workbook.LoadFromXls(new MemoryStream(new byte[100])));
+        }
+
+        [Fact]
+        public void PictureReadsAStreamThatGivesFewBytesPerRead()
+        {
+            byte[] image = Enumerable.Range(0, 1000).Select(i => (byte)(i % 251 + 1)).ToArray();
+            Independentsoft.Office.Drawing.Picture picture = new Independentsoft.Office.Drawing.Picture("a.png", new TrickleStream(image));
+
+            MemoryStream copy = new MemoryStream();
+            picture.GetStream().CopyTo(copy);
+            Assert.Equal(image, copy.ToArray());
+        }
+
+        private class TrickleStream : MemoryStream
+        {
+            internal TrickleStream(byte[] buffer) : base(buffer) { }
+
+            public override int Read(byte[] buffer, int offset, int count)
+            {
+                return base.Read(buffer, offset, Math.Min(count, 7));
+            }
+        }
+
+        [Fact]
+        public void TableStyleFontKeepsScriptFontsAndEndsAtItsOwnEndTag()
+        {
+            string xml = "<a:font xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\"><a:latin typeface=\"Arial\"/><a:ea typeface=\"SimSun\"/>"
+                + "<a:cs typeface=\"Mangal\"/><a:font script=\"Jpan\" typeface=\"MS Mincho\"/></a:font>";
+            InternalXmlReader reader = new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml)));
+            Independentsoft.Office.Drawing.TableStyles.Font font = new Independentsoft.Office.Drawing.TableStyles.Font(reader);
+
+            Assert.Equal("Arial", font.LatinFont.Typeface);
+            Assert.Equal("SimSun", font.EastAsianFont.Typeface);
+            Assert.Equal("Mangal", font.ComplexScriptFont.Typeface);
+            Assert.Equal("MS Mincho", font.SupplementalFont.Typeface);
+            Assert.Equal(XmlNodeType.EndElement, reader.XmlReader.NodeType);
+            Assert.Equal(0, reader.XmlReader.Depth);
         }
 
         [Fact]
