@@ -191,8 +191,7 @@ namespace Independentsoft.Office.Spreadsheet.Tables
 				}
 				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "totalsRowFormula" && reader.XmlReader.NamespaceURI == Util.S)
 				{
-					// Only the array flag of totalsRowFormula is read; the reader moves on from
-					// its text.
+					// The array flag of totalsRowFormula is read before its text.
 					totalsRowFormula = new TotalsRowFormula();
 
 					string arrayString = reader.XmlReader.GetAttribute("array");
@@ -201,6 +200,8 @@ namespace Independentsoft.Office.Spreadsheet.Tables
 					{
 						totalsRowFormula.IsArray = SpreadsheetEnumUtil.ParseBoolean(arrayString);
 					}
+
+					totalsRowFormula.Formula = reader.ReadString();
 				}
 				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "xmlColumnPr" && reader.XmlReader.NamespaceURI == Util.S)
 				{
@@ -321,7 +322,6 @@ namespace Independentsoft.Office.Spreadsheet.Tables
 
 			if (totalsRowFormula != null)
 			{
-				// TotalsRowFormula writes a self-closing element without the formula text.
 				xml += totalsRowFormula.ToString();
 			}
 
