@@ -34,10 +34,14 @@ namespace Independentsoft.Office.Spreadsheet
             reference = reader.XmlReader.GetAttribute("SchemaRef");
 
             // ReadInnerXml is skipped for an empty element, so innerXml stays null and ToString
-            // writes an empty Schema pair.
+            // writes an empty Schema pair. Either way the reader is left past the element.
             if(!reader.XmlReader.IsEmptyElement)
             {
                 innerXml = reader.XmlReader.ReadInnerXml();
+            }
+            else
+            {
+                reader.XmlReader.Read();
             }
         }
 
