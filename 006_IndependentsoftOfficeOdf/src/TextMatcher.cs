@@ -171,8 +171,8 @@ namespace Independentsoft.Office.Odf
             //alternative and the lookahead only on its last.
             if (options.WholeWord)
             {
-                //A word character here is an ASCII letter, digit or underscore.
-                pattern = "(?<![0-9A-Za-z_])(?:" + pattern + ")(?![0-9A-Za-z_])";
+                //A word character here is a letter, digit or underscore, accented ones included.
+                pattern = "(?<!\\w)(?:" + pattern + ")(?!\\w)";
             }
 
             RegexOptions regexOptions = RegexOptions.None;
