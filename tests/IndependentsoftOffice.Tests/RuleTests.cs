@@ -48,6 +48,17 @@ namespace IndependentsoftOffice.Tests
         }
 
         [Fact]
+        public void WholeWordFindSkipsAPartOfAnAccentedWord()
+        {
+            Workbook workbook = SpreadsheetJobTests.NewWorkbook();
+            ((Worksheet)workbook.Sheets[0])["A5"] = new Cell("Café crème");
+
+            Assert.Empty(workbook.Find("caf", new FindOptions() { MatchCase = false, WholeWord = true }));
+            Assert.Equal(0, workbook.Replace("caf", "x", new FindOptions() { MatchCase = false, WholeWord = true }));
+            Assert.Equal("Café crème", ((Worksheet)workbook.Sheets[0])["A5"].Value);
+        }
+
+        [Fact]
         public void BiffRecordsAreReadInOrderAndCutAtTheEnd()
         {
             byte[] data = { 0x09, 0x08, 0x02, 0x00, 0xAA, 0xBB, 0x0A, 0x00, 0x05, 0x00, 0x01, 0x02, 0xFF };
