@@ -77,6 +77,39 @@ namespace IndependentsoftOffice.Tests
         }
 
         [Fact]
+        public void SaveWritesACustomNumberFormatUnderItsOwnId()
+        {
+            Workbook workbook = NewWorkbook();
+            Independentsoft.Office.Spreadsheet.Styles.CellFormat format = new Independentsoft.Office.Spreadsheet.Styles.CellFormat();
+            format.NumberFormat = new Independentsoft.Office.Spreadsheet.Styles.NumberFormat(164, "0.000");
+            ((Worksheet)workbook.Sheets[0])["B3"].Format = format;
+
+            XDocument styles = XDocument.Parse(Part(workbook.GetBytes(), "<styleSheet"));
+            Assert.Equal("164", (string)styles.Descendants(Main + "numFmt").Single().Attribute("numFmtId"));
+            Assert.Equal("164", (string)styles.Descendants(Main + "cellXfs").Single().Elements(Main + "xf").Last().Attribute("numFmtId"));
+        }
+
+        private static string Part(byte[] package, string marker)
+        {
+            using (ZipArchive archive = new ZipArchive(new MemoryStream(package), ZipArchiveMode.Read))
+            {
+                foreach (ZipArchiveEntry entry in archive.Entries)
+                {
+                    using (StreamReader reader = new StreamReader(entry.Open()))
+                    {
+                        string text = reader.ReadToEnd();
+                        if (text.Contains(marker))
+                        {
+                            return text;
+                        }
+                    }
+                }
+            }
+
+            return null;
+        }
+
+        [Fact]
         public void SavedWorksheetPartReadsBackThroughTheWorksheetParser()
         {
             Workbook workbook = NewWorkbook();
