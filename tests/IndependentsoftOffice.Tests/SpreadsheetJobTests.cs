@@ -89,6 +89,17 @@ namespace IndependentsoftOffice.Tests
             Assert.Equal("164", (string)styles.Descendants(Main + "cellXfs").Single().Elements(Main + "xf").Last().Attribute("numFmtId"));
         }
 
+        [Fact]
+        public void SaveWritesTheUnlockedCellsProtectionFlagUnderItsSchemaName()
+        {
+            Workbook workbook = NewWorkbook();
+            ((Worksheet)workbook.Sheets[0]).SheetProtection = new SheetProtection() { SelectUnlockedCellsLocked = true };
+
+            XElement protection = XDocument.Load(new MemoryStream(SheetPart(workbook))).Descendants(Main + "sheetProtection").Single();
+            Assert.Equal("1", (string)protection.Attribute("selectUnlockedCells"));
+            Assert.Null(protection.Attribute("selectUnlockedCell"));
+        }
+
         private static string Part(byte[] package, string marker)
         {
             using (ZipArchive archive = new ZipArchive(new MemoryStream(package), ZipArchiveMode.Read))
