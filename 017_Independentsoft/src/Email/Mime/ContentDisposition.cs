@@ -117,9 +117,15 @@ namespace Independentsoft.Email.Mime
                 {
                     if (parameterList[i].Name != null && parameterList[i].Value != null)
                     {
-                        // Values are written without quotes, so a value holding ";" or spaces is
-                        // not rebuilt as it was read.
-                        contentDispositionLine = contentDispositionLine + "; " + parameterList[i].Name + "=" + parameterList[i].Value;
+                        // A value holding ";", spaces or other separators is written inside quotes.
+                        string value = parameterList[i].Value;
+
+                        if (value.IndexOfAny(" \t()<>@,;:/[]?=".ToCharArray()) > -1 && !value.StartsWith("\""))
+                        {
+                            value = "\"" + value + "\"";
+                        }
+
+                        contentDispositionLine = contentDispositionLine + "; " + parameterList[i].Name + "=" + value;
                     }
                 }
             }
