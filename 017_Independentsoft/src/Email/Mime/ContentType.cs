@@ -168,7 +168,14 @@ namespace Independentsoft.Email.Mime
                     {
                         if (parameterList[i].Name != null && parameterList[i].Value != null)
                         {
-                            contentType = contentType + "; " + parameterList[i].Name + "=" + parameterList[i].Value;
+                            string value = parameterList[i].Value;
+
+                            if (value.IndexOfAny(" \t()<>@,;:/[]?=".ToCharArray()) > -1 && !value.StartsWith("\""))
+                            {
+                                value = "\"" + value + "\"";
+                            }
+
+                            contentType = contentType + "; " + parameterList[i].Name + "=" + value;
                         }
                     }
                 }
