@@ -7,7 +7,7 @@ namespace Independentsoft.Exchange
 {
 	/// <summary>
 	/// A response item that accepts a sharing invitation. It is filled from a server XML response
-	/// and serialized back as an AcceptSharingInvitationMessage element.
+	/// and serialized back as an AcceptSharingInvitation element.
 	/// </summary>
 	public class AcceptSharingInvitation:ResponseItem
 	{
@@ -387,9 +387,9 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		internal override string ToXml()
 		{
-			// The wrapper uses the m: prefix, while child elements use t:. The enclosing request
-			// must declare both prefixes.
-			string text = "<m:AcceptSharingInvitationMessage>";
+			// The item element and its children are in the types namespace (t:), as the loader
+			// reads them.
+			string text = "<t:AcceptSharingInvitation>";
 
 			if (providerType != null)
 			{
@@ -470,7 +470,7 @@ namespace Independentsoft.Exchange
 				text = text + "<t:ArchiveDate>" + archiveDate.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss.fffZ", CultureInfo.InvariantCulture) + "</t:ArchiveDate>";
 			}
 
-			text += "</m:AcceptSharingInvitationMessage>";
+			text += "</t:AcceptSharingInvitation>";
 			return text;
 		}
 	}
