@@ -12,11 +12,11 @@ namespace Independentsoft.Exchange
 		internal const string DomainSettings = "DomainSettings";
 		internal const string DomainSetting = "DomainSetting";
 		internal const string Response = "Response";
-		internal const string Type = "Type";
+		internal const string Type = "type";
 		internal const string Name = "Name";
 		internal const string Value = "Value";
 		internal const string WebClientUrls = "WebClientUrls";
-		internal const string WebClientUrl = "http://schemas.microsoft.com/exchange/services/2006/types";
+		internal const string WebClientUrl = "WebClientUrl";
 		internal const string PreviewDeliveryConnections = "PreviewDeliveryConnections";
 		internal const string ProtocolConnection = "ProtocolConnection";
 		internal const string SettingName = "Setting";
