@@ -46,8 +46,6 @@ namespace Independentsoft.Exchange.Autodiscover
 						break;
 					}
 				}
-
-				reader.Read();
 			}
 		}
 
