@@ -23,8 +23,13 @@ namespace Independentsoft.Exchange.Autodiscover
 
         private void Parse(XmlTextReader reader)
         {
-            // Starts with Read, so the Server start tag the caller left the reader on is skipped,
-            // and a self-closing Server is never seen as such.
+            // The caller leaves the reader on the Server start tag; a self-closing Server has no
+            // content and is left at once.
+            if (reader.NodeType == XmlNodeType.Element && reader.IsEmptyElement && reader.LocalName == Constants.Server && reader.NamespaceURI == Constants.ResponseSchema)
+            {
+                return;
+            }
+
             while (reader.Read())
             {
                 if (reader.IsStartElement() && reader.LocalName == Constants.Type && reader.NamespaceURI == Constants.ResponseSchema)
@@ -52,10 +57,6 @@ namespace Independentsoft.Exchange.Autodiscover
                         break;
                     }
                 }
-
-                // This second Read skips a node each pass, so a node placed right after another
-                // can be missed; the loop depends on matching elements being spread out.
-                reader.Read();
             }
         }
 
