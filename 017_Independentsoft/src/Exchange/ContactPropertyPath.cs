@@ -112,10 +112,10 @@ namespace Independentsoft.Exchange
         /// </summary>
         public static readonly UnindexedPropertyPath Notes = new UnindexedPropertyPath("item:Body");
         /// <summary>
-        /// PhoneticFullName maps to contacts:YomiCompanyName; code that relies on the field name
+        /// PhoneticFullName maps to contacts:PhoneticFullName; code that relies on the field name
         /// gets the path string shown here, not one derived from the name.
         /// </summary>
-        public static readonly UnindexedPropertyPath PhoneticFullName = new UnindexedPropertyPath("contacts:YomiCompanyName");
+        public static readonly UnindexedPropertyPath PhoneticFullName = new UnindexedPropertyPath("contacts:PhoneticFullName");
         public static readonly UnindexedPropertyPath PhoneticFirstName = new UnindexedPropertyPath("contacts:YomiFirstName");
         public static readonly UnindexedPropertyPath PhoneticLastName = new UnindexedPropertyPath("contacts:YomiLastName");
         public static readonly UnindexedPropertyPath Photo = new UnindexedPropertyPath("contacts:Photo");
