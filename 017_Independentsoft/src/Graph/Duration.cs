@@ -169,12 +169,12 @@ namespace Independentsoft.Graph
                             {
                                 int dotIndex = tmpSeconds.IndexOf(".", StringComparison.Ordinal);
 
-                                // Digits after the dot are read as a whole number: "1.5S" gives
-                                // Milliseconds 5, not 500.
+                                // Digits after the dot are read as a fraction of a second: "1.5S"
+                                // gives Milliseconds 500.
                                 if (dotIndex > 0)
                                 {
                                     string tmpSecondsValue = tmpSeconds.Substring(0, dotIndex);
-                                    string tmpMilliseconds = tmpSeconds.Substring(dotIndex + 1);
+                                    string tmpMilliseconds = tmpSeconds.Substring(dotIndex + 1).PadRight(3, '0').Substring(0, 3);
 
                                     Seconds = int.Parse(tmpSecondsValue, CultureInfo.InvariantCulture);
                                     Milliseconds = int.Parse(tmpMilliseconds, CultureInfo.InvariantCulture);
@@ -272,7 +272,7 @@ namespace Independentsoft.Graph
                 {
                     if (Milliseconds > 0)
                     {
-                        duration += Seconds.ToString() + "." + Milliseconds.ToString() + "S";
+                        duration += Seconds.ToString() + "." + Milliseconds.ToString("000") + "S";
                     }
                     else
                     {
@@ -281,9 +281,9 @@ namespace Independentsoft.Graph
                 }
                 else if (Milliseconds > 0)
                 {
-                    // Only milliseconds set gives "0.<ms>S"; ToString writes the millisecond
-                    // number as is, so 5 becomes "0.5S".
-                    duration += "0." + Milliseconds.ToString() + "S";
+                    // Only milliseconds set gives "0.<ms>S", with three digits, so 5 becomes
+                    // "0.005S".
+                    duration += "0." + Milliseconds.ToString("000") + "S";
                 }
             }
 
