@@ -51,7 +51,7 @@ namespace Independentsoft.Exchange
                 entry += propertyPath.ToString();
                 // The bitmask is passed through Utility.ToXmlAttribute before being placed inside
                 // the quoted attribute value.
-                entry += "<t:ExcludeBits BitmaskValue=\"" + Util.EscapeXml(bitmask) + "\">";
+                entry += "<t:Bitmask Value=\"" + Util.EscapeXml(bitmask) + "\"/>";
                 entry += ExchangeConstants.ExcludesEndTag;                
 			}
 
