@@ -68,8 +68,8 @@ namespace Independentsoft.IO.StructuredStorage
 		/// <param name="stream">Stream.</param>       
 		public void Load(string name, System.IO.Stream stream)
 		{
-			// The stream is read from its current position into a buffer sized to its whole
-			// length. Streams that cannot report a length will fail here.
+			// The stream is read from its current position to its end, in as many reads as it
+			// takes. Streams that cannot report a length will fail here.
 			if (stream == null)
 			{
 				throw new ArgumentNullException(Reference.GetXmlName(120,36));
@@ -77,9 +77,15 @@ namespace Independentsoft.IO.StructuredStorage
 			
 			this.name = name; 
 			
-			buffer = new byte[stream.Length];
+			buffer = new byte[stream.Length - stream.Position];
 			
-			stream.Read(buffer, 0, buffer.Length);
+			int offset = 0;
+			int read;
+
+			while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+			{
+				offset += read;
+			}
 		}
 		
 		/// <summary>
