@@ -14,6 +14,7 @@ namespace Independentsoft.Json.Parser
 		/// position.
 		/// </summary>
 		public JsonParseException(string message, int offset, int line, int column)
+			: base(message + ch.hgy(115220) + line + ch.hgy(18744) + column)
 		{
 			this.message = message + ch.hgy(115220) + line + ch.hgy(18744) + column;
 			this.offset = offset;
