@@ -309,13 +309,13 @@ internal class ae
     }
 
     /// <summary>
-    /// The document code page is read after the "charset = " marker. The system default encoding is
+    /// The document code page is read after the "ansicpg" marker. The system default encoding is
     /// kept when the marker is missing or the number is not a known code page.
     /// </summary>
     private static Encoding GetDocumentEncoding(string rtf)
     {
         Encoding encoding = Encoding.Default;
-        int startIndex = rtf.IndexOf("charset = ", StringComparison.Ordinal);
+        int startIndex = rtf.IndexOf("ansicpg", StringComparison.Ordinal);
         if (startIndex > -1)
         {
             int num2 = rtf.IndexOf("\\", startIndex + 7, StringComparison.Ordinal);
@@ -787,7 +787,7 @@ internal class ae
     /// </summary>
     internal static byte[] eqn(byte[] src)
     {
-        byte[] destinationArray = Encoding.ASCII.GetBytes("LZFu");
+        byte[] destinationArray = Encoding.ASCII.GetBytes("{\\rtf1\\ansi\\mac\\deff0\\deftab720{\\fonttbl;}{\\f0\\fnil \\froman \\fswiss \\fmodern \\fscript \\fdecor MS Sans SerifSymbolArialTimes New RomanCourier{\\colortbl\\red0\\green0\\blue0\r\n\\par \\pard\\plain\\f0\\fs20\\b\\i\\u\\tab\\tx");
         int i = 0;
         int outIndex = 0;
         if ((src == null) || (src.Length < 0x10))
@@ -825,7 +825,7 @@ internal class ae
         {
             throw new ArgumentException();
         }
-        // The output buffer starts with the four bytes of "LZFu" so back-references can reach into
+        // The output buffer starts with the preset dictionary bytes so back-references can reach into
         // that prefix. The prefix is stripped again before returning.
         sourceArray = new byte[destinationArray.Length + rawSize];
         Array.Copy(destinationArray, 0, sourceArray, 0, destinationArray.Length);
