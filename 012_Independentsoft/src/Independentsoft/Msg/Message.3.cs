@@ -180,6 +180,8 @@ namespace Independentsoft.Msg
                     w crc = new w();
                     crc.eaz(emq.GetBytes(eml[i].hls), 0, emq.GetByteCount(eml[i].hls));
                     uint nameCrc = crc.hln;
+                    // The bucket record holds the name's CRC where the entry stream holds its offset.
+                    Array.Copy(BitConverter.GetBytes(nameCrc), 0, recipient, 0, 4);
 
                     // Named entries are bucketed by the CRC of the name. The low bit set in the
                     // XOR operand matches the kind flag that was added to i1.
