@@ -189,10 +189,10 @@ namespace Independentsoft.Msg
 
             if (htmlBody != null && htmlBody.Length > 0)
             {
-                // UTF-7 is the decoder used when the HTML declares no charset or declares one the
+                // UTF-8 is the decoder used when the HTML declares no charset or declares one the
                 // platform does not know; the declared charset text is still written into the
                 // part's content type either way.
-                Encoding enc = Encoding.UTF7;
+                Encoding enc = Encoding.UTF8;
                 string characterSet = "utf-8";
 
                 int charsetIndex = htmlBody.IndexOf("charset=\"");
