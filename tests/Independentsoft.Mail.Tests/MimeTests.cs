@@ -45,6 +45,17 @@ public class MimeTests
     }
 
     [Fact]
+    public void AttachmentNameWithASemicolonAndSpacesIsParsedBack()
+    {
+        Message message = new Message();
+        message.BodyParts.Add(new Attachment(new byte[] { 1, 2 }, "q1; report 2.csv"));
+
+        Attachment attachment = RoundTrip(message).GetAttachments(false)[0];
+
+        Assert.Equal("q1; report 2.csv", attachment.Name);
+    }
+
+    [Fact]
     public void AttachmentWithoutATypeIsWrittenAsTextPlain()
     {
         Message message = new Message();
