@@ -42,10 +42,10 @@ namespace Independentsoft.Exchange
             {
                 if (reader.IsStartElement())
                 {
-                    // The server version is read from a ResponseMessage element in the types
+                    // The server version is read from a ServerVersionInfo element in the types
                     // namespace. Only the local name and namespace are matched, so a prefix in the
                     // reply does not matter.
-                    if (reader.LocalName == "ResponseMessage" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                    if (reader.LocalName == "ServerVersionInfo" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                     {
                         serverVersionInfo = new ServerVersionInfo(reader);
                         continue;
