@@ -37,8 +37,9 @@ namespace Independentsoft.Exchange
             // A new reader wraps the stream; nothing here closes it, so the caller keeps ownership
             // of the stream.
             XmlTextReader reader = new XmlTextReader(stream);
-            // External resources are not resolved while the reply is parsed.
+            // External resources are not resolved and DTDs are ignored while the reply is parsed.
             reader.XmlResolver = null;
+            reader.DtdProcessing = DtdProcessing.Ignore;
 
             while (reader.Read())
             {
