@@ -43,7 +43,7 @@ namespace Independentsoft.Exchange
 
             while (reader.Read())
             {
-                if (reader.IsStartElement() && reader.LocalName == "ServerVersion" && reader.NamespaceURI == Constants.TypeNamespace)
+                if (reader.IsStartElement() && reader.LocalName == "ServerVersionInfo" && reader.NamespaceURI == Constants.TypeNamespace)
                 {
                     serverVersionInfo = new ServerVersionInfo(reader);
                     continue;
