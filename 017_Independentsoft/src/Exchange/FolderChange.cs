@@ -143,6 +143,17 @@ namespace Independentsoft.Exchange
                 }
             }
             
+            if(propertiesToAppend != null && propertiesToAppend.Count > 0)
+            {
+                for(int i = 0; i < propertiesToAppend.Count; i++)
+                {
+                    if(propertiesToAppend[i] != null && propertiesToAppend[i].PropertyPath != null && (propertiesToAppend[i].Value != null || propertiesToAppend[i].Values.Count > 0))
+                    {
+                        xml = xml + "<t:AppendToFolderField>" + propertiesToAppend[i].ToUpdateXmlString() + "</t:AppendToFolderField>";
+                    }
+                }
+            }
+
             // Updates is always written, even when empty, and a null folderId just leaves the
             // folder id element out.
             xml = xml + "</t:Updates></t:FolderChange>";          
@@ -170,8 +181,7 @@ namespace Independentsoft.Exchange
         }
 
         /// <summary>
-        /// This list is never written by ToString, so properties added here do not reach the
-        /// request XML.
+        /// ToString writes these after the set and delete fields, as AppendToFolderField.
         /// </summary>
         public IList<Property> PropertiesToAppend
         {
