@@ -95,7 +95,7 @@ namespace Independentsoft.Exchange
 
                 if (reader.IsStartElement())
                 {
-                    if (reader.LocalName == "Appointment" && reader.NamespaceURI == "http://schemas.microsoft.com/mapi/proptag/")
+                    if (reader.LocalName == "CalendarItem" && reader.NamespaceURI == "http://schemas.microsoft.com/mapi/proptag/")
                     {
                         // The remaining element kinds are added as parsed, with no ItemClass
                         // promotion.
