@@ -67,12 +67,18 @@ namespace Independentsoft.Exchange
                 throw new System.ArgumentNullException("stream");
             }
 
-            // The stream must support Length, and it is read from its current position; bytes
-            // before that position leave the end of the buffer zero-filled.
+            // The stream must support Length, and it is read from its current position until Read
+            // returns no more bytes; Data holds only the bytes read.
             byte[] buffer = new byte[stream.Length];
-            stream.Read(buffer, 0, buffer.Length);
+            int offset = 0;
+            int read;
 
-            this.data = System.Text.Encoding.ASCII.GetString(buffer, 0, buffer.Length);
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+            {
+                offset += read;
+            }
+
+            this.data = System.Text.Encoding.ASCII.GetString(buffer, 0, offset);
         }
 
         /// <summary>
