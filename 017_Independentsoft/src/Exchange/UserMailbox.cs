@@ -47,6 +47,16 @@ namespace Independentsoft.Exchange
 
 		private void Parse(XmlTextReader reader)
 		{
+			// A reply carries Id and IsArchive as attributes of the start element; they are read
+			// before the loop moves off it.
+			id = reader.GetAttribute("Id");
+			string isArchiveAttribute = reader.GetAttribute("IsArchive");
+
+			if (isArchiveAttribute != null && isArchiveAttribute.Length > 0)
+			{
+				isArchive = XmlConvert.ToBoolean(isArchiveAttribute);
+			}
+
 			while (true)
 			{
 				// The Id element sets the mailbox address; an empty element yields an empty
@@ -68,7 +78,7 @@ namespace Independentsoft.Exchange
 				}
 
 				// Reads until the closing UserMailbox tag; a self-closing UserMailbox returns at
-				// once with the defaults.
+				// once.
 				if (reader.LocalName == "UserMailbox" && reader.NamespaceURI == NamespaceName.TYPES)
 				{
 					if (reader.NodeType == XmlNodeType.EndElement)
