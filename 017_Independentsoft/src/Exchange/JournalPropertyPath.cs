@@ -4,16 +4,16 @@ using System.Collections.Generic;
 namespace Independentsoft.Exchange
 {
 	/// <summary>
-	/// Property identifiers for journal fields: named properties with ids in the Common set, plus a
-	/// list of every path usable as additional properties.
+	/// Property identifiers for journal fields: named properties with ids in the Log set (by its
+	/// GUID) and the Common set, plus a list of every path usable as additional properties.
 	/// </summary>
 	public class JournalPropertyPath:ItemPropertyPath
 	{
-		public static readonly CustomPropertyId StartTime = new CustomPropertyId(0x8706, "Common", MapiPropertyType.SystemTime);
-        public static readonly CustomPropertyId EndTime = new CustomPropertyId(0x8708, "Common", MapiPropertyType.SystemTime);
-        public static readonly CustomPropertyId Type = new CustomPropertyId(0x8700, "Common", MapiPropertyType.String);
-        public static readonly CustomPropertyId TypeDescription = new CustomPropertyId(0x8712, "Common", MapiPropertyType.String);
-        public static readonly CustomPropertyId Duration = new CustomPropertyId(0x8707, "Common", MapiPropertyType.Integer);
+		public static readonly CustomPropertyId StartTime = new CustomPropertyId(0x8706, "0006200A-0000-0000-C000-000000000046", MapiPropertyType.SystemTime);
+        public static readonly CustomPropertyId EndTime = new CustomPropertyId(0x8708, "0006200A-0000-0000-C000-000000000046", MapiPropertyType.SystemTime);
+        public static readonly CustomPropertyId Type = new CustomPropertyId(0x8700, "0006200A-0000-0000-C000-000000000046", MapiPropertyType.String);
+        public static readonly CustomPropertyId TypeDescription = new CustomPropertyId(0x8712, "0006200A-0000-0000-C000-000000000046", MapiPropertyType.String);
+        public static readonly CustomPropertyId Duration = new CustomPropertyId(0x8707, "0006200A-0000-0000-C000-000000000046", MapiPropertyType.Integer);
         public static readonly PropertyId Companies = new PropertyId(0x8539, StandardPropertySet.Common, MapiPropertyType.StringArray);
         public static readonly PropertyId Contacts = new PropertyId(0x853A, StandardPropertySet.Common, MapiPropertyType.StringArray);
         public static readonly PropertyId IsPrivate = new PropertyId(0x8506, StandardPropertySet.Common, MapiPropertyType.Boolean);
