@@ -94,9 +94,9 @@ namespace Independentsoft.Exchange
 
         internal string ToXml()
         {
-            // The m and t prefixes, and p4 on the type attribute, must already be declared by the
-            // enclosing request, because this fragment declares none.
-            StringBuilder builder = new StringBuilder("<m:In p4:type=\"MailboxQuery\">");
+            // The t prefix must already be declared by the enclosing request, because this
+            // fragment declares none.
+            StringBuilder builder = new StringBuilder("<t:MailboxQuery>");
 
             if (query != null)
             {
@@ -114,7 +114,7 @@ namespace Independentsoft.Exchange
             }
 
             builder.Append("</t:MailboxSearchScopes>");
-            builder.Append("</m:In>");
+            builder.Append("</t:MailboxQuery>");
 
             return builder.ToString();
         }
