@@ -11,7 +11,7 @@ namespace Independentsoft.Exchange
 		string mailboxId ;
 		string displayName ;
 		int itemCount ;
-		int size ;
+		long size ;
 
 
 		///	<summary>	
@@ -61,7 +61,7 @@ namespace Independentsoft.Exchange
 					
 					if(val != null && val.Length > 0)
 					{
-						size = int.Parse(val);
+						size = long.Parse(val);
 					}
 				}
 
@@ -128,7 +128,7 @@ namespace Independentsoft.Exchange
         ///	<summary>	
 		///	A number that represents the size, in bytes, of the mailbox.
 		///	</summary>	
-		public int Size
+		public long Size
 		{			
 			get
 			{				
