@@ -788,6 +788,18 @@ namespace Independentsoft.Exchange
 
                 if (dictionaryEntry.Key.Values.Count > 0)
                 {
+                    if (dictionaryEntry.Key.Values[0] == "ReadReceipt")
+                    {
+                        if (dictionaryEntry.Value.Values.Count > 0)
+                        {
+                            readReceipt = int.Parse(dictionaryEntry.Value.Values[0]);
+                            continue;
+                        }
+                    }
+                }
+
+                if (dictionaryEntry.Key.Values.Count > 0)
+                {
                     if (dictionaryEntry.Key.Values[0] == "ThemeStorageId")
                     {
                         if (dictionaryEntry.Value.Values.Count > 0)
@@ -1528,6 +1540,14 @@ namespace Independentsoft.Exchange
             {
                 UserConfigurationDictionaryKey key = new UserConfigurationDictionaryKey(UserConfigurationDictionaryObjectType.String, "SpellingCheckBeforeSend");
                 UserConfigurationDictionaryValue value = new UserConfigurationDictionaryValue(UserConfigurationDictionaryObjectType.Boolean, "false");
+                UserConfigurationDictionaryEntry dictionaryEntry = new UserConfigurationDictionaryEntry(key, value);
+                dictionaryEntries.Add(dictionaryEntry);
+            }
+
+            if (readReceipt > 0)
+            {
+                UserConfigurationDictionaryKey key = new UserConfigurationDictionaryKey(UserConfigurationDictionaryObjectType.String, "ReadReceipt");
+                UserConfigurationDictionaryValue value = new UserConfigurationDictionaryValue(UserConfigurationDictionaryObjectType.Integer32, readReceipt.ToString());
                 UserConfigurationDictionaryEntry dictionaryEntry = new UserConfigurationDictionaryEntry(key, value);
                 dictionaryEntries.Add(dictionaryEntry);
             }
