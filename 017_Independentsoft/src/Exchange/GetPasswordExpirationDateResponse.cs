@@ -40,7 +40,7 @@ namespace Independentsoft.Exchange
 				
 				// Here the status children are read inside the message element's own loop rather
 				// than by the outer loop as in the other replies.
-				if (reader.IsStartElement() && reader.LocalName == "GetPasswordExpirationDateResponseMessage" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
+				if (reader.IsStartElement() && reader.LocalName == "GetPasswordExpirationDateResponse" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 				{
 					string localValue = reader.GetAttribute("ResponseClass");
 					
@@ -84,7 +84,7 @@ namespace Independentsoft.Exchange
 						
 						// The loop ends on the message's end tag, or at once if the element is
 						// empty.
-						if (reader.LocalName == "GetPasswordExpirationDateResponseMessage" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages" && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+						if (reader.LocalName == "GetPasswordExpirationDateResponse" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages" && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
 						{
 							break;
 						}
