@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Xml;
 using Independentsoft.Exchange;
 using Xunit;
@@ -180,5 +181,23 @@ public class RuleTests
         Assert.Equal("tag1", service.GetItem(service.CreateItem(post, StandardFolder.PublicFoldersRoot)).RetentionTag.Value);
         Assert.Equal("tag1", service.GetItem(service.CreateItem(message, StandardFolder.Drafts)).RetentionTag.Value);
         Assert.Single(service.GetItem(task).Attachments);
+    }
+
+    // A folder read with its hidden flag sends that flag once when created again, and false once it is cleared.
+    [Fact]
+    public void FolderReadAsHiddenSendsItsFlagOnce()
+    {
+        string xml = "<t:Folder><t:DisplayName>Quiet</t:DisplayName><t:ExtendedProperty><t:ExtendedFieldURI PropertyTag=\"0x10f4\" PropertyType=\"Boolean\"/>" +
+            "<t:Value>true</t:Value></t:ExtendedProperty></t:Folder>";
+        Folder hidden = Read<Folder>(xml);
+        Folder shown = Read<Folder>(xml);
+        shown.IsHidden = false;
+
+        string sentHidden = Sent(s => s.CreateFolderPath(new List<Folder> { hidden }, StandardFolder.Inbox));
+        string sentShown = Sent(s => s.CreateFolderPath(new List<Folder> { shown }, StandardFolder.Inbox));
+
+        Assert.Single(Regex.Matches(sentHidden, "PropertyTag=\"0x10f4\""));
+        Assert.Single(Regex.Matches(sentShown, "PropertyTag=\"0x10f4\""));
+        Assert.Contains("<t:Value>false</t:Value>", sentShown);
     }
 }
