@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Reflection;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml;
 using Independentsoft.Exchange;
@@ -199,5 +201,26 @@ public class RuleTests
         Assert.Single(Regex.Matches(sentHidden, "PropertyTag=\"0x10f4\""));
         Assert.Single(Regex.Matches(sentShown, "PropertyTag=\"0x10f4\""));
         Assert.Contains("<t:Value>false</t:Value>", sentShown);
+    }
+
+    // An upload item made from a stream that hands out its bytes a few at a time (as a network stream does) holds them all.
+    [Fact]
+    public void UploadItemReadsAStreamGivenInPieces()
+    {
+        string mime = "Subject: Pieces\r\n\r\nBody text\r\n";
+
+        Assert.Equal(mime, new UploadItem(new PiecewiseStream(Encoding.ASCII.GetBytes(mime))).Data);
+    }
+
+    private sealed class PiecewiseStream : MemoryStream
+    {
+        public PiecewiseStream(byte[] data) : base(data)
+        {
+        }
+
+        public override int Read(byte[] buffer, int offset, int count)
+        {
+            return base.Read(buffer, offset, Math.Min(count, 4));
+        }
     }
 }
