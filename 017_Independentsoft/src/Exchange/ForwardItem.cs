@@ -279,7 +279,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "NewBodyContent" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
-                    newBody = new Body(reader);
+                    newBody = new Body(reader, "NewBodyContent");
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "From" && reader.NamespaceURI == Constants.TypesNamespace)
                 {
