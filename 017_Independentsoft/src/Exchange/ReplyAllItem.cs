@@ -295,7 +295,7 @@ namespace Independentsoft.Exchange
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.NewBodyContent && reader.NamespaceURI == Constants.typesNamespace)
                 {
-                    newBody = new Body(reader);
+                    newBody = new Body(reader, Headers.NewBodyContent);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.From && reader.NamespaceURI == Constants.typesNamespace)
                 {
