@@ -220,6 +220,8 @@ namespace Independentsoft.Exchange
             }
             else if (propertyPath is ExtendedPropertyPath)
             {
+                string storedValue = value;
+
                 if (compressed == true && value != null && propertyPath == MapiPropertyTag.PR_RTF_COMPRESSED)
                 {
                     byte[] rtfData = Convert.FromBase64String(value);
@@ -256,8 +258,8 @@ namespace Independentsoft.Exchange
                         // 116.
                         Array.Copy(output.GetBuffer(), 0, compressedRtfData, 0, compressedRtfData.Length);
 
-                        // This overwrites the field, so the header is added again on each call.
-                        // Callers should build this XML only once per value.
+                        // The wrapped value is written below and the stored value is put back
+                        // after it, so each call wraps the stored value once.
                         value = Convert.ToBase64String(compressedRtfData, 0, compressedRtfData.Length);
                     }
                     finally
@@ -278,6 +280,8 @@ namespace Independentsoft.Exchange
                 xml += ">";
                 xml += ToString();
                 xml += "</";
+
+                value = storedValue;
             }
 
             return xml;
