@@ -63,9 +63,9 @@ namespace Independentsoft.Exchange
 			// unset.
 			if(newReminderTime.CompareTo(DateTime.MinValue)!=0)
 			{
-				// The time is written with DateTime.ToString, which follows the current culture
-				// rather than a fixed format.
-				xml+="<NewReminderTime>"+newReminderTime.ToString()+"</NewReminderTime>";
+				// The time is written in UTC in the XML date-time format, whatever the current
+				// culture.
+				xml+="<NewReminderTime>"+newReminderTime.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ", System.Globalization.CultureInfo.InvariantCulture)+"</NewReminderTime>";
 			}
 			
 			xml+="</ReminderItemAction>";
