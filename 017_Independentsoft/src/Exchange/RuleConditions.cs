@@ -56,7 +56,7 @@ namespace Independentsoft.Exchange
         }
 
         /// <summary>
-        /// Builds the conditions from a reader positioned on the RuleConditions element. Parsing
+        /// Builds the conditions from a reader positioned on the Conditions element. Parsing
         /// consumes the reader up to that element's end tag.
         /// </summary>
         internal RuleConditions(XmlTextReader reader)
@@ -65,7 +65,7 @@ namespace Independentsoft.Exchange
         }
 
         /// <summary>
-        /// Walks every node until the RuleConditions end tag, or until that element turns out to be
+        /// Walks every node until the Conditions end tag, or until that element turns out to be
         /// empty. Each known child is checked in turn on the current node. A child that is not
         /// recognised is skipped one Read at a time, so unknown elements and their content pass
         /// through harmlessly.
@@ -655,8 +655,8 @@ namespace Independentsoft.Exchange
                 }
 
                 // This is the only exit from the outer loop. It also catches a self-closing
-                // RuleConditions element, whose content would otherwise never end.
-                if (reader.LocalName == "RuleConditions" && reader.NamespaceURI == "" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                // Conditions element, whose content would otherwise never end.
+                if (reader.LocalName == "Conditions" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                 {
                     break;
                 }
@@ -672,7 +672,7 @@ namespace Independentsoft.Exchange
         /// </summary>
         internal string Get()
         {
-            // The wrapper written here is named Conditions, while Parse stops on RuleConditions.
+            // The wrapper written here is named Conditions, the element Parse stops on.
             string str = "<t:Conditions>";
 
             // An empty list writes nothing. A list holding only null entries still writes an empty
