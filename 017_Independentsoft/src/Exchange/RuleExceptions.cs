@@ -63,7 +63,7 @@ namespace Independentsoft.Exchange
         }
 
         /// <summary>
-        /// Used when reading a server response. The reader must be positioned on the RuleExceptions
+        /// Used when reading a server response. The reader must be positioned on the Exceptions
         /// start element.
         /// </summary>
         internal RuleExceptions(XmlTextReader reader)
@@ -72,8 +72,8 @@ namespace Independentsoft.Exchange
         }
 
         /// <summary>
-        /// Walks the reader forward until it reaches the end of the RuleExceptions element. The
-        /// reader must already be on the RuleExceptions start element in the types namespace. Each
+        /// Walks the reader forward until it reaches the end of the Exceptions element. The
+        /// reader must already be on the Exceptions start element in the types namespace. Each
         /// branch below leaves the reader on the last node of its own element. The shared check at
         /// the bottom then either stops or advances one node. Elements in any other namespace, and
         /// names no branch knows, are passed over one node at a time.
@@ -544,16 +544,16 @@ namespace Independentsoft.Exchange
 
                 // This check must run after every branch, not only when nothing matched. It is
                 // what stops the loop on the closing tag. It also stops the loop on a self-closing
-                // RuleExceptions, which has no end tag. In that case no branch matches on the
+                // Exceptions, which has no end tag. In that case no branch matches on the
                 // first pass, every field keeps its default, and the lists stay empty.
-                if (reader.LocalName == "RuleExceptions" && reader.NamespaceURI == Parameter.TNS && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true))
+                if (reader.LocalName == "Exceptions" && reader.NamespaceURI == Parameter.TNS && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true))
                 {
                     break;
                 }
                 else
                 {
                     // Moves one node at a time, so the children of unknown elements are stepped
-                    // through rather than skipped as a block. Only a RuleExceptions end tag or
+                    // through rather than skipped as a block. Only an Exceptions end tag or
                     // empty element in the types namespace ends the loop. Input that ends before
                     // that tag reaches the end of the reader with no stop condition here.
                     reader.Read();
