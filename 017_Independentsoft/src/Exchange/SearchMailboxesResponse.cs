@@ -167,7 +167,10 @@ namespace Independentsoft.Exchange
 
                     if (sizeString != null && sizeString.Length > 0)
                     {
-                        size = int.Parse(sizeString);
+                        // Size is held as int, so a total over 2147483647 is stored as
+                        // int.MaxValue.
+                        long parsedSize = long.Parse(sizeString);
+                        size = parsedSize > int.MaxValue ? int.MaxValue : (int)parsedSize;
                     }
 
                     continue;
