@@ -484,7 +484,7 @@ namespace Independentsoft.Exchange
             }
             else if (standardTimeZone == StandardTimeZone.Krasnoyarsk)
             {
-                bias = -480;
+                bias = -420;
 
                 daylightTime = new SerializableTimeZoneTime();
                 daylightTime.Offset = -60;
@@ -574,24 +574,24 @@ namespace Independentsoft.Exchange
             }
             else if (standardTimeZone == StandardTimeZone.Adelaide)
             {
-                // In southern-hemisphere presets the daylight rule falls in a month before the
+                // In southern-hemisphere presets the daylight rule falls in a later month than the
                 // standard rule in the same calendar year, so daylight time wraps across the new
                 // year. Code that compares the two dates must allow for that.
                 bias = -570;
 
                 daylightTime = new SerializableTimeZoneTime();
                 daylightTime.Offset = -60;
-                daylightTime.Time = new Time(3);
+                daylightTime.Time = new Time(2);
                 daylightTime.DayOrder = DayOrder.First;
                 daylightTime.DayOfWeek = DayOfWeek.Sunday;
-                daylightTime.Month = Month.April;
+                daylightTime.Month = Month.October;
 
                 standardTime = new SerializableTimeZoneTime();
                 standardTime.Offset = 0;
-                standardTime.Time = new Time(2);
+                standardTime.Time = new Time(3);
                 standardTime.DayOrder = DayOrder.First;
                 standardTime.DayOfWeek = DayOfWeek.Sunday;
-                standardTime.Month = Month.October;
+                standardTime.Month = Month.April;
             }
             else if (standardTimeZone == StandardTimeZone.Darwin)
             {
@@ -692,16 +692,16 @@ namespace Independentsoft.Exchange
                 daylightTime = new SerializableTimeZoneTime();
                 daylightTime.Offset = -60;
                 daylightTime.Time = new Time(2);
-                daylightTime.DayOrder = DayOrder.First;
+                daylightTime.DayOrder = DayOrder.Last;
                 daylightTime.DayOfWeek = DayOfWeek.Sunday;
-                daylightTime.Month = Month.April;
+                daylightTime.Month = Month.September;
 
                 standardTime = new SerializableTimeZoneTime();
                 standardTime.Offset = 0;
                 standardTime.Time = new Time(3);
-                standardTime.DayOrder = DayOrder.Last;
+                standardTime.DayOrder = DayOrder.First;
                 standardTime.DayOfWeek = DayOfWeek.Sunday;
-                standardTime.Month = Month.September;
+                standardTime.Month = Month.April;
             }
             else if (standardTimeZone == StandardTimeZone.Fiji)
             {
@@ -871,6 +871,24 @@ namespace Independentsoft.Exchange
                 standardTime.DayOfWeek = DayOfWeek.Sunday;
                 standardTime.Month = Month.October;
             }
+            else if (standardTimeZone == StandardTimeZone.CapeVerde)
+            {
+                bias = 60;
+
+                daylightTime = new SerializableTimeZoneTime();
+                daylightTime.Offset = 0;
+                daylightTime.Time = new Time(0);
+                daylightTime.DayOrder = DayOrder.First;
+                daylightTime.DayOfWeek = DayOfWeek.Sunday;
+                daylightTime.Month = Month.January;
+
+                standardTime = new SerializableTimeZoneTime();
+                standardTime.Offset = 0;
+                standardTime.Time = new Time(0);
+                standardTime.DayOrder = DayOrder.First;
+                standardTime.DayOfWeek = DayOfWeek.Sunday;
+                standardTime.Month = Month.January;
+            }
             else if (standardTimeZone == StandardTimeZone.AtlanticCanada || standardTimeZone == StandardTimeZone.CapeVerde)
             {
                 bias = 240;
@@ -960,6 +978,24 @@ namespace Independentsoft.Exchange
                 standardTime.DayOrder = DayOrder.Last;
                 standardTime.DayOfWeek = DayOfWeek.Sunday;
                 standardTime.Month = Month.October;
+            }
+            else if (standardTimeZone == StandardTimeZone.Saskatchewan)
+            {
+                bias = 360;
+
+                daylightTime = new SerializableTimeZoneTime();
+                daylightTime.Offset = 0;
+                daylightTime.Time = new Time(0);
+                daylightTime.DayOrder = DayOrder.First;
+                daylightTime.DayOfWeek = DayOfWeek.Sunday;
+                daylightTime.Month = Month.January;
+
+                standardTime = new SerializableTimeZoneTime();
+                standardTime.Offset = 0;
+                standardTime.Time = new Time(0);
+                standardTime.DayOrder = DayOrder.First;
+                standardTime.DayOfWeek = DayOfWeek.Sunday;
+                standardTime.Month = Month.January;
             }
             else if (standardTimeZone == StandardTimeZone.Central || standardTimeZone == StandardTimeZone.Saskatchewan)
             {
@@ -1056,18 +1092,18 @@ namespace Independentsoft.Exchange
                 bias = 600;
 
                 daylightTime = new SerializableTimeZoneTime();
-                daylightTime.Offset = -60;
-                daylightTime.Time = new Time(2);
-                daylightTime.DayOrder = DayOrder.Second;
+                daylightTime.Offset = 0;
+                daylightTime.Time = new Time(0);
+                daylightTime.DayOrder = DayOrder.First;
                 daylightTime.DayOfWeek = DayOfWeek.Sunday;
-                daylightTime.Month = Month.March;
+                daylightTime.Month = Month.January;
 
                 standardTime = new SerializableTimeZoneTime();
                 standardTime.Offset = 0;
-                standardTime.Time = new Time(2);
+                standardTime.Time = new Time(0);
                 standardTime.DayOrder = DayOrder.First;
                 standardTime.DayOfWeek = DayOfWeek.Sunday;
-                standardTime.Month = Month.November;
+                standardTime.Month = Month.January;
             }
             else if (standardTimeZone == StandardTimeZone.Eniwetok)
             {
