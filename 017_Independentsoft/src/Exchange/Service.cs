@@ -157,7 +157,7 @@ namespace Independentsoft.Exchange
                 }
 
                 String soapString = "<?xml version=\"1.0\" encoding=\"utf-8\" ?>";
-                soapString += "<soap:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\">";
+                soapString += "<soap:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\" xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\">";
                 soapString += "<soap:Header>";
 
                 soapString += "<t:RequestServerVersion Version=\"" + global::o.GetRequestServerVersion(requestServerVersion) + "\"/>";
