@@ -174,7 +174,7 @@ namespace Independentsoft.Exchange
 
                 if (timeZone != null)
                 {
-                    soapString += "<t:TimeZoneContext><t:TimeZoneDefinition Id=\"" + timeZone.ToXml("TimeZoneContext") + "\"/></t:TimeZoneContext>";
+                    soapString += "<t:TimeZoneContext>" + timeZone.ToXml("t:TimeZoneDefinition") + "</t:TimeZoneContext>";
                 }
 
                 if (dateTimePrecision != DateTimePrecision.None)
