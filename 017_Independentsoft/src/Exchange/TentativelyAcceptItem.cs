@@ -30,8 +30,8 @@ namespace Independentsoft.Exchange
         }
 
         /// <summary>
-        /// Reads fields until the closing Message element, so the reader must already be positioned
-        /// inside a Message. Elements with other names or namespaces are skipped one node at a time
+        /// Reads fields until the closing TentativelyAcceptItem element, so the reader must already
+        /// be positioned on it. Elements with other names or namespaces are skipped one node at a time
         /// and leave their fields unchanged.
         /// </summary>
         internal TentativelyAcceptItem(System.Xml.XmlTextReader reader)
@@ -226,9 +226,10 @@ namespace Independentsoft.Exchange
                     }
                 }
 
-                // The loop ends only on the Message end tag or an empty Message element. If the
-                // stream runs out first, Read keeps returning false and the loop never exits.
-                if (reader.LocalName == "Message" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+                // The loop ends only on the TentativelyAcceptItem end tag or an empty
+                // TentativelyAcceptItem element. If the stream runs out first, Read keeps
+                // returning false and the loop never exits.
+                if (reader.LocalName == "TentativelyAcceptItem" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
                 {
 					break;
                 }
