@@ -145,7 +145,7 @@ namespace Independentsoft.Exchange
 
 			if (time != null)
 			{
-				xml += time.ToString();
+				xml += "<t:Time>" + time.ToString() + "</t:Time>";
 			}
 
 			xml = xml + "</t:" + ns + ">";
