@@ -469,7 +469,7 @@ namespace Independentsoft.Exchange
             {               
                 this.name = "North Asia Standard Time";
 
-                this.offset = new Duration(0, 0, 0, 8);
+                this.offset = new Duration(0, 0, 0, 7);
                 this.offset.IsNegative = true;
 
                 this.daylightTime = new TimeChange();
@@ -587,7 +587,7 @@ namespace Independentsoft.Exchange
             {               
                 this.name = "Vladivostok Standard Time";
 
-                this.offset = new Duration(0, 0, 0, 11);
+                this.offset = new Duration(0, 0, 0, 10);
                 this.offset.IsNegative = true;
 
                 this.daylightTime = new TimeChange();
@@ -694,7 +694,7 @@ namespace Independentsoft.Exchange
             {
                 this.name = "Argentina Standard Time";
 
-                this.offset = new Duration(0, 0, 0, 2);
+                this.offset = new Duration(0, 0, 0, 3);
 
                 this.standardTime = new TimeChange();
                 this.standardTime.Offset = new Duration(0, 0, 0, 0);
@@ -912,17 +912,6 @@ namespace Independentsoft.Exchange
                 this.name = "Hawaiian Standard Time";
 
                 this.offset = new Duration(0, 0, 0, 10);
-
-                this.daylightTime = new TimeChange();
-                this.daylightTime.Offset = new Duration(0, 0, 0, 1);
-                this.daylightTime.Offset.IsNegative = true;
-                this.daylightTime.Time = new Time(2);
-                this.daylightTime.Pattern = new RelativeYearlyRecurrencePattern(Month.March, last, DayOfWeekIndex.Second);
-
-                this.standardTime = new TimeChange();
-                this.standardTime.Offset = new Duration(0, 0, 0, 0);
-                this.standardTime.Time = new Time(2);
-                this.standardTime.Pattern = new RelativeYearlyRecurrencePattern(Month.November, last, DayOfWeekIndex.First);
             }
 			else if (standardTimeZone == StandardTimeZone.Eniwetok)
 			{
