@@ -544,12 +544,12 @@ namespace Independentsoft.Exchange
                 this.daylightTime.Offset = new Duration(0, 0, 0, 1);
                 this.daylightTime.Offset.IsNegative = true;
                 this.daylightTime.Time = new Time(2);
-                this.daylightTime.Pattern = new RelativeYearlyRecurrencePattern(Month.April, last, DayOfWeekIndex.First);
+                this.daylightTime.Pattern = new RelativeYearlyRecurrencePattern(Month.October, last, DayOfWeekIndex.First);
 
                 this.standardTime = new TimeChange();
                 this.standardTime.Offset = new Duration(0, 0, 0, 0);
                 this.standardTime.Time = new Time(3);
-                this.standardTime.Pattern = new RelativeYearlyRecurrencePattern(Month.October, last, DayOfWeekIndex.First);
+                this.standardTime.Pattern = new RelativeYearlyRecurrencePattern(Month.April, last, DayOfWeekIndex.First);
             }
             else if (standardTimeZone == StandardTimeZone.Darwin)
             {              
@@ -630,12 +630,12 @@ namespace Independentsoft.Exchange
                 this.daylightTime.Offset = new Duration(0, 0, 0, 1);
                 this.daylightTime.Offset.IsNegative = true;
                 this.daylightTime.Time = new Time(2);
-                this.daylightTime.Pattern = new RelativeYearlyRecurrencePattern(Month.April, last, DayOfWeekIndex.First);
+                this.daylightTime.Pattern = new RelativeYearlyRecurrencePattern(Month.September, last, DayOfWeekIndex.Last);
 
                 this.standardTime = new TimeChange();
                 this.standardTime.Offset = new Duration(0, 0, 0, 0);
                 this.standardTime.Time = new Time(3);
-                this.standardTime.Pattern = new RelativeYearlyRecurrencePattern(Month.September, last, DayOfWeekIndex.Last);
+                this.standardTime.Pattern = new RelativeYearlyRecurrencePattern(Month.April, last, DayOfWeekIndex.First);
             }
             else if (standardTimeZone == StandardTimeZone.Fiji)
             {
@@ -768,6 +768,12 @@ namespace Independentsoft.Exchange
                 this.standardTime.Time = new Time(0);
                 this.standardTime.Pattern = new RelativeYearlyRecurrencePattern(Month.October, last, DayOfWeekIndex.Second);
             }
+            else if (standardTimeZone == StandardTimeZone.CapeVerde)
+            {
+                this.name = "Cape Verde Standard Time";
+
+                this.offset = new Duration(0, 0, 0, 1);
+            }
             else if (standardTimeZone == StandardTimeZone.AtlanticCanada || standardTimeZone == StandardTimeZone.CapeVerde)
             {
                 this.name = "Atlantic Standard Time";
@@ -832,6 +838,12 @@ namespace Independentsoft.Exchange
                 this.standardTime.Offset = new Duration(0, 0, 0, 0);
                 this.standardTime.Time = new Time(2);
                 this.standardTime.Pattern = new RelativeYearlyRecurrencePattern(Month.October, last, DayOfWeekIndex.Last);
+            }
+            else if (standardTimeZone == StandardTimeZone.Saskatchewan)
+            {
+                this.name = "Canada Central Standard Time";
+
+                this.offset = new Duration(0, 0, 0, 6);
             }
             else if (standardTimeZone == StandardTimeZone.Central || standardTimeZone == StandardTimeZone.Saskatchewan)
             {
