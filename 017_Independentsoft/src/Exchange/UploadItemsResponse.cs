@@ -29,7 +29,7 @@ namespace Independentsoft.Exchange
         private void Parse(XmlTextReader reader)
         {
             string id = "";
-            string rootFolderId = reader.GetAttribute("RootFolderId");
+            string rootFolderId = reader.GetAttribute("ResponseClass");
 
             if(rootFolderId != null)
             {
