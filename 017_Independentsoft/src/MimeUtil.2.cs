@@ -341,15 +341,22 @@ internal partial class MimeUtil
         for (int i = 0; i < chars.Length; i++)
         {
             int code = chars[i];
-            if ((code >= 33 && code <= 60) || (code >= 62 && code <= 94) || (code >= 96 && code <= 126))
+            if ((code >= 33 && code <= 60) || code == 62 || (code >= 64 && code <= 94) || (code >= 96 && code <= 126))
             {
                 stringBuilder.Append(chars[i]);
             }
             else if (code == 95 || code > 127)
             {
                 // A non-ASCII character is escaped one byte at a time. A character that takes two
-                // bytes in the charset produces two "=XX" groups.
-                byte[] charBytes = encoding.GetBytes(chars[i].ToString());
+                // bytes in the charset produces two "=XX" groups; a surrogate pair is encoded as
+                // one character.
+                string text = chars[i].ToString();
+                if (char.IsHighSurrogate(chars[i]) && i + 1 < chars.Length && char.IsLowSurrogate(chars[i + 1]))
+                {
+                    text += chars[++i];
+                }
+
+                byte[] charBytes = encoding.GetBytes(text);
                 for (int j = 0; j < charBytes.Length; j++)
                 {
                     string hex = charBytes[j].ToString(ch.hgy(20448));
@@ -1227,21 +1234,28 @@ internal partial class MimeUtil
         MemoryStream memoryStream = new MemoryStream(data.Length);
         // Stops one byte before the end, so data[i + 1] is always in range. The last byte is
         // handled after the loop.
-        for (int i = 0; i < data.Length - 1; i++)
+        int i = 0;
+        for (; i < data.Length - 1; i++)
         {
-            // Whenever one byte of the current pair matches, both bytes of the pair are skipped.
-            if (data[i] == 13 || data[i + 1] == 10)
+            // A CRLF pair is skipped as a whole, a bare CR or LF on its own.
+            if (data[i] == 13 && data[i + 1] == 10)
             {
                 i++;
+                continue;
+            }
+
+            if (data[i] == 13 || data[i] == 10)
+            {
                 continue;
             }
 
             memoryStream.WriteByte(data[i]);
         }
 
-        if (data.Length > 1 && data[data.Length - 2] != 13 && data[data.Length - 1] != 10)
+        // The last byte is added when the loop did not consume it and it is not CR or LF.
+        if (i == data.Length - 1 && data[i] != 13 && data[i] != 10)
         {
-            memoryStream.WriteByte(data[data.Length - 1]);
+            memoryStream.WriteByte(data[i]);
         }
 
         return memoryStream.ToArray();
