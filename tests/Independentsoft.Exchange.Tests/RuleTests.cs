@@ -65,6 +65,25 @@ public class RuleTests
         Assert.Contains("<t:IndexedPageFolderView MaxEntriesReturned=\"2\" Offset=\"0\" BasePoint=\"Beginning\" />", Sent(s => s.FindFolder(StandardFolder.Inbox, new IndexedPageView(0, IndexBasePoint.Beginning, 2))));
     }
 
+    // A request, here with a client time zone in its header, is XML whose prefixes are declared, with the zone's
+    // definition as the TimeZoneContext's element.
+    [Fact]
+    public void RequestWithAClientTimeZoneIsNamespaceWellFormed()
+    {
+        XmlNamespaceManager names = new XmlNamespaceManager(new NameTable());
+        names.AddNamespace("t", "http://schemas.microsoft.com/exchange/services/2006/types");
+        XmlTextReader reader = new XmlTextReader("<t:TimeZoneDefinition Id=\"W. Europe Standard Time\"/>", XmlNodeType.Element, new XmlParserContext(null, names, null, XmlSpace.None));
+        reader.MoveToContent();
+        Service service = server.NewService();
+        service.TimeZoneContext = (TimeZoneDefinition)Activator.CreateInstance(typeof(TimeZoneDefinition), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { reader, "TimeZoneDefinition" }, null);
+
+        XmlDocument request = new XmlDocument();
+        request.LoadXml(Sent(s => service.FindItem(StandardFolder.Inbox)));
+
+        Assert.Equal("W. Europe Standard Time", request.SelectSingleNode("//t:TimeZoneContext/t:TimeZoneDefinition/@Id", names).Value);
+        Assert.NotNull(request.SelectSingleNode("//t:RequestServerVersion", names));
+    }
+
     // The appointment carries the pattern and range as the schema writes them; each reader gives back what was written.
     [Fact]
     public void RecurrencePatternsAndRangesAreWrittenAndReadBack()
