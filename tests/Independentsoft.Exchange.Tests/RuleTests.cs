@@ -174,6 +174,44 @@ public class RuleTests
         Assert.Equal("inbox", Read<MeetingRequest>(string.Format(xml, "MeetingRequest")).ParentId.Id);
     }
 
+    // A reader that does not stop at its element's end reads on and, at the end of the input, never returns.
+    private static T ReadWithin<T>(string xml)
+    {
+        System.Threading.Tasks.Task<T> reading = System.Threading.Tasks.Task.Run(() => Read<T>(xml));
+
+        Assert.True(reading.Wait(TimeSpan.FromSeconds(10)), typeof(T).Name + " was not read to its end");
+        return reading.Result;
+    }
+
+    // The response objects of a message (a tentative accept, a reply with its new body) end at their own end
+    // tags, and the message's later fields are read.
+    [Fact]
+    public void ResponseObjectsOfAMessageAreReadToTheirEnd()
+    {
+        Message message = ReadWithin<Message>("<t:Message><t:ResponseObjects><t:TentativelyAcceptItem/>" +
+            "<t:ReplyToItem><t:NewBodyContent BodyType=\"Text\">Thanks</t:NewBodyContent></t:ReplyToItem></t:ResponseObjects>" +
+            "<t:Subject>Plans</t:Subject></t:Message>");
+
+        Assert.Equal(2, message.ResponseItems.Count);
+        Assert.IsType<TentativelyAcceptItem>(message.ResponseItems[0]);
+        Assert.Equal("Thanks", ((ReplyItem)message.ResponseItems[1]).NewBody.Text);
+        Assert.Equal("Plans", message.Subject);
+    }
+
+    // An inbox rule with conditions and exceptions, as GetInboxRules answers it, is read to its actions.
+    [Fact]
+    public void RuleWithConditionsAndExceptionsIsReadToItsActions()
+    {
+        Rule rule = ReadWithin<Rule>("<t:Rule><t:DisplayName>News</t:DisplayName>" +
+            "<t:Conditions><t:ContainsSubjectStrings><t:String>news</t:String></t:ContainsSubjectStrings></t:Conditions>" +
+            "<t:Exceptions><t:ContainsSubjectStrings><t:String>draft</t:String></t:ContainsSubjectStrings></t:Exceptions>" +
+            "<t:Actions><t:Delete>true</t:Delete></t:Actions></t:Rule>");
+
+        Assert.Equal("News", rule.DisplayName);
+        Assert.Equal(new[] { "draft" }, rule.Exceptions.ContainsSubjectStrings);
+        Assert.True(rule.Actions.Delete);
+    }
+
     // xs:dateTime values of a post reply come back as sent (not as the time they were read).
     [Fact]
     public void PostReplyDatesAreReadBackAsSent()
