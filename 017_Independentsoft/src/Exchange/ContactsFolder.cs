@@ -254,18 +254,31 @@ namespace Independentsoft.Exchange
                 xml += "<Comment>" + Util.EscapeXml(comment) + "</Comment>";
             }
 
-            // Only a true hidden flag is written. When it is false, nothing is sent and the
-            // server's default applies.
+            // A true hidden flag is written here. A false one is written only in place of a
+            // PR_ATTR_HIDDEN read from the server.
             if (isHidden == true)
             {
                 ExtendedProperty hiddenProperty = new ExtendedProperty(MapiPropertyTag.PR_ATTR_HIDDEN, true);
                 xml += hiddenProperty.ToString();
             }
 
-            // Extended properties are written in the order they were added.
+            // Extended properties are written in the order they were added. A PR_ATTR_HIDDEN in
+            // the list is replaced by the current IsHidden value, so it is never sent twice.
             for (int i = 0; i < extendedPropertyList.Count; i++)
             {
-                xml += extendedPropertyList[i].ToString();
+                ExtendedProperty listProperty = extendedPropertyList[i];
+
+                if (listProperty.PropertyPath is PropertyTag && ((PropertyTag)listProperty.PropertyPath).Tag == MapiPropertyTag.PR_ATTR_HIDDEN.Tag && ((PropertyTag)listProperty.PropertyPath).Type == MapiPropertyTag.PR_ATTR_HIDDEN.Type)
+                {
+                    if (!isHidden)
+                    {
+                        xml += new ExtendedProperty(MapiPropertyTag.PR_ATTR_HIDDEN, false).ToString();
+                    }
+
+                    continue;
+                }
+
+                xml += listProperty.ToString();
             }
 
             if (permissionSet != null)
