@@ -286,19 +286,31 @@ namespace Independentsoft.Exchange
                 xml += "<t:Comment>" + Util.EscapeXml(comment) + "</t:Comment>";
             }
 
-            // A hidden flag is sent as the hidden MAPI extended property. A false value writes
-            // nothing, so it cannot be used to clear the flag.
+            // A hidden flag is sent as the hidden MAPI extended property. A false value is
+            // written only in place of a PR_ATTR_HIDDEN read from the server.
             if (isHidden == true)
             {
                 ExtendedProperty hiddenProperty = new ExtendedProperty(MapiPropertyTag.PR_ATTR_HIDDEN, true);
                 xml += hiddenProperty.ToString();
             }
 
-            // Parsed extended properties are sent back as they are. If hidden was also read from
-            // the server, the hidden property can appear twice in the request.
+            // Parsed extended properties are sent back as they are, except a PR_ATTR_HIDDEN, which
+            // is replaced by the current IsHidden value so it never appears twice in the request.
             for (int i = 0; i < extendedPropertyList.Count; i++)
             {
-                xml += extendedPropertyList[i].ToString();
+                ExtendedProperty listProperty = extendedPropertyList[i];
+
+                if (listProperty.PropertyPath is PropertyTag && ((PropertyTag)listProperty.PropertyPath).Tag == MapiPropertyTag.PR_ATTR_HIDDEN.Tag && ((PropertyTag)listProperty.PropertyPath).Type == MapiPropertyTag.PR_ATTR_HIDDEN.Type)
+                {
+                    if (!isHidden)
+                    {
+                        xml += new ExtendedProperty(MapiPropertyTag.PR_ATTR_HIDDEN, false).ToString();
+                    }
+
+                    continue;
+                }
+
+                xml += listProperty.ToString();
             }
 
             if (permissionSet != null)
