@@ -241,7 +241,8 @@ namespace Independentsoft.Exchange
 				value += "<t:ExtendedProperty><t:ExtendedFieldURI PropertyTag=\"" + MapiPropertyTag.PR_COMMENT.Tag + "\" PropertyType=\"" + MapiPropertyTag.PR_COMMENT.Type + "\"/><t:Value>" + Util.EscapeXml(comment) + "</t:Value></t:ExtendedProperty>";
 			}
 
-			// Only a true hidden flag is written; false is sent as nothing at all.
+			// A true hidden flag is written here; false only in place of a PR_ATTR_HIDDEN read
+			// from the server.
 			if(isHidden)
 			{
 				ExtendedProperty extendedProperty = new ExtendedProperty(MapiPropertyTag.PR_ATTR_HIDDEN, true);
@@ -249,11 +250,23 @@ namespace Independentsoft.Exchange
 				value += extendedProperty.ToString();
 			}
 
-			// Properties read from the server are written back as well, so a parsed folder re-sent
-			// may carry a property twice, once from its field and once from this list.
+			// Properties read from the server are written back as well. A PR_ATTR_HIDDEN in the
+			// list is replaced by the current IsHidden value, so it is never sent twice.
 			for(int i=0; i<extendedPropertyList.Count; i++)
 			{
-				value += extendedPropertyList[i].ToString();
+				ExtendedProperty listProperty = extendedPropertyList[i];
+
+				if(listProperty.PropertyPath is PropertyTag && ((PropertyTag)listProperty.PropertyPath).Tag == MapiPropertyTag.PR_ATTR_HIDDEN.Tag && ((PropertyTag)listProperty.PropertyPath).Type == MapiPropertyTag.PR_ATTR_HIDDEN.Type)
+				{
+					if(!isHidden)
+					{
+						value += new ExtendedProperty(MapiPropertyTag.PR_ATTR_HIDDEN, false).ToString();
+					}
+
+					continue;
+				}
+
+				value += listProperty.ToString();
 			}
 
 			if(permissionSet != null)
