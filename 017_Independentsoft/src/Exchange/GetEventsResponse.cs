@@ -32,9 +32,9 @@ namespace Independentsoft.Exchange
 			{
 				if(reader.IsStartElement())
 				{		
-					if(reader.LocalName == "Envelope" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+					if(reader.LocalName == "ServerVersionInfo" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 					{
-						// Server version is read from the envelope in the types namespace.
+						// Server version is read from the ServerVersionInfo header element.
 						serverVersionInfo = new ServerVersionInfo(reader);
 					}
 					else if(reader.LocalName == "Notification" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
