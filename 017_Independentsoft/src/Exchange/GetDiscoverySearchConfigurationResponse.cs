@@ -35,9 +35,9 @@ namespace Independentsoft.Exchange
 			{
 				if(reader.IsStartElement())
 				{		
-					// Matched on the types namespace, so an envelope in any other namespace never
-					// sets the server version.
-					if(reader.LocalName == "Envelope" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+					// Matched on the types namespace, so a ServerVersionInfo in any other namespace
+					// never sets the server version.
+					if(reader.LocalName == "ServerVersionInfo" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 					{
 						serverVersionInfo = new ServerVersionInfo(reader);
 					}
