@@ -35,9 +35,9 @@ namespace Independentsoft.Exchange
 
 			while(reader.Read())
 			{
-				// Matches an Envelope element in the types namespace, and ServerVersionInfo reads
-				// its fields from the reader at that point.
-				if(reader.IsStartElement() && reader.LocalName == "Envelope" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+				// Matches the ServerVersionInfo element in the types namespace, and ServerVersionInfo
+				// reads its fields from the reader at that point.
+				if(reader.IsStartElement() && reader.LocalName == "ServerVersionInfo" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					serverVersionInfo = new ServerVersionInfo(reader);
                 }
