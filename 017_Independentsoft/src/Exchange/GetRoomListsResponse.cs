@@ -33,7 +33,7 @@ namespace Independentsoft.Exchange
 
     		while(reader.Read())
     		{
-    			if(reader.IsStartElement() && reader.LocalName == "Envelope" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+    			if(reader.IsStartElement() && reader.LocalName == "ServerVersionInfo" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
     			{
     				serverVersionInfo = new ServerVersionInfo(reader);
     			}
