@@ -40,9 +40,9 @@ namespace Independentsoft.Exchange
 
 			while(reader.Read())
 			{
-				// Header holds the server version info and sits outside ResponseMessages, so it is
-				// read in the outer loop.
-				if(reader.IsStartElement() && reader.LocalName == "Header" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+				// ServerVersionInfo sits in the header, outside ResponseMessages, so it is read in
+				// the outer loop.
+				if(reader.IsStartElement() && reader.LocalName == "ServerVersionInfo" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					serverVersionInfo = new ServerVersionInfo(reader);	
 				}
