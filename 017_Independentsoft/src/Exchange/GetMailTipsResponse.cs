@@ -33,7 +33,7 @@ namespace Independentsoft.Exchange
 
             while (reader.Read())
             {
-                if (reader.IsStartElement() && reader.LocalName == "ServerVersion" && reader.NamespaceURI == Constants.TypeNamespace)
+                if (reader.IsStartElement() && reader.LocalName == "ServerVersionInfo" && reader.NamespaceURI == Constants.TypeNamespace)
                 {
                     serverVersionInfo = new ServerVersionInfo(reader);
                     // Continue skips the TimeZone test; ServerVersionInfo is taken to have moved
@@ -42,7 +42,7 @@ namespace Independentsoft.Exchange
                 }
 
                 // Response fields are only read inside a message-namespace TimeZone element;
-                // anything outside it is ignored apart from ServerVersion.
+                // anything outside it is ignored apart from ServerVersionInfo.
                 if(reader.IsStartElement() && reader.LocalName == "TimeZone" && reader.NamespaceURI == Constants.MessageNamespace)
                 {
                     string dateTime = reader.GetAttribute("Bias");
