@@ -80,10 +80,13 @@ namespace Independentsoft.Office.Word.Fonts
             // The file name is kept because serialization builds the font part's target from it.
             this.fileName = fileName;
             // The buffer is sized from stream.Length, so the stream must be seekable and
-            // positioned at its start; a single Read call may return fewer bytes than requested,
-            // and its return value is not checked.
+            // positioned at its start; Read is repeated until the buffer is full or the stream ends.
             buffer = new byte[stream.Length];
-            stream.Read(buffer, 0, buffer.Length);
+            int offset = 0, read;
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+            {
+                offset += read;
+            }
         }
 
         /// <summary>
