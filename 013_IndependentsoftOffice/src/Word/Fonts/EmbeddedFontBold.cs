@@ -79,7 +79,11 @@ namespace Independentsoft.Office.Word.Fonts
             // The buffer is sized from stream.Length, so the stream must support Length. Bytes are
             // read from the stream's current position.
             buffer = new byte[stream.Length];
-            stream.Read(buffer, 0, buffer.Length);
+            int offset = 0, read;
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+            {
+                offset += read;
+            }
         }
 
         /// <summary>
