@@ -79,7 +79,11 @@ namespace Independentsoft.Office.Word.Fonts
             // Sizing by stream.Length needs a stream that knows its length. Bytes are taken from
             // the current position.
             buffer = new byte[stream.Length];
-            stream.Read(buffer, 0, buffer.Length);
+            int offset = 0, read;
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+            {
+                offset += read;
+            }
         }
 
         /// <summary>
