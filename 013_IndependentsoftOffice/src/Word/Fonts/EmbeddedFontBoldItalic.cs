@@ -79,7 +79,11 @@ namespace Independentsoft.Office.Word.Fonts
             // The array length is taken from stream.Length, which requires a stream that reports
             // its length. Reading starts at the current position.
             buffer = new byte[stream.Length];
-            stream.Read(buffer, 0, buffer.Length);
+            int offset = 0, read;
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+            {
+                offset += read;
+            }
         }
 
         /// <summary>
