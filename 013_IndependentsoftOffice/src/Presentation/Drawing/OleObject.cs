@@ -58,12 +58,14 @@ namespace Independentsoft.Office.Presentation.Drawing
         public void Load(string fileName, Stream stream)
         {
             this.fileName = fileName;
-            // Reads stream.Length bytes with a single Read call. The stream must be seekable, and
-            // it is read from its current position.
+            // Reads stream.Length bytes, repeating Read until the buffer is full or the stream
+            // ends. The stream must be seekable, and it is read from its current position.
             buffer = new byte[stream.Length];
-            // Stream.Read may return fewer bytes than requested, and the returned count is
-            // ignored.
-            stream.Read(buffer, 0, buffer.Length);
+            int offset = 0, read;
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+            {
+                offset += read;
+            }
         }
 
         /// <summary>
