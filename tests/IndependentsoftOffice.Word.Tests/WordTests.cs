@@ -194,6 +194,36 @@ namespace IndependentsoftOffice.Word.Tests
         }
 
         [Fact]
+        public void EmbeddedFontsReadAStreamThatGivesFewBytesPerRead()
+        {
+            byte[] font = Enumerable.Range(0, 1000).Select(i => (byte)(i % 251 + 1)).ToArray();
+            Func<Stream>[] loaded =
+            {
+                () => new Independentsoft.Office.Word.Fonts.EmbeddedFontRegular("a.ttf", new TrickleStream(font)).GetStream(),
+                () => new Independentsoft.Office.Word.Fonts.EmbeddedFontBold("a.ttf", new TrickleStream(font)).GetStream(),
+                () => new Independentsoft.Office.Word.Fonts.EmbeddedFontItalic("a.ttf", new TrickleStream(font)).GetStream(),
+                () => new Independentsoft.Office.Word.Fonts.EmbeddedFontBoldItalic("a.ttf", new TrickleStream(font)).GetStream(),
+            };
+
+            foreach (Func<Stream> load in loaded)
+            {
+                MemoryStream copy = new MemoryStream();
+                load().CopyTo(copy);
+                Assert.Equal(font, copy.ToArray());
+            }
+        }
+
+        private class TrickleStream : MemoryStream
+        {
+            internal TrickleStream(byte[] buffer) : base(buffer) { }
+
+            public override int Read(byte[] buffer, int offset, int count)
+            {
+                return base.Read(buffer, offset, Math.Min(count, 7));
+            }
+        }
+
+        [Fact]
         public void ReplaceMatchesAcrossRunsAndKeepsTheRest()
         {
             WordDocument document = new WordDocument();
