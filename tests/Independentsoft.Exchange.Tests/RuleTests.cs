@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml;
 using Independentsoft.Exchange;
 using Xunit;
@@ -60,6 +63,25 @@ public class RuleTests
         Assert.Contains("CalendarView MaxEntriesReturned=\"5\" StartTime=\"2026-03-02T10:00:00Z\" EndTime=\"2026-03-03T10:00:00Z\"/>", Sent(s => s.FindItem(StandardFolder.Calendar, new CalendarView(start, start.AddDays(1), 5))));
         Assert.Contains("<ContactsView InitialName=\"A&amp;B\" FinalName=\"M\" />", Sent(s => s.FindItem(StandardFolder.Contacts, new ContactsView("A&B", "M"))));
         Assert.Contains("<t:IndexedPageFolderView MaxEntriesReturned=\"2\" Offset=\"0\" BasePoint=\"Beginning\" />", Sent(s => s.FindFolder(StandardFolder.Inbox, new IndexedPageView(0, IndexBasePoint.Beginning, 2))));
+    }
+
+    // A request, here with a client time zone in its header, is XML whose prefixes are declared, with the zone's
+    // definition as the TimeZoneContext's element.
+    [Fact]
+    public void RequestWithAClientTimeZoneIsNamespaceWellFormed()
+    {
+        XmlNamespaceManager names = new XmlNamespaceManager(new NameTable());
+        names.AddNamespace("t", "http://schemas.microsoft.com/exchange/services/2006/types");
+        XmlTextReader reader = new XmlTextReader("<t:TimeZoneDefinition Id=\"W. Europe Standard Time\"/>", XmlNodeType.Element, new XmlParserContext(null, names, null, XmlSpace.None));
+        reader.MoveToContent();
+        Service service = server.NewService();
+        service.TimeZoneContext = (TimeZoneDefinition)Activator.CreateInstance(typeof(TimeZoneDefinition), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { reader, "TimeZoneDefinition" }, null);
+
+        XmlDocument request = new XmlDocument();
+        request.LoadXml(Sent(s => service.FindItem(StandardFolder.Inbox)));
+
+        Assert.Equal("W. Europe Standard Time", request.SelectSingleNode("//t:TimeZoneContext/t:TimeZoneDefinition/@Id", names).Value);
+        Assert.NotNull(request.SelectSingleNode("//t:RequestServerVersion", names));
     }
 
     // The appointment carries the pattern and range as the schema writes them; each reader gives back what was written.
@@ -152,6 +174,44 @@ public class RuleTests
         Assert.Equal("inbox", Read<MeetingRequest>(string.Format(xml, "MeetingRequest")).ParentId.Id);
     }
 
+    // A reader that does not stop at its element's end reads on and, at the end of the input, never returns.
+    private static T ReadWithin<T>(string xml)
+    {
+        System.Threading.Tasks.Task<T> reading = System.Threading.Tasks.Task.Run(() => Read<T>(xml));
+
+        Assert.True(reading.Wait(TimeSpan.FromSeconds(10)), typeof(T).Name + " was not read to its end");
+        return reading.Result;
+    }
+
+    // The response objects of a message (a tentative accept, a reply with its new body) end at their own end
+    // tags, and the message's later fields are read.
+    [Fact]
+    public void ResponseObjectsOfAMessageAreReadToTheirEnd()
+    {
+        Message message = ReadWithin<Message>("<t:Message><t:ResponseObjects><t:TentativelyAcceptItem/>" +
+            "<t:ReplyToItem><t:NewBodyContent BodyType=\"Text\">Thanks</t:NewBodyContent></t:ReplyToItem></t:ResponseObjects>" +
+            "<t:Subject>Plans</t:Subject></t:Message>");
+
+        Assert.Equal(2, message.ResponseItems.Count);
+        Assert.IsType<TentativelyAcceptItem>(message.ResponseItems[0]);
+        Assert.Equal("Thanks", ((ReplyItem)message.ResponseItems[1]).NewBody.Text);
+        Assert.Equal("Plans", message.Subject);
+    }
+
+    // An inbox rule with conditions and exceptions, as GetInboxRules answers it, is read to its actions.
+    [Fact]
+    public void RuleWithConditionsAndExceptionsIsReadToItsActions()
+    {
+        Rule rule = ReadWithin<Rule>("<t:Rule><t:DisplayName>News</t:DisplayName>" +
+            "<t:Conditions><t:ContainsSubjectStrings><t:String>news</t:String></t:ContainsSubjectStrings></t:Conditions>" +
+            "<t:Exceptions><t:ContainsSubjectStrings><t:String>draft</t:String></t:ContainsSubjectStrings></t:Exceptions>" +
+            "<t:Actions><t:Delete>true</t:Delete></t:Actions></t:Rule>");
+
+        Assert.Equal("News", rule.DisplayName);
+        Assert.Equal(new[] { "draft" }, rule.Exceptions.ContainsSubjectStrings);
+        Assert.True(rule.Actions.Delete);
+    }
+
     // xs:dateTime values of a post reply come back as sent (not as the time they were read).
     [Fact]
     public void PostReplyDatesAreReadBackAsSent()
@@ -180,5 +240,44 @@ public class RuleTests
         Assert.Equal("tag1", service.GetItem(service.CreateItem(post, StandardFolder.PublicFoldersRoot)).RetentionTag.Value);
         Assert.Equal("tag1", service.GetItem(service.CreateItem(message, StandardFolder.Drafts)).RetentionTag.Value);
         Assert.Single(service.GetItem(task).Attachments);
+    }
+
+    // A folder read with its hidden flag sends that flag once when created again, and false once it is cleared.
+    [Fact]
+    public void FolderReadAsHiddenSendsItsFlagOnce()
+    {
+        string xml = "<t:Folder><t:DisplayName>Quiet</t:DisplayName><t:ExtendedProperty><t:ExtendedFieldURI PropertyTag=\"0x10f4\" PropertyType=\"Boolean\"/>" +
+            "<t:Value>true</t:Value></t:ExtendedProperty></t:Folder>";
+        Folder hidden = Read<Folder>(xml);
+        Folder shown = Read<Folder>(xml);
+        shown.IsHidden = false;
+
+        string sentHidden = Sent(s => s.CreateFolderPath(new List<Folder> { hidden }, StandardFolder.Inbox));
+        string sentShown = Sent(s => s.CreateFolderPath(new List<Folder> { shown }, StandardFolder.Inbox));
+
+        Assert.Single(Regex.Matches(sentHidden, "PropertyTag=\"0x10f4\""));
+        Assert.Single(Regex.Matches(sentShown, "PropertyTag=\"0x10f4\""));
+        Assert.Contains("<t:Value>false</t:Value>", sentShown);
+    }
+
+    // An upload item made from a stream that hands out its bytes a few at a time (as a network stream does) holds them all.
+    [Fact]
+    public void UploadItemReadsAStreamGivenInPieces()
+    {
+        string mime = "Subject: Pieces\r\n\r\nBody text\r\n";
+
+        Assert.Equal(mime, new UploadItem(new PiecewiseStream(Encoding.ASCII.GetBytes(mime))).Data);
+    }
+
+    private sealed class PiecewiseStream : MemoryStream
+    {
+        public PiecewiseStream(byte[] data) : base(data)
+        {
+        }
+
+        public override int Read(byte[] buffer, int offset, int count)
+        {
+            return base.Read(buffer, offset, Math.Min(count, 4));
+        }
     }
 }

@@ -102,10 +102,14 @@ namespace Independentsoft.Office.Vml
 		{
 			this.fileName = fileName;
 
-			// The buffer is sized from Length, so the stream must be seekable. A single Read call
-			// may return fewer bytes than requested, and the returned count is not checked.
+			// The buffer is sized from Length, so the stream must be seekable. Read is repeated
+			// until the buffer is full or the stream ends.
 			buffer = new byte[stream.Length];
-			stream.Read(buffer, 0, buffer.Length);
+			int offset = 0, read;
+			while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+			{
+				offset += read;
+			}
 		}
 
 		/// <summary>
@@ -286,8 +290,8 @@ namespace Independentsoft.Office.Vml
 				}
 			}
 
-			// When both r:id and r:pict resolve, pict runs last and overwrites the buffer and file
-			// name set from r:id.
+			// When r:pict resolves, its picture is kept as the alternative image, separate from the
+			// buffer and file name set from r:id.
 			if(pict != null && reader.Relationship != null)
 			{
 				RelationshipItem pictRelationship = reader.Relationship.Items[pict];
@@ -297,10 +301,10 @@ namespace Independentsoft.Office.Vml
 					string resTarget = pictRelationship.Target;
 					resTarget = resTarget.Trim(new char[]{'.'});
 					resTarget = resTarget.Trim(new char[]{'/'});
-					buffer = officeDocument.OfficeDocument.inputFileTable[officeDocument.OfficeDocument.mainDocumentFolderName + "/" + resTarget];
+					alternativeImageBuffer = officeDocument.OfficeDocument.inputFileTable[officeDocument.OfficeDocument.mainDocumentFolderName + "/" + resTarget];
 					
 					int index = pictRelationship.Target.LastIndexOf("/");
-					fileName = pictRelationship.Target.Substring(index + 1);	
+					alternativeImageFileName = pictRelationship.Target.Substring(index + 1);	
 				}
 			}			
 
