@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Net;
 using System.Reflection;
 using System.Text;
@@ -266,18 +265,6 @@ public class RuleTests
     {
         string mime = "Subject: Pieces\r\n\r\nBody text\r\n";
 
-        Assert.Equal(mime, new UploadItem(new PiecewiseStream(Encoding.ASCII.GetBytes(mime))).Data);
-    }
-
-    private sealed class PiecewiseStream : MemoryStream
-    {
-        public PiecewiseStream(byte[] data) : base(data)
-        {
-        }
-
-        public override int Read(byte[] buffer, int offset, int count)
-        {
-            return base.Read(buffer, offset, Math.Min(count, 4));
-        }
+        Assert.Equal(mime, new UploadItem(new TrickleStream(Encoding.ASCII.GetBytes(mime))).Data);
     }
 }

@@ -103,16 +103,6 @@ namespace IndependentsoftOffice.Tests
             Assert.Equal(image, copy.ToArray());
         }
 
-        private class TrickleStream : MemoryStream
-        {
-            internal TrickleStream(byte[] buffer) : base(buffer) { }
-
-            public override int Read(byte[] buffer, int offset, int count)
-            {
-                return base.Read(buffer, offset, Math.Min(count, 7));
-            }
-        }
-
         [Fact]
         public void TableStyleFontKeepsScriptFontsAndEndsAtItsOwnEndTag()
         {

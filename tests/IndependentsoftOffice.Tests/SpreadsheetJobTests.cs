@@ -38,6 +38,11 @@ namespace IndependentsoftOffice.Tests
 
         private static byte[] SheetPart(Workbook workbook)
         {
+            return Part(workbook, "<worksheet");
+        }
+
+        private static byte[] Part(Workbook workbook, string marker)
+        {
             MemoryStream output = new MemoryStream();
             workbook.Save(output);
 
@@ -51,7 +56,7 @@ namespace IndependentsoftOffice.Tests
                         stream.CopyTo(part);
                     }
 
-                    if (System.Text.Encoding.UTF8.GetString(part.ToArray()).Contains("<worksheet"))
+                    if (System.Text.Encoding.UTF8.GetString(part.ToArray()).Contains(marker))
                     {
                         return part.ToArray();
                     }
@@ -84,7 +89,7 @@ namespace IndependentsoftOffice.Tests
             format.NumberFormat = new Independentsoft.Office.Spreadsheet.Styles.NumberFormat(164, "0.000");
             ((Worksheet)workbook.Sheets[0])["B3"].Format = format;
 
-            XDocument styles = XDocument.Parse(Part(workbook.GetBytes(), "<styleSheet"));
+            XDocument styles = XDocument.Load(new MemoryStream(Part(workbook, "<styleSheet")));
             Assert.Equal("164", (string)styles.Descendants(Main + "numFmt").Single().Attribute("numFmtId"));
             Assert.Equal("164", (string)styles.Descendants(Main + "cellXfs").Single().Elements(Main + "xf").Last().Attribute("numFmtId"));
         }
@@ -98,26 +103,6 @@ namespace IndependentsoftOffice.Tests
             XElement protection = XDocument.Load(new MemoryStream(SheetPart(workbook))).Descendants(Main + "sheetProtection").Single();
             Assert.Equal("1", (string)protection.Attribute("selectUnlockedCells"));
             Assert.Null(protection.Attribute("selectUnlockedCell"));
-        }
-
-        private static string Part(byte[] package, string marker)
-        {
-            using (ZipArchive archive = new ZipArchive(new MemoryStream(package), ZipArchiveMode.Read))
-            {
-                foreach (ZipArchiveEntry entry in archive.Entries)
-                {
-                    using (StreamReader reader = new StreamReader(entry.Open()))
-                    {
-                        string text = reader.ReadToEnd();
-                        if (text.Contains(marker))
-                        {
-                            return text;
-                        }
-                    }
-                }
-            }
-
-            return null;
         }
 
         [Fact]

@@ -213,16 +213,6 @@ namespace IndependentsoftOffice.Word.Tests
             }
         }
 
-        private class TrickleStream : MemoryStream
-        {
-            internal TrickleStream(byte[] buffer) : base(buffer) { }
-
-            public override int Read(byte[] buffer, int offset, int count)
-            {
-                return base.Read(buffer, offset, Math.Min(count, 7));
-            }
-        }
-
         [Fact]
         public void ReplaceMatchesAcrossRunsAndKeepsTheRest()
         {
