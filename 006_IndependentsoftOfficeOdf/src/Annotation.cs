@@ -96,7 +96,7 @@ namespace Independentsoft.Office.Odf
         public DateTime CreationDate
         {
             get { return creationDate; }
-            set { creationDate = value; }
+            set { creationDate = value; creationDateVerbatim = null; }
         }
 
         public string CreationDateString
