@@ -41,8 +41,8 @@ namespace Independentsoft.Office.Odf
 
 			prefix = reader.XmlReader.GetAttribute("prefix", Namespace.Text);
 			suffix = reader.XmlReader.GetAttribute("suffix", Namespace.Text);
-			language = reader.XmlReader.GetAttribute("language", Namespace.Text);
-			country = reader.XmlReader.GetAttribute("country", Namespace.Text);
+			language = reader.XmlReader.GetAttribute("language", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
+			country = reader.XmlReader.GetAttribute("country", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
 			sortAlgorithm = reader.XmlReader.GetAttribute("sort-algorithm", Namespace.Text);
 
 			string numberedEntriesString = reader.XmlReader.GetAttribute("numbered-entries", Namespace.Text);
@@ -124,8 +124,7 @@ namespace Independentsoft.Office.Odf
 
 			if (language != null)
 			{
-				// Language and country are read from the text namespace but written with the fo
-				// prefix.
+				// Language and country are read from and written with the fo namespace.
 				xml += " fo:language=\"" + Util.EncodeEscapeCharacters(language) + "\"";
 			}
 
