@@ -454,11 +454,11 @@ namespace Independentsoft.Office.Odf.Charts
 
             if (isTemplate)
             {
-                mimeType = "application/vnd.oasis.opendocument.spreadsheet-template";
+                mimeType = "application/vnd.oasis.opendocument.chart-template";
             }
             else
             {
-                mimeType = "application/vnd.oasis.opendocument.spreadsheet";
+                mimeType = "application/vnd.oasis.opendocument.chart";
             }
 
             FileEntry mimeTypeEntry = new FileEntry("/", mimeType);
