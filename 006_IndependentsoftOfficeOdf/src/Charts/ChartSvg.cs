@@ -253,6 +253,7 @@ namespace Independentsoft.Office.Odf.Charts
 			{
 				List<Cell> row = rows[r];
 				data.Categories.Add(row.Count > 0 ? GetCellText(row[0]) : "");
+				data.CategoryValues.Add(row.Count > 0 ? GetCellNumber(row[0]) : null);
 			}
 
 			IList<Serie> plotAreaSeries = chart.PlotArea != null ? chart.PlotArea.Series : null;
@@ -507,6 +508,8 @@ namespace Independentsoft.Office.Odf.Charts
 			{
 				return;
 			}
+
+			maximum = Math.Max(maximum, 0);
 
 			// When the range is empty (for example, all values are 0), it is widened to 1 so that
 			// later divisions by (maximum - minimum) cannot divide by zero.
@@ -942,9 +945,13 @@ namespace Independentsoft.Office.Odf.Charts
 			{
 				double value;
 
-				// Category text that cannot be parsed as a number gives a null x, and points with
-				// a null x are skipped.
-				if (double.TryParse(category, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+				// The stored cell value is used when present; otherwise category text that cannot
+				// be parsed as a number gives a null x, and points with a null x are skipped.
+				if (data.CategoryValues[xValues.Count].HasValue)
+				{
+					xValues.Add(data.CategoryValues[xValues.Count]);
+				}
+				else if (double.TryParse(category, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
 				{
 					xValues.Add(value);
 				}
@@ -1167,6 +1174,7 @@ namespace Independentsoft.Office.Odf.Charts
 		private sealed class ChartData
 		{
 			internal List<string> Categories = new List<string>();
+			internal List<double?> CategoryValues = new List<double?>();
 			internal List<SeriesData> Series = new List<SeriesData>();
 		}
 	}
