@@ -31,8 +31,9 @@ namespace Independentsoft.Office.Odf
 			name = reader.XmlReader.GetAttribute("name", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
 			condition = reader.XmlReader.GetAttribute("condition", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
 			baseCellAddress = reader.XmlReader.GetAttribute("base-cell-address", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
-			// Absent or empty attributes leave the defaults in place: allowEmptyCell stays false
-			// and displayListType keeps its default value.
+			// Absent or empty attributes leave the defaults in place: allowEmptyCell takes the
+			// format default of true and displayListType keeps its default value.
+			allowEmptyCell = true;
 			string allowEmptyCellString = reader.XmlReader.GetAttribute("allow-empty-cell", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
 			string displayListTypeString = reader.XmlReader.GetAttribute("display-list", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
 
@@ -116,12 +117,8 @@ namespace Independentsoft.Office.Odf
 				nameString += " table:base-cell-address=\"" + Util.EncodeEscapeCharacters(baseCellAddress) + "\"";
 			}
 
-			// False is never written; an absent attribute reads back as false anyway, so the value
-			// round-trips.
-			if (allowEmptyCell)
-			{
-				nameString += " table:allow-empty-cell=\"true\"";
-			}
+			// Always written; an absent attribute means true in the format, so false must be explicit.
+			nameString += " table:allow-empty-cell=\"" + (allowEmptyCell ? "true" : "false") + "\"";
 
 			// Unknown means not set, and the attribute is left out.
 			if (displayListType != DisplayListType.NotSet)
