@@ -178,10 +178,8 @@ namespace Independentsoft.Office.Odf.Drawing
             style            = reader.XmlReader.GetAttribute("style-name", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
             textStyle        = reader.XmlReader.GetAttribute("text-style-name", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
             transform        = reader.XmlReader.GetAttribute("transform", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
-            // The name is read from the text namespace but written as draw:name. So a draw:name
-            // attribute in the input is not picked up, and the written name is not read back by
-            // this method.
-            name             = reader.XmlReader.GetAttribute("name", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+            // The name is read from the drawing namespace and written as draw:name.
+            name             = reader.XmlReader.GetAttribute("name", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
 
             relativeWidth    = reader.XmlReader.GetAttribute("rel-width", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
             relativeHeight   = reader.XmlReader.GetAttribute("rel-height", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
