@@ -29,8 +29,8 @@ namespace Independentsoft.Office.Odf.Drawing
 			string localName = "a";
 			string namespaceUri = "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0";
 
-			// The name is read from office:name but written back as draw:name, so a round trip
-			// changes its namespace.
+			// The name is read from office:name and written back as office:name, so a round trip
+			// keeps its namespace.
 			name = reader.XmlReader.GetAttribute("name", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
 			location = reader.XmlReader.GetAttribute("href", "http://www.w3.org/1999/xlink");
 			type = reader.XmlReader.GetAttribute("type", "http://www.w3.org/1999/xlink");
@@ -144,7 +144,7 @@ namespace Independentsoft.Office.Odf.Drawing
 
 			if (name != null)
 			{
-				attributes += " draw:name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
+				attributes += " office:name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
 			}
 
 			// xlink:href is always written, as an empty value when location is null. xlink:type
