@@ -279,7 +279,7 @@ namespace Independentsoft.Office.Odf.Drawing
                 else
                 {
                     // Without a known source path the picture goes under "Pictures/" by file name,
-                    // so two images with the same name share one href.
+                    // so two images with the same name start from one href.
                     this.href = "Pictures/" + fileName;
                 }
 
@@ -295,15 +295,31 @@ namespace Independentsoft.Office.Odf.Drawing
                 else
                 {
                     // Reuses the href already stored for this exact array; if the href key is
-                    // taken by other bytes and no entry holds this array, href keeps its computed
-                    // value.
+                    // taken by other bytes and no entry holds this array, an indexed name is
+                    // stored instead.
+                    bool stored = false;
                     foreach (string href in sharedObjects.Images.Keys)
                     {
                         if (buffer == sharedObjects.Images[href])
                         {
                             this.href = href;
+                            stored = true;
                             break;
                         }
+                    }
+
+                    if (!stored)
+                    {
+                        string baseHref = this.href;
+                        int slash = baseHref.LastIndexOf("/");
+                        int index = 1;
+                        while (sharedObjects.Images.ContainsKey(this.href))
+                        {
+                            this.href = baseHref.Substring(0, slash + 1) + index + "_" + baseHref.Substring(slash + 1);
+                            index++;
+                        }
+
+                        sharedObjects.Images.Add(this.href, buffer);
                     }
                 }
             }
