@@ -244,8 +244,8 @@ namespace Independentsoft.Office.Odf.Drawing
             // Without data, the parsed href is written back as it was.
             if (buffer != null && buffer.Length != 0)
             {
-                // Every OLE payload is written under "Objects/" using only the file name, so two
-                // objects with the same name and different bytes share one key.
+                // Every OLE payload is written under "Objects/" using only the file name; a name
+                // already taken by different bytes gets a numeric suffix.
                 href = "Objects/" + fileName;
                 href = Util.ReplaceFileNameEscapeCharacters(href);
 
@@ -259,15 +259,32 @@ namespace Independentsoft.Office.Odf.Drawing
                 }
                 else
                 {
-                    // When the key exists but the array differs, no key matches and href stays
-                    // "Objects/<name>", pointing at the data stored first.
+                    // When the key exists but the array differs, no key matches and the data is
+                    // stored under a new unique key.
+                    bool found = false;
+
                     foreach (String key in sharedObjects.OleObjects.Keys)
                     {
                         if (buffer == sharedObjects.OleObjects[key])
                         {
                             href = key;
+                            found = true;
                             break;
                         }
+                    }
+
+                    if (!found)
+                    {
+                        String baseHref = href;
+                        int counter = 1;
+
+                        while (sharedObjects.OleObjects.ContainsKey(href))
+                        {
+                            href = baseHref + "_" + counter;
+                            counter++;
+                        }
+
+                        sharedObjects.OleObjects.Add(href, buffer);
                     }
                 }
             }
