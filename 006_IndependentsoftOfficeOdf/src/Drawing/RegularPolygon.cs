@@ -20,11 +20,11 @@ namespace Independentsoft.Office.Odf.Drawing
         private string relativeHeight;
         private bool isConcave;
         /// <summary>
-        /// Zero after default construction. ToString writes any value above -1 as it stands, so a
-        /// new polygon with no corner count set is written with draw:corners="0". Only a negative
+        /// Minus one after default construction. ToString writes any value above -1 as it stands, so a
+        /// new polygon with no corner count set is written with draw:corners="3". Only a negative
         /// value falls back to 3.
         /// </summary>
-        private int cornerCount;
+        private int cornerCount = -1;
 
         /// <summary>
         /// Raw markup of unrecognised child elements, in document order. They are written back
