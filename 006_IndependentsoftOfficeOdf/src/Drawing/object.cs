@@ -48,6 +48,10 @@ namespace Independentsoft.Office.Odf.Drawing
 		// content.xml / styles.xml / meta.xml.
 		private Dictionary<String, String> carriedObjectParts = new Dictionary<String, String>();
 
+		// Media types from the source manifest for entries under the object
+		// folder, keyed by path relative to that folder.
+		private Dictionary<String, String> carriedMediaTypes = new Dictionary<String, String>();
+
 		/// <summary>
 		/// Creates a new instance of the Object class.
 		/// </summary>
@@ -158,9 +162,10 @@ namespace Independentsoft.Office.Odf.Drawing
 
 			foreach (KeyValuePair<String, String> carried in carriedObjectParts) {
 				String fullPath = objectName + "/" + carried.Key;
-				// Media type is guessed from the extension only: ".rdf" gets application/rdf+xml
-				// and everything else text/xml.
-				String mediaType = carried.Key.ToLowerInvariant().EndsWith(".rdf")
+				// Media type comes from the source manifest when listed there; otherwise ".rdf"
+				// gets application/rdf+xml and everything else text/xml.
+				String mediaType = carriedMediaTypes.ContainsKey(carried.Key) ? carriedMediaTypes[carried.Key]
+						: carried.Key.ToLowerInvariant().EndsWith(".rdf")
 						? "application/rdf+xml" : "text/xml";
 
 				if (sharedObjects.Manifest != null) {
@@ -170,6 +175,13 @@ namespace Independentsoft.Office.Odf.Drawing
  		// Indexer assignment, not Add, so a carried part overwrites an entry of the same path
  		// instead of throwing.
  		sharedObjects.EmbeddedDocuments[fullPath] = carried.Value;
+			}
+
+			foreach (KeyValuePair<String, String> carriedType in carriedMediaTypes) {
+				if (carriedType.Key.EndsWith("/") && sharedObjects.Manifest != null) {
+					String folderPath = objectName + "/" + carriedType.Key;
+					sharedObjects.Manifest.fileEntryTable[folderPath] = new FileEntry(folderPath, carriedType.Value);
+				}
 			}
 		}
 
@@ -254,6 +266,17 @@ namespace Independentsoft.Office.Odf.Drawing
                         }
 
                         CaptureCarriedParts(path, reader.MainDocument.inputFileTable);
+
+                        foreach (String key in manifest.fileEntryTable.Keys)
+                        {
+                            FileEntry carriedEntry = manifest.fileEntryTable[key];
+
+                            if (key != null && key.StartsWith(path) && key.Length > path.Length
+                                    && carriedEntry != null && carriedEntry.MediaType != null)
+                            {
+                                carriedMediaTypes[key.Substring(path.Length)] = carriedEntry.MediaType;
+                            }
+                        }
                     }
                 }
                 else
@@ -299,12 +322,16 @@ namespace Independentsoft.Office.Odf.Drawing
             clone.notifyOnUpdateOfRanges = notifyOnUpdateOfRanges;
             clone.filter = filter;
             clone.href = href;
-            clone.sourceFolderName = sourceFolderName;
+            clone.sourceFolderName = null;
             clone.preservedFolder = preservedFolder;
             clone.preservedMediaType = preservedMediaType;
 
             foreach (KeyValuePair<String, String> carried in carriedObjectParts) {
                 clone.carriedObjectParts[carried.Key] = carried.Value;
+            }
+
+            foreach (KeyValuePair<String, String> carriedType in carriedMediaTypes) {
+                clone.carriedMediaTypes[carriedType.Key] = carriedType.Value;
             }
 
             // Recognized sub-documents are deep-copied; any other Document is shared by reference
