@@ -121,6 +121,10 @@ namespace Independentsoft.Office.Odf
             {
                 return Odf.Forms.ImagePosition.End;
             }
+            else if (position == "center")
+            {
+                return Odf.Forms.ImagePosition.Center;
+            }
             else if (position == "top")
             {
                 return Odf.Forms.ImagePosition.Top;
@@ -148,6 +152,10 @@ namespace Independentsoft.Office.Odf
             else if (position == Odf.Forms.ImagePosition.End)
             {
                 return "end";
+            }
+            else if (position == Odf.Forms.ImagePosition.Center)
+            {
+                return "center";
             }
             else if (position == Odf.Forms.ImagePosition.Top)
             {

@@ -1942,7 +1942,8 @@ namespace Independentsoft.Office.Odf.Forms
 		End,
 		Top,
 		Bottom,
-		None
+		None,
+		Center
 	}
 }
 
