@@ -353,11 +353,10 @@ namespace Independentsoft.Office.Odf
             {
                 return ChartType.Circle;
             }
-            else if (type == "chart:gant")
+            else if (type == "chart:gantt" || type == "chart:gant")
             {
-                // This token is spelled "chart:gant", and the writer emits the same text, so a
-                // Gantt chart read here is written back unchanged; changing the spelling on only
-                // one side would break that round trip.
+                // The standard token is "chart:gantt", which the writer emits; the older
+                // "chart:gant" spelling is still read so earlier files load as Gantt charts.
                 return ChartType.Gantt;
             }
             else if (type == "chart:line")
@@ -402,7 +401,7 @@ namespace Independentsoft.Office.Odf
             }
             else if (type == ChartType.Gantt)
             {
-                return "chart:gant";
+                return "chart:gantt";
             }
             else if (type == ChartType.Line)
             {
