@@ -63,6 +63,8 @@ namespace Independentsoft.Office.Odf.Fields
 				val = currencyText;
 			}
 
+			currency = currencyText;
+
 			string valueTypeText = reader.XmlReader.GetAttribute("value-type", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
 
 			if (valueTypeText != null && valueTypeText.Length > 0)
@@ -111,6 +113,7 @@ namespace Independentsoft.Office.Odf.Fields
 		private VariableValueType type = VariableValueType.String; 
 		private DisplayType displayType = DisplayType.Value;
 		private string val;
+		private string currency;
 
 		public Expression Clone()
         {
@@ -120,7 +123,8 @@ namespace Independentsoft.Office.Odf.Fields
 				formula = formula,
 				style = style,
 				type = type,
-				val = val
+				val = val,
+				currency = currency
 			};
 		}
 
@@ -137,8 +141,8 @@ namespace Independentsoft.Office.Odf.Fields
 			
 			if (val != null)
 			{
-				// Float and Percentage both go to office:value. Currency writes val as
-				// office:currency, and any other type falls back to string-value.
+				// Float, Percentage and Currency go to office:value; Currency also writes the
+				// parsed office:currency code, and any other type falls back to string-value.
 				if (type == VariableValueType.Float)
 				{
 					areaProperies = areaProperies + " office:value=\"" + Util.EncodeEscapeCharacters(val) + "\"" ;
@@ -149,7 +153,12 @@ namespace Independentsoft.Office.Odf.Fields
 				}
 				else if (type == VariableValueType.Currency)
 				{
-					areaProperies = areaProperies + " office:currency=\"" + Util.EncodeEscapeCharacters(val) + "\"";
+					areaProperies = areaProperies + " office:value=\"" + Util.EncodeEscapeCharacters(val) + "\"";
+
+					if (currency != null)
+					{
+						areaProperies = areaProperies + " office:currency=\"" + Util.EncodeEscapeCharacters(currency) + "\"";
+					}
 				}
 				else if (type == VariableValueType.Date)
 				{
