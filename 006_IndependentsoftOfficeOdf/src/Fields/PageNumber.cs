@@ -12,10 +12,11 @@ namespace Independentsoft.Office.Odf.Fields
         private string valueString;
         private string val;
         /// <summary>
-        /// -1 means no page-adjust, because ToString writes the attribute only for values above -1.
-        /// Negative adjustments such as -2 are therefore never written.
+        /// -1 means no page-adjust unless it was read from the document.
+        /// Other negative adjustments such as -2 are written.
         /// </summary>
         private int adjustment = -1;
+        private bool adjustmentSet;
         private string pageContinuation;
         private bool isFixed;
         /// <summary>
@@ -59,9 +60,9 @@ namespace Independentsoft.Office.Odf.Fields
 
             if (attrAdjust != null && attrAdjust.Length > 0)
             {
-                // A page-adjust of -1 read here is treated the same as no adjustment when the
-                // field is written.
+                // A page-adjust read here, including -1, is written back with the field.
                 adjustment = Util.ParseInteger(attrAdjust);
+                adjustmentSet = true;
             }
 
             if (attrSelect != null && attrSelect.Length > 0)
@@ -97,6 +98,7 @@ namespace Independentsoft.Office.Odf.Fields
             return new PageNumber()
             {
                 adjustment = adjustment,
+                adjustmentSet = adjustmentSet,
                 isFixed = isFixed,
                 isFixedSet = isFixedSet,
                 pageContinuation = pageContinuation,
@@ -125,8 +127,8 @@ namespace Independentsoft.Office.Odf.Fields
                 attributes += " style:data-style-name=\"" + Util.EncodeEscapeCharacters(style) + "\"";
             }
 
-            // For example, 0 and 2 are written, while -1 and anything below it are dropped.
-            if (adjustment> -1)
+            // For example, 0, 2 and -2 are written, while an assigned -1 is dropped.
+            if (adjustmentSet)
             {
                 attributes += " text:page-adjust=\"" + adjustment.ToString() + "\"";
             }
@@ -210,6 +212,7 @@ namespace Independentsoft.Office.Odf.Fields
             set
             {
                 adjustment = value;
+                adjustmentSet = value != -1;
             }
         }
 
