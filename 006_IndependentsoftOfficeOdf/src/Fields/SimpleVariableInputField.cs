@@ -15,6 +15,7 @@ namespace Independentsoft.Office.Odf.Fields
 		private string formula;
 		private string style;
 		private string val;
+		private string currency;
 
 		public SimpleVariableInputField()
 		{
@@ -70,6 +71,8 @@ namespace Independentsoft.Office.Odf.Fields
 				this.val = currencyValueString;
 			}
 
+			this.currency = currencyValueString;
+
 			String displayTypeString = reader.XmlReader.GetAttribute("display", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
 
 			if (displayTypeString != null && displayTypeString.Length > 0)
@@ -116,6 +119,7 @@ namespace Independentsoft.Office.Odf.Fields
 			simpleVariableInputField.style = style;
 			simpleVariableInputField.type = type;
 			simpleVariableInputField.val = val;
+			simpleVariableInputField.currency = currency;
 
 			return simpleVariableInputField;
 		}
@@ -133,8 +137,8 @@ namespace Independentsoft.Office.Odf.Fields
 
 			attributes += " office:value-type=\"" + EnumUtil.ParseVariableValueType(type) + "\"";
 
-			// The value goes into the attribute that matches its type. Float and Percentage share
-			// office:value, and all other types, String included, go to office:string-value.
+			// The value goes into the attribute that matches its type. Float, Percentage and Currency
+			// share office:value, and all other types, String included, go to office:string-value.
 			if (val != null)
 			{
 				if (type == VariableValueType.Float)
@@ -147,7 +151,12 @@ namespace Independentsoft.Office.Odf.Fields
 				}
 				else if (type == VariableValueType.Currency)
 				{
-					attributes += " office:currency=\"" + Util.EncodeEscapeCharacters(val) + "\"";
+					attributes += " office:value=\"" + Util.EncodeEscapeCharacters(val) + "\"";
+
+					if (currency != null)
+					{
+						attributes += " office:currency=\"" + Util.EncodeEscapeCharacters(currency) + "\"";
+					}
 				}
 				else if (type == VariableValueType.Date)
 				{
