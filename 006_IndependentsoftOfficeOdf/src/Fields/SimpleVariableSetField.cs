@@ -16,6 +16,7 @@ namespace Independentsoft.Office.Odf.Fields
 		private string formula;
 		private string style;
 		private string val;
+		private string currency;
 
 		public SimpleVariableSetField()
 		{
@@ -70,6 +71,8 @@ namespace Independentsoft.Office.Odf.Fields
 				this.val = currencyValueString;
 			}
 
+			this.currency = currencyValueString;
+
 			String valueTypeString = reader.XmlReader.GetAttribute("value-type", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
 
 			if (valueTypeString != null && valueTypeString.Length > 0)
@@ -115,6 +118,7 @@ namespace Independentsoft.Office.Odf.Fields
 			simpleVariableSetField.style = style;
 			simpleVariableSetField.type = type;
 			simpleVariableSetField.val = val;
+			simpleVariableSetField.currency = currency;
 
 			return simpleVariableSetField;
 		}
@@ -132,8 +136,8 @@ namespace Independentsoft.Office.Odf.Fields
 
 			attributes += " office:value-type=\"" + EnumUtil.ParseVariableValueType(type) + "\"";
 
-			// Float and Percentage both write office:value; types that are not listed fall back to
-			// office:string-value.
+			// Float, Percentage and Currency write office:value, Currency also its office:currency
+			// code; types that are not listed fall back to office:string-value.
 			if (val != null)
 			{
 				if (type == VariableValueType.Float)
@@ -146,7 +150,12 @@ namespace Independentsoft.Office.Odf.Fields
 				}
 				else if (type == VariableValueType.Currency)
 				{
-					attributes += " office:currency=\"" + Util.EncodeEscapeCharacters(val) + "\"";
+					attributes += " office:value=\"" + Util.EncodeEscapeCharacters(val) + "\"";
+
+					if (currency != null)
+					{
+						attributes += " office:currency=\"" + Util.EncodeEscapeCharacters(currency) + "\"";
+					}
 				}
 				else if (type == VariableValueType.Date)
 				{
@@ -167,7 +176,7 @@ namespace Independentsoft.Office.Odf.Fields
 			}
 
 			// Numeric types always carry office:value. If none was written above, it defaults to
-			// "0", for example when Currency wrote only office:currency or when the value is null.
+			// "0", for example when the value is null.
 			if (type == VariableValueType.Float || type == VariableValueType.Percentage || type == VariableValueType.Currency)
 			{
 				// The check looks for the exact text " office:value=" with its leading space and
