@@ -16,6 +16,7 @@ namespace Independentsoft.Office.Odf.Fields
 		/// </summary>
 		VariableValueType type = VariableValueType.String;
 		string val;
+		string currency;
 
 		/// <summary>Initializes a new instance of the UserVariableDeclaration class.</summary>		
 		public UserVariableDeclaration()
@@ -69,6 +70,8 @@ namespace Independentsoft.Office.Odf.Fields
 				val = currency;
 			}
 
+			this.currency = currency;
+
 			string valueType = reader.XmlReader.GetAttribute("value-type", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
 
 			if (valueType != null && valueType.Length > 0)
@@ -106,6 +109,7 @@ namespace Independentsoft.Office.Odf.Fields
 			userVariableDeclaration.name = name;
 			userVariableDeclaration.type = type;
 			userVariableDeclaration.val = val;
+			userVariableDeclaration.currency = currency;
 
 			return userVariableDeclaration;
 		}
@@ -144,7 +148,12 @@ namespace Independentsoft.Office.Odf.Fields
 				}
 				else if (type == VariableValueType.Currency)
 				{
-					str += " office:currency=\"" + Util.EncodeEscapeCharacters(val) + "\"";
+					str += " office:value=\"" + Util.EncodeEscapeCharacters(val) + "\"";
+
+					if (currency != null)
+					{
+						str += " office:currency=\"" + Util.EncodeEscapeCharacters(currency) + "\"";
+					}
 				}
 				else if (type == VariableValueType.Date)
 				{
