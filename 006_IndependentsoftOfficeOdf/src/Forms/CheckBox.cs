@@ -84,6 +84,7 @@ namespace Independentsoft.Office.Odf.Forms
             title = reader.XmlReader.GetAttribute("title", FORM_NAMESPACE_URI);
             dataField = reader.XmlReader.GetAttribute("data-field", FORM_NAMESPACE_URI);
             label = reader.XmlReader.GetAttribute("label", FORM_NAMESPACE_URI);
+            val = reader.XmlReader.GetAttribute("value", FORM_NAMESPACE_URI);
 
             string disabled = reader.XmlReader.GetAttribute("disabled", FORM_NAMESPACE_URI);
             string printable = reader.XmlReader.GetAttribute("printable", FORM_NAMESPACE_URI);
@@ -353,6 +354,11 @@ namespace Independentsoft.Office.Odf.Forms
             if (label != null)
             {
                 stringBuilder += " form:label=\"" + Util.EncodeEscapeCharacters(label) + "\"";
+            }
+
+            if (val != null)
+            {
+                stringBuilder += " form:value=\"" + Util.EncodeEscapeCharacters(val) + "\"";
             }
 
             // The values FLAT, START and CENTER below are treated as defaults and are not written.
