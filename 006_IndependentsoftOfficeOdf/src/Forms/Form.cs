@@ -168,6 +168,11 @@ namespace Independentsoft.Office.Odf.Forms
                 {
                     Form item = new Form(reader);
                     content.Add(item);
+
+                    // The nested form leaves the reader on its own end tag; step past it so the
+                    // end check below does not take it for this form's end.
+                    reader.XmlReader.Read();
+                    continue;
                 }
                 else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "text" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:form:1.0")
                 {
