@@ -115,7 +115,7 @@ namespace Independentsoft.Office.Odf.Forms
             }
 
             // The output attribute follows valueType, not the attribute the value was read from.
-            // Float and Percentage share office:value; every other type, None included, goes to
+            // Float, Percentage and Currency share office:value; every other type, None included, goes to
             // office:string-value. Example: office:value="3" read with no value-type, while
             // valueType is None, is written back as office:string-value="3".
             if (valueType == FormPropertyValueType.Float)
@@ -128,7 +128,7 @@ namespace Independentsoft.Office.Odf.Forms
             }
             else if (valueType == FormPropertyValueType.Currency)
             {
-                attributes += " office:currency=\"" + Util.EncodeEscapeCharacters(val) + "\"";
+                attributes += " office:value=\"" + Util.EncodeEscapeCharacters(val) + "\"";
             }
             else if (valueType == FormPropertyValueType.Date)
             {
