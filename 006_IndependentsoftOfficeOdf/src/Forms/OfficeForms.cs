@@ -189,8 +189,31 @@ namespace Independentsoft.Office.Odf.Forms
 
             string xml = "<office:forms" + attributes + ">";
 
-            // Only the content items are written here; the properties and event listeners of this
-            // container are not written.
+            // The properties and event listeners of this container are written before the content items.
+            if (properties.Count > 0)
+            {
+                xml += "<form:properties>";
+
+                for (int i = 0; i < properties.Count; i++)
+                {
+                    xml += properties[i].ToString();
+                }
+
+                xml += "</form:properties>";
+            }
+
+            if (eventListeners.Count > 0)
+            {
+                xml += "<office:event-listeners>";
+
+                for (int i = 0; i < eventListeners.Count; i++)
+                {
+                    xml += eventListeners[i].ToString();
+                }
+
+                xml += "</office:event-listeners>";
+            }
+
             for (int i = 0; i < content.Count; i++)
             {
                 xml += content[i].ToString();
