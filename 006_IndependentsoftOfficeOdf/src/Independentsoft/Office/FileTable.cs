@@ -16,10 +16,15 @@ namespace Independentsoft.Office
 
         public void Add(string path, System.IO.Stream stream)
         {
-            byte[] buffer = new byte[stream.Length];
-            // A single Read may return fewer bytes than requested; the buffer is then partly zero.
-            // Reading starts at the stream's current position but is sized by its full length.
-            stream.Read(buffer, 0, buffer.Length);
+            // Reads from the stream's current position until Read reports the end of the stream.
+            System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
+            byte[] chunk = new byte[8192];
+            int read;
+            while ((read = stream.Read(chunk, 0, chunk.Length)) > 0)
+            {
+                memoryStream.Write(chunk, 0, read);
+            }
+            byte[] buffer = memoryStream.ToArray();
             this.Add(path, buffer);
         }
 
