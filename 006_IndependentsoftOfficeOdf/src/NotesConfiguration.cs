@@ -170,18 +170,17 @@ namespace Independentsoft.Office.Odf
             }
 
 
-            // The continuation notices are added as raw text without escaping, unlike the
-            // attribute values above.
+            // The continuation notices are escaped the same way as the attribute values above.
             string xml = "<text:notes-configuration" + attributes + ">";
 
             if (noteContinuationNoticeForward != null)
             {
-                xml += "<text:note-continuation-notice-forward>" + noteContinuationNoticeForward + "</text:note-continuation-notice-forward>";
+                xml += "<text:note-continuation-notice-forward>" + Util.EncodeEscapeCharacters(noteContinuationNoticeForward) + "</text:note-continuation-notice-forward>";
             }
             
             if (noteContinuationNoticeBackward != null)
             {
-                xml += "<text:note-continuation-notice-backward>" + noteContinuationNoticeBackward + "</text:note-continuation-notice-backward>";
+                xml += "<text:note-continuation-notice-backward>" + Util.EncodeEscapeCharacters(noteContinuationNoticeBackward) + "</text:note-continuation-notice-backward>";
             }
             
             xml += "</text:notes-configuration>";
