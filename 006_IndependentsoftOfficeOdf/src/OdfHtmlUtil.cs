@@ -54,9 +54,9 @@ namespace Independentsoft.Office.Odf
             // This converts points to CSS pixels at 96 px per inch, which is 72 pt per inch. For
             // example, 12pt gives 16px and 1in gives 72pt, which is 96px.
             double pxValue = ptValue * 96.0 / 72.0;
-            // The "0.##" format uses the current culture, so on machines with a comma decimal
-            // separator 10.5px would print as 10,5px.
-            return pxValue.ToString("0.##") + "px";
+            // The "0.##" format uses the invariant culture, so 10.5px always prints with a dot
+            // as the decimal separator.
+            return pxValue.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture) + "px";
         }
 
         internal static string FormatBorderCss(Border border)
@@ -402,7 +402,7 @@ namespace Independentsoft.Office.Odf
 
             string scaleCss = "", rotateCss = "";
             if (textProps.TextScale > 0 && textProps.TextScale != 100)
-                scaleCss = "scaleX(" + (textProps.TextScale / 100.0).ToString("F2") + ")";
+                scaleCss = "scaleX(" + (textProps.TextScale / 100.0).ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ")";
             if (textProps.TextRotationAngle != 0 && textProps.TextRotationAngle != int.MinValue)
             {
                 // The CSS rotate() function turns clockwise for positive angles, so the stored
