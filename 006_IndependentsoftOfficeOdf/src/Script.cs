@@ -34,9 +34,13 @@ namespace Independentsoft.Office.Odf
            
             language = reader.XmlReader.GetAttribute("language", "urn:oasis:names:tc:opendocument:xmlns:script:1.0");
                 
-            // ReadInnerXml returns the raw markup, not unescaped text, and moves the reader past
-            // the element. ToString writes it back unescaped for the same reason.
-            content = reader.XmlReader.ReadInnerXml();
+            // ReadInnerXml returns the raw markup, not unescaped text. Reading it through a subtree
+            // leaves the reader on the element's end. ToString writes it back unescaped for the same reason.
+            using (XmlReader subtree = reader.XmlReader.ReadSubtree())
+            {
+                subtree.Read();
+                content = subtree.ReadInnerXml();
+            }
 
             while(true)
             {
