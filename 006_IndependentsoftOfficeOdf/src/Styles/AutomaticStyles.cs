@@ -41,8 +41,10 @@ namespace Independentsoft.Office.Odf.Styles
                 {
                     string family = reader.XmlReader.GetAttribute("family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
 
+                    int styleCount = styles.Count;
+
                     // A style with no family attribute, or with a family not listed below, is
-                    // consumed without being stored and so is lost on write.
+                    // kept as raw markup.
                     if (family != null && family.Length > 0)
                     {
                         StyleFamily currentFamily = EnumUtil.ParseStyleFamily(family);
@@ -102,6 +104,11 @@ namespace Independentsoft.Office.Odf.Styles
                             DrawingPageStyle drawingPageStyle = new DrawingPageStyle(reader);
                             styles.Add(drawingPageStyle);
                         }
+                    }
+
+                    if (styles.Count == styleCount)
+                    {
+                        verbatimChildren.Add(Util.ReadCurrentElementXml(reader));
                     }
                 }
                 else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "number-style" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:datastyle:1.0")
