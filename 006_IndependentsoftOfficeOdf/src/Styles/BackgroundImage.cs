@@ -61,10 +61,15 @@ namespace Independentsoft.Office.Odf.Styles
         {
             this.fileName = fileName;
 
-            // A single Read call may return fewer bytes than asked for, so the buffer is sized
-            // from the stream length but may not be filled completely.
+            // A single Read call may return fewer bytes than asked for, so reading repeats until
+            // the buffer sized from the stream length is filled or the stream ends.
             buffer = new Byte[stream.Length];
-            stream.Read(buffer, 0, buffer.Length);
+            int offset = 0;
+            int read;
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+            {
+                offset += read;
+            }
         }
 
         public void Load(string fileName, Byte[] buffer)
