@@ -110,7 +110,7 @@ namespace Independentsoft.Office.Odf.Styles
 
             string displayLabelString = reader.XmlReader.GetAttribute("display-label", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");
             string textOverlapString = reader.XmlReader.GetAttribute("text-overlap", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");
-            string lineBreakString = reader.XmlReader.GetAttribute("line-break", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");
+            string lineBreakString = reader.XmlReader.GetAttribute("line-break", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
             string labelArrangementString = reader.XmlReader.GetAttribute("label-arrangement", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");
             string scaleTextString = reader.XmlReader.GetAttribute("scale-text", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");
             string threeDimensionalString = reader.XmlReader.GetAttribute("three-dimensional", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");
@@ -432,8 +432,8 @@ namespace Independentsoft.Office.Odf.Styles
 
             if (LineBreak)
             {
-                // This flag is written in the text namespace even though Parse reads line-break
-                // from the chart namespace.
+                // This flag is written in the text namespace, the same namespace Parse reads
+                // line-break from.
                 chartProperties += " " + "text:line-break" + "=" + "\"" + "true" + "\"";
             }
             
