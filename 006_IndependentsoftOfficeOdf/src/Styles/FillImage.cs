@@ -338,15 +338,33 @@ namespace Independentsoft.Office.Odf.Styles
                 else
                 {
                     // When the path is taken by a different array and this array is not
-                    // registered, no key matches. The href then keeps the computed path, even
-                    // though the table holds other bytes under it.
+                    // registered, no key matches. The bytes are then added under a free path
+                    // made by putting a number in front of the file name.
+                    bool registered = false;
+
                     foreach (String key in sharedObjects.Images.Keys)
                     {
                         if (buffer == sharedObjects.Images[key])
                         {
                             location = key;
+                            registered = true;
                             break;
                         }
+                    }
+
+                    if (!registered)
+                    {
+                        String baseLocation = location;
+                        int slash = baseLocation.LastIndexOf("/");
+                        int counter = 1;
+
+                        while (sharedObjects.Images.ContainsKey(location))
+                        {
+                            location = baseLocation.Substring(0, slash + 1) + counter + "_" + baseLocation.Substring(slash + 1);
+                            counter++;
+                        }
+
+                        sharedObjects.Images.Add(location, buffer);
                     }
                 }
 			}
