@@ -313,7 +313,7 @@ namespace Independentsoft.Office.Odf.Styles
             clipping = reader.XmlReader.GetAttribute("clip", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
             // The value stored in cornerRadius comes from the attribute named here, and ToString
             // never writes cornerRadius. It still takes part in Clone.
-            string cornerRadiusAttribute = reader.XmlReader.GetAttribute("chain-next-name", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
+            string cornerRadiusAttribute = reader.XmlReader.GetAttribute("corner-radius", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
             string widthAttribute = reader.XmlReader.GetAttribute("width", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
             string heightAttribute = reader.XmlReader.GetAttribute("height", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
             string minHeightAttribute = reader.XmlReader.GetAttribute("min-height", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
