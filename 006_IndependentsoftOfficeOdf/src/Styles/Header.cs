@@ -494,9 +494,9 @@ namespace Independentsoft.Office.Odf.Styles
         {
             get
             {
-                // When the attribute was never set, this returns false, even though the attribute
-                // is then omitted from the output.
-                return display == true;
+                // When the attribute was never set, this returns the default value true, and the
+                // attribute is then omitted from the output.
+                return display != false;
             }
             set
             {
