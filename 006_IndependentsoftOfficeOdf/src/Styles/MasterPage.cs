@@ -85,14 +85,12 @@ namespace Independentsoft.Office.Odf.Styles
                 {
                     string familyValue = reader.XmlReader.GetAttribute("family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
 
-                    // A style element with no family attribute is skipped entirely and is not kept
-                    // among the verbatim children either.
+                    // A style element with no family attribute is kept among the verbatim children.
                     if (familyValue != null && familyValue.Length > 0)
                     {
                         StyleFamily styleFamily = EnumUtil.ParseStyleFamily(familyValue);
 
-                        // Families with no branch here are dropped: they become neither a typed
-                        // style nor verbatim XML.
+                        // Families with no branch here are kept as verbatim XML.
                         if (styleFamily == StyleFamily.Text)
                         {
                             TextStyle style = new TextStyle(reader);
@@ -148,6 +146,14 @@ namespace Independentsoft.Office.Odf.Styles
                             DrawingPageStyle style = new DrawingPageStyle(reader);
                             baseStyles.Add(style);
                         }
+                        else
+                        {
+                            verbatimChildren.Add(Util.ReadCurrentElementXml(reader));
+                        }
+                    }
+                    else
+                    {
+                        verbatimChildren.Add(Util.ReadCurrentElementXml(reader));
                     }
                 } 
                 else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "frame" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0")
@@ -192,7 +198,7 @@ namespace Independentsoft.Office.Odf.Styles
 
         /// <summary>
         /// Throws ArgumentException when the new name would clash; otherwise renames only the first
-        /// embedded style whose name matches, regardless of its type, and leaves the rest.
+        /// embedded style of the same type whose name matches, and leaves the rest.
         /// </summary>
         internal void RenameStyle(Styles.Style style, string newName)
         {
@@ -207,7 +213,7 @@ namespace Independentsoft.Office.Odf.Styles
                 {
                     BaseStyle baseStyle = (BaseStyle)baseStyles[i];
 
-                    if (baseStyle.Name == style.Name)
+                    if (baseStyle.GetType() == style.GetType() && baseStyle.Name == style.Name)
                     {
                         baseStyle.Name = newName;
                         return;
