@@ -37,9 +37,9 @@ namespace Independentsoft.Office.Odf.Styles
 
             while (true)
             {
-                // This test matches the style namespace, while the element being parsed uses the
-                // data-style namespace; that is why the loop ends on the elementName check below.
-                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "embedded-text" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:style:1.0")
+                // This test matches the data-style namespace of the element being parsed; the loop
+                // ends on the elementName check below.
+                if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "embedded-text" && reader.XmlReader.NamespaceURI == elementNamespaceUri)
                 {
                     text = reader.ReadString();
                 }      
@@ -75,7 +75,7 @@ namespace Independentsoft.Office.Odf.Styles
             
             if (text != null)
             {
-                embeddedText += text;
+                embeddedText += text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
             }
 
             embeddedText += "</number:embedded-text>";
