@@ -373,7 +373,7 @@ namespace Independentsoft.Office.Odf.Styles
             }
 
             // When the style was parsed, layout replays the original order. A style built in code
-            // with an empty layout falls back to prefix, number, suffix.
+            // with an empty layout falls back to prefix, fill character, number, suffix.
             if (layout.Count > 0)
             {
                 int textIndex = 0;
@@ -420,6 +420,10 @@ namespace Independentsoft.Office.Odf.Styles
                 if (prefixText != null)
                 {
                     value += "<number:text>" + Util.EncodeEscapeCharacters(prefixText) + "</number:text>";
+                }
+                if (fillCharacter != null)
+                {
+                    value += "<number:fill-character>" + Util.EncodeEscapeCharacters(fillCharacter) + "</number:fill-character>";
                 }
                 if (number != null)
                 {
