@@ -426,6 +426,10 @@ namespace Independentsoft.Office.Odf.Styles
             set
             {
                 textContent = value;
+                if (value != null && layout.Count > 0 && !layout.Contains(DataStylePart.Content))
+                {
+                    layout.Add(DataStylePart.Content);
+                }
             }
         }
 
