@@ -387,8 +387,17 @@ namespace Independentsoft.Office.Odf.Styles
             }
 
             // Components that appear in the order but whose field is null are skipped. A component
-            // field that is set but missing from a non-empty order is not written at all.
-            foreach (string part in componentOrder.Count > 0 ? componentOrder : new List<string>(DefaultOrder))
+            // field that is set but missing from the order is written after the ordered ones.
+            List<string> parts = new List<string>(componentOrder);
+            foreach (string defaultPart in DefaultOrder)
+            {
+                if (!parts.Contains(defaultPart))
+                {
+                    parts.Add(defaultPart);
+                }
+            }
+
+            foreach (string part in parts)
             {
                 switch (part)
                 {
