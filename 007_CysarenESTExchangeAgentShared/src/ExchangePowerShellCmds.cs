@@ -40,7 +40,7 @@ namespace Cysaren.EST.Exchange.Agent.Shared
         public static Pipeline CreateExchangePowershellPipeline()
         {
             // Each call builds and opens a new runspace; the caller owns the returned pipeline and
-            // disposes it.
+            // its runspace and disposes both.
             RunspaceConfiguration runspaceConfiguration = RunspaceConfiguration.Create();
             PSSnapInException snapInException = null;
             ExchangeVersion exchangeVersion = ExchangeServer.DefaultInstance.DetermineGeneralVersion(false);
@@ -133,6 +133,7 @@ namespace Cysaren.EST.Exchange.Agent.Shared
             foreach (PSObject recconnector in recconnectors)
             {
                 using (Pipeline pipeline = CreateExchangePowershellPipeline())
+                using (pipeline.Runspace)
                 {
                     Command command = new Command("Get-ReceiveConnector");
                     command.Parameters.Add(new CommandParameter(IdentityStr, recconnector.Properties["Guid"].Value.ToString()));
@@ -171,6 +172,7 @@ namespace Cysaren.EST.Exchange.Agent.Shared
             Command command = new Command("Get-ReceiveConnector");
             Collection<PSObject> reten = new Collection<PSObject>();
             using (Pipeline pipeline = CreateExchangePowershellPipeline())
+            using (pipeline.Runspace)
             {
                 pipeline.Commands.Add(command);
                 try
@@ -203,6 +205,7 @@ namespace Cysaren.EST.Exchange.Agent.Shared
         {
             Collection<PSObject> reten;
             using (Pipeline pipeline = CreateExchangePowershellPipeline())
+            using (pipeline.Runspace)
             {
                 Command command = new Command("Get-TransportAgent");
                 pipeline.Commands.Add(command);
@@ -326,6 +329,7 @@ namespace Cysaren.EST.Exchange.Agent.Shared
             // returns false instead of null.
             Collection<PSObject> installedAgents = new Collection<PSObject>();
             using (Pipeline pipeline = CreateExchangePowershellPipeline())
+            using (pipeline.Runspace)
             {
                 Command command = new Command("Get-TransportAgent");
                 pipeline.Commands.Add(command);
@@ -435,6 +439,7 @@ namespace Cysaren.EST.Exchange.Agent.Shared
             foreach (PSObject recconnector in recconnectors)
             {
                 using (Pipeline pipeline = CreateExchangePowershellPipeline())
+                using (pipeline.Runspace)
                 {
                     Command command = new Command("Set-ReceiveConnector");
                     command.Parameters.Add(new CommandParameter(IdentityStr, recconnector.Properties["Guid"].Value.ToString()));
@@ -485,6 +490,7 @@ namespace Cysaren.EST.Exchange.Agent.Shared
         private static string ExecSimpleExchangePowershellCmlet(string pCmlet, bool pDisableConfirmation, string pIdentity)
         {
             using (Pipeline pipeline = CreateExchangePowershellPipeline())
+            using (pipeline.Runspace)
             {
                 try
                 {
@@ -548,6 +554,7 @@ namespace Cysaren.EST.Exchange.Agent.Shared
         {
             Collection<PSObject> filterConfigs;
             using (Pipeline pipeline = CreateExchangePowershellPipeline())
+            using (pipeline.Runspace)
             {
                 // The cmdlet name is built from the config name, e.g. "ContentFilterConfig"
                 // becomes Get-ContentFilterConfig.

@@ -152,7 +152,7 @@ namespace System.Management.Automation.Runspaces
             {
                 throw new InvalidOperationException("The runspace is not open.");
             }
-            return new Pipeline();
+            return new Pipeline(this);
         }
 
         public void Dispose()
@@ -164,6 +164,14 @@ namespace System.Management.Automation.Runspaces
     /// <summary>Runs its commands one after the other against the Exchange stand-in and returns what the last one wrote.</summary>
     public class Pipeline : IDisposable
     {
+        internal Pipeline(Runspace pRunspace)
+        {
+            Runspace = pRunspace;
+        }
+
+        /// <summary>The runspace the pipeline was created in; its owner closes it.</summary>
+        public Runspace Runspace { get; }
+
         public CommandCollection Commands { get; } = new CommandCollection();
 
         public Collection<PSObject> Invoke()
