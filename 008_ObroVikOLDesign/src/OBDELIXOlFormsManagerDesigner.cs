@@ -159,6 +159,7 @@ namespace ObroVik.OL.Design
 					addinProgID = fullName;
 					return;
 				}
+				addinProgID = fullName;
 				foreach(EnvDTE.CodeAttribute attribute in attributes)
 				{
 					if(Globals.CompareOBDELIXStrings(attribute.Name, "ProgId"))
