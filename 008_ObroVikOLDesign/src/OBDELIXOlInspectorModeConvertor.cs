@@ -14,9 +14,8 @@ namespace ObroVik.OL.Design
 		{
 			if (destinationType == typeof(string)) 
 			{
-				// As with the item types, the value is read through the descriptor rather than
-				// taken from the value argument.
-				Int32 t = (Int32)(context.PropertyDescriptor.GetValue(context.Instance));
+				// The value to convert is taken from the value argument.
+				Int32 t = Convert.ToInt32(value, CultureInfo.InvariantCulture);
 				// When both flags are set the text is "Read;Compose" once the trailing separator
 				// is removed.
 				string s = ((t & (int)OBDELIXOlInspectorMode.oimRead) == (int)OBDELIXOlInspectorMode.oimRead ? "Read;" : "") + 
