@@ -96,9 +96,11 @@ namespace Cysaren.EST.Exchange.Agent.AgentMailObjects {
       byte[] rawMail = new byte[mailLength];
 
       using (Stream mailStream = ExchangeMailItem.GetMimeReadStream()) {
-        // A single Read call is made and its return value is not checked, so the array is full
-        // only if the stream returns all bytes in one call.
-        mailStream.Read(rawMail, 0, mailLength);
+        // Read is repeated until the array is full or the stream ends.
+        int totalRead = 0, bytesRead;
+        while (totalRead < mailLength && (bytesRead = mailStream.Read(rawMail, totalRead, mailLength - totalRead)) > 0) {
+          totalRead += bytesRead;
+        }
       }
       return rawMail;
     }
