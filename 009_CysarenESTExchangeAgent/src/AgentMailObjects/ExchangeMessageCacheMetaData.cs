@@ -1,4 +1,5 @@
 using System.Collections.Specialized;
+using System.Linq;
 using Microsoft.Exchange.Data.Transport.Email;
 
 namespace Cysaren.EST.Exchange.Agent.AgentMailObjects {
@@ -31,11 +32,10 @@ namespace Cysaren.EST.Exchange.Agent.AgentMailObjects {
         recipientsSmtp.Add(recipient.Address.ToString());
       }
 
-      // The StringCollection is joined through its ToString, which gives the type name rather than
-      // the addresses, so recipients do not change the key.
+      // The recipient addresses are joined into the key, so recipients change the key.
       m_HashedValue = MessageID
         + pExchangeMailItem.Message.Date
-        + recipientsSmtp;
+        + string.Join(";", recipientsSmtp.Cast<string>());
 
       // Store the concatenated string of the IP of the previous hop and the DateTimeReceived
       var remoteEndpointAddress = string.IsNullOrEmpty(pRemoteEndpointAddress)
