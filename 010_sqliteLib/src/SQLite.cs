@@ -156,6 +156,7 @@ namespace sqliteLib
                     value = reader[f].ToString();
                     records += 1;
                 }
+                reader.Close();
                 sqliteComm.Dispose();
                 sqliteConn.Close();
                 functionReturnValue = records;
@@ -195,6 +196,7 @@ namespace sqliteLib
                 {
                     value = reader[f].ToString();
                 }
+                reader.Close();
                 sqliteComm.Dispose();
                 sqliteConn.Close();
                 functionReturnValue = value;
@@ -227,12 +229,19 @@ namespace sqliteLib
                 sqliteComm = sqliteConn.CreateCommand();
                 sqliteComm.CommandText = s;
                 SQLiteDataReader reader = sqliteComm.ExecuteReader();
-                while (reader.Read())
+                try
                 {
-                    result.Add(reader[f].ToString());
+                    while (reader.Read())
+                    {
+                        result.Add(reader[f].ToString());
+                    }
                 }
-                sqliteComm.Dispose();
-                sqliteConn.Close();
+                finally
+                {
+                    reader.Close();
+                    sqliteComm.Dispose();
+                    sqliteConn.Close();
+                }
                 functionReturnValue = result;
                 return functionReturnValue;
             }
@@ -298,6 +307,7 @@ namespace sqliteLib
                     }
                     records.Add(rec);
                 }
+                reader.Close();
                 sqliteComm.Dispose();
                 sqliteConn.Close();
                 functionReturnValue = records;
@@ -353,6 +363,7 @@ namespace sqliteLib
                     }
                     records.Add(rec);
                 }
+                reader.Close();
                 sqliteComm.Dispose();
                 sqliteConn.Close();
                 functionReturnValue = records;
@@ -406,6 +417,7 @@ namespace sqliteLib
                     }
                     result.Add(rec);
                 }
+                reader.Close();
                 sqliteComm.Dispose();
                 sqliteConn.Close();
                 return result;
@@ -436,6 +448,7 @@ namespace sqliteLib
                 sqliteComm.CommandText = s;
                 SQLiteDataReader reader = sqliteComm.ExecuteReader();
                 result = reader.FieldCount;
+                reader.Close();
                 sqliteComm.Dispose();
                 sqliteConn.Close();
                 functionReturnValue = result;
@@ -471,6 +484,7 @@ namespace sqliteLib
                 // GetOrdinal throws if the column name is not in the result set. Only the
                 // statement's column layout is used here, and no rows are read.
                 result = reader.GetOrdinal(c);
+                reader.Close();
                 sqliteComm.Dispose();
                 sqliteConn.Close();
                 functionReturnValue = result;
@@ -514,6 +528,7 @@ namespace sqliteLib
                     result = result + reader.GetName(count) + ",";
                 }
                 result = result + reader.GetName(checked(fieldCount - 1));
+                reader.Close();
                 sqliteComm.Dispose();
                 sqliteConn.Close();
                 functionReturnValue = result;
