@@ -237,11 +237,11 @@ namespace Cysaren.EST.Interfaces.Shared.Logging
 
         private static string ParseRoutineError(IList<string> pParsedLogLines, SetupRoutine pSetupRoutine)
         {
-            string errorString = string.Format(CultureInfo.InvariantCulture, "[{0}] - {1}", LogType.Error, pSetupRoutine);
+            string errorString = string.Format(CultureInfo.InvariantCulture, "[{0}] - {1} : ", LogType.Error, pSetupRoutine);
 
-            // Only the first matching line counts, and the text starts two characters after the
-            // last colon. For example, "... [Error] - X : disk full" gives "disk full".
-            return pParsedLogLines.Where(logLine => logLine.Contains(errorString)).Select(logLine => logLine.Substring(logLine.LastIndexOf(":", StringComparison.Ordinal)+2)).FirstOrDefault();
+            // Only the first matching line counts, and the text starts right after the " : "
+            // that follows the routine name. For example, "... [Error] - X : disk full" gives "disk full".
+            return pParsedLogLines.Where(logLine => logLine.Contains(errorString)).Select(logLine => logLine.Substring(logLine.IndexOf(errorString, StringComparison.Ordinal) + errorString.Length)).FirstOrDefault();
         }
 
         private static bool ContainsRoutineStartButNoFinish(IList<string> pParsedLogLines, SetupRoutine pSetupRoutine)
@@ -251,7 +251,7 @@ namespace Cysaren.EST.Interfaces.Shared.Logging
 
             // A Finished line anywhere in the file counts, whether it comes before or after the
             // Started line.
-            return pParsedLogLines.Any(logLine => logLine.Contains(startedString)) && !pParsedLogLines.Any(logLine => logLine.Contains(finishedString));
+            return pParsedLogLines.Any(logLine => logLine.EndsWith(startedString, StringComparison.Ordinal)) && !pParsedLogLines.Any(logLine => logLine.EndsWith(finishedString, StringComparison.Ordinal));
         }
 
         /// <summary>
