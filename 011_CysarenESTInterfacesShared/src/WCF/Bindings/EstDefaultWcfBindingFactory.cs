@@ -109,7 +109,7 @@ namespace Cysaren.EST.Interfaces.Shared.WCF.Bindings
                         PortSharingEnabled = true,
                         Security =
                         {
-                            Mode = SecurityMode.TransportWithMessageCredential,
+                            Mode = SecurityMode.Transport,
                             Transport =
                             {
                                 ProtectionLevel = ProtectionLevel.EncryptAndSign,
