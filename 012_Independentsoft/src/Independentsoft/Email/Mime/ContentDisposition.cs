@@ -49,10 +49,9 @@ namespace Independentsoft.Email.Mime
             
             string[] temp = contentDisposition.Split(';');
 
-            // When a segment and the next each hold exactly one equals sign, not at position zero,
-            // they are joined back with a semicolon and the next is emptied. For "attachment; a=1;
-            // b=2" the segments " a=1" and " b=2" become " a=1; b=2" and "", so the pair is read
-            // as one parameter named "a" with the value "1; b=2".
+            // When a segment holds exactly one equals sign, not at position zero, and the next is
+            // not empty and holds no equals sign, they are joined back with a semicolon and the
+            // next is emptied, so a value holding a semicolon is read as one parameter.
             for (int j = 0; j < temp.Length - 1; j++)
             {
                 int equalIndex = temp[j].IndexOf(Characters.Equal);
@@ -62,11 +61,11 @@ namespace Independentsoft.Email.Mime
                     int nextEqualIndex = temp[j].IndexOf(Characters.Equal, equalIndex + 1);
                     int followingEqualIndex = temp[j + 1].IndexOf(Characters.Equal);
 
-                    if (followingEqualIndex > -1)
+                    if (followingEqualIndex == -1)
                     {
                         int nextEqualIndex2 = temp[j + 1].IndexOf(Characters.Equal, followingEqualIndex + 1);
 
-                        if (equalIndex > 0 && nextEqualIndex == -1 && followingEqualIndex > 0 && nextEqualIndex2 == -1)
+                        if (equalIndex > 0 && nextEqualIndex == -1 && temp[j + 1].Trim().Length > 0)
                         {
                             temp[j] = temp[j] + Characters.SemiColon + temp[j + 1];
                             temp[j + 1] = "";
