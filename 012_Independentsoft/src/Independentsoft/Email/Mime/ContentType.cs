@@ -57,7 +57,8 @@ namespace Independentsoft.Email.Mime
             }
 
             // Split keeps a semicolon that falls between the first two equals signs of the
-            // remaining text, so a quoted value such as name="a;b" is not cut apart.
+            // remaining text, unless it is the last one before the second equals sign, so a quoted
+            // value such as name="a;b" is not cut apart.
             string[] temp = Split(contentType);
 
             if (temp.Length > 0)
@@ -103,7 +104,7 @@ namespace Independentsoft.Email.Mime
 
         /// <summary>
         /// Breaks the header at semicolons, except a semicolon found after the first equals sign
-        /// and before the second. For "text/plain; a=x;y; b=z" the first semicolon comes before any
+        /// and followed by another before the second. For "text/plain; a=x;y; b=z" the first semicolon comes before any
         /// equals sign, which gives "text/plain"; in " a=x;y; b=z" the semicolon after x lies
         /// between the two equals signs and is skipped, so the items are " a=x;y" and " b=z".
         /// </summary>
@@ -124,11 +125,13 @@ namespace Independentsoft.Email.Mime
 
                 int endIndex = value.IndexOf(Characters.Equal, startIndex + 1);
 
-                if (startIndex < index && index < endIndex)
+                int nextIndex = value.IndexOf(Characters.SemiColon, index + 1);
+
+                if (startIndex < index && index < endIndex && nextIndex > -1 && nextIndex < endIndex)
                 {
-                    // If no semicolon follows the second equals sign, index becomes -1 and the
-                    // rest of the text is added as one last item.
-                    index = value.IndexOf(Characters.SemiColon, endIndex + 1);
+                    // The last semicolon before the second equals sign separates the parameters,
+                    // so only earlier ones are kept inside the value.
+                    index = nextIndex;
                     continue;
                 }
 
