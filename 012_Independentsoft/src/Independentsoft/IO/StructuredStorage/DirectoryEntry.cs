@@ -219,7 +219,9 @@ namespace Independentsoft.IO.StructuredStorage
 				writer.Write(LeftSiblingId);
 				writer.Write(RightSiblingId);
 				writer.Write(ChildId);
-				writer.Write(ClassIdBytes);
+				byte[] classIdBuffer = new byte[16];
+				Array.Copy(ClassIdBytes, classIdBuffer, Math.Min(ClassIdBytes.Length, 16));
+				writer.Write(classIdBuffer);
 				writer.Write(StateBits);
 				DateTime date = new DateTime(1601, 1, 1);
 
@@ -416,8 +418,8 @@ namespace Independentsoft.IO.StructuredStorage
 			}
 			set
 			{
-				// The array is stored as given; Serialize writes all of its bytes, so any length
-				// other than 16 shifts the fields after it.
+				// The array is stored as given; Serialize pads or truncates it to the 16-byte
+				// field, so the fields after it keep their place.
 				this.ClassIdBytes = value;
 			}
 		}
