@@ -85,9 +85,23 @@ namespace Independentsoft.IO.StructuredStorage
 
             this.EntryName = name;
 
-            // The buffer is sized from the total Length, so the stream must support Length.
-            ExtraData = new byte[stream.Length];
-            stream.Read(ExtraData, 0, ExtraData.Length);
+            // The buffer is sized from the Length remaining after Position, so the stream must support Length.
+            byte[] data = new byte[stream.Length - stream.Position];
+            int offset = 0;
+            while (offset < data.Length)
+            {
+                int read = stream.Read(data, offset, data.Length - offset);
+                if (read <= 0)
+                {
+                    break;
+                }
+                offset += read;
+            }
+            if (offset < data.Length)
+            {
+                Array.Resize(ref data, offset);
+            }
+            ExtraData = data;
         }
 
         /// <summary>
