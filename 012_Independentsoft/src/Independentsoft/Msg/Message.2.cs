@@ -2329,7 +2329,13 @@ namespace Independentsoft.Msg
 							// The charset name starts 8 characters past the marker position and
 							// runs up to the end marker.
 							string charset = text.Substring(charsetStart + 8, charsetEnd - charsetStart - 8);
-							charsetEncoding = System.Text.Encoding.GetEncoding(charset);
+							try
+							{
+								charsetEncoding = System.Text.Encoding.GetEncoding(charset);
+							}
+							catch
+							{
+							}
 						}
 					}
 
