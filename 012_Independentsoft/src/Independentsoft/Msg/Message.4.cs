@@ -215,10 +215,10 @@ namespace Independentsoft.Msg {
             // Multi-value lists are written only when non-empty, so an empty list produces no
             // length stream at all.
             if (categoryList.Count > 0) {
-                AddNamedMultiStringProperty(entries, properties, namedProperties, CreateNamedProperty(34105u, StandardPropertySet.Common, PropertyIdKind.Name), categoryList);
+                AddNamedMultiStringProperty(entries, properties, namedProperties, CreateNamedProperty(34105u, StandardPropertySet.Common, PropertyIdKind.Id), categoryList);
             }
             if (contactNames.Count > 0) {
-                AddNamedMultiStringProperty(entries, properties, namedProperties, CreateNamedProperty(34106u, StandardPropertySet.Common, PropertyIdKind.Name), contactNames);
+                AddNamedMultiStringProperty(entries, properties, namedProperties, CreateNamedProperty(34106u, StandardPropertySet.Common, PropertyIdKind.Id), contactNames);
             }
             // This one is keyed by a string name in the public-strings set rather than by a
             // numeric id. A name and an id that look alike therefore never match each other.
@@ -826,7 +826,7 @@ namespace Independentsoft.Msg {
 
             // Named strings use the encoding's string type code in the tag but are recorded as
             // String8, like the plain strings.
-            uint tag = GetNamedPropertyTag(namedProperties, CreateNamedProperty(id, propertySet, PropertyIdKind.Name), defaultFlagsValue);
+            uint tag = GetNamedPropertyTag(namedProperties, CreateNamedProperty(id, propertySet, PropertyIdKind.Id), defaultFlagsValue);
             byte[] buffer = defaultEncoding.GetBytes(value);
             entries.Add(new StorageStream(StringTable.aap(34642) + string.Format(StringTable.aap(34607), tag), buffer));
             WriteSizedProperty(properties, tag, PropertyType.String8, (uint)(buffer.Length + terminatorLength));
