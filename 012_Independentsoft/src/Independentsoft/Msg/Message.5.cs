@@ -189,7 +189,7 @@ namespace Independentsoft.Msg
 
 			if (bodyHtmlString != null && bodyHtmlString.Length > 0)
 			{
-                Encoding htmlEncoding = Encoding.UTF7;
+                Encoding htmlEncoding = Encoding.UTF8;
 				String htmlBoundary = "UTF-8";
 
 				// The search is for a literal meta tag, case and spacing included; an HTML body
@@ -198,6 +198,7 @@ namespace Independentsoft.Msg
 
 				if (index > 0)
 				{
+					index = bodyHtmlString.IndexOf("charset=", index);
 					int index1 = bodyHtmlString.IndexOf("\"", index);
 
 					if (index1 != -1)
