@@ -380,7 +380,7 @@ internal class ae
             {
                 if (strArray[index] == "big5")
                 {
-                    encoding = Encoding.GetEncoding(932);
+                    encoding = Encoding.GetEncoding(950);
                 }
                 else if (strArray[index] == "cp1250")
                 {
@@ -491,7 +491,7 @@ internal class ae
             // The encoding for an escape is the one tied to whichever known font tag appears last
             // before it, so each escape is decoded with the font in effect at its position.
             Encoding encoding = GetFontEncodingAt(text, map, current, num2);
-            int startIndex = text.IndexOf("}", num2 + 2, StringComparison.Ordinal);
+            int startIndex = text.IndexOf("}", Math.Min(num2 + 2, text.Length), StringComparison.Ordinal);
             string escape = null;
             byte[] buffer = null;
             try
@@ -528,6 +528,10 @@ internal class ae
             }
             catch (ArgumentException)
             {
+                if (escape == null)
+                {
+                    escape = text.Substring(num2);
+                }
                 text = text.Replace(escape, escape.Substring(1));
             }
             // The search restarts from the beginning because Replace can change every earlier
@@ -543,7 +547,7 @@ internal class ae
             num12 = text.IndexOf("{\\rtf1", 0, StringComparison.Ordinal);
             if (num12 > -1)
             {
-                int num13 = text.IndexOf("{", num12, StringComparison.Ordinal);
+                int num13 = text.IndexOf("{", num12 + 1, StringComparison.Ordinal);
                 int num34 = text.IndexOf("\\line", num12, StringComparison.Ordinal);
                 int num36 = text.IndexOf("{\\stylesheet", num12, StringComparison.Ordinal);
                 if ((num36 > -1) && (num13 > -1) && (num36 < num13) && (num36 < num34))
@@ -582,8 +586,8 @@ internal class ae
                 if (num15 > -1)
                 {
                     list2.Add(num14);
-                    list2.Add(num15 + num17);
-                    num14 = num15 + num17;
+                    list2.Add(Math.Min(num15 + num17, text.Length));
+                    num14 = Math.Min(num15 + num17, text.Length);
                 }
             }
             else
