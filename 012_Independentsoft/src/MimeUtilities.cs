@@ -1452,8 +1452,7 @@ internal class MimeUtilities
 
 
     /// <summary>
-    /// Two bytes are skipped whenever the current byte is CR or the next one is LF. The final byte
-    /// is written only when the byte before it is not CR and it is not LF itself.
+    /// A trailing CRLF or a trailing LF is dropped. All other bytes are copied as they are.
     /// </summary>
     internal static byte[] TrimTrailingNewline(byte[] value)
     {
@@ -1462,7 +1461,7 @@ internal class MimeUtilities
         int i = 0;
         while (i < value.Length - 1)
         {
-            if (value[i] == '\r' || value[i + 1] == '\n')
+            if (value[i] == '\r' && value[i + 1] == '\n' && i == value.Length - 2)
             {
                 i = i + 2;
                 continue;
@@ -1472,9 +1471,9 @@ internal class MimeUtilities
             i++;
         }
 
-        if (value.Length > 1)
+        if (i == value.Length - 1)
         {
-            if (value[value.Length - 2] != '\r' && value[value.Length - 1] != '\n')
+            if (value[value.Length - 1] != '\n')
             {
                 stream.WriteByte(value[value.Length - 1]);
             }
@@ -1535,9 +1534,8 @@ internal class MimeUtilities
                 throw new FormatException(StringTable.aap(35142));
             }
 
-            // The date part stops one char before the last space, so the char just before the zone
-            // is dropped.
-            string datePart = text.Substring(0, lastSpaceIndex - 1);
+            // The date part stops at the last space, and the zone follows it.
+            string datePart = text.Substring(0, lastSpaceIndex);
             string zone = text.Substring(lastSpaceIndex + 1);
 
             date = Convert.ToDateTime(datePart);
@@ -1577,10 +1575,10 @@ internal class MimeUtilities
                     throw new FormatException(StringTable.aap(35302));
                 }
 
-                // The offset is added, not subtracted. Example: a zone of "+0130" adds 1 hour 30
-                // minutes.
-                date = date.AddHours(sign * Convert.ToInt32(hours));
-                date = date.AddMinutes(sign * Convert.ToInt32(minutes));
+                // The offset is subtracted, matching the named zones. Example: a zone of "+0130"
+                // subtracts 1 hour 30 minutes.
+                date = date.AddHours(-sign * Convert.ToInt32(hours));
+                date = date.AddMinutes(-sign * Convert.ToInt32(minutes));
             }
             else
             {
