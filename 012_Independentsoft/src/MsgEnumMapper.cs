@@ -506,8 +506,8 @@ internal class MsgEnumMapper
         case 0: return Independentsoft.Msg.RecurrencePatternType.Day;
         case 1: return Independentsoft.Msg.RecurrencePatternType.Week;
         case 2: return Independentsoft.Msg.RecurrencePatternType.Month;
-        case 3: return Independentsoft.Msg.RecurrencePatternType.MonthEnd;
-        case 4: return Independentsoft.Msg.RecurrencePatternType.MonthNth;
+        case 3: return Independentsoft.Msg.RecurrencePatternType.MonthNth;
+        case 4: return Independentsoft.Msg.RecurrencePatternType.MonthEnd;
         case 8202: return Independentsoft.Msg.RecurrencePatternType.HijriMonth;
         case 8203: return Independentsoft.Msg.RecurrencePatternType.HijriMonthEnd;
         default: return Independentsoft.Msg.RecurrencePatternType.HijriMonthNth;
