@@ -330,14 +330,12 @@ internal partial class AttributeNameParser
         }
         else if (name == jv.vtr(149191))
         {
-            // This branch and the next both return SkewMatrixXToY, so two distinct names map to
-            // one value here. Keep that in mind before relying on a round trip from name to value
-            // and back.
+            // gh.jvu writes this key for SkewMatrixXToY; the next key is SkewMatrixYToX.
             return Independentsoft.Office.Presentation.Attribute.SkewMatrixXToY;
         }
         else if (name == jv.vtr(149206))
         {
-            return Independentsoft.Office.Presentation.Attribute.SkewMatrixXToY;
+            return Independentsoft.Office.Presentation.Attribute.SkewMatrixYToX;
         }
         else if (name == jv.vtr(149157))
         {
