@@ -59,13 +59,13 @@ namespace Independentsoft.Office.Charts
 						{
 							if (firstAxisId == -1)
 							{
-								// int.Parse throws on text that is not an integer. The value is
-								// then widened to the long field.
-								firstAxisId = int.Parse(val);
+								// long.Parse throws on text that is not an integer. The value is
+								// stored in the long field.
+								firstAxisId = long.Parse(val);
 							}
 							else if (secondAxisId == -1)
 							{
-								secondAxisId = int.Parse(val);
+								secondAxisId = long.Parse(val);
 							}
 						}
 					}
