@@ -47,14 +47,13 @@ namespace Independentsoft.Office.Charts
                         // a later axId overwrite it.
                         if(firstAxisId == -1)
                         {
-                            // Parsed as Int32 although the field is long, so an id above
-                            // 2147483647 throws OverflowException, and non-numeric text throws
+                            // Parsed as Int64 to match the field; non-numeric text throws
                             // FormatException.
-                            firstAxisId = Int32.Parse(idString);
+                            firstAxisId = Int64.Parse(idString);
                         }
                         else if(secondAxisId == -1)
                         {
-                            secondAxisId = Int32.Parse(idString);
+                            secondAxisId = Int64.Parse(idString);
                         }
                     }
                 }
