@@ -15,6 +15,7 @@ namespace Independentsoft.Office.Charts
         private DataLabels dataLabels;
         private IList<DataPoint> dataPoints = new List<DataPoint>();
         private ErrorBars errorBars;
+        private ErrorBars secondErrorBars;
         private int index = -1;
         private bool? invertIfNegative;
         private int order = -1;
@@ -68,7 +69,14 @@ namespace Independentsoft.Office.Charts
 				}
                 else if (reader.XmlReader.LocalName == "errBars" && reader.XmlReader.NamespaceURI == OpenXmlCharts.DrawingChartNamespace && reader.XmlReader.IsStartElement())
 				{
-                    errorBars = new ErrorBars(reader);
+                    if (errorBars == null)
+                    {
+                        errorBars = new ErrorBars(reader);
+                    }
+                    else
+                    {
+                        secondErrorBars = new ErrorBars(reader);
+                    }
 				}
 				else if(reader.XmlReader.LocalName=="idx" && reader.XmlReader.NamespaceURI == OpenXmlCharts.DrawingChartNamespace && reader.XmlReader.IsStartElement())
 				{
@@ -253,6 +261,11 @@ namespace Independentsoft.Office.Charts
 				bubbleChartSerie.errorBars=errorBars.Clone();
 			}
 
+			if(secondErrorBars != null)
+			{
+				bubbleChartSerie.secondErrorBars=secondErrorBars.Clone();
+			}
+
 			bubbleChartSerie.index=index;
 			bubbleChartSerie.invertIfNegative=invertIfNegative;
 
@@ -348,6 +361,11 @@ namespace Independentsoft.Office.Charts
 			if(errorBars != null)
 			{
 				xml +=errorBars.ToString();
+			}
+
+			if(secondErrorBars != null)
+			{
+				xml +=secondErrorBars.ToString();
 			}
 			
 			//X Values (X Values)
