@@ -354,9 +354,10 @@ namespace Independentsoft.Office.Charts
 				chartCategoryAxis.numberFormat = this.numberFormat.Clone();
 			}
 
-			// The scaling instance is shared with the source rather than cloned, so changing it
-			// through one axis affects the copy as well.
-			chartCategoryAxis.scaling = this.scaling;
+			if (this.scaling != null)
+			{
+				chartCategoryAxis.scaling = this.scaling.Clone();
+			}
 
 			if (this.title != null)
 			{
