@@ -213,7 +213,7 @@ namespace Independentsoft.Office.Charts
 				attributes += " bwMode=\"" + BlackWhiteModeEnum.ToString(blackWhiteMode) + "\"";
 			}
 
-			string retval = "<ser" + attributes + ">";
+			string retval = "<c:spPr" + attributes + ">";
 
 			if(tranform2D != null)
 			{
@@ -269,7 +269,7 @@ namespace Independentsoft.Office.Charts
 				retval += extensionList;	
 			}
 
-			retval += "</ser>";
+			retval += "</c:spPr>";
 
 			return retval;
 		}
