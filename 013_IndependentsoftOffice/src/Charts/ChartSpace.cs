@@ -242,9 +242,10 @@ namespace Independentsoft.Office.Charts
                                 // holding the package files.
                                 this.externalData = instance.Source.Files[instance.Source.DirectoryPath + target];
 
-                                // The file name is the text after the last backslash. When there
-                                // is none, LastIndexOf returns -1 and the whole target is kept.
-                                int index = target.LastIndexOf("\\");
+                                // The file name is the text after the last backslash or slash.
+                                // When there is none, LastIndexOfAny returns -1 and the whole
+                                // target is kept.
+                                int index = target.LastIndexOfAny(new char[] { '\\', '/' });
                                 this.externalDataFileName = target.Substring(index + 1);
                             }
                         }
@@ -430,7 +431,7 @@ namespace Independentsoft.Office.Charts
             {
                 string fileName = this.externalDataFileName;
 
-                if (fileName.IndexOf("\\") > -1)
+                if (fileName != null && fileName.IndexOf("\\") > -1)
                 {
                     int index = fileName.LastIndexOf("\\");
                     // Makes the embedded file name unique by suffixing its folder. For example,
@@ -476,7 +477,7 @@ namespace Independentsoft.Office.Charts
 
             if (this.roundedCorners)
             {
-                text3 += "<c:roundedCorners val=\"0\" />";
+                text3 += "<c:roundedCorners val=\"1\" />";
             }
 
             // -1 means no style; only values of 0 or more produce a c:style element.
@@ -529,7 +530,7 @@ namespace Independentsoft.Office.Charts
 
                 if (this.autoUpdate)
                 {
-                    text3 += "<c:autoUpdate val=\"0\" />";
+                    text3 += "<c:autoUpdate val=\"1\" />";
                 }
             }
 
