@@ -117,8 +117,7 @@ namespace Independentsoft.Office.Charts
 
         /// <summary>
         /// Emits children in the schema order idx, invertIfNegative, marker, bubble3D, explosion,
-        /// spPr, pictureOptions. bubble3D is never written, so it is lost when the point is written
-        /// back.
+        /// spPr, pictureOptions. bubble3D is written only when it is true.
         /// </summary>
         public override string ToString()
         {
@@ -133,6 +132,9 @@ namespace Independentsoft.Office.Charts
 
             if (marker != null)
                 result += marker.ToString();
+
+            if (bubble3D)
+                result += "<c:bubble3D val=\"1\"/>";
 
             if (explosion > -1)
                 result += "<c:explosion val=\"" + explosion.ToString() + "\"/>";
