@@ -23,9 +23,9 @@ namespace Independentsoft.Office.Charts.Drawing
 
         private void Parse(XmlReaderWrapper reader)
         {
-            // Reads forward until the reader reaches an absoluteAnchor node. If several drawable
+            // Reads forward until the reader reaches the end of the absoluteAnchor node. If several drawable
             // children appear, the element field keeps only the last one.
-            while (!(reader.LocalName == "absoluteAnchor" && reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing"))
+            while (true)
             {
                 if (reader.NodeType == XmlNodeType.Element)
                 {
