@@ -228,7 +228,7 @@ namespace Independentsoft.Office.Charts.Drawing
 
 					manager.Relationships.Add(relationship, this.graphicObject);
 
-					xml += "<c:chart c:ref=\"" + relationship.Id + "\"/>";
+					xml += "<c:chart r:id=\"" + relationship.Id + "\"/>";
 				}
 				else if (this.graphicObject is Independentsoft.Office.Diagrams.Diagram)
 				{
