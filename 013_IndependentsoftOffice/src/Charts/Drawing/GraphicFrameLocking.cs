@@ -70,14 +70,14 @@ namespace Independentsoft.Office.Charts.Drawing
 		{
 			// With no locking value this writes an empty wrapper, which IsNullOrEmpty recognises
 			// by exact string match.
-			string xml = "<a:cNvGraphicFramePr>";
+			string xml = "<cdr:cNvGraphicFramePr>";
 
 			if (graphicFrameLocking != null)
 			{
 				xml += graphicFrameLocking.ToString();
 			}
 
-			xml += "</a:cNvGraphicFramePr>";
+			xml += "</cdr:cNvGraphicFramePr>";
 			return xml;
 		}
 
@@ -85,7 +85,7 @@ namespace Independentsoft.Office.Charts.Drawing
 		{
 			// This is an exact text comparison, so it depends on ToString producing exactly these
 			// tags with nothing between them.
-			if (xml == "<a:cNvGraphicFramePr></a:cNvGraphicFramePr>")
+			if (xml == "<cdr:cNvGraphicFramePr></cdr:cNvGraphicFramePr>")
 			{
 				return true;
 			}
