@@ -69,14 +69,14 @@ namespace Independentsoft.Office.Charts.Drawing
 		{
 			// With no locking value this produces the empty wrapper, which GroupShapeNonVisual
 			// then leaves out.
-			string xml = "<a:cNvGrpSpPr>";
+			string xml = "<cdr:cNvGrpSpPr>";
 
 			if (groupShapeLocking != null)
 			{
 				xml += groupShapeLocking.ToString();
 			}
 
-			xml += "</a:cNvGrpSpPr>";
+			xml += "</cdr:cNvGrpSpPr>";
 			return xml;
 		}
 
@@ -85,7 +85,7 @@ namespace Independentsoft.Office.Charts.Drawing
 		/// </summary>
 		internal static bool IsNullOrEmpty(string xml)
 		{
-			if (xml == "<a:cNvGrpSpPr></a:cNvGrpSpPr>")
+			if (xml == "<cdr:cNvGrpSpPr></cdr:cNvGrpSpPr>")
 			{
 				return true;
 			}
