@@ -181,11 +181,11 @@ namespace Independentsoft.Office.Charts.Drawing
 		/// </summary>
 		public override string ToString()
 		{
-			string xml = "<c:spPr";
+			string xml = "<cdr:" + Constants.groupShapePropertiesTag;
 
 				if(blackWhiteMode!=Independentsoft.Office.Drawing.BlackWhiteMode.None)
 				{
-					xml += " blackWhiteMode=\"" + ConvertEnums.ToBlackWhiteModeString(blackWhiteMode) + "\"";
+					xml += " " + Constants.blackWhiteModeAttribute + "=\"" + ConvertEnums.ToBlackWhiteModeString(blackWhiteMode) + "\"";
 				}
 
 
@@ -247,7 +247,7 @@ namespace Independentsoft.Office.Charts.Drawing
 					xml += this.xml;
 				}
 
-			xml += "</c:spPr>";
+			xml += "</cdr:" + Constants.groupShapePropertiesTag + ">";
 
 			return xml;
 		}
