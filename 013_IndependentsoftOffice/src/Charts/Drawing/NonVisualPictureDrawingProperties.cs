@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Charts.Drawing
 				preferRelativeResize = hr.nxx(xPreferRelativeResize);
 			}
 
-			// Stops at the closing or empty "cNvPicPr" element in the chart namespace. Only
+			// Stops at the closing or empty "cNvPicPr" element in the spreadsheet drawing or chart namespace. Only
 			// picLocks is kept, and extLst is consumed whole.
 			while (true)
 			{
@@ -39,7 +39,7 @@ namespace Independentsoft.Office.Charts.Drawing
 					reader.wat.ReadInnerXml(); // we skip extLst element
 				}
 
-				if (reader.wat.LocalName == "cNvPicPr" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
+				if (reader.wat.LocalName == "cNvPicPr" && (reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing" || reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart") && (reader.wat.NodeType == XmlNodeType.EndElement || reader.wat.IsEmptyElement))
 				{
 					break;
 				}
