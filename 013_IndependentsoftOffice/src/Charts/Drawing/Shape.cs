@@ -39,7 +39,7 @@ namespace Independentsoft.Office.Charts.Drawing
 		{
             // Attributes are read first, while the reader is still on the sp start element; after
             // the loop moves on they are no longer available.
-            macro = reader.Reader.GetAttribute("fMacro");
+            macro = reader.Reader.GetAttribute("macro");
             textLink = reader.Reader.GetAttribute("textlink");
 
 			string lockTextString = reader.Reader.GetAttribute("fLocksText");
@@ -515,9 +515,9 @@ namespace Independentsoft.Office.Charts.Drawing
                 val = val + " cy=\"" + cy.ToEnglishMetricUnit().ToString() + "\"";
             }
                        
-            // Written with the a: prefix although it is parsed from the spreadsheetDrawing
-            // namespace.
-            return "<a:ext" + val + "/>";
+            // Written with the xdr: prefix, matching the spreadsheetDrawing namespace it is
+            // parsed from.
+            return "<xdr:ext" + val + "/>";
         }
 
         /// <summary>
