@@ -248,8 +248,9 @@ namespace Independentsoft.Office.Charts.Drawing
                         {
                             // The extension list is kept as raw markup and written back unchanged.
                             // ReadOuterXml already moves the reader past the element, so the Read
-                            // below skips one more node.
+                            // below is not taken for this branch.
                             extensionList = reader.ReadOuterXml();
+                            continue;
                         }
                         break;
                 }
