@@ -8,7 +8,7 @@ namespace Independentsoft.Office.Charts.Drawing
 
 		/// <summary>
 		/// Reads the body from the current position until the closing or self-closing txBody
-		/// element in the diagram namespace. Child elements are matched by local name and the
+		/// element in the diagram or chart drawing namespace. Child elements are matched by local name and the
 		/// DrawingML namespace, so a same-named element in another namespace is skipped.
 		/// </summary>
 		private void Parse( XmlTextReaderEx reader )
@@ -34,7 +34,8 @@ namespace Independentsoft.Office.Charts.Drawing
 
                // The end test runs after the child checks, so an empty txBody element still leaves
                // the loop on its first pass.
-               if ( (reader.Reader.LocalName == "txBody") && (reader.Reader.NamespaceURI == "http://schemas.microsoft.com/office/drawing/2008/diagram") )
+               if ( (reader.Reader.LocalName == "txBody") && ((reader.Reader.NamespaceURI == "http://schemas.microsoft.com/office/drawing/2008/diagram") ||
+                    (reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chartDrawing")) )
 				{
                    if ( reader.Reader.NodeType == XmlNodeType.EndElement )
                    {
