@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Charts
             // The reader must be positioned on the opening c:layout element, so the loop steps off
             // it at the end of the first pass; the two breaks below end it at the matching end tag
             // or on a self-closing element.
-            while (!(reader.LocalName == "layout" && reader.NamespaceURI == OpenXmlNamespaces.Chart))
+            while (true)
             {
                 // A later manualLayout element replaces an earlier one, so only the last one read
                 // is kept.
