@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Charts
         {
             // The loop ends at the matching end tag, or at once on a self-closing c:leaderLines;
             // it returns with the reader still on that node, and the caller moves it on.
-            while (!(reader.LocalName == "leaderLines" && reader.NamespaceURI == OpenXmlNamespaces.Chart))
+            while (true)
             {
                 if (reader.LocalName == "spPr" && reader.NamespaceURI == OpenXmlNamespaces.Chart && reader.IsStartElement())
                 {
