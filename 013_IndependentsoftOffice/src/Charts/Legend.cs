@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Charts
         {
             // Child elements are picked up in any order, but ToString always writes them in a
             // fixed order.
-            while (!(reader.LocalName == "legend" && reader.NamespaceURI == OpenXmlNamespaces.Chart))
+            while (!(reader.LocalName == "legend" && reader.NamespaceURI == OpenXmlNamespaces.Chart && reader.NodeType == XmlNodeType.EndElement))
             {
                 if (reader.LocalName == "legendPos" && reader.NamespaceURI == OpenXmlNamespaces.Chart && reader.IsStartElement())
                 {
