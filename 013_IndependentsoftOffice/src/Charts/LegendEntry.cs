@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Charts
 
         internal LegendEntry(XmlReader reader)
         {
-            while (!(reader.LocalName == "legendEntry" && reader.NamespaceURI == OpenXmlNamespaces.Chart))
+            while (true)
             {
                 if (reader.LocalName == "delete" && reader.NamespaceURI == OpenXmlNamespaces.Chart && reader.IsStartElement())
                 {
