@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Charts
         {
             // The loop stops at the matching c:lvl end tag, or at once on a self-closing c:lvl,
             // which leaves the list empty.
-            while (!(reader.LocalName == "lvl" && reader.NamespaceURI == OpenXmlNamespaces.Chart))
+            while (!(reader.LocalName == "lvl" && reader.NamespaceURI == OpenXmlNamespaces.Chart && reader.NodeType == XmlNodeType.EndElement))
             {
                 if (reader.LocalName == "pt" && reader.NamespaceURI == OpenXmlNamespaces.Chart && reader.IsStartElement())
                 {
