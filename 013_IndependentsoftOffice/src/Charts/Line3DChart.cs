@@ -243,9 +243,8 @@ namespace Independentsoft.Office.Charts
 
 			while(true)
             {				
-                // Each axId fills the first slot still at -1. A fourth one is ignored. Int32.Parse
-                // throws on text that is not an integer, and also on values beyond the int range,
-                // even though the fields are long.
+                // Each axId fills the first slot still at -1. A fourth one is ignored. Int64.Parse
+                // throws on text that is not an integer, and also on values beyond the long range.
                 if (parser.Reader.LocalName == "axId" && parser.Reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && parser.Reader.IsStartElement())
 				{
 					string id = parser.Reader.GetAttribute("val");
@@ -254,15 +253,15 @@ namespace Independentsoft.Office.Charts
 					{
 						if(firstAxisID == -1)
 						{
-							firstAxisID = Int32.Parse(id);
+							firstAxisID = Int64.Parse(id);
 						}
 						else if(secondAxisID == -1)
 						{
-							secondAxisID = Int32.Parse(id);
+							secondAxisID = Int64.Parse(id);
 						}
 						else if(thirdAxisID == -1)
 						{
-							thirdAxisID = Int32.Parse(id);
+							thirdAxisID = Int64.Parse(id);
 						}
 					}
 				}
