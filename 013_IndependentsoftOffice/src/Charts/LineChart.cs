@@ -290,7 +290,7 @@ namespace Independentsoft.Office.Charts
             while (true)
             {				
                 // The first two axId values fill the slots in order. Any further ones are dropped.
-                // Int32.Parse throws on non-numeric text and on values outside the int range.
+                // Int64.Parse throws on non-numeric text and on values outside the long range.
                 if (parser.Reader.LocalName == "axId" && parser.Reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && parser.Reader.IsStartElement())
 				{
 					string id = parser.Reader.GetAttribute("val");
@@ -299,11 +299,11 @@ namespace Independentsoft.Office.Charts
 					{
 						if(firstAxisID == -1)
 						{
-							firstAxisID = Int32.Parse(id);
+							firstAxisID = Int64.Parse(id);
 						}
 						else if(secondAxisID == -1)
 						{
-							secondAxisID = Int32.Parse(id);
+							secondAxisID = Int64.Parse(id);
 						}
 					}
 				}
