@@ -35,6 +35,7 @@ namespace Independentsoft.Office.Charts
 				else if (reader.Name == "c:f" && reader.NamespaceURI == Namespace.C && reader.IsStartElement())
 				{
 					formula = reader.ReadElementContentAsString();
+					continue;
 				}
 
 				// This check also runs right after a child element was read, so it catches the end
