@@ -9,6 +9,7 @@ namespace Independentsoft.Office.Charts
 	{
 		private IList<NumericPoint> numericPoints = new List<NumericPoint>();
 		private string format;
+		private int pointCount;
 
 		/// <summary>
 		/// Initializes a new instance of the NumberCache class.
@@ -23,8 +24,8 @@ namespace Independentsoft.Office.Charts
 		}
 
 		/// <summary>
-		/// Only c:pt and c:formatCode are kept; c:ptCount is skipped on load and rebuilt from the
-		/// list on write.
+		/// Only c:pt, c:ptCount and c:formatCode are kept; c:ptCount is kept on load so that blank
+		/// points still count on write.
 		/// </summary>
 		private void Parse(XmlStreamReader reader)
 		{
@@ -34,9 +35,14 @@ namespace Independentsoft.Office.Charts
 				{
 					numericPoints.Add(new NumericPoint(reader));
 				}
+				else if (reader.Name == "c:ptCount" && reader.NamespaceURI == Namespace.C && reader.IsStartElement())
+				{
+					int.TryParse(reader.GetAttribute("val"), out pointCount);
+				}
 				else if (reader.Name == "c:formatCode" && reader.NamespaceURI == Namespace.C && reader.IsStartElement())
 				{
 					format = reader.ReadElementContentAsString();
+					continue;
 				}
 
 				// An empty c:numCache element ends parsing at once with no points and a null
@@ -58,6 +64,7 @@ namespace Independentsoft.Office.Charts
 		{
 			NumberCache clone = new NumberCache();
 			clone.format = format;
+			clone.pointCount = pointCount;
 
 			// Each point is cloned, so editing the copy's points leaves this cache unchanged.
 			foreach (NumericPoint numericPoint in numericPoints)
@@ -77,11 +84,13 @@ namespace Independentsoft.Office.Charts
 				xml += "<c:formatCode>" + XmlHelper.Encode(format) + "</c:formatCode>";
 			}
 
-			// The count is derived from the list: for example, three points give val="3". An empty
-			// list writes no c:ptCount at all.
-			if (numericPoints.Count > 0)
+			// The count is the loaded count or the list size, whichever is larger: for example, three
+			// points give at least val="3". A zero count writes no c:ptCount at all.
+			int count = pointCount > numericPoints.Count ? pointCount : numericPoints.Count;
+
+			if (count > 0)
 			{
-				xml += "<c:ptCount val=\"" + numericPoints.Count + "\"/>";
+				xml += "<c:ptCount val=\"" + count + "\"/>";
 			}
 
 			for (int i = 0; i < numericPoints.Count; i++)
