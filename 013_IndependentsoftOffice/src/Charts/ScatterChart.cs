@@ -51,14 +51,13 @@ namespace Independentsoft.Office.Charts
                         // elements are ignored.
                         if (axId1 == -1)
                         {
-                            // Int32.Parse uses the current culture and throws on text that is not
-                            // an integer or is outside the Int32 range, even though the field is a
-                            // long.
-                            axId1 = Int32.Parse(val);
+                            // Int64.Parse uses the current culture and throws on text that is not
+                            // an integer or is outside the Int64 range.
+                            axId1 = Int64.Parse(val);
                         }
                         else if (axId2 == -1)
                         {
-                            axId2 = Int32.Parse(val);
+                            axId2 = Int64.Parse(val);
                         }
                     }
                 }
