@@ -4,7 +4,7 @@ using System.Globalization;
 namespace Independentsoft.Office.Charts
 {
 	/// <summary>
-	/// Reads and writes one value axis element. Negative ids and skips, the None enum values and
+	/// Reads and writes one series axis element. Negative ids and skips, the None enum values and
 	/// double.MinValue mean "not set", and ToString leaves such settings out.
 	/// </summary>
 	public class SeriesAxis : IAxis
@@ -274,7 +274,7 @@ namespace Independentsoft.Office.Charts
 								
 				// Also ends on an empty axis tag, because an empty element has no matching
 				// EndElement.
-				if (reader.LocalName == "valAx" && reader.NamespaceURI == Namespace.A && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+				if (reader.LocalName == "serAx" && reader.NamespaceURI == Namespace.A && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 				{
 					break;
 				}
@@ -343,7 +343,7 @@ namespace Independentsoft.Office.Charts
 		{
 			string stringValue = "";
 
-			stringValue += "<c:valAx>";
+			stringValue += "<c:serAx>";
 
 			if (id > -1)
 			{
@@ -440,7 +440,7 @@ namespace Independentsoft.Office.Charts
 				stringValue += "<c:tickMarkSkip val=\"" + tickMarkSkip.ToString() + "\"/>";
 			}
 
-			stringValue += "</c:valAx>";
+			stringValue += "</c:serAx>";
 
 			return stringValue;
 		}
