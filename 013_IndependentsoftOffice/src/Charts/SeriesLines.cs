@@ -34,7 +34,7 @@ namespace Independentsoft.Office.Charts
 					}
 				}	
 			
-				if (reader.LocalName == "majorGridlines " && reader.NamespaceURI == Namespace.A && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+				if (reader.LocalName == "serLines" && reader.NamespaceURI == Namespace.A && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 				{
 					break;
 				}
@@ -55,7 +55,7 @@ namespace Independentsoft.Office.Charts
 		{
 			string stringValue = "";
 
-			stringValue += "<c:majorGridlines>";
+			stringValue += "<c:serLines>";
 
 			string temp = chartShapeProperties.ToString();
             
@@ -64,7 +64,7 @@ namespace Independentsoft.Office.Charts
 				stringValue += temp;
 			}
 
-			stringValue += "</c:majorGridlines>";
+			stringValue += "</c:serLines>";
 
 			return stringValue;
 		}
