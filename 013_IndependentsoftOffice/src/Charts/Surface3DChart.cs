@@ -45,17 +45,17 @@ namespace Independentsoft.Office.Charts
 						// order; any fourth one is ignored.
 						if(firstAxisID == -1)
 						{
-							// Parsed as Int32 even though the field is long, so a value beyond the
-							// Int32 range throws.
-							firstAxisID = Int32.Parse(val); 
+							// Parsed as Int64 to match the long field, so the full unsigned
+							// 32-bit range fits.
+							firstAxisID = Int64.Parse(val); 
 						}
 						else if(secondAxisID == -1)
 						{
-							secondAxisID = Int32.Parse(val); 
+							secondAxisID = Int64.Parse(val); 
 						}
 						else if(thirdAxisID == -1)
 						{
-							thirdAxisID = Int32.Parse(val); 
+							thirdAxisID = Int64.Parse(val); 
 						}
 					}
 				}
@@ -138,7 +138,7 @@ namespace Independentsoft.Office.Charts
 		}
 		
 		/// <summary>
-		/// Elements are written in this order: wireframe, bandFmts, series, then axis IDs.
+		/// Elements are written in this order: wireframe, series, bandFmts, then axis IDs.
 		/// Wireframe is written only when true, since false is omitted.
 		/// </summary>
 		public override string ToString()
@@ -148,6 +148,11 @@ namespace Independentsoft.Office.Charts
 			if(wireframe == true)
 			{
 				str += "<c:wireframe val=\"1\"/>";
+			}
+			
+			for(int i = 0; i < series.Count; i++)
+			{
+				str += series[i].ToString();
 			}
 			
 			if(bandFormats.Count > 0)
@@ -160,11 +165,6 @@ namespace Independentsoft.Office.Charts
 				}
 				
 				str += "</c:bandFmts>";
-			}
-			
-			for(int i = 0; i < series.Count; i++)
-			{
-				str += series[i].ToString();
 			}
 			
 			if(firstAxisID > -1)
