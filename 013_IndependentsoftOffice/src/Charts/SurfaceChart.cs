@@ -41,13 +41,13 @@ namespace Independentsoft.Office.Charts
 						// later ones are dropped.
 						if(firstAxisID == -1)
 						{
-							// Int32.Parse throws on values outside the Int32 range or on text that
+							// Int64.Parse throws on values outside the Int64 range or on text that
 							// is not a number.
-							firstAxisID = Int32.Parse(val); 
+							firstAxisID = Int64.Parse(val); 
 						}
 						else if(secondAxisID == -1)
 						{
-							secondAxisID = Int32.Parse(val); 
+							secondAxisID = Int64.Parse(val); 
 						}
 					}
 				}
@@ -128,7 +128,7 @@ namespace Independentsoft.Office.Charts
 		}
 		
 		/// <summary>
-		/// The order is wireframe, bandFmts, ser, then axId, and empty or unset parts are skipped.
+		/// The order is wireframe, ser, bandFmts, then axId, and empty or unset parts are skipped.
 		/// For example, IDs 10 and 20 produce two axId elements after the series.
 		/// </summary>
 		public override string ToString()
@@ -138,6 +138,11 @@ namespace Independentsoft.Office.Charts
 			if(wireframe == true)
 			{
 				str += "<c:wireframe val=\"1\"/>";
+			}
+			
+			for(int i = 0; i < series.Count; i++)
+			{
+				str += series[i].ToString();
 			}
 			
 			if(bandFormats.Count > 0)
@@ -150,11 +155,6 @@ namespace Independentsoft.Office.Charts
 				}
 				
 				str += "</c:bandFmts>";
-			}
-			
-			for(int i = 0; i < series.Count; i++)
-			{
-				str += series[i].ToString();
 			}
 			
 			if(firstAxisID > -1)
