@@ -207,9 +207,9 @@ namespace Independentsoft.Office.Charts
                 outString = outString + "<c:backward val=\"" + backward.ToString(CultureInfo.InvariantCulture) + "\"/>";
 			}
 			
-			// The intercept follows the same -1 threshold. An intercept of -1 or lower is
-			// therefore never written, even if it was read from the file.
-			if(intercept > -1)
+			// The intercept may be any value, so only the default double.MinValue leaves the
+			// element out.
+			if(intercept != double.MinValue)
 			{
                 outString = outString + "<c:intercept val=\"" + intercept.ToString(CultureInfo.InvariantCulture) + "\"/>";
 			}
