@@ -152,7 +152,7 @@ namespace Independentsoft.Office.Charts
             // rAngAx is written only when the flag is true; a false value produces no element.
             if (rightAngleAxes)
             {
-                str += "<c:rAngAx val=\"0\"/>";
+                str += "<c:rAngAx val=\"1\"/>";
             }     
 
             if (perspective > -1 && perspective < 101)
