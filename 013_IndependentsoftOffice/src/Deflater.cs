@@ -79,6 +79,7 @@ internal class Deflater
 	internal void SetInput(byte[] buffer, int offset, int count)
 	{
 		engine.SetInput(buffer, offset, count);
+		byteCount += count;
 	}
 
 	internal void SetLevel(int level)
@@ -148,8 +149,7 @@ internal class Deflater
 		{
 			int written = pending.Flush(output, offset, length);
 			offset += written;
-			// byteCount adds the bytes written to output.
-			byteCount += written;
+
 			length -= written;
 
 			if(length == 0 || state == FinishedState)
