@@ -167,14 +167,14 @@ namespace Independentsoft.Office.Diagrams
         {
             string element = "constr";
 
-            // The for attribute goes into forName, while the forName attribute is parsed into
+            // The forName attribute goes into forName, while the for attribute is parsed into
             // forConstraint further down. ToString writes each back under the same name, so a
             // round trip keeps them apart.
-            forName = reader.GetAttribute("for");
+            forName = reader.GetAttribute("forName");
             referenceForName = reader.GetAttribute("refForName");
 
             string tempFactor = reader.GetAttribute("fact");
-            string tempForConstraint = reader.GetAttribute("forName");
+            string tempForConstraint = reader.GetAttribute("for");
             string tempBooleanOperator = reader.GetAttribute("op");
             string tempPointType = reader.GetAttribute("ptType");
             string tempReferenceFor = reader.GetAttribute("refFor");
@@ -295,12 +295,12 @@ namespace Independentsoft.Office.Diagrams
 
             if (forConstraint != ConstraintRelationship.None)
             {
-                value += " forName=\"" + EnumParser16.ToString(forConstraint) + "\"";
+                value += " for=\"" + EnumParser16.ToString(forConstraint) + "\"";
             }
 
             if (forName != null)
             {
-                value += " for=\"" + StringHelper.EncodeToXml(forName) + "\"";
+                value += " forName=\"" + StringHelper.EncodeToXml(forName) + "\"";
             }
 
             if (pointType != ElementType.None)
