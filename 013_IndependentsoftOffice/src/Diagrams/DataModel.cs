@@ -43,7 +43,7 @@ namespace Independentsoft.Office.Diagrams
 		/// </summary>
 		private void Parse(PackageReader reader)
 		{		
-			string startElement = "dgm:dataModel";
+			string startElement = "dataModel";
 
 			while (true)
 			{
@@ -120,8 +120,8 @@ namespace Independentsoft.Office.Diagrams
 				}		
 						
 
-				// The exit test matches the qualified name held in startElement against LocalName,
-				// so it depends on what the underlying reader reports as the local name.
+				// The exit test matches the local name held in startElement against LocalName,
+				// together with the diagram namespace.
 				if (reader.Reader.LocalName == startElement && reader.Reader.NamespaceURI == ("http://schemas.openxmlformats.org/drawingml/2006/diagram") && reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement)
 				{
 					break;
@@ -181,7 +181,9 @@ namespace Independentsoft.Office.Diagrams
 		{
 			string xml = "";
 
-			xml += "<dgm:dataModel>";
+			xml += "<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?>";
+
+			xml += "<dgm:dataModel xmlns:dgm=\"http://schemas.openxmlformats.org/drawingml/2006/diagram\" xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\">";
 
 			xml += "<dgm:ptLst>";
 
@@ -225,7 +227,7 @@ namespace Independentsoft.Office.Diagrams
 		/// </summary>
 		public override string ToString()
 		{
-			// Produces the same markup as ToPartString.
+			// Produces the same markup as ToPartString, without the XML and namespace declarations.
 			string xml = "";
 
 			xml += "<dgm:dataModel>";
