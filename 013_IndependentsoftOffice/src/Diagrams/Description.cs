@@ -26,14 +26,14 @@ namespace Independentsoft.Office.Diagrams
 		/// </summary>
 		private void Parse(PackageReader reader)
 		{		
-			string startElement = "a:hlinkClick";
+			string startElement = "desc";
 
 			language = reader.Reader.GetAttribute("lang");
 			val = reader.Reader.GetAttribute("val");
 
 			while (true)
 			{
-				// The closing check combines the hlinkClick tag name with the diagram namespace.
+				// The closing check combines the desc tag name with the diagram namespace.
 				if (reader.Reader.LocalName == startElement && reader.Reader.NamespaceURI == ("http://schemas.openxmlformats.org/drawingml/2006/diagram") && reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement)
 				{
 					break;
@@ -77,7 +77,7 @@ namespace Independentsoft.Office.Diagrams
 			}
 
 			// Always writes a self-closing element, so the description carries no child content.
-			return "<a:hlinkClick" + xml + " />";
+			return "<dgm:desc" + xml + " />";
 		}
 
 		/// <summary>
