@@ -59,7 +59,7 @@ namespace Independentsoft.Office.Diagrams
 					Drawing.SchemeColor schemeColor = new Drawing.SchemeColor(reader);
 					colorList.Add(schemeColor);
 				}
-				else if (reader.Reader.LocalName == "srgbClr" && reader.Reader.NamespaceURI == "http://purl.oclc.org/ooxml/drawingml/main" && reader.Reader.IsStartElement())
+				else if (reader.Reader.LocalName == "scrgbClr" && reader.Reader.NamespaceURI == "http://purl.oclc.org/ooxml/drawingml/main" && reader.Reader.IsStartElement())
 				{
 					Drawing.RgbColor rgbColor = new Drawing.RgbColor(reader);
 					colorList.Add(rgbColor);
