@@ -12,15 +12,15 @@ namespace Independentsoft.Office.Diagrams
     internal class InternalEnumParse
     {
         /// <summary>
-        /// Only the exact, case-sensitive strings "True" and "1" give true. Everything else gives
-        /// false, including "true", "0" and "". A null argument also gives false, because == on
+        /// Only the exact, case-sensitive strings "True", "true" and "1" give true. Everything else
+        /// gives false, including "0" and "". A null argument also gives false, because == on
         /// strings does not throw.
         /// </summary>
         internal static bool StringToBool(string enumName)
         {
           
 
-            if (enumName == "True") 
+            if (enumName == "True" || enumName == "true") 
             {
                 return true;
             }
@@ -373,8 +373,12 @@ namespace Independentsoft.Office.Diagrams
           
             if (enumName == "presOf") 
             {
-                return ConnectionType.ParentOf;
+                return ConnectionType.PresentationOf;
             }
+			else if (enumName == "parOf")
+			{
+				return ConnectionType.ParentOf;
+			}
 			else if (enumName == "pres")
 			{
 				return ConnectionType.PresentationOf;
@@ -402,9 +406,9 @@ namespace Independentsoft.Office.Diagrams
             switch (value)
             {
                 case ConnectionType.ParentOf:
-                    return "presOf";
+                    return "parOf";
 				case ConnectionType.PresentationOf:
-					return "pres";
+					return "presOf";
 				case ConnectionType.PresentationParentOf:
 					return "presParOf";
 				case ConnectionType.UnknownRelationship:
@@ -1867,8 +1871,8 @@ namespace Independentsoft.Office.Diagrams
         }
 
         /// <summary>
-        /// Each token goes through StringToBool, so only "True" and "1" become true. Every other
-        /// token, including "0", "false" and "true" in lower case, becomes false, and none of them
+        /// Each token goes through StringToBool, so only "True", "true" and "1" become true. Every
+        /// other token, including "0" and "false", becomes false, and none of them
         /// throws.
         /// </summary>
         internal static bool[] StringToBooleanArray(string s)
