@@ -44,10 +44,14 @@ namespace Independentsoft.Office.Diagrams
 
 			if (f != null && f.Length > 0)
 			{
-				// Both "INF" and "NaN" are stored as NaN, so an input of "INF" is written back as
-				// "NaN". Any other text goes to double.Parse with the invariant culture and throws
+				// "INF" is stored as positive infinity and "NaN" as NaN, and both are written back
+				// as read. Any other text goes to double.Parse with the invariant culture and throws
 				// if it is malformed.
-				if (f == "INF" || f == "NaN")
+				if (f == "INF")
+				{
+					factor = double.PositiveInfinity;
+				}
+				else if (f == "NaN")
 				{
 					factor = double.NaN;
 				}
@@ -64,7 +68,11 @@ namespace Independentsoft.Office.Diagrams
 
 			if (max != null && max.Length > 0)
 			{
-				if (max == "INF" || max == "NaN")
+				if (max == "INF")
+				{
+					maxValue = double.PositiveInfinity;
+				}
+				else if (max == "NaN")
 				{
 					maxValue = double.NaN;
 				}
@@ -86,7 +94,11 @@ namespace Independentsoft.Office.Diagrams
 
 			if (v != null && v.Length > 0)
 			{
-				if (v == "INF" || v == "NaN")
+				if (v == "INF")
+				{
+					val = double.PositiveInfinity;
+				}
+				else if (v == "NaN")
 				{
 					val = double.NaN;
 				}
@@ -148,6 +160,10 @@ namespace Independentsoft.Office.Diagrams
 			{
 				content += " val=\"NaN\"";
 			}
+			else if (double.IsPositiveInfinity(val))
+			{
+				content += " val=\"INF\"";
+			}
 			else if (val > double.MinValue)
 			{
 				// Invariant culture keeps the decimal point, so 0.5 is written as "0.5" whatever
@@ -159,6 +175,10 @@ namespace Independentsoft.Office.Diagrams
 			{
 				content += " fact=\"NaN\"";
 			}
+			else if (double.IsPositiveInfinity(factor))
+			{
+				content += " fact=\"INF\"";
+			}
 			else if (factor > double.MinValue)
 			{
 				content += " fact=\"" + factor.ToString(CultureInfo.InvariantCulture) + "\"";
@@ -167,6 +187,10 @@ namespace Independentsoft.Office.Diagrams
 			if (double.IsNaN(maxValue))
 			{
 				content += " max=\"NaN\"";
+			}
+			else if (double.IsPositiveInfinity(maxValue))
+			{
+				content += " max=\"INF\"";
 			}
 			else if (maxValue > double.MinValue)
 			{
