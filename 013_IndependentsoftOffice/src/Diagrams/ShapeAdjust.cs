@@ -73,7 +73,7 @@ namespace Independentsoft.Office.Diagrams
 				xml += " val=\"" + value.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\"";
 			}
 
-            return "<a:adj" + xml + " />";
+            return "<dgm:adj" + xml + " />";
 		}
 
         public long Index
