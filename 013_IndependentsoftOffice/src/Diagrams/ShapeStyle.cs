@@ -40,7 +40,7 @@ namespace Independentsoft.Office.Diagrams
                 {
                     fontReference = new FontReference(reader);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "lineRef" && reader.Reader.NamespaceURI == Namespace.A)
+                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "lnRef" && reader.Reader.NamespaceURI == Namespace.A)
                 {
                     lineReference = new LineReference(reader);
                 }
