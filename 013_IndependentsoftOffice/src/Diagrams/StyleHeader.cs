@@ -200,7 +200,7 @@ namespace Independentsoft.Office.Diagrams
 				attributes = attributes + " resId=\"" + SchemaNames.EncodeXml(resId) + "\"";
 			}
 
-			xml = "<a:styleHeaderLst" + attributes + ">";
+			xml = "<dgm:styleHeaderLst" + attributes + ">";
 
 			for (int i = 0; i < titles.Count; i++)
 			{
@@ -215,17 +215,17 @@ namespace Independentsoft.Office.Diagrams
 			// With no categories the category wrapper is left out entirely.
 			if (categories.Count > 0)
 			{
-				xml += "<a:cat>";
+				xml += "<dgm:catLst>";
 
 				for (int i = 0; i < categories.Count; i++)
 				{
 					xml += categories[i].ToString();
 				}
 
-				xml += "</a:cat>";
+				xml += "</dgm:catLst>";
 			}
 
-			xml += "</a:styleHeaderLst>";
+			xml += "</dgm:styleHeaderLst>";
 
 			return xml;
 		}
