@@ -19,7 +19,7 @@ namespace Independentsoft.Office.Diagrams
 
         /// <summary>
         /// Reads the name from the current start tag, then takes each recognised child until the
-        /// closing lbl tag. A self-closing lbl ends on the first pass. A repeated child replaces
+        /// closing styleLbl tag. A self-closing styleLbl ends on the first pass. A repeated child replaces
         /// the one read before it.
         /// </summary>
         private void Parse(XmlPartReader b)
@@ -45,7 +45,7 @@ namespace Independentsoft.Office.Diagrams
                     textProperties = new TextProperties(b);
                 }
 
-                if (b.Reader.LocalName == "lbl" && b.Reader.NamespaceURI == DiagramNamespaces.Diagram && (b.Reader.NodeType == System.Xml.XmlNodeType.EndElement || b.Reader.IsEmptyElement))
+                if (b.Reader.LocalName == "styleLbl" && b.Reader.NamespaceURI == DiagramNamespaces.Diagram && (b.Reader.NodeType == System.Xml.XmlNodeType.EndElement || b.Reader.IsEmptyElement))
                 {
                     break;
                 }
