@@ -55,7 +55,7 @@ namespace Independentsoft.Office.Diagrams
                     Independentsoft.Office.Drawing.SchemeColor color = new Independentsoft.Office.Drawing.SchemeColor(b);
                     colorChoices.Add(color);
                 }
-                else if (b.Reader.LocalName == "srgbClr" && b.Reader.NamespaceURI == DrawingNamespaces.DrawingMain && b.Reader.IsStartElement())
+                else if (b.Reader.LocalName == "scrgbClr" && b.Reader.NamespaceURI == DrawingNamespaces.DrawingMain && b.Reader.IsStartElement())
                 {
                     Independentsoft.Office.Drawing.RgbColor color = new Independentsoft.Office.Drawing.RgbColor(b);
                     colorChoices.Add(color);
