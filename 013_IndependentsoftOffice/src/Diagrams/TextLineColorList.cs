@@ -25,7 +25,7 @@ namespace Independentsoft.Office.Diagrams
         {
             // The loop below stops only when the reader sits on the end tag of an element with
             // this name in the diagram namespace, or on an empty element of that name.
-            string tagName = "a:ln";
+            string tagName = "txLinClrLst";
 
             // Both attributes are read before the loop, while the reader is still positioned on
             // the list's own start element; once Read is called they are no longer reachable.
