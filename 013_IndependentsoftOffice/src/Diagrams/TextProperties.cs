@@ -25,7 +25,7 @@ namespace Independentsoft.Office.Diagrams
 
         private void Parse(PackagePart b)
         {
-            string tagName = "a:bodyPr";
+            string tagName = "txPr";
 
             // Only sp3d and noTextIn3D children are kept; anything else inside the element is read
             // past and dropped.
