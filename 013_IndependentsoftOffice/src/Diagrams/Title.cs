@@ -25,7 +25,7 @@ namespace Independentsoft.Office.Diagrams
         {
             // The title has no child content, so the loop only moves the reader to the element's
             // end.
-            string tagName = "dgm:title";
+            string tagName = "title";
 
             // Both attributes must be read while the reader is on the start element. A missing
             // attribute leaves the field null, and ToString then omits it.
