@@ -82,7 +82,7 @@ namespace Independentsoft.Office.Doc.Internal
 					Bin(e, "<>", 1, false);
 					break;
 				case 0x10:
-					Bin(e, " ", 6, false);
+					Bin(e, ",", 6, false);
 					break;
 				case 0x11:
 					Bin(e, ":", 8, false);
