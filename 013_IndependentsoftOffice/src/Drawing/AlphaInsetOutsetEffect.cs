@@ -30,9 +30,9 @@ namespace Independentsoft.Office.Drawing
 
 			while (true)
 			{ 
-				// Both reading and writing use the alphaInset element name; the class has no
+				// Both reading and writing use the alphaOutset element name; the class has no
 				// separate outset form.
-				if (reader.LocalName == "alphaInset" && reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
+				if (reader.LocalName == "alphaOutset" && reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
 				{
 					if (reader.NodeType == XmlNodeType.EndElement)
 					{
@@ -72,7 +72,7 @@ namespace Independentsoft.Office.Drawing
 				output += " rad=\"" + this.radius.ToEnglishMetricUnit().ToString() + "\"";
 			}
 
-			return "<a:alphaInset" + output + "/>";
+			return "<a:alphaOutset" + output + "/>";
 		}
 
         public Unit Radius
