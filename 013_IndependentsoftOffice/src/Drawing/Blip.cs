@@ -72,11 +72,21 @@ namespace Independentsoft.Office.Drawing
 
         internal void SetData(string fileName, Stream stream)
         {
-            // The buffer is sized from stream.Length, so the stream must support Length. Bytes are
-            // read from its current position.
-            data = new byte[stream.Length];
+            // The buffer is sized from stream.Length and Position, so the stream must support both.
+            // Bytes are read from its current position.
+            data = new byte[stream.Length - stream.Position];
             this.fileName = fileName;
-            stream.Read(data, 0, data.Length);
+            int offset = 0;
+            int count;
+            while (offset < data.Length && (count = stream.Read(data, offset, data.Length - offset)) > 0)
+            {
+                offset += count;
+            }
+
+            if (offset < data.Length)
+            {
+                Array.Resize(ref data, offset);
+            }
         }
 
         internal void SetData(string fileName, byte[] data)
