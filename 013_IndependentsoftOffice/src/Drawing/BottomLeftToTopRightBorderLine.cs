@@ -34,13 +34,13 @@ namespace Independentsoft.Office.Drawing
 		}
 
 		/// <summary>
-		/// Reads an ln element from the drawing namespace. The reader must sit on the start tag,
+		/// Reads an lnBlToTr element from the drawing namespace. The reader must sit on the start tag,
 		/// and it is left on the matching end tag, or on the tag itself if it is empty.
 		/// </summary>
 		private void Parse(InternalXmlReader reader)
 		{
 			string drawingNamespace = "http://schemas.openxmlformats.org/drawingml/2006/main";
-			string localName = "ln";
+			string localName = "lnBlToTr";
 
 			// Attributes are read before the loop because GetAttribute only sees the element the
 			// reader is on, and the first Read moves it off.
@@ -73,7 +73,7 @@ namespace Independentsoft.Office.Drawing
 				lineWidth = new Unit(width);
 			}
 
-			// Walks every node inside ln. Any element not matched below is passed over by the Read
+			// Walks every node inside lnBlToTr. Any element not matched below is passed over by the Read
 			// at the bottom, so unknown children are dropped, not kept.
 			while (true)
 			{
@@ -153,7 +153,7 @@ namespace Independentsoft.Office.Drawing
 				{
 					// Skip and ReadInnerXml both leave the reader on the node after extLst. The
 					// continue below stops the trailing Read from passing over that node, which
-					// could be the ln end tag.
+					// could be the lnBlToTr end tag.
 					if (reader.Reader.IsEmptyElement)
 					{
 						reader.Reader.Skip();
@@ -166,7 +166,7 @@ namespace Independentsoft.Office.Drawing
 					continue;
 				}
 
-				// The loop ends on ln's own end tag, or on ln itself when it is written as an
+				// The loop ends on lnBlToTr's own end tag, or on lnBlToTr itself when it is written as an
 				// empty element.
 				if (reader.Reader.LocalName == localName && reader.Reader.NamespaceURI == drawingNamespace && (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
 				{
@@ -237,7 +237,7 @@ namespace Independentsoft.Office.Drawing
 		}
 
 		/// <summary>
-		/// Writes an a:ln element. Children come out in a fixed order: fills, dashes, joins, head
+		/// Writes an a:lnBlToTr element. Children come out in a fixed order: fills, dashes, joins, head
 		/// and tail ends, then extLst. This does not depend on the order they were read in. Unset
 		/// values are left out. Every fill that is set is written, even if more than one is set.
 		/// </summary>
@@ -267,7 +267,7 @@ namespace Independentsoft.Office.Drawing
 				element = element + " algn=\"" + OpenXmlConvert.ToString(strokeAlignment) + "\"";
 			}
 
-			String value = "<a:ln" + element + ">";
+			String value = "<a:lnBlToTr" + element + ">";
 
 			if (noFill != null)
 			{
@@ -342,7 +342,7 @@ namespace Independentsoft.Office.Drawing
                 value += "<a:extLst>" + extensionListXml + "</a:extLst>";
             }
 
-			value += "</a:ln>";
+			value += "</a:lnBlToTr>";
 
 			return value;
 		}
