@@ -24,11 +24,11 @@ namespace Independentsoft.Office.Drawing
 		private void Parse(InternalXmlReader reader)
 		{
 			string drawingNamespace = "http://schemas.openxmlformats.org/drawingml/2006/main";
-			string localName = "from";
+			string localName = "clrFrom";
 
 			while (true)
 			{	
-				if (reader.Reader.LocalName == "hsl" && reader.Reader.NamespaceURI == drawingNamespace && reader.Reader.IsStartElement())
+				if (reader.Reader.LocalName == "hslClr" && reader.Reader.NamespaceURI == drawingNamespace && reader.Reader.IsStartElement())
 				{
 					color = new HslColor(reader);
 				}
