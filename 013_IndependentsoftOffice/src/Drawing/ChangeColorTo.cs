@@ -54,7 +54,7 @@ namespace Independentsoft.Office.Drawing
                         colorChoice = new SchemeColor(reader);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "srgbClr" &&
+                else if (reader.XmlReader.LocalName == "scrgbClr" &&
                     reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
                 {
                     if (reader.XmlReader.IsStartElement())
@@ -62,7 +62,7 @@ namespace Independentsoft.Office.Drawing
                         colorChoice = new RgbColor(reader);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "rgbClr" &&
+                else if (reader.XmlReader.LocalName == "srgbClr" &&
                 reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
                 {
                     if (reader.XmlReader.IsStartElement())
@@ -79,8 +79,7 @@ namespace Independentsoft.Office.Drawing
                     }
                 }
 
-                // The loop stops at the clrTo end tag even though ToString writes changeClrTo. The
-                // element name read and the element name written therefore differ.
+                // The loop stops at the clrTo end tag, the same element name that ToString writes.
                 if (reader.XmlReader.LocalName == "clrTo" &&
                     reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && 
                     reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)
@@ -122,7 +121,7 @@ namespace Independentsoft.Office.Drawing
         public override string ToString()
         {
             // When there is no colour choice, the element is written with no child, as an empty
-            // changeClrTo pair.
+            // clrTo pair.
             string str = "";
 
             if (colorChoice != null)
@@ -130,7 +129,7 @@ namespace Independentsoft.Office.Drawing
                 str += colorChoice.ToString();
             }
 
-            return "<a:changeClrTo>" + str + "</a:changeClrTo>";
+            return "<a:clrTo>" + str + "</a:clrTo>";
         }
     }
 }
