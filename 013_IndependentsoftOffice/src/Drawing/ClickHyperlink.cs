@@ -96,7 +96,7 @@ namespace Independentsoft.Office.Drawing
                     break;
                 }
             
-                if (reader.XmlReader.IsEmptyElement)
+                if (reader.XmlReader.IsEmptyElement && reader.XmlReader.LocalName == "hlinkClick")
                 {
                     break;
                 }
@@ -169,11 +169,11 @@ namespace Independentsoft.Office.Drawing
                 str += " endSnd=\"1\"";
             }
 
-            // The stored extension XML is written back verbatim inside an element named a, not
-            // extLst. When it is null, a self-closing hlinkClick is written instead.
+            // The stored extension XML is written back verbatim inside an extLst element.
+            // When it is null, a self-closing hlinkClick is written instead.
             if (extensionListXml != null)
             {
-                return "<a:hlinkClick" + str + "><a>" + extensionListXml + "</a></a:hlinkClick>";
+                return "<a:hlinkClick" + str + "><a:extLst>" + extensionListXml + "</a:extLst></a:hlinkClick>";
             }
             else
             {
