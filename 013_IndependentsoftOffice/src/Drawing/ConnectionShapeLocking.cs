@@ -183,11 +183,11 @@ namespace Independentsoft.Office.Drawing
                 xml += " noSelect=\"" + StringHelper.ConvertToString(disallowSelection) + "\" ";
             }
 
-            // The element closes itself unless there is extension content; that content goes in
-            // raw, with no extLst wrapper around it.
+            // The element closes itself unless there is extension content; that content goes
+            // inside an extLst wrapper.
             if (extensionListXml != null)
             {
-                xml += ">" + extensionListXml + "</a:cxnSpLocks>";
+                xml += "><a:extLst>" + extensionListXml + "</a:extLst></a:cxnSpLocks>";
             }
             else
             {
