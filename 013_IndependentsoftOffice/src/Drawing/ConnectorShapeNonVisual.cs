@@ -86,7 +86,7 @@ namespace Independentsoft.Office.Drawing
 
 		public override string ToString()
 		{
-			string tmp = "<p:cNvCxnSpPr";
+			string tmp = "<p:cNvCxnSpPr>";
 
 			if (connectionShapeLocking != null)
 			{
