@@ -535,7 +535,7 @@ namespace Independentsoft.Office.Drawing
                 attributesStr += " bookmarkLinkTarget=\"" + System.Security.SecurityElement.Escape(bookmarkLinkTarget) + "\"";
             }
 
-            str = "<a:rPr" + attributesStr + ">";
+            str = "<a:defRPr" + attributesStr + ">";
 
             if (outline != null)
             {
@@ -634,7 +634,7 @@ namespace Independentsoft.Office.Drawing
                 str += "<a:extLst>" + extensionListXml + "</a:extLst>";
             }
 
-            str += "</a:rPr>";
+            str += "</a:defRPr>";
 
             return str;
         }
