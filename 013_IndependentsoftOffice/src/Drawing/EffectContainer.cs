@@ -153,11 +153,11 @@ namespace Independentsoft.Office.Drawing
                     {
                         duotoneEffect = new DuotoneEffect(parser);
                     }
-                    else if (parser.Reader.LocalName == "effectRef" && parser.Reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && parser.Reader.IsStartElement())
+                    else if (parser.Reader.LocalName == "effect" && parser.Reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && parser.Reader.IsStartElement())
                     {
-                        // The reference is kept as the element's text content, not as an
-                        // attribute. ToString writes it back the same way.
-                        effectReference = parser.ReadString();
+                        // The reference is kept in the element's ref attribute. ToString writes
+                        // it back the same way.
+                        effectReference = parser.Reader.GetAttribute("ref");
                     }
                     else if (parser.Reader.LocalName == "fillEffect" && parser.Reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && parser.Reader.IsStartElement())
                     {
@@ -416,8 +416,8 @@ namespace Independentsoft.Office.Drawing
 
             if (effectReference != null)
             {
-                // The reference text is escaped because it becomes element content.
-                xml += "<a:effectRef>" + Util.EncodeEscapeCharacters(effectReference) + "</a:effectRef>";
+                // The reference is escaped because it becomes an attribute value.
+                xml += "<a:effect ref=\"" + Util.EncodeEscapeCharacters(effectReference) + "\"/>";
             }
 
             if (alphaBiLevelEffect != null)
@@ -799,8 +799,8 @@ namespace Independentsoft.Office.Drawing
         /// </summary>
         public string EffectReference
         {
-            // Returns the text of the effectRef element, or null when there is none. Null means no
-            // effectRef element is written.
+            // Returns the ref attribute of the effect element, or null when there is none. Null means no
+            // effect element is written.
             get
             {
                 return effectReference;
