@@ -143,9 +143,9 @@ namespace Independentsoft.Office.Drawing
                     }
                     else if (reader.xmlReader.LocalName == "effect" && reader.xmlReader.NamespaceURI == LibraryVariables.drawingNamespace && reader.xmlReader.IsStartElement())
                     {
-                        // The text content of this element is stored as the reference. ToString
+                        // The ref attribute of this element is stored as the reference. ToString
                         // writes the reference back as a ref attribute, not as text.
-                        effectReference = reader.ReadString();
+                        effectReference = reader.xmlReader.GetAttribute("ref");
                     }
                     else if (reader.xmlReader.LocalName == "fill" && reader.xmlReader.NamespaceURI == LibraryVariables.drawingNamespace && reader.xmlReader.IsStartElement())
                     {
@@ -774,7 +774,7 @@ namespace Independentsoft.Office.Drawing
 
 		/// <summary>
 		/// This is written as the ref attribute of an effect element. It is taken from that
-		/// element's text during parsing.
+		/// element's ref attribute during parsing.
 		/// </summary>
 		public string EffectReference
 		{
