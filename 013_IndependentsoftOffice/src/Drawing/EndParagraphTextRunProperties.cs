@@ -54,8 +54,8 @@ namespace Independentsoft.Office.Drawing
         private string bookmarkLinkTarget;
         /// <summary>
         /// The cap, strike and underline enums come with a companion "Set" flag because the default
-        /// enum value cannot tell "absent" apart from an explicit value. Only Parse and Clone
-        /// change the flags, and ToString checks only the flags.
+        /// enum value cannot tell "absent" apart from an explicit value. Parse, Clone and the
+        /// property setters change the flags, and ToString checks only the flags.
         /// </summary>
         private TextCapsType cap = TextCapsType.None;
         private bool capSet;
@@ -231,8 +231,8 @@ namespace Independentsoft.Office.Drawing
                 underlineSet = true;
             }
 
-            // This loop walks the child nodes until it meets the end of an rPr element in the
-            // drawing namespace, or an empty one. Each recognised child is parsed by its own
+            // This loop walks the child nodes until it meets the end of an endParaRPr element in
+            // the drawing namespace, or an empty one. Each recognised child is parsed by its own
             // constructor. A child that appears twice keeps only the last occurrence.
             while (true)
             {
@@ -332,7 +332,7 @@ namespace Independentsoft.Office.Drawing
 
                 // The end test comes after the child checks, so the loop stops only once the
                 // current node is no longer a child that is being handled.
-                if (nook.Reader.LocalName == "rPr" && nook.Reader.NamespaceURI == Namespace.A && (nook.Reader.NodeType == XmlNodeType.EndElement || nook.Reader.IsEmptyElement))
+                if (nook.Reader.LocalName == "endParaRPr" && nook.Reader.NamespaceURI == Namespace.A && (nook.Reader.NodeType == XmlNodeType.EndElement || nook.Reader.IsEmptyElement))
                 {
                     break;
                 }
@@ -919,7 +919,7 @@ namespace Independentsoft.Office.Drawing
         public TextCapsType Cap
         {
             get { return cap; }
-            set { cap = value; }
+            set { cap = value; capSet = true; }
         }
 
         /// <summary>
@@ -1029,7 +1029,7 @@ namespace Independentsoft.Office.Drawing
         public TextStrikeType Strike
         {
             get { return strike; }
-            set { strike = value; }
+            set { strike = value; strikeSet = true; }
         }
 
         /// <summary>
@@ -1048,7 +1048,7 @@ namespace Independentsoft.Office.Drawing
         public TextUnderlineType Underline
         {
             get { return underline; }
-            set { underline = value; }
+            set { underline = value; underlineSet = true; }
         }
     }
 }
