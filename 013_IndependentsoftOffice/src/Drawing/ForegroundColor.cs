@@ -80,7 +80,7 @@ namespace Independentsoft.Office.Drawing
         {
             // With no color choice this writes an empty fgClr pair rather than omitting the
             // element.
-            string xml = "<fgClr xmlns=\"\">";
+            string xml = "<fgClr xmlns=\"http://schemas.openxmlformats.org/drawingml/2006/main\">";
 
             if (colorChoice != null)
             {
