@@ -191,7 +191,7 @@ namespace Independentsoft.Office.Drawing
                     // Part name and relationship id both derive from GetHashCode; for a hash of 42
                     // they are chart42.xml and rId42. Two objects with equal hash codes would get
                     // the same id.
-                    Relation relation = new Relation("http://schemas.openxmlformats.org/officedocument/2006/relationships/chart", "chart" + graphicObject.GetHashCode().ToString() + ".xml");
+                    Relation relation = new Relation("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart", "chart" + graphicObject.GetHashCode().ToString() + ".xml");
                     // The same rId must appear in the c:chart r:id attribute below, so it is
                     // computed once and reused.
                     relation.id = "rId" + graphicObject.GetHashCode().ToString();
