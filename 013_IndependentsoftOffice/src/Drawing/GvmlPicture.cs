@@ -193,7 +193,7 @@ namespace Independentsoft.Office.Drawing
         {
             // Each child is written only when its markup is not empty, so default objects add
             // nothing to the output.
-            string xml = "<pic>";
+            string xml = "<a:pic>";
 
             if (nonVisualProperties != null)
             {
@@ -232,7 +232,7 @@ namespace Independentsoft.Office.Drawing
                 xml = xml + "<a:extLst>" + extensionList + "</a:extLst>";
             }
 
-            xml += "</pic>";
+            xml += "</a:pic>";
 
             return xml;
         }
