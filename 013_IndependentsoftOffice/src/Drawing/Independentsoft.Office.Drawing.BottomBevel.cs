@@ -31,11 +31,11 @@ namespace Independentsoft.Office.Drawing
 
             if (w != null && w.Length > 0)
             {
-                height = new Unit(w);
+                width = new Unit(w);
             }
             if (h != null && h.Length > 0)
             {
-                width = new Unit(h);
+                height = new Unit(h);
             }
             if (prst != null && prst.Length > 0)
             {
