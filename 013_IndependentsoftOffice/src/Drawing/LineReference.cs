@@ -47,11 +47,11 @@ namespace Independentsoft.Office.Drawing
                 {
                     colorChoice = new SchemeColor(reader);
                 }
-                else if (reader.Reader.IsStartElement("srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main"))
+                else if (reader.Reader.IsStartElement("scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main"))
                 {
                     colorChoice = new RgbColor(reader);
                 }
-                else if (reader.Reader.IsStartElement("srgbClr2", "http://schemas.openxmlformats.org/drawingml/2006/main"))
+                else if (reader.Reader.IsStartElement("srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main"))
                 {
                     colorChoice = new RgbHexColor(reader);
                 }
