@@ -42,7 +42,7 @@ namespace Independentsoft.Office.Drawing
                 {
                     shapeProperties = new GroupShapeProperties(reader);
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "sp" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
+                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "cxnSp" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
                 {
                     ConnectionShape connectionShape = new ConnectionShape(reader);
                     elements.Add(connectionShape);
