@@ -81,7 +81,7 @@ namespace Independentsoft.Office.Drawing
 
         public override string ToString()
         {
-            string xml = "<nvPicPr>";
+            string xml = "<a:nvPicPr>";
 
             if (locking != null)
             {
@@ -94,7 +94,7 @@ namespace Independentsoft.Office.Drawing
                 xml = xml + "<a:extLst>" + extensionList + "</a:extLst>";
             }
 
-            xml += "</nvPicPr>";
+            xml += "</a:nvPicPr>";
 
             return xml;
         }
