@@ -9,6 +9,7 @@ namespace Independentsoft.Office.Drawing
     {
         private string foregroundColor;
         private string backgroundColor;
+        private string backgroundColorMarkup;
         private string preset;
         private string value;
         private bool present;
@@ -73,6 +74,19 @@ namespace Independentsoft.Office.Drawing
                     continue;
                 }
 
+                if (xmlDocument.XmlReader.LocalName == "bgClr" && xmlDocument.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && xmlDocument.XmlReader.IsStartElement())
+                {
+                    if (xmlDocument.XmlReader.IsEmptyElement)
+                    {
+                        xmlDocument.XmlReader.Skip();
+                    }
+                    else
+                    {
+                        this.backgroundColorMarkup = xmlDocument.XmlReader.ReadInnerXml();
+                    }
+                    continue;
+                }
+
                 xmlDocument.XmlReader.Read();
             }
         }
@@ -85,7 +99,8 @@ namespace Independentsoft.Office.Drawing
                 preset = this.preset,
                 value = this.value,
                 foregroundColor = this.foregroundColor,
-                backgroundColor = this.backgroundColor
+                backgroundColor = this.backgroundColor,
+                backgroundColorMarkup = this.backgroundColorMarkup
             };
         }
 
@@ -113,8 +128,8 @@ namespace Independentsoft.Office.Drawing
                 attributes = attributes + " present=\"true\"";
             }
 
-            // fgClr is only used when foregroundColor is not null, so the element is written
-            // self-closing when there is no foreground markup.
+            // fgClr is only used when foreground or background markup is present, so the element
+            // is written self-closing when there is neither.
             string fgClr = foregroundColor;
 
             if (foregroundColor != null)
@@ -122,7 +137,12 @@ namespace Independentsoft.Office.Drawing
                 fgClr = "<a:fgClr>" + foregroundColor + "</a:fgClr>";
             }
 
-            if (foregroundColor != null)
+            if (backgroundColorMarkup != null)
+            {
+                fgClr = fgClr + "<a:bgClr>" + backgroundColorMarkup + "</a:bgClr>";
+            }
+
+            if (fgClr != null)
             {
                 return "<a:pattFill" + attributes+ ">" + fgClr + "</a:pattFill>";
             }
