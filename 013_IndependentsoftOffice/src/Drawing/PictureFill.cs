@@ -14,6 +14,7 @@ namespace Independentsoft.Office.Drawing
         private string name;
         private bool present;
         private string id;
+        private string blipAttributes;
 
         internal PictureFill()
         { 
@@ -40,9 +41,9 @@ namespace Independentsoft.Office.Drawing
                 this.present = XmlUtil.ParseBoolean(mode);
             }
 
-            // Loop ends on a blipFill in the relationships namespace, not the drawingml one used
-            // by the child checks.
-            while (xmlDocument.XmlReader.LocalName != localName || xmlDocument.XmlReader.NamespaceURI != "http://schemas.openxmlformats.org/officeDocument/2006/relationships" || xmlDocument.XmlReader.NodeType != XmlNodeType.EndElement && !xmlDocument.XmlReader.IsEmptyElement)
+            // Loop ends on a blipFill in the drawingml namespace, the same one used by the
+            // child checks.
+            while (xmlDocument.XmlReader.LocalName != localName || xmlDocument.XmlReader.NamespaceURI != "http://schemas.openxmlformats.org/drawingml/2006/main" || xmlDocument.XmlReader.NodeType != XmlNodeType.EndElement && !xmlDocument.XmlReader.IsEmptyElement)
             {
                 if ((xmlDocument.XmlReader.LocalName == "srcRect" || xmlDocument.XmlReader.LocalName == "tile") && xmlDocument.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && xmlDocument.XmlReader.IsStartElement())
                 {
@@ -54,10 +55,21 @@ namespace Independentsoft.Office.Drawing
 
                 if (xmlDocument.XmlReader.LocalName == "blip" && xmlDocument.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main" && xmlDocument.XmlReader.IsStartElement())
                 {
-                    // A self-closing blip is skipped and leaves binaryData null, so no blip
-                    // element is written back.
+                    // Blip attributes are kept as raw markup; a self-closing blip leaves
+                    // binaryData empty so the blip element is still written back.
+                    string attributesXml = "";
+
+                    while (xmlDocument.XmlReader.MoveToNextAttribute())
+                    {
+                        attributesXml = attributesXml + " " + xmlDocument.XmlReader.Name + "=\"" + XmlUtil.Encode(xmlDocument.XmlReader.Value) + "\"";
+                    }
+
+                    xmlDocument.XmlReader.MoveToElement();
+                    this.blipAttributes = attributesXml;
+
                     if (xmlDocument.XmlReader.IsEmptyElement)
                     {
+                        this.binaryData = "";
                         xmlDocument.XmlReader.Skip();
                     }
                     else
@@ -82,7 +94,8 @@ namespace Independentsoft.Office.Drawing
                 contentType = this.contentType,
                 href = this.href,
                 name = this.name,
-                id = this.id
+                id = this.id,
+                blipAttributes = this.blipAttributes
             };
         }
 
@@ -122,7 +135,7 @@ namespace Independentsoft.Office.Drawing
 
                 if (binaryData != null)
                 {
-                    xml = xml + "<a:blip>" + binaryData + "</a:blip>";
+                    xml = xml + "<a:blip" + blipAttributes + ">" + binaryData + "</a:blip>";
                 }
 
                 xml = xml + "</a:blipFill>";
