@@ -30,10 +30,9 @@ namespace Independentsoft.Office.Drawing
 
         private void Parse(OdfReader reader)
         {
-            // The loop ends on the end of an element with this name, not on the end of the
-            // prstShdw element this object is written as, so parsing stops only once a
-            // shadowOffset close or empty tag is reached.
-            string startElementName = "shadowOffset";
+            // The loop ends on the end of an element with this name, the prstShdw element
+            // this object is written as, so parsing stops once its close or empty tag is reached.
+            string startElementName = "prstShdw";
 
             string dirAttribute = reader.Reader.GetAttribute("dir");
             string distAttribute = reader.Reader.GetAttribute("dist");
