@@ -13,10 +13,11 @@ namespace Independentsoft.Office.Drawing
         private Unit distance;
 
         /// <summary>
-        /// False is both the default and "not set", so a parsed rotWithShape of false is never
-        /// written back.
+        /// False is the default; rotateWithShapeSet marks a value that was read or set, so a
+        /// parsed rotWithShape of false is written back.
         /// </summary>
         private bool rotateWithShape;
+        private bool rotateWithShapeSet;
 
         /// <summary>
         /// Sentinels differ by field: -1 for direction, opacities, positions and fade direction,
@@ -100,6 +101,7 @@ namespace Independentsoft.Office.Drawing
             if (rotWithShapeAttribute != null && rotWithShapeAttribute.Length > 0)
             {
                 rotateWithShape = StatusConverter.GetBooleanValue(rotWithShapeAttribute);
+                rotateWithShapeSet = true;
             }
 
             if (sxAttribute != null && sxAttribute.Length > 0)
@@ -176,6 +178,7 @@ namespace Independentsoft.Office.Drawing
             glowEffect.verticalSkew = this.verticalSkew;
 
             glowEffect.rotateWithShape = this.rotateWithShape;
+            glowEffect.rotateWithShapeSet = this.rotateWithShapeSet;
 
             glowEffect.horizontalRatio = this.horizontalRatio;
             glowEffect.verticalRatio = this.verticalRatio;
@@ -265,10 +268,10 @@ namespace Independentsoft.Office.Drawing
                 value += " algn=\"" + StatusConverter.GetRectangleAlignmentString(this.alignment) + "\"";
             }
 
-            // Only true is written, as "1".
-            if (rotateWithShape)
+            // True is written as "1"; false is written as "0" only when read or set.
+            if (rotateWithShape || rotateWithShapeSet)
             {
-                value += " rotWithShape=\"1\"";
+                value += " rotWithShape=\"" + (rotateWithShape ? "1" : "0") + "\"";
             }
 
             string returnValue = "<a:reflection" + value + "/>";
@@ -357,6 +360,7 @@ namespace Independentsoft.Office.Drawing
             set
             {
                 this.rotateWithShape = value;
+                this.rotateWithShapeSet = true;
             }
         }
 
