@@ -19,28 +19,30 @@ namespace Independentsoft.Office.Drawing
 
 		
 		/// <summary>
-		/// -1 marks the offset as unset. ToString writes the attribute only when the value is zero
-		/// or more, so a negative offset set here is never written out.
+		/// -1 is the default value. ToString writes the attribute only when the offset has been
+		/// set through the property or loaded, so a negative offset is written out too.
 		/// </summary>
 		private int xOffset = -1;
+		private bool xOffsetSet;
 		/// <summary>
 		/// Specifies the number of points that this effect is offset in the horizontal direction.
 		/// </summary>
 		public int XOffset
 		{
 			get { return xOffset; }
-			set { xOffset = value; }
+			set { xOffset = value; xOffsetSet = true; }
 		}
 
 		
 		private int yOffset = -1;
+		private bool yOffsetSet;
 		/// <summary>
 		/// Specifies the number of points that this effect is offset in the vertical direction .
 		/// </summary>
 		public int YOffset
 		{
 			get { return yOffset; }
-			set { yOffset = value; }
+			set { yOffset = value; yOffsetSet = true; }
 		}
 
 		#endregion
@@ -53,19 +55,21 @@ namespace Independentsoft.Office.Drawing
 		/// </summary>
 		private void Load(XmlStreamReader reader)
 		{
-            string localName = "offset";
+            string localName = reader.LocalName;
 
 			string sxOffset = reader.GetAttribute("x");
 			if (sxOffset != null && sxOffset.Length > 0)
 			{
 				// int.Parse throws on text that is not a whole number or does not fit in an int.
 				xOffset = int.Parse(sxOffset);
+				xOffsetSet = true;
 			}
 
 			string syOffset = reader.GetAttribute("y");
 			if (syOffset != null && syOffset.Length > 0)
 			{
 				yOffset = int.Parse(syOffset);
+				yOffsetSet = true;
 			}
 
 			while (true)
@@ -88,7 +92,7 @@ namespace Independentsoft.Office.Drawing
 		public RelativeOffsetEffect Clone()
 		{
 			// Both fields are ints, so the copy shares no state with the source.
-			return new RelativeOffsetEffect{ xOffset = xOffset, yOffset = yOffset};
+			return new RelativeOffsetEffect{ xOffset = xOffset, yOffset = yOffset, xOffsetSet = xOffsetSet, yOffsetSet = yOffsetSet};
 		}
 
 		/// <summary>
@@ -99,12 +103,12 @@ namespace Independentsoft.Office.Drawing
 		{
 			String value = "";
 			
-			if (xOffset > -1)
+			if (xOffsetSet)
 			{
 				value = value + "x=\"" + xOffset.ToString() + "\" ";
 			}
 
-			if (yOffset > -1)
+			if (yOffsetSet)
 			{
 				value = value + "y=\"" +  yOffset.ToString() + "\" ";
 			}
