@@ -44,9 +44,9 @@ namespace Independentsoft.Office.Drawing
 
 			if(rotateWithShapeString != null && rotateWithShapeString.Length > 0)
 			{
-				// Convert.ToBoolean accepts only "true" or "false" in any case, so "1" or "0"
-				// throws a FormatException.
-				rotateWithShape = Convert.ToBoolean(rotateWithShapeString);
+				// Convert.ToBoolean accepts only "true" or "false" in any case, so "1" and "0"
+				// are handled here before it is called.
+				rotateWithShape = rotateWithShapeString == "1" || (rotateWithShapeString != "0" && Convert.ToBoolean(rotateWithShapeString));
 			}
 
 			// Reads until the closing blipFill tag, or stops at once on a self-closing blipFill,
