@@ -71,19 +71,19 @@ namespace Independentsoft.Office.Drawing
 			// A parsed value replaces the -1 default only when the attribute is present and not
 			// empty. int.Parse throws on text that is not a whole number or does not fit in an
 			// int.
-			string sredValue = reader.GetAttribute("val");
+			string sredValue = reader.GetAttribute("r");
 			if (sredValue != null && sredValue.Length > 0)
 			{
 				redValue = int.Parse(sredValue);
 			}
 
-			string sgreenValue = reader.GetAttribute("val");
+			string sgreenValue = reader.GetAttribute("g");
 			if (sgreenValue != null && sgreenValue.Length > 0)
 			{
 				greenValue = int.Parse(sgreenValue);
 			}
 
-			string sblueValue = reader.GetAttribute("val");
+			string sblueValue = reader.GetAttribute("b");
 			if (sblueValue != null && sblueValue.Length > 0)
 			{
 				blueValue = int.Parse(sblueValue);
