@@ -381,7 +381,7 @@ namespace Independentsoft.Office.Drawing
             // Zero is a valid limit and is written; only the -1 default is left out.
             if (miterJoinLimit > -1)
             {
-                returnValue = returnValue + "<a:miter val=" + SpecialCharacter.Quote + miterJoinLimit.ToString() + SpecialCharacter.Quote + "/>";
+                returnValue = returnValue + "<a:miter lim=" + SpecialCharacter.Quote + miterJoinLimit.ToString() + SpecialCharacter.Quote + "/>";
             }
 
             if (headEnd != null)
