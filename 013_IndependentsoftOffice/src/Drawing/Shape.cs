@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Drawing
 				{
 					shapeProperties = new ShapeProperties(reader);
 				}
-				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cNvSpPr" && reader.XmlReader.NamespaceURI == Namespace.A)
+				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "nvSpPr" && reader.XmlReader.NamespaceURI == Namespace.A)
 				{
 					nonVisualShapeProperties = new NonVisualShapeProperties(reader);
 				}
