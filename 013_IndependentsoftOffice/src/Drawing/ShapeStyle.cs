@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Drawing
 
         private void Parse(XmlDescendantsReader reader)
         {
-            string nodeName = "p:style";
+            string nodeName = "style";
 
             // The current node is checked before the loop so that a reference the reader already
             // stands on is read before the first Read moves past it. If an element name appears
