@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Drawing
 
         private void Parse(XmlDescendantsReader reader)
         {
-            string nodeName = "p:txBody";
+            string nodeName = "txBody";
 
             // The current node is handled before the loop so the first child is not skipped by
             // Read. bodyPr and lstStyle replace any earlier value. Each p element adds a
