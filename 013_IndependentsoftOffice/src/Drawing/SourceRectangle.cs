@@ -16,7 +16,7 @@ namespace Independentsoft.Office.Drawing
 
 		private void Parse(XmlDescendantsReader reader)
 		{
-			string nodeName = "a:srcRect";
+			string nodeName = "srcRect";
 											
 			// All attributes are read before the loop, because the loop moves the reader off this
 			// element.
