@@ -195,11 +195,11 @@ namespace Independentsoft.Office.Drawing
 
                 // These checks run after a child has been handled, so the reader only advances
                 // once per pass and no child is skipped.
-                if (reader.LocalName == "srgbClr" && reader.NamespaceURI == DrawingStrings.DrawingMainNamespace && reader.NodeType == XmlNodeType.EndElement)
+                if (reader.LocalName == "sysClr" && reader.NamespaceURI == DrawingStrings.DrawingMainNamespace && reader.NodeType == XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if (reader.LocalName == "srgbClr" && reader.NamespaceURI == DrawingStrings.DrawingMainNamespace && reader.IsEmptyElement == true)
+                else if (reader.LocalName == "sysClr" && reader.NamespaceURI == DrawingStrings.DrawingMainNamespace && reader.IsEmptyElement == true)
                 {
                     break;
                 }
@@ -262,7 +262,7 @@ namespace Independentsoft.Office.Drawing
                 xmlString += " lastClr=\"" + StringHelper.EncodeXml(lastColor) + "\"";
             }
 
-            xmlString = "<a:srgbClr" + xmlString + ">";
+            xmlString = "<a:sysClr" + xmlString + ">";
 
             // An empty list still produces a start tag and a separate end tag, not a self-closing
             // element.
@@ -271,7 +271,7 @@ namespace Independentsoft.Office.Drawing
                 xmlString += list[i].ToString();
             }
 
-            xmlString += "</a:srgbClr>";
+            xmlString += "</a:sysClr>";
 
             return xmlString;
         }
