@@ -95,7 +95,7 @@ namespace Independentsoft.Office.Drawing.TableStyles
         public override string ToString()
         {
             // Parts are written in a fixed order: borders, then fill, then fill reference.
-            string tableCellStyleString = "<tcStyle";
+            string tableCellStyleString = "<a:tcStyle>";
 
             if(tableCellBorders != null)
             {
@@ -112,7 +112,7 @@ namespace Independentsoft.Office.Drawing.TableStyles
                 tableCellStyleString += fillReference.ToString();
             }
 
-            tableCellStyleString += "</tcStyle>";
+            tableCellStyleString += "</a:tcStyle>";
 
             return tableCellStyleString;
         }
@@ -267,7 +267,7 @@ namespace Independentsoft.Office.Drawing.TableStyles
         public override string ToString()
         {
             // Parts are written in a fixed order: font, font reference, colour, then extensions.
-            string tableCellTextStyleString = "<tcTxStyle";            
+            string tableCellTextStyleString = "<a:tcTxStyle>";            
 
             if (font != null)
             {
@@ -288,10 +288,10 @@ namespace Independentsoft.Office.Drawing.TableStyles
             {
                 // The stored inner XML is wrapped again in an a:extLst element, which turns what
                 // ReadInnerXml captured back into a complete element.
-                tableCellTextStyleString += "><a:extLst>" + extensionList + "</a:extLst>";
+                tableCellTextStyleString += "<a:extLst>" + extensionList + "</a:extLst>";
             }
 
-            tableCellTextStyleString += "</tcTxStyle>";
+            tableCellTextStyleString += "</a:tcTxStyle>";
 
             return tableCellTextStyleString;
         }
