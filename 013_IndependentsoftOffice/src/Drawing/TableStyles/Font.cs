@@ -66,8 +66,15 @@ namespace Independentsoft.Office.Drawing.TableStyles
                 }
             }         
 
-            // Stops on a self-closing font or on its end tag.
-            while (!(reader.IsStartElement("font", Namespace.Drawing) && reader.IsEmptyElement) && !reader.IsEndElement("font", Namespace.Drawing))
+            // A self-closing font has no children. Otherwise step inside and stop on its end tag.
+            if (reader.IsEmptyElement)
+            {
+                return;
+            }
+
+            reader.Read();
+
+            while (!reader.IsEndElement("font", Namespace.Drawing))
             {
                 if (reader.IsStartElement("cs", Namespace.Drawing))
                 {
@@ -156,12 +163,16 @@ namespace Independentsoft.Office.Drawing.TableStyles
         {
             string outString = "";
 
-            // False writes no attribute. On writes "1", and any other value writes "true".
+            // False writes no attribute. On writes "1", Off writes "0", and any other value writes "true".
             if (bold != ExtendedBoolean.False)
             {
                 if (bold == ExtendedBoolean.On)
                 {
                     outString += " b=\"1\"";
+                }
+                else if (bold == ExtendedBoolean.Off)
+                {
+                    outString += " b=\"0\"";
                 }
                 else
                 {
@@ -173,16 +184,20 @@ namespace Independentsoft.Office.Drawing.TableStyles
             {
                 if (italic == ExtendedBoolean.On)
                 {
-                    outString += " italic=\"1\"";
+                    outString += " i=\"1\"";
+                }
+                else if (italic == ExtendedBoolean.Off)
+                {
+                    outString += " i=\"0\"";
                 }
                 else
                 {
-                    outString += " italic=\"true\"";
+                    outString += " i=\"true\"";
                 }
             }
 
             // The attributes are collected first because they must go inside the opening tag.
-            outString = "<a9n:font" + outString + ">";
+            outString = "<a:font" + outString + ">";
 
             // Child fonts are written in a fixed order: latin, east Asian, complex script, then
             // supplemental. The order they were read in is not kept.
@@ -212,7 +227,7 @@ namespace Independentsoft.Office.Drawing.TableStyles
                 outString += "<a:extLst>" + extensionListXml + "</a:extLst>";
             }
 
-            outString += "</a9n:font>";
+            outString += "</a:font>";
 
             return outString;
         }
