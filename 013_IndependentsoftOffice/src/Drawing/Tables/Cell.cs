@@ -34,7 +34,7 @@ namespace Independentsoft.Office.Drawing.Tables
 
         private void Parse(OfficeXmlReader reader)
         {
-            string elementName = "a:extLst";
+            string elementName = "tc";
             string rowSpanValue = reader.Reader.GetAttribute("rowSpan");
             string gridSpanValue = reader.Reader.GetAttribute("gridSpan");
             string horizontalMergeValue = reader.Reader.GetAttribute("hMerge");
@@ -93,9 +93,9 @@ namespace Independentsoft.Office.Drawing.Tables
                     continue;
                 }
 
-                // The loop stops only on an a:extLst end tag or empty element that reaches this
-                // check. Both extLst forms skip past it by continuing, so the loop ends only when
-                // an a:extLst end tag or empty element turns up through Read.
+                // The loop stops only on the tc end tag, or at once for an empty tc element. Both
+                // extLst forms skip past this check by continuing, so an extLst end tag never
+                // ends the cell loop.
                 if (reader.Reader.LocalName == elementName && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/main")
                 {
                     if (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)
