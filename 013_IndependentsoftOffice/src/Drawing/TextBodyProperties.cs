@@ -656,13 +656,13 @@ namespace Independentsoft.Office.Drawing
         }
 
         /// <summary>
-        /// The setter does not set hasWrappingValue. A Wrapping value set only through this
-        /// property is therefore not written by ToString.
+        /// The setter also sets hasWrappingValue. A Wrapping value set through this property is
+        /// therefore written by ToString.
         /// </summary>
         public TextWrappingType Wrapping
         {
             get { return wrapping; }
-            set { wrapping = value; }
+            set { wrapping = value; hasWrappingValue = true; }
         }
 
         private Unit noTextIn3DScene;
