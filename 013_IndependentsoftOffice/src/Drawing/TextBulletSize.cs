@@ -134,7 +134,7 @@ namespace Independentsoft.Office.Drawing
             // rather than 12.3.
             int percentValue = (int)(value * 1000);
 
-            return "<a:buSzPct val=\"" + percentValue.ToString() + "%\" />";
+            return "<a:buSzPct val=\"" + percentValue.ToString() + "\" />";
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace Independentsoft.Office.Drawing
             // The cast truncates. For example, 12.345 points becomes 1234.
             int pointValue = (int)(value * 100);
 
-            return "<a:buSzPts val=\"" + pointValue.ToString() + "%\" />";
+            return "<a:buSzPts val=\"" + pointValue.ToString() + "\" />";
         }
 
         /// <summary>
