@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Drawing
         private int baseline = Int32.MinValue;
         private string bookmarkLinkTarget;
         /// <summary>
-        /// The has* flags record whether the attribute appeared in the source. Only then do cap,
+        /// The has* flags record whether the attribute appeared in the source or was assigned. Only then do cap,
         /// strike and u get written, so a default enum value alone never produces an attribute.
         /// </summary>
         private TextCapsType cap = TextCapsType.None;
@@ -888,6 +888,7 @@ namespace Independentsoft.Office.Drawing
             set
             {
                 this.cap = value;
+                this.hasCap = true;
             }
         }
 
@@ -1012,6 +1013,7 @@ namespace Independentsoft.Office.Drawing
             set
             {
                 this.strike = value;
+                this.hasStrike = true;
             }
         }
 
@@ -1033,6 +1035,7 @@ namespace Independentsoft.Office.Drawing
             set
             {
                 this.underline = value;
+                this.hasUnderline = true;
             }
         }
     }
