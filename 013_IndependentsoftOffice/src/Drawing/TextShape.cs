@@ -24,11 +24,14 @@ namespace Independentsoft.Office.Drawing
 		}
 
 		/// <summary>
-		/// Scans forward from the current node until the closing or empty "wsp" element, so the
-		/// reader must already sit inside a "wsp" element or the loop runs to the end of input.
+		/// Scans forward from the current node until the closing tag of the element the reader
+		/// sits on, or stops at once if that element is empty.
 		/// </summary>
 		private void Read(OoxmlReader reader)
 		{
+			string elementName = reader.LocalName;
+			string elementNamespace = reader.NamespaceURI;
+
 			while (true)
 			{
 				if (reader.LocalName == "txBody" && reader.NamespaceURI == OoxmlNamespace.drawing && reader.IsStartElement())
@@ -62,7 +65,7 @@ namespace Independentsoft.Office.Drawing
                 }
 
 
-                if ((reader.LocalName == "wsp" && reader.NamespaceURI == OoxmlNamespace.drawing) &&
+                if ((reader.LocalName == elementName && reader.NamespaceURI == elementNamespace) &&
                     (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                 {
                     break;
