@@ -204,12 +204,12 @@ namespace Independentsoft.Office.Drawing
 
             if (horizontalFlip == true)
             {
-                attributes += " flipH=\"0\"";
+                attributes += " flipH=\"1\"";
             }
 
             if (verticalFlip == true)
             {
-                attributes += " flipV=\"0\"";
+                attributes += " flipV=\"1\"";
             }
 
             string xml = "<a:xfrm" + attributes + ">";
