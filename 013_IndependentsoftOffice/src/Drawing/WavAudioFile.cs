@@ -126,17 +126,17 @@ namespace Independentsoft.Office.Drawing
             string fileNameValue = reader.Reader.GetAttribute("name");
             name = fileNameValue;
 
-            string builtInValue = reader.Reader.GetAttribute("builtIn");
+            string builtInValue = reader.Reader.GetAttribute("builtIn", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
             // The value read from the isBuiltIn attribute in the extension namespace is used below
-            // as a relationship id, not as a boolean.
+            // as a boolean; the builtIn attribute holds the relationship id.
             string isBuiltInValue = reader.Reader.GetAttribute("isBuiltIn", "http://schemas.openxmlformats.org/officeDocument/2006/extension-list/powerpoint/2010/main");
 
-            if (builtInValue != null && builtInValue.Length > 0)
+            if (isBuiltInValue != null && isBuiltInValue.Length > 0)
             {
-                builtIn = Utils.ParseBoolean(builtInValue);
+                builtIn = Utils.ParseBoolean(isBuiltInValue);
             }
 
-            string relationshipID = isBuiltInValue;
+            string relationshipID = builtInValue;
 
             if (relationshipID != null && reader.Part != null)
             {
