@@ -11,8 +11,8 @@ namespace Independentsoft.Office.Odf.Fields
 	{
 		private bool isActive;
 		/// <summary>
-		/// int.MinValue stands for "no page-adjust attribute". ToString writes the attribute only
-		/// for values of zero or more.
+		/// int.MinValue stands for "no page-adjust attribute". ToString writes the attribute for
+		/// any other value, negative ones included.
 		/// </summary>
 		private int adjustment = int.MinValue;
 		private string val;
@@ -82,8 +82,8 @@ namespace Independentsoft.Office.Odf.Fields
 		}
 
 		/// <summary>
-		/// Writes text:active only when it is true, so false and absent serialize the same way. A
-		/// negative Adjustment, including the unset sentinel, writes no page-adjust.
+		/// Writes text:active only when it is true, so false and absent serialize the same way. Only
+		/// the unset sentinel writes no page-adjust.
 		/// </summary>
 		public override string ToString()
 		{
@@ -94,7 +94,7 @@ namespace Independentsoft.Office.Odf.Fields
 				values += " text:active=\"true\"";
 			}
 
-			if (adjustment > -1)
+			if (adjustment != int.MinValue)
 			{
 				values += " text:page-adjust=\"" + adjustment.ToString() + "\"";
 			}
