@@ -77,5 +77,14 @@ namespace IndependentsoftOfficeOdf.Tests
             Assert.Equal(ChartType.Bar, chart.Type);
             Assert.Equal("5", chart.Table.GetAllRows()[2].Cells[1].Value);
         }
+
+        [Fact]
+        public void ChartSavedAloneIsLabelledAsAChart()
+        {
+            byte[] package = BarChart().GetBytes();
+
+            Assert.Equal("mimetype", System.Text.Encoding.ASCII.GetString(package, 30, 8));
+            Assert.Equal("application/vnd.oasis.opendocument.chart", System.Text.Encoding.ASCII.GetString(package, 38, 40));
+        }
     }
 }

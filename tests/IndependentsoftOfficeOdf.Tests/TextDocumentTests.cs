@@ -106,5 +106,57 @@ namespace IndependentsoftOfficeOdf.Tests
             Assert.Equal(office + "text", text.Name);
             Assert.Equal(5, text.Elements().Count());
         }
+
+        [Fact]
+        public void TwoPicturesWithOneFileNameKeepTheirOwnBytes()
+        {
+            TextDocument document = NewDocument();
+            foreach (byte value in new byte[] { 1, 2 })
+            {
+                Independentsoft.Office.Odf.Drawing.Frame frame = new Independentsoft.Office.Odf.Drawing.Frame();
+                frame.Add(new Independentsoft.Office.Odf.Drawing.Image("logo.png", new[] { value, value }));
+                Paragraph paragraph = new Paragraph();
+                paragraph.Add(frame);
+                document.Body.Add(paragraph);
+            }
+
+            TextDocument reopened = NewDocument();
+            reopened.Open(new MemoryStream(document.GetBytes()));
+
+            Assert.Equal(new byte[] { 1, 2 }, reopened.GetContentElements().OfType<Independentsoft.Office.Odf.Drawing.Image>().Select(i => i.GetBuffer()[0]).ToArray());
+        }
+
+        [Fact]
+        public void ChangedAnnotationDateIsSaved()
+        {
+            TextDocument document = NewDocument();
+            Annotation annotation = new Annotation();
+            annotation.CreationDate = new System.DateTime(2020, 1, 2);
+            Paragraph paragraph = new Paragraph();
+            paragraph.Add(annotation);
+            document.Body.Add(paragraph);
+
+            TextDocument reopened = NewDocument();
+            reopened.Open(new MemoryStream(document.GetBytes()));
+            reopened.GetParagraphs()[0].Content.OfType<Annotation>().Single().CreationDate = new System.DateTime(2021, 3, 4);
+
+            TextDocument saved = NewDocument();
+            saved.Open(new MemoryStream(reopened.GetBytes()));
+            Assert.Equal(new System.DateTime(2021, 3, 4), saved.GetParagraphs()[0].Content.OfType<Annotation>().Single().CreationDate);
+        }
+
+        [Fact]
+        public void CurrencyVariableKeepsItsAmountAndCodeOnSave()
+        {
+            string xml = "<text:variable-set xmlns:text=\"urn:oasis:names:tc:opendocument:xmlns:text:1.0\" xmlns:office=\"urn:oasis:names:tc:opendocument:xmlns:office:1.0\""
+                + " text:name=\"total\" office:value-type=\"currency\" office:value=\"12.5\" office:currency=\"EUR\">12.50 EUR</text:variable-set>";
+            InternalXmlReader reader = new InternalXmlReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)));
+            reader.XmlReader.MoveToContent();
+
+            string written = new Independentsoft.Office.Odf.Fields.SimpleVariableSetField(reader).ToString();
+
+            Assert.Contains(" office:value=\"12.5\"", written);
+            Assert.Contains(" office:currency=\"EUR\"", written);
+        }
     }
 }
