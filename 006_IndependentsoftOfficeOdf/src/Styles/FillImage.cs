@@ -125,17 +125,20 @@ namespace Independentsoft.Office.Odf.Styles
         }
 
         /// <summary>
-        /// Reads stream.Length bytes from the current position in a single Read call. The stream
-        /// must therefore be seekable, and a Read that returns fewer bytes leaves the tail of the
-        /// buffer as zeros.
+        /// Reads stream.Length bytes from the current position, repeating Read until the buffer
+        /// is filled or the stream ends. The stream must therefore be seekable.
         /// </summary>
         public void Load(String fileName, Stream stream)
         {
             this.fileName = fileName;
 
             buffer = new Byte[stream.Length];
-            // The return value is not checked, so a short read goes unnoticed.
-            stream.Read(buffer, 0, buffer.Length);
+            int offset = 0;
+            int read;
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+            {
+                offset += read;
+            }
         }
 
         public void Load(String fileName, Byte[] buffer)
