@@ -248,14 +248,33 @@ namespace Independentsoft.Office.Odf.Styles
                 {
                     // When the path or this same array is already registered, the location is
                     // taken from the entry whose value is this array. If only the path matches and
-                    // holds other bytes, no entry matches and location keeps the computed path.
+                    // holds other bytes, the bytes are added under a free path made by putting a
+                    // number in front of the file name.
+                    bool registered = false;
+
                     foreach (string path in sharedObjects.Images.Keys)
                     {
                         if (buffer == sharedObjects.Images[path])
                         {
                             location = path;
+                            registered = true;
                             break;
                         }
+                    }
+
+                    if (!registered)
+                    {
+                        string baseLocation = location;
+                        int slash = baseLocation.LastIndexOf("/");
+                        int counter = 1;
+
+                        while (sharedObjects.Images.ContainsKey(location))
+                        {
+                            location = baseLocation.Substring(0, slash + 1) + counter + "_" + baseLocation.Substring(slash + 1);
+                            counter++;
+                        }
+
+                        sharedObjects.Images.Add(location, buffer);
                     }
                 }
             }
