@@ -383,7 +383,7 @@ namespace Independentsoft.Office.Odf
 			// with the percentage divided by 100 and written to two decimals.
 			if (x.TextScale > 0 && x.TextScale != 100)
 			{
-				text = "scaleX(" + (x.TextScale / 100d).ToString("F2") + ")";
+				text = "scaleX(" + (x.TextScale / 100d).ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ")";
 			}
 			// int.MinValue is treated as no angle. The angle is negated before it is written, so
 			// 90 becomes rotate(-90deg).
