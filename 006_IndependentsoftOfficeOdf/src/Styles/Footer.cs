@@ -14,7 +14,7 @@ namespace Independentsoft.Office.Odf.Styles
 	{
 		/// <summary>
 		/// Nullable so that an absent style:display attribute stays absent on write. The public
-		/// property reports absent as false.
+		/// property reports absent as the default value true.
 		/// </summary>
 		private Boolean? display;
         private IList<IHeaderFooterContent> content = new List<IHeaderFooterContent>();
@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Odf.Styles
 
         public Boolean Display
 		{
-            get { return display.GetValueOrDefault(); }
+            get { return display != false; }
 			set { display = value; }
 		}
 
