@@ -188,7 +188,7 @@ namespace Independentsoft.Office.Odf.Styles
 
         /// <summary>
         /// Throws if the new name is taken by a style of the same type. Otherwise it renames the
-        /// first style in the list whose name equals style.Name, whatever its type.
+        /// first style in the list of the same type whose name equals style.Name.
         /// </summary>
         internal void RenameStyle(Style style, string newName)
         {
@@ -203,7 +203,7 @@ namespace Independentsoft.Office.Odf.Styles
                 {
                     Style currentStyle = styles[i];
 
-                    if (currentStyle.Name == style.Name)
+                    if (currentStyle.GetType() == style.GetType() && currentStyle.Name == style.Name)
                     {
                         currentStyle.Name = newName;
                         break;
