@@ -195,10 +195,10 @@ namespace Independentsoft.Office.Odf.Styles
                             }
                             else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == Constants.STYLE && reader.Reader.NamespaceURI == Uri.Style)
                             {
-                                // Named styles without a usable family attribute are dropped. They
-                                // are not kept in generators either, because this branch already
-                                // claimed the element.
+                                // Named styles without a usable family attribute, or with a family
+                                // not listed below, are kept in generators as raw markup.
                                 string family = reader.Reader.GetAttribute(Constants.FAMILY, Uri.Style);
+                                int styleCount = styles.Count;
 
                                 if (family != null && family.Length > 0)
                                 {
@@ -259,6 +259,12 @@ namespace Independentsoft.Office.Odf.Styles
                                         DrawingPageStyle drawingPageStyle = new DrawingPageStyle(reader);
                                         styles.Add(drawingPageStyle);
                                     }
+                                }
+
+                                if (styles.Count == styleCount)
+                                {
+                                    generators.Add(reader.Reader.ReadOuterXml());
+                                    continue;
                                 }
                             }
                             else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == Constants.NUMBER_STYLE && reader.Reader.NamespaceURI == Uri.Number)
@@ -463,13 +469,12 @@ namespace Independentsoft.Office.Odf.Styles
                 throw new ArgumentException("The new style name is not available");
             }
 
-            // Only the first style whose Name equals the old name is renamed. The match is on name
-            // alone, without comparing type.
+            // Only the first style of the same type whose Name equals the old name is renamed.
             for (int i = 0; i < styles.Count; i++)
             {
                 if (styles[i] != null)
                 {
-                    if (styles[i].Name == style.Name)
+                    if (styles[i].GetType() == style.GetType() && styles[i].Name == style.Name)
                     {
                         styles[i].Name = newName;
                         break;
