@@ -1,7 +1,10 @@
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Independentsoft.Office;
 using Independentsoft.Office.Odf;
+using Independentsoft.Office.Odf.Forms;
+using Independentsoft.Office.Odf.Styles;
 using Xunit;
 
 namespace IndependentsoftOfficeOdf.Tests
@@ -62,6 +65,91 @@ namespace IndependentsoftOfficeOdf.Tests
             reopened.Open(new MemoryStream(spreadsheet.GetBytes()));
             Assert.Equal(Visibility.NotSet, reopened.Tables[0].Rows[0].Visibility);
             Assert.Equal(Visibility.NotSet, reopened.Tables[0].Columns[0].Visibility);
+        }
+
+        internal static Spreadsheet Reopen(Spreadsheet spreadsheet)
+        {
+            byte[] saved = spreadsheet.GetBytes();
+            Spreadsheet reopened = NewSpreadsheet();
+            // A parser that runs past its element spins at the end of input: fail instead of hanging.
+            Assert.True(Task.Run(() => reopened.Open(new MemoryStream(saved))).Wait(30000), "Open did not finish");
+            return reopened;
+        }
+
+        [Fact]
+        public void SpreadsheetWithAScriptOpensWithItsTables()
+        {
+            Spreadsheet spreadsheet = NewSpreadsheet();
+            spreadsheet.OfficeScripts.Scripts.Add(new Script());
+            Table table = new Table();
+            table.Name = "Sheet1";
+            spreadsheet.Tables.Add(table);
+
+            Spreadsheet reopened = Reopen(spreadsheet);
+
+            Assert.Single(reopened.OfficeScripts.Scripts);
+            Assert.Equal("Sheet1", reopened.Tables.Single().Name);
+        }
+
+        [Fact]
+        public void ControlsAfterANestedFormSurviveSaveAndReopen()
+        {
+            Form inner = new Form();
+            inner.Name = "inner";
+            TextField field = new TextField();
+            field.Name = "after";
+            Form outer = new Form();
+            outer.Name = "outer";
+            outer.Content.Add(inner);
+            outer.Content.Add(field);
+            Table table = new Table();
+            table.Forms = new OfficeForms();
+            table.Forms.Content.Add(outer);
+            Spreadsheet spreadsheet = NewSpreadsheet();
+            spreadsheet.Tables.Add(table);
+
+            Form reopened = (Form)Reopen(spreadsheet).Tables[0].Forms.Content.Single();
+
+            Assert.Equal(2, reopened.Content.Count);
+            Assert.Equal("inner", ((Form)reopened.Content[0]).Name);
+            Assert.Equal("after", ((TextField)reopened.Content[1]).Name);
+        }
+
+        [Fact]
+        public void NumberStyleKeepsItsEmbeddedTextOnSaveAndReopen()
+        {
+            DecimalNumber number = new DecimalNumber();
+            NumberEmbeddedText dash = new NumberEmbeddedText();
+            dash.Position = 4;
+            dash.Text = "-";
+            number.EmbeddedTexts.Add(dash);
+            NumberStyle style = new NumberStyle("N1");
+            style.Number = number;
+            Spreadsheet spreadsheet = NewSpreadsheet();
+            spreadsheet.AutomaticStyles.Styles.Add(style);
+
+            NumberStyle reopened = Reopen(spreadsheet).AutomaticStyles.Styles.OfType<NumberStyle>().Single();
+
+            NumberEmbeddedText text = ((DecimalNumber)reopened.Number).EmbeddedTexts.Single();
+            Assert.Equal(4, text.Position);
+            Assert.Equal("-", text.Text);
+        }
+
+        [Fact]
+        public void FillImagesWithTheSameFileNameKeepTheirOwnPictures()
+        {
+            Spreadsheet spreadsheet = NewSpreadsheet();
+            foreach (string name in new[] { "first", "second" })
+            {
+                FillImage image = new FillImage("pattern.png", new byte[] { (byte)name.Length, 1, 2 });
+                image.Name = name;
+                spreadsheet.commonStyles.FillImages.Add(image);
+            }
+
+            Spreadsheet reopened = Reopen(spreadsheet);
+
+            Assert.Equal(new byte[] { 5, 1, 2 }, reopened.commonStyles.FillImages.Single(i => i.Name == "first").Buffer);
+            Assert.Equal(new byte[] { 6, 1, 2 }, reopened.commonStyles.FillImages.Single(i => i.Name == "second").Buffer);
         }
     }
 }
