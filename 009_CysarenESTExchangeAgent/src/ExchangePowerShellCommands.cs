@@ -90,6 +90,7 @@ namespace Cysaren.EST.Exchange.Agent
             try
             {
                 using (Pipeline lInstallPipeline = ExchangePowerShellCmds.CreateExchangePowershellPipeline())
+                using (lInstallPipeline.Runspace)
                 {
                     try
                     {
@@ -225,6 +226,7 @@ namespace Cysaren.EST.Exchange.Agent
                 }
 
                 using (Pipeline lInstallPipeline = ExchangePowerShellCmds.CreateExchangePowershellPipeline())
+                using (lInstallPipeline.Runspace)
                 {
                     try
                     {
