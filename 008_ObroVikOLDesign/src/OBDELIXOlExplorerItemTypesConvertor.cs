@@ -17,9 +17,8 @@ namespace ObroVik.OL.Design
         {
             if (destinationType == typeof(string))
             {
-                // The string is built from the property's current value on the instance, not from
-                // the value argument; this needs a non-null context and an int-backed property.
-                int oItemTypes = (int)context.PropertyDescriptor.GetValue(context.Instance);
+                // The string is built from the value argument.
+                int oItemTypes = Convert.ToInt32(value, CultureInfo.InvariantCulture);
                 // Bits 1..128 map to names in this order, e.g. 5 gives "Mail;Contact;" before
                 // trimming.
                 string tmp = ((oItemTypes & 1) == 1 ? "Mail;" : "") +
