@@ -19,9 +19,8 @@ namespace ObroVik.OL.Design
         {
             if (destinationType == typeof(string))
             {
-                // The value comes from the property on the context instance rather than the value
-                // argument, so a null context throws here; the cast needs an int-backed property.
-                long allowedRegions = (int)context.PropertyDescriptor.GetValue(context.Instance);
+                // The value to convert is taken from the value argument.
+                long allowedRegions = Convert.ToInt32(value, CultureInfo.InvariantCulture);
                 // The text lists names in this fixed alphabetical-then-Dock order, not in bit
                 // order, e.g. TopSubpane plus DockLeft gives "TopSubpane;DockLeft;".
                 string tmp = (((allowedRegions & (long)OBDELIXOlExplorerAllowedDropRegions.BottomNavigationPane) == (long)OBDELIXOlExplorerAllowedDropRegions.BottomNavigationPane) ? "BottomNavigationPane;" : "") +
