@@ -14,9 +14,8 @@ namespace ObroVik.OL.Design
 		{
 			if (destinationType == typeof(string)) 
 			{
-				// The value shown comes from the property descriptor on the instance, not from the
-				// value argument, so context must carry both a descriptor and an instance.
-				Int32 t = (Int32)(context.PropertyDescriptor.GetValue(context.Instance));
+				// The value shown is taken from the value argument.
+				Int32 t = Convert.ToInt32(value, CultureInfo.InvariantCulture);
 				// Each flag is tested by masking, so a combined value lists every set flag in this
 				// fixed order, each followed by a semicolon.
 				string s = ((t & (int)OBDELIXOlInspectorItemTypes.oitRecipient) == (int)OBDELIXOlInspectorItemTypes.oitRecipient ? "Recipient;" : "") + 
