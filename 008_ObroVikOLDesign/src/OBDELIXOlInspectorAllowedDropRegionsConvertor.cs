@@ -19,9 +19,8 @@ namespace ObroVik.OL.Design
         {
             if (destinationType == typeof(string))
             {
-                // Read from the property on the context instance, not from value; the boxed value
-                // must be an int for the cast to succeed.
-                long allowedRegions = (int)context.PropertyDescriptor.GetValue(context.Instance);
+                // The value to convert is taken from the value argument.
+                long allowedRegions = Convert.ToInt32(value, CultureInfo.InvariantCulture);
                 // Names are emitted in this fixed order whatever order the enum values have; a
                 // flag counts only when all of its bits are set.
                 string tmp = (((allowedRegions & (long)OBDELIXOlInspectorAllowedDropRegions.BottomSubpane) == (long)OBDELIXOlInspectorAllowedDropRegions.BottomSubpane) ? "BottomSubpane;" : "") +
