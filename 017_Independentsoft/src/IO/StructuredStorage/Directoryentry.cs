@@ -235,8 +235,10 @@ namespace Independentsoft.IO.StructuredStorage
 				TimeSpan timeInterval;
 				DateTime epoch;
 				
-				//Write Class Identifier
-				writer.Write(classId);
+				//Write Class Identifier, padded or cut to its 16-byte field
+				byte[] classIdBuffer = new byte[16];
+				Array.Copy(classId, classIdBuffer, Math.Min(classId.Length, 16));
+				writer.Write(classIdBuffer);
 				
 				//Write User flags
 				writer.Write(dwUserFlags);
