@@ -200,14 +200,13 @@ namespace Independentsoft.Msg
                 // A match at position 0 is ignored as well as no match.
                 if (charsetIndex > 0)
                 {
-                    // The search starts inside `charset="`, so it finds its own opening quote; for
-                    // `charset="x"` at index 10 the end is 18 and the substring starts at 18,
-                    // giving an empty charset name.
-                    int charsetIndexEnd = htmlBody.IndexOf("\"", charsetIndex);
+                    // The search starts after `charset="`, so it finds the closing quote; for
+                    // `charset="x"` at index 10 the end is 20 and the name is "x".
+                    int charsetIndexEnd = htmlBody.IndexOf("\"", charsetIndex + 9);
 
                     if (charsetIndexEnd != -1)
                     {
-                        characterSet = htmlBody.Substring(charsetIndex + 8, charsetIndexEnd - charsetIndex - 8);
+                        characterSet = htmlBody.Substring(charsetIndex + 9, charsetIndexEnd - charsetIndex - 9);
 
                         // An unknown charset name leaves the previous decoder in place instead of
                         // failing the conversion.
