@@ -140,4 +140,13 @@ public class MsgTests
 
         Assert.Equal("{\\rtf1\\ansi\\ansicpg1252\\pard hello world}\r\n", Encoding.ASCII.GetString(message.BodyRtf));
     }
+
+    [Fact]
+    public void MessageWithOnlyAnRtfBodyGivesItsHtmlText()
+    {
+        Msg.Message message = new Msg.Message();
+        message.BodyRtf = Encoding.ASCII.GetBytes("{\\rtf1\\ansi\\ansicpg1252{\\fonttbl{\\f0 Arial;}}\\pard hello world}");
+
+        Assert.Contains("hello world", message.BodyHtmlText);
+    }
 }
