@@ -145,7 +145,7 @@ namespace CysarenESTExchangeAgent.Tests
 
             Assert.Equal(2, lFailed.Count);
             Assert.Equal(string.Empty, lFailed[SetupRoutine.InstallService]);
-            Assert.Equal("full", lFailed[SetupRoutine.SettingsBackup]);
+            Assert.Equal("disk: full", lFailed[SetupRoutine.SettingsBackup]);
         }
     }
 }
