@@ -128,6 +128,33 @@ namespace ObroVikOLDesign.Tests
         }
 
         [Fact]
+        public void ResetRegionsTakesTheModulesFullNameWhenItsAttributesHoldNoProgId()
+        {
+            Solution solution = new Solution();
+            solution.AddClass("MyAddin.GuidModule", typeof(OBDELIXAddinModule).FullName).Attributes["Guid"] = "\"0C2D2A4E-7C63-4A4B-9A57-3F1D2B9E8A11\"";
+            OBDELIXSolutionUtilites.Dte = solution.CreateDte();
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\ObroVik\OL\Forms\MyAddin.GuidModule"))
+            {
+                key.SetValue("Region", "DockLeft");
+            }
+            try
+            {
+                using (DesignHost designer = new DesignHost())
+                {
+                    designer.RunVerb(designer.Place<OBDELIXOlFormsManager>(), "Reset Regions");
+                }
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\ObroVik\OL\Forms\MyAddin.GuidModule"))
+                {
+                    Assert.Equal(0, key.ValueCount);
+                }
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\ObroVik", false);
+            }
+        }
+
+        [Fact]
         public void ItemDesignerTurnsOnTheOfficeThemeForANewPage()
         {
             using (DesignHost designer = new DesignHost())
