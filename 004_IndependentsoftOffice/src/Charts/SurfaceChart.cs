@@ -134,7 +134,7 @@ namespace Independentsoft.Office.Charts
         }
 
         /// <summary>
-        /// Writes wireframe, bandFmts, the series, the axis ids and extLst, in that order. Unset
+        /// Writes wireframe, the series, bandFmts, the axis ids and extLst, in that order. Unset
         /// ids and an empty band format list are left out.
         /// </summary>
         public override string ToString()
@@ -144,6 +144,11 @@ namespace Independentsoft.Office.Charts
             if(wireframe!=null)
             {
                 stringValue +=  wireframe.Value ? "<c:wireframe val=\"1\" />" : "<c:wireframe val=\"0\" />";
+            }
+
+            for (int i = 0; i < series.Count; i++)
+            {
+                stringValue += series[i].ToString();
             }
 
             if (bandFormats.Count > 0)
@@ -156,11 +161,6 @@ namespace Independentsoft.Office.Charts
                 }
 
                 stringValue += "</c:bandFmts>";
-            }
-
-            for (int i = 0; i < series.Count; i++)
-            {
-                stringValue += series[i].ToString();
             }
 
             if(firstAxisID!=-1)
