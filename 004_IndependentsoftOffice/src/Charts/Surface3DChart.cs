@@ -144,7 +144,7 @@ namespace Independentsoft.Office.Charts
         }
 
         /// <summary>
-        /// Writes wireframe, bandFmts, the series, the axis ids and extLst, in that order. The
+        /// Writes wireframe, the series, bandFmts, the axis ids and extLst, in that order. The
         /// bandFmts wrapper is left out when the list is empty.
         /// </summary>
         public override string ToString()
@@ -158,6 +158,11 @@ namespace Independentsoft.Office.Charts
                 stringValue +=  wireframe.Value ? "<c:wireframe val=\"1\" />" : "<c:wireframe val=\"0\" />";
             }
 
+            for (int i = 0; i < series.Count; i++)
+            {
+                stringValue += series[i].ToString();
+            }
+
             if (bandFormats.Count > 0)
             {
                 stringValue += "<c:bandFmts>";
@@ -168,11 +173,6 @@ namespace Independentsoft.Office.Charts
                 }
 
                 stringValue += "</c:bandFmts>";
-            }
-
-            for (int i = 0; i < series.Count; i++)
-            {
-                stringValue += series[i].ToString();
             }
 
             if(firstAxisID!=-1)
