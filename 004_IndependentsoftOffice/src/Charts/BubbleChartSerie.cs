@@ -16,6 +16,7 @@ namespace Independentsoft.Office.Charts
 		private DataLabels dataLabels;
 		private IList<DataPoint> dataPoints = new List<DataPoint>();
 		private ErrorBars errorBars;
+		private ErrorBars secondErrorBars;
 		/// <summary>
 		/// -1 for index and order means unset, and neither element is written then.
 		/// </summary>
@@ -82,7 +83,14 @@ namespace Independentsoft.Office.Charts
 				}
 				else if (reader.XmlReader.LocalName == "errBars" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && reader.XmlReader.IsStartElement())
 				{
-					this.errorBars = new ErrorBars(reader);
+					if (this.errorBars == null)
+					{
+						this.errorBars = new ErrorBars(reader);
+					}
+					else
+					{
+						this.secondErrorBars = new ErrorBars(reader);
+					}
 				}
 				else if (reader.XmlReader.LocalName == "idx" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/chart" && reader.XmlReader.IsStartElement())
 				{
@@ -187,6 +195,11 @@ namespace Independentsoft.Office.Charts
 				copy.errorBars = this.errorBars.Clone();
 			}
 
+			if (this.secondErrorBars != null)
+			{
+				copy.secondErrorBars = this.secondErrorBars.Clone();
+			}
+
 			copy.index = this.index;
 			copy.invertIfNegative = this.invertIfNegative;
 			copy.order = this.order;
@@ -280,6 +293,11 @@ namespace Independentsoft.Office.Charts
 			if (this.errorBars != null)
 			{
 				xml += this.errorBars.ToString();
+			}
+
+			if (this.secondErrorBars != null)
+			{
+				xml += this.secondErrorBars.ToString();
 			}
 
 			if (this.xValues != null)
