@@ -291,5 +291,32 @@ namespace IndependentsoftOffice.Tests
             Trendline trendline = new Trendline(ChartXml("<c:trendline><c:trendlineType val=\"linear\"/><c:intercept val=\"-2.5\"/></c:trendline>"));
             Assert.Contains("<c:intercept val=\"-2.5\" />", trendline.ToString());
         }
+
+        [Fact]
+        public void BubbleSeriesKeepsBothErrorBarsOnSave()
+        {
+            string bars = "<c:errBars><c:errDir val=\"x\"/><c:errBarType val=\"both\"/><c:errValType val=\"fixedVal\"/><c:val val=\"1\"/></c:errBars>"
+                + "<c:errBars><c:errDir val=\"y\"/><c:errBarType val=\"both\"/><c:errValType val=\"fixedVal\"/><c:val val=\"2\"/></c:errBars>";
+            string xml = new BubbleChartSerie(ChartXml("<c:ser><c:idx val=\"0\"/>" + bars + "</c:ser>")).ToString();
+
+            Assert.Contains("<c:errDir val=\"x\"", xml);
+            Assert.Contains("<c:errDir val=\"y\"", xml);
+        }
+
+        [Fact]
+        public void SurfaceChartsWriteTheirSeriesBeforeTheBandFormats()
+        {
+            SurfaceChart surface = new SurfaceChart();
+            surface.Series.Add(new SurfaceChartSerie());
+            surface.BandFormats.Add(new BandFormat());
+            Surface3DChart surface3D = new Surface3DChart();
+            surface3D.Series.Add(new SurfaceChartSerie());
+            surface3D.BandFormats.Add(new BandFormat());
+
+            foreach (string xml in new[] { surface.ToString(), surface3D.ToString() })
+            {
+                Assert.True(xml.IndexOf("<c:ser>") < xml.IndexOf("<c:bandFmts>"), xml);
+            }
+        }
     }
 }
