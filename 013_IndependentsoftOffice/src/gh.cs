@@ -95,6 +95,7 @@ internal partial class gh
             case Independentsoft.Office.Presentation.Attribute.SkewOriginY: return jv.vtr(149222);
             case Independentsoft.Office.Presentation.Attribute.SkewMatrixXToX: return jv.vtr(149232);
             case Independentsoft.Office.Presentation.Attribute.SkewMatrixXToY: return jv.vtr(149191);
+            case Independentsoft.Office.Presentation.Attribute.SkewMatrixYToX: return jv.vtr(149206);
             case Independentsoft.Office.Presentation.Attribute.SkewMatrixYToY: return jv.vtr(149157);
             case Independentsoft.Office.Presentation.Attribute.SkewMatrixPerspectiveX: return jv.vtr(149172);
             case Independentsoft.Office.Presentation.Attribute.SkewMatrixPerspectiveY: return jv.vtr(149139);
