@@ -199,5 +199,17 @@ namespace IndependentsoftOffice.Presentation.Tests
 
             Assert.True(read.SlideViewProperties.CommonSlideViewProperties.SnapToGrid);
         }
+
+        [Fact]
+        public void AnimationKeepsBothSkewMatrixTargetsOnSave()
+        {
+            CommonBehavior behavior = new CommonBehavior();
+            behavior.Attributes = new[] { Independentsoft.Office.Presentation.Attribute.SkewMatrixXToY, Independentsoft.Office.Presentation.Attribute.SkewMatrixYToX };
+            string xml = behavior.ToString().Replace("<p:cBhvr", "<p:cBhvr xmlns:p=\"" + Namespace.P + "\"");
+
+            CommonBehavior read = new CommonBehavior(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml))));
+
+            Assert.Equal(behavior.Attributes, read.Attributes);
+        }
     }
 }
