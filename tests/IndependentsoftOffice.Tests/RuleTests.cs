@@ -139,5 +139,13 @@ namespace IndependentsoftOffice.Tests
             byte[] shortRecord = { 0x2F, 0x00, 0x06, 0x00, 0x01, 0x00, 0x01, 0x00, 0x01, 0x00 };
             Assert.Null(XlsDecryptor.TryDecrypt(shortRecord));
         }
+
+        [Fact]
+        public void XlsFormulaKeepsAUnionOfTwoReferences()
+        {
+            byte[] rpn = { 0x24, 0, 0, 0, 0xC0, 0x24, 0, 0, 2, 0xC0, 0x10 };
+
+            Assert.Equal("A1,C1", Independentsoft.Office.Doc.Internal.FormulaBiff8Formatter.Format(rpn, 0, rpn.Length));
+        }
     }
 }
