@@ -83,9 +83,9 @@ namespace Independentsoft.Office.Drawing
         {
             this.fileName = fileName;
 
-            // Sizes the buffer from stream.Length, so the stream must be seekable. Read is repeated
-            // until the buffer is full or the stream ends.
-            buffer = new byte[stream.Length];
+            // Sizes the buffer from stream.Length and Position, so the stream must be seekable. Read
+            // is repeated from the current position until the buffer is full or the stream ends.
+            buffer = new byte[stream.Length - stream.Position];
             int offset = 0;
             while (offset < buffer.Length)
             {
@@ -95,6 +95,11 @@ namespace Independentsoft.Office.Drawing
                     break;
                 }
                 offset += read;
+            }
+
+            if (offset < buffer.Length)
+            {
+                Array.Resize(ref buffer, offset);
             }
         }
 
