@@ -52,12 +52,12 @@ namespace Independentsoft.Office.Presentation
 					SchemeColor schemeColor = new SchemeColor(reader);
 					colorChoices.Add(schemeColor);
 				}
-				else if(reader.XmlReader.LocalName == "srgbClr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "scrgbClr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
 				{
 					RgbColor rgbColor = new RgbColor(reader);
 					colorChoices.Add(rgbColor);
 				}
-				else if(reader.XmlReader.LocalName == "scrgbClr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
+				else if(reader.XmlReader.LocalName == "srgbClr" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
 				{
 					RgbHexColor rgbHexColor = new RgbHexColor(reader);
 					colorChoices.Add(rgbHexColor);
