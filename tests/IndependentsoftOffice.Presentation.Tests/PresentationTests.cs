@@ -211,5 +211,19 @@ namespace IndependentsoftOffice.Presentation.Tests
 
             Assert.Equal(behavior.Attributes, read.Attributes);
         }
+
+        [Fact]
+        public void SavedSlideWithAConnectorIsReadBack()
+        {
+            ConnectionShape connector = new ConnectionShape();
+            connector.ID = "3";
+            connector.Name = "Connector 1";
+            Slide slide = NewSlide(new SlideLayout(), NewShape("2", "Title 1", null));
+            slide.CommonSlideData.ShapeTree.Elements.Add(connector);
+
+            Slide read = new Slide(Encoding.UTF8.GetBytes(slide.ToString()), new Relationship());
+
+            Assert.Equal("Connector 1", Assert.IsType<ConnectionShape>(read.CommonSlideData.ShapeTree.Elements[1]).Name);
+        }
     }
 }
