@@ -147,5 +147,17 @@ namespace IndependentsoftOffice.Tests
 
             Assert.Equal("A1,C1", Independentsoft.Office.Doc.Internal.FormulaBiff8Formatter.Format(rpn, 0, rpn.Length));
         }
+
+        [Fact]
+        public void PictureReadsAStreamFromItsCurrentPosition()
+        {
+            MemoryStream stream = new MemoryStream(new byte[] { 9, 9, 1, 2, 3 });
+            stream.Position = 2;
+            Independentsoft.Office.Drawing.Picture picture = new Independentsoft.Office.Drawing.Picture("a.png", stream);
+
+            MemoryStream copy = new MemoryStream();
+            picture.GetStream().CopyTo(copy);
+            Assert.Equal(new byte[] { 1, 2, 3 }, copy.ToArray());
+        }
     }
 }
