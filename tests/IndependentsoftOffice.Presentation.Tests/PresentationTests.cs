@@ -199,5 +199,31 @@ namespace IndependentsoftOffice.Presentation.Tests
 
             Assert.True(read.SlideViewProperties.CommonSlideViewProperties.SnapToGrid);
         }
+
+        [Fact]
+        public void AnimationKeepsBothSkewMatrixTargetsOnSave()
+        {
+            CommonBehavior behavior = new CommonBehavior();
+            behavior.Attributes = new[] { Independentsoft.Office.Presentation.Attribute.SkewMatrixXToY, Independentsoft.Office.Presentation.Attribute.SkewMatrixYToX };
+            string xml = behavior.ToString().Replace("<p:cBhvr", "<p:cBhvr xmlns:p=\"" + Namespace.P + "\"");
+
+            CommonBehavior read = new CommonBehavior(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml))));
+
+            Assert.Equal(behavior.Attributes, read.Attributes);
+        }
+
+        [Fact]
+        public void SavedSlideWithAConnectorIsReadBack()
+        {
+            ConnectionShape connector = new ConnectionShape();
+            connector.ID = "3";
+            connector.Name = "Connector 1";
+            Slide slide = NewSlide(new SlideLayout(), NewShape("2", "Title 1", null));
+            slide.CommonSlideData.ShapeTree.Elements.Add(connector);
+
+            Slide read = new Slide(Encoding.UTF8.GetBytes(slide.ToString()), new Relationship());
+
+            Assert.Equal("Connector 1", Assert.IsType<ConnectionShape>(read.CommonSlideData.ShapeTree.Elements[1]).Name);
+        }
     }
 }

@@ -41,8 +41,10 @@ namespace Independentsoft.Office.Odf.Styles
                 {
                     string family = reader.XmlReader.GetAttribute("family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
 
+                    int styleCount = styles.Count;
+
                     // A style with no family attribute, or with a family not listed below, is
-                    // consumed without being stored and so is lost on write.
+                    // kept as raw markup.
                     if (family != null && family.Length > 0)
                     {
                         StyleFamily currentFamily = EnumUtil.ParseStyleFamily(family);
@@ -102,6 +104,11 @@ namespace Independentsoft.Office.Odf.Styles
                             DrawingPageStyle drawingPageStyle = new DrawingPageStyle(reader);
                             styles.Add(drawingPageStyle);
                         }
+                    }
+
+                    if (styles.Count == styleCount)
+                    {
+                        verbatimChildren.Add(Util.ReadCurrentElementXml(reader));
                     }
                 }
                 else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "number-style" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:datastyle:1.0")
@@ -181,7 +188,7 @@ namespace Independentsoft.Office.Odf.Styles
 
         /// <summary>
         /// Throws if the new name is taken by a style of the same type. Otherwise it renames the
-        /// first style in the list whose name equals style.Name, whatever its type.
+        /// first style in the list of the same type whose name equals style.Name.
         /// </summary>
         internal void RenameStyle(Style style, string newName)
         {
@@ -196,7 +203,7 @@ namespace Independentsoft.Office.Odf.Styles
                 {
                     Style currentStyle = styles[i];
 
-                    if (currentStyle.Name == style.Name)
+                    if (currentStyle.GetType() == style.GetType() && currentStyle.Name == style.Name)
                     {
                         currentStyle.Name = newName;
                         break;

@@ -61,10 +61,15 @@ namespace Independentsoft.Office.Odf.Styles
         {
             this.fileName = fileName;
 
-            // A single Read call may return fewer bytes than asked for, so the buffer is sized
-            // from the stream length but may not be filled completely.
+            // A single Read call may return fewer bytes than asked for, so reading repeats until
+            // the buffer sized from the stream length is filled or the stream ends.
             buffer = new Byte[stream.Length];
-            stream.Read(buffer, 0, buffer.Length);
+            int offset = 0;
+            int read;
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+            {
+                offset += read;
+            }
         }
 
         public void Load(string fileName, Byte[] buffer)
@@ -243,14 +248,33 @@ namespace Independentsoft.Office.Odf.Styles
                 {
                     // When the path or this same array is already registered, the location is
                     // taken from the entry whose value is this array. If only the path matches and
-                    // holds other bytes, no entry matches and location keeps the computed path.
+                    // holds other bytes, the bytes are added under a free path made by putting a
+                    // number in front of the file name.
+                    bool registered = false;
+
                     foreach (string path in sharedObjects.Images.Keys)
                     {
                         if (buffer == sharedObjects.Images[path])
                         {
                             location = path;
+                            registered = true;
                             break;
                         }
+                    }
+
+                    if (!registered)
+                    {
+                        string baseLocation = location;
+                        int slash = baseLocation.LastIndexOf("/");
+                        int counter = 1;
+
+                        while (sharedObjects.Images.ContainsKey(location))
+                        {
+                            location = baseLocation.Substring(0, slash + 1) + counter + "_" + baseLocation.Substring(slash + 1);
+                            counter++;
+                        }
+
+                        sharedObjects.Images.Add(location, buffer);
                     }
                 }
             }

@@ -125,17 +125,20 @@ namespace Independentsoft.Office.Odf.Styles
         }
 
         /// <summary>
-        /// Reads stream.Length bytes from the current position in a single Read call. The stream
-        /// must therefore be seekable, and a Read that returns fewer bytes leaves the tail of the
-        /// buffer as zeros.
+        /// Reads stream.Length bytes from the current position, repeating Read until the buffer
+        /// is filled or the stream ends. The stream must therefore be seekable.
         /// </summary>
         public void Load(String fileName, Stream stream)
         {
             this.fileName = fileName;
 
             buffer = new Byte[stream.Length];
-            // The return value is not checked, so a short read goes unnoticed.
-            stream.Read(buffer, 0, buffer.Length);
+            int offset = 0;
+            int read;
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+            {
+                offset += read;
+            }
         }
 
         public void Load(String fileName, Byte[] buffer)
@@ -338,15 +341,33 @@ namespace Independentsoft.Office.Odf.Styles
                 else
                 {
                     // When the path is taken by a different array and this array is not
-                    // registered, no key matches. The href then keeps the computed path, even
-                    // though the table holds other bytes under it.
+                    // registered, no key matches. The bytes are then added under a free path
+                    // made by putting a number in front of the file name.
+                    bool registered = false;
+
                     foreach (String key in sharedObjects.Images.Keys)
                     {
                         if (buffer == sharedObjects.Images[key])
                         {
                             location = key;
+                            registered = true;
                             break;
                         }
+                    }
+
+                    if (!registered)
+                    {
+                        String baseLocation = location;
+                        int slash = baseLocation.LastIndexOf("/");
+                        int counter = 1;
+
+                        while (sharedObjects.Images.ContainsKey(location))
+                        {
+                            location = baseLocation.Substring(0, slash + 1) + counter + "_" + baseLocation.Substring(slash + 1);
+                            counter++;
+                        }
+
+                        sharedObjects.Images.Add(location, buffer);
                     }
                 }
 			}
