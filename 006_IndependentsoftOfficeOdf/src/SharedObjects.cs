@@ -69,6 +69,26 @@ namespace Independentsoft.Office.Odf
             return id;
         }
 
+        /// <summary>
+        /// Adds image bytes under path, or, when path holds other bytes, under a free path made by
+        /// putting a number in front of the file name ("Pictures/1_a.png"). Returns the path used.
+        /// </summary>
+        internal string AddImageUnderFreePath(string path, byte[] buffer)
+        {
+            string freePath = path;
+            int slash = path.LastIndexOf("/");
+            int counter = 1;
+
+            while (images.ContainsKey(freePath))
+            {
+                freePath = path.Substring(0, slash + 1) + counter + "_" + path.Substring(slash + 1);
+                counter++;
+            }
+
+            images.Add(freePath, buffer);
+            return freePath;
+        }
+
         internal static SharedObjects GetInstance()
         {
             if (instance == null)

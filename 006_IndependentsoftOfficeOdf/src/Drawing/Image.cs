@@ -310,16 +310,7 @@ namespace Independentsoft.Office.Odf.Drawing
 
                     if (!stored)
                     {
-                        string baseHref = this.href;
-                        int slash = baseHref.LastIndexOf("/");
-                        int index = 1;
-                        while (sharedObjects.Images.ContainsKey(this.href))
-                        {
-                            this.href = baseHref.Substring(0, slash + 1) + index + "_" + baseHref.Substring(slash + 1);
-                            index++;
-                        }
-
-                        sharedObjects.Images.Add(this.href, buffer);
+                        this.href = sharedObjects.AddImageUnderFreePath(this.href, buffer);
                     }
                 }
             }

@@ -357,17 +357,7 @@ namespace Independentsoft.Office.Odf.Styles
 
                     if (!registered)
                     {
-                        String baseLocation = location;
-                        int slash = baseLocation.LastIndexOf("/");
-                        int counter = 1;
-
-                        while (sharedObjects.Images.ContainsKey(location))
-                        {
-                            location = baseLocation.Substring(0, slash + 1) + counter + "_" + baseLocation.Substring(slash + 1);
-                            counter++;
-                        }
-
-                        sharedObjects.Images.Add(location, buffer);
+                        location = sharedObjects.AddImageUnderFreePath(location, buffer);
                     }
                 }
 			}
