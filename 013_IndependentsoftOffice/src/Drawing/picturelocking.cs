@@ -125,7 +125,7 @@ namespace Independentsoft.Office.Drawing
 
 						// ReadInnerXml moves the reader past extLst, so the loop continues without
 						// another Read. Only the inner content is kept, and ToString writes it
-						// directly inside picLocks.
+						// back inside an a:extLst element.
 						extensionListXml = reader.ReadInnerXml();
 						continue;
 					}
@@ -233,10 +233,10 @@ namespace Independentsoft.Office.Drawing
 			} 
 
 			// A null extension list gives a self-closing element. An empty string still produces
-			// an open and close tag pair.
+			// an open and close tag pair with an empty a:extLst.
 			if(extensionListXml != null)
 			{
-				return "<a:picLocks" + picLock + ">" + extensionListXml + "</a:picLocks>";
+				return "<a:picLocks" + picLock + "><a:extLst>" + extensionListXml + "</a:extLst></a:picLocks>";
 			}
 
 			return "<a:picLocks" + picLock + "/>";
