@@ -36,7 +36,7 @@ internal partial class EnumConverter {
     /// Matching is exact and case-sensitive; null and unknown text give None.
     /// </summary>
     internal static Independentsoft.Office.Odf.Styles.FillStyle ParseFillStyle(string value) {
-        if (value == "none") {
+        if (value == "solid") {
             return Independentsoft.Office.Odf.Styles.FillStyle.Solid;
         }
 
@@ -58,7 +58,7 @@ internal partial class EnumConverter {
     internal static string FormatFillStyle(Independentsoft.Office.Odf.Styles.FillStyle value) {
         switch (value) {
             case Independentsoft.Office.Odf.Styles.FillStyle.Solid:
-                return "none";
+                return "solid";
             case Independentsoft.Office.Odf.Styles.FillStyle.Bitmap:
                 return "bitmap";
             case Independentsoft.Office.Odf.Styles.FillStyle.Gradient:
@@ -322,7 +322,7 @@ internal partial class EnumConverter {
     /// Comparisons are exact, so a value such as "Dotted" or null gives None.
     /// </summary>
     internal static Independentsoft.Office.Odf.Styles.UnderlineStyle ParseUnderlineStyle(string value) {
-        if (value == "none") {
+        if (value == "solid") {
             return Independentsoft.Office.Odf.Styles.UnderlineStyle.Solid;
         }
 
@@ -356,7 +356,7 @@ internal partial class EnumConverter {
     internal static string FormatUnderlineStyle(Independentsoft.Office.Odf.Styles.UnderlineStyle value) {
         switch (value) {
             case Independentsoft.Office.Odf.Styles.UnderlineStyle.Solid:
-                return "none";
+                return "solid";
             case Independentsoft.Office.Odf.Styles.UnderlineStyle.Dotted:
                 return "dotted";
             case Independentsoft.Office.Odf.Styles.UnderlineStyle.Dash:
