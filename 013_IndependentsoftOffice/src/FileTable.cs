@@ -35,14 +35,27 @@ namespace Independentsoft.Office
         }
 
         /// <summary>
-        /// Reads the whole stream from its current position into one buffer sized by Length, so the
-        /// stream must be seekable. A single Read call may return fewer bytes than requested, and
-        /// the return value is not checked.
+        /// Reads the rest of the stream from its current position into one buffer sized by the
+        /// remaining length, so the stream must be seekable. Read is called until the buffer is
+        /// full or the stream ends.
         /// </summary>
         public void Add(string path, Stream stream)
 	    {
-            byte[] buffer  = new byte[stream.Length];
-            stream.Read(buffer, 0, buffer.Length);
+            byte[] buffer  = new byte[stream.Length - stream.Position];
+            int offset = 0;
+            while (offset < buffer.Length)
+            {
+                int read = stream.Read(buffer, offset, buffer.Length - offset);
+                if (read <= 0)
+                {
+                    break;
+                }
+                offset += read;
+            }
+            if (offset < buffer.Length)
+            {
+                Array.Resize(ref buffer, offset);
+            }
             Add(path, buffer);
 	    }
 
