@@ -279,7 +279,7 @@ internal class FormulaParser
                         }
                     }
 
-                    if ("^".IndexOf(str[i]) != -1)
+                    if ("+-*/^&=><".IndexOf(str[i]) != -1)
                     {
                         if (currentVal.Length > 0)
                         {
