@@ -86,7 +86,12 @@ namespace Independentsoft.IO.StructuredStorage
 			this.name = name;
 			// The buffer is sized from stream.Length, so the stream must support Length.
 			buffer = new byte[stream.Length];
-			stream.Read(buffer, 0, buffer.Length);
+			int offset = 0;
+			int read;
+			while(offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+			{
+				offset += read;
+			}
 		}
 
 		/// <summary>
