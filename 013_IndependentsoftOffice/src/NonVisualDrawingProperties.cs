@@ -85,7 +85,7 @@ internal class NonVisualDrawingProperties
 
 		if(textBox)
 		{
-			xml += " txBox=\"false\"";
+			xml += " txBox=\"true\"";
 		}
 
         xml += "/>";
