@@ -62,14 +62,14 @@ internal class NonVisualGroupShapeDrawingProperties
 	/// </summary>
 	public override string ToString()
 	{
-        string xml = "<xdr:grpSpPr>";
+        string xml = "<xdr:cNvGrpSpPr>";
 
         if (groupShapeLocking !=null)
         {
             xml += groupShapeLocking.ToString();
         }
 
-		xml += "</xdr:grpSpPr>";
+		xml += "</xdr:cNvGrpSpPr>";
 
 		return xml;
 	}
