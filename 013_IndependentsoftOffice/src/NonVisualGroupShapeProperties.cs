@@ -74,7 +74,7 @@ internal class NonVisualGroupShapeProperties
             xml += shapeXml;
         }
 
-		xml += "</xdr:sp>";
+		xml += "</xdr:grpsp>";
 
 		return xml;
 	}
