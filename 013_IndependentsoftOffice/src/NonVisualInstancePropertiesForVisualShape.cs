@@ -84,7 +84,7 @@ namespace Independentsoft.Office
         public override string ToString()
         {
             // Output order is locking, start, end, extensions, whatever order they were read in.
-            string xml = "<p:nvCxnSpPr>";
+            string xml = "<p:cNvCxnSpPr>";
 
             if (locking != null)
             {
@@ -108,7 +108,7 @@ namespace Independentsoft.Office
             
             // Never produces a self-closing tag, so when nothing is set the output is the open tag
             // followed by the close tag.
-            xml += "</p:nvCxnSpPr>";
+            xml += "</p:cNvCxnSpPr>";
 
             return xml;
         }
