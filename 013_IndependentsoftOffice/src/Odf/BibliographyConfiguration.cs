@@ -86,8 +86,8 @@ namespace Independentsoft.Office.Odf
 		}
 
 		/// <summary>
-		/// The copy and the original share one sortKeys list, so adding or removing keys on either
-		/// one shows in both.
+		/// The copy gets its own sortKeys list holding copies of the SortKey objects, so changing
+		/// the keys on one does not show in the other.
 		/// </summary>
 		public BibliographyConfiguration Clone()
 		{
@@ -100,7 +100,10 @@ namespace Independentsoft.Office.Odf
 			copy.language = language;
 			copy.country = country;
 			copy.sortAlgorithm = sortAlgorithm;
-			copy.sortKeys = sortKeys;
+			foreach (SortKey key in sortKeys)
+			{
+				copy.sortKeys.Add(key.Clone());
+			}
 
 			return copy;
 		}
