@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Odf
 
 		private void ReadXml(ElementReader reader)
 		{
-			string elementName = "table";
+			string elementName = "calculation-settings";
 
 			string attribute = reader.Reader.GetAttribute("use-regular-expressions", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
 			string attribute1 = reader.Reader.GetAttribute("use-wildcards", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
@@ -57,7 +57,7 @@ namespace Independentsoft.Office.Odf
 			}
 			if (attribute3 != null && attribute3.Length > 0)
 			{
-				ignoreCase = OdfUtil.ToBoolean(attribute3);
+				precisionAsShown = OdfUtil.ToInt32(attribute3);
 			}
 			if (attribute4 != null && attribute4.Length > 0)
 			{
@@ -65,16 +65,16 @@ namespace Independentsoft.Office.Odf
 			}
 			if (attribute5 != null && attribute5.Length > 0)
 			{
-				precisionAsShown = OdfUtil.ToInt32(attribute5);
+				ignoreCase = OdfUtil.ToBoolean(attribute5);
 			}
 
-			// Advances node by node until the end of an element whose local name is "table" in the
-			// table namespace, or such an element written empty. Attributes are read first because
+			// Advances node by node until the end of an element whose local name is "calculation-settings"
+			// in the table namespace, or such an element written empty. Attributes are read first because
 			// they belong to the current start element and are gone once Read moves on.
 			bool flag = true;
 			while (flag)
 			{
-				if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "null-year" && reader.Reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:table:1.0")
+				if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "null-date" && reader.Reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:table:1.0")
 				{
 					nullDate = reader.Reader.GetAttribute("date-value", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
 					string attribute6 = reader.Reader.GetAttribute("value-type", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
@@ -174,11 +174,11 @@ namespace Independentsoft.Office.Odf
 
 			if (ignoreCase)
 			{
-				attributes += " table:null-year=\"true\"";
+				attributes += " table:search-criteria-must-apply-to-whole-cell=\"true\"";
 			}
 			else
 			{
-				attributes += " table:null-year=\"false\"";
+				attributes += " table:search-criteria-must-apply-to-whole-cell=\"false\"";
 			}
 
 			if (convertEmtpyToZero)
@@ -192,7 +192,7 @@ namespace Independentsoft.Office.Odf
 
 			if (precisionAsShown > -1)
 			{
-				attributes += " table:search-criteria-must-apply-to-whole-cell=\"" + precisionAsShown.ToString() + "\"";
+				attributes += " table:null-year=\"" + precisionAsShown.ToString() + "\"";
 			}
 
 			// With no child data the element is written self-closing, and no null-date or
