@@ -109,7 +109,7 @@ namespace Independentsoft.Office.Odf
             appearanceName = reader.XmlReader.GetAttribute("style-name", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
             contentValidationName = reader.XmlReader.GetAttribute("content-validity-name", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
             value = reader.XmlReader.GetAttribute("value", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
-            dateValue = reader.XmlReader.GetAttribute("date", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
+            dateValue = reader.XmlReader.GetAttribute("date-value", "urn:oasis:names:tc:opendocument:xmlns:office:1.0") ?? reader.XmlReader.GetAttribute("date", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
             timeValue = reader.XmlReader.GetAttribute("time-value", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
             booleanValue = reader.XmlReader.GetAttribute("boolean-value", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
             stringValue = reader.XmlReader.GetAttribute("string-value", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -447,7 +447,7 @@ namespace Independentsoft.Office.Odf
 			}
 			else if (type == CellValueType.Date && dateValue != null)
 			{
-				value += (" office:date=\"" + OdfUtil.EscapeString(dateValue) + "\"");
+				value += (" office:date-value=\"" + OdfUtil.EscapeString(dateValue) + "\"");
 			}
 			else if (type == CellValueType.Time && timeValue != null)
 			{
