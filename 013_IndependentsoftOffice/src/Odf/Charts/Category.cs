@@ -27,7 +27,7 @@ namespace Independentsoft.Office.Odf.Charts
             {
                 // The range is read from the cell-range-address attribute, and a missing one
                 // leaves it null.
-                cellRange = reader.XmlReader.GetAttribute("cell-range-address", OdfNamespace.XLINK);
+                cellRange = reader.XmlReader.GetAttribute("cell-range-address", OdfNamespace.TABLE);
             }
 
             // Any child content is skipped; the loop only moves the reader to the end of the
@@ -74,8 +74,8 @@ namespace Independentsoft.Office.Odf.Charts
             // A null range writes the element with no attributes.
             if (cellRange != null)
             {
-                // The range is written under a different attribute name from the one Parse reads.
-                attributes = attributes + " xlink:href=\"" + OdfEncoder.Encode(cellRange) + "\"";
+                // The range is written under the same attribute name that Parse reads.
+                attributes = attributes + " table:cell-range-address=\"" + OdfEncoder.Encode(cellRange) + "\"";
             }
 
             return "<chart:categories" + attributes + " />";
