@@ -356,9 +356,9 @@ namespace Independentsoft.Office.Odf.Charts
                 packageFolder = "";
             }
 
-            FileEntry manifestFileEntry = new FileEntry("/", packageFolder);
+            FileEntry manifestFileEntry = new FileEntry("/", "application/vnd.oasis.opendocument.chart");
             manifestFile.entries.Add("/", manifestFileEntry);
-            SetEntry("content.xml", packageFolder.ToString());
+            SetEntry("mimetype", "application/vnd.oasis.opendocument.chart");
 
             // The shared buffers are taken before any entry is written and released only after
             // Finish. Entries that other parts place in them during ToString are written further
