@@ -79,11 +79,11 @@ namespace Independentsoft.Office.Odf.Charts
 			
 			if(style != null)
 			{
-				node = node + " style=\"" + System.Security.SecurityElement.Escape(style) + "\"";
+				node = node + " chart:style-name=\"" + System.Security.SecurityElement.Escape(style) + "\"";
 			}
 			
 			// Class is always written, unlike style, which is dropped when null.
-			node = node + " class=\"" + Internal.EnumHelper.ToString(type) + "\"";
+			node = node + " chart:class=\"" + Internal.EnumHelper.ToString(type) + "\"";
 
 			return "<chart:grid" + node + "/>";
 		}
