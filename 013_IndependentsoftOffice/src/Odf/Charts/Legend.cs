@@ -41,8 +41,8 @@ namespace Independentsoft.Office.Odf.Charts
 		{	
 			string legendPosition     = packageReader.reader.GetAttribute("legend-position", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");
 			string legendAlign        = packageReader.reader.GetAttribute("legend-align", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");
-			string legendExpansion    = packageReader.reader.GetAttribute("legend-expansion", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");
-			string expansionAspect    = packageReader.reader.GetAttribute("expansion-aspect-ratio-scale", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");
+			string legendExpansion    = packageReader.reader.GetAttribute("legend-expansion", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+			string expansionAspect    = packageReader.reader.GetAttribute("legend-expansion-aspect-ratio", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
 			style                     = packageReader.reader.GetAttribute("style-name", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");         
 			string xValue                = packageReader.reader.GetAttribute("x", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
 			string yValue                = packageReader.reader.GetAttribute("y", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
@@ -131,17 +131,17 @@ namespace Independentsoft.Office.Odf.Charts
 			string node = String.Empty;
 			
 			// Position is always written, even when it was never parsed or set.
-			node = node + " legend-position=\"" + Internal.EnumHelper.ToString(position) + "\"";
+			node = node + " chart:legend-position=\"" + Internal.EnumHelper.ToString(position) + "\"";
 			
 			// None stands for "not specified", so the attribute is left out rather than written.
 			if(align != LegendAlign.None)
 			{
-				node = node + " legend-align=\"" + Internal.EnumHelper.ToString(align) + "\"";
+				node = node + " chart:legend-align=\"" + Internal.EnumHelper.ToString(align) + "\"";
 			}
 			
 			if(expansion != LegendExpansion.None)
 			{
-				node = node + " legend-expansion=\"" + Internal.EnumHelper.ToString(expansion) + "\"";
+				node = node + " style:legend-expansion=\"" + Internal.EnumHelper.ToString(expansion) + "\"";
 			}
 			
 			// The aspect ratio only has meaning for Custom expansion. For any other expansion it
@@ -150,7 +150,7 @@ namespace Independentsoft.Office.Odf.Charts
 			{
 				// The invariant culture keeps the decimal point, so 1.5 is written as "1.5" and
 				// not "1,5", and it parses back in the same way.
-				node = node + " expansion-aspect-ratio-scale=\"" + expansionAspectRatio.ToString(CultureInfo.InvariantCulture) + "\"";
+				node = node + " style:legend-expansion-aspect-ratio=\"" + expansionAspectRatio.ToString(CultureInfo.InvariantCulture) + "\"";
 			}
 			
 			if(x != null)
@@ -165,7 +165,7 @@ namespace Independentsoft.Office.Odf.Charts
 			
 			if(style != null)
 			{
-				node = node + " style=\"" + System.Security.SecurityElement.Escape(style) + "\"";
+				node = node + " chart:style-name=\"" + System.Security.SecurityElement.Escape(style) + "\"";
 			}
 
 			return "<chart:legend" + node + "/>";
