@@ -41,7 +41,7 @@ namespace Independentsoft.Office.Odf.Charts
 		
 		private void Parse(PackageReader packageReader)
 		{	
-			cellRange                 = packageReader.reader.GetAttribute("cell-range-address", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");      
+			cellRange                 = packageReader.reader.GetAttribute("cell-range-address", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");      
 			style                     = packageReader.reader.GetAttribute("style-name", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");      
 			string xValue                = packageReader.reader.GetAttribute("x", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
 			string yValue                = packageReader.reader.GetAttribute("y", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
@@ -154,7 +154,7 @@ namespace Independentsoft.Office.Odf.Charts
 			
 			if(style != null)
 			{
-				node = node + " style=\"" + System.Security.SecurityElement.Escape(style) + "\"";
+				node = node + " chart:style-name=\"" + System.Security.SecurityElement.Escape(style) + "\"";
 			}
 			
 			if(cellRange != null)
