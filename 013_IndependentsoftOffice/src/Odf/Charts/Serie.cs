@@ -124,22 +124,22 @@ namespace Independentsoft.Office.Odf.Charts
 			
 			if(style != null)
 			{
-				node = node + " style=\"" + System.Security.SecurityElement.Escape(style) + "\"";
+				node = node + " chart:style-name=\"" + System.Security.SecurityElement.Escape(style) + "\"";
 			}
 			
 			if(attachedAxis != null)
 			{
-				node = node + " attached-axis=\"" + System.Security.SecurityElement.Escape(attachedAxis) + "\"";
+				node = node + " chart:attached-axis=\"" + System.Security.SecurityElement.Escape(attachedAxis) + "\"";
 			}
 			
 			if(cellRange != null)
 			{
-				// The cell range is written under the table:cell-range-address name.
-				node = node + " table:cell-range-address=\"" + System.Security.SecurityElement.Escape(cellRange) + "\"";
+				// The cell range is written under the chart:values-cell-range-address name.
+				node = node + " chart:values-cell-range-address=\"" + System.Security.SecurityElement.Escape(cellRange) + "\"";
 			}
 			
 			// Class is always written because type always has a value, Bar by default.
-			node = node + " class=\"" + Internal.EnumHelper.ToString(type) + "\"";
+			node = node + " chart:class=\"" + Internal.EnumHelper.ToString(type) + "\"";
 			
 			string xxx = "<chart:series" + node + ">";
 			
