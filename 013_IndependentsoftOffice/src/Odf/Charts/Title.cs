@@ -36,8 +36,8 @@ namespace Independentsoft.Office.Odf.Charts
             
             // An absent or empty x or y attribute leaves that coordinate null, and ToString then
             // omits it.
-            string xString = reader.XmlReader.GetAttribute("x", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");
-            string yString = reader.XmlReader.GetAttribute("y", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");
+            string xString = reader.XmlReader.GetAttribute("x", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
+            string yString = reader.XmlReader.GetAttribute("y", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
             
             if (xString != null && xString.Length > 0)
             {
