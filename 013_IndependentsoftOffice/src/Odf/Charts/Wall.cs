@@ -29,7 +29,7 @@ namespace Independentsoft.Office.Odf.Charts
         {
             style = reader.XmlReader.GetAttribute("style", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");
             
-            string widthString = reader.XmlReader.GetAttribute("width", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");
+            string widthString = reader.XmlReader.GetAttribute("width", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
             
             // An empty width attribute is treated as absent, so no Size is parsed from it.
             if (widthString != null && widthString.Length > 0)
