@@ -48,7 +48,7 @@ namespace Independentsoft.Office.Odf
 			}
 
 			// Child content is skipped, not parsed; only the column's own attributes are kept.
-			while (!(reader.Reader.LocalName == "column" && reader.Reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:table:1.0" && (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.Reader.IsEmptyElement)))
+			while (!(reader.Reader.LocalName == "table-column" && reader.Reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:table:1.0" && (reader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.Reader.IsEmptyElement)))
 			{
 				reader.Reader.Read();
 			}
