@@ -11,7 +11,7 @@ namespace Independentsoft.Office.Odf
 		private string name;
 		private string condition;
 		private string baseCellAddress;
-		private bool allowEmptyCell;
+		private bool allowEmptyCell = true;
 		private DisplayListType displayListType = DisplayListType.None;
 		private HelpMessage helpMessage;
 		private ErrorMessage errorMessage;
@@ -43,7 +43,7 @@ namespace Independentsoft.Office.Odf
 			string np = reader.XmlReader.GetAttribute("allow-empty-cell", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
 			string op = reader.XmlReader.GetAttribute("display-list", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
 
-			// A missing or empty attribute leaves the default, false for the empty-cell flag and
+			// A missing or empty attribute leaves the default, true for the empty-cell flag and
 			// None for the list display.
 			if (np != null && np.Length > 0)
 			{
@@ -107,7 +107,7 @@ namespace Independentsoft.Office.Odf
 		}
 
 		/// <summary>
-		/// Writes the element as markup. Null strings, a false empty-cell flag and a None list
+		/// Writes the element as markup. Null strings, a true empty-cell flag and a None list
 		/// display are left out, so a default instance gives a bare open and close tag pair.
 		/// </summary>
 		public override string ToString()
@@ -129,10 +129,10 @@ namespace Independentsoft.Office.Odf
 				attributeList = attributeList + " table:base-cell-address=\"" + XmlConvertOdf.EscapeAttributeChars(baseCellAddress) + "\"";
 			}
 
-			// Only true is written; false is expressed by leaving the attribute out.
-			if (allowEmptyCell)
+			// Only false is written; true is expressed by leaving the attribute out.
+			if (!allowEmptyCell)
 			{
-				attributeList += " table:allow-empty-cell=\"true\"";
+				attributeList += " table:allow-empty-cell=\"false\"";
 			}
 
 			if (displayListType != DisplayListType.None)
