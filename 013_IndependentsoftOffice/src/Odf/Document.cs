@@ -472,6 +472,23 @@ namespace Independentsoft.Office.Odf
         /// <remarks>This method do not support emojis.</remarks>
         public void Replace(string oldText, string newText)
         {
+            IDictionary<IContentElement, string> originalValues = new Dictionary<IContentElement, string>();
+
+            foreach(IContentElement contentElement in GetContentElements())
+            {
+                Paragraph paragraph = contentElement as Paragraph;
+                Heading heading = contentElement as Heading;
+
+                if(paragraph != null && !originalValues.ContainsKey(paragraph))
+                {
+                    originalValues.Add(paragraph, GetJoinedText(paragraph.GetContentElements()));
+                }
+                else if(heading != null && !originalValues.ContainsKey(heading))
+                {
+                    originalValues.Add(heading, GetJoinedText(heading.GetContentElements()));
+                }
+            }
+
         	IList<IContentElement> list = GetContentElements();
         	
             foreach(IContentElement contentElement in list)
@@ -551,7 +568,16 @@ namespace Independentsoft.Office.Odf
                         }
                     }
 
-                    if(value.IndexOf(oldText) > -1)
+                    string originalValue;
+                    bool handled = false;
+
+                    if(originalValues.TryGetValue(paragraph, out originalValue))
+                    {
+                        handled = value == originalValue.Replace(oldText, newText);
+                        value = originalValue;
+                    }
+
+                    if(!handled && value.IndexOf(oldText) > -1)
                     {
                         value = value.Replace(oldText, newText);
                         paragraph.Content.Clear();
@@ -591,7 +617,16 @@ namespace Independentsoft.Office.Odf
                             }
                         }
 
-                        if(value.IndexOf(oldText) > -1)
+                        string originalValue;
+                        bool handled = false;
+
+                        if(originalValues.TryGetValue(heading, out originalValue))
+                        {
+                            handled = value == originalValue.Replace(oldText, newText);
+                            value = originalValue;
+                        }
+
+                        if(!handled && value.IndexOf(oldText) > -1)
                         {
                             value = value.Replace(oldText, newText);
                             heading.Content.Clear();
@@ -602,6 +637,37 @@ namespace Independentsoft.Office.Odf
             }
         }
         
+        private static string GetJoinedText(IList<IContentElement> contentElements)
+        {
+            string value = "";
+
+            foreach(IContentElement elements in contentElements)
+            {
+                if(elements is Text)
+                {
+                    value += ((Text)elements).Value;
+                }
+                else if(elements is Space)
+                {
+                    Space spaces = (Space)elements;
+
+                    if(spaces.Count > 0)
+                    {
+                        for(int i = 0; i < spaces.Count; i++)
+                        {
+                            value += " ";
+                        }
+                    }
+                    else
+                    {
+                        value += " ";
+                    }
+                }
+            }
+
+            return value;
+        }
+
         /// <summary>
         /// Gets input file table.
         /// </summary>
