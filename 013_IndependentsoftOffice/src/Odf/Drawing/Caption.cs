@@ -412,69 +412,69 @@ namespace Independentsoft.Office.Odf.Drawing
 
             if (name != null)
             {
-                s = s + " name=\"" + OdfEncoder.Encode(name) + "\"";
+                s = s + " draw:name=\"" + OdfEncoder.Encode(name) + "\"";
             }
             if (transform != null)
             {
-                s = s + " transform=\"" + OdfEncoder.Encode(transform) + "\"";
+                s = s + " draw:transform=\"" + OdfEncoder.Encode(transform) + "\"";
             }
             if (style != null)
             {
-                s = s + " style=\"" + OdfEncoder.Encode(style) + "\"";
+                s = s + " draw:style-name=\"" + OdfEncoder.Encode(style) + "\"";
             }
             if (textStyle != null)
             {
-                s = s + " textStyle=\"" + OdfEncoder.Encode(textStyle) + "\"";
+                s = s + " draw:text-style-name=\"" + OdfEncoder.Encode(textStyle) + "\"";
             }
             if (layer != null)
             {
-                s = s + " layer=\"" + OdfEncoder.Encode(layer) + "\"";
+                s = s + " draw:layer=\"" + OdfEncoder.Encode(layer) + "\"";
             }
             // zIndex is written only when it is zero or more, so a negative value means "not set"
             // here.
             if (zIndex > -1)
             {
-                s = s + " z-index=\"" + zIndex.ToString() + "\"";
+                s = s + " draw:z-index=\"" + zIndex.ToString() + "\"";
             }
             if (id != null)
             {
-                s = s + " id=\"" + OdfEncoder.Encode(id) + "\"";
+                s = s + " draw:id=\"" + OdfEncoder.Encode(id) + "\"";
             }
             if (x != null)
             {
-                s = s + " x=\"" + x.ToString() + "\"";
+                s = s + " svg:x=\"" + x.ToString() + "\"";
             }
             if (y != null)
             {
-                s = s + " y=\"" + y.ToString() + "\"";
+                s = s + " svg:y=\"" + y.ToString() + "\"";
             }
             if (relativeHeight != null)
             {
-                s = s + " relativeHeight=\"" + OdfEncoder.Encode(relativeHeight) + "\"";
+                s = s + " style:rel-height=\"" + OdfEncoder.Encode(relativeHeight) + "\"";
             }
             if (relativeWidth != null)
             {
-                s = s + " relativeWidth=\"" + OdfEncoder.Encode(relativeWidth) + "\"";
+                s = s + " style:rel-width=\"" + OdfEncoder.Encode(relativeWidth) + "\"";
             }
             if (width != null)
             {
-                s = s + " width=\"" + width.ToString() + "\"";
+                s = s + " svg:width=\"" + width.ToString() + "\"";
             }
             if (height != null)
             {
-                s = s + " height=\"" + height.ToString() + "\"";
+                s = s + " svg:height=\"" + height.ToString() + "\"";
             }
             if (cornerRadius != null)
             {
-                s = s + " cornerRadius=\"" + cornerRadius.ToString() + "\"";
+                s = s + " draw:corner-radius=\"" + cornerRadius.ToString() + "\"";
             }
             if (captionPointX != null)
             {
-                s = s + " captionPointX=\"" + captionPointX.ToString() + "\"";
+                s = s + " draw:caption-point-x=\"" + captionPointX.ToString() + "\"";
             }
             if (captionPointY != null)
             {
-                s = s + " captionPointY=\"" + captionPointY.ToString() + "\"";
+                s = s + " draw:caption-point-y=\"" + captionPointY.ToString() + "\"";
             }
 
             // Child order in the output is fixed: event listeners first, then glue points, then
