@@ -408,22 +408,22 @@ namespace Independentsoft.Office.Odf.Drawing
 
             if(x != null)
             {
-                attributes += " draw:x=\"" + x.ToString() + "\"";
+                attributes += " svg:x=\"" + x.ToString() + "\"";
             }
 
             if(y != null)
             {
-                attributes += " draw:y=\"" + y.ToString() + "\"";
+                attributes += " svg:y=\"" + y.ToString() + "\"";
             }
 
             if(relativeHeight != null)
             {
-                attributes += " draw:rel-height=\"" + StringEncoder.Encode(relativeHeight) + "\"";
+                attributes += " style:rel-height=\"" + StringEncoder.Encode(relativeHeight) + "\"";
             }
 
             if(relativeWidth != null)
             {
-                attributes += " draw:rel-width=\"" + StringEncoder.Encode(relativeWidth) + "\"";
+                attributes += " style:rel-width=\"" + StringEncoder.Encode(relativeWidth) + "\"";
             }
 
             if(width != null)
@@ -448,7 +448,7 @@ namespace Independentsoft.Office.Odf.Drawing
               
             if (radius != null)
             {
-                attributes += " draw:r=\"" + radius.ToString() + "\"";
+                attributes += " svg:r=\"" + radius.ToString() + "\"";
             }
 
             if (kind != Kind.None)
