@@ -150,7 +150,7 @@ namespace Independentsoft.Office.Odf.Drawing
 
     // The outer loop stops only when this end condition matches. Otherwise it keeps reading the
     // following nodes.
-    if(reader.LocalName == "graphc-connectpath" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:draw:1.0" && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
+    if(reader.LocalName == Enums.GetStringValue(ElementName.Connector) && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0" && (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement))
     {
      break;
     }
