@@ -183,12 +183,12 @@ namespace Independentsoft.Office.Odf.Drawing
 				}
 				else if(reader.XmlReader.IsStartElement("event-listeners", "urn:oasis:names:tc:opendocument:xmlns:office:1.0"))
 				{
-					// Only presentation:event-listener children are kept and others are passed
+					// Only script:event-listener children are kept and others are passed
 					// over. The IsEmptyElement test lets a self-closing office:event-listeners end
 					// the loop without waiting for an end tag.
 					while(true)
 					{
-						if(reader.XmlReader.IsStartElement("event-listener", "urn:oasis:names:tc:opendocument:xmlns:presentation:1.0"))
+						if(reader.XmlReader.IsStartElement("event-listener", "urn:oasis:names:tc:opendocument:xmlns:script:1.0"))
 						{
 							ScriptEventListener scriptEventListener = new ScriptEventListener(reader);
 							eventListeners.Add(scriptEventListener);
