@@ -76,8 +76,8 @@ namespace Independentsoft.Office.Odf.Drawing
             string zIndexValue = reader.xmlReader.GetAttribute("z-index", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
             string anchorTypeValue = reader.xmlReader.GetAttribute("anchor-type", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
             string anchorPageNumberValue = reader.xmlReader.GetAttribute("anchor-page-number", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
-            string minWidthValue = reader.xmlReader.GetAttribute("min-width", "urn:oasis:names:tc:opendocument:xmlns:fo-compatible:1.0");
-            string minHeightValue = reader.xmlReader.GetAttribute("min-height", "urn:oasis:names:tc:opendocument:xmlns:fo-compatible:1.0");
+            string minWidthValue = reader.xmlReader.GetAttribute("min-width", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
+            string minHeightValue = reader.xmlReader.GetAttribute("min-height", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
             string widthValue = reader.xmlReader.GetAttribute("width", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
             string heightValue = reader.xmlReader.GetAttribute("height", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
             string xValue = reader.xmlReader.GetAttribute("x", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
