@@ -169,23 +169,23 @@ namespace Independentsoft.Office.Odf.Drawing
                   {
                       alternativeText = reader.ReadString();
                   }
-                  else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "event-listener" && reader.xmlReader.NamespaceURI == "http://www.w3.org/2001/xml-events")
+                  else if (reader.xmlReader.IsStartElement() && reader.xmlReader.LocalName == "event-listeners" && reader.xmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:office:1.0")
                   {
                       // Walks the listener element until its end tag, or stops at once if it is
-                      // empty. Only script:script children become listener objects; anything else
-                      // inside is skipped.
+                      // empty. Only script:event-listener children become listener objects;
+                      // anything else inside is skipped.
                       while (true)
                       {
                           if (reader.xmlReader.IsStartElement())
                           {
-                              if (reader.xmlReader.LocalName == "script" && reader.xmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:script:1.0")
+                              if (reader.xmlReader.LocalName == "event-listener" && reader.xmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:script:1.0")
                               {
                                   ScriptEventListener scriptNode = new ScriptEventListener(reader);
                                   eventListenerList.Add(scriptNode);
                               }
                           }
 
-                          if (reader.xmlReader.LocalName == "event-listener" && reader.xmlReader.NamespaceURI == "http://www.w3.org/2001/xml-events" && ((reader.xmlReader.NodeType == XmlNodeType.EndElement) || reader.xmlReader.IsEmptyElement))
+                          if (reader.xmlReader.LocalName == "event-listeners" && reader.xmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:office:1.0" && ((reader.xmlReader.NodeType == XmlNodeType.EndElement) || reader.xmlReader.IsEmptyElement))
                           {
                               break;
                           }
@@ -345,14 +345,14 @@ namespace Independentsoft.Office.Odf.Drawing
             // listener exists.
             if (eventListenerList .Count > 0)
             {
-                xml +="<presentation:event-listener>";
+                xml +="<office:event-listeners>";
 
                 for(int i = 0; i < eventListenerList.Count; i++)
                 {
                     xml = xml + eventListenerList[i].ToString();
                 }
 
-                xml += "</presentation:event-listener>";
+                xml += "</office:event-listeners>";
             }
 
             for (int i = 0; i < gluePointList.Count; i++)
