@@ -32,15 +32,14 @@ namespace Independentsoft.Office.Odf.Drawing
 
         private void ParseHyperlinkFrame(OdfReader reader)
         {
-            // The name is read from the office namespace but written back as text:name, so a round
-            // trip moves it to a different namespace.
+            // The name is read from and written back to the office namespace.
             name = reader.XmlReader.GetAttribute("name", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
             location = reader.XmlReader.GetAttribute("href", "http://www.w3.org/1999/xlink");
             type = reader.XmlReader.GetAttribute("type", "http://www.w3.org/1999/xlink");
             show = reader.XmlReader.GetAttribute("show", "http://www.w3.org/1999/xlink");
             actuate = reader.XmlReader.GetAttribute("actuate", "http://www.w3.org/1999/xlink");
             targetFrame = reader.XmlReader.GetAttribute("target-frame-name", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
-            // The title is read from the office namespace but written back as xlink:title.
+            // The title is read from and written back to the office namespace.
             title = reader.XmlReader.GetAttribute("title", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
 
             string serverMap = reader.XmlReader.GetAttribute("server-map", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -164,7 +163,7 @@ namespace Independentsoft.Office.Odf.Drawing
 
             if (name != null)
             {
-                attributes = attributes + " text:name=\"" + OdfEncoder.EncodeString(name) + "\"";
+                attributes = attributes + " office:name=\"" + OdfEncoder.EncodeString(name) + "\"";
             }
 
             if (location != null)
@@ -194,7 +193,7 @@ namespace Independentsoft.Office.Odf.Drawing
 
             if (title != null)
             {
-                attributes = attributes + " xlink:title=\"" + OdfEncoder.EncodeString(title) + "\"";
+                attributes = attributes + " office:title=\"" + OdfEncoder.EncodeString(title) + "\"";
             }
 
             // A false flag writes nothing, so a document that stated server-map="false" loses the
