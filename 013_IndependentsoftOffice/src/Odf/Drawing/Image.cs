@@ -373,8 +373,8 @@ namespace Independentsoft.Office.Odf.Drawing
                     Dictionary<string, byte[]> resources = OdfImageResource.GetInstance().resources;
 
                     // If two images would use the same path but carry different arrays, the second
-                    // keeps that path while its own bytes are never stored.
-                    if (resources.ContainsKey(location) == false)
+                    // is stored under a numbered variant of that path.
+                    if (resources.ContainsKey(location) == false || resources[location] != buffer)
                     {
                         // Values.Contains compares array references, not contents, so only the
                         // same array instance is reused; equal bytes in a separate array get their
@@ -394,6 +394,23 @@ namespace Independentsoft.Office.Odf.Drawing
                         {
                             // The resource map is shared through a singleton, so entries collect
                             // across every image serialized until something clears it.
+                            string baseLocation = location;
+                            int slashIndex = baseLocation.LastIndexOf('/');
+                            int dotIndex = baseLocation.LastIndexOf('.');
+
+                            if (dotIndex <= slashIndex)
+                            {
+                                dotIndex = baseLocation.Length;
+                            }
+
+                            int counter = 1;
+
+                            while (resources.ContainsKey(location))
+                            {
+                                location = baseLocation.Substring(0, dotIndex) + "_" + counter + baseLocation.Substring(dotIndex);
+                                counter++;
+                            }
+
                             resources.Add(location, buffer);
                         }
                     }
