@@ -78,13 +78,13 @@ namespace Independentsoft.Office.Odf.Drawing
         /// </summary>
         void Parse(OdfReader reader)
         {
-            // Name, style, size and layer come from the draw namespace and the endpoints come from
+            // Name, style and layer come from the draw namespace and the size and endpoints come from
             // the svg namespace. All of them are kept as raw strings, units included, so they
             // round-trip without conversion.
             name = reader.Reader.GetAttribute("name", PrefixTable.GetNamespace("draw", OdfVersion.Odf12));
             textStyleName = reader.Reader.GetAttribute("text-style-name", PrefixTable.GetNamespace("draw", OdfVersion.Odf12));
-            width = reader.Reader.GetAttribute("width", PrefixTable.GetNamespace("draw", OdfVersion.Odf12));
-            height = reader.Reader.GetAttribute("height", PrefixTable.GetNamespace("draw", OdfVersion.Odf12));
+            width = reader.Reader.GetAttribute("width", PrefixTable.GetNamespace("svg", OdfVersion.Odf12));
+            height = reader.Reader.GetAttribute("height", PrefixTable.GetNamespace("svg", OdfVersion.Odf12));
             layer = reader.Reader.GetAttribute("layer", PrefixTable.GetNamespace("draw", OdfVersion.Odf12));
             styleName = reader.Reader.GetAttribute("style-name", PrefixTable.GetNamespace("draw", OdfVersion.Odf12));
 
