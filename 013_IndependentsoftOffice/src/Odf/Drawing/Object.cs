@@ -45,7 +45,7 @@ namespace Independentsoft.Office.Odf.Drawing
 
 			notifyOnUpdateOfRanges = reader.Reader.GetAttribute("notify-on-update-of-ranges", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
 			filter = reader.Reader.GetAttribute("filter-name", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
-			documentLocation = reader.Reader.GetAttribute("document-location", "urn:oasis:names:tc:opendocument:xmlns:xlink:1.0");
+			documentLocation = reader.Reader.GetAttribute("href", "http://www.w3.org/1999/xlink");
 
 			if (documentLocation != null)
 			{
