@@ -253,8 +253,7 @@ namespace Independentsoft.Office.Odf.Drawing
                 {
                     // Otherwise reuses the key already holding this same array, so one buffer
                     // serialized twice points at one package entry. If only the name clashes with
-                    // other bytes, no key matches and href stays the name, which then refers to
-                    // the other entry.
+                    // other bytes, no key matches and the bytes are added under a numbered name.
                     foreach (string key in archive.Dictionary.Keys)
                     {
                         if (buffer == archive.Dictionary[key])
@@ -262,6 +261,18 @@ namespace Independentsoft.Office.Odf.Drawing
                             href = key;
                             break;
                         }
+                    }
+
+                    if (archive.Dictionary[href] != buffer)
+                    {
+                        int n = 1;
+
+                        while (archive.Dictionary.ContainsKey(href))
+                        {
+                            href = ToValidLink(n++ + "_" + fileName);
+                        }
+
+                        archive.Dictionary.Add(href, buffer);
                     }
                 }
             }
