@@ -351,12 +351,12 @@ namespace Independentsoft.Office.Odf.Drawing
 
             if (relativeHeight != null)
             {
-                attributes = attributes + " draw:rel-height=\"" + Utils.ConvertToXmlEscapeString(relativeHeight) + "\"";
+                attributes = attributes + " style:rel-height=\"" + Utils.ConvertToXmlEscapeString(relativeHeight) + "\"";
             }
 
             if (relativeWidth != null)
             {
-                attributes = attributes + " draw:rel-width=\"" + Utils.ConvertToXmlEscapeString(relativeWidth) + "\"";
+                attributes = attributes + " style:rel-width=\"" + Utils.ConvertToXmlEscapeString(relativeWidth) + "\"";
             }
 
             if (width != null)
