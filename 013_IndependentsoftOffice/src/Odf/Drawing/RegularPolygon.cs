@@ -377,7 +377,7 @@ namespace Independentsoft.Office.Odf.Drawing
             // When the shape is not concave, nothing is written, so a reparsed shape keeps false.
             if (isConcave)
             {
-                attributes = attributes + " " + ConstDocument.DrawConcave;
+                attributes = attributes + " " + ConstDocument.DrawConcave + "=\"true\"";
             }
 
             if (cornerCount > -1)
