@@ -242,10 +242,10 @@ namespace Independentsoft.Office.Odf.Drawing
                     TableOfContents tableOfContents = new TableOfContents(reader);
                     content.Add(tableOfContents);
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "alphabetical-index" && reader.NamespaceURI == textNamespace)
+                else if (reader.IsStartElement() && reader.LocalName == "illustration-index" && reader.NamespaceURI == textNamespace)
                 {
-                    IndexOfIllustrations alphabeticaIndex = new IndexOfIllustrations(reader);
-                    content.Add(alphabeticaIndex);
+                    IndexOfIllustrations illustrationIndex = new IndexOfIllustrations(reader);
+                    content.Add(illustrationIndex);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "section" && reader.NamespaceURI == textNamespace)
                 {
@@ -469,32 +469,32 @@ namespace Independentsoft.Office.Odf.Drawing
             {
                 // Only the chain name is escaped. The sizes are written exactly as their own
                 // ToString renders them.
-                value = value + " chain=\"" + Util.Escape(chain) + "\"";
+                value = value + " draw:chain-next-name=\"" + Util.Escape(chain) + "\"";
             }
 
             if (minHeight != null)
             {
-                value = value + " minheight=\"" + minHeight.ToString() + "\"";
+                value = value + " fo:min-height=\"" + minHeight.ToString() + "\"";
             }
 
             if (minWidth != null)
             {
-                value = value + " minWidth=\"" + minWidth.ToString() + "\"";
+                value = value + " fo:min-width=\"" + minWidth.ToString() + "\"";
             }
 
             if (maxHeight != null)
             {
-                value = value + " maxHeight=\"" + maxHeight.ToString() + "\"";
+                value = value + " fo:max-height=\"" + maxHeight.ToString() + "\"";
             }
 
             if (maxWidth != null)
             {
-                value = value + " maxWidth=\"" + maxWidth.ToString() + "\"";
+                value = value + " fo:max-width=\"" + maxWidth.ToString() + "\"";
             }
 
             if (cornerRadius != null)
             {
-                value = value + " cornerRadius=\"" + cornerRadius.ToString() + "\"";
+                value = value + " draw:corner-radius=\"" + cornerRadius.ToString() + "\"";
             }
 
             string result = "<draw:text-box" + value + ">";
