@@ -69,7 +69,7 @@ namespace Independentsoft.Office.Odf
                 {
                     break;
                 }
-                else if (reader.wmn.IsEmptyElement)
+                else if (reader.wmn.LocalName == localName && reader.wmn.NamespaceURI == namespaceUri && reader.wmn.IsEmptyElement)
                 {
                     break;
                 }
