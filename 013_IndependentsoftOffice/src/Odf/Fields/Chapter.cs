@@ -27,7 +27,7 @@ namespace Independentsoft.Office.Odf.Fields
 
         private void Parse(XmlTextReaderImpl reader)
         {
-            string endElementName = "text:chapter";
+            string endElementName = "chapter";
 
             string displayTypeAttribute = reader.Reader.GetAttribute("display", OdfNamespace.TEXT);
             string outlineLevelAttribute = reader.Reader.GetAttribute("outline-level", OdfNamespace.TEXT);
