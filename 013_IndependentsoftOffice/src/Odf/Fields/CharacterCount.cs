@@ -23,11 +23,11 @@ namespace Independentsoft.Office.Odf.Fields
 
         private void Parse(XmlTextReaderImpl reader)
         {
-            string endElementName = "text:character-count";
+            string endElementName = "character-count";
 
             // No default applies here. A missing attribute gives null, so ToString leaves the
             // format attribute out.
-            numberFormat = reader.Reader.GetAttribute("number-format", OdfNamespace.STYLE);
+            numberFormat = reader.Reader.GetAttribute("num-format", OdfNamespace.STYLE);
 
             // The text content is read first. The loop below then moves the reader on until it
             // reaches the closing tag.
