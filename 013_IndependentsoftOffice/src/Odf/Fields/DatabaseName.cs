@@ -87,7 +87,7 @@ namespace Independentsoft.Office.Odf.Fields
             return databaseName;
         }
 
-        internal override Field CloneOLD()
+        internal override Field CloneField()
         {
             return Clone();
         }
