@@ -36,7 +36,7 @@ namespace Independentsoft.Office.Odf.Fields
 
             this.dateValue = reader.GetAttribute("date-value", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
             this.style = reader.GetAttribute("style-name", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
-            this.adjustment= reader.GetAttribute("adjustment", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+            this.adjustment= reader.GetAttribute("adjust", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
             // Only a non-empty fixed attribute changes isFixed, so an empty attribute leaves it
             // false.
             string text = reader.GetAttribute("fixed", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
@@ -113,8 +113,7 @@ namespace Independentsoft.Office.Odf.Fields
             }
             if (adjustment != null)
             {
-                // Parse reads the attribute named adjustment, but the value is written as
-                // text:adjust, so it does not read back into Adjustment.
+                // Written as text:adjust, the same name Parse reads back into Adjustment.
                 tag = tag + " text:adjust=\"" + Converter.ToXmlStringValue(adjustment) + "\"";
             }
 
