@@ -39,8 +39,8 @@ namespace Independentsoft.Office.Odf.Fields
             this.tableName = reader.GetAttribute("table-name", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
             this.condition = reader.GetAttribute("condition", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
             string tableTypeAttribute = reader.GetAttribute("table-type", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
-            // Parse reads the row number from text:value, but ToString writes it as
-            // text:row-number, so a written number does not read back.
+            // Parse reads the row number from text:value, the same attribute that ToString
+            // writes, so a written number reads back.
             string rowNumberAttribute = reader.GetAttribute("value", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
 
             if (tableTypeAttribute != null && tableTypeAttribute.Length > 0)
@@ -125,7 +125,7 @@ namespace Independentsoft.Office.Odf.Fields
             }
             if (rowNumber > -1)
             {
-                tag = tag + " text:row-number=\"" + rowNumber.ToString() + "\"";
+                tag = tag + " text:value=\"" + rowNumber.ToString() + "\"";
             }
 
             text = tag + ">";
