@@ -153,9 +153,9 @@ namespace Independentsoft.Office.Odf.Fields
                 }
                 else if (type == VariableValueType.Currency)
                 {
-                    // A Currency value is written to office:currency, which Parse also reads as a
-                    // value, so it reads back into Value.
-                    tag = tag + " office:currency=\"" + Converter.ToXmlStringValue(value) + "\"";
+                    // A Currency amount is written to office:value, which Parse reads back into
+                    // Value.
+                    tag = tag + " office:value=\"" + Converter.ToXmlStringValue(value) + "\"";
                 }
                 else if (type == VariableValueType.Date)
                 {
