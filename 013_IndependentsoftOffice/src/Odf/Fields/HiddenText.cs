@@ -84,14 +84,14 @@ namespace Independentsoft.Office.Odf.Fields
 
         /// <summary>
         /// Builds the field from the reader positioned on the element's start tag. Every attribute
-        /// is read first, because ReadElementContentAsString moves the reader past the start tag
+        /// is read first, because reading the content moves the reader past the start tag
         /// and its attributes are no longer reachable after that.
         /// </summary>
         internal HiddenText( Father  reader )
         {
             {
                 {
-                    string elementName = "text-input";
+                    string elementName = "hidden-text";
                     this.condition = reader.XmlReader.GetAttribute("condition", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
                     this.content = reader.XmlReader.GetAttribute("string-value", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
                     string attribute = reader.XmlReader.GetAttribute("is-hidden", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
@@ -101,7 +101,7 @@ namespace Independentsoft.Office.Odf.Fields
                     {
                         this.isHidden = Util.ConvertFromString(attribute);
                     }
-                    this.value = reader.ReadElementContentAsString();
+                    this.value = reader.XmlReader.ReadString();
                     // Because && binds tighter than ||, this reads as: name differs, or namespace
                     // differs, or (not an end tag and not an empty element). Each Read advances
                     // one node until the loop stops.
@@ -146,23 +146,23 @@ namespace Independentsoft.Office.Odf.Fields
                 string tagProperties = "";
                 {
                     // Null attributes are left out entirely. For example, condition "x", IsHidden
-                    // true and Value "abc" give <text:hidden-text condition="x"
-                    // is-hidden="true">abc</text:hidden-text>.
+                    // true and Value "abc" give <text:hidden-text text:condition="x"
+                    // text:is-hidden="true">abc</text:hidden-text>.
                     if (condition != null)
                     {
-                        tagProperties += " condition=\"" + Util.ConvertToString(condition) + "\"";
+                        tagProperties += " text:condition=\"" + Util.ConvertToString(condition) + "\"";
                     }
 
                     if (content != null)
                     {
-                        tagProperties += " string-value=\"" + Util.ConvertToString(content) + "\"";
+                        tagProperties += " text:string-value=\"" + Util.ConvertToString(content) + "\"";
                     }
 
                     // Only true is written. A false value produces no attribute, which reads back
                     // as false.
                     if (isHidden)
                     {
-                        tagProperties += " is-hidden=\"true\"";
+                        tagProperties += " text:is-hidden=\"true\"";
                     }
 
                 }
