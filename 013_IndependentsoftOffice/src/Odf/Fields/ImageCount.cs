@@ -54,7 +54,7 @@ namespace Independentsoft.Office.Odf.Fields
             {
                 {
                     string elementName = "image-count";
-                    this.numberFormat = reader.XmlReader.GetAttribute("num-format", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
+                    this.numberFormat = reader.XmlReader.GetAttribute("num-format", "urn:oasis:names:tc:opendocument:xmlns:style:1.0") ?? reader.XmlReader.GetAttribute("num-format");
                     this.value = reader.ReadElementContentAsString();
                     // Advances node by node until this stops; && binds tighter than ||.
                     while (reader.XmlReader.LocalName != elementName || reader.XmlReader.NamespaceURI != "urn:oasis:names:tc:opendocument:xmlns:text:1.0" || reader.XmlReader.NodeType != System.Xml.XmlNodeType.EndElement && (!reader.XmlReader.IsEmptyElement))
