@@ -144,8 +144,8 @@ namespace Independentsoft.Office.Odf.Fields
                 {
                     // The order of output is style, then date, then fixed, and null ones are
                     // skipped. For example, dateValue "D", fixed true and value "V" give
-                    // <text:modification-date office:date-value="D"
-                    // fixed="true">V</text:modification-date>.
+                    // <text:modification-date text:date-value="D"
+                    // text:fixed="true">V</text:modification-date>.
                     if (style != null)
                     {
                         tagProperties += " style-value=\"" + Util.ConvertToString(style) + "\"";
@@ -153,13 +153,13 @@ namespace Independentsoft.Office.Odf.Fields
 
                     if (dateValue != null)
                     {
-                        tagProperties += " office:date-value=\"" + Util.ConvertToString(dateValue) + "\"";
+                        tagProperties += " text:date-value=\"" + Util.ConvertToString(dateValue) + "\"";
                     }
 
                     // Only true is written.
                     if (isFixed)
                     {
-                        tagProperties += " fixed=\"true\"";
+                        tagProperties += " text:fixed=\"true\"";
                     }
                 }
 
