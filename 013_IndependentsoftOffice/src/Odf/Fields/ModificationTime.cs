@@ -145,7 +145,7 @@ namespace Independentsoft.Office.Odf.Fields
                 {
                     // The order of output is style, then time, then fixed, and nulls are skipped.
                     // For example, timeValue "T" and value "V" give <text:modification-time
-                    // office:time-value="T">V</text:modification-time>.
+                    // text:time-value="T">V</text:modification-time>.
                     if (style != null)
                     {
                         tagProperties += " style-value=\"" + Util.ConvertToString(style) + "\"";
@@ -153,13 +153,13 @@ namespace Independentsoft.Office.Odf.Fields
 
                     if (timeValue != null)
                     {
-                        tagProperties += " office:time-value=\"" + Util.ConvertToString(timeValue) + "\"";
+                        tagProperties += " text:time-value=\"" + Util.ConvertToString(timeValue) + "\"";
                     }
 
                     // Only true is written.
                     if (isFixed)
                     {
-                        tagProperties += " fixed=\"true\"";
+                        tagProperties += " text:fixed=\"true\"";
                     }
                 }
 
