@@ -101,19 +101,19 @@ namespace Independentsoft.Office.Odf.Fields
                 // Only true is emitted.
                 if (isFixed)
                 {
-                    tagProperties += " fixed=\"true\"";
+                    tagProperties += " text:fixed=\"true\"";
                 }
 
-                // The element is written as text:author-name. For example, value "N" gives
-                // <text:author-name>N</text:author-name>.
-                returnValue += "<text:author-name" + tagProperties + ">";
+                // The element is written as text:modified-by. For example, value "N" gives
+                // <text:modified-by>N</text:modified-by>.
+                returnValue += "<text:modified-by" + tagProperties + ">";
 
                 if (value != null)
                 {
                     returnValue += Util.ConvertToString(value);
                 }
 
-                returnValue += "</text:author-name>";
+                returnValue += "</text:modified-by>";
             }
 
             return returnValue;
