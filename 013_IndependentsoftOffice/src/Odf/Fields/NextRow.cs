@@ -155,8 +155,8 @@ namespace Independentsoft.Office.Odf.Fields
             {
                 string tagProperties = "";
                 {
-                    // Name and table name are written with the text: prefix, while table-type and
-                    // condition are written without a prefix. Null values are skipped.
+                    // Name, table name, table-type and condition are written with the text:
+                    // prefix. Null values are skipped.
                     if (name != null)
                     {
                         tagProperties += " text:name=\"" + Util.ConvertToString(name) + "\"";
@@ -170,12 +170,12 @@ namespace Independentsoft.Office.Odf.Fields
                     // None is omitted, matching the reader's default when the attribute is absent.
                     if (tableType != TableType.None)
                     {
-                        tagProperties += " table-type=\"" + EnumParser.ToString(tableType) + "\"";
+                        tagProperties += " text:table-type=\"" + EnumParser.ToString(tableType) + "\"";
                     }
 
                     if (condition != null)
                     {
-                        tagProperties += " condition=\"" + Util.ConvertToString(condition) + "\"";
+                        tagProperties += " text:condition=\"" + Util.ConvertToString(condition) + "\"";
                     }
                 }
 
