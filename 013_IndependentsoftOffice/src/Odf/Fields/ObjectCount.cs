@@ -27,11 +27,11 @@ namespace Independentsoft.Office.Odf.Fields
 
         private  void Read(XmlReaderWrapper reader)
         {
-            const string numberFormatLocalName = "style:num-format";
+            const string numberFormatLocalName = "object-count";
 
             // The reader must still be positioned on the start element here, because attributes
             // can only be read before ReadInnerXmlAsString moves the reader on.
-            NumberFormat = reader.Reader.GetAttribute("scoffice:num-format", OdfName.SCOFFICE_NAMESPACE);
+            NumberFormat = reader.Reader.GetAttribute("num-format", OdfName.SCOFFICE_NAMESPACE);
             Value = reader.ReadInnerXmlAsString();
 
             // The loop advances until it meets an end or empty element that matches the name and
