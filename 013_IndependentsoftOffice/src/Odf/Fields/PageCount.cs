@@ -27,11 +27,11 @@ namespace Independentsoft.Office.Odf.Fields
 
         private  void Read(XmlReaderWrapper reader)
         {
-            const string numberFormatLocalName = "style:num-format";
+            const string numberFormatLocalName = "page-count";
 
             // Attributes are read first, while the reader still sits on the start element.
             // ReadInnerXmlAsString then moves the reader past them.
-            NumberFormat = reader.Reader.GetAttribute("scoffice:num-format", OdfName.SCOFFICE_NAMESPACE);
+            NumberFormat = reader.Reader.GetAttribute("num-format", OdfName.SCOFFICE_NAMESPACE);
             Value = reader.ReadInnerXmlAsString();
 
             // The loop stops only on an end or empty element that matches the name and namespace
