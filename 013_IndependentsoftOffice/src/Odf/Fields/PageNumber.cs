@@ -40,9 +40,9 @@ namespace Independentsoft.Office.Odf.Fields
 
         private  void Read(XmlReaderWrapper reader)
         {
-            const string numberLocalName = "style:text-properties";
+            const string numberLocalName = "page-number";
 
-            Style = reader.Reader.GetAttribute("text:style-name", OdfName.SCOFFICE_NAMESPACE);
+            Style = reader.Reader.GetAttribute("style-name", OdfName.TEXT_NAMESPACE);
 
             numberFormat = reader.Reader.GetAttribute("style:num-format", OdfName.TEXT_NAMESPACE);
 
@@ -107,6 +107,7 @@ namespace Independentsoft.Office.Odf.Fields
             clone.isFixed = isFixed;
             clone.isFixedSpecified = isFixedSpecified;
             clone.pageContinuation = pageContinuation;
+            clone.numberFormat = numberFormat;
             clone.selectPage = selectPage;
             clone.val = val;
             clone.style = style;          
