@@ -28,7 +28,7 @@ namespace Independentsoft.Office.Odf.Fields
 
         private  void Read(XmlReaderWrapper reader)
         {
-            const string numberFormatLocalName = "style:num-format";
+            const string numberFormatLocalName = "page-variable-get";
 
             NumberFormat = reader.Reader.GetAttribute("scoffice:num-format", OdfName.SCOFFICE_NAMESPACE);
 
@@ -89,11 +89,10 @@ namespace Independentsoft.Office.Odf.Fields
                 output += " scoffice:num-format=\"" + Util.ToEscapeString(numberFormat) + "\"";
             }
 
-            // When the flag is true, the attribute written is the literal "false", so a value read
-            // as true is not written back as true.
+            // When the flag is true, the attribute is written as "true".
             if (enableLetterSynchronization)
             {
-                output += " scoffice:enable-letter-sync=\"false\"";
+                output += " scoffice:enable-letter-sync=\"true\"";
             }
 
             string outputValue = "";
