@@ -93,11 +93,10 @@ namespace Independentsoft.Office.Odf.Fields
         {
             string output = "";
 
-            // When isActive is true, the output is active="false", so true does not round-trip as
-            // true.
+            // When isActive is true, the output is active="true", so true round-trips as true.
             if (isActive)
             {
-                output += " text:active=\"false\"";
+                output += " text:active=\"true\"";
             }
 
             if (adjustment != int.MinValue)
