@@ -27,7 +27,7 @@ namespace Independentsoft.Office.Odf.Fields
 
         private  void Read(XmlReaderWrapper reader)
         {
-            const string numberFormatLocalName = "style:num-format";
+            const string numberFormatLocalName = "paragraph-count";
 
             // The attribute has to be read here, before ReadInnerXmlAsString moves the reader off
             // the start element.
