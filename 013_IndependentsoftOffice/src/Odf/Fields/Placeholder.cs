@@ -34,7 +34,7 @@ namespace Independentsoft.Office.Odf.Fields
         {
             const string textPropertiesLocalName = "text:placeholder";
 
-            Description = reader.Reader.GetAttribute("office:description", OdfName.TEXT_NAMESPACE);
+            Description = reader.Reader.GetAttribute("office:description");
 
             string typeString = reader.Reader.GetAttribute("text:placeholder-type", OdfName.TEXT_NAMESPACE);
 
