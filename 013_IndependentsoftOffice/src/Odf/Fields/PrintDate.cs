@@ -28,16 +28,16 @@ namespace Independentsoft.Office.Odf.Fields
 
         private  void Read(XmlReaderWrapper reader)
         {
-            const string numberFormatLocalName = "style:data-style";
+            const string numberFormatLocalName = "print-date";
 
-            Style = reader.Reader.GetAttribute("text:style-name", OdfName.SCOFFICE_NAMESPACE);
-            // The value read from text:fixed is stored as DateValue, and ToString writes it back
+            Style = reader.Reader.GetAttribute("data-style-name", OdfName.TEXT_NAMESPACE);
+            // The value read from text:date-value is stored as DateValue, and ToString writes it back
             // as text:date-value.
-            DateValue = reader.Reader.GetAttribute("text:fixed", OdfName.TEXT_NAMESPACE);                    
+            DateValue = reader.Reader.GetAttribute("date-value", OdfName.TEXT_NAMESPACE);                    
 
-            // The flag comes from loext:is-fixed and is written back as style:fixed, and only when
+            // The flag comes from text:fixed and is written back as text:fixed, and only when
             // it is true.
-            string isFixedString = reader.Reader.GetAttribute("loext:is-fixed", OdfName.TEXT_NAMESPACE);
+            string isFixedString = reader.Reader.GetAttribute("fixed", OdfName.TEXT_NAMESPACE);
             if (isFixedString != null && isFixedString.Length > 0)
             {
                 isFixed = Util.ToBool(isFixedString);
@@ -89,7 +89,7 @@ namespace Independentsoft.Office.Odf.Fields
         {
             string output = "";
 
-            // The style is read from text:style-name and written back as text:data-style-name.
+            // The style is read from text:data-style-name and written back as text:data-style-name.
             if (style != null)
             {
                 output += " text:data-style-name=\"" + Util.ToEscapeString(style) + "\"";
@@ -104,7 +104,7 @@ namespace Independentsoft.Office.Odf.Fields
             // same way.
             if (isFixed)
             {
-                output += " style:fixed=\"true\"";
+                output += " text:fixed=\"true\"";
             }
 
             string outputValue = "";
