@@ -73,8 +73,7 @@ namespace Independentsoft.Office.Odf.Fields
         }
 
         /// <summary>
-        /// The position is written as the text:sender-title element, so the element name does not
-        /// follow the class name.
+        /// The position is written as the text:sender-position element.
         /// </summary>
         public override string ToString()
         {
@@ -85,14 +84,14 @@ namespace Independentsoft.Office.Odf.Fields
                 outerXml += " text:fixed=\"true\"";
             }
 
-            outerXml = "<text:sender-title" + outerXml + ">";
+            outerXml = "<text:sender-position" + outerXml + ">";
 
             if (position != null)
             {
                 outerXml += OdfConverter.ToXmlString(position);
             }
 
-            outerXml += "</text:sender-title>";
+            outerXml += "</text:sender-position>";
 
             return outerXml;
         }
