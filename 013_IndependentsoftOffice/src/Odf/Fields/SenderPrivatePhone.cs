@@ -56,7 +56,7 @@ namespace Independentsoft.Office.Odf.Fields
                 attributesValue += " text:fixed=\"" + "true" + "\"";
             }
 
-            string returnValue = "<text:sender-private-phone" + attributesValue + ">";
+            string returnValue = "<text:sender-phone-private" + attributesValue + ">";
 
             // A null value gives an empty element; the text is escaped so markup characters such
             // as < or & stay literal.
@@ -65,7 +65,7 @@ namespace Independentsoft.Office.Odf.Fields
                 returnValue += System.Security.SecurityElement.Escape(value);
             }
 
-            returnValue += "</text:sender-private-phone>";
+            returnValue += "</text:sender-phone-private>";
             return returnValue;
         }
 
