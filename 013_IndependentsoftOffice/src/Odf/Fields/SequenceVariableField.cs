@@ -36,12 +36,12 @@ namespace Independentsoft.Office.Odf.Fields
 
             name = reader.XmlReader.GetAttribute("name", ns);
             formula = reader.XmlReader.GetAttribute("formula", ns);
-            // Read from the style namespace but written back under the text prefix, so the output
-            // attribute differs from the one read.
-            numberFormat = reader.XmlReader.GetAttribute("style-name", styleNS);
+            // Read from the text namespace, matching the text prefix it is written under; the style
+            // namespace is still accepted when the text one is absent.
+            numberFormat = reader.XmlReader.GetAttribute("style-name", ns) ?? reader.XmlReader.GetAttribute("style-name", styleNS);
             reference = reader.XmlReader.GetAttribute("ref-name", ns);
 
-            string tempEnableLetterSync = reader.XmlReader.GetAttribute("enable-letter-sync", styleNS);
+            string tempEnableLetterSync = reader.XmlReader.GetAttribute("enable-letter-sync", ns) ?? reader.XmlReader.GetAttribute("enable-letter-sync", styleNS);
 
             // Empty or missing leaves false; bool.Parse accepts only true or false,
             // case-insensitive, and throws on anything else.
