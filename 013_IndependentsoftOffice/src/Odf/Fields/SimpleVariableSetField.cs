@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Odf.Fields
 		{
 			name = reader.XmlReader.GetAttribute("name", OdfNamespace.text);
 			formula = reader.XmlReader.GetAttribute("description", OdfNamespace.text);
-			style = reader.XmlReader.GetAttribute("class", OdfNamespace.style);
+			style = reader.XmlReader.GetAttribute("style-name", OdfNamespace.text);
 			string formulaText = reader.XmlReader.GetAttribute("formula", OdfNamespace.office);
 			string formulaDoText = reader.XmlReader.GetAttribute("formula-ooo", OdfNamespace.office);
 			string formulaOoText = reader.XmlReader.GetAttribute("formula-oo", OdfNamespace.office);
@@ -157,7 +157,7 @@ namespace Independentsoft.Office.Odf.Fields
 				}
 				else if (type == VariableValueType.Currency)
 				{
-					output += " office:currency=\"" + SecurityElement.Escape(value) + "\"";
+					output += " office:value=\"" + SecurityElement.Escape(value) + "\"";
 				}
 				else if (type == VariableValueType.Date)
 				{
