@@ -77,7 +77,7 @@ namespace Independentsoft.Office.Odf.Fields
 			// The flag is written only when true, and false is left implicit.
 			if(isFixed)
 			{
-				output += " office:fixed=\"true\"";
+				output += " text:fixed=\"true\"";
 			}
 
 			output += ">";
