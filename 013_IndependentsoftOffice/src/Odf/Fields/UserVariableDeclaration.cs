@@ -126,7 +126,7 @@ namespace Independentsoft.Office.Odf.Fields
 				}
 				else if(type == VariableValueType.Percentage)
 				{
-					xmlString += " office:string-value=\"" + Util.EscapeXml(displayValue) + "\"";
+					xmlString += " office:value=\"" + Util.EscapeXmlValue(displayValue) + "\"";
 				}
 				else if(type == VariableValueType.Currency)
 				{
