@@ -66,7 +66,7 @@ namespace Independentsoft.Office.Odf.Forms
 			xFormsSubmission = reader.GetAttribute("xforms-submission", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 			imageLink = reader.GetAttribute("image-data" , "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 			targetFrame = reader.GetAttribute("target-frame", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
-			targetLocation = reader.GetAttribute("target-location", "http://openoffice.org/2004/office");
+			targetLocation = reader.GetAttribute("target-location", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
 			string stringImagePosition = reader.GetAttribute("image-position", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 			string stringImageAlignment = reader.GetAttribute("image-align", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 
@@ -262,11 +262,11 @@ namespace Independentsoft.Office.Odf.Forms
 			}
 			if (id != null)
 			{
-				attributes += " office:id=\"" + Util.ConvertToXmlAttribute(id) + "\"";
+				attributes += " form:id=\"" + Util.ConvertToXmlAttribute(id) + "\"";
 			}
 			if (stringValue != null)
 			{
-				attributes += " office:value=\"" + Util.ConvertToXmlAttribute(stringValue) + "\"";
+				attributes += " form:value=\"" + Util.ConvertToXmlAttribute(stringValue) + "\"";
 			}
 			// Booleans are written only when true, and false is expressed by leaving the attribute
 			// out. A button read with disabled="false" is therefore written back without the
@@ -355,14 +355,14 @@ namespace Independentsoft.Office.Odf.Forms
 			// The same rule applies to listeners: no wrapper is written when there are none.
 			if (EventListeners.Count > 0)
 			{
-				buttonString += "<script:events-listeners>";
+				buttonString += "<office:event-listeners>";
 
 				for (int i = 0; i < EventListeners.Count; i++)
 				{
 					buttonString += EventListeners[i].ToString();
 				}
 
-				buttonString += "</script:events-listeners>";
+				buttonString += "</office:event-listeners>";
 			}
 
 			buttonString += "</form:button>";
@@ -390,7 +390,7 @@ namespace Independentsoft.Office.Odf.Forms
 		}
 
 		/// <summary>
-		/// The office:id attribute shall be specifies a unique identifier for the control.
+		/// The form:id attribute shall be specifies a unique identifier for the control.
 		/// </summary> 
 		public string ID
 		{
@@ -399,7 +399,7 @@ namespace Independentsoft.Office.Odf.Forms
 		}
 
 		/// <summary>
-		/// The office:value attribute specifies the label for a button.
+		/// The form:value attribute specifies the label for a button.
 		/// </summary> 
 		public string Value
 		{
