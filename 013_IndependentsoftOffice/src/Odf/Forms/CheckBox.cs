@@ -262,7 +262,7 @@ namespace Independentsoft.Office.Odf.Forms
 
             if (controlName != null)
             {
-                writer = writer + " form:control-name=\"" + Util.EncodeXmlCharacter(controlName) + "\"";
+                writer = writer + " form:name=\"" + Util.EncodeXmlCharacter(controlName) + "\"";
             }
 
             if (controlImplementation != null)
@@ -350,22 +350,22 @@ namespace Independentsoft.Office.Odf.Forms
             // list produces no wrapper.
             if (properties.Count > 0)
             {
-                str1 += "<office:form-properties>";
+                str1 += "<form:properties>";
                 for (int i = 0; i < properties.Count; i++)
                 {
                     str1 += properties[i].ToString();
                 }
-                str1 += "</office:form-properties>";
+                str1 += "</form:properties>";
             }
 
             if (listeners.Count > 0)
             {
-                str1 += "<script:event-listeners>";
+                str1 += "<office:event-listeners>";
                 for (int i = 0; i < listeners.Count; i++)
                 {
                     str1 += listeners[i].ToString();
                 }
-                str1 += "</script:event-listeners>";
+                str1 += "</office:event-listeners>";
             }
 
             str1 += "</form:checkbox>";
