@@ -132,8 +132,8 @@ namespace Independentsoft.Office.Odf.Forms
             // itself is empty.
             while (true)
             {
-                // Properties are matched here in the form namespace, but ToString writes them
-                // under the office prefix, so written output may not be read back into this list.
+                // Properties are matched here in the form namespace, which is also the prefix
+                // ToString writes them under.
                 if (reader.wordprocessingMLReader.IsStartElement() && reader.wordprocessingMLReader.LocalName == "properties" && reader.wordprocessingMLReader.NamespaceURI == formUri)
                 {
                     while (true)
@@ -159,17 +159,17 @@ namespace Independentsoft.Office.Odf.Forms
                     Item buf = new Item(reader);
                     items.Add(buf);
                 }
-                else if (reader.wordprocessingMLReader.IsStartElement() && reader.wordprocessingMLReader.LocalName == "event-listeners" && reader.wordprocessingMLReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:xforms:1.0")
+                else if (reader.wordprocessingMLReader.IsStartElement() && reader.wordprocessingMLReader.LocalName == "event-listeners" && reader.wordprocessingMLReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:office:1.0")
                 {
                     while (true)
                     {
-                        if (reader.wordprocessingMLReader.IsStartElement() && reader.wordprocessingMLReader.LocalName == "event-listener" && reader.wordprocessingMLReader.NamespaceURI == "http://www.w3.org/2001/xml-events")
+                        if (reader.wordprocessingMLReader.IsStartElement() && reader.wordprocessingMLReader.LocalName == "event-listener" && reader.wordprocessingMLReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:script:1.0")
                         {
                             ScriptEventListener buf = new ScriptEventListener(reader);
                             eventListeners.Add(buf);
                         }
 
-                        if (reader.wordprocessingMLReader.LocalName == "event-listeners" && reader.wordprocessingMLReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:xforms:1.0" && (reader.wordprocessingMLReader.NodeType == XmlNodeType.EndElement || reader.wordprocessingMLReader.IsEmptyElement))
+                        if (reader.wordprocessingMLReader.LocalName == "event-listeners" && reader.wordprocessingMLReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:office:1.0" && (reader.wordprocessingMLReader.NodeType == XmlNodeType.EndElement || reader.wordprocessingMLReader.IsEmptyElement))
                         {
                             break;
                         }
@@ -508,14 +508,14 @@ namespace Independentsoft.Office.Odf.Forms
             string text2 = "<form:combobox " + text + ">";
             if (properties.Count > 0)
             {
-                text2 += "<office:properties>";
+                text2 += "<form:properties>";
                 for (int i = 0; i < properties.Count; i++)
                 {
                     // Each property supplies its own markup through its ToString.
                     text2 += properties[i];
                 }
 
-                text2 += "</office:properties>";
+                text2 += "</form:properties>";
             }
 
             if (eventListeners.Count > 0)
