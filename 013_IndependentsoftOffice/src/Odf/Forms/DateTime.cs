@@ -62,7 +62,7 @@ namespace Independentsoft.Office.Odf.Forms
                             // FormProperty parses from the shared reader, so where the reader ends
                             // after this call decides which node the end test below looks at.
                             FormProperty property = new FormProperty(context);
-                            formProperties.Add(property);
+                            properties.Add(property);
                         }
 
                         // The end test is also reached on the same pass as the start tag.
@@ -140,9 +140,9 @@ namespace Independentsoft.Office.Odf.Forms
                 dateTime.eventListeners.Add(listener.Clone());
             }
          
-            foreach (FormProperty property in formProperties)
+            foreach (FormProperty property in properties)
             {
-                dateTime.formProperties.Add(property.Clone());
+                dateTime.properties.Add(property.Clone());
             }
 
             return dateTime;
@@ -200,13 +200,13 @@ namespace Independentsoft.Office.Odf.Forms
             // written as a start and end tag pair, never self-closing.
             string value = "<form:date" + attributes + "> ";
 
-            if (formProperties.Count > 0)
+            if (properties.Count > 0)
             {
                 value = value + "<form:properties>";
 
-                for (int i = 0; i < formProperties.Count; i++)
+                for (int i = 0; i < properties.Count; i++)
                 {                  
-                    value = value + formProperties[i].ToString();
+                    value = value + properties[i].ToString();
                 }
 
                 value = value + "</form:properties>";
