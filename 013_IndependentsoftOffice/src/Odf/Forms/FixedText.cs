@@ -14,7 +14,7 @@ namespace Independentsoft.Office.Odf.Forms
         private string id;
         private string defaultValue;
         private bool isDisabled;
-        private bool isPrintable;
+        private bool isPrintable = true;
         private string title;
         private bool isMultiLine;
         private string forControls;
@@ -45,7 +45,8 @@ namespace Independentsoft.Office.Odf.Forms
             forControls = xmlReader.GetAttribute("for", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
             label = xmlReader.GetAttribute("label", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 
-            // A missing or empty attribute leaves the flag false. Convert.ToBoolean accepts only
+            // A missing or empty attribute leaves the flag at its default, which is false except
+            // for printable, which is true. Convert.ToBoolean accepts only
             // "true" or "false", case-insensitive with surrounding whitespace allowed, and throws
             // FormatException on any other text, such as "1".
             string disabled = xmlReader.GetAttribute("disabled", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
@@ -252,16 +253,16 @@ namespace Independentsoft.Office.Odf.Forms
                 value = value + " current-value=\"" + Utils.GetParameterValue(defaultValue) + "\"";
             }
 
-            // A false flag produces no attribute, so reading the output back gives the same false
-            // value.
+            // A flag at its default value produces no attribute, so reading the output back
+            // gives the same value.
             if (isDisabled)
             {
                 value += " disabled=\"true\"";
             }
 
-            if (isPrintable)
+            if (!isPrintable)
             {
-                value += " printable=\"true\"";
+                value += " printable=\"false\"";
             }
             
             if (isMultiLine)
