@@ -73,7 +73,7 @@ namespace Independentsoft.Office.Odf.Forms
 			name = reader.XmlReader.GetAttribute("name", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 			controlImplementation = reader.XmlReader.GetAttribute("control-implementation", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 			action = reader.XmlReader.GetAttribute("href", "http://www.w3.org/1999/xlink");
-			targetFrame = reader.XmlReader.GetAttribute("target-frame", "urn:oasis:names:tc:opendocument:xmlns:script:1.0");
+			targetFrame = reader.XmlReader.GetAttribute("target-frame", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
 			method = reader.XmlReader.GetAttribute("method", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 			encodingType = reader.XmlReader.GetAttribute("enctype", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 			command = reader.XmlReader.GetAttribute("command", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
@@ -438,7 +438,7 @@ namespace Independentsoft.Office.Odf.Forms
 
 			if (targetFrame != null)
 			{
-				str += " form:target-name=\"" + ValueConverter2.EscapeAttribute(targetFrame) + "\"";
+				str += " office:target-frame=\"" + ValueConverter2.EscapeAttribute(targetFrame) + "\"";
 			}
 
 			if (method != null)
@@ -453,22 +453,22 @@ namespace Independentsoft.Office.Odf.Forms
 
 			if (allowDeletes)
 			{
-				str += " form:allow-deletes=\"false\"";
+				str += " form:allow-deletes=\"true\"";
 			}
 
 			if (allowInserts)
 			{
-				str += " form:allow-inserts=\"false\"";
+				str += " form:allow-inserts=\"true\"";
 			}
 
 			if (allowUpdates)
 			{
-				str += " form:allow-updates=\"false\"";
+				str += " form:allow-updates=\"true\"";
 			}
 
 			if (applyFilter)
 			{
-				str += " form:apply-filter=\"false\"";
+				str += " form:apply-filter=\"true\"";
 			}
 
 			// Enum values go through the converter without attribute escaping.
@@ -499,7 +499,7 @@ namespace Independentsoft.Office.Odf.Forms
 
 			if (escapeProcessing)
 			{
-				str += " form:escape-processing=\"false\"";
+				str += " form:escape-processing=\"true\"";
 			}
 
 			if (filter != null)
@@ -514,7 +514,7 @@ namespace Independentsoft.Office.Odf.Forms
 
 			if (navigationMode != NavigationMode.None)
 			{
-				str += " office:navigation-mode=\"" + EnumConverter3.NavigationModeToString(navigationMode) + "\"";
+				str += " form:navigation-mode=\"" + EnumConverter3.NavigationModeToString(navigationMode) + "\"";
 			}
 
 			if (order != null)
