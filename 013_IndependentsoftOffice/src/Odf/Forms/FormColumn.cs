@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Odf.Forms
 			name = reader.xmlTextReader.GetAttribute("name", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 			controlImplementation = reader.xmlTextReader.GetAttribute("control-implementation", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 			label = reader.xmlTextReader.GetAttribute("label", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
-			// Read from text-style-name but written back as form:style.
+			// Read from text-style-name and written back as form:text-style-name.
 			style = reader.xmlTextReader.GetAttribute("text-style-name", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 
 			while (!reader.xmlTextReader.EOF)
@@ -68,25 +68,25 @@ namespace Independentsoft.Office.Odf.Forms
 
 			if (name != null)
 			{
-				attributes = attributes + " fm:name=\"" + Conversion.OdfConverter.ToXmlString(name) + "\"";
+				attributes = attributes + " form:name=\"" + Conversion.OdfConverter.ToXmlString(name) + "\"";
 			}
 
 			if (controlImplementation != null)
 			{
-				attributes = attributes + " fm:control-implementation=\"" + Conversion.OdfConverter.ToXmlString(controlImplementation) + "\"";
+				attributes = attributes + " form:control-implementation=\"" + Conversion.OdfConverter.ToXmlString(controlImplementation) + "\"";
 			}
 
 			if (label != null)
 			{
-				attributes = attributes + " fm:label=\"" + Conversion.OdfConverter.ToXmlString(label) + "\"";
+				attributes = attributes + " form:label=\"" + Conversion.OdfConverter.ToXmlString(label) + "\"";
 			}
 
 			if (style != null)
 			{
-				attributes = attributes + " form:style=\"" + Conversion.OdfConverter.ToXmlString(style) + "\"";
+				attributes = attributes + " form:text-style-name=\"" + Conversion.OdfConverter.ToXmlString(style) + "\"";
 			}
 
-			string xml = "<frm:column " + attributes + ">" + "</frm:column>";
+			string xml = "<form:column " + attributes + ">" + "</form:column>";
 
 			return xml;
 		}
