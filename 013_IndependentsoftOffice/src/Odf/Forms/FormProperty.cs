@@ -116,7 +116,7 @@ namespace Independentsoft.Office.Odf.Forms
 
 			if (name != null)
 			{
-				attributes = attributes + " office:name=\"" + Conversion.OdfConverter.ToXmlString(name) + "\"";
+				attributes = attributes + " form:property-name=\"" + Conversion.OdfConverter.ToXmlString(name) + "\"";
 			}
 
 			// None writes no value-type, yet the value is still written below as string-value.
@@ -152,7 +152,7 @@ namespace Independentsoft.Office.Odf.Forms
 				attributes = attributes + " office:string-value=\"" + Conversion.OdfConverter.ToXmlString(_value) + "\"";
 			}
 
-			string xml = "<office:property " + attributes + ">" + "</office:property>";
+			string xml = "<form:property " + attributes + ">" + "</form:property>";
 
 			return xml;
 		}
