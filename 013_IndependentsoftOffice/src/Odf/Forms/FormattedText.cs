@@ -53,8 +53,7 @@ namespace Independentsoft.Office.Odf.Forms
 			name = reader.xmlTextReader.GetAttribute("name", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 			controlImplementation = reader.xmlTextReader.GetAttribute("control-implementation", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 			id = reader.xmlTextReader.GetAttribute("id", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
-			// The value is read from the "value" attribute but written back as "default-value", so
-			// a round trip renames it.
+			// The value is read from the "value" attribute and written back under the same name.
 			defaultValue = reader.xmlTextReader.GetAttribute("value", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 			currentValue = reader.xmlTextReader.GetAttribute("current-value", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 			title = reader.xmlTextReader.GetAttribute("title", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
@@ -119,8 +118,8 @@ namespace Independentsoft.Office.Odf.Forms
 			{
 				if (reader.xmlTextReader.IsStartElement())
 				{
-					// The properties block is matched in the form namespace here, while ToString
-					// writes it as office:properties.
+					// The properties block is matched in the form namespace here, the same
+					// namespace ToString writes it in.
 					if (reader.xmlTextReader.LocalName == "properties" && reader.xmlTextReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:form:1.0")
 					{
 						while (!reader.xmlTextReader.EOF)
@@ -264,7 +263,7 @@ namespace Independentsoft.Office.Odf.Forms
 
 			if (defaultValue != null)
 			{
-				attributes = attributes + " fm:default-value=\"" + Conversion.OdfConverter.ToXmlString(defaultValue) + "\"";
+				attributes = attributes + " fm:value=\"" + Conversion.OdfConverter.ToXmlString(defaultValue) + "\"";
 			}
 
 			if (currentValue != null)
@@ -343,14 +342,14 @@ namespace Independentsoft.Office.Odf.Forms
 			// collections produce no empty blocks.
 			if (properties.Count > 0)
 			{
-				xml = xml + "<office:properties>";
+				xml = xml + "<form:properties>";
 
 				for (int i = 0; i < properties.Count; i++)
 				{
 					xml = xml + properties[i].ToString();
 				}
 
-				xml = xml + "</office:properties>";
+				xml = xml + "</form:properties>";
 			}
 
 			if(eventListeners.Count > 0)
