@@ -250,17 +250,17 @@ namespace Independentsoft.Office.Odf.Forms
                 iXMLString += "</form:properties>";
             }
 
-            // Listeners are written inside a form:event-listeners wrapper, but Parse looks for
-            // that wrapper in the office namespace. The prefix used here decides whether the
+            // Listeners are written inside an office:event-listeners wrapper, matching the
+            // namespace Parse looks for. The prefix used here decides whether the
             // output can be read back.
             if (eventListeners.Count > 0)
             {
-                iXMLString += "<form:event-listeners>";
+                iXMLString += "<office:event-listeners>";
                 for (int i = 0; i < eventListeners.Count; i++)
                 {
                     iXMLString += eventListeners[i].ToString();
                 }
-                iXMLString += "</form:event-listeners>";
+                iXMLString += "</office:event-listeners>";
             }
 
             iXMLString += "</form:frame>";
