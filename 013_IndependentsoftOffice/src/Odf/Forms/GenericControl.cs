@@ -192,12 +192,12 @@ namespace Independentsoft.Office.Odf.Forms
 
             if (eventListeners.Count > 0)
             {
-                iXMLString += "<form:event-listeners>";
+                iXMLString += "<office:event-listeners>";
                 for (int i = 0; i < eventListeners.Count; i++)
                 {
                     iXMLString += eventListeners[i].ToString();
                 }
-                iXMLString += "</form:event-listeners>";
+                iXMLString += "</office:event-listeners>";
             }
 
             iXMLString += "</form:control>";
