@@ -66,7 +66,7 @@ namespace Independentsoft.Office.Odf.Forms
                 {
                     while (true)
                     {
-                        if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "script" && reader.XmlReader.NamespaceURI == OdfSchema.Script.OpenDocument)
+                        if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "event-listener" && reader.XmlReader.NamespaceURI == OdfSchema.Script.OpenDocument)
                         {
                             ScriptEventListener pair = new ScriptEventListener(reader);
                             this.eventListeners.Add(pair);
