@@ -333,7 +333,7 @@ namespace Independentsoft.Office.Odf.Forms
 
 				// Tested after every branch, so a self-closing list-box returns at once with only
 				// its attributes read and no options.
-				if ( reader.XmlReader.LocalName == "list-box" && reader.XmlReader.NamespaceURI == formNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement) )
+				if ( reader.XmlReader.LocalName == "listbox" && reader.XmlReader.NamespaceURI == formNamespace && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement) )
 				{
 					return;
 				}
@@ -537,14 +537,14 @@ namespace Independentsoft.Office.Odf.Forms
 			// nothing.
 			if (eventListeners.Count > 0)
 			{
-				outputValue += "<script:event-listeners>";
+				outputValue += "<office:event-listeners>";
 
 				for(int i = 0; i < eventListeners.Count; i++)
 				{
 					outputValue += eventListeners[i].ToString();
 				}
             
-				outputValue += "</script:event-listeners>";
+				outputValue += "</office:event-listeners>";
 			}
 
 			for(int i = 0; i < options.Count; i++)
