@@ -55,9 +55,8 @@ namespace Independentsoft.Office.Odf.Forms
 			title = reader.Reader.GetAttribute("title", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 			imageLink = reader.Reader.GetAttribute("image-link", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 			targetFrame = reader.Reader.GetAttribute("target-frame", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
-			// Unlike its neighbours, this attribute is read from a different namespace URI, so a
-			// target-location in the form namespace is not picked up here.
-			targetLocation = reader.Reader.GetAttribute("target-location", "http://rdf.opendocumentformat.org/odf/rdf/extension/1.0");
+			// Like its neighbours, this attribute is read from the form namespace.
+			targetLocation = reader.Reader.GetAttribute("target-location", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 
 			string strDisabled = reader.Reader.GetAttribute("disabled", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 			string strPrintable = reader.Reader.GetAttribute("printable", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
