@@ -282,14 +282,14 @@ namespace Independentsoft.Office.Odf.Forms
 
             if (eventListeners.Count > 0)
             {
-                xml = xml + "<script:event-listeners>";
+                xml = xml + "<office:event-listeners>";
 
                 for (int i = 0; i < eventListeners.Count; i++)
                 {
                     xml = xml + eventListeners[i].ToString();
                 }
 
-                xml = xml + "</script:event-listeners>";
+                xml = xml + "</office:event-listeners>";
             }
 
             xml = xml + "</form:password>";
