@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Odf.Forms
             string printableAttribute = reader.XmlReader.GetAttribute("printable", FormNamespace.FORM);
             string tabIndexAttribute = reader.XmlReader.GetAttribute("tab-index", FormNamespace.FORM);
             string enableTabbingNavigationAttribute = reader.XmlReader.GetAttribute("tab-stop", FormNamespace.FORM);
-            string currentSelectedAttribute = reader.XmlReader.GetAttribute("current-select", FormNamespace.FORM);
+            string currentSelectedAttribute = reader.XmlReader.GetAttribute("current-selected", FormNamespace.FORM);
             string selectedAttribute = reader.XmlReader.GetAttribute("selected", FormNamespace.FORM);
             string visualEffectAttribute = reader.XmlReader.GetAttribute("visual-effect", FormNamespace.FORM);
             string imagePositionAttribute = reader.XmlReader.GetAttribute("image-position", FormNamespace.FORM);
@@ -290,7 +290,7 @@ namespace Independentsoft.Office.Odf.Forms
             }
             if (this.currentSelected == true)
             {
-                s = s + " form:current-select=\"true\"";
+                s = s + " form:current-selected=\"true\"";
             }
             if (this.selected == true)
             {
@@ -335,14 +335,14 @@ namespace Independentsoft.Office.Odf.Forms
 
             if (eventListeners.Count > 0)
             {
-                xml = xml + "<script:event-listeners>";
+                xml = xml + "<office:event-listeners>";
 
                 for (int i = 0; i < eventListeners.Count; i++)
                 {
                     xml = xml + eventListeners[i].ToString();
                 }
 
-                xml = xml + "</script:event-listeners>";
+                xml = xml + "</office:event-listeners>";
             }
 
             xml = xml + "</form:radio>";
