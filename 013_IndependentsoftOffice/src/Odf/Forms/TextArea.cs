@@ -120,15 +120,15 @@ namespace Independentsoft.Office.Odf.Forms
                 {
                     if (reader.IsStartElement())
                     {
-                        if (reader.LocalName == "form" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:form:1.0")
+                        if (reader.LocalName == "properties" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:form:1.0")
                         {
-                            // Collects form properties until the matching "form" element closes or
+                            // Collects form properties until the matching "properties" element closes or
                             // turns out to be empty.
                             while (true)
                             {
                                 if (reader.IsStartElement())
                                 {
-                                    if (reader.LocalName == "properties" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:form:1.0")
+                                    if (reader.LocalName == "property" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:form:1.0")
                                     {
                                         FormProperty formProperty = new FormProperty(reader);
                                         properties.Add(formProperty);
@@ -138,7 +138,7 @@ namespace Independentsoft.Office.Odf.Forms
                                 // The check also accepts an empty element. A self-closed container
                                 // would otherwise never produce an end tag and the loop would
                                 // never stop.
-                                if (reader.LocalName == "form" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:form:1.0" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                                if (reader.LocalName == "properties" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:form:1.0" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                                 {
                                     break;
                                 }
@@ -299,7 +299,7 @@ namespace Independentsoft.Office.Odf.Forms
 
             if (id != null)
             {
-                attributesString = attributesString + " urn:oasis:names:tc:opendocument:xmlns:office:1.0:id=\"" + Utility.EncodeToXml(id) + "\"";
+                attributesString = attributesString + " urn:oasis:names:tc:opendocument:xmlns:form:1.0:id=\"" + Utility.EncodeToXml(id) + "\"";
             }
 
             if (defaultValue != null)
