@@ -55,9 +55,8 @@ public class TextField : Control
 	{
 		name = reader.XmlReader.GetAttribute("name", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 		controlImplementation = reader.XmlReader.GetAttribute("control-implementation", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
-		// This reads id from the form namespace, while ToString writes it as xml:id, so an id
-		// written by this class is not picked up by this parse.
-		id = reader.XmlReader.GetAttribute("id", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
+		// This reads id as xml:id, as ToString writes it, and falls back to the form namespace id.
+		id = reader.XmlReader.GetAttribute("id", "http://www.w3.org/XML/1998/namespace") ?? reader.XmlReader.GetAttribute("id", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 		defaultValue = reader.XmlReader.GetAttribute("value", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 		currentValue = reader.XmlReader.GetAttribute("current-value", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
 		title = reader.XmlReader.GetAttribute("title", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
@@ -134,19 +133,19 @@ public class TextField : Control
 					reader.XmlReader.Read();
 				}
 			}
-			else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "events" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:event-listeners:1.0")
+			else if (reader.XmlReader.IsStartElement() && ((reader.XmlReader.LocalName == "event-listeners" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:office:1.0") || (reader.XmlReader.LocalName == "events" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:event-listeners:1.0")))
 			{
 				while (true)
 				{
-					// Only script listeners in the OpenOffice script namespace are kept; any other
+					// Only script listeners in the ODF script namespace are kept; any other
 					// listener element inside events is skipped.
-					if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "event-listener" && reader.XmlReader.NamespaceURI == "http://openoffice.org/2001/script")
+					if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "event-listener" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:script:1.0")
 					{
 						ScriptEventListener scriptEventListener = new ScriptEventListener(reader);
 						eventListeners.Add(scriptEventListener);
 					}
 
-					if (reader.XmlReader.LocalName == "events" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:event-listeners:1.0" && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+					if (((reader.XmlReader.LocalName == "event-listeners" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:office:1.0") || (reader.XmlReader.LocalName == "events" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:event-listeners:1.0")) && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 					{
 						break;
 					}
@@ -155,8 +154,7 @@ public class TextField : Control
 				}
 			}
 
-			// The element is read as form:text but written back as form:text-field, so the name
-			// changes on a round trip.
+			// The element is read as form:text and written back under the same name.
 			if (reader.XmlReader.LocalName == "text" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:form:1.0" && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 			{
 				break;
@@ -275,11 +273,11 @@ public class TextField : Control
 			attributes = attributes + " form:tab-index=\"" + tabIndex.ToString() + "\"";
 		}
 
-		// A true flag is written as tabbing-cycle="false", while Parse stores the parsed boolean
-		// of that same attribute, so the value does not survive a round trip.
+		// A true flag is written as tabbing-cycle="true", and Parse stores the parsed boolean
+		// of that same attribute.
 		if (enableTabbingNavigation)
 		{
-			attributes += " form:tabbing-cycle=\"false\"";
+			attributes += " form:tabbing-cycle=\"true\"";
 		}
 
 		if (title != null)
@@ -299,7 +297,7 @@ public class TextField : Control
 
 		// Properties are written before event listeners, with each wrapper emitted only when its
 		// list is non-empty, so empty collections produce no empty wrapper elements.
-		string result = "<form:text-field" + attributes + ">";
+		string result = "<form:text" + attributes + ">";
 
 		if (properties.Count > 0)
 		{
@@ -314,7 +312,7 @@ public class TextField : Control
 		}
 		if (eventListeners.Count > 0)
 		{
-			// Listeners are read from an events element but written under office:event-listeners.
+			// Listeners are written under office:event-listeners.
 			result += "<office:event-listeners>";
 
 			for (int i = 0; i < eventListeners.Count; i++)
@@ -325,7 +323,7 @@ public class TextField : Control
 			result += "</office:event-listeners>";
 		}
 
-		result += "</form:text-field>";
+		result += "</form:text>";
 
 		return result;
 	}
