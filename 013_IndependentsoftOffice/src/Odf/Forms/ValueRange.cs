@@ -97,19 +97,19 @@ public class ValueRange : Control
 					reader.XmlReader.Read();
 				}
 			}
-			else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "events" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:event-listeners:1.0")
+			else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "event-listeners" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:office:1.0")
 			{
 				while (true)
 				{
-					if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "event-listener" && reader.XmlReader.NamespaceURI == "http://openoffice.org/2001/script")
+					if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "event-listener" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:script:1.0")
 					{
 						ScriptEventListener scriptEventListener = new ScriptEventListener(reader);
 						eventListeners.Add(scriptEventListener);
 					}
 
-					// Also ends on a self-closing events element, so the reader never runs past
+					// Also ends on a self-closing event-listeners element, so the reader never runs past
 					// it.
-					if (reader.XmlReader.LocalName == "events" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:event-listeners:1.0" && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+					if (reader.XmlReader.LocalName == "event-listeners" && reader.XmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:office:1.0" && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 					{
 						break;
 					}
