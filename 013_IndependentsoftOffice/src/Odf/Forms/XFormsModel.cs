@@ -24,11 +24,13 @@ public class XFormsModel : IOfficeFormsContent, IContentElement
 
 	private void Parse(Reader reader)
 	{
+		string namespaceUri = reader.XmlReader.NamespaceURI;
+
 		while (true)
 		{
-			// The end check looks for a model element with an empty namespace URI, and the whole
-			// subtree up to that tag is skipped.
-			if (reader.XmlReader.LocalName == "model" && reader.XmlReader.NamespaceURI == "" && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
+			// The end check looks for a model element in the same namespace as the start tag, and
+			// the whole subtree up to that tag is skipped.
+			if (reader.XmlReader.LocalName == "model" && reader.XmlReader.NamespaceURI == namespaceUri && (reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 			{
 				break;
 			}
