@@ -384,15 +384,13 @@ namespace Independentsoft.Office.Odf
 
 			if (captionPointX != null)
 			{
-				// The caption points are parsed from draw:caption-point-x/y but written as
-				// draw:wayPointX/Y. A parse-then-write round trip therefore changes these
-				// attribute names.
-				properties = properties + " draw:wayPointX=\"" + captionPointX.ToString() + "\"";
+				// The caption points are parsed from and written as draw:caption-point-x/y.
+				properties = properties + " draw:caption-point-x=\"" + captionPointX.ToString() + "\"";
 			}
 
 			if (captionPointY != null)
 			{
-				properties = properties + " draw:wayPointY=\"" + captionPointY.ToString() + "\"";
+				properties = properties + " draw:caption-point-y=\"" + captionPointY.ToString() + "\"";
 			}
 
 			xml = "<office:annotation" + properties + ">";
