@@ -160,9 +160,8 @@ namespace Independentsoft.Office.Odf
 		private void Parse(OdfReader reader, int length = 0)
 		{
 			string styleName = reader.XmlReader.GetAttribute("style-name", Odf.Namespace.TEXT);
-            // Read from text:class but written as text:class-names in ToString, so a round trip
-            // changes the attribute name.
-            string classNamesString = reader.XmlReader.GetAttribute("class", Odf.Namespace.TEXT);
+            // Read from text:class-names, the same attribute name that ToString writes.
+            string classNamesString = reader.XmlReader.GetAttribute("class-names", Odf.Namespace.TEXT);
 
             if(styleName != null)
 			{
