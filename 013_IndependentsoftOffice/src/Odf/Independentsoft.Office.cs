@@ -126,9 +126,9 @@ internal class OdfUtil
 		{
 			return null;
 		}
-		return b.Replace(jv.vtr(32476), jv.vtr(32478)).Replace(jv.vtr(32468), jv.vtr(32470)).Replace(jv.vtr(32429), jv.vtr(32431))
-			.Replace(jv.vtr(32422), jv.vtr(32416))
-			.Replace(jv.vtr(32447), jv.vtr(24950));
+		return b.Replace(jv.vtr(32447), jv.vtr(24950)).Replace(jv.vtr(32422), jv.vtr(32416)).Replace(jv.vtr(32429), jv.vtr(32431))
+			.Replace(jv.vtr(32468), jv.vtr(32470))
+			.Replace(jv.vtr(32476), jv.vtr(32478));
 	}
 
 	internal static string ReplaceSpecialCharacters(string b)
