@@ -26,9 +26,9 @@ namespace Independentsoft.Office.Odf
 		private void Read(OdfReader reader)
 		{
 
-			// Loops until the matching index-body end tag; an empty element stops at once, so a
+			// Loops until the matching index-body end tag; an empty index-body stops at once, so a
 			// self-closing index-body yields an empty content list.
-			while (!(reader.Reader.LocalName == "index-body" && reader.Reader.NamespaceURI == OdfNamespace.TEXT && reader.Reader.NodeType == XmlNodeType.EndElement) && !(reader.Reader.IsEmptyElement))
+			while (!(reader.Reader.LocalName == "index-body" && reader.Reader.NamespaceURI == OdfNamespace.TEXT && reader.Reader.NodeType == XmlNodeType.EndElement) && !(reader.Reader.IsEmptyElement && reader.Reader.LocalName == "index-body" && reader.Reader.NamespaceURI == OdfNamespace.TEXT))
 			{
 				// Each child constructor is handed the same reader and consumes its own element,
 				// so the Read call at the bottom of the loop steps past that child's end.
