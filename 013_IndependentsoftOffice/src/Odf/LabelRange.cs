@@ -28,7 +28,7 @@ namespace Independentsoft.Office.Odf
             // names without their prefix; an absent attribute stays null and is then left out of
             // the markup.
             labelCellRangeAddress = reader.XmlReader.GetAttribute("label-cell-range-address", "");
-            cellRangeAddress = reader.XmlReader.GetAttribute("cell-range-address", "");
+            cellRangeAddress = reader.XmlReader.GetAttribute("data-cell-range-address", "") ?? reader.XmlReader.GetAttribute("cell-range-address", "");
 
             string value = reader.XmlReader.GetAttribute("orientation", "");
 
