@@ -35,7 +35,7 @@ namespace Independentsoft.Office.Odf
 
         private void Parse(OdfReader reader)
         {
-            numberFormat = reader.XmlReader.GetAttribute("line-number", "");
+            numberFormat = reader.XmlReader.GetAttribute("num-format", "");
             style = reader.XmlReader.GetAttribute("style-name", "");
 
             string numberLines = reader.XmlReader.GetAttribute("number-lines", "");
@@ -148,8 +148,8 @@ namespace Independentsoft.Office.Odf
 
             if (numberFormat != null)
             {
-                // The value read from line-number is written back under style:num-format, so both
-                // names are part of the round trip.
+                // The value read from num-format is written back under style:num-format, so the
+                // same name is used on both sides of the round trip.
                 xml += "style:num-format=" + OdfUtil.EncodeAndAddQuotation(numberFormat) + " ";
             }
 
@@ -182,7 +182,7 @@ namespace Independentsoft.Office.Odf
 
             if (countLinesInTextBoxes)
             {
-                xml += "text:count-lines-in-textboxes=\"true\" ";
+                xml += "text:count-in-text-boxes=\"true\" ";
             }
 
             if (restartOnPage)
@@ -312,8 +312,9 @@ namespace Independentsoft.Office.Odf
             if (text != null)
             {
                 // The text passes through the same encode-and-quote helper used for attribute
-                // values, so whatever it adds appears inside the element content.
-                content += OdfUtil.EncodeAndAddQuotation(text);
+                // values, and the surrounding quotation marks it adds are removed.
+                string quoted = OdfUtil.EncodeAndAddQuotation(text);
+                content += quoted.Substring(1, quoted.Length - 2);
             }
 
             content += "</text:linenumbering-separator>";
