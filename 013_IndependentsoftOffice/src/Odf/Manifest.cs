@@ -105,9 +105,12 @@ namespace Independentsoft.Office.Odf
 		{
 			string str = "<manifest:manifest xmlns:manifest=\"urn:oasis:names:tc:opendocument:xmlns:manifest:1.0\">";
 
-			// The root "/" entry is always written first with the text document media type. It is
-			// not taken from entries.
-			str += "<manifest:file-entry manifest:media-type=\"application/vnd.oasis.opendocument.text\" manifest:full-path=\"/\" />";
+			// When entries holds no root "/" entry, one is written first with the text document
+			// media type.
+			if (!this.entries.ContainsKey("/"))
+			{
+				str += "<manifest:file-entry manifest:media-type=\"application/vnd.oasis.opendocument.text\" manifest:full-path=\"/\" />";
+			}
 
             foreach (string key in this.entries.Keys)
 			{
