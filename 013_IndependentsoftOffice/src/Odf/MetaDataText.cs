@@ -233,14 +233,18 @@ namespace Independentsoft.Office.Odf
 		}
 
         /// <summary>
-        /// The id is read from the office namespace, not the dc or xml namespace.
+        /// The id is read from the office namespace, or without a namespace when absent there.
         /// </summary>
         private void Parse(Particle particle)
         {
 			id = particle.xmlTextReader.GetAttribute("id", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
-            // Children are read until the end of document-meta in the office namespace, which the
+			if (id == null)
+			{
+				id = particle.xmlTextReader.GetAttribute("id");
+			}
+            // Children are read until the end of this text element in the dc namespace, which the
             // helper uses as the closing tag.
-            content = Paragraph.ParseContent(particle, "document-meta", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
+            content = Paragraph.ParseContent(particle, "text", "http://purl.org/dc/elements/1.1/");
         }
 
 		/// <summary>
