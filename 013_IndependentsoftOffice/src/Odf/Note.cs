@@ -290,17 +290,16 @@ namespace Independentsoft.Office.Odf
 
 				if (label != null)
 				{
-					// Unlike id, the label goes out unescaped, so a quote or ampersand in it
-					// yields broken markup.
-					innerXml += "text:label=\"" + label + "\" ";
+					// Like id, the label is escaped before it goes out.
+					innerXml += "text:label=\"" + OdfConverter.ToEscapedText(label) + "\" ";
 				}
 				
 				outerXml += "<text:note-citation " + innerXml + ">";
 
 				if (citation != null)
 				{
-					// The citation is written raw, unlike NoteReference, which escapes its value.
-					outerXml += citation;
+					// The citation is escaped, as NoteReference escapes its value.
+					outerXml += OdfConverter.ToEscapedText(citation);
 				}
 
 				outerXml += "</text:note-citation>";
