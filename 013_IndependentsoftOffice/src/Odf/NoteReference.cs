@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Odf
 		{
 			string textNamespaceURI  = "urn:oasis:names:tc:opendocument:xmlns:text:1.0";
 
-			name = reader.XmlReader.GetAttribute("name", textNamespaceURI);
+			name = reader.XmlReader.GetAttribute("ref-name", textNamespaceURI);
 			string reference_format  = reader.XmlReader.GetAttribute("reference-format", textNamespaceURI);
 			string nodeClassString  = reader.XmlReader.GetAttribute("note-class", textNamespaceURI);
 
@@ -114,7 +114,7 @@ namespace Independentsoft.Office.Odf
 		
 			if (name != null)
 			{
-				outerXml += "text:name=\"" + OdfConverter.ToEscapedText(name) + "\" ";
+				outerXml += "text:ref-name=\"" + OdfConverter.ToEscapedText(name) + "\" ";
 			}
 
 			if (format != ReferenceFormat.None)
