@@ -43,10 +43,10 @@ namespace Independentsoft.Office.Odf
 			defaultNoteParagraphStyle  = reader.XmlReader.GetAttribute("default-style-name", textNamespaceURI);
 			masterPage  = reader.XmlReader.GetAttribute("master-page-name", textNamespaceURI);
 			string numbering_typeString  = reader.XmlReader.GetAttribute("num-prefix", textNamespaceURI);
-			// numberFormat and the numbering scheme both come from a num-format attribute, told
-			// apart only by namespace (style versus text).
+			// numberFormat comes from style:num-format, the numbering scheme from
+			// text:start-numbering-at.
 			numberFormat  = reader.XmlReader.GetAttribute("num-format", styleNamespaceURI);
-			string numbering_schemeString  = reader.XmlReader.GetAttribute("num-format", textNamespaceURI);
+			string numbering_schemeString  = reader.XmlReader.GetAttribute("start-numbering-at", textNamespaceURI);
 			string footnotePositionString  = reader.XmlReader.GetAttribute("footnotes-position", textNamespaceURI);
 
 			if (noteClassString != null && noteClassString.Length > 0 )
@@ -164,16 +164,16 @@ namespace Independentsoft.Office.Odf
 
 			if (numberFormat != null)
 			{
-				// Parse read numberFormat from the style namespace, but here it is written with
-				// the text prefix.
-				outerXml += "text:num-format=\"" + OdfConverter.ToEscapedText(numberFormat) + "\" ";
+				// Parse reads numberFormat from the style namespace, and here it is written with
+				// the style prefix.
+				outerXml += "style:num-format=\"" + OdfConverter.ToEscapedText(numberFormat) + "\" ";
 			}
 
 			if (numberingScheme != NumberingScheme.None)
 			{
-				// The numbering scheme is read from text:num-format but written as
-				// text:num-suffix, so the value does not come back on a read-write-read cycle.
-				outerXml += "text:num-suffix=\"" + OdfConverter.ToString(numberingScheme) + "\" ";
+				// The numbering scheme is read from and written as text:start-numbering-at, so
+				// the value comes back on a read-write-read cycle.
+				outerXml += "text:start-numbering-at=\"" + OdfConverter.ToString(numberingScheme) + "\" ";
 			}
 
 			if (footnotesPosition != FootnotesPosition.None)
@@ -185,13 +185,13 @@ namespace Independentsoft.Office.Odf
 
 			if (noteContinuationNoticeForward != null)
 			{
-				// Notice text is written unescaped, while the attribute values above are escaped.
-				outerXml += "<text:note-continuation-notice-forward>" + noteContinuationNoticeForward + "</text:note-continuation-notice-forward>";
+				// Notice text is escaped, like the attribute values above.
+				outerXml += "<text:note-continuation-notice-forward>" + OdfConverter.ToEscapedText(noteContinuationNoticeForward) + "</text:note-continuation-notice-forward>";
 			}
 
 			if (noteContinuationNoticeBackward != null)
 			{
-				outerXml += "<text:note-continuation-notice-backward>" + noteContinuationNoticeBackward + "</text:note-continuation-notice-backward>";
+				outerXml += "<text:note-continuation-notice-backward>" + OdfConverter.ToEscapedText(noteContinuationNoticeBackward) + "</text:note-continuation-notice-backward>";
 			}
 
 			outerXml += "</text:notes-configuration>";
