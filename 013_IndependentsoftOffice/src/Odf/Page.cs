@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Odf
 				s+= " style:master-page-name=\"" + Utility.EncodeXml(masterPageName) + "\"";
 			}
 			
-			return "<page-footer" + s + ">";
+			return "<text:page" + s + "/>";
 		}
 
 		/// <summary>
