@@ -77,7 +77,7 @@ namespace Independentsoft.Office.Odf
 				s += " text:style-name=\"" + Utility.EncodeXml(textStyle) + "\"";
 			}
 
-			return "<page-number" + s + ">";
+			return "<text:" + Constants.PageNumber + s + "/>";
         }
 
         /// <summary>
