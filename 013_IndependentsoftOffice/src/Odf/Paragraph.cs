@@ -1120,7 +1120,7 @@ namespace Independentsoft.Office.Odf
 
             if (id != null)
             {
-                str += "xml:id=\"" + Utilities.EncodeToXml(id) + "\" ";
+                str += "text:id=\"" + Utilities.EncodeToXml(id) + "\" ";
             }
 
             string result = "<text:p " + str + ">";
