@@ -28,12 +28,16 @@ namespace Independentsoft.Office.Odf
             language = reader.GetAttribute("language", OdfNamespace.SCRIPT);
 
             // ReadInnerXml keeps the child markup unescaped, so Content can hold elements as well
-            // as text. It also moves the reader past the element, which is why the loop below must
-            // find the closing tag on its own.
-            content = reader.ReadInnerXml();
+            // as text. Read through a subtree, it leaves the reader on the closing tag (or on the
+            // self-closing tag), where the caller's next Read steps past this element.
+            using (XmlReader subtree = reader.ReadSubtree())
+            {
+                subtree.Read();
+                content = subtree.ReadInnerXml();
+            }
 
-            // Advances until the reader is on the closing office:script tag or the self-closing
-            // tag. There is no end-of-stream exit.
+            // The reader is already on the closing office:script tag or the self-closing tag, so
+            // the loop stops at once.
             while (true)
             {
                 if (reader.LocalName == "script" && reader.NamespaceURI == OdfNamespace.OFFICE)
