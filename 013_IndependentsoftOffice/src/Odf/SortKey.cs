@@ -43,7 +43,8 @@ namespace Independentsoft.Office.Odf
             string localName = "sort-key";
             string uri = Namespace.TEXT;
 
-            // Missing or empty attributes keep the defaults: Key.None and descending (false).
+            // A missing or empty key keeps Key.None; a missing or empty sort-ascending reads as
+            // ascending (true), the format's default.
             string attribute = parser.XmlReader.GetAttribute("key", Namespace.TEXT);
             if (attribute != null && attribute.Length > 0)
             {
@@ -54,6 +55,10 @@ namespace Independentsoft.Office.Odf
             if (attribute != null && attribute.Length > 0)
             {
                 this.sortAscending = StringUtility.ToBoolean(attribute);
+            }
+            else
+            {
+                this.sortAscending = true;
             }
 
             // Moves the reader to this element's end tag, or stays put when the element is
@@ -80,24 +85,20 @@ namespace Independentsoft.Office.Odf
         /// <returns>A String representation of the sort key xml representation.</returns>
         public override string ToString()
         {
-            // This class parses attributes in the text namespace but writes them in the table
-            // namespace.
+            // This class parses and writes attributes in the text namespace.
             string attributes = "";
 
             if (key != Odf.Key.None)
             {
-                attributes = attributes + " table:key=\"" + Conversion.ToString(key) + "\"";
+                attributes = attributes + " text:key=\"" + Conversion.ToString(key) + "\"";
             }
 
-            // Only true is written out; false is left out, and a reader falling back to its own
-            // default may not treat that as false.
-            if (sortAscending)
-            {
-                attributes = attributes + " table:sort-ascending=\"true\"";
-            }
+            // Both true and false are written out, so a reader does not fall back to its own
+            // default.
+            attributes = attributes + " text:sort-ascending=\"" + (sortAscending ? "true" : "false") + "\"";
 
             // Always written as a self-closing element with no children.
-            return "<table:sort-key" + attributes + "/>";
+            return "<text:sort-key" + attributes + "/>";
         }
     }
 }
