@@ -154,12 +154,15 @@ namespace Independentsoft.Office.Odf
         {
             string pathCopy = path;
 
-            // A leading "/" drops two characters, not one. For example, "/Obj1" becomes "bj1" and
-            // "./Obj1" is not changed. Callers therefore have to pass paths in the form this
-            // expects.
-            if (pathCopy.StartsWith(@"/"))
+            // A leading "./" or "/" is dropped. For example, "./Obj1" and "/Obj1" both become
+            // "Obj1".
+            if (pathCopy.StartsWith("./"))
             {
                 pathCopy = pathCopy.Substring(2);
+            }
+            else if (pathCopy.StartsWith(@"/"))
+            {
+                pathCopy = pathCopy.Substring(1);
             }
 
             // Makes sure the path ends with a separator, so the part names can be appended
@@ -536,7 +539,9 @@ namespace Independentsoft.Office.Odf
         public override System.IO.Stream GetStream()
         {
             System.IO.MemoryStream stream = new System.IO.MemoryStream();
-            return WriteDoc(stream);
+            WriteDoc(stream);
+            stream.Position = 0;
+            return stream;
         }
 
         /// <summary>
