@@ -204,9 +204,11 @@ namespace Independentsoft.Office.Odf
 			}
 
 			body.HasDatabaseRangesName = HasDatabaseRangesName;
-			// The cloned body shares this body's table list rather than copying the tables, so
-			// adding, removing or editing a table in either body shows up in the other.
-			body.tableArray = tableArray;
+			// Tables are cloned one by one, so the two bodies can be edited separately.
+			foreach(Table  tableElement in  tableArray)
+			{
+				body.tableArray.Add(tableElement.Clone());
+			}
 			return body;
 		}
 	
