@@ -346,6 +346,25 @@ namespace Independentsoft.Office.Odf.Styles
             return backgroundImage;
         }
 
+        private static string GetUniqueLocation(ImageCache imageCache, string location)
+        {
+            int dot = location.LastIndexOf('.');
+            int slash = location.LastIndexOf('/');
+            string stem = dot > slash ? location.Substring(0, dot) : location;
+            string extension = dot > slash ? location.Substring(dot) : "";
+            int counter = 1;
+            string candidate;
+
+            do
+            {
+                candidate = stem + "_" + counter + extension;
+                counter++;
+            }
+            while (imageCache.Images.ContainsKey(candidate));
+
+            return candidate;
+        }
+
         public override string ToString()
         {
             // The location is recomputed on each call whenever picture data exists, so any
@@ -372,13 +391,15 @@ namespace Independentsoft.Office.Odf.Styles
                 // A picture is added to the shared cache only when neither its path nor the same
                 // array instance is already there. Otherwise the key of an existing entry holding
                 // this same array is reused, so styles sharing one buffer point at one picture in
-                // the package.
+                // the package. When no entry holds this array, it is added under a free path.
                 if (!imageCache.Images.ContainsKey(location) && !imageCache.Images.Values.Contains(buffer))
                 {
                     imageCache.Images.Add(location, buffer);
                 }
                 else
                 {
+                    bool found = false;
+
                     foreach (string key in imageCache.Images.Keys)
                     {
                         // This compares array references, not contents. Two arrays with equal
@@ -387,8 +408,15 @@ namespace Independentsoft.Office.Odf.Styles
                         if (buffer == imageCache.Images[key])
                         {
                             location = key;
+                            found = true;
                             break;
                         }
+                    }
+
+                    if (!found)
+                    {
+                        location = GetUniqueLocation(imageCache, location);
+                        imageCache.Images.Add(location, buffer);
                     }
                 }
             }
