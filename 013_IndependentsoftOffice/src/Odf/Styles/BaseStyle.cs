@@ -216,7 +216,7 @@ namespace Independentsoft.Office.Odf.Styles
 
             if (isAutoUpdateEnabled)
             {
-                x +=  "auto-update=\"true\"";
+                x += " auto-update=\"true\"";
             }
 
             if (dataStyle != null)
@@ -237,7 +237,7 @@ namespace Independentsoft.Office.Odf.Styles
             }
             else if (isDefaultStyle)
             {
-                x +=  "\"";
+                x += " default-outline-level=\"\"";
             }
 
             if (masterPage != null)
