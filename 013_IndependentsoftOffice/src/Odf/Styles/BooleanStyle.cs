@@ -86,14 +86,16 @@ namespace Independentsoft.Office.Odf.Styles
 				{
 					if (isPrefix)
 					{
-						// ReadElementString moves past the element, so the reader.Read at the
-						// bottom of the loop also skips the next node.
+						// ReadElementString moves past the element, so the loop starts again
+						// without reader.Read to look at the next node.
 						prefixText = reader.ReadElementString();
 					}
 					else
 					{
 						suffixText = reader.ReadElementString();
 					}
+
+					continue;
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "boolean" && reader.NamespaceURI == WordProcessingML.DataStyleNamespace)
 				{
