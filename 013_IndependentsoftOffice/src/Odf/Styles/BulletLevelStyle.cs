@@ -32,12 +32,12 @@ namespace Independentsoft.Office.Odf.Styles
 		}
 
 		/// <summary>
-		/// The name is read from text:name but written as text:style-name, so the name does not
-		/// survive a load and save.
+		/// The name is read from and written as text:style-name, so the name survives a load and
+		/// save.
 		/// </summary>
 		private void Read(XmlReader reader)
 		{
-			styleName = reader.GetAttribute("name", WordProcessingML.TextNamespace);
+			styleName = reader.GetAttribute("style-name", WordProcessingML.TextNamespace);
 			bulletCharacter = reader.GetAttribute("bullet-char", WordProcessingML.TextNamespace);
 			suffixCharacter = reader.GetAttribute("suffix", WordProcessingML.StyleNamespace);
 			prefixCharacter = reader.GetAttribute("prefix", WordProcessingML.StyleNamespace);
