@@ -878,7 +878,7 @@ namespace Independentsoft.Office.Odf.Styles
 
             if (enableWrap)
             {
-                inner = inner + " style:wrap-option=\"wrap\"";
+                inner = inner + " fo:wrap-option=\"wrap\"";
             }
 
             if (shadow != null) 
