@@ -92,9 +92,8 @@ namespace Independentsoft.Office.Odf.Styles
                 }
 
                 // Exit test runs after the child checks so that a start element is dispatched
-                // before the reader moves past it; it compares against the qualified name
-                // "style:style" while the name read is the local name.
-                if (reader.LocalName == "style:style" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:style:1.0" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                // before the reader moves past it; it compares the local name against "style".
+                if (reader.LocalName == "style" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:style:1.0" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                 {
                     break;
                 }
@@ -124,6 +123,8 @@ namespace Independentsoft.Office.Odf.Styles
             style.paragraphProperties = paragraphProperties.Clone();
             style.parentStyle = parentStyle;
             style.tabStop = tabStop;
+            style.EnableAutoUpdate = EnableAutoUpdate;
+            style.OutlineNumberingLevel = OutlineNumberingLevel;
 
             foreach (StyleMapping mapping in mappings)
             {
