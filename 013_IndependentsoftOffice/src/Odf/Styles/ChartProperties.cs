@@ -238,7 +238,7 @@ namespace Independentsoft.Office.Odf.Styles
             // Skips everything up to the closing properties element, or stops at once when that
             // element is empty, leaving the reader on the element end for the caller. The loop has
             // no end-of-stream exit, so it depends on that element being closed.
-            while (!(reader.LocalName == "properties" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:style:1.0" && reader.NodeType == XmlNodeType.EndElement) && !(reader.LocalName == "properties" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:style:1.0" && reader.IsEmptyElement))
+            while (!(reader.LocalName == "chart-properties" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:style:1.0" && reader.NodeType == XmlNodeType.EndElement) && !(reader.LocalName == "chart-properties" && reader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:style:1.0" && reader.IsEmptyElement))
             {
                 reader.Read();
             }
