@@ -281,10 +281,8 @@ namespace Independentsoft.Office.Odf.Styles
 
             if (prefixCurrencySymbolText != null)
             {
-                // The prefix and suffix are written without XML encoding, unlike the attributes
-                // and the symbol text, so text holding markup characters goes into the output as
-                // it is.
-                value = value + "<number:text>" + prefixCurrencySymbolText + "</number:text>";
+                // The prefix and suffix are XML encoded, like the attributes and the symbol text.
+                value = value + "<number:text>" + Office.Internal.StringHelper.EncodeXml(prefixCurrencySymbolText) + "</number:text>";
             }
 
             if (number != null)
@@ -294,7 +292,7 @@ namespace Independentsoft.Office.Odf.Styles
 
             if (suffixCurrencySymbolText != null)
             {
-                value = value + "<number:text>" + suffixCurrencySymbolText + "</number:text>";
+                value = value + "<number:text>" + Office.Internal.StringHelper.EncodeXml(suffixCurrencySymbolText) + "</number:text>";
             }
 
             if (symbol != null)
