@@ -577,7 +577,7 @@ namespace Independentsoft.Office.Odf.Styles
 
                 // The text-properties, map and text branches do not continue, so they reach this
                 // check. The part branches skip it.
-                if (document.xmlReader.LocalName == "style" && document.xmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:number:1.0")
+                if (document.xmlReader.LocalName == "date-style" && document.xmlReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:number:1.0")
                 {
                     if (document.xmlReader.NodeType == XmlNodeType.EndElement)
                     {
@@ -1249,11 +1249,11 @@ namespace Independentsoft.Office.Odf.Styles
             }
             if (language != null)
             {
-                NAME = NAME + "fo:language=\"" + Util.EncodeToXml(language) + "\" ";
+                NAME = NAME + "number:language=\"" + Util.EncodeToXml(language) + "\" ";
             }
             if (country != null)
             {
-                NAME = NAME + "fo:country=\"" + Util.EncodeToXml(country) + "\" ";
+                NAME = NAME + "number:country=\"" + Util.EncodeToXml(country) + "\" ";
             }
             if (title != null)
             {
@@ -1261,11 +1261,11 @@ namespace Independentsoft.Office.Odf.Styles
             }
             if (isVolatile)
             {
-                NAME = NAME + "calcext:volatile=\"true\" ";
+                NAME = NAME + "style:volatile=\"true\" ";
             }
             if (autoOrder)
             {
-                NAME = NAME + "calcext:auto-order=\"true\" ";
+                NAME = NAME + "number:auto-order=\"true\" ";
             }
             // Enum attributes are written only when they differ from None, and booleans only when
             // true. Defaults therefore round-trip as absent attributes.
@@ -1291,8 +1291,8 @@ namespace Independentsoft.Office.Odf.Styles
             }
 
             // The attribute string ends with a space when any attribute is present, for example
-            // `<style:style style:name="N1" >`.
-            string value = "<style:style " + NAME + ">";
+            // `<number:date-style style:name="N1" >`.
+            string value = "<number:date-style " + NAME + ">";
 
             // The text properties are emitted only when they serialize to something, so empty
             // defaults add no element.
@@ -1430,7 +1430,7 @@ namespace Independentsoft.Office.Odf.Styles
                 value += styleMappings[i].ToString();
             }
 
-            value += "</style:style>";
+            value += "</number:date-style>";
 
             return value;
         }
