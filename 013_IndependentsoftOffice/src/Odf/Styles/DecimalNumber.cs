@@ -150,14 +150,14 @@ namespace Independentsoft.Office.Odf.Styles
             }
 
             // Embedded texts go inside the element in list order, after the attributes are closed.
-            xml = "<number:number:number-style" + xml + ">";
+            xml = "<number:number" + xml + ">";
 
             for(int i = 0; i < embeddedTexts.Count; i++)
             {
                 xml += embeddedTexts[i].ToString();
             }
 
-            xml = xml + "</number:number:number-style>";
+            xml = xml + "</number:number>";
 
             return xml;
         }
