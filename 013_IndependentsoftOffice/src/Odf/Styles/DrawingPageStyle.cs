@@ -5,7 +5,7 @@ using System.Xml;
 namespace Independentsoft.Office.Odf.Styles
 {
 	/// <summary>
-	/// Style for drawing pages. Its family is fixed to DrawingPage, and graphic-properties children
+	/// Style for drawing pages. Its family is fixed to DrawingPage, and map children
 	/// are gathered into styleMappings.
 	/// </summary>
 	public class DrawingPageStyle : BaseStyle
@@ -63,9 +63,9 @@ namespace Independentsoft.Office.Odf.Styles
             // self-closing.
             while (true)
             {
-                if (parser.Reader.IsStartElement() && parser.Reader.LocalName == "graphic-properties" && parser.Reader.NamespaceURI == Namespace.Style)
+                if (parser.Reader.IsStartElement() && parser.Reader.LocalName == "map" && parser.Reader.NamespaceURI == Namespace.Style)
                 {
-                    // Each graphic-properties child adds one entry. Repeated children are all
+                    // Each map child adds one entry. Repeated children are all
                     // kept, in document order.
                     styleMappings.Add(new StyleMapping(parser));
                 }
