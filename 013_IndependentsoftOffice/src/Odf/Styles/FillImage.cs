@@ -235,15 +235,38 @@ namespace Independentsoft.Office.Odf.Styles
                     else
                     {
                         // When the key exists but this array is not in the bag, no value matches
-                        // and the computed location is kept.
+                        // and the array is stored under a numbered variant of the computed location.
+                        bool found = false;
+
                         foreach (string key in imageBag.images.Keys)
                         {
                             if (buffer == imageBag.images[key])
                             {
                                 location = key;
+                                found = true;
 
                                 break;
                             }
+                        }
+
+                        if (!found)
+                        {
+                            int dot = location.LastIndexOf('.');
+                            if (dot <= location.LastIndexOf('/'))
+                            {
+                                dot = location.Length;
+                            }
+                            string stem = location.Substring(0, dot);
+                            string extension = location.Substring(dot);
+                            int index = 1;
+
+                            while (imageBag.images.ContainsKey(stem + "_" + index + extension))
+                            {
+                                index++;
+                            }
+
+                            location = stem + "_" + index + extension;
+                            imageBag.images.Add(location, buffer);
                         }
                     }
                 }
@@ -288,7 +311,7 @@ namespace Independentsoft.Office.Odf.Styles
 				s += " draw:filter-name=\"" + Util.EncodeToXml(filter) + "\"";
 			}
 
-			return "<draw:frame" + s + "</draw:frame>";
+			return "<draw:frame" + s + "></draw:frame>";
 		}
 
 		public string Name
