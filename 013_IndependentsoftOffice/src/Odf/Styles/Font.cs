@@ -174,7 +174,7 @@ namespace Independentsoft.Office.Odf.Styles
 			}
 			if (variant != FontVariant.None)
 			{
-				s += " style:font-variant=\"" + Util.ToString(variant) + "\"";
+				s += " svg:font-variant=\"" + Util.ToString(variant) + "\"";
 			}
 			if (weight != FontWeight.None)
 			{
@@ -182,7 +182,7 @@ namespace Independentsoft.Office.Odf.Styles
 			}
 			if (stretch != FontStretch.None)
 			{
-				s += " style:font-stretch=\"" + Util.ToString(stretch) + "\"";
+				s += " svg:font-stretch=\"" + Util.ToString(stretch) + "\"";
 			}
 			if (size > 0)
 			{
@@ -190,7 +190,7 @@ namespace Independentsoft.Office.Odf.Styles
 			}
 			if (panose1 != null)
 			{
-				s += " style:panose-1=\"" + Util.EncodeToXml(panose1) + "\"";
+				s += " svg:panose-1=\"" + Util.EncodeToXml(panose1) + "\"";
 			}
 
 			// Children force an open and close tag pair. Without children, the element is written
