@@ -7,7 +7,7 @@ namespace Independentsoft.Office.Odf.Styles
     /// </summary>
     public class Footer : IContentElement
     {
-        private bool display;
+        private bool display = true;
         private IContentElement parent;
 
         private IList<IHeaderFooterContent> content = new List<IHeaderFooterContent>();
@@ -144,7 +144,7 @@ namespace Independentsoft.Office.Odf.Styles
             string namespaceURI = OdfNamespace.Style;
 
             // Display is only changed when the attribute is present and non-empty. Otherwise it
-            // keeps the default false, which ToString then leaves out of the output.
+            // keeps the default true, which ToString then leaves out of the output.
             string attribute = reader.XmlReader.GetAttribute("display", OdfNamespace.Style);
             if (attribute != null && attribute.Length > 0)
             {
@@ -364,13 +364,13 @@ namespace Independentsoft.Office.Odf.Styles
         /// <returns>The XML representation of the current odf footer.</returns>
         public override string ToString()
         {
-            // Display is written only when it is true, since false is the value used on read when
+            // Display is written only when it is false, since true is the value used on read when
             // the attribute is absent.
             string attributes = "";
 
-            if (display)
+            if (!display)
             {
-                attributes += " style:display=\"true\"";
+                attributes += " style:display=\"false\"";
             }
 
             // Output order is always content, then left, then center, then right, whatever order
