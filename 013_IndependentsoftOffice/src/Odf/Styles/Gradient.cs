@@ -47,7 +47,7 @@ namespace Independentsoft.Office.Odf.Styles
 
 		private void Parse(InternalXmlReader reader)
 		{
-			const string cTag = "style:gradient";
+			const string cTag = "gradient";
 			const string cNamespace = "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0";
 			const string cAttrName = "draw:name";
 			const string cAttrDisplayName = "draw:display-name";
@@ -183,18 +183,18 @@ namespace Independentsoft.Office.Odf.Styles
 			// are put between an open and a close tag.
 			if (gradientStops.Count > 0)
 			{
-				returnValue = new StringBuilder("<style:gradient " + attrs + ">");
+				returnValue = new StringBuilder("<draw:gradient " + attrs + ">");
 
 				for (int i = 0; i < gradientStops.Count; i++)
 				{
 					returnValue.Append(gradientStops[i]);
 				}
 
-				returnValue.Append("</style:gradient>");
+				returnValue.Append("</draw:gradient>");
 			}
 			else
 			{
-				returnValue = new StringBuilder("<style:gradient " + attrs + "/>");
+				returnValue = new StringBuilder("<draw:gradient " + attrs + "/>");
 			}
 
 			return returnValue.ToString();
