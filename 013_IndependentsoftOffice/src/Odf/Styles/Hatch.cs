@@ -102,12 +102,12 @@ namespace Independentsoft.Office.Odf.Styles
 
             if (name != null)
             {
-                str += " style:name=\"" + Util.ParseHelper.EscapeString(name) + "\"";
+                str += " draw:name=\"" + Util.ParseHelper.EscapeString(name) + "\"";
             }
 
             if (displayName != null)
             {
-                str += " style:display-name=\"" + Util.ParseHelper.EscapeString(displayName) + "\"";
+                str += " draw:display-name=\"" + Util.ParseHelper.EscapeString(displayName) + "\"";
             }
 
             if (style != HatchStyle.None)
