@@ -6,7 +6,7 @@ namespace Independentsoft.Office.Odf.Styles
 {
     public class Header : IContentElement
     {
-        private bool display;
+        private bool display = true;
         private IContentElement parent;
         private IList<IHeaderFooterContent> content = new List<IHeaderFooterContent>();
         private IList<Paragraph> leftRegion  = new List<Paragraph>();
@@ -15,9 +15,9 @@ namespace Independentsoft.Office.Odf.Styles
         /// <summary>
         /// This is the local name in the style namespace, used both for the parse stop tag and for
         /// the tags written by ToString. Headers built with the public constructor always write the
-        /// "Standard" element name.
+        /// "header" element name.
         /// </summary>
-        internal string name = "Standard";
+        internal string name = "header";
 
         public Header()
         {
@@ -103,7 +103,7 @@ namespace Independentsoft.Office.Odf.Styles
             // The attribute is read before the loop, while the reader still sits on the header's
             // start tag. Once Read has been called, GetAttribute would look at a different node.
             string attrDisplay = reader.reader.GetAttribute("display", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-            // An absent or empty attribute leaves display at its default of false.
+            // An absent or empty attribute leaves display at its default of true.
             if (attrDisplay != null && attrDisplay.Length > 0)
             {
                 display = Enumerations.Parser.ToBool(attrDisplay);
@@ -312,16 +312,16 @@ namespace Independentsoft.Office.Odf.Styles
 
         /// <summary>
         /// The output order is fixed as content, then left, center and right regions, whatever the
-        /// order in the source. A false display writes no attribute, so reading the output back
-        /// gives false again.
+        /// order in the source. A true display writes no attribute, so reading the output back
+        /// gives true again.
         /// </summary>
         public override string ToString()
         {
             string attributes = "";
 
-            if (display == true)
+            if (display == false)
             {
-                attributes += " style:display=\"true\"";
+                attributes += " style:display=\"false\"";
             }
 
             // The name is inserted without escaping. It must be a valid XML local name, or the
