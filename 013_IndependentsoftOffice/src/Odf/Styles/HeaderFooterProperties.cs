@@ -311,7 +311,7 @@ namespace Independentsoft.Office.Odf.Styles
 
 			if (height != null)
 			{
-				xml = xml + " fo:height=\"" + height.ToString() + "\"";
+				xml = xml + " svg:height=\"" + height.ToString() + "\"";
 			}
 
 			if (minHeight != null)
