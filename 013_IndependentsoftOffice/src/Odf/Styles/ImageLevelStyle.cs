@@ -40,8 +40,8 @@ namespace Independentsoft.Office.Odf.Styles
 		/// </summary>
 		private void Parse(Independentsoft.Office.Odf.StyleParser parser)
 		{
-			name = parser.StreamReader.GetAttribute("name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-			String levelValue = parser.StreamReader.GetAttribute("level", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+			name = parser.StreamReader.GetAttribute("name", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+			String levelValue = parser.StreamReader.GetAttribute("level", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
 			// A missing or empty level attribute leaves level at 0; a non-numeric value makes
 			// Int32.Parse throw.
 			if (levelValue != null && levelValue.Length > 0)
@@ -60,7 +60,7 @@ namespace Independentsoft.Office.Odf.Styles
 				}
 				// Also returns on a self-closing element, so no Read past it takes place and the
 				// reader is left on this element.
-				if ((parser.StreamReader.LocalName == "list-level-style-image") && (parser.StreamReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:style:1.0") && (parser.StreamReader.NodeType == XmlNodeType.EndElement || parser.StreamReader.IsEmptyElement == true))
+				if ((parser.StreamReader.LocalName == "list-level-style-image") && (parser.StreamReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:text:1.0") && (parser.StreamReader.NodeType == XmlNodeType.EndElement || parser.StreamReader.IsEmptyElement == true))
 				{
 					return;
 				}
