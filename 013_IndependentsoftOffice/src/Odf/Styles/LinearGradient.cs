@@ -40,13 +40,13 @@ namespace Independentsoft.Office.Odf.Styles
 		{
 			name = parser.StreamReader.GetAttribute("name", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
 			displayName = parser.StreamReader.GetAttribute("display-name", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
-			gradientUnits = parser.StreamReader.GetAttribute("gradient-units", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
-			gradientTransform = parser.StreamReader.GetAttribute("gradient-transform", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
+			gradientUnits = parser.StreamReader.GetAttribute("gradientUnits", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
+			gradientTransform = parser.StreamReader.GetAttribute("gradientTransform", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
 			String x1Value = parser.StreamReader.GetAttribute("x1", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
 			String x2Value = parser.StreamReader.GetAttribute("x2", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
 			String y1Value = parser.StreamReader.GetAttribute("y1", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
 			String y2Value = parser.StreamReader.GetAttribute("y2", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
-			String spreadMethodValue = parser.StreamReader.GetAttribute("spread-method", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
+			String spreadMethodValue = parser.StreamReader.GetAttribute("spreadMethod", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
 			if (x1Value != null && x1Value.Length > 0)
 			{
 				x1 = new Size(x1Value);
@@ -78,7 +78,7 @@ namespace Independentsoft.Office.Odf.Styles
 				}
 				// The empty-element test makes a self-closing gradient return at once, with no
 				// stops.
-				if ((parser.StreamReader.LocalName == "linear-gradient") && (parser.StreamReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0") && (parser.StreamReader.NodeType == XmlNodeType.EndElement || parser.StreamReader.IsEmptyElement == true))
+				if ((parser.StreamReader.LocalName == "linearGradient") && (parser.StreamReader.NamespaceURI == "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0") && (parser.StreamReader.NodeType == XmlNodeType.EndElement || parser.StreamReader.IsEmptyElement == true))
 				{
 					return;
 				}
@@ -139,11 +139,11 @@ namespace Independentsoft.Office.Odf.Styles
 			}
 			if (y1 != null)
 			{
-				builder.Append(" svg:x2=\"" + y1.ToString() + "\"");
+				builder.Append(" svg:y1=\"" + y1.ToString() + "\"");
 			}
 			if (x2 != null)
 			{
-				builder.Append(" svg:y1=\"" + x2.ToString() + "\"");
+				builder.Append(" svg:x2=\"" + x2.ToString() + "\"");
 			}
 			if (y2 != null)
 			{
@@ -151,11 +151,11 @@ namespace Independentsoft.Office.Odf.Styles
 			}
 			if (gradientUnits != null)
 			{
-				builder.Append(" svg:gradient_units=\"" + Independentsoft.Office.Odf.ParserHelper.XmlEncode(gradientUnits) + "\"");
+				builder.Append(" svg:gradientUnits=\"" + Independentsoft.Office.Odf.ParserHelper.XmlEncode(gradientUnits) + "\"");
 			}
 			if (gradientTransform != null)
 			{
-				builder.Append(" svg:gradient_transform=\"" + Independentsoft.Office.Odf.ParserHelper.XmlEncode(gradientTransform) + "\"");
+				builder.Append(" svg:gradientTransform=\"" + Independentsoft.Office.Odf.ParserHelper.XmlEncode(gradientTransform) + "\"");
 			}
 			// None stands for an unset spread method and writes no attribute.
 			if(spreadMethod != SpreadMethod.None)
