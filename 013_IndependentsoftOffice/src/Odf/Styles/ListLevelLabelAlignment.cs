@@ -35,10 +35,10 @@ namespace Independentsoft.Office.Odf.Styles
 		/// </summary>
 		private void Parse(Independentsoft.Office.Odf.StyleParser parser)
 		{
-			String leftMarginValue = parser.StreamReader.GetAttribute("margin-left", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-			String textIndentValue = parser.StreamReader.GetAttribute("indent", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-			String labelFollowedByValue = parser.StreamReader.GetAttribute("label-followed-by", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-			String listTabStopPositionValue = parser.StreamReader.GetAttribute("list-tab-stop-position", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+			String leftMarginValue = parser.StreamReader.GetAttribute("margin-left", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
+			String textIndentValue = parser.StreamReader.GetAttribute("text-indent", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
+			String labelFollowedByValue = parser.StreamReader.GetAttribute("label-followed-by", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+			String listTabStopPositionValue = parser.StreamReader.GetAttribute("list-tab-stop-position", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
 			if (leftMarginValue != null && leftMarginValue.Length > 0)
 			{
 				leftMargin = new Size(leftMarginValue);
@@ -90,21 +90,21 @@ namespace Independentsoft.Office.Odf.Styles
 		public override string ToString()
 		{
 			StringBuilder builder = new StringBuilder();
-			builder.Append("<text:list-level-label-alignment");
+			builder.Append("<style:list-level-label-alignment");
 			// Written unconditionally, unlike the Size attributes below, which are left out when
 			// null.
-			builder.Append(" label-followed-by=\"" + Styles.EnumConverter.ToString(labelFollowedBy) + "\"");
+			builder.Append(" text:label-followed-by=\"" + Styles.EnumConverter.ToString(labelFollowedBy) + "\"");
 			if (listTabStopPosition != null)
 			{
-				builder.Append(" list_tab_stop_position=\"" + listTabStopPosition.ToString() + "\"");
+				builder.Append(" text:list-tab-stop-position=\"" + listTabStopPosition.ToString() + "\"");
 			}
 			if (textIndent != null)
 			{
-				builder.Append(" text_indent=\"" + textIndent.ToString() + "\"");
+				builder.Append(" fo:text-indent=\"" + textIndent.ToString() + "\"");
 			}
 			if (leftMargin != null)
 			{
-				builder.Append(" margin_left=\"" + leftMargin.ToString() + "\"");
+				builder.Append(" fo:margin-left=\"" + leftMargin.ToString() + "\"");
 			}
 			builder.Append("/>");
 			return builder.ToString();
