@@ -40,15 +40,15 @@ namespace Independentsoft.Office.Odf.Styles
 		private void Parse(Independentsoft.Office.Odf.StyleParser parser)
 		{
 			fontName = parser.StreamReader.GetAttribute("font-name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-			String labelAlignmentValue = parser.StreamReader.GetAttribute("list-level-position-and-space-mode", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-			String positionAndSpaceModeValue = parser.StreamReader.GetAttribute("space-before", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-			String startIndentValue = parser.StreamReader.GetAttribute("min-label-width", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-			String minimumLabelWidthValue = parser.StreamReader.GetAttribute("min-label-distance", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-			String minimumLabelDistanceValue = parser.StreamReader.GetAttribute("height", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-			String imageWidthValue = parser.StreamReader.GetAttribute("width", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+			String labelAlignmentValue = parser.StreamReader.GetAttribute("text-align", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
+			String positionAndSpaceModeValue = parser.StreamReader.GetAttribute("list-level-position-and-space-mode", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+			String startIndentValue = parser.StreamReader.GetAttribute("space-before", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+			String minimumLabelWidthValue = parser.StreamReader.GetAttribute("min-label-width", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+			String minimumLabelDistanceValue = parser.StreamReader.GetAttribute("min-label-distance", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+			String imageWidthValue = parser.StreamReader.GetAttribute("width", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
 			// A missing or empty value leaves imageHeight null, and Clone and ToString then skip
 			// it.
-			String imageHeightValue = parser.StreamReader.GetAttribute("y", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+			String imageHeightValue = parser.StreamReader.GetAttribute("height", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
 			if (labelAlignmentValue != null && labelAlignmentValue.Length > 0)
 			{
 				labelAlignment = EnumConverter.GetTextAlignment(labelAlignmentValue);
@@ -139,31 +139,35 @@ namespace Independentsoft.Office.Odf.Styles
 			builder.Append("<style:list-level-properties");
 			if (labelAlignment != TextAlignment.None)
 			{
-				builder.Append(" style:list-level-label-alignment=\"" + Styles.EnumConverter.ToString(labelAlignment) + "\"");
+				builder.Append(" fo:text-align=\"" + Styles.EnumConverter.ToString(labelAlignment) + "\"");
 			}
 			if (positionAndSpaceMode != Styles.ListLevelPositionAndSpaceMode.None)
 			{
-				builder.Append(" style:list-level-position-and-space-mode=\"" + Styles.EnumConverter.ToString(positionAndSpaceMode) + "\"");
+				builder.Append(" text:list-level-position-and-space-mode=\"" + Styles.EnumConverter.ToString(positionAndSpaceMode) + "\"");
+			}
+			if (fontName != null)
+			{
+				builder.Append(" style:font-name=\"" + Independentsoft.Office.Odf.ParserHelper.XmlEncode(fontName) + "\"");
 			}
 			if (startIndent != null)
 			{
-				builder.Append(" xlink:href=\"" + startIndent.ToString() + "\"");
+				builder.Append(" text:space-before=\"" + startIndent.ToString() + "\"");
 			}
 			if (minimumLabelWidth != null)
 			{
-				builder.Append(" xlink:type=\"" + minimumLabelWidth.ToString() + "\"");
+				builder.Append(" text:min-label-width=\"" + minimumLabelWidth.ToString() + "\"");
 			}
 			if (minimumLabelDistance != null)
 			{
-				builder.Append(" xlink:show=\"" + minimumLabelDistance.ToString() + "\"");
+				builder.Append(" text:min-label-distance=\"" + minimumLabelDistance.ToString() + "\"");
 			}
 			if (imageHeight != null)
 			{
-				builder.Append(" xlink:actuate=\"" + imageHeight.ToString() + "\"");
+				builder.Append(" fo:height=\"" + imageHeight.ToString() + "\"");
 			}
 			if (imageWidth != null)
 			{
-				builder.Append(" xlink:role=\"" + imageWidth.ToString() + "\"");
+				builder.Append(" fo:width=\"" + imageWidth.ToString() + "\"");
 			}
 			builder.Append(">");
 			// The label alignment child is written only when present.
