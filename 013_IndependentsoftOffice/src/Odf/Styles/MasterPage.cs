@@ -179,7 +179,7 @@ namespace Independentsoft.Office.Odf.Styles
 
 		/// <summary>
 		/// Throws ArgumentException when a style of the same type already uses the new name.
-		/// Otherwise it renames only the first non-null style whose current name matches, and does
+		/// Otherwise it renames only the first non-null style of the same type whose current name matches, and does
 		/// nothing when none matches.
 		/// </summary>
 		internal void SetStyleName(Style style, string name)
@@ -193,7 +193,7 @@ namespace Independentsoft.Office.Odf.Styles
             {
 				if (styles[i] != null)
 				{
-					if (styles[i].Name == style.Name)
+					if (styles[i].Name == style.Name && styles[i].GetType() == style.GetType())
 					{
 						styles[i].Name = name;
                         return;
