@@ -45,7 +45,7 @@ namespace Independentsoft.Office.Odf.Styles
 			// Attributes missing from the markup stay null and are then left out by ToString.
 			name = xmlReader.GetAttribute("name", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
 			numberFormat = xmlReader.GetAttribute("num-format", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-			displayNumberFormat = xmlReader.GetAttribute("num-format", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+			displayNumberFormat = xmlReader.GetAttribute("transliteration-format", "urn:oasis:names:tc:opendocument:xmlns:number:1.0");
 			languageCode = xmlReader.GetAttribute("num-format", "urn:oasis:names:tc:opendocument:xmlns:number:1.0");
 			countryCode = xmlReader.GetAttribute("num-format-specification", "urn:oasis:names:tc:opendocument:xmlns:number:1.0");
 			prefixCharacter = xmlReader.GetAttribute("num-prefix", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
@@ -163,7 +163,7 @@ namespace Independentsoft.Office.Odf.Styles
 			
 			if(displayNumberFormat != null)
 			{
-				xml += " number:num-format=\"" + System.Security.SecurityElement.Escape(displayNumberFormat) + "\"";
+				xml += " number:transliteration-format=\"" + System.Security.SecurityElement.Escape(displayNumberFormat) + "\"";
 			}
 			
 			if(languageCode != null)
