@@ -57,8 +57,7 @@ namespace Independentsoft.Office.Odf.Styles
             transliterationFormat = reader.XmlReader.GetAttribute("transliteration-format", "urn:oasis:names:tc:opendocument:xmlns:number:1.0");
             transliterationLanguage = reader.XmlReader.GetAttribute("transliteration-language", "urn:oasis:names:tc:opendocument:xmlns:number:1.0");
             transliterationCountry = reader.XmlReader.GetAttribute("transliteration-country", "urn:oasis:names:tc:opendocument:xmlns:number:1.0");
-            // The volatile attribute is looked up in the style namespace here, while the writer
-            // emits it in the number namespace.
+            // The volatile attribute is looked up in the style namespace, as the writer emits it.
             string attribute = reader.XmlReader.GetAttribute("volatile", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
             string attribute2 = reader.XmlReader.GetAttribute("transliteration-style", "urn:oasis:names:tc:opendocument:xmlns:number:1.0");
             // An absent or empty volatile attribute leaves the flag false rather than passing an
@@ -202,7 +201,7 @@ namespace Independentsoft.Office.Odf.Styles
             }
             if (isVolatile)
             {
-                text += " number:volatile=\"true\"";
+                text += " style:volatile=\"true\"";
             }
             if (transliterationFormat != null)
             {
