@@ -56,7 +56,7 @@ namespace Independentsoft.Office.Odf.Styles
             transliterationFormat = reader.XmlReader.GetAttribute("transliteration-format", "urn:oasis:names:tc:opendocument:xmlns:number:1.0");
             transliterationLanguage = reader.XmlReader.GetAttribute("transliteration-language", "urn:oasis:names:tc:opendocument:xmlns:number:1.0");
             transliterationCountry = reader.XmlReader.GetAttribute("transliteration-country", "urn:oasis:names:tc:opendocument:xmlns:number:1.0");
-            // The volatile attribute is read from the style namespace but written in the number
+            // The volatile attribute is read from and written in the style
             // namespace.
             string attribute = reader.XmlReader.GetAttribute("volatile", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
             string attribute2 = reader.XmlReader.GetAttribute("transliteration-style", "urn:oasis:names:tc:opendocument:xmlns:number:1.0");
@@ -170,7 +170,7 @@ namespace Independentsoft.Office.Odf.Styles
             }
             if (isVolatile)
             {
-                text += " number:volatile=\"true\"";
+                text += " style:volatile=\"true\"";
             }
             if (transliterationFormat != null)
             {
