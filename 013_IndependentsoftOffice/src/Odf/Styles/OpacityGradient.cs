@@ -147,16 +147,16 @@ public class OpacityGradient
             output += " draw:border=\"" + border.ToString() + "%\"";
         }
 
-        // Start and end go out under the svg prefix while the rest use draw, matching the
+        // Start and end go out under the draw prefix like the rest, matching the
         // namespaces read in Parse.
         if (start > -1)
         {
-            output += " svg:start=\"" + start.ToString() + "%\"";
+            output += " draw:start=\"" + start.ToString() + "%\"";
         }
 
         if (end > -1)
         {
-            output += " svg:end=\"" + end.ToString() + "%\"";
+            output += " draw:end=\"" + end.ToString() + "%\"";
         }
 
 
