@@ -107,7 +107,7 @@ public class OutlineLevelStyle
 
         if (name != null)
         {
-            output += " style:name=\"" + Utility.ConvertToXML(name) + "\"";
+            output += " text:name=\"" + Utility.ConvertToXML(name) + "\"";
         }
 
         if (numberFormat != null)
