@@ -481,6 +481,11 @@ namespace Independentsoft.Office.Odf.Styles
                 pageLayoutProperties.bottomPadding = bottomPadding.Clone();
             }
 
+            if (padding != null)
+            {
+                pageLayoutProperties.padding = padding.Clone();
+            }
+
             // A column count of -1 is copied as it stands, so the clone keeps the "not read"
             // state.
             pageLayoutProperties.columnCount = columnCount;
