@@ -749,7 +749,7 @@ namespace Independentsoft.Office.Odf.Styles
 
             if (baseLineShiftPercent != null)
             {
-                paragraphProperties += " style:vertical-align=" + "\"" + Helper.ToStringWithXmlEntities(baseLineShiftPercent) + "\"";
+                paragraphProperties += " fo:vertical-align=" + "\"" + Helper.ToStringWithXmlEntities(baseLineShiftPercent) + "\"";
             }
 
             if (writingDirectionOverridePercent != null)
@@ -844,7 +844,7 @@ namespace Independentsoft.Office.Odf.Styles
 
             if (borderLineWidth != null)
             {
-                paragraphProperties += " fo:border-line-width=" + "\"" + borderLineWidth.ToString() + "\"";
+                paragraphProperties += " style:border-line-width=" + "\"" + borderLineWidth.ToString() + "\"";
             }
 
             if (leftBorderLineWidth != null)
@@ -945,7 +945,7 @@ namespace Independentsoft.Office.Odf.Styles
 
             if (writingMode != WritingMode.None)
             {
-                paragraphProperties += " fo:writing-mode=" + "\"" + WritingModeEnum.ToString(writingMode) + "\"";
+                paragraphProperties += " style:writing-mode=" + "\"" + WritingModeEnum.ToString(writingMode) + "\"";
             }
 
             if (keepTogether != KeepTogether.None)
