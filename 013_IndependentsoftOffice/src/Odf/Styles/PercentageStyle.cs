@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Odf.Styles
         /// </summary>
         private void Parse(OdfReader reader)
         {
-            String end   = "style";
+            String end   = "percentage-style";
             String end_W = W1;
 
             name        = reader.Reader.GetAttribute("name", W);
@@ -122,7 +122,7 @@ namespace Independentsoft.Office.Odf.Styles
                     styleMappings.Add(styleMapping);
                 }
 
-                // Stops on the W1 style end tag, or at once if the style element is self-closing,
+                // Stops on the W1 percentage-style end tag, or at once if the element is self-closing,
                 // so nested content is consumed before the caller continues.
                 if (reader.Reader.LocalName == end && reader.Reader.NamespaceURI == end_W && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement))
                 {
