@@ -194,27 +194,27 @@ namespace Independentsoft.Office.Odf.Styles
 
             if (centerX != null)
             {
-                value = value + " draw:cx=\"" + centerX.ToString() + "\"";
+                value = value + " svg:cx=\"" + centerX.ToString() + "\"";
             }
 
             if (centerY != null)
             {
-                value = value + " draw:cy=\"" + centerY.ToString() + "\"";
+                value = value + " svg:cy=\"" + centerY.ToString() + "\"";
             }
 
             if (focalX != null)
             {
-                value = value + " draw:fx=\"" + focalX.ToString() + "\"";
+                value = value + " svg:fx=\"" + focalX.ToString() + "\"";
             }
 
             if (focalY != null)
             {
-                value = value + " draw:fy=\"" + focalY.ToString() + "\"";
+                value = value + " svg:fy=\"" + focalY.ToString() + "\"";
             }
 
             if (radius != null)
             {
-                value = value + " draw:r=\"" + radius.ToString() + "\"";
+                value = value + " svg:r=\"" + radius.ToString() + "\"";
             }
 
             if (gradientUnits != null)
