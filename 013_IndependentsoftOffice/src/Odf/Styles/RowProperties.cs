@@ -30,8 +30,8 @@ namespace Independentsoft.Office.Odf.Styles
         private void Parse(XmlReaderWrapper reader)
         {
             string backColor = reader.Reader.GetAttribute("background-color", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
-            string marginLeft = reader.Reader.GetAttribute("margin-left", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-            string marginRight = reader.Reader.GetAttribute("margin-right", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+            string marginLeft = reader.Reader.GetAttribute("row-height", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+            string marginRight = reader.Reader.GetAttribute("min-row-height", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
             string useOptimalHeightAttribute = reader.Reader.GetAttribute("use-optimal-row-height", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
             string breakBeforeValue = reader.Reader.GetAttribute("break-before", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
             string breakAfterValue = reader.Reader.GetAttribute("break-after", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
