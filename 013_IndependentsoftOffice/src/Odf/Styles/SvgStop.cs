@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Independentsoft.Office.Odf.Styles
 {
@@ -26,9 +27,9 @@ namespace Independentsoft.Office.Odf.Styles
 
 		private void Parse(CustomXmlReader b)
 		{
-			string offsetString = b.XmlReader.GetAttribute("offset", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
-			string color = b.XmlReader.GetAttribute("color", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
-			string opacityString = b.XmlReader.GetAttribute("opacity", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
+			string offsetString = b.XmlReader.GetAttribute("offset", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
+			string color = b.XmlReader.GetAttribute("stop-color", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
+			string opacityString = b.XmlReader.GetAttribute("stop-opacity", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
 
 			if (offsetString != null && offsetString.Length > 0)
 			{
@@ -44,7 +45,7 @@ namespace Independentsoft.Office.Odf.Styles
 
 			if (opacityString != null && opacityString.Length > 0)
 			{
-				opacity = Double.Parse(opacityString);
+				opacity = Double.Parse(opacityString, CultureInfo.InvariantCulture);
 			}
 
 			// Skips to the end of this stop element so the caller continues with the next sibling.
@@ -88,7 +89,7 @@ namespace Independentsoft.Office.Odf.Styles
 
 			if (opacity > double.MinValue)
 			{
-				attributes += " svg:stop-opacity=\"" + opacity.ToString() + "\"";
+				attributes += " svg:stop-opacity=\"" + opacity.ToString(CultureInfo.InvariantCulture) + "\"";
 			}
 
 			return "<svg:stop" + attributes + " />";
