@@ -331,7 +331,7 @@ namespace Independentsoft.Office.Odf.Styles
             }
             if (keepTogether != Styles.KeepTogether.None)
             {
-                style = style + "style:keep-together=\"" + Conversion.ToString(keepTogether) + "\" ";
+                style = style + "fo:keep-together=\"" + Conversion.ToString(keepTogether) + "\" ";
             }
             if (shadow != null)
             {
