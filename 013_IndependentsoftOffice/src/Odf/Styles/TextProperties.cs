@@ -146,9 +146,9 @@ namespace Independentsoft.Office.Odf.Styles
             // Raw string attributes are stored as read. A missing attribute gives null, which
             // ToString skips. An empty value stays an empty string and is written back as an empty
             // attribute.
-            text_line_through_width = reader.XmlReader.GetAttribute("text-line-through-width", foStyleNamespace);
-            text_line_through_text = reader.XmlReader.GetAttribute("text-line-through-text", foStyleNamespace);
-            text_line_through_text_style = reader.XmlReader.GetAttribute("text-line-through-text-style", foStyleNamespace);
+            text_line_through_width = reader.XmlReader.GetAttribute("text-line-through-width", styleNamespace);
+            text_line_through_text = reader.XmlReader.GetAttribute("text-line-through-text", styleNamespace);
+            text_line_through_text_style = reader.XmlReader.GetAttribute("text-line-through-text-style", styleNamespace);
             font = reader.XmlReader.GetAttribute("font-name", styleNamespace);
             asian_font = reader.XmlReader.GetAttribute("font-name-asian", styleNamespace);
             complex_font = reader.XmlReader.GetAttribute("font-name-complex", styleNamespace);
@@ -175,7 +175,7 @@ namespace Independentsoft.Office.Odf.Styles
             complex_language = reader.XmlReader.GetAttribute("language-complex", styleNamespace);
             underline_width = reader.XmlReader.GetAttribute("text-underline-width", styleNamespace);
             underline_color = reader.XmlReader.GetAttribute("text-underline-color", styleNamespace);
-            text_line_through_color = reader.XmlReader.GetAttribute("text-line-through-color", foStyleNamespace);
+            text_line_through_color = reader.XmlReader.GetAttribute("text-line-through-color", styleNamespace);
 
             string backgroundColor = reader.XmlReader.GetAttribute("background-color", foStyleNamespace);
             string textColor = reader.XmlReader.GetAttribute("color", foStyleNamespace);
