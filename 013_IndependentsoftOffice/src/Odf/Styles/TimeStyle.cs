@@ -298,6 +298,11 @@ namespace Independentsoft.Office.Odf.Styles
             return Clone();
         }
 
+        private static String EscapeText(String value)
+        {
+            return value.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
+        }
+
         /// <summary>
         /// Writes the style as an XML string. Attributes are emitted only when set: strings when
         /// not null, booleans only when true, enums when not None. So false and None are never
@@ -380,13 +385,13 @@ namespace Independentsoft.Office.Odf.Styles
                 value += textPropertiesValue;
             }
 
-            // Children are always written in the fixed order text, hours, AM/PM, minutes, seconds,
+            // Children are always written in the fixed order text, hours, minutes, seconds, AM/PM,
             // then style maps, whatever order they had in the source. A part's text is written
             // only when that part is present, so hoursText without Hours is dropped.
             if(text != null)
             {
-                // Literal text is concatenated as given, with no escaping.
-                value = value + "<" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">" + text + "</" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">";
+                // Literal text is concatenated with XML special characters escaped.
+                value = value + "<" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">" + EscapeText(text) + "</" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">";
             }
 
             if(hours != null)
@@ -395,17 +400,7 @@ namespace Independentsoft.Office.Odf.Styles
 
                 if(hoursText != null)
                 {
-                    value = value + "<" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">" + hoursText + "</" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">";
-                }
-            }
-
-            if(amPm != null)
-            {
-                value += amPm.ToString();
-
-                if(amPmText != null)
-                {
-                    value = value + "<" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">" + amPmText + "</" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">";
+                    value = value + "<" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">" + EscapeText(hoursText) + "</" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">";
                 }
             }
 
@@ -415,7 +410,7 @@ namespace Independentsoft.Office.Odf.Styles
 
                 if(minutesText != null)
                 {
-                    value = value + "<" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">" + minutesText + "</" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">";
+                    value = value + "<" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">" + EscapeText(minutesText) + "</" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">";
                 }
             }
 
@@ -425,7 +420,17 @@ namespace Independentsoft.Office.Odf.Styles
 
                 if(secondsText != null)
                 {
-                    value = value + "<" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">" + secondsText + "</" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">";
+                    value = value + "<" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">" + EscapeText(secondsText) + "</" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">";
+                }
+            }
+
+            if(amPm != null)
+            {
+                value += amPm.ToString();
+
+                if(amPmText != null)
+                {
+                    value = value + "<" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">" + EscapeText(amPmText) + "</" + OdfConstants.DataStyle + ":" + OdfConstants.DataStyleText + ">";
                 }
             }
 
