@@ -580,12 +580,12 @@ namespace Independentsoft.Office.Odf.Styles
 		}
 
 		/// <summary>
-		/// Compound positions must use exactly one space, as in "top left". "top-left", "topleft"
-		/// or text with a double space all give None rather than the nearest corner.
+		/// Compound positions use a hyphen, as in "top-left"; the single-space form "top left" is
+		/// also accepted. "topleft" or text with a double space give None rather than the nearest corner.
 		/// </summary>
 		internal static FillImageReferencePosition ParseFillImageReferencePosition(string b)
 		{
-			if (b == "top left")
+			if (b == "top-left" || b == "top left")
 			{
 				return FillImageReferencePosition.TopLeft;
 			}
@@ -593,7 +593,7 @@ namespace Independentsoft.Office.Odf.Styles
 			{
 				return FillImageReferencePosition.Top;
 			}
-			else if (b == "top right")
+			else if (b == "top-right" || b == "top right")
 			{
 				return FillImageReferencePosition.TopRight;
 			}
@@ -609,7 +609,7 @@ namespace Independentsoft.Office.Odf.Styles
 			{
 				return FillImageReferencePosition.Right;
 			}
-			else if (b == "bottom left")
+			else if (b == "bottom-left" || b == "bottom left")
 			{
 				return FillImageReferencePosition.BottomLeft;
 			}
@@ -617,7 +617,7 @@ namespace Independentsoft.Office.Odf.Styles
 			{
 				return FillImageReferencePosition.Bottom;
 			}
-			else if (b == "bottom right")
+			else if (b == "bottom-right" || b == "bottom right")
 			{
 				return FillImageReferencePosition.BottomRight;
 			}
@@ -628,7 +628,7 @@ namespace Independentsoft.Office.Odf.Styles
 		}
 
 		/// <summary>
-		/// Writes compound positions with a single space, matching what
+		/// Writes compound positions with a hyphen, matching what
 		/// ParseFillImageReferencePosition accepts, so all nine positions round-trip.
 		/// </summary>
 		internal static string FormatFillImageReferencePosition(FillImageReferencePosition b)
@@ -637,7 +637,7 @@ namespace Independentsoft.Office.Odf.Styles
 			{
 				case FillImageReferencePosition.TopLeft:
 					{
-						return "top left";
+						return "top-left";
 					}
 
 				case FillImageReferencePosition.Top:
@@ -647,7 +647,7 @@ namespace Independentsoft.Office.Odf.Styles
 
 				case FillImageReferencePosition.TopRight:
 					{
-						return "top right";
+						return "top-right";
 					}
 
 				case FillImageReferencePosition.Left:
@@ -667,7 +667,7 @@ namespace Independentsoft.Office.Odf.Styles
 
 				case FillImageReferencePosition.BottomLeft:
 					{
-						return "bottom left";
+						return "bottom-left";
 					}
 
 				case FillImageReferencePosition.Bottom:
@@ -677,7 +677,7 @@ namespace Independentsoft.Office.Odf.Styles
 
 				case FillImageReferencePosition.BottomRight:
 					{
-						return "bottom right";
+						return "bottom-right";
 					}
 			}
 
