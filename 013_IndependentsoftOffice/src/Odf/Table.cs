@@ -531,7 +531,11 @@ namespace Independentsoft.Office.Odf
 		{
 			IList<IContentElement> contentElements = new List<IContentElement>();
 
-			foreach (Row row in rows)
+			List<Row> allRows = new List<Row>(headerRows);
+			allRows.AddRange(tableRows);
+			allRows.AddRange(rows);
+
+			foreach (Row row in allRows)
 			{
 				IContentElement contentElement = row;
 				// Each row's parent is set to this table on every call, so the parents are correct
