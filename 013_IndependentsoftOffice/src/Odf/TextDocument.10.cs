@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net;
 using System.Text;
 using Independentsoft.Office.Odf.Styles;
@@ -519,7 +520,7 @@ namespace Independentsoft.Office.Odf
             // becomes 0.8. Zero, negative values and 100 emit nothing.
             if (style.TextScale > 0 && style.TextScale != 100)
             {
-                css.Append(jv.vtr(226966) + (style.TextScale / 100d).ToString(jv.vtr(63915)) + jv.vtr(226939));
+                css.Append(jv.vtr(226966) + (style.TextScale / 100d).ToString(jv.vtr(63915), CultureInfo.InvariantCulture) + jv.vtr(226939));
             }
         }
 
