@@ -21,9 +21,15 @@ namespace Independentsoft.Office.Odf
 				return ".png";
 			}
 
-			// The extension is whatever Path.GetExtension finds after the last dot in the input.
-			// Input with no dot-suffix, or with an unlisted suffix, falls through to ".png".
+			// The extension is whatever Path.GetExtension finds after the last dot in the input,
+			// or else the subtype of a type/subtype value.
+			// Input with neither, or with an unlisted suffix, falls through to ".png".
 			string extension = Path.GetExtension(mime).ToLowerInvariant();
+
+			if (extension.Length == 0 && mime.IndexOf('/') >= 0)
+			{
+				extension = "." + mime.Substring(mime.LastIndexOf('/') + 1).Trim().ToLowerInvariant();
+			}
 
             switch (extension)
             {
