@@ -298,7 +298,7 @@ namespace Independentsoft.Office.Odf
 			IList<string> list = new List<string>();
 			if (x.UnderlineStyle != UnderlineStyle.None)
 			{
-				list.Add("none");
+				list.Add("underline");
 			}
 			if (x.TextLineThrough != LineType.None || x.TextLineThroughStyle != LineStyle.None)
 			{
@@ -327,7 +327,7 @@ namespace Independentsoft.Office.Odf
 				{
 					if (verticalPosition.StartsWith("super 58%") || verticalPosition.StartsWith("super") || verticalPosition.StartsWith("sub"))
 					{
-						b.Append("vertical-align: baseline;");
+						b.Append("vertical-align: " + (verticalPosition.StartsWith("sub") ? "sub" : "super") + ";");
 					}
 					else if (verticalPosition.StartsWith("middle 58%") || verticalPosition.StartsWith("middle"))
 					{
