@@ -65,7 +65,12 @@ namespace Independentsoft.Office.Spreadsheet
 			this.fileName = fileName;
 			// The buffer size comes from stream.Length, so the stream must be seekable.
 			buffer = new byte[stream.Length];
-			stream.Read(buffer, 0, buffer.Length);
+			int offset = 0;
+			int read;
+			while(offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+			{
+				offset += read;
+			}
 		}
 
 		public void Load(string fileName, byte[] buffer)
