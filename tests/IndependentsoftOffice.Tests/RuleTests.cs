@@ -159,5 +159,13 @@ namespace IndependentsoftOffice.Tests
             picture.GetStream().CopyTo(copy);
             Assert.Equal(new byte[] { 1, 2, 3 }, copy.ToArray());
         }
+
+        [Fact]
+        public void SharedFormulaRelocatesEachReferenceAroundAnOperator()
+        {
+            MasterSharedFormula master = new MasterSharedFormula("C1", "A1+B1*2", "C1:C3");
+
+            Assert.Equal("A3+B3*2", master.GetFormula("C3"));
+        }
     }
 }
