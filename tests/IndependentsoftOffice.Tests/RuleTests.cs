@@ -167,5 +167,17 @@ namespace IndependentsoftOffice.Tests
 
             Assert.Equal("A3+B3*2", master.GetFormula("C3"));
         }
+
+        [Fact]
+        public void FileTableAddsAStreamFromItsCurrentPosition()
+        {
+            MemoryStream stream = new MemoryStream();
+            stream.Write(new byte[] { 9, 9, 1, 2, 3 }, 0, 5);
+            stream.Position = 2;
+            FileTable table = new FileTable();
+            table.Add("media/a.png", stream);
+
+            Assert.Equal(new byte[] { 1, 2, 3 }, table["media/a.png"]);
+        }
     }
 }
