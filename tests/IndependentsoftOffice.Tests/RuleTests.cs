@@ -179,5 +179,17 @@ namespace IndependentsoftOffice.Tests
 
             Assert.Equal(new byte[] { 1, 2, 3 }, table["media/a.png"]);
         }
+
+        [Fact]
+        public void CompoundFileStreamAndBackgroundImageReadAStreamThatGivesFewBytesPerRead()
+        {
+            byte[] data = Enumerable.Range(0, 1000).Select(i => (byte)(i % 251 + 1)).ToArray();
+
+            Independentsoft.IO.StructuredStorage.Stream stream = new Independentsoft.IO.StructuredStorage.Stream("Data", new TrickleStream(data));
+            Assert.Equal(data, stream.Buffer);
+
+            BackgroundImage image = new BackgroundImage("a.png", new TrickleStream(data));
+            Assert.Equal(data, image.Buffer);
+        }
     }
 }
