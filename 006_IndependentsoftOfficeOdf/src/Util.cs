@@ -156,11 +156,12 @@ namespace Independentsoft.Office.Odf
                 return null;
             }
 
-            input = input.Replace("&amp;", "&");
             input = input.Replace("&lt;", "<");
             input = input.Replace("&gt;", ">");
             input = input.Replace("&apos;", "'");
             input = input.Replace("&quot;", "\"");
+            // The ampersand comes last, so "&amp;lt;" gives "&lt;" and is not decoded twice.
+            input = input.Replace("&amp;", "&");
             return input;
         }
         /// <summary>
