@@ -402,15 +402,19 @@ public class Table : ITextContent, IIndexContent, IContentElement, ICellContent,
     }
 
     /// <summary>
-    /// Lists only plain rows with their descendants, then the forms with their descendants; header
-    /// rows, table-rows rows and shapes are not included. Each plain row gets this table as its
-    /// parent on every call.
+    /// Lists header rows, table-rows rows and plain rows with their descendants, then the forms
+    /// with their descendants; shapes are not included. Each row gets this table as its parent on
+    /// every call.
     /// </summary>
     public IList<IContentElement> GetContentElements()
     {
         IList<IContentElement> contentElements = new List<IContentElement>();
 
-        foreach (IContentElement row in rows)
+        List<Row> allRows = new List<Row>(headerRows);
+        allRows.AddRange(tableRows);
+        allRows.AddRange(rows);
+
+        foreach (IContentElement row in allRows)
         {
             row.SetParent(this);
             contentElements.Add(row);
