@@ -462,8 +462,9 @@ namespace Independentsoft.Office.Odf
         public override Stream GetStream()
         {
             MemoryStream memoryStream = new MemoryStream();
-
-            return SaveToStream(memoryStream);
+            SaveToStream(memoryStream);
+            memoryStream.Position = 0;
+            return memoryStream;
         }
 
         /// <summary>
