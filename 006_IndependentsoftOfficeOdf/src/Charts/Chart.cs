@@ -413,11 +413,11 @@ namespace Independentsoft.Office.Odf.Charts
 
         public override Stream GetStream()
         {
-            // The zip stream returned wraps the memory stream and stays open; the caller owns it
-            // and must dispose it.
+            // The memory stream is returned at position 0; the caller owns it and must dispose it.
             Stream stream = new MemoryStream();
-
-            return CreateOutputStream(stream);
+            CreateOutputStream(stream);
+            stream.Position = 0;
+            return stream;
         }
 
         public override byte[] GetBytes()
