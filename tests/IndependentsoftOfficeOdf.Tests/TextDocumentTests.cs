@@ -83,6 +83,30 @@ namespace IndependentsoftOfficeOdf.Tests
         }
 
         [Fact]
+        public void HeaderRowTextIsListedAndExportedAfterReopen()
+        {
+            TextDocument document = NewDocument();
+            Table table = new Table();
+            foreach (string text in new[] { "Name", "Ada" })
+            {
+                Row row = new Row();
+                Cell cell = new Cell();
+                Paragraph paragraph = new Paragraph();
+                paragraph.Add(text);
+                cell.Content.Add(paragraph);
+                row.Cells.Add(cell);
+                (text == "Name" ? table.HeaderRows : table.Rows).Add(row);
+            }
+            document.Body.Add(table);
+
+            TextDocument reopened = NewDocument();
+            reopened.Open(new MemoryStream(document.GetBytes()));
+
+            Assert.Equal(new[] { "Name", "Ada" }, reopened.GetParagraphs().Select(p => TextOf(p.Content)).ToArray());
+            Assert.Contains("Name", reopened.ToText());
+        }
+
+        [Fact]
         public void BodyFlagsSurviveSaveAndReopen()
         {
             TextDocument document = Sample();
