@@ -22,6 +22,21 @@ namespace IndependentsoftOfficeOdf.Tests
         }
 
         [Fact]
+        public void GetStreamReturnsThePackageReadableFromItsStart()
+        {
+            TextDocument reopened = TextDocumentTests.NewDocument();
+            reopened.Open(TextDocumentTests.Sample().GetStream());
+            Assert.Equal(6, reopened.GetParagraphs().Count);
+
+            foreach (Document document in new Document[] { SpreadsheetTests.NewSpreadsheet(), ChartTests.BarChart() })
+            {
+                Stream stream = document.GetStream();
+                Assert.Equal((int)'P', stream.ReadByte());
+                Assert.Equal((int)'K', stream.ReadByte());
+            }
+        }
+
+        [Fact]
         public void OpeningSomethingThatIsNotAPackageIsAFormatError()
         {
             Spreadsheet spreadsheet = SpreadsheetTests.NewSpreadsheet();
