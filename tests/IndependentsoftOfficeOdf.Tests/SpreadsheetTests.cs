@@ -77,6 +77,23 @@ namespace IndependentsoftOfficeOdf.Tests
         }
 
         [Fact]
+        public void EmbeddedSpreadsheetUnderADotSlashHrefLoadsItsTables()
+        {
+            Spreadsheet spreadsheet = NewSpreadsheet();
+            Table table = new Table();
+            table.Name = "Sheet1";
+            spreadsheet.Tables.Add(table);
+            FileTable package = new FileTable();
+            package.Add("Object 1/content.xml", Reopen(spreadsheet).inputFileTable["content.xml"]);
+
+            // A draw:object names its folder as "./Object 1", and that href is what reaches the
+            // embedded spreadsheet.
+            Spreadsheet embedded = new Spreadsheet("./Object 1", package);
+
+            Assert.Equal("Sheet1", embedded.Tables.Single().Name);
+        }
+
+        [Fact]
         public void SpreadsheetWithAScriptOpensWithItsTables()
         {
             Spreadsheet spreadsheet = NewSpreadsheet();
