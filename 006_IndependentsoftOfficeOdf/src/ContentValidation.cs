@@ -9,7 +9,7 @@ namespace Independentsoft.Office.Odf
 		private string name;
 		private string condition;
 		private string baseCellAddress;
-		private bool allowEmptyCell;
+		private bool allowEmptyCell = true;
 		private DisplayListType displayListType;
 		private HelpMessage helpMessage;
 		private ErrorMessage errorMessage;
