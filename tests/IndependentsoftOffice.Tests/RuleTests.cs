@@ -159,5 +159,37 @@ namespace IndependentsoftOffice.Tests
             picture.GetStream().CopyTo(copy);
             Assert.Equal(new byte[] { 1, 2, 3 }, copy.ToArray());
         }
+
+        [Fact]
+        public void SharedFormulaRelocatesEachReferenceAroundAnOperator()
+        {
+            MasterSharedFormula master = new MasterSharedFormula("C1", "A1+B1*2", "C1:C3");
+
+            Assert.Equal("A3+B3*2", master.GetFormula("C3"));
+        }
+
+        [Fact]
+        public void FileTableAddsAStreamFromItsCurrentPosition()
+        {
+            MemoryStream stream = new MemoryStream();
+            stream.Write(new byte[] { 9, 9, 1, 2, 3 }, 0, 5);
+            stream.Position = 2;
+            FileTable table = new FileTable();
+            table.Add("media/a.png", stream);
+
+            Assert.Equal(new byte[] { 1, 2, 3 }, table["media/a.png"]);
+        }
+
+        [Fact]
+        public void CompoundFileStreamAndBackgroundImageReadAStreamThatGivesFewBytesPerRead()
+        {
+            byte[] data = Enumerable.Range(0, 1000).Select(i => (byte)(i % 251 + 1)).ToArray();
+
+            Independentsoft.IO.StructuredStorage.Stream stream = new Independentsoft.IO.StructuredStorage.Stream("Data", new TrickleStream(data));
+            Assert.Equal(data, stream.Buffer);
+
+            BackgroundImage image = new BackgroundImage("a.png", new TrickleStream(data));
+            Assert.Equal(data, image.Buffer);
+        }
     }
 }
