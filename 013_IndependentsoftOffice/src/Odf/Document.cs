@@ -541,32 +541,7 @@ namespace Independentsoft.Office.Odf
                 
                 if(paragraph != null)
                 {
-                    string value = "";
-                    
-                    foreach(IContentElement elements in paragraph.GetContentElements())
-                    {
-                        if(elements is Text)
-                        {
-                            Text text = (Text)elements;
-                            value += text.Value;
-                        }
-                        else if(elements is Space)
-                        {
-                            Space spaces = (Space)elements;
-                            
-                            if(spaces.Count > 0)
-                            {
-                                for(int i = 0; i < spaces.Count; i++)
-                                {
-                                    value += " ";
-                                }
-                            }
-                            else
-                            {
-                                value += " ";
-                            }
-                        }
-                    }
+                    string value = GetJoinedText(paragraph.GetContentElements());
 
                     string originalValue;
                     bool handled = false;
@@ -590,32 +565,7 @@ namespace Independentsoft.Office.Odf
                 
                     if(heading != null)
                     {
-                        string value = "";
-                    
-                        foreach(IContentElement elements in heading.GetContentElements())
-                        {
-                            if(elements is Text)
-                            {
-                                Text text = (Text)elements;
-                                value += text.Value;
-                            }
-                            else if(elements is Space)
-                            {
-                                Space spaces = (Space)elements;
-                            
-                                if(spaces.Count > 0)
-                                {
-                                    for(int i = 0; i < spaces.Count; i++)
-                                    {
-                                        value += " ";
-                                    }
-                                }
-                                else
-                                {
-                                    value += " ";
-                                }
-                            }
-                        }
+                        string value = GetJoinedText(heading.GetContentElements());
 
                         string originalValue;
                         bool handled = false;
