@@ -31,9 +31,8 @@ namespace Independentsoft.Office.Odf
 			name = reader.XmlReader.GetAttribute("name", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
 			condition = reader.XmlReader.GetAttribute("condition", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
 			baseCellAddress = reader.XmlReader.GetAttribute("base-cell-address", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
-			// Absent or empty attributes leave the defaults in place: allowEmptyCell takes the
+			// Absent or empty attributes leave the defaults in place: allowEmptyCell keeps the
 			// format default of true and displayListType keeps its default value.
-			allowEmptyCell = true;
 			string allowEmptyCellString = reader.XmlReader.GetAttribute("allow-empty-cell", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
 			string displayListTypeString = reader.XmlReader.GetAttribute("display-list", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
 
