@@ -441,7 +441,7 @@ namespace Independentsoft.Office.Odf
 
             builder.Append(@"}");
 
-            builder.Append(@"{\colortbl");
+            builder.Append(@"{\colortbl;");
 
             // Entries are written in list order, so a colour's position in the list is the number
             // other RTF output refers to it by.
