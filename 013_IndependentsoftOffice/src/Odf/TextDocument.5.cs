@@ -108,27 +108,27 @@ namespace Independentsoft.Office.Odf
 
 						if (properties.LeftMargin != null)
 						{
-							builder.Append("margin-left=\"" + (int)ConvertToHtml(properties.LeftMargin));
+							builder.Append(" margin-left=\"" + (int)ConvertToHtml(properties.LeftMargin) + "\"");
 						}
 
 						if (properties.RightMargin != null)
 						{
-							builder.Append("margin-right=\"" + (int)ConvertToHtml(properties.RightMargin));
+							builder.Append(" margin-right=\"" + (int)ConvertToHtml(properties.RightMargin) + "\"");
 						}
 
 						if (properties.TextIndent != null)
 						{
-							builder.Append("text-indent=\"" + (int)ConvertToHtml(properties.TextIndent));
+							builder.Append(" text-indent=\"" + (int)ConvertToHtml(properties.TextIndent) + "\"");
 						}
 
 						if (properties.TopMargin != null)
 						{
-							builder.Append("padding-top=\"" + (int)ConvertToHtml(properties.TopMargin));
+							builder.Append(" padding-top=\"" + (int)ConvertToHtml(properties.TopMargin) + "\"");
 						}
 
 						if (properties.BottomMargin != null)
 						{
-							builder.Append("padding-bottom=\"" + (int)ConvertToHtml(properties.BottomMargin));
+							builder.Append(" padding-bottom=\"" + (int)ConvertToHtml(properties.BottomMargin) + "\"");
 						}
 
 						int lineHeight;
