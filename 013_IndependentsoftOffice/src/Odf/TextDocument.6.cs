@@ -281,9 +281,9 @@ namespace Independentsoft.Office.Odf
 				
 				string citation = (string.IsNullOrEmpty(note.Citation)) ? qjv.ToString() : note.Citation;
 
-				builder.Append("<w:footnoteReference w:id=\"" + Export(citation) + "\"/>");
+				builder.Append("<w:endnoteReference w:id=\"" + Export(citation) + "\"/>");
 				builder.Append("</w:r>");
-				builder.Append("<w:footnoteReference w:id=\"" + Export(citation) + "\">");
+				builder.Append("<w:endnoteReference w:id=\"" + Export(citation) + "\">");
 
 				if (note.Content != null)
 				{
