@@ -226,7 +226,7 @@ namespace Independentsoft.Office.Odf
 
                     sum = sum + totalWidth;
 
-                    buffer.Append("<w:tcW w:type=\"dxa\" w:w=\"" + sum.ToString());
+                    buffer.Append("<w:tcW w:type=\"dxa\" w:w=\"" + totalWidth.ToString());
 
                     // Moves past every column this cell covers, so the next cell's width lookup
                     // starts after the span.
