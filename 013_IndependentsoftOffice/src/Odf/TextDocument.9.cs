@@ -59,7 +59,7 @@ namespace Independentsoft.Office.Odf
 
 				if(!string.IsNullOrEmpty(styleName))
 				{
-					builder.Append(styleName);
+					builder.Append(" text:style-name=\"" + EncodeString(styleName) + "\"");
 				}
 
 				builder.Append(">");
@@ -172,7 +172,7 @@ namespace Independentsoft.Office.Odf
 					return builder.ToString();
 				}
 
-				builder.Append("<text:bookmark text:name=\"" + EncodeString(bookmarkStart.Name) + "\" />");
+				builder.Append("<text:bookmark-start text:name=\"" + EncodeString(bookmarkStart.Name) + "\" />");
 			}
 			else if(item is Ruby)
 			{
@@ -370,12 +370,12 @@ namespace Independentsoft.Office.Odf
 						// The link is relative: only the last segment of baseUri is kept. Example:
 						// baseUri "C:\docs\pics" and name "a.png" give "pics/a.png".
 						string href = Path.GetFileName(baseUri) + "/" + imageName;
-						builder.Append("<draw:image xlink:href=\"" + EncodeString(href) + "\" xlink:type=\"simple\" />");
+						builder.Append("<draw:image xlink:href=\"" + EncodeString(href) + "\" xlink:type=\"simple\">");
 					}
 					else
 					{
 						string base64String = Convert.ToBase64String(imageBuffer);
-						builder.Append("<draw:image draw:name=\"" + pictureName + "\"><office:binary-data>" + base64String + "</office:binary-data>");
+						builder.Append("<draw:image draw:name=\"" + EncodeString(pictureName) + "\"><office:binary-data>" + base64String + "</office:binary-data>");
 					}
 
 					if(frame.Width != null)
