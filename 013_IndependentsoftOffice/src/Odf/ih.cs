@@ -334,7 +334,7 @@ namespace Independentsoft.Office.Odf
 			}
 			else if(value == "px")
 			{
-				return WpUnit.Percentage;
+				return WpUnit.Pixel;
 			}
 			else if(value == "mm")
 			{
