@@ -748,11 +748,11 @@ public partial class TextDocument : Document
 
                         if (properties != null)
                         {
-                            // With None, content is pushed to the bottom of the cell. With Middle
+                            // With Bottom, content is pushed to the bottom of the cell. With Middle
                             // it is centred, and any other alignment stays at the top. The content
                             // is measured only when it needs shifting.
                             if (properties.VerticalAlignment == CellVerticalAlignment.Middle ||
-                                properties.VerticalAlignment == CellVerticalAlignment.None)
+                                properties.VerticalAlignment == CellVerticalAlignment.Bottom)
                             {
                                 contentHeight = MeasureCellContentHeight(cell, contentWidth);
 
