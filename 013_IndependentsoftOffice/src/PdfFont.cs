@@ -363,7 +363,7 @@ internal sealed class PdfFont
                 // The ToUnicode map wins over the simple encoding table, which is only used when
                 // it gives no text for a code.
                 string text = (toUnicode != null) ? toUnicode.crl(code) : null;
-                if (text == null)
+                if (text == null && encoding != null)
                 {
                     encoding.TryGetValue(code, out text);
                 }
