@@ -21,11 +21,11 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         private void ParseAllSlides(InternalXmlReader reader)
         {
-            string qName = "a:allSl";
+            string qName = "sldAll";
 
             while (true)
             {
-                if (reader.XmlReader.LocalName == qName && reader.XmlReader.NamespaceURI == Namespace.A)
+                if (reader.XmlReader.LocalName == qName && reader.XmlReader.NamespaceURI == Namespace.P)
                 {
                     if (reader.XmlReader.NodeType == XmlNodeType.EndElement || (reader.XmlReader.NodeType != XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement))
                     {
@@ -56,9 +56,8 @@ namespace Independentsoft.Office.Presentation
 
         public override string ToString()
         {
-            // Always written as an empty element under the "a" prefix; the enclosing XML has to
-            // bind that prefix.
-            return "<a:allSl/>";
+            // Always written as an empty p:sldAll element.
+            return "<p:sldAll/>";
         }
     }
 }
