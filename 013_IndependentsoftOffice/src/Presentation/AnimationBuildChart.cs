@@ -80,7 +80,7 @@ namespace Independentsoft.Office.Presentation
 
             if (animateBackground)
             {
-                animateBackgroundString = @" animBg=""0""";
+                animateBackgroundString = @" animBg=""1""";
             }
 
             str = "<a:bldChart" + typeString + animateBackgroundString + "/>";
