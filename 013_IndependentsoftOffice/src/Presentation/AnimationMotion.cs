@@ -35,9 +35,9 @@ namespace Independentsoft.Office.Presentation
 
 		private void Read(InternalXmlReader reader)
 		{
-			// The loop stops only on an end or empty element with this name, and this name differs
-			// from the p:animMotion tag that ToString writes.
-			String endElementTargetLocation = "p:tavLst";			
+			// The loop stops only on an end or empty element with this name, and this name matches
+			// the p:animMotion tag that ToString writes.
+			String endElementTargetLocation = "animMotion";			
 
 			path = reader.XmlReader.GetAttribute("path");
 
