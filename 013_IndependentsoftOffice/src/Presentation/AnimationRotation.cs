@@ -5,7 +5,7 @@ namespace Independentsoft.Office.Presentation
 {
 	/// <summary>
 	/// Rotation animation node whose by, from and to angles are held in degrees and written as a
-	/// p:anim element.
+	/// p:animRot element.
 	/// </summary>
 	public class AnimationRotation : TimeNode
 	{
@@ -29,7 +29,7 @@ namespace Independentsoft.Office.Presentation
 
 		private void Read(InternalXmlReader reader)
 		{
-			String endElementTargetLocation = "p:anim";			
+			String endElementTargetLocation = "animRot";			
 
 			String byText = reader.XmlReader.GetAttribute("by");
 
@@ -57,7 +57,7 @@ namespace Independentsoft.Office.Presentation
 				to = value / 60000d;
 			}
 
-			// Only cBhvr is read as a child, and any other element is skipped until the p:anim end
+			// Only cBhvr is read as a child, and any other element is skipped until the p:animRot end
 			// or empty element.
 			while (true)
 			{
@@ -122,14 +122,14 @@ namespace Independentsoft.Office.Presentation
 				text = text + " to=\"" + value.ToString() +  "\"";
 			}
 			
-			String xml = "<p:anim" + text + ">";
+			String xml = "<p:animRot" + text + ">";
 			
 			if(commonBehavior != null)
 			{
 				xml += commonBehavior.ToString();
 			}	
 			
-			xml += "</p:anim>";
+			xml += "</p:animRot>";
 
 			return xml;
 		}
