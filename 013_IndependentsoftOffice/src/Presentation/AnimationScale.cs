@@ -5,7 +5,7 @@ namespace Independentsoft.Office.Presentation
 {
 	/// <summary>
 	/// Scale animation node with by, from and to locations and an optional zoomContents flag,
-	/// written as a p:anim element.
+	/// written as a p:animScale element.
 	/// </summary>
 	public class AnimationScale : TimeNode
 	{
@@ -31,9 +31,9 @@ namespace Independentsoft.Office.Presentation
 
 		private void Read(InternalXmlReader reader)
 		{
-			// The same p:anim end-element name as the rotation node stops this loop; nested
+			// The animScale end-element name stops this loop; nested
 			// children are parsed by their own readers before the loop checks again.
-			String endElementTargetLocation = "p:anim";			
+			String endElementTargetLocation = "animScale";			
 
 			String zoomContentText = reader.XmlReader.GetAttribute("zoomContents");
 
@@ -115,7 +115,7 @@ namespace Independentsoft.Office.Presentation
 			}
 
 			// Children are written in the order cBhvr, by, from, to.
-			String xml = "<p:anim" + text + ">";
+			String xml = "<p:animScale" + text + ">";
 			
 			if(commonBehavior != null)
 			{
@@ -137,7 +137,7 @@ namespace Independentsoft.Office.Presentation
 				xml += to.ToString();
 			}
 
-			xml += "</p:anim>";
+			xml += "</p:animScale>";
 
 			return xml;
 		}
