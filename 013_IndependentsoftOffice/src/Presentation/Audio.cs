@@ -27,7 +27,7 @@ namespace Independentsoft.Office.Presentation
 
 		private void Read(InternalXmlReader reader)
 		{
-			String endElementAudio = "p:audio";			
+			String endElementAudio = "audio";			
 
 			String isNarrationText = reader.XmlReader.GetAttribute("isNarration");
 
