@@ -124,7 +124,7 @@ namespace Independentsoft.Office.Presentation
                 returnValue += "type=\"" + Independentsoft.Office.EnumConverter.FormatDiagramBuildType(type) + "\" ";
             }
 
-            return "<build " + returnValue + "/>";
+            return "<p:bldDgm " + returnValue + "/>";
         }
 
         public DiagramBuildType Type
