@@ -540,7 +540,7 @@ namespace Independentsoft.Office.Presentation
 			}
 			if (display)
 			{
-				result = result + " display=\"0\"";
+				result = result + " display=\"1\"";
 			}
 			// -1 is written as "indefinite", and zero or more as the number. Any value below -1,
 			// including the -2 default, writes no dur attribute.
