@@ -25,7 +25,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         private void Parse(InternalXmlReader parser)
         {
-            string elementName = "p:cViewPr";
+            string elementName = "cViewPr";
 
             string value = parser.XmlReader.GetAttribute("varScale");
 
