@@ -4,7 +4,7 @@ using System.Xml;
 namespace Independentsoft.Office.Presentation
 {
     /// <summary>
-    /// Transition that always writes a p14:prism element, with an optional left or right direction.
+    /// Transition that always writes a p14:conveyor element, with an optional left or right direction.
     /// </summary>
     public class ConveyorTransition : Transition
     {
@@ -25,7 +25,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         private void Parse(InternalXmlReader parser)
         {
-            string elementName = "p14:prism";
+            string elementName = "conveyor";
 
             string value = parser.XmlReader.GetAttribute("dir");
 
@@ -69,7 +69,7 @@ namespace Independentsoft.Office.Presentation
                 xml += " dir=\"" + Independentsoft.Office.EnumConverter.FormatTransitionLeftRightDirection(direction) + "\"";
             }
 
-            return "<p14:prism" + xml + "/>";
+            return "<p14:conveyor" + xml + "/>";
         }
 
         public TransitionLeftRightDirection Direction
