@@ -4,7 +4,7 @@ using System.Xml;
 namespace Independentsoft.Office.Presentation
 {
     /// <summary>
-    /// Cover transition written as an unprefixed coverDn element, with an optional eight-way
+    /// Cover transition written as a p:cover element, with an optional eight-way
     /// direction.
     /// </summary>
     public class CoverSlideTransition : Transition
@@ -21,12 +21,12 @@ namespace Independentsoft.Office.Presentation
         }
 
         /// <summary>
-        /// The dir attribute is read from the current node, so the reader must start on the coverDn
+        /// The dir attribute is read from the current node, so the reader must start on the cover
         /// start tag.
         /// </summary>
         private void Parse(InternalXmlReader parser)
         {
-            string elementName = "coverDn";
+            string elementName = "cover";
 
             string value = parser.XmlReader.GetAttribute("dir");
 
@@ -63,13 +63,13 @@ namespace Independentsoft.Office.Presentation
         {
             string xml = "";
 
-            // None leaves the attribute out, giving "<coverDn/>".
+            // None leaves the attribute out, giving "<p:cover/>".
             if (direction != TransitionEightDirection.None)
             {
                 xml += " dir=\"" + global::gh.jvy(direction) + "\"";
             }
 
-            return "<coverDn" + xml + "/>";
+            return "<p:cover" + xml + "/>";
         }
 
         public TransitionEightDirection Direction
