@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Presentation
 
         private void Parse(InternalXmlReader parser)
         {
-            string elementName = "p:custShow";
+            string elementName = "custShow";
 
             string value = parser.XmlReader.GetAttribute("id");
 
