@@ -43,7 +43,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         private void Parse(InternalXmlReader parser)
         {
-            string elementName = "p:defaultTextStyle";
+            string elementName = "defaultTextStyle";
 
             while (true)
             {
