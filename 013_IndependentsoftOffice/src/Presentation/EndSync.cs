@@ -122,13 +122,13 @@ namespace Independentsoft.Office.Presentation
 
 		public EndSync Clone()
 		{
-            // The target is not copied, so a clone always has a null Target and writes no tgtEl.
+            // The target is deep-copied, so the clone shares no target with the source.
             EndSync entry = new EndSync();
             entry.triggerRuntimeNode = triggerRuntimeNode;
             
             if (target != null)
             {                
-				entry.delay = delay;
+				entry.target = target.CloneTarget();
             }
         
 			entry.timeNodeID = timeNodeID;
