@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Independentsoft.Office.Presentation
 {
@@ -30,14 +31,13 @@ namespace Independentsoft.Office.Presentation
 			string valAttribute = reader.XmlReader.GetAttribute("val");
 			if(valAttribute != null && valAttribute.Length > 0)
 			{
-				// Parsed with the current culture, so a decimal separator other than '.' in the
-				// thread culture can misread or reject the stored text.
-				val = Double.Parse(valAttribute);
+				// Parsed with the invariant culture, matching the XML number format.
+				val = Double.Parse(valAttribute, CultureInfo.InvariantCulture);
 			}
 
-			// Advances the reader until it sits on an empty or closing p:val element, leaving the
+			// Advances the reader until it sits on an empty or closing p:fltVal element, leaving the
 			// caller positioned after this element's content.
-			while (!(reader.XmlReader.LocalName == "val" &&
+			while (!(reader.XmlReader.LocalName == "fltVal" &&
 					(reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
 					reader.XmlReader.NamespaceURI == Namespace.P))
 			{
@@ -76,12 +76,11 @@ namespace Independentsoft.Office.Presentation
 
 			if(val > Double.MinValue)
 			{
-				result += " val=\"" + val + "\"";
+				result += " val=\"" + val.ToString(CultureInfo.InvariantCulture) + "\"";
 			}	
 			
-			// Emits only an opening tag with no matching close; the caller is expected to supply
-			// or manage the rest of the element.
-			return "<a:tav" + result + ">";
+			// Emits a self-closed p:fltVal element; the caller writes the enclosing element.
+			return "<p:fltVal" + result + "/>";
 		}
 
 		/// <summary>
