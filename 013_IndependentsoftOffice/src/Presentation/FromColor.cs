@@ -93,16 +93,16 @@ namespace Independentsoft.Office.Presentation
 		/// <returns>A string that contains FromColor data in XML format.</returns>
 		public override string ToString()
 		{
-			// Loads from p:from but writes a:from; an absent color still produces an empty a:from
+			// Loads from and writes p:from; an absent color still produces an empty p:from
 			// element.
-			string result = "<a:from>";
+			string result = "<p:from>";
 			
 			if (colorChoice != null)
 			{
 				result += colorChoice.ToString();
 			}
 
-			result += "</a:from>";	
+			result += "</p:from>";	
 			
 			
 			return result;
