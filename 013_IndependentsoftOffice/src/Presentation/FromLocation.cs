@@ -81,7 +81,7 @@ namespace Independentsoft.Office.Presentation
 				result += " y=\"" + tempY + "\"";
 			}
 
-			return "<a:from" + result + "></a:from>";
+			return "<p:from" + result + "></p:from>";
 		}
 	}
 }
