@@ -64,9 +64,9 @@ namespace Independentsoft.Office.Presentation
 				width = new Unit(cxAttribute);
 			}
 
-			// Loading stops at the end of a p:sldSz element, and output below writes a:sldSz, so
-			// the input and output element names differ.
-			while(!(reader.XmlReader.LocalName == "sldSz" &&
+			// Loading stops at the end of a p:gridSpacing element, and output below writes
+			// p:gridSpacing, so the input and output element names match.
+			while(!(reader.XmlReader.LocalName == "gridSpacing" &&
 				(reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement) &&
 				reader.XmlReader.NamespaceURI == Namespace.P))
 			{			
@@ -115,7 +115,7 @@ namespace Independentsoft.Office.Presentation
 				result += " cx=\"" + width.ToEnglishMetricUnit() + "\"";
 			}
 
-			return "<a:sldSz" + result + "></a:sldSz>";
+			return "<p:gridSpacing" + result + "></p:gridSpacing>";
 		}
 
 		/// <summary>
