@@ -159,7 +159,7 @@ namespace Independentsoft.Office.Presentation
                 attributes = attributes + " pos=" + "\"" + position.ToEnglishMetricUnit().ToString() + "\"";
             }
 
-            return "<gd" + attributes + "/>";
+            return "<p:guide" + attributes + "/>";
         }
     }
 }
