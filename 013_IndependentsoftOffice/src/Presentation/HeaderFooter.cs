@@ -155,10 +155,14 @@ namespace Independentsoft.Office.Presentation
                 attributes = attributes + " hdr=\"0\"";
             }
 
-            // sldNum is written only when true; when false the attribute is left out.
+            // sldNum is always written, as "1" or "0", so a false value is explicit in the output.
             if (enableSlideNumberPlaceholder)
             {
                 attributes = attributes + " sldNum=\"1\"";
+            }
+            else
+            {
+                attributes = attributes + " sldNum=\"0\"";
             }
 
             return "<p:hf" + attributes + "/>";
