@@ -65,10 +65,10 @@ namespace Independentsoft.Office.Presentation
 
         private void Parse(InternalXmlReader packagePart)
         {
-            string localName = "present";
+            string localName = "htmlPubPr";
             // Title is null when the attribute is absent, and ToString then omits it.
             title = packagePart.XmlReader.GetAttribute("title");
-            string webAttValue = packagePart.XmlReader.GetAttribute("rgbClr");
+            string webAttValue = packagePart.XmlReader.GetAttribute("webp");
             string showAttValue = packagePart.XmlReader.GetAttribute("showNotes");
 
             if (webAttValue != null && webAttValue.Length > 0)
