@@ -217,7 +217,7 @@ namespace Independentsoft.Office.Presentation
                 outString = outString + " folHlink=" + "\"" + Independentsoft.Office.Drawing.DrawingEnumUtil.ParseThemeColorReference(followedHyperlink) + "\"";
             }
 
-            return "<a:clrMap" + outString + "></a:clrMap>";
+            return "<p:clrMap" + outString + "></p:clrMap>";
         }
 
         public Office.Drawing.ThemeColorReference Accent1
