@@ -34,7 +34,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         private void Parse(InternalXmlReader xmlReader)
         {
-            string elementName = "clr";
+            string elementName = "clrVal";
 
             while(!(xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == Namespace.P && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
             {
@@ -107,18 +107,18 @@ namespace Independentsoft.Office.Presentation
         }
 
         /// <summary>
-        /// A null colour still produces an empty p:val pair.
+        /// A null colour still produces an empty p:clrVal pair.
         /// </summary>
         public override string ToString()
         {
-            string outString = "<p:val>";
+            string outString = "<p:clrVal>";
             
             if(colorChoice != null)
             {
                 outString += colorChoice.ToString();
             }
 
-            outString += "</p:val>";
+            outString += "</p:clrVal>";
             
             return outString; 
         }    
