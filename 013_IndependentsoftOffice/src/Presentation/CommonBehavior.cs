@@ -121,7 +121,7 @@ namespace Independentsoft.Office.Presentation
 					// If tgtEl holds several target kinds, the last one read wins.
 					while (true)
 					{
-						if (reader.XmlReader.LocalName == "inkTgt" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
+						if (reader.XmlReader.LocalName == "inkTgt" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
 							target = new InkTarget(reader);
 						}

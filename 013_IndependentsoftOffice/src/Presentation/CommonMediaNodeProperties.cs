@@ -78,7 +78,7 @@ namespace Independentsoft.Office.Presentation
 				{
 					while (true)
 					{
-						if (reader.XmlReader.LocalName == "inkTgt" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
+						if (reader.XmlReader.LocalName == "inkTgt" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
 							target = new InkTarget(reader);
 						}

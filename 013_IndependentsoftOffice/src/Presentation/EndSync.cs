@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Presentation
                     // reads past it.
                     while (!reader.XmlReader.EOF)
                     {
-                        if (reader.XmlReader.LocalName == "inkTgt" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == "inkTgt" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                         {
                             target = new InkTarget(reader);
                         }

@@ -80,7 +80,7 @@ namespace Independentsoft.Office.Presentation
                 attributes = attributes + " spid=" + "\"" + Independentsoft.Office.Util.EncodeEscapeCharacters(shapeID) + "\"";
             }
             
-            return "<a:inkTgt" + attributes + "/>";
+            return "<p:inkTgt" + attributes + "/>";
         }
     }
 }

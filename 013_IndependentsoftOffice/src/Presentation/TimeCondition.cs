@@ -65,7 +65,7 @@ namespace Independentsoft.Office.Presentation
                     // earlier one.
                     while (!(b.XmlReader.LocalName == "tgtEl" && b.XmlReader.NamespaceURI == Namespace.P && (b.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.XmlReader.IsEmptyElement == true)))
                     {
-                        if (b.XmlReader.LocalName == "inkTgt" && b.XmlReader.NamespaceURI == Namespace.A && b.XmlReader.IsStartElement() == true)
+                        if (b.XmlReader.LocalName == "inkTgt" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                         {
                             target = new InkTarget(b);
                         }
