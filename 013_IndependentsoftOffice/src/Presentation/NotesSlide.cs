@@ -13,11 +13,11 @@ namespace Independentsoft.Office.Presentation
         private ColorMappingOverride colorMappingOverride;
         private CommonSlideData commonSlideData;
         /// <summary>
-        /// Both flags default to false and are written only when true, so an absent attribute and
-        /// false round-trip identically.
+        /// Both flags default to true and are written only when false, so an absent attribute and
+        /// true round-trip identically.
         /// </summary>
-        private bool showMasterPlaceholderAnimations;
-        private bool showMasterShapes;
+        private bool showMasterPlaceholderAnimations = true;
+        private bool showMasterShapes = true;
         /// <summary>
         /// Replaced on each ToString, so it only reflects the most recent serialisation.
         /// </summary>
@@ -48,7 +48,7 @@ namespace Independentsoft.Office.Presentation
                 InternalXmlReader reader = new InternalXmlReader(stream, relationships);
 
                 // The order of this list does not matter. An attribute that is absent or empty
-                // leaves its flag false.
+                // leaves its flag true.
                 string[] attributes = new string[] { "showMasterPhAnim", "showMasterSp" };
 
                 foreach (string attribute in attributes)
@@ -137,16 +137,16 @@ namespace Independentsoft.Office.Presentation
             
             string xml = "";
 
-            // Flags are written as "1" only when true. A false flag is left out rather than
-            // written as "0".
-            if (showMasterShapes == true)
+            // Flags are written as "0" only when false. A true flag is left out rather than
+            // written as "1".
+            if (showMasterShapes == false)
             {
-                xml += " showMasterSp=\"" + "1" + "\"";
+                xml += " showMasterSp=\"" + "0" + "\"";
             }
 
-            if (showMasterPlaceholderAnimations == true)
+            if (showMasterPlaceholderAnimations == false)
             {
-                xml += " showMasterPhAnim=\"" + "1" + "\"";
+                xml += " showMasterPhAnim=\"" + "0" + "\"";
             }
             
             // The namespace declarations follow the optional flag attributes on the root start
