@@ -54,12 +54,12 @@ namespace Independentsoft.Office.Presentation
 		}
 
 		/// <summary>
-		/// The loop looks for an element named xfrm in the Presentation namespace, while ToString
-		/// writes a:txRg.
+		/// The loop looks for the end of the pRg element in the Presentation namespace, which
+		/// ToString writes.
 		/// </summary>
 		private void Load(InternalXmlReader doc)
 		{
-			string localName = "xfrm";
+			string localName = "pRg";
 
 			string attribute = doc.XmlReader.GetAttribute("st");
 
@@ -115,7 +115,7 @@ namespace Independentsoft.Office.Presentation
 				attributes = attributes + " end=\""+end.ToString()+"\"";
 			}
 
-			return "<a:txRg"+attributes+"/>";
+			return "<p:pRg"+attributes+"/>";
 		}
 	}
 }
