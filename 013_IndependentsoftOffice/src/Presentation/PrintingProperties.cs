@@ -59,7 +59,7 @@ namespace Independentsoft.Office.Presentation
 			}
 			// Advances until the matching prnPr end tag, or stops at once if the element is
 			// self-closing, leaving the reader on this element's last node for the caller.
-			while(!(reader.XmlReader.LocalName == "prnPr" && reader.XmlReader.NamespaceURI == Namespace.Drawing && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
+			while(!(reader.XmlReader.LocalName == "prnPr" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
 				reader.XmlReader.Read();
 			}
