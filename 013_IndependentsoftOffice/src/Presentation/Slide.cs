@@ -12,9 +12,9 @@ namespace Independentsoft.Office.Presentation
 		private ColorMappingOverride colorMappingOverride;
 		private CommonSlideData commonSlideData;
 
-		internal bool show = false;
+		internal bool show = true;
 		internal bool showMasterPlaceholderAnimations = false;
-		internal bool showMasterShapes = false;
+		internal bool showMasterShapes = true;
 
 		private SlideTransition transition;
 		private SlideTiming timing;
@@ -245,10 +245,11 @@ namespace Independentsoft.Office.Presentation
 			string str = "";
 			string attributes = "";
 
-			// Flags are written only when true, so a false value is left out of the output.
-			if(showMasterShapes)
+			// showMasterSp and show default to true and are written only when false; the other
+			// flag is written only when true.
+			if(!showMasterShapes)
 			{
-				attributes += " showMasterSp=\"1\"";
+				attributes += " showMasterSp=\"0\"";
 			}
 
 			if(showMasterPlaceholderAnimations)
@@ -256,9 +257,9 @@ namespace Independentsoft.Office.Presentation
 				attributes += " showMasterPlaceholderAnimations=\"1\"";
 			}
 
-			if(show)
+			if(!show)
 			{
-				attributes += " show=\"1\"";
+				attributes += " show=\"0\"";
 			}
 
 
