@@ -61,12 +61,12 @@ namespace Independentsoft.Office.Presentation
 
 		/// <summary>
 		/// Copies the mode and deep-copies the style reference when one is set. The fill object is
-		/// assigned to the copy, not cloned.
+		/// cloned for the copy.
 		/// </summary>
 		public SlideBackground Clone()
 		{
 			SlideBackground slideBackground = new SlideBackground();
-			slideBackground.fill = fill;
+			slideBackground.fill = fill.Clone();
 			slideBackground.blackWhiteMode = blackWhiteMode;
 
 			if (styleReference != null)
