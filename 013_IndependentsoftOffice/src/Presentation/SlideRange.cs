@@ -45,7 +45,7 @@ namespace Independentsoft.Office.Presentation
         
         private void Parse(InternalXmlReader xmlReader)
         {
-            string elementName = "p:sldRg";
+            string elementName = "sldRg";
 
             // Attributes are read before the loop because Read moves the reader off the start
             // element, after which GetAttribute would no longer see st or end.
