@@ -67,7 +67,7 @@ namespace Independentsoft.Office.Presentation
         
         private void Parse(InternalXmlReader xmlReader)
         {
-            string elementName = "p:sldSz";
+            string elementName = "sldSz";
             // The attributes are captured before the reader advances past the start element.
             string attributeCx = xmlReader.XmlReader.GetAttribute("cx");
             string attributeCy = xmlReader.XmlReader.GetAttribute("cy");
