@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Presentation
         
         private void Parse(InternalXmlReader xmlReader)
         {
-            string elementName = "p:sorterViewPr";
+            string elementName = "sorterViewPr";
             // The showFormatting attribute is read while the reader is still on the start element,
             // before the loop moves it.
             string attributeShowFormatting = xmlReader.XmlReader.GetAttribute("showFormatting");
