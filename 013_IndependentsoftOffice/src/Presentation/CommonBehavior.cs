@@ -129,7 +129,7 @@ namespace Independentsoft.Office.Presentation
 						{
 							target = new ShapeTarget(reader);
 						}
-						else if (reader.XmlReader.LocalName == "sldTgt" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
+						else if (reader.XmlReader.LocalName == "sldTgt" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
 							target = new SlideTarget(reader);
 						}

@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         private void Parse(InternalXmlReader xmlReader)
         {
-            string elementName = "a:sldTgt";
+            string elementName = "sldTgt";
             
             while (!(xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/presentationml/2006/main" && (xmlReader.XmlReader.NodeType == XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
             {
@@ -53,7 +53,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         public override string ToString()
         {
-            return "<a:sldTgt />";
+            return "<p:sldTgt />";
         }
     }
 }

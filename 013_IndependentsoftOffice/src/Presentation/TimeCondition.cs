@@ -69,7 +69,7 @@ namespace Independentsoft.Office.Presentation
                         {
                             target = new InkTarget(b);
                         }
-                        else if (b.XmlReader.LocalName == "sldTgt" && b.XmlReader.NamespaceURI == Namespace.A && b.XmlReader.IsStartElement() == true)
+                        else if (b.XmlReader.LocalName == "sldTgt" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                         {
                             target = new SlideTarget(b);
                         }
