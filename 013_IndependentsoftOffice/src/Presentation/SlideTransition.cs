@@ -280,7 +280,7 @@ namespace Independentsoft.Office.Presentation
 
             if (advanceOnClick)
             {
-                value += " advClick=\"0\"";
+                value += " advClick=\"1\"";
             }
 
             // For example, an AdvanceAfterTime of 3000 writes advTm="3000", while -1 or any lower
