@@ -17,11 +17,11 @@ namespace Independentsoft.Office.Presentation
         }
 
         /// <summary>
-        /// Only advances the reader past the snd element; no attributes or children are kept.
+        /// Only advances the reader past the sndTgt element; no attributes or children are kept.
         /// </summary>
         private void ParseSnd(InternalXmlReader reader)
         {
-            string[] names = { "snd" };
+            string[] names = { "sndTgt" };
             while (!(reader.XmlReader.LocalName == names[0] && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.IsEmptyElement || reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement)))
             {
                 reader.XmlReader.Read();
@@ -40,9 +40,8 @@ namespace Independentsoft.Office.Presentation
 
         public override string ToString()
         {
-            // Written with a capital S, while the parser matches lowercase "snd", so the output is
-            // not read back by ParseSnd.
-            return "<p:Snd />";
+            // Written as the sndTgt element that the readers hand to ParseSnd.
+            return "<p:sndTgt />";
         }             
     }
 }
