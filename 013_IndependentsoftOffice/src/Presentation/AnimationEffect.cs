@@ -73,7 +73,7 @@ namespace Independentsoft.Office.Presentation
                         {
                             animationValue = new IntegerValue(reader);
                         }
-                        else if (reader.XmlReader.LocalName == "strVal" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
+                        else if (reader.XmlReader.LocalName == "strVal" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                         {
                             animationValue = new StringValue(reader);
                         }

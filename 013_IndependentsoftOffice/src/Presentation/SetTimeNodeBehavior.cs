@@ -56,7 +56,7 @@ namespace Independentsoft.Office.Presentation
 						{
 							value = new IntegerValue(reader);
 						}
-						else if (reader.XmlReader.LocalName == "strVal" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
+						else if (reader.XmlReader.LocalName == "strVal" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
 						{
 							value = new StringValue(reader);
 						}

@@ -19,7 +19,7 @@ namespace Independentsoft.Office.Presentation
 
         private void ParseStrVal(InternalXmlReader reader)
         {
-            string[] names = { "val" };
+            string[] names = { "strVal" };
 
             // Null when the attribute is missing; ToString then omits val entirely, keeping absent
             // distinct from empty.
@@ -50,7 +50,7 @@ namespace Independentsoft.Office.Presentation
                 // Escaped because the value is raw text placed inside a quoted attribute.
                 valString =  " val=\"" + Util.EncodeEscapeCharacters(val) + "\"";
             }
-            return "<a:strVal" + valString + "/>";
+            return "<p:strVal" + valString + "/>";
         }
 
         public string  Value

@@ -68,7 +68,7 @@ namespace Independentsoft.Office.Presentation
                         {
                             interfaceValue = new IntegerValue(b);
                         }
-                        else if (b.XmlReader.LocalName == "strVal" && b.XmlReader.NamespaceURI == Namespace.A && b.XmlReader.IsStartElement() == true)
+                        else if (b.XmlReader.LocalName == "strVal" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                         {
                             interfaceValue = new StringValue(b);
                         }
