@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Presentation
 
         private void ParsePnt(InternalXmlReader reader)
         {
-            string[] names = { "pt" };
+            string[] names = { "to" };
 
             string xString = reader.XmlReader.GetAttribute("x");
             string yString = reader.XmlReader.GetAttribute("y");
@@ -50,9 +50,9 @@ namespace Independentsoft.Office.Presentation
         {
             string ptString = "";
 
-            // Only values greater than -1 are written; an unset coordinate stays out of the
+            // Only values other than -1 are written; an unset coordinate stays out of the
             // output.
-            if (x > -1)
+            if (x != -1)
             {
                 // Scales back by 1000 and truncates toward zero, so 25.0 gives "25000" and any
                 // precision below 1/1000 is lost.
@@ -60,13 +60,13 @@ namespace Independentsoft.Office.Presentation
                 ptString += " x=\"" + xNew + "\"";
             }
 
-            if (y > -1)
+            if (y != -1)
             {
                 int yNew = (int)(y * 1000);
                 ptString += " y=\"" + yNew + "\"";
             }
 
-            return "<a:pt" + ptString + "/>";
+            return "<p:to" + ptString + "/>";
         }
     }
 }
