@@ -84,11 +84,10 @@ namespace Independentsoft.Office.Presentation
         {
             string shapeSourceLinkXml = "";
 
-            // fullScrn is written only when the flag is false, and true leaves it out. A false
-            // value therefore survives a round trip while a true one does not.
-            if (!fullScreen)
+            // fullScrn is written only when the flag is true, since false is the default.
+            if (fullScreen)
             {
-                shapeSourceLinkXml += @" fullScrn=""0""";
+                shapeSourceLinkXml += @" fullScrn=""1""";
             }
 
             string xml = "<p:video" + shapeSourceLinkXml + ">";
