@@ -22,7 +22,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         internal VortexTransition(InternalXmlReader b)
         {
-            string x = "p14:vortex";
+            string x = "vortex";
 
             while (true)
             {
