@@ -23,7 +23,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         internal WarpTransition(InternalXmlReader b)
         {
-            string x = "p14:warp";
+            string x = "warp";
 
             while (true)
             {
