@@ -184,7 +184,7 @@ namespace Independentsoft.Office.Spreadsheet
 			string text = "";
 			if (str != null)
 			{
-				text = text + " id=\"" + Util.GetXmlEncoded(str) + "\"";
+				text = text + " r:id=\"" + Util.GetXmlEncoded(str) + "\"";
 			}
 			return "<bgPicture" + text + " />";
 		}
