@@ -39,7 +39,7 @@ namespace Independentsoft.Office.Spreadsheet
 					{
 						// An absent or empty attribute leaves the cell default: false for flags
 						// and -1 for the sheet id.
-						calculationChainCell.IsArrayFormula = Util.GetBool(attribute);
+						calculationChainCell.StartNewThread = Util.GetBool(attribute);
 					}
 					if (attribute2 != null && attribute2.Length > 0)
 					{
@@ -60,7 +60,7 @@ namespace Independentsoft.Office.Spreadsheet
 					}
 					if (attribute6 != null && attribute6.Length > 0)
 					{
-						calculationChainCell.StartNewThread = Util.GetBool(attribute6);
+						calculationChainCell.IsArrayFormula = Util.GetBool(attribute6);
 					}
 					cellList.Add(calculationChainCell);
 				}
