@@ -99,7 +99,7 @@ namespace Independentsoft.Office.Spreadsheet
 
             if (smartTagTypeIndex > -1)
             {
-                str += " r:id=\"" + smartTagTypeIndex.ToString() + "\"";
+                str += " smartTagTypeIndex=\"" + smartTagTypeIndex.ToString() + "\"";
             }
 
             if (isDeleted)
