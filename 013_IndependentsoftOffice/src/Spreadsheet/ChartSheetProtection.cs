@@ -40,11 +40,11 @@ namespace Independentsoft.Office.Spreadsheet
 				password = passwordAttributeValue;
 			}
 
-			// Consumes the reader up to the closing or self-closing chartSheetPr tag so the caller
+			// Consumes the reader up to the closing or self-closing sheetProtection tag so the caller
 			// resumes after this element. If that tag never appears this loop never ends.
 			while(true)
 			{
-				if(reader.XmlTextReader.LocalName == "chartSheetPr" && reader.XmlTextReader.NamespaceURI == Namespace.Main)
+				if(reader.XmlTextReader.LocalName == "sheetProtection" && reader.XmlTextReader.NamespaceURI == Namespace.Main)
 				{
 					if(reader.XmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
 					{
@@ -89,7 +89,7 @@ namespace Independentsoft.Office.Spreadsheet
 				attributes = attributes + " password=\"" + Utils.Escape(password) + "\""; 
 			}
 				
-			return "<chartSheetPr" + attributes + "/>";
+			return "<sheetProtection" + attributes + "/>";
 		}
 	
 		public bool ContentLocked
