@@ -21,9 +21,9 @@ namespace Independentsoft.Office.Spreadsheet
         {
             string attributes = "";
 
-            // When true this writes cellColor="0", the opposite literal of the flag, so the output
-            // does not mirror the property value.
-            if (cellColor)
+            // When false this writes cellColor="0"; when true the attribute is left out, since the
+            // attribute defaults to true.
+            if (!cellColor)
             {
                 attributes += " cellColor=\"0\"";
             }
