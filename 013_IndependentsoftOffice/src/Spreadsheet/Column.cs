@@ -94,12 +94,11 @@ namespace Independentsoft.Office.Spreadsheet
 				width = double.Parse(widthAttributeValue, CultureInfo.InvariantCulture);
 			}
 
-			// The loop stops only on a "cols" tag, the parent of col, not on col itself. The
-			// reader is left on the end of the whole column list, so a caller reading one col this
-			// way does not get to see its sibling cols separately.
+			// The loop stops on the col tag itself, so the reader is left at the end of this
+			// column and a caller can go on to read its sibling cols.
 			while(true)
 			{
-				if(reader.XmlTextReader.LocalName == "cols" && reader.XmlTextReader.NamespaceURI == Namespace.Main)
+				if(reader.XmlTextReader.LocalName == "col" && reader.XmlTextReader.NamespaceURI == Namespace.Main)
 				{
 					if(reader.XmlTextReader.NodeType == System.Xml.XmlNodeType.EndElement)
 					{
@@ -175,10 +174,10 @@ namespace Independentsoft.Office.Spreadsheet
 				attributes += " outlineLevel=\"" + outlineLevel.ToString() + "\"";
 			}
 			
-			// When true this writes showPhonetic="0", the opposite literal of the flag.
+			// When true this writes showPhonetic="1".
 			if(showPhonetic)
 			{
-				attributes += " showPhonetic=\"0\"";
+				attributes += " showPhonetic=\"1\"";
 			}
 			
 			if(styleId > -1)
