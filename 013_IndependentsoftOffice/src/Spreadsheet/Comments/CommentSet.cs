@@ -33,10 +33,9 @@ namespace Independentsoft.Office.Spreadsheet.Comments
 
                 while (reader.XmlReader.Read())
                 {
-                    // Authors are collected by walking to the end of comments. commentList, if
-                    // seen during that walk, is not handled by the second branch, which tests only
-                    // the node the reader is on afterwards.
-                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "comments" && reader.XmlReader.NamespaceURI == Util.x2006Main)
+                    // Authors are collected by walking to the end of authors. commentList, which
+                    // follows, is then handled by the second branch as the outer loop reads on.
+                    if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "authors" && reader.XmlReader.NamespaceURI == Util.x2006Main)
                     {
                         while (true)
                         {
@@ -49,7 +48,7 @@ namespace Independentsoft.Office.Spreadsheet.Comments
                                 authors.Add(item);
                             }
 
-                            if (reader.XmlReader.LocalName == "comments" && reader.XmlReader.NamespaceURI == Util.x2006Main)
+                            if (reader.XmlReader.LocalName == "authors" && reader.XmlReader.NamespaceURI == Util.x2006Main)
                             {
                                 if (reader.XmlReader.NodeType == XmlNodeType.EndElement || (reader.XmlReader.NodeType != XmlNodeType.EndElement && reader.XmlReader.IsEmptyElement))
                                 {
