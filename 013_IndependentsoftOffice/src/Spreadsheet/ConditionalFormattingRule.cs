@@ -165,14 +165,17 @@ namespace Independentsoft.Office.Spreadsheet
 					if (formula1 == null)
 					{
 						formula1 = reader.ReadElementContentAsString();
+						continue;
 					}
 					else if (formula2 == null)
 					{
 						formula2 = reader.ReadElementContentAsString();
+						continue;
 					}
 					else if (formula3 == null)
 					{
 						formula3 = reader.ReadElementContentAsString();
+						continue;
 					}
 				}
 				else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "iconSet" && reader.Reader.NamespaceURI == Namespace.Main)
@@ -188,8 +191,8 @@ namespace Independentsoft.Office.Spreadsheet
 					break;
 				}
 
-				// Read() advances even after ReadElementContentAsString has already moved past the
-				// f element. The node it lands on is skipped unless it is the closing cfRule tag.
+				// Read() advances to the next node. A stored f element has already been consumed by
+				// ReadElementContentAsString, so the loop re-examines the node it left the reader on.
 				reader.Reader.Read();
 			}
 		}
