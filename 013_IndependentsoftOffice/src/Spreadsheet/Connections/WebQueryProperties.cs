@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Spreadsheet.Connections
         /// </summary>
         private void ParseWebQueryPr(OpenXmlReader reader)
         {
-            string qName = "web:webPr";
+            string qName = "webPr";
 
             // Each attribute is read as raw text first. An absent attribute yields null, and the
             // field then keeps its default.
