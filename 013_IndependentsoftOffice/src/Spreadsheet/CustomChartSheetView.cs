@@ -37,12 +37,12 @@ namespace Independentsoft.Office.Spreadsheet
 		}
 
 		/// <summary>
-		/// Expects the reader on the customChartsheetView start element. The loop stops only at
+		/// Expects the reader on the customSheetView start element. The loop stops only at
 		/// this element's end tag or when it is self-closing.
 		/// </summary>
 		internal CustomChartSheetView(XmlReaderManager reader)
 		{
-			string localName = "customChartsheetView";
+			string localName = "customSheetView";
 			string value = reader.Reader.GetAttribute("guid");
 			string value2 = reader.Reader.GetAttribute("scale");
 			string value3 = reader.Reader.GetAttribute("state");
@@ -130,9 +130,9 @@ namespace Independentsoft.Office.Spreadsheet
 					string value9 = reader.Reader.GetAttribute("horizontalDpi");
 					string value10 = reader.Reader.GetAttribute("orientation");
 					string value11 = reader.Reader.GetAttribute("paperSize");
-					// The relationship id is looked up by the qualified name "r:id" together with
+					// The relationship id is looked up by the local name "id" together with
 					// the relationships namespace URI.
-					string value12 = reader.Reader.GetAttribute("r:id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+					string value12 = reader.Reader.GetAttribute("id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
 					string value13 = reader.Reader.GetAttribute("useFirstPageNumber");
 					string value14 = reader.Reader.GetAttribute("usePrinterDefaults");
 					string value15 = reader.Reader.GetAttribute("verticalDpi");
@@ -259,8 +259,7 @@ namespace Independentsoft.Office.Spreadsheet
 				attributeString += " zoomToFit=\"1\"";
 			}
 
-			// The output element name is customSheetView, while the reader matches
-			// customChartsheetView, so output from ToString is not matched by this reader.
+			// The output element name is customSheetView, the same name the reader matches.
 			string xml = "<customSheetView" + attributeString + ">";
 
 			string headerFooterString = headerFooter.ToString();
