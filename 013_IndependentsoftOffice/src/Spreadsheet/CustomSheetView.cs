@@ -56,7 +56,7 @@ namespace Independentsoft.Office.Spreadsheet
 		/// None means the view attribute is left out when writing.
 		/// </summary>
 		private SheetViewType viewType = SheetViewType.None;
-		private bool showZeroValues;
+		private bool showZeroValues = true;
 
 		/// <summary>AutoFilter.</summary>
 		public AutoFilter AutoFilter
@@ -303,7 +303,7 @@ namespace Independentsoft.Office.Spreadsheet
             string state = reader.reader.GetAttribute("state");
             string topLeftCell = reader.reader.GetAttribute("topLeftCell");
             string view = reader.reader.GetAttribute("view");
-            string showZeros = reader.reader.GetAttribute("showZeros");
+            string showZeros = reader.reader.GetAttribute("zeroValues");
 
             if(colorId !=null && colorId.Length >0)
 			{
@@ -634,9 +634,9 @@ namespace Independentsoft.Office.Spreadsheet
 			{
 				attributes += " view=\"" + Enums.ToString(this.viewType) + "\"";
 			}
-			if(this.showZeroValues !=false)
+			if(this.showZeroValues !=true)
 			{
-				attributes += " showZeros=\"1\"";
+				attributes += " zeroValues=\"0\"";
 			}
 			// Child elements follow a fixed order: pane, selection, rowBreaks, colBreaks,
 			// pageMargins, printOptions, pageSetup, headerFooter, autoFilter. This order is not
