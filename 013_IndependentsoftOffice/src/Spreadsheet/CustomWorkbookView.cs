@@ -15,20 +15,20 @@ namespace Independentsoft.Office.Spreadsheet
 		private bool changesSavedWin;
 		private Comments.CommentDisplayType commentDisplayType = Comments.CommentDisplayType.None;
 		private string guid;
-		private bool includeHiddenRowAndColumns;
-		private bool includePrintSettings;
+		private bool includeHiddenRowAndColumns = true;
+		private bool includePrintSettings = true;
 		private bool maximized;
 		private int mergeInterval = -1;
 		private bool minimized;
 		private string name;
 		private bool onlySync;
 		private bool personalView;
-		private bool showFormulaBar;
-		private bool showHorizontalScroll;
+		private bool showFormulaBar = true;
+		private bool showHorizontalScroll = true;
 		private ObjectDisplayType objectDisplayType = ObjectDisplayType.None;
-		private bool showSheetTabs;
-		private bool showStatusBar;
-		private bool showVerticalScroll;
+		private bool showSheetTabs = true;
+		private bool showStatusBar = true;
+		private bool showVerticalScroll = true;
 		/// <summary>
 		/// -1 means "not set" for this and the other non-negative integers. ToString writes them
 		/// only when they are greater than -1, so 0 is still emitted.
@@ -263,8 +263,8 @@ namespace Independentsoft.Office.Spreadsheet
 		}
 
 		/// <summary>
-		/// Builds a self-closing element from set values only. Booleans appear only when true, so a
-		/// false value read from XML is written back by omission rather than as "false".
+		/// Builds a self-closing element from set values only. Booleans appear only when they differ
+		/// from their default, so a value equal to the default is written back by omission.
 		/// </summary>
 		public override string ToString()
 		{
@@ -291,14 +291,14 @@ namespace Independentsoft.Office.Spreadsheet
 				text += " guid=\"" + Utility.EncodeXml(guid) + "\"";
 			}
 
-			if (includeHiddenRowAndColumns)
+			if (!includeHiddenRowAndColumns)
 			{
-				text += " includeHiddenRowCol=\"true\"";
+				text += " includeHiddenRowCol=\"false\"";
 			}
 
-			if (includePrintSettings)
+			if (!includePrintSettings)
 			{
-				text += " includePrintSettings=\"true\"";
+				text += " includePrintSettings=\"false\"";
 			}
 
 			if (maximized)
@@ -336,14 +336,14 @@ namespace Independentsoft.Office.Spreadsheet
 				text += " showComments=\"" + Utility.ConvertToString(commentDisplayType) + "\"";
 			}
 
-			if (showFormulaBar)
+			if (!showFormulaBar)
 			{
-				text += " showFormulaBar=\"true\"";
+				text += " showFormulaBar=\"false\"";
 			}
 
-			if (showHorizontalScroll)
+			if (!showHorizontalScroll)
 			{
-				text += " showHorizontalScroll=\"true\"";
+				text += " showHorizontalScroll=\"false\"";
 			}
 
 			if (objectDisplayType != ObjectDisplayType.None)
@@ -351,21 +351,21 @@ namespace Independentsoft.Office.Spreadsheet
 				text += " showObjects=\"" + Utility.ConvertToString(objectDisplayType) + "\"";
 			}
 
-			if (showSheetTabs)
+			if (!showSheetTabs)
 			{
-				text += " showSheetTabs=\"true\"";
+				text += " showSheetTabs=\"false\"";
 			}
 
 			// The attribute is spelled "showStatusbar" with a lowercase b, matching the name Parse
 			// reads.
-			if (showStatusBar)
+			if (!showStatusBar)
 			{
-				text += " showStatusbar=\"true\"";
+				text += " showStatusbar=\"false\"";
 			}
 
-			if (showVerticalScroll)
+			if (!showVerticalScroll)
 			{
-				text += " showVerticalScroll=\"true\"";
+				text += " showVerticalScroll=\"false\"";
 			}
 
 			if (sheetTabRatio > -1)
