@@ -70,7 +70,7 @@ namespace Independentsoft.Office.Spreadsheet
 
 		public DataBinding Clone()
 		{
-			return new DataBinding { connectionID = this.connectionID, loadMode = this.loadMode, name = this.name, isFileBinding = this.isFileBinding, fileBindingName = this.fileBindingName };
+			return new DataBinding { connectionID = this.connectionID, loadMode = this.loadMode, name = this.name, isFileBinding = this.isFileBinding, fileBindingName = this.fileBindingName, innerXml = this.innerXml };
 		}
 
 		public override string ToString()
@@ -91,7 +91,7 @@ namespace Independentsoft.Office.Spreadsheet
 
 			if (connectionID > -1)
 			{
-				xml = xml + " connectionID=\"" + connectionID.ToString() + "\"";
+				xml = xml + " connectionId=\"" + connectionID.ToString() + "\"";
 			}
 
 			if (fileBindingName != null)
@@ -104,14 +104,14 @@ namespace Independentsoft.Office.Spreadsheet
 				xml = xml + " loadMode=\"" + Util.SpreadsheetMapper.ToString(loadMode) + "\"";
 			}
 
-			string val = "<slicerCacheData" + xml + ">";
+			string val = "<dataBinding" + xml + ">";
 
 			if (innerXml != null)
 			{
 				val += innerXml;
 			}
 
-			val += "</slicerCacheData>";
+			val += "</dataBinding>";
 
 			return val;
 		}
