@@ -38,7 +38,7 @@ namespace Independentsoft.Office.Spreadsheet
 			
 			if (relationshipID != null)
 			{
-				xml = xml + " relationshipId=\"" + SpreadsheetTextEncoder.EncodeText(relationshipID) + "\"";
+				xml = xml + " r:id=\"" + SpreadsheetTextEncoder.EncodeText(relationshipID) + "\"";
 			}
 
 			if (reference != null)
