@@ -77,7 +77,10 @@ namespace Independentsoft.Office.Spreadsheet
 					{
 						string id = xmlReader.wat.GetAttribute( jv.vtr(31210), jv.vtr(24139) );
 
-						continue;
+						if ( id == null )
+						{
+							continue;
+						}
 					}
 
 					if ( xmlReader.wat.IsStartElement() && jv.vtr(87542) == xmlReader.wat.LocalName && al.ake == xmlReader.wat.NamespaceURI )
