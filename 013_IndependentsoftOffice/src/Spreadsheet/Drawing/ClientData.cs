@@ -79,8 +79,8 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
         }
 
         /// <summary>
-        /// The flags are written as child elements with value 1, not as the attributes they are
-        /// read from, and a false flag is omitted.
+        /// The flags are written as attributes with value 1, as they are read, and a false flag
+        /// is omitted.
         /// </summary>
         public override string ToString()
         {
@@ -88,15 +88,15 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 
             if (lockWithSheet == true)
             {
-                str += "<xdr:fLocksWithSheet>1</xdr:fLocksWithSheet>";
+                str += " fLocksWithSheet=\"1\"";
             }
 
             if (printWithSheet == true)
             {
-                str += "<xdr:fPrintsWithSheet>1</xdr:fPrintsWithSheet>";
+                str += " fPrintsWithSheet=\"1\"";
             }
 
-            return "<xdr:clientData>" + str + "</xdr:clientData>";
+            return "<xdr:clientData" + str + "/>";
         }
     }
 }
