@@ -31,13 +31,18 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
             {
                 return;
             }
-            while (reader.Reader.Read())
+            bool contentRead = false;
+
+            while (contentRead || reader.Reader.Read())
             {
+                contentRead = false;
+
                 // Matching on Element instead of IsStartElement keeps the reader from moving ahead
                 // before the content is read.
                 if (reader.Reader.NodeType == XmlNodeType.Element && reader.Reader.LocalName == "col" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing")
                 {
                     string stringValue = reader.ReadElementContentAsString();
+                    contentRead = true;
 
                     if (stringValue != null && stringValue.Length > 0)
                     {
@@ -51,6 +56,7 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
                     if (reader.Reader.IsStartElement())
                     {
                         string stringValue = reader.ReadElementContentAsString();
+                        contentRead = true;
 
                         if (stringValue != null && stringValue.Length > 0)
                         {
@@ -61,6 +67,7 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
                 else if (reader.Reader.NodeType == XmlNodeType.Element && reader.Reader.LocalName == "colOff" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing")
                 {
                     string stringValue = reader.ReadElementContentAsString();
+                    contentRead = true;
 
                     if (stringValue != null && stringValue.Length > 0)
                     {
@@ -71,6 +78,7 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
                 else if (reader.Reader.NodeType == XmlNodeType.Element && reader.Reader.LocalName == "rowOff" && reader.Reader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing")
                 {
                     string stringValue = reader.ReadElementContentAsString();
+                    contentRead = true;
 
                     if (stringValue != null && stringValue.Length > 0)
                     {
