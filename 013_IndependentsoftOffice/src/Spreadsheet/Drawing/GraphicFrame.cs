@@ -365,20 +365,20 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 
             if (graphicObject != null)
             {
-                // The graphicData uri is set to a short type name, not to a namespace URI.
+                // The graphicData uri is set to the namespace URI of the graphic object type.
                 string objectType = "graphicFrame";
 
                 if (graphicObject is Independentsoft.Office.Charts.ChartSpace)
                 {
-                    objectType = "chart";
+                    objectType = OpenXmlNamespaces.Chart;
                 }
                 else if (graphicObject is Independentsoft.Office.Diagrams.Diagram)
                 {
-                    objectType = "diagram";
+                    objectType = OpenXmlNamespaces.Diagram;
                 }
                 else if (graphicObject is Independentsoft.Office.Drawing.LockedCanvas)
                 {
-                    objectType = "lockedCanvas";
+                    objectType = OpenXmlNamespaces.LockedCanvas;
                 }
 
                 output += "<a:graphic xmlns:a=\"" + OpenXmlNamespaces.DrawingMain + "\">";
