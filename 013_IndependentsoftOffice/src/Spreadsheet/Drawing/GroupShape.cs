@@ -139,7 +139,7 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 		{
 			// Child output order is nonvisual properties, then shape properties, then elements in
 			// list order.
-			string val = "<" + Namespace.Xdr  + ":" + "grpSp>";
+			string val = "<xdr:grpSp>";
 
 			string nonVisualPropertiesString = nonVisualProperties.ToString();
 
@@ -161,7 +161,7 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 				val += elements[i].ToString();
 			}
 
-			val += "</" + Namespace.Xdr  + ":" + "grpSp>";
+			val += "</xdr:grpSp>";
 
 			return val;
 		}
