@@ -61,7 +61,7 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 
 		public override string ToString()
 		{
-			string val = "<" + Namespace.Xdr + ":" + "nvGrpSpPr>";
+			string val = "<xdr:nvGrpSpPr>";
 
 			// cNvPr is written before cNvGrpSpPr whatever order they were read in.
 			string drawingPropertiesString = nonVisualDrawingProperties.ToString();
@@ -78,7 +78,7 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 				val += groupShapePropertiesString;
 			}
 
-			val += "</" + Namespace.Xdr + ":" + "nvGrpSpPr>";
+			val += "</xdr:nvGrpSpPr>";
 
 			return val;
 		}
