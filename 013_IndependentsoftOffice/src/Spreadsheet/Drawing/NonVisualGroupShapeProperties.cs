@@ -65,14 +65,14 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 		/// </summary>
 		public override string ToString()
 		{
-			string val = "<" + Namespace.Xdr +  ":" + "cNvGrpSpPr>";
+			string val = "<xdr:cNvGrpSpPr>";
 				
 			if (locking != null)
 			{
 				val += locking.ToString();
 			}
 				
-			val  += "</" + Namespace.Xdr +  ":" + "cNvGrpSpPr>";
+			val  += "</xdr:cNvGrpSpPr>";
 			
 			return val;
 		}
