@@ -103,6 +103,15 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 			string name = "";
 			string ns = "";
 
+			macro = reader.XmlReader.GetAttribute("macro");
+
+			string published = reader.XmlReader.GetAttribute("fPublished");
+
+			if (published != null)
+			{
+				publish = published == "1" || published.ToLower() == "true";
+			}
+
 			do
 			{
 				name = reader.XmlReader.LocalName;
