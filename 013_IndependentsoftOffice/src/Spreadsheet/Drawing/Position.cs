@@ -167,12 +167,12 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 
 			if (this.X != null)
 			{
-				result += "X=\"" + this.X.ToEnglishMetricUnit() + "\" ";
+				result += "x=\"" + this.X.ToEnglishMetricUnit() + "\" ";
 			}
 
 			if (this.Y != null)
 			{
-				result += "Y=\"" + this.Y.ToEnglishMetricUnit() + "\" ";
+				result += "y=\"" + this.Y.ToEnglishMetricUnit() + "\" ";
 			}
 
 			return "<xdr:pos " + result + "/>";
