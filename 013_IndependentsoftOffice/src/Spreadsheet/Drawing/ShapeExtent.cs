@@ -97,7 +97,7 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 		/// </summary>
 		private void Read(FileReader reader)
 		{
-			string nodeName = "xdr:ext";
+			string nodeName = "ext";
 
 			string width = reader.XmlReader.GetAttribute("cx");
 			string height = reader.XmlReader.GetAttribute("cy");
