@@ -54,6 +54,7 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 		private void ParseShapeStyle(Document documentReferenceProperties)
 		{
 			string name=documentReferenceProperties.Reader.LocalName;
+			string namespaceUri=documentReferenceProperties.Reader.NamespaceURI;
 
 			// Only drawing-namespace start elements are recognised. A repeated reference
 			// overwrites the earlier one.
@@ -78,12 +79,12 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 				}
 
 				// Parsing stops at the end tag or at the empty form of the starting element, and
-				// only in the reportsheet namespace. Otherwise the loop reads on.
-				if(documentReferenceProperties.Reader.LocalName==name && documentReferenceProperties.Reader.NamespaceURI==Document.reportsheetNamespace && documentReferenceProperties.Reader.NodeType==XmlNodeType.EndElement)
+				// only in the starting element's namespace. Otherwise the loop reads on.
+				if(documentReferenceProperties.Reader.LocalName==name && documentReferenceProperties.Reader.NamespaceURI==namespaceUri && documentReferenceProperties.Reader.NodeType==XmlNodeType.EndElement)
 				{
 					break;
 				}
-				else if(documentReferenceProperties.Reader.LocalName==name && documentReferenceProperties.Reader.NamespaceURI==Document.reportsheetNamespace && documentReferenceProperties.Reader.IsEmptyElement)
+				else if(documentReferenceProperties.Reader.LocalName==name && documentReferenceProperties.Reader.NamespaceURI==namespaceUri && documentReferenceProperties.Reader.IsEmptyElement)
 				{
 					break;
 				}
