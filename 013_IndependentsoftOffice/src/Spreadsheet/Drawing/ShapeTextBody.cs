@@ -111,9 +111,12 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 		        xml += paragraphs[i].ToString(); 
 	        }
 
-	        // This fixed markup is appended after the parsed body properties and paragraphs, so
-	        // the output always ends with a second bodyPr and one more paragraph.
-	        xml += "<a:bodyPr/><a:p><a:endParaRPr lang=\"en-US\"/></a:p>";
+	        // This fixed paragraph is appended only when there are no paragraphs, so the body
+	        // always holds at least one paragraph.
+	        if (paragraphs.Count == 0)
+	        {
+		        xml += "<a:p><a:endParaRPr lang=\"en-US\"/></a:p>";
+	        }
 
 	        return xml;	
         }
