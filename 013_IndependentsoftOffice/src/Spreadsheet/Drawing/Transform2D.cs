@@ -167,7 +167,7 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 		        xml += " flipV=\"1\"";
 	        }
 
-	        returnValue = "<a:xfrm" + xml + ">";
+	        returnValue = "<xdr:xfrm" + xml + ">";
 
 	        // off comes before ext, following the schema sequence, even though Parse accepts them
 	        // in either order.
@@ -181,7 +181,7 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 		        returnValue += extents.ToString();
 	        }
 
-	        returnValue += "</a:xfrm>";
+	        returnValue += "</xdr:xfrm>";
 	
 	        return returnValue;	
         }
