@@ -89,9 +89,9 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
             // item's last node. Nothing here guards against the document ending before that.
             while (true)
 			{
-				// A nested sheetDataSet element becomes the cached values. If several appear, the
+				// A nested values element becomes the cached values. If several appear, the
 				// last one wins.
-				if(reader.IsStartElement() && reader.LocalName == "sheetDataSet" && reader.NamespaceURI == Namespace.SpreadsheetMain)
+				if(reader.IsStartElement() && reader.LocalName == "values" && reader.NamespaceURI == Namespace.SpreadsheetMain)
                 {
                     data = new DdeValues(reader);
                 }
@@ -154,14 +154,14 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 				attributes += " preferPic=\"1\"";
 			}
 		
-			string xml = "<a:item" + attributes + ">";
+			string xml = "<a:ddeItem" + attributes + ">";
 
 			if(data != null)
 			{	
 				xml += data.ToString();
 			}
 
-			xml += "</a:item>";
+			xml += "</a:ddeItem>";
 
 			return xml;
 		}		
