@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 			service = reader.GetAttribute("ddeService");
 			topic	= reader.GetAttribute("ddeTopic");
 			
-			// The outer loop only stops on an externalBook node that is closing or empty. The
+			// The outer loop only stops on a ddeLink node that is closing or empty. The
 			// reader must therefore be inside such an element, or the loop runs to the end of
 			// input.
 			while (true)
@@ -75,7 +75,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 					
 				}
 
-				if (reader.LocalName == "externalBook" && reader.NamespaceURI == Namespace.SpreadsheetMain)
+				if (reader.LocalName == "ddeLink" && reader.NamespaceURI == Namespace.SpreadsheetMain)
 				{
 					if (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)
 					{
