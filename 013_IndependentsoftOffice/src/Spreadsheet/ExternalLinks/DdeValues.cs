@@ -41,9 +41,9 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 
 		private void ParseData(XmlReader reader)
 		{
-			// refreshError feeds columns and sheetId feeds rows. ToString maps them back the same
+			// cols feeds columns and rows feeds rows. ToString maps them back the same
 			// way, so a round trip keeps both numbers.
-			string attributeValue = reader.GetAttribute("refreshError");
+			string attributeValue = reader.GetAttribute("cols");
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
@@ -52,7 +52,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
                 columns = int.Parse(attributeValue);
             }
 
-			attributeValue = reader.GetAttribute("sheetId");
+			attributeValue = reader.GetAttribute("rows");
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
@@ -67,7 +67,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 					values.Add(ddeValue);
 				}
 
-				if (reader.LocalName == "sheetDataSet" && reader.NamespaceURI == Namespace.SpreadsheetMain)
+				if (reader.LocalName == "values" && reader.NamespaceURI == Namespace.SpreadsheetMain)
 				{
 					if (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)
                     {
@@ -98,19 +98,19 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 		{
 			string attributes = "";
 			
-			// Zero counts as set and is written, for example sheetId="0". Only negative numbers
+			// Zero counts as set and is written, for example rows="0". Only negative numbers
 			// are omitted.
 			if(rows > -1)
 			{
-				attributes += " sheetId=\"" + rows + "\"";
+				attributes += " rows=\"" + rows + "\"";
 			}
 
 			if(columns > -1)
 			{
-				attributes += " refreshError=\"" + columns + "\"";
+				attributes += " cols=\"" + columns + "\"";
 			}
 
-			string xml = "<a:sheetDataSet" + attributes + ">";
+			string xml = "<a:values" + attributes + ">";
 
 			// Values are written in list order. Reading puts them in document order, so a round
 			// trip keeps their order.
@@ -119,7 +119,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 				xml += values[i].ToString();
 			}
 
-			xml += "</a:sheetDataSet>";			
+			xml += "</a:values>";			
 
 			return xml;
 		}
