@@ -126,9 +126,8 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 
         public OleItem Clone()
         {
-            // Values is not carried over, so a clone has no DDE values even when the source has
-            // them.
-            return new OleItem() { advise = this.advise, name = this.name, ole = this.ole, isImage = this.isImage };
+            // Values is cloned too, so the clone keeps its own copy of the DDE values.
+            return new OleItem() { advise = this.advise, name = this.name, ole = this.ole, isImage = this.isImage, ddeValues = this.ddeValues != null ? this.ddeValues.Clone() : null };
         }        
 
         /// <summary>
