@@ -159,7 +159,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
             {
                 // The rId written here is the hash code of the link target, not the id read from
                 // the file.
-                attributes += " rId=\"" + link.GetHashCode() + "\"";
+                attributes += " r:id=\"" + link.GetHashCode() + "\"";
             }
                         
             if (progId != null)
