@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Spreadsheet
         /// </summary>
         private int columnID = -1;
 		private bool hideButton;
-		private bool showButton;
+		private bool showButton = true;
 
 		private ColorFilter colorFilter;
 		private CustomFilters customFilters;
@@ -236,8 +236,9 @@ namespace Independentsoft.Office.Spreadsheet
         }
 
         /// <summary>
-        /// Builds the markup by hand, and nothing here escapes it. The flags are written only when
-        /// true, as "1", and false is left to the attribute's absence. For example, column 2 with a
+        /// Builds the markup by hand, and nothing here escapes it. hiddenButton is written only when
+        /// true, as "1", and showButton only when false, as "0"; each default is left to the
+        /// attribute's absence. For example, column 2 with a
         /// hidden button gives &lt;filterColumn colId="2"
         /// hiddenButton="1"&gt;&lt;/filterColumn&gt;.
         /// </summary>
@@ -257,9 +258,9 @@ namespace Independentsoft.Office.Spreadsheet
                 attributes = attributes + " hiddenButton=\"1\"";
             }
 
-            if(showButton == true)
+            if(showButton == false)
             {
-                attributes = attributes + " showButton=\"1\"";
+                attributes = attributes + " showButton=\"0\"";
             }
 
             string s = "<filterColumn" + attributes + ">";
