@@ -22,7 +22,7 @@ namespace Independentsoft.Office.Spreadsheet
         private bool alignMarginsIsSet;
         private bool differentFirstPage;
         private bool differentOddEven;
-        private bool scaleWithDocument;
+        private bool scaleWithDocument = true;
 
         /// <summary>
         /// Constructor
@@ -81,29 +81,35 @@ namespace Independentsoft.Office.Spreadsheet
             {
                 if (reader.IsStartElement() && reader.LocalName == "evenFooter" && reader.NamespaceURI == Namespace.NS)
                 {
-                    // ReadElementString consumes the whole child element, so the reader already
-                    // sits past it when the end check below runs.
+                    // ReadElementString consumes the whole child element, so the loop restarts on
+                    // the node that follows it without reading further.
                     evenFooter = node.ReadElementString();
+                    continue;
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "evenHeader" && reader.NamespaceURI == Namespace.NS)
                 {
                     evenHeader = node.ReadElementString();
+                    continue;
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "firstFooter" && reader.NamespaceURI == Namespace.NS)
                 {
                     firstFooter = node.ReadElementString();
+                    continue;
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "firstHeader" && reader.NamespaceURI == Namespace.NS)
                 {
                     firstHeader = node.ReadElementString();
+                    continue;
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "oddFooter" && reader.NamespaceURI == Namespace.NS)
                 {
                     oddFooter = node.ReadElementString();
+                    continue;
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "oddHeader" && reader.NamespaceURI == Namespace.NS)
                 {
                     oddHeader = node.ReadElementString();
+                    continue;
                 }
 
                 // The check also accepts an empty headerFooter start element, which has no
@@ -148,8 +154,8 @@ namespace Independentsoft.Office.Spreadsheet
         /// <returns>XML string</returns>
         public override string ToString()
         {
-            // Only set flags are written; false values for differentFirst, differentOddEven and
-            // scaleWithDoc are omitted rather than written as "0".
+            // Only set flags are written; false values for differentFirst and differentOddEven are
+            // omitted rather than written as "0", and scaleWithDoc is written only when false.
             string attributes = "";
 
             if (alignMarginsIsSet)
@@ -167,9 +173,9 @@ namespace Independentsoft.Office.Spreadsheet
                 attributes += " differentOddEven=\"1\"";
             }
 
-            if (scaleWithDocument)
+            if (!scaleWithDocument)
             {
-                attributes += " scaleWithDoc=\"1\"";
+                attributes += " scaleWithDoc=\"0\"";
             }
 
             // The element is always written with an explicit end tag, even when no header or
@@ -178,6 +184,16 @@ namespace Independentsoft.Office.Spreadsheet
 
             // Null text suppresses the child element, while an empty string still writes an empty
             // element; text is escaped before it is embedded.
+            if (oddHeader != null)
+            {
+                xml += "<oddHeader>" + Namespace.EncodeEscapeCharacters(oddHeader) + "</oddHeader>";
+            }
+
+            if (oddFooter != null)
+            {
+                xml += "<oddFooter>" + Namespace.EncodeEscapeCharacters(oddFooter) + "</oddFooter>";
+            }
+
             if (evenHeader != null)
             {
                 xml += "<evenHeader>" + Namespace.EncodeEscapeCharacters(evenHeader) + "</evenHeader>";
@@ -196,16 +212,6 @@ namespace Independentsoft.Office.Spreadsheet
             if (firstFooter != null)
             {
                 xml += "<firstFooter>" + Namespace.EncodeEscapeCharacters(firstFooter) + "</firstFooter>";
-            }
-
-            if (oddHeader != null)
-            {
-                xml += "<oddHeader>" + Namespace.EncodeEscapeCharacters(oddHeader) + "</oddHeader>";
-            }
-
-            if (oddFooter != null)
-            {
-                xml += "<oddFooter>" + Namespace.EncodeEscapeCharacters(oddFooter) + "</oddFooter>";
             }
 
             xml += "</headerFooter>";
