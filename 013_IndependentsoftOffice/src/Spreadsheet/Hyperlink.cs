@@ -54,9 +54,9 @@ namespace Independentsoft.Office.Spreadsheet
 
             string displayAttr = reader.GetAttribute("display");
             string locationAttr = reader.GetAttribute("location");
-            // The namespace argument is passed as the literal "r", so the lookup matches only an
-            // attribute whose namespace URI equals that text.
-            string idAttr = reader.GetAttribute("id", "r");
+            // The namespace argument is the relationships namespace URI, so the lookup matches the
+            // r:id attribute whatever prefix the document binds to it.
+            string idAttr = reader.GetAttribute("id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
             string refAttr = reader.GetAttribute("ref");
             string tooltipAttr = reader.GetAttribute("tooltip");
 
