@@ -10,7 +10,7 @@ namespace Independentsoft.Office.Spreadsheet
     {
         private bool isPercent;
         private bool isReverse;
-        private bool showValue;
+        private bool showValue = true;
         private IList<ConditionalFormatValueObject> conditionalFormatValueObjects = new List<ConditionalFormatValueObject>();
         private IconSetType iconSetType = IconSetType.None;
 
@@ -39,8 +39,8 @@ namespace Independentsoft.Office.Spreadsheet
             string reverseAttr = reader.GetAttribute("reverse");
             string showValueAttr = reader.GetAttribute("showValue");
 
-            // Missing or empty attributes keep the defaults: None for the type and false for the
-            // flags.
+            // Missing or empty attributes keep the defaults: None for the type, true for showValue
+            // and false for the other flags.
             if (typeAttr != null && typeAttr.Length > 0)
             {
                 iconSetType = Conversion.ParseIconSetType(typeAttr);
@@ -140,8 +140,8 @@ namespace Independentsoft.Office.Spreadsheet
                 attributes += " iconSet=\"" + Conversion.IconSetTypeToString(iconSetType) + "\"";
             }
 
-            // Flags are written only when true; a false value is expressed by leaving out the
-            // attribute.
+            // Percent and reverse are written only when true, and showValue only when false; the
+            // default value is expressed by leaving out the attribute.
             if (isPercent)
             {
                 attributes += " percent=\"1\"";
@@ -152,9 +152,9 @@ namespace Independentsoft.Office.Spreadsheet
                 attributes += " reverse=\"1\"";
             }
 
-            if (showValue)
+            if (!showValue)
             {
-                attributes += " showValue=\"1\"";
+                attributes += " showValue=\"0\"";
             }
 
             string xml = "<iconSet" + attributes + ">";
