@@ -56,12 +56,24 @@ namespace Independentsoft.Office.Spreadsheet
         {
             this.fileName = fileName;
             // Needs a seekable stream, since Length is read up front; the buffer is sized to the
-            // whole stream regardless of its current position.
-            buffer = new byte[stream.Length];
+            // data from the current position to the end of the stream.
+            buffer = new byte[stream.Length - stream.Position];
 
-            // A single Read call may return fewer bytes than asked for, and its result is not
-            // checked, so the tail of the buffer can stay zero.
-            stream.Read(buffer, 0, buffer.Length);
+            // A single Read call may return fewer bytes than asked for, so reading repeats until
+            // the buffer is full or the stream ends.
+            int offset = 0;
+
+            while (offset < buffer.Length)
+            {
+                int count = stream.Read(buffer, offset, buffer.Length - offset);
+
+                if (count <= 0)
+                {
+                    break;
+                }
+
+                offset += count;
+            }
         }
 
         /// <summary>
