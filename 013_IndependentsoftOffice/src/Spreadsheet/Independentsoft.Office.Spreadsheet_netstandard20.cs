@@ -5,8 +5,9 @@ using System.Xml;
 namespace Independentsoft.Office.Spreadsheet
 {
 	/// <summary>
-	/// Holds the workbookPr attributes. Flags default to false, theme version to -1 and the enum to
-	/// None, and those defaults are exactly the values ToString leaves out.
+	/// Holds the workbookPr attributes. Flags default to false, except showBorderUnselectedTables,
+	/// showInkAnnotations and saveExternalLinkValues, which default to true. Theme version defaults
+	/// to -1 and the enum to None, and those defaults are exactly the values ToString leaves out.
 	/// </summary>
 	public class WorkbookProperties
 	{
@@ -26,9 +27,9 @@ namespace Independentsoft.Office.Spreadsheet
 		private bool promptedSolutions = false;
 		private bool publishItems = false;
 		private bool refreshAllConnectionsOnOpen = false;
-		private bool saveExternalLinkValues = false;
-		private bool showBorderUnselectedTables = false;
-		private bool showInkAnnotations = false;
+		private bool saveExternalLinkValues = true;
+		private bool showBorderUnselectedTables = true;
+		private bool showInkAnnotations = true;
 		private bool showObjects = false;
 		private bool showPivotChartFilter = false;
 		private UpdateLinksType updateLinksType = UpdateLinksType.None;
@@ -58,6 +59,7 @@ namespace Independentsoft.Office.Spreadsheet
 			string filterPrivacyText = openReader.XmlReader.GetAttribute("filterPrivacy");
 			string hidePivotFieldListText = openReader.XmlReader.GetAttribute("hidePivotFieldList");
 			string promptedSolutionsText = openReader.XmlReader.GetAttribute("promptedSolutions");
+			string publishItemsText = openReader.XmlReader.GetAttribute("publishItems");
 			string refreshAllConnectionsText = openReader.XmlReader.GetAttribute("refreshAllConnections");
 			string saveExternalLinkValuesText = openReader.XmlReader.GetAttribute("saveExternalLinkValues");
 			string showBorderUnselectedTablesText = openReader.XmlReader.GetAttribute("showBorderUnselectedTables");
@@ -67,7 +69,7 @@ namespace Independentsoft.Office.Spreadsheet
 			string updateLinksText = openReader.XmlReader.GetAttribute("updateLinks");
 
 			// An empty attribute value is treated like a missing one, and the field keeps its
-			// default of false. Every flag below follows the same rule.
+			// default. Every flag below follows the same rule.
 			if (allowRefreshQueryText != null && allowRefreshQueryText.Length > 0)
 			{
 				this.allowRefreshQuery = StringMethods.StringToBoolOpenXml(allowRefreshQueryText);
@@ -121,6 +123,11 @@ namespace Independentsoft.Office.Spreadsheet
 			if (promptedSolutionsText != null && promptedSolutionsText.Length > 0)
 			{
 				this.promptedSolutions = StringMethods.StringToBoolOpenXml(promptedSolutionsText);
+			}
+
+			if (publishItemsText != null && publishItemsText.Length > 0)
+			{
+				this.publishItems = StringMethods.StringToBoolOpenXml(publishItemsText);
 			}
 
 			if (refreshAllConnectionsText != null && refreshAllConnectionsText.Length > 0)
@@ -198,9 +205,9 @@ namespace Independentsoft.Office.Spreadsheet
 		}
 
 		/// <summary>
-		/// Each flag is written only when true, with the value "1". A flag read as explicit false
-		/// is omitted on output, and so means the same as an absent attribute. The result is always
-		/// a self-closing element.
+		/// Each flag is written only when it differs from its default, with the value "1" or "0". A
+		/// flag equal to its default is omitted on output, matching an absent attribute. The result
+		/// is always a self-closing element.
 		/// </summary>
 		public override string ToString()
 		{
@@ -216,9 +223,9 @@ namespace Independentsoft.Office.Spreadsheet
 				attributedString += " showObjects=\"1\"";
 			}
 
-			if (showBorderUnselectedTables)
+			if (!showBorderUnselectedTables)
 			{
-				attributedString += " showBorderUnselectedTables=\"1\"";
+				attributedString += " showBorderUnselectedTables=\"0\"";
 			}
 
 			if (filterPrivacy)
@@ -231,9 +238,9 @@ namespace Independentsoft.Office.Spreadsheet
 				attributedString += " promptedSolutions=\"1\"";
 			}
 
-			if (showInkAnnotations)
+			if (!showInkAnnotations)
 			{
-				attributedString += " showInkAnnotations=\"1\"";
+				attributedString += " showInkAnnotations=\"0\"";
 			}
 
 			if (createBackupFile)
@@ -241,9 +248,9 @@ namespace Independentsoft.Office.Spreadsheet
 				attributedString += " backupFile=\"1\"";
 			}
 
-			if (saveExternalLinkValues)
+			if (!saveExternalLinkValues)
 			{
-				attributedString += " saveExternalLinkValues=\"1\"";
+				attributedString += " saveExternalLinkValues=\"0\"";
 			}
 
 			// None suppresses the updateLinks attribute, so a value read as absent stays absent on
@@ -273,6 +280,11 @@ namespace Independentsoft.Office.Spreadsheet
 			if (allowRefreshQuery)
 			{
 				attributedString += " allowRefreshQuery=\"1\"";
+			}
+
+			if (publishItems)
+			{
+				attributedString += " publishItems=\"1\"";
 			}
 
 			if (checkCompatibilityOnSave)
@@ -811,9 +823,9 @@ namespace Independentsoft.Office.Spreadsheet
 		private bool autoFilterDateGrouping = false;
 		private int firstSheet = -1;
 		private bool minimized = false;
-		private bool showHorizontalScroll = false;
-		private bool showSheetTabs = false;
-		private bool showVerticalScroll = false;
+		private bool showHorizontalScroll = true;
+		private bool showSheetTabs = true;
+		private bool showVerticalScroll = true;
 		private int sheetTabRatio = -1;
 		private SheetVisibilityType visibilityState = SheetVisibilityType.None;
 		private int windowHeight = -1;
@@ -973,19 +985,19 @@ namespace Independentsoft.Office.Spreadsheet
 				attributedString += " minimized=\"1\"";
 			}
 
-			if (showHorizontalScroll)
+			if (!showHorizontalScroll)
 			{
-				attributedString += " showHorizontalScroll=\"1\"";
+				attributedString += " showHorizontalScroll=\"0\"";
 			}
 
-			if (showVerticalScroll)
+			if (!showVerticalScroll)
 			{
-				attributedString += " showVerticalScroll=\"1\"";
+				attributedString += " showVerticalScroll=\"0\"";
 			}
 
-			if (showSheetTabs)
+			if (!showSheetTabs)
 			{
-				attributedString += " showSheetTabs=\"1\"";
+				attributedString += " showSheetTabs=\"0\"";
 			}
 
 			// Only the int.MinValue sentinel is suppressed. A real position such as -1200 is still
