@@ -162,8 +162,8 @@ namespace Independentsoft.Office.Spreadsheet
 		{
 			name = reader.reader.GetAttribute("name");
 			rootElementName = reader.reader.GetAttribute("rootElement");
-			// The attribute is read as "SchemaID" but written as "schemaID", so a value under the
-			// other casing is not read back.
+			// The attribute is read and written as "SchemaID", so a value under another casing is
+			// not read back.
 			schemaID = reader.reader.GetAttribute("SchemaID");
 			string attribute = reader.reader.GetAttribute("append");
 			string attribute2 = reader.reader.GetAttribute("adjustColumnWidth");
@@ -249,7 +249,7 @@ namespace Independentsoft.Office.Spreadsheet
 			}
 			if (schemaID != null)
 			{
-				text = text + " schemaID=\"" + Util.EncodeToXmlValue(schemaID) + "\"";
+				text = text + " SchemaID=\"" + Util.EncodeToXmlValue(schemaID) + "\"";
 			}
 			// showErrorMessage and append are always written, as "0" when false. The other flags
 			// appear only when true.
