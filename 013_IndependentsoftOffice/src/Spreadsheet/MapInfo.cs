@@ -101,7 +101,7 @@ namespace Independentsoft.Office.Spreadsheet
 				}
 			}
 			text = text + " SpreadsheetMLPackageNamespaces=\"" + schemaNamespaces.Trim() + "\"";
-			string result = "<MapInfo" + text + ">";
+			string result = "<MapInfo xmlns=\"" + XmlNamespaces.spreadsheetml + "\"" + text + ">";
 			// Schemas are written before maps, the same order the parser expects.
 			for (int j = 0; j < schemas.Count; j++)
 			{
