@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 namespace Independentsoft.Office.Spreadsheet
 {
@@ -89,6 +90,7 @@ namespace Independentsoft.Office.Spreadsheet
 				return null;
 			}
 			string text = formula;
+			IDictionary<string, string> shifted = new Dictionary<string, string>();
 			foreach (string key in columnDifferences.Keys)
 			{
 				CellPosition position = new CellPosition
@@ -100,11 +102,11 @@ namespace Independentsoft.Office.Spreadsheet
 				int rowDifference = rowDifferences[key];
 				position.Column = position.Column - columnDifference;
 				position.Row = position.Row - rowDifference;
-				// This is a plain text replace, so a key that is a substring of another reference,
-				// such as A1 within A10, is also rewritten. For target D5 with key A1 at
-				// difference 2,2, A1 becomes B3.
-				text = text.Replace(key, position.ToString());
+				// Each whole reference token is rewritten once, so A1 within A10 is left alone.
+				// For target D5 with key A1 at difference 2,2, A1 becomes B3.
+				shifted[key] = position.ToString();
 			}
+			text = Regex.Replace(text, @"(?<![A-Za-z0-9_])[A-Za-z]+[0-9]+(?![A-Za-z0-9_])", m => shifted.ContainsKey(m.Value) ? shifted[m.Value] : m.Value);
 			return text;
 		}
 	}
