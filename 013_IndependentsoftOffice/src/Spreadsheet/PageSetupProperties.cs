@@ -4,7 +4,7 @@ namespace Independentsoft.Office.Spreadsheet
     /// <summary>Represents page setup (Page Setup) properties.</summary>
     public class PageSetupProperties
     {
-        private bool autoPageBreaks;
+        private bool autoPageBreaks = true;
         private bool fitToPage;
 
         /// <summary>Represents page setup (Page Setup) properties.</summary>
@@ -23,12 +23,12 @@ namespace Independentsoft.Office.Spreadsheet
         /// <summary>Returns XML representation of the page setup (Page Setup) properties.</summary>
         public override string ToString()
         {
-            // Only flags that are true are written, and they are always written as "1". A false
-            // flag leaves its attribute out, so a default instance produces "<pageSetUpPr/>".
+            // fitToPage is written only when true, as "1". autoPageBreaks is written only when
+            // false, as "0", because its format default is true.
             string content = "";
-            if (autoPageBreaks == true)
+            if (autoPageBreaks == false)
             {
-                content = content + " autoPageBreaks=\"1\"";
+                content = content + " autoPageBreaks=\"0\"";
             }
 
             if (fitToPage == true)
