@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 		}
 
         /// <summary>
-        /// Expects the reader on the pageItem start tag; reads the attributes before the loop moves
+        /// Expects the reader on the pageField start tag; reads the attributes before the loop moves
         /// the reader.
         /// </summary>
         internal PageField(XmlReader reader)
@@ -53,11 +53,11 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
                 itemIndex = Int64.Parse(itemIndexString);
             }
 
-            // Skips to the end of pageItem, or stops at once when it is self-closing, so the
+            // Skips to the end of pageField, or stops at once when it is self-closing, so the
             // caller goes on after this element.
             while (true)
             {
-                if (reader.LocalName == "pageItem" && reader.NamespaceURI == SpreadsheetSchema.Main)
+                if (reader.LocalName == "pageField" && reader.NamespaceURI == SpreadsheetSchema.Main)
                 {
                     if (reader.NodeType == XmlNodeType.EndElement)
                     {
@@ -83,7 +83,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
         }
 
         /// <summary>
-        /// Writes a self-closing pageItem, and only with the attributes that are set.
+        /// Writes a self-closing pageField, and only with the attributes that are set.
         /// </summary>
         public override string ToString()
         {
@@ -112,7 +112,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
                 attributes = attributes + "caption=\"" + SpreadsheetUtil.EncodeXml(displayName) + "\" ";
             }
 
-            return "<pageItem " + attributes + "/>";
+            return "<pageField " + attributes + "/>";
         }
 
         /// <summary>
