@@ -38,12 +38,14 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
         /// </summary>
         internal PivotArea(XmlReader reader)
         {
+            dataOnly = true;
+            outline = true;
             Parse(reader);
         }
 
         /// <summary>
-        /// Attributes absent or empty keep their field defaults, so a missing flag stays false and
-        /// a missing field stays -1.
+        /// Attributes absent or empty keep their defaults, so a missing dataOnly or outline stays
+        /// true, any other missing flag stays false and a missing field stays -1.
         /// </summary>
         private void Parse(XmlReader reader)
         {
