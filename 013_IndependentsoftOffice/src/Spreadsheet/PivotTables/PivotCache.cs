@@ -646,7 +646,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 
             if (lastRefreshedVersion > -1)
             {
-                val += " lastRefreshVer=\"" + lastRefreshedVersion.ToString() + "\"";
+                val += " refreshedVersion=\"" + lastRefreshedVersion.ToString() + "\"";
             }
 
             if (minimumRefreshableVersionAttribute > -1)
