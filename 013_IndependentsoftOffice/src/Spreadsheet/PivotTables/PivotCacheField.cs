@@ -13,7 +13,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
         /// </summary>
         private SharedItems sharedItems;
         private string caption;
-        private bool isDatabaseField;
+        private bool isDatabaseField = true;
         private string calculatedFieldFormula;
         /// <summary>
         /// A value of -1 means "not set" for every int here, and ToString omits it, while
@@ -32,8 +32,9 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
         /// </summary>
         private SqlDataType sqlDataType = SqlDataType.None;
         /// <summary>
-        /// Every bool defaults to false and is written only when true, so a false value and a
-        /// missing attribute both round-trip to nothing.
+        /// Every bool except isDatabaseField defaults to false and is written only when true, so a
+        /// false value and a missing attribute both round-trip to nothing. isDatabaseField defaults
+        /// to true and is written only when false.
         /// </summary>
         private bool hasUniqueList;
         
@@ -456,9 +457,9 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
                 x += " level=\"" + hierarchyLevel.ToString() + "\"";
             }
             
-            if (isDatabaseField)
+            if (!isDatabaseField)
             {
-                x += " databaseField=\"1\"";
+                x += " databaseField=\"0\"";
             }
             
             if (mappingCount > -1)
