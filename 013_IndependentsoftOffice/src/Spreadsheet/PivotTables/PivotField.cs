@@ -126,7 +126,14 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
             string variancePopulationSubtotal_string = helper.reader.GetAttribute("variancePopulationSubtotal");
             string varianceSubtotal_string = helper.reader.GetAttribute("varianceSubtotal");
 
-            // Throughout Parse, a missing or empty attribute leaves the field at its declared
+            // compact, outline, subtotalTop and showAll default to true in the file format, so a
+            // missing or empty attribute leaves them true.
+            compact = true;
+            outlineItems = true;
+            subtotalsAtTop = true;
+            showAllItems = true;
+
+            // Elsewhere in Parse, a missing or empty attribute leaves the field at its declared
             // default, for example false, -1, None, or true for showDefaultSubtotal.
             if (expandItems_string != null && expandItems_string.Length > 0)
             {
@@ -574,7 +581,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 
             // compact, outline, subtotalTop and showAll are always written, as either 0 or 1. A
             // field read from XML that lacked these attributes still gets them on output, set to
-            // 0, because their fields default to false.
+            // 1, because Parse treats a missing attribute as true.
             if (compact)
             {
                 attributes += " compact=\"1\"";
