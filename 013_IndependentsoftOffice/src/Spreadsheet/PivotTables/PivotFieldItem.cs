@@ -322,7 +322,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 
             if (itemIndex > -1)
             {
-                str += " x=\"" + itemIndex.ToString() + '"';
+                str += " i=\"" + itemIndex.ToString() + '"';
             }
 
             if (isExpanded)
