@@ -72,6 +72,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 			PivotTableFormat copy = new PivotTableFormat();
 			copy.type = type;
 			copy.id = id;
+			copy.area = area != null ? area.Clone() : null;
 
 			return copy;
 		}
