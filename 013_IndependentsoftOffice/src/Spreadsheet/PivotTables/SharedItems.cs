@@ -63,9 +63,9 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 			string xCount = reader.XmlReader.GetAttribute("count");
 			string xContainsLongText = reader.XmlReader.GetAttribute("longText");
 			string xMaximumDateTime = reader.XmlReader.GetAttribute("maxDate");
-			string xMaximumNumericValue = reader.XmlReader.GetAttribute("max");
+			string xMaximumNumericValue = reader.XmlReader.GetAttribute("maxValue");
 			string xMinimumDateTime = reader.XmlReader.GetAttribute("minDate");
-			string xMinimumNumericValue = reader.XmlReader.GetAttribute("min");
+			string xMinimumNumericValue = reader.XmlReader.GetAttribute("minValue");
 
 			if (xContainsBlank != null && xContainsBlank.Length > 0)
 			{
