@@ -76,13 +76,13 @@ namespace Independentsoft.Office.Spreadsheet
         /// <summary>Returns XML representation of the protected range.</summary>
         public override string ToString()
         {
-            // Only non-null fields are written, each value placed verbatim between double quotes.
+            // Only non-null fields are written, each value XML-escaped and placed between double quotes.
             // For example, name "A" with sqref "B2:C3" gives <protectedRange name="A"
             // sqref="B2:C3"/>.
             string content = "";
             if (name != null)
             {
-                content = content + " name=\"" + name + "\"";
+                content = content + " name=\"" + System.Security.SecurityElement.Escape(name) + "\"";
             }
 
             if (password != null)
@@ -92,7 +92,7 @@ namespace Independentsoft.Office.Spreadsheet
 
             if (securityDescriptor != null)
             {
-                content = content + " securityDescriptor=\"" + securityDescriptor + "\"";
+                content = content + " securityDescriptor=\"" + System.Security.SecurityElement.Escape(securityDescriptor) + "\"";
             }
 
             if (referenceSequence != null)
