@@ -598,9 +598,9 @@ foreach (QueryTableField item in queryTableFields)
 }
 if (sortState != null)
 {
-				// The copy holds the same SortState instance, so a change made through either
-				// object shows in both.
-				queryTableRefresh.sortState = sortState;
+				// The copy holds its own SortState, so a change made through either object does
+				// not show in the other.
+				queryTableRefresh.sortState = sortState.Clone();
 }
 			return queryTableRefresh;
 		}
