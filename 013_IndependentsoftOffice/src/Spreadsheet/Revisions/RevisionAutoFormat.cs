@@ -174,7 +174,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
                 attributes += " ref=\"" + XmlReaderHelper.Escape(reference) + "\"";
             }
 
-            return "<revisionAutoFormat xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"" + attributes + " />";
+            return "<autoFormat xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"" + attributes + " />";
         }
 
         /// <summary>
