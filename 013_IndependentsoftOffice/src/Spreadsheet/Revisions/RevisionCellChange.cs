@@ -234,7 +234,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
 
             if (isOldFormatting)
             {
-                attributes += " odf=\"true\"";
+                attributes += " odxf=\"true\"";
             }
 
             if (rowColumnFormattingChange)
@@ -306,7 +306,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
                 content += newFormattingInformation.ToString();
             }
 
-            return "<revisionCellChange xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"" + attributes + ">" + content + "</m:rcc>";
+            return "<rcc xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"" + attributes + ">" + content + "</rcc>";
         }
 
         /// <summary>
