@@ -39,7 +39,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
             string newCommentLengthString = reader.Reader.GetAttribute("newLength");
             string hiddenColumnString = reader.Reader.GetAttribute("hiddenColumn");
             string hiddenRowString = reader.Reader.GetAttribute("hiddenRow");
-            string oldCommentString = reader.Reader.GetAttribute("oldLength");
+            string oldCommentString = reader.Reader.GetAttribute("old");
             string originalCommentLengthString = reader.Reader.GetAttribute("oldLength");
             string sheetIdString = reader.Reader.GetAttribute("sheetId");
 
@@ -156,7 +156,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
 
             if (isOldComment)
             {
-                attributes += " oldLength=\"true\"";
+                attributes += " old=\"true\"";
             }
 
             if (isHiddenRow)
@@ -184,7 +184,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
                 attributes += " newLength=\"" + newCommentLength.ToString() + "\"";
             }
 
-            return "<revisionComment xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"" + attributes + " />";
+            return "<rcmt xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"" + attributes + " />";
         }
 
         /// <summary>
