@@ -150,7 +150,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
                 destination = reader.XmlReader.GetAttribute("sId");
                 source = reader.XmlReader.GetAttribute("ref");
                 string undorejected = reader.XmlReader.GetAttribute("undorej");
-                string srcSheetIdString = reader.XmlReader.GetAttribute("sheetId");
+                string srcSheetIdString = reader.XmlReader.GetAttribute("srcSheetId");
                 string revisionIDString = reader.XmlReader.GetAttribute("rId");
                 string sheetIdString = reader.XmlReader.GetAttribute("dId");
                 string revisionFromRejectionString = reader.XmlReader.GetAttribute("rcc");
