@@ -411,6 +411,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
                     // ReadElementContentAsString returns the element's text, and the reader ends
                     // up past that element's end tag.
                     formula = reader.ReadElementContentAsString();
+                    continue;
                 }
                 else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "oldFormula" && reader.XmlReader.NamespaceURI == Namespace.Main)
                 {
