@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
 
             string len = reader.XmlReader.GetAttribute("len");
             string si = reader.XmlReader.GetAttribute("si");
-            string sAsXf = reader.XmlReader.GetAttribute("sAsXf");
+            string sAsXf = reader.XmlReader.GetAttribute("s");
             string sheetId = reader.XmlReader.GetAttribute("sheetId");
             string hidden = reader.XmlReader.GetAttribute("hidden");
 
