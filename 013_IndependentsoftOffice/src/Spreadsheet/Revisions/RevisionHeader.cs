@@ -40,7 +40,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
             string maximumRevisionIDValue = reader.XmlReader.GetAttribute("maxSheetId");
             string lastSheetIDValue = reader.XmlReader.GetAttribute("mergedRid");
             string minimumRevisionIDValue = reader.XmlReader.GetAttribute("minRId");
-            string revisionSetIDValue = reader.XmlReader.GetAttribute("source", Namespace.Markup);
+            string revisionSetIDValue = reader.XmlReader.GetAttribute("r:id");
 
             if (dateTimeValue != null && dateTimeValue.Length > 0)
             {
