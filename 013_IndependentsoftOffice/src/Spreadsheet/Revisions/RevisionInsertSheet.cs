@@ -144,7 +144,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
                 attributes = attributes + " rrc:sheetPosition=\"" + SheetPosition.ToString() + "\"";
             }
 
-            return "<text:rrInsertSheet" + attributes + "/>";
+            return "<rrInsertSheet" + attributes + "/>";
         }
 
         /// <summary>
