@@ -175,46 +175,46 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
 
             if (RevisionID > -1)
             {
-                attributes = attributes + " rrc:revisionID=\"" + RevisionID.ToString() + "\"";
+                attributes = attributes + " revisionID=\"" + RevisionID.ToString() + "\"";
             }
 
             if (RevisionFromRejection)
             {
-                attributes += " rrc:revisionFromRejection=\"true\"";
+                attributes += " revisionFromRejection=\"true\"";
             }
 
             if (RevisionUndoRejected)
             {
-                attributes += " rrc:revisionUndoRejected=\"true\"";
+                attributes += " revisionUndoRejected=\"true\"";
             }
 
             if (SheetID > -1)
             {
-                attributes = attributes + " rrc:sheetID=\"" + SheetID.ToString() + "\"";
+                attributes = attributes + " sheetID=\"" + SheetID.ToString() + "\"";
             }
 
             if (EndOfList)
             {
-                attributes += " rrc:endOfList=\"true\"";
+                attributes += " endOfList=\"true\"";
             }
 
             if (Reference != null)
             {
-                attributes = attributes + " rrc:reference=\"" + Util.EncodeXml(Reference) + "\"";
+                attributes = attributes + " reference=\"" + Util.EncodeXml(Reference) + "\"";
             }
 
             // None means "not set" and is never written, so an action of None reads back as None.
             if (Action != RowColumnActionType.None)
             {
-                attributes = attributes + " rrc:action=\"" + ValueConverter.GetRowColumnActionTypeValue(Action) + "\"";
+                attributes = attributes + " action=\"" + ValueConverter.GetRowColumnActionTypeValue(Action) + "\"";
             }
 
             if (EdgeDeleted)
             {
-                attributes += " rrc:edgeDeleted=\"true\"";
+                attributes += " edgeDeleted=\"true\"";
             }
 
-            string value = "<text:rrRowColumn" + attributes + ">";
+            string value = "<rrRowColumn" + attributes + ">";
 
             // Children are written grouped as undos, then cell changes, then formats, so the order
             // they were read in across types is not kept.
@@ -233,7 +233,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
                 value += formats[i].ToString();
             }
 
-            value += "</text:rrRowColumn>";
+            value += "</rrRowColumn>";
 
             return value;
         }
