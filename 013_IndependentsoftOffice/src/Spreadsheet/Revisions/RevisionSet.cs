@@ -108,12 +108,12 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
                             RevisionCellMove revisionCellMove = new RevisionCellMove(reader);
                             revisionCellMoves.Add(revisionCellMove);
                         }
-                        else if (reader.LocalName == "rcv" && reader.NamespaceURI == Namespace.SpreadsheetML)
+                        else if (reader.LocalName == "rrQueryTable" && reader.NamespaceURI == Namespace.SpreadsheetML)
                         {
                             RevisionQueryTable revisionQueryTable=new RevisionQueryTable(reader);
                             revisionQueryTables.Add(revisionQueryTable);
                         }
-                        else if (reader.LocalName == "rraf" && reader.NamespaceURI == Namespace.SpreadsheetML)
+                        else if (reader.LocalName == "rrRowColumn" && reader.NamespaceURI == Namespace.SpreadsheetML)
                         {
                             RevisionRowColumn revisionRowColumn=new RevisionRowColumn(reader);
                             revisionRowColumns.Add(revisionRowColumn);
