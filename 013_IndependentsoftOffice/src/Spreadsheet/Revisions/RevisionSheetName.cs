@@ -113,7 +113,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
 
 			if(revisionFromRejection)
 			{
-				xml += " sheetPosition=\"0\"";
+				xml += " sheetPosition=\"1\"";
 			}
 
 			if(revisionUndoRejected)
