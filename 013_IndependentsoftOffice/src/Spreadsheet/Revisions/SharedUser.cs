@@ -90,7 +90,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
 		{
 			string xml = "";
 
-			xml += "<userinfo";
+			xml += "<user";
 
 			if(guid != null)
 			{
@@ -99,13 +99,13 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
 
 			if(name != null)
 			{
-				xml += " username=\"" + Util.EncodeToXMLValue(name) + "\"";
+				xml += " name=\"" + Util.EncodeToXMLValue(name) + "\"";
 			}
 
 			// Skips the id when it still holds the Int32.MinValue sentinel.
 			if(id > Int32.MinValue)
 			{
-				xml += " userid=\"" + id  + "\"";
+				xml += " id=\"" + id  + "\"";
 			}
 
 			// An unset DateTime equals DateTime.MinValue, so an unset date is omitted rather than
@@ -114,7 +114,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
 			{
                 // The date is formatted with the invariant culture so the output is the same on
                 // every machine.
-                xml += " minusd=\"" + dateTime.ToString(Util.DateTimeFormat, CultureInfo.InvariantCulture) + "\"";
+                xml += " dateTime=\"" + dateTime.ToString(Util.DateTimeFormat, CultureInfo.InvariantCulture) + "\"";
 			}
 
 			xml += "/>";
