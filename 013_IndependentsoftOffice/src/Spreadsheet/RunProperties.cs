@@ -131,7 +131,7 @@ namespace Independentsoft.Office.Spreadsheet
                         italic = true;
                     }
                 }
-                else if (reader.Value.IsStartElement() && reader.Value.LocalName == "name" && reader.Value.NamespaceURI == Namespace.Main)
+                else if (reader.Value.IsStartElement() && (reader.Value.LocalName == "rFont" || reader.Value.LocalName == "name") && reader.Value.NamespaceURI == Namespace.Main)
                 {
                     string val = reader.Value.GetAttribute("val");
 
@@ -263,8 +263,7 @@ namespace Independentsoft.Office.Spreadsheet
 
             if (font != null)
             {
-                // Reading matches a name element but this writes rFont, so a font parsed here
-                // round-trips under a different element name.
+                // Reading accepts an rFont or a name element; this always writes rFont.
                 value = value + "<rFont val=\"" + NamespaceManager.GetEscapedXml(font) + "\"/>"; ;
             }
 
