@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Spreadsheet
 		private double defaultColumnWidth = -1;
 		private double defaultRowHeight = -1;
 		/// <summary>
-		/// Only written as dyDescent and kept when present. The x14ac prefix is recognised by
+		/// Only written as x14ac:dyDescent and kept when present. The x14ac prefix is recognised by
 		/// ContainsNamespace.
 		/// </summary>
 		private double descent = -1D;
@@ -44,8 +44,7 @@ namespace Independentsoft.Office.Spreadsheet
 			string end = "sheetFormatPr";
 
 			string width = reader.Reader.GetAttribute("baseColWidth");
-			// customHeight is parsed as an integer, so a value of "true" would make int.Parse
-			// throw.
+			// customHeight is parsed as a boolean and stored as 1 or 0.
 			string cu = reader.Reader.GetAttribute("customHeight");
 			string defColWidth = reader.Reader.GetAttribute("defaultColWidth");
 			string defRowHeight = reader.Reader.GetAttribute("defaultRowHeight");
@@ -65,7 +64,7 @@ namespace Independentsoft.Office.Spreadsheet
 
 			if (cu != null && cu.Length > 0)
 			{
-				customHeight = int.Parse(cu);
+				customHeight = Enums.ParseBoolean(cu) ? 1 : 0;
 			}
 
 			if (defColWidth != null && defColWidth.Length > 0)
@@ -172,7 +171,7 @@ namespace Independentsoft.Office.Spreadsheet
 
 			if (descent > -1D)
 			{
-				result = result + " dyDescent=\"" + descent.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\"";
+				result = result + " x14ac:dyDescent=\"" + descent.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\"";
 			}
 
 			if (outlineLevelColumn > -1)
@@ -202,8 +201,8 @@ namespace Independentsoft.Office.Spreadsheet
 				result += " zeroHeight=\"1\"";
 			}
 
-			// The dyDescent attribute is written without any prefix, so it does not match the
-			// namespace it was read from.
+			// The dyDescent attribute is written with the x14ac prefix, matching the namespace it
+			// was read from.
 			return "<x:sheetFormatPr" + result + " />";
 		}
 
