@@ -17,15 +17,15 @@ namespace Independentsoft.Office.Spreadsheet
 		private bool rightToLeft = false;
 		private bool showFormulas = false;
 		/// <summary>
-		/// showGridLines defaults to true, unlike the other flags. So it is written only when false
+		/// showGridLines defaults to true, as do the other show flags except showFormulas. So it is written only when false
 		/// (see ToString).
 		/// </summary>
 		private bool showGridLines = true;
-		private bool showOutlineSymbols = false;
-		private bool showHeaders = false;
-		private bool showRuler = false;
-		private bool showWhiteSpace = false;
-		private bool showZeroValues = false;
+		private bool showOutlineSymbols = true;
+		private bool showHeaders = true;
+		private bool showRuler = true;
+		private bool showWhiteSpace = true;
+		private bool showZeroValues = true;
 		private bool isWorksheetTabSelected = false;
 		private bool isLocked = false;
 		private SheetViewType view = SheetViewType.None;
@@ -306,27 +306,27 @@ namespace Independentsoft.Office.Spreadsheet
 				outerXml += " slpr:showGridLines=\"" + Util.BoolToString(showGridLines) + "\"";
 			}
 
-			if (showOutlineSymbols != false)
+			if (showOutlineSymbols != true)
 			{
 				outerXml += " slpr:showOutlineSymbols=\"" + Util.BoolToString(showOutlineSymbols) + "\"";
 			}
 
-			if (showHeaders != false)
+			if (showHeaders != true)
 			{
 				outerXml += " slpr:showRowColHeaders=\"" + Util.BoolToString(showHeaders) + "\"";
 			}
 
-			if (showRuler != false)
+			if (showRuler != true)
 			{
 				outerXml += " slpr:showRuler=\"" + Util.BoolToString(showRuler) + "\"";
 			}
 
-			if (showWhiteSpace != false)
+			if (showWhiteSpace != true)
 			{
 				outerXml += " slpr:showWhiteSpace=\"" + Util.BoolToString(showWhiteSpace) + "\"";
 			}
 
-			if (showZeroValues != false)
+			if (showZeroValues != true)
 			{
 				outerXml += " slpr:showZeros=\"" + Util.BoolToString(showZeroValues) + "\"";
 			}
