@@ -29,7 +29,7 @@ namespace Independentsoft.Office.Spreadsheet
 		{
 			while (true)
 			{
-				if(reader.XmlReader.LocalName == "pane" && reader.XmlReader.NamespaceURI == Namespace.ns)
+				if(reader.XmlReader.LocalName == "pane" && reader.XmlReader.NamespaceURI == Namespace.ns && reader.XmlReader.NodeType == System.Xml.XmlNodeType.Element)
 				{
 					string topLeft = reader.XmlReader.GetAttribute("topLeftCell");
 					string activePane = reader.XmlReader.GetAttribute("activePane");
