@@ -67,20 +67,20 @@ namespace Independentsoft.Office.Spreadsheet
                     {
                         // If more than one t element appears, each replaces the text stored before
                         // it, so only the last one is kept.
+                        bool preserveSpace = false;
+
+                        // The xml:space scope is read from the reader before the content is
+                        // consumed, and the result is kept so that writing the text back out
+                        // reproduces the preserve flag.
+                        if (parameter.XmlReader.XmlSpace == System.Xml.XmlSpace.Preserve)
+                        {
+                            preserveSpace = true;
+                        }
+
                         string temp = parameter.ReadElementContentAsString();
 
                         if (temp != null)
                         {
-                            bool preserveSpace = false;
-
-                            // The xml:space scope is read from the reader after the content is
-                            // consumed, and the result is kept so that writing the text back out
-                            // reproduces the preserve flag.
-                            if (parameter.XmlReader.XmlSpace == System.Xml.XmlSpace.Preserve)
-                            {
-                                preserveSpace = true;
-                            }
-
                             text = new Text(temp, preserveSpace);
                         }
                     }
@@ -137,14 +137,14 @@ namespace Independentsoft.Office.Spreadsheet
         {
             // Output order is fixed: the plain text, then the runs, then the phonetic properties.
             // Phonetic output is left out when it is empty.
-            string value = "<string-item>";
+            string value = "<si>";
 
             if (text != null)
             {
                 value = value + text.ToString();
             }
 
-            // An item that has neither text nor runs still writes an empty string-item pair.
+            // An item that has neither text nor runs still writes an empty si pair.
             for (int i = 0; i < runs.Count; i++)
             {
                 value += runs[i].ToString();
@@ -157,7 +157,7 @@ namespace Independentsoft.Office.Spreadsheet
                 value += temp;
             }
 
-            value = value + "</string-item>";
+            value = value + "</si>";
 
             return value;
         }
