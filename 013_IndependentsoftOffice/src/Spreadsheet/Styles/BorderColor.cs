@@ -54,7 +54,7 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 
 		private void Parse(EncodingBinaryReader reader)
 		{
-			string localName = "fill";
+			string localName = "color";
 			string namespaceURI = Namespace.Main;
 
 			// Attributes must be read while the reader is still on the start element. After the
@@ -152,7 +152,7 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 				attributes += " tint=\"" + tint.ToString(CultureInfo.InvariantCulture) + "\"";
 			}
 
-			return "<fill" + attributes + "/>";
+			return "<color" + attributes + "/>";
 		}
 
 		/// <summary>
