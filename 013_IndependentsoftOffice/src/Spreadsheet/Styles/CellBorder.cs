@@ -82,9 +82,9 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 					// The "start" element is kept in left and written back under the name "start".
 					left = new Border(reader, "start");
 				}
-				else if (reader.reader.IsStartElement() && reader.reader.LocalName == "extLst" && reader.reader.NamespaceURI == Namespace.Main)
+				else if (reader.reader.IsStartElement() && (reader.reader.LocalName == "end" || reader.reader.LocalName == "right") && reader.reader.NamespaceURI == Namespace.Main)
 				{
-					right = new Border(reader, "extLst");
+					right = new Border(reader, reader.reader.LocalName);
 				}
 				else if (reader.reader.IsStartElement() && reader.reader.LocalName == "top" && reader.reader.NamespaceURI == Namespace.Main)
 				{
@@ -196,7 +196,7 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 
 			if (right != null)
 			{
-				elements += right.ToString("extLst");
+				elements += right.ToString("end");
 			}
 
 			if (top != null)
