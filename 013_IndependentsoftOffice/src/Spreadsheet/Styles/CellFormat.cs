@@ -130,11 +130,14 @@ namespace Independentsoft.Office.Spreadsheet.Styles
             {
                 numberFormatId = int.Parse(attributeValue5);
 
-                // numFmtId is used as a position in NumberFormats, not matched against each
-                // format's ID. Id 3 picks the fourth entry even if that entry carries another ID.
-                if (numberFormatId < styleSheet.NumberFormats.Count)
+                // numFmtId is matched against each format's ID in NumberFormats.
+                for (int i = 0; i < styleSheet.NumberFormats.Count; i++)
                 {
-                    numberFormat = styleSheet.NumberFormats[numberFormatId];
+                    if (styleSheet.NumberFormats[i].ID == numberFormatId)
+                    {
+                        numberFormat = styleSheet.NumberFormats[i];
+                        break;
+                    }
                 }
             }
 
@@ -158,8 +161,8 @@ namespace Independentsoft.Office.Spreadsheet.Styles
                 }
             }
 
-            // The loop ends only at the end of the enclosing cellXfs element, or when the reader
-            // is on an empty cellXfs. Alignment and protection children are read on the way.
+            // The loop ends at the end of this xf element (or an empty xf), or at the end of the
+            // enclosing cellXfs element. Alignment and protection children are read on the way.
             while (true)
             {
                 if (xmlReader.Reader.IsStartElement() && xmlReader.Reader.LocalName == "alignment" && xmlReader.Reader.NamespaceURI == Namespace.NS)
@@ -174,7 +177,7 @@ namespace Independentsoft.Office.Spreadsheet.Styles
                     }
                 }
 
-                if (xmlReader.Reader.LocalName == "cellXfs" && xmlReader.Reader.NamespaceURI == Namespace.NS && (xmlReader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || (xmlReader.Reader.IsEmptyElement)))
+                if ((xmlReader.Reader.LocalName == "xf" || xmlReader.Reader.LocalName == "cellXfs") && xmlReader.Reader.NamespaceURI == Namespace.NS && (xmlReader.Reader.NodeType == System.Xml.XmlNodeType.EndElement || (xmlReader.Reader.IsEmptyElement)))
                 {
                     break;
                 }
@@ -241,8 +244,9 @@ namespace Independentsoft.Office.Spreadsheet.Styles
         }
 
         /// <summary>
-        /// Each reference is written as its position in the current workbook's tables. A reference
-        /// not found there, or a missing workbook, omits the attribute.
+        /// Each reference is written as its position in the current workbook's tables, except the
+        /// number format, which is written by its ID. A reference not found there, or a missing
+        /// workbook, omits the attribute.
         /// </summary>
         public override string ToString()
         {
@@ -252,13 +256,12 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 
             if (numberFormat != null && context.Workbook != null)
             {
-                // Overwrites the stored id with the position found. If the format is not in the
-                // list, the id becomes -1 and numFmtId is left out from now on.
-                numberFormatId = context.Workbook.Styles.NumberFormats.IndexOf(numberFormat);
+                // Writes the format's ID when the format is in the list; otherwise numFmtId is left out.
+                int numberFormatIndex = context.Workbook.Styles.NumberFormats.IndexOf(numberFormat);
 
-                if (numberFormatId > -1)
+                if (numberFormatIndex > -1)
                 {
-                    attributes += " numFmtId=\"" + numberFormatId + "\"";
+                    attributes += " numFmtId=\"" + numberFormat.ID + "\"";
                 }
             }
             else if (numberFormatId > -1)
