@@ -21,12 +21,12 @@ namespace Independentsoft.Office.Spreadsheet.Styles
         }
 
         /// <summary>
-        /// Parsing stops at the end of an "xf" element, or at an empty one. Each child parser
+        /// Parsing stops at the end of a "dxf" element, or at an empty one. Each child parser
         /// consumes its own element, and a repeated child overwrites the earlier one.
         /// </summary>
         private void Parse(OoxmlReader reader)
         {
-            string endElementName = "xf"; 
+            string endElementName = "dxf"; 
 
             while (true)
             {
@@ -56,7 +56,7 @@ namespace Independentsoft.Office.Spreadsheet.Styles
                 }
 
                 // The end check comes after dispatch because the child parsers finish on their own
-                // end tags. Testing here means only the xf close ends the loop.
+                // end tags. Testing here means only the dxf close ends the loop.
                 if ((reader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement && reader.XmlReader.LocalName == endElementName && reader.XmlReader.NamespaceURI == OoxmlNamespace.spreadsheetml) || (reader.XmlReader.IsEmptyElement && reader.XmlReader.LocalName == endElementName  && reader.XmlReader.NamespaceURI == OoxmlNamespace.spreadsheetml))
                 {
                     break;
@@ -107,7 +107,7 @@ namespace Independentsoft.Office.Spreadsheet.Styles
         }
 
         /// <summary>
-        /// Writes a "dxf" element, not the "xf" element that parsing reads. The order is font,
+        /// Writes a "dxf" element, the same element that parsing reads. The order is font,
         /// number format, fill, alignment, border, protection, which differs from the order of the
         /// fields. Changing this order changes the markup produced.
         /// </summary>
