@@ -115,9 +115,13 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 				// The raw id is kept even when it does not resolve, so it can still be written
 				// back as read.
 				this.numberFormatId = int.Parse(attribute);
-				if (this.numberFormatId < styleSheet.NumberFormats.Count)
+				for (int i = 0; i < styleSheet.NumberFormats.Count; i++)
 				{
-					this.numberFormat = styleSheet.NumberFormats[this.numberFormatId];
+					if (styleSheet.NumberFormats[i].ID == this.numberFormatId)
+					{
+						this.numberFormat = styleSheet.NumberFormats[i];
+						break;
+					}
 				}
 			}
 			if (attribute11 != null && attribute11.Length > 0)
@@ -204,7 +208,7 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 			{
 				// This overwrites the stored id. If the format is not in the list, the stored id
 				// becomes -1 after this call.
-				this.numberFormatId = context.Workbook.Styles.NumberFormats.IndexOf(this.numberFormat);
+				this.numberFormatId = (context.Workbook.Styles.NumberFormats.IndexOf(this.numberFormat) > -1) ? this.numberFormat.ID : -1;
 				if (this.numberFormatId > -1)
 				{
 					attributes = attributes + " numFmtId=\"" + this.numberFormatId + "\"";
@@ -280,7 +284,7 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 			{
 				attributes = attributes + " applyProtection=\"" + ((!this.applyProtection.Value) ? "0" : "1") + "\"";
 			}
-			string text = "<cellXfs" + attributes + ">";
+			string text = "<xf" + attributes + ">";
 			if (this.alignment != null)
 			{
 				text += this.alignment.ToString();
@@ -289,7 +293,7 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 			{
 				text += this.protection.ToString();
 			}
-			text += "</cellXfs>";
+			text += "</xf>";
 			return text;
 		}
 
