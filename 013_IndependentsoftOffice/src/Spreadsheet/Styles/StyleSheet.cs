@@ -324,9 +324,14 @@ namespace Independentsoft.Office.Spreadsheet.Styles
         /// </summary>
         public StyleSheet Clone()
         {
-            // Starts from the parameterless constructor, so the copy begins with the default
-            // entries and the cloned entries are added after them.
+            // Starts from the parameterless constructor and empties the lists it fills, so the
+            // copy holds only the cloned entries.
             StyleSheet styleSheet = new StyleSheet();
+            styleSheet.fonts.Clear();
+            styleSheet.fills.Clear();
+            styleSheet.cellBorders.Clear();
+            styleSheet.masterCellFormats.Clear();
+            styleSheet.cellFormats.Clear();
 
             foreach (CellBorder border in cellBorders)
             {
@@ -516,9 +521,7 @@ namespace Independentsoft.Office.Spreadsheet.Styles
             // The initial capacity only sizes the buffer. Longer output still grows as needed.
             StringBuilder stylesheetBuilder = new StringBuilder(16384);
 
-            stylesheetBuilder.Append("<styleSheet>");
-
-            stylesheetBuilder.Append("<extLst" + (extLst != null ? extLst : "") + ">");
+            stylesheetBuilder.Append("<styleSheet xmlns=\"" + Namespaces.Main + "\">");
 
 
             // Each section is written only when its list is not empty. The count attribute is
@@ -536,7 +539,8 @@ namespace Independentsoft.Office.Spreadsheet.Styles
             }
 
             // Sections are written in a fixed order: numFmts, fonts, fills, borders, cellStyleXfs,
-            // cellXfs, cellStyles, dxfs, tableStyles, colors, then the raw custom table style.
+            // cellXfs, cellStyles, dxfs, tableStyles, colors, the raw custom table style, then the
+            // raw extension list.
             if (fonts.Count > 0)
             {
                 // The attribute is left out when defaultTableStyle is null or empty.
@@ -646,6 +650,8 @@ namespace Independentsoft.Office.Spreadsheet.Styles
                     stylesheetBuilder.Append(customTableStyle);
                 }
             }
+
+            stylesheetBuilder.Append(extLst != null ? extLst : "");
 
             stylesheetBuilder.Append("</styleSheet>");
 
