@@ -62,7 +62,7 @@ namespace Independentsoft.Office.Spreadsheet.Tables
 		    totalsRowLabel=xmlReader.Reader.GetAttribute("totalsRowLabel");
 		    uniqueName=xmlReader.Reader.GetAttribute("uniqueName");
 
-		    string insertRowFormatIDAttribute = xmlReader.Reader.GetAttribute("dxfId");
+		    string insertRowFormatIDAttribute = xmlReader.Reader.GetAttribute("dataDxfId");
 		    string headerRowCellFormatIDAttribute = xmlReader.Reader.GetAttribute("headerRowDxfId");
 		    string idAttribute = xmlReader.Reader.GetAttribute("id");
 		    string queryTableFieldIDAttribute = xmlReader.Reader.GetAttribute("queryTableFieldId");
@@ -112,14 +112,15 @@ namespace Independentsoft.Office.Spreadsheet.Tables
 			}
 			else if(xmlReader.Reader.IsStartElement()&&xmlReader.Reader.LocalName=="totalsRowFormula"&&xmlReader.Reader.NamespaceURI==Namespace.AllPresentationPrefix)
 			{
-			   // Only the "ca" flag is taken from this element. The formula text is not read here,
-			   // so Formula stays null after parsing.
+			   // The "ca" flag is read first, while the reader is still on the start element, and
+			   // the formula text after it.
 			   totalsRowFormula = new TotalsRowFormula();
 			  string totalsRowFormulaIsArrayAttribute = xmlReader.Reader.GetAttribute("ca");
 			  if(totalsRowFormulaIsArrayAttribute != null && totalsRowFormulaIsArrayAttribute.Length > 0)
 			  {
 				  totalsRowFormula.IsArray = TextParser.ParseBoolean(totalsRowFormulaIsArrayAttribute);
 			  }
+			  totalsRowFormula.Formula = xmlReader.Reader.ReadString();
 			}
 			else if(xmlReader.Reader.IsStartElement()&&xmlReader.Reader.LocalName=="xmlColumnPr"&&xmlReader.Reader.NamespaceURI==Namespace.AllPresentationPrefix)
 			{
