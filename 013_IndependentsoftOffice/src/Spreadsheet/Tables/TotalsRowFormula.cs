@@ -1,8 +1,8 @@
 namespace Independentsoft.Office.Spreadsheet.Tables
 {
    /// <summary>
-   /// The totalsRowFormula element of a column. Only IsArray, written as ca="1", appears in the XML
-   /// produced by ToString.
+   /// The totalsRowFormula element of a column. IsArray, written as ca="1", and Formula, written as the
+   /// element text, appear in the XML produced by ToString.
    /// </summary>
    public class TotalsRowFormula
    {
@@ -28,6 +28,11 @@ namespace Independentsoft.Office.Spreadsheet.Tables
 		 if(isArray)
 		 {
 			xml +=" ca=\"1\"";
+		 }
+
+		 if(formula != null && formula.Length > 0)
+		 {
+			return "<totalsRowFormula" +xml+">" + System.Security.SecurityElement.Escape(formula) + "</totalsRowFormula>";
 		 }
 
 		 return "<totalsRowFormula" +xml+"/>";
