@@ -10,7 +10,7 @@ namespace Independentsoft.Office.Spreadsheet
     public class Top
     {
         private bool percent;
-        private bool descending;
+        private bool descending = true;
         /// <summary>
         /// -1 is the unset marker for both numbers; ToString writes an attribute only when the
         /// value is greater than -1.
@@ -68,9 +68,9 @@ namespace Independentsoft.Office.Spreadsheet
                 value += " percent=\"1\"";
             }
 
-            // The top attribute appears only when this flag is set, and then only as "0"; with the
-            // flag off the attribute is omitted.
-            if (descending)
+            // The top attribute appears only when this flag is off, and then only as "0"; with the
+            // flag set the attribute is omitted.
+            if (!descending)
             {
                 value += " top=\"0\"";
             }
