@@ -902,6 +902,7 @@ namespace Independentsoft.Office.Spreadsheet
                             reader.xmlReader.LocalName == Constants.alternateContentTag)
                             {
                                 reader.xmlReader.Skip();
+                                continue;
                             }
 
                             if (reader.xmlReader.LocalName == endTagName &&
@@ -946,7 +947,15 @@ namespace Independentsoft.Office.Spreadsheet
                     if (reader.xmlReader.IsStartElement() && reader.xmlReader.NamespaceURI == Namespace.OfficeDocumentPackage &&
                         reader.xmlReader.LocalName == Constants.alternateContentTag)
                     {
-                        reader.xmlReader.Skip();
+                        int alternateContentDepth = reader.xmlReader.Depth;
+
+                        if (!reader.xmlReader.IsEmptyElement)
+                        {
+                            while (reader.xmlReader.Read() &&
+                                !(reader.xmlReader.NodeType == System.Xml.XmlNodeType.EndElement && reader.xmlReader.Depth == alternateContentDepth))
+                            {
+                            }
+                        }
                     }
                 }
             }
