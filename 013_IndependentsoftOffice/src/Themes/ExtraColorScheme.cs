@@ -28,7 +28,7 @@ namespace Independentsoft.Office.Themes
         {
             while (true)
             {
-                if (reader.Name == "clrSchemeMapping" && reader.NamespaceUri == Namespace.A && reader.IsStartElement())
+                if (reader.Name == "clrMap" && reader.NamespaceUri == Namespace.A && reader.IsStartElement())
 				{
                     colorMap = new ColorMap(reader);
 				}
