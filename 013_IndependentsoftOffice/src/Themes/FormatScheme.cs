@@ -272,10 +272,10 @@ namespace Independentsoft.Office.Themes
 		{
 			return new FormatScheme
 			                   { 	
-			                   		backgroundFillStyles = backgroundFillStyles,
-									effectStyles = effectStyles,
-									fillStyles = fillStyles,
-									lineStyles = lineStyles,
+			                   		backgroundFillStyles = new List<IFill>(backgroundFillStyles),
+									effectStyles = new List<EffectStyle>(effectStyles),
+									fillStyles = new List<IFill>(fillStyles),
+									lineStyles = new List<Outline>(lineStyles),
 									name = name
 								};
 		}
