@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Vml
             string flipV = reader.Reader.GetAttribute(Constants.FlipVertical);
             // This attribute is stored in display and is written back as o:insetpen.
             string o_insetpen = reader.Reader.GetAttribute(Constants.Display);
-            // This attribute is stored in textBorder, but ToString writes textBorder as o:oleicon.
+            // This attribute is stored in textBorder and is written back under the same name.
             string o_extrusionok = reader.Reader.GetAttribute(Constants.TextBorder);
             string type = reader.Reader.GetAttribute(Constants.Type);
             string dropDistance = reader.Reader.GetAttribute(Constants.DropDistance);
@@ -268,7 +268,7 @@ namespace Independentsoft.Office.Vml
             }
             if (textBorder)
             {
-                attributes = attributes + " " + "o:oleicon" + "=" + "\"" + "t" + "\"";
+                attributes = attributes + " " + Constants.TextBorder + "=" + "\"" + "t" + "\"";
             }
             if (flipX)
             {
