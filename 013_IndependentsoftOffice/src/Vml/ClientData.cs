@@ -126,7 +126,7 @@ namespace Independentsoft.Office.Vml
                 // Every branch requires both the local name and the VmlOffice namespace. A child
                 // with a matching name in another namespace is passed over like any unknown
                 // element.
-                if (reader.Reader.IsStartElement() && reader.Reader.LocalName =="FmlaLink" && reader.Reader.NamespaceURI == Namespace.VmlOffice)
+                if (reader.Reader.IsStartElement() && reader.Reader.LocalName =="Accel" && reader.Reader.NamespaceURI == Namespace.VmlOffice)
                 {
                     string value = reader.ReadElementString();
                     if (value != null && value.Length > 0)
@@ -137,7 +137,7 @@ namespace Independentsoft.Office.Vml
                         primaryKeyboardAccelerator = int.Parse(value);
                     }
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "FmlaPict" && reader.Reader.NamespaceURI == Namespace.VmlOffice)
+                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "Accel2" && reader.Reader.NamespaceURI == Namespace.VmlOffice)
                 {
                     string value = reader.ReadElementString();
                     if (value != null && value.Length > 0)
@@ -226,7 +226,7 @@ namespace Independentsoft.Office.Vml
                         checkBoxState = EnumConverter.ParseCheckBoxState(value);
                     }
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "Column" && reader.Reader.NamespaceURI == Namespace.VmlOffice)
+                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "ColHidden" && reader.Reader.NamespaceURI == Namespace.VmlOffice)
                 {
                     columnHidden = true;
                     string value = reader.ReadElementString();
@@ -444,7 +444,7 @@ namespace Independentsoft.Office.Vml
                         scrollBarMinimum = int.Parse(value);
                     }
                 }
-                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "SecretEdit" && reader.Reader.NamespaceURI == Namespace.VmlOffice)
+                else if (reader.Reader.IsStartElement() && reader.Reader.LocalName == "MoveWithCells" && reader.Reader.NamespaceURI == Namespace.VmlOffice)
                 {
                     moveWithCells = true;
                     string value = reader.ReadElementString();
@@ -818,11 +818,11 @@ namespace Independentsoft.Office.Vml
             // false value is simply omitted, which a later Parse reads back as false.
             if (moveWithCells)
             {
-                value += "<x:Sizing>MoveWithCells</x:Sizing>";
+                value += "<x:MoveWithCells>True</x:MoveWithCells>";
             }
             if (sizeWithCells)
             {
-                value += "<x:Sizing>FreeFloating</x:Sizing>";
+                value += "<x:SizeWithCells>True</x:SizeWithCells>";
             }
             if (anchor != null)
             {
@@ -883,6 +883,10 @@ namespace Independentsoft.Office.Vml
             {
                 value += "<x:PasswordEdit>True</x:PasswordEdit>";
             }
+            if (multiLine)
+            {
+                value += "<x:MultiLine>True</x:MultiLine>";
+            }
             if (defaultButton)
             {
                 value += "<x:Default>True</x:Default>";
@@ -904,11 +908,11 @@ namespace Independentsoft.Office.Vml
             // produces no Row element.
             if (primaryKeyboardAccelerator > -1)
             {
-                value += "<x:FmlaLink>" + primaryKeyboardAccelerator + "</x:FmlaLink>";
+                value += "<x:Accel>" + primaryKeyboardAccelerator + "</x:Accel>";
             }
             if (secondaryKeyboardAccelerator > -1)
             {
-                value += "<x:FmlaPict>" + secondaryKeyboardAccelerator + "</x:FmlaPict>";
+                value += "<x:Accel2>" + secondaryKeyboardAccelerator + "</x:Accel2>";
             }
             if (commentRow > -1)
             {
@@ -928,7 +932,7 @@ namespace Independentsoft.Office.Vml
             }
             if (columnHidden)
             {
-                value += "<x:Column>True</x:Column>";
+                value += "<x:ColHidden>True</x:ColHidden>";
             }
             if (validationType != ValidationType.None)
             {
