@@ -20,15 +20,28 @@ namespace Independentsoft.Office.Vml
         private void Parse(InternalXmlReader reader)
         {
             // Reads the relationship id from the attribute on the element the reader is on when
-            // parsing starts; it stays null when the attribute is absent.
+            // parsing starts; an imagedata child, when present, supplies the id instead.
             value = reader.Reader.GetAttribute("id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+
+            if (reader.Reader.IsEmptyElement)
+            {
+                return;
+            }
 
             // Reads forward until the reader sits on the end of a VML imagedata element, either
             // its end tag or a self-closing tag. A complex element without an imagedata child
-            // makes the loop reach end of input without stopping.
+            // stops the loop at its own end tag or at end of input.
             while (!(reader.Reader.LocalName == "imagedata" && reader.Reader.NamespaceURI == "urn:schemas-microsoft-com:vml" && (reader.Reader.NodeType == XmlNodeType.EndElement || reader.Reader.IsEmptyElement)))
             {
-                reader.Reader.Read();
+                if (!reader.Reader.Read() || (reader.Reader.LocalName == "complex" && (reader.Reader.NamespaceURI == "urn:schemas-microsoft-com:office:office" || reader.Reader.NamespaceURI == "urn:schemas-microsoft-com:vml") && reader.Reader.NodeType == XmlNodeType.EndElement))
+                {
+                    break;
+                }
+
+                if (reader.Reader.LocalName == "imagedata" && reader.Reader.NamespaceURI == "urn:schemas-microsoft-com:vml" && reader.Reader.NodeType == XmlNodeType.Element)
+                {
+                    value = reader.Reader.GetAttribute("id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+                }
             }
         }
 
