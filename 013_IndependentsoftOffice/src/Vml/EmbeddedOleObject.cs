@@ -188,7 +188,7 @@ namespace Independentsoft.Office.Vml
             // The relationship id is read into progID, while the ProgID attribute goes into
             // application; ToString writes them back the same way round, so the pairing must be
             // kept on both sides.
-            progID = reader.reader.GetAttribute("r:id", "urn:schemas-microsoft-com:officeDocument");
+            progID = reader.reader.GetAttribute("r:id");
             objectID = reader.reader.GetAttribute("ObjectID");
             application = reader.reader.GetAttribute("ProgID");
             shapeID = reader.reader.GetAttribute("ShapeID");
@@ -241,15 +241,13 @@ namespace Independentsoft.Office.Vml
             // ending the input without either would keep this loop running.
             while (true)
             {
-                // The field switches are read from an "imagedata" element, while ToString writes
-                // them as "FieldCodes", so they are not read back from this class's own output.
-                // The namespace tested here also differs from the one used for LinkType and
-                // LockedField.
-                if (reader.reader.IsStartElement() && reader.reader.LocalName == "imagedata" && reader.reader.NamespaceURI == "urn:schemas-microsoft-com:office:office")
+                // The field switches are read from the "FieldCodes" element that ToString writes.
+                // The namespace tested here is the same one used for LinkType and LockedField.
+                if (reader.reader.IsStartElement() && reader.reader.LocalName == "FieldCodes" && reader.reader.NamespaceURI == "urn:schemas-microsoft-com:office:office")
                 {
                     fieldSwitches = reader.ReadContent();
                 }
-                else if (reader.reader.IsStartElement() && reader.reader.LocalName == "LinkType" && reader.reader.NamespaceURI == "urn:microsoft-com:office:office")
+                else if (reader.reader.IsStartElement() && reader.reader.LocalName == "LinkType" && reader.reader.NamespaceURI == "urn:schemas-microsoft-com:office:office")
                 {
                     string linkTypeValue = reader.ReadContent();
 
@@ -258,7 +256,7 @@ namespace Independentsoft.Office.Vml
                         linkType = Enums.ParseOleLinkType(linkTypeValue);
                     }
                 }
-                else if (reader.reader.IsStartElement() && reader.reader.LocalName == "LockedField" && reader.reader.NamespaceURI == "urn:microsoft-com:office:office")
+                else if (reader.reader.IsStartElement() && reader.reader.LocalName == "LockedField" && reader.reader.NamespaceURI == "urn:schemas-microsoft-com:office:office")
                 {
                     string lockedField = reader.ReadContent();
 
