@@ -304,7 +304,7 @@ namespace Independentsoft.Office.Vml
 
 			if (extensionHandlingBehavior != ExtensionHandlingBehavior.None)
 			{
-				attributes += " extrusionok=\"" + Util.GetExtensionHandlingBehaviorString(extensionHandlingBehavior) + "\"";
+				attributes += " o:ext=\"" + Util.GetExtensionHandlingBehaviorString(extensionHandlingBehavior) + "\"";
 			}
 
 			// Boolean flags are written only when true, as "t". After a round trip, false and
