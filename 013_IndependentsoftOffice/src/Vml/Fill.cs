@@ -36,6 +36,7 @@ namespace Independentsoft.Office.Vml
         private ImageAspect imageAspectRatio = ImageAspect.None;
         private FillMethod method = FillMethod.None;
         private bool display;
+        private bool displaySpecified;
         private string primaryColorOpacity;
         private string secondaryColorOpacity;
         private string origin;
@@ -130,6 +131,7 @@ namespace Independentsoft.Office.Vml
             if (displayText != null && displayText.Length > 0)
             {
                 display = Converter.ConvertToBool(displayText);
+                displaySpecified = true;
             }
 
             primaryColorOpacity = reader.XmlReader.GetAttribute("opacity");
@@ -230,6 +232,7 @@ namespace Independentsoft.Office.Vml
                 alternateImageReferenceLocation = this.alternateImageReferenceLocation,
                 detectMouseClick = this.detectMouseClick,
                 display = this.display,
+                displaySpecified = this.displaySpecified,
                 focus = this.focus,
                 focusPosition = this.focusPosition,
                 focusSize = this.focusSize,
@@ -317,6 +320,10 @@ namespace Independentsoft.Office.Vml
             {
                 fillString += " on=\"t\"";
             }
+            else if (displaySpecified)
+            {
+                fillString += " on=\"f\"";
+            }
 
             if (primaryColor != null)
             {
@@ -340,12 +347,12 @@ namespace Independentsoft.Office.Vml
 
             if (hyperlinkTarget != null)
             {
-                fillString = fillString + " href=\"" + Converter.ConvertToStringValue(hyperlinkTarget) + "\"";
+                fillString = fillString + " o:href=\"" + Converter.ConvertToStringValue(hyperlinkTarget) + "\"";
             }
 
             if (alternateImageReferenceLocation != null)
             {
-                fillString = fillString + " altref=\"" + Converter.ConvertToStringValue(alternateImageReferenceLocation) + "\"";
+                fillString = fillString + " o:altref=\"" + Converter.ConvertToStringValue(alternateImageReferenceLocation) + "\"";
             }
 
             if (size != null)
@@ -412,12 +419,12 @@ namespace Independentsoft.Office.Vml
 
             if (title != null)
             {
-                fillString = fillString + " title=\"" + Converter.ConvertToStringValue(title) + "\"";
+                fillString = fillString + " o:title=\"" + Converter.ConvertToStringValue(title) + "\"";
             }
 
             if (secondaryColorOpacity != null)
             {
-                fillString = fillString + " opacity2=\"" + Converter.ConvertToStringValue(secondaryColorOpacity) + "\"";
+                fillString = fillString + " o:opacity2=\"" + Converter.ConvertToStringValue(secondaryColorOpacity) + "\"";
             }
 
             if (recolor == true)
