@@ -79,7 +79,16 @@ namespace Independentsoft.Office.Vml
             this.fileName = fileName;
             // The buffer is sized from stream.Length, so the stream must report its length.
             buffer = new byte[stream.Length];
-            stream.Read(buffer, 0, buffer.Length);
+            int offset = 0;
+            while (offset < buffer.Length)
+            {
+                int read = stream.Read(buffer, offset, buffer.Length - offset);
+                if (read <= 0)
+                {
+                    break;
+                }
+                offset += read;
+            }
         }
         public void Load(string fileName, byte[] buffer)
         {
@@ -138,7 +147,8 @@ namespace Independentsoft.Office.Vml
 
         private void Parse(XmlPullParser parser)
         {
-            string elementName = "group";
+            string elementName = "imagedata";
+            string elementNamespace = parser.Reader.NamespaceURI;
             string officeNamespace = StringTable.Get(32152);
             string relationshipNamespace = StringTable.Get(24139);
 
@@ -233,8 +243,7 @@ namespace Independentsoft.Office.Vml
                 }
             }
 
-            // This runs after the r:id branch, so when both attributes resolve, the pict target
-            // replaces the buffer and file name taken from r:id.
+            // This runs after the r:id branch and fills the picture payload from the pict target.
             if (relationshipId2 != null && parser.Part != null)
             {
                 Relationship relationship = parser.Part.Relationships[relationshipId2];
@@ -244,23 +253,26 @@ namespace Independentsoft.Office.Vml
                     string part = relationship.Target;
                     part = part.Trim(new char[] { '.' });
                     part = part.Trim(new char[] { '/' });
-                    buffer = context.Package.Files[context.Package.BaseFolder + "/" + part];
+                    pictureBuffer = context.Package.Files[context.Package.BaseFolder + "/" + part];
                     int index = relationship.Target.LastIndexOf("/");
-                    fileName = relationship.Target.Substring(index + 1);
+                    pictureFileName = relationship.Target.Substring(index + 1);
                 }
             }
 
             // This advances the reader until it sits on a closing or self-closing element whose
-            // local name is elementName in the wordprocessingDrawing namespace. The parser is left
-            // positioned on that element.
+            // local name is elementName in the namespace of the element being parsed. The parser is
+            // left positioned on that element, or at the end of input.
             while (true)
             {
-                if (parser.Reader.LocalName == elementName && parser.Reader.NamespaceURI == "http://schemas.microsoft.com/office/word/2010/wordprocessingDrawing" && (parser.Reader.NodeType == XmlNodeType.EndElement || parser.Reader.IsEmptyElement))
+                if (parser.Reader.LocalName == elementName && parser.Reader.NamespaceURI == elementNamespace && (parser.Reader.NodeType == XmlNodeType.EndElement || parser.Reader.IsEmptyElement))
                 {
                     break;
                 }
 
-                parser.Reader.Read();
+                if (!parser.Reader.Read())
+                {
+                    break;
+                }
             }
         }
 
@@ -477,8 +489,7 @@ namespace Independentsoft.Office.Vml
                 str += " id=\"" + Utils.ParseXmlString(id) + "\"";
             }
 
-            // The main buffer is always written back as r:id, even when it was read from a pict
-            // relationship.
+            // The main buffer is always written back as r:id.
             if (sourceString != null)
             {
                 str += " r:id=\"" + Utils.ParseXmlString(sourceString) + "\"";
