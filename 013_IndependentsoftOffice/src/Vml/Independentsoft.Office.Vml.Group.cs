@@ -752,7 +752,7 @@ namespace Independentsoft.Office.Vml
 
             if (this.cssReference != null)
             {
-                attributes = attributes + " o:gfxdata=\"" + System.Security.SecurityElement.Escape(this.cssReference) + "\"";
+                attributes = attributes + " " + Constants.CssReference + "=\"" + System.Security.SecurityElement.Escape(this.cssReference) + "\"";
             }
 
             if (this.coordinateSpaceOrigin != null)
@@ -841,12 +841,12 @@ namespace Independentsoft.Office.Vml
 
             if (this.isGraphicalBullet)
             {
-                attributes = attributes + " stars:bullet=\"t\"";
+                attributes = attributes + " o:" + Constants.Bullet + "=\"t\"";
             }
 
             if (this.enableButtonPressBehavior)
             {
-                attributes = attributes + " stars:button=\"t\"";
+                attributes = attributes + " o:" + Constants.Button + "=\"t\"";
             }
 
             // Enum attributes are skipped when None. Any other value is converted back to text by
@@ -890,7 +890,7 @@ namespace Independentsoft.Office.Vml
 
             if (this.diagramNodeRecentLayoutID > -1)
             {
-                attributes = attributes + " o:regroupid=\"" + this.diagramNodeRecentLayoutID + "\"";
+                attributes = attributes + " o:" + Constants.DiagramNodeRecentLayoutID + "=\"" + this.diagramNodeRecentLayoutID + "\"";
             }
 
             if (this.diagramNodeID > -1)
@@ -900,7 +900,7 @@ namespace Independentsoft.Office.Vml
 
             if (this.enableDoubleClickNotification)
             {
-                attributes = attributes + " o:dgmlayoutmru=\"t\"";
+                attributes = attributes + " o:" + Constants.DoubleClickNotification + "=\"t\"";
             }
 
             // Inverse of the other flags: only the non-default false is written, as "f".
@@ -926,7 +926,7 @@ namespace Independentsoft.Office.Vml
 
             if (this.enableHorizontalRule3DShading)
             {
-                attributes = attributes + " o:hr=\"f\"";
+                attributes = attributes + " o:" + Constants.HorizontalRule3DShading + "=\"t\"";
             }
 
             // Written with the invariant culture, so 12.5 always appears as "12.5".
@@ -962,7 +962,7 @@ namespace Independentsoft.Office.Vml
 
             if (this.hideShapeHandle)
             {
-                attributes = attributes + " o:preferrelative=\"t\"";
+                attributes = attributes + " o:" + Constants.HideShapeHandle + "=\"t\"";
             }
 
             if (this.preferRelativeResize)
