@@ -17,9 +17,9 @@ namespace Independentsoft.Office.Vml
 
 		private void Parse(PositionTracking reader)
 		{
-			string stroked = reader.Reader.GetAttribute("stroked");
-			string strokeColor = reader.Reader.GetAttribute("strokecolor");
-			string strokeWeight = reader.Reader.GetAttribute("strokeweight");
+			string stroked = reader.Reader.GetAttribute("shadow");
+			string strokeColor = reader.Reader.GetAttribute("type");
+			string strokeWeight = reader.Reader.GetAttribute("width");
 
 			if (stroked != null)
 			{
@@ -82,17 +82,17 @@ namespace Independentsoft.Office.Vml
 			string value = "";
 			if (Type != BorderType.None)
 			{
-				value = value + "color:" + Util.BorderTypeToString(Type) + ";";
+				value = value + "type=\"" + Util.BorderTypeToString(Type) + "\" ";
 			}
 			// A width of -1 or less is treated as unset and omitted.
 			if (Width > -1)
 			{
-				value = value + "width:" + Width.ToString() + ";";
+				value = value + "width=\"" + Width.ToString() + "\" ";
 			}
 			// Only a false value is written; true is the default and left out.
 			if (HasShadow == false)
 			{
-				value += "stroked:false;";
+				value += "shadow=\"false\" ";
 			}
 
 			return "<w10:borderleft " + value + " />";
