@@ -622,7 +622,7 @@ namespace Independentsoft.Office.Vml
 
 			if (allowInCell)
 			{
-				attributes += " allowincell=\"f\"";
+				attributes += " allowincell=\"t\"";
 			}
 
 			if (doubleClickNotification)
@@ -642,7 +642,7 @@ namespace Independentsoft.Office.Vml
 
 			if (enableClipping)
 			{
-				attributes += " cliptowrap=\"f\"";
+				attributes += " cliptowrap=\"t\"";
 			}
 
 			if(coordinateSpaceOrigin != null)
@@ -697,7 +697,7 @@ namespace Independentsoft.Office.Vml
 
 			if (preferRelativeResize)
 			{
-				attributes += " preferrelative=\"f\"";
+				attributes += " preferrelative=\"t\"";
 			}
 
 			if (print)
@@ -760,7 +760,7 @@ namespace Independentsoft.Office.Vml
 
 			if (forceDash)
 			{
-				attributes += " forcedash=\"f\"";
+				attributes += " forcedash=\"t\"";
 			}
 
 			if (horizontalRule)
@@ -775,7 +775,7 @@ namespace Independentsoft.Office.Vml
 
 			if (horizontalRule3DShading)
 			{
-				attributes += " hrshade=\"f\"";
+				attributes += " hrshade=\"t\"";
 			}
 
 			// With the default of -1 nothing is written; a value of 0 is written as hrpct="0".
@@ -804,7 +804,7 @@ namespace Independentsoft.Office.Vml
 				attributes += " isembedobjecton=\"t\"";
 			}
 
-			if (displayEmbeddedObjectAsIcon)
+			if (displayEmbeddedObjectAsIcon && !isEmbeddedObject)
 			{
 				attributes += " isembedobjecton=\"t\"";
 			}
@@ -816,7 +816,7 @@ namespace Independentsoft.Office.Vml
 
 			if (hideShapeHandle)
 			{
-				attributes += " ishandle=\"f\"";
+				attributes += " ishandle=\"t\"";
 			}
 
 			if (fillColor != null)
@@ -826,7 +826,7 @@ namespace Independentsoft.Office.Vml
 
 			if (existsInMasterSlide)
 			{
-				attributes += " ismasterslide=\"f\"";
+				attributes += " ismasterslide=\"t\"";
 			}
 
 			if (hideScriptAnchor)
