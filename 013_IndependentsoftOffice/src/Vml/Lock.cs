@@ -51,10 +51,14 @@ namespace Independentsoft.Office.Vml
             {
                 cropping = VmlHelper.ParseBool(val);
             }
-            // Unlike the other attributes, ext is looked up in the Office namespace, not in the
-            // element's own namespace. If it is absent, extensionHandlingBehavior stays None and
+            // Unlike the other attributes, ext is looked up in the Office namespace, and then in the
+            // VML namespace. If it is absent, extensionHandlingBehavior stays None and
             // ToString omits it.
             val = reader.Reader.GetAttribute("ext", "urn:schemas-microsoft-com:office:office");
+            if (val == null)
+            {
+                val = reader.Reader.GetAttribute("ext", "urn:schemas-microsoft-com:vml");
+            }
             if (val != null && val.Length > 0)
             {
                 extensionHandlingBehavior = VmlHelper.ParseExtensionHandlingBehavior(val);
@@ -172,22 +176,22 @@ namespace Independentsoft.Office.Vml
         {
             // Attributes are appended in a fixed order, and only for fields that are set. With
             // nothing set, the result is "<v:lock />". For example, aspectRatio and rotation alone
-            // give "<v:lock  aspectratio=\"false\" rotation=\"false\"/>".
+            // give "<v:lock  aspectratio=\"true\" rotation=\"true\"/>".
             string value = "";
 
             if (handles)
             {
-                value += "handles=\"false\"";
+                value += "handles=\"true\"";
             }
 
             if (aspectRatio)
             {
-                value += " aspectratio=\"false\"";
+                value += " aspectratio=\"true\"";
             }
 
             if (cropping)
             {
-                value += " cropping=\"false\"";
+                value += " cropping=\"true\"";
             }
 
             // Only a value other than None is written, which mirrors the reader: None is what an
@@ -198,42 +202,42 @@ namespace Independentsoft.Office.Vml
             }
             if (grouping)
             {
-                value += " grouping=\"false\"";
+                value += " grouping=\"true\"";
             }
 
             if (position)
             {
-                value += " position=\"false\"";
+                value += " position=\"true\"";
             }
 
             if (rotation)
             {
-                value += " rotation=\"false\"";
+                value += " rotation=\"true\"";
             }
 
             if (selection)
             {
-                value += " selection=\"false\"";
+                value += " selection=\"true\"";
             }
 
             if (autoShapeType)
             {
-                value += " shapetype=\"false\"";
+                value += " shapetype=\"true\"";
             }
 
             if (text)
             {
-                value += " text=\"false\"";
+                value += " text=\"true\"";
             }
 
             if (ungrouping)
             {
-                value += " ungrouping=\"false\"";
+                value += " ungrouping=\"true\"";
             }
 
             if (vertices)
             {
-                value += " vertices=\"false\"";
+                value += " vertices=\"true\"";
             }
 
             // The prefix v is written as a literal. No namespace declaration is emitted here, so
