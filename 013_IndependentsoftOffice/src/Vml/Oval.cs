@@ -340,7 +340,7 @@ namespace Independentsoft.Office.Vml
                         Fill fill = new Fill(reader);
                         content.Add(fill);
                     }
-                    else if (reader.XmlReader.LocalName == "f" && reader.XmlReader.NamespaceURI == "urn:schemas-microsoft-com:vml")
+                    else if (reader.XmlReader.LocalName == "formulas" && reader.XmlReader.NamespaceURI == "urn:schemas-microsoft-com:vml")
                     {
                         FormulaSet formulas = new FormulaSet(reader);
                         content.Add(formulas);
@@ -400,7 +400,7 @@ namespace Independentsoft.Office.Vml
                         ClientData clientData = new ClientData(reader);
                         content.Add(clientData);
                     }
-                    else if (reader.XmlReader.LocalName == "Lock" && reader.XmlReader.NamespaceURI == "urn:schemas-microsoft-com:office:office")
+                    else if (reader.XmlReader.LocalName == "lock" && reader.XmlReader.NamespaceURI == "urn:schemas-microsoft-com:office:office")
                     {
                         Lock __lock = new Lock(reader);
                         content.Add(__lock);
