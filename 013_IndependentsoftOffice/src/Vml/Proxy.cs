@@ -58,7 +58,7 @@ namespace Independentsoft.Office.Vml
             // end tag that never comes.
             while (true)
             {
-                if (reader.Reader.LocalName == "proxy" && reader.Reader.NamespaceURI == "urn:schemas-microsoft-com:vml")
+                if (reader.Reader.LocalName == "proxy" && (reader.Reader.NamespaceURI == "urn:schemas-microsoft-com:office:office" || reader.Reader.NamespaceURI == "urn:schemas-microsoft-com:vml"))
                 {
                     if (reader.Reader.NodeType == XmlNodeType.EndElement)
                     {
@@ -71,7 +71,10 @@ namespace Independentsoft.Office.Vml
                     }
                 }
 
-                reader.Reader.Read();
+                if (!reader.Reader.Read())
+                {
+                    break;
+                }
             }
         }
 
