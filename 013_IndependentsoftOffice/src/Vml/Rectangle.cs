@@ -131,7 +131,7 @@ namespace Independentsoft.Office.Vml
             boundingPolygon = parser.Reader.GetAttribute(Resource.GetString("AttributeBoundingPolygon"));
             // The value that is read here is stored in gfxData, and ToString writes it back from
             // that field.
-            gfxData = parser.Reader.GetAttribute(Resource.GetString("AttributeExtent"), GroupExtensions.Officespace);
+            gfxData = parser.Reader.GetAttribute("gfxdata", GroupExtensions.Officespace);
 
             // Typed attributes are first read as raw strings. Each one is converted only when it
             // is non-empty, so a missing or empty value keeps the field default set above.
@@ -658,7 +658,7 @@ namespace Independentsoft.Office.Vml
 
             if (fillColor != null)
             {
-                attributes += GroupExtensions.OfficePrefix + ":fillcolor=\"" + XmlUtil.Encode(fillColor) + "\" ";
+                attributes += "fillcolor=\"" + XmlUtil.Encode(fillColor) + "\" ";
             }
 
             if (gfxData != null)
@@ -688,7 +688,7 @@ namespace Independentsoft.Office.Vml
 
             if (strokeColor != null)
             {
-                attributes += GroupExtensions.OfficePrefix + ":strokecolor=\"" + XmlUtil.Encode(strokeColor) + "\" ";
+                attributes += "strokecolor=\"" + XmlUtil.Encode(strokeColor) + "\" ";
             }
 
             if (strokeWeight != null)
@@ -851,7 +851,7 @@ namespace Independentsoft.Office.Vml
 
             if (hideShapeHandle) 
             {
-                attributes += GroupExtensions.OfficePrefix + ":preferrelative=\"t\" ";
+                attributes += GroupExtensions.OfficePrefix + ":" + Resource.GetString("HideShapeHandle") + "=\"t\" ";
             }
 
             if (preferRelativeResize)
