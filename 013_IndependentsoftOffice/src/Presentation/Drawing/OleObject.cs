@@ -58,9 +58,9 @@ namespace Independentsoft.Office.Presentation.Drawing
         public void Load(string fileName, Stream stream)
         {
             this.fileName = fileName;
-            // Reads stream.Length bytes, repeating Read until the buffer is full or the stream
-            // ends. The stream must be seekable, and it is read from its current position.
-            buffer = new byte[stream.Length];
+            // Reads the bytes from the current position to the end, repeating Read until the buffer
+            // is full or the stream ends. The stream must be seekable.
+            buffer = new byte[stream.Length - stream.Position];
             int offset = 0, read;
             while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
             {
