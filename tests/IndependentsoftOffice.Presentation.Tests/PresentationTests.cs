@@ -201,6 +201,18 @@ namespace IndependentsoftOffice.Presentation.Tests
         }
 
         [Fact]
+        public void ShowPropertiesWithAllSlidesReadBack()
+        {
+            ShowProperties properties = new ShowProperties();
+            properties.SlideList = new AllSlides();
+            string xml = properties.ToString().Replace("<p:showPr", "<p:showPr xmlns:p=\"" + Namespace.P + "\"");
+
+            ShowProperties read = new ShowProperties(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml))));
+
+            Assert.IsType<AllSlides>(read.SlideList);
+        }
+
+        [Fact]
         public void AnimationKeepsBothSkewMatrixTargetsOnSave()
         {
             CommonBehavior behavior = new CommonBehavior();
