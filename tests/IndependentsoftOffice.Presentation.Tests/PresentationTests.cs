@@ -225,6 +225,18 @@ namespace IndependentsoftOffice.Presentation.Tests
         }
 
         [Fact]
+        public void FloatAnimationValueReadsBack()
+        {
+            TimeAnimationValue value = new TimeAnimationValue();
+            value.Value = new FloatValue { Value = 0.5 };
+            string xml = value.ToString().Replace("<p:tav", "<p:tav xmlns:p=\"" + Namespace.P + "\"");
+
+            TimeAnimationValue read = new TimeAnimationValue(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml))));
+
+            Assert.Equal(0.5, Assert.IsType<FloatValue>(read.Value).Value);
+        }
+
+        [Fact]
         public void SavedSlideWithAConnectorIsReadBack()
         {
             ConnectionShape connector = new ConnectionShape();
