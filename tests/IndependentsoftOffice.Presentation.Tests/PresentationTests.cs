@@ -249,5 +249,17 @@ namespace IndependentsoftOffice.Presentation.Tests
 
             Assert.Equal("Connector 1", Assert.IsType<ConnectionShape>(read.CommonSlideData.ShapeTree.Elements[1]).Name);
         }
+
+        [Fact]
+        public void SavedSlideWithACoverTransitionIsReadBack()
+        {
+            Slide slide = NewSlide(new SlideLayout(), NewShape("2", "Title 1", null));
+            slide.Transition = new SlideTransition();
+            slide.Transition.Transition = new CoverSlideTransition();
+
+            Slide read = new Slide(Encoding.UTF8.GetBytes(slide.ToString()), new Relationship());
+
+            Assert.IsType<CoverSlideTransition>(read.Transition.Transition);
+        }
     }
 }
