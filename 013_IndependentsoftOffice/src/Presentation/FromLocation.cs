@@ -64,8 +64,8 @@ namespace Independentsoft.Office.Presentation
 		{
 			string result = "";
 
-			// Values at or below -1 are treated as unset and left out.
-			if (this.x > -1)
+			// Only -1 is treated as unset and left out.
+			if (this.x != -1)
 			{
 				// Truncates toward zero when scaling back, so 12.3456 becomes 12345 rather than
 				// rounding.
@@ -74,7 +74,7 @@ namespace Independentsoft.Office.Presentation
 				result += " x=\"" + tempX + "\"";
 			}
 
-			if (this.y > -1)
+			if (this.y != -1)
 			{
 				int tempY = (int)(this.y * 1000);
 
