@@ -76,9 +76,9 @@ namespace Independentsoft.Office.Presentation
         {
             string str = "";
 
-            // A coordinate is written only when it is above -1; at -1 or below its attribute is
+            // A coordinate is written unless it is -1; at -1 its attribute is
             // left out.
-            if (this.x > -1)
+            if (this.x != -1)
             {
                 // Scaled back by 1000 and truncated toward zero, so 25.0 gives 25000 and a
                 // fractional 1.2345 gives 1234.
@@ -87,7 +87,7 @@ namespace Independentsoft.Office.Presentation
                 str = str + jv.vtr(82041) + x.ToString() + jv.vtr(24950);
             }
 
-            if (this.y > -1)
+            if (this.y != -1)
             {
                 int y = (int)(this.y * 1000);
 
