@@ -23,7 +23,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         internal Video(InternalXmlReader b)
         {
-            string x = "p:video";
+            string x = "video";
 
             while (true)
             {
