@@ -43,7 +43,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         private void Parse(InternalXmlReader xmlReader)
         {
-            string elementName = "p:titleStyle";
+            string elementName = "titleStyle";
 
             // The loop ends only on the p:titleStyle end condition below. Every pass that matches
             // nothing calls Read once, so each node is visited in document order.
