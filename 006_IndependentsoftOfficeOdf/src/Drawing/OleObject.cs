@@ -78,12 +78,17 @@ namespace Independentsoft.Office.Odf.Drawing
         public void Load(string fileName, Stream stream)
         {
             this.fileName = fileName;
-            // Needs a seekable stream because Length is read up front.
-            buffer = new byte[stream.Length];
+            // Needs a seekable stream because Length is read up front; reads from the current
+            // position to the end.
+            buffer = new byte[stream.Length - stream.Position];
 
-            // A single Read call may return fewer bytes than requested; the rest of the buffer
-            // then stays zero.
-            stream.Read(buffer, 0, buffer.Length);
+            // A single Read call may return fewer bytes than requested, so Read repeats until the
+            // buffer is full or the stream ends.
+            int offset = 0, read;
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+            {
+                offset += read;
+            }
         }
 
         /// <summary>
