@@ -125,6 +125,16 @@ namespace IndependentsoftOffice.Presentation.Tests
         }
 
         [Fact]
+        public void HiddenSlideStaysHiddenOnSave()
+        {
+            Slide slide = NewSlide(new SlideLayout(), NewShape("2", "Title 1", "hidden"));
+            slide.Show = false;
+
+            // The format's default is a shown slide, so a hidden one must say show="0".
+            Assert.Contains(" show=\"0\"", slide.ToString());
+        }
+
+        [Fact]
         public void CloneCopiesSlidesWithoutSharingThem()
         {
             Presentation original = Sample();
