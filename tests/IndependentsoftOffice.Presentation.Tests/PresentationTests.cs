@@ -223,6 +223,17 @@ namespace IndependentsoftOffice.Presentation.Tests
         }
 
         [Fact]
+        public void SlideSizeIsReadBack()
+        {
+            string xml = new SlideSize(9144000, 6858000).ToString().Replace("<p:sldSz", "<p:sldSz xmlns:p=\"" + Namespace.P + "\"");
+
+            System.Threading.Tasks.Task<SlideSize> read = System.Threading.Tasks.Task.Run(() => new SlideSize(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml)))));
+
+            Assert.True(read.Wait(10000), "reading the slide size did not end");
+            Assert.Equal(9144000, read.Result.Width.ToEnglishMetricUnit());
+        }
+
+        [Fact]
         public void AnimationKeepsBothSkewMatrixTargetsOnSave()
         {
             CommonBehavior behavior = new CommonBehavior();
