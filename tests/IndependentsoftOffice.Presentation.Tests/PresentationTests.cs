@@ -258,6 +258,19 @@ namespace IndependentsoftOffice.Presentation.Tests
         }
 
         [Fact]
+        public void SetAnimationKeepsItsStringValueOnSave()
+        {
+            SetTimeNodeBehavior set = new SetTimeNodeBehavior();
+            set.To = new StringValue() { Value = "visible" };
+            string xml = set.ToString().Replace("<p:set", "<p:set xmlns:a=\"" + Namespace.A + "\" xmlns:p=\"" + Namespace.P + "\"");
+
+            System.Threading.Tasks.Task<SetTimeNodeBehavior> read = System.Threading.Tasks.Task.Run(() => new SetTimeNodeBehavior(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml)))));
+
+            Assert.True(read.Wait(10000), "reading the set animation did not end");
+            Assert.Equal("visible", Assert.IsType<StringValue>(read.Result.To).Value);
+        }
+
+        [Fact]
         public void SavedSlideWithAConnectorIsReadBack()
         {
             ConnectionShape connector = new ConnectionShape();
