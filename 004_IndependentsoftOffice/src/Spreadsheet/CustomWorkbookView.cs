@@ -15,8 +15,8 @@ namespace Independentsoft.Office.Spreadsheet
         private bool autoUpdate;
         private bool changesSavedWin;
         private string guid;
-        private bool includeHiddenRowAndColumns;
-        private bool includePrintSettings;
+        private bool includeHiddenRowAndColumns = true;
+        private bool includePrintSettings = true;
         private bool maximized;
         /// <summary>
         /// -1 means no merge interval, and ToString only writes mergeInterval when the value is 0
@@ -37,7 +37,7 @@ namespace Independentsoft.Office.Spreadsheet
         private bool? showHorizontalScroll;
         private ObjectDisplayType objectDisplayType = ObjectDisplayType.None;
         private bool? showSheetTabs;
-        private bool showStatusBar;
+        private bool showStatusBar = true;
         private bool? showVerticalScroll;
         /// <summary>
         /// Like the window sizes below, -1 means unset, and only values of 0 or more are written
@@ -253,8 +253,8 @@ namespace Independentsoft.Office.Spreadsheet
 
 
         /// <summary>
-        /// Builds the element as a self-closing tag. Plain bool flags are written only when true,
-        /// so false is emitted as no attribute rather than "0".
+        /// Builds the element as a self-closing tag. Plain bool flags are written only when they
+        /// differ from their default, so a default value is emitted as no attribute.
         /// </summary>
         public override string ToString()
         {
@@ -282,14 +282,14 @@ namespace Independentsoft.Office.Spreadsheet
                 attributes = attributes + " guid=\"" + Util.EncodeEscapeCharacters(guid) + "\"";
             }
 
-            if (includeHiddenRowAndColumns)
+            if (!includeHiddenRowAndColumns)
             {
-                attributes = attributes + " includeHiddenRowCol=\"1\"";
+                attributes = attributes + " includeHiddenRowCol=\"0\"";
             }
 
-            if (includePrintSettings)
+            if (!includePrintSettings)
             {
-                attributes = attributes + " includePrintSettings=\"1\"";
+                attributes = attributes + " includePrintSettings=\"0\"";
             }
 
             if (maximized)
@@ -348,9 +348,9 @@ namespace Independentsoft.Office.Spreadsheet
                 attributes = attributes + " showSheetTabs=\"" + ((showSheetTabs.Value == true) ? "1" : "0") + "\"";
             }
 
-            if (showStatusBar)
+            if (!showStatusBar)
             {
-                attributes = attributes + " showStatusbar=\"1\"";
+                attributes = attributes + " showStatusbar=\"0\"";
             }
 
             if (showVerticalScroll.HasValue)
