@@ -40,7 +40,7 @@ namespace Independentsoft.Office.Spreadsheet
         private SheetVisibilityType visibilityState = SheetVisibilityType.None;
         private string topLeftCell;        
         private SheetViewType viewType = SheetViewType.None;
-        private bool showZeroValues;
+        private bool showZeroValues = true;
 
         private AutoFilter autoFilter;
         private IList<Break> verticalPageBreaks = new List<Break>();
@@ -411,8 +411,8 @@ namespace Independentsoft.Office.Spreadsheet
             if (viewType != SheetViewType.None)
                 text += " view=\"" + SpreadsheetEnumUtil.ParseWorksheetViewType(viewType) + "\"";
 
-            if (showZeroValues)
-                text += " zeroValues=\"1\"";
+            if (!showZeroValues)
+                text += " zeroValues=\"0\"";
 
             string xml = "<customSheetView" + text + ">";
 
