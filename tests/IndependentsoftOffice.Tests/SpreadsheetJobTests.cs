@@ -106,6 +106,17 @@ namespace IndependentsoftOffice.Tests
         }
 
         [Fact]
+        public void SaveWritesTheBackgroundPictureLinkInTheRelationshipsNamespace()
+        {
+            Workbook workbook = NewWorkbook();
+            ((Worksheet)workbook.Sheets[0]).BackgroundImage = new BackgroundImage("bg.png", new byte[] { 1, 2, 3 });
+
+            XElement picture = XDocument.Load(new MemoryStream(SheetPart(workbook))).Descendants(Main + "bgPicture").Single();
+            XNamespace relationships = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+            Assert.NotNull(picture.Attribute(relationships + "id"));
+        }
+
+        [Fact]
         public void SavedWorksheetPartReadsBackThroughTheWorksheetParser()
         {
             Workbook workbook = NewWorkbook();
