@@ -133,6 +133,18 @@ namespace IndependentsoftOffice.Tests
         }
 
         [Fact]
+        public void CustomWorkbookViewKeepsSwitchedOffSettingsOnSave()
+        {
+            string xml = "<customWorkbookView xmlns=\"" + Main.NamespaceName + "\" name=\"Print\" includeHiddenRowCol=\"0\" includePrintSettings=\"0\" showStatusbar=\"0\"/>";
+            CustomWorkbookView view = new CustomWorkbookView(new InternalXmlReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml))));
+
+            string saved = view.ToString();
+            Assert.Contains(" includeHiddenRowCol=\"0\"", saved);
+            Assert.Contains(" includePrintSettings=\"0\"", saved);
+            Assert.Contains(" showStatusbar=\"0\"", saved);
+        }
+
+        [Fact]
         public void CloneCopiesSheetsAndCellsIndependently()
         {
             Workbook workbook = NewWorkbook();
