@@ -297,6 +297,19 @@ namespace IndependentsoftOffice.Tests
         }
 
         [Fact]
+        public void CalculationChainPartKeepsTheNewThreadAndArrayFlagsApart()
+        {
+            string xml = "<calcChain xmlns=\"" + Main.NamespaceName + "\"><c r=\"B4\" i=\"1\" t=\"1\"/><c r=\"C1\" a=\"1\"/></calcChain>";
+            CalculationChain chain = new CalculationChain(System.Text.Encoding.UTF8.GetBytes(xml));
+
+            Assert.True(chain.Cells[0].StartNewThread);
+            Assert.False(chain.Cells[0].IsArrayFormula);
+            Assert.True(chain.Cells[1].IsArrayFormula);
+            Assert.False(chain.Cells[1].StartNewThread);
+            Assert.Contains("<c r=\"B4\" i=\"1\" t=\"1\" />", chain.ToString());
+        }
+
+        [Fact]
         public void ChartCachesWithBlankCellsKeepTheirPointCount()
         {
             string points = "<c:ptCount val=\"5\"/><c:pt idx=\"0\"><c:v>1</c:v></c:pt><c:pt idx=\"4\"><c:v>2</c:v></c:pt>";
