@@ -136,7 +136,7 @@ namespace Independentsoft.Office.Spreadsheet
 			}
 			if (startNewThread)
 			{
-				text += " t=\"0\"";
+				text += " t=\"1\"";
 			}
 			return "<c" + text + " />";
 		}
