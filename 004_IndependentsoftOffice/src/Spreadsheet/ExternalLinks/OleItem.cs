@@ -115,8 +115,9 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 		/// </returns>
 		public OleItem Clone()
 		{
-            // Values is not copied, so the clone has a null Values and writes no values element.
+            // Values is cloned too, so the clone writes the same values element.
             OleItem cloned = new OleItem();
+			cloned.values = values != null ? values.Clone() : null;
 			cloned.advise = this.advise;
 			cloned.name = this.name;
 			cloned.ole = this.ole;
