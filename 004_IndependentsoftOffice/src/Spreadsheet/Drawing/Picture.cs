@@ -158,13 +158,21 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 
         /// <summary>
         /// Walks the reader forward node by node until the closing pic element and keeps the child
-        /// elements it recognizes; unknown children are skipped over. Attributes on pic itself are
-        /// not read here, so macro and publish stay at their defaults after parsing.
+        /// elements it recognizes; unknown children are skipped over. The macro and fPublished
+        /// attributes on pic itself are read first.
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {
             // Used only to detect the end of this element in the exit test below.
             string localName = "pic";
+
+            macro = reader.XmlReader.GetAttribute("macro");
+            string fPublished = reader.XmlReader.GetAttribute("fPublished");
+
+            if (fPublished != null && fPublished.Length > 0)
+            {
+                publish = SpreadsheetEnumUtil.ParseBoolean(fPublished);
+            }
 
             while (true)
             {
