@@ -180,7 +180,7 @@ namespace Independentsoft.Office.Spreadsheet
 			}
 		}
 
-		private bool scaleWithDocument = false;
+		private bool scaleWithDocument = true;
 		
 		/// <summary>
 		/// Specifies whether to scale the header and footer with the scale of the document
@@ -330,9 +330,9 @@ namespace Independentsoft.Office.Spreadsheet
 				attributes += " differentOddEven=\"1\"";
 			}
 
-			if (scaleWithDocument)
+			if (!scaleWithDocument)
 			{
-				attributes += " scaleWithDoc=\"1\"";
+				attributes += " scaleWithDoc=\"0\"";
 			}
 
 			string xml = "<headerFooter" + attributes + ">"; 
