@@ -49,9 +49,9 @@ namespace Independentsoft.Office.Spreadsheet
         public void Load(string fileName, Stream stream)
         {
             this.fileName = fileName;
-            // The whole stream is sized by Length, so the stream must be seekable. Read is repeated
-            // until the buffer is full or the stream ends.
-            buffer = new byte[stream.Length];
+            // The data from the current position to the end is sized by Length, so the stream must
+            // be seekable. Read is repeated until the buffer is full or the stream ends.
+            buffer = new byte[stream.Length - stream.Position];
             int offset = 0, read;
             while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
             {
