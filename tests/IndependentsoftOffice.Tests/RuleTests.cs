@@ -161,6 +161,19 @@ namespace IndependentsoftOffice.Tests
         }
 
         [Fact]
+        public void EmbeddedObjectReadsAStreamFromItsCurrentPosition()
+        {
+            MemoryStream stream = new MemoryStream(new byte[] { 9, 9, 1, 2, 3 });
+            stream.Position = 2;
+            EmbeddedObject embedded = new EmbeddedObject();
+            embedded.Load("a.bin", stream);
+
+            MemoryStream copy = new MemoryStream();
+            embedded.Save(copy);
+            Assert.Equal(new byte[] { 1, 2, 3 }, copy.ToArray());
+        }
+
+        [Fact]
         public void SharedFormulaRelocatesEachReferenceAroundAnOperator()
         {
             MasterSharedFormula master = new MasterSharedFormula("C1", "A1+B1*2", "C1:C3");
