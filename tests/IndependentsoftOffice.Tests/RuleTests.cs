@@ -104,6 +104,16 @@ namespace IndependentsoftOffice.Tests
         }
 
         [Fact]
+        public void SpreadsheetPictureKeepsItsMacroAndPublishedFlagOnSave()
+        {
+            string xml = "<xdr:pic xmlns:xdr=\"http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing\" macro=\"Module1.Run\" fPublished=\"1\"/>";
+            InternalXmlReader reader = new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml)));
+            Independentsoft.Office.Spreadsheet.Drawing.Picture picture = new Independentsoft.Office.Spreadsheet.Drawing.Picture(reader);
+
+            Assert.StartsWith("<xdr:pic macro=\"Module1.Run\" fPublished=\"1\">", picture.ToString());
+        }
+
+        [Fact]
         public void TableStyleFontKeepsScriptFontsAndEndsAtItsOwnEndTag()
         {
             string xml = "<a:font xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\"><a:latin typeface=\"Arial\"/><a:ea typeface=\"SimSun\"/>"
