@@ -310,6 +310,21 @@ namespace IndependentsoftOffice.Tests
         }
 
         [Fact]
+        public void DdeLinkWithCachedValuesLoads()
+        {
+            string xml = "<ddeLink xmlns=\"" + Main.NamespaceName + "\" ddeService=\"Excel\" ddeTopic=\"Book1\"><ddeItems><ddeItem name=\"R1C1\">"
+                + "<values rows=\"1\" cols=\"2\"><value><val>5</val></value><value><val>6</val></value></values></ddeItem></ddeItems></ddeLink>";
+            System.Xml.XmlReader reader = System.Xml.XmlReader.Create(new StringReader(xml));
+            reader.MoveToContent();
+            var parse = System.Threading.Tasks.Task.Run(() => new Independentsoft.Office.Spreadsheet.ExternalLinks.DdeLink(reader));
+
+            Assert.True(parse.Wait(10000), "DDE link parsing did not end");
+            Assert.Equal(2, parse.Result.Items[0].Values.Values.Count);
+            Assert.Equal(1, parse.Result.Items[0].Values.Rows);
+            Assert.Equal(2, parse.Result.Items[0].Values.Columns);
+        }
+
+        [Fact]
         public void ChartCachesWithBlankCellsKeepTheirPointCount()
         {
             string points = "<c:ptCount val=\"5\"/><c:pt idx=\"0\"><c:v>1</c:v></c:pt><c:pt idx=\"4\"><c:v>2</c:v></c:pt>";
