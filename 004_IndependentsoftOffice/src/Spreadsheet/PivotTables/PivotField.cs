@@ -74,6 +74,7 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
         /// </summary>
         internal PivotField(InternalXmlReader reader)
         {
+            showAllItems = true;
             Parse(reader);
         }
 
