@@ -73,9 +73,8 @@ namespace Independentsoft.Office.Spreadsheet
         }
 
         /// <summary>
-        /// securityDescriptor and sqref are written without escaping, while name and the hash
-        /// attributes go through EncodeEscapeCharacters, so a quote or ampersand in those two
-        /// yields malformed XML.
+        /// sqref is written without escaping, while name, securityDescriptor and the hash
+        /// attributes go through EncodeEscapeCharacters.
         /// </summary>
         public override string ToString()
         {
@@ -95,7 +94,7 @@ namespace Independentsoft.Office.Spreadsheet
 
             if (securityDescriptor != null)
             {
-                element += " securityDescriptor=\"" + securityDescriptor + "\"";
+                element += " securityDescriptor=\"" + Util.EncodeEscapeCharacters(securityDescriptor) + "\"";
             }
 
             if (referenceSequence != null)
