@@ -142,8 +142,7 @@ namespace Independentsoft.Office.Spreadsheet.QueryTables
         }
 
         /// <summary>
-        /// Field lists are deep-copied element by element. sortState is the same instance, shared
-        /// with the original, so changing one clone's sort state affects the other.
+        /// Field lists and sortState are deep-copied.
         /// </summary>
         public QueryTableRefresh Clone()
         {
@@ -168,7 +167,7 @@ namespace Independentsoft.Office.Spreadsheet.QueryTables
 
             if (sortState != null)
             {
-                clone.sortState = this.sortState;
+                clone.sortState = this.sortState.Clone();
             }
 
             return clone;
