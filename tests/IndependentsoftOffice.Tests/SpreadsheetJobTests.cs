@@ -344,6 +344,16 @@ namespace IndependentsoftOffice.Tests
         }
 
         [Fact]
+        public void PivotFieldWithoutShowAllKeepsShowAllOnSave()
+        {
+            string xml = "<pivotField xmlns=\"" + Main.NamespaceName + "\" axis=\"axisRow\"/>";
+            Independentsoft.Office.Spreadsheet.PivotTables.PivotField field = new Independentsoft.Office.Spreadsheet.PivotTables.PivotField(new InternalXmlReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml))));
+
+            Assert.True(field.ShowAllItems);
+            Assert.Contains("showAll=\"1\"", field.ToString());
+        }
+
+        [Fact]
         public void BubbleSeriesKeepsBothErrorBarsOnSave()
         {
             string bars = "<c:errBars><c:errDir val=\"x\"/><c:errBarType val=\"both\"/><c:errValType val=\"fixedVal\"/><c:val val=\"1\"/></c:errBars>"
