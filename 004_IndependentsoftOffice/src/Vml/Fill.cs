@@ -33,6 +33,7 @@ namespace Independentsoft.Office.Vml
         private string id;
         private string relationshipID;
         private bool display;
+        private bool displaySpecified;
         private string primaryColor;
 
         private string primaryColorOpacity;
@@ -144,6 +145,7 @@ namespace Independentsoft.Office.Vml
             if (displayValue != null && displayValue.Length > 0)
             {
                 display = Vml.VmlEnumUtil.ParseTrueFalse(displayValue);
+                displaySpecified = true;
             }
 
             if (recolorValue != null && recolorValue.Length > 0)
@@ -218,6 +220,7 @@ namespace Independentsoft.Office.Vml
             clone.alternateImageReferenceLocation = alternateImageReferenceLocation;
             clone.detectMouseClick = detectMouseClick;
             clone.display = display;
+            clone.displaySpecified = displaySpecified;
             clone.focus = focus;
             clone.focusPosition = focusPosition;
             clone.focusSize = focusSize;
@@ -309,6 +312,10 @@ namespace Independentsoft.Office.Vml
             if (display)
             {
                 builder.Append(" on=\"t\"");
+            }
+            else if (displaySpecified)
+            {
+                builder.Append(" on=\"f\"");
             }
 
             if (primaryColor != null)
