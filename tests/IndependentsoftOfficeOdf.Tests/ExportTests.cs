@@ -49,6 +49,27 @@ namespace IndependentsoftOfficeOdf.Tests
         }
 
         [Fact]
+        public void RtfExportPointsColouredTextAtItsColourTableEntry()
+        {
+            TextDocument document = TextDocumentTests.NewDocument();
+            Independentsoft.Office.Odf.Styles.TextStyle style = new Independentsoft.Office.Odf.Styles.TextStyle("Red");
+            style.Color = "#FF0000";
+            document.AutomaticStyles.Styles.Add(style);
+            AttributedText span = new AttributedText();
+            span.Style = "Red";
+            span.Add("red");
+            Paragraph paragraph = new Paragraph();
+            paragraph.Add(span);
+            document.Body.Add(paragraph);
+
+            string rtf = document.ToRtf();
+
+            // Entry 0 of the colour table is the automatic colour, so red is \cf1.
+            Assert.Contains(@"{\colortbl;\red255\green0\blue0;", rtf);
+            Assert.Contains(@"{\cf1 red}", rtf);
+        }
+
+        [Fact]
         public void HtmlExportWritesHeadingAndParagraphs()
         {
             string html = TextDocumentTests.Sample().GetHtml();
