@@ -125,6 +125,16 @@ namespace IndependentsoftOffice.Presentation.Tests
         }
 
         [Fact]
+        public void HiddenSlideStaysHiddenOnSave()
+        {
+            Slide slide = NewSlide(new SlideLayout(), NewShape("2", "Title 1", "hidden"));
+            slide.Show = false;
+
+            // The format's default is a shown slide, so a hidden one must say show="0".
+            Assert.Contains(" show=\"0\"", slide.ToString());
+        }
+
+        [Fact]
         public void CloneCopiesSlidesWithoutSharingThem()
         {
             Presentation original = Sample();
@@ -201,6 +211,29 @@ namespace IndependentsoftOffice.Presentation.Tests
         }
 
         [Fact]
+        public void ShowPropertiesWithAllSlidesReadBack()
+        {
+            ShowProperties properties = new ShowProperties();
+            properties.SlideList = new AllSlides();
+            string xml = properties.ToString().Replace("<p:showPr", "<p:showPr xmlns:p=\"" + Namespace.P + "\"");
+
+            ShowProperties read = new ShowProperties(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml))));
+
+            Assert.IsType<AllSlides>(read.SlideList);
+        }
+
+        [Fact]
+        public void SlideSizeIsReadBack()
+        {
+            string xml = new SlideSize(9144000, 6858000).ToString().Replace("<p:sldSz", "<p:sldSz xmlns:p=\"" + Namespace.P + "\"");
+
+            System.Threading.Tasks.Task<SlideSize> read = System.Threading.Tasks.Task.Run(() => new SlideSize(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml)))));
+
+            Assert.True(read.Wait(10000), "reading the slide size did not end");
+            Assert.Equal(9144000, read.Result.Width.ToEnglishMetricUnit());
+        }
+
+        [Fact]
         public void AnimationKeepsBothSkewMatrixTargetsOnSave()
         {
             CommonBehavior behavior = new CommonBehavior();
@@ -210,6 +243,31 @@ namespace IndependentsoftOffice.Presentation.Tests
             CommonBehavior read = new CommonBehavior(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml))));
 
             Assert.Equal(behavior.Attributes, read.Attributes);
+        }
+
+        [Fact]
+        public void FloatAnimationValueReadsBack()
+        {
+            TimeAnimationValue value = new TimeAnimationValue();
+            value.Value = new FloatValue { Value = 0.5 };
+            string xml = value.ToString().Replace("<p:tav", "<p:tav xmlns:p=\"" + Namespace.P + "\"");
+
+            TimeAnimationValue read = new TimeAnimationValue(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml))));
+
+            Assert.Equal(0.5, Assert.IsType<FloatValue>(read.Value).Value);
+        }
+
+        [Fact]
+        public void SetAnimationKeepsItsStringValueOnSave()
+        {
+            SetTimeNodeBehavior set = new SetTimeNodeBehavior();
+            set.To = new StringValue() { Value = "visible" };
+            string xml = set.ToString().Replace("<p:set", "<p:set xmlns:a=\"" + Namespace.A + "\" xmlns:p=\"" + Namespace.P + "\"");
+
+            System.Threading.Tasks.Task<SetTimeNodeBehavior> read = System.Threading.Tasks.Task.Run(() => new SetTimeNodeBehavior(new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml)))));
+
+            Assert.True(read.Wait(10000), "reading the set animation did not end");
+            Assert.Equal("visible", Assert.IsType<StringValue>(read.Result.To).Value);
         }
 
         [Fact]
@@ -224,6 +282,18 @@ namespace IndependentsoftOffice.Presentation.Tests
             Slide read = new Slide(Encoding.UTF8.GetBytes(slide.ToString()), new Relationship());
 
             Assert.Equal("Connector 1", Assert.IsType<ConnectionShape>(read.CommonSlideData.ShapeTree.Elements[1]).Name);
+        }
+
+        [Fact]
+        public void SavedSlideWithACoverTransitionIsReadBack()
+        {
+            Slide slide = NewSlide(new SlideLayout(), NewShape("2", "Title 1", null));
+            slide.Transition = new SlideTransition();
+            slide.Transition.Transition = new CoverSlideTransition();
+
+            Slide read = new Slide(Encoding.UTF8.GetBytes(slide.ToString()), new Relationship());
+
+            Assert.IsType<CoverSlideTransition>(read.Transition.Transition);
         }
     }
 }

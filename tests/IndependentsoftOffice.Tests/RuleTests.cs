@@ -104,6 +104,16 @@ namespace IndependentsoftOffice.Tests
         }
 
         [Fact]
+        public void SpreadsheetPictureKeepsItsMacroAndPublishedFlagOnSave()
+        {
+            string xml = "<xdr:pic xmlns:xdr=\"http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing\" macro=\"Module1.Run\" fPublished=\"1\"/>";
+            InternalXmlReader reader = new InternalXmlReader(new MemoryStream(Encoding.UTF8.GetBytes(xml)));
+            Independentsoft.Office.Spreadsheet.Drawing.Picture picture = new Independentsoft.Office.Spreadsheet.Drawing.Picture(reader);
+
+            Assert.StartsWith("<xdr:pic macro=\"Module1.Run\" fPublished=\"1\">", picture.ToString());
+        }
+
+        [Fact]
         public void TableStyleFontKeepsScriptFontsAndEndsAtItsOwnEndTag()
         {
             string xml = "<a:font xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\"><a:latin typeface=\"Arial\"/><a:ea typeface=\"SimSun\"/>"
@@ -157,6 +167,19 @@ namespace IndependentsoftOffice.Tests
 
             MemoryStream copy = new MemoryStream();
             picture.GetStream().CopyTo(copy);
+            Assert.Equal(new byte[] { 1, 2, 3 }, copy.ToArray());
+        }
+
+        [Fact]
+        public void EmbeddedObjectReadsAStreamFromItsCurrentPosition()
+        {
+            MemoryStream stream = new MemoryStream(new byte[] { 9, 9, 1, 2, 3 });
+            stream.Position = 2;
+            EmbeddedObject embedded = new EmbeddedObject();
+            embedded.Load("a.bin", stream);
+
+            MemoryStream copy = new MemoryStream();
+            embedded.Save(copy);
             Assert.Equal(new byte[] { 1, 2, 3 }, copy.ToArray());
         }
 

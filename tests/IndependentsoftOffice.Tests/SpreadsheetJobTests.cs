@@ -106,6 +106,17 @@ namespace IndependentsoftOffice.Tests
         }
 
         [Fact]
+        public void SaveWritesTheBackgroundPictureLinkInTheRelationshipsNamespace()
+        {
+            Workbook workbook = NewWorkbook();
+            ((Worksheet)workbook.Sheets[0]).BackgroundImage = new BackgroundImage("bg.png", new byte[] { 1, 2, 3 });
+
+            XElement picture = XDocument.Load(new MemoryStream(SheetPart(workbook))).Descendants(Main + "bgPicture").Single();
+            XNamespace relationships = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+            Assert.NotNull(picture.Attribute(relationships + "id"));
+        }
+
+        [Fact]
         public void SavedWorksheetPartReadsBackThroughTheWorksheetParser()
         {
             Workbook workbook = NewWorkbook();
@@ -119,6 +130,18 @@ namespace IndependentsoftOffice.Tests
             Assert.Equal("3", sheet["B2"].Value);
             Assert.Equal(CellType.Number, sheet["B3"].Type);
             Assert.Equal("SUM(B2:B3)", sheet["B4"].Formula.Body);
+        }
+
+        [Fact]
+        public void CustomWorkbookViewKeepsSwitchedOffSettingsOnSave()
+        {
+            string xml = "<customWorkbookView xmlns=\"" + Main.NamespaceName + "\" name=\"Print\" includeHiddenRowCol=\"0\" includePrintSettings=\"0\" showStatusbar=\"0\"/>";
+            CustomWorkbookView view = new CustomWorkbookView(new InternalXmlReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml))));
+
+            string saved = view.ToString();
+            Assert.Contains(" includeHiddenRowCol=\"0\"", saved);
+            Assert.Contains(" includePrintSettings=\"0\"", saved);
+            Assert.Contains(" showStatusbar=\"0\"", saved);
         }
 
         [Fact]
@@ -274,6 +297,34 @@ namespace IndependentsoftOffice.Tests
         }
 
         [Fact]
+        public void CalculationChainPartKeepsTheNewThreadAndArrayFlagsApart()
+        {
+            string xml = "<calcChain xmlns=\"" + Main.NamespaceName + "\"><c r=\"B4\" i=\"1\" t=\"1\"/><c r=\"C1\" a=\"1\"/></calcChain>";
+            CalculationChain chain = new CalculationChain(System.Text.Encoding.UTF8.GetBytes(xml));
+
+            Assert.True(chain.Cells[0].StartNewThread);
+            Assert.False(chain.Cells[0].IsArrayFormula);
+            Assert.True(chain.Cells[1].IsArrayFormula);
+            Assert.False(chain.Cells[1].StartNewThread);
+            Assert.Contains("<c r=\"B4\" i=\"1\" t=\"1\" />", chain.ToString());
+        }
+
+        [Fact]
+        public void DdeLinkWithCachedValuesLoads()
+        {
+            string xml = "<ddeLink xmlns=\"" + Main.NamespaceName + "\" ddeService=\"Excel\" ddeTopic=\"Book1\"><ddeItems><ddeItem name=\"R1C1\">"
+                + "<values rows=\"1\" cols=\"2\"><value><val>5</val></value><value><val>6</val></value></values></ddeItem></ddeItems></ddeLink>";
+            System.Xml.XmlReader reader = System.Xml.XmlReader.Create(new StringReader(xml));
+            reader.MoveToContent();
+            var parse = System.Threading.Tasks.Task.Run(() => new Independentsoft.Office.Spreadsheet.ExternalLinks.DdeLink(reader));
+
+            Assert.True(parse.Wait(10000), "DDE link parsing did not end");
+            Assert.Equal(2, parse.Result.Items[0].Values.Values.Count);
+            Assert.Equal(1, parse.Result.Items[0].Values.Rows);
+            Assert.Equal(2, parse.Result.Items[0].Values.Columns);
+        }
+
+        [Fact]
         public void ChartCachesWithBlankCellsKeepTheirPointCount()
         {
             string points = "<c:ptCount val=\"5\"/><c:pt idx=\"0\"><c:v>1</c:v></c:pt><c:pt idx=\"4\"><c:v>2</c:v></c:pt>";
@@ -290,6 +341,16 @@ namespace IndependentsoftOffice.Tests
 
             Trendline trendline = new Trendline(ChartXml("<c:trendline><c:trendlineType val=\"linear\"/><c:intercept val=\"-2.5\"/></c:trendline>"));
             Assert.Contains("<c:intercept val=\"-2.5\" />", trendline.ToString());
+        }
+
+        [Fact]
+        public void PivotFieldWithoutShowAllKeepsShowAllOnSave()
+        {
+            string xml = "<pivotField xmlns=\"" + Main.NamespaceName + "\" axis=\"axisRow\"/>";
+            Independentsoft.Office.Spreadsheet.PivotTables.PivotField field = new Independentsoft.Office.Spreadsheet.PivotTables.PivotField(new InternalXmlReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml))));
+
+            Assert.True(field.ShowAllItems);
+            Assert.Contains("showAll=\"1\"", field.ToString());
         }
 
         [Fact]

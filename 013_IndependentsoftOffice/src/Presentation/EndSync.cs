@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Presentation
                     // reads past it.
                     while (!reader.XmlReader.EOF)
                     {
-                        if (reader.XmlReader.LocalName == "inkTgt" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
+                        if (reader.XmlReader.LocalName == "inkTgt" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                         {
                             target = new InkTarget(reader);
                         }
@@ -79,7 +79,7 @@ namespace Independentsoft.Office.Presentation
                         {
                             target = new ShapeTarget(reader);
                         }
-                        else if (reader.XmlReader.LocalName == "sldTgt" && reader.XmlReader.NamespaceURI == Namespace.A && reader.XmlReader.IsStartElement())
+                        else if (reader.XmlReader.LocalName == "sldTgt" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
                         {
                             target = new SlideTarget(reader);
                         }
@@ -122,13 +122,13 @@ namespace Independentsoft.Office.Presentation
 
 		public EndSync Clone()
 		{
-            // The target is not copied, so a clone always has a null Target and writes no tgtEl.
+            // The target is deep-copied, so the clone shares no target with the source.
             EndSync entry = new EndSync();
             entry.triggerRuntimeNode = triggerRuntimeNode;
             
             if (target != null)
             {                
-				entry.delay = delay;
+				entry.target = target.CloneTarget();
             }
         
 			entry.timeNodeID = timeNodeID;

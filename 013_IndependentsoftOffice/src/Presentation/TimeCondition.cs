@@ -65,11 +65,11 @@ namespace Independentsoft.Office.Presentation
                     // earlier one.
                     while (!(b.XmlReader.LocalName == "tgtEl" && b.XmlReader.NamespaceURI == Namespace.P && (b.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.XmlReader.IsEmptyElement == true)))
                     {
-                        if (b.XmlReader.LocalName == "inkTgt" && b.XmlReader.NamespaceURI == Namespace.A && b.XmlReader.IsStartElement() == true)
+                        if (b.XmlReader.LocalName == "inkTgt" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                         {
                             target = new InkTarget(b);
                         }
-                        else if (b.XmlReader.LocalName == "sldTgt" && b.XmlReader.NamespaceURI == Namespace.A && b.XmlReader.IsStartElement() == true)
+                        else if (b.XmlReader.LocalName == "sldTgt" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
                         {
                             target = new SlideTarget(b);
                         }
