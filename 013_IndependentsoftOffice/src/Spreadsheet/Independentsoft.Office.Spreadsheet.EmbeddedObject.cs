@@ -61,18 +61,10 @@ namespace Independentsoft.Office.Spreadsheet
 
             // A single Read call may return fewer bytes than asked for, so reading repeats until
             // the buffer is full or the stream ends.
-            int offset = 0;
-
-            while (offset < buffer.Length)
+            int offset = 0, read;
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
             {
-                int count = stream.Read(buffer, offset, buffer.Length - offset);
-
-                if (count <= 0)
-                {
-                    break;
-                }
-
-                offset += count;
+                offset += read;
             }
         }
 

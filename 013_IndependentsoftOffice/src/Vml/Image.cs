@@ -79,14 +79,9 @@ namespace Independentsoft.Office.Vml
             this.fileName = fileName;
             // The buffer is sized from stream.Length, so the stream must report its length.
             buffer = new byte[stream.Length];
-            int offset = 0;
-            while (offset < buffer.Length)
+            int offset = 0, read;
+            while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
             {
-                int read = stream.Read(buffer, offset, buffer.Length - offset);
-                if (read <= 0)
-                {
-                    break;
-                }
                 offset += read;
             }
         }
