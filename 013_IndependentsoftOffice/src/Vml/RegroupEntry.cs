@@ -37,12 +37,12 @@ namespace Independentsoft.Office.Vml
 
         /// <summary>
         /// The reader must be positioned on the entry element, since attributes are read before the
-        /// loop moves it. The loop then advances until the end of an element named "regrouptablel"
-        /// in the VML namespace, or the same element when it is empty, or until the input ends.
+        /// loop moves it. The loop then advances until the end of an element named "entry"
+        /// in the Office namespace, or the same element when it is empty, or until the input ends.
         /// </summary>
         internal RegroupEntry(XmlReader reader)
         {
-            const string LOCAL_NAME = "regrouptablel";
+            const string LOCAL_NAME = "entry";
 
             string id = reader.GetAttribute("newgroupid");
             string elementValue = reader.GetAttribute("oldgroupid");
@@ -61,7 +61,7 @@ namespace Independentsoft.Office.Vml
 
             do
             {
-                if (reader.LocalName == LOCAL_NAME && reader.NamespaceURI == "urn:schemas-microsoft-com:vml" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.LocalName == LOCAL_NAME && reader.NamespaceURI == "urn:schemas-microsoft-com:office:office" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                 {
                     break;
                 }
@@ -98,7 +98,7 @@ namespace Independentsoft.Office.Vml
                 attributes = attributes + " oldgroupid=\"" + oldGroupID.ToString() + "\"";
             }
 
-            return "<regrouptable:entry" + attributes + " />";
+            return "<o:entry" + attributes + " />";
         }
     }
 }
