@@ -53,7 +53,7 @@ namespace Independentsoft.Office.Vml
                 // Each matching start element hands the reader to a RegroupEntry, which consumes
                 // up to the entry's own end. The checks below then see the reader where the entry
                 // left it.
-                if (reader.IsStartElement() && reader.LocalName == "regrouptablel" && reader.NamespaceURI == "urn:schemas-microsoft-com:vml")
+                if (reader.IsStartElement() && reader.LocalName == "entry" && reader.NamespaceURI == "urn:schemas-microsoft-com:office:office")
                 {
                     RegroupEntry entry = new RegroupEntry(reader);
                     entries.Add(entry);
