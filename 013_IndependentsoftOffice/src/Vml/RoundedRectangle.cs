@@ -417,9 +417,9 @@ namespace Independentsoft.Office.Vml
                 id = parser.Reader.GetAttribute("id");
             }
 
-            if (parser.Reader.GetAttribute("linkedtxbx",  "urn:schemas-microsoft-com:office:office") != null)
+            if (parser.Reader.GetAttribute("preferrelative",  "urn:schemas-microsoft-com:office:office") != null)
             {
-                string value = parser.Reader.GetAttribute("linkedtxbx", "urn:schemas-microsoft-com:office:office");
+                string value = parser.Reader.GetAttribute("preferrelative", "urn:schemas-microsoft-com:office:office");
 
                 if (value != null && value.Length > 0)
                 {
