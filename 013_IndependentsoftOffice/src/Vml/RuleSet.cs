@@ -90,7 +90,7 @@ namespace Independentsoft.Office.Vml
 
             if (extensionHandlingBehavior != ExtensionHandlingBehavior.None)
             {
-                outerXml = outerXml + " ext=\"" + EnumParser.ToString(extensionHandlingBehavior) + "\"";
+                outerXml = outerXml + " v:ext=\"" + EnumParser.ToString(extensionHandlingBehavior) + "\"";
             }
 
             // The opening and closing tags are always written, so an empty set serialises as an
