@@ -143,6 +143,11 @@ namespace Independentsoft.Office.Vml
         {
             string outerXml = "";
 
+            if (id != null)
+            {
+                outerXml = outerXml + " id=\"" + Util.EncodeEscapeCharacters(id) + "\"";
+            }
+
             // Booleans are written only when true, as "t"; a false value produces no attribute, so
             // it reads back as false.
             if (on)
