@@ -107,7 +107,7 @@ namespace Independentsoft.Office.Vml
 
             if (extensionHandlingBehavior != ExtensionHandlingBehavior.None)
             {
-                retVal += " o:ext=\"" + EnumConverter.ToString(extensionHandlingBehavior) + "\"";
+                retVal += " v:ext=\"" + EnumConverter.ToString(extensionHandlingBehavior) + "\"";
             }
 
             retVal += ">";
