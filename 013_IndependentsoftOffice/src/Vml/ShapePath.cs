@@ -42,8 +42,8 @@ namespace Independentsoft.Office.Vml
         private void Parse(XmlReader reader)
         {
             // Only connectangles, connectlocs, connecttype and extrusionok are read in the office
-            // namespace. The rest are read unqualified, and ToString writes all of them unprefixed
-            // as well.
+            // namespace, and ToString writes those with the o prefix. The rest are read unqualified
+            // and written unprefixed.
             String attributeValue = reader.GetAttribute("connectangles", "urn:schemas-microsoft-com:office:office");
 
             // String attributes keep an empty value as given; only a missing attribute leaves the
@@ -273,22 +273,22 @@ namespace Independentsoft.Office.Vml
 
             if (connectionPointType != ConnectType.None)
             {
-                retVal = retVal + " connecttype=\"" + EnumConverter.ToString(connectionPointType) + "\"";
+                retVal = retVal + " o:connecttype=\"" + EnumConverter.ToString(connectionPointType) + "\"";
             }
 
             if (connectionPoint != null)
             {
-                retVal = retVal + " connectlocs=\"" + Utils.EncodeXmlValue(connectionPoint) + "\"";
+                retVal = retVal + " o:connectlocs=\"" + Utils.EncodeXmlValue(connectionPoint) + "\"";
             }
 
             if (connectionPointConnectAngles != null)
             {
-                retVal = retVal + " connectangles=\"" + Utils.EncodeXmlValue(connectionPointConnectAngles) + "\"";
+                retVal = retVal + " o:connectangles=\"" + Utils.EncodeXmlValue(connectionPointConnectAngles) + "\"";
             }
 
             if(!displayExtrusion)
             {
-                retVal = retVal + " extrusionok=\"f\"";
+                retVal = retVal + " o:extrusionok=\"f\"";
             }
 
             // Always self-closing, because no child content is kept.
