@@ -609,7 +609,7 @@ namespace Independentsoft.Office.Vml {
 						{
 							verticalTextAnchor = VmlUtil.ParseVerticalTextAnchor(stylePartValue);
 						}
-						else if(name == "v-text-kern")
+						else if(name == "mso-text-shadow")
 						{
 							hasShadow = VmlUtil.IsTrue(stylePartValue);
 						}
@@ -814,7 +814,7 @@ namespace Independentsoft.Office.Vml {
 			}
 			if (isWrapEdited == true)
 			{
-				styleString += "mso-wrap-edited:f;";
+				styleString += "mso-wrap-edited:t;";
 			}
 			if (wrapStyle != WrapStyle.None)
 			{
@@ -864,7 +864,7 @@ namespace Independentsoft.Office.Vml {
 			}
 			if (hasShadow == true)
 			{
-				styleString += "v-text-kern:f;";
+				styleString += "mso-text-shadow:t;";
 			}
 			if (textDecoration != TextDecoration.None)
 			{
