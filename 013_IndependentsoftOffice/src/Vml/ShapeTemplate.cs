@@ -979,7 +979,7 @@ namespace Independentsoft.Office.Vml
 
             if (edgePath != null)
             {
-                attributes = attributes + " edgepath=\"" + XmlTools.EncodeXmlString(edgePath) + "\"";
+                attributes = attributes + " path=\"" + XmlTools.EncodeXmlString(edgePath) + "\"";
             }
 
             // The only flags written as "f", because their default is true. Writing "t" would
