@@ -38,7 +38,7 @@ namespace Independentsoft.Office.Vml
 		/// </summary>
 		private void Parse(XmlReader reader)
 		{
-			string skewLocalName = Namespace.Vml + ":skew";
+			string skewLocalName = "skew";
 
 			// All three tests must hold together to stop the loop. An end tag with the same name
 			// but another namespace does not end it.
@@ -152,9 +152,9 @@ namespace Independentsoft.Office.Vml
 		}
 
 		/// <summary>
-		/// Writes a self-closing v:skew element with only the attributes that are set. A false
+		/// Writes a self-closing o:skew element with only the attributes that are set. A false
 		/// Display is left out rather than written as "f". For example, Matrix "1,0,0,1" with
-		/// Display true gives &lt;v:skew matrix="1,0,0,1" on="t"/&gt;.
+		/// Display true gives &lt;o:skew matrix="1,0,0,1" on="t"/&gt;.
 		/// </summary>
 		public override string ToString()
 		{
@@ -192,7 +192,7 @@ namespace Independentsoft.Office.Vml
 				attributes = attributes + " origin=" + "\"" + Util.StringEncoder.EncodeXmlAttribute(origin) + "\"";
 			}
 
-			return "<v:skew" + attributes + "/>";
+			return "<o:skew" + attributes + "/>";
 		}
 
 		/// <summary>
