@@ -70,7 +70,7 @@ namespace Independentsoft.Office.Vml
 		/// </summary>
 		private void Parse(XmlReader reader)
 		{
-			string strokeLocalName = Namespace.Vml + ":stroke";
+			string strokeLocalName = "stroke";
 
 			// The loop ends only on an end element whose name and namespace both match the stroke
 			// element.
