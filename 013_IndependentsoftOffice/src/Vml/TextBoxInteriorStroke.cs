@@ -39,7 +39,7 @@ public class TextBoxInteriorStroke : StrokeChild, IVmlElement, IContentElement
 		string attribute5;
 		ExtensionHandlingBehavior value5 = (attribute5 = reader.reader.GetAttribute("ext", "urn:schemas-microsoft-com:office:word")) != null && attribute5.Length > 0 ? Util.ToExtensionHandlingBehavior(attribute5) : ExtensionHandlingBehavior.None;
 		string attribute6;
-		FillType value6 = (attribute6 = reader.reader.GetAttribute("on")) != null && attribute6.Length > 0 ? Util.ToFillType(attribute6) : FillType.None;
+		FillType value6 = (attribute6 = reader.reader.GetAttribute("filltype")) != null && attribute6.Length > 0 ? Util.ToFillType(attribute6) : FillType.None;
 		string attribute7;
 		bool value7 = (attribute7 = reader.reader.GetAttribute("forcedash")) != null && attribute7.Length > 0 && Util.ToBool(attribute7);
 		string attribute8;
@@ -57,7 +57,7 @@ public class TextBoxInteriorStroke : StrokeChild, IVmlElement, IContentElement
 		// is not a number throws FormatException here, before any enum property has been assigned.
 		double value13 = (attribute13 = reader.reader.GetAttribute("miterlimit")) != null && attribute13.Length > 0 ? double.Parse(attribute13, System.Globalization.CultureInfo.InvariantCulture) : (-1.0);
 		string attribute14;
-		bool value14 = (attribute14 = reader.reader.GetAttribute("visibility")) != null && attribute14.Length > 0 && Util.ToBool(attribute14);
+		bool value14 = (attribute14 = reader.reader.GetAttribute("on")) != null && attribute14.Length > 0 && Util.ToBool(attribute14);
 		string attribute15;
 		StrokeArrowType value15 = (attribute15 = reader.reader.GetAttribute("startarrow")) != null && attribute15.Length > 0 ? Util.ToStrokeArrowType(attribute15) : StrokeArrowType.None;
 		string attribute16;
