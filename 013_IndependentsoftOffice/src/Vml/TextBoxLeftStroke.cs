@@ -49,9 +49,8 @@ namespace Independentsoft.Office.Vml
             Color = reader.xmlReader.GetAttribute("color");
             AlternatePatternColor = reader.xmlReader.GetAttribute("color2");
             DashPattern = reader.xmlReader.GetAttribute("dashstyle");
-            // This value comes from an attribute qualified by the v namespace. ToString writes it
-            // back as r:id.
-            ImageUrl = reader.xmlReader.GetAttribute("Image", Namespace.v);
+            // This value comes from the r:id attribute. ToString writes it back as r:id.
+            ImageUrl = reader.xmlReader.GetAttribute("r:id");
             ImageSize = reader.xmlReader.GetAttribute("imagesize");
             Opacity = reader.xmlReader.GetAttribute("opacity");
             // This is read as an unprefixed src attribute and written back as r:src.
@@ -159,7 +158,7 @@ namespace Independentsoft.Office.Vml
 
             String onoff = reader.xmlReader.GetAttribute("on");
 
-            // The on attribute fills Display. ToString writes it under the o prefix.
+            // The on attribute fills Display. ToString writes it back as on.
             if (onoff != null && onoff.Length > 0)
             {
                 Display = Enums.ParseBool(onoff);
@@ -284,10 +283,10 @@ namespace Independentsoft.Office.Vml
                 str += " o:extrusionok=\"" + Enums.GetExtensionHandlingBehavior(ExtensionHandlingBehavior) + "\"";
             }
 
-            // When Display is true, the attribute is written with the literal value "f".
+            // When Display is true, the attribute is written with the literal value "t".
             if (Display)
             {
-                str += " o:on=\"f\"";
+                str += " on=\"t\"";
             }
 
             if (Weight != null)
