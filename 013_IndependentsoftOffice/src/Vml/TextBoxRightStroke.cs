@@ -159,7 +159,7 @@ namespace Independentsoft.Office.Vml
 
             String onoff = reader.xmlReader.GetAttribute("on");
 
-            // The on attribute fills Display. ToString writes it under the o prefix.
+            // The on attribute fills Display. ToString writes it back without a prefix.
             if (onoff != null && onoff.Length > 0)
             {
                 Display = Enums.ParseBool(onoff);
@@ -284,10 +284,10 @@ namespace Independentsoft.Office.Vml
                 str += " o:extrusionok=\"" + Enums.GetExtensionHandlingBehavior(ExtensionHandlingBehavior) + "\"";
             }
 
-            // When Display is true, the attribute is written with the literal value "f".
+            // When Display is true, the attribute is written with the literal value "t".
             if (Display)
             {
-                str += " o:on=\"f\"";
+                str += " on=\"t\"";
             }
 
             if (Weight != null)
@@ -341,10 +341,10 @@ namespace Independentsoft.Office.Vml
                 str += " dashstyle=\"" + StringHelper.EncodeXml(DashPattern) + "\"";
             }
 
-            // Each true boolean here is written with the literal value "f".
+            // Each true boolean here is written with the literal value "t".
             if (InsetBorderFromPath)
             {
-                str += " insetpen=\"f\"";
+                str += " insetpen=\"t\"";
             }
 
             if (FillType != FillType.None)
@@ -369,7 +369,7 @@ namespace Independentsoft.Office.Vml
 
             if (ImageAlignment)
             {
-                str += " imagealignshape=\"f\"";
+                str += " imagealignshape=\"t\"";
             }
 
             if (StartArrow != StrokeArrowType.None)
@@ -421,7 +421,7 @@ namespace Independentsoft.Office.Vml
 
             if (ForceDash)
             {
-                str += " fillok=\"f\"";
+                str += " fillok=\"t\"";
             }
 
             // Always emits a self-closing tag with a trailing CRLF. With nothing set, the output
