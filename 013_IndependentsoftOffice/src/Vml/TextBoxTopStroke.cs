@@ -50,7 +50,7 @@ namespace Independentsoft.Office.Vml
 
 		private void Parse( Paragraph.ParseResult result)
 		{     
-			string nodeName="w10:topbr";
+			string nodeName="topbr";
 
 			AlternateImageReferenceLocation = result.reader.GetAttribute("angle");
 
