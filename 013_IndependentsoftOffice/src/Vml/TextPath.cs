@@ -56,7 +56,7 @@ namespace Independentsoft.Office.Vml
 
 		private void Parse( Paragraph.ParseResult result)
 		{     
-			string nodeName="v:textpath";
+			string nodeName="textpath";
 
 			this.id= result.reader.GetAttribute("id");
 
