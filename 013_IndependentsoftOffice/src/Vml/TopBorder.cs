@@ -50,7 +50,7 @@ namespace Independentsoft.Office.Vml
 
 		private void Parse( Paragraph.ParseResult result)
 		{     
-			string nodeName="w10:top";
+			string nodeName="top";
 
 			string shadow= result.reader.GetAttribute("shadow");
 			if(shadow!=null)
@@ -70,7 +70,7 @@ namespace Independentsoft.Office.Vml
                 Width = int.Parse( width );
             }
 
-			while(!(result.reader.LocalName == nodeName && result.reader.NamespaceURI== Namespace.VML && result.reader.NodeType== XmlNodeType.EndElement) && !(result.reader.LocalName == nodeName && result.reader.NamespaceURI== Namespace.VML && result.reader.IsEmptyElement == true))
+			while(!(result.reader.LocalName == nodeName && result.reader.NamespaceURI== Namespace.W10 && result.reader.NodeType== XmlNodeType.EndElement) && !(result.reader.LocalName == nodeName && result.reader.NamespaceURI== Namespace.W10 && result.reader.IsEmptyElement == true))
 			{				
                 result.reader.Read();
 			}
