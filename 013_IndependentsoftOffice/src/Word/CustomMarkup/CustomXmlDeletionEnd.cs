@@ -116,10 +116,10 @@ namespace Independentsoft.Office.Word.CustomMarkup
             // A negative id is treated as unset and left out of the text.
             if (this.ID > -1)
             {
-                returnValue += " Id=\"" + this.ID.ToString() + "\"";
+                returnValue += " w:id=\"" + this.ID.ToString() + "\"";
             }
            
-            return "CustomXmlDeletionEnd" + returnValue + " />";
+            return "<w:customXmlDelRangeEnd" + returnValue + " />";
         }
 
     }
