@@ -301,7 +301,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// <returns>The XML for this StructuredDocumentTagCell.</returns>
         public override string ToString()
         {
-            string outerXml = "<w:sdtCell>" + "";
+            string outerXml = "<w:sdt>" + "";
 
             string sdtProperties = properties.ToString();
 
@@ -338,7 +338,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
             }
 
             outerXml += "</w:sdtContent>" + "";
-            outerXml += "</w:sdtCell>" + "";
+            outerXml += "</w:sdt>" + "";
 
             return outerXml;
         }
