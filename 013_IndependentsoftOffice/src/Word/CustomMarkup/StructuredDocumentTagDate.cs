@@ -88,7 +88,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
                 {
                     // A non-empty fullDate that DateTime.Parse cannot read throws FormatException,
                     // ending construction; an empty or missing one leaves DateTime.MinValue.
-                    lastKnownDate = DateTime.Parse(fullDate, System.Globalization.CultureInfo.InvariantCulture);
+                    lastKnownDate = DateTime.Parse(fullDate, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal);
                 }
             }
 
