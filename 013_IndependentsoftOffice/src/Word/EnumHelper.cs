@@ -40,7 +40,7 @@ namespace Independentsoft.Office.Word
                 case UnderlinePattern.ThickDotted:
                     return "dottedHeavy";
                 case UnderlinePattern.DoubleWave:
-                    return "doubleWave";
+                    return "wavyDouble";
                 case UnderlinePattern.Single:
                     return "single";
                 case UnderlinePattern.Thick:
