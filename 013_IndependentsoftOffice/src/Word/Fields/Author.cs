@@ -60,14 +60,14 @@ namespace Independentsoft.Office.Word.Fields
 				for (int j = 0; j < arguments.Length; ++j)
 				{
 					string argument = arguments[j];
-					argument = argument.Trim();
+					argument = argument.Trim().TrimStart('*').Trim().ToLowerInvariant();
 
 					if (argument.Length > 0)
 					{
 						if (argument != " \\")
 						{
-							// Case switches are compared with their full text, so for "* Caps"
-							// none of these matches and the flags stay false.
+							// Case switches are compared without the leading asterisk and in
+							// lower case, so "* Caps" matches caps.
 							if (argument == "caps")
 							{
 								isCaps = true;
