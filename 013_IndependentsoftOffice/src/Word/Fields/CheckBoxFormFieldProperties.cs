@@ -162,7 +162,7 @@ namespace Independentsoft.Office.Word.Fields
 				}
 				else
 				{
-					text += "<w:default w:val=\"true\"/>";
+					text += "<w:default w:val=\"false\"/>";
 				}
 			}
 
@@ -174,7 +174,7 @@ namespace Independentsoft.Office.Word.Fields
 				}
 				else
 				{
-					text += "<w:checked w:val=\"true\"/>";
+					text += "<w:checked w:val=\"false\"/>";
 				}
 			}
 
