@@ -49,15 +49,15 @@ namespace Independentsoft.Office.Word.Fields
                     name = text.Substring(fileIndex, switchField - fileIndex);
                 }
 
-                // Splitting on the backslash leaves entries such as "* Caps", so these exact
-                // comparisons match only entries that hold the bare word.
+                // Splitting on the backslash leaves entries such as "* Caps", so the leading
+                // asterisk is removed before the comparisons.
                 string[] switches = text.Substring(switchField).Split('\\');
 
                 for (int i = 0; i < switches.Length; ++i)
                 {
                     string temp = switches[i];
 
-                    temp = temp.Trim();
+                    temp = temp.Trim().TrimStart('*').Trim();
 
                     if (temp.Length > 0)
                     {
