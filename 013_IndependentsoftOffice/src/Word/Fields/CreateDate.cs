@@ -34,15 +34,14 @@ namespace Independentsoft.Office.Word.Fields
 
             text = text.Trim();
 
-            // The first backslash is usually that of the \@ switch, so cutting here ends the text
-            // before it, and the switch checks below see nothing further.
+            // The first backslash starts the switches, so the text is cut to begin there, and the
+            // switch checks below see only the switches.
             int switchIndex = text.IndexOf("\\");
 
             if (switchIndex > -1)
             {
-                // The cut drops the character before the backslash as well; a backslash at index 0
-                // gives a length of -1 and throws.
-                text = text.Substring(0, switchIndex - 1);
+                // The cut keeps the backslash and everything after it.
+                text = text.Substring(switchIndex);
             }
 
             int formatIndex = text.IndexOf("\\@");
@@ -52,13 +51,13 @@ namespace Independentsoft.Office.Word.Fields
             if (hijriIndex > -1)
             {
                 isHijri = true;
-                text = text.Substring(0, hijriIndex - 1);
+                text = text.Substring(0, hijriIndex > formatIndex ? hijriIndex : text.Length);
             }
 
             if (sakaIndex > -1)
             {
                 isSakaEra = true;
-                text = text.Substring(0, sakaIndex - 1);
+                text = text.Substring(0, sakaIndex > formatIndex ? System.Math.Min(sakaIndex, text.Length) : text.Length);
             }
 
             if (formatIndex <= -1)
