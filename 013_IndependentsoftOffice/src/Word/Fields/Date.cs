@@ -34,13 +34,13 @@ namespace Independentsoft.Office.Word.Fields
 
             text = text.Trim();
 
-            // The text is cut one character before the first backslash; text that starts with a
+            // The text is kept from one character before the first backslash; text that starts with a
             // backslash throws here.
             int switchIndex = text.IndexOf("\\");
 
             if (switchIndex > -1)
             {
-                text = text.Substring(0, switchIndex - 1);
+                text = text.Substring(switchIndex - 1);
             }
 
             // These searches run on the text after the cut, so each one finds a switch only if it
@@ -52,13 +52,13 @@ namespace Independentsoft.Office.Word.Fields
             if (hijriIndex > -1)
             {
                 isHijri = true;
-                text = text.Substring(0, hijriIndex - 1);
+                text = text.Substring(0, hijriIndex > formatIndex ? hijriIndex - 1 : text.Length);
             }
 
             if (sakaIndex > -1)
             {
                 isSakaEra = true;
-                text = text.Substring(0, sakaIndex - 1);
+                text = text.Substring(0, sakaIndex > formatIndex ? System.Math.Min(sakaIndex - 1, text.Length) : text.Length);
             }
 
             if (formatIndex <= -1)
