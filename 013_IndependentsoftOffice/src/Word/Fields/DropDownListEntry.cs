@@ -42,7 +42,7 @@ namespace Independentsoft.Office.Word.Fields
             {
                 // The entry value is XML-encoded into the w:val attribute, so quotes and
                 // ampersands cannot break the markup.
-                return "<w:result w:val=\"" + Office.Util.EncodeXml(value) + "\" />";
+                return "<w:listEntry w:val=\"" + Office.Util.EncodeXml(value) + "\" />";
             }
 
             // Returns null rather than an empty string when no value is set.
