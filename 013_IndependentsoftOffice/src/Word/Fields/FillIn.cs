@@ -37,17 +37,16 @@ namespace Independentsoft.Office.Word.Fields
 
             value = value.Trim();
 
-            // With a quote present, the text kept runs from the first space up to the first quote,
-            // so anything after that quote is cut off here.
+            // The text kept runs from the first space to the end, so quoted prompts and the default
+            // value marker are parsed below.
             int index = value.IndexOf("\"");
             if (index > -1)
             {
                 int nextIndex = value.IndexOf(" ");
                 if (nextIndex > -1)
                 {
-                    // Throws ArgumentOutOfRangeException when the first quote comes before the
-                    // first space.
-                    value = value.Substring(nextIndex, index - nextIndex);
+                    // Keeps everything after the keyword, including quoted text.
+                    value = value.Substring(nextIndex);
                 }
             }
             else
