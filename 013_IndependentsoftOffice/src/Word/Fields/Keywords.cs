@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Word.Fields
             if (input != null && input.Length > 0)
             {
                 input = input.Trim();
-                int index = input.IndexOf("\\");
+                int index = FindSwitchIndex(input);
 
                 if (index > -1)
                 {
@@ -39,8 +39,8 @@ namespace Independentsoft.Office.Word.Fields
 
                     if (valueIndex > -1)
                     {
-                        // The value runs from the first space up to the first backslash, so a
-                        // backslash inside the value ends it early.
+                        // The value runs from the first space up to the first backslash that is
+                        // not part of a doubled backslash pair.
                         value = input.Substring(valueIndex, index - valueIndex);
                     }
 
@@ -95,6 +95,26 @@ namespace Independentsoft.Office.Word.Fields
                     value = value.Replace("\\\\", "\"");
                 }
             }
+        }
+
+        private static int FindSwitchIndex(string input)
+        {
+            for (int i = 0; i < input.Length; i++)
+            {
+                if (input[i] == '\\')
+                {
+                    if (i + 1 < input.Length && input[i + 1] == '\\')
+                    {
+                        i++;
+                    }
+                    else
+                    {
+                        return i;
+                    }
+                }
+            }
+
+            return -1;
         }
 
         /// <summary>
