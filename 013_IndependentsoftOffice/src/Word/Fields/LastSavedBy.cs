@@ -51,6 +51,11 @@ namespace Independentsoft.Office.Word.Fields
                         string temp = switches[j];
                         temp = temp.Trim();
 
+                        if (temp.StartsWith("*"))
+                        {
+                            temp = "*" + temp.Substring(1).Trim();
+                        }
+
                         // Unknown switches are ignored; several known switches may all be set, but
                         // ToString writes only the first in the order Caps, FirstCap, Lower,
                         // Upper.
