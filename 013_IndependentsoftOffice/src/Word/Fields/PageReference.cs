@@ -53,6 +53,7 @@ namespace Independentsoft.Office.Word.Fields
                 if (index1 > -1)
                 {                   
                     int index2 = code.IndexOf(" ", index1 + 1);
+                    if (index2 < 0) index2 = code.Length;
                     
                     if (index2 > index1)
                     {
