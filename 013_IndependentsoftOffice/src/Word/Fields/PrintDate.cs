@@ -46,9 +46,9 @@ namespace Independentsoft.Office.Word.Fields
 
                 if (index1 > -1)
                 {
-                    // Cuts the code just before the \@ switch, dropping the character in front of
-                    // it. The quote index found next is taken from this shortened text.
-                    code = code.Substring(0, index1 - 1);
+                    // Keeps the text after the \@ switch. The quote index found next is taken from
+                    // this shortened text.
+                    code = code.Substring(index1 + 2);
                 }
 
                 int index2 = code.IndexOf("\"");
@@ -66,14 +66,13 @@ namespace Independentsoft.Office.Word.Fields
                 if (index4 > -1)
                 {
                     sakaEraCalendar = true;
-                    code = code.Substring(0, index4 - 1);
+                    code = code.Substring(0, System.Math.Min(index4 - 1, code.Length));
                 }
 
                 if (index2 > -1)
                 {
-                    // Skips the quote and the character after it. For example, with a quote at 10
-                    // the format starts at 12.
-                    format = code.Substring(index2 + 2);
+                    // Skips the quote. For example, with a quote at 10 the format starts at 11.
+                    format = code.Substring(index2 + 1);
                     format = format.Trim();
                 }
                 else
@@ -126,9 +125,9 @@ namespace Independentsoft.Office.Word.Fields
 
                 if (tmp.IndexOf(" ") > -1)
                 {
-                    // A format containing a space is wrapped in single quotes so it stays one
+                    // A format containing a space is wrapped in double quotes so it stays one
                     // argument.
-                    tmp = "'" + tmp + "'";
+                    tmp = "\"" + tmp + "\"";
                 }
 
                 code = code + " \\@ " + tmp;
