@@ -45,9 +45,9 @@ namespace Independentsoft.Office.Word.Fields
 
                 if (index1 > -1)
                 {
-                    // Cuts the code just before \@, dropping the character in front of it; the
-                    // quote search below then runs on this shorter text.
-                    code = code.Substring(0, index1 - 1);
+                    // Keeps only the text after \@; the quote search below then runs on this
+                    // shorter text.
+                    code = code.Substring(index1 + 2);
                 }
 
                 int index2 = code.IndexOf("\"");
@@ -64,14 +64,13 @@ namespace Independentsoft.Office.Word.Fields
                 if (index4 > -1)
                 {
                     sakaEraCalendar = true;
-                    code = code.Substring(0, index4 - 1);
+                    code = code.Substring(0, System.Math.Min(index4 - 1, code.Length));
                 }
 
                 if (index2 > -1)
                 {
-                    // Skips the quote and the next character. For example, a quote at 10 makes the
-                    // format start at 12.
-                    format = code.Substring(index2 + 2);
+                    // Skips the quote. For example, a quote at 10 makes the format start at 11.
+                    format = code.Substring(index2 + 1);
                     format = format.Trim();
                 }
                 else
@@ -123,9 +122,9 @@ namespace Independentsoft.Office.Word.Fields
 
                 if (tmp.IndexOf(" ") > -1)
                 {
-                    // Formats containing spaces are wrapped in single quotes to stay a single
+                    // Formats containing spaces are wrapped in double quotes to stay a single
                     // switch argument.
-                    tmp = "'" + tmp + "'";
+                    tmp = "\"" + tmp + "\"";
                 }
 
                 code = code + " \\@ " + tmp;
