@@ -29,7 +29,7 @@ namespace Independentsoft.Office.Word.Fields
 			{
 				field = field.Trim();
 
-				int index = field.IndexOf("\\");
+				int index = field.IndexOf("\\*");
 				if (index > -1)
 				{
 					field = field.Substring(0, index - 1);
