@@ -53,7 +53,7 @@ namespace Independentsoft.Office.Word.Fields
 					{
 						string item = pieces[j];
 
-						item = item.Trim();
+						item = item.Trim().TrimStart('*').Trim();
 
 						if (item.Length > 0)
 						{
