@@ -9,7 +9,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
     /// </summary>
     public class EndnoteReference : IRunContent, IContentElement
     {
-        private ExtendedBoolean suppressReferenceMark;
+        private ExtendedBoolean suppressReferenceMark = ExtendedBoolean.False;
         private long id = -1;
 
         public EndnoteReference()
@@ -53,9 +53,9 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
             }
             else
             {
-                // When customMarkFollows is absent the field becomes True, and an explicit false
+                // When customMarkFollows is absent the field becomes False, and an explicit false
                 // value gives Off.
-                this.suppressReferenceMark = ExtendedBoolean.True;
+                this.suppressReferenceMark = ExtendedBoolean.False;
             }
 
             // Skips any content up to the closing w:endnoteReference so the caller resumes after
@@ -92,11 +92,15 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
         /// <returns>A string that represents the current object.</returns>
         public override string ToString()
         {
-            // customMarkFollows is never written, so SuppressReferenceMark does not survive a
-            // round trip through markup; with id 3 the output is <w:endnoteReference w:id="3"/>.
+            // customMarkFollows is written when SuppressReferenceMark is True; with id 3 and no
+            // suppression the output is <w:endnoteReference w:id="3"/>.
             string innerXml = ""; if (id > -1)
             {
                 innerXml = innerXml + "w:id=\"" + id.ToString() + "\"";
+            }
+            if (suppressReferenceMark == ExtendedBoolean.True)
+            {
+                innerXml = innerXml + " w:customMarkFollows=\"1\"";
             }
             return "<w:endnoteReference " + innerXml + "/>";
         }
