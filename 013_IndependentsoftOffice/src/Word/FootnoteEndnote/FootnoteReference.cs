@@ -8,7 +8,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 	/// </summary>
 	public class FootnoteReference : IRunContent
 	{
-		private ExtendedBoolean suppressReferenceMark;
+		private ExtendedBoolean suppressReferenceMark = ExtendedBoolean.False;
 		/// <summary>
 		/// Minus one marks a missing ID; ToString then writes no w:id attribute.
 		/// </summary>
@@ -66,9 +66,8 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 			}
 			else
 			{
-				// When customMarkFollows is absent, the flag is still set to True, the same as an
-				// explicit true value.
-				suppressReferenceMark = ExtendedBoolean.True;
+				// When customMarkFollows is absent, the flag is False.
+				suppressReferenceMark = ExtendedBoolean.False;
 			}
 
 			// The remaining content of the element is skipped until the reader rests on its end
@@ -115,8 +114,16 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
                 idString += " w:id=\"" + id.ToString() + "\"";
             }
 
-            // Only the ID is written; the SuppressReferenceMark value is not included in the
-            // output.
+            if (suppressReferenceMark == ExtendedBoolean.True)
+            {
+                idString += " w:customMarkFollows=\"1\"";
+            }
+            else if (suppressReferenceMark == ExtendedBoolean.Off)
+            {
+                idString += " w:customMarkFollows=\"0\"";
+            }
+
+            // The ID and the SuppressReferenceMark value are written as attributes.
             return "<w:footnoteReference" + idString + "/>";
 		}
 
