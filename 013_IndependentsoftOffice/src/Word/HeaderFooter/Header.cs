@@ -311,9 +311,7 @@ namespace Independentsoft.Office.Word.HeaderFooter
         /// <returns>  A string that represents the current object.</returns>
         public override string ToString()
         {
-            string value = "<w:hdr>";
-
-            value += "<p>";
+            string value = "<w:hdr";
 
             // The attribute is written only when ignorable is non-null. An empty string still
             // produces an empty attribute.
