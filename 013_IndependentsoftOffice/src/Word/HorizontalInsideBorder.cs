@@ -160,16 +160,16 @@ namespace Independentsoft.Office.Word
 			}
 			
 			// Tint and shade are written as lowercase hexadecimal only within 0 to 255, for
-			// example 191 becomes "bf"; a value below 16 is written as a single digit, such as 10
-			// giving "a".
+			// example 191 becomes "bf"; a value below 16 is padded to two digits, such as 10
+			// giving "0a".
 			if(themeTint > -1 && themeTint < 256)
 			{
-				xml += " w:themeTint=\"" + System.Convert.ToString(themeTint, 16) + "\"";
+				xml += " w:themeTint=\"" + System.Convert.ToString(themeTint, 16).PadLeft(2, '0') + "\"";
 			}
 
 			if(themeShade > -1 && themeShade < 256)
 			{
-				xml += " w:themeShade=\"" + System.Convert.ToString(themeShade, 16) + "\"";
+				xml += " w:themeShade=\"" + System.Convert.ToString(themeShade, 16).PadLeft(2, '0') + "\"";
 			}
 			
 			// As with all in types, False omits the attribute, True writes 1 and Off writes 0.
