@@ -37,7 +37,7 @@ namespace Independentsoft.Office.Word
                 // The date is parsed with the invariant culture, so the result does not depend on
                 // the machine's regional settings. A malformed date throws rather than being
                 // skipped.
-                Date = DateTime.Parse(dateString, System.Globalization.CultureInfo.InvariantCulture);
+                Date = DateTime.Parse(dateString, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
 
             // A missing or empty id leaves ID at its default. ToString writes it only when ID is
