@@ -223,9 +223,10 @@ namespace Independentsoft.Office.Word
 		/// Eight positioning strings are recognised; anything else returns None.
 		/// </summary>
 		internal static HorizontalRelativePositioning toHorizontalRelPos(string str){
-			// "char" is the attribute spelling for Character; the names in the file differ from
-			// the enum names, so match on the file strings.
-			if(str == "char")
+			// "character" is the attribute spelling for Character (the short "char" is also
+			// accepted); the names in the file differ from the enum names, so match on the file
+			// strings.
+			if(str == "character" || str == "char")
 			{
 				return HorizontalRelativePositioning.Character;
 			}
@@ -273,7 +274,7 @@ namespace Independentsoft.Office.Word
 			switch (val) 
 			{
 				case HorizontalRelativePositioning.Character: 
-					return "char"; 
+					return "character"; 
 				case HorizontalRelativePositioning.Column: 
 					return "column"; 
 				case HorizontalRelativePositioning.InsideMargin: 
