@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Word.Math
             {
                 // The date is parsed with the invariant culture, so the same file gives the same
                 // result on any machine. A malformed date throws FormatException.
-                this.Date = DateTime.Parse(date, CultureInfo.InvariantCulture);
+                this.Date = DateTime.Parse(date, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
             }
 
             string id = reader.XmlReader.GetAttribute("id", Namespace.W);
