@@ -175,7 +175,7 @@ namespace Independentsoft.Office.Word.Math
         /// <summary>
         /// This builds the dPr element. A zero character, a False grow and a None shape are each
         /// left out, so an instance with no settings gives an empty dPr element. Characters are
-        /// inserted without escaping.
+        /// escaped for the attribute value.
         /// </summary>
         public override string ToString()
         {
@@ -183,17 +183,17 @@ namespace Independentsoft.Office.Word.Math
 
             if (beginningCharacter > 0)
             {
-                xml += "<m:begChr m:val=\"" + beginningCharacter.ToString() + "\"/>";
+                xml += "<m:begChr m:val=\"" + System.Security.SecurityElement.Escape(beginningCharacter.ToString()) + "\"/>";
             }
 
             if (separatorCharacter > 0)
             {
-                xml += "<m:sepChr m:val=\"" + separatorCharacter.ToString() + "\"/>";
+                xml += "<m:sepChr m:val=\"" + System.Security.SecurityElement.Escape(separatorCharacter.ToString()) + "\"/>";
             }
 
             if (endingCharacter > 0)
             {
-                xml += "<m:endChr m:val=\"" + endingCharacter.ToString() + "\"/>";
+                xml += "<m:endChr m:val=\"" + System.Security.SecurityElement.Escape(endingCharacter.ToString()) + "\"/>";
             }
 
             // True writes a bare grow element, because a missing val reads back as on. Off writes
