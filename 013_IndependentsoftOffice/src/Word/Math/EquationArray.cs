@@ -9,6 +9,7 @@ namespace Independentsoft.Office.Word.Math
     public class EquationArray : IMathMathElement
     {
         private Base element;
+        private IList<Base> rows = new List<Base>();
         private EquationArrayProperties properties = new EquationArrayProperties();
 
         public EquationArray()
@@ -29,9 +30,17 @@ namespace Independentsoft.Office.Word.Math
             {
                 if (reader.XmlReader.LocalName == "e" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
-                    // A later e element replaces an earlier one; only the last parsed base is
-                    // kept.
-                    element = new Base(reader);
+                    // The first e element becomes the base; later ones are kept as further rows.
+                    Base row = new Base(reader);
+
+                    if (element == null)
+                    {
+                        element = row;
+                    }
+                    else
+                    {
+                        rows.Add(row);
+                    }
                 }
                 else if (reader.XmlReader.LocalName == "eqArrPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
                 {
@@ -65,6 +74,11 @@ namespace Independentsoft.Office.Word.Math
             if (element != null)
             {
                 clone.element = element.Clone();
+            }
+
+            foreach (Base row in rows)
+            {
+                clone.rows.Add(row.Clone());
             }
 
             // Properties are never null here because the field starts with a default instance and
@@ -102,6 +116,11 @@ namespace Independentsoft.Office.Word.Math
             if (element != null)
             {
                 outerXml += element.ToString();
+            }
+
+            foreach (Base row in rows)
+            {
+                outerXml += row.ToString();
             }
 
             outerXml += "</m:eqArr>";
