@@ -93,7 +93,7 @@ namespace Independentsoft.Office.Word.Math
                         matrixColumnGapRule = global::bv.ParseSpacingRule(attribute);
                     }
                 }
-                else if (reader.XmlReader.LocalName == "csp" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
+                else if ((reader.XmlReader.LocalName == "cSp" || reader.XmlReader.LocalName == "csp") && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
                 {
                     string attribute = reader.XmlReader.GetAttribute("val", "http://schemas.openxmlformats.org/officeDocument/2006/math");
 
@@ -257,7 +257,7 @@ namespace Independentsoft.Office.Word.Math
 
             if (matrixColumnSpacing > -1)
             {
-                str += "<m:csp m:val=\"" + matrixColumnSpacing.ToString() + "\"/>";
+                str += "<m:cSp m:val=\"" + matrixColumnSpacing.ToString() + "\"/>";
             }
 
             if (matrixColumnGap > -1)
