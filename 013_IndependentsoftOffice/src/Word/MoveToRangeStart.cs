@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Word
 
                 if (attributeValue != null && attributeValue.Length > 0)
                 {
-                    Date = DateTime.Parse(attributeValue, CultureInfo.InvariantCulture);
+                    Date = DateTime.Parse(attributeValue, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
                 }
             }
 
