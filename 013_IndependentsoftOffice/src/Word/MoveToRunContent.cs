@@ -48,7 +48,7 @@ namespace Independentsoft.Office.Word
 			{
 				// The invariant culture keeps the parse the same on every machine, whatever its
 				// regional settings.
-				date = DateTime.Parse(moveDate, CultureInfo.InvariantCulture);
+				date = DateTime.Parse(moveDate, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
 			}
 			
 			string	revisionIdAttribute	= reader.XmlReader.GetAttribute("id", Namespace.W);
