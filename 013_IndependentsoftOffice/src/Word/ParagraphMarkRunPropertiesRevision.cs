@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Word
             {
                 // Parsed with the invariant culture so the stored timestamp does not depend on the
                 // machine's regional settings.
-                Date = DateTime.Parse(date, System.Globalization.CultureInfo.InvariantCulture);
+                Date = DateTime.Parse(date, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.RoundtripKind);
             }
             if (id != null && id.Length > 0)
             {
