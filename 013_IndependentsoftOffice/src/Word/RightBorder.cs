@@ -171,16 +171,16 @@ namespace Independentsoft.Office.Word
                 returnValue += " w:themeColor=\"" + Utils.GetThemeColorString(themeColor) + "\"";
             }
 
-            // Written as lowercase hex without padding; for example 10 becomes "a" and 191 becomes
+            // Written as two-digit lowercase hex; for example 10 becomes "0a" and 191 becomes
             // "bf".
             if (themeShade > -1 && themeShade < 256)
             {
-                returnValue += " w:themeShade=\"" + System.Convert.ToString(themeShade, 16) + "\"";
+                returnValue += " w:themeShade=\"" + System.Convert.ToString(themeShade, 16).PadLeft(2, '0') + "\"";
             }
 
             if (themeTint > -1 && themeTint < 256)
             {
-                returnValue += " w:themeTint=\"" + System.Convert.ToString(themeTint, 16) + "\"";
+                returnValue += " w:themeTint=\"" + System.Convert.ToString(themeTint, 16).PadLeft(2, '0') + "\"";
             }            
             // False means unset and is omitted; Off and any other non-True value are written as
             // "false".
