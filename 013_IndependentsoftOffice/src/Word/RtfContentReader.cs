@@ -1027,6 +1027,11 @@ namespace Independentsoft.Office.Word
             EnsureParagraph();
             FlushRun();
 
+            if (currentState.paragraphAlignment != Independentsoft.Office.Word.HorizontalAlignmentType.None)
+            {
+                bodyParagraph.HorizontalTextAlignment = currentState.paragraphAlignment;
+            }
+
             // The current paragraph, even an empty one, becomes the last paragraph of the cell, so
             // a cell always holds at least one paragraph.
             bodyParagraphs.Add(bodyParagraph);
