@@ -36,7 +36,7 @@ namespace Independentsoft.Office.Word
             {
                 // Dates are parsed with the invariant culture so the result does not depend on the
                 // machine's locale.
-                this.Date = DateTime.Parse(dateString, System.Globalization.CultureInfo.InvariantCulture);
+                this.Date = DateTime.Parse(dateString, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
 
             if (idString != null && idString.Length > 0)
