@@ -90,8 +90,8 @@ namespace Independentsoft.Office.Word.Sections
 		{
 			string value = "";		
 
-			// Zero is a valid written value; only negatives are left out.
-			if (characterPitch > -1)
+			// Zero and negative values are valid written values; only -1 is left out.
+			if (characterPitch != -1)
 			{
 				value = value + " w:charSpace=\"" + characterPitch.ToString() + "\"";
 			}
