@@ -475,7 +475,7 @@ namespace Independentsoft.Office.Word.Styles
             // The flag is carried over so the copy writes an empty tblPr exactly when the original
             // would.
             value.hasTableProperties = hasTableProperties;
-            value.tableStyleConditionalFormattings = tableStyleConditionalFormattings;
+            value.tableStyleConditionalFormattings = new List<Independentsoft.Office.Word.Tables.TableStyleConditionalFormattingProperties>(tableStyleConditionalFormattings);
             value.type = type;
             value.unhideWhenUsed = unhideWhenUsed;
             value.userInterfacePriority = userInterfacePriority;
