@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Word.Tables
             // DateTime.MinValue as unset and leaves it out.
             if (dateString != null && dateString.Length > 0)
             {
-                Date = DateTime.Parse(dateString, System.Globalization.CultureInfo.InvariantCulture);
+                Date = DateTime.Parse(dateString, System.Globalization.CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
             }
 
             if (idString != null && idString.Length > 0)
