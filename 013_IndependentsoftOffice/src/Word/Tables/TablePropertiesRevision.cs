@@ -24,12 +24,12 @@ namespace Independentsoft.Office.Word.Tables
 
         /// <summary>
         /// Reads w:author, w:date and w:id from the element the reader is on, then advances until
-        /// the closing curTrPr tag, or stops at once if the element is self-closing, so the caller
+        /// the closing tblPrChange tag, or stops at once if the element is self-closing, so the caller
         /// resumes after it.
         /// </summary>
         private void Parse(InternalXmlReader reader)
         {	
-            String localName = "curTrPr";
+            String localName = "tblPrChange";
 
             String author = reader.XmlReader.GetAttribute("author", Namespace.W);
             String date = reader.XmlReader.GetAttribute("date", Namespace.W);
@@ -41,7 +41,7 @@ namespace Independentsoft.Office.Word.Tables
             // then omits w:date.
             if (date != null && date.Length > 0)
             {
-                this.Date = DateTime.Parse(date, CultureInfo.InvariantCulture);
+                this.Date = DateTime.Parse(date, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
             }
 
             // An absent or empty id leaves ID unchanged.
@@ -104,7 +104,7 @@ namespace Independentsoft.Office.Word.Tables
 				attributes = attributes + " w:date=\"" + Date.ToString("yyyy'-'MM'-'dd'T'HH':'mm':'ss'Z'", CultureInfo.InvariantCulture) + "\"";									
 			}
 			
-			return "<w:tcPrChange" + attributes + "/>";
+			return "<w:tblPrChange" + attributes + "/>";
 		}
     }
 }
