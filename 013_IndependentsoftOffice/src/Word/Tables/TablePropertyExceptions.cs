@@ -162,11 +162,11 @@ namespace Independentsoft.Office.Word.Tables
 						}
 						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "start" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
-							cellRightMargin = new Width(reader, "start");
+							cellLeftMargin = new Width(reader, "start");
 						}
 						else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "end" && reader.XmlReader.NamespaceURI == Namespace.W)
 						{
-							cellLeftMargin = new Width(reader, "end");
+							cellRightMargin = new Width(reader, "end");
 						}
 
 						// The check runs after the child tests, so a self-closing tblCellMar ends
@@ -689,7 +689,7 @@ namespace Independentsoft.Office.Word.Tables
 
 				if(cellLeftMargin != null)
 				{
-					tblPrEx += cellLeftMargin.ToString("end");
+					tblPrEx += cellLeftMargin.ToString("start");
 				}
 
 				if(cellBottomMargin != null)
@@ -699,7 +699,7 @@ namespace Independentsoft.Office.Word.Tables
 
 				if(cellRightMargin != null)
 				{
-					tblPrEx += cellRightMargin.ToString("start");
+					tblPrEx += cellRightMargin.ToString("end");
 				}
 				
 				tblPrEx += "</w:tblCellMar>";
