@@ -145,7 +145,7 @@ namespace Independentsoft.Office.Word.Tables
             returnString += " w:noHBand=\"" + (noRowBanding == true ? "1" : "0") + "\"";
             returnString += " w:noVBand=\"" + (noColumnBanding == true ? "1" : "0") + "\"";
 
-            return "<w:cnfStyle" + returnString + "/>";
+            return "<w:tblLook" + returnString + "/>";
         }
 
         /// <summary>
