@@ -241,7 +241,7 @@ namespace Independentsoft.Office.Word
                     {
                         // A pair with equal old and new values would change nothing, so it is
                         // skipped.
-                        if(oldValue[i] == newValue[i])
+                        if(oldValue[i] == newValue[i] || oldValue[i].Length == 0)
                         {
                             continue;
                         }
@@ -301,6 +301,8 @@ namespace Independentsoft.Office.Word
                         }
 
 
+                        content = "";
+
                         for (int k = 0; k < paragraphContentList.Count; ++k)
                         {
                             ParagraphContent paragraphContent = paragraphContentList[k];
@@ -308,6 +310,10 @@ namespace Independentsoft.Office.Word
                             // After merging, every match lies within a single Text element, so a
                             // plain string replace on each element handles it.
                             paragraphContent.Text.Value = paragraphContent.Text.Value.Replace(oldValue[i], newValue[i]);
+
+                            paragraphContent.Start = content.Length;
+                            paragraphContent.End = content.Length + paragraphContent.Text.Value.Length - 1;
+                            content += paragraphContent.Text.Value;
                         }
                     }
                 }
