@@ -36,6 +36,11 @@ namespace Independentsoft.Office.Word
                 throw new ArgumentNullException("list");
             }
 
+            if (query.Length == 0)
+            {
+                return;
+            }
+
             IList<IContentElement> textElements = new List<IContentElement>();
 
             // Headers and footers come from each section and also from the body's own final
