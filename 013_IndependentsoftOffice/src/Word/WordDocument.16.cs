@@ -161,7 +161,7 @@ namespace Independentsoft.Office.Word
 		private void ProcessFieldCode(FieldInfo info, TextStyleInfo defaultStyle, List<PdfTextLine> lines)
 		{
 			string text = info.Code.ToString().Trim().ToUpperInvariant();
-			if (text.StartsWith("PAGE") && !text.StartsWith("PAGENO"))
+			if (text.StartsWith("PAGE") && !text.StartsWith("PAGENO") && !text.StartsWith("PAGEREF"))
 			{
 				PdfTextLine pdfTextLine = CreateLine("1", defaultStyle);
 				pdfTextLine.IsPageNumber = true;
@@ -206,9 +206,9 @@ namespace Independentsoft.Office.Word
 				}
 				PdfTextLine pdfTextLine2 = new PdfTextLine();
 				pdfTextLine2.Size = info.Size;
-				// BreakType.None counts as a page break; any other break type becomes a line
+				// Only BreakType.Page counts as a page break; any other break type becomes a line
 				// break.
-				if (@break.Type == BreakType.Page || @break.Type == BreakType.None)
+				if (@break.Type == BreakType.Page)
 				{
 					pdfTextLine2.PageBreak = true;
 				}
