@@ -21,10 +21,20 @@ namespace Independentsoft.Office.Word
                     WordDocument.EffectiveParagraphProperties effectiveParagraphProperties = this.GetEffectiveParagraphProperties(paragraph);
                     WordDocument.ParagraphTextRun paragraphTextRun = this.BuildParagraphTextRuns(paragraph);
                     System.Collections.Generic.List<WordDocument.TextToken> tokens = this.BuildTextTokens(null, paragraph, paragraphTextRun);
-                    // If the indents leave less than 15 points, the indents are ignored and the
-                    // full column is used. Drawing applies the same rule, so the measured and
-                    // drawn wrapping match.
+                    // If the indents and any list prefix leave less than 15 points, they are
+                    // ignored and the full column is used. Drawing applies the same rule, so the
+                    // measured and drawn wrapping match.
                     double num2 = columnWidth - effectiveParagraphProperties.IndentLeft - effectiveParagraphProperties.IndentRight;
+                    if (effectiveParagraphProperties.ListNumberingId > -1)
+                    {
+                        double num3;
+                        double num4;
+                        string text = this.GetListPrefix(data, effectiveParagraphProperties.ListNumberingId, effectiveParagraphProperties.ListLevel, out num3, out num4);
+                        if (text != null)
+                        {
+                            num2 -= this.MeasureStringWidth(text + jv.vtr(32472), System.Math.Min(paragraphTextRun.FontSize, 11.0), paragraphTextRun.FontFamily, false, false);
+                        }
+                    }
                     if (num2 < 15d)
                     {
                         num2 = columnWidth;
