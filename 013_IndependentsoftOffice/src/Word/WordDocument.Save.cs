@@ -269,13 +269,15 @@ namespace Independentsoft.Office.Word
                     // In rgba(), the fourth component (alpha) is ignored.
                     if (parts.Length >= 3)
                     {
-                        // Uses int.Parse, so a percentage or decimal component such as "50%" or
-                        // "12.5" throws a FormatException instead of returning null. Values are
+                        // A percentage or decimal component such as "50%" or "12.5" fails to
+                        // parse and returns null. Values are
                         // not clamped, so 300 is formatted as "12C" and the result is longer than
                         // six digits.
-                        int r = int.Parse(parts[0].Trim());
-                        int g = int.Parse(parts[1].Trim());
-                        int b = int.Parse(parts[2].Trim());
+                        int r, g, b;
+                        if (!int.TryParse(parts[0].Trim(), out r) || !int.TryParse(parts[1].Trim(), out g) || !int.TryParse(parts[2].Trim(), out b))
+                        {
+                            return null;
+                        }
 
                         return string.Format("{0:X2}{1:X2}{2:X2}", r, g, b);
                     }
@@ -964,19 +966,19 @@ namespace Independentsoft.Office.Word
             {
                 double.TryParse(text.Substring(0, text.Length - 2), out double points);
 
-                // Converts points to twentieths of a point, so 12pt becomes 240. If the number
+                // Converts points to half-points, so 12pt becomes 24. If the number
                 // fails to parse, points stays 0, the result is 0, and Convert then ignores the
                 // size.
-                return (int)(points * 20);
+                return (int)(points * 2);
             }
 
             if (text.EndsWith("px"))
             {
                 double.TryParse(text.Substring(0, text.Length - 2), out double pixels);
 
-                // Each pixel gives 15 units of the same twentieth-of-a-point scale as the pt
-                // branch, so 16px becomes 240 (12pt).
-                return (int)(pixels * 15);
+                // Each pixel gives 1.5 units of the same half-point scale as the pt
+                // branch, so 16px becomes 24 (12pt).
+                return (int)(pixels * 1.5);
             }
 
             if (text.EndsWith("em"))
