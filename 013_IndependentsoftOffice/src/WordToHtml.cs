@@ -141,7 +141,7 @@ internal class WordToHtml {
                     target = "#" + hyperlink.Anchor;
                 }
 
-                content = content + "<A class=\"MsoHyperlink\" href=\"" + target + "\"" + ">" + linkText + "</A>";
+                content = content + "<A class=\"MsoHyperlink\" href=\"" + System.Net.WebUtility.HtmlEncode(target) + "\"" + ">" + linkText + "</A>";
             }
             else if (paragraphContent is BookmarkStart)
             {
@@ -161,7 +161,7 @@ internal class WordToHtml {
         }
         else
         {
-            s += content;
+            s += paragraph.NumberingReference != null ? "<li>" + content + "</li>" : content;
         }
 
         s += "</P>";
@@ -282,7 +282,7 @@ internal class WordToHtml {
                         target = "#" + hyperlink.Anchor;
                     }
 
-                    s = s + "<A class=\"MsoHyperlink\" href=\"" + target + "\"" + ">" + linkText + "</A>";
+                    s = s + "<A class=\"MsoHyperlink\" href=\"" + System.Net.WebUtility.HtmlEncode(target) + "\"" + ">" + linkText + "</A>";
                 }
                 else if (runContent is BookmarkStart)
                 {
@@ -400,11 +400,6 @@ internal class WordToHtml {
             s = "<b>" + s + "</b>";
         }
 
-        if (paragraph.NumberingReference != null)
-        {
-            s = "<li>" + s + "</li>";
-        }
-
         if ((run.Fonts != null && run.Fonts.AsciiFont != null) || run.FontSize > 0)
         {
             String colorStyle = "";
@@ -413,7 +408,7 @@ internal class WordToHtml {
 
             if (color != null && color.Length == 6)
             {
-                colorStyle = " color=#" + color + ";";
+                colorStyle = " color:#" + color + ";";
             }
 
             if (run.Fonts != null && run.Fonts.AsciiFont != null)
@@ -437,7 +432,7 @@ internal class WordToHtml {
 
             if (color != null && color.Length == 6)
             {
-                colorStyle = " color=#" + color + ";";
+                colorStyle = " color:#" + color + ";";
             }
 
             if (fontName != null)
@@ -460,7 +455,7 @@ internal class WordToHtml {
 
             if (color != null && color.Length == 6)
             {
-                colorStyle = " color=#" + color + ";";
+                colorStyle = " color:#" + color + ";";
             }
 
             s = "<span style=\"" + colorStyle + "\">" + s + "</span>";
@@ -566,7 +561,7 @@ internal class WordToHtml {
                             if (table.Grid.Columns[j].Width != null)
                             {
                                 long columnWidth = table.Grid.Columns[j].Width.ToEnglishMetricUnit();
-                                s = s + " width=" + (int)(columnWidth / 15) + "pt";
+                                s = s + " width=" + (int)(columnWidth / 9525) + "pt";
                             }
                         }
 
