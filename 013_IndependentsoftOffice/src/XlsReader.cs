@@ -774,8 +774,9 @@ sealed class XlsReader
         {
             char value = text[i];
             // Keeps tab, line feed, carriage return and the XML character ranges, dropping other
-            // control characters, surrogate halves and U+FFFE/U+FFFF.
-            bool valid = value == '\t' || value == '\n' || value == '\r' || (value >= ' ' && value <= 55295) || (value >= 57344 && value <= 65533);
+            // control characters, unpaired surrogate halves and U+FFFE/U+FFFF.
+            bool valid = value == '\t' || value == '\n' || value == '\r' || (value >= ' ' && value <= 55295) || (value >= 57344 && value <= 65533)
+                || char.IsSurrogatePair(text, i) || (i > 0 && char.IsSurrogatePair(text, i - 1));
             if (valid)
             {
                 if (builder != null)
