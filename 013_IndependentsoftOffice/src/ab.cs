@@ -54,13 +54,13 @@ internal class ab
             {
                 readNext = true;
 
-                // Every branch requires the APPLICATION_PROPERTIES namespace, so elements with a
-                // matching local name in any other namespace are ignored.
+                // Every branch requires the APPLICATION_PROPERTIES namespace (i4 and i2 the vt one),
+                // so elements with a matching local name in any other namespace are ignored.
                 if (reader.wat.IsStartElement() && reader.wat.LocalName == "LastAuthor" && reader.wat.NamespaceURI == Namespace.APPLICATION_PROPERTIES)
                 {
                     serviceName = reader.ReadString();
                 }
-                else if (reader.wat.IsStartElement() && reader.wat.LocalName == "vt:i4" && reader.wat.NamespaceURI == Namespace.APPLICATION_PROPERTIES)
+                else if (reader.wat.IsStartElement() && reader.wat.LocalName == "i4" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes")
                 {
                     string value = reader.ReadString();
 
@@ -83,7 +83,7 @@ internal class ab
                         lineCount = int.Parse(value);
                     }
                 }
-                else if (reader.wat.IsStartElement() && reader.wat.LocalName == "vt:i2" && reader.wat.NamespaceURI == Namespace.APPLICATION_PROPERTIES)
+                else if (reader.wat.IsStartElement() && reader.wat.LocalName == "i2" && reader.wat.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes")
                 {
                     string value = reader.ReadString();
 
@@ -249,14 +249,14 @@ internal class ab
 
     /// <summary>
     /// Output order is fixed and differs from the parse order; only fields that are set are
-    /// written. The root has no namespace declaration, so a copy reparsed by Parse matches none of
-    /// its APPLICATION_PROPERTIES checks unless that namespace is the empty string.
+    /// written. The root declares APPLICATION_PROPERTIES as the default namespace and docPropsVTypes
+    /// for the vt prefix, so a copy reparsed by Parse matches its checks.
     /// </summary>
     public override string ToString()
     {
         string value = "<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?>";
 
-        value += "<DocumentProperties>";
+        value += "<DocumentProperties xmlns=\"" + Namespace.APPLICATION_PROPERTIES + "\" xmlns:vt=\"http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes\">";
 
         if (serviceName != null)
         {
@@ -317,8 +317,8 @@ internal class ab
 
         if (longLongProperty.HasValue)
         {
-            // The prefixed element names written here and for vt:i2 have no namespace declaration
-            // for the prefix in this document.
+            // The prefixed element names written here and for vt:i2 use the vt prefix declared on
+            // the root element.
             value = value + "<vt:i4>" + longLongProperty.Value.ToString() + "</vt:i4>";
         }
 
