@@ -330,7 +330,7 @@ internal partial class bv
         if (b == Word.StandardBorderStyle.Sun)
             return "sun";
         if (b == Word.StandardBorderStyle.Whirligig)
-            return "whirligig";
+            return "swirligig";
         // "thick" here is a border name, while ciq reads the same word as a thick underline; keep
         // both in step if the markup word changes.
         if (b == Word.StandardBorderStyle.Thick)
