@@ -181,11 +181,13 @@ internal sealed class cr {
 		byte[] keySalt = Slice(userHash, 40, 8);
 		// The password is checked as the empty one. If it does not match, there is no key and
 		// Create returns null.
-		if (!BytesEqual(ComputeHardenedHash(new byte[0], validationSalt, null), Slice(userHash, 0, 32)))
+		// Revision 5 uses a single SHA-256, later revisions the iterated hash.
+		bool singleHash = BytesEqual(ComputeSingleHash(validationSalt), Slice(userHash, 0, 32));
+		if (!singleHash && !BytesEqual(ComputeHardenedHash(new byte[0], validationSalt, null), Slice(userHash, 0, 32)))
 		{
 			return null;
 		}
-		byte[] intermediateKey = ComputeHardenedHash(new byte[0], keySalt, null);
+		byte[] intermediateKey = singleHash ? ComputeSingleHash(keySalt) : ComputeHardenedHash(new byte[0], keySalt, null);
 		using (Aes aes = Aes.Create())
 		{
 			aes.Key = intermediateKey;
@@ -198,6 +200,14 @@ internal sealed class cr {
 			{
 				return decryptor.TransformFinalBlock(userEncryptedKey, 0, 32);
 			}
+		}
+	}
+
+	private static byte[] ComputeSingleHash(byte[] salt)
+	{
+		using (SHA256 sha256 = SHA256.Create())
+		{
+			return sha256.ComputeHash(salt);
 		}
 	}
 
