@@ -283,7 +283,14 @@ internal static class cx
                     }
                     int offset = (row * width + column) * 3;
                     int entry = index * paletteStride;
-                    if (paletteStride >= 3)
+                    if (paletteStride == 4)
+                    {
+                        double black = palette[entry + 3] / 255.0;
+                        rgb[offset] = (byte)(255.0 * (1.0 - palette[entry] / 255.0) * (1.0 - black));
+                        rgb[offset + 1] = (byte)(255.0 * (1.0 - palette[entry + 1] / 255.0) * (1.0 - black));
+                        rgb[offset + 2] = (byte)(255.0 * (1.0 - palette[entry + 2] / 255.0) * (1.0 - black));
+                    }
+                    else if (paletteStride >= 3)
                     {
                         rgb[offset] = palette[entry];
                         rgb[offset + 1] = palette[entry + 1];
