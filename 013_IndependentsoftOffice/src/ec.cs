@@ -555,8 +555,8 @@ internal sealed class ec
             {
                 string text = null;
                 string anchor = null;
-                // The first quoted string is used as the target. If quotes are unbalanced, no
-                // target is set.
+                // The first quoted string before the anchor switch is used as the target. If
+                // quotes are unbalanced, no target is set.
                 int num = input.IndexOf('"');
                 bool flag3 = num >= 0;
                 if (flag3)
@@ -586,7 +586,7 @@ internal sealed class ec
                     }
                 }
                 Hyperlink hyperlink = new Hyperlink();
-                bool flag8 = !string.IsNullOrEmpty(text);
+                bool flag8 = !string.IsNullOrEmpty(text) && (num3 < 0 || num < num3);
                 if (flag8)
                 {
                     hyperlink.Target = text;
