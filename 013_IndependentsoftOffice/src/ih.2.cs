@@ -189,15 +189,15 @@ internal partial class ih
     }
 
     /// <summary>
-    /// Reads a tab stop entry type. The text "center" maps to the member named Left, and pom maps
-    /// Left back to "center", so the pair is consistent with itself. Any other text, "left"
+    /// Reads a tab stop entry type. The text "left" maps to the member named Left, and pom maps
+    /// Left back to "left", so the pair is consistent with itself. Any other text, "center"
     /// included, gives None.
     /// </summary>
     internal static TabStopIndexEntryType pol(string value)
     {
         switch (value)
         {
-            case "center":
+            case "left":
                 return TabStopIndexEntryType.Left;
             case "right":
                 return TabStopIndexEntryType.Right;
@@ -207,14 +207,14 @@ internal partial class ih
     }
 
     /// <summary>
-    /// Inverse of pol: Left is written as "center".
+    /// Inverse of pol: Left is written as "left".
     /// </summary>
     internal static string pom(TabStopIndexEntryType value)
     {
         switch (value)
         {
             case TabStopIndexEntryType.Left:
-                return "center";
+                return "left";
             case TabStopIndexEntryType.Right:
                 return "right";
             default:
