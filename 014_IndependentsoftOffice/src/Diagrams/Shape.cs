@@ -165,8 +165,8 @@ namespace Independentsoft.Office.Diagrams
 
 			if (zOrderOffset > Int32.MinValue)
 			{
-				// The attribute is written as zOrderOffset, while Parse reads zOrderOff.
-				retval += " zOrderOffset=\"" + zOrderOffset.ToString() + "\"";
+				// The attribute is written as zOrderOff, the same name Parse reads.
+				retval += " zOrderOff=\"" + zOrderOffset.ToString() + "\"";
 			}
 
 			if (hideGeometry)
