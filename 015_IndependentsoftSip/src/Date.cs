@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Independentsoft.Sip
 {
@@ -55,8 +56,8 @@ namespace Independentsoft.Sip
             int lastIndex = line.LastIndexOf("-");
 
             // A single dash is taken as a zone offset like "-0500"; a colon goes three characters
-            // in, giving "-05:00". With no dash, firstIndex is -1 and the colon lands at index 2.
-            if (firstIndex == lastIndex)
+            // in, giving "-05:00". With no dash, nothing is inserted.
+            if (firstIndex > -1 && firstIndex == lastIndex)
             {
                 line = line.Insert(firstIndex + 3, ":");
             }
@@ -141,7 +142,7 @@ namespace Independentsoft.Sip
             if (timeZone == null)
             {
                 // Only whole hours decide the sign, so an offset of -00:30 gets "+".
-                TimeSpan span = System.TimeZone.CurrentTimeZone.GetUtcOffset(dateTime.ToUniversalTime());
+                TimeSpan span = System.TimeZone.CurrentTimeZone.GetUtcOffset(dateTime);
 
                 if (span.Hours < 0)
                 {
@@ -156,7 +157,7 @@ namespace Independentsoft.Sip
                 this.timeZone = timeZoneSign + Math.Abs(span.Hours).ToString("d2") + Math.Abs(span.Minutes).ToString("d2");
             }
 
-            return dateTime.ToString("ddd, dd MMM yyyy HH:mm:ss") + " " + timeZone;
+            return dateTime.ToString("ddd, dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture) + " " + timeZone;
         }
 
 
