@@ -57,7 +57,7 @@ namespace Independentsoft.Sip
 					}
 				}
 				string[] dl = dj.Split(SipText.CommaSeparator);
-				string dm = dl[0];
+				string dm = dl[0].Trim();
 				// Only the first route entry is checked; its parameters after ';' are scanned for
 				// one that starts with "lr".
 				string[] dn = dm.Split(SipText.SemicolonSeparator);
@@ -104,12 +104,11 @@ namespace Independentsoft.Sip
 					string[] dr = dm.Split(SipText.SemicolonSeparator);
 					Uri = dr[0];
 					string dq = "";
-					// Route entries are taken from di, the list before reversal, while the count
-					// comes from the reversed list, and the last index is not included; the remote
+					// The remaining entries of the reversed list follow in order; the remote
 					// Contact is added at the end.
-					for (int dt = 1; dt < dl.Length - 1; dt++)
+					for (int dt = 1; dt < dl.Length; dt++)
 					{
-						dq += di[dt] + ", ";
+						dq += dl[dt].Trim() + ", ";
 					}
 					if (dialog.Contact != null)
 					{
