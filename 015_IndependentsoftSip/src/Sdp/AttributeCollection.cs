@@ -84,14 +84,11 @@ namespace Independentsoft.Sip.Sdp
 		
 		
 		/// <summary>
-		/// Matches through Attribute equality against a new Attribute built from the name, as
-		/// IndexOf(string) does.
+		/// Matches by attribute name, as IndexOf(string) does.
 		/// </summary>
 		public bool Contains(string attribute)
 		{
-			Attribute a = new Attribute(attribute);
-			
-			return this.Contains(a);
+			return this.IndexOf(attribute) >= 0;
 		}
 		
 		
@@ -103,9 +100,15 @@ namespace Independentsoft.Sip.Sdp
 
 		public int IndexOf(string attribute)
 		{
-			Attribute a = new Attribute(attribute);
-			
-			return this.IndexOf(a);
+			for(int i=0; i<this.Count; i++)
+			{
+				if(this[i].Name == attribute)
+				{
+					return i;
+				}
+			}
+
+			return -1;
 		}
 		
 		
