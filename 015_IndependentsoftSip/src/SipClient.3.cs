@@ -31,6 +31,12 @@ namespace Independentsoft.Sip
                         {
                             bufferCount = acceptedSocket.Receive(receiveBuffer);
 
+                            if(bufferCount == 0)
+                            {
+                                acceptedSocket.Close();
+                                break;
+                            }
+
                             while(true)
                             {
                                 MemoryStream stream = new MemoryStream();
@@ -179,7 +185,7 @@ namespace Independentsoft.Sip
 
                                     if(branchID == null)
                                     {
-                                        return;
+                                        continue;
                                     }
 
 
@@ -221,6 +227,8 @@ namespace Independentsoft.Sip
 
             if(headerEndingIndex > -1)
             {
+                headerEndingIndex = Encoding.UTF8.GetByteCount(text.Substring(0, headerEndingIndex));
+
                 if(text.StartsWith(StringTable.nm(29749)))
                 {
                     Response response = Response.Parse(text);
