@@ -23,8 +23,8 @@ namespace Independentsoft.Webdav
         }
 
         /// <summary>
-        /// Creates or overwrites the local file. The file stream is closed on completion or Abort,
-        /// but not when an error is reported.
+        /// Creates or overwrites the local file. The file stream is closed on completion, Abort or a
+        /// failed read, but not when other errors are reported.
         /// </summary>
         internal void GetFile(HttpWebRequest httpWebRequest, string localFilePath, DownloadProgressEventHandler downloadProgress)
         {
@@ -168,6 +168,15 @@ namespace Independentsoft.Webdav
                 if (downloadProgressEvent != null)
                 {
                     downloadProgressEvent(this, arguments);
+                }
+
+                if (localStream != null)
+                {
+                    localStream.Close();
+                }
+                if (remoteStream != null)
+                {
+                    remoteStream.Close();
                 }
 
                 return;
