@@ -39,6 +39,7 @@ namespace Independentsoft.Webdav
                 if (contentRange == null)
                 {
                     this.fileStream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read);
+                    this.readEnd = -1;
 
                     // When uploading as an image, no ContentLength is set here.
                     if (!uploadAsImage)
@@ -68,6 +69,7 @@ namespace Independentsoft.Webdav
                     // Progress counts from the range start, so it reports a position in the whole
                     // file rather than bytes sent in this request.
                     progressEventArgs.Progress = contentRange.Start;
+                    this.readEnd = contentRange.End;
                 }
 
 				TransferState state = new TransferState(bufferSize);
@@ -109,7 +111,7 @@ namespace Independentsoft.Webdav
 
                 state.transferStream = this.currentStream;
 
-                bytesRead = fileStream.Read(state.buffer, 0, state.buffer.Length);
+                bytesRead = ReadChunk(state.buffer);
 
                 // Progress is advanced before the first write finishes, and no event is raised for
                 // this first chunk.
@@ -147,7 +149,7 @@ namespace Independentsoft.Webdav
 
                 currentStream = state.transferStream;
                 currentStream.EndWrite(ar);
-                bytesRead = fileStream.Read(state.buffer, 0, state.buffer.Length);
+                bytesRead = ReadChunk(state.buffer);
 
                 if (bytesRead > 0)
                 {
@@ -218,7 +220,20 @@ namespace Independentsoft.Webdav
 			}
 		}
         
+        private int ReadChunk(byte[] chunk)
+        {
+            int count = chunk.Length;
+
+            if (readEnd >= 0 && fileStream.Position + count > readEnd)
+            {
+                count = (int)Math.Max(0, readEnd - fileStream.Position);
+            }
+
+            return fileStream.Read(chunk, 0, count);
+        }
+
         private UploadProgressEventHandler progress;
+        private long readEnd = -1;
         private int bufferSize = 8192;
         private byte[] buffer;
         private bool isAborted;
