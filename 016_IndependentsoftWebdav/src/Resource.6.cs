@@ -195,11 +195,16 @@ namespace Independentsoft.Webdav
 					}
 
 					// The whole range is held in one buffer, so memory use equals the range length
-					// and bufferSize is not used on this path. Only one Read call is made, so the
-					// stream must supply the full range in it.
+					// and bufferSize is not used on this path. Read is called until the range is
+					// filled or the stream ends.
 					byte[] buffer = new byte[contentRange.End-contentRange.Start];
-					stream.Read(buffer, 0, buffer.Length);
-					requestStream.Write(buffer, 0, buffer.Length);
+					int offset = 0;
+					int read;
+					while (offset < buffer.Length && (read = stream.Read(buffer, offset, buffer.Length - offset)) > 0)
+					{
+						offset += read;
+					}
+					requestStream.Write(buffer, 0, offset);
 					requestStream.Flush();
 
 					this.httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
