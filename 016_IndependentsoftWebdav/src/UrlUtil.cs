@@ -223,6 +223,15 @@ internal class UrlUtil
 				builder.Append(hexTable[192 | ch >> 6]);
 				builder.Append(hexTable[128 | ch & 63]);
 			}
+			else if (char.IsHighSurrogate((char)ch) && index + 1 < length && char.IsLowSurrogate(value[index + 1]))
+			{
+				int cp = char.ConvertToUtf32((char)ch, value[index + 1]);
+				index++;
+				builder.Append(hexTable[240 | cp >> 18]);
+				builder.Append(hexTable[128 | cp >> 12 & 63]);
+				builder.Append(hexTable[128 | cp >> 6 & 63]);
+				builder.Append(hexTable[128 | cp & 63]);
+			}
 			else
 			{
 				builder.Append(hexTable[224 | ch >> 12]);
