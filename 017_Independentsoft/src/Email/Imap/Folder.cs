@@ -175,7 +175,7 @@ namespace Independentsoft.Email.Imap
 					int start = i;
 					// Groups a run of consecutive non-printable or non-ASCII characters into one
 					// encoded segment.
-					while(i + 1 < mailboxName.Length && (mailboxName[i + 1] <= 0x20 || mailboxName[i + 1] >= 0x7F))
+					while(i + 1 < mailboxName.Length && (mailboxName[i + 1] < 0x20 || mailboxName[i + 1] >= 0x7F))
 					{
 						i++;
 					}
