@@ -141,9 +141,9 @@ namespace Independentsoft.Email.Imap
                 else
                 {
                     charSet = value;
-                    // The CHARSET key is appended at the current position in the criteria, so it
-                    // appears after any keys that were set before it.
-                    Add(SearchKey.CHARSET + " \"" + Escape(value) + "\" ");
+                    // The CHARSET key is put in front of the criteria, so it appears before any
+                    // keys that were set before it.
+                    criteria = SearchKey.CHARSET + " \"" + Escape(value) + "\" " + criteria;
                 }
             }
             get
@@ -409,9 +409,13 @@ namespace Independentsoft.Email.Imap
                 else
                 {
                     header = value;
-                    // The whole value is quoted as a single argument, so the field name and the
-                    // text to search for are not sent as two separate arguments.
-                    Add(SearchKey.HEADER + " \"" + Escape(value) + "\" ");
+                    // The value is split at the first colon or space, neither of which a field
+                    // name may hold, into the field name and the text to search for, sent as two
+                    // separate arguments.
+                    int split = value.IndexOfAny(new char[] { ':', ' ' });
+                    string fieldName = split < 0 ? value : value.Substring(0, split);
+                    string fieldValue = split < 0 ? "" : value.Substring(split + 1).Trim();
+                    Add(SearchKey.HEADER + " \"" + Escape(fieldName.Trim()) + "\" \"" + Escape(fieldValue) + "\" ");
                 }
             }
             get
@@ -734,9 +738,9 @@ namespace Independentsoft.Email.Imap
             set
             {
                 uid = value;
-                // The identifier is written inside quotes, unlike the unquoted numbers used for
-                // LARGER and SMALLER.
-                Add(SearchKey.UID + " \"" + value + "\" ");
+                // The identifier is written unquoted, like the numbers used for LARGER and
+                // SMALLER.
+                Add(SearchKey.UID + " " + value);
             }
             get
             {
