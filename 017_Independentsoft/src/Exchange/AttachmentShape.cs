@@ -68,7 +68,7 @@ namespace Independentsoft.Exchange
 
 			if (includeMimeContent)
 			{
-				value = value + "<IncludeMimeContent />"; ;
+				value = value + "<IncludeMimeContent>true</IncludeMimeContent>";
 			}
 
 			// BodyType.None leaves out the element entirely.
