@@ -142,11 +142,11 @@ namespace Independentsoft.Exchange.Autodiscover
 						else if(reader.IsStartElement() && (reader.LocalName == "SSL" && reader.NamespaceURI == Constants.autodiscoverNamespace1))
 						{
 							string sslString = reader.ReadString();
-							// Lower-casing makes the comparison case-insensitive, so "ON" and
-							// "Yes" match as well.
+							// Lower-casing makes the comparison case-insensitive, so "OFF" and
+							// "No" match as well.
 							sslString = sslString.ToLower();
 
-							if(sslString == "on" || sslString == "yes")
+							if(sslString == "off" || sslString == "no")
 							{
 								sslEnabled = false;
 							}
