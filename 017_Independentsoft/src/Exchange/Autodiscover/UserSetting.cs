@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
+using System.Xml.Schema;
 
 namespace Independentsoft.Exchange.Autodiscover
 {
@@ -35,7 +36,7 @@ namespace Independentsoft.Exchange.Autodiscover
 		{
 			// The xsi:type attribute must be read first, while the reader is still on the
 			// UserSetting start element. After Read moves on, it is no longer available.
-			type = reader.GetAttribute("xsi", "type");
+			type = reader.GetAttribute("type", XmlSchema.InstanceNamespace);
 
             while(true)
             {
