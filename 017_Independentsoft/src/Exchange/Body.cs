@@ -139,9 +139,9 @@ namespace Independentsoft.Exchange
             
             if(isTruncated == true)
             {
-                // The attribute name is written in lowercase, unlike the "IsTruncated" attribute
+                // The attribute name matches the "IsTruncated" attribute
                 // name read by Parse.
-                xml += " isTruncated=\"1\"";
+                xml += " IsTruncated=\"1\"";
             }
 
             xml += ">";
