@@ -37,7 +37,7 @@ namespace Independentsoft.Exchange
                 {
                     while (true)
                     {
-                        if (reader.IsStartElement() && reader.LocalName == "CalendarPermissions" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                        if (reader.IsStartElement() && reader.LocalName == "CalendarPermission" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                         {
                             // CalendarPermission reads its own element from the reader; the loop
                             // then resumes from wherever that leaves it.
