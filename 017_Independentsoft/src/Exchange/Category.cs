@@ -144,13 +144,12 @@ namespace Independentsoft.Exchange
         }
 
 		/// <summary>
-		/// Each category is wrapped in its own categoryns element that declares the rowset
-		/// prefixes, so the fragment stands alone when concatenated into the category list.
+		/// Each category is written as a single category element, so the fragments are direct
+		/// children when concatenated into the category list.
 		/// </summary>
 		internal string ToXml()
 		{
-			string xmlns="<categoryns xmlns:h=\"http://schemas.microsoft.com/sharepoint/soap/\" xmlns:s=\"uuid:BDC6E3F0-6DA3-11d1-A2A3-00AA00C14882\" xmlns:dt=\"uuid:C2F41010-65B3-11d1-A29F-00AA00C14882\" xmlns:rs=\"urn:schemas-microsoft-com:rowset\" xmlns:z=\"#RowsetSchema\">";
-			string xml=xmlns +"<category";
+			string xml="<category";
 
 			if(this.name!=null)
 			{
@@ -219,7 +218,6 @@ namespace Independentsoft.Exchange
 			}
 
 			xml+="/>";
-			xml+="</categoryns>";
 			
 			return xml;
 		}
