@@ -214,10 +214,10 @@ namespace Independentsoft.Exchange
                     }
                 }
 
-                // The loop stops only on the Exchange-namespace Folder end tag or an empty Folder
-                // element. This check runs before Read, so an empty <Folder/> ends at once. Input
+                // The loop stops only on the Exchange-namespace Folder or ContactsFolder end tag or
+                // an empty such element. This check runs before Read, so an empty <Folder/> ends at once. Input
                 // that never reaches such a node would keep reading past the folder.
-                if (reader.LocalName == MessageElement.Folder && reader.NamespaceURI == Namespace.Exchange && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if ((reader.LocalName == MessageElement.Folder || reader.LocalName == "ContactsFolder") && reader.NamespaceURI == Namespace.Exchange && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                 {
                     break;
                 }
