@@ -30,9 +30,9 @@ namespace Independentsoft.Exchange
         /// </summary>
         internal string ToXml()
         {
-            // The ConversationAction element is always wrapped in this outer element, whatever the
+            // The ConversationAction element is written without any outer element, whatever the
             // action type.
-            string xml = "<UpdateInboxRules>";
+            string xml = "";
            
             xml += "<ConversationAction><Action>" + Converter.ConvertConversationActionType(action) + "</Action>";
 
@@ -108,7 +108,7 @@ namespace Independentsoft.Exchange
                 xml += "<DeleteType>" + System.Convert.ToString(deleteType) + "</DeleteType>";
             }
             
-            xml += "</ConversationAction></UpdateInboxRules>";
+            xml += "</ConversationAction>";
             return xml;
         }
 
