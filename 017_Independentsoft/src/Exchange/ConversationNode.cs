@@ -59,7 +59,7 @@ namespace Independentsoft.Exchange
                         if (reader.IsStartElement() && reader.LocalName == "Item" && reader.NamespaceURI == Namespace.NS_TYPE)
                         {
                             Item item = new Item(reader);
-                            // A generic Item whose ItemClass is "IPM.Activity" or "IPM.Note" is
+                            // A generic Item whose ItemClass is "IPM.Activity" or "IPM.StickyNote" is
                             // rewrapped as Journal or Note, so callers can test the runtime type
                             // instead of the class string. Any other class, or a missing one,
                             // keeps the plain Item.
@@ -68,7 +68,7 @@ namespace Independentsoft.Exchange
                                 Journal journal = new Journal(item);
                                 items.Add(journal);
                             }
-                            else if (item.ItemClass == "IPM.Note")
+                            else if (item.ItemClass == "IPM.StickyNote")
                             {
                                 Note note = new Note(item);
                                 items.Add(note);
@@ -88,7 +88,7 @@ namespace Independentsoft.Exchange
                                 Journal journal = new Journal(message);
                                 items.Add(journal);
                             }
-                            else if (message.ItemClass == "IPM.Note")
+                            else if (message.ItemClass == "IPM.StickyNote")
                             {
                                 Note note = new Note(message);
                                 items.Add(note);
