@@ -37,29 +37,29 @@ namespace Independentsoft.Exchange
 					// TimeStamp stays DateTime.MinValue when the element is absent.
 					timeStamp = Util.ParseDateTime(timeStampString);
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "Item"  && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+				else if (reader.IsStartElement() && reader.LocalName == "ItemId"  && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
-					// Item and Folder share one field, so Id holds whichever of the two appears
+					// ItemId and FolderId share one field, so Id holds whichever of the two appears
 					// last.
-					id = new ItemId(reader, "Item");
+					id = new ItemId(reader, "ItemId");
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "Folder"  && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+				else if (reader.IsStartElement() && reader.LocalName == "FolderId"  && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
-					id = new FolderId(reader, "Folder");
+					id = new FolderId(reader, "FolderId");
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ParentFolderId"  && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					parentFolderId = new FolderId(reader, "ParentFolderId");
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "OldFolder"  && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+				else if (reader.IsStartElement() && reader.LocalName == "OldFolderId"  && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
-					// OldFolder and OldItem likewise share oldId; the property is typed Id so it
+					// OldFolderId and OldItemId likewise share oldId; the property is typed Id so it
 					// can hold either kind.
-					oldId = new FolderId(reader, "OldFolder");
+					oldId = new FolderId(reader, "OldFolderId");
 				}
-				else if (reader.IsStartElement() && reader.LocalName == "OldItem"  && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+				else if (reader.IsStartElement() && reader.LocalName == "OldItemId"  && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
-					oldId = new ItemId(reader, "OldItem");
+					oldId = new ItemId(reader, "OldItemId");
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "OldParentFolderId" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
