@@ -36,14 +36,14 @@ namespace Independentsoft.Exchange
 
 		/// <summary>
 		/// Expects the reader to be positioned inside a ResponseObjects element. It consumes nodes
-		/// until the end tag of ResponseObjects, or until it meets an empty ResponseObjects
+		/// until the end tag of ForwardItem, or until it meets an empty ForwardItem
 		/// element. Elements in any other namespace, and names not listed here, are passed over by
 		/// the Read call at the bottom of the loop. If a name repeats, the later value replaces the
 		/// earlier one, except for lists, which keep appending.
 		/// </summary>
 		internal ForwardItem(XmlTextReader reader)
 		{
-			// Each branch reads its own element. The ResponseObjects check then runs on whatever
+			// Each branch reads its own element. The ForwardItem check then runs on whatever
 			// node the branch left the reader on. Read is called only when that check does not end
 			// the loop.
 			while (true)
@@ -475,9 +475,9 @@ namespace Independentsoft.Exchange
                     extendedProperties.Add(extendedProperty);
                 }
 
-                // The loop ends only here. A reply that never closes ResponseObjects keeps the
+                // The loop ends only here. A reply that never closes ForwardItem keeps the
                 // loop reading until the reader itself fails at the end of the input.
-                if (reader.LocalName == "ResponseObjects" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                if (reader.LocalName == "ForwardItem" && reader.NamespaceURI == Constants.TypesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                 {
                     break;
                 }
