@@ -68,7 +68,7 @@ namespace Independentsoft.Exchange
 						{
 							if(reader.IsStartElement())
 							{	
-								if(reader.LocalName == "Group" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+								if(reader.LocalName == "ImGroup" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 								{
 									// The namespace is passed in so the group parser matches child
 									// elements in the types namespace.
