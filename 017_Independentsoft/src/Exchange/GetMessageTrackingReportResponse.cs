@@ -49,10 +49,17 @@ namespace Independentsoft.Exchange
                     continue;
                 }
 
-                // The status fields, report and line lists are only picked up inside the
-                // message-namespace TimeZone element.
-                if(reader.IsStartElement() && reader.LocalName == "TimeZone" && reader.NamespaceURI == Constants.MessageNamespace)
+                // The status fields, report and line lists are picked up inside the
+                // message-namespace TimeZone or GetMessageTrackingReportResponse element.
+                if(reader.IsStartElement() && (reader.LocalName == "TimeZone" || reader.LocalName == "GetMessageTrackingReportResponse") && reader.NamespaceURI == Constants.MessageNamespace)
                 {
+                    string container = reader.LocalName;
+
+                    if (reader.GetAttribute("ResponseClass") != null)
+                    {
+                        responseClass = Enums.GetResponseClass(reader.GetAttribute("ResponseClass"));
+                    }
+
                     string dateTime = reader.GetAttribute("Bias");
 
                     if (dateTime != null)
@@ -136,9 +143,9 @@ namespace Independentsoft.Exchange
                             }
                         }
 
-                        // Closing TimeZone ends the inner loop; the outer loop then reads on to
-                        // the end of the stream.
-                        if (reader.LocalName == "TimeZone" && reader.NamespaceURI == Constants.MessageNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true))
+                        // Closing the enclosing element ends the inner loop; the outer loop then
+                        // reads on to the end of the stream.
+                        if (reader.LocalName == container && reader.NamespaceURI == Constants.MessageNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true))
                         {
                             break;
                         }
