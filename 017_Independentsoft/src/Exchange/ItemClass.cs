@@ -137,7 +137,7 @@ namespace Independentsoft.Exchange
         /// <summary>
         /// Contains information about a hypothetical instance of a response to a task request that declines the task.
         /// </summary>
-        public static readonly string TaskRequestDecline = "IPM.n.TaskRequest.Decline";
+        public static readonly string TaskRequestDecline = "IPM.TaskRequest.Decline";
 
         /// <summary>
         /// Contains information about a hypothetical instance of a task request.
