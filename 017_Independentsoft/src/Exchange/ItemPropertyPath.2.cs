@@ -36,7 +36,7 @@ namespace Independentsoft.Exchange
 		public static readonly UnindexedPropertyPath Sender = new UnindexedPropertyPath("message:Sender");
 		public static readonly UnindexedPropertyPath ToRecipients = new UnindexedPropertyPath("message:ToRecipients");
 		public static readonly UnindexedPropertyPath CcRecipients = new UnindexedPropertyPath("message:CcRecipients");
-		public static readonly UnindexedPropertyPath BccRecipients = new UnindexedPropertyPath("item:BccRecipients");
+		public static readonly UnindexedPropertyPath BccRecipients = new UnindexedPropertyPath("message:BccRecipients");
 		public static readonly UnindexedPropertyPath IsReadReceiptRequested = new UnindexedPropertyPath("message:IsReadReceiptRequested");
 		public static readonly UnindexedPropertyPath IsDeliveryReceiptRequested = new UnindexedPropertyPath("message:IsDeliveryReceiptRequested");
 		public static readonly UnindexedPropertyPath ConversationIndex = new UnindexedPropertyPath("message:ConversationIndex");
@@ -130,7 +130,7 @@ namespace Independentsoft.Exchange
 			paths.Add(References);
 			paths.Add(ReplyTo);
 			paths.Add(LastVerbExecuted);
-			paths.Add(InReplyTo);
+			paths.Add(InReplyToId);
 			paths.Add(FlagStatus);
 			paths.Add(FlagIcon);
 			paths.Add(FlagCompleteTime);
