@@ -79,9 +79,9 @@ namespace Independentsoft.Exchange
 
         internal string ToXml()
         {
-            // Each scope is written in the m prefix while its children use t; both prefixes must
+            // Each scope and its children are written in the t prefix, which must
             // be declared by the enclosing request.
-            StringBuilder builder = new StringBuilder("<m:MailboxSearchScope>");
+            StringBuilder builder = new StringBuilder("<t:MailboxSearchScope>");
 
             if (mailbox != null)
             {
@@ -94,7 +94,7 @@ namespace Independentsoft.Exchange
             // it.
             builder.Append("<t:SearchScope>" + global::EnumUtil.MailboxSearchLocationToString(searchScope) + "</t:SearchScope>");
 
-            builder.Append("</m:MailboxSearchScope>");
+            builder.Append("</t:MailboxSearchScope>");
 
             return builder.ToString();
         }
