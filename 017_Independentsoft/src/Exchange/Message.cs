@@ -331,7 +331,7 @@ namespace Independentsoft.Exchange
                         reader.Read(); 
                	    }
                 }
-                else if(reader.IsStartElement() && reader.LocalName == "SentTime" && reader.NamespaceURI == Namespace.Types)
+                else if(reader.IsStartElement() && reader.LocalName == "DateTimeSent" && reader.NamespaceURI == Namespace.Types)
                 {
 					string tmp = reader.ReadString();
 					
