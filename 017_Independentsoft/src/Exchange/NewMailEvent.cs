@@ -26,7 +26,7 @@ namespace Independentsoft.Exchange
 		}
 
 		/// <summary>
-		/// Reads child elements until the closing NewMailEvent tag or an empty element; each
+		/// Reads child elements until the closing NewMailEvent tag or an empty NewMailEvent element; each
 		/// ReadString leaves the reader past the element it read, so the tests after it look at the
 		/// next node.
 		/// </summary>
@@ -80,7 +80,7 @@ namespace Independentsoft.Exchange
 				{
 					break;
 				}
-				else if (reader.IsEmptyElement)
+				else if (reader.IsEmptyElement && reader.LocalName == "NewMailEvent" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
 					break;
 				}
