@@ -72,9 +72,9 @@ namespace Independentsoft.Exchange
 			// An unset start date equals DateTime.MinValue and is left out of the output.
 			if (startDate.CompareTo(DateTime.MinValue) > 0)
 			{
-				// Writes the date in an invariant two-digit-year form, for example 5 March 2024
-				// becomes "05 Mar 24".
-				value += "<xml><StartDate>" + startDate.ToString("dd MMM yy", System.Globalization.CultureInfo.InvariantCulture) + "</StartDate></xml>";
+				// Writes the date in an invariant ISO form, for example 5 March 2024
+				// becomes "2024-03-05".
+				value += "<xml><StartDate>" + startDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "</StartDate></xml>";
 			}
 
 			// The NoEndRecurrence marker is always written, even when no start date is set.
