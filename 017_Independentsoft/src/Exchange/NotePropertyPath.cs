@@ -12,11 +12,11 @@ namespace Independentsoft.Exchange
         /// The size, position and colour paths share one property set marker and are typed as
         /// integers, matching the int values Note writes for them.
         /// </summary>
-        public static readonly CustomPropertyId Width = new CustomPropertyId(0x8B02, "PtypNull", MapiPropertyType.Integer);
-        public static readonly CustomPropertyId Height = new CustomPropertyId(0x8B03, "PtypNull", MapiPropertyType.Integer);
-        public static readonly CustomPropertyId Left = new CustomPropertyId(0x8B04, "PtypNull", MapiPropertyType.Integer);
-        public static readonly CustomPropertyId Top = new CustomPropertyId(0x8B05, "PtypNull", MapiPropertyType.Integer);
-        public static readonly CustomPropertyId Color = new CustomPropertyId(0x8B00, "PtypNull", MapiPropertyType.Integer);
+        public static readonly CustomPropertyId Width = new CustomPropertyId(0x8B02, "0006200E-0000-0000-C000-000000000046", MapiPropertyType.Integer);
+        public static readonly CustomPropertyId Height = new CustomPropertyId(0x8B03, "0006200E-0000-0000-C000-000000000046", MapiPropertyType.Integer);
+        public static readonly CustomPropertyId Left = new CustomPropertyId(0x8B04, "0006200E-0000-0000-C000-000000000046", MapiPropertyType.Integer);
+        public static readonly CustomPropertyId Top = new CustomPropertyId(0x8B05, "0006200E-0000-0000-C000-000000000046", MapiPropertyType.Integer);
+        public static readonly CustomPropertyId Color = new CustomPropertyId(0x8B00, "0006200E-0000-0000-C000-000000000046", MapiPropertyType.Integer);
         public static readonly PropertyId Contacts = new PropertyId(0x853A, StandardPropertySet.Common, MapiPropertyType.StringArray);
         /// <summary>
         /// The same tag Note writes its offset icon colour into, so a value read back through this
