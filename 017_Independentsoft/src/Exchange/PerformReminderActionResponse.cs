@@ -92,7 +92,7 @@ namespace Independentsoft.Exchange
                             ItemId itemId = new ItemId(reader, "Item");
                             itemIds.Add(itemId);
                         }
-                        else if ((reader.LocalName == "Items" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages" && reader.IsEmptyElement))
+                        else if ((reader.LocalName == "Items" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages" && (reader.IsEmptyElement || reader.NodeType == XmlNodeType.EndElement)))
                         {
                             break;
                         }
