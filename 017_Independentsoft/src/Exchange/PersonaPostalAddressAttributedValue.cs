@@ -27,17 +27,19 @@ namespace Independentsoft.Exchange
         }
 
         /// <summary>
-        /// Reads one PostalAddress and its Attributions, stopping at the closing PostalAddress
+        /// Reads one PostalAddress and its Attributions, stopping at the closing wrapping
         /// element.
         /// </summary>
         private void Parse(XmlTextReader reader)
         {
+            int depth = reader.Depth;
+
             while (true)
             {
                 if (reader.IsStartElement() && reader.LocalName == "PostalAddress" && reader.NamespaceURI == Namespace.T1)
                 {
                     // The nested parser consumes up to the inner PostalAddress end tag; the outer
-                    // check below then sees that same end tag and stops too.
+                    // check below ignores it because it lies deeper than the wrapping element.
                     value = new PersonaPostalAddress(reader, "PostalAddress");
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Attributions" && reader.NamespaceURI == Namespace.T1)
@@ -61,9 +63,9 @@ namespace Independentsoft.Exchange
                     }
                 }
 
-                // The stop test uses PostalAddress, the same name as the inner address element, so
-                // the loop ends as soon as that element closes.
-                if (reader.LocalName == "PostalAddress" && reader.NamespaceURI == Namespace.T1 && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                // The stop test uses the depth of the wrapping element, so the loop ends only
+                // when that element closes.
+                if (reader.Depth == depth && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                 {
                     break;
                 }
