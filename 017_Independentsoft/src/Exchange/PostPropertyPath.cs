@@ -9,7 +9,7 @@ namespace Independentsoft.Exchange
 	/// </summary>
 	public class PostPropertyPath : ItemPropertyPath
 	{
-		public static readonly UnindexedPropertyPath ConversationIndex = new UnindexedPropertyPath("http://schemas.microsoft.com/mapi/proptag/0x10820040");
+		public static readonly UnindexedPropertyPath ConversationIndex = new UnindexedPropertyPath("http://schemas.microsoft.com/mapi/proptag/0x00710102");
 		public static readonly UnindexedPropertyPath ConversationTopic = new UnindexedPropertyPath("http://schemas.microsoft.com/mapi/proptag/0x0070001F");
 		public static readonly UnindexedPropertyPath From = new UnindexedPropertyPath("http://schemas.microsoft.com/mapi/proptag/0x0C1A001F");
 		public static readonly UnindexedPropertyPath InternetMessageId = new UnindexedPropertyPath("http://schemas.microsoft.com/mapi/proptag/0x1035001F");
