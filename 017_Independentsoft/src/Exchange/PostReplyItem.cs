@@ -373,8 +373,8 @@ namespace Independentsoft.Exchange
                     }
 
                     // Every extended property is kept in the list, including the ones just copied
-                    // into dedicated fields. This means ToXmlString writes PR_DISPLAY_NAME or
-                    // PR_COMMENT twice when they came from a response and the field is also set.
+                    // into dedicated fields. ToXmlString skips the list copies of PR_DISPLAY_NAME
+                    // and PR_COMMENT while the matching field is set, so each is written once.
                     extendedProperties.Add(extendedProperty);
                 }
 
@@ -473,6 +473,21 @@ namespace Independentsoft.Exchange
 
             foreach (ExtendedProperty extendedProperty in extendedProperties)
             {
+                if (extendedProperty.PropertyPath is PropertyTag)
+                {
+                    PropertyTag propertyTag = (PropertyTag)extendedProperty.PropertyPath;
+
+                    if (displayName != null && propertyTag.Tag == MapiPropertyTag.PR_DISPLAY_NAME.Tag && propertyTag.Type == MapiPropertyTag.PR_DISPLAY_NAME.Type)
+                    {
+                        continue;
+                    }
+
+                    if (comment != null && propertyTag.Tag == MapiPropertyTag.PR_COMMENT.Tag && propertyTag.Type == MapiPropertyTag.PR_COMMENT.Type)
+                    {
+                        continue;
+                    }
+                }
+
                 xml += extendedProperty.ToString();
             }
 
