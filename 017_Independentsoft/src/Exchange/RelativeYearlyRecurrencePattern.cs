@@ -39,7 +39,7 @@ namespace Independentsoft.Exchange
         {
             while (true)
             {
-                // The loop reads each child until the closing RelativeYearlyRecurrencePattern tag;
+                // The loop reads each child until the closing RelativeYearlyRecurrence tag;
                 // unknown elements are skipped one node at a time by the Read at the end.
                 if (reader.IsStartElement() && reader.LocalName == "DaysOfWeek" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
@@ -85,7 +85,7 @@ namespace Independentsoft.Exchange
 
                 // This check runs after the child branches, so the pattern's own end tag ends the
                 // loop before another Read moves past it.
-                if (reader.LocalName == "RelativeYearlyRecurrencePattern" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                if (reader.LocalName == "RelativeYearlyRecurrence" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
                     if (reader.NodeType == XmlNodeType.EndElement)
                     {
@@ -115,7 +115,7 @@ namespace Independentsoft.Exchange
 			// where that prefix is declared.
 			string xml="";
 
-			xml+="<t:RelativeYearlyRecurrencePattern>";
+			xml+="<t:RelativeYearlyRecurrence>";
 
 			// An empty day list writes no DaysOfWeek element, and a None index or month is omitted
 			// in the same way.
@@ -146,7 +146,7 @@ namespace Independentsoft.Exchange
 				xml+="<t:Month>"+EnumConverter.FormatMonth(month)+"</t:Month>";
 			}
 
-			xml+="</t:RelativeYearlyRecurrencePattern>";
+			xml+="</t:RelativeYearlyRecurrence>";
 
 			return xml;
 		}
