@@ -72,7 +72,7 @@ namespace Independentsoft.Exchange
 				{
 					subject = reader.ReadString();
 				}
-				else if (reader.IsStartElement() && reader.LocalName == Constants.ImportanceElement && reader.NamespaceURI == Constants.TypeNamespace)
+				else if (reader.IsStartElement() && reader.LocalName == "Sensitivity" && reader.NamespaceURI == Constants.TypeNamespace)
 				{
 					string s = reader.ReadString();
 
@@ -328,7 +328,7 @@ namespace Independentsoft.Exchange
 
 			if (sensitivity != Sensitivity.None)
 			{
-				soap += "<t:Importance>" + EnumUtil.ToString(sensitivity) + "</t:Importance>";
+				soap += "<t:Sensitivity>" + EnumUtil.ToString(sensitivity) + "</t:Sensitivity>";
 			}
 
 			if (body != null)
