@@ -49,8 +49,8 @@ namespace Independentsoft.Exchange
         }
 
         /// <summary>
-        /// Reads the whole response from the reader's current position. The reader is left on the
-        /// closing Envelope element, so the caller cannot go on reading sibling content from it.
+        /// Reads the ReplyAllToItem element from the reader's current position. The reader is left
+        /// on its end tag, so the caller goes on reading sibling content from there.
         /// </summary>
         internal ReplyAllItem(XmlTextReader reader)
         {
@@ -59,9 +59,8 @@ namespace Independentsoft.Exchange
 
         /// <summary>
         /// Walks forward node by node and fills in any field whose element it recognises. Elements
-        /// it does not know are skipped without error. The loop stops only at an Envelope end or
-        /// empty element in the types namespace. If no such node ever arrives, Read at end of
-        /// stream keeps returning false and the loop never ends.
+        /// it does not know are skipped without error. The loop stops at the ReplyAllToItem end or
+        /// empty element in the types namespace.
         /// </summary>
         private void ParseXml(XmlTextReader reader)
         {
@@ -491,10 +490,8 @@ namespace Independentsoft.Exchange
                     extendedProperties.Add(property);
                 }
 
-                // The loop ends at the envelope's end or empty element, not at the ReplyAllItem's
-                // own element. Any later elements with matching names inside the envelope would
-                // therefore still overwrite the fields.
-                if (reader.LocalName == Constants.Envelope && reader.NamespaceURI == Constants.typesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+                // The loop ends at the ReplyAllToItem's own end or empty element.
+                if (reader.LocalName == "ReplyAllToItem" && reader.NamespaceURI == Constants.typesNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
                 {
                     break;
                 }
