@@ -88,10 +88,19 @@ namespace Independentsoft.Exchange
                 enabled = isEnabledAttribute.ToLower() == true.ToString().ToLower() ? true : false;
             }
 
-            // Reads to the end of the input rather than to the closing RetentionSettings, so any
-            // later matching elements are collected as well.
+            if (reader.IsEmptyElement)
+            {
+                return;
+            }
+
+            // Reads up to the closing RetentionSettings, so later elements are left for the caller.
             while (reader.Read())
             {
+                if (reader.NodeType == XmlNodeType.EndElement && reader.LocalName == "RetentionSettings")
+                {
+                    break;
+                }
+
                 if (reader.IsStartElement() && (reader.LocalName == Constants.Tag))
                 {
                     // Each tag constructor stops on its own end element, and the next Read moves
