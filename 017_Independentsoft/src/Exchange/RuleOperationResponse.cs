@@ -58,7 +58,7 @@ namespace Independentsoft.Exchange
 								// end checks below see whatever follows it.
 								xmlMessage = reader.ReadInnerXml();
 							}
-							else if (reader.IsStartElement() && reader.LocalName == "OperationErrors" && reader.NamespaceURI == "EWS:")
+							if (reader.IsStartElement() && reader.LocalName == "OperationErrors" && reader.NamespaceURI == "EWS:")
 							{
 								while (true)
 								{
