@@ -73,7 +73,7 @@ namespace Independentsoft.Exchange
 
         /// <summary>
         /// Reads the server's folder XML from the current reader position up to the end of the
-        /// Folder element, filling inherited fields along the way. Elements from other namespaces
+        /// SearchFolder element, filling inherited fields along the way. Elements from other namespaces
         /// and unknown local names are skipped by the trailing Read.
         /// </summary>
         private void ParseElements(XmlTextReader reader)
@@ -234,17 +234,17 @@ namespace Independentsoft.Exchange
                     }
                 }
 
-                // Stops on the closing Folder element. This check runs after the element handlers,
+                // Stops on the closing SearchFolder element. This check runs after the element handlers,
                 // so each handler must leave the reader where a following Read moves forward and
                 // doesn't skip past the closing tag.
-                if (reader.LocalName == Constants.Folder && reader.NamespaceURI == Constants.TypesNamespace)
+                if (reader.LocalName == Constants.SearchFolder && reader.NamespaceURI == Constants.TypesNamespace)
                 {
                     if (reader.NodeType == XmlNodeType.EndElement)
                     {
                         break;
                     }
 
-                    // An empty Folder element has no closing tag, so returning here stops the loop
+                    // An empty SearchFolder element has no closing tag, so returning here stops the loop
                     // from reading past it into the next sibling.
                     if (reader.IsEmptyElement)
                     {
