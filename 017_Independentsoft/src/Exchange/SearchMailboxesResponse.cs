@@ -68,11 +68,10 @@ namespace Independentsoft.Exchange
 
                 if (reader.IsStartElement() && reader.LocalName == "ResponseCode" && reader.NamespaceURI == Namespace.Messages)
                 {
-                    // The code sits in an attribute, so reading it leaves the reader on the start
-                    // tag and the outer loop carries on inside the element.
-                    string responseCodeString = reader.GetAttribute("Code");
+                    // The code is the element's text content.
+                    string responseCodeString = reader.ReadString();
 
-                    // A missing or empty Code attribute leaves responseCode at its inherited
+                    // A missing or empty code leaves responseCode at its inherited
                     // default instead of passing an empty string to the parser.
                     if (responseCodeString != null && responseCodeString.Length > 0)
                     {
