@@ -152,8 +152,8 @@ namespace Independentsoft.Exchange
             string contentString = "";         
             contentString += "client_id=" + ClientId;
             contentString += "&scope=" + String.Join(" ", Scope);
-            contentString += "&username=" + username;
-            contentString += "&password=" + password;
+            contentString += "&username=" + Uri.EscapeDataString(username);
+            contentString += "&password=" + Uri.EscapeDataString(password);
             contentString += "&grant_type=password";
 
             // The client secret and the client assertion are each optional and are appended only
