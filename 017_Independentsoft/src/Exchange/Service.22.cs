@@ -23,9 +23,23 @@ namespace Independentsoft.Exchange
                 {
                     using (Stream s = httpWebResponse.GetResponseStream())
                     {
-                        // Unlike the other calls, this one returns the parsed response without
-                        // checking ResponseClass, so a server error comes back as a normal result.
-                        return new GetAppManifestsResponse(s);
+                        // A response whose class is Error is turned into an exception, as in the
+                        // other calls.
+                        GetAppManifestsResponse getAppManifestsResponse = new GetAppManifestsResponse(s);
+
+                        if (getAppManifestsResponse.ResponseClass == ResponseClass.Error)
+                        {
+                            string errorCode = ResponseCodeMessages.GetErrorMessage(getAppManifestsResponse.ResponseCode);
+                            string message = getAppManifestsResponse.Message;
+                            string xmlMesssge = getAppManifestsResponse.XmlMessage;
+                            string xmlRequest = uri;
+                            ServerVersionInfo serverVersionInfo = getAppManifestsResponse.ServerVersionInfo;
+
+                            ServiceRequestException serviceRequestException = new ServiceRequestException(errorCode, message, xmlMesssge, xmlRequest, serverVersionInfo);
+                            throw serviceRequestException;
+                        }
+
+                        return getAppManifestsResponse;
                     }
                 }
             }
@@ -581,9 +595,9 @@ namespace Independentsoft.Exchange
         /// <returns>Status of the move.</returns>
         public MarkAsJunkResponse MarkAsJunk(ItemId itemId, bool isJunk)
         {
-            // The isJunk value is passed as moveItem too, so marking as junk also moves the item
+            // moveItem is always true, so marking as junk also moves the item
             // and marking as not junk moves it back to the Inbox.
-            return MarkAsJunk(itemId, isJunk, isJunk);
+            return MarkAsJunk(itemId, isJunk, true);
         }
 
         /// <summary>
