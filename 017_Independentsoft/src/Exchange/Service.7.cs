@@ -60,17 +60,17 @@ namespace Independentsoft.Exchange
 			// written.
 			if(startDate.CompareTo(DateTime.MinValue) > 0)
 			{
-                // The value is written as it stands, with no time zone conversion, and the
-                // trailing Z is copied literally. For example, 9:05 in the morning becomes
-                // "T09:05:00Z".
-                requestString += "<m:StartDate>" + startDate.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture) + "</m:StartDate>";
+                // A local value is converted to UTC; any other value is written as it stands,
+                // and the trailing Z is copied literally. For example, 9:05 in the morning UTC
+                // becomes "T09:05:00Z".
+                requestString += "<m:StartDate>" + (startDate.Kind == DateTimeKind.Local ? startDate.ToUniversalTime() : startDate).ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture) + "</m:StartDate>";
 			}
 
 			// As with the start date, DateTime.MinValue means no end date and suppresses the
 			// element.
 			if(endDate.CompareTo(DateTime.MinValue) > 0)
 			{
-                requestString += "<m:EndDate>" + endDate.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture) + "</m:EndDate>";
+                requestString += "<m:EndDate>" + (endDate.Kind == DateTimeKind.Local ? endDate.ToUniversalTime() : endDate).ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture) + "</m:EndDate>";
 			}
 
 			if(aggregationInterval != null)
