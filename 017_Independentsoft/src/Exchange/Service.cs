@@ -109,7 +109,7 @@ namespace Independentsoft.Exchange
 
                 request.Credentials = credentials;
 
-                request.ContentType = "xml/text";
+                request.ContentType = "text/xml";
                 request.UserAgent = OperationSystem.UserAgent;
 
                 request.ConnectionGroupName = connectionGroupName;
