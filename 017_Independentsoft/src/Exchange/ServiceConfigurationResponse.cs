@@ -32,8 +32,8 @@ namespace Independentsoft.Exchange
 
 		private void Load(Stream stream)
 		{
-			// Reads forward over the reply and picks out elements by local name, always in the
-			// messages namespace; elements in other namespaces are passed over.
+			// Reads forward over the reply and picks out elements by local name and namespace;
+			// elements in other namespaces are passed over.
 			XmlTextReader xmlTextReader = new XmlTextReader(stream);
 			// With no resolver, the reader never fetches external entities or DTDs that the reply
 			// refers to.
@@ -41,10 +41,9 @@ namespace Independentsoft.Exchange
 
 			while (xmlTextReader.Read())
 			{
-				if (xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "ResponseMessages" && xmlTextReader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
+				if (xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "ServerVersionInfo" && xmlTextReader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
 				{
-					// Built from the reader positioned on ResponseMessages, before any response
-					// message is read.
+					// Built from the reader positioned on the ServerVersionInfo header element.
 					serverVersionInfo = new ServerVersionInfo(xmlTextReader);
 				}
 				else if (xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "GetServiceConfigurationResponseMessage" && xmlTextReader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
