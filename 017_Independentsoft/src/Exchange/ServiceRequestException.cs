@@ -121,10 +121,10 @@ namespace Independentsoft.Exchange
 					{
 						string s = reader.ReadString();
 
-						// An empty element leaves the field at zero, and int.Parse is not reached.
+						// An empty element leaves the field at zero, and long.Parse is not reached.
 						if(s != null && s.Length > 0)
 						{
-							line = int.Parse(s);
+							backOffMilliseconds = long.Parse(s);
 						}
 					}
 					else if (reader.IsStartElement() && reader.LocalName == "Line" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/errors")
