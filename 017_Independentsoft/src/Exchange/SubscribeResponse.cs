@@ -40,8 +40,8 @@ namespace Independentsoft.Exchange
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "SubscribeResponse" && reader.NamespaceURI == Constants.MessagesNamespace)
                 {
-					// Read only once, on the SubscribeResponse start tag, since the reader sits on
-					// that element here.
+					// Read first on the SubscribeResponse start tag, since the reader sits on
+					// that element here; the inner SubscribeResponseMessage element overrides it below.
 					string responseClass = reader.GetAttribute("ResponseClass");
                     if(responseClass != null && responseClass.Length > 0)
 					{
@@ -50,7 +50,15 @@ namespace Independentsoft.Exchange
 
                     while (true)
                     {
-                        if (reader.IsStartElement() && reader.LocalName == Constants.ResponseCode && reader.NamespaceURI == Constants.MessagesNamespace)
+                        if (reader.IsStartElement() && reader.LocalName == "SubscribeResponseMessage" && reader.NamespaceURI == Constants.MessagesNamespace)
+                        {
+                            string messageResponseClass = reader.GetAttribute("ResponseClass");
+                            if (messageResponseClass != null && messageResponseClass.Length > 0)
+                            {
+                                this.responseClass = Enums.GetResponseClass(messageResponseClass);
+                            }
+                        }
+                        else if (reader.IsStartElement() && reader.LocalName == Constants.ResponseCode && reader.NamespaceURI == Constants.MessagesNamespace)
                         {
                             responseCodeValue = reader.ReadString();
                             responseCode = EnumUtil.ParseResponseCode(responseCodeValue);
