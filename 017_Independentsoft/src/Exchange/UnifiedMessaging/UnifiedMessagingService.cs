@@ -232,9 +232,9 @@ namespace Independentsoft.Exchange.UnifiedMessaging
                 // malformed URL, and a non-HTTP scheme fails the cast to HttpWebRequest.
                 request = (HttpWebRequest)WebRequest.Create(url);
             
-                // The header always declares utf-8. If RequestEncoding is changed to anything
-                // else, the body bytes no longer match this header or the XML declaration below.
-                request.ContentType = "text/xml; charset=utf-8";
+                // The header declares the charset of RequestEncoding, so the body bytes match this
+                // header and the XML declaration below.
+                request.ContentType = "text/xml; charset=" + requestEncoding.WebName;
                 request.KeepAlive = keepAlive;
                 request.Method = "POST";
                 request.Timeout = timeout;
@@ -264,7 +264,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
                     request.ClientCertificates.Add(clientCertificate);
                 }
                 
-                string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?>";
+                string xml = "<?xml version=\"1.0\" encoding=\"" + requestEncoding.WebName + "\"?>";
                 xml = xml + "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\">";
                 // The header carries the server version for every request. MailboxCulture and the
                 // impersonation XML are added only when they are set, and they must stay inside
