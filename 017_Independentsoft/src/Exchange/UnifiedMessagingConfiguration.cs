@@ -31,7 +31,7 @@ namespace Independentsoft.Exchange
             {
                 if (reader.IsStartElement())
                 {
-                    if (reader.LocalName == "UnifiedMessaging" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                    if (reader.LocalName == "UmEnabled" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                     {
                         string node = reader.ReadString();
 
@@ -50,7 +50,7 @@ namespace Independentsoft.Exchange
                         // An empty element gives an empty string here, not null.
                         playOnPhoneDialString = reader.ReadString();
                     }
-                    else if (reader.LocalName == "IsPlayOnPhoneEnabled" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                    else if (reader.LocalName == "PlayOnPhoneEnabled" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                     {
                         string node = reader.ReadString();
 
