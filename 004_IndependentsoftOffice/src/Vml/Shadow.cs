@@ -119,6 +119,11 @@ namespace Independentsoft.Office.Vml
         public override string ToString()
         {
             string attributes = "";
+
+            if (id != null)
+            {
+                attributes = attributes + " id=\"" + Util.EncodeEscapeCharacters(id) + "\"";
+            }
             
             // Only true is written, as "t"; false is left to the consumer's default.
             if (display)
