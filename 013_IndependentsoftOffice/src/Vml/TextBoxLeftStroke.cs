@@ -340,10 +340,10 @@ namespace Independentsoft.Office.Vml
                 str += " dashstyle=\"" + StringHelper.EncodeXml(DashPattern) + "\"";
             }
 
-            // Each true boolean here is written with the literal value "f".
+            // Each true boolean here is written with the literal value "t".
             if (InsetBorderFromPath)
             {
-                str += " insetpen=\"f\"";
+                str += " insetpen=\"t\"";
             }
 
             if (FillType != FillType.None)
@@ -368,7 +368,7 @@ namespace Independentsoft.Office.Vml
 
             if (ImageAlignment)
             {
-                str += " imagealignshape=\"f\"";
+                str += " imagealignshape=\"t\"";
             }
 
             if (StartArrow != StrokeArrowType.None)
@@ -420,7 +420,7 @@ namespace Independentsoft.Office.Vml
 
             if (ForceDash)
             {
-                str += " fillok=\"f\"";
+                str += " fillok=\"t\"";
             }
 
             // Always emits a self-closing tag with a trailing CRLF. With nothing set, the output
