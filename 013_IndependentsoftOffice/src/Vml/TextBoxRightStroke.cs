@@ -49,9 +49,8 @@ namespace Independentsoft.Office.Vml
             Color = reader.xmlReader.GetAttribute("color");
             AlternatePatternColor = reader.xmlReader.GetAttribute("color2");
             DashPattern = reader.xmlReader.GetAttribute("dashstyle");
-            // This value comes from an attribute qualified by the v namespace. ToString writes it
-            // back as r:id.
-            ImageUrl = reader.xmlReader.GetAttribute("Image", Namespace.v);
+            // This value comes from the r:id attribute. ToString writes it back as r:id.
+            ImageUrl = reader.xmlReader.GetAttribute("r:id");
             ImageSize = reader.xmlReader.GetAttribute("imagesize");
             Opacity = reader.xmlReader.GetAttribute("opacity");
             // This is read as an unprefixed src attribute and written back as r:src.
