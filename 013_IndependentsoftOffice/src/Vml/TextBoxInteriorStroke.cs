@@ -158,7 +158,7 @@ public class TextBoxInteriorStroke : StrokeChild, IVmlElement, IContentElement
 		}
 		if (Display)
 		{
-			text += " on=\"f\"";
+			text += " on=\"t\"";
 		}
 		if (Weight != null)
 		{
@@ -200,7 +200,7 @@ public class TextBoxInteriorStroke : StrokeChild, IVmlElement, IContentElement
 		}
 		if (InsetBorderFromPath)
 		{
-			text += " insetpen=\"f\"";
+			text += " insetpen=\"t\"";
 		}
 		if (FillType != FillType.None)
 		{
@@ -220,7 +220,7 @@ public class TextBoxInteriorStroke : StrokeChild, IVmlElement, IContentElement
 		}
 		if (ImageAlignment)
 		{
-			text += " imageAlignShape=\"f\"";
+			text += " imageAlignShape=\"t\"";
 		}
 		if (StartArrow != StrokeArrowType.None)
 		{
@@ -260,7 +260,7 @@ public class TextBoxInteriorStroke : StrokeChild, IVmlElement, IContentElement
 		}
 		if (ForceDash)
 		{
-			text += " forcedash=\"f\"";
+			text += " forcedash=\"t\"";
 		}
 		return "<w10:inside" + text + " />";
 	}
