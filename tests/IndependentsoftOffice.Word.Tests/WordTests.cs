@@ -184,6 +184,23 @@ namespace IndependentsoftOffice.Word.Tests
         }
 
         [Fact]
+        public void SavedVmlShadowKeepsItsId()
+        {
+            string body = "<w:p><w:r><w:pict><v:shape xmlns:v=\"urn:schemas-microsoft-com:vml\" style=\"width:10pt;height:10pt\"><v:shadow id=\"sh1\" on=\"t\"/></v:shape></w:pict></w:r></w:p>";
+            WordDocument document = new WordDocument(new MemoryStream(MakePackage(body)));
+
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+
+            string main;
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
+            }
+            Assert.Contains("<v:shadow id=\"sh1\" on=\"t\"", main);
+        }
+
+        [Fact]
         public void OpenReadsParagraphsRunsTablesAndSections()
         {
             string body = "<w:p><w:r><w:rPr><w:b/></w:rPr><w:t>Bold</w:t></w:r><w:r><w:t xml:space=\"preserve\"> plain</w:t></w:r></w:p>"
