@@ -148,5 +148,23 @@ namespace IndependentsoftSip.Tests
 			Assert.Equal("2", byeFromCallee.From.Tag);
 			Assert.Equal("1", byeFromCallee.To.Tag);
 		}
+
+		[Fact]
+		public void InDialogRequestsRouteStrictlyThroughTheWholeRecordedRoute()
+		{
+			// Proxies without ";lr", listed with ", " as peers write them.
+			Response ok = new OK();
+			ok.CallID = "c2";
+			ok.CSeq = "8 INVITE";
+			ok.Via = "SIP/2.0/UDP 127.0.0.1:5070;branch=z9hG4bK43";
+			ok.Header[StandardHeader.From] = "<sip:alice@a.example>;tag=1";
+			ok.Header[StandardHeader.To] = "<sip:bob@b.example>;tag=2";
+			ok.Header[StandardHeader.Contact] = "<sip:bob@10.0.0.2:5090>";
+			ok.Header[StandardHeader.RecordRoute] = "<sip:p3.example>, <sip:p2.example>, <sip:p1.example>";
+
+			Request bye = new Request(ok, SipMethod.Bye);
+			Assert.Equal("sip:p1.example", bye.Uri);
+			Assert.StartsWith("<sip:p2.example>, <sip:p3.example>, ", bye.Header[StandardHeader.Route]);
+		}
 	}
 }
