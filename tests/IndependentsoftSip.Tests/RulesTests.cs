@@ -119,6 +119,15 @@ namespace IndependentsoftSip.Tests
 		}
 
 		[Fact]
+		public void DateParsesAGmtDateLine()
+		{
+			Date date = new Date("Date: Sat, 13 Nov 2010 23:29:00 GMT");
+
+			Assert.Equal(new DateTime(2010, 11, 13, 23, 29, 0), date.DateTime);
+			Assert.Equal("GMT", date.TimeZone);
+		}
+
+		[Fact]
 		public void InDialogRequestsFollowTheRecordedRoute()
 		{
 			// A 200 to an INVITE as a peer writes it; CSeq number and method are space-separated.
