@@ -11,10 +11,9 @@ namespace Independentsoft.Exchange
     public class ContactPropertyPath : ItemPropertyPath
     {
         /// <summary>
-        /// Uses the item: prefix rather than contacts:, so this path points at a general item field
-        /// even though it is grouped with the contact fields.
+        /// Uses the contacts: prefix, like the other contact fields it is grouped with.
         /// </summary>
-        public static readonly UnindexedPropertyPath FileAs = new UnindexedPropertyPath("item:FileAs");
+        public static readonly UnindexedPropertyPath FileAs = new UnindexedPropertyPath("contacts:FileAs");
         public static readonly UnindexedPropertyPath FileAsMapping = new UnindexedPropertyPath("contacts:FileAsMapping");
         public static readonly UnindexedPropertyPath GivenName = new UnindexedPropertyPath("contacts:GivenName");
         public static readonly UnindexedPropertyPath Initials = new UnindexedPropertyPath("contacts:Initials");
@@ -48,7 +47,7 @@ namespace Independentsoft.Exchange
         public static readonly IndexedPropertyPath BusinessFax = new IndexedPropertyPath(IndexedPropertyPathUri.PhoneNumber, "BusinessFax");
         public static readonly IndexedPropertyPath BusinessPhone = new IndexedPropertyPath(IndexedPropertyPathUri.PhoneNumber, "BusinessPhone");
         public static readonly IndexedPropertyPath BusinessPhone2 = new IndexedPropertyPath(IndexedPropertyPathUri.PhoneNumber, "BusinessPhone2");
-        public static readonly IndexedPropertyPath CallbackPhone = new IndexedPropertyPath(IndexedPropertyPathUri.PhoneNumber, "CallbackPhone");
+        public static readonly IndexedPropertyPath CallbackPhone = new IndexedPropertyPath(IndexedPropertyPathUri.PhoneNumber, "Callback");
         public static readonly IndexedPropertyPath CarPhone = new IndexedPropertyPath(IndexedPropertyPathUri.PhoneNumber, "CarPhone");
         /// <summary>
         /// The field name and the key differ: CompanyPhone uses the key CompanyMainPhone, and that
@@ -98,13 +97,12 @@ namespace Independentsoft.Exchange
         public static readonly UnindexedPropertyPath Surname = new UnindexedPropertyPath("contacts:Surname");
         public static readonly UnindexedPropertyPath WeddingAnniversary = new UnindexedPropertyPath("contacts:WeddingAnniversary");
         /// <summary>
-        /// These four use the persona: prefix instead of contacts:, unlike the other fields in this
-        /// class.
+        /// These four use the contacts: prefix, like the other fields in this class.
         /// </summary>
-        public static readonly UnindexedPropertyPath Alias = new UnindexedPropertyPath("persona:Alias");
-        public static readonly UnindexedPropertyPath DirectoryId = new UnindexedPropertyPath("persona:DirectoryId");
-        public static readonly UnindexedPropertyPath DirectReports = new UnindexedPropertyPath("persona:DirectReports");
-        public static readonly UnindexedPropertyPath ManagerMailbox = new UnindexedPropertyPath("persona:ManagerEmailAddress");
+        public static readonly UnindexedPropertyPath Alias = new UnindexedPropertyPath("contacts:Alias");
+        public static readonly UnindexedPropertyPath DirectoryId = new UnindexedPropertyPath("contacts:DirectoryId");
+        public static readonly UnindexedPropertyPath DirectReports = new UnindexedPropertyPath("contacts:DirectReports");
+        public static readonly UnindexedPropertyPath ManagerMailbox = new UnindexedPropertyPath("contacts:ManagerMailbox");
         public static readonly UnindexedPropertyPath MSExchangeCertificate = new UnindexedPropertyPath("contacts:MSExchangeCertificate");
         /// <summary>
         /// Notes is the item:Body path, not a contacts: field, so it refers to the same field as
