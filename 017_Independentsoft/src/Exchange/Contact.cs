@@ -375,7 +375,7 @@ namespace Independentsoft.Exchange
 								{
 									businessPhone2 = value;
 								}
-								else if (key == "CallbackPhone" && value != null && value.Length > 0)
+								else if (key == "Callback" && value != null && value.Length > 0)
 								{
 									callbackPhone = value;
 								}
@@ -1466,7 +1466,7 @@ namespace Independentsoft.Exchange
 				
 				if (callbackPhone != null) 
 				{
-					prefix +="<exchange:Entry Key=\"CallbackPhone\">" + Util.EscapeXml (callbackPhone) + "</exchange:Entry>";
+					prefix +="<exchange:Entry Key=\"Callback\">" + Util.EscapeXml (callbackPhone) + "</exchange:Entry>";
 				}
 				
 				if (carPhone != null) 
