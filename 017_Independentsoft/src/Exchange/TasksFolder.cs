@@ -200,9 +200,9 @@ namespace Independentsoft.Exchange
 					extendedPropertyList.Add(extendedProperty);
 				}
 				
-				// Stops at the end tag or at a self-closing Folder element, which has no end tag;
+				// Stops at the end tag or at a self-closing Folder or TasksFolder element, which has no end tag;
 				// without the empty check a self-closing element would read past the folder.
-				if(reader.LocalName == "Folder" && reader.NamespaceURI == Constants.TypesNamespace)
+				if((reader.LocalName == "Folder" || reader.LocalName == "TasksFolder") && reader.NamespaceURI == Constants.TypesNamespace)
 				{
 					if(reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement)
 					{
