@@ -41,7 +41,7 @@ namespace Independentsoft.Exchange
 					{
 						serverVersionInfo = new ServerVersionInfo(reader);
 					}
-					else if(reader.LocalName == "Configuration" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
+					else if(reader.LocalName == "GetDiscoverySearchConfigurationResponse" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 					{
 						// A missing or empty ResponseClass attribute leaves the class at its
 						// default rather than failing.
