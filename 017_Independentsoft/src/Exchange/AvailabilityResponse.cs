@@ -29,6 +29,7 @@ namespace Independentsoft.Exchange
         {
 		    // The reader is not closed here, so the caller keeps ownership of the stream.
 		    XmlTextReader reader= new XmlTextReader(content);
+		    reader.XmlResolver = null;
 		
 		    while(reader.Read())
             {
