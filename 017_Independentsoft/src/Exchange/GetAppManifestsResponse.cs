@@ -25,6 +25,7 @@ namespace Independentsoft.Exchange
         private void Parse(System.IO.Stream stream)
         {                
             System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(stream);
+            reader.XmlResolver = null;
 
             while (reader.Read())
             {
