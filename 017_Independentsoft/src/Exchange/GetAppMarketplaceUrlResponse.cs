@@ -21,6 +21,7 @@ namespace Independentsoft.Exchange
         private void Parse(System.IO.Stream stream)
         {                
             System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(stream);
+            reader.XmlResolver = null;
 
             // One flat pass over all nodes: each matched element is read, then the loop continues
             // with the next node.
