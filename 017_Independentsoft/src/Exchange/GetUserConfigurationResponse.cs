@@ -31,6 +31,7 @@ namespace Independentsoft.Exchange
         {
             string encoding = null;
             XmlTextReader reader = new XmlTextReader (stream);
+            reader.XmlResolver = null;
 
             while (reader.Read ())
             {
