@@ -27,6 +27,7 @@ namespace Independentsoft.Exchange
         private void Parse(Stream stream, string responseElementName)
         {
             XmlTextReader reader = new XmlTextReader(stream);
+            reader.XmlResolver = null;
 
             do 
 	        {
