@@ -42,6 +42,7 @@ namespace Independentsoft.Exchange
 		public void Parse(Stream stream)
 		{
 			XmlTextReader r = new XmlTextReader(stream);
+			r.XmlResolver = null;
 
 			while (true)
             {
