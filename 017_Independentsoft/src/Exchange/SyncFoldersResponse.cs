@@ -38,6 +38,7 @@ namespace Independentsoft.Exchange
 			string value = null;
 
      		XmlTextReader reader = new XmlTextReader(stream);
+     		reader.XmlResolver = null;
 
 			while(reader.Read())
 			{
