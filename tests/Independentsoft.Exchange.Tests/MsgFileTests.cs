@@ -97,4 +97,20 @@ public class MsgFileTests
         Assert.Equal(conversationId.Id, responses[0].ConversationId.Id);
         Assert.Equal(new[] { "Launch plan", "RE: Launch plan" }, responses[0].Nodes.Select(n => n.Items[0].Subject));
     }
+
+    [Fact]
+    public void ConversationKeepsAMailMessageAsAMessage()
+    {
+        Service service = server.NewService();
+        Message message = new Message();
+        message.Subject = "Budget";
+        message.ItemClass = "IPM.Note";
+        message.ToRecipients.Add(new Mailbox("bob@example.com"));
+        ItemId conversationId = service.GetItem(service.CreateItem(message, StandardFolder.Inbox)).ConversationId;
+
+        IList<ConversationItemResponse> responses = service.GetConversationItems(new ConversationRequest(conversationId));
+
+        Message read = Assert.IsType<Message>(Assert.Single(responses[0].Nodes).Items[0]);
+        Assert.Equal("bob@example.com", Assert.Single(read.ToRecipients).EmailAddress);
+    }
 }
