@@ -165,7 +165,8 @@ namespace ExchangeServer
 
         // The client's GetEvents sends GetStreamingEvents with one SubscriptionId and a Watermark.
         // The events since that watermark come from the mailbox then and now; each carries the new
-        // watermark. The answer has the layout GetEventsResponse and Notification read.
+        // watermark. The answer has a GetEvents reply's layout (the request's SubscriptionId and Watermark are GetEvents's):
+        // GetEventsResponseMessage, its Notification in the messages namespace, the notification's fields and events in types.
         private static string GetEvents(XmlElement operation)
         {
             XmlNode id = operation.SelectSingleNode("SubscriptionId");
@@ -181,7 +182,7 @@ namespace ExchangeServer
             if (!subscriptions.TryGetValue(id.InnerText, out folders) || !watermarks.TryGetValue(since.InnerText, out before))
             {
                 string code = subscriptions.ContainsKey(id.InnerText) ? "ErrorInvalidWatermark" : "ErrorSubscriptionNotFound";
-                return EventsAnswer("<m:Notification ResponseClass=\"Error\"><m:ResponseMessageText>" + code + "</m:ResponseMessageText><m:ResponseCode>" + code + "</m:ResponseCode></m:Notification>");
+                return EventsAnswer("<m:GetEventsResponseMessage ResponseClass=\"Error\"><m:MessageText>" + code + "</m:MessageText><m:ResponseCode>" + code + "</m:ResponseCode></m:GetEventsResponseMessage>");
             }
 
             string watermark = Watermark();
@@ -222,33 +223,32 @@ namespace ExchangeServer
                 }
             }
 
-            return EventsAnswer("<m:Notification ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode><m:ConnectionStatus>OK</m:ConnectionStatus><t:Notification><m:SubscriptionId>" + id.InnerText +
-                "</m:SubscriptionId><m:PreviousWatermark>" + since.InnerText + "</m:PreviousWatermark><m:HasMoreEvents>false</m:HasMoreEvents>" + events + "</t:Notification></m:Notification>");
+            return EventsAnswer("<m:GetEventsResponseMessage ResponseClass=\"Success\"><m:ResponseCode>NoError</m:ResponseCode><m:Notification><t:SubscriptionId>" + id.InnerText +
+                "</t:SubscriptionId><t:PreviousWatermark>" + since.InnerText + "</t:PreviousWatermark><t:MoreEvents>false</t:MoreEvents>" + events + "</m:Notification></m:GetEventsResponseMessage>");
         }
 
         private static string EventsAnswer(string notification)
         {
-            return Envelope("<m:GetStreamingEventsResponse xmlns:m=\"" + Messages + "\" xmlns:t=\"" + Types + "\" xmlns:h=\"" + ch.hgy(27390) + "\">" + notification + "</m:GetStreamingEventsResponse>");
+            return Envelope("<m:GetEventsResponse xmlns:m=\"" + Messages + "\" xmlns:t=\"" + Types + "\" xmlns:h=\"" + ch.hgy(27390) + "\"><m:ResponseMessages>" + notification + "</m:ResponseMessages></m:GetEventsResponse>");
         }
 
-        // Notification.cs matches an event in the messages namespace; the event's own parser reads
-        // its fields and ends on the element of the same name in the types namespace, which holds them.
+        // An event and its fields are in the types namespace.
         private static string Event(string kind, string watermark, string itemId, string folder, string oldFolder)
         {
             string fields = "<t:Watermark>" + watermark + "</t:Watermark><t:TimeStamp>" + DateTime.UtcNow.ToString("s") + "Z</t:TimeStamp><t:ItemId Id=\"" + itemId + "\" ChangeKey=\"0\"/>" +
                 "<t:ParentFolderId Id=\"" + folder + "\" ChangeKey=\"1\"/>" + (oldFolder == null ? "" : "<t:OldItemId Id=\"" + itemId + "\" ChangeKey=\"0\"/><t:OldParentFolderId Id=\"" + oldFolder + "\" ChangeKey=\"1\"/>");
-            return "<m:" + kind + "><t:" + kind + ">" + fields + "</t:" + kind + "></m:" + kind + ">";
+            return "<t:" + kind + ">" + fields + "</t:" + kind + ">";
         }
 
         // CreatedEvent.cs reads its fields and its end under hidden-string names and namespace, so
-        // they are taken from the same string table stand-in. The parent folder is left out: the
+        // they are taken from the same string table stand-in, inside the schema's CreatedEvent. The parent folder is left out: the
         // client's folder id reader would look for its end in the types namespace and never stop.
         private static string CreatedEvent(StoredItem item, string watermark)
         {
             string end = ch.hgy(4757);
             string fields = "<h:" + ch.hgy(4365) + ">" + watermark + "</h:" + ch.hgy(4365) + "><h:" + ch.hgy(4855) + ">" + DateTime.UtcNow.ToString("s") + "Z</h:" + ch.hgy(4855) + ">" +
                 "<h:" + ch.hgy(27833) + " Id=\"" + item.Id + "\" ChangeKey=\"" + item.Version + "\"/>";
-            return "<m:CreatedEvent><h:" + end + ">" + fields + "</h:" + end + "></m:CreatedEvent>";
+            return "<t:CreatedEvent><h:" + end + ">" + fields + "</h:" + end + "></t:CreatedEvent>";
         }
     }
 }

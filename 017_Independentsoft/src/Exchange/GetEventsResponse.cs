@@ -6,7 +6,7 @@ namespace Independentsoft.Exchange
 {
 	/// <summary>
 	/// Parses a reply to a pending events request; status fields and the notification are read from
-	/// inside the Notification element only.
+	/// inside the GetEventsResponseMessage element.
 	/// </summary>
 	public class GetEventsResponse : Response
 	{
@@ -37,7 +37,7 @@ namespace Independentsoft.Exchange
 						// Server version is read from the ServerVersionInfo header element.
 						serverVersionInfo = new ServerVersionInfo(reader);
 					}
-					else if(reader.LocalName == "Notification" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
+					else if(reader.LocalName == "GetEventsResponseMessage" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 					{
 						string responseClass = reader.GetAttribute("ResponseClass");
 							
@@ -46,7 +46,7 @@ namespace Independentsoft.Exchange
 							this.responseClass = Enums.GetResponseClass(responseClass);
 						}
 
-						// Walks every node inside Notification, so status elements are picked up
+						// Walks every node inside GetEventsResponseMessage, so status elements are picked up
 						// whatever their nesting depth.
 						while(true)
 						{
@@ -69,17 +69,17 @@ namespace Independentsoft.Exchange
 								{
 									this.messageXml = reader.ReadInnerXml();
 								}
-								else if(reader.LocalName == "ConnectionStatus" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
+								else if(reader.LocalName == "Notification" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
 								{
 									// Notification stays null when the reply has no
-									// ConnectionStatus element.
+									// Notification element.
 									notification = new Notification(reader);
 								}
 							}
 
-							// Checked before advancing, so a self-closing Notification ends the
+							// Checked before advancing, so a self-closing GetEventsResponseMessage ends the
 							// loop at once without reading past it.
-							if(reader.LocalName == "Notification" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
+							if(reader.LocalName == "GetEventsResponseMessage" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages" && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement))
 							{
 								break;
 							}
