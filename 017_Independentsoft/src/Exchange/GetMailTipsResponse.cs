@@ -41,10 +41,15 @@ namespace Independentsoft.Exchange
                     continue;
                 }
 
-                // Response fields are only read inside a message-namespace TimeZone element;
-                // anything outside it is ignored apart from ServerVersionInfo.
-                if(reader.IsStartElement() && reader.LocalName == "TimeZone" && reader.NamespaceURI == Constants.MessageNamespace)
+                // Response fields are only read inside the message-namespace GetMailTipsResponse
+                // element; anything outside it is ignored apart from ServerVersionInfo.
+                if(reader.IsStartElement() && reader.LocalName == "GetMailTipsResponse" && reader.NamespaceURI == Constants.MessageNamespace)
                 {
+                    if (reader.GetAttribute("ResponseClass") != null)
+                    {
+                        responseClass = Enums.GetResponseClass(reader.GetAttribute("ResponseClass"));
+                    }
+
                     string dateTime = reader.GetAttribute("Bias");
 
                     if (dateTime != null)
@@ -55,8 +60,8 @@ namespace Independentsoft.Exchange
                         }
                     }
 
-                    // This inner loop ends only at the TimeZone end tag, or at once when TimeZone
-                    // is empty, then the outer Read loop resumes.
+                    // This inner loop ends only at the GetMailTipsResponse end tag, or at once when
+                    // it is empty, then the outer Read loop resumes.
                     while (true)
                     {
                         if (reader.IsStartElement() && reader.LocalName == "ResponseClass" && reader.NamespaceURI == Constants.MessageNamespace)
@@ -100,9 +105,9 @@ namespace Independentsoft.Exchange
                             }
                         }
 
-                        // Without this end check the inner loop would read past TimeZone and never
+                        // Without this end check the inner loop would read past GetMailTipsResponse and never
                         // stop until the reader failed.
-                        if (reader.LocalName == "TimeZone" && reader.NamespaceURI == Constants.MessageNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true))
+                        if (reader.LocalName == "GetMailTipsResponse" && reader.NamespaceURI == Constants.MessageNamespace && (reader.NodeType == XmlNodeType.EndElement || reader.IsEmptyElement == true))
                         {
                             break;
                         }
