@@ -373,7 +373,7 @@ namespace Independentsoft.Exchange
                 {
                     inferenceClassification = reader.ReadString();
                 }
-                else if (reader.IsStartElement() && reader.LocalName == "SentTime" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
+                else if (reader.IsStartElement() && reader.LocalName == "DateTimeSent" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
                 {
                     string text = reader.ReadString();
 
