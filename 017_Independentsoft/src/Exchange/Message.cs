@@ -1242,8 +1242,24 @@ namespace Independentsoft.Exchange
 	        // Every entry in extendedProperties is written after the mapped properties above. A
 	        // message produced by Parse holds in this list the properties it also mapped onto
 	        // fields, so those appear again in the output.
+	        // The display name and comment properties are skipped when they were written above.
 	        for(int i=0; i<extendedProperties.Count; i++)
 	        {
+	        	if (extendedProperties[i].PropertyPath is PropertyTag)
+	        	{
+	        		PropertyTag tag = (PropertyTag)extendedProperties[i].PropertyPath;
+
+	        		if (displayName != null && tag.Tag == MapiPropertyTag.PR_DISPLAY_NAME.Tag && tag.Type == MapiPropertyTag.PR_DISPLAY_NAME.Type)
+	        		{
+	        			continue;
+	        		}
+
+	        		if (comment != null && tag.Tag == MapiPropertyTag.PR_COMMENT.Tag && tag.Type == MapiPropertyTag.PR_COMMENT.Type)
+	        		{
+	        			continue;
+	        		}
+	        	}
+
 	        	s = s + ((ExtendedProperty)extendedProperties[i]).ToString();
 	        }
 
