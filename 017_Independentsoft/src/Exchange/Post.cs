@@ -517,8 +517,24 @@ namespace Independentsoft.Exchange
 
 			// Properties in the list are written in their stored order, after the named ones
 			// above.
+			// The display name and comment properties are skipped when they were written above.
 			for(int i = 0; i < extendedProperties.Count; i++)
 			{
+				if (extendedProperties[i].PropertyPath is PropertyTag)
+				{
+					PropertyTag tag = (PropertyTag)extendedProperties[i].PropertyPath;
+
+					if (displayName != null && tag.Tag == MapiPropertyTag.PR_DISPLAY_NAME.Tag && tag.Type == MapiPropertyTag.PR_DISPLAY_NAME.Type)
+					{
+						continue;
+					}
+
+					if (comment != null && tag.Tag == MapiPropertyTag.PR_COMMENT.Tag && tag.Type == MapiPropertyTag.PR_COMMENT.Type)
+					{
+						continue;
+					}
+				}
+
 				retVal += extendedProperties[i].ToString();
 			}
 
