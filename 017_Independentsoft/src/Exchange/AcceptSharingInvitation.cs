@@ -444,8 +444,24 @@ namespace Independentsoft.Exchange
 				// the generic extended-property list.
 				text += referenceItemId.GetItemString("ReferenceItemId");
 			}
+			// The display name and comment properties are skipped when they were written above.
 			for (int i = 0; i < extendedProperties.Count; i++)
 			{
+				if (extendedProperties[i].PropertyPath is PropertyTag)
+				{
+					PropertyTag tag = (PropertyTag)extendedProperties[i].PropertyPath;
+
+					if (displayName != null && tag.Tag == MapiPropertyTag.PR_DISPLAY_NAME.Tag && tag.Type == MapiPropertyTag.PR_DISPLAY_NAME.Type)
+					{
+						continue;
+					}
+
+					if (comment != null && tag.Tag == MapiPropertyTag.PR_COMMENT.Tag && tag.Type == MapiPropertyTag.PR_COMMENT.Type)
+					{
+						continue;
+					}
+				}
+
 				text += extendedProperties[i].ToString();
 			}
 			if (flag != null)
