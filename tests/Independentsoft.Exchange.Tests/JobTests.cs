@@ -37,6 +37,24 @@ public class JobTests
         Assert.InRange(item.CreatedTime.ToUniversalTime(), DateTime.UtcNow.AddMinutes(-5), DateTime.UtcNow.AddMinutes(1));
     }
 
+    // A message read back with its display name, renamed and created again, sends only the new display name.
+    [Fact]
+    public void ReadMessageIsCreatedAgainWithItsChangedDisplayNameOnly()
+    {
+        Service service = server.NewService();
+        Message message = NewMessage("Named");
+        message.DisplayName = "First name";
+        ItemId id = service.CreateItem(message, StandardFolder.Drafts);
+        Message read = (Message)service.GetItem(id, new List<PropertyPath> { ItemPropertyPath.Subject, MapiPropertyTag.PR_DISPLAY_NAME });
+        read.DisplayName = "Second name";
+
+        service.CreateItem(read, StandardFolder.Drafts);
+        string sent = server.LastRequest();
+
+        Assert.Contains("Second name", sent);
+        Assert.DoesNotContain("First name", sent);
+    }
+
     [Fact]
     public void FindItemListsTheItemsOfAFolder()
     {
