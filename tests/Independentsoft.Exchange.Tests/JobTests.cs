@@ -268,6 +268,20 @@ public class JobTests
         Assert.Throws<ServiceRequestException>(() => service.GetEvents(subscription));
     }
 
+    // A new-mail event names the mail's item id (an empty element) and then its folder.
+    [Fact]
+    public void NewMailEventNamesTheFolderOfTheMail()
+    {
+        Service service = server.NewService();
+        SubscribeResponse subscription = service.Subscribe(new PullSubscription(new StandardFolderId(StandardFolder.Inbox), new EventType[] { EventType.NewMail }, 10));
+        service.CreateItem(NewMessage("New mail"), StandardFolder.Inbox);
+
+        NewMailEvent newMail = service.GetEvents(subscription).Notification.Events.OfType<NewMailEvent>().Single();
+        service.Unsubscribe(subscription.SubscriptionId);
+
+        Assert.Equal("inbox", newMail.ParentFolderId.Id);
+    }
+
     [Fact]
     public void ItemSyncReportsCreatedThenUpdatedAndDeletedItems()
     {
