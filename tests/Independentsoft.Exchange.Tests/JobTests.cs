@@ -268,6 +268,21 @@ public class JobTests
         Assert.Throws<ServiceRequestException>(() => service.GetEvents(subscription));
     }
 
+    // The reply's response class and the notification's subscription id and watermark are read.
+    [Fact]
+    public void GetEventsReadsTheNotificationsSubscriptionAndWatermark()
+    {
+        Service service = server.NewService();
+        SubscribeResponse subscription = service.Subscribe(new PullSubscription(new StandardFolderId(StandardFolder.Inbox), new EventType[] { EventType.NewMail }, 10));
+
+        GetEventsResponse response = service.GetEvents(subscription);
+        service.Unsubscribe(subscription.SubscriptionId);
+
+        Assert.Equal(ResponseClass.Success, response.ResponseClass);
+        Assert.Equal(subscription.SubscriptionId, response.Notification.SubscriptionId);
+        Assert.Equal(subscription.Watermark, response.Notification.PreviousWatermark);
+    }
+
     // A new-mail event names the mail's item id (an empty element) and then its folder.
     [Fact]
     public void NewMailEventNamesTheFolderOfTheMail()
