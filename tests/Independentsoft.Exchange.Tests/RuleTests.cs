@@ -197,6 +197,19 @@ public class RuleTests
         Assert.Equal("Plans", message.Subject);
     }
 
+    // A reply-all response object ends at its own end tag as well.
+    [Fact]
+    public void ReplyAllResponseObjectOfAMessageIsReadToItsEnd()
+    {
+        Message message = ReadWithin<Message>("<t:Message><t:ResponseObjects>" +
+            "<t:ReplyAllToItem><t:NewBodyContent BodyType=\"Text\">To all</t:NewBodyContent></t:ReplyAllToItem><t:ForwardItem/></t:ResponseObjects>" +
+            "<t:Subject>Plans</t:Subject></t:Message>");
+
+        Assert.Equal(2, message.ResponseItems.Count);
+        Assert.Equal("To all", Assert.IsType<ReplyAllItem>(message.ResponseItems[0]).NewBody.Text);
+        Assert.Equal("Plans", message.Subject);
+    }
+
     // An inbox rule with conditions and exceptions, as GetInboxRules answers it, is read to its actions.
     [Fact]
     public void RuleWithConditionsAndExceptionsIsReadToItsActions()
