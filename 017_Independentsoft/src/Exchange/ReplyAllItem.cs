@@ -555,7 +555,7 @@ namespace Independentsoft.Exchange
 
             // The display name and the comment are written as PR_DISPLAY_NAME and PR_COMMENT
             // extended properties. After a parse, those same properties also remain in
-            // extendedProperties, so the loop below writes them a second time.
+            // extendedProperties; the loop below skips them while the field is set.
             if (displayName != null)
             {
                 ExtendedProperty displayNameProperty = new ExtendedProperty(MapiPropertyTag.PR_DISPLAY_NAME, displayName);
@@ -637,6 +637,21 @@ namespace Independentsoft.Exchange
 
             for (int i = 0; i < extendedProperties.Count; i++)
             {
+                if (extendedProperties[i].PropertyPath is PropertyTag)
+                {
+                    PropertyTag tag = (PropertyTag)extendedProperties[i].PropertyPath;
+
+                    if (displayName != null && tag.Tag == MapiPropertyTag.PR_DISPLAY_NAME.Tag && tag.Type == MapiPropertyTag.PR_DISPLAY_NAME.Type)
+                    {
+                        continue;
+                    }
+
+                    if (comment != null && tag.Tag == MapiPropertyTag.PR_COMMENT.Tag && tag.Type == MapiPropertyTag.PR_COMMENT.Type)
+                    {
+                        continue;
+                    }
+                }
+
                 xml += extendedProperties[i].ToString();
             }
 
