@@ -23,7 +23,6 @@ namespace Independentsoft.Exchange
             contentString += "&scope=" + String.Join(" ", Scope);
             contentString += "&client_assertion=" + code;
             contentString += "&grant_type=client_credentials";
-            contentString += "&grant_type=authorization_code";
 
             try
             {
