@@ -27,9 +27,9 @@ namespace Independentsoft.Exchange
         /// <param name="isJunk">Send messages to the Junk Email folder instead of the Inbox</param>
         public IList<MarkAsJunkResponse> MarkAsJunk(IList<ItemId> itemIds, bool isJunk)
         {
-            // moveItem follows isJunk. Marking as junk moves the items, and marking as not junk
-            // leaves them where they are. Use the three-argument overload to set them separately.
-            return MarkAsJunk(itemIds, isJunk, isJunk);
+            // moveItem is always true, so marking as junk also moves the items
+            // and marking as not junk moves them back to the Inbox.
+            return MarkAsJunk(itemIds, isJunk, true);
         }
 
         /// <summary>
