@@ -156,7 +156,7 @@ namespace Independentsoft.Exchange
                     request.ClientCertificates.Add(certificate);
                 }
 
-                String soapString = "<?xml version=\"1.0\" encoding=\"utf-8\" ?>";
+                String soapString = "<?xml version=\"1.0\" encoding=\"" + encoding.WebName + "\" ?>";
                 soapString += "<soap:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\" xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\">";
                 soapString += "<soap:Header>";
 
