@@ -108,6 +108,22 @@ public class RuleTests
         Assert.Equal(10, countRead.OccurrenceCount);
     }
 
+    // A relative yearly pattern (as in a time zone's rules) is written and read under the schema's element name.
+    [Fact]
+    public void RelativeYearlyPatternIsWrittenAndReadUnderTheSchemasName()
+    {
+        RelativeYearlyRecurrencePattern pattern = new RelativeYearlyRecurrencePattern(Month.October, new List<Day> { Day.Sunday }, DayOfWeekIndex.Last);
+        string xml = pattern.ToString();
+
+        Assert.StartsWith("<t:RelativeYearlyRecurrence>", xml);
+        Assert.EndsWith("</t:RelativeYearlyRecurrence>", xml);
+        RelativeYearlyRecurrencePattern read = ReadWithin<RelativeYearlyRecurrencePattern>(xml);
+
+        Assert.Equal(Month.October, read.Month);
+        Assert.Equal(DayOfWeekIndex.Last, read.DayIndex);
+        Assert.Equal(pattern.Days, read.Days);
+    }
+
     // Each operation reads its Error response message into the exception's ResponseCode.
     [Fact]
     public void ErrorResponseMessagesRaiseTheirResponseCode()
