@@ -115,10 +115,10 @@ namespace Independentsoft.Office.Word.CustomMarkup
             // An id below zero is taken as unset and omitted.
             if (this.ID > -1)
             {
-                returnValue += " Id=\"" + this.ID.ToString() + "\"";
+                returnValue += " w:id=\"" + this.ID.ToString() + "\"";
             }
            
-            return "CustomXmlInsertionEnd" + returnValue + " />";
+            return "<w:customXmlInsRangeEnd" + returnValue + " />";
         }
 
     }
