@@ -116,10 +116,10 @@ namespace Independentsoft.Office.Word.CustomMarkup
             // Ids below zero are treated as unset.
             if (this.ID > -1)
             {
-                returnValue += " Id=\"" + this.ID.ToString() + "\"";
+                returnValue += " w:id=\"" + this.ID.ToString() + "\"";
             }
            
-            return "CustomXmlMoveFromEnd" + returnValue + " />";
+            return "<w:customXmlMoveFromRangeEnd" + returnValue + " />";
         }
 
     }
