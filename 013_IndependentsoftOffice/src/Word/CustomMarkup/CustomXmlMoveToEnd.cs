@@ -114,10 +114,10 @@ namespace Independentsoft.Office.Word.CustomMarkup
             // A negative id is treated as unset and omitted.
             if (this.ID > -1)
             {
-                returnValue += " Id=\"" + this.ID.ToString() + "\"";
+                returnValue += " w:id=\"" + this.ID.ToString() + "\"";
             }
            
-            return "CustomXmlMoveToEnd" + returnValue + " />";
+            return "<w:customXmlMoveToRangeEnd" + returnValue + " />";
         }
 
     }
