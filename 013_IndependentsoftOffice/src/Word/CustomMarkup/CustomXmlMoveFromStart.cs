@@ -118,23 +118,23 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             if (this.Author != null)
             {
-                returnValue += " Author=\"" + Util.EncodeEscapeCharacters(this.Author) + "\"";
+                returnValue += " w:author=\"" + Util.EncodeEscapeCharacters(this.Author) + "\"";
             }
 
             // A date of MinValue is treated as absent; other dates print in "s" form, e.g.
             // 2020-01-02T03:04:05.
             if (this.Date.CompareTo(DateTime.MinValue) > 0)
             {
-                returnValue += " Date=\"" + this.Date.ToString("s", System.Globalization.CultureInfo.InvariantCulture) + "\"";
+                returnValue += " w:date=\"" + this.Date.ToString("s", System.Globalization.CultureInfo.InvariantCulture) + "\"";
             }
 
             // Negative ids are left out as unset.
             if (this.ID > -1)
             {
-                returnValue += " Id=\"" + this.ID.ToString() + "\"";
+                returnValue += " w:id=\"" + this.ID.ToString() + "\"";
             }
            
-            return "CustomXmlMoveFromStart" + returnValue + " />";
+            return "<w:customXmlMoveFromRangeStart" + returnValue + " />";
         }
 
     }
