@@ -117,23 +117,23 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             if (this.Author != null)
             {
-                returnValue += " Author=\"" + Util.EncodeEscapeCharacters(this.Author) + "\"";
+                returnValue += " w:author=\"" + Util.EncodeEscapeCharacters(this.Author) + "\"";
             }
 
             // MinValue stands for no date; later dates print in "s" form, such as
             // 2020-01-02T03:04:05.
             if (this.Date.CompareTo(DateTime.MinValue) > 0)
             {
-                returnValue += " Date=\"" + this.Date.ToString("s", System.Globalization.CultureInfo.InvariantCulture) + "\"";
+                returnValue += " w:date=\"" + this.Date.ToString("s", System.Globalization.CultureInfo.InvariantCulture) + "\"";
             }
 
             // Ids below zero are treated as unset.
             if (this.ID > -1)
             {
-                returnValue += " Id=\"" + this.ID.ToString() + "\"";
+                returnValue += " w:id=\"" + this.ID.ToString() + "\"";
             }
            
-            return "CustomXmlMoveToStart" + returnValue + " />";
+            return "<w:customXmlMoveToRangeStart" + returnValue + " />";
         }
 
     }
