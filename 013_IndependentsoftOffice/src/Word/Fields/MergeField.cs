@@ -26,7 +26,7 @@ namespace Independentsoft.Office.Word.Fields
             if (input != null && input.Length > 0)
             {
                 input = input.Trim();
-                int index = input.IndexOf("\\");
+                int index = input.Replace("\\\\", "  ").IndexOf("\\");
 
                 if (index > -1)
                 {
