@@ -166,6 +166,38 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal((" a ", true, " PAGE "), (((Text)spaced.Content[0]).Value, ((Text)spaced.Content[0]).PreserveSpace, ((FieldCode)spaced.Content[6]).Value));
         }
 
+        // A form field saved and opened again keeps an unchecked check box unchecked and its drop-down entries.
+        [Fact]
+        public void SavedFormFieldsKeepUncheckedBoxAndListEntries()
+        {
+            WordDocument document = new WordDocument();
+            Paragraph paragraph = new Paragraph();
+            ComplexField box = new ComplexField(ComplexFieldCharacterType.Start);
+            box.FormFieldProperties.CheckBoxFormFieldProperties.Checked = ExtendedBoolean.Off;
+            ComplexField list = new ComplexField(ComplexFieldCharacterType.Start);
+            list.FormFieldProperties.DropDownListFormFieldProperties.ListEntries.Add(new DropDownListEntry("Apple"));
+            list.FormFieldProperties.DropDownListFormFieldProperties.ListEntries.Add(new DropDownListEntry("Pear"));
+            foreach (IRunContent part in new IRunContent[] { box, new FieldCode(" FORMCHECKBOX "), new ComplexField(ComplexFieldCharacterType.End), list, new FieldCode(" FORMDROPDOWN "), new ComplexField(ComplexFieldCharacterType.End) })
+            {
+                Run run = new Run();
+                run.Add(part);
+                paragraph.Add(run);
+            }
+            document.Body.Add(paragraph);
+
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+            string main;
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
+            }
+            ComplexField[] starts = new WordDocument(new MemoryStream(MakePackage(null, main))).GetContentElements().OfType<ComplexField>().Where(f => f.CharacterType == ComplexFieldCharacterType.Start).ToArray();
+            Assert.Equal(2, starts.Length);
+            Assert.Equal(ExtendedBoolean.Off, starts[0].FormFieldProperties.CheckBoxFormFieldProperties.Checked);
+            Assert.Equal(new[] { "Apple", "Pear" }, starts[1].FormFieldProperties.DropDownListFormFieldProperties.ListEntries.Select(e => e.Value));
+        }
+
         [Fact]
         public void SavedVmlShapeKeepsItsHiddenFill()
         {
