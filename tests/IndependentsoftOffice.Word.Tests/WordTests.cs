@@ -198,6 +198,30 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal(new[] { "Apple", "Pear" }, starts[1].FormFieldProperties.DropDownListFormFieldProperties.ListEntries.Select(e => e.Value));
         }
 
+        // Custom XML insertion and deletion ranges in a paragraph are saved as elements and read back in order.
+        [Fact]
+        public void SavedCustomXmlRangesReadBack()
+        {
+            WordDocument document = new WordDocument();
+            Paragraph paragraph = new Paragraph();
+            paragraph.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart { ID = 1, Author = "Ann" });
+            paragraph.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart { ID = 2, Author = "Ann" });
+            paragraph.Add(new Run("x"));
+            paragraph.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd { ID = 2 });
+            paragraph.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd { ID = 1 });
+            document.Body.Add(paragraph);
+
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+            string main;
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
+            }
+            Paragraph back = new WordDocument(new MemoryStream(MakePackage(null, main))).GetParagraphs()[0];
+            Assert.Equal(new[] { typeof(Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart), typeof(Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart), typeof(Run), typeof(Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd), typeof(Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd) }, back.Content.Select(c => c.GetType()));
+        }
+
         [Fact]
         public void SavedVmlShapeKeepsItsHiddenFill()
         {
