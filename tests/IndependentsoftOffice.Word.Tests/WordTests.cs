@@ -223,6 +223,34 @@ namespace IndependentsoftOffice.Word.Tests
         }
 
         [Fact]
+        public void SavedHeaderPartIsWellFormed()
+        {
+            WordDocument document = new WordDocument();
+            document.Body.Add(NewParagraph("body"));
+            document.Body.Section = new Section();
+            document.Body.Section.Header = new Independentsoft.Office.Word.HeaderFooter.Header();
+            document.Body.Section.Header.Add(NewParagraph("Top"));
+
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+
+            string header;
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                header = new StreamReader(zip.GetEntry(StringHelper.vtr(60783) + StringHelper.vtr(59526) + "1" + StringHelper.vtr(59634)).Open()).ReadToEnd();
+            }
+            // The part is written without namespace declarations here (they are added through hidden strings), so it is read by its prefixed names.
+            System.Xml.XmlDocument part = new System.Xml.XmlDocument();
+            part.Load(new System.Xml.XmlTextReader(new StringReader(header)) { Namespaces = false });
+            Assert.Equal("w:hdr", part.DocumentElement.Name);
+            Assert.Equal(new[] { "w:p" }, part.DocumentElement.ChildNodes.Cast<System.Xml.XmlNode>().Select(n => n.Name));
+            Assert.Equal("Top", part.DocumentElement.InnerText);
+        }
+
+            Assert.Contains("<w:footnoteReference w:id=\"1\"/>", main);
+        }
+
+        [Fact]
         public void SavedVmlShapeKeepsItsHiddenFill()
         {
             string body = "<w:p><w:r><w:pict><v:shape xmlns:v=\"urn:schemas-microsoft-com:vml\" style=\"width:10pt;height:10pt\"><v:fill on=\"f\"/></v:shape></w:pict></w:r></w:p>";
