@@ -247,6 +247,20 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal("Top", part.DocumentElement.InnerText);
         }
 
+        [Fact]
+        public void OrdinaryFootnoteReferenceKeepsItsMarkOnSave()
+        {
+            WordDocument document = new WordDocument(new MemoryStream(MakePackage("<w:p><w:r><w:footnoteReference w:id=\"1\"/></w:r></w:p>")));
+            Independentsoft.Office.Word.FootnoteEndnote.FootnoteReference reference = Assert.IsType<Independentsoft.Office.Word.FootnoteEndnote.FootnoteReference>(document.GetRuns()[0].Content[0]);
+            Assert.NotEqual(ExtendedBoolean.True, reference.SuppressReferenceMark);
+
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+            string main;
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
+            }
             Assert.Contains("<w:footnoteReference w:id=\"1\"/>", main);
         }
 
