@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Word.Tables
 			// An absent or empty date leaves Date at its default, which ToString then omits.
 			if (date != null && date.Length > 0)
 			{
-				this.Date = System.DateTime.Parse(date, System.Globalization.CultureInfo.InvariantCulture);
+				this.Date = System.DateTime.Parse(date, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal);
 			}
 
 			if (id != null && id.Length > 0)
