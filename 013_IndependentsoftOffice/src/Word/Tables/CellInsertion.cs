@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Word.Tables
 			// Empty or missing date keeps the default value, which serialization skips.
 			if (date != null && date.Length > 0)
 			{
-				this.Date = System.DateTime.Parse(date, System.Globalization.CultureInfo.InvariantCulture);
+				this.Date = System.DateTime.Parse(date, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal);
 			}
 
 			if (id != null && id.Length > 0)
