@@ -35,7 +35,7 @@ namespace Independentsoft.Office.Word.Tables
             {
                 // The invariant culture keeps parsing independent of the machine's regional
                 // settings. A malformed date throws.
-                Date = DateTime.Parse(dateString, CultureInfo.InvariantCulture);
+                Date = DateTime.Parse(dateString, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
             }
 
             if (idString != null && idString.Length > 0)
