@@ -39,7 +39,7 @@ namespace Independentsoft.Office.Word
             // and omits.
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                Date = DateTime.Parse(attributeValue, CultureInfo.InvariantCulture);
+                Date = DateTime.Parse(attributeValue, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
             }
 
             if (idValue != null && idValue.Length > 0)
