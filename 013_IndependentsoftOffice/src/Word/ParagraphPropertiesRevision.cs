@@ -41,7 +41,7 @@ namespace Independentsoft.Office.Word
             {
                 // Parsed with the invariant culture so the result does not depend on the machine's
                 // regional settings.
-                Date = DateTime.Parse(date, System.Globalization.CultureInfo.InvariantCulture);
+                Date = DateTime.Parse(date, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
 
             if (idString != null && idString.Length > 0)
