@@ -282,6 +282,26 @@ namespace IndependentsoftOffice.Word.Tests
         }
 
         [Fact]
+        public void SavedTableKeepsItsTableLook()
+        {
+            string body = "<w:tbl><w:tblPr><w:tblLook w:val=\"04A0\" w:firstRow=\"1\" w:lastRow=\"0\" w:firstColumn=\"1\" w:lastColumn=\"0\" w:noHBand=\"0\" w:noVBand=\"1\"/></w:tblPr>"
+                + "<w:tr><w:tc><w:p><w:r><w:t>A</w:t></w:r></w:p></w:tc></w:tr></w:tbl>";
+            WordDocument document = new WordDocument(new MemoryStream(MakePackage(body)));
+
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+
+            string main;
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
+            }
+            TableStyleConditionalFormatting look = Assert.Single(new WordDocument(new MemoryStream(MakePackage(null, main))).GetTables()).TableStyleConditionalFormatting;
+            Assert.NotNull(look);
+            Assert.Equal((true, false, true, false, false, true), (look.ApplyFirstRow, look.ApplyLastRow, look.ApplyFirstColumn, look.ApplyLastColumn, look.DoNotApplyRowBanding, look.DoNotApplyColumnBanding));
+        }
+
+        [Fact]
         public void SavedVmlShadowKeepsItsId()
         {
             string body = "<w:p><w:r><w:pict><v:shape xmlns:v=\"urn:schemas-microsoft-com:vml\" style=\"width:10pt;height:10pt\"><v:shadow id=\"sh1\" on=\"t\"/></v:shape></w:pict></w:r></w:p>";
