@@ -378,6 +378,22 @@ namespace IndependentsoftOffice.Word.Tests
         }
 
         [Fact]
+        public void ReplaceOfEmptyTextEndsAndChangesNothing()
+        {
+            WordDocument document = new WordDocument();
+            document.Body.Add(NewParagraph("Sales rose"));
+
+            System.Threading.Tasks.Task replace = System.Threading.Tasks.Task.Run(() =>
+            {
+                document.Replace("", "x");
+                document.Replace("", new System.Collections.Generic.List<Run> { new Run("x") });
+            });
+
+            Assert.True(replace.Wait(TimeSpan.FromSeconds(10)));
+            Assert.Equal("\nSales rose", document.ToText());
+        }
+
+        [Fact]
         public void HtmlExportWritesRunsTablesAndPictures()
         {
             WordDocument document = new WordDocument();
