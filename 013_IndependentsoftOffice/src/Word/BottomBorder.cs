@@ -185,12 +185,12 @@ namespace Independentsoft.Office.Word
             // would then skip because it needs two characters.
             if (themeShade > -1 && themeShade < 256)
             {
-                innerXml += " w:themeShade=\"" + System.Convert.ToString(themeShade, 16) + "\"";
+                innerXml += " w:themeShade=\"" + System.Convert.ToString(themeShade, 16).PadLeft(2, '0') + "\"";
             }
 
             if (themeTint > -1 && themeTint < 256)
             {
-                innerXml += " w:themeTint=\"" + System.Convert.ToString(themeTint, 16) + "\"";
+                innerXml += " w:themeTint=\"" + System.Convert.ToString(themeTint, 16).PadLeft(2, '0') + "\"";
             }
 
             if (frame != ExtendedBoolean.False)
