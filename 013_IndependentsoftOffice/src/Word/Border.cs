@@ -193,12 +193,12 @@ namespace Independentsoft.Office.Word
             // "0A", and the two-digit rule in Parse would then skip it.
             if (themeShade > -1 && themeShade < 256)
             {
-                innerXml += " w:themeShade=\"" + System.Convert.ToString(themeShade, 16) + "\"";
+                innerXml += " w:themeShade=\"" + System.Convert.ToString(themeShade, 16).PadLeft(2, '0') + "\"";
             }
 
             if (themeTint > -1 && themeTint < 256)
             {
-                innerXml += " w:themeTint=\"" + System.Convert.ToString(themeTint, 16) + "\"";
+                innerXml += " w:themeTint=\"" + System.Convert.ToString(themeTint, 16).PadLeft(2, '0') + "\"";
             }
 
             // Anything other than False (unset) is written; every value except True, including
