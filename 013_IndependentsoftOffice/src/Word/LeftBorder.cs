@@ -167,16 +167,16 @@ namespace Independentsoft.Office.Word
                 xml += " w:themeColor=\"" + Utils.GetThemeColorString(this.themeColor) + "\"";
             }
 
-            // Only values from 0 to 255 are written, in lowercase hex without padding, for example
+            // Only values from 0 to 255 are written, in two-digit lowercase hex, for example 10 gives "0a" and
             // 191 gives "bf".
             if(this.themeTint > -1 && this.themeTint < 256)
             {
-                xml += " w:themeTint=\"" + System.Convert.ToString(this.themeTint, 16) + "\"";
+                xml += " w:themeTint=\"" + System.Convert.ToString(this.themeTint, 16).PadLeft(2, '0') + "\"";
             }
 
             if(this.themeShade > -1 && this.themeShade < 256)
             {
-                xml += " w:themeShade=\"" + System.Convert.ToString(this.themeShade, 16) + "\"";
+                xml += " w:themeShade=\"" + System.Convert.ToString(this.themeShade, 16).PadLeft(2, '0') + "\"";
             }
 
             // Only True writes "true". Off is written explicitly as "false", and False writes
