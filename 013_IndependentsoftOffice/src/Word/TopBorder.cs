@@ -174,12 +174,12 @@ namespace Independentsoft.Office.Word
 			// gives "bf".
 			if(this.themeTint>-1 && this.themeTint<256)
 			{
-				str += " w:themeTint=\"" + Convert.ToString(this.themeTint, 16) + "\"";
+				str += " w:themeTint=\"" + Convert.ToString(this.themeTint, 16).PadLeft(2, '0') + "\"";
 			}
 
 			if(themeShade>-1 && themeShade<256)
 			{
-				str += " w:themeShade=\"" + Convert.ToString(themeShade, 16) + "\"";
+				str += " w:themeShade=\"" + Convert.ToString(themeShade, 16).PadLeft(2, '0') + "\"";
 			}
 			
 			if(shadow!=ExtendedBoolean.False)
