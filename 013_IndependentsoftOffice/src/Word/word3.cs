@@ -161,12 +161,12 @@ namespace Independentsoft.Office.Word
 			// padding, so 191 becomes "bf" and 5 becomes "5".
 			if (themeShade > -1 && themeShade < 256)
 			{
-				attributes += "w:themeShade=\"" + System.Convert.ToString(themeShade, 16) + "\" ";
+				attributes += "w:themeShade=\"" + System.Convert.ToString(themeShade, 16).PadLeft(2, '0') + "\" ";
 			}
 
 			if (themeTint > -1 && themeTint < 256)
 			{
-				attributes += "w:themeTint=\"" + System.Convert.ToString(themeTint, 16) + "\" ";
+				attributes += "w:themeTint=\"" + System.Convert.ToString(themeTint, 16).PadLeft(2, '0') + "\" ";
 			}
 
 			// ExtendedBoolean.False acts as "not set" and writes nothing. An explicit off from the
@@ -342,12 +342,12 @@ namespace Independentsoft.Office.Word
 
 			if (themeShade > -1 && themeShade < 256)
 			{
-				attributes += "w:themeShade=\"" + System.Convert.ToString(themeShade, 16) + "\" ";
+				attributes += "w:themeShade=\"" + System.Convert.ToString(themeShade, 16).PadLeft(2, '0') + "\" ";
 			}
 
 			if (themeTint > -1 && themeTint < 256)
 			{
-				attributes += "w:themeTint=\"" + System.Convert.ToString(themeTint, 16) + "\" ";
+				attributes += "w:themeTint=\"" + System.Convert.ToString(themeTint, 16).PadLeft(2, '0') + "\" ";
 			}
 
 			if (frame != ExtendedBoolean.False)
