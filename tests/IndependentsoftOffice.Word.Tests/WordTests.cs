@@ -302,6 +302,23 @@ namespace IndependentsoftOffice.Word.Tests
         }
 
         [Fact]
+        public void SavedParagraphBorderKeepsALightThemeTint()
+        {
+            string body = "<w:p><w:pPr><w:pBdr><w:top w:val=\"single\" w:themeColor=\"accent1\" w:themeTint=\"0a\"/></w:pBdr></w:pPr><w:r><w:t>A</w:t></w:r></w:p>";
+            WordDocument document = new WordDocument(new MemoryStream(MakePackage(body)));
+
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+
+            string main;
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
+            }
+            Assert.Contains("w:themeTint=\"0a\"", main);
+        }
+
+        [Fact]
         public void SavedVmlShadowKeepsItsId()
         {
             string body = "<w:p><w:r><w:pict><v:shape xmlns:v=\"urn:schemas-microsoft-com:vml\" style=\"width:10pt;height:10pt\"><v:shadow id=\"sh1\" on=\"t\"/></v:shape></w:pict></w:r></w:p>";
