@@ -37,6 +37,24 @@ public class JobTests
         Assert.InRange(item.CreatedTime.ToUniversalTime(), DateTime.UtcNow.AddMinutes(-5), DateTime.UtcNow.AddMinutes(1));
     }
 
+    // A message read back with its display name, renamed and created again, sends only the new display name.
+    [Fact]
+    public void ReadMessageIsCreatedAgainWithItsChangedDisplayNameOnly()
+    {
+        Service service = server.NewService();
+        Message message = NewMessage("Named");
+        message.DisplayName = "First name";
+        ItemId id = service.CreateItem(message, StandardFolder.Drafts);
+        Message read = (Message)service.GetItem(id, new List<PropertyPath> { ItemPropertyPath.Subject, MapiPropertyTag.PR_DISPLAY_NAME });
+        read.DisplayName = "Second name";
+
+        service.CreateItem(read, StandardFolder.Drafts);
+        string sent = server.LastRequest();
+
+        Assert.Contains("Second name", sent);
+        Assert.DoesNotContain("First name", sent);
+    }
+
     [Fact]
     public void FindItemListsTheItemsOfAFolder()
     {
@@ -248,6 +266,35 @@ public class JobTests
         Assert.Equal(id.Id, ((ItemId)Assert.IsType<CreatedEvent>(events[0]).Id).Id);
         Assert.Equal(id.Id, ((ItemId)Assert.IsType<NewMailEvent>(events[1]).Id).Id);
         Assert.Throws<ServiceRequestException>(() => service.GetEvents(subscription));
+    }
+
+    // The reply's response class and the notification's subscription id and watermark are read.
+    [Fact]
+    public void GetEventsReadsTheNotificationsSubscriptionAndWatermark()
+    {
+        Service service = server.NewService();
+        SubscribeResponse subscription = service.Subscribe(new PullSubscription(new StandardFolderId(StandardFolder.Inbox), new EventType[] { EventType.NewMail }, 10));
+
+        GetEventsResponse response = service.GetEvents(subscription);
+        service.Unsubscribe(subscription.SubscriptionId);
+
+        Assert.Equal(ResponseClass.Success, response.ResponseClass);
+        Assert.Equal(subscription.SubscriptionId, response.Notification.SubscriptionId);
+        Assert.Equal(subscription.Watermark, response.Notification.PreviousWatermark);
+    }
+
+    // A new-mail event names the mail's item id (an empty element) and then its folder.
+    [Fact]
+    public void NewMailEventNamesTheFolderOfTheMail()
+    {
+        Service service = server.NewService();
+        SubscribeResponse subscription = service.Subscribe(new PullSubscription(new StandardFolderId(StandardFolder.Inbox), new EventType[] { EventType.NewMail }, 10));
+        service.CreateItem(NewMessage("New mail"), StandardFolder.Inbox);
+
+        NewMailEvent newMail = service.GetEvents(subscription).Notification.Events.OfType<NewMailEvent>().Single();
+        service.Unsubscribe(subscription.SubscriptionId);
+
+        Assert.Equal("inbox", newMail.ParentFolderId.Id);
     }
 
     [Fact]

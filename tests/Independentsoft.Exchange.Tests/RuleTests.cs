@@ -108,6 +108,22 @@ public class RuleTests
         Assert.Equal(10, countRead.OccurrenceCount);
     }
 
+    // A relative yearly pattern (as in a time zone's rules) is written and read under the schema's element name.
+    [Fact]
+    public void RelativeYearlyPatternIsWrittenAndReadUnderTheSchemasName()
+    {
+        RelativeYearlyRecurrencePattern pattern = new RelativeYearlyRecurrencePattern(Month.October, new List<Day> { Day.Sunday }, DayOfWeekIndex.Last);
+        string xml = pattern.ToString();
+
+        Assert.StartsWith("<t:RelativeYearlyRecurrence>", xml);
+        Assert.EndsWith("</t:RelativeYearlyRecurrence>", xml);
+        RelativeYearlyRecurrencePattern read = ReadWithin<RelativeYearlyRecurrencePattern>(xml);
+
+        Assert.Equal(Month.October, read.Month);
+        Assert.Equal(DayOfWeekIndex.Last, read.DayIndex);
+        Assert.Equal(pattern.Days, read.Days);
+    }
+
     // Each operation reads its Error response message into the exception's ResponseCode.
     [Fact]
     public void ErrorResponseMessagesRaiseTheirResponseCode()
@@ -194,6 +210,19 @@ public class RuleTests
         Assert.Equal(2, message.ResponseItems.Count);
         Assert.IsType<TentativelyAcceptItem>(message.ResponseItems[0]);
         Assert.Equal("Thanks", ((ReplyItem)message.ResponseItems[1]).NewBody.Text);
+        Assert.Equal("Plans", message.Subject);
+    }
+
+    // A reply-all response object ends at its own end tag as well.
+    [Fact]
+    public void ReplyAllResponseObjectOfAMessageIsReadToItsEnd()
+    {
+        Message message = ReadWithin<Message>("<t:Message><t:ResponseObjects>" +
+            "<t:ReplyAllToItem><t:NewBodyContent BodyType=\"Text\">To all</t:NewBodyContent></t:ReplyAllToItem><t:ForwardItem/></t:ResponseObjects>" +
+            "<t:Subject>Plans</t:Subject></t:Message>");
+
+        Assert.Equal(2, message.ResponseItems.Count);
+        Assert.Equal("To all", Assert.IsType<ReplyAllItem>(message.ResponseItems[0]).NewBody.Text);
         Assert.Equal("Plans", message.Subject);
     }
 

@@ -166,6 +166,104 @@ namespace IndependentsoftOffice.Word.Tests
             Assert.Equal((" a ", true, " PAGE "), (((Text)spaced.Content[0]).Value, ((Text)spaced.Content[0]).PreserveSpace, ((FieldCode)spaced.Content[6]).Value));
         }
 
+        // A form field saved and opened again keeps an unchecked check box unchecked and its drop-down entries.
+        [Fact]
+        public void SavedFormFieldsKeepUncheckedBoxAndListEntries()
+        {
+            WordDocument document = new WordDocument();
+            Paragraph paragraph = new Paragraph();
+            ComplexField box = new ComplexField(ComplexFieldCharacterType.Start);
+            box.FormFieldProperties.CheckBoxFormFieldProperties.Checked = ExtendedBoolean.Off;
+            ComplexField list = new ComplexField(ComplexFieldCharacterType.Start);
+            list.FormFieldProperties.DropDownListFormFieldProperties.ListEntries.Add(new DropDownListEntry("Apple"));
+            list.FormFieldProperties.DropDownListFormFieldProperties.ListEntries.Add(new DropDownListEntry("Pear"));
+            foreach (IRunContent part in new IRunContent[] { box, new FieldCode(" FORMCHECKBOX "), new ComplexField(ComplexFieldCharacterType.End), list, new FieldCode(" FORMDROPDOWN "), new ComplexField(ComplexFieldCharacterType.End) })
+            {
+                Run run = new Run();
+                run.Add(part);
+                paragraph.Add(run);
+            }
+            document.Body.Add(paragraph);
+
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+            string main;
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
+            }
+            ComplexField[] starts = new WordDocument(new MemoryStream(MakePackage(null, main))).GetContentElements().OfType<ComplexField>().Where(f => f.CharacterType == ComplexFieldCharacterType.Start).ToArray();
+            Assert.Equal(2, starts.Length);
+            Assert.Equal(ExtendedBoolean.Off, starts[0].FormFieldProperties.CheckBoxFormFieldProperties.Checked);
+            Assert.Equal(new[] { "Apple", "Pear" }, starts[1].FormFieldProperties.DropDownListFormFieldProperties.ListEntries.Select(e => e.Value));
+        }
+
+        // Custom XML insertion and deletion ranges in a paragraph are saved as elements and read back in order.
+        [Fact]
+        public void SavedCustomXmlRangesReadBack()
+        {
+            WordDocument document = new WordDocument();
+            Paragraph paragraph = new Paragraph();
+            paragraph.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart { ID = 1, Author = "Ann" });
+            paragraph.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart { ID = 2, Author = "Ann" });
+            paragraph.Add(new Run("x"));
+            paragraph.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd { ID = 2 });
+            paragraph.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd { ID = 1 });
+            document.Body.Add(paragraph);
+
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+            string main;
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
+            }
+            Paragraph back = new WordDocument(new MemoryStream(MakePackage(null, main))).GetParagraphs()[0];
+            Assert.Equal(new[] { typeof(Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart), typeof(Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart), typeof(Run), typeof(Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd), typeof(Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd) }, back.Content.Select(c => c.GetType()));
+        }
+
+        [Fact]
+        public void SavedHeaderPartIsWellFormed()
+        {
+            WordDocument document = new WordDocument();
+            document.Body.Add(NewParagraph("body"));
+            document.Body.Section = new Section();
+            document.Body.Section.Header = new Independentsoft.Office.Word.HeaderFooter.Header();
+            document.Body.Section.Header.Add(NewParagraph("Top"));
+
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+
+            string header;
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                header = new StreamReader(zip.GetEntry(StringHelper.vtr(60783) + StringHelper.vtr(59526) + "1" + StringHelper.vtr(59634)).Open()).ReadToEnd();
+            }
+            // The part is written without namespace declarations here (they are added through hidden strings), so it is read by its prefixed names.
+            System.Xml.XmlDocument part = new System.Xml.XmlDocument();
+            part.Load(new System.Xml.XmlTextReader(new StringReader(header)) { Namespaces = false });
+            Assert.Equal("w:hdr", part.DocumentElement.Name);
+            Assert.Equal(new[] { "w:p" }, part.DocumentElement.ChildNodes.Cast<System.Xml.XmlNode>().Select(n => n.Name));
+            Assert.Equal("Top", part.DocumentElement.InnerText);
+        }
+
+        [Fact]
+        public void OrdinaryFootnoteReferenceKeepsItsMarkOnSave()
+        {
+            WordDocument document = new WordDocument(new MemoryStream(MakePackage("<w:p><w:r><w:footnoteReference w:id=\"1\"/></w:r></w:p>")));
+            Independentsoft.Office.Word.FootnoteEndnote.FootnoteReference reference = Assert.IsType<Independentsoft.Office.Word.FootnoteEndnote.FootnoteReference>(document.GetRuns()[0].Content[0]);
+            Assert.NotEqual(ExtendedBoolean.True, reference.SuppressReferenceMark);
+
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+            string main;
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
+            }
+            Assert.Contains("<w:footnoteReference w:id=\"1\"/>", main);
+        }
+
         [Fact]
         public void SavedVmlShapeKeepsItsHiddenFill()
         {
@@ -181,6 +279,60 @@ namespace IndependentsoftOffice.Word.Tests
                 main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
             }
             Assert.Contains("<v:fill on=\"f\"", main);
+        }
+
+        [Fact]
+        public void SavedTableKeepsItsTableLook()
+        {
+            string body = "<w:tbl><w:tblPr><w:tblLook w:val=\"04A0\" w:firstRow=\"1\" w:lastRow=\"0\" w:firstColumn=\"1\" w:lastColumn=\"0\" w:noHBand=\"0\" w:noVBand=\"1\"/></w:tblPr>"
+                + "<w:tr><w:tc><w:p><w:r><w:t>A</w:t></w:r></w:p></w:tc></w:tr></w:tbl>";
+            WordDocument document = new WordDocument(new MemoryStream(MakePackage(body)));
+
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+
+            string main;
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
+            }
+            TableStyleConditionalFormatting look = Assert.Single(new WordDocument(new MemoryStream(MakePackage(null, main))).GetTables()).TableStyleConditionalFormatting;
+            Assert.NotNull(look);
+            Assert.Equal((true, false, true, false, false, true), (look.ApplyFirstRow, look.ApplyLastRow, look.ApplyFirstColumn, look.ApplyLastColumn, look.DoNotApplyRowBanding, look.DoNotApplyColumnBanding));
+        }
+
+        [Fact]
+        public void SavedParagraphBorderKeepsALightThemeTint()
+        {
+            string body = "<w:p><w:pPr><w:pBdr><w:top w:val=\"single\" w:themeColor=\"accent1\" w:themeTint=\"0a\"/></w:pBdr></w:pPr><w:r><w:t>A</w:t></w:r></w:p>";
+            WordDocument document = new WordDocument(new MemoryStream(MakePackage(body)));
+
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+
+            string main;
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
+            }
+            Assert.Contains("w:themeTint=\"0a\"", main);
+        }
+
+        [Fact]
+        public void SavedVmlShadowKeepsItsId()
+        {
+            string body = "<w:p><w:r><w:pict><v:shape xmlns:v=\"urn:schemas-microsoft-com:vml\" style=\"width:10pt;height:10pt\"><v:shadow id=\"sh1\" on=\"t\"/></v:shape></w:pict></w:r></w:p>";
+            WordDocument document = new WordDocument(new MemoryStream(MakePackage(body)));
+
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+
+            string main;
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
+            }
+            Assert.Contains("<v:shadow id=\"sh1\" on=\"t\"", main);
         }
 
         [Fact]
@@ -240,6 +392,22 @@ namespace IndependentsoftOffice.Word.Tests
             document.Replace("ten percent", "twelve percent");
 
             Assert.Equal("\nSales rose by twelve percent, ten times.\nno match here", document.ToText());
+        }
+
+        [Fact]
+        public void ReplaceOfEmptyTextEndsAndChangesNothing()
+        {
+            WordDocument document = new WordDocument();
+            document.Body.Add(NewParagraph("Sales rose"));
+
+            System.Threading.Tasks.Task replace = System.Threading.Tasks.Task.Run(() =>
+            {
+                document.Replace("", "x");
+                document.Replace("", new System.Collections.Generic.List<Run> { new Run("x") });
+            });
+
+            Assert.True(replace.Wait(TimeSpan.FromSeconds(10)));
+            Assert.Equal("\nSales rose", document.ToText());
         }
 
         [Fact]

@@ -119,6 +119,15 @@ namespace IndependentsoftSip.Tests
 		}
 
 		[Fact]
+		public void DateParsesAGmtDateLine()
+		{
+			Date date = new Date("Date: Sat, 13 Nov 2010 23:29:00 GMT");
+
+			Assert.Equal(new DateTime(2010, 11, 13, 23, 29, 0), date.DateTime);
+			Assert.Equal("GMT", date.TimeZone);
+		}
+
+		[Fact]
 		public void InDialogRequestsFollowTheRecordedRoute()
 		{
 			// A 200 to an INVITE as a peer writes it; CSeq number and method are space-separated.
@@ -147,6 +156,24 @@ namespace IndependentsoftSip.Tests
 			Request byeFromCallee = new Request(ok, SipMethod.Bye);
 			Assert.Equal("2", byeFromCallee.From.Tag);
 			Assert.Equal("1", byeFromCallee.To.Tag);
+		}
+
+		[Fact]
+		public void InDialogRequestsRouteStrictlyThroughTheWholeRecordedRoute()
+		{
+			// Proxies without ";lr", listed with ", " as peers write them.
+			Response ok = new OK();
+			ok.CallID = "c2";
+			ok.CSeq = "8 INVITE";
+			ok.Via = "SIP/2.0/UDP 127.0.0.1:5070;branch=z9hG4bK43";
+			ok.Header[StandardHeader.From] = "<sip:alice@a.example>;tag=1";
+			ok.Header[StandardHeader.To] = "<sip:bob@b.example>;tag=2";
+			ok.Header[StandardHeader.Contact] = "<sip:bob@10.0.0.2:5090>";
+			ok.Header[StandardHeader.RecordRoute] = "<sip:p3.example>, <sip:p2.example>, <sip:p1.example>";
+
+			Request bye = new Request(ok, SipMethod.Bye);
+			Assert.Equal("sip:p1.example", bye.Uri);
+			Assert.StartsWith("<sip:p2.example>, <sip:p3.example>, ", bye.Header[StandardHeader.Route]);
 		}
 	}
 }

@@ -49,9 +49,8 @@ namespace Independentsoft.Office.Vml
             Color = reader.xmlReader.GetAttribute("color");
             AlternatePatternColor = reader.xmlReader.GetAttribute("color2");
             DashPattern = reader.xmlReader.GetAttribute("dashstyle");
-            // This value comes from an attribute qualified by the v namespace. ToString writes it
-            // back as r:id.
-            ImageUrl = reader.xmlReader.GetAttribute("Image", Namespace.v);
+            // This value comes from the r:id attribute. ToString writes it back as r:id.
+            ImageUrl = reader.xmlReader.GetAttribute("r:id");
             ImageSize = reader.xmlReader.GetAttribute("imagesize");
             Opacity = reader.xmlReader.GetAttribute("opacity");
             // This is read as an unprefixed src attribute and written back as r:src.
@@ -159,7 +158,7 @@ namespace Independentsoft.Office.Vml
 
             String onoff = reader.xmlReader.GetAttribute("on");
 
-            // The on attribute fills Display. ToString writes it under the o prefix.
+            // The on attribute fills Display. ToString writes it back as on.
             if (onoff != null && onoff.Length > 0)
             {
                 Display = Enums.ParseBool(onoff);
@@ -284,10 +283,10 @@ namespace Independentsoft.Office.Vml
                 str += " o:extrusionok=\"" + Enums.GetExtensionHandlingBehavior(ExtensionHandlingBehavior) + "\"";
             }
 
-            // When Display is true, the attribute is written with the literal value "f".
+            // When Display is true, the attribute is written with the literal value "t".
             if (Display)
             {
-                str += " o:on=\"f\"";
+                str += " on=\"t\"";
             }
 
             if (Weight != null)
@@ -341,10 +340,10 @@ namespace Independentsoft.Office.Vml
                 str += " dashstyle=\"" + StringHelper.EncodeXml(DashPattern) + "\"";
             }
 
-            // Each true boolean here is written with the literal value "f".
+            // Each true boolean here is written with the literal value "t".
             if (InsetBorderFromPath)
             {
-                str += " insetpen=\"f\"";
+                str += " insetpen=\"t\"";
             }
 
             if (FillType != FillType.None)
@@ -369,7 +368,7 @@ namespace Independentsoft.Office.Vml
 
             if (ImageAlignment)
             {
-                str += " imagealignshape=\"f\"";
+                str += " imagealignshape=\"t\"";
             }
 
             if (StartArrow != StrokeArrowType.None)
@@ -421,7 +420,7 @@ namespace Independentsoft.Office.Vml
 
             if (ForceDash)
             {
-                str += " fillok=\"f\"";
+                str += " fillok=\"t\"";
             }
 
             // Always emits a self-closing tag with a trailing CRLF. With nothing set, the output

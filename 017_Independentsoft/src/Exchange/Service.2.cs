@@ -23,7 +23,6 @@ namespace Independentsoft.Exchange
             contentString += "&scope=" + String.Join(" ", Scope);
             contentString += "&client_assertion=" + code;
             contentString += "&grant_type=client_credentials";
-            contentString += "&grant_type=authorization_code";
 
             try
             {
@@ -152,8 +151,8 @@ namespace Independentsoft.Exchange
             string contentString = "";         
             contentString += "client_id=" + ClientId;
             contentString += "&scope=" + String.Join(" ", Scope);
-            contentString += "&username=" + username;
-            contentString += "&password=" + password;
+            contentString += "&username=" + Uri.EscapeDataString(username);
+            contentString += "&password=" + Uri.EscapeDataString(password);
             contentString += "&grant_type=password";
 
             // The client secret and the client assertion are each optional and are appended only
