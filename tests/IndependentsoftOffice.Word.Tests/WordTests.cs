@@ -71,6 +71,17 @@ namespace IndependentsoftOffice.Word.Tests
             return output.ToArray();
         }
 
+        // The main part of the document as Save writes it.
+        private static string SavedMainPart(WordDocument document)
+        {
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
+            {
+                return new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
+            }
+        }
+
         private static void Add(ZipArchive zip, string name, string xml)
         {
             using (StreamWriter writer = new StreamWriter(zip.CreateEntry(name).Open()))
@@ -185,13 +196,7 @@ namespace IndependentsoftOffice.Word.Tests
             }
             document.Body.Add(paragraph);
 
-            MemoryStream stream = new MemoryStream();
-            document.Save(stream);
-            string main;
-            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
-            {
-                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
-            }
+            string main = SavedMainPart(document);
             ComplexField[] starts = new WordDocument(new MemoryStream(MakePackage(null, main))).GetContentElements().OfType<ComplexField>().Where(f => f.CharacterType == ComplexFieldCharacterType.Start).ToArray();
             Assert.Equal(2, starts.Length);
             Assert.Equal(ExtendedBoolean.Off, starts[0].FormFieldProperties.CheckBoxFormFieldProperties.Checked);
@@ -211,13 +216,7 @@ namespace IndependentsoftOffice.Word.Tests
             paragraph.Add(new Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd { ID = 1 });
             document.Body.Add(paragraph);
 
-            MemoryStream stream = new MemoryStream();
-            document.Save(stream);
-            string main;
-            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
-            {
-                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
-            }
+            string main = SavedMainPart(document);
             Paragraph back = new WordDocument(new MemoryStream(MakePackage(null, main))).GetParagraphs()[0];
             Assert.Equal(new[] { typeof(Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionStart), typeof(Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionStart), typeof(Run), typeof(Independentsoft.Office.Word.CustomMarkup.CustomXmlDeletionEnd), typeof(Independentsoft.Office.Word.CustomMarkup.CustomXmlInsertionEnd) }, back.Content.Select(c => c.GetType()));
         }
@@ -254,13 +253,7 @@ namespace IndependentsoftOffice.Word.Tests
             Independentsoft.Office.Word.FootnoteEndnote.FootnoteReference reference = Assert.IsType<Independentsoft.Office.Word.FootnoteEndnote.FootnoteReference>(document.GetRuns()[0].Content[0]);
             Assert.NotEqual(ExtendedBoolean.True, reference.SuppressReferenceMark);
 
-            MemoryStream stream = new MemoryStream();
-            document.Save(stream);
-            string main;
-            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
-            {
-                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
-            }
+            string main = SavedMainPart(document);
             Assert.Contains("<w:footnoteReference w:id=\"1\"/>", main);
         }
 
@@ -288,14 +281,7 @@ namespace IndependentsoftOffice.Word.Tests
                 + "<w:tr><w:tc><w:p><w:r><w:t>A</w:t></w:r></w:p></w:tc></w:tr></w:tbl>";
             WordDocument document = new WordDocument(new MemoryStream(MakePackage(body)));
 
-            MemoryStream stream = new MemoryStream();
-            document.Save(stream);
-
-            string main;
-            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
-            {
-                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
-            }
+            string main = SavedMainPart(document);
             TableStyleConditionalFormatting look = Assert.Single(new WordDocument(new MemoryStream(MakePackage(null, main))).GetTables()).TableStyleConditionalFormatting;
             Assert.NotNull(look);
             Assert.Equal((true, false, true, false, false, true), (look.ApplyFirstRow, look.ApplyLastRow, look.ApplyFirstColumn, look.ApplyLastColumn, look.DoNotApplyRowBanding, look.DoNotApplyColumnBanding));
@@ -307,14 +293,7 @@ namespace IndependentsoftOffice.Word.Tests
             string body = "<w:p><w:pPr><w:pBdr><w:top w:val=\"single\" w:themeColor=\"accent1\" w:themeTint=\"0a\"/></w:pBdr></w:pPr><w:r><w:t>A</w:t></w:r></w:p>";
             WordDocument document = new WordDocument(new MemoryStream(MakePackage(body)));
 
-            MemoryStream stream = new MemoryStream();
-            document.Save(stream);
-
-            string main;
-            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
-            {
-                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
-            }
+            string main = SavedMainPart(document);
             Assert.Contains("w:themeTint=\"0a\"", main);
         }
 
@@ -324,14 +303,7 @@ namespace IndependentsoftOffice.Word.Tests
             string body = "<w:p><w:r><w:pict><v:shape xmlns:v=\"urn:schemas-microsoft-com:vml\" style=\"width:10pt;height:10pt\"><v:shadow id=\"sh1\" on=\"t\"/></v:shape></w:pict></w:r></w:p>";
             WordDocument document = new WordDocument(new MemoryStream(MakePackage(body)));
 
-            MemoryStream stream = new MemoryStream();
-            document.Save(stream);
-
-            string main;
-            using (ZipArchive zip = new ZipArchive(new MemoryStream(stream.ToArray())))
-            {
-                main = new StreamReader(zip.GetEntry(StringHelper.vtr(2868)).Open()).ReadToEnd();
-            }
+            string main = SavedMainPart(document);
             Assert.Contains("<v:shadow id=\"sh1\" on=\"t\"", main);
         }
 

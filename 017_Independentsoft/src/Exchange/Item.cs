@@ -1374,19 +1374,9 @@ namespace Independentsoft.Exchange
             // The display name and comment properties are skipped when they were written above.
             for (int i = 0; i < extendedProperties.Count; i++)
             {
-                if (extendedProperties[i].PropertyPath is PropertyTag)
+                if (WrittenAbove(extendedProperties[i], displayName, comment))
                 {
-                    PropertyTag tag = (PropertyTag)extendedProperties[i].PropertyPath;
-
-                    if (displayName != null && tag.Tag == MapiPropertyTag.PR_DISPLAY_NAME.Tag && tag.Type == MapiPropertyTag.PR_DISPLAY_NAME.Type)
-                    {
-                        continue;
-                    }
-
-                    if (comment != null && tag.Tag == MapiPropertyTag.PR_COMMENT.Tag && tag.Type == MapiPropertyTag.PR_COMMENT.Type)
-                    {
-                        continue;
-                    }
+                    continue;
                 }
 
                 theXmlText += extendedProperties[i].ToString();
@@ -1437,6 +1427,16 @@ namespace Independentsoft.Exchange
             {
                 return base.ToString();
             }
+        }
+
+        // A display name or comment property kept from a read is skipped by ToXml while its field, written
+        // above, holds the value, so the property goes out once.
+        internal static bool WrittenAbove(ExtendedProperty property, string displayName, string comment)
+        {
+            PropertyTag tag = property.PropertyPath as PropertyTag;
+
+            return tag != null && ((displayName != null && tag.Tag == MapiPropertyTag.PR_DISPLAY_NAME.Tag && tag.Type == MapiPropertyTag.PR_DISPLAY_NAME.Type) ||
+                (comment != null && tag.Tag == MapiPropertyTag.PR_COMMENT.Tag && tag.Type == MapiPropertyTag.PR_COMMENT.Type));
         }
     }
 }

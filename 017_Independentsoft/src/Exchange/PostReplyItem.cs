@@ -473,19 +473,9 @@ namespace Independentsoft.Exchange
 
             foreach (ExtendedProperty extendedProperty in extendedProperties)
             {
-                if (extendedProperty.PropertyPath is PropertyTag)
+                if (WrittenAbove(extendedProperty, displayName, comment))
                 {
-                    PropertyTag propertyTag = (PropertyTag)extendedProperty.PropertyPath;
-
-                    if (displayName != null && propertyTag.Tag == MapiPropertyTag.PR_DISPLAY_NAME.Tag && propertyTag.Type == MapiPropertyTag.PR_DISPLAY_NAME.Type)
-                    {
-                        continue;
-                    }
-
-                    if (comment != null && propertyTag.Tag == MapiPropertyTag.PR_COMMENT.Tag && propertyTag.Type == MapiPropertyTag.PR_COMMENT.Type)
-                    {
-                        continue;
-                    }
+                    continue;
                 }
 
                 xml += extendedProperty.ToString();

@@ -637,19 +637,9 @@ namespace Independentsoft.Exchange
 
             for (int i = 0; i < extendedProperties.Count; i++)
             {
-                if (extendedProperties[i].PropertyPath is PropertyTag)
+                if (WrittenAbove(extendedProperties[i], displayName, comment))
                 {
-                    PropertyTag tag = (PropertyTag)extendedProperties[i].PropertyPath;
-
-                    if (displayName != null && tag.Tag == MapiPropertyTag.PR_DISPLAY_NAME.Tag && tag.Type == MapiPropertyTag.PR_DISPLAY_NAME.Type)
-                    {
-                        continue;
-                    }
-
-                    if (comment != null && tag.Tag == MapiPropertyTag.PR_COMMENT.Tag && tag.Type == MapiPropertyTag.PR_COMMENT.Type)
-                    {
-                        continue;
-                    }
+                    continue;
                 }
 
                 xml += extendedProperties[i].ToString();
