@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Word.Fields
             if (input != null && input.Length > 0)
             {
                 input = input.Trim();
-                int index = FindSwitchIndex(input);
+                int index = input.Replace("\\\\", "  ").IndexOf("\\");
 
                 if (index > -1)
                 {
@@ -95,26 +95,6 @@ namespace Independentsoft.Office.Word.Fields
                     value = value.Replace("\\\\", "\"");
                 }
             }
-        }
-
-        private static int FindSwitchIndex(string input)
-        {
-            for (int i = 0; i < input.Length; i++)
-            {
-                if (input[i] == '\\')
-                {
-                    if (i + 1 < input.Length && input[i + 1] == '\\')
-                    {
-                        i++;
-                    }
-                    else
-                    {
-                        return i;
-                    }
-                }
-            }
-
-            return -1;
         }
 
         /// <summary>
