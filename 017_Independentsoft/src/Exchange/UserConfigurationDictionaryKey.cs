@@ -109,7 +109,7 @@ namespace Independentsoft.Exchange
 
 		internal string ToXml()
 		{
-			string xml = "<t:Key>";
+			string xml = "<t:DictionaryKey>";
 
 			xml += "<t:Type>" + EnumUtil.ToString(type) + "</t:Type>";
 
@@ -123,7 +123,7 @@ namespace Independentsoft.Exchange
 				}
 			}
 
-			xml += "</t:Key>";
+			xml += "</t:DictionaryKey>";
 
 			return xml;
 		}
