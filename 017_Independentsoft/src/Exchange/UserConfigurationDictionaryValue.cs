@@ -105,9 +105,9 @@ namespace Independentsoft.Exchange
 
 		internal string ToXml()
 		{
-			// The outer element and each inner item share the name Value, so the output nests as
-			// t:Value inside t:Value.
-			string xml = "<t:Value>";
+			// The outer element is DictionaryValue, and each inner item is written as a
+			// t:Value element inside it.
+			string xml = "<t:DictionaryValue>";
 
 			xml += "<t:Type>" + EnumUtil.ToString(type) + "</t:Type>";
 
@@ -119,7 +119,7 @@ namespace Independentsoft.Exchange
 				}
 			}
 
-			xml += "</t:Value>";
+			xml += "</t:DictionaryValue>";
 
 			return xml;
 		}
