@@ -64,9 +64,9 @@ namespace Independentsoft.Exchange
 					folderId = new StandardFolderId(reader);
 				}
 
-				// The closing tag is matched in the messages namespace, unlike the child elements,
-				// which are matched in the types namespace.
-				if (reader.LocalName == "UserConfigurationName" && reader.NamespaceURI == NamespaceName.MESSAGES)
+				// The closing tag is matched in either the messages or the types namespace, while the
+				// child elements are matched in the types namespace.
+				if (reader.LocalName == "UserConfigurationName" && (reader.NamespaceURI == NamespaceName.MESSAGES || reader.NamespaceURI == NamespaceName.TYPES))
 				{
 					if (reader.NodeType == XmlNodeType.EndElement)
 					{
