@@ -32,7 +32,7 @@ namespace Independentsoft.Exchange
 
 		void Parse(System.Xml.XmlTextReader reader)
 		{	
-			// Consumes sibling elements until the closing or self-closed "Item" element of the
+			// Consumes sibling elements until the closing or self-closed "DistributionList" element of the
 			// types namespace; unknown elements are skipped by the Read at the bottom, so new
 			// server fields are ignored rather than rejected.
 			while (true)
@@ -396,9 +396,9 @@ namespace Independentsoft.Exchange
 				}
 
 				// This end check runs after every branch, so a nested reader that stops on its own
-				// end tag leaves the cursor where this test still sees the outer "Item" only when
+				// end tag leaves the cursor where this test still sees the outer "DistributionList" only when
 				// it is truly reached.
-				if(reader.LocalName == "Item" && reader.NamespaceURI == Namespace.TYPES)
+				if(reader.LocalName == "DistributionList" && reader.NamespaceURI == Namespace.TYPES)
 				{
 					if (reader.NodeType == System.Xml.XmlNodeType.EndElement || reader.IsEmptyElement)
 					{
