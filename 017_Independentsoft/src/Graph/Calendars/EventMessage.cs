@@ -318,7 +318,7 @@ namespace Independentsoft.Graph.Calendars
             // two.
             if (BccRecipients.Count > 0)
             {
-                builder.Append(",\"bccRecipients\":[");
+                builder.Append("\"bccRecipients\":[");
 
                 for (int i = 0; i < BccRecipients.Count; i++)
                 {
@@ -330,12 +330,12 @@ namespace Independentsoft.Graph.Calendars
                     }
                 }
 
-                builder.Append("]");
+                builder.Append("],");
             }
 
             if (Body != null)
             {
-                builder.Append(",\"body\":" + Body.ToJson());
+                builder.Append("\"body\":" + Body.ToJson() + ",");
             }
 
             if (Categories.Count > 0)
@@ -345,7 +345,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (CcRecipients.Count > 0)
             {
-                builder.Append(",\"ccRecipients\":[");
+                builder.Append("\"ccRecipients\":[");
 
                 for (int i = 0; i < CcRecipients.Count; i++)
                 {
@@ -357,23 +357,23 @@ namespace Independentsoft.Graph.Calendars
                     }
                 }
 
-                builder.Append("]");
+                builder.Append("],");
             }
 
             // A flag whose status is NotFlagged is left out, the same as having no flag.
             if (Flag != null && Flag.Status != FlagStatus.NotFlagged)
             {
-                builder.Append(",\"flag\":" + Flag.ToJson());
+                builder.Append("\"flag\":" + Flag.ToJson() + ",");
             }
 
             if (From != null)
             {
-                builder.Append(",\"from\":" + From.ToJson());
+                builder.Append("\"from\":" + From.ToJson() + ",");
             }
 
             if (End != null)
             {
-                builder.Append(",\"end\":" + End.ToJson());
+                builder.Append("\"end\":" + End.ToJson() + ",");
             }
 
             if (HasAttachments)
@@ -394,7 +394,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (InternetMessageHeaders.Count > 0)
             {
-                builder.Append(",\"internetMessageHeaders\":[");
+                builder.Append("\"internetMessageHeaders\":[");
 
                 for (int i = 0; i < InternetMessageHeaders.Count; i++)
                 {
@@ -406,7 +406,7 @@ namespace Independentsoft.Graph.Calendars
                     }
                 }
 
-                builder.Append("]");
+                builder.Append("],");
             }
 
             // Null and empty ids are both left out.
@@ -452,7 +452,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (Location != null)
             {
-                builder.Append(",\"location\":" + Location.ToJson());
+                builder.Append("\"location\":" + Location.ToJson() + ",");
             }
 
             // None is never written. Only a parsed or explicitly set type is sent.
@@ -463,12 +463,12 @@ namespace Independentsoft.Graph.Calendars
 
             if (Recurrence != null)
             {
-                builder.Append(",\"recurrence\":" + Recurrence.ToJson());
+                builder.Append("\"recurrence\":" + Recurrence.ToJson() + ",");
             }
 
             if (ReplyTo.Count > 0)
             {
-                builder.Append(",\"replyTo\":[");
+                builder.Append("\"replyTo\":[");
 
                 for (int i = 0; i < ReplyTo.Count; i++)
                 {
@@ -480,17 +480,17 @@ namespace Independentsoft.Graph.Calendars
                     }
                 }
 
-                builder.Append("]");
+                builder.Append("],");
             }
 
             if (Sender != null)
             {
-                builder.Append(",\"sender\":" + Sender.ToJson());
+                builder.Append("\"sender\":" + Sender.ToJson() + ",");
             }
 
             if (Start != null)
             {
-                builder.Append(",\"start\":" + Start.ToJson());
+                builder.Append("\"start\":" + Start.ToJson() + ",");
             }
 
             // An empty subject is left out, the same as a null one.
@@ -501,7 +501,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (ToRecipients.Count > 0)
             {
-                builder.Append(",\"toRecipients\":[");
+                builder.Append("\"toRecipients\":[");
 
                 for (int i = 0; i < ToRecipients.Count; i++)
                 {
@@ -513,7 +513,7 @@ namespace Independentsoft.Graph.Calendars
                     }
                 }
 
-                builder.Append("]");
+                builder.Append("],");
             }
 
             if (!String.IsNullOrEmpty(UnsubscribeData))
@@ -550,7 +550,7 @@ namespace Independentsoft.Graph.Calendars
 
                 if (singleValueProperties.Count > 0)
                 {
-                    builder.Append(",\"singleValueExtendedProperties\":[");
+                    builder.Append("\"singleValueExtendedProperties\":[");
 
                     for (int i = 0; i < singleValueProperties.Count; i++)
                     {
@@ -562,12 +562,12 @@ namespace Independentsoft.Graph.Calendars
                         }
                     }
 
-                    builder.Append("]");
+                    builder.Append("],");
                 }
 
                 if (multiValueProperties.Count > 0)
                 {
-                    builder.Append(",\"multiValueExtendedProperties\":[");
+                    builder.Append("\"multiValueExtendedProperties\":[");
 
                     for (int i = 0; i < multiValueProperties.Count; i++)
                     {
@@ -579,7 +579,7 @@ namespace Independentsoft.Graph.Calendars
                         }
                     }
 
-                    builder.Append("]");
+                    builder.Append("],");
                 }
             }
 
