@@ -58,8 +58,8 @@ namespace Independentsoft.Graph.Calendars
 
             this.UniqueId = jsonObject.GetStringValue("uniqueId");
             this.UniqueIdType = jsonObject.GetStringValue("uniqueIdType");
-            // The JSON key here is "locationResolveAvailability", not "resolveAvailability".
-            this.ResolveAvailability = jsonObject.GetBooleanValue("locationResolveAvailability");
+            // The JSON key here is "resolveAvailability".
+            this.ResolveAvailability = jsonObject.GetBooleanValue("resolveAvailability");
         }
 
         public override String ToString()
