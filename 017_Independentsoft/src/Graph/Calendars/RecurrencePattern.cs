@@ -108,9 +108,8 @@ namespace Independentsoft.Graph.Calendars
 
             if (Month != Month.None)
             {
-                // Month is written as a quoted string while dayOfMonth and interval are bare
-                // numbers.
-                result += $"\"month\":\"{Month.ToCreateString()}\",";
+                // Month is written as a bare number, like dayOfMonth and interval.
+                result += $"\"month\":{Month.ToCreateString()},";
             }
 
             // Type is always written, even when never set, because the enum has no unset marker
@@ -168,7 +167,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("month") || (propertyNames.Count == 0 && Month != Month.None))
             {
-                result += $"\"month\":\"{Month.ToCreateString()}\",";
+                result += $"\"month\":{Month.ToCreateString()},";
             }
 
             // With an empty list, type is always included.
