@@ -80,7 +80,7 @@ namespace Independentsoft.Graph
 
             string json = "{";
 
-            if (propertyNames.Contains("@odata.type") || (propertyNames.Count == 0 && Name != null))
+            if (propertyNames.Contains("@odata.type") || propertyNames.Contains("name") || (propertyNames.Count == 0 && Name != null))
             {
                 json += "\"@odata.type\":" + IndependentsoftJson.SerializeString(Name) + ",";
             }
