@@ -118,7 +118,13 @@ namespace Independentsoft.Graph
 			this.Name = name;
 			this.ContentType = contentType;
 			this.content = new byte[stream.Length];
-			stream.Read(content , 0, content.Length);
+			int offset = 0;
+			int read;
+
+			while(offset < content.Length && (read = stream.Read(content, offset, content.Length - offset)) > 0)
+			{
+				offset += read;
+			}
 		}
 
 		/// <summary>
