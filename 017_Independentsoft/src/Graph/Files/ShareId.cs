@@ -22,7 +22,7 @@ namespace Independentsoft.Graph.Files
         {
             get
             {
-                return "/shares/{" + Id;
+                return "/shares/" + Id;
             }
         }
     }
