@@ -110,7 +110,7 @@ namespace Independentsoft.Graph
         }
         
         /// <summary>
-        /// sessionId is accepted by these overloads but the request built below never reads it.
+        /// sessionId, when given, is sent as the workbook session header on the request built below.
         /// </summary>
         public async Task RecalculateWorkbookFunctions(string id, CalculationType calculationType)
         {
@@ -138,6 +138,10 @@ namespace Independentsoft.Graph
 
             using(HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url))
             {
+                if (sessionId != null)
+                {
+                    request.Headers.Add("workbook-session-id", sessionId);
+                }
                 request.Content = new StringContent(requestBody, RequestEncoding, "application/json");
 
                 using (HttpResponseMessage httpResponseMessage = await SendAsync(request).ConfigureAwait(false))
