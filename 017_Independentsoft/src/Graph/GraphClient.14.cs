@@ -54,7 +54,7 @@ try
 response = await SendRequestAsync(request).ConfigureAwait(false);
 if(response.IsSuccessStatusCode)
 {
-var streamData = await response.Content.ReadAsStreamAsync().ConfigureAwait(false);
+var streamData = new MemoryStream(await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false));
 return streamData;
 }
 await CheckErrors(response, uri, null).ConfigureAwait(false);
