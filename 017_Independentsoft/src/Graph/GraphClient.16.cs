@@ -29,8 +29,8 @@ namespace Independentsoft.Graph
             }
 
             // The subject string is placed as a path segment between "/messages/" and "/sendMail",
-            // so it is joined into the URI as given.
-            string uri = Url(userId) + "/messages/" + subject + "/sendMail";
+            // so it is escaped before being joined into the URI.
+            string uri = Url(userId) + "/messages/" + Uri.EscapeDataString(subject) + "/sendMail";
             string postJson = "{" + StringValue.ToJsonProperty("mimeContentBase64", mimeContentBase64) + "}";
 
             Message message = null;
