@@ -49,7 +49,7 @@ namespace Independentsoft.Graph
         public async Task<Mails.Message> CreateReplyToAllMessage(string id, string comment, Mails.Message attachmentMessage, Users.UserId mailFolder)
         {
             // Comment and attached message may both be null and are passed through unchanged.
-            return await CreateMessageAction(id, comment, "createReplyall", mailFolder, attachmentMessage).ConfigureAwait(false);
+            return await CreateMessageAction(id, comment, "createReplyAll", mailFolder, attachmentMessage).ConfigureAwait(false);
         }
     }
 }
