@@ -205,7 +205,7 @@ namespace Independentsoft.Graph
             // This path is built by hand from the string form of userId, not through GenerateUri
             // as every other call in this file is. Changes to how GenerateUri formats user ids do
             // not reach this request.
-            Uri uri = new Uri($@"{this.baseApiUri}{"/users"}/{userId}/{"automaticRepliesSetting"}");
+            Uri uri = new Uri(userId != null ? $@"{this.baseApiUri}{"/users"}/{userId}/{"automaticRepliesSetting"}" : $@"{this.baseApiUri}{"/me"}/{"automaticRepliesSetting"}");
 
             System.Diagnostics.Debug.WriteLine(uri.AbsoluteUri);
 
