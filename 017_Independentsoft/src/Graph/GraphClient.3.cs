@@ -90,7 +90,7 @@ namespace Independentsoft.Graph
                     {
                         // pathToFolder is appended after itemId inside the same colon-delimited
                         // path segment, and each part is escaped on its own.
-                        uri = GetDriveItemsUri() + @":/" + Uri.EscapeDataString(itemId) + ":" + Uri.EscapeDataString(pathToFolder) + ":/children";
+                        uri = GetDriveItemsUri() + @":/" + Uri.EscapeDataString(itemId) + "/" + Uri.EscapeDataString(pathToFolder) + ":/children";
                     }
                     else
                     {
@@ -120,7 +120,7 @@ namespace Independentsoft.Graph
         {          
             // This goes into the client's default headers, so it is sent with this request and
             // with every later request made through httpClient.
-            httpClient.DefaultRequestHeaders.Add("Prefer", "outlook.body-content-type=\"Text\"");
+            EnsureDriveFilesPreferHeader();
 
             List<DriveItem> itemList = new List<DriveItem>();
 
@@ -183,6 +183,19 @@ namespace Independentsoft.Graph
             return itemList;
         }
 
+        private static readonly object driveFilesPreferHeaderLock = new object();
+
+        private void EnsureDriveFilesPreferHeader()
+        {
+            lock (driveFilesPreferHeaderLock)
+            {
+                if (!httpClient.DefaultRequestHeaders.Contains("Prefer"))
+                {
+                    httpClient.DefaultRequestHeaders.Add("Prefer", "outlook.body-content-type=\"Text\"");
+                }
+            }
+        }
+
         /// <summary>
         /// Gets a drive folder by well-known folder.
         /// </summary>
@@ -199,7 +212,7 @@ namespace Independentsoft.Graph
 			// member changes the folder that is requested.
 			string uri = GetStandardUri(standardDriveFolder.ToString());
 
-			httpClient.DefaultRequestHeaders.Add("Prefer", "outlook.body-content-type=\"Text\"");
+			EnsureDriveFilesPreferHeader();
 
 			using (HttpResponseMessage response = await httpClient.GetAsync(uri))
 			{
@@ -338,7 +351,7 @@ namespace Independentsoft.Graph
 
             List<Drive> driveList = new List<Drive>();
 
-            httpClient.DefaultRequestHeaders.Add("Prefer", "outlook.body-content-type=\"Text\"");
+            EnsureDriveFilesPreferHeader();
 
             HttpResponseMessage response = await httpClient.GetAsync(requestUri);
 
@@ -393,6 +406,8 @@ namespace Independentsoft.Graph
                         response.Dispose();
 
                         response = await httpClient.GetAsync(nextLink);
+
+                        response.EnsureSuccessStatusCode();
 
                         var nextPageJsonString = await response.Content.ReadAsStringAsync();
 
@@ -487,7 +502,7 @@ namespace Independentsoft.Graph
 		{
 			String uri = GetDrivesUri(resourceId, driveId);
 
-			httpClient.DefaultRequestHeaders.Add("Prefer", "outlook.body-content-type=\"Text\"");
+			EnsureDriveFilesPreferHeader();
 
 			using (HttpResponseMessage response = await httpClient.GetAsync(uri))
 			{
