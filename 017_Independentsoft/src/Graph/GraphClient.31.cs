@@ -88,7 +88,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("eventId");
 			}
 			
-			string requestUri = GetEventsRequestUri(userId) + "/subscriptions/" + eventId;
+			string requestUri = GetEventsUri(userId) + "/" + eventId;
 			using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Delete, requestUri))
 			using (HttpResponseMessage httpResponse = await SendRequestAsync(httpRequest).ConfigureAwait(false))
 			{
