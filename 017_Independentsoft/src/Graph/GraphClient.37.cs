@@ -23,6 +23,7 @@ namespace Independentsoft.Graph
 		private async Task<IList<Independentsoft.Graph.Teams.ChatMessage>> listChatMessagesAsync(Independentsoft.Graph.Users.UserId userId, Independentsoft.Graph.QueryOptions.Query query)
 		{
 			string url = getUserPath(userId);
+			url += "/chats/getAllMessages";
 			
 			// The query's string form is appended as is, so it must carry its own leading
 			// separator.
@@ -92,8 +93,8 @@ namespace Independentsoft.Graph
 			// path segment.
 			url += "/messages/" + messageId;
 
-			// Without an attachment id the URL names the whole collection, yet the body is still
-			// read as a single Attachment object.
+			// Without an attachment id the URL names the whole collection, and the first
+			// attachment in its "value" array is returned.
 			if (attachmentId != null)
 			{
 				url += "/attachments/" + attachmentId;
@@ -125,6 +126,12 @@ namespace Independentsoft.Graph
 				if (jsonValue != null)
 				{
 					JsonObject jsonObject = (JsonObject)jsonValue;
+
+					if (attachmentId == null)
+					{
+						using IEnumerator<JsonValue> enumerator = jsonObject.GetArrayValues("value").GetEnumerator();
+						return enumerator.MoveNext() ? new Attachment((JsonObject)enumerator.Current) : null;
+					}
 
 					return new Attachment(jsonObject);
 				}
