@@ -80,7 +80,8 @@ namespace Independentsoft.Graph
 
 			Uri uri;
 
-			// Precedence is calendar, then calendar group, then user, then the signed-in user;
+			// Precedence is calendar, then user, then the signed-in user; a calendar group id
+			// without a calendar id names no calendar and is rejected;
 			// once a calendar id is given, the group and user ids are ignored. No separator is
 			// added before "events" here, unlike the user branch.
 			if (calendarId != null)
@@ -89,7 +90,7 @@ namespace Independentsoft.Graph
 			}
 			else if (calendarGroupId != null)
 			{
-				uri = new Uri(BaseUrl + calendarGroupId.GetPath() + "/calendars/{calendar-id}/events");
+				throw new GraphException("Invalid value for null calendar identifier with calendar group identifier.");
 			}
 			else if (userId != null)
 			{
