@@ -244,11 +244,12 @@ namespace Independentsoft.Graph
                         Log.Instance.Verbose("Http response content: " + Environment.NewLine + response.Content);
                     }
 
-                    // Only 200 is taken as success; any other status, including 201, is treated as
-                    // a failure and thrown.
-                    if (response.StatusCode == HttpStatusCode.OK)
+                    // 200 and 201 are taken as success; any other status is treated as a failure
+                    // and thrown.
+                    if (response.StatusCode == HttpStatusCode.OK || response.StatusCode == HttpStatusCode.Created)
                     {
-                        contactFolder = ContactFolderResponse.Parse(response.Content);
+                        IList<ContactFolder> createdFolders = ContactFolderResponse.Parse(response.Content).ContactFolders;
+                        contactFolder = createdFolders != null && createdFolders.Count > 0 ? createdFolders[0] : null;
                     }
                     else
                     {
