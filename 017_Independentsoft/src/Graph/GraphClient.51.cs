@@ -86,7 +86,10 @@ namespace Independentsoft.Graph
                 {
                     if (httpResponse.IsSuccessStatusCode)
                     {
-                        return await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(false);
+                        MemoryStream memoryStream = new MemoryStream();
+                        await httpResponse.Content.CopyToAsync(memoryStream).ConfigureAwait(false);
+                        memoryStream.Position = 0;
+                        return memoryStream;
                     }
                     else
                     {
