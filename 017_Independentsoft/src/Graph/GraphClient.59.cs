@@ -72,16 +72,26 @@ namespace Independentsoft.Graph
 
                             if (outlookClient != null)
                             {
-                                // Each value of the top-level object is cast to JsonObject. Values
-                                // that cast to null are skipped, so an empty or null response
-                                // gives an empty list, not null.
+                                // Each array value of the top-level object is read, and its
+                                // JsonObject items become folders. Other values are skipped, so an
+                                // empty or null response gives an empty list, not null.
                                 foreach (var jsonValue in outlookClient.Values)
                                 {
-                                    JsonObject itemObject = (JsonObject)jsonValue;
+                                    JsonArray items = jsonValue as JsonArray;
 
-                                    if (itemObject != null)
+                                    if (items == null)
                                     {
-                                        outlookClients.Add(new MailFolder(itemObject));
+                                        continue;
+                                    }
+
+                                    foreach (JsonValue item in items.Values)
+                                    {
+                                        JsonObject itemObject = item as JsonObject;
+
+                                        if (itemObject != null)
+                                        {
+                                            outlookClients.Add(new MailFolder(itemObject));
+                                        }
                                     }
                                 }
                             }
