@@ -110,12 +110,12 @@ namespace Independentsoft.Graph
             if (message.Body != null && message.Body.Content != null)
             {
                 // Text bodies are turned into HTML so the message file always carries an HTML body
-                // when content is present. The text is placed inside html and body tags unescaped,
-                // so characters such as "<" in it are read as markup.
+                // when content is present. The text is HTML-encoded and then placed inside html and
+                // body tags, so characters such as "<" in it stay as text.
                 if (message.Body.ContentType == BodyContentType.Text)
                 {
                     message.Body.ContentType = BodyContentType.Html;
-                    message.Body.Content = "<html><body>" + message.Body.Content + "</body></html>";
+                    message.Body.Content = "<html><body>" + System.Net.WebUtility.HtmlEncode(message.Body.Content) + "</body></html>";
                 }
             }
             else
