@@ -101,11 +101,9 @@ namespace Independentsoft.Graph
             {
                 this.OAuthToken = await GetOAuthTokenWithClientAssertion(ClientAssertion).ConfigureAwait(false);
             }
-            else if (this.ClientId == null)
+            else
             {
-                // Reached only when ClientId is null. When ClientId is set but no credential set
-                // matches, no token is requested, no exception is thrown and OAuthToken keeps its
-                // previous value.
+                // Reached when ClientId is null or when no complete credential set is configured.
                 throw new NullReferenceException("Username, Password, Authorization code, Device code, Client Secret or Client Assertion can not be null");
             }
         }
@@ -136,9 +134,11 @@ namespace Independentsoft.Graph
 
             string postData = "";
             postData += "client_id=" + ClientId;
-            // The configured Scope is always sent. A scope argument adds a second, unencoded scope
-            // field after it, so the form then carries two scope values.
-            postData += "&scope=" + Util.UrlEncode(Scope);
+            // The configured Scope is sent unless a scope argument is given, which replaces it.
+            if (scope == null)
+            {
+                postData += "&scope=" + Util.UrlEncode(Scope);
+            }
             // The username and password are escaped because they can contain characters such as
             // '&' or '=' that would otherwise split the form fields.
             postData += "&username=" + Uri.EscapeDataString(username);
@@ -147,7 +147,7 @@ namespace Independentsoft.Graph
 
             if (scope != null)
             {
-                postData += "&scope=" + scope;
+                postData += "&scope=" + Util.UrlEncode(scope);
             }
 
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url))
