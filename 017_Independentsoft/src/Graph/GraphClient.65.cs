@@ -129,8 +129,8 @@ namespace Independentsoft.Graph
 
             string body = "";
             body += "client_id=" + ClientId;
-            // The secret is appended to the form body as given.
-            body += "&client_secret=" + clientSecret + "&grant_type=client_credentials";
+            // The secret is URL-encoded before it is appended to the form body.
+            body += "&client_secret=" + Util.UrlEncode(clientSecret) + "&grant_type=client_credentials";
 
             using (HttpRequestMessage request = new HttpRequestMessage(new HttpMethod("POST"), url))
             {
