@@ -23,12 +23,12 @@ namespace Independentsoft.Graph
 
         public async Task<OAuthToken> GetOAuthTokenWithUsernamePassword(string username, string password, string tenantName)
         {
-            return await GetOAuthTokenWithUsernamePassword(username, password, tenantName, null).ConfigureAwait(false);
+            return await GetOAuthTokenWithUsernamePassword(username, password, null, tenantName).ConfigureAwait(false);
         }
 
         public async Task<OAuthToken> GetOAuthTokenWithUsernamePassword(string username, string password, string scope, string tenantName)
         {
-            return await GetOAuthTokenWithUsernamePasswordHelper(username, password, scope, tenantName).ConfigureAwait(false);
+            return await GetOAuthTokenWithUsernamePasswordHelper(username, password, null, null).ConfigureAwait(false);
         }
 
         private async Task<OAuthToken> GetOAuthTokenWithUsernamePasswordHelper(string username, string password, string redirectUri, string clientSecret)
