@@ -35,9 +35,10 @@ namespace Independentsoft.Graph
 			string url = EndPointUrl(resourceId) + "/users/" + userPrincipalName + "/calendarView?startDateTime=" + startDateTime.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture) + "&endDateTime=" + endDateTime.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture);
 			if (query != null)
 			{
-				// The query text is appended as is, after the startDateTime and endDateTime
-				// parameters already in the URL.
-				url += query.ToString();
+				// The query text is appended, with a leading '?' changed to '&', after the
+				// startDateTime and endDateTime parameters already in the URL.
+				string queryText = query.ToString();
+				url += queryText.StartsWith("?", StringComparison.Ordinal) ? "&" + queryText.Substring(1) : queryText;
 			}
 
 			IList<Event> events = new List<Event>();
