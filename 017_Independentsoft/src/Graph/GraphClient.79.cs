@@ -33,9 +33,9 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("rangeAppress parameter is null");
 			}
 
-			// The address is inserted verbatim inside single quotes, so it is not escaped or
-			// encoded here.
-			string urlPart = GetResourceForRequest(resourceId, itemId) + "/range(address=\'" + rangeAppress + "\')";
+			// The address is inserted inside single quotes, with its quotes doubled and the
+			// result encoded for the URL.
+			string urlPart = GetResourceForRequest(resourceId, itemId) + "/range(address=\'" + Uri.EscapeDataString(rangeAppress.Replace("'", "''")) + "\')";
 
 			if (allProperties == false)
 			{
