@@ -122,18 +122,18 @@ namespace Independentsoft.Graph
 
             string content = "";
 
-            content += "client_id=" + clientId;
-            // Values are appended without URL encoding, so a scope string, refresh token or secret
-            // containing '&', '=' or '+' would change the form fields the server reads.
+            content += "client_id=" + Uri.EscapeDataString(clientId);
+            // The scope string is appended as ScopeHelper returns it, without further encoding;
+            // the other values are URL-encoded.
             content += "&scope=" + ScopeHelper.ScopeToString(scope);
-            content += "&refresh_token=" + refreshToken;
+            content += "&refresh_token=" + Uri.EscapeDataString(refreshToken);
             content += "&grant_type=" + "refresh_token";
 
             // A client secret is sent only when one is given; callers that pass none send a
             // public-client request.
             if (clientSecret != null)
             {
-                content += "&client_secret=" + clientSecret;
+                content += "&client_secret=" + Uri.EscapeDataString(clientSecret);
             }
 
             using (HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, url))
