@@ -104,8 +104,8 @@ namespace Independentsoft.Graph
 
         /// <summary>
         /// Turns an unsuccessful reply into a GraphException built from its JSON body, passing
-        /// along the request URI and body. If the body parses to null, nothing is thrown and the
-        /// caller carries on as if the call had succeeded.
+        /// along the request URI and body. If the body parses to null, an HttpRequestException is
+        /// thrown for the status code instead.
         /// </summary>
         internal static async Task ThrowResponseError(System.Net.Http.HttpResponseMessage response, string uri, string content)
         {
@@ -120,6 +120,8 @@ namespace Independentsoft.Graph
                     // makes the cast fail.
                     throw new Graph.GraphException(((Json.Parser.JsonObject)json), uri, content);
                 }
+
+                response.EnsureSuccessStatusCode();
             }
         }
     }
