@@ -350,9 +350,9 @@ namespace Independentsoft.Graph
         /// <include file='Documentation\DriveClient.xml' path='docs/class[@name="DriveClient"]/GetRecentItems3/*' />
         public Task<Response<RecentItem>> GetRecentItems(UserId me)
         {
-            // The string "root" is passed as the drive id, so this call asks for
-            // "/drives/root/recent" under the given user.
-            return GetRecentItems("root", null, me);
+            // No drive id is passed, so this call asks for "/drive/recent", the user's
+            // default drive.
+            return GetRecentItems((RecentItemGetOptions)null, me);
         }
 
         /// <include file='Documentation\DriveClient.xml' path='docs/class[@name="DriveClient"]/GetRecentItems/*' />
