@@ -36,9 +36,9 @@ namespace Independentsoft.Graph
             if (!string.IsNullOrEmpty(roomListEmailAddress))
             {
                 query = new Query();
-                // Here the filter compares emailAddress directly, not emailAddress/address as in
-                // GetRooms. Quotes are doubled to keep the literal intact.
-                query.Filter = "emailAddress eq '" + roomListEmailAddress.Replace("'", "''") + "'";
+                // Here the filter compares emailAddress/address, as in GetRooms.
+                // Quotes are doubled to keep the literal intact.
+                query.Filter = "emailAddress/address eq '" + roomListEmailAddress.Replace("'", "''") + "'";
             }
             
             // A null UserId means the signed-in user ("me"). A null query concatenates as empty,
@@ -62,9 +62,9 @@ namespace Independentsoft.Graph
 
         public async Task<IList<EmailAddress>> FindRoomLists(string userId)
         {
-            // The string is passed through unchanged, unlike the UserId overload, which first
+            // The string is wrapped in a UserId and handled by the UserId overload, which
             // converts it with GetAddress.
-            return await FindRoomListsRequest(userId).ConfigureAwait(false);
+            return await FindRoomLists(userId != null ? new UserId(userId) : null).ConfigureAwait(false);
         }
 
         public async Task<IList<EmailAddress>> FindRoomLists(UserId userId)
