@@ -25,11 +25,11 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("id");
             }
 
-            string endpoint = TeamUri(id);
+            string endpoint = TeamUri(id) + "/members";
 
             if (query != null)
             {
-                // Query options are appended as text to the team endpoint, so their ToString
+                // Query options are appended as text to the members endpoint, so their ToString
                 // output must already be in query-string form.
                 endpoint += query.ToString();
             }
