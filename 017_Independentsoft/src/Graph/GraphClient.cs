@@ -168,7 +168,7 @@ namespace Independentsoft.Graph
 
             // The scope string comes from the Scope list. An empty list still adds a "scope="
             // parameter.
-            uri = uri + "response_type=code" + "&client_id=" + ClientId + "&scope=" + Utility.GetScopeString(Scope);
+            uri = uri + "client_id=" + ClientId + "&scope=" + Utility.GetScopeString(Scope);
 
             if (redirectUri != null)
             {
