@@ -84,8 +84,8 @@ public class ItemAttachment : Attachment
 		if (source != null)
 		{
 			// source is inserted raw, without quoting, because it is already a JSON object. The
-			// leading comma separates it from the previous property.
-			json = json + "," + "\"item\"" + ":" + source + "";
+			// previous property already ends with a comma.
+			json = json + "\"item\"" + ":" + source + "";
 		}
 
 		// Removes any trailing comma left by the property helpers before the object is closed.
