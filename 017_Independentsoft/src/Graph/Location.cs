@@ -49,7 +49,7 @@ namespace Independentsoft.Graph
 
             DisplayName = json.GetStringValue("displayName");
             EmailAddress = json.GetStringValue("locationEmailAddress");
-            Uri = json.GetStringValue("uri");
+            Uri = json.GetStringValue("locationUri");
 
             // Type stays Default when "locationType" is missing.
             string type = json.GetStringValue("locationType");
@@ -93,7 +93,7 @@ namespace Independentsoft.Graph
 
             if (!string.IsNullOrEmpty(Uri))
             {
-                json += JsonUtil.CreateStringProperty("uri", Uri);
+                json += JsonUtil.CreateStringProperty("locationUri", Uri);
             }
 
             if (Type != LocationType.Default)
@@ -149,9 +149,9 @@ namespace Independentsoft.Graph
                 json += JsonUtil.UpdateStringProperty("locationEmailAddress", EmailAddress);
             }
 
-            if (propertyNames.Contains("uri") || propertyNames.Count == 0 && Uri != null)
+            if (propertyNames.Contains("locationUri") || propertyNames.Count == 0 && Uri != null)
             {
-                json += JsonUtil.UpdateStringProperty("uri", Uri);
+                json += JsonUtil.UpdateStringProperty("locationUri", Uri);
             }
 
             if (propertyNames.Contains("locationType") || propertyNames.Count == 0 && Type != LocationType.Default)
