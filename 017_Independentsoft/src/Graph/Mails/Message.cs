@@ -925,8 +925,8 @@ namespace Independentsoft.Graph.Mails
             }
 
             // ReplyTo is a readonly list that is never null, so when no names are given replyTo is
-            // always written, even when it is empty.
-            if (propertyNames.Contains("replyTo") || (propertyNames.Count == 0 && ReplyTo != null))
+            // written only when it is not empty.
+            if (propertyNames.Contains("replyTo") || (propertyNames.Count == 0 && ReplyTo.Count > 0))
             {
                 json += ahv.nul("replyTo", "emailAddress", ReplyTo);
             }
