@@ -52,7 +52,7 @@ namespace Independentsoft.Graph
         {
             // The tag is written in lower-case hex without a prefix, for example 0x37 becomes
             // "37".
-            return EnumUtil.ExtendedPropertyTypeToString(Type) + "|{" + Tag.ToString("x", CultureInfo.InvariantCulture);
+            return EnumUtil.ExtendedPropertyTypeToString(Type) + " " + Tag.ToString("x", CultureInfo.InvariantCulture);
         }
     }
 }
