@@ -55,7 +55,8 @@ namespace Independentsoft.Graph
                 else if (items.Length == 2)
                 {
                     // The Type set here replaces the type the constructor took from the number.
-                    Id = new MapiPropertyTag(long.Parse(items[1], CultureInfo.InvariantCulture)) { Type = EnumUtil.ParseExtendedPropertyType(items[0]) };
+                    long tag = items[1].StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? long.Parse(items[1].Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture) : long.Parse(items[1], CultureInfo.InvariantCulture);
+                    Id = new MapiPropertyTag(tag) { Type = EnumUtil.ParseExtendedPropertyType(items[0]) };
                 }
             }
 
