@@ -156,9 +156,9 @@ namespace Independentsoft.Graph.QueryOptions
         /// </summary>
         public override string ToString()
         {
-            // With fewer than two conditions the result is an empty string, even when one
-            // condition is present; Query still appends "$filter=" for it.
-            if (Conditions.Count > 1)
+            // With no conditions the result is an empty string; Query still appends "$filter="
+            // for it.
+            if (Conditions.Count > 0)
             {
                 System.Text.StringBuilder builder = new System.Text.StringBuilder(64);
 

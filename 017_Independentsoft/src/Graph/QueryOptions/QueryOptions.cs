@@ -243,7 +243,7 @@ namespace Independentsoft.Graph.QueryOptions
                     builder.Append("&");
                 }
 
-                // The filter text is appended unescaped; an And with fewer than two conditions
+                // The filter text is appended unescaped; an And with no conditions
                 // yields "$filter=" with no value.
                 builder.Append("$filter=" + Filter.ToString());
                 parameterCount++;
