@@ -52,7 +52,7 @@ namespace Independentsoft.Graph
             string json = "{\"@odata.type\":\"#microsoft.graph.referenceAttachment\",";
             if (Name != null)
             {
-                json += "\"name\":\"" + Name + "\",";
+                json += "\"name\":\"" + EscapeJson(Name) + "\",";
             }
             // False is the default, so only true is written.
             if (IsInline)
@@ -61,12 +61,17 @@ namespace Independentsoft.Graph
             }
             if (ContentType != null)
             {
-                json += "\"contentType\":\"" + ContentType + "\",";
+                json += "\"contentType\":\"" + EscapeJson(ContentType) + "\",";
             }
             json = json.TrimEnd(',');
             json += "}";
 
             return json;
+        }
+
+        private static string EscapeJson(string value)
+        {
+            return value.Replace("\\", "\\\\").Replace("\"", "\\\"");
         }
     }
 }
