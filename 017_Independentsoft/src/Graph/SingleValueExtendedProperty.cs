@@ -42,9 +42,9 @@ namespace Independentsoft.Graph
         public SingleValueExtendedProperty(ExtendedPropertyId id, DateTime value)
         {
             Id = id;
-            // Converted to UTC before formatting so the trailing Z is accurate; note "sss" in this
-            // pattern repeats seconds rather than fractions.
-            Value = value.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss.sssZ", CultureInfo.InvariantCulture);
+            // Converted to UTC before formatting so the trailing Z is accurate; "fff" gives
+            // milliseconds.
+            Value = value.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss.fffZ", CultureInfo.InvariantCulture);
         }
 
         internal SingleValueExtendedProperty(Json.Parser.JsonObject item)
@@ -94,7 +94,7 @@ namespace Independentsoft.Graph
 
             if (Value != null)
             {
-                json += "\"value\":\"" + Value + "\",";
+                json += "\"value\":" + Json.Parser.JsonString.Quote(Value) + ",";
             }
 
             json = json.TrimEnd(',');
