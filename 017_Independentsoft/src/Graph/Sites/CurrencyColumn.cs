@@ -43,9 +43,8 @@ namespace Independentsoft.Graph.Sites
             // A null Locale is left out of the create body, so the body may hold no member at all.
             if (Locale != null)
             {
-				// Locale is written exactly as stored, with no quotes or escaping added, so any
-				// JSON quoting must already be part of the string.
-				innerJson += "\"" + "locale" + "\":" + "" + Locale + ",";
+				// Locale is written as a quoted JSON string.
+				innerJson += "\"" + "locale" + "\":" + "" + JsonFormatter.ConvertToString(Locale) + ",";
             }
 
             // Each member is written with a trailing comma, and the last one is stripped here.
@@ -84,11 +83,11 @@ namespace Independentsoft.Graph.Sites
             string innerJson = "";
 
             // A name listed in propertyNames is written even when Locale is null, in which case
-            // the value after the colon is empty. With an empty list, only a non-null Locale is
+            // the value after the colon is null. With an empty list, only a non-null Locale is
             // written.
             if ((propertyNames.Contains("locale")) || (propertyNames.Count == 0 && Locale != null))
             {
-				innerJson += "\"" + "locale" + "\":" + "" + Locale + ",";
+				innerJson += "\"" + "locale" + "\":" + "" + JsonFormatter.ConvertToString(Locale) + ",";
             }
 
             innerJson = innerJson.TrimEnd(',');
