@@ -6,7 +6,7 @@ namespace Independentsoft.Graph.Sites
 {
     /// <summary>
     /// This holds a column default as either a formula or a literal value. Both strings are
-    /// inserted into JSON verbatim.
+    /// written as quoted JSON strings.
     /// </summary>
     public class DefaultColumnValue : ICreatable , IUpdatable 
     {
@@ -36,11 +36,11 @@ namespace Independentsoft.Graph.Sites
             // Both members are optional. When both are set, both are written, formula first.
             if (Formula != null)
             {
-				innerJson += "\"" + "formula" + "\":" + "" + Formula + ",";
+				innerJson += "\"" + "formula" + "\":" + "" + JsonFormatter.ConvertToString(Formula) + ",";
             }
             if (Value != null)
             {
-				innerJson += "\"" + "value" + "\":" + "" + Value + ",";
+				innerJson += "\"" + "value" + "\":" + "" + JsonFormatter.ConvertToString(Value) + ",";
             }
 
             // This strips the trailing comma. With neither member set, the result is "}".
@@ -76,15 +76,15 @@ namespace Independentsoft.Graph.Sites
 
             string innerJson = "";
 
-            // Names listed in propertyNames are written even when their value is null, leaving
-            // nothing after the colon. With an empty list, only non-null members are written.
+            // Names listed in propertyNames are written even when their value is null, as null.
+            // With an empty list, only non-null members are written.
             if ((propertyNames.Contains("formula")) || (propertyNames.Count == 0 && Formula != null))
             {
-				innerJson += "\"" + "formula" + "\":" + "" + Formula + ",";
+				innerJson += "\"" + "formula" + "\":" + "" + JsonFormatter.ConvertToString(Formula) + ",";
             }
             if ((propertyNames.Contains("value")) || (propertyNames.Count == 0 && Value != null))
             {
-				innerJson += "\"" + "value" + "\":" + "" + Value + ",";
+				innerJson += "\"" + "value" + "\":" + "" + JsonFormatter.ConvertToString(Value) + ",";
             }
             innerJson = innerJson.TrimEnd(',');
 
