@@ -111,7 +111,7 @@ namespace Independentsoft.Graph
 			// A listed name overrides the unset check, so an unset value may be sent explicitly.
 			if (propertyNames.Contains("time") || (propertyNames.Count == 0 && Time != null))
 			{
-				json += JsonHelper.GetJsonStringValue("time", Time.ToString()!);
+				json += JsonHelper.GetJsonStringValue("time", Time?.ToString()!);
 			}
 
 			if (propertyNames.Contains("dayOccurrence") || (propertyNames.Count == 0 && DayOccurrence > 0))
