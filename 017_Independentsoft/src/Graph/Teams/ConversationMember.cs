@@ -74,7 +74,7 @@ namespace Independentsoft.Graph.Teams
             {
                 json += JavaScriptObjectNotation.ToNameValue("@odata.type", "#microsoft.graph.aadUserConversationMember");
                 // The bound value is built by joining the users path with UserId.
-                json += JavaScriptObjectNotation.ToNameValue("user@odata.bind", "https://graph.microsoft.com/v1.0/users('" + UserId);
+                json += JavaScriptObjectNotation.ToNameValue("user@odata.bind", "https://graph.microsoft.com/v1.0/users('" + UserId + "')");
             }
 
             // Removes the comma after the last pair so the object closes cleanly.
