@@ -137,15 +137,15 @@ namespace Independentsoft.Graph.Users
 
             if (propertyNames.Contains("scheduledEndTime") || (propertyNames.Count == 0 && ScheduledEndTime != null))
             {
-                // When scheduledEndTime is listed but the value is null, this line throws
-                // NullReferenceException.
-                updateJson += "\"scheduledEndTime\": " + ScheduledEndTime.ToUpdateJson() + ",";
+                // When scheduledEndTime is listed but the value is null, the key is written as
+                // JSON null.
+                updateJson += "\"scheduledEndTime\": " + (ScheduledEndTime != null ? ScheduledEndTime.ToUpdateJson() : "null") + ",";
             }
 
             if (propertyNames.Contains("scheduledStartTime") || (propertyNames.Count == 0 && ScheduledStartTime != null))
             {
-                // The same rule holds for scheduledStartTime: listing it with a null value throws.
-                updateJson += "\"scheduledStartTime\": " + ScheduledStartTime.ToUpdateJson() + ",";
+                // The same rule holds for scheduledStartTime: listing it with a null value writes null.
+                updateJson += "\"scheduledStartTime\": " + (ScheduledStartTime != null ? ScheduledStartTime.ToUpdateJson() : "null") + ",";
             }
 
             if (propertyNames.Contains("status") || propertyNames.Count == 0)
