@@ -155,12 +155,12 @@ namespace Independentsoft.Graph.Users
             {
                 // The nested update is always called without the name list, so the child writes
                 // all of its own non-null members.
-                data += "'automaticRepliesSettings':" + AutomaticRepliesSettings.ToUpdateJson() + ",";
+                data += "\"automaticRepliesSettings\":" + AutomaticRepliesSettings.ToUpdateJson() + ",";
             }
 
             if(propertyNames.Contains("language") || propertyNames.Count == 0 && Language != null)
             {
-                data += "'language':" + Language.ToUpdateJson() + ",";
+                data += "\"language\":" + Language.ToUpdateJson() + ",";
             }
 
             if(propertyNames.Contains("timeZone") || propertyNames.Count == 0 && TimeZone != null)
@@ -170,7 +170,7 @@ namespace Independentsoft.Graph.Users
 
             if (propertyNames.Contains("workingHours") || propertyNames.Count == 0 && WorkingHours != null)
             {
-                data += "'workingHours':" + WorkingHours.ToUpdateJson() + ",";
+                data += "\"workingHours\":" + WorkingHours.ToUpdateJson() + ",";
             }           
            
             data = data.TrimEnd(',');
