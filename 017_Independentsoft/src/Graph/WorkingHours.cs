@@ -133,12 +133,12 @@ namespace Independentsoft.Graph
 
 			if (propertyNames.Contains("startTime") || (propertyNames.Count == 0 && StartTime != null))
 			{
-				json += JsonHelper.GetJsonStringValue("startTime", StartTime.ToString()!);
+				json += JsonHelper.GetJsonStringValue("startTime", StartTime?.ToString()!);
 			}
 
 			if (propertyNames.Contains("endTime") || (propertyNames.Count == 0 && EndTime != null))
 			{
-				json += JsonHelper.GetJsonStringValue("endTime", EndTime.ToString()!);
+				json += JsonHelper.GetJsonStringValue("endTime", EndTime?.ToString()!);
 			}
 
 			if (propertyNames.Contains("timeZone") || (propertyNames.Count == 0 && TimeZone != null))
