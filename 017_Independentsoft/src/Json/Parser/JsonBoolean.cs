@@ -35,8 +35,8 @@ namespace Independentsoft.Json.Parser
         /// <returns>A System.String that represents the Json boolean.</returns>
         public override string ToString()
         {
-            // The text comes from bool.ToString, so true is written as True and false as False.
-            return value.ToString();
+            // The text is the Json literal, so true is written as true and false as false.
+            return value ? "true" : "false";
         }
 		
 		/// <summary>
