@@ -425,7 +425,7 @@ internal class Md5Hasher : IDisposable
         }
         this.HashCore(inputBuffer, inputOffset, inputCount);
         // Passes the input through to the output unless both refer to the same place.
-        if (inputBuffer != outputBuffer || inputOffset != outputOffset)
+        if (outputBuffer != null && (inputBuffer != outputBuffer || inputOffset != outputOffset))
           Buffer.BlockCopy(inputBuffer, inputOffset, outputBuffer, outputOffset, inputCount);
         return inputCount;
       }
