@@ -4004,8 +4004,8 @@ namespace Independentsoft.Msg {
 				properties.Write(property.eob(), 0, 16);
 			}
 
-			// Extended properties: an entry with a null value is skipped. A key already in the
-			// shared list is also skipped entirely, so its value is not written at this level.
+			// Extended properties: an entry with a null value is skipped, and so is a key this
+			// level already wrote. A key in the shared list from another level reuses its index.
 			for(int i=0; i<emk.Count; i++){
 				if (emk[i].Value!=null){
 					aa namedProperty=new aa();
@@ -4024,15 +4024,26 @@ namespace Independentsoft.Msg {
 						namedProperty.hlu=(ab)1;
 					}
 
-					if (ae.eqe(namedProperties, namedProperty)==-1){
+					int index=ae.eqe(namedProperties, namedProperty);
+					byte[] written=properties.ToArray();
+					bool writtenHere=false;
+
+					for(int k=emr ? 24 : 32; index!=-1 && k<written.Length; k+=16){
+						writtenHere=writtenHere || System.BitConverter.ToUInt32(written, k)>>16==32768 + index;
+					}
+
+					if (index==-1){
 						namedProperties.Add(namedProperty);
-						int index=namedProperties.Count-1;
+						index=namedProperties.Count-1;
+					}
+
+					if (!writtenHere){
 						uint tag=(uint)((32768 + index)<<16) | ae.eqh(emk[i].Tag.Type);
 						PropertyType type=emk[i].Tag.Type;
 
 						// Fixed-size types keep their raw value inside the 16-byte entry, so the
 						// value must already be encoded to fit.
-						if (type==PropertyType.Boolean || type==PropertyType.Null || type==PropertyType.Integer32 || type==PropertyType.Integer64 || type==PropertyType.Floating32 || type==PropertyType.Floating64 || type==PropertyType.FloatingTime || type==PropertyType.Time){
+						if (type==PropertyType.Boolean || type==PropertyType.Null || type==PropertyType.Integer16 || type==PropertyType.Integer32 || type==PropertyType.Integer64 || type==PropertyType.Floating32 || type==PropertyType.Floating64 || type==PropertyType.Currency || type==PropertyType.ErrorCode || type==PropertyType.FloatingTime || type==PropertyType.Time){
 							ac property=new ac();
 							property.hlv=tag;
 							property.hlw=type;
