@@ -145,15 +145,15 @@ namespace Independentsoft.Msg
 				
 				return null;
 			}
-			// Text is always stored as UTF-8 bytes, but the stored code page is left unchanged. If
-			// that code page is above zero, the getter will decode these bytes with it rather than
-			// as UTF-8.
+			// Text is always stored as UTF-8 bytes, and the stored code page is set to UTF-8 (65001)
+			// so the getter decodes these bytes as UTF-8.
 			set
 			{
 				// Null is ignored and the previous body stays. Only BodyHtml = null clears it.
 				if(value != null)
 				{
 					efm = System.Text.Encoding.UTF8.GetBytes(value);
+					efc = 65001;
 				}
 			}
 		}
