@@ -265,11 +265,10 @@ namespace Independentsoft.Pst
 				return;
 			}
 
-			// When no sub-node list is given, no row data can be found and no entries are
-			// produced; a heap lookup is only made when a list exists but has no entry for the id.
-			if (subnodes != null)
+			// The row id is looked up in the sub-node list first; when no list is given or it has
+			// no entry for the id, the row data is read from this node's own heap.
 			{
-				au rowEntry = subnodes.hnt.ContainsKey(header.hpm) ? subnodes.hnt[header.hpm] : null;
+				au rowEntry = subnodes != null && subnodes.hnt.ContainsKey(header.hpm) ? subnodes.hnt[header.hpm] : null;
 
 				if (rowEntry != null)
 				{
