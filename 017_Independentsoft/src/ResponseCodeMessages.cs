@@ -17,8 +17,8 @@ internal partial class ResponseCodeMessages
         // Putting the literal on the left changes nothing at run time: string == compares contents
         // on either side and returns false for null without throwing. Every literal appears once,
         // so at most one branch can match and reordering cannot change any result. Order only sets
-        // the cost. A name near the end, such as "MapiHttpEnabled", takes 97 comparisons, and an
-        // unknown name takes the same 97 before reaching the fallback.
+        // the cost. A name near the end, such as "MapiHttpEnabled", takes 98 comparisons, and an
+        // unknown name takes the same 98 before reaching the fallback.
         if ("ActiveDirectoryServer" == type)
         {
             return UserSettingName.ActiveDirectoryServer;
@@ -262,6 +262,10 @@ internal partial class ResponseCodeMessages
         else if ("EcpTeamMailboxEditingUrlFragment" == type)
         {
             return UserSettingName.EcpTeamMailboxEditingUrlFragment;
+        }
+        else if ("EcpTeamMailboxHidingUrlFragment" == type)
+        {
+            return UserSettingName.EcpTeamMailboxHidingUrlFragment;
         }
         else if ("EcpExtensionInstallationUrlFragment" == type)
         {

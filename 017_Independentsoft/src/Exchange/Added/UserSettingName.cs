@@ -64,6 +64,7 @@ namespace Independentsoft.Exchange.Autodiscover
 		EcpTeamMailboxUrlFragment,
 		EcpTeamMailboxCreatingUrlFragment,
 		EcpTeamMailboxEditingUrlFragment,
+		EcpTeamMailboxHidingUrlFragment,
 		EcpExtensionInstallationUrlFragment,
 		ExternalEcpRetentionPolicyTagsUrl,
 		ExternalEcpPublishingUrl,
