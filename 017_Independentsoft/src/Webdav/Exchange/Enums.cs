@@ -11,8 +11,8 @@ namespace Independentsoft.Webdav.Exchange
 	internal class Enums
 	{
 		/// <summary>
-		/// Each branch returns a fixed server name. Only the IgnoreNonSpacingCharacters branch
-		/// writes text that differs from its member name.
+		/// Each branch returns a fixed server name. Every branch writes text equal to its
+		/// member name.
 		/// </summary>
 		internal static string EnumToString(Independentsoft.Exchange.ContainmentComparison e)
 		{
@@ -30,9 +30,9 @@ namespace Independentsoft.Webdav.Exchange
 			}
 			else if(e == Independentsoft.Exchange.ContainmentComparison.IgnoreNonSpacingCharacters)
 			{
-				// The text written here is "IgnoreNonSpace", not the member name. Anything that
+				// The text written here is the full member name. Anything that
 				// reads this value back must match that exact text.
-				return "IgnoreNonSpace";
+				return "IgnoreNonSpacingCharacters";
 			}
 			else if(e == Independentsoft.Exchange.ContainmentComparison.Loose)
 			{
