@@ -80,7 +80,7 @@ namespace Independentsoft.Webdav.Exchange
                 // The query is not encoded but wrapped in CDATA, so characters such as < and & in
                 // the SQL reach the server as written. This element always follows the options
                 // block, and any range output comes after it.
-                body = body + "<D:range><![CDATA[" + sqlQuery + "]]></D:range>";
+                body = body + "<D:sql><![CDATA[" + sqlQuery + "]]></D:sql>";
         
                 if (range != null)
                 {
