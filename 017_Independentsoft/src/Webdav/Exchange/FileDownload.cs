@@ -17,6 +17,7 @@ namespace Independentsoft.Webdav.Exchange
         private Stream localStream                                          = null;
         private bool aborted                                                = false;
         private Stream remoteStream                                         = null;
+        private HttpWebRequest webRequest                                   = null;
 
 		public FileDownload(int bufferSize)
 		{
@@ -46,6 +47,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 ByteBuffer byteBuffer       = new ByteBuffer(bufferSize);
                 byteBuffer.Request     = request;
+                webRequest             = request;
 
 
                 // Returns at once; the response is handled on a thread-pool callback, so
@@ -93,6 +95,11 @@ namespace Independentsoft.Webdav.Exchange
                 if (eventHandler != null)
                 {
                     eventHandler(this, progressEventArgs);
+                }
+
+                if (localStream != null)
+                {
+                    localStream.Close();
                 }
             }
 
@@ -165,8 +172,8 @@ namespace Independentsoft.Webdav.Exchange
         }
 
         /// <summary>
-        /// Only the local stream is closed here; a pending remote read still completes and then
-        /// stops at the aborted check.
+        /// The local stream and any open remote stream are closed and the request is aborted here;
+        /// a pending callback still completes and then stops at the aborted check.
         /// </summary>
         public void Abort()
         {
@@ -176,6 +183,16 @@ namespace Independentsoft.Webdav.Exchange
             if (localStream != null)
             {
                 localStream.Close();
+            }
+
+            if (remoteStream != null)
+            {
+                remoteStream.Close();
+            }
+
+            if (webRequest != null)
+            {
+                webRequest.Abort();
             }
         }
     }
