@@ -17,6 +17,7 @@ namespace Independentsoft.Webdav.Exchange
         private bool aborted                                                = false;
         private FileStream localStream                                      = null;
         private Stream requestStream                                        = null;
+        private HttpWebRequest webRequest                                   = null;
 
 		public FileUpload(int bufferSize)
 		{
@@ -47,6 +48,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 ByteBuffer byteBuffer      = new ByteBuffer(bufferSize);
                 byteBuffer.Request    = request;
+                webRequest            = request;
 
                 request.BeginGetRequestStream(new AsyncCallback(RequestAvailable), byteBuffer);
             }
@@ -184,6 +186,16 @@ namespace Independentsoft.Webdav.Exchange
             if (localStream != null)
             {
                 localStream.Close();
+            }
+
+            if (webRequest != null)
+            {
+                webRequest.Abort();
+            }
+
+            if (requestStream != null)
+            {
+                requestStream.Close();
             }
         }
     }
