@@ -71,8 +71,8 @@ namespace Independentsoft.Webdav.Exchange.Properties
         public static readonly PropertyName Source;
         public static readonly PropertyName Status;
         /// <summary>
-        /// The member and its local name are "DocumentSubject", not "Subject". A lookup under plain
-        /// "Subject" in the office namespace does not match this field.
+        /// The member is named "DocumentSubject", but its local name is "Subject", the subject
+        /// property name in the office namespace.
         /// </summary>
         public static readonly PropertyName DocumentSubject;
         public static readonly PropertyName Telephone_x0020_number;
@@ -144,9 +144,9 @@ namespace Independentsoft.Webdav.Exchange.Properties
             Slides = new PropertyName("Slides", "urn:schemas-microsoft-com:office:office");
             Source = new PropertyName("Source", "urn:schemas-microsoft-com:office:office");
             Status = new PropertyName("Status", "urn:schemas-microsoft-com:office:office");
-            // The local name here is "DocumentSubject" to match the member, so it differs from the
-            // usual Subject property name.
-            DocumentSubject = new PropertyName("DocumentSubject", "urn:schemas-microsoft-com:office:office");
+            // The local name here is "Subject" to match the server's property name, so it differs
+            // from the member name.
+            DocumentSubject = new PropertyName("Subject", "urn:schemas-microsoft-com:office:office");
             Telephone_x0020_number = new PropertyName("Telephone_x0020_number", "urn:schemas-microsoft-com:office:office");
             Template = new PropertyName("Template", "urn:schemas-microsoft-com:office:office");
             ThumbNail = new PropertyName("ThumbNail", "urn:schemas-microsoft-com:office:office");
