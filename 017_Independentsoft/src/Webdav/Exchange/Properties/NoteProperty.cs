@@ -8,9 +8,9 @@ namespace Independentsoft.Webdav.Exchange.Properties
 	{
 		public static readonly PropertyName Color       = new PropertyName("http://schemas.microsoft.com/mapi/proptag/0x8B000003", MAPIType.PT_TSTRING);
 		/// <summary>
-		/// IconColor is typed PT_BOOLEAN, while the other note fields here use PT_TSTRING.
+		/// IconColor is typed PT_TSTRING, like the other note fields here.
 		/// </summary>
-		public static readonly PropertyName IconColor   = new PropertyName("http://schemas.microsoft.com/mapi/proptag/0x8B090003", MAPIType.PT_BOOLEAN);
+		public static readonly PropertyName IconColor   = new PropertyName("http://schemas.microsoft.com/mapi/proptag/0x8B090003", MAPIType.PT_TSTRING);
 		/// <summary>
 		/// Width, Height, Left and Top are addressed by consecutive tags and are all typed
 		/// PT_TSTRING.
