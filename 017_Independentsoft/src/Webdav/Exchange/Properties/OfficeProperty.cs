@@ -10,10 +10,10 @@ namespace Independentsoft.Webdav.Exchange.Properties
 	public class OfficeProperty
 	{
 		/// <summary>
-		/// Author and LastAuthor both use the name "LastAuthor" with the same type. They are two
-		/// members for one identical property.
+		/// Author and LastAuthor use the names "Author" and "LastAuthor" with the same type. They are two
+		/// members for two distinct properties.
 		/// </summary>
-		public static readonly PropertyName Author                     = new PropertyName("LastAuthor", MAPIType.PT_BINARY);
+		public static readonly PropertyName Author                     = new PropertyName("Author", MAPIType.PT_BINARY);
 		public static readonly PropertyName Bytes					   = new PropertyName("Bytes", MAPIType.PT_BINARY);
 		public static readonly PropertyName Category                   = new PropertyName("Category", MAPIType.PT_BINARY);
 		public static readonly PropertyName Characters                 = new PropertyName("Characters", MAPIType.PT_BINARY);
