@@ -117,6 +117,11 @@ namespace Independentsoft.Webdav.Exchange
 
 				this.name  = reader.LocalName;
 				this.ns    = reader.NamespaceURI;
+
+				if(removePrefix && reader.Prefix.Length == 0 && reader.GetAttribute("xmlns:p") != null)
+				{
+					this.ns = reader.GetAttribute("xmlns:p");
+				}
 				// The value is the inner markup, so child elements stay as raw XML text and
 				// entities stay encoded; see DecodedValue.
 				this.value = reader.ReadInnerXml();
