@@ -99,7 +99,7 @@ namespace Independentsoft.Webdav.Exchange
 
 			if(mailbox != null)
 			{
-				return mailbox + "," + addressPart;
+				return mailbox + addressPart;
 			}
 			else
 			{
