@@ -33,7 +33,8 @@ namespace Independentsoft.Webdav.Exchange
 		/// </summary>
 		public void AddRange(RecipientMailboxCollection collection)
 		{
-			for(int i = 0; i < collection.Count; i++)
+			int count = collection.Count;
+			for(int i = 0; i < count; i++)
 			{
 				list.Add(collection[i]);
 			}
