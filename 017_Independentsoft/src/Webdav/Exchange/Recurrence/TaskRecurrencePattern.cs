@@ -150,7 +150,9 @@ namespace Independentsoft.Webdav.Exchange.Recurrence
                 occurrences = System.BitConverter.ToInt32(data, 30);
 
                 // The value at offset 46 is the start date in minutes, even though it is read into
-                // a DayOfWeekMask variable. The dayOfWeekMask field is never set from the blob.
+                // a DayOfWeekMask variable. The dayOfWeekMask field is read from offset 22.
+                dayOfWeekMask = (DayOfWeekMask)System.BitConverter.ToInt32(data, 22);
+
                 DayOfWeekMask mask1 = (DayOfWeekMask)System.BitConverter.ToInt32(data, 46);
               
                 patternStartDate = baseDate.AddMinutes((int)mask1);
@@ -242,13 +244,13 @@ namespace Independentsoft.Webdav.Exchange.Recurrence
                 recurrenceType = RecurrenceType.Yearly;
 
                 // Offset 10 holds the month as minutes from January 1. It is turned back into a
-                // month number by adding the minutes to January 1 of the current year, so the
-                // result depends on whether the current year is a leap year.
+                // month number by adding the minutes to baseDate, which falls in a common year, so
+                // a blob written in a leap year still gives the same month.
                 interval = System.BitConverter.ToInt32(data, 10);
 
-                if (interval > 0)
+                if (interval >= 0)
                 {
-                    System.DateTime d1 = new System.DateTime(System.DateTime.Today.Year, 1, 1);
+                    System.DateTime d1 = baseDate;
                     System.DateTime d2 = d1.AddMinutes(interval);
                     monthOfYear = (byte)d2.Month;
                 }
@@ -462,7 +464,8 @@ namespace Independentsoft.Webdav.Exchange.Recurrence
             }
             else if (recurrenceType == RecurrenceType.Weekly)
             {
-                // Weekly template. dayOfWeekMask and firstDayOfWeek are not written into it.
+                // Weekly template. A non-zero dayOfWeekMask replaces the default day at offset 22,
+                // and firstDayOfWeek is written at offset 34.
                 data = new byte[54] {
                     0x04, 0x30, 0x04, 0x30, 0x0B, 0x20, 0x02, 0x00, 0x00, 0x00,
                     0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00,
@@ -504,6 +507,17 @@ namespace Independentsoft.Webdav.Exchange.Recurrence
                     data[33] = bytes[3];
                 }
 
+                if ((int)dayOfWeekMask > 0)
+                {
+                    byte[] mask = System.BitConverter.GetBytes((int)dayOfWeekMask);
+                    data[22] = mask[0];
+                    data[23] = mask[1];
+                    data[24] = mask[2];
+                    data[25] = mask[3];
+                }
+
+                data[34] = (byte)firstDayOfWeek;
+
                 byte[] startTime = System.BitConverter.GetBytes((int)patternStartDate.Subtract(baseDate).TotalMinutes);
                 data[46] = startTime[0];
                 data[47] = startTime[1];
@@ -518,8 +532,8 @@ namespace Independentsoft.Webdav.Exchange.Recurrence
             }
             else if(recurrenceType == RecurrenceType.Monthly)
             {
-                // Monthly template with variant 0x02. position is not written, so a rule read from
-                // variant 0x03 encodes back as day-of-month.
+                // Monthly template with variant 0x02. A rule with a position is moved to the
+                // variant 0x03 layout after the fields are written.
                 data = new byte[54] {
                     0x04, 0x30, 0x04, 0x30, 0x0C, 0x20, 0x02, 0x00, 0x00, 0x00,
                     0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00,
@@ -578,6 +592,16 @@ namespace Independentsoft.Webdav.Exchange.Recurrence
                 data[51] = endTime[1];
                 data[52] = endTime[2];
                 data[53] = endTime[3];
+
+                if (position > 0)
+                {
+                    byte[] data2 = new byte[58];
+                    System.Array.Copy(data, 0, data2, 0, 26);
+                    System.Array.Copy(data, 26, data2, 30, 28);
+                    data2[6] = 0x03;
+                    data2[26] = position;
+                    data = data2;
+                }
             }
             else if (recurrenceType == RecurrenceType.Yearly)
             {
