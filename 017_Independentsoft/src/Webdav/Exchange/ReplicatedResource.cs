@@ -23,7 +23,7 @@ namespace Independentsoft.Webdav.Exchange
         {
             for (int i = 0; i < property.Length; i++)
             {
-                if (property[i].Name == propertyName.Name && property[i].Namespace == propertyName.Namespace)
+                if (property[i] != null && property[i].Name == propertyName.Name && property[i].Namespace == propertyName.Namespace)
                 {
                     return property[i];
                 }
