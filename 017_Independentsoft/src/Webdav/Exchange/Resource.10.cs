@@ -71,14 +71,14 @@ namespace Independentsoft.Webdav.Exchange
 
 			Condition condition = new Condition(names[0], Operator.Equals, "True");
 
-			Condition condition1 = new Condition(names[1], Operator.LessThenOrEquals, startDateString);
-			Condition condition2 = new Condition(names[2], Operator.GreatThen, startDateString);
+			Condition condition1 = new Condition(names[0], Operator.LessThenOrEquals, startDateString);
+			Condition condition2 = new Condition(names[1], Operator.GreatThen, startDateString);
 
-			Condition condition3 = new Condition(names[1], Operator.LessThen, endDateString);
-			Condition condition4 = new Condition(names[2], Operator.GreatThenOrEquals, endDateString);
+			Condition condition3 = new Condition(names[0], Operator.LessThen, endDateString);
+			Condition condition4 = new Condition(names[1], Operator.GreatThenOrEquals, endDateString);
 
-			Condition condition5 = new Condition(names[1], Operator.GreatThenOrEquals, startDateString);
-			Condition condition6 = new Condition(names[2], Operator.LessThenOrEquals, endDateString);
+			Condition condition5 = new Condition(names[0], Operator.GreatThenOrEquals, startDateString);
+			Condition condition6 = new Condition(names[1], Operator.LessThenOrEquals, endDateString);
 
 			where.Add(condition);
 			where.Add(LogicalOperator.AND);
