@@ -391,6 +391,7 @@ namespace Independentsoft.Webdav.Exchange
 				{
 					throw;
 				}
+				exception.Response.Close();
 				exists = false;
 			}
 			catch (Exception)
