@@ -13,9 +13,9 @@ namespace Independentsoft.Webdav.Exchange
 	{
 		#region WebDAV 
         /// <summary>
-        /// Sends a Depth 0 PROPFIND for lockdiscovery and returns one ActiveLock for each DAV: prop
-        /// start element in the reply. A reply with no prop element gives an empty array, never
-        /// null.
+        /// Sends a Depth 0 PROPFIND for lockdiscovery and returns one ActiveLock for each DAV:
+        /// activelock start element in the reply. A reply with no activelock element gives an
+        /// empty array, never null.
         /// </summary>
         private ActiveLock[] RetrieveActiveLock(string address)
 		{
@@ -82,11 +82,11 @@ namespace Independentsoft.Webdav.Exchange
 
 					while(reader.Read())
 					{
-						if(reader.LocalName == "prop" && reader.NamespaceURI == "DAV:")
+						if(reader.LocalName == "activelock" && reader.NamespaceURI == "DAV:")
 						{
 							if(reader.IsStartElement())
 							{
-								// Children of prop are read only while the reader stays one level
+								// Children of activelock are read only while the reader stays one level
 								// below it. The first node at another depth ends the loop, so
 								// unknown children must be skipped whole to keep the depth test
 								// true.
@@ -273,8 +273,8 @@ namespace Independentsoft.Webdav.Exchange
         }
 
         /// <summary>
-        /// Returns true as soon as any DAV: prop element appears in the lockdiscovery reply. It
-        /// does not check whether that element holds an activelock.
+        /// Returns true as soon as any DAV: activelock element appears in the lockdiscovery
+        /// reply.
         /// </summary>
         private bool RetrieveLocked(string address)
         {
@@ -335,12 +335,12 @@ namespace Independentsoft.Webdav.Exchange
 
                     while (reader.Read())
                     {
-                        if (reader.LocalName == "prop" && reader.NamespaceURI == "DAV:")
+                        if (reader.LocalName == "activelock" && reader.NamespaceURI == "DAV:")
                         {
                             result = true;
 
-                            // Result is always true here, so the loop stops at the first prop
-                            // element.
+                            // Result is always true here, so the loop stops at the first
+                            // activelock element.
                             if (result)
                             {
                                 break;
