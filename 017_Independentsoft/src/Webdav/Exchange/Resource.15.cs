@@ -505,12 +505,11 @@ namespace Independentsoft.Webdav.Exchange
                     }
                     else if (properties[i].Name == Independentsoft.Webdav.Exchange.Properties.MapiProperty.PR_CONVERSATION_INDEX.Name && properties[i].Namespace == Independentsoft.Webdav.Exchange.Properties.MapiProperty.PR_CONVERSATION_INDEX.Namespace)
                     {
-                        // The decoded bytes of this property are written to message.SearchKey. So
-                        // whichever of this property and the search-key property comes later in
-                        // the response sets the final value.
+                        // The decoded bytes of this property are written to message.ConversationIndex,
+                        // separately from the search key.
                         if (properties[i].Value != null && properties[i].Value.Length > 0)
                         {
-                            message.SearchKey = Convert.FromBase64String(properties[i].Value);
+                            message.ConversationIndex = Convert.FromBase64String(properties[i].Value);
                         }
                     }
                     else if (properties[i].Name == Independentsoft.Webdav.Exchange.Properties.MapiProperty.PR_ATTR_HIDDEN.Name && properties[i].Namespace == Independentsoft.Webdav.Exchange.Properties.MapiProperty.PR_ATTR_HIDDEN.Namespace)
