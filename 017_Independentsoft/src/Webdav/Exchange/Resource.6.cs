@@ -353,7 +353,7 @@ namespace Independentsoft.Webdav.Exchange
 
 						if (index > -1)
 						{
-							value = "/Freebusy/" + mailboxes[i].Substring(index);
+							value = "/Freebusy/" + mailboxes[i].Substring(0, index);
 						}
 						else
 						{
@@ -373,13 +373,15 @@ namespace Independentsoft.Webdav.Exchange
 
 					SearchResultRecord[] record = searchResult.Record;
 
-					aFreeBusy = new FreeBusy[record.Length];
+					FreeBusy[] previous = aFreeBusy;
+					aFreeBusy = new FreeBusy[previous.Length + record.Length];
+					previous.CopyTo(aFreeBusy, 0);
 
 					for (int i = 0; i < record.Length; i++)
 					{
 						Property[] propertyArray = record[i].Property;
 
-						aFreeBusy[i] = new FreeBusy(propertyArray[0].Value, propertyArray[1].Value, propertyArray[2].Value,
+						aFreeBusy[previous.Length + i] = new FreeBusy(propertyArray[0].Value, propertyArray[1].Value, propertyArray[2].Value,
 							propertyArray[3].Value, propertyArray[4].Value, propertyArray[5].Value, propertyArray[6].Value,
 							propertyArray[7].Value, propertyArray[8].Value, propertyArray[9].Value, propertyArray[10].Value,
 							propertyArray[11].Value);
@@ -419,10 +421,16 @@ namespace Independentsoft.Webdav.Exchange
 
 				for (int i = 0; i < groups.Length; i++)
 				{
+					if (i > 0)
+					{
+						where.Add(LogicalOperator.OR);
+						where.Add(condition);
+					}
+
 					where.Add(LogicalOperator.AND);
 
 					// The leading "%" lets the display name have any prefix before the group name.
-					// Successive groups are joined with AND.
+					// Successive groups are joined with OR, each paired with the folder condition.
 					Like like = new Like(DavProperty.DisplayName, "%" + groups[i]);
 					where.Add(like);
 				}
