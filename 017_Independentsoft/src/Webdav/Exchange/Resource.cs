@@ -203,7 +203,7 @@ namespace Independentsoft.Webdav.Exchange
                         cookieValue = cookieValue + key + "=" + cookieHeaders[key] + ";";
                     }
 
-                    request.Headers.Add(cookieValue);
+                    request.Headers.Add("Cookie", cookieValue);
                 }
 
                 if(certificate!=null)
