@@ -9,12 +9,16 @@ namespace Independentsoft.Webdav.Exchange.Sql
 	{
 		public Like(PropertyName propertyName, string propertyValue)
 		{
-			propertyValue = propertyValue.Replace("%", "'%");
-			int index = propertyValue.IndexOf("'%");
+			propertyValue = propertyValue.Replace("'", "''");
+			int index = propertyValue.IndexOf("%");
 
 			if (index == -1)
 			{
 				propertyValue = "'%" + propertyValue + "%'";
+			}
+			else
+			{
+				propertyValue = "'" + propertyValue + "'";
 			}
 
 			propertyValue = propertyValue.Trim();
