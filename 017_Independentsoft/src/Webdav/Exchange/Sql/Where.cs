@@ -62,9 +62,13 @@ namespace Independentsoft.Webdav.Exchange.Sql
         {
             int count = contents.Count;
 
-            // A leading operator is dropped, so the clause list never starts with AND or OR.
+            // A leading AND or OR is dropped, so the clause list never starts with AND or OR.
             if (count == 0)
             {
+                if (logicalOperator == LogicalOperator.NOT)
+                {
+                    contents.Add(logicalOperator);
+                }
                 return;
             }
 
