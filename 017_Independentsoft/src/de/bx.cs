@@ -235,14 +235,24 @@ namespace de
                 else if (c <= 2047)
                 {
                     // Characters above 127 are written as their UTF-8 bytes, each looked up in the
-                    // escape table: two bytes up to 2047, three bytes otherwise.
+                    // escape table: two bytes up to 2047, four for a surrogate pair, three otherwise.
                     result.Append(escapes[192 | c >> 6]);
                     result.Append(escapes[128 | c & 63]);
                 }
+                else if (char.IsHighSurrogate((char)c) && i + 1 < length && char.IsLowSurrogate(text[i + 1]))
+                {
+                    // Characters outside the Basic Multilingual Plane are combined from their
+                    // surrogate pair and written as one four-byte sequence.
+                    int codePoint = char.ConvertToUtf32((char)c, text[++i]);
+                    result.Append(escapes[240 | codePoint >> 18]);
+                    result.Append(escapes[128 | codePoint >> 12 & 63]);
+                    result.Append(escapes[128 | codePoint >> 6 & 63]);
+                    result.Append(escapes[128 | codePoint & 63]);
+                }
                 else
                 {
-                    // Surrogate pairs are encoded one half at a time here, so characters outside
-                    // the Basic Multilingual Plane come out as two three-byte sequences.
+                    // Remaining characters in the Basic Multilingual Plane are written as three
+                    // bytes.
                     result.Append(escapes[224 | c >> 12]);
                     result.Append(escapes[128 | c >> 6 & 63]);
                     result.Append(escapes[128 | c & 63]);
