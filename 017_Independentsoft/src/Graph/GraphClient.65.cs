@@ -82,7 +82,7 @@ namespace Independentsoft.Graph
             string body = "";
             body += "client_id=" + ClientId;
             body += "&scope=" + Util.UrlEncode(Scope);
-            body += "&refresh_token=" + refreshToken;
+            body += "&refresh_token=" + Util.UrlEncode(refreshToken);
             body += "&grant_type=refresh_token";
 
             using (HttpRequestMessage request = new HttpRequestMessage(new HttpMethod("POST"), url))
