@@ -137,7 +137,7 @@ namespace IndependentsoftGraph.Tests
 
 			string uri = client.GetSignInRequestUri("http://localhost/back", "id_token", null, "st", "n1");
 
-			Assert.StartsWith(fixture.Service.SignInUrl + "authorize?response_type=code&client_id=client-4&scope=User.Read Mail.Send&redirect_uri=http://localhost/back&response_type=id_token&response_mode=fragment&state=st&nonce=n1", uri);
+			Assert.StartsWith(fixture.Service.SignInUrl + "authorize?client_id=client-4&scope=User.Read Mail.Send&redirect_uri=http://localhost/back&response_type=id_token&response_mode=fragment&state=st&nonce=n1", uri);
 			Assert.Throws<NullReferenceException>(() => new GraphClient().GetSignInRequestUri("x"));
 		}
 	}
