@@ -166,6 +166,18 @@ namespace IndependentsoftGraph.Tests
 		}
 
 		[Fact]
+		public async Task TeamMembersList()
+		{
+			string teamId = fixture.Service.Add("teams", new JObject { ["displayName"] = "Support" });
+			await Client.GetTeamMembers(teamId);
+			Seed("GET", new JObject { ["displayName"] = "Ann" }, new JObject { ["displayName"] = "Bob" });
+
+			var members = await Client.GetTeamMembers(teamId);
+
+			Assert.Equal(new[] { "Ann", "Bob" }, members.Select(m => m.DisplayName));
+		}
+
+		[Fact]
 		public async Task SitesAndLists()
 		{
 			string siteId = fixture.Service.Add("sites", new JObject { ["displayName"] = "Intranet" });
