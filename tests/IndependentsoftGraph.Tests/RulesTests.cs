@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using System.Threading.Tasks;
 using Independentsoft.Graph;
 using Independentsoft.Graph.Mails;
@@ -99,6 +101,14 @@ namespace IndependentsoftGraph.Tests
 			Assert.Equal("ErrorItemNotFound", error.Code);
 			Assert.NotNull(error.RequestId);
 			Assert.Contains("no-such-message", error.RequestUri);
+		}
+
+		[Fact]
+		public async Task ErrorAnswerWithoutBodyStillThrows()
+		{
+			var response = new HttpResponseMessage(HttpStatusCode.ServiceUnavailable) { Content = new StringContent("") };
+
+			await Assert.ThrowsAsync<HttpRequestException>(() => GraphClient.ThrowResponseError(response, "http://127.0.0.1/graph/me/events/e1/tentativelyAccept", "{}"));
 		}
 
 		[Fact]
