@@ -31,6 +31,16 @@ public class RuleTests
     }
 
     [Fact]
+    public void WhereKeepsALeadingNot()
+    {
+        Where where = new Where();
+        where.Add(LogicalOperator.NOT);
+        where.Add(new Condition(Subject, Operator.Equals, "Budget"));
+
+        Assert.Equal("WHERE NOT x:urn:schemas:httpmail:subject eq \"Budget\"", where.ToSql());
+    }
+
+    [Fact]
     public void MultiStatusParsingKeepsResponsesPropStatsAndValues()
     {
         string xml = "<?xml version=\"1.0\"?><D:multistatus xmlns:D=\"DAV:\" xmlns:e=\"urn:schemas:httpmail:\" xmlns:dt=\"urn:schemas-microsoft-com:datatypes\">" +
