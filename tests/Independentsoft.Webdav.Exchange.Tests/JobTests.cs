@@ -94,6 +94,21 @@ public class JobTests
     }
 
     [Fact]
+    public void LikeWithAPercentSignMatchesTheEndOfTheValue()
+    {
+        Put("a.txt", "a");
+        Put("b.txt", "b");
+        resource.SetProperty(folder + "/a.txt", "subject", "urn:schemas:httpmail:", "Budget draft");
+        resource.SetProperty(folder + "/b.txt", "subject", "urn:schemas:httpmail:", "Q3 Budget");
+        Where where = new Where();
+        where.Add(new Like(Subject, "%Budget"));
+
+        SearchResult found = new SearchResult(resource.Search(folder, new SqlQuery(new Select(Subject), new From(folder), where)));
+
+        Assert.EndsWith("/b.txt", Assert.Single(found.Record).Address);
+    }
+
+    [Fact]
     public void UploadedBinaryItemDownloadsByteForByte()
     {
         byte[] data = new byte[3000];
