@@ -175,6 +175,20 @@ public class JobTests
     }
 
     [Fact]
+    public void AnUnlockedItemIsNotLockedAndGetLockReadsTheLockItHolds()
+    {
+        Put("k.txt", "k");
+        string address = folder + "/k.txt";
+
+        Assert.False(resource.IsLocked(address));
+        ActiveLock activeLock = resource.Lock(address);
+
+        ActiveLock read = Assert.Single(resource.GetLock(address));
+        Assert.Equal(LockScope.Exclusive, read.Scope);
+        Assert.Equal(activeLock.Token, read.Token);
+    }
+
+    [Fact]
     public void LockBlocksDeleteUntilUnlocked()
     {
         Put("l.txt", "l");
