@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Independentsoft.Graph;
@@ -250,6 +251,20 @@ namespace IndependentsoftGraph.Tests
 			Assert.Equal("report-2030.txt", item.Name);
 			Assert.Equal(new byte[] { 1, 2, 3 }, bytes);
 			Assert.Null(fixture.Service.Find("report-2030.txt"));
+		}
+
+		[Fact]
+		public async Task DriveItemAsStream()
+		{
+			fixture.Service.Add("drive", new JObject { ["id"] = "notes-2030.txt", ["name"] = "notes-2030.txt", ["@content"] = Convert.ToBase64String(new byte[] { 4, 5, 6 }) });
+
+			MemoryStream copy = new MemoryStream();
+			using (Stream stream = await Client.GetDriveItemAsStream("notes-2030.txt"))
+			{
+				stream.CopyTo(copy);
+			}
+
+			Assert.Equal(new byte[] { 4, 5, 6 }, copy.ToArray());
 		}
 	}
 }
