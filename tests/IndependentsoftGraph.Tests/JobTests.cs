@@ -266,5 +266,19 @@ namespace IndependentsoftGraph.Tests
 
 			Assert.Equal(new byte[] { 4, 5, 6 }, copy.ToArray());
 		}
+
+		[Fact]
+		public async Task DriveItemConvertedAsStream()
+		{
+			fixture.Service.Add("drive", new JObject { ["id"] = "letter-2030.docx", ["name"] = "letter-2030.docx", ["@content"] = Convert.ToBase64String(new byte[] { 37, 80, 68, 70 }) });
+
+			MemoryStream copy = new MemoryStream();
+			using (Stream stream = await Client.ConvertDriveItemAsStream("letter-2030.docx", "pdf"))
+			{
+				stream.CopyTo(copy);
+			}
+
+			Assert.Equal(new byte[] { 37, 80, 68, 70 }, copy.ToArray());
+		}
 	}
 }
