@@ -90,7 +90,7 @@ namespace Independentsoft.Graph.Contacts
             {
                 if (!string.IsNullOrEmpty(DisplayName))
                 {
-                    retVal += ", \"displayName\": \"" + DisplayName + "\"";
+                    retVal += ", \"displayName\": \"" + DisplayName.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
                 }
 
                 if (!string.IsNullOrEmpty(ParentFolderId))
@@ -137,7 +137,7 @@ namespace Independentsoft.Graph.Contacts
             // written as "".
             if (propertyNames.Contains("displayName") || ((propertyNames.Count == 0 && DisplayName != null)))
             {
-                retVal += ", \"displayName\": " + (DisplayName != null ? "\"" + DisplayName + "\"" : "null");
+                retVal += ", \"displayName\": " + (DisplayName != null ? "\"" + DisplayName.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"" : "null");
             }
 
             retVal = retVal.Replace("{, ", "{");
