@@ -103,10 +103,10 @@ namespace Independentsoft.Graph
 
             string json = "{";
 
-            // Naming "time" while Time is null throws on Time.ToString().
+            // Naming "time" while Time is null sends "time":null.
             if (propertyNames.Contains("time") || (propertyNames.Count == 0 && Time != null))
             {
-                json += "\"time\":" + IndependentsoftJson.SerializeString(Time.ToString()) + ",";
+                json += "\"time\":" + IndependentsoftJson.SerializeString(Time?.ToString()) + ",";
             }
 
             if (propertyNames.Contains("dayOccurrence") || (propertyNames.Count == 0 && DayOccurrence > 0))
