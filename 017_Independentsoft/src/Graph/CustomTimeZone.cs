@@ -92,16 +92,16 @@ namespace Independentsoft.Graph
                 json += "\"bias\":" + Bias + ",";
             }
 
-            // When "standardOffset" is named but StandardOffset is null, the call throws; the same
-            // holds for daylightOffset below.
+            // When "standardOffset" is named but StandardOffset is null, it is written as JSON null;
+            // the same holds for daylightOffset below.
             if (propertyNames.Contains("standardOffset") || (propertyNames.Count == 0 && StandardOffset != null))
             {
-                json += "\"standardOffset\":" + StandardOffset.ToUpdateJson() + ",";
+                json += "\"standardOffset\":" + (StandardOffset != null ? StandardOffset.ToUpdateJson() : "null") + ",";
             }
 
             if (propertyNames.Contains("daylightOffset") || (propertyNames.Count == 0 && DaylightOffset != null))
             {
-                json += "\"daylightOffset\":" + DaylightOffset.ToUpdateJson() + ",";
+                json += "\"daylightOffset\":" + (DaylightOffset != null ? DaylightOffset.ToUpdateJson() : "null") + ",";
             }
 
             json = json.TrimEnd(',');
