@@ -149,18 +149,18 @@ namespace Independentsoft.Graph.Users
                 data += "\"archiveFolder\":\"" + JsonEscape(ArchiveFolder) + "\",";
             }
 
-            // When the name is listed but the object is null, the ToUpdateJson call throws a
-            // NullReferenceException; the same applies to language and workingHours.
+            // When the name is listed but the object is null, it is written as JSON null; the same
+            // applies to language and workingHours.
             if (propertyNames.Contains("automaticRepliesSettings") || propertyNames.Count == 0 && AutomaticRepliesSettings != null)
             {
                 // The nested update is always called without the name list, so the child writes
                 // all of its own non-null members.
-                data += "\"automaticRepliesSettings\":" + AutomaticRepliesSettings.ToUpdateJson() + ",";
+                data += "\"automaticRepliesSettings\":" + (AutomaticRepliesSettings != null ? AutomaticRepliesSettings.ToUpdateJson() : "null") + ",";
             }
 
             if(propertyNames.Contains("language") || propertyNames.Count == 0 && Language != null)
             {
-                data += "\"language\":" + Language.ToUpdateJson() + ",";
+                data += "\"language\":" + (Language != null ? Language.ToUpdateJson() : "null") + ",";
             }
 
             if(propertyNames.Contains("timeZone") || propertyNames.Count == 0 && TimeZone != null)
@@ -170,7 +170,7 @@ namespace Independentsoft.Graph.Users
 
             if (propertyNames.Contains("workingHours") || propertyNames.Count == 0 && WorkingHours != null)
             {
-                data += "\"workingHours\":" + WorkingHours.ToUpdateJson() + ",";
+                data += "\"workingHours\":" + (WorkingHours != null ? WorkingHours.ToUpdateJson() : "null") + ",";
             }           
            
             data = data.TrimEnd(',');
