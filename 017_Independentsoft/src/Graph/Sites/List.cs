@@ -296,11 +296,10 @@ namespace Independentsoft.Graph.Sites
             {
 				innerJson += "\"" + "displayName" + "\":" + "" + DisplayName + ",";
             }
-            // If "list" is named explicitly while Info is null, Info.ToUpdateJson throws a
-            // NullReferenceException.
+            // If "list" is named explicitly while Info is null, it is written as JSON null.
             if ((propertyNames.Contains("list")) || (propertyNames.Count == 0 && Info != null))
             {
-				innerJson += "\"" + "list" + "\":" + Info.ToUpdateJson() + ",";
+				innerJson += "\"" + "list" + "\":" + (Info != null ? Info.ToUpdateJson() : "null") + ",";
             }
             // An explicit "columns" with no columns produces an empty array, "[]".
             if ((propertyNames.Contains("columns")) || (propertyNames.Count == 0 && Columns.Count > 0))
