@@ -248,5 +248,16 @@ namespace IndependentsoftGraph.Tests
 			Assert.Equal("A", read.Name);
 			Assert.Null(fixture.Service.Find(first.Id));
 		}
+
+		[Fact]
+		public async Task CalendarGroupNameWithQuotes()
+		{
+			string name = "Team \"Blue\" C:\\Plans";
+
+			var group = await Client.CreateCalendarGroup(new CalendarGroup { Name = name });
+
+			Assert.Equal(name, group.Name);
+			Assert.Equal(name, (string)fixture.Service.Find(group.Id).Body["name"]);
+		}
 	}
 }
