@@ -259,5 +259,20 @@ namespace IndependentsoftGraph.Tests
 			Assert.Equal(name, group.Name);
 			Assert.Equal(name, (string)fixture.Service.Find(group.Id).Body["name"]);
 		}
+
+		[Fact]
+		public async Task YearlyRecurrenceMonthRoundTrip()
+		{
+			var start = new DateTime(2030, 3, 15, 9, 0, 0);
+			var pattern = new RecurrencePattern { Type = RecurrencePatternType.AbsoluteYearly, Interval = 1, DayOfMonth = 15, Month = Month.March };
+			var range = new RecurrenceRange { Type = RecurrenceRangeType.NoEnd, StartDate = start.Date };
+			var created = await Client.CreateEvent(new Event { Subject = "Anniversary", Start = new DateTimeTimeZone(start), End = new DateTimeTimeZone(start.AddHours(1)), Recurrence = new Recurrence(pattern, range) });
+
+			var read = await Client.GetEvent(created.Id);
+
+			Assert.Equal(3, (int)fixture.Service.Find(created.Id).Body["recurrence"]["pattern"]["month"]);
+			Assert.Equal(Month.March, read.Recurrence.Pattern.Month);
+		}
+
 	}
 }
