@@ -274,5 +274,17 @@ namespace IndependentsoftGraph.Tests
 			Assert.Equal(Month.March, read.Recurrence.Pattern.Month);
 		}
 
+		[Fact]
+		public async Task EventLocationUriRoundTrip()
+		{
+			var start = new DateTime(2030, 7, 1, 9, 0, 0);
+			var location = new Location { DisplayName = "Room 7", Uri = "https://rooms.example.org/7" };
+			var created = await Client.CreateEvent(new Event { Subject = "Planning", Start = new DateTimeTimeZone(start), End = new DateTimeTimeZone(start.AddHours(1)), Location = location });
+
+			var read = await Client.GetEvent(created.Id);
+
+			Assert.Equal("https://rooms.example.org/7", (string)fixture.Service.Find(created.Id).Body["location"]["locationUri"]);
+			Assert.Equal("https://rooms.example.org/7", read.Location.Uri);
+		}
 	}
 }
