@@ -123,7 +123,13 @@ namespace Independentsoft.Exchange
 			// position, and the caller's stream is left open.
 			content          = new byte[stream.Length];
 				
-			stream.Read(content,  0, content.Length);
+			int offset = 0;
+			int read;
+
+			while(offset < content.Length && (read = stream.Read(content, offset, content.Length - offset)) > 0)
+			{
+				offset += read;
+			}
 		}
 
 		/// <summary>
