@@ -133,7 +133,13 @@ namespace Independentsoft.Exchange
 			// starts at that position, but the buffer is sized to the whole stream.
 			content = new Byte[stream.Length];
 			// The stream is neither rewound nor closed here; the caller keeps ownership of it.
-			stream.Read(content, 0, content.Length);
+			int offset = 0;
+			int read;
+
+			while(offset < content.Length && (read = stream.Read(content, offset, content.Length - offset)) > 0)
+			{
+				offset += read;
+			}
 
 			this.contentType = contentType;
 		}
