@@ -220,15 +220,15 @@ namespace Independentsoft.Graph.Sites
             // On create, both empty and null strings are skipped. Update skips only null values.
             if (!string.IsNullOrEmpty(Name))
             {
-				innerJson += "\"" + "name" + "\":" + "" + Name + ",";
+				innerJson += "\"" + "name" + "\":" + "" + JsonFormatter.ConvertToString(Name) + ",";
             }
             if (!string.IsNullOrEmpty(Description))
             {
-				innerJson += "\"" + "description" + "\":" + "" + Description + ",";
+				innerJson += "\"" + "description" + "\":" + "" + JsonFormatter.ConvertToString(Description) + ",";
             }
             if (!string.IsNullOrEmpty(DisplayName))
             {
-				innerJson += "\"" + "displayName" + "\":" + "" + DisplayName + ",";
+				innerJson += "\"" + "displayName" + "\":" + "" + JsonFormatter.ConvertToString(DisplayName) + ",";
             }
             if (Info != null)
             {
@@ -286,15 +286,15 @@ namespace Independentsoft.Graph.Sites
 
             if ((propertyNames.Contains("name")) || (propertyNames.Count == 0 && Name != null))
             {
-				innerJson += "\"" + "name" + "\":" + "" + Name + ",";
+				innerJson += "\"" + "name" + "\":" + "" + JsonFormatter.ConvertToString(Name) + ",";
             }
             if ((propertyNames.Contains("description")) || (propertyNames.Count == 0 && Description != null))
             {
-				innerJson += "\"" + "description" + "\":" + "" + Description + ",";
+				innerJson += "\"" + "description" + "\":" + "" + JsonFormatter.ConvertToString(Description) + ",";
             }
             if ((propertyNames.Contains("displayName")) || (propertyNames.Count == 0 && DisplayName != null))
             {
-				innerJson += "\"" + "displayName" + "\":" + "" + DisplayName + ",";
+				innerJson += "\"" + "displayName" + "\":" + "" + JsonFormatter.ConvertToString(DisplayName) + ",";
             }
             // If "list" is named explicitly while Info is null, it is written as JSON null.
             if ((propertyNames.Contains("list")) || (propertyNames.Count == 0 && Info != null))
