@@ -159,6 +159,34 @@ namespace IndependentsoftGraph.Tests
 			Assert.Equal("plan.txt", attachment.Name);
 		}
 
+		// A stream that hands out at most 1000 bytes a Read, as network and pipe streams do.
+		private sealed class ChunkedStream : System.IO.MemoryStream
+		{
+			public ChunkedStream(byte[] bytes) : base(bytes)
+			{
+			}
+
+			public override int Read(byte[] buffer, int offset, int count)
+			{
+				return base.Read(buffer, offset, Math.Min(count, 1000));
+			}
+		}
+
+		[Fact]
+		public async Task MailAttachmentFromStreamReadInChunks()
+		{
+			Message created = await Client.CreateMessage(new Message { Subject = "Scan" }, null, new UserId("dora@example.org"));
+			byte[] bytes = Enumerable.Range(0, 5000).Select(i => (byte)(i % 251)).ToArray();
+
+			using (var stream = new ChunkedStream(bytes))
+			{
+				await Client.CreateAttachment(new FileAttachment(stream, "scan.bin", "application/octet-stream"), new MessageId(created.Id));
+			}
+
+			JObject stored = fixture.Service.Items(fixture.LastPath("POST")).Last().Body;
+			Assert.Equal(Convert.ToBase64String(bytes), (string)stored["contentBytes"]);
+		}
+
 		[Fact]
 		public async Task MailFolderChildCreateAndGet()
 		{
