@@ -79,6 +79,20 @@ namespace IndependentsoftGraph.Tests
 		}
 
 		[Fact]
+		public async Task MailUpdateOfSubjectKeepsReplyTo()
+		{
+			var message = new Message { Subject = "Draft" };
+			message.ReplyTo.Add(new EmailAddress("desk@example.org"));
+			Message created = await Client.CreateMessage(message, null, new Independentsoft.Graph.Users.UserId());
+
+			await Client.UpdateMessage(new Message { Id = created.Id, Subject = "Final" });
+
+			JObject stored = fixture.Service.Find(created.Id).Body;
+			Assert.Equal("Final", (string)stored["subject"]);
+			Assert.Equal("desk@example.org", (string)stored["replyTo"][0]["emailAddress"]["address"]);
+		}
+
+		[Fact]
 		public async Task MailList()
 		{
 			await Client.GetMessages();
