@@ -49,6 +49,14 @@ namespace IndependentsoftGraph.Tests
 		}
 
 		[Fact]
+		public void AndOfOneConditionKeepsTheFilter()
+		{
+			var query = new Query { Filter = new And(new ICondition[] { new IsEqualTo("isRead", false), null }) };
+
+			Assert.Equal("?$filter=(isRead eq false)", query.ToString());
+		}
+
+		[Fact]
 		public async Task TopAndSkipPageTheServiceCollection()
 		{
 			var client = fixture.Client;
