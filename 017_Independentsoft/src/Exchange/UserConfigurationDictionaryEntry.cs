@@ -70,11 +70,11 @@ namespace Independentsoft.Exchange
 
 		/// <summary>
 		/// Writes the key before the value and leaves out whichever is null, so a blank entry
-		/// becomes an empty Entry element.
+		/// becomes an empty DictionaryEntry element.
 		/// </summary>
 		internal string ToXml()
 		{
-			string xml = "<t:Entry>";
+			string xml = "<t:DictionaryEntry>";
 			
 			if(key != null)
 			{
@@ -86,7 +86,7 @@ namespace Independentsoft.Exchange
 				xml += value.ToXml();
 			}			
 		
-			xml += "</t:Entry>";
+			xml += "</t:DictionaryEntry>";
 
 			return xml;
 		}
