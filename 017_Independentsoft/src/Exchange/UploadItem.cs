@@ -41,9 +41,8 @@ namespace Independentsoft.Exchange
                 fs.Read(buffer, 0, buffer.Length);
             }
 
-            // ASCII decoding turns every byte above 127 into '?', so the MIME content must already
-            // be 7-bit, for example base64 or quoted-printable.
-            this.data = System.Text.Encoding.ASCII.GetString(buffer, 0, buffer.Length);
+            // The MIME content is stored base64 encoded, so 8-bit content is kept as is.
+            this.data = System.Convert.ToBase64String(buffer, 0, buffer.Length);
         }
 
         /// <summary>
@@ -78,7 +77,7 @@ namespace Independentsoft.Exchange
                 offset += read;
             }
 
-            this.data = System.Text.Encoding.ASCII.GetString(buffer, 0, offset);
+            this.data = System.Convert.ToBase64String(buffer, 0, offset);
         }
 
         /// <summary>
@@ -102,7 +101,7 @@ namespace Independentsoft.Exchange
                 throw new System.ArgumentNullException("buffer");
             }
 
-            this.data = System.Text.Encoding.ASCII.GetString(buffer, 0, buffer.Length);
+            this.data = System.Convert.ToBase64String(buffer, 0, buffer.Length);
         }
 
         /// <summary>
