@@ -294,6 +294,6 @@ public class RuleTests
     {
         string mime = "Subject: Pieces\r\n\r\nBody text\r\n";
 
-        Assert.Equal(mime, new UploadItem(new TrickleStream(Encoding.ASCII.GetBytes(mime))).Data);
+        Assert.Equal(Convert.ToBase64String(Encoding.ASCII.GetBytes(mime)), new UploadItem(new TrickleStream(Encoding.ASCII.GetBytes(mime))).Data);
     }
 }
