@@ -49,7 +49,7 @@ namespace Independentsoft.Exchange
                     {
                         code = reader.ReadString();
                     }
-                    else if (reader.LocalName == "MessageText" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
+                    else if (reader.LocalName == "ResponseCode" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/messages")
                     {
                         id = reader.ReadString();
                         responseCode = EnumUtil.ParseResponseCode(id);
