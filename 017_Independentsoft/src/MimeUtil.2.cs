@@ -1311,15 +1311,15 @@ internal partial class MimeUtil
 
         try
         {
-            // The zone is the last space-separated token. The date part ends one character before
-            // that space, so the character just ahead of the space is dropped as well.
+            // The zone is the last space-separated token. The date part ends just before that
+            // space.
             int index = text.LastIndexOf(ch.hgy(18524));
             if (index < 1)
             {
                 throw new FormatException(ch.hgy(20289));
             }
 
-            string datePart = text.Substring(0, index - 1);
+            string datePart = text.Substring(0, index);
             string zone = text.Substring(index + 1);
             result = Convert.ToDateTime(datePart);
             // A day name that disagrees with the parsed date throws, and that sends the method
