@@ -263,15 +263,15 @@ namespace Independentsoft.Msg
                 if (Attachments[i].EmbeddedMessage != null)
                 {
                     // This is the same ContentType object as the message's, so the two assignments
-                    // below change the top-level type to application/vnd.ms-outlook for every item
-                    // with a nested message.
+                    // below keep the top-level type multipart/mixed for every item with a nested
+                    // message.
                     ContentType contentType = message.ContentType;
 					// Nested messages are converted recursively; each level of nesting adds one
 					// conversion.
 					Independentsoft.Email.Mime.Message embeddedMessage = Attachments[i].EmbeddedMessage.ConvertToMimeMessage();
 
-                    contentType.Type = "application";
-                    contentType.SubType = "vnd.ms-outlook";
+                    contentType.Type = "multipart";
+                    contentType.SubType = "mixed";
                     ContentType thisPartContentType = new ContentType("application", "octet-stream");
                     // The file name is wrapped in quotes by hand in both the name and filename
                     // parameters.
