@@ -45,7 +45,7 @@ namespace Independentsoft.Msg
     internal static class RecurrencePatternTypeHelper
     {
         /// <summary>
-        /// Codes 0 to 2 follow enum order, 3 is MonthNth and 4 MonthEnd. The Hijri variants use 8202 and 8203, and every
+        /// Codes 0 to 2 follow enum order, 3 is MonthNth and 4 MonthEnd. The Hijri variants use 10 and 12, and every
         /// remaining code, whether unknown or intended, falls to HijriMonthNth, so a bad value is
         /// read as a Hijri pattern.
         /// </summary>
@@ -63,9 +63,9 @@ namespace Independentsoft.Msg
                     return RecurrencePatternType.MonthNth;
                 case 4:
                     return RecurrencePatternType.MonthEnd;
-                case 8202:
+                case 10:
                     return RecurrencePatternType.HijriMonth;
-                case 8203:
+                case 12:
                     return RecurrencePatternType.HijriMonthEnd;
                 default:
                     return RecurrencePatternType.HijriMonthNth;
