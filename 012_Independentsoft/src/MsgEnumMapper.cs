@@ -496,8 +496,7 @@ internal class MsgEnumMapper
     }
 
     /// <summary>
-    /// Codes 8202 and 8203 are the same numbers ToRecurrenceFrequency uses, but here they mean
-    /// Hijri pattern types. Any value not listed gives HijriMonthNth.
+    /// The Hijri pattern types use codes 10 and 12. Any value not listed gives HijriMonthNth.
     /// </summary>
     internal static Independentsoft.Msg.RecurrencePatternType ToRecurrencePatternType(short value)
     {
@@ -508,8 +507,8 @@ internal class MsgEnumMapper
         case 2: return Independentsoft.Msg.RecurrencePatternType.Month;
         case 3: return Independentsoft.Msg.RecurrencePatternType.MonthNth;
         case 4: return Independentsoft.Msg.RecurrencePatternType.MonthEnd;
-        case 8202: return Independentsoft.Msg.RecurrencePatternType.HijriMonth;
-        case 8203: return Independentsoft.Msg.RecurrencePatternType.HijriMonthEnd;
+        case 10: return Independentsoft.Msg.RecurrencePatternType.HijriMonth;
+        case 12: return Independentsoft.Msg.RecurrencePatternType.HijriMonthEnd;
         default: return Independentsoft.Msg.RecurrencePatternType.HijriMonthNth;
         }
     }
