@@ -77,6 +77,32 @@ public class MsgTests
     }
 
     [Fact]
+    public void EmbeddedMessageKeepsAnExtendedPropertyItsParentAlsoHas()
+    {
+        Msg.Message outer = Sample();
+        Msg.Message inner = new Msg.Message();
+        inner.Subject = "Inner";
+        foreach (Msg.Message message in new[] { outer, inner })
+        {
+            Msg.ExtendedProperty property = new Msg.ExtendedProperty(new Msg.ExtendedPropertyName("X-Custom", Msg.StandardPropertySet.PublicStrings));
+            property.Tag.Type = Msg.PropertyType.Integer32;
+            property.Value = BitConverter.GetBytes(message == inner ? 9 : 7);
+            message.ExtendedProperties.Add(property);
+        }
+        Msg.Attachment attachment = new Msg.Attachment();
+        attachment.EmbeddedMessage = inner;
+        outer.Attachments.Add(attachment);
+
+        CompoundFile file = new CompoundFile(new MemoryStream(outer.GetBytes()));
+
+        Storage embedded = All(file.Root.DirectoryEntries).OfType<Storage>().Single(s => s.Name == ch.hgy(119033));
+        byte[] properties = ((CfStream)embedded.DirectoryEntries[ch.hgy(116204)]).Buffer;
+        // Entries are 16 bytes each up to the end of the stream; a named tag has an id of 0x8000 or more.
+        Assert.Contains(Enumerable.Range(0, (properties.Length - 24) / 16).Select(i => properties.Length - 16 * (i + 1)),
+            k => BitConverter.ToUInt32(properties, k) >> 16 >= 0x8000 && BitConverter.ToInt32(properties, k + 8) == 9);
+    }
+
+    [Fact]
     public void MessageConvertsToMime()
     {
         Mime.Message mime = Sample().ConvertToMimeMessage();
