@@ -117,6 +117,21 @@ public class MsgTests
     }
 
     [Fact]
+    public void MessageWithANestedMessageConvertsToMultipartMixed()
+    {
+        Msg.Message message = Sample();
+        Msg.Attachment attachment = new Msg.Attachment();
+        attachment.EmbeddedMessage = new Msg.Message();
+        attachment.EmbeddedMessage.Subject = "Inner";
+        message.Attachments.Add(attachment);
+
+        Mime.Message mime = message.ConvertToMimeMessage();
+
+        Assert.Equal("multipart", mime.ContentType.Type);
+        Assert.Equal("mixed", mime.ContentType.SubType);
+    }
+
+    [Fact]
     public void MimeConvertsToMessage()
     {
         Mime.Message mime = new Mime.Message();
