@@ -183,6 +183,17 @@ public class MsgTests
     }
 
     [Fact]
+    public void HtmlTextSetOnAMessageWithASingleByteCodePageReadsBack()
+    {
+        Msg.Message message = new Msg.Message();
+        message.InternetCodePage = 1252;
+
+        message.BodyHtmlText = "<p>Gr\u00fc\u00dfe</p>";
+
+        Assert.Equal("<p>Gr\u00fc\u00dfe</p>", message.BodyHtmlText);
+    }
+
+    [Fact]
     public void MessageWithOnlyAnRtfBodyGivesItsHtmlText()
     {
         Msg.Message message = new Msg.Message();
