@@ -102,7 +102,8 @@ namespace Independentsoft.Webdav.Exchange
 		/// </summary>
 		public int Add(PropertyCollection collection)
 		{
-			for(int i = 0; i < collection.Count; i++)
+			int count = collection.Count;
+			for(int i = 0; i < count; i++)
 			{
 				List.Add(collection[i]);
 			}
