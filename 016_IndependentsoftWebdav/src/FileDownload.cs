@@ -16,6 +16,7 @@ namespace Independentsoft.Webdav
         private Stream localStream;
         private bool cancel;
         private Stream remoteStream;
+        private HttpWebRequest request;
 
         public FileDownload(int bufferSize)
         {
@@ -23,8 +24,8 @@ namespace Independentsoft.Webdav
         }
 
         /// <summary>
-        /// Creates or overwrites the local file. The file stream is closed on completion, Abort or a
-        /// failed read, but not when other errors are reported.
+        /// Creates or overwrites the local file. The file stream is closed on completion, Abort, a
+        /// failed response or a failed read, but not when starting the request fails.
         /// </summary>
         internal void GetFile(HttpWebRequest httpWebRequest, string localFilePath, DownloadProgressEventHandler downloadProgress)
         {
@@ -50,6 +51,7 @@ namespace Independentsoft.Webdav
                 this.localStream = localStream;
                 Data data = new Data(this.bufferSize);
                 data.request = httpWebRequest;
+                request = httpWebRequest;
                 // Returns at once; the rest of the download runs in OnResponse and OnRead on
                 // callback threads.
                 httpWebRequest.BeginGetResponse(new AsyncCallback(OnResponse), data);
@@ -77,8 +79,7 @@ namespace Independentsoft.Webdav
 
             try
             {
-                // After Abort the callback chain just stops. The response stream is left open
-                // here.
+                // After Abort the callback chain just stops; Abort has already aborted the request.
                 if (cancel)
                 {
                     return;
@@ -100,6 +101,11 @@ namespace Independentsoft.Webdav
                 if (downloadProgressEvent != null)
                 {
                     downloadProgressEvent(this, arguments);
+                }
+
+                if (localStream != null)
+                {
+                    localStream.Close();
                 }
 
                 return;
@@ -194,6 +200,14 @@ namespace Independentsoft.Webdav
             if (localStream != null)
             {
                 localStream.Close();
+            }
+            if (remoteStream != null)
+            {
+                remoteStream.Close();
+            }
+            if (request != null)
+            {
+                request.Abort();
             }
         }
     }
