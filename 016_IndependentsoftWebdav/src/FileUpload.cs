@@ -75,6 +75,7 @@ namespace Independentsoft.Webdav
 				TransferState state = new TransferState(bufferSize);
 
 				state.uploadRequest = uploadRequest;
+				this.uploadRequest = uploadRequest;
 
 				// Continues in GetRequestStreamCallback once the request stream is available.
 				uploadRequest.BeginGetRequestStream(GetRequestStreamCallback, state);
@@ -207,7 +208,8 @@ namespace Independentsoft.Webdav
         }
 		
 		/// <summary>
-		/// Sets the abort flag so that pending callbacks return, and closes the local file.
+		/// Sets the abort flag so that pending callbacks return, closes the local file, aborts the
+		/// request and closes the request stream.
 		/// </summary>
 		public void Abort()
 		{
@@ -217,6 +219,14 @@ namespace Independentsoft.Webdav
             if (fileStream != null)
 			{
 				fileStream.Close();
+			}
+			if (uploadRequest != null)
+			{
+				uploadRequest.Abort();
+			}
+			if (currentStream != null)
+			{
+				currentStream.Close();
 			}
 		}
         
@@ -238,6 +248,7 @@ namespace Independentsoft.Webdav
         private byte[] buffer;
         private bool isAborted;
         private Stream currentStream;
+        private HttpWebRequest uploadRequest;
         private FileStream fileStream;
         /// <summary>
         /// One shared args object is reused and mutated for every event of this upload.
