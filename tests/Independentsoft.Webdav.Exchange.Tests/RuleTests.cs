@@ -2,6 +2,7 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using Independentsoft.Webdav.Exchange;
+using Independentsoft.Webdav.Exchange.Methods;
 using Independentsoft.Webdav.Exchange.Replication;
 using Independentsoft.Webdav.Exchange.Sql;
 using Xunit;
@@ -38,6 +39,14 @@ public class RuleTests
         where.Add(new Condition(Subject, Operator.Equals, "Budget"));
 
         Assert.Equal("WHERE NOT x:urn:schemas:httpmail:subject eq \"Budget\"", where.ToSql());
+    }
+
+    [Fact]
+    public void SearchBodyCarriesTheQueryInTheSqlElement()
+    {
+        string body = new SearchMethod().GenerateRequestBody("SELECT \"DAV:displayname\" FROM \"http://h/Inbox\"");
+
+        Assert.Equal("<D:searchrequest xmlns:D=\"DAV:\"><D:sql><![CDATA[SELECT \"DAV:displayname\" FROM \"http://h/Inbox\"]]></D:sql></D:searchrequest>", body);
     }
 
     [Fact]
