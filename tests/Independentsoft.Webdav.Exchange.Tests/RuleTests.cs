@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Text;
 using Independentsoft.Webdav.Exchange;
 using Independentsoft.Webdav.Exchange.Methods;
+using Independentsoft.Webdav.Exchange.Recurrence;
 using Independentsoft.Webdav.Exchange.Replication;
 using Independentsoft.Webdav.Exchange.Sql;
 using Xunit;
@@ -47,6 +48,19 @@ public class RuleTests
         string body = new SearchMethod().GenerateRequestBody("SELECT \"DAV:displayname\" FROM \"http://h/Inbox\"");
 
         Assert.Equal("<D:searchrequest xmlns:D=\"DAV:\"><D:sql><![CDATA[SELECT \"DAV:displayname\" FROM \"http://h/Inbox\"]]></D:sql></D:searchrequest>", body);
+    }
+
+    [Fact]
+    public void WeeklyTaskRecurrenceKeepsItsDaysThroughItsBlob()
+    {
+        // Monday, Wednesday and Friday.
+        TaskRecurrencePattern pattern = new TaskRecurrencePattern { RecurrenceType = RecurrenceType.Weekly, Interval = 1, DayOfWeekMask = (DayOfWeekMask)0x2A, PatternStartDate = new System.DateTime(2024, 3, 4) };
+
+        TaskRecurrencePattern read = new TaskRecurrencePattern(pattern.GetPattern());
+
+        Assert.Equal(RecurrenceType.Weekly, read.RecurrenceType);
+        Assert.Equal((DayOfWeekMask)0x2A, read.DayOfWeekMask);
+        Assert.Equal(new System.DateTime(2024, 3, 4), read.PatternStartDate);
     }
 
     [Fact]
