@@ -122,6 +122,30 @@ public class JobTests
     }
 
     [Fact]
+    public void DownloadOfAMissingItemReportsTheErrorAndReleasesTheLocalFile()
+    {
+        string local = Path.GetTempFileName();
+        Exception reported = null;
+        System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
+        resource.DownloadProgress += (sender, e) => { reported = e.Exception; done.Set(); };
+
+        resource.DownloadFile(folder + "/missing.bin", local);
+
+        Assert.True(done.WaitOne(10000));
+        Assert.Equal(HttpStatusCode.NotFound, ((HttpWebResponse)Assert.IsType<WebException>(reported).Response).StatusCode);
+        // The error is reported before the file is closed, so the exclusive open is retried briefly.
+        FileStream exclusive = null;
+        for (int i = 0; exclusive == null && i < 50; i++)
+        {
+            try { exclusive = new FileStream(local, FileMode.Open, FileAccess.ReadWrite, FileShare.None); }
+            catch (IOException) { System.Threading.Thread.Sleep(100); }
+        }
+        Assert.NotNull(exclusive);
+        exclusive.Dispose();
+        File.Delete(local);
+    }
+
+    [Fact]
     public void MailboxFoldersWithEscapedNamesTakeItems()
     {
         Mailbox mailbox = resource.Mailbox;
