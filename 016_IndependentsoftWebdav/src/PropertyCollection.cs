@@ -100,7 +100,8 @@ namespace Independentsoft.Webdav
         /// </summary>
         public int Add(PropertyCollection collection)
         {
-            for (int i = 0; i < collection.Count; i++)
+            int count = collection.Count;
+            for (int i = 0; i < count; i++)
             {
                 List.Add(collection[i]);
             }
