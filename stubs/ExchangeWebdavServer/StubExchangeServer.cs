@@ -304,8 +304,8 @@ namespace ExchangeWebdavServer
         {
             XElement searchRequest = XElement.Parse(body);
 
-            // The query is the text of the element that holds a SELECT statement (sql, or range as
-            // this client writes it).
+            // The query is the text of the element that holds a SELECT statement (sql, as this
+            // client writes it).
             XElement holder = searchRequest.Descendants().FirstOrDefault(e => !e.HasElements && e.Value.TrimStart().StartsWith("select", StringComparison.OrdinalIgnoreCase));
 
             if (holder == null)
