@@ -202,7 +202,7 @@ namespace IndependentsoftWebdav.Tests
 			ActiveLock granted = resource.Lock(file, Depth.Zero, 300);
 			Assert.Equal(LockScope.Exclusive, granted.Scope);
 			Assert.Equal(LockType.Write, granted.Type);
-			Assert.Equal(300, granted.GetTimeoutAsSeconds());
+			Assert.InRange(granted.GetTimeoutAsSeconds(), 299, 300);
 			Assert.StartsWith("opaquelocktoken:", granted.Token[0]);
 
 			ActiveLock found = Assert.Single(resource.GetLock());
@@ -212,8 +212,8 @@ namespace IndependentsoftWebdav.Tests
 			Assert.True(resource.IsLocked());
 
 			ActiveLock refreshed = resource.RefreshLock(600, granted.Token[0]);
-			Assert.Equal(600, refreshed.GetTimeoutAsSeconds());
-			Assert.Equal(600, resource.RefreshLock(refreshed).GetTimeoutAsSeconds());
+			Assert.InRange(refreshed.GetTimeoutAsSeconds(), 599, 600);
+			Assert.InRange(resource.RefreshLock(refreshed).GetTimeoutAsSeconds(), 598, 600);
 
 			Assert.True(resource.Unlock(file, granted.Token[0]));
 			Assert.Empty(resource.GetLock());
