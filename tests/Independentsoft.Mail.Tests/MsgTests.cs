@@ -77,6 +77,32 @@ public class MsgTests
     }
 
     [Fact]
+    public void EmbeddedMessageKeepsAnExtendedPropertyItsParentAlsoHas()
+    {
+        Msg.Message outer = Sample();
+        Msg.Message inner = new Msg.Message();
+        inner.Subject = "Inner";
+        foreach (Msg.Message message in new[] { outer, inner })
+        {
+            Msg.ExtendedProperty property = new Msg.ExtendedProperty(new Msg.ExtendedPropertyName("X-Custom", Msg.StandardPropertySet.PublicStrings));
+            property.Tag.Type = Msg.PropertyType.Integer32;
+            property.Value = BitConverter.GetBytes(message == inner ? 9 : 7);
+            message.ExtendedProperties.Add(property);
+        }
+        Msg.Attachment attachment = new Msg.Attachment();
+        attachment.EmbeddedMessage = inner;
+        outer.Attachments.Add(attachment);
+
+        CompoundFile file = new CompoundFile(new MemoryStream(outer.GetBytes()));
+
+        Storage embedded = All(file.Root.DirectoryEntries).OfType<Storage>().Single(s => s.Name == ch.hgy(119033));
+        byte[] properties = ((CfStream)embedded.DirectoryEntries[ch.hgy(116204)]).Buffer;
+        // Entries are 16 bytes each up to the end of the stream; a named tag has an id of 0x8000 or more.
+        Assert.Contains(Enumerable.Range(0, (properties.Length - 24) / 16).Select(i => properties.Length - 16 * (i + 1)),
+            k => BitConverter.ToUInt32(properties, k) >> 16 >= 0x8000 && BitConverter.ToInt32(properties, k + 8) == 9);
+    }
+
+    [Fact]
     public void MessageConvertsToMime()
     {
         Mime.Message mime = Sample().ConvertToMimeMessage();
@@ -88,6 +114,21 @@ public class MsgTests
         Assert.Single(attachments);
         Assert.Equal(Data, attachments[0].GetBytes());
         Assert.Equal("The report is attached.", mime.BodyParts[0].BodyParts[0].BodyParts[0].Body);
+    }
+
+    [Fact]
+    public void MessageWithANestedMessageConvertsToMultipartMixed()
+    {
+        Msg.Message message = Sample();
+        Msg.Attachment attachment = new Msg.Attachment();
+        attachment.EmbeddedMessage = new Msg.Message();
+        attachment.EmbeddedMessage.Subject = "Inner";
+        message.Attachments.Add(attachment);
+
+        Mime.Message mime = message.ConvertToMimeMessage();
+
+        Assert.Equal("multipart", mime.ContentType.Type);
+        Assert.Equal("mixed", mime.ContentType.SubType);
     }
 
     [Fact]
@@ -139,6 +180,17 @@ public class MsgTests
             0x68, 0x65, 0x6c, 0x09, 0x00, 0x20, 0x62, 0x77, 0x05, 0xb0, 0x6c, 0x64, 0x7d, 0x0a, 0x80, 0x0f, 0xa0 };
 
         Assert.Equal("{\\rtf1\\ansi\\ansicpg1252\\pard hello world}\r\n", Encoding.ASCII.GetString(message.BodyRtf));
+    }
+
+    [Fact]
+    public void HtmlTextSetOnAMessageWithASingleByteCodePageReadsBack()
+    {
+        Msg.Message message = new Msg.Message();
+        message.InternetCodePage = 1252;
+
+        message.BodyHtmlText = "<p>Gr\u00fc\u00dfe</p>";
+
+        Assert.Equal("<p>Gr\u00fc\u00dfe</p>", message.BodyHtmlText);
     }
 
     [Fact]

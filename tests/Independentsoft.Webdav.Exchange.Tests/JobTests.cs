@@ -94,6 +94,21 @@ public class JobTests
     }
 
     [Fact]
+    public void LikeWithAPercentSignMatchesTheEndOfTheValue()
+    {
+        Put("a.txt", "a");
+        Put("b.txt", "b");
+        resource.SetProperty(folder + "/a.txt", "subject", "urn:schemas:httpmail:", "Budget draft");
+        resource.SetProperty(folder + "/b.txt", "subject", "urn:schemas:httpmail:", "Q3 Budget");
+        Where where = new Where();
+        where.Add(new Like(Subject, "%Budget"));
+
+        SearchResult found = new SearchResult(resource.Search(folder, new SqlQuery(new Select(Subject), new From(folder), where)));
+
+        Assert.EndsWith("/b.txt", Assert.Single(found.Record).Address);
+    }
+
+    [Fact]
     public void UploadedBinaryItemDownloadsByteForByte()
     {
         byte[] data = new byte[3000];
@@ -104,6 +119,30 @@ public class JobTests
         resource.Download(folder + "/r.bin", content);
 
         Assert.Equal(data, content.ToArray());
+    }
+
+    [Fact]
+    public void DownloadOfAMissingItemReportsTheErrorAndReleasesTheLocalFile()
+    {
+        string local = Path.GetTempFileName();
+        Exception reported = null;
+        System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
+        resource.DownloadProgress += (sender, e) => { reported = e.Exception; done.Set(); };
+
+        resource.DownloadFile(folder + "/missing.bin", local);
+
+        Assert.True(done.WaitOne(10000));
+        Assert.Equal(HttpStatusCode.NotFound, ((HttpWebResponse)Assert.IsType<WebException>(reported).Response).StatusCode);
+        // The error is reported before the file is closed, so the exclusive open is retried briefly.
+        FileStream exclusive = null;
+        for (int i = 0; exclusive == null && i < 50; i++)
+        {
+            try { exclusive = new FileStream(local, FileMode.Open, FileAccess.ReadWrite, FileShare.None); }
+            catch (IOException) { System.Threading.Thread.Sleep(100); }
+        }
+        Assert.NotNull(exclusive);
+        exclusive.Dispose();
+        File.Delete(local);
     }
 
     [Fact]
@@ -157,6 +196,20 @@ public class JobTests
         Assert.True(resource.Delete(folder + "/d.txt"));
         Assert.False(fixture.Server.Exists(folder + "/d.txt"));
         Assert.Throws<WebException>(() => resource.Delete(folder + "/d.txt"));
+    }
+
+    [Fact]
+    public void AnUnlockedItemIsNotLockedAndGetLockReadsTheLockItHolds()
+    {
+        Put("k.txt", "k");
+        string address = folder + "/k.txt";
+
+        Assert.False(resource.IsLocked(address));
+        ActiveLock activeLock = resource.Lock(address);
+
+        ActiveLock read = Assert.Single(resource.GetLock(address));
+        Assert.Equal(LockScope.Exclusive, read.Scope);
+        Assert.Equal(activeLock.Token, read.Token);
     }
 
     [Fact]

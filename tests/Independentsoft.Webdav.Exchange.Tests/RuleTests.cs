@@ -2,6 +2,8 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using Independentsoft.Webdav.Exchange;
+using Independentsoft.Webdav.Exchange.Methods;
+using Independentsoft.Webdav.Exchange.Recurrence;
 using Independentsoft.Webdav.Exchange.Replication;
 using Independentsoft.Webdav.Exchange.Sql;
 using Xunit;
@@ -28,6 +30,37 @@ public class RuleTests
         Assert.Equal("SELECT \"DAV:displayname\", \"urn:schemas:httpmail:subject\" FROM \"http://h/Inbox\" " +
             "WHERE x:urn:schemas:httpmail:subject eq \"Budget\" AND x:DAV:getcontentlength lt 100 OR NOT x:DAV:getcontentlength gte 10 " +
             "ORDER BY \"urn:schemas:httpmail:subject\" DESC", query.ToSql());
+    }
+
+    [Fact]
+    public void WhereKeepsALeadingNot()
+    {
+        Where where = new Where();
+        where.Add(LogicalOperator.NOT);
+        where.Add(new Condition(Subject, Operator.Equals, "Budget"));
+
+        Assert.Equal("WHERE NOT x:urn:schemas:httpmail:subject eq \"Budget\"", where.ToSql());
+    }
+
+    [Fact]
+    public void SearchBodyCarriesTheQueryInTheSqlElement()
+    {
+        string body = new SearchMethod().GenerateRequestBody("SELECT \"DAV:displayname\" FROM \"http://h/Inbox\"");
+
+        Assert.Equal("<D:searchrequest xmlns:D=\"DAV:\"><D:sql><![CDATA[SELECT \"DAV:displayname\" FROM \"http://h/Inbox\"]]></D:sql></D:searchrequest>", body);
+    }
+
+    [Fact]
+    public void WeeklyTaskRecurrenceKeepsItsDaysThroughItsBlob()
+    {
+        // Monday, Wednesday and Friday.
+        TaskRecurrencePattern pattern = new TaskRecurrencePattern { RecurrenceType = RecurrenceType.Weekly, Interval = 1, DayOfWeekMask = (DayOfWeekMask)0x2A, PatternStartDate = new System.DateTime(2024, 3, 4) };
+
+        TaskRecurrencePattern read = new TaskRecurrencePattern(pattern.GetPattern());
+
+        Assert.Equal(RecurrenceType.Weekly, read.RecurrenceType);
+        Assert.Equal((DayOfWeekMask)0x2A, read.DayOfWeekMask);
+        Assert.Equal(new System.DateTime(2024, 3, 4), read.PatternStartDate);
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Independentsoft.Graph;
@@ -75,6 +76,20 @@ namespace IndependentsoftGraph.Tests
 			Assert.Equal("bob@example.org", read.ToRecipients.Single().Address);
 			Assert.Equal("archive-folder", moved.ParentFolderId);
 			Assert.Null(fixture.Service.Find(created.Id));
+		}
+
+		[Fact]
+		public async Task MailUpdateOfSubjectKeepsReplyTo()
+		{
+			var message = new Message { Subject = "Draft" };
+			message.ReplyTo.Add(new EmailAddress("desk@example.org"));
+			Message created = await Client.CreateMessage(message, null, new Independentsoft.Graph.Users.UserId());
+
+			await Client.UpdateMessage(new Message { Id = created.Id, Subject = "Final" });
+
+			JObject stored = fixture.Service.Find(created.Id).Body;
+			Assert.Equal("Final", (string)stored["subject"]);
+			Assert.Equal("desk@example.org", (string)stored["replyTo"][0]["emailAddress"]["address"]);
 		}
 
 		[Fact]
@@ -166,6 +181,18 @@ namespace IndependentsoftGraph.Tests
 		}
 
 		[Fact]
+		public async Task TeamMembersList()
+		{
+			string teamId = fixture.Service.Add("teams", new JObject { ["displayName"] = "Support" });
+			await Client.GetTeamMembers(teamId);
+			Seed("GET", new JObject { ["displayName"] = "Ann" }, new JObject { ["displayName"] = "Bob" });
+
+			var members = await Client.GetTeamMembers(teamId);
+
+			Assert.Equal(new[] { "Ann", "Bob" }, members.Select(m => m.DisplayName));
+		}
+
+		[Fact]
 		public async Task SitesAndLists()
 		{
 			string siteId = fixture.Service.Add("sites", new JObject { ["displayName"] = "Intranet" });
@@ -238,6 +265,34 @@ namespace IndependentsoftGraph.Tests
 			Assert.Equal("report-2030.txt", item.Name);
 			Assert.Equal(new byte[] { 1, 2, 3 }, bytes);
 			Assert.Null(fixture.Service.Find("report-2030.txt"));
+		}
+
+		[Fact]
+		public async Task DriveItemAsStream()
+		{
+			fixture.Service.Add("drive", new JObject { ["id"] = "notes-2030.txt", ["name"] = "notes-2030.txt", ["@content"] = Convert.ToBase64String(new byte[] { 4, 5, 6 }) });
+
+			MemoryStream copy = new MemoryStream();
+			using (Stream stream = await Client.GetDriveItemAsStream("notes-2030.txt"))
+			{
+				stream.CopyTo(copy);
+			}
+
+			Assert.Equal(new byte[] { 4, 5, 6 }, copy.ToArray());
+		}
+
+		[Fact]
+		public async Task DriveItemConvertedAsStream()
+		{
+			fixture.Service.Add("drive", new JObject { ["id"] = "letter-2030.docx", ["name"] = "letter-2030.docx", ["@content"] = Convert.ToBase64String(new byte[] { 37, 80, 68, 70 }) });
+
+			MemoryStream copy = new MemoryStream();
+			using (Stream stream = await Client.ConvertDriveItemAsStream("letter-2030.docx", "pdf"))
+			{
+				stream.CopyTo(copy);
+			}
+
+			Assert.Equal(new byte[] { 37, 80, 68, 70 }, copy.ToArray());
 		}
 	}
 }

@@ -159,6 +159,34 @@ namespace IndependentsoftGraph.Tests
 			Assert.Equal("plan.txt", attachment.Name);
 		}
 
+		// A stream that hands out at most 1000 bytes a Read, as network and pipe streams do.
+		private sealed class ChunkedStream : System.IO.MemoryStream
+		{
+			public ChunkedStream(byte[] bytes) : base(bytes)
+			{
+			}
+
+			public override int Read(byte[] buffer, int offset, int count)
+			{
+				return base.Read(buffer, offset, Math.Min(count, 1000));
+			}
+		}
+
+		[Fact]
+		public async Task MailAttachmentFromStreamReadInChunks()
+		{
+			Message created = await Client.CreateMessage(new Message { Subject = "Scan" }, null, new UserId("dora@example.org"));
+			byte[] bytes = Enumerable.Range(0, 5000).Select(i => (byte)(i % 251)).ToArray();
+
+			using (var stream = new ChunkedStream(bytes))
+			{
+				await Client.CreateAttachment(new FileAttachment(stream, "scan.bin", "application/octet-stream"), new MessageId(created.Id));
+			}
+
+			JObject stored = fixture.Service.Items(fixture.LastPath("POST")).Last().Body;
+			Assert.Equal(Convert.ToBase64String(bytes), (string)stored["contentBytes"]);
+		}
+
 		[Fact]
 		public async Task MailFolderChildCreateAndGet()
 		{
@@ -247,6 +275,44 @@ namespace IndependentsoftGraph.Tests
 			Assert.NotNull(page.NextLink);
 			Assert.Equal("A", read.Name);
 			Assert.Null(fixture.Service.Find(first.Id));
+		}
+
+		[Fact]
+		public async Task CalendarGroupNameWithQuotes()
+		{
+			string name = "Team \"Blue\" C:\\Plans";
+
+			var group = await Client.CreateCalendarGroup(new CalendarGroup { Name = name });
+
+			Assert.Equal(name, group.Name);
+			Assert.Equal(name, (string)fixture.Service.Find(group.Id).Body["name"]);
+		}
+
+		[Fact]
+		public async Task YearlyRecurrenceMonthRoundTrip()
+		{
+			var start = new DateTime(2030, 3, 15, 9, 0, 0);
+			var pattern = new RecurrencePattern { Type = RecurrencePatternType.AbsoluteYearly, Interval = 1, DayOfMonth = 15, Month = Month.March };
+			var range = new RecurrenceRange { Type = RecurrenceRangeType.NoEnd, StartDate = start.Date };
+			var created = await Client.CreateEvent(new Event { Subject = "Anniversary", Start = new DateTimeTimeZone(start), End = new DateTimeTimeZone(start.AddHours(1)), Recurrence = new Recurrence(pattern, range) });
+
+			var read = await Client.GetEvent(created.Id);
+
+			Assert.Equal(3, (int)fixture.Service.Find(created.Id).Body["recurrence"]["pattern"]["month"]);
+			Assert.Equal(Month.March, read.Recurrence.Pattern.Month);
+		}
+
+		[Fact]
+		public async Task EventLocationUriRoundTrip()
+		{
+			var start = new DateTime(2030, 7, 1, 9, 0, 0);
+			var location = new Location { DisplayName = "Room 7", Uri = "https://rooms.example.org/7" };
+			var created = await Client.CreateEvent(new Event { Subject = "Planning", Start = new DateTimeTimeZone(start), End = new DateTimeTimeZone(start.AddHours(1)), Location = location });
+
+			var read = await Client.GetEvent(created.Id);
+
+			Assert.Equal("https://rooms.example.org/7", (string)fixture.Service.Find(created.Id).Body["location"]["locationUri"]);
+			Assert.Equal("https://rooms.example.org/7", read.Location.Uri);
 		}
 	}
 }

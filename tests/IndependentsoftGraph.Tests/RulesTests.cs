@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using System.Threading.Tasks;
 using Independentsoft.Graph;
 using Independentsoft.Graph.Mails;
@@ -44,6 +46,14 @@ namespace IndependentsoftGraph.Tests
 			Assert.Equal("createdOn eq 2030-01-02T03:04:05Z", new IsEqualTo("createdOn", when).ToString());
 			Assert.Equal("isRead eq false", new IsEqualTo("isRead", false).ToString());
 			Assert.Equal("$search=\"subject:it''s\"", new Search("subject", "it's").ToString());
+		}
+
+		[Fact]
+		public void AndOfOneConditionKeepsTheFilter()
+		{
+			var query = new Query { Filter = new And(new ICondition[] { new IsEqualTo("isRead", false), null }) };
+
+			Assert.Equal("?$filter=(isRead eq false)", query.ToString());
 		}
 
 		[Fact]
@@ -102,6 +112,14 @@ namespace IndependentsoftGraph.Tests
 		}
 
 		[Fact]
+		public async Task ErrorAnswerWithoutBodyStillThrows()
+		{
+			var response = new HttpResponseMessage(HttpStatusCode.ServiceUnavailable) { Content = new StringContent("") };
+
+			await Assert.ThrowsAsync<HttpRequestException>(() => GraphClient.ThrowResponseError(response, "http://127.0.0.1/graph/me/events/e1/tentativelyAccept", "{}"));
+		}
+
+		[Fact]
 		public async Task RequestWithoutTokenIsRefused()
 		{
 			var client = new GraphClient("client-2");
@@ -137,7 +155,7 @@ namespace IndependentsoftGraph.Tests
 
 			string uri = client.GetSignInRequestUri("http://localhost/back", "id_token", null, "st", "n1");
 
-			Assert.StartsWith(fixture.Service.SignInUrl + "authorize?response_type=code&client_id=client-4&scope=User.Read Mail.Send&redirect_uri=http://localhost/back&response_type=id_token&response_mode=fragment&state=st&nonce=n1", uri);
+			Assert.StartsWith(fixture.Service.SignInUrl + "authorize?client_id=client-4&scope=User.Read Mail.Send&redirect_uri=http://localhost/back&response_type=id_token&response_mode=fragment&state=st&nonce=n1", uri);
 			Assert.Throws<NullReferenceException>(() => new GraphClient().GetSignInRequestUri("x"));
 		}
 	}
