@@ -42,27 +42,27 @@ namespace Independentsoft.Graph
             string json = "{";
             if (!string.IsNullOrEmpty(City))
             {
-                json += "\"city\":\"" + EscapeJson(City) + "\",";
+                json += "\"city\":" + Json.Parser.JsonString.Quote(City) + ",";
             }
             if (!string.IsNullOrEmpty(Country))
             {
-                json += "\"countryOrRegion\":\"" + EscapeJson(Country) + "\",";
+                json += "\"countryOrRegion\":" + Json.Parser.JsonString.Quote(Country) + ",";
             }
             if (!string.IsNullOrEmpty(PostalCode))
             {
-                json += "\"postalCode\":\"" + EscapeJson(PostalCode) + "\",";
+                json += "\"postalCode\":" + Json.Parser.JsonString.Quote(PostalCode) + ",";
             }
             if (!string.IsNullOrEmpty(PostOfficeBox))
             {
-                json += "\"postOfficeBox\":\"" + EscapeJson(PostOfficeBox) + "\",";
+                json += "\"postOfficeBox\":" + Json.Parser.JsonString.Quote(PostOfficeBox) + ",";
             }
             if (!string.IsNullOrEmpty(State))
             {
-                json += "\"state\":\"" + EscapeJson(State) + "\",";
+                json += "\"state\":" + Json.Parser.JsonString.Quote(State) + ",";
             }
             if (!string.IsNullOrEmpty(Street))
             {
-                json += "\"street\":\"" + EscapeJson(Street) + "\",";
+                json += "\"street\":" + Json.Parser.JsonString.Quote(Street) + ",";
             }
             if (Type != PhysicalAddressType.None)
             {
@@ -97,27 +97,27 @@ namespace Independentsoft.Graph
             // field is sent even when null, giving "city":"".
             if (propertyNames.Contains("city") || propertyNames.Count == 0 && City != null)
             {
-                json += "\"city\":\"" + EscapeJson(City) + "\",";
+                json += "\"city\":" + Json.Parser.JsonString.Quote(City) + ",";
             }
             if (propertyNames.Contains("countryOrRegion") || propertyNames.Count == 0 && Country != null)
             {
-                json += "\"countryOrRegion\":\"" + EscapeJson(Country) + "\",";
+                json += "\"countryOrRegion\":" + Json.Parser.JsonString.Quote(Country) + ",";
             }
             if (propertyNames.Contains("postalCode") || propertyNames.Count == 0 && PostalCode != null)
             {
-                json += "\"postalCode\":\"" + EscapeJson(PostalCode) + "\",";
+                json += "\"postalCode\":" + Json.Parser.JsonString.Quote(PostalCode) + ",";
             }
             if (propertyNames.Contains("postOfficeBox") || propertyNames.Count == 0 && PostOfficeBox != null)
             {
-                json += "\"postOfficeBox\":\"" + EscapeJson(PostOfficeBox) + "\",";
+                json += "\"postOfficeBox\":" + Json.Parser.JsonString.Quote(PostOfficeBox) + ",";
             }
             if (propertyNames.Contains("state") || propertyNames.Count == 0 && State != null)
             {
-                json += "\"state\":\"" + EscapeJson(State) + "\",";
+                json += "\"state\":" + Json.Parser.JsonString.Quote(State) + ",";
             }
             if (propertyNames.Contains("street") || propertyNames.Count == 0 && Street != null)
             {
-                json += "\"street\":\"" + EscapeJson(Street) + "\",";
+                json += "\"street\":" + Json.Parser.JsonString.Quote(Street) + ",";
             }
             // Type uses None rather than null as its "unset" marker.
             if (propertyNames.Contains("type") || propertyNames.Count == 0 && Type != PhysicalAddressType.None)
@@ -129,31 +129,6 @@ namespace Independentsoft.Graph
             json += "}";
 
             return json;
-        }
-
-        private static string EscapeJson(string value)
-        {
-            if (value == null)
-            {
-                return null;
-            }
-            System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            foreach (char c in value)
-            {
-                if (c == '"' || c == '\\')
-                {
-                    sb.Append('\\').Append(c);
-                }
-                else if (c < ' ')
-                {
-                    sb.Append("\\u").Append(((int)c).ToString("x4"));
-                }
-                else
-                {
-                    sb.Append(c);
-                }
-            }
-            return sb.ToString();
         }
     }
 }

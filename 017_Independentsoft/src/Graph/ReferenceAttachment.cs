@@ -52,7 +52,7 @@ namespace Independentsoft.Graph
             string json = "{\"@odata.type\":\"#microsoft.graph.referenceAttachment\",";
             if (Name != null)
             {
-                json += "\"name\":\"" + EscapeJson(Name) + "\",";
+                json += "\"name\":" + Json.Parser.JsonString.Quote(Name) + ",";
             }
             // False is the default, so only true is written.
             if (IsInline)
@@ -61,17 +61,12 @@ namespace Independentsoft.Graph
             }
             if (ContentType != null)
             {
-                json += "\"contentType\":\"" + EscapeJson(ContentType) + "\",";
+                json += "\"contentType\":" + Json.Parser.JsonString.Quote(ContentType) + ",";
             }
             json = json.TrimEnd(',');
             json += "}";
 
             return json;
-        }
-
-        private static string EscapeJson(string value)
-        {
-            return value.Replace("\\", "\\\\").Replace("\"", "\\\"");
         }
     }
 }

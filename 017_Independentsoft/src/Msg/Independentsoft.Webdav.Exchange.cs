@@ -4028,8 +4028,8 @@ namespace Independentsoft.Msg {
 					byte[] written=properties.ToArray();
 					bool writtenHere=false;
 
-					for(int k=emr ? 24 : 32; index!=-1 && k<written.Length; k+=16){
-						writtenHere=writtenHere || System.BitConverter.ToUInt32(written, k)>>16==32768 + index;
+					for(int k=emr ? 24 : 32; index!=-1 && !writtenHere && k<written.Length; k+=16){
+						writtenHere=System.BitConverter.ToUInt32(written, k)>>16==32768 + index;
 					}
 
 					if (index==-1){

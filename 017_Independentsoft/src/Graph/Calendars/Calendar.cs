@@ -239,7 +239,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (!string.IsNullOrEmpty(Name))
             {
-                retVal += ", \"name\": \"" + Name.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
+                retVal += ", \"name\": " + Json.Parser.JsonString.Quote(Name);
             }
 
             // False booleans are left out of the create body. Only true values are written, in
@@ -297,7 +297,7 @@ namespace Independentsoft.Graph.Calendars
             // list, a null name is skipped.
             if (propertyNames.Contains("name") || ((propertyNames.Count == 0 && Name != null)))
             {
-                retVal += ", \"name\": " + (Name != null ? "\"" + Name.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"" : "null");
+                retVal += ", \"name\": " + (Name != null ? Json.Parser.JsonString.Quote(Name) : "null");
             }
                                     
             // Without a list, isDefaultCalendar is always written, so an update with no list sends

@@ -90,7 +90,7 @@ namespace Independentsoft.Graph.Calendars
             // non-null name.
             if (!string.IsNullOrEmpty(Name))
             {
-                retVal += ", \"name\": \"" + Name.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
+                retVal += ", \"name\": " + Json.Parser.JsonString.Quote(Name);
             }
 
             retVal = retVal.Replace("{, ", "{");
@@ -125,7 +125,7 @@ namespace Independentsoft.Graph.Calendars
             // name leaves the body as "{}".
             if (propertyNames.Contains("name") || ((propertyNames.Count == 0 && Name != null)))
             {
-                retVal += ", \"name\": " + (Name != null ? "\"" + Name.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"" : "null");
+                retVal += ", \"name\": " + (Name != null ? Json.Parser.JsonString.Quote(Name) : "null");
             }
 
             retVal = retVal.Replace("{, ", "{");

@@ -90,7 +90,7 @@ namespace Independentsoft.Graph.Contacts
             {
                 if (!string.IsNullOrEmpty(DisplayName))
                 {
-                    retVal += ", \"displayName\": \"" + DisplayName.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
+                    retVal += ", \"displayName\": " + Json.Parser.JsonString.Quote(DisplayName);
                 }
 
                 if (!string.IsNullOrEmpty(ParentFolderId))
@@ -137,7 +137,7 @@ namespace Independentsoft.Graph.Contacts
             // written as "".
             if (propertyNames.Contains("displayName") || ((propertyNames.Count == 0 && DisplayName != null)))
             {
-                retVal += ", \"displayName\": " + (DisplayName != null ? "\"" + DisplayName.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"" : "null");
+                retVal += ", \"displayName\": " + (DisplayName != null ? Json.Parser.JsonString.Quote(DisplayName) : "null");
             }
 
             retVal = retVal.Replace("{, ", "{");
