@@ -167,7 +167,6 @@ namespace Independentsoft.Graph
 		private string GetUrl(UserId userId) { return GetUserUrl(userId ?? new UserId()); }
 		private string GetUserResourceUri(UserId userId) { return GetUserUrl(userId ?? new UserId()); }
 		private string GetUsersRequestUri(UserId userId) { return GetUserUrl(userId ?? new UserId()); }
-		private string GetEventsRequestUri(UserId userId) { return GetUserUrl(userId ?? new UserId()); }
 		// The messages of the mailbox, as GraphClient.62.cs and the message list address them.
 		private string GetMessagesUri(UserId userId) { return GetMailFolderMessageUrl(userId, null); }
 		private string GetMessagesUrl(UserId userId) { return GetMailFolderMessageUrl(userId, null); }
