@@ -14,7 +14,7 @@ namespace Independentsoft.Sip
 		/// state it issued under that tag. A null contact throws NullReferenceException when its
 		/// Address is read.
 		/// </summary>
-		private RequestResponse PublishEventState2(ContactInfo from, string eventName, string entityTag, int expires, string body, string contentType)
+		private RequestResponse ModifyEventStateRequest(ContactInfo from, string eventName, string entityTag, int expires, string body, string contentType)
 		{
 			Publish request = new Publish();
 			request.To = from;

@@ -597,7 +597,7 @@ namespace Independentsoft.Sip
         public RequestResponse ModifyEventState(ContactInfo from, string eventName, string entityTag, int expires, string body, string contentType)
         {
             // Like a refresh this carries an entity tag, but it also replaces the published body.
-            return PublishEventState2(from, eventName, entityTag, expires, body, contentType);
+            return ModifyEventStateRequest(from, eventName, entityTag, expires, body, contentType);
         }
     }
 }
