@@ -90,7 +90,7 @@ internal class SipText
 	internal static string ToHexString(string value)
 	{
 		byte[] byteArray = System.Text.Encoding.ASCII.GetBytes(value);
-		ByteEncoder convertor = new EncodingState();
+		Md5Managed convertor = new Md5Hasher();
 		byte[] encoded = convertor.ComputeHash(byteArray);
 		string result = "";
 

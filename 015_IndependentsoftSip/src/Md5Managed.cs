@@ -4,7 +4,7 @@ using System.Security.Cryptography;
 /// <summary>
 /// Provides a managed implementation of the MD5 algorithm.
 /// </summary>
-internal class ByteEncoder : IDisposable
+internal class Md5Managed : IDisposable
 {
     /// <summary>
     /// Last digest produced by ComputeHashSegment; stays null until a hash has been computed.
@@ -49,13 +49,13 @@ internal class ByteEncoder : IDisposable
     /// <summary>
     /// Creates the instance of the MD5 algorithm implementation.
     /// </summary>
-    internal ByteEncoder()
+    internal Md5Managed()
     {
         _buffer = new byte[64];
         Reset();
     }
 
-    static ByteEncoder()
+    static Md5Managed()
     {
         // Padding starts with a single 0x80 byte followed by zeros, marking the end of the
         // message.
