@@ -14,7 +14,7 @@ internal class Md5Managed : IDisposable
     /// Four 32-bit chaining values, updated after every 64-byte block and written out in order as
     /// the digest.
     /// </summary>
-    private UInt32[] strm = new UInt32[4];
+    private UInt32[] state = new UInt32[4];
     private UInt32[] count = new UInt32[2] { 0, 0 }; // number of *bits*, mod 2^64); multi-precision counter
 
     /// <summary>
@@ -137,10 +137,10 @@ internal class Md5Managed : IDisposable
         // new message.
         count[0] = count[1] = 0;
         /* Load magic initialization constants */
-        strm[0] = 0x67452301;
-        strm[1] = 0xefcdab89;
-        strm[2] = 0x98badcfe;
-        strm[3] = 0x10325476;
+        state[0] = 0x67452301;
+        state[1] = 0xefcdab89;
+        state[2] = 0x98badcfe;
+        state[3] = 0x10325476;
        /* nothing counted, so count=0 */
     }
 
@@ -212,14 +212,14 @@ internal class Md5Managed : IDisposable
         byte[] digest = new byte[16];
 
         // Digest is the four chaining words, each written low byte first.
-        Encode(digest, 0, strm, 0, 16);
+        Encode(digest, 0, state, 0, 16);
 
         // State is wiped and reloaded so the instance can hash another message.
         count[0] = count[1] = 0;
-        strm[0] = 0;
-        strm[1] = 0;
-        strm[2] = 0;
-        strm[3] = 0;
+        state[0] = 0;
+        state[1] = 0;
+        state[2] = 0;
+        state[3] = 0;
         Reset();
 
         return digest;
@@ -228,10 +228,10 @@ internal class Md5Managed : IDisposable
     /* MD5 Transform - basic MD5 step. Transforms buf based on in. */
     private void Transform(byte [] block, int offset)
     {
-        UInt32 a = strm[0];
-        UInt32 b = strm[1];
-        UInt32 c = strm[2];
-        UInt32 d = strm[3];
+        UInt32 a = state[0];
+        UInt32 b = state[1];
+        UInt32 c = state[2];
+        UInt32 d = state[3];
         UInt32[] x = new UInt32[16];
 
         // Reads the 64-byte block as sixteen little-endian 32-bit words.
@@ -310,10 +310,10 @@ internal class Md5Managed : IDisposable
         II (ref b, c, d, a, x[ 9], S44, 3951481745u); /* 64 */
 
         // Each block's result is added into the running state rather than replacing it.
-        strm[0] += a;
-        strm[1] += b;
-        strm[2] += c;
-        strm[3] += d;
+        state[0] += a;
+        state[1] += b;
+        state[2] += c;
+        state[3] += d;
 
         for (int i = 0; i < x.Length; i++)
         {

@@ -200,8 +200,8 @@ namespace Independentsoft.Sip
             string method = SipEnumConverter.FormatSipMethod(request.Method);
             string uri = request.Uri;
 
-            string ha1 = SipText.ToHexString(user + ":" + realm + ":" + password);
-            string ha2 = SipText.ToHexString(method + ":" + uri);
+            string ha1 = SipText.Md5Hex(user + ":" + realm + ":" + password);
+            string ha2 = SipText.Md5Hex(method + ":" + uri);
 
             StringBuilder value = new StringBuilder();
             value.Append("Digest username=\"" + user + "\",realm=\"" + realm + "\",nonce=\"" + nonce + "\",uri=\"" + uri + "\"");
@@ -224,13 +224,13 @@ namespace Independentsoft.Sip
             {
                 string nc = "00000001";
                 string cnonce = SipText.NextRandom().ToString("x8");
-                string digest = SipText.ToHexString(ha1 + ":" + nonce + ":" + nc + ":" + cnonce + ":auth:" + ha2);
+                string digest = SipText.Md5Hex(ha1 + ":" + nonce + ":" + nc + ":" + cnonce + ":auth:" + ha2);
 
                 value.Append(",response=\"" + digest + "\",qop=auth,nc=" + nc + ",cnonce=\"" + cnonce + "\"");
             }
             else
             {
-                string digest = SipText.ToHexString(ha1 + ":" + nonce + ":" + ha2);
+                string digest = SipText.Md5Hex(ha1 + ":" + nonce + ":" + ha2);
 
                 value.Append(",response=\"" + digest + "\"");
             }

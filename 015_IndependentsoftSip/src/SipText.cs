@@ -87,7 +87,7 @@ internal class SipText
 		return value;
 	}
 
-	internal static string ToHexString(string value)
+	internal static string Md5Hex(string value)
 	{
 		byte[] byteArray = System.Text.Encoding.ASCII.GetBytes(value);
 		Md5Managed convertor = new Md5Hasher();
