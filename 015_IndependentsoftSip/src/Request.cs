@@ -141,10 +141,10 @@ namespace Independentsoft.Sip
 			if (dialog.CSeq != null)
 			{
 				// An empty separator array makes Split break on whitespace, so "314 INVITE" yields
-				// the number and the method. A CSeq without whitespace throws on du[1].
-				string[] du = dialog.CSeq.Split(new char[] {});
-				cSeqNumber = du[0].Trim();
-				cSeqMethod = du[1].Trim();
+				// the number and the method. A CSeq without whitespace throws on cSeqParts[1].
+				string[] cSeqParts = dialog.CSeq.Split(new char[] {});
+				cSeqNumber = cSeqParts[0].Trim();
+				cSeqMethod = cSeqParts[1].Trim();
 				// Only ACK writes a CSeq header here: it reuses the dialog's sequence number with
 				// the ACK method name. Other methods keep the number and method in fields only.
 				if (sipMethod == SipMethod.Ack)
