@@ -497,8 +497,7 @@ namespace Independentsoft.Sip
                 }
             }
 
-            System.Net.IPEndPoint ipEndPoint = new IPEndPoint(ip, int.Parse(strport));
-            return ipEndPoint;
+            return new IPEndPoint(ip, int.Parse(strport));
             
         }
 
