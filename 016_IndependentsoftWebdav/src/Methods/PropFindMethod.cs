@@ -20,9 +20,7 @@ namespace Independentsoft.Webdav.Methods
 
 		private string GenerateRequestBodyAllInternal()
 		{
-			string value = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + "<D:propfind xmlns:D=\"DAV:\">" + "<D:allprop />" + "</D:propfind>";
-
-			return value;
+			return "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + "<D:propfind xmlns:D=\"DAV:\">" + "<D:allprop />" + "</D:propfind>";
 		}
 
 		public string GenerateRequestBodyAllNames()
@@ -32,9 +30,7 @@ namespace Independentsoft.Webdav.Methods
 
 		private string GenerateRequestBodyAllNamesInternal()
 		{
-			string value = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + "<D:propfind xmlns:D=\"DAV:\">" + "<D:propname/>" + "</D:propfind>";
-
-			return value;
+			return "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + "<D:propfind xmlns:D=\"DAV:\">" + "<D:propname/>" + "</D:propfind>";
 		}
 
 		public string GenerateRequestBody(PropertyName[] propertyName)
