@@ -220,7 +220,7 @@ namespace Independentsoft.Office.Charts
             for (int i = 0; i < series.Count; i++)
             {
                 // Each series writes its own markup.
-                stringBuilder.Append((series[i] as BarChartSerie).ToString());
+                stringBuilder.Append(series[i].ToString());
             }
 
             if (dataLabels != null)

@@ -54,12 +54,12 @@ namespace Independentsoft.Office.Diagrams
                     if (reader.XmlReader.LocalName == "alg" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/diagram" && reader.XmlReader.IsStartElement())
                     {
                         Algorithm algorithm = new Algorithm(reader);
-                        elements.Add((ILayoutNodeElement)algorithm);
+                        elements.Add(algorithm);
                     }
                     else if (reader.XmlReader.LocalName == "choose" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/diagram" && reader.XmlReader.IsStartElement())
                     {
                         Choose choose = new Choose(reader);
-                        elements.Add((ILayoutNodeElement)choose);
+                        elements.Add(choose);
                     }
                     else if (reader.XmlReader.LocalName == "constrLst" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/diagram" && reader.XmlReader.IsStartElement())
                     {
@@ -84,12 +84,12 @@ namespace Independentsoft.Office.Diagrams
                             reader.XmlReader.Read();
                         }
 
-                        elements.Add((ILayoutNodeElement)constraintList);
+                        elements.Add(constraintList);
                     }
                     else if (reader.XmlReader.LocalName == "forEach" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/diagram" && reader.XmlReader.IsStartElement())
                     {
                         ForEachElement forEach = new ForEachElement(reader);
-                        elements.Add((ILayoutNodeElement)forEach);
+                        elements.Add(forEach);
                     }
                     else if (reader.XmlReader.LocalName == "layoutNode" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/diagram" && reader.XmlReader.IsStartElement())
                     {
@@ -97,12 +97,12 @@ namespace Independentsoft.Office.Diagrams
                         // on its end tag. The outer depth check then keeps that inner end tag from
                         // ending this node.
                         LayoutNode layoutNode = new LayoutNode(reader);
-                        elements.Add((ILayoutNodeElement)layoutNode);
+                        elements.Add(layoutNode);
                     }
                     else if (reader.XmlReader.LocalName == "presOf" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/diagram" && reader.XmlReader.IsStartElement())
                     {
                         PresentationOf presentationOf = new PresentationOf(reader);
-                        elements.Add((ILayoutNodeElement)presentationOf);
+                        elements.Add(presentationOf);
                     }
                     else if (reader.XmlReader.LocalName == "ruleLst" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/diagram" && reader.XmlReader.IsStartElement())
                     {
@@ -126,17 +126,17 @@ namespace Independentsoft.Office.Diagrams
                             reader.XmlReader.Read();
                         }
 
-                        elements.Add((ILayoutNodeElement)ruleList);
+                        elements.Add(ruleList);
                     }
                     else if (reader.XmlReader.LocalName == "shape" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/diagram" && reader.XmlReader.IsStartElement())
                     {
                         Shape shape = new Shape(reader);
-                        elements.Add((ILayoutNodeElement)shape);
+                        elements.Add(shape);
                     }
                     else if (reader.XmlReader.LocalName == "varLst" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/drawingml/2006/diagram" && reader.XmlReader.IsStartElement())
                     {
                         VariableList variableList = new VariableList(reader);
-                        elements.Add((ILayoutNodeElement)variableList);
+                        elements.Add(variableList);
                     }
                 }
 

@@ -195,17 +195,17 @@ namespace Independentsoft.Office.Drawing
                         // The part is first looked up relative to the main document folder, e.g.
                         // "xl/media/image1.png", and then by the bare target if that finds
                         // nothing. If neither finds it, buffer stays null.
-                        buffer = (byte[])sharedSpreadsheetDocument.OfficeDocument.inputFileTable[sharedSpreadsheetDocument.OfficeDocument.mainDocumentFolderName + "/" + target];
+                        buffer = sharedSpreadsheetDocument.OfficeDocument.inputFileTable[sharedSpreadsheetDocument.OfficeDocument.mainDocumentFolderName + "/" + target];
 
                         if (buffer == null)
                         {
-                            buffer = (byte[])sharedSpreadsheetDocument.OfficeDocument.inputFileTable[target];
+                            buffer = sharedSpreadsheetDocument.OfficeDocument.inputFileTable[target];
                         }
 
                         // The file name comes from the unstripped target, so "../media/image1.png"
                         // gives "image1.png". A target with no slash gives -1 + 1 = 0 and keeps
                         // the whole string.
-                        int last = (int)(relationship.Target.LastIndexOf("/"));
+                        int last = relationship.Target.LastIndexOf("/");
 
                         fileName = relationship.Target.Substring(last + 1);
                     }

@@ -203,9 +203,9 @@ namespace Independentsoft.Office.Spreadsheet
 							{
 								Row row = new Row(reader);
 
-                                if (rows.Count < (long)(row.index - 1))
+                                if (rows.Count < row.index - 1)
                                 {
-                                    for (long i = rows.Count; i < (long)(row.index - 1); i++)
+                                    for (long i = rows.Count; i < row.index - 1; i++)
                                     {
                                         rows.Add(null);
                                     }

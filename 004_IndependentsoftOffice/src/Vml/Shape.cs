@@ -528,7 +528,7 @@ namespace Independentsoft.Office.Vml
                 // Each child is cloned, so changing a content element of the clone leaves the
                 // original untouched. The cast assumes that the Clone of each element returns an
                 // IShapeElement.
-                clone.content.Add((IShapeElement)item.Clone());
+                clone.content.Add(item.Clone());
             }
 
             clone.extensionXml = extensionXml;

@@ -88,22 +88,22 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
 
             if (element != null)
             {
-                newValue.element = (IAnchorElement)element.Clone();
+                newValue.element = element.Clone();
             }
 
             if (clientData != null)
             {
-                newValue.clientData = (ClientData)clientData.Clone();
+                newValue.clientData = clientData.Clone();
             }
 
             if (position != null)
             {
-                newValue.position = (Position)position.Clone();
+                newValue.position = position.Clone();
             }
 
             if (extent != null)
             {
-                newValue.extent = (ShapeExtent)extent.Clone();
+                newValue.extent = extent.Clone();
             }
 
             return newValue;

@@ -81,7 +81,7 @@ namespace Independentsoft.Office.Spreadsheet.Drawing
             newValue.shapeProperties = this.shapeProperties.Clone();
             if (style != null)
             {
-                newValue.style = (ShapeStyle)this.style.Clone();
+                newValue.style = this.style.Clone();
             }
             newValue.publish = this.publish;
             newValue.macro = this.macro;

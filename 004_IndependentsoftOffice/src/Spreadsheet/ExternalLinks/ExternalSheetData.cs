@@ -106,7 +106,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 
 			foreach(ExternalRow row in rows)
 			{
-				cloned.rows.Add((ExternalRow)row.Clone());
+				cloned.rows.Add(row.Clone());
 			}
 
 			return cloned;

@@ -171,17 +171,17 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 
 			foreach(ExternalDefinedName globalDefinedName in definedNames)
 			{
-				cloned.definedNames.Add((ExternalDefinedName)globalDefinedName.Clone());
+				cloned.definedNames.Add(globalDefinedName.Clone());
 			}
 		
 			foreach(ExternalSheetData sheetData in sheetDataSet)
 			{
-				cloned.sheetDataSet.Add((ExternalSheetData)sheetData.Clone());
+				cloned.sheetDataSet.Add(sheetData.Clone());
 			}
 
 			foreach(ExternalSheetName sheetName in sheetNames)
 			{
-				cloned.sheetNames.Add((ExternalSheetName)sheetName.Clone());
+				cloned.sheetNames.Add(sheetName.Clone());
 			}
 
 			return cloned;

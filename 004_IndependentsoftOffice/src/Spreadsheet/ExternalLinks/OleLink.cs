@@ -117,7 +117,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 
 			foreach(OleItem item in items)
 			{
-				cloned.items.Add((OleItem)item.Clone());
+				cloned.items.Add(item.Clone());
 			}
 
 			return cloned;

@@ -37,37 +37,37 @@ namespace Independentsoft.Office.Spreadsheet.PivotTables
 				if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "b" && reader.XmlReader.NamespaceURI == Util.S)
 				{
 					BooleanValue booleanValue = new BooleanValue(reader);     
-					values.Add((ItemValue)booleanValue);
+					values.Add(booleanValue);
 				}
 				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "d" && reader.XmlReader.NamespaceURI == Util.S)
 				{
 					DateTimeValue dateTimeValue = new DateTimeValue(reader);
-					values.Add((ItemValue)dateTimeValue);
+					values.Add(dateTimeValue);
 				}
 				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "e" && reader.XmlReader.NamespaceURI == Util.S)
 				{
 					ErrorValue errorValue = new ErrorValue(reader);
-					values.Add((ItemValue)errorValue);
+					values.Add(errorValue);
 				}
 				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "m" && reader.XmlReader.NamespaceURI == Util.S)
 				{
 					MissingValue missingValue = new MissingValue(reader);
-					values.Add((ItemValue)missingValue);
+					values.Add(missingValue);
 				}
 				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "n" && reader.XmlReader.NamespaceURI == Util.S)
 				{
 					NumericValue numericValue = new NumericValue(reader);
-					values.Add((ItemValue)numericValue);
+					values.Add(numericValue);
 				}
 				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "s" && reader.XmlReader.NamespaceURI == Util.S)
 				{
 					StringValue stringValue = new StringValue(reader);
-					values.Add((ItemValue)stringValue);
+					values.Add(stringValue);
 				}
 				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "x" && reader.XmlReader.NamespaceURI == Util.S)
 				{
 					SharedItemIndex sharedItemIndex = new SharedItemIndex(reader);
-					values.Add((ItemValue)sharedItemIndex);
+					values.Add(sharedItemIndex);
 				}
 
 				// The test runs after the value parsers, so a value parser must leave the reader
