@@ -82,9 +82,7 @@ namespace Independentsoft.Office.Diagrams
 
             // The element is always self-closing, so it may have no attributes when both fields
             // are unset.
-            string xml = "<dgm:adj" + attributes + "/>";
-
-            return xml;
+            return "<dgm:adj" + attributes + "/>";
         }
 
         /// <summary>

@@ -112,9 +112,7 @@ namespace Independentsoft.Office.Drawing
             }
 
             // The element is always self-closing, because it has no children.
-            string returnValue = "<a:fillRect" + boundingBoxXml + "/>";
-
-            return returnValue;
+            return "<a:fillRect" + boundingBoxXml + "/>";
         }
     }
 }

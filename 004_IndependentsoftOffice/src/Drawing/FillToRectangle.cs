@@ -110,9 +110,7 @@ namespace Independentsoft.Office.Drawing
                 boundingBoxXml += " b=\"" + BottomOffset.ToString() + "\"";
             }
 
-            string returnValue = "<a:fillToRect" + boundingBoxXml + "/>";
-
-            return returnValue;
+            return "<a:fillToRect" + boundingBoxXml + "/>";
         }
     }
 }

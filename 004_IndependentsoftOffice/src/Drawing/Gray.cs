@@ -12,8 +12,7 @@ namespace Independentsoft.Office.Drawing
 
         public Gray Clone()
         {
-            Gray gray = new Gray();
-            return gray;
+            return new Gray();
         }
 
         internal override ColorTransform CloneColorTransform()

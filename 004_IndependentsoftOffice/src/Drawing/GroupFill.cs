@@ -11,8 +11,7 @@ namespace Independentsoft.Office.Drawing
 
         public GroupFill Clone()
         {
-            GroupFill groupFill = new GroupFill();
-            return groupFill;
+            return new GroupFill();
         }
 
         IFill IFill.Clone()

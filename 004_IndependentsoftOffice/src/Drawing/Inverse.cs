@@ -20,9 +20,7 @@ namespace Independentsoft.Office.Drawing
         public Inverse Clone()
         {
             // There is no state to copy, so a new instance is a full copy.
-            Inverse clone = new Inverse();
-
-            return clone;
+            return new Inverse();
         }
 
         internal override Drawing.ColorTransform CloneColorTransform()

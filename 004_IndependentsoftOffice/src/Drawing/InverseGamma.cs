@@ -21,9 +21,7 @@ namespace Independentsoft.Office.Drawing
         public InverseGamma Clone()
         {
             // There is no state to copy, so a new instance is a full copy.
-            InverseGamma clone = new InverseGamma();
-
-            return clone;
+            return new InverseGamma();
         }
 
         internal override Drawing.ColorTransform CloneColorTransform()

@@ -236,9 +236,7 @@ namespace Independentsoft.Office.Drawing
             }
 
             // Always written with an explicit closing tag, even with no colour child.
-            string xml = "<a:outerShdw" + attributes + ">" + childNodes + "</a:outerShdw>";
-
-            return xml;
+            return "<a:outerShdw" + attributes + ">" + childNodes + "</a:outerShdw>";
         }
 
         public ColorChoice ColorChoice

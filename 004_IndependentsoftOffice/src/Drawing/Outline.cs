@@ -340,9 +340,7 @@ namespace Independentsoft.Office.Drawing
                 childNodes += extensionList.ToXml("a:extLst");
             }
 
-            string xml = "<a:ln" + attributes + ">" + childNodes + "</a:ln>";
-
-            return xml;
+            return "<a:ln" + attributes + ">" + childNodes + "</a:ln>";
         }
 
         public ExtensionList ExtensionList

@@ -78,9 +78,7 @@ namespace Independentsoft.Office.Drawing
                 childNodes += fillToRectangle.ToString();
             }
 
-            string xml = "<a:path" + attributes + ">" + childNodes + "</a:path>";
-
-            return xml;
+            return "<a:path" + attributes + ">" + childNodes + "</a:path>";
         }
 
         public FillToRectangle FillToRectangle

@@ -99,9 +99,7 @@ namespace Independentsoft.Office.Drawing
                 childNodes += backgroundColor.ToString();
             }
 
-            string xml = "<a:pattFill" + attributes + ">" + childNodes + "</a:pattFill>";
-
-            return xml;
+            return "<a:pattFill" + attributes + ">" + childNodes + "</a:pattFill>";
         }
 
         public BackgroundColor BackgroundColor

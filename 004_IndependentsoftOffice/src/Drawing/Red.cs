@@ -70,9 +70,7 @@ namespace Independentsoft.Office.Drawing
                 attributes += " val=\"" + val.ToString() + "\"";
             }
 
-            string xml = "<a:red" + attributes + "/>";
-
-            return xml;
+            return "<a:red" + attributes + "/>";
         }
     }
 }

@@ -71,9 +71,7 @@ namespace Independentsoft.Office.Drawing
                 attributes += " val=\"" + val.ToString() + "\"";
             }
 
-            string xml = "<a:redMod" + attributes + "/>";
-
-            return xml;
+            return "<a:redMod" + attributes + "/>";
         }
     }
 }

@@ -70,9 +70,7 @@ namespace Independentsoft.Office.Drawing
                 attributes += " val=\"" + val.ToString() + "\"";
             }
 
-            string xml = "<a:redOff" + attributes + "/>";
-
-            return xml;
+            return "<a:redOff" + attributes + "/>";
         }
     }
 }

@@ -356,9 +356,7 @@ namespace Independentsoft.Office.Drawing
                 attributes += " rotWithShape=\"0\"";
             }
 
-            string xml = "<a:reflection" + attributes + "/>";
-
-            return xml;
+            return "<a:reflection" + attributes + "/>";
         }
     }
 }

@@ -88,9 +88,7 @@ namespace Independentsoft.Office.Drawing
                 attributes += " ty=\"" + yOffset.ToString() + "\"";
             }
 
-            string xml = "<a:relOff" + attributes + "/>";
-
-            return xml;
+            return "<a:relOff" + attributes + "/>";
         }
     }
 }

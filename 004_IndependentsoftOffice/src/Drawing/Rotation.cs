@@ -106,9 +106,7 @@ namespace Independentsoft.Office.Drawing
 
             // Always written as a self-closing element, even when no angle is set, for example
             // <a:rot/>.
-            string xml = "<a:rot" + attributes + "/>";
-
-            return xml;
+            return "<a:rot" + attributes + "/>";
         }
 
         /// <summary>

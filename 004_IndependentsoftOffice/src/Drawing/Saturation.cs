@@ -78,9 +78,7 @@ namespace Independentsoft.Office.Drawing
                 attributes += " val=\"" + val.ToString() + "\"";
             }
 
-            string xml = "<a:sat" + attributes + "/>";
-
-            return xml;
+            return "<a:sat" + attributes + "/>";
         }
 
         /// <summary>

@@ -79,9 +79,7 @@ namespace Independentsoft.Office.Drawing
                 attributes += " val=\"" + val.ToString() + "\"";
             }
 
-            string xml = "<a:satMod" + attributes + "/>";
-
-            return xml;
+            return "<a:satMod" + attributes + "/>";
         }
 
         /// <summary>

@@ -79,9 +79,7 @@ namespace Independentsoft.Office.Drawing
                 attributes += " val=\"" + val.ToString() + "\"";
             }
 
-            string xml = "<a:satOff" + attributes + "/>";
-
-            return xml;
+            return "<a:satOff" + attributes + "/>";
         }
 
         /// <summary>

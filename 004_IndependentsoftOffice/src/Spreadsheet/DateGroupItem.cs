@@ -73,9 +73,7 @@ namespace Independentsoft.Office.Spreadsheet
                 dateGroupItemAttributes += " year=\"" + year.ToString() + "\"";
             }
 
-            string xml = "<dateGroupItem" + dateGroupItemAttributes + "/>";
-
-            return xml;
+            return "<dateGroupItem" + dateGroupItemAttributes + "/>";
         }
 
         private DateTimeGrouping dateTimeGrouping    = DateTimeGrouping.None;

@@ -109,9 +109,7 @@ namespace Independentsoft.Office.Spreadsheet
                 attributes += " sqref=\"" + Util.EncodeEscapeCharacters(referenceSequence) + "\"";
             }
 
-            string where = "<selection" + attributes + "/>";
-
-            return where;
+            return "<selection" + attributes + "/>";
         }
 
         /// <summary>

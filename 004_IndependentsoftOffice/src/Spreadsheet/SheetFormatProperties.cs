@@ -201,9 +201,7 @@ namespace Independentsoft.Office.Spreadsheet
                 attributes += " zeroHeight=\"1\"";
             }
 
-            string where = "<sheetFormatPr" + attributes + "/>";
-
-            return where;
+            return "<sheetFormatPr" + attributes + "/>";
         }
 
         /// <summary>

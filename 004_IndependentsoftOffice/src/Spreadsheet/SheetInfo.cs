@@ -101,9 +101,7 @@ namespace Independentsoft.Office.Spreadsheet
                 attributes += " r:id=\"" + Util.EncodeEscapeCharacters(relationshipID) + "\"";
             }
 
-            string where = "<sheet" + attributes + "/>";
-
-            return where;
+            return "<sheet" + attributes + "/>";
         }
 
         internal string RelationshipID

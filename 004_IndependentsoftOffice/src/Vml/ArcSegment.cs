@@ -7,8 +7,7 @@ namespace Independentsoft.Office.Vml
 	{
 		public ArcSegment Clone()
 		{
-			ArcSegment copy = new ArcSegment();
-			return copy;
+			return new ArcSegment();
 		}
 	}
 }

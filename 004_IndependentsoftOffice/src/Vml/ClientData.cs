@@ -763,9 +763,7 @@ namespace Independentsoft.Office.Vml
         /// </summary>
         public IList<IContentElement> GetContentElements()
         {
-            IList<IContentElement> elements = new List<IContentElement>();
-
-            return elements;
+            return new List<IContentElement>();
         }
 
         /// <summary>

@@ -64,8 +64,7 @@ namespace Independentsoft.Office.Vml
 		/// </summary>
 		public System.Collections.Generic.IList<IContentElement> GetContentElements()
 		{
-			System.Collections.Generic.IList<IContentElement> elements = new System.Collections.Generic.List<IContentElement>();
-			return elements;
+			return new System.Collections.Generic.List<IContentElement>();
 		}
 
         /// <summary> 

@@ -53,8 +53,7 @@ namespace Independentsoft.Office.Vml
         
 		public System.Collections.Generic.IList<IContentElement> GetContentElements()
 		{
-			System.Collections.Generic.IList<IContentElement> elements = new System.Collections.Generic.List<IContentElement>();
-			return elements;
+			return new System.Collections.Generic.List<IContentElement>();
         }
 			
 		/// <summary> 

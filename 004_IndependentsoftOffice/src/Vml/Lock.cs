@@ -146,8 +146,7 @@ namespace Independentsoft.Office.Vml
 		public IList<IContentElement> GetContentElements()
 		{
 			// A lock element has no child content, so a new empty list is returned on each call.
-			IList<IContentElement> list = new List<IContentElement>();
-			return list;
+			return new List<IContentElement>();
 		}
 
 		/// <summary>

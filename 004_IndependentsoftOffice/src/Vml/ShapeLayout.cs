@@ -76,9 +76,7 @@ namespace Independentsoft.Office.Vml
         /// </summary>
         public IList<IContentElement> GetContentElements()
         {
-            List<IContentElement> elements = new List<IContentElement>();
-
-            return elements;
+            return new List<IContentElement>();
         }
 
         /// <summary>

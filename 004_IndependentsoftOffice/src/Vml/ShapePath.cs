@@ -133,9 +133,7 @@ namespace Independentsoft.Office.Vml
         /// </summary>
         public IList<IContentElement> GetContentElements()
         {
-            List<IContentElement> elements = new List<IContentElement>();
-
-            return elements;
+            return new List<IContentElement>();
         }
 
         /// <summary>
@@ -272,9 +270,7 @@ namespace Independentsoft.Office.Vml
                 att = att + " o:extrusionok=\"f\"";
             }
 
-            string value = "<v:path" + att + "/>";
-
-            return value;
+            return "<v:path" + att + "/>";
         }
 
         /// <summary>

@@ -96,9 +96,7 @@ namespace Independentsoft.Office.Drawing.Extensions
             // The element is always written as self-closing, so any child content read earlier is
             // not written back. The empty xmlns resets the default namespace so that the element
             // does not inherit one from its container.
-            string xml = "<dsp:dataModelExt xmlns:dsp=\"" + DataModelExtension.DspNamespace + "\" xmlns=\"\"" + attributes + "/>";  
-
-            return xml;
+            return "<dsp:dataModelExt xmlns:dsp=\"" + DataModelExtension.DspNamespace + "\" xmlns=\"\"" + attributes + "/>";  
         }
 
         /// <summary>

@@ -54,9 +54,7 @@ namespace Independentsoft.Office.Spreadsheet.Extensions
                 attribute += " iconId=\"" + iconId.Value.ToString() + "\"";
             }
 
-            string value = "<x14:cfIcon" + attribute + "/>";
-
-            return value;
+            return "<x14:cfIcon" + attribute + "/>";
         }
 
         /// <summary>

@@ -72,9 +72,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
                 attributes += " rId=\"" + id + "\"";
             }
 
-            string value = "<reviewed" + attributes + "/>";
-
-            return value;			
+            return "<reviewed" + attributes + "/>";
 		}
 
         public int ID

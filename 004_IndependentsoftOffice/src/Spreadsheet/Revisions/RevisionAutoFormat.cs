@@ -180,9 +180,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
             }
 
             // Always self-closing; any children that were skipped on read are not written back.
-            string value = "<raf" + attributes + "/>";
-
-            return value;			
+            return "<raf" + attributes + "/>";
 		}
 
         /// <summary>

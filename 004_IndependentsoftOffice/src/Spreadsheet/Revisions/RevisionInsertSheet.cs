@@ -128,10 +128,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
 			}
 			
 			// Always written as an empty element, so children in the source are not kept.
-			string text = "<ris" + attributeText + "/>";
-
-
-			return text;
+			return "<ris" + attributeText + "/>";
 		}
 		
 		public string Name

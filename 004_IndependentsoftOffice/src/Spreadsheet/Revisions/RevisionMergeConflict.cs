@@ -106,10 +106,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
 				attributeText += " sheetId=" + "\"" + sheetID.ToString() + "\"";
 			}
 
-			string text = "<rcft" + attributeText + "/>";
-
-
-			return text;
+			return "<rcft" + attributeText + "/>";
 		}
 		
 		public bool RevisionUndoRejected

@@ -86,10 +86,7 @@ namespace Independentsoft.Office.Spreadsheet.Revisions
 				attributeText += " fieldId=" + "\"" + fieldID.ToString() + "\"";
 			}
 			
-			string text = "<rqt" + attributeText + "/>";
-
-
-			return text;
+			return "<rqt" + attributeText + "/>";
 		}
 		
 		public string QueryTableReference

@@ -100,9 +100,7 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 				attributes = attributes + " formatCode=" + "\"" + Util.EncodeEscapeCharacters(code) + "\"";
 			}
 
-			string xml = "<numFmt" + attributes + "/>";
-
-			return xml;
+			return "<numFmt" + attributes + "/>";
 		}
 
 		/// <summary>

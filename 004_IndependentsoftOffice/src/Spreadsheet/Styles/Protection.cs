@@ -87,9 +87,7 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 			}
 
 
-			string xml = "<protection" + attributes  + "/>";
-
-			return xml;
+			return "<protection" + attributes  + "/>";
 		}
 
 		/// <summary>

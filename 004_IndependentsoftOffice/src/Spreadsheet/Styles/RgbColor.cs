@@ -70,9 +70,7 @@ namespace Independentsoft.Office.Spreadsheet.Styles
 				attributes = attributes + " rgb=" + "\"" + Util.ArgbColor(color) + "\"";
 			}
 
-			string xml = "<rgbColor" + attributes + "/>";
-
-			return xml;
+			return "<rgbColor" + attributes + "/>";
 		}
 
 		/// <summary>

@@ -140,9 +140,7 @@ namespace Independentsoft.Office.Spreadsheet.Styles
                 type1 = " type=\"" + SpreadsheetEnumUtil.ParseTableStyleType(type) + "\"";
             }
 
-            string value = "<tableStyleElement" + formatID1 + bandSize1 + type1 + "/>";
-
-            return value;
+            return "<tableStyleElement" + formatID1 + bandSize1 + type1 + "/>";
         }
 
         /// <summary>

@@ -43,9 +43,7 @@ namespace Independentsoft.Office.Spreadsheet.Tables
 				extraAttributes += " array=\"1\"";
 			}
 
-			string xml = formula != null ? "<totalsRowFormula" + extraAttributes + ">" + Util.EncodeEscapeCharacters(formula) + "</totalsRowFormula>" : "<totalsRowFormula" + extraAttributes + "/>";
-
-			return xml;
+			return formula != null ? "<totalsRowFormula" + extraAttributes + ">" + Util.EncodeEscapeCharacters(formula) + "</totalsRowFormula>" : "<totalsRowFormula" + extraAttributes + "/>";
 		}
 	}
 }
