@@ -1,8 +1,8 @@
 // Members of TextDocument that its parts in 013/src/Odf call and that no part declares: the body and
 // automatic-styles accessors, the parts kept as read, the state of the Markdown and RTF exporters, the
-// RTF block writers that ToRtf (TextDocument.4) calls (headings, paragraph formatting, inline runs, lists,
+// RTF block writers that ToRtf (TextDocument.MarkdownListsAndRtf.cs) calls (headings, paragraph formatting, inline runs, lists,
 // tables) and the core of the HTML exporter (document, block and inline content), which the list, table
-// and CSS parts (TextDocument.10-.12) call into.
+// and CSS parts (TextDocument.HtmlListsAndTables.cs, .CssProperties.cs, .StyleLookup.cs) call into.
 using System;
 using System.Collections.Generic;
 using System.IO;
