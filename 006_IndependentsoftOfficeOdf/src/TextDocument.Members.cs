@@ -21,10 +21,10 @@ namespace Independentsoft.Office.Odf
         internal byte[] previewImage;
 
         // Markdown: footnote and endnote counters and the note definitions written after the body.
-        private int qjo;
-        private int qjp;
-        private List<string> qjq = new List<string>();
-        private List<string> qjr = new List<string>();
+        private int footnoteCount;
+        private int endnoteCount;
+        private List<string> footnoteDefinitions = new List<string>();
+        private List<string> endnoteDefinitions = new List<string>();
 
         // RTF: the font and colour tables, and the list and table counters.
         private List<string> qjs = new List<string>();

@@ -208,10 +208,10 @@ namespace Independentsoft.Office.Odf
 			// Note counters and collected note lists are reset on every call, so converting the
 			// same document twice numbers footnotes from 1 again instead of continuing from the
 			// previous run.
-			qjo = 0;
-			qjp = 0;
-			qjq = new System.Collections.Generic.List<string>();
-			qjr = new System.Collections.Generic.List<string>();
+			footnoteCount = 0;
+			endnoteCount = 0;
+			footnoteDefinitions = new System.Collections.Generic.List<string>();
+			endnoteDefinitions = new System.Collections.Generic.List<string>();
 			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
 			TextDocumentBody articleBody = Body;
 
@@ -236,12 +236,12 @@ namespace Independentsoft.Office.Odf
 
 			// Footnote definitions come before endnote definitions, and each group gets its own
 			// rule; with no notes of either kind nothing is appended after the body.
-			if (qjq.Count > 0)
+			if (footnoteDefinitions.Count > 0)
 			{
 				stringBuilder.AppendLine();
 				stringBuilder.AppendLine("---");
 				stringBuilder.AppendLine();
-				using (System.Collections.Generic.List<string>.Enumerator enumerator2 = qjq.GetEnumerator())
+				using (System.Collections.Generic.List<string>.Enumerator enumerator2 = footnoteDefinitions.GetEnumerator())
 				{
 					while (true)
 					{
@@ -255,12 +255,12 @@ namespace Independentsoft.Office.Odf
 				}
 			}
 
-			if (qjr.Count > 0)
+			if (endnoteDefinitions.Count > 0)
 			{
 				stringBuilder.AppendLine();
 				stringBuilder.AppendLine("---");
 				stringBuilder.AppendLine();
-				using (System.Collections.Generic.List<string>.Enumerator enumerator2 = qjr.GetEnumerator())
+				using (System.Collections.Generic.List<string>.Enumerator enumerator2 = endnoteDefinitions.GetEnumerator())
 				{
 					while (true)
 					{
@@ -542,9 +542,9 @@ namespace Independentsoft.Office.Odf
 					// Footnotes are numbered in document order as they are met, so the first
 					// footnote becomes [^1] and the third [^3]; the definition is queued and
 					// written after the body.
-					qjo++;
-					string text5 = qjo.ToString();
-					qjq.Add("[^" + text5 + "]: " + empty);
+					footnoteCount++;
+					string text5 = footnoteCount.ToString();
+					footnoteDefinitions.Add("[^" + text5 + "]: " + empty);
 					return "[^" + text5 + "]";
 				}
 
@@ -552,9 +552,9 @@ namespace Independentsoft.Office.Odf
 				{
 					// Endnotes get an "endnote" prefix, for example [^endnote2], so their labels
 					// never collide with the purely numeric footnote labels.
-					qjp++;
-					string text6 = "endnote" + qjp.ToString();
-					qjr.Add("[^" + text6 + "]: " + empty);
+					endnoteCount++;
+					string text6 = "endnote" + endnoteCount.ToString();
+					endnoteDefinitions.Add("[^" + text6 + "]: " + empty);
 					return "[^" + text6 + "]";
 				}
 
