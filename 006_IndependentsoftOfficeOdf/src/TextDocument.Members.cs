@@ -27,8 +27,8 @@ namespace Independentsoft.Office.Odf
         private List<string> endnoteDefinitions = new List<string>();
 
         // RTF: the font and colour tables, and the list and table counters.
-        private List<string> qjs = new List<string>();
-        private List<string> qjt = new List<string>();
+        private List<string> fontTable = new List<string>();
+        private List<string> colorTable = new List<string>();
         private int qju;
         private int qjv;
 
@@ -143,7 +143,7 @@ namespace Independentsoft.Office.Odf
         {
             if (!string.IsNullOrEmpty(font))
             {
-                builder.Append(@"\f" + GetParagraphStyleIndex(font).ToString());
+                builder.Append(@"\f" + GetFontIndex(font).ToString());
             }
 
             if (fontSize != null)
@@ -165,7 +165,7 @@ namespace Independentsoft.Office.Odf
 
             if (rtfColor != null)
             {
-                builder.Append(@"\cf" + GetParagraphLibraryStyle(rtfColor).ToString());
+                builder.Append(@"\cf" + GetColorIndex(rtfColor).ToString());
             }
         }
 

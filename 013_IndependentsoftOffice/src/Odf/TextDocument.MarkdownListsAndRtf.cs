@@ -413,30 +413,30 @@ namespace Independentsoft.Office.Odf
         {
             // The tables and counters are rebuilt on every call, so calling ToRtf twice on the
             // same document starts from empty tables each time.
-            qjs = new List<string>();
-            qjt = new List<string>();
+            fontTable = new List<string>();
+            colorTable = new List<string>();
 
             qju = 0;
             qjv = 0;
 
-            GetParagraphStyleIndex("\n");
+            GetFontIndex("\n");
 
             // This placeholder takes index 0 of the colour list, so the first collected colour
             // lands at index 1. The colour-table loop starts at 1 and never writes it.
-            qjt.Add("");
+            colorTable.Add("");
 
-            InitializeParagraphLibrary();
+            CollectFontsAndColors();
 
             StringBuilder builder = new StringBuilder();
 
             builder.Append(@"{\rtf1\ansi\ansicpg1252\deff0");
             builder.Append(@"{\fonttbl");
 
-            for (int i = 0; i < qjs.Count; i++)
+            for (int i = 0; i < fontTable.Count; i++)
             {
                 // The font's position i becomes its \fN number, so the order of the font list must
                 // match the indices used when fonts are referenced.
-                builder.Append(@"{\f" + i.ToString() + @"\fnil\fcharset0 " + qjs[i] + ";}\r\n");
+                builder.Append(@"{\f" + i.ToString() + @"\fnil\fcharset0 " + fontTable[i] + ";}\r\n");
             }
 
             builder.Append(@"}");
@@ -445,9 +445,9 @@ namespace Independentsoft.Office.Odf
 
             // Entries are written in list order, so a colour's position in the list is the number
             // other RTF output refers to it by.
-            for (int i = 1; i < qjt.Count; i++)
+            for (int i = 1; i < colorTable.Count; i++)
             {
-                string color = qjt[i];
+                string color = colorTable[i];
 
                 // A colour is taken as six hex digits RRGGBB. For example, "FF8000" gives red 255,
                 // green 128, blue 0. Any other length is written as black, so later entries keep

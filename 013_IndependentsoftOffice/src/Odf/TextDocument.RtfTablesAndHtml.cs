@@ -5,10 +5,10 @@ namespace Independentsoft.Office.Odf
     public partial class TextDocument: Document
     {
         /// <summary>
-        /// Walks the body once to collect every font into qjs and every colour into qjt, so the
+        /// Walks the body once to collect every font into fontTable and every colour into colorTable, so the
         /// lookup tables are complete before any index is asked for.
         /// </summary>
-        private void InitializeParagraphLibrary()
+        private void CollectFontsAndColors()
         {
             foreach(var element in this.Body.Content)
             {
@@ -151,24 +151,24 @@ namespace Independentsoft.Office.Odf
                 {
                     if(!string.IsNullOrEmpty(style.Font))
                     {
-                        this.AppendParagraphStyle(style.Font);
+                        this.AddFont(style.Font);
                     }
 
                     if(!string.IsNullOrEmpty(style.Color))
                     {
-                       this.AppendParagraphLibraryStyle(FormatColor(style.Color));
+                       this.AddColor(FormatColor(style.Color));
                     }
 
                     // "transparent" is not a hex colour, so it is skipped rather than passed to
                     // FormatColor.
                     if(!string.IsNullOrEmpty(style.BackgroundColor) && style.BackgroundColor != "transparent")
                     {
-                        this.AppendParagraphLibraryStyle(FormatColor(style.BackgroundColor));
+                        this.AddColor(FormatColor(style.BackgroundColor));
                     }
 
                     if(!string.IsNullOrEmpty(style.UnderlineColor))
                     {
-                        this.AppendParagraphLibraryStyle(FormatColor(style.UnderlineColor));
+                        this.AddColor(FormatColor(style.UnderlineColor));
                     }
                 }
                 else
@@ -183,22 +183,22 @@ namespace Independentsoft.Office.Odf
                         {
                             if (!string.IsNullOrEmpty(textProperties.Font))
                             {
-                                this.AppendParagraphStyle(textProperties.Font);
+                                this.AddFont(textProperties.Font);
                             }
 
                             if (!string.IsNullOrEmpty(textProperties.Color))
                             {
-                                this.AppendParagraphLibraryStyle(FormatColor(textProperties.Color));
+                                this.AddColor(FormatColor(textProperties.Color));
                             }
 
                             if (!string.IsNullOrEmpty(textProperties.BackgroundColor) && textProperties.BackgroundColor != "transparent")
                             {
-                                this.AppendParagraphLibraryStyle(FormatColor(textProperties.BackgroundColor));
+                                this.AddColor(FormatColor(textProperties.BackgroundColor));
                             }
 
                             if (!string.IsNullOrEmpty(textProperties.UnderlineColor))
                             {
-                                this.AppendParagraphLibraryStyle(FormatColor(textProperties.UnderlineColor));
+                                this.AddColor(FormatColor(textProperties.UnderlineColor));
                             }
                         }
 
@@ -208,16 +208,16 @@ namespace Independentsoft.Office.Odf
                         {
                             if (!string.IsNullOrEmpty(paragraphProperties.BackgroundColor) && paragraphProperties.BackgroundColor != "transparent")
                             {
-                                this.AppendParagraphLibraryStyle(FormatColor(paragraphProperties.BackgroundColor));
+                                this.AddColor(FormatColor(paragraphProperties.BackgroundColor));
                             }
 
                             // Each border side adds its colour only when the border is drawn (see
                             // the Border overload).
-                            AppendParagraphLibraryStyle(paragraphProperties.Border);
-                            AppendParagraphLibraryStyle(paragraphProperties.TopBorder);
-                            AppendParagraphLibraryStyle(paragraphProperties.BottomBorder);
-                            AppendParagraphLibraryStyle(paragraphProperties.LeftBorder);
-                            AppendParagraphLibraryStyle(paragraphProperties.RightBorder);
+                            AddColor(paragraphProperties.Border);
+                            AddColor(paragraphProperties.TopBorder);
+                            AddColor(paragraphProperties.BottomBorder);
+                            AddColor(paragraphProperties.LeftBorder);
+                            AddColor(paragraphProperties.RightBorder);
                         }
                     }
                 }
@@ -238,14 +238,14 @@ namespace Independentsoft.Office.Odf
 
                         if (!string.IsNullOrEmpty(cellProperties.BackgroundColor) && cellProperties.BackgroundColor != "transparent")
                         {
-                            this.AppendParagraphLibraryStyle(FormatColor(cellProperties.BackgroundColor));
+                            this.AddColor(FormatColor(cellProperties.BackgroundColor));
                         }
 
-                        AppendParagraphLibraryStyle(cellProperties.Border);
-                        AppendParagraphLibraryStyle(cellProperties.TopBorder);
-                        AppendParagraphLibraryStyle(cellProperties.BottomBorder);
-                        AppendParagraphLibraryStyle(cellProperties.LeftBorder);
-                        AppendParagraphLibraryStyle(cellProperties.RightBorder);
+                        AddColor(cellProperties.Border);
+                        AddColor(cellProperties.TopBorder);
+                        AddColor(cellProperties.BottomBorder);
+                        AddColor(cellProperties.LeftBorder);
+                        AddColor(cellProperties.RightBorder);
                     }
                 }
             }
@@ -254,7 +254,7 @@ namespace Independentsoft.Office.Odf
         /// <summary>
         /// A border whose style is None adds nothing, even if it carries a colour.
         /// </summary>
-        private void AppendParagraphLibraryStyle(Independentsoft.Office.Odf.Styles.Border border)
+        private void AddColor(Independentsoft.Office.Odf.Styles.Border border)
         {
             if (border != null)
             {
@@ -262,7 +262,7 @@ namespace Independentsoft.Office.Odf
                 {
                     if (!string.IsNullOrEmpty(border.Color))
                     {
-                        AppendParagraphLibraryStyle(FormatColor(border.Color));
+                        AddColor(FormatColor(border.Color));
                     }
                 }
             }
@@ -305,11 +305,11 @@ namespace Independentsoft.Office.Odf
         }
 
         /// <summary>
-        /// Returns the position of the font in qjs, adding it at the end if absent, so each font is
+        /// Returns the position of the font in fontTable, adding it at the end if absent, so each font is
         /// stored once and its index stays stable. Null or empty returns 0, the same index as the
         /// first entry, and adds nothing.
         /// </summary>
-        private int AppendParagraphStyle(string text)
+        private int AddFont(string text)
         {
             if (string.IsNullOrEmpty(text))
             {
@@ -318,85 +318,85 @@ namespace Independentsoft.Office.Odf
 
             // This is a linear search with ordinal string comparison, so "Arial" and "arial" are
             // two entries.
-            for (int i = 0; i < this.qjs.Count; i++)
+            for (int i = 0; i < this.fontTable.Count; i++)
             {
-                if (this.qjs[i] == text)
+                if (this.fontTable[i] == text)
                 {
                     return i;
                 }
             }
 
-            this.qjs.Add(text);
+            this.fontTable.Add(text);
 
-            return this.qjs.Count - 1;
+            return this.fontTable.Count - 1;
         }
 
         /// <summary>
         /// It finds the index the same way, but a font not seen during collection is still appended
         /// rather than reported as missing.
         /// </summary>
-        private int GetParagraphStyleIndex(string text)
+        private int GetFontIndex(string text)
         {
             if (string.IsNullOrEmpty(text))
             {
                 return 0;
             }
 
-            for (int i = 0; i < this.qjs.Count; i++)
+            for (int i = 0; i < this.fontTable.Count; i++)
             {
-                if (this.qjs[i] == text)
+                if (this.fontTable[i] == text)
                 {
                     return i;
                 }
             }
 
-            return this.AppendParagraphStyle(text);
+            return this.AddFont(text);
         }
 
         /// <summary>
-        /// This is the colour counterpart of AppendParagraphStyle and works on qjt. Values are
+        /// This is the colour counterpart of AddFont and works on colorTable. Values are
         /// expected in FormatColor's six-digit uppercase form, so the same colour written
         /// differently maps to one entry. A null from FormatColor is ignored here.
         /// </summary>
-        private int AppendParagraphLibraryStyle(string text)
+        private int AddColor(string text)
         {
             if (string.IsNullOrEmpty(text))
             {
                 return 0;
             }
 
-            for (int i = 0; i < this.qjt.Count; i++)
+            for (int i = 0; i < this.colorTable.Count; i++)
             {
-                if (this.qjt[i] == text)
+                if (this.colorTable[i] == text)
                 {
                     return i;
                 }
             }
 
-            this.qjt.Add(text);
+            this.colorTable.Add(text);
 
-            return this.qjt.Count - 1;
+            return this.colorTable.Count - 1;
         }
 
         /// <summary>
         /// An unknown colour is appended, so this never fails to return an index.
         /// </summary>
-        private int GetParagraphLibraryStyle(string text)
+        private int GetColorIndex(string text)
         {
             if (string.IsNullOrEmpty(text))
             {
                 return 0;
             }
 
-            for (int i = 0; i < this.qjt.Count; i++)
+            for (int i = 0; i < this.colorTable.Count; i++)
             {
-                if (this.qjt[i] == text)
+                if (this.colorTable[i] == text)
                 {
                     return i;
                 }
             }
 
-            return this.AppendParagraphLibraryStyle(text);
+            return this.AddColor(text);
         }
 
         /// <summary>
