@@ -26,11 +26,11 @@ namespace Independentsoft.Office.Odf
         private List<string> footnoteDefinitions = new List<string>();
         private List<string> endnoteDefinitions = new List<string>();
 
-        // RTF: the font and colour tables, and the list and table counters.
+        // RTF: the font and colour tables; the note export's footnote and endnote counters (ToRtf resets them).
         private List<string> fontTable = new List<string>();
         private List<string> colorTable = new List<string>();
-        private int qju;
-        private int qjv;
+        private int exportFootnoteCount;
+        private int exportEndnoteCount;
 
         /// <summary>
         /// The body of the document (office:body): the paragraphs, headings, lists, tables and

@@ -241,11 +241,11 @@ namespace Independentsoft.Office.Odf
 				// The footnote counter advances for every footnote, even one with its own
 				// citation. Generated ids therefore follow the footnote's position among
 				// footnotes.
-				qju++;
+				exportFootnoteCount++;
 
 				// An explicit citation is used as the id. Otherwise the running counter supplies
 				// it, so the first footnote gets "1".
-				string citation = (string.IsNullOrEmpty(note.Citation)) ? qju.ToString() : note.Citation;
+				string citation = (string.IsNullOrEmpty(note.Citation)) ? exportFootnoteCount.ToString() : note.Citation;
 		
 				builder.Append("<w:footnoteReference w:id=\"" + Export(citation) + "\"/>");
 				builder.Append("</w:r>");
@@ -277,9 +277,9 @@ namespace Independentsoft.Office.Odf
 			{
 				// Endnotes keep their own counter, separate from footnotes, so the first endnote
 				// also gets "1" when it has no citation.
-				qjv++;
+				exportEndnoteCount++;
 				
-				string citation = (string.IsNullOrEmpty(note.Citation)) ? qjv.ToString() : note.Citation;
+				string citation = (string.IsNullOrEmpty(note.Citation)) ? exportEndnoteCount.ToString() : note.Citation;
 
 				builder.Append("<w:endnoteReference w:id=\"" + Export(citation) + "\"/>");
 				builder.Append("</w:r>");

@@ -416,8 +416,8 @@ namespace Independentsoft.Office.Odf
             fontTable = new List<string>();
             colorTable = new List<string>();
 
-            qju = 0;
-            qjv = 0;
+            exportFootnoteCount = 0;
+            exportEndnoteCount = 0;
 
             GetFontIndex("\n");
 
