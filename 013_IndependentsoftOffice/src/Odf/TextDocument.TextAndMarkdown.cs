@@ -486,20 +486,20 @@ namespace Independentsoft.Office.Odf
 				// an empty string, so [](…) with an empty target is possible.
 				if (string.IsNullOrEmpty(text))
 				{
-					string text2 = hyperlink.Location;
-					if (text2 == null)
+					string locationText = hyperlink.Location;
+					if (locationText == null)
 					{
-						text2 = "";
+						locationText = "";
 					}
-					text = text2;
+					text = locationText;
 				}
 
-				string text3 = hyperlink.Location;
-				if (text3 == null)
+				string location = hyperlink.Location;
+				if (location == null)
 				{
-					text3 = "";
+					location = "";
 				}
-				string text4 = text3;
+				string text4 = location;
 				return "[" + text + "](" + text4 + ")";
 			}
 
@@ -535,17 +535,17 @@ namespace Independentsoft.Office.Odf
 			if (content is Note)
 			{
 				Note note = (Note)content;
-				string empty = string.Empty;
-				empty = AppendNote(note);
+				string noteText = string.Empty;
+				noteText = AppendNote(note);
 				if (note.NoteClass == NoteClass.Footnote)
 				{
 					// Footnotes are numbered in document order as they are met, so the first
 					// footnote becomes [^1] and the third [^3]; the definition is queued and
 					// written after the body.
 					footnoteCount++;
-					string text5 = footnoteCount.ToString();
-					footnoteDefinitions.Add("[^" + text5 + "]: " + empty);
-					return "[^" + text5 + "]";
+					string footnoteLabel = footnoteCount.ToString();
+					footnoteDefinitions.Add("[^" + footnoteLabel + "]: " + noteText);
+					return "[^" + footnoteLabel + "]";
 				}
 
 				if (note.NoteClass == NoteClass.Endnote)
@@ -553,9 +553,9 @@ namespace Independentsoft.Office.Odf
 					// Endnotes get an "endnote" prefix, for example [^endnote2], so their labels
 					// never collide with the purely numeric footnote labels.
 					endnoteCount++;
-					string text6 = "endnote" + endnoteCount.ToString();
-					endnoteDefinitions.Add("[^" + text6 + "]: " + empty);
-					return "[^" + text6 + "]";
+					string endnoteLabel = "endnote" + endnoteCount.ToString();
+					endnoteDefinitions.Add("[^" + endnoteLabel + "]: " + noteText);
+					return "[^" + endnoteLabel + "]";
 				}
 
 				return "";
@@ -605,11 +605,11 @@ namespace Independentsoft.Office.Odf
 				// Comment text is trimmed and written inline as an HTML comment; only paragraphs
 				// directly inside the annotation are read, and an annotation with no text produces
 				// nothing.
-				string text7 = stringBuilder2.ToString().Trim();
+				string commentText = stringBuilder2.ToString().Trim();
 
-				if (!string.IsNullOrEmpty(text7))
+				if (!string.IsNullOrEmpty(commentText))
 				{
-					return "<!-- Annotation: " + text7 + " -->";
+					return "<!-- Annotation: " + commentText + " -->";
 				}
 
 				return "";
@@ -683,29 +683,29 @@ namespace Independentsoft.Office.Odf
 					}
 				}
 
-				string text8 = stringBuilder3.ToString();
-				string text9 = "";
+				string baseText = stringBuilder3.ToString();
+				string annotationText = "";
 
 				if (ruby.RubyText != null)
 				{
 					if (!string.IsNullOrEmpty(ruby.RubyText.Text))
 					{
-						text9 = ruby.RubyText.Text;
+						annotationText = ruby.RubyText.Text;
 					}
 				}
 
 				// Ruby annotation text follows its base text in parentheses; without annotation
 				// text only the base text is returned.
-				if (!string.IsNullOrEmpty(text9))
+				if (!string.IsNullOrEmpty(annotationText))
 				{
-					return text8 + " (" + text9 + ")";
+					return baseText + " (" + annotationText + ")";
 				}
-				return text8;
+				return baseText;
 			}
 
-			string text10 = content.ToString();
+			string contentText = content.ToString();
 
-			if (string.IsNullOrEmpty(text10))
+			if (string.IsNullOrEmpty(contentText))
 			{
 				return "";
 			}
@@ -713,9 +713,9 @@ namespace Independentsoft.Office.Odf
 			// The fallback keeps an element's ToString() text only when the type overrides it; the
 			// default ToString() returns the type's full name, which would otherwise leak into the
 			// output as literal text.
-			if (content.GetType().FullName != text10)
+			if (content.GetType().FullName != contentText)
 			{
-				return EscapeText(text10);
+				return EscapeText(contentText);
 			}
 
 			return "";
