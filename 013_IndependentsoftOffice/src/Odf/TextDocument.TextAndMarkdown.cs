@@ -499,8 +499,7 @@ namespace Independentsoft.Office.Odf
 				{
 					location = "";
 				}
-				string text4 = location;
-				return "[" + text + "](" + text4 + ")";
+				return "[" + text + "](" + location + ")";
 			}
 
 			if (content is Tab)
