@@ -160,24 +160,24 @@ namespace Independentsoft.Office.Odf
 		/// <summary>
 		/// Writing modes that are not listed produce no declaration.
 		/// </summary>
-		private void AppendWritingMode(StringBuilder b, Styles.WritingMode x)
+		private void AppendWritingMode(StringBuilder builder, Styles.WritingMode writingMode)
 		{
-			switch (x)
+			switch (writingMode)
 			{
 			case WritingMode.LeftRightTopBottom:
 			case WritingMode.LeftRight:
-				b.Append("direction: ltr;");
+				builder.Append("direction: ltr;");
 				break;
 			case WritingMode.RightLeft:
 			case WritingMode.RightLeftTopBottom:
-				b.Append("direction: rtl;");
+				builder.Append("direction: rtl;");
 				break;
 			case WritingMode.TopBottom:
 			case WritingMode.TopBottomLeftRight:
-				b.Append("writing-mode: tb;");
+				builder.Append("writing-mode: tb;");
 				break;
 			case WritingMode.TopBottomRightLeft:
-				b.Append("writing-mode: tb-rl;");
+				builder.Append("writing-mode: tb-rl;");
 				break;
 			}
 		}
@@ -202,9 +202,9 @@ namespace Independentsoft.Office.Odf
 			return result.ToString();
 		}
 
-		private string GetFontWeight(FontWeight b)
+		private string GetFontWeight(FontWeight fontWeight)
 		{
-			switch (b)
+			switch (fontWeight)
 			{
 			case FontWeight.Weight100:
 				return "100";
@@ -404,14 +404,14 @@ namespace Independentsoft.Office.Odf
 		/// <summary>
 		/// Returns an empty string, never null, when the name is empty or no table style is found.
 		/// </summary>
-		private string GetTableStyleCss(string b)
+		private string GetTableStyleCss(string styleName)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			if (string.IsNullOrEmpty(b))
+			if (string.IsNullOrEmpty(styleName))
 			{
 				return stringBuilder.ToString();
 			}
-			TableStyle tableStyle = GetTableStyle(b);
+			TableStyle tableStyle = GetTableStyle(styleName);
 			if (tableStyle == null)
 			{
 				return stringBuilder.ToString();
@@ -462,14 +462,14 @@ namespace Independentsoft.Office.Odf
 		/// Returns an empty string when the name is empty or when the style or its cell properties
 		/// are missing.
 		/// </summary>
-		private string GetCellStyleCss(string b)
+		private string GetCellStyleCss(string styleName)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			if (string.IsNullOrEmpty(b))
+			if (string.IsNullOrEmpty(styleName))
 			{
 				return stringBuilder.ToString();
 			}
-			CellStyle cellStyle = GetCellStyle(b);
+			CellStyle cellStyle = GetCellStyle(styleName);
 			if (cellStyle == null || cellStyle.CellProperties == null)
 			{
 				return stringBuilder.ToString();
@@ -558,14 +558,14 @@ namespace Independentsoft.Office.Odf
 		/// Returns only a width, and returns an empty string when the name is empty or no width is
 		/// found.
 		/// </summary>
-		private string GetColumnStyleCss(string b)
+		private string GetColumnStyleCss(string styleName)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			if (string.IsNullOrEmpty(b))
+			if (string.IsNullOrEmpty(styleName))
 			{
 				return stringBuilder.ToString();
 			}
-			ColumnStyle columnStyle = GetColumnStyle(b);
+			ColumnStyle columnStyle = GetColumnStyle(styleName);
 			if (columnStyle != null && columnStyle.Width != null)
 			{
 				stringBuilder.Append("width: " + columnStyle.Width.ToString() + ";");
@@ -576,14 +576,14 @@ namespace Independentsoft.Office.Odf
 		/// <summary>
 		/// Returns an empty string when the name is empty or no row style is found.
 		/// </summary>
-		private string GetRowStyleCss(string b)
+		private string GetRowStyleCss(string styleName)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			if (string.IsNullOrEmpty(b))
+			if (string.IsNullOrEmpty(styleName))
 			{
 				return stringBuilder.ToString();
 			}
-			RowStyle rowStyle = GetRowStyle(b);
+			RowStyle rowStyle = GetRowStyle(styleName);
 			if (rowStyle == null)
 			{
 				return stringBuilder.ToString();
