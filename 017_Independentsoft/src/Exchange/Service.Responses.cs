@@ -1,5 +1,5 @@
-// Missing in every copy: the WebException wrapper that the OAuth token requests (Service.2.cs) and the IM
-// calls (Service.26.cs) call, written from those callers.
+// Missing in every copy: the WebException wrapper that the OAuth token requests (Service.AvailabilityAndOAuth.cs) and the IM
+// calls (Service.ImContacts.cs) call, written from those callers.
 using System.IO;
 using System.Net;
 

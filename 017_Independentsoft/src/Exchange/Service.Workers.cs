@@ -1,6 +1,6 @@
 // Missing in every copy: the request workers that public Service methods call under names no copy
 // holds (ArchiveItem, SendItem, UpdateItem) and the UpdateItem(ItemChange, ...) overloads the UpdateItem
-// overloads of Service.20.cs call; written from those callers, on the model of ProcessCreateItem
+// overloads of Service.FoldersAndUpdateItem.cs call; written from those callers, on the model of ProcessCreateItem
 // and UpdateFolders.
 using System;
 using System.Collections.Generic;

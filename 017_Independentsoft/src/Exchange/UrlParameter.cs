@@ -1,4 +1,4 @@
-// Missing in every copy: the request prefixes of the IM group calls (Service.25.cs), written from
+// Missing in every copy: the request prefixes of the IM group calls (Service.CategoriesAndImGroups.cs), written from
 // those calls: each prefix is followed by an escaped display name or an id written under ImGroupId.
 namespace Independentsoft.Exchange
 {
