@@ -153,7 +153,7 @@ namespace Independentsoft.Exchange
         /// Backing list for AllPropertyPaths, filled once by the static constructor; the getter
         /// never hands it out, so callers cannot change it.
         /// </summary>
-        static IList<PropertyPath> aus = new List<PropertyPath>();
+        static IList<PropertyPath> allPropertyPaths = new List<PropertyPath>();
 
         /// <summary>
         /// Order matters here: the inherited item paths are copied first and the contact paths
@@ -166,108 +166,108 @@ namespace Independentsoft.Exchange
             // the contact list extends the item list without changing it.
             foreach (PropertyPath path in ItemPropertyPath.AllPropertyPaths)
             {
-                aus.Add(path);
+                allPropertyPaths.Add(path);
             }
 
             // Contact fields start here, right after the item fields. If a new item field is added
             // to the base class, every index into the combined list shifts by one.
-            aus.Add(FileAs);
-            aus.Add(FileAsMapping);
-            aus.Add(GivenName);
-            aus.Add(Initials);
-            aus.Add(MiddleName);
-            aus.Add(Nickname);
-            aus.Add(CompleteName);
-            aus.Add(CompanyName);
+            allPropertyPaths.Add(FileAs);
+            allPropertyPaths.Add(FileAsMapping);
+            allPropertyPaths.Add(GivenName);
+            allPropertyPaths.Add(Initials);
+            allPropertyPaths.Add(MiddleName);
+            allPropertyPaths.Add(Nickname);
+            allPropertyPaths.Add(CompleteName);
+            allPropertyPaths.Add(CompanyName);
             // These three are extended properties addressed by id in the Address property set
             // rather than by URI, so the list mixes path kinds under the common PropertyPath type.
-            aus.Add(HomeAddress);
-            aus.Add(BusinessAddress);
-            aus.Add(OtherAddress);
+            allPropertyPaths.Add(HomeAddress);
+            allPropertyPaths.Add(BusinessAddress);
+            allPropertyPaths.Add(OtherAddress);
             // Indexed paths pair one URI with a key; the same Street, City, State, Country and
             // PostalCode URIs appear three times, told apart only by the Home, Business or Other
             // key.
-            aus.Add(HomeAddressStreet);
-            aus.Add(HomeAddressCity);
-            aus.Add(HomeAddressState);
-            aus.Add(HomeAddressCountry);
-            aus.Add(HomeAddressPostalCode);
-            aus.Add(BusinessAddressStreet);
-            aus.Add(BusinessAddressCity);
-            aus.Add(BusinessAddressState);
-            aus.Add(BusinessAddressCountry);
-            aus.Add(BusinessAddressPostalCode);
-            aus.Add(OtherAddressStreet);
-            aus.Add(OtherAddressCity);
-            aus.Add(OtherAddressState);
-            aus.Add(OtherAddressCountry);
-            aus.Add(OtherAddressPostalCode);
+            allPropertyPaths.Add(HomeAddressStreet);
+            allPropertyPaths.Add(HomeAddressCity);
+            allPropertyPaths.Add(HomeAddressState);
+            allPropertyPaths.Add(HomeAddressCountry);
+            allPropertyPaths.Add(HomeAddressPostalCode);
+            allPropertyPaths.Add(BusinessAddressStreet);
+            allPropertyPaths.Add(BusinessAddressCity);
+            allPropertyPaths.Add(BusinessAddressState);
+            allPropertyPaths.Add(BusinessAddressCountry);
+            allPropertyPaths.Add(BusinessAddressPostalCode);
+            allPropertyPaths.Add(OtherAddressStreet);
+            allPropertyPaths.Add(OtherAddressCity);
+            allPropertyPaths.Add(OtherAddressState);
+            allPropertyPaths.Add(OtherAddressCountry);
+            allPropertyPaths.Add(OtherAddressPostalCode);
             // All phone entries share the PhoneNumber URI and differ only by key, so a typo in a
             // key string gives a different path rather than a compile error.
-            aus.Add(AssistantPhone);
-            aus.Add(BusinessFax);
-            aus.Add(BusinessPhone);
-            aus.Add(BusinessPhone2);
-            aus.Add(CallbackPhone);
-            aus.Add(CarPhone);
-            aus.Add(CompanyPhone);
-            aus.Add(HomeFax);
-            aus.Add(HomePhone);
-            aus.Add(HomePhone2);
-            aus.Add(Isdn);
-            aus.Add(MobilePhone);
-            aus.Add(OtherFax);
-            aus.Add(OtherPhone);
-            aus.Add(Pager);
-            aus.Add(PrimaryPhone);
-            aus.Add(RadioPhone);
-            aus.Add(Telex);
-            aus.Add(TtyTddPhone);
-            aus.Add(AssistantName);
-            aus.Add(Birthday);
-            aus.Add(BusinessHomePage);
-            aus.Add(Children);
-            aus.Add(Companies);
-            aus.Add(Department);
-            aus.Add(Generation);
-            aus.Add(InstantMessengerAddress1);
-            aus.Add(InstantMessengerAddress2);
-            aus.Add(InstantMessengerAddress3);
-            aus.Add(JobTitle);
-            aus.Add(Manager);
-            aus.Add(Mileage);
-            aus.Add(OfficeLocation);
-            aus.Add(SelectedMailingAddress);
-            aus.Add(Profession);
-            aus.Add(SpouseName);
-            aus.Add(Surname);
-            aus.Add(WeddingAnniversary);
-            aus.Add(Alias);
-            aus.Add(DirectoryId);
-            aus.Add(DirectReports);
-            aus.Add(ManagerMailbox);
-            aus.Add(MSExchangeCertificate);
-            aus.Add(Notes);
-            aus.Add(PhoneticFullName);
-            aus.Add(PhoneticFirstName);
-            aus.Add(PhoneticLastName);
-            aus.Add(Photo);
-            aus.Add(UserSMIMECertificate);
-            aus.Add(Email1Address);
-            aus.Add(Email2Address);
-            aus.Add(Email3Address);
-            aus.Add(Email1DisplayName);
-            aus.Add(Email2DisplayName);
-            aus.Add(Email3DisplayName);
-            aus.Add(Email1DisplayAs);
-            aus.Add(Email2DisplayAs);
-            aus.Add(Email3DisplayAs);
-            aus.Add(Email1Type);
-            aus.Add(Email2Type);
-            aus.Add(Email3Type);
-            aus.Add(HasPicture);
-            aus.Add(Gender);
-            aus.Add(Title);
+            allPropertyPaths.Add(AssistantPhone);
+            allPropertyPaths.Add(BusinessFax);
+            allPropertyPaths.Add(BusinessPhone);
+            allPropertyPaths.Add(BusinessPhone2);
+            allPropertyPaths.Add(CallbackPhone);
+            allPropertyPaths.Add(CarPhone);
+            allPropertyPaths.Add(CompanyPhone);
+            allPropertyPaths.Add(HomeFax);
+            allPropertyPaths.Add(HomePhone);
+            allPropertyPaths.Add(HomePhone2);
+            allPropertyPaths.Add(Isdn);
+            allPropertyPaths.Add(MobilePhone);
+            allPropertyPaths.Add(OtherFax);
+            allPropertyPaths.Add(OtherPhone);
+            allPropertyPaths.Add(Pager);
+            allPropertyPaths.Add(PrimaryPhone);
+            allPropertyPaths.Add(RadioPhone);
+            allPropertyPaths.Add(Telex);
+            allPropertyPaths.Add(TtyTddPhone);
+            allPropertyPaths.Add(AssistantName);
+            allPropertyPaths.Add(Birthday);
+            allPropertyPaths.Add(BusinessHomePage);
+            allPropertyPaths.Add(Children);
+            allPropertyPaths.Add(Companies);
+            allPropertyPaths.Add(Department);
+            allPropertyPaths.Add(Generation);
+            allPropertyPaths.Add(InstantMessengerAddress1);
+            allPropertyPaths.Add(InstantMessengerAddress2);
+            allPropertyPaths.Add(InstantMessengerAddress3);
+            allPropertyPaths.Add(JobTitle);
+            allPropertyPaths.Add(Manager);
+            allPropertyPaths.Add(Mileage);
+            allPropertyPaths.Add(OfficeLocation);
+            allPropertyPaths.Add(SelectedMailingAddress);
+            allPropertyPaths.Add(Profession);
+            allPropertyPaths.Add(SpouseName);
+            allPropertyPaths.Add(Surname);
+            allPropertyPaths.Add(WeddingAnniversary);
+            allPropertyPaths.Add(Alias);
+            allPropertyPaths.Add(DirectoryId);
+            allPropertyPaths.Add(DirectReports);
+            allPropertyPaths.Add(ManagerMailbox);
+            allPropertyPaths.Add(MSExchangeCertificate);
+            allPropertyPaths.Add(Notes);
+            allPropertyPaths.Add(PhoneticFullName);
+            allPropertyPaths.Add(PhoneticFirstName);
+            allPropertyPaths.Add(PhoneticLastName);
+            allPropertyPaths.Add(Photo);
+            allPropertyPaths.Add(UserSMIMECertificate);
+            allPropertyPaths.Add(Email1Address);
+            allPropertyPaths.Add(Email2Address);
+            allPropertyPaths.Add(Email3Address);
+            allPropertyPaths.Add(Email1DisplayName);
+            allPropertyPaths.Add(Email2DisplayName);
+            allPropertyPaths.Add(Email3DisplayName);
+            allPropertyPaths.Add(Email1DisplayAs);
+            allPropertyPaths.Add(Email2DisplayAs);
+            allPropertyPaths.Add(Email3DisplayAs);
+            allPropertyPaths.Add(Email1Type);
+            allPropertyPaths.Add(Email2Type);
+            allPropertyPaths.Add(Email3Type);
+            allPropertyPaths.Add(HasPicture);
+            allPropertyPaths.Add(Gender);
+            allPropertyPaths.Add(Title);
         }
 
         /// <summary>
@@ -290,9 +290,9 @@ namespace Independentsoft.Exchange
                 // exactly as the static constructor added them.
                 int i = 0;
                 IList<PropertyPath> returnList = new List<PropertyPath>();
-                while (i < aus.Count)
+                while (i < allPropertyPaths.Count)
                 {
-                    returnList.Add(aus[i]);
+                    returnList.Add(allPropertyPaths[i]);
                     i++;
                 }
 

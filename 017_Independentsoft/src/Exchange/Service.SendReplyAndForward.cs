@@ -10,7 +10,7 @@ namespace Independentsoft.Exchange
 		/// Cancellations never send meeting invitations, so SendToNone is fixed here whatever the
 		/// caller wants.
 		/// </summary>
-		private IList<ItemInfoResponse> dhj(IList<CancelItem> cancelItems, MessageDisposition messageDisposition, FolderId sentItemsFolderId)
+		private IList<ItemInfoResponse> ProcessCancelItems(IList<CancelItem> cancelItems, MessageDisposition messageDisposition, FolderId sentItemsFolderId)
 		{
 			IList<Item> items = new List<Item>();
 
@@ -39,7 +39,7 @@ namespace Independentsoft.Exchange
 			acceptItems.Add(acceptItem);
 
 			IList<ItemInfoResponse> responses = AcceptMeetingRequest(acceptItems, messageDisposition, sentItemsFolderId);
-			// One item goes in, so the caller gets the first response back. This relies on dhq
+			// One item goes in, so the caller gets the first response back. This relies on ProcessCreateItem
 			// returning at least one response for a one-item list; an empty result would throw
 			// ArgumentOutOfRangeException here.
 			return responses[0];
@@ -58,7 +58,7 @@ namespace Independentsoft.Exchange
 		}
 		/// <summary>
 		/// Leaving out the disposition means SendAndSaveCopy, and leaving out the folder passes
-		/// null through to dhq.
+		/// null through to ProcessCreateItem.
 		/// </summary>
 		public IList<ItemInfoResponse> AcceptMeetingRequest(IList<AcceptItem> acceptItems, MessageDisposition messageDisposition, FolderId sentItemsFolderId)
 		{	
@@ -68,7 +68,7 @@ namespace Independentsoft.Exchange
 		/// Copies the typed list into an IList&lt;Item&gt; because IList&lt;T&gt; is not covariant,
 		/// so an IList&lt;AcceptItem&gt; cannot be passed as IList&lt;Item&gt;. A null list throws
 		/// NullReferenceException at Count, since this path has no null check as
-		/// Send(IList&lt;Message&gt;) does. An empty list reaches dhq unchanged.
+		/// Send(IList&lt;Message&gt;) does. An empty list reaches ProcessCreateItem unchanged.
 		/// </summary>
 		private IList<ItemInfoResponse> ProcessAcceptItems(IList<AcceptItem> acceptItems, MessageDisposition messageDisposition, FolderId sentItemsFolderId)
 		{
@@ -106,7 +106,7 @@ namespace Independentsoft.Exchange
 
 			IList<ItemInfoResponse> responses = SendMeetingRequest(appointments, sendMeetingInvitations, sentItemsFolderId);
 			// Returns just the new appointment's id, so this overload needs a response that holds
-			// at least one item. A response with an empty Items list throws here, not in dhq.
+			// at least one item. A response with an empty Items list throws here, not in ProcessCreateItem.
 			return responses[0].Items[0].ItemId;
 		}
 		public IList<ItemInfoResponse> SendMeetingRequest(IList<Appointment> appointments)
@@ -364,7 +364,7 @@ namespace Independentsoft.Exchange
 			return Send(itemId, true, sentItemsFolderId);
 		}
 		/// <summary>
-		/// The folder only matters when saveToFolder is true. With false, whatever dhp does with
+		/// The folder only matters when saveToFolder is true. With false, whatever SendItem does with
 		/// the folder id is passed along without a check here.
 		/// </summary>
 		public ItemInfoResponse Send(ItemId itemId, bool saveToFolder, FolderId sentItemsFolderId)
@@ -392,7 +392,7 @@ namespace Independentsoft.Exchange
 			return Send(messages, true, sentItemsFolderId);
 		}
 		/// <summary>
-		/// Stored items are sent by id through dhp, not dhq, so none of the disposition or
+		/// Stored items are sent by id through SendItem, not ProcessCreateItem, so none of the disposition or
 		/// invitation settings apply to them.
 		/// </summary>
 		public IList<ItemInfoResponse> Send(IList<ItemId> messages, bool saveToFolder, FolderId sentItemsFolderId)

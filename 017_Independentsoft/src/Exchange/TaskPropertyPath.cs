@@ -54,7 +54,7 @@ namespace Independentsoft.Exchange
         /// Filled once by the static constructor and never handed out directly; AllPropertyPaths
         /// returns copies so callers cannot alter the shared list.
         /// </summary>
-        private static IList<PropertyPath> dpb = new List<PropertyPath>();
+        private static IList<PropertyPath> allPropertyPaths = new List<PropertyPath>();
         
         /// <summary>
         /// Order matters only as far as callers rely on it: inherited item paths come first, then
@@ -66,44 +66,44 @@ namespace Independentsoft.Exchange
             // ItemPropertyPath's own collection.
             for (int i = 0; i < ItemPropertyPath.AllPropertyPaths.Count; i++)
             {
-                dpb.Add(ItemPropertyPath.AllPropertyPaths[i]);
+                allPropertyPaths.Add(ItemPropertyPath.AllPropertyPaths[i]);
             }
 
             // ReminderDueBy and ReminderIsSet are added on top of the copied item paths, so if the
             // base list already holds them they appear twice.
-            dpb.Add(ItemPropertyPath.ReminderDueBy);
-            dpb.Add(ItemPropertyPath.ReminderIsSet);
+            allPropertyPaths.Add(ItemPropertyPath.ReminderDueBy);
+            allPropertyPaths.Add(ItemPropertyPath.ReminderIsSet);
 
-            dpb.Add(ActualWork);
-            dpb.Add(AssignedTime);
-            dpb.Add(BillingInformation);
-            dpb.Add(ChangeCount);
-            dpb.Add(Companies);
-            dpb.Add(CompleteDate);
-            dpb.Add(Contacts);
-            dpb.Add(DelegationState);
-            dpb.Add(Delegator);
-            dpb.Add(DueDate);
-            dpb.Add(IsAssignmentEditable);
-            dpb.Add(Mileage);
-            dpb.Add(PercentComplete);
-            dpb.Add(Recurrence);
-            dpb.Add(StartDate);
-            dpb.Add(Status);
-            dpb.Add(StatusDescription);
-            dpb.Add(TotalWork);
-            dpb.Add(IsPrivate);
-            dpb.Add(CommonStartDate);
-            dpb.Add(CommonEndDate);
-            dpb.Add(ReminderOverrideDefault);
-            dpb.Add(ReminderPlaySound);
-            dpb.Add(ReminderSoundFile);
-            dpb.Add(ReminderTime);
-            dpb.Add(Owner);
-            dpb.Add(IsTeamTask);
-            dpb.Add(IsComplete);
-            dpb.Add(IsRecurring);
-            dpb.Add(Priority);
+            allPropertyPaths.Add(ActualWork);
+            allPropertyPaths.Add(AssignedTime);
+            allPropertyPaths.Add(BillingInformation);
+            allPropertyPaths.Add(ChangeCount);
+            allPropertyPaths.Add(Companies);
+            allPropertyPaths.Add(CompleteDate);
+            allPropertyPaths.Add(Contacts);
+            allPropertyPaths.Add(DelegationState);
+            allPropertyPaths.Add(Delegator);
+            allPropertyPaths.Add(DueDate);
+            allPropertyPaths.Add(IsAssignmentEditable);
+            allPropertyPaths.Add(Mileage);
+            allPropertyPaths.Add(PercentComplete);
+            allPropertyPaths.Add(Recurrence);
+            allPropertyPaths.Add(StartDate);
+            allPropertyPaths.Add(Status);
+            allPropertyPaths.Add(StatusDescription);
+            allPropertyPaths.Add(TotalWork);
+            allPropertyPaths.Add(IsPrivate);
+            allPropertyPaths.Add(CommonStartDate);
+            allPropertyPaths.Add(CommonEndDate);
+            allPropertyPaths.Add(ReminderOverrideDefault);
+            allPropertyPaths.Add(ReminderPlaySound);
+            allPropertyPaths.Add(ReminderSoundFile);
+            allPropertyPaths.Add(ReminderTime);
+            allPropertyPaths.Add(Owner);
+            allPropertyPaths.Add(IsTeamTask);
+            allPropertyPaths.Add(IsComplete);
+            allPropertyPaths.Add(IsRecurring);
+            allPropertyPaths.Add(Priority);
         }
 
         /// <summary>
@@ -118,13 +118,13 @@ namespace Independentsoft.Exchange
         {
             get
             {
-                // A fresh list on every call; changes made by the caller never reach dpb, and each
+                // A fresh list on every call; changes made by the caller never reach allPropertyPaths, and each
                 // call costs a full copy.
                 IList<PropertyPath> list = new List<PropertyPath>();
             
-                for (int i = 0; i < dpb.Count; i++)
+                for (int i = 0; i < allPropertyPaths.Count; i++)
                 {
-                    list.Add(dpb[i]);
+                    list.Add(allPropertyPaths[i]);
                 }
 
                 return list;
