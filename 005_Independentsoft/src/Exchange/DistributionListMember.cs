@@ -50,7 +50,7 @@ namespace Independentsoft.Exchange
 					// parsing an empty string.
 					if (text != null && text.Length > 0)
 					{
-						status = global::o.ParseDistributionListMemberStatus(text);
+						status = global::EnumStrings.ParseDistributionListMemberStatus(text);
 					}				
 				}
 	

@@ -119,7 +119,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
                     {
-						standardFolder = o.ParseStandardFolder(value);
+						standardFolder = ExchangeEnumStrings.ParseStandardFolder(value);
 					}
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Tags.PolicyTagTag && reader.NamespaceURI == Tags.TypesNamespace)

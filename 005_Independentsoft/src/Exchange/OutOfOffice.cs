@@ -51,7 +51,7 @@ namespace Independentsoft.Exchange
                         // in place.
                         if (valueString != null && valueString.Length > 0)
 						{
-                            state = global::o.GetOutOfOfficeState(valueString);
+                            state = global::EnumStrings.GetOutOfOfficeState(valueString);
 						}
 					}
 				}
@@ -64,7 +64,7 @@ namespace Independentsoft.Exchange
 
                         if (valueString != null && valueString.Length > 0)
                         {
-                            externalAudience = global::o.GetExternalAudience(valueString);
+                            externalAudience = global::EnumStrings.GetExternalAudience(valueString);
                         }
                     }
                 }
@@ -120,8 +120,8 @@ namespace Independentsoft.Exchange
 		{
 			string yourOutOfOfficeXml = "<t:OutOfOffice>";
 
-			yourOutOfOfficeXml += "<t:State>" + global::o.GetOutOfOfficeState(state) + "</t:State>";
-			yourOutOfOfficeXml += "<t:ExternalAudience>" + global::o.GetExternalAudience(externalAudience) + "</t:ExternalAudience>";
+			yourOutOfOfficeXml += "<t:State>" + global::EnumStrings.GetOutOfOfficeState(state) + "</t:State>";
+			yourOutOfOfficeXml += "<t:ExternalAudience>" + global::EnumStrings.GetExternalAudience(externalAudience) + "</t:ExternalAudience>";
 
 			if(duration != null)
 			{

@@ -29,7 +29,7 @@ namespace Independentsoft.Exchange
 
 					if(str != null && str.Length > 0)
 					{
-						this.target = global::o.GetTransitionTarget(str);
+						this.target = global::EnumStrings.GetTransitionTarget(str);
 					}
 
 					this.targetDescription = reader.ReadString();
@@ -58,7 +58,7 @@ namespace Independentsoft.Exchange
 		{
 			string str = "<t:AbsoluteDateTransition>";
 
-			str = str + "<t:To Kind=\"" + global::o.GetTransitionTarget(target) + "\">";
+			str = str + "<t:To Kind=\"" + global::EnumStrings.GetTransitionTarget(target) + "\">";
 
 			if (targetDescription != null)
 			{

@@ -309,7 +309,7 @@ namespace Independentsoft.Exchange
 					string text23 = reader.ReadString();
 					if (text23 != null && text23.Length > 0)
 					{
-						myResponseType = global::o.ParseResponseType(text23);
+						myResponseType = global::EnumStrings.ParseResponseType(text23);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")

@@ -35,7 +35,7 @@ namespace Independentsoft.Exchange
                     // An empty Position keeps the default Other rather than being converted.
                     if (type != null && type.Length > 0)
                     {
-                        position = global::o.GetPosition(type);
+                        position = global::EnumStrings.GetPosition(type);
                     }
                 }
                 else if (reader.IsStartElement())

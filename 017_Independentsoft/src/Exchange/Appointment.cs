@@ -368,7 +368,7 @@ namespace Independentsoft.Exchange
 					string valueString = reader.ReadString();
 					if (valueString != null && valueString.Length > 0)
 					{
-						iconIndex = o.ParseIconIndex(valueString);
+						iconIndex = ExchangeEnumStrings.ParseIconIndex(valueString);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "EntityExtractionResult" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -648,7 +648,7 @@ namespace Independentsoft.Exchange
 					string myResponseTypeString = reader.ReadString();
 					if (myResponseTypeString != null && myResponseTypeString.Length > 0)
 					{
-						myResponse = global::o.ParseResponseType(myResponseTypeString);
+						myResponse = global::EnumStrings.ParseResponseType(myResponseTypeString);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Organizer" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")

@@ -107,7 +107,7 @@ namespace Independentsoft.Exchange
                     {
                         if(val.Length > 0)
                         {
-                            responseType = global::o.ParseResponseType(val);
+                            responseType = global::EnumStrings.ParseResponseType(val);
                         }
                     }
                 }
@@ -156,7 +156,7 @@ namespace Independentsoft.Exchange
             // empty value.
             if(responseType != ResponseType.None)
             {
-                xml += "<t:ResponseType>" + global::o.ResponseTypeToString(responseType) + "</t:ResponseType>";
+                xml += "<t:ResponseType>" + global::EnumStrings.ResponseTypeToString(responseType) + "</t:ResponseType>";
             }
             
             xml += "</t:Attendee>";

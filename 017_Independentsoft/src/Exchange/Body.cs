@@ -88,7 +88,7 @@ namespace Independentsoft.Exchange
                 if(val.Length > 0)
                 {
                     // A missing or empty BodyType attribute keeps the default, Text.
-                    type = global::o.GetBodyType(val);
+                    type = global::EnumStrings.GetBodyType(val);
                 }
             }
 
@@ -135,7 +135,7 @@ namespace Independentsoft.Exchange
         {
             string xml ="";
             
-            xml += "<t:" + fieldName + " BodyType=\"" + global::o.GetBodyType(type) + "\"";
+            xml += "<t:" + fieldName + " BodyType=\"" + global::EnumStrings.GetBodyType(type) + "\"";
             
             if(isTruncated == true)
             {

@@ -101,7 +101,7 @@ namespace Independentsoft.Exchange
                     {
                         // The text is mapped through EnumUtil. An empty value keeps the default of
                         // None.
-                        editItems = global::o.GetPermissionAction(value);
+                        editItems = global::EnumStrings.GetPermissionAction(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "DeleteItems" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -110,7 +110,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        deleteItems = global::o.GetPermissionAction(value);
+                        deleteItems = global::EnumStrings.GetPermissionAction(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ReadItems" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -119,7 +119,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        readItems = global::o.GetCalendarPermissionReadAccess(value);
+                        readItems = global::EnumStrings.GetCalendarPermissionReadAccess(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "PermissionLevel" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")
@@ -188,17 +188,17 @@ namespace Independentsoft.Exchange
 
             if (editItems != PermissionAction.None)
             {
-                xml = xml + "<t:EditItems>" + global::o.GetPermissionAction(editItems) + "</t:EditItems>";
+                xml = xml + "<t:EditItems>" + global::EnumStrings.GetPermissionAction(editItems) + "</t:EditItems>";
             }
 
             if (deleteItems != PermissionAction.None)
             {
-                xml = xml + "<t:DeleteItems>" + global::o.GetPermissionAction(deleteItems) + "</t:DeleteItems>";
+                xml = xml + "<t:DeleteItems>" + global::EnumStrings.GetPermissionAction(deleteItems) + "</t:DeleteItems>";
             }
 
             if (readItems != CalendarPermissionReadAccess.None)
             {
-                xml = xml + "<t:ReadItems>" + global::o.GetCalendarPermissionReadAccess(readItems) + "</t:ReadItems>";
+                xml = xml + "<t:ReadItems>" + global::EnumStrings.GetCalendarPermissionReadAccess(readItems) + "</t:ReadItems>";
             }
 
             // PermissionLevel is always written, even when it is None, unlike the other fields.

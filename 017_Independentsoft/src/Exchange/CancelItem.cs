@@ -385,7 +385,7 @@ namespace Independentsoft.Exchange
                     string id = reader.ReadString();
                     if (id != null && id.Length > 0)
                     {
-                        this.iconIndex = o.ParseIconIndex(id);
+                        this.iconIndex = ExchangeEnumStrings.ParseIconIndex(id);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ExtendedProperty && reader.NamespaceURI == Constants.TypesNamespace)

@@ -701,7 +701,7 @@ namespace Independentsoft.Exchange
 				{	
 					string value = reader.ReadString();
 					// Unlike the other enum elements, this one passes empty text on to the parser.
-					selectedMailingAddress = global::o.GetSelectedMailingAddress(value);
+					selectedMailingAddress = global::EnumStrings.GetSelectedMailingAddress(value);
 				}
 				else if (reader.IsStartElement () && reader.LocalName == "Profession" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types") 
 				{	
@@ -885,7 +885,7 @@ namespace Independentsoft.Exchange
 					string value = reader.ReadString ();	
 					if (value != null && value.Length > 0) 
 					{
-						iconIndex = o.ParseIconIndex (value);
+						iconIndex = ExchangeEnumStrings.ParseIconIndex (value);
 					}
 				}
 				else if (reader.IsStartElement () && reader.LocalName == "FlagIcon" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types") 
@@ -893,7 +893,7 @@ namespace Independentsoft.Exchange
 					string value = reader.ReadString ();	
 					if (value != null && value.Length > 0) 
 					{
-						flagIcon = o.ParseIconIndex (value);
+						flagIcon = ExchangeEnumStrings.ParseIconIndex (value);
 					}
 				}
 				else if (reader.IsStartElement () && reader.LocalName == "IsClutter" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types") 
@@ -1255,7 +1255,7 @@ namespace Independentsoft.Exchange
 
 			if (gender != Gender.None) 
 			{
-				ExtendedProperty genderProperty = new ExtendedProperty (ContactPropertyPath.Gender, global::o.GetGender (gender));
+				ExtendedProperty genderProperty = new ExtendedProperty (ContactPropertyPath.Gender, global::EnumStrings.GetGender (gender));
 				prefix += genderProperty.ToString ();
 			}
 
@@ -1648,7 +1648,7 @@ namespace Independentsoft.Exchange
 			// Selecting None leaves PostalAddressIndex out entirely.
 			if (selectedMailingAddress != SelectedMailingAddress.None) 
 			{
-				prefix +="<exchange:PostalAddressIndex>" + global::o.GetSelectedMailingAddress(selectedMailingAddress) + "</exchange:PostalAddressIndex>";
+				prefix +="<exchange:PostalAddressIndex>" + global::EnumStrings.GetSelectedMailingAddress(selectedMailingAddress) + "</exchange:PostalAddressIndex>";
 			}
 			
 			if (profession != null) 

@@ -290,7 +290,7 @@ namespace Independentsoft.Exchange
                     // calling the converter with nothing.
                     if (flagString != null && flagString.Length > 0)
                     {
-                        flagStatus = global::o.ParseFlagStatusCode(flagString);
+                        flagStatus = global::EnumStrings.ParseFlagStatusCode(flagString);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.GlobalFlagStatus && reader.NamespaceURI == Constants.TypesNamespace)
@@ -299,7 +299,7 @@ namespace Independentsoft.Exchange
 
                     if (flagString != null && flagString.Length > 0)
                     {
-                        globalFlagStatus = global::o.ParseFlagStatusCode(flagString);
+                        globalFlagStatus = global::EnumStrings.ParseFlagStatusCode(flagString);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.HasAttachments && reader.NamespaceURI == Constants.TypesNamespace)

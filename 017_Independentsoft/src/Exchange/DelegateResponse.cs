@@ -90,7 +90,7 @@ namespace Independentsoft.Exchange
                         else if (reader.IsStartElement() && reader.LocalName == ch.hgy(5000) && reader.NamespaceURI == ch.hgy(21193))
                         {
                             string deliverMeetingRequestsValue = reader.ReadString();
-                            deliverMeetingRequests = global::o.ParseDeliverMeetingRequests(deliverMeetingRequestsValue);
+                            deliverMeetingRequests = global::EnumStrings.ParseDeliverMeetingRequests(deliverMeetingRequestsValue);
                         }
 
                         // This check runs after the handlers because ReadString and ReadInnerXml

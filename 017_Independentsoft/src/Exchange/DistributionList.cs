@@ -297,7 +297,7 @@ namespace Independentsoft.Exchange
 						string iconIndexText = reader.ReadString();
 						if(iconIndexText != null && iconIndexText.Length > 0)
 						{
-							iconIndex = o.ParseIconIndex(iconIndexText);
+							iconIndex = ExchangeEnumStrings.ParseIconIndex(iconIndexText);
 						}
 					}
 					else if (reader.LocalName == "ReplyIconIndex" && reader.NamespaceURI == Namespace.TYPES)
@@ -305,7 +305,7 @@ namespace Independentsoft.Exchange
 						string replyIconIndexText = reader.ReadString();
 						if(replyIconIndexText != null && replyIconIndexText.Length > 0)
 						{
-							replyIconIndex = o.ParseIconIndex(replyIconIndexText);
+							replyIconIndex = ExchangeEnumStrings.ParseIconIndex(replyIconIndexText);
 						}
 					}
 					else if (reader.LocalName == "IsClutter" && reader.NamespaceURI == Namespace.TYPES)

@@ -410,7 +410,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        iconIndex = o.ParseIconIndex(value);
+                        iconIndex = ExchangeEnumStrings.ParseIconIndex(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == Constants.TypesNamespace)

@@ -130,7 +130,7 @@ namespace Independentsoft.Exchange
 		    // None is the not-set marker and is never written as a value.
 		    if(requestedView != FreeBusyViewType.None)
 		    {
-			    xml += "<t:RequestedView>" + global::o.GetFreeBusyViewType(requestedView) + "</t:RequestedView>";
+			    xml += "<t:RequestedView>" + global::EnumStrings.GetFreeBusyViewType(requestedView) + "</t:RequestedView>";
 		    }
                     
             xml += "</t:FreeBusyViewOptions>";

@@ -264,7 +264,7 @@ namespace Independentsoft.Exchange
         /// </summary>
         public override string ToString()
         {
-            string rule = "<m:AggregateOn Aggregate=\"" + global::o.GetAggregate(aggregate) + "\">";
+            string rule = "<m:AggregateOn Aggregate=\"" + global::EnumStrings.GetAggregate(aggregate) + "\">";
 
             if (propertyPath != null)
             {

@@ -72,7 +72,7 @@ namespace Independentsoft.Exchange
                 xml += " Offset=\"" + offset + "\"";
             }
 
-            xml += " BasePoint=\"" + global::o.GetIndexBasePoint(basePoint) + "\" />";
+            xml += " BasePoint=\"" + global::EnumStrings.GetIndexBasePoint(basePoint) + "\" />";
 
             return xml;
         }

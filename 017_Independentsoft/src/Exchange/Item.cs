@@ -1073,7 +1073,7 @@ namespace Independentsoft.Exchange
 
                         if (text != null && text.Length > 0)
                         {
-                            this.iconIndex = o.ParseIconIndex(text);
+                            this.iconIndex = ExchangeEnumStrings.ParseIconIndex(text);
                         }
                     }
                     else if (reader.LocalName == "EntityExtractionResult" && reader.NamespaceURI == Namespaces.Types)

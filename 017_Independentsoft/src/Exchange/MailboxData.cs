@@ -64,7 +64,7 @@ namespace Independentsoft.Exchange
 
 			// AttendeeType is always written. When it was never set, it carries the enum's default
 			// value.
-			xml = xml + "<t:AttendeeType>" + global::o.FormatMeetingAttendeeType(attendeeType) + "</t:AttendeeType>";
+			xml = xml + "<t:AttendeeType>" + global::EnumStrings.FormatMeetingAttendeeType(attendeeType) + "</t:AttendeeType>";
 
 			// The element is written only when the value is true. False is expressed by leaving it
 			// out.

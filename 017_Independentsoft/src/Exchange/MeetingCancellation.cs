@@ -562,7 +562,7 @@ namespace Independentsoft.Exchange
                     if (value != null && value.Length > 0)
                     {
                         // ResponseType is left at its prior value when the element is empty.
-                        responseType = global::o.ParseResponseType(value);
+                        responseType = global::EnumStrings.ParseResponseType(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == StringTable.Get(28120) && reader.NamespaceURI == Namespace.Types)
@@ -689,7 +689,7 @@ namespace Independentsoft.Exchange
                     if (value != null && value.Length > 0)
                     {
                         // IconIndex is parsed only when text is present.
-                        iconIndex = o.ParseIconIndex(value);
+                        iconIndex = ExchangeEnumStrings.ParseIconIndex(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == Namespace.Types)

@@ -522,7 +522,7 @@ namespace Independentsoft.Exchange
 					{
 						// An empty ResponseType keeps the enum at its default value rather than
 						// calling the converter.
-						responseType = global::o.ParseResponseType(value18);
+						responseType = global::EnumStrings.ParseResponseType(value18);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "IsAssociated" && reader.NamespaceURI == Constants.TypesNamespace)
@@ -636,7 +636,7 @@ namespace Independentsoft.Exchange
 					string value24 = reader.ReadString();
 					if (value24 != null && value24.Length > 0)
 					{
-						iconIndex = o.ParseIconIndex(value24);
+						iconIndex = ExchangeEnumStrings.ParseIconIndex(value24);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == Constants.TypesNamespace)
@@ -697,7 +697,7 @@ namespace Independentsoft.Exchange
 							string value4 = extendedProperty.Value;
 							if (value4 != null && value4.Length > 0)
 							{
-								lastVerbExecuted = global::o.GetLastVerbExecuted(value4);
+								lastVerbExecuted = global::EnumStrings.GetLastVerbExecuted(value4);
 							}
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_MESSAGE_FLAGS.Tag && propertyTag.Type == MapiPropertyTag.PR_MESSAGE_FLAGS.Type)
@@ -721,7 +721,7 @@ namespace Independentsoft.Exchange
 							string value6 = extendedProperty.Value;
 							if (value6 != null && value6.Length > 0)
 							{
-								flagStatus = global::o.ParseFlagStatusCode(value6);
+								flagStatus = global::EnumStrings.ParseFlagStatusCode(value6);
 							}
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_FLAG_ICON.Tag && propertyTag.Type == MapiPropertyTag.PR_FLAG_ICON.Type)
@@ -729,7 +729,7 @@ namespace Independentsoft.Exchange
 							string value7 = extendedProperty.Value;
 							if (value7 != null && value7.Length > 0)
 							{
-								flagIcon = global::o.ParseFlagIcon(value7);
+								flagIcon = global::EnumStrings.ParseFlagIcon(value7);
 							}
 						}
 						else if (propertyTag.Tag == MapiPropertyTag.PR_FLAG_COMPLETE.Tag && propertyTag.Type == MapiPropertyTag.PR_FLAG_COMPLETE.Type)

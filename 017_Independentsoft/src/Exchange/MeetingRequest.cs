@@ -645,7 +645,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
 					{
-						responseType = global::o.ParseResponseType(value);
+						responseType = global::EnumStrings.ParseResponseType(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(41463) && reader.NamespaceURI == Constants.NamespaceUri)
@@ -654,7 +654,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
 					{
-						type = global::o.ParseMeetingRequestType(value);
+						type = global::EnumStrings.ParseMeetingRequestType(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == StringLookup.Get(41442) && reader.NamespaceURI == Constants.NamespaceUri)
@@ -800,7 +800,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
 					{
-						myResponse = global::o.ParseResponseType(value);
+						myResponse = global::EnumStrings.ParseResponseType(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "Organizer" && reader.NamespaceURI == Constants.NamespaceUri)
@@ -1210,7 +1210,7 @@ namespace Independentsoft.Exchange
 
 					if (value != null && value.Length > 0)
 					{
-						iconIndex = o.ParseIconIndex(value);
+						iconIndex = ExchangeEnumStrings.ParseIconIndex(value);
 					}
 				}
 				else if (reader.IsStartElement() && reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == Constants.NamespaceUri)

@@ -671,7 +671,7 @@ namespace Independentsoft.Exchange
 					
 					if(tmp != null && tmp.Length > 0)
                     {
-                        this.iconIndex = o.ParseIconIndex(tmp);
+                        this.iconIndex = ExchangeEnumStrings.ParseIconIndex(tmp);
                     }
             	}
                 else if(reader.IsStartElement() && reader.LocalName == "GlobalIconIndex" && reader.NamespaceURI == Namespace.Types)
@@ -680,7 +680,7 @@ namespace Independentsoft.Exchange
 					
 					if(tmp != null && tmp.Length > 0)
                     {
-                        this.globalIconIndex = o.ParseIconIndex(tmp);
+                        this.globalIconIndex = ExchangeEnumStrings.ParseIconIndex(tmp);
                     }
             	}
                 else if(reader.IsStartElement() && reader.LocalName == "IsClutter" && reader.NamespaceURI == Namespace.Types)

@@ -191,17 +191,17 @@ namespace Independentsoft.Exchange
             // writes only UserId if set and PermissionLevel.
             if (editItems != PermissionAction.None)
             {
-                value = value + "<t:EditItems>" + global::o.GetPermissionAction(editItems) + "</t:EditItems>";
+                value = value + "<t:EditItems>" + global::EnumStrings.GetPermissionAction(editItems) + "</t:EditItems>";
             }
 
             if (deleteItems != PermissionAction.None)
             {
-                value = value + "<t:DeleteItems>" + global::o.GetPermissionAction(deleteItems) + "</t:DeleteItems>";
+                value = value + "<t:DeleteItems>" + global::EnumStrings.GetPermissionAction(deleteItems) + "</t:DeleteItems>";
             }
 
             if (readItems != PermissionReadAccess.None)
             {
-                value = value + "<t:ReadItems>" + global::o.GetPermissionReadAccess(readItems) + "</t:ReadItems>";
+                value = value + "<t:ReadItems>" + global::EnumStrings.GetPermissionReadAccess(readItems) + "</t:ReadItems>";
             }
 
             // PermissionLevel is always written, even when it is None, unlike the other enum

@@ -295,7 +295,7 @@ namespace Independentsoft.Exchange
 				}
 				else if(reader.IsStartElement() && reader.LocalName == Constants.FlagStatusString && reader.NamespaceURI == Constants.TypesNamespace)
 				{
-					this.flagStatus = global::o.ParseFlagStatusCode(reader.ReadString());
+					this.flagStatus = global::EnumStrings.ParseFlagStatusCode(reader.ReadString());
 				}
 				else if(reader.IsStartElement() && reader.LocalName == Constants.ArchiveTagString && reader.NamespaceURI == Constants.TypesNamespace)
 				{
@@ -360,7 +360,7 @@ namespace Independentsoft.Exchange
 
                     if (attr != null && attr.Length > 0)
                     {
-                        this.iconIndex = o.ParseIconIndex(attr);
+                        this.iconIndex = ExchangeEnumStrings.ParseIconIndex(attr);
                     }
                 }
 				else if(reader.IsStartElement() && reader.LocalName == Constants.ExtendedPropertyString && reader.NamespaceURI == Constants.TypesNamespace)

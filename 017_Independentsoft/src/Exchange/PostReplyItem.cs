@@ -311,7 +311,7 @@ namespace Independentsoft.Exchange
 
                     if (value != null && value.Length > 0)
                     {
-                        iconIndex = o.ParseIconIndex(value);
+                        iconIndex = ExchangeEnumStrings.ParseIconIndex(value);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Constants.ExtendedPropertyStart && reader.NamespaceURI == Constants.TypesNamespace)

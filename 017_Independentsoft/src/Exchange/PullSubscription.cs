@@ -202,7 +202,7 @@ namespace Independentsoft.Exchange
 				{
                     // Each event type is written as its own EventType element, in list order, with
                     // duplicates kept.
-                    s += "<t:EventType>" + global::o.EventTypeToString(eventTypes[i]) + "</t:EventType>";
+                    s += "<t:EventType>" + global::EnumStrings.EventTypeToString(eventTypes[i]) + "</t:EventType>";
 				}
 
                 s += "</t:EventTypes>";

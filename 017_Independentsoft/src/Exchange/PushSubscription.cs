@@ -402,7 +402,7 @@ namespace Independentsoft.Exchange
                 {
                     // The enum value is turned into its wire name by NativeConverter. Duplicate
                     // entries in the list are written once for each occurrence.
-                    parameters += "eventtype=" + global::o.EventTypeToString(eventTypes[i]) + "&";
+                    parameters += "eventtype=" + global::EnumStrings.EventTypeToString(eventTypes[i]) + "&";
                 }
             }
 

@@ -34,7 +34,7 @@ namespace Independentsoft.Exchange
 
                     if (kindText != null && kindText.Length > 0)
                     {
-                        target = global::o.GetTransitionTarget(kindText);
+                        target = global::EnumStrings.GetTransitionTarget(kindText);
                     }
 
                     targetDescription = e.ReadString();
@@ -90,7 +90,7 @@ namespace Independentsoft.Exchange
         {
             string result = ch.hgy(85473);
 
-            result += ch.hgy(27243) + global::o.GetTransitionTarget(target) + ch.hgy(27224);
+            result += ch.hgy(27243) + global::EnumStrings.GetTransitionTarget(target) + ch.hgy(27224);
 
             if (targetDescription != null)
             {

@@ -38,7 +38,7 @@ namespace Independentsoft.Exchange
 					
 					if(to!=null && to.Length > 0)
 					{
-						this.target=global::o.GetTransitionTarget(to);
+						this.target=global::EnumStrings.GetTransitionTarget(to);
 					}
 
 					// Kind is read before ReadString, because ReadString moves the reader past the
@@ -105,7 +105,7 @@ namespace Independentsoft.Exchange
 			string xml="<types:RecurringDayTransition>";
 			// To is always written, even when it was never set, unlike the optional elements
 			// below.
-			xml+="<types:To Kind=\""+global::o.GetTransitionTarget(target)+"\">";
+			xml+="<types:To Kind=\""+global::EnumStrings.GetTransitionTarget(target)+"\">";
 
 			if(targetDescription!=null)
 			{

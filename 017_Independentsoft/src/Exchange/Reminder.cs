@@ -82,7 +82,7 @@ namespace Independentsoft.Exchange
                     // An empty ReminderGroup element leaves the group at None.
                     if (text != null && text.Length > 0)
                     {
-                        group = global::o.ParseReminderGroup(text);
+                        group = global::EnumStrings.ParseReminderGroup(text);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Uid" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")

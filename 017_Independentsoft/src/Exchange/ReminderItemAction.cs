@@ -55,7 +55,7 @@ namespace Independentsoft.Exchange
 			string xml="<ReminderItemAction>";
 
 			// The action text comes from the snooze-specific conversion of the action type.
-			xml+="<Action>"+global::o.ReminderActionTypeToString(type)+"</Action>";
+			xml+="<Action>"+global::EnumStrings.ReminderActionTypeToString(type)+"</Action>";
 
 			xml+=itemId.ToString();
 

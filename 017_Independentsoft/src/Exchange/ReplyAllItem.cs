@@ -387,7 +387,7 @@ namespace Independentsoft.Exchange
 
                     if (icon != null && icon.Length > 0)
                     {
-                        iconIndex = o.ParseIconIndex(icon);
+                        iconIndex = ExchangeEnumStrings.ParseIconIndex(icon);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.SecondaryIconIndex && reader.NamespaceURI == Constants.typesNamespace)
@@ -396,7 +396,7 @@ namespace Independentsoft.Exchange
 
                     if (icon != null && icon.Length > 0)
                     {
-                        secondaryIconIndex = o.ParseIconIndex(icon);
+                        secondaryIconIndex = ExchangeEnumStrings.ParseIconIndex(icon);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == Headers.IsClutter && reader.NamespaceURI == Constants.typesNamespace)

@@ -419,7 +419,7 @@ namespace Independentsoft.Exchange
 
                     if (text != null && text.Length > 0)
                     {
-                        iconIndex = o.ParseIconIndex(text);
+                        iconIndex = ExchangeEnumStrings.ParseIconIndex(text);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "ExtendedProperty" && reader.NamespaceURI == "http://schemas.microsoft.com/exchange/services/2006/types")

@@ -66,7 +66,7 @@ namespace Independentsoft.Exchange
         {
             // The Traversal attribute is always written. Restriction comes before BaseFolderIds,
             // and ToString keeps that element order.
-            string xml = "<SearchParameters Traversal=\"" + global::o.FormatSearchFolderTraversal(traversal) + "\">";
+            string xml = "<SearchParameters Traversal=\"" + global::EnumStrings.FormatSearchFolderTraversal(traversal) + "\">";
 
             if (restriction != null)
             {

@@ -192,7 +192,7 @@ namespace Independentsoft.Exchange
             // rather than an explicit value.
             if (reminderType != ReminderType.None)
             {
-                request += "<ReminderType>" + global::o.ReminderTypeToString(reminderType) + "</ReminderType>";
+                request += "<ReminderType>" + global::EnumStrings.ReminderTypeToString(reminderType) + "</ReminderType>";
             }
 
             // Constants.SoapHeader and Constants.SoapTail supply the envelope here, unlike the

@@ -196,7 +196,7 @@ namespace Independentsoft.Exchange
             requestString += "<m:MessageTrackingReportScope>" + EnumUtil.ToString(scope) + "</m:MessageTrackingReportScope>";
             // Unlike the find request, the report template is always written here, because the
             // template is an enum rather than a nullable string.
-            requestString += "<m:ReportTemplateName>" + global::o.MessageTrackingReportTemplateToString(template) + "</m:ReportTemplateName>";
+            requestString += "<m:ReportTemplateName>" + global::EnumStrings.MessageTrackingReportTemplateToString(template) + "</m:ReportTemplateName>";
 
 			if (recipientFilter != null)
 			{

@@ -160,7 +160,7 @@ namespace Independentsoft.Exchange
                 soapString += "<soap:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\" xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\">";
                 soapString += "<soap:Header>";
 
-                soapString += "<t:RequestServerVersion Version=\"" + global::o.GetRequestServerVersion(requestServerVersion) + "\"/>";
+                soapString += "<t:RequestServerVersion Version=\"" + global::EnumStrings.GetRequestServerVersion(requestServerVersion) + "\"/>";
 
                 if (mailboxCulture != null)
                 {

@@ -81,7 +81,7 @@ namespace Independentsoft.Exchange
 			// A missing or empty Id keeps the Inbox default.
 			if(idAsString != null && idAsString.Length > 0)
 			{
-				id = o.ParseStandardFolder(idAsString);
+				id = ExchangeEnumStrings.ParseStandardFolder(idAsString);
 			}
 
 			while(true)
@@ -111,7 +111,7 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		internal override string ToXml()
 		{
-			string xml = "<t:DistinguishedFolderId Id=\"" + o.StandardFolderToString(id) + "\"";
+			string xml = "<t:DistinguishedFolderId Id=\"" + ExchangeEnumStrings.StandardFolderToString(id) + "\"";
 
 			if(changeKey != null)
 			{
@@ -135,7 +135,7 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public override string ToString() 
 		{
-			return o.StandardFolderToString(id);
+			return ExchangeEnumStrings.StandardFolderToString(id);
 		}
 		
 		/// <summary>

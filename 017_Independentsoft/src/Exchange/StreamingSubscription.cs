@@ -138,7 +138,7 @@ namespace Independentsoft.Exchange
 				for (int i = 0; i < eventTypes.Count; i++)
 				{
 					// Event names come from Parser.ToString and are inserted without escaping.
-					xml += "<t:EventType>" + global::o.EventTypeToString(eventTypes[i]) + "</t:EventType>";
+					xml += "<t:EventType>" + global::EnumStrings.EventTypeToString(eventTypes[i]) + "</t:EventType>";
 				}
 
 				xml += "</t:EventTypes>";

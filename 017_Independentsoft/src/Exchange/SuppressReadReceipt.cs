@@ -330,7 +330,7 @@ namespace Independentsoft.Exchange
 
                     if (stringValue != null && stringValue.Length > 0)
                     {
-                        iconIndex = o.ParseIconIndex(stringValue);
+                        iconIndex = ExchangeEnumStrings.ParseIconIndex(stringValue);
                     }
                 }
                 else if (reader.IsStartElement() && reader.LocalName == "Item" && reader.NamespaceURI == Constants.MessagesNamespace)

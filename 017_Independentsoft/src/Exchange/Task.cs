@@ -493,7 +493,7 @@ namespace Independentsoft.Exchange
 					string text = xmlTextReader.ReadString();
 					if(text != null && text.Length > 0)
 					{
-						iconIndex = o.ParseIconIndex(text);
+						iconIndex = ExchangeEnumStrings.ParseIconIndex(text);
 					}
 		        }	
 				else if (xmlTextReader.IsStartElement() && xmlTextReader.LocalName == "ExtendedProperty" && xmlTextReader.NamespaceURI == ExchangeConstant.NamespaceUri)

@@ -30,7 +30,7 @@ namespace Independentsoft.Exchange
 					// is the enum default.
 					if(str != null && str.Length > 0)
 					{
-						this.target = global::o.GetTransitionTarget(str);
+						this.target = global::EnumStrings.GetTransitionTarget(str);
 					}
 
 					this.targetDescription = reader.ReadString();
@@ -54,7 +54,7 @@ namespace Independentsoft.Exchange
 			string str = "<t:Transition>";
 
 			// Kind is always written, even when no target was ever set.
-			str = str + "<t:To Kind=\"" + global::o.GetTransitionTarget(target) + "\">";
+			str = str + "<t:To Kind=\"" + global::EnumStrings.GetTransitionTarget(target) + "\">";
 
 			if (targetDescription != null)
 			{

@@ -44,7 +44,7 @@ namespace Independentsoft.Exchange
                         {
                             if (attributeValue.Length > 0)
                             {
-                                position = global::o.GetPosition(attributeValue);
+                                position = global::EnumStrings.GetPosition(attributeValue);
                             }
                         }
                     }

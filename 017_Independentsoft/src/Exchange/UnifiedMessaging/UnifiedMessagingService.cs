@@ -269,7 +269,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
                 // The header carries the server version for every request. MailboxCulture and the
                 // impersonation XML are added only when they are set, and they must stay inside
                 // soap:Header.
-                xml = xml + "<soap:Header>" + "<t:RequestServerVersion Version=\"" + global::o.GetRequestServerVersion(requestServerVersion) + "\"/>";
+                xml = xml + "<soap:Header>" + "<t:RequestServerVersion Version=\"" + global::EnumStrings.GetRequestServerVersion(requestServerVersion) + "\"/>";
 
                 if (serializedMailboxCulture != null)
                 {
@@ -437,7 +437,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             // The greeting type comes from a fixed mapping, so it is not escaped. The dial string
             // comes from the caller and is escaped.
             soapMessage = "<m:PlayOnPhoneGreeting xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\">" + 
-                "<m:GreetingType>" + global::o.GetGreetingType(greetingType) + "</m:GreetingType>" +
+                "<m:GreetingType>" + global::EnumStrings.GetGreetingType(greetingType) + "</m:GreetingType>" +
                 "<m:DialString>" + Util.EscapeXml(dialString) + "</m:DialString>" +
                 "</m:PlayOnPhoneGreeting>";
 

@@ -1,4 +1,4 @@
-internal partial class o
+internal partial class EnumStrings
 {
 	internal static string EventTypeToString(Independentsoft.Exchange.EventType value)
 	{

@@ -1,6 +1,6 @@
 using System;
 
-internal partial class o
+internal partial class EnumStrings
 {
     /// <summary>
     /// Only the exact text "Period" gives Period. Everything else, including null, is treated as

@@ -1,6 +1,6 @@
 using System;
 
-internal partial class o
+internal partial class EnumStrings
 {
     /// <summary>
     /// Parses a conflict-handling keyword. Matching uses string equality, so it is case-sensitive

@@ -1,6 +1,6 @@
 namespace Independentsoft.Exchange
 {
-	internal partial class o
+	internal partial class ExchangeEnumStrings
 	{
 		/// <summary>
 		/// Maps an icon value to its protocol code. Each value maps to exactly one code, but two
