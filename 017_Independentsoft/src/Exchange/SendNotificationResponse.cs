@@ -33,7 +33,7 @@ namespace Independentsoft.Exchange
 
             string id = reader.GetAttribute(ch.hgy(8037));
 
-            // A missing or empty attribute leaves axd unchanged.
+            // A missing or empty attribute leaves responseClass unchanged.
             if (id != null && id.Length > 0)
             {
                 this.responseClass = Enums.GetResponseClass(id);
@@ -50,7 +50,7 @@ namespace Independentsoft.Exchange
                     reader.NamespaceURI == ch.hgy(21193))
                 {
                     responseCode = reader.ReadString();
-                    // The raw text is kept in responseCode before o.bmh turns it into axe.
+                    // The raw text is kept in responseCode before EnumUtil.ParseResponseCode turns it into this.responseCode.
                     this.responseCode = EnumUtil.ParseResponseCode(responseCode);
                 }
                 else if (reader.IsStartElement() && reader.LocalName == ch.hgy(7996) &&
