@@ -1082,7 +1082,7 @@ namespace Independentsoft.Exchange
 	            {
 	            	if(categories[i] != null)
 	            	{
-	            		s = s + "<t:String>" + Util.EscapeXml((string)categories[i]) + "</t:String>";
+	            		s = s + "<t:String>" + Util.EscapeXml(categories[i]) + "</t:String>";
 	            	}
 	            }
 	            

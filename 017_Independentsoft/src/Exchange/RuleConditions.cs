@@ -97,7 +97,7 @@ namespace Independentsoft.Exchange
                                 {
                                     // ReadString leaves the reader on the String end tag. The
                                     // following Read then moves on to the next sibling.
-                                    string item = (string)reader.ReadString();
+                                    string item = reader.ReadString();
                                     categories.Add(item);
                                 }
                             }
@@ -126,7 +126,7 @@ namespace Independentsoft.Exchange
                             {
                                 if (reader.LocalName == "String" && reader.NamespaceURI == "")
                                 {
-                                    string item = (string)reader.ReadString();
+                                    string item = reader.ReadString();
                                     containsBodyStrings.Add(item);
                                 }
                             }
@@ -151,7 +151,7 @@ namespace Independentsoft.Exchange
                             {
                                 if (reader.LocalName == "String" && reader.NamespaceURI == "")
                                 {
-                                    string item = (string)reader.ReadString();
+                                    string item = reader.ReadString();
                                     containsHeaderStrings.Add(item);
                                 }
                             }
@@ -176,7 +176,7 @@ namespace Independentsoft.Exchange
                             {
                                 if (reader.LocalName == "String" && reader.NamespaceURI == "")
                                 {
-                                    string item = (string)reader.ReadString();
+                                    string item = reader.ReadString();
                                     containsRecipientStrings.Add(item);
                                 }
                             }
@@ -201,7 +201,7 @@ namespace Independentsoft.Exchange
                             {
                                 if (reader.LocalName == "String" && reader.NamespaceURI == "")
                                 {
-                                    string item = (string)reader.ReadString();
+                                    string item = reader.ReadString();
                                     containsSenderStrings.Add(item);
                                 }
                             }
@@ -226,7 +226,7 @@ namespace Independentsoft.Exchange
                             {
                                 if (reader.LocalName == "String" && reader.NamespaceURI == "")
                                 {
-                                    string item = (string)reader.ReadString();
+                                    string item = reader.ReadString();
                                     containsSubjectOrBodyStrings.Add(item);
                                 }
                             }
@@ -251,7 +251,7 @@ namespace Independentsoft.Exchange
                             {
                                 if (reader.LocalName == "String" && reader.NamespaceURI == "")
                                 {
-                                    string item = (string)reader.ReadString();
+                                    string item = reader.ReadString();
                                     containsSubjectStrings.Add(item);
                                 }
                             }
@@ -314,7 +314,7 @@ namespace Independentsoft.Exchange
                             {
                                 if (reader.LocalName == "String" && reader.NamespaceURI == "")
                                 {
-                                    string item = (string)reader.ReadString();
+                                    string item = reader.ReadString();
                                     fromConnectedAccounts.Add(item);
                                 }
                             }
@@ -500,7 +500,7 @@ namespace Independentsoft.Exchange
                             {
                                 if (reader.LocalName == "String" && reader.NamespaceURI == "")
                                 {
-                                    string item = (string)reader.ReadString();
+                                    string item = reader.ReadString();
                                     itemClasses.Add(item);
                                 }
                             }
@@ -525,7 +525,7 @@ namespace Independentsoft.Exchange
                             {
                                 if (reader.LocalName == "String" && reader.NamespaceURI == "")
                                 {
-                                    string item = (string)reader.ReadString();
+                                    string item = reader.ReadString();
                                     messageClassifications.Add(item);
                                 }
                             }
