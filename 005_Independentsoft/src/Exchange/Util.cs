@@ -322,8 +322,7 @@ namespace Independentsoft.Exchange
                 return null;
             }
 
-            string suffix = uriValue.Substring(index + 1);
-            return suffix;
+            return uriValue.Substring(index + 1);
         }
 
         /// <summary>
@@ -567,8 +566,7 @@ namespace Independentsoft.Exchange
             // Overwrites the third byte of the "SP00" header with the count plus 4. For example, 3
             // addresses give 7. Above 251 addresses this wraps.
             buffer[2] = (byte)(addresses.Count + 4);
-            string returnString = System.Convert.ToBase64String(buffer, 0, buffer.Length);
-            return returnString;
+            return System.Convert.ToBase64String(buffer, 0, buffer.Length);
         }
 
         /// <summary>

@@ -423,8 +423,7 @@ namespace Independentsoft.Exchange
                 return null;
             }
 
-            string result = address.Substring(index + 1);
-            return result;
+            return address.Substring(index + 1);
         }
 
         /// <summary>
@@ -604,8 +603,7 @@ namespace Independentsoft.Exchange
             // least 3 bytes long.
             array2[2] = (byte)(values.Count + 4);
 
-            string result = Convert.ToBase64String(array2, 0, array2.Length);
-            return result;
+            return Convert.ToBase64String(array2, 0, array2.Length);
         }
 
         /// <summary>

@@ -50,8 +50,7 @@ namespace Independentsoft.Exchange
                 // The WebException is replaced by the one GetWebException builds from the original
                 // exception and the request body. The rethrow therefore carries that new exception
                 // rather than the original.
-                WebException ex = GetWebException(e, contentString);
-                throw ex;
+                throw GetWebException(e, contentString);
             }
             catch (Exception)
             {
@@ -103,8 +102,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException e)
             {
-                WebException ex = GetWebException(e, contentString);
-                throw ex;
+                throw GetWebException(e, contentString);
             }
             catch (Exception)
             {
@@ -184,8 +182,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException e)
             {
-                WebException ex = GetWebException(e, contentString);
-                throw ex;
+                throw GetWebException(e, contentString);
             }
             catch (Exception)
             {
@@ -231,8 +228,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException e)
             {
-                WebException ex = GetWebException(e, contentString);
-                throw ex;
+                throw GetWebException(e, contentString);
             }
             catch (Exception)
             {
@@ -280,8 +276,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException e)
             {
-                WebException ex = GetWebException(e, contentString);
-                throw ex;
+                throw GetWebException(e, contentString);
             }
             catch (Exception)
             {
@@ -374,8 +369,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException e)
             {
-                WebException ex = GetWebException(e, contentString);
-                throw ex;
+                throw GetWebException(e, contentString);
             }
             catch (Exception)
             {

@@ -243,8 +243,7 @@ namespace Independentsoft.Exchange
 			{
 				// Transport failures are converted by HandleWebException so that callers see the
 				// service's own exception type, with the request URL attached.
-				Exception exception = ParseWebException(webException, url);
-				throw exception;
+				throw ParseWebException(webException, url);
 			}
 			catch (Exception)
 			{
@@ -256,8 +255,7 @@ namespace Independentsoft.Exchange
 			// a returned response is never an error.
 			if (response.ResponseClass == ResponseClass.Error)
 			{
-				ServiceRequestException serviceRequestException = new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
-				throw serviceRequestException;
+				throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
 			}
 
 			return response;
@@ -289,8 +287,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (System.Net.WebException webException)
 			{
-				Exception exception = ParseWebException(webException, url);
-				throw exception;
+				throw ParseWebException(webException, url);
 			}
 			catch (Exception)
 			{
@@ -299,8 +296,7 @@ namespace Independentsoft.Exchange
 
 			if (response.ResponseClass == ResponseClass.Error)
 			{
-				ServiceRequestException serviceRequestException = new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
-				throw serviceRequestException;
+				throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
 			}
 
 			return response;
@@ -335,8 +331,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (System.Net.WebException webException)
 			{
-				Exception exception = ParseWebException(webException, url);
-				throw exception;
+				throw ParseWebException(webException, url);
 			}
 			catch (Exception)
 			{
@@ -345,8 +340,7 @@ namespace Independentsoft.Exchange
 
 			if (response.ResponseClass == ResponseClass.Error)
 			{
-				ServiceRequestException serviceRequestException = new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
-				throw serviceRequestException;
+				throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
 			}
 
 			return response;
@@ -381,8 +375,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (System.Net.WebException webException)
 			{
-				Exception exception = ParseWebException(webException, url);
-				throw exception;
+				throw ParseWebException(webException, url);
 			}
 			catch (Exception)
 			{
@@ -391,8 +384,7 @@ namespace Independentsoft.Exchange
 
 			if (response.ResponseClass == ResponseClass.Error)
 			{
-				ServiceRequestException serviceRequestException = new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
-				throw serviceRequestException;
+				throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
 			}
 
 			return response;
@@ -427,8 +419,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (System.Net.WebException webException)
 			{
-				Exception exception = ParseWebException(webException, url);
-				throw exception;
+				throw ParseWebException(webException, url);
 			}
 			catch (Exception)
 			{
@@ -437,8 +428,7 @@ namespace Independentsoft.Exchange
 
 			if (response.ResponseClass == ResponseClass.Error)
 			{
-				ServiceRequestException serviceRequestException = new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
-				throw serviceRequestException;
+				throw new ServiceRequestException(ResponseCodeMessages.GetErrorMessage(response.ResponseCode), response.Message, response.XmlMessage, url, response.ServerVersionInfo);
 			}
 
 			return response;

@@ -147,8 +147,7 @@ namespace Independentsoft.Exchange
 
                             ServerVersionInfo serverVersion = itemInfoResponses[0].ServerVersionInfo;
 
-                            ServiceRequestException exception = new ServiceRequestException(code, message, innerErrorMessage, soapRequest, serverVersion);
-                            throw exception;
+                            throw new ServiceRequestException(code, message, innerErrorMessage, soapRequest, serverVersion);
                         }
 
                         return itemInfoResponses;
@@ -159,8 +158,7 @@ namespace Independentsoft.Exchange
             {
                 // Transport failures are converted into the exception built by
                 // ProcessWebException, which receives the request text.
-                Exception serviceRequestException = ParseWebException(webException, soapRequest);
-                throw serviceRequestException;
+                throw ParseWebException(webException, soapRequest);
             }
             catch (Exception)
             {
@@ -320,8 +318,7 @@ namespace Independentsoft.Exchange
 
                             ServerVersionInfo serverVersion = conversationItemResponses[0].ServerVersionInfo;
 
-                            ServiceRequestException exception = new ServiceRequestException(code, message, innerErrorMessage, soapRequest, serverVersion);
-                            throw exception;
+                            throw new ServiceRequestException(code, message, innerErrorMessage, soapRequest, serverVersion);
                         }
 
                         return conversationItemResponses;
@@ -330,8 +327,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception serviceRequestException = ParseWebException(webException, soapRequest);
-                throw serviceRequestException;
+                throw ParseWebException(webException, soapRequest);
             }
             catch (Exception)
             {

@@ -71,8 +71,7 @@ using System.Text;
 				// Transport and HTTP failures are converted into the library's request exception
 				// together with the request body. This keeps the error type the same whether the
 				// server rejected the request or the call failed on the wire.
-				Exception requestException = ParseWebException(ex, xml);
-				throw requestException;
+				throw ParseWebException(ex, xml);
 			}
 			catch(Exception)
 			{				
@@ -159,8 +158,7 @@ using System.Text;
 			}
 			catch(WebException ex)
 			{
-				Exception requestException = ParseWebException(ex, xml);
-				throw requestException;
+				throw ParseWebException(ex, xml);
 			}
 			catch(Exception)
 			{				

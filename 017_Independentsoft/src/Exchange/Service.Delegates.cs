@@ -46,8 +46,7 @@ namespace Independentsoft.Exchange
 							xmlMessage = expandResponse.XmlMessage;
 							serverVersionInfo = expandResponse.ServerVersionInfo;
 
-							ServiceRequestException serviceException = new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
-							throw serviceException;
+							throw new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
 						}
 
 						return expandResponse;
@@ -58,8 +57,7 @@ namespace Independentsoft.Exchange
 			{
 				// Transport failures are translated into the library's own exception type with the
 				// query attached; any other exception passes through unchanged.
-				Exception serviceException = ParseWebException(webException, httpQuery);
-				throw serviceException;
+				throw ParseWebException(webException, httpQuery);
 			}
 			catch (Exception)
 			{
@@ -186,8 +184,7 @@ namespace Independentsoft.Exchange
 							string message = delegateResponse.Message;
 							ServerVersionInfo serverVersionInfo = delegateResponse.ServerVersionInfo;
 
-							ServiceRequestException serviceException = new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
-							throw serviceException;
+							throw new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
 						}
 
                         // A per-user error is raised only when the response holds exactly one user
@@ -203,8 +200,7 @@ namespace Independentsoft.Exchange
                             // per-user entry is not read for it.
                             ServerVersionInfo serverVersionInfo = delegateResponse.ServerVersionInfo;
 
-                            ServiceRequestException serviceException = new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
-                            throw serviceException;
+                            throw new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
                         }
 
 						return delegateResponse;
@@ -215,8 +211,7 @@ namespace Independentsoft.Exchange
 			{
                 // Transport failures are translated with the query attached; other exceptions,
                 // including the ServiceRequestException thrown above, are rethrown unchanged.
-                Exception serviceException = ParseWebException(webException, httpQuery);
-				throw serviceException;
+				throw ParseWebException(webException, httpQuery);
 			}
 			catch (Exception)
 			{
@@ -342,8 +337,7 @@ namespace Independentsoft.Exchange
 							string message = delegateResponse.Message;
 							ServerVersionInfo serverVersionInfo = delegateResponse.ServerVersionInfo;
 
-							ServiceRequestException serviceException = new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
-							throw serviceException;
+							throw new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
 						}
 
                         // A per-user error is raised only when the response holds exactly one user
@@ -356,8 +350,7 @@ namespace Independentsoft.Exchange
                             string message = delegateResponse.DelegateUserResponses[0].Message;
                             ServerVersionInfo serverVersionInfo = delegateResponse.ServerVersionInfo;
 
-                            ServiceRequestException serviceException = new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
-                            throw serviceException;
+                            throw new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
                         }
 						
 						return delegateResponse;
@@ -368,8 +361,7 @@ namespace Independentsoft.Exchange
 			{
                 // Transport failures are translated with the query attached; other exceptions are
                 // rethrown unchanged.
-                Exception serviceException = ParseWebException(webException, httpQuery);
-				throw serviceException;
+				throw ParseWebException(webException, httpQuery);
 			}
 			catch (Exception)
 			{
@@ -458,8 +450,7 @@ namespace Independentsoft.Exchange
 							string message = delegateResponse.Message;
 							ServerVersionInfo serverVersionInfo = delegateResponse.ServerVersionInfo;
 
-							ServiceRequestException serviceException = new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
-							throw serviceException;
+							throw new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
 						}
 
                         // A per-user error is raised only when exactly one user entry comes back;
@@ -472,8 +463,7 @@ namespace Independentsoft.Exchange
                             string message = delegateResponse.DelegateUserResponses[0].Message;
                             ServerVersionInfo serverVersionInfo = delegateResponse.ServerVersionInfo;
 
-                            ServiceRequestException serviceException = new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
-                            throw serviceException;
+                            throw new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
                         }
 						
                         return delegateResponse;
@@ -484,8 +474,7 @@ namespace Independentsoft.Exchange
 			{
                 // Transport failures are translated with the query attached; other exceptions are
                 // rethrown unchanged.
-                Exception serviceException = ParseWebException(webException, httpQuery);
-				throw serviceException;
+				throw ParseWebException(webException, httpQuery);
 			}
 			catch (Exception)
 			{
@@ -618,8 +607,7 @@ namespace Independentsoft.Exchange
 							string message = delegateResponse.Message;
 							ServerVersionInfo serverVersionInfo = delegateResponse.ServerVersionInfo;
 
-							ServiceRequestException serviceException = new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
-							throw serviceException;
+							throw new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
 						}
 
 						// A per-user error is raised only for a single returned entry, so an
@@ -631,8 +619,7 @@ namespace Independentsoft.Exchange
 							string message = delegateResponse.DelegateUserResponses[0].Message;
 							ServerVersionInfo serverVersionInfo = delegateResponse.ServerVersionInfo;
 
-							ServiceRequestException serviceException = new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
-							throw serviceException;
+							throw new ServiceRequestException(messageText, message, xmlMessage, httpQuery, serverVersionInfo);
 						}
 						
 						return delegateResponse;
@@ -643,8 +630,7 @@ namespace Independentsoft.Exchange
 			{
                 // Transport failures are translated with the query attached; other exceptions are
                 // rethrown unchanged.
-                Exception serviceException = ParseWebException(webException, httpQuery);
-				throw serviceException;
+				throw ParseWebException(webException, httpQuery);
 			}
 			catch (Exception)
 			{

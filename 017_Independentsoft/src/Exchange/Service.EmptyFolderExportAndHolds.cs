@@ -35,8 +35,7 @@ namespace Independentsoft.Exchange
                             string xmlRequest = uri;
                             ServerVersionInfo serverVersionInfo = getAppManifestsResponse.ServerVersionInfo;
 
-                            ServiceRequestException serviceRequestException = new ServiceRequestException(errorCode, message, xmlMesssge, xmlRequest, serverVersionInfo);
-                            throw serviceRequestException;
+                            throw new ServiceRequestException(errorCode, message, xmlMesssge, xmlRequest, serverVersionInfo);
                         }
 
                         return getAppManifestsResponse;
@@ -47,8 +46,7 @@ namespace Independentsoft.Exchange
             {
                 // Transport failures are turned into the library's own exception, with the request
                 // URI attached for context.
-                Exception exception = GetWebException(exc, uri);
-                throw exception;
+                throw GetWebException(exc, uri);
             }
             catch
             {
@@ -87,8 +85,7 @@ namespace Independentsoft.Exchange
                             string xmlRequest = uri;
                             ServerVersionInfo serverVersionInfo = GetAppMarketplaceUrlResponse.ServerVersionInfo;
 
-                            ServiceRequestException serviceRequestException = new ServiceRequestException(errorCode, message, xmlMesssge, xmlRequest, serverVersionInfo);
-                            throw serviceRequestException;
+                            throw new ServiceRequestException(errorCode, message, xmlMesssge, xmlRequest, serverVersionInfo);
                         }
 
                         return GetAppMarketplaceUrlResponse;
@@ -97,8 +94,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException exc)
             {
-                Exception exception = GetWebException(exc, uri);
-                throw exception;
+                throw GetWebException(exc, uri);
             }
             catch
             {
@@ -159,8 +155,7 @@ namespace Independentsoft.Exchange
                             string xmlRequest = uri;
                             ServerVersionInfo serverVersionInfo = PerformReminderActionResponse.ServerVersionInfo;
 
-                            ServiceRequestException serviceRequestException = new ServiceRequestException(errorCode, message, xmlMesssge, xmlRequest, serverVersionInfo);
-                            throw serviceRequestException;
+                            throw new ServiceRequestException(errorCode, message, xmlMesssge, xmlRequest, serverVersionInfo);
                         }
 
                         return PerformReminderActionResponse;
@@ -169,8 +164,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException exc)
             {
-                Exception exception = GetWebException(exc, uri);
-                throw exception;
+                throw GetWebException(exc, uri);
             }
             catch
             {
@@ -220,8 +214,7 @@ namespace Independentsoft.Exchange
                             string xmlRequest = uri;
                             ServerVersionInfo serverVersionInfo = holdOnMailboxesInfo.ServerVersionInfo;
 
-                            ServiceRequestException serviceRequestException = new ServiceRequestException(errorCode, message, xmlMesssge, xmlRequest, serverVersionInfo);
-                            throw serviceRequestException;
+                            throw new ServiceRequestException(errorCode, message, xmlMesssge, xmlRequest, serverVersionInfo);
                         }
 
                         return holdOnMailboxesInfo;
@@ -230,8 +223,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException exc)
             {
-                Exception exception = GetWebException(exc, uri);
-                throw exception;
+                throw GetWebException(exc, uri);
             }
             catch
             {
@@ -338,8 +330,7 @@ namespace Independentsoft.Exchange
                             string xmlRequest = uri;
                             ServerVersionInfo serverVersionInfo = holdOnMailboxesInfo.ServerVersionInfo;
 
-                            ServiceRequestException serviceRequestException = new ServiceRequestException(errorCode, message, xmlMesssge, xmlRequest, serverVersionInfo);
-                            throw serviceRequestException;
+                            throw new ServiceRequestException(errorCode, message, xmlMesssge, xmlRequest, serverVersionInfo);
                         }
 
                         return holdOnMailboxesInfo;
@@ -348,8 +339,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException exc)
             {
-                Exception exception = GetWebException(exc, uri);
-                throw exception;
+                throw GetWebException(exc, uri);
             }
             catch
             {
@@ -479,8 +469,7 @@ namespace Independentsoft.Exchange
                             string xmlRequest = uri;
                             ServerVersionInfo serverVersionInfo = folderInfoResponses[0].ServerVersionInfo;
 
-                            ServiceRequestException serviceRequestException = new ServiceRequestException(errorCode, message, xmlMesssge, xmlRequest, serverVersionInfo);
-                            throw serviceRequestException;
+                            throw new ServiceRequestException(errorCode, message, xmlMesssge, xmlRequest, serverVersionInfo);
                         }
 
                         return folderInfoResponses;
@@ -489,8 +478,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException exc)
             {
-                Exception exception = GetWebException(exc, uri);
-                throw exception;
+                throw GetWebException(exc, uri);
             }
             catch
             {
@@ -558,8 +546,7 @@ namespace Independentsoft.Exchange
                             string xmlRequest = uri;
                             ServerVersionInfo serverVersionInfo = exportItemsResponses[0].ServerVersionInfo;
 
-                            ServiceRequestException serviceRequestException = new ServiceRequestException(errorCode, message, xmlMesssge, xmlRequest, serverVersionInfo);
-                            throw serviceRequestException;
+                            throw new ServiceRequestException(errorCode, message, xmlMesssge, xmlRequest, serverVersionInfo);
                         }
 
                         return exportItemsResponses;
@@ -568,8 +555,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException exc)
             {
-                Exception exception = GetWebException(exc, uri);
-                throw exception;
+                throw GetWebException(exc, uri);
             }
             catch
             {

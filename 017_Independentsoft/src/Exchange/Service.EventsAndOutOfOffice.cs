@@ -81,8 +81,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException webException)
 			{
-				Exception exception = ParseWebException(webException, requestXml);
-				throw exception;
+				throw ParseWebException(webException, requestXml);
 			}
 			catch (Exception)
 			{
@@ -101,8 +100,7 @@ namespace Independentsoft.Exchange
 				messageResponseCode = response.FreeBusyResponses[0].Message;
 				serverVersionInfo = response.ServerVersionInfo;
 
-				ServiceRequestException exception = new ServiceRequestException(responseCode, messageResponseCode, messageXml, requestXml, serverVersionInfo);
-				throw exception;
+				throw new ServiceRequestException(responseCode, messageResponseCode, messageXml, requestXml, serverVersionInfo);
 			}
 			else if(response.FreeBusyResponses.Count == 0 && response.SuggestionsResponse != null && response.SuggestionsResponse.ResponseClass == ResponseClass.Error)
 			{
@@ -111,8 +109,7 @@ namespace Independentsoft.Exchange
 				messageResponseCode = response.SuggestionsResponse.Message;
 				serverVersionInfo = response.SuggestionsResponse.ServerVersionInfo;
 
-				ServiceRequestException exception = new ServiceRequestException(responseCode, messageResponseCode, messageXml, requestXml, serverVersionInfo);
-				throw exception;
+				throw new ServiceRequestException(responseCode, messageResponseCode, messageXml, requestXml, serverVersionInfo);
 			}
 
 			return response;
@@ -171,8 +168,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException webException)
 			{
-				Exception exception = ParseWebException(webException, requestXml);
-				throw exception;
+				throw ParseWebException(webException, requestXml);
 			}
 			catch (Exception)
 			{
@@ -188,8 +184,7 @@ namespace Independentsoft.Exchange
 				string messageResponseCode = response.Message;
 				ServerVersionInfo serverVersionInfo = response.ServerVersionInfo;
 						
-				ServiceRequestException exception = new ServiceRequestException(responseCode, messageResponseCode, messageXml, requestXml, serverVersionInfo);
-				throw exception;
+				throw new ServiceRequestException(responseCode, messageResponseCode, messageXml, requestXml, serverVersionInfo);
 			}
 
             return response;
@@ -266,8 +261,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException webException)
 			{
-				Exception exception = ParseWebException(webException, requestXml);
-				throw exception;
+				throw ParseWebException(webException, requestXml);
 			}
 			catch (Exception)
 			{
@@ -281,8 +275,7 @@ namespace Independentsoft.Exchange
 				messageResponseCode = response.Message;
 				serverVersionInfo = response.ServerVersionInfo;
 						
-				ServiceRequestException exception = new ServiceRequestException(responseCode, messageResponseCode, messageXml, requestXml, serverVersionInfo);
-				throw exception;
+				throw new ServiceRequestException(responseCode, messageResponseCode, messageXml, requestXml, serverVersionInfo);
 			}
 
             return response;
@@ -406,8 +399,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException webException)
 			{
-				Exception exception = ParseWebException(webException, requestXml);
-				throw exception;
+				throw ParseWebException(webException, requestXml);
 			}
 			catch (Exception)
 			{
@@ -422,8 +414,7 @@ namespace Independentsoft.Exchange
 				string messageResponseCode = response.Message;
 				ServerVersionInfo serverVersionInfo = response.ServerVersionInfo;
 
-				ServiceRequestException exception = new ServiceRequestException(responseCode, messageResponseCode, messageXml, requestXml, serverVersionInfo);
-				throw exception;
+				throw new ServiceRequestException(responseCode, messageResponseCode, messageXml, requestXml, serverVersionInfo);
 			}
 
 			return response;
@@ -528,8 +519,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException webException)
 			{
-				Exception exception = ParseWebException(webException, requestXml);
-				throw exception;
+				throw ParseWebException(webException, requestXml);
 			}
 			catch (Exception)
 			{
@@ -582,8 +572,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException webException)
 			{
-				Exception exception = ParseWebException(webException, requestXml);
-				throw exception;
+				throw ParseWebException(webException, requestXml);
 			}
 			catch (Exception)
 			{
@@ -600,8 +589,7 @@ namespace Independentsoft.Exchange
                 messageResponseCode = response.Message;
                 serverVersionInfo = response.ServerVersionInfo;
 
-                ServiceRequestException exception = new ServiceRequestException(responseCode, messageResponseCode, messageXml, requestXml, serverVersionInfo);
-				throw exception;
+				throw new ServiceRequestException(responseCode, messageResponseCode, messageXml, requestXml, serverVersionInfo);
 			}
 
             return response;

@@ -48,8 +48,7 @@ namespace Independentsoft.Exchange
 			catch(WebException webException)
 			{
 				// The request body is attached so the exception shows exactly what was sent.
-				Exception exception = ParseWebException(webException, bodyValue);
-				throw exception;
+				throw ParseWebException(webException, bodyValue);
 			}
 			catch(Exception)
 			{
@@ -65,8 +64,7 @@ namespace Independentsoft.Exchange
 				string messageXml = response.XmlMessage;
 				ServerVersionInfo serverVersion = response.ServerVersionInfo;
 				
-				ServiceRequestException exception = new ServiceRequestException(code, message, messageXml, bodyValue, serverVersion);
-				throw exception;
+				throw new ServiceRequestException(code, message, messageXml, bodyValue, serverVersion);
 			}
 			else
 			{
@@ -367,8 +365,7 @@ namespace Independentsoft.Exchange
 			}
 			catch(WebException webException)
 			{
-				Exception exception = ParseWebException(webException, bodyValue);
-				throw exception;
+				throw ParseWebException(webException, bodyValue);
 			}
 			catch(Exception)
 			{
@@ -385,8 +382,7 @@ namespace Independentsoft.Exchange
 				string messageXml = response.XmlMessage;
 				ServerVersionInfo serverVersion = response.ServerVersionInfo;
 				
-				ServiceRequestException exception = new ServiceRequestException(code, message, messageXml, bodyValue, serverVersion);
-				throw exception;
+				throw new ServiceRequestException(code, message, messageXml, bodyValue, serverVersion);
 			}
 			else
 			{

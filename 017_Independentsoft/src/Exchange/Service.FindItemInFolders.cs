@@ -983,8 +983,7 @@ namespace Independentsoft.Exchange
             {
                 // Transport errors are turned into the library's own exception, with the request
                 // body attached.
-                Exception exception = ParseWebException(webException, body);
-                throw exception;
+                throw ParseWebException(webException, body);
             }
             catch (Exception)
             {
@@ -1045,8 +1044,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = ParseWebException(webException, body);
-                throw exception;
+                throw ParseWebException(webException, body);
             }
             catch (Exception)
             {

@@ -55,8 +55,7 @@ namespace Independentsoft.Exchange
             {
                 // Wraps the transport failure together with the request XML, so the raised
                 // exception carries both the request and whatever the server answered.
-                Exception webException = ParseWebException(e, requestXml);
-                throw webException;
+                throw ParseWebException(e, requestXml);
             }
             catch (Exception)
             {
@@ -265,8 +264,7 @@ namespace Independentsoft.Exchange
             {
                 // Wraps the transport failure together with the request XML, so the raised
                 // exception carries both the request and whatever the server answered.
-                Exception webException = ParseWebException(e, requestXml);
-                throw webException;
+                throw ParseWebException(e, requestXml);
             }
             catch (Exception)
             {
@@ -417,8 +415,7 @@ namespace Independentsoft.Exchange
             {
                 // Wraps the transport failure together with the request XML, so the raised
                 // exception carries both the request and whatever the server answered.
-                Exception webException = ParseWebException(e, requestXml);
-                throw webException;
+                throw ParseWebException(e, requestXml);
             }
             catch (Exception)
             {

@@ -428,8 +428,7 @@ namespace Independentsoft.Exchange
 
                             // The exception carries the full request text, so the request sent can
                             // be inspected from the exception.
-                            ServiceRequestException serviceRequestException = new ServiceRequestException(responseMessage, message, innerXml, request, serverVersionInfo);
-                            throw serviceRequestException;
+                            throw new ServiceRequestException(responseMessage, message, innerXml, request, serverVersionInfo);
                         }
 
                         return response;
@@ -438,8 +437,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException e)
             {
-                Exception exception = ParseWebException(e, request);
-                throw exception;
+                throw ParseWebException(e, request);
             }
             catch (Exception)
             {
@@ -486,8 +484,7 @@ namespace Independentsoft.Exchange
                             string innerXml = response.XmlMessage;
                             ServerVersionInfo serverVersionInfo = response.ServerVersionInfo;
 
-                            ServiceRequestException serviceRequestException = new ServiceRequestException(responseMessage, message, innerXml, request, serverVersionInfo);
-                            throw serviceRequestException;
+                            throw new ServiceRequestException(responseMessage, message, innerXml, request, serverVersionInfo);
                         }
 
                         return response;
@@ -496,8 +493,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException e)
             {
-                Exception exception = ParseWebException(e, request);
-                throw exception;
+                throw ParseWebException(e, request);
             }
             catch (Exception)
             {

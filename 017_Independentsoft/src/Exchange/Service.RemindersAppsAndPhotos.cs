@@ -72,8 +72,7 @@ namespace Independentsoft.Exchange
                 // Transport failures are mapped by HandleWebException, and the exception it
                 // returns is thrown instead of the raw WebException. Any other exception,
                 // including the ServiceRequestException raised above, propagates unchanged.
-                Exception srex = ParseWebException(ex, request);
-                throw srex;
+                throw ParseWebException(ex, request);
             }
             catch (Exception)
             {
@@ -217,8 +216,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException ex)
             {
-                Exception srex = ParseWebException(ex, request);
-                throw srex;
+                throw ParseWebException(ex, request);
             }
             catch (Exception)
             {
@@ -315,8 +313,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException ex)
             {
-                Exception srex = ParseWebException(ex, request);
-                throw srex;
+                throw ParseWebException(ex, request);
             }
             catch (Exception)
             {
@@ -363,8 +360,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException ex)
             {
-                Exception srex = ParseWebException(ex, request);
-                throw srex;
+                throw ParseWebException(ex, request);
             }
             catch (Exception)
             {
@@ -408,8 +404,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException ex)
             {
-                Exception srex = ParseWebException(ex, request);
-                throw srex;
+                throw ParseWebException(ex, request);
             }
             catch (Exception)
             {
@@ -464,8 +459,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException ex)
             {
-                Exception srex = ParseWebException(ex, request);
-                throw srex;
+                throw ParseWebException(ex, request);
             }
             catch (Exception)
             {
@@ -514,8 +508,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException ex)
             {
-                Exception srex = ParseWebException(ex, request);
-                throw srex;
+                throw ParseWebException(ex, request);
             }
             catch (Exception)
             {
@@ -578,8 +571,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException ex)
             {
-                Exception srex = ParseWebException(ex, request);
-                throw srex;
+                throw ParseWebException(ex, request);
             }
             catch (Exception)
             {

@@ -69,8 +69,7 @@ namespace Independentsoft.Exchange
                         string xmlMessage = returnValue.XmlMessage;
                         ServerVersionInfo serverVersion = returnValue.ServerVersionInfo;
 
-                        ServiceRequestException exception = new ServiceRequestException(code, message, xmlMessage, query, serverVersion);
-                        throw exception;
+                        throw new ServiceRequestException(code, message, xmlMessage, query, serverVersion);
                     }
 
                     return returnValue;
@@ -81,8 +80,7 @@ namespace Independentsoft.Exchange
                 // HandleWebException maps the transport failure to an exception that carries the
                 // query. It is thrown from here, so the ServiceRequestException raised inside the
                 // try block is not wrapped again, because it is not a WebException.
-                Exception exception = ParseWebException(webException, query);
-                throw exception;
+                throw ParseWebException(webException, query);
             }
             catch (Exception)
             {
@@ -122,8 +120,7 @@ namespace Independentsoft.Exchange
                         string xmlMessage = returnValue.XmlMessage;
                         ServerVersionInfo serverVersion = returnValue.ServerVersionInfo;
 
-                        ServiceRequestException exception = new ServiceRequestException(code, message, xmlMessage, query, serverVersion);
-                        throw exception;
+                        throw new ServiceRequestException(code, message, xmlMessage, query, serverVersion);
                     }
 
                     return returnValue;
@@ -131,8 +128,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = ParseWebException(webException, query);
-                throw exception;
+                throw ParseWebException(webException, query);
             }
             catch (Exception)
             {
@@ -178,8 +174,7 @@ namespace Independentsoft.Exchange
                         string xmlMessage = returnValue.XmlMessage;
                         ServerVersionInfo serverVersion = returnValue.ServerVersionInfo;
 
-                        ServiceRequestException exception = new ServiceRequestException(code, message, xmlMessage, query, serverVersion);
-                        throw exception;
+                        throw new ServiceRequestException(code, message, xmlMessage, query, serverVersion);
                     }
 
                     return returnValue;
@@ -187,8 +182,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = ParseWebException(webException, query);
-                throw exception;
+                throw ParseWebException(webException, query);
             }
             catch (Exception)
             {
@@ -243,8 +237,7 @@ namespace Independentsoft.Exchange
                         string xmlMessage = returnValue.XmlMessage;
                         ServerVersionInfo serverVersion = returnValue.ServerVersionInfo;
 
-                        ServiceRequestException exception = new ServiceRequestException(code, message, xmlMessage, query, serverVersion);
-                        throw exception;
+                        throw new ServiceRequestException(code, message, xmlMessage, query, serverVersion);
                     }
 
                     return returnValue;
@@ -252,8 +245,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = ParseWebException(webException, query);
-                throw exception;
+                throw ParseWebException(webException, query);
             }
             catch (Exception)
             {
@@ -300,8 +292,7 @@ namespace Independentsoft.Exchange
                         string xmlMessage = response.XmlMessage;
                         ServerVersionInfo serverVersion = response.ServerVersionInfo;
 
-                        ServiceRequestException exception = new ServiceRequestException(code, message, xmlMessage, query, serverVersion);
-                        throw exception;
+                        throw new ServiceRequestException(code, message, xmlMessage, query, serverVersion);
                     }
 
                     // The date is read while the stream is still open, but the value comes from
@@ -311,8 +302,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = ParseWebException(webException, query);
-                throw exception;
+                throw ParseWebException(webException, query);
             }
             catch (Exception)
             {
@@ -432,8 +422,7 @@ namespace Independentsoft.Exchange
                         string xmlMessage = returnValue.XmlMessage;
                         ServerVersionInfo serverVersion = returnValue.ServerVersionInfo;
 
-                        ServiceRequestException exception = new ServiceRequestException(code, message, xmlMessage, query, serverVersion);
-                        throw exception;
+                        throw new ServiceRequestException(code, message, xmlMessage, query, serverVersion);
                     }
 
                     return returnValue;
@@ -441,8 +430,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = ParseWebException(webException, query);
-                throw exception;
+                throw ParseWebException(webException, query);
             }
             catch (Exception)
             {

@@ -42,8 +42,7 @@ namespace Independentsoft.Exchange
 			            {
 			                string message = ResponseCodeMessages.GetErrorMessage(subscribeResponse.ResponseCode);
 
-			                ServiceRequestException exception = new ServiceRequestException(message, subscribeResponse.Message, subscribeResponse.XmlMessage, exceptionMessage, subscribeResponse.ServerVersionInfo);
-			                throw exception;
+			                throw new ServiceRequestException(message, subscribeResponse.Message, subscribeResponse.XmlMessage, exceptionMessage, subscribeResponse.ServerVersionInfo);
 			            }
 
 			            return subscribeResponse;
@@ -54,8 +53,7 @@ namespace Independentsoft.Exchange
 			{
 				// A WebException is replaced by the exception getWebExceptionError builds from it
 				// and the request text; anything else is rethrown as is.
-				Exception ser = ParseWebException(e, exceptionMessage);
-				throw ser;
+				throw ParseWebException(e, exceptionMessage);
 			}
 			catch (Exception)
 			{
@@ -597,8 +595,7 @@ namespace Independentsoft.Exchange
 		        // Network or HTTP-level failures are translated through getWebExceptionError
 		        // together with the request text; other exceptions, including the
 		        // ServiceRequestException thrown above, pass through unchanged.
-		        Exception ser = ParseWebException(e, exceptionMessage);
-		        throw ser;
+		        throw ParseWebException(e, exceptionMessage);
 		    }
 		    catch (Exception)
 		    {
@@ -847,8 +844,7 @@ namespace Independentsoft.Exchange
 		    }
 		    catch (WebException e)
 		    {
-		        Exception ser = ParseWebException(e, exceptionMessage);
-		        throw ser;
+		        throw ParseWebException(e, exceptionMessage);
 		    }
 		    catch (Exception )
 		    {

@@ -110,8 +110,7 @@ namespace Independentsoft.Exchange
 			}
 			catch(WebException e)
 			{
-				Exception exception = ParseWebException(e, requestString);
-				throw exception;
+				throw ParseWebException(e, requestString);
 			}
 			catch (Exception)
 			{
@@ -242,8 +241,7 @@ namespace Independentsoft.Exchange
 			}
 			catch(WebException e)
 			{
-				Exception exception = ParseWebException(e, requestString);
-				throw exception;
+				throw ParseWebException(e, requestString);
 			}
 			catch (Exception)
 			{
@@ -341,8 +339,7 @@ namespace Independentsoft.Exchange
 			}
 			catch(WebException e)
 			{
-				Exception exception = ParseWebException(e, requestString);
-				throw exception;
+				throw ParseWebException(e, requestString);
 			}
 			catch (Exception)
 			{
@@ -423,8 +420,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException e)
 			{
-				Exception exception = ParseWebException(e, requestString);
-				throw exception;
+				throw ParseWebException(e, requestString);
 			}
 			catch (Exception)
 			{
@@ -483,8 +479,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException e)
 			{
-				Exception exception = ParseWebException(e, requestString);
-				throw exception;
+				throw ParseWebException(e, requestString);
 			}
 			catch (Exception)
 			{
@@ -578,8 +573,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException e)
 			{
-				Exception exception = ParseWebException(e, requestString);
-				throw exception;
+				throw ParseWebException(e, requestString);
 			}
 			catch (Exception)
 			{

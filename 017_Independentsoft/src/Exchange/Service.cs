@@ -572,8 +572,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException we)
             {
-                Exception e = ParseWebException(we, body);
-                throw e;
+                throw ParseWebException(we, body);
             }
             catch (Exception)
             {

@@ -341,8 +341,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             {
                 // The rethrown exception is either a ServiceRequestException built from a SOAP
                 // fault or the original WebException.
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -400,8 +399,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -453,8 +451,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -502,8 +499,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -547,8 +543,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -590,8 +585,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -639,8 +633,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -688,8 +681,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -735,8 +727,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -776,8 +767,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -811,8 +801,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
