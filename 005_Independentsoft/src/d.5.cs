@@ -1,6 +1,6 @@
 internal partial class d
     {
-        internal static Independentsoft.Exchange.Autodiscover.UserSettingName asc(string value)
+        internal static Independentsoft.Exchange.Autodiscover.UserSettingName ParseUserSettingName(string value)
         {
             if (value == "ActiveDirectoryServer")
             {
