@@ -11,7 +11,7 @@ namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
-#if REPEAT  // repeats of the GetEvents copies in GraphClient.54.cs and GraphClient.55.cs and of GetEventsInternal in Added/GraphClient.Glue.cs, which are built
+#if REPEAT  // repeats of the GetEvents copies in GraphClient.54.cs and GraphClient.55.cs and of GetEventsInternal in GraphClient.Aliases.cs, which are built
 		public async Task<IList<Event>> GetEvents(CalendarId calendarId, CalendarGroupId calendarGroupId, UserId userId)
 		{
 			return await GetEvents(calendarId, calendarGroupId, userId, null);
