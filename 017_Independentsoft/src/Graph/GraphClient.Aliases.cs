@@ -1,5 +1,5 @@
 // GraphClient members that 017's GraphClient.N.cs files call and that no file of the repo holds. The files call one
-// sender, one error check and the URL builders of GraphClient.10.cs under many names; here each name goes to the one
+// sender, one error check and the URL builders of GraphClient.Urls.cs under many names; here each name goes to the one
 // that does the work. The service and sign-in addresses come from settings (see GraphSettings).
 using System;
 using System.Collections.Generic;
@@ -21,7 +21,7 @@ namespace Independentsoft.Graph
 {
 	public partial class GraphClient
 	{
-		// GraphClient.10.cs reads the HTTP client, the API version and the workbook session under these names.
+		// GraphClient.Urls.cs reads the HTTP client, the API version and the workbook session under these names.
 		private HttpClient ecj
 		{
 			get { return httpClient; }
@@ -34,7 +34,7 @@ namespace Independentsoft.Graph
 
 		private string eck;
 
-		// GraphClient.13.cs declares the client IDisposable. The HttpClient is shared by every instance (a static
+		// GraphClient.CancelEvent.cs declares the client IDisposable. The HttpClient is shared by every instance (a static
 		// field), so an instance holds nothing of its own to release.
 		public void Dispose()
 		{
@@ -84,7 +84,7 @@ namespace Independentsoft.Graph
 		private Task<HttpResponseMessage> ExecuteAsync(HttpRequestMessage request) { return SendAsync(request); }
 		private Task<HttpResponseMessage> SendHttpMessage(HttpRequestMessage request) { return SendAsync(request); }
 
-		// GraphClient.32.cs sends through a field called client.
+		// GraphClient.DeleteMessage.cs sends through a field called client.
 		private RequestSender client
 		{
 			get { return new RequestSender(this); }
@@ -109,7 +109,7 @@ namespace Independentsoft.Graph
 
 		#region Errors
 
-		// The error check of GraphClient.84.cs, under the names the files call it.
+		// The error check of GraphClient.TentativelyAcceptEvent.cs, under the names the files call it.
 		private Task GetErrorAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 		private Task CheckError(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 		private Task CheckErrorAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
@@ -167,7 +167,7 @@ namespace Independentsoft.Graph
 		private string GetUrl(UserId userId) { return GetUserUrl(userId ?? new UserId()); }
 		private string GetUserResourceUri(UserId userId) { return GetUserUrl(userId ?? new UserId()); }
 		private string GetUsersRequestUri(UserId userId) { return GetUserUrl(userId ?? new UserId()); }
-		// The messages of the mailbox, as GraphClient.62.cs and the message list address them.
+		// The messages of the mailbox, as GraphClient.GetMessageMimeContent.cs and the message list address them.
 		private string GetMessagesUri(UserId userId) { return GetMailFolderMessageUrl(userId, null); }
 		private string GetMessagesUrl(UserId userId) { return GetMailFolderMessageUrl(userId, null); }
 		private string GetMessagesUrl(UserId userId, string bodyContentType) { return GetMailFolderMessageUrl(userId, null); }
@@ -326,7 +326,7 @@ namespace Independentsoft.Graph
 			return GetCollection(GetUserCalendarEventsUrl(userId, calendarGroupId, calendarId) + (query != null ? query.ToString() : ""), item => new Event(item));
 		}
 
-		// GraphClient.55.cs lists groups through this overload (the file that held it, GraphClient.2.cs, is another design and stays out); GraphClient.56.cs does the work.
+		// GraphClient.GetGroup.cs lists groups through this overload (the file that held it, GraphClient.2.cs, is another design and stays out); GraphClient.GetList.cs does the work.
 		public Task<IList<Groups.Group>> GetGroups(Query query)
 		{
 			return GetGroupsAsync(query);
@@ -380,7 +380,7 @@ namespace Independentsoft.Graph
 			return SendAndRead(HttpMethod.Post, GetBaseUrl() + "/chats", chat.ToCreateJson(), item => new Teams.Chat(item));
 		}
 
-		// GraphClient.83.cs calls the tentative acceptance under the public name; GraphClient.84.cs holds it under the Async one.
+		// GraphClient.SnoozeReminder.cs calls the tentative acceptance under the public name; GraphClient.TentativelyAcceptEvent.cs holds it under the Async one.
 		private Task TentativelyAcceptEvent(string eventId, bool sendResponse, string comment, TimeSlot proposedNewTime) { return SendTentativeAcceptance(eventId, sendResponse, comment, proposedNewTime, new UserId()); }
 		private Task TentativelyAcceptEvent(string eventId, bool sendResponse, UserId userId) { return SendTentativeAcceptance(eventId, sendResponse, null, null, userId); }
 		private Task TentativelyAcceptEvent(string eventId, bool sendResponse, string comment, TimeSlot proposedNewTime, UserId userId) { return SendTentativeAcceptance(eventId, sendResponse, comment, proposedNewTime, userId); }
@@ -478,7 +478,7 @@ namespace Independentsoft.Graph
 		#endregion
 	}
 
-	// The folder name of a well-known mail folder, as GraphClient+Messages.cs and GraphClient.63.cs ask for it.
+	// The folder name of a well-known mail folder, as GraphClient.GetUserMessages.cs and GraphClient.GetMessagesAndRules.cs ask for it.
 	internal static class bi
 	{
 		internal static string dzc(StandardMailboxFolder folder) { return EnumText.Format(folder); }

@@ -59,7 +59,7 @@ namespace Independentsoft.Graph
             return await UpdateCalendarGroup(calendarGroup, null, userId).ConfigureAwait(continueOnCapturedContext: false);
         }
 
-#if REPEAT  // repeat of the copy in GraphClient.86.cs, which is built, and the helper only it calls
+#if REPEAT  // repeat of the copy in GraphClient.UpdateContact.cs, which is built, and the helper only it calls
         public async Task<CalendarGroup> UpdateCalendarGroup(CalendarGroup calendarGroup, IList<string> propertyNames, UserId userId)
         {
             return await UpdateCalendarGroupRequest(calendarGroup, propertyNames, userId).ConfigureAwait(continueOnCapturedContext: false);

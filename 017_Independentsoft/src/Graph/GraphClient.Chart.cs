@@ -8,7 +8,7 @@ namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
-#if REPEAT  // repeat of the copy in GraphClient.77.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetWorkbookChart.cs, which is built
         /// <summary>
         /// Returns the single chart, or null when a successful response has no parsable object; a
         /// null id throws before any request is sent.
@@ -171,7 +171,7 @@ namespace Independentsoft.Graph
             return await GetWorkbookCommentReplies(driveId, commentId, null).ConfigureAwait(false);
         }
 
-#if REPEAT  // repeat of the copy in GraphClient__abAsync_.cs, which is built, and the helper only it calls
+#if REPEAT  // repeat of the copy in GraphClient.GetWorkbookComments.cs, which is built, and the helper only it calls
         public async Task<IList<Workbooks.CommentReply>> GetWorkbookCommentReplies(string driveId, string commentId, ResourceId resourceId)
         {
             if (driveId == null)

@@ -13,7 +13,7 @@ namespace Independentsoft.Graph
 {
 	public partial class GraphClient
 	{
-		// GraphClient.4.cs: the signed-in token (type and value), the service address it builds absolute addresses on,
+		// GraphClient.GetEvent.cs: the signed-in token (type and value), the service address it builds absolute addresses on,
 		// and the proxy it sends through (none: no file sets one).
 		private AccessTokenValue accessToken
 		{
@@ -39,20 +39,20 @@ namespace Independentsoft.Graph
 			}
 		}
 
-		// GraphClient.1.cs: the drives of a user, group or site (the signed-in user's when none is given).
+		// GraphClient.GetDrives.cs: the drives of a user, group or site (the signed-in user's when none is given).
 		private string BuildPath(ResourceId resourceId) { return GetBaseUrl() + (resourceId ?? new UserId()).Path + "/drives"; }
 		private Task ManageError(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
-		// GraphClient.68.cs: the user's Outlook categories.
+		// GraphClient.GetOutlookCategory.cs: the user's Outlook categories.
 		private string OutlookCategories(UserId userId) { return GetCategoriesPath(userId); }
 		private Task CheckForExceptionsAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
-		// GraphClient.49.cs: the user's contacts with the chosen properties, and the deleted groups.
+		// GraphClient.GetDeletedGroups.cs: the user's contacts with the chosen properties, and the deleted groups.
 		private string GetContacsUri(UserId userId, string select) { return GetUserContactsUrl(userId ?? new UserId()) + (select != null ? "?$select=" + select : ""); }
 		private string GetDeletedGroupsUri() { return GetBaseUrl() + "/directory/deletedItems/microsoft.graph.group"; }
 		private Task ThrowGraphExceptionAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
-		// GraphClient.33.cs: dismisses the reminder of an event of the user.
+		// GraphClient.DismissReminder.cs: dismisses the reminder of an event of the user.
 		public async Task DismissReminder(string reminderId, UserId userId)
 		{
 			await SendJson(HttpMethod.Post, GetUserEventsUrl(userId ?? new UserId()) + "/" + reminderId + "/dismissReminder", null).ConfigureAwait(false);
@@ -64,28 +64,28 @@ namespace Independentsoft.Graph
 			return GetChannelsUrl(teamId) + "/" + channelId + "/" + entityName + (path.Length > 0 ? "/" + string.Join("/", path) : "");
 		}
 
-		// GraphClient.56.cs: a site, as the list address starts from it.
+		// GraphClient.GetList.cs: a site, as the list address starts from it.
 		private string GetResourceUrl(ResourceId driveId, string siteId) { return GetSiteUrl(driveId, siteId); }
 
-		// GraphClient.8.cs and GraphClient.36.cs: the messages of all the chats of a user.
+		// GraphClient.GetAllMessagesFromAllChats.cs and GraphClient.ForwardMessage.cs: the messages of all the chats of a user.
 		public Task<IList<Teams.ChatMessage>> GetAllMessagesFromAllChats(UserId userId, QueryOptions.Query query)
 		{
 			return GetCollection(GetUserUrl(userId ?? new UserId()) + "/chats/getAllMessages" + (query != null ? query.ToString() : ""), item => new Teams.ChatMessage(item));
 		}
 
-		// GraphClient.18.cs: the child folders of a mail folder.
+		// GraphClient.CreateChildMailFolder.cs: the child folders of a mail folder.
 		private string ekh(UserId userId, string parentFolderId) { return GetMailFolderUrl(userId ?? new UserId(), parentFolderId) + "/childFolders"; }
 
-		// GraphClient.25.cs: the user's address, a drive item's address, the JSON media type and the error check.
+		// GraphClient.CreateSharingLink.cs: the user's address, a drive item's address, the JSON media type and the error check.
 		private string AdressMe(UserId userId) { return GetUserUrl(userId ?? new UserId()); }
 		private string AdressMeDriveItem(ResourceId driveId, string itemId) { return GetDriveItemUrl(driveId, itemId); }
 		private const string JSON = MimeType.Json;
 		private Task ThrowResponseExceptionAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
-		// GraphClient.59.cs: a mail folder of the user, by id or well-known name.
+		// GraphClient.GetMailFolders.cs: a mail folder of the user, by id or well-known name.
 		private string GetRequestUrl(UserId userId, string mailFolderIdOrDisplayName) { return GetMailFolderUrl(userId ?? new UserId(), mailFolderIdOrDisplayName); }
 
-		// GraphClient.66.cs: the occurrences of a recurring event of a user or group between two times.
+		// GraphClient.GetOccurrences.cs: the occurrences of a recurring event of a user or group between two times.
 		private Task<IList<Event>> GetOccurrencesHelper(string eventId, DateTime startDateTime, DateTime endDateTime, ResourceId owner, QueryOptions.Query query)
 		{
 			string url = GetBaseUrl() + (owner != null && owner.Path.Length > 0 ? owner.Path : "/me") + "/events/" + Uri.EscapeDataString(eventId) + "/instances?startDateTime=" +
@@ -94,25 +94,25 @@ namespace Independentsoft.Graph
 			return GetCollection(url + (options.StartsWith("?") ? "&" + options.Substring(1) : options), item => new Event(item));
 		}
 
-		// GraphClient.16.cs: creates a calendar of the user, in a calendar group when one is given.
+		// GraphClient.CreateAttachment.cs: creates a calendar of the user, in a calendar group when one is given.
 		public Task<Calendar> CreateCalendar(Calendar calendar, CalendarId calendarId, CalendarGroupId calendarGroupId, UserId userId)
 		{
 			return SendAndRead(HttpMethod.Post, GetCalendarsUrl(userId, calendarGroupId, calendarId), calendar.ToCreateJson(), item => new Calendar(item));
 		}
 
-		// GraphClient.16.cs: the user's address, the attachments of an item (GraphClient.10.cs builds it; nothing else
+		// GraphClient.CreateAttachment.cs: the user's address, the attachments of an item (GraphClient.Urls.cs builds it; nothing else
 		// calls that builder), and the error check of its answers.
 		private string Url(UserId userId) { return GetUserUrl(userId ?? new UserId()); }
 		private string UrlForCreateAttachment(UserId userId, OutlookResourceId id) { return GetUserOutlookItemUrl(userId, id); }
 		private Task UpdateTokens(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
-		// GraphClient.77.cs: a workbook's file (the workbook's address goes on after it).
+		// GraphClient.GetWorkbookChart.cs: a workbook's file (the workbook's address goes on after it).
 		private string GetUrl(ResourceId resourceId, string fileId) { return GetItemUrl(resourceId, fileId); }
 
-		// GraphClient.86.cs: the calendars of the user.
+		// GraphClient.UpdateContact.cs: the calendars of the user.
 		private string GetCalendarsUrl(UserId userId) { return GetCalendarsUrl(userId, null, null); }
 
-		// GraphClient.46.cs: the mail folders of the user, or a collection under them (a folder's "childFolders").
+		// GraphClient.GetContact.cs: the mail folders of the user, or a collection under them (a folder's "childFolders").
 		private string GetMailFoldersUrl(UserId userId, string foldersCollection) { return GetMailFolderUrl(userId ?? new UserId()) + (foldersCollection != null ? "/" + foldersCollection : ""); }
 		private Task GetError(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
@@ -120,7 +120,7 @@ namespace Independentsoft.Graph
 		private string GetServiceUriWithAccessToken() { return GetBaseUrl(); }
 		private string GetPlaceUri(string emailAddress) { return GetBaseUrl() + "/places/" + Uri.EscapeDataString(emailAddress); }
 
-		// GraphClient.7.cs: the chats of the signed-in user or of a user, and the sites at the root of their site collections.
+		// GraphClient.GetChats.cs: the chats of the signed-in user or of a user, and the sites at the root of their site collections.
 		private Task<IList<Teams.Chat>> GetChatsAsync() { return GetChatsAsync((string)null, null); }
 		private Task<IList<Teams.Chat>> GetChatsAsync(QueryOptions.Query query) { return GetChatsAsync((string)null, query); }
 		private Task<IList<Teams.Chat>> GetChatsAsync(string userId) { return GetChatsAsync(userId, null); }
@@ -135,12 +135,12 @@ namespace Independentsoft.Graph
 			return GetCollection(GetSitesUrl() + "?$filter=" + Uri.EscapeDataString("root ne null"), item => new Sites.Site(item));
 		}
 
-		// GraphClient.71.cs: the permissions of a drive item, and the signed-in user.
+		// GraphClient.GetSharingPermission.cs: the permissions of a drive item, and the signed-in user.
 		private string GetSharingPermissionUrl(ResourceId resourceId, string driveFileId) { return GetDriveItemUrl(resourceId, driveFileId) + "/permissions"; }
 		private string GetMeUrl() { return GetUserUrl(new UserId()); }
 		private Task TryHandleErrorResponseAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
-		// GraphClient.2.4.cs and GraphClient.3.2.cs (the option-based files): the service address, the owner's path
+		// GraphClient.CalendarsWithOptions.cs and GraphClient.CalendarGroupsWithOptions.cs (the option-based files): the service address, the owner's path
 		// (the signed-in user's when none is given), the shared HTTP client, and the error of a failed answer.
 		private string BaseAddress
 		{
@@ -161,7 +161,7 @@ namespace Independentsoft.Graph
 			throw new GraphException(message + ": " + (int)statusCode + " " + statusCode);
 		}
 
-		// GraphClient.Chart.cs and GraphClient__abAsync_.cs: a drive (its items follow), a workbook, the named items of a
+		// GraphClient.Chart.cs and GraphClient.GetWorkbookComments.cs: a drive (its items follow), a workbook, the named items of a
 		// workbook, and the error of a failed answer.
 		private string GetResourceUri(ResourceId resourceId, string driveId) { return GetBaseUrl() + (resourceId != null ? resourceId.Path : "") + "/drives/" + driveId + "/"; }
 		private string GetUri(ResourceId resourceId, string workbookId) { return GetResourceForRequest(resourceId, workbookId); }
@@ -172,11 +172,11 @@ namespace Independentsoft.Graph
 			return GetCollection(GetResourceForRequest(resourceId, workbookId) + "/names" + (query != null ? query.ToString() : ""), item => new Workbooks.NamedItem(item));
 		}
 
-		// GraphClient.82.cs: the mailbox settings of the user.
+		// GraphClient.SetMailboxSettings.cs: the mailbox settings of the user.
 		private string GetAddress(UserId id) { return GetMailboxSettingsEndpoint(id); }
 		private Task HandleApiError(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 
-		// GraphClient.65.cs: the sign-in service (its token address follows) and the sender of the token requests.
+		// GraphClient.GetTokenAsync.cs: the sign-in service (its token address follows) and the sender of the token requests.
 		private string GetAuthorizationUrl() { return GraphSettings.SignInUrl.TrimEnd('/'); }
 		private Task<HttpResponseMessage> SendMessageAsync(HttpRequestMessage request, bool completionOptionResponseContentRead) { return SendAsync(request, completionOptionResponseContentRead); }
 
@@ -221,7 +221,7 @@ namespace Independentsoft.Graph
 		}
 	}
 
-	// GraphClient.4.cs encodes ids for a request path with these; it and GraphClient.CalendarGroup.cs take a user's path
+	// GraphClient.GetEvent.cs encodes ids for a request path with these; it and GraphClient.CalendarGroup.cs take a user's path
 	// segment ("users/{id}" or "me") from GetPath and GetAddress.
 	internal static class GraphUtil
 	{
@@ -231,7 +231,7 @@ namespace Independentsoft.Graph
 		internal static string GetAddress(this ResourceId id) { return GetPath(id); }
 	}
 
-	// GraphClient.36.cs builds the body of a forward from these; each member ends with a comma.
+	// GraphClient.ForwardMessage.cs builds the body of a forward from these; each member ends with a comma.
 	internal static class ODataHelper
 	{
 		internal static string GetJsonString(string name, ICreatable value) { return JsonString.Quote(name) + ":" + value.ToCreateJson() + ","; }
@@ -250,7 +250,7 @@ namespace Independentsoft.Graph
 		}
 	}
 
-	// GraphClient.16.cs writes one member of its request body with this (the caller adds the braces, no comma).
+	// GraphClient.CreateAttachment.cs writes one member of its request body with this (the caller adds the braces, no comma).
 	internal static class StringValue
 	{
 		internal static string ToJsonProperty(string name, string value) { return JsonString.Quote(name) + ":" + JsonString.Quote(value); }
@@ -262,7 +262,7 @@ namespace Independentsoft.Graph
 		internal static string EncodeString(string value) { return Uri.EscapeDataString(value); }
 	}
 
-	// GraphClient.56.cs reads a collection's items from this member.
+	// GraphClient.GetList.cs reads a collection's items from this member.
 	internal static class ApiUrl
 	{
 		internal static class Constants

@@ -20,7 +20,7 @@ namespace Independentsoft.Graph
             return await GetRequest<Room>(address).ConfigureAwait(false);
         }
 
-#if REPEAT  // GetRooms(): goes through GetRoomsRequest below; the rest repeat the copies in GraphClient.70.cs, which are built
+#if REPEAT  // GetRooms(): goes through GetRoomsRequest below; the rest repeat the copies in GraphClient.GetRooms.cs, which are built
         public async Task<IList<Room>> GetRooms()
         {
             return await GetRoomsRequest((string)null, (Query)null).ConfigureAwait(false);
@@ -42,7 +42,7 @@ namespace Independentsoft.Graph
         }
 #endif
 
-#if REPEAT  // the helper of the GetRooms overloads above (built in GraphClient.70.cs); it sets Query.Filter as text, the built Query's Filter is an ICondition
+#if REPEAT  // the helper of the GetRooms overloads above (built in GraphClient.GetRooms.cs); it sets Query.Filter as text, the built Query's Filter is an ICondition
         private async Task<IList<Room>> GetRoomsRequest(string roomListEmailAddress, Query query)
         {
             if (!string.IsNullOrEmpty(roomListEmailAddress))

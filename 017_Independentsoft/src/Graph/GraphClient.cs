@@ -522,7 +522,7 @@ namespace Independentsoft.Graph
 
         #region Mailbox
 
-#if REPEAT  // repeat of the copy in GraphClient.60.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetMailboxSettings.cs, which is built
         public async Task<Users.MailboxSettings> GetMailboxSettings()
         {
             // Awaits a zero delay and returns null.

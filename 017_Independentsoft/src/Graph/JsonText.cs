@@ -149,7 +149,7 @@ namespace Independentsoft.Graph
 		internal static string ToJsonObjectString(string name, string itemName, object values) { return JsonText.WrappedArray(name, itemName, values, false); }
 		internal static string ToNullableJsonObjectString(string name, string itemName, object values) { return JsonText.WrappedArray(name, itemName, values, true); }
 		internal static string ToArray(IEnumerable values) { return JsonText.Value(values, false); }
-		// GraphClient.80.cs wraps this one pair in braces itself, so it has no trailing comma.
+		// GraphClient.RefreshToken.cs wraps this one pair in braces itself, so it has no trailing comma.
 		internal static string CreateProperty(string name, object value) { return JsonString.Quote(name) + ":" + JsonText.Value(value, false); }
 		internal static string FormatProperty(string name, object value) { return JsonText.Pair(name, value, false); }
 		internal static string PropertyToJson(string name, object value) { return JsonText.Pair(name, value, false); }
@@ -200,7 +200,7 @@ namespace Independentsoft.Graph
 		internal static string StringProperty(string name, object value) { return JsonText.Pair(name, value, false); }
 		internal static string BooleanProperty(string name, object value) { return JsonText.Pair(name, value, false); }
 		internal static string ObjectProperty(string name, object value) { return JsonText.Pair(name, value, false); }
-		// GraphClient.83.cs wraps this one pair in braces itself, so it has no trailing comma.
+		// GraphClient.SnoozeReminder.cs wraps this one pair in braces itself, so it has no trailing comma.
 		internal static string Serialize(string name, object value) { return JsonString.Quote(name) + ":" + JsonText.Value(value, false); }
 	}
 
@@ -269,7 +269,7 @@ namespace Independentsoft.Graph
 		internal static string nul(string name, string itemName, object values) { return JsonText.WrappedArray(name, itemName, values, true); }
 	}
 
-	// The obfuscated name of the path escaper that GraphClient.10.cs calls for drive item paths.
+	// The obfuscated name of the path escaper that GraphClient.Urls.cs calls for drive item paths.
 	internal static class ahx
 	{
 		internal static string nvv(string path) { return Uri.EscapeDataString(path).Replace("%2F", "/"); }

@@ -1,5 +1,5 @@
-// The query options and the collection answer that the option-based GraphClient files (GraphClient.2.4.cs,
-// GraphClient.3.2.cs) call and that are missing from the repo. The files send Top and Skip always, and Select, Expand,
+// The query options and the collection answer that the option-based GraphClient files (GraphClient.CalendarsWithOptions.cs,
+// GraphClient.CalendarGroupsWithOptions.cs) call and that are missing from the repo. The files send Top and Skip always, and Select, Expand,
 // OrderBy and Filter when set; a collection answer holds its items ("value") and the address of the next page.
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,4 @@
-// Independentsoft.Http.HttpRequest, which GraphClient.4.cs sends its requests through and which is missing from the
+// Independentsoft.Http.HttpRequest, which GraphClient.GetEvent.cs sends its requests through and which is missing from the
 // repo: one request with the given authorization; the answer's body is returned and its headers fill "properties".
 // A failed answer becomes a GraphException made from the service's error body.
 using System;

@@ -26,14 +26,14 @@ namespace Independentsoft.Graph
         }
 #endif
 
-#if REPEAT  // repeat of the copy in GraphClient.40.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetChannelMessageReplies.cs, which is built
         public async Task<IList<ChatMessage>> GetChannelMessageReplies(string teamId, string channelId, string messageId)
         {
             return await GetChannelMessageReplies(teamId, channelId, messageId, null).ConfigureAwait(false);
         }
 #endif
 
-#if REPEAT  // repeat of the copy in GraphClient.36.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.ForwardMessage.cs, which is built
         public async Task<IList<ChatMessage>> GetAllMessagesFromAllChats(string userId)
         {
             return await GetAllMessagesFromAllChats(userId, null).ConfigureAwait(false);
@@ -45,7 +45,7 @@ namespace Independentsoft.Graph
             return await GetAllMessagesFromAllChats(userId, null).ConfigureAwait(false);
         }
 
-#if REPEAT  // repeat of the copy in GraphClient.43.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetChatMessages.cs, which is built
         public async Task<IList<ChatMessage>> GetChatMessages(string chatId)
         {
             // The cast is needed because GetChatMessages(string, null) would otherwise be

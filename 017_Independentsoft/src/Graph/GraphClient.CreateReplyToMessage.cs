@@ -7,7 +7,7 @@ namespace Independentsoft.Graph
 			return await CreateReplyToAllMessage(messageId, null, message, userId).ConfigureAwait(false);
 		}
 
-#if REPEAT  // repeat of the copy in GraphClient.2.3.cs, which is built, and the helper only it calls
+#if REPEAT  // repeat of the copy in GraphClient.CreateReplyToAllMessage.cs, which is built, and the helper only it calls
 		public async System.Threading.Tasks.Task<Independentsoft.Graph.Mails.Message> CreateReplyToAllMessage(string messageId, string comment, Independentsoft.Graph.Mails.Message message, Independentsoft.Graph.Users.UserId userId)
 		{
 			return await CreateReplyToAllMessageCore(messageId, comment, message, userId).ConfigureAwait(false);

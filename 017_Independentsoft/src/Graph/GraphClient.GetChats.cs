@@ -10,7 +10,7 @@ namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
-#if REPEAT  // repeats of the copies in GraphClient.57.cs and GraphClient.73.cs, which are built
+#if REPEAT  // repeats of the copies in GraphClient.GetListItems.cs and GraphClient.GetSitePages.cs, which are built
         /// <summary>
         /// Each method here returns the task from its Async counterpart without awaiting it, so no
         /// work runs after the request in this method and the caller still has to await the result.
@@ -49,7 +49,7 @@ namespace Independentsoft.Graph
             return GetRootSitesAsync();
         }
 
-#if REPEAT  // repeats of the copies in GraphClient.72.cs, GraphClient.75.cs and GraphClient.Teams.2.cs, which are built
+#if REPEAT  // repeats of the copies in GraphClient.GetSite.cs, GraphClient.GetTeam.cs and GraphClient.GetTeams.cs, which are built
         public Task<Site> GetSite()
         {
             return GetSiteAsync();

@@ -93,7 +93,7 @@ namespace Independentsoft.Graph
         #endregion
 
         #region DriveItem
-#if REPEAT  // repeat of GetDriveItems(StandardDriveFolder) in GraphClient.52.cs, which is built
+#if REPEAT  // repeat of GetDriveItems(StandardDriveFolder) in GraphClient.GetDriveItems.cs, which is built
         /// <summary>
         /// Gets the items contained in a standard drive folder.
         /// </summary>
@@ -145,7 +145,7 @@ namespace Independentsoft.Graph
         #endregion
 
         #region Event
-#if REPEAT  // repeat of GetEvent(string) in GraphClient.4.cs, which is built
+#if REPEAT  // repeat of GetEvent(string) in GraphClient.GetEvent.cs, which is built
 
         public async Task<Event> GetEvent(string eventId)
         {

@@ -151,7 +151,7 @@ namespace Independentsoft.Graph
 			return await GetWorkbookApplication(itemId, (ResourceId)null).ConfigureAwait(false);
 		}
 
-#if REPEAT  // repeat of the copy in GraphClient.77.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetWorkbookChart.cs, which is built
 		/// <summary>
 		/// Get the workbook application of a workbook item.
 		/// </summary>

@@ -49,7 +49,7 @@ namespace Independentsoft.Graph
 			return null;
 		}
 		
-#if REPEAT  // repeat of the copy in GraphClient.16.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.CreateAttachment.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/CreateCalendar1/*' />
         public Task<Calendar> CreateCalendar(Calendar calendar)
 		{
@@ -72,7 +72,7 @@ namespace Independentsoft.Graph
 			}
 		}
 		
-#if REPEAT  // repeat of the copy in GraphClient.30.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.DeleteCalendarAndContact.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/DeleteCalendar1/*' />
         public async Task DeleteCalendar(string calendarId, UserId user)
         {	
@@ -242,7 +242,7 @@ namespace Independentsoft.Graph
 			return null;
 		}
 		
-#if REPEAT  // repeat of the copy in GraphClient.38.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetCalendarGroups.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/GetCalendar1/*' />
         public Task<Calendar> GetCalendar(UserId me, string calendarId)
 		{
@@ -397,7 +397,7 @@ namespace Independentsoft.Graph
 			return GetCalendars(options, new UserId());
 		}
 		
-#if REPEAT  // repeat of the copy in GraphClient.40.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetChannelMessageReplies.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/GetCalendars2/*' />
         public Task<Response<Calendar>> GetCalendars(UserId me)
 		{
@@ -468,7 +468,7 @@ namespace Independentsoft.Graph
 			return null;
 		}
 		
-#if REPEAT  // repeats of the copies in GraphClient.39.cs, GraphClient.40.cs and GraphClient.86.cs, which are built
+#if REPEAT  // repeats of the copies in GraphClient.GetCalendarView.cs, GraphClient.GetChannelMessageReplies.cs and GraphClient.UpdateContact.cs, which are built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarClient"]/GetCalendars4/*' />
         public Task<Response<Calendar>> GetCalendars(UserId user)
 		{

@@ -16,7 +16,7 @@ namespace Independentsoft.Graph
 
 
 
-#if REPEAT  // repeat of the copy in GraphClient.76.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetUsers.cs, which is built
 		/// <summary>
 		/// Gets information for an application enabled for Excel calculation engine
 		/// </summary>

@@ -11,7 +11,7 @@ namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
-#if REPEAT  // repeats of the GetEvents copies in GraphClient.54.cs and GraphClient.55.cs and of GetEventsInternal in GraphClient.Aliases.cs, which are built
+#if REPEAT  // repeats of the GetEvents copies in GraphClient.GetEventsWithQuery.cs and GraphClient.GetGroup.cs and of GetEventsInternal in GraphClient.Aliases.cs, which are built
 		public async Task<IList<Event>> GetEvents(CalendarId calendarId, CalendarGroupId calendarGroupId, UserId userId)
 		{
 			return await GetEvents(calendarId, calendarGroupId, userId, null);
@@ -242,7 +242,7 @@ namespace Independentsoft.Graph
 			return Event.Parse(content);
 		}
 
-#if OTHER_FORM  // these call a GetCalendarView(start, end, Query, string, CalendarId) that no file holds (the built overloads are in GraphClient.39.cs)
+#if OTHER_FORM  // these call a GetCalendarView(start, end, Query, string, CalendarId) that no file holds (the built overloads are in GraphClient.GetCalendarView.cs)
 		/// <summary>
 		/// These overloads pass the query before the calendar id, and put a CalendarId last, in a
 		/// different order from GetEvents.

@@ -24,7 +24,7 @@ namespace Independentsoft.Graph
             return await GetMessage(messageId, user, null).ConfigureAwait(false);
         }
 
-#if REPEAT  // repeat of the copy in GraphClient.62.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetMessageMimeContent.cs, which is built
         /// <summary>
         /// Gets a message
         /// </summary>

@@ -70,7 +70,7 @@ namespace Independentsoft.Graph
 			}
 		}
 		
-#if REPEAT  // repeat of the copy in GraphClient.30.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.DeleteCalendarAndContact.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarGroupClient"]/DeleteCalendarGroup1/*' />
         public Task DeleteCalendarGroup(string calendarGroupId)
 		{
@@ -142,7 +142,7 @@ namespace Independentsoft.Graph
 			return null;
 		}
 		
-#if REPEAT  // repeat of the copy in GraphClient.38.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetCalendarGroups.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarGroupClient"]/GetCalendarGroup1/*' />
         public Task<CalendarGroup> GetCalendarGroup(UserId me, string calendarGroupId)
 		{
@@ -214,7 +214,7 @@ namespace Independentsoft.Graph
 			return null;
 		}
 		
-#if REPEAT  // repeat of the copy in GraphClient.calendarGroup.2.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetCalendarGroup.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarGroupClient"]/GetCalendarGroup3/*' />
         public Task<CalendarGroup> GetCalendarGroup(string calendarGroupId, UserId user)
 		{
@@ -298,7 +298,7 @@ namespace Independentsoft.Graph
 			return GetCalendarGroups(options, new UserId());
 		}
 		
-#if REPEAT  // repeat of the copy in GraphClient.38.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetCalendarGroups.cs, which is built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarGroupClient"]/GetCalendarGroups2/*' />
         public Task<Response<CalendarGroup>> GetCalendarGroups(UserId me)
 		{
@@ -369,7 +369,7 @@ namespace Independentsoft.Graph
 			return null;
 		}
 		
-#if REPEAT  // repeats of the copies in GraphClient.38.cs and GraphClient.CalendarGroup.cs, which are built
+#if REPEAT  // repeats of the copies in GraphClient.GetCalendarGroups.cs and GraphClient.CalendarGroup.cs, which are built
 		/// <include file='Documentation\CalendarClient.xml' path='docs/class[@name="CalendarGroupClient"]/GetCalendarGroups4/*' />
         public Task<Response<CalendarGroup>> GetCalendarGroups(UserId user)
 		{

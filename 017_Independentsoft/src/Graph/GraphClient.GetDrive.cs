@@ -141,7 +141,7 @@ namespace Independentsoft.Graph
             return drive;
         }
 
-#if REPEAT  // repeat of the copy in GraphClient.51.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetDriveItem.cs, which is built
         /// <summary>
         /// Gets a driveItem using its item path in OneDrive.
         /// </summary>
@@ -155,7 +155,7 @@ namespace Independentsoft.Graph
         }
 #endif
 
-#if REPEAT  // repeat of the copy in GraphClient.51.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetDriveItem.cs, which is built
         /// <summary>
         /// Gets a driveItem using its item path in OneDrive.
         /// </summary>

@@ -80,7 +80,7 @@ namespace Independentsoft.Graph
 			return await GetContact(contactId, new UserId(userId)).ConfigureAwait(false);
 		}
 
-#if REPEAT  // repeat of the copy in GraphClient.47.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetContactFolders.cs, which is built
 		public async Task<Contact> GetContact(string contactId, UserId userId)
 		{
 			return await GetContactInternal(contactId, userId).ConfigureAwait(false);
@@ -114,7 +114,7 @@ namespace Independentsoft.Graph
 			return await GetContactFolders(userId, (Query)null).ConfigureAwait(false);
 		}
 
-#if REPEAT  // repeat of the copy in GraphClient.47.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetContactFolders.cs, which is built
 		public async Task<IList<ContactFolder>> GetContactFolders(UserId userId, Query query)
 		{
 			// A null collection id lists the top-level contact folders.

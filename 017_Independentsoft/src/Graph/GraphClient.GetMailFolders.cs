@@ -39,7 +39,7 @@ namespace Independentsoft.Graph
             return await GetMailFolders(new UserId(userPrincipalName), query).ConfigureAwait(false);
         }
 
-#if REPEAT  // repeat of the copy in GraphClient.60.cs, which is built, and the helper only it calls
+#if REPEAT  // repeat of the copy in GraphClient.GetMailboxSettings.cs, which is built, and the helper only it calls
         public async Task<IList<MailFolder>> GetMailFolders(UserId userId, Independentsoft.Graph.QueryOptions.Query query)
         {
             return await GetMailFoldersInternal(userId, query).ConfigureAwait(false);

@@ -10,7 +10,7 @@ namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
-#if REPEAT  // repeat of the copy in GraphClient.32.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.DeleteMessage.cs, which is built
         /// <summary>
         /// Deletes a mailbox category of the named user; the string id is wrapped in a UserId
         /// before the request is built.

@@ -83,7 +83,7 @@ namespace Independentsoft.Graph
             return await GetMessages(bi.dzc(folder), userPrincipalName, query).ConfigureAwait(false);
         }
 
-#if REPEAT  // repeat of the copy in GraphClient.63.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetMessagesAndRules.cs, which is built
         private async Task<IList<Message>> GetMessages(string? folder, Query? query)
         {
             // A default UserId stands in for the mailbox when only a folder and query are given;

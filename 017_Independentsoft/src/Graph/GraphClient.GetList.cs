@@ -151,7 +151,7 @@ namespace Independentsoft.Graph
             return list;
         }
 
-#if OTHER_FORM  // calls a five-argument GetListItemsAsync that no file holds; GetListItems(siteName, listName) in GraphClient.57.cs, which is built, does this job
+#if OTHER_FORM  // calls a five-argument GetListItemsAsync that no file holds; GetListItems(siteName, listName) in GraphClient.GetListItems.cs, which is built, does this job
         public async System.Threading.Tasks.Task<System.Collections.Generic.IList<Independentsoft.Graph.Sites.ListItem>> GetListItemsAsync(string siteId, string listId)
         {
             return await GetListItemsAsync(siteId, listId, null, null, null).ConfigureAwait(continueOnCapturedContext: false);

@@ -28,7 +28,7 @@ namespace Independentsoft.Graph
             return await GetSharingPermissions(driveFileId, null).ConfigureAwait(false);
         }
 
-#if REPEAT  // repeat of the copy in GraphClient.72.cs, which is built, and the helper only it calls
+#if REPEAT  // repeat of the copy in GraphClient.GetSite.cs, which is built, and the helper only it calls
         /// <summary>
         /// Gets a list of permissions on a specific file, folder, music, photo or video item.
         /// </summary>

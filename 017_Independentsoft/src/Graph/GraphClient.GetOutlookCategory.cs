@@ -133,7 +133,7 @@ namespace Independentsoft.Graph
 			return await GetOutlookCategoryInternal(id, userId).ConfigureAwait(false);
 		}
 
-#if REPEAT  // repeat of the copy in GraphClient.52.cs, which is built
+#if REPEAT  // repeat of the copy in GraphClient.GetDriveItems.cs, which is built
 		public async Task<IList<DriveItem>> GetDriveItems()
 		{
 			return await GetDriveItemsInternal().ConfigureAwait(false);

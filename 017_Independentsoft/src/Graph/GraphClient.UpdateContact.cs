@@ -182,7 +182,7 @@ namespace Independentsoft.Graph
             return await UpdateContact(contact, new UserId(userId)).ConfigureAwait(false);
         }
 
-#if REPEAT  // repeat of the copy in GraphClient.87.cs, which is built, and the helper only it calls
+#if REPEAT  // repeat of the copy in GraphClient.UpdateEvent.cs, which is built, and the helper only it calls
         public async Task<Contact> UpdateContact(Contact contact, UserId userId)
         {
             return await UpdateContact(contact, (IList<string>)null, userId).ConfigureAwait(false);
