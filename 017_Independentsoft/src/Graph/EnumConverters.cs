@@ -183,7 +183,6 @@ namespace Independentsoft.Graph
 		internal static string ToStringForJson(this DateTime value) { return JsonText.Date(value); }
 		internal static string Escape(this string value) { return Uri.EscapeDataString(value); }
 		// GraphClient.CopyMessage.cs asks the parent reference for its JSON under this name; ItemReference holds it as ToJson.
-		internal static string oje(this Files.ItemReference reference) { return reference.ToJson(); }
 		internal static string Encode(this string value) { return Uri.EscapeDataString(value); }
 		internal static string GetSource(this Mails.Message message) { return message.ToCreateJson(); }
 	}

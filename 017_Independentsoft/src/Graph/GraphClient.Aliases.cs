@@ -21,18 +21,8 @@ namespace Independentsoft.Graph
 {
 	public partial class GraphClient
 	{
-		// GraphClient.Urls.cs reads the HTTP client, the API version and the workbook session under these names.
-		private HttpClient ecj
-		{
-			get { return httpClient; }
-		}
-
-		private string ecg
-		{
-			get { return version; }
-		}
-
-		private string eck;
+		// The workbook session that GraphClient.Urls.cs's WorkbookSessionId sets.
+		private string currentWorkbookSessionId;
 
 		// GraphClient.CancelEvent.cs declares the client IDisposable. The HttpClient is shared by every instance (a static
 		// field), so an instance holds nothing of its own to release.
@@ -77,7 +67,6 @@ namespace Independentsoft.Graph
 		private Task<HttpResponseMessage> SendRequest(HttpRequestMessage request) { return SendAsync(request); }
 		private Task<HttpResponseMessage> SendRequestAsync(HttpRequestMessage request) { return SendAsync(request); }
 		private Task<HttpResponseMessage> Send(HttpRequestMessage request) { return SendAsync(request); }
-		private Task<HttpResponseMessage> ecl(HttpRequestMessage request) { return SendAsync(request); }
 		private Task<HttpResponseMessage> SendHttpRequestAsync(HttpRequestMessage request) { return SendAsync(request); }
 		private Task<HttpResponseMessage> ExecuteReaderAsync(HttpRequestMessage request) { return SendAsync(request); }
 		private Task<HttpResponseMessage> SendHttpRequestMessage(HttpRequestMessage request) { return SendAsync(request); }
@@ -129,7 +118,6 @@ namespace Independentsoft.Graph
 		private Task Validate(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 		private Task ValidateResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 		private Task GetJsonObjectAsync(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
-		private static Task elo(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 		private Task CheckException(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 		private Task UpdateUrlFromResponse(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
 		private Task CheckErrors(HttpResponseMessage response, string uri, string body = null) { return ThrowResponseError(response, uri, body); }
@@ -191,7 +179,6 @@ namespace Independentsoft.Graph
 		private string GetSiteUrl(ResourceId id, string siteName) { return GetSiteUrl(siteName ?? (id != null ? id.Id : null)); }
 		private string GetItemRequestUri(ResourceId id, string siteName) { return GetSiteUrl(id, siteName) + "/"; }
 		private string GetRoot() { return GetBaseUrl(); }
-		private string ekn(UserId userId) { return GetUserUrl(userId ?? new UserId()); }
 		private string GetDriveItemPath(ResourceId resourceId, string itemId) { return GetDriveItemUrl(resourceId, itemId); }
 		private string GetFindUrl(UserId userId, string pageToken) { return GetUserUrl(userId ?? new UserId()) + "/findRooms" + (pageToken != null ? "?$skipToken=" + Uri.EscapeDataString(pageToken) : ""); }
 		private string GetChatMessagesUrl(string userIdOrName, string chatId) { return GetChatMessagesUrl(userIdOrName != null ? new UserId(userIdOrName) : null, chatId); }
@@ -206,7 +193,6 @@ namespace Independentsoft.Graph
 		private string BuildListsUrl(ResourceId resourceId, string siteId) { return GetSiteUrl(resourceId, siteId) + "/lists"; }
 		private string GetSitesListUrl(ResourceId path, string siteId) { return GetSiteUrl(path, siteId) + "/lists"; }
 		private string GetEntityUrl(UserId userId, string teamId, string channelId, string messageId) { return GetChannelMessagesUrl(teamId, channelId) + "/" + messageId; }
-		private string ekr(UserId userId, CalendarGroupId calendarGroupId, CalendarId calendarId) { return GetUserCalendarViewUrl(userId, calendarGroupId, calendarId); }
 		private string GetContactPath(UserId userId, string contactFolderId) { return GetContactUrl(userId, contactFolderId); }
 		private string GetContactFoldersPath(UserId userId, string parentContactFolderId) { return GetUserEventGroupUrl(userId, parentContactFolderId); }
 		private string GetDriveUrl(ResourceId user, string select) { return GetBaseUrl() + (user != null ? user.Path : new UserId().Path) + "/drive" + (select != null ? "?$select=" + select : ""); }
@@ -249,7 +235,7 @@ namespace Independentsoft.Graph
 		private string GetMySiteUrl(ResourceId resourceId, string pathOrItemId) { return GetDriveItemUrl(resourceId, pathOrItemId); }
 		private string GetResourceForRequest(ResourceId resourceId, string itemId) { return GetDriveItemUrl(resourceId, itemId) + "/workbook"; }
 		private string ResourceIdToUri(ResourceId resourceId, string workbookId) { return GetResourceForRequest(resourceId, workbookId); }
-		private string elg(ResourceId resourceId, string path, string query) { return GetDriveItemPathUrl(resourceId, path, "children") + query; }
+		private string GetDriveItemChildrenUrl(ResourceId resourceId, string path, string query) { return GetDriveItemPathUrl(resourceId, path, "children") + query; }
 
 		#endregion
 
@@ -306,17 +292,17 @@ namespace Independentsoft.Graph
 			}
 		}
 
-		private Task<IList<Message>> egu(string folder, UserId userId, Query query)
+		private Task<IList<Message>> GetFolderMessages(string folder, UserId userId, Query query)
 		{
 			return GetCollection(GetMailFolderMessageUrl(userId, folder) + (query != null ? query.ToString() : ""), item => new Message(item));
 		}
 
-		private Task<IList<Contact>> efx(string folderId, UserId userId, Query query)
+		private Task<IList<Contact>> GetFolderContacts(string folderId, UserId userId, Query query)
 		{
 			return GetCollection(GetContactUrl(userId, folderId) + (query != null ? query.ToString() : ""), item => new Contact(item));
 		}
 
-		private Task<IList<DriveItem>> eee(StandardDriveFolder folder)
+		private Task<IList<DriveItem>> GetSpecialFolderDriveItems(StandardDriveFolder folder)
 		{
 			return GetCollection(GetBaseUrl() + "/me/drive/special/" + EnumText.Format(folder) + "/children", item => new DriveItem(item));
 		}
@@ -476,12 +462,6 @@ namespace Independentsoft.Graph
 		}
 
 		#endregion
-	}
-
-	// The folder name of a well-known mail folder, as GraphClient.GetUserMessages.cs and GraphClient.GetMessagesAndRules.cs ask for it.
-	internal static class bi
-	{
-		internal static string dzc(StandardMailboxFolder folder) { return EnumText.Format(folder); }
 	}
 
 	internal static partial class EnumExtensions

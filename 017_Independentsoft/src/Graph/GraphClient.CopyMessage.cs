@@ -39,7 +39,7 @@ namespace Independentsoft.Graph
 			// neither field.
 			if (parentReference != null)
 			{
-				text += ahv.ntl(aip.stc(62859), parentReference.oje());
+				text += ahv.ntl(aip.stc(62859), parentReference.ToJson());
 			}
 			if (driveId != null)
 			{
@@ -99,7 +99,7 @@ namespace Independentsoft.Graph
 		{
 			// The standard folder is converted to a folder identifier string and sent through the
 			// string-destination overload.
-			return await CopyMessage(id, bi.dzc(destinationId), userId).ConfigureAwait(continueOnCapturedContext: false);
+			return await CopyMessage(id, StandardMailboxFolderConverter.ToFolderId(destinationId), userId).ConfigureAwait(continueOnCapturedContext: false);
 		}
 		/// <summary>
 		/// Asynchronously copy a message to another folder within the current user's mailbox.

@@ -72,7 +72,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(folder));
             }
 
-            string baseURI = ekh(userId, parentFolderId);
+            string baseURI = GetChildMailFoldersUrl(userId, parentFolderId);
 
             string json = folder.ToCreateJson();
             Independentsoft.Graph.Mails.MailFolder createdFolder = null;
@@ -86,7 +86,7 @@ namespace Independentsoft.Graph
                 // Both the request and the response are disposed when their using blocks end.
                 // ConfigureAwait(false) keeps continuations off the caller's synchronization
                 // context.
-                using (HttpResponseMessage httpResponse = await this.ecl(httpRequest).ConfigureAwait(false))
+                using (HttpResponseMessage httpResponse = await this.SendAsync(httpRequest).ConfigureAwait(false))
                 {
                     if (httpResponse.IsSuccessStatusCode)
                     {
@@ -106,7 +106,7 @@ namespace Independentsoft.Graph
                     else
                     {
                         // On a non-success status, createdFolder is never assigned.
-                        await GraphClient.elo(httpResponse, baseURI, json).ConfigureAwait(false);
+                        await GraphClient.ThrowResponseError(httpResponse, baseURI, json).ConfigureAwait(false);
                     }
                 }
             }

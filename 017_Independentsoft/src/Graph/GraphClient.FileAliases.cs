@@ -74,7 +74,7 @@ namespace Independentsoft.Graph
 		}
 
 		// GraphClient.CreateChildMailFolder.cs: the child folders of a mail folder.
-		private string ekh(UserId userId, string parentFolderId) { return GetMailFolderUrl(userId ?? new UserId(), parentFolderId) + "/childFolders"; }
+		private string GetChildMailFoldersUrl(UserId userId, string parentFolderId) { return GetMailFolderUrl(userId ?? new UserId(), parentFolderId) + "/childFolders"; }
 
 		// GraphClient.CreateSharingLink.cs: the user's address, a drive item's address, the JSON media type and the error check.
 		private string AdressMe(UserId userId) { return GetUserUrl(userId ?? new UserId()); }

@@ -102,7 +102,7 @@ namespace Independentsoft.Graph
             // +02:00 is sent as 08:00.
             string requestUrl = string.Concat(new string[]
             {
-                ekr(userId, calendarGroupId, calendarId),
+                GetUserCalendarViewUrl(userId, calendarGroupId, calendarId),
                 aip.stc(64204),
                 startTime.ToUniversalTime().ToString(aip.stc(64060), System.Globalization.CultureInfo.InvariantCulture),
                 aip.stc(64024),
@@ -126,7 +126,7 @@ namespace Independentsoft.Graph
             // throws.
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl))
             {
-                using (HttpResponseMessage response = await ecl(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -151,7 +151,7 @@ namespace Independentsoft.Graph
                     {
                         // Failed responses are not parsed. The request URL is passed along with
                         // the response for error reporting.
-                        await elo(response, requestUrl, null).ConfigureAwait(false);
+                        await ThrowResponseError(response, requestUrl, null).ConfigureAwait(false);
                     }
                 }
             }

@@ -65,7 +65,7 @@ namespace Independentsoft.Graph
         /// </summary>
         public async Task<IList<Independentsoft.Graph.Contacts.Contact>> GetContacts(string folderId, Independentsoft.Graph.Users.UserId userId, Independentsoft.Graph.QueryOptions.Query query)
         {
-            return await efx(folderId, userId, query).ConfigureAwait(false);
+            return await GetFolderContacts(folderId, userId, query).ConfigureAwait(false);
         }
     }
 }

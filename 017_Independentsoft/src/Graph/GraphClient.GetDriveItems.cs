@@ -50,7 +50,7 @@ namespace Independentsoft.Graph
 
         public async Task<IList<DriveItem>> GetDriveItems(StandardDriveFolder folder)
         {
-            return await eee(folder).ConfigureAwait(false);
+            return await GetSpecialFolderDriveItems(folder).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -61,12 +61,12 @@ namespace Independentsoft.Graph
         {
             // The URL is built once and reused below so the error path reports the same address
             // that was requested.
-            string requestUrl = elg(resourceId, path, query);
+            string requestUrl = GetDriveItemChildrenUrl(resourceId, path, query);
             IList<DriveItem> items = new List<DriveItem>();
 
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl))
             {
-                using (HttpResponseMessage response = await ecl(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -90,9 +90,9 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        // Failed responses are handed to elo, which turns them into errors; items
+                        // Failed responses are handed to ThrowResponseError, which turns them into errors; items
                         // is not filled on this path.
-                        await elo(response, requestUrl, null).ConfigureAwait(false);
+                        await ThrowResponseError(response, requestUrl, null).ConfigureAwait(false);
                     }
                 }
             }

@@ -18,8 +18,8 @@ namespace Independentsoft.Graph
         public async Task<IList<Message>> GetMessages(StandardMailboxFolder folder, string sender)
         {
             // The standard folder is turned into a folder string first, so every public overload
-            // ends in the same private chain and then in egu.
-            return await GetMessages(bi.dzc(folder), sender).ConfigureAwait(false);
+            // ends in the same private chain and then in GetFolderMessages.
+            return await GetMessages(StandardMailboxFolderConverter.ToFolderId(folder), sender).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace Independentsoft.Graph
         /// <returns>Messages from folder.</returns>
         public async Task<IList<Message>> GetMessages(StandardMailboxFolder folder, UserId userPrincipalName)
         {
-            return await GetMessages(bi.dzc(folder), userPrincipalName).ConfigureAwait(false);
+            return await GetMessages(StandardMailboxFolderConverter.ToFolderId(folder), userPrincipalName).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace Independentsoft.Graph
         /// <returns>Messages from folder.</returns>
         public async Task<IList<Message>> GetMessages(StandardMailboxFolder folder, UserId userPrincipalName, Query? query)
         {
-            return await GetMessages(bi.dzc(folder), userPrincipalName, query).ConfigureAwait(false);
+            return await GetMessages(StandardMailboxFolderConverter.ToFolderId(folder), userPrincipalName, query).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -80,14 +80,14 @@ namespace Independentsoft.Graph
         /// <returns>Messages from folder.</returns>
         public async Task<IList<Message>> GetMessages(StandardMailboxFolder folder, string userPrincipalName, Query? query)
         {
-            return await GetMessages(bi.dzc(folder), userPrincipalName, query).ConfigureAwait(false);
+            return await GetMessages(StandardMailboxFolderConverter.ToFolderId(folder), userPrincipalName, query).ConfigureAwait(false);
         }
 
 #if REPEAT  // repeat of the copy in GraphClient.GetMessagesAndRules.cs, which is built
         private async Task<IList<Message>> GetMessages(string? folder, Query? query)
         {
             // A default UserId stands in for the mailbox when only a folder and query are given;
-            // which mailbox that means is decided by UserId and egu.
+            // which mailbox that means is decided by UserId and GetFolderMessages.
             return await GetMessages(folder, new UserId(), query).ConfigureAwait(false);
         }
 #endif
@@ -112,12 +112,12 @@ namespace Independentsoft.Graph
         }
 
         /// <summary>
-        /// All overloads end here, and this is the only place that calls egu; a null query means no
+        /// All overloads end here, and this is the only place that calls GetFolderMessages; a null query means no
         /// query options are sent.
         /// </summary>
         private async Task<IList<Message>> GetMessages(string? folder, UserId userId, Query? query)
         {
-            return await egu(folder, userId, query).ConfigureAwait(false);
+            return await GetFolderMessages(folder, userId, query).ConfigureAwait(false);
         }
     }
 }

@@ -58,15 +58,15 @@ namespace Independentsoft.Graph
 
         private async Task SendTentativeAcceptance(string id, bool sendResponse, string comment, TimeSlot proposedNewTime, Independentsoft.Graph.Users.UserId userId)
         {
-            // Only id is checked here; a null userId goes straight into ekn.
+            // Only id is checked here; a null userId goes straight into GetUserPath.
             if (id == null)
             {
                 throw new System.ArgumentNullException("id");
             }
 
-            // ekn(userId) supplies the path prefix for the user; a default UserId is passed where
+            // GetUserPath(userId) supplies the path prefix for the user; a default UserId is passed where
             // no user is named.
-            string uri = ekn(userId) + "/events/" + id + "/tentativelyAccept";
+            string uri = GetUserPath(userId) + "/events/" + id + "/tentativelyAccept";
             string content = "{";
 
             if (comment != null)
@@ -92,7 +92,7 @@ namespace Independentsoft.Graph
             {
                 request.Content = new StringContent(content, RequestEncoding, "application/json");
 
-                using (System.Net.Http.HttpResponseMessage response = await ecl(request).ConfigureAwait(false))
+                using (System.Net.Http.HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (!response.IsSuccessStatusCode)
                     {

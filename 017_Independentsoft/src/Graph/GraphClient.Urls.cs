@@ -419,12 +419,12 @@ namespace Independentsoft.Graph
         }
 
         /// <summary>
-        /// Every URL in this class starts from a fixed prefix plus ecg. Changing either one changes
+        /// Every URL in this class starts from a fixed prefix plus version. Changing either one changes
         /// every address built here.
         /// </summary>
         private string GetBaseUrl()
         {
-            return aip.stc(61770) + ecg;
+            return aip.stc(61770) + version;
         }
 
         private string GetResourceCalendarViewUrl(ResourceId resourceId)
@@ -767,20 +767,20 @@ namespace Independentsoft.Graph
         /// </summary>
         public string WorkbookSessionId
         {
-            get { return eck; }
+            get { return currentWorkbookSessionId; }
             set
             {
-                eck = value;
+                currentWorkbookSessionId = value;
 
                 // Remove before add: DefaultRequestHeaders.Add appends rather than replaces, so
                 // without this a second session id would be sent alongside the first. Removing a
                 // header that is not present does nothing.
-                ecj.DefaultRequestHeaders.Remove(aip.stc(63283));
+                httpClient.DefaultRequestHeaders.Remove(aip.stc(63283));
 
                 // Assigning null clears the session. The header is removed and not added back.
                 if (value != null)
                 {
-                    ecj.DefaultRequestHeaders.Add(aip.stc(63283), eck);
+                    httpClient.DefaultRequestHeaders.Add(aip.stc(63283), currentWorkbookSessionId);
                 }
             }
         }

@@ -43,7 +43,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
             {
-                using (HttpResponseMessage response = await ecl(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -78,7 +78,7 @@ namespace Independentsoft.Graph
                     {
                         // No attachment is built on failure; what the caller sees depends on
                         // whether the error handler throws.
-                        await elo(response, url, null).ConfigureAwait(false);
+                        await ThrowResponseError(response, url, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -129,7 +129,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
             {
-                using (HttpResponseMessage response = await ecl(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -166,7 +166,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await elo(response, url, null).ConfigureAwait(false);
+                        await ThrowResponseError(response, url, null).ConfigureAwait(false);
                     }
                 }
             }
