@@ -39,11 +39,11 @@ namespace Independentsoft.Graph
 			// neither field.
 			if (parentReference != null)
 			{
-				text += ahv.ntl(aip.stc(62859), parentReference.ToJson());
+				text += JsonPair.CreateString(aip.stc(62859), parentReference.ToJson());
 			}
 			if (driveId != null)
 			{
-				text += ahv.ntl(aip.stc(37158), driveId);
+				text += JsonPair.CreateString(aip.stc(37158), driveId);
 			}
 			// Trims a trailing comma left by the last appended field, so the body stays well
 			// formed whether none, one or both optional fields were added.

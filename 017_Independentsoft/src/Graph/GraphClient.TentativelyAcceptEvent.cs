@@ -71,19 +71,19 @@ namespace Independentsoft.Graph
 
             if (comment != null)
             {
-                content = content + ahv.ntl("comment", comment);
+                content = content + JsonPair.CreateString("comment", comment);
             }
 
             // sendResponse is always written, so the JSON object is never empty; comment and
             // proposedNewTime are written only when they are non-null.
-            content = content + ahv.nto("sendResponse", sendResponse);
+            content = content + JsonPair.CreateBoolean("sendResponse", sendResponse);
 
             if (proposedNewTime != null)
             {
-                content = content + ahv.ntj("proposedNewTime", proposedNewTime);
+                content = content + JsonPair.CreateObject("proposedNewTime", proposedNewTime);
             }
 
-            // Each ahv fragment may end with a comma, so the trailing one is stripped before the
+            // Each JsonPair fragment may end with a comma, so the trailing one is stripped before the
             // object is closed.
             content = content.TrimEnd(',');
             content = content + "}";

@@ -664,11 +664,11 @@ namespace Independentsoft.Graph
             }
 
             // A path starting with that separator is treated as a path relative to the drive root
-            // and is escaped by ahx.nvv. Any other non-null value is appended unescaped as an item
+            // and is escaped by DriveItemPath.Escape. Any other non-null value is appended unescaped as an item
             // segment.
             if (path != null && path.StartsWith(aip.stc(10998), System.StringComparison.Ordinal))
             {
-                url = url + aip.stc(63386) + ahx.nvv(path) + aip.stc(23864);
+                url = url + aip.stc(63386) + DriveItemPath.Escape(path) + aip.stc(23864);
             }
             else if (path != null)
             {
@@ -678,7 +678,7 @@ namespace Independentsoft.Graph
                 // root-relative or null.
                 if (subPath != null && subPath.Length > 0)
                 {
-                    url = url + aip.stc(23864) + ahx.nvv(subPath) + aip.stc(23864);
+                    url = url + aip.stc(23864) + DriveItemPath.Escape(subPath) + aip.stc(23864);
                 }
             }
             else
@@ -712,7 +712,7 @@ namespace Independentsoft.Graph
             // segment.
             if (path != null && path.StartsWith(aip.stc(10998), System.StringComparison.Ordinal))
             {
-                url = url + aip.stc(63386) + ahx.nvv(path);
+                url = url + aip.stc(63386) + DriveItemPath.Escape(path);
             }
             else
             {

@@ -1,5 +1,5 @@
 // JSON writing and enum text helpers that 017's Graph model classes call under many names (JsonHelper, JsonUtil,
-// Util, ahv, Strings, ...) and that are missing from the repo. One implementation (JsonText, EnumText); each name
+// Util, JsonPair, Strings, ...) and that are missing from the repo. One implementation (JsonText, EnumText); each name
 // the files call is a thin class over it. A fragment is "name":value followed by a comma; the callers trim the last one.
 using System;
 using System.Collections;
@@ -252,27 +252,27 @@ namespace Independentsoft.Graph
 		internal static string AddStringUpdateProperty(string name, object value) { return JsonText.Pair(name, value, true); }
 	}
 
-	// The obfuscated name of the same JSON helper, as Message.cs calls it.
-	internal static class ahv
+	// The same JSON helper, as Message.cs calls it: one pair per value type, to create or to update.
+	internal static class JsonPair
 	{
-		internal static string ntl(string name, object value) { return JsonText.Pair(name, value, false); }
-		internal static string ntj(string name, object value) { return JsonText.Pair(name, value, false); }
-		internal static string nto(string name, object value) { return JsonText.Pair(name, value, false); }
-		internal static string nui(string name, IEnumerable value) { return JsonText.Pair(name, value, false); }
-		internal static string num(string name, IEnumerable value) { return JsonText.Pair(name, value, false); }
-		internal static string nun(string name, string itemName, object values) { return JsonText.WrappedArray(name, itemName, values, false); }
-		internal static string nti(string name, object value) { return JsonText.Pair(name, value, true); }
-		internal static string ntk(string name, object value) { return JsonText.Pair(name, value, true); }
-		internal static string ntn(string name, object value) { return JsonText.Pair(name, value, true); }
-		internal static string nuh(string name, IEnumerable value) { return JsonText.Pair(name, value, true); }
-		internal static string nuk(string name, IEnumerable value) { return JsonText.Pair(name, value, true); }
-		internal static string nul(string name, string itemName, object values) { return JsonText.WrappedArray(name, itemName, values, true); }
+		internal static string CreateString(string name, object value) { return JsonText.Pair(name, value, false); }
+		internal static string CreateObject(string name, object value) { return JsonText.Pair(name, value, false); }
+		internal static string CreateBoolean(string name, object value) { return JsonText.Pair(name, value, false); }
+		internal static string CreateStringArray(string name, IEnumerable value) { return JsonText.Pair(name, value, false); }
+		internal static string CreateArray(string name, IEnumerable value) { return JsonText.Pair(name, value, false); }
+		internal static string CreateObjectArray(string name, string itemName, object values) { return JsonText.WrappedArray(name, itemName, values, false); }
+		internal static string UpdateObject(string name, object value) { return JsonText.Pair(name, value, true); }
+		internal static string UpdateString(string name, object value) { return JsonText.Pair(name, value, true); }
+		internal static string UpdateBoolean(string name, object value) { return JsonText.Pair(name, value, true); }
+		internal static string UpdateStringArray(string name, IEnumerable value) { return JsonText.Pair(name, value, true); }
+		internal static string UpdateArray(string name, IEnumerable value) { return JsonText.Pair(name, value, true); }
+		internal static string UpdateObjectArray(string name, string itemName, object values) { return JsonText.WrappedArray(name, itemName, values, true); }
 	}
 
-	// The obfuscated name of the path escaper that GraphClient.Urls.cs calls for drive item paths.
-	internal static class ahx
+	// The path escaper that GraphClient.Urls.cs calls for drive item paths.
+	internal static class DriveItemPath
 	{
-		internal static string nvv(string path) { return Uri.EscapeDataString(path).Replace("%2F", "/"); }
+		internal static string Escape(string path) { return Uri.EscapeDataString(path).Replace("%2F", "/"); }
 	}
 
 	internal static class GraphResource

@@ -534,117 +534,117 @@ namespace Independentsoft.Graph.Mails
 
             // This key is always appended, so the object is never empty and the final trim always
             // finds a trailing comma.
-            json += ahv.ntl("@odata.type", "#microsoft.graph.message");
+            json += JsonPair.CreateString("@odata.type", "#microsoft.graph.message");
 
             if (!string.IsNullOrEmpty(Id))
             {
-                json += ahv.ntl("id", Id);
+                json += JsonPair.CreateString("id", Id);
             }
 
             if (BccRecipients.Count > 0)
             {
-                json += ahv.nun("bccRecipients", "emailAddress", BccRecipients);
+                json += JsonPair.CreateObjectArray("bccRecipients", "emailAddress", BccRecipients);
             }
 
             if (Body != null)
             {
-                json += ahv.ntj("body", Body);
+                json += JsonPair.CreateObject("body", Body);
             }
 
             if (Categories.Count > 0)
             {
-                json += ahv.nui("categories", Categories);
+                json += JsonPair.CreateStringArray("categories", Categories);
             }
 
             if (CcRecipients.Count > 0)
             {
-                json += ahv.nun("ccRecipients", "emailAddress", CcRecipients);
+                json += JsonPair.CreateObjectArray("ccRecipients", "emailAddress", CcRecipients);
             }
 
             // A flag whose status is NotFlagged is left out, just as a null flag is.
             if (Flag != null && Flag.Status != FlagStatus.NotFlagged)
             {
-                json += ahv.ntj("flag", Flag);
+                json += JsonPair.CreateObject("flag", Flag);
             }
 
             if (From != null)
             {
-                json += ahv.ntj("from", From);
+                json += JsonPair.CreateObject("from", From);
             }
 
             if (HasAttachments)
             {
-                json += ahv.nto("hasAttachments", HasAttachments);
+                json += JsonPair.CreateBoolean("hasAttachments", HasAttachments);
             }
 
             if (Importance != Importance.None)
             {
-                json += ahv.ntl("importance", Importance.ToStringValue());
+                json += JsonPair.CreateString("importance", Importance.ToStringValue());
             }
 
             if (InferenceClassification != InferenceClassification.None)
             {
-                json += ahv.ntl("inferenceClassification", InferenceClassification.ToStringValue());
+                json += JsonPair.CreateString("inferenceClassification", InferenceClassification.ToStringValue());
             }
 
             if (InternetMessageHeaders.Count > 0)
             {
-                json += ahv.num("internetMessageHeaders", InternetMessageHeaders);
+                json += JsonPair.CreateArray("internetMessageHeaders", InternetMessageHeaders);
             }
 
             if (!string.IsNullOrEmpty(InternetMessageId))
             {
-                json += ahv.ntl("internetMessageId", InternetMessageId);
+                json += JsonPair.CreateString("internetMessageId", InternetMessageId);
             }
 
             if (IsDeliveryReceiptRequested)
             {
-                json += ahv.nto("isDeliveryReceiptRequested", IsDeliveryReceiptRequested);
+                json += JsonPair.CreateBoolean("isDeliveryReceiptRequested", IsDeliveryReceiptRequested);
             }
 
             if (IsDraft)
             {
-                json += ahv.nto("isDraft", IsDraft);
+                json += JsonPair.CreateBoolean("isDraft", IsDraft);
             }
 
             if (IsRead)
             {
-                json += ahv.nto("isRead", IsRead);
+                json += JsonPair.CreateBoolean("isRead", IsRead);
             }
 
             if (IsReadReceiptRequested)
             {
-                json += ahv.nto("isReadReceiptRequested", IsReadReceiptRequested);
+                json += JsonPair.CreateBoolean("isReadReceiptRequested", IsReadReceiptRequested);
             }            
 
             if (ReplyTo.Count > 0)
             {
-                json += ahv.nun("replyTo", "emailAddress", ReplyTo);
+                json += JsonPair.CreateObjectArray("replyTo", "emailAddress", ReplyTo);
             }
 
             if (Sender != null)
             {
-                json += ahv.ntj("sender", Sender);
+                json += JsonPair.CreateObject("sender", Sender);
             }
 
             if (!string.IsNullOrEmpty(Subject))
             {
-                json += ahv.ntl("subject", Subject);
+                json += JsonPair.CreateString("subject", Subject);
             }
 
             if (ToRecipients.Count > 0)
             {
-                json += ahv.nun("toRecipients", "emailAddress", ToRecipients);
+                json += JsonPair.CreateObjectArray("toRecipients", "emailAddress", ToRecipients);
             }
 
             if (!string.IsNullOrEmpty(UnsubscribeData))
             {
-                json += ahv.ntl("unsubscribeData", UnsubscribeData);
+                json += JsonPair.CreateString("unsubscribeData", UnsubscribeData);
             }
 
             if (UnsubscribeEnabled)
             {
-                json += ahv.nto("unsubscribeEnabled", UnsubscribeEnabled);
+                json += JsonPair.CreateBoolean("unsubscribeEnabled", UnsubscribeEnabled);
             }
 
             // Each helper call appends a key/value with a trailing comma, so the last comma is
@@ -668,112 +668,112 @@ namespace Independentsoft.Graph.Mails
 
             if (BccRecipients.Count > 0)
             {
-                json += ahv.nun("bccRecipients", "emailAddress", BccRecipients);
+                json += JsonPair.CreateObjectArray("bccRecipients", "emailAddress", BccRecipients);
             }
 
             if (Body != null)
             {
-                json += ahv.ntj("body", Body);
+                json += JsonPair.CreateObject("body", Body);
             }
 
             if (Categories.Count > 0)
             {
-                json += ahv.nui("categories", Categories);
+                json += JsonPair.CreateStringArray("categories", Categories);
             }
 
             if (CcRecipients.Count > 0)
             {
-                json += ahv.nun("ccRecipients", "emailAddress", CcRecipients);
+                json += JsonPair.CreateObjectArray("ccRecipients", "emailAddress", CcRecipients);
             }
 
             // A flag whose status is NotFlagged is left out, just as a null flag is.
             if (Flag != null && Flag.Status != FlagStatus.NotFlagged)
             {
-                json += ahv.ntj("flag", Flag);
+                json += JsonPair.CreateObject("flag", Flag);
             }
 
             // Here From is wrapped under an "emailAddress" key, while ToJsonValues writes it with
             // ntj and no wrapper.
             if (From != null)
             {
-                json += ahv.nun("from", "emailAddress", From);
+                json += JsonPair.CreateObjectArray("from", "emailAddress", From);
             }
 
             if (HasAttachments)
             {
-                json += ahv.nto("hasAttachments", HasAttachments);
+                json += JsonPair.CreateBoolean("hasAttachments", HasAttachments);
             }
 
             if (Importance != Importance.None)
             {
-                json += ahv.ntl("importance", Importance.ToStringValue());
+                json += JsonPair.CreateString("importance", Importance.ToStringValue());
             }
 
             if (InferenceClassification != InferenceClassification.None)
             {
-                json += ahv.ntl("inferenceClassification", InferenceClassification.ToStringValue());
+                json += JsonPair.CreateString("inferenceClassification", InferenceClassification.ToStringValue());
             }
 
             if (InternetMessageHeaders.Count > 0)
             {
-                json += ahv.num("internetMessageHeaders", InternetMessageHeaders);
+                json += JsonPair.CreateArray("internetMessageHeaders", InternetMessageHeaders);
             }
 
             if (!string.IsNullOrEmpty(InternetMessageId))
             {
-                json += ahv.ntl("internetMessageId", InternetMessageId);
+                json += JsonPair.CreateString("internetMessageId", InternetMessageId);
             }
 
             if (IsDeliveryReceiptRequested)
             {
-                json += ahv.nto("isDeliveryReceiptRequested", IsDeliveryReceiptRequested);
+                json += JsonPair.CreateBoolean("isDeliveryReceiptRequested", IsDeliveryReceiptRequested);
             }
 
             if (IsDraft)
             {
-                json += ahv.nto("isDraft", IsDraft);
+                json += JsonPair.CreateBoolean("isDraft", IsDraft);
             }
 
             if (IsRead)
             {
-                json += ahv.nto("isRead", IsRead);
+                json += JsonPair.CreateBoolean("isRead", IsRead);
             }
 
             if (IsReadReceiptRequested)
             {
-                json += ahv.nto("isReadReceiptRequested", IsReadReceiptRequested);
+                json += JsonPair.CreateBoolean("isReadReceiptRequested", IsReadReceiptRequested);
             }
 
             if (ReplyTo.Count > 0)
             {
-                json += ahv.nun("replyTo", "emailAddress", ReplyTo);
+                json += JsonPair.CreateObjectArray("replyTo", "emailAddress", ReplyTo);
             }
 
             // Sender is wrapped under an "emailAddress" key, matching how the constructor reads
             // "sender".
             if (Sender != null)
             {
-                json += ahv.nun("sender", "emailAddress", Sender);
+                json += JsonPair.CreateObjectArray("sender", "emailAddress", Sender);
             }
 
             if (!string.IsNullOrEmpty(Subject))
             {
-                json += ahv.ntl("subject", Subject);
+                json += JsonPair.CreateString("subject", Subject);
             }
 
             if (ToRecipients.Count > 0)
             {
-                json += ahv.nun("toRecipients", "emailAddress", ToRecipients);
+                json += JsonPair.CreateObjectArray("toRecipients", "emailAddress", ToRecipients);
             }
 
             if (!string.IsNullOrEmpty(UnsubscribeData))
             {
-                json += ahv.ntl("unsubscribeData", UnsubscribeData);
+                json += JsonPair.CreateString("unsubscribeData", UnsubscribeData);
             }
 
             if (UnsubscribeEnabled)
             {
-                json += ahv.nto("unsubscribeEnabled", UnsubscribeEnabled);
+                json += JsonPair.CreateBoolean("unsubscribeEnabled", UnsubscribeEnabled);
             }
            
             if (ExtendedProperties.Count > 0)
@@ -798,18 +798,18 @@ namespace Independentsoft.Graph.Mails
 
                 if (singles.Count > 0)
                 {
-                    json += ahv.num("singleValueExtendedProperties", singles);
+                    json += JsonPair.CreateArray("singleValueExtendedProperties", singles);
                 }
 
                 if (multiples.Count > 0)
                 {
-                    json += ahv.num("multiValueExtendedProperties", multiples);
+                    json += JsonPair.CreateArray("multiValueExtendedProperties", multiples);
                 }
             }
 
             if (Attachments.Count > 0)
             {
-                json += ahv.num("attachments", Attachments);
+                json += JsonPair.CreateArray("attachments", Attachments);
             }
 
             // Trims the trailing comma left by the last appended property. If nothing was
@@ -854,98 +854,98 @@ namespace Independentsoft.Graph.Mails
             // are case-sensitive, because List.Contains uses ordinal string equality.
             if (propertyNames.Contains("bccRecipients") || (propertyNames.Count == 0 && BccRecipients.Count > 0))
             {
-                json += ahv.nul("bccRecipients", "emailAddress", BccRecipients);
+                json += JsonPair.UpdateObjectArray("bccRecipients", "emailAddress", BccRecipients);
             }
 
             if (propertyNames.Contains("body") || (propertyNames.Count == 0 && Body != null))
             {
-                json += ahv.nti("body", Body);
+                json += JsonPair.UpdateObject("body", Body);
             }
 
             if (propertyNames.Contains("categories") || (propertyNames.Count == 0 && Categories.Count > 0))
             {
-                json += ahv.nuh("categories", Categories);
+                json += JsonPair.UpdateStringArray("categories", Categories);
             }
 
             if (propertyNames.Contains("ccRecipients") || (propertyNames.Count == 0 && CcRecipients.Count > 0))
             {
-                json += ahv.nul("ccRecipients", "emailAddress", CcRecipients);
+                json += JsonPair.UpdateObjectArray("ccRecipients", "emailAddress", CcRecipients);
             }
 
             if (propertyNames.Contains("flag") || (propertyNames.Count == 0 && Flag != null))
             {
-                json += ahv.nti("flag", Flag);
+                json += JsonPair.UpdateObject("flag", Flag);
             }
 
             if (propertyNames.Contains("from") || (propertyNames.Count == 0 && From != null))
             {
-                json += ahv.nul("from", "emailAddress", From);
+                json += JsonPair.UpdateObjectArray("from", "emailAddress", From);
             }
 
             if (propertyNames.Contains("hasAttachments") || (propertyNames.Count == 0 && HasAttachments))
             {
-                json += ahv.ntn("hasAttachments", HasAttachments);
+                json += JsonPair.UpdateBoolean("hasAttachments", HasAttachments);
             }
 
             if (propertyNames.Contains("importance") || (propertyNames.Count == 0 && Importance != Importance.None))
             {
-                json += ahv.ntk("importance", Importance.ToStringValue());
+                json += JsonPair.UpdateString("importance", Importance.ToStringValue());
             }
 
             if (propertyNames.Contains("inferenceClassification") || (propertyNames.Count == 0 && InferenceClassification != InferenceClassification.None))
             {
-                json += ahv.ntk("inferenceClassification", InferenceClassification.ToStringValue());
+                json += JsonPair.UpdateString("inferenceClassification", InferenceClassification.ToStringValue());
             }
 
             if (propertyNames.Contains("internetMessageHeaders") || (propertyNames.Count == 0 && InternetMessageHeaders.Count > 0))
             {
-                json += ahv.nuk("internetMessageHeaders", InternetMessageHeaders);
+                json += JsonPair.UpdateArray("internetMessageHeaders", InternetMessageHeaders);
             }
 
             // Here the test is against null, not emptiness, so an empty InternetMessageId is still
             // written when no names are given.
             if (propertyNames.Contains("internetMessageId") || (propertyNames.Count == 0 && InternetMessageId != null))
             {
-                json += ahv.ntk("internetMessageId", InternetMessageId);
+                json += JsonPair.UpdateString("internetMessageId", InternetMessageId);
             }
 
             if (propertyNames.Contains("isDeliveryReceiptRequested") || (propertyNames.Count == 0 && IsDeliveryReceiptRequested))
             {
-                json += ahv.ntn("isDeliveryReceiptRequested", IsDeliveryReceiptRequested);
+                json += JsonPair.UpdateBoolean("isDeliveryReceiptRequested", IsDeliveryReceiptRequested);
             }
 
             if (propertyNames.Contains("isRead") || (propertyNames.Count == 0 && IsRead))
             {
-                json += ahv.ntn("isRead", IsRead);
+                json += JsonPair.UpdateBoolean("isRead", IsRead);
             }
 
             if (propertyNames.Contains("isReadReceiptRequested") || (propertyNames.Count == 0 && IsReadReceiptRequested))
             {
-                json += ahv.ntn("isReadReceiptRequested", IsReadReceiptRequested);
+                json += JsonPair.UpdateBoolean("isReadReceiptRequested", IsReadReceiptRequested);
             }
 
             // ReplyTo is a readonly list that is never null, so when no names are given replyTo is
             // written only when it is not empty.
             if (propertyNames.Contains("replyTo") || (propertyNames.Count == 0 && ReplyTo.Count > 0))
             {
-                json += ahv.nul("replyTo", "emailAddress", ReplyTo);
+                json += JsonPair.UpdateObjectArray("replyTo", "emailAddress", ReplyTo);
             }
 
             if (propertyNames.Contains("sender") || (propertyNames.Count == 0 && Sender != null))
             {
-                json += ahv.nul("sender", "emailAddress", Sender);
+                json += JsonPair.UpdateObjectArray("sender", "emailAddress", Sender);
             }
 
             // Here the test is against null, not emptiness, so an empty Subject is still written
             // when no names are given.
             if (propertyNames.Contains("subject") || (propertyNames.Count == 0 && Subject != null))
             {
-                json += ahv.ntk("subject", Subject);
+                json += JsonPair.UpdateString("subject", Subject);
             }
 
             if (propertyNames.Contains("toRecipients") || (propertyNames.Count == 0 && ToRecipients.Count > 0))
             {
-                json += ahv.nul("toRecipients", "emailAddress", ToRecipients);
+                json += JsonPair.UpdateObjectArray("toRecipients", "emailAddress", ToRecipients);
             }
 
             // The single name "extendedProperties" selects both JSON arrays. When named but empty,
@@ -972,12 +972,12 @@ namespace Independentsoft.Graph.Mails
 
                 if (singles.Count > 0)
                 {
-                    json += ahv.num("singleValueExtendedProperties", singles);
+                    json += JsonPair.CreateArray("singleValueExtendedProperties", singles);
                 }
 
                 if (multiples.Count > 0)
                 {
-                    json += ahv.num("multiValueExtendedProperties", multiples);
+                    json += JsonPair.CreateArray("multiValueExtendedProperties", multiples);
                 }
             }            
 
