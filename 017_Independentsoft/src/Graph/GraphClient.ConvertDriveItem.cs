@@ -54,8 +54,7 @@ try
 response = await SendRequestAsync(request).ConfigureAwait(false);
 if(response.IsSuccessStatusCode)
 {
-var streamData = new MemoryStream(await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false));
-return streamData;
+return new MemoryStream(await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false));
 }
 await CheckErrors(response, uri, null).ConfigureAwait(false);
 }

@@ -81,22 +81,19 @@ namespace Independentsoft.Graph
         /// </summary>
         public async System.Threading.Tasks.Task<ChatMessage> GetChatMessageAsync(string chatId, string messageId)
         {
-            ChatMessage result = await GetChatMessageInternalAsync(null, chatId, messageId).ConfigureAwait(false);
-            return result;
+            return await GetChatMessageInternalAsync(null, chatId, messageId).ConfigureAwait(false);
         }
 
         public async System.Threading.Tasks.Task<ChatMessage> GetChatMessageAsync(string userIdOrName, string chatId, string messageId)
         {
             // Wraps the name or id in a UserId before the shared routine; null checks on chatId
             // and messageId happen there, not here.
-            ChatMessage result = await GetChatMessageInternalAsync(new UserId(userIdOrName), chatId, messageId).ConfigureAwait(false);
-            return result;
+            return await GetChatMessageInternalAsync(new UserId(userIdOrName), chatId, messageId).ConfigureAwait(false);
         }
 
         public async System.Threading.Tasks.Task<ChatMessage> GetChatMessageAsync(UserId userId, string chatId, string messageId)
         {
-            ChatMessage result = await GetChatMessageInternalAsync(userId, chatId, messageId).ConfigureAwait(false);
-            return result;
+            return await GetChatMessageInternalAsync(userId, chatId, messageId).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -105,20 +102,17 @@ namespace Independentsoft.Graph
         /// </summary>
         public async System.Threading.Tasks.Task<System.Collections.Generic.IList<ChatMessage>> GetChatMessageRepliesAsync(string userIdOrName, string chatId, string messageId)   
         {         
-            System.Collections.Generic.IList<ChatMessage> result = await GetChatMessageRepliesInternalAsync(new UserId(userIdOrName), chatId, messageId, null).ConfigureAwait(false);
-            return result;
+            return await GetChatMessageRepliesInternalAsync(new UserId(userIdOrName), chatId, messageId, null).ConfigureAwait(false);
         }
 
         public async System.Threading.Tasks.Task<System.Collections.Generic.IList<ChatMessage>> GetChatMessageRepliesAsync(string chatId, string messageId)
         {
-            System.Collections.Generic.IList<ChatMessage> result = await GetChatMessageRepliesInternalAsync(null, chatId, messageId, null).ConfigureAwait(false);
-            return result;
+            return await GetChatMessageRepliesInternalAsync(null, chatId, messageId, null).ConfigureAwait(false);
         }
 
         public async System.Threading.Tasks.Task<System.Collections.Generic.IList<ChatMessage>> GetChatMessageRepliesAsync(string chatId, string messageId, Query query)
         {
-            System.Collections.Generic.IList<ChatMessage> result = await GetChatMessageRepliesInternalAsync(null, chatId, messageId, query).ConfigureAwait(false);
-            return result;
+            return await GetChatMessageRepliesInternalAsync(null, chatId, messageId, query).ConfigureAwait(false);
         }
 
         /// <summary>
