@@ -171,7 +171,7 @@ namespace Independentsoft.Graph
 		private string GetContactsUri(UserId userId) { return GetUserContactsUrl(userId ?? new UserId()); }
 		private string GetPersonalContactUrl(UserId userId) { return GetUserContactsUrl(userId ?? new UserId()); }
 		private string GetContactUrl(UserId userId, string contactFolderId) { return contactFolderId == null ? GetUserContactsUrl(userId ?? new UserId()) : GetUserContactFoldersUrl(userId ?? new UserId()) + "/" + contactFolderId + "/contacts"; }
-		private string GetUserEventGroupUrl(UserId userId, string groupId) { return groupId == null ? GetUserContactFoldersUrl(userId ?? new UserId()) : GetUserContactFoldersUrl(userId ?? new UserId()) + "/" + groupId + "/childFolders"; }
+		private string GetContactFoldersUrl(UserId userId, string groupId) { return groupId == null ? GetUserContactFoldersUrl(userId ?? new UserId()) : GetUserContactFoldersUrl(userId ?? new UserId()) + "/" + groupId + "/childFolders"; }
 		private string GetGroupsUri() { return GetGroupsUrl(); }
 		private string GetTeamUrl(string teamId) { return GetBaseUrl() + "/teams/" + teamId; }
 		private string GetChannelsUrl(string teamId) { return GetTeamUrl(teamId) + "/channels"; }
@@ -194,7 +194,7 @@ namespace Independentsoft.Graph
 		private string GetSitesListUrl(ResourceId path, string siteId) { return GetSiteUrl(path, siteId) + "/lists"; }
 		private string GetEntityUrl(UserId userId, string teamId, string channelId, string messageId) { return GetChannelMessagesUrl(teamId, channelId) + "/" + messageId; }
 		private string GetContactPath(UserId userId, string contactFolderId) { return GetContactUrl(userId, contactFolderId); }
-		private string GetContactFoldersPath(UserId userId, string parentContactFolderId) { return GetUserEventGroupUrl(userId, parentContactFolderId); }
+		private string GetContactFoldersPath(UserId userId, string parentContactFolderId) { return GetContactFoldersUrl(userId, parentContactFolderId); }
 		private string GetDriveUrl(ResourceId user, string select) { return GetBaseUrl() + (user != null ? user.Path : new UserId().Path) + "/drive" + (select != null ? "?$select=" + select : ""); }
 		private string GetDirectoryObjectUrl(UserId user) { return GraphSettings.BaseAddress + GetBaseUrl() + "/directoryObjects/" + user.Id; }
 		private string GetRequestUri(string userId) { return (userId != null ? GetUserUrl(new UserId(userId)) : GetBaseUrl()) + "/findRooms"; }

@@ -46,9 +46,9 @@ namespace Independentsoft.Graph
 
         private async Task<IList<ContactFolder>> GetContactFoldersInternal(string groupId, UserId userId, QueryOptions.Query query)
         {
-            // The URL is built by GetUserEventGroupUrl from the user and group. A null groupId
+            // The URL is built by GetContactFoldersUrl from the user and group. A null groupId
             // comes from the overloads that take no group.
-            string url = GetUserEventGroupUrl(userId, groupId);
+            string url = GetContactFoldersUrl(userId, groupId);
 
             if (query != null)
             {
