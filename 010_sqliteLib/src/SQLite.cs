@@ -84,7 +84,6 @@ namespace sqliteLib
         public bool ExecSqlCommand(ArrayList sql)
         {
             isDatabaseNewSetup = !File.Exists(DBForm);
-            bool success;
             SQLiteCommand sqliteComm;
             SQLiteConnection sqliteConn;
             IEnumerator enumerator = null;
@@ -117,11 +116,9 @@ namespace sqliteLib
                 }
                 sqliteComm.Dispose();
                 sqliteConn.Close();
-                success = true;
-                return success;
+                return true;
             }
-            success = false;
-            return success;
+            return false;
         }
 
         /// <summary>
@@ -129,7 +126,6 @@ namespace sqliteLib
         /// </summary>
         public int GetNumberOfRecords(string s, string f)
         {
-            int functionReturnValue;
             int records = 0;
             isDatabaseNewSetup = !File.Exists(DBForm);
             if (!isDatabaseNewSetup)
@@ -159,11 +155,9 @@ namespace sqliteLib
                 reader.Close();
                 sqliteComm.Dispose();
                 sqliteConn.Close();
-                functionReturnValue = records;
-                return functionReturnValue;
+                return records;
             }
-            functionReturnValue = records;
-            return functionReturnValue;
+            return records;
         }
 
         /// <summary>
@@ -172,7 +166,6 @@ namespace sqliteLib
         /// </summary>
         public string GetLatestRecord(string s, string f)
         {
-            string functionReturnValue;
             isDatabaseNewSetup = !File.Exists(DBForm);
             if (!isDatabaseNewSetup)
             {
@@ -199,11 +192,9 @@ namespace sqliteLib
                 reader.Close();
                 sqliteComm.Dispose();
                 sqliteConn.Close();
-                functionReturnValue = value;
-                return functionReturnValue;
+                return value;
             }
-            functionReturnValue = "";
-            return functionReturnValue;
+            return "";
         }
 
         /// <summary>
@@ -212,7 +203,6 @@ namespace sqliteLib
         /// </summary>
         public ArrayList GetRecords(string s, string f)
         {
-            ArrayList functionReturnValue;
             ArrayList result = new ArrayList();
             isDatabaseNewSetup = !File.Exists(DBForm);
             if (!isDatabaseNewSetup)
@@ -242,11 +232,9 @@ namespace sqliteLib
                     sqliteComm.Dispose();
                     sqliteConn.Close();
                 }
-                functionReturnValue = result;
-                return functionReturnValue;
+                return result;
             }
-            functionReturnValue = result;
-            return functionReturnValue;
+            return result;
         }
 
         /// <summary>
@@ -255,7 +243,6 @@ namespace sqliteLib
         public ArrayList GetRecords(string s, ArrayList f)
         {
             string rec;
-            ArrayList functionReturnValue;
             ArrayList records = new ArrayList();
             isDatabaseNewSetup = !File.Exists(DBForm);
             SQLiteCommand sqliteComm;
@@ -310,11 +297,9 @@ namespace sqliteLib
                 reader.Close();
                 sqliteComm.Dispose();
                 sqliteConn.Close();
-                functionReturnValue = records;
-                return functionReturnValue;
+                return records;
             }
-            functionReturnValue = records;
-            return functionReturnValue;
+            return records;
         }
 
         /// <summary>
@@ -323,7 +308,6 @@ namespace sqliteLib
         public ArrayList GetRecords(string s)
         {
             string rec;
-            ArrayList functionReturnValue;
             ArrayList records = new ArrayList();
             isDatabaseNewSetup = !File.Exists(DBForm);
             if (!isDatabaseNewSetup)
@@ -366,11 +350,9 @@ namespace sqliteLib
                 reader.Close();
                 sqliteComm.Dispose();
                 sqliteConn.Close();
-                functionReturnValue = records;
-                return functionReturnValue;
+                return records;
             }
-            functionReturnValue = records;
-            return functionReturnValue;
+            return records;
         }
 
         /// <summary>
@@ -430,7 +412,6 @@ namespace sqliteLib
         /// </summary>
         public int GetNumberOfCols(string s)
         {
-            int functionReturnValue;
             int result = 0;
             isDatabaseNewSetup = !File.Exists(DBForm);
             if (!isDatabaseNewSetup)
@@ -451,11 +432,9 @@ namespace sqliteLib
                 reader.Close();
                 sqliteComm.Dispose();
                 sqliteConn.Close();
-                functionReturnValue = result;
-                return functionReturnValue;
+                return result;
             }
-            functionReturnValue = result;
-            return functionReturnValue;
+            return result;
         }
 
         /// <summary>
@@ -464,7 +443,6 @@ namespace sqliteLib
         /// </summary>
         public int GetIndexOfCol(string s, string c)
         {
-            int functionReturnValue;
             int result = 0;
             isDatabaseNewSetup = !File.Exists(DBForm);
             if (!isDatabaseNewSetup)
@@ -487,11 +465,9 @@ namespace sqliteLib
                 reader.Close();
                 sqliteComm.Dispose();
                 sqliteConn.Close();
-                functionReturnValue = result;
-                return functionReturnValue;
+                return result;
             }
-            functionReturnValue = result;
-            return functionReturnValue;
+            return result;
         }
 
         /// <summary>
@@ -500,7 +476,6 @@ namespace sqliteLib
         /// </summary>
         public string GetNameOfCols(string s)
         {
-            string functionReturnValue;
             string result = "";
             int count = 0;
             isDatabaseNewSetup = !File.Exists(DBForm);
@@ -531,11 +506,9 @@ namespace sqliteLib
                 reader.Close();
                 sqliteComm.Dispose();
                 sqliteConn.Close();
-                functionReturnValue = result;
-                return functionReturnValue;
+                return result;
             }
-            functionReturnValue = result;
-            return functionReturnValue;
+            return result;
         }
 
         /// <summary>
@@ -544,7 +517,6 @@ namespace sqliteLib
         /// </summary>
         public string CreateUniqueID()
         {
-            string functionReturnValue;
             int rndNum;
             string rndChars = "";
             rndNum = 0;
@@ -558,8 +530,7 @@ namespace sqliteLib
                 rndNum = checked((int)Math.Round((double)(Microsoft.VisualBasic.VBMath.Rnd() * (float)(unchecked(arrayOfChars.Length) - 1))));
                 rndChars = rndChars + Conversions.ToString(arrayOfChars[rndNum]);
             }
-            functionReturnValue = rndChars;
-            return functionReturnValue;
+            return rndChars;
         }
 
         /// <summary>
