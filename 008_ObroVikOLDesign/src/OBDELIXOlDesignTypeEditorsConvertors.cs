@@ -84,23 +84,23 @@ namespace ObroVik.OL.Design
 
                         // Each box is checked only when its bit is set, e.g. a value of 5 checks
                         // items 0 and 2.
-                        this.listBox.SetItemCheckState(0, ((int)obdelixRegions & 1) == 1 ? CheckState.Checked : CheckState.Unchecked);
-                        this.listBox.SetItemCheckState(1, ((int)obdelixRegions & 2) == 2 ? CheckState.Checked : CheckState.Unchecked);
-                        this.listBox.SetItemCheckState(2, ((int)obdelixRegions & 4) == 4 ? CheckState.Checked : CheckState.Unchecked);
-                        this.listBox.SetItemCheckState(3, ((int)obdelixRegions & 8) == 8 ? CheckState.Checked : CheckState.Unchecked);
-                        this.listBox.SetItemCheckState(4, ((int)obdelixRegions & 16) == 16 ? CheckState.Checked : CheckState.Unchecked);
-                        this.listBox.SetItemCheckState(5, ((int)obdelixRegions & 32) == 32 ? CheckState.Checked : CheckState.Unchecked);
-                        this.listBox.SetItemCheckState(6, ((int)obdelixRegions & 64) == 64 ? CheckState.Checked : CheckState.Unchecked);
-                        this.listBox.SetItemCheckState(7, ((int)obdelixRegions & 128) == 128 ? CheckState.Checked : CheckState.Unchecked);
-                        this.listBox.SetItemCheckState(8, ((int)obdelixRegions & 256) == 256 ? CheckState.Checked : CheckState.Unchecked);
-                        this.listBox.SetItemCheckState(9, ((int)obdelixRegions & 512) == 512 ? CheckState.Checked : CheckState.Unchecked);
-                        this.listBox.SetItemCheckState(10, ((int)obdelixRegions & 1024) == 1024 ? CheckState.Checked : CheckState.Unchecked);
-                        this.listBox.SetItemCheckState(11, ((int)obdelixRegions & 2048) == 2048 ? CheckState.Checked : CheckState.Unchecked);
-                        this.listBox.SetItemCheckState(12, ((int)obdelixRegions & 4096) == 4096 ? CheckState.Checked : CheckState.Unchecked);
-                        this.listBox.SetItemCheckState(13, ((int)obdelixRegions & 8192) == 8192 ? CheckState.Checked : CheckState.Unchecked);
-                        this.listBox.SetItemCheckState(14, ((int)obdelixRegions & 16384) == 16384 ? CheckState.Checked : CheckState.Unchecked);
-                        this.listBox.SetItemCheckState(15, ((int)obdelixRegions & 32768) == 32768 ? CheckState.Checked : CheckState.Unchecked);
-                        this.listBox.SetItemCheckState(16, ((int)obdelixRegions & 65536) == 65536 ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(0, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.TopSubpane) == OBDELIXOlExplorerAllowedDropRegions.TopSubpane ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(1, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.BottomSubpane) == OBDELIXOlExplorerAllowedDropRegions.BottomSubpane ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(2, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.RightSubpane) == OBDELIXOlExplorerAllowedDropRegions.RightSubpane ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(3, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.LeftSubpane) == OBDELIXOlExplorerAllowedDropRegions.LeftSubpane ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(4, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.BottomOutlookBar) == OBDELIXOlExplorerAllowedDropRegions.BottomOutlookBar ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(5, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.BottomNavigationPane) == OBDELIXOlExplorerAllowedDropRegions.BottomNavigationPane ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(6, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.BottomTodoBar) == OBDELIXOlExplorerAllowedDropRegions.BottomTodoBar ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(7, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.TopReadingPane) == OBDELIXOlExplorerAllowedDropRegions.TopReadingPane ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(8, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.BottomReadingPane) == OBDELIXOlExplorerAllowedDropRegions.BottomReadingPane ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(9, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.LeftReadingPane) == OBDELIXOlExplorerAllowedDropRegions.LeftReadingPane ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(10, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.RightReadingPane) == OBDELIXOlExplorerAllowedDropRegions.RightReadingPane ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(11, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.ReadingPane) == OBDELIXOlExplorerAllowedDropRegions.ReadingPane ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(12, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.FolderView) == OBDELIXOlExplorerAllowedDropRegions.FolderView ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(13, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.DockTop) == OBDELIXOlExplorerAllowedDropRegions.DockTop ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(14, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.DockBottom) == OBDELIXOlExplorerAllowedDropRegions.DockBottom ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(15, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.DockRight) == OBDELIXOlExplorerAllowedDropRegions.DockRight ? CheckState.Checked : CheckState.Unchecked);
+                        this.listBox.SetItemCheckState(16, (obdelixRegions & OBDELIXOlExplorerAllowedDropRegions.DockLeft) == OBDELIXOlExplorerAllowedDropRegions.DockLeft ? CheckState.Checked : CheckState.Unchecked);
 
                         // Blocks until the drop-down closes; the check states read below are
                         // whatever the user left.
