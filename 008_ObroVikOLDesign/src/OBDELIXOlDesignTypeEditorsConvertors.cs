@@ -186,10 +186,10 @@ namespace ObroVik.OL.Design
         protected override object CreateInstance(Type itemType)
         {
             // The cast yields null for any other item type, and the next line would then throw.
-            var af = base.CreateInstance(itemType) as OBDELIXOlFormsCollectionItem;
+            var item = base.CreateInstance(itemType) as OBDELIXOlFormsCollectionItem;
             // New pages start with the Office theme background turned on.
-            af.UseOfficeThemeForBackground = true;
-            return af;
+            item.UseOfficeThemeForBackground = true;
+            return item;
         }
 
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
