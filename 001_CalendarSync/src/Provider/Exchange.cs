@@ -107,7 +107,7 @@ namespace CalendarSync.Provider
 
         protected override List<CalendarEvent> GetExternalEvents()
         {
-            if (Ress.CalendarImportSyncAction == 4 && Ress.CalendarImportSyncAction != null)
+            if (Ress.CalendarImportSyncAction == (int)CalendarImportSyncAction.deleteWorkBookItems && Ress.CalendarImportSyncAction != null)
             {
                 return DeleteWorkBookItems();
             }

@@ -159,7 +159,7 @@ namespace CalendarSync.Provider
                 // With sync action 4, the dedicated calendars are deleted and their events are not
                 // read. Their lookup entries are removed so they are created again when needed. The
                 // primary calendar is still read.
-                if (Ress.CalendarImportSyncAction == 4)
+                if (Ress.CalendarImportSyncAction == (int)CalendarImportSyncAction.deleteWorkBookItems)
                 {
                     if (calendarListEntry.Summary == "WorkBook" || calendarListEntry.Summary == "WorkBook Absence" || calendarListEntry.Summary == "WorkBook Pipeline")
                     {
