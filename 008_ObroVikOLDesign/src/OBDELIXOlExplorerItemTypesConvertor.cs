@@ -21,14 +21,14 @@ namespace ObroVik.OL.Design
                 int oItemTypes = Convert.ToInt32(value, CultureInfo.InvariantCulture);
                 // Bits 1..128 map to names in this order, e.g. 5 gives "Mail;Contact;" before
                 // trimming.
-                string tmp = ((oItemTypes & 1) == 1 ? "Mail;" : "") +
-                    ((oItemTypes & 2) == 2 ? "Appointment;" : "") +
-                    ((oItemTypes & 4) == 4 ? "Contact;" : "") +
-                    ((oItemTypes & 8) == 8 ? "Task;" : "") +
-                    ((oItemTypes & 16) == 16 ? "Journal;" : "") +
-                    ((oItemTypes & 32) == 32 ? "Note;" : "") +
-                    ((oItemTypes & 64) == 64 ? "Post;" : "") +
-                    ((oItemTypes & 128) == 128 ? "DistributionList;" : "");
+                string tmp = ((oItemTypes & (int)OBDELIXOlExplorerItemTypes.olMailItem) == (int)OBDELIXOlExplorerItemTypes.olMailItem ? "Mail;" : "") +
+                    ((oItemTypes & (int)OBDELIXOlExplorerItemTypes.olAppointmentItem) == (int)OBDELIXOlExplorerItemTypes.olAppointmentItem ? "Appointment;" : "") +
+                    ((oItemTypes & (int)OBDELIXOlExplorerItemTypes.olContactItem) == (int)OBDELIXOlExplorerItemTypes.olContactItem ? "Contact;" : "") +
+                    ((oItemTypes & (int)OBDELIXOlExplorerItemTypes.olTaskItem) == (int)OBDELIXOlExplorerItemTypes.olTaskItem ? "Task;" : "") +
+                    ((oItemTypes & (int)OBDELIXOlExplorerItemTypes.olJournalItem) == (int)OBDELIXOlExplorerItemTypes.olJournalItem ? "Journal;" : "") +
+                    ((oItemTypes & (int)OBDELIXOlExplorerItemTypes.olNoteItem) == (int)OBDELIXOlExplorerItemTypes.olNoteItem ? "Note;" : "") +
+                    ((oItemTypes & (int)OBDELIXOlExplorerItemTypes.olPostItem) == (int)OBDELIXOlExplorerItemTypes.olPostItem ? "Post;" : "") +
+                    ((oItemTypes & (int)OBDELIXOlExplorerItemTypes.olDistributionListItem) == (int)OBDELIXOlExplorerItemTypes.olDistributionListItem ? "DistributionList;" : "");
                 // The trailing semicolon is removed; with no known bits set the text is "Unknown".
                 if (tmp.Length > 0)
                 {
