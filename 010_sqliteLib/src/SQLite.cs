@@ -527,7 +527,7 @@ namespace sqliteLib
                 // Rnd gives a value in [0, 1), which is scaled by Length - 1 (64 for the
                 // 65-character set) and then rounded. The index therefore always falls in 0..64.
                 // Indexes 0 and 64 get about half the weight of the others because of rounding.
-                rndNum = checked((int)Math.Round((double)(Microsoft.VisualBasic.VBMath.Rnd() * (float)(unchecked(arrayOfChars.Length) - 1))));
+                rndNum = checked((int)Math.Round(Microsoft.VisualBasic.VBMath.Rnd() * (arrayOfChars.Length - 1)));
                 rndChars = rndChars + Conversions.ToString(arrayOfChars[rndNum]);
             }
             return rndChars;
@@ -545,7 +545,7 @@ namespace sqliteLib
             // i runs from 0 to 7, which gives 8 characters.
             for (int i = 0; i <= 7; i += 1)
             {
-                rndNum = checked((int)Math.Round((double)(Microsoft.VisualBasic.VBMath.Rnd() * (float)(unchecked(arrayOfChars.Length) - 1))));
+                rndNum = checked((int)Math.Round(Microsoft.VisualBasic.VBMath.Rnd() * (arrayOfChars.Length - 1)));
                 rndChars = rndChars + Conversions.ToString(arrayOfChars[rndNum]);
             }
             return rndChars;
