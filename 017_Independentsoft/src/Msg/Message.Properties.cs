@@ -85,7 +85,7 @@ namespace Independentsoft.Msg
 
 						return body;
 					}
-					else if(ad.epz(efm, efm.Length))
+					else if(Utf8Validator.ValidateBytes(efm, efm.Length))
 					{
 						// This runs only when there is no usable code page and the bytes pass the
 						// UTF-8 check.

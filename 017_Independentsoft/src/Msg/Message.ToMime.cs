@@ -227,7 +227,7 @@ namespace Independentsoft.Msg
 
                 // For a Unicode-stored item whose HTML bytes pass this check, the bytes are
                 // decoded as UTF-8 and labelled utf-8, overriding any declared charset.
-                if (Encoding == Encoding.Unicode && bytes != null && ad.epz(bytes, bytes.Length))
+                if (Encoding == Encoding.Unicode && bytes != null && Utf8Validator.ValidateBytes(bytes, bytes.Length))
                 {
                     enc = Encoding.UTF8;
                     characterSet = "utf-8";

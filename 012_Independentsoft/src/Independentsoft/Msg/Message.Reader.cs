@@ -2304,7 +2304,7 @@ namespace Independentsoft.Msg
 					// always holds bytes in that encoding.
 					efm = htmlEncoding.GetBytes(htmlText);
 				}
-				else if (ad.epz(bodyHtmlTextStream.Buffer, bodyHtmlTextStream.Buffer.Length))
+				else if (Utf8Validator.ValidateBytes(bodyHtmlTextStream.Buffer, bodyHtmlTextStream.Buffer.Length))
 				{
 					System.Text.Encoding utf8Encoding = System.Text.Encoding.UTF8;
 					string utf8Text = utf8Encoding.GetString(bodyHtmlTextStream.Buffer, 0, bodyHtmlTextStream.Buffer.Length);

@@ -1,8 +1,8 @@
 using System;
 using System.IO;
 
-internal class ad {
-	internal static bool epy(Stream e) {
+internal class Utf8Validator {
+	internal static bool ValidateStream(Stream e) {
 		var read = default(int);
 		var size = 4096;
 		var buffer = new byte[size];
@@ -11,7 +11,7 @@ internal class ad {
 			// A short read is taken as end of stream; a stream of exactly 4096 bytes fills the
 			// buffer, so it is re-read once into 8192 bytes.
 			if (read < size) {
-				return epz(buffer, read);
+				return ValidateBytes(buffer, read);
 			}
 			buffer = null;
 			size *= 2;
@@ -25,12 +25,12 @@ internal class ad {
 	/// Returns false at the first malformed or truncated sequence; an empty range (count 0) is
 	/// valid. Example: C3 A9 41 advances by 2 then 1 and returns true.
 	/// </summary>
-	internal static bool epz(byte[] e, int count) {
+	internal static bool ValidateBytes(byte[] e, int count) {
 		var length = default(int);
 		var position = 0;
 		while (position < count) {
 			length = 0;
-			if (!eqa(e, position, count, ref length)) {
+			if (!ValidateSequence(e, position, count, ref length)) {
 				return false;
 			}
 			position += length;
@@ -38,7 +38,7 @@ internal class ad {
 		return true;
 	}
 
-	internal static bool eqa(byte[] e, int position, int count, ref int length) {
+	internal static bool ValidateSequence(byte[] e, int position, int count, ref int length) {
 		if (count > e.Length) {
 			throw new ArgumentException(ch.hgy(119275));
 		}
