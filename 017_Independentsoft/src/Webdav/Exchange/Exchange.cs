@@ -57,7 +57,7 @@ namespace Independentsoft.Webdav.Exchange
                     // The sync state and each resource tag pass through the attribute encoder
                     // because they are written into element text and may hold characters that XML
                     // reserves.
-                    body = body + "<D:incrementalresults>" + bx.hem(contentState) + "</D:incrementalresults>";
+                    body = body + "<D:incrementalresults>" + WebdavUtil.EscapeXml(contentState) + "</D:incrementalresults>";
 
                     // A null or empty tag array leaves out the whole fetchproperty element, not
                     // just its children. Tags are read only inside the contentState branch, so
@@ -68,7 +68,7 @@ namespace Independentsoft.Webdav.Exchange
                         
                         for (int i = 0; i < resourceTag.Length; i++)
                         {
-                            body = body + "<D:prop><D:resourcetag>" + bx.hem(resourceTag[i]) + "</D:resourcetag></D:prop>";
+                            body = body + "<D:prop><D:resourcetag>" + WebdavUtil.EscapeXml(resourceTag[i]) + "</D:resourcetag></D:prop>";
                         }
                         
                         body = body + "</D:fetchproperty>";

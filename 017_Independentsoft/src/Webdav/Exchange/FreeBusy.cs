@@ -57,10 +57,10 @@ namespace Independentsoft.Webdav.Exchange
 			int[] outOfOfficeMonthsValues = Split(outOfOfficeYearMonths);
 			int[] tentativeMonthsValues = Split(tentativeYearMonths);
 
-			string[] splitAllMonths = bx.hel(allMonths);
-			string[] splitBusyMonths = bx.hel(busyMonths);
-			string[] splitOutOfOfficeMonths = bx.hel(outOfOfficeMonths);
-			string[] splitTentativeMonths = bx.hel(tentativeMonths);
+			string[] splitAllMonths = WebdavUtil.SplitLines(allMonths);
+			string[] splitBusyMonths = WebdavUtil.SplitLines(busyMonths);
+			string[] splitOutOfOfficeMonths = WebdavUtil.SplitLines(outOfOfficeMonths);
+			string[] splitTentativeMonths = WebdavUtil.SplitLines(tentativeMonths);
 
 			// Month strings and year-month values are paired by index, so both lists must be in
 			// the same order.
@@ -339,7 +339,7 @@ namespace Independentsoft.Webdav.Exchange
 		private int[] Split(string str)
 		{
 			int[] ret;
-			string[] split = bx.hel(str);
+			string[] split = WebdavUtil.SplitLines(str);
 
 			ret = new int[split.Length];
 

@@ -220,7 +220,7 @@ namespace Independentsoft.Webdav.Exchange
 		{
 			get 
 			{ 
-				return bx.hen(this.value);
+				return WebdavUtil.UnescapeXml(this.value);
 			}
 		}
 

@@ -409,7 +409,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 for (int i = 0; i < members.Count; i++)
                 {
-                    string value = bx.hem(members[i].ToString());
+                    string value = WebdavUtil.EscapeXml(members[i].ToString());
                     membersXml = membersXml + "" + value + "";
                 }
 
@@ -444,7 +444,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 for (int i = 0; i < oneOffMembers.Count; i++)
                 {
-                    string value = bx.hem(oneOffMembers[i].ToString());
+                    string value = WebdavUtil.EscapeXml(oneOffMembers[i].ToString());
                     oneOffXml = oneOffXml + "" + value + "";
                 }
 
@@ -514,7 +514,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 for (int i = 0; i < remainingMembers.Count; i++)
                 {
-                    string value = bx.hem(remainingMembers[i].ToString());
+                    string value = WebdavUtil.EscapeXml(remainingMembers[i].ToString());
                     membersXml = membersXml + "" + value + "";
                 }
 
@@ -524,7 +524,7 @@ namespace Independentsoft.Webdav.Exchange
 
                 for (int i = 0; i < remainingOneOffMembers.Count; i++)
                 {
-                    string value = bx.hem(remainingOneOffMembers[i].ToString());
+                    string value = WebdavUtil.EscapeXml(remainingOneOffMembers[i].ToString());
                     oneOffXml = oneOffXml + "" + value + "";
                 }
 

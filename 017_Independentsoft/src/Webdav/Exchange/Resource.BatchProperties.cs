@@ -100,7 +100,7 @@ namespace Independentsoft.Webdav.Exchange
 					        	                {
 					        	                	// The raw inner XML can still hold escaped text, so
 					        	                	// it is decoded before the caller sees it.
-					        	                	property.Value = bx.hen(property.Value);
+					        	                	property.Value = WebdavUtil.UnescapeXml(property.Value);
 					        	                }
 					        	
 	        	                				properties.Add(property);

@@ -15,7 +15,7 @@ namespace Independentsoft.Webdav.Exchange
                 throw new System.ArgumentNullException(ch.hgy(159062), ch.hgy(159070));
             }
 
-            address = bx.hep(address);
+            address = WebdavUtil.EscapeAddress(address);
 
             if (name == null)
             {
@@ -242,10 +242,10 @@ namespace Independentsoft.Webdav.Exchange
                 }
 
                 // Without overwrite, the item goes to a fresh address built from the current tick
-                // count plus a value from bx.het(). Repeated creates of the same subject therefore
+                // count plus a value from WebdavUtil.NextRandom(). Repeated creates of the same subject therefore
                 // make separate items instead of replacing one. The caller's item.Address keeps
                 // the address it had before this change.
-                address = address + ch.hgy(20332) + DateTime.Now.Ticks + bx.het() + ch.hgy(19537);
+                address = address + ch.hgy(20332) + DateTime.Now.Ticks + WebdavUtil.NextRandom() + ch.hgy(19537);
             }
 
             MultiStatus multiStatus = null;
@@ -447,8 +447,8 @@ namespace Independentsoft.Webdav.Exchange
 				}
 			}
 
-            // The chosen name passes through bx.heo before it becomes part of the address.
-            name = bx.heo(name);
+            // The chosen name passes through WebdavUtil.ToSafeName before it becomes part of the address.
+            name = WebdavUtil.ToSafeName(name);
 
 			if(item.Address != null)
 			{

@@ -27,7 +27,7 @@ namespace Independentsoft.Webdav.Exchange
 			{
 				e += ch.hgy(18587);
 			}
-			e = bx.heq(e);
+			e = WebdavUtil.UrlDecode(e);
 			int columns = properties.Length + 1;
 			string[,] table = new string[0, 0];
 			try
@@ -131,7 +131,7 @@ namespace Independentsoft.Webdav.Exchange
 					// href, such as one inside a property value, is not taken as the row key.
 					if (xmlTextReader.IsStartElement(ch.hgy(125946), ch.hgy(120657)) && xmlTextReader.Depth == 2)
 					{
-						row[0] = bx.heq(xmlTextReader.ReadString());
+						row[0] = WebdavUtil.UrlDecode(xmlTextReader.ReadString());
 						xmlTextReader.Skip();
 					}
 					else if (xmlTextReader.IsStartElement() && xmlTextReader.Depth == 4)

@@ -163,9 +163,9 @@ namespace Independentsoft.Webdav.Exchange
 
 															if (p.Value != null)
 															{
-																// Only non-null values are decoded. bx.hen is
+																// Only non-null values are decoded. WebdavUtil.UnescapeXml is
 																// applied once per value.
-																p.Value = bx.hen(p.Value);
+																p.Value = WebdavUtil.UnescapeXml(p.Value);
 															}
 
 															propArray.Add(p);

@@ -80,7 +80,7 @@ namespace Independentsoft.Webdav.Exchange
                                     property.Value = reader.ReadInnerXml();
                                     if (property.Value != null)
                                     {
-                                        property.Value = bx.hen(property.Value);
+                                        property.Value = WebdavUtil.UnescapeXml(property.Value);
                                     }
                                     // Only the first matching prop element is used; any further
                                     // propstat blocks, such as ones for missing properties, are
@@ -433,7 +433,7 @@ namespace Independentsoft.Webdav.Exchange
                                             property.Value = reader.ReadInnerXml();
                                             if (property.Value != null)
                                             {
-                                                property.Value = bx.hen(property.Value);
+                                                property.Value = WebdavUtil.UnescapeXml(property.Value);
                                             }
                                             properties.Add(property);
                                         }

@@ -43,7 +43,7 @@ namespace Independentsoft.Webdav.Exchange
                 throw new ArgumentNullException("sqlQuery");
             }
 
-            HttpWebRequest request = CreateWebRequest(SearchMethod.MethodName, bx.hep(address));
+            HttpWebRequest request = CreateWebRequest(SearchMethod.MethodName, WebdavUtil.EscapeAddress(address));
             return SendForMultiStatus(request, new SearchMethod().GenerateRequestBody(sqlQuery));
         }
 
@@ -58,7 +58,7 @@ namespace Independentsoft.Webdav.Exchange
                 throw new ArgumentNullException("address");
             }
 
-            HttpWebRequest request = CreateWebRequest(DeleteMethod.MethodName, bx.hep(address));
+            HttpWebRequest request = CreateWebRequest(DeleteMethod.MethodName, WebdavUtil.EscapeAddress(address));
 
             using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
             {
@@ -96,7 +96,7 @@ namespace Independentsoft.Webdav.Exchange
                 method.AddPropertyToSet(property[i]);
             }
 
-            HttpWebRequest request = CreateWebRequest(PropPatchMethod.MethodName, bx.hep(address));
+            HttpWebRequest request = CreateWebRequest(PropPatchMethod.MethodName, WebdavUtil.EscapeAddress(address));
             return SendForMultiStatus(request, method.GenerateRequestBody());
         }
 

@@ -337,15 +337,15 @@ namespace Independentsoft.Webdav.Exchange
 						if(reader.LocalName == "href" && reader.NamespaceURI == Constants.DavNamespace)
 						{
 							// Every DAV href at any depth is collected here, and each is passed
-							// through bx.heq before use.
-							string location = bx.heq(reader.ReadString());
+							// through WebdavUtil.UrlDecode before use.
+							string location = WebdavUtil.UrlDecode(reader.ReadString());
 							locations.Add(location);
 						}
 					}
                 }
 
 
-				address = bx.heq(address);
+				address = WebdavUtil.UrlDecode(address);
 				string tempAddress = address.Substring(0, address.Length - 1);
 
 				for(int i = 0; i < locations.Count; i++)
@@ -486,7 +486,7 @@ namespace Independentsoft.Webdav.Exchange
                 {
 					responseHeaders = httpWebResponse.Headers;
 
-					address = bx.heq(address);
+					address = WebdavUtil.UrlDecode(address);
 					string tempAddress = address.Substring(0, address.Length - 1);
 					int count = address.IndexOf("/", 8);
 					string temp = address;
@@ -510,7 +510,7 @@ namespace Independentsoft.Webdav.Exchange
 						if(reader.IsStartElement("href", Constants.DavNamespace) && reader.Depth == 2)
 						{
 							string location = reader.ReadString();
-							location = bx.heq(location);
+							location = WebdavUtil.UrlDecode(location);
 
 							string tempLocation = location.ToLower();
 							string address_lowerCase = tempAddress.ToLower();

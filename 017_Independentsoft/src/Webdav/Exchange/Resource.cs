@@ -463,7 +463,7 @@ namespace Independentsoft.Webdav.Exchange
                 throw new ArgumentNullException("address", "Address may not be null");
             }
 
-            address = bx.hep(address);
+            address = WebdavUtil.EscapeAddress(address);
 
             bool createResult = false;
             try

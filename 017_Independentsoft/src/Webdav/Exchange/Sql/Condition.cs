@@ -54,7 +54,7 @@ namespace Independentsoft.Webdav.Exchange.Sql
                 // double quotes, so a"b is sent as "a""b". A null value throws
                 // NullReferenceException here.
                 propertyValue = propertyValue.Replace("\"", "\"\"");
-                propertyValue = bx.hem(propertyValue);
+                propertyValue = WebdavUtil.EscapeXml(propertyValue);
 				
                 string o = EnumParser.ToOperator(op);
                 sql = " x:" + propertyName.Namespace + propertyName.Name + " " + o + " \"" + propertyValue + "\"";
@@ -169,11 +169,11 @@ namespace Independentsoft.Webdav.Exchange.Sql
 		public Condition(string left, Operator op, string right)
 		{
 			// Both sides are encoded, but only the right side is wrapped in double quotes.
-			left = bx.hem(left);
+			left = WebdavUtil.EscapeXml(left);
 
 			String o = EnumParser.ToOperator(op);
 
-			right = bx.hem(right);
+			right = WebdavUtil.EscapeXml(right);
 			sql = " x:" + left + " " + o + " \"" + right + "\"";
 			
 		}
@@ -227,7 +227,7 @@ namespace Independentsoft.Webdav.Exchange.Sql
 				// With encode false, rawSql is used exactly as given.
 				if (encode)
 				{
-                    rawSql = bx.hem(rawSql);
+                    rawSql = WebdavUtil.EscapeXml(rawSql);
 				}
 				
 				sql = rawSql;

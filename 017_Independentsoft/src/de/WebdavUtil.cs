@@ -5,7 +5,7 @@ using System.Text;
 
 namespace de
 {
-    internal class bx
+    internal class WebdavUtil
     {
         private static RandomNumberGenerator random;
         private static readonly string[] escapes;
@@ -14,7 +14,7 @@ namespace de
         /// Splits text into lines on newline after normalising line endings; null or
         /// whitespace-only text gives an empty array.
         /// </summary>
-        internal static string[] hel(string text)
+        internal static string[] SplitLines(string text)
         {
             if (text == null || text.Trim().Length == 0)
             {
@@ -31,7 +31,7 @@ namespace de
             return text.Split(separators);
         }
 
-        internal static string hem(string text)
+        internal static string EscapeXml(string text)
         {
             if (text == null)
             {
@@ -49,7 +49,7 @@ namespace de
             return result;
         }
 
-        internal static string hen(string text)
+        internal static string UnescapeXml(string text)
         {
             if (text == null)
             {
@@ -67,7 +67,7 @@ namespace de
             return result;
         }
 
-        internal static string heo(string name)
+        internal static string ToSafeName(string name)
         {
             if (name == null)
             {
@@ -98,7 +98,7 @@ namespace de
             return name;
         }
 
-        internal static string hep(string text)
+        internal static string EscapeAddress(string text)
         {
             text = text.Replace(ch.hgy(152443), ch.hgy(156284));
             text = text.Replace(ch.hgy(18524), ch.hgy(156272));
@@ -120,7 +120,7 @@ namespace de
             return text;
         }
 
-        internal static string heq(string text)
+        internal static string UrlDecode(string text)
         {
             if (text == null)
             {
@@ -199,7 +199,7 @@ namespace de
         /// unchanged and every other byte is taken from the escape table, which must therefore hold
         /// 256 entries.
         /// </summary>
-        internal static string her(string text)
+        internal static string UrlEncode(string text)
         {
             StringBuilder result = new StringBuilder();
             int length = text.Length;
@@ -262,7 +262,7 @@ namespace de
             return result.ToString();
         }
 
-        internal static int het()
+        internal static int NextRandom()
         {
             byte[] bytes = new byte[4];
             random.GetBytes(bytes);
@@ -438,7 +438,7 @@ namespace de
         /// Decompresses a compressed rich-text body using the preset dictionary from the string
         /// resource; throws ArgumentException on a short, inconsistent or truncated input.
         /// </summary>
-        internal static byte[] hex(byte[] data)
+        internal static byte[] DecompressRtf(byte[] data)
         {
             byte[] dictionary = Encoding.ASCII.GetBytes(ch.hgy(118417));
             int position = 0;
@@ -597,7 +597,7 @@ namespace de
             return (data[position] & 255 | (data[position + 1] & 255) << 8 | (data[position + 2] & 255) << 16 | (data[position + 3] & 255) << 24) & 4294967295L;
         }
 
-        static bx()
+        static WebdavUtil()
         {
             random = new RNGCryptoServiceProvider();
 
