@@ -60,7 +60,7 @@ internal class ae
     /// whose data is byte-for-byte equal. If either data array is null, the entry never matches.
     /// Returns -1 when nothing matches.
     /// </summary>
-    internal static int eqe(IList<aa> list, aa value)
+    internal static int eqe(IList<NamedPropertyEntry> list, NamedPropertyEntry value)
     {
         if (list.Count == 0)
         {
@@ -68,7 +68,7 @@ internal class ae
         }
         for (int i = 0; i < list.Count; i++)
         {
-            aa item = list[i];
+            NamedPropertyEntry item = list[i];
             bool found = false;
             if (value.hls != null && item.hls == value.hls)
             {

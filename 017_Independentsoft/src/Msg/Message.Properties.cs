@@ -1876,7 +1876,7 @@ namespace Independentsoft.Msg
 		/// <summary>
 		/// This exposes the raw property entries of the message, for use only inside the assembly.
 		/// </summary>
-		internal IList<aa> Properties
+		internal IList<NamedPropertyEntry> Properties
 		{
 			get{return eml;}
 		}

@@ -13,7 +13,7 @@ namespace Independentsoft.Msg
     /// </summary>
 	public partial class Message
 	{
-		private IDictionary<string, ac> edu;
+		private IDictionary<string, PropertyEntry> edu;
 		private string edv = "";
 		private string edw;
 		private string edx;
@@ -238,7 +238,7 @@ namespace Independentsoft.Msg
 		private IList<Recipient> emi = new List<Recipient>();
 		private IList<Attachment> emj = new List<Attachment>();
 		private ExtendedPropertyList emk = new ExtendedPropertyList();
-		private IList<aa> eml = new List<aa>();
+		private IList<NamedPropertyEntry> eml = new List<NamedPropertyEntry>();
 		private string emm = StringTable.aap(34006);
 		private uint emn = 30u;
 		private string emo = StringTable.aap(33963);
@@ -348,7 +348,7 @@ namespace Independentsoft.Msg
             ushort indexValue;
             ushort index;
             ushort statusValue;
-            aa info;
+            NamedPropertyEntry info;
             byte[] standardPropertyStreamParentBuffer = null;
             uint standardPropertyStreamSize = 0;
             string standardPropertyStringValue = "";
@@ -367,7 +367,7 @@ namespace Independentsoft.Msg
             // A fresh map and list are created on every read. Opening a second document replaces
             // the earlier named entries instead of adding to them.
             userPropertiesReferenceMap = new Dictionary<string, string>();
-            eml = new List<aa>();
+            eml = new List<NamedPropertyEntry>();
 
             if (nameIdMapEntryStream != null)
             {
@@ -398,7 +398,7 @@ namespace Independentsoft.Msg
                     //bit 0 indicates whether the property will be identified by a string or uint.
                     statusValue = (ushort)(indexValue << 15);
 
-                    info = new aa();
+                    info = new NamedPropertyEntry();
 
                     // The shift keeps only bit 0 and moves it to bit 15, so the result is 0 or
                     // 0x8000. When it is 0, the first word is a numeric identifier. Otherwise the
@@ -406,7 +406,7 @@ namespace Independentsoft.Msg
                     if (statusValue == 0)
                     {
                         info.hlr = a;
-                        info.hlu = ab.HasIdentifier;
+                        info.hlu = NamedPropertyType.HasIdentifier;
                     }
                     else
                     {
@@ -435,7 +435,7 @@ namespace Independentsoft.Msg
                         standardPropertyStringValue = Encoding.Unicode.GetString(standardPropertyStreamParentBuffer, propertyNameAndStringStreamOffset + 4, (int)standardPropertyStreamSize);
 
                         info.hls = standardPropertyStringValue;
-                        info.hlu = ab.HasKeyName;
+                        info.hlu = NamedPropertyType.HasKeyName;
                     }
 
                     // Index 1 selects the MAPI set and index 2 the public-strings set. Higher
@@ -504,7 +504,7 @@ namespace Independentsoft.Msg
             // name-based property, even if hlr was set.
             for (int i = 0; i < eml.Count; i++)
             {
-                aa mapInfo = eml[i];
+                NamedPropertyEntry mapInfo = eml[i];
                 if (mapInfo.hls != null)
                 {
                     ExtendedPropertyName name = new ExtendedPropertyName(mapInfo.hls, mapInfo.hlt);

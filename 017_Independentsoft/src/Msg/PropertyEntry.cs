@@ -6,7 +6,7 @@ using Independentsoft.Msg;
 /// low word), the flags (hly readable, hlz writable), and either the value itself (hmb, for
 /// fixed-size types) or the size of the value held in its own stream (hma).
 /// </summary>
-internal class ac
+internal class PropertyEntry
 {
     internal uint hlv;
     internal PropertyType hlw;
@@ -15,7 +15,7 @@ internal class ac
     internal uint hma;
     internal byte[] hmb;
 
-    internal ac()
+    internal PropertyEntry()
     {
     }
 
@@ -23,7 +23,7 @@ internal class ac
     /// Reads an entry. Variable-size types (strings, binary, objects, multi-valued) carry their
     /// size; the others carry their value in the last 8 bytes.
     /// </summary>
-    internal ac(byte[] data)
+    internal PropertyEntry(byte[] data)
     {
         hlv = BitConverter.ToUInt32(data, 0);
         uint flags = BitConverter.ToUInt32(data, 4);
@@ -44,7 +44,7 @@ internal class ac
         }
     }
 
-    internal byte[] eob()
+    internal byte[] ToBytes()
     {
         byte[] entry = new byte[16];
         Array.Copy(BitConverter.GetBytes(hlv), 0, entry, 0, 4);

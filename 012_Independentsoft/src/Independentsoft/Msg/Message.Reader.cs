@@ -20,7 +20,7 @@ namespace Independentsoft.Msg
 			// top-level message has 8 more bytes, so its records start at offset 32.
 			int index = 24;
 
-			edu = new Dictionary<string, ac>();
+			edu = new Dictionary<string, PropertyEntry>();
 			// The header gives the recipient and attachment counts that drive the loops at the end
 			// of this method. If the stream is missing, both counts stay 0 and no recipients or
 			// attachments are read.
@@ -62,7 +62,7 @@ namespace Independentsoft.Msg
 					byte[] data = new byte[16];
 					Array.Copy(messageStream.Buffer, offset, data, 0, 16);
 
-					ac property = new ac(data);
+					PropertyEntry property = new PropertyEntry(data);
 
 					// A nonzero length means the value lives in a separate substream named from
 					// the property id. Otherwise the record carries no value bytes here, and Value
@@ -98,14 +98,14 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyAccessLevel = edu.ContainsKey(StringTable.Get(34598)) ? edu[StringTable.Get(34598)] : null;
+			PropertyEntry propertyAccessLevel = edu.ContainsKey(StringTable.Get(34598)) ? edu[StringTable.Get(34598)] : null;
 
 			if (propertyAccessLevel != null && propertyAccessLevel.hmb != null)
 			{
 				efc = BitConverter.ToUInt32(propertyAccessLevel.hmb, 0);
 			}
 
-			ac propertyFlagsValue = edu.ContainsKey(StringTable.Get(34623)) ? edu[StringTable.Get(34623)] : null;
+			PropertyEntry propertyFlagsValue = edu.ContainsKey(StringTable.Get(34623)) ? edu[StringTable.Get(34623)] : null;
 
 			if (propertyFlagsValue != null && propertyFlagsValue.hmb != null)
 			{
@@ -142,7 +142,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyStoreSupportMask = edu.ContainsKey(StringTable.Get(34568)) ? edu[StringTable.Get(34568)] : null;
+			PropertyEntry propertyStoreSupportMask = edu.ContainsKey(StringTable.Get(34568)) ? edu[StringTable.Get(34568)] : null;
 
 			if (propertyStoreSupportMask != null && propertyStoreSupportMask.hmb != null)
 			{
@@ -167,7 +167,7 @@ namespace Independentsoft.Msg
 			// string readers below strip exactly this many bytes from each value.
 			int terminationLength = emq.GetBytes(StringTable.Get(34587)).Length;
 
-			ac propertyCreationTime = edu.ContainsKey(StringTable.Get(34589)) ? edu[StringTable.Get(34589)] : null;
+			PropertyEntry propertyCreationTime = edu.ContainsKey(StringTable.Get(34589)) ? edu[StringTable.Get(34589)] : null;
 
 			if (propertyCreationTime != null && propertyCreationTime.hmb != null)
 			{
@@ -199,7 +199,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyLastModificationTime = edu.ContainsKey(StringTable.Get(34582)) ? edu[StringTable.Get(34582)] : null;
+			PropertyEntry propertyLastModificationTime = edu.ContainsKey(StringTable.Get(34582)) ? edu[StringTable.Get(34582)] : null;
 
 			if (propertyLastModificationTime != null && propertyLastModificationTime.hmb != null)
 			{
@@ -221,7 +221,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyClientSubmitTime = edu.ContainsKey(StringTable.Get(34799)) ? edu[StringTable.Get(34799)] : null;
+			PropertyEntry propertyClientSubmitTime = edu.ContainsKey(StringTable.Get(34799)) ? edu[StringTable.Get(34799)] : null;
 
 			if (propertyClientSubmitTime != null && propertyClientSubmitTime.hmb != null)
 			{
@@ -243,7 +243,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyClientSubmitTimeValue = edu.ContainsKey(StringTable.Get(34808)) ? edu[StringTable.Get(34808)] : null;
+			PropertyEntry propertyClientSubmitTimeValue = edu.ContainsKey(StringTable.Get(34808)) ? edu[StringTable.Get(34808)] : null;
 
 			if (propertyClientSubmitTimeValue != null && propertyClientSubmitTimeValue.hmb != null)
 			{
@@ -265,7 +265,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyDeferredDeliveryTime = edu.ContainsKey(StringTable.Get(34801)) ? edu[StringTable.Get(34801)] : null;
+			PropertyEntry propertyDeferredDeliveryTime = edu.ContainsKey(StringTable.Get(34801)) ? edu[StringTable.Get(34801)] : null;
 
 			if (propertyDeferredDeliveryTime != null && propertyDeferredDeliveryTime.hmb != null)
 			{
@@ -287,7 +287,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyProviderSubmitTime = edu.ContainsKey(StringTable.Get(34762)) ? edu[StringTable.Get(34762)] : null;
+			PropertyEntry propertyProviderSubmitTime = edu.ContainsKey(StringTable.Get(34762)) ? edu[StringTable.Get(34762)] : null;
 
 			if (propertyProviderSubmitTime != null && propertyProviderSubmitTime.hmb != null)
 			{
@@ -309,7 +309,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyReportTime = edu.ContainsKey(StringTable.Get(34755)) ? edu[StringTable.Get(34755)] : null;
+			PropertyEntry propertyReportTime = edu.ContainsKey(StringTable.Get(34755)) ? edu[StringTable.Get(34755)] : null;
 
 			if (propertyReportTime != null && propertyReportTime.hmb != null)
 			{
@@ -331,7 +331,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyLastVerbExecutionTime = edu.ContainsKey(StringTable.Get(34780)) ? edu[StringTable.Get(34780)] : null;
+			PropertyEntry propertyLastVerbExecutionTime = edu.ContainsKey(StringTable.Get(34780)) ? edu[StringTable.Get(34780)] : null;
 
 			if (propertyLastVerbExecutionTime != null && propertyLastVerbExecutionTime.hmb != null)
 			{
@@ -353,21 +353,21 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyIconIndex = edu.ContainsKey(StringTable.Get(34773)) ? edu[StringTable.Get(34773)] : null;
+			PropertyEntry propertyIconIndex = edu.ContainsKey(StringTable.Get(34773)) ? edu[StringTable.Get(34773)] : null;
 
 			if (propertyIconIndex != null && propertyIconIndex.hmb != null)
 			{
 				efa = BitConverter.ToUInt32(propertyIconIndex.hmb, 0);
 			}
 
-			ac propertyResponseFlags = edu.ContainsKey(StringTable.Get(34734)) ? edu[StringTable.Get(34734)] : null;
+			PropertyEntry propertyResponseFlags = edu.ContainsKey(StringTable.Get(34734)) ? edu[StringTable.Get(34734)] : null;
 
 			if (propertyResponseFlags != null && propertyResponseFlags.hmb != null)
 			{
 				efb = BitConverter.ToUInt32(propertyResponseFlags.hmb, 0);
 			}
 
-			ac propertyMessageFlags = edu.ContainsKey(StringTable.Get(34727)) ? edu[StringTable.Get(34727)] : null;
+			PropertyEntry propertyMessageFlags = edu.ContainsKey(StringTable.Get(34727)) ? edu[StringTable.Get(34727)] : null;
 
 			if (propertyMessageFlags != null && propertyMessageFlags.hmb != null)
 			{
@@ -375,7 +375,7 @@ namespace Independentsoft.Msg
 				egs = MsgEnumMapper.ToMessageFlags(value);
 			}
 
-			ac propertyIsHidden = edu.ContainsKey(StringTable.Get(34736)) ? edu[StringTable.Get(34736)] : null;
+			PropertyEntry propertyIsHidden = edu.ContainsKey(StringTable.Get(34736)) ? edu[StringTable.Get(34736)] : null;
 
 			if (propertyIsHidden != null && propertyIsHidden.hmb != null)
 			{
@@ -387,7 +387,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyHasAttachmentsFlag = edu.ContainsKey(StringTable.Get(34697)) ? edu[StringTable.Get(34697)] : null;
+			PropertyEntry propertyHasAttachmentsFlag = edu.ContainsKey(StringTable.Get(34697)) ? edu[StringTable.Get(34697)] : null;
 
 			if (propertyHasAttachmentsFlag != null && propertyHasAttachmentsFlag.hmb != null)
 			{
@@ -399,7 +399,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyIsDraft = edu.ContainsKey(StringTable.Get(34690)) ? edu[StringTable.Get(34690)] : null;
+			PropertyEntry propertyIsDraft = edu.ContainsKey(StringTable.Get(34690)) ? edu[StringTable.Get(34690)] : null;
 
 			if (propertyIsDraft != null && propertyIsDraft.hmb != null)
 			{
@@ -411,7 +411,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyDisableFullFidelity = edu.ContainsKey(StringTable.Get(34715)) ? edu[StringTable.Get(34715)] : null;
+			PropertyEntry propertyDisableFullFidelity = edu.ContainsKey(StringTable.Get(34715)) ? edu[StringTable.Get(34715)] : null;
 
 			if (propertyDisableFullFidelity != null && propertyDisableFullFidelity.hmb != null)
 			{
@@ -423,7 +423,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyHasAttachment = edu.ContainsKey(StringTable.Get(34708)) ? edu[StringTable.Get(34708)] : null;
+			PropertyEntry propertyHasAttachment = edu.ContainsKey(StringTable.Get(34708)) ? edu[StringTable.Get(34708)] : null;
 
 			if (propertyHasAttachment != null && propertyHasAttachment.hmb != null)
 			{
@@ -435,7 +435,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyDeliveryReceiptRequested = edu.ContainsKey(StringTable.Get(34413)) ? edu[StringTable.Get(34413)] : null;
+			PropertyEntry propertyDeliveryReceiptRequested = edu.ContainsKey(StringTable.Get(34413)) ? edu[StringTable.Get(34413)] : null;
 
 			if (propertyDeliveryReceiptRequested != null && propertyDeliveryReceiptRequested.hmb != null)
 			{
@@ -447,7 +447,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyReadReceiptRequested = edu.ContainsKey(StringTable.Get(34406)) ? edu[StringTable.Get(34406)] : null;
+			PropertyEntry propertyReadReceiptRequested = edu.ContainsKey(StringTable.Get(34406)) ? edu[StringTable.Get(34406)] : null;
 
 			if (propertyReadReceiptRequested != null && propertyReadReceiptRequested.hmb != null)
 			{
@@ -459,7 +459,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyDeliveryReportRequested = edu.ContainsKey(StringTable.Get(34431)) ? edu[StringTable.Get(34431)] : null;
+			PropertyEntry propertyDeliveryReportRequested = edu.ContainsKey(StringTable.Get(34431)) ? edu[StringTable.Get(34431)] : null;
 
 			if (propertyDeliveryReportRequested != null && propertyDeliveryReportRequested.hmb != null)
 			{
@@ -471,7 +471,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertySensitivity = edu.ContainsKey(StringTable.Get(34376)) ? edu[StringTable.Get(34376)] : null;
+			PropertyEntry propertySensitivity = edu.ContainsKey(StringTable.Get(34376)) ? edu[StringTable.Get(34376)] : null;
 
 			if (propertySensitivity != null && propertySensitivity.hmb != null)
 			{
@@ -479,7 +479,7 @@ namespace Independentsoft.Msg
 				efn = MsgEnumMapper.ToSensitivity(value);
 			}
 
-			ac propertyLastVerbExecuted = edu.ContainsKey(StringTable.Get(34369)) ? edu[StringTable.Get(34369)] : null;
+			PropertyEntry propertyLastVerbExecuted = edu.ContainsKey(StringTable.Get(34369)) ? edu[StringTable.Get(34369)] : null;
 
 			if (propertyLastVerbExecuted != null && propertyLastVerbExecuted.hmb != null)
 			{
@@ -487,7 +487,7 @@ namespace Independentsoft.Msg
 				egr = MsgEnumMapper.ToLastVerbExecuted(value);
 			}
 
-			ac propertyImportance = edu.ContainsKey(StringTable.Get(34394)) ? edu[StringTable.Get(34394)] : null;
+			PropertyEntry propertyImportance = edu.ContainsKey(StringTable.Get(34394)) ? edu[StringTable.Get(34394)] : null;
 
 			if (propertyImportance != null && propertyImportance.hmb != null)
 			{
@@ -495,7 +495,7 @@ namespace Independentsoft.Msg
 				efo = MsgEnumMapper.ToImportance(value);
 			}
 
-			ac propertyPriority = edu.ContainsKey(StringTable.Get(34387)) ? edu[StringTable.Get(34387)] : null;
+			PropertyEntry propertyPriority = edu.ContainsKey(StringTable.Get(34387)) ? edu[StringTable.Get(34387)] : null;
 
 			if (propertyPriority != null && propertyPriority.hmb != null)
 			{
@@ -503,7 +503,7 @@ namespace Independentsoft.Msg
 				efp = MsgEnumMapper.ToPriority(value);
 			}
 
-			ac propertyFlagIcon = edu.ContainsKey(StringTable.Get(34348)) ? edu[StringTable.Get(34348)] : null;
+			PropertyEntry propertyFlagIcon = edu.ContainsKey(StringTable.Get(34348)) ? edu[StringTable.Get(34348)] : null;
 
 			if (propertyFlagIcon != null && propertyFlagIcon.hmb != null)
 			{
@@ -511,7 +511,7 @@ namespace Independentsoft.Msg
 				efq = MsgEnumMapper.ToFlagIcon(value);
 			}
 
-			ac propertyFlagStatus = edu.ContainsKey(StringTable.Get(34341)) ? edu[StringTable.Get(34341)] : null;
+			PropertyEntry propertyFlagStatus = edu.ContainsKey(StringTable.Get(34341)) ? edu[StringTable.Get(34341)] : null;
 
 			if (propertyFlagStatus != null && propertyFlagStatus.hmb != null)
 			{
@@ -519,7 +519,7 @@ namespace Independentsoft.Msg
 				efr = MsgEnumMapper.ToFlagStatus(value);
 			}
 
-			ac propertyObjectType = edu.ContainsKey(StringTable.Get(34366)) ? edu[StringTable.Get(34366)] : null;
+			PropertyEntry propertyObjectType = edu.ContainsKey(StringTable.Get(34366)) ? edu[StringTable.Get(34366)] : null;
 
 			if (propertyObjectType != null && propertyObjectType.hmb != null)
 			{
@@ -537,7 +537,7 @@ namespace Independentsoft.Msg
 				// The suffix depends on the string encoding chosen above. A file whose strings
 				// were written in the other width will therefore not match here.
 				string key = names[lastVerbTextEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -552,7 +552,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(lastVerbValueEntryId) && names[lastVerbValueEntryId] != null)
 			{
 				string key = names[lastVerbValueEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -565,7 +565,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(commonStartEntryId) && names[commonStartEntryId] != null)
 			{
 				string key = names[commonStartEntryId] + StringTable.Get(34316);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -593,7 +593,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(commonEndEntryId) && names[commonEndEntryId] != null)
 			{
 				string key = names[commonEndEntryId] + StringTable.Get(34316);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -621,7 +621,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(dueTimeEntryId) && names[dueTimeEntryId] != null)
 			{
 				string key = names[dueTimeEntryId] + StringTable.Get(34316);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -649,7 +649,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(categoryListEntryId) && names[categoryListEntryId] != null)
 			{
 				string key = names[categoryListEntryId] + emo;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				// In a multi-valued string property, the header value holds 4 bytes per element,
 				// so the element count is ValueLength / 4. For example, ValueLength 12 gives 3
@@ -682,7 +682,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(contactNamesEntryId) && names[contactNamesEntryId] != null)
 			{
 				string key = names[contactNamesEntryId] + emo;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -707,7 +707,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(ignoredListEntryId) && names[ignoredListEntryId] != null)
 			{
 				string key = names[ignoredListEntryId] + emo;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -735,7 +735,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(billingInformationEntryId) && names[billingInformationEntryId] != null)
 			{
 				string key = names[billingInformationEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -748,7 +748,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(mileageEntryId) && names[mileageEntryId] != null)
 			{
 				string key = names[mileageEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -761,7 +761,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(internetAccountNameEntryId) && names[internetAccountNameEntryId] != null)
 			{
 				string key = names[internetAccountNameEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -774,7 +774,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(locationNamesEntryId) && names[locationNamesEntryId] != null)
 			{
 				string key = names[locationNamesEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -787,7 +787,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(isPrivateEntryId) && names[isPrivateEntryId] != null)
 			{
 				string key = names[isPrivateEntryId] + StringTable.Get(34305);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -805,7 +805,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(isResponseRequestedEntryId) && names[isResponseRequestedEntryId] != null)
 			{
 				string key = names[isResponseRequestedEntryId] + StringTable.Get(34305);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -823,7 +823,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(isPrivate2EntryId) && names[isPrivate2EntryId] != null)
 			{
 				string key = names[isPrivate2EntryId] + StringTable.Get(34305);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -841,7 +841,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(appointmentStartEntryId) && names[appointmentStartEntryId] != null)
 			{
 				string key = names[appointmentStartEntryId] + StringTable.Get(34316);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -869,7 +869,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(appointmentEndEntryId) && names[appointmentEndEntryId] != null)
 			{
 				string key = names[appointmentEndEntryId] + StringTable.Get(34316);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -897,7 +897,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(contactNameEntryId) && names[contactNameEntryId] != null)
 			{
 				string key = names[contactNameEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -912,7 +912,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(appointmentMessageClassEntryId) && names[appointmentMessageClassEntryId] != null)
 			{
 				string key = names[appointmentMessageClassEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -925,7 +925,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(contactPhoneEntryId) && names[contactPhoneEntryId] != null)
 			{
 				string key = names[contactPhoneEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -938,7 +938,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(contactUrlEntryId) && names[contactUrlEntryId] != null)
 			{
 				string key = names[contactUrlEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -951,7 +951,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(appointmentRecurrenceEntryId) && names[appointmentRecurrenceEntryId] != null)
 			{
 				string key = names[appointmentRecurrenceEntryId] + StringTable.Get(34310);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -968,7 +968,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(taskRecurrenceEntryId) && names[taskRecurrenceEntryId] != null)
 			{
 				string key = names[taskRecurrenceEntryId] + StringTable.Get(34310);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -981,7 +981,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(busyStatusEntryId) && names[busyStatusEntryId] != null)
 			{
 				string key = names[busyStatusEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -995,7 +995,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(meetingStatusEntryId) && names[meetingStatusEntryId] != null)
 			{
 				string key = names[meetingStatusEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1009,7 +1009,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(responseStatusEntryId) && names[responseStatusEntryId] != null)
 			{
 				string key = names[responseStatusEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1023,7 +1023,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(recurrenceTypeEntryId) && names[recurrenceTypeEntryId] != null)
 			{
 				string key = names[recurrenceTypeEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1037,7 +1037,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(guidEntryId) && names[guidEntryId] != null)
 			{
 				string key = names[guidEntryId] + StringTable.Get(34310);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1050,7 +1050,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(labelEntryId) && names[labelEntryId] != null)
 			{
 				string key = names[labelEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1063,7 +1063,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(durationEntryId) && names[durationEntryId] != null)
 			{
 				string key = names[durationEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1076,7 +1076,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(ownerEntryId) && names[ownerEntryId] != null)
 			{
 				string key = names[ownerEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1089,7 +1089,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(delegatorEntryId) && names[delegatorEntryId] != null)
 			{
 				string key = names[delegatorEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1102,7 +1102,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(percentComplete2EntryId) && names[percentComplete2EntryId] != null)
 			{
 				string key = names[percentComplete2EntryId] + StringTable.Get(34331);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1118,7 +1118,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(actualWorkEntryId) && names[actualWorkEntryId] != null)
 			{
 				string key = names[actualWorkEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1131,7 +1131,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(taskSizeEntryId) && names[taskSizeEntryId] != null)
 			{
 				string key = names[taskSizeEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1144,7 +1144,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(isTaskCompleteEntryId) && names[isTaskCompleteEntryId] != null)
 			{
 				string key = names[isTaskCompleteEntryId] + StringTable.Get(34305);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1162,7 +1162,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(isCompleteEntryId) && names[isCompleteEntryId] != null)
 			{
 				string key = names[isCompleteEntryId] + StringTable.Get(34305);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1180,7 +1180,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(isAllDayEventEntryId) && names[isAllDayEventEntryId] != null)
 			{
 				string key = names[isAllDayEventEntryId] + StringTable.Get(34305);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1198,7 +1198,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(isAllDayEvent2EntryId) && names[isAllDayEvent2EntryId] != null)
 			{
 				string key = names[isAllDayEvent2EntryId] + StringTable.Get(34305);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1216,7 +1216,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(isMeetingEntryId) && names[isMeetingEntryId] != null)
 			{
 				string key = names[isMeetingEntryId] + StringTable.Get(34305);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1234,7 +1234,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(dateCompletedTimeEntryId) && names[dateCompletedTimeEntryId] != null)
 			{
 				string key = names[dateCompletedTimeEntryId] + StringTable.Get(34316);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1262,7 +1262,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(percentCompleteEntryId) && names[percentCompleteEntryId] != null)
 			{
 				string key = names[percentCompleteEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1275,7 +1275,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(occurrenceStartEntryId) && names[occurrenceStartEntryId] != null)
 			{
 				string key = names[occurrenceStartEntryId] + StringTable.Get(34316);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1303,7 +1303,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(occurrenceEndEntryId) && names[occurrenceEndEntryId] != null)
 			{
 				string key = names[occurrenceEndEntryId] + StringTable.Get(34316);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1331,7 +1331,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(dateCompletedEntryId) && names[dateCompletedEntryId] != null)
 			{
 				string key = names[dateCompletedEntryId] + StringTable.Get(34316);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1359,7 +1359,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(taskStatusEntryId) && names[taskStatusEntryId] != null)
 			{
 				string key = names[taskStatusEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1373,7 +1373,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(taskOwnershipEntryId) && names[taskOwnershipEntryId] != null)
 			{
 				string key = names[taskOwnershipEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1387,7 +1387,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(taskDelegationStateEntryId) && names[taskDelegationStateEntryId] != null)
 			{
 				string key = names[taskDelegationStateEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1401,7 +1401,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(noteTopEntryId) && names[noteTopEntryId] != null)
 			{
 				string key = names[noteTopEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1414,7 +1414,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(noteLeftEntryId) && names[noteLeftEntryId] != null)
 			{
 				string key = names[noteLeftEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1427,7 +1427,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(noteHeightEntryId) && names[noteHeightEntryId] != null)
 			{
 				string key = names[noteHeightEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1440,7 +1440,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(noteWidthEntryId) && names[noteWidthEntryId] != null)
 			{
 				string key = names[noteWidthEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1453,7 +1453,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(noteColorEntryId) && names[noteColorEntryId] != null)
 			{
 				string key = names[noteColorEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1467,7 +1467,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(journalStartEntryId) && names[journalStartEntryId] != null)
 			{
 				string key = names[journalStartEntryId] + StringTable.Get(34316);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1495,7 +1495,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(journalEndEntryId) && names[journalEndEntryId] != null)
 			{
 				string key = names[journalEndEntryId] + StringTable.Get(34316);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1523,7 +1523,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(journalTypeEntryId) && names[journalTypeEntryId] != null)
 			{
 				string key = names[journalTypeEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1536,7 +1536,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(journalTypeDescriptionEntryId) && names[journalTypeDescriptionEntryId] != null)
 			{
 				string key = names[journalTypeDescriptionEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1549,7 +1549,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(journalDurationEntryId) && names[journalDurationEntryId] != null)
 			{
 				string key = names[journalDurationEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1557,7 +1557,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyBirthday = edu.ContainsKey(StringTable.Get(34320)) ? edu[StringTable.Get(34320)] : null;
+			PropertyEntry propertyBirthday = edu.ContainsKey(StringTable.Get(34320)) ? edu[StringTable.Get(34320)] : null;
 
 			if (propertyBirthday != null && propertyBirthday.hmb != null)
 			{
@@ -1582,7 +1582,7 @@ namespace Independentsoft.Msg
 			// The key and the element stream names below are built from two different table
 			// entries. The count comes from the first, and the element values are read from
 			// streams named after the second.
-			ac propertyChildrenNames = edu.ContainsKey(StringTable.Get(34537) + emo) ? edu[StringTable.Get(34537) + emo] : null;
+			PropertyEntry propertyChildrenNames = edu.ContainsKey(StringTable.Get(34537) + emo) ? edu[StringTable.Get(34537) + emo] : null;
 
 			if (propertyChildrenNames != null && propertyChildrenNames.hmb != null)
 			{
@@ -1601,7 +1601,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyLastModifiedDate = edu.ContainsKey(StringTable.Get(34559)) ? edu[StringTable.Get(34559)] : null;
+			PropertyEntry propertyLastModifiedDate = edu.ContainsKey(StringTable.Get(34559)) ? edu[StringTable.Get(34559)] : null;
 
 			if (propertyLastModifiedDate != null && propertyLastModifiedDate.hmb != null)
 			{
@@ -1623,7 +1623,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			ac propertyGender = edu.ContainsKey(StringTable.Get(34504)) ? edu[StringTable.Get(34504)] : null;
+			PropertyEntry propertyGender = edu.ContainsKey(StringTable.Get(34504)) ? edu[StringTable.Get(34504)] : null;
 
 			if (propertyGender != null && propertyGender.hmb != null)
 			{
@@ -1638,7 +1638,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(selectedMailingAddressEntryId) && names[selectedMailingAddressEntryId] != null)
 			{
 				string key = names[selectedMailingAddressEntryId] + StringTable.Get(34359);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1652,7 +1652,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(contactHasPictureEntryId) && names[contactHasPictureEntryId] != null)
 			{
 				string key = names[contactHasPictureEntryId] + StringTable.Get(34305);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1670,7 +1670,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(bccNamesEntryId) && names[bccNamesEntryId] != null)
 			{
 				string key = names[bccNamesEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1683,7 +1683,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(ccNamesEntryId) && names[ccNamesEntryId] != null)
 			{
 				string key = names[ccNamesEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1696,7 +1696,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(internetFreeBusyAddressEntryId) && names[internetFreeBusyAddressEntryId] != null)
 			{
 				string key = names[internetFreeBusyAddressEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1709,7 +1709,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(businessAddressEntryId) && names[businessAddressEntryId] != null)
 			{
 				string key = names[businessAddressEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1722,7 +1722,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(businessAddressStreetEntryId) && names[businessAddressStreetEntryId] != null)
 			{
 				string key = names[businessAddressStreetEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1735,7 +1735,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(businessAddressCityEntryId) && names[businessAddressCityEntryId] != null)
 			{
 				string key = names[businessAddressCityEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1748,7 +1748,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(businessAddressStateEntryId) && names[businessAddressStateEntryId] != null)
 			{
 				string key = names[businessAddressStateEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1761,7 +1761,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(businessAddressPostalCodeEntryId) && names[businessAddressPostalCodeEntryId] != null)
 			{
 				string key = names[businessAddressPostalCodeEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1774,7 +1774,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(businessAddressCountryEntryId) && names[businessAddressCountryEntryId] != null)
 			{
 				string key = names[businessAddressCountryEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1787,7 +1787,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(homeAddressEntryId) && names[homeAddressEntryId] != null)
 			{
 				string key = names[homeAddressEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1800,7 +1800,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(otherAddressEntryId) && names[otherAddressEntryId] != null)
 			{
 				string key = names[otherAddressEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1813,7 +1813,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email1AddressEntryId) && names[email1AddressEntryId] != null)
 			{
 				string key = names[email1AddressEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1826,7 +1826,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email2AddressEntryId) && names[email2AddressEntryId] != null)
 			{
 				string key = names[email2AddressEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1839,7 +1839,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email3AddressEntryId) && names[email3AddressEntryId] != null)
 			{
 				string key = names[email3AddressEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1852,7 +1852,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email1DisplayNameEntryId) && names[email1DisplayNameEntryId] != null)
 			{
 				string key = names[email1DisplayNameEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1865,7 +1865,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email2DisplayNameEntryId) && names[email2DisplayNameEntryId] != null)
 			{
 				string key = names[email2DisplayNameEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1878,7 +1878,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email3DisplayNameEntryId) && names[email3DisplayNameEntryId] != null)
 			{
 				string key = names[email3DisplayNameEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1891,7 +1891,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email1DisplayAsEntryId) && names[email1DisplayAsEntryId] != null)
 			{
 				string key = names[email1DisplayAsEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1904,7 +1904,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email2DisplayAsEntryId) && names[email2DisplayAsEntryId] != null)
 			{
 				string key = names[email2DisplayAsEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1917,7 +1917,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email3DisplayAsEntryId) && names[email3DisplayAsEntryId] != null)
 			{
 				string key = names[email3DisplayAsEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1930,7 +1930,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(deferredDeliveryTextEntryId) && names[deferredDeliveryTextEntryId] != null)
 			{
 				string key = names[deferredDeliveryTextEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1943,7 +1943,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email2TypeEntryId) && names[email2TypeEntryId] != null)
 			{
 				string key = names[email2TypeEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1956,7 +1956,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email3TypeEntryId) && names[email3TypeEntryId] != null)
 			{
 				string key = names[email3TypeEntryId] + emm;
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1969,7 +1969,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email1EntryIdPropertyId) && names[email1EntryIdPropertyId] != null)
 			{
 				string key = names[email1EntryIdPropertyId] + StringTable.Get(34310);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1982,7 +1982,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email2EntryIdPropertyId) && names[email2EntryIdPropertyId] != null)
 			{
 				string key = names[email2EntryIdPropertyId] + StringTable.Get(34310);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -1995,7 +1995,7 @@ namespace Independentsoft.Msg
 			if (names != null && names.ContainsKey(email3EntryIdPropertyId) && names[email3EntryIdPropertyId] != null)
 			{
 				string key = names[email3EntryIdPropertyId] + StringTable.Get(34310);
-				ac property = edu.ContainsKey(key) ? edu[key] : null;
+				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
 				if (property != null && property.hmb != null)
 				{
@@ -2030,7 +2030,7 @@ namespace Independentsoft.Msg
 					{
 						if (propertyKey.StartsWith(prefix))
 						{
-							ac property = edu[propertyKey];
+							PropertyEntry property = edu[propertyKey];
 							emk[i].Tag.Type = property.hlw;
 
 							if (emk[i].Tag.Type == PropertyType.MultipleBinary)
@@ -2934,7 +2934,7 @@ namespace Independentsoft.Msg
 			// index is skipped, with no adjustment to the count.
 			for (int recipientIndex = 0; recipientIndex < recipientCount; recipientIndex++)
 			{
-				Dictionary<string, ac> recipientProperties = new Dictionary<string, ac>();
+				Dictionary<string, PropertyEntry> recipientProperties = new Dictionary<string, PropertyEntry>();
 				string recipientStorageName = String.Format(StringTable.Get(40540), recipientIndex);
 				Storage recipientStorage = (Storage)entryList[recipientStorageName];
 
@@ -2950,7 +2950,7 @@ namespace Independentsoft.Msg
 							byte[] data = new byte[16];
 							Array.Copy(recipientPropertiesStream.Buffer, offset, data, 0, 16);
 
-							ac property = new ac(data);
+							PropertyEntry property = new PropertyEntry(data);
 
 							if (property.hma > 0)
 							{
@@ -2977,28 +2977,28 @@ namespace Independentsoft.Msg
 
 					Recipient recipient = new Recipient();
 
-					ac displayTypeProperty = recipientProperties.ContainsKey(StringTable.Get(40487)) ? recipientProperties[StringTable.Get(40487)] : null;
+					PropertyEntry displayTypeProperty = recipientProperties.ContainsKey(StringTable.Get(40487)) ? recipientProperties[StringTable.Get(40487)] : null;
 
 					if (displayTypeProperty != null && displayTypeProperty.hmb != null)
 					{
 						recipient.DisplayType = MsgEnumMapper.ToDisplayType(BitConverter.ToUInt32(displayTypeProperty.hmb, 0));
 					}
 
-					ac objectTypeProperty = recipientProperties.ContainsKey(StringTable.Get(34366)) ? recipientProperties[StringTable.Get(34366)] : null;
+					PropertyEntry objectTypeProperty = recipientProperties.ContainsKey(StringTable.Get(34366)) ? recipientProperties[StringTable.Get(34366)] : null;
 
 					if (objectTypeProperty != null && objectTypeProperty.hmb != null)
 					{
 						recipient.ObjectType = MsgEnumMapper.ToObjectType(BitConverter.ToUInt32(objectTypeProperty.hmb, 0));
 					}
 
-					ac recipientTypeProperty = recipientProperties.ContainsKey(StringTable.Get(40496)) ? recipientProperties[StringTable.Get(40496)] : null;
+					PropertyEntry recipientTypeProperty = recipientProperties.ContainsKey(StringTable.Get(40496)) ? recipientProperties[StringTable.Get(40496)] : null;
 
 					if (recipientTypeProperty != null && recipientTypeProperty.hmb != null)
 					{
 						recipient.RecipientType = MsgEnumMapper.ToRecipientType(BitConverter.ToUInt32(recipientTypeProperty.hmb, 0));
 					}
 
-					ac responsibilityProperty = recipientProperties.ContainsKey(StringTable.Get(40457)) ? recipientProperties[StringTable.Get(40457)] : null;
+					PropertyEntry responsibilityProperty = recipientProperties.ContainsKey(StringTable.Get(40457)) ? recipientProperties[StringTable.Get(40457)] : null;
 
 					if (responsibilityProperty != null && responsibilityProperty.hmb != null)
 					{
@@ -3010,7 +3010,7 @@ namespace Independentsoft.Msg
 						}
 					}
 
-					ac sendRichInfoProperty = recipientProperties.ContainsKey(StringTable.Get(40450)) ? recipientProperties[StringTable.Get(40450)] : null;
+					PropertyEntry sendRichInfoProperty = recipientProperties.ContainsKey(StringTable.Get(40450)) ? recipientProperties[StringTable.Get(40450)] : null;
 
 					if (sendRichInfoProperty != null && sendRichInfoProperty.hmb != null)
 					{
@@ -3022,7 +3022,7 @@ namespace Independentsoft.Msg
 						}
 					}
 
-					ac sendInternetEncodingProperty = recipientProperties.ContainsKey(StringTable.Get(40475)) ? recipientProperties[StringTable.Get(40475)] : null;
+					PropertyEntry sendInternetEncodingProperty = recipientProperties.ContainsKey(StringTable.Get(40475)) ? recipientProperties[StringTable.Get(40475)] : null;
 
 					if (sendInternetEncodingProperty != null && sendInternetEncodingProperty.hmb != null)
 					{
@@ -3116,7 +3116,7 @@ namespace Independentsoft.Msg
 
 			for (int attachmentIndex = 0; attachmentIndex < attachmentCount; attachmentIndex++)
 			{
-				Dictionary<string, ac> attachmentProperties = new Dictionary<string, ac>();
+				Dictionary<string, PropertyEntry> attachmentProperties = new Dictionary<string, PropertyEntry>();
 				string attachmentStorageName = String.Format(StringTable.Get(39264), attachmentIndex);
 				Storage attachmentStorage = (Storage)entryList[attachmentStorageName];
 
@@ -3148,7 +3148,7 @@ namespace Independentsoft.Msg
 						byte[] data = new byte[16];
 						Array.Copy(attachmentPropertiesStream.Buffer, offset, data, 0, 16);
 
-						ac property = new ac(data);
+						PropertyEntry property = new PropertyEntry(data);
 
 						if (property.hma > 0)
 						{
@@ -3190,49 +3190,49 @@ namespace Independentsoft.Msg
 					}
 				}
 
-				ac flagsProperty = attachmentProperties.ContainsKey(StringTable.Get(39244)) ? attachmentProperties[StringTable.Get(39244)] : null;
+				PropertyEntry flagsProperty = attachmentProperties.ContainsKey(StringTable.Get(39244)) ? attachmentProperties[StringTable.Get(39244)] : null;
 
 				if (flagsProperty != null && flagsProperty.hmb != null)
 				{
 					attachment.Flags = MsgEnumMapper.ToAttachmentFlags(BitConverter.ToUInt32(flagsProperty.hmb, 0));
 				}
 
-				ac methodProperty = attachmentProperties.ContainsKey(StringTable.Get(39237)) ? attachmentProperties[StringTable.Get(39237)] : null;
+				PropertyEntry methodProperty = attachmentProperties.ContainsKey(StringTable.Get(39237)) ? attachmentProperties[StringTable.Get(39237)] : null;
 
 				if (methodProperty != null && methodProperty.hmb != null)
 				{
 					attachment.Method = MsgEnumMapper.ToAttachmentMethod(BitConverter.ToUInt32(methodProperty.hmb, 0));
 				}
 
-				ac mimeSequenceProperty = attachmentProperties.ContainsKey(StringTable.Get(39262)) ? attachmentProperties[StringTable.Get(39262)] : null;
+				PropertyEntry mimeSequenceProperty = attachmentProperties.ContainsKey(StringTable.Get(39262)) ? attachmentProperties[StringTable.Get(39262)] : null;
 
 				if (mimeSequenceProperty != null && mimeSequenceProperty.hmb != null)
 				{
 					attachment.MimeSequence = BitConverter.ToUInt32(mimeSequenceProperty.hmb, 0);
 				}
 
-				ac renderingPositionProperty = attachmentProperties.ContainsKey(StringTable.Get(39255)) ? attachmentProperties[StringTable.Get(39255)] : null;
+				PropertyEntry renderingPositionProperty = attachmentProperties.ContainsKey(StringTable.Get(39255)) ? attachmentProperties[StringTable.Get(39255)] : null;
 
 				if (renderingPositionProperty != null && renderingPositionProperty.hmb != null)
 				{
 					attachment.RenderingPosition = BitConverter.ToUInt32(renderingPositionProperty.hmb, 0);
 				}
 
-				ac sizeProperty = attachmentProperties.ContainsKey(StringTable.Get(39200)) ? attachmentProperties[StringTable.Get(39200)] : null;
+				PropertyEntry sizeProperty = attachmentProperties.ContainsKey(StringTable.Get(39200)) ? attachmentProperties[StringTable.Get(39200)] : null;
 
 				if (sizeProperty != null && sizeProperty.hmb != null)
 				{
 					attachment.Size = BitConverter.ToUInt32(sizeProperty.hmb, 0);
 				}
 
-				ac attachmentObjectTypeProperty = attachmentProperties.ContainsKey(StringTable.Get(34366)) ? attachmentProperties[StringTable.Get(34366)] : null;
+				PropertyEntry attachmentObjectTypeProperty = attachmentProperties.ContainsKey(StringTable.Get(34366)) ? attachmentProperties[StringTable.Get(34366)] : null;
 
 				if (attachmentObjectTypeProperty != null && attachmentObjectTypeProperty.hmb != null)
 				{
 					attachment.ObjectType = MsgEnumMapper.ToObjectType(BitConverter.ToUInt32(attachmentObjectTypeProperty.hmb, 0));
 				}
 
-				ac isHiddenProperty = attachmentProperties.ContainsKey(StringTable.Get(39225)) ? attachmentProperties[StringTable.Get(39225)] : null;
+				PropertyEntry isHiddenProperty = attachmentProperties.ContainsKey(StringTable.Get(39225)) ? attachmentProperties[StringTable.Get(39225)] : null;
 
 				if (isHiddenProperty != null && isHiddenProperty.hmb != null)
 				{
@@ -3244,7 +3244,7 @@ namespace Independentsoft.Msg
 					}
 				}
 
-				ac isContactPhotoProperty = attachmentProperties.ContainsKey(StringTable.Get(39218)) ? attachmentProperties[StringTable.Get(39218)] : null;
+				PropertyEntry isContactPhotoProperty = attachmentProperties.ContainsKey(StringTable.Get(39218)) ? attachmentProperties[StringTable.Get(39218)] : null;
 
 				if (isContactPhotoProperty != null && isContactPhotoProperty.hmb != null)
 				{
@@ -3256,7 +3256,7 @@ namespace Independentsoft.Msg
 					}
 				}
 
-				ac attachmentCreationTimeProperty = attachmentProperties.ContainsKey(StringTable.Get(34589)) ? attachmentProperties[StringTable.Get(34589)] : null;
+				PropertyEntry attachmentCreationTimeProperty = attachmentProperties.ContainsKey(StringTable.Get(34589)) ? attachmentProperties[StringTable.Get(34589)] : null;
 
 				if (attachmentCreationTimeProperty != null && attachmentCreationTimeProperty.hmb != null)
 				{
@@ -3278,7 +3278,7 @@ namespace Independentsoft.Msg
 					}
 				}
 
-				ac attachmentModificationTimeProperty = attachmentProperties.ContainsKey(StringTable.Get(34582)) ? attachmentProperties[StringTable.Get(34582)] : null;
+				PropertyEntry attachmentModificationTimeProperty = attachmentProperties.ContainsKey(StringTable.Get(34582)) ? attachmentProperties[StringTable.Get(34582)] : null;
 
 				if (attachmentModificationTimeProperty != null && attachmentModificationTimeProperty.hmb != null)
 				{

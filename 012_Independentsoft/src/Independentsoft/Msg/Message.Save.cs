@@ -89,7 +89,7 @@ namespace Independentsoft.Msg
 
             // The list is reset on every build so that repeated saves do not carry over entries
             // from an earlier build.
-            eml = new List<aa>();
+            eml = new List<NamedPropertyEntry>();
             DirectoryEntryList messageEntries = emw(ref eml);
 
             int stringDataSize = 0;
