@@ -70,11 +70,11 @@ internal class ae
         {
             NamedPropertyEntry item = list[i];
             bool found = false;
-            if (value.hls != null && item.hls == value.hls)
+            if (value.Name != null && item.Name == value.Name)
             {
                 found = true;
             }
-            else if (item.hlr == value.hlr && value.hlu == 0)
+            else if (item.Id == value.Id && value.Type == 0)
             {
                 found = true;
             }
@@ -83,12 +83,12 @@ internal class ae
                 continue;
             }
             bool flag = false;
-            if (item.hlt != null && value.hlt != null && item.hlt.Length == value.hlt.Length)
+            if (item.PropertySet != null && value.PropertySet != null && item.PropertySet.Length == value.PropertySet.Length)
             {
                 flag = true;
-                for (int index = 0; index < item.hlt.Length; index++)
+                for (int index = 0; index < item.PropertySet.Length; index++)
                 {
-                    if (item.hlt[index] != value.hlt[index])
+                    if (item.PropertySet[index] != value.PropertySet[index])
                     {
                         flag = false;
                     }

@@ -62,14 +62,14 @@ namespace Independentsoft.Msg {
 				egt.Remove(StoreSupportMask.Unicode);
 			}
 
-			// Integer values live inside the 16-byte entry (hmb). They get no separate stream.
+			// Integer values live inside the 16-byte entry (Value). They get no separate stream.
 			if (egt!=null){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=873267203;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.StoreSupportMasksToFlags(egt));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=873267203;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.StoreSupportMasksToFlags(egt));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -81,13 +81,13 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116310) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=1703936 | emn;
-				property.hlw=PropertyType.String8;
+				property.Tag=1703936 | emn;
+				property.Type=PropertyType.String8;
 				// Example: "abc" in Unicode is 6 bytes, plus a 2-byte terminator, giving a size of
 				// 8. With a single-byte encoding it is 3 + 1 = 4.
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -96,11 +96,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116295) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=3604480 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=3604480 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -109,11 +109,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116272) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=3997696 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=3997696 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -122,11 +122,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116257) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=7340032 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=7340032 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -135,11 +135,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116242) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=235012096 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=235012096 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -148,11 +148,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116227) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=235077632 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=235077632 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -161,11 +161,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121725) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=235143168 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=235143168 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -174,11 +174,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121710) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=7602176 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=7602176 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -189,22 +189,22 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121695) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=5242880 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=5242880 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 
 				byte[] prefixBytes=ae.eqi(eed);
 				Independentsoft.IO.StructuredStorage.Stream prefixStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118884), prefixBytes);
 				entries.Add(prefixStream);
 				PropertyEntry prefixProperty=new PropertyEntry();
-				prefixProperty.hlv=5177602;
-				prefixProperty.hlw=PropertyType.Binary;
-				prefixProperty.hma=(uint)prefixBytes.Length;
-				prefixProperty.hly=true;
-				prefixProperty.hlz=true;
+				prefixProperty.Tag=5177602;
+				prefixProperty.Type=PropertyType.Binary;
+				prefixProperty.Size=(uint)prefixBytes.Length;
+				prefixProperty.IsReadable=true;
+				prefixProperty.IsWritable=true;
 				properties.Write(prefixProperty.ToBytes(), 0, 16);
 			}
 
@@ -213,11 +213,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121672) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=236781568 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=236781568 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -226,11 +226,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121657) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=268435456 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=268435456 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -240,11 +240,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121498), eeg);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=269025538;
-				property.hlw=PropertyType.Binary;
-				property.hma=(uint)eeg.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=269025538;
+				property.Type=PropertyType.Binary;
+				property.Size=(uint)eeg.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -252,11 +252,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121463), eeh);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=806027522;
-				property.hlw=PropertyType.Binary;
-				property.hma=(uint)eeh.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=806027522;
+				property.Type=PropertyType.Binary;
+				property.Size=(uint)eeh.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -264,11 +264,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121452), eei);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=1709310210;
-				property.hlw=PropertyType.Binary;
-				property.hma=(uint)eei.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=1709310210;
+				property.Type=PropertyType.Binary;
+				property.Size=(uint)eei.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -276,11 +276,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121433), eej);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=268370178;
-				property.hlw=PropertyType.Binary;
-				property.hma=(uint)eej.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=268370178;
+				property.Type=PropertyType.Binary;
+				property.Size=(uint)eej.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -288,11 +288,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121398), eek);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=4587778;
-				property.hlw=PropertyType.Binary;
-				property.hma=(uint)eek.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=4587778;
+				property.Type=PropertyType.Binary;
+				property.Size=(uint)eek.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -300,11 +300,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116649), eel);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=5439746;
-				property.hlw=PropertyType.Binary;
-				property.hma=(uint)eel.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=5439746;
+				property.Type=PropertyType.Binary;
+				property.Size=(uint)eel.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -321,13 +321,13 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=805765184;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				// hlz is false here and true for most other entries. The flag changes the 16-byte
+				property.Tag=805765184;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				// IsWritable is false here and true for most other entries. The flag changes the 16-byte
 				// entry, so keep it as it is per property.
-				property.hlz=false;
+				property.IsWritable=false;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -338,11 +338,11 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=805830720;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=false;
+				property.Tag=805830720;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=false;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -353,11 +353,11 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=235274304;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=235274304;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -368,11 +368,11 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=3735616;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=3735616;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -383,11 +383,11 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=983104;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=983104;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -398,11 +398,11 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=4718656;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=4718656;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -413,11 +413,11 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=3276864;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=3276864;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -428,11 +428,11 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=276955200;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=276955200;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -441,11 +441,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116614) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=268500992 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=268500992 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -454,11 +454,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116599) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=1073217536 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=1073217536 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -467,11 +467,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116576) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=1073348608 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=1073348608 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -480,11 +480,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116561) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=271908864 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=271908864 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -493,11 +493,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121642) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=272760832 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=272760832 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -506,11 +506,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121627) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=272171008 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=272171008 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -518,52 +518,52 @@ namespace Independentsoft.Msg {
 			// as not set.
 			if (eez>0){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=1073545219;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(eez);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=1073545219;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(eez);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (efa>0){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=276824067;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(efa);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=276824067;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(efa);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (efb>0){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=235405315;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(efb);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=235405315;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(efb);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			// A null or empty set writes nothing.
 			if (egs!=null && egs.Count>0){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=235339779;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.MessageFlagsToBits(egs));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=235339779;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.MessageFlagsToBits(egs));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (efc>0){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=1071513603;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(efc);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=1071513603;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(efc);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -571,52 +571,52 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122100), efd);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=7405826;
-				property.hlw=PropertyType.Binary;
-				property.hma=(uint)efd.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=7405826;
+				property.Type=PropertyType.Binary;
+				property.Size=(uint)efd.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			// Booleans are written only when true, so false and absent produce the same output.
 			if (efe==true){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=284426251;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=284426251;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eff==true){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=284557323;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=284557323;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (efg==true){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=284491787;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=284491787;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (efh==true){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=284295179;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=284295179;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -624,41 +624,41 @@ namespace Independentsoft.Msg {
 			// matches the attachments written below.
 			if (emj.Count>0){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=236650507;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=236650507;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (efj==true){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=236912651;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=236912651;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (efk==true){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=2686987;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=2686987;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (efl==true){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=2293771;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=2293771;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -666,11 +666,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122081), efm);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=269680898;
-				property.hlw=PropertyType.Binary;
-				property.hma=(uint)efm.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=269680898;
+				property.Type=PropertyType.Binary;
+				property.Size=(uint)efm.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -678,71 +678,71 @@ namespace Independentsoft.Msg {
 			// integer form.
 			if (efn!=Independentsoft.Msg.Sensitivity.None){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=3538947;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.SensitivityToCode(efn));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=3538947;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.SensitivityToCode(efn));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (egr!=Independentsoft.Msg.LastVerbExecuted.None){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=276889603;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.LastVerbExecutedToCode(egr));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=276889603;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.LastVerbExecutedToCode(egr));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (efo!=Independentsoft.Msg.Importance.None){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=1507331;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.ImportanceToCode(efo));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=1507331;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.ImportanceToCode(efo));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (efp!=Independentsoft.Msg.Priority.None){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=2490371;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.PriorityToCode(efp));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=2490371;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.PriorityToCode(efp));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (efq!=Independentsoft.Msg.FlagIcon.None){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=278200323;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.FlagIconToCode(efq));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=278200323;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.FlagIconToCode(efq));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (efr!=Independentsoft.Msg.FlagStatus.None){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=277872643;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.FlagStatusToCode(efr));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=277872643;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.FlagStatusToCode(efr));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (efs!=Independentsoft.Msg.ObjectType.None){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=268304387;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.ObjectTypeToCode(efs));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=268304387;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.ObjectTypeToCode(efs));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -751,11 +751,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120988) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=7798784 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=7798784 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -764,11 +764,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120973) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=7864320 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=7864320 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -776,11 +776,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120958), efv);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=4391170;
-				property.hlw=PropertyType.Binary;
-				property.hma=(uint)efv.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=4391170;
+				property.Type=PropertyType.Binary;
+				property.Size=(uint)efv.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -789,11 +789,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120939) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=4456448 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=4456448 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -801,11 +801,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120900), efx);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=5374210;
-				property.hlw=PropertyType.Binary;
-				property.hma=(uint)efx.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=5374210;
+				property.Type=PropertyType.Binary;
+				property.Size=(uint)efx.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -814,11 +814,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121087) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=7667712 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=7667712 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -827,11 +827,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121064) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=7733248 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=7733248 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -839,11 +839,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121049), ega);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=4129026;
-				property.hlw=PropertyType.Binary;
-				property.hma=(uint)ega.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=4129026;
+				property.Type=PropertyType.Binary;
+				property.Size=(uint)ega.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -852,11 +852,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121014) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=4194304 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=4194304 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -864,11 +864,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120999), egc);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=5308674;
-				property.hlw=PropertyType.Binary;
-				property.hma=(uint)egc.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=5308674;
+				property.Type=PropertyType.Binary;
+				property.Size=(uint)egc.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -877,11 +877,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122314) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=203292672 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=203292672 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -890,11 +890,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122299) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=203358208 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=203358208 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -903,11 +903,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122260) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=1560346624 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=1560346624 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -915,11 +915,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122245), egg);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=202965250;
-				property.hlw=PropertyType.Binary;
-				property.hma=(uint)egg.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=202965250;
+				property.Type=PropertyType.Binary;
+				property.Size=(uint)egg.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -928,11 +928,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122226) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=203030528 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=203030528 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -940,11 +940,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121379), egi);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=203227394;
-				property.hlw=PropertyType.Binary;
-				property.hma=(uint)egi.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=203227394;
+				property.Type=PropertyType.Binary;
+				property.Size=(uint)egi.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -953,11 +953,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121368) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=6553600 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=6553600 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -966,11 +966,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121353) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=6619136 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=6619136 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -979,11 +979,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121850) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=1560412160 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=1560412160 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -991,11 +991,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121835), egm);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=4260098;
-				property.hlw=PropertyType.Binary;
-				property.hma=(uint)egm.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=4260098;
+				property.Type=PropertyType.Binary;
+				property.Size=(uint)egm.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -1004,11 +1004,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121873) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=4325376 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=4325376 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -1016,11 +1016,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121858), ego);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=3866882;
-				property.hlw=PropertyType.Binary;
-				property.hma=(uint)ego.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=3866882;
+				property.Type=PropertyType.Binary;
+				property.Size=(uint)ego.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -1029,11 +1029,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122367) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=8192000 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=8192000 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -1041,12 +1041,12 @@ namespace Independentsoft.Msg {
 			// shared list, append it if missing, and take its position as the index.
 			if (egu!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34132;
-				namedProperty.hlt=StandardPropertySet.Common;
-				// hlu picks the key kind. Blocks that set hlr use 0 or 1 as shown, and blocks that
-				// set hls (a string name) use 1. Keep each value paired with how its block fills
+				namedProperty.Id=34132;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				// Type picks the key kind. Blocks that set Id use 0 or 1 as shown, and blocks that
+				// set Name (a string name) use 1. Keep each value paired with how its block fills
 				// the key.
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1064,19 +1064,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (egv>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34130;
-				namedProperty.hlt=StandardPropertySet.Common;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=34130;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1088,19 +1088,19 @@ namespace Independentsoft.Msg {
 				// on the encoding.
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(egv);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(egv);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (egw.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34070;
-				namedProperty.hlt=StandardPropertySet.Common;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=34070;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1116,19 +1116,19 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (egx.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34071;
-				namedProperty.hlt=StandardPropertySet.Common;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=34071;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1143,19 +1143,19 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (egy.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34144;
-				namedProperty.hlt=StandardPropertySet.Common;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=34144;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1170,19 +1170,19 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehc.Count>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34105;
-				namedProperty.hlt=StandardPropertySet.Common;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=34105;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1213,21 +1213,21 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.MultipleString8;
+				property.Tag=tag;
+				property.Type=PropertyType.MultipleString8;
 				// For multi-valued entries the size is the lengths stream's size, 4 × the element
 				// count.
-				property.hma=(uint)bytes.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Size=(uint)bytes.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehd.Count>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34106;
-				namedProperty.hlt=StandardPropertySet.Common;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=34106;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1254,19 +1254,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.MultipleString8;
-				property.hma=(uint)bytes.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.MultipleString8;
+				property.Size=(uint)bytes.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehe.Count>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hls=ch.hgy(19756);
-				namedProperty.hlt=StandardPropertySet.PublicStrings;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Name=ch.hgy(19756);
+				namedProperty.PropertySet=StandardPropertySet.PublicStrings;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1293,19 +1293,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.MultipleString8;
-				property.hma=(uint)bytes.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.MultipleString8;
+				property.Size=(uint)bytes.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehf!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34101;
-				namedProperty.hlt=StandardPropertySet.Common;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=34101;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1319,19 +1319,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehg!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34100;
-				namedProperty.hlt=StandardPropertySet.Common;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=34100;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1345,19 +1345,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehm!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34176;
-				namedProperty.hlt=StandardPropertySet.Common;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=34176;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1371,19 +1371,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehh!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34079;
-				namedProperty.hlt=StandardPropertySet.Common;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=34079;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1397,19 +1397,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehi==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34054;
-				namedProperty.hlt=StandardPropertySet.Common;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=34054;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1420,19 +1420,19 @@ namespace Independentsoft.Msg {
 				// Type code 11 is the boolean type.
 				uint tag=(uint)((32768 + index)<<16 | 11);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehk==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34076;
-				namedProperty.hlt=StandardPropertySet.Common;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=34076;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1442,19 +1442,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 11);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehl==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34078;
-				namedProperty.hlt=StandardPropertySet.Common;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=34078;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1464,19 +1464,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 11);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehn.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33293;
-				namedProperty.hlt=StandardPropertySet.Appointment;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33293;
+				namedProperty.PropertySet=StandardPropertySet.Appointment;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1491,19 +1491,19 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eho.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33294;
-				namedProperty.hlt=StandardPropertySet.Appointment;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33294;
+				namedProperty.PropertySet=StandardPropertySet.Appointment;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1518,19 +1518,19 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehq!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33288;
-				namedProperty.hlt=StandardPropertySet.Appointment;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=33288;
+				namedProperty.PropertySet=StandardPropertySet.Appointment;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1544,21 +1544,21 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehv!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=36;
+				namedProperty.Id=36;
 				// This property set is given as a raw 16-byte GUID rather than a named constant.
 				// It must equal the bytes that readers compare against.
-				namedProperty.hlt=new byte[]{0x90,0xda,0xd8,0x6e,0x0b,0x45,0x1b,0x10,0x98,0xda,0x00,0xaa,0x00,0x3f,0x13,0x05};
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.PropertySet=new byte[]{0x90,0xda,0xd8,0x6e,0x0b,0x45,0x1b,0x10,0x98,0xda,0x00,0xaa,0x00,0x3f,0x13,0x05};
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1572,19 +1572,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehw!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33332;
-				namedProperty.hlt=StandardPropertySet.Appointment;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=33332;
+				namedProperty.PropertySet=StandardPropertySet.Appointment;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1598,19 +1598,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehx!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33330;
-				namedProperty.hlt=StandardPropertySet.Appointment;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=33330;
+				namedProperty.PropertySet=StandardPropertySet.Appointment;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1624,19 +1624,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehr!=Independentsoft.Msg.BusyStatus.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33285;
-				namedProperty.hlt=StandardPropertySet.Appointment;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33285;
+				namedProperty.PropertySet=StandardPropertySet.Appointment;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1646,19 +1646,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.BusyStatusToCode(ehr));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.BusyStatusToCode(ehr));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehs!=Independentsoft.Msg.MeetingStatus.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33303;
-				namedProperty.hlt=StandardPropertySet.Appointment;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33303;
+				namedProperty.PropertySet=StandardPropertySet.Appointment;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1668,19 +1668,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.MeetingStatusToCode(ehs));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.MeetingStatusToCode(ehs));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eht!=Independentsoft.Msg.ResponseStatus.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33304;
-				namedProperty.hlt=StandardPropertySet.Appointment;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33304;
+				namedProperty.PropertySet=StandardPropertySet.Appointment;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1690,19 +1690,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.ResponseStatusToCode(eht));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.ResponseStatusToCode(eht));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehu!=Independentsoft.Msg.RecurrenceType.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33329;
-				namedProperty.hlt=StandardPropertySet.Appointment;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33329;
+				namedProperty.PropertySet=StandardPropertySet.Appointment;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1712,19 +1712,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.RecurrenceTypeToCode(ehu));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.RecurrenceTypeToCode(ehu));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehz!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=3;
-				namedProperty.hlt=new byte[]{0x90,0xda,0xd8,0x6e,0x0b,0x45,0x1b,0x10,0x98,0xda,0x00,0xaa,0x00,0x3f,0x13,0x05};
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=3;
+				namedProperty.PropertySet=new byte[]{0x90,0xda,0xd8,0x6e,0x0b,0x45,0x1b,0x10,0x98,0xda,0x00,0xaa,0x00,0x3f,0x13,0x05};
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1732,27 +1732,27 @@ namespace Independentsoft.Msg {
 					index=namedProperties.Count-1;
 				}
 
-				// Type code 258 is the binary type, so the value goes to a stream. hlw says
+				// Type code 258 is the binary type, so the value goes to a stream. Type says
 				// Integer32 here, but the tag's low bits carry the real type.
 				uint tag=(uint)((32768 + index)<<16 | 258);
 				string tagName=string.Format(ch.hgy(116169), tag);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, ehz);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hma=(uint)ehz.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Size=(uint)ehz.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			// Unlike the other numbers, 0 is a valid value here. Only -1 and below mean not set.
 			if (eia>-1){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33300;
-				namedProperty.hlt=StandardPropertySet.Appointment;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33300;
+				namedProperty.PropertySet=StandardPropertySet.Appointment;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1762,19 +1762,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(eia);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(eia);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eib>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33299;
-				namedProperty.hlt=StandardPropertySet.Appointment;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33299;
+				namedProperty.PropertySet=StandardPropertySet.Appointment;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1784,19 +1784,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(eib);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(eib);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eie!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33055;
-				namedProperty.hlt=StandardPropertySet.Task;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=33055;
+				namedProperty.PropertySet=StandardPropertySet.Task;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1810,19 +1810,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eif!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33057;
-				namedProperty.hlt=StandardPropertySet.Task;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=33057;
+				namedProperty.PropertySet=StandardPropertySet.Task;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1836,19 +1836,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eig>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33026;
-				namedProperty.hlt=StandardPropertySet.Task;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33026;
+				namedProperty.PropertySet=StandardPropertySet.Task;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1858,21 +1858,21 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 5);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Floating64;
+				property.Tag=tag;
+				property.Type=PropertyType.Floating64;
 				// The field holds a whole percentage and is stored as a fraction. Example: 50
 				// gives 0.5.
-				property.hmb=System.BitConverter.GetBytes(eig/100d);
-				property.hly=true;
-				property.hlz=true;
+				property.Value=System.BitConverter.GetBytes(eig/100d);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eih>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33040;
-				namedProperty.hlt=StandardPropertySet.Task;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33040;
+				namedProperty.PropertySet=StandardPropertySet.Task;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1882,19 +1882,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(eih);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(eih);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eii>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33041;
-				namedProperty.hlt=StandardPropertySet.Task;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33041;
+				namedProperty.PropertySet=StandardPropertySet.Task;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1904,19 +1904,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(eii);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(eii);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eij==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33027;
-				namedProperty.hlt=StandardPropertySet.Task;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33027;
+				namedProperty.PropertySet=StandardPropertySet.Task;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1926,19 +1926,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 11);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eik==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33052;
-				namedProperty.hlt=StandardPropertySet.Task;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33052;
+				namedProperty.PropertySet=StandardPropertySet.Task;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1948,19 +1948,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 11);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (egz==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33315;
-				namedProperty.hlt=StandardPropertySet.Appointment;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33315;
+				namedProperty.PropertySet=StandardPropertySet.Appointment;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1970,19 +1970,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 11);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehp==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33301;
-				namedProperty.hlt=StandardPropertySet.Appointment;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33301;
+				namedProperty.PropertySet=StandardPropertySet.Appointment;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1992,19 +1992,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 11);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehj==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34051;
-				namedProperty.hlt=StandardPropertySet.Common;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=34051;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2014,19 +2014,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 11);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eha.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34050;
-				namedProperty.hlt=StandardPropertySet.Common;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=34050;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2041,19 +2041,19 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ehb>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34049;
-				namedProperty.hlt=StandardPropertySet.Common;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=34049;
+				namedProperty.PropertySet=StandardPropertySet.Common;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2063,19 +2063,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(ehb);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(ehb);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eic.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33028;
-				namedProperty.hlt=StandardPropertySet.Task;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33028;
+				namedProperty.PropertySet=StandardPropertySet.Task;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2090,19 +2090,19 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eid.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33029;
-				namedProperty.hlt=StandardPropertySet.Task;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33029;
+				namedProperty.PropertySet=StandardPropertySet.Task;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2117,19 +2117,19 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eil.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33039;
-				namedProperty.hlt=StandardPropertySet.Task;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33039;
+				namedProperty.PropertySet=StandardPropertySet.Task;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2144,19 +2144,19 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eim!=Independentsoft.Msg.TaskStatus.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33025;
-				namedProperty.hlt=StandardPropertySet.Task;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33025;
+				namedProperty.PropertySet=StandardPropertySet.Task;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2166,19 +2166,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.TaskStatusToCode(eim));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.TaskStatusToCode(eim));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ein!=Independentsoft.Msg.TaskOwnership.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33065;
-				namedProperty.hlt=StandardPropertySet.Task;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33065;
+				namedProperty.PropertySet=StandardPropertySet.Task;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2188,19 +2188,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.TaskOwnershipToCode(ein));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.TaskOwnershipToCode(ein));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eio!=Independentsoft.Msg.TaskDelegationState.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=33066;
-				namedProperty.hlt=StandardPropertySet.Task;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=33066;
+				namedProperty.PropertySet=StandardPropertySet.Task;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2210,19 +2210,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.TaskDelegationStateToCode(eio));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.TaskDelegationStateToCode(eio));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eis>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=35589;
-				namedProperty.hlt=StandardPropertySet.Note;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=35589;
+				namedProperty.PropertySet=StandardPropertySet.Note;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2232,19 +2232,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(eis);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(eis);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eir>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=35588;
-				namedProperty.hlt=StandardPropertySet.Note;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=35588;
+				namedProperty.PropertySet=StandardPropertySet.Note;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2254,19 +2254,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(eir);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(eir);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eiq>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=35587;
-				namedProperty.hlt=StandardPropertySet.Note;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=35587;
+				namedProperty.PropertySet=StandardPropertySet.Note;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2276,19 +2276,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(eiq);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(eiq);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eip>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=35586;
-				namedProperty.hlt=StandardPropertySet.Note;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=35586;
+				namedProperty.PropertySet=StandardPropertySet.Note;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2298,19 +2298,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(eip);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(eip);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eit!=Independentsoft.Msg.NoteColor.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=35584;
-				namedProperty.hlt=StandardPropertySet.Note;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=35584;
+				namedProperty.PropertySet=StandardPropertySet.Note;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2320,19 +2320,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.NoteColorToCode(eit));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.NoteColorToCode(eit));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eiu.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34566;
-				namedProperty.hlt=StandardPropertySet.Journal;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=34566;
+				namedProperty.PropertySet=StandardPropertySet.Journal;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2347,19 +2347,19 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eiv.CompareTo(System.DateTime.MinValue)>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34568;
-				namedProperty.hlt=StandardPropertySet.Journal;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=34568;
+				namedProperty.PropertySet=StandardPropertySet.Journal;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2374,19 +2374,19 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eiw!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34560;
-				namedProperty.hlt=StandardPropertySet.Journal;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=34560;
+				namedProperty.PropertySet=StandardPropertySet.Journal;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2400,19 +2400,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eix!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34578;
-				namedProperty.hlt=StandardPropertySet.Journal;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=34578;
+				namedProperty.PropertySet=StandardPropertySet.Journal;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2426,19 +2426,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eiy>0){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=34567;
-				namedProperty.hlt=StandardPropertySet.Journal;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=34567;
+				namedProperty.PropertySet=StandardPropertySet.Journal;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2448,11 +2448,11 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(eiy);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(eiy);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2463,11 +2463,11 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=977403968;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=false;
+				property.Tag=977403968;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=false;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2490,11 +2490,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116366) + emo, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=978845696 | emp;
-				property.hlw=PropertyType.MultipleString8;
-				property.hma=(uint)bytes.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=978845696 | emp;
+				property.Type=PropertyType.MultipleString8;
+				property.Size=(uint)bytes.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2503,11 +2503,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122344) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=976224256 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=976224256 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2516,11 +2516,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122329) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=976093184 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=976093184 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2529,11 +2529,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116732) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=974848000 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=974848000 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2542,11 +2542,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116717) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=975437824 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=975437824 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2555,11 +2555,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116702) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=978386944 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=978386944 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2568,11 +2568,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116687) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=973209600 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=973209600 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2581,11 +2581,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116664) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=975044608 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=975044608 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2594,11 +2594,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122063) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=974913536 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=974913536 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2607,11 +2607,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122040) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=978780160 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=978780160 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2620,11 +2620,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122025) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=974520320 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=974520320 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2633,19 +2633,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122010) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=977862656 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=977862656 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eku!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32841;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32841;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2659,22 +2659,22 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 				// These address values are written twice: as a named property and as a standard
 				// property, sharing the same encoded bytes.
 				Independentsoft.IO.StructuredStorage.Stream standardStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116494) + emm, bytes);
 				entries.Add(standardStream);
 				PropertyEntry standardProperty=new PropertyEntry();
-				standardProperty.hlv=975568896 | emn;
-				standardProperty.hlw=PropertyType.String8;
-				standardProperty.hma=(uint)(bytes.Length + terminatorLength);
-				standardProperty.hly=true;
-				standardProperty.hlz=true;
+				standardProperty.Tag=975568896 | emn;
+				standardProperty.Type=PropertyType.String8;
+				standardProperty.Size=(uint)(bytes.Length + terminatorLength);
+				standardProperty.IsReadable=true;
+				standardProperty.IsWritable=true;
 				properties.Write(standardProperty.ToBytes(), 0, 16);
 			}
 
@@ -2683,11 +2683,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121995) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=977928192 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=977928192 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2696,11 +2696,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121243) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=974651392 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=974651392 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2709,11 +2709,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121204) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=805371904 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=805371904 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2722,11 +2722,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121189) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=977600512 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=977600512 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2735,11 +2735,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121174) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=978059264 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=978059264 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2748,11 +2748,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121159) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=973406208 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=973406208 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2761,11 +2761,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120881) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=973471744 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=973471744 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2774,11 +2774,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120866) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=973537280 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=973537280 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2787,11 +2787,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120851) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=977469440 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=977469440 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2800,11 +2800,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120844) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=976158720 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=976158720 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2813,11 +2813,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121341) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=978911232 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=978911232 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2826,11 +2826,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121326) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=978976768 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=978976768 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2839,11 +2839,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121311) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=979042304 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=979042304 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2852,11 +2852,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121288) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=979238912 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=979238912 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2865,11 +2865,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121273) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=979107840 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=979107840 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2878,11 +2878,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121258) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=979173376 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=979173376 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2891,11 +2891,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121136) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=975503360 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=975503360 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2904,11 +2904,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121121) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=973668352 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=973668352 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2917,11 +2917,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121106) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=973733888 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=973733888 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2930,19 +2930,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121091) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=976027648 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=976027648 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ekv!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32838;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32838;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2956,20 +2956,20 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 				Independentsoft.IO.StructuredStorage.Stream standardStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116509) + emm, bytes);
 				entries.Add(standardStream);
 				PropertyEntry standardProperty=new PropertyEntry();
-				standardProperty.hlv=975634432 | emn;
-				standardProperty.hlw=PropertyType.String8;
-				standardProperty.hma=(uint)(bytes.Length + terminatorLength);
-				standardProperty.hly=true;
-				standardProperty.hlz=true;
+				standardProperty.Tag=975634432 | emn;
+				standardProperty.Type=PropertyType.String8;
+				standardProperty.Size=(uint)(bytes.Length + terminatorLength);
+				standardProperty.IsReadable=true;
+				standardProperty.IsWritable=true;
 				properties.Write(standardProperty.ToBytes(), 0, 16);
 			}
 
@@ -2978,11 +2978,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121596) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=978190336 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=978190336 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -2991,11 +2991,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122211) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=977534976 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=977534976 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3004,11 +3004,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122204) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=978255872 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=978255872 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3017,11 +3017,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122189) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=974716928 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=974716928 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3030,11 +3030,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122174) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=973602816 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=973602816 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3043,11 +3043,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122159) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=979304448 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=979304448 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3056,11 +3056,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121581) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=979369984 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=979369984 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3069,11 +3069,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121566) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=979435520 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=979435520 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3082,11 +3082,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121551) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=979501056 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=979501056 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3095,11 +3095,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121528) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=979566592 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=979566592 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3108,11 +3108,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121513) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=975110144 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=975110144 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3121,11 +3121,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116546) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=975241216 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=975241216 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3134,11 +3134,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116531) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=978321408 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=978321408 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3147,19 +3147,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116524) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=974454784 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=974454784 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ekw!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32840;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32840;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3173,20 +3173,20 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 				Independentsoft.IO.StructuredStorage.Stream standardStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121792) + emm, bytes);
 				entries.Add(standardStream);
 				PropertyEntry standardProperty=new PropertyEntry();
-				standardProperty.hlv=975831040 | emn;
-				standardProperty.hlw=PropertyType.String8;
-				standardProperty.hma=(uint)(bytes.Length + terminatorLength);
-				standardProperty.hly=true;
-				standardProperty.hlz=true;
+				standardProperty.Tag=975831040 | emn;
+				standardProperty.Type=PropertyType.String8;
+				standardProperty.Size=(uint)(bytes.Length + terminatorLength);
+				standardProperty.IsReadable=true;
+				standardProperty.IsWritable=true;
 				properties.Write(standardProperty.ToBytes(), 0, 16);
 			}
 
@@ -3195,19 +3195,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121777) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=975896576 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=975896576 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eky!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32839;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32839;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3221,28 +3221,28 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 				Independentsoft.IO.StructuredStorage.Stream standardStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121762) + emm, bytes);
 				entries.Add(standardStream);
 				PropertyEntry standardProperty=new PropertyEntry();
-				standardProperty.hlv=975699968 | emn;
-				standardProperty.hlw=PropertyType.String8;
-				standardProperty.hma=(uint)(bytes.Length + terminatorLength);
-				standardProperty.hly=true;
-				standardProperty.hlz=true;
+				standardProperty.Tag=975699968 | emn;
+				standardProperty.Type=PropertyType.String8;
+				standardProperty.Size=(uint)(bytes.Length + terminatorLength);
+				standardProperty.IsReadable=true;
+				standardProperty.IsWritable=true;
 				properties.Write(standardProperty.ToBytes(), 0, 16);
 			}
 
 			if (ekz!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32837;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32837;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3256,20 +3256,20 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 				Independentsoft.IO.StructuredStorage.Stream standardStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121747) + emm, bytes);
 				entries.Add(standardStream);
 				PropertyEntry standardProperty=new PropertyEntry();
-				standardProperty.hlv=975765504 | emn;
-				standardProperty.hlw=PropertyType.String8;
-				standardProperty.hma=(uint)(bytes.Length + terminatorLength);
-				standardProperty.hly=true;
-				standardProperty.hlz=true;
+				standardProperty.Tag=975765504 | emn;
+				standardProperty.Type=PropertyType.String8;
+				standardProperty.Size=(uint)(bytes.Length + terminatorLength);
+				standardProperty.IsReadable=true;
+				standardProperty.IsWritable=true;
 				properties.Write(standardProperty.ToBytes(), 0, 16);
 			}
 
@@ -3278,11 +3278,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121740) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=975372288 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=975372288 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3291,11 +3291,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121956) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=974782464 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=974782464 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3304,11 +3304,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121941) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=977666048 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=977666048 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3317,11 +3317,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121926) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=974979072 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=974979072 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3330,11 +3330,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121911) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=977797120 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=977797120 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3343,11 +3343,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121888) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=974192640 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=974192640 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3356,11 +3356,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122136) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=975962112 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=975962112 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3369,11 +3369,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122121) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=974585856 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=974585856 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3382,11 +3382,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122618) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=977993728 | emn;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=977993728 | emn;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -3397,31 +3397,31 @@ namespace Independentsoft.Msg {
 				long ticks=span.Ticks;
 				byte[] bytes=System.BitConverter.GetBytes(ticks);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=977338432;
-				property.hlw=PropertyType.Time;
-				property.hmb=bytes;
-				property.hly=true;
-				property.hlz=false;
+				property.Tag=977338432;
+				property.Type=PropertyType.Time;
+				property.Value=bytes;
+				property.IsReadable=true;
+				property.IsWritable=false;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (elk!=Independentsoft.Msg.Gender.None){
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=978124802;
+				property.Tag=978124802;
 				// A 16-bit integer, so x.ebb must return a 2-byte-sized value for the entry to
 				// line up.
-				property.hlw=PropertyType.Integer16;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.GenderToCode(elk));
-				property.hly=true;
-				property.hlz=true;
+				property.Type=PropertyType.Integer16;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.GenderToCode(elk));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ell!=Independentsoft.Msg.SelectedMailingAddress.None){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32802;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=32802;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3431,19 +3431,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 3);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.SelectedMailingAddressToCode(ell));
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Value=System.BitConverter.GetBytes(MsgEnumMapper.SelectedMailingAddressToCode(ell));
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (elm==true){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32789;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=32789;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3453,19 +3453,19 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16 | 11);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Boolean;
-				property.hmb=System.BitConverter.GetBytes(1);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Boolean;
+				property.Value=System.BitConverter.GetBytes(1);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eln!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32773;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32773;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3479,19 +3479,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (elo!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32866;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32866;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3505,19 +3505,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (elp!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32984;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32984;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3531,19 +3531,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (elq!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32795;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32795;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3557,19 +3557,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (elr!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32794;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32794;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3583,19 +3583,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (els!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32796;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32796;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3609,19 +3609,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (elt!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32899;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32899;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3635,19 +3635,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (elu!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32915;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32915;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3661,19 +3661,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (elv!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32931;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32931;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3687,19 +3687,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (elw!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32900;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32900;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3713,19 +3713,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (elx!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32916;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32916;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3739,19 +3739,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ely!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32932;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32932;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3765,19 +3765,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (elz!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32896;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32896;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3791,19 +3791,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (ema!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32912;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32912;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3817,19 +3817,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (emb!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32928;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32928;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3843,19 +3843,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (emc!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32898;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32898;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3869,19 +3869,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (emd!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32914;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32914;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3895,19 +3895,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (eme!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32930;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)1;
+				namedProperty.Id=32930;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)1;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3921,19 +3921,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.String8;
-				property.hma=(uint)(bytes.Length + terminatorLength);
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.String8;
+				property.Size=(uint)(bytes.Length + terminatorLength);
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (emf!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32901;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=32901;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3946,19 +3946,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, emf);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hma=(uint)emf.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Size=(uint)emf.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (emg!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32917;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=32917;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3971,19 +3971,19 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, emg);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hma=(uint)emg.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Size=(uint)emg.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
 			if (emh!=null){
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
-				namedProperty.hlr=32933;
-				namedProperty.hlt=StandardPropertySet.Address;
-				namedProperty.hlu=(NamedPropertyType)0;
+				namedProperty.Id=32933;
+				namedProperty.PropertySet=StandardPropertySet.Address;
+				namedProperty.Type=(NamedPropertyType)0;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3996,11 +3996,11 @@ namespace Independentsoft.Msg {
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, emh);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
-				property.hlv=tag;
-				property.hlw=PropertyType.Integer32;
-				property.hma=(uint)emh.Length;
-				property.hly=true;
-				property.hlz=true;
+				property.Tag=tag;
+				property.Type=PropertyType.Integer32;
+				property.Size=(uint)emh.Length;
+				property.IsReadable=true;
+				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 			}
 
@@ -4014,14 +4014,14 @@ namespace Independentsoft.Msg {
 					// other tag type throws here.
 					if (emk[i].Tag is ExtendedPropertyId){
 						ExtendedPropertyId propertyId=(ExtendedPropertyId)emk[i].Tag;
-						namedProperty.hlr=(uint)propertyId.Id;
-						namedProperty.hlt=propertyId.Guid;
-						namedProperty.hlu=(NamedPropertyType)0;
+						namedProperty.Id=(uint)propertyId.Id;
+						namedProperty.PropertySet=propertyId.Guid;
+						namedProperty.Type=(NamedPropertyType)0;
 					}else{
 						ExtendedPropertyName propertyName=(ExtendedPropertyName)emk[i].Tag;
-						namedProperty.hls=propertyName.Name;
-						namedProperty.hlt=propertyName.Guid;
-						namedProperty.hlu=(NamedPropertyType)1;
+						namedProperty.Name=propertyName.Name;
+						namedProperty.PropertySet=propertyName.Guid;
+						namedProperty.Type=(NamedPropertyType)1;
 					}
 
 					int index=ae.eqe(namedProperties, namedProperty);
@@ -4045,11 +4045,11 @@ namespace Independentsoft.Msg {
 						// value must already be encoded to fit.
 						if (type==PropertyType.Boolean || type==PropertyType.Null || type==PropertyType.Integer16 || type==PropertyType.Integer32 || type==PropertyType.Integer64 || type==PropertyType.Floating32 || type==PropertyType.Floating64 || type==PropertyType.Currency || type==PropertyType.ErrorCode || type==PropertyType.FloatingTime || type==PropertyType.Time){
 							PropertyEntry property=new PropertyEntry();
-							property.hlv=tag;
-							property.hlw=type;
-							property.hmb=emk[i].Value;
-							property.hly=true;
-							property.hlz=true;
+							property.Tag=tag;
+							property.Type=type;
+							property.Value=emk[i].Value;
+							property.IsReadable=true;
+							property.IsWritable=true;
 							properties.Write(property.ToBytes(), 0, 16);
 						}else if (type!=PropertyType.MultipleCurrency && type!=PropertyType.MultipleFloating32 && type!=PropertyType.MultipleFloating64 && type!=PropertyType.MultipleFloatingTime && type!=PropertyType.MultipleGuid && type!=PropertyType.MultipleInteger16 && type!=PropertyType.MultipleInteger32 && type!=PropertyType.MultipleInteger64 && type!=PropertyType.MultipleString && type!=PropertyType.MultipleString8 && type!=PropertyType.MultipleTime){
 
@@ -4087,11 +4087,11 @@ namespace Independentsoft.Msg {
 								Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 								entries.Add(stream);
 								PropertyEntry property=new PropertyEntry();
-								property.hlv=tag;
-								property.hlw=PropertyType.MultipleBinary;
-								property.hma=(uint)bytes.Length;
-								property.hly=true;
-								property.hlz=true;
+								property.Tag=tag;
+								property.Type=PropertyType.MultipleBinary;
+								property.Size=(uint)bytes.Length;
+								property.IsReadable=true;
+								property.IsWritable=true;
 								properties.Write(property.ToBytes(), 0, 16);
 							}else{
 								byte[] bytes=emk[i].Value;
@@ -4119,19 +4119,19 @@ namespace Independentsoft.Msg {
 								Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 								entries.Add(stream);
 								PropertyEntry property=new PropertyEntry();
-								property.hlv=tag;
+								property.Tag=tag;
 
 								// Binary and object values are declared Integer32 and other values
 								// String8. The tag keeps the real type.
 								if (type==PropertyType.Binary || type==PropertyType.Object){
-									property.hlw=PropertyType.Integer32;
+									property.Type=PropertyType.Integer32;
 								}else{
-									property.hlw=PropertyType.String8;
+									property.Type=PropertyType.String8;
 								}
 
-								property.hma=ae.eqg(bytes, type, emq);
-								property.hly=true;
-								property.hlz=true;
+								property.Size=ae.eqg(bytes, type, emq);
+								property.IsReadable=true;
+								property.IsWritable=true;
 								properties.Write(property.ToBytes(), 0, 16);
 							}
 						}
@@ -4158,40 +4158,40 @@ namespace Independentsoft.Msg {
 				recipientProperties.Write(padding, 0, 8);
 
 				PropertyEntry rowIdProperty=new PropertyEntry();
-				rowIdProperty.hlv=805306371;
-				rowIdProperty.hlw=PropertyType.Integer32;
-				rowIdProperty.hmb=System.BitConverter.GetBytes(recipientIndex);
-				rowIdProperty.hly=true;
-				rowIdProperty.hlz=true;
+				rowIdProperty.Tag=805306371;
+				rowIdProperty.Type=PropertyType.Integer32;
+				rowIdProperty.Value=System.BitConverter.GetBytes(recipientIndex);
+				rowIdProperty.IsReadable=true;
+				rowIdProperty.IsWritable=true;
 				recipientProperties.Write(rowIdProperty.ToBytes(), 0, 16);
 
 				if (recipient.DisplayType!=DisplayType.None){
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=956301315;
-					property.hlw=PropertyType.Integer32;
-					property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.DisplayTypeToCode(recipient.DisplayType));
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=956301315;
+					property.Type=PropertyType.Integer32;
+					property.Value=System.BitConverter.GetBytes(MsgEnumMapper.DisplayTypeToCode(recipient.DisplayType));
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 				}
 
 				if (recipient.ObjectType!=Independentsoft.Msg.ObjectType.None){
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=268304387;
-					property.hlw=PropertyType.Integer32;
-					property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.ObjectTypeToCode(recipient.ObjectType));
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=268304387;
+					property.Type=PropertyType.Integer32;
+					property.Value=System.BitConverter.GetBytes(MsgEnumMapper.ObjectTypeToCode(recipient.ObjectType));
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 				}
 
 				if (recipient.RecipientType!=RecipientType.None){
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=202702851;
-					property.hlw=PropertyType.Integer32;
-					property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.RecipientTypeToCode(recipient.RecipientType));
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=202702851;
+					property.Type=PropertyType.Integer32;
+					property.Value=System.BitConverter.GetBytes(MsgEnumMapper.RecipientTypeToCode(recipient.RecipientType));
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4200,11 +4200,11 @@ namespace Independentsoft.Msg {
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121204) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=805371904 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=805371904 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 
 					// The display name and the entry id are each written under two tags, sharing
@@ -4212,11 +4212,11 @@ namespace Independentsoft.Msg {
 					Independentsoft.IO.StructuredStorage.Stream recipientDisplayNameStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118865) + emm, bytes);
 					storage.DirectoryEntries.Add(recipientDisplayNameStream);
 					PropertyEntry recipientDisplayNameProperty=new PropertyEntry();
-					recipientDisplayNameProperty.hlv=1609957376 | emn;
-					recipientDisplayNameProperty.hlw=PropertyType.String8;
-					recipientDisplayNameProperty.hma=(uint)(bytes.Length + terminatorLength);
-					recipientDisplayNameProperty.hly=true;
-					recipientDisplayNameProperty.hlz=true;
+					recipientDisplayNameProperty.Tag=1609957376 | emn;
+					recipientDisplayNameProperty.Type=PropertyType.String8;
+					recipientDisplayNameProperty.Size=(uint)(bytes.Length + terminatorLength);
+					recipientDisplayNameProperty.IsReadable=true;
+					recipientDisplayNameProperty.IsWritable=true;
 					recipientProperties.Write(recipientDisplayNameProperty.ToBytes(), 0, 16);
 				}
 
@@ -4225,11 +4225,11 @@ namespace Independentsoft.Msg {
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122500) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=805502976 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=805502976 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4238,11 +4238,11 @@ namespace Independentsoft.Msg {
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122485) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=805437440 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=805437440 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4250,21 +4250,21 @@ namespace Independentsoft.Msg {
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121433), recipient.EntryId);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=268370178;
-					property.hlw=PropertyType.Binary;
-					property.hma=(uint)recipient.EntryId.Length;
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=268370178;
+					property.Type=PropertyType.Binary;
+					property.Size=(uint)recipient.EntryId.Length;
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 
 					Independentsoft.IO.StructuredStorage.Stream recipientEntryIdStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118850), recipient.EntryId);
 					storage.DirectoryEntries.Add(recipientEntryIdStream);
 					PropertyEntry recipientEntryIdProperty=new PropertyEntry();
-					recipientEntryIdProperty.hlv=1610023170;
-					recipientEntryIdProperty.hlw=PropertyType.Binary;
-					recipientEntryIdProperty.hma=(uint)recipient.EntryId.Length;
-					recipientEntryIdProperty.hly=true;
-					recipientEntryIdProperty.hlz=true;
+					recipientEntryIdProperty.Tag=1610023170;
+					recipientEntryIdProperty.Type=PropertyType.Binary;
+					recipientEntryIdProperty.Size=(uint)recipient.EntryId.Length;
+					recipientEntryIdProperty.IsReadable=true;
+					recipientEntryIdProperty.IsWritable=true;
 					recipientProperties.Write(recipientEntryIdProperty.ToBytes(), 0, 16);
 				}
 
@@ -4272,11 +4272,11 @@ namespace Independentsoft.Msg {
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121463), recipient.SearchKey);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=806027522;
-					property.hlw=PropertyType.Binary;
-					property.hma=(uint)recipient.SearchKey.Length;
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=806027522;
+					property.Type=PropertyType.Binary;
+					property.Size=(uint)recipient.SearchKey.Length;
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4284,41 +4284,41 @@ namespace Independentsoft.Msg {
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122455), recipient.InstanceKey);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=267780354;
-					property.hlw=PropertyType.Binary;
-					property.hma=(uint)recipient.InstanceKey.Length;
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=267780354;
+					property.Type=PropertyType.Binary;
+					property.Size=(uint)recipient.InstanceKey.Length;
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 				}
 
 				if (recipient.Responsibility==true){
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=235864075;
-					property.hlw=PropertyType.Boolean;
-					property.hmb=System.BitConverter.GetBytes(1);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=235864075;
+					property.Type=PropertyType.Boolean;
+					property.Value=System.BitConverter.GetBytes(1);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 				}
 
 				if (recipient.SendRichInfo==true){
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=977272843;
-					property.hlw=PropertyType.Boolean;
-					property.hmb=System.BitConverter.GetBytes(1);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=977272843;
+					property.Type=PropertyType.Boolean;
+					property.Value=System.BitConverter.GetBytes(1);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 				}
 
 				if (recipient.SendInternetEncoding>0){
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=980484099;
-					property.hlw=PropertyType.Integer32;
-					property.hmb=System.BitConverter.GetBytes(recipient.SendInternetEncoding);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=980484099;
+					property.Type=PropertyType.Integer32;
+					property.Value=System.BitConverter.GetBytes(recipient.SendInternetEncoding);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4327,11 +4327,11 @@ namespace Independentsoft.Msg {
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122399) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=972947456 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=972947456 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4340,11 +4340,11 @@ namespace Independentsoft.Msg {
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122414) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=973012992 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=973012992 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4353,11 +4353,11 @@ namespace Independentsoft.Msg {
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122429) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=975175680 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=975175680 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4366,11 +4366,11 @@ namespace Independentsoft.Msg {
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122444) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=1077739520 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=1077739520 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4379,11 +4379,11 @@ namespace Independentsoft.Msg {
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122470) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=1077805056 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=1077805056 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					recipientProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4405,19 +4405,19 @@ namespace Independentsoft.Msg {
 				attachmentProperties.Write(padding, 0, 8);
 
 				PropertyEntry numberProperty=new PropertyEntry();
-				numberProperty.hlv=237043715;
-				numberProperty.hlw=PropertyType.Integer32;
-				numberProperty.hmb=System.BitConverter.GetBytes(attachmentIndex);
-				numberProperty.hly=true;
-				numberProperty.hlz=false;
+				numberProperty.Tag=237043715;
+				numberProperty.Type=PropertyType.Integer32;
+				numberProperty.Value=System.BitConverter.GetBytes(attachmentIndex);
+				numberProperty.IsReadable=true;
+				numberProperty.IsWritable=false;
 				attachmentProperties.Write(numberProperty.ToBytes(), 0, 16);
 
 				PropertyEntry idProperty=new PropertyEntry();
-				idProperty.hlv=2147090435;
-				idProperty.hlw=PropertyType.Integer32;
-				idProperty.hmb=System.BitConverter.GetBytes(attachmentIndex);
-				idProperty.hly=true;
-				idProperty.hlz=true;
+				idProperty.Tag=2147090435;
+				idProperty.Type=PropertyType.Integer32;
+				idProperty.Value=System.BitConverter.GetBytes(attachmentIndex);
+				idProperty.IsReadable=true;
+				idProperty.IsWritable=true;
 				attachmentProperties.Write(idProperty.ToBytes(), 0, 16);
 
 				// This overwrites the attachment's own RecordKey with the 4-byte index, so saving
@@ -4428,11 +4428,11 @@ namespace Independentsoft.Msg {
 				storage.DirectoryEntries.Add(recordKeyStream);
 
 				PropertyEntry recordKeyProperty=new PropertyEntry();
-				recordKeyProperty.hlv=267976962;
-				recordKeyProperty.hlw=PropertyType.Binary;
-				recordKeyProperty.hma=(uint)attachment.RecordKey.Length;
-				recordKeyProperty.hly=true;
-				recordKeyProperty.hlz=true;
+				recordKeyProperty.Tag=267976962;
+				recordKeyProperty.Type=PropertyType.Binary;
+				recordKeyProperty.Size=(uint)attachment.RecordKey.Length;
+				recordKeyProperty.IsReadable=true;
+				recordKeyProperty.IsWritable=true;
 				attachmentProperties.Write(recordKeyProperty.ToBytes(), 0, 16);
 
 				if (attachment.AdditionalInfo!=null){
@@ -4440,11 +4440,11 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=923730178;
-					property.hlw=PropertyType.Binary;
-					property.hma=(uint)attachment.AdditionalInfo.Length;
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=923730178;
+					property.Type=PropertyType.Binary;
+					property.Size=(uint)attachment.AdditionalInfo.Length;
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4454,11 +4454,11 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=923860992 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=923860992 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4468,11 +4468,11 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=923926528 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=923926528 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4482,11 +4482,11 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=923992064 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=923992064 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4496,11 +4496,11 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=924188672 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=924188672 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4522,14 +4522,14 @@ namespace Independentsoft.Msg {
 						}
 
 						PropertyEntry property=new PropertyEntry();
-						property.hlv=922812429;
-						property.hlw=PropertyType.Object;
+						property.Tag=922812429;
+						property.Type=PropertyType.Object;
 						// Object entries store uint.MaxValue as their size, and byte 12 of the
 						// encoded entry is then overwritten: 4 for OLE data, 1 for an embedded
 						// message. Keep these overrides after ToBytes().
-						property.hma=uint.MaxValue;
-						property.hly=true;
-						property.hlz=true;
+						property.Size=uint.MaxValue;
+						property.IsReadable=true;
+						property.IsWritable=true;
 						byte[] propertyBytes=property.ToBytes();
 						propertyBytes[12]=4;
 						attachmentProperties.Write(propertyBytes, 0, 16);
@@ -4538,11 +4538,11 @@ namespace Independentsoft.Msg {
 						storage.DirectoryEntries.Add(stream);
 
 						PropertyEntry property=new PropertyEntry();
-						property.hlv=922812674;
-						property.hlw=PropertyType.Binary;
-						property.hma=(uint)attachment.Data.Length;
-						property.hly=true;
-						property.hlz=true;
+						property.Tag=922812674;
+						property.Type=PropertyType.Binary;
+						property.Size=(uint)attachment.Data.Length;
+						property.IsReadable=true;
+						property.IsWritable=true;
 						attachmentProperties.Write(property.ToBytes(), 0, 16);
 					}
 				}
@@ -4552,11 +4552,11 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=922878210;
-					property.hlw=PropertyType.Binary;
-					property.hma=(uint)attachment.Encoding.Length;
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=922878210;
+					property.Type=PropertyType.Binary;
+					property.Size=(uint)attachment.Encoding.Length;
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4566,11 +4566,11 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=922943488 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=922943488 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4580,21 +4580,21 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=923009024 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=923009024 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
 				if (attachment.Flags!=AttachmentFlags.None){
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=924057603;
-					property.hlw=PropertyType.Integer32;
-					property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.AttachmentFlagsToCode(attachment.Flags));
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=924057603;
+					property.Type=PropertyType.Integer32;
+					property.Value=System.BitConverter.GetBytes(MsgEnumMapper.AttachmentFlagsToCode(attachment.Flags));
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4604,11 +4604,11 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=923205632 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=923205632 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4618,31 +4618,31 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=923598848 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=923598848 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
 				if (attachment.Method!=AttachmentMethod.None){
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=923074563;
-					property.hlw=PropertyType.Integer32;
-					property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.AttachmentMethodToCode(attachment.Method));
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=923074563;
+					property.Type=PropertyType.Integer32;
+					property.Value=System.BitConverter.GetBytes(MsgEnumMapper.AttachmentMethodToCode(attachment.Method));
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
 				if (attachment.MimeSequence>0){
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=923795459;
-					property.hlw=PropertyType.Integer32;
-					property.hmb=System.BitConverter.GetBytes(attachment.MimeSequence);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=923795459;
+					property.Type=PropertyType.Integer32;
+					property.Value=System.BitConverter.GetBytes(attachment.MimeSequence);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4652,11 +4652,11 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=923664384 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=923664384 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4666,11 +4666,11 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=923271168 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=923271168 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4679,31 +4679,31 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=923336962;
-					property.hlw=PropertyType.Binary;
-					property.hma=(uint)attachment.Rendering.Length;
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=923336962;
+					property.Type=PropertyType.Binary;
+					property.Size=(uint)attachment.Rendering.Length;
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
 				if (attachment.RenderingPosition>0){
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=923467779;
-					property.hlw=PropertyType.Integer32;
-					property.hmb=System.BitConverter.GetBytes(attachment.RenderingPosition);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=923467779;
+					property.Type=PropertyType.Integer32;
+					property.Value=System.BitConverter.GetBytes(attachment.RenderingPosition);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
 				if (attachment.Size>0){
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=236978179;
-					property.hlw=PropertyType.Integer32;
-					property.hmb=System.BitConverter.GetBytes(attachment.Size);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=236978179;
+					property.Type=PropertyType.Integer32;
+					property.Value=System.BitConverter.GetBytes(attachment.Size);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4712,11 +4712,11 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=923402498;
-					property.hlw=PropertyType.Binary;
-					property.hma=(uint)attachment.Tag.Length;
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=923402498;
+					property.Type=PropertyType.Binary;
+					property.Size=(uint)attachment.Tag.Length;
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4726,11 +4726,11 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=923533312 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=923533312 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4740,11 +4740,11 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(stream);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=805371904 | emn;
-					property.hlw=PropertyType.String8;
-					property.hma=(uint)(bytes.Length + terminatorLength);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=805371904 | emn;
+					property.Type=PropertyType.String8;
+					property.Size=(uint)(bytes.Length + terminatorLength);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4763,11 +4763,11 @@ namespace Independentsoft.Msg {
 					storage.DirectoryEntries.Add(embeddedStorage);
 
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=922812429;
-					property.hlw=PropertyType.Object;
-					property.hma=uint.MaxValue;
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=922812429;
+					property.Type=PropertyType.Object;
+					property.Size=uint.MaxValue;
+					property.IsReadable=true;
+					property.IsWritable=true;
 					byte[] propertyBytes=property.ToBytes();
 					propertyBytes[12]=1;
 					attachmentProperties.Write(propertyBytes, 0, 16);
@@ -4775,31 +4775,31 @@ namespace Independentsoft.Msg {
 
 				if (attachment.ObjectType!=Independentsoft.Msg.ObjectType.None){
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=268304387;
-					property.hlw=PropertyType.Integer32;
-					property.hmb=System.BitConverter.GetBytes(MsgEnumMapper.ObjectTypeToCode(attachment.ObjectType));
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=268304387;
+					property.Type=PropertyType.Integer32;
+					property.Value=System.BitConverter.GetBytes(MsgEnumMapper.ObjectTypeToCode(attachment.ObjectType));
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
 				if (attachment.IsHidden==true){
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=2147352587;
-					property.hlw=PropertyType.Boolean;
-					property.hmb=System.BitConverter.GetBytes(1);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=2147352587;
+					property.Type=PropertyType.Boolean;
+					property.Value=System.BitConverter.GetBytes(1);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
 				if (attachment.IsContactPhoto==true){
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=2147418123;
-					property.hlw=PropertyType.Boolean;
-					property.hmb=System.BitConverter.GetBytes(1);
-					property.hly=true;
-					property.hlz=true;
+					property.Tag=2147418123;
+					property.Type=PropertyType.Boolean;
+					property.Value=System.BitConverter.GetBytes(1);
+					property.IsReadable=true;
+					property.IsWritable=true;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4813,11 +4813,11 @@ namespace Independentsoft.Msg {
 					long ticks=span.Ticks;
 					byte[] bytes=System.BitConverter.GetBytes(ticks);
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=805765184;
-					property.hlw=PropertyType.Time;
-					property.hmb=bytes;
-					property.hly=true;
-					property.hlz=false;
+					property.Tag=805765184;
+					property.Type=PropertyType.Time;
+					property.Value=bytes;
+					property.IsReadable=true;
+					property.IsWritable=false;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 
@@ -4829,11 +4829,11 @@ namespace Independentsoft.Msg {
 					long ticks=span.Ticks;
 					byte[] bytes=System.BitConverter.GetBytes(ticks);
 					PropertyEntry property=new PropertyEntry();
-					property.hlv=805830720;
-					property.hlw=PropertyType.Time;
-					property.hmb=bytes;
-					property.hly=true;
-					property.hlz=false;
+					property.Tag=805830720;
+					property.Type=PropertyType.Time;
+					property.Value=bytes;
+					property.IsReadable=true;
+					property.IsWritable=false;
 					attachmentProperties.Write(property.ToBytes(), 0, 16);
 				}
 

@@ -405,8 +405,8 @@ namespace Independentsoft.Msg
                     // first word is a byte offset into the string stream.
                     if (statusValue == 0)
                     {
-                        info.hlr = a;
-                        info.hlu = NamedPropertyType.HasIdentifier;
+                        info.Id = a;
+                        info.Type = NamedPropertyType.HasIdentifier;
                     }
                     else
                     {
@@ -434,19 +434,19 @@ namespace Independentsoft.Msg
 
                         standardPropertyStringValue = Encoding.Unicode.GetString(standardPropertyStreamParentBuffer, propertyNameAndStringStreamOffset + 4, (int)standardPropertyStreamSize);
 
-                        info.hls = standardPropertyStringValue;
-                        info.hlu = NamedPropertyType.HasKeyName;
+                        info.Name = standardPropertyStringValue;
+                        info.Type = NamedPropertyType.HasKeyName;
                     }
 
                     // Index 1 selects the MAPI set and index 2 the public-strings set. Higher
-                    // values point into the GUID stream. Index 0 leaves hlt unset.
+                    // values point into the GUID stream. Index 0 leaves PropertySet unset.
                     if (index == 1)
                     {
-                        info.hlt = StandardPropertySet.Mapi;
+                        info.PropertySet = StandardPropertySet.Mapi;
                     }
                     else if (index == 2)
                     {
-                        info.hlt = StandardPropertySet.PublicStrings;
+                        info.PropertySet = StandardPropertySet.PublicStrings;
                     }
                     else if (index > 2)
                     {
@@ -464,14 +464,14 @@ namespace Independentsoft.Msg
                         byte[] guid = new byte[16];
                         Array.Copy(guidBuffer, offset * 16, guid, 0, 16);
 
-                        info.hlt = guid;
+                        info.PropertySet = guid;
                     }
 
                     // Only identifiers above zero are keyed by number. A numeric entry with
                     // identifier 0 gets no map key and no extended property below.
-                    if (info.hlr > 0)
+                    if (info.Id > 0)
                     {
-                        string key = ae.eqc(info.hlr, info.hlt);
+                        string key = ae.eqc(info.Id, info.PropertySet);
                         // The value is the property tag the item's streams use, 0x8000 plus the
                         // entry position, as 4 hex digits. Position 5 gives "8005".
                         string value = string.Format("{0:X4}", (int)(0x8000 + temp));
@@ -482,9 +482,9 @@ namespace Independentsoft.Msg
                             userPropertiesReferenceMap.Add(key, value);
                         }
                     }
-                    else if (info.hls != null)
+                    else if (info.Name != null)
                     {
-                        string key = ae.eqd(info.hls, info.hlt);
+                        string key = ae.eqd(info.Name, info.PropertySet);
                         string value = string.Format("{0:X4}", (int)(0x8000 + temp));
                         if (!userPropertiesReferenceMap.ContainsKey(key))
                         {
@@ -501,19 +501,19 @@ namespace Independentsoft.Msg
             
 
             // Named entries are checked before numeric ones. An entry with a string name becomes a
-            // name-based property, even if hlr was set.
+            // name-based property, even if Id was set.
             for (int i = 0; i < eml.Count; i++)
             {
                 NamedPropertyEntry mapInfo = eml[i];
-                if (mapInfo.hls != null)
+                if (mapInfo.Name != null)
                 {
-                    ExtendedPropertyName name = new ExtendedPropertyName(mapInfo.hls, mapInfo.hlt);
+                    ExtendedPropertyName name = new ExtendedPropertyName(mapInfo.Name, mapInfo.PropertySet);
                     ExtendedProperty extendedProperty = new ExtendedProperty(name);
                     emk.Add(extendedProperty);
                 }
-                else if (mapInfo.hlr > 0)
+                else if (mapInfo.Id > 0)
                 {
-                    ExtendedPropertyId id = new ExtendedPropertyId((int)mapInfo.hlr, mapInfo.hlt);
+                    ExtendedPropertyId id = new ExtendedPropertyId((int)mapInfo.Id, mapInfo.PropertySet);
                     ExtendedProperty extendedProperty = new ExtendedProperty(id);
                     emk.Add(extendedProperty);
                 }

@@ -1,13 +1,13 @@
 /// <summary>
-/// One entry of the named-property map: a numeric id (hlr) or a name (hls), the property set
-/// it belongs to (hlt, a 16-byte GUID) and which of the two identifies it (hlu).
+/// One entry of the named-property map: a numeric id (Id) or a name (Name), the property set
+/// it belongs to (PropertySet, a 16-byte GUID) and which of the two identifies it (Type).
 /// </summary>
 internal class NamedPropertyEntry
 {
-    internal uint hlr;
-    internal string hls;
-    internal byte[] hlt;
-    internal NamedPropertyType hlu;
+    internal uint Id;
+    internal string Name;
+    internal byte[] PropertySet;
+    internal NamedPropertyType Type;
 }
 
 /// <summary>

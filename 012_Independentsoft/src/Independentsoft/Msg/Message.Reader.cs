@@ -67,9 +67,9 @@ namespace Independentsoft.Msg
 					// A nonzero length means the value lives in a separate substream named from
 					// the property id. Otherwise the record carries no value bytes here, and Value
 					// stays as NamedProperty set it.
-					if (property.hma > 0)
+					if (property.Size > 0)
 					{
-						string name = StringTable.Get(34642) + String.Format(StringTable.Get(34607), property.hlv);
+						string name = StringTable.Get(34642) + String.Format(StringTable.Get(34607), property.Tag);
 						Stream propertyStream = (Stream)entryList[name];
 
 						if (propertyStream != null)
@@ -78,13 +78,13 @@ namespace Independentsoft.Msg
 							// below treats that as "property absent".
 							if (propertyStream.Buffer != null && propertyStream.Buffer.Length > 0)
 							{
-								property.hmb = new byte[propertyStream.Buffer.Length];
-								Array.Copy(propertyStream.Buffer, 0, property.hmb, 0, property.hmb.Length);
+								property.Value = new byte[propertyStream.Buffer.Length];
+								Array.Copy(propertyStream.Buffer, 0, property.Value, 0, property.Value.Length);
 							}
 						}
 					}
 
-					string key = String.Format(StringTable.Get(34607), property.hlv);
+					string key = String.Format(StringTable.Get(34607), property.Tag);
 
 					// When an id repeats, the first record kept wins and later duplicates are
 					// dropped silently.
@@ -100,16 +100,16 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyAccessLevel = edu.ContainsKey(StringTable.Get(34598)) ? edu[StringTable.Get(34598)] : null;
 
-			if (propertyAccessLevel != null && propertyAccessLevel.hmb != null)
+			if (propertyAccessLevel != null && propertyAccessLevel.Value != null)
 			{
-				efc = BitConverter.ToUInt32(propertyAccessLevel.hmb, 0);
+				efc = BitConverter.ToUInt32(propertyAccessLevel.Value, 0);
 			}
 
 			PropertyEntry propertyFlagsValue = edu.ContainsKey(StringTable.Get(34623)) ? edu[StringTable.Get(34623)] : null;
 
-			if (propertyFlagsValue != null && propertyFlagsValue.hmb != null)
+			if (propertyFlagsValue != null && propertyFlagsValue.Value != null)
 			{
-				eez = BitConverter.ToUInt32(propertyFlagsValue.hmb, 0);
+				eez = BitConverter.ToUInt32(propertyFlagsValue.Value, 0);
 			}
 
 			// The value from the second lookup takes priority over the first as the code page
@@ -144,9 +144,9 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyStoreSupportMask = edu.ContainsKey(StringTable.Get(34568)) ? edu[StringTable.Get(34568)] : null;
 
-			if (propertyStoreSupportMask != null && propertyStoreSupportMask.hmb != null)
+			if (propertyStoreSupportMask != null && propertyStoreSupportMask.Value != null)
 			{
-				uint storeSupportMask = BitConverter.ToUInt32(propertyStoreSupportMask.hmb, 0);
+				uint storeSupportMask = BitConverter.ToUInt32(propertyStoreSupportMask.Value, 0);
 				egt = MsgEnumMapper.ToStoreSupportMasks(storeSupportMask);
 
 				// When bit 0x40000 of the mask is set, it overrides any code page chosen above.
@@ -169,10 +169,10 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyCreationTime = edu.ContainsKey(StringTable.Get(34589)) ? edu[StringTable.Get(34589)] : null;
 
-			if (propertyCreationTime != null && propertyCreationTime.hmb != null)
+			if (propertyCreationTime != null && propertyCreationTime.Value != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyCreationTime.hmb, 0);
-				uint high = BitConverter.ToUInt32(propertyCreationTime.hmb, 4);
+				uint low = BitConverter.ToUInt32(propertyCreationTime.Value, 0);
+				uint high = BitConverter.ToUInt32(propertyCreationTime.Value, 4);
 
 				// A zero high word is treated as "no date", so the field keeps its previous value.
 				if (high > 0)
@@ -201,10 +201,10 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyLastModificationTime = edu.ContainsKey(StringTable.Get(34582)) ? edu[StringTable.Get(34582)] : null;
 
-			if (propertyLastModificationTime != null && propertyLastModificationTime.hmb != null)
+			if (propertyLastModificationTime != null && propertyLastModificationTime.Value != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyLastModificationTime.hmb, 0);
-				uint high = BitConverter.ToUInt32(propertyLastModificationTime.hmb, 4);
+				uint low = BitConverter.ToUInt32(propertyLastModificationTime.Value, 0);
+				uint high = BitConverter.ToUInt32(propertyLastModificationTime.Value, 4);
 
 				if (high > 0)
 				{
@@ -223,10 +223,10 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyClientSubmitTime = edu.ContainsKey(StringTable.Get(34799)) ? edu[StringTable.Get(34799)] : null;
 
-			if (propertyClientSubmitTime != null && propertyClientSubmitTime.hmb != null)
+			if (propertyClientSubmitTime != null && propertyClientSubmitTime.Value != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyClientSubmitTime.hmb, 0);
-				uint high = BitConverter.ToUInt32(propertyClientSubmitTime.hmb, 4);
+				uint low = BitConverter.ToUInt32(propertyClientSubmitTime.Value, 0);
+				uint high = BitConverter.ToUInt32(propertyClientSubmitTime.Value, 4);
 
 				if (high > 0)
 				{
@@ -245,10 +245,10 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyClientSubmitTimeValue = edu.ContainsKey(StringTable.Get(34808)) ? edu[StringTable.Get(34808)] : null;
 
-			if (propertyClientSubmitTimeValue != null && propertyClientSubmitTimeValue.hmb != null)
+			if (propertyClientSubmitTimeValue != null && propertyClientSubmitTimeValue.Value != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyClientSubmitTimeValue.hmb, 0);
-				uint high = BitConverter.ToUInt32(propertyClientSubmitTimeValue.hmb, 4);
+				uint low = BitConverter.ToUInt32(propertyClientSubmitTimeValue.Value, 0);
+				uint high = BitConverter.ToUInt32(propertyClientSubmitTimeValue.Value, 4);
 
 				if (high > 0)
 				{
@@ -267,10 +267,10 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyDeferredDeliveryTime = edu.ContainsKey(StringTable.Get(34801)) ? edu[StringTable.Get(34801)] : null;
 
-			if (propertyDeferredDeliveryTime != null && propertyDeferredDeliveryTime.hmb != null)
+			if (propertyDeferredDeliveryTime != null && propertyDeferredDeliveryTime.Value != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyDeferredDeliveryTime.hmb, 0);
-				uint high = BitConverter.ToUInt32(propertyDeferredDeliveryTime.hmb, 4);
+				uint low = BitConverter.ToUInt32(propertyDeferredDeliveryTime.Value, 0);
+				uint high = BitConverter.ToUInt32(propertyDeferredDeliveryTime.Value, 4);
 
 				if (high > 0)
 				{
@@ -289,10 +289,10 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyProviderSubmitTime = edu.ContainsKey(StringTable.Get(34762)) ? edu[StringTable.Get(34762)] : null;
 
-			if (propertyProviderSubmitTime != null && propertyProviderSubmitTime.hmb != null)
+			if (propertyProviderSubmitTime != null && propertyProviderSubmitTime.Value != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyProviderSubmitTime.hmb, 0);
-				uint high = BitConverter.ToUInt32(propertyProviderSubmitTime.hmb, 4);
+				uint low = BitConverter.ToUInt32(propertyProviderSubmitTime.Value, 0);
+				uint high = BitConverter.ToUInt32(propertyProviderSubmitTime.Value, 4);
 
 				if (high > 0)
 				{
@@ -311,10 +311,10 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyReportTime = edu.ContainsKey(StringTable.Get(34755)) ? edu[StringTable.Get(34755)] : null;
 
-			if (propertyReportTime != null && propertyReportTime.hmb != null)
+			if (propertyReportTime != null && propertyReportTime.Value != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyReportTime.hmb, 0);
-				uint high = BitConverter.ToUInt32(propertyReportTime.hmb, 4);
+				uint low = BitConverter.ToUInt32(propertyReportTime.Value, 0);
+				uint high = BitConverter.ToUInt32(propertyReportTime.Value, 4);
 
 				if (high > 0)
 				{
@@ -333,10 +333,10 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyLastVerbExecutionTime = edu.ContainsKey(StringTable.Get(34780)) ? edu[StringTable.Get(34780)] : null;
 
-			if (propertyLastVerbExecutionTime != null && propertyLastVerbExecutionTime.hmb != null)
+			if (propertyLastVerbExecutionTime != null && propertyLastVerbExecutionTime.Value != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyLastVerbExecutionTime.hmb, 0);
-				uint high = BitConverter.ToUInt32(propertyLastVerbExecutionTime.hmb, 4);
+				uint low = BitConverter.ToUInt32(propertyLastVerbExecutionTime.Value, 0);
+				uint high = BitConverter.ToUInt32(propertyLastVerbExecutionTime.Value, 4);
 
 				if (high > 0)
 				{
@@ -355,31 +355,31 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyIconIndex = edu.ContainsKey(StringTable.Get(34773)) ? edu[StringTable.Get(34773)] : null;
 
-			if (propertyIconIndex != null && propertyIconIndex.hmb != null)
+			if (propertyIconIndex != null && propertyIconIndex.Value != null)
 			{
-				efa = BitConverter.ToUInt32(propertyIconIndex.hmb, 0);
+				efa = BitConverter.ToUInt32(propertyIconIndex.Value, 0);
 			}
 
 			PropertyEntry propertyResponseFlags = edu.ContainsKey(StringTable.Get(34734)) ? edu[StringTable.Get(34734)] : null;
 
-			if (propertyResponseFlags != null && propertyResponseFlags.hmb != null)
+			if (propertyResponseFlags != null && propertyResponseFlags.Value != null)
 			{
-				efb = BitConverter.ToUInt32(propertyResponseFlags.hmb, 0);
+				efb = BitConverter.ToUInt32(propertyResponseFlags.Value, 0);
 			}
 
 			PropertyEntry propertyMessageFlags = edu.ContainsKey(StringTable.Get(34727)) ? edu[StringTable.Get(34727)] : null;
 
-			if (propertyMessageFlags != null && propertyMessageFlags.hmb != null)
+			if (propertyMessageFlags != null && propertyMessageFlags.Value != null)
 			{
-				uint value = BitConverter.ToUInt32(propertyMessageFlags.hmb, 0);
+				uint value = BitConverter.ToUInt32(propertyMessageFlags.Value, 0);
 				egs = MsgEnumMapper.ToMessageFlags(value);
 			}
 
 			PropertyEntry propertyIsHidden = edu.ContainsKey(StringTable.Get(34736)) ? edu[StringTable.Get(34736)] : null;
 
-			if (propertyIsHidden != null && propertyIsHidden.hmb != null)
+			if (propertyIsHidden != null && propertyIsHidden.Value != null)
 			{
-				ushort value = BitConverter.ToUInt16(propertyIsHidden.hmb, 0);
+				ushort value = BitConverter.ToUInt16(propertyIsHidden.Value, 0);
 
 				if (value > 0)
 				{
@@ -389,9 +389,9 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyHasAttachmentsFlag = edu.ContainsKey(StringTable.Get(34697)) ? edu[StringTable.Get(34697)] : null;
 
-			if (propertyHasAttachmentsFlag != null && propertyHasAttachmentsFlag.hmb != null)
+			if (propertyHasAttachmentsFlag != null && propertyHasAttachmentsFlag.Value != null)
 			{
-				ushort value = BitConverter.ToUInt16(propertyHasAttachmentsFlag.hmb, 0);
+				ushort value = BitConverter.ToUInt16(propertyHasAttachmentsFlag.Value, 0);
 
 				if (value > 0)
 				{
@@ -401,9 +401,9 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyIsDraft = edu.ContainsKey(StringTable.Get(34690)) ? edu[StringTable.Get(34690)] : null;
 
-			if (propertyIsDraft != null && propertyIsDraft.hmb != null)
+			if (propertyIsDraft != null && propertyIsDraft.Value != null)
 			{
-				ushort value = BitConverter.ToUInt16(propertyIsDraft.hmb, 0);
+				ushort value = BitConverter.ToUInt16(propertyIsDraft.Value, 0);
 
 				if (value > 0)
 				{
@@ -413,9 +413,9 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyDisableFullFidelity = edu.ContainsKey(StringTable.Get(34715)) ? edu[StringTable.Get(34715)] : null;
 
-			if (propertyDisableFullFidelity != null && propertyDisableFullFidelity.hmb != null)
+			if (propertyDisableFullFidelity != null && propertyDisableFullFidelity.Value != null)
 			{
-				ushort value = BitConverter.ToUInt16(propertyDisableFullFidelity.hmb, 0);
+				ushort value = BitConverter.ToUInt16(propertyDisableFullFidelity.Value, 0);
 
 				if (value > 0)
 				{
@@ -425,9 +425,9 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyHasAttachment = edu.ContainsKey(StringTable.Get(34708)) ? edu[StringTable.Get(34708)] : null;
 
-			if (propertyHasAttachment != null && propertyHasAttachment.hmb != null)
+			if (propertyHasAttachment != null && propertyHasAttachment.Value != null)
 			{
-				ushort value = BitConverter.ToUInt16(propertyHasAttachment.hmb, 0);
+				ushort value = BitConverter.ToUInt16(propertyHasAttachment.Value, 0);
 
 				if (value > 0)
 				{
@@ -437,9 +437,9 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyDeliveryReceiptRequested = edu.ContainsKey(StringTable.Get(34413)) ? edu[StringTable.Get(34413)] : null;
 
-			if (propertyDeliveryReceiptRequested != null && propertyDeliveryReceiptRequested.hmb != null)
+			if (propertyDeliveryReceiptRequested != null && propertyDeliveryReceiptRequested.Value != null)
 			{
-				ushort value = BitConverter.ToUInt16(propertyDeliveryReceiptRequested.hmb, 0);
+				ushort value = BitConverter.ToUInt16(propertyDeliveryReceiptRequested.Value, 0);
 
 				if (value > 0)
 				{
@@ -449,9 +449,9 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyReadReceiptRequested = edu.ContainsKey(StringTable.Get(34406)) ? edu[StringTable.Get(34406)] : null;
 
-			if (propertyReadReceiptRequested != null && propertyReadReceiptRequested.hmb != null)
+			if (propertyReadReceiptRequested != null && propertyReadReceiptRequested.Value != null)
 			{
-				ushort value = BitConverter.ToUInt16(propertyReadReceiptRequested.hmb, 0);
+				ushort value = BitConverter.ToUInt16(propertyReadReceiptRequested.Value, 0);
 
 				if (value > 0)
 				{
@@ -461,9 +461,9 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyDeliveryReportRequested = edu.ContainsKey(StringTable.Get(34431)) ? edu[StringTable.Get(34431)] : null;
 
-			if (propertyDeliveryReportRequested != null && propertyDeliveryReportRequested.hmb != null)
+			if (propertyDeliveryReportRequested != null && propertyDeliveryReportRequested.Value != null)
 			{
-				ushort value = BitConverter.ToUInt16(propertyDeliveryReportRequested.hmb, 0);
+				ushort value = BitConverter.ToUInt16(propertyDeliveryReportRequested.Value, 0);
 
 				if (value > 0)
 				{
@@ -473,57 +473,57 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertySensitivity = edu.ContainsKey(StringTable.Get(34376)) ? edu[StringTable.Get(34376)] : null;
 
-			if (propertySensitivity != null && propertySensitivity.hmb != null)
+			if (propertySensitivity != null && propertySensitivity.Value != null)
 			{
-				uint value = BitConverter.ToUInt32(propertySensitivity.hmb, 0);
+				uint value = BitConverter.ToUInt32(propertySensitivity.Value, 0);
 				efn = MsgEnumMapper.ToSensitivity(value);
 			}
 
 			PropertyEntry propertyLastVerbExecuted = edu.ContainsKey(StringTable.Get(34369)) ? edu[StringTable.Get(34369)] : null;
 
-			if (propertyLastVerbExecuted != null && propertyLastVerbExecuted.hmb != null)
+			if (propertyLastVerbExecuted != null && propertyLastVerbExecuted.Value != null)
 			{
-				uint value = BitConverter.ToUInt32(propertyLastVerbExecuted.hmb, 0);
+				uint value = BitConverter.ToUInt32(propertyLastVerbExecuted.Value, 0);
 				egr = MsgEnumMapper.ToLastVerbExecuted(value);
 			}
 
 			PropertyEntry propertyImportance = edu.ContainsKey(StringTable.Get(34394)) ? edu[StringTable.Get(34394)] : null;
 
-			if (propertyImportance != null && propertyImportance.hmb != null)
+			if (propertyImportance != null && propertyImportance.Value != null)
 			{
-				uint value = BitConverter.ToUInt32(propertyImportance.hmb, 0);
+				uint value = BitConverter.ToUInt32(propertyImportance.Value, 0);
 				efo = MsgEnumMapper.ToImportance(value);
 			}
 
 			PropertyEntry propertyPriority = edu.ContainsKey(StringTable.Get(34387)) ? edu[StringTable.Get(34387)] : null;
 
-			if (propertyPriority != null && propertyPriority.hmb != null)
+			if (propertyPriority != null && propertyPriority.Value != null)
 			{
-				uint value = BitConverter.ToUInt32(propertyPriority.hmb, 0);
+				uint value = BitConverter.ToUInt32(propertyPriority.Value, 0);
 				efp = MsgEnumMapper.ToPriority(value);
 			}
 
 			PropertyEntry propertyFlagIcon = edu.ContainsKey(StringTable.Get(34348)) ? edu[StringTable.Get(34348)] : null;
 
-			if (propertyFlagIcon != null && propertyFlagIcon.hmb != null)
+			if (propertyFlagIcon != null && propertyFlagIcon.Value != null)
 			{
-				uint value = BitConverter.ToUInt32(propertyFlagIcon.hmb, 0);
+				uint value = BitConverter.ToUInt32(propertyFlagIcon.Value, 0);
 				efq = MsgEnumMapper.ToFlagIcon(value);
 			}
 
 			PropertyEntry propertyFlagStatus = edu.ContainsKey(StringTable.Get(34341)) ? edu[StringTable.Get(34341)] : null;
 
-			if (propertyFlagStatus != null && propertyFlagStatus.hmb != null)
+			if (propertyFlagStatus != null && propertyFlagStatus.Value != null)
 			{
-				uint value = BitConverter.ToUInt32(propertyFlagStatus.hmb, 0);
+				uint value = BitConverter.ToUInt32(propertyFlagStatus.Value, 0);
 				efr = MsgEnumMapper.ToFlagStatus(value);
 			}
 
 			PropertyEntry propertyObjectType = edu.ContainsKey(StringTable.Get(34366)) ? edu[StringTable.Get(34366)] : null;
 
-			if (propertyObjectType != null && propertyObjectType.hmb != null)
+			if (propertyObjectType != null && propertyObjectType.Value != null)
 			{
-				uint value = BitConverter.ToUInt32(propertyObjectType.hmb, 0);
+				uint value = BitConverter.ToUInt32(propertyObjectType.Value, 0);
 				efs = MsgEnumMapper.ToObjectType(value);
 			}
 
@@ -539,11 +539,11 @@ namespace Independentsoft.Msg
 				string key = names[lastVerbTextEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
 					// The whole buffer is decoded, so any terminator stored in a single-valued
 					// string is kept in the result.
-					egu = emq.GetString(property.hmb, 0, property.hmb.Length);
+					egu = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -554,9 +554,9 @@ namespace Independentsoft.Msg
 				string key = names[lastVerbValueEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					egv = BitConverter.ToUInt32(property.hmb, 0);
+					egv = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -567,10 +567,10 @@ namespace Independentsoft.Msg
 				string key = names[commonStartEntryId] + StringTable.Get(34316);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint low = BitConverter.ToUInt32(property.hmb, 0);
-					uint high = BitConverter.ToUInt32(property.hmb, 4);
+					uint low = BitConverter.ToUInt32(property.Value, 0);
+					uint high = BitConverter.ToUInt32(property.Value, 4);
 
 					if (high > 0)
 					{
@@ -595,10 +595,10 @@ namespace Independentsoft.Msg
 				string key = names[commonEndEntryId] + StringTable.Get(34316);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint low = BitConverter.ToUInt32(property.hmb, 0);
-					uint high = BitConverter.ToUInt32(property.hmb, 4);
+					uint low = BitConverter.ToUInt32(property.Value, 0);
+					uint high = BitConverter.ToUInt32(property.Value, 4);
 
 					if (high > 0)
 					{
@@ -623,10 +623,10 @@ namespace Independentsoft.Msg
 				string key = names[dueTimeEntryId] + StringTable.Get(34316);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint low = BitConverter.ToUInt32(property.hmb, 0);
-					uint high = BitConverter.ToUInt32(property.hmb, 4);
+					uint low = BitConverter.ToUInt32(property.Value, 0);
+					uint high = BitConverter.ToUInt32(property.Value, 4);
 
 					if (high > 0)
 					{
@@ -654,9 +654,9 @@ namespace Independentsoft.Msg
 				// In a multi-valued string property, the header value holds 4 bytes per element,
 				// so the element count is ValueLength / 4. For example, ValueLength 12 gives 3
 				// elements, read from substreams indexed 0, 1 and 2.
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint count = property.hma / 4;
+					uint count = property.Size / 4;
 					ehc = new List<string>();
 
 					for (int i = 0; i < count; i++)
@@ -684,9 +684,9 @@ namespace Independentsoft.Msg
 				string key = names[contactNamesEntryId] + emo;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint count = property.hma / 4;
+					uint count = property.Size / 4;
 					ehd = new List<string>();
 
 					for (int i = 0; i < count; i++)
@@ -709,9 +709,9 @@ namespace Independentsoft.Msg
 				string key = names[ignoredListEntryId] + emo;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint count = property.hma / 4;
+					uint count = property.Size / 4;
 					ehe = new List<string>();
 
 					for (int i = 0; i < count; i++)
@@ -737,9 +737,9 @@ namespace Independentsoft.Msg
 				string key = names[billingInformationEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ehf = emq.GetString(property.hmb, 0, property.hmb.Length);
+					ehf = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -750,9 +750,9 @@ namespace Independentsoft.Msg
 				string key = names[mileageEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ehg = emq.GetString(property.hmb, 0, property.hmb.Length);
+					ehg = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -763,9 +763,9 @@ namespace Independentsoft.Msg
 				string key = names[internetAccountNameEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ehm = emq.GetString(property.hmb, 0, property.hmb.Length);
+					ehm = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -776,9 +776,9 @@ namespace Independentsoft.Msg
 				string key = names[locationNamesEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ehh = emq.GetString(property.hmb, 0, property.hmb.Length);
+					ehh = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -789,9 +789,9 @@ namespace Independentsoft.Msg
 				string key = names[isPrivateEntryId] + StringTable.Get(34305);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.hmb, 0);
+					ushort value = BitConverter.ToUInt16(property.Value, 0);
 
 					if (value > 0)
 					{
@@ -807,9 +807,9 @@ namespace Independentsoft.Msg
 				string key = names[isResponseRequestedEntryId] + StringTable.Get(34305);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.hmb, 0);
+					ushort value = BitConverter.ToUInt16(property.Value, 0);
 
 					if (value > 0)
 					{
@@ -825,9 +825,9 @@ namespace Independentsoft.Msg
 				string key = names[isPrivate2EntryId] + StringTable.Get(34305);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.hmb, 0);
+					ushort value = BitConverter.ToUInt16(property.Value, 0);
 
 					if (value > 0)
 					{
@@ -843,10 +843,10 @@ namespace Independentsoft.Msg
 				string key = names[appointmentStartEntryId] + StringTable.Get(34316);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint low = BitConverter.ToUInt32(property.hmb, 0);
-					uint high = BitConverter.ToUInt32(property.hmb, 4);
+					uint low = BitConverter.ToUInt32(property.Value, 0);
+					uint high = BitConverter.ToUInt32(property.Value, 4);
 
 					if (high > 0)
 					{
@@ -871,10 +871,10 @@ namespace Independentsoft.Msg
 				string key = names[appointmentEndEntryId] + StringTable.Get(34316);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint low = BitConverter.ToUInt32(property.hmb, 0);
-					uint high = BitConverter.ToUInt32(property.hmb, 4);
+					uint low = BitConverter.ToUInt32(property.Value, 0);
+					uint high = BitConverter.ToUInt32(property.Value, 4);
 
 					if (high > 0)
 					{
@@ -899,9 +899,9 @@ namespace Independentsoft.Msg
 				string key = names[contactNameEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ehq = emq.GetString(property.hmb, 0, property.hmb.Length);
+					ehq = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -914,9 +914,9 @@ namespace Independentsoft.Msg
 				string key = names[appointmentMessageClassEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ehv = emq.GetString(property.hmb, 0, property.hmb.Length);
+					ehv = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -927,9 +927,9 @@ namespace Independentsoft.Msg
 				string key = names[contactPhoneEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ehw = emq.GetString(property.hmb, 0, property.hmb.Length);
+					ehw = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -940,9 +940,9 @@ namespace Independentsoft.Msg
 				string key = names[contactUrlEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ehx = emq.GetString(property.hmb, 0, property.hmb.Length);
+					ehx = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -953,11 +953,11 @@ namespace Independentsoft.Msg
 				string key = names[appointmentRecurrenceEntryId] + StringTable.Get(34310);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
 					// The recurrence blob is parsed by RecurrencePattern, which receives the raw
 					// bytes unchanged.
-					ehy = new RecurrencePattern(property.hmb);
+					ehy = new RecurrencePattern(property.Value);
 				}
 			}
 
@@ -970,9 +970,9 @@ namespace Independentsoft.Msg
 				string key = names[taskRecurrenceEntryId] + StringTable.Get(34310);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ehy = new RecurrencePattern(property.hmb);
+					ehy = new RecurrencePattern(property.Value);
 				}
 			}
 
@@ -983,9 +983,9 @@ namespace Independentsoft.Msg
 				string key = names[busyStatusEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					uint value = BitConverter.ToUInt32(property.Value, 0);
 					ehr = MsgEnumMapper.ToBusyStatus(value);
 				}
 			}
@@ -997,9 +997,9 @@ namespace Independentsoft.Msg
 				string key = names[meetingStatusEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					uint value = BitConverter.ToUInt32(property.Value, 0);
 					ehs = MsgEnumMapper.ToMeetingStatus(value);
 				}
 			}
@@ -1011,9 +1011,9 @@ namespace Independentsoft.Msg
 				string key = names[responseStatusEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					uint value = BitConverter.ToUInt32(property.Value, 0);
 					eht = MsgEnumMapper.ToResponseStatus(value);
 				}
 			}
@@ -1025,9 +1025,9 @@ namespace Independentsoft.Msg
 				string key = names[recurrenceTypeEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					uint value = BitConverter.ToUInt32(property.Value, 0);
 					ehu = MsgEnumMapper.ToRecurrenceType(value);
 				}
 			}
@@ -1039,9 +1039,9 @@ namespace Independentsoft.Msg
 				string key = names[guidEntryId] + StringTable.Get(34310);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ehz = property.hmb;
+					ehz = property.Value;
 				}
 			}
 
@@ -1052,9 +1052,9 @@ namespace Independentsoft.Msg
 				string key = names[labelEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eia = BitConverter.ToInt32(property.hmb, 0);
+					eia = BitConverter.ToInt32(property.Value, 0);
 				}
 			}
 
@@ -1065,9 +1065,9 @@ namespace Independentsoft.Msg
 				string key = names[durationEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eib = BitConverter.ToUInt32(property.hmb, 0);
+					eib = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -1078,9 +1078,9 @@ namespace Independentsoft.Msg
 				string key = names[ownerEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eie = emq.GetString(property.hmb, 0, property.hmb.Length);
+					eie = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1091,9 +1091,9 @@ namespace Independentsoft.Msg
 				string key = names[delegatorEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eif = emq.GetString(property.hmb, 0, property.hmb.Length);
+					eif = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1104,11 +1104,11 @@ namespace Independentsoft.Msg
 				string key = names[percentComplete2EntryId] + StringTable.Get(34331);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
 					// The stored value is a fraction and is scaled to a percentage here. For
 					// example, 0.25 becomes 25.
-					eig = BitConverter.ToDouble(property.hmb, 0);
+					eig = BitConverter.ToDouble(property.Value, 0);
 					eig *= 100d;
 				}
 			}
@@ -1120,9 +1120,9 @@ namespace Independentsoft.Msg
 				string key = names[actualWorkEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eih = BitConverter.ToUInt32(property.hmb, 0);
+					eih = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -1133,9 +1133,9 @@ namespace Independentsoft.Msg
 				string key = names[taskSizeEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eii = BitConverter.ToUInt32(property.hmb, 0);
+					eii = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -1146,9 +1146,9 @@ namespace Independentsoft.Msg
 				string key = names[isTaskCompleteEntryId] + StringTable.Get(34305);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.hmb, 0);
+					ushort value = BitConverter.ToUInt16(property.Value, 0);
 
 					if (value > 0)
 					{
@@ -1164,9 +1164,9 @@ namespace Independentsoft.Msg
 				string key = names[isCompleteEntryId] + StringTable.Get(34305);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.hmb, 0);
+					ushort value = BitConverter.ToUInt16(property.Value, 0);
 
 					if (value > 0)
 					{
@@ -1182,9 +1182,9 @@ namespace Independentsoft.Msg
 				string key = names[isAllDayEventEntryId] + StringTable.Get(34305);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.hmb, 0);
+					ushort value = BitConverter.ToUInt16(property.Value, 0);
 
 					if (value > 0)
 					{
@@ -1200,9 +1200,9 @@ namespace Independentsoft.Msg
 				string key = names[isAllDayEvent2EntryId] + StringTable.Get(34305);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.hmb, 0);
+					ushort value = BitConverter.ToUInt16(property.Value, 0);
 
 					if (value > 0)
 					{
@@ -1218,9 +1218,9 @@ namespace Independentsoft.Msg
 				string key = names[isMeetingEntryId] + StringTable.Get(34305);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.hmb, 0);
+					ushort value = BitConverter.ToUInt16(property.Value, 0);
 
 					if (value > 0)
 					{
@@ -1236,10 +1236,10 @@ namespace Independentsoft.Msg
 				string key = names[dateCompletedTimeEntryId] + StringTable.Get(34316);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint low = BitConverter.ToUInt32(property.hmb, 0);
-					uint high = BitConverter.ToUInt32(property.hmb, 4);
+					uint low = BitConverter.ToUInt32(property.Value, 0);
+					uint high = BitConverter.ToUInt32(property.Value, 4);
 
 					if (high > 0)
 					{
@@ -1264,9 +1264,9 @@ namespace Independentsoft.Msg
 				string key = names[percentCompleteEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ehb = BitConverter.ToUInt32(property.hmb, 0);
+					ehb = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -1277,10 +1277,10 @@ namespace Independentsoft.Msg
 				string key = names[occurrenceStartEntryId] + StringTable.Get(34316);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint low = BitConverter.ToUInt32(property.hmb, 0);
-					uint high = BitConverter.ToUInt32(property.hmb, 4);
+					uint low = BitConverter.ToUInt32(property.Value, 0);
+					uint high = BitConverter.ToUInt32(property.Value, 4);
 
 					if (high > 0)
 					{
@@ -1305,10 +1305,10 @@ namespace Independentsoft.Msg
 				string key = names[occurrenceEndEntryId] + StringTable.Get(34316);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint low = BitConverter.ToUInt32(property.hmb, 0);
-					uint high = BitConverter.ToUInt32(property.hmb, 4);
+					uint low = BitConverter.ToUInt32(property.Value, 0);
+					uint high = BitConverter.ToUInt32(property.Value, 4);
 
 					if (high > 0)
 					{
@@ -1333,10 +1333,10 @@ namespace Independentsoft.Msg
 				string key = names[dateCompletedEntryId] + StringTable.Get(34316);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint low = BitConverter.ToUInt32(property.hmb, 0);
-					uint high = BitConverter.ToUInt32(property.hmb, 4);
+					uint low = BitConverter.ToUInt32(property.Value, 0);
+					uint high = BitConverter.ToUInt32(property.Value, 4);
 
 					if (high > 0)
 					{
@@ -1361,9 +1361,9 @@ namespace Independentsoft.Msg
 				string key = names[taskStatusEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					uint value = BitConverter.ToUInt32(property.Value, 0);
 					eim = MsgEnumMapper.ToTaskStatus(value);
 				}
 			}
@@ -1375,9 +1375,9 @@ namespace Independentsoft.Msg
 				string key = names[taskOwnershipEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					uint value = BitConverter.ToUInt32(property.Value, 0);
 					ein = MsgEnumMapper.ToTaskOwnership(value);
 				}
 			}
@@ -1389,9 +1389,9 @@ namespace Independentsoft.Msg
 				string key = names[taskDelegationStateEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					uint value = BitConverter.ToUInt32(property.Value, 0);
 					eio = MsgEnumMapper.ToTaskDelegationState(value);
 				}
 			}
@@ -1403,9 +1403,9 @@ namespace Independentsoft.Msg
 				string key = names[noteTopEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eis = BitConverter.ToUInt32(property.hmb, 0);
+					eis = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -1416,9 +1416,9 @@ namespace Independentsoft.Msg
 				string key = names[noteLeftEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eir = BitConverter.ToUInt32(property.hmb, 0);
+					eir = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -1429,9 +1429,9 @@ namespace Independentsoft.Msg
 				string key = names[noteHeightEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eiq = BitConverter.ToUInt32(property.hmb, 0);
+					eiq = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -1442,9 +1442,9 @@ namespace Independentsoft.Msg
 				string key = names[noteWidthEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eip = BitConverter.ToUInt32(property.hmb, 0);
+					eip = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
@@ -1455,9 +1455,9 @@ namespace Independentsoft.Msg
 				string key = names[noteColorEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					uint value = BitConverter.ToUInt32(property.Value, 0);
 					eit = MsgEnumMapper.ToNoteColor(value);
 				}
 			}
@@ -1469,10 +1469,10 @@ namespace Independentsoft.Msg
 				string key = names[journalStartEntryId] + StringTable.Get(34316);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint low = BitConverter.ToUInt32(property.hmb, 0);
-					uint high = BitConverter.ToUInt32(property.hmb, 4);
+					uint low = BitConverter.ToUInt32(property.Value, 0);
+					uint high = BitConverter.ToUInt32(property.Value, 4);
 
 					if (high > 0)
 					{
@@ -1497,10 +1497,10 @@ namespace Independentsoft.Msg
 				string key = names[journalEndEntryId] + StringTable.Get(34316);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint low = BitConverter.ToUInt32(property.hmb, 0);
-					uint high = BitConverter.ToUInt32(property.hmb, 4);
+					uint low = BitConverter.ToUInt32(property.Value, 0);
+					uint high = BitConverter.ToUInt32(property.Value, 4);
 
 					if (high > 0)
 					{
@@ -1525,9 +1525,9 @@ namespace Independentsoft.Msg
 				string key = names[journalTypeEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eiw = emq.GetString(property.hmb, 0, property.hmb.Length);
+					eiw = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1538,9 +1538,9 @@ namespace Independentsoft.Msg
 				string key = names[journalTypeDescriptionEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eix = emq.GetString(property.hmb, 0, property.hmb.Length);
+					eix = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1551,18 +1551,18 @@ namespace Independentsoft.Msg
 				string key = names[journalDurationEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eiy = BitConverter.ToUInt32(property.hmb, 0);
+					eiy = BitConverter.ToUInt32(property.Value, 0);
 				}
 			}
 
 			PropertyEntry propertyBirthday = edu.ContainsKey(StringTable.Get(34320)) ? edu[StringTable.Get(34320)] : null;
 
-			if (propertyBirthday != null && propertyBirthday.hmb != null)
+			if (propertyBirthday != null && propertyBirthday.Value != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyBirthday.hmb, 0);
-				uint high = BitConverter.ToUInt32(propertyBirthday.hmb, 4);
+				uint low = BitConverter.ToUInt32(propertyBirthday.Value, 0);
+				uint high = BitConverter.ToUInt32(propertyBirthday.Value, 4);
 
 				if (high > 0)
 				{
@@ -1584,9 +1584,9 @@ namespace Independentsoft.Msg
 			// streams named after the second.
 			PropertyEntry propertyChildrenNames = edu.ContainsKey(StringTable.Get(34537) + emo) ? edu[StringTable.Get(34537) + emo] : null;
 
-			if (propertyChildrenNames != null && propertyChildrenNames.hmb != null)
+			if (propertyChildrenNames != null && propertyChildrenNames.Value != null)
 			{
-				uint count = propertyChildrenNames.hma / 4;
+				uint count = propertyChildrenNames.Size / 4;
 				eja = new List<string>();
 
 				for (int i = 0; i < count; i++)
@@ -1603,10 +1603,10 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyLastModifiedDate = edu.ContainsKey(StringTable.Get(34559)) ? edu[StringTable.Get(34559)] : null;
 
-			if (propertyLastModifiedDate != null && propertyLastModifiedDate.hmb != null)
+			if (propertyLastModifiedDate != null && propertyLastModifiedDate.Value != null)
 			{
-				uint low = BitConverter.ToUInt32(propertyLastModifiedDate.hmb, 0);
-				uint high = BitConverter.ToUInt32(propertyLastModifiedDate.hmb, 4);
+				uint low = BitConverter.ToUInt32(propertyLastModifiedDate.Value, 0);
+				uint high = BitConverter.ToUInt32(propertyLastModifiedDate.Value, 4);
 
 				if (high > 0)
 				{
@@ -1625,11 +1625,11 @@ namespace Independentsoft.Msg
 
 			PropertyEntry propertyGender = edu.ContainsKey(StringTable.Get(34504)) ? edu[StringTable.Get(34504)] : null;
 
-			if (propertyGender != null && propertyGender.hmb != null)
+			if (propertyGender != null && propertyGender.Value != null)
 			{
 				// This value is read as a signed 16-bit number, unlike the other small flags,
 				// which are read as unsigned.
-				short value = BitConverter.ToInt16(propertyGender.hmb, 0);
+				short value = BitConverter.ToInt16(propertyGender.Value, 0);
 				elk = MsgEnumMapper.ToGender(value);
 			}
 
@@ -1640,9 +1640,9 @@ namespace Independentsoft.Msg
 				string key = names[selectedMailingAddressEntryId] + StringTable.Get(34359);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					uint value = BitConverter.ToUInt32(property.hmb, 0);
+					uint value = BitConverter.ToUInt32(property.Value, 0);
 					ell = MsgEnumMapper.ToSelectedMailingAddress(value);
 				}
 			}
@@ -1654,9 +1654,9 @@ namespace Independentsoft.Msg
 				string key = names[contactHasPictureEntryId] + StringTable.Get(34305);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ushort value = BitConverter.ToUInt16(property.hmb, 0);
+					ushort value = BitConverter.ToUInt16(property.Value, 0);
 
 					if (value > 0)
 					{
@@ -1672,9 +1672,9 @@ namespace Independentsoft.Msg
 				string key = names[bccNamesEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eln = emq.GetString(property.hmb, 0, property.hmb.Length);
+					eln = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1685,9 +1685,9 @@ namespace Independentsoft.Msg
 				string key = names[ccNamesEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					elo = emq.GetString(property.hmb, 0, property.hmb.Length);
+					elo = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1698,9 +1698,9 @@ namespace Independentsoft.Msg
 				string key = names[internetFreeBusyAddressEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					elp = emq.GetString(property.hmb, 0, property.hmb.Length);
+					elp = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1711,9 +1711,9 @@ namespace Independentsoft.Msg
 				string key = names[businessAddressEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					elq = emq.GetString(property.hmb, 0, property.hmb.Length);
+					elq = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1724,9 +1724,9 @@ namespace Independentsoft.Msg
 				string key = names[businessAddressStreetEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ekz = emq.GetString(property.hmb, 0, property.hmb.Length);
+					ekz = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1737,9 +1737,9 @@ namespace Independentsoft.Msg
 				string key = names[businessAddressCityEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ekv = emq.GetString(property.hmb, 0, property.hmb.Length);
+					ekv = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1750,9 +1750,9 @@ namespace Independentsoft.Msg
 				string key = names[businessAddressStateEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eky = emq.GetString(property.hmb, 0, property.hmb.Length);
+					eky = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1763,9 +1763,9 @@ namespace Independentsoft.Msg
 				string key = names[businessAddressPostalCodeEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ekw = emq.GetString(property.hmb, 0, property.hmb.Length);
+					ekw = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1776,9 +1776,9 @@ namespace Independentsoft.Msg
 				string key = names[businessAddressCountryEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eku = emq.GetString(property.hmb, 0, property.hmb.Length);
+					eku = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1789,9 +1789,9 @@ namespace Independentsoft.Msg
 				string key = names[homeAddressEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					elr = emq.GetString(property.hmb, 0, property.hmb.Length);
+					elr = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1802,9 +1802,9 @@ namespace Independentsoft.Msg
 				string key = names[otherAddressEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					els = emq.GetString(property.hmb, 0, property.hmb.Length);
+					els = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1815,9 +1815,9 @@ namespace Independentsoft.Msg
 				string key = names[email1AddressEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					elt = emq.GetString(property.hmb, 0, property.hmb.Length);
+					elt = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1828,9 +1828,9 @@ namespace Independentsoft.Msg
 				string key = names[email2AddressEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					elu = emq.GetString(property.hmb, 0, property.hmb.Length);
+					elu = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1841,9 +1841,9 @@ namespace Independentsoft.Msg
 				string key = names[email3AddressEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					elv = emq.GetString(property.hmb, 0, property.hmb.Length);
+					elv = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1854,9 +1854,9 @@ namespace Independentsoft.Msg
 				string key = names[email1DisplayNameEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					elw = emq.GetString(property.hmb, 0, property.hmb.Length);
+					elw = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1867,9 +1867,9 @@ namespace Independentsoft.Msg
 				string key = names[email2DisplayNameEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					elx = emq.GetString(property.hmb, 0, property.hmb.Length);
+					elx = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1880,9 +1880,9 @@ namespace Independentsoft.Msg
 				string key = names[email3DisplayNameEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ely = emq.GetString(property.hmb, 0, property.hmb.Length);
+					ely = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1893,9 +1893,9 @@ namespace Independentsoft.Msg
 				string key = names[email1DisplayAsEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					elz = emq.GetString(property.hmb, 0, property.hmb.Length);
+					elz = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1906,9 +1906,9 @@ namespace Independentsoft.Msg
 				string key = names[email2DisplayAsEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					ema = emq.GetString(property.hmb, 0, property.hmb.Length);
+					ema = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1919,9 +1919,9 @@ namespace Independentsoft.Msg
 				string key = names[email3DisplayAsEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					emb = emq.GetString(property.hmb, 0, property.hmb.Length);
+					emb = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1932,9 +1932,9 @@ namespace Independentsoft.Msg
 				string key = names[deferredDeliveryTextEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					emc = emq.GetString(property.hmb, 0, property.hmb.Length);
+					emc = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1945,9 +1945,9 @@ namespace Independentsoft.Msg
 				string key = names[email2TypeEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					emd = emq.GetString(property.hmb, 0, property.hmb.Length);
+					emd = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1958,9 +1958,9 @@ namespace Independentsoft.Msg
 				string key = names[email3TypeEntryId] + emm;
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					eme = emq.GetString(property.hmb, 0, property.hmb.Length);
+					eme = emq.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1971,9 +1971,9 @@ namespace Independentsoft.Msg
 				string key = names[email1EntryIdPropertyId] + StringTable.Get(34310);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					emf = property.hmb;
+					emf = property.Value;
 				}
 			}
 
@@ -1984,9 +1984,9 @@ namespace Independentsoft.Msg
 				string key = names[email2EntryIdPropertyId] + StringTable.Get(34310);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					emg = property.hmb;
+					emg = property.Value;
 				}
 			}
 
@@ -1997,9 +1997,9 @@ namespace Independentsoft.Msg
 				string key = names[email3EntryIdPropertyId] + StringTable.Get(34310);
 				PropertyEntry property = edu.ContainsKey(key) ? edu[key] : null;
 
-				if (property != null && property.hmb != null)
+				if (property != null && property.Value != null)
 				{
-					emh = property.hmb;
+					emh = property.Value;
 				}
 			}
 
@@ -2031,7 +2031,7 @@ namespace Independentsoft.Msg
 						if (propertyKey.StartsWith(prefix))
 						{
 							PropertyEntry property = edu[propertyKey];
-							emk[i].Tag.Type = property.hlw;
+							emk[i].Tag.Type = property.Type;
 
 							if (emk[i].Tag.Type == PropertyType.MultipleBinary)
 							{
@@ -2039,12 +2039,12 @@ namespace Independentsoft.Msg
 								// changes the string that later keys are tested against.
 								prefix += StringTable.Get(34497);
 
-								if (property != null && property.hmb != null)
+								if (property != null && property.Value != null)
 								{
 									// For multi-valued binary, the header value holds 8 bytes per
 									// element. For example, ValueLength 16 means 2 element
 									// streams.
-									uint valueCount = property.hma / 8;
+									uint valueCount = property.Size / 8;
 									List<byte[]> values = new List<byte[]>();
 
 									for (int j = 0; j < valueCount; j++)
@@ -2096,7 +2096,7 @@ namespace Independentsoft.Msg
 							{
 								// Other types take the stored bytes as they are. If the property
 								// had no substream, this can be null.
-								emk[i].Value = property.hmb;
+								emk[i].Value = property.Value;
 							}
 						}
 					}
@@ -2952,19 +2952,19 @@ namespace Independentsoft.Msg
 
 							PropertyEntry property = new PropertyEntry(data);
 
-							if (property.hma > 0)
+							if (property.Size > 0)
 							{
-								string name = StringTable.Get(34642) + String.Format(StringTable.Get(34607), property.hlv);
+								string name = StringTable.Get(34642) + String.Format(StringTable.Get(34607), property.Tag);
 								Stream propertyStream = (Stream)recipientStorage.DirectoryEntries[name];
 
 								if (propertyStream != null && propertyStream.Buffer != null && propertyStream.Buffer.Length > 0)
 								{
-									property.hmb = new byte[propertyStream.Buffer.Length];
-									Array.Copy(propertyStream.Buffer, 0, property.hmb, 0, property.hmb.Length);
+									property.Value = new byte[propertyStream.Buffer.Length];
+									Array.Copy(propertyStream.Buffer, 0, property.Value, 0, property.Value.Length);
 								}
 							}
 
-							string key = String.Format(StringTable.Get(34607), property.hlv);
+							string key = String.Format(StringTable.Get(34607), property.Tag);
 
 							// The first record for an id wins, the same rule as the message-level
 							// table.
@@ -2979,30 +2979,30 @@ namespace Independentsoft.Msg
 
 					PropertyEntry displayTypeProperty = recipientProperties.ContainsKey(StringTable.Get(40487)) ? recipientProperties[StringTable.Get(40487)] : null;
 
-					if (displayTypeProperty != null && displayTypeProperty.hmb != null)
+					if (displayTypeProperty != null && displayTypeProperty.Value != null)
 					{
-						recipient.DisplayType = MsgEnumMapper.ToDisplayType(BitConverter.ToUInt32(displayTypeProperty.hmb, 0));
+						recipient.DisplayType = MsgEnumMapper.ToDisplayType(BitConverter.ToUInt32(displayTypeProperty.Value, 0));
 					}
 
 					PropertyEntry objectTypeProperty = recipientProperties.ContainsKey(StringTable.Get(34366)) ? recipientProperties[StringTable.Get(34366)] : null;
 
-					if (objectTypeProperty != null && objectTypeProperty.hmb != null)
+					if (objectTypeProperty != null && objectTypeProperty.Value != null)
 					{
-						recipient.ObjectType = MsgEnumMapper.ToObjectType(BitConverter.ToUInt32(objectTypeProperty.hmb, 0));
+						recipient.ObjectType = MsgEnumMapper.ToObjectType(BitConverter.ToUInt32(objectTypeProperty.Value, 0));
 					}
 
 					PropertyEntry recipientTypeProperty = recipientProperties.ContainsKey(StringTable.Get(40496)) ? recipientProperties[StringTable.Get(40496)] : null;
 
-					if (recipientTypeProperty != null && recipientTypeProperty.hmb != null)
+					if (recipientTypeProperty != null && recipientTypeProperty.Value != null)
 					{
-						recipient.RecipientType = MsgEnumMapper.ToRecipientType(BitConverter.ToUInt32(recipientTypeProperty.hmb, 0));
+						recipient.RecipientType = MsgEnumMapper.ToRecipientType(BitConverter.ToUInt32(recipientTypeProperty.Value, 0));
 					}
 
 					PropertyEntry responsibilityProperty = recipientProperties.ContainsKey(StringTable.Get(40457)) ? recipientProperties[StringTable.Get(40457)] : null;
 
-					if (responsibilityProperty != null && responsibilityProperty.hmb != null)
+					if (responsibilityProperty != null && responsibilityProperty.Value != null)
 					{
-						ushort value = BitConverter.ToUInt16(responsibilityProperty.hmb, 0);
+						ushort value = BitConverter.ToUInt16(responsibilityProperty.Value, 0);
 
 						if (value > 0)
 						{
@@ -3012,9 +3012,9 @@ namespace Independentsoft.Msg
 
 					PropertyEntry sendRichInfoProperty = recipientProperties.ContainsKey(StringTable.Get(40450)) ? recipientProperties[StringTable.Get(40450)] : null;
 
-					if (sendRichInfoProperty != null && sendRichInfoProperty.hmb != null)
+					if (sendRichInfoProperty != null && sendRichInfoProperty.Value != null)
 					{
-						ushort value = BitConverter.ToUInt16(sendRichInfoProperty.hmb, 0);
+						ushort value = BitConverter.ToUInt16(sendRichInfoProperty.Value, 0);
 
 						if (value > 0)
 						{
@@ -3024,9 +3024,9 @@ namespace Independentsoft.Msg
 
 					PropertyEntry sendInternetEncodingProperty = recipientProperties.ContainsKey(StringTable.Get(40475)) ? recipientProperties[StringTable.Get(40475)] : null;
 
-					if (sendInternetEncodingProperty != null && sendInternetEncodingProperty.hmb != null)
+					if (sendInternetEncodingProperty != null && sendInternetEncodingProperty.Value != null)
 					{
-						recipient.SendInternetEncoding = BitConverter.ToInt32(sendInternetEncodingProperty.hmb, 0);
+						recipient.SendInternetEncoding = BitConverter.ToInt32(sendInternetEncodingProperty.Value, 0);
 					}
 
 					// Recipient strings use the message's encoding. A recipient storage has no
@@ -3150,9 +3150,9 @@ namespace Independentsoft.Msg
 
 						PropertyEntry property = new PropertyEntry(data);
 
-						if (property.hma > 0)
+						if (property.Size > 0)
 						{
-							string name = StringTable.Get(34642) + String.Format(StringTable.Get(34607), property.hlv);
+							string name = StringTable.Get(34642) + String.Format(StringTable.Get(34607), property.Tag);
 
 							// A value entry can be a plain stream or a nested storage. A storage
 							// with its own property stream is loaded as a message with isEmbedded
@@ -3163,8 +3163,8 @@ namespace Independentsoft.Msg
 
 								if (propertyStream != null && propertyStream.Buffer != null && propertyStream.Buffer.Length > 0)
 								{
-									property.hmb = new byte[propertyStream.Buffer.Length];
-									Array.Copy(propertyStream.Buffer, 0, property.hmb, 0, property.hmb.Length);
+									property.Value = new byte[propertyStream.Buffer.Length];
+									Array.Copy(propertyStream.Buffer, 0, property.Value, 0, property.Value.Length);
 								}
 							}
 							else if (attachmentStorage.DirectoryEntries[name] is Storage)
@@ -3181,7 +3181,7 @@ namespace Independentsoft.Msg
 							}
 						}
 
-						string key = String.Format(StringTable.Get(34607), property.hlv);
+						string key = String.Format(StringTable.Get(34607), property.Tag);
 
 						if (!attachmentProperties.ContainsKey(key))
 						{
@@ -3192,51 +3192,51 @@ namespace Independentsoft.Msg
 
 				PropertyEntry flagsProperty = attachmentProperties.ContainsKey(StringTable.Get(39244)) ? attachmentProperties[StringTable.Get(39244)] : null;
 
-				if (flagsProperty != null && flagsProperty.hmb != null)
+				if (flagsProperty != null && flagsProperty.Value != null)
 				{
-					attachment.Flags = MsgEnumMapper.ToAttachmentFlags(BitConverter.ToUInt32(flagsProperty.hmb, 0));
+					attachment.Flags = MsgEnumMapper.ToAttachmentFlags(BitConverter.ToUInt32(flagsProperty.Value, 0));
 				}
 
 				PropertyEntry methodProperty = attachmentProperties.ContainsKey(StringTable.Get(39237)) ? attachmentProperties[StringTable.Get(39237)] : null;
 
-				if (methodProperty != null && methodProperty.hmb != null)
+				if (methodProperty != null && methodProperty.Value != null)
 				{
-					attachment.Method = MsgEnumMapper.ToAttachmentMethod(BitConverter.ToUInt32(methodProperty.hmb, 0));
+					attachment.Method = MsgEnumMapper.ToAttachmentMethod(BitConverter.ToUInt32(methodProperty.Value, 0));
 				}
 
 				PropertyEntry mimeSequenceProperty = attachmentProperties.ContainsKey(StringTable.Get(39262)) ? attachmentProperties[StringTable.Get(39262)] : null;
 
-				if (mimeSequenceProperty != null && mimeSequenceProperty.hmb != null)
+				if (mimeSequenceProperty != null && mimeSequenceProperty.Value != null)
 				{
-					attachment.MimeSequence = BitConverter.ToUInt32(mimeSequenceProperty.hmb, 0);
+					attachment.MimeSequence = BitConverter.ToUInt32(mimeSequenceProperty.Value, 0);
 				}
 
 				PropertyEntry renderingPositionProperty = attachmentProperties.ContainsKey(StringTable.Get(39255)) ? attachmentProperties[StringTable.Get(39255)] : null;
 
-				if (renderingPositionProperty != null && renderingPositionProperty.hmb != null)
+				if (renderingPositionProperty != null && renderingPositionProperty.Value != null)
 				{
-					attachment.RenderingPosition = BitConverter.ToUInt32(renderingPositionProperty.hmb, 0);
+					attachment.RenderingPosition = BitConverter.ToUInt32(renderingPositionProperty.Value, 0);
 				}
 
 				PropertyEntry sizeProperty = attachmentProperties.ContainsKey(StringTable.Get(39200)) ? attachmentProperties[StringTable.Get(39200)] : null;
 
-				if (sizeProperty != null && sizeProperty.hmb != null)
+				if (sizeProperty != null && sizeProperty.Value != null)
 				{
-					attachment.Size = BitConverter.ToUInt32(sizeProperty.hmb, 0);
+					attachment.Size = BitConverter.ToUInt32(sizeProperty.Value, 0);
 				}
 
 				PropertyEntry attachmentObjectTypeProperty = attachmentProperties.ContainsKey(StringTable.Get(34366)) ? attachmentProperties[StringTable.Get(34366)] : null;
 
-				if (attachmentObjectTypeProperty != null && attachmentObjectTypeProperty.hmb != null)
+				if (attachmentObjectTypeProperty != null && attachmentObjectTypeProperty.Value != null)
 				{
-					attachment.ObjectType = MsgEnumMapper.ToObjectType(BitConverter.ToUInt32(attachmentObjectTypeProperty.hmb, 0));
+					attachment.ObjectType = MsgEnumMapper.ToObjectType(BitConverter.ToUInt32(attachmentObjectTypeProperty.Value, 0));
 				}
 
 				PropertyEntry isHiddenProperty = attachmentProperties.ContainsKey(StringTable.Get(39225)) ? attachmentProperties[StringTable.Get(39225)] : null;
 
-				if (isHiddenProperty != null && isHiddenProperty.hmb != null)
+				if (isHiddenProperty != null && isHiddenProperty.Value != null)
 				{
-					ushort value = BitConverter.ToUInt16(isHiddenProperty.hmb, 0);
+					ushort value = BitConverter.ToUInt16(isHiddenProperty.Value, 0);
 
 					if (value > 0)
 					{
@@ -3246,9 +3246,9 @@ namespace Independentsoft.Msg
 
 				PropertyEntry isContactPhotoProperty = attachmentProperties.ContainsKey(StringTable.Get(39218)) ? attachmentProperties[StringTable.Get(39218)] : null;
 
-				if (isContactPhotoProperty != null && isContactPhotoProperty.hmb != null)
+				if (isContactPhotoProperty != null && isContactPhotoProperty.Value != null)
 				{
-					ushort value = BitConverter.ToUInt16(isContactPhotoProperty.hmb, 0);
+					ushort value = BitConverter.ToUInt16(isContactPhotoProperty.Value, 0);
 
 					if (value > 0)
 					{
@@ -3258,10 +3258,10 @@ namespace Independentsoft.Msg
 
 				PropertyEntry attachmentCreationTimeProperty = attachmentProperties.ContainsKey(StringTable.Get(34589)) ? attachmentProperties[StringTable.Get(34589)] : null;
 
-				if (attachmentCreationTimeProperty != null && attachmentCreationTimeProperty.hmb != null)
+				if (attachmentCreationTimeProperty != null && attachmentCreationTimeProperty.Value != null)
 				{
-					uint low = BitConverter.ToUInt32(attachmentCreationTimeProperty.hmb, 0);
-					uint high = BitConverter.ToUInt32(attachmentCreationTimeProperty.hmb, 4);
+					uint low = BitConverter.ToUInt32(attachmentCreationTimeProperty.Value, 0);
+					uint high = BitConverter.ToUInt32(attachmentCreationTimeProperty.Value, 4);
 
 					if (high > 0)
 					{
@@ -3280,10 +3280,10 @@ namespace Independentsoft.Msg
 
 				PropertyEntry attachmentModificationTimeProperty = attachmentProperties.ContainsKey(StringTable.Get(34582)) ? attachmentProperties[StringTable.Get(34582)] : null;
 
-				if (attachmentModificationTimeProperty != null && attachmentModificationTimeProperty.hmb != null)
+				if (attachmentModificationTimeProperty != null && attachmentModificationTimeProperty.Value != null)
 				{
-					uint low = BitConverter.ToUInt32(attachmentModificationTimeProperty.hmb, 0);
-					uint high = BitConverter.ToUInt32(attachmentModificationTimeProperty.hmb, 4);
+					uint low = BitConverter.ToUInt32(attachmentModificationTimeProperty.Value, 0);
+					uint high = BitConverter.ToUInt32(attachmentModificationTimeProperty.Value, 4);
 
 					if (high > 0)
 					{
