@@ -1043,10 +1043,10 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34132;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				// Type picks the key kind. Blocks that set Id use 0 or 1 as shown, and blocks that
-				// set Name (a string name) use 1. Keep each value paired with how its block fills
+				// Type picks the key kind. Blocks that set Id use HasIdentifier or HasKeyName as shown, and blocks that
+				// set Name (a string name) use HasKeyName. Keep each value paired with how its block fills
 				// the key.
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1076,7 +1076,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34130;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1100,7 +1100,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34070;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1128,7 +1128,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34071;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1155,7 +1155,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34144;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1182,7 +1182,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34105;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1227,7 +1227,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34106;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1266,7 +1266,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Name=ch.hgy(19756);
 				namedProperty.PropertySet=StandardPropertySet.PublicStrings;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1305,7 +1305,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34101;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1331,7 +1331,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34100;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1357,7 +1357,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34176;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1383,7 +1383,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34079;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1409,7 +1409,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34054;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1432,7 +1432,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34076;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1454,7 +1454,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34078;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1476,7 +1476,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33293;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1503,7 +1503,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33294;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1530,7 +1530,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33288;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1558,7 +1558,7 @@ namespace Independentsoft.Msg {
 				// This property set is given as a raw 16-byte GUID rather than a named constant.
 				// It must equal the bytes that readers compare against.
 				namedProperty.PropertySet=new byte[]{0x90,0xda,0xd8,0x6e,0x0b,0x45,0x1b,0x10,0x98,0xda,0x00,0xaa,0x00,0x3f,0x13,0x05};
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1584,7 +1584,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33332;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1610,7 +1610,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33330;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1636,7 +1636,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33285;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1658,7 +1658,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33303;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1680,7 +1680,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33304;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1702,7 +1702,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33329;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1724,7 +1724,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=3;
 				namedProperty.PropertySet=new byte[]{0x90,0xda,0xd8,0x6e,0x0b,0x45,0x1b,0x10,0x98,0xda,0x00,0xaa,0x00,0x3f,0x13,0x05};
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1752,7 +1752,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33300;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1774,7 +1774,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33299;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1796,7 +1796,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33055;
 				namedProperty.PropertySet=StandardPropertySet.Task;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1822,7 +1822,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33057;
 				namedProperty.PropertySet=StandardPropertySet.Task;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1848,7 +1848,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33026;
 				namedProperty.PropertySet=StandardPropertySet.Task;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1872,7 +1872,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33040;
 				namedProperty.PropertySet=StandardPropertySet.Task;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1894,7 +1894,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33041;
 				namedProperty.PropertySet=StandardPropertySet.Task;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1916,7 +1916,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33027;
 				namedProperty.PropertySet=StandardPropertySet.Task;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1938,7 +1938,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33052;
 				namedProperty.PropertySet=StandardPropertySet.Task;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1960,7 +1960,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33315;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -1982,7 +1982,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33301;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2004,7 +2004,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34051;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2026,7 +2026,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34050;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2053,7 +2053,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34049;
 				namedProperty.PropertySet=StandardPropertySet.Common;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2075,7 +2075,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33028;
 				namedProperty.PropertySet=StandardPropertySet.Task;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2102,7 +2102,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33029;
 				namedProperty.PropertySet=StandardPropertySet.Task;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2129,7 +2129,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33039;
 				namedProperty.PropertySet=StandardPropertySet.Task;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2156,7 +2156,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33025;
 				namedProperty.PropertySet=StandardPropertySet.Task;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2178,7 +2178,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33065;
 				namedProperty.PropertySet=StandardPropertySet.Task;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2200,7 +2200,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=33066;
 				namedProperty.PropertySet=StandardPropertySet.Task;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2222,7 +2222,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=35589;
 				namedProperty.PropertySet=StandardPropertySet.Note;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2244,7 +2244,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=35588;
 				namedProperty.PropertySet=StandardPropertySet.Note;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2266,7 +2266,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=35587;
 				namedProperty.PropertySet=StandardPropertySet.Note;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2288,7 +2288,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=35586;
 				namedProperty.PropertySet=StandardPropertySet.Note;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2310,7 +2310,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=35584;
 				namedProperty.PropertySet=StandardPropertySet.Note;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2332,7 +2332,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34566;
 				namedProperty.PropertySet=StandardPropertySet.Journal;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2359,7 +2359,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34568;
 				namedProperty.PropertySet=StandardPropertySet.Journal;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2386,7 +2386,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34560;
 				namedProperty.PropertySet=StandardPropertySet.Journal;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2412,7 +2412,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34578;
 				namedProperty.PropertySet=StandardPropertySet.Journal;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2438,7 +2438,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=34567;
 				namedProperty.PropertySet=StandardPropertySet.Journal;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2645,7 +2645,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32841;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -2942,7 +2942,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32838;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3159,7 +3159,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32840;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3207,7 +3207,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32839;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3242,7 +3242,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32837;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3421,7 +3421,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32802;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3443,7 +3443,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32789;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3465,7 +3465,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32773;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3491,7 +3491,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32866;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3517,7 +3517,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32984;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3543,7 +3543,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32795;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3569,7 +3569,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32794;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3595,7 +3595,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32796;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3621,7 +3621,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32899;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3647,7 +3647,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32915;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3673,7 +3673,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32931;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3699,7 +3699,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32900;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3725,7 +3725,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32916;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3751,7 +3751,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32932;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3777,7 +3777,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32896;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3803,7 +3803,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32912;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3829,7 +3829,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32928;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3855,7 +3855,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32898;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3881,7 +3881,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32914;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3907,7 +3907,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32930;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)1;
+				namedProperty.Type=NamedPropertyType.HasKeyName;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3933,7 +3933,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32901;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3958,7 +3958,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32917;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -3983,7 +3983,7 @@ namespace Independentsoft.Msg {
 				NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 				namedProperty.Id=32933;
 				namedProperty.PropertySet=StandardPropertySet.Address;
-				namedProperty.Type=(NamedPropertyType)0;
+				namedProperty.Type=NamedPropertyType.HasIdentifier;
 				int index=ae.eqe(namedProperties, namedProperty);
 
 				if (index==-1){
@@ -4016,12 +4016,12 @@ namespace Independentsoft.Msg {
 						ExtendedPropertyId propertyId=(ExtendedPropertyId)emk[i].Tag;
 						namedProperty.Id=(uint)propertyId.Id;
 						namedProperty.PropertySet=propertyId.Guid;
-						namedProperty.Type=(NamedPropertyType)0;
+						namedProperty.Type=NamedPropertyType.HasIdentifier;
 					}else{
 						ExtendedPropertyName propertyName=(ExtendedPropertyName)emk[i].Tag;
 						namedProperty.Name=propertyName.Name;
 						namedProperty.PropertySet=propertyName.Guid;
-						namedProperty.Type=(NamedPropertyType)1;
+						namedProperty.Type=NamedPropertyType.HasKeyName;
 					}
 
 					int index=ae.eqe(namedProperties, namedProperty);
