@@ -4,7 +4,7 @@ using System.IO;
 using System.Text;
 using Independentsoft.Msg;
 
-internal class ae
+internal class MessageUtil
 {
     /// <summary>
     /// Converts a count of minutes since 1601-01-01. Zero, negative or out-of-range values give
@@ -31,7 +31,7 @@ internal class ae
     /// Appends the two 64-bit halves of a 16-byte GUID as "id;low;high". Any other GUID length
     /// leaves just the id.
     /// </summary>
-    internal static string eqc(uint id, byte[] guid)
+    internal static string CreateKey(uint id, byte[] guid)
     {
         if (guid == null || guid.Length != 0x10)
         {
@@ -43,7 +43,7 @@ internal class ae
         return string.Concat(strArray);
     }
 
-    internal static string eqd(string id, byte[] guid)
+    internal static string CreateKey(string id, byte[] guid)
     {
         if (guid == null || guid.Length != 0x10)
         {
@@ -60,7 +60,7 @@ internal class ae
     /// whose data is byte-for-byte equal. If either data array is null, the entry never matches.
     /// Returns -1 when nothing matches.
     /// </summary>
-    internal static int eqe(IList<NamedPropertyEntry> list, NamedPropertyEntry value)
+    internal static int IndexOf(IList<NamedPropertyEntry> list, NamedPropertyEntry value)
     {
         if (list.Count == 0)
         {
@@ -141,7 +141,7 @@ internal class ae
     /// String sizes include one encoded terminator: 2 bytes for UTF-16 and 1 for single-byte
     /// encodings. A null string still counts as size 1, while other null values count as 0.
     /// </summary>
-    internal static uint eqg(byte[] value, PropertyType type, Encoding encoding)
+    internal static uint GetSize(byte[] value, PropertyType type, Encoding encoding)
     {
         if (value == null)
         {
@@ -162,7 +162,7 @@ internal class ae
     /// Maps a property type to its numeric type code. Multi-valued types are the single type with
     /// 0x1000 added. Any unlisted type falls back to 30, the same code as String8.
     /// </summary>
-    internal static uint eqh(PropertyType type)
+    internal static uint GetPropertyTypeCode(PropertyType type)
     {
         if (type == PropertyType.Integer16)
         {
@@ -276,7 +276,7 @@ internal class ae
     /// header, the UTF-16 text "name&lt;name" with a terminator, and 2 zero bytes that the length
     /// does not count. An 8-byte prefix then holds the record count and the byte total.
     /// </summary>
-    internal static byte[] eqi(string names)
+    internal static byte[] CreateRecipientEntries(string names)
     {
         byte[] destinationArray;
         using (MemoryStream stream = new MemoryStream())
@@ -789,7 +789,7 @@ internal class ae
     /// marker that matches neither known value, throws ArgumentException. A size mismatch or an
     /// out-of-range back-reference returns an empty array instead.
     /// </summary>
-    internal static byte[] eqn(byte[] src)
+    internal static byte[] Decompress(byte[] src)
     {
         byte[] destinationArray = Encoding.ASCII.GetBytes("{\\rtf1\\ansi\\mac\\deff0\\deftab720{\\fonttbl;}{\\f0\\fnil \\froman \\fswiss \\fmodern \\fscript \\fdecor MS Sans SerifSymbolArialTimes New RomanCourier{\\colortbl\\red0\\green0\\blue0\r\n\\par \\pard\\plain\\f0\\fs20\\b\\i\\u\\tab\\tx");
         int i = 0;

@@ -157,7 +157,7 @@ namespace Independentsoft.Msg
             {
                 if (eeg != null && eeg.Length > 0)
                 {
-                    return ae.eqn(eeg);
+                    return MessageUtil.Decompress(eeg);
                 }
 
                 return null;

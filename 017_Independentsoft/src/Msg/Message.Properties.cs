@@ -31,7 +31,7 @@ namespace Independentsoft.Msg
 				// gives null.
 				if(BodyRtf != null && BodyRtf.Length > 0)
 				{
-					RTFConverter rtfConvertor = ae.DecodeMimeBody(BodyRtf);
+					RTFConverter rtfConvertor = MessageUtil.DecodeMimeBody(BodyRtf);
 					if(rtfConvertor != null && rtfConvertor.HtmlBody != null)
 					{
 						// Converted HTML is always encoded as UTF-8, whatever code page is stored
@@ -134,7 +134,7 @@ namespace Independentsoft.Msg
 				{
 					if(BodyRtf.Length > 0)
 					{
-						RTFConverter rtfConvertor = ae.DecodeMimeBody(BodyRtf);
+						RTFConverter rtfConvertor = MessageUtil.DecodeMimeBody(BodyRtf);
 
 						if(rtfConvertor != null && rtfConvertor.HtmlBody != null)
 						{

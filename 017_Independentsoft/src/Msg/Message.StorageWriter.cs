@@ -183,7 +183,7 @@ namespace Independentsoft.Msg {
 			}
 
 			// This value is written twice: once as a string, and once as the binary form produced
-			// by ae.eqi in a stream of its own.
+			// by MessageUtil.CreateRecipientEntries in a stream of its own.
 			if (eed!=null){
 				byte[] bytes=emq.GetBytes(eed);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121695) + emm, bytes);
@@ -196,7 +196,7 @@ namespace Independentsoft.Msg {
 				property.IsWritable=true;
 				properties.Write(property.ToBytes(), 0, 16);
 
-				byte[] prefixBytes=ae.eqi(eed);
+				byte[] prefixBytes=MessageUtil.CreateRecipientEntries(eed);
 				Independentsoft.IO.StructuredStorage.Stream prefixStream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118884), prefixBytes);
 				entries.Add(prefixStream);
 				PropertyEntry prefixProperty=new PropertyEntry();
@@ -1047,7 +1047,7 @@ namespace Independentsoft.Msg {
 				// set Name (a string name) use HasKeyName. Keep each value paired with how its block fills
 				// the key.
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1077,7 +1077,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34130;
 				namedProperty.PropertySet=StandardPropertySet.Common;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1101,7 +1101,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34070;
 				namedProperty.PropertySet=StandardPropertySet.Common;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1129,7 +1129,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34071;
 				namedProperty.PropertySet=StandardPropertySet.Common;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1156,7 +1156,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34144;
 				namedProperty.PropertySet=StandardPropertySet.Common;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1183,7 +1183,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34105;
 				namedProperty.PropertySet=StandardPropertySet.Common;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1228,7 +1228,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34106;
 				namedProperty.PropertySet=StandardPropertySet.Common;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1267,7 +1267,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Name=ch.hgy(19756);
 				namedProperty.PropertySet=StandardPropertySet.PublicStrings;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1306,7 +1306,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34101;
 				namedProperty.PropertySet=StandardPropertySet.Common;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1332,7 +1332,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34100;
 				namedProperty.PropertySet=StandardPropertySet.Common;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1358,7 +1358,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34176;
 				namedProperty.PropertySet=StandardPropertySet.Common;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1384,7 +1384,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34079;
 				namedProperty.PropertySet=StandardPropertySet.Common;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1410,7 +1410,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34054;
 				namedProperty.PropertySet=StandardPropertySet.Common;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1433,7 +1433,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34076;
 				namedProperty.PropertySet=StandardPropertySet.Common;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1455,7 +1455,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34078;
 				namedProperty.PropertySet=StandardPropertySet.Common;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1477,7 +1477,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33293;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1504,7 +1504,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33294;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1531,7 +1531,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33288;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1559,7 +1559,7 @@ namespace Independentsoft.Msg {
 				// It must equal the bytes that readers compare against.
 				namedProperty.PropertySet=new byte[]{0x90,0xda,0xd8,0x6e,0x0b,0x45,0x1b,0x10,0x98,0xda,0x00,0xaa,0x00,0x3f,0x13,0x05};
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1585,7 +1585,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33332;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1611,7 +1611,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33330;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1637,7 +1637,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33285;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1659,7 +1659,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33303;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1681,7 +1681,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33304;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1703,7 +1703,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33329;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1725,7 +1725,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=3;
 				namedProperty.PropertySet=new byte[]{0x90,0xda,0xd8,0x6e,0x0b,0x45,0x1b,0x10,0x98,0xda,0x00,0xaa,0x00,0x3f,0x13,0x05};
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1753,7 +1753,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33300;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1775,7 +1775,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33299;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1797,7 +1797,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33055;
 				namedProperty.PropertySet=StandardPropertySet.Task;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1823,7 +1823,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33057;
 				namedProperty.PropertySet=StandardPropertySet.Task;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1849,7 +1849,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33026;
 				namedProperty.PropertySet=StandardPropertySet.Task;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1873,7 +1873,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33040;
 				namedProperty.PropertySet=StandardPropertySet.Task;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1895,7 +1895,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33041;
 				namedProperty.PropertySet=StandardPropertySet.Task;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1917,7 +1917,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33027;
 				namedProperty.PropertySet=StandardPropertySet.Task;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1939,7 +1939,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33052;
 				namedProperty.PropertySet=StandardPropertySet.Task;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1961,7 +1961,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33315;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -1983,7 +1983,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33301;
 				namedProperty.PropertySet=StandardPropertySet.Appointment;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2005,7 +2005,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34051;
 				namedProperty.PropertySet=StandardPropertySet.Common;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2027,7 +2027,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34050;
 				namedProperty.PropertySet=StandardPropertySet.Common;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2054,7 +2054,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34049;
 				namedProperty.PropertySet=StandardPropertySet.Common;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2076,7 +2076,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33028;
 				namedProperty.PropertySet=StandardPropertySet.Task;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2103,7 +2103,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33029;
 				namedProperty.PropertySet=StandardPropertySet.Task;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2130,7 +2130,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33039;
 				namedProperty.PropertySet=StandardPropertySet.Task;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2157,7 +2157,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33025;
 				namedProperty.PropertySet=StandardPropertySet.Task;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2179,7 +2179,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33065;
 				namedProperty.PropertySet=StandardPropertySet.Task;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2201,7 +2201,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=33066;
 				namedProperty.PropertySet=StandardPropertySet.Task;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2223,7 +2223,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=35589;
 				namedProperty.PropertySet=StandardPropertySet.Note;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2245,7 +2245,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=35588;
 				namedProperty.PropertySet=StandardPropertySet.Note;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2267,7 +2267,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=35587;
 				namedProperty.PropertySet=StandardPropertySet.Note;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2289,7 +2289,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=35586;
 				namedProperty.PropertySet=StandardPropertySet.Note;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2311,7 +2311,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=35584;
 				namedProperty.PropertySet=StandardPropertySet.Note;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2333,7 +2333,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34566;
 				namedProperty.PropertySet=StandardPropertySet.Journal;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2360,7 +2360,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34568;
 				namedProperty.PropertySet=StandardPropertySet.Journal;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2387,7 +2387,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34560;
 				namedProperty.PropertySet=StandardPropertySet.Journal;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2413,7 +2413,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34578;
 				namedProperty.PropertySet=StandardPropertySet.Journal;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2439,7 +2439,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=34567;
 				namedProperty.PropertySet=StandardPropertySet.Journal;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2646,7 +2646,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32841;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -2943,7 +2943,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32838;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3160,7 +3160,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32840;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3208,7 +3208,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32839;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3243,7 +3243,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32837;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3422,7 +3422,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32802;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3444,7 +3444,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32789;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3466,7 +3466,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32773;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3492,7 +3492,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32866;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3518,7 +3518,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32984;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3544,7 +3544,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32795;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3570,7 +3570,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32794;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3596,7 +3596,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32796;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3622,7 +3622,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32899;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3648,7 +3648,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32915;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3674,7 +3674,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32931;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3700,7 +3700,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32900;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3726,7 +3726,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32916;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3752,7 +3752,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32932;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3778,7 +3778,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32896;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3804,7 +3804,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32912;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3830,7 +3830,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32928;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3856,7 +3856,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32898;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3882,7 +3882,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32914;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3908,7 +3908,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32930;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasKeyName;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3934,7 +3934,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32901;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3959,7 +3959,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32917;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -3984,7 +3984,7 @@ namespace Independentsoft.Msg {
 				namedProperty.Id=32933;
 				namedProperty.PropertySet=StandardPropertySet.Address;
 				namedProperty.Type=NamedPropertyType.HasIdentifier;
-				int index=ae.eqe(namedProperties, namedProperty);
+				int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 
 				if (index==-1){
 					namedProperties.Add(namedProperty);
@@ -4024,7 +4024,7 @@ namespace Independentsoft.Msg {
 						namedProperty.Type=NamedPropertyType.HasKeyName;
 					}
 
-					int index=ae.eqe(namedProperties, namedProperty);
+					int index=MessageUtil.IndexOf(namedProperties, namedProperty);
 					byte[] written=properties.ToArray();
 					bool writtenHere=false;
 
@@ -4038,7 +4038,7 @@ namespace Independentsoft.Msg {
 					}
 
 					if (!writtenHere){
-						uint tag=(uint)((32768 + index)<<16) | ae.eqh(emk[i].Tag.Type);
+						uint tag=(uint)((32768 + index)<<16) | MessageUtil.GetPropertyTypeCode(emk[i].Tag.Type);
 						PropertyType type=emk[i].Tag.Type;
 
 						// Fixed-size types keep their raw value inside the 16-byte entry, so the
@@ -4129,7 +4129,7 @@ namespace Independentsoft.Msg {
 									property.Type=PropertyType.String8;
 								}
 
-								property.Size=ae.eqg(bytes, type, emq);
+								property.Size=MessageUtil.GetSize(bytes, type, emq);
 								property.IsReadable=true;
 								property.IsWritable=true;
 								properties.Write(property.ToBytes(), 0, 16);

@@ -471,7 +471,7 @@ namespace Independentsoft.Msg
                     // identifier 0 gets no map key and no extended property below.
                     if (info.Id > 0)
                     {
-                        string key = ae.eqc(info.Id, info.PropertySet);
+                        string key = MessageUtil.CreateKey(info.Id, info.PropertySet);
                         // The value is the property tag the item's streams use, 0x8000 plus the
                         // entry position, as 4 hex digits. Position 5 gives "8005".
                         string value = string.Format("{0:X4}", (int)(0x8000 + temp));
@@ -484,7 +484,7 @@ namespace Independentsoft.Msg
                     }
                     else if (info.Name != null)
                     {
-                        string key = ae.eqd(info.Name, info.PropertySet);
+                        string key = MessageUtil.CreateKey(info.Name, info.PropertySet);
                         string value = string.Format("{0:X4}", (int)(0x8000 + temp));
                         if (!userPropertiesReferenceMap.ContainsKey(key))
                         {

@@ -72,8 +72,8 @@ namespace Independentsoft.Msg
 
             if (position + 8 <= buffer.Length)
             {
-                startDate = ae.MinutesSince1601(BitConverter.ToInt32(buffer, position));
-                endDate = ae.MinutesSince1601(BitConverter.ToInt32(buffer, position + 4));
+                startDate = MessageUtil.MinutesSince1601(BitConverter.ToInt32(buffer, position));
+                endDate = MessageUtil.MinutesSince1601(BitConverter.ToInt32(buffer, position + 4));
             }
         }
 

@@ -530,7 +530,7 @@ namespace Independentsoft.Msg
 			// Named properties are found in two steps. First, names maps the set and id to a
 			// mapped tag prefix. Then that prefix plus a type suffix is the key into
 			// namedProperties. If either step misses, the field is left untouched.
-			string lastVerbTextEntryId = ae.eqc(34132, StandardPropertySet.Common);
+			string lastVerbTextEntryId = MessageUtil.CreateKey(34132, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(lastVerbTextEntryId) && names[lastVerbTextEntryId] != null)
 			{
@@ -547,7 +547,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string lastVerbValueEntryId = ae.eqc(34130, StandardPropertySet.Common);
+			string lastVerbValueEntryId = MessageUtil.CreateKey(34130, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(lastVerbValueEntryId) && names[lastVerbValueEntryId] != null)
 			{
@@ -560,7 +560,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string commonStartEntryId = ae.eqc(34070, StandardPropertySet.Common);
+			string commonStartEntryId = MessageUtil.CreateKey(34070, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(commonStartEntryId) && names[commonStartEntryId] != null)
 			{
@@ -588,7 +588,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string commonEndEntryId = ae.eqc(34071, StandardPropertySet.Common);
+			string commonEndEntryId = MessageUtil.CreateKey(34071, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(commonEndEntryId) && names[commonEndEntryId] != null)
 			{
@@ -616,7 +616,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string dueTimeEntryId = ae.eqc(34144, StandardPropertySet.Common);
+			string dueTimeEntryId = MessageUtil.CreateKey(34144, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(dueTimeEntryId) && names[dueTimeEntryId] != null)
 			{
@@ -644,7 +644,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string categoryListEntryId = ae.eqc(34105, StandardPropertySet.Common);
+			string categoryListEntryId = MessageUtil.CreateKey(34105, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(categoryListEntryId) && names[categoryListEntryId] != null)
 			{
@@ -677,7 +677,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string contactNamesEntryId = ae.eqc(34106, StandardPropertySet.Common);
+			string contactNamesEntryId = MessageUtil.CreateKey(34106, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(contactNamesEntryId) && names[contactNamesEntryId] != null)
 			{
@@ -702,7 +702,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string ignoredListEntryId = ae.eqd(StringTable.Get(36651), StandardPropertySet.PublicStrings);
+			string ignoredListEntryId = MessageUtil.CreateKey(StringTable.Get(36651), StandardPropertySet.PublicStrings);
 
 			if (names != null && names.ContainsKey(ignoredListEntryId) && names[ignoredListEntryId] != null)
 			{
@@ -730,7 +730,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string billingInformationEntryId = ae.eqc(34101, StandardPropertySet.Common);
+			string billingInformationEntryId = MessageUtil.CreateKey(34101, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(billingInformationEntryId) && names[billingInformationEntryId] != null)
 			{
@@ -743,7 +743,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string mileageEntryId = ae.eqc(34100, StandardPropertySet.Common);
+			string mileageEntryId = MessageUtil.CreateKey(34100, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(mileageEntryId) && names[mileageEntryId] != null)
 			{
@@ -756,7 +756,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string internetAccountNameEntryId = ae.eqc(34176, StandardPropertySet.Common);
+			string internetAccountNameEntryId = MessageUtil.CreateKey(34176, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(internetAccountNameEntryId) && names[internetAccountNameEntryId] != null)
 			{
@@ -769,7 +769,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string locationNamesEntryId = ae.eqc(34079, StandardPropertySet.Common);
+			string locationNamesEntryId = MessageUtil.CreateKey(34079, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(locationNamesEntryId) && names[locationNamesEntryId] != null)
 			{
@@ -782,7 +782,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string isPrivateEntryId = ae.eqc(34054, StandardPropertySet.Common);
+			string isPrivateEntryId = MessageUtil.CreateKey(34054, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(isPrivateEntryId) && names[isPrivateEntryId] != null)
 			{
@@ -800,7 +800,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string isResponseRequestedEntryId = ae.eqc(34076, StandardPropertySet.Common);
+			string isResponseRequestedEntryId = MessageUtil.CreateKey(34076, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(isResponseRequestedEntryId) && names[isResponseRequestedEntryId] != null)
 			{
@@ -818,7 +818,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string isPrivate2EntryId = ae.eqc(34078, StandardPropertySet.Common);
+			string isPrivate2EntryId = MessageUtil.CreateKey(34078, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(isPrivate2EntryId) && names[isPrivate2EntryId] != null)
 			{
@@ -836,7 +836,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string appointmentStartEntryId = ae.eqc(33293, StandardPropertySet.Appointment);
+			string appointmentStartEntryId = MessageUtil.CreateKey(33293, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(appointmentStartEntryId) && names[appointmentStartEntryId] != null)
 			{
@@ -864,7 +864,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string appointmentEndEntryId = ae.eqc(33294, StandardPropertySet.Appointment);
+			string appointmentEndEntryId = MessageUtil.CreateKey(33294, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(appointmentEndEntryId) && names[appointmentEndEntryId] != null)
 			{
@@ -892,7 +892,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string contactNameEntryId = ae.eqc(33288, StandardPropertySet.Appointment);
+			string contactNameEntryId = MessageUtil.CreateKey(33288, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(contactNameEntryId) && names[contactNameEntryId] != null)
 			{
@@ -907,7 +907,7 @@ namespace Independentsoft.Msg
 
 			// This is the same property set as the one read by the guid lookup further down,
 			// identified by its raw 16-byte value instead of a named set.
-			string appointmentMessageClassEntryId = ae.eqc(36, new byte[] { 144, 218, 216, 110, 11, 69, 27, 16, 152, 218, 0, 170, 0, 63, 19, 5 });
+			string appointmentMessageClassEntryId = MessageUtil.CreateKey(36, new byte[] { 144, 218, 216, 110, 11, 69, 27, 16, 152, 218, 0, 170, 0, 63, 19, 5 });
 
 			if (names != null && names.ContainsKey(appointmentMessageClassEntryId) && names[appointmentMessageClassEntryId] != null)
 			{
@@ -920,7 +920,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string contactPhoneEntryId = ae.eqc(33332, StandardPropertySet.Appointment);
+			string contactPhoneEntryId = MessageUtil.CreateKey(33332, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(contactPhoneEntryId) && names[contactPhoneEntryId] != null)
 			{
@@ -933,7 +933,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string contactUrlEntryId = ae.eqc(33330, StandardPropertySet.Appointment);
+			string contactUrlEntryId = MessageUtil.CreateKey(33330, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(contactUrlEntryId) && names[contactUrlEntryId] != null)
 			{
@@ -946,7 +946,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string appointmentRecurrenceEntryId = ae.eqc(33302, StandardPropertySet.Appointment);
+			string appointmentRecurrenceEntryId = MessageUtil.CreateKey(33302, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(appointmentRecurrenceEntryId) && names[appointmentRecurrenceEntryId] != null)
 			{
@@ -963,7 +963,7 @@ namespace Independentsoft.Msg
 
 			// This read comes after the appointment recurrence. When both are present, the task
 			// pattern replaces the appointment one.
-			string taskRecurrenceEntryId = ae.eqc(33046, StandardPropertySet.Task);
+			string taskRecurrenceEntryId = MessageUtil.CreateKey(33046, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(taskRecurrenceEntryId) && names[taskRecurrenceEntryId] != null)
 			{
@@ -976,7 +976,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string busyStatusEntryId = ae.eqc(33285, StandardPropertySet.Appointment);
+			string busyStatusEntryId = MessageUtil.CreateKey(33285, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(busyStatusEntryId) && names[busyStatusEntryId] != null)
 			{
@@ -990,7 +990,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string meetingStatusEntryId = ae.eqc(33303, StandardPropertySet.Appointment);
+			string meetingStatusEntryId = MessageUtil.CreateKey(33303, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(meetingStatusEntryId) && names[meetingStatusEntryId] != null)
 			{
@@ -1004,7 +1004,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string responseStatusEntryId = ae.eqc(33304, StandardPropertySet.Appointment);
+			string responseStatusEntryId = MessageUtil.CreateKey(33304, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(responseStatusEntryId) && names[responseStatusEntryId] != null)
 			{
@@ -1018,7 +1018,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string recurrenceTypeEntryId = ae.eqc(33329, StandardPropertySet.Appointment);
+			string recurrenceTypeEntryId = MessageUtil.CreateKey(33329, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(recurrenceTypeEntryId) && names[recurrenceTypeEntryId] != null)
 			{
@@ -1032,7 +1032,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string guidEntryId = ae.eqc(3, new byte[] { 144, 218, 216, 110, 11, 69, 27, 16, 152, 218, 0, 170, 0, 63, 19, 5 });
+			string guidEntryId = MessageUtil.CreateKey(3, new byte[] { 144, 218, 216, 110, 11, 69, 27, 16, 152, 218, 0, 170, 0, 63, 19, 5 });
 
 			if (names != null && names.ContainsKey(guidEntryId) && names[guidEntryId] != null)
 			{
@@ -1045,7 +1045,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string labelEntryId = ae.eqc(33300, StandardPropertySet.Appointment);
+			string labelEntryId = MessageUtil.CreateKey(33300, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(labelEntryId) && names[labelEntryId] != null)
 			{
@@ -1058,7 +1058,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string durationEntryId = ae.eqc(33299, StandardPropertySet.Appointment);
+			string durationEntryId = MessageUtil.CreateKey(33299, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(durationEntryId) && names[durationEntryId] != null)
 			{
@@ -1071,7 +1071,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string ownerEntryId = ae.eqc(33055, StandardPropertySet.Task);
+			string ownerEntryId = MessageUtil.CreateKey(33055, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(ownerEntryId) && names[ownerEntryId] != null)
 			{
@@ -1084,7 +1084,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string delegatorEntryId = ae.eqc(33057, StandardPropertySet.Task);
+			string delegatorEntryId = MessageUtil.CreateKey(33057, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(delegatorEntryId) && names[delegatorEntryId] != null)
 			{
@@ -1097,7 +1097,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string percentComplete2EntryId = ae.eqc(33026, StandardPropertySet.Task);
+			string percentComplete2EntryId = MessageUtil.CreateKey(33026, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(percentComplete2EntryId) && names[percentComplete2EntryId] != null)
 			{
@@ -1113,7 +1113,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string actualWorkEntryId = ae.eqc(33040, StandardPropertySet.Task);
+			string actualWorkEntryId = MessageUtil.CreateKey(33040, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(actualWorkEntryId) && names[actualWorkEntryId] != null)
 			{
@@ -1126,7 +1126,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string taskSizeEntryId = ae.eqc(33041, StandardPropertySet.Task);
+			string taskSizeEntryId = MessageUtil.CreateKey(33041, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(taskSizeEntryId) && names[taskSizeEntryId] != null)
 			{
@@ -1139,7 +1139,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string isTaskCompleteEntryId = ae.eqc(33027, StandardPropertySet.Task);
+			string isTaskCompleteEntryId = MessageUtil.CreateKey(33027, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(isTaskCompleteEntryId) && names[isTaskCompleteEntryId] != null)
 			{
@@ -1157,7 +1157,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string isCompleteEntryId = ae.eqc(33052, StandardPropertySet.Task);
+			string isCompleteEntryId = MessageUtil.CreateKey(33052, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(isCompleteEntryId) && names[isCompleteEntryId] != null)
 			{
@@ -1175,7 +1175,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string isAllDayEventEntryId = ae.eqc(33315, StandardPropertySet.Appointment);
+			string isAllDayEventEntryId = MessageUtil.CreateKey(33315, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(isAllDayEventEntryId) && names[isAllDayEventEntryId] != null)
 			{
@@ -1193,7 +1193,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string isAllDayEvent2EntryId = ae.eqc(33301, StandardPropertySet.Appointment);
+			string isAllDayEvent2EntryId = MessageUtil.CreateKey(33301, StandardPropertySet.Appointment);
 
 			if (names != null && names.ContainsKey(isAllDayEvent2EntryId) && names[isAllDayEvent2EntryId] != null)
 			{
@@ -1211,7 +1211,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string isMeetingEntryId = ae.eqc(34051, StandardPropertySet.Common);
+			string isMeetingEntryId = MessageUtil.CreateKey(34051, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(isMeetingEntryId) && names[isMeetingEntryId] != null)
 			{
@@ -1229,7 +1229,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string dateCompletedTimeEntryId = ae.eqc(34050, StandardPropertySet.Common);
+			string dateCompletedTimeEntryId = MessageUtil.CreateKey(34050, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(dateCompletedTimeEntryId) && names[dateCompletedTimeEntryId] != null)
 			{
@@ -1257,7 +1257,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string percentCompleteEntryId = ae.eqc(34049, StandardPropertySet.Common);
+			string percentCompleteEntryId = MessageUtil.CreateKey(34049, StandardPropertySet.Common);
 
 			if (names != null && names.ContainsKey(percentCompleteEntryId) && names[percentCompleteEntryId] != null)
 			{
@@ -1270,7 +1270,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string occurrenceStartEntryId = ae.eqc(33028, StandardPropertySet.Task);
+			string occurrenceStartEntryId = MessageUtil.CreateKey(33028, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(occurrenceStartEntryId) && names[occurrenceStartEntryId] != null)
 			{
@@ -1298,7 +1298,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string occurrenceEndEntryId = ae.eqc(33029, StandardPropertySet.Task);
+			string occurrenceEndEntryId = MessageUtil.CreateKey(33029, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(occurrenceEndEntryId) && names[occurrenceEndEntryId] != null)
 			{
@@ -1326,7 +1326,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string dateCompletedEntryId = ae.eqc(33039, StandardPropertySet.Task);
+			string dateCompletedEntryId = MessageUtil.CreateKey(33039, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(dateCompletedEntryId) && names[dateCompletedEntryId] != null)
 			{
@@ -1354,7 +1354,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string taskStatusEntryId = ae.eqc(33025, StandardPropertySet.Task);
+			string taskStatusEntryId = MessageUtil.CreateKey(33025, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(taskStatusEntryId) && names[taskStatusEntryId] != null)
 			{
@@ -1368,7 +1368,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string taskOwnershipEntryId = ae.eqc(33065, StandardPropertySet.Task);
+			string taskOwnershipEntryId = MessageUtil.CreateKey(33065, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(taskOwnershipEntryId) && names[taskOwnershipEntryId] != null)
 			{
@@ -1382,7 +1382,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string taskDelegationStateEntryId = ae.eqc(33066, StandardPropertySet.Task);
+			string taskDelegationStateEntryId = MessageUtil.CreateKey(33066, StandardPropertySet.Task);
 
 			if (names != null && names.ContainsKey(taskDelegationStateEntryId) && names[taskDelegationStateEntryId] != null)
 			{
@@ -1396,7 +1396,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string noteTopEntryId = ae.eqc(35589, StandardPropertySet.Note);
+			string noteTopEntryId = MessageUtil.CreateKey(35589, StandardPropertySet.Note);
 
 			if (names != null && names.ContainsKey(noteTopEntryId) && names[noteTopEntryId] != null)
 			{
@@ -1409,7 +1409,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string noteLeftEntryId = ae.eqc(35588, StandardPropertySet.Note);
+			string noteLeftEntryId = MessageUtil.CreateKey(35588, StandardPropertySet.Note);
 
 			if (names != null && names.ContainsKey(noteLeftEntryId) && names[noteLeftEntryId] != null)
 			{
@@ -1422,7 +1422,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string noteHeightEntryId = ae.eqc(35587, StandardPropertySet.Note);
+			string noteHeightEntryId = MessageUtil.CreateKey(35587, StandardPropertySet.Note);
 
 			if (names != null && names.ContainsKey(noteHeightEntryId) && names[noteHeightEntryId] != null)
 			{
@@ -1435,7 +1435,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string noteWidthEntryId = ae.eqc(35586, StandardPropertySet.Note);
+			string noteWidthEntryId = MessageUtil.CreateKey(35586, StandardPropertySet.Note);
 
 			if (names != null && names.ContainsKey(noteWidthEntryId) && names[noteWidthEntryId] != null)
 			{
@@ -1448,7 +1448,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string noteColorEntryId = ae.eqc(35584, StandardPropertySet.Note);
+			string noteColorEntryId = MessageUtil.CreateKey(35584, StandardPropertySet.Note);
 
 			if (names != null && names.ContainsKey(noteColorEntryId) && names[noteColorEntryId] != null)
 			{
@@ -1462,7 +1462,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string journalStartEntryId = ae.eqc(34566, StandardPropertySet.Journal);
+			string journalStartEntryId = MessageUtil.CreateKey(34566, StandardPropertySet.Journal);
 
 			if (names != null && names.ContainsKey(journalStartEntryId) && names[journalStartEntryId] != null)
 			{
@@ -1490,7 +1490,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string journalEndEntryId = ae.eqc(34568, StandardPropertySet.Journal);
+			string journalEndEntryId = MessageUtil.CreateKey(34568, StandardPropertySet.Journal);
 
 			if (names != null && names.ContainsKey(journalEndEntryId) && names[journalEndEntryId] != null)
 			{
@@ -1518,7 +1518,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string journalTypeEntryId = ae.eqc(34560, StandardPropertySet.Journal);
+			string journalTypeEntryId = MessageUtil.CreateKey(34560, StandardPropertySet.Journal);
 
 			if (names != null && names.ContainsKey(journalTypeEntryId) && names[journalTypeEntryId] != null)
 			{
@@ -1531,7 +1531,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string journalTypeDescriptionEntryId = ae.eqc(34578, StandardPropertySet.Journal);
+			string journalTypeDescriptionEntryId = MessageUtil.CreateKey(34578, StandardPropertySet.Journal);
 
 			if (names != null && names.ContainsKey(journalTypeDescriptionEntryId) && names[journalTypeDescriptionEntryId] != null)
 			{
@@ -1544,7 +1544,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string journalDurationEntryId = ae.eqc(34567, StandardPropertySet.Journal);
+			string journalDurationEntryId = MessageUtil.CreateKey(34567, StandardPropertySet.Journal);
 
 			if (names != null && names.ContainsKey(journalDurationEntryId) && names[journalDurationEntryId] != null)
 			{
@@ -1633,7 +1633,7 @@ namespace Independentsoft.Msg
 				elk = MsgEnumMapper.ToGender(value);
 			}
 
-			string selectedMailingAddressEntryId = ae.eqc(32802, StandardPropertySet.Address);
+			string selectedMailingAddressEntryId = MessageUtil.CreateKey(32802, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(selectedMailingAddressEntryId) && names[selectedMailingAddressEntryId] != null)
 			{
@@ -1647,7 +1647,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string contactHasPictureEntryId = ae.eqc(32789, StandardPropertySet.Address);
+			string contactHasPictureEntryId = MessageUtil.CreateKey(32789, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(contactHasPictureEntryId) && names[contactHasPictureEntryId] != null)
 			{
@@ -1665,7 +1665,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string bccNamesEntryId = ae.eqc(32773, StandardPropertySet.Address);
+			string bccNamesEntryId = MessageUtil.CreateKey(32773, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(bccNamesEntryId) && names[bccNamesEntryId] != null)
 			{
@@ -1678,7 +1678,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string ccNamesEntryId = ae.eqc(32866, StandardPropertySet.Address);
+			string ccNamesEntryId = MessageUtil.CreateKey(32866, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(ccNamesEntryId) && names[ccNamesEntryId] != null)
 			{
@@ -1691,7 +1691,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string internetFreeBusyAddressEntryId = ae.eqc(32984, StandardPropertySet.Address);
+			string internetFreeBusyAddressEntryId = MessageUtil.CreateKey(32984, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(internetFreeBusyAddressEntryId) && names[internetFreeBusyAddressEntryId] != null)
 			{
@@ -1704,7 +1704,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string businessAddressEntryId = ae.eqc(32795, StandardPropertySet.Address);
+			string businessAddressEntryId = MessageUtil.CreateKey(32795, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(businessAddressEntryId) && names[businessAddressEntryId] != null)
 			{
@@ -1717,7 +1717,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string businessAddressStreetEntryId = ae.eqc(32837, StandardPropertySet.Address);
+			string businessAddressStreetEntryId = MessageUtil.CreateKey(32837, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(businessAddressStreetEntryId) && names[businessAddressStreetEntryId] != null)
 			{
@@ -1730,7 +1730,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string businessAddressCityEntryId = ae.eqc(32838, StandardPropertySet.Address);
+			string businessAddressCityEntryId = MessageUtil.CreateKey(32838, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(businessAddressCityEntryId) && names[businessAddressCityEntryId] != null)
 			{
@@ -1743,7 +1743,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string businessAddressStateEntryId = ae.eqc(32839, StandardPropertySet.Address);
+			string businessAddressStateEntryId = MessageUtil.CreateKey(32839, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(businessAddressStateEntryId) && names[businessAddressStateEntryId] != null)
 			{
@@ -1756,7 +1756,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string businessAddressPostalCodeEntryId = ae.eqc(32840, StandardPropertySet.Address);
+			string businessAddressPostalCodeEntryId = MessageUtil.CreateKey(32840, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(businessAddressPostalCodeEntryId) && names[businessAddressPostalCodeEntryId] != null)
 			{
@@ -1769,7 +1769,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string businessAddressCountryEntryId = ae.eqc(32841, StandardPropertySet.Address);
+			string businessAddressCountryEntryId = MessageUtil.CreateKey(32841, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(businessAddressCountryEntryId) && names[businessAddressCountryEntryId] != null)
 			{
@@ -1782,7 +1782,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string homeAddressEntryId = ae.eqc(32794, StandardPropertySet.Address);
+			string homeAddressEntryId = MessageUtil.CreateKey(32794, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(homeAddressEntryId) && names[homeAddressEntryId] != null)
 			{
@@ -1795,7 +1795,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string otherAddressEntryId = ae.eqc(32796, StandardPropertySet.Address);
+			string otherAddressEntryId = MessageUtil.CreateKey(32796, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(otherAddressEntryId) && names[otherAddressEntryId] != null)
 			{
@@ -1808,7 +1808,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string email1AddressEntryId = ae.eqc(32899, StandardPropertySet.Address);
+			string email1AddressEntryId = MessageUtil.CreateKey(32899, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email1AddressEntryId) && names[email1AddressEntryId] != null)
 			{
@@ -1821,7 +1821,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string email2AddressEntryId = ae.eqc(32915, StandardPropertySet.Address);
+			string email2AddressEntryId = MessageUtil.CreateKey(32915, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email2AddressEntryId) && names[email2AddressEntryId] != null)
 			{
@@ -1834,7 +1834,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string email3AddressEntryId = ae.eqc(32931, StandardPropertySet.Address);
+			string email3AddressEntryId = MessageUtil.CreateKey(32931, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email3AddressEntryId) && names[email3AddressEntryId] != null)
 			{
@@ -1847,7 +1847,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string email1DisplayNameEntryId = ae.eqc(32900, StandardPropertySet.Address);
+			string email1DisplayNameEntryId = MessageUtil.CreateKey(32900, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email1DisplayNameEntryId) && names[email1DisplayNameEntryId] != null)
 			{
@@ -1860,7 +1860,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string email2DisplayNameEntryId = ae.eqc(32916, StandardPropertySet.Address);
+			string email2DisplayNameEntryId = MessageUtil.CreateKey(32916, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email2DisplayNameEntryId) && names[email2DisplayNameEntryId] != null)
 			{
@@ -1873,7 +1873,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string email3DisplayNameEntryId = ae.eqc(32932, StandardPropertySet.Address);
+			string email3DisplayNameEntryId = MessageUtil.CreateKey(32932, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email3DisplayNameEntryId) && names[email3DisplayNameEntryId] != null)
 			{
@@ -1886,7 +1886,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string email1DisplayAsEntryId = ae.eqc(32896, StandardPropertySet.Address);
+			string email1DisplayAsEntryId = MessageUtil.CreateKey(32896, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email1DisplayAsEntryId) && names[email1DisplayAsEntryId] != null)
 			{
@@ -1899,7 +1899,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string email2DisplayAsEntryId = ae.eqc(32912, StandardPropertySet.Address);
+			string email2DisplayAsEntryId = MessageUtil.CreateKey(32912, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email2DisplayAsEntryId) && names[email2DisplayAsEntryId] != null)
 			{
@@ -1912,7 +1912,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string email3DisplayAsEntryId = ae.eqc(32928, StandardPropertySet.Address);
+			string email3DisplayAsEntryId = MessageUtil.CreateKey(32928, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email3DisplayAsEntryId) && names[email3DisplayAsEntryId] != null)
 			{
@@ -1925,7 +1925,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string deferredDeliveryTextEntryId = ae.eqc(32898, StandardPropertySet.Address);
+			string deferredDeliveryTextEntryId = MessageUtil.CreateKey(32898, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(deferredDeliveryTextEntryId) && names[deferredDeliveryTextEntryId] != null)
 			{
@@ -1938,7 +1938,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string email2TypeEntryId = ae.eqc(32914, StandardPropertySet.Address);
+			string email2TypeEntryId = MessageUtil.CreateKey(32914, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email2TypeEntryId) && names[email2TypeEntryId] != null)
 			{
@@ -1951,7 +1951,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string email3TypeEntryId = ae.eqc(32930, StandardPropertySet.Address);
+			string email3TypeEntryId = MessageUtil.CreateKey(32930, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email3TypeEntryId) && names[email3TypeEntryId] != null)
 			{
@@ -1964,7 +1964,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string email1EntryIdPropertyId = ae.eqc(32901, StandardPropertySet.Address);
+			string email1EntryIdPropertyId = MessageUtil.CreateKey(32901, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email1EntryIdPropertyId) && names[email1EntryIdPropertyId] != null)
 			{
@@ -1977,7 +1977,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string email2EntryIdPropertyId = ae.eqc(32917, StandardPropertySet.Address);
+			string email2EntryIdPropertyId = MessageUtil.CreateKey(32917, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email2EntryIdPropertyId) && names[email2EntryIdPropertyId] != null)
 			{
@@ -1990,7 +1990,7 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string email3EntryIdPropertyId = ae.eqc(32933, StandardPropertySet.Address);
+			string email3EntryIdPropertyId = MessageUtil.CreateKey(32933, StandardPropertySet.Address);
 
 			if (names != null && names.ContainsKey(email3EntryIdPropertyId) && names[email3EntryIdPropertyId] != null)
 			{
@@ -2012,12 +2012,12 @@ namespace Independentsoft.Msg
 				if (emk[i].Tag is ExtendedPropertyId)
 				{
 					ExtendedPropertyId tagId = (ExtendedPropertyId)emk[i].Tag;
-					extendedEntryId = ae.eqc((uint)tagId.Id, tagId.Guid);
+					extendedEntryId = MessageUtil.CreateKey((uint)tagId.Id, tagId.Guid);
 				}
 				else
 				{
 					ExtendedPropertyName tagName = (ExtendedPropertyName)emk[i].Tag;
-					extendedEntryId = ae.eqd(tagName.Name, tagName.Guid);
+					extendedEntryId = MessageUtil.CreateKey(tagName.Name, tagName.Guid);
 				}
 
 				if (names != null && names.ContainsKey(extendedEntryId) && names[extendedEntryId] != null)
