@@ -10,7 +10,7 @@ namespace Independentsoft.Msg {
 		/// named-property list is passed by ref and shared with embedded messages, so every level
 		/// assigns named tags from the same index space.
 		/// </summary>
-		private Independentsoft.IO.StructuredStorage.DirectoryEntryList emw(ref System.Collections.Generic.IList<NamedPropertyEntry> namedProperties) {
+		private Independentsoft.IO.StructuredStorage.DirectoryEntryList BuildMessageStorage(ref System.Collections.Generic.IList<NamedPropertyEntry> namedProperties) {
 			// Byte length of one encoded terminator in the current encoding. It is added to every
 			// string size written below, so a stored size counts the terminator even though the
 			// stream itself holds no terminator.
@@ -4752,7 +4752,7 @@ namespace Independentsoft.Msg {
 				// its named tags share indexes with the parent. It is skipped when the method is
 				// OLE.
 				if (attachment.EmbeddedMessage!=null && attachment.Method!=AttachmentMethod.Ole){
-					Independentsoft.IO.StructuredStorage.DirectoryEntryList embeddedEntries=attachment.EmbeddedMessage.emw(ref namedProperties);
+					Independentsoft.IO.StructuredStorage.DirectoryEntryList embeddedEntries=attachment.EmbeddedMessage.BuildMessageStorage(ref namedProperties);
 
 					Independentsoft.IO.StructuredStorage.Storage embeddedStorage=new Independentsoft.IO.StructuredStorage.Storage(ch.hgy(119033));
 

@@ -334,7 +334,7 @@ namespace Independentsoft.Msg
 
         /// <summary>
         /// Reads the named-property table from the compound file, then hands the root entries and
-        /// the tag map to emu.
+        /// the tag map to ReadProperties.
         /// </summary>
         private void ReadCompoundFile(System.IO.Stream stream)
         {        
@@ -521,7 +521,7 @@ namespace Independentsoft.Msg
 
             // Remaining properties are loaded only after the name map is complete. The map lets
             // the named tags found there be resolved.
-            this.emu(compoundFile.Root.DirectoryEntries, userPropertiesReferenceMap);
+            this.ReadProperties(compoundFile.Root.DirectoryEntries, userPropertiesReferenceMap);
         }
         
         /// <summary>
@@ -538,7 +538,7 @@ namespace Independentsoft.Msg
         {
             // No tag map is passed. Named tags inside this storage are read without resolving them
             // against a name table.
-            this.emu(parentDictionaryEntry, null);                    
+            this.ReadProperties(parentDictionaryEntry, null);                    
         }
     }
 

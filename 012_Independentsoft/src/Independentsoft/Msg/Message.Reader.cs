@@ -14,7 +14,7 @@ namespace Independentsoft.Msg
 		/// text encoding is settled first, and every string read after that point decodes with it.
 		/// Tags with no value are left at their current field values.
 		/// </summary>
-		private void emu(DirectoryEntryList entryList, IDictionary<string, string> names)
+		private void ReadProperties(DirectoryEntryList entryList, IDictionary<string, string> names)
 		{
 			// Named-property records start after a 24-byte header in an embedded message. A
 			// top-level message has 8 more bytes, so its records start at offset 32.

@@ -90,7 +90,7 @@ namespace Independentsoft.Msg
             // The list is reset on every build so that repeated saves do not carry over entries
             // from an earlier build.
             eml = new List<NamedPropertyEntry>();
-            DirectoryEntryList messageEntries = emw(ref eml);
+            DirectoryEntryList messageEntries = BuildMessageStorage(ref eml);
 
             int stringDataSize = 0;
             int index;
