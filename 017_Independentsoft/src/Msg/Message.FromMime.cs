@@ -11,11 +11,11 @@ namespace Independentsoft.Msg
         {
             get
             {
-                return emq;
+                return messageEncoding;
             }
             set
             {
-                emq = value;
+                messageEncoding = value;
             }
         }
 

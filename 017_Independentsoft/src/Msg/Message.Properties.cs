@@ -93,16 +93,16 @@ namespace Independentsoft.Msg
 					}
 					else
 					{
-						// The bytes are decoded with emq only to search for the charset
+						// The bytes are decoded with messageEncoding only to search for the charset
 						// declaration. A match at index 0 fails the test below and counts as not
 						// found.
-						position = emq.GetString(efm, 0, efm.Length).IndexOf(@"charset=");
+						position = messageEncoding.GetString(efm, 0, efm.Length).IndexOf(@"charset=");
 											
 						if(position > 0)
 						{
 							// The declared name must end with a double quote. Without a closing
 							// quote after the match, length stays -1 and UTF-7 is used.
-							length = emq.GetString(efm, 0, efm.Length).IndexOf("\"", position);
+							length = messageEncoding.GetString(efm, 0, efm.Length).IndexOf("\"", position);
 						}
 
 						if(position != -1 && length != -1)
@@ -110,7 +110,7 @@ namespace Independentsoft.Msg
 							// Eight is the length of "charset=". For example, if "charset=" starts
 							// at index 40 and the quote is at index 60, the name is the 12
 							// characters from index 48 to 59, such as windows-1252.
-							string codePage = emq.GetString(efm, 0, efm.Length).Substring(position+8, length-position-8);
+							string codePage = messageEncoding.GetString(efm, 0, efm.Length).Substring(position+8, length-position-8);
 						
 							// This lookup is not wrapped in try, so an unknown charset name makes
 							// the getter throw.
@@ -1853,7 +1853,7 @@ namespace Independentsoft.Msg
 		public IList<Recipient> Recipients
 		{
 			// Recipients are changed through this list, since the property has no setter.
-			get{return emi;}
+			get{return recipients;}
 		}
 
 		/// <summary>
@@ -1870,7 +1870,7 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public ExtendedPropertyList ExtendedProperties
 		{
-			get{return emk;}
+			get{return extendedProperties;}
 		}
 
 		/// <summary>
@@ -1878,7 +1878,7 @@ namespace Independentsoft.Msg
 		/// </summary>
 		internal IList<NamedPropertyEntry> Properties
 		{
-			get{return eml;}
+			get{return namedPropertyEntries;}
 		}
 
 		/// <summary>
@@ -1886,8 +1886,8 @@ namespace Independentsoft.Msg
 		/// </summary>
 		public bool IsEmbedded
 		{
-			get{return emr;}
-			set{emr=value;}
+			get{return isEmbedded;}
+			set{isEmbedded=value;}
 		}
 
 	}

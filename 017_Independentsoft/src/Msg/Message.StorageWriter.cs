@@ -14,14 +14,14 @@ namespace Independentsoft.Msg {
 			// Byte length of one encoded terminator in the current encoding. It is added to every
 			// string size written below, so a stored size counts the terminator even though the
 			// stream itself holds no terminator.
-			int terminatorLength=emq.GetBytes(ch.hgy(18496)).Length;
+			int terminatorLength=messageEncoding.GetBytes(ch.hgy(18496)).Length;
 			Independentsoft.IO.StructuredStorage.DirectoryEntryList entries=new Independentsoft.IO.StructuredStorage.DirectoryEntryList();
 			System.IO.MemoryStream properties=new System.IO.MemoryStream();
 
 			// The property stream begins with a header, and every property after it is a fixed
 			// 16-byte entry.
 			byte[] reservedBytes=System.BitConverter.GetBytes(0u);
-			byte[] recipientCount=System.BitConverter.GetBytes(emi.Count);
+			byte[] recipientCount=System.BitConverter.GetBytes(recipients.Count);
 			byte[] attachmentCount=System.BitConverter.GetBytes(emj.Count);
 
 			properties.Write(reservedBytes, 0, 4);		// reserved
@@ -34,10 +34,10 @@ namespace Independentsoft.Msg {
 			properties.Write(recipientCount, 0, 4);
 			properties.Write(attachmentCount, 0, 4);
 
-			// When emr is false, 8 more zero bytes follow, making a 32-byte header instead of 24.
+			// When isEmbedded is false, 8 more zero bytes follow, making a 32-byte header instead of 24.
 			// Readers find the first entry by this header size, so this flag must match how the
 			// stream is read.
-			if (!emr){
+			if (!isEmbedded){
 				properties.Write(reservedBytes, 0, 4);
 				properties.Write(reservedBytes, 0, 4);
 			}
@@ -45,7 +45,7 @@ namespace Independentsoft.Msg {
 			// Chooses the string type codes from the encoding. 31 and 4127 are the single-valued
 			// and multi-valued Unicode type codes placed in a tag's low 16 bits. Every "| emn" and
 			// "| emp" below depends on this running first.
-			if (emq==System.Text.Encoding.Unicode || emq is System.Text.UnicodeEncoding){
+			if (messageEncoding==System.Text.Encoding.Unicode || messageEncoding is System.Text.UnicodeEncoding){
 
 				emm=ch.hgy(116139);
 				emn=31;
@@ -77,7 +77,7 @@ namespace Independentsoft.Msg {
 			// fixed prefix plus emm, the type suffix. The 16-byte entry holds the tag (id in the
 			// high half, emn in the low half) and the size.
 			if (edv!=null){
-				byte[] bytes=emq.GetBytes(edv);
+				byte[] bytes=messageEncoding.GetBytes(edv);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116310) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -92,7 +92,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (edw!=null){
-				byte[] bytes=emq.GetBytes(edw);
+				byte[] bytes=messageEncoding.GetBytes(edw);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116295) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -105,7 +105,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (edx!=null){
-				byte[] bytes=emq.GetBytes(edx);
+				byte[] bytes=messageEncoding.GetBytes(edx);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116272) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -118,7 +118,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (edy!=null){
-				byte[] bytes=emq.GetBytes(edy);
+				byte[] bytes=messageEncoding.GetBytes(edy);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116257) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -131,7 +131,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (edz!=null){
-				byte[] bytes=emq.GetBytes(edz);
+				byte[] bytes=messageEncoding.GetBytes(edz);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116242) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -144,7 +144,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eea!=null){
-				byte[] bytes=emq.GetBytes(eea);
+				byte[] bytes=messageEncoding.GetBytes(eea);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116227) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -157,7 +157,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eeb!=null){
-				byte[] bytes=emq.GetBytes(eeb);
+				byte[] bytes=messageEncoding.GetBytes(eeb);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121725) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -170,7 +170,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eec!=null){
-				byte[] bytes=emq.GetBytes(eec);
+				byte[] bytes=messageEncoding.GetBytes(eec);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121710) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -185,7 +185,7 @@ namespace Independentsoft.Msg {
 			// This value is written twice: once as a string, and once as the binary form produced
 			// by MessageUtil.CreateRecipientEntries in a stream of its own.
 			if (eed!=null){
-				byte[] bytes=emq.GetBytes(eed);
+				byte[] bytes=messageEncoding.GetBytes(eed);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121695) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -209,7 +209,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eee!=null){
-				byte[] bytes=emq.GetBytes(eee);
+				byte[] bytes=messageEncoding.GetBytes(eee);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121672) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -222,7 +222,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eef!=null){
-				byte[] bytes=emq.GetBytes(eef);
+				byte[] bytes=messageEncoding.GetBytes(eef);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121657) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -437,7 +437,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eet!=null){
-				byte[] bytes=emq.GetBytes(eet);
+				byte[] bytes=messageEncoding.GetBytes(eet);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116614) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -450,7 +450,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eeu!=null){
-				byte[] bytes=emq.GetBytes(eeu);
+				byte[] bytes=messageEncoding.GetBytes(eeu);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116599) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -463,7 +463,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eev!=null){
-				byte[] bytes=emq.GetBytes(eev);
+				byte[] bytes=messageEncoding.GetBytes(eev);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116576) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -476,7 +476,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eew!=null){
-				byte[] bytes=emq.GetBytes(eew);
+				byte[] bytes=messageEncoding.GetBytes(eew);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116561) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -489,7 +489,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eex!=null){
-				byte[] bytes=emq.GetBytes(eex);
+				byte[] bytes=messageEncoding.GetBytes(eex);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121642) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -502,7 +502,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eey!=null){
-				byte[] bytes=emq.GetBytes(eey);
+				byte[] bytes=messageEncoding.GetBytes(eey);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121627) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -747,7 +747,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eft!=null){
-				byte[] bytes=emq.GetBytes(eft);
+				byte[] bytes=messageEncoding.GetBytes(eft);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120988) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -760,7 +760,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (efu!=null){
-				byte[] bytes=emq.GetBytes(efu);
+				byte[] bytes=messageEncoding.GetBytes(efu);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120973) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -785,7 +785,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (efw!=null){
-				byte[] bytes=emq.GetBytes(efw);
+				byte[] bytes=messageEncoding.GetBytes(efw);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120939) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -810,7 +810,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (efy!=null){
-				byte[] bytes=emq.GetBytes(efy);
+				byte[] bytes=messageEncoding.GetBytes(efy);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121087) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -823,7 +823,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (efz!=null){
-				byte[] bytes=emq.GetBytes(efz);
+				byte[] bytes=messageEncoding.GetBytes(efz);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121064) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -848,7 +848,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (egb!=null){
-				byte[] bytes=emq.GetBytes(egb);
+				byte[] bytes=messageEncoding.GetBytes(egb);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121014) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -873,7 +873,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (egd!=null){
-				byte[] bytes=emq.GetBytes(egd);
+				byte[] bytes=messageEncoding.GetBytes(egd);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122314) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -886,7 +886,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ege!=null){
-				byte[] bytes=emq.GetBytes(ege);
+				byte[] bytes=messageEncoding.GetBytes(ege);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122299) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -899,7 +899,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (egf!=null){
-				byte[] bytes=emq.GetBytes(egf);
+				byte[] bytes=messageEncoding.GetBytes(egf);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122260) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -924,7 +924,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (egh!=null){
-				byte[] bytes=emq.GetBytes(egh);
+				byte[] bytes=messageEncoding.GetBytes(egh);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122226) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -949,7 +949,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (egj!=null){
-				byte[] bytes=emq.GetBytes(egj);
+				byte[] bytes=messageEncoding.GetBytes(egj);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121368) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -962,7 +962,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (egk!=null){
-				byte[] bytes=emq.GetBytes(egk);
+				byte[] bytes=messageEncoding.GetBytes(egk);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121353) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -975,7 +975,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (egl!=null){
-				byte[] bytes=emq.GetBytes(egl);
+				byte[] bytes=messageEncoding.GetBytes(egl);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121850) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1000,7 +1000,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (egn!=null){
-				byte[] bytes=emq.GetBytes(egn);
+				byte[] bytes=messageEncoding.GetBytes(egn);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121873) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1025,7 +1025,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (egp!=null){
-				byte[] bytes=emq.GetBytes(egp);
+				byte[] bytes=messageEncoding.GetBytes(egp);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122367) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1060,7 +1060,7 @@ namespace Independentsoft.Msg {
 				// The hex text of the tag names the value stream, so the tag and the stream name
 				// must be computed from the same value.
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(egu);
+				byte[] bytes=messageEncoding.GetBytes(egu);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1199,7 +1199,7 @@ namespace Independentsoft.Msg {
 				System.IO.MemoryStream lengths=new System.IO.MemoryStream();
 
 				for(int i=0; i<ehc.Count; i++){
-					byte[] valueBytes=emq.GetBytes(ehc[i] + ch.hgy(18496));
+					byte[] valueBytes=messageEncoding.GetBytes(ehc[i] + ch.hgy(18496));
 					uint valueLength=(uint)valueBytes.Length;
 					byte[] lengthBytes=System.BitConverter.GetBytes(valueLength);
 					lengths.Write(lengthBytes, 0, 4);
@@ -1240,7 +1240,7 @@ namespace Independentsoft.Msg {
 				System.IO.MemoryStream lengths=new System.IO.MemoryStream();
 
 				for(int i=0; i<ehd.Count; i++){
-					byte[] valueBytes=emq.GetBytes(ehd[i] + ch.hgy(18496));
+					byte[] valueBytes=messageEncoding.GetBytes(ehd[i] + ch.hgy(18496));
 					uint valueLength=(uint)valueBytes.Length;
 					byte[] lengthBytes=System.BitConverter.GetBytes(valueLength);
 					lengths.Write(lengthBytes, 0, 4);
@@ -1279,7 +1279,7 @@ namespace Independentsoft.Msg {
 				System.IO.MemoryStream lengths=new System.IO.MemoryStream();
 
 				for(int i=0; i<ehe.Count; i++){
-					byte[] valueBytes=emq.GetBytes(ehe[i] + ch.hgy(18496));
+					byte[] valueBytes=messageEncoding.GetBytes(ehe[i] + ch.hgy(18496));
 					uint valueLength=(uint)valueBytes.Length;
 					byte[] lengthBytes=System.BitConverter.GetBytes(valueLength);
 					lengths.Write(lengthBytes, 0, 4);
@@ -1315,7 +1315,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(ehf);
+				byte[] bytes=messageEncoding.GetBytes(ehf);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1341,7 +1341,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(ehg);
+				byte[] bytes=messageEncoding.GetBytes(ehg);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1367,7 +1367,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(ehm);
+				byte[] bytes=messageEncoding.GetBytes(ehm);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1393,7 +1393,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(ehh);
+				byte[] bytes=messageEncoding.GetBytes(ehh);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1540,7 +1540,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(ehq);
+				byte[] bytes=messageEncoding.GetBytes(ehq);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1568,7 +1568,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(ehv);
+				byte[] bytes=messageEncoding.GetBytes(ehv);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1594,7 +1594,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(ehw);
+				byte[] bytes=messageEncoding.GetBytes(ehw);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1620,7 +1620,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(ehx);
+				byte[] bytes=messageEncoding.GetBytes(ehx);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1806,7 +1806,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(eie);
+				byte[] bytes=messageEncoding.GetBytes(eie);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -1832,7 +1832,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(eif);
+				byte[] bytes=messageEncoding.GetBytes(eif);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2396,7 +2396,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(eiw);
+				byte[] bytes=messageEncoding.GetBytes(eiw);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2422,7 +2422,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(eix);
+				byte[] bytes=messageEncoding.GetBytes(eix);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2475,7 +2475,7 @@ namespace Independentsoft.Msg {
 				System.IO.MemoryStream lengths=new System.IO.MemoryStream();
 
 				for(int i=0; i<eja.Count; i++){
-					byte[] valueBytes=emq.GetBytes(eja[i] + ch.hgy(18496));
+					byte[] valueBytes=messageEncoding.GetBytes(eja[i] + ch.hgy(18496));
 					uint valueLength=(uint)valueBytes.Length;
 					byte[] lengthBytes=System.BitConverter.GetBytes(valueLength);
 					lengths.Write(lengthBytes, 0, 4);
@@ -2499,7 +2499,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejb!=null){
-				byte[] bytes=emq.GetBytes(ejb);
+				byte[] bytes=messageEncoding.GetBytes(ejb);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122344) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2512,7 +2512,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejc!=null){
-				byte[] bytes=emq.GetBytes(ejc);
+				byte[] bytes=messageEncoding.GetBytes(ejc);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122329) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2525,7 +2525,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eje!=null){
-				byte[] bytes=emq.GetBytes(eje);
+				byte[] bytes=messageEncoding.GetBytes(eje);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116732) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2538,7 +2538,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejf!=null){
-				byte[] bytes=emq.GetBytes(ejf);
+				byte[] bytes=messageEncoding.GetBytes(ejf);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116717) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2551,7 +2551,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejg!=null){
-				byte[] bytes=emq.GetBytes(ejg);
+				byte[] bytes=messageEncoding.GetBytes(ejg);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116702) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2564,7 +2564,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejh!=null){
-				byte[] bytes=emq.GetBytes(ejh);
+				byte[] bytes=messageEncoding.GetBytes(ejh);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116687) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2577,7 +2577,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eji!=null){
-				byte[] bytes=emq.GetBytes(eji);
+				byte[] bytes=messageEncoding.GetBytes(eji);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116664) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2590,7 +2590,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejj!=null){
-				byte[] bytes=emq.GetBytes(ejj);
+				byte[] bytes=messageEncoding.GetBytes(ejj);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122063) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2603,7 +2603,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejk!=null){
-				byte[] bytes=emq.GetBytes(ejk);
+				byte[] bytes=messageEncoding.GetBytes(ejk);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122040) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2616,7 +2616,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejl!=null){
-				byte[] bytes=emq.GetBytes(ejl);
+				byte[] bytes=messageEncoding.GetBytes(ejl);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122025) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2629,7 +2629,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejm!=null){
-				byte[] bytes=emq.GetBytes(ejm);
+				byte[] bytes=messageEncoding.GetBytes(ejm);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122010) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2655,7 +2655,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(eku);
+				byte[] bytes=messageEncoding.GetBytes(eku);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2679,7 +2679,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejn!=null){
-				byte[] bytes=emq.GetBytes(ejn);
+				byte[] bytes=messageEncoding.GetBytes(ejn);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121995) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2692,7 +2692,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejo!=null){
-				byte[] bytes=emq.GetBytes(ejo);
+				byte[] bytes=messageEncoding.GetBytes(ejo);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121243) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2705,7 +2705,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejp!=null){
-				byte[] bytes=emq.GetBytes(ejp);
+				byte[] bytes=messageEncoding.GetBytes(ejp);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121204) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2718,7 +2718,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejq!=null){
-				byte[] bytes=emq.GetBytes(ejq);
+				byte[] bytes=messageEncoding.GetBytes(ejq);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121189) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2731,7 +2731,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejr!=null){
-				byte[] bytes=emq.GetBytes(ejr);
+				byte[] bytes=messageEncoding.GetBytes(ejr);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121174) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2744,7 +2744,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejs!=null){
-				byte[] bytes=emq.GetBytes(ejs);
+				byte[] bytes=messageEncoding.GetBytes(ejs);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121159) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2757,7 +2757,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejt!=null){
-				byte[] bytes=emq.GetBytes(ejt);
+				byte[] bytes=messageEncoding.GetBytes(ejt);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120881) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2770,7 +2770,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eju!=null){
-				byte[] bytes=emq.GetBytes(eju);
+				byte[] bytes=messageEncoding.GetBytes(eju);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120866) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2783,7 +2783,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejv!=null){
-				byte[] bytes=emq.GetBytes(ejv);
+				byte[] bytes=messageEncoding.GetBytes(ejv);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120851) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2796,7 +2796,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejw!=null){
-				byte[] bytes=emq.GetBytes(ejw);
+				byte[] bytes=messageEncoding.GetBytes(ejw);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(120844) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2809,7 +2809,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejx!=null){
-				byte[] bytes=emq.GetBytes(ejx);
+				byte[] bytes=messageEncoding.GetBytes(ejx);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121341) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2822,7 +2822,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejy!=null){
-				byte[] bytes=emq.GetBytes(ejy);
+				byte[] bytes=messageEncoding.GetBytes(ejy);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121326) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2835,7 +2835,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejz!=null){
-				byte[] bytes=emq.GetBytes(ejz);
+				byte[] bytes=messageEncoding.GetBytes(ejz);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121311) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2848,7 +2848,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eka!=null){
-				byte[] bytes=emq.GetBytes(eka);
+				byte[] bytes=messageEncoding.GetBytes(eka);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121288) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2861,7 +2861,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ekb!=null){
-				byte[] bytes=emq.GetBytes(ekb);
+				byte[] bytes=messageEncoding.GetBytes(ekb);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121273) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2874,7 +2874,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ekc!=null){
-				byte[] bytes=emq.GetBytes(ekc);
+				byte[] bytes=messageEncoding.GetBytes(ekc);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121258) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2887,7 +2887,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ekd!=null){
-				byte[] bytes=emq.GetBytes(ekd);
+				byte[] bytes=messageEncoding.GetBytes(ekd);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121136) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2900,7 +2900,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eke!=null){
-				byte[] bytes=emq.GetBytes(eke);
+				byte[] bytes=messageEncoding.GetBytes(eke);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121121) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2913,7 +2913,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ekf!=null){
-				byte[] bytes=emq.GetBytes(ekf);
+				byte[] bytes=messageEncoding.GetBytes(ekf);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121106) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2926,7 +2926,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ekg!=null){
-				byte[] bytes=emq.GetBytes(ekg);
+				byte[] bytes=messageEncoding.GetBytes(ekg);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121091) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2952,7 +2952,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(ekv);
+				byte[] bytes=messageEncoding.GetBytes(ekv);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2974,7 +2974,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ekh!=null){
-				byte[] bytes=emq.GetBytes(ekh);
+				byte[] bytes=messageEncoding.GetBytes(ekh);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121596) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -2987,7 +2987,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eki!=null){
-				byte[] bytes=emq.GetBytes(eki);
+				byte[] bytes=messageEncoding.GetBytes(eki);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122211) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3000,7 +3000,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ekj!=null){
-				byte[] bytes=emq.GetBytes(ekj);
+				byte[] bytes=messageEncoding.GetBytes(ekj);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122204) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3013,7 +3013,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ekk!=null){
-				byte[] bytes=emq.GetBytes(ekk);
+				byte[] bytes=messageEncoding.GetBytes(ekk);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122189) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3026,7 +3026,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ejd!=null){
-				byte[] bytes=emq.GetBytes(ejd);
+				byte[] bytes=messageEncoding.GetBytes(ejd);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122174) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3039,7 +3039,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ekl!=null){
-				byte[] bytes=emq.GetBytes(ekl);
+				byte[] bytes=messageEncoding.GetBytes(ekl);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122159) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3052,7 +3052,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ekm!=null){
-				byte[] bytes=emq.GetBytes(ekm);
+				byte[] bytes=messageEncoding.GetBytes(ekm);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121581) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3065,7 +3065,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ekn!=null){
-				byte[] bytes=emq.GetBytes(ekn);
+				byte[] bytes=messageEncoding.GetBytes(ekn);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121566) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3078,7 +3078,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eko!=null){
-				byte[] bytes=emq.GetBytes(eko);
+				byte[] bytes=messageEncoding.GetBytes(eko);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121551) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3091,7 +3091,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ekp!=null){
-				byte[] bytes=emq.GetBytes(ekp);
+				byte[] bytes=messageEncoding.GetBytes(ekp);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121528) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3104,7 +3104,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ekq!=null){
-				byte[] bytes=emq.GetBytes(ekq);
+				byte[] bytes=messageEncoding.GetBytes(ekq);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121513) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3117,7 +3117,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ekr!=null){
-				byte[] bytes=emq.GetBytes(ekr);
+				byte[] bytes=messageEncoding.GetBytes(ekr);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116546) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3130,7 +3130,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eks!=null){
-				byte[] bytes=emq.GetBytes(eks);
+				byte[] bytes=messageEncoding.GetBytes(eks);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116531) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3143,7 +3143,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ekt!=null){
-				byte[] bytes=emq.GetBytes(ekt);
+				byte[] bytes=messageEncoding.GetBytes(ekt);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116524) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3169,7 +3169,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(ekw);
+				byte[] bytes=messageEncoding.GetBytes(ekw);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3191,7 +3191,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ekx!=null){
-				byte[] bytes=emq.GetBytes(ekx);
+				byte[] bytes=messageEncoding.GetBytes(ekx);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121777) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3217,7 +3217,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(eky);
+				byte[] bytes=messageEncoding.GetBytes(eky);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3252,7 +3252,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(ekz);
+				byte[] bytes=messageEncoding.GetBytes(ekz);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3274,7 +3274,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ela!=null){
-				byte[] bytes=emq.GetBytes(ela);
+				byte[] bytes=messageEncoding.GetBytes(ela);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121740) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3287,7 +3287,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (elb!=null){
-				byte[] bytes=emq.GetBytes(elb);
+				byte[] bytes=messageEncoding.GetBytes(elb);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121956) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3300,7 +3300,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (elc!=null){
-				byte[] bytes=emq.GetBytes(elc);
+				byte[] bytes=messageEncoding.GetBytes(elc);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121941) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3313,7 +3313,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eld!=null){
-				byte[] bytes=emq.GetBytes(eld);
+				byte[] bytes=messageEncoding.GetBytes(eld);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121926) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3326,7 +3326,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (ele!=null){
-				byte[] bytes=emq.GetBytes(ele);
+				byte[] bytes=messageEncoding.GetBytes(ele);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121911) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3339,7 +3339,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (elf!=null){
-				byte[] bytes=emq.GetBytes(elf);
+				byte[] bytes=messageEncoding.GetBytes(elf);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121888) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3352,7 +3352,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (elg!=null){
-				byte[] bytes=emq.GetBytes(elg);
+				byte[] bytes=messageEncoding.GetBytes(elg);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122136) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3365,7 +3365,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (elh!=null){
-				byte[] bytes=emq.GetBytes(elh);
+				byte[] bytes=messageEncoding.GetBytes(elh);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122121) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3378,7 +3378,7 @@ namespace Independentsoft.Msg {
 			}
 
 			if (eli!=null){
-				byte[] bytes=emq.GetBytes(eli);
+				byte[] bytes=messageEncoding.GetBytes(eli);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122618) + emm, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3475,7 +3475,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(eln);
+				byte[] bytes=messageEncoding.GetBytes(eln);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3501,7 +3501,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(elo);
+				byte[] bytes=messageEncoding.GetBytes(elo);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3527,7 +3527,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(elp);
+				byte[] bytes=messageEncoding.GetBytes(elp);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3553,7 +3553,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(elq);
+				byte[] bytes=messageEncoding.GetBytes(elq);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3579,7 +3579,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(elr);
+				byte[] bytes=messageEncoding.GetBytes(elr);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3605,7 +3605,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(els);
+				byte[] bytes=messageEncoding.GetBytes(els);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3631,7 +3631,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(elt);
+				byte[] bytes=messageEncoding.GetBytes(elt);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3657,7 +3657,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(elu);
+				byte[] bytes=messageEncoding.GetBytes(elu);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3683,7 +3683,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(elv);
+				byte[] bytes=messageEncoding.GetBytes(elv);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3709,7 +3709,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(elw);
+				byte[] bytes=messageEncoding.GetBytes(elw);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3735,7 +3735,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(elx);
+				byte[] bytes=messageEncoding.GetBytes(elx);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3761,7 +3761,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(ely);
+				byte[] bytes=messageEncoding.GetBytes(ely);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3787,7 +3787,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(elz);
+				byte[] bytes=messageEncoding.GetBytes(elz);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3813,7 +3813,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(ema);
+				byte[] bytes=messageEncoding.GetBytes(ema);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3839,7 +3839,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(emb);
+				byte[] bytes=messageEncoding.GetBytes(emb);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3865,7 +3865,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(emc);
+				byte[] bytes=messageEncoding.GetBytes(emc);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3891,7 +3891,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(emd);
+				byte[] bytes=messageEncoding.GetBytes(emd);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -3917,7 +3917,7 @@ namespace Independentsoft.Msg {
 
 				uint tag=(uint)((32768 + index)<<16) | emn;
 				string tagName=string.Format(ch.hgy(116169), tag);
-				byte[] bytes=emq.GetBytes(eme);
+				byte[] bytes=messageEncoding.GetBytes(eme);
 				Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(116164) + tagName, bytes);
 				entries.Add(stream);
 				PropertyEntry property=new PropertyEntry();
@@ -4006,19 +4006,19 @@ namespace Independentsoft.Msg {
 
 			// Extended properties: an entry with a null value is skipped, and so is a key this
 			// level already wrote. A key in the shared list from another level reuses its index.
-			for(int i=0; i<emk.Count; i++){
-				if (emk[i].Value!=null){
+			for(int i=0; i<extendedProperties.Count; i++){
+				if (extendedProperties[i].Value!=null){
 					NamedPropertyEntry namedProperty=new NamedPropertyEntry();
 
 					// A Tag that is not an ExtendedPropertyId is cast to ExtendedPropertyName. Any
 					// other tag type throws here.
-					if (emk[i].Tag is ExtendedPropertyId){
-						ExtendedPropertyId propertyId=(ExtendedPropertyId)emk[i].Tag;
+					if (extendedProperties[i].Tag is ExtendedPropertyId){
+						ExtendedPropertyId propertyId=(ExtendedPropertyId)extendedProperties[i].Tag;
 						namedProperty.Id=(uint)propertyId.Id;
 						namedProperty.PropertySet=propertyId.Guid;
 						namedProperty.Type=NamedPropertyType.HasIdentifier;
 					}else{
-						ExtendedPropertyName propertyName=(ExtendedPropertyName)emk[i].Tag;
+						ExtendedPropertyName propertyName=(ExtendedPropertyName)extendedProperties[i].Tag;
 						namedProperty.Name=propertyName.Name;
 						namedProperty.PropertySet=propertyName.Guid;
 						namedProperty.Type=NamedPropertyType.HasKeyName;
@@ -4028,7 +4028,7 @@ namespace Independentsoft.Msg {
 					byte[] written=properties.ToArray();
 					bool writtenHere=false;
 
-					for(int k=emr ? 24 : 32; index!=-1 && !writtenHere && k<written.Length; k+=16){
+					for(int k=isEmbedded ? 24 : 32; index!=-1 && !writtenHere && k<written.Length; k+=16){
 						writtenHere=System.BitConverter.ToUInt32(written, k)>>16==32768 + index;
 					}
 
@@ -4038,8 +4038,8 @@ namespace Independentsoft.Msg {
 					}
 
 					if (!writtenHere){
-						uint tag=(uint)((32768 + index)<<16) | MessageUtil.GetPropertyTypeCode(emk[i].Tag.Type);
-						PropertyType type=emk[i].Tag.Type;
+						uint tag=(uint)((32768 + index)<<16) | MessageUtil.GetPropertyTypeCode(extendedProperties[i].Tag.Type);
+						PropertyType type=extendedProperties[i].Tag.Type;
 
 						// Fixed-size types keep their raw value inside the 16-byte entry, so the
 						// value must already be encoded to fit.
@@ -4047,7 +4047,7 @@ namespace Independentsoft.Msg {
 							PropertyEntry property=new PropertyEntry();
 							property.Tag=tag;
 							property.Type=type;
-							property.Value=emk[i].Value;
+							property.Value=extendedProperties[i].Value;
 							property.IsReadable=true;
 							property.IsWritable=true;
 							properties.Write(property.ToBytes(), 0, 16);
@@ -4060,14 +4060,14 @@ namespace Independentsoft.Msg {
 								// offsets, then the data. The end of the array closes the last
 								// element. Example: count 2, offsets 12 and 15, array length 20
 								// gives elements of 3 and 5 bytes.
-								int count=System.BitConverter.ToInt32(emk[i].Value, 0);
+								int count=System.BitConverter.ToInt32(extendedProperties[i].Value, 0);
 								int[] offsets=new int[count+1];
 
 								for(int j=0; j<count; j++){
-									offsets[j]=System.BitConverter.ToInt32(emk[i].Value, 4 + (j*4));
+									offsets[j]=System.BitConverter.ToInt32(extendedProperties[i].Value, 4 + (j*4));
 								}
 
-								offsets[count]=emk[i].Value.Length;
+								offsets[count]=extendedProperties[i].Value.Length;
 
 								for(int j=0; j<offsets.Length-1; j++){
 									long valueLength=offsets[j + 1]-offsets[j];
@@ -4076,7 +4076,7 @@ namespace Independentsoft.Msg {
 									// in 8 bytes.
 									lengths.Write(lengthBytes, 0, 8);
 									byte[] valueBytes=new byte[(int)valueLength];
-									System.Array.Copy(emk[i].Value, offsets[j], valueBytes, 0, (int)valueLength);
+									System.Array.Copy(extendedProperties[i].Value, offsets[j], valueBytes, 0, (int)valueLength);
 
 									string valueName=ch.hgy(116164) + tagName + ch.hgy(20332) + string.Format(ch.hgy(116169), j);
 									Independentsoft.IO.StructuredStorage.Stream valueStream=new Independentsoft.IO.StructuredStorage.Stream(valueName, valueBytes);
@@ -4094,22 +4094,22 @@ namespace Independentsoft.Msg {
 								property.IsWritable=true;
 								properties.Write(property.ToBytes(), 0, 16);
 							}else{
-								byte[] bytes=emk[i].Value;
+								byte[] bytes=extendedProperties[i].Value;
 
 								// A Unicode string value is re-encoded when the message encoding
 								// is not Unicode, and its tag's type is switched to emn.
-								if (bytes!=null && type==PropertyType.String && emq!=System.Text.Encoding.Unicode && !(emq is System.Text.UnicodeEncoding)){
+								if (bytes!=null && type==PropertyType.String && messageEncoding!=System.Text.Encoding.Unicode && !(messageEncoding is System.Text.UnicodeEncoding)){
 									string text=System.Text.Encoding.Unicode.GetString(bytes, 0, bytes.Length);
-									bytes=emq.GetBytes(text);
+									bytes=messageEncoding.GetBytes(text);
 									tag=(uint)((32768 + index)<<16) | emn;
 								}else if (bytes!=null && type==PropertyType.String8){
 
 									// A single-byte string value is decoded as UTF-8 and
 									// re-encoded to Unicode when the message is Unicode, so the
 									// type in the tag matches the stream content.
-									if (emq==System.Text.Encoding.Unicode || emq is System.Text.UnicodeEncoding){
+									if (messageEncoding==System.Text.Encoding.Unicode || messageEncoding is System.Text.UnicodeEncoding){
 										string text=System.Text.Encoding.UTF8.GetString(bytes, 0, bytes.Length);
-										bytes=emq.GetBytes(text);
+										bytes=messageEncoding.GetBytes(text);
 										tag=(uint)((32768 + index)<<16) | emn;
 									}
 
@@ -4129,7 +4129,7 @@ namespace Independentsoft.Msg {
 									property.Type=PropertyType.String8;
 								}
 
-								property.Size=MessageUtil.GetSize(bytes, type, emq);
+								property.Size=MessageUtil.GetSize(bytes, type, messageEncoding);
 								property.IsReadable=true;
 								property.IsWritable=true;
 								properties.Write(property.ToBytes(), 0, 16);
@@ -4146,10 +4146,10 @@ namespace Independentsoft.Msg {
 			entries.Add(propertiesStream);
 
 			// One storage per recipient, named by index. Its row id property equals that index.
-			for (int recipientIndex=0; recipientIndex<emi.Count; recipientIndex++){
+			for (int recipientIndex=0; recipientIndex<recipients.Count; recipientIndex++){
 				string storageName=string.Format(ch.hgy(122588), recipientIndex);
 				Independentsoft.IO.StructuredStorage.Storage storage=new Independentsoft.IO.StructuredStorage.Storage(storageName);
-				Recipient recipient=emi[recipientIndex];
+				Recipient recipient=recipients[recipientIndex];
 
 				System.IO.MemoryStream recipientProperties=new System.IO.MemoryStream();
 				byte[] padding=new byte[8];
@@ -4196,7 +4196,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (recipient.DisplayName!=null){
-					byte[] bytes=emq.GetBytes(recipient.DisplayName);
+					byte[] bytes=messageEncoding.GetBytes(recipient.DisplayName);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121204) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
@@ -4221,7 +4221,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (recipient.EmailAddress!=null){
-					byte[] bytes=emq.GetBytes(recipient.EmailAddress);
+					byte[] bytes=messageEncoding.GetBytes(recipient.EmailAddress);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122500) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
@@ -4234,7 +4234,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (recipient.AddressType!=null){
-					byte[] bytes=emq.GetBytes(recipient.AddressType);
+					byte[] bytes=messageEncoding.GetBytes(recipient.AddressType);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122485) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
@@ -4323,7 +4323,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (recipient.SmtpAddress!=null){
-					byte[] bytes=emq.GetBytes(recipient.SmtpAddress);
+					byte[] bytes=messageEncoding.GetBytes(recipient.SmtpAddress);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122399) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
@@ -4336,7 +4336,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (recipient.DisplayName7Bit!=null){
-					byte[] bytes=emq.GetBytes(recipient.DisplayName7Bit);
+					byte[] bytes=messageEncoding.GetBytes(recipient.DisplayName7Bit);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122414) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
@@ -4349,7 +4349,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (recipient.TransmitableDisplayName!=null){
-					byte[] bytes=emq.GetBytes(recipient.TransmitableDisplayName);
+					byte[] bytes=messageEncoding.GetBytes(recipient.TransmitableDisplayName);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122429) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
@@ -4362,7 +4362,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (recipient.OriginatingAddressType!=null){
-					byte[] bytes=emq.GetBytes(recipient.OriginatingAddressType);
+					byte[] bytes=messageEncoding.GetBytes(recipient.OriginatingAddressType);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122444) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
@@ -4375,7 +4375,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (recipient.OriginatingEmailAddress!=null){
-					byte[] bytes=emq.GetBytes(recipient.OriginatingEmailAddress);
+					byte[] bytes=messageEncoding.GetBytes(recipient.OriginatingEmailAddress);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122470) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 					PropertyEntry property=new PropertyEntry();
@@ -4449,7 +4449,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (attachment.ContentBase!=null){
-					byte[] bytes=emq.GetBytes(attachment.ContentBase);
+					byte[] bytes=messageEncoding.GetBytes(attachment.ContentBase);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118998) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 
@@ -4463,7 +4463,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (attachment.ContentId!=null){
-					byte[] bytes=emq.GetBytes(attachment.ContentId);
+					byte[] bytes=messageEncoding.GetBytes(attachment.ContentId);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122731) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 
@@ -4477,7 +4477,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (attachment.ContentLocation!=null){
-					byte[] bytes=emq.GetBytes(attachment.ContentLocation);
+					byte[] bytes=messageEncoding.GetBytes(attachment.ContentLocation);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122673) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 
@@ -4491,7 +4491,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (attachment.ContentDisposition!=null){
-					byte[] bytes=emq.GetBytes(attachment.ContentDisposition);
+					byte[] bytes=messageEncoding.GetBytes(attachment.ContentDisposition);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122761) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 
@@ -4561,7 +4561,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (attachment.Extension!=null){
-					byte[] bytes=emq.GetBytes(attachment.Extension);
+					byte[] bytes=messageEncoding.GetBytes(attachment.Extension);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118957) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 
@@ -4575,7 +4575,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (attachment.FileName!=null){
-					byte[] bytes=emq.GetBytes(attachment.FileName);
+					byte[] bytes=messageEncoding.GetBytes(attachment.FileName);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118923) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 
@@ -4599,7 +4599,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (attachment.LongFileName!=null){
-					byte[] bytes=emq.GetBytes(attachment.LongFileName);
+					byte[] bytes=messageEncoding.GetBytes(attachment.LongFileName);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122746) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 
@@ -4613,7 +4613,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (attachment.LongPathName!=null){
-					byte[] bytes=emq.GetBytes(attachment.LongPathName);
+					byte[] bytes=messageEncoding.GetBytes(attachment.LongPathName);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122776) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 
@@ -4647,7 +4647,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (attachment.MimeTag!=null){
-					byte[] bytes=emq.GetBytes(attachment.MimeTag);
+					byte[] bytes=messageEncoding.GetBytes(attachment.MimeTag);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122643) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 
@@ -4661,7 +4661,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (attachment.PathName!=null){
-					byte[] bytes=emq.GetBytes(attachment.PathName);
+					byte[] bytes=messageEncoding.GetBytes(attachment.PathName);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(122658) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 
@@ -4721,7 +4721,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (attachment.TransportName!=null){
-					byte[] bytes=emq.GetBytes(attachment.TransportName);
+					byte[] bytes=messageEncoding.GetBytes(attachment.TransportName);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(118983) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 
@@ -4735,7 +4735,7 @@ namespace Independentsoft.Msg {
 				}
 
 				if (attachment.DisplayName!=null){
-					byte[] bytes=emq.GetBytes(attachment.DisplayName);
+					byte[] bytes=messageEncoding.GetBytes(attachment.DisplayName);
 					Independentsoft.IO.StructuredStorage.Stream stream=new Independentsoft.IO.StructuredStorage.Stream(ch.hgy(121204) + emm, bytes);
 					storage.DirectoryEntries.Add(stream);
 

@@ -235,16 +235,16 @@ namespace Independentsoft.Msg
 		private byte[] emf;
 		private byte[] emg;
 		private byte[] emh;
-		private IList<Recipient> emi = new List<Recipient>();
+		private IList<Recipient> recipients = new List<Recipient>();
 		private IList<Attachment> emj = new List<Attachment>();
-		private ExtendedPropertyList emk = new ExtendedPropertyList();
-		private IList<NamedPropertyEntry> eml = new List<NamedPropertyEntry>();
+		private ExtendedPropertyList extendedProperties = new ExtendedPropertyList();
+		private IList<NamedPropertyEntry> namedPropertyEntries = new List<NamedPropertyEntry>();
 		private string emm = StringTable.aap(34006);
 		private uint emn = 30u;
 		private string emo = StringTable.aap(33963);
 		private uint emp = 4126u;
-		private Encoding emq = Encoding.UTF8;
-		private bool emr;
+		private Encoding messageEncoding = Encoding.UTF8;
+		private bool isEmbedded;
 
 		/// <summary>
 		/// Initializes a new instance of the Message class.
@@ -367,7 +367,7 @@ namespace Independentsoft.Msg
             // A fresh map and list are created on every read. Opening a second document replaces
             // the earlier named entries instead of adding to them.
             userPropertiesReferenceMap = new Dictionary<string, string>();
-            eml = new List<NamedPropertyEntry>();
+            namedPropertyEntries = new List<NamedPropertyEntry>();
 
             if (nameIdMapEntryStream != null)
             {
@@ -494,7 +494,7 @@ namespace Independentsoft.Msg
 
                     // Every entry is kept, even one that produced no map key. This keeps the list
                     // in the same order as the entry stream.
-                    eml.Add(info);
+                    namedPropertyEntries.Add(info);
 
                 }
             }
@@ -502,20 +502,20 @@ namespace Independentsoft.Msg
 
             // Named entries are checked before numeric ones. An entry with a string name becomes a
             // name-based property, even if Id was set.
-            for (int i = 0; i < eml.Count; i++)
+            for (int i = 0; i < namedPropertyEntries.Count; i++)
             {
-                NamedPropertyEntry mapInfo = eml[i];
+                NamedPropertyEntry mapInfo = namedPropertyEntries[i];
                 if (mapInfo.Name != null)
                 {
                     ExtendedPropertyName name = new ExtendedPropertyName(mapInfo.Name, mapInfo.PropertySet);
                     ExtendedProperty extendedProperty = new ExtendedProperty(name);
-                    emk.Add(extendedProperty);
+                    extendedProperties.Add(extendedProperty);
                 }
                 else if (mapInfo.Id > 0)
                 {
                     ExtendedPropertyId id = new ExtendedPropertyId((int)mapInfo.Id, mapInfo.PropertySet);
                     ExtendedProperty extendedProperty = new ExtendedProperty(id);
-                    emk.Add(extendedProperty);
+                    extendedProperties.Add(extendedProperty);
                 }
             }
 
@@ -530,7 +530,7 @@ namespace Independentsoft.Msg
         /// </summary>
         private Message(DirectoryEntryList parentDictionaryEntry, bool isAttachment)
         {
-            this.emr = isAttachment;
+            this.isEmbedded = isAttachment;
             ReadDirectoryEntries(parentDictionaryEntry);     
         }
         

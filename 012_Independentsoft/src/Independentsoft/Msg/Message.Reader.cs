@@ -41,7 +41,7 @@ namespace Independentsoft.Msg
 
 			// Only a top-level message carries the two extra header words, so the record table of
 			// an embedded message begins right at offset 24.
-			if (!emr)
+			if (!isEmbedded)
 			{
 				if (messageStream != null)
 				{
@@ -123,7 +123,7 @@ namespace Independentsoft.Msg
 				// failing the load.
 				try
 				{
-					emq = System.Text.Encoding.GetEncoding((int)eez);
+					messageEncoding = System.Text.Encoding.GetEncoding((int)eez);
 				}
 				catch
 				{
@@ -135,7 +135,7 @@ namespace Independentsoft.Msg
 
 				try
 				{
-					emq = System.Text.Encoding.GetEncoding((int)efc);
+					messageEncoding = System.Text.Encoding.GetEncoding((int)efc);
 				}
 				catch
 				{
@@ -154,7 +154,7 @@ namespace Independentsoft.Msg
 				// switch to match.
 				if ((storeSupportMask & 0x40000) == 0x40000)
 				{
-					emq = System.Text.Encoding.Unicode;
+					messageEncoding = System.Text.Encoding.Unicode;
 					emm = StringTable.Get(34561);
 					emn = 31;
 					emo = StringTable.Get(34566);
@@ -165,7 +165,7 @@ namespace Independentsoft.Msg
 			// This is the byte length of the terminator in the final encoding, for example 2 for
 			// UTF-16. It must be computed after the encoding is settled, because the multi-valued
 			// string readers below strip exactly this many bytes from each value.
-			int terminationLength = emq.GetBytes(StringTable.Get(34587)).Length;
+			int terminationLength = messageEncoding.GetBytes(StringTable.Get(34587)).Length;
 
 			PropertyEntry propertyCreationTime = edu.ContainsKey(StringTable.Get(34589)) ? edu[StringTable.Get(34589)] : null;
 
@@ -543,7 +543,7 @@ namespace Independentsoft.Msg
 				{
 					// The whole buffer is decoded, so any terminator stored in a single-valued
 					// string is kept in the result.
-					egu = emq.GetString(property.Value, 0, property.Value.Length);
+					egu = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -671,7 +671,7 @@ namespace Independentsoft.Msg
 						{
 							// The trailing terminator is cut off. With UTF-16, a 10-byte stream
 							// yields 4 characters.
-							ehc.Add(emq.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
+							ehc.Add(messageEncoding.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
 						}
 					}
 				}
@@ -696,7 +696,7 @@ namespace Independentsoft.Msg
 
 						if (valueStream != null && valueStream.Buffer != null && valueStream.Buffer.Length >= terminationLength)
 						{
-							ehd.Add(emq.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
+							ehd.Add(messageEncoding.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
 						}
 					}
 				}
@@ -724,7 +724,7 @@ namespace Independentsoft.Msg
 
 						if (valueStream != null && valueStream.Buffer != null && valueStream.Buffer.Length >= valueTerminationLength)
 						{
-							ehe.Add(emq.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - valueTerminationLength));
+							ehe.Add(messageEncoding.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - valueTerminationLength));
 						}
 					}
 				}
@@ -739,7 +739,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					ehf = emq.GetString(property.Value, 0, property.Value.Length);
+					ehf = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -752,7 +752,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					ehg = emq.GetString(property.Value, 0, property.Value.Length);
+					ehg = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -765,7 +765,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					ehm = emq.GetString(property.Value, 0, property.Value.Length);
+					ehm = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -778,7 +778,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					ehh = emq.GetString(property.Value, 0, property.Value.Length);
+					ehh = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -901,7 +901,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					ehq = emq.GetString(property.Value, 0, property.Value.Length);
+					ehq = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -916,7 +916,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					ehv = emq.GetString(property.Value, 0, property.Value.Length);
+					ehv = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -929,7 +929,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					ehw = emq.GetString(property.Value, 0, property.Value.Length);
+					ehw = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -942,7 +942,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					ehx = emq.GetString(property.Value, 0, property.Value.Length);
+					ehx = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1080,7 +1080,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					eie = emq.GetString(property.Value, 0, property.Value.Length);
+					eie = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1093,7 +1093,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					eif = emq.GetString(property.Value, 0, property.Value.Length);
+					eif = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1527,7 +1527,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					eiw = emq.GetString(property.Value, 0, property.Value.Length);
+					eiw = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1540,7 +1540,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					eix = emq.GetString(property.Value, 0, property.Value.Length);
+					eix = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1596,7 +1596,7 @@ namespace Independentsoft.Msg
 
 					if (valueStream != null && valueStream.Buffer != null && valueStream.Buffer.Length >= terminationLength)
 					{
-						eja.Add(emq.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
+						eja.Add(messageEncoding.GetString(valueStream.Buffer, 0, valueStream.Buffer.Length - terminationLength));
 					}
 				}
 			}
@@ -1674,7 +1674,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					eln = emq.GetString(property.Value, 0, property.Value.Length);
+					eln = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1687,7 +1687,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					elo = emq.GetString(property.Value, 0, property.Value.Length);
+					elo = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1700,7 +1700,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					elp = emq.GetString(property.Value, 0, property.Value.Length);
+					elp = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1713,7 +1713,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					elq = emq.GetString(property.Value, 0, property.Value.Length);
+					elq = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1726,7 +1726,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					ekz = emq.GetString(property.Value, 0, property.Value.Length);
+					ekz = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1739,7 +1739,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					ekv = emq.GetString(property.Value, 0, property.Value.Length);
+					ekv = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1752,7 +1752,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					eky = emq.GetString(property.Value, 0, property.Value.Length);
+					eky = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1765,7 +1765,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					ekw = emq.GetString(property.Value, 0, property.Value.Length);
+					ekw = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1778,7 +1778,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					eku = emq.GetString(property.Value, 0, property.Value.Length);
+					eku = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1791,7 +1791,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					elr = emq.GetString(property.Value, 0, property.Value.Length);
+					elr = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1804,7 +1804,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					els = emq.GetString(property.Value, 0, property.Value.Length);
+					els = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1817,7 +1817,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					elt = emq.GetString(property.Value, 0, property.Value.Length);
+					elt = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1830,7 +1830,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					elu = emq.GetString(property.Value, 0, property.Value.Length);
+					elu = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1843,7 +1843,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					elv = emq.GetString(property.Value, 0, property.Value.Length);
+					elv = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1856,7 +1856,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					elw = emq.GetString(property.Value, 0, property.Value.Length);
+					elw = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1869,7 +1869,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					elx = emq.GetString(property.Value, 0, property.Value.Length);
+					elx = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1882,7 +1882,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					ely = emq.GetString(property.Value, 0, property.Value.Length);
+					ely = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1895,7 +1895,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					elz = emq.GetString(property.Value, 0, property.Value.Length);
+					elz = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1908,7 +1908,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					ema = emq.GetString(property.Value, 0, property.Value.Length);
+					ema = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1921,7 +1921,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					emb = emq.GetString(property.Value, 0, property.Value.Length);
+					emb = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1934,7 +1934,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					emc = emq.GetString(property.Value, 0, property.Value.Length);
+					emc = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1947,7 +1947,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					emd = emq.GetString(property.Value, 0, property.Value.Length);
+					emd = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -1960,7 +1960,7 @@ namespace Independentsoft.Msg
 
 				if (property != null && property.Value != null)
 				{
-					eme = emq.GetString(property.Value, 0, property.Value.Length);
+					eme = messageEncoding.GetString(property.Value, 0, property.Value.Length);
 				}
 			}
 
@@ -2005,18 +2005,18 @@ namespace Independentsoft.Msg
 
 			// Each custom property is matched by id or by name within its property set. A tag that
 			// is not an ExtendedPropertyId is cast to ExtendedPropertyName.
-			for (int i = 0; i < emk.Count; i++)
+			for (int i = 0; i < extendedProperties.Count; i++)
 			{
 				string extendedEntryId = null;
 
-				if (emk[i].Tag is ExtendedPropertyId)
+				if (extendedProperties[i].Tag is ExtendedPropertyId)
 				{
-					ExtendedPropertyId tagId = (ExtendedPropertyId)emk[i].Tag;
+					ExtendedPropertyId tagId = (ExtendedPropertyId)extendedProperties[i].Tag;
 					extendedEntryId = MessageUtil.CreateKey((uint)tagId.Id, tagId.Guid);
 				}
 				else
 				{
-					ExtendedPropertyName tagName = (ExtendedPropertyName)emk[i].Tag;
+					ExtendedPropertyName tagName = (ExtendedPropertyName)extendedProperties[i].Tag;
 					extendedEntryId = MessageUtil.CreateKey(tagName.Name, tagName.Guid);
 				}
 
@@ -2031,9 +2031,9 @@ namespace Independentsoft.Msg
 						if (propertyKey.StartsWith(prefix))
 						{
 							PropertyEntry property = edu[propertyKey];
-							emk[i].Tag.Type = property.Type;
+							extendedProperties[i].Tag.Type = property.Type;
 
-							if (emk[i].Tag.Type == PropertyType.MultipleBinary)
+							if (extendedProperties[i].Tag.Type == PropertyType.MultipleBinary)
 							{
 								// The suffix is appended to prefix inside the loop, so it also
 								// changes the string that later keys are tested against.
@@ -2088,7 +2088,7 @@ namespace Independentsoft.Msg
 											memoryStream.Write(values[j], 0, values[j].Length);
 										}
 
-										emk[i].Value = memoryStream.ToArray();
+										extendedProperties[i].Value = memoryStream.ToArray();
 									}
 								}
 							}
@@ -2096,7 +2096,7 @@ namespace Independentsoft.Msg
 							{
 								// Other types take the stored bytes as they are. If the property
 								// had no substream, this can be null.
-								emk[i].Value = property.Value;
+								extendedProperties[i].Value = property.Value;
 							}
 						}
 					}
@@ -2107,77 +2107,77 @@ namespace Independentsoft.Msg
 
 			if (messageClassStream != null && messageClassStream.Buffer != null)
 			{
-				edv = emq.GetString(messageClassStream.Buffer, 0, messageClassStream.Buffer.Length);
+				edv = messageEncoding.GetString(messageClassStream.Buffer, 0, messageClassStream.Buffer.Length);
 			}
 
 			Stream subjectStream = (Stream)entryList[StringTable.Get(33763) + emm];
 
 			if (subjectStream != null && subjectStream.Buffer != null)
 			{
-				edw = emq.GetString(subjectStream.Buffer, 0, subjectStream.Buffer.Length);
+				edw = messageEncoding.GetString(subjectStream.Buffer, 0, subjectStream.Buffer.Length);
 			}
 
 			Stream bodyStream = (Stream)entryList[StringTable.Get(33780) + emm];
 
 			if (bodyStream != null && bodyStream.Buffer != null)
 			{
-				edx = emq.GetString(bodyStream.Buffer, 0, bodyStream.Buffer.Length);
+				edx = messageEncoding.GetString(bodyStream.Buffer, 0, bodyStream.Buffer.Length);
 			}
 
 			Stream bodyHtmlStream = (Stream)entryList[StringTable.Get(33733) + emm];
 
 			if (bodyHtmlStream != null && bodyHtmlStream.Buffer != null)
 			{
-				edy = emq.GetString(bodyHtmlStream.Buffer, 0, bodyHtmlStream.Buffer.Length);
+				edy = messageEncoding.GetString(bodyHtmlStream.Buffer, 0, bodyHtmlStream.Buffer.Length);
 			}
 
 			Stream categoriesStream = (Stream)entryList[StringTable.Get(33750) + emm];
 
 			if (categoriesStream != null && categoriesStream.Buffer != null)
 			{
-				edz = emq.GetString(categoriesStream.Buffer, 0, categoriesStream.Buffer.Length);
+				edz = messageEncoding.GetString(categoriesStream.Buffer, 0, categoriesStream.Buffer.Length);
 			}
 
 			Stream conversationTopicStream = (Stream)entryList[StringTable.Get(33703) + emm];
 
 			if (conversationTopicStream != null && conversationTopicStream.Buffer != null)
 			{
-				eea = emq.GetString(conversationTopicStream.Buffer, 0, conversationTopicStream.Buffer.Length);
+				eea = messageEncoding.GetString(conversationTopicStream.Buffer, 0, conversationTopicStream.Buffer.Length);
 			}
 
 			Stream conversationIndexStream = (Stream)entryList[StringTable.Get(33004) + emm];
 
 			if (conversationIndexStream != null && conversationIndexStream.Buffer != null)
 			{
-				eeb = emq.GetString(conversationIndexStream.Buffer, 0, conversationIndexStream.Buffer.Length);
+				eeb = messageEncoding.GetString(conversationIndexStream.Buffer, 0, conversationIndexStream.Buffer.Length);
 			}
 
 			Stream internetMessageIdStream = (Stream)entryList[StringTable.Get(33021) + emm];
 
 			if (internetMessageIdStream != null && internetMessageIdStream.Buffer != null)
 			{
-				eec = emq.GetString(internetMessageIdStream.Buffer, 0, internetMessageIdStream.Buffer.Length);
+				eec = messageEncoding.GetString(internetMessageIdStream.Buffer, 0, internetMessageIdStream.Buffer.Length);
 			}
 
 			Stream inReplyToStream = (Stream)entryList[StringTable.Get(32974) + emm];
 
 			if (inReplyToStream != null && inReplyToStream.Buffer != null)
 			{
-				eed = emq.GetString(inReplyToStream.Buffer, 0, inReplyToStream.Buffer.Length);
+				eed = messageEncoding.GetString(inReplyToStream.Buffer, 0, inReplyToStream.Buffer.Length);
 			}
 
 			Stream normalizedSubjectStream = (Stream)entryList[StringTable.Get(32991) + emm];
 
 			if (normalizedSubjectStream != null && normalizedSubjectStream.Buffer != null)
 			{
-				eee = emq.GetString(normalizedSubjectStream.Buffer, 0, normalizedSubjectStream.Buffer.Length);
+				eee = messageEncoding.GetString(normalizedSubjectStream.Buffer, 0, normalizedSubjectStream.Buffer.Length);
 			}
 
 			Stream bodyTextStream = (Stream)entryList[StringTable.Get(32928) + emm];
 
 			if (bodyTextStream != null && bodyTextStream.Buffer != null)
 			{
-				eef = emq.GetString(bodyTextStream.Buffer, 0, bodyTextStream.Buffer.Length);
+				eef = messageEncoding.GetString(bodyTextStream.Buffer, 0, bodyTextStream.Buffer.Length);
 			}
 
 			// The binary streams here are stored as the buffer references themselves, with no copy
@@ -2228,42 +2228,42 @@ namespace Independentsoft.Msg
 
 			if (reportTextStream != null && reportTextStream.Buffer != null)
 			{
-				eet = emq.GetString(reportTextStream.Buffer, 0, reportTextStream.Buffer.Length);
+				eet = messageEncoding.GetString(reportTextStream.Buffer, 0, reportTextStream.Buffer.Length);
 			}
 
 			Stream creatorNameStream = (Stream)entryList[StringTable.Get(34445) + emm];
 
 			if (creatorNameStream != null && creatorNameStream.Buffer != null)
 			{
-				eeu = emq.GetString(creatorNameStream.Buffer, 0, creatorNameStream.Buffer.Length);
+				eeu = messageEncoding.GetString(creatorNameStream.Buffer, 0, creatorNameStream.Buffer.Length);
 			}
 
 			Stream displayToStream = (Stream)entryList[StringTable.Get(34462) + emm];
 
 			if (displayToStream != null && displayToStream.Buffer != null)
 			{
-				eev = emq.GetString(displayToStream.Buffer, 0, displayToStream.Buffer.Length);
+				eev = messageEncoding.GetString(displayToStream.Buffer, 0, displayToStream.Buffer.Length);
 			}
 
 			Stream displayCcStream = (Stream)entryList[StringTable.Get(33135) + emm];
 
 			if (displayCcStream != null && displayCcStream.Buffer != null)
 			{
-				eew = emq.GetString(displayCcStream.Buffer, 0, displayCcStream.Buffer.Length);
+				eew = messageEncoding.GetString(displayCcStream.Buffer, 0, displayCcStream.Buffer.Length);
 			}
 
 			Stream displayBccStream = (Stream)entryList[StringTable.Get(33606) + emm];
 
 			if (displayBccStream != null && displayBccStream.Buffer != null)
 			{
-				eex = emq.GetString(displayBccStream.Buffer, 0, displayBccStream.Buffer.Length);
+				eex = messageEncoding.GetString(displayBccStream.Buffer, 0, displayBccStream.Buffer.Length);
 			}
 
 			Stream internetReferencesStream = (Stream)entryList[StringTable.Get(33623) + emm];
 
 			if (internetReferencesStream != null && internetReferencesStream.Buffer != null)
 			{
-				eey = emq.GetString(internetReferencesStream.Buffer, 0, internetReferencesStream.Buffer.Length);
+				eey = messageEncoding.GetString(internetReferencesStream.Buffer, 0, internetReferencesStream.Buffer.Length);
 			}
 
 			Stream conversationIndex2Stream = (Stream)entryList[StringTable.Get(33592)];
@@ -2312,7 +2312,7 @@ namespace Independentsoft.Msg
 				}
 				else
 				{
-					string text = emq.GetString(bodyHtmlTextStream.Buffer, 0, bodyHtmlTextStream.Buffer.Length);
+					string text = messageEncoding.GetString(bodyHtmlTextStream.Buffer, 0, bodyHtmlTextStream.Buffer.Length);
 					// The last resort is UTF-7, unless a charset name can be found inside the text
 					// itself.
 					System.Text.Encoding charsetEncoding = System.Text.Encoding.UTF7;
@@ -2350,14 +2350,14 @@ namespace Independentsoft.Msg
 
 			if (flagRequestStream != null && flagRequestStream.Buffer != null)
 			{
-				eft = emq.GetString(flagRequestStream.Buffer, 0, flagRequestStream.Buffer.Length);
+				eft = messageEncoding.GetString(flagRequestStream.Buffer, 0, flagRequestStream.Buffer.Length);
 			}
 
 			Stream receivedRepresentingEmailStream = (Stream)entryList[StringTable.Get(40137) + emm];
 
 			if (receivedRepresentingEmailStream != null && receivedRepresentingEmailStream.Buffer != null)
 			{
-				efu = emq.GetString(receivedRepresentingEmailStream.Buffer, 0, receivedRepresentingEmailStream.Buffer.Length);
+				efu = messageEncoding.GetString(receivedRepresentingEmailStream.Buffer, 0, receivedRepresentingEmailStream.Buffer.Length);
 			}
 
 			Stream attachmentTableStream = (Stream)entryList[StringTable.Get(40154)];
@@ -2371,7 +2371,7 @@ namespace Independentsoft.Msg
 
 			if (displayNameTextStream != null && displayNameTextStream.Buffer != null)
 			{
-				efw = emq.GetString(displayNameTextStream.Buffer, 0, displayNameTextStream.Buffer.Length);
+				efw = messageEncoding.GetString(displayNameTextStream.Buffer, 0, displayNameTextStream.Buffer.Length);
 			}
 
 			Stream receivedRepresentingSearchKeyStream = (Stream)entryList[StringTable.Get(40112)];
@@ -2385,14 +2385,14 @@ namespace Independentsoft.Msg
 
 			if (ownerNameStream != null && ownerNameStream.Buffer != null)
 			{
-				efy = emq.GetString(ownerNameStream.Buffer, 0, ownerNameStream.Buffer.Length);
+				efy = messageEncoding.GetString(ownerNameStream.Buffer, 0, ownerNameStream.Buffer.Length);
 			}
 
 			Stream ownerEmailStream = (Stream)entryList[StringTable.Get(40763) + emm];
 
 			if (ownerEmailStream != null && ownerEmailStream.Buffer != null)
 			{
-				efz = emq.GetString(ownerEmailStream.Buffer, 0, ownerEmailStream.Buffer.Length);
+				efz = messageEncoding.GetString(ownerEmailStream.Buffer, 0, ownerEmailStream.Buffer.Length);
 			}
 
 			Stream ownerDataStream = (Stream)entryList[StringTable.Get(40716)];
@@ -2406,7 +2406,7 @@ namespace Independentsoft.Msg
 
 			if (phoneticTextStream != null && phoneticTextStream.Buffer != null)
 			{
-				egb = emq.GetString(phoneticTextStream.Buffer, 0, phoneticTextStream.Buffer.Length);
+				egb = messageEncoding.GetString(phoneticTextStream.Buffer, 0, phoneticTextStream.Buffer.Length);
 			}
 
 			Stream phoneticDataStream = (Stream)entryList[StringTable.Get(40930)];
@@ -2420,21 +2420,21 @@ namespace Independentsoft.Msg
 
 			if (nicknameStream != null && nicknameStream.Buffer != null)
 			{
-				egd = emq.GetString(nicknameStream.Buffer, 0, nicknameStream.Buffer.Length);
+				egd = messageEncoding.GetString(nicknameStream.Buffer, 0, nicknameStream.Buffer.Length);
 			}
 
 			Stream givenNameStream = (Stream)entryList[StringTable.Get(40920) + emm];
 
 			if (givenNameStream != null && givenNameStream.Buffer != null)
 			{
-				ege = emq.GetString(givenNameStream.Buffer, 0, givenNameStream.Buffer.Length);
+				ege = messageEncoding.GetString(givenNameStream.Buffer, 0, givenNameStream.Buffer.Length);
 			}
 
 			Stream senderSmtpAddressStream = (Stream)entryList[StringTable.Get(40873) + emm];
 
 			if (senderSmtpAddressStream != null && senderSmtpAddressStream.Buffer != null)
 			{
-				egf = emq.GetString(senderSmtpAddressStream.Buffer, 0, senderSmtpAddressStream.Buffer.Length);
+				egf = messageEncoding.GetString(senderSmtpAddressStream.Buffer, 0, senderSmtpAddressStream.Buffer.Length);
 			}
 
 			Stream initialsStream = (Stream)entryList[StringTable.Get(40890)];
@@ -2448,7 +2448,7 @@ namespace Independentsoft.Msg
 
 			if (middleNameTextStream != null && middleNameTextStream.Buffer != null)
 			{
-				egh = emq.GetString(middleNameTextStream.Buffer, 0, middleNameTextStream.Buffer.Length);
+				egh = messageEncoding.GetString(middleNameTextStream.Buffer, 0, middleNameTextStream.Buffer.Length);
 			}
 
 			Stream middleNameDataStream = (Stream)entryList[StringTable.Get(33672)];
@@ -2462,21 +2462,21 @@ namespace Independentsoft.Msg
 
 			if (senderFromAddressTypeStream != null && senderFromAddressTypeStream.Buffer != null)
 			{
-				egj = emq.GetString(senderFromAddressTypeStream.Buffer, 0, senderFromAddressTypeStream.Buffer.Length);
+				egj = messageEncoding.GetString(senderFromAddressTypeStream.Buffer, 0, senderFromAddressTypeStream.Buffer.Length);
 			}
 
 			Stream departmentStream = (Stream)entryList[StringTable.Get(33390) + emm];
 
 			if (departmentStream != null && departmentStream.Buffer != null)
 			{
-				egk = emq.GetString(departmentStream.Buffer, 0, departmentStream.Buffer.Length);
+				egk = messageEncoding.GetString(departmentStream.Buffer, 0, departmentStream.Buffer.Length);
 			}
 
 			Stream companyTextStream = (Stream)entryList[StringTable.Get(33407) + emm];
 
 			if (companyTextStream != null && companyTextStream.Buffer != null)
 			{
-				egl = emq.GetString(companyTextStream.Buffer, 0, companyTextStream.Buffer.Length);
+				egl = messageEncoding.GetString(companyTextStream.Buffer, 0, companyTextStream.Buffer.Length);
 			}
 
 			Stream logoStream = (Stream)entryList[StringTable.Get(33344)];
@@ -2490,7 +2490,7 @@ namespace Independentsoft.Msg
 
 			if (locationTextStream != null && locationTextStream.Buffer != null)
 			{
-				egn = emq.GetString(locationTextStream.Buffer, 0, locationTextStream.Buffer.Length);
+				egn = messageEncoding.GetString(locationTextStream.Buffer, 0, locationTextStream.Buffer.Length);
 			}
 
 			Stream photoStream = (Stream)entryList[StringTable.Get(33046)];
@@ -2504,84 +2504,84 @@ namespace Independentsoft.Msg
 
 			if (homePhoneTextStream != null && homePhoneTextStream.Buffer != null)
 			{
-				egp = emq.GetString(homePhoneTextStream.Buffer, 0, homePhoneTextStream.Buffer.Length);
+				egp = messageEncoding.GetString(homePhoneTextStream.Buffer, 0, homePhoneTextStream.Buffer.Length);
 			}
 
 			Stream assistentNameStream = (Stream)entryList[StringTable.Get(33228) + emm];
 
 			if (assistentNameStream != null && assistentNameStream.Buffer != null)
 			{
-				ejb = emq.GetString(assistentNameStream.Buffer, 0, assistentNameStream.Buffer.Length);
+				ejb = messageEncoding.GetString(assistentNameStream.Buffer, 0, assistentNameStream.Buffer.Length);
 			}
 
 			Stream assistentPhoneStream = (Stream)entryList[StringTable.Get(33245) + emm];
 
 			if (assistentPhoneStream != null && assistentPhoneStream.Buffer != null)
 			{
-				ejc = emq.GetString(assistentPhoneStream.Buffer, 0, assistentPhoneStream.Buffer.Length);
+				ejc = messageEncoding.GetString(assistentPhoneStream.Buffer, 0, assistentPhoneStream.Buffer.Length);
 			}
 
 			Stream businessPhone2Stream = (Stream)entryList[StringTable.Get(40441) + emm];
 
 			if (businessPhone2Stream != null && businessPhone2Stream.Buffer != null)
 			{
-				eje = emq.GetString(businessPhone2Stream.Buffer, 0, businessPhone2Stream.Buffer.Length);
+				eje = messageEncoding.GetString(businessPhone2Stream.Buffer, 0, businessPhone2Stream.Buffer.Length);
 			}
 
 			Stream businessFaxStream = (Stream)entryList[StringTable.Get(40394) + emm];
 
 			if (businessFaxStream != null && businessFaxStream.Buffer != null)
 			{
-				ejf = emq.GetString(businessFaxStream.Buffer, 0, businessFaxStream.Buffer.Length);
+				ejf = messageEncoding.GetString(businessFaxStream.Buffer, 0, businessFaxStream.Buffer.Length);
 			}
 
 			Stream businessHomePageStream = (Stream)entryList[StringTable.Get(40411) + emm];
 
 			if (businessHomePageStream != null && businessHomePageStream.Buffer != null)
 			{
-				ejg = emq.GetString(businessHomePageStream.Buffer, 0, businessHomePageStream.Buffer.Length);
+				ejg = messageEncoding.GetString(businessHomePageStream.Buffer, 0, businessHomePageStream.Buffer.Length);
 			}
 
 			Stream callbackPhoneStream = (Stream)entryList[StringTable.Get(40364) + emm];
 
 			if (callbackPhoneStream != null && callbackPhoneStream.Buffer != null)
 			{
-				ejh = emq.GetString(callbackPhoneStream.Buffer, 0, callbackPhoneStream.Buffer.Length);
+				ejh = messageEncoding.GetString(callbackPhoneStream.Buffer, 0, callbackPhoneStream.Buffer.Length);
 			}
 
 			Stream carPhoneStream = (Stream)entryList[StringTable.Get(40381) + emm];
 
 			if (carPhoneStream != null && carPhoneStream.Buffer != null)
 			{
-				eji = emq.GetString(carPhoneStream.Buffer, 0, carPhoneStream.Buffer.Length);
+				eji = messageEncoding.GetString(carPhoneStream.Buffer, 0, carPhoneStream.Buffer.Length);
 			}
 
 			Stream cellularPhoneStream = (Stream)entryList[StringTable.Get(32945) + emm];
 
 			if (cellularPhoneStream != null && cellularPhoneStream.Buffer != null)
 			{
-				ejj = emq.GetString(cellularPhoneStream.Buffer, 0, cellularPhoneStream.Buffer.Length);
+				ejj = messageEncoding.GetString(cellularPhoneStream.Buffer, 0, cellularPhoneStream.Buffer.Length);
 			}
 
 			Stream companyMainPhoneStream = (Stream)entryList[StringTable.Get(32898) + emm];
 
 			if (companyMainPhoneStream != null && companyMainPhoneStream.Buffer != null)
 			{
-				ejk = emq.GetString(companyMainPhoneStream.Buffer, 0, companyMainPhoneStream.Buffer.Length);
+				ejk = messageEncoding.GetString(companyMainPhoneStream.Buffer, 0, companyMainPhoneStream.Buffer.Length);
 			}
 
 			Stream companyNameStream = (Stream)entryList[StringTable.Get(32915) + emm];
 
 			if (companyNameStream != null && companyNameStream.Buffer != null)
 			{
-				ejl = emq.GetString(companyNameStream.Buffer, 0, companyNameStream.Buffer.Length);
+				ejl = messageEncoding.GetString(companyNameStream.Buffer, 0, companyNameStream.Buffer.Length);
 			}
 
 			Stream computerNetworkNameStream = (Stream)entryList[StringTable.Get(33636) + emm];
 
 			if (computerNetworkNameStream != null && computerNetworkNameStream.Buffer != null)
 			{
-				ejm = emq.GetString(computerNetworkNameStream.Buffer, 0, computerNetworkNameStream.Buffer.Length);
+				ejm = messageEncoding.GetString(computerNetworkNameStream.Buffer, 0, computerNetworkNameStream.Buffer.Length);
 			}
 
 			// This direct stream comes after the named-property read of the same field, so when
@@ -2591,343 +2591,343 @@ namespace Independentsoft.Msg
 
 			if (businessAddressCountryStream != null && businessAddressCountryStream.Buffer != null)
 			{
-				eku = emq.GetString(businessAddressCountryStream.Buffer, 0, businessAddressCountryStream.Buffer.Length);
+				eku = messageEncoding.GetString(businessAddressCountryStream.Buffer, 0, businessAddressCountryStream.Buffer.Length);
 			}
 
 			Stream assistantNameStream = (Stream)entryList[StringTable.Get(33653) + emm];
 
 			if (assistantNameStream != null && assistantNameStream.Buffer != null)
 			{
-				ejn = emq.GetString(assistantNameStream.Buffer, 0, assistantNameStream.Buffer.Length);
+				ejn = messageEncoding.GetString(assistantNameStream.Buffer, 0, assistantNameStream.Buffer.Length);
 			}
 
 			Stream assistantPhoneStream = (Stream)entryList[StringTable.Get(40334) + emm];
 
 			if (assistantPhoneStream != null && assistantPhoneStream.Buffer != null)
 			{
-				ejo = emq.GetString(assistantPhoneStream.Buffer, 0, assistantPhoneStream.Buffer.Length);
+				ejo = messageEncoding.GetString(assistantPhoneStream.Buffer, 0, assistantPhoneStream.Buffer.Length);
 			}
 
 			Stream displayNameStream = (Stream)entryList[StringTable.Get(40351) + emm];
 
 			if (displayNameStream != null && displayNameStream.Buffer != null)
 			{
-				ejp = emq.GetString(displayNameStream.Buffer, 0, displayNameStream.Buffer.Length);
+				ejp = messageEncoding.GetString(displayNameStream.Buffer, 0, displayNameStream.Buffer.Length);
 			}
 
 			Stream displayNamePrefixStream = (Stream)entryList[StringTable.Get(40032) + emm];
 
 			if (displayNamePrefixStream != null && displayNamePrefixStream.Buffer != null)
 			{
-				ejq = emq.GetString(displayNamePrefixStream.Buffer, 0, displayNamePrefixStream.Buffer.Length);
+				ejq = messageEncoding.GetString(displayNamePrefixStream.Buffer, 0, displayNamePrefixStream.Buffer.Length);
 			}
 
 			Stream childrenNames2Stream = (Stream)entryList[StringTable.Get(40049) + emm];
 
 			if (childrenNames2Stream != null && childrenNames2Stream.Buffer != null)
 			{
-				ejr = emq.GetString(childrenNames2Stream.Buffer, 0, childrenNames2Stream.Buffer.Length);
+				ejr = messageEncoding.GetString(childrenNames2Stream.Buffer, 0, childrenNames2Stream.Buffer.Length);
 			}
 
 			Stream generationStream = (Stream)entryList[StringTable.Get(40002) + emm];
 
 			if (generationStream != null && generationStream.Buffer != null)
 			{
-				ejs = emq.GetString(generationStream.Buffer, 0, generationStream.Buffer.Length);
+				ejs = messageEncoding.GetString(generationStream.Buffer, 0, generationStream.Buffer.Length);
 			}
 
 			Stream anniversaryStream = (Stream)entryList[StringTable.Get(40069) + emm];
 
 			if (anniversaryStream != null && anniversaryStream.Buffer != null)
 			{
-				ejt = emq.GetString(anniversaryStream.Buffer, 0, anniversaryStream.Buffer.Length);
+				ejt = messageEncoding.GetString(anniversaryStream.Buffer, 0, anniversaryStream.Buffer.Length);
 			}
 
 			Stream birthdayTextStream = (Stream)entryList[StringTable.Get(40086) + emm];
 
 			if (birthdayTextStream != null && birthdayTextStream.Buffer != null)
 			{
-				eju = emq.GetString(birthdayTextStream.Buffer, 0, birthdayTextStream.Buffer.Length);
+				eju = messageEncoding.GetString(birthdayTextStream.Buffer, 0, birthdayTextStream.Buffer.Length);
 			}
 
 			Stream hobbiesStream = (Stream)entryList[StringTable.Get(40807) + emm];
 
 			if (hobbiesStream != null && hobbiesStream.Buffer != null)
 			{
-				ejv = emq.GetString(hobbiesStream.Buffer, 0, hobbiesStream.Buffer.Length);
+				ejv = messageEncoding.GetString(hobbiesStream.Buffer, 0, hobbiesStream.Buffer.Length);
 			}
 
 			Stream homePhone2Stream = (Stream)entryList[StringTable.Get(40776) + emm];
 
 			if (homePhone2Stream != null && homePhone2Stream.Buffer != null)
 			{
-				ejw = emq.GetString(homePhone2Stream.Buffer, 0, homePhone2Stream.Buffer.Length);
+				ejw = messageEncoding.GetString(homePhone2Stream.Buffer, 0, homePhone2Stream.Buffer.Length);
 			}
 
 			Stream homeAddressCityStream = (Stream)entryList[StringTable.Get(40793) + emm];
 
 			if (homeAddressCityStream != null && homeAddressCityStream.Buffer != null)
 			{
-				ejx = emq.GetString(homeAddressCityStream.Buffer, 0, homeAddressCityStream.Buffer.Length);
+				ejx = messageEncoding.GetString(homeAddressCityStream.Buffer, 0, homeAddressCityStream.Buffer.Length);
 			}
 
 			Stream accountNameStream = (Stream)entryList[StringTable.Get(40276) + emm];
 
 			if (accountNameStream != null && accountNameStream.Buffer != null)
 			{
-				ejy = emq.GetString(accountNameStream.Buffer, 0, accountNameStream.Buffer.Length);
+				ejy = messageEncoding.GetString(accountNameStream.Buffer, 0, accountNameStream.Buffer.Length);
 			}
 
 			Stream customerIdStream = (Stream)entryList[StringTable.Get(40229) + emm];
 
 			if (customerIdStream != null && customerIdStream.Buffer != null)
 			{
-				ejz = emq.GetString(customerIdStream.Buffer, 0, customerIdStream.Buffer.Length);
+				ejz = messageEncoding.GetString(customerIdStream.Buffer, 0, customerIdStream.Buffer.Length);
 			}
 
 			Stream governmentIdStream = (Stream)entryList[StringTable.Get(40246) + emm];
 
 			if (governmentIdStream != null && governmentIdStream.Buffer != null)
 			{
-				eka = emq.GetString(governmentIdStream.Buffer, 0, governmentIdStream.Buffer.Length);
+				eka = messageEncoding.GetString(governmentIdStream.Buffer, 0, governmentIdStream.Buffer.Length);
 			}
 
 			Stream homeAddressStateStream = (Stream)entryList[StringTable.Get(40199) + emm];
 
 			if (homeAddressStateStream != null && homeAddressStateStream.Buffer != null)
 			{
-				ekb = emq.GetString(homeAddressStateStream.Buffer, 0, homeAddressStateStream.Buffer.Length);
+				ekb = messageEncoding.GetString(homeAddressStateStream.Buffer, 0, homeAddressStateStream.Buffer.Length);
 			}
 
 			Stream homeAddressStreetStream = (Stream)entryList[StringTable.Get(40424) + emm];
 
 			if (homeAddressStreetStream != null && homeAddressStreetStream.Buffer != null)
 			{
-				ekc = emq.GetString(homeAddressStreetStream.Buffer, 0, homeAddressStreetStream.Buffer.Length);
+				ekc = messageEncoding.GetString(homeAddressStreetStream.Buffer, 0, homeAddressStreetStream.Buffer.Length);
 			}
 
 			Stream callbackNumberStream = (Stream)entryList[StringTable.Get(33198) + emm];
 
 			if (callbackNumberStream != null && callbackNumberStream.Buffer != null)
 			{
-				ekd = emq.GetString(callbackNumberStream.Buffer, 0, callbackNumberStream.Buffer.Length);
+				ekd = messageEncoding.GetString(callbackNumberStream.Buffer, 0, callbackNumberStream.Buffer.Length);
 			}
 
 			Stream homePhoneStream = (Stream)entryList[StringTable.Get(33215) + emm];
 
 			if (homePhoneStream != null && homePhoneStream.Buffer != null)
 			{
-				eke = emq.GetString(homePhoneStream.Buffer, 0, homePhoneStream.Buffer.Length);
+				eke = messageEncoding.GetString(homePhoneStream.Buffer, 0, homePhoneStream.Buffer.Length);
 			}
 
 			Stream carPhoneNumberStream = (Stream)entryList[StringTable.Get(33152) + emm];
 
 			if (carPhoneNumberStream != null && carPhoneNumberStream.Buffer != null)
 			{
-				ekf = emq.GetString(carPhoneNumberStream.Buffer, 0, carPhoneNumberStream.Buffer.Length);
+				ekf = messageEncoding.GetString(carPhoneNumberStream.Buffer, 0, carPhoneNumberStream.Buffer.Length);
 			}
 
 			Stream isdnStream = (Stream)entryList[StringTable.Get(33169) + emm];
 
 			if (isdnStream != null && isdnStream.Buffer != null)
 			{
-				ekg = emq.GetString(isdnStream.Buffer, 0, isdnStream.Buffer.Length);
+				ekg = messageEncoding.GetString(isdnStream.Buffer, 0, isdnStream.Buffer.Length);
 			}
 
 			Stream businessAddressCityStream = (Stream)entryList[StringTable.Get(33304) + emm];
 
 			if (businessAddressCityStream != null && businessAddressCityStream.Buffer != null)
 			{
-				ekv = emq.GetString(businessAddressCityStream.Buffer, 0, businessAddressCityStream.Buffer.Length);
+				ekv = messageEncoding.GetString(businessAddressCityStream.Buffer, 0, businessAddressCityStream.Buffer.Length);
 			}
 
 			Stream managerNameStream = (Stream)entryList[StringTable.Get(32866) + emm];
 
 			if (managerNameStream != null && managerNameStream.Buffer != null)
 			{
-				ekh = emq.GetString(managerNameStream.Buffer, 0, managerNameStream.Buffer.Length);
+				ekh = messageEncoding.GetString(managerNameStream.Buffer, 0, managerNameStream.Buffer.Length);
 			}
 
 			Stream businessPhoneNumberStream = (Stream)entryList[StringTable.Get(33423) + emm];
 
 			if (businessPhoneNumberStream != null && businessPhoneNumberStream.Buffer != null)
 			{
-				eki = emq.GetString(businessPhoneNumberStream.Buffer, 0, businessPhoneNumberStream.Buffer.Length);
+				eki = messageEncoding.GetString(businessPhoneNumberStream.Buffer, 0, businessPhoneNumberStream.Buffer.Length);
 			}
 
 			Stream business2PhoneNumberStream = (Stream)entryList[StringTable.Get(33424) + emm];
 
 			if (business2PhoneNumberStream != null && business2PhoneNumberStream.Buffer != null)
 			{
-				ekj = emq.GetString(business2PhoneNumberStream.Buffer, 0, business2PhoneNumberStream.Buffer.Length);
+				ekj = messageEncoding.GetString(business2PhoneNumberStream.Buffer, 0, business2PhoneNumberStream.Buffer.Length);
 			}
 
 			Stream businessFaxNumberStream = (Stream)entryList[StringTable.Get(40289) + emm];
 
 			if (businessFaxNumberStream != null && businessFaxNumberStream.Buffer != null)
 			{
-				ekk = emq.GetString(businessFaxNumberStream.Buffer, 0, businessFaxNumberStream.Buffer.Length);
+				ekk = messageEncoding.GetString(businessFaxNumberStream.Buffer, 0, businessFaxNumberStream.Buffer.Length);
 			}
 
 			Stream businessPhoneStream = (Stream)entryList[StringTable.Get(40306) + emm];
 
 			if (businessPhoneStream != null && businessPhoneStream.Buffer != null)
 			{
-				ejd = emq.GetString(businessPhoneStream.Buffer, 0, businessPhoneStream.Buffer.Length);
+				ejd = messageEncoding.GetString(businessPhoneStream.Buffer, 0, businessPhoneStream.Buffer.Length);
 			}
 
 			Stream homePhone2NumberStream = (Stream)entryList[StringTable.Get(40259) + emm];
 
 			if (homePhone2NumberStream != null && homePhone2NumberStream.Buffer != null)
 			{
-				ekl = emq.GetString(homePhone2NumberStream.Buffer, 0, homePhone2NumberStream.Buffer.Length);
+				ekl = messageEncoding.GetString(homePhone2NumberStream.Buffer, 0, homePhone2NumberStream.Buffer.Length);
 			}
 
 			Stream homeFaxNumberStream = (Stream)entryList[StringTable.Get(33136) + emm];
 
 			if (homeFaxNumberStream != null && homeFaxNumberStream.Buffer != null)
 			{
-				ekm = emq.GetString(homeFaxNumberStream.Buffer, 0, homeFaxNumberStream.Buffer.Length);
+				ekm = messageEncoding.GetString(homeFaxNumberStream.Buffer, 0, homeFaxNumberStream.Buffer.Length);
 			}
 
 			Stream otherAddressPostalCodeStream = (Stream)entryList[StringTable.Get(33089) + emm];
 
 			if (otherAddressPostalCodeStream != null && otherAddressPostalCodeStream.Buffer != null)
 			{
-				ekn = emq.GetString(otherAddressPostalCodeStream.Buffer, 0, otherAddressPostalCodeStream.Buffer.Length);
+				ekn = messageEncoding.GetString(otherAddressPostalCodeStream.Buffer, 0, otherAddressPostalCodeStream.Buffer.Length);
 			}
 
 			Stream companyMainPhone2Stream = (Stream)entryList[StringTable.Get(33106) + emm];
 
 			if (companyMainPhone2Stream != null && companyMainPhone2Stream.Buffer != null)
 			{
-				eko = emq.GetString(companyMainPhone2Stream.Buffer, 0, companyMainPhone2Stream.Buffer.Length);
+				eko = messageEncoding.GetString(companyMainPhone2Stream.Buffer, 0, companyMainPhone2Stream.Buffer.Length);
 			}
 
 			Stream otherAddressStreetStream = (Stream)entryList[StringTable.Get(33059) + emm];
 
 			if (otherAddressStreetStream != null && otherAddressStreetStream.Buffer != null)
 			{
-				ekp = emq.GetString(otherAddressStreetStream.Buffer, 0, otherAddressStreetStream.Buffer.Length);
+				ekp = messageEncoding.GetString(otherAddressStreetStream.Buffer, 0, otherAddressStreetStream.Buffer.Length);
 			}
 
 			Stream assistantPhoneNumberStream = (Stream)entryList[StringTable.Get(33076) + emm];
 
 			if (assistantPhoneNumberStream != null && assistantPhoneNumberStream.Buffer != null)
 			{
-				ekq = emq.GetString(assistantPhoneNumberStream.Buffer, 0, assistantPhoneNumberStream.Buffer.Length);
+				ekq = messageEncoding.GetString(assistantPhoneNumberStream.Buffer, 0, assistantPhoneNumberStream.Buffer.Length);
 			}
 
 			Stream pagerStream = (Stream)entryList[StringTable.Get(33365) + emm];
 
 			if (pagerStream != null && pagerStream.Buffer != null)
 			{
-				ekr = emq.GetString(pagerStream.Buffer, 0, pagerStream.Buffer.Length);
+				ekr = messageEncoding.GetString(pagerStream.Buffer, 0, pagerStream.Buffer.Length);
 			}
 
 			Stream personalHomePageStream = (Stream)entryList[StringTable.Get(33318) + emm];
 
 			if (personalHomePageStream != null && personalHomePageStream.Buffer != null)
 			{
-				eks = emq.GetString(personalHomePageStream.Buffer, 0, personalHomePageStream.Buffer.Length);
+				eks = messageEncoding.GetString(personalHomePageStream.Buffer, 0, personalHomePageStream.Buffer.Length);
 			}
 
 			Stream postalAddressStream = (Stream)entryList[StringTable.Get(33335) + emm];
 
 			if (postalAddressStream != null && postalAddressStream.Buffer != null)
 			{
-				ekt = emq.GetString(postalAddressStream.Buffer, 0, postalAddressStream.Buffer.Length);
+				ekt = messageEncoding.GetString(postalAddressStream.Buffer, 0, postalAddressStream.Buffer.Length);
 			}
 
 			Stream businessAddressPostalCodeStream = (Stream)entryList[StringTable.Get(33530) + emm];
 
 			if (businessAddressPostalCodeStream != null && businessAddressPostalCodeStream.Buffer != null)
 			{
-				ekw = emq.GetString(businessAddressPostalCodeStream.Buffer, 0, businessAddressPostalCodeStream.Buffer.Length);
+				ekw = messageEncoding.GetString(businessAddressPostalCodeStream.Buffer, 0, businessAddressPostalCodeStream.Buffer.Length);
 			}
 
 			Stream businessAddressPostOfficeBoxStream = (Stream)entryList[StringTable.Get(33483) + emm];
 
 			if (businessAddressPostOfficeBoxStream != null && businessAddressPostOfficeBoxStream.Buffer != null)
 			{
-				ekx = emq.GetString(businessAddressPostOfficeBoxStream.Buffer, 0, businessAddressPostOfficeBoxStream.Buffer.Length);
+				ekx = messageEncoding.GetString(businessAddressPostOfficeBoxStream.Buffer, 0, businessAddressPostOfficeBoxStream.Buffer.Length);
 			}
 
 			Stream businessAddressStateStream = (Stream)entryList[StringTable.Get(33500) + emm];
 
 			if (businessAddressStateStream != null && businessAddressStateStream.Buffer != null)
 			{
-				eky = emq.GetString(businessAddressStateStream.Buffer, 0, businessAddressStateStream.Buffer.Length);
+				eky = messageEncoding.GetString(businessAddressStateStream.Buffer, 0, businessAddressStateStream.Buffer.Length);
 			}
 
 			Stream businessAddressStreetStream = (Stream)entryList[StringTable.Get(33453) + emm];
 
 			if (businessAddressStreetStream != null && businessAddressStreetStream.Buffer != null)
 			{
-				ekz = emq.GetString(businessAddressStreetStream.Buffer, 0, businessAddressStreetStream.Buffer.Length);
+				ekz = messageEncoding.GetString(businessAddressStreetStream.Buffer, 0, businessAddressStreetStream.Buffer.Length);
 			}
 
 			Stream homeCountryStream = (Stream)entryList[StringTable.Get(33470) + emm];
 
 			if (homeCountryStream != null && homeCountryStream.Buffer != null)
 			{
-				ela = emq.GetString(homeCountryStream.Buffer, 0, homeCountryStream.Buffer.Length);
+				ela = messageEncoding.GetString(homeCountryStream.Buffer, 0, homeCountryStream.Buffer.Length);
 			}
 
 			Stream otherStreetStream = (Stream)entryList[StringTable.Get(40019) + emm];
 
 			if (otherStreetStream != null && otherStreetStream.Buffer != null)
 			{
-				elb = emq.GetString(otherStreetStream.Buffer, 0, otherStreetStream.Buffer.Length);
+				elb = messageEncoding.GetString(otherStreetStream.Buffer, 0, otherStreetStream.Buffer.Length);
 			}
 
 			Stream otherCityStream = (Stream)entryList[StringTable.Get(39972) + emm];
 
 			if (otherCityStream != null && otherCityStream.Buffer != null)
 			{
-				elc = emq.GetString(otherCityStream.Buffer, 0, otherCityStream.Buffer.Length);
+				elc = messageEncoding.GetString(otherCityStream.Buffer, 0, otherCityStream.Buffer.Length);
 			}
 
 			Stream otherStateStream = (Stream)entryList[StringTable.Get(39989) + emm];
 
 			if (otherStateStream != null && otherStateStream.Buffer != null)
 			{
-				eld = emq.GetString(otherStateStream.Buffer, 0, otherStateStream.Buffer.Length);
+				eld = messageEncoding.GetString(otherStateStream.Buffer, 0, otherStateStream.Buffer.Length);
 			}
 
 			Stream otherPostalCodeStream = (Stream)entryList[StringTable.Get(39942) + emm];
 
 			if (otherPostalCodeStream != null && otherPostalCodeStream.Buffer != null)
 			{
-				ele = emq.GetString(otherPostalCodeStream.Buffer, 0, otherPostalCodeStream.Buffer.Length);
+				ele = messageEncoding.GetString(otherPostalCodeStream.Buffer, 0, otherPostalCodeStream.Buffer.Length);
 			}
 
 			Stream otherCountryStream = (Stream)entryList[StringTable.Get(39959) + emm];
 
 			if (otherCountryStream != null && otherCountryStream.Buffer != null)
 			{
-				elf = emq.GetString(otherCountryStream.Buffer, 0, otherCountryStream.Buffer.Length);
+				elf = messageEncoding.GetString(otherCountryStream.Buffer, 0, otherCountryStream.Buffer.Length);
 			}
 
 			Stream jobTitleStream = (Stream)entryList[StringTable.Get(40848) + emm];
 
 			if (jobTitleStream != null && jobTitleStream.Buffer != null)
 			{
-				elg = emq.GetString(jobTitleStream.Buffer, 0, jobTitleStream.Buffer.Length);
+				elg = messageEncoding.GetString(jobTitleStream.Buffer, 0, jobTitleStream.Buffer.Length);
 			}
 
 			Stream companyNameTextStream = (Stream)entryList[StringTable.Get(40545) + emm];
 
 			if (companyNameTextStream != null && companyNameTextStream.Buffer != null)
 			{
-				elh = emq.GetString(companyNameTextStream.Buffer, 0, companyNameTextStream.Buffer.Length);
+				elh = messageEncoding.GetString(companyNameTextStream.Buffer, 0, companyNameTextStream.Buffer.Length);
 			}
 
 			Stream officeLocationStream = (Stream)entryList[StringTable.Get(40562) + emm];
 
 			if (officeLocationStream != null && officeLocationStream.Buffer != null)
 			{
-				eli = emq.GetString(officeLocationStream.Buffer, 0, officeLocationStream.Buffer.Length);
+				eli = messageEncoding.GetString(officeLocationStream.Buffer, 0, officeLocationStream.Buffer.Length);
 			}
 
 			// Recipient storages are looked up by index from 0 to recipientCount - 1. A missing
@@ -3045,42 +3045,42 @@ namespace Independentsoft.Msg
 
 					if (recipientDisplayNameStream != null && recipientDisplayNameStream.Buffer != null)
 					{
-						recipient.DisplayName = emq.GetString(recipientDisplayNameStream.Buffer, 0, recipientDisplayNameStream.Buffer.Length);
+						recipient.DisplayName = messageEncoding.GetString(recipientDisplayNameStream.Buffer, 0, recipientDisplayNameStream.Buffer.Length);
 					}
 
 					if (recipientAddressTypeStream != null && recipientAddressTypeStream.Buffer != null)
 					{
-						recipient.AddressType = emq.GetString(recipientAddressTypeStream.Buffer, 0, recipientAddressTypeStream.Buffer.Length);
+						recipient.AddressType = messageEncoding.GetString(recipientAddressTypeStream.Buffer, 0, recipientAddressTypeStream.Buffer.Length);
 					}
 
 					if (recipientEmailAddressStream != null && recipientEmailAddressStream.Buffer != null)
 					{
-						recipient.EmailAddress = emq.GetString(recipientEmailAddressStream.Buffer, 0, recipientEmailAddressStream.Buffer.Length);
+						recipient.EmailAddress = messageEncoding.GetString(recipientEmailAddressStream.Buffer, 0, recipientEmailAddressStream.Buffer.Length);
 					}
 
 					if (recipientSmtpAddressStream != null && recipientSmtpAddressStream.Buffer != null)
 					{
-						recipient.SmtpAddress = emq.GetString(recipientSmtpAddressStream.Buffer, 0, recipientSmtpAddressStream.Buffer.Length);
+						recipient.SmtpAddress = messageEncoding.GetString(recipientSmtpAddressStream.Buffer, 0, recipientSmtpAddressStream.Buffer.Length);
 					}
 
 					if (recipientDisplayName7BitStream != null && recipientDisplayName7BitStream.Buffer != null)
 					{
-						recipient.DisplayName7Bit = emq.GetString(recipientDisplayName7BitStream.Buffer, 0, recipientDisplayName7BitStream.Buffer.Length);
+						recipient.DisplayName7Bit = messageEncoding.GetString(recipientDisplayName7BitStream.Buffer, 0, recipientDisplayName7BitStream.Buffer.Length);
 					}
 
 					if (recipientTransmitableDisplayNameStream != null && recipientTransmitableDisplayNameStream.Buffer != null)
 					{
-						recipient.TransmitableDisplayName = emq.GetString(recipientTransmitableDisplayNameStream.Buffer, 0, recipientTransmitableDisplayNameStream.Buffer.Length);
+						recipient.TransmitableDisplayName = messageEncoding.GetString(recipientTransmitableDisplayNameStream.Buffer, 0, recipientTransmitableDisplayNameStream.Buffer.Length);
 					}
 
 					if (recipientOriginatingAddressTypeStream != null && recipientOriginatingAddressTypeStream.Buffer != null)
 					{
-						recipient.OriginatingAddressType = emq.GetString(recipientOriginatingAddressTypeStream.Buffer, 0, recipientOriginatingAddressTypeStream.Buffer.Length);
+						recipient.OriginatingAddressType = messageEncoding.GetString(recipientOriginatingAddressTypeStream.Buffer, 0, recipientOriginatingAddressTypeStream.Buffer.Length);
 					}
 
 					if (recipientOriginatingEmailAddressStream != null && recipientOriginatingEmailAddressStream.Buffer != null)
 					{
-						recipient.OriginatingEmailAddress = emq.GetString(recipientOriginatingEmailAddressStream.Buffer, 0, recipientOriginatingEmailAddressStream.Buffer.Length);
+						recipient.OriginatingEmailAddress = messageEncoding.GetString(recipientOriginatingEmailAddressStream.Buffer, 0, recipientOriginatingEmailAddressStream.Buffer.Length);
 					}
 
 					if (recipientEntryIdStream != null && recipientEntryIdStream.Buffer != null)
@@ -3098,7 +3098,7 @@ namespace Independentsoft.Msg
 						recipient.InstanceKey = recipientInstanceKeyStream.Buffer;
 					}
 
-					emi.Add(recipient);
+					recipients.Add(recipient);
 				}
 			}
 
@@ -3338,22 +3338,22 @@ namespace Independentsoft.Msg
 
 				if (contentBaseStream != null && contentBaseStream.Buffer != null)
 				{
-					attachment.ContentBase = emq.GetString(contentBaseStream.Buffer, 0, contentBaseStream.Buffer.Length);
+					attachment.ContentBase = messageEncoding.GetString(contentBaseStream.Buffer, 0, contentBaseStream.Buffer.Length);
 				}
 
 				if (contentIdStream != null && contentIdStream.Buffer != null)
 				{
-					attachment.ContentId = emq.GetString(contentIdStream.Buffer, 0, contentIdStream.Buffer.Length);
+					attachment.ContentId = messageEncoding.GetString(contentIdStream.Buffer, 0, contentIdStream.Buffer.Length);
 				}
 
 				if (contentLocationStream != null && contentLocationStream.Buffer != null)
 				{
-					attachment.ContentLocation = emq.GetString(contentLocationStream.Buffer, 0, contentLocationStream.Buffer.Length);
+					attachment.ContentLocation = messageEncoding.GetString(contentLocationStream.Buffer, 0, contentLocationStream.Buffer.Length);
 				}
 
 				if (contentDispositionStream != null && contentDispositionStream.Buffer != null)
 				{
-					attachment.ContentDisposition = emq.GetString(contentDispositionStream.Buffer, 0, contentDispositionStream.Buffer.Length);
+					attachment.ContentDisposition = messageEncoding.GetString(contentDispositionStream.Buffer, 0, contentDispositionStream.Buffer.Length);
 				}
 
 				if (dataStream != null && dataStream.Buffer != null)
@@ -3368,32 +3368,32 @@ namespace Independentsoft.Msg
 
 				if (extensionStream != null && extensionStream.Buffer != null)
 				{
-					attachment.Extension = emq.GetString(extensionStream.Buffer, 0, extensionStream.Buffer.Length);
+					attachment.Extension = messageEncoding.GetString(extensionStream.Buffer, 0, extensionStream.Buffer.Length);
 				}
 
 				if (fileNameStream != null && fileNameStream.Buffer != null)
 				{
-					attachment.FileName = emq.GetString(fileNameStream.Buffer, 0, fileNameStream.Buffer.Length);
+					attachment.FileName = messageEncoding.GetString(fileNameStream.Buffer, 0, fileNameStream.Buffer.Length);
 				}
 
 				if (longFileNameStream != null && longFileNameStream.Buffer != null)
 				{
-					attachment.LongFileName = emq.GetString(longFileNameStream.Buffer, 0, longFileNameStream.Buffer.Length);
+					attachment.LongFileName = messageEncoding.GetString(longFileNameStream.Buffer, 0, longFileNameStream.Buffer.Length);
 				}
 
 				if (longPathNameStream != null && longPathNameStream.Buffer != null)
 				{
-					attachment.LongPathName = emq.GetString(longPathNameStream.Buffer, 0, longPathNameStream.Buffer.Length);
+					attachment.LongPathName = messageEncoding.GetString(longPathNameStream.Buffer, 0, longPathNameStream.Buffer.Length);
 				}
 
 				if (mimeTagStream != null && mimeTagStream.Buffer != null)
 				{
-					attachment.MimeTag = emq.GetString(mimeTagStream.Buffer, 0, mimeTagStream.Buffer.Length);
+					attachment.MimeTag = messageEncoding.GetString(mimeTagStream.Buffer, 0, mimeTagStream.Buffer.Length);
 				}
 
 				if (pathNameStream != null && pathNameStream.Buffer != null)
 				{
-					attachment.PathName = emq.GetString(pathNameStream.Buffer, 0, pathNameStream.Buffer.Length);
+					attachment.PathName = messageEncoding.GetString(pathNameStream.Buffer, 0, pathNameStream.Buffer.Length);
 				}
 
 				if (renderingStream != null && renderingStream.Buffer != null)
@@ -3408,12 +3408,12 @@ namespace Independentsoft.Msg
 
 				if (transportNameStream != null && transportNameStream.Buffer != null)
 				{
-					attachment.TransportName = emq.GetString(transportNameStream.Buffer, 0, transportNameStream.Buffer.Length);
+					attachment.TransportName = messageEncoding.GetString(transportNameStream.Buffer, 0, transportNameStream.Buffer.Length);
 				}
 
 				if (attachmentDisplayNameStream != null && attachmentDisplayNameStream.Buffer != null)
 				{
-					attachment.DisplayName = emq.GetString(attachmentDisplayNameStream.Buffer, 0, attachmentDisplayNameStream.Buffer.Length);
+					attachment.DisplayName = messageEncoding.GetString(attachmentDisplayNameStream.Buffer, 0, attachmentDisplayNameStream.Buffer.Length);
 				}
 
 				// Attachments are added in index order, and indexes whose storage is missing are

@@ -89,30 +89,30 @@ namespace Independentsoft.Msg
 
             // The list is reset on every build so that repeated saves do not carry over entries
             // from an earlier build.
-            eml = new List<NamedPropertyEntry>();
-            DirectoryEntryList messageEntries = BuildMessageStorage(ref eml);
+            namedPropertyEntries = new List<NamedPropertyEntry>();
+            DirectoryEntryList messageEntries = BuildMessageStorage(ref namedPropertyEntries);
 
             int stringDataSize = 0;
             int index;
 
-            for (int i = 0; i < eml.Count; i++)
+            for (int i = 0; i < namedPropertyEntries.Count; i++)
             {
-                index = Pos(eml[i].PropertySet, streamProperties);
+                index = Pos(namedPropertyEntries[i].PropertySet, streamProperties);
 
                 // A null Data value leaves index at -1. index << 1 then becomes -2, which the
                 // ushort cast wraps.
-                if (index == -1 && eml[i].PropertySet != null)
+                if (index == -1 && namedPropertyEntries[i].PropertySet != null)
                 {
-                    streamProperties.Add(eml[i].PropertySet);
+                    streamProperties.Add(namedPropertyEntries[i].PropertySet);
                     index = streamProperties.Count - 1;
                 }
 
                 uint first;
                 ushort signature = 0x0;
 
-                if (eml[i].Name != null)
+                if (namedPropertyEntries[i].Name != null)
                 {
-                    strings.Add(eml[i].Name);
+                    strings.Add(namedPropertyEntries[i].Name);
                     signature = 1;
                     // A named entry stores the byte offset of its name in the string stream
                     // instead of an id. This offset must advance exactly as the string stream is
@@ -121,7 +121,7 @@ namespace Independentsoft.Msg
                 }
                 else
                 {
-                    first = eml[i].Id;
+                    first = namedPropertyEntries[i].Id;
                 }
 
                 ushort second = (ushort)i;
@@ -156,7 +156,7 @@ namespace Independentsoft.Msg
                     // giving a 16-bit value from 0x1000 to 0x101E. With id 0x8001 and index 3,
                     // 0x8001 XOR 6 = 0x8007 = 32775, and 32775 mod 31 = 8, so the result is
                     // 0x1008.
-                    uint prop = (uint)(4096L + ((long)eml[i].Id ^ (index << 1)) % 31L);
+                    uint prop = (uint)(4096L + ((long)namedPropertyEntries[i].Id ^ (index << 1)) % 31L);
                     prop = (prop << 16) | 0x0102u;
                     string name = String.Format(StringTable.GetString(34607), prop);
                     name = StringTable.GetString(34642) + name;
@@ -178,7 +178,7 @@ namespace Independentsoft.Msg
                 else
                 {
                     w crc = new w();
-                    crc.eaz(emq.GetBytes(eml[i].Name), 0, emq.GetByteCount(eml[i].Name));
+                    crc.eaz(messageEncoding.GetBytes(namedPropertyEntries[i].Name), 0, messageEncoding.GetByteCount(namedPropertyEntries[i].Name));
                     uint nameCrc = crc.hln;
                     // The bucket record holds the name's CRC where the entry stream holds its offset.
                     Array.Copy(BitConverter.GetBytes(nameCrc), 0, recipient, 0, 4);
@@ -203,9 +203,9 @@ namespace Independentsoft.Msg
                     }
                 }
 
-                if (eml[i].Name != null)
+                if (namedPropertyEntries[i].Name != null)
                 {
-                    byte[] bytes = System.Text.Encoding.Unicode.GetBytes(eml[i].Name);
+                    byte[] bytes = System.Text.Encoding.Unicode.GetBytes(namedPropertyEntries[i].Name);
                     int paddingBytes = bytes.Length % 4;
                     // Keep this size formula in step with the string-stream writer below: a 4-byte
                     // length, the UTF-16 bytes, then bytes.Length % 4 zero bytes. A 6-byte name
