@@ -13,8 +13,7 @@ namespace Independentsoft.Msg
             byte[] bytes = GetBytes();
 
             // The stream wraps the byte array and starts at position 0.
-            MemoryStream stream = new MemoryStream(bytes);
-            return stream;
+            return new MemoryStream(bytes);
         }
 
         public byte[] GetBytes()

@@ -146,8 +146,7 @@ namespace Independentsoft.IO.StructuredStorage
 			{
 				// The returned stream wraps the current buffer without copying it, so writes
 				// through it change this entry's content. Returns null when there is no content.
-				System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(buffer);
-				return memoryStream;
+				return new System.IO.MemoryStream(buffer);
 			}
 			return null;			
 		}

@@ -145,8 +145,7 @@ namespace Independentsoft.Json.Parser
 
 			if (value is JsonObject)
 			{
-				JsonObject jsonObject = (JsonObject)value;
-				return jsonObject;
+				return (JsonObject)value;
 			}
 
 			return null;

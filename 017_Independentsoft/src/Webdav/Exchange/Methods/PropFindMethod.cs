@@ -23,8 +23,7 @@ namespace Independentsoft.Webdav.Exchange.Methods
         private string GetXmlAll()
         {
             // These fixed bodies carry no XML declaration, unlike the list body.
-            string outerXml = "<D:propfind xmlns:D='DAV:'><D:allprop/></D:propfind>";
-            return outerXml;
+            return "<D:propfind xmlns:D='DAV:'><D:allprop/></D:propfind>";
         }
 
         public string GenerateRequestBodyAllNames()
@@ -34,8 +33,7 @@ namespace Independentsoft.Webdav.Exchange.Methods
 
         private string GetXmlAllNames()
         {
-            string outerXml = "<D:propfind xmlns:D='DAV:'><D:propname/></D:propfind>";
-            return outerXml;
+            return "<D:propfind xmlns:D='DAV:'><D:propname/></D:propfind>";
         }
 
         public string GenerateRequestBody(PropertyName[] propertyName)

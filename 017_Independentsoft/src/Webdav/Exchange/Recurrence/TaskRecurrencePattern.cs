@@ -683,8 +683,7 @@ namespace Independentsoft.Webdav.Exchange.Recurrence
                 data[53] = endTime[3];
             }
 
-            string s1 = System.Convert.ToBase64String(data, 0, data.Length);
-            return s1;
+            return System.Convert.ToBase64String(data, 0, data.Length);
 
         }
         /// <summary>Gets or sets the recurrence type for the recurrence pattern.</summary>
