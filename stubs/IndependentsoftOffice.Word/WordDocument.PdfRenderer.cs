@@ -1,8 +1,8 @@
-// Stand-in for the Word PDF layout engine (a renderer, not rebuilt): WordDocument.13.cs's WritePdf drives a page-layout
+// Stand-in for the Word PDF layout engine (a renderer, not rebuilt): WordDocument.CloneAndConvert.cs's WritePdf drives a page-layout
 // engine whose parts (the state holder bk, the page/writer classes bm/bn/bt and the layout passes bmi..bot) are in no file
 // of the repo; the other layout files (WordDocument.14-.20, .22, .23, .Analyze) stay out of the build. This plain stand-in
 // lets SaveAsPdf run: it gives one blank page per section with the section's page size, and the document properties.
-// bs (the engine's font record) is declared empty: only field types in WordDocument.21.cs name it.
+// bs (the engine's font record) is declared empty: only field types in WordDocument.LoadFromRtf.cs name it.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -50,7 +50,7 @@ namespace Independentsoft.Office.Word
         {
         }
 
-        // The engine's font record (WordDocument.23.cs); WordDocument.21.cs's unused ParserState/ListItemInfo fields name it.
+        // The engine's font record (WordDocument.23.cs); WordDocument.LoadFromRtf.cs's unused ParserState/ListItemInfo fields name it.
         private class bs
         {
         }

@@ -10,8 +10,8 @@ using Xunit;
 namespace IndependentsoftOffice.Word.Tests
 {
     /// <summary>
-    /// RTF and HTML import (WordDocument.21.cs LoadFromRtf through RtfContentReader; WordDocument.9.cs LoadFromHtml
-    /// through .21's MarkupParser). Behind WordDocument()'s evaluation check like the other Word tests. The HTML
+    /// RTF and HTML import (WordDocument.LoadFromRtf.cs LoadFromRtf through RtfContentReader; WordDocument.LoadFromHtml.cs LoadFromHtml
+    /// through .LoadFromRtf's MarkupParser). Behind WordDocument()'s evaluation check like the other Word tests. The HTML
     /// parser's void-element, comment and self-closing markers are hidden strings, so the HTML here closes every tag.
     /// </summary>
     [Collection(LicensedJobs.Name)]

@@ -1,4 +1,4 @@
-// Two helpers of a file that stays out of the build: the HTML/RTF/Markdown writers (WordDocument.4/.6/.8) call
+// Two helpers of a file that stays out of the build: the HTML/RTF/Markdown writers (WordDocument.RtfExport/.RtfSections/.RtfTablesAndMarkdown) call
 // GetPictureStreamAndMime and ResolveNumberingFormat, which live in the PDF layout file WordDocument.19.cs. Drop this file
 // when that file builds.
 using System;

@@ -7,7 +7,7 @@ using Independentsoft.Office.Word.Tables;
 namespace Independentsoft.Office.Word
 {
 	/// <summary>
-	/// The RTF and Markdown writers' run, hyperlink, field and table steps that WordDocument.4/.6/.8 call.
+	/// The RTF and Markdown writers' run, hyperlink, field and table steps that WordDocument.RtfExport/.RtfSections/.RtfTablesAndMarkdown call.
 	/// </summary>
 	public partial class WordDocument : OfficeDocument
 	{
