@@ -9,7 +9,7 @@ namespace Independentsoft.Office
         private readonly System.Collections.Generic.Dictionary<int, string> fontNames = new System.Collections.Generic.Dictionary<int, string>();
         private readonly System.Collections.Generic.List<string> revisionAuthors = new System.Collections.Generic.List<string>();
 
-        public DocumentTableReader(byte[] data, ei fib)
+        public DocumentTableReader(byte[] data, FileInformationBlock fib)
         {
             // Each table is read on its own. A failure in one leaves that table empty or partly
             // filled and does not stop the others.
@@ -110,7 +110,7 @@ namespace Independentsoft.Office
             }
         }
 
-        private void ReadStyles(byte[] data, ei fib)
+        private void ReadStyles(byte[] data, FileInformationBlock fib)
         {
             int offset = (int)fib.dpl(1);
             int length = (int)fib.dpm(1);
@@ -118,10 +118,10 @@ namespace Independentsoft.Office
             {
                 return;
             }
-            int headerSize = eh.dmy(data, offset);
+            int headerSize = LittleEndian.dmy(data, offset);
             int headerStart = offset + 2;
-            int styleCount = eh.dmy(data, headerStart);
-            int baseSize = eh.dmy(data, headerStart + 2);
+            int styleCount = LittleEndian.dmy(data, headerStart);
+            int baseSize = LittleEndian.dmy(data, headerStart + 2);
             // A declared base size below 8 is treated as 10.
             if (baseSize < 8)
             {
@@ -131,18 +131,18 @@ namespace Independentsoft.Office
             int end = offset + length;
             for (int i = 0; i < styleCount && position + 2 <= end; i++)
             {
-                int styleSize = eh.dmy(data, position);
+                int styleSize = LittleEndian.dmy(data, position);
                 position += 2;
                 DocumentTableReader.StyleEntry style = new DocumentTableReader.StyleEntry();
                 if (styleSize >= baseSize + 2)
                 {
                     int styleStart = position;
-                    int kindAndBase = eh.dmy(data, styleStart + 2);
+                    int kindAndBase = LittleEndian.dmy(data, styleStart + 2);
                     style.Kind = kindAndBase & 15;
                     style.BaseStyle = kindAndBase >> 4 & 4095;
-                    int propertyCount = eh.dmy(data, styleStart + 4) & 15;
+                    int propertyCount = LittleEndian.dmy(data, styleStart + 4) & 15;
                     int nameStart = styleStart + baseSize;
-                    int nameLength = eh.dmy(data, nameStart);
+                    int nameLength = LittleEndian.dmy(data, nameStart);
                     // The name length counts two-byte characters. Skip the two-byte length field,
                     // the characters and a two-byte terminator. For example, nameLength 5 gives
                     // nameStart + 2 + 10 + 2 = nameStart + 14.
@@ -164,7 +164,7 @@ namespace Independentsoft.Office
         {
             for (int i = 0; i < propertyCount && position + 2 <= end; i++)
             {
-                int length = eh.dmy(data, position);
+                int length = LittleEndian.dmy(data, position);
                 int start = position + 2;
                 // A block that claims to run past the style's end is cut at the style's end. A
                 // negative result becomes zero, so position never moves backwards.
@@ -206,7 +206,7 @@ namespace Independentsoft.Office
             }
         }
 
-        private void ReadRevisionAuthors(byte[] data, ei fib)
+        private void ReadRevisionAuthors(byte[] data, FileInformationBlock fib)
         {
             int offset = (int)fib.dpl(51);
             int length = (int)fib.dpm(51);
@@ -216,22 +216,22 @@ namespace Independentsoft.Office
             }
             // A leading 65535 marks the extended layout. The count and each name length then take
             // two bytes instead of one.
-            bool extended = eh.dmy(data, offset) == 65535;
+            bool extended = LittleEndian.dmy(data, offset) == 65535;
             int position = offset + (extended ? 2 : 0);
-            int count = eh.dmy(data, position);
+            int count = LittleEndian.dmy(data, position);
             position += 2;
-            int extraDataSize = eh.dmy(data, position);
+            int extraDataSize = LittleEndian.dmy(data, position);
             position += 2;
             int end = offset + length;
             for (int i = 0; i < count && position < end; i++)
             {
-                int nameLength = extended ? eh.dmy(data, position) : data[position];
+                int nameLength = extended ? LittleEndian.dmy(data, position) : data[position];
                 position += extended ? 2 : 1;
                 System.Text.StringBuilder name = new System.Text.StringBuilder(nameLength);
                 // A name that runs past the table end is kept truncated rather than rejected.
                 for (int j = 0; j < nameLength && position + 1 < end; j++)
                 {
-                    name.Append((char)eh.dmy(data, position));
+                    name.Append((char)LittleEndian.dmy(data, position));
                     position += 2;
                 }
                 // Each author entry is followed by extraDataSize bytes that are skipped unread.
@@ -240,7 +240,7 @@ namespace Independentsoft.Office
             }
         }
 
-        private void ReadFonts(byte[] data, ei fib)
+        private void ReadFonts(byte[] data, FileInformationBlock fib)
         {
             int offset = (int)fib.dpl(15);
             int length = (int)fib.dpm(15);
@@ -248,7 +248,7 @@ namespace Independentsoft.Office
             {
                 return;
             }
-            int count = eh.dmy(data, offset);
+            int count = LittleEndian.dmy(data, offset);
             int position = offset + 4;
             int end = offset + length;
             for (int i = 0; i < count && position < end; i++)
@@ -267,7 +267,7 @@ namespace Independentsoft.Office
                 System.Text.StringBuilder name = new System.Text.StringBuilder();
                 for (int k = nameStart; k + 1 < recordEnd; k += 2)
                 {
-                    char c = (char)eh.dmy(data, k);
+                    char c = (char)LittleEndian.dmy(data, k);
                     if (c == 0)
                     {
                         break;

@@ -29,7 +29,7 @@ internal struct Sprm
 	{
 		get
 		{
-			return eh.dmy(this.Data, this.Offset);
+			return LittleEndian.dmy(this.Data, this.Offset);
 		}
 	}
 
@@ -37,7 +37,7 @@ internal struct Sprm
 	{
 		get
 		{
-			return eh.dmz(this.Data, this.Offset);
+			return LittleEndian.dmz(this.Data, this.Offset);
 		}
 	}
 
@@ -45,7 +45,7 @@ internal struct Sprm
 	{
 		get
 		{
-			return eh.dna(this.Data, this.Offset);
+			return LittleEndian.dna(this.Data, this.Offset);
 		}
 	}
 
@@ -53,7 +53,7 @@ internal struct Sprm
 	{
 		get
 		{
-			return eh.dnb(this.Data, this.Offset);
+			return LittleEndian.dnb(this.Data, this.Offset);
 		}
 	}
 }

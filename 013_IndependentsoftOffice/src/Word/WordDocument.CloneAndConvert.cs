@@ -735,7 +735,7 @@ namespace Independentsoft.Office.Word
             // The body is replaced before parsing, so the parser fills a fresh body and any
             // previous content is discarded.
             body = new Body();
-            ec parser = new ec(buffer, this);
+            DocImporter parser = new DocImporter(buffer, this);
             parser.dkb();
         }
 

@@ -13,7 +13,7 @@ using Independentsoft.Office.Word.Tables;
 using Hyperlink = Independentsoft.Office.Word.Hyperlink;
 using Picture = Independentsoft.Office.Drawing.Picture;
 
-internal sealed class ec
+internal sealed class DocImporter
 {
     private const char ParagraphMark = '\r';
 
@@ -55,17 +55,17 @@ internal sealed class ec
 
     private byte[] dataStream;
 
-    private ei fib;
+    private FileInformationBlock fib;
 
     private Independentsoft.Office.DocumentTableReader styleSheet;
 
     private PieceTableText documentText;
 
-    private ej characterFormatting;
+    private FormattingTable characterFormatting;
 
-    private ej paragraphFormatting;
+    private FormattingTable paragraphFormatting;
 
-    private ek listTables;
+    private ListTables listTables;
 
     private BlipStore pictures;
 
@@ -75,7 +75,7 @@ internal sealed class ec
 
     private readonly StringBuilder runText = new StringBuilder();
 
-    private readonly Dictionary<int, ec.TableLevel> tableLevels = new Dictionary<int, ec.TableLevel>();
+    private readonly Dictionary<int, DocImporter.TableLevel> tableLevels = new Dictionary<int, DocImporter.TableLevel>();
 
     private global::Independentsoft.Office.Word.Paragraph currentParagraph;
 
@@ -85,7 +85,7 @@ internal sealed class ec
 
     private int deepestLevel;
 
-    private readonly List<ec.FieldState> fields = new List<ec.FieldState>();
+    private readonly List<DocImporter.FieldState> fields = new List<DocImporter.FieldState>();
 
     private global::Independentsoft.Office.Word.Hyperlink currentHyperlink;
 
@@ -95,13 +95,13 @@ internal sealed class ec
 
     private readonly Dictionary<int, int> commentReferences = new Dictionary<int, int>();
 
-    private readonly Dictionary<int, ec.ShapeAnchor> shapeAnchors = new Dictionary<int, ec.ShapeAnchor>();
+    private readonly Dictionary<int, DocImporter.ShapeAnchor> shapeAnchors = new Dictionary<int, DocImporter.ShapeAnchor>();
 
     private int pictureCount;
 
     private int revisionId;
 
-    public ec(byte[] data, WordDocument document)
+    public DocImporter(byte[] data, WordDocument document)
     {
         this.data = data;
         this.document = document;
@@ -116,7 +116,7 @@ internal sealed class ec
         {
             throw new InvalidOperationException(jv.vtr(41265));
         }
-        fib = new ei(wordDocumentStream);
+        fib = new FileInformationBlock(wordDocumentStream);
         if (fib.wdj != 42476)
         {
             throw new InvalidOperationException(jv.vtr(48881));
@@ -130,10 +130,10 @@ internal sealed class ec
         dataStream = ReadStream(compoundFile, jv.vtr(48738));
         styleSheet = new Independentsoft.Office.DocumentTableReader(tableStream, fib);
         documentText = new PieceTableText(wordDocumentStream, tableStream, fib);
-        listTables = new ek(tableStream, fib, styleSheet);
+        listTables = new ListTables(tableStream, fib, styleSheet);
         pictures = new BlipStore(tableStream, wordDocumentStream, fib);
-        characterFormatting = ej.dps(wordDocumentStream, tableStream, (int)fib.dpl(12), (int)fib.dpm(12), true);
-        paragraphFormatting = ej.dps(wordDocumentStream, tableStream, (int)fib.dpl(13), (int)fib.dpm(13), false);
+        characterFormatting = FormattingTable.dps(wordDocumentStream, tableStream, (int)fib.dpl(12), (int)fib.dpm(12), true);
+        paragraphFormatting = FormattingTable.dps(wordDocumentStream, tableStream, (int)fib.dpl(13), (int)fib.dpm(13), false);
         // Numbering definitions are created only if the document has none yet, and are then filled
         // from the list tables.
         if (listTables.wdx)
@@ -444,18 +444,18 @@ internal sealed class ec
                 return;
             case '\t':
                 FlushRun();
-                AddSpecialRun(properties, ec.BreakKind.Tab);
+                AddSpecialRun(properties, DocImporter.BreakKind.Tab);
                 return;
             case '\n':
                 return;
             case LineBreak:
                 FlushRun();
-                AddSpecialRun(properties, ec.BreakKind.Line);
+                AddSpecialRun(properties, DocImporter.BreakKind.Line);
                 return;
             case PageBreak:
             case ColumnBreak:
                 FlushRun();
-                AddSpecialRun(properties, ec.BreakKind.Page);
+                AddSpecialRun(properties, DocImporter.BreakKind.Page);
                 return;
             case NonBreakingHyphenMark:
                 AppendChar(NonBreakingHyphen, properties);
@@ -476,7 +476,7 @@ internal sealed class ec
     private void BeginField()
     {
         FlushRun();
-        fields.Add(new ec.FieldState());
+        fields.Add(new DocImporter.FieldState());
     }
 
     private void SeparateField()
@@ -488,7 +488,7 @@ internal sealed class ec
             return;
         }
         FlushRun();
-        ec.FieldState field = fields[fields.Count - 1];
+        DocImporter.FieldState field = fields[fields.Count - 1];
         field.InCode = false;
         // The field code is parsed at the separator. Result text from here up to the field end is
         // routed into the hyperlink through currentHyperlink.
@@ -508,7 +508,7 @@ internal sealed class ec
             return;
         }
         FlushRun();
-        ec.FieldState field = fields[fields.Count - 1];
+        DocImporter.FieldState field = fields[fields.Count - 1];
         fields.RemoveAt(fields.Count - 1);
         bool flag2 = field.Link != null;
         if (flag2)
@@ -746,7 +746,7 @@ internal sealed class ec
         }
     }
 
-    private void AddSpecialRun(CharacterFormat properties, ec.BreakKind kind)
+    private void AddSpecialRun(CharacterFormat properties, DocImporter.BreakKind kind)
     {
         Run run = new Run();
         if (properties != null)
@@ -755,13 +755,13 @@ internal sealed class ec
         }
         switch (kind)
         {
-            case ec.BreakKind.Tab:
+            case DocImporter.BreakKind.Tab:
                 run.AddTab();
                 break;
-            case ec.BreakKind.Line:
+            case DocImporter.BreakKind.Line:
                 run.AddBreak();
                 break;
-            case ec.BreakKind.Page:
+            case DocImporter.BreakKind.Page:
                 run.AddBreak(BreakType.Page);
                 break;
         }
@@ -792,7 +792,7 @@ internal sealed class ec
         AddRun(run);
     }
 
-    private void AddShape(ec.ShapeAnchor anchor)
+    private void AddShape(DocImporter.ShapeAnchor anchor)
     {
         // Exceptions from picture extraction are swallowed, so a broken picture only leaves out
         // that image and the conversion carries on.
@@ -861,15 +861,15 @@ internal sealed class ec
         {
             return false;
         }
-        int size = eh.dnb(dataStream, offset);
-        int headerSize = eh.dmy(dataStream, offset + 4);
+        int size = LittleEndian.dnb(dataStream, offset);
+        int headerSize = LittleEndian.dmy(dataStream, offset + 4);
         // The record must be bigger than its header and must lie entirely inside the data stream.
         if (size <= headerSize || offset + size > dataStream.Length)
         {
             return false;
         }
-        int widthTwips = eh.dmz(dataStream, offset + 28);
-        int heightTwips = eh.dmz(dataStream, offset + 30);
+        int widthTwips = LittleEndian.dmz(dataStream, offset + 28);
+        int heightTwips = LittleEndian.dmz(dataStream, offset + 30);
         // Sizes are accepted only within 1 to 31679 twips, otherwise the 914400 EMU default (one
         // inch) stays. Each twip is 635 EMU, so 1440 twips gives 914400.
         if (widthTwips > 0 && widthTwips < 31680)
@@ -886,10 +886,10 @@ internal sealed class ec
         // length fits in the remaining range.
         for (int i = start; i + 8 < end; i++)
         {
-            if (el.dqr(eh.dmy(dataStream, i + 2)))
+            if (BlipReader.dqr(LittleEndian.dmy(dataStream, i + 2)))
             {
-                uint recordLength = eh.dna(dataStream, i + 4);
-                if (recordLength != 0U && recordLength <= (uint)(end - i) && el.dqs(dataStream, i, end, out bytes, out extension))
+                uint recordLength = LittleEndian.dna(dataStream, i + 4);
+                if (recordLength != 0U && recordLength <= (uint)(end - i) && BlipReader.dqs(dataStream, i, end, out bytes, out extension))
                 {
                     return true;
                 }
@@ -940,15 +940,15 @@ internal sealed class ec
         while (i + 8 <= end)
         {
             int version = dataStream[i] & 15;
-            ushort type = eh.dmy(dataStream, i + 2);
-            uint length = eh.dna(dataStream, i + 4);
+            ushort type = LittleEndian.dmy(dataStream, i + 2);
+            uint length = LittleEndian.dna(dataStream, i + 4);
             int contentStart = i + 8;
             int contentEnd = (int)Math.Min((long)end, i + 8L + length);
             if (type == 61451)
             {
                 // The upper 12 bits of the first header word give how many properties the record
                 // holds.
-                int count = eh.dmy(dataStream, i) >> 4;
+                int count = LittleEndian.dmy(dataStream, i) >> 4;
                 int found = FindBlipProperty(contentStart, contentEnd, count);
                 if (found > 0)
                 {
@@ -979,8 +979,8 @@ internal sealed class ec
         // 32-bit value. Complex entries are skipped.
         for (int n = 0; n < count && position + 6 <= end; n++)
         {
-            ushort id = eh.dmy(dataStream, position);
-            int value = eh.dnb(dataStream, position + 2);
+            ushort id = LittleEndian.dmy(dataStream, position);
+            int value = LittleEndian.dnb(dataStream, position + 2);
             int property = id & 0x3FFF;
             bool complex = (id & 0x8000) != 0;
             if (property == 260 && !complex && value > 0)
@@ -1004,7 +1004,7 @@ internal sealed class ec
             currentParagraph = null;
             return;
         }
-        ec.TableLevel level = GetLevel(depth);
+        DocImporter.TableLevel level = GetLevel(depth);
         if (rowEnd)
         {
             if (tableProperties.Data != null && tableProperties.Length > 0)
@@ -1033,12 +1033,12 @@ internal sealed class ec
         currentParagraph = null;
     }
 
-    private ec.TableLevel GetLevel(int depth)
+    private DocImporter.TableLevel GetLevel(int depth)
     {
         bool flag = !tableLevels.TryGetValue(depth, out var level);
         if (flag)
         {
-            level = new ec.TableLevel();
+            level = new DocImporter.TableLevel();
             tableLevels[depth] = level;
         }
         bool flag2 = depth > deepestLevel;
@@ -1088,7 +1088,7 @@ internal sealed class ec
         // deepestLevel is recomputed from the levels that remain, because intermediate levels may
         // never have been created.
         deepestLevel = 0;
-        using (Dictionary<int, ec.TableLevel>.KeyCollection.Enumerator enumerator = tableLevels.Keys.GetEnumerator())
+        using (Dictionary<int, DocImporter.TableLevel>.KeyCollection.Enumerator enumerator = tableLevels.Keys.GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
@@ -1102,7 +1102,7 @@ internal sealed class ec
         }
     }
 
-    private void CloseCell(ec.TableLevel level)
+    private void CloseCell(DocImporter.TableLevel level)
     {
         Cell cell = new Cell();
         // A cell with no content gets an empty paragraph, so every cell holds at least one block.
@@ -1122,7 +1122,7 @@ internal sealed class ec
         level.Cells.Add(cell);
     }
 
-    private void CloseRow(ec.TableLevel level)
+    private void CloseRow(DocImporter.TableLevel level)
     {
         bool flag = level.Cells.Count == 0;
         if (!flag)
@@ -1139,7 +1139,7 @@ internal sealed class ec
         }
     }
 
-    private Table BuildTable(ec.TableLevel level)
+    private Table BuildTable(DocImporter.TableLevel level)
     {
         Table table = new Table();
         // A grid is built only if every row has exactly one more boundary than it has cells.
@@ -1273,7 +1273,7 @@ internal sealed class ec
                     boundaries = new int[num2 + 1];
                     for (int i = 0; i <= num2; i++)
                     {
-                        boundaries[i] = eh.dmz(grpprl.Data, num + i * 2);
+                        boundaries[i] = LittleEndian.dmz(grpprl.Data, num + i * 2);
                     }
                     int num3 = num + (num2 + 1) * 2;
                     merges = new int[num2];
@@ -1287,7 +1287,7 @@ internal sealed class ec
                         {
                             break;
                         }
-                        ushort num5 = eh.dmy(grpprl.Data, num4);
+                        ushort num5 = LittleEndian.dmy(grpprl.Data, num4);
                         bool flag5 = (num5 & 0x20) != 0;
                         bool flag6 = (num5 & 0x40) != 0;
                         // The merge code is 0 for no merge, 1 when the 0x40 bit is also set (the
@@ -1324,16 +1324,16 @@ internal sealed class ec
             int num2 = offset + (num + 1) * 4;
             for (int i = 0; i < num; i++)
             {
-                int num3 = eh.dnb(tableStream, offset + i * 4);
+                int num3 = LittleEndian.dnb(tableStream, offset + i * 4);
                 int num4 = num2 + i * 26;
-                ec.ShapeAnchor anchor = default(ec.ShapeAnchor);
-                anchor.ShapeId = eh.dnb(tableStream, num4);
-                int left = eh.dnb(tableStream, num4 + 4);
-                int top = eh.dnb(tableStream, num4 + 8);
-                int right = eh.dnb(tableStream, num4 + 12);
-                int bottom = eh.dnb(tableStream, num4 + 16);
-                anchor.Width = ec.TwipsToEmu(right - left);
-                anchor.Height = ec.TwipsToEmu(bottom - top);
+                DocImporter.ShapeAnchor anchor = default(DocImporter.ShapeAnchor);
+                anchor.ShapeId = LittleEndian.dnb(tableStream, num4);
+                int left = LittleEndian.dnb(tableStream, num4 + 4);
+                int top = LittleEndian.dnb(tableStream, num4 + 8);
+                int right = LittleEndian.dnb(tableStream, num4 + 12);
+                int bottom = LittleEndian.dnb(tableStream, num4 + 16);
+                anchor.Width = DocImporter.TwipsToEmu(right - left);
+                anchor.Height = DocImporter.TwipsToEmu(bottom - top);
                 shapeAnchors[num3] = anchor;
             }
         }
@@ -1369,7 +1369,7 @@ internal sealed class ec
             int num = (size - 4) / (4 + dataSize);
             for (int i = 0; i < num; i++)
             {
-                int num2 = eh.dnb(tableStream, offset + i * 4);
+                int num2 = LittleEndian.dnb(tableStream, offset + i * 4);
                 references[num2] = i + 1;
             }
         }
@@ -1508,12 +1508,12 @@ internal sealed class ec
         // Section descriptors are 12 bytes long and follow count + 1 positions. The sprm data
         // offset sits 2 bytes into each descriptor, and the data begins with a 16-bit length.
         int descriptor = offset + (count + 1) * 4 + sectionIndex * 12;
-        int sepxOffset = eh.dnb(tableStream, descriptor + 2);
+        int sepxOffset = LittleEndian.dnb(tableStream, descriptor + 2);
         if (sepxOffset < 0 || sepxOffset + 2 > wordDocumentStream.Length)
         {
             return false;
         }
-        int length = eh.dmy(wordDocumentStream, sepxOffset);
+        int length = LittleEndian.dmy(wordDocumentStream, sepxOffset);
         if (length <= 0 || sepxOffset + 2 + length > wordDocumentStream.Length)
         {
             return false;
@@ -1599,7 +1599,7 @@ internal sealed class ec
             header.Type = type;
             SetTarget(new Action<global::Independentsoft.Office.Word.Paragraph>(header.Add), new Action<Table>(header.Add));
             ReadRange(storyStart, storyEnd);
-            ec.SetHeader(section, type, header);
+            DocImporter.SetHeader(section, type, header);
         }
         else
         {
@@ -1607,7 +1607,7 @@ internal sealed class ec
             footer.Type = type;
             SetTarget(new Action<global::Independentsoft.Office.Word.Paragraph>(footer.Add), new Action<Table>(footer.Add));
             ReadRange(storyStart, storyEnd);
-            ec.SetFooter(section, type, footer);
+            DocImporter.SetFooter(section, type, footer);
         }
     }
 
@@ -1657,7 +1657,7 @@ internal sealed class ec
         int[] array = new int[num];
         for (int i = 0; i < num; i++)
         {
-            array[i] = eh.dnb(tableStream, offset + i * 4);
+            array[i] = LittleEndian.dnb(tableStream, offset + i * 4);
         }
         return array;
     }

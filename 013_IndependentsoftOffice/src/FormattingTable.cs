@@ -1,24 +1,24 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Character or paragraph formatting of a .doc file, as the .doc importer ec looks it up: the bin
+/// Character or paragraph formatting of a .doc file, as the .doc importer DocImporter looks it up: the bin
 /// table in the table stream names 512-byte formatting pages in the WordDocument stream, and each
 /// page maps ranges of stream positions to a block of formatting codes (for paragraphs preceded by
 /// the style index).
 /// </summary>
-internal sealed class ej
+internal sealed class FormattingTable
 {
     private const int PageSize = 512;
 
-    private readonly List<ej.Entry> entries = new List<ej.Entry>();
+    private readonly List<FormattingTable.Entry> entries = new List<FormattingTable.Entry>();
 
-    private ej()
+    private FormattingTable()
     {
     }
 
-    public static ej dps(byte[] wordStream, byte[] tableStream, int offset, int length, bool characters)
+    public static FormattingTable dps(byte[] wordStream, byte[] tableStream, int offset, int length, bool characters)
     {
-        ej table = new ej();
+        FormattingTable table = new FormattingTable();
         if (wordStream == null || tableStream == null || length < 12 || offset < 0 || offset + length > tableStream.Length)
         {
             return table;
@@ -28,7 +28,7 @@ internal sealed class ej
         int pageNumbers = offset + (count + 1) * 4;
         for (int i = 0; i < count; i++)
         {
-            int page = eh.dnb(tableStream, pageNumbers + i * 4) & 0x3FFFFF;
+            int page = LittleEndian.dnb(tableStream, pageNumbers + i * 4) & 0x3FFFFF;
             table.ReadPage(wordStream, page * PageSize, characters);
         }
         table.entries.Sort((x, y) => x.Start.CompareTo(y.Start));
@@ -45,9 +45,9 @@ internal sealed class ej
         int offsets = page + (runCount + 1) * 4;
         for (int i = 0; i < runCount; i++)
         {
-            ej.Entry entry = new ej.Entry();
-            entry.Start = eh.dnb(data, page + i * 4);
-            entry.End = eh.dnb(data, page + (i + 1) * 4);
+            FormattingTable.Entry entry = new FormattingTable.Entry();
+            entry.Start = LittleEndian.dnb(data, page + i * 4);
+            entry.End = LittleEndian.dnb(data, page + (i + 1) * 4);
             // Characters: one offset byte per run; paragraphs: 13-byte entries starting with it.
             // The byte is a word offset inside the page; 0 means no formatting codes.
             int wordOffset = characters ? data[offsets + i] : data[offsets + i * 13];
@@ -71,7 +71,7 @@ internal sealed class ej
                         blockLength = data[position + 1] * 2;
                         start = position + 2;
                     }
-                    entry.StyleIndex = eh.dmy(data, start);
+                    entry.StyleIndex = LittleEndian.dmy(data, start);
                     entry.Offset = start + 2;
                     entry.Length = blockLength - 2;
                 }
@@ -98,7 +98,7 @@ internal sealed class ej
         while (low <= high)
         {
             int middle = (low + high) / 2;
-            ej.Entry entry = entries[middle];
+            FormattingTable.Entry entry = entries[middle];
             if (position < entry.Start)
             {
                 high = middle - 1;
