@@ -11,8 +11,8 @@ namespace Independentsoft.Office
 	/// </summary>
     public abstract class OfficeDocument
     {
-        internal aa writer;
-        private g checksum = new g();
+        internal ZipWriter writer;
+        private Crc32 checksum = new Crc32();
         internal UTF8Encoding enc = new UTF8Encoding();
         internal ContentTypeTable contentTypeTable;
         internal HashSet<string> writtenContentTypeSet = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
@@ -82,9 +82,9 @@ namespace Independentsoft.Office
         /// </summary>
         internal void ReadParts(Stream stream)
         {
-            w openXmlPackageReader = new w(stream);
+            ZipReader openXmlPackageReader = new ZipReader(stream);
 
-            t part;
+            ZipPart part;
 
             while ((part = openXmlPackageReader.ys()) != null)
             {
@@ -226,7 +226,7 @@ namespace Independentsoft.Office
                 return;
             }
 
-            t part = new t(fileName);
+            ZipPart part = new ZipPart(fileName);
 
             // Every part is stamped with the current local time as its creation time.
             DateTime created = DateTime.Now;

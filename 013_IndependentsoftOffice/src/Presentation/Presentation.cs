@@ -546,7 +546,7 @@ namespace Independentsoft.Office.Presentation
 
             using (MemoryStream output = new MemoryStream())
             {
-                aa zip = Write(output);
+                ZipWriter zip = Write(output);
 
                 bytes = new byte[output.Position];
 
@@ -561,7 +561,7 @@ namespace Independentsoft.Office.Presentation
         /// relationship and content type parts come last because every step below adds entries to
         /// them.
         /// </summary>
-        private aa Write(Stream stream)
+        private ZipWriter Write(Stream stream)
         {
             SharedOfficeDocument context = SharedOfficeDocument.GetInstance();
             SharedOfficeDocument modelContext = SharedOfficeDocument.GetInstance();
@@ -572,7 +572,7 @@ namespace Independentsoft.Office.Presentation
             {
                 // Content types and relationships are rebuilt on each save, so nothing read from
                 // the source package is reused.
-                writer = new aa(stream);
+                writer = new ZipWriter(stream);
                 writtenContentTypeSet.Clear();
                 writer.zm(5);
 

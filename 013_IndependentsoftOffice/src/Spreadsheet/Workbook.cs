@@ -505,7 +505,7 @@ namespace Independentsoft.Office.Spreadsheet
 		/// sets are recreated here, so nothing from the opened file is reused except the raw part
 		/// stores and the fields. Runs under the same instance lock as Open.
 		/// </summary>
-		private aa WritePackage(Stream stream)
+		private ZipWriter WritePackage(Stream stream)
 		{
 			SharedOfficeDocument documentScope = SharedOfficeDocument.GetInstance();
 			SharedSpreadsheet workbookScope = SharedSpreadsheet.GetInstance();
@@ -516,7 +516,7 @@ namespace Independentsoft.Office.Spreadsheet
 			try
 			{
 				Monitor.Enter(lockObject, ref lockTaken);
-				this.writer = new aa(stream);
+				this.writer = new ZipWriter(stream);
 				this.writtenContentTypeSet.Clear();
 				this.contentTypeTable = new ContentTypeTable();
 				this.customRelationships = new Relationship();
@@ -532,7 +532,7 @@ namespace Independentsoft.Office.Spreadsheet
 				this.contentTypeTable.DefaultContentTypes.Add(jv.vtr(61206), jv.vtr(60648));
 				this.contentTypeTable.DefaultContentTypes.Add(jv.vtr(60529), jv.vtr(60533));
 				this.contentTypeTable.DefaultContentTypes.Add(jv.vtr(60476), jv.vtr(60464));
-				// Argument to the package writer. Its meaning is defined by aa.
+				// Argument to the package writer. Its meaning is defined by ZipWriter.
 				this.writer.zm(5);
 				// The main part's content type comes from the two flags, so a workbook opened as a
 				// template, or with macros, saves as the same kind unless the flags are changed.

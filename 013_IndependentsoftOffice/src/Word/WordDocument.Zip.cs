@@ -17,7 +17,7 @@ namespace Independentsoft.Office.Word
         /// that package. The whole save runs under a lock on this instance, so two saves of the
         /// same document never interleave their shared part, relationship and content-type state.
         /// </summary>
-        private aa Zip(Stream b)
+        private ZipWriter Zip(Stream b)
         {
             // The save context and the infos builder are static-style helpers that hold a
             // reference back to this document while it is being written. Both are cleared again
@@ -35,7 +35,7 @@ namespace Independentsoft.Office.Word
                 System.Threading.Monitor.Enter(this,ref lockTaken);
                 // Each call replaces the package field, so the returned package always belongs to
                 // this save only.
-                writer = new aa(b);
+                writer = new ZipWriter(b);
                 // The collection of pending parts is emptied first so that nothing left over from
                 // an earlier save gets written again.
                 writtenContentTypeSet.Clear();

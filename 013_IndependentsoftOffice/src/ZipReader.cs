@@ -6,13 +6,13 @@ using System.IO.Compression;
 /// Reads the parts of a zip package one after the other: ys() moves to the next part and Read
 /// returns its bytes until 0 marks its end.
 /// </summary>
-internal class w
+internal class ZipReader
 {
     private ZipArchive archive;
     private int index = -1;
     private Stream current;
 
-    internal w(Stream stream)
+    internal ZipReader(Stream stream)
     {
         if (!stream.CanSeek)
         {
@@ -25,7 +25,7 @@ internal class w
         archive = new ZipArchive(stream, ZipArchiveMode.Read, true);
     }
 
-    internal t ys()
+    internal ZipPart ys()
     {
         if (current != null)
         {
@@ -43,7 +43,7 @@ internal class w
         ZipArchiveEntry entry = archive.Entries[index];
         current = entry.Open();
 
-        t part = new t(entry.FullName);
+        ZipPart part = new ZipPart(entry.FullName);
         part.vym = entry.LastWriteTime.DateTime;
         part.vyo = entry.Length;
         return part;

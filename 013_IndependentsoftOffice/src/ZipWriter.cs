@@ -6,14 +6,14 @@ using System.IO.Compression;
 /// Writes a zip package part by part: zq starts a part, Write adds its bytes and sh finishes the
 /// package. Once finished it reads, seeks and reports length through the stream it wrote to.
 /// </summary>
-internal class aa : Stream
+internal class ZipWriter : Stream
 {
     private Stream baseStream;
     private ZipArchive archive;
     private Stream current;
     private CompressionLevel level = CompressionLevel.Optimal;
 
-    internal aa(Stream stream)
+    internal ZipWriter(Stream stream)
     {
         baseStream = stream;
         archive = new ZipArchive(stream, ZipArchiveMode.Create, true);
@@ -27,7 +27,7 @@ internal class aa : Stream
         level = compressionLevel == 0 ? CompressionLevel.NoCompression : CompressionLevel.Optimal;
     }
 
-    internal void zq(t part)
+    internal void zq(ZipPart part)
     {
         CloseCurrent();
         ZipArchiveEntry entry = archive.CreateEntry(part.vyn, level);

@@ -4,14 +4,14 @@ using System;
 /// One part of a zip package: its name, time, size and CRC-32, as the package reader gives it
 /// and the package writer takes it.
 /// </summary>
-internal class t
+internal class ZipPart
 {
     internal string vyn;
     internal DateTime vym = DateTime.Now;
     internal long vyo;
     internal long vyq;
 
-    internal t(string name)
+    internal ZipPart(string name)
     {
         vyn = name;
     }

@@ -1,7 +1,7 @@
 /// <summary>
 /// CRC-32 (the zip polynomial) of the data given since the last reset.
 /// </summary>
-internal class g
+internal class Crc32
 {
     private static readonly uint[] table = MakeTable();
     private uint crc = 0xFFFFFFFF;
