@@ -25,12 +25,12 @@ internal class Crc32
         return result;
     }
 
-    internal void nw()
+    internal void Reset()
     {
         crc = 0xFFFFFFFF;
     }
 
-    internal void nx(byte[] buffer)
+    internal void Update(byte[] buffer)
     {
         foreach (byte b in buffer)
         {
@@ -38,7 +38,7 @@ internal class Crc32
         }
     }
 
-    internal long vxr
+    internal long Value
     {
         get { return crc ^ 0xFFFFFFFF; }
     }

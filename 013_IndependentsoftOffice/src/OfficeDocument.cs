@@ -86,7 +86,7 @@ namespace Independentsoft.Office
 
             ZipPart part;
 
-            while ((part = openXmlPackageReader.ys()) != null)
+            while ((part = openXmlPackageReader.GetNextPart()) != null)
             {
                 const int BUFFER_SIZE = 16384;
                 byte[] buffer = new byte[BUFFER_SIZE];
@@ -109,7 +109,7 @@ namespace Independentsoft.Office
 
                             stream1.Read(bytes, 0, bytes.Length);
 
-                            inputFileTable.Add(part.vyn, bytes);
+                            inputFileTable.Add(part.Name, bytes);
                             break;
                         }
 
@@ -230,19 +230,19 @@ namespace Independentsoft.Office
 
             // Every part is stamped with the current local time as its creation time.
             DateTime created = DateTime.Now;
-            part.vym = created;
+            part.Time = created;
 
             long contentLength = content.Length;
-            part.vyo = contentLength;
+            part.Size = contentLength;
 
             // The checksum state is reset before each part, so the stored value covers only this
             // part's content.
-            checksum.nw();
-            checksum.nx(content);
-            part.vyq = checksum.vxr;
+            checksum.Reset();
+            checksum.Update(content);
+            part.Crc = checksum.Value;
 
             // The part header must be written before its data.
-            writer.zq(part);
+            writer.PutNextPart(part);
             writer.Write(content, 0, content.Length);
         }
 

@@ -6,13 +6,13 @@ using System;
 /// </summary>
 internal class ZipPart
 {
-    internal string vyn;
-    internal DateTime vym = DateTime.Now;
-    internal long vyo;
-    internal long vyq;
+    internal string Name;
+    internal DateTime Time = DateTime.Now;
+    internal long Size;
+    internal long Crc;
 
     internal ZipPart(string name)
     {
-        vyn = name;
+        Name = name;
     }
 }

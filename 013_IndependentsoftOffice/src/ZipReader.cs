@@ -3,7 +3,7 @@ using System.IO;
 using System.IO.Compression;
 
 /// <summary>
-/// Reads the parts of a zip package one after the other: ys() moves to the next part and Read
+/// Reads the parts of a zip package one after the other: GetNextPart() moves to the next part and Read
 /// returns its bytes until 0 marks its end.
 /// </summary>
 internal class ZipReader
@@ -25,7 +25,7 @@ internal class ZipReader
         archive = new ZipArchive(stream, ZipArchiveMode.Read, true);
     }
 
-    internal ZipPart ys()
+    internal ZipPart GetNextPart()
     {
         if (current != null)
         {
@@ -44,8 +44,8 @@ internal class ZipReader
         current = entry.Open();
 
         ZipPart part = new ZipPart(entry.FullName);
-        part.vym = entry.LastWriteTime.DateTime;
-        part.vyo = entry.Length;
+        part.Time = entry.LastWriteTime.DateTime;
+        part.Size = entry.Length;
         return part;
     }
 

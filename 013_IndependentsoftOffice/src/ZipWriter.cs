@@ -3,7 +3,7 @@ using System.IO;
 using System.IO.Compression;
 
 /// <summary>
-/// Writes a zip package part by part: zq starts a part, Write adds its bytes and sh finishes the
+/// Writes a zip package part by part: PutNextPart starts a part, Write adds its bytes and Finish finishes the
 /// package. Once finished it reads, seeks and reports length through the stream it wrote to.
 /// </summary>
 internal class ZipWriter : Stream
@@ -22,20 +22,20 @@ internal class ZipWriter : Stream
     /// <summary>
     /// 0 stores the parts uncompressed; any other level deflates them.
     /// </summary>
-    internal void zm(int compressionLevel)
+    internal void SetLevel(int compressionLevel)
     {
         level = compressionLevel == 0 ? CompressionLevel.NoCompression : CompressionLevel.Optimal;
     }
 
-    internal void zq(ZipPart part)
+    internal void PutNextPart(ZipPart part)
     {
         CloseCurrent();
-        ZipArchiveEntry entry = archive.CreateEntry(part.vyn, level);
-        entry.LastWriteTime = part.vym;
+        ZipArchiveEntry entry = archive.CreateEntry(part.Name, level);
+        entry.LastWriteTime = part.Time;
         current = entry.Open();
     }
 
-    internal void sh()
+    internal void Finish()
     {
         CloseCurrent();
 

@@ -574,7 +574,7 @@ namespace Independentsoft.Office.Presentation
                 // the source package is reused.
                 writer = new ZipWriter(stream);
                 writtenContentTypeSet.Clear();
-                writer.zm(5);
+                writer.SetLevel(5);
 
                 contentTypeTable = new ContentTypeTable();
                 documentRelationships = new Relationship();
@@ -1360,7 +1360,7 @@ namespace Independentsoft.Office.Presentation
                 context.OfficeDocument = null;
                 modelContext.OfficeDocument = null;
 
-                writer.sh();
+                writer.Finish();
 
                 // This drops the per-save image, chart and diagram state so the next save starts
                 // empty.

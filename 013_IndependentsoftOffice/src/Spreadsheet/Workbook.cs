@@ -533,7 +533,7 @@ namespace Independentsoft.Office.Spreadsheet
 				this.contentTypeTable.DefaultContentTypes.Add(jv.vtr(60529), jv.vtr(60533));
 				this.contentTypeTable.DefaultContentTypes.Add(jv.vtr(60476), jv.vtr(60464));
 				// Argument to the package writer. Its meaning is defined by ZipWriter.
-				this.writer.zm(5);
+				this.writer.SetLevel(5);
 				// The main part's content type comes from the two flags, so a workbook opened as a
 				// template, or with macros, saves as the same kind unless the flags are changed.
 				string contentType = jv.vtr(72636);
@@ -1432,7 +1432,7 @@ namespace Independentsoft.Office.Spreadsheet
 				// Both scopes are cleared before the writer is finished, matching Open.
 				documentScope.OfficeDocument = null;
 				workbookScope.Workbook = null;
-				this.writer.sh();
+				this.writer.Finish();
 				SharedObjects.Dispose();
 			}
 			finally

@@ -39,7 +39,7 @@ namespace Independentsoft.Office.Word
                 // The collection of pending parts is emptied first so that nothing left over from
                 // an earlier save gets written again.
                 writtenContentTypeSet.Clear();
-                writer.zm(5);
+                writer.SetLevel(5);
                 // The content-type table and the package-level relationship list are rebuilt on
                 // every save. Defaults for extensions are added once here. Later steps only add
                 // overrides, or defaults for extensions not yet present.
@@ -917,7 +917,7 @@ namespace Independentsoft.Office.Word
                 infosBuilder.OfficeDocument = null;
                 // The package is finished before the helper's static state is reset. The reset
                 // happens only on the success path.
-                writer.sh();
+                writer.Finish();
                 SharedObjects.Dispose();
             }
             finally
