@@ -330,7 +330,7 @@ internal partial class AttributeNameParser
         }
         else if (name == jv.vtr(149191))
         {
-            // gh.jvu writes this key for SkewMatrixXToY; the next key is SkewMatrixYToX.
+            // PresentationEnumConverter.FormatAttribute writes this key for SkewMatrixXToY; the next key is SkewMatrixYToX.
             return Independentsoft.Office.Presentation.Attribute.SkewMatrixXToY;
         }
         else if (name == jv.vtr(149206))

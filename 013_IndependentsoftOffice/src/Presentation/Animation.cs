@@ -41,12 +41,12 @@ namespace Independentsoft.Office.Presentation
             // attribute out.
             if (calcModeString != null && calcModeString.Length > 0)
             {
-                calculationMode = global::gh.ParseAnimationCalculationMode(calcModeString);
+                calculationMode = global::PresentationEnumConverter.ParseAnimationCalculationMode(calcModeString);
             }
 
             if (valueTypeString != null && valueTypeString.Length > 0)
             {
-                valueType = global::gh.ParseAnimationValueType(valueTypeString);
+                valueType = global::PresentationEnumConverter.ParseAnimationValueType(valueTypeString);
             }
 
             while (true)
@@ -150,12 +150,12 @@ namespace Independentsoft.Office.Presentation
 
             if (calculationMode != AnimationCalculationMode.None)
             {
-                calculationModeString = @" calcmode=""" + global::gh.FormatAnimationCalculationMode(calculationMode) + @"""";
+                calculationModeString = @" calcmode=""" + global::PresentationEnumConverter.FormatAnimationCalculationMode(calculationMode) + @"""";
             }
 
             if (valueType != AnimationValueType.None)
             {
-                valueTypeString = @" valueType=""" + global::gh.FormatAnimationValueType(valueType) + @"""";
+                valueTypeString = @" valueType=""" + global::PresentationEnumConverter.FormatAnimationValueType(valueType) + @"""";
             }
 
 

@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Presentation
 
             if (buildStepString != null && buildStepString.Length > 0)
             {
-                buildStep = global::gh.ParseChartAnimationBuildStep(buildStepString);
+                buildStep = global::PresentationEnumConverter.ParseChartAnimationBuildStep(buildStepString);
             }
 
             // int.Parse uses the current culture. It throws on non-numeric text and on values
@@ -97,7 +97,7 @@ namespace Independentsoft.Office.Presentation
             
             if (buildStep != ChartAnimationBuildStep.None)
             {
-                buildStepString = @" bldStep=""" + global::gh.FormatChartAnimationBuildStep(buildStep) + @"""";
+                buildStepString = @" bldStep=""" + global::PresentationEnumConverter.FormatChartAnimationBuildStep(buildStep) + @"""";
             }
 
             str = "<a:bldChart" + seriesIndexString + categoryIndexString + buildStepString + "/>";

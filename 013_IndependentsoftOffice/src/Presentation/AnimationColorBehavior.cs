@@ -43,12 +43,12 @@ namespace Independentsoft.Office.Presentation
             // than being passed to the parser.
             if (spaceStr != null && spaceStr.Length > 0)
             {
-                space = global::gh.ParseAnimationColorSpace(spaceStr);
+                space = global::PresentationEnumConverter.ParseAnimationColorSpace(spaceStr);
             }
 
             if (directionStr != null && directionStr.Length > 0)
             {
-                direction = global::gh.ParseAnimationColorDirection(directionStr);
+                direction = global::PresentationEnumConverter.ParseAnimationColorDirection(directionStr);
             }
 
 			while(true)
@@ -158,12 +158,12 @@ namespace Independentsoft.Office.Presentation
             // follow in the order cBhvr, by, from, to.
             if (space != AnimationColorSpace.None)
             {
-                retValue = retValue + " colorSpace=\"" + global::gh.FormatAnimationColorSpace(space) + "\"";
+                retValue = retValue + " colorSpace=\"" + global::PresentationEnumConverter.FormatAnimationColorSpace(space) + "\"";
 			}
 
 			if(direction != AnimationColorDirection.None)
 			{
-                retValue = retValue + " dir=\"" + global::gh.FormatAnimationColorDirection(direction) + "\"";
+                retValue = retValue + " dir=\"" + global::PresentationEnumConverter.FormatAnimationColorDirection(direction) + "\"";
 			}
 
             string xml = "<p:animClr" + retValue + ">";

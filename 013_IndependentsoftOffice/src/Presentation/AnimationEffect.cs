@@ -40,7 +40,7 @@ namespace Independentsoft.Office.Presentation
 
             if (optStr != null && optStr.Length > 0)
             {
-                transition = global::gh.ParseAnimationEffectTransition(optStr);
+                transition = global::PresentationEnumConverter.ParseAnimationEffectTransition(optStr);
             }
 
             // Reads children until the animEffect end tag, or stops at once on a self-closing
@@ -140,7 +140,7 @@ namespace Independentsoft.Office.Presentation
 			
 			if(transition != AnimationEffectTransition.None)
 			{
-                retValue = retValue + " transition=\"" + global::gh.FormatAnimationEffectTransition(transition) + "\"";
+                retValue = retValue + " transition=\"" + global::PresentationEnumConverter.FormatAnimationEffectTransition(transition) + "\"";
 			}
 
 			// Both strings are escaped, since they may hold characters that are not allowed in an

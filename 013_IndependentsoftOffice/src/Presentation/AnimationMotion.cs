@@ -51,12 +51,12 @@ namespace Independentsoft.Office.Presentation
 
 			if(originText != null && originText.Length > 0)
 			{
-				origin = global::gh.ParseAnimationMotionOrigin(originText);
+				origin = global::PresentationEnumConverter.ParseAnimationMotionOrigin(originText);
 			}
 
 			if(pathEditModeText != null && pathEditModeText.Length > 0)
 			{
-				pathEditMode = global::gh.ParseAnimationMotionPathEditMode(pathEditModeText);
+				pathEditMode = global::PresentationEnumConverter.ParseAnimationMotionPathEditMode(pathEditModeText);
 			}
 
 			if(relativeAngleText != null && relativeAngleText.Length > 0)
@@ -155,7 +155,7 @@ namespace Independentsoft.Office.Presentation
 
 			if(origin != AnimationMotionOrigin.None)
 			{
-				text = text + " origin=\"" + global::gh.FormatAnimationMotionOrigin(origin) + "\"";
+				text = text + " origin=\"" + global::PresentationEnumConverter.FormatAnimationMotionOrigin(origin) + "\"";
 			}
 
 			if(path != null)
@@ -165,7 +165,7 @@ namespace Independentsoft.Office.Presentation
 
 			if(pathEditMode != AnimationMotionPathEditMode.None)
 			{
-				text = text + " pathEditMode=\"" + global::gh.FormatAnimationMotionPathEditMode(pathEditMode) + "\"";
+				text = text + " pathEditMode=\"" + global::PresentationEnumConverter.FormatAnimationMotionPathEditMode(pathEditMode) + "\"";
 			}
 
 			// This skips only the unset marker, so a negative angle such as -45 is still written.

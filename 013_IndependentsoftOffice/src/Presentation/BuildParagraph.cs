@@ -92,7 +92,7 @@ namespace Independentsoft.Office.Presentation
 
             if(buildTypeString != null && buildTypeString.Length > 0)
             {
-                buildType = global::gh.jwf(buildTypeString);
+                buildType = global::PresentationEnumConverter.ParseParagraphBuildType(buildTypeString);
             }
 
             if(groupIDString != null && groupIDString.Length > 0)
@@ -217,7 +217,7 @@ namespace Independentsoft.Office.Presentation
 
             if(buildType != ParagraphBuildType.None)
             {
-                returnValue += "build=\"" + global::gh.jwg(buildType) + "\" ";
+                returnValue += "build=\"" + global::PresentationEnumConverter.FormatParagraphBuildType(buildType) + "\" ";
             }
 
             if(buildLevel > -1)

@@ -267,7 +267,7 @@ namespace Independentsoft.Office.Presentation
 
 				for (int i = 0; i < attributes.Length; i++)
 				{
-					xml += "<p:attrName>" + global::gh.jvu(attributes[i]) + "</p:attrName>";
+					xml += "<p:attrName>" + global::PresentationEnumConverter.FormatAttribute(attributes[i]) + "</p:attrName>";
 				}
 
 				xml += "</p:attrNameLst>";

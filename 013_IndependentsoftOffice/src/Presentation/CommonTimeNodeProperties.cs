@@ -153,7 +153,7 @@ namespace Independentsoft.Office.Presentation
 			}
 			if (typeAttribute != null && typeAttribute.Length > 0)
 			{
-				type = global::gh.ParseTimeNodeType(typeAttribute);
+				type = global::PresentationEnumConverter.ParseTimeNodeType(typeAttribute);
 			}
 			if (presetClassAttribute != null && presetClassAttribute.Length > 0)
 			{
@@ -200,7 +200,7 @@ namespace Independentsoft.Office.Presentation
 			}
 			if (syncBehaviorAttribute != null && syncBehaviorAttribute.Length > 0)
 			{
-				syncBehavior = global::gh.ParseTimeNodeSyncType(syncBehaviorAttribute);
+				syncBehavior = global::PresentationEnumConverter.ParseTimeNodeSyncType(syncBehaviorAttribute);
 			}
 
 			// The reader starts on the cTn start element, so its attributes are read first. The
@@ -581,7 +581,7 @@ namespace Independentsoft.Office.Presentation
 			}
 			if (type != TimeNodeType.None)
 			{
-				result = result + " nodeType=\"" + global::gh.FormatTimeNodeType(type) + "\"";
+				result = result + " nodeType=\"" + global::PresentationEnumConverter.FormatTimeNodeType(type) + "\"";
 			}
 			if (presetClass != TimeNodePresetClassType.None)
 			{
@@ -624,7 +624,7 @@ namespace Independentsoft.Office.Presentation
 			}
 			if (syncBehavior != TimeNodeSyncType.None)
 			{
-				result = result + " syncBehavior=\"" + global::gh.FormatTimeNodeSyncType(syncBehavior) + "\"";
+				result = result + " syncBehavior=\"" + global::PresentationEnumConverter.FormatTimeNodeSyncType(syncBehavior) + "\"";
 			}
 			if (timeFilter != null)
 			{

@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Presentation
             // A missing or empty dir leaves direction as None.
             if (value != null && value.Length > 0)
             {
-                this.direction = global::gh.jvx(value);
+                this.direction = global::PresentationEnumConverter.ParseTransitionEightDirection(value);
             }
 
             while (!(parser.XmlReader.LocalName == elementName && parser.XmlReader.NamespaceURI == Namespace.P && (parser.XmlReader.NodeType == XmlNodeType.EndElement || parser.XmlReader.IsEmptyElement)))
@@ -66,7 +66,7 @@ namespace Independentsoft.Office.Presentation
             // None leaves the attribute out, giving "<p:cover/>".
             if (direction != TransitionEightDirection.None)
             {
-                xml += " dir=\"" + global::gh.jvy(direction) + "\"";
+                xml += " dir=\"" + global::PresentationEnumConverter.FormatTransitionEightDirection(direction) + "\"";
             }
 
             return "<p:cover" + xml + "/>";

@@ -50,7 +50,7 @@ namespace Independentsoft.Office.Presentation
 
             if (evt != null && evt.Length > 0)
             {
-                endEvent = global::gh.ParseTriggerEvent(evt);
+                endEvent = global::PresentationEnumConverter.ParseTriggerEvent(evt);
             }
 
             while (!reader.XmlReader.EOF)
@@ -62,7 +62,7 @@ namespace Independentsoft.Office.Presentation
                     string rId = reader.XmlReader.GetAttribute("val");
 					if(rId != null && rId.Length > 0)
 					{
-						this.triggerRuntimeNode = global::gh.ParseTriggerRuntimeNode(rId);
+						this.triggerRuntimeNode = global::PresentationEnumConverter.ParseTriggerRuntimeNode(rId);
 					}
                 }
                 else if (reader.XmlReader.LocalName == "tgtEl" && reader.XmlReader.NamespaceURI == Namespace.P && reader.XmlReader.IsStartElement())
@@ -144,7 +144,7 @@ namespace Independentsoft.Office.Presentation
 
 			if(endEvent != TriggerEvent.None)
 			{
-				cond += " evt=\"" + global::gh.FormatTriggerEvent(endEvent) + "\"";
+				cond += " evt=\"" + global::PresentationEnumConverter.FormatTriggerEvent(endEvent) + "\"";
 			}
 
 			// -1 goes back out as the keyword, so values parsed from ptTimeNodeID round-trip; -2
@@ -170,7 +170,7 @@ namespace Independentsoft.Office.Presentation
 
 			if (timeNodeID > -1) { x = x + "<p:tn val=\"" + timeNodeID.ToString() + "\"/>"; } 
 			
-			if(triggerRuntimeNode != TriggerRuntimeNode.None){x = x + "<p:rtn val=\"" + global::gh.FormatTriggerRuntimeNode(triggerRuntimeNode) + "\"/>";}
+			if(triggerRuntimeNode != TriggerRuntimeNode.None){x = x + "<p:rtn val=\"" + global::PresentationEnumConverter.FormatTriggerRuntimeNode(triggerRuntimeNode) + "\"/>";}
 		
 			x += "</p:endSync>";
 

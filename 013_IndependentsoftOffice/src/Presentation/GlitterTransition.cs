@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Presentation
 
 			if(dirAttribute != null && dirAttribute.Length > 0)
 			{
-				direction = global::gh.jvz(dirAttribute);
+				direction = global::PresentationEnumConverter.ParseTransitionSideDirection(dirAttribute);
 			}
 
 			// The pattern is parsed independently of dir, so either attribute may appear alone.
@@ -79,7 +79,7 @@ namespace Independentsoft.Office.Presentation
 
 			if(direction != TransitionSideDirection.None)
 			{
-				result += " dir=\"" + global::gh.jwa(direction) + "\"";
+				result += " dir=\"" + global::PresentationEnumConverter.FormatTransitionSideDirection(direction) + "\"";
 			}	
 			// Attribute order on output is always dir, then pattern, whatever order the source
 			// used.

@@ -35,7 +35,7 @@ namespace Independentsoft.Office.Presentation
                
             if(commandType != null && commandType.Length > 0)
             {
-                this.commandType = global::gh.ParseCommandType(commandType);
+                this.commandType = global::PresentationEnumConverter.ParseCommandType(commandType);
             }
                
             while(!(xmlReader.XmlReader.LocalName == elementName && xmlReader.XmlReader.NamespaceURI == Namespace.P && (xmlReader.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || xmlReader.XmlReader.IsEmptyElement)))
@@ -86,7 +86,7 @@ namespace Independentsoft.Office.Presentation
             // only null omits it.
             if(commandType != CommandType.None)
             {
-                analyzedAttributes = analyzedAttributes + " type=" + "\"" + global::gh.FormatCommandType(commandType) + "\"";
+                analyzedAttributes = analyzedAttributes + " type=" + "\"" + global::PresentationEnumConverter.FormatCommandType(commandType) + "\"";
             }
                 
             if(commandVal != null)

@@ -39,7 +39,7 @@ namespace Independentsoft.Office.Presentation
 
 			if(attribute != null && attribute.Length > 0)
 			{
-				direction = global::gh.jvz(attribute);
+				direction = global::PresentationEnumConverter.ParseTransitionSideDirection(attribute);
 			}
 
 			// Skips to the closing pan element in the PresentationDrawing namespace. A
@@ -80,7 +80,7 @@ namespace Independentsoft.Office.Presentation
 
 			if(direction != TransitionSideDirection.None)
 			{
-				attributes = attributes + " dir=\""+global::gh.jwa(direction)+"\"";
+				attributes = attributes + " dir=\""+global::PresentationEnumConverter.FormatTransitionSideDirection(direction)+"\"";
 			}
 
 			return "<a:pan"+attributes+"/>";

@@ -31,7 +31,7 @@ namespace Independentsoft.Office.Presentation
 			string str4 = reader.XmlReader.GetAttribute("isInverted");
 			if ((value != null) && (value.Length > 0))
 			{
-				this.directionField = global::gh.jvz(value);
+				this.directionField = global::PresentationEnumConverter.ParseTransitionSideDirection(value);
 			}
 			if ((str3 != null) && (str3.Length > 0))
 			{
@@ -75,7 +75,7 @@ namespace Independentsoft.Office.Presentation
 			string str = "";
 			if (this.directionField != TransitionSideDirection.None)
 			{
-				str = str + " dir=\"" + global::gh.jwa(this.directionField) + "\"";
+				str = str + " dir=\"" + global::PresentationEnumConverter.FormatTransitionSideDirection(this.directionField) + "\"";
 			}
 			if (this.isContentField)
 			{

@@ -27,7 +27,7 @@ namespace Independentsoft.Office.Presentation
 			string value = reader.XmlReader.GetAttribute("dir");
 			if ((value != null) && (value.Length > 0))
 			{
-				this.directionField = global::gh.jvx(value);
+				this.directionField = global::PresentationEnumConverter.ParseTransitionEightDirection(value);
 			}
 			// The loop stops only at an sndAc element with an empty namespace URI, not at a pull
 			// end tag.
@@ -58,7 +58,7 @@ namespace Independentsoft.Office.Presentation
 			string str = "";
 			if (this.directionField != TransitionEightDirection.None)
 			{
-				str = str + " dir=\"" + global::gh.jvy(this.directionField) + "\"";
+				str = str + " dir=\"" + global::PresentationEnumConverter.FormatTransitionEightDirection(this.directionField) + "\"";
 			}
 			return ("<PullSlideTransition" + str + " />");
 		}

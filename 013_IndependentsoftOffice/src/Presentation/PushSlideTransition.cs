@@ -27,7 +27,7 @@ namespace Independentsoft.Office.Presentation
 			string value = reader.XmlReader.GetAttribute("dir");
 			if ((value != null) && (value.Length > 0))
 			{
-				this.directionField = global::gh.jvz(value);
+				this.directionField = global::PresentationEnumConverter.ParseTransitionSideDirection(value);
 			}
 			// The loop stops only at an sndAc element with an empty namespace URI.
 			while(!(reader.XmlReader.LocalName == "sndAc" && reader.XmlReader.NamespaceURI == "" && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
@@ -57,7 +57,7 @@ namespace Independentsoft.Office.Presentation
 			string str = "";
 			if (this.directionField != TransitionSideDirection.None)
 			{
-				str = str + " dir=\"" + global::gh.jwa(this.directionField) + "\"";
+				str = str + " dir=\"" + global::PresentationEnumConverter.FormatTransitionSideDirection(this.directionField) + "\"";
 			}
 			return ("<PushSlideTransition" + str + " />");
 		}

@@ -21,7 +21,7 @@ namespace Independentsoft.Office.Presentation
 			string value = reader.XmlReader.GetAttribute("dir");
 			if ((value != null) && (value.Length > 0))
 			{
-				this.directionField = global::gh.jwb(value);
+				this.directionField = global::PresentationEnumConverter.ParseTransitionCornerCenterDirection(value);
 			}
 			while(!(reader.XmlReader.LocalName == "ripple" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
 			{
@@ -47,7 +47,7 @@ namespace Independentsoft.Office.Presentation
 			string str = "";
 			if (this.directionField != TransitionCornerCenterDirection.None)
 			{
-				str = str + " dir=\"" + global::gh.jwc(this.directionField) + "\"";
+				str = str + " dir=\"" + global::PresentationEnumConverter.FormatTransitionCornerCenterDirection(this.directionField) + "\"";
 			}
 			return ("<RippleTransition" + str + " />");
 		}

@@ -28,7 +28,7 @@ namespace Independentsoft.Office.Presentation
 			string value = reader.XmlReader.GetAttribute("val");
 			if ((value != null) && (value.Length > 0))
 			{
-				this.typeField = global::gh.ParseTriggerRuntimeNode(value);
+				this.typeField = global::PresentationEnumConverter.ParseTriggerRuntimeNode(value);
 			}
 			// Consumes nodes up to the rtn end tag in the drawing namespace, or stops on a
 			// self-closing rtn.
@@ -54,7 +54,7 @@ namespace Independentsoft.Office.Presentation
 			string str = "";
 			if (this.typeField != TriggerRuntimeNode.None)
 			{
-				str = str + " val=\"" + global::gh.FormatTriggerRuntimeNode(this.typeField) + "\"";
+				str = str + " val=\"" + global::PresentationEnumConverter.FormatTriggerRuntimeNode(this.typeField) + "\"";
 			}
 			return ("<RuntimeNodeTriggerChoice" + str + " />");
 		}

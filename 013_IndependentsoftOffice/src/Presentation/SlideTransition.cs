@@ -59,7 +59,7 @@ namespace Independentsoft.Office.Presentation
 
             if (speedAttribute != null && speedAttribute.Length > 0)
             {
-                speed = global::gh.jvv(speedAttribute);
+                speed = global::PresentationEnumConverter.ParseTransitionSpeed(speedAttribute);
             }
 
             // Scans forward from the opening transition element until its matching end. One loop
@@ -275,7 +275,7 @@ namespace Independentsoft.Office.Presentation
 
             if (speed != TransitionSpeed.None)
             {
-                value = value + " spd=\"" + global::gh.jvw(speed) + "\"";
+                value = value + " spd=\"" + global::PresentationEnumConverter.FormatTransitionSpeed(speed) + "\"";
             }
 
             if (advanceOnClick)

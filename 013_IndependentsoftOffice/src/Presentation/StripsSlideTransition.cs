@@ -29,7 +29,7 @@ namespace Independentsoft.Office.Presentation
             // Missing or empty dir leaves None, which ToString treats as "do not write".
             if (dirString != null && dirString.Length > 0)
             {
-                dir = global::gh.jwd(dirString);
+                dir = global::PresentationEnumConverter.ParseTransitionCornerDirection(dirString);
             }
 
             // Consumes the element up to its end tag, or stops at once if it is self-closing.
@@ -55,7 +55,7 @@ namespace Independentsoft.Office.Presentation
 
             if (dir != TransitionCornerDirection.None)
             {
-                dirString = " dir=\"" + global::gh.jwe(dir) + "\"";
+                dirString = " dir=\"" + global::PresentationEnumConverter.FormatTransitionCornerDirection(dir) + "\"";
             }
             return "<p:strips" + dirString + "/>";
         }

@@ -45,7 +45,7 @@ namespace Independentsoft.Office.Presentation
 
             if (eventValue != null && eventValue.Length > 0)
             {
-                triggerEvent = global::gh.ParseTriggerEvent(eventValue);
+                triggerEvent = global::PresentationEnumConverter.ParseTriggerEvent(eventValue);
             }
 
             while (!(b.XmlReader.LocalName == "cond" && b.XmlReader.NamespaceURI == Namespace.P && (b.XmlReader.NodeType == System.Xml.XmlNodeType.EndElement || b.XmlReader.IsEmptyElement == true)))
@@ -56,7 +56,7 @@ namespace Independentsoft.Office.Presentation
 
                     if (trigger != null && trigger.Length > 0)
                     {
-                        runtimeNode = global::gh.ParseTriggerRuntimeNode(trigger);
+                        runtimeNode = global::PresentationEnumConverter.ParseTriggerRuntimeNode(trigger);
                     }
                 }
                 else if (b.XmlReader.LocalName == "tgtEl" && b.XmlReader.NamespaceURI == Namespace.P && b.XmlReader.IsStartElement() == true)
@@ -131,7 +131,7 @@ namespace Independentsoft.Office.Presentation
             // fixed order.
             if (triggerEvent != TriggerEvent.None)
             {
-                option = option + " evt=\"" + global::gh.FormatTriggerEvent(triggerEvent) + "\"";
+                option = option + " evt=\"" + global::PresentationEnumConverter.FormatTriggerEvent(triggerEvent) + "\"";
             }
 
             if (time != -2)
@@ -163,7 +163,7 @@ namespace Independentsoft.Office.Presentation
 
             if (runtimeNode != TriggerRuntimeNode.None)
             {
-                value = value + "<p:rtn val=\"" + global::gh.FormatTriggerRuntimeNode(runtimeNode) + "\"/>";
+                value = value + "<p:rtn val=\"" + global::PresentationEnumConverter.FormatTriggerRuntimeNode(runtimeNode) + "\"/>";
             }
 
             value += "</p:cond>";

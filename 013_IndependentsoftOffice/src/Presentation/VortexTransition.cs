@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Presentation
                 
                 if (z != null && z.Length > 0)
                 {
-                    direction = global::gh.jvz(z);
+                    direction = global::PresentationEnumConverter.ParseTransitionSideDirection(z);
                 }
 
                 if (b.XmlReader.LocalName == x && b.XmlReader.NamespaceURI == Namespace.P14 && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
@@ -73,7 +73,7 @@ namespace Independentsoft.Office.Presentation
             // reading the element back gives None again.
             if (direction != TransitionSideDirection.None)
             {
-                str += @" dir=""" + global::gh.jwa(direction) + @"""";
+                str += @" dir=""" + global::PresentationEnumConverter.FormatTransitionSideDirection(direction) + @"""";
             }
 
             return "<p14:vortex" + str + "></p14:vortex>";

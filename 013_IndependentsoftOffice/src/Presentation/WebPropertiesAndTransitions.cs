@@ -549,7 +549,7 @@ namespace Independentsoft.Office.Presentation
 
 			if (directionAttribute != null && directionAttribute.Length > 0)
 			{
-				orientation = global::gh.jvz(directionAttribute);
+				orientation = global::PresentationEnumConverter.ParseTransitionSideDirection(directionAttribute);
 			}
 
 			while (!(reader.XmlReader.LocalName == "wipe" && reader.XmlReader.NamespaceURI == Namespace.P && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement)))
@@ -577,7 +577,7 @@ namespace Independentsoft.Office.Presentation
 
 			if (orientation != TransitionSideDirection.None)
 			{
-				xml += " dir=\"" + global::gh.jwa(orientation) + "\"";
+				xml += " dir=\"" + global::PresentationEnumConverter.FormatTransitionSideDirection(orientation) + "\"";
 			}
 
 			return "<p:wipe" + xml + "/>";

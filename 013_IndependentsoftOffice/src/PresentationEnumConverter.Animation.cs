@@ -1,4 +1,4 @@
-internal partial class gh {
+internal partial class PresentationEnumConverter {
     /// <summary>
     /// Parse and Format below use the same jv.vtr key for each member, so a member turned to text
     /// and parsed back gives the same member. Adding a member means adding the same key to both

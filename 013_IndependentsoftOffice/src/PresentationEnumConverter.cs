@@ -4,14 +4,14 @@
 /// written comes back as the same option when read. If one side of a pair changes, change the other
 /// with it.
 /// </summary>
-internal partial class gh
+internal partial class PresentationEnumConverter
 {
     /// <summary>
     /// Maps each animation Attribute to the text value stored in the file. There is no parse method
     /// here for the reverse direction, so reading these values back must use a mapping with exactly
     /// the same keys.
     /// </summary>
-    internal static string jvu(Independentsoft.Office.Presentation.Attribute b)
+    internal static string FormatAttribute(Independentsoft.Office.Presentation.Attribute b)
     {
         // Each case has its own key, so no two attributes write the same value. The keys are not
         // in numeric order, so keep each one paired with its case rather than sorting them.
@@ -140,7 +140,7 @@ internal partial class gh
     /// through to TransitionSpeed.None rather than throwing. A null input also gives None, because
     /// every comparison is false.
     /// </summary>
-    internal static Independentsoft.Office.Presentation.TransitionSpeed jvv(string b)
+    internal static Independentsoft.Office.Presentation.TransitionSpeed ParseTransitionSpeed(string b)
     {
         if (b == jv.vtr(148483)) { return Independentsoft.Office.Presentation.TransitionSpeed.Fast; }
         if (b == jv.vtr(148486)) { return Independentsoft.Office.Presentation.TransitionSpeed.Medium; }
@@ -155,7 +155,7 @@ internal partial class gh
     /// None, or any value outside the switch, gives the shared key 53194, which no parse method in
     /// this class recognises, so it reads back as None.
     /// </summary>
-    internal static string jvw(Independentsoft.Office.Presentation.TransitionSpeed b)
+    internal static string FormatTransitionSpeed(Independentsoft.Office.Presentation.TransitionSpeed b)
     {
         switch (b)
         {
@@ -174,7 +174,7 @@ internal partial class gh
     /// jwb and jwd use for corner directions. So one stored text value parses into whichever
     /// direction enum the caller asks for.
     /// </summary>
-    internal static Independentsoft.Office.Presentation.TransitionEightDirection jvx(string b)
+    internal static Independentsoft.Office.Presentation.TransitionEightDirection ParseTransitionEightDirection(string b)
     {
         // The order of the tests has no effect on the result, because the keys are all different;
         // a match on one key can never hide another.
@@ -193,7 +193,7 @@ internal partial class gh
     /// Must stay in step with jvx. The corner cases use the same keys as jwc and jwe, and the side
     /// cases use the same keys as jwa, so these enums share one vocabulary of stored values.
     /// </summary>
-    internal static string jvy(Independentsoft.Office.Presentation.TransitionEightDirection b)
+    internal static string FormatTransitionEightDirection(Independentsoft.Office.Presentation.TransitionEightDirection b)
     {
         switch (b)
         {
@@ -213,7 +213,7 @@ internal partial class gh
     /// This covers only the four side keys. A corner value such as key 148509 is not one of them
     /// and gives TransitionSideDirection.None here, even though jvx would read it as LeftDown.
     /// </summary>
-    internal static Independentsoft.Office.Presentation.TransitionSideDirection jvz(string b)
+    internal static Independentsoft.Office.Presentation.TransitionSideDirection ParseTransitionSideDirection(string b)
     {
         if (b == jv.vtr(29368)) { return Independentsoft.Office.Presentation.TransitionSideDirection.Down; }
         if (b == jv.vtr(82450)) { return Independentsoft.Office.Presentation.TransitionSideDirection.Left; }
@@ -222,7 +222,7 @@ internal partial class gh
         return Independentsoft.Office.Presentation.TransitionSideDirection.None;
     }
 
-    internal static string jwa(Independentsoft.Office.Presentation.TransitionSideDirection b)
+    internal static string FormatTransitionSideDirection(Independentsoft.Office.Presentation.TransitionSideDirection b)
     {
         switch (b)
         {
@@ -238,7 +238,7 @@ internal partial class gh
     /// Key 4364 for Center appears only in this pair of methods. Passing a Center value to jwd or
     /// jvx gives None in those methods.
     /// </summary>
-    internal static Independentsoft.Office.Presentation.TransitionCornerCenterDirection jwb(string b)
+    internal static Independentsoft.Office.Presentation.TransitionCornerCenterDirection ParseTransitionCornerCenterDirection(string b)
     {
         if (b == jv.vtr(4364)) { return Independentsoft.Office.Presentation.TransitionCornerCenterDirection.Center; }
         if (b == jv.vtr(148509)) { return Independentsoft.Office.Presentation.TransitionCornerCenterDirection.LeftDown; }
@@ -252,7 +252,7 @@ internal partial class gh
     /// Center writes key 4364 and the four corners write the keys shared with jwe and jvy. None
     /// falls back to key 53194, the same as every other format method.
     /// </summary>
-    internal static string jwc(Independentsoft.Office.Presentation.TransitionCornerCenterDirection b)
+    internal static string FormatTransitionCornerCenterDirection(Independentsoft.Office.Presentation.TransitionCornerCenterDirection b)
     {
         switch (b)
         {
@@ -269,7 +269,7 @@ internal partial class gh
     /// Accepts only the four corner keys. Center (key 4364) and the side keys are not among them
     /// and give TransitionCornerDirection.None.
     /// </summary>
-    internal static Independentsoft.Office.Presentation.TransitionCornerDirection jwd(string b)
+    internal static Independentsoft.Office.Presentation.TransitionCornerDirection ParseTransitionCornerDirection(string b)
     {
         if (b == jv.vtr(148509)) { return Independentsoft.Office.Presentation.TransitionCornerDirection.LeftDown; }
         if (b == jv.vtr(148498)) { return Independentsoft.Office.Presentation.TransitionCornerDirection.LeftUp; }
@@ -278,7 +278,7 @@ internal partial class gh
         return Independentsoft.Office.Presentation.TransitionCornerDirection.None;
     }
 
-    internal static string jwe(Independentsoft.Office.Presentation.TransitionCornerDirection b)
+    internal static string FormatTransitionCornerDirection(Independentsoft.Office.Presentation.TransitionCornerDirection b)
     {
         switch (b)
         {
@@ -294,7 +294,7 @@ internal partial class gh
     /// Keys 148969 and 148967 are specific to build types, while 31245 and 66698 appear nowhere
     /// else in this class. Any other input, including null, gives ParagraphBuildType.None.
     /// </summary>
-    internal static Independentsoft.Office.Presentation.ParagraphBuildType jwf(string b)
+    internal static Independentsoft.Office.Presentation.ParagraphBuildType ParseParagraphBuildType(string b)
     {
         if (b == jv.vtr(148969)) { return Independentsoft.Office.Presentation.ParagraphBuildType.AllAtOnce; }
         if (b == jv.vtr(148967)) { return Independentsoft.Office.Presentation.ParagraphBuildType.Custom; }
@@ -307,7 +307,7 @@ internal partial class gh
     /// The inverse of jwf. None falls back to key 53194, and jwf does not match that key, so it
     /// reads back as ParagraphBuildType.None.
     /// </summary>
-    internal static string jwg(Independentsoft.Office.Presentation.ParagraphBuildType b)
+    internal static string FormatParagraphBuildType(Independentsoft.Office.Presentation.ParagraphBuildType b)
     {
         switch (b)
         {
