@@ -51,7 +51,7 @@ namespace Independentsoft.Office.Word
 
         public override string ToString()
         {
-            return "<w:ptab w:relativeTo=\"" + global::bv.FormatAbsolutePositionTabPositioningBase(relativeTo) + "\" w:alignment=\"" + global::bv.FormatAbsolutePositionTabAlignment(alignment) + "\" w:leader=\"" + global::bv.FormatAbsolutePositionTabLeader(leader) + "\"/>";
+            return "<w:ptab w:relativeTo=\"" + global::WordEnumConverter.FormatAbsolutePositionTabPositioningBase(relativeTo) + "\" w:alignment=\"" + global::WordEnumConverter.FormatAbsolutePositionTabAlignment(alignment) + "\" w:leader=\"" + global::WordEnumConverter.FormatAbsolutePositionTabLeader(leader) + "\"/>";
         }
 
         public AbsolutePositionTabAlignment Alignment

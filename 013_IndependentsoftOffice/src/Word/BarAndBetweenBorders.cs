@@ -133,7 +133,7 @@ namespace Independentsoft.Office.Word
 
 		public override string ToString()
 		{
-			string attributes = "w:val=\"" + global::bv.cip(style) + "\" ";
+			string attributes = "w:val=\"" + global::WordEnumConverter.FormatStandardBorderStyle(style) + "\" ";
 
 			// Negative space or size means unset and is left out of the output.
 			if (space > -1)
@@ -318,7 +318,7 @@ namespace Independentsoft.Office.Word
 
 		public override string ToString()
 		{
-			string attributes = "w:val=\"" + global::bv.cip(style) + "\" ";
+			string attributes = "w:val=\"" + global::WordEnumConverter.FormatStandardBorderStyle(style) + "\" ";
 
 			if (space > -1)
 			{

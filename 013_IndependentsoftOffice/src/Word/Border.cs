@@ -166,7 +166,7 @@ namespace Independentsoft.Office.Word
         public override string ToString()
         {
             // The style is always written, even when it is None.
-            string innerXml = " w:val=\"" + global::bv.cip(style) + "\"";
+            string innerXml = " w:val=\"" + global::WordEnumConverter.FormatStandardBorderStyle(style) + "\"";
 
             if (width > -1)
             {

@@ -159,7 +159,7 @@ namespace Independentsoft.Office.Word
         public override string ToString()
         {
 
-            string innerXml = " w:val=\"" + global::bv.cip(style) + "\"";
+            string innerXml = " w:val=\"" + global::WordEnumConverter.FormatStandardBorderStyle(style) + "\"";
 
             if (width > -1)
             {

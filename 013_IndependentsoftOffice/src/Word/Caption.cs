@@ -89,14 +89,14 @@ namespace Independentsoft.Office.Word
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                position = global::bv.ParseCaptionPosition(attributeValue);
+                position = global::WordEnumConverter.ParseCaptionPosition(attributeValue);
             }
             
             attributeValue = reader.XmlReader.GetAttribute("w:sep", Namespace.W);
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                chapterSeparator = global::bv.ParseChapterSeparator(attributeValue);
+                chapterSeparator = global::WordEnumConverter.ParseChapterSeparator(attributeValue);
             }
 
             // Advances to the closing w:caption or stops at once on a self-closing one, leaving
@@ -139,7 +139,7 @@ namespace Independentsoft.Office.Word
 
             if (position != CaptionPosition.None)
             {
-                innerXml += "<w:pos w:val=\"" + global::bv.CaptionPositionToString(position) + "\"/>";
+                innerXml += "<w:pos w:val=\"" + global::WordEnumConverter.CaptionPositionToString(position) + "\"/>";
             }
 
             // includeChapterNumber is written as a w:chapNum element with true or false, while
@@ -183,7 +183,7 @@ namespace Independentsoft.Office.Word
 
             if (chapterSeparator != ChapterSeparator.None)
             {
-                innerXml += "<w:sep w:val=\"" + global::bv.ChapterSeparatorToString(chapterSeparator) + "\"/>";
+                innerXml += "<w:sep w:val=\"" + global::WordEnumConverter.ChapterSeparatorToString(chapterSeparator) + "\"/>";
             }
 
             // The output is a w:caption element with child-style elements, not the attributes that

@@ -44,7 +44,7 @@ namespace Independentsoft.Office.Word
             {
                 if ((brackers.Length > 0))
                 {
-                    combineBrackets = global::bv.ParseCombineBrackets(brackers);
+                    combineBrackets = global::WordEnumConverter.ParseCombineBrackets(brackers);
                 }
             }
 
@@ -120,7 +120,7 @@ namespace Independentsoft.Office.Word
 
             if (combineBrackets != CombineBrackets.None)
             {
-                returnValue = returnValue + " w:combineBrackets=\"" + global::bv.CombineBracketsToString(combineBrackets) + "\"";
+                returnValue = returnValue + " w:combineBrackets=\"" + global::WordEnumConverter.CombineBracketsToString(combineBrackets) + "\"";
             }
 
             if (isVertical != ExtendedBoolean.False)

@@ -43,7 +43,7 @@ namespace Independentsoft.Office.Word
 						// written back out.
 						if (stringValue != null && stringValue.Length > 0)
 						{
-							gallery = global::bv.ParseGalleryType(stringValue);
+							gallery = global::WordEnumConverter.ParseGalleryType(stringValue);
 						}
 					}
 	
@@ -92,7 +92,7 @@ namespace Independentsoft.Office.Word
 			
 			if(gallery != GlossaryDocumentGalleryType.None)
 			{
-				xml += "<w:gallery w:val=\"" + global::bv.FormatGalleryType(gallery) + "\"/>";
+				xml += "<w:gallery w:val=\"" + global::WordEnumConverter.FormatGalleryType(gallery) + "\"/>";
 			}
 
 			xml += "</w:category>";

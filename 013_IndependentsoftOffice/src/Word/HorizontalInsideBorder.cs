@@ -136,7 +136,7 @@ namespace Independentsoft.Office.Word
 		public override string ToString()
 		{
 			// The style is always written, even when no style was set.
-			string xml = " w:val=\"" + global::bv.cip(style) + "\"";
+			string xml = " w:val=\"" + global::WordEnumConverter.FormatStandardBorderStyle(style) + "\"";
 		
 			// A negative size or space means unset and is left out of the output.
 			if(this.width > -1)

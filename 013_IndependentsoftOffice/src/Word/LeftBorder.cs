@@ -144,7 +144,7 @@ namespace Independentsoft.Office.Word
         public override string ToString()
         {
             // w:val is always written, because style has no "unset" value here.
-            string xml = "<w:left w:val=\"" + global::bv.cip(style) + "\"";
+            string xml = "<w:left w:val=\"" + global::WordEnumConverter.FormatStandardBorderStyle(style) + "\"";
 
             // A value of -1 or lower means unset, so the attribute is left out.
             if(this.space > -1)

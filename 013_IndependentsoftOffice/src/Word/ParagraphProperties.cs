@@ -370,7 +370,7 @@ namespace Independentsoft.Office.Word
 
                             if (lineRule != null && lineRule.Length > 0)
                             {
-                                spacing.LineRule = global::bv.ParseLineSpacingRule(lineRule);
+                                spacing.LineRule = global::WordEnumConverter.ParseLineSpacingRule(lineRule);
                             }
                         }
                         else if(reader.XmlReader.LocalName == "framePr")
@@ -412,7 +412,7 @@ namespace Independentsoft.Office.Word
                             
                             if (dropCap != null && dropCap.Length > 0)
                             {
-                                frame.DropCap = global::bv.ParseDropCap(dropCap);
+                                frame.DropCap = global::WordEnumConverter.ParseDropCap(dropCap);
                             }
 
                             if (height != null && height.Length > 0)
@@ -422,17 +422,17 @@ namespace Independentsoft.Office.Word
 
                             if (hAnchor != null && hAnchor.Length > 0)
                             {
-                                frame.HorizontalAnchor = global::bv.ParseAnchorLocation(hAnchor);
+                                frame.HorizontalAnchor = global::WordEnumConverter.ParseAnchorLocation(hAnchor);
                             }
 
                             if (vAnchor != null && vAnchor.Length > 0)
                             {
-                                frame.VerticalAnchor = global::bv.ParseAnchorLocation(vAnchor);
+                                frame.VerticalAnchor = global::WordEnumConverter.ParseAnchorLocation(vAnchor);
                             }
 
                             if (heightRule != null && heightRule.Length > 0)
                             {
-                                frame.HeightRule = global::bv.ParseHeightRule(heightRule);
+                                frame.HeightRule = global::WordEnumConverter.ParseHeightRule(heightRule);
                             }
 
                             if (horizontalSpace != null && horizontalSpace.Length > 0)

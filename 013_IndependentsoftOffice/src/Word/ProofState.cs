@@ -37,12 +37,12 @@ namespace Independentsoft.Office.Word
 
             if (grammaticalAttributeValue != null && grammaticalAttributeValue.Length > 0)
             {
-                grammaticalCheckingState = global::bv.ParseProofState(grammaticalAttributeValue);
+                grammaticalCheckingState = global::WordEnumConverter.ParseProofState(grammaticalAttributeValue);
             }
 
             if (spellingAttributeValue != null && spellingAttributeValue.Length > 0)
             {
-                spellCheckingState = global::bv.ParseProofState(spellingAttributeValue);
+                spellCheckingState = global::WordEnumConverter.ParseProofState(spellingAttributeValue);
             }                                                            
 
             // Skips forward to the end of w:proofState; any child elements are ignored.
@@ -81,12 +81,12 @@ namespace Independentsoft.Office.Word
             // meaning.
             if (spellCheckingState != ProofStateType.None)
             {
-                elementString += " w:spelling=\"" + global::bv.FormatProofState(spellCheckingState) + "\"";
+                elementString += " w:spelling=\"" + global::WordEnumConverter.FormatProofState(spellCheckingState) + "\"";
             }
 
             if (grammaticalCheckingState != ProofStateType.None)
             {
-                elementString += " w:grammar=\"" + global::bv.FormatProofState(grammaticalCheckingState) + "\"";
+                elementString += " w:grammar=\"" + global::WordEnumConverter.FormatProofState(grammaticalCheckingState) + "\"";
             }
 
             return "<w:proofState" + elementString + "/>";

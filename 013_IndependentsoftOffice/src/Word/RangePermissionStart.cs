@@ -149,7 +149,7 @@ namespace Independentsoft.Office.Word
             // displacedByCustomXml.
             if (editingGroup != RangePermisionEditingGroup.None)
             {                
-                elementString += " w:edGrp=\"" + global::bv.EditingGroupToString(editingGroup) + "\"";
+                elementString += " w:edGrp=\"" + global::WordEnumConverter.EditingGroupToString(editingGroup) + "\"";
             }      
 
             if (user != null)

@@ -149,7 +149,7 @@ namespace Independentsoft.Office.Word
         public override string ToString()
         {
             // w:val is always written, even when no style was set.
-            string returnValue = "<w:right w:val=\"" + global::bv.cip(this.style) + "\"";
+            string returnValue = "<w:right w:val=\"" + global::WordEnumConverter.FormatStandardBorderStyle(this.style) + "\"";
 
             if (this.space > -1)
             {

@@ -462,9 +462,9 @@ namespace Independentsoft.Office.Word
 						string relativeToAttribute = handler.XmlReader.GetAttribute("relativeTo", Namespace.W);
 						string leaderAttribute = handler.XmlReader.GetAttribute("leader", Namespace.W);
 
-						AbsolutePositionTabAlignment alignment = global::bv.ParseAbsolutePositionTabAlignment(alignmentAttribute);
-						AbsolutePositionTabPositioningBase relativeTo = global::bv.ParseAbsolutePositionTabPositioningBase(relativeToAttribute);
-						AbsolutePositionTabLeader leader = global::bv.ParseAbsolutePositionTabLeader(leaderAttribute);
+						AbsolutePositionTabAlignment alignment = global::WordEnumConverter.ParseAbsolutePositionTabAlignment(alignmentAttribute);
+						AbsolutePositionTabPositioningBase relativeTo = global::WordEnumConverter.ParseAbsolutePositionTabPositioningBase(relativeToAttribute);
+						AbsolutePositionTabLeader leader = global::WordEnumConverter.ParseAbsolutePositionTabLeader(leaderAttribute);
 
 						AbsolutePositionTab ptab = new AbsolutePositionTab(alignment, relativeTo, leader);
 						content.Add(ptab);

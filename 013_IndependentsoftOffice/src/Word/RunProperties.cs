@@ -350,7 +350,7 @@ namespace Independentsoft.Office.Word
                         {
 						    // The text is turned into the enum by Util. The enum's None value
 						    // makes ToString omit the element.
-						    textEffect= global::bv.ParseTextEffect(wmlAttributeValue);
+						    textEffect= global::WordEnumConverter.ParseTextEffect(wmlAttributeValue);
                         }
                     }
 					else if (reader.XmlReader.LocalName == "em")
@@ -358,7 +358,7 @@ namespace Independentsoft.Office.Word
                         string wmlAttributeValue = reader.XmlReader.GetAttribute("val", Namespace.W);
                         if(wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
-						    emphasisMark= global::bv.ParseEmphasisMarkType(wmlAttributeValue);
+						    emphasisMark= global::WordEnumConverter.ParseEmphasisMarkType(wmlAttributeValue);
                         }
                     }
 					else if (reader.XmlReader.LocalName == "vanish")
@@ -460,7 +460,7 @@ namespace Independentsoft.Office.Word
 
                         if (wmlAttributeValue != null && wmlAttributeValue.Length > 0)
                         {
-                            highlightColor = global::bv.ParseHighlightColor(wmlAttributeValue);
+                            highlightColor = global::WordEnumConverter.ParseHighlightColor(wmlAttributeValue);
                         }
                     }
                     else if (reader.XmlReader.LocalName == "bdr")
@@ -1101,7 +1101,7 @@ namespace Independentsoft.Office.Word
             // "none". None that was never set is omitted entirely.
             if(highlightColor != HighlightColor.None)
             {
-                xml = xml + "<w:highlight w:val=\"" + global::bv.HighlightColorToString(highlightColor) + "\" />";
+                xml = xml + "<w:highlight w:val=\"" + global::WordEnumConverter.HighlightColorToString(highlightColor) + "\" />";
             }
             else if(highlightColorSetted)
             {
@@ -1115,7 +1115,7 @@ namespace Independentsoft.Office.Word
 
             if(textEffect != Word.TextEffect.None)
             {
-                xml = xml + "<w:effect w:val=\"" + global::bv.TextEffectToString(textEffect) + "\" />";
+                xml = xml + "<w:effect w:val=\"" + global::WordEnumConverter.TextEffectToString(textEffect) + "\" />";
             }
 
             if(border != null)
@@ -1164,7 +1164,7 @@ namespace Independentsoft.Office.Word
 
             if(emphasisMark != EmphasisMarkType.None)
             {
-                xml = xml + "<w:em w:val=\"" + global::bv.EmphasisMarkTypeToString(emphasisMark) + "\" />";
+                xml = xml + "<w:em w:val=\"" + global::WordEnumConverter.EmphasisMarkTypeToString(emphasisMark) + "\" />";
             }
 
             if(language != null)

@@ -1404,7 +1404,7 @@ namespace Independentsoft.Office.Word
                             string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                view = global::bv.ParseDocumentView(value);
+                                view = global::WordEnumConverter.ParseDocumentView(value);
                             }
                             continue;
                         }
@@ -1826,7 +1826,7 @@ namespace Independentsoft.Office.Word
 
                 if (view != DocumentView.None)
                 {
-                    b += jv.vtr(8862) + global::bv.DocumentViewToString(view) + jv.vtr(26786);
+                    b += jv.vtr(8862) + global::WordEnumConverter.DocumentViewToString(view) + jv.vtr(26786);
                 }
 
                 if (zoom != null)

@@ -103,7 +103,7 @@ namespace Independentsoft.Office.Word
 			
 			if (lineRule != LineSpacingRule.None)
 			{
-				element = element + "<lineRule value=\"" + global::bv.LineSpacingRuleToString(lineRule) + "\"/>";
+				element = element + "<lineRule value=\"" + global::WordEnumConverter.LineSpacingRuleToString(lineRule) + "\"/>";
 			}
 
 			return "<spacing>" + element + "</spacing>";

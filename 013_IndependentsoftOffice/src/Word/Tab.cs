@@ -69,7 +69,7 @@ namespace Independentsoft.Office.Word
 
             if (typeValue != null && typeValue.Length > 0)
             {
-                type = global::bv.ParseTabType(typeValue);
+                type = global::WordEnumConverter.ParseTabType(typeValue);
             }
 
             // Position is parsed by OfficeConvert.ToInt32; a missing or empty pos attribute keeps
@@ -85,7 +85,7 @@ namespace Independentsoft.Office.Word
 
             if (leaderValue != null && leaderValue.Length > 0)
             {
-                leader = global::bv.ParseTabLeaderCharacter(leaderValue);
+                leader = global::WordEnumConverter.ParseTabLeaderCharacter(leaderValue);
             }
 
             // Moves the reader to the end tag of this tab element, and breaks on a self-closing
@@ -135,7 +135,7 @@ namespace Independentsoft.Office.Word
 			
 			if (type != TabType.None)
 			{
-				element = element + "<type value=\"" + global::bv.FormatTabType(type) + "\"/>";
+				element = element + "<type value=\"" + global::WordEnumConverter.FormatTabType(type) + "\"/>";
 			}
 			
 			// Any set position is printed, including zero and negative values; only the
@@ -147,7 +147,7 @@ namespace Independentsoft.Office.Word
 			
 			if (leader != TabLeaderCharacter.None)
 			{
-				element = element + "<leader value=\"" + global::bv.FormatTabLeaderCharacter(leader) + "\"/>";
+				element = element + "<leader value=\"" + global::WordEnumConverter.FormatTabLeaderCharacter(leader) + "\"/>";
 			}
 
 			return "<tab>" + element + "</tab>";

@@ -225,7 +225,7 @@ namespace Independentsoft.Office.Word
             // EnumConverter.
             if (dropCap != DropCap.None)
             {
-                str += " w:dropCap=\"" + global::bv.DropCapToString(dropCap) + "\"";
+                str += " w:dropCap=\"" + global::WordEnumConverter.DropCapToString(dropCap) + "\"";
             }
 
             if (height > -1)
@@ -235,17 +235,17 @@ namespace Independentsoft.Office.Word
 
             if (horizontalAnchor != AnchorLocation.None)
             {
-                str += " w:hAnchor=\"" + global::bv.AnchorLocationToString(horizontalAnchor) + "\"";
+                str += " w:hAnchor=\"" + global::WordEnumConverter.AnchorLocationToString(horizontalAnchor) + "\"";
             }
 
             if (verticalAnchor != AnchorLocation.None)
             {
-                str += " w:vAnchor=\"" + global::bv.AnchorLocationToString(verticalAnchor) + "\"";
+                str += " w:vAnchor=\"" + global::WordEnumConverter.AnchorLocationToString(verticalAnchor) + "\"";
             }
 
             if (heightRule != HeightRule.None)
             {
-                str += " w:hRule=\"" + global::bv.HeightRuleToString(heightRule) + "\"";
+                str += " w:hRule=\"" + global::WordEnumConverter.HeightRuleToString(heightRule) + "\"";
             }
 
             if (horizontalSpace > -1)

@@ -146,7 +146,7 @@ namespace Independentsoft.Office.Word
 		{	
 			// w:val is always written, even when no style was set. The other attributes are
 			// written only when their values fall inside their ranges.
-			string str = " w:val=\"" + global::bv.cip(style) + "\"";
+			string str = " w:val=\"" + global::WordEnumConverter.FormatStandardBorderStyle(style) + "\"";
 
 			if(this.width>-1)
 			{

@@ -151,7 +151,7 @@ namespace Independentsoft.Office.Word
 		public override string ToString()
 		{	
 			// w:val is always emitted, even for a border built with the parameterless constructor.
-			string str = " w:val=\"" + global::bv.cip(style) + "\"";
+			string str = " w:val=\"" + global::WordEnumConverter.FormatStandardBorderStyle(style) + "\"";
 
 			if(this.width>-1)
 			{

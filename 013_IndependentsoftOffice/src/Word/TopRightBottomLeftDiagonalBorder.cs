@@ -141,7 +141,7 @@ namespace Independentsoft.Office.Word
 		/// <returns>An XML string representation of this object.</returns>
 		public override string ToString()
 		{	
-			string border = " w:val=\"" + global::bv.cip(this.style) + "\"";
+			string border = " w:val=\"" + global::WordEnumConverter.FormatStandardBorderStyle(this.style) + "\"";
 
 			// A negative size or space means the value was never set, and the attribute is
 			// omitted.

@@ -53,7 +53,7 @@ namespace Independentsoft.Office.Word
 
 			if ( val != null && val.Length > 0 )
 			{
-				this.pattern = global::bv.ciq( val );
+				this.pattern = global::WordEnumConverter.ParseUnderlinePattern( val );
 			}
 
 			if ( color != null && color.Length > 0 )

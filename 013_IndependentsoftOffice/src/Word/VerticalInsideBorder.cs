@@ -139,7 +139,7 @@ namespace Independentsoft.Office.Word
 		/// <returns>An XML string representation of this object.</returns>
 		public override string ToString()
 		{	
-			string border = " w:val=\"" + global::bv.cip(this.style) + "\"";
+			string border = " w:val=\"" + global::WordEnumConverter.FormatStandardBorderStyle(this.style) + "\"";
 
 			// Negative size or space means unset, and nothing is written for it.
 			if ( this.width > -1 )

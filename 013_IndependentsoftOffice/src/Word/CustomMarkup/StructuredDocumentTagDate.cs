@@ -102,7 +102,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
                     // None.
                     if ((val != null) && (val.Length > 0))
                     {
-                        calendarType = global::bv.ParseCalendarType(val);
+                        calendarType = global::WordEnumConverter.ParseCalendarType(val);
                     }
                 }
                 else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "dateFormat" && reader.XmlReader.NamespaceURI == Namespace.W)//ST_String
@@ -119,7 +119,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
                     if ((val != null) && (val.Length > 0))
                     {
-                        dateMap = global::bv.ParseDateMappingType(val);
+                        dateMap = global::WordEnumConverter.ParseDateMappingType(val);
                     }
                 }                
 
@@ -184,12 +184,12 @@ namespace Independentsoft.Office.Word.CustomMarkup
             // None is the unset state; that element is left out rather than written with a value.
             if (dateMap != DateMappingType.None)
             {
-                result = result + "<w:storeMappedDataAs w:val=\"" + global::bv.FormatDateMappingType(dateMap) + "\" />";
+                result = result + "<w:storeMappedDataAs w:val=\"" + global::WordEnumConverter.FormatDateMappingType(dateMap) + "\" />";
             }
 
             if (calendarType != CalendarType.None)
             {
-                result = result + "<w:calendar w:val=\"" + global::bv.FormatCalendarType(calendarType) + "\" />";
+                result = result + "<w:calendar w:val=\"" + global::WordEnumConverter.FormatCalendarType(calendarType) + "\" />";
             }
 
             result += "</w:date>";

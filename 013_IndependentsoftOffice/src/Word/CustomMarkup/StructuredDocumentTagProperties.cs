@@ -103,7 +103,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
                     // back.
                     if (attribute != null && attribute.Length > 0)
                     {
-                        locking = global::bv.ParseLockingType(attribute);
+                        locking = global::WordEnumConverter.ParseLockingType(attribute);
                     }
                 }
                 else if (reader.XmlReader.LocalName == "id" && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
@@ -370,7 +370,7 @@ namespace Independentsoft.Office.Word.CustomMarkup
 
             if (locking != LockingType.None)
             {
-                output += "<w:lock w:val=\"" + global::bv.FormatLockingType(locking) + "\" />";
+                output += "<w:lock w:val=\"" + global::WordEnumConverter.FormatLockingType(locking) + "\" />";
             }
 
             // hasID is checked as well as the value, so an id set through the ID property or read

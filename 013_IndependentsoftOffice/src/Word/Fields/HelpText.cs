@@ -35,7 +35,7 @@ namespace Independentsoft.Office.Word.Fields
             // no type attribute.
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                type = global::bv.ParseInfoTextType(attributeValue);
+                type = global::WordEnumConverter.ParseInfoTextType(attributeValue);
             }
 
             // Child content is skipped; the loop ends on the helpText end tag, or on the tag
@@ -70,7 +70,7 @@ namespace Independentsoft.Office.Word.Fields
 
             if (type != InfoTextType.None)
             {
-                temp = temp + " w:type=\"" + global::bv.InfoTextTypeToString(type) + "\"";
+                temp = temp + " w:type=\"" + global::WordEnumConverter.InfoTextTypeToString(type) + "\"";
             }
 
             if (text != null)

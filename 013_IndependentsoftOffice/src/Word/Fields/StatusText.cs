@@ -29,7 +29,7 @@ namespace Independentsoft.Office.Word.Fields
 
 			// An absent or empty type attribute leaves the type as None.
 			if (id != null && id.Length > 0)
-				type = global::bv.ParseInfoTextType(id);
+				type = global::WordEnumConverter.ParseInfoTextType(id);
 
 			// The loop stops only on a statusText element in the WordprocessingML namespace that is
 			// an end tag or self-closing; a start tag with children is read past.
@@ -55,7 +55,7 @@ namespace Independentsoft.Office.Word.Fields
 			// A None type and a null value are left out, so an empty instance writes just
 			// <w:statusText/>.
 			if (type != InfoTextType.None)
-				returnValue = returnValue + " w:type=\"" + global::bv.InfoTextTypeToString(type) + "\"";
+				returnValue = returnValue + " w:type=\"" + global::WordEnumConverter.InfoTextTypeToString(type) + "\"";
 
 			if (value != null)
 				returnValue = returnValue + " w:val=\"" + Util.EncodeEscapeCharacters(value) + "\"";

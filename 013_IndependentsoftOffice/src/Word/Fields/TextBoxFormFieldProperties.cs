@@ -66,7 +66,7 @@ namespace Independentsoft.Office.Word.Fields
 					string text2 = helper.XmlReader.GetAttribute("val", Namespace.W);
 					if (text2 != null && text2.Length > 0)
 					{
-						type = global::bv.ParseTextBoxFormFieldType(text2);
+						type = global::WordEnumConverter.ParseTextBoxFormFieldType(text2);
 					}
 				}
 
@@ -99,7 +99,7 @@ namespace Independentsoft.Office.Word.Fields
 
 			if (type != TextBoxFormFieldType.None)
 			{
-				returnValue = returnValue + "<w:type w:val=\"" + global::bv.FormatTextBoxFormFieldType(type) + "\"/>";
+				returnValue = returnValue + "<w:type w:val=\"" + global::WordEnumConverter.FormatTextBoxFormFieldType(type) + "\"/>";
 			}
 
 			if (defaultValue != null)

@@ -121,7 +121,7 @@ namespace Independentsoft.Office.Word.Fonts
 
                         if (val != null && val.Length > 0)
                         {
-                            pitch = global::bv.ParsePitch(val);
+                            pitch = global::WordEnumConverter.ParsePitch(val);
                         }
                     } 
                     else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "sig" && reader.XmlReader.NamespaceURI == Namespace.W)
@@ -265,7 +265,7 @@ namespace Independentsoft.Office.Word.Fonts
 
             if (pitch != Independentsoft.Office.Word.Fonts.Pitch.None)
             {
-                tag += "<w:pitch w:val=\"" + global::bv.FormatPitch(pitch) + "\"/>";
+                tag += "<w:pitch w:val=\"" + global::WordEnumConverter.FormatPitch(pitch) + "\"/>";
             }
 
             if (glyph != null)

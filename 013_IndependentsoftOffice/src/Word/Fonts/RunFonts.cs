@@ -54,27 +54,27 @@ namespace Independentsoft.Office.Word.Fonts
 
 			if (asciiTheme != null && asciiTheme.Length > 0)
 			{
-				asciiThemeFont = global::bv.ParseThemeFont(asciiTheme);
+				asciiThemeFont = global::WordEnumConverter.ParseThemeFont(asciiTheme);
 			}
 
 			if (csTheme != null && csTheme.Length > 0)
 			{
-				complexScriptThemeFont = global::bv.ParseThemeFont(csTheme);
+				complexScriptThemeFont = global::WordEnumConverter.ParseThemeFont(csTheme);
 			}
 
 			if (eastAsiaTheme != null && eastAsiaTheme.Length > 0)
 			{
-				eastAsiaThemeFont = global::bv.ParseThemeFont(eastAsiaTheme);
+				eastAsiaThemeFont = global::WordEnumConverter.ParseThemeFont(eastAsiaTheme);
 			}
 
 			if (hAnsiTheme != null && hAnsiTheme.Length > 0)
 			{
-				highAnsiThemeFont = global::bv.ParseThemeFont(hAnsiTheme);
+				highAnsiThemeFont = global::WordEnumConverter.ParseThemeFont(hAnsiTheme);
 			}
 
 			if (hint != null && hint.Length > 0)
 			{
-				fontTypeHint = global::bv.ParseFontTypeHint(hint);
+				fontTypeHint = global::WordEnumConverter.ParseFontTypeHint(hint);
 			}
 
 			// Advances to the end of rFonts; a self-closing rFonts stops at once because
@@ -113,7 +113,7 @@ namespace Independentsoft.Office.Word.Fonts
 
 			if (asciiThemeFont != ThemeFont.None)
 			{
-				attributes = attributes + " w:asciiTheme=\"" + global::bv.ThemeFontToString(asciiThemeFont) + "\"";
+				attributes = attributes + " w:asciiTheme=\"" + global::WordEnumConverter.ThemeFontToString(asciiThemeFont) + "\"";
 			}
 
 			if (complexScriptFont != null)
@@ -123,7 +123,7 @@ namespace Independentsoft.Office.Word.Fonts
 
 			if (complexScriptThemeFont != ThemeFont.None)
 			{
-				attributes = attributes + " w:csTheme=\"" + global::bv.ThemeFontToString(complexScriptThemeFont) + "\"";
+				attributes = attributes + " w:csTheme=\"" + global::WordEnumConverter.ThemeFontToString(complexScriptThemeFont) + "\"";
 			}
 
 			if (eastAsiaFont != null)
@@ -133,7 +133,7 @@ namespace Independentsoft.Office.Word.Fonts
 
 			if (eastAsiaThemeFont != ThemeFont.None)
 			{
-				attributes = attributes + " w:eastAsiaTheme=\"" + global::bv.ThemeFontToString(eastAsiaThemeFont) + "\"";
+				attributes = attributes + " w:eastAsiaTheme=\"" + global::WordEnumConverter.ThemeFontToString(eastAsiaThemeFont) + "\"";
 			}
 
 			if (highAnsiFont != null)
@@ -143,12 +143,12 @@ namespace Independentsoft.Office.Word.Fonts
 
 			if (highAnsiThemeFont != ThemeFont.None)
 			{
-				attributes = attributes + " w:hAnsiTheme=\"" + global::bv.ThemeFontToString(highAnsiThemeFont) + "\"";
+				attributes = attributes + " w:hAnsiTheme=\"" + global::WordEnumConverter.ThemeFontToString(highAnsiThemeFont) + "\"";
 			}
 
 			if (fontTypeHint != FontTypeHint.None)
 			{
-				attributes = attributes + " w:hint=\"" + global::bv.FontTypeHintToString(fontTypeHint) + "\"";
+				attributes = attributes + " w:hint=\"" + global::WordEnumConverter.FontTypeHintToString(fontTypeHint) + "\"";
 			}
 
 			return "<w:rFonts" + attributes + "/>";

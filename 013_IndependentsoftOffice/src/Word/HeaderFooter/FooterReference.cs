@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Word.HeaderFooter
 		public override string ToString()
 		{
 			string text = "<w:footerReference";
-			text = text + " w:type=\"" + global::bv.FormatHeaderFooterType(type) + "\"";
+			text = text + " w:type=\"" + global::WordEnumConverter.FormatHeaderFooterType(type) + "\"";
 			// w:type is always written, even when type was never set, in which case it carries
 			// Default.
 			if (relationshipID != null)

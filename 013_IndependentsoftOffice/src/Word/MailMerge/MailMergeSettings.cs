@@ -265,22 +265,22 @@ namespace Independentsoft.Office.Word.MailMerge
 			switch(documentType)
 			{
                 case MailMergeDocumentType.Catalog:
-                    str += "<w:mainDocumentType w:val=\"" + global::bv.FormatMailMergeDocumentType(documentType) + "\" />";
+                    str += "<w:mainDocumentType w:val=\"" + global::WordEnumConverter.FormatMailMergeDocumentType(documentType) + "\" />";
 					break;
                 case MailMergeDocumentType.Envelope:
-                    str += "<w:mainDocumentType w:val=\"" + global::bv.FormatMailMergeDocumentType(documentType) + "\" />";
+                    str += "<w:mainDocumentType w:val=\"" + global::WordEnumConverter.FormatMailMergeDocumentType(documentType) + "\" />";
 					break;
                 case MailMergeDocumentType.Email:
-					str += "<w:mainDocumentType w:val=\"" + global::bv.FormatMailMergeDocumentType(documentType) + "\" />";
+					str += "<w:mainDocumentType w:val=\"" + global::WordEnumConverter.FormatMailMergeDocumentType(documentType) + "\" />";
 					break;
                 case MailMergeDocumentType.Fax:
-					str += "<w:mainDocumentType w:val=\"" + global::bv.FormatMailMergeDocumentType(documentType) + "\" />";
+					str += "<w:mainDocumentType w:val=\"" + global::WordEnumConverter.FormatMailMergeDocumentType(documentType) + "\" />";
 					break;
 				case MailMergeDocumentType.FormLetter:
-					str += "<w:mainDocumentType w:val=\"" + global::bv.FormatMailMergeDocumentType(documentType) + "\" />";
+					str += "<w:mainDocumentType w:val=\"" + global::WordEnumConverter.FormatMailMergeDocumentType(documentType) + "\" />";
                     break;
                 case MailMergeDocumentType.MailingLabel:
-                    str += "<w:mainDocumentType w:val=\"" + global::bv.FormatMailMergeDocumentType(documentType) + "\" />";
+                    str += "<w:mainDocumentType w:val=\"" + global::WordEnumConverter.FormatMailMergeDocumentType(documentType) + "\" />";
                     break;
 			}
 

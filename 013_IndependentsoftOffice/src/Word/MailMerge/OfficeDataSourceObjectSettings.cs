@@ -135,7 +135,7 @@ namespace Independentsoft.Office.Word.MailMerge
 
                     if (val != null && val.Length > 0)
                     {
-                        type = global::bv.ParseMailMergeSourceType(val);
+                        type = global::WordEnumConverter.ParseMailMergeSourceType(val);
                     }
                 }
                 else if (xmlConfigReader.XmlReader.LocalName == "udl" && xmlConfigReader.XmlReader.NamespaceURI == Namespace.W && xmlConfigReader.XmlReader.IsStartElement())
@@ -227,7 +227,7 @@ namespace Independentsoft.Office.Word.MailMerge
 
             if (type != MailMergeSourceType.None)
             {
-                stumpXmlString = stumpXmlString + " <w:type w:val=\"" + global::bv.FormatMailMergeSourceType(type) + "\"/>";
+                stumpXmlString = stumpXmlString + " <w:type w:val=\"" + global::WordEnumConverter.FormatMailMergeSourceType(type) + "\"/>";
             }
 
             // False is skipped entirely, so fHdr is written only when it was set explicitly, with

@@ -41,7 +41,7 @@ namespace Independentsoft.Office.Word.Math
 							// calling the converter.
 							if (val != null && val.Length > 0)
 							{
-								position = global::bv.ParseTopBottomAlignment(val);
+								position = global::WordEnumConverter.ParseTopBottomAlignment(val);
 							}
 						}
 					}
@@ -86,7 +86,7 @@ namespace Independentsoft.Office.Word.Math
 			// None means no position was set, so no pos element is written.
 			if (position != TopBottomAlignment.None)
 			{
-				text += "<m:pos m:val=\"" + global::bv.FormatTopBottomAlignment(position) + "\"/>";
+				text += "<m:pos m:val=\"" + global::WordEnumConverter.FormatTopBottomAlignment(position) + "\"/>";
 			}
 
 			string ctrlPr = controlProperties.ToString();

@@ -100,7 +100,7 @@ namespace Independentsoft.Office.Word.Math
                         // written back.
                         if (val != null && val.Length > 0)
                         {
-                            shape = global::bv.ParseDelimiterShape(val);
+                            shape = global::WordEnumConverter.ParseDelimiterShape(val);
                         }
                     }
                 }
@@ -212,7 +212,7 @@ namespace Independentsoft.Office.Word.Math
 
             if (shape != DelimiterShape.None)
             {
-                xml += "<m:shp m:val=\"" + global::bv.DelimiterShapeToString(shape) + "\"/>";
+                xml += "<m:shp m:val=\"" + global::WordEnumConverter.DelimiterShapeToString(shape) + "\"/>";
             }
 
             string controlPropertiesXml = controlProperties.ToString();

@@ -48,7 +48,7 @@ namespace Independentsoft.Office.Word.Math
                     // If val is missing, the earlier value is kept rather than reset.
                     if (matrixBaseJustificationString != null)
                     {
-                        matrixBaseJustification = global::bv.ParseVerticalJustification(matrixBaseJustificationString);
+                        matrixBaseJustification = global::WordEnumConverter.ParseVerticalJustification(matrixBaseJustificationString);
                     }
                 }
                 else if (reader.XmlReader.LocalName == "maxDist" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
@@ -101,7 +101,7 @@ namespace Independentsoft.Office.Word.Math
 
                     if (spaceString != null)
                     {
-                        spacingRule = global::bv.ParseSpacingRule(spaceString);
+                        spacingRule = global::WordEnumConverter.ParseSpacingRule(spaceString);
                     }
                 }
                 else if (reader.XmlReader.LocalName == "rSp" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
@@ -149,7 +149,7 @@ namespace Independentsoft.Office.Word.Math
 
             if (matrixBaseJustification != VerticalJustification.None)
             {
-                outerXml += "<m:baseJc m:val=\"" + global::bv.VerticalJustificationToString(matrixBaseJustification) + "\"/>";
+                outerXml += "<m:baseJc m:val=\"" + global::WordEnumConverter.VerticalJustificationToString(matrixBaseJustification) + "\"/>";
             }
 
             // Off is written as val="off" and True as a bare element; False writes nothing.
@@ -179,7 +179,7 @@ namespace Independentsoft.Office.Word.Math
 
             if (spacingRule != SpacingRule.None)
             {
-                outerXml += "<m:rSpRule m:val=\"" + global::bv.SpacingRuleToString(spacingRule) + "\"/>";
+                outerXml += "<m:rSpRule m:val=\"" + global::WordEnumConverter.SpacingRuleToString(spacingRule) + "\"/>";
             }
 
             // Written whatever the spacing rule is; for example, RowSpacing 240 gives m:val="240"

@@ -37,7 +37,7 @@ namespace Independentsoft.Office.Word.Math
                     // string to the parser.
                     if (typeString != null && typeString.Length > 0)
                     {
-                        fractionType = global::bv.ParseFractionType(typeString);
+                        fractionType = global::WordEnumConverter.ParseFractionType(typeString);
                     }
                 }
                 else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
@@ -68,7 +68,7 @@ namespace Independentsoft.Office.Word.Math
 
             if (fractionType != FractionType.None)
             {
-                outerXml += "<m:type m:val=\"" + global::bv.FractionTypeToString(fractionType) + "\"/>";
+                outerXml += "<m:type m:val=\"" + global::WordEnumConverter.FractionTypeToString(fractionType) + "\"/>";
             }
 
             string controlPropertiesXml = controlProperties.ToString();

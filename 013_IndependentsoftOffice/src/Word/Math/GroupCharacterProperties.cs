@@ -70,7 +70,7 @@ namespace Independentsoft.Office.Word.Math
 						string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
 						if (stringValue != null && stringValue.Length > 0)
 						{
-							position = global::bv.ParseTopBottomAlignment(stringValue);
+							position = global::WordEnumConverter.ParseTopBottomAlignment(stringValue);
 						}
 					}
 				}
@@ -95,7 +95,7 @@ namespace Independentsoft.Office.Word.Math
 						string stringValue = reader.XmlReader.GetAttribute("val", Namespace.M);
 						if (stringValue != null && stringValue.Length > 0)
 						{
-							verticalJustification = global::bv.ParseTopBottomAlignment(stringValue);
+							verticalJustification = global::WordEnumConverter.ParseTopBottomAlignment(stringValue);
 						}
 					}
 				}
@@ -142,12 +142,12 @@ namespace Independentsoft.Office.Word.Math
 
 			if (position != TopBottomAlignment.None)
 			{
-				tmp += "<m:pos m:val=\"" + global::bv.FormatTopBottomAlignment(position) + "\"/>";
+				tmp += "<m:pos m:val=\"" + global::WordEnumConverter.FormatTopBottomAlignment(position) + "\"/>";
 			}
 
 			if (verticalJustification != TopBottomAlignment.None)
 			{
-				tmp += "<m:vertJc m:val=\"" + global::bv.FormatTopBottomAlignment(verticalJustification) + "\"/>";
+				tmp += "<m:vertJc m:val=\"" + global::WordEnumConverter.FormatTopBottomAlignment(verticalJustification) + "\"/>";
 			}
 
 			string controlProperties = this.controlProperties.ToString();

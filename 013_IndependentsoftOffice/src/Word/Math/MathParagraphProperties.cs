@@ -39,7 +39,7 @@ namespace Independentsoft.Office.Word.Math
                     // stays None unless something was parsed.
                     if (valueString != null && valueString.Length > 0)
                     {
-                        justification = global::bv.ParseJustification(valueString);
+                        justification = global::WordEnumConverter.ParseJustification(valueString);
                     }
                 }
 
@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Word.Math
             // between the tags.
             if (Justification != Justification.None)
             {
-                outputXML += "<m:jc m:val=\"" + global::bv.JustificationToString(justification) + "\"/>";
+                outputXML += "<m:jc m:val=\"" + global::WordEnumConverter.JustificationToString(justification) + "\"/>";
             }
 
             outputXML += "</m:oMathParaPr>";

@@ -101,7 +101,7 @@ namespace Independentsoft.Office.Word.Math
 
 						if (defJcValue != null && defJcValue.Length > 0)
 						{
-							justification = global::bv.ParseJustification(defJcValue);
+							justification = global::WordEnumConverter.ParseJustification(defJcValue);
 						}
 					}
 				}
@@ -394,7 +394,7 @@ namespace Independentsoft.Office.Word.Math
 
 			if (justification != Justification.None)
 			{
-				contents += "<w:defJc w:val=\"" + global::bv.JustificationToString(justification) + "\"/>";
+				contents += "<w:defJc w:val=\"" + global::WordEnumConverter.JustificationToString(justification) + "\"/>";
 			}
 
 			if(preEquationSpacing > -1)

@@ -609,9 +609,9 @@ namespace Independentsoft.Office.Word.Math
                         string relativeToAttribute = reader.XmlReader.GetAttribute("relativeTo", Namespace.M);
                         string leaderAttribute = reader.XmlReader.GetAttribute("leader", Namespace.M);
 
-                        AbsolutePositionTabAlignment alignmentEnum = global::bv.ParseAbsolutePositionTabAlignment(alignmentAttribute);
-                        AbsolutePositionTabPositioningBase relativeToEnum = global::bv.ParseAbsolutePositionTabPositioningBase(relativeToAttribute);
-                        AbsolutePositionTabLeader leaderEnum = global::bv.ParseAbsolutePositionTabLeader(leaderAttribute);
+                        AbsolutePositionTabAlignment alignmentEnum = global::WordEnumConverter.ParseAbsolutePositionTabAlignment(alignmentAttribute);
+                        AbsolutePositionTabPositioningBase relativeToEnum = global::WordEnumConverter.ParseAbsolutePositionTabPositioningBase(relativeToAttribute);
+                        AbsolutePositionTabLeader leaderEnum = global::WordEnumConverter.ParseAbsolutePositionTabLeader(leaderAttribute);
 
                         AbsolutePositionTab tab = new AbsolutePositionTab(alignmentEnum, relativeToEnum, leaderEnum);
                         children.Add(tab);
@@ -639,8 +639,8 @@ namespace Independentsoft.Office.Word.Math
                             pos = Util.ParseInt(posAttribute);
                         }
 
-                        TabType typeEnum = global::bv.ParseTabType(typeAttribute);
-                        TabLeaderCharacter leaderEnum = global::bv.ParseTabLeaderCharacter(leaderAttribute);
+                        TabType typeEnum = global::WordEnumConverter.ParseTabType(typeAttribute);
+                        TabLeaderCharacter leaderEnum = global::WordEnumConverter.ParseTabLeaderCharacter(leaderAttribute);
 
                         Tab tab = new Tab(pos, typeEnum, leaderEnum);
                         children.Add(tab);

@@ -123,7 +123,7 @@ namespace Independentsoft.Office.Word.Math
 
                     if (stringValue != null && stringValue.Length > 0)
                     {
-                        script = global::bv.ParseScript(stringValue);
+                        script = global::WordEnumConverter.ParseScript(stringValue);
                     }
                 }
                 else if (reader.XmlReader.LocalName == "sty" && reader.XmlReader.NamespaceURI == Namespace.M && reader.XmlReader.IsStartElement())
@@ -221,7 +221,7 @@ namespace Independentsoft.Office.Word.Math
 			// element look the same on output.
 			if (script != Math.Script.None)
 			{
-				stringValue += " <m:scr m:val=\"" + global::bv.ScriptToString(script) + "\" />";
+				stringValue += " <m:scr m:val=\"" + global::WordEnumConverter.ScriptToString(script) + "\" />";
 			}
 
 			stringValue += " </m:rPr>";

@@ -45,7 +45,7 @@ namespace Independentsoft.Office.Word.Math
 
                     if (stringValue != null && stringValue.Length > 0)
                     {
-                        horizontalJustification = global::bv.ParseHorizontalJustification(stringValue);
+                        horizontalJustification = global::WordEnumConverter.ParseHorizontalJustification(stringValue);
                     }
                 }
 
@@ -82,7 +82,7 @@ namespace Independentsoft.Office.Word.Math
 			// None means no justification was given, so no mcJc element is produced.
 			if (horizontalJustification != Math.HorizontalJustification.None)
 			{
-				stringValue += " <m:mcJc m:val=\"" + global::bv.HorizontalJustificationToString(horizontalJustification) + "\" />";
+				stringValue += " <m:mcJc m:val=\"" + global::WordEnumConverter.HorizontalJustificationToString(horizontalJustification) + "\" />";
 			}
 			
 			stringValue += "</m:mcPr>";

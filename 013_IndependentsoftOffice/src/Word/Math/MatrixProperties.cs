@@ -70,7 +70,7 @@ namespace Independentsoft.Office.Word.Math
 
                     if (attribute != null)
                     {
-                        matrixBaseJustification = global::bv.ParseVerticalJustification(attribute);
+                        matrixBaseJustification = global::WordEnumConverter.ParseVerticalJustification(attribute);
                     }
                 }
                 else if (reader.XmlReader.LocalName == "cGp" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
@@ -90,7 +90,7 @@ namespace Independentsoft.Office.Word.Math
 
                     if (attribute != null)
                     {
-                        matrixColumnGapRule = global::bv.ParseSpacingRule(attribute);
+                        matrixColumnGapRule = global::WordEnumConverter.ParseSpacingRule(attribute);
                     }
                 }
                 else if ((reader.XmlReader.LocalName == "cSp" || reader.XmlReader.LocalName == "csp") && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
@@ -131,7 +131,7 @@ namespace Independentsoft.Office.Word.Math
 
                     if (attribute != null)
                     {
-                        spacingRule = global::bv.ParseSpacingRule(attribute);
+                        spacingRule = global::WordEnumConverter.ParseSpacingRule(attribute);
                     }
                 }
                 else if (reader.XmlReader.LocalName == "rSp" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
@@ -221,7 +221,7 @@ namespace Independentsoft.Office.Word.Math
 
             if (matrixBaseJustification != VerticalJustification.None)
             {
-                str += "<m:baseJc m:val=\"" + global::bv.VerticalJustificationToString(matrixBaseJustification) + "\"/>";
+                str += "<m:baseJc m:val=\"" + global::WordEnumConverter.VerticalJustificationToString(matrixBaseJustification) + "\"/>";
             }
 
             if (hidePlaceholders != ExtendedBoolean.False)
@@ -240,12 +240,12 @@ namespace Independentsoft.Office.Word.Math
 
             if (spacingRule != SpacingRule.None)
             {
-                str += "<m:rSpRule m:val=\"" + global::bv.SpacingRuleToString(spacingRule) + "\"/>";
+                str += "<m:rSpRule m:val=\"" + global::WordEnumConverter.SpacingRuleToString(spacingRule) + "\"/>";
             }
             
             if (matrixColumnGapRule != SpacingRule.None)
             {
-                str += "<m:cGpRule m:val=\"" + global::bv.SpacingRuleToString(matrixColumnGapRule) + "\"/>";
+                str += "<m:cGpRule m:val=\"" + global::WordEnumConverter.SpacingRuleToString(matrixColumnGapRule) + "\"/>";
             }
 
             // Zero is a legal spacing and is written out; only negative values are treated as

@@ -53,7 +53,7 @@ namespace Independentsoft.Office.Word.Sections
 
 			if (typeValue != null && typeValue.Length > 0) 
 			{
-				type = global::bv.ParseDocumentGridType(typeValue);
+				type = global::WordEnumConverter.ParseDocumentGridType(typeValue);
 			}
 
 			// Skips any content until the matching end tag, or stops at once on a self-closing
@@ -103,7 +103,7 @@ namespace Independentsoft.Office.Word.Sections
 
 			if (type != DocumentGridType.None)
 			{
-				value = value + " w:type=\"" + global::bv.DocumentGridTypeToString(type) + "\"";
+				value = value + " w:type=\"" + global::WordEnumConverter.DocumentGridTypeToString(type) + "\"";
 			}
 
 			// Always written as a self-closing element.

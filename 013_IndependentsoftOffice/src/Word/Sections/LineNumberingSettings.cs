@@ -52,7 +52,7 @@ namespace Independentsoft.Office.Word.Sections
 
 			if (restartValue != null && restartValue.Length > 0) 
 			{
-				restart = global::bv.ParseLineNumberRestart(restartValue);
+				restart = global::WordEnumConverter.ParseLineNumberRestart(restartValue);
 			}
 
 			if (startValue != null && startValue.Length > 0) 
@@ -108,7 +108,7 @@ namespace Independentsoft.Office.Word.Sections
 
 			if (restart != LineNumberRestart.None)
 			{
-				value = value + " w:restart=\"" + global::bv.LineNumberRestartToString(restart) + "\"";
+				value = value + " w:restart=\"" + global::WordEnumConverter.LineNumberRestartToString(restart) + "\"";
 			}
 
 			if (start > -1)

@@ -107,7 +107,7 @@ namespace Independentsoft.Office.Word.Sections
 
                     if (t != null && t.Length > 0)
                     {
-                        type = global::bv.ParseHeaderFooterType(t);
+                        type = global::WordEnumConverter.ParseHeaderFooterType(t);
                     }
 
                     // Only Even and First get their own slots. Every other type falls through to
@@ -143,7 +143,7 @@ namespace Independentsoft.Office.Word.Sections
 
                     if (t != null && t.Length > 0)
                     {
-                        type = global::bv.ParseHeaderFooterType(t);
+                        type = global::WordEnumConverter.ParseHeaderFooterType(t);
                     }
 
                     // Same rules as for headers: Even and First have their own slots, every other

@@ -124,7 +124,7 @@ namespace Independentsoft.Office.Word.Styles
 
             if (type != null && type.Length > 0)
             {
-                this.type = global::bv.ParseStyleType(type);
+                this.type = global::WordEnumConverter.ParseStyleType(type);
             }
 
             // Walks every node up to the closing style tag. Each known child is matched by local
@@ -871,7 +871,7 @@ namespace Independentsoft.Office.Word.Styles
             // out.
             if (type != StyleType.None)
             {
-                attributes += " w:type=\"" + global::bv.StyleTypeToString(type) + "\"";
+                attributes += " w:type=\"" + global::WordEnumConverter.StyleTypeToString(type) + "\"";
             }
 
             // Null means not set. An empty string set through the property is still written as

@@ -51,12 +51,12 @@ namespace Independentsoft.Office.Word.Tables
 			// Missing or empty merge attributes keep None, so they are not written back.
 			if (verticalRemovedMerge != null && verticalRemovedMerge.Length > 0)
 			{
-				removedVerticalMergeSetting = global::bv.ParseVerticalMergeRevisionType(verticalRemovedMerge);
+				removedVerticalMergeSetting = global::WordEnumConverter.ParseVerticalMergeRevisionType(verticalRemovedMerge);
 			}
 
 			if (verticalRevisedMerge != null && verticalRevisedMerge.Length > 0)
 			{
-				revisedVerticalMergeSetting = global::bv.ParseVerticalMergeRevisionType(verticalRevisedMerge);
+				revisedVerticalMergeSetting = global::WordEnumConverter.ParseVerticalMergeRevisionType(verticalRevisedMerge);
 			}
 
             // Skips to the end of w:cellMerge, or stops immediately when it is self-closing,

@@ -106,12 +106,12 @@ namespace Independentsoft.Office.Word.Tables
 
             if (HorizontalAnchor != AnchorLocation.None)
             {
-                value += " w:horzAnchor=\"" + global::bv.AnchorLocationToString(HorizontalAnchor) + "\"";
+                value += " w:horzAnchor=\"" + global::WordEnumConverter.AnchorLocationToString(HorizontalAnchor) + "\"";
             }
 
             if (VerticalAnchor != AnchorLocation.None)
             {
-                value += " w:vertAnchor=\"" + global::bv.AnchorLocationToString(VerticalAnchor) + "\"";
+                value += " w:vertAnchor=\"" + global::WordEnumConverter.AnchorLocationToString(VerticalAnchor) + "\"";
             }
 
 

@@ -33,7 +33,7 @@ namespace Independentsoft.Office.Word.Tables
             // A missing or empty val attribute leaves the type as None.
             if (valueString != null && valueString.Length > 0)
             {
-                type = global::bv.ParseMergeCellType(valueString);
+                type = global::WordEnumConverter.ParseMergeCellType(valueString);
             }
 
             // Skips to the closing tag, or stays on a self-closing tag, so the caller resumes
@@ -66,7 +66,7 @@ namespace Independentsoft.Office.Word.Tables
 
             if (type != MergeCellType.None)
             {
-                value += " w:val=\"" + global::bv.FormatMergeCellType(type) + "\"";
+                value += " w:val=\"" + global::WordEnumConverter.FormatMergeCellType(type) + "\"";
             }
 
             // With the type set to None, this writes an element with no val attribute.

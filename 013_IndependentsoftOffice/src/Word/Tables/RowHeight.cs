@@ -40,7 +40,7 @@ namespace Independentsoft.Office.Word.Tables
 
 			if (rule != HeightRule.None)
 			{
-				value = value + " w:hRule=\"" + global::bv.HeightRuleToString(rule) + "\"";
+				value = value + " w:hRule=\"" + global::WordEnumConverter.HeightRuleToString(rule) + "\"";
 			}
 
 			return "<w:trHeight" + value + " />";

@@ -171,7 +171,7 @@ namespace Independentsoft.Office.Word.Tables
 
 					if (heightRuleString != null && heightRuleString.Length > 0)
 					{
-						height.HeightRule = global::bv.ParseHeightRule(heightRuleString);
+						height.HeightRule = global::WordEnumConverter.ParseHeightRule(heightRuleString);
 					}
 				}
 				else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cantSplit" && reader.XmlReader.NamespaceURI == Namespace.W)

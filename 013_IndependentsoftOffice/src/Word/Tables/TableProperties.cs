@@ -252,7 +252,7 @@ namespace Independentsoft.Office.Word.Tables
 
                     if (attributeValue != null && attributeValue.Length > 0)
                     {
-                        layout = global::bv.ParseTableLayout(attributeValue);
+                        layout = global::WordEnumConverter.ParseTableLayout(attributeValue);
                     }
                 }
                 else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblOverlap" && b.XmlReader.NamespaceURI == Namespace.W)
@@ -261,7 +261,7 @@ namespace Independentsoft.Office.Word.Tables
 
                     if (attributeValue != null && attributeValue.Length > 0)
                     {
-                        overlap = global::bv.ParseTableOverlap(attributeValue);
+                        overlap = global::WordEnumConverter.ParseTableOverlap(attributeValue);
                     }
                 }
                 else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "tblStyle" && b.XmlReader.NamespaceURI == Namespace.W)
@@ -306,7 +306,7 @@ namespace Independentsoft.Office.Word.Tables
 
                     if (attributeValue1 != null && attributeValue1.Length > 0)
                     {
-                        floatingTablePositioning.HorizontalAnchor = global::bv.ParseAnchorLocation(attributeValue1);
+                        floatingTablePositioning.HorizontalAnchor = global::WordEnumConverter.ParseAnchorLocation(attributeValue1);
                     }
 
                     if (attributeValue2 != null && attributeValue2.Length > 0)
@@ -346,7 +346,7 @@ namespace Independentsoft.Office.Word.Tables
 
                     if (attributeValue9 != null && attributeValue9.Length > 0)
                     {
-                        floatingTablePositioning.VerticalAnchor = global::bv.ParseAnchorLocation(attributeValue9);
+                        floatingTablePositioning.VerticalAnchor = global::WordEnumConverter.ParseAnchorLocation(attributeValue9);
                     }
                 }
                 else if (b.XmlReader.IsStartElement() && b.XmlReader.LocalName == "shd" && b.XmlReader.NamespaceURI == Namespace.W)
@@ -594,7 +594,7 @@ namespace Independentsoft.Office.Word.Tables
 
             if (overlap != TableOverlap.None)
             {
-                xml = xml + "<w:tblOverlap w:val=" + "\"" + global::bv.FormatTableOverlap(overlap) + "\"" + "/>";
+                xml = xml + "<w:tblOverlap w:val=" + "\"" + global::WordEnumConverter.FormatTableOverlap(overlap) + "\"" + "/>";
             }
 
             // Only True and Off are emitted. False means "not specified" and produces no element.
@@ -691,7 +691,7 @@ namespace Independentsoft.Office.Word.Tables
 
             if (layout != TableLayout.None)
             {
-                xml = xml + "<w:tblLayout w:type=" + "\"" + global::bv.FormatTableLayout(layout) + "\"" + "/>";
+                xml = xml + "<w:tblLayout w:type=" + "\"" + global::WordEnumConverter.FormatTableLayout(layout) + "\"" + "/>";
             }
 
             // The same rule applies to cell margins: the wrapper is written only when at least one

@@ -138,7 +138,7 @@ namespace Independentsoft.Office.Word.Tables
 					// An empty or missing type leaves layout at None, which ToString omits.
 					if(layoutString != null && layoutString.Length > 0 )
 					{
-						this.layout = global::bv.ParseTableLayout(layoutString);
+						this.layout = global::WordEnumConverter.ParseTableLayout(layoutString);
 					}
 				}
 				else if(reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "tblW" && reader.XmlReader.NamespaceURI == Namespace.W)
@@ -673,7 +673,7 @@ namespace Independentsoft.Office.Word.Tables
 			// None marks an unset layout, so no tblLayout element is written for it.
 			if(layout != TableLayout.None)
 			{
-				tblPrEx = tblPrEx + "<w:tblLayout w:type=\"" + global::bv.FormatTableLayout(layout) + "\"/>";
+				tblPrEx = tblPrEx + "<w:tblLayout w:type=\"" + global::WordEnumConverter.FormatTableLayout(layout) + "\"/>";
 			}
 
 			// The tblCellMar wrapper is written only when at least one margin is set. Each margin

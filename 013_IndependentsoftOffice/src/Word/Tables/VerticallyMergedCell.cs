@@ -46,7 +46,7 @@ namespace Independentsoft.Office.Word.Tables
             {
                 if (val.Length > 0)
                 {
-                    type = global::bv.ParseMergeCellType(val);
+                    type = global::WordEnumConverter.ParseMergeCellType(val);
                 }
             }
 
@@ -86,7 +86,7 @@ namespace Independentsoft.Office.Word.Tables
 
             if (type != MergeCellType.None)
             {
-                returnValue = returnValue + " w:val=\"" + global::bv.FormatMergeCellType(type) + "\"";
+                returnValue = returnValue + " w:val=\"" + global::WordEnumConverter.FormatMergeCellType(type) + "\"";
             }
 
             return "<w:vMerge" + returnValue + "/>";

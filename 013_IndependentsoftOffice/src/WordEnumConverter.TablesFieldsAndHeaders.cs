@@ -6,7 +6,7 @@ using Independentsoft.Office.Word.Math;
 using Independentsoft.Office.Word.Tables;
 using System;
 
-internal partial class bv
+internal partial class WordEnumConverter
 {
 	/// <summary>
 	/// Maps stored text to a DateMappingType and is the inverse of FormatDateMappingType. Each key

@@ -4,7 +4,7 @@ using Independentsoft.Office.Word.CustomMarkup;
 using Independentsoft.Office.Word.Fonts;
 using Independentsoft.Office.Word.MailMerge;
 
-internal partial class bv
+internal partial class WordEnumConverter
 {
 	/// <summary>
 	/// Writes a mail-merge document type as its stored text. A value not matched here, such as an

@@ -4,7 +4,7 @@ using Independentsoft.Office.Word.Fonts;
 using Independentsoft.Office.Word.Math;
 using Independentsoft.Office.Word.Sections;
 
-internal partial class bv
+internal partial class WordEnumConverter
 {
 	/// <summary>
 	/// Maps a theme font code from markup to a ThemeFont. The match is exact, ordinal and

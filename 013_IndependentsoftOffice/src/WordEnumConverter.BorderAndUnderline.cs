@@ -1,16 +1,16 @@
 using Word = Independentsoft.Office.Word;
 using Office = Independentsoft.Office;
 
-internal partial class bv
+internal partial class WordEnumConverter
 {
     /// <summary>
     /// Maps a page-border style to the name written into document markup. Checks run in order and
     /// the first match returns, so each style must appear once; a style with no branch here,
     /// including any added to the enum later, falls through and is written as "none".
     /// </summary>
-    internal static string cip(Independentsoft.Office.Word.StandardBorderStyle b)
+    internal static string FormatStandardBorderStyle(Independentsoft.Office.Word.StandardBorderStyle b)
     {
-        // "single" is also an underline name read by ciq below, but the two methods are separate;
+        // "single" is also an underline name read by ParseUnderlinePattern below, but the two methods are separate;
         // changing a name here does not change how underlines are read.
         if (b == Word.StandardBorderStyle.SingleLine)
             return "single";
@@ -147,7 +147,7 @@ internal partial class bv
             return "dotDotDash";
         if (b == Word.StandardBorderStyle.DottedLine)
             return "dotted";
-        // DoubleLine is written as "double", the same markup word that ciq reads as a double
+        // DoubleLine is written as "double", the same markup word that ParseUnderlinePattern reads as a double
         // underline; the two meanings depend only on which attribute the name sits in.
         if (b == Word.StandardBorderStyle.DoubleLine)
             return "double";
@@ -331,7 +331,7 @@ internal partial class bv
             return "sun";
         if (b == Word.StandardBorderStyle.Whirligig)
             return "swirligig";
-        // "thick" here is a border name, while ciq reads the same word as a thick underline; keep
+        // "thick" here is a border name, while ParseUnderlinePattern reads the same word as a thick underline; keep
         // both in step if the markup word changes.
         if (b == Word.StandardBorderStyle.Thick)
             return "thick";
@@ -423,7 +423,7 @@ internal partial class bv
     /// and case-sensitive, so "Single" or " single" do not match "single"; a null, empty or
     /// unrecognised name falls through to None.
     /// </summary>
-    internal static Independentsoft.Office.Word.UnderlinePattern ciq(string b)
+    internal static Independentsoft.Office.Word.UnderlinePattern ParseUnderlinePattern(string b)
     {
         // This name comes from jv.vtr instead of a literal; it must stay distinct from the literal
         // names below, because the first equal name wins and a clash would shadow a later branch.

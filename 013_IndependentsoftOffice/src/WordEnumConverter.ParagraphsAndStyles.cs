@@ -1,6 +1,6 @@
 using System;
 
-internal partial class bv {
+internal partial class WordEnumConverter {
     /// <summary>
     /// Each group maps to its own lookup key. NoUsers shares key 53194 with the fallback that the
     /// other converters in this class use for None. Any group without a branch, including an
