@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Word
 			// place.
 			if (style != null)
 			{
-				this.style = Independentsoft.Office.bv.ParseStandardBorderStyle(style);
+				this.style = Independentsoft.Office.BorderStyleConverter.ParseStandardBorderStyle(style);
 			}
 
 			// An empty size or space attribute is skipped so the parser never sees an empty
@@ -230,7 +230,7 @@ namespace Independentsoft.Office.Word
 
 			if (style != null)
 			{
-				this.style = Independentsoft.Office.bv.ParseStandardBorderStyle(style);
+				this.style = Independentsoft.Office.BorderStyleConverter.ParseStandardBorderStyle(style);
 			}
 
 			if (size != null && size.Length > 0)

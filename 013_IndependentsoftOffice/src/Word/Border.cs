@@ -58,7 +58,7 @@ namespace Independentsoft.Office.Word
             // Unlike the other attributes, an empty w:val still reaches GetStandardBorderStyle.
             if (attributeValue != null )
             {
-                style = Independentsoft.Office.bv.ParseStandardBorderStyle(attributeValue);
+                style = Independentsoft.Office.BorderStyleConverter.ParseStandardBorderStyle(attributeValue);
             }
 
             attributeValue = reader.XmlReader.GetAttribute("sz", Namespace.W);

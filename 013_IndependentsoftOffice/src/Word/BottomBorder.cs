@@ -53,7 +53,7 @@ namespace Independentsoft.Office.Word
             // keeps the None default.
             if (attributeValue != null)
             {
-                style = Independentsoft.Office.bv.ParseStandardBorderStyle(attributeValue);
+                style = Independentsoft.Office.BorderStyleConverter.ParseStandardBorderStyle(attributeValue);
             }
 
             attributeValue = reader.XmlReader.GetAttribute("sz", Namespace.W);

@@ -48,7 +48,7 @@ namespace Independentsoft.Office.Word
 
             if (val != null)
             {
-                this.style = Independentsoft.Office.bv.ParseStandardBorderStyle(val);
+                this.style = Independentsoft.Office.BorderStyleConverter.ParseStandardBorderStyle(val);
             }
 
             // A present value accepted by ValidValues gives True, any other present value gives

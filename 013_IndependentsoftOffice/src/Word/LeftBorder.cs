@@ -46,7 +46,7 @@ namespace Independentsoft.Office.Word
 
             if(styleString != null)
             {
-                style = Independentsoft.Office.bv.ParseStandardBorderStyle(styleString);
+                style = Independentsoft.Office.BorderStyleConverter.ParseStandardBorderStyle(styleString);
             }
 
             // Int32.Parse throws on non-numeric text instead of skipping the attribute.

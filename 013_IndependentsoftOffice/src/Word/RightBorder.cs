@@ -49,7 +49,7 @@ namespace Independentsoft.Office.Word
             // Unlike the other attributes, an empty w:val is still passed to ParseBorderStyle.
             if (attributeValue != null)
             {                        
-                this.style = Independentsoft.Office.bv.ParseStandardBorderStyle(attributeValue);
+                this.style = Independentsoft.Office.BorderStyleConverter.ParseStandardBorderStyle(attributeValue);
             }
 
             if (space != null && space.Length > 0)

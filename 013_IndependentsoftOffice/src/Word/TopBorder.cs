@@ -46,7 +46,7 @@ namespace Independentsoft.Office.Word
             // a non-empty value before they are read.
             if (styleValue != null)
             {
-                style = Independentsoft.Office.bv.ParseStandardBorderStyle(styleValue);
+                style = Independentsoft.Office.BorderStyleConverter.ParseStandardBorderStyle(styleValue);
             }
 
             if (sizeValue != null && sizeValue.Length > 0)

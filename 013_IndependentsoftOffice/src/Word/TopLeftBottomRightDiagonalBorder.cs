@@ -51,7 +51,7 @@ namespace Independentsoft.Office.Word
             // only when they are non-empty.
             if (styleValue != null)
             {
-                style = Independentsoft.Office.bv.ParseStandardBorderStyle(styleValue);
+                style = Independentsoft.Office.BorderStyleConverter.ParseStandardBorderStyle(styleValue);
             }
 
             if (sizeValue != null && sizeValue.Length > 0)

@@ -50,7 +50,7 @@ namespace Independentsoft.Office.Word
 			// when empty.
 			if ( val != null )
 			{
-				this.style = Independentsoft.Office.bv.ParseStandardBorderStyle( val );
+				this.style = Independentsoft.Office.BorderStyleConverter.ParseStandardBorderStyle( val );
 			}
 
 			if ( sz != null && sz.Length > 0 )

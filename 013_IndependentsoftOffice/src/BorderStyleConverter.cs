@@ -1,6 +1,6 @@
 namespace Independentsoft.Office
 {
-    internal partial class bv
+    internal partial class BorderStyleConverter
     {
         internal static Word.StandardBorderStyle ParseStandardBorderStyle(string value)
         {
