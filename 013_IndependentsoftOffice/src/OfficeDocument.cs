@@ -11,8 +11,8 @@ namespace Independentsoft.Office
 	/// </summary>
     public abstract class OfficeDocument
     {
-        internal aa writer;
-        private g checksum = new g();
+        internal ZipWriter writer;
+        private Crc32 checksum = new Crc32();
         internal UTF8Encoding enc = new UTF8Encoding();
         internal ContentTypeTable contentTypeTable;
         internal HashSet<string> writtenContentTypeSet = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
@@ -82,11 +82,11 @@ namespace Independentsoft.Office
         /// </summary>
         internal void ReadParts(Stream stream)
         {
-            w openXmlPackageReader = new w(stream);
+            ZipReader openXmlPackageReader = new ZipReader(stream);
 
-            t part;
+            ZipPart part;
 
-            while ((part = openXmlPackageReader.ys()) != null)
+            while ((part = openXmlPackageReader.GetNextPart()) != null)
             {
                 const int BUFFER_SIZE = 16384;
                 byte[] buffer = new byte[BUFFER_SIZE];
@@ -109,7 +109,7 @@ namespace Independentsoft.Office
 
                             stream1.Read(bytes, 0, bytes.Length);
 
-                            inputFileTable.Add(part.vyn, bytes);
+                            inputFileTable.Add(part.Name, bytes);
                             break;
                         }
 
@@ -226,23 +226,23 @@ namespace Independentsoft.Office
                 return;
             }
 
-            t part = new t(fileName);
+            ZipPart part = new ZipPart(fileName);
 
             // Every part is stamped with the current local time as its creation time.
             DateTime created = DateTime.Now;
-            part.vym = created;
+            part.Time = created;
 
             long contentLength = content.Length;
-            part.vyo = contentLength;
+            part.Size = contentLength;
 
             // The checksum state is reset before each part, so the stored value covers only this
             // part's content.
-            checksum.nw();
-            checksum.nx(content);
-            part.vyq = checksum.vxr;
+            checksum.Reset();
+            checksum.Update(content);
+            part.Crc = checksum.Value;
 
             // The part header must be written before its data.
-            writer.zq(part);
+            writer.PutNextPart(part);
             writer.Write(content, 0, content.Length);
         }
 

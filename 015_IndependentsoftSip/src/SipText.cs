@@ -87,10 +87,10 @@ internal class SipText
 		return value;
 	}
 
-	internal static string ToHexString(string value)
+	internal static string Md5Hex(string value)
 	{
 		byte[] byteArray = System.Text.Encoding.ASCII.GetBytes(value);
-		ByteEncoder convertor = new EncodingState();
+		Md5Managed convertor = new Md5Hasher();
 		byte[] encoded = convertor.ComputeHash(byteArray);
 		string result = "";
 

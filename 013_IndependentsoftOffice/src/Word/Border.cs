@@ -58,7 +58,7 @@ namespace Independentsoft.Office.Word
             // Unlike the other attributes, an empty w:val still reaches GetStandardBorderStyle.
             if (attributeValue != null )
             {
-                style = Independentsoft.Office.bv.ParseStandardBorderStyle(attributeValue);
+                style = Independentsoft.Office.BorderStyleConverter.ParseStandardBorderStyle(attributeValue);
             }
 
             attributeValue = reader.XmlReader.GetAttribute("sz", Namespace.W);
@@ -166,7 +166,7 @@ namespace Independentsoft.Office.Word
         public override string ToString()
         {
             // The style is always written, even when it is None.
-            string innerXml = " w:val=\"" + global::bv.cip(style) + "\"";
+            string innerXml = " w:val=\"" + global::WordEnumConverter.FormatStandardBorderStyle(style) + "\"";
 
             if (width > -1)
             {

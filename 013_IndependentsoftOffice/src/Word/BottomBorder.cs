@@ -53,7 +53,7 @@ namespace Independentsoft.Office.Word
             // keeps the None default.
             if (attributeValue != null)
             {
-                style = Independentsoft.Office.bv.ParseStandardBorderStyle(attributeValue);
+                style = Independentsoft.Office.BorderStyleConverter.ParseStandardBorderStyle(attributeValue);
             }
 
             attributeValue = reader.XmlReader.GetAttribute("sz", Namespace.W);
@@ -159,7 +159,7 @@ namespace Independentsoft.Office.Word
         public override string ToString()
         {
 
-            string innerXml = " w:val=\"" + global::bv.cip(style) + "\"";
+            string innerXml = " w:val=\"" + global::WordEnumConverter.FormatStandardBorderStyle(style) + "\"";
 
             if (width > -1)
             {

@@ -46,7 +46,7 @@ namespace Independentsoft.Office.Word
 
             if(styleString != null)
             {
-                style = Independentsoft.Office.bv.ParseStandardBorderStyle(styleString);
+                style = Independentsoft.Office.BorderStyleConverter.ParseStandardBorderStyle(styleString);
             }
 
             // Int32.Parse throws on non-numeric text instead of skipping the attribute.
@@ -144,7 +144,7 @@ namespace Independentsoft.Office.Word
         public override string ToString()
         {
             // w:val is always written, because style has no "unset" value here.
-            string xml = "<w:left w:val=\"" + global::bv.cip(style) + "\"";
+            string xml = "<w:left w:val=\"" + global::WordEnumConverter.FormatStandardBorderStyle(style) + "\"";
 
             // A value of -1 or lower means unset, so the attribute is left out.
             if(this.space > -1)

@@ -49,7 +49,7 @@ namespace Independentsoft.Office.Word
             // Unlike the other attributes, an empty w:val is still passed to ParseBorderStyle.
             if (attributeValue != null)
             {                        
-                this.style = Independentsoft.Office.bv.ParseStandardBorderStyle(attributeValue);
+                this.style = Independentsoft.Office.BorderStyleConverter.ParseStandardBorderStyle(attributeValue);
             }
 
             if (space != null && space.Length > 0)
@@ -149,7 +149,7 @@ namespace Independentsoft.Office.Word
         public override string ToString()
         {
             // w:val is always written, even when no style was set.
-            string returnValue = "<w:right w:val=\"" + global::bv.cip(this.style) + "\"";
+            string returnValue = "<w:right w:val=\"" + global::WordEnumConverter.FormatStandardBorderStyle(this.style) + "\"";
 
             if (this.space > -1)
             {

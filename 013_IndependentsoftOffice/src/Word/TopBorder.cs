@@ -46,7 +46,7 @@ namespace Independentsoft.Office.Word
             // a non-empty value before they are read.
             if (styleValue != null)
             {
-                style = Independentsoft.Office.bv.ParseStandardBorderStyle(styleValue);
+                style = Independentsoft.Office.BorderStyleConverter.ParseStandardBorderStyle(styleValue);
             }
 
             if (sizeValue != null && sizeValue.Length > 0)
@@ -146,7 +146,7 @@ namespace Independentsoft.Office.Word
 		{	
 			// w:val is always written, even when no style was set. The other attributes are
 			// written only when their values fall inside their ranges.
-			string str = " w:val=\"" + global::bv.cip(style) + "\"";
+			string str = " w:val=\"" + global::WordEnumConverter.FormatStandardBorderStyle(style) + "\"";
 
 			if(this.width>-1)
 			{

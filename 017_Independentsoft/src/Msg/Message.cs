@@ -13,7 +13,7 @@ namespace Independentsoft.Msg
     /// </summary>
 	public partial class Message
 	{
-		private IDictionary<string, ac> edu;
+		private IDictionary<string, PropertyEntry> edu;
 		private string edv = "";
 		private string edw;
 		private string edx;
@@ -235,16 +235,16 @@ namespace Independentsoft.Msg
 		private byte[] emf;
 		private byte[] emg;
 		private byte[] emh;
-		private IList<Recipient> emi = new List<Recipient>();
+		private IList<Recipient> recipients = new List<Recipient>();
 		private IList<Attachment> emj = new List<Attachment>();
-		private ExtendedPropertyList emk = new ExtendedPropertyList();
-		private IList<aa> eml = new List<aa>();
+		private ExtendedPropertyList extendedProperties = new ExtendedPropertyList();
+		private IList<NamedPropertyEntry> namedPropertyEntries = new List<NamedPropertyEntry>();
 		private string emm = StringTable.aap(34006);
 		private uint emn = 30u;
 		private string emo = StringTable.aap(33963);
 		private uint emp = 4126u;
-		private Encoding emq = Encoding.UTF8;
-		private bool emr;
+		private Encoding messageEncoding = Encoding.UTF8;
+		private bool isEmbedded;
 
 		/// <summary>
 		/// Initializes a new instance of the Message class.
@@ -334,7 +334,7 @@ namespace Independentsoft.Msg
 
         /// <summary>
         /// Reads the named-property table from the compound file, then hands the root entries and
-        /// the tag map to emu.
+        /// the tag map to ReadProperties.
         /// </summary>
         private void ReadCompoundFile(System.IO.Stream stream)
         {        
@@ -348,7 +348,7 @@ namespace Independentsoft.Msg
             ushort indexValue;
             ushort index;
             ushort statusValue;
-            aa info;
+            NamedPropertyEntry info;
             byte[] standardPropertyStreamParentBuffer = null;
             uint standardPropertyStreamSize = 0;
             string standardPropertyStringValue = "";
@@ -367,7 +367,7 @@ namespace Independentsoft.Msg
             // A fresh map and list are created on every read. Opening a second document replaces
             // the earlier named entries instead of adding to them.
             userPropertiesReferenceMap = new Dictionary<string, string>();
-            eml = new List<aa>();
+            namedPropertyEntries = new List<NamedPropertyEntry>();
 
             if (nameIdMapEntryStream != null)
             {
@@ -398,15 +398,15 @@ namespace Independentsoft.Msg
                     //bit 0 indicates whether the property will be identified by a string or uint.
                     statusValue = (ushort)(indexValue << 15);
 
-                    info = new aa();
+                    info = new NamedPropertyEntry();
 
                     // The shift keeps only bit 0 and moves it to bit 15, so the result is 0 or
                     // 0x8000. When it is 0, the first word is a numeric identifier. Otherwise the
                     // first word is a byte offset into the string stream.
                     if (statusValue == 0)
                     {
-                        info.hlr = a;
-                        info.hlu = ab.HasIdentifier;
+                        info.Id = a;
+                        info.Type = NamedPropertyType.HasIdentifier;
                     }
                     else
                     {
@@ -434,19 +434,19 @@ namespace Independentsoft.Msg
 
                         standardPropertyStringValue = Encoding.Unicode.GetString(standardPropertyStreamParentBuffer, propertyNameAndStringStreamOffset + 4, (int)standardPropertyStreamSize);
 
-                        info.hls = standardPropertyStringValue;
-                        info.hlu = ab.HasKeyName;
+                        info.Name = standardPropertyStringValue;
+                        info.Type = NamedPropertyType.HasKeyName;
                     }
 
                     // Index 1 selects the MAPI set and index 2 the public-strings set. Higher
-                    // values point into the GUID stream. Index 0 leaves hlt unset.
+                    // values point into the GUID stream. Index 0 leaves PropertySet unset.
                     if (index == 1)
                     {
-                        info.hlt = StandardPropertySet.Mapi;
+                        info.PropertySet = StandardPropertySet.Mapi;
                     }
                     else if (index == 2)
                     {
-                        info.hlt = StandardPropertySet.PublicStrings;
+                        info.PropertySet = StandardPropertySet.PublicStrings;
                     }
                     else if (index > 2)
                     {
@@ -464,14 +464,14 @@ namespace Independentsoft.Msg
                         byte[] guid = new byte[16];
                         Array.Copy(guidBuffer, offset * 16, guid, 0, 16);
 
-                        info.hlt = guid;
+                        info.PropertySet = guid;
                     }
 
                     // Only identifiers above zero are keyed by number. A numeric entry with
                     // identifier 0 gets no map key and no extended property below.
-                    if (info.hlr > 0)
+                    if (info.Id > 0)
                     {
-                        string key = ae.eqc(info.hlr, info.hlt);
+                        string key = MessageUtil.CreateKey(info.Id, info.PropertySet);
                         // The value is the property tag the item's streams use, 0x8000 plus the
                         // entry position, as 4 hex digits. Position 5 gives "8005".
                         string value = string.Format("{0:X4}", (int)(0x8000 + temp));
@@ -482,9 +482,9 @@ namespace Independentsoft.Msg
                             userPropertiesReferenceMap.Add(key, value);
                         }
                     }
-                    else if (info.hls != null)
+                    else if (info.Name != null)
                     {
-                        string key = ae.eqd(info.hls, info.hlt);
+                        string key = MessageUtil.CreateKey(info.Name, info.PropertySet);
                         string value = string.Format("{0:X4}", (int)(0x8000 + temp));
                         if (!userPropertiesReferenceMap.ContainsKey(key))
                         {
@@ -494,34 +494,34 @@ namespace Independentsoft.Msg
 
                     // Every entry is kept, even one that produced no map key. This keeps the list
                     // in the same order as the entry stream.
-                    eml.Add(info);
+                    namedPropertyEntries.Add(info);
 
                 }
             }
             
 
             // Named entries are checked before numeric ones. An entry with a string name becomes a
-            // name-based property, even if hlr was set.
-            for (int i = 0; i < eml.Count; i++)
+            // name-based property, even if Id was set.
+            for (int i = 0; i < namedPropertyEntries.Count; i++)
             {
-                aa mapInfo = eml[i];
-                if (mapInfo.hls != null)
+                NamedPropertyEntry mapInfo = namedPropertyEntries[i];
+                if (mapInfo.Name != null)
                 {
-                    ExtendedPropertyName name = new ExtendedPropertyName(mapInfo.hls, mapInfo.hlt);
+                    ExtendedPropertyName name = new ExtendedPropertyName(mapInfo.Name, mapInfo.PropertySet);
                     ExtendedProperty extendedProperty = new ExtendedProperty(name);
-                    emk.Add(extendedProperty);
+                    extendedProperties.Add(extendedProperty);
                 }
-                else if (mapInfo.hlr > 0)
+                else if (mapInfo.Id > 0)
                 {
-                    ExtendedPropertyId id = new ExtendedPropertyId((int)mapInfo.hlr, mapInfo.hlt);
+                    ExtendedPropertyId id = new ExtendedPropertyId((int)mapInfo.Id, mapInfo.PropertySet);
                     ExtendedProperty extendedProperty = new ExtendedProperty(id);
-                    emk.Add(extendedProperty);
+                    extendedProperties.Add(extendedProperty);
                 }
             }
 
             // Remaining properties are loaded only after the name map is complete. The map lets
             // the named tags found there be resolved.
-            this.emu(compoundFile.Root.DirectoryEntries, userPropertiesReferenceMap);
+            this.ReadProperties(compoundFile.Root.DirectoryEntries, userPropertiesReferenceMap);
         }
         
         /// <summary>
@@ -530,7 +530,7 @@ namespace Independentsoft.Msg
         /// </summary>
         private Message(DirectoryEntryList parentDictionaryEntry, bool isAttachment)
         {
-            this.emr = isAttachment;
+            this.isEmbedded = isAttachment;
             ReadDirectoryEntries(parentDictionaryEntry);     
         }
         
@@ -538,7 +538,7 @@ namespace Independentsoft.Msg
         {
             // No tag map is passed. Named tags inside this storage are read without resolving them
             // against a name table.
-            this.emu(parentDictionaryEntry, null);                    
+            this.ReadProperties(parentDictionaryEntry, null);                    
         }
     }
 

@@ -269,7 +269,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
                 // The header carries the server version for every request. MailboxCulture and the
                 // impersonation XML are added only when they are set, and they must stay inside
                 // soap:Header.
-                xml = xml + "<soap:Header>" + "<t:RequestServerVersion Version=\"" + global::o.GetRequestServerVersion(requestServerVersion) + "\"/>";
+                xml = xml + "<soap:Header>" + "<t:RequestServerVersion Version=\"" + global::EnumStrings.GetRequestServerVersion(requestServerVersion) + "\"/>";
 
                 if (serializedMailboxCulture != null)
                 {
@@ -341,8 +341,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             {
                 // The rethrown exception is either a ServiceRequestException built from a SOAP
                 // fault or the original WebException.
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -400,8 +399,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -437,7 +435,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             // The greeting type comes from a fixed mapping, so it is not escaped. The dial string
             // comes from the caller and is escaped.
             soapMessage = "<m:PlayOnPhoneGreeting xmlns:m=\"http://schemas.microsoft.com/exchange/services/2006/messages\" xmlns:t=\"http://schemas.microsoft.com/exchange/services/2006/types\">" + 
-                "<m:GreetingType>" + global::o.GetGreetingType(greetingType) + "</m:GreetingType>" +
+                "<m:GreetingType>" + global::EnumStrings.GetGreetingType(greetingType) + "</m:GreetingType>" +
                 "<m:DialString>" + Util.EscapeXml(dialString) + "</m:DialString>" +
                 "</m:PlayOnPhoneGreeting>";
 
@@ -453,8 +451,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -502,8 +499,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -547,8 +543,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -590,8 +585,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -639,8 +633,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -688,8 +681,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -735,8 +727,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -776,8 +767,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
@@ -811,8 +801,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
             }
             catch (WebException e)
             {
-                System.Exception exception = ProcessWebException(e, soapMessage);
-                throw exception;
+                throw ProcessWebException(e, soapMessage);
             }
             catch (System.Exception)
             {
