@@ -39,12 +39,12 @@ public class PhotoAlbum
 
 		if(attr_frame != null && attr_frame.Length > 0)
 		{
-			frame = Independentsoft.Office.Presentation.gh.ParsePhotoAlbumFrameShape(attr_frame);
+			frame = Independentsoft.Office.Presentation.SlideEnumConverter.ParsePhotoAlbumFrameShape(attr_frame);
 		}
 
 		if(attr_layout != null && attr_layout.Length > 0)
 		{
-			layout = Independentsoft.Office.Presentation.gh.ParsePhotoAlbumLayout(attr_layout);
+			layout = Independentsoft.Office.Presentation.SlideEnumConverter.ParsePhotoAlbumLayout(attr_layout);
 		}
 
 		if(attr_showCaptions != null && attr_showCaptions.Length > 0)
@@ -93,12 +93,12 @@ public class PhotoAlbum
 		
 		if(layout != PhotoAlbumLayout.None)
 		{
-			@string += " layout=\"" + Independentsoft.Office.Presentation.gh.PhotoAlbumLayoutToString(layout) + "\"";
+			@string += " layout=\"" + Independentsoft.Office.Presentation.SlideEnumConverter.PhotoAlbumLayoutToString(layout) + "\"";
 		}
         
 		if(frame != PhotoAlbumFrameShape.None)
 		{
-			@string += " frame=\"" + Independentsoft.Office.Presentation.gh.PhotoAlbumFrameShapeToString(frame) + "\"";
+			@string += " frame=\"" + Independentsoft.Office.Presentation.SlideEnumConverter.PhotoAlbumFrameShapeToString(frame) + "\"";
 		}		
         
  		@string = "<p:photoAlbum" + @string + "/>";

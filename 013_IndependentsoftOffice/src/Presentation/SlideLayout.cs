@@ -77,7 +77,7 @@ namespace Independentsoft.Office.Presentation
 
 				if (typeString != null && typeString.Length > 0)
 				{
-					type = Independentsoft.Office.Presentation.gh.ParseSlideLayoutType(typeString);
+					type = Independentsoft.Office.Presentation.SlideEnumConverter.ParseSlideLayoutType(typeString);
 				}
 
 				if (userDrawnString != null && userDrawnString.Length > 0)
@@ -207,7 +207,7 @@ namespace Independentsoft.Office.Presentation
 			// None means no type attribute, matching the default when parsing.
 			if (type != SlideLayoutType.None)
 			{
-				xml = xml + " type=\"" + gh.SlideLayoutTypeToString(type) + "\"";
+				xml = xml + " type=\"" + SlideEnumConverter.SlideLayoutTypeToString(type) + "\"";
 			}
 
 			if (preserve)

@@ -96,7 +96,7 @@ namespace Independentsoft.Office.Presentation
             {
                 // The type is mapped through Util. An absent or empty attribute leaves the type at
                 // None.
-                type = Independentsoft.Office.Presentation.gh.ParseSlideSizeType(attributeType);
+                type = Independentsoft.Office.Presentation.SlideEnumConverter.ParseSlideSizeType(attributeType);
             }
         }
         
@@ -145,7 +145,7 @@ namespace Independentsoft.Office.Presentation
             // None stands for no type attribute, so it is never written out.
             if (type != SlideSizeType.None)
             {
-                value = value + " type=\"" + Independentsoft.Office.Presentation.gh.SlideSizeTypeToString(type) + "\"";
+                value = value + " type=\"" + Independentsoft.Office.Presentation.SlideEnumConverter.SlideSizeTypeToString(type) + "\"";
             }
 
             return "<p:sldSz" + value + " />";

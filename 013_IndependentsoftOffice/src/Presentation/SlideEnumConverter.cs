@@ -2,7 +2,7 @@ using System;
 
 namespace Independentsoft.Office.Presentation
 {
-    internal partial class gh
+    internal partial class SlideEnumConverter
     {
         /// <summary>
         /// Maps a slide size code read from the file to its typed value. Each branch checks against
