@@ -23,14 +23,14 @@ internal static class BlipReader
         {
             return false;
         }
-        int instance = LittleEndian.dmy(data, start) >> 4;
-        ushort type = LittleEndian.dmy(data, start + 2);
+        int instance = LittleEndian.ReadUInt16(data, start) >> 4;
+        ushort type = LittleEndian.ReadUInt16(data, start + 2);
         extension = GetExtension(type);
         if (extension == null)
         {
             return false;
         }
-        int recordEnd = (int)Math.Min(end, start + 8L + LittleEndian.dna(data, start + 4));
+        int recordEnd = (int)Math.Min(end, start + 8L + LittleEndian.ReadUInt32(data, start + 4));
         // Instances with the low bit set carry a second 16-byte identifier.
         int position = start + 8 + 16 + (instance & 1) * 16;
         bool metafile = type == 0xF01A || type == 0xF01B || type == 0xF01C;
@@ -117,9 +117,9 @@ internal static class BlipReader
         {
             return dib;
         }
-        int headerSize = LittleEndian.dnb(dib, 0);
-        int bitCount = LittleEndian.dmy(dib, 14);
-        int colorsUsed = LittleEndian.dnb(dib, 32);
+        int headerSize = LittleEndian.ReadInt32(dib, 0);
+        int bitCount = LittleEndian.ReadUInt16(dib, 14);
+        int colorsUsed = LittleEndian.ReadInt32(dib, 32);
         int colors = colorsUsed > 0 ? colorsUsed : (bitCount <= 8 ? 1 << bitCount : 0);
         int bitsOffset = 14 + headerSize + colors * 4;
         byte[] file = new byte[14 + dib.Length];

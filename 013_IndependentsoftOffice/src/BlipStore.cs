@@ -71,8 +71,8 @@ internal sealed class BlipStore
 			int position = storeStart;
 			while (position + 8 <= storeEnd)
 			{
-				ushort type = LittleEndian.dmy(data, position + 2);
-				uint size = LittleEndian.dna(data, position + 4);
+				ushort type = LittleEndian.ReadUInt16(data, position + 2);
+				uint size = LittleEndian.ReadUInt32(data, position + 4);
 				// Record ends are computed in long arithmetic and clipped to the container, so an
 				// oversized length cannot run past it.
 				int recordEnd = (int)Math.Min(storeEnd, position + 8L + size);
@@ -94,9 +94,9 @@ internal sealed class BlipStore
 	private void ParseDrawings(byte[] data, int start, int end)
 	{
 		int position = start;
-		if (position + 8 <= end && LittleEndian.dmy(data, position + 2) == 61440)
+		if (position + 8 <= end && LittleEndian.ReadUInt16(data, position + 2) == 61440)
 		{
-			position = (int)(position + 8L + LittleEndian.dna(data, position + 4));
+			position = (int)(position + 8L + LittleEndian.ReadUInt32(data, position + 4));
 		}
 		int count = 0;
 		// The drawing walk stops after 1000 drawings as a hard bound.
@@ -106,7 +106,7 @@ internal sealed class BlipStore
 			// Up to two bytes of padding before a drawing record are tolerated.
 			for (int i = position; i <= position + 2 && i + 8 <= end; i++)
 			{
-				if (LittleEndian.dmy(data, i + 2) == 61442)
+				if (LittleEndian.ReadUInt16(data, i + 2) == 61442)
 				{
 					drawingStart = i;
 					break;
@@ -116,7 +116,7 @@ internal sealed class BlipStore
 			{
 				break;
 			}
-			int drawingEnd = (int)Math.Min(end, drawingStart + 8L + LittleEndian.dna(data, drawingStart + 4));
+			int drawingEnd = (int)Math.Min(end, drawingStart + 8L + LittleEndian.ReadUInt32(data, drawingStart + 4));
 			ParseShapes(data, drawingStart + 8, drawingEnd);
 			position = drawingEnd;
 		}
@@ -129,8 +129,8 @@ internal sealed class BlipStore
 		{
 			// A low nibble of 15 marks a container, whose children are walked recursively.
 			int version = data[position] & 0xF;
-			ushort type = LittleEndian.dmy(data, position + 2);
-			uint size = LittleEndian.dna(data, position + 4);
+			ushort type = LittleEndian.ReadUInt16(data, position + 2);
+			uint size = LittleEndian.ReadUInt32(data, position + 4);
 			int contentStart = position + 8;
 			int contentEnd = (int)Math.Min(end, position + 8L + size);
 			if (type == 61444)
@@ -161,19 +161,19 @@ internal sealed class BlipStore
 		int position = start;
 		while (position + 8 <= end)
 		{
-			ushort type = LittleEndian.dmy(data, position + 2);
-			uint size = LittleEndian.dna(data, position + 4);
+			ushort type = LittleEndian.ReadUInt16(data, position + 2);
+			uint size = LittleEndian.ReadUInt32(data, position + 4);
 			int contentStart = position + 8;
 			int contentEnd = (int)Math.Min(end, position + 8L + size);
 			if (type == 61450 && contentStart + 4 <= contentEnd)
 			{
-				shapeId = LittleEndian.dnb(data, contentStart);
+				shapeId = LittleEndian.ReadInt32(data, contentStart);
 			}
 			else if (type == 61451)
 			{
 				// The top 12 bits of the record header hold the property count. Each property
 				// takes 6 bytes.
-				int propertyCount = LittleEndian.dmy(data, position) >> 4;
+				int propertyCount = LittleEndian.ReadUInt16(data, position) >> 4;
 				int index = FindBlipIndex(data, contentStart, contentEnd, propertyCount);
 				if (index > 0)
 				{
@@ -193,8 +193,8 @@ internal sealed class BlipStore
 		int position = start;
 		for (int i = 0; i < propertyCount && position + 6 <= end; i++)
 		{
-			int propertyId = LittleEndian.dmy(data, position);
-			int value = LittleEndian.dnb(data, position + 2);
+			int propertyId = LittleEndian.ReadUInt16(data, position);
+			int value = LittleEndian.ReadInt32(data, position + 2);
 			// Only simple properties, where the complex flag is clear, with a positive value are
 			// accepted.
 			if ((propertyId & 0x3FFF) == 260 && (propertyId & 0x8000) == 0 && value > 0)
@@ -219,10 +219,10 @@ internal sealed class BlipStore
 		}
 		int nameLength = data[position + 33];
 		int blipStart = position + 36 + nameLength;
-		int delayOffset = LittleEndian.dnb(data, position + 28);
+		int delayOffset = LittleEndian.ReadInt32(data, position + 28);
 		byte[] blip = null;
 		string format = null;
-		if (blipStart + 8 <= end && LittleEndian.dmy(data, blipStart) != 0)
+		if (blipStart + 8 <= end && LittleEndian.ReadUInt16(data, blipStart) != 0)
 		{
 			BlipReader.dqs(data, blipStart, end, out blip, out format);
 		}
@@ -244,8 +244,8 @@ internal sealed class BlipStore
 		while (position + 8 <= end)
 		{
 			int version = data[position] & 0xF;
-			ushort type = LittleEndian.dmy(data, position + 2);
-			uint size = LittleEndian.dna(data, position + 4);
+			ushort type = LittleEndian.ReadUInt16(data, position + 2);
+			uint size = LittleEndian.ReadUInt32(data, position + 4);
 			int recordStart = position + 8;
 			int recordEnd = (int)Math.Min(end, position + 8L + size);
 			if (type == recordType)

@@ -861,15 +861,15 @@ internal sealed class DocImporter
         {
             return false;
         }
-        int size = LittleEndian.dnb(dataStream, offset);
-        int headerSize = LittleEndian.dmy(dataStream, offset + 4);
+        int size = LittleEndian.ReadInt32(dataStream, offset);
+        int headerSize = LittleEndian.ReadUInt16(dataStream, offset + 4);
         // The record must be bigger than its header and must lie entirely inside the data stream.
         if (size <= headerSize || offset + size > dataStream.Length)
         {
             return false;
         }
-        int widthTwips = LittleEndian.dmz(dataStream, offset + 28);
-        int heightTwips = LittleEndian.dmz(dataStream, offset + 30);
+        int widthTwips = LittleEndian.ReadInt16(dataStream, offset + 28);
+        int heightTwips = LittleEndian.ReadInt16(dataStream, offset + 30);
         // Sizes are accepted only within 1 to 31679 twips, otherwise the 914400 EMU default (one
         // inch) stays. Each twip is 635 EMU, so 1440 twips gives 914400.
         if (widthTwips > 0 && widthTwips < 31680)
@@ -886,9 +886,9 @@ internal sealed class DocImporter
         // length fits in the remaining range.
         for (int i = start; i + 8 < end; i++)
         {
-            if (BlipReader.dqr(LittleEndian.dmy(dataStream, i + 2)))
+            if (BlipReader.dqr(LittleEndian.ReadUInt16(dataStream, i + 2)))
             {
-                uint recordLength = LittleEndian.dna(dataStream, i + 4);
+                uint recordLength = LittleEndian.ReadUInt32(dataStream, i + 4);
                 if (recordLength != 0U && recordLength <= (uint)(end - i) && BlipReader.dqs(dataStream, i, end, out bytes, out extension))
                 {
                     return true;
@@ -940,15 +940,15 @@ internal sealed class DocImporter
         while (i + 8 <= end)
         {
             int version = dataStream[i] & 15;
-            ushort type = LittleEndian.dmy(dataStream, i + 2);
-            uint length = LittleEndian.dna(dataStream, i + 4);
+            ushort type = LittleEndian.ReadUInt16(dataStream, i + 2);
+            uint length = LittleEndian.ReadUInt32(dataStream, i + 4);
             int contentStart = i + 8;
             int contentEnd = (int)Math.Min((long)end, i + 8L + length);
             if (type == 61451)
             {
                 // The upper 12 bits of the first header word give how many properties the record
                 // holds.
-                int count = LittleEndian.dmy(dataStream, i) >> 4;
+                int count = LittleEndian.ReadUInt16(dataStream, i) >> 4;
                 int found = FindBlipProperty(contentStart, contentEnd, count);
                 if (found > 0)
                 {
@@ -979,8 +979,8 @@ internal sealed class DocImporter
         // 32-bit value. Complex entries are skipped.
         for (int n = 0; n < count && position + 6 <= end; n++)
         {
-            ushort id = LittleEndian.dmy(dataStream, position);
-            int value = LittleEndian.dnb(dataStream, position + 2);
+            ushort id = LittleEndian.ReadUInt16(dataStream, position);
+            int value = LittleEndian.ReadInt32(dataStream, position + 2);
             int property = id & 0x3FFF;
             bool complex = (id & 0x8000) != 0;
             if (property == 260 && !complex && value > 0)
@@ -1273,7 +1273,7 @@ internal sealed class DocImporter
                     boundaries = new int[num2 + 1];
                     for (int i = 0; i <= num2; i++)
                     {
-                        boundaries[i] = LittleEndian.dmz(grpprl.Data, num + i * 2);
+                        boundaries[i] = LittleEndian.ReadInt16(grpprl.Data, num + i * 2);
                     }
                     int num3 = num + (num2 + 1) * 2;
                     merges = new int[num2];
@@ -1287,7 +1287,7 @@ internal sealed class DocImporter
                         {
                             break;
                         }
-                        ushort num5 = LittleEndian.dmy(grpprl.Data, num4);
+                        ushort num5 = LittleEndian.ReadUInt16(grpprl.Data, num4);
                         bool flag5 = (num5 & 0x20) != 0;
                         bool flag6 = (num5 & 0x40) != 0;
                         // The merge code is 0 for no merge, 1 when the 0x40 bit is also set (the
@@ -1324,14 +1324,14 @@ internal sealed class DocImporter
             int num2 = offset + (num + 1) * 4;
             for (int i = 0; i < num; i++)
             {
-                int num3 = LittleEndian.dnb(tableStream, offset + i * 4);
+                int num3 = LittleEndian.ReadInt32(tableStream, offset + i * 4);
                 int num4 = num2 + i * 26;
                 DocImporter.ShapeAnchor anchor = default(DocImporter.ShapeAnchor);
-                anchor.ShapeId = LittleEndian.dnb(tableStream, num4);
-                int left = LittleEndian.dnb(tableStream, num4 + 4);
-                int top = LittleEndian.dnb(tableStream, num4 + 8);
-                int right = LittleEndian.dnb(tableStream, num4 + 12);
-                int bottom = LittleEndian.dnb(tableStream, num4 + 16);
+                anchor.ShapeId = LittleEndian.ReadInt32(tableStream, num4);
+                int left = LittleEndian.ReadInt32(tableStream, num4 + 4);
+                int top = LittleEndian.ReadInt32(tableStream, num4 + 8);
+                int right = LittleEndian.ReadInt32(tableStream, num4 + 12);
+                int bottom = LittleEndian.ReadInt32(tableStream, num4 + 16);
                 anchor.Width = DocImporter.TwipsToEmu(right - left);
                 anchor.Height = DocImporter.TwipsToEmu(bottom - top);
                 shapeAnchors[num3] = anchor;
@@ -1369,7 +1369,7 @@ internal sealed class DocImporter
             int num = (size - 4) / (4 + dataSize);
             for (int i = 0; i < num; i++)
             {
-                int num2 = LittleEndian.dnb(tableStream, offset + i * 4);
+                int num2 = LittleEndian.ReadInt32(tableStream, offset + i * 4);
                 references[num2] = i + 1;
             }
         }
@@ -1508,12 +1508,12 @@ internal sealed class DocImporter
         // Section descriptors are 12 bytes long and follow count + 1 positions. The sprm data
         // offset sits 2 bytes into each descriptor, and the data begins with a 16-bit length.
         int descriptor = offset + (count + 1) * 4 + sectionIndex * 12;
-        int sepxOffset = LittleEndian.dnb(tableStream, descriptor + 2);
+        int sepxOffset = LittleEndian.ReadInt32(tableStream, descriptor + 2);
         if (sepxOffset < 0 || sepxOffset + 2 > wordDocumentStream.Length)
         {
             return false;
         }
-        int length = LittleEndian.dmy(wordDocumentStream, sepxOffset);
+        int length = LittleEndian.ReadUInt16(wordDocumentStream, sepxOffset);
         if (length <= 0 || sepxOffset + 2 + length > wordDocumentStream.Length)
         {
             return false;
@@ -1657,7 +1657,7 @@ internal sealed class DocImporter
         int[] array = new int[num];
         for (int i = 0; i < num; i++)
         {
-            array[i] = LittleEndian.dnb(tableStream, offset + i * 4);
+            array[i] = LittleEndian.ReadInt32(tableStream, offset + i * 4);
         }
         return array;
     }

@@ -118,10 +118,10 @@ namespace Independentsoft.Office
             {
                 return;
             }
-            int headerSize = LittleEndian.dmy(data, offset);
+            int headerSize = LittleEndian.ReadUInt16(data, offset);
             int headerStart = offset + 2;
-            int styleCount = LittleEndian.dmy(data, headerStart);
-            int baseSize = LittleEndian.dmy(data, headerStart + 2);
+            int styleCount = LittleEndian.ReadUInt16(data, headerStart);
+            int baseSize = LittleEndian.ReadUInt16(data, headerStart + 2);
             // A declared base size below 8 is treated as 10.
             if (baseSize < 8)
             {
@@ -131,18 +131,18 @@ namespace Independentsoft.Office
             int end = offset + length;
             for (int i = 0; i < styleCount && position + 2 <= end; i++)
             {
-                int styleSize = LittleEndian.dmy(data, position);
+                int styleSize = LittleEndian.ReadUInt16(data, position);
                 position += 2;
                 DocumentTableReader.StyleEntry style = new DocumentTableReader.StyleEntry();
                 if (styleSize >= baseSize + 2)
                 {
                     int styleStart = position;
-                    int kindAndBase = LittleEndian.dmy(data, styleStart + 2);
+                    int kindAndBase = LittleEndian.ReadUInt16(data, styleStart + 2);
                     style.Kind = kindAndBase & 15;
                     style.BaseStyle = kindAndBase >> 4 & 4095;
-                    int propertyCount = LittleEndian.dmy(data, styleStart + 4) & 15;
+                    int propertyCount = LittleEndian.ReadUInt16(data, styleStart + 4) & 15;
                     int nameStart = styleStart + baseSize;
-                    int nameLength = LittleEndian.dmy(data, nameStart);
+                    int nameLength = LittleEndian.ReadUInt16(data, nameStart);
                     // The name length counts two-byte characters. Skip the two-byte length field,
                     // the characters and a two-byte terminator. For example, nameLength 5 gives
                     // nameStart + 2 + 10 + 2 = nameStart + 14.
@@ -164,7 +164,7 @@ namespace Independentsoft.Office
         {
             for (int i = 0; i < propertyCount && position + 2 <= end; i++)
             {
-                int length = LittleEndian.dmy(data, position);
+                int length = LittleEndian.ReadUInt16(data, position);
                 int start = position + 2;
                 // A block that claims to run past the style's end is cut at the style's end. A
                 // negative result becomes zero, so position never moves backwards.
@@ -216,22 +216,22 @@ namespace Independentsoft.Office
             }
             // A leading 65535 marks the extended layout. The count and each name length then take
             // two bytes instead of one.
-            bool extended = LittleEndian.dmy(data, offset) == 65535;
+            bool extended = LittleEndian.ReadUInt16(data, offset) == 65535;
             int position = offset + (extended ? 2 : 0);
-            int count = LittleEndian.dmy(data, position);
+            int count = LittleEndian.ReadUInt16(data, position);
             position += 2;
-            int extraDataSize = LittleEndian.dmy(data, position);
+            int extraDataSize = LittleEndian.ReadUInt16(data, position);
             position += 2;
             int end = offset + length;
             for (int i = 0; i < count && position < end; i++)
             {
-                int nameLength = extended ? LittleEndian.dmy(data, position) : data[position];
+                int nameLength = extended ? LittleEndian.ReadUInt16(data, position) : data[position];
                 position += extended ? 2 : 1;
                 System.Text.StringBuilder name = new System.Text.StringBuilder(nameLength);
                 // A name that runs past the table end is kept truncated rather than rejected.
                 for (int j = 0; j < nameLength && position + 1 < end; j++)
                 {
-                    name.Append((char)LittleEndian.dmy(data, position));
+                    name.Append((char)LittleEndian.ReadUInt16(data, position));
                     position += 2;
                 }
                 // Each author entry is followed by extraDataSize bytes that are skipped unread.
@@ -248,7 +248,7 @@ namespace Independentsoft.Office
             {
                 return;
             }
-            int count = LittleEndian.dmy(data, offset);
+            int count = LittleEndian.ReadUInt16(data, offset);
             int position = offset + 4;
             int end = offset + length;
             for (int i = 0; i < count && position < end; i++)
@@ -267,7 +267,7 @@ namespace Independentsoft.Office
                 System.Text.StringBuilder name = new System.Text.StringBuilder();
                 for (int k = nameStart; k + 1 < recordEnd; k += 2)
                 {
-                    char c = (char)LittleEndian.dmy(data, k);
+                    char c = (char)LittleEndian.ReadUInt16(data, k);
                     if (c == 0)
                     {
                         break;

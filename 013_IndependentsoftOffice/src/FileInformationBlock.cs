@@ -13,32 +13,32 @@ internal sealed class FileInformationBlock
     {
         // Fixed part: identifier at 0, flags at 10. Then three counted arrays follow: 16-bit
         // values, 32-bit values (the story lengths) and the fc/lcb pairs.
-        wdj = LittleEndian.dmy(data, 0);
-        int flags = LittleEndian.dmy(data, 10);
+        wdj = LittleEndian.ReadUInt16(data, 0);
+        int flags = LittleEndian.ReadUInt16(data, 10);
         // Encrypted or obfuscated files cannot be read as plain streams.
         wdu = (flags & 0x0100) == 0 && (flags & 0x8000) == 0;
         wdw = (flags & 0x0200) != 0 ? "1Table" : "0Table";
         int position = 32;
-        int shortCount = LittleEndian.dmy(data, position);
+        int shortCount = LittleEndian.ReadUInt16(data, position);
         position += 2 + shortCount * 2;
-        int longCount = LittleEndian.dmy(data, position);
+        int longCount = LittleEndian.ReadUInt16(data, position);
         int longs = position + 2;
         // Story lengths: main text, footnotes, headers, (one unused), comments, endnotes, text boxes.
-        wdm = longCount > 3 ? LittleEndian.dnb(data, longs + 3 * 4) : 0;
-        wdn = longCount > 4 ? LittleEndian.dnb(data, longs + 4 * 4) : 0;
-        wdo = longCount > 5 ? LittleEndian.dnb(data, longs + 5 * 4) : 0;
-        wdp = longCount > 7 ? LittleEndian.dnb(data, longs + 7 * 4) : 0;
-        wdq = longCount > 8 ? LittleEndian.dnb(data, longs + 8 * 4) : 0;
-        wdr = longCount > 9 ? LittleEndian.dnb(data, longs + 9 * 4) : 0;
+        wdm = longCount > 3 ? LittleEndian.ReadInt32(data, longs + 3 * 4) : 0;
+        wdn = longCount > 4 ? LittleEndian.ReadInt32(data, longs + 4 * 4) : 0;
+        wdo = longCount > 5 ? LittleEndian.ReadInt32(data, longs + 5 * 4) : 0;
+        wdp = longCount > 7 ? LittleEndian.ReadInt32(data, longs + 7 * 4) : 0;
+        wdq = longCount > 8 ? LittleEndian.ReadInt32(data, longs + 8 * 4) : 0;
+        wdr = longCount > 9 ? LittleEndian.ReadInt32(data, longs + 9 * 4) : 0;
         position = longs + longCount * 4;
-        int pairCount = LittleEndian.dmy(data, position);
+        int pairCount = LittleEndian.ReadUInt16(data, position);
         position += 2;
         offsets = new uint[pairCount];
         lengths = new uint[pairCount];
         for (int i = 0; i < pairCount; i++)
         {
-            offsets[i] = LittleEndian.dna(data, position + i * 8);
-            lengths[i] = LittleEndian.dna(data, position + i * 8 + 4);
+            offsets[i] = LittleEndian.ReadUInt32(data, position + i * 8);
+            lengths[i] = LittleEndian.ReadUInt32(data, position + i * 8 + 4);
         }
     }
 

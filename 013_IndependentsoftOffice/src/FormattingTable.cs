@@ -28,7 +28,7 @@ internal sealed class FormattingTable
         int pageNumbers = offset + (count + 1) * 4;
         for (int i = 0; i < count; i++)
         {
-            int page = LittleEndian.dnb(tableStream, pageNumbers + i * 4) & 0x3FFFFF;
+            int page = LittleEndian.ReadInt32(tableStream, pageNumbers + i * 4) & 0x3FFFFF;
             table.ReadPage(wordStream, page * PageSize, characters);
         }
         table.entries.Sort((x, y) => x.Start.CompareTo(y.Start));
@@ -46,8 +46,8 @@ internal sealed class FormattingTable
         for (int i = 0; i < runCount; i++)
         {
             FormattingTable.Entry entry = new FormattingTable.Entry();
-            entry.Start = LittleEndian.dnb(data, page + i * 4);
-            entry.End = LittleEndian.dnb(data, page + (i + 1) * 4);
+            entry.Start = LittleEndian.ReadInt32(data, page + i * 4);
+            entry.End = LittleEndian.ReadInt32(data, page + (i + 1) * 4);
             // Characters: one offset byte per run; paragraphs: 13-byte entries starting with it.
             // The byte is a word offset inside the page; 0 means no formatting codes.
             int wordOffset = characters ? data[offsets + i] : data[offsets + i * 13];
@@ -71,7 +71,7 @@ internal sealed class FormattingTable
                         blockLength = data[position + 1] * 2;
                         start = position + 2;
                     }
-                    entry.StyleIndex = LittleEndian.dmy(data, start);
+                    entry.StyleIndex = LittleEndian.ReadUInt16(data, start);
                     entry.Offset = start + 2;
                     entry.Length = blockLength - 2;
                 }

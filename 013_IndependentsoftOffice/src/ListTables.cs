@@ -93,13 +93,13 @@ internal sealed class ListTables
         }
         // A count, then 28-byte definitions (id, template code, nine style indexes, flags); the
         // levels of every definition follow the table in the same order.
-        int count = (short)LittleEndian.dmy(data, offset);
+        int count = (short)LittleEndian.ReadUInt16(data, offset);
         int levels = offset + 2 + count * 28;
         for (int i = 0; i < count && offset + 2 + (i + 1) * 28 <= data.Length; i++)
         {
             int definition = offset + 2 + i * 28;
             AbstractNumbering list = new AbstractNumbering();
-            list.TemplateCode = LittleEndian.dna(data, definition + 4).ToString("X8");
+            list.TemplateCode = LittleEndian.ReadUInt32(data, definition + 4).ToString("X8");
             bool simple = (data[definition + 26] & 1) != 0;
             list.MultiLevelType = simple ? MultiLevelType.SingleLevel : MultiLevelType.MultiLevel;
             int levelCount = simple ? 1 : 9;
@@ -107,7 +107,7 @@ internal sealed class ListTables
             {
                 list.Levels.Add(ReadLevel(data, ref levels, level));
             }
-            listIds.Add(LittleEndian.dnb(data, definition));
+            listIds.Add(LittleEndian.ReadInt32(data, definition));
             lists.Add(list);
         }
     }
@@ -116,7 +116,7 @@ internal sealed class ListTables
     {
         NumberingLevel level = new NumberingLevel();
         level.Level = levelNumber;
-        level.Start = LittleEndian.dnb(data, position);
+        level.Start = LittleEndian.ReadInt32(data, position);
         level.Format = GetFormat(data[position + 4]);
         switch (data[position + 5] & 3)
         {
@@ -151,12 +151,12 @@ internal sealed class ListTables
                 level.ParagraphProperties.Indentation = paragraph.Indentation;
             }
         }
-        int textLength = LittleEndian.dmy(data, position);
+        int textLength = LittleEndian.ReadUInt16(data, position);
         position += 2;
         StringBuilder text = new StringBuilder();
         for (int i = 0; i < textLength && position + 1 < data.Length; i++)
         {
-            char c = (char)LittleEndian.dmy(data, position);
+            char c = (char)LittleEndian.ReadUInt16(data, position);
             // A placeholder character holds the 0-based level whose number is shown there.
             if (placeholders.Contains(i + 1) && c < 9)
             {
@@ -207,10 +207,10 @@ internal sealed class ListTables
             return;
         }
         // A count, then 16-byte entries that start with the id of the list they use.
-        int count = LittleEndian.dnb(data, offset);
+        int count = LittleEndian.ReadInt32(data, offset);
         for (int i = 0; i < count && offset + 4 + (i + 1) * 16 <= offset + length; i++)
         {
-            overrideListIds.Add(LittleEndian.dnb(data, offset + 4 + i * 16));
+            overrideListIds.Add(LittleEndian.ReadInt32(data, offset + 4 + i * 16));
         }
     }
 }

@@ -4,7 +4,7 @@
 /// </summary>
 internal static class LittleEndian
 {
-    public static ushort dmy(byte[] data, int offset)
+    public static ushort ReadUInt16(byte[] data, int offset)
     {
         if (data == null || offset < 0 || offset + 2 > data.Length)
         {
@@ -13,12 +13,12 @@ internal static class LittleEndian
         return (ushort)(data[offset] | data[offset + 1] << 8);
     }
 
-    public static int dmz(byte[] data, int offset)
+    public static int ReadInt16(byte[] data, int offset)
     {
-        return (short)dmy(data, offset);
+        return (short)ReadUInt16(data, offset);
     }
 
-    public static uint dna(byte[] data, int offset)
+    public static uint ReadUInt32(byte[] data, int offset)
     {
         if (data == null || offset < 0 || offset + 4 > data.Length)
         {
@@ -27,16 +27,16 @@ internal static class LittleEndian
         return (uint)(data[offset] | data[offset + 1] << 8 | data[offset + 2] << 16 | data[offset + 3] << 24);
     }
 
-    public static int dnb(byte[] data, int offset)
+    public static int ReadInt32(byte[] data, int offset)
     {
-        return (int)dna(data, offset);
+        return (int)ReadUInt32(data, offset);
     }
 
     /// <summary>
     /// An 8-bit text byte as a character (Windows-1252): 0x80-0x9F map to the code page's
     /// characters, every other byte to the same code.
     /// </summary>
-    public static char dnc(byte value)
+    public static char ToWindows1252Char(byte value)
     {
         if (value >= 0x80 && value <= 0x9F)
         {

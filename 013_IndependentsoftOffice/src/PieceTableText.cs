@@ -78,7 +78,7 @@ internal sealed class PieceTableText
 			position++;
 			if (kind == 1)
 			{
-				int propertyLength = LittleEndian.dmy(data, position);
+				int propertyLength = LittleEndian.ReadUInt16(data, position);
 				position += 2 + propertyLength;
 			}
 			else
@@ -87,7 +87,7 @@ internal sealed class PieceTableText
 				{
 					return false;
 				}
-				int tableLength = LittleEndian.dnb(data, position);
+				int tableLength = LittleEndian.ReadInt32(data, position);
 				position += 4;
 				pieceTableOffset = position;
 				pieceTableLength = tableLength;
@@ -117,8 +117,8 @@ internal sealed class PieceTableText
 		int descriptorsOffset = offset + (pieceCount + 1) * 4;
 		for (int i = 0; i < pieceCount; i++)
 		{
-			int startCharacter = LittleEndian.dnb(tableStream, characterPositionsOffset + i * 4);
-			long characterCount = (long)LittleEndian.dnb(tableStream, characterPositionsOffset + (i + 1) * 4) - (long)startCharacter;
+			int startCharacter = LittleEndian.ReadInt32(tableStream, characterPositionsOffset + i * 4);
+			long characterCount = (long)LittleEndian.ReadInt32(tableStream, characterPositionsOffset + (i + 1) * 4) - (long)startCharacter;
 			if (characterCount <= 0L)
 			{
 				continue;
@@ -135,7 +135,7 @@ internal sealed class PieceTableText
 				characterCount = (long)remaining;
 			}
 			int descriptorOffset = descriptorsOffset + i * 8;
-			uint fileOffset = LittleEndian.dna(tableStream, descriptorOffset + 2);
+			uint fileOffset = LittleEndian.ReadUInt32(tableStream, descriptorOffset + 2);
 			// Bit 30 of the descriptor's file offset marks 8-bit text; the remaining 30 bits give
 			// the offset, which for 8-bit text is halved, e.g. 0x40000800 reads bytes from 0x400.
 			bool compressed = (fileOffset & 1073741824u) != 0u;
@@ -149,7 +149,7 @@ internal sealed class PieceTableText
 					char c;
 					if (position < wordStream.Length)
 					{
-						c = LittleEndian.dnc(wordStream[position]);
+						c = LittleEndian.ToWindows1252Char(wordStream[position]);
 					}
 					else
 					{
@@ -175,7 +175,7 @@ internal sealed class PieceTableText
 					}
 					else
 					{
-						code = (int)LittleEndian.dmy(wordStream, position);
+						code = (int)LittleEndian.ReadUInt16(wordStream, position);
 					}
 					char value = (char)code;
 					builder.Append(value);

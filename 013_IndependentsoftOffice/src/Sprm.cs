@@ -29,7 +29,7 @@ internal struct Sprm
 	{
 		get
 		{
-			return LittleEndian.dmy(this.Data, this.Offset);
+			return LittleEndian.ReadUInt16(this.Data, this.Offset);
 		}
 	}
 
@@ -37,7 +37,7 @@ internal struct Sprm
 	{
 		get
 		{
-			return LittleEndian.dmz(this.Data, this.Offset);
+			return LittleEndian.ReadInt16(this.Data, this.Offset);
 		}
 	}
 
@@ -45,7 +45,7 @@ internal struct Sprm
 	{
 		get
 		{
-			return LittleEndian.dna(this.Data, this.Offset);
+			return LittleEndian.ReadUInt32(this.Data, this.Offset);
 		}
 	}
 
@@ -53,7 +53,7 @@ internal struct Sprm
 	{
 		get
 		{
-			return LittleEndian.dnb(this.Data, this.Offset);
+			return LittleEndian.ReadInt32(this.Data, this.Offset);
 		}
 	}
 }

@@ -33,7 +33,7 @@ internal static class SprmReader
 		}
 		while (position + 2 <= end)
 		{
-			ushort code = LittleEndian.dmy(data, position);
+			ushort code = LittleEndian.ReadUInt16(data, position);
 			if (code == 0)
 			{
 				yield break;
@@ -79,7 +79,7 @@ internal static class SprmReader
 		case 6:
 			if (code == 54792 || code == 50709)
 			{
-				int longLength = (int)LittleEndian.dmy(data, position);
+				int longLength = (int)LittleEndian.ReadUInt16(data, position);
 				size = 2 + longLength;
 				return longLength;
 			}
