@@ -10,12 +10,12 @@ using System.IO.Compression;
 internal static class BlipReader
 {
     /// <summary>True for the record types that hold a picture.</summary>
-    public static bool dqr(ushort recordType)
+    public static bool IsPictureRecord(ushort recordType)
     {
         return GetExtension(recordType) != null;
     }
 
-    public static bool dqs(byte[] data, int start, int end, out byte[] bytes, out string extension)
+    public static bool TryRead(byte[] data, int start, int end, out byte[] bytes, out string extension)
     {
         bytes = null;
         extension = null;

@@ -59,8 +59,8 @@ internal sealed class BlipStore
 
 	private void Parse(byte[] data, FileInformationBlock fib)
 	{
-		int offset = (int)fib.dpl(50);
-		int length = (int)fib.dpm(50);
+		int offset = (int)fib.GetTableOffset(50);
+		int length = (int)fib.GetTableLength(50);
 		if (data == null || length <= 8 || offset < 0 || offset + length > data.Length)
 		{
 			return;
@@ -224,13 +224,13 @@ internal sealed class BlipStore
 		string format = null;
 		if (blipStart + 8 <= end && LittleEndian.ReadUInt16(data, blipStart) != 0)
 		{
-			BlipReader.dqs(data, blipStart, end, out blip, out format);
+			BlipReader.TryRead(data, blipStart, end, out blip, out format);
 		}
 		// When no blip is embedded, the entry's delay offset is used to read it from the document
 		// stream.
 		if (blip == null && documentStream != null && delayOffset > 0 && delayOffset + 8 <= documentStream.Length)
 		{
-			BlipReader.dqs(documentStream, delayOffset, documentStream.Length, out blip, out format);
+			BlipReader.TryRead(documentStream, delayOffset, documentStream.Length, out blip, out format);
 		}
 		blips.Add(blip);
 		blipFormats.Add(format);

@@ -108,7 +108,7 @@ internal sealed class DocImporter
         body = document.Body;
     }
 
-    public void dkb()
+    public void Import()
     {
         CompoundFile compoundFile = new CompoundFile(new System.IO.MemoryStream(data));
         wordDocumentStream = ReadStream(compoundFile, jv.vtr(41254));
@@ -117,47 +117,47 @@ internal sealed class DocImporter
             throw new InvalidOperationException(jv.vtr(41265));
         }
         fib = new FileInformationBlock(wordDocumentStream);
-        if (fib.wdj != 42476)
+        if (fib.Identifier != 42476)
         {
             throw new InvalidOperationException(jv.vtr(48881));
         }
-        bool flag2 = !fib.wdu;
+        bool flag2 = !fib.IsUnencrypted;
         if (flag2)
         {
             throw new NotSupportedException(jv.vtr(48827));
         }
-        tableStream = ReadStream(compoundFile, fib.wdw);
+        tableStream = ReadStream(compoundFile, fib.TableStreamName);
         dataStream = ReadStream(compoundFile, jv.vtr(48738));
         styleSheet = new Independentsoft.Office.DocumentTableReader(tableStream, fib);
         documentText = new PieceTableText(wordDocumentStream, tableStream, fib);
         listTables = new ListTables(tableStream, fib, styleSheet);
         pictures = new BlipStore(tableStream, wordDocumentStream, fib);
-        characterFormatting = FormattingTable.dps(wordDocumentStream, tableStream, (int)fib.dpl(12), (int)fib.dpm(12), true);
-        paragraphFormatting = FormattingTable.dps(wordDocumentStream, tableStream, (int)fib.dpl(13), (int)fib.dpm(13), false);
+        characterFormatting = FormattingTable.Read(wordDocumentStream, tableStream, (int)fib.GetTableOffset(12), (int)fib.GetTableLength(12), true);
+        paragraphFormatting = FormattingTable.Read(wordDocumentStream, tableStream, (int)fib.GetTableOffset(13), (int)fib.GetTableLength(13), false);
         // Numbering definitions are created only if the document has none yet, and are then filled
         // from the list tables.
-        if (listTables.wdx)
+        if (listTables.HasLists)
         {
             bool flag4 = document.NumberingDefinitions == null;
             if (flag4)
             {
                 document.NumberingDefinitions = new NumberingDefinitions();
             }
-            listTables.dqd(document.NumberingDefinitions);
+            listTables.AddTo(document.NumberingDefinitions);
         }
         // Stories are stored one after another in a single text stream: main, footnotes, headers,
         // comments, endnotes, then text boxes. Each start is the previous end.
-        int mainTextEnd = fib.wdm;
+        int mainTextEnd = fib.MainTextLength;
         int footnoteStart = mainTextEnd;
-        int footnoteEnd = footnoteStart + fib.wdn;
+        int footnoteEnd = footnoteStart + fib.FootnoteTextLength;
         int headerStart = footnoteEnd;
-        int headerEnd = headerStart + fib.wdo;
+        int headerEnd = headerStart + fib.HeaderTextLength;
         int commentStart = headerEnd;
-        int commentEnd = commentStart + fib.wdp;
+        int commentEnd = commentStart + fib.CommentTextLength;
         int endnoteStart = commentEnd;
-        int endnoteEnd = endnoteStart + fib.wdq;
+        int endnoteEnd = endnoteStart + fib.EndnoteTextLength;
         int textBoxStart = endnoteEnd;
-        int textBoxEnd = textBoxStart + fib.wdr;
+        int textBoxEnd = textBoxStart + fib.TextBoxTextLength;
         ReadReferenceTables();
         // Paragraphs and tables go to the body until a story reader changes the target.
         SetTarget(new Action<global::Independentsoft.Office.Word.Paragraph>(body.Add), new Action<Table>(body.Add));
@@ -167,7 +167,7 @@ internal sealed class DocImporter
         ReadEndnotes(endnoteStart, endnoteEnd);
         ReadComments(commentStart, commentEnd);
         ReadHeadersAndFooters(headerStart, headerEnd);
-        bool flag5 = fib.wdr > 0;
+        bool flag5 = fib.TextBoxTextLength > 0;
         if (flag5)
         {
             // Text box content is added to the end of the body, because the previous target was a
@@ -256,7 +256,7 @@ internal sealed class DocImporter
         {
             position = positions.Length == 0 ? 0 : positions[positions.Length - 1];
         }
-        bool hasProperties = paragraphFormatting.dpt(position, out var offset, out var length, out var styleIndex);
+        bool hasProperties = paragraphFormatting.FindRun(position, out var offset, out var length, out var styleIndex);
         ParagraphFormat paragraphProperties = new ParagraphFormat();
         paragraphProperties.ApplyAll(styleSheet.GetParagraphProperties(styleIndex));
         if (hasProperties && length > 0)
@@ -297,7 +297,7 @@ internal sealed class DocImporter
             char c = text[i];
             // A character with no position entry is read with the formatting found at position 0.
             int characterPosition = (i < positions.Length) ? positions[i] : 0;
-            characterFormatting.dpt(characterPosition, out var runOffset, out var runLength, out _);
+            characterFormatting.FindRun(characterPosition, out var runOffset, out var runLength, out _);
             CharacterFormat properties = GetRunProperties(baseRunProperties, cache, runOffset, runLength);
             ProcessCharacter(c, properties);
         }
@@ -356,7 +356,7 @@ internal sealed class DocImporter
         bool flag = properties.ListIndex <= 0;
         if (!flag)
         {
-            bool flag2 = listTables.dqe(properties.ListIndex, out var numberingId);
+            bool flag2 = listTables.TryGetNumberingId(properties.ListIndex, out var numberingId);
             if (flag2)
             {
                 currentParagraph.NumberingReference = new NumberingReference(numberingId, properties.ListLevel);
@@ -886,10 +886,10 @@ internal sealed class DocImporter
         // length fits in the remaining range.
         for (int i = start; i + 8 < end; i++)
         {
-            if (BlipReader.dqr(LittleEndian.ReadUInt16(dataStream, i + 2)))
+            if (BlipReader.IsPictureRecord(LittleEndian.ReadUInt16(dataStream, i + 2)))
             {
                 uint recordLength = LittleEndian.ReadUInt32(dataStream, i + 4);
-                if (recordLength != 0U && recordLength <= (uint)(end - i) && BlipReader.dqs(dataStream, i, end, out bytes, out extension))
+                if (recordLength != 0U && recordLength <= (uint)(end - i) && BlipReader.TryRead(dataStream, i, end, out bytes, out extension))
                 {
                     return true;
                 }
@@ -1312,8 +1312,8 @@ internal sealed class DocImporter
 
     private void ReadShapeAnchors()
     {
-        int offset = (int)fib.dpl(40);
-        int size = (int)fib.dpm(40);
+        int offset = (int)fib.GetTableOffset(40);
+        int size = (int)fib.GetTableLength(40);
         bool flag = tableStream == null || size <= 4 || offset < 0 || offset + size > tableStream.Length;
         if (!flag)
         {
@@ -1358,8 +1358,8 @@ internal sealed class DocImporter
 
     private void ReadReferencePositions(int index, Dictionary<int, int> references, int dataSize)
     {
-        int offset = (int)fib.dpl(index);
-        int size = (int)fib.dpm(index);
+        int offset = (int)fib.GetTableOffset(index);
+        int size = (int)fib.GetTableLength(index);
         bool flag = tableStream == null || size <= 4 || offset < 0 || offset + size > tableStream.Length;
         if (!flag)
         {
@@ -1377,7 +1377,7 @@ internal sealed class DocImporter
 
     private void ReadFootnotes(int start, int end)
     {
-        bool flag = fib.wdn <= 0;
+        bool flag = fib.FootnoteTextLength <= 0;
         if (!flag)
         {
             int[] array = ReadPlcPositions(3);
@@ -1406,7 +1406,7 @@ internal sealed class DocImporter
 
     private void ReadEndnotes(int start, int end)
     {
-        bool flag = fib.wdq <= 0;
+        bool flag = fib.EndnoteTextLength <= 0;
         if (!flag)
         {
             int[] array = ReadPlcPositions(47);
@@ -1432,7 +1432,7 @@ internal sealed class DocImporter
 
     private void ReadComments(int start, int end)
     {
-        bool flag = fib.wdp <= 0;
+        bool flag = fib.CommentTextLength <= 0;
         if (!flag)
         {
             int[] array = ReadPlcPositions(5);
@@ -1458,7 +1458,7 @@ internal sealed class DocImporter
 
     private void ReadHeadersAndFooters(int start, int end)
     {
-        bool flag = fib.wdo <= 0;
+        bool flag = fib.HeaderTextLength <= 0;
         if (!flag)
         {
             int[] array = ReadPlcPositions(11);
@@ -1492,8 +1492,8 @@ internal sealed class DocImporter
 
     private bool HasTitlePage(int sectionIndex)
     {
-        int offset = (int)fib.dpl(6);
-        int size = (int)fib.dpm(6);
+        int offset = (int)fib.GetTableOffset(6);
+        int size = (int)fib.GetTableLength(6);
         if (tableStream == null || size <= 4 || offset < 0 || offset + size > tableStream.Length)
         {
             return false;
@@ -1549,7 +1549,7 @@ internal sealed class DocImporter
 
     private int GetSectionCount()
     {
-        int size = (int)fib.dpm(6);
+        int size = (int)fib.GetTableLength(6);
         if (size > 4)
         {
             int count = (size - 4) / 16;
@@ -1645,8 +1645,8 @@ internal sealed class DocImporter
 
     private int[] ReadPlcPositions(int index)
     {
-        int offset = (int)fib.dpl(index);
-        int size = (int)fib.dpm(index);
+        int offset = (int)fib.GetTableOffset(index);
+        int size = (int)fib.GetTableLength(index);
         if (tableStream == null || size < 8 || offset < 0 || offset + size > tableStream.Length)
         {
             return null;

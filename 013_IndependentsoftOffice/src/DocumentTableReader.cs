@@ -112,8 +112,8 @@ namespace Independentsoft.Office
 
         private void ReadStyles(byte[] data, FileInformationBlock fib)
         {
-            int offset = (int)fib.dpl(1);
-            int length = (int)fib.dpm(1);
+            int offset = (int)fib.GetTableOffset(1);
+            int length = (int)fib.GetTableLength(1);
             if (data == null || length <= 0 || offset < 0 || offset + length > data.Length)
             {
                 return;
@@ -208,8 +208,8 @@ namespace Independentsoft.Office
 
         private void ReadRevisionAuthors(byte[] data, FileInformationBlock fib)
         {
-            int offset = (int)fib.dpl(51);
-            int length = (int)fib.dpm(51);
+            int offset = (int)fib.GetTableOffset(51);
+            int length = (int)fib.GetTableLength(51);
             if (data == null || length <= 6 || offset < 0 || offset + length > data.Length)
             {
                 return;
@@ -242,8 +242,8 @@ namespace Independentsoft.Office
 
         private void ReadFonts(byte[] data, FileInformationBlock fib)
         {
-            int offset = (int)fib.dpl(15);
-            int length = (int)fib.dpm(15);
+            int offset = (int)fib.GetTableOffset(15);
+            int length = (int)fib.GetTableLength(15);
             if (data == null || length <= 4 || offset < 0 || offset + length > data.Length)
             {
                 return;

@@ -16,7 +16,7 @@ internal sealed class FormattingTable
     {
     }
 
-    public static FormattingTable dps(byte[] wordStream, byte[] tableStream, int offset, int length, bool characters)
+    public static FormattingTable Read(byte[] wordStream, byte[] tableStream, int offset, int length, bool characters)
     {
         FormattingTable table = new FormattingTable();
         if (wordStream == null || tableStream == null || length < 12 || offset < 0 || offset + length > tableStream.Length)
@@ -88,7 +88,7 @@ internal sealed class FormattingTable
     /// Finds the formatting of the run that holds stream position <paramref name="position"/>.
     /// Returns false (length 0, style 0) when no run holds it.
     /// </summary>
-    public bool dpt(int position, out int offset, out int length, out int styleIndex)
+    public bool FindRun(int position, out int offset, out int length, out int styleIndex)
     {
         offset = 0;
         length = 0;

@@ -23,8 +23,8 @@ internal sealed class ListTables
     {
         try
         {
-            ReadLists(tableStream, (int)fib.dpl(73), (int)fib.dpm(73));
-            ReadOverrides(tableStream, (int)fib.dpl(74), (int)fib.dpm(74));
+            ReadLists(tableStream, (int)fib.GetTableOffset(73), (int)fib.GetTableLength(73));
+            ReadOverrides(tableStream, (int)fib.GetTableOffset(74), (int)fib.GetTableLength(74));
         }
         catch
         {
@@ -33,7 +33,7 @@ internal sealed class ListTables
     }
 
     /// <summary>True when the file holds list overrides that paragraphs can name.</summary>
-    public bool wdx
+    public bool HasLists
     {
         get
         {
@@ -44,7 +44,7 @@ internal sealed class ListTables
     /// <summary>
     /// Adds the lists to <paramref name="definitions"/>; IDs follow those already there.
     /// </summary>
-    public void dqd(NumberingDefinitions definitions)
+    public void AddTo(NumberingDefinitions definitions)
     {
         int firstAbstractId = 0;
         foreach (AbstractNumbering existing in definitions.AbstractNumberings)
@@ -74,7 +74,7 @@ internal sealed class ListTables
     }
 
     /// <summary>The numbering ID for a paragraph's 1-based list index.</summary>
-    public bool dqe(int listIndex, out int numberingId)
+    public bool TryGetNumberingId(int listIndex, out int numberingId)
     {
         numberingId = 0;
         if (listIndex < 1 || listIndex > overrideListIds.Count || !listIds.Contains(overrideListIds[listIndex - 1]))

@@ -40,8 +40,8 @@ internal sealed class PieceTableText
 	{
 		// Both values come from entry 33 of the fib; a missing table stream or zero length leaves
 		// Text empty and Positions empty.
-		uint clxOffset = fib.dpl(33);
-		int clxLength = (int)fib.dpm(33);
+		uint clxOffset = fib.GetTableOffset(33);
+		int clxLength = (int)fib.GetTableLength(33);
 		StringBuilder stringBuilder = new StringBuilder();
 		List<int> list = new List<int>();
 		if (tableStream != null && clxLength > 0)

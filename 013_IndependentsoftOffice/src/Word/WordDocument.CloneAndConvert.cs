@@ -736,7 +736,7 @@ namespace Independentsoft.Office.Word
             // previous content is discarded.
             body = new Body();
             DocImporter parser = new DocImporter(buffer, this);
-            parser.dkb();
+            parser.Import();
         }
 
         /// <summary>
