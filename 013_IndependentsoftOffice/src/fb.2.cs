@@ -1,6 +1,6 @@
 using Independentsoft.Office.Spreadsheet;
 
-internal partial class fb
+internal partial class SpreadsheetEnumConverter
 {
     /// <summary>
     /// Unlisted values, None included, fall through to the shared fallback string, as in every

@@ -1,4 +1,4 @@
-internal partial class fb {
+internal partial class SpreadsheetEnumConverter {
     /// <summary>
     /// Turns a stored code into a CommentDisplayType. Every code tested here must equal the one
     /// FormatCommentDisplayType returns for the same member, or values will not survive a write and

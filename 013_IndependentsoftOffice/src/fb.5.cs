@@ -1,4 +1,4 @@
-internal partial class fb
+internal partial class SpreadsheetEnumConverter
 {
 	/// <summary>
 	/// Writes a border style as its file keyword. Any value without its own branch, including one

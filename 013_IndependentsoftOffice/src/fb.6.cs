@@ -1,6 +1,6 @@
 using Independentsoft.Office;
 
-internal partial class fb
+internal partial class SpreadsheetEnumConverter
 {
     /// <summary>
     /// Comparisons are ordinal and case-sensitive, and the first branch that matches returns. Any

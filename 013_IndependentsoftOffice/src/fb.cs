@@ -1,12 +1,12 @@
 using Independentsoft.Office.Spreadsheet;
 using Independentsoft.Office.Spreadsheet.Tables;
 
-internal partial class fb
+internal partial class SpreadsheetEnumConverter
 {
 	/// <summary>
 	/// The private constructor blocks instances, since all members are static.
 	/// </summary>
-	private fb()
+	private SpreadsheetEnumConverter()
 	{
 	}
 

@@ -1,7 +1,7 @@
 namespace Independentsoft.Office.Spreadsheet;
 
 /// <summary>
-/// Every member maps to stored text through fb except None, which is written as the shared fallback
+/// Every member maps to stored text through SpreadsheetEnumConverter except None, which is written as the shared fallback
 /// string.
 /// </summary>
 public enum ConditionalFormatOperator

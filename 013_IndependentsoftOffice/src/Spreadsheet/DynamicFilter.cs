@@ -42,7 +42,7 @@ namespace Independentsoft.Office.Spreadsheet
 
 			if ( type != DynamicFilterType.None )
 			{
-				element += jv.vtr(87175) + fb.gwb( type ) + jv.vtr(24950);
+				element += jv.vtr(87175) + SpreadsheetEnumConverter.gwb( type ) + jv.vtr(24950);
 			}
 
 			if ( this.value > -1 )

@@ -1,7 +1,7 @@
 namespace Independentsoft.Office.Spreadsheet;
 
 /// <summary>
-/// Four pane positions round-trip through fb; None covers unknown or absent text.
+/// Four pane positions round-trip through SpreadsheetEnumConverter; None covers unknown or absent text.
 /// </summary>
 public enum PaneType
 {

@@ -1,7 +1,7 @@
 namespace Independentsoft.Office.Spreadsheet;
 
 /// <summary>
-/// Baseline, Subscript and Superscript round-trip through fb; None means no recognised value.
+/// Baseline, Subscript and Superscript round-trip through SpreadsheetEnumConverter; None means no recognised value.
 /// </summary>
 public enum RunVerticalAlignment
 {

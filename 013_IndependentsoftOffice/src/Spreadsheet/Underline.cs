@@ -43,7 +43,7 @@ namespace Independentsoft.Office.Spreadsheet
             // A missing or empty val leaves the type at NotDefined.
             if (val != null && val.Length > 0)
             {
-                type = fb.gum(val);
+                type = SpreadsheetEnumConverter.gum(val);
             }
 
             // Everything up to the end of the u element is skipped, so any content inside it is
@@ -83,7 +83,7 @@ namespace Independentsoft.Office.Spreadsheet
 
             if (type != UnderlineType.NotDefined)
             {
-                val = " val=\"" + fb.gun(type) + "\"";
+                val = " val=\"" + SpreadsheetEnumConverter.gun(type) + "\"";
             }
 
             return "<u" + val + "/>";

@@ -38,7 +38,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                type = fb.ParseDdeValueType(attributeValue);
+                type = SpreadsheetEnumConverter.ParseDdeValueType(attributeValue);
             }
             
 			while (true)
@@ -77,7 +77,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 			
 			if (type != DdeValueType.None)
 			{
-				attributes += " t=\"" + fb.DdeValueTypeToString(type) + "\"";
+				attributes += " t=\"" + SpreadsheetEnumConverter.DdeValueTypeToString(type) + "\"";
 			}
 			
 			string xml = "<a:value" + attributes + ">";					

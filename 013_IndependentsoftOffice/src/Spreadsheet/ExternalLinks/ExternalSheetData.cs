@@ -32,7 +32,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
             if (refreshError != null && refreshError.Length > 0)
             {
                 // The flag is changed only when the attribute has text; otherwise it stays false.
-                hasRefreshError = fb.gqd(refreshError);
+                hasRefreshError = SpreadsheetEnumConverter.gqd(refreshError);
             }
 
             string sheetIdValue = reader.wat.GetAttribute(jv.vtr(69247));

@@ -3,7 +3,7 @@ using Independentsoft.Office.Spreadsheet.ExternalLinks;
 using Independentsoft.Office.Spreadsheet.PivotTables;
 using Independentsoft.Office.Spreadsheet.Styles;
 
-internal partial class fb
+internal partial class SpreadsheetEnumConverter
 {
 	/// <summary>
 	/// Maps each listed WebSourceType to its file text; any other value, None included, yields the
