@@ -42,8 +42,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         public AllSlides Clone()
         {
-            AllSlides allSlides = new AllSlides();
-            return allSlides;
+            return new AllSlides();
         }
 
         /// <summary>

@@ -33,9 +33,7 @@ namespace Independentsoft.Office.Presentation
 
         internal BackgroundTargetElement Clone()
         {
-			BackgroundTargetElement copy = new BackgroundTargetElement();
-
-			return copy;
+			return new BackgroundTargetElement();
 		}
 
         /// <summary>

@@ -40,9 +40,7 @@ namespace Independentsoft.Office.Presentation
 		public CircleSlideTransition Clone()
 		{
 			// There is no state to copy, so a fresh instance is already an equal copy.
-			CircleSlideTransition copy=new CircleSlideTransition();
-
-			return copy;
+			return new CircleSlideTransition();
 		}
 
 		internal override Transition CloneTransition()

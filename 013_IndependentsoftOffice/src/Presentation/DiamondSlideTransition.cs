@@ -17,9 +17,7 @@ namespace Independentsoft.Office.Presentation
         /// </summary>
         public new DiamondSlideTransition Clone()
         {
-            DiamondSlideTransition diamondSlideTransition = new DiamondSlideTransition();
-
-            return diamondSlideTransition;
+            return new DiamondSlideTransition();
         }
 
         internal override Transition CloneTransition()

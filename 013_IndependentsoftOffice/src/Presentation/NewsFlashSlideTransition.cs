@@ -18,8 +18,7 @@ namespace Independentsoft.Office.Presentation
 		public NewsFlashSlideTransition Clone()
 		{
 			// The transition carries no settings, so a new instance is a full copy.
-			NewsFlashSlideTransition newsFlashSlideTransition = new NewsFlashSlideTransition();
-            return newsFlashSlideTransition;
+            return new NewsFlashSlideTransition();
 		}
 		internal override Transition CloneTransition()
 		{

@@ -13,8 +13,7 @@ namespace Independentsoft.Office.Vml
         
         public IList<IContentElement> GetContentElements()
         {
-            IList<IContentElement> internalList = new List<IContentElement>();
-            return internalList;
+            return new List<IContentElement>();
         }
 
         /// <summary>

@@ -99,9 +99,7 @@ namespace Independentsoft.Office.Spreadsheet.ExternalLinks
 
 			// The element is always written self-closing, because the object keeps no child
 			// content.
-			string xml = "<a:definedName" + attributes + "/>";
-			
-			return xml;
+			return "<a:definedName" + attributes + "/>";
 		}		
 	}
 }
