@@ -26,10 +26,10 @@ namespace Independentsoft.Office.Presentation
 
 		private void Load(InternalXmlReader reader)
 		{
-			string dirAttribute = (string)reader.XmlReader.GetAttribute("dir");
+			string dirAttribute = reader.XmlReader.GetAttribute("dir");
 			// The casts are redundant since GetAttribute already returns string; both attributes
 			// are read before the reader moves on.
-			string hasBounceAttribute = (string)reader.XmlReader.GetAttribute("hasBounce");
+			string hasBounceAttribute = reader.XmlReader.GetAttribute("hasBounce");
 
 			if(dirAttribute != null && dirAttribute.Length > 0)
 			{

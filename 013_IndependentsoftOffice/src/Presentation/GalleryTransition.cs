@@ -25,7 +25,7 @@ namespace Independentsoft.Office.Presentation
 		private void Load(InternalXmlReader reader)
 		{
 			// An absent or empty dir keeps the None default instead of reaching the enum parser.
-			string dirAttribute = (string)reader.XmlReader.GetAttribute("dir");
+			string dirAttribute = reader.XmlReader.GetAttribute("dir");
 			if(dirAttribute != null && dirAttribute.Length > 0)
 			{
 				direction = Independentsoft.Office.EnumConverter.ParseTransitionLeftRightDirection(dirAttribute);

@@ -26,9 +26,9 @@ namespace Independentsoft.Office.Presentation
 
 		private void Load(InternalXmlReader reader)
 		{
-			string dirAttribute = (string)reader.XmlReader.GetAttribute("dir");
+			string dirAttribute = reader.XmlReader.GetAttribute("dir");
 			// Both attributes are read before the loop below moves the reader off this element.
-			string patternAttribute = (string)reader.XmlReader.GetAttribute("pattern");
+			string patternAttribute = reader.XmlReader.GetAttribute("pattern");
 
 			if(dirAttribute != null && dirAttribute.Length > 0)
 			{

@@ -110,12 +110,12 @@ namespace Independentsoft.Office.Presentation
             
             if (height != null)
             {
-                instance.height = (Unit)height.Clone();
+                instance.height = height.Clone();
             }
             
             if (width != null)
             {
-                instance.width = (Unit)width.Clone();
+                instance.width = width.Clone();
             }
             
             instance.type = type;
