@@ -693,7 +693,7 @@ namespace Independentsoft.Graph.Mails
             }
 
             // Here From is wrapped under an "emailAddress" key, while ToJsonValues writes it with
-            // ntj and no wrapper.
+            // CreateObject and no wrapper.
             if (From != null)
             {
                 json += JsonPair.CreateObjectArray("from", "emailAddress", From);
