@@ -49,7 +49,7 @@ namespace Independentsoft.Graph
 							{
 								// Every element of "value" is cast to JsonObject, so a non-object
 								// entry throws InvalidCastException.
-								foreach (JsonValue o in ((JsonObject)json).GetArrayValues("value"))
+								foreach (JsonValue o in json.GetArrayValues("value"))
 								{
 									OutlookCategory outlookCategory = new OutlookCategory((JsonObject)o);
 

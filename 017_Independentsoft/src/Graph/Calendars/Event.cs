@@ -302,13 +302,12 @@ namespace Independentsoft.Graph.Calendars
                 this.Importance = EnumConverter.ConvertToImportance(importance);
             }
 
-            // These casts assume GetBooleanValue returns a nullable bool that has a value. A
-            // missing "isAllDay", "isCancelled", "isOrganizer", "isReminderOn" or
-            // "responseRequested" would make the cast throw InvalidOperationException.
-            this.IsAllDay = (bool)e.GetBooleanValue("isAllDay");
-            this.IsCancelled = (bool)e.GetBooleanValue("isCancelled");
-            this.IsOrganizer = (bool)e.GetBooleanValue("isOrganizer");
-            this.IsReminderOn = (bool)e.GetBooleanValue("isReminderOn");
+            // GetBooleanValue gives false for a missing "isAllDay", "isCancelled", "isOrganizer",
+            // "isReminderOn" or "responseRequested".
+            this.IsAllDay = e.GetBooleanValue("isAllDay");
+            this.IsCancelled = e.GetBooleanValue("isCancelled");
+            this.IsOrganizer = e.GetBooleanValue("isOrganizer");
+            this.IsReminderOn = e.GetBooleanValue("isReminderOn");
             this.lastModifiedTime = e.GetDateTimeValue("lastModifiedDateTime");
 
             JsonObject location = e.GetObjectValue("location");
@@ -357,7 +356,7 @@ namespace Independentsoft.Graph.Calendars
             }
 
             this.reminderMinutesBeforeStart = e.GetIntValue("reminderMinutesBeforeStart");
-            this.ResponseRequested = (bool )e.GetBooleanValue("responseRequested");
+            this.ResponseRequested = e.GetBooleanValue("responseRequested");
 
             JsonObject R = e.GetObjectValue("responseStatus");
 
@@ -433,7 +432,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (this.Attendees.Count > 0)
             {
-                result += JsonHelper.ToCreateJsonArray("attendees", (IList<Attendee>)this.Attendees);
+                result += JsonHelper.ToCreateJsonArray("attendees", this.Attendees);
             }
             if (this.Body != null)
             {
@@ -473,7 +472,7 @@ namespace Independentsoft.Graph.Calendars
             }
             if (this.Locations.Count > 0)
             {
-                result += JsonHelper.ToCreateJsonArray("locations", (IList<Location>)this.Locations);
+                result += JsonHelper.ToCreateJsonArray("locations", this.Locations);
             }
             if (this.Recurrence != null)
             {

@@ -118,9 +118,7 @@ namespace Independentsoft.Graph.Files
             // InvalidCastException.
             foreach (JsonObject identityValue in e.GetArrayValues("grantedToIdentities"))
             {
-                // The explicit cast is redundant because the loop variable is already typed
-                // JsonObject.
-                IdentitySet value = new IdentitySet((JsonObject)identityValue);
+                IdentitySet value = new IdentitySet(identityValue);
                 // Adds through the property, which returns the same list instance as the field.
                 GrantedToIdentities.Add(value);
             }
