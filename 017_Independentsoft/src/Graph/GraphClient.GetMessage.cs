@@ -142,9 +142,7 @@ namespace Independentsoft.Graph
 
             // The fetched list, not the message's own collection, is passed on; both hold the same
             // attachments at this point.
-            Msg.Message msgMessage = message.ToMsgMessage(attachments, extendedPropertyIds, advancedRendering);
-
-            return msgMessage;
+            return message.ToMsgMessage(attachments, extendedPropertyIds, advancedRendering);
         }
 
         /// <summary>
