@@ -29,9 +29,9 @@ namespace Independentsoft.Graph
             // null despite the non-nullable return type.
             CalendarGroup? calendarGroup = null;
 
-            using (HttpRequestMessage wr = new HttpRequestMessage(HttpMethod.Get, uriString))
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, uriString))
             {
-                using (HttpResponseMessage response = await ExecuteReaderAsync(wr).ConfigureAwait(false))
+                using (HttpResponseMessage response = await ExecuteReaderAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -86,9 +86,9 @@ namespace Independentsoft.Graph
             // not null.
             IList<CalendarGroup> calendarGroups = new List<CalendarGroup>();
 
-            using (HttpRequestMessage wr = new HttpRequestMessage(HttpMethod.Get, uriString))
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, uriString))
             {
-                using (HttpResponseMessage response = await ExecuteReaderAsync(wr).ConfigureAwait(false))
+                using (HttpResponseMessage response = await ExecuteReaderAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -131,9 +131,9 @@ namespace Independentsoft.Graph
 
             Calendar? calendar = null;
 
-            using (HttpRequestMessage wr = new HttpRequestMessage(HttpMethod.Get, uriString))
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, uriString))
             {
-                using (HttpResponseMessage response = await ExecuteReaderAsync(wr).ConfigureAwait(false))
+                using (HttpResponseMessage response = await ExecuteReaderAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {

@@ -74,9 +74,9 @@ namespace Independentsoft.Graph
                                 // pages the service may offer are not followed.
                                 foreach (JsonValue value in jsonObject.GetArrayValues("value"))
                                 {
-                                    Drive tmp = new Drive((JsonObject)value);
+                                    Drive drive = new Drive((JsonObject)value);
 
-                                    items.Add(tmp);
+                                    items.Add(drive);
                                 }
                             }
                         }
@@ -125,9 +125,9 @@ namespace Independentsoft.Graph
                             {
                                 foreach (JsonValue value in jsonObject.GetArrayValues("value"))
                                 {
-                                    DriveItem tmp = new DriveItem((JsonObject)value);
+                                    DriveItem driveItem = new DriveItem((JsonObject)value);
 
-                                    items.Add(tmp);
+                                    items.Add(driveItem);
                                 }
                             }
                         }

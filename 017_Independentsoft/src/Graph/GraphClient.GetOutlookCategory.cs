@@ -49,9 +49,9 @@ namespace Independentsoft.Graph
 							{
 								// Every element of "value" is cast to JsonObject, so a non-object
 								// entry throws InvalidCastException.
-								foreach (JsonValue o in json.GetArrayValues("value"))
+								foreach (JsonValue value in json.GetArrayValues("value"))
 								{
-									OutlookCategory outlookCategory = new OutlookCategory((JsonObject)o);
+									OutlookCategory outlookCategory = new OutlookCategory((JsonObject)value);
 
 									outlookCategories.Add(outlookCategory);
 								}

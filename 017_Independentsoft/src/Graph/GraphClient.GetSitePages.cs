@@ -77,8 +77,8 @@ namespace Independentsoft.Graph
                             {
                                 foreach (JsonValue jsonValue in jsonObject.GetArrayValues("value"))
                                 {
-                                    SitePage v = new SitePage((JsonObject)jsonValue);
-                                    pages.Add(v);
+                                    SitePage page = new SitePage((JsonObject)jsonValue);
+                                    pages.Add(page);
                                 }
                             }
                         }
@@ -139,8 +139,8 @@ namespace Independentsoft.Graph
                             {
                                 foreach (JsonValue jsonValue in jsonObject.GetArrayValues("value"))
                                 {
-                                    Permission v = new Permission((JsonObject)jsonValue);
-                                    permissions.Add(v);
+                                    Permission permission = new Permission((JsonObject)jsonValue);
+                                    permissions.Add(permission);
                                 }
                             }
                         }

@@ -358,11 +358,11 @@ namespace Independentsoft.Graph.Calendars
             this.reminderMinutesBeforeStart = e.GetIntValue("reminderMinutesBeforeStart");
             this.ResponseRequested = e.GetBooleanValue("responseRequested");
 
-            JsonObject R = e.GetObjectValue("responseStatus");
+            JsonObject responseStatusJsonObject = e.GetObjectValue("responseStatus");
 
-            if (R != null)
+            if (responseStatusJsonObject != null)
             {
-                this.responseStatus = new ResponseStatus(R);
+                this.responseStatus = new ResponseStatus(responseStatusJsonObject);
             }
 
             string sensitivity = e.GetStringValue("sensitivity");
