@@ -342,7 +342,7 @@ namespace de
             return Convert.ToBase64String(buffer, 0, buffer.Length);
         }
 
-        internal static byte[] hev(string address)
+        internal static byte[] CreateOneOffEntryId(string address)
         {
             byte[] header = new byte[] { 0, 0, 0, 0, 129, 43, 31, 164, 190, 163, 16, 19, 157, 110, 0, 221, 1, 15, 84, 2, 0, 0, 1, 128 };
 
@@ -358,7 +358,7 @@ namespace de
             return entryId;
         }
 
-        internal static Independentsoft.Webdav.Exchange.RecipientMailboxCollection hew(string addresses, string names)
+        internal static Independentsoft.Webdav.Exchange.RecipientMailboxCollection ParseRecipients(string addresses, string names)
         {
             Independentsoft.Webdav.Exchange.RecipientMailboxCollection recipients = new Independentsoft.Webdav.Exchange.RecipientMailboxCollection();
 
