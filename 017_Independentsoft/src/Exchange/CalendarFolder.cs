@@ -142,7 +142,7 @@ namespace Independentsoft.Exchange
 						{
 							// The value is stored as given, with no empty check, so an empty
 							// comment stays empty rather than null.
-							comment = (string)property.Value;
+							comment = property.Value;
 						}
 						else if(propertyTag.Tag == MapiPropertyTag.PR_ENTRYID.Tag && propertyTag.Type == MapiPropertyTag.PR_ENTRYID.Type)
 						{
@@ -255,7 +255,7 @@ namespace Independentsoft.Exchange
 			// also hidden may carry the hidden property twice.
 			for(int i=0;i<extendedPropertyList.Count;i++)
 			{
-				xml+=((ExtendedProperty)extendedPropertyList[i]).ToString();
+				xml+=extendedPropertyList[i].ToString();
 			}
 			if(permissionSet != null)
 			{

@@ -1145,13 +1145,13 @@ namespace Independentsoft.Exchange
 	        // converted with EnumUtil before it is written.
 	        if(flagStatus != FlagStatus.None)
 	        {
-	        	ExtendedProperty extendedProperty = new ExtendedProperty(MapiPropertyTag.PR_FLAG_STATUS, EnumUtil.ToString((FlagStatus)flagStatus));
+	        	ExtendedProperty extendedProperty = new ExtendedProperty(MapiPropertyTag.PR_FLAG_STATUS, EnumUtil.ToString(flagStatus));
 	        	s = s + extendedProperty.ToString();
 	        }
 
 	        if(flagIcon != FlagIcon.None)
 	        {
-	        	ExtendedProperty extendedProperty = new ExtendedProperty(MapiPropertyTag.PR_FLAG_ICON, EnumUtil.ToString((FlagIcon)flagIcon));
+	        	ExtendedProperty extendedProperty = new ExtendedProperty(MapiPropertyTag.PR_FLAG_ICON, EnumUtil.ToString(flagIcon));
 	        	s = s + extendedProperty.ToString();
 	        }
 
@@ -1250,7 +1250,7 @@ namespace Independentsoft.Exchange
 	        		continue;
 	        	}
 
-	        	s = s + ((ExtendedProperty)extendedProperties[i]).ToString();
+	        	s = s + extendedProperties[i].ToString();
 	        }
 
 	        if(flag != null)

@@ -128,7 +128,7 @@ namespace Independentsoft.Exchange
                 {
                     // Invariant culture keeps parsing independent of the machine's regional
                     // settings.
-                    result = DateTime.Parse(value, (IFormatProvider)CultureInfo.InvariantCulture);
+                    result = DateTime.Parse(value, CultureInfo.InvariantCulture);
                 }
             }
             catch (Exception)
@@ -525,8 +525,8 @@ namespace Independentsoft.Exchange
             byte[] bytes = Encoding.Unicode.GetBytes(text);
 
             byte[] result = new byte[array.Length + bytes.Length];
-            Array.Copy((Array)array, 0, (Array)result, 0, array.Length);
-            Array.Copy((Array)bytes, 0, (Array)result, array.Length, bytes.Length);
+            Array.Copy(array, 0, result, 0, array.Length);
+            Array.Copy(bytes, 0, result, array.Length, bytes.Length);
 
             return result;
         }
@@ -548,7 +548,7 @@ namespace Independentsoft.Exchange
             byte[] footerBytes = Encoding.Default.GetBytes(footer);
 
             MemoryStream memoryStream = new MemoryStream();
-            BinaryWriter binaryWriter = new BinaryWriter((Stream)memoryStream);
+            BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
             binaryWriter.Write(headerBytes);
 
             for (int i = 0; i < values.Count; i++)
@@ -597,7 +597,7 @@ namespace Independentsoft.Exchange
             // GetBuffer can return a buffer longer than the written data, so only
             // memoryStream.Length bytes are copied.
             byte[] array2 = new byte[memoryStream.Length];
-            Array.Copy((Array)memoryStream.GetBuffer(), 0, (Array)array2, 0, array2.Length);
+            Array.Copy(memoryStream.GetBuffer(), 0, array2, 0, array2.Length);
             // Byte 2 of the header is overwritten after writing, so it always holds the entry
             // count plus 4. For example, three values store 7. The header must therefore be at
             // least 3 bytes long.
@@ -651,7 +651,7 @@ namespace Independentsoft.Exchange
                 }
 
                 output = new byte[rawSize];
-                Array.Copy((Array)data, position, (Array)output, outPosition, rawSize);
+                Array.Copy(data, position, output, outPosition, rawSize);
                 return output;
             }
 
@@ -667,7 +667,7 @@ namespace Independentsoft.Exchange
             }
 
             output = new byte[dictionary.Length + rawSize];
-            Array.Copy((Array)dictionary, 0, (Array)output, 0, dictionary.Length);
+            Array.Copy(dictionary, 0, output, 0, dictionary.Length);
             outPosition = dictionary.Length;
 
             int tokenCount = 0;
@@ -738,7 +738,7 @@ namespace Independentsoft.Exchange
             }
 
             byte[] result = new byte[rawSize];
-            Array.Copy((Array)output, dictionary.Length, (Array)result, 0, rawSize);
+            Array.Copy(output, dictionary.Length, result, 0, rawSize);
             return result;
         }
 

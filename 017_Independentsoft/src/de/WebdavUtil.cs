@@ -284,7 +284,7 @@ namespace de
             byte[] terminatorBytes = Encoding.Default.GetBytes(terminator);
 
             MemoryStream stream = new MemoryStream();
-            BinaryWriter writer = new BinaryWriter((Stream)stream);
+            BinaryWriter writer = new BinaryWriter(stream);
 
             writer.Write(headerBytes);
 

@@ -243,7 +243,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
 
                 if (proxy != null)
                 {
-                    request.Proxy = (IWebProxy)proxy;
+                    request.Proxy = proxy;
                 }
 
                 request.Credentials = credentials;

@@ -438,7 +438,7 @@ namespace Independentsoft.Webdav.Exchange
 
 		    for(int j = 0; j < activeLock.Length; j++)
 		    {
-			    string[] tokenArray = (string[])activeLock[j].Token;
+			    string[] tokenArray = activeLock[j].Token;
 
 			    if(tokenArray != null)
 			    {

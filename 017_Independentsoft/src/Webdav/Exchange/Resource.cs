@@ -217,7 +217,7 @@ namespace Independentsoft.Webdav.Exchange
 
                     if(session.Proxy!=null)
                     {
-                        request.Proxy = (IWebProxy)session.Proxy;
+                        request.Proxy = session.Proxy;
                     }
                 }
 
@@ -501,7 +501,7 @@ namespace Independentsoft.Webdav.Exchange
                 {
                     responseHeaders = response.Headers;
 
-                    if (((HttpStatusCode)response.StatusCode).Equals(HttpStatusCode.Created) || ((HttpStatusCode)response.StatusCode).ToString().Equals("507"))
+                    if (response.StatusCode.Equals(HttpStatusCode.Created) || response.StatusCode.ToString().Equals("507"))
                     {
                         createResult = true;
                     }
