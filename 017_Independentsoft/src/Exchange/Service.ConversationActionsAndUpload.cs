@@ -541,7 +541,7 @@ namespace Independentsoft.Exchange
         /// <returns>Returns information about the items within a conversation.</returns>
         public FindConversationResponse FindConversation(StandardFolder standardFolder, ConversationQueryTraversal traversal, View view, ViewFilter viewFilter)
         {
-            return FindConversation((StandardFolder)standardFolder, null, traversal, view, viewFilter, null, MailboxSearchLocation.None, null);
+            return FindConversation(standardFolder, null, traversal, view, viewFilter, null, MailboxSearchLocation.None, null);
         }
 
         /// <summary>
@@ -555,7 +555,7 @@ namespace Independentsoft.Exchange
         /// <returns>Returns information about the items within a conversation.</returns>
         public FindConversationResponse FindConversation(StandardFolder standardFolder, ConversationQueryTraversal traversal, View view, ViewFilter viewFilter, IList<PropertyOrder> propertyOrder)
         {
-            return FindConversation((StandardFolder)standardFolder, null, traversal, view, viewFilter, propertyOrder, MailboxSearchLocation.None, null);
+            return FindConversation(standardFolder, null, traversal, view, viewFilter, propertyOrder, MailboxSearchLocation.None, null);
         }
 
         /// <summary>
@@ -586,7 +586,7 @@ namespace Independentsoft.Exchange
         /// <returns>Returns information about the items within a conversation.</returns>
         public FindConversationResponse FindConversation(StandardFolder standardFolder, ConversationQueryTraversal traversal, View view, ViewFilter viewFilter, IList<PropertyOrder> propertyOrder, MailboxSearchLocation mailboxSearchLocation, QueryString queryString)
         {    
-            return FindConversation((StandardFolder)standardFolder, null, traversal, view, viewFilter, propertyOrder, mailboxSearchLocation, queryString);
+            return FindConversation(standardFolder, null, traversal, view, viewFilter, propertyOrder, mailboxSearchLocation, queryString);
         }
 
         /// <summary>

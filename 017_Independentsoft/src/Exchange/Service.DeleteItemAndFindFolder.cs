@@ -15,12 +15,12 @@ namespace Independentsoft.Exchange
 		{
 			// The null is cast so that the call resolves to the overload taking a Restriction and
 			// a PageView, rather than to another overload with the same arity.
-			return FindFolder(parentFolderId, propertyPaths, restriction, (PageView)null, traversal);
+			return FindFolder(parentFolderId, propertyPaths, restriction, null, traversal);
 		}
 
 		public FindFolderResponse FindFolder(FolderId parentFolderId, IList<PropertyPath> propertyPaths, PageView view, FolderQueryTraversal traversal)
 		{
-			return FindFolder(parentFolderId, propertyPaths, (Restriction)null, view, traversal);
+			return FindFolder(parentFolderId, propertyPaths, null, view, traversal);
 		}
 
 		public FindFolderResponse FindFolder(FolderId parentFolderId, IList<PropertyPath> propertyPaths, Restriction restriction, PageView view, FolderQueryTraversal traversal)
@@ -55,7 +55,7 @@ namespace Independentsoft.Exchange
 		{
 			FolderShape folderShape = new FolderShape(ShapeType.AllProperties);
 
-			return FindFolder(parentFolderId, folderShape, null, (PageView)null, traversal);
+			return FindFolder(parentFolderId, folderShape, null, null, traversal);
 		}
 
 		public FindFolderResponse FindFolder(FolderId parentFolderId, Restriction restriction, PageView view)
@@ -69,14 +69,14 @@ namespace Independentsoft.Exchange
 		{
 			FolderShape folderShape = new FolderShape(ShapeType.AllProperties);
 
-			return FindFolder(parentFolderId, folderShape, restriction, (PageView)null, traversal);
+			return FindFolder(parentFolderId, folderShape, restriction, null, traversal);
 		}
 
 		public FindFolderResponse FindFolder(FolderId parentFolderId, PageView view, FolderQueryTraversal traversal)
 		{
 			FolderShape folderShape = new FolderShape(ShapeType.AllProperties);
 
-			return FindFolder(parentFolderId, folderShape, (Restriction)null, view, traversal);
+			return FindFolder(parentFolderId, folderShape, null, view, traversal);
 		}
 
 		public FindFolderResponse FindFolder(FolderId parentFolderId, Restriction restriction, PageView view, FolderQueryTraversal traversal)
@@ -88,22 +88,22 @@ namespace Independentsoft.Exchange
 
 		public FindFolderResponse FindFolder(FolderId parentFolderId, FolderShape folderShape)
 		{
-			return FindFolder(parentFolderId, folderShape, (Restriction)null, (PageView)null, FolderQueryTraversal.Shallow);
+			return FindFolder(parentFolderId, folderShape, null, null, FolderQueryTraversal.Shallow);
 		}
 
 		public FindFolderResponse FindFolder(FolderId parentFolderId, FolderShape folderShape, Restriction restriction)
 		{
-			return FindFolder(parentFolderId, folderShape, restriction, (PageView)null, FolderQueryTraversal.Shallow);
+			return FindFolder(parentFolderId, folderShape, restriction, null, FolderQueryTraversal.Shallow);
 		}
 
 		public FindFolderResponse FindFolder(FolderId parentFolderId, FolderShape folderShape, PageView view)
 		{
-			return FindFolder(parentFolderId, folderShape, (Restriction)null, view, FolderQueryTraversal.Shallow);
+			return FindFolder(parentFolderId, folderShape, null, view, FolderQueryTraversal.Shallow);
 		}
 
 		public FindFolderResponse FindFolder(FolderId parentFolderId, FolderShape folderShape, FolderQueryTraversal traversal)
 		{
-			return FindFolder(parentFolderId, folderShape, (Restriction)null, (PageView)null, traversal);
+			return FindFolder(parentFolderId, folderShape, null, null, traversal);
 		}
 
 		public FindFolderResponse FindFolder(FolderId parentFolderId, FolderShape folderShape, Restriction restriction, PageView view)
@@ -113,12 +113,12 @@ namespace Independentsoft.Exchange
 
 		public FindFolderResponse FindFolder(FolderId parentFolderId, FolderShape folderShape, Restriction restriction, FolderQueryTraversal traversal)
 		{
-			return FindFolder(parentFolderId, folderShape, restriction, (PageView)null, traversal);
+			return FindFolder(parentFolderId, folderShape, restriction, null, traversal);
 		}
 
 		public FindFolderResponse FindFolder(FolderId parentFolderId, FolderShape folderShape, PageView view, FolderQueryTraversal traversal)
 		{
-			return FindFolder(parentFolderId, folderShape, (Restriction)null, view, traversal);
+			return FindFolder(parentFolderId, folderShape, null, view, traversal);
 		}
 
 		public FindFolderResponse FindFolder(FolderId parentFolderId, FolderShape folderShape, Restriction restriction, PageView view, FolderQueryTraversal traversal)
@@ -138,22 +138,22 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, IList<PropertyPath> propertyPaths)
 		{
-			return FindFolder(parentFolders, propertyPaths, (Restriction)null, (PageView)null, FolderQueryTraversal.Shallow);
+			return FindFolder(parentFolders, propertyPaths, null, null, FolderQueryTraversal.Shallow);
 		}
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, IList<PropertyPath> propertyPaths, Restriction restriction)
 		{
-			return FindFolder(parentFolders, propertyPaths, restriction, (PageView)null, FolderQueryTraversal.Shallow);
+			return FindFolder(parentFolders, propertyPaths, restriction, null, FolderQueryTraversal.Shallow);
 		}
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, IList<PropertyPath> propertyPaths, PageView view)
 		{
-			return FindFolder(parentFolders, propertyPaths, (Restriction)null, view);
+			return FindFolder(parentFolders, propertyPaths, null, view);
 		}
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, IList<PropertyPath> propertyPaths, FolderQueryTraversal traversal)
 		{
-			return FindFolder(parentFolders, propertyPaths, (Restriction)null, (PageView)null, traversal);
+			return FindFolder(parentFolders, propertyPaths, null, null, traversal);
 		}
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, IList<PropertyPath> propertyPaths, Restriction restriction, PageView view)
@@ -163,12 +163,12 @@ namespace Independentsoft.Exchange
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, IList<PropertyPath> propertyPaths, Restriction restriction, FolderQueryTraversal traversal)
 		{
-			return FindFolder(parentFolders, propertyPaths, restriction, (PageView)null, traversal);
+			return FindFolder(parentFolders, propertyPaths, restriction, null, traversal);
 		}
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, IList<PropertyPath> propertyPaths, PageView view, FolderQueryTraversal traversal)
 		{
-			return FindFolder(parentFolders, propertyPaths, (Restriction)null, view, traversal);
+			return FindFolder(parentFolders, propertyPaths, null, view, traversal);
 		}
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, IList<PropertyPath> propertyPaths, Restriction restriction, PageView view, FolderQueryTraversal traversal)
@@ -208,7 +208,7 @@ namespace Independentsoft.Exchange
 		{
 			FolderShape folderShape = new FolderShape(ShapeType.AllProperties);
 
-			return FindFolder(parentFolders, folderShape, null, (PageView)null, traversal);
+			return FindFolder(parentFolders, folderShape, null, null, traversal);
 		}
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, Restriction restriction, PageView view)
@@ -222,14 +222,14 @@ namespace Independentsoft.Exchange
 		{
 			FolderShape folderShape = new FolderShape(ShapeType.AllProperties);
 
-			return FindFolder(parentFolders, folderShape, restriction, (PageView)null, traversal);
+			return FindFolder(parentFolders, folderShape, restriction, null, traversal);
 		}
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, PageView view, FolderQueryTraversal traversal)
 		{
 			FolderShape folderShape = new FolderShape(ShapeType.AllProperties);
 
-			return FindFolder(parentFolders, folderShape, (Restriction)null, view, traversal);
+			return FindFolder(parentFolders, folderShape, null, view, traversal);
 		}
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, Restriction restriction, PageView view, FolderQueryTraversal traversal)
@@ -241,22 +241,22 @@ namespace Independentsoft.Exchange
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, FolderShape folderShape)
 		{
-			return FindFolder(parentFolders, folderShape, (Restriction)null, (PageView)null, FolderQueryTraversal.Shallow);
+			return FindFolder(parentFolders, folderShape, null, null, FolderQueryTraversal.Shallow);
 		}
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, FolderShape folderShape, Restriction restriction)
 		{
-			return FindFolder(parentFolders, folderShape, restriction, (PageView)null, FolderQueryTraversal.Shallow);
+			return FindFolder(parentFolders, folderShape, restriction, null, FolderQueryTraversal.Shallow);
 		}
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, FolderShape folderShape, PageView view)
 		{
-			return FindFolder(parentFolders, folderShape, (Restriction)null, view, FolderQueryTraversal.Shallow);
+			return FindFolder(parentFolders, folderShape, null, view, FolderQueryTraversal.Shallow);
 		}
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, FolderShape folderShape, FolderQueryTraversal traversal)
 		{
-			return FindFolder(parentFolders, folderShape, (Restriction)null, (PageView)null, traversal);
+			return FindFolder(parentFolders, folderShape, null, null, traversal);
 		}
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, FolderShape folderShape, Restriction restriction, PageView view)
@@ -266,12 +266,12 @@ namespace Independentsoft.Exchange
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, FolderShape folderShape, Restriction restriction, FolderQueryTraversal traversal)
 		{
-			return FindFolder(parentFolders, folderShape, restriction, (PageView)null, traversal);
+			return FindFolder(parentFolders, folderShape, restriction, null, traversal);
 		}
 
 		public IList<FindFolderResponse> FindFolder(IList<FolderId> parentFolders, FolderShape folderShape, PageView view, FolderQueryTraversal traversal)
 		{
-			return FindFolder(parentFolders, folderShape, (Restriction)null, view, traversal);
+			return FindFolder(parentFolders, folderShape, null, view, traversal);
 		}
 
 		/// <summary>

@@ -77,27 +77,27 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, PersonaShape shape, IList<PropertyOrder> propertyOrder, IndexedPageView view)
 		{
-			return FindPeople(standardFolder, shape, (Restriction)null, (Restriction)null, propertyOrder, view, (string)null);
+			return FindPeople(standardFolder, shape, null, null, propertyOrder, view, null);
 		}		
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, PersonaShape shape, IList<PropertyOrder> propertyOrder, IndexedPageView view, string query)
 		{
-			return FindPeople(standardFolder, shape, (Restriction)null, (Restriction)null, propertyOrder, view, query);
+			return FindPeople(standardFolder, shape, null, null, propertyOrder, view, query);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, PersonaShape shape, IndexedPageView view)
 		{
-			return FindPeople(standardFolder, shape, (Restriction)null, (Restriction)null, (IList<PropertyOrder>)null, view, (string)null);
+			return FindPeople(standardFolder, shape, null, null, null, view, null);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, PersonaShape shape, IndexedPageView view, string query)
 		{
-			return FindPeople(standardFolder, shape, (Restriction)null, (Restriction)null, (IList<PropertyOrder>)null, view, query);
+			return FindPeople(standardFolder, shape, null, null, null, view, query);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, PersonaShape shape, IList<PropertyOrder> propertyOrder)
 		{
-			return FindPeople(standardFolder, shape, (Restriction)null, (Restriction)null, propertyOrder, (IndexedPageView)null, (string)null);
+			return FindPeople(standardFolder, shape, null, null, propertyOrder, null, null);
 		}		
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, PersonaShape shape, IList<PropertyOrder> propertyOrder, string query)
 		{
-			return FindPeople(standardFolder, shape, (Restriction)null, (Restriction)null, propertyOrder, (IndexedPageView)null, query);
+			return FindPeople(standardFolder, shape, null, null, propertyOrder, null, query);
 		}
 		/// <summary>
 		/// This overload wraps the standard folder directly and skips the intermediate
@@ -105,71 +105,71 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, string query)
 		{
-			return FindPeople(new StandardFolderId(standardFolder), (PersonaShape)null, (Restriction)null, (Restriction)null, (IList<PropertyOrder>)null, (IndexedPageView)null, query);
+			return FindPeople(new StandardFolderId(standardFolder), null, null, null, null, null, query);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, IndexedPageView view)
 		{
-			return FindPeople(standardFolder, (PersonaShape)null, (Restriction)null, (Restriction)null, (IList<PropertyOrder>)null, view, (string)null);
+			return FindPeople(standardFolder, null, null, null, null, view, null);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, IndexedPageView view, string query)
 		{
-			return FindPeople(new StandardFolderId(standardFolder), (PersonaShape)null, (Restriction)null, (Restriction)null, (IList<PropertyOrder>)null, view, query);
+			return FindPeople(new StandardFolderId(standardFolder), null, null, null, null, view, query);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, IList<PropertyOrder> propertyOrder)
 		{
-			return FindPeople(standardFolder, (PersonaShape)null, (Restriction)null, (Restriction)null, propertyOrder, (IndexedPageView)null, (string)null);
+			return FindPeople(standardFolder, null, null, null, propertyOrder, null, null);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, IList<PropertyOrder> propertyOrder, IndexedPageView view)
 		{
-			return FindPeople(standardFolder, (PersonaShape)null, (Restriction)null, (Restriction)null, propertyOrder, view, (string)null);
+			return FindPeople(standardFolder, null, null, null, propertyOrder, view, null);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, IList<PropertyOrder> propertyOrder, IndexedPageView view, string query)
 		{
-			return FindPeople(new StandardFolderId(standardFolder), (PersonaShape)null, (Restriction)null, (Restriction)null, propertyOrder, view, query);
+			return FindPeople(new StandardFolderId(standardFolder), null, null, null, propertyOrder, view, query);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, Restriction restriction)
 		{
-			return FindPeople(standardFolder, (PersonaShape)null, restriction, (Restriction)null, (IList<PropertyOrder>)null, (IndexedPageView)null, (string)null);
+			return FindPeople(standardFolder, null, restriction, null, null, null, null);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, Restriction restriction, Restriction aggregationRestriction)
 		{
-			return FindPeople(standardFolder, (PersonaShape)null, restriction, aggregationRestriction, (IList<PropertyOrder>)null, (IndexedPageView)null, (string)null);
+			return FindPeople(standardFolder, null, restriction, aggregationRestriction, null, null, null);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, Restriction restriction, Restriction aggregationRestriction, IList<PropertyOrder> propertyOrder)
 		{
-			return FindPeople(standardFolder, (PersonaShape)null, restriction, aggregationRestriction, propertyOrder, (IndexedPageView)null, (string)null);
+			return FindPeople(standardFolder, null, restriction, aggregationRestriction, propertyOrder, null, null);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, Restriction restriction, Restriction aggregationRestriction, IList<PropertyOrder> propertyOrder, IndexedPageView view)
 		{
-			return FindPeople(standardFolder, (PersonaShape)null, restriction, aggregationRestriction, propertyOrder, view, (string)null);
+			return FindPeople(standardFolder, null, restriction, aggregationRestriction, propertyOrder, view, null);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, Restriction restriction, Restriction aggregationRestriction, IList<PropertyOrder> propertyOrder, IndexedPageView view, string query)
 		{
-			return FindPeople(new StandardFolderId(standardFolder), (PersonaShape)null, restriction, aggregationRestriction, propertyOrder, view, query);
+			return FindPeople(new StandardFolderId(standardFolder), null, restriction, aggregationRestriction, propertyOrder, view, query);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder)
 		{
-			return FindPeople(standardFolder, (PersonaShape)null, (Restriction)null, (Restriction)null, (IList<PropertyOrder>)null, (IndexedPageView)null, (string)null);
+			return FindPeople(standardFolder, null, null, null, null, null, null);
 		}		
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, PersonaShape shape)
 		{
-			return FindPeople(standardFolder, shape, (Restriction)null, (Restriction)null, (IList<PropertyOrder>)null, (IndexedPageView)null, (string)null);
+			return FindPeople(standardFolder, shape, null, null, null, null, null);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, PersonaShape shape, Restriction restriction)
 		{
-			return FindPeople(standardFolder, shape, restriction, (Restriction)null, (IList<PropertyOrder>)null, (IndexedPageView)null, (string)null);
+			return FindPeople(standardFolder, shape, restriction, null, null, null, null);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, PersonaShape shape, Restriction restriction, Restriction aggregationRestriction)
 		{
-			return FindPeople(standardFolder, shape, restriction, aggregationRestriction, (IList<PropertyOrder>)null, (IndexedPageView)null, (string)null);
+			return FindPeople(standardFolder, shape, restriction, aggregationRestriction, null, null, null);
 		}		
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, PersonaShape shape, Restriction restriction, Restriction aggregationRestriction, IList<PropertyOrder> propertyOrder)
 		{
-			return FindPeople(standardFolder, shape, restriction, aggregationRestriction, propertyOrder, (IndexedPageView)null, (string)null);
+			return FindPeople(standardFolder, shape, restriction, aggregationRestriction, propertyOrder, null, null);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, PersonaShape shape, Restriction restriction, Restriction aggregationRestriction, IList<PropertyOrder> propertyOrder, IndexedPageView view)
 		{
-			return FindPeople(standardFolder, shape, restriction, aggregationRestriction, propertyOrder, view, (string)null);
+			return FindPeople(standardFolder, shape, restriction, aggregationRestriction, propertyOrder, view, null);
 		}
 		public FindPeopleResponse FindPeople(StandardFolder standardFolder, PersonaShape shape, Restriction restriction, Restriction aggregationRestriction, IList<PropertyOrder> propertyOrder, IndexedPageView view, string query)
 		{
@@ -177,95 +177,95 @@ namespace Independentsoft.Exchange
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, PersonaShape shape, IList<PropertyOrder> propertyOrder, IndexedPageView view)
 		{
-			return FindPeople(parentFolderId, shape, (Restriction)null, (Restriction)null, propertyOrder, view, (string)null);
+			return FindPeople(parentFolderId, shape, null, null, propertyOrder, view, null);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, PersonaShape shape, IList<PropertyOrder> propertyOrder, IndexedPageView view, string query)
 		{
-			return FindPeople(parentFolderId, shape, (Restriction)null, (Restriction)null, propertyOrder, view, query);
+			return FindPeople(parentFolderId, shape, null, null, propertyOrder, view, query);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, PersonaShape shape, IndexedPageView view)
 		{
-			return FindPeople(parentFolderId, shape, (Restriction)null, (Restriction)null, (IList<PropertyOrder>)null, view, (string)null);
+			return FindPeople(parentFolderId, shape, null, null, null, view, null);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, PersonaShape shape, IndexedPageView view, string query)
 		{
-			return FindPeople(parentFolderId, shape, (Restriction)null, (Restriction)null, (IList<PropertyOrder>)null, view, query);
+			return FindPeople(parentFolderId, shape, null, null, null, view, query);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, PersonaShape shape, IList<PropertyOrder> propertyOrder)
 		{
-			return FindPeople(parentFolderId, shape, (Restriction)null, (Restriction)null, propertyOrder, (IndexedPageView)null, (string)null);
+			return FindPeople(parentFolderId, shape, null, null, propertyOrder, null, null);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, PersonaShape shape, IList<PropertyOrder> propertyOrder, string query)
 		{
-			return FindPeople(parentFolderId, shape, (Restriction)null, (Restriction)null, propertyOrder, (IndexedPageView)null, query);
+			return FindPeople(parentFolderId, shape, null, null, propertyOrder, null, query);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, string query)
 		{
-			return FindPeople(parentFolderId, (PersonaShape)null, (Restriction)null, (Restriction)null, (IList<PropertyOrder>)null, (IndexedPageView)null, query);
+			return FindPeople(parentFolderId, null, null, null, null, null, query);
 		}	
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, IndexedPageView view)
 		{
-			return FindPeople(parentFolderId, (PersonaShape)null, (Restriction)null, (Restriction)null, (IList<PropertyOrder>)null, view, (string)null);
+			return FindPeople(parentFolderId, null, null, null, null, view, null);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, IndexedPageView view, string query)
 		{
-			return FindPeople(parentFolderId, (PersonaShape)null, (Restriction)null, (Restriction)null, (IList<PropertyOrder>)null, view, query);
+			return FindPeople(parentFolderId, null, null, null, null, view, query);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, IList<PropertyOrder> propertyOrder)
 		{
-			return FindPeople(parentFolderId, (PersonaShape)null, (Restriction)null, (Restriction)null, propertyOrder, (IndexedPageView)null, (string)null);
+			return FindPeople(parentFolderId, null, null, null, propertyOrder, null, null);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, IList<PropertyOrder> propertyOrder, IndexedPageView view)
 		{
-			return FindPeople(parentFolderId, (PersonaShape)null, (Restriction)null, (Restriction)null, propertyOrder, view, (string)null);
+			return FindPeople(parentFolderId, null, null, null, propertyOrder, view, null);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, IList<PropertyOrder> propertyOrder, IndexedPageView view, string query)
 		{
-			return FindPeople(parentFolderId, (PersonaShape)null, (Restriction)null, (Restriction)null, propertyOrder, view, query);
+			return FindPeople(parentFolderId, null, null, null, propertyOrder, view, query);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, Restriction restriction)
 		{
-			return FindPeople(parentFolderId, (PersonaShape)null, restriction, (Restriction)null, (IList<PropertyOrder>)null, (IndexedPageView)null, (string)null);
+			return FindPeople(parentFolderId, null, restriction, null, null, null, null);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, Restriction restriction, Restriction aggregationRestriction)
 		{
-			return FindPeople(parentFolderId, (PersonaShape)null, restriction, aggregationRestriction, (IList<PropertyOrder>)null, (IndexedPageView)null, (string)null);
+			return FindPeople(parentFolderId, null, restriction, aggregationRestriction, null, null, null);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, Restriction restriction, Restriction aggregationRestriction, IList<PropertyOrder> propertyOrder)
 		{
-			return FindPeople(parentFolderId, (PersonaShape)null, restriction, aggregationRestriction, propertyOrder, (IndexedPageView)null, (string)null);
+			return FindPeople(parentFolderId, null, restriction, aggregationRestriction, propertyOrder, null, null);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, Restriction restriction, Restriction aggregationRestriction, IList<PropertyOrder> propertyOrder, IndexedPageView view)
 		{
-			return FindPeople(parentFolderId, (PersonaShape)null, restriction, aggregationRestriction, propertyOrder, view, (string)null);
+			return FindPeople(parentFolderId, null, restriction, aggregationRestriction, propertyOrder, view, null);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, Restriction restriction, Restriction aggregationRestriction, IList<PropertyOrder> propertyOrder, IndexedPageView view, string query)
 		{
-			return FindPeople(parentFolderId, (PersonaShape)null, restriction, aggregationRestriction, propertyOrder, view, query);
+			return FindPeople(parentFolderId, null, restriction, aggregationRestriction, propertyOrder, view, query);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId)
 		{
-			return FindPeople(parentFolderId, (PersonaShape)null, (Restriction)null, (Restriction)null, (IList<PropertyOrder>)null, (IndexedPageView)null, (string)null);
+			return FindPeople(parentFolderId, null, null, null, null, null, null);
 		}		
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, PersonaShape shape)
 		{
-			return FindPeople(parentFolderId, shape, (Restriction)null, (Restriction)null, (IList<PropertyOrder>)null, (IndexedPageView)null, (string)null);
+			return FindPeople(parentFolderId, shape, null, null, null, null, null);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, PersonaShape shape, Restriction restriction)
 		{
-			return FindPeople(parentFolderId, shape, restriction, (Restriction)null, (IList<PropertyOrder>)null, (IndexedPageView)null, (string)null);
+			return FindPeople(parentFolderId, shape, restriction, null, null, null, null);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, PersonaShape shape, Restriction restriction, Restriction aggregationRestriction)
 		{
-			return FindPeople(parentFolderId, shape, restriction, aggregationRestriction, (IList<PropertyOrder>)null, (IndexedPageView)null, (string)null);
+			return FindPeople(parentFolderId, shape, restriction, aggregationRestriction, null, null, null);
 		}		
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, PersonaShape shape, Restriction restriction, Restriction aggregationRestriction, IList<PropertyOrder> propertyOrder)
 		{
-			return FindPeople(parentFolderId, shape, restriction, aggregationRestriction, propertyOrder, (IndexedPageView)null, (string)null);
+			return FindPeople(parentFolderId, shape, restriction, aggregationRestriction, propertyOrder, null, null);
 		}
 		public FindPeopleResponse FindPeople(FolderId parentFolderId, PersonaShape shape, Restriction restriction, Restriction aggregationRestriction, IList<PropertyOrder> propertyOrder, IndexedPageView view)
 		{
-			return FindPeople(parentFolderId, shape, restriction, aggregationRestriction, propertyOrder, view, (string)null);
+			return FindPeople(parentFolderId, shape, restriction, aggregationRestriction, propertyOrder, view, null);
 		}
 		/// <summary>
 		/// Every FindPeople overload reaches the server through this method.
@@ -399,19 +399,19 @@ namespace Independentsoft.Exchange
 		/// </summary>
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, IList<PropertyPath> propertyPaths)
 		{
-			return FindFolder(standardFolder, propertyPaths, (Restriction)null, (PageView)null, FolderQueryTraversal.Shallow);
+			return FindFolder(standardFolder, propertyPaths, null, null, FolderQueryTraversal.Shallow);
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, IList<PropertyPath> propertyPaths, Restriction restriction)
 		{
-			return FindFolder(standardFolder, propertyPaths, restriction, (PageView)null, FolderQueryTraversal.Shallow);
+			return FindFolder(standardFolder, propertyPaths, restriction, null, FolderQueryTraversal.Shallow);
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, IList<PropertyPath> propertyPaths, PageView view)
 		{
-			return FindFolder(standardFolder, propertyPaths, (Restriction)null, view, FolderQueryTraversal.Shallow);
+			return FindFolder(standardFolder, propertyPaths, null, view, FolderQueryTraversal.Shallow);
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, IList<PropertyPath> propertyPaths, FolderQueryTraversal traversal)
 		{
-			return FindFolder(standardFolder, propertyPaths, (Restriction)null, (PageView)null, traversal);
+			return FindFolder(standardFolder, propertyPaths, null, null, traversal);
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, IList<PropertyPath> propertyPaths, Restriction restriction, PageView view)
 		{
@@ -419,11 +419,11 @@ namespace Independentsoft.Exchange
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, IList<PropertyPath> propertyPaths, Restriction restriction, FolderQueryTraversal traversal)
 		{
-			return FindFolder(standardFolder, propertyPaths, restriction, (PageView)null, traversal);
+			return FindFolder(standardFolder, propertyPaths, restriction, null, traversal);
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, IList<PropertyPath> propertyPaths, PageView view, FolderQueryTraversal traversal)
 		{
-			return FindFolder(standardFolder, propertyPaths, (Restriction)null, view, traversal);
+			return FindFolder(standardFolder, propertyPaths, null, view, traversal);
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, IList<PropertyPath> propertyPaths, Restriction restriction, PageView view, FolderQueryTraversal traversal)
 		{
@@ -436,25 +436,25 @@ namespace Independentsoft.Exchange
 		{
 			FolderShape folderShape = new FolderShape(ShapeType.AllProperties);
 
-			return FindFolder(standardFolder, folderShape, (Restriction)null, (PageView)null, FolderQueryTraversal.Shallow);
+			return FindFolder(standardFolder, folderShape, null, null, FolderQueryTraversal.Shallow);
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, Restriction restriction)
 		{
 			FolderShape folderShape = new FolderShape(ShapeType.AllProperties);
 
-			return FindFolder(standardFolder, folderShape, restriction, (PageView)null, FolderQueryTraversal.Shallow);
+			return FindFolder(standardFolder, folderShape, restriction, null, FolderQueryTraversal.Shallow);
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, PageView view)
 		{
 			FolderShape folderShape = new FolderShape(ShapeType.AllProperties);
 
-			return FindFolder(standardFolder, folderShape, (Restriction)null, view, FolderQueryTraversal.Shallow);
+			return FindFolder(standardFolder, folderShape, null, view, FolderQueryTraversal.Shallow);
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, FolderQueryTraversal traversal)
 		{
 			FolderShape folderShape = new FolderShape(ShapeType.AllProperties);
 
-			return FindFolder(standardFolder, folderShape, (Restriction)null, (PageView)null, traversal);
+			return FindFolder(standardFolder, folderShape, null, null, traversal);
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, Restriction restriction, PageView view)
 		{
@@ -466,13 +466,13 @@ namespace Independentsoft.Exchange
 		{
 			FolderShape folderShape = new FolderShape(ShapeType.AllProperties);
 
-			return FindFolder(standardFolder, folderShape, restriction, (PageView)null, traversal);
+			return FindFolder(standardFolder, folderShape, restriction, null, traversal);
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, PageView view, FolderQueryTraversal traversal)
 		{
 			FolderShape folderShape = new FolderShape(ShapeType.AllProperties);
 
-			return FindFolder(standardFolder, folderShape, (Restriction)null, view, traversal);
+			return FindFolder(standardFolder, folderShape, null, view, traversal);
 		}
 		/// <summary>
 		/// This overload builds the StandardFolderId itself instead of going through the
@@ -486,19 +486,19 @@ namespace Independentsoft.Exchange
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, FolderShape folderShape)
 		{
-			return FindFolder(standardFolder, folderShape, (Restriction)null, (PageView)null, FolderQueryTraversal.Shallow);
+			return FindFolder(standardFolder, folderShape, null, null, FolderQueryTraversal.Shallow);
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, FolderShape folderShape, Restriction restriction)
 		{
-			return FindFolder(standardFolder, folderShape, restriction, (PageView)null, FolderQueryTraversal.Shallow);
+			return FindFolder(standardFolder, folderShape, restriction, null, FolderQueryTraversal.Shallow);
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, FolderShape folderShape, PageView view)
 		{
-			return FindFolder(standardFolder, folderShape, (Restriction)null, view, FolderQueryTraversal.Shallow);
+			return FindFolder(standardFolder, folderShape, null, view, FolderQueryTraversal.Shallow);
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, FolderShape folderShape, FolderQueryTraversal traversal)
 		{
-			return FindFolder(standardFolder, folderShape, (Restriction)null, (PageView)null, traversal);
+			return FindFolder(standardFolder, folderShape, null, null, traversal);
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, FolderShape folderShape, Restriction restriction, PageView view)
 		{
@@ -506,11 +506,11 @@ namespace Independentsoft.Exchange
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, FolderShape folderShape, Restriction restriction, FolderQueryTraversal traversal)
 		{
-			return FindFolder(standardFolder, folderShape, restriction, (PageView)null, traversal);
+			return FindFolder(standardFolder, folderShape, restriction, null, traversal);
 		}
 		public FindFolderResponse FindFolder(StandardFolder standardFolder, FolderShape folderShape, PageView view, FolderQueryTraversal traversal)
 		{
-			return FindFolder(standardFolder, folderShape, (Restriction)null, view, traversal);
+			return FindFolder(standardFolder, folderShape, null, view, traversal);
 		}
 		/// <summary>
 		/// All StandardFolder forms that take a shape funnel into the FolderId overload here.
@@ -521,19 +521,19 @@ namespace Independentsoft.Exchange
 		}
 		public FindFolderResponse FindFolder(FolderId parentFolderId, IList<PropertyPath> propertyPaths)
 		{
-			return FindFolder(parentFolderId, propertyPaths, (Restriction)null, (PageView)null, FolderQueryTraversal.Shallow);
+			return FindFolder(parentFolderId, propertyPaths, null, null, FolderQueryTraversal.Shallow);
 		}
 		public FindFolderResponse FindFolder(FolderId parentFolderId, IList<PropertyPath> propertyPaths, Restriction restriction)
 		{
-			return FindFolder(parentFolderId, propertyPaths, restriction, (PageView)null, FolderQueryTraversal.Shallow);
+			return FindFolder(parentFolderId, propertyPaths, restriction, null, FolderQueryTraversal.Shallow);
 		}
 		public FindFolderResponse FindFolder(FolderId parentFolderId, IList<PropertyPath> propertyPaths, PageView view)
 		{
-			return FindFolder(parentFolderId, propertyPaths, (Restriction)null, view, FolderQueryTraversal.Shallow);
+			return FindFolder(parentFolderId, propertyPaths, null, view, FolderQueryTraversal.Shallow);
 		}
 		public FindFolderResponse FindFolder(FolderId parentFolderId, IList<PropertyPath> propertyPaths, FolderQueryTraversal traversal)
 		{
-			return FindFolder(parentFolderId, propertyPaths, (Restriction)null, (PageView)null, traversal);
+			return FindFolder(parentFolderId, propertyPaths, null, null, traversal);
 		}
 		public FindFolderResponse FindFolder(FolderId parentFolderId, IList<PropertyPath> propertyPaths, Restriction restriction, PageView view)
 		{

@@ -4,7 +4,7 @@ namespace Independentsoft.Exchange
     {
         public FindItemResponse FindItem(StandardFolder standardFolder, System.Collections.Generic.IList<PropertyPath> propertyPaths, IGroupBy groupBy, PropertyOrder propertyOrder, View view)
         {
-            return FindItem(standardFolder, propertyPaths, (Restriction)null, groupBy, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, propertyPaths, null, groupBy, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -16,7 +16,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, System.Collections.Generic.IList<PropertyPath> propertyPaths, IGroupBy groupBy, System.Collections.Generic.IList<PropertyOrder> propertyOrder, View view)
         {
-            return FindItem(standardFolder, propertyPaths, (Restriction)null, groupBy, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, propertyPaths, null, groupBy, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, System.Collections.Generic.IList<PropertyPath> propertyPaths, PropertyOrder propertyOrder, View view)
         {
-            return FindItem(standardFolder, propertyPaths, (Restriction)null, (IGroupBy)null, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, propertyPaths, null, null, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, System.Collections.Generic.IList<PropertyPath> propertyPaths, System.Collections.Generic.IList<PropertyOrder> propertyOrder, View view)
         {
-            return FindItem(standardFolder, propertyPaths, (Restriction)null, (IGroupBy)null, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, propertyPaths, null, null, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, System.Collections.Generic.IList<PropertyPath> propertyPaths, Restriction restriction, IGroupBy groupBy, PropertyOrder propertyOrder)
         {
-            return FindItem(standardFolder, propertyPaths, restriction, groupBy, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, propertyPaths, restriction, groupBy, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, System.Collections.Generic.IList<PropertyPath> propertyPaths, Restriction restriction, IGroupBy groupBy, System.Collections.Generic.IList<PropertyOrder> propertyOrder)
         {
-            return FindItem(standardFolder, propertyPaths, restriction, groupBy, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, propertyPaths, restriction, groupBy, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
             
-            return FindItem(standardFolder, defaultItemShape, (Restriction)null, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, null, null, (System.Collections.Generic.IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, restriction, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, restriction, null, (System.Collections.Generic.IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, (Restriction)null, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, null, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, (Restriction)null, (IGroupBy)null, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, null, null, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, (Restriction)null, (IGroupBy)null, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, null, null, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -185,7 +185,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, (Restriction)null, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, null, null, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, (Restriction)null, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, traversal);
+            return FindItem(standardFolder, defaultItemShape, null, null, (System.Collections.Generic.IList<PropertyOrder>)null, null, traversal);
         }
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, restriction, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, restriction, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -223,7 +223,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, restriction, (IGroupBy)null, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, restriction, null, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -237,7 +237,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, restriction, (IGroupBy)null, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, restriction, null, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, restriction, (IGroupBy)null, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, restriction, null, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -264,7 +264,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, restriction, (IGroupBy)null, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, restriction, null, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -277,7 +277,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, restriction, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, restriction, null, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, (Restriction)null, groupBy, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, null, groupBy, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -303,7 +303,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, (Restriction)null, groupBy, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, null, groupBy, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -316,7 +316,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, (Restriction)null, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, null, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -330,7 +330,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, (Restriction)null, groupBy, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, null, groupBy, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -344,7 +344,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, (Restriction)null, groupBy, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, null, groupBy, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
         
         /// <summary>
@@ -357,7 +357,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, (Restriction)null, (IGroupBy)null, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, null, null, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -370,7 +370,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, (Restriction)null, (IGroupBy)null, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, null, null, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -384,7 +384,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, restriction, groupBy, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, restriction, groupBy, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -398,7 +398,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(standardFolder, defaultItemShape, restriction, groupBy, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, defaultItemShape, restriction, groupBy, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -470,7 +470,7 @@ namespace Independentsoft.Exchange
         /// <param name="itemShape"><para>Set of properties that should be returned for each item.</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape)
         {
-            return FindItem(standardFolder, itemShape, (Restriction)null, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, null, null, (System.Collections.Generic.IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -481,7 +481,7 @@ namespace Independentsoft.Exchange
         /// <param name="restriction"><para>Search criteria</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, Restriction restriction)
         {
-            return FindItem(standardFolder, itemShape, restriction, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, restriction, null, (System.Collections.Generic.IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -492,7 +492,7 @@ namespace Independentsoft.Exchange
         /// <param name="groupBy"><para>Grouping criteria.</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, IGroupBy groupBy)
         {
-            return FindItem(standardFolder, itemShape, (Restriction)null, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, null, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -503,7 +503,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, PropertyOrder propertyOrder)
         {
-            return FindItem(standardFolder, itemShape, (Restriction)null, (IGroupBy)null, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, null, null, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -514,7 +514,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, System.Collections.Generic.IList<PropertyOrder> propertyOrder)
         {
-            return FindItem(standardFolder, itemShape, (Restriction)null, (IGroupBy)null, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, null, null, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -525,7 +525,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, View view)
         {
-            return FindItem(standardFolder, itemShape, (Restriction)null, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, null, null, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -536,7 +536,7 @@ namespace Independentsoft.Exchange
         /// <param name="traversal"><para>Search scope</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, ItemQueryTraversal traversal)
         {
-            return FindItem(standardFolder, itemShape, (Restriction)null, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, traversal);
+            return FindItem(standardFolder, itemShape, null, null, (System.Collections.Generic.IList<PropertyOrder>)null, null, traversal);
         }
 
         /// <summary>
@@ -548,7 +548,7 @@ namespace Independentsoft.Exchange
         /// <param name="groupBy"><para>Grouping criteria.</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, Restriction restriction, IGroupBy groupBy)
         {
-            return FindItem(standardFolder, itemShape, restriction, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, restriction, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -560,7 +560,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, Restriction restriction, PropertyOrder propertyOrder)
         {
-            return FindItem(standardFolder, itemShape, restriction, (IGroupBy)null, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, restriction, null, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -573,7 +573,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, Restriction restriction, PropertyOrder propertyOrder, View view)
         {
-            return FindItem(standardFolder, itemShape, restriction, (IGroupBy)null, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, restriction, null, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -585,7 +585,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, Restriction restriction, System.Collections.Generic.IList<PropertyOrder> propertyOrder)
         {
-            return FindItem(standardFolder, itemShape, restriction, (IGroupBy)null, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, restriction, null, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -598,7 +598,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, Restriction restriction, System.Collections.Generic.IList<PropertyOrder> propertyOrder, View view)
         {
-            return FindItem(standardFolder, itemShape, restriction, (IGroupBy)null, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, restriction, null, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -610,7 +610,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, Restriction restriction, View view)
         {
-            return FindItem(standardFolder, itemShape, restriction, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, restriction, null, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -622,7 +622,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, IGroupBy groupBy, PropertyOrder propertyOrder)
         {
-            return FindItem(standardFolder, itemShape, (Restriction)null, groupBy, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, null, groupBy, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -634,7 +634,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, IGroupBy groupBy, System.Collections.Generic.IList<PropertyOrder> propertyOrder)
         {
-            return FindItem(standardFolder, itemShape, (Restriction)null, groupBy, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, null, groupBy, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -646,7 +646,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, IGroupBy groupBy, View view)
         {
-            return FindItem(standardFolder, itemShape, (Restriction)null, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, null, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -659,7 +659,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, IGroupBy groupBy, PropertyOrder propertyOrder, View view)
         {
-            return FindItem(standardFolder, itemShape, (Restriction)null, groupBy, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, null, groupBy, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -672,7 +672,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, IGroupBy groupBy, System.Collections.Generic.IList<PropertyOrder> propertyOrder, View view)
         {
-            return FindItem(standardFolder, itemShape, (Restriction)null, groupBy, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, null, groupBy, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -684,7 +684,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, PropertyOrder propertyOrder, View view)
         {
-            return FindItem(standardFolder, itemShape, (Restriction)null, (IGroupBy)null, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, null, null, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -696,7 +696,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, System.Collections.Generic.IList<PropertyOrder> propertyOrder, View view)
         {
-            return FindItem(standardFolder, itemShape, (Restriction)null, (IGroupBy)null, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, null, null, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -709,7 +709,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, Restriction restriction, IGroupBy groupBy, PropertyOrder propertyOrder)
         {
-            return FindItem(standardFolder, itemShape, restriction, groupBy, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, restriction, groupBy, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -722,7 +722,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(StandardFolder standardFolder, ItemShape itemShape, Restriction restriction, IGroupBy groupBy, System.Collections.Generic.IList<PropertyOrder> propertyOrder)
         {
-            return FindItem(standardFolder, itemShape, restriction, groupBy, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(standardFolder, itemShape, restriction, groupBy, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -791,7 +791,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyPaths"><para>Property paths</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths)
         {
-            return FindItem(parentFolderId, propertyPaths, (Restriction)null, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, null, null, (System.Collections.Generic.IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -802,7 +802,7 @@ namespace Independentsoft.Exchange
         /// <param name="restriction"><para>Search criteria</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, Restriction restriction)
         {
-            return FindItem(parentFolderId, propertyPaths, restriction, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, restriction, null, (System.Collections.Generic.IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -813,7 +813,7 @@ namespace Independentsoft.Exchange
         /// <param name="groupBy"><para>Grouping criteria.</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, IGroupBy groupBy)
         {
-            return FindItem(parentFolderId, propertyPaths, (Restriction)null, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, null, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -824,7 +824,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, PropertyOrder propertyOrder)
         {
-            return FindItem(parentFolderId, propertyPaths, (Restriction)null, (IGroupBy)null, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, null, null, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -835,7 +835,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, System.Collections.Generic.IList<PropertyOrder> propertyOrder)
         {
-            return FindItem(parentFolderId, propertyPaths, (Restriction)null, (IGroupBy)null, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, null, null, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -846,7 +846,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, View view)
         {
-            return FindItem(parentFolderId, propertyPaths, (Restriction)null, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, null, null, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -857,7 +857,7 @@ namespace Independentsoft.Exchange
         /// <param name="traversal"><para>Search scope</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, ItemQueryTraversal traversal)
         {
-            return FindItem(parentFolderId, propertyPaths, (Restriction)null, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, traversal);
+            return FindItem(parentFolderId, propertyPaths, null, null, (System.Collections.Generic.IList<PropertyOrder>)null, null, traversal);
         }
 
         /// <summary>
@@ -869,7 +869,7 @@ namespace Independentsoft.Exchange
         /// <param name="groupBy"><para>Grouping criteria.</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, Restriction restriction, IGroupBy groupBy)
         {
-            return FindItem(parentFolderId, propertyPaths, restriction, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, restriction, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -881,7 +881,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, Restriction restriction, PropertyOrder propertyOrder)
         {
-            return FindItem(parentFolderId, propertyPaths, restriction, (IGroupBy)null, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, restriction, null, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -894,7 +894,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, Restriction restriction, PropertyOrder propertyOrder, View view)
         {
-            return FindItem(parentFolderId, propertyPaths, restriction, (IGroupBy)null, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, restriction, null, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -906,7 +906,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, Restriction restriction, System.Collections.Generic.IList<PropertyOrder> propertyOrder)
         {
-            return FindItem(parentFolderId, propertyPaths, restriction, (IGroupBy)null, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, restriction, null, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -919,7 +919,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, Restriction restriction, System.Collections.Generic.IList<PropertyOrder> propertyOrder, View view)
         {
-            return FindItem(parentFolderId, propertyPaths, restriction, (IGroupBy)null, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, restriction, null, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -931,7 +931,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, Restriction restriction, View view)
         {
-            return FindItem(parentFolderId, propertyPaths, restriction, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, restriction, null, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -943,7 +943,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, IGroupBy groupBy, PropertyOrder propertyOrder)
         {
-            return FindItem(parentFolderId, propertyPaths, (Restriction)null, groupBy, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, null, groupBy, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -955,7 +955,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, IGroupBy groupBy, System.Collections.Generic.IList<PropertyOrder> propertyOrder)
         {
-            return FindItem(parentFolderId, propertyPaths, (Restriction)null, groupBy, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, null, groupBy, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -967,7 +967,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, IGroupBy groupBy, View view)
         {
-            return FindItem(parentFolderId, propertyPaths, (Restriction)null, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, null, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -980,7 +980,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, IGroupBy groupBy, PropertyOrder propertyOrder, View view)
         {
-            return FindItem(parentFolderId, propertyPaths, (Restriction)null, groupBy, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, null, groupBy, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -993,7 +993,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, IGroupBy groupBy, System.Collections.Generic.IList<PropertyOrder> propertyOrder, View view)
         {
-            return FindItem(parentFolderId, propertyPaths, (Restriction)null, groupBy, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, null, groupBy, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
         
         /// <summary>
@@ -1005,7 +1005,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, PropertyOrder propertyOrder, View view)
         {
-            return FindItem(parentFolderId, propertyPaths, (Restriction)null, (IGroupBy)null, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, null, null, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -1017,7 +1017,7 @@ namespace Independentsoft.Exchange
         /// <param name="view"><para>Maximum number of items to return in the search results and the offset for the search results</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, System.Collections.Generic.IList<PropertyOrder> propertyOrder, View view)
         {
-            return FindItem(parentFolderId, propertyPaths, (Restriction)null, (IGroupBy)null, propertyOrder, view, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, null, null, propertyOrder, view, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -1030,7 +1030,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, Restriction restriction, IGroupBy groupBy, PropertyOrder propertyOrder)
         {
-            return FindItem(parentFolderId, propertyPaths, restriction, groupBy, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, restriction, groupBy, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -1043,7 +1043,7 @@ namespace Independentsoft.Exchange
         /// <param name="propertyOrder"><para>Sort order properties</para></param>
         public FindItemResponse FindItem(FolderId parentFolderId, System.Collections.Generic.IList<PropertyPath> propertyPaths, Restriction restriction, IGroupBy groupBy, System.Collections.Generic.IList<PropertyOrder> propertyOrder)
         {
-            return FindItem(parentFolderId, propertyPaths, restriction, groupBy, propertyOrder, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, propertyPaths, restriction, groupBy, propertyOrder, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -1112,7 +1112,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
         
-            return FindItem(parentFolderId, defaultItemShape, (Restriction)null, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, defaultItemShape, null, null, (System.Collections.Generic.IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -1124,7 +1124,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(parentFolderId, defaultItemShape, restriction, (IGroupBy)null, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, defaultItemShape, restriction, null, (System.Collections.Generic.IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
         }
 
         /// <summary>
@@ -1136,7 +1136,7 @@ namespace Independentsoft.Exchange
         {
             ItemShape defaultItemShape = new ItemShape(ShapeType.AllProperties);
 
-            return FindItem(parentFolderId, defaultItemShape, (Restriction)null, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, (View)null, ItemQueryTraversal.Shallow);
+            return FindItem(parentFolderId, defaultItemShape, null, groupBy, (System.Collections.Generic.IList<PropertyOrder>)null, null, ItemQueryTraversal.Shallow);
         }
     }
 }

@@ -239,7 +239,7 @@ namespace Independentsoft.Exchange
         /// <returns></returns>
         public PersonaInfoResponse AddNewImContactToGroup(ItemId groupId, string imAddress)
         {
-            return AddNewImContactToGroup(groupId, imAddress, (string)null);
+            return AddNewImContactToGroup(groupId, imAddress, null);
         }
 
         /// <summary>
@@ -375,7 +375,7 @@ namespace Independentsoft.Exchange
         /// <returns></returns>
         public GetImItemListResponse GetImItemList()
         {
-            return GetImItemList((ExtendedPropertyList)null);
+            return GetImItemList(null);
         }
 
         /// <summary>
@@ -453,7 +453,7 @@ namespace Independentsoft.Exchange
         /// <returns></returns>
         public GetImItemsResponse GetImItems(IList<ItemId> groupIds)
         {
-            return GetImItems(groupIds, (IList<ItemId>)null, (ExtendedPropertyList)null);
+            return GetImItems(groupIds, null, null);
         }
 
         /// <summary>
@@ -464,7 +464,7 @@ namespace Independentsoft.Exchange
         /// <returns></returns>
         public GetImItemsResponse GetImItems(IList<ItemId> groupIds, IList<ItemId> contactIds)
         {
-            return GetImItems(groupIds, contactIds, (ExtendedPropertyList)null);
+            return GetImItems(groupIds, contactIds, null);
         }
 
         /// <summary>

@@ -399,7 +399,7 @@ namespace Independentsoft.Exchange
         {
             // The cast picks the FolderId overload, because a bare null would be ambiguous with
             // the other two-argument overloads.
-            return ResolveNames(name, (FolderId)null);
+            return ResolveNames(name, null);
         }
 
         public ResolveNamesResponse ResolveNames(string name, FolderId parentFolderId)

@@ -144,7 +144,7 @@ namespace Independentsoft.Exchange
 	    /// <param name="state">Defines the current state of a cached copy of the server folder you want to synchronize with. The initial value specified in the State element must come from a previous response.</param>
 	    public SyncItemsResponse SyncItems(StandardFolder standardFolder, IList<PropertyPath> propertyPaths, string state)
 	    {
-		    return SyncItems(standardFolder, propertyPaths, state, (IList<ItemId>)null);
+		    return SyncItems(standardFolder, propertyPaths, state, null);
 	    }
 
         /// <summary>
@@ -640,7 +640,7 @@ namespace Independentsoft.Exchange
 	    {
 		    // The cast picks the FolderId overload; a bare null would be ambiguous with the
 		    // StandardFolder overloads.
-		    return SyncFolders((FolderId)null, propertyPaths, state);
+		    return SyncFolders(null, propertyPaths, state);
 	    }
 
 	    /// <summary>
@@ -713,7 +713,7 @@ namespace Independentsoft.Exchange
 	    public SyncFoldersResponse SyncFolders()
 	    {
 		    FolderShape folderShape = new FolderShape(ShapeType.AllProperties);
-		    return SyncFolders((FolderId)null, folderShape);
+		    return SyncFolders(null, folderShape);
 	    }
 
 	    /// <summary>
@@ -723,7 +723,7 @@ namespace Independentsoft.Exchange
 	    public SyncFoldersResponse SyncFolders (string state)
 	    {
             FolderShape folderShape = new FolderShape(ShapeType.AllProperties);
-            return SyncFolders((FolderId)null, folderShape, state);
+            return SyncFolders(null, folderShape, state);
 	    }
 
 	    /// <summary>
@@ -753,7 +753,7 @@ namespace Independentsoft.Exchange
 	    /// <param name="folderShape">Contains information about the information that should be returned with each folder. If AdditionalProperties is not required, the default value will be AllProperties.</param>
 	    public SyncFoldersResponse SyncFolders(FolderShape folderShape)
 	    {
-		    return SyncFolders((FolderId)null, folderShape);
+		    return SyncFolders(null, folderShape);
 	    }
 
 	    /// <summary>
@@ -763,7 +763,7 @@ namespace Independentsoft.Exchange
 	    /// <param name="state">Defines the current state of a cached copy of the folder hierarchy you want to synchronize with. The initial value specified in the State element must come from a previous response.</param>
 	    public SyncFoldersResponse SyncFolders(FolderShape folderShape, string state)
 	    {
-		    return SyncFolders((FolderId)null, folderShape, state);
+		    return SyncFolders(null, folderShape, state);
 	    }
 
 	    /// <summary>

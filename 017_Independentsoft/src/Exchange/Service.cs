@@ -319,7 +319,7 @@ namespace Independentsoft.Exchange
         /// <returns>An URI as string.</returns>
         public string GetSignInRequestUri(string redirectUri)
         {
-            return GetSignInRequestUri(redirectUri, (string)null);
+            return GetSignInRequestUri(redirectUri, null);
         }
 
         /// <summary>
@@ -330,7 +330,7 @@ namespace Independentsoft.Exchange
         /// <returns>An URI as string.</returns>
         public string GetSignInRequestUri(string redirectUri, string responseType)
         {
-            return GetSignInRequestUri(redirectUri, responseType, (string)null);
+            return GetSignInRequestUri(redirectUri, responseType, null);
         }
 
         /// <summary>
@@ -342,7 +342,7 @@ namespace Independentsoft.Exchange
         /// <returns>An URI as string.</returns>
         public string GetSignInRequestUri(string redirectUri, string responseType, string responseMode)
         {
-            return GetSignInRequestUri(redirectUri, responseType, responseMode, (string)null);
+            return GetSignInRequestUri(redirectUri, responseType, responseMode, null);
         }
 
         /// <summary>
@@ -355,7 +355,7 @@ namespace Independentsoft.Exchange
         /// <returns>An URI as string.</returns>
         public string GetSignInRequestUri(string redirectUri, string responseType, string responseMode, string state)
         {
-            return GetSignInRequestUri(redirectUri, responseType, responseMode, state, (string)null);
+            return GetSignInRequestUri(redirectUri, responseType, responseMode, state, null);
         }
 
         /// <summary>
@@ -369,7 +369,7 @@ namespace Independentsoft.Exchange
         /// <returns>An URI as string.</returns>
         public string GetSignInRequestUri(string redirectUri, string responseType, string responseMode, string state, string nonce)
         {
-            return GetSignInRequestUri(redirectUri, responseType, responseMode, state, nonce, (string)null);
+            return GetSignInRequestUri(redirectUri, responseType, responseMode, state, nonce, null);
         }
 
         /// <summary>
@@ -384,7 +384,7 @@ namespace Independentsoft.Exchange
         /// <returns>An URI as string.</returns>
         public string GetSignInRequestUri(string redirectUri, string responseType, string responseMode, string state, string nonce, string loginHint)
         {
-            return GetSignInRequestUri(redirectUri, responseType, responseMode, state, nonce, loginHint, (string)null);
+            return GetSignInRequestUri(redirectUri, responseType, responseMode, state, nonce, loginHint, null);
         }
 
         /// <summary>
@@ -400,7 +400,7 @@ namespace Independentsoft.Exchange
         /// <returns>An URI as string.</returns>
         public string GetSignInRequestUri(string redirectUri, string responseType, string responseMode, string state, string nonce, string loginHint, string domainHint)
         {
-            return GetSignInRequestUri(redirectUri, responseType, responseMode, state, nonce, loginHint, domainHint, (string)null);
+            return GetSignInRequestUri(redirectUri, responseType, responseMode, state, nonce, loginHint, domainHint, null);
         }
 
         /// <summary>

@@ -97,7 +97,7 @@ namespace Independentsoft.Webdav.Exchange
          * @return Stream to which data can be written.
 		 */
 		public Stream GetOutputStream(string address, string resourceTag){
-			return GetOutputStream(address, resourceTag, (string)null);
+			return GetOutputStream(address, resourceTag, null);
 		}
 
 		/**

@@ -383,7 +383,7 @@ namespace Independentsoft.Webdav.Exchange
 
         public bool CreateFolder(string address)
         {
-            return CreateFolder(address, (Property[])null);
+            return CreateFolder(address, null);
         }
 
         public bool CreateFolder(Property[] property)
@@ -393,7 +393,7 @@ namespace Independentsoft.Webdav.Exchange
 
         public bool CreateFolder(string address, FolderType type)
         {
-            return CreateFolder(address, type, (Property[])null);
+            return CreateFolder(address, type, null);
         }
 
         public bool CreateFolder(string address, FolderType type, Property[] property)
