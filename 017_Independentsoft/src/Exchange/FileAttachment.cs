@@ -350,9 +350,7 @@ namespace Independentsoft.Exchange
 			if (content != null )
 			{
 				// The stream wraps the content array itself, so writes through it change Content.
-				System.IO.Stream stream = new System.IO.MemoryStream(content);
-
-				return stream;
+				return new System.IO.MemoryStream(content);
 			}
 
 			return null;

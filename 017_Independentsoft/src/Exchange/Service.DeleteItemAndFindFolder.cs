@@ -356,9 +356,7 @@ namespace Independentsoft.Exchange
 			{
 				// Transport and HTTP failures become a ServiceRequestException. It carries the
 				// full request text, which helps when tracing what was sent.
-				Exception serviceRequestException = ParseWebException(e, cmd);
-
-				throw serviceRequestException;
+				throw ParseWebException(e, cmd);
 			}
 			catch (Exception)
 			{
@@ -378,9 +376,7 @@ namespace Independentsoft.Exchange
 				string xmlMessage = responseList[0].XmlMessage;
 				ServerVersionInfo serverVersioninfo = responseList[0].ServerVersionInfo;
 
-				ServiceRequestException exc = new ServiceRequestException(responseCode, message, xmlMessage, cmd, serverVersioninfo);
-
-				throw exc;
+				throw new ServiceRequestException(responseCode, message, xmlMessage, cmd, serverVersioninfo);
 			}
 
 			return responseList;
@@ -501,9 +497,7 @@ namespace Independentsoft.Exchange
 			}
 			catch (WebException e)
 			{
-				Exception serviceRequestException = ParseWebException(e, requestString);
-
-				throw serviceRequestException;
+				throw ParseWebException(e, requestString);
 			}
 			catch (Exception)
 			{
@@ -519,9 +513,7 @@ namespace Independentsoft.Exchange
 				string xmlMessage = responseList[0].XmlMessage;
 				ServerVersionInfo serverVersioninfo = responseList[0].ServerVersionInfo;
 
-				ServiceRequestException exc = new ServiceRequestException(responseCode, message, xmlMessage, requestString, serverVersioninfo);
-
-				throw exc;
+				throw new ServiceRequestException(responseCode, message, xmlMessage, requestString, serverVersioninfo);
 			}
 
 			return responseList;

@@ -110,9 +110,7 @@ namespace Independentsoft.Exchange
 					if (getAttachmentResponse.ResponseClass == ResponseClass.Error)
 					{
 						string responseCode = ResponseCodeMessages.GetErrorMessage(getAttachmentResponse.ResponseCode);
-						ServiceRequestException serviceRequestException = new ServiceRequestException(responseCode, getAttachmentResponse.Message, getAttachmentResponse.XmlMessage, body, getAttachmentResponse.ServerVersionInfo);
-
-						throw serviceRequestException;
+						throw new ServiceRequestException(responseCode, getAttachmentResponse.Message, getAttachmentResponse.XmlMessage, body, getAttachmentResponse.ServerVersionInfo);
 					}
 
 					return getAttachmentResponse.Attachments;
@@ -124,9 +122,7 @@ namespace Independentsoft.Exchange
 				// Transport and HTTP-status failures surface as WebException; they are converted
 				// here, with the request body, so callers see ArgumentException rather than
 				// WebException.
-				Exception argumentException = ParseWebException(e, body);
-
-				throw argumentException;
+				throw ParseWebException(e, body);
             }
             catch (Exception)
             {
@@ -1815,9 +1811,7 @@ namespace Independentsoft.Exchange
 					if (responses.Count == 1 && responses[0].ResponseClass == ResponseClass.Error)
 					{
 						string responseCode = EnumUtil.ResponseCodeToString(responses[0].ResponseCode);
-						ServiceRequestException serviceRequestException = new ServiceRequestException(responseCode, responses[0].Message, responses[0].XmlMessage, body, responses[0].ServerVersionInfo);
-
-						throw serviceRequestException;
+						throw new ServiceRequestException(responseCode, responses[0].Message, responses[0].XmlMessage, body, responses[0].ServerVersionInfo);
 					}
 
 					return responses;
@@ -1828,9 +1822,7 @@ namespace Independentsoft.Exchange
 				// Transport and HTTP-status failures surface as WebException; they are converted
 				// here, with the request body, so callers see ArgumentException rather than
 				// WebException.
-				Exception argumentException = ParseWebException(e, body);
-
-				throw argumentException;
+				throw ParseWebException(e, body);
 			}
 			catch (Exception)
 			{

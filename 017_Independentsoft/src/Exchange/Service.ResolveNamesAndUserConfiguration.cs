@@ -70,9 +70,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = ParseWebException(webException, requestString);
-
-                throw exception;
+                throw ParseWebException(webException, requestString);
             }
             catch (Exception)
             {
@@ -140,9 +138,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = ParseWebException(webException, requestString);
-
-                throw exception;
+                throw ParseWebException(webException, requestString);
             }
             catch (Exception)
             {
@@ -209,9 +205,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = ParseWebException(webException, requestString);
-
-                throw exception;
+                throw ParseWebException(webException, requestString);
             }
             catch (Exception)
             {
@@ -282,9 +276,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = ParseWebException(webException, requestString);
-
-                throw exception;
+                throw ParseWebException(webException, requestString);
             }
             catch (Exception)
             {
@@ -384,9 +376,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = ParseWebException(webException, requestString);
-
-                throw exception;
+                throw ParseWebException(webException, requestString);
             }
             catch (Exception)
             {
@@ -535,9 +525,7 @@ namespace Independentsoft.Exchange
             }
             catch (WebException webException)
             {
-                Exception exception = ParseWebException(webException, requestString);
-
-                throw exception;
+                throw ParseWebException(webException, requestString);
             }
             catch (Exception)
             {

@@ -582,8 +582,7 @@ namespace Independentsoft.Exchange
 			            {
 		                    string message = ResponseCodeMessages.GetErrorMessage(syncItemsResponse.ResponseCode);
 
-					        ServiceRequestException exception = new ServiceRequestException(message, syncItemsResponse.Message, syncItemsResponse.XmlMessage, exceptionMessage, syncItemsResponse.ServerVersionInfo);
-					        throw exception;									
+					        throw new ServiceRequestException(message, syncItemsResponse.Message, syncItemsResponse.XmlMessage, exceptionMessage, syncItemsResponse.ServerVersionInfo);
 			            }
 
 			            return syncItemsResponse;
@@ -834,8 +833,7 @@ namespace Independentsoft.Exchange
 			            {
 		                    string message = ResponseCodeMessages.GetErrorMessage(syncFoldersResponse.ResponseCode);
 
-					        ServiceRequestException exception = new ServiceRequestException(message, syncFoldersResponse.Message, syncFoldersResponse.XmlMessage, exceptionMessage, syncFoldersResponse.ServerVersionInfo);
-					        throw exception;	
+					        throw new ServiceRequestException(message, syncFoldersResponse.Message, syncFoldersResponse.XmlMessage, exceptionMessage, syncFoldersResponse.ServerVersionInfo);
 			            }
 			
 			            return syncFoldersResponse;

@@ -187,8 +187,7 @@ namespace Independentsoft.Email.Mime
         {
             if (bytes != null)
             {
-                System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(bytes);
-                return memoryStream;
+                return new System.IO.MemoryStream(bytes);
             }
 
             return null;

@@ -344,9 +344,7 @@ namespace Independentsoft.Webdav.Exchange
                 }
             }
 
-            MemoryStream outputStream = new MemoryStream(encoding.GetBytes(response));
-
-            return outputStream;
+            return new MemoryStream(encoding.GetBytes(response));
         }
         
         /// <summary>
