@@ -969,7 +969,7 @@ namespace Independentsoft.Exchange.UnifiedMessaging
                 {
                     // Only status 500 is treated as a SOAP fault. Other failure codes keep the
                     // plain WebException.
-                    if ((int)webResponse.StatusCode == 500)
+                    if (webResponse.StatusCode == HttpStatusCode.InternalServerError)
                     {
                         if (webResponse.ContentType != null)
                         {
