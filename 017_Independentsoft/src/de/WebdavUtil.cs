@@ -271,7 +271,7 @@ namespace de
             return (int)(BitConverter.ToUInt32(bytes, 0) % (uint)int.MaxValue);
         }
 
-        internal static string heu(string[] values)
+        internal static string EncodeAddressList(string[] values)
         {
             string header = ch.hgy(117843);
             string separator = ch.hgy(118055);
@@ -342,7 +342,7 @@ namespace de
             return Convert.ToBase64String(buffer, 0, buffer.Length);
         }
 
-        internal static byte[] CreateOneOffEntryId(string address)
+        internal static byte[] CreateParticipantEntry(string address)
         {
             byte[] header = new byte[] { 0, 0, 0, 0, 129, 43, 31, 164, 190, 163, 16, 19, 157, 110, 0, 221, 1, 15, 84, 2, 0, 0, 1, 128 };
 
