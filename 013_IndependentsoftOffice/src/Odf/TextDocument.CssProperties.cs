@@ -10,16 +10,16 @@ namespace Independentsoft.Office.Odf
 		/// Appends inline CSS declarations, each ending in ';', for the paragraph properties that
 		/// are set. A null properties object adds nothing.
 		/// </summary>
-		private void AppendParagraphProperties(StringBuilder b, Styles.ParagraphProperties x)
+		private void AppendParagraphProperties(StringBuilder builder, Styles.ParagraphProperties properties)
 		{
-			if (x == null)
+			if (properties == null)
 			{
 				return;
 			}
-			if (x.TextAlignment != TextAlignment.None)
+			if (properties.TextAlignment != TextAlignment.None)
 			{
 				string arg = "";
-				switch (x.TextAlignment)
+				switch (properties.TextAlignment)
 				{
 				case TextAlignment.Left:
 					arg = "left";
@@ -38,122 +38,122 @@ namespace Independentsoft.Office.Odf
 				// declaration.
 				if (!string.IsNullOrEmpty(arg))
 				{
-					b.Append("text-align: " + arg + ";");
+					builder.Append("text-align: " + arg + ";");
 				}
 			}
-			if (x.TopMargin != null)
+			if (properties.TopMargin != null)
 			{
-				b.Append("margin-top: " + x.TopMargin.ToString() + ";");
+				builder.Append("margin-top: " + properties.TopMargin.ToString() + ";");
 			}
-			if (x.BottomMargin != null)
+			if (properties.BottomMargin != null)
 			{
-				b.Append("margin-bottom: " + x.BottomMargin.ToString() + ";");
+				builder.Append("margin-bottom: " + properties.BottomMargin.ToString() + ";");
 			}
-			if (x.LeftMargin != null)
+			if (properties.LeftMargin != null)
 			{
-				b.Append("margin-left: " + x.LeftMargin.ToString() + ";");
+				builder.Append("margin-left: " + properties.LeftMargin.ToString() + ";");
 			}
-			if (x.RightMargin != null)
+			if (properties.RightMargin != null)
 			{
-				b.Append("margin-right: " + x.RightMargin.ToString() + ";");
+				builder.Append("margin-right: " + properties.RightMargin.ToString() + ";");
 			}
-			if (x.TextIndent != null)
+			if (properties.TextIndent != null)
 			{
-				b.Append("text-indent: " + x.TextIndent.ToString() + ";");
+				builder.Append("text-indent: " + properties.TextIndent.ToString() + ";");
 			}
-			if (!string.IsNullOrEmpty(x.BackgroundColor))
+			if (!string.IsNullOrEmpty(properties.BackgroundColor))
 			{
-				b.Append("background-color: " + GetCssValue(x.BackgroundColor) + ";");
+				builder.Append("background-color: " + GetCssValue(properties.BackgroundColor) + ";");
 			}
 			// A fixed line height takes precedence, and the minimum is used only when no fixed
 			// value is set.
-			if (!string.IsNullOrEmpty(x.FixedLineHeight))
+			if (!string.IsNullOrEmpty(properties.FixedLineHeight))
 			{
-				b.Append("line-height: " + GetCssValue(x.FixedLineHeight) + ";");
+				builder.Append("line-height: " + GetCssValue(properties.FixedLineHeight) + ";");
 			}
-			else if (x.MinimumLineHeight != null)
+			else if (properties.MinimumLineHeight != null)
 			{
-				b.Append("line-height: " + x.MinimumLineHeight.ToString() + ";");
+				builder.Append("line-height: " + properties.MinimumLineHeight.ToString() + ";");
 			}
 			// A border whose Style is 0 counts as absent. The shorthand border, when present,
 			// suppresses all four side borders.
-			if (x.Border != null && x.Border.Style != 0)
+			if (properties.Border != null && properties.Border.Style != 0)
 			{
-				b.Append("border: " + GetBorderString(x.Border) + ";");
+				builder.Append("border: " + GetBorderString(properties.Border) + ";");
 			}
 			else
 			{
-				if (x.TopBorder != null && x.TopBorder.Style != 0)
+				if (properties.TopBorder != null && properties.TopBorder.Style != 0)
 				{
-					b.Append("border-top: " + GetBorderString(x.TopBorder) + ";");
+					builder.Append("border-top: " + GetBorderString(properties.TopBorder) + ";");
 				}
-				if (x.BottomBorder != null && x.BottomBorder.Style != 0)
+				if (properties.BottomBorder != null && properties.BottomBorder.Style != 0)
 				{
-					b.Append("border-bottom: " + GetBorderString(x.BottomBorder) + ";");
+					builder.Append("border-bottom: " + GetBorderString(properties.BottomBorder) + ";");
 				}
-				if (x.LeftBorder != null && x.LeftBorder.Style != 0)
+				if (properties.LeftBorder != null && properties.LeftBorder.Style != 0)
 				{
-					b.Append("border-left: " + GetBorderString(x.LeftBorder) + ";");
+					builder.Append("border-left: " + GetBorderString(properties.LeftBorder) + ";");
 				}
-				if (x.RightBorder != null && x.RightBorder.Style != 0)
+				if (properties.RightBorder != null && properties.RightBorder.Style != 0)
 				{
-					b.Append("border-right: " + GetBorderString(x.RightBorder) + ";");
+					builder.Append("border-right: " + GetBorderString(properties.RightBorder) + ";");
 				}
 			}
 			// The padding shorthand suppresses the four side paddings. A null value means the
 			// property is not set.
-			if (x.Padding != null)
+			if (properties.Padding != null)
 			{
-				b.Append("padding: " + x.Padding.ToString() + ";");
+				builder.Append("padding: " + properties.Padding.ToString() + ";");
 			}
 			else
 			{
-				if (x.TopPadding != null)
+				if (properties.TopPadding != null)
 				{
-					b.Append("padding-top: " + x.TopPadding.ToString() + ";");
+					builder.Append("padding-top: " + properties.TopPadding.ToString() + ";");
 				}
-				if (x.BottomPadding != null)
+				if (properties.BottomPadding != null)
 				{
-					b.Append("padding-bottom: " + x.BottomPadding.ToString() + ";");
+					builder.Append("padding-bottom: " + properties.BottomPadding.ToString() + ";");
 				}
-				if (x.LeftPadding != null)
+				if (properties.LeftPadding != null)
 				{
-					b.Append("padding-left: " + x.LeftPadding.ToString() + ";");
+					builder.Append("padding-left: " + properties.LeftPadding.ToString() + ";");
 				}
-				if (x.RightPadding != null)
+				if (properties.RightPadding != null)
 				{
-					b.Append("padding-right: " + x.RightPadding.ToString() + ";");
+					builder.Append("padding-right: " + properties.RightPadding.ToString() + ";");
 				}
 			}
-			if (x.KeepWithNext == KeepTogether.Always)
+			if (properties.KeepWithNext == KeepTogether.Always)
 			{
-				b.Append("page-break-after: avoid;");
+				builder.Append("page-break-after: avoid;");
 			}
-			if (x.BreakBefore == Break.Page)
+			if (properties.BreakBefore == Break.Page)
 			{
-				b.Append("page-break-before: always;");
+				builder.Append("page-break-before: always;");
 			}
 			// This comes after the keep-with-next rule, so an explicit page break after the
 			// paragraph is the later page-break-after declaration and wins.
-			if (x.BreakAfter == Break.Page)
+			if (properties.BreakAfter == Break.Page)
 			{
-				b.Append("page-break-after: always;");
+				builder.Append("page-break-after: always;");
 			}
-			if (!string.IsNullOrEmpty(x.Shadow))
+			if (!string.IsNullOrEmpty(properties.Shadow))
 			{
-				b.Append("text-shadow: " + GetCssValue(x.Shadow) + ";");
+				builder.Append("text-shadow: " + GetCssValue(properties.Shadow) + ";");
 			}
-			if (x.Widows > 0)
+			if (properties.Widows > 0)
 			{
-				b.Append("widows: " + x.Widows.ToString() + ";");
+				builder.Append("widows: " + properties.Widows.ToString() + ";");
 			}
-			if (x.Orphans > 0)
+			if (properties.Orphans > 0)
 			{
-				b.Append("orphans: " + x.Orphans.ToString() + ";");
+				builder.Append("orphans: " + properties.Orphans.ToString() + ";");
 			}
-			if (x.WritingMode != WritingMode.None)
+			if (properties.WritingMode != WritingMode.None)
 			{
-				AppendWritingMode(b, x.WritingMode);
+				AppendWritingMode(builder, properties.WritingMode);
 			}
 		}
 
@@ -233,74 +233,74 @@ namespace Independentsoft.Office.Odf
 		/// Appends inline CSS for the character properties that are set. A null properties object
 		/// adds nothing.
 		/// </summary>
-		private void AppendTextProperties(StringBuilder b, Styles.TextProperties x)
+		private void AppendTextProperties(StringBuilder builder, Styles.TextProperties properties)
 		{
-			if (x == null)
+			if (properties == null)
 			{
 				return;
 			}
 			// A named font takes priority over the family list, and only the named font is quoted.
-			if (string.IsNullOrEmpty(x.Font))
+			if (string.IsNullOrEmpty(properties.Font))
 			{
-				if (!string.IsNullOrEmpty(x.FontFamily))
+				if (!string.IsNullOrEmpty(properties.FontFamily))
 				{
-					b.Append("font-family: " + GetCssValue(x.FontFamily) + ";");
+					builder.Append("font-family: " + GetCssValue(properties.FontFamily) + ";");
 				}
 			}
 			else
 			{
 				// Single quotes are stripped as well, because the family name is wrapped in single
 				// quotes here and an inner quote would split it.
-				b.Append("font-family: '" + GetCssValue(x.Font).Replace("'", "") + "';");
+				builder.Append("font-family: '" + GetCssValue(properties.Font).Replace("'", "") + "';");
 			}
-			if (x.FontSize != null)
+			if (properties.FontSize != null)
 			{
-				b.Append("font-size: " + x.FontSize.ToString() + ";");
+				builder.Append("font-size: " + properties.FontSize.ToString() + ";");
 			}
 			// Bold and Normal map to keywords. Numeric weights go through GetFontWeight, which
 			// falls back to "normal".
-			if (x.FontWeight != FontWeight.None)
+			if (properties.FontWeight != FontWeight.None)
 			{
-				if (x.FontWeight == FontWeight.Bold)
+				if (properties.FontWeight == FontWeight.Bold)
 				{
-					b.Append("font-weight: bold;");
+					builder.Append("font-weight: bold;");
 				}
-				else if (x.FontWeight == FontWeight.Normal)
+				else if (properties.FontWeight == FontWeight.Normal)
 				{
-					b.Append("font-weight: normal;");
+					builder.Append("font-weight: normal;");
 				}
 				else
 				{
-					b.Append("font-weight: " + GetFontWeight(x.FontWeight) + ";");
+					builder.Append("font-weight: " + GetFontWeight(properties.FontWeight) + ";");
 				}
 			}
-			if (x.FontStyleType != FontStyleType.None)
+			if (properties.FontStyleType != FontStyleType.None)
 			{
-				if (x.FontStyleType == FontStyleType.Italic)
+				if (properties.FontStyleType == FontStyleType.Italic)
 				{
-					b.Append("font-style: italic;");
+					builder.Append("font-style: italic;");
 				}
-				else if (x.FontStyleType == FontStyleType.Oblique)
+				else if (properties.FontStyleType == FontStyleType.Oblique)
 				{
-					b.Append("font-style: oblique;");
+					builder.Append("font-style: oblique;");
 				}
 			}
-			if (!string.IsNullOrEmpty(x.Color))
+			if (!string.IsNullOrEmpty(properties.Color))
 			{
-				b.Append("color: " + GetCssValue(x.Color) + ";");
+				builder.Append("color: " + GetCssValue(properties.Color) + ";");
 			}
-			if (!string.IsNullOrEmpty(x.BackgroundColor))
+			if (!string.IsNullOrEmpty(properties.BackgroundColor))
 			{
-				b.Append("background-color: " + GetCssValue(x.BackgroundColor) + ";");
+				builder.Append("background-color: " + GetCssValue(properties.BackgroundColor) + ";");
 			}
 			// Decoration keywords are collected so they end up in one text-decoration declaration,
 			// because a second declaration would replace the first.
 			IList<string> list = new List<string>();
-			if (x.UnderlineStyle != UnderlineStyle.None)
+			if (properties.UnderlineStyle != UnderlineStyle.None)
 			{
 				list.Add("underline");
 			}
-			if (x.TextLineThrough != LineType.None || x.TextLineThroughStyle != LineStyle.None)
+			if (properties.TextLineThrough != LineType.None || properties.TextLineThroughStyle != LineStyle.None)
 			{
 				list.Add("line-through");
 			}
@@ -308,88 +308,88 @@ namespace Independentsoft.Office.Odf
 			{
 				string[] array = new string[list.Count];
 				list.CopyTo(array, 0);
-				b.Append("text-decoration: " + string.Join(" ", array) + ";");
+				builder.Append("text-decoration: " + string.Join(" ", array) + ";");
 			}
-			if (x.UnderlineStyle != UnderlineStyle.None && !string.IsNullOrEmpty(x.UnderlineColor))
+			if (properties.UnderlineStyle != UnderlineStyle.None && !string.IsNullOrEmpty(properties.UnderlineColor))
 			{
-				b.Append("text-decoration-color: " + GetCssValue(x.UnderlineColor) + ";");
+				builder.Append("text-decoration-color: " + GetCssValue(properties.UnderlineColor) + ";");
 			}
 			// When both underline and line-through carry colors, this second declaration comes
 			// later, so in CSS it replaces the underline color.
-			if ((x.TextLineThrough != LineType.None || x.TextLineThroughStyle != LineStyle.None) && !string.IsNullOrEmpty(x.TextLineThroughColor))
+			if ((properties.TextLineThrough != LineType.None || properties.TextLineThroughStyle != LineStyle.None) && !string.IsNullOrEmpty(properties.TextLineThroughColor))
 			{
-				b.Append("text-decoration-color: " + GetCssValue(x.TextLineThroughColor) + ";");
+				builder.Append("text-decoration-color: " + GetCssValue(properties.TextLineThroughColor) + ";");
 			}
-			if (x.TextPosition != null)
+			if (properties.TextPosition != null)
 			{
-				string verticalPosition = x.TextPosition.VerticalPosition;
+				string verticalPosition = properties.TextPosition.VerticalPosition;
 				if (!string.IsNullOrEmpty(verticalPosition))
 				{
 					if (verticalPosition.StartsWith("super 58%") || verticalPosition.StartsWith("super") || verticalPosition.StartsWith("sub"))
 					{
-						b.Append("vertical-align: " + (verticalPosition.StartsWith("sub") ? "sub" : "super") + ";");
+						builder.Append("vertical-align: " + (verticalPosition.StartsWith("sub") ? "sub" : "super") + ";");
 					}
 					else if (verticalPosition.StartsWith("middle 58%") || verticalPosition.StartsWith("middle"))
 					{
-						b.Append("vertical-align: middle;");
+						builder.Append("vertical-align: middle;");
 					}
 				}
 			}
 			// A letter spacing marked as normal is skipped even when a value is present.
-			if (x.LetterSpacing != null && !x.IsLetterSpacingNormal)
+			if (properties.LetterSpacing != null && !properties.IsLetterSpacingNormal)
 			{
-				b.Append("letter-spacing: " + x.LetterSpacing.ToString() + ";");
+				builder.Append("letter-spacing: " + properties.LetterSpacing.ToString() + ";");
 			}
-			if (x.TextTransformation != TextTransformation.None)
+			if (properties.TextTransformation != TextTransformation.None)
 			{
-				switch (x.TextTransformation)
+				switch (properties.TextTransformation)
 				{
 				case TextTransformation.UpperCase:
-					b.Append("text-transform: uppercase;");
+					builder.Append("text-transform: uppercase;");
 					break;
 				case TextTransformation.LowerCase:
-					b.Append("text-transform: lowercase;");
+					builder.Append("text-transform: lowercase;");
 					break;
 				case TextTransformation.Capitalize:
-					b.Append("text-transform: capitalize;");
+					builder.Append("text-transform: capitalize;");
 					break;
 				}
 			}
-			if (x.FontVariant == FontVariant.SmallCaps)
+			if (properties.FontVariant == FontVariant.SmallCaps)
 			{
-				b.Append("font-variant: small-caps;");
+				builder.Append("font-variant: small-caps;");
 			}
-			if (!string.IsNullOrEmpty(x.Shadow))
+			if (!string.IsNullOrEmpty(properties.Shadow))
 			{
-				b.Append("text-shadow: " + GetCssValue(x.Shadow) + ";");
+				builder.Append("text-shadow: " + GetCssValue(properties.Shadow) + ";");
 			}
-			if (x.TextOutline)
+			if (properties.TextOutline)
 			{
-				b.Append("text-stroke-width: 1px;");
+				builder.Append("text-stroke-width: 1px;");
 			}
 			// Relief is appended after any explicit shadow, so for embossed or engraved text this
 			// text-shadow is the one that applies.
-			if (x.FontRelief == FontRelief.Embossed)
+			if (properties.FontRelief == FontRelief.Embossed)
 			{
-				b.Append("text-shadow: -1px -1px 1px #fff, 1px 1px 1px #000;");
+				builder.Append("text-shadow: -1px -1px 1px #fff, 1px 1px 1px #000;");
 			}
-			else if (x.FontRelief == FontRelief.Engraved)
+			else if (properties.FontRelief == FontRelief.Engraved)
 			{
-				b.Append("text-shadow: 1px 1px 1px #fff, -1px -1px 1px #000;");
+				builder.Append("text-shadow: 1px 1px 1px #fff, -1px -1px 1px #000;");
 			}
 			string text = "";
 			string text2 = "";
 			// Scales of zero or below and 100 are skipped. For example, 150 becomes scaleX(1.50),
 			// with the percentage divided by 100 and written to two decimals.
-			if (x.TextScale > 0 && x.TextScale != 100)
+			if (properties.TextScale > 0 && properties.TextScale != 100)
 			{
-				text = "scaleX(" + (x.TextScale / 100d).ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ")";
+				text = "scaleX(" + (properties.TextScale / 100d).ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ")";
 			}
 			// int.MinValue is treated as no angle. The angle is negated before it is written, so
 			// 90 becomes rotate(-90deg).
-			if (x.TextRotationAngle != 0 && x.TextRotationAngle != int.MinValue)
+			if (properties.TextRotationAngle != 0 && properties.TextRotationAngle != int.MinValue)
 			{
-				int angle = -x.TextRotationAngle;
+				int angle = -properties.TextRotationAngle;
 				text2 = "rotate(" + angle.ToString() + "deg)";
 			}
 			// Both transforms go into one declaration, separated by a space only when both exist,
@@ -397,7 +397,7 @@ namespace Independentsoft.Office.Odf
 			// declaration would replace the first.
 			if (!string.IsNullOrEmpty(text) || !string.IsNullOrEmpty(text2))
 			{
-				b.Append("transform: " + text + (text.Length > 0 && text2.Length > 0 ? " " : "") + text2 + ";");
+				builder.Append("transform: " + text + (text.Length > 0 && text2.Length > 0 ? " " : "") + text2 + ";");
 			}
 		}
 
