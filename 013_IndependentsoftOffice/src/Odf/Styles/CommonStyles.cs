@@ -67,18 +67,18 @@ namespace Independentsoft.Office.Odf.Styles
         /// Parses the given styles part bytes. The document is passed through to the reader used by
         /// the element parsers.
         /// </summary>
-        internal CommonStyles(byte[] b, Document document)
+        internal CommonStyles(byte[] buffer, Document document)
         {
-            Read(b, document);
+            Read(buffer, document);
         }
 
         /// <summary>
         /// Reads the whole part in one forward pass over the stream. Each container is consumed by
         /// its own loop until its end tag.
         /// </summary>
-        private void Read(byte[] b, Document document)
+        private void Read(byte[] buffer, Document document)
         {
-            using (MemoryStream stream = new MemoryStream(b))
+            using (MemoryStream stream = new MemoryStream(buffer))
             {
                 // The document is attached to the reader before parsing so the element parsers
                 // built from this reader can reach it.
