@@ -18,27 +18,27 @@ namespace Independentsoft.Office.Odf
 			}
 			if (properties.TextAlignment != TextAlignment.None)
 			{
-				string arg = "";
+				string textAlign = "";
 				switch (properties.TextAlignment)
 				{
 				case TextAlignment.Left:
-					arg = "left";
+					textAlign = "left";
 					break;
 				case TextAlignment.Right:
-					arg = "right";
+					textAlign = "right";
 					break;
 				case TextAlignment.Center:
-					arg = "center";
+					textAlign = "center";
 					break;
 				case TextAlignment.Justify:
-					arg = "justify";
+					textAlign = "justify";
 					break;
 				}
 				// Alignment values outside the four cases give an empty string and produce no
 				// declaration.
-				if (!string.IsNullOrEmpty(arg))
+				if (!string.IsNullOrEmpty(textAlign))
 				{
-					builder.Append("text-align: " + arg + ";");
+					builder.Append("text-align: " + textAlign + ";");
 				}
 			}
 			if (properties.TopMargin != null)
@@ -295,19 +295,19 @@ namespace Independentsoft.Office.Odf
 			}
 			// Decoration keywords are collected so they end up in one text-decoration declaration,
 			// because a second declaration would replace the first.
-			IList<string> list = new List<string>();
+			IList<string> decorations = new List<string>();
 			if (properties.UnderlineStyle != UnderlineStyle.None)
 			{
-				list.Add("underline");
+				decorations.Add("underline");
 			}
 			if (properties.TextLineThrough != LineType.None || properties.TextLineThroughStyle != LineStyle.None)
 			{
-				list.Add("line-through");
+				decorations.Add("line-through");
 			}
-			if (list.Count > 0)
+			if (decorations.Count > 0)
 			{
-				string[] array = new string[list.Count];
-				list.CopyTo(array, 0);
+				string[] array = new string[decorations.Count];
+				decorations.CopyTo(array, 0);
 				builder.Append("text-decoration: " + string.Join(" ", array) + ";");
 			}
 			if (properties.UnderlineStyle != UnderlineStyle.None && !string.IsNullOrEmpty(properties.UnderlineColor))
@@ -377,27 +377,27 @@ namespace Independentsoft.Office.Odf
 			{
 				builder.Append("text-shadow: 1px 1px 1px #fff, -1px -1px 1px #000;");
 			}
-			string text = "";
-			string text2 = "";
+			string scaleTransform = "";
+			string rotateTransform = "";
 			// Scales of zero or below and 100 are skipped. For example, 150 becomes scaleX(1.50),
 			// with the percentage divided by 100 and written to two decimals.
 			if (properties.TextScale > 0 && properties.TextScale != 100)
 			{
-				text = "scaleX(" + (properties.TextScale / 100d).ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ")";
+				scaleTransform = "scaleX(" + (properties.TextScale / 100d).ToString("F2", System.Globalization.CultureInfo.InvariantCulture) + ")";
 			}
 			// int.MinValue is treated as no angle. The angle is negated before it is written, so
 			// 90 becomes rotate(-90deg).
 			if (properties.TextRotationAngle != 0 && properties.TextRotationAngle != int.MinValue)
 			{
 				int angle = -properties.TextRotationAngle;
-				text2 = "rotate(" + angle.ToString() + "deg)";
+				rotateTransform = "rotate(" + angle.ToString() + "deg)";
 			}
 			// Both transforms go into one declaration, separated by a space only when both exist,
 			// for example "transform: scaleX(1.50) rotate(-90deg);". A second transform
 			// declaration would replace the first.
-			if (!string.IsNullOrEmpty(text) || !string.IsNullOrEmpty(text2))
+			if (!string.IsNullOrEmpty(scaleTransform) || !string.IsNullOrEmpty(rotateTransform))
 			{
-				builder.Append("transform: " + text + (text.Length > 0 && text2.Length > 0 ? " " : "") + text2 + ";");
+				builder.Append("transform: " + scaleTransform + (scaleTransform.Length > 0 && rotateTransform.Length > 0 ? " " : "") + rotateTransform + ";");
 			}
 		}
 
@@ -482,20 +482,20 @@ namespace Independentsoft.Office.Odf
 			if (cellProperties.VerticalAlignment != CellVerticalAlignment.None)
 			{
 				// A vertical alignment outside the three listed cases falls back to middle.
-				string arg = "middle";
+				string verticalAlign = "middle";
 				switch (cellProperties.VerticalAlignment)
 				{
 				case CellVerticalAlignment.Top:
-					arg = "top";
+					verticalAlign = "top";
 					break;
 				case CellVerticalAlignment.Middle:
-					arg = "middle";
+					verticalAlign = "middle";
 					break;
 				case CellVerticalAlignment.Bottom:
-					arg = "bottom";
+					verticalAlign = "bottom";
 					break;
 				}
-				stringBuilder.Append("vertical-align: " + arg + ";");
+				stringBuilder.Append("vertical-align: " + verticalAlign + ";");
 			}
 			// The same rule applies as for paragraphs: a border shorthand with a non-zero style
 			// replaces the four side borders.
