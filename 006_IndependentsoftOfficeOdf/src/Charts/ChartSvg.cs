@@ -87,8 +87,8 @@ namespace Independentsoft.Office.Odf.Charts
 			}
 
 			StringBuilder svg = new StringBuilder();
-			svg.Append("<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"" + F(width) + "\" height=\"" + F(height) + "\" viewBox=\"0 0 " + F(width) + " " + F(height) + "\" font-family=\"sans-serif\">");
-			svg.Append("<rect x=\"0\" y=\"0\" width=\"" + F(width) + "\" height=\"" + F(height) + "\" fill=\"#ffffff\" stroke=\"" + AxisColor + "\"/>");
+			svg.Append("<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"" + FormatSvgNumber(width) + "\" height=\"" + FormatSvgNumber(height) + "\" viewBox=\"0 0 " + FormatSvgNumber(width) + " " + FormatSvgNumber(height) + "\" font-family=\"sans-serif\">");
+			svg.Append("<rect x=\"0\" y=\"0\" width=\"" + FormatSvgNumber(width) + "\" height=\"" + FormatSvgNumber(height) + "\" fill=\"#ffffff\" stroke=\"" + AxisColor + "\"/>");
 
 			// The title block starts 6 units from the top. A title adds 16 units above its
 			// baseline and 4 below it, and a subtitle adds 13 and 3. With both present the plot
@@ -100,14 +100,14 @@ namespace Independentsoft.Office.Odf.Charts
 			if (!string.IsNullOrEmpty(titleText))
 			{
 				titleBottom += 16;
-				svg.Append("<text x=\"" + F(width / 2) + "\" y=\"" + F(titleBottom) + "\" text-anchor=\"middle\" font-size=\"13\" font-weight=\"bold\" fill=\"" + TextColor + "\">" + OdfHtmlUtil.HtmlEncode(titleText) + "</text>");
+				svg.Append("<text x=\"" + FormatSvgNumber(width / 2) + "\" y=\"" + FormatSvgNumber(titleBottom) + "\" text-anchor=\"middle\" font-size=\"13\" font-weight=\"bold\" fill=\"" + TextColor + "\">" + OdfHtmlUtil.HtmlEncode(titleText) + "</text>");
 				titleBottom += 4;
 			}
 
 			if (!string.IsNullOrEmpty(subtitleText))
 			{
 				titleBottom += 13;
-				svg.Append("<text x=\"" + F(width / 2) + "\" y=\"" + F(titleBottom) + "\" text-anchor=\"middle\" font-size=\"11\" fill=\"" + TextColor + "\">" + OdfHtmlUtil.HtmlEncode(subtitleText) + "</text>");
+				svg.Append("<text x=\"" + FormatSvgNumber(width / 2) + "\" y=\"" + FormatSvgNumber(titleBottom) + "\" text-anchor=\"middle\" font-size=\"11\" fill=\"" + TextColor + "\">" + OdfHtmlUtil.HtmlEncode(subtitleText) + "</text>");
 				titleBottom += 3;
 			}
 
@@ -175,8 +175,8 @@ namespace Independentsoft.Office.Odf.Charts
 				// are dropped.
 				for (int i = 0; i < legendNames.Count && legendY < height - 8; i++, legendY += 15)
 				{
-					svg.Append("<rect x=\"" + F(legendX) + "\" y=\"" + F(legendY) + "\" width=\"8\" height=\"8\" fill=\"" + legendColors[i] + "\"/>");
-					svg.Append("<text x=\"" + F(legendX + 12) + "\" y=\"" + F(legendY + 8) + "\" font-size=\"10\" fill=\"" + TextColor + "\">" + OdfHtmlUtil.HtmlEncode(Truncate(legendNames[i], 22)) + "</text>");
+					svg.Append("<rect x=\"" + FormatSvgNumber(legendX) + "\" y=\"" + FormatSvgNumber(legendY) + "\" width=\"8\" height=\"8\" fill=\"" + legendColors[i] + "\"/>");
+					svg.Append("<text x=\"" + FormatSvgNumber(legendX + 12) + "\" y=\"" + FormatSvgNumber(legendY + 8) + "\" font-size=\"10\" fill=\"" + TextColor + "\">" + OdfHtmlUtil.HtmlEncode(Truncate(legendNames[i], 22)) + "</text>");
 				}
 			}
 
@@ -531,8 +531,8 @@ namespace Independentsoft.Office.Odf.Charts
 			for (double tick = minimum; tick <= maximum + step / 2; tick += step)
 			{
 				double y = bottom - (tick - minimum) / (maximum - minimum) * plotHeight;
-				svg.Append("<line x1=\"" + F(left) + "\" y1=\"" + F(y) + "\" x2=\"" + F(right) + "\" y2=\"" + F(y) + "\" stroke=\"" + GridColor + "\"/>");
-				svg.Append("<text x=\"" + F(left - 4) + "\" y=\"" + F(y + 3) + "\" text-anchor=\"end\" font-size=\"9\" fill=\"" + TextColor + "\">" + OdfHtmlUtil.HtmlEncode(FormatTick(tick)) + "</text>");
+				svg.Append("<line x1=\"" + FormatSvgNumber(left) + "\" y1=\"" + FormatSvgNumber(y) + "\" x2=\"" + FormatSvgNumber(right) + "\" y2=\"" + FormatSvgNumber(y) + "\" stroke=\"" + GridColor + "\"/>");
+				svg.Append("<text x=\"" + FormatSvgNumber(left - 4) + "\" y=\"" + FormatSvgNumber(y + 3) + "\" text-anchor=\"end\" font-size=\"9\" fill=\"" + TextColor + "\">" + OdfHtmlUtil.HtmlEncode(FormatTick(tick)) + "</text>");
 			}
 
 			// Category labels; skip every nth when crowded.
@@ -544,12 +544,12 @@ namespace Independentsoft.Office.Odf.Charts
 			for (int c = 0; c < categoryCount; c += skip)
 			{
 				double x = left + categoryWidth * (c + 0.5);
-				svg.Append("<text x=\"" + F(x) + "\" y=\"" + F(bottom + 12) + "\" text-anchor=\"middle\" font-size=\"9\" fill=\"" + TextColor + "\">" + OdfHtmlUtil.HtmlEncode(Truncate(data.Categories[c], 14)) + "</text>");
+				svg.Append("<text x=\"" + FormatSvgNumber(x) + "\" y=\"" + FormatSvgNumber(bottom + 12) + "\" text-anchor=\"middle\" font-size=\"9\" fill=\"" + TextColor + "\">" + OdfHtmlUtil.HtmlEncode(Truncate(data.Categories[c], 14)) + "</text>");
 			}
 
 			// Axes.
-			svg.Append("<line x1=\"" + F(left) + "\" y1=\"" + F(top) + "\" x2=\"" + F(left) + "\" y2=\"" + F(bottom) + "\" stroke=\"" + AxisColor + "\"/>");
-			svg.Append("<line x1=\"" + F(left) + "\" y1=\"" + F(bottom) + "\" x2=\"" + F(right) + "\" y2=\"" + F(bottom) + "\" stroke=\"" + AxisColor + "\"/>");
+			svg.Append("<line x1=\"" + FormatSvgNumber(left) + "\" y1=\"" + FormatSvgNumber(top) + "\" x2=\"" + FormatSvgNumber(left) + "\" y2=\"" + FormatSvgNumber(bottom) + "\" stroke=\"" + AxisColor + "\"/>");
+			svg.Append("<line x1=\"" + FormatSvgNumber(left) + "\" y1=\"" + FormatSvgNumber(bottom) + "\" x2=\"" + FormatSvgNumber(right) + "\" y2=\"" + FormatSvgNumber(bottom) + "\" stroke=\"" + AxisColor + "\"/>");
 
 			// zeroY is the baseline that unstacked bars and areas grow from. It lies inside the
 			// plot because the axis range always includes zero.
@@ -688,7 +688,7 @@ namespace Independentsoft.Office.Odf.Charts
 						double yTo = bottom - (to - minimum) / (maximum - minimum) * plotHeight;
 
 
-						svg.Append("<rect x=\"" + F(x) + "\" y=\"" + F(Math.Min(yFrom, yTo)) + "\" width=\"" + F(barWidth) + "\" height=\"" + F(Math.Abs(yTo - yFrom)) + "\" fill=\"" + series.Color + "\"/>");
+						svg.Append("<rect x=\"" + FormatSvgNumber(x) + "\" y=\"" + FormatSvgNumber(Math.Min(yFrom, yTo)) + "\" width=\"" + FormatSvgNumber(barWidth) + "\" height=\"" + FormatSvgNumber(Math.Abs(yTo - yFrom)) + "\" fill=\"" + series.Color + "\"/>");
 					}
 				}
 			}
@@ -717,7 +717,7 @@ namespace Independentsoft.Office.Odf.Charts
 
 						// One unit is trimmed from each bar's width to leave a gap between
 						// adjacent series in a group.
-						svg.Append("<rect x=\"" + F(x) + "\" y=\"" + F(Math.Min(yValue, zeroY)) + "\" width=\"" + F(singleWidth - 1) + "\" height=\"" + F(Math.Abs(zeroY - yValue)) + "\" fill=\"" + series.Color + "\"/>");
+						svg.Append("<rect x=\"" + FormatSvgNumber(x) + "\" y=\"" + FormatSvgNumber(Math.Min(yValue, zeroY)) + "\" width=\"" + FormatSvgNumber(singleWidth - 1) + "\" height=\"" + FormatSvgNumber(Math.Abs(zeroY - yValue)) + "\" fill=\"" + series.Color + "\"/>");
 					}
 				}
 			}
@@ -763,7 +763,7 @@ namespace Independentsoft.Office.Odf.Charts
 						points.Append(" ");
 					}
 
-					points.Append(F(x) + "," + F(y));
+					points.Append(FormatSvgNumber(x) + "," + FormatSvgNumber(y));
 				}
 
 				if (points.Length > 0)
@@ -832,10 +832,10 @@ namespace Independentsoft.Office.Odf.Charts
 					double yTop = bottom - (topValue - minimum) / (maximum - minimum) * plotHeight;
 					double yBase = stacked ? bottom - (baseValue - minimum) / (maximum - minimum) * plotHeight : zeroY;
 
-					top2.Append(F(x) + "," + F(yTop) + " ");
+					top2.Append(FormatSvgNumber(x) + "," + FormatSvgNumber(yTop) + " ");
 					// Base points are prepended, so the polygon runs along the top from left to
 					// right and back along the base from right to left, forming a closed outline.
-					bottom2.Insert(0, F(x) + "," + F(yBase) + " ");
+					bottom2.Insert(0, FormatSvgNumber(x) + "," + FormatSvgNumber(yBase) + " ");
 				}
 
 				svg.Append("<polygon points=\"" + top2 + bottom2.ToString().TrimEnd() + "\" fill=\"" + series.Color + "\" fill-opacity=\"0.8\" stroke=\"" + series.Color + "\"/>");
@@ -905,11 +905,11 @@ namespace Independentsoft.Office.Odf.Charts
 				// and end points coincide would render nothing.
 				if (series.Values.Count == 1 || angle >= Math.PI * 2 - 0.0001)
 				{
-					svg.Append("<circle cx=\"" + F(cx) + "\" cy=\"" + F(cy) + "\" r=\"" + F(radius) + "\" fill=\"" + color + "\"/>");
+					svg.Append("<circle cx=\"" + FormatSvgNumber(cx) + "\" cy=\"" + FormatSvgNumber(cy) + "\" r=\"" + FormatSvgNumber(radius) + "\" fill=\"" + color + "\"/>");
 
 					if (ring)
 					{
-						svg.Append("<circle cx=\"" + F(cx) + "\" cy=\"" + F(cy) + "\" r=\"" + F(innerRadius) + "\" fill=\"#ffffff\"/>");
+						svg.Append("<circle cx=\"" + FormatSvgNumber(cx) + "\" cy=\"" + FormatSvgNumber(cy) + "\" r=\"" + FormatSvgNumber(innerRadius) + "\" fill=\"#ffffff\"/>");
 					}
 
 					break;
@@ -924,11 +924,11 @@ namespace Independentsoft.Office.Odf.Charts
 
 					// A ring segment runs along the outer arc clockwise, then back along the inner
 					// arc counter-clockwise (sweep flag 0).
-					svg.Append("<path d=\"M " + F(x1) + " " + F(y1) + " A " + F(radius) + " " + F(radius) + " 0 " + largeArc + " 1 " + F(x2) + " " + F(y2) + " L " + F(x3) + " " + F(y3) + " A " + F(innerRadius) + " " + F(innerRadius) + " 0 " + largeArc + " 0 " + F(x4) + " " + F(y4) + " Z\" fill=\"" + color + "\" stroke=\"#ffffff\"/>");
+					svg.Append("<path d=\"M " + FormatSvgNumber(x1) + " " + FormatSvgNumber(y1) + " A " + FormatSvgNumber(radius) + " " + FormatSvgNumber(radius) + " 0 " + largeArc + " 1 " + FormatSvgNumber(x2) + " " + FormatSvgNumber(y2) + " L " + FormatSvgNumber(x3) + " " + FormatSvgNumber(y3) + " A " + FormatSvgNumber(innerRadius) + " " + FormatSvgNumber(innerRadius) + " 0 " + largeArc + " 0 " + FormatSvgNumber(x4) + " " + FormatSvgNumber(y4) + " Z\" fill=\"" + color + "\" stroke=\"#ffffff\"/>");
 				}
 				else
 				{
-					svg.Append("<path d=\"M " + F(cx) + " " + F(cy) + " L " + F(x1) + " " + F(y1) + " A " + F(radius) + " " + F(radius) + " 0 " + largeArc + " 1 " + F(x2) + " " + F(y2) + " Z\" fill=\"" + color + "\" stroke=\"#ffffff\"/>");
+					svg.Append("<path d=\"M " + FormatSvgNumber(cx) + " " + FormatSvgNumber(cy) + " L " + FormatSvgNumber(x1) + " " + FormatSvgNumber(y1) + " A " + FormatSvgNumber(radius) + " " + FormatSvgNumber(radius) + " 0 " + largeArc + " 1 " + FormatSvgNumber(x2) + " " + FormatSvgNumber(y2) + " Z\" fill=\"" + color + "\" stroke=\"#ffffff\"/>");
 				}
 
 				startAngle = endAngle;
@@ -1045,18 +1045,18 @@ namespace Independentsoft.Office.Odf.Charts
 			for (double tick = yMin; tick <= yMax + yStep / 2; tick += yStep)
 			{
 				double y = bottom - (tick - yMin) / (yMax - yMin) * plotHeight;
-				svg.Append("<line x1=\"" + F(left) + "\" y1=\"" + F(y) + "\" x2=\"" + F(right) + "\" y2=\"" + F(y) + "\" stroke=\"" + GridColor + "\"/>");
-				svg.Append("<text x=\"" + F(left - 4) + "\" y=\"" + F(y + 3) + "\" text-anchor=\"end\" font-size=\"9\" fill=\"" + TextColor + "\">" + OdfHtmlUtil.HtmlEncode(FormatTick(tick)) + "</text>");
+				svg.Append("<line x1=\"" + FormatSvgNumber(left) + "\" y1=\"" + FormatSvgNumber(y) + "\" x2=\"" + FormatSvgNumber(right) + "\" y2=\"" + FormatSvgNumber(y) + "\" stroke=\"" + GridColor + "\"/>");
+				svg.Append("<text x=\"" + FormatSvgNumber(left - 4) + "\" y=\"" + FormatSvgNumber(y + 3) + "\" text-anchor=\"end\" font-size=\"9\" fill=\"" + TextColor + "\">" + OdfHtmlUtil.HtmlEncode(FormatTick(tick)) + "</text>");
 			}
 
 			for (double tick = xMin; tick <= xMax + xStep / 2; tick += xStep)
 			{
 				double x = left + (tick - xMin) / (xMax - xMin) * plotWidth;
-				svg.Append("<text x=\"" + F(x) + "\" y=\"" + F(bottom + 12) + "\" text-anchor=\"middle\" font-size=\"9\" fill=\"" + TextColor + "\">" + OdfHtmlUtil.HtmlEncode(FormatTick(tick)) + "</text>");
+				svg.Append("<text x=\"" + FormatSvgNumber(x) + "\" y=\"" + FormatSvgNumber(bottom + 12) + "\" text-anchor=\"middle\" font-size=\"9\" fill=\"" + TextColor + "\">" + OdfHtmlUtil.HtmlEncode(FormatTick(tick)) + "</text>");
 			}
 
-			svg.Append("<line x1=\"" + F(left) + "\" y1=\"" + F(top) + "\" x2=\"" + F(left) + "\" y2=\"" + F(bottom) + "\" stroke=\"" + AxisColor + "\"/>");
-			svg.Append("<line x1=\"" + F(left) + "\" y1=\"" + F(bottom) + "\" x2=\"" + F(right) + "\" y2=\"" + F(bottom) + "\" stroke=\"" + AxisColor + "\"/>");
+			svg.Append("<line x1=\"" + FormatSvgNumber(left) + "\" y1=\"" + FormatSvgNumber(top) + "\" x2=\"" + FormatSvgNumber(left) + "\" y2=\"" + FormatSvgNumber(bottom) + "\" stroke=\"" + AxisColor + "\"/>");
+			svg.Append("<line x1=\"" + FormatSvgNumber(left) + "\" y1=\"" + FormatSvgNumber(bottom) + "\" x2=\"" + FormatSvgNumber(right) + "\" y2=\"" + FormatSvgNumber(bottom) + "\" stroke=\"" + AxisColor + "\"/>");
 
 			foreach (SeriesData series in data.Series)
 			{
@@ -1075,14 +1075,14 @@ namespace Independentsoft.Office.Odf.Charts
 					double px = left + (x.Value - xMin) / (xMax - xMin) * plotWidth;
 					double py = bottom - (y.Value - yMin) / (yMax - yMin) * plotHeight;
 
-					svg.Append("<circle cx=\"" + F(px) + "\" cy=\"" + F(py) + "\" r=\"2.5\" fill=\"" + series.Color + "\"/>");
+					svg.Append("<circle cx=\"" + FormatSvgNumber(px) + "\" cy=\"" + FormatSvgNumber(py) + "\" r=\"2.5\" fill=\"" + series.Color + "\"/>");
 
 					if (points.Length > 0)
 					{
 						points.Append(" ");
 					}
 
-					points.Append(F(px) + "," + F(py));
+					points.Append(FormatSvgNumber(px) + "," + FormatSvgNumber(py));
 				}
 
 				if (points.Length > 0)
@@ -1156,9 +1156,9 @@ namespace Independentsoft.Office.Odf.Charts
 			return text.Substring(0, maxLength - 1) + "…";
 		}
 
-		private static string F(double value)
+		private static string FormatSvgNumber(double value)
 		{
-			// F formats coordinates with the invariant culture and at most two decimals, so the
+			// FormatSvgNumber formats coordinates with the invariant culture and at most two decimals, so the
 			// SVG numbers always use '.' whatever the thread culture.
 			return value.ToString("0.##", CultureInfo.InvariantCulture);
 		}
