@@ -116,8 +116,8 @@ namespace Independentsoft.Office.Odf
 									{
 										if (current is Text)
 										{
-											Text text2 = (Text)current;
-											text += text2.Value;
+											Text textElement = (Text)current;
+											text += textElement.Value;
 										}
 									}
 									else
@@ -127,11 +127,11 @@ namespace Independentsoft.Office.Odf
 										// matching the Markdown path.
 										if (space.Count > 0)
 										{
-											int num = 0;
-											while (num < space.Count)
+											int i = 0;
+											while (i < space.Count)
 											{
 												text += " ";
-												num++;
+												i++;
 											}
 										}
 										else
@@ -350,8 +350,8 @@ namespace Independentsoft.Office.Odf
 			int level = heading.Level;
 			// Markdown supports heading levels 1 to 6 only, so the level is clamped: 0 or below
 			// gives "#", and 9 gives "######".
-			int num = System.Math.Min(System.Math.Max(level, 1), 6);
-			builder.Append(new string('#', num));
+			int markdownLevel = System.Math.Min(System.Math.Max(level, 1), 6);
+			builder.Append(new string('#', markdownLevel));
 			builder.Append(' ');
 			if (heading.Content != null)
 			{
@@ -515,15 +515,15 @@ namespace Independentsoft.Office.Odf
 			}
 
 			Space space;
-			int num;
+			int spaceCount;
 
 			if (content is Space)
 			{
 				space = (Space)content;
 				// A space count of zero or less still stands for one space, so a Space element
 				// never disappears from the output.
-				num = ((space.Count <= 0) ? 1 : space.Count);
-				return new string(' ', num);
+				spaceCount = ((space.Count <= 0) ? 1 : space.Count);
+				return new string(' ', spaceCount);
 			}
 
 			if (content is SoftPageBreak)
