@@ -171,11 +171,9 @@ namespace Independentsoft.Office.Odf
 
 		public void SaveAsMarkdown(string file, bool overwrite)
 		{
-			bool flag = overwrite;
-
 			// Without overwrite an existing file is never replaced; the check runs before
 			// conversion, so no work is done when it fails.
-			if (!flag)
+			if (!overwrite)
 			{
 				if (System.IO.File.Exists(file))
 				{
