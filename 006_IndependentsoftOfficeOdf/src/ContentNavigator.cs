@@ -70,7 +70,7 @@ namespace Independentsoft.Office.Odf
 				{
 					// A Chart's Body is a single ChartBody element, not
 					// an IList - wrap it as a single-element root.
-					roots.Add(new ContentStoryRoot((IContentElement)((Chart)document).Body, ContentStory.Body, document));
+					roots.Add(new ContentStoryRoot(((Chart)document).Body, ContentStory.Body, document));
 				}
 			}
 
