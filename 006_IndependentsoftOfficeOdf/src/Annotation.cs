@@ -66,7 +66,7 @@ namespace Independentsoft.Office.Odf
         {            
             // The cast is only there to choose the ITextContent overload, and the item is stored
             // in content.
-            content.Add((ITextContent)list);
+            content.Add(list);
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace Independentsoft.Office.Odf
         /// <param name="paragraph">The paragraph to be added to the annotation content</param>
         public void Add(Paragraph paragraph)
         {
-            content.Add((ITextContent)paragraph);
+            content.Add(paragraph);
         }
 
         public IList<ITextContent> Content

@@ -41,62 +41,62 @@ namespace Independentsoft.Office.Odf
         /// </summary>
         public void Add(Change change)
         {
-            content.Add((ITextContent)change);
+            content.Add(change);
         }
 
         public void Add(ChangeEnd changeEnd)
         {
-            content.Add((ITextContent)changeEnd);
+            content.Add(changeEnd);
         }
 
         public void Add(ChangeStart changeStart)
         {
-            content.Add((ITextContent)changeStart);
+            content.Add(changeStart);
         }
 
         public void Add(Shape shape)
         {
-            content.Add((ITextContent)shape);
+            content.Add(shape);
         }
 
         public void Add(IndexOfIllustrations index)
         {
-            content.Add((ITextContent)index);
+            content.Add(index);
         }
 
         public void Add(Heading heading)
         {
-            content.Add((ITextContent)heading);
+            content.Add(heading);
         }
 
         public void Add(List list)
         {
-            content.Add((ITextContent)list);
+            content.Add(list);
         }
 
         public void Add(Paragraph paragraph)
         {
-            content.Add((ITextContent)paragraph);
+            content.Add(paragraph);
         }
 
         public void Add(Section section)
         {
-            content.Add((ITextContent)section);
+            content.Add(section);
         }
 
         public void Add(SoftPageBreak softPageBreak)
         {
-            content.Add((ITextContent)softPageBreak);
+            content.Add(softPageBreak);
         }
 
         public void Add(Table table)
         {
-            content.Add((ITextContent)table);
+            content.Add(table);
         }
 
         public void Add(TableOfContents toc)
         {
-            content.Add((ITextContent)toc);
+            content.Add(toc);
         }
 
         public void Add(ITextContent textContent)

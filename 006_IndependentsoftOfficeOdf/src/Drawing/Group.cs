@@ -437,12 +437,12 @@ namespace Independentsoft.Office.Odf.Drawing
 
 			for (int i = 0; i < gluePoints.Count; i++)
 			{
-				xml += ((GluePoint)gluePoints[i]).ToString();
+				xml += gluePoints[i].ToString();
 			}
 
 			for (int i = 0; i < content.Count; i++)
 			{
-				xml += ((Shape)content[i]).ToString();
+				xml += content[i].ToString();
 			}
 
 			foreach(string verbatimChild in verbatimChildren)

@@ -112,7 +112,7 @@ namespace Independentsoft.Office.Odf.Drawing
             // Only non-empty strings are parsed.
             if (zIndexString != null && zIndexString.Length > 0)
             {
-                zIndex = (Int32)Util.ParseInteger(zIndexString);
+                zIndex = Util.ParseInteger(zIndexString);
             }
 
             if (widthString != null && widthString.Length > 0)
@@ -144,7 +144,7 @@ namespace Independentsoft.Office.Odf.Drawing
 
             if (anchorPageNumberString != null && anchorPageNumberString.Length > 0)
             {
-                anchorPageNumber = (Int32)Util.ParseInteger(anchorPageNumberString);
+                anchorPageNumber = Util.ParseInteger(anchorPageNumberString);
             }
 
             while (true)

@@ -108,7 +108,7 @@ namespace Independentsoft.Office.Odf.Drawing
             // parsed.
             if (zIndexString != null && zIndexString.Length > 0)
             {
-                zIndex = (Int32)Util.ParseInteger(zIndexString);
+                zIndex = Util.ParseInteger(zIndexString);
             }
 
             if (widthString != null && widthString.Length > 0)
@@ -140,7 +140,7 @@ namespace Independentsoft.Office.Odf.Drawing
 
             if (anchorPageNumberString != null && anchorPageNumberString.Length > 0)
             {
-                anchorPageNumber = (Int32)Util.ParseInteger(anchorPageNumberString);
+                anchorPageNumber = Util.ParseInteger(anchorPageNumberString);
             }
 
             while (true)

@@ -211,7 +211,7 @@ namespace Independentsoft.Office.Odf.Styles
             {
                 if (baseStyles[i] != null)
                 {
-                    BaseStyle baseStyle = (BaseStyle)baseStyles[i];
+                    BaseStyle baseStyle = baseStyles[i];
 
                     if (baseStyle.GetType() == style.GetType() && baseStyle.Name == style.Name)
                     {

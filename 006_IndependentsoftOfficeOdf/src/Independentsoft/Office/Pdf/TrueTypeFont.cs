@@ -585,7 +585,7 @@ namespace Independentsoft.Office.Pdf
         /// </summary>
         public int GidForChar(char c)
         {
-            if (Cmap.TryGetValue((int)c, out int gid)) { return gid; }
+            if (Cmap.TryGetValue(c, out int gid)) { return gid; }
             return 0;
         }
 
