@@ -296,35 +296,35 @@ namespace Independentsoft.Office.Odf.Styles
                 return "";
 			}
 
-			string str1 = "";
+			string attributes = "";
 
 			if (name != null)
 			{
-				str1 += " style:name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
+				attributes += " style:name=\"" + Util.EncodeEscapeCharacters(name) + "\"";
 			}
 
 			if (displayName != null)
 			{
-				str1 += " style:display-name=\"" + Util.EncodeEscapeCharacters(displayName) + "\"";
+				attributes += " style:display-name=\"" + Util.EncodeEscapeCharacters(displayName) + "\"";
 			}
 
 			// The page-layout-name attribute is always written; "Standard" is used when none is
 			// set.
-			str1 += " style:page-layout-name=\"" + (pageLayout != null ? Util.EncodeEscapeCharacters(pageLayout) : "Standard") + "\"";
+			attributes += " style:page-layout-name=\"" + (pageLayout != null ? Util.EncodeEscapeCharacters(pageLayout) : "Standard") + "\"";
 
 			if (nextStyle != null)
 			{
-				str1 += " style:next-style-name=\"" + Util.EncodeEscapeCharacters(nextStyle) + "\"";
+				attributes += " style:next-style-name=\"" + Util.EncodeEscapeCharacters(nextStyle) + "\"";
 			}
 
             if (pageStyle != null)
             {
-                str1+= " draw:style-name=\"" + Util.EncodeEscapeCharacters(pageStyle) + "\"";
+                attributes+= " draw:style-name=\"" + Util.EncodeEscapeCharacters(pageStyle) + "\"";
             }
 
 			// Output order is fixed: verbatim children first, then headers, footers, styles and
 			// shapes. It can differ from the order in the source document.
-			string str = "<style:master-page" + str1 + ">";
+			string str = "<style:master-page" + attributes + ">";
 
             for (int i = 0; i < verbatimChildren.Count; i++)
             {
