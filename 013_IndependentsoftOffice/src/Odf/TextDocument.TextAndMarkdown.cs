@@ -247,8 +247,8 @@ namespace Independentsoft.Office.Odf
 						{
 							break;
 						}
-						string value = enumerator2.Current;
-						stringBuilder.AppendLine(value);
+						string definition = enumerator2.Current;
+						stringBuilder.AppendLine(definition);
 					}
 				}
 			}
@@ -266,8 +266,8 @@ namespace Independentsoft.Office.Odf
 						{
 							break;
 						}
-						string value2 = enumerator2.Current;
-						stringBuilder.AppendLine(value2);
+						string definition = enumerator2.Current;
+						stringBuilder.AppendLine(definition);
 					}
 				}
 			}
@@ -325,8 +325,8 @@ namespace Independentsoft.Office.Odf
 											{
 												break;
 											}
-											ITextContent content2 = enumerator.Current;
-											AppendTextContent(builder, content2, listLevel);
+											ITextContent sectionContent = enumerator.Current;
+											AppendTextContent(builder, sectionContent, listLevel);
 										}
 									}
 								}
@@ -472,8 +472,8 @@ namespace Independentsoft.Office.Odf
 							{
 								break;
 							}
-							IParagraphContent content2 = enumerator.Current;
-							stringBuilder.Append(AppendParagraphContent(content2));
+							IParagraphContent linkContent = enumerator.Current;
+							stringBuilder.Append(AppendParagraphContent(linkContent));
 						}
 					}
 				}
@@ -589,8 +589,8 @@ namespace Independentsoft.Office.Odf
 											{
 												break;
 											}
-											IParagraphContent content3 = enumerator3.Current;
-											stringBuilder2.Append(AppendParagraphContent(content3));
+											IParagraphContent paragraphContent = enumerator3.Current;
+											stringBuilder2.Append(AppendParagraphContent(paragraphContent));
 										}
 									}
 								}
@@ -674,8 +674,8 @@ namespace Independentsoft.Office.Odf
 							{
 								break;
 							}
-							IParagraphContent content4 = enumerator3.Current;
-							stringBuilder3.Append(AppendParagraphContent(content4));
+							IParagraphContent rubyContent = enumerator3.Current;
+							stringBuilder3.Append(AppendParagraphContent(rubyContent));
 						}
 					}
 				}
