@@ -965,7 +965,7 @@ namespace Independentsoft.Office.Odf
 
         public FindResult FindFirst(string text)
         {
-            return FindFirst(text, (FindOptions)null);
+            return FindFirst(text, null);
         }
 
         public FindResult FindFirst(string text, FindOptions options)
@@ -1008,7 +1008,7 @@ namespace Independentsoft.Office.Odf
         /// <returns>The number of replacement.</returns>
         public int Replace(string oldText, string newText)
         {
-            return Replace(oldText, newText, (FindOptions)null);
+            return Replace(oldText, newText, null);
         }
         /// <summary>
         /// Replaces all occurrences of the specified text in the document.
@@ -1037,7 +1037,7 @@ namespace Independentsoft.Office.Odf
         /// <returns>The number of replacement.</returns>
         public int Replace(IList<string> oldText, IList<string> newText)
         {
-            return FindReplaceEngine.Replace(this, oldText, newText, (FindOptions)null);
+            return FindReplaceEngine.Replace(this, oldText, newText, null);
         }
         /// <summary>
         /// Replaces all occurrences of the specified texts in the document.
@@ -1058,7 +1058,7 @@ namespace Independentsoft.Office.Odf
         /// <returns>The number of replacement.</returns>
         public int Replace(string text, AttributedText attributedText)
         {
-            return Replace(text, attributedText, (FindOptions)null);
+            return Replace(text, attributedText, null);
         }
         /// <summary>
         /// Replaces all occurrences of the specified text in the document.
@@ -1094,7 +1094,7 @@ namespace Independentsoft.Office.Odf
         /// <returns>The number of replacement.</returns>
         public int Replace(string text, IParagraphContent content)
         {
-            return Replace(text, content, (FindOptions)null);
+            return Replace(text, content, null);
         }
         /// <summary>
         /// Replaces all occurrences of the specified text in the document.

@@ -447,7 +447,7 @@ namespace Independentsoft.Office.Odf.Charts
 
 					foreach (SeriesData series in data.Series)
 					{
-						double? value = c < series.Values.Count ? series.Values[c] : (double?)null;
+						double? value = c < series.Values.Count ? series.Values[c] : null;
 
 						if (value.HasValue)
 						{
@@ -636,7 +636,7 @@ namespace Independentsoft.Office.Odf.Charts
 					{
 						foreach (SeriesData series in seriesList)
 						{
-							double? value = category < series.Values.Count ? series.Values[category] : (double?)null;
+							double? value = category < series.Values.Count ? series.Values[category] : null;
 
 							// Percentages are computed over positive values only. Negative values
 							// are still scaled by that total and then stacked downward below zero.
@@ -652,7 +652,7 @@ namespace Independentsoft.Office.Odf.Charts
 
 					foreach (SeriesData series in seriesList)
 					{
-						double? value = category < series.Values.Count ? series.Values[category] : (double?)null;
+						double? value = category < series.Values.Count ? series.Values[category] : null;
 
 						if (!value.HasValue || value.Value == 0)
 						{
@@ -704,7 +704,7 @@ namespace Independentsoft.Office.Odf.Charts
 					for (int s = 0; s < seriesList.Count; s++)
 					{
 						SeriesData series = seriesList[s];
-						double? value = category < series.Values.Count ? series.Values[category] : (double?)null;
+						double? value = category < series.Values.Count ? series.Values[category] : null;
 
 						if (!value.HasValue)
 						{
@@ -741,7 +741,7 @@ namespace Independentsoft.Office.Odf.Charts
 
 				for (int c = 0; c < categoryCount; c++)
 				{
-					double? value = c < series.Values.Count ? series.Values[c] : (double?)null;
+					double? value = c < series.Values.Count ? series.Values[c] : null;
 
 					if (!value.HasValue)
 					{
@@ -793,7 +793,7 @@ namespace Independentsoft.Office.Odf.Charts
 				{
 					foreach (SeriesData series in seriesList)
 					{
-						double? value = c < series.Values.Count ? series.Values[c] : (double?)null;
+						double? value = c < series.Values.Count ? series.Values[c] : null;
 
 						if (value.HasValue && value.Value > 0)
 						{
@@ -810,7 +810,7 @@ namespace Independentsoft.Office.Odf.Charts
 
 				for (int c = 0; c < categoryCount; c++)
 				{
-					double? value = c < series.Values.Count ? series.Values[c] : (double?)null;
+					double? value = c < series.Values.Count ? series.Values[c] : null;
 					// Null values count as 0 here, so the polygon keeps one vertex per category
 					// and stacked layers stay closed.
 					double cur = value.HasValue ? value.Value : 0;
