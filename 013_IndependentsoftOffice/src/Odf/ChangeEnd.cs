@@ -98,14 +98,14 @@ namespace Independentsoft.Office.Odf
         /// </summary>
         public override string ToString()
 		{
-			string text ="";
+			string attributes ="";
             
             if(id!=null)
             {
-                text += " text:change-id=\""+Util.EncodeEscapeCharacters(id)+"\"";  
+                attributes += " text:change-id=\""+Util.EncodeEscapeCharacters(id)+"\"";  
             }          
 
-            return "<text:change-end"+text+"/>";   
+            return "<text:change-end"+attributes+"/>";   
 		}
 
         public string ID

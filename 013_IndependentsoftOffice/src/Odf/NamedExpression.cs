@@ -44,25 +44,25 @@ namespace Independentsoft.Office.Odf
 		{
 			// Null members are omitted, so an unset named expression serializes as a bare
 			// table:named-expression element.
-			string text = "";
+			string attributes = "";
 
 			if (name != null)
 			{
-				text += " table:name='" + Util.EncodeEscapeCharacters(name) + "'";
+				attributes += " table:name='" + Util.EncodeEscapeCharacters(name) + "'";
 			}
 
 			if (expression != null)
 			{
 				// The expression text is escaped only for XML; it is not checked as a formula.
-				text += " table:expression='" + Util.EncodeEscapeCharacters(expression) + "'";
+				attributes += " table:expression='" + Util.EncodeEscapeCharacters(expression) + "'";
 			}
 
 			if (baseCellAddress != null)
 			{
-				text += " table:base-cell-address='" + Util.EncodeEscapeCharacters(baseCellAddress) + "'";
+				attributes += " table:base-cell-address='" + Util.EncodeEscapeCharacters(baseCellAddress) + "'";
 			}
 
-			return "<table:named-expression" + text + "/>";
+			return "<table:named-expression" + attributes + "/>";
 		}
 
 		/// <summary>
