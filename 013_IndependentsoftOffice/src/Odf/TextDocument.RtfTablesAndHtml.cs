@@ -309,9 +309,9 @@ namespace Independentsoft.Office.Odf
         /// stored once and its index stays stable. Null or empty returns 0, the same index as the
         /// first entry, and adds nothing.
         /// </summary>
-        private int AddFont(string text)
+        private int AddFont(string font)
         {
-            if (string.IsNullOrEmpty(text))
+            if (string.IsNullOrEmpty(font))
             {
                 return 0;
             }
@@ -320,13 +320,13 @@ namespace Independentsoft.Office.Odf
             // two entries.
             for (int i = 0; i < this.fontTable.Count; i++)
             {
-                if (this.fontTable[i] == text)
+                if (this.fontTable[i] == font)
                 {
                     return i;
                 }
             }
 
-            this.fontTable.Add(text);
+            this.fontTable.Add(font);
 
             return this.fontTable.Count - 1;
         }
@@ -335,22 +335,22 @@ namespace Independentsoft.Office.Odf
         /// It finds the index the same way, but a font not seen during collection is still appended
         /// rather than reported as missing.
         /// </summary>
-        private int GetFontIndex(string text)
+        private int GetFontIndex(string font)
         {
-            if (string.IsNullOrEmpty(text))
+            if (string.IsNullOrEmpty(font))
             {
                 return 0;
             }
 
             for (int i = 0; i < this.fontTable.Count; i++)
             {
-                if (this.fontTable[i] == text)
+                if (this.fontTable[i] == font)
                 {
                     return i;
                 }
             }
 
-            return this.AddFont(text);
+            return this.AddFont(font);
         }
 
         /// <summary>
@@ -358,22 +358,22 @@ namespace Independentsoft.Office.Odf
         /// expected in FormatColor's six-digit uppercase form, so the same colour written
         /// differently maps to one entry. A null from FormatColor is ignored here.
         /// </summary>
-        private int AddColor(string text)
+        private int AddColor(string color)
         {
-            if (string.IsNullOrEmpty(text))
+            if (string.IsNullOrEmpty(color))
             {
                 return 0;
             }
 
             for (int i = 0; i < this.colorTable.Count; i++)
             {
-                if (this.colorTable[i] == text)
+                if (this.colorTable[i] == color)
                 {
                     return i;
                 }
             }
 
-            this.colorTable.Add(text);
+            this.colorTable.Add(color);
 
             return this.colorTable.Count - 1;
         }
@@ -381,22 +381,22 @@ namespace Independentsoft.Office.Odf
         /// <summary>
         /// An unknown colour is appended, so this never fails to return an index.
         /// </summary>
-        private int GetColorIndex(string text)
+        private int GetColorIndex(string color)
         {
-            if (string.IsNullOrEmpty(text))
+            if (string.IsNullOrEmpty(color))
             {
                 return 0;
             }
 
             for (int i = 0; i < this.colorTable.Count; i++)
             {
-                if (this.colorTable[i] == text)
+                if (this.colorTable[i] == color)
                 {
                     return i;
                 }
             }
 
-            return this.AddColor(text);
+            return this.AddColor(color);
         }
 
         /// <summary>
