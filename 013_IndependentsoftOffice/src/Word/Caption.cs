@@ -82,7 +82,7 @@ namespace Independentsoft.Office.Word
 
             if (attributeValue != null && attributeValue.Length > 0)
             {
-                numberingFormat = bv.ParseNumberingFormat(attributeValue);
+                numberingFormat = WordEnumUtil.ParseNumberingFormat(attributeValue);
             }
 
             attributeValue = reader.XmlReader.GetAttribute("w:pos", Namespace.W);
@@ -178,7 +178,7 @@ namespace Independentsoft.Office.Word
 
             if (numberingFormat != NumberingFormat.None)
             {
-                innerXml += "<w:numFmt w:val=\"" + bv.FormatNumberingFormat(numberingFormat) + "\"/>";
+                innerXml += "<w:numFmt w:val=\"" + WordEnumUtil.FormatNumberingFormat(numberingFormat) + "\"/>";
             }
 
             if (chapterSeparator != ChapterSeparator.None)

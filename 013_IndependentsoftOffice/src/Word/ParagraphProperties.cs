@@ -457,7 +457,7 @@ namespace Independentsoft.Office.Word
 
                             if (wrap != null && wrap.Length > 0)
                             {
-                                frame.Wrap = bv.ParseFrameWrap(wrap);
+                                frame.Wrap = WordEnumUtil.ParseFrameWrap(wrap);
                             }
 
                             if (dropX != null && dropX.Length > 0)
@@ -472,12 +472,12 @@ namespace Independentsoft.Office.Word
 
                             if (dropXAlign != null && dropXAlign.Length > 0)
                             {
-                                frame.RelativeHorizontalPosition = bv.ParseHorizontalAlignment(dropXAlign);
+                                frame.RelativeHorizontalPosition = WordEnumUtil.ParseHorizontalAlignment(dropXAlign);
                             }
 
                             if (dropYAlign != null && dropYAlign.Length > 0)
                             {
-                                frame.RelativeVerticalPosition = bv.ParseVerticalAlignment(dropYAlign);
+                                frame.RelativeVerticalPosition = WordEnumUtil.ParseVerticalAlignment(dropYAlign);
                             }
                         }
                         else if(reader.XmlReader.LocalName == "textAlignment")
@@ -845,7 +845,7 @@ namespace Independentsoft.Office.Word
                             string value = reader.XmlReader.GetAttribute("val", Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                textDirection = bv.ParseTextDirection(value);
+                                textDirection = WordEnumUtil.ParseTextDirection(value);
                             }
                         }
 
@@ -1394,7 +1394,7 @@ namespace Independentsoft.Office.Word
 
             if (textDirection != Independentsoft.Office.Word.TextDirection.None)
             {
-                xml += "<w:textDirection w:val=\"" + bv.FormatTextDirection(textDirection) + "\"/>";
+                xml += "<w:textDirection w:val=\"" + WordEnumUtil.FormatTextDirection(textDirection) + "\"/>";
             }
 
             if (verticalTextAlignment != Independentsoft.Office.Word.VerticalTextAlignment.None)

@@ -67,7 +67,7 @@ namespace Independentsoft.Office.Word
 
             if (editingGroupValue != null && editingGroupValue.Length > 0)
             {
-                editingGroup = bv.ParseRangePermissionEditingGroup(editingGroupValue);
+                editingGroup = WordEnumUtil.ParseRangePermissionEditingGroup(editingGroupValue);
             }                     
 
             // Skips to the end of w:permStart; child nodes, if any, are not loaded.

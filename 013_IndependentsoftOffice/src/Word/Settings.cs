@@ -578,7 +578,7 @@ namespace Independentsoft.Office.Word
                             string value = reader.XmlReader.GetAttribute(jv.vtr(31360), Namespace.W);
                             if (value != null && value.Length > 0)
                             {
-                                documentType = bv.ParseDocumentType(value);
+                                documentType = WordEnumUtil.ParseDocumentType(value);
                             }
                             continue;
                         }
@@ -2115,7 +2115,7 @@ namespace Independentsoft.Office.Word
 
                 if (documentType != Independentsoft.Office.Word.DocumentType.None)
                 {
-                    b = b + jv.vtr(16178) + bv.FormatDocumentType(documentType) + jv.vtr(26786);
+                    b = b + jv.vtr(16178) + WordEnumUtil.FormatDocumentType(documentType) + jv.vtr(26786);
                 }
 
                 // The mail merge block is always built, but it is appended only when

@@ -52,7 +52,7 @@ namespace Independentsoft.Office.Word
 
             if (value != null && value.Length > 0)
             {
-                pattern = bv.ParseShadingPattern(value);
+                pattern = WordEnumUtil.ParseShadingPattern(value);
             }
 
             string patternColorValue = reader.XmlReader.GetAttribute("color", Namespace.W);

@@ -270,7 +270,7 @@ namespace Independentsoft.Office.Word
 
             if (wrap != FrameWrap.None)
             {
-                str += " w:wrap=\"" + bv.FormatFrameWrap(wrap) + "\"";
+                str += " w:wrap=\"" + WordEnumUtil.FormatFrameWrap(wrap) + "\"";
             }
 
             if (absoluteHorizontalPosition > int.MinValue)
@@ -280,7 +280,7 @@ namespace Independentsoft.Office.Word
 
             if (relativeHorizontalPosition != HorizontalAlignmentLocation.None)
             {
-                str += " w:xAlign=\"" + bv.FormatHorizontalAlignment(relativeHorizontalPosition) + "\"";
+                str += " w:xAlign=\"" + WordEnumUtil.FormatHorizontalAlignment(relativeHorizontalPosition) + "\"";
             }
 
             if (absoluteVerticalPosition > int.MinValue)
@@ -290,7 +290,7 @@ namespace Independentsoft.Office.Word
 
             if (relativeVerticalPosition != VerticalAlignmentLocation.None)
             {
-                str += " w:yAlign=\"" + bv.FormatVerticalAlignment(relativeVerticalPosition) + "\"";
+                str += " w:yAlign=\"" + WordEnumUtil.FormatVerticalAlignment(relativeVerticalPosition) + "\"";
             }
 
             // Attributes always appear in this fixed order, whichever were set, and the element is

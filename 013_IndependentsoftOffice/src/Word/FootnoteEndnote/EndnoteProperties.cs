@@ -52,7 +52,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
                     // than failing.
                     if (text != null && text.Length > 0)
                     {
-                        numberingFormat = bv.ParseNumberingFormat(text);
+                        numberingFormat = WordEnumUtil.ParseNumberingFormat(text);
                     }
                 }
                 else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "numRestart" && reader.XmlReader.NamespaceURI == Namespace.W)
@@ -119,7 +119,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             if (numberingFormat != NumberingFormat.None)
             {
-                outerXml = outerXml + "<w:numFmt w:val =\"" + bv.FormatNumberingFormat(numberingFormat) + "\"/>";
+                outerXml = outerXml + "<w:numFmt w:val =\"" + WordEnumUtil.FormatNumberingFormat(numberingFormat) + "\"/>";
             }
 
             if (startingNumber > -1)

@@ -60,7 +60,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
                     // A missing or empty val attribute keeps the current value instead of failing.
                     if (val != null && val.Length > 0)
                     {
-                        numberingFormat = bv.ParseNumberingFormat(val);
+                        numberingFormat = WordEnumUtil.ParseNumberingFormat(val);
                     }
                 }
                 else if (context.XmlReader.LocalName == "pos" && context.XmlReader.NamespaceURI == Namespace.W && context.XmlReader.IsStartElement())
@@ -126,7 +126,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             if (numberingFormat != Independentsoft.Office.Word.NumberingFormat.None)
             {
-                xml += "<w:numFmt w:val=\"" + bv.FormatNumberingFormat(numberingFormat) + "\"/>";
+                xml += "<w:numFmt w:val=\"" + WordEnumUtil.FormatNumberingFormat(numberingFormat) + "\"/>";
             }
 
             // A start number of 0 is written; only negative values are treated as unset and

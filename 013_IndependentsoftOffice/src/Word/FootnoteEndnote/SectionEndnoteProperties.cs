@@ -59,7 +59,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
                     // A missing or empty val attribute leaves the field unchanged.
                     if (val != null && val.Length > 0)
                     {
-                        numberingFormat = bv.ParseNumberingFormat(val);
+                        numberingFormat = WordEnumUtil.ParseNumberingFormat(val);
                     }
                 }
                 else if (context.XmlReader.LocalName == "pos" && context.XmlReader.NamespaceURI == Namespace.W && context.XmlReader.IsStartElement())
@@ -127,7 +127,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             if (numberingFormat != Independentsoft.Office.Word.NumberingFormat.None)
             {
-                xml += "<w:numFmt w:val=\"" + bv.FormatNumberingFormat(numberingFormat) + "\"/>";
+                xml += "<w:numFmt w:val=\"" + WordEnumUtil.FormatNumberingFormat(numberingFormat) + "\"/>";
             }
 
             // Zero is written; only negative values count as unset. For example, 3 gives numStart

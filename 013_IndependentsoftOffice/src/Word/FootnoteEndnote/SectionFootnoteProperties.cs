@@ -59,7 +59,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
                     // A missing or empty val attribute keeps the current value.
                     if (val != null && val.Length > 0)
                     {
-                        numberingFormat = bv.ParseNumberingFormat(val);
+                        numberingFormat = WordEnumUtil.ParseNumberingFormat(val);
                     }
                 }
                 else if (context.XmlReader.LocalName == "pos" && context.XmlReader.NamespaceURI == Namespace.W && context.XmlReader.IsStartElement())
@@ -123,7 +123,7 @@ namespace Independentsoft.Office.Word.FootnoteEndnote
 
             if (numberingFormat != Independentsoft.Office.Word.NumberingFormat.None)
             {
-                xml += "<w:numFmt w:val=\"" + bv.FormatNumberingFormat(numberingFormat) + "\"/>";
+                xml += "<w:numFmt w:val=\"" + WordEnumUtil.FormatNumberingFormat(numberingFormat) + "\"/>";
             }
 
             // Zero counts as set and is written; negative values are omitted. For example, 1 gives

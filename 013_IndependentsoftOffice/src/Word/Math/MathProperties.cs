@@ -77,7 +77,7 @@ namespace Independentsoft.Office.Word.Math
 
 						if (alnValue != null && alnValue.Length > 0)
 						{
-							binaryOperatorBreak = bv.ParseBinaryOperatorBreak(alnValue);
+							binaryOperatorBreak = WordEnumUtil.ParseBinaryOperatorBreak(alnValue);
 						}
 					}
 				}
@@ -89,7 +89,7 @@ namespace Independentsoft.Office.Word.Math
 
 						if (brkBinValue != null && brkBinValue.Length > 0)
 						{
-							binarySubtractionBreak = bv.ParseBinarySubtractionBreak(brkBinValue);
+							binarySubtractionBreak = WordEnumUtil.ParseBinarySubtractionBreak(brkBinValue);
 						}
 					}
 				}
@@ -156,7 +156,7 @@ namespace Independentsoft.Office.Word.Math
 
 						if (intLimValue != null && intLimValue.Length > 0)
 						{
-							integralLimitLocations = bv.ParseLimitLocation(intLimValue);
+							integralLimitLocations = WordEnumUtil.ParseLimitLocation(intLimValue);
 						}
 					}
 				}
@@ -206,7 +206,7 @@ namespace Independentsoft.Office.Word.Math
 
 						if (naryValue != null && naryValue.Length > 0)
 						{
-							naryLimitLocation = bv.ParseLimitLocation(naryValue);
+							naryLimitLocation = WordEnumUtil.ParseLimitLocation(naryValue);
 						}
 					}
 				}
@@ -346,12 +346,12 @@ namespace Independentsoft.Office.Word.Math
 
 			if (binaryOperatorBreak != BinaryOperatorBreak.None)
 			{
-				contents += "<aln wx:val=\"" + bv.FormatBinaryOperatorBreak(binaryOperatorBreak) + "\"/>";
+				contents += "<aln wx:val=\"" + WordEnumUtil.FormatBinaryOperatorBreak(binaryOperatorBreak) + "\"/>";
 			}
 
 			if (binarySubtractionBreak != BinarySubtractionBreak.None)
 			{
-				contents += "<brkBin wx:val=\"" + bv.FormatBinarySubtractionBreak(binarySubtractionBreak) + "\"/>";
+				contents += "<brkBin wx:val=\"" + WordEnumUtil.FormatBinarySubtractionBreak(binarySubtractionBreak) + "\"/>";
 			}
 
 			// False writes nothing. Off writes val="off". True writes the bare element, which
@@ -436,12 +436,12 @@ namespace Independentsoft.Office.Word.Math
 
 			if (integralLimitLocations != LimitLocation.None)
 			{
-				contents += "<w:intLim w:val=\"" + bv.FormatLimitLocation(integralLimitLocations) + "\"/>";
+				contents += "<w:intLim w:val=\"" + WordEnumUtil.FormatLimitLocation(integralLimitLocations) + "\"/>";
 			}
 
 			if (naryLimitLocation != LimitLocation.None)
 			{
-				contents += "<w:narLim w:val=\"" + bv.FormatLimitLocation(naryLimitLocation) + "\"/>";
+				contents += "<w:narLim w:val=\"" + WordEnumUtil.FormatLimitLocation(naryLimitLocation) + "\"/>";
 			}
 
 			contents += "</wx:rPr>";

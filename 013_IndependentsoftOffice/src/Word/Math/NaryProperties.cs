@@ -114,7 +114,7 @@ namespace Independentsoft.Office.Word.Math
                     // never written out.
                     if (attributeValue != null && attributeValue.Length > 0)
                     {
-                        aaaLimitLocation = bv.ParseLimitLocation(attributeValue);
+                        aaaLimitLocation = WordEnumUtil.ParseLimitLocation(attributeValue);
                     }
                 }
                 else if (reader.XmlReader.LocalName == "ctrlPr" && reader.XmlReader.NamespaceURI == "http://schemas.openxmlformats.org/officeDocument/2006/math" && reader.XmlReader.IsStartElement())
@@ -166,7 +166,7 @@ namespace Independentsoft.Office.Word.Math
 
             if (aaaLimitLocation != LimitLocation.None)
             {
-                xml += "<m:limLoc m:val=\"" + bv.FormatLimitLocation(aaaLimitLocation) + "\"/>";
+                xml += "<m:limLoc m:val=\"" + WordEnumUtil.FormatLimitLocation(aaaLimitLocation) + "\"/>";
             }
 
             // False means the element is absent and nothing is written. Off writes val="0", and

@@ -244,7 +244,7 @@ namespace Independentsoft.Office.Word.Numbering
                         {
                             if (valueString.Length > 0)
                             {
-                                format = bv.ParseNumberingFormat(valueString);
+                                format = WordEnumUtil.ParseNumberingFormat(valueString);
                             }
                         }
                     }
@@ -379,7 +379,7 @@ namespace Independentsoft.Office.Word.Numbering
             // format None writes the None string from the converter.
             if (isLegalNumberingStyle == true || format != NumberingFormat.None)
             {
-                lvlXml = lvlXml + "<w:numFmt w:val=\"" + bv.FormatNumberingFormat(format) + "\"/>";
+                lvlXml = lvlXml + "<w:numFmt w:val=\"" + WordEnumUtil.FormatNumberingFormat(format) + "\"/>";
             }
 
             if (restart > -1)

@@ -49,7 +49,7 @@ namespace Independentsoft.Office.Word.Sections
             if(chapterSeparatorString != null && chapterSeparatorString.Length > 0)
             {
                 // Conversion of the attribute text is left to ChapterSeparatorType_.Parse.
-                chapterSeparator = bv.ParseChapterSeparatorType(chapterSeparatorString);
+                chapterSeparator = WordEnumUtil.ParseChapterSeparatorType(chapterSeparatorString);
             }
 
             if(chapterHeadingString != null && chapterHeadingString.Length > 0)
@@ -59,7 +59,7 @@ namespace Independentsoft.Office.Word.Sections
 
             if(numberingFormatString != null && numberingFormatString.Length > 0)
             {
-                format = bv.ParseNumberingFormat(numberingFormatString);
+                format = WordEnumUtil.ParseNumberingFormat(numberingFormatString);
             }
 
             if(firstPageNumberString != null && firstPageNumberString.Length > 0)
@@ -110,7 +110,7 @@ namespace Independentsoft.Office.Word.Sections
 
             if(chapterSeparator != ChapterSeparatorType.None)
             {
-                attributes = attributes + " w:chapSep=\"" + bv.FormatChapterSeparatorType(chapterSeparator) + "\"";
+                attributes = attributes + " w:chapSep=\"" + WordEnumUtil.FormatChapterSeparatorType(chapterSeparator) + "\"";
             }
 
             if(chapterHeadingStyle > -1)
@@ -120,7 +120,7 @@ namespace Independentsoft.Office.Word.Sections
 
             if(format != NumberingFormat.None)
             {
-                attributes = attributes + " w:fmt=\"" + bv.FormatNumberingFormat(format) + "\"";
+                attributes = attributes + " w:fmt=\"" + WordEnumUtil.FormatNumberingFormat(format) + "\"";
             }
 
             // A start value of 0 is written. Negative values are treated as unset and omitted.

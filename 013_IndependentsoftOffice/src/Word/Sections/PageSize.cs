@@ -94,7 +94,7 @@ namespace Independentsoft.Office.Word.Sections
 
             if(orientationString != null && orientationString.Length > 0)
             {
-                orientation = bv.ParsePageOrientation(orientationString);
+                orientation = WordEnumUtil.ParsePageOrientation(orientationString);
             }
 
             // Stops on the pgSz end tag, or on pgSz itself when it is self-closing. Any child
@@ -150,7 +150,7 @@ namespace Independentsoft.Office.Word.Sections
 
             if(orientation != Independentsoft.Office.Word.Sections.PageOrientation.None)
             {
-                attributes = attributes + " w:orient=\"" + bv.FormatPageOrientation(orientation) + "\"";
+                attributes = attributes + " w:orient=\"" + WordEnumUtil.FormatPageOrientation(orientation) + "\"";
             }
 
             // A paper code of 0 is written. Negative codes are omitted.

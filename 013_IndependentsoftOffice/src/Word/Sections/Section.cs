@@ -288,7 +288,7 @@ namespace Independentsoft.Office.Word.Sections
                     string value = reader.XmlReader.GetAttribute("val", Namespace.W);
                     if (value != null && value.Length > 0)
                     {
-                        textDirection = bv.ParseTextDirection(value);
+                        textDirection = WordEnumUtil.ParseTextDirection(value);
                     }
                 }
                 else if (reader.XmlReader.IsStartElement() && reader.XmlReader.LocalName == "cols" && reader.XmlReader.NamespaceURI == Namespace.W)
@@ -772,7 +772,7 @@ namespace Independentsoft.Office.Word.Sections
 
             if (textDirection != Word.TextDirection.None)
             {
-                xml = xml + "<" + "w:textDirection" + " " + "w:val" + "=\"" + bv.FormatTextDirection(textDirection) + "\"/>";
+                xml = xml + "<" + "w:textDirection" + " " + "w:val" + "=\"" + WordEnumUtil.FormatTextDirection(textDirection) + "\"/>";
             }
 
             if (rightToLeft != ExtendedBoolean.False)

@@ -147,7 +147,7 @@ namespace Independentsoft.Office.Word.Tables
 
                         if (val != null && val.Length > 0)
                         {
-                            textDirection = bv.ParseTextDirection(val);
+                            textDirection = WordEnumUtil.ParseTextDirection(val);
                         }
                     }
                 }
@@ -712,7 +712,7 @@ namespace Independentsoft.Office.Word.Tables
             // None is the unset value and produces no element.
             if (textDirection != TextDirection.None)
             {
-                str += "<w:textDirection w:val=\"" + bv.FormatTextDirection(textDirection) + "\" />";
+                str += "<w:textDirection w:val=\"" + WordEnumUtil.FormatTextDirection(textDirection) + "\" />";
             }
 
             // Follows the same three-way rule as noWrap. Output uses the element name tcFitText.

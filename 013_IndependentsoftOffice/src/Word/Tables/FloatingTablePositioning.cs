@@ -90,7 +90,7 @@ namespace Independentsoft.Office.Word.Tables
             if (RelativeHorizontalPosition != HorizontalAlignmentLocation.None)
             {
                 // The enum value is mapped to its markup token, not written with its .NET name.
-                value += " w:tblpXSpec=\"" + bv.FormatHorizontalAlignment(RelativeHorizontalPosition) + "\"";
+                value += " w:tblpXSpec=\"" + WordEnumUtil.FormatHorizontalAlignment(RelativeHorizontalPosition) + "\"";
             }
 
             if (AbsoluteVerticalPosition > -1)
@@ -100,7 +100,7 @@ namespace Independentsoft.Office.Word.Tables
 
             if (RelativeVerticalPosition != VerticalAlignmentLocation.None)
             {
-                value += " w:tblpYSpec=\"" + bv.FormatVerticalAlignment(RelativeVerticalPosition) + "\"";
+                value += " w:tblpYSpec=\"" + WordEnumUtil.FormatVerticalAlignment(RelativeVerticalPosition) + "\"";
             }
 
 

@@ -326,7 +326,7 @@ namespace Independentsoft.Office.Word.Tables
 
                     if (attributeValue5 != null && attributeValue5.Length > 0)
                     {
-                        floatingTablePositioning.RelativeHorizontalPosition = bv.ParseHorizontalAlignment(attributeValue5);
+                        floatingTablePositioning.RelativeHorizontalPosition = WordEnumUtil.ParseHorizontalAlignment(attributeValue5);
                     }
 
                     if (attributeValue6 != null && attributeValue6.Length > 0)
@@ -336,7 +336,7 @@ namespace Independentsoft.Office.Word.Tables
 
                     if (attributeValue7 != null && attributeValue7.Length > 0)
                     {
-                        floatingTablePositioning.RelativeVerticalPosition = bv.ParseVerticalAlignment(attributeValue7);
+                        floatingTablePositioning.RelativeVerticalPosition = WordEnumUtil.ParseVerticalAlignment(attributeValue7);
                     }
 
                     if (attributeValue8 != null && attributeValue8.Length > 0)

@@ -4,7 +4,7 @@ using System;
 namespace Independentsoft.Office.Word
 {
 
-internal partial class bv
+internal partial class WordEnumUtil
 {
   
 /// <summary>

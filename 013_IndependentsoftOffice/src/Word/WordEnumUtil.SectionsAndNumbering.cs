@@ -2,7 +2,7 @@ using System;
 
 namespace Independentsoft.Office.Word
 {
-	internal partial class bv
+	internal partial class WordEnumUtil
 	{
 		/// <summary>
 		/// Inverse of ParsePageOrientation; both methods pair each enum member with the same jv.vtr
