@@ -458,7 +458,7 @@ namespace Independentsoft.Office.Word
                         }
                         else if (element is Independentsoft.Office.Word.Tables.Table)
                         {
-                            bks(builder, element as Independentsoft.Office.Word.Tables.Table);
+                            WriteRtfTable(builder, element as Independentsoft.Office.Word.Tables.Table);
                         }
                     }
                 }

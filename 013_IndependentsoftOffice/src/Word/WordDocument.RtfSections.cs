@@ -64,7 +64,7 @@ namespace Independentsoft.Office.Word
 				}
 				else if (elements[i] as Independentsoft.Office.Word.Tables.Table != null)
 				{
-					bks(rtf, elements[i] as Independentsoft.Office.Word.Tables.Table);
+					WriteRtfTable(rtf, elements[i] as Independentsoft.Office.Word.Tables.Table);
 				}
 			}
 		}
@@ -370,11 +370,11 @@ namespace Independentsoft.Office.Word
 						IParagraphContent content = contentEnumerator.Current;
 						if (content as Run != null)
 						{
-							bkm(rtf, content as Run);
+							WriteRtfRun(rtf, content as Run);
 						}
 						else if (content as Hyperlink != null)
 						{
-							bkq(rtf, content as Hyperlink);
+							WriteRtfHyperlink(rtf, content as Hyperlink);
 						}
 						else if (content as BookmarkStart != null)
 						{
@@ -398,7 +398,7 @@ namespace Independentsoft.Office.Word
 						}
 						else if (content as Independentsoft.Office.Word.Fields.SimpleField != null)
 						{
-							bkr(rtf, content as Independentsoft.Office.Word.Fields.SimpleField);
+							WriteRtfField(rtf, content as Independentsoft.Office.Word.Fields.SimpleField);
 						}
 					}
 				}

@@ -202,7 +202,7 @@ namespace Independentsoft.Office.Word
 						}
 						else if (cell.Content[j] is Independentsoft.Office.Word.Tables.Table)
 						{
-							bks(builder, cell.Content[j] as Independentsoft.Office.Word.Tables.Table);
+							WriteRtfTable(builder, cell.Content[j] as Independentsoft.Office.Word.Tables.Table);
 						}
 					}
 
@@ -442,8 +442,8 @@ namespace Independentsoft.Office.Word
 			StringBuilder builder = new StringBuilder();
 			int footnoteNumber = 0;
 			int commentNumber = 0;
-			List<ar> footnotes = new List<ar>();
-			List<ar> comments = new List<ar>();
+			List<MarkdownNote> footnotes = new List<MarkdownNote>();
+			List<MarkdownNote> comments = new List<MarkdownNote>();
 
 			if (body != null && body.Content != null)
 			{
@@ -459,7 +459,7 @@ namespace Independentsoft.Office.Word
 					}
 					else if (element is Independentsoft.Office.Word.Tables.Table)
 					{
-						blc(builder, element as Independentsoft.Office.Word.Tables.Table);
+						WriteMarkdownTable(builder, element as Independentsoft.Office.Word.Tables.Table);
 					}
 				}
 			}
@@ -470,9 +470,9 @@ namespace Independentsoft.Office.Word
 				builder.AppendLine(jv.vtr(4270));
 				builder.AppendLine();
 
-				foreach (ar footnote in footnotes)
+				foreach (MarkdownNote footnote in footnotes)
 				{
-					builder.AppendLine(jv.vtr(4258) + footnote.wcb + jv.vtr(4263) + footnote.wcd);
+					builder.AppendLine(jv.vtr(4258) + footnote.Number + jv.vtr(4263) + footnote.Text);
 				}
 			}
 
@@ -491,9 +491,9 @@ namespace Independentsoft.Office.Word
 				builder.AppendLine(jv.vtr(4283));
 				builder.AppendLine();
 
-				foreach (ar comment in comments)
+				foreach (MarkdownNote comment in comments)
 				{
-					builder.AppendLine(jv.vtr(4279) + comment.wcb + jv.vtr(4263) + comment.wcd);
+					builder.AppendLine(jv.vtr(4279) + comment.Number + jv.vtr(4263) + comment.Text);
 				}
 			}
 
@@ -501,14 +501,14 @@ namespace Independentsoft.Office.Word
 		}
 
 		/// <summary>
-		/// Writes one paragraph as Markdown: a heading, a list item, the styled form tested by bky,
+		/// Writes one paragraph as Markdown: a heading, a list item, the styled form tested by IsQuoteStyle,
 		/// or a plain paragraph. Footnotes and comments found in runs are added to the lists, and
 		/// the ref counters number them across the whole document.
 		/// </summary>
 		private void AppendMarkdownParagraph(StringBuilder builder,
 			Paragraph paragraph,
-			List<ar> footnotes,
-			List<ar> comments,
+			List<MarkdownNote> footnotes,
+			List<MarkdownNote> comments,
 			ref int footnoteNumber,
 			ref int commentNumber)
 		{
@@ -552,11 +552,11 @@ namespace Independentsoft.Office.Word
 				{
 					if (item is Run)
 					{
-						bkz(content, item as Run, footnotes, comments, ref footnoteNumber, ref commentNumber);
+						WriteMarkdownRun(content, item as Run, footnotes, comments, ref footnoteNumber, ref commentNumber);
 					}
 					else if (item is Hyperlink)
 					{
-						blb(content, item as Hyperlink);
+						WriteMarkdownHyperlink(content, item as Hyperlink);
 					}
 					else if (item is Independentsoft.Office.Word.Fields.SimpleField)
 					{
@@ -568,7 +568,7 @@ namespace Independentsoft.Office.Word
 							{
 								if (fieldItem is Run)
 								{
-									bkz(content, fieldItem as Run, footnotes, comments, ref footnoteNumber, ref commentNumber);
+									WriteMarkdownRun(content, fieldItem as Run, footnotes, comments, ref footnoteNumber, ref commentNumber);
 								}
 							}
 						}
@@ -611,7 +611,7 @@ namespace Independentsoft.Office.Word
 				// List items get no blank line after them, so consecutive items stay in one list.
 				builder.AppendLine(indent + listMarker + text);
 			}
-			else if (bky(paragraph.StyleName))
+			else if (IsQuoteStyle(paragraph.StyleName))
 			{
 				builder.AppendLine(jv.vtr(4236) + text);
 			}

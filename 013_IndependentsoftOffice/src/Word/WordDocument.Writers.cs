@@ -12,18 +12,18 @@ namespace Independentsoft.Office.Word
 	public partial class WordDocument : OfficeDocument
 	{
 		/// <summary>
-		/// A Markdown note: its number (wcb) and its plain text (wcd).
+		/// A Markdown note: its number and its plain text.
 		/// </summary>
-		private class ar
+		private class MarkdownNote
 		{
-			public int wcb;
-			public string wcd;
+			public int Number;
+			public string Text;
 		}
 
 		/// <summary>
 		/// Writes a table as RTF, one row at a time; the column widths come from the table grid (twips).
 		/// </summary>
-		private void bks(StringBuilder rtf, Table table)
+		private void WriteRtfTable(StringBuilder rtf, Table table)
 		{
 			if (table == null || table.Content == null)
 				return;
@@ -51,7 +51,7 @@ namespace Independentsoft.Office.Word
 		/// <summary>
 		/// Writes a run as an RTF group: its character formatting, then text, tabs, breaks and pictures.
 		/// </summary>
-		private void bkm(StringBuilder rtf, Run run)
+		private void WriteRtfRun(StringBuilder rtf, Run run)
 		{
 			if (run == null || run.Content == null)
 				return;
@@ -96,7 +96,7 @@ namespace Independentsoft.Office.Word
 		/// <summary>
 		/// Writes a hyperlink as an RTF HYPERLINK field whose result is the link's runs.
 		/// </summary>
-		private void bkq(StringBuilder rtf, Hyperlink hyperlink)
+		private void WriteRtfHyperlink(StringBuilder rtf, Hyperlink hyperlink)
 		{
 			string target = !string.IsNullOrEmpty(hyperlink.Target) ? hyperlink.Target : hyperlink.Anchor;
 
@@ -108,7 +108,7 @@ namespace Independentsoft.Office.Word
 		/// <summary>
 		/// Writes a simple field as an RTF field: its codes, then its current result runs.
 		/// </summary>
-		private void bkr(StringBuilder rtf, SimpleField field)
+		private void WriteRtfField(StringBuilder rtf, SimpleField field)
 		{
 			rtf.Append("{\\field{\\*\\fldinst " + EscapeRtf(field.Codes) + "}{\\fldrslt ");
 			WriteRtfRuns(rtf, field.Content);
@@ -123,7 +123,7 @@ namespace Independentsoft.Office.Word
 			foreach (IParagraphContent item in content)
 			{
 				if (item is Run)
-					bkm(rtf, (Run)item);
+					WriteRtfRun(rtf, (Run)item);
 			}
 		}
 
@@ -131,7 +131,7 @@ namespace Independentsoft.Office.Word
 		/// Writes a run as Markdown: bold and italic marks around its text. Footnote and comment references
 		/// become [^n] marks and their text is added to the note lists.
 		/// </summary>
-		private void bkz(StringBuilder content, Run run, List<ar> footnotes, List<ar> comments, ref int footnoteNumber, ref int commentNumber)
+		private void WriteMarkdownRun(StringBuilder content, Run run, List<MarkdownNote> footnotes, List<MarkdownNote> comments, ref int footnoteNumber, ref int commentNumber)
 		{
 			if (run == null || run.Content == null)
 				return;
@@ -155,32 +155,32 @@ namespace Independentsoft.Office.Word
 				else if (item is FootnoteReference)
 				{
 					long id = ((FootnoteReference)item).ID;
-					ar note = new ar();
-					note.wcb = ++footnoteNumber;
+					MarkdownNote note = new MarkdownNote();
+					note.Number = ++footnoteNumber;
 
 					foreach (Footnote footnote in Footnotes)
 					{
 						if (footnote.ID == id)
-							note.wcd = GetMarkdownNoteText(footnote.Content);
+							note.Text = GetMarkdownNoteText(footnote.Content);
 					}
 
 					footnotes.Add(note);
-					text.Append("[^" + note.wcb + "]");
+					text.Append("[^" + note.Number + "]");
 				}
 				else if (item is CommentReference)
 				{
 					long id = ((CommentReference)item).ID;
-					ar note = new ar();
-					note.wcb = ++commentNumber;
+					MarkdownNote note = new MarkdownNote();
+					note.Number = ++commentNumber;
 
 					foreach (Comment comment in Comments)
 					{
 						if (comment.ID == id)
-							note.wcd = GetMarkdownNoteText(comment.Content);
+							note.Text = GetMarkdownNoteText(comment.Content);
 					}
 
 					comments.Add(note);
-					text.Append("[^c" + note.wcb + "]");
+					text.Append("[^c" + note.Number + "]");
 				}
 			}
 
@@ -247,7 +247,7 @@ namespace Independentsoft.Office.Word
 		/// <summary>
 		/// Writes a hyperlink as [text](target), or [text](#anchor) for a link inside the document.
 		/// </summary>
-		private void blb(StringBuilder content, Hyperlink hyperlink)
+		private void WriteMarkdownHyperlink(StringBuilder content, Hyperlink hyperlink)
 		{
 			StringBuilder text = new StringBuilder();
 
@@ -268,7 +268,7 @@ namespace Independentsoft.Office.Word
 		/// <summary>
 		/// Writes a table as a Markdown pipe table; the first row is the header row.
 		/// </summary>
-		private void blc(StringBuilder builder, Table table)
+		private void WriteMarkdownTable(StringBuilder builder, Table table)
 		{
 			if (table == null || table.Content == null)
 				return;
@@ -331,7 +331,7 @@ namespace Independentsoft.Office.Word
 		/// <summary>
 		/// A paragraph in a quote style is written as a Markdown block quote.
 		/// </summary>
-		private bool bky(string styleName)
+		private bool IsQuoteStyle(string styleName)
 		{
 			return styleName != null && styleName.Replace(" ", "").ToLowerInvariant().EndsWith("quote");
 		}
