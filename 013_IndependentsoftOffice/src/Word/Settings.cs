@@ -121,7 +121,7 @@ namespace Independentsoft.Office.Word
             private Zoom zoom;
             /// <summary>
             /// Static, so it is shared by every instance. It holds the opening tag built by the
-            /// most recent ToString call on any instance, and bdo compares against it.
+            /// most recent ToString call on any instance, and IsEmpty compares against it.
             /// </summary>
             private static string lastOpeningTag = "";
             /// <summary>
@@ -1815,7 +1815,7 @@ namespace Independentsoft.Office.Word
                 // The ignorable attribute is added only when it is set. Its value passes through
                 // al.akn and then al.akp before it is placed inside the tag.
                 string openingTag = jv.vtr(9777) + ((ignorable == null) ? "" : jv.vtr(32456) + Util.EncodeEscapeCharacters(Util.RemoveXmlns(ignorable, true)) + jv.vtr(24950)) + jv.vtr(32431);
-                // Stores the tag so bdo can later recognise a settings part with no content. Any
+                // Stores the tag so IsEmpty can later recognise a settings part with no content. Any
                 // ToString call on any instance overwrites it.
                 lastOpeningTag = openingTag;
                 string b = lastOpeningTag;
@@ -2681,9 +2681,9 @@ namespace Independentsoft.Office.Word
             /// lastOpeningTag, it only gives a reliable answer when it is called right after
             /// ToString on the same instance.
             /// </summary>
-            internal static bool bdo(string b)
+            internal static bool IsEmpty(string xml)
             {
-                if (b == lastOpeningTag + jv.vtr(13718))
+                if (xml == lastOpeningTag + jv.vtr(13718))
                 {
                     return true;
                 }

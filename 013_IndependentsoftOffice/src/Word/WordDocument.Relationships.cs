@@ -10,7 +10,7 @@ namespace Independentsoft.Office.Word
         /// internal part it points at (an image, an embedded object) is written again from the
         /// opened package, resolved against the part's folder.
         /// </summary>
-        private void blz(Relationship previous, Relationship current, string xml, string folder)
+        private void CarryOverRelationships(Relationship previous, Relationship current, string xml, string folder)
         {
             if (previous == null || current == null || xml == null)
             {

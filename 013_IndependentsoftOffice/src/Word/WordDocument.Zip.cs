@@ -72,7 +72,7 @@ namespace Independentsoft.Office.Word
                 // the loop below drains them.
                 string documentXml = ToString();
                 WritePart(StringHelper.vtr(2868),documentXml);
-                blz(previousRelationships, customRelationships, documentXml, mainDocumentFolderName);
+                CarryOverRelationships(previousRelationships, customRelationships, documentXml, mainDocumentFolderName);
                 // Relationships gathered while serializing the body go into the document's
                 // relationship list. The list is then cleared so that later parts do not pick them
                 // up a second time.
@@ -175,7 +175,7 @@ namespace Independentsoft.Office.Word
                 // Settings are serialized first, then tested. When the test reports true, no
                 // settings part, relationship or override is written at all.
                 string settingsXml = settings.ToString();
-                if(Independentsoft.Office.Word.Settings.bdo(settingsXml) == false)
+                if(Independentsoft.Office.Word.Settings.IsEmpty(settingsXml) == false)
                 {
                     string settingsName = StringHelper.vtr(59952);
                     string settingsPath = StringHelper.vtr(60783) + settingsName;
@@ -278,7 +278,7 @@ namespace Independentsoft.Office.Word
                         Independentsoft.Office.Word.HeaderFooter.Footer footer = parts.Footers[footerKey] as Independentsoft.Office.Word.HeaderFooter.Footer;
                         if(footer != null)
                         {
-                            blz(footer.SaveOptions,footerRelationships,footerXml,StringHelper.vtr(59637));
+                            CarryOverRelationships(footer.SaveOptions,footerRelationships,footerXml,StringHelper.vtr(59637));
                         }
                         if(footerRelationships.Items.Count > 0)
                         {
@@ -329,7 +329,7 @@ namespace Independentsoft.Office.Word
                         Independentsoft.Office.Word.HeaderFooter.Header header = parts.Headers[headerKey] as Independentsoft.Office.Word.HeaderFooter.Header;
                         if(header != null)
                         {
-                            blz(header.Wordprocessing,headerRelationships,headerXml,StringHelper.vtr(59637));
+                            CarryOverRelationships(header.Wordprocessing,headerRelationships,headerXml,StringHelper.vtr(59637));
                         }
                         if(headerRelationships.Items.Count > 0)
                         {
@@ -512,7 +512,7 @@ namespace Independentsoft.Office.Word
                     // mail-merge data source found here gets its own override key and a separate
                     // recipients part.
                     string glossarySettingsXml = glossaryDocument.settings.ToString();
-                    if(Independentsoft.Office.Word.Settings.bdo(glossarySettingsXml) == false)
+                    if(Independentsoft.Office.Word.Settings.IsEmpty(glossarySettingsXml) == false)
                     {
                         string settingsName = StringHelper.vtr(59952);
                         string settingsPath = StringHelper.vtr(59214) + settingsName;

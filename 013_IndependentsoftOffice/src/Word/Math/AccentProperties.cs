@@ -91,7 +91,7 @@ namespace Independentsoft.Office.Word.Math
 
 			string ctrlPr = controlProperties.ToString();
 
-			if (!ControlProperties.ekv(ctrlPr))
+			if (!ControlProperties.IsEmpty(ctrlPr))
 			{
 				text += ctrlPr;
 			}

@@ -214,7 +214,7 @@ namespace Independentsoft.Office.Word.Math
             // is non-empty, so a default instance adds no empty ctrlPr element.
             string controlPropertiesText = controlProperties.ToString();
 
-            if (!ControlProperties.ekv(controlPropertiesText))
+            if (!ControlProperties.IsEmpty(controlPropertiesText))
             {
                 retVal += controlPropertiesText;
             }

@@ -356,7 +356,7 @@ public class BorderBoxProperties
         
         // Empty control properties are left out, so a default object serialises to just the empty
         // wrapper. IsEmpty checks for exactly that output.
-        if (!ControlProperties.ekv(controlPropertiesText))
+        if (!ControlProperties.IsEmpty(controlPropertiesText))
         {
             xml += controlPropertiesText;
         }

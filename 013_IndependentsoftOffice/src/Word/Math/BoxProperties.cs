@@ -222,7 +222,7 @@ public class BoxProperties
         
         string controlPropertiesText = controlProperties.ToString();
         
-        if (!ControlProperties.ekv(controlPropertiesText))
+        if (!ControlProperties.IsEmpty(controlPropertiesText))
         {
             xml += controlPropertiesText;
         }

@@ -752,9 +752,9 @@ namespace Independentsoft.Office.Word.Math
 		/// Returns true only for the exact string ToString gives when nothing is to be written, so
 		/// callers can recognise and drop that output.
 		/// </summary>
-		internal static bool ekv(string b)
+		internal static bool IsEmpty(string xml)
 		{
-			if (b == jv.vtr(40901))
+			if (xml == jv.vtr(40901))
 			{
 				return true;
 			}

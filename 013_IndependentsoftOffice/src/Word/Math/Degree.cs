@@ -236,7 +236,7 @@ namespace Independentsoft.Office.Word.Math
 
             // Control properties are written after the math content, and only when their markup is
             // not empty.
-            if(!ControlProperties.ekv(controlProperties))
+            if(!ControlProperties.IsEmpty(controlProperties))
             {
                 tmp += controlProperties;
             }

@@ -219,7 +219,7 @@ namespace Independentsoft.Office.Word.Math
 
             // Control properties are added only when their XML is not null or empty, so a default
             // ControlProperties adds nothing.
-            if (!ControlProperties.ekv(controlPropertiesXml))
+            if (!ControlProperties.IsEmpty(controlPropertiesXml))
             {
                 xml += controlPropertiesXml;
             }

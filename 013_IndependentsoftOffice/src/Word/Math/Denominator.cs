@@ -303,7 +303,7 @@ namespace Independentsoft.Office.Word.Math
             string controlPropertiesXml = controlProperties.ToString();
 
             // Control properties are added only when their XML is not null or empty.
-            if (!ControlProperties.ekv(controlPropertiesXml))
+            if (!ControlProperties.IsEmpty(controlPropertiesXml))
             {
                 xml += controlPropertiesXml;
             }

@@ -192,7 +192,7 @@ namespace Independentsoft.Office.Word.Math
             string controlPropertiesXml = controlProperties.ToString();
 
             // Leaves out ctrlPr when its own serializer reports it as empty.
-            if (!ControlProperties.ekv(controlPropertiesXml))
+            if (!ControlProperties.IsEmpty(controlPropertiesXml))
             {
                 outerXml += controlPropertiesXml;
             }

@@ -73,7 +73,7 @@ namespace Independentsoft.Office.Word.Math
 
             string controlPropertiesXml = controlProperties.ToString();
 
-            if (!ControlProperties.ekv(controlPropertiesXml))
+            if (!ControlProperties.IsEmpty(controlPropertiesXml))
             {
                 outerXml += controlPropertiesXml;
             }

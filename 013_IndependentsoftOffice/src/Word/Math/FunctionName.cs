@@ -231,7 +231,7 @@ namespace Independentsoft.Office.Word.Math
 
 			// Control properties are written only when HasValue returns false for their string;
 			// they follow the children so the order matches what Parse accepts.
-			if (!ControlProperties.ekv(controlPropertiesString))
+			if (!ControlProperties.IsEmpty(controlPropertiesString))
 			{
 				str += controlPropertiesString;
 			}

@@ -70,7 +70,7 @@ namespace Independentsoft.Office.Word.Math
 
 			// Writes ctrlPr only when HasValue is false for its string, so the output may be an
 			// empty <m:funcPr></m:funcPr>.
-			if (!ControlProperties.ekv(controlPropertiesString))
+			if (!ControlProperties.IsEmpty(controlPropertiesString))
 			{
 				str += controlPropertiesString;
 			}

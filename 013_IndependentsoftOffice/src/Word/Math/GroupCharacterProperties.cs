@@ -154,7 +154,7 @@ namespace Independentsoft.Office.Word.Math
 
 			// Control properties that serialize to nothing are omitted so that no empty ctrlPr
 			// element appears.
-			if (!ControlProperties.ekv(controlProperties))
+			if (!ControlProperties.IsEmpty(controlProperties))
 			{
 				tmp += controlProperties;
 			}

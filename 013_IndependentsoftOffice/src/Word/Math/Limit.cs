@@ -284,7 +284,7 @@ namespace Independentsoft.Office.Word.Math
 			// Control properties come after the items, matching where ctrlPr sits in the element.
 			string controlProperties = this.controlProperties.ToString();
 
-			if (!ControlProperties.ekv(controlProperties))
+			if (!ControlProperties.IsEmpty(controlProperties))
 			{
 				tmp += controlProperties;
 			}

@@ -63,7 +63,7 @@ namespace Independentsoft.Office.Word.Math
 
             string controlPropertiesXML = controlProperties.ToString();
 
-            if (!ControlProperties.ekv(controlPropertiesXML))
+            if (!ControlProperties.IsEmpty(controlPropertiesXML))
             {
                 outputXML += controlPropertiesXML;
             }

@@ -210,7 +210,7 @@ namespace Independentsoft.Office.Word.Math
             string ctrlPrString = aaaControlProperties.ToString();
 
             // ctrlPr is written only when it holds some setting, which avoids an empty element.
-            if (!ControlProperties.ekv(ctrlPrString))
+            if (!ControlProperties.IsEmpty(ctrlPrString))
             {
                 xml += ctrlPrString;
             }

@@ -219,7 +219,7 @@ namespace Independentsoft.Office.Word.Math
             string ctrlPrString = this.controlProperties.ToString();
 
             // Writes ctrlPr only when it has content, the same as NaryProperties.
-            if (!ControlProperties.ekv(ctrlPrString))
+            if (!ControlProperties.IsEmpty(ctrlPrString))
             {
                 xml += ctrlPrString;
             }

@@ -286,7 +286,7 @@ namespace Independentsoft.Office.Word.Math
 			// instance with no formatting adds nothing here.
 			string controlProperties = this.controlProperties.ToString();
 
-			if(!ControlProperties.ekv(controlProperties))
+			if(!ControlProperties.IsEmpty(controlProperties))
 			{
 				xml += controlProperties;
 			}

@@ -71,7 +71,7 @@ namespace Independentsoft.Office.Word.Math
 
 			string controlProperties = this.controlProperties.ToString();
 
-			if(!ControlProperties.ekv(controlProperties))
+			if(!ControlProperties.IsEmpty(controlProperties))
 			{
 				xml += controlProperties;
 			}

@@ -225,7 +225,7 @@ namespace Independentsoft.Office.Word.Math
             string controlPropertiesString = controlProperties.ToString();
 
             // Empty control properties are left out so no empty ctrlPr element is written.
-            if (!ControlProperties.ekv(controlPropertiesString))
+            if (!ControlProperties.IsEmpty(controlPropertiesString))
             {
                 str += controlPropertiesString;
             }

@@ -104,7 +104,7 @@ namespace Independentsoft.Office.Word.Math
 
             string propertiesXml = properties.ToString();
             // Control properties are left out when they serialise to an empty element.
-            if (ControlProperties.ekv(propertiesXml) == false)
+            if (ControlProperties.IsEmpty(propertiesXml) == false)
             {
                 xml += propertiesXml;
             }

@@ -56,7 +56,7 @@ namespace Independentsoft.Office.Word.Math
 
             string controlPropertiesString = controlProperties.ToString();
 
-            if (!ControlProperties.ekv(controlPropertiesString))
+            if (!ControlProperties.IsEmpty(controlPropertiesString))
             {
                 str += controlPropertiesString;
             }

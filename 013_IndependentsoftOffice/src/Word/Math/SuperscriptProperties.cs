@@ -66,7 +66,7 @@ namespace Independentsoft.Office.Word.Math
             string propertiesXml = properties.ToString();
             // An empty ctrlPr is omitted, so default properties give exactly the string IsEmptyXml
             // matches.
-            if (ControlProperties.ekv(propertiesXml) == false)
+            if (ControlProperties.IsEmpty(propertiesXml) == false)
             {
                 xml += propertiesXml;
             }
