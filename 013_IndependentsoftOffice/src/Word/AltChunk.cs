@@ -153,8 +153,7 @@ namespace Independentsoft.Office.Word
         /// </summary>
         public IList<IContentElement> GetContentElements()
         {
-            IList<IContentElement> contentList = new List<IContentElement>();
-            return contentList;
+            return new List<IContentElement>();
         }
 
         /// <summary>

@@ -69,9 +69,7 @@ namespace Independentsoft.Office.Word
 
 		public override IList<IContentElement> GetContentElements()
 		{
-			IList<IContentElement> list = new List<IContentElement>();
-
-			return list;
+			return new List<IContentElement>();
 		}
 
 		public CommentRangeEnd Clone()

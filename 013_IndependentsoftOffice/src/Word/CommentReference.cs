@@ -63,9 +63,7 @@ namespace Independentsoft.Office.Word
 
 		public IList<IContentElement> GetContentElements()
 		{
-			IList<IContentElement> list = new List<IContentElement>();
-
-			return list;
+			return new List<IContentElement>();
 		}
 
 		public CommentReference Clone()

@@ -129,9 +129,7 @@ namespace Independentsoft.Office.Word
                 elementString += " w:displacedByCustomXml=\"" + EnumHelper.GetString(displacedByCustomXml) + "\"";
             }
 
-            string returnValue = "<w:permEnd" + elementString + "/>";
-
-            return returnValue;
+            return "<w:permEnd" + elementString + "/>";
         }
 
         /// <summary>

@@ -178,9 +178,7 @@ namespace Independentsoft.Office.Word
                 elementString += " w:displacedByCustomXml=\"" + EnumHelper.GetString(displacedByCustomXml) + "\"";
             }
 
-            string returnValue = "<w:permStart" + elementString + "/>";
-
-            return returnValue;
+            return "<w:permStart" + elementString + "/>";
         }
 
         /// <summary>

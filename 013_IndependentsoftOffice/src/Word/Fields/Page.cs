@@ -25,9 +25,7 @@ namespace Independentsoft.Office.Word.Fields
         public Page Clone()
         {
             // Page holds no switches or state of its own, so a fresh instance is a complete copy.
-            Page page = new Page();
-
-            return page;
+            return new Page();
         }
 
         internal override Field CloneField()

@@ -25,9 +25,7 @@ namespace Independentsoft.Office.Word.Fields
         public Private Clone()
         {
             // PRIVATE keeps no data in this class, so a new empty instance serves as its copy.
-            Private privateField = new Private();
-
-            return privateField;
+            return new Private();
         }
 
         internal override Field CloneField()

@@ -25,9 +25,7 @@ namespace Independentsoft.Office.Word.Fields
         public RevisionNumber Clone()
         {
             // REVNUM has no switches or stored values, so a fresh instance is a full clone.
-            RevisionNumber revisionNumber = new RevisionNumber();
-
-            return revisionNumber;
+            return new RevisionNumber();
         }
 
         internal override Field CloneField()
