@@ -480,15 +480,15 @@ namespace Independentsoft.Office.Word.Drawing
 				// with the picture namespace. The type text becomes the uri attribute of graphicData.
 				string graphicType = "http://schemas.openxmlformats.org/drawingml/2006/picture"; 
 
-				if((object)this.graphicObject is Independentsoft.Office.Charts.ChartSpace)
+				if(this.graphicObject is Independentsoft.Office.Charts.ChartSpace)
 				{
 					graphicType = "chart"; 
 				}
-				else if((object)this.graphicObject is Independentsoft.Office.Diagrams.Diagram)
+				else if(this.graphicObject is Independentsoft.Office.Diagrams.Diagram)
 				{
 					graphicType = "relIds"; 
 				}
-				else if((object)this.graphicObject is Independentsoft.Office.Drawing.LockedCanvas)
+				else if(this.graphicObject is Independentsoft.Office.Drawing.LockedCanvas)
 				{
 					graphicType = "wgc"; 
 				}
@@ -496,7 +496,7 @@ namespace Independentsoft.Office.Word.Drawing
 				xml += "<a:graphic xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\">";
 				xml = xml + "<a:graphicData uri=\"" +  graphicType + "\">"; 
 			
-				if((object)this.graphicObject is Independentsoft.Office.Charts.ChartSpace)
+				if(this.graphicObject is Independentsoft.Office.Charts.ChartSpace)
 				{
 					SharedObjects tools = SharedObjects.GetInstance();
 					// The chart part name and the provisional id both come from the object's hash
@@ -508,11 +508,11 @@ namespace Independentsoft.Office.Word.Drawing
 
 					xml = xml + "<c:chart xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\" r:id=\"" + relationship.ID + "\" />";
 				}
-				else if((object)this.graphicObject is Independentsoft.Office.Diagrams.Diagram)
+				else if(this.graphicObject is Independentsoft.Office.Diagrams.Diagram)
 				{
 					SharedObjects tools = SharedObjects.GetInstance();
 
-					Independentsoft.Office.Diagrams.Diagram diagram = (Independentsoft.Office.Diagrams.Diagram)(object)this.graphicObject;
+					Independentsoft.Office.Diagrams.Diagram diagram = (Independentsoft.Office.Diagrams.Diagram)this.graphicObject;
 
 					RelationshipItem relationship = new RelationshipItem("http://schemas.openxmlformats.org/officeDocument/2006/relationships/diagramData", "diagrams/data" + this.graphicObject.GetHashCode().ToString() + ".xml");
 					relationship.ID = "relId" + this.graphicObject.GetHashCode().ToString();
