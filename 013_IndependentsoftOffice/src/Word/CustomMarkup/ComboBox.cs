@@ -19,45 +19,45 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// Expects the reader to be positioned on the comboBox start element; parsing stops on its
         /// end tag or on the element itself if it is empty.
         /// </summary>
-        internal ComboBox(InternalXmlReader c)
+        internal ComboBox(InternalXmlReader reader)
         {
-            Parse(c);
+            Parse(reader);
         }
 
-        private void Parse(InternalXmlReader c)
+        private void Parse(InternalXmlReader reader)
         {
             string elementName = "comboBox";
 
-            lastValue = c.XmlReader.GetAttribute("lastValue", Namespace.W);
+            lastValue = reader.XmlReader.GetAttribute("lastValue", Namespace.W);
 
             // Each listItem is parsed by its own constructor, which leaves the reader on that
             // item's end tag or empty element, so the next Read moves past it.
             while (true)
             {
-                if(c.XmlReader.IsStartElement())
+                if(reader.XmlReader.IsStartElement())
                 {
-                    if(c.XmlReader.LocalName == "listItem" && c.XmlReader.NamespaceURI == Namespace.W)
+                    if(reader.XmlReader.LocalName == "listItem" && reader.XmlReader.NamespaceURI == Namespace.W)
                     {
-                        ComboBoxListItem item = new ComboBoxListItem(c);
+                        ComboBoxListItem item = new ComboBoxListItem(reader);
                         items.Add(item);
                     }
                 }
 
                 // The IsEmptyElement check matters because a self-closing comboBox has no end tag,
                 // and without it the loop would read past the control.
-                if(c.XmlReader.LocalName == elementName && c.XmlReader.NamespaceURI == Namespace.W)
+                if(reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if(c.XmlReader.NodeType == XmlNodeType.EndElement)
+                    if(reader.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if(c.XmlReader.IsEmptyElement)
+                    else if(reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                c.XmlReader.Read();
+                reader.XmlReader.Read();
             }
         }
 

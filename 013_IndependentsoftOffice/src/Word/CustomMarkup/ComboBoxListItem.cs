@@ -18,36 +18,36 @@ namespace Independentsoft.Office.Word.CustomMarkup
         /// Expects the reader on a listItem start element and leaves it on the end tag, or on the
         /// same element when it is self-closing.
         /// </summary>
-        internal ComboBoxListItem(InternalXmlReader c)
+        internal ComboBoxListItem(InternalXmlReader reader)
         {
-            Parse(c);
+            Parse(reader);
         }
 
-        private void Parse(InternalXmlReader c)
+        private void Parse(InternalXmlReader reader)
         {
             string elementName = "listItem";
 
             // Either attribute may be absent, which leaves the field null and drops that attribute
             // again on output.
-            displayText = c.XmlReader.GetAttribute("displayText", Namespace.W);
-            val = c.XmlReader.GetAttribute("value", Namespace.W);
+            displayText = reader.XmlReader.GetAttribute("displayText", Namespace.W);
+            val = reader.XmlReader.GetAttribute("value", Namespace.W);
 
             while (true)
             {
                 // Any child content inside listItem is skipped unread until the matching end tag.
-                if (c.XmlReader.LocalName == elementName && c.XmlReader.NamespaceURI == Namespace.W)
+                if (reader.XmlReader.LocalName == elementName && reader.XmlReader.NamespaceURI == Namespace.W)
                 {
-                    if (c.XmlReader.NodeType == XmlNodeType.EndElement)
+                    if (reader.XmlReader.NodeType == XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if (c.XmlReader.IsEmptyElement)
+                    else if (reader.XmlReader.IsEmptyElement)
                     {
                         break;
                     }
                 }
 
-                c.XmlReader.Read();
+                reader.XmlReader.Read();
             }
         }
 

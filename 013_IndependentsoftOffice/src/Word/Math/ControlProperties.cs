@@ -650,12 +650,12 @@ namespace Independentsoft.Office.Word.Math
 		{
 		}
 
-		internal ControlProperties(InternalXmlReader b)
+		internal ControlProperties(InternalXmlReader reader)
 		{
-			Parse(b);
+			Parse(reader);
 		}
 
-		private void Parse(InternalXmlReader b)
+		private void Parse(InternalXmlReader reader)
 		{
 			// Present is set even when the element has no children, so an empty element read from
 			// a document is written back out instead of being dropped.
@@ -665,28 +665,28 @@ namespace Independentsoft.Office.Word.Math
 				// Child elements are matched by local name and namespace, and only on start tags,
 				// so the closing tags of nested children are skipped by the Read at the bottom of
 				// the loop.
-				if (b.XmlReader.LocalName == jv.vtr(23365) && b.XmlReader.NamespaceURI == Namespace.W && b.XmlReader.IsStartElement())
+				if (reader.XmlReader.LocalName == jv.vtr(23365) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
 				{
 					// A repeated child element replaces the earlier one, so only the last
 					// occurrence of each kind is kept.
-					runProperties = new RunProperties(b);
+					runProperties = new RunProperties(reader);
 				}
-				else if (b.XmlReader.LocalName == jv.vtr(31697) && b.XmlReader.NamespaceURI == Namespace.W && b.XmlReader.IsStartElement())
+				else if (reader.XmlReader.LocalName == jv.vtr(31697) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
 				{
-					insertedMathControlCharacter = new InsertedMathControlCharacter(b);
+					insertedMathControlCharacter = new InsertedMathControlCharacter(reader);
 				}
-				else if (b.XmlReader.LocalName == jv.vtr(31709) && b.XmlReader.NamespaceURI == Namespace.W && b.XmlReader.IsStartElement())
+				else if (reader.XmlReader.LocalName == jv.vtr(31709) && reader.XmlReader.NamespaceURI == Namespace.W && reader.XmlReader.IsStartElement())
 				{
-					deletedMathControlCharacter = new DeletedMathControlCharacter(b);
+					deletedMathControlCharacter = new DeletedMathControlCharacter(reader);
 				}
 				// The end test runs after the child tests and before Read. A self-closing element
 				// of this type therefore ends parsing at once, and a child constructor that leaves
-				// b.XmlReader on this element's end tag also ends the loop without an extra Read.
-				if (b.XmlReader.LocalName == jv.vtr(33639) && b.XmlReader.NamespaceURI == jv.vtr(31679) && (b.XmlReader.NodeType == XmlNodeType.EndElement || b.XmlReader.IsEmptyElement))
+				// reader.XmlReader on this element's end tag also ends the loop without an extra Read.
+				if (reader.XmlReader.LocalName == jv.vtr(33639) && reader.XmlReader.NamespaceURI == jv.vtr(31679) && (reader.XmlReader.NodeType == XmlNodeType.EndElement || reader.XmlReader.IsEmptyElement))
 				{
 					break;
 				}
-				b.XmlReader.Read();
+				reader.XmlReader.Read();
 			}
 		}
 
