@@ -209,24 +209,24 @@ namespace Independentsoft.Office.Word
             {
                 if (bold && italic)
                 {
-                    widths = WordDocument.lookupTable6;
+                    widths = WordDocument.timesBoldItalicWidths;
                 }
                 else if (bold)
                 {
-                    widths = WordDocument.lookupTable4;
+                    widths = WordDocument.timesBoldWidths;
                 }
                 else if (italic)
                 {
-                    widths = WordDocument.lookupTable5;
+                    widths = WordDocument.timesItalicWidths;
                 }
                 else
                 {
-                    widths = WordDocument.lookupTable3;
+                    widths = WordDocument.timesRomanWidths;
                 }
             }
             else
             {
-                widths = ((!bold) ? WordDocument.lookupTable1 : WordDocument.lookupTable2);
+                widths = ((!bold) ? WordDocument.helveticaWidths : WordDocument.helveticaBoldWidths);
             }
 
             double width = 0.0;

@@ -50,12 +50,12 @@ namespace Independentsoft.Office.Word
 
         GlossaryDocument glossaryDocument;
 
-        private static readonly int[] lookupTable1;
-        private static readonly int[] lookupTable2;
-        private static readonly int[] lookupTable3;
-        private static readonly int[] lookupTable4;
-        private static readonly int[] lookupTable5;
-        private static readonly int[] lookupTable6;
+        private static readonly int[] helveticaWidths;
+        private static readonly int[] helveticaBoldWidths;
+        private static readonly int[] timesRomanWidths;
+        private static readonly int[] timesBoldWidths;
+        private static readonly int[] timesItalicWidths;
+        private static readonly int[] timesBoldItalicWidths;
 
         private bt conversionState;
 
