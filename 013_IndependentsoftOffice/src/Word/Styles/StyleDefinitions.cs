@@ -12,8 +12,8 @@ namespace Independentsoft.Office.Word.Styles
 	{
 		private string ignorable;		
 		private IList<Style> styles = new List<Style>();
-		private DocumentDefaultProperties ddp = new DocumentDefaultProperties();
-		private LatentStyles ls;
+		private DocumentDefaultProperties defaultProperties = new DocumentDefaultProperties();
+		private LatentStyles latentStyles;
 
 		public StyleDefinitions() 
 		{			
@@ -49,11 +49,11 @@ namespace Independentsoft.Office.Word.Styles
 						// A docDefaults element replaces the default properties set by the field
 						// initializer; if absent, the empty default object stays and is still
 						// written out.
-						ddp = new DocumentDefaultProperties(r);
+						defaultProperties = new DocumentDefaultProperties(r);
 					}
 					else if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "latentStyles" && r.XmlReader.NamespaceURI == Namespace.W) 
 					{
-						ls = new LatentStyles(r);
+						latentStyles = new LatentStyles(r);
 					}
 					else if (r.XmlReader.IsStartElement() && r.XmlReader.LocalName == "style" && r.XmlReader.NamespaceURI == Namespace.W) 
 					{
@@ -90,14 +90,14 @@ namespace Independentsoft.Office.Word.Styles
 			StyleDefinitions styleDefinitions = new StyleDefinitions();
 			styleDefinitions.ignorable = ignorable;
 
-			if (ddp != null) 
+			if (defaultProperties != null) 
 			{
-				styleDefinitions.ddp = ddp.Clone();
+				styleDefinitions.defaultProperties = defaultProperties.Clone();
 			}
 
-			if (ls != null) 
+			if (latentStyles != null) 
 			{
-				styleDefinitions.ls = ls.Clone();
+				styleDefinitions.latentStyles = latentStyles.Clone();
 			}
 
 			foreach (Style style in styles )
@@ -128,14 +128,14 @@ namespace Independentsoft.Office.Word.Styles
 
 			// Children are written in schema order: docDefaults, then latentStyles, then the
 			// styles.
-			if (ddp != null) 
+			if (defaultProperties != null) 
 			{
-				builder.Append(ddp.ToString());
+				builder.Append(defaultProperties.ToString());
 			}
 
-			if (ls != null) 
+			if (latentStyles != null) 
 			{
-				builder.Append(ls.ToString());
+				builder.Append(latentStyles.ToString());
 			}
 
 			for (int i = 0; i < styles.Count; i++ )
@@ -163,7 +163,7 @@ namespace Independentsoft.Office.Word.Styles
 		{
 			get
 			{
-				return ddp;
+				return defaultProperties;
 			}
 		}
 
@@ -171,11 +171,11 @@ namespace Independentsoft.Office.Word.Styles
 		{
 			get
 			{
-				return ls;
+				return latentStyles;
 			}
 			set
 			{
-				ls = value;
+				latentStyles = value;
 			}
 		}
 
